@@ -1,0 +1,217 @@
+using QuanoTec.Sys.Global;
+using CPF.Controls;
+using CPF.Drawing;
+using CPF.Shapes;
+using CPF;
+using QuanoTec.AppTools;
+using QuanoTec.Util.Com;
+using System;
+using QuanoTec.Toolkit.Test;
+using System.Threading;
+
+namespace QuanoTec.FormLib.CommonTools
+{
+	internal class FormReplaceSql : Window
+	{
+		protected override void InitializeComponent()
+		{
+			this.LoadStyleFile("res://QuanoTec.FormLib/Stylesheet1.css", false);
+
+			this.Title = "Sql替换";
+			this.Width = (CPF.FloatField)750;
+			this.Height = (CPF.FloatField)400;
+			this.Background = (CPF.ViewFill)null;
+			CPF.UIElementCollection s = ((CPF.Controls.View)this).Children;
+			FormReplaceSql @as = this;
+			CPF.Controls.Panel e = new CPF.Controls.Panel();
+			((CPF.UIElement)e).Width = (CPF.FloatField)"100%";
+			((CPF.UIElement)e).Height = (CPF.FloatField)"100%";
+			CPF.UIElementCollection by = e.Children;
+			CPF.Controls.Panel dc = new CPF.Controls.Panel();
+			((CPF.UIElement)dc).MarginLeft = (CPF.FloatField)19;
+			((CPF.UIElement)dc).MarginTop = (CPF.FloatField)20;
+			((CPF.UIElement)dc).Classes = (CPF.Classes)"oneLine";
+			dc.IsGroup = true;
+			CPF.UIElementCollection di = dc.Children;
+			CPF.Controls.TextBlock @do = new CPF.Controls.TextBlock();
+			((CPF.UIElement)@do).Classes = (CPF.Classes)"label";
+			((CPF.UIElement)@do).MarginLeft = (CPF.FloatField)7;
+			@do.Text = "当前项目";
+			di.Add<CPF.Controls.TextBlock>(@do);
+			CPF.UIElementCollection fb = dc.Children;
+			CPF.Controls.TextBlock fc = new CPF.Controls.TextBlock();
+			((CPF.UIElement)fc).Width = (CPF.FloatField)258;
+			((CPF.UIElement)fc).MarginLeft = (CPF.FloatField)107;
+			((CPF.CpfObject)fc).Bindings.Add("Text", "lb_dbText", (System.Func<CPF.UIElement, CPF.UIElement>)null, (CPF.BindingMode)0, (System.Func<object, object>)null, (System.Func<object, object>)null, (System.Action<CPF.Binding, object, System.Exception>)null, (System.Action<CPF.Binding, object, System.Exception>)null);
+			fb.Add<CPF.Controls.TextBlock>(fc);
+			((CPF.UIElement)dc).Height = (CPF.FloatField)38;
+			((CPF.UIElement)dc).Width = (CPF.FloatField)650;
+			by.Add<CPF.Controls.Panel>(dc);
+			CPF.UIElementCollection fd = e.Children;
+			CPF.Controls.Panel fe = new CPF.Controls.Panel();
+			((CPF.UIElement)fe).MarginLeft = (CPF.FloatField)19;
+			((CPF.UIElement)fe).MarginTop = (CPF.FloatField)60;
+			((CPF.UIElement)fe).Classes = (CPF.Classes)"oneLine";
+			fe.IsGroup = true;
+			CPF.UIElementCollection ff = fe.Children;
+			CPF.Controls.TextBlock fg = new CPF.Controls.TextBlock();
+			((CPF.UIElement)fg).Classes = (CPF.Classes)"label";
+			((CPF.UIElement)fg).MarginLeft = (CPF.FloatField)7;
+			fg.Text = "替换前";
+			ff.Add<CPF.Controls.TextBlock>(fg);
+			CPF.UIElementCollection fh = fe.Children;
+			CPF.Controls.TextBox fi = new CPF.Controls.TextBox();
+			((CPF.UIElement)fi).Height = (CPF.FloatField)110;
+			((CPF.UIElement)fi).Classes = (CPF.Classes)"singleLine,textBox";
+			fi.WordWarp = true;
+			((CPF.UIElement)fi).Width = (CPF.FloatField)500;
+			((CPF.UIElement)fi).MarginLeft = (CPF.FloatField)107;
+			((CPF.CpfObject)fi).Bindings.Add("Text", "txt_oldText", (System.Func<CPF.UIElement, CPF.UIElement>)null, (CPF.BindingMode)0, (System.Func<object, object>)null, (System.Func<object, object>)null, (System.Action<CPF.Binding, object, System.Exception>)null, (System.Action<CPF.Binding, object, System.Exception>)null);
+			fh.Add<CPF.Controls.TextBox>(fi);
+			((CPF.UIElement)fe).Height = (CPF.FloatField)118;
+			((CPF.UIElement)fe).Width = (CPF.FloatField)650;
+			fd.Add<CPF.Controls.Panel>(fe);
+			CPF.UIElementCollection fj = e.Children;
+			CPF.Controls.Panel fk = new CPF.Controls.Panel();
+			((CPF.UIElement)fk).MarginLeft = (CPF.FloatField)19;
+			((CPF.UIElement)fk).MarginTop = (CPF.FloatField)180;
+			((CPF.UIElement)fk).Classes = (CPF.Classes)"oneLine";
+			fk.IsGroup = true;
+			CPF.UIElementCollection fl = fk.Children;
+			CPF.Controls.TextBlock fm = new CPF.Controls.TextBlock();
+			((CPF.UIElement)fm).Classes = (CPF.Classes)"label";
+			((CPF.UIElement)fm).MarginLeft = (CPF.FloatField)7;
+			fm.Text = "替换后";
+			fl.Add<CPF.Controls.TextBlock>(fm);
+			CPF.UIElementCollection fn = fk.Children;
+			CPF.Controls.TextBox fo = new CPF.Controls.TextBox();
+			((CPF.UIElement)fo).Height = (CPF.FloatField)110;
+			((CPF.UIElement)fo).Classes = (CPF.Classes)"singleLine,textBox";
+			((CPF.UIElement)fo).Width = (CPF.FloatField)500;
+			fo.WordWarp = true;
+			((CPF.UIElement)fo).MarginLeft = (CPF.FloatField)107;
+			((CPF.CpfObject)fo).Bindings.Add("Text", "txt_newText", (System.Func<CPF.UIElement, CPF.UIElement>)null, (CPF.BindingMode)0, (System.Func<object, object>)null, (System.Func<object, object>)null, (System.Action<CPF.Binding, object, System.Exception>)null, (System.Action<CPF.Binding, object, System.Exception>)null);
+			fn.Add<CPF.Controls.TextBox>(fo);
+			((CPF.UIElement)fk).Height = (CPF.FloatField)118;
+			((CPF.UIElement)fk).Width = (CPF.FloatField)650;
+			fj.Add<CPF.Controls.Panel>(fk);
+			CPF.UIElementCollection fp = e.Children;
+			CPF.Controls.TextBlock fq = new CPF.Controls.TextBlock();
+			((CPF.UIElement)fq).MarginBottom = (CPF.FloatField)50;
+			((CPF.CpfObject)fq).Bindings.Add("Text", "thisText", (System.Func<CPF.UIElement, CPF.UIElement>)null, (CPF.BindingMode)0, (System.Func<object, object>)null, (System.Func<object, object>)null, (System.Action<CPF.Binding, object, System.Exception>)null, (System.Action<CPF.Binding, object, System.Exception>)null);
+			fp.Add<CPF.Controls.TextBlock>(fq);
+			CPF.UIElementCollection fr = e.Children;
+			CPF.Controls.Button l = new CPF.Controls.Button();
+			((CPF.CpfObject)l).Commands.Add("Click", "saveWin", (System.Func<CPF.UIElement, CPF.UIElement>)null, new object[]{this});
+			((CPF.UIElement)l).Classes = (CPF.Classes)"primary";
+			((CPF.UIElement)l).Height = (CPF.FloatField)34;
+			((CPF.UIElement)l).Width = (CPF.FloatField)89;
+			((CPF.UIElement)l).MarginLeft = (CPF.FloatField)411;
+			((CPF.UIElement)l).MarginTop = (CPF.FloatField)310;
+			((CPF.Controls.ContentControl)l).Content = (object)"替换";
+			fr.Add<CPF.Controls.Button>(l);
+			CPF.UIElementCollection fs = e.Children;
+			l = new CPF.Controls.Button();
+			((CPF.CpfObject)l).Commands.Add("Click", "closeWin", (System.Func<CPF.UIElement, CPF.UIElement>)null, new object[]{this});
+			((CPF.UIElement)l).MarginLeft = (CPF.FloatField)556;
+			((CPF.UIElement)l).MarginTop = (CPF.FloatField)310;
+			((CPF.UIElement)l).Height = (CPF.FloatField)34;
+			((CPF.UIElement)l).Width = (CPF.FloatField)89;
+			((CPF.Controls.ContentControl)l).Content = (object)"关闭";
+			fs.Add<CPF.Controls.Button>(l);
+			s.Add<CPF.Controls.WindowFrame>(new WindowFrame(this,e));
+			bool designMode = this.DesignMode;
+		}
+		protected override void OnInitialized()
+		{
+			base.OnInitialized();
+		}
+		internal static FormReplaceSql NewWin()
+		{
+			FormReplaceSqlModel vm = new FormReplaceSqlModel();
+			vm.Load();
+			FormReplaceSql win = new FormReplaceSql()
+			{
+				DataContext = vm,
+				CommandContext = vm
+			};
+			return win;
+		}
+	}
+
+	internal class FormReplaceSqlModel : CPF.CpfObject
+	{
+
+		internal FormReplaceSqlModel()
+		{
+		}
+
+		internal string lb_dbText
+		{
+			get { return this.GetValue<string>("lb_dbText"); }
+			set { this.SetValue(value, "lb_dbText"); }
+		}
+
+		internal void Load()
+		{
+			if (EV.CurProject == null)
+			{
+				lb_dbText = "没有项目";
+				return;
+			}
+			lb_dbText = $"{EV.CurProject.Name} {EV.CurProject.Title}";
+		}
+
+		internal string thisText
+		{
+			get { return this.GetValue<string>("thisText"); }
+			set { this.SetValue(value, "thisText"); }
+		}
+
+		internal string txt_oldText
+		{
+			get { return this.GetValue<string>("txt_oldText"); }
+			set { this.SetValue(value, "txt_oldText"); }
+		}
+
+		internal string txt_newText
+		{
+			get { return this.GetValue<string>("txt_newText"); }
+			set { this.SetValue(value, "txt_newText"); }
+		}
+
+		/// <summary>
+		/// Keeps only the latest message, unlike the other form, which accumulates the log.
+		/// </summary>
+		private void FromLogWriter(LogType logType, string Msg, int percent)
+		{
+			thisText = Msg;
+			Thread.Sleep(1);
+		}
+
+
+		internal void closeWin(Window win)
+		{
+			win.Close();
+		}
+
+		private void saveWin(Window win)
+		{
+			// A current project is required even though the conversion reads only txt_oldText.
+			if (EV.CurProject == null)
+			{
+				MessageBox.Show("没有可以替换的项目");
+				return;
+			}
+
+			if (string.IsNullOrEmpty(txt_oldText))
+			{
+				MessageBox.Show("被替换的字符串不能为空");
+				return;
+			}
+
+			// No database is touched here. The converted old text overwrites the 替换后 field.
+			txt_newText = TmpTest.SqlToCamalCaseSingle(txt_oldText);
+		}
+	}
+}

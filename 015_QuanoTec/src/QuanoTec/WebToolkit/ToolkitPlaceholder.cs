@@ -1,0 +1,5 @@
+namespace QuanoTec.WebToolkit
+{
+    public class ToolkitPlaceholder { 
+    }
+}

@@ -1,0 +1,52 @@
+using com.jalvanix.ixritec.appcom.common.framework;
+using QuanoTec.Sys.GenCode;
+using CodeGen.Pages;
+using Nodes;
+using App.Export;
+using ResourceKeys = Core2.ResourceKeys;
+namespace ActionModels;
+
+/// <summary>
+/// Plain block node. Loading and saving only delegate to the base.
+/// </summary>
+internal class BlockNode : LineEndWriter
+{
+    internal override void ReadBody(IGetData data)
+    {
+        base.LoadRange(data);
+    }
+
+    public override void ReadChildren(IGetData data)
+    {
+        base.OnLoad(data);
+    }
+
+    internal override void WriteBody(ISetData data)
+    {
+        base.OnSave(data);
+    }
+
+    /// <summary>
+    /// Blank lines set off the end token on both sides before the catalog writes the node's
+    /// contents.
+    /// </summary>
+    internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    {
+        writer.WriteLine();
+        writer.WriteEndToken();
+        writer.WriteLine();
+        catalog.WriteNode(this, writer, catalog, options);
+
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal override string BlockKeyword()
+    {
+        return ResourceKeys.bcvs();
+    }
+
+    internal override void __nabfbd10daf8965c8860b3582(TypeRegistry registry)
+    {
+        base.ApplyDefaults(registry);
+    }
+}

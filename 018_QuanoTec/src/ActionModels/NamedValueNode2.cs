@@ -1,0 +1,93 @@
+using App.Export;
+using CodeGen.Pages;
+using com.jalvanix.ixritec.appcom.common.framework;
+using Nodes;
+using QuanoTec.Sys.GenCode;
+
+namespace ActionModels;
+
+/// <summary>
+/// Base for value blocks that hold one child node and a name. The name is stored under "名称" and the
+/// child under "内容".
+/// </summary>
+internal abstract class NamedValueNode2 : NodeBase
+{
+    private string name;
+    private NodeBase child;
+
+    public string Name6()
+    {
+        return name;
+    }
+
+    public void SetName(string value)
+    {
+        name = value;
+    }
+
+    public NodeBase Child2()
+    {
+        return child;
+    }
+
+    public void SetChild(NodeBase value)
+    {
+        child = value;
+    }
+
+    internal override void ReadChild(IGetData cj)
+    {
+        base.OnLoadTail(cj);
+        SetChild(ReadNode(cj, "内容"));
+    }
+
+    internal override void WriteChild(ISetData cf)
+    {
+        base.OnSaveTail(cf);
+        WriteNode(cf, "内容", Child2());
+    }
+
+    internal override void ReadFields5(IGetData cj)
+    {
+        base.OnLoadExtension(cj);
+        // A null or empty stored name falls back to DefaultName, so a loaded block always has a
+        // name to emit.
+        SetName(cj.GetStringValue("名称"));
+        if (string.IsNullOrEmpty(Name6()))
+        {
+            SetName(DefaultName());
+        }
+    }
+
+    internal override void WriteFields5(ISetData cf)
+    {
+        base.OnSaveExtension(cf);
+        cf.SetValue("名称", Name6());
+    }
+
+    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+        // The child is rendered first. Its text becomes the parameter, and the name becomes the
+        // type argument of EmitNamed.
+        var s = RenderAlternate(Child2(), js, mu, st);
+
+        EmitNamed(s, Name6(), js, mu, st);
+    }
+
+    internal virtual void EmitNamed(string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+    }
+
+    internal override void ApplyVisitor(TypeRegistry list)
+    {
+        // The name is reset to the subclass default before the base defaults are applied.
+        SetName(DefaultName());
+        base.ApplyDefaults(list);
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal virtual string DefaultName()
+    {
+        return "Default";
+    }
+}

@@ -1,0 +1,83 @@
+using App.Export;
+using CodeGen.Pages;
+using com.jalvanix.ixritec.appcom.common.framework;
+using Nodes;
+using QuanoTec.Sys.GenCode;
+
+namespace ActionModels;
+
+/// <summary>
+/// Value block whose type is nested in "属性值"/"类型". Unlike the statement blocks, it does not call
+/// mu.WriteNode after emitting.
+/// </summary>
+internal abstract class PairValueNode : NodeBase
+{
+    private NodeBase child;
+    private string valueText;
+
+    public NodeBase Child8()
+    {
+        return child;
+    }
+
+    public void SetChild(NodeBase value)
+    {
+        child = value;
+    }
+
+    public string Value()
+    {
+        return valueText;
+    }
+
+    public void SetValue(string value)
+    {
+        valueText = value;
+    }
+
+    internal override void OnLoadTail(IGetData cj)
+    {
+        base.OnLoadTail(cj);
+        SetChild(ReadNode(cj, "内容"));
+    }
+
+    internal override void OnSaveTail(ISetData cf)
+    {
+        base.OnSaveTail(cf);
+        WriteNode(cf, "内容", Child8());
+    }
+
+    internal override void OnLoadExtension(IGetData cj)
+    {
+        base.OnLoadExtension(cj);
+        var item = cj.GetIGetDataValue("属性值");
+        SetValue(item.GetStringValue("类型"));
+    }
+
+    internal override void WriteValueFields(ISetData cf)
+    {
+        base.OnSaveExtension(cf);
+        var item = cf.CreateISetData();
+        item.SetValue("类型", Value());
+        cf.SetISetDataValue("属性值", item);
+    }
+
+    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+        var s = RenderAlternate(Child8(), js, mu, st);
+        // The stored value is resolved through LookupText. EmitPair receives the child text first,
+        // then the looked-up text.
+        var s2 = LookupText(Value(), mu, st);
+
+        EmitPair(s, s2, js, mu, st);
+    }
+
+    internal virtual void EmitPair(string value, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+    }
+
+    internal override void ApplyVisitor(TypeRegistry list)
+    {
+        base.ApplyDefaults(list);
+    }
+}

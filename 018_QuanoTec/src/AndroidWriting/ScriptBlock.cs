@@ -1,0 +1,47 @@
+using ActionModels;
+using App.Export;
+using Nodes;
+using QuanoTec.Sys.GenCode;
+using DallaRen;
+
+namespace AndroidWriting;
+
+internal class ScriptBlock : NamedTwoValueNode
+{
+    [System.Runtime.CompilerServices.SpecialName]
+    internal override string DefaultName()
+    {
+        return "JavaScript";
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal override string BlockClosing()
+    {
+        return "RecordSet";
+    }
+
+    /// <summary>
+    /// Stores the value read through FunctionCallWriter.BuildCall in _, then opens an add-value
+    /// call keyed by type.
+    /// </summary>
+    internal override void WriteBlock(
+        string s, string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+        js.WriteLine();
+        // The block's name becomes BuildCall's type argument, and s becomes its quoted key.
+        js.WriteString("_=" + FunctionCallWriter.BuildCall(s, parameter, js.Language) + ";\r");
+        if (js.Language == LanguageType.JavaScript)
+        {
+            js.WriteString("new ZM_Record().addValue(\"" + type + "\", _");
+        }
+        else
+        {
+            js.RegisterNameSpace(st.FindNameSpace("数据处理"));
+            // The script branch registers both 数据处理 and 执行模块.
+            js.RegisterNameSpace(st.GetNameSpace("执行模块"));
+            js.WriteString("数据处理.记录添加条件(\"" + type + "\", _");
+        }
+
+        js.WriteString("_);");
+    }
+}

@@ -1,0 +1,29 @@
+using Newtonsoft.Json.Linq;
+using Core;
+using App.Codegen;
+
+namespace AndroidWriting
+{
+    /// <summary>
+    /// Shared base of the horizontal and vertical scrollers. Its overrides only pass through to the
+    /// base, so it adds no settings of its own.
+    /// </summary>
+    class ScrollerBaseDesignModel : Widgets.FlexModel
+    {
+        public ScrollerBaseDesignModel()
+        {
+        }
+        internal override void ReadJson(JObject jarr, PreCompileWrapper pro)
+        {
+            base.ReadJson(jarr, pro);
+        }
+        internal override void WriteJson(JObject jarr, PreCompileWrapper pro)
+        {
+            base.WriteJson(jarr, pro);
+        }
+        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        {
+            base.OnRenderAfter(ptemp);
+        }
+    }
+}

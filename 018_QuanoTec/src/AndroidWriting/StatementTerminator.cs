@@ -1,0 +1,30 @@
+using ActionModels;
+using App.Export;
+using Nodes;
+using QuanoTec.Sys.GenCode;
+
+namespace AndroidWriting;
+
+internal class StatementTerminator : ValueBlock
+{
+    internal override string Terminator()
+    {
+        return "RecordResult";
+    }
+
+    /// <summary>
+    /// JavaScript passes s into the ZM_Record constructor. The script language reads the 记录结果集
+    /// member of s directly.
+    /// </summary>
+    internal override void WriteTerminated(string s, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+        if (js.Language == DallaRen.LanguageType.JavaScript)
+        {
+            js.WriteString("new ZM_Record(" + s + ").result.recordResultList");
+        }
+        else
+        {
+            js.WriteString(s + ".记录结果集");
+        }
+    }
+}

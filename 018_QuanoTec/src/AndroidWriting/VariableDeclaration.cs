@@ -1,0 +1,29 @@
+using ActionModels;
+using App.Export;
+using Core2;
+using Nodes;
+using QuanoTec.Sys.GenCode;
+
+namespace AndroidWriting;
+
+internal class VariableDeclaration : ExpressionNode2
+{
+    [System.Runtime.CompilerServices.SpecialName]
+    internal override string DeclarationKeyword()
+    {
+        return "RecordCondition";
+    }
+
+    /// <summary>
+    /// Writes _ = s, then the condition check and apply calls taken from ResourceKeys, each with s
+    /// appended before its closing parenthesis.
+    /// </summary>
+    internal override void WriteDeclaration(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    {
+        js.WriteLine();
+        js.WriteString("_=" + s + ";\r");
+        js.WriteString(ResourceKeys.ConditionCheck() + s + ");");
+        js.WriteString(ResourceKeys.ConditionApply() + s + ");");
+        js.WriteString("_);");
+    }
+}

@@ -1,0 +1,1430 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+using DallaRen.Expressions;
+using DallaRen.Native;
+
+using com.jalvanix.ixritec.appcom.common.framework;
+using QuanoTec.Sys.Model;
+using QuanoTec.Sys.Global;
+using App.Caching;
+using App.Literals;
+using App.Scripting;
+using App.Wrappers;
+using Binding;
+using Bindings;
+using Constructors;
+using Containers;
+using Storage;
+using Utilities;
+using ResourceKeys = Core2.ResourceKeys;
+
+namespace Annotations
+{
+    //功能片段构造函数javascrip部分
+    class HashClassBinding : DallaRen.Native.SnippetClassConstructor
+    {
+        /// <summary>
+        /// 局部配置对象
+        /// </summary>
+        private SysSetting _sysSetting;
+        /// <summary>
+        /// 全局配置对象
+        /// </summary>
+        private SysGlobal _sysGlobal;
+
+        /// <summary>
+        /// Name and Type both carry ClassName, so renaming ClassName changes both the script
+        /// constructor and its documented type.
+        /// </summary>
+        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        {
+            ClassNote classNote = new ClassNote()
+            {
+                Name = ClassName,
+                Type = ClassName
+            };
+            classNote.SetTypePackageFramework();
+            classNote.Note = ResourceKeys.cabz();
+            return classNote;
+        }
+
+        /// <summary>
+        /// 检测脚本前缀的组合
+        /// </summary>
+        /// <returns></returns>
+        internal static string ComposeSettingNote(SysSetting sysSetting, string scriptPrefixFromSnippet, SysGlobal sysGlobal)
+        {
+            // Setting and global only gate the result; the contents of neither are read. If either
+            // one is null, the prefix is dropped.
+            if (sysSetting == null)//没有本地配置直接返回空
+            {
+                return ResourceKeys.ahpr();
+            }
+            if (sysGlobal == null)//没有全局配置直接返回空
+            {
+                return ResourceKeys.ahpr();
+            }
+
+            string returnValue = ResourceKeys.ahpr();
+            //最后拼接脚本
+            string suffixLocal = scriptPrefixFromSnippet;
+            if (!string.IsNullOrEmpty(suffixLocal))
+            {
+                // With the prefix "function a(){}" the result is ResourceKeys.ahpr(), then
+                // Environment.NewLine, then "function a(){}". A null or empty prefix adds nothing.
+                returnValue += Environment.NewLine + suffixLocal;
+            }
+
+            if (string.IsNullOrEmpty(returnValue))
+            {
+                return ResourceKeys.ahpr();
+            }
+            return returnValue;
+        }
+
+        /// <summary>
+        /// 检测脚本后缀的组合
+        /// </summary>
+        /// <param name="scriptSuffixFromSnippet"></param>
+        /// <returns></returns>
+        internal static string ComposeGlobalNote(SysSetting sysSetting, string scriptSuffixFromSnippet, SysGlobal sysGlobal)
+        {
+            // Uses the same gating as ComposeSettingNote: the suffix is kept only when both
+            // configs are non-null.
+            if (sysSetting == null)//没有本地配置直接返回空
+            {
+                return ResourceKeys.ahpr();
+            }
+            if (sysGlobal == null)//没有全局配置直接返回空
+            {
+                return ResourceKeys.ahpr();
+            }
+
+            string returnValue = ResourceKeys.ahpr();
+            //最后拼接脚本
+            //最后是功能片段本身的后缀
+            if (!string.IsNullOrEmpty(scriptSuffixFromSnippet))
+            {
+                // The suffix goes after a line break, the same way the prefix is composed.
+                returnValue += Environment.NewLine + scriptSuffixFromSnippet;
+            }
+
+            if (string.IsNullOrEmpty(returnValue))
+            {
+                return ResourceKeys.ahpr();
+            }
+            return returnValue;
+        }
+
+        /// <summary>
+        /// 检测是否包含脚本前后缀代码，如果包含就合并该片段代码
+        /// </summary>
+        private void LoadScriptFunctions()
+        {
+            StringBuilder sbErrMsg = new StringBuilder();
+            string scriptPrefix = ResourceKeys.ahpr();
+            string scriptSuffix = ResourceKeys.ahpr();
+            // Without a local setting the lookup is skipped, and both values keep the start value
+            // from ResourceKeys.ahpr().
+            if (GetSetting() != null)
+            {
+                // ResolveGlobalValue fills scriptPrefix and scriptSuffix through ref. If it
+                // returns false, its messages collected in sbErrMsg are appended to
+                // ResourceKeys.bkti() and thrown, which aborts construction.
+                if (!GlobalCacheDataUtil.ResolveGlobalValue(AppEnvironment.CultureTag, GetSetting(), GetGlobal(), ref scriptPrefix, ref scriptSuffix, sbErrMsg))
+                {
+                    throw new Exception(ResourceKeys.bkti() + sbErrMsg.ToString());
+                }
+            }
+
+            //获取前缀
+            string codeLocalPrefix = ComposeSettingNote(GetSetting(), scriptPrefix, GetGlobal());
+            // An empty prefix ends loading here. The suffix is then never passed to hqk and no
+            // script is run, even when ResolveGlobalValue returned a suffix.
+            if (string.IsNullOrEmpty(codeLocalPrefix))
+            {
+                return;
+            }
+
+            //保护避免出现类似正则表达式的问题
+            codeLocalPrefix = ScriptHelpers.PassThrough(codeLocalPrefix);
+
+            //获取后缀
+            hqk(ComposeGlobalNote(GetSetting(), scriptSuffix, GetGlobal()));
+
+            // Only the prefix is run as script. hqk has already received the composed suffix
+            // before any prefix function is registered.
+            ExecuteScript(codeLocalPrefix);
+        }
+
+        /// <summary>
+        /// Parses the script and adds each top-level function declaration to the prototype. It is
+        /// virtual and is reached from the constructor through LoadScriptFunctions, so a subclass
+        /// override runs before that subclass's constructor body has run.
+        /// </summary>
+        internal virtual void ExecuteScript(string code)
+        {
+            // Null, empty or whitespace-only code registers nothing and leaves the prototype as it
+            // is.
+            if (!string.IsNullOrWhiteSpace(code))
+            {
+                // The parser sees the text returned by __n18a60e19163041bc27d05073, not the raw
+                // code.
+                code = __n18a60e19163041bc27d05073(code);
+                // Only the first entry of hth is walked. Statements in any later entry are not
+                // registered.
+                StatementList statements = ScriptParser.__nabfbd10daf8965c8860b3582(code, ResourceKeys.ahpr(), false).hth[0].__nabfbd10daf8965c8860b3582().hso;
+
+                //遍历代码，生成对象方法保存到全局句柄里（方法的名称和参数）
+                foreach (ScopedStatement statement in statements.hsk)
+                {
+                    // Only statements whose context yields a function declaration become members.
+                    // This method skips every other top-level statement in the prefix.
+                    if (statement.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                    {
+                        FunctionDeclarationStatement funDec = statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582();
+
+                        //返回方法JS类型
+                        JsFunction depositMethod = BuildFunction(funDec);
+
+                        // Each function is keyed by its declared name and marked DontEnum. It can
+                        // be called on instances but is hidden when a script enumerates the
+                        // object.
+                        GetPrototype().DefineNamedProperty(funDec.Name, depositMethod, PropertyAttributes.DontEnum);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The order of steps matters. Setting and global are stored first, the prototype property
+        /// is defined next, and script functions are loaded only after that.
+        /// </summary>
+        internal HashClassBinding(IGlobal global, SysSetting sysSetting = null, SysGlobal sysGlobal = null) : base(global)
+        {
+            SetFunctionName(ClassName);
+
+            //把可用的成员复制一份提供对应的动态方法操作
+            SetSetting(sysSetting);
+            SetGlobal(sysGlobal);
+
+            //声明构造函数
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+
+            // Runs last because it reads the setting and global stored just above and adds
+            // functions through GetPrototype(). If the global value lookup fails it throws, and no
+            // instance is produced.
+            LoadScriptFunctions();
+        }
+
+        internal SysSetting GetSetting()
+        {
+            return _sysSetting;
+        }
+
+        internal void SetSetting(SysSetting value)
+        {
+            _sysSetting = value;
+        }
+
+        internal SysGlobal GetGlobal()
+        {
+            return _sysGlobal;
+        }
+
+        internal void SetGlobal(SysGlobal value)
+        {
+            _sysGlobal = value;
+        }
+
+        /// <summary>
+        /// Registers every script-visible member on the prototype, all as DontEnum. Members given a
+        /// MemberNote carry parameter and return documentation, and the rest carry none.
+        /// </summary>
+        internal override void RegisterMembers(IGlobal global)
+        {
+            JsObject prototype = GetPrototype();
+
+            //添加方法
+            prototype.DefineNamedProperty(ResourceKeys.bumc(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHash), new MemberNote()
+            {
+                Type = ResourceKeys.ajbc(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrk(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrl()
+            }, PropertyAttributes.DontEnum);
+
+            // bumd here and bkqn further down both bind LoadHashList with the same note. They are
+            // two script names for one handler.
+            prototype.DefineNamedProperty(ResourceKeys.bumd(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHashList), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrm(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrn()
+            }, PropertyAttributes.DontEnum);
+
+            // A second script name for LoadHash, with the same note as ResourceKeys.bumc().
+            prototype.DefineNamedProperty(ResourceKeys.bkqg(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHash), new MemberNote()
+            {
+                Type = ResourceKeys.ajbc(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrk(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrl()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bnhl(), global.FunctionClass.hfe<JsDictionaryObject>(FindHash), new MemberNote()
+            {
+                Type = ResourceKeys.ajbc(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxro(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrp()
+            }, PropertyAttributes.DontEnum);
+
+            // A second script name for LoadHashList, matching ResourceKeys.bumd().
+            prototype.DefineNamedProperty(ResourceKeys.bkqn(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHashList), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrm(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrn()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.blwp(), global.FunctionClass.hfe<JsDictionaryObject>(ListHashes), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrq(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxrr()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bmed(), global.FunctionClass.hfe<JsDictionaryObject>(CountItems), new MemberNote()
+            {
+                Type = ResourceKeys.ajad(),
+                Note = ResourceKeys.caca(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aqnh(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacb()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bkpx(), global.FunctionClass.hfe<JsDictionaryObject>(CountEntries), new MemberNote()
+            {
+                Type = ResourceKeys.ajad(),
+                Note = ResourceKeys.bxrw(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bxrx(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.amax()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxry()
+            }, PropertyAttributes.DontEnum);
+
+            // QueryRecords and FilterRecords share this five-parameter layout: table, table list,
+            // conditions, pager, sorters. The handlers read them as arguments[0] to arguments[4]
+            // in that order.
+            prototype.DefineNamedProperty(ResourceKeys.bkpv(), global.FunctionClass.hfe<JsDictionaryObject>(QueryRecords), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxrz(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkpr(),
+                        Type = ResourceKeys.bano(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsa()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkps(),
+                        Type = ResourceKeys.banp(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsb()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpr(),
+                        Type = ResourceKeys.bank(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.amnd()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blps(),
+                        Type = ResourceKeys.bann(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkza()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpt(),
+                        Type = ResourceKeys.banq(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkzb()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxsc()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bxss(), global.FunctionClass.hfe<JsDictionaryObject>(FilterRecords), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bxst(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkpr(),
+                        Type = ResourceKeys.bano(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsa()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkps(),
+                        Type = ResourceKeys.banp(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsb()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpr(),
+                        Type = ResourceKeys.bank(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.amnd()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blps(),
+                        Type = ResourceKeys.bann(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkza()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpt(),
+                        Type = ResourceKeys.banq(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkzb()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxsr()
+            }, PropertyAttributes.DontEnum);
+
+            // DefineRecord's note adds a leading host parameter, so each query argument sits one
+            // index later than in QueryRecords.
+            prototype.DefineNamedProperty(ResourceKeys.byoh(), global.FunctionClass.hfe<JsDictionaryObject>(DefineRecord), new MemberNote()
+            {
+                Type = ResourceKeys.ahxr(),
+                Note = ResourceKeys.byoi(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bbnl(),
+                        Type = ResourceKeys.bqdx(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.byoj()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkpr(),
+                        Type = ResourceKeys.bano(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsa()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bkps(),
+                        Type = ResourceKeys.banp(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bxsb()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpr(),
+                        Type = ResourceKeys.bank(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.amnd()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blps(),
+                        Type = ResourceKeys.bann(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkza()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.blpt(),
+                        Type = ResourceKeys.banq(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bkzb()
+                    }
+                }
+            }, PropertyAttributes.DontEnum);
+
+            // These members have no MemberNote, so script tooling gets no parameter or return
+            // documentation for them.
+            prototype.DefineNamedProperty(ResourceKeys.bkqy(), global.FunctionClass.hfe<JsDictionaryObject>(DefineField), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacc(), global.FunctionClass.hfe<JsDictionaryObject>(InsertRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bkrk(), global.FunctionClass.hfe<JsDictionaryObject>(AddRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkf(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkm(), global.FunctionClass.hfe<JsDictionaryObject>(ReplaceRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxko(), global.FunctionClass.hfe<JsDictionaryObject>(AddEntries), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkr(), global.FunctionClass.hfe<JsDictionaryObject>(RemoveEntries), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.aqik(), global.FunctionClass.hfe<JsDictionaryObject>(SetKey), PropertyAttributes.DontEnum);
+
+            // The note lists two parameters. SetValue also accepts an optional third argument, an
+            // index.
+            prototype.DefineNamedProperty(ResourceKeys.cacd(), global.FunctionClass.hfe<JsDictionaryObject>(SetValue), new MemberNote()
+            {
+                Type = ResourceKeys.ahxr(),
+                Note = ResourceKeys.bxnj(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.akni(),
+                        Type = ResourceKeys.ajaf(),
+                        Note = ResourceKeys.bxqb()
+                    }
+                }
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bxne(), global.FunctionClass.hfe<JsDictionaryObject>(GetText), new MemberNote()
+            {
+                Type = ResourceKeys.aipx(),
+                Note = ResourceKeys.cace(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacf()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bnkk(), global.FunctionClass.hfe<JsDictionaryObject>(GetLength), new MemberNote()
+            {
+                Type = ResourceKeys.ajad(),
+                Note = ResourceKeys.cacg(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    }
+                },
+                ReturnNote = ResourceKeys.cach()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bxod(), global.FunctionClass.hfe<JsDictionaryObject>(ListRecords), new MemberNote()
+            {
+                Type = ResourceKeys.ajaw(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.caci(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacj()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bxnr(), global.FunctionClass.hfe<JsDictionaryObject>(ReadHash), new MemberNote()
+            {
+                Type = ResourceKeys.ajbc(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.cack(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    }
+                },
+                ReturnNote = ResourceKeys.bxpy()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bncz(), global.FunctionClass.hfe<JsDictionaryObject>(RemoveItem), new MemberNote()
+            {
+                Type = ResourceKeys.ahxr(),
+                Note = ResourceKeys.cacl(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.aknj(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bxpx()
+                    }
+                }
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bnmi(), global.FunctionClass.hfe<JsDictionaryObject>(GetHashData), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacm(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyHashField), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacn(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyHashKey), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bmsd(), global.FunctionClass.hfe<JsDictionaryObject>(StoreRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bmsc(), global.FunctionClass.hfe<JsDictionaryObject>(ClearRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.caco(), global.FunctionClass.hfe<JsDictionaryObject>(SaveRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacp(), global.FunctionClass.hfe<JsDictionaryObject>(GetRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bnbw(), global.FunctionClass.hfe<JsDictionaryObject>(BuildHash), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkz(), global.FunctionClass.hfe<JsDictionaryObject>(SetFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxla(), global.FunctionClass.hfe<JsDictionaryObject>(PutFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxlb(), global.FunctionClass.hfe<JsDictionaryObject>(MergeFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bkqv(), global.FunctionClass.hfe<JsDictionaryObject>(SetHashValues), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacq(), global.FunctionClass.hfe<JsDictionaryObject>(SearchRecords), PropertyAttributes.DontEnum);
+
+            // Documented with no parameters, and GetKeyText reads none.
+            prototype.DefineNamedProperty(ResourceKeys.cacr(), global.FunctionClass.hfe<JsDictionaryObject>(GetKeyText), new MemberNote()
+            {
+                Type = ResourceKeys.aipx(),
+                Note = ResourceKeys.cacs(),
+                Parameters = new List<ParameterNote>(),
+                ReturnNote = ResourceKeys.cact()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bqdj(), global.FunctionClass.hfe<JsDictionaryObject>(NewVariableStore), new MemberNote()
+            {
+                Type = ResourceKeys.bmru(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bwxs(),
+                Parameters = new List<ParameterNote>(),
+                ReturnNote = ResourceKeys.bwxt()
+            }, PropertyAttributes.DontEnum);
+
+            // The documented order matches what LoadRecordList reads: store, key, value.
+            prototype.DefineNamedProperty(ResourceKeys.bqdl(), global.FunctionClass.hfe<JsDictionaryObject>(LoadRecordList), new MemberNote()
+            {
+                Type = ResourceKeys.bmru(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.bwxu(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bqdi(),
+                        Type = ResourceKeys.bmru(),
+                        TypePackage = ResourceKeys.ajcs(),
+                        Note = ResourceKeys.bwxt()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.bwxv(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bwxw()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.auzo(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.bwxx()
+                    }
+                },
+                ReturnNote = ResourceKeys.bwxt()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.ajbf(), global.FunctionClass.hfe<JsDictionaryObject>(NewRecordObject), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.alvj(), global.FunctionClass.hfe<JsDictionaryObject>(NewListObject), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bofn(), global.FunctionClass.hfe<JsDictionaryObject>(ExecuteScriptMember), PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bqad(), global.FunctionClass.hfe<JsDictionaryObject>(GetStatus), new MemberNote()
+            {
+                Type = ResourceKeys.aqon(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.cacu(),
+                Parameters = new List<ParameterNote>(),
+                ReturnNote = ResourceKeys.cacv()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bnda(), global.FunctionClass.hfe<JsDictionaryObject>(ReturnMessage), new MemberNote()
+            {
+                Type = ResourceKeys.aqon(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.cacw(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.anik(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.cacx()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacv()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bndt(), global.FunctionClass.hfe<JsDictionaryObject>(ReadRecordMessage), new MemberNote()
+            {
+                Type = ResourceKeys.aqon(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.cacy(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.anik(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.cacx()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.cacz(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.cada()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacv()
+            }, PropertyAttributes.DontEnum);
+
+            prototype.DefineNamedProperty(ResourceKeys.bneg(), global.FunctionClass.hfe<JsDictionaryObject>(SetFieldText), new MemberNote()
+            {
+                Type = ResourceKeys.aqon(),
+                TypePackage = ResourceKeys.ajcs(),
+                Note = ResourceKeys.cadb(),
+                Parameters = new List<ParameterNote>()
+                {
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.anik(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.cadc()
+                    },
+                    new ParameterNote()
+                    {
+                        Name = ResourceKeys.cacz(),
+                        Type = ResourceKeys.aipx(),
+                        Note = ResourceKeys.cadd()
+                    }
+                },
+                ReturnNote = ResourceKeys.cacv()
+            }, PropertyAttributes.DontEnum);
+
+            // Flow methods are added last, on the same prototype as the members above.
+            FlowFunctionClass.RegisterFlowMethods(prototype, global, this);
+        }
+
+        /// <summary>
+        /// Requires one argument. arguments[0] is read without a length check, so calling with none
+        /// throws IndexOutOfRangeException.
+        /// </summary>
+        internal virtual JsInstance ReturnMessage(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string scriptExtendedCode = arguments[0].him();
+            ZmReturnMsg returnMsg = instance.nch(scriptExtendedCode);
+            return MessageClass.GetMessage(Global(), returnMsg);
+        }
+
+        internal virtual JsInstance ReadRecordMessage(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string scriptExtendedCode = arguments[0].him();
+            string runModelCode = ResourceKeys.ahpr();
+            // The second argument is optional. Without it, the value from ResourceKeys.ahpr() is
+            // passed.
+            if (arguments.Length > 1)
+            {
+                runModelCode = arguments[1].him();
+            }
+            // The (object) cast decides which overload of __n52971bcba71a75792dbd36ac the compiler
+            // binds. SetFieldText makes the same call with a string.
+            ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(scriptExtendedCode, (object)runModelCode);
+            return MessageClass.GetMessage(Global(), returnMsg);
+        }
+
+        internal virtual JsInstance SetFieldText(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string inputValue = arguments[0].him();
+            string runModelCode = ResourceKeys.ahpr();
+            if (arguments.Length > 1)
+            {
+                runModelCode = arguments[1].him();
+            }
+            // Called here with a string-typed second argument and with an object-typed one in
+            // ReadRecordMessage. The static type of the argument picks the overload.
+            ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(inputValue, runModelCode);
+            return MessageClass.GetMessage(Global(), returnMsg);
+        }
+
+        internal virtual JsInstance GetStatus(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ZmReturnMsg returnMsg = ResolveTarget(model).ncg();
+            return MessageClass.GetMessage(Global(), returnMsg);
+        }
+
+        /// <summary>
+        /// Returns this binding rather than the model.
+        /// </summary>
+        internal virtual JsInstance ExecuteScriptMember(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ResolveTarget(model);
+            return this;
+        }
+
+        /// <summary>
+        /// Each call wraps a new RequestState.
+        /// </summary>
+        internal virtual JsInstance NewListObject(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ResolveTarget(model);
+            RequestState state = new RequestState();
+            return HolderConstructor.CreateHolder(Global(), state);
+        }
+
+        /// <summary>
+        /// Gives the same result as NewVariableStore: a new VariableStore wrapped for script.
+        /// </summary>
+        internal virtual JsInstance NewRecordObject(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ResolveTarget(model);
+            VariableStore store = new VariableStore();
+            return VariableStoreConstructor.CreateWithStore(Global(), store);
+        }
+
+        internal virtual JsInstance LoadRecordList(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ResolveTarget(model);
+            // arguments[0] must be a VariableStoreObject. Any other value leaves storeObject null,
+            // and Store() throws.
+            VariableStoreObject storeObject = arguments[0] as VariableStoreObject;
+            string key = arguments[1].NativeValue().ToString();
+            // The value is kept as the script instance, not its NativeValue. It is used both as
+            // the entry and as the store's own value.
+            object value = arguments[2];
+            VariableStore store = storeObject.Store();
+            store.SetEntry(key, value);
+            store.Value(value);
+            // A new script object is returned around the store from arguments[0], not arguments[0]
+            // itself.
+            return VariableStoreConstructor.CreateWithStore(Global(), store);
+        }
+
+        internal virtual JsInstance NewVariableStore(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ResolveTarget(model);
+            VariableStore store = new VariableStore();
+            return VariableStoreConstructor.CreateWithStore(Global(), store);
+        }
+
+        internal virtual JsInstance GetKeyText(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            string text = ResolveTarget(model).ncf();
+            return Global().StringClass.hly(text);
+        }
+
+        internal virtual JsInstance SearchRecords(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // arguments[0] must be a HashListObject. Otherwise hashList is null, and HashList()
+            // throws.
+            HashListObject hashList = arguments[0] as HashListObject;
+            string keyField = arguments[1].NativeValue().ToString();
+            string valueField = arguments[2].NativeValue().ToString();
+            string filter = ResourceKeys.ahpr();
+            // An optional fourth argument is the filter. Without it, the value from
+            // ResourceKeys.ahpr() is used.
+            if (arguments.Length > 3)
+            {
+                filter = arguments[3].NativeValue().ToString();
+            }
+            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), keyField, valueField, filter);
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance SetHashValues(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // Requires a HashObject followed by four more arguments, and every one is read without
+            // a length check.
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            string fourth = arguments[4].NativeValue().ToString();
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third, fourth);
+            // Like the other mutating handlers, this returns this binding rather than the model.
+            // Chained script calls therefore continue on the class object.
+            return this;
+        }
+
+        internal virtual JsInstance SetFields(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            // SetFields, MergeFields, PutFields and InsertRecord all make this same call on the
+            // target with hash, first, second and third.
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance MergeFields(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance PutFields(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance BuildHash(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            // These arguments go through him(), not NativeValue().ToString() as in most handlers.
+            string first = arguments[1].him();
+            string second = arguments[2].him();
+            string third = arguments[3].him();
+            ZmHash zmHash = instance.nbu(hash.GetHash(), first, second, third);
+            // Wrapped through the HashScriptClass instance registered under TypeName. If that
+            // lookup yields another type or nothing, the as-cast gives null and this call throws.
+            // LoadHash and FindHash depend on the same registration.
+            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+        }
+
+        internal virtual JsInstance GetRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string first = arguments[0].NativeValue().ToString();
+            string second = arguments[1].NativeValue().ToString();
+            ZmHash zmHash = instance.__nabfbd10daf8965c8860b3582(first, second);
+            // Uses the static WrapHash and needs no registered HashScriptClass instance.
+            return HashScriptClass.WrapHash(Global(), zmHash);
+        }
+
+        internal virtual JsInstance GetHashData(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ZmHash zmHash = ResolveTarget(model).ncd();
+            return HashScriptClass.WrapHash(Global(), zmHash);
+        }
+
+        internal virtual JsInstance ApplyHashField(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string key = arguments[1].NativeValue().ToString();
+            instance.__n52971bcba71a75792dbd36ac(hash.GetHash(), key);
+            return this;
+        }
+
+        internal virtual JsInstance ApplyHashKey(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string key = arguments[1].NativeValue().ToString();
+            instance.nbw(hash.GetHash(), key);
+            return this;
+        }
+
+        internal virtual JsInstance StoreRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].him();
+            string second = arguments[2].him();
+            string third = arguments[3].him();
+            instance.nce(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance ClearRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash());
+            return this;
+        }
+
+        internal virtual JsInstance SaveRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            string fourth = arguments[4].NativeValue().ToString();
+            // Starts as a new ZmHash, so the target always receives a non-null config.
+            ZmHash configJava = new ZmHash();
+            if (arguments.Length > 5)
+            {
+                // A sixth argument that is not a HashObject is ignored, and the new ZmHash is
+                // kept.
+                HashObject configJavaArg = arguments[5] as HashObject;
+                if (configJavaArg != null)
+                {
+                    configJava = configJavaArg.GetHash();
+                }
+            }
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third, fourth, configJava);
+            return this;
+        }
+
+        /// <summary>
+        /// Not registered on the prototype, so only C# callers reach it.
+        /// </summary>
+        internal void SetHashFields(ZmHash param, string imgData, string javaUUID, string glIdIndex, string mKey, ZmHash configJava)
+        {
+            //固定参数
+            param.Set(ResourceKeys.akqt(), ResourceKeys.aqxl());
+            param.Set(ResourceKeys.akqu(), ResourceKeys.bryt());
+
+            //组织参数
+            ZmHash paramHash = new ZmHash();
+            paramHash.Add(ResourceKeys.bryu(), imgData);
+            paramHash.Add(ResourceKeys.aiig(), javaUUID);
+            paramHash.Add(ResourceKeys.aqif(), glIdIndex);
+            paramHash.Add(ResourceKeys.bryv(), mKey);
+            paramHash.Add(ResourceKeys.ajvo(), configJava);
+        }
+
+        internal virtual JsInstance ListRecords(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHashList zmHashList = instance.ncc(key);
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance ReadHash(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHash zmHash = instance.ncb(key);
+            return HashScriptClass.WrapHash(Global(), zmHash);
+        }
+
+        internal virtual JsInstance SetValue(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            object value = arguments[1].NativeValue();
+            // Hash and hash-list wrappers are unwrapped to their native collections. Any other
+            // value is passed on as its NativeValue.
+            if (arguments[1] is HashListObject)
+            {
+                value = ((HashListObject)arguments[1]).HashList();
+            }
+            else if (arguments[1] is HashObject)
+            {
+                value = ((HashObject)arguments[1]).GetHash();
+            }
+            // The index overload is used only when a third argument is present.
+            if (arguments.Length > 2)
+            {
+                // Convert.ToInt32 rounds a fractional number to the nearest even integer, so 2.5
+                // gives 2 and 3.5 gives 4. A null native value gives 0, and a value outside the
+                // int range throws OverflowException.
+                int index = Convert.ToInt32(arguments[2].NativeValue());
+                instance.__nabfbd10daf8965c8860b3582(key, value, index);
+            }
+            else
+            {
+                instance.__nabfbd10daf8965c8860b3582(key, value);
+            }
+            return this;
+        }
+
+        internal virtual JsInstance GetText(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            string value = instance.nby(key);
+            return Global().StringClass.hly(value);
+        }
+
+        internal virtual JsInstance GetLength(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            int value = instance.nca(key);
+            return Global().NumberClass.hjs(value);
+        }
+
+        internal virtual JsInstance RemoveItem(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            instance.nbz(key);
+            return this;
+        }
+
+        internal virtual JsInstance AddRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashListObject hashList = arguments[0] as HashListObject;
+            // arguments[1] must hold a boolean native value, because the unboxing cast throws
+            // InvalidCastException otherwise.
+            bool flag = (bool)arguments[1].NativeValue();
+            string tableName = arguments[2].NativeValue().ToString();
+            ConditionListObject conditions = arguments[3] as ConditionListObject;
+            ParamListObject firstParams = arguments[4] as ParamListObject;
+            ParamListObject secondParams = arguments[5] as ParamListObject;
+            // All six arguments are required. A wrong wrapper type leaves its variable null, and
+            // this call throws NullReferenceException.
+            instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), flag, tableName, conditions.ConditionList(), firstParams.GetParamList(), secondParams.GetParamList());
+            return this;
+        }
+
+        internal virtual JsInstance AddEntries(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // Arguments 1 to 3 are read before arguments[0] is inspected, so a call that is too
+            // short throws before the source type matters.
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            bool available = false;
+            // The fifth argument is optional and defaults to false. When present, its native value
+            // must unbox to bool.
+            if (arguments.Length > 4)
+            {
+                available = (bool)arguments[4].NativeValue();
+            }
+
+            object source = arguments[0];
+            // A source that is neither a HashListObject nor a ListInstance changes nothing, and
+            // the call still returns this binding.
+            if (source is HashListObject)
+            {
+                instance.__nabfbd10daf8965c8860b3582((source as HashListObject).HashList(), first, second, third, available);
+            }
+            else if (source is ListInstance)
+            {
+                // The double cast needs get_Items() to hold a List<object> at run time. Any other
+                // list type throws InvalidCastException.
+                List<object> items = (List<object>)(object)(source as ListInstance).get_Items();
+                instance.__nabfbd10daf8965c8860b3582<object>(items, first, second, third, available);
+            }
+            return this;
+        }
+
+        internal virtual JsInstance RemoveEntries(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // Only a HashListObject source is accepted here, while AddEntries also takes a
+            // ListInstance. A different value leaves hashList null, and HashList() throws.
+            HashListObject hashList = arguments[0] as HashListObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            bool available = false;
+            if (arguments.Length > 4)
+            {
+                available = (bool)arguments[4].NativeValue();
+            }
+            instance.__n52971bcba71a75792dbd36ac(hashList.HashList(), first, second, third, available);
+            return this;
+        }
+
+        internal virtual JsInstance SetKey(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string key = arguments[1].NativeValue().ToString();
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), key);
+            return this;
+        }
+
+        internal virtual JsInstance UpdateRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            instance.nbx(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance ReplaceRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            // ReplaceRecord calls nbw with three strings, while ApplyHashKey calls nbw with a
+            // single key.
+            instance.nbw(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance InsertRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            HashObject hash = arguments[0] as HashObject;
+            string first = arguments[1].NativeValue().ToString();
+            string second = arguments[2].NativeValue().ToString();
+            string third = arguments[3].NativeValue().ToString();
+            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            return this;
+        }
+
+        internal virtual JsInstance DefineField(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // Argument order is flag, table name, then two field-hash and param-list pairs. Each
+            // pair is passed on in that order.
+            bool flag = (bool)arguments[0].NativeValue();
+            string tableName = arguments[1].NativeValue().ToString();
+            StringHashObject firstFields = arguments[2] as StringHashObject;
+            ParamListObject firstParams = arguments[3] as ParamListObject;
+            StringHashObject secondFields = arguments[4] as StringHashObject;
+            ParamListObject secondParams = arguments[5] as ParamListObject;
+            instance.__nabfbd10daf8965c8860b3582(flag, tableName, firstFields.__n401728c952091b2bbef2c1fe(), firstParams.GetParamList(), secondFields.__n401728c952091b2bbef2c1fe(), secondParams.GetParamList());
+            return this;
+        }
+
+        internal virtual JsInstance DefineRecord(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            // Six required arguments. The ScriptHost's Result() comes first, and the rest follow
+            // QueryRecords shifted by one index.
+            ScriptHost host = arguments[0] as ScriptHost;
+            QueryTableObject table = arguments[1] as QueryTableObject;
+            QueryTableListObject tables = arguments[2] as QueryTableListObject;
+            ConditionListObject conditions = arguments[3] as ConditionListObject;
+            PagerObject pager = arguments[4] as PagerObject;
+            SorterListWrapper sorters = arguments[5] as SorterListWrapper;
+            instance.__nabfbd10daf8965c8860b3582(host.Result(), table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            return this;
+        }
+
+        internal virtual JsInstance QueryRecords(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            QueryTableObject table = arguments[0] as QueryTableObject;
+            QueryTableListObject tables = arguments[1] as QueryTableListObject;
+            ConditionListObject conditions = arguments[2] as ConditionListObject;
+            PagerObject pager = arguments[3] as PagerObject;
+            SorterListWrapper sorters = arguments[4] as SorterListWrapper;
+            // QueryRecords and FilterRecords take identical arguments and differ only in which
+            // target method they call.
+            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance FilterRecords(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            QueryTableObject table = arguments[0] as QueryTableObject;
+            QueryTableListObject tables = arguments[1] as QueryTableListObject;
+            ConditionListObject conditions = arguments[2] as ConditionListObject;
+            PagerObject pager = arguments[3] as PagerObject;
+            SorterListWrapper sorters = arguments[4] as SorterListWrapper;
+            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance CountEntries(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            int value = instance.__n6754f903db2cbd6d16f962a7(key);
+            return Global().NumberClass.hjs(value);
+        }
+
+        internal virtual JsInstance CountItems(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            int value = instance.__n537257adfe56263f50e0da3d(key);
+            return Global().NumberClass.hjs(value);
+        }
+
+        internal virtual JsInstance LoadHashList(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHashList zmHashList = instance.__n18a60e19163041bc27d05073(key);
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance LoadHash(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHash zmHash = instance.nbu(key);
+            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+        }
+
+        internal virtual JsInstance ListHashes(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHashList zmHashList = instance.__n16de91ec16b843f75f48de99(key);
+            return HashListClass.WrapListIn(Global(), zmHashList);
+        }
+
+        internal virtual JsInstance FindHash(JsDictionaryObject model, JsInstance[] arguments)
+        {
+            ScriptBusinessObject instance = ResolveTarget(model);
+            string key = arguments[0].NativeValue().ToString();
+            ZmHash zmHash = instance.nbv(key);
+            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+        }
+
+        /// <summary>
+        /// Tries three sources in order: the model itself, then a ClassObject's fallback object,
+        /// then a ClassConstructor's parent. Returns null when none of them is a
+        /// ScriptBusinessObject. The handlers call into the result without checking for null.
+        /// </summary>
+        private ScriptBusinessObject ResolveTarget(JsDictionaryObject model)
+        {
+            ScriptBusinessObject instance = model as ScriptBusinessObject;
+            if (instance == null && model is ClassObject)
+            {
+                instance = (model as ClassObject).GetFallbackObject() as ScriptBusinessObject;
+            }
+
+            if (instance == null && model is ClassConstructor)
+            {
+                ClassConstructor classConstructor = model as ClassConstructor;
+                if (classConstructor != null)
+                {
+                    instance = classConstructor.ParentObject() as ScriptBusinessObject;
+                }
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// Each target is built on this class's prototype. It sees both the registered handlers and
+        /// the functions declared in the script prefix.
+        /// </summary>
+        internal ScriptBusinessObject CreateTarget()
+        {
+            return new ScriptBusinessObject(GetPrototype());
+        }
+
+        /// <summary>
+        /// Construction arguments, types and visitor are ignored. Every script construction yields
+        /// a new target from CreateTarget.
+        /// </summary>
+        internal override JsObject CreateObject(JsInstance[] array, MemType[] types, IZmScriptVisitor visitor)
+        {
+            //生成初始化对象
+            return CreateTarget();
+        }
+
+        /// <summary>
+        /// Returns null when nothing is registered under ClassName or the registered object is of
+        /// another type.
+        /// </summary>
+        internal static HashClassBinding GetInstance5(IGlobal global)
+        {
+            return global.GetInstance(ClassName) as HashClassBinding;
+        }
+
+        /// <summary>
+        /// A static field that is not readonly. It names the script constructor, the class note and
+        /// the GetInstance5 lookup, so all three change together.
+        /// </summary>
+        internal static String ClassName = ResourceKeys.bktc();
+    }
+}

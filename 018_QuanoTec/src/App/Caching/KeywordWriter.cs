@@ -1,0 +1,56 @@
+using QuanoTec.Sys.GenCode;
+using Nodes;
+using AndroidWriting;
+using DataAccess2;
+using App.Export;
+using Core2;
+
+namespace App.Caching
+{
+    /// <summary>
+    /// Writes a keyword entry, choosing the call template from the source and key.
+    /// </summary>
+    internal class KeywordWriter : TableDefinition
+    {
+        internal override void WriteWithNewLine(LanguageWriter cw, ItemCatalog catalog, WriteOptions options)
+        {
+            base.WriteBody3(cw, catalog, options);
+        }
+
+        internal override void WriteExtra(LanguageWriter cw, ItemCatalog catalog, WriteOptions options)
+        {
+            string template = ResourceKeys.aydo();
+            string source = GetSource();
+            // Two source values swap the template. Any other source keeps the default.
+            if (source == ResourceKeys.ahwg())
+            {
+                template = ResourceKeys.axxf();
+            }
+            else if (source == ResourceKeys.ahwb())
+            {
+                template = ResourceKeys.axxe();
+            }
+            // The key check runs after the source choice, so the prefix can go on any of the three
+            // templates.
+            if (GetKey() == ResourceKeys.bcvh())
+            {
+                template = ResourceKeys.bume() + template;
+            }
+            cw.WriteCallArguments(template, new ParamInfo[] { new ParamInfo(GetNote(), true), new ParamInfo(GetFooter()) }, true);
+        }
+
+        internal override string Keyword
+        {
+            get { return ResourceKeys.bcwm(); }
+        }
+
+        internal override void InitializeDefaults(TypeRegistry registry)
+        {
+            base.InitializeDefaults(registry);
+        }
+
+        public KeywordWriter()
+        {
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using DallaRen;
+using DallaRen.Expressions;
+using DallaRen.Native;
+using Constructors;
+using App.Literals;
+using App.Localization;
+
+namespace App.Caching
+{
+    /// <summary>
+    /// Script function that writes nothing.
+    /// </summary>
+    internal class ReadOnlyFunction : ConstructorBase
+    {
+        #region 构造函数
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="global"></param>
+        internal ReadOnlyFunction(IGlobal global)
+            : base(global)
+        {
+            // Registers the function under the resource name that WrapReadOnlyData resolves
+            // through GetInstance.
+            this.SetFunctionName(ReadOnlyFunction.ReadOnlyName);
+            // The prototype property cannot be deleted, enumerated or reassigned from script, so
+            // every wrapper from this function shares one prototype.
+            this.DefineProperty(JsFunction.PrototypeKey,
+                global.ObjectClass.GetPrototype(this),
+                PropertyAttributes.DontDelete | PropertyAttributes.DontEnum | PropertyAttributes.ReadOnly);
+        }
+        #endregion
+
+        /// <summary>
+        /// Make sure the prototype exists.
+        /// </summary>
+        /// <param name="global"></param>
+        internal override void Initialize(IGlobal global)
+        {
+            // Called only so the prototype exists before first use.
+            this.GetPrototype();
+        }
+
+        /// <summary>
+        /// Create an object with empty data.
+        /// </summary>
+        /// <returns></returns>
+        internal EmptyVisitWrapper CreateReadOnlyWrapper()
+        {
+            return new EmptyVisitWrapper(this.GetPrototype());
+        }
+
+        /// <summary>
+        /// Invoke the function.
+        /// </summary>
+        /// <param name="args"></param>
+        /// <param name="mt"></param>
+        /// <param name="visitor"></param>
+        /// <returns></returns>
+        internal override JsObject Invoke(JsInstance[] args, MemType[] mt, IZmScriptVisitor visitor)
+        {
+            // Script arguments are ignored; each call returns a new wrapper with empty data.
+            return CreateReadOnlyWrapper();
+        }
+
+        /// <summary>
+        /// 从数据中解析
+        /// </summary>
+        /// <param name="global"></param>
+        /// <param name="data"></param>
+        /// <returns></returns>
+        internal static EmptyVisitWrapper WrapReadOnlyData(IGlobal global, EmptyVisitData data)
+        {
+            return (global.GetInstance(ReadOnlyName) as ReadOnlyFunction).PutDescriptor22222222(data);
+        }
+
+        /// <summary>
+        /// 传入参数
+        /// </summary>
+        /// <param name="data"></param>
+        /// <returns></returns>
+        internal EmptyVisitWrapper PutDescriptor22222222(EmptyVisitData data)
+        {
+            return new EmptyVisitWrapper(data, this.GetPrototype());
+        }
+
+        /// <summary>
+        /// Left empty on purpose: nothing is written for this annotation in any language, and the
+        /// base block is skipped.
+        /// </summary>
+        internal override void WriteAnnotationBlock(OutBaseVisitor outExp, Annotation annotation, params JsInstance[] vals)
+        {
+        }
+
+        /// <summary>
+        /// Function name.
+        /// </summary>
+        internal static string ReadOnlyName = Core2.ResourceKeys.GetReadOnlyName();
+    }
+}

@@ -1,0 +1,32 @@
+using Newtonsoft.Json.Linq;
+using Zentefen.ToolsFun;
+using Core;
+using QuanoTec.Design;
+using Containers;
+
+namespace App.Codegen
+{
+    /*内容部分属性
+     */
+    internal class CenterPartAttr : BaseAttr
+    {
+        internal CenterPartModel centerPart = new CenterPartModel();
+        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper c)
+        {
+            base.SaveBindingsJson(modelInfo, c);
+            JsonHelper2.AddAttrAlways(c, centerPart, modelInfo, Consts.const_content_name);
+        }
+
+        /// <summary>
+        /// When the content key yields null, a new empty CenterPartModel is used, so centerPart is
+        /// never null after a load.
+        /// </summary>
+        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper c)
+        {
+            base.LoadBindingsJson(modelInfo, c);
+            centerPart = JsonHelper2.GetAttr<CenterPartModel>(c, modelInfo, Consts.const_content_name);
+            if (centerPart == null)
+                centerPart = new CenterPartModel();
+        }
+    }
+}

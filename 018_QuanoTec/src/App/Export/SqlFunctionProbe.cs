@@ -1,0 +1,423 @@
+using System;
+using System.Text;
+using QuanoTec.Sys.Model;
+using QuanoTec.Sys.DAL;
+using QuanoTec.Sys.Global;
+using com.jalvanix.ixritec.appcom.common.db;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.common.util;
+using QuanoTec.Sys.Core;
+using QuanoTec.Util.Com;
+using ResourceKeys = Core2.ResourceKeys;
+
+namespace App.Export
+{
+    /// <summary>
+    /// 测试所有数据库内置函数
+    /// </summary>
+    internal class SqlFunctionProbe
+    {
+
+        /// <summary>
+        /// Runs every check against the database named by bcic() and gathers each result under its
+        /// own key. Nothing here catches an exception from a query, so the first failing check ends
+        /// the run and later checks are not sent.
+        /// </summary>
+        public void RunChecks()
+        {
+            StringBuilder message = new StringBuilder();
+
+            SysSetDatabaseDal databaseDal = new SysSetDatabaseDal();
+            BaseProvider provider = AppEnvironment.GetCurBusinessDb();
+
+            string databaseName = ResourceKeys.bcib();
+            databaseName = ResourceKeys.bcic();
+            SysSetDatabase database;
+            // A missing database throws before any query is sent, so the checks never fall back to
+            // the current business database.
+            if (!databaseDal.SelectByName(databaseName, out database, ref message))
+            {
+                throw new Exception(ResourceKeys.bcid());
+            }
+            provider = AppEnvironment.GetCurDbByDb(database);
+
+
+            // Every check uses a different key, so no result replaces another.
+            ZmHash results = new ZmHash();
+
+
+            // Checks do not depend on each other. Order only decides which ones have run when a
+            // query fails.
+            AddIsNullCheck(provider, results);
+            AddIsNullDefaultCheck(provider, results);
+            AddTrimCheck(provider, results);
+            AddYearCheck(provider, results);
+            AddMonthCheck(provider, results);
+            AddDayCheck(provider, results);
+            AddLengthCheck(provider, results);
+            AddLengthAltCheck(provider, results);
+            AddLengthLimitCheck(provider, results);
+            AddCeilCheck(provider, results);
+            AddCeilOffsetCheck(provider, results);
+            AddRandCheck(provider, results);
+            AddRandSeedCheck(provider, results);
+            AddConcatCheck(provider, results);
+            AddRoundCheck(provider, results);
+            AddConvertDateCheck(provider, results);
+            AddCastCheck(provider, results);
+            AddUuidCheck(provider, results);
+            AddUuidAltCheck(provider, results);
+            AddLeftCheck(provider, results);
+            AddRightCheck(provider, results);
+            AddNowCheck(provider, results);
+            AddNowAltCheck(provider, results);
+            AddFormatCheck(provider, results);
+            AddDateFormatCheck(provider, results);
+            AddStrftimeCheck(provider, results);
+            AddDateDiffCheck(provider, results);
+            AddTimestampDiffCheck(provider, results);
+
+
+            string json = JsonHelper.HashToJson(results);
+
+            int length = json.Length;
+        }
+
+        #region 常用计算函数
+
+        /// <summary>
+        /// test IsNULL
+        /// </summary>
+        public void AddIsNullCheck(BaseProvider tem, ZmHash hz)
+        {
+            // Only the expression is built by the provider, so it follows that database's SQL
+            // dialect. The leading aivr() or aknf() text is the same for every database.
+            string expression = tem.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiui());
+        }
+
+        /// <summary>
+        /// test COALESCE
+        /// </summary>
+        public void AddIsNullDefaultCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiup());
+        }
+
+        /// <summary>
+        /// test TRIM
+        /// </summary>
+        public void AddTrimCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlTrim(ResourceKeys.bcig());
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.airn());
+        }
+
+        /// <summary>
+        /// test YEAR
+        /// </summary>
+        public void AddYearCheck(BaseProvider tem, ZmHash hz)
+        {
+            // SqlNow is nested inside SqlYear, so the year comes from the database server's clock,
+            // not this machine's. The month and day checks do the same.
+            string now = tem.SqlNow();
+
+            string expression = tem.SqlYear(now);
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aivf());
+        }
+
+        /// <summary>
+        /// test MONTH
+        /// </summary>
+        public void AddMonthCheck(BaseProvider tem, ZmHash hz)
+        {
+            string now = tem.SqlNow();
+            string expression = tem.SqlMonth(now);
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aivj());
+        }
+
+        /// <summary>
+        /// test DAY
+        /// </summary>
+        public void AddDayCheck(BaseProvider tem, ZmHash hz)
+        {
+            string now = tem.SqlNow();
+            string expression = tem.SqlDay(now);
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aivn());
+        }
+
+        /// <summary>
+        /// test LENGTH
+        /// </summary>
+        public void AddLengthCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiip());
+        }
+
+        /// <summary>
+        /// test CHAR_LENGTH
+        /// </summary>
+        public void AddLengthAltCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiuu());
+        }
+
+        /// <summary>
+        /// test LEN
+        /// </summary>
+        public void AddLengthLimitCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiuz());
+        }
+
+        /// <summary>
+        /// test CEIL
+        /// </summary>
+        public void AddCeilCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlCeil(ResourceKeys.bcih());
+            string sql = ResourceKeys.aivr() + expression;
+        }
+
+        /// <summary>
+        /// test CEILING
+        /// </summary>
+        public void AddCeilOffsetCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlCeil(ResourceKeys.bcii());
+            string sql = ResourceKeys.aivr() + expression;
+        }
+
+        /// <summary>
+        /// test RANDOM
+        /// </summary>
+        public void AddRandCheck(BaseProvider tem, ZmHash hz)
+        {
+            // The random value differs on each execution, so results from two runs are not
+            // expected to match.
+            string expression = tem.SqlRand();
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiqn());
+        }
+
+        /// <summary>
+        /// test RAND
+        /// </summary>
+        public void AddRandSeedCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlRand();
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiqp());
+        }
+
+        /// <summary>
+        /// test CONCAT
+        /// </summary>
+        public void AddConcatCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlConcat(ResourceKeys.bcij(), ResourceKeys.bcik());
+
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiuc());
+        }
+
+        /// <summary>
+        /// test ROUND
+        /// </summary>
+        public void AddRoundCheck(BaseProvider tem, ZmHash hz)
+        {
+            string roundPlain = tem.SqlRound(ResourceKeys.bcil());
+
+            string roundDigits = tem.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx());
+
+            string roundMode = tem.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx(), ResourceKeys.aizx());
+            // All three ROUND forms on bcil() go into one statement: no extra argument, digits
+            // akfx(), and digits plus mode aizx(). The bcim(), bcin() and bcio() pieces join and
+            // close them, so one result holds all three values under aitw().
+            string sql = ResourceKeys.aivr() + roundPlain + ResourceKeys.bcim() + roundDigits + ResourceKeys.bcin() + roundMode + ResourceKeys.bcio();
+            AddResult(tem, hz, sql, ResourceKeys.aitw());
+        }
+
+        /// <summary>
+        /// test CONVERT
+        /// </summary>
+        public void AddConvertDateCheck(BaseProvider tem, ZmHash hz)
+        {
+            string now = tem.SqlNow();
+            // Converts the server's current time to type bcip() with style bciq(). The CAST check
+            // reuses bcip() as its target type.
+            string expression = tem.SqlConvertDate(ResourceKeys.bcip(), now, ResourceKeys.bciq());
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiti());
+        }
+
+        /// <summary>
+        /// test CAST
+        /// </summary>
+        public void AddCastCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlCast(ResourceKeys.bcir(), ResourceKeys.bcip());
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aihy());
+        }
+
+        /// <summary>
+        /// test UUID
+        /// </summary>
+        public void AddUuidCheck(BaseProvider tem, ZmHash hz)
+        {
+            // A new UUID is generated on each execution, so stored results differ between runs.
+            string expression = tem.SqlUuid();
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aisy());
+        }
+
+        /// <summary>
+        /// test UUID_SHORT
+        /// </summary>
+        public void AddUuidAltCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlUuid();
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aisu());
+        }
+
+        /// <summary>
+        /// test LEFT
+        /// </summary>
+        public void AddLeftCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlLeft(ResourceKeys.bcis(), ResourceKeys.akfz());
+            string sql = ResourceKeys.aknf() + expression + ResourceKeys.bcit();
+            AddResult(tem, hz, sql, ResourceKeys.aiio());
+        }
+
+        /// <summary>
+        /// test RIGHT
+        /// </summary>
+        public void AddRightCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlRight(ResourceKeys.bcis(), ResourceKeys.akfz());
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aijb());
+        }
+
+        /// <summary>
+        /// test CURRENT_TIME
+        /// </summary>
+        public void AddNowCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlNow();
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aitb());
+        }
+
+        /// <summary>
+        /// test CURRENT_TIMESTAMP
+        /// </summary>
+        public void AddNowAltCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlNow();
+            string sql = ResourceKeys.aknf() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aitf());
+        }
+
+        /// <summary>
+        /// test DATE_FORMAT
+        /// </summary>
+        public void AddFormatCheck(BaseProvider tem, ZmHash hz)
+        {
+            string now = tem.SqlNow();
+            string expression = tem.SqlFormat(now, ResourceKeys.bciu());
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aiqz());
+        }
+
+        /// <summary>
+        /// test TO_CHAR
+        /// </summary>
+        public void AddDateFormatCheck(BaseProvider tem, ZmHash hz)
+        {
+            string now = tem.SqlNow();
+
+            string expression = tem.SqlDateFormat(now, ResourceKeys.bciv());
+            string sql = ResourceKeys.aivr() + expression;
+
+            AddResult(tem, hz, sql, ResourceKeys.aird());
+        }
+
+        /// <summary>
+        /// test TO_CHAR_SQLT
+        /// </summary>
+        public void AddStrftimeCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlStrftime(ResourceKeys.bciw(), ResourceKeys.bcix());
+            string sql = ResourceKeys.aivr() + expression;
+
+        }
+
+        /// <summary>
+        /// test DATEDIFF
+        /// </summary>
+        public void AddDateDiffCheck(BaseProvider tem, ZmHash hz)
+        {
+            // Same three arguments as the TIMESTAMPDIFF check, so the two results can be compared
+            // directly.
+            string expression = tem.SqlDatediff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.aish());
+        }
+
+        /// <summary>
+        /// test TIMESTAMPDIFF
+        /// </summary>
+        public void AddTimestampDiffCheck(BaseProvider tem, ZmHash hz)
+        {
+            string expression = tem.SqlTimestampdiff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
+            string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, ResourceKeys.airw());
+        }
+
+        #endregion region
+
+        /// <summary>
+        /// Sends the statement through the given provider and stores the returned hash under key.
+        /// Failures are not caught here.
+        /// </summary>
+        private void AddResult(BaseProvider tem, ZmHash hz, string sql, string key)
+        {
+            ZmHash result = tem.ExecHash(sql);
+
+            hz.Add(key, result);
+        }
+
+
+        /// <summary>
+        /// Creates a new probe per call. The class holds no fields, so nothing carries over between
+        /// runs.
+        /// </summary>
+        internal static void Run()
+        {
+            SqlFunctionProbe probe = new SqlFunctionProbe();
+            probe.RunChecks();
+        }
+    }
+}

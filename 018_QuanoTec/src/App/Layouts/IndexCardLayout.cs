@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using App.Export;
+using Attributes;
+using CodeGen.Pages;
+using Containers;
+using Core;
+using Core2;
+using Storage;
+using QuanoTec.Design;
+
+namespace App.Layouts;
+
+/// <summary>
+/// Builds one index card, or a row of Width cards, each with a title, a value row with an icon, and
+/// a footer. All cards on a page share class names built from page.Order, so style rules are added
+/// only for the first card and the others just reference them.
+/// </summary>
+internal class IndexCardLayout : PageLayoutCalculator
+{
+    public const string IndexCardKey = "indexCard";
+
+    internal override void BuildLayout(LayoutResult result)
+    {
+        base.Process(result);
+
+        var contentHeight = GetContentHeight();
+        var contentWidth = GetContentWidth();
+        var page = result.Page;
+        var cssAttributes = result.CssAttributes;
+        var columns = BuildColumns(false);
+
+        // In single mode the one card gets the full content size and becomes the result model
+        // itself; the row is only a temporary parent and never takes the page's Order.
+        var isSingle = Caption == ResourceKeys.ambk();
+        var row = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.hflex) as HorizontalFlex;
+        var depth = Depth;
+        var innerDepth = depth + 2;
+
+        if (isSingle)
+        {
+            AddCard(row, 0, isSingle, Label, contentHeight, contentWidth, depth, page, cssAttributes, columns);
+            result.SetModel(row.Children[0]);
+            return;
+        } 
+        else
+        {
+            row.Order = page.Order;
+            row.Rule.StateField.xbj = 2;
+            row.Rule.StateField.xjz = ResourceKeys.aqbk();
+            // When no layout dictionary comes back, an empty one is registered under the script
+            // key so the row style entry below always has somewhere to go.
+            var layoutData = BuildLayoutData(row.Rule);
+            if (layoutData == null)
+            {
+                layoutData = new Dictionary<string, Dictionary<string, object>>();
+                row.Rule.ScriptValues.Add(ResourceKeys.asow(), layoutData);
+            }
+            var rowStyle = new Dictionary<string, object>();
+            rowStyle.Add(ResourceKeys.aqbp(), ResourceKeys.aqbl());
+            // Dictionary.Add throws on a duplicate key, so the layout dictionary must not already
+            // hold this entry.
+            layoutData.Add(ResourceKeys.awee(), rowStyle);
+
+            // Width is the card count here. With zero cards the row stays empty and no card style
+            // rules are added, because only index 0 emits them.
+            var count = Width;
+            var itemHeight = 0;
+            var itemWidth = 0;
+            // This branch passes depth, while the other passes innerDepth (depth + 2).
+            if (Fill == ResourceKeys.amlh())
+            {
+                itemHeight = ComputeSize(contentHeight, depth, count, count);
+                itemWidth = ComputeSize(contentWidth, depth, 2, 2);
+            }  
+            else
+            {
+                bool flag = false;
+                ComputeDimensions(contentHeight, contentWidth, innerDepth, flag, count, ref itemHeight, ref itemWidth);
+            }
+
+            // Every card gets the same size, but only the first card's size reaches the shared
+            // style rule.
+            for (var cardIndex = 0; cardIndex < count; cardIndex++)
+            {
+                AddCard(row, cardIndex, isSingle, Label, itemHeight, itemWidth, depth, page, cssAttributes, columns);
+            }
+
+            result.SetModel(row);
+        }
+    }
+
+    /// <summary>
+    /// Adds one card to the row. Height and width are used only when index is 0, since only then
+    /// are the shared rules built.
+    /// </summary>
+    private void AddCard(HorizontalFlex row, int index, bool isSingle, string label, int height, int width, int depth, CompositeTemplateDesigner page,
+                                       List<QuanoTec.Design.pageCssAttr> cssAttributes, List<PrintColumn> columns)
+    {
+        var card = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.vflex) as VerticalFlex;
+
+        // Only a single card takes the page's Order; every other card gets a value from
+        // GetGlobalScale.
+        if (isSingle && index == 0)
+            card.Order = page.Order;
+        else
+            card.Order = GetGlobalScale();
+
+        var cardClass = ResourceKeys.bnxz() + page.Order;
+
+        if (index==0)
+        {
+            var cardAttr = new ComponentAttr();
+            var report = BuildCountReport(cardAttr, height, width);
+            cardAttr.EndField.xav      = depth;
+            cardAttr.EndField.xax      = depth;
+            cardAttr.EndField.xay    = depth;
+            cardAttr.EndField.xaw      = depth;
+            cardAttr.FlagField.yib  = 2;
+            cardAttr.FlagField.yic = ResourceKeys.awcw();
+            cardAttr.FlagField.yid = 0;
+            cardAttr.FlagField.yie = 1;
+            cardAttr.FlagField.yif = true;
+            cardAttr.FlagField.yig = true;
+            cardAttr.FlagField.yii = true;
+            cardAttr.FlagField.yih = true;
+            cardAttr.SpacingField.__n52971bcba71a75792dbd36ac(6);
+            ApplyKindStyle(cardAttr); 
+
+            // If BuildCountReport gave no dictionary, an empty one is registered under the script
+            // key before the rule is built.
+            if (report == null)
+            {
+                report = new Dictionary<string, Dictionary<string, object>>();
+                cardAttr.ScriptValues.Add(ResourceKeys.asow(), report);
+            }
+
+            pageCssAttr cardCss = pageCssAttr.__nabfbd10daf8965c8860b3582(cardAttr, cardClass, ResourceKeys.awit(), card.Order);
+            cssAttributes.Add(cardCss);
+        }
+        card.Items.Add(ExpressionAttr.CreateWithValue(cardClass));
+
+        var title = TextDesigner.Instance;
+        title.Order  = GetGlobalScale();
+        // Cards are numbered from 1, so index 0 shows the suffix 1.
+        title.Text = ResourceKeys.bmqd() + (index + 1);
+        card.Children.Add(title);
+
+        var     titleClass = ResourceKeys.bnya() + page.Order;
+
+        if (index == 0)
+        {
+            var titleAttr         = new ComponentAttr();
+            titleAttr.EndField.xay  = 20;
+            titleAttr.EndField.xav = 20;
+            titleAttr.FlowField.xpt     = 2;
+            titleAttr.FlowField.xpu = ResourceKeys.aufz();
+            var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleAttr, titleClass, ResourceKeys.awiu(), title.Order);
+
+            cssAttributes.Add(titleCss);
+        }
+        title.Items.Add(ExpressionAttr.CreateWithValue(titleClass));
+
+        var valueRow  = new HorizontalFlex();
+        valueRow.Order = GetGlobalScale();
+        var valueRowClass   = ResourceKeys.bnyb() + page.Order;
+
+        if (index == 0)
+        {
+            var valueRowAttr = new ComponentAttr();
+            valueRowAttr.EndField.xav = 20;
+            valueRowAttr.EndField.xay = 20;
+            valueRowAttr.EndField.xaw = 20;
+            valueRowAttr.StateField.xbj = 2;
+            valueRowAttr.StateField.xkb = ResourceKeys.awdc();
+            valueRowAttr.StateField.xkc = ResourceKeys.awce();
+
+            var valueRowCss = pageCssAttr.__nabfbd10daf8965c8860b3582(valueRowAttr, valueRowClass, ResourceKeys.awiv(), valueRow.Order);
+
+            cssAttributes.Add(valueRowCss);
+        }
+        valueRow.Items.Add(ExpressionAttr.CreateWithValue(valueRowClass));
+
+        {
+            var value = TextDesigner.Instance;
+            value.Order  = GetGlobalScale();
+            // Sample value: a random number plus 1, scaled by 0.001. For example, 12345 becomes
+            // 12346, shown as 12.346. ToString follows the current culture, so the decimal
+            // separator may be a comma.
+            value.Text = (.001 * Convert.ToInt32(1 + RandomGenerator.NextRandom(10000, 99999))).ToString();
+            var valueClass   = ResourceKeys.bnyc() + page.Order;
+            if (index == 0)
+            {
+                var valueAttr = new ComponentAttr();
+                valueAttr.EndField.xay     = 0;
+                valueAttr.FlowField.xpt        = 2;
+                valueAttr.FlowField.xpw = 16;
+                valueAttr.FlowField.xpx      = true;
+                valueAttr.FlowField.xpu = ResourceKeys.aufz();
+                var valueCss       = pageCssAttr.__nabfbd10daf8965c8860b3582(valueAttr, valueClass, ResourceKeys.awiw(), value.Order);
+                cssAttributes.Add(valueCss);
+            }
+            value.Items.Add(ExpressionAttr.CreateWithValue(valueClass));
+            valueRow.Children.Add(value);
+        }
+
+        
+        {
+            // Columns wrap by index. With 3 columns, index 4 uses column 1. An empty list throws
+            // DivideByZeroException, because index < 0 is never true.
+            var column = index < columns.Count ? columns[index] : columns[index % columns.Count];
+            var columnTitle   = column.Title;
+            var columnKey    = column.Key;
+            var columnUnit   = column.Unit;
+            var columnFormat = column.Format;
+            var icon = CreateIconModel(valueRow, ResourceKeys.ahpr(), ResourceKeys.ahpr(), columnTitle, columnUnit, columnKey, columnFormat);
+            var iconClass   = ResourceKeys.bnyd() + page.Order;
+            if (index == 0)
+            {
+                var iconAttr = new ComponentAttr { ContentField = { xat = ResourceKeys.awhw(), xau = ResourceKeys.awhw() } };
+                iconAttr.SpacingField.__n52971bcba71a75792dbd36ac( 45);
+                iconAttr.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
+                iconAttr.FlowField.xpt        = 2;
+                iconAttr.FlowField.xqd(36);
+                iconAttr.StartField.xav = 10;
+                iconAttr.StartField.xay = 10;
+                iconAttr.StartField.xax = 10;
+                iconAttr.StartField.xaw = 10;
+                iconAttr.TextField.yij = 2;
+                iconAttr.TextField.yil = ResourceKeys.awix();
+                iconAttr.FlowField.xpt    = 2;
+                iconAttr.FlowField.xpu = ResourceKeys.asjf();
+
+                var iconCss = pageCssAttr.__nabfbd10daf8965c8860b3582(iconAttr, iconClass, ResourceKeys.awjb(), icon.Order); 
+
+                cssAttributes.Add(iconCss);
+            }
+            icon.Items.Add(ExpressionAttr.CreateWithValue(iconClass));
+            // The value row is attached only after its value and icon are added. Children go in
+            // the order title, value row, footer.
+            card.Children.Add(valueRow);
+        }
+
+        
+        {
+            var footer = new HorizontalFlex();
+            footer.Order = GetGlobalScale();
+            var footerClass   = ResourceKeys.bnye() + page.Order;
+            if (index == 0)
+            {
+                var footerCss = pageCssAttr.__nabfbd10daf8965c8860b3582
+                                    (new ComponentAttr { EndField = { xav = 20, xay = 20, xaw = 20, xax = 20 } }, 
+                                     footerClass, 
+                                     ResourceKeys.awjc(), 
+                                     footer.Order);
+                cssAttributes.Add(footerCss);
+            }
+            footer.Items.Add(ExpressionAttr.CreateWithValue( footerClass));
+            var footerLabel    = TextDesigner.Instance;
+            footerLabel.Order  = GetGlobalScale();
+            footerLabel.Text = ResourceKeys.awdm();
+            var footerLabelClass   = ResourceKeys.bnyf() + page.Order;
+            if (index == 0)
+            {
+                var footerLabelAttr = new ComponentAttr();
+                footerLabelAttr.EndField.xay     = 5;
+                footerLabelAttr.FlowField.xpt        = 2;
+                footerLabelAttr.FlowField.xpu = ResourceKeys.aufz();
+                var footerLabelCss = pageCssAttr.__nabfbd10daf8965c8860b3582(footerLabelAttr, footerLabelClass, ResourceKeys.awjd(), footerLabel.Order);
+                cssAttributes.Add(footerLabelCss);
+            }
+            footerLabel.Items.Add(ExpressionAttr.CreateWithValue(footerLabelClass));
+            footer.Children.Add(footerLabel);
+            var footerValue = TextDesigner.Instance;
+            footerValue.Order  = GetGlobalScale();
+            // Footer sample: a random number from NextRandom(10, 99) followed by a fixed suffix.
+            footerValue.Text = RandomGenerator.NextRandom(10, 99) + ResourceKeys.ajul();
+
+            footerValue.Caption = ResourceKeys.awdp();
+            var footerValueClass    = ResourceKeys.bnyg() + page.Order;
+            if (index == 0)
+            {
+                var footerValueCss = pageCssAttr.__nabfbd10daf8965c8860b3582
+                                        (new ComponentAttr
+                                         {
+                                             EndField = { xay = 1 }, 
+                                             FlowField = { xpt = 2 }
+                                         }, 
+                                         footerValueClass, 
+                                         ResourceKeys.awje(), 
+                                         footerValue.Order);
+                cssAttributes.Add(footerValueCss);
+            }
+            footerValue.Items.Add(ExpressionAttr.CreateWithValue(footerValueClass));
+            footer.Children.Add(footerValue);
+            card.Children.Add(footer);
+        }
+        
+
+        // The card is appended last, so in single mode row.Children[0] is this card.
+        row.Children.Add(card);
+    }
+}

@@ -1,0 +1,51 @@
+using DallaRen.Native;
+using Bindings;
+using App.Localization;
+
+namespace App.Literals
+{
+    /// <summary>
+    /// Script object holding C#-only data.
+    /// </summary>
+    internal class CSharpOnlyWrapper : ScriptObjectBase
+    {
+        private CSharpOnlyData data;
+
+        #region 构造函数
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="prototype"></param>
+        internal CSharpOnlyWrapper(JsObject prototype)
+            : base(prototype)
+        {
+            // Starts with a new empty data object rather than null. SetData is virtual, so an
+            // override runs before any subclass constructor body.
+            SetData(new CSharpOnlyData());
+        }
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="data"></param>
+        /// <param name="prototype"></param>
+        internal CSharpOnlyWrapper(CSharpOnlyData data, JsObject prototype)
+            : base(prototype)
+        {
+            // The reference is stored as passed, with no copy and no null check.
+            SetData(data);
+        }
+        #endregion
+
+        #region 数据相关
+        internal virtual CSharpOnlyData GetData()
+        {
+            return data;
+        }
+
+        internal virtual void SetData(CSharpOnlyData value)
+        {
+            data = value;
+        }
+        #endregion
+    }
+}

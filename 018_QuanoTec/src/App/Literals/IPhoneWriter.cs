@@ -1,0 +1,27 @@
+using Bindings;
+using DallaRen;
+using DallaRen.Expressions;
+using ZmScript.Inf;
+using DallaRen.Native;
+using ZmScript.Utils;
+using static Utilities.c;
+
+namespace App.Literals;
+
+internal class IPhoneWriter : CSharpStyleVisitor
+{
+    public override LanguageType OutLanguage => LanguageType.IPhone;
+
+    internal IPhoneWriter(Options options) : base(options)
+    {
+    }
+
+    /// <summary>
+    /// Writes the two default using entries __a and __b, in that order.
+    /// </summary>
+    public override void WriteDefaultUsingData()
+    {
+        WriteUsingData(__a);
+        WriteUsingData(__b);
+    }
+}

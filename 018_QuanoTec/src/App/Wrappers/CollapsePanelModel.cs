@@ -1,0 +1,44 @@
+namespace App.Wrappers
+{
+    /// <summary>
+    /// 折叠手风琴面板
+    /// </summary>
+    internal class CollapsePanelModel : DataAccess.ChildContainerModel
+    {
+        internal const string PanelLabel = "手风琴折叠面板";
+        internal override string GetEmptyValue() => Core2.ResourceKeys.CollapsesCaption();
+        internal CollapsePanelModel()
+        {
+            SetTagStyle(QuanoTec.Design.ModelTagStyle.collapses);
+        }
+
+        /// <summary>
+        /// Records the collapse-panel tag as the node tag on every call and returns it.
+        /// </summary>
+        internal override string GetTargetTag()
+        {
+            SetNodeTag(Core2.ResourceKeys.CollapsesTag());
+            return Core2.ResourceKeys.CollapsesTag();
+        }
+
+        /// <summary>
+        /// Passes the attribute through to WriteAttributeValue without renaming.
+        /// </summary>
+        internal override void WriteAttribute(string name, string value, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data, HtmlAgilityPack.AttributeValueQuote quote = HtmlAgilityPack.AttributeValueQuote.DoubleQuote)
+        {
+            base.WriteAttributeValue(name, value, writer, data, quote);
+        }
+
+        /// <summary>
+        /// Base entries first, then the tag name, the default app attribute name and the
+        /// collapse-panel cell path, so these are the last values written for those keys.
+        /// </summary>
+        internal override void FillSettings(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
+        {
+            base.FillHash(settings);
+            settings.Set(Core2.ResourceKeys.TagNameKey(), Core2.ResourceKeys.CollapsesTag());
+            settings.Set(Core2.ResourceKeys.AppAttrNameKey(), Core2.ResourceKeys.DefaultAppAttrName());
+            settings.Set(Core2.ResourceKeys.CellPathKey(), Core2.ResourceKeys.CollapsesCellPath());
+        }
+    }
+}

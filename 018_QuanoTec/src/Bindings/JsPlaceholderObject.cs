@@ -1,0 +1,126 @@
+using App.Literals;
+
+namespace Bindings
+{
+    using App.Caching;
+    using Utilities;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using DallaRen.Expressions;
+    using DallaRen.Native;
+
+    /// <summary>
+    /// Every member is inert: writes are dropped and reads return undefined, zero, false, null or
+    /// empty. One instance can therefore stand in anywhere.
+    /// </summary>
+    [Serializable, DefaultMember("Item")]
+    internal class JsPlaceholderObject : JsObject
+    {
+        internal JsPlaceholderObject()
+        {
+        }
+
+        /// <summary>
+        /// A single instance can be shared because no member stores any state.
+        /// </summary>
+        internal static JsPlaceholderObject Shared = new JsPlaceholderObject();
+
+        [SpecialName]
+        internal override object NativeValue()
+        {
+            return null;
+        }
+
+        [SpecialName]
+        internal override void AssignValue(object c)
+        {
+        }
+
+        [SpecialName]
+        internal override bool IsEmpty()
+        {
+            return false;
+        }
+
+        [SpecialName]
+        internal override string GetClassName()
+        {
+            return Core2.ResourceKeys.brdu();
+        }
+
+        [SpecialName]
+        internal override string GetTypeName()
+        {
+            return Core2.ResourceKeys.ahwp();
+        }
+
+        [SpecialName]
+        internal override int Count()
+        {
+            return 0;
+        }
+
+        [SpecialName]
+        internal override void PutDescriptor22222222(int c)
+        {
+        }
+
+        internal override bool IsTruthy()
+        {
+            // Falsy and numerically zero, matching how an absent value behaves in conditions and
+            // arithmetic.
+            return false;
+        }
+
+        internal override double ToNumber()
+        {
+            return 0.0;
+        }
+
+        internal override void PutDescriptor22222222(Descriptor c)
+        {
+            return;
+        }
+
+        internal override bool PutDescriptor22222222(string c)
+        {
+            return false;
+        }
+
+        internal override bool DeleteProperty(string c)
+        {
+            return false;
+        }
+
+        [SpecialName]
+        internal override JsInstance GetProperty(string c)
+        {
+            // Any property read yields undefined, never null.
+            return JsUndefined.Instance;
+        }
+
+        public override string ToString()
+        {
+            return Core2.ResourceKeys.ahwp();
+        }
+
+        internal override Descriptor GetDescriptor2(string c)
+        {
+            return null;
+        }
+
+        internal override IEnumerable<string> EnumerateKeys()
+        {
+            // An empty array rather than null, so key enumeration ends at once.
+            return new string[0];
+        }
+
+        [SpecialName]
+        internal override void SetProperty(string c, JsInstance e)
+        {
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using QuanoTec.Module.DesignerModule;
+using Core;
+using Core2;
+using App.Codegen;
+
+namespace CodeGen.Pages
+{
+    /// <summary>
+    /// Calendar view with two optional page settings that are written as params.
+    /// </summary>
+    class CalendarDesignModel : QuanoTec.Design.BaseDesignModel
+    {
+        internal string showYpage = ResourceKeys.ahpr();
+        internal string showWpage = ResourceKeys.ahpr();
+        internal const string DisplayName = "日历视图";
+
+        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        {
+            base.SaveToJson(jarr, pro);
+            JsonHelper2.AddString(pro, showYpage, jarr, ResourceKeys.brau());
+            JsonHelper2.AddString(pro, showWpage, jarr, ResourceKeys.brav());
+            
+        }
+        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        {
+            base.LoadFromJson(jarr, pro);
+            // Values are fetched by key, so reading in another order than WriteSettings writes
+            // them makes no difference.
+            showWpage = JsonHelper2.GetString(pro, jarr, ResourceKeys.brav());
+            showYpage = JsonHelper2.GetString(pro, jarr, ResourceKeys.brau());
+            
+        }
+        internal override void WriteField(HtmlPageWriter ptemp, string name, BindingEntry pba)
+        {
+            // Base named-child output is written first. Then the binding path is set as an
+            // attribute named after the field.
+            base.OnWriteNamedChild(ptemp, name, pba);
+            ptemp.CurrentWriter().SetAttr(name, pba.GetPath());
+            
+        }
+        internal override string GetTagName()
+        {
+            return ResourceKeys.arnx();
+        }
+        internal override List<string> GetClassList()
+        {
+            List<String> li = new List<string>();
+            li.AddRange(base.GetClassList());
+            // The order class is always added, even when Order is 0, unlike LabelDesignModel.
+            string pp = ResourceKeys.bjta() + Order.ToString();
+            li.Add(pp);
+            return li;
+        }
+        internal static CalendarDesignModel GetInstance()
+        {
+            return ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.calendarDesigner) as CalendarDesignModel;
+        }
+        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        {
+            // Each param is written only when its setting is non-empty, so an empty setting leaves
+            // no param.
+            if (!string.IsNullOrEmpty(showYpage))
+            {
+                ptemp.CurrentWriter().SetParam(ResourceKeys.brau(), showYpage);
+            }
+            if (!string.IsNullOrEmpty(showWpage))
+            {
+                ptemp.CurrentWriter().SetParam(ResourceKeys.brav(), showWpage);
+            }
+            base.OnRenderAfter(ptemp);
+        }
+
+    }
+}

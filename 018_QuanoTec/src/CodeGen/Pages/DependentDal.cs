@@ -1,0 +1,749 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using QuanoTec.Sys.Model;
+using QuanoTec.Util.Com;
+
+namespace CodeGen.Pages
+{
+    /// <summary>
+    /// Upgrade step that adds columns to three tables, runs their follow-up SQL, and rewrites
+    /// matching free controller scripts.
+    /// </summary>
+    internal class ScriptUpgradeStep : App.Layouts.InstanceRecordUpgrade
+    {
+        internal override string GetBaseTitle()
+        {
+            return Core2.ResourceKeys.bnqd();
+        }
+
+        /// <summary>
+        /// The step's own column changes and script rewrites all run before base.UpgradeSchema.
+        /// </summary>
+        internal override void UpgradeSchema(App.Export.InstallContext c)
+        {
+            AddColumnToMainTable(c);
+            AddColumnToSubTable(c);
+            UpgradeListTable(c);
+            // The controller scripts are rewritten only after the column changes above have been
+            // applied.
+            UpgradeFreeControllerScripts(c);
+            base.UpgradeSchema(c);
+        }
+
+        private void AddColumnToMainTable(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqsf());
+            SyncTableColumns(Core2.ResourceKeys.alqn(), e, c.Database, c.LogBuilder);
+
+            // This follow-up statement runs after the sync, once the new column has been added.
+            ExecuteNonQuery(Core2.ResourceKeys.bqsg(), c.Database);
+        }
+
+        private void UpgradeListTable(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqsh());
+            AddIntColumn(e, Core2.ResourceKeys.bqsi());
+            AddNumericAssignment(e, Core2.ResourceKeys.bqsj(), 100);
+            AddIntColumn(e, Core2.ResourceKeys.bqfc());
+            AddIntColumn(e, Core2.ResourceKeys.bqfd());
+            AddIntColumn(e, Core2.ResourceKeys.bqfe());
+            AddIntColumn(e, Core2.ResourceKeys.bqff());
+            AddNumericAssignment(e, Core2.ResourceKeys.bqsk(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqsl(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqsm(), 100);
+            AddIntColumn(e, Core2.ResourceKeys.bqfg());
+            AddIntColumn(e, Core2.ResourceKeys.bqfh());
+            AddIntColumn(e, Core2.ResourceKeys.bqfi());
+            AddTextColumn(e, Core2.ResourceKeys.bqsn());
+            AddTextColumn(e, Core2.ResourceKeys.bqso());
+            AddIntColumn(e, Core2.ResourceKeys.bqsp());
+            AddTextColumn(e, Core2.ResourceKeys.bqsq());
+            AddTextColumn(e, Core2.ResourceKeys.bqsr());
+
+            SyncTableColumns(Core2.ResourceKeys.alql(), e, c.Database, c.LogBuilder);
+
+            // These statements run in this order after the sync, followed by ApplyPostUpgradeSql.
+            ExecuteNonQuery(Core2.ResourceKeys.bqss(), c.Database);
+            ExecuteNonQuery(Core2.ResourceKeys.bqst(), c.Database);
+
+            ApplyPostUpgradeSql(c);
+        }
+
+        /// <summary>
+        /// Internal so that the post-upgrade statement can also be run without the column sync.
+        /// </summary>
+        internal void ApplyPostUpgradeSql(App.Export.InstallContext c)
+        {
+            ExecuteNonQuery(Core2.ResourceKeys.bqsu(), c.Database);
+        }
+
+        private void AddColumnToSubTable(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            // This is the same column key that AddColumnToMainTable adds to table alqn, here added
+            // to alqo with its own follow-up statement.
+            AddIntColumn(e, Core2.ResourceKeys.bqsf());
+            SyncTableColumns(Core2.ResourceKeys.alqo(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqsv(), c.Database);
+        }
+
+        internal void UpgradeFreeControllerScripts(App.Export.InstallContext c)
+        {
+            List<SysFreeController> e = new List<SysFreeController>();
+
+            StringBuilder i = new StringBuilder();
+            new DataAccess2.SysFreeControllerDAL().SelectList(out e, ref i);
+
+            foreach (SysFreeController p in e)
+            {
+                string q = p.ControllerKey;
+                // Only controllers with this application's serial number and a non-empty script
+                // containing bqsw are rewritten. All others are left unchanged.
+                if (p.SerialNo == c.Global.AppSerialNo && !string.IsNullOrEmpty(q) && q.Contains(Core2.ResourceKeys.bqsw()))
+                {
+                    // The query text uses nothing from p, so every matching controller reads the
+                    // same first row.
+                    DataTable s = QueryDataTable(Core2.ResourceKeys.bqsx(), c.Database);
+                    // An empty result skips this controller without writing it back. The same
+                    // happens after the second lookup.
+                    if (s.Rows.Count == 0) continue;
+
+                    DataRow dv = s.Rows[0];
+                    string t = DbUtil.GetRowStringValue(dv, Core2.ResourceKeys.astt());
+                    string v = DbUtil.GetRowStringValue(dv, Core2.ResourceKeys.audf());
+
+                    // The second lookup is keyed on v from the first row. Its ajsv value types a
+                    // parameter of both new methods, and its akhd value names the table whose
+                    // columns feed AddFieldMethod.
+                    DataTable w = QueryDataTable(Core2.ResourceKeys.bqsy() + v + Core2.ResourceKeys.aiyr(), c.Database);
+                    if (w.Rows.Count == 0) continue;
+
+                    DataRow ex = w.Rows[0];
+                    string x = DbUtil.GetRowStringValue(ex, Core2.ResourceKeys.ajsv());
+                    string y = DbUtil.GetRowStringValue(ex, Core2.ResourceKeys.akhd());
+
+                    App.Export.ScriptBuilder @as = new App.Export.ScriptBuilder();
+                    @as.ParseScript(q);
+                    // A script whose parse status equals ajvb is not changed or saved.
+                    if (@as.Status != Core2.ResourceKeys.ajvb())
+                    {
+                        Nodes.ClassDef bs = new Nodes.ClassDef();
+                        // Without a parsed class, the new methods go into an empty ClassDef, which
+                        // BuildScriptWithContext then renders.
+                        if (@as.Car != null)
+                        {
+                            bs = @as.Car;
+                        }
+                        // The method gets seven input parameters. Only the fourth (bnbf) takes its
+                        // type from the looked-up row. The others use fixed type keys.
+                        Nodes.MethodDef by = bs.AddMethod();
+                        by.Name = Core2.ResourceKeys.bmig();
+                        by.ReturnType = Core2.ResourceKeys.aqon();
+                        by.Modifier = Core2.ResourceKeys.ahpr();
+                        by.Description = Core2.ResourceKeys.bnia();
+
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.aycp(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnib(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akju(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnic(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnid(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnie(), TypeName = Core2.ResourceKeys.aksv() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnfa(), TypeName = x });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnaz(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnig(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bmzo(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnih(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akjz(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnii(), TypeName = Core2.ResourceKeys.aipx() });
+
+                        DallaRen.LanguageType da = DallaRen.LanguageType.ZmScript;
+                        string db = Core2.ResourceKeys.ahpr();
+                        string @do = Core2.ResourceKeys.ahpr();
+                        string dr = Core2.ResourceKeys.bqsz();
+                        // The t-dependent part is added only when t is non-empty. The capitalised
+                        // form dt is spliced in twice. bqtd always closes dr.
+                        if (!string.IsNullOrEmpty(t))
+                        {
+                            string dt = Utilities.CaseConverter.UpperFirstLetter(t);
+                            dr += Core2.ResourceKeys.bqta() + dt + Core2.ResourceKeys.bqtb() + dt + Core2.ResourceKeys.bqtc();
+                        }
+
+                        dr += Core2.ResourceKeys.bqtd();
+                        by.Script = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(dr, db, Core2.ResourceKeys.ahpr(), @do, Core2.ResourceKeys.ahpr());
+
+                        // The field method is added to bs before the build, so both new methods
+                        // appear in the one rebuilt script.
+                        AddFieldMethod(c, bs, x, y);
+
+                        string ds = @as.BuildScriptWithContext(bs, dr, db, da);
+
+
+                        // ControllerKey is overwritten with the rebuilt script and saved one
+                        // controller at a time. A failure part-way through leaves earlier
+                        // controllers already updated.
+                        p.ControllerKey = ds;
+                        new DataAccess2.SysFreeControllerDAL().Update6(p, ref i);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds method bney to class e. Its single parameter is typed i, and its body has one line
+        /// per qualifying column of table l.
+        /// </summary>
+        private void AddFieldMethod(App.Export.InstallContext c, Nodes.ClassDef e, string i, string l)
+        {
+            Nodes.MethodDef n = e.AddMethod();
+            n.Name = Core2.ResourceKeys.bney();
+            n.ReturnType = Core2.ResourceKeys.ahxr();
+            n.Modifier = Core2.ResourceKeys.ahpr();
+            n.Description = Core2.ResourceKeys.bnez();
+
+            n.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnfa(), TypeName = i });
+
+            string o = Core2.ResourceKeys.ahpr();
+            string p = Core2.ResourceKeys.ahpr();
+            var by = QueryDataTable(Core2.ResourceKeys.bqte() + l + Core2.ResourceKeys.aiyr(), c.Database);
+            StringBuilder q = new StringBuilder();
+            foreach (DataRow da in by.Rows)
+            {
+                int v = DbUtil.GetRowIntValue(da, Core2.ResourceKeys.asii());
+                string w = DbUtil.GetRowStringValue(da, Core2.ResourceKeys.ajsv());
+
+                DbCommonDataType x = (DbCommonDataType)DbUtil.GetRowIntValue(da, Core2.ResourceKeys.atda());
+                // Columns whose asii value is 1 or more are skipped. So are the columns named akez
+                // and avvz.
+                if (v >= 1) continue;
+                if (w == Core2.ResourceKeys.akez()) continue;
+                if (w == Core2.ResourceKeys.avvz()) continue;
+                // Only INT, DATE/DATETIME and VARCHAR/TEXT/CHAR columns produce a line. Columns of
+                // any other type are left out of the body.
+                switch (x)
+                {
+                    case DbCommonDataType.INT:
+                        q.AppendLine(Core2.ResourceKeys.aybg() + w + Core2.ResourceKeys.aydd());
+                        break;
+                    case DbCommonDataType.DATE:
+                    case DbCommonDataType.DATETIME:
+                        q.AppendLine(Core2.ResourceKeys.aybg() + w + Core2.ResourceKeys.ayde());
+                        break;
+                    case DbCommonDataType.VARCHAR:
+                    case DbCommonDataType.TEXT:
+                    case DbCommonDataType.CHAR:
+                        q.AppendLine(Core2.ResourceKeys.aybg() + w + Core2.ResourceKeys.aydf());
+                        break;
+                }
+            }
+            // With no qualifying columns, s is empty and the method gets an empty body.
+            string s = q.ToString();
+            n.Script = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(s, o, Core2.ResourceKeys.ahpr(), p, Core2.ResourceKeys.ahpr());
+        }
+    }
+
+    /// <summary>
+    /// Upgrade step for the workflow tables: setting columns first, then the flow table.
+    /// </summary>
+    internal class WorkflowUpgradeStep : App.Layouts.InstanceRecordUpgrade
+    {
+        internal override string GetBaseTitle()
+        {
+            return Core2.ResourceKeys.aqut();
+        }
+
+        internal override void UpgradeSchema(App.Export.InstallContext c)
+        {
+            UpgradeSettingColumns(c);
+            UpgradeFlowTable(c);
+
+            base.UpgradeSchema(c);
+        }
+
+        private void UpgradeFlowTable(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqtf());
+            AddIntColumn(e, Core2.ResourceKeys.bqtg());
+            AddIntColumn(e, Core2.ResourceKeys.bjbx());
+            AddNumericAssignment(e, Core2.ResourceKeys.bqth(), 50);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqti(), 50);
+            AddNumericAssignment(e, Core2.ResourceKeys.asmv(), 200);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqos(), 200);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqot(), 200);
+            AddTextColumn(e, Core2.ResourceKeys.bqou());
+            AddNumericAssignment(e, Core2.ResourceKeys.bjbu(), 1024);
+            AddIntColumn(e, Core2.ResourceKeys.bqqw());
+            AddTextColumn(e, Core2.ResourceKeys.bqqx());
+            AddNumericAssignment(e, Core2.ResourceKeys.bjce(), 50);
+            AddTextColumn(e, Core2.ResourceKeys.bqtj());
+            AddTextColumn(e, Core2.ResourceKeys.bqtk());
+            AddTextColumn(e, Core2.ResourceKeys.bqqy());
+
+            SyncTableColumns(Core2.ResourceKeys.ards(), e, c.Database, c.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqtl(), c.Database);
+            ExecuteNonQuery(Core2.ResourceKeys.bqtm(), c.Database);
+        }
+
+        private void UpgradeSettingColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqtn());
+            AddIntColumn(e, Core2.ResourceKeys.bqto());
+            AddTextColumn(e, Core2.ResourceKeys.bqtp());
+
+            SyncTableColumns(Core2.ResourceKeys.aqjt(), e, c.Database, c.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqtq(), c.Database);
+        }
+    }
+
+    /// <summary>
+    /// Upgrade step covering many tables. The order in UpgradeSchema is kept: the table is created
+    /// first, script rows are rewritten before the later column groups, and the pick list is
+    /// ensured before the menu and form groups.
+    /// </summary>
+    internal class ColumnUpgradeStep : App.Layouts.InstanceRecordUpgrade
+    {
+        internal override string GetBaseTitle()
+        {
+            return Core2.ResourceKeys.bqtr();
+        }
+
+        internal override void UpgradeSchema(App.Export.InstallContext c)
+        {
+            CreateTableIfMissing(c);
+            AddTextColumns(c);
+            AddStatusColumns(c);
+            AddCategoryColumns(c);
+            UpgradeScriptRows(c);
+            AddFlagColumns(c);
+            AddNamedColumns(c);
+            AddCompositeColumns(c);
+            EnsurePickList(c);
+            AddEnabledMenuGroup(c);
+            AddDisabledMenuGroup(c);
+            AddEnabledFormGroup(c);
+            AddDisabledFormGroup(c);
+            base.UpgradeSchema(c);
+        }
+
+        internal void AddEnabledFormGroup(App.Export.InstallContext c)
+        {
+            AddFormGroupColumns(c, true, Core2.ResourceKeys.alqo(), Core2.ResourceKeys.anca());
+        }
+
+        internal void AddDisabledFormGroup(App.Export.InstallContext c)
+        {
+            AddFormGroupColumns(c, false, Core2.ResourceKeys.alqp(), Core2.ResourceKeys.anbv());
+        }
+
+        /// <summary>
+        /// Adds the shared form columns to table i, plus five extra columns when e is true or one
+        /// different column when e is false. Then it runs SQL built around l.
+        /// </summary>
+        private void AddFormGroupColumns(App.Export.InstallContext c, bool e, string i, string l)
+        {
+            List<SysSetColumn> n = new List<SysSetColumn>();
+            AddIntColumn(n, Core2.ResourceKeys.bqkr());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqts(), 1024);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqtt(), 1024);
+            AddTextColumn(n, Core2.ResourceKeys.bqtu());
+            AddTextColumn(n, Core2.ResourceKeys.bqtv());
+            AddIntColumn(n, Core2.ResourceKeys.bqtw());
+            AddTextColumn(n, Core2.ResourceKeys.bqtx());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqty(), 1024);
+            AddIntColumn(n, Core2.ResourceKeys.bqtz());
+            AddIntColumn(n, Core2.ResourceKeys.bqua());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqub(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bquc(), 255);
+            AddTextColumn(n, Core2.ResourceKeys.bqud());
+            AddTextColumn(n, Core2.ResourceKeys.bque());
+            AddTextColumn(n, Core2.ResourceKeys.bquf());
+            AddTextColumn(n, Core2.ResourceKeys.bqug());
+            AddTextColumn(n, Core2.ResourceKeys.bquh());
+            AddIntColumn(n, Core2.ResourceKeys.bqui());
+
+            if (e)
+            {
+                AddNumericAssignment(n, Core2.ResourceKeys.bquj(), 1024);
+                AddNumericAssignment(n, Core2.ResourceKeys.bquk(), 1024);
+                AddNumericAssignment(n, Core2.ResourceKeys.bqul(), 1024);
+                AddIntColumn(n, Core2.ResourceKeys.bqum());
+                AddIntColumn(n, Core2.ResourceKeys.bqun());
+            }
+            else
+            {
+                AddIntColumn(n, Core2.ResourceKeys.bquo());
+            }
+
+            SyncTableColumns(i, n, c.Database, c.LogBuilder);
+            // The statement is bqjo + l + bqup, followed by bquq when enabled or bqur when
+            // disabled.
+            string o = Core2.ResourceKeys.bqjo() + l + Core2.ResourceKeys.bqup();
+
+            if (e)
+            {
+                o += Core2.ResourceKeys.bquq();
+            }
+            else
+            {
+                o += Core2.ResourceKeys.bqur();
+            }
+            ExecuteNonQuery(o, c.Database);
+        }
+
+        internal void AddEnabledMenuGroup(App.Export.InstallContext c)
+        {
+            AddMenuGroupColumns(c, true, Core2.ResourceKeys.arcv(), Core2.ResourceKeys.ardz());
+        }
+
+        internal void AddDisabledMenuGroup(App.Export.InstallContext c)
+        {
+            AddMenuGroupColumns(c, false, Core2.ResourceKeys.ardc(), Core2.ResourceKeys.ardx());
+        }
+
+        /// <summary>
+        /// The enabled variant adds eight extra columns ahead of the shared list. The disabled
+        /// variant adds only the shared list.
+        /// </summary>
+        private void AddMenuGroupColumns(App.Export.InstallContext c, bool e, string i, string l)
+        {
+            List<SysSetColumn> n = new List<SysSetColumn>();
+
+            if (e)
+            {
+                AddIntColumn(n, Core2.ResourceKeys.bqus());
+                AddIntColumn(n, Core2.ResourceKeys.bqrm());
+                AddNumericAssignment(n, Core2.ResourceKeys.bqut(), 100);
+                AddNumericAssignment(n, Core2.ResourceKeys.asmz(), 100);
+                AddTextColumn(n, Core2.ResourceKeys.bquu());
+                AddTextColumn(n, Core2.ResourceKeys.bquv());
+                AddIntColumn(n, Core2.ResourceKeys.bquw());
+                AddNumericAssignment(n, Core2.ResourceKeys.bqux(), 100);
+            }
+
+            AddIntColumn(n, Core2.ResourceKeys.bquy());
+            AddNumericAssignment(n, Core2.ResourceKeys.bquz(), 1024);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqva(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvb(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvc(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvd(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqve(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvf(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvg(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvh(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvi(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvj(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvk(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvl(), 255);
+            AddIntColumn(n, Core2.ResourceKeys.bqvm());
+            AddIntColumn(n, Core2.ResourceKeys.bqvn());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqgu(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqgv(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqth(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqti(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvo(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvp(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvq(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvr(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvs(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvt(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvu(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvv(), 100);
+            AddTextColumn(n, Core2.ResourceKeys.bqvw());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvx(), 1024);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvy(), 1024);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqvz(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwa(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwb(), 100);
+            AddIntColumn(n, Core2.ResourceKeys.bqwc());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwd(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwe(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwf(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwg(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwh(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwi(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwj(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwk(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwl(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwm(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwn(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwo(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwp(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwq(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwr(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqws(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwt(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwu(), 100);
+            AddIntColumn(n, Core2.ResourceKeys.bjbq());
+            AddIntColumn(n, Core2.ResourceKeys.bjbr());
+            AddNumericAssignment(n, Core2.ResourceKeys.bjbs(), 255);
+            AddTextColumn(n, Core2.ResourceKeys.bjbt());
+            AddTextColumn(n, Core2.ResourceKeys.bjbu());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwv(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqww(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqwx(), 100);
+            AddIntColumn(n, Core2.ResourceKeys.bqwy());
+            AddIntColumn(n, Core2.ResourceKeys.bqwz());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxa(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxb(), 255);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxc(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxd(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxe(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxf(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxg(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxh(), 100);
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxi(), 100);
+            AddIntColumn(n, Core2.ResourceKeys.bqxj());
+            AddIntColumn(n, Core2.ResourceKeys.bqxk());
+            AddNumericAssignment(n, Core2.ResourceKeys.bqxl(), 50);
+            SyncTableColumns(i, n, c.Database, c.LogBuilder);
+            // bqxn is always appended. bqxo is appended only for the enabled variant.
+            string o = Core2.ResourceKeys.bqjo() + l + Core2.ResourceKeys.bqxm();
+
+            o += Core2.ResourceKeys.bqxn();
+
+            if (e)
+            {
+                o += Core2.ResourceKeys.bqxo();
+            }
+            ExecuteNonQuery(o, c.Database);
+        }
+
+        /// <summary>
+        /// Pick lists are built and saved only when no pick list named bmaf exists, so running the
+        /// step again adds nothing.
+        /// </summary>
+        internal void EnsurePickList(App.Export.InstallContext c)
+        {
+            StringBuilder e = c.LogBuilder;
+            DataAccess2.PickListDal l = new DataAccess2.PickListDal();
+            SysPickList i = null;
+            l.SelectByName(Core2.ResourceKeys.bmaf(), out i, ref e);
+            if (i == null)
+            {
+                // This saves the whole set from BuildGlobalPickLists, not just the missing list.
+                CodeGeneration.SoftwareInitializer.SavePickList(CodeGeneration.SoftwareInitializer.BuildGlobalPickLists(e), e);
+            }
+        }
+
+        internal void AddNamedColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqxp());
+            SyncTableColumns(Core2.ResourceKeys.arda(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqxq(), c.Database);
+        }
+
+        internal void AddCompositeColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddNumericAssignment(e, Core2.ResourceKeys.asmz(), 100);
+            SyncTableColumns(Core2.ResourceKeys.arcz(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqxr(), c.Database);
+        }
+
+        internal void CreateTableIfMissing(App.Export.InstallContext c)
+        {
+            // The presence of column bqxs on aqjt is the test. When it exists, the sync and the
+            // bqya statement are both skipped.
+            if (HasTableColumn(Core2.ResourceKeys.aqjt(), Core2.ResourceKeys.bqxs(), c.Database, c.LogBuilder)) return;
+
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqxs());
+            AddIntColumn(e, Core2.ResourceKeys.blse());
+
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxt(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxu(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxv(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxw(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxx(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxy(), 100);
+            AddNumericAssignment(e, Core2.ResourceKeys.bqxz(), 100);
+
+            SyncTableColumns(Core2.ResourceKeys.aqjt(), e, c.Database, c.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqya(), c.Database);
+        }
+
+        internal void AddFlagColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddTextColumn(e, Core2.ResourceKeys.bqyb());
+            AddTextColumn(e, Core2.ResourceKeys.bqyc());
+            AddTextColumn(e, Core2.ResourceKeys.bqyd());
+            SyncTableColumns(Core2.ResourceKeys.alqn(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqye(), c.Database);
+        }
+
+        internal void AddCategoryColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            // This is the same column key that AddStatusColumns adds to alqp. Each table has its
+            // own follow-up statement.
+            AddIntColumn(e, Core2.ResourceKeys.bqyf());
+            SyncTableColumns(Core2.ResourceKeys.alqo(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqyg(), c.Database);
+        }
+
+        internal void AddStatusColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddIntColumn(e, Core2.ResourceKeys.bqyf());
+            SyncTableColumns(Core2.ResourceKeys.alqp(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqyh(), c.Database);
+        }
+
+        internal void UpgradeScriptRows(App.Export.InstallContext c)
+        {
+            StringBuilder e = new StringBuilder();
+            // Each row supplies a key (akhd) and a stored script (arer). The script is parsed,
+            // extended and saved back under that key.
+            var i = QueryAllTables(c.Database);
+
+            foreach (DataRow at1 in i.Rows)
+            {
+                string at2 = DbUtil.GetRowStringValue(at1, Core2.ResourceKeys.akhd());
+                string at3 = DbUtil.GetRowStringValue(at1, Core2.ResourceKeys.arer());
+
+                App.Export.ScriptBuilder at = new App.Export.ScriptBuilder();
+                at.ParseScript(at3);
+                // Rows whose parse status equals ajvb are left as they are and are not written
+                // back.
+                if (at.Status != Core2.ResourceKeys.ajvb())
+                {
+                    // When the parse gives no class, an empty ClassDef stands in. Its method loop
+                    // then does nothing.
+                    Nodes.ClassDef at5 = new Nodes.ClassDef();
+                    if (at.Car != null)
+                    {
+                        at5 = at.Car;
+                    }
+                    foreach (Nodes.MethodDef aw in at5.Methods)
+                    {
+                        string au = aw.Name;
+
+                        // Only these four method names gain the two parameters. All other methods
+                        // keep their signatures.
+                        if (au == Core2.ResourceKeys.blpo() || au == Core2.ResourceKeys.blrb() || au == Core2.ResourceKeys.blon() || au == Core2.ResourceKeys.blpv())
+                        {
+                            var av = aw.parameters;
+                            Nodes.ParamDef at6 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blou(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bqyi(), TypeName = Core2.ResourceKeys.aksv() },
+                            at7 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blos(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.blot(), TypeName = Core2.ResourceKeys.aksv() };
+
+                            if (au == Core2.ResourceKeys.blpv())
+                            {
+                                // Both new parameters go before the last two existing ones. With
+                                // [A, B, C, D], inserting at Count - 2 gives [A, B, at7, C, D],
+                                // and the second insert (Count is now 5) gives [A, B, at7, at6, C,
+                                // D]. The list needs at least two entries, or the index is
+                                // negative and Insert throws.
+                                av.Insert(av.Count - 2, at7);
+                                av.Insert(av.Count - 2, at6);
+
+                                var adq = aw.Script;
+                                // The Contains check makes Split return at least two parts, so
+                                // ads[1] exists. Scripts without the separator keep their text and
+                                // only gain the two parameters.
+                                if (adq.Contains(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript))
+                                {
+                                    var ads = adq.Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript);
+                                    var adsScript = ads[1];
+                                    // The script model is rewritten only when there are more than
+                                    // four parts and the third part equals aqnj. The fourth part
+                                    // is then parsed as the model.
+                                    if (ads.Length > 4 && ads[2] == Core2.ResourceKeys.aqnj())
+                                    {
+                                        var adt = App.Export.ScriptCodeGen.ParseModel(ads[3]);
+                                        App.Export.TypeRegistry adv = new App.Export.TypeRegistry();
+                                        adv.Register(adt.Definitions);
+                                        bool adw = false;
+                                        foreach (Nodes.CodeNode ady in adt.Entries)
+                                        {
+                                            if (ady is PageGeneration.TableNode adx)
+                                            {
+                                                if (adx.KeyNode is PageGeneration.MemberTypeSpec adxSet)
+                                                {
+                                                    if (adxSet.MemberType is AndroidWriting.LinkElement adxSetCmd)
+                                                    {
+                                                        if (adxSetCmd.Label2 == Core2.ResourceKeys.blpo())
+                                                        {
+                                                            var adz = adxSetCmd.Children;
+                                                            adw = true;
+
+                                                            // Each entry is registered in adv before its node is
+                                                            // created from the returned value. blos is added
+                                                            // before blou, matching the parameter order inserted
+                                                            // above.
+                                                            var aea = adv.Register(Core2.ResourceKeys.blos(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.blot());
+                                                            var aeb = ActionModels.NamedValueNode.Create(adv, aea);
+                                                            adz.Add(aeb);
+
+                                                            var aec = adv.Register(Core2.ResourceKeys.blou(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bqyi());
+                                                            var aed = ActionModels.NamedValueNode.Create(adv, aec);
+                                                            adz.Add(aed);
+                                                            // Only the first link element labelled blpo gets the
+                                                            // two children. The loop stops there.
+                                                            break;
+                                                        }
+                                                    }
+                                                }
+                                            }
+
+                                        }
+
+                                        // The script is re-rendered and rejoined only if a node
+                                        // was changed. Otherwise aw.Script keeps its text, and
+                                        // only the parameter list differs.
+                                        if (adw)
+                                        {
+                                            string aee = Core2.ResourceKeys.ahpr(), aef = Core2.ResourceKeys.ahpr();
+
+                                            var adu = App.Export.ScriptCodeGen.RenderModel(adt, c.Global, DallaRen.LanguageType.ZmScript, ref aee, ref aef);
+
+                                            // The second part of the old split (adsScript) is
+                                            // carried over unchanged. The rendered code, the model
+                                            // JSON and aef replace the rest.
+                                            aw.Script = DataAccess2.SheetCodeGenerator.JoinMethodScript(adu, adsScript, adt.ToJson(), aef, Core2.ResourceKeys.ahpr());
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // The other three methods get the same pair appended at the end,
+                                // in the same order as the blpv branch: at7 (blos), then at6
+                                // (blou).
+                                av.Add(at7);
+                                av.Add(at6);
+                            }
+                        }
+                    }
+
+                    // Every row that passed the status check is rebuilt and saved, even when no
+                    // method matched. Only the arer field of the row keyed by at2 is replaced.
+                    var aeg = new QuanoTec.Sys.DAL.SysSettingDal();
+                    var accv = DallaRen.LanguageType.ZmScript;
+                    string aeh = at.BuildScript(accv);
+                    Dictionary<string, object> aei = new Dictionary<string, object>();
+                    aei.Add(Core2.ResourceKeys.arer(), aeh);
+                    aeg.UpdateRawFields(at2, aei, ref e);
+
+                }
+            }
+        }
+
+        private void AddTextColumns(App.Export.InstallContext c)
+        {
+            List<SysSetColumn> e = new List<SysSetColumn>();
+            AddTextColumn(e, Core2.ResourceKeys.azap());
+            AddTextColumn(e, Core2.ResourceKeys.azah());
+            AddTextColumn(e, Core2.ResourceKeys.azai());
+            AddTextColumn(e, Core2.ResourceKeys.azaj());
+            SyncTableColumns(Core2.ResourceKeys.bqjm(), e, c.Database, c.LogBuilder);
+
+            ExecuteNonQuery(Core2.ResourceKeys.bqyj(), c.Database);
+        }
+    }
+}

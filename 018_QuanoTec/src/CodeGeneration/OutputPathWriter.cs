@@ -1,0 +1,42 @@
+namespace CodeGeneration
+{
+    using QuanoTec.Sys.GenCode;
+    using QuanoTec.Util.Com;
+    using QuanoTec.ZmTemplate;
+    using System.IO;
+    using Core2;
+    using DataAccess2;
+
+    internal class OutputPathWriter : SheetCodeGenerator
+    {
+        /// <summary>
+        /// CodeSmith3, NetMvc and JFMaker write under the template output folder, while every other
+        /// engine uses the base output folder. All of them use the same auul subfolder.
+        /// </summary>
+        internal override string ResolveOutputPath()
+        {
+            if (LanguageSet().tsz() == TemplateEngine.CodeSmith3 || LanguageSet().tsz() == TemplateEngine.NetMvc)
+            {
+                return Path.Combine(GetTemplateOutputFolder(), ResourceKeys.auul());
+            }
+            else if (LanguageSet().tsz() == TemplateEngine.JFMaker)
+            {
+                return Path.Combine(GetTemplateOutputFolder(), ResourceKeys.auul());
+            }
+            else
+            {
+                return Path.Combine(base.GetOutputFolder(), ResourceKeys.auul());
+            }
+        }
+
+        internal override string GetEngineName()
+        {
+            return PageDefinition().uyl();
+        }
+
+        internal void WriteText(string c)
+        {
+            Writer().WriteString(c);
+        }
+    }
+}

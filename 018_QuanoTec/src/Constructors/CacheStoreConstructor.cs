@@ -1,0 +1,30 @@
+using System;
+using System.Security;
+using DallaRen.Native;
+
+namespace Constructors
+{
+    partial class CacheStoreConstructor : JsConstructor
+    {
+        internal override ClassNote CreateClassNote()
+        {
+            ClassNote c = new ClassNote();
+            c.Name = ClassName;
+            c.Type = ClassName;
+            // Files the class under the engine's database package.
+            c.SetTypePackageDb();
+            c.Note = NoteStrings.CacheStoreNote();
+            return c;
+        }
+
+        internal CacheStoreConstructor(IGlobal c)
+            : base(c)
+        {
+            // Scripts see the constructor under ClassName.
+            this.SetFunctionName(ClassName);
+
+            // Scripts cannot reassign, enumerate or delete this prototype.
+            DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+        }
+    }
+}

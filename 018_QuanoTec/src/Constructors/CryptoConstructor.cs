@@ -1,0 +1,106 @@
+namespace Constructors 
+{
+	using DallaRen.Expressions;
+	using DallaRen.Native;
+	using Annotations;
+	using Bindings;
+	using com.jalvanix.ixritec.appcom.common.util;
+	internal partial class  CryptoConstructor:JsConstructor{ 
+	internal override ClassNote __n4f8865abeddbfab37520d0c5(){
+			var c =  new ClassNote{ Name =jrm ,Type =jrm };
+			c.SetTypePackageUtil();
+			c.Note =Core2.ResourceKeys.bwxy();return c;}
+		internal  CryptoConstructor(IGlobal c):base(c){
+				SetFunctionName(jrm);
+				DefineFunctionProperty(Core2.ResourceKeys.bwxz(),c.FunctionClass.hfe<JsDictionaryObject>(CombineString),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwya(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bwyc()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyd(),c.FunctionClass.hfe<JsDictionaryObject>(CombineStringPairAlt),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwye(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyf()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyg()} }, ReturnNote = Core2.ResourceKeys.bwyh()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyi(),c.FunctionClass.hfe<JsDictionaryObject>(CombineStringPair),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyj(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyk()} }, ReturnNote = Core2.ResourceKeys.bwyl()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwym(),c.FunctionClass.hfe<JsDictionaryObject>(UrlSafeBase64Encode),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyn(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyo()} }, ReturnNote = Core2.ResourceKeys.bwpb()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyp(),c.FunctionClass.hfe<JsDictionaryObject>(UrlSafeBase64Decode),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyq(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwpb()} }, ReturnNote = Core2.ResourceKeys.bwyo()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bodz(),c.FunctionClass.hfe<JsDictionaryObject>(EncodeBase64),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyr(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwys()} }, ReturnNote = Core2.ResourceKeys.bwmc()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyt(),c.FunctionClass.hfe<JsDictionaryObject>(DecodeBase64),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyu(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwys()} }, ReturnNote = Core2.ResourceKeys.bwmc()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyv(),c.FunctionClass.hfe<JsDictionaryObject>(ByteArrayToBase64),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyw(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.bwyx(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwyy()} }, ReturnNote = Core2.ResourceKeys.bwmc()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwyz(),c.FunctionClass.hfe<JsDictionaryObject>(ByteArrayFromBase64),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bwza(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwys()} }, ReturnNote = Core2.ResourceKeys.bwzb()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzc(),c.FunctionClass.hfe<JsDictionaryObject>(AesEncrypt),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwzd(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.bwze(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzf()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzg()}, new ParameterNote(){Name=Core2.ResourceKeys.bmzm(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzh()}, new ParameterNote(){Name=Core2.ResourceKeys.bwzi(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwzj()}, new ParameterNote(){Name=Core2.ResourceKeys.auhi(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bwzk()}, new ParameterNote(){Name=Core2.ResourceKeys.bcuo(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bwzl()} }, ReturnNote = Core2.ResourceKeys.bwzm()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzn(),c.FunctionClass.hfe<JsDictionaryObject>(AesDecrypt),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwzo(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.bwze(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzp()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzg()}, new ParameterNote(){Name=Core2.ResourceKeys.bmzm(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bwzh()}, new ParameterNote(){Name=Core2.ResourceKeys.bwzi(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwzj()}, new ParameterNote(){Name=Core2.ResourceKeys.auhi(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bwzk()}, new ParameterNote(){Name=Core2.ResourceKeys.bcuo(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bwzl()} }, ReturnNote = Core2.ResourceKeys.bwzq()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzr(),c.FunctionClass.hfe<JsDictionaryObject>(Sha256),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwzs(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bwzt()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzu(),c.FunctionClass.hfe<JsDictionaryObject>(Sha1),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwzv(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bwzw()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzx(),c.FunctionClass.hfe<JsDictionaryObject>(Sha1Utf8),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwzy(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bwzw()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bwzz(),c.FunctionClass.hfe<JsDictionaryObject>(Sha1OfBytes),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bxaa(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.bwpu(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bxab()} }, ReturnNote = Core2.ResourceKeys.bwzw()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxac(),c.FunctionClass.hfe<JsDictionaryObject>(Sha1ToByteArray),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bxad(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwys()} }, ReturnNote = Core2.ResourceKeys.bxae()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxaf(),c.FunctionClass.hfe<JsDictionaryObject>(Sha256ToByteArray),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bxag(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.alpw(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bxah()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxai(),c.FunctionClass.hfe<JsDictionaryObject>(GetPkcs7PaddingBytes),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bxaj(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.aihz(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bxak()}, new ParameterNote(){Name=Core2.ResourceKeys.bxal(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bxam()} }, ReturnNote = Core2.ResourceKeys.bxan()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxao(),c.FunctionClass.hfe<JsDictionaryObject>(RemovePkcs7Padding),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bxap(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajtx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxaq()}, new ParameterNote(){Name=Core2.ResourceKeys.bxal(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bxar()} }, ReturnNote = Core2.ResourceKeys.bxas()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxat(),c.FunctionClass.hfe<JsDictionaryObject>(IntToBytes),  new MemberNote(){ Type=Core2.ResourceKeys.ajbn(), Note=Core2.ResourceKeys.bxau(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.aihz(),Type=Core2.ResourceKeys.ajad(),Note=Core2.ResourceKeys.bxav()} }, ReturnNote = Core2.ResourceKeys.bxaw()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxax(),c.FunctionClass.hfe<JsDictionaryObject>(BytesToInt),  new MemberNote(){ Type=Core2.ResourceKeys.ajad(), Note=Core2.ResourceKeys.bxay(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.bxaz(),Type=Core2.ResourceKeys.ajbn(),Note=Core2.ResourceKeys.bxav()} }, ReturnNote = Core2.ResourceKeys.bxaw()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxba(),c.FunctionClass.hfe<JsDictionaryObject>(RsaVerify),  new MemberNote(){ Type=Core2.ResourceKeys.aqon(), Note=Core2.ResourceKeys.bxbb(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajer(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxbc()}, new ParameterNote(){Name=Core2.ResourceKeys.bndx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxbd()}, new ParameterNote(){Name=Core2.ResourceKeys.bxbe(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxbf()} }, ReturnNote = Core2.ResourceKeys.bxbg()}, PropertyAttributes.DontEnum);
+								DefineFunctionProperty(Core2.ResourceKeys.bxbh(),c.FunctionClass.hfe<JsDictionaryObject>(RsaSign),  new MemberNote(){ Type=Core2.ResourceKeys.aqon(), Note=Core2.ResourceKeys.bxbi(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajer(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxbc()}, new ParameterNote(){Name=Core2.ResourceKeys.bxbj(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxbk()} }, ReturnNote = Core2.ResourceKeys.bxbl()}, PropertyAttributes.DontEnum);
+								DefineProperty(JsFunction.PrototypeKey,
+		c.ObjectClass.hkf(this),PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+		}
+		internal JsInstance RsaSign(JsDictionaryObject c,JsInstance[] e){var l=e[0].him();var i=e[1].him();var n=CryptUtil.RsaUtf8Sha256Sign(l,i);
+				return MessageClass.GetMessage(Global(),n);}
+		internal JsInstance RsaVerify(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var n=e[1].him();var m=e[2].him();var l=CryptUtil.RsaUtf8Sha256Verify(i,n,m);
+				return MessageClass.GetMessage(Global(),l);}
+		internal JsInstance UrlSafeBase64Encode(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.Base64UrlSafe(l));}
+		internal JsInstance UrlSafeBase64Decode(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.Base64UrlUnSafe(l));}
+		internal JsInstance EncodeBase64(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.ToBase64String(l));}
+		internal JsInstance DecodeBase64(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.FromBase64String(l));}
+		internal JsInstance CombineStringPair(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();var l=e[1].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.DesEncrypt(i,l));}
+		internal JsInstance CombineStringPairAlt(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();var l=e[1].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.DesDecrypt(i,l));}
+		internal JsInstance CombineString(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();
+				return Global().StringClass.hly(CryptUtil.Md5Hex(i));}
+		internal virtual JsInstance ByteArrayToBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.ByteArrayToBase64String(i.GetBytes());
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha1ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1ToByteArray(i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance ByteArrayFromBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.ByteArrayFromBase64String(i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance AesEncrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].him();var o=e[4].hii();var p=e[5].hii();var l=CryptUtil.AesEncrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance AesDecrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].him();var o=e[4].hii();var p=e[5].hii();var l=CryptUtil.AesDecrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha256(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha256(i);
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha1(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1(i);
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha1Utf8(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1Utf8(i);
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha1OfBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Sha1Bytes(i.GetBytes());
+				return Global().StringClass.hly(l);}
+		internal virtual JsInstance Sha256ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.SHA256ByteArray(i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance GetPkcs7PaddingBytes(JsDictionaryObject c,JsInstance[] e){var n=e[0].hii();var i=e[1].hii();var l=CryptUtil.pKCS7PaddingGetPaddingBytes(n,i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance RemovePkcs7Padding(JsDictionaryObject c,JsInstance[] e){var n=e[0].him();var i=e[1].hii();var l=CryptUtil.pKCS7PaddingRemovePaddingBytes(n,i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance IntToBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0].hii();var l=CryptUtil.Int2Bytes(i);
+				return ByteArrayConstructor2.WrapBytes(Global(),l);}
+		internal virtual JsInstance BytesToInt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
+				return Global().IntClass.__nabfbd10daf8965c8860b3582(l);}
+		internal override void InitializeInstance(IGlobal c){
+				GetPrototype();
+		}
+		internal CryptUtilObject CreateInstance(){
+				return new CryptUtilObject(GetPrototype());
+		}
+		internal CryptUtilObject CreateInstanceFrom(CryptUtil c){
+				return new CryptUtilObject(c,GetPrototype());
+		}
+		internal override JsObject CreateObject(JsInstance[] c,MemType[] e,IZmScriptVisitor i){
+				return CreateInstance();
+		}
+		internal static CryptUtilObject GetInstance3(IGlobal c, CryptUtil e){
+				return (c.GetInstance(jrm) as CryptoConstructor).CreateInstanceFrom(e);
+		}
+		static CryptoConstructor(){
+			jrm=Core2.ResourceKeys.bkrt();
+		}
+	}
+}

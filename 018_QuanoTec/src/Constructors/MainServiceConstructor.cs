@@ -1,0 +1,50 @@
+using App.Wrappers;
+using com.jalvanix.ixritec.appcom.common.framework;
+using Core2;
+using DallaRen.Expressions;
+using DallaRen.Native;
+namespace Constructors;
+
+internal class MainServiceConstructor : JsConstructor
+{
+	internal static string ServiceName = ResourceKeys.byni();
+
+	internal MainServiceConstructor(IGlobal global)
+		: base(global)
+	{
+		SetFunctionName(ServiceName);
+		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+	}
+
+	/// <summary>
+	/// Only forces the prototype into existence. No members are added to it.
+	/// </summary>
+	internal override void Initialize(IGlobal global)
+	{
+		GetPrototype();
+	}
+
+	internal MainServiceWrapper CreateServiceWrapper()
+	{
+		return new MainServiceWrapper(GetPrototype());
+	}
+
+	/// <summary>
+	/// Arguments and visitor are ignored, so each script construction gets its own new MainService.
+	/// </summary>
+	internal override JsObject CreateInstance(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+	{
+		return CreateServiceWrapper();
+	}
+
+	internal static MainServiceWrapper WrapService(IGlobal global, MainService service)
+	{
+		// Requires this constructor to be registered in global under ServiceName.
+		return (global.GetInstance(ServiceName) as MainServiceConstructor).PutDescriptor22222222(service);
+	}
+
+	internal MainServiceWrapper PutDescriptor22222222(MainService service)
+	{
+		return new MainServiceWrapper(service, GetPrototype());
+	}
+}

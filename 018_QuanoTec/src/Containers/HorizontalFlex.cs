@@ -1,0 +1,19 @@
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using Core2;
+using Case = QuanoTec.Sys.AppCase;
+namespace Containers
+{
+    internal class HorizontalFlex : Widgets.FlexModel
+    {
+        /// <summary>
+        /// Same setup as VerticalFlex except the tag style and the string given to xjz.
+        /// </summary>
+        internal HorizontalFlex() : base()
+        {
+            this.SetTagStyle(QuanoTec.Design.ModelTagStyle.hflex);
+            Rule.xag.xbj = 2;
+            Rule.xag.xjz = ResourceKeys.aqbk();
+        }
+    }
+}

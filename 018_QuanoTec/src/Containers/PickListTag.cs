@@ -1,0 +1,72 @@
+using HtmlAgilityPack;
+using QuanoTec;
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using QuanoTec.Sys.Model;
+using Core;
+using Core2;
+using Widgets;
+using System;
+using System.Collections.Generic;
+
+namespace Containers
+{
+    /// <summary>
+    /// Pick list whose output form depends on whether it is bound.
+    /// </summary>
+    [Serializable]
+    class PickListTag : NamedTag
+    {
+        [System.Runtime.CompilerServices.SpecialName]
+        internal override string GetEmptyValue()
+        {
+            return ResourceKeys.amjb();
+        }
+
+        internal PickListTag()
+        {
+                SetTagStyle(ModelTagStyle.picklist);
+            SetValueText(ResourceKeys.bvin());
+
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override TagType TagKind()
+        {
+            return TagType.picklist;
+        }
+
+        /// <summary>
+        /// Uses ProcessAttribute2, not ProcessAttribute, the same as RadioListTag.
+        /// </summary>
+        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        {
+            base.ProcessAttribute2(c, e, i, l, n);
+
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        internal override string GetTargetTag()
+        {
+            // Bound lists emit a native tag; unbound ones emit a registered component.
+            // WriteBindAttributes checks GetIsBound again, so both calls must see the same state.
+            if (GetIsBound())
+            { RegisterNativeTag(ResourceKeys.avde()); return ResourceKeys.avde(); }
+            else { RegisterComponent(ResourceKeys.arxp()); return ResourceKeys.arxp(); }
+        }
+
+        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        {
+            base.WriteBindAttributes(c, e);
+            if (GetIsBound())
+            {
+                
+                // This extra attribute belongs only to the bound, native-tag form.
+                WriteAttributeValue(ResourceKeys.bkij(), ResourceKeys.blvt(), c, e, AttributeValueQuote.DoubleQuote);
+            }
+            // Enabled on every call, bound or not.
+            isEnabled = true;
+        }
+        internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
+        {
+            base.WriteEmptyHook(c, e);
+        }    }
+}

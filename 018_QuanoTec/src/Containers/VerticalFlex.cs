@@ -1,0 +1,19 @@
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using Core2;
+using Case = QuanoTec.Sys.AppCase;
+namespace Containers
+{
+    internal class VerticalFlex : Widgets.FlexModel
+    {
+        /// <summary>
+        /// Same setup as HorizontalFlex except the tag style and the string given to xjz.
+        /// </summary>
+        internal VerticalFlex() : base()
+        {
+            this.SetTagStyle(QuanoTec.Design.ModelTagStyle.vflex);
+            Rule.xag.xbj = 2;
+            Rule.xag.xjz = ResourceKeys.aqbo();
+        }
+    }
+}

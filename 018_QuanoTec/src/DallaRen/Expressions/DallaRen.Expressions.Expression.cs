@@ -1,0 +1,8 @@
+using System;
+
+namespace DallaRen.Expressions;
+
+[Serializable]
+public abstract class Expression : Statement
+{
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Storage;
+
+namespace DallaRen.Expressions
+{
+    /// <summary>
+    /// 客户端修饰符成员列表
+    /// </summary> 
+    [System.Serializable()]
+    public class Modifiers : Expression
+    {
+        /// <summary>
+        /// Annotations is never null after construction, and the second constructor copies the
+        /// given items in.
+        /// </summary>
+        internal Modifiers()
+        {
+            Annotations = new List<Annotation>();
+        }
+
+        internal Modifiers(List<Annotation> ext)
+            : this()
+        {
+            Annotations.AddRange(ext);
+        }
+
+        internal List<Annotation> Annotations
+        {
+            get;
+            set;
+        }
+
+        internal override void Accept(IStatementVisitor visitor)
+        {
+            // The cast makes the visitor receive this node as a plain Statement.
+            visitor.Visit((Statement)this);
+        }
+
+
+        /// <summary>
+        /// 修饰符
+        /// </summary>
+        internal string Modifier;
+
+        internal override void CopyTo(Statement dest)
+        {
+            base.CopyTo(dest);
+            (dest as Modifiers).Modifier = Modifier;
+            (dest as Modifiers).Annotations = this.Annotations;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using App.Literals;
+using Utilities;
+
+namespace DallaRen.Native
+{
+
+    [Serializable]
+    public class JsDoubleConstructor : JsNumberTConstructor<double>
+    {
+        internal JsDoubleConstructor(IGlobal global)
+            : base(global)
+        {
+            SetFunctionName(Core2.ResourceKeys.ahvj());
+            var structProto = global.ObjectClass.hkf(this);
+            // The prototype property is read-only and hidden from enumeration.
+            this.DefineProperty(JsFunction.PrototypeKey, structProto, PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+        }
+
+        internal override double PutDescriptor22222222(object value)
+        {
+            if (value == null) { return 0; }
+            if (value is JsObject) return Convert.ToDouble((value as JsObject).NativeValue());
+            else return Convert.ToDouble(value);
+        }
+
+        internal override JsValueLiteral<double> PutDescriptor22222222(double value) { return new DoubleValue(value, GetPrototype()); }
+
+        /// <summary>
+        /// Create a double instance with the value 0.
+        /// </summary>
+        /// <returns></returns>
+        internal override JsValueLiteral<double> CreateInstance()
+        {
+            return PutDescriptor22222222(0d);
+        }
+
+
+    }
+}

@@ -1,0 +1,913 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+using QuanoTec.ZmTemplate.Parser.Node;
+using Storage;
+using Services;
+using ActionRoutes;
+using DataAccess;
+using Bindings;
+
+namespace DataAccess
+{
+    // IfTag : ZmIfTag
+    internal partial class BlockNode : SerializerBase
+    {
+        private Tag body;
+
+        internal virtual Tag Body
+        {
+            get { return body; }
+            set { body = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            // A single child's value is returned as is, not converted to text. With several
+            // children their rendered output is concatenated, and with none the result is an empty
+            // string.
+            if (krv().Count == 1)
+                return krv()[0].Evaluate(c);
+
+            using (System.IO.StringWriter i = new System.IO.StringWriter())
+            {
+                for (int l = 0; l < krv().Count; l++)
+                    krv()[l].Render(c, i);
+                return i.ToString();
+            }
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            for (int i = 0; i < krv().Count; i++)
+            {
+                krv()[i].Render(c, e);
+            }
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            e.WriteLine();
+            string i = IsBlockForm ? a.ResourceKeys.ahvk() : kql ? a.ResourceKeys.ahvx() : a.ResourceKeys.bejs();
+            e.__nabfbd10daf8965c8860b3582(i);
+            // While knq is true, nested assignment, pipeline and variable nodes skip their own
+            // opening and closing output. It is cleared before the end tag so the children emitted
+            // afterwards write theirs.
+            c.knq = true;
+            if (IsBlockForm)
+            {
+                e.__nabfbd10daf8965c8860b3582();
+                e.WriteValue();
+            }
+            else
+            {
+                if (kql)
+                {
+                    e.WriteEndTag();
+                }
+                else
+                {
+                    e.__nabfbd10daf8965c8860b3582();
+                    e.WriteStartTag();
+                }
+                e.WriteText();
+                Body.Emit(c, e);
+                e.WriteRaw();
+            }
+            e.WriteIndent();
+            c.knq = false;
+            e.WriteEndTag(i);
+            e.WriteLine();
+            int h;
+            for (h = 0; h < krv().Count; h++)
+            {
+                krv()[h].Emit(c, e);
+            }
+        }
+
+        internal override bool Matches(DataNode c)
+        {
+            return this.body.Matches(c);
+        }
+
+        internal virtual bool IsBlockForm
+        {
+            get { return false; }
+        }
+    }
+
+    internal class LiteralNode : SerializerBase
+    {
+        private string text;
+
+        /// <summary>
+        /// Literal text has no value and renders nothing. It only appears when the template is
+        /// emitted as markup.
+        /// </summary>
+        internal override object Evaluate(DataNode c)
+        {
+            return null;
+        }
+
+        internal override bool Matches(DataNode c)
+        {
+            return false;
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+        }
+
+        internal string Text
+        {
+            get { return text; }
+            set { text = value; }
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            e.WriteText(Text);
+        }
+    }
+
+    internal class ListNode : SerializerBase
+    {
+        internal override object Evaluate(DataNode c)
+        {
+            object[] tokens = new object[krv().Count];
+            for (int i = 0; i < krv().Count; i++)
+            {
+                // Text children are operator symbols and become operators; all other children are
+                // operands. EvaluatePostfix receives the tokens only after ReorderTokens.
+                if (krv()[i] is TextNode2)
+                    tokens[i] = OperatorMapper.SymbolToOperator(krv()[i].Evaluate(c).ToString());
+                else
+                    tokens[i] = krv()[i].Evaluate(c);
+            }
+            return ExpressionEvaluator.EvaluatePostfix(ExpressionEvaluator.ReorderTokens(tokens));
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            for (int i = 0; i < krv().Count; i++)
+            {
+                // Operator text is surrounded by whitespace when emitted; operands are written as
+                // they are.
+                bool m = krv()[i] is TextNode2;
+                if (m)
+                    e.WriteWhiteSpace();
+                krv()[i].Emit(c, e);
+                if (m)
+                    e.WriteWhiteSpace();
+            }
+        }
+    }
+
+    internal class ForEachNode : SerializerBase
+    {
+        private string variable;
+        private Tag body;
+
+        internal string Variable
+        {
+            get { return variable; }
+            set { variable = value; }
+        }
+
+        internal Tag Body
+        {
+            get { return body; }
+            set { body = value; }
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            e.WriteLine();
+            e.WriteBreak();
+            c.knq = true;
+
+            e.__nabfbd10daf8965c8860b3582(c);
+
+            e.WriteRaw(Variable);
+            Body.Emit(c, e);
+            e.WriteEncoded(Variable);
+
+            c.knq = false;
+            e.WriteEndTag(a.ResourceKeys.aift());
+
+            for (int i = 0; i < krv().Count; i++)
+            {
+                krv()[i].Emit(c, e);
+            }
+
+            e.WriteValue(c);
+        }
+
+        private void GetForeachVariable(object value, DataNode c, System.IO.TextWriter e)
+        {
+            System.Collections.IEnumerable collection;
+            // A collection resolver on the context takes precedence over the default conversion. A
+            // null result renders nothing.
+            if (c.knf() != null)
+            {
+                collection = c.knf()(c, value);
+            }
+            else
+            {
+                collection = ado.kta(value);
+            }
+
+            if (collection != null)
+            {
+                // One context is created for the whole loop. The variable and counter are set on
+                // it again for every item, and then all children render against it.
+                var newContext = DataNode.kna(c);
+                var iterator = collection.GetEnumerator();
+                // The counter is incremented before it is stored, so the first item sees 1. Three
+                // items give 1, 2, 3.
+                var i = 0;
+                while (iterator.MoveNext())
+                {
+                    i++;
+                    newContext.knb().kqe(this.variable, iterator.Current);
+                    newContext.knb().kqe(a.ResourceKeys.boku(), i);
+                    for (int q = 0; q < krv().Count; q++)
+                    {
+                        krv()[q].Render(newContext, e);
+                    }
+                }
+            }
+        }
+
+        //实现写入TextWriter
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            // Without a Body nothing is rendered.
+            if (Body != null)
+            {
+                GetForeachVariable(Body.Evaluate(c), c, e);
+            }
+        }
+
+        //直接返回字符串
+        internal override object Evaluate(DataNode c)
+        {
+            using (System.IO.StringWriter str = new System.IO.StringWriter())
+            {
+                GetForeachVariable(Body.Evaluate(c), c, str);
+                return str.ToString();
+
+            }
+        }
+    }
+
+    internal class WhileNode : SerializerBase
+    {
+        private Tag init;
+        private Tag condition;
+        private Tag step;
+
+        internal Tag Init
+        {
+            get { return init; }
+            set { init = value; }
+        }
+
+        internal Tag Condition
+        {
+            get { return condition; }
+            set { condition = value; }
+        }
+
+        internal Tag Step
+        {
+            get { return step; }
+            set { step = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            using (System.IO.StringWriter i = new System.IO.StringWriter())
+            {
+                Run(c, i);
+                return i.ToString();
+            }
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            Run(c, e);
+        }
+
+        private void Run(DataNode c, System.IO.TextWriter e)
+        {
+            // Init runs once, in the caller's context. The body and Step share that context, so
+            // values they set stay visible to Condition and after the loop.
+            init.Evaluate(c);
+            // The first test needs a non-null Condition, so a null Condition means the body never
+            // runs. The later test below is only reached when Condition was non-null.
+            bool running = condition != null && condition.Matches(c);
+            while (running)
+            {
+                for (int l = 0; l < krv().Count; l++)
+                {
+                    krv()[l].Render(c, e);
+                }
+                if (step != null)
+                {
+                    step.Evaluate(c);
+                }
+                running = condition == null || condition.Matches(c);
+            }
+        }
+    }
+
+    internal class ChooseNode : SerializerBase
+    {
+        internal override object Evaluate(DataNode c)
+        {
+            //只执行到if-tag[Count-1]
+            for (int i = 0; i < krv().Count - 1; i++)
+            {
+                if (krv()[i].Matches(c))
+                {
+                    return krv()[i].Evaluate(c);
+                }
+            }
+            // Reached when no child before the last matches. The last child is never tested or
+            // evaluated, so zero or one child always gives null.
+            return null;
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            for (int i = 0; i < krv().Count; i++)
+            {
+                krv()[i].Emit(c, e);
+            }
+        }
+    }
+
+    internal class JoinNode : SerializerBase
+    {
+        private Tag operand;
+
+        internal Tag Operand
+        {
+            get { return operand; }
+            set { operand = value; }
+        }
+
+        private string Exec(object value, DataNode c)
+        {
+            // A null operand yields null rather than empty text.
+            if (value != null)
+            {
+                IEnumerable<string> tempFormats;
+
+                // A null or empty knc leaves the format list as klz() returns it. Otherwise the
+                // list is narrowed with knc.
+                if (string.IsNullOrEmpty(c.knc()))
+                {
+                    tempFormats = ComparisonOptions.klz();
+                }
+                else
+                {
+                    tempFormats = abf.kmn(ComparisonOptions.klz(), c.knc());
+                }
+
+                return abf.kmn(tempFormats, value.ToString(), c.kng());
+            }
+
+            return null;
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            object v = this.operand.Evaluate(c);
+
+            return Exec(v, c);
+        }
+    }
+
+    internal class EmptyNode : SerializerBase
+    {
+        /// <summary>
+        /// Never matches and has no value. Its text form is the empty string.
+        /// </summary>
+        internal override object Evaluate(DataNode c)
+        {
+            return null;
+        }
+
+        internal override bool Matches(DataNode c)
+        {
+            return false;
+        }
+
+        public override string ToString()
+        {
+            return string.Empty;
+        }
+    }
+
+    internal class AssignNode : SerializerBase
+    {
+        private string variableName;
+        private Tag assignedValue;
+
+        internal string VariableName
+        {
+            get { return variableName; }
+            set { variableName = value; }
+        }
+
+        internal Tag Value
+        {
+            get { return assignedValue; }
+            set { assignedValue = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            object v = Value.Evaluate(c);
+            // kqg runs only when kqf reports false. The node yields null, so Render produces no
+            // text.
+            if (!c.knb().kqf(VariableName, v))
+            {
+                c.knb().kqg(VariableName, v);
+            }
+            return null;
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            Evaluate(c);
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            // Only a node that finds knq false writes the break and the closing part and then
+            // resets knq. A nested assignment therefore leaves the enclosing state untouched.
+            bool include = c.knq;
+            if (!include)
+            {
+                e.WriteLine();
+                e.WriteBreak();
+                c.knq = true;
+            }
+            e.WriteValue(this.variableName);
+            Value.Emit(c, e);
+            e.WriteStartTag(this.variableName);
+            if (!include)
+            {
+                c.knq = false;
+                e.WriteEncoded();
+            }
+        }
+    }
+}
+
+namespace Bindings
+{
+    internal class AlwaysBlockNode : BlockNode
+    {
+        /// <summary>
+        /// Always matches, and IsBlockForm selects the block form in BlockNode.Emit.
+        /// </summary>
+        internal override bool Matches(DataNode c)
+        {
+            return true;
+        }
+
+        internal override bool IsBlockForm
+        {
+            get { return true; }
+        }
+    }
+
+    internal class FunctionCallNode : ElementContext
+    {
+        private string functionName;
+
+        internal string FunctionName
+        {
+            get { return functionName; }
+            set { functionName = value; }
+        }
+
+        internal override object Evaluate(DataNode context)
+        {
+            // Arguments are evaluated before the lookup, so their side effects happen even when
+            // the name is missing or is not a VariadicInvoker. In those cases the result is null.
+            object[] args = new object[krv().Count];
+            for (int i = 0; i < krv().Count; i++)
+                args[i] = krv()[i].Evaluate(context);
+
+            var methodObj = context.knb().kqe(functionName);
+            if (methodObj != null && methodObj is VariadicInvoker)
+                return (methodObj as VariadicInvoker).Invoke(args);
+
+            return null;
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            // When the writer reports it has handled the call, nothing else is written.
+            if (e.__nabfbd10daf8965c8860b3582(c, this)) return;
+
+            this.EmitCall(c, e, this.FunctionName, this.krv());
+        }
+
+        internal virtual void EmitCall(WriterContext c, ITemplateWriter e, string method, Collection<Tag> args)
+        {
+            bool bIsMemberMethod = base.krv(c, e);
+            e.WriteString(method);
+            e.__n537257adfe56263f50e0da3d();
+            this.EmitArguments(c, e, args);
+            e.WriteEnd();
+            base.__nabfbd10daf8965c8860b3582(c, e, bIsMemberMethod);
+        }
+
+        internal virtual void EmitArguments(WriterContext c, ITemplateWriter e, Collection<Tag> args)
+        {
+            if (args.Count > 0)
+            {
+                args[0].Emit(c, e);
+                // Commas go only between arguments, so none are written for zero or one argument.
+                for (int i = 1; i < args.Count; i++)
+                {
+                    e.WriteComma();
+                    args[i].Emit(c, e);
+                }
+            }
+        }
+
+        internal override object Evaluate(object from, DataNode context)
+        {
+            // A null receiver gives null without evaluating the arguments.
+            if (from != null)
+            {
+                object[] parameters = new object[this.krv().Count];
+                for (int i = 0; i < this.krv().Count; i++)
+                {
+                    parameters[i] = this.krv()[i].Evaluate(context);
+                }
+
+                // A member call that returns null falls through to the plain member lookup below.
+                // The parameters are evaluated once and reused for both attempts.
+                object re = ado.kta(from, functionName, parameters);
+                if (re != null)
+                    return re;
+
+                re = ado.kta(from, functionName);
+                if (re != null && re is VariadicInvoker)
+                    return (re as VariadicInvoker).Invoke(parameters);
+            }
+            return null;
+        }
+    }
+
+    internal class PartialNode : TextSerializer
+    {
+        private Tag target;
+
+        internal Tag Target
+        {
+            get { return target; }
+            set { target = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            object value = Target.Evaluate(c);
+            Exec(value, c, null);
+            return base.SerializeToString(c);
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            object value = Target.Evaluate(c);
+            Exec(value, c, e);
+            base.SerializeTo(c, e);
+        }
+
+        private void Exec(object value, DataNode c, System.IO.TextWriter e)
+        {
+            object[] prarr = GetParameters(c);
+            Dictionary<string, object> args = GetArgTagsDictionary(prarr);
+            object startSeperator = null;
+            if (prarr.Length > 1)
+                startSeperator = prarr[1];
+            if (value != null)
+            {
+                IEnumerable<string> tempFormats;
+
+                if (string.IsNullOrEmpty(c.knc()))
+                {
+                    tempFormats = ComparisonOptions.klz();
+                }
+                else
+                {
+                    tempFormats = abf.kmn(ComparisonOptions.klz(), c.knc());
+                }
+
+                if (c.knd() != null)
+                {
+                    string str = c.knd()(c, value.ToString(), startSeperator, args);
+                    e.Write(str);
+                }
+                else
+                {
+                    kqj(abf.kmn(tempFormats, value.ToString(), c.kng()));
+                }
+            }
+        }
+
+        private Dictionary<string, object> GetArgTagsDictionary(object[] values)
+        {
+            Dictionary<string, object> argTags = new Dictionary<string, object>();
+            // Parameter layout: index 0 is skipped, index 1 is the start separator, and name/value
+            // pairs follow from index 2. With 6 values the pairs are (2,3) and (4,5). With 5
+            // values only (2,3) is taken and index 4 is ignored. Fewer than 4 values gives an
+            // empty dictionary.
+            if (values.Length >= 4)
+                for (int i = 2; i < values.Length - 1; i += 2)
+                {
+                    // The name slot must already hold a string at runtime, or the cast throws. A
+                    // repeated name makes Add throw.
+                    string name = (string)values[i];
+                    object o = values[i + 1];
+                    argTags.Add(name, o);
+                }
+            return argTags;
+        }
+
+        private Dictionary<string, Tag> GetArgTagsDictionary(Collection<Tag> tags)
+        {
+            Dictionary<string, Tag> argTags = new Dictionary<string, Tag>();
+            // Same layout as the evaluated form above, but here the name slot must be a
+            // StringValueNode.
+            if (tags.Count >= 4)
+                for (int i = 2; i < tags.Count - 1; i += 2)
+                {
+                    string name = ((StringValueNode)tags[i]).kso();
+                    Tag t = tags[i + 1];
+                    argTags.Add(name, t);
+                }
+            return argTags;
+        }
+
+        private object[] GetParameters(DataNode c)
+        {
+            object[] prarr = new object[this.krv().Count];
+            for (int i = 0; i < this.krv().Count; i++)
+            {
+                prarr[i] = this.krv()[i].Evaluate(c);
+            }
+            return prarr;
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            string name = Target.Evaluate(c).ToString().Trim();
+            Dictionary<string, Tag> args = GetArgTagsDictionary(this.krv());
+            Tag startSeperator = null;
+            if (this.krv().Count > 1)
+                startSeperator = this.krv()[1];
+
+            e.__nabfbd10daf8965c8860b3582(c, name, startSeperator, args);
+            // The partial name is recorded only after the writer call.
+            c.knr.Add(name);
+        }
+    }
+
+    internal class ReferenceNode : TextSerializer
+    {
+        private Tag target;
+
+        internal Tag Target
+        {
+            get { return target; }
+            set { target = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            Exec(target, c, null);
+            return base.SerializeToString(c);
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            Exec(target, c, e);
+            base.SerializeTo(c, e);
+        }
+
+        private void Exec(Tag tag, DataNode c, System.IO.TextWriter e)
+        {
+            string name = a.ResourceKeys.ajxh();
+            // Without a target the default resource name is used. A target's value is trimmed.
+            if (tag != null)
+            {
+                name = tag.Evaluate(c).ToString().Trim();
+            }
+            if (c.knd() != null)
+            {
+                string str = c.kne()(c, name);
+                e.Write(str);
+            }
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            string name = a.ResourceKeys.ajxh();
+            if (Target != null)
+            {
+                name = Target.Evaluate(c).ToString().Trim();
+            }
+            e.WriteValue(c, name);
+        }
+    }
+
+    internal class PipelineNode : ElementContext
+    {
+        internal override object Evaluate(DataNode c)
+        {
+            if (krv().Count > 0)
+            {
+                object value = krv()[0].Evaluate(c);
+                // The first element is read from the context, and every later one is applied to
+                // the previous value. The chain stops at the first null and returns it. Later
+                // elements must be ElementContext or the cast throws.
+                for (int i = 1; i < krv().Count && value != null; i++)
+                {
+                    value = ((ElementContext)krv()[i]).Evaluate(value, c);
+                }
+                return value;
+            }
+            return null;
+        }
+
+        internal override object Evaluate(object from, DataNode c)
+        {
+            object value = from;
+            for (int i = 0; i < krv().Count && value != null; i++)
+            {
+                value = ((ElementContext)krv()[i]).Evaluate(value, c);
+            }
+            return value;
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.klv(a.ResourceKeys.aptn());
+            bool include = c.knq;
+            if (!include)
+            {
+                e.WriteValue(hasMarker);
+                c.knq = true;
+            }
+            if (krv().Count > 0)
+            {
+                krv()[0].Emit(c, e);
+                for (int i = 1; i < krv().Count; i++)
+                {
+                    ElementContext element = (ElementContext)krv()[i];
+                    // Members after the first are names on the previous value, so they are marked
+                    // to skip GetVariable mapping. The flag stays set on the node after Emit.
+                    if (element is VariableNode)
+                    {
+                        ((VariableNode)element).ksq = true;
+                    }
+                    e.__nabfbd10daf8965c8860b3582(this, element);
+                    element.Emit(c, e);
+                    e.__n52971bcba71a75792dbd36ac(this, element);
+                }
+            }
+            if (!include)
+            {
+                c.knq = false;
+                e.__nabfbd10daf8965c8860b3582(hasMarker);
+            }
+        }
+    }
+
+    internal partial class VariableNode : ElementContext
+    {
+        private string variableName;
+
+        internal string VariableName
+        {
+            get { return variableName; }
+            set { variableName = value; }
+        }
+
+        internal override object Evaluate(DataNode c)
+        {
+            return c.knb().kqe(variableName);
+        }
+
+        internal override object Evaluate(object value, DataNode c)
+        {
+            if (value == null)
+                return null;
+            return ado.kta(value, variableName);
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.klv(a.ResourceKeys.aptn());
+            if (!c.knq)
+            {
+                e.WriteValue(hasMarker);
+            }
+
+            string varname = this.variableName;
+            // When ksq is true the name is written as stored, without mapping through the writer.
+            if (!ksq)
+            {
+                varname = e.GetVariable(this.variableName);
+            }
+            e.WriteString(varname);
+
+            if (!c.knq)
+            {
+                e.__nabfbd10daf8965c8860b3582(hasMarker);
+            }
+        }
+    }
+}
+
+namespace Services
+{
+    internal class ObjectValueNode : ConverterBase<ValueType>
+    {
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            // A null value writes nothing.
+            if (this.kso() != null)
+                e.WriteString(this.kso().ToString());
+        }
+    }
+
+    internal class StringValueNode : ConverterBase<string>
+    {
+        internal override bool Matches(DataNode c)
+        {
+            // A null or empty string does not match; any other string does.
+            return !string.IsNullOrEmpty(this.kso());
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            if (this.kso() != null)
+                e.__nabfbd10daf8965c8860b3582(c, this.kso().ToString());
+        }
+    }
+}
+
+namespace ActionRoutes
+{
+    //文本或者注释
+    internal class TextNode2 : Tag
+    {
+        internal override object Evaluate(DataNode c)
+        {
+            // When kna is set, the text is trimmed and a null ToString becomes an empty string.
+            // Otherwise null may be returned.
+            if (c.kna())
+            {
+                return (this.ToString() ?? string.Empty).Trim();
+            }
+            return this.ToString();
+        }
+
+        internal override void Render(DataNode c, System.IO.TextWriter e)
+        {
+            var literalText = this.ToString();
+            if (c.kna() && literalText != null)
+            {
+                literalText = literalText.Trim();
+            }
+            e.Write(literalText);
+        }
+
+        public override string ToString()
+        {
+            return this.krw().ToString();
+        }
+
+        internal override void Emit(WriterContext c, ITemplateWriter e)
+        {
+            var literalText = this.ToString();
+            if (c.kna() && literalText != null)
+            {
+                literalText = literalText.Trim();
+            }
+            e.WriteString(literalText);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using DallaRen.Expressions;
+
+namespace DataAccess
+{
+    /// <summary>
+    /// 临时类型
+    /// </summary>
+    [Serializable()]
+    internal class PlaceholderExpression : Expression
+    {
+    }
+}

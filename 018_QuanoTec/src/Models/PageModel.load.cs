@@ -1,0 +1,31 @@
+using Core2;
+using Core;
+using Attributes;
+using App.Codegen;
+using Newtonsoft.Json.Linq;
+using QuanoTec.Design;
+namespace Models;
+partial class PageModel
+{
+    /// <summary>
+    /// Reads the keys written by SaveToJson5, base fields first. Every field is reassigned, so the
+    /// field initializer values last only until a load.
+    /// </summary>
+    internal override void LoadFromJson5(JObject owner,PreCompileWrapper options)
+    {
+        base.LoadFromJson(owner, options);
+        this.Content = JsonHelper2.GetString(op: options, owner, ResourceKeys.ajer());
+        this.Header = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpab());
+        this.Footer = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpjk());
+        this.Layout3 = (LayoutAttr)JsonHelper2.GetAttr< LayoutAttr>(op: options, owner, ResourceKeys.bpjl());
+        this.Heading = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjm());
+        this.Subtitle = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjn());
+        this.Link = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjo());
+        this.Mode = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bjuy());
+        this.Total = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcm());
+        this.Limit = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bpjp());
+        this.Items6 = JsonHelper2.GetIntList(op: options, owner, ResourceKeys.bpac());
+    }
+
+
+}

@@ -1,0 +1,26 @@
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.runtime;
+using com.jalvanix.ixritec.appcom.scriptengine;
+using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
+using QuanoTec.Script;
+using QuanoTec.flexmodel;
+using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
+
+namespace Nodes
+{
+    class FlagField : App.Export.FieldEntry
+    {
+        public FlagField(string c, string e)
+            : base(c, e)
+        {
+        }
+
+        /// <summary>
+        /// RenderFields skips this kind, together with scalars, when writing per-field lines.
+        /// WriteValue still writes it in full.
+        /// </summary>
+        public override string Kind() { return Core2.ResourceKeys.bdel(); }
+    }
+}

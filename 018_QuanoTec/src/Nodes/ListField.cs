@@ -1,0 +1,26 @@
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.runtime;
+using com.jalvanix.ixritec.appcom.scriptengine;
+using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
+using QuanoTec.Script;
+using QuanoTec.flexmodel;
+using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
+
+namespace Nodes
+{
+    /// <summary>
+    /// Field with no content of its own. RenderFields gives it its own line, built from its Value
+    /// rather than its name.
+    /// </summary>
+    class ListField : App.Export.FieldEntry
+    {
+        public ListField(string c, string e)
+            : base(c, e)
+        {
+        }
+
+        public override string Kind() { return Core2.ResourceKeys.boap(); }
+    }
+}

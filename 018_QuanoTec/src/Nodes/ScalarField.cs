@@ -1,0 +1,26 @@
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.data.sql;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.runtime;
+using com.jalvanix.ixritec.appcom.scriptengine;
+using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
+using QuanoTec.Script;
+using QuanoTec.flexmodel;
+using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
+
+namespace Nodes
+{
+    class ScalarField : App.Export.FieldEntry
+    {
+        public ScalarField(string c, string e)
+            : base(c, e)
+        {
+        }
+
+        /// <summary>
+        /// Its kind is the key that WriteValue and RenderFields test for. It writes only its quoted
+        /// name, and its name joins the declaration's parameter list.
+        /// </summary>
+        public override string Kind() { return Core2.ResourceKeys.bddv(); }
+    }
+}

@@ -1,0 +1,775 @@
+using System;
+using System.Text;
+using System.Collections.Generic;
+using QuanoTec.Sys.GenCode;
+using QuanoTec.Sys.Model;
+using QuanoTec.Sys.Core;
+using Models;
+using Utilities;
+using Core2;
+using App.Localization;
+using Core;
+using DataAccess2;
+using CodeGen.Pages;
+
+namespace PageGeneration
+{
+    //系统窗体表单脚本代码部分
+    internal class FormPageGenerator : PageCodeGenerator
+    {
+        internal WriterBatch ScriptSections = new WriterBatch();
+
+        internal const string ConfigMarker = "/*--sys__bill__code__config--*/";
+        ///得到所有配置的子表单模块的列表
+        internal List<SysSetForm> RunnableForms;
+        ///当前主模块的主单内容
+        internal SysSetForm GetMainForm => PageDefinition.CurrentForm;
+        internal void InitializeLayout()
+        {
+            SetFileBaseName(SheetCodeGenerator.OpeningText);
+        }
+        internal override void Initialize()
+        {
+            InitializeLayout();
+            base.InitializeWriter();
+            BuildPage();
+        }
+        //***Sql语句部分***//
+        internal override string ExpandLinkPlaceholders()
+        {
+            // The placeholder is expanded only when the app setting exists, its quota is above
+            // zero, its anchor equals the form's search filter, and the text actually holds the
+            // placeholder. In every other case the writer content is returned unchanged, and any
+            // placeholder stays in the output.
+            string result = base.GetWriterContent();
+            var cfg = PageDefinition.AppSetting;
+            if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition.Form.SearchFilter
+                && result.Contains(ResourceKeys.LinkSqlPlaceholder()))
+            {
+                StringBuilder finalSql2 = new StringBuilder();
+                finalSql2.AppendLine(ResourceKeys.LinkSqlHeader());
+                // Each menu target adds at most one line, and targets with other menuFun values
+                // add nothing. If no target matches, every placeholder is replaced by the header
+                // alone. Replace swaps every occurrence, not just the first.
+                LoadGenData.ForEachMenuTarget(PageDefinition.AppNumber, (queryTableName, queryTableAlias, menuFun, selStr, targetType, row) =>
+                {
+                    if (menuFun == 7)
+                    {
+                        //处理选中字段
+                        if (string.IsNullOrEmpty(selStr))
+                        {
+                            // An empty selection is replaced by the all-fields marker, so the
+                            // emitted join never has an empty field list.
+                            selStr = ResourceKeys.AllFields();
+                        }
+                        finalSql2.AppendLine(ResourceKeys.LinkJoinPrefix() + queryTableName + ResourceKeys.LinkAliasSeparator() + queryTableAlias + ResourceKeys.LinkFieldsMiddle() + selStr + ResourceKeys.LinkFieldsEnd());
+                        // This return leaves only the lambda, so the loop goes on to the next
+                        // target. A target with menuFun 7 never also gets the plain join line.
+                        return;
+                    }
+                    if (menuFun == 5)
+                    {
+                        finalSql2.AppendLine(ResourceKeys.LinkJoinPrefix() + queryTableName + ResourceKeys.LinkAliasSeparator() + queryTableAlias + ResourceKeys.LinkJoinSuffix());
+                    }
+                });
+                var finalsql1 = finalSql2.ToString();
+                result = result.Replace(ResourceKeys.LinkSqlPlaceholder(), finalsql1);
+            }
+            return result;
+        }
+        ///得到配置的所有子表单模块表
+        internal List<SysSetForm> GetRunnableForms
+        {
+            get
+            {
+                // The list is built once and cached, so changes to PageDefinition.children after
+                // the first read are not seen. Null children give an empty list, never null.
+                if (RunnableForms == null)
+                {
+                    RunnableForms = new List<SysSetForm>();
+                    if (PageDefinition.children != null)
+                    {
+                        foreach (var child in PageDefinition.children)
+                        {
+                            if (child.Form.RunAt == 1) //取服务器端配置模块
+                            {
+                                RunnableForms.Add(child.Form);
+                            }
+                            // Only two levels are walked: direct children and their children. A
+                            // grandchild is tested on its own RunAt, whatever its parent's RunAt
+                            // is. Order is each child followed by its own grandchildren.
+                            if (child.children != null)
+                            {
+                                foreach (var grandChild in child.children)
+                                {
+                                    if (grandChild.Form.RunAt == 1) //取服务器端配置模块
+                                    {
+                                        RunnableForms.Add(grandChild.Form);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                return RunnableForms;
+            }
+        }
+        void BuildPage()
+        {
+            // ScriptSections is filled here first; WriteTailSections, WriteExtraVariables and
+            // WriteEndHook read its ContentWriters, ScriptWriters and ResourceNames, so this must
+            // run before any of them.
+            WriteFormFields(PageDefinition, null, ScriptSections, PageDefinition.Form, null, true);
+            WriteDocument(Writer);
+        }
+        internal void WriteFormFields(PageViewModel model, PageViewModel parentModel, WriterBatch batch, SysSetForm form, SysSetSubForm subForm, bool isMain)
+        {
+            // CurrentForm is set on the model before the translator reads FormModel, so base
+            // scripts and column translations use this form.
+            model.CurrentForm = form;
+            var translator = new FormTranslationWriter();
+            translator.FormModel = model;
+            translator.TranslationContext = ProjectContext;
+            translator.LanguageSet = LanguageSet;
+            translator.CurrentForm = form;
+            translator.ParentModel = parentModel;
+            translator.WriteBaseScripts();
+            translator.AddColumnTranslations();
+            foreach (var key in model.FormFieldMap.Keys)
+            {
+                var field = model.FormFieldMap[key];
+                var displayName = model.GetDisplayName(field.SerialNo);
+                translator.AddFieldTranslation(null, field, displayName);
+            }
+            if (model.children != null && model.children.Count > 0)
+            {
+                foreach (var child in model.children)
+                {
+                    if (child.Form.RunAt == 1) //取服务器端配置模块
+                    {
+                        var childSubForm = child.CurrentSubForm;
+                        translator.AddSubFormTranslations(childSubForm, child.Form, child);
+                        // Translation maps are applied to the child's data sources before the
+                        // recursive call, so the child's own translator sees translated sources.
+                        child.MainDataSource.ApplyTranslationMap(TranslationMap);
+                        child.SubDataSource.ApplyTranslationMap(TranslationMap);
+                        //单身子表递归处理
+                        WriteFormFields(child, model, ScriptSections, child.Form, childSubForm, false);
+                    }
+                }
+            }
+            // Generation comes last, after all field and sub-form translations, including those of
+            // the runnable descendants, have been added.
+            translator.Generate(batch);
+        }
+
+        void WriteChildCellClicks(UiTransWriter writer, PageViewModel parentModel)
+        {
+            if (parentModel.children != null && parentModel.children.Count > 0)
+            {
+                foreach (var childModel in parentModel.children)
+                {
+                    if (childModel.Form.RunAt == 1) //取服务器端配置模块
+                    {
+                        foreach (var key in childModel.FormFieldMap.Keys)
+                        {
+                            var field = childModel.FormFieldMap[key];
+                            var displayName = childModel.GetDisplayName(field.SerialNo);
+                            var binding = NameHelpers.ComposeBinding(parentModel.Form.Name, childModel.Form.Name);
+                            // The cast requires every field of a runnable child to be a
+                            // ReportFormFieldModel; any other type throws InvalidCastException.
+                            WriteCellClick(writer, childModel.Form.Name, (ReportFormFieldModel)field, displayName, field.Name, binding);
+                        }
+                        // Recursion goes only through RunAt == 1 children. The binding always
+                        // pairs the immediate parent's name with the child's name.
+                        WriteChildCellClicks(writer, childModel);
+                    }
+                }
+            }
+        }
+        #region 字段设置相关
+        /// <summary>
+        /// Only this property converts its fragments as class script; the other overrides below
+        /// convert as method script and so join fragments with SectionStart.
+        /// </summary>
+        internal override string ExtraCode
+        {
+            get { return BuildFormScripts(true, (f) => f.ReportTemplate, (f) => f.PrintTemplate); }
+        }
+        internal override string GetUpdateScript
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnCancel, (f) => f.ListPageExtraFour); }
+        }
+        internal override string RequiredCheckScript
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnExport, (f) => f.ListPageExtraFive); }
+        }
+        internal override string BeforeSubmitScript
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnImport, (f) => f.ListPageExtraFive); }
+        }
+        internal override string ComponentBlock
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnSave, (f) => f.ListPageExtraTwo); }
+        }
+        internal override string ComponentItems
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnLoad, (f) => f.RowStyleRule); }
+        }
+        internal override string DirectiveItems
+        {
+            get { return BuildFormScripts(false, (f) => f.ExtraOnDelete, (f) => f.RowStyleRule); }
+        }
+        internal override string RowDoubleClickScript
+        {
+            get { return BuildFormScripts(false, (f) => f.GetChangeScript(), (f) => f.RowStyleRule); }
+        }
+        internal override string FilterItems
+        {
+            get { return BuildFormScripts(false, (f) => f.BeforeQueryScript, (f) => f.RowStyleRule); }
+        }
+        /// <summary>
+        /// Visits the main form with formGetter only, then each runnable form with formGetter and
+        /// then listGetter. Each fragment is converted before the blank test, so a script that
+        /// converts to blank is dropped. Every kept fragment starts with SectionStart. Between
+        /// fragments, class scripts also get SectionEnd and method scripts get an extra
+        /// SectionStart. Example with class scripts: main gives A, one runnable form gives list
+        /// script B, its form script is blank: SectionStart, A, SectionEnd, SectionStart, B.
+        /// All-blank input returns an empty string, which callers test before wrapping.
+        /// </summary>
+        public string BuildFormScripts(bool isClassScript, FormValueGetter formGetter, FormValueGetter listGetter)
+        {
+            StringBuilder lvStr = new StringBuilder();
+            var lvTemp = formGetter(GetMainForm);
+            lvTemp = isClassScript ? ConvertClassScriptForLanguage(lvTemp) : ConvertMethodScriptForLanguage(lvTemp);
+            bool hasOutput = false;
+            if (!string.IsNullOrWhiteSpace(lvTemp) && !string.IsNullOrWhiteSpace(lvTemp.Trim()))
+            {
+                lvStr.AppendLine(ResourceKeys.SectionStart());
+                lvStr.AppendLine(lvTemp);
+                hasOutput = true;
+            }
+            foreach (var form in GetRunnableForms)
+            {
+                lvTemp = formGetter(form);
+                lvTemp = isClassScript ? ConvertClassScriptForLanguage(lvTemp) : ConvertMethodScriptForLanguage(lvTemp);
+                if (!string.IsNullOrWhiteSpace(lvTemp) && !string.IsNullOrWhiteSpace(lvTemp.Trim()))
+                {
+                    if (hasOutput)
+                        lvStr.AppendLine(isClassScript ? ResourceKeys.SectionEnd() : ResourceKeys.SectionStart());
+                    lvStr.AppendLine(ResourceKeys.SectionStart());
+                    lvStr.AppendLine(lvTemp);
+                    hasOutput = true;
+                }
+                lvTemp = listGetter(form);
+                lvTemp = isClassScript ? ConvertClassScriptForLanguage(lvTemp) : ConvertMethodScriptForLanguage(lvTemp);
+                if (!string.IsNullOrWhiteSpace(lvTemp) && !string.IsNullOrWhiteSpace(lvTemp.Trim()))
+                {
+                    if (hasOutput)
+                        lvStr.AppendLine(isClassScript ? ResourceKeys.SectionEnd() : ResourceKeys.SectionStart());
+                    lvStr.AppendLine(ResourceKeys.SectionStart());
+                    lvStr.AppendLine(lvTemp);
+                    hasOutput = true;
+                }
+            }
+            return lvStr.ToString();
+        }
+        #endregion
+
+        #region 构建默认的页面Load 与Save方法
+        /// <summary>
+        /// The emit order here is the order of the methods in the generated script. The summary
+        /// method appears only under the same multi-select plus flow-defines test used in
+        /// WriteEndHook, WriteImportHook and WriteExtraVariables, so those four must keep one
+        /// condition.
+        /// </summary>
+        internal override void WriteTailSections(UiTransWriter xi)
+        {
+            base.WriteTailSections(xi);
+            var lvStr = BuildFormScripts(true, (f) => f.ExtraQueryTwo, (f) => f.ExtraListParams);
+            if (!string.IsNullOrWhiteSpace(lvStr))
+            {
+                xi.WriteStringLine(ResourceKeys.SectionStart());
+                xi.WriteStringLine(lvStr);
+                xi.WriteStringLine(ResourceKeys.SectionEnd());
+            }
+            string lvTemp = BuildFormScripts(true,
+                (f) => ProjectContext.GetPackageMethods(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
+                (f) => ProjectContext.GetPackageMethods(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
+            WriteWrappedBlock(xi, lvTemp);
+            //输出直接子表模块的扩展JS方法
+            foreach (var form in GetRunnableForms)
+            {
+                if (form.RunAt == 1) //取服务器端配置模块
+                    WriteSubFormEditor(xi, form);
+            }
+            WriteBeforeSubmitMethod(xi);
+            if (PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0)
+                WriteSummaryMethod(xi);
+            WriteSaveMethod(xi);
+            WriteAreaSaveMethod(xi);
+            WriteSaveOkOrCancelMethods(xi);
+            WriteQueryMethod(xi);
+            WriteLoadByIdMethod(xi);
+            WriteRequiredCheckMethod(xi);
+            WriteReloadMethod(xi);
+            WritePrintSets(xi, PageDefinition.PrintSets, ResourceKeys.PrintSetsName());
+            // Each content writer is followed by its own separator line, the last one included.
+            AppendWriters(ScriptSections.ContentWriters, xi, ',');
+            WriteChildCellClicks(xi, RootNode);
+            WriteCutInScripts(xi);
+        }
+        void WriteCutInScripts(UiTransWriter bu)
+        {
+            List<string> cutInNames = new List<string>();
+            Dictionary<string, StringBuilder> cutInSections = new Dictionary<string, StringBuilder>();
+            List<string> cutInLabels = new List<string>();
+            // The joined text is discarded. The call only drives CollectCutInScripts over the main
+            // form and every runnable form, filling the three collections that BuildCutInScript
+            // then reads.
+            BuildFormScripts(true,
+                (f) =>
+                {
+                    ProjectContext.CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
+                    return ResourceKeys.LineIndent();
+                },
+                (f) =>
+                {
+                    ProjectContext.CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
+                    return ResourceKeys.LineIndent();
+                });
+            var backOutSQL = ProjectContext.BuildCutInScript(PackageSubFunType.ClientCutInScript, cutInSections);
+            WriteTextBlock(bu, backOutSQL);
+        }
+
+        void WriteSubFormEditor(UiTransWriter xi, SysSetForm form)
+        {
+            xi.WriteStringLine(ResourceKeys.SubFormEditorPrefix() + form.Name + ResourceKeys.SubFormEditorSuffix());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            // editTableAll gets the compatibility variant, the two pc/mobile edit-table types get
+            // the mobile variant, and every other list view type gets the plain edit table.
+            if (form.ListViewType == ListViewTypeEnum.editTableAll)
+                xi.WriteStringLine(ResourceKeys.EditTableMobileCompat());
+            else if (form.ListViewType == ListViewTypeEnum.pcEditTableMobiTable || form.ListViewType == ListViewTypeEnum.pcEditTableMobiCustom)
+                xi.WriteStringLine(ResourceKeys.EditTableMobile());
+            else
+                xi.WriteStringLine(ResourceKeys.EditTable());
+            xi.WriteStringLine(ResourceKeys.StatementEnd());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteSaveOkOrCancelMethods(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.SaveConfirmDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.SaveConfirmSignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            xi.WriteStringLine(ResourceKeys.SaveConfirmBody());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelSignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveOkOrCancel);
+            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelReturn());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteQueryMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.QueryDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.QuerySignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            xi.WriteStringLine(ResourceKeys.QueryParamsStart());
+            // The conditions opener is written only when at least one active condition exists;
+            // each condition maps its column name to the name from CaseConverter.LowerFirstLetter.
+            if (PageDefinition.activeConditions.Count > 0)
+            {
+                xi.WriteStringLine(ResourceKeys.QueryConditionsStart());
+            }
+            foreach (var condition in PageDefinition.activeConditions)
+            {
+                xi.WriteStringLine(ResourceKeys.QueryConditionPrefix() + condition.GetColumnName() + ResourceKeys.QueryConditionMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.QueryConditionEnd());
+            }
+            xi.WriteStringLine(ResourceKeys.QueryCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.QueryCallSuffix());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteLoadByIdMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.LoadByIdDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.LoadByIdSignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.LoadByIdCallSuffix());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteReloadMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.ReloadDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.ReloadSignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.ReloadCallSuffix());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteRequiredCheckMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckSignature());
+            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckLine1());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckLine2());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckTargetPrefix() + RootNode.TargetName + ResourceKeys.RequiredCheckTargetSuffix());
+            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.RequiredCheckCallSuffix());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckLine3());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckLine4());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckLine5());
+            xi.WriteStringLine(ResourceKeys.BlockClose());
+            xi.WriteStringLine(ResourceKeys.BlockClose());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+
+        void WriteBeforeSubmitMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.BeforeSubmitDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.BeforeSubmitSignature());
+            xi.WriteStringLine(ResourceKeys.AsyncBodyOpen());
+            xi.WriteStringLine(ResourceKeys.BeforeSubmitBody());
+            xi.WriteStringLine(ResourceKeys.AsyncBodyClose());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteSummaryMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.SummaryDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.SummarySignature());
+            xi.WriteStringLine(ResourceKeys.AsyncBodyOpen());
+            xi.WriteStringLine(ResourceKeys.SummaryLine1());
+            xi.WriteStringLine(ResourceKeys.SummaryLine2());
+            xi.WriteStringLine(ResourceKeys.SummaryLine3());
+            xi.WriteStringLine(ResourceKeys.SummaryLine4());
+            xi.WriteStringLine(ResourceKeys.SummaryLine5());
+            xi.WriteStringLine(ResourceKeys.SectionStart());
+            xi.WriteStringLine(ResourceKeys.AsyncBodyClose());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+
+        void WriteSaveMethod(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.SaveDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.SaveSignature());
+            xi.WriteStringLine(ResourceKeys.SaveBodyOpen());
+            // User hooks sit at fixed points: before-save hook, before-save call, check block with
+            // the check-data hook, post data with condition assignments, before-post hook, save
+            // call, after-save hook. Moving a hook changes which generated lines its code runs
+            // before.
+            WriteMethodScript(xi, PageDefinition.Form.OnPageBeforeSave);
+            xi.WriteStringLine(ResourceKeys.BeforeSaveCallPrefix() + GetFormName + ResourceKeys.BeforeSaveCallSuffix());
+            xi.WriteStringLine(ResourceKeys.SaveCheckStart());
+            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveCheckData);
+            xi.WriteStringLine(ResourceKeys.SaveCheckEnd());
+            xi.WriteStringLine(ResourceKeys.PostDataPrefix() + GetFormName + ResourceKeys.PostDataSuffix());
+            foreach (var condition in PageDefinition.activeConditions)
+            {
+                xi.WriteStringLine(ResourceKeys.ConditionAssignPrefix() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionAssignMiddle() + condition.GetColumnName() + ResourceKeys.ConditionAssignSuffix());
+            }
+            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveBeforePostData);
+            xi.WriteStringLine(ResourceKeys.PostDataEnd());
+            xi.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.SaveCallSuffix());
+            WriteMethodScript(xi, PageDefinition.Form.OnPageAfterSave);
+            xi.WriteStringLine(ResourceKeys.AfterSaveEnd());
+            xi.WriteStringLine(ResourceKeys.SectionStart());
+            xi.WriteStringLine(ResourceKeys.SaveResultLine());
+            xi.WriteStringLine(ResourceKeys.SectionStart());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteAreaSaveMethod(UiTransWriter xi)
+        {//生成区域保存
+            xi.WriteStringLine(ResourceKeys.DocCommentStart());
+            xi.WriteStringLine(ResourceKeys.SaveDoc());
+            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
+            xi.WriteStringLine(ResourceKeys.AreaSaveSignature());
+            xi.WriteStringLine(ResourceKeys.SaveBodyOpen());
+            xi.WriteStringLine(ResourceKeys.AreaSaveLine1());
+            xi.WriteStringLine(ResourceKeys.AreaSaveLine2());
+            // GetDetailDepth selects the after-save behaviour. Depths 1, 5 and 9 wrap their action
+            // in a message box callback, 2, 3 and 7 act directly, and any other value, zero
+            // included, resets the form.
+            if (PageDefinition.Form.GetDetailDepth() == 1)
+            {
+                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
+                xi.WriteStringLine(ResourceKeys.GoBackLine());
+                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                xi.WriteStringLine(ResourceKeys.MessageBoxConfirmReturn());
+                xi.WriteStringLine(ResourceKeys.StatementEnd());
+            }
+            else if (PageDefinition.Form.GetDetailDepth() == 2)
+            {
+                xi.WriteStringLine(ResourceKeys.GoBackLine());
+            }
+            else if (PageDefinition.Form.GetDetailDepth() == 3)
+            {
+                xi.WriteStringLine(ResourceKeys.JumpToFormLine());
+            }
+            else if (PageDefinition.Form.GetDetailDepth() == 5)
+            {
+                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
+                xi.WriteStringLine(ResourceKeys.AskContinueLine());
+                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                xi.WriteStringLine(ResourceKeys.ResetFormLine());
+                xi.WriteStringLine(ResourceKeys.StatementEnd());
+            }
+            else if (PageDefinition.Form.GetDetailDepth() == 7)
+            {
+                xi.WriteStringLine(ResourceKeys.BubbleSubmitLine());
+            }
+            else if (PageDefinition.Form.GetDetailDepth() == 9)
+            {
+                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
+                xi.WriteStringLine(ResourceKeys.AskContinueLine());
+                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                xi.WriteStringLine(ResourceKeys.BackToQueryLine());
+                xi.WriteStringLine(ResourceKeys.StatementEnd());
+            }
+            else
+            {
+                xi.WriteStringLine(ResourceKeys.ResetFormLine());
+            }
+            xi.WriteStringLine(ResourceKeys.AreaSaveEnd());
+            xi.WriteStringLine(ResourceKeys.BodyClose());
+            xi.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        internal override void WriteEndHook(UiTransWriter xi)
+        {
+            base.WriteEndHook(xi);
+            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.LoadDataCallSuffix());
+            xi.WriteStringLine(ResourceKeys.LoadDataLine1());
+            xi.WriteStringLine(ResourceKeys.LoadDataLine2());
+            xi.WriteStringLine(ResourceKeys.LoadDataLine3());
+            xi.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormDataSuffix());
+            xi.WriteStringLine(ResourceKeys.InnerBlockClose());
+            xi.WriteStringLine(ResourceKeys.ResourceNamesStart());
+            // Every resource name gets a trailing SectionEnd, the last one included.
+            foreach (string resourceName in ScriptSections.ResourceNames)
+            {
+                xi.WriteStringLine(resourceName + ResourceKeys.SectionEnd());
+            }
+            bool withFlow = PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            if (withFlow)
+            {
+                xi.WriteStringLine(ResourceKeys.FlowDataLine1());
+                xi.WriteStringLine(ResourceKeys.FlowDataLine2());
+            }
+            xi.WriteStringLine(ResourceKeys.LoadSetDataStart());
+            // The closing SectionEnd is written only when WriteClassScript reports that it wrote
+            // something.
+            if (WriteClassScript(xi, GetMainForm.OnPageLoadSetData))
+            {
+                xi.WriteStringLine(ResourceKeys.SectionEnd());
+            }
+            xi.WriteStringLine(ResourceKeys.LoadSetDataEnd());
+            xi.WriteStringLine(ResourceKeys.AfterLoadStart());
+            if (withFlow)
+            {
+                xi.WriteStringLine(ResourceKeys.FlowImageLine1());
+                xi.WriteStringLine(ResourceKeys.FlowImageLine2());
+                xi.WriteStringLine(ResourceKeys.FlowImageLine3());
+                xi.WriteStringLine(ResourceKeys.InnerBlockClose());
+            }
+            WriteMethodScript(xi, GetMainForm.PageAfterLoadData);
+            xi.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormFinishSuffix());
+            if (PageDefinition.activeConditions.Count > 0)
+            {
+                xi.WriteStringLine(ResourceKeys.ConditionValuesStart());
+                List<string> conditionValues = new List<string>();
+                foreach (var condition in PageDefinition.activeConditions)
+                {
+                    conditionValues.Add(condition.GetColumnName() + ResourceKeys.ConditionValueMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionValueEnd());
+                }
+                // Condition values are joined with SectionEnd as a separator, so the last one has
+                // no trailing separator, unlike the resource names above.
+                xi.WriteStringLine(string.Join(ResourceKeys.SectionEnd(), conditionValues));
+                xi.WriteStringLine(ResourceKeys.ConditionValuesEnd());
+            }
+            WriteMethodScript(xi, GetMainForm.PageFinishLoadData);
+            xi.WriteStringLine(ResourceKeys.BlockClose());
+        }
+        internal string GetFormName => GetMainForm.Name;
+        public Dictionary<string, SysFlowDefine> GetFlowDefines
+        {
+            get
+            {
+                // With no flow defines, a fresh empty dictionary comes back on each read. Entries
+                // added to it are lost, and Count is zero, so every flow branch is off.
+                if (PageDefinition.FlowDefines != null)
+                {
+                    return PageDefinition.FlowDefines;
+                }
+                return new Dictionary<string, SysFlowDefine>();
+            }
+        }
+        #endregion
+
+        #region 构建输出JS函数部分
+        internal override void WriteImportHook(UiTransWriter xi)
+        {
+            base.WriteImportHook(xi);
+            string keyType = ResourceKeys.KeyTypeDefault();
+            // The key is typed as int when the selected column's KeyType is 1 or its data type is
+            // INT; otherwise the default key type is used.
+            if (GetSelectedColumn().KeyType == 1 || GetSelectedColumn().DataType == DbCommonDataType.INT)
+            {
+                keyType = ResourceKeys.IntTypeName();
+            }
+            xi.WriteStringLine(ResourceKeys.ImportLine1());
+            xi.WriteStringLine(ResourceKeys.KeyDeclarationPrefix() + keyType + ResourceKeys.KeyDeclarationSuffix());
+            bool withFlow = PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            if (withFlow)
+            {
+                xi.WriteStringLine(ResourceKeys.FlowImportLine1());
+                xi.WriteStringLine(ResourceKeys.FlowImportLine2());
+            }
+            xi.WriteStringLine(ResourceKeys.ImportLine2());
+            xi.WriteStringLine(ResourceKeys.ImportLine3());
+            xi.WriteStringLine(ResourceKeys.ImportLine4());
+            xi.WriteStringLine(ResourceKeys.ImportLine5());
+            xi.WriteStringLine(ResourceKeys.ImportLine6());
+            // The PageLoadStart hook runs ahead of the packaged on-load scripts for the main and
+            // runnable forms; PageLoadEnd follows the flow or no-flow load lines.
+            WriteMethodScript(xi, GetMainForm.PageLoadStart);
+            string onLoadScript = BuildFormScripts(false,
+                (f) => ProjectContext.GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
+                (f) => ProjectContext.GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
+            WriteRawScript(xi, onLoadScript);
+            xi.WriteStringLine(ResourceKeys.LoadStartEnd());
+            foreach (var condition in PageDefinition.activeConditions)
+            {
+                xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.ConditionFieldMiddle() + condition.GetColumnName() + ResourceKeys.SectionEnd());
+            }
+            // Exactly one of the two load paths is written, flow or no-flow, under the same test
+            // as the flow imports above.
+            if (withFlow)
+            {
+                xi.WriteStringLine(ResourceKeys.FlowLoadLine1());
+                xi.WriteStringLine(ResourceKeys.FlowLoadLine2());
+                xi.WriteStringLine(ResourceKeys.FlowLoadLine3());
+                xi.WriteStringLine(ResourceKeys.FlowLoadLine4());
+            }
+            else
+            {
+                xi.WriteStringLine(ResourceKeys.NoFlowLoadLine());
+            }
+            xi.WriteStringLine(ResourceKeys.LoadEndLine1());
+            xi.WriteStringLine(ResourceKeys.LoadEndLine2());
+            WriteMethodScript(xi, GetMainForm.PageLoadEnd);
+            xi.WriteStringLine(ResourceKeys.ImportEnd());
+        }
+        internal override void WriteTemplateStart(UiTransWriter xi)
+        {
+            // The base template start is written first. The extra block is added only when some
+            // form has a non-blank after-load filter or column align rule.
+            base.WriteTemplateStart(xi);
+            string lvStr = BuildFormScripts(true, (f) => f.AfterLoadFilter, (f) => f.ColumnAlignRule);
+            if (!string.IsNullOrWhiteSpace(lvStr))
+            {
+                WriteBodyCodeLegacy(xi, lvStr);
+            }
+        }
+        void AppendWriters(List<UiTransWriter> writers, UiTransWriter target, char separator)
+        {
+            foreach (var writer in writers)
+            {
+                target.AppendWriter(writer);
+                target.WriteStringLine(separator.ToString());
+            }
+        }
+        internal override void WriteExtraVariables(UiTransWriter xi)
+        {
+            xi.WriteStringLine(ResourceKeys.VariableLine1());
+            xi.WriteStringLine(ResourceKeys.VariableLine2());
+            xi.WriteStringLine(ResourceKeys.VariableLine3());
+            xi.WriteStringLine(ResourceKeys.VariableLine4());
+            xi.WriteStringLine(ResourceKeys.VariableLine5());
+            xi.WriteStringLine(ResourceKeys.VariableLine6());
+            xi.WriteStringLine(ResourceKeys.VariableLine7());
+            xi.WriteStringLine(ResourceKeys.VariableLine8());
+            xi.WriteStringLine(ResourceKeys.VariableLine9());
+            xi.WriteStringLine(ResourceKeys.VariableLine10());
+            // The script-mode line is added only for a positive mode; zero or negative adds
+            // nothing.
+            if (PageDefinition.Form.GetScriptMode() > 0)
+            {
+                xi.WriteStringLine(ResourceKeys.ScriptModeLine());
+            }
+            foreach (var condition in PageDefinition.activeConditions)
+            {
+                // Only INT conditions are typed as int; every other data type is declared as a
+                // string.
+                xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.TypeSeparator() + (condition.GetDataType() == DbCommonDataType.INT ? ResourceKeys.IntTypeName() : ResourceKeys.StringTypeName()) + ResourceKeys.SectionEnd());
+            }
+            xi.WriteStringLine(ResourceKeys.VariableConditionsEnd());
+            if (PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0)
+            {
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine1());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine2());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine3());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine4());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine5());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine6());
+                xi.WriteStringLine(ResourceKeys.FlowVariableLine7());
+            }
+            // Script writers are appended after this class's own variables and before the base
+            // variables, which are written last.
+            AppendWriters(ScriptSections.ScriptWriters, xi, ',');
+            string lvStr = BuildFormScripts(true, (f) => f.AfterQueryParams, (f) => f.ExtraQueryParams);
+            if (!string.IsNullOrWhiteSpace(lvStr))
+            {
+                xi.WriteStringLine(ResourceKeys.SectionStart());
+                xi.WriteStringLine(lvStr);
+                xi.WriteStringLine(ResourceKeys.SectionEnd());
+            }
+            base.WriteExtraVariables(xi);
+        }
+        internal override void WriteDataScripts(UiTransWriter xi)
+        {
+            string lvStr = BuildFormScripts(true,
+                (f) => ProjectContext.GetPackageData(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
+                (f) => ProjectContext.GetPackageData(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
+            // The data block, with its wrapping lines, is emitted only when some form yields
+            // non-blank packaged data.
+            if (!string.IsNullOrWhiteSpace(lvStr) && !string.IsNullOrWhiteSpace(lvStr.Trim()))
+            {
+                xi.WriteStringLine(ResourceKeys.SectionStart());
+                xi.WriteStringLine(lvStr);
+                xi.WriteStringLine(ResourceKeys.SectionEnd());
+            }
+        }
+        #endregion 构建输出JS函数部分
+
+        /// <summary>
+        /// Returns the script text for one form; null or whitespace results are skipped by
+        /// BuildFormScripts.
+        /// </summary>
+        public delegate string FormValueGetter(SysSetForm form);
+    }
+}

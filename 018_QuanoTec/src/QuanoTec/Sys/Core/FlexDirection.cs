@@ -1,0 +1,9 @@
+namespace QuanoTec.Sys.Core
+{
+    public enum FlexDirection
+    {
+        Horizontal,
+        
+        Vertical = 0
+    }
+}

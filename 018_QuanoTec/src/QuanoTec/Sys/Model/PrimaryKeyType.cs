@@ -1,0 +1,16 @@
+using System;
+
+namespace QuanoTec.Sys.Model
+{
+    public enum PrimaryKeyType
+    {
+        /// <summary>
+        /// IntIdentity is 0, the default key type.
+        /// </summary>
+        IntIdentity,
+
+        LongIdentity,
+
+        Guid
+    }
+}

@@ -1,0 +1,15 @@
+namespace Services;
+
+using ActionRoutes;
+using Storage;
+
+internal class BooleanConverter : ConverterBase<bool> {
+    internal override bool GetValue(DataNode instance) {
+        return any();
+    }
+
+    internal override void WriteValue(WriterContext context, ITemplateWriter writer) {
+        // bool.ToString gives "True" or "False"; lower-casing writes "true" or "false".
+        writer.WriteString(any().ToString().ToLower());
+    }
+}

@@ -1,0 +1,9 @@
+namespace Storage
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class ScriptStorage
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Core2;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class ReservedHolder
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Utilities;
+
+[AttributeUsage(AttributeTargets.Method)]
+internal class ScriptMethodAttribute : Attribute
+{
+}

@@ -1,0 +1,61 @@
+using System;
+using DallaRen.Expressions;
+
+namespace Utilities;
+
+[Serializable]
+internal partial class VariableDeclaration
+{
+	private string name;
+
+	private Statement initializer;
+
+	internal string Name
+	{
+		get
+		{
+			return name;
+		}
+		set
+		{
+			name = value;
+		}
+	}
+
+	internal MemType Type
+	{
+		get
+		{
+			return hsf;
+		}
+		set
+		{
+			hsf = value;
+		}
+	}
+
+	internal Statement Initializer
+	{
+		get
+		{
+			return initializer;
+		}
+		set
+		{
+			initializer = value;
+		}
+	}
+
+	internal VariableDeclaration(MemType memType, string variableName, Statement value)
+	{
+		Type = memType;
+		Name = variableName;
+		Initializer = value;
+	}
+
+	internal VariableDeclaration(string variableName, Statement value)
+	{
+		Name = variableName;
+		Initializer = value;
+	}
+}

@@ -1,0 +1,64 @@
+using HtmlAgilityPack;
+using QuanoTec;
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using QuanoTec.Sys.Model;
+using Core;
+using Core2;
+using Models;
+using System;
+using System.Collections.Generic;
+
+namespace Widgets
+{
+    /// <summary>
+    /// Markdown editor. It is always one registered component, with all attribute handling left to
+    /// the base class.
+    /// </summary>
+    [Serializable]
+    class MarkdownEditorTag : ComponentModel2
+    {
+        [System.Runtime.CompilerServices.SpecialName]
+        internal override string GetEmptyValue()
+        {
+            return ResourceKeys.arwv();
+        }
+
+        internal MarkdownEditorTag()
+        {
+                SetTagStyle(ModelTagStyle.mdeditor);
+            SetValueText(ResourceKeys.avro());
+
+        }
+        [System.Runtime.CompilerServices.SpecialName]
+        public override TagType TagKind()
+        {
+            return TagType.mdeditor;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        internal override string GetTargetTag()
+        {
+            RegisterComponent(ResourceKeys.arwu());
+            return ResourceKeys.arwu();
+        }
+        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        {
+            base.WriteAttribute(c, e, i, l, n);
+        }
+        /// <summary>
+        /// Node attributes go straight to ProcessAttribute, the same path Location, Slider and
+        /// Stepper use.
+        /// </summary>
+        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        {
+            base.ProcessAttribute(c, e, i, l, n);
+        }
+        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        {
+            base.WriteBindAttributes(c, e);
+        }
+
+    }
+
+}

@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using Core2;
+using DataAccess;
+using HtmlAgilityPack;
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using DallaRen;
+
+namespace Widgets;
+
+/// <summary>
+/// Whole-page scroller. The wrapper element is emitted only for some targets.
+/// </summary>
+internal class PageScroller2 : ChildContainerModel
+{
+	internal const string PageScrollbarLabel = "整页滚动条";
+
+	internal override string GetEmptyValue()
+	{
+		return ResourceKeys.avzm();
+	}
+
+	internal PageScroller2()
+	{
+		SetTagStyle(ModelTagStyle.PageScroller);
+		SetValueText(ResourceKeys.avsg());
+	}
+
+	/// <summary>
+	/// The first branch returns the same key the constructor stores as value text. WeChat and
+	/// uni-app share the second tag.
+	/// </summary>
+	internal override string GetTargetTag()
+	{
+		if (GetTransContext().ylw())
+		{
+			__nd4f85d36757c12f0c6dab577(ResourceKeys.avsg());
+			return ResourceKeys.avsg();
+		}
+		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		{
+			return ResourceKeys.bsku();
+		}
+		return ResourceKeys.avsh();
+	}
+
+	/// <summary>
+	/// These three keys are set after the base defaults so that they take precedence.
+	/// </summary>
+	internal override void SetDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+	{
+		base.SetDefaults(c);
+		c.Set(ResourceKeys.ajsv(), ResourceKeys.bskv());
+		c.Set(ResourceKeys.badi(), ResourceKeys.bafs());
+		c.Set(ResourceKeys.akso(), ResourceKeys.bskw());
+	}
+
+	/// <summary>
+	/// The close tag is written only for ylx targets, WeChat and uni-app. This condition must match
+	/// WriteElement, or the output gets an unpaired tag.
+	/// </summary>
+	internal override void WriteClose(UiTransWriter c, Dictionary<string, object> e)
+	{
+		if (GetTransContext().ylx())
+		{
+			base.WriteClose(c, e);
+		}
+		else if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		{
+			base.WriteClose(c, e);
+		}
+	}
+
+	/// <summary>
+	/// The open tag follows the same target rule as WriteClose. Other targets get the inner content
+	/// with no wrapper.
+	/// </summary>
+	internal override void WriteElement(UiTransWriter c, Dictionary<string, object> e)
+	{
+		if (GetTransContext().ylx())
+		{
+			base.WriteElement(c, e);
+		}
+		else if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		{
+			base.WriteElement(c, e);
+		}
+	}
+
+	internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
+	{
+		base.WriteEmptyHook(c, e);
+	}
+
+	/// <summary>
+	/// WeChat and uni-app get one extra fixed attribute, written before the base attributes.
+	/// </summary>
+	internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+	{
+		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		{
+			ApplyAttribute(ResourceKeys.bskx(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
+		}
+		base.WriteBindAttributes(c, e);
+	}
+}

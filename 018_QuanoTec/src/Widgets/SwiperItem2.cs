@@ -1,0 +1,46 @@
+namespace Widgets;
+
+using a;
+using DataAccess;
+using QuanoTec.Design;
+using com.jalvanix.ixritec.appcom.common.framework;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Carousel item container. It only sets its tag, empty value and designer entries.
+/// </summary>
+internal class SwiperItem2 : ChildContainerModel
+{
+    internal const string SwiperItemLabel = "轮播项";
+
+    [SpecialName]
+    internal override string GetEmptyValue()
+    {
+        return ResourceKeys.avzw();
+    }
+
+    internal SwiperItem2()
+    {
+        SetTagStyle(ModelTagStyle.SwiperItem);
+    }
+
+    internal override void FillHash(ZmHash hash)
+    {
+        base.FillHash(hash);
+        hash.Set(ResourceKeys.ajsv(), ResourceKeys.bsln());
+        hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
+        hash.Set(ResourceKeys.akso(), ResourceKeys.bslo());
+    }
+
+    [SpecialName]
+    internal override string GetTargetTag()
+    {
+        // Mini-program targets get a dedicated item tag. All other targets use the plain container
+        // tag.
+        if (GetTransContext().IsMiniProgramTarget())
+        {
+            return ResourceKeys.avsn();
+        }
+        return ResourceKeys.ajxi();
+    }
+}

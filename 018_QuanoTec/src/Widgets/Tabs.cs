@@ -1,0 +1,53 @@
+namespace Widgets;
+
+using a;
+using DataAccess;
+using QuanoTec.Design;
+using QuanoTec.Sys.GenCode;
+using com.jalvanix.ixritec.appcom.common.framework;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using HtmlAgilityPack;
+
+/// <summary>
+/// Tab group container. It supplies the tag and designer entries, and everything else comes from
+/// the base.
+/// </summary>
+internal class Tabs : ChildContainerModel
+{
+    internal const string TabsLabel = "标签组件";
+
+    [SpecialName]
+    internal override string GetEmptyValue()
+    {
+        return ResourceKeys.awac();
+    }
+
+    internal Tabs()
+    {
+        SetTagStyle(ModelTagStyle.tabs);
+
+    }
+
+    [SpecialName]
+    internal override string GetTargetTag()
+    {
+        // Registers the tag on every call, for all targets.
+        RegisterTag(ResourceKeys.aqed());
+        return ResourceKeys.aqed();
+    }
+
+    internal override void WriteAttribute(string name, string value, UiTransWriter writer, Dictionary<string,object> context, AttributeValueQuote quote = AttributeValueQuote.DoubleQuote)
+    {
+        base.WriteAttribute(name,value,writer,context,quote);
+    }
+
+    internal override void FillHash(ZmHash hash)
+    {
+        base.FillHash(hash);
+        // This entry reuses the same key as the tag returned above, so both change together.
+        hash.Set(ResourceKeys.ajsv(), ResourceKeys.aqed());
+        hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
+        hash.Set(ResourceKeys.akso(),ResourceKeys.bslr());
+    }
+}

@@ -1,0 +1,6 @@
+namespace torranex
+{
+    partial class InitProcess
+    {
+    }
+}
