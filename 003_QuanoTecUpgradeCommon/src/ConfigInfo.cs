@@ -10,7 +10,7 @@ using System.Text.Json;
 
 namespace QuanoTec.UpgradeCommon
 {
-    public class ConfigInfo
+    public partial class ConfigInfo
     {
 
         public static readonly string VersionFileName = "QuanoTec.Toolkit.dll";
@@ -85,6 +85,11 @@ namespace QuanoTec.UpgradeCommon
 
         public static string GetFileVersion(string fullFileName)
         {
+            // 版本文件不存在时版本为空（如新的安装目录），需要全部更新
+            if (!File.Exists(fullFileName))
+            {
+                return "";
+            }
             return FileVersionInfo.GetVersionInfo(fullFileName).FileVersion;//版本号
         }
 
@@ -233,7 +238,10 @@ namespace QuanoTec.UpgradeCommon
 
                 
                 CloseAppByName("torranex.exe");
-                CloseIIS();
+                if (IsWindows)
+                {
+                    CloseIIS();
+                }
             }
 
 

@@ -10,7 +10,7 @@ namespace QuanoTec.UpgradeCommon
     /// <summary>
     /// 在线文件升级配置上
     /// </summary>
-    public class FileUpdateConfig
+    public partial class FileUpdateConfig
     {
         public string DirPath
         {
@@ -62,10 +62,10 @@ namespace QuanoTec.UpgradeCommon
                "plugin"
 
         };
-        public Dictionary<string, object> GenFileHashDic()
+        public Dictionary<string, object> GenDirFileHashDic(string dirPath)
         {
             Dictionary<string, object> gendic = new Dictionary<string, object>();
-            LoadFilesHash(DirPath, gendic, 0);
+            LoadFilesHash(dirPath, gendic, 0);
             return gendic;
         }
 

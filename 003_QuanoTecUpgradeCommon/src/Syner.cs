@@ -21,18 +21,21 @@ public class Syner
     {
         var root = AppDomain.CurrentDomain.BaseDirectory;
         var ver = ConfigInfo.GetFileVersion(Path.Combine(root, ConfigInfo.VersionFileName));
-        var n_serverRoot = "ftp://update-server.example/";
+        // 升级服务器由设置给出：环境变量 QUANOTEC_UPGRADE_FTP（以 / 结尾）和 QUANOTEC_UPGRADE_FTP_USER，未设置时为本机
+        var ftpServer = Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_FTP") ?? "ftp://127.0.0.1/";
+        var ftpUser = Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_FTP_USER") ?? "anonymous";
+        var n_serverRoot = ftpServer;
         n_serverRoot += "all/";
         if (Environment.Is64BitProcess)
         {
             var extraNative = Path.Combine(root, "runtimes");
             if (!Directory.Exists(extraNative))
             {
-                n_serverRoot = "ftp://update-server.example/" + "x64/";
+                n_serverRoot = ftpServer + "x64/";
             }
         }
 
-        var syner = new Syner(ver, "ftp://update-server.example/", n_serverRoot, root, "update-server.example|anonymous", "");
+        var syner = new Syner(ver, ftpServer, n_serverRoot, root, ftpUser, "");
 
 
         if (syner.DownAndCheckNeedUpdgrade())

@@ -246,6 +246,8 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         return OpenConnection();
     }
 
+    protected override DbCommand GetCommand() => command;
+
 
     /// <summary>
     /// Meant to be read after execution, to collect Output parameter values.
@@ -499,6 +501,8 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
     protected override DbConnection GetConnection() {
         return OpenConnection();
     }
+
+    protected override DbCommand GetCommand() => command;
 
 
     public object GetParameterValue(string paramName) {
@@ -755,6 +759,8 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
     protected override DbConnection GetConnection() {
         return OpenConnection();
     }
+
+    protected override DbCommand GetCommand() => command;
 
 
     public object GetParameterValue(string paramName) {

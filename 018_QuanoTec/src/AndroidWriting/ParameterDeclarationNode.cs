@@ -53,22 +53,22 @@ namespace AndroidWriting
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.DefaultText;
+            block.Name = ResourceKeys.DefaultText();
             block.Category = ResourceKeys.ParameterDeclarationNodeCon1;
             block.Text = ResourceKeys.ValueNodeText;
             block.Fallback = ResourceKeys.ValueNodeFallback;
             block.HasSetter = true;
-            block.Setter = ResourceKeys.DefaultText;
+            block.Setter = ResourceKeys.DefaultText();
             block.HasGetter = true;
-            block.Getter = ResourceKeys.DefaultText;
+            block.Getter = ResourceKeys.DefaultText();
             block.HasInit = false;
             // Three fields for one declaration. The middle RawField holds the fixed Con4 text, not
             // an editable value.
-            block.AddDeclaration(new MethodDeclaration(ResourceKeys.ValueLinkKey, true, ResourceKeys.DefaultText, new FieldEntry[]
+            block.AddDeclaration(new MethodDeclaration(ResourceKeys.ValueLinkKey, true, ResourceKeys.DefaultText(), new FieldEntry[]
             {
-                new ScalarField(ResourceKeys.ParameterDeclarationNodeCon2, ResourceKeys.DefaultText),
+                new ScalarField(ResourceKeys.ParameterDeclarationNodeCon2, ResourceKeys.DefaultText()),
                 new RawField(ResourceKeys.ParameterDeclarationNodeCon3, ResourceKeys.ParameterDeclarationNodeCon4),
-                new ScalarField(ResourceKeys.ParameterDeclarationNodeCon5, ResourceKeys.DefaultText)
+                new ScalarField(ResourceKeys.ParameterDeclarationNodeCon5, ResourceKeys.DefaultText())
             }));
         }
 
@@ -87,7 +87,7 @@ namespace AndroidWriting
         {
             base.BuildAttributes(resolver);
             // Unlike the other blocks, this default text value gets no text set.
-            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel, ResourceKeys.ModelGroup);
+            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel(), ResourceKeys.ModelGroup);
             SetChildLink(value);
             resolver.resolved = true;
         }

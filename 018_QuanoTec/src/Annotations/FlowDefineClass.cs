@@ -9,7 +9,7 @@ using Containers;
 using DataAccess;
 using App.Literals;
 using App.Caching;
-using A = Annotations.a;
+using A = Core2;
 
 namespace Annotations
 {

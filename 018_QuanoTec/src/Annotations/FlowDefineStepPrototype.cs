@@ -5,6 +5,7 @@ namespace Annotations
     using DallaRen.Native;
     using Containers;
     using DataAccess;
+    using a = Core2;
 
     /// <summary>
     /// Script constructor for the connection-line type. Its prototype carries one string accessor

@@ -277,7 +277,7 @@ namespace Annotations
                         Note=ResourceKeys.ParameterType_MsgContent_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
 
             proto.DefineNamedProperty(ResourceKeys.MemberName_Msg_SetErrorMsg, global.FunctionClass.New<JsDictionaryObject>(Fun_SetErrorMsg), new MemberNote()
@@ -291,7 +291,7 @@ namespace Annotations
                         Note=ResourceKeys.ParameterType_MsgContent_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
 
             proto.DefineNamedProperty(ResourceKeys.MemberName_Msg_SetFinishMsg, global.FunctionClass.New<JsDictionaryObject>(Fun_SetFinishMsg), new MemberNote()
@@ -305,7 +305,7 @@ namespace Annotations
                         Note=ResourceKeys.ParameterType_MsgContent_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
             proto.DefineNamedProperty(ResourceKeys.MemberName_Msg_SetTipsMsg, global.FunctionClass.New<JsDictionaryObject>(Fun_SetTipsMsg), new MemberNote()
             {
@@ -318,7 +318,7 @@ namespace Annotations
                         Note=ResourceKeys.ParameterType_MsgContent_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
 
 
@@ -335,7 +335,7 @@ namespace Annotations
                         Note=ResourceKeys.CoreClassAnyStaticMethodHelpParamsCopy_Msg_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
 
             // Append returns the resulting content string, not the message object, so it cannot be
@@ -369,7 +369,7 @@ namespace Annotations
                         Note=ResourceKeys.ParameterType_Exception_Note
                     }
                 },
-                ReturnNote = ResourceKeys.DefaultText
+                ReturnNote = ResourceKeys.DefaultText()
             }, (PropertyAttributes.DontEnum));
         }
 

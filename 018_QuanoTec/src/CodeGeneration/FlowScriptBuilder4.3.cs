@@ -105,7 +105,7 @@ namespace CodeGeneration
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ThirdLookupKey());
             keySpec.KeyType(keyLink);
-            var keyLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel(), registry) as LiteralBlock;
+            var keyLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             keyLiteral.SetValue(ResourceKeys.LiteralValue());
             keySpec.ValueType(keyLiteral);
             loop.KeyNode(keySpec);
@@ -123,7 +123,7 @@ namespace CodeGeneration
             valueLink.LinkTarget2(thirdRef);
             valueLink.Indent2(1);
             valueLink.Footer2(ResourceKeys.ThirdLookupKey());
-            var valueLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel(), registry) as LiteralBlock;
+            var valueLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             valueLiteral.SetValue(ResourceKeys.LiteralValue());
             valueLink.Children().Add(valueLiteral);
             result.SetExpression(valueLink);
@@ -137,7 +137,7 @@ namespace CodeGeneration
             pair.FirstValue(ResourceKeys.FirstPairValue());
             pair.SecondValue(resultRef);
             innerSpec.KeyType(pair);
-            var innerLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel(), registry) as LiteralBlock;
+            var innerLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             innerLiteral.SetValue(ResourceKeys.LiteralValue());
             innerSpec.ValueType(innerLiteral);
             innerLoop.KeyNode(innerSpec);
@@ -253,7 +253,7 @@ namespace CodeGeneration
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ItemLookupKey());
             spec.KeyType(keyLink);
-            var literal = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel(), registry) as LiteralBlock;
+            var literal = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             literal.SetValue(ResourceKeys.LiteralValue());
             spec.ValueType(literal);
             innerLoop.KeyNode(spec);

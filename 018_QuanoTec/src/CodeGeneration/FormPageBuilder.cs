@@ -452,7 +452,7 @@ namespace CodeGeneration
             scaleNode.SetValue(scale.ToString());
             link.Children.Add(scaleNode);
             TextValueNode valueNode = FlowModelRegister.CreateNode(ResourceKeys.ValueNodeKind(), registry) as TextValueNode;
-            valueNode.ValueText = ResourceKeys.ValueNodeText();
+            valueNode.ValueText = ResourceKeys.ValueNodeText;
             link.Children.Add(valueNode);
             memberSpec.MemberType = link;
             checkTable.KeyNode = memberSpec;

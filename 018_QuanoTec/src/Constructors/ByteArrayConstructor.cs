@@ -50,7 +50,7 @@ namespace Constructors
                     new MemberNote { Type = ResourceKeys.Number, Note = ResourceKeys.ByteArray_IndexOf1, Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.Value, Type = ResourceKeys.ByteArray, Note = ResourceKeys.ByteArray_Value }, new ParameterNote { Name = ResourceKeys.Search, Type = ResourceKeys.ByteArray, Note = ResourceKeys.ByteArray_IndexOf1_Search } }, ReturnNote = ResourceKeys.ByteArray_IndexOf1_Returns }, PropertyAttributes.DontEnum);
             }
             {
-                DefineFunctionProperty(ResourceKeys.Length, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetLength),
+                DefineFunctionProperty(ResourceKeys.Length(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetLength),
                     new MemberNote { Type = ResourceKeys.Number, Note = ResourceKeys.ByteArray_Length1, Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.Value, Type = ResourceKeys.ByteArray, Note = ResourceKeys.ByteArray_Value } }, ReturnNote = ResourceKeys.ByteArray_Length1_Returns }, PropertyAttributes.DontEnum);
             }
             {

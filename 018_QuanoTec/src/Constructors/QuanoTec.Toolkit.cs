@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace Constructors
 {
+    using a = Core2;
     internal partial class CacheStoreConstructor : DallaRen.Native.JsConstructor
     {
         /// <summary>

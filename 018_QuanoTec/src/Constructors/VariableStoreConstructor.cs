@@ -14,7 +14,7 @@ using DallaRen.Expressions;
 using ZmScript.Normal;
 using Bindings;
 using Storage;
-using Constructors.a;
+using NoteStrings = Core2.NoteStrings;
 
 namespace Constructors
 {

@@ -95,17 +95,17 @@ namespace Containers
 
         private void WriteWindowReportTable(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.WindowTableDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.WindowTableMethodHead);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.WindowTableBody);
             writter.WriteStringLine(ResourceKeys.CurlBend);
             writter.WriteStringLine(ResourceKeys.CurlClose);
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.WindowResizeDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.WindowResizeMethodHead);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             string valueName = ResourceKeys.VueValueName;
@@ -241,7 +241,7 @@ namespace Containers
                 // ordinally, so the alias must match the metric name exactly, including case.
                 foreach (ZmHash orgHash in BuildFieldHashList())
                 {
-                    string alias = orgHash.GetStringValue(ResourceKeys.AliasKey);
+                    string alias = orgHash.GetStringValue(ResourceKeys.AliasKey());
                     if (!metrcList.Contains(alias))
                     {
                         dimensionHL.Add(orgHash);
@@ -400,9 +400,9 @@ namespace Containers
 
         private void WriteMergeMethod(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.VueMergeMethodDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.VueMergeMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.VueMergeMethod);
@@ -412,9 +412,9 @@ namespace Containers
 
         private void WritePivotBoxMethod(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.VuePivotBoxDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.VuePivotBoxMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.IfChecked);
@@ -422,17 +422,17 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.VuePivotBoxMethod);
             writter.WriteStringLine(ResourceKeys.CurlBend);
             writter.WriteStringLine(ResourceKeys.CurlClose);
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.VuePivotDimDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.VuePivotDimMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.VuePivotDimMethod);
             writter.WriteStringLine(ResourceKeys.CurlBend);
             writter.WriteStringLine(ResourceKeys.CurlClose);
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.VuePivotMetricDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.VuePivotMetricMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.VuePivotMetricMethod);
@@ -459,9 +459,9 @@ namespace Containers
 
         private void WriteContainerMethod(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.ContainerMethodDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.ContainerMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.ContainerMethodStart);
@@ -470,7 +470,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.FileNamePrefix + ComposeFileName() + ResourceKeys.ContainerFileNameSuffix);
             writter.WriteStringLine(ResourceKeys.ContainerMethodBody);
             writter.WriteStringLine(ResourceKeys.ContainerMethodTail);
-            writter.WriteStringLine(ResourceKeys.BlockEnd);
+            writter.WriteStringLine(ResourceKeys.BlockEnd());
             writter.WriteStringLine(ResourceKeys.CurlBend);
             writter.WriteStringLine(ResourceKeys.CurlClose);
         }
@@ -492,9 +492,9 @@ namespace Containers
 
         private void WriteQuickSearchBar(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.QuickSearchBarDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.QuickSearchBarDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.QuickSearchBarStart);
@@ -532,7 +532,7 @@ namespace Containers
                     writter.WriteStringLine(ResourceKeys.QuickItemStart + wrkName + ResourceKeys.QuickTextItemEnd);
                     // bool.ToString() gives "True" or "False". Lowercasing turns it into a script
                     // boolean literal.
-                    writter.WriteStringLine(ResourceKeys.HtmlTitleStart + varName + ResourceKeys.VueTitleMid + quickPicklistStr + ResourceKeys.QuickValueMid + wrkName + ResourceKeys.QuoteClose + extraString.ToString().ToLower() + ResourceKeys.JDbQuot);
+                    writter.WriteStringLine(ResourceKeys.HtmlTitleStart + varName + ResourceKeys.VueTitleMid + quickPicklistStr + ResourceKeys.QuickValueMid + wrkName + ResourceKeys.QuoteClose() + extraString.ToString().ToLower() + ResourceKeys.JDbQuot);
                     writter.WriteStringLine(ResourceKeys.ItemEnd);
                 }
             }
@@ -544,9 +544,9 @@ namespace Containers
 
         private void WriteStorageMethod(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.StorageMethodDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.StorageMethodDef);
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.StorageMethodStart);
@@ -567,11 +567,11 @@ namespace Containers
                 {
                     // Window reports read the lowercased condition name. This must match the
                     // lowercased names that WriteStyleHook declares for the window parameters.
-                    writter.WriteStringLine(ResourceKeys.HtmlBind + cond.Name + ResourceKeys.WindowConditionMid + cond.Name.ToLower() + ResourceKeys.QuoteClose);
+                    writter.WriteStringLine(ResourceKeys.HtmlBind + cond.Name + ResourceKeys.WindowConditionMid + cond.Name.ToLower() + ResourceKeys.QuoteClose());
                 }
                 else
                 {
-                    writter.WriteStringLine(ResourceKeys.HtmlBind + cond.Name + ResourceKeys.ConditionPropMid + cond.Name + ResourceKeys.QuoteClose);
+                    writter.WriteStringLine(ResourceKeys.HtmlBind + cond.Name + ResourceKeys.ConditionPropMid + cond.Name + ResourceKeys.QuoteClose());
                 }
             }
             writter.WriteStringLine(ResourceKeys.InitializationConditionsEnd);
@@ -659,14 +659,14 @@ namespace Containers
                 writter.WriteStringLine(ResourceKeys.ColMainInitInUrl);
             }
             writter.WriteStringLine(ResourceKeys.DataLoadEnd);
-            writter.WriteStringLine(ResourceKeys.BlockEnd);
+            writter.WriteStringLine(ResourceKeys.BlockEnd());
         }
 
         internal virtual void WriteFilterBlock(UiTransWriter writter)
         {
-            writter.WriteStringLine(ResourceKeys.DocCommentStart);
+            writter.WriteStringLine(ResourceKeys.DocCommentStart());
             writter.WriteStringLine(ResourceKeys.FilterMethodDesc);
-            writter.WriteStringLine(ResourceKeys.DocCommentEnd);
+            writter.WriteStringLine(ResourceKeys.DocCommentEnd());
             writter.WriteStringLine(ResourceKeys.FilterMethodDef);
             writter.WriteStringLine(ResourceKeys.FilterRowsHead);
             writter.WriteStringLine(ResourceKeys.FilterRowsLoop);
@@ -699,7 +699,7 @@ namespace Containers
                 {
                     valueExpr = ResourceKeys.FormatTextStart + valueExpr + ResourceKeys.ParenClose;
                 }
-                writter.WriteStringLine(ResourceKeys.RowAssignPrefix + field.Name + ResourceKeys.AssignOp + valueExpr + ResourceKeys.Semicolon);
+                writter.WriteStringLine(ResourceKeys.RowAssignPrefix + field.Name + ResourceKeys.AssignOp + valueExpr + ResourceKeys.Semicolon());
             }
             WriteNote(writter, GetReport());
             writter.WriteStringLine(ResourceKeys.FilterRowFieldsEnd);
@@ -941,7 +941,7 @@ namespace Containers
                 }
                 if (dateValues.Count > 0)
                 {
-                    writter.WriteStringLine(ResourceKeys.AssignObjectStart + string.Join(ResourceKeys.ItemSeparator, dateValues) + ResourceKeys.AssignObjectEnd);
+                    writter.WriteStringLine(ResourceKeys.AssignObjectStart + string.Join(ResourceKeys.ItemSeparator(), dateValues) + ResourceKeys.AssignObjectEnd);
                 }
             }
         }
@@ -1085,7 +1085,7 @@ namespace Containers
             string frontParamName = param.getFrontParamName(isRangeEnd);
             if (param.InputType == ParamInPutType.PageParamSearch)
             {
-                writter.WriteStringLine(pageObjName + ResourceKeys.Dot + frontParamName + ResourceKeys.AssignOp + valueName + ResourceKeys.Semicolon);
+                writter.WriteStringLine(pageObjName + ResourceKeys.Dot + frontParamName + ResourceKeys.AssignOp + valueName + ResourceKeys.Semicolon());
                 return;
             }
             if (!searchObjCreated)
@@ -1093,7 +1093,7 @@ namespace Containers
                 writter.WriteStringLine(ResourceKeys.ThisCheckStart + searchObjName + ResourceKeys.ObjectInit);
             }
             searchObjCreated = true;
-            writter.WriteStringLine(searchObjName + ResourceKeys.Dot + frontParamName + ResourceKeys.AssignOp + valueName + ResourceKeys.Semicolon);
+            writter.WriteStringLine(searchObjName + ResourceKeys.Dot + frontParamName + ResourceKeys.AssignOp + valueName + ResourceKeys.Semicolon());
         }
 
         private void AddFixParamPickLists(List<string> pickListNames, UiTransWriter writter)

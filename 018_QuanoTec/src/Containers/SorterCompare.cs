@@ -9,6 +9,7 @@ using DallaRen.Native;
 
 namespace Containers
 {
+    using a = Core2;
     /// <summary>
     /// Script-side list of sort rules whose items are a native ZmSorterList; items cross the script
     /// boundary through ToScriptValue and ToNativeValue.

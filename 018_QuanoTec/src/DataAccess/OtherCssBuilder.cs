@@ -47,12 +47,12 @@ namespace DataAccess
             {
                 writer.WriteStringLine(ResourceKeys.EntrySeparator);
                 writer.WriteString(ResourceKeys.VariablesOpen);
-                writer.WriteStringLine(ResourceKeys.Empty);
+                writer.WriteStringLine(ResourceKeys.Empty());
                 List<string> entries = new List<string>();
                 foreach (string key in this.PageDefinition.MainDataSource.Variables.Keys)
                 {
                     object value = this.PageDefinition.MainDataSource.Variables[key];
-                    string entry = ResourceKeys.VariablePrefix + key + ResourceKeys.VariableColon;
+                    string entry = ResourceKeys.VariablePrefix() + key + ResourceKeys.VariableColon;
                     if (value is JObject)
                     {
                         string json = JsonConvert.SerializeObject(value as JObject, Formatting.Indented);
@@ -67,8 +67,8 @@ namespace DataAccess
                 }
                 // Entries are joined by EntrySeparator, so no separator follows the last one.
                 writer.WriteStringLine(string.Join(ResourceKeys.EntrySeparator, entries));
-                writer.WriteStringLine(ResourceKeys.Empty);
-                writer.WriteString(ResourceKeys.BlockClose);
+                writer.WriteStringLine(ResourceKeys.Empty());
+                writer.WriteString(ResourceKeys.BlockClose());
             }
         }
         /// <summary>
@@ -77,10 +77,10 @@ namespace DataAccess
         internal virtual void WriteSettingsBlock(UiTransWriter writer)
         {
             writer.WriteString(ResourceKeys.SettingsOpen);
-            writer.WriteStringLine(ResourceKeys.Empty);
+            writer.WriteStringLine(ResourceKeys.Empty());
             WriteEntries(writer);
-            writer.WriteStringLine(ResourceKeys.Empty);
-            writer.WriteString(ResourceKeys.BlockClose);
+            writer.WriteStringLine(ResourceKeys.Empty());
+            writer.WriteString(ResourceKeys.BlockClose());
         }
         internal Dictionary<string, string> ResourceMap
         {
@@ -115,7 +115,7 @@ namespace DataAccess
             {
                 isFirstEntry = false;
             }
-            writer.WriteStringLine(ResourceKeys.Quote + key + ResourceKeys.EntryColon + this.ReplaceIndentMarker(value) + ResourceKeys.Quote);
+            writer.WriteStringLine(ResourceKeys.Quote() + key + ResourceKeys.EntryColon + this.ReplaceIndentMarker(value) + ResourceKeys.Quote());
         }
         private bool isFirstEntry = true;
     }
@@ -333,7 +333,7 @@ namespace App.Wrappers
             List<string> segments = FileKit.SplitPathAfterFolder(file.DirectoryName, this.CssFileName);
             if (segments.Count < 1)
             {
-                return ResourceKeys.Empty;
+                return ResourceKeys.Empty();
             }
             string first = segments[0];
             segments.RemoveAt(0);

@@ -70,11 +70,11 @@ namespace DataAccess2
         /// </summary>
         internal static string JoinStyles(string NormalStyle, string CombineStyle)
         {
-            string AllStyle = NormalStyle.Trim().Replace(ResourceKeys.Dot, ResourceKeys.Empty).Replace(ResourceKeys.SelchildSpace, ResourceKeys.Empty);
+            string AllStyle = NormalStyle.Trim().Replace(ResourceKeys.Dot, ResourceKeys.Empty()).Replace(ResourceKeys.SelchildSpace, ResourceKeys.Empty());
             AllStyle = CaseConverter.ToCamelCaseWithHyphen(AllStyle);
             if (!string.IsNullOrEmpty(CombineStyle))
             {
-                string Apend = CombineStyle.Trim().Replace(ResourceKeys.Dot, ResourceKeys.Empty).Replace(ResourceKeys.SelchildSpace, ResourceKeys.Empty);
+                string Apend = CombineStyle.Trim().Replace(ResourceKeys.Dot, ResourceKeys.Empty()).Replace(ResourceKeys.SelchildSpace, ResourceKeys.Empty());
                 Apend = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(Apend));
                 AllStyle += Apend;
             }

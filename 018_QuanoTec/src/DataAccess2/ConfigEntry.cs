@@ -63,7 +63,7 @@ namespace DataAccess2
         internal static Dictionary<string, ConfigEntry> BuildLookup()
         {
             Dictionary<string, ConfigEntry> result = new Dictionary<string, ConfigEntry>();
-            AddEntry(result, ResourceKeys.DefaultEntryCode, ResourceKeys.DefaultEntryLabel, ResourceKeys.DefaultEntryCaption, ResourceKeys.DefaultEntryTooltip);
+            AddEntry(result, ResourceKeys.DefaultEntryCode, ResourceKeys.DefaultEntryLabel(), ResourceKeys.DefaultEntryCaption, ResourceKeys.DefaultEntryTooltip);
             return result;
         }
 

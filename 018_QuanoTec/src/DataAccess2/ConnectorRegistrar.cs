@@ -84,7 +84,7 @@ namespace DataAccess2
         {
             // The binding resolves the receiver to a provider holder. That holder's current
             // database is returned to the script wrapped by CacheStoreConstructor.
-            BaseProvider curDb = GetBinding().__nabfbd10daf8965c8860b3582(Parm).ProvideDb().GetCurDb();
+            BaseProvider curDb = GetBinding().GetHolder(Parm).ProvideDb().GetCurDb();
             return Constructors.CacheStoreConstructor.Create(this.GetGlobal(), curDb);
         }
 
@@ -92,7 +92,7 @@ namespace DataAccess2
         {
             // The resolved holder is not used further. The name argument is converted to a string
             // and passed on with the global.
-            GetBinding().__nabfbd10daf8965c8860b3582(Parm);
+            GetBinding().GetHolder(Parm);
             string nam = Parms[0].him();
             App.Localization.ScriptGlobalContext.WriteLog(this.GetGlobal(), nam);
             // Returns the binding itself when it is a JsInstance, otherwise null.

@@ -22,5 +22,6 @@ namespace DataAccess2
         internal static string UpdatedField = OBF.F("p_e_a_m");
         internal static string OwnerField = OBF.F("p_e_q_m");
         internal static string RemarkField = OBF.F("p_r_s_m");
+        internal static string LastExecTime = Core2.ResourceKeys.LastRunTime();
     }
 }

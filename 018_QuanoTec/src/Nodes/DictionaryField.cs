@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.jalvanix.ixritec.appcom.data.sql;
-using com.jalvanix.ixritec.appcom.data.sql;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.runtime;
-using com.jalvanix.ixritec.appcom.scriptengine;
-using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
-using QuanoTec.Script;
-using QuanoTec.flexmodel;
-using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
 using QuanoTec.Flow;
 
 namespace Nodes

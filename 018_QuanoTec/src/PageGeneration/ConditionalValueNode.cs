@@ -133,7 +133,7 @@ namespace PageGeneration
             base.BuildAttributes(resolver);
             // The default input is given TextValueDefault, so a new block already has a value to
             // render.
-            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel, ResourceKeys.ModelGroup);
+            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel(), ResourceKeys.ModelGroup);
             value.SetText(ResourceKeys.TextValueDefault);
             SetValueLink(value);
             resolver.resolved = true;
@@ -147,8 +147,8 @@ namespace PageGeneration
         internal override void BuildLayout(ScriptGenerator generator)
         {
             base.BuildLayout(generator);
-            generator.AddHeaderCopy(ResourceKeys.ValueLinkKey, ResourceKeys.DefaultText);
-            generator.AddProperty(ResourceKeys.ConditionalValueNodeCon1, ResourceKeys.DefaultText);
+            generator.AddHeaderCopy(ResourceKeys.ValueLinkKey, ResourceKeys.DefaultText());
+            generator.AddProperty(ResourceKeys.ConditionalValueNodeCon1, ResourceKeys.DefaultText());
         }
     }
 }

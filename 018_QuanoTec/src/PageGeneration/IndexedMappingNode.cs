@@ -91,10 +91,10 @@ namespace PageGeneration
             block.HasGetter = false;
             block.HasInit = true;
             block.Init = ResourceKeys.ConditionTypeName;
-            block.AddDeclaration(new MethodDeclaration(ResourceKeys.IndexedMappingNodeCon2, true, ResourceKeys.ConditionTypeName, new FieldEntry[] { new ScalarField(ResourceKeys.IndexedMappingNodeCon6, ResourceKeys.DefaultText) }));
-            block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText, false, ResourceKeys.DefaultText, new FieldEntry[]
+            block.AddDeclaration(new MethodDeclaration(ResourceKeys.IndexedMappingNodeCon2, true, ResourceKeys.ConditionTypeName, new FieldEntry[] { new ScalarField(ResourceKeys.IndexedMappingNodeCon6, ResourceKeys.DefaultText()) }));
+            block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText(), false, ResourceKeys.DefaultText(), new FieldEntry[]
             {
-                new ScalarField(ResourceKeys.IndexedMappingNodeCon7, ResourceKeys.DefaultText),
+                new ScalarField(ResourceKeys.IndexedMappingNodeCon7, ResourceKeys.DefaultText()),
                 new DictionaryField(ResourceKeys.IndexedMappingNodeCon8, ResourceKeys.IndexedMappingNodeCon1, new Dictionary<string, string>
                 {
                     { ResourceKeys.IndexedMappingNodeCon8, ResourceKeys.IndexedMappingNodeCon9 },
@@ -188,7 +188,7 @@ namespace PageGeneration
         internal override void BuildAttributes(ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
-            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel, ResourceKeys.ModelGroup);
+            TextValueNode2 value = resolver.ResolveModel<TextValueNode2>(ResourceKeys.TextValueModel(), ResourceKeys.ModelGroup);
             value.SetText(ResourceKeys.TextValueDefault);
             SetPrimaryLink(value);
             resolver.resolved = true;
@@ -206,7 +206,7 @@ namespace PageGeneration
             // pass DefaultText.
             generator.AddHeaderCopy(ResourceKeys.IndexedMappingNodeCon2, ResourceKeys.IndexedMappingNodeCon31);
             generator.AddProperty(ResourceKeys.IndexedMappingNodeCon1, ResourceKeys.IndexedMappingNodeCon32);
-            generator.AddHeaderCopy(ResourceKeys.IndexedMappingNodeCon3, ResourceKeys.DefaultText);
+            generator.AddHeaderCopy(ResourceKeys.IndexedMappingNodeCon3, ResourceKeys.DefaultText());
         }
     }
 }

@@ -80,9 +80,9 @@ namespace PageGeneration
             block.HasGetter = false;
             block.HasInit = true;
             block.Init = ResourceKeys.StringAlia;
-            block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon1, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon5, ResourceKeys.DefaultText) }));
-            block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon2, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon6, ResourceKeys.DefaultText) }));
-            block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText, false, ResourceKeys.DefaultText, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon7, ResourceKeys.DefaultText) }));
+            block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon1, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon5, ResourceKeys.DefaultText()) }));
+            block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon2, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon6, ResourceKeys.DefaultText()) }));
+            block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText(), false, ResourceKeys.DefaultText(), new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon7, ResourceKeys.DefaultText()) }));
         }
 
         internal override void GenerateBody(LanguageWriter lwr, ItemCatalog ctx, WriteOptions targetInfo)

@@ -100,8 +100,8 @@ namespace PageGeneration
             string prefix = ResourceKeys.UntypedPrefix;
             if (lwr.IsTypedLanguage)
             {
-                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName));
-                prefix = ResourceKeys.ResultTypeName;
+                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName()));
+                prefix = ResourceKeys.ResultTypeName();
             }
 
             if (mode == ResourceKeys.MultiChoiceNodeCon5)
@@ -160,8 +160,8 @@ namespace PageGeneration
         internal override void BuildLayout(ScriptGenerator generator)
         {
             base.BuildLayout(generator);
-            generator.AddHeaderCopy(ResourceKeys.TargetLinkKey, ResourceKeys.DefaultText);
-            generator.AddProperty(ResourceKeys.TargetNameKey, ResourceKeys.DefaultText);
+            generator.AddHeaderCopy(ResourceKeys.TargetLinkKey, ResourceKeys.DefaultText());
+            generator.AddProperty(ResourceKeys.TargetNameKey, ResourceKeys.DefaultText());
         }
     }
 }

@@ -118,7 +118,7 @@ namespace PageGeneration
                             {
                                 // Only Property-type params are copied. Params of other types get
                                 // no value from the current object here.
-                                if (q.PropType == TemplatePropType.Property)
+                                if (q.PropType == TemplatePropType.Prop)
                                 {
                                     //取属性值
                                     object tmpPropParam = ado.kta(_tempCurObject, CaseConverter.UpperFirstLetter(q.Name));

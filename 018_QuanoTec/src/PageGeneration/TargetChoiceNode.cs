@@ -104,8 +104,8 @@ namespace PageGeneration
             // Untyped output uses UntypedPrefix.
             if (lwr.IsTypedLanguage)
             {
-                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName));
-                prefix = ResourceKeys.ResultTypeName;
+                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName()));
+                prefix = ResourceKeys.ResultTypeName();
             }
 
             if (mode == ResourceKeys.TargetChoiceNodeCon5)
@@ -138,8 +138,8 @@ namespace PageGeneration
         internal override void BuildLayout(ScriptGenerator generator)
         {
             base.BuildLayout(generator);
-            generator.AddHeaderCopy(ResourceKeys.TargetLinkKey, ResourceKeys.DefaultText);
-            generator.AddProperty(ResourceKeys.TargetNameKey, ResourceKeys.DefaultText);
+            generator.AddHeaderCopy(ResourceKeys.TargetLinkKey, ResourceKeys.DefaultText());
+            generator.AddProperty(ResourceKeys.TargetNameKey, ResourceKeys.DefaultText());
         }
     }
 }

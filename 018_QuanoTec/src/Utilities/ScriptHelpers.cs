@@ -408,7 +408,7 @@ namespace Utilities
                     {
                         if (!string.IsNullOrEmpty(a.Code))
                         {
-                            if (a.Code.Contains(ResourceKeys.Separators) || a.Code.Contains(ResourceKeys.Separator))
+                            if (a.Code.Contains(ResourceKeys.Separators) || a.Code.Contains(ResourceKeys.Separator()))
                             {
                                 nname = a.Code;
                                 break;
@@ -416,7 +416,7 @@ namespace Utilities
                         }
                         if (!string.IsNullOrEmpty(a.Comment))
                         {
-                            if (a.Comment.Contains(ResourceKeys.Separators) || a.Comment.Contains(ResourceKeys.Separator))
+                            if (a.Comment.Contains(ResourceKeys.Separators) || a.Comment.Contains(ResourceKeys.Separator()))
                             {
                                 nname = a.Comment;
                                 break;
@@ -615,7 +615,7 @@ namespace Utilities
                 string strMem = arrMem[i];
                 int qm_i = strMem.IndexOf('"');//引号的位置
                 int wb_i = strMem.IndexOf(ResourceKeys.Separators);
-                int fz_i = strMem.IndexOf(ResourceKeys.Separator);
+                int fz_i = strMem.IndexOf(ResourceKeys.Separator());
 
                 // Literals are masked first so separators inside them are not taken as real ones.
                 // DealValue also refreshes the three positions.
@@ -748,7 +748,7 @@ namespace Utilities
                 strMem = strMem.Substring(0, qm_i) + ResourceKeys.KeyQuoteTag + (qm_i2 < strMem.Length - 1 ? strMem.Substring(qm_i2 + 1) : ResourceKeys.SpaceEmpty);
                 qm_i = strMem.IndexOf('"');
                 wb_i = strMem.IndexOf(ResourceKeys.Separators);
-                fz_i = strMem.IndexOf(ResourceKeys.Separator);
+                fz_i = strMem.IndexOf(ResourceKeys.Separator());
 
                 if (DealHasQuote(qm_i, wb_i, fz_i) && !DealValue(ref strMem, ref qm_i, ref wb_i, ref fz_i, error))
                     return false;

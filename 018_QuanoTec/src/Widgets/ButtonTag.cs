@@ -18,8 +18,8 @@ namespace Widgets
         public ButtonTag()
         {
             buttonType = ResourceKeys.ButtonTag_DefaultType;
-            eventHandler = ResourceKeys.DefaultText;
-            buttonText = ResourceKeys.DefaultText;
+            eventHandler = ResourceKeys.DefaultText();
+            buttonText = ResourceKeys.DefaultText();
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Core;
 using Core2;
 using HtmlAgilityPack;
-using Models2;
+using ChildContainerModel = DataAccess.ChildContainerModel;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 using DallaRen;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Core2;
-using Models2;
+using ChildContainerModel = DataAccess.ChildContainerModel;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 using DallaRen;

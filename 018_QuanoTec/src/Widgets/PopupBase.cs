@@ -1,4 +1,4 @@
-using Models2;
+using ChildContainerModel = DataAccess.ChildContainerModel;
 
 namespace Widgets;
 

@@ -54,7 +54,7 @@ private void WriteRadarHeader(HtmlPageWriter tw, UiTransWriter tu)
 this.seriesCaption = this.GetFullName(tw, RadarSettings);
 string title= this.ResolveTitle(tw, RadarSettings);
 tu.WriteLine();
-tu.WriteString(Core2.ResourceKeys.RadarScriptPrefix() +seriesCaption +Core2.ResourceKeys.ScriptSeparator() +title +Core2.ResourceKeys.RadarScriptSuffix());
+tu.WriteString(Core2.ResourceKeys.RadarScriptPrefix() +seriesCaption +Core2.ResourceKeys.ScriptSeparator +title +Core2.ResourceKeys.RadarScriptSuffix());
 }
 
 /// <summary>

@@ -1,5 +1,5 @@
 using Core2;
-using Models2;
+using ChildContainerModel = DataAccess.ChildContainerModel;
 using QuanoTec.Design;
 
 namespace Widgets;

@@ -3,7 +3,7 @@ using Core;
 using Core2;
 using HtmlAgilityPack;
 using Models;
-using Models2;
+using ChildContainerModel = DataAccess.ChildContainerModel;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 

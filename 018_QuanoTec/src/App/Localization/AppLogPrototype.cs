@@ -18,7 +18,7 @@ namespace App.Localization {
     /// </summary>
     internal class AppLogPrototype : ConnectorRegistrar {
 
-        internal AppLogPrototype(PrototypeContext context) : base(context) {
+        internal AppLogPrototype(DataAccess2.IClassConstructor context) : base(context) {
         }
 
         internal override void DefineMembers(IGlobal global, JsObject proto) {
@@ -68,7 +68,7 @@ namespace App.Localization {
         /// The value argument is passed in its native form, not as text.
         /// </summary>
         internal virtual JsInstance FormatLogMessage(JsDictionaryObject c, JsInstance[] p) {
-            AppLogObject that = GetLogObject(c);
+            App.Wrappers.JsArray that = GetLogObject(c);
             string template = p[0].AsString();
             object value = p[1].NativeValue();
             string text = ((LogFormatter)that.ProvideDb()).Format(template, value);
@@ -147,8 +147,8 @@ namespace App.Localization {
             return MessageClass.GetMessage(GetGlobal(), result);
         }
 
-        private AppLogObject GetLogObject(JsDictionaryObject c) {
-            return GetBinding().GetConnectorView(c) as AppLogObject;
+        private App.Wrappers.JsArray GetLogObject(JsDictionaryObject c) {
+            return GetBinding().GetConnectorView(c) as App.Wrappers.JsArray;
         }
 
         /// <summary>

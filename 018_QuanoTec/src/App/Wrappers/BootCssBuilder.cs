@@ -69,12 +69,12 @@ namespace App.Wrappers
             if (!string.IsNullOrWhiteSpace(form.CustomButtonsTwo))
             {
                 builder.AppendLine(form.CustomButtonsTwo);
-                builder.AppendLine(ResourceKeys.Empty);
+                builder.AppendLine(ResourceKeys.Empty());
             }
             if (!isMain && !string.IsNullOrWhiteSpace(form.ListPageExtraEight))
             {
                 builder.AppendLine(form.ListPageExtraEight);
-                builder.AppendLine(ResourceKeys.Empty);
+                builder.AppendLine(ResourceKeys.Empty());
             }
             this.AppendStyles(page, builder, isMain ? OpPageType.MainForm : OpPageType.SubForm);
             if (page.children != null && page.children.Count > 0)
@@ -126,7 +126,7 @@ namespace App.Wrappers
             this.SetFileBaseName(this.CurrentFreePage.Name);
             if (this.CurrentFreePage.FreeType > 0)
             {
-                this.Separator = ResourceKeys.Empty;
+                this.Separator = ResourceKeys.Empty();
             }
             else
             {
@@ -143,7 +143,7 @@ namespace App.Wrappers
         {
             if (this.CurrentFreePage.FreeType > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
             {
-                this.Writer.WriteStringLine(ResourceKeys.Empty);
+                this.Writer.WriteStringLine(ResourceKeys.Empty());
                 this.Writer.WriteStringLine(ResourceKeys.WeiXinCssImport);
             }
             string packageStyle = this.ProjectContext.GetPackageStyle(this.CurrentFreePage.SerialNo, PackageSubFunType.Css);
@@ -241,7 +241,7 @@ namespace App.Wrappers
             this.Separator = this.BuildFileName();
             if (this.ActiveReport.GetReportType() > 0)
             {
-                this.Separator = ResourceKeys.Empty;
+                this.Separator = ResourceKeys.Empty();
             }
             else
             {
@@ -258,10 +258,10 @@ namespace App.Wrappers
         {
             if (this.ActiveReport.GetReportType() > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
             {
-                this.Writer.WriteStringLine(ResourceKeys.Empty);
+                this.Writer.WriteStringLine(ResourceKeys.Empty());
                 this.Writer.WriteStringLine(ResourceKeys.WeiXinCssImport);
             }
-            string styles = ResourceKeys.Empty;
+            string styles = ResourceKeys.Empty();
             if (!string.IsNullOrWhiteSpace(this.CurrentReport.ExportTarget))
             {
                 styles += this.CurrentReport.ExportTarget;

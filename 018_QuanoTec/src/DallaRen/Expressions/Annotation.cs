@@ -37,7 +37,7 @@ namespace DallaRen.Expressions
             expressions = value;
         }
 
-        internal override void Accept3(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

@@ -44,7 +44,7 @@ namespace DallaRen.Expressions
             assignmentOperator = value;
         }
 
-        internal override void Accept5(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

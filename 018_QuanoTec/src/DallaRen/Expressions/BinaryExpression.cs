@@ -53,7 +53,7 @@ namespace DallaRen.Expressions
         }
 
         [DebuggerStepThrough]
-        internal override void Accept6(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

@@ -29,7 +29,7 @@ namespace DallaRen.Expressions
         }
 
         [DebuggerStepThrough]
-        internal override void Accept7(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

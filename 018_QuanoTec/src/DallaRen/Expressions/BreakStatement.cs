@@ -11,7 +11,7 @@ namespace DallaRen.Expressions
     public class BreakStatement : Statement
     {
         [DebuggerStepThrough]
-        internal override void Accept8(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

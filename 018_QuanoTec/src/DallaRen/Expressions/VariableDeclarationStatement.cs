@@ -15,7 +15,7 @@ namespace DallaRen.Expressions
         /// <summary>
         /// Double dispatch: hands this node to the visitor's overload for variable declarations.
         /// </summary>
-        internal override void Accept48(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

@@ -18,7 +18,7 @@ namespace DallaRen.Expressions
             this.Body = b;
         }
 
-        internal override void Accept49(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

@@ -19,7 +19,7 @@ namespace DallaRen.Expressions
             this.Target = a;
         }
 
-        internal override void Accept50(IStatementVisitor visitor)
+        internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);
         }

@@ -139,20 +139,20 @@ namespace DallaRen.Native
                     AssignmentExpression AssignmentExp = new AssignmentExpression();
                     MemberExpression ReturnExp = new MemberExpression(new PropertyExpression(pde.ScriptName), new Identifier(ResourceKeys.This()));
                     AssignmentExp.SetTarget(ReturnExp);
-                    AssignmentExp.SetValue(new Identifier(ResourceKeys.Value()));
+                    AssignmentExp.SetValue(new Identifier(ResourceKeys.Value));
                     AssignmentExp.SetOperator(AssignmentOperator.Assign);
                     ExpressionStatement ExpressionStatement = new ExpressionStatement(AssignmentExp);
                     BlockStatement.GetStatements().AddLast(ExpressionStatement);
                     set_FunDeclare.Statement = BlockStatement;
                 }
                 // A setter declared without parameters gets exactly one, named
-                // ResourceKeys.Value() and typed as the property. The auto body above assigns from
+                // ResourceKeys.Value and typed as the property. The auto body above assigns from
                 // an identifier with that same name.
                 if (set_FunDeclare.Parameters == null || set_FunDeclare.Parameters.Count == 0)
                 {
                     set_FunDeclare.Parameters = new List<FormalParameter>();
                     FormalParameter SetValue = new FormalParameter();
-                    SetValue.SetName(ResourceKeys.Value());
+                    SetValue.SetName(ResourceKeys.Value);
                     SetValue.SetParameterType(pde.PropertyType);
                     set_FunDeclare.Parameters.Add(SetValue);
                 }
@@ -678,7 +678,7 @@ namespace DallaRen.Native
                                     ColumnDefinition PropertyInitInfo = new ColumnDefinition();
                                     PropertyInitInfo.IsKey = false;
                                     PropertyInitInfo.Label = CaseConverter.LowerFirstLetter(pde.Name);
-                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value(), true);
+                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value, true);
                                     PropertyInitInfo.Description = pde.PropertyType.Name;
                                     PropertyInitInfo.Annotation = item;
                                     PropertyInitInfo.Declaration = pde;
@@ -699,7 +699,7 @@ namespace DallaRen.Native
                                     ColumnDefinition PropertyInitInfo = new ColumnDefinition();
                                     PropertyInitInfo.IsKey = true;
                                     PropertyInitInfo.Label = CaseConverter.LowerFirstLetter(pde.Name);
-                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value(), true);
+                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value, true);
                                     PropertyInitInfo.TableIdType = ScriptHelpers.GetAnnotationText(item, ResourceKeys.PropertyTypeKey(), true);
                                     PropertyInitInfo.Description = pde.PropertyType.Name;
                                     PropertyInitInfo.Annotation = item;
@@ -715,7 +715,7 @@ namespace DallaRen.Native
                                     ColumnDefinition PropertyInitInfo = new ColumnDefinition();
                                     PropertyInitInfo.IsKey = true;
                                     PropertyInitInfo.Label = CaseConverter.LowerFirstLetter(pde.Name);
-                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value(), true);
+                                    PropertyInitInfo.Caption = ScriptHelpers.GetAnnotationText(item, ResourceKeys.Value, true);
                                     PropertyInitInfo.Description = pde.PropertyType.Name;
                                     PropertyInitInfo.MemTypes = pde.PropertyType.GenericArguments;
                                     PropertyInitInfo.Annotation = item;

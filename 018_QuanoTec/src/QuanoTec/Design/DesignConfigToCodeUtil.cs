@@ -169,7 +169,7 @@ namespace QuanoTec.Design
                 var val1 = item.GetValue(dformodel);
                 var val2 = item.GetValue(defaultModel);
 
-                WriteAssign(clsVariableName + ResourceKeys.Dot() + item.Name, type, val1, val2, clsname, clsVariableName, writer, depth);
+                WriteAssign(clsVariableName + ResourceKeys.Dot + item.Name, type, val1, val2, clsname, clsVariableName, writer, depth);
             }
 
 
@@ -186,7 +186,7 @@ namespace QuanoTec.Design
                 var val1 = item.GetValue(dformodel);
                 var val2 = item.GetValue(defaultModel);
 
-                WriteAssign(clsVariableName + ResourceKeys.Dot() + item.Name, type, val1, val2, clsname, clsVariableName, writer, depth);
+                WriteAssign(clsVariableName + ResourceKeys.Dot + item.Name, type, val1, val2, clsname, clsVariableName, writer, depth);
             }
         }
 
@@ -262,7 +262,7 @@ namespace QuanoTec.Design
 
                 writer.WriteLine();
                 // Enum values are written as the type name, a dot, and the member text.
-                writer.WriteString(clsCodeHead + ResourceKeys.Assign() + type.Name.ToString() + ResourceKeys.Dot() + aObject.ToString() + ResourceKeys.EndLineBreak());
+                writer.WriteString(clsCodeHead + ResourceKeys.Assign() + type.Name.ToString() + ResourceKeys.Dot + aObject.ToString() + ResourceKeys.EndLineBreak());
             }
             else if (type.IsGenericType || type.Name == ResourceKeys.ListTypeName())
             {

@@ -4,7 +4,6 @@ using System;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Toolkit.TalreLio.common.framework;
 using QuanoTec.Sys.Formula;
-using com.jalvanix.ixritec.appcom.data;
 using TalreLio.connector;
 
 using com.jalvanix.ixritec.appcom.common.util;

@@ -306,7 +306,7 @@ namespace QuanoTec.Sys.Core
         /// </summary>
         public void DesignConfigReplaceAll()
         {
-            string CultureTag = ca.DefaultCultureTag;
+            string CultureTag = ca.DefaultCultureTag();
             StringBuilder sbrMsg = new StringBuilder();
             Dictionary<string, QuanoTec.Sys.Model.SysMaster> masterlist = new Dictionary<string, QuanoTec.Sys.Model.SysMaster>();
             List<QuanoTec.Sys.Model.SysFreePage> freepagelist = new List<QuanoTec.Sys.Model.SysFreePage>();
@@ -516,7 +516,7 @@ namespace QuanoTec.Sys.Core
                             string dependencyFile = Path.Combine(targetPath, global.Name, ca.JavaDependencyFile);
                             XmlDependencyWriter.AddDependencies(app.JavaGenCode.Dependencies, dependencyFile);
                         }
-                        sourcePath = Path.Combine(appPath, ca.JavaFolder);
+                        sourcePath = Path.Combine(appPath, ca.JavaFolder());
                     }
                 }
                 else if (gl.Language() == LanguageType.WinPHP && app.PhpGenCode.IsGenCode)
@@ -527,7 +527,7 @@ namespace QuanoTec.Sys.Core
                         string dependencyFile = Path.Combine(new string[] { targetPath, global.capz, global.capy, global.Name, ca.PhpDependencyFile });
                         JsonDependencyWriter.AddJsonDependencies(app.PhpGenCode.Dependencies, dependencyFile);
                     }
-                    sourcePath = Path.Combine(appPath, ca.PhpFolder);
+                    sourcePath = Path.Combine(appPath, ca.PhpFolder());
                 }
                 // sourcePath stays null when the language set is not listed above or the plugin
                 // does not generate for it. A plugin folder missing for a language is skipped

@@ -212,7 +212,7 @@ namespace QuanoTec.Sys.GenCode
 
             // Keyed by outputType. Because AddExtraValue never replaces an entry, only the first
             // registration for a given output type takes effect.
-            AddExtraValue(outputType, weiXinCss + Core2.ResourceKeys.EntrySeparator() + ZmNameSpace.JoinNotEmpty(Core2.ResourceKeys.JoinSeparator(), weiXinCssType, wpfHtmlType, normType, outputType));
+            AddExtraValue(outputType, weiXinCss + Core2.ResourceKeys.EntrySeparator + ZmNameSpace.JoinNotEmpty(Core2.ResourceKeys.JoinSeparator(), weiXinCssType, wpfHtmlType, normType, outputType));
         }
         /// <summary>
         /// 添加附加值

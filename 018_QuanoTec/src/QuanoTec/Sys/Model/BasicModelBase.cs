@@ -62,6 +62,12 @@ namespace QuanoTec.Sys.Model
             set { _SerialNo = TextHelper.TrimOrNull(value); }
         }
 
+        /// <summary>
+        /// 编号 (callers' short name for SerialNo)
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
+        public string SNO { get { return SerialNo; } set { SerialNo = value; } }
+
         private string _Name;
         /// <summary>
         /// 名称

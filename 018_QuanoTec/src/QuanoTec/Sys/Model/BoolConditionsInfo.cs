@@ -14,7 +14,7 @@ namespace QuanoTec.Sys.Model
     /// </summary>
     public class BoolConditionsInfo
     {
-        string scriptString = ResourceKeys.EmptyText;
+        string scriptString = ResourceKeys.EmptyText();
         public string ScriptString
         {
             get
@@ -27,7 +27,7 @@ namespace QuanoTec.Sys.Model
             }
         }
 
-        string otherString = ResourceKeys.EmptyText;
+        string otherString = ResourceKeys.EmptyText();
         public string OtherString
         {
             get
@@ -53,7 +53,7 @@ namespace QuanoTec.Sys.Model
             }
         }
 
-        string designConfig =  ResourceKeys.EmptyText;
+        string designConfig =  ResourceKeys.EmptyText();
         public string DesignConfig
         {
             get
@@ -66,7 +66,7 @@ namespace QuanoTec.Sys.Model
             }
         }
 
-        string scriptConfig = ResourceKeys.EmptyText;
+        string scriptConfig = ResourceKeys.EmptyText();
         public string ScriptConfig
         {
             get
@@ -127,11 +127,11 @@ namespace QuanoTec.Sys.Model
         {
             // The visible form carries ConditionPrefix and the hidden form does not. The same json
             // also goes into the design group below.
-            ScriptString = (hide ? ResourceKeys.EmptyText : ResourceKeys.ConditionPrefix) + json;
+            ScriptString = (hide ? ResourceKeys.EmptyText() : ResourceKeys.ConditionPrefix) + json;
             var section = new StatementGroup();
             section.SetSerialNo(SNO.NEW);
             section.SetIndex(0);
-            section.SetName(ResourceKeys.EmptyText);
+            section.SetName(ResourceKeys.EmptyText());
             section.Text = ResourceKeys.BoolConditionText;
             section.SetLevel(0);
 
@@ -149,10 +149,10 @@ namespace QuanoTec.Sys.Model
             var tester = new ContainerReader();
             tester.SetKind(ResourceKeys.ConditionReaderKind);
             tester.SetContent(json);
-            tester.SetPrefix(ResourceKeys.EmptyText);
-            tester.SetSuffix(ResourceKeys.EmptyText);
-            tester.SetFilter(ResourceKeys.EmptyText);
-            tester.SetFormat(ResourceKeys.EmptyText);
+            tester.SetPrefix(ResourceKeys.EmptyText());
+            tester.SetSuffix(ResourceKeys.EmptyText());
+            tester.SetFilter(ResourceKeys.EmptyText());
+            tester.SetFormat(ResourceKeys.EmptyText());
             bt.Reader = tester;
 
             bt.ArgumentSegments = new Operand();
@@ -167,7 +167,7 @@ namespace QuanoTec.Sys.Model
         {
             if (section == null)
             {
-                return ResourceKeys.EmptyText;
+                return ResourceKeys.EmptyText();
             }
             ZmHash hash = new ZmHash();
             section.WriteFields(hash);

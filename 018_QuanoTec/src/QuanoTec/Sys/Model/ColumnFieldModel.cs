@@ -101,7 +101,7 @@ namespace QuanoTec.Sys.Model
         {
             if (!IsDataTypeNeedDot(dataType))
             {
-                return ResourceKeys.EmptyText;
+                return ResourceKeys.EmptyText();
             }
             return ResourceKeys.SingleQuote;
         }
@@ -113,7 +113,7 @@ namespace QuanoTec.Sys.Model
         {
             if (!IsDataTypeNeedDot(dataType))
             {
-                return ResourceKeys.EmptyText;
+                return ResourceKeys.EmptyText();
             }
             return ResourceKeys.DoubleQuote;
         }
@@ -122,7 +122,7 @@ namespace QuanoTec.Sys.Model
         {
             if (!NeedsDot())
             {
-                return ResourceKeys.EmptyText;
+                return ResourceKeys.EmptyText();
             }
             return ResourceKeys.SingleQuote;
         }
@@ -133,14 +133,14 @@ namespace QuanoTec.Sys.Model
         internal override void ReadData(IGetData data)
         {
             base.ReadData(data);
-            Alias = data.GetStringValue(ResourceKeys.AliasKey);
+            Alias = data.GetStringValue(ResourceKeys.AliasKey());
             LoadDataType(data);
         }
 
         internal override void WriteData(ISetData data)
         {
             base.WriteData(data);
-            data.SetValue(ResourceKeys.AliasKey, Alias);
+            data.SetValue(ResourceKeys.AliasKey(), Alias);
             SaveDataType(data);
         }
 

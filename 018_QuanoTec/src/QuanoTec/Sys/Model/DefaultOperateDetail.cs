@@ -358,7 +358,7 @@ namespace QuanoTec.Sys.Model
             {
                 return;
             }
-            hash[key] = value.ToString() ?? ResourceKeys.EmptyText;
+            hash[key] = value.ToString() ?? ResourceKeys.EmptyText();
         }
 
         /// <summary>

@@ -51,9 +51,9 @@ namespace QuanoTec.Sys.Model
         {
             if (AppEnvironment.IsGlobalCacheDisabled())
             {
-                return ResourceKeys.LocalCallPrefix + callCn + ResourceKeys.CallSuffix;
+                return ResourceKeys.LocalCallPrefix + callCn + ResourceKeys.CallSuffix();
             }
-            return ResourceKeys.CallPrefix + callEn + ResourceKeys.CallSuffix;
+            return ResourceKeys.CallPrefix + callEn + ResourceKeys.CallSuffix();
         }
 
         /// <summary>

@@ -322,7 +322,7 @@ namespace QuanoTec.Sys.Model
             this.Depth = data.GetIntValue(Core2.ResourceKeys.OperateDepthKey());
             // Width2 and WidthValue are separate values stored under separate keys. HasWidthStyles
             // tests Width2, while HasWidthSet tests WidthValue.
-            this.Width2 = data.GetIntValue(Core2.ResourceKeys.OperateWidthKey());
+            this.Width2 = data.GetIntValue(Core2.ResourceKeys.OperateWidthKey);
             this.Key = data.GetStringValue(Core2.ResourceKeys.OperateKeyNameKey());
 
             SysOperateIconType icon;
@@ -334,11 +334,11 @@ namespace QuanoTec.Sys.Model
                 this.Icon = icon;
             }
 
-            this.Script = data.GetStringValue(Core2.ResourceKeys.OperateScriptKey());
+            this.Script = data.GetStringValue(Core2.ResourceKeys.OperateScriptKey);
             this.Handler = data.GetStringValue(Core2.ResourceKeys.OperateHandlerKey());
             this.Parameter = data.GetStringValue(Core2.ResourceKeys.OperateParameterKey());
-            this.Permission = data.GetStringValue(Core2.ResourceKeys.OperatePermissionKey());
-            this.Group = data.GetStringValue(Core2.ResourceKeys.OperateGroupKey());
+            this.Permission = data.GetStringValue(Core2.ResourceKeys.OperatePermissionKey);
+            this.Group = data.GetStringValue(Core2.ResourceKeys.OperateGroupKey);
 
             SysOperateWidthType widthMode;
 
@@ -352,7 +352,7 @@ namespace QuanoTec.Sys.Model
             this.Content = data.GetStringValue(Core2.ResourceKeys.OperateContentKey());
             this.Sequence = data.GetIntValue(Core2.ResourceKeys.OperateSequenceKey());
             this.Summary = data.GetStringValue(Core2.ResourceKeys.OperateSummaryKey());
-            this.Description = data.GetStringValue(Core2.ResourceKeys.OperateDescriptionKey());
+            this.Description = data.GetStringValue(Core2.ResourceKeys.OperateDescriptionKey);
         }
 
         /// <summary>
@@ -368,23 +368,23 @@ namespace QuanoTec.Sys.Model
             data.SetValue(Core2.ResourceKeys.OperateRouteKey(), this.Route);
             data.SetValue(Core2.ResourceKeys.OperateRankKey(), this.Rank);
             data.SetValue(Core2.ResourceKeys.OperateDepthKey(), this.Depth);
-            data.SetValue(Core2.ResourceKeys.OperateWidthKey(), this.Width2);
+            data.SetValue(Core2.ResourceKeys.OperateWidthKey, this.Width2);
             data.SetValue(Core2.ResourceKeys.OperateKeyNameKey(), this.Key);
             // Enums go through WriteEnum so that TryReadEnum in ReadData can read them back under
             // the same keys.
             base.WriteEnum(data, Core2.ResourceKeys.IconTypeKey(), this.Icon);
-            data.SetValue(Core2.ResourceKeys.OperateScriptKey(), this.Script);
+            data.SetValue(Core2.ResourceKeys.OperateScriptKey, this.Script);
             data.SetValue(Core2.ResourceKeys.OperateHandlerKey(), this.Handler);
             data.SetValue(Core2.ResourceKeys.OperateParameterKey(), this.Parameter);
-            data.SetValue(Core2.ResourceKeys.OperatePermissionKey(), this.Permission);
-            data.SetValue(Core2.ResourceKeys.OperateGroupKey(), this.Group);
+            data.SetValue(Core2.ResourceKeys.OperatePermissionKey, this.Permission);
+            data.SetValue(Core2.ResourceKeys.OperateGroupKey, this.Group);
             base.WriteEnum(data, Core2.ResourceKeys.OperateWidthModeKey(), this.WidthMode);
             data.SetValue(Core2.ResourceKeys.OperateWidthValueKey(), this.WidthValue);
             data.SetValue(Core2.ResourceKeys.OperateHeightKey(), this.Height2);
             data.SetValue(Core2.ResourceKeys.OperateContentKey(), this.Content);
             data.SetValue(Core2.ResourceKeys.OperateSequenceKey(), this.Sequence);
             data.SetValue(Core2.ResourceKeys.OperateSummaryKey(), this.Summary);
-            data.SetValue(Core2.ResourceKeys.OperateDescriptionKey(), this.Description);
+            data.SetValue(Core2.ResourceKeys.OperateDescriptionKey, this.Description);
         }
 
         /// <summary>

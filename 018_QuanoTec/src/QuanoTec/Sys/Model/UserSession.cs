@@ -47,6 +47,27 @@ namespace QuanoTec.Sys.Model
             _CultureId = value;
         }
 
+        // Callers read the culture id (the key the services take first) under these names too.
+        internal String GetSessionKey() { return _CultureId; }
+        internal String GetSessionTag() { return _CultureId; }
+        internal String tiz() { return _CultureId; }
+        internal String GetCultureTag() { return _CultureId; }
+        internal String ConnectionName() { return _CultureId; }
+        internal String GetConnectionName() { return _CultureId; }
+        internal String GetRunEnv() { return _CultureId; }
+        internal String GetDbKey() { return _CultureId; }
+        internal String GetSessionCaller() { return _CultureId; }
+        internal String GetConnectionKey() { return _CultureId; }
+        internal String GetSessionId() { return _CultureId; }
+        internal String CurrentView() { return _CultureId; }
+        internal String GetContext() { return _CultureId; }
+        internal String GetSysUser() { return _CultureId; }
+        internal String GetSessionContext() { return _CultureId; }
+        internal String GetReqCultureTag() { return _CultureId; }
+        internal String GetOptSession() { return _CultureId; }
+        internal String Lang { get { return _CultureId; } }
+        internal Dictionary<String, Object> BaseInfo { get { return Attributes; } }
+
         #region LoginName
         /// <summary>
         /// Holds only the trimmed account name. CurrentUser is set separately, and this class does

@@ -362,7 +362,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             //构建返回对象
             returnMsg.Add(ResourceKeys.Url(), url);
             returnMsg.Add(ResourceKeys.Method(), method);
-            returnMsg.Add(ResourceKeys.Query(), query);
+            returnMsg.Add(ResourceKeys.Query, query);
             returnMsg.Add(ResourceKeys.MethodData(), methodData);
             returnMsg.Add(ResourceKeys.Header(), header);
             returnMsg.Add(ResourceKeys.Config(), config);

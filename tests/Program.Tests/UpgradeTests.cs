@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using QuanoTec.UpgradeCommon;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// Runs the upgrade console (014, Program.Main -> Syner) as its own process in a scratch folder
+    /// against the local FTP server that .ci/services starts (anonymous, /srv/ftp/quanotec on 127.0.0.1).
+    /// </summary>
+    public class UpgradeTests : IDisposable
+    {
+        const string FtpFolder = "/srv/ftp/quanotec/upgrade";
+
+        readonly string appDir;
+        readonly string servedDir;
+        readonly string ftpUrl;
+
+        public UpgradeTests()
+        {
+            Assert.True(Directory.Exists(FtpFolder), "run .ci/services first: " + FtpFolder + " is missing");
+            string id = Guid.NewGuid().ToString("N");
+            servedDir = Path.Combine(FtpFolder, id);
+            Directory.CreateDirectory(servedDir);
+            ftpUrl = "ftp://127.0.0.1/upgrade/" + id + "/";
+
+            // the console's own build output, copied so that its BaseDirectory is a folder of our own
+            appDir = Path.Combine(Path.GetTempPath(), "upgrade_app_" + id);
+            Directory.CreateDirectory(appDir);
+            foreach (string name in new[] { "QuanoTec.UpgradeConsole.dll", "QuanoTec.UpgradeCommon.dll" })
+            {
+                File.Copy(Path.Combine(AppContext.BaseDirectory, name), Path.Combine(appDir, name));
+            }
+            File.WriteAllText(Path.Combine(appDir, "QuanoTec.UpgradeConsole.runtimeconfig.json"),
+                "{\"runtimeOptions\":{\"tfm\":\"net10.0\",\"rollForward\":\"LatestMajor\",\"framework\":{\"name\":\"Microsoft.NETCore.App\",\"version\":\"10.0.0\"}}}");
+            File.WriteAllText(Path.Combine(appDir, "app.txt"), "old");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(servedDir, true);
+            Directory.Delete(appDir, true);
+        }
+
+        (int code, string stdout, string stderr) RunConsole()
+        {
+            var psi = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+            {
+                WorkingDirectory = appDir,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                UseShellExecute = false,
+            };
+            psi.ArgumentList.Add(Path.Combine(appDir, "QuanoTec.UpgradeConsole.dll"));
+            psi.Environment["QUANOTEC_UPGRADE_FTP"] = ftpUrl;
+            using var p = Process.Start(psi);
+            var err = p.StandardError.ReadToEndAsync();
+            string output = p.StandardOutput.ReadToEnd();
+            if (!p.WaitForExit(120000))
+            {
+                p.Kill();
+                Assert.Fail("upgrade console did not end: " + output);
+            }
+            return (p.ExitCode, output, err.Result);
+        }
+
+        [Fact]
+        public void Console_DownloadsAndAppliesChangedFile()
+        {
+            // the server's lists, made the way the upgrade tool (005) makes them: the local folder's
+            // hash list with app.txt changed, and an update.json with a newer version
+            var local = new FileUpdateConfig { DirPath = appDir }.GenFileHashDic();
+            local["app.txt"] = "991231235959";
+            foreach (string dir in new[] { "all", "x64" })
+            {
+                var served = new FileUpdateConfig { DirPath = Path.Combine(servedDir, dir) };
+                Directory.CreateDirectory(served.DirPath);
+                served.SaveJson(local);
+                File.WriteAllText(Path.Combine(served.DirPath, "app.txt"), "new");
+            }
+            new ConfigInfo { Version = "2.0.0.1" }.SaveJson(servedDir);
+
+            var (code, stdout, stderr) = RunConsole();
+
+            Assert.True(code == 1, "exit " + code + "\n" + stdout + stderr); // Main returns 1 after the jobs too
+            Assert.Equal("new", File.ReadAllText(Path.Combine(appDir, "app.txt")));
+            Assert.Equal("new", File.ReadAllText(Path.Combine(appDir, Syner.TmpUpgradePathName, "app.txt")));
+            Assert.Contains("更新文件下载中... 更新进度:5%", stdout);
+            Assert.Contains("文件下载成功 app.txt", stdout);
+            Assert.Contains("复制文件 成功 app.txt", stdout);
+            Assert.Contains("更新完成 更新进度:100%", stdout);
+            Assert.Contains("更新程序完成了......", stdout);
+            // files the server lists unchanged stay
+            Assert.True(File.Exists(Path.Combine(appDir, "QuanoTec.UpgradeCommon.dll")));
+        }
+
+        [Fact]
+        public void Console_WithoutUpdateJsonOnServer_EndsWithUnhandledFtpError()
+        {
+            var (code, stdout, stderr) = RunConsole();
+
+            // CreateDefaultSyner runs before Main's try: the 550 from the server ends the process
+            Assert.NotEqual(0, code);
+            Assert.NotEqual(1, code);
+            Assert.Contains("System.Net.WebException", stderr);
+            Assert.Contains("550", stderr);
+            Assert.DoesNotContain("更新程序启动了", stdout);
+            Assert.Equal("old", File.ReadAllText(Path.Combine(appDir, "app.txt")));
+            Assert.Contains("update.json", File.ReadAllText(LogFile()));
+        }
+
+        string LogFile()
+        {
+            return Directory.GetFiles(Path.Combine(appDir, "logs"), "*(upgrade).txt", SearchOption.AllDirectories)[0];
+        }
+    }
+}
