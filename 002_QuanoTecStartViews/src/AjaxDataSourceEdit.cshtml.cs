@@ -7,7 +7,6 @@ namespace QuanoTec.StartViews
 
 #nullable restore
 #nullable disable
-    using QuanoTec.StartPages.DefineModels;
 
     /// <summary>
     /// Generated view for the data action editor. It renders the form and a Vue script that edits

@@ -1,5 +1,3 @@
-using QuanoTec.Model;
-using QuanoTec.WeiCBBase;
 
 namespace QuanoTec.StartViews
 {

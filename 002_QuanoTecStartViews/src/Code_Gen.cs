@@ -1,7 +1,6 @@
 namespace QuanoTec.StartViews
 {
     using QuanoTec.Util;
-    using QuanoTec.Model;
     using System.Threading.Tasks;
     
     

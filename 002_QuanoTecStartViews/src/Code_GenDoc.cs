@@ -1,7 +1,6 @@
 namespace QuanoTec.StartViews
 {
     using QuanoTec.Util;
-    using QuanoTec.Model;
     using System.Threading.Tasks;
     
     
@@ -22,7 +21,7 @@ global::QuanoTec.Sys.Model.SysProject CurProject = ViewData["CurProject"] as glo
 _ = ViewData["sbrMsg"];
 // Read once at render time, so a change to request monitoring made elsewhere shows here only after
 // a reload.
-bool isrm = QuanoTec.Sys.Global.EV.CurRequestMonitor;
+bool isrm = QuanoTec.Sys.Global.AppEnvironment.CurRequestMonitor;
 
 DefineSection("Scripts", async () => {
 WriteLiteral("\r\n    <script type=\"text/javascript\">\r\n        var pid=");

@@ -1,20 +1,11 @@
-using QuanoTec.Sys.Dto;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Tag;
-using QuanoTec.Tag;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Services;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Designer.Services;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
-using static QuanoTec.Sys.Services.WebPage;
-using QuanoTec.Debug;
 using System.Web;
-using static QuanoTec.Toolkit._NET.HtmlHelpers;
-using QuanoTec.Cmd;
 
 #nullable restore
 #line default
@@ -38,7 +29,7 @@ namespace QuanoTec.StartViews
     /// Renders the rename page for a configured time item: a Vue app goes into the "Scripts"
     /// section of the _Manage layout, and the form and button rows go into the body.
     /// </summary>
-    public class ConfigTime_ReName : QuanoTec.Toolkit.MVC.RazorViewBase<object>
+    public class ConfigTime_ReName : QuanoTec.StartViews.RazorViewBase<object>
     {
         #line hidden
         public override async Task ExecuteAsync()

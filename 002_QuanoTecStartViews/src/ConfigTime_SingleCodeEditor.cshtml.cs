@@ -1,20 +1,11 @@
-using QuanoTec.Sys.Dto;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Tag;
-using QuanoTec.Tag;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Services;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Designer.Services;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
-using static QuanoTec.Sys.Services.WebPage;
-using QuanoTec.Debug;
 using System.Web;
-using static QuanoTec.Toolkit._NET.HtmlHelpers;
-using QuanoTec.Cmd;
 
 #nullable restore
 #line default
@@ -39,7 +30,7 @@ namespace QuanoTec.StartViews
     /// _singleCodeEditorContent and hands the edited text back through the parent's
     /// frameReturnData.
     /// </summary>
-    public class ConfigTime_SingleCodeEditor : QuanoTec.Toolkit.MVC.RazorViewBase<object>
+    public class ConfigTime_SingleCodeEditor : QuanoTec.StartViews.RazorViewBase<object>
     {
         #line hidden
         public override async Task ExecuteAsync()

@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using QuanoTec.Sys;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Consts;
-using QuanoTec.Sys.Web;
 using QuanoTec.Sys.Model;
 namespace QuanoTec.StartViews
 {

@@ -1,22 +1,13 @@
-using QuanoTec.Sys.Dto;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Tag;
-using QuanoTec.Tag;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Services;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Designer.Services;
 using Newtonsoft.Json;
 using Microsoft.AspNetCore.Mvc;
-using static QuanoTec.Sys.Services.WebPage;
 using System.Collections.Generic;
 using System.Text;
-using QuanoTec.Debug;
 using System.Web;
-using static QuanoTec.Toolkit._NET.HtmlHelpers;
-using QuanoTec.Cmd;
 
 #nullable restore
 #line default
@@ -41,7 +32,7 @@ namespace QuanoTec.StartViews
     /// Lists the columns of one table (pid) with view, edit and delete per row, plus database sync,
     /// clearing, batch edit, import, export and copy.
     /// </summary>
-    public class Database_Column : QuanoTec.Toolkit.MVC.RazorViewBase<object>
+    public class Database_Column : QuanoTec.StartViews.RazorViewBase<object>
     {
         #line hidden
         public override async Task ExecuteAsync()

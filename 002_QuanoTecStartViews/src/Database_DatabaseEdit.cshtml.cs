@@ -311,7 +311,7 @@ WriteLiteral(@"<el-row>
 
             // add db manage debug
 
-            else if (QuanoTec.Sys.Global.EV.IsDebug)
+            else if (QuanoTec.Sys.Global.AppEnvironment.IsDebug)
             {
             WriteLiteral(@"                    <el-button class=""btn"" v-on:click=""doDbManage"">
                         数据库管理

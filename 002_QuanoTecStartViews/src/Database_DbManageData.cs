@@ -5,7 +5,7 @@ namespace QuanoTec.StartViews
     #line hidden
     
     #nullable restore
-    public class Database_DbManageData : QuanoTec.Sys.RazorViewBase<dynamic>
+    public class Database_DbManageData : QuanoTec.StartViews.RazorViewBase<dynamic>
     {
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {

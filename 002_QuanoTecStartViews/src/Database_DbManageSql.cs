@@ -6,10 +6,9 @@ namespace QuanoTec.StartViews
     using System.Linq;
     using System.Threading.Tasks;
     using QuanoTec.Sys;
-    using QuanoTec.Sys.ADO;
     
     #nullable restore
-    public class Database_DbManageSql : QuanoTec.Sys.RazorViewBase<dynamic>
+    public class Database_DbManageSql : QuanoTec.StartViews.RazorViewBase<dynamic>
     {
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {

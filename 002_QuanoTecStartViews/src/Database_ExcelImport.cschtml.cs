@@ -1,8 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Web;
-using QuanoTec.Web.Core;
-using QuanoTec.Web.Mvc;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util;
 

@@ -5,15 +5,14 @@ namespace QuanoTec.StartViews
     using System.Threading.Tasks;
     using System.Collections.Concurrent;
     using System.Globalization;
+    using CultureInfo = System.Globalization.CultureInfo;
     using System.Text.Encodings.Web;
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using QuanoTec;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Util;
-    using QuanoTec.QuanoTecEntitys;
     using QuanoTec.Sys.Model;
-    using QuanoTec.Controllers;
     using QuanoTec.Sys;
 
     /// <summary>

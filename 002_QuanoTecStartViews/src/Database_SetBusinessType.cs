@@ -10,9 +10,7 @@ namespace QuanoTec.StartViews
     using QuanoTec;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Util;
-    using QuanoTec.QuanoTecEntitys;
     using QuanoTec.Sys.Model;
-    using QuanoTec.Controllers;
     using QuanoTec.Sys;
 
     /// <summary>

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.Web;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Context;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Sys.Model.Plus;
-using QuanoTec.Entity.Sys;
 using QuanoTec.WebStart.Controllers;
 using QuanoTec.Util;
 
@@ -286,7 +283,7 @@ ManageVue({
                     WriteLiteral("\r\n                </td> \r\n");
                     // Virtual and view entities only get build/update and drop. Updating comments
                     // and pruning columns are offered for physical tables only.
-                    if (pItem.EntityType == EntityTableType.VirtualTable || pItem.EntityType == EntityTableType.ViewTable)
+                    if (pItem.EntityType == EntityTableType.Virtual || pItem.EntityType == EntityTableType.View)
                     {
                         WriteLiteral("""
                 <td>

@@ -1,10 +1,7 @@
 using QuanoTec.Sys;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Context;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util;
-using QuanoTec.Sys.Model.Plus;
-using QuanoTec.Entity.Sys;
 using QuanoTec.WebStart.Controllers;
 
 namespace QuanoTec.StartViews

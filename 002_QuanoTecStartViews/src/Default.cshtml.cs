@@ -1,8 +1,4 @@
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.inter;
-using com.jalvanix.ixritec.appcom.task;
-using com.jalvanix.ixritec.lib;
-using com.jalvanix.ixritec.lib.init;
 using System;
 using System.IO;
 using System.Text.Json;

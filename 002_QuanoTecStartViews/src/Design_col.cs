@@ -21,8 +21,8 @@ namespace QuanoTec.StartViews
 			var configCurGlobalJson = ViewData["configCurGlobalJson"] as string;
 			var globalStyles = ViewData["globalStyles"];
 			var aiInfo = ViewData["aiInfo"] as string;
-			var isDebug = QuanoTec.Sys.Global.EV.IsDebug.ToString().ToLower();
-			var isSaveInitConfig = QuanoTec.Sys.Global.EV.IsSaveInitConfig.ToString().ToLower(); 
+			var isDebug = QuanoTec.Sys.Global.AppEnvironment.IsDebug.ToString().ToLower();
+			var isSaveInitConfig = QuanoTec.Sys.Global.AppEnvironment.IsSaveInitConfig.ToString().ToLower(); 
             WriteLiteral(@"<!DOCTYPE html>
 <html lang=""zh"" class=""device_pc fkw_html_manage"">
 <head>
@@ -545,7 +545,7 @@ function extendsPageVueDataToVueObject(vueObject) {
             WriteLiteral("\r\n\t");
             PartialView(new Shared_ClassEditor());
             WriteLiteral("\r\n\t<link type=\'text/css\' rel=\'stylesheet\' href=\'/Style/designer/vcomponents.min.css?v=202604081137\' />\r\n\t <link type=\"text/css\" href=\"/Style/designer/funcpanel.min.css?v=202604081137\" rel=\"stylesheet\" />\r\n    <link type=\"text/css\" href=\"/Style/designer/modifycontrol.min.css?v=202604081137\" rel=\"stylesheet\" />\r\n");
-            if (QuanoTec.Sys.Global.EV.UseMergeLink) {
+            if (QuanoTec.Sys.Global.AppEnvironment.UseMergeLink) {
             WriteLiteral(@"		<script src=""/Scripts/design.min.js?v=202604081137""></script>
 ");
 			} else {

@@ -8,7 +8,6 @@ namespace QuanoTec.StartViews
     using System.Runtime.CompilerServices;
     using System.Web;
     using QuanoTec.Design;
-    using QuanoTec.Mid;
     using QuanoTec.Toolkit;
     
     #line default

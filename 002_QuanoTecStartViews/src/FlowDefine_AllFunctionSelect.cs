@@ -6,7 +6,6 @@ namespace QuanoTec.StartViews
     using System.Threading.Tasks;
     using System.Runtime.CompilerServices;
     using System.Web;
-    using QuanoTec.Mid;
     using QuanoTec.Toolkit;
     
     #line default

@@ -1,7 +1,7 @@
 using QuanoTec.Sys;
-using QuanoTec.Toolkit.Web;
 using System;
 using System.Threading.Tasks;
+using Global = QuanoTec.Sys.Global;
 namespace QuanoTec.StartViews
 {
     public class FlowDefine_CfDesign : RazorViewBase<object>
@@ -38,7 +38,7 @@ string toolboxJsonData=ViewData[@"toolboxJsonData"] as string;
 string setCheckJsonData=ViewData[@"setCheckJsonData"] as string;
 // bool.ToString() gives "True" or "False", and JavaScript only accepts lowercase literals. So true
 // becomes "true", and getIsSaveInitConfig returns a real boolean.
-var saveInitConfig=QuanoTec.Sys.Global.EV.IsSaveInitConfig.ToString().ToLower();
+var saveInitConfig=QuanoTec.Sys.Global.AppEnvironment.IsSaveInitConfig.ToString().ToLower();
 
 WriteLiteral("<!DOCTYPE html>\r\n<html>\r\n<head>\r\n    <meta charset=\"utf-8\">\r\n    <meta name=\"viewport\" content=\"width=device-width, initial-scale=1\">\r\n    <title>流程设计</title>\r\n    <style>\r\n        body {\r\n            margin: 0;\r\n            font-size: 14px;\r\n        }\r\n    </style>\r\n    <link href=\"/zmfont/zmfont.css\" rel=\"stylesheet\" type=\"text/css\" />\r\n    <link rel=\"stylesheet\" href=\"/element-ui/lib/theme-chalk/index-src.css?v=202512301360\">\r\n    <script src=\"/js/jquery.js?v=202512301360\"></script>\r\n    <script type='text/javascript' src='/js/jquery-ext.js?v=202512301360'></script>\r\n    <script type='text/javascript' src='/js/framework.js?v=202512301360'></script>\r\n    <script type='text/javascript' src='/js/vue.js?v=202512301360'></script>\r\n    <script type=\"text/javascript\">\r\n        window.allRegBlock = [];\r\n        function zmRegBlock(callback) {\r\n            window.allRegBlock.push(callback);\r\n        }\r\n        window.allRegGenerators = [];\r\n        function zmRegGenerator(callback) {\r\n            window.allRegGenerators.push(callback);\r\n        }\r\n        var serverBlocks = function (Blockly) { \r\n             ");
 
@@ -303,7 +303,7 @@ WriteLiteral(@"
  // UseMergeLink chooses between one combined /Scripts/flowdesign.js and the list of separate files
  // below. In the list, /Scripts/cf/flowdesign.js comes last, after every block, db, ui, co, ca and
  // da script.
- if(Global.EV.UseMergeLink) { 
+ if(Global.AppEnvironment.UseMergeLink) { 
 WriteLiteral("        <script src=\"/Scripts/flowdesign.js?v=202512301360\"></script>\r\n");
 
  } else { 

@@ -3,10 +3,7 @@
 namespace QuanoTec.StartViews
 {
     using System.Threading.Tasks;
-    using global::QuanoTec.Toolkit.web.mvc;
     using System.Web;
-    using QuanoTec.DevTool;
-    using QuanoTec.DevTool.CustomFunction;
 
     /// <summary>
     /// Razor page for editing one change action inside a popup frame. The action and the lists it

@@ -3,10 +3,7 @@
 namespace QuanoTec.StartViews
 {
     using System.Threading.Tasks;
-    using global::QuanoTec.Toolkit.web.mvc;
     using System.Web;
-    using QuanoTec.DevTool;
-    using QuanoTec.DevTool.CustomFunction;
 
     /// <summary>
     /// Partial rendering a condition table and an extra SQL condition. The host Vue instance must

@@ -4,10 +4,7 @@ namespace QuanoTec.StartViews
 {
     using System;
     using System.Threading.Tasks;
-    using global::QuanoTec.Toolkit.web.mvc;
     using System.Web;
-    using QuanoTec.DevTool;
-    using QuanoTec.DevTool.CustomFunction;
 
     /// <summary>
     /// Partial defining DbCommonConditionsScriptManageVue, which modifies a Vue options object in

@@ -5,15 +5,11 @@ namespace QuanoTec.StartViews
     using System.Threading.Tasks;
 
     
-    using QuanoTec.Contract;
     using QuanoTec.Toolkit;
     using System.ComponentModel.DataAnnotations;
     using System.Linq.Expressions;
     
-using QuanoTec.Toolkit.DataBase;
-using QuanoTec.Toolkit.DataBase.Model;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Const;
 using QuanoTec.Sys.Resources;
 
     /// <summary>

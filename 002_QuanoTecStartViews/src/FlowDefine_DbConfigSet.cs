@@ -4,12 +4,6 @@ using System.Text;
 
 
 using QuanoTec.Sys.Resources;
-using QuanoTec.Toolkit.Database;
-using QuanoTec.Toolkit.Dictionary;
-using QuanoTec.Toolkit.IO;
-using QuanoTec.Toolkit.Json;
-using QuanoTec.Toolkit.MVC;
-using QuanoTec.Toolkit.Tree;
 using QuanoTec.Util;
 using QuanoTec.StartViews;
 
@@ -18,7 +12,6 @@ using System.Dynamic;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTec.Toolkit.Mapper;
 
 namespace QuanoTec.StartViews
 {
@@ -29,7 +22,7 @@ namespace QuanoTec.StartViews
     using global::System.Text;
     using global::System.Threading.Tasks;
     
-    public class FlowDefine_DbConfigSet : QuanoTec.Toolkit.MVC.RazorViewBase<object>
+    public class FlowDefine_DbConfigSet : QuanoTec.StartViews.RazorViewBase<object>
     {
         #line hidden
         #pragma warning disable 1998

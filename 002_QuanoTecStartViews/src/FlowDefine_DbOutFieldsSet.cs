@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using QuanoTec.Toolkit;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Data;
-using QuanoTec.Sys.DbService;
 namespace QuanoTec.StartViews
 {
     /// <summary>

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuanoTec.Toolkit;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Data;
-using QuanoTec.Sys.DbService;
 using QuanoTec.Sys.Resources;
 namespace QuanoTec.StartViews
 {

@@ -42,7 +42,7 @@ namespace QuanoTec.StartViews
     var configCurGlobalJson=ViewData["configCurGlobalJson"] as string;
 
 
-    var isSaveInitConfig= QuanoTec.Sys.Global.EV.IsSaveInitConfig.ToString().ToLower();
+    var isSaveInitConfig= QuanoTec.Sys.Global.AppEnvironment.IsSaveInitConfig.ToString().ToLower();
 
 
 WriteLiteral(@"<!DOCTYPE html>
@@ -319,7 +319,7 @@ WriteLiteral(@"
 ");
      // The body markup below is the same in either branch. Without merging, the separate files run
      // in the listed order, and flowdesign.js runs last, after the flow, node and wf scripts.
-     if(QuanoTec.Sys.Global.EV.UseMergeLink){
+     if(QuanoTec.Sys.Global.AppEnvironment.UseMergeLink){
 WriteLiteral("           <script src=\"/Scripts/wfdesign.js?v=202409161125\"></script>\r\n");
     }else{
 WriteLiteral("        <script type=\"text/javascript\" src=\"/Scripts/designer.js?v=202409161125" +

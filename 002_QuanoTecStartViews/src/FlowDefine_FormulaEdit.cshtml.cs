@@ -1,4 +1,3 @@
-using QuanoTec.Toolkit.OpenDyna;
 
 namespace QuanoTec.StartViews
 {

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using QuanoTec.Util;
-using QuanoTec.Web;
 using QuanoTec.Tools;
 
 namespace QuanoTec.StartViews

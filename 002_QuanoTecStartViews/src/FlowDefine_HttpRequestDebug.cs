@@ -3,13 +3,9 @@ using System.Threading.Tasks;
 using MySql.Data.MySqlClient;
 using QuanoTec.Util;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Model;
-using QuanoTec.Razor;
-using QuanoTec.WMValues;
 
 
 namespace QuanoTec.StartViews{
-using QuanoTec.Razor.HtmlTagHelpers;
 
 
 /// <summary>
@@ -17,7 +13,7 @@ using QuanoTec.Razor.HtmlTagHelpers;
 /// header and body rows, shows the debug response, and in a popup returns the settings to the
 /// opener.
 /// </summary>
-public class FlowDefine_HttpRequestDebug: QuanoTec.Toolkit.RazorViewBase<object>
+public class FlowDefine_HttpRequestDebug: QuanoTec.StartViews.RazorViewBase<object>
 {
 /// <summary>
 /// Sets the title, menu key and layout, registers the Scripts section, and then writes the form

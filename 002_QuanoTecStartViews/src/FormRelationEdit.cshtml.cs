@@ -3,7 +3,6 @@ using QuanoTec.Util;
 using System.Web;
 using System.Data;
 using System.Threading.Tasks;
-using QuanoTec.UtilityMVC;
 using QuanoTec.Sys.Model;
 using QuanoTec.Toolkit;
 namespace QuanoTec.StartViews

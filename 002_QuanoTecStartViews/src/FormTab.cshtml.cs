@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Data;
 using System.Threading.Tasks;
-using QuanoTec.UtilityMVC;
 using QuanoTec.Sys.Model;
 using QuanoTec.Toolkit;
 namespace QuanoTec.StartViews

@@ -1,10 +1,7 @@
 using QuanoTec.Util;
-using QuanoTec.Web.Util;
-using QuanoTec.Weixin.Util;
 using System;
 using System.Data;
 using System.Web;
-using QuanoTec.Toolkit.Abstractions;
 using System.Threading.Tasks;
 using System.Text;
 

@@ -2,14 +2,8 @@ using System;
 using System.Text;
 using QuanoTec.Util;
 using System.Threading.Tasks;
-using QuanoTec.Model;
-using QuanoTec.Toolkit.Model;
-using QuanoTec.Toolkit.Util.Cache;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Text.UI;
-using QuanoTec.Model.Manage;
 using QuanoTec.Sys.Resources;
-using QuanoTec.StartViews.Programm.Component;
 
 namespace QuanoTec.StartViews
 {

@@ -3,6 +3,7 @@
 namespace QuanoTec.StartViews
 {
     using System.Globalization;
+    using CultureInfo = System.Globalization.CultureInfo;
     using System.Text.Encodings.Web;
     using System.Text.Json;
     using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using QuanoTec.EL;
 using QuanoTec.Util;
 using QuanoTec.Sys.Resources;
 

@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http;
 using Razor.Templating.Core;
 using QuanoTec.Util;
-using QuanoTec.Platform;
 using System.Data;
 using QuanoTec.Toolkit;
 

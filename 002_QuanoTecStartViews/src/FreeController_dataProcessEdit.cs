@@ -4,7 +4,6 @@ using System.Web;
 using System.Text;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Toolkit;
-using QuanoTec.Entity;
 using QuanoTec.Util;
 namespace QuanoTec.StartViews
 {

@@ -3,7 +3,6 @@
 namespace QuanoTec.StartViews
 {
     #line 1 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Toolkit.HttpApp;
 
 #line default
 #line hidden
@@ -15,25 +14,21 @@ using QuanoTec.Toolkit;
 #line hidden
     
     #line 3 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Toolkit.Web;
 
 #line default
 #line hidden
     
     #line 4 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Toolkit.Model.Runtime;
 
 #line default
 #line hidden
     
     #line 5 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Toolkit.Model.Core;
 
 #line default
 #line hidden
     
     #line 6 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Util.Context;
 
 #line default
 #line hidden
@@ -45,13 +40,11 @@ using QuanoTec.Util;
 #line hidden
     
     #line 8 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Util.Core;
 
 #line default
 #line hidden
     
     #line 9 "H:\WorkAilable\2026-03-24 t系统新版本集成\qualemex\Modules\QuanoTec.Manages\Views\CustomFonts\FreeController_formFieldsLst.cshtml"
-using QuanoTec.Util.Inputs;
 
 #line default
 #line hidden

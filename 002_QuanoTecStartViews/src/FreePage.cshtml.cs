@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTec.Toolkit.MVC.Views;
-using QuanoTec.Toolkit.MVC;
 using QuanoTec.Sys.Model;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Dal;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Sys.Services;
 
 
 namespace QuanoTec.StartViews

@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http;
 using Razor.Templating.Core;
 using QuanoTec.Util;
-using QuanoTec.Platform;
 using QuanoTec.Toolkit;
 
 namespace QuanoTec.StartViews

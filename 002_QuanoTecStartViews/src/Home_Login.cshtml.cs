@@ -5,6 +5,7 @@ using System.Web;
 using System.Threading.Tasks;
 using System.IO;
 using System.Globalization;
+using CultureInfo = System.Globalization.CultureInfo;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Models;
 using QuanoTec.Sys.Resources;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using System.Dynamic;
 using System.Net;

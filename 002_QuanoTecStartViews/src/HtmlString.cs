@@ -1,3 +1,5 @@
+using System.IO;
+using System;
 namespace QuanoTec.StartViews
 {
 	/// <summary>

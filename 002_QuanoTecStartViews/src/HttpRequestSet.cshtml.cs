@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Engine;
 using QuanoTec.Toolkit;
 
 namespace QuanoTec.StartViews

@@ -3,8 +3,6 @@ namespace QuanoTec.StartViews
     using System.Collections.Generic;
     using System.Text;
     using System.Threading.Tasks;
-    using QuanoTec.Web;
-    using static QuanoTec.Toolkit.HtmlExt;
 
     /// <summary>
     /// Admin editor for one master page record. The Scripts section builds the Vue app and its

@@ -4,14 +4,12 @@ namespace QuanoTec.StartViews
 {
     #line hidden
     using System.Threading.Tasks;
-    using QuanoTec.Toolkit.AspNetCore;
     
     #line 1 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
 using QuanoTec.Sys.Resources;
 
 #line default
 #line hidden
-    using QuanoTec.Toolkit.AspNetCore;
     using QuanoTec.Util;
     
     #line 2 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
@@ -33,7 +31,6 @@ using System.Text.Json;
 #line hidden
     
     #line 5 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
-using QuanoTec.Sys.Dao;
 
 #line default
 #line hidden
@@ -50,13 +47,11 @@ using QuanoTec.Sys;
 #line hidden
     
     #line 8 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
-using QuanoTec.Sys.Biz.AjaxUtil;
 
 #line default
 #line hidden
     
     #line 9 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
-using QuanoTec.Sys.Biz;
 
 #line default
 #line hidden

@@ -54,7 +54,7 @@ Layout = "../Shared/_Manage.cshtml";
                 var dtlist = ViewData["listData"] as System.Data.DataTable;
                 // Read once per render, so the banner reflects the flag at request time. It does
                 // not reflect later toggles.
-                var enable = EV.CurRequestMonitor;
+                var enable = AppEnvironment.CurRequestMonitor;
 
                 var sbrmsg = ViewData["sbrMsg"] as string;
 

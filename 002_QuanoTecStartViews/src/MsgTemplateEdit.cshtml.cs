@@ -1,8 +1,5 @@
 using System.Text;
-using QuanoTec.WebFrame;
-using QuanoTec.Sys.BLL;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.ViewModel;
 using QuanoTec.Util;
 using System.Threading.Tasks;
 namespace QuanoTec.StartViews

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-using QuanoTec.WebFrame;
-using QuanoTec.Sys.BLL;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.ViewModel;
 using QuanoTec.Util;
 using System.Threading.Tasks;
 namespace QuanoTec.StartViews

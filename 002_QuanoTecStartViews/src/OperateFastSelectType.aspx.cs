@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Web;
-using QuanoTec.Model;
 using QuanoTec.Toolkit;
 using QuanoTec.Util;
-using QuanoTec.IBusiness;
 using System.Linq.Expressions;
 using System.Text.Encodings.Web;
 namespace QuanoTec.StartViews

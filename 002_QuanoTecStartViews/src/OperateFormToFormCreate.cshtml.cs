@@ -1,4 +1,3 @@
-using QuanoTec.View;
 
 namespace QuanoTec.StartViews
 {

@@ -5,30 +5,18 @@ using QuanoTec.Util;
 
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using QuanoTec.WebSite;
 using MySql.Data.Types;
-using QuanoTec.Database;
-using QuanoTec.Config;
 using QuanoTec.Sys;
-using QuanoTec.Script;
-using QuanoTec.Package.Node;
 using System;
-using QuanoTec.WebUI;
-using QuanoTec.Db2Model;
-using QuanoTec.Util.Syntax.Lex;
 using System.Threading.Tasks;
-using QuanoTec.Package;
 using System.Data.Common;
 using System.Web;
 using QuanoTec.StartViews;
-using QuanoTec.StartApp.Common;
-using QuanoTec.DbTranslate;
 using System.Runtime;
 using System.Collections.Concurrent;
 using System.Text.Json;
 using System.Security.Cryptography;
 using System.Globalization;
-using QuanoTec.GenerateManage;
 
 namespace QuanoTec.StartViews
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Text.Encodings.Web;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.View;
 
 namespace QuanoTec.StartViews
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuanoTec.Sys;
 using QuanoTec.Toolkit;
-using QuanoTec.Sys.Consts;
-using QuanoTec.Sys.Web;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 namespace QuanoTec.StartViews

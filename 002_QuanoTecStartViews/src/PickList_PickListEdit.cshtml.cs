@@ -2,8 +2,6 @@ using MySql.Data.MySqlClient;
 using System;
 using System.Data;
 using System.Threading.Tasks;
-using QuanoTec.DbEntity;
-using QuanoTec.Model;
 using QuanoTec.Sys;
 using QuanoTec.Toolkit;
 using QuanoTec.Util;

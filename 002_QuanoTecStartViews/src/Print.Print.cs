@@ -3,19 +3,13 @@ namespace QuanoTec.StartViews
 using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
-using QuanoTec.Razor;
-using QuanoTec.ApiHelper;
 using QuanoTec.Sys;
-using QuanoTec.DBA;
 
 
-using QuanoTec.Razor;
 using System.Linq.Expressions;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using ZmUtil=QuanoTec.Sys.Resources.Lang;
-using QuanoTec.DBA;
-using QuanoTec.ApiHelper;
 /// <summary>
 /// Lists the print templates of one parent form, report or free controller, each row linking to
 /// edit, layout design, delete and copy. Reads the list, the parent id and the parent type from

@@ -2,19 +2,13 @@ namespace QuanoTec.StartViews
 {
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Razor;
-using QuanoTec.ApiHelper;
 using QuanoTec.Sys;
-using QuanoTec.DBA;
 
 
-using QuanoTec.Razor;
 using System.Linq.Expressions;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using ZmUtil=QuanoTec.Sys.Resources.Lang;
-using QuanoTec.DBA;
-using QuanoTec.ApiHelper;
 /// <summary>
 /// A standalone page for the print layout designer. It writes its own full HTML document instead of
 /// using a shared layout.
@@ -31,7 +25,7 @@ var configCurGlobal=ViewData["configCurGlobal"];
 var configCurGlobalJson=ViewData["configCurGlobalJson"] as string;
 // bool.ToString gives "True" or "False". Lowercasing gives "true" or "false", which is written
 // unquoted into getIsSaveInitConfig as a JavaScript boolean.
-var isSave= QuanoTec.Sys.Global.EV.IsSaveInitConfig.ToString().ToLower();
+var isSave= QuanoTec.Sys.Global.AppEnvironment.IsSaveInitConfig.ToString().ToLower();
 WriteLiteral(@"<!DOCTYPE html>
 <html lang=""en"">
 <head>
@@ -313,7 +307,7 @@ WriteLiteral("\r\n\r\n");
 // UseMergeLink chooses between one script, /Scripts/printdesign.js, and the separate scripts in
 // the else branch. The two branches load different URLs, so a script added to one branch is not
 // loaded by the other.
-if(QuanoTec.Sys.Global.EV.UseMergeLink) {
+if(QuanoTec.Sys.Global.AppEnvironment.UseMergeLink) {
 WriteLiteral("        <script src=\"/Scripts/printdesign.js?v=");
 WriteLiteral("202501291277");
 WriteLiteral("\"></script>\r\n");

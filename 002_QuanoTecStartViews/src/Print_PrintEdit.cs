@@ -2,12 +2,9 @@ namespace QuanoTec.StartViews
 {
     using System;
     using System.Collections.Generic;
-    using QuanoTec.Prot.Infrastructure;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Razor;
     using QuanoTec.Util;
-    using QuanoTec.View;
 
 
     /// <summary>

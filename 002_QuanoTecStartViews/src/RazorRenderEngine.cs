@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.WebApp.Models;
 using QuanoTec.WebStart.Controllers;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.StartViews
 {

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.ComponentModel;
 using System.Net;
 using System.Text;
@@ -41,6 +44,11 @@ namespace QuanoTec.StartViews
 			Writer.Write(view.Value);
 		}
 
+		public void PartialView<T>(T view) where T : RazorViewBase
+		{
+			PartialView((RazorViewBase)view);
+		}
+
 		#endregion
 
 		#region 属性
@@ -69,6 +77,14 @@ namespace QuanoTec.StartViews
 		public void WriteLiteral(string str)
 		{
 			Writer.Write(str);
+		}
+
+		/// <summary>
+		/// Writes markup as is, like WriteLiteral.
+		/// </summary>
+		public Task WriteAsync(string str)
+		{
+			return Writer.WriteAsync(str);
 		}
 
 		/// <summary>

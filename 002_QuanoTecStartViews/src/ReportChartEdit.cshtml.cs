@@ -8,11 +8,8 @@ using System.Text;
 using System.Text.Encodings.Web;
 using MySql.Data.MySqlClient;
 
-using QuanoTec.Data;
 using QuanoTec.Util;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Sys.Services;
-using QuanoTec.Mvc;
 
 
 namespace QuanoTec.StartViews

@@ -7,7 +7,6 @@ namespace QuanoTec.StartViews
     using System.Collections.Generic;
     using System.Text;
     using System.Threading.Tasks;
-    using QuanoTec.Toolkit.Razor;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Resources;
     using System.Web;
@@ -19,7 +18,6 @@ using QuanoTec.Util;
 #line hidden
     
     #line 3 "..\..\ZhuMa\QuanoTec.StartViews\Manage\Report_ReportField.cshtml"
-using QuanoTec.Toolkit.Utils;
 
 #line default
 #line hidden

@@ -6,9 +6,7 @@ namespace QuanoTec.StartViews
     using System;
     using System.Text;
     using System.Threading.Tasks;
-    using QuanoTec.Toolkit.Razor;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Toolkit.Utils;
     using System.Web;
     
     #line 2 "..\..\ZhuMa\QuanoTec.StartViews\Manage\Report_ReportFieldEdit.cshtml"

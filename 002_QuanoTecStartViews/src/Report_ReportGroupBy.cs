@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTec.Razor;
-using QuanoTec.Razor.Templating;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Toolkit;

@@ -1,7 +1,5 @@
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTec.Razor;
-using QuanoTec.Razor.Templating;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Toolkit;

@@ -1,9 +1,6 @@
 using QuanoTec.Toolkit;
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Toolkit.Exceptions;
-using QuanoTec.Toolkit.ViewModels;
-using QuanoTec.Toolkit.Data;
 
 namespace QuanoTec.StartViews
 {
@@ -25,7 +22,7 @@ var PathName=ViewData["PathName"] as string;
 // bool.ToString() gives "True" or "False". Lowercasing turns it into a JavaScript literal, because
 // it is written unquoted as canGenImgAndVedio below. Left as is, the script would read True as an
 // undefined identifier and fail.
-var bcanAi = QuanoTec.Sys.Global.EV.CanGenImgAndVedio.ToString().ToLower();
+var bcanAi = QuanoTec.Sys.Global.AppEnvironment.CanGenImgAndVedio.ToString().ToLower();
         WriteLiteral("\r\n    <script type=\"text/javascript\">\r\n        var popupID = ");
 
             // popupID is written raw as a JavaScript expression. isInIframe treats the page as

@@ -1,17 +1,10 @@
 using System.Collections.Generic;
 
 using QuanoTec.Toolkit;
-using QuanoTec.BaseLib;
-using QuanoTec.Toolkit.Response;
-using QuanoTec.BLL;
-using QuanoTec.PageBase;
-using QuanoTec.ECharts;
 using System.Threading.Tasks;
 
 using Microsoft.AspNetCore.Mvc;
-using QuanoTec.MenuManage;
 using QuanoTec.Framework;
-using QuanoTec.Toolkit.DataTypeConvert;
 using Microsoft.AspNetCore.Http;
 using System.Web;
 

@@ -1,15 +1,8 @@
 using QuanoTec.Toolkit;
-using QuanoTec.BaseLib;
-using QuanoTec.Toolkit.Response;
-using QuanoTec.BLL;
-using QuanoTec.PageBase;
-using QuanoTec.ECharts;
 using System.Threading.Tasks;
 
 using Microsoft.AspNetCore.Mvc;
-using QuanoTec.MenuManage;
 using QuanoTec.Framework;
-using QuanoTec.Toolkit.DataTypeConvert;
 using Microsoft.AspNetCore.Http;
 using System.Web;
 

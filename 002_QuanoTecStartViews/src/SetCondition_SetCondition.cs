@@ -1,10 +1,7 @@
-namespace QuanoTec.StartViews{using QuanoTec.Toolkit.View;using System;
+namespace QuanoTec.StartViews{using System;
 using System.Collections.Generic; 
-using QuanoTec.Toolkit.Tags;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util;
-using QuanoTec.Toolkit.Extentions;
-using QuanoTec.Remote;
 /// <summary>
 /// List page for the conditions attached to one parent record, identified by pid, whose kind comes
 /// from ptype.

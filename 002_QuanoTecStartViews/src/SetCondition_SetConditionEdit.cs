@@ -1,9 +1,6 @@
-namespace QuanoTec.StartViews{using QuanoTec.Toolkit.View;using System;
-using QuanoTec.Toolkit.Tags;
+namespace QuanoTec.StartViews{using System;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util;
-using QuanoTec.Toolkit.Extentions;
-using QuanoTec.Remote;
 /// <summary>
 /// Edit page for one condition. edtype is "add", "update" or "detail", and id or pid picks the
 /// record or its parent.

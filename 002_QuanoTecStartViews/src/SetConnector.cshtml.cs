@@ -6,7 +6,6 @@ namespace QuanoTec.StartViews
     using System.Collections.Generic;
     using System.Text;
     using System.Threading.Tasks;
-    using QuanoTec.Toolkit.Mvc;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Toolkit;

@@ -3,12 +3,11 @@ using System.Text;
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTec.Mod;
 using QuanoTec.Sys;
 using QuanoTec.Util;
 using QuanoTec.Sys.Resources;
+using Global = QuanoTec.Sys.Global;
 
-using static QuanoTec.StartViews.ZMHtmlHelper;
 
 namespace QuanoTec.StartViews
 {
@@ -720,7 +719,7 @@ WriteLiteral("  prop=\"Remark\">\r\n\r\n<el-input v-model=\"formData.Remark\"  i
 "Script\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n");
 
 // The bulk replace row is rendered only when the environment reports debug mode.
-if (Global.EV.IsDebug)
+if (Global.AppEnvironment.IsDebug)
                 { 
 WriteLiteral(@"                    <el-row>
                         <el-col :span=""2"">将

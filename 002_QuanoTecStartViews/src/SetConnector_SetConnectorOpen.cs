@@ -3,9 +3,7 @@ namespace QuanoTec.StartViews
 	using QuanoTec.Util;
 	using System.Web;
 	using QuanoTec.Sys.Model;
-	using QuanoTec.Sys.BLL;
 	using QuanoTec.Sys.Resources;
-	using QuanoTec.Toolkit.Reflect;
 
 
 	/// <summary>

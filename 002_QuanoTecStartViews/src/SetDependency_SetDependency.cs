@@ -6,9 +6,7 @@ namespace QuanoTec.StartViews
 	using System.Text.Encodings.Web;
 	using System.Web;
 	using QuanoTec.Sys.Model;
-	using QuanoTec.Sys.BLL;
 	using QuanoTec.Sys.Resources;
-	using QuanoTec.Toolkit.Reflect;
 
 
 	/// <summary>

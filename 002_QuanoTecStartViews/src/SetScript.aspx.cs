@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Html;
-using QuanoTec.Se;
-using QuanoTec.Se.BLL;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;

@@ -8,10 +8,8 @@ namespace QuanoTec.StartViews
     using Microsoft.AspNetCore.Mvc.Localization;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using QuanoTec.Rpt.Model;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Quanotec.StartApplication;
     using QuanoTec.StartViews;
 	
 	

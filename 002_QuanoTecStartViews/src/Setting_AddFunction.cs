@@ -5,19 +5,11 @@ using QuanoTec.Util;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
-using QuanoTec.CloudModel;
 using System.Threading.Tasks;
 using System.Text;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
-using QuanoTec.Util.Json;
 using QuanoTec.Sys.Service;
-using QuanoTec.Nw2.Pl;
-using static QuanoTec.Sys.Model.SysMasterUtil;
-using QuanoTec.Nw.AI.Model;
-using static QuanoTec.Nw2.Pl.PlataUtil;
-using static QuanoTec.Sys.Model.MasterTableFieldLayout;
-using static QuanoTec.Sys.Model.ExtendData;
 using QuanoTec.Toolkit;
 
 namespace QuanoTec.StartViews

@@ -1,6 +1,4 @@
-using QuanoTec.StartEntitys;
 using QuanoTec.Util;
-using QuanoTec.WebCore;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,12 +8,8 @@ namespace QuanoTec.StartViews
 {
     using Encoding = System.Text.Encoding;
     
-    using QuanoTec.WebCore;
-    using QuanoTec.WebCore.HtmlHelpers;
-    using QuanoTec.WebCore.ManageViewHelpers;
     using QuanoTec.StartViews;
     
-    using QuanoTec.Entitys.Our;
     
     using QuanoTec.Util;
     
@@ -29,9 +23,7 @@ namespace QuanoTec.StartViews
 
     using System.Text.Json;
     
-    using QuanoTec.WebCore.Converters;
     
-    using QuanoTec.WebCore.FilterAttributes;
     
     using QuanoTec.Toolkit;
     

@@ -1,7 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Toolkit.DateTimes;
-using QuanoTec.Toolkit.EnumCategory;
 namespace QuanoTec.StartViews
 {
     /// <summary>

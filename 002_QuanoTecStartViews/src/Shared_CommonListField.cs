@@ -18,9 +18,6 @@ namespace QuanoTec.StartViews
 	using global::QuanoTec.Sys.Resources;
 	using global::QuanoTec.Util;
 	using global::System.Text.Json;
-	using global::QuanoTec.WorkFlow;
-	using global::QuanoTec.MulWin;
-	using global::QuanoTec.Uis;
 
 	/// <summary>
 	/// Partial view that writes three Element UI tab panes (advanced, search and style) for one

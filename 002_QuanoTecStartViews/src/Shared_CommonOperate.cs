@@ -12,7 +12,7 @@ using global::QuanoTec.Util;
 /// isIconTypeIcon, the icon and class-style dialog methods, and what CommonListFieldManageVue
 /// supplies: hasPropKeyVal, the refKeyVal texts and listConditionsSetVariable.
 /// </summary>
-public class Shared_CommonOperate : QuanoTec.Toolkit.RazorViewBase<object>
+public class Shared_CommonOperate : QuanoTec.StartViews.RazorViewBase<object>
 {
 #line hidden
     public override async System.Threading.Tasks.Task ExecuteAsync()

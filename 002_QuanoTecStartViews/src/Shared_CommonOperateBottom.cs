@@ -11,7 +11,7 @@ using global::QuanoTec.Util;
 /// Style-class and font-icon dialogs. The host supplies their visibility and src state and their OK
 /// and close methods.
 /// </summary>
-public class Shared_CommonOperateBottom : QuanoTec.Toolkit.RazorViewBase<object>
+public class Shared_CommonOperateBottom : QuanoTec.StartViews.RazorViewBase<object>
 {
 #line hidden
     public override async System.Threading.Tasks.Task ExecuteAsync()

@@ -4,10 +4,6 @@ namespace QuanoTec.StartViews
     using System.Threading.Tasks;
     using System.Text.Encodings.Web;
     using System.Web;
-    using QuanoTec.Data.Models;
-    using QuanoTec.Data.Enums;
-    using QuanoTec.SCore;
-    using QuanoTec.Biz;
     using QuanoTec.Sys.Resources;
 
     /// <summary>

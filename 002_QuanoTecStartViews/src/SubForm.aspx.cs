@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;
-using QuanoTec.Mvc;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Model;
@@ -16,7 +15,7 @@ namespace QuanoTec.StartViews
     /// Renders the list of sub-forms attached to one parent form, identified by the pid in
     /// ViewData.
     /// </summary>
-    public class Form_SubForm : QuanoTec.Mvc.RazorViewBase<dynamic>
+    public class Form_SubForm : QuanoTec.StartViews.RazorViewBase<dynamic>
     {
         #pragma warning disable 1998
         public override async Task ExecuteAsync()

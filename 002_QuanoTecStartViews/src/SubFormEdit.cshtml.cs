@@ -1,14 +1,9 @@
 using System.Threading.Tasks;
 using QuanoTec.StartViews;
-using QuanoTec.DyViewBag;
-using QuanoTec.Entity;
-using QuanoTec.JsonConvert;
 using QuanoTec.Sys;
 using QuanoTec.Util;
 
-using QuanoTec.Sys.Web.PagePublish;
 
-using QuanoTec.Web.Application.UI;
 
 namespace QuanoTec.StartViews
 {
@@ -16,7 +11,7 @@ namespace QuanoTec.StartViews
     /// Admin page that adds, edits or shows the link between a parent form and one sub-form. It
     /// either creates a new sub-form or links an existing one.
     /// </summary>
-    public class Form_SubFormEdit : QuanoTec.AppInterface.RazorViewBase<object>
+    public class Form_SubFormEdit : QuanoTec.StartViews.RazorViewBase<object>
     {
         /// <summary>
         /// Reads edtype, id, pid, popupID, index, CultureTag, defaultOperateSubFormStr and the

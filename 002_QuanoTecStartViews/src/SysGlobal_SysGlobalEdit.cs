@@ -6,11 +6,8 @@ using System.Threading.Tasks;
 using QuanoTec.Util;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Web;
 
 namespace QuanoTec.StartViews{   
-	using Controllers;
-	using Entity;
 	
 public class SysGlobal_SysGlobalEdit : RazorViewBase<object>
 {

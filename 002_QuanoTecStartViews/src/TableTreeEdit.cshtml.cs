@@ -1,17 +1,7 @@
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;
 using QuanoTec.Sys;
-using QuanoTec.Toolkit.Data;
-using QuanoTec.Toolkit.Exceptions;
-using QuanoTec.Toolkit.Web;
-using QuanoTec.Toolkit.Web.UI;
-using QuanoTec.Toolkit.ORM;
-using QuanoTec.Toolkit.Reflection;
-using QuanoTec.Toolkit.Entity.Query;
-using QuanoTec.Runtime;
 using QuanoTec.Util;
-using QuanoTec.Toolkit.Data.Schemas;
-using QuanoTec.Toolkit.Bytecode;
 
 namespace QuanoTec.StartViews
 {
@@ -125,7 +115,7 @@ if(edtype!="add"){
 
 WriteLiteral("                <el-button  class=\"btn  do-save\" v-on:click=\"doQueryReference\">\r\n                    引用查询\r\n                </el-button>\r\n                <el-button class=\"btn  do-save\" v-on:click=\"doAddPickList\">\r\n                    添加字典\r\n                </el-button>\r\n                <el-button class=\"btn  do-save\" v-on:click=\"doSyncPackage\">\r\n                    同步功能模板\r\n                </el-button>\r\n");
 // Direct table data management is offered only when the platform runs in debug mode.
-if(QuanoTec.Sys.Global.EV.IsDebug){
+if(QuanoTec.Sys.Global.AppEnvironment.IsDebug){
 
 WriteLiteral("                    <el-button class=\"btn\" v-on:click=\"doDbManageData\">\r\n                        表数据管理\r\n                    </el-button>\r\n");
 }}

@@ -6,7 +6,6 @@ namespace QuanoTec.StartViews
     using QuanoTec.Sys;
     using QuanoTec.Sys.Core;
     using QuanoTec.Sys.Global;
-    using QuanoTec.Sys.Interface;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Resources;
 
@@ -38,7 +37,7 @@ WriteLiteral("\r\n");
 
             // When set, one controls.css link replaces the thirteen per-control sheets in the else
             // branch.
-            if (EV.UseMergeLink)
+            if (AppEnvironment.UseMergeLink)
             {
 WriteLiteral("    <link type=\"text/css\" href=\"/css/controls/controls.css?v=202503011252\" rel=\"stylesheet\" />\r\n");
             }

@@ -6,7 +6,6 @@ namespace QuanoTec.StartViews
     using QuanoTec.Sys;
     using QuanoTec.Sys.Core;
     using QuanoTec.Sys.Global;
-    using QuanoTec.Sys.Interface;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Sys.Model;
 

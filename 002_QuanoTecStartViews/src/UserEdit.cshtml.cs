@@ -1,10 +1,7 @@
-using QuanoTec.ModelType;
-using QuanoTec.QRCode;
 using QuanoTec.Sys;
 using System;
 using System.Data;
 using System.Text;
-using QuanoTec.Model;
 using MySql.Data.MySqlClient;
 using System.Threading.Tasks;
 

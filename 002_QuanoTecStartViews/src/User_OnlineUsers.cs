@@ -8,7 +8,6 @@ namespace QuanoTec.StartViews
     using QuanoTec.Sys;
     using QuanoTec.Sys.Core;
     using QuanoTec.Sys.Global;
-    using QuanoTec.Sys.Interface;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Resources;
 

@@ -12,7 +12,7 @@ using global::QuanoTec.Util;
 /// linkDlgSrc in its data so the bindings react. linkDlgOk and linkDlgClose come from
 /// CommonListFieldManageVue.
 /// </summary>
-public class Shared_CommonListFieldBottom : QuanoTec.Toolkit.RazorViewBase<object>
+public class Shared_CommonListFieldBottom : QuanoTec.StartViews.RazorViewBase<object>
 {
 #line hidden
     public override async System.Threading.Tasks.Task ExecuteAsync()
@@ -39,7 +39,7 @@ public class Shared_CommonListFieldBottom : QuanoTec.Toolkit.RazorViewBase<objec
 /// vobj.computed rather than merging into it, so any computed the caller set earlier is dropped. It
 /// adds to vobj.methods, so vobj.methods must already be an object.
 /// </summary>
-public class Shared_CommonListFieldScript : QuanoTec.Toolkit.RazorViewBase<object>
+public class Shared_CommonListFieldScript : QuanoTec.StartViews.RazorViewBase<object>
 {
 #line hidden
     public override async System.Threading.Tasks.Task ExecuteAsync()

@@ -1,11 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using QuanoTec.Toolkit.AspNetCore.RazorViews;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Configs;
-using QuanoTec.Toolkit.Parameters;
-using QuanoTec.Toolkit.Entities;
-using QuanoTec.Toolkit.Parameters.Conditions;
 
 #pragma warning disable 1591
 

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using QuanoTec.Web.Mvc;
 
 namespace QuanoTec.StartViews
 {

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 namespace QuanoTec.StartViews
 {
     #line 3 "Shared/_Manage.cshtml"
@@ -29,22 +30,18 @@ namespace QuanoTec.StartViews
     #line default
     #line hidden
     #line 9 "Shared/_Manage.cshtml"
-    using QuanoTec.Cloude;
     
     #line default
     #line hidden
     #line 10 "Shared/_Manage.cshtml"
-    using QuanoTec.Model;
     
     #line default
     #line hidden
     #line 11 "Shared/_Manage.cshtml"
-    using QuanoTec.OA;
     
     #line default
     #line hidden
     #line 12 "Shared/_Manage.cshtml"
-    using QuanoTec.OA.Model;
     
     #line default
     #line hidden
@@ -64,7 +61,6 @@ namespace QuanoTec.StartViews
     #line default
     #line hidden
     #line 16 "Shared/_Manage.cshtml"
-    using QuanoTec.Tool;
     
     #line default
     #line hidden
@@ -74,7 +70,6 @@ namespace QuanoTec.StartViews
     #line default
     #line hidden
     #line 18 "Shared/_Manage.cshtml"
-    using QuanoTec.Utilities;
     
     #line default
     #line hidden

@@ -1,9 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Web;
-using QuanoTecTookit;
-using QuanoTec.StartViews.Models;
-using QuanoTec.StartViews.Entitys;
 namespace QuanoTec.StartViews
 {
     /// <summary>

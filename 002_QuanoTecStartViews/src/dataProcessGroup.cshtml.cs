@@ -2,13 +2,8 @@ using System;
 using System.Text.Encodings.Web;
 using System.Threading.Tasks;
 using QuanoTec;
-using QuanoTec.Platform;
 using System.Web;
-using QuanoTec.Model;
-using QuanoTec.Data;
-using StartViews.Component.Tag;
 using QuanoTec.WebApp;
-using StartViews; 
 namespace QuanoTec.StartViews
 {
 	/// <summary>

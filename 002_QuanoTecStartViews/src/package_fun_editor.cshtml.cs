@@ -1,4 +1,3 @@
-using QuanoTec.Toolkit.Web.AspNetCore.Compilation.RazorEngine;
 #pragma warning disable 1591
 
 namespace QuanoTec.StartViews
@@ -9,12 +8,9 @@ namespace QuanoTec.StartViews
     using System.Threading.Tasks;
     using System.Text.Encodings.Web;
     using System.Runtime.CompilerServices;
-    using QuanoTec.Toolkit.Web.AspNetCore.Compilation.RazorEngine;
-    using QuanoTec.Toolkit.Web.AspNetCore.Compilation.RazorEngine.Builder;
     
     #nullable restore
     #line 1 "package_fun_editor.cshtml"
-    using QuanoTec.Toolkit.Web.AspNetCore.Compilation.RazorEngine;
     
     #line default
     #line hidden

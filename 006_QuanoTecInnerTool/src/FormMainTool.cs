@@ -102,13 +102,13 @@ class FormMainToolModel : CPF.CpfObject
     {
         // CurProject is only assigned at startup when a saved project id is above zero, so null
         // here is the normal no-project case.
-        if(QuanoTec.Sys.Global.EV.CurProject == null)
+        if(QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
         {
             this.lb_dbText = "没有项目";
         }
         else
         {
-            this.lb_dbText = QuanoTec.Sys.Global.EV.CurProject.Name + " " + QuanoTec.Sys.Global.EV.CurProject.Title;
+            this.lb_dbText = QuanoTec.Sys.Global.AppEnvironment.CurProject.Name + " " + QuanoTec.Sys.Global.AppEnvironment.CurProject.Title;
         }
         Test();
     }
@@ -207,7 +207,7 @@ class FormMainToolModel : CPF.CpfObject
     {
         get
         {
-            DirectoryInfo rootinfo = new DirectoryInfo(QuanoTec.Sys.Global.EV.RootPath);
+            DirectoryInfo rootinfo = new DirectoryInfo(QuanoTec.Sys.Global.AppEnvironment.RootPath);
             var slnPath = rootinfo.Parent.FullName;
             return slnPath;
         }

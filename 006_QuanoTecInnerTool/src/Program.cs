@@ -41,7 +41,7 @@ namespace QuanoTec.InnerTool
             // Ids of zero or below mean no saved project, and CurProject is not assigned here.
             if (projectId > 0)
             {
-                QuanoTec.Sys.Global.EV.CurProject = QuanoTec.Sys.Global.EV.FindProjectById(projectId);
+                QuanoTec.Sys.Global.AppEnvironment.CurProject = QuanoTec.Sys.Global.AppEnvironment.FindProjectById(projectId);
             }
             Application.Run(FormMainTool.NewWin());
         }

@@ -74,7 +74,7 @@ namespace QuanoTec.InnerTool
 
         internal void Start(StringBuilder sbrMsg)
         {
-            var path = Sys.Global.EV.RootPath;
+            var path = Sys.Global.AppEnvironment.RootPath;
             var di = new DirectoryInfo(path);
             string newName = "QuanoTec.StartViews";
             // The target project is a sibling of the root folder, under the same parent.

@@ -18,6 +18,7 @@ using QuanoTec.Framework;
 using QuanoTec.FormLib.CommonTools;
 using ETLSD.DelegateScheduling.DelegateTasks;
 using System.IO;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib;
 

@@ -102,12 +102,12 @@ internal class LocalConfigModel : CpfObject
 
     /// <summary>
     /// Only AiClientSecret is declared as a dependency, so this is re-evaluated when the secret
-    /// changes and not when Global.EV.useAi changes.
+    /// changes and not when Global.AppEnvironment.useAi changes.
     /// </summary>
     [Computed(nameof(AiClientSecret))]
     internal Visibility UseAiAiClientSecretVisibility {
         get {
-            if (!Global.EV.useAi || string.IsNullOrEmpty(AiClientSecret)) {
+            if (!Global.AppEnvironment.useAi || string.IsNullOrEmpty(AiClientSecret)) {
                 return Visibility.Collapsed;
             }
             return Visibility.Visible;
@@ -315,7 +315,7 @@ internal class LocalConfigModel : CpfObject
 
     //加载窗体初化值
     internal void Load() {
-        localConfig = Global.EV.LocalConfig;
+        localConfig = Global.AppEnvironment.LocalConfig;
         LoadControls(localConfig);
     }
 

@@ -28,6 +28,7 @@ using DallaRen.Native;
 using QuanoTec.Tools.Utils;
 using QuanoTec.Toolkit.Utils;
 using QuanoTec.Sys.ClientCom;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib
 {

@@ -25,6 +25,7 @@ using QuanoTec.Toolkit.Tools;
 using QuanoTec.WebApp.Service;
 using com.jalvanix.ixritec.appcom.winapp.browser;
 using QuanoTec.Toolkit.Utils;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib
 {

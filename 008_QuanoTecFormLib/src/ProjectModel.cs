@@ -17,6 +17,7 @@ using QuanoTec.FormLib;
 using QuanoTec.Framework.ETL;
 using com.jalvanix.ixritec.appcom.common.command.db;
 using System.Data.Common;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 
 namespace QuanoTec.FormLib

@@ -214,7 +214,7 @@ namespace QuanoTec.FormLib
         {
             get
             {
-                if (!Sys.Global.EV.useAi || string.IsNullOrEmpty(InitJsonConfig)) return Visibility.Hidden;
+                if (!Sys.Global.AppEnvironment.useAi || string.IsNullOrEmpty(InitJsonConfig)) return Visibility.Hidden;
                 return Visibility.Visible;
             }
         }
@@ -508,7 +508,7 @@ namespace QuanoTec.FormLib
         internal void InsertDefault(int projid)
         {
             RolePoint = new SysRolePoint();
-            RolePoint.setAppId(Sys.Global.EV.CurAppId);
+            RolePoint.setAppId(Sys.Global.AppEnvironment.CurAppId);
             RolePoint.setAppKey("");
             RolePoint.setFunType(0);
             RolePoint.setGenType(2);

@@ -9,6 +9,7 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Test;
 using QuanoTec.Util.Com;
 using com.jalvanix.ixritec.appcom.common.util;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib
 {

@@ -4,7 +4,6 @@ using CPF.Drawing;
 using CPF.Skia;
 using CPF.Mac;
 using System.Net.Http;
-using CPF.Animation;
 
 namespace QuanoTec.UpgradeWin
 {

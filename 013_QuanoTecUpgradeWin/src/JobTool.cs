@@ -22,7 +22,7 @@ namespace QuanoTec.UpgradeWin
                     break;
                 }
                 System.Threading.Thread.Sleep(1000);
-                logWriter(LogType.Normal, $"我的进度{i}",i+1);
+                logWriter(LogType.SystemInformation, $"我的进度{i}",i+1);
             }
         }
     }

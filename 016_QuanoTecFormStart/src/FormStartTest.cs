@@ -12,7 +12,7 @@ namespace QuanoTec.FormStart
         {
             // Only the first two rows of test_log are compared, so the table needs at least two
             // rows.
-            var hashlist = QuanoTec.Sys.Global.EV.GetCurBusinessDb().SelectHashList("test_log", "", "", ["*"]);
+            var hashlist = QuanoTec.Sys.Global.AppEnvironment.GetCurBusinessDb().SelectHashList("test_log", "", "", ["*"]);
             var hash1 = hashlist[0];
             var hash2 = hashlist[1];
             var data1 = hash1.GetStringValue("utfdata");

@@ -6,6 +6,7 @@ using CPF.Skia;
 
 using QuanoTec.FormLib;
 using QuanoTec.Sys.Global;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 
 
@@ -26,7 +27,7 @@ namespace QuanoTec.FormStart
             QuanoTec.Print.PrintModelRegister.Register();
             Config.Init();
             // Each operating system gets its own platform, and all three draw with Skia.
-            Application.Initialize((OperatingSystemType.Windows, new WindowsPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Mac, new MacPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Linux, new CPF.Linux.LinuxPlatform(), new SkiaDrawingFactory()));
+            Application.Initialize((OperatingSystemType.Windows, new WindowsPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.OSX, new MacPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Linux, new CPF.Linux.LinuxPlatform(), new SkiaDrawingFactory()));
 
             var services = new Microsoft.Extensions.DependencyInjection.ServiceCollection();
             ConfigureServices(services);
@@ -46,7 +47,7 @@ namespace QuanoTec.FormStart
             }
             string newProjectNo = "";
             //判断新用户首次运行
-            if (EV.CheckProjectIsNeedUpgrade(out newProjectNo))
+            if (EV.CheckProjectIsNeedUpgrade(ref newProjectNo))
             {
                 var winProject = QuanoTec.FormLib.CommonTools.FormUpgradeCfgDb.NewProjectWin(newProjectNo);
                 EV.CurProject = null;

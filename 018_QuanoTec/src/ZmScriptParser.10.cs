@@ -73,7 +73,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -105,7 +105,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -134,7 +134,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -163,7 +163,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -192,7 +192,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -221,7 +221,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -250,7 +250,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -279,7 +279,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -308,7 +308,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -337,7 +337,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -366,7 +366,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -395,7 +395,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -424,7 +424,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -453,7 +453,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -482,7 +482,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -511,7 +511,7 @@ public partial class ZmScriptParser : Parser
 					{
 						alt5 = 2;
 					}
-					else if ( (Speculate(AssignmentOperator)) ) 
+					else if ( (Speculate(InterfaceDeclarationPredicate)) ) 
 					{
 						alt5 = 3;
 					}
@@ -589,7 +589,7 @@ public partial class ZmScriptParser : Parser
 					// discarded.
 					if ( (state.backtracking == 0) )
 					{
-					  	d.ClassPart(((ZmScriptParser.ClassDeclarationResult)f0).ret);
+					  	d.ClassPart = ((ZmScriptParser.ClassDeclarationResult)f0).ret;
 					}
 
 					}
@@ -606,7 +606,7 @@ public partial class ZmScriptParser : Parser
 					if (state.backtracking == 0) treeAdaptor.AddChild(root_0, f1.Tree);
 					if ( (state.backtracking == 0) )
 					{
-					  	d.EnumPart(((ZmScriptParser.EnumDeclarationResult)f1).ret);
+					  	d.EnumPart = ((ZmScriptParser.EnumDeclarationResult)f1).ret;
 					}
 
 					}
@@ -623,7 +623,7 @@ public partial class ZmScriptParser : Parser
 					if (state.backtracking == 0) treeAdaptor.AddChild(root_0, f2.Tree);
 					if ( (state.backtracking == 0) )
 					{
-					  	d.InterfacePart(((ZmScriptParser.NormalInterfaceDeclarationReturn)f2).ret);
+					  	d.InterfacePart = ((ZmScriptParser.NormalInterfaceDeclarationReturn)f2).ret;
 					}
 
 					}
@@ -640,7 +640,7 @@ public partial class ZmScriptParser : Parser
 					if (state.backtracking == 0) treeAdaptor.AddChild(root_0, f3.Tree);
 					if ( (state.backtracking == 0) )
 					{
-					  	d.StructPart(((ZmScriptParser.DelegateDeclarationRule)f3).ret);
+					  	d.StructPart = ((ZmScriptParser.DelegateDeclarationRule)f3).ret;
 					}
 
 					}
@@ -870,7 +870,7 @@ public partial class ZmScriptParser : Parser
 						{
 						  	// Annotations are appended in the order they appear. Duplicates are
 						  	// not merged.
-						  	m.Annotations().Add(((ZmScriptParser.AnnotationResult)f5).ann);
+						  	m.Annotations.Add(((ZmScriptParser.AnnotationResult)f5).ann);
 						}
 
 						}

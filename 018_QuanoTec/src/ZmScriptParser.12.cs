@@ -54,7 +54,7 @@ public partial class ZmScriptParser
             if (state.backtracking == 0)
             {
                 treeAdaptor.AddChild(root, modifiers.Tree);
-                declaration.DeclarationModifiers(((ModifiersReturn)modifiers).Modifiers);
+                declaration.DeclarationModifiers = ((ModifiersReturn)modifiers).Modifiers;
             }
 
             token = (IToken)Match(input, INTERFACE, FollowSets.FollowSet405);
@@ -75,7 +75,7 @@ public partial class ZmScriptParser
             if (state.backtracking == 0)
             {
                 treeAdaptor.AddChild(root, treeAdaptor.Create(token));
-                declaration.Name(token.Text);
+                declaration.Name = token.Text;
             }
 
             if (input.LA(1) == LT)
@@ -90,7 +90,7 @@ public partial class ZmScriptParser
                 if (state.backtracking == 0)
                 {
                     treeAdaptor.AddChild(root, typeParameters.Tree);
-                    declaration.GenericParameters(((TypeParametersResult)typeParameters).TypeParameters);
+                    declaration.GenericParameters = ((TypeParametersResult)typeParameters).TypeParameters;
                 }
             }
 
@@ -134,7 +134,7 @@ public partial class ZmScriptParser
                 if (state.backtracking == 0)
                 {
                     treeAdaptor.AddChild(root, baseType.Tree);
-                    declaration.BaseType(((ForEachVarResult)baseType).Type);
+                    declaration.BaseType = ((ForEachVarResult)baseType).Type;
                 }
             }
 
@@ -269,10 +269,10 @@ public partial class ZmScriptParser
                     // then moved into its comment. If there are none, the interface keeps no
                     // fields or methods.
                     ParserErrorHelper.AttachComments(this, commentField, retval.Stop, true);
-                    if (!string.IsNullOrEmpty(commentField.Code()))
+                    if (!string.IsNullOrEmpty(commentField.Code))
                     {
-                        commentField.Comment(commentField.Code());
-                        commentField.Code(ResourceKeys.DescriptionText());
+                        commentField.Comment = commentField.Code;
+                        commentField.Code = ResourceKeys.DescriptionText();
                         commentField.DeclType = FieldDeclType.InterfaceField;
                         declaration.AddField(commentField);
                     }
@@ -515,10 +515,10 @@ public partial class ZmScriptParser
                     // the description text. When there are none the code stays empty, and the body
                     // is left with no statements.
                     ParserErrorHelper.AttachComments(this, commentStatement, retval.Stop, true);
-                    if (!string.IsNullOrEmpty(commentStatement.Code()))
+                    if (!string.IsNullOrEmpty(commentStatement.Code))
                     {
-                        commentStatement.Comment(commentStatement.Code());
-                        commentStatement.Code(ResourceKeys.DescriptionText());
+                        commentStatement.Comment = commentStatement.Code;
+                        commentStatement.Code = ResourceKeys.DescriptionText();
                         // Entries from member declarations carry a member context, so the
                         // placeholder gets one too.
                         commentStatement.SetContext(new MemberStatement());

@@ -11,11 +11,6 @@ using Antlr.Runtime;
 using Antlr.Runtime.Tree;
 
 using DallaRen.Expressions;
-using ZmScript.Interop;
-using ZmScript.Utils;
-using ZmScript.CPlus;
-using ZmScript.Executing;
-using ZmScript.V7ClrArray;
 using System.Xml.Serialization;
 using Path = System.IO.Path;
 
@@ -61,7 +56,7 @@ public partial class ZmScriptParser:Parser
 			default(AstParserRuleReturnScope<object, IToken>);
 
 
-		Declarations.MemberStatement member = new Declarations.MemberStatement();
+		ActionRoutes.MemberStatement member = new ActionRoutes.MemberStatement();
 
 
 		try
@@ -243,7 +238,7 @@ public partial class ZmScriptParser:Parser
 
 						if (state.backtracking == 0)
 						{
-							member.SetMember(((FieldDeclarationScope) fieldDeclaration135).Field);
+							member.Field = ((FieldDeclarationScope) fieldDeclaration135).Field;
 						}
 					}
 					break;
@@ -261,7 +256,7 @@ public partial class ZmScriptParser:Parser
 
 						if (state.backtracking == 0)
 						{
-							member.SetMember(((DefaultScope) functionDeclaration136).Function);
+							member.Method = ((DefaultScope) functionDeclaration136).Function;
 						}
 					}
 					break;
@@ -279,7 +274,7 @@ public partial class ZmScriptParser:Parser
 
 						if (state.backtracking == 0)
 						{
-							member.SetMember(((ParamScope) propertyDeclaration137).Property);
+							member.Property = ((ParamScope) propertyDeclaration137).Property;
 						}
 					}
 					break;
@@ -297,7 +292,7 @@ public partial class ZmScriptParser:Parser
 
 						if (state.backtracking == 0)
 						{
-							member.SetDelegate(((DelegateDeclarationRule) delegateDeclaration138).DelegateDecl);
+							member.ExposedMethod = ((DelegateDeclarationRule) delegateDeclaration138).DelegateDecl;
 						}
 					}
 					break;

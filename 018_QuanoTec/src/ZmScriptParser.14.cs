@@ -944,7 +944,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, typeArguments37.Tree);
 
-				if ( (state.backtracking==0) ) memtype.GenericArguments(typeArguments37.emc);
+				if ( (state.backtracking==0) ) memtype.GenericArguments = typeArguments37.emc;
 
 				}
 

@@ -8,15 +8,22 @@ using ArrayList 	= System.Collections.ArrayList;
 
 public partial class ZmScriptParser {
     sealed class FormalParameterReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.FormalParameter result;
         public FormalParameterReturn(ZmScriptParser c) { }
     }
     sealed class FormalParameterListReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public List<DallaRen.Expressions.FormalParameter> result;
+        public List<DallaRen.Expressions.FormalParameter> els { get { return result; } }
         public FormalParameterListReturn(ZmScriptParser c) { }
     }
     sealed class FunctionBodyReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.BlockStatement result;
+        public DallaRen.Expressions.BlockStatement Body { get { return result; } }
         public FunctionBodyReturn(ZmScriptParser c) { }
     }
     sealed class CompilationUnitResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.CompilationUnit cu;
+        public DallaRen.Expressions.CompilationUnit value { get { return cu; } }
         public CompilationUnitResult(ZmScriptParser c) { }
     }
     sealed class IncludeResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
@@ -36,63 +43,104 @@ public partial class ZmScriptParser {
         public ParserRuleResult08(ZmScriptParser c) { }
     }
     sealed class DeclarationResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.TypeDeclaration ret;
+        public DallaRen.Expressions.TypeDeclaration Declaration { get { return ret; } }
         public DeclarationResult(ZmScriptParser c) { }
     }
     sealed class ModifiersReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.Modifiers ret;
+        public DallaRen.Expressions.Modifiers Modifiers { get { return ret; } }
+        public DallaRen.Expressions.Modifiers ema { get { return ret; } }
+        public DallaRen.Expressions.Modifiers result { get { return ret; } }
         public ModifiersReturn(ZmScriptParser c) { }
     }
     sealed class ClassDeclarationResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public Binding.MemberDeclaration Statement;
+        public Binding.MemberDeclaration ret { get { return Statement; } }
         public ClassDeclarationResult(ZmScriptParser c) { }
     }
     sealed class CallTypeListsResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public List<DallaRen.Expressions.MemType> Types;
+        public List<DallaRen.Expressions.MemType> types { get { return Types; } }
+        public List<DallaRen.Expressions.MemType> emc { get { return Types; } }
         public CallTypeListsResult(ZmScriptParser c) { }
     }
     sealed class TypeParametersResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.TypeParameters TypeParameters;
+        public DallaRen.Expressions.TypeParameters result { get { return TypeParameters; } }
+        public DallaRen.Expressions.TypeParameters emd { get { return TypeParameters; } }
         public TypeParametersResult(ZmScriptParser c) { }
     }
     sealed class ParserRuleResult14 : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.TypeParameter TypeParameter;
         public ParserRuleResult14(ZmScriptParser c) { }
     }
     sealed class EnumDeclarationResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.EnumDeclaration EnumDeclaration;
+        public DallaRen.Expressions.EnumDeclaration ret { get { return EnumDeclaration; } }
         public EnumDeclarationResult(ZmScriptParser c) { }
     }
     sealed class EnumConstantResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.EnumConstant EnumConstant;
         public EnumConstantResult(ZmScriptParser c) { }
     }
     sealed class NormalInterfaceDeclarationReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.InterfaceDeclaration Declaration;
+        public DallaRen.Expressions.InterfaceDeclaration ret { get { return Declaration; } }
         public NormalInterfaceDeclarationReturn(ZmScriptParser c) { }
     }
     sealed class ParserRuleResult18 : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public List<DallaRen.Expressions.MemType> Types;
         public ParserRuleResult18(ZmScriptParser c) { }
     }
     sealed class ClassBodyResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public Binding.StatementList Body;
         public ClassBodyResult(ZmScriptParser c) { }
     }
     sealed class ClassBodyDeclarationReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public Binding.ScopedStatement Statement;
         public ClassBodyDeclarationReturn(ZmScriptParser c) { }
     }
     sealed class MemberDeclScope : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public ActionRoutes.MemberStatement Member;
         public MemberDeclScope(ZmScriptParser c) { }
     }
     sealed class FieldDeclarationScope : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.FieldDecl Field;
         public FieldDeclarationScope(ZmScriptParser c) { }
     }
     sealed class InterfaceMethodReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.FunctionDeclarationStatement emn;
+        public DallaRen.Expressions.FunctionDeclarationStatement Method { get { return emn; } }
         public InterfaceMethodReturn(ZmScriptParser c) { }
     }
     sealed class DelegateDeclarationRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DataAccess.FunctionStatement emo;
+        public DataAccess.FunctionStatement DelegateDecl { get { return emo; } }
+        public DataAccess.FunctionStatement ret { get { return emo; } }
         public DelegateDeclarationRule(ZmScriptParser c) { }
     }
     sealed class InterfaceFieldRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.FieldDecl emp;
+        public DallaRen.Expressions.FieldDecl Field { get { return emp; } }
         public InterfaceFieldRule(ZmScriptParser c) { }
     }
     sealed class ForEachVarResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.MemType emq;
+        public DallaRen.Expressions.MemType MemType { get { return emq; } }
+        public DallaRen.Expressions.MemType ParsedType { get { return emq; } }
+        public DallaRen.Expressions.MemType Type { get { return emq; } }
+        public DallaRen.Expressions.MemType VariableType { get { return emq; } }
+        public DallaRen.Expressions.MemType registerType { get { return emq; } }
+        public DallaRen.Expressions.MemType result { get { return emq; } }
         public ForEachVarResult(ZmScriptParser c) { }
     }
     sealed class ClassOrInterfaceTypeRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.MemType emr;
         public ClassOrInterfaceTypeRule(ZmScriptParser c) { }
     }
     sealed class ArrayDimensionsRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.MemType ems;
         public ArrayDimensionsRule(ZmScriptParser c) { }
     }
 }

@@ -7,7 +7,6 @@ using IDictionary = System.Collections.IDictionary;
 using Hashtable = System.Collections.Hashtable;
 using Antlr.Runtime.Tree;
 using DallaRen.Expressions;
-using ZmScript.Statements;
 
 
 public partial class ZmScriptParser : Antlr.Runtime.Parser
@@ -109,7 +108,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                     	classIdentifier140 = ClassIdentifier();
                     	// The follow set is popped before the failure check so the follow stack
                     	// stays balanced on the early return.
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, classIdentifier140.Tree);
                     	if ( state.backtracking == 0 ) 
@@ -126,7 +125,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
                     	PushFollow(FollowSets.FollowSet28);
                     	constant100 = constant();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, constant100.Tree);
                     	if ( state.backtracking == 0 ) 
@@ -143,7 +142,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
                     	PushFollow(FollowSets.FollowSet29);
                     	arrayLiteral142 = ArrayLiteral();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, arrayLiteral142.Tree);
                     	if ( state.backtracking == 0 ) 
@@ -165,7 +164,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                     		}
                     	PushFollow(FollowSets.FollowSet31);
                     	expression144 = ParseExpression2();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, expression144.Tree);
                     	RPAREN143 = (IToken)Match(input,RPAREN,FollowSets.FollowSet32); if (state.failed) return retval;
@@ -266,7 +265,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	        {
             	        	PushFollow(FollowSets.FollowSet33);
             	        	typeArguments145 = ParseCallTypeLists();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	if (state.failed) return retval;
             	        	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, typeArguments145.Tree);
             	        	if ( state.backtracking == 0 ) 
@@ -415,7 +414,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	        {
             	        	PushFollow(FollowSets.FollowSet36);
             	        	arrayItem148 = ArrayItem();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	if (state.failed) return retval;
             	        	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, arrayItem148.Tree);
             	        	if ( state.backtracking == 0 ) 
@@ -452,7 +451,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	        			    		}
             	        			    	PushFollow(FollowSets.FollowSet38);
             	        			    	arrayItem150 = ArrayItem();
-            	        			    	state.followingStackPointer--;
+            	        			    	state._fsp--;
             	        			    	if (state.failed) return retval;
             	        			    	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, arrayItem150.Tree);
             	        			    	if ( state.backtracking == 0 ) 
@@ -604,7 +603,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                     {
                     	PushFollow(FollowSets.FollowSet40);
                     	expression152 = ParseAssignmentExpression();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, expression152.Tree);
                     	if ( state.backtracking == 0 ) 

@@ -59,7 +59,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 			    DallaRen.Expressions.Modifiers modifiers = ((ZmScriptParser.ModifiersReturn)modifiersResult).Modifiers;
 			    getter.SetModifiers(modifiers);
 			    setter.SetModifiers(modifiers);
-			    retval.Property.Modifiers(modifiers);
+			    retval.Property.Modifiers = modifiers;
 			}
 
 			int typeParametersAlt = 2;
@@ -90,7 +90,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 					    DallaRen.Expressions.TypeParameters typeParameters = ((ZmScriptParser.TypeParametersResult)typeParametersResult).TypeParameters;
 					    getter.SetTypeParameters(typeParameters);
 					    setter.SetTypeParameters(typeParameters);
-					    retval.Property.GenericParameters(typeParameters);
+					    retval.Property.GenericParameters = typeParameters;
 					}
 
 					}
@@ -142,7 +142,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 					    DallaRen.Expressions.MemType type = ((ZmScriptParser.ForEachVarResult)typeResult).MemType;
 					    getter.SetReturnType(type);
 					    setter.SetReturnType(type);
-					    retval.Property.PropertyType(type);
+					    retval.Property.PropertyType = type;
 					    // Only the getter's untyped flag is cleared. The setter receives the type
 					    // as its return type, but its flag is not touched here.
 					    getter.IsUntyped = false;
@@ -167,7 +167,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 			{
 			    string name;
 			    setter.Name = name = getter.Name = nameToken.Text;
-			    retval.Property.Name(name);
+			    retval.Property.Name = name;
 			}
 
 			lbraceToken = (Antlr.Runtime.IToken)this.Match(input, LBRACE, ZmScriptParser.FollowSets.FollowSet45);
@@ -209,8 +209,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 					}
 					if (state.backtracking == 0) 
 					{
-					    retval.Property.Kind(DallaRen.Expressions.PropertyExpressionType.Get);
-					    retval.Property.Getter(getter);
+					    retval.Property.Kind = DallaRen.Expressions.PropertyExpressionType.Get;
+					    retval.Property.Getter = getter;
 					}
 					int getBodyAlt = 2;
 					try 
@@ -315,8 +315,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 					{
 					    // Kind is set again here, so a property with both get and set parts ends
 					    // with kind Set while the getter attached above stays in place.
-					    retval.Property.Kind(DallaRen.Expressions.PropertyExpressionType.Set);
-					    retval.Property.Setter(setter);
+					    retval.Property.Kind = DallaRen.Expressions.PropertyExpressionType.Set;
+					    retval.Property.Setter = setter;
 					}
 					int setBodyAlt = 2;
 					try 

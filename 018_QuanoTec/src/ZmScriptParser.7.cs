@@ -80,7 +80,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			{
 			  // The subject is taken from the expression's UpdateExpression and is set only
 			  // outside backtracking.
-			  statement.Subject((Statement)((expression62 != null) ? ((ZmScriptParser.ExpressionResult2)expression62).UpdateExpression : default(Statement)));
+			  statement.Subject = (Statement)((expression62 != null) ? ((ZmScriptParser.ExpressionResult2)expression62).UpdateExpression : default(Statement));
 			}
 
 			RPAREN63=(Antlr.Runtime.IToken)Match(input,RPAREN,FollowSets.FollowSet248); if (state.failed) return retval;
@@ -144,7 +144,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 						if ( state.backtracking ==0 )
 						{
 						  numDefault++;
-						  statement.DefaultBody((Statement)((defaultClause65 != null) ? ((ZmScriptParser.DefaultClauseReturn)defaultClause65).defaultStmt : default(Statement)));
+						  statement.DefaultBody = (Statement)((defaultClause65 != null) ? ((ZmScriptParser.DefaultClauseReturn)defaultClause65).defaultStmt : default(Statement));
 						}
 
 						}
@@ -161,7 +161,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 						{
 						  // Cases are appended in source order, interleaved with at most one
 						  // default that is stored separately.
-						  statement.Cases().Add(((caseClause66 != null) ? ((ZmScriptParser.CaseClauseReturn)caseClause66).Shape : default(Utilities.ExpressionBlock)));
+						  statement.Cases.Add(((caseClause66 != null) ? ((ZmScriptParser.CaseClauseReturn)caseClause66).Shape : default(Utilities.ExpressionBlock)));
 						}
 
 						}
@@ -267,7 +267,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-			  retval.Shape.Condition(((expression69 != null) ? ((ZmScriptParser.ExpressionResult2)expression69).UpdateExpression : null));
+			  retval.Shape.Condition = ((expression69 != null) ? ((ZmScriptParser.ExpressionResult2)expression69).UpdateExpression : null);
 			}
 
 			// The colon is matched but given no tree node.
@@ -308,7 +308,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 					if ( state.backtracking ==0 )
 					{
-					  retval.Shape.Body().GetStatements().AddLast(((statement71 != null) ? ((ZmScriptParser.StatementResult)statement71).BodyStatement : default(Statement)));
+					  retval.Shape.Body.GetStatements().AddLast(((statement71 != null) ? ((ZmScriptParser.StatementResult)statement71).BodyStatement : default(Statement)));
 					}
 				}
 
@@ -507,7 +507,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			  // The label is set on the inner statement itself, and that same object is returned,
 			  // so no wrapper statement is created for it.
 			  retval.ThrowStatement = ((statement76 != null) ? ((ZmScriptParser.StatementResult)statement76).BodyStatement : default(Statement));
-			  retval.ThrowStatement.Label((i != null ? i.Text : null));
+			  retval.ThrowStatement.Label = (i != null ? i.Text : null);
 			}
 
 			}
@@ -671,7 +671,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( state.backtracking ==0 )
 			{
-			  retval.trySt.Body((Statement)((block79 != null) ? ((ZmScriptParser.BlockResult)block79).blockStmt : default(Statement)));
+			  retval.trySt.Body = (Statement)((block79 != null) ? ((ZmScriptParser.BlockResult)block79).blockStmt : default(Statement));
 			}
 
 			int alt73 = 2;
@@ -715,7 +715,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 				if ( state.backtracking ==0 )
 				{
-				  retval.trySt.Finally(((ZmScriptParser.CatchClauseReturn)catchClause80).Signature);
+				  retval.trySt.Finally = ((ZmScriptParser.CatchClauseReturn)catchClause80).Signature;
 				}
 
 				// At most one catch clause is read. After it only FINALLY continues the statement,
@@ -746,7 +746,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 					if ( state.backtracking ==0 )
 					{
-					  retval.trySt.Catch(((ZmScriptParser.FinallyClauseReturn)finallyClause81).Output);
+					  retval.trySt.Catch = ((ZmScriptParser.FinallyClauseReturn)finallyClause81).Output;
 					}
 
 					}
@@ -766,7 +766,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 				if ( state.backtracking ==0 )
 				{
-				  retval.trySt.Catch(((ZmScriptParser.FinallyClauseReturn)finallyClause82).Output);
+				  retval.trySt.Catch = ((ZmScriptParser.FinallyClauseReturn)finallyClause82).Output;
 				}
 
 				}

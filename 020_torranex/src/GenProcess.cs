@@ -25,7 +25,7 @@ namespace torranex
             List<GenCodeLanguageSet> listLanguageSet = new List<GenCodeLanguageSet>();
             List<GenCodeUILanguageSet> listUILanguageSet = new List<GenCodeUILanguageSet>();
             //保存语种设置
-            SysProject sysProject = EV.CurProject;
+            SysProject sysProject = AppEnvironment.CurProject;
             LanguagePathType type = ProjectConfig.ReadLanguagePathType(sysProject);
             // Both language lists are still empty here, and LoadData below receives the same two
             // lists after they are saved for the current project.

@@ -7,6 +7,7 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
 using com.jalvanix.ixritec.appcom.common.framework;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 
 namespace torranex

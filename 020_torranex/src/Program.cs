@@ -17,6 +17,7 @@ using QuanoTec.Util.Com;
 using QuanoTec.ZmTemplate.Configuration;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.pluginImpl;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace torranex
 {

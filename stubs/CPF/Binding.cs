@@ -22,10 +22,11 @@ namespace CPF
 
     public class Binding
     {
-        internal UIElement Owner;
+        internal CpfObject Owner;
         internal object explicitSource;
         internal Func<UIElement, UIElement> sourceFind;
         INotifyPropertyChanged watched;
+        PropertyChangedEventHandler handler;
         bool updating;
 
         public string TargetPropertyName { get; internal set; }
@@ -36,12 +37,20 @@ namespace CPF
         public Action<Binding, object, Exception> SourceToTargetError { get; set; }
         public Action<Binding, object, Exception> TargetToSourceError { get; set; }
 
+        public string Path { get => SourcePropertyName; set => SourcePropertyName = value; }
+        public BindingMode Mode { get => BindingMode; set => BindingMode = value; }
+        public string StringFormat { get; set; }
+        public object Converter { get; set; }
+        public object ConverterParameter { get; set; }
+        public object FallbackValue { get; set; }
+        public object TargetNullValue { get; set; }
+
         public object Source
         {
             get
             {
                 if (explicitSource != null) return explicitSource;
-                if (sourceFind != null) return sourceFind(Owner);
+                if (sourceFind != null) return sourceFind(Owner as UIElement);
                 return Owner?.DataContext;
             }
         }
@@ -49,14 +58,15 @@ namespace CPF
         /// <summary>Re-reads the source (after the DataContext changed) and watches it.</summary>
         internal void Attach()
         {
-            if (watched != null) watched.PropertyChanged -= SourceChanged;
+            if (watched != null) watched.PropertyChanged -= handler;
             watched = null;
             var src = Source;
             if (src == null) return;
             if (BindingMode != BindingMode.OneTime && src is INotifyPropertyChanged n)
             {
                 watched = n;
-                n.PropertyChanged += SourceChanged;
+                handler ??= SourceChanged;
+                n.PropertyChanged += handler;
             }
             if (BindingMode == BindingMode.OneWayToSource)
                 UpdateSource();
@@ -81,6 +91,8 @@ namespace CPF
             {
                 v = GetMember(src, SourcePropertyName);
                 if (Convert != null) v = Convert(v);
+                if (v == null && TargetNullValue != null) v = TargetNullValue;
+                if (!string.IsNullOrEmpty(StringFormat)) v = string.Format(StringFormat, v);
                 updating = true;
                 Owner.SetPropertyValue(TargetPropertyName, v);
             }
@@ -149,10 +161,10 @@ namespace CPF
     /// <summary>The bindings of one element; filled by collection initializers.</summary>
     public class Bindings : IEnumerable<Binding>
     {
-        readonly UIElement owner;
+        readonly CpfObject owner;
         readonly List<Binding> list = new List<Binding>();
 
-        internal Bindings(UIElement owner) { this.owner = owner; }
+        internal Bindings(CpfObject owner) { this.owner = owner; }
 
         public Binding Add(string propertyName, string sourcePropertyName)
         {
@@ -198,6 +210,12 @@ namespace CPF
             });
         }
 
+        public Binding Add(string propertyName, Binding b)
+        {
+            b.TargetPropertyName = propertyName;
+            return Add(b);
+        }
+
         Binding Add(Binding b)
         {
             b.Owner = owner;
@@ -240,6 +258,15 @@ namespace CPF
         internal object Resolve(object sender, object args) => index == 1 ? sender : index == 0 ? args : null;
     }
 
+    /// <summary>A command written as an object: event name, method name and its arguments.</summary>
+    public class Command
+    {
+        public string EventName { get; set; }
+        public string Method { get; set; }
+        public object Target { get; set; }
+        public List<object> CommandParameters { get; } = new List<object>();
+    }
+
     public class CommandDescribe
     {
         public string EventName { get; internal set; }
@@ -253,10 +280,10 @@ namespace CPF
     /// <summary>The commands of one element, keyed by event name.</summary>
     public class Commands : IEnumerable<CommandDescribe>
     {
-        readonly UIElement owner;
+        readonly CpfObject owner;
         readonly List<CommandDescribe> list = new List<CommandDescribe>();
 
-        internal Commands(UIElement owner) { this.owner = owner; }
+        internal Commands(CpfObject owner) { this.owner = owner; }
 
         public void Add(string eventName, string methodName)
         {
@@ -273,6 +300,11 @@ namespace CPF
             list.Add(new CommandDescribe { EventName = eventName, MethodName = methodName, Find = find, Parameters = parameters ?? new object[0] });
         }
 
+        public void Add(Command command)
+        {
+            list.Add(new CommandDescribe { EventName = command.EventName, MethodName = command.Method, Target = command.Target, Parameters = command.CommandParameters.ToArray() });
+        }
+
         public void Add(string eventName, Action<CpfObject, object> action)
         {
             list.Add(new CommandDescribe { EventName = eventName, Action = action });
@@ -287,7 +319,7 @@ namespace CPF
             {
                 if (c.Action != null) { c.Action(owner, args); continue; }
                 var ps = c.Parameters.Select(p => p is CommandParameter cp ? cp.Resolve(sender, args) : p).ToList();
-                object target = c.Target ?? (c.Find != null ? c.Find(owner) : owner.CommandContext);
+                object target = c.Target ?? (c.Find != null ? c.Find(owner as UIElement) : owner.CommandContext);
                 var m = FindMethod(target, c.MethodName, ps.Count);
                 if (m == null && c.Target != null)
                 {

@@ -25,7 +25,43 @@ namespace CPF
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         readonly object sync = new object();
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        Bindings bindings;
+        Commands commands;
+
+        PropertyChangedEventHandler notifyChanged;
+
+        /// <summary>Raised after a property changes, with its old and new value.</summary>
+        public event EventHandler<CPFPropertyChangedEventArgs> PropertyChanged;
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add => notifyChanged += value;
+            remove => notifyChanged -= value;
+        }
+
+        [NotCpfProperty]
+        public Bindings Bindings => bindings ??= new Bindings(this);
+
+        [NotCpfProperty]
+        public Commands Commands => commands ??= new Commands(this);
+
+        /// <summary>The object bindings read from by member name.</summary>
+        public virtual object DataContext
+        {
+            get => GetValue("DataContext");
+            set { SetValue(value, "DataContext"); AttachBindings(); }
+        }
+
+        /// <summary>The object commands call methods on by name.</summary>
+        public virtual object CommandContext
+        {
+            get => GetValue("CommandContext");
+            set => SetValue(value, "CommandContext");
+        }
+
+        internal void AttachBindings() => bindings?.AttachAll();
+
+        internal void InvokeCommands(string eventName, object sender, object args) => commands?.Invoke(eventName, sender, args);
 
         public T GetValue<T>([CallerMemberName] string propertyName = null)
         {
@@ -104,7 +140,7 @@ namespace CPF
 
         protected virtual void OnPropertyChanged(string propertyName, object oldValue, object newValue, PropertyMetadataAttribute propertyMetadata)
         {
-            RaisePropertyChanged(propertyName);
+            RaisePropertyChanged(propertyName, oldValue, newValue);
             foreach (var m in ChangedMethods(GetType(), propertyName))
             {
                 var ps = m.GetParameters();
@@ -119,11 +155,27 @@ namespace CPF
         /// <summary>Raises change notification for a property, e.g. a [Computed] one.</summary>
         public void RaisePropertyChanged(string propertyName)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            var v = GetPropertyValue(propertyName);
+            RaisePropertyChanged(propertyName, v, v);
+        }
+
+        void RaisePropertyChanged(string propertyName, object oldValue, object newValue)
+        {
+            PropertyChanged?.Invoke(this, new CPFPropertyChangedEventArgs(propertyName, oldValue, newValue));
+            notifyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            bindings?.TargetChanged(propertyName);
+        }
+
+        static readonly ConcurrentDictionary<Type, OverrideMetadata> overrides = new();
+
+        protected virtual void OnOverrideMetadata(OverrideMetadata overridePropertys)
+        {
         }
 
         object GetDefaultValue(string propertyName)
         {
+            var o = overrides.GetOrAdd(GetType(), t => { var m = new OverrideMetadata(); OnOverrideMetadata(m); return m; });
+            if (o.TryGet(propertyName, out var om)) return om.DefaultValue;
             var p = FindProperty(GetType(), propertyName);
             var meta = p?.GetCustomAttribute<PropertyMetadataAttribute>();
             if (meta != null) return meta.DefaultValue;
@@ -136,8 +188,7 @@ namespace CPF
             IsDisposed = true;
         }
 
-        [NotCpfProperty]
-        public bool IsDisposed { get; private set; }
+        internal bool IsDisposed { get; private set; }
 
         static readonly ConcurrentDictionary<(Type, string), PropertyInfo> propertyCache = new();
         static readonly ConcurrentDictionary<(Type, string), string[]> computedCache = new();
@@ -189,6 +240,25 @@ namespace CPF
         }
     }
 
+    public class CPFPropertyChangedEventArgs : EventArgs
+    {
+        public CPFPropertyChangedEventArgs(string propertyName, object oldValue, object newValue)
+        {
+            PropertyName = propertyName; OldValue = oldValue; NewValue = newValue;
+        }
+        public string PropertyName { get; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+    }
+
+    /// <summary>Per-type default values that replace those of the base type's properties.</summary>
+    public class OverrideMetadata
+    {
+        readonly Dictionary<string, PropertyMetadataAttribute> map = new Dictionary<string, PropertyMetadataAttribute>();
+        public void Override(string propertyName, PropertyMetadataAttribute metadata) => map[propertyName] = metadata;
+        internal bool TryGet(string propertyName, out PropertyMetadataAttribute metadata) => map.TryGetValue(propertyName, out metadata);
+    }
+
     /// <summary>A property whose value is computed from others; raised again when they change.</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method, AllowMultiple = true)]
     public class ComputedAttribute : Attribute
@@ -217,5 +287,24 @@ namespace CPF
     {
         public PropertyChangedAttribute(string propertyName) { PropertyName = propertyName; }
         public string PropertyName { get; }
+    }
+}
+
+namespace CPF.Design
+{
+    /// <summary>The style sheet a designer loads for a control shown alone; unused at run time.</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class DesignerLoadStyleAttribute : Attribute
+    {
+        public DesignerLoadStyleAttribute(string url) { Url = url; }
+        public string Url { get; }
+    }
+}
+
+namespace CPF.Mvvm
+{
+    /// <summary>The base of view models: a CpfObject with change notification.</summary>
+    public class ViewModelBase : CpfObject
+    {
     }
 }

@@ -10,9 +10,6 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.AspNetCore.Mvc.ViewFeatures.Buffers;
     using QuanoTec.Toolkit;
-    using QuanoTec.Toolkit.Basic;
-    using QuanoTec.HttpConfigmanage;
-    using QuanoTec.Toolkit.Admin;
     using QuanoTec.WebStart;
     using QuanoTec.Sys;
 

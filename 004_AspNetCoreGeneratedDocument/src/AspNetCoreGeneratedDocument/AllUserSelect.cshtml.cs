@@ -68,7 +68,6 @@ using QuanoTec.Toolkit;
 #line default
 #line hidden
 #line 2 "E:\cctool-project\service-cctool-web\QuanoTec.WebToolkit\Views\FlowDefine\AllUserSelect.cshtml"
-using QuanoTec.WebToolkit.Utils;
 
 #line default
 #line hidden

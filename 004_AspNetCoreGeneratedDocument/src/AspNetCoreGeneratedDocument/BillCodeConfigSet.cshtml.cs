@@ -63,7 +63,6 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line default
 #line hidden
 #line 2 "E:\cctool-project\service-cctool-web\QuanoTec.WebToolkit\Views\FlowDefine\BillCodeConfigSet.cshtml"
-using QuanoTec.WebToolkit.Utils;
 
 #line default
 #line hidden

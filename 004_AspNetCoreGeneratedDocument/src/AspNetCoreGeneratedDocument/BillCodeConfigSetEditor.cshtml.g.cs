@@ -3,12 +3,6 @@
 namespace AspNetCoreGeneratedDocument
 {
     using QuanoTec.Toolkit;
-    using QuanoTec.Toolkit.Excel;
-    using QuanoTec.Toolkit.Data;
-    using QuanoTec.Toolkit.IO;
-    using QuanoTec.Toolkit.Text;
-    using QuanoTec.Toolkit.Security.Cryptography;
-    using QuanoTec.Toolkit.Office;
     using System;
     using System.Threading.Tasks;
     using Microsoft.AspNetCore.Builder;

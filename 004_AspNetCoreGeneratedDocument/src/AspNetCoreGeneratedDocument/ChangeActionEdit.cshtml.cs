@@ -11,14 +11,12 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line 1 "Areas\Manage\Views\_ViewImports.cshtml"
-using WebDev.Common;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "Areas\Manage\Views\_ViewImports.cshtml"
-using WebDev.Common.Areas.Manage.Models;
 
 #line default
 #line hidden

@@ -50,7 +50,7 @@ namespace AspNetCoreGeneratedDocument
             WriteLiteral("\r\n");
 #nullable restore
 #line 16 "/UIControls/CommonCss.cshtml"
-      if (QuanoTec.Sys.Global.EV.UseMergeLink)
+      if (QuanoTec.Sys.Global.AppEnvironment.UseMergeLink)
     {
 
 #line default

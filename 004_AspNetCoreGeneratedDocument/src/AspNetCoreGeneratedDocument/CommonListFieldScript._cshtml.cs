@@ -11,9 +11,7 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using TalreLio.plugin;
     using QuanoTec.Toolkit;
-    using QuanoTec.Toolkit.Extension;
     using QuanoTec;
 #line hidden
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemMetadataAttribute("Identifier", @"/Views/Shared/CommonListFieldScript.cshtml")]

@@ -9,26 +9,9 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using QuanoTec.Toolkit;
     using QuanoTec.WebToolkit;
-    using SW = QuanoTec.Toolkit.IO;
-    using QuanoTec.Serization;
-    using QuanoTec.Serization.Mapping;
-    using QuanoTec.Extranstion.SysMan.Manger;
-    using QuanoTec.Sys.Base.Config;
-    using QuanoTec.Sys.Base.Manager;
-    using QuanoTec.Sys.Manger;
     using QuanoTec.Sys.Model;
-    using Quanotec.Sys.Base;
-    using TalreLio.pluginImpl;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Extranstion;
-    using QuanoTec.Extranstion.Model;
-    using QuanoTec.Extranstion.EntityBase.Models.TableModels;
-    using QuanoTec.Extranstion.FormsEngine.Base.Models;
-    using QuanoTec.Util.DataModel;
-    using QuanoTec.Util.NetWeb;
-    using QuanoTec.WebStart.ControllerBase;
     using QuanoTec.WebStart;
-    using QuanoTec.Sys.Resources.UtilResource;
     using Microsoft.AspNetCore.Session;
     using QuanoTec.WebStart.Helpers;
 

@@ -506,7 +506,7 @@ DefineSection("Scripts", async() => {
 #nullable restore
 #line 262 "C:\Source\Models\QuanoTec.Models.Web\WebStart\Views\Database\DatabaseEdit.cshtml"
          }
-        else if (QuanoTec.Sys.Global.EV.IsDebug)
+        else if (QuanoTec.Sys.Global.AppEnvironment.IsDebug)
         {
 
 #line default

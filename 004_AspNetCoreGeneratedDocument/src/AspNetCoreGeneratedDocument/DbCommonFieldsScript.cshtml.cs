@@ -18,14 +18,12 @@ using QuanoTec.WebToolkit;
 #nullable disable
 #nullable restore
 #line 2 "E:\gitstore\quanotec\pages\web\Views\_ViewImports.cshtml"
-using QuanoTec.Toolkit.DynamicDb;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "E:\gitstore\quanotec\pages\web\Views\_ViewImports.cshtml"
-using QuanoTec.WebToolkit.DynamicDb;
 
 #line default
 #line hidden

@@ -10,7 +10,6 @@ namespace AspNetCoreGeneratedDocument
     using System.Text.Encodings.Web;
     using System.Threading.Tasks;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Toolkit.Config;
     
     /// <summary>
     /// Lists the tables and views of one database. Every entry gets a view link; only tables also

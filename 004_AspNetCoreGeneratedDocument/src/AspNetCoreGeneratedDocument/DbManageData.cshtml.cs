@@ -9,7 +9,6 @@ namespace AspNetCoreGeneratedDocument
     using System.Text.Encodings.Web;
     using System.Threading.Tasks;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Toolkit.Config;
     
     /// <summary>
     /// Shell page for editing a table's data. It renders an add button and an empty content box,

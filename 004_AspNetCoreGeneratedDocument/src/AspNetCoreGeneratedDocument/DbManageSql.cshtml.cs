@@ -9,7 +9,6 @@ namespace AspNetCoreGeneratedDocument
     using System.Text.Encodings.Web;
     using System.Threading.Tasks;
     using QuanoTec.Sys.Resources;
-    using QuanoTec.Toolkit.Config;
     
     /// <summary>
     /// SQL editor. It posts the typed statement together with dbsno, then shows the status, the

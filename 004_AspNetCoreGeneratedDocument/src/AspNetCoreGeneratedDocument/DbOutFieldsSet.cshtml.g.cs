@@ -13,22 +13,18 @@ using System.Text.Encodings.Web;
 #line default
 #line hidden
 #line 5 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.Sys.Web;
 
 #line default
 #line hidden
 #line 6 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.Sys.IO;
 
 #line default
 #line hidden
 #line 7 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.BP.En;
 
 #line default
 #line hidden
 #line 8 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.BP.Sys;
 
 #line default
 #line hidden
@@ -43,12 +39,10 @@ using QuanoTec.Sys;
 #line default
 #line hidden
 #line 11 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.Sys.DataAccess;
 
 #line default
 #line hidden
 #line 12 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\DbOutFieldsSet.cshtml"
-using QuanoTec.Sys.Collections;
 
 #line default
 #line hidden

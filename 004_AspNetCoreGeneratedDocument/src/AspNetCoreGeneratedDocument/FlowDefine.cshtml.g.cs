@@ -13,12 +13,10 @@ using System.Text.Encodings.Web;
 #line default
 #line hidden
 #line 4 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\FlowDefine.cshtml"
-using QuanoTec.Sys.Web;
 
 #line default
 #line hidden
 #line 5 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\FlowDefine.cshtml"
-using QuanoTec.Sys.IO;
 
 #line default
 #line hidden
@@ -33,7 +31,6 @@ using QuanoTec.Sys;
 #line default
 #line hidden
 #line 8 "E:\QuanoTec8.0_Publish\报表平台BS\Views\FlowDefine\FlowDefine.cshtml"
-using QuanoTec.Sys.DataAccess;
 
 #line default
 #line hidden

@@ -27,13 +27,11 @@ using QuanoTec.WebStart.Controllers;
 #line hidden
 #nullable disable
 #nullable restore
-using TalreLio.zmbase;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
-using TalreLio.pluginImpl;
 
 #line default
 #line hidden

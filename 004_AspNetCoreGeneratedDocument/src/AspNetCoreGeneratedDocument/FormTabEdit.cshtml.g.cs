@@ -19,7 +19,6 @@ using QuanoTec.WebStart.Helpers;
     using global::Microsoft.AspNetCore.Mvc.TagHelpers;
 #nullable restore
 #line 3 "D:\Projects\QuanoTec.WebApp\Views\Form\FormTabEdit.cshtml"
-using QuanoTec.Parameter;
 
 #line default
 #line hidden

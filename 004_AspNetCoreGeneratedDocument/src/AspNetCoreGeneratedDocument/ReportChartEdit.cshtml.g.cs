@@ -72,20 +72,18 @@ using QuanoTec.WebStart.Controllers
     ;
 #nullable restore
 #line (10,1)-(10,37) 10 "/C/Projects/Core/QuanoTec.WebStart/Views/_ViewImports.cshtml"
-using QuanoTec.WebStart.App_Code.Controllers
+
 
 #line default
 #line hidden
 #nullable disable
-    ;
 #nullable restore
 #line (11,1)-(11,35) 11 "/C/Projects/Core/QuanoTec.WebStart/Views/_ViewImports.cshtml"
-using QuanoTec.WebStart.App_Code.Manager
+
 
 #line default
 #line hidden
 #nullable disable
-    ;
 #nullable restore
 #line (1,1)-(1,29) 13 "/C/Projects/Core/QuanoTec.WebStart/Views/_ViewImports.cshtml"
 using QuanoTec.WebStart.Helpers

@@ -14,7 +14,6 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc.TagHelpers;
 #nullable restore
 #line 1 "D:\Projects\QuanoTec.WebApp\Views\Form\SubForm.cshtml"
-using QuanoTec.Parameter;
 
 #line default
 #line hidden

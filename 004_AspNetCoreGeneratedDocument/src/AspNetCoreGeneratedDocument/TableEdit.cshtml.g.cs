@@ -424,7 +424,7 @@ using QuanoTec.WebToolkit;
 ");
 #nullable restore
 #line 312 "E:\VS2022_Projects\QuanoTec.DesignerApi.25120101\21.1\Views\Database\TableEdit.cshtml"
-                if (QuanoTec.Sys.Global.EV.IsDebug)
+                if (QuanoTec.Sys.Global.AppEnvironment.IsDebug)
                 {
 
 #line default

@@ -25,37 +25,30 @@ using Newtonsoft.Json;
 #line default
 #line hidden
 #line 5 "XXXXXX"
-using QuanoTec.Code.Business;
 
 #line default
 #line hidden
 #line 6 "XXXXXX"
-using QuanoTec.Code.Models;
 
 #line default
 #line hidden
 #line 7 "XXXXXX"
-using QuanoTec.Config.Model;
 
 #line default
 #line hidden
 #line 8 "XXXXXX"
-using QuanoTec.Language;
 
 #line default
 #line hidden
 #line 9 "XXXXXX"
-using QuanoTec.Model;
 
 #line default
 #line hidden
 #line 10 "XXXXXX"
-using QuanoTec.Sys.Business;
 
 #line default
 #line hidden
 #line 11 "XXXXXX"
-using QuanoTec.Sys.Entity;
 
 #line default
 #line hidden
@@ -65,17 +58,14 @@ using QuanoTec.Sys.Model;
 #line default
 #line hidden
 #line 13 "XXXXXX"
-using QuanoTec.Sys.Util;
 
 #line default
 #line hidden
 #line 14 "XXXXXX"
-using QuanoTec.Toolkit.Model;
 
 #line default
 #line hidden
 #line 15 "XXXXXX"
-using QuanoTec.Toolkit.Util;
 
 #line default
 #line hidden
@@ -85,7 +75,6 @@ using QuanoTec.Util;
 #line default
 #line hidden
 #line 17 "XXXXXX"
-using QuanoTec.WebArt;
 
 #line default
 #line hidden
@@ -100,37 +89,30 @@ using QuanoTec.WebToolkit;
 #line default
 #line hidden
 #line 20 "XXXXXX"
-using QuanoTec.WebToolkit.Controllers;
 
 #line default
 #line hidden
 #line 21 "XXXXXX"
-using QuanoTec.WebToolkit.Mvc;
 
 #line default
 #line hidden
 #line 22 "XXXXXX"
-using QuanoTec.WebToolkit.Scripts;
 
 #line default
 #line hidden
 #line 23 "XXXXXX"
-using QuanoTec.WebToolkit.SkinMag.Model;
 
 #line default
 #line hidden
 #line 24 "XXXXXX"
-using QuanoTec.WebToolkit.Util;
 
 #line default
 #line hidden
 #line 25 "XXXXXX"
-using QuanoTec.WebToolkit.Util.QueryMaker;
 
 #line default
 #line hidden
 #line 26 "XXXXXX"
-using QuanoTec.WebToolkit.Util.Security;
 
 #line default
 #line hidden
@@ -142,7 +124,6 @@ using QuanoTec.WebToolkit.Util.Security;
     using global::Microsoft.AspNetCore.Mvc.Razor;
     using QuanoTec.Sys.Global;
 #line 27 "/Users/QuanoTec/Documents/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/GenDoc.cshtml"
-using QuanoTec.Runtime;
 
 #line default
 #line hidden
@@ -172,7 +153,7 @@ using QuanoTec.Runtime;
     SysProject CurProject = ViewData["CurProject"] as SysProject;
     string sbrMsg = ViewData["sbrMsg"] as string;
     // Read once per render, and it picks which of the two banners below is shown.
-    bool CurRequestMonitor = EV.CurRequestMonitor;
+    bool CurRequestMonitor = AppEnvironment.CurRequestMonitor;
 
 #line default
 #line hidden

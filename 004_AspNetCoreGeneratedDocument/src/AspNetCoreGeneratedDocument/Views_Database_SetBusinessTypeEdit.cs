@@ -14,23 +14,17 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc.Rendering;
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
-    using QuanoTec.WebToolkit.Toolkit.Sys;
 
     using global::QuanoTec.Toolkit;
 
     using global::QuanoTec.Sys.Resources;
 
-    using global::QuanoTec.WebToolkit.Toolkit.Html;
 
-    using global::QuanoTec.Sys.Building;
 
-    using global::TalreLio.pluginImpl.UI.Toolkit;
 
-    using global::QuanoTec.Sys.Ioc;
 
     using global::QuanoTec.WebToolkit;
 
-    using global::QuanoTec.WebToolkit.Toolkit.DB;
 
 #line default
 #line hidden
@@ -42,13 +36,11 @@ namespace AspNetCoreGeneratedDocument
 #line hidden
 #nullable disable
 #nullable restore
-    using QuanoTec.Toolkit.Sys;
 
 #line default
 #line hidden
 #nullable disable
     using Microsoft.AspNetCore.Razor.TagHelpers;
-    using TalreLio.pluginImpl.UI.Layout;
     using QuanoTec.WebStart;
     using QuanoTec.WebStart.Helpers;
     #nullable restore

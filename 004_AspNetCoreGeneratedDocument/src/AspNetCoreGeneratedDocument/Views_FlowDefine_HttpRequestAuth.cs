@@ -18,23 +18,18 @@ using QuanoTec.Toolkit;
 
 #line default
 #line hidden
-using QuanoTec.Toolkit.Db;
 
 #line default
 #line hidden
-using QuanoTec.Toolkit.Db.DTO;
 
 #line default
 #line hidden
-using QuanoTec.Toolkit.Db.Entity;
 
 #line default
 #line hidden
-using QuanoTec.Toolkit.Entity;
 
 #line default
 #line hidden
-using QuanoTec.Toolkit.DynamicConfig;
 
 #line default
 #line hidden
@@ -42,11 +37,9 @@ using QuanoTec.Util;
 
 #line default
 #line hidden
-using QuanoTec.Util.Helpers;
 
 #line default
 #line hidden
-using QuanoTec.Util.Enums;
 
 #line default
 #line hidden

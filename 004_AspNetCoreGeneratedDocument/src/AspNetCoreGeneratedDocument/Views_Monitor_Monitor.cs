@@ -31,7 +31,7 @@ namespace AspNetCoreGeneratedDocument
     var listData=ViewData["listData"] as DataTable;
     // The recording flag is read when the page renders, not taken from ViewData, so the warning
     // always matches the current setting.
-    var bReqMonitor=EV.CurRequestMonitor;
+    var bReqMonitor=QuanoTec.Sys.Global.AppEnvironment.CurRequestMonitor;
     var sbrMsg=ViewData["sbrMsg"] as string;
 
             // getCurId climbs two parents from the clicked link to the row and reads its sno

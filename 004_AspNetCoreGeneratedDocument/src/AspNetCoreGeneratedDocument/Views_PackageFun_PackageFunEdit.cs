@@ -16,14 +16,12 @@ namespace AspNetCoreGeneratedDocument
 
 #nullable restore
 #line 1 "G:\QuanoTecFun\WebStart\Views\PackageFun\PackageFunEdit.cshtml"
-using TalreLio.control;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 2 "G:\QuanoTecFun\WebStart\Views\PackageFun\PackageFunEdit.cshtml"
-using TalreLio.zmQuery;
 
 #line default
 #line hidden

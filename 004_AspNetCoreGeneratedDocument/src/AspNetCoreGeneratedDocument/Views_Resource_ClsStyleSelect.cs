@@ -34,14 +34,12 @@ using QuanoTec.WebStart;
 #nullable disable
 #nullable restore
 #line 5 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\_ViewImports.cshtml"
-using QuanoTec.WebStart.Infrastructure;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 6 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\_ViewImports.cshtml"
-using QuanoTec.WebStart.ViewModels;
 
 #line default
 #line hidden
@@ -83,7 +81,6 @@ using System.ComponentModel.DataAnnotations;
 #nullable disable
 #nullable restore
 #line 12 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\_ViewImports.cshtml"
-using QuanoTec.WebStart.PreBuilt;
 
 #line default
 #line hidden
@@ -118,7 +115,6 @@ using QuanoTec.Sys.Resources;
 #nullable disable
 #nullable restore
 #line 3 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\_ViewImports.cshtml"
-using QuanoTec.Plugins;
 
 #line default
 #line hidden

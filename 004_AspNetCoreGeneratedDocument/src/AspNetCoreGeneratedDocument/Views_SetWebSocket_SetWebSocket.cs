@@ -27,14 +27,12 @@ using QuanoTec.Sys;
     #nullable disable
     #nullable restore
 #line 2 "E:\quanotec5Rep\burro\QuanoTec.WebStart\Views\SetWebSocket\SetWebSocket.cshtml"
-using QuanoTec.Core;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
 #line 3 "E:\quanotec5Rep\burro\QuanoTec.WebStart\Views\SetWebSocket\SetWebSocket.cshtml"
-using QuanoTec.Sys.Interface;
 
 #line default
 #line hidden
@@ -48,7 +46,6 @@ using QuanoTec.Sys.Model;
     #nullable disable
     #nullable restore
 #line 5 "E:\quanotec5Rep\burro\QuanoTec.WebStart\Views\SetWebSocket\SetWebSocket.cshtml"
-using QuanoTec.Enums;
 
 #line default
 #line hidden
@@ -62,14 +59,12 @@ using QuanoTec.Util;
     #nullable disable
     #nullable restore
 #line 7 "E:\quanotec5Rep\burro\QuanoTec.WebStart\Views\SetWebSocket\SetWebSocket.cshtml"
-using QuanoTec.Attr;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
 #line 8 "E:\quanotec5Rep\burro\QuanoTec.WebStart\Views\SetWebSocket\SetWebSocket.cshtml"
-using QuanoTec.BizSys;
 
 #line default
 #line hidden

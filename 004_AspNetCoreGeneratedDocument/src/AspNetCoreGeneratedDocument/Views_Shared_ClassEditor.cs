@@ -37,7 +37,6 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.Extensions.Logging;
     using System.Web;
     using QuanoTec.WebToolkit;
-    using TalreLio.pluginImpl;
 #nullable restore
 using System;
 

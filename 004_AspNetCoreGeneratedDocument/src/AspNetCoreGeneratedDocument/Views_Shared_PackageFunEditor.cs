@@ -17,7 +17,6 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     using Microsoft.Extensions.DependencyInjection;
     using Microsoft.Extensions.Primitives;
-    using QuanoTec.WebToolkit.scriptcmd;
     #line default
     #line hidden
     using global::System;

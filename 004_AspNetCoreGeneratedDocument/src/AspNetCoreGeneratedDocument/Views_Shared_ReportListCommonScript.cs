@@ -6,7 +6,6 @@ namespace AspNetCoreGeneratedDocument
     using QuanoTec.Toolkit;
     
     #line default
-    using QuanoTec.WebToolkit.Enum;
     
     #line default
     using QuanoTec.WebToolkit;

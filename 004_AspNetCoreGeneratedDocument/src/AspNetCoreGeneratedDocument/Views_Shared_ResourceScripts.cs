@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.Razor;
-using QuanoTec.Sys.Mvc;
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -21,7 +20,7 @@ namespace AspNetCoreGeneratedDocument
     var PathName=ViewData["PathName"] as string;
     // bool.ToString() gives "True" or "False"; lowering it yields the JavaScript literal true or
     // false, which is written unquoted into the data block.
-    var canGenImgAndVedio=QuanoTec.Sys.Global.EV.CanGenImgAndVedio.ToString().ToLower();
+    var canGenImgAndVedio=QuanoTec.Sys.Global.AppEnvironment.CanGenImgAndVedio.ToString().ToLower();
 
 #line default
 #line hidden

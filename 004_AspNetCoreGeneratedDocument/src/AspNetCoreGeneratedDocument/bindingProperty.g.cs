@@ -14,7 +14,6 @@ namespace AspNetCoreGeneratedDocument
     using QuanoTec.Toolkit;
     using QuanoTec.WebStart;
     using QuanoTec.WebToolkit;
-    using TalreLio.pluginImpl;
 
     #line default
     #line hidden

@@ -10,19 +10,11 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc;
     using global::Microsoft.AspNetCore.Mvc.Rendering;
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using QuanoTec.Ioc.Mvc;
-    using QuanoTec.Sys.Auth;
-    using QuanoTec.Sys.SysCf;
     using QuanoTec.Sys.Resources;
     using QuanoTec.Util;
-    using QuanoTec.Sys.SamrtForm;
-    using QuanoTec.WebUtil;
     using QuanoTec.WebStart;
     using QuanoTec.WebStart.Helpers;
     using QuanoTec.WebToolkit;
-    using QuanoTec.Resource;
-    using QuanoTec.Sys.Viewer;
-    using QuanoTec.Sys.Parameter;
     using QuanoTec.Sys;
     using global::Microsoft.AspNetCore.Razor.TagHelpers;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemMetadataAttribute("Identifier", "/Views/FreeController/dataProcessEdit.cshtml")]

@@ -17,14 +17,12 @@ using QuanoTec.WebToolkit;
 #nullable disable
 #nullable restore
 #line 2 "E:\ZM_WEB平台\08_00平台应用构建_6.0\01_源代码，运行环境配置_10\TalreLio.WebStart\Views\_ViewImports.cshtml"
-using QuanoTec.WebToolkit.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 3 "E:\ZM_WEB平台\08_00平台应用构建_6.0\01_源代码，运行环境配置_10\TalreLio.WebStart\Views\_ViewImports.cshtml"
-using QuanoTec.WebToolkit.SampleUrlModels;
 
 #line default
 #line hidden

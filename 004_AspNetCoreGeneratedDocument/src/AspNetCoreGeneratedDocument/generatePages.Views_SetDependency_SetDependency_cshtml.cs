@@ -56,14 +56,12 @@ using System.Collections.Generic;
 #nullable disable
 #nullable restore
 #line 8 "D:\MyProject\QuanoTec_VUE_New\ZalriZo\Views\_ViewImports.cshtml"
-using QuanoTec.Sys.Common;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 9 "D:\MyProject\QuanoTec_VUE_New\ZalriZo\Views\_ViewImports.cshtml"
-using QuanoTec.Sys.Web;
 
 #line default
 #line hidden

@@ -134,7 +134,7 @@ namespace QuanoTec.FormLib.CommonTools
             }
 
             int ccount = paramVallist.Count;
-            int oklen = EV.GetLoadedAssemblyLocationList().Count;
+            int oklen = AppEnvironment.GetLoadedAssemblyLocationList().Count;
             Architecture ps = RuntimeInformation.ProcessArchitecture;
             String dec = RuntimeInformation.FrameworkDescription;
             try

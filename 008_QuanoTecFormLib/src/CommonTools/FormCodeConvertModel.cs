@@ -9,6 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using DallaRen;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -101,14 +101,14 @@ namespace QuanoTec.FormLib.CommonTools
             {
                 // The default and custom images share the file name and differ only in folder: the
                 // application folder here, the project's static store parent in the custom path.
-                return Path.Combine(Global.EV.AppDomainPath, "pc_loading.gif");
+                return Path.Combine(Global.AppEnvironment.AppDomainPath, "pc_loading.gif");
             }
         }
         internal string LoadingImageCustomPath
         {
             get
             {
-                return Path.Combine(Global.EV.CurProjectStaticStoreParentPath, "pc_loading.gif");
+                return Path.Combine(Global.AppEnvironment.CurProjectStaticStoreParentPath, "pc_loading.gif");
             }
         }
         [Computed(nameof(CustomLoadingImage))]
@@ -228,14 +228,14 @@ namespace QuanoTec.FormLib.CommonTools
         {
             get
             {
-                return Path.Combine(Global.EV.AppDomainPath, "small_png_icon.png");
+                return Path.Combine(Global.AppEnvironment.AppDomainPath, "small_png_icon.png");
             }
         }
         internal string FormSmallPngImageCustomPath
         {
             get
             {
-                return Path.Combine(Global.EV.CurProjectStaticStoreParentPath, "small_png_icon.png");
+                return Path.Combine(Global.AppEnvironment.CurProjectStaticStoreParentPath, "small_png_icon.png");
             }
         }
         [Computed(nameof(CustomFormSmallPngImage))]
@@ -338,14 +338,14 @@ namespace QuanoTec.FormLib.CommonTools
         {
             get
             {
-                return Path.Combine(Global.EV.AppDomainPath, "app_favicon.ico");
+                return Path.Combine(Global.AppEnvironment.AppDomainPath, "app_favicon.ico");
             }
         }
         internal string AppIcoImageCustomPath
         {
             get
             {
-                return Path.Combine(Global.EV.CurProjectStaticStoreParentPath, "app_favicon.ico");
+                return Path.Combine(Global.AppEnvironment.CurProjectStaticStoreParentPath, "app_favicon.ico");
             }
         }
         [Computed(nameof(CustomAppIcoImage))]
@@ -431,18 +431,18 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         internal void Load()
         {
-            if (Global.EV.CurProject == null)
+            if (Global.AppEnvironment.CurProject == null)
             {
                 lb_dbText = "没有项目";
                 return;
             }
             else
             {
-                lb_dbText = Global.EV.CurProject.Name + " " + Global.EV.CurProject.Title;
+                lb_dbText = Global.AppEnvironment.CurProject.Name + " " + Global.AppEnvironment.CurProject.Title;
             }
 
             //这边加载下末次的配置赋值到窗体得了
-            ZmHash packageConfig = ProjectConfig.ReadPackageConfigHash(Global.EV.CurProject);
+            ZmHash packageConfig = ProjectConfig.ReadPackageConfigHash(Global.AppEnvironment.CurProject);
             // A missing key keeps the constructor default. The CEF runtime flag is stored as an
             // int, and any value above 0 reads as true.
             if (packageConfig.ContainsKey("ExportSetupTypeSelectIndex"))
@@ -460,7 +460,7 @@ namespace QuanoTec.FormLib.CommonTools
 
             // Vendor, website and version come from the in-memory global record, not from the
             // package config.
-            SysGlobal sysGlobal = Global.EV.CurGlobal;
+            SysGlobal sysGlobal = Global.AppEnvironment.CurGlobal;
             Manufacturer = sysGlobal.Manufacturer;
             WebsiteUrl = sysGlobal.WebsiteUrl;
             RunVersionCode = sysGlobal.RunVersionCode;
@@ -477,7 +477,7 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         private bool SaveCurProjectData(ExportSetupConfig config, StringBuilder sbrMsg)
         {
-            SysGlobal g = Global.EV.CurGlobal;
+            SysGlobal g = Global.AppEnvironment.CurGlobal;
             bool isSave = false;
             config.Manufacturer = Manufacturer;
             if (g.Manufacturer != Manufacturer)
@@ -501,7 +501,7 @@ namespace QuanoTec.FormLib.CommonTools
             {
                 // A freshly selected record is updated with just these three fields, so its other
                 // columns keep their stored values.
-                SysGlobal u = Global.EV.SelectSysGlobal();
+                SysGlobal u = Global.AppEnvironment.SelectSysGlobal();
                 u.Manufacturer = g.Manufacturer;
                 u.WebsiteUrl = g.WebsiteUrl;
                 u.RunVersionCode = g.RunVersionCode;
@@ -527,7 +527,7 @@ namespace QuanoTec.FormLib.CommonTools
             hash.Add("ExportSetupHasCefRunTime", HasCefRunTime ? 1 : 0);
             config.HasCefRunTime = HasCefRunTime;
 
-            ProjectConfig.WritePackageConfigHash(hash, Global.EV.CurProject);
+            ProjectConfig.WritePackageConfigHash(hash, Global.AppEnvironment.CurProject);
         }
 
 
@@ -614,7 +614,7 @@ namespace QuanoTec.FormLib.CommonTools
             {
                 try
                 {
-                    if (ExportSetupTool.ExecExportSetup(Global.EV.CultureTag, config, logWriter, Global.EV.CurGlobal, sbrMsg))
+                    if (ExportSetupTool.ExecExportSetup(Global.AppEnvironment.CultureTag, config, logWriter, Global.AppEnvironment.CurGlobal, sbrMsg))
                     {
 
                         System.Diagnostics.Process.Start("explorer.exe", config.ExportOutputPath);
@@ -643,7 +643,7 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         private bool CheckAndSaveData(ExportSetupConfig config, StringBuilder sbrMsg)
         {
-            if (Global.EV.CurProject == null)
+            if (Global.AppEnvironment.CurProject == null)
             {
                 MessageBox.Show("没有可以导出安装打包的项目");
                 return false;

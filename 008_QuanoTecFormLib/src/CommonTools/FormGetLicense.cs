@@ -7,6 +7,7 @@ using QuanoTec.AppConfigs;
 using QuanoTec.AppTools;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -55,16 +55,16 @@ namespace QuanoTec.FormLib.CommonTools
 
         internal void Load()
         {
-            if (QuanoTec.Sys.Global.EV.CurProject == null)
+            if (QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
             {
                 lb_dbText = "没有项目";
             }
             else
             {
                 // Shows the project name and title separated by one space.
-                this.lb_dbText = QuanoTec.Sys.Global.EV.CurProject.Name + " " + QuanoTec.Sys.Global.EV.CurProject.Title;
+                this.lb_dbText = QuanoTec.Sys.Global.AppEnvironment.CurProject.Name + " " + QuanoTec.Sys.Global.AppEnvironment.CurProject.Title;
             }
-            int cultureTag = QuanoTec.Sys.Global.EV.CultureTag;
+            int cultureTag = QuanoTec.Sys.Global.AppEnvironment.CultureTag;
             StringBuilder sbrMsg = new StringBuilder();
             List<SysSetting> retSysSettingList = new List<SysSetting>();
             SysSettingDal sysSettingDal = new SysSettingDal();
@@ -125,7 +125,7 @@ namespace QuanoTec.FormLib.CommonTools
             }
             List<String> dbStrList = new List<string>();
             // Only the main business database is offered, so index 0 is the only valid choice.
-            dbStrList.Add(QuanoTec.Sys.Global.EV.MainBusinessDb.Name);
+            dbStrList.Add(QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.Name);
             this.DatabaseStringList = dbStrList;
             this.DatabaseSelectedIndex = 0;
             PackageCommon(sbrMsg);
@@ -362,7 +362,7 @@ namespace QuanoTec.FormLib.CommonTools
         {
             // Validation runs before any lookup, so a missing project, empty path or missing file
             // never reaches the import.
-            if (QuanoTec.Sys.Global.EV.CurProject == null)
+            if (QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
             {
                 MessageBox.Show($"没有可以替换的项目", window: null);
                 return;
@@ -389,7 +389,7 @@ namespace QuanoTec.FormLib.CommonTools
 
             SysSetDatabase targetDatabase = null;
             SysSetDatabaseDal sysSetDatabaseDal = new SysSetDatabaseDal();
-            SysSetDatabase queryDb = new SysSetDatabase() { Name = QuanoTec.Sys.Global.EV.MainBusinessDb.Name};
+            SysSetDatabase queryDb = new SysSetDatabase() { Name = QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.Name};
             StringBuilder sbrMsg = new StringBuilder();
             // The target database record is looked up by the main business database name, the same
             // single name shown in the database list.
@@ -416,7 +416,7 @@ namespace QuanoTec.FormLib.CommonTools
                 ZmReturnMsg ret = ZmReturnMsg.OkMsg();
                 try
                 {
-                    ret = ExcelImportExportUtil.ImportFunctionData(QuanoTec.Sys.Global.EV.CultureTag, this.txt_importFile, tableApp, tableCategory,
+                    ret = ExcelImportExportUtil.ImportFunctionData(QuanoTec.Sys.Global.AppEnvironment.CultureTag, this.txt_importFile, tableApp, tableCategory,
                             database, formApp, fromCategory, formMaster, appPackageNo, sbrMsg,logWriter);
                 }
                 catch (Exception e)

@@ -121,7 +121,7 @@ new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=556f,MarginTop=310f,C
         [Computed(nameof(CurDbType), nameof(ProjectDbDataSource), nameof(ProjectDbUserName), nameof(ProjectDbUserPwd), nameof(ProjectDbDbName))]
         internal string ProjectDbConStr
         {
-            get { return QuanoTec.Sys.Global.EV.BuildConnStr(CurDbType,  ProjectDbDataSource, ProjectDbDbName, ProjectDbUserName,  ProjectDbUserPwd); }
+            get { return QuanoTec.Sys.Global.AppEnvironment.BuildConnStr(CurDbType,  ProjectDbDataSource, ProjectDbDbName, ProjectDbUserName,  ProjectDbUserPwd); }
         }
 
         internal string ProjectDbDataSource
@@ -333,7 +333,7 @@ new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=556f,MarginTop=310f,C
             mod.MainBusUserName = ProjectDbUserName;
             mod.MainBusUserPwd = ProjectDbUserPwd;
             mod.IsSelectDbName = true;
-            mod.DefaultSqlitePath = QuanoTec.Sys.Global.EV.ProjectPath;
+            mod.DefaultSqlitePath = QuanoTec.Sys.Global.AppEnvironment.ProjectPath;
 
             var retVal = FormSelectDb.NewWin(mod).ShowDialogSync(win);
             // A null result means the selection dialog was cancelled, and every field stays as it

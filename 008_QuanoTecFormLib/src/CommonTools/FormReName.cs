@@ -245,12 +245,12 @@ namespace QuanoTec.FormLib.CommonTools
         {
             // With no project the lists stay empty, so the old name stays blank and saving is
             // refused.
-            if(QuanoTec.Sys.Global.EV.CurProject == null)
+            if(QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
             {
                 lb_dbText = "没有项目";
                 return;
             }
-            lb_dbText = QuanoTec.Sys.Global.EV.CurProject.Name + " " + QuanoTec.Sys.Global.EV.CurProject.Title;
+            lb_dbText = QuanoTec.Sys.Global.AppEnvironment.CurProject.Name + " " + QuanoTec.Sys.Global.AppEnvironment.CurProject.Title;
 
             FillReNameData(0);
         }
@@ -355,7 +355,7 @@ namespace QuanoTec.FormLib.CommonTools
 
         private void saveWin(Window win)
         {
-            if(QuanoTec.Sys.Global.EV.CurProject == null)
+            if(QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
             {
                 MessageBox.Show("没有可以改名的项目");
                 return;
@@ -394,7 +394,7 @@ namespace QuanoTec.FormLib.CommonTools
                 // The row is taken at the same index as the shown item, so the table and list must
                 // not have been refilled separately.
                 string rsNo = QuanoTec.Util.Com.DbUtil.GetRowStringValue(reNameDataTable.Rows[ReNameDataSelectIndex], "sno");
-                bool result = QuanoTec.AppTools.ReNameTool.ExecReName(QuanoTec.Sys.Global.EV.CultureTag, (QuanoTec.AppTools.ReNameBillType)ReNameBillTypeSelectIndex, rsNo, txt_oldText, txt_newText, (QuanoTec.AppTools.ReNameType)ReNameTypeSelectIndex, sbLog);
+                bool result = QuanoTec.AppTools.ReNameTool.ExecReName(QuanoTec.Sys.Global.AppEnvironment.CultureTag, (QuanoTec.AppTools.ReNameBillType)ReNameBillTypeSelectIndex, rsNo, txt_oldText, txt_newText, (QuanoTec.AppTools.ReNameType)ReNameTypeSelectIndex, sbLog);
                 if (result)
                 {
                     MessageBox.Show("操作完成！");

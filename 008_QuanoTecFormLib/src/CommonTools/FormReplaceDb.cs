@@ -8,6 +8,7 @@ using CPF;
 using System.Collections.Generic;
 using System.Text;
 using System;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {
@@ -20,7 +21,7 @@ namespace QuanoTec.FormLib.CommonTools
 			this.Title = "文本替换";
 			this.Width = (CPF.FloatField)750;
 			this.Height = (CPF.FloatField)400;
-			this.Background = (CPF.ViewFill)null;
+			this.Background = (CPF.Drawing.ViewFill)null;
 			CPF.UIElementCollection by = ((CPF.Controls.View)this).Children;
 			FormReplaceDb dc = this;
 			CPF.Controls.Panel e = new CPF.Controls.Panel();

@@ -8,6 +8,7 @@ using QuanoTec.Util.Com;
 using System;
 using QuanoTec.Toolkit.Test;
 using System.Threading;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {
@@ -20,7 +21,7 @@ namespace QuanoTec.FormLib.CommonTools
 			this.Title = "Sql替换";
 			this.Width = (CPF.FloatField)750;
 			this.Height = (CPF.FloatField)400;
-			this.Background = (CPF.ViewFill)null;
+			this.Background = (CPF.Drawing.ViewFill)null;
 			CPF.UIElementCollection s = ((CPF.Controls.View)this).Children;
 			FormReplaceSql @as = this;
 			CPF.Controls.Panel e = new CPF.Controls.Panel();

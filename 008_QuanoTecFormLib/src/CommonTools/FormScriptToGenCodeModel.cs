@@ -17,6 +17,7 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Flow;
 using QuanoTec.Sys.Core;
 using QuanoTec.Design;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -19,7 +19,7 @@ namespace QuanoTec.FormLib.CommonTools
             {
                 Width = "100%",
                 Height = "100%",
-                children =
+                Children =
                 {
 
 
@@ -36,11 +36,11 @@ namespace QuanoTec.FormLib.CommonTools
                                             Width ="100%",
                                             Height = "100%",
 
-                                            children =
+                                            Children =
                                             {
 
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 20, Classes = "oneLine",Height =38,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "当前项目"
@@ -53,7 +53,7 @@ namespace QuanoTec.FormLib.CommonTools
                                                     }
                                                 },
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 60, Classes = "oneLine",Height =38,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "下载并安装",
@@ -74,7 +74,7 @@ namespace QuanoTec.FormLib.CommonTools
                                                     }
                                                 },
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 100, Classes = "oneLine",Height =38,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "wix bin路径"
@@ -84,7 +84,7 @@ namespace QuanoTec.FormLib.CommonTools
                                                     }
                                                 },
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 140, Classes = "oneLine",Height =38,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "官方网址"
@@ -100,7 +100,7 @@ namespace QuanoTec.FormLib.CommonTools
                                                     }
                                                 },
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 180, Classes = "oneLine",Height =38,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "开源仓库地址"
@@ -116,7 +116,7 @@ namespace QuanoTec.FormLib.CommonTools
                                                     }
                                                 },
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 220, Classes = "oneLine",Height =60,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "关于WiX Toolset"
@@ -147,11 +147,11 @@ namespace QuanoTec.FormLib.CommonTools
                                             Width ="100%",
                                             Height = "100%",
 
-                                            children =
+                                            Children =
                                             {
 
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 20, Classes = "oneLine",Height =600,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "点击官方社区下载 如右图 选择wix314.exe下载，由于官方社区在国外，下载不成功的话请选择易构镜像下载",Width=200
@@ -172,11 +172,11 @@ namespace QuanoTec.FormLib.CommonTools
                                             Width ="100%",
                                             Height = "100%",
 
-                                            children =
+                                            Children =
                                             {
 
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 20, Classes = "oneLine",Height =600,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "点击下载的wix314.exe进行安装，选择右图中的install,安装完成以后点击Exit退出",Width=200
@@ -198,11 +198,11 @@ namespace QuanoTec.FormLib.CommonTools
                                             Width ="100%",
                                             Height = "100%",
 
-                                            children =
+                                            Children =
                                             {
 
                                                 new Panel(){ IsGroup = true, MarginLeft = 19, MarginTop = 20, Classes = "oneLine",Height =600,Width = 1000,
-                                                    children={
+                                                    Children={
                                                         new TextBlock()
                                                         {
                                                             Classes = "label",MarginLeft = 7,Text = "安装完成后 复制bin路径 (一般情况下会安装到此位置：C:\\Program Files (x86)\\WiX Toolset v3.14\\bin) 到易构WiX Toolset设置bin路径位置",Width=200

@@ -20,12 +20,12 @@ namespace QuanoTec.FormLib.CommonTools
 
         internal void Load()
         {
-            if (QuanoTec.Sys.Global.EV.CurProject == null)
+            if (QuanoTec.Sys.Global.AppEnvironment.CurProject == null)
             { lb_dbText = "没有项目"; }
             else
             {
                 // For example, name "P1" and title "Demo" show as "P1 Demo".
-                lb_dbText = QuanoTec.Sys.Global.EV.CurProject.Name + " " + QuanoTec.Sys.Global.EV.CurProject.Title;
+                lb_dbText = QuanoTec.Sys.Global.AppEnvironment.CurProject.Name + " " + QuanoTec.Sys.Global.AppEnvironment.CurProject.Title;
             }
 
             WixToolsetBinPath = ExportSetupTool.GetToolPathOrDefault();
@@ -67,7 +67,7 @@ namespace QuanoTec.FormLib.CommonTools
         {
             // Elsewhere UseShellExecute is set because .NET defaults it to false, and a URL cannot
             // be started as an executable.
-            if (Sys.Global.EV.IsWindows)
+            if (Sys.Global.AppEnvironment.IsWindows)
             {
                 System.Diagnostics.Process.Start("explorer.exe", url);
             }

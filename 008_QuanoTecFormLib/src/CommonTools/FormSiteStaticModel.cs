@@ -14,6 +14,7 @@ using QuanoTec.Toolkit;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Core;
 using com.jalvanix.ixritec.appcom.constant;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -1,5 +1,6 @@
 using CPF;
 using CPF.Controls;
+using ViewModel = QuanoTec.FormLib.CommonTools.FormSiteStaticParamModel;
 
 namespace QuanoTec.FormLib.CommonTools
 {/// <summary>

@@ -205,7 +205,7 @@ namespace QuanoTec.FormLib.CommonTools
                 StringBuilder buf = new StringBuilder();
                 Dictionary<string, object> param = new Dictionary<string, object>();
                 var tableSql = new SysSetTable() { Name = "select * from " + curTable };
-                if (!PhysicalFactory.FillTableBySchemaCore(ref tableSql, Sys.Global.EV.MainBusinessDb, param, ref buf, true, false))
+                if (!PhysicalFactory.FillTableBySchemaCore(ref tableSql, Sys.Global.AppEnvironment.MainBusinessDb, param, ref buf, true, false))
                 {
                     return;
                 }
@@ -264,15 +264,15 @@ namespace QuanoTec.FormLib.CommonTools
         }
 
 
-        private void cb_GenType_SelectedIndexChanged(object sender, EventArgs e)
+        internal void cb_GenType_SelectedIndexChanged(object sender, EventArgs e)
         {
             onGenRefreshDataType();
         }
-        private void cb_UpdateColumn_SelectedIndexChanged(object sender, EventArgs e)
+        internal void cb_UpdateColumn_SelectedIndexChanged(object sender, EventArgs e)
         {
             onGenRefreshDataType();
         }
-        private void cb_UpdateFieldType_SelectedIndexChanged(object sender, EventArgs e)
+        internal void cb_UpdateFieldType_SelectedIndexChanged(object sender, EventArgs e)
         {
             onGenRefreshDataType();
         }
@@ -317,13 +317,13 @@ namespace QuanoTec.FormLib.CommonTools
 
 
 
-        private void cb_TableSelect_SelectedIndexChanged(object sender, EventArgs e)
+        internal void cb_TableSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             onTableChanged();
         }
         private void FillTables()
         {
-            TableItemList = PhysicalFactory.GetAllTables(Sys.Global.EV.MainBusinessDb);
+            TableItemList = PhysicalFactory.GetAllTables(Sys.Global.AppEnvironment.MainBusinessDb);
         }
         /// <summary>
         /// The order of each list fixes the indices tested elsewhere. Parameter type: 0 fixed, 1
@@ -371,7 +371,7 @@ namespace QuanoTec.FormLib.CommonTools
         {
             get
             {
-                if (!Sys.Global.EV.useAi || string.IsNullOrEmpty(InitJsonConfig))
+                if (!Sys.Global.AppEnvironment.useAi || string.IsNullOrEmpty(InitJsonConfig))
                 {
                     return Visibility.Hidden;
                 }

@@ -7,6 +7,7 @@ using CPF.Controls;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 namespace QuanoTec.FormLib.CommonTools
 {
     /// <summary>

@@ -165,7 +165,7 @@ namespace QuanoTec.FormLib.CommonTools
         internal void ConfigInit()
         {
             // This needs EV.CurProject to be set, because the project is looked up by its id.
-            var prj = new ProjectTool().GetProject(EV.CurProject.getProjectId());
+            var prj = new ProjectTool().GetProject(AppEnvironment.CurProject.getProjectId());
             var tool = new SoftInitTool();
             config=tool.InitConfigFromProject(prj);
           

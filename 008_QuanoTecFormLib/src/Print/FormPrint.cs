@@ -272,12 +272,12 @@ namespace QuanoTec.FormLib.Print
         {
             // doFindOrReplace checks the project again, because it may change after this label is
             // set.
-            if (Global.EV.CurProject == null)
+            if (Global.AppEnvironment.CurProject == null)
             {
                 this.lb_dbText = "没有项目";
                 return;
             }
-            this.lb_dbText = Global.EV.CurProject.Name + " " + Global.EV.CurProject.Title;
+            this.lb_dbText = Global.AppEnvironment.CurProject.Name + " " + Global.AppEnvironment.CurProject.Title;
 
         }
 
@@ -410,7 +410,7 @@ namespace QuanoTec.FormLib.Print
         /// <param name="win"></param>
         void doFindOrReplace(Window win, bool isfind)
         {
-            if (Global.EV.CurProject == null)
+            if (Global.AppEnvironment.CurProject == null)
             {
                 MessageBox.Show("没有可以打印的项目", null, null);
                 return;
@@ -450,12 +450,12 @@ namespace QuanoTec.FormLib.Print
                 // then the runtime database, with the same dictionary and log builder.
                 if (PrintTypeSelectIndex == 0 || PrintTypeSelectIndex == 2) {
                     //配置库
-                    ConfigDbReplaceTool.ReplaceCfgDb(Global.EV.PRIMARY_DB, dc, sb, FromLogWriter, isfind);
+                    ConfigDbReplaceTool.ReplaceCfgDb(Global.AppEnvironment.PRIMARY_DB, dc, sb, FromLogWriter, isfind);
                 }
                 if (PrintTypeSelectIndex == 1 || PrintTypeSelectIndex == 2)
                 {
                     //运行库
-                    ConfigDbReplaceTool.ReplaceCfgDb(Global.EV.MainBusinessDb, dc, sb, FromLogWriter, isfind);
+                    ConfigDbReplaceTool.ReplaceCfgDb(Global.AppEnvironment.MainBusinessDb, dc, sb, FromLogWriter, isfind);
                 }
                 
 

@@ -224,10 +224,10 @@ namespace QuanoTec.FormLib.Tests
             var hisFileList = new List<string>();
 
             createTypeList.Add("新建--软件名称:");
-            if (System.IO.Directory.Exists(QuanoTec.Sys.Global.EV.fastCreatePath))
+            if (System.IO.Directory.Exists(QuanoTec.Sys.Global.AppEnvironment.fastCreatePath))
             {
                 //文件夹下面文件信息
-                var dirInfo = new System.IO.DirectoryInfo(QuanoTec.Sys.Global.EV.fastCreatePath);
+                var dirInfo = new System.IO.DirectoryInfo(QuanoTec.Sys.Global.AppEnvironment.fastCreatePath);
 
                 //匹配文件夹下的所有json文件信息
                 foreach (System.IO.FileInfo file in dirInfo.GetFiles("*.json")) //这个只匹配文件
@@ -774,7 +774,7 @@ namespace QuanoTec.FormLib.Tests
             var title = Name!;
             // The timestamp down to milliseconds gives each export its own file name.
             var fileName = title + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".xlsx";
-            var filePath = System.IO.Path.Combine(QuanoTec.Sys.Global.EV.tempPath, fileName);
+            var filePath = System.IO.Path.Combine(QuanoTec.Sys.Global.AppEnvironment.tempPath, fileName);
             //文档头
             var headerData = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
             // The keys name the MenuFunData fields written by writeToexcelData, and the values are
@@ -833,7 +833,7 @@ namespace QuanoTec.FormLib.Tests
 
         private void btn_Start_Click(FastCreateFun win)
         {
-            if (!QuanoTec.Sys.Global.EV.useAi)
+            if (!QuanoTec.Sys.Global.AppEnvironment.useAi)
             {
                 MessageBox.Show("需要先开启AI功能！");
                 return;
@@ -957,7 +957,7 @@ namespace QuanoTec.FormLib.Tests
             savedata.Add("aiMessages", aiMessages);
 
 
-            var saveTo = QuanoTec.Sys.Global.EV.fastCreatePath;
+            var saveTo = QuanoTec.Sys.Global.AppEnvironment.fastCreatePath;
 
             if (!System.IO.Directory.Exists(saveTo))
             {
@@ -999,7 +999,7 @@ namespace QuanoTec.FormLib.Tests
             if (QuanoTec.Util.AiUtil.CheckAndRepairData(initContent).IsStatusOk())
             {
                 var jsonData = initContent.ToJson();
-                var testFilePath = System.IO.Path.Combine(QuanoTec.Sys.Global.EV.RootPath, "test");
+                var testFilePath = System.IO.Path.Combine(QuanoTec.Sys.Global.AppEnvironment.RootPath, "test");
                 if (!System.IO.Directory.Exists(testFilePath))
                 {
                     System.IO.Directory.CreateDirectory(testFilePath);
@@ -1171,7 +1171,7 @@ namespace QuanoTec.FormLib.Tests
             {
                 // In release mode, a partial result (9) asks first. Outside release mode, any
                 // status above 0 generates straight away, including a partial one.
-                if (QuanoTec.Sys.Global.EV.aiRelease && FetchStatus == 9)
+                if (QuanoTec.Sys.Global.AppEnvironment.aiRelease && FetchStatus == 9)
                 {
                     var msg = MessageBox.ShowSync("要将目前获取成功生成项目吗？点击关闭为暂时不生成，后期进一步获取后再生成,OK为确定生成！");
                     // Only an explicit true result leads to generation. Closing the box or any
@@ -1302,7 +1302,7 @@ namespace QuanoTec.FormLib.Tests
         /// </summary>
         private Dictionary<string, List<MenuFunData>> SelectedFunKeyValues()
         {
-            if (Sys.Global.EV.aiRelease)
+            if (Sys.Global.AppEnvironment.aiRelease)
             {
                 return SelectedFunKeyValuesAll(allFunctionList);
             }

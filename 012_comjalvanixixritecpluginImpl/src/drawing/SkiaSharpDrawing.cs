@@ -1,5 +1,3 @@
-using com.jalvanix.ixritec.plugin.attribute;
-using QuanoTec.Toolkit.Log;
 using System;
 using System.IO;
 using SkiaSharp;

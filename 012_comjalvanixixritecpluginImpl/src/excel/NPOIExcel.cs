@@ -1,5 +1,7 @@
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.plugin.excel;
+using System;
+using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;

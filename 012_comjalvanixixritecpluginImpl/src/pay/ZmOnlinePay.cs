@@ -1,4 +1,3 @@
-using com.jalvanix.ixritec.appcom.common.config;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.plugin.pay;

@@ -18,8 +18,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using NPOI.SS.Util;
 using System.Xml.XPath;
-using com.jalvanix.ixritec.falshsale.validate;
-using com.jalvanix.ixritec.falshsale.pojo;
 using NPOI.OpenXmlFormats.Dml;
 using com.jalvanix.ixritec.appcom.common.framework;
 using NPOI.XWPF.Model;
@@ -354,23 +352,23 @@ namespace com.jalvanix.ixritec.pluginImpl.word
 
             if (docData.GetBoolValue("tmsmall"))
             {
-                sectPr.pgMar.top = ("100");
+                sectPr.pgMar.top = (100u);
 
             }
             else
             {
-                sectPr.pgMar.top = ("700");
+                sectPr.pgMar.top = (700u);
             }
 
 
             if (docData.GetBoolValue("bmsmall"))
             {
-                sectPr.pgMar.bottom = ("100");
+                sectPr.pgMar.bottom = (100u);
 
             }
             else
             {
-                sectPr.pgMar.bottom = ("700");
+                sectPr.pgMar.bottom = (700u);
             }
             // Assigning a new sectPr replaces the page margins of the whole document.
             doc.Document.body.sectPr = sectPr;

@@ -1,5 +1,6 @@
 using System;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Core2;
 using Nodes;
 using QuanoTec.Sys.GenCode;
@@ -13,31 +14,31 @@ namespace ActionModels
     internal class LineBreakNode
         : LineEndWriter
     {
-        internal override void ReadBase(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.LoadRange(data);
         }
 
-        public override void ReadOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoad(data);
         }
 
-        internal override void WriteBase(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSave(data);
         }
 
-        internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             writer.WriteString(ResourceKeys.buld());
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetNodeKind() => ResourceKeys.ahvc();
+        internal override string Kind => ResourceKeys.ahvc();
 
-        internal override void ApplyTo(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             base.ApplyDefaults(registry);
         }
@@ -87,7 +88,7 @@ namespace ActionModels
         [System.Runtime.CompilerServices.SpecialName]
         public void SetValue(string  text) => value = text;
 
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.LoadRange(data);
             SetName(data.GetStringValue(ResourceKeys.aydk()));
@@ -96,7 +97,7 @@ namespace ActionModels
             SetTarget(data.GetStringValue(ResourceKeys.asus()));
         }
 
-        public override void ReadFromOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoad(data);
             SetName(data.GetStringValue(ResourceKeys.aydk()));
@@ -105,7 +106,7 @@ namespace ActionModels
             SetTarget(data.GetStringValue(ResourceKeys.asus()));
         }
 
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSave(data);
             data.SetValue(ResourceKeys.aydk(), GetName());
@@ -114,7 +115,7 @@ namespace ActionModels
             data.SetValue(ResourceKeys.asus(), GetTarget());
         }
 
-        internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             // The type text appears twice in this line. The target only selects which of two fixed
@@ -132,12 +133,12 @@ namespace ActionModels
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetNodeKind() => ResourceKeys.bcwg();
+        internal override string Kind => ResourceKeys.bcwg();
 
         /// <summary>
         /// Target and name defaults are set before the base defaults.
         /// </summary>
-        internal override void ApplyTo(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             SetTarget(ResourceKeys.almk());
             SetName(ResourceKeys.awuc());
@@ -176,7 +177,7 @@ namespace ActionModels
             SetMode(data.GetStringValue(ResourceKeys.bukz()));
         }
 
-        internal override void WriteOverride(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             data.SetValue(ResourceKeys.bukz(), GetMode());
@@ -186,7 +187,7 @@ namespace ActionModels
         /// The default mode and one other share a namespace. A mode matching none of the branches
         /// registers no namespace but is still written.
         /// </summary>
-        internal override void WriteValue(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             if (GetMode() == ResourceKeys.bulh())
             {
@@ -204,9 +205,9 @@ namespace ActionModels
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetNodeKind() => ResourceKeys.aqgf();
+        internal override string Kind => ResourceKeys.aqgf();
 
-        internal override void ApplyTo(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             SetMode(ResourceKeys.bmzk());
             base.ApplyDefaults(registry);
@@ -258,7 +259,7 @@ namespace ActionModels
             SetLabel(data.GetStringValue(ResourceKeys.bukz()));
         }
 
-        internal override void WriteOverride(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             data.SetValue(ResourceKeys.bukz(), GetLabel());
@@ -267,7 +268,7 @@ namespace ActionModels
         /// <summary>
         /// When the rendered child text is null or empty, nothing is written, including the label.
         /// </summary>
-        internal override void WriteChild(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             string text = RenderAlternate(GetChild(), writer, catalog, options);
             if (!String.IsNullOrEmpty(text))
@@ -277,9 +278,9 @@ namespace ActionModels
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetNodeKind() => ResourceKeys.aqgk();
+        internal override string Kind => ResourceKeys.aqgk();
 
-        internal override void ApplyTo(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             SetLabel(ResourceKeys.aqhh());
             base.ApplyDefaults(registry);
@@ -301,25 +302,25 @@ namespace ActionModels
         [System.Runtime.CompilerServices.SpecialName]
         public void SetValue(string  text) => value = text;
 
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.LoadRange(data);
             SetValue(data.GetStringValue(ResourceKeys.boej()));
         }
 
-        public override void ReadOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoad(data);
             SetValue(data.GetStringValue(ResourceKeys.boej()));
         }
 
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSave(data);
             data.SetValue(ResourceKeys.boej(), GetValue());
         }
 
-        internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             writer.WriteTypedDeclaration(GetValue(), ResourceKeys.aqon());
@@ -330,12 +331,12 @@ namespace ActionModels
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetNodeKind() => ResourceKeys.aqgh();
+        internal override string Kind => ResourceKeys.aqgh();
 
         /// <summary>
         /// The value default is set before the base defaults.
         /// </summary>
-        internal override void ApplyTo(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             SetValue(ResourceKeys.awuc());
             base.ApplyDefaults(registry);

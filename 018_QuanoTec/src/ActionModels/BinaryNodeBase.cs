@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using CodeGen.Pages;
 using Nodes;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace ActionModels
 {
@@ -83,7 +84,7 @@ namespace ActionModels
         /// <summary>
         /// 负责设置数据
         /// </summary>
-        internal override void SaveLabel(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             // A new child record is built on every save and stored under aifd, so the label always
@@ -98,7 +99,7 @@ namespace ActionModels
         /// <summary>
         /// 代码生成
         /// </summary>
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
 
             // Left is rendered before right. If rendering writes anything itself, the left side's
@@ -127,7 +128,7 @@ namespace ActionModels
         /// <summary>
         /// 解析XML内容
         /// </summary>
-        internal override void Emit(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             base.ApplyDefaults(registry);
         }
@@ -145,9 +146,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aqid();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -176,9 +180,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcxe();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -267,7 +274,7 @@ namespace ActionModels
         /// <summary>
         /// 负责设置数据
         /// </summary>
-        internal override void SaveNamedArgument(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             // The name is written at the top level and the argument inside the child record,
@@ -280,7 +287,7 @@ namespace ActionModels
         /// <summary>
         /// 代码生成
         /// </summary>
-        internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             // Only the argument is looked up through the catalog; the name is passed on exactly as
             // stored.
@@ -301,7 +308,7 @@ namespace ActionModels
         /// <summary>
         /// 解析XML内容
         /// </summary>
-        internal override void Initialize(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             // New nodes start with the type's default name before base defaults are applied, the
             // same value a load falls back to.
@@ -340,9 +347,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcxg();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -375,9 +385,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcvf();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -465,7 +478,7 @@ namespace ActionModels
         /// <summary>
         /// 负责设置数据
         /// </summary>
-        internal override void SaveNamedType(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             data.SetValue(Core2.ResourceKeys.bukz(), this.GetName());
@@ -476,7 +489,7 @@ namespace ActionModels
         /// <summary>
         /// 代码生成
         /// </summary>
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             // This node writes inline text only. It starts no new line and does not call
             // catalog.WriteNode, unlike the statement nodes.
@@ -496,7 +509,7 @@ namespace ActionModels
         /// <summary>
         /// 解析XML内容
         /// </summary>
-        internal override void Initialize(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             // The default name is set first so that a fresh node and a node loaded with an empty
             // name end up with the same name.
@@ -533,9 +546,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bbem();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -584,9 +600,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcxf();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -620,9 +639,12 @@ namespace AndroidWriting
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcvl();
+        }
         }
         /// <summary>
         /// 这个类型的代码生成
@@ -691,7 +713,7 @@ namespace Nodes
         /// <summary>
         /// 负责获取数据
         /// </summary>
-        internal override void LoadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void ReadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.ReadFields(data);
             this.SetText(data.GetNullableStringValue(Core2.ResourceKeys.bobn()));
@@ -700,7 +722,7 @@ namespace Nodes
         /// <summary>
         /// 负责设置数据
         /// </summary>
-        internal override void SaveFields(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void WriteFields(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.WriteFields(data);
             data.SetValueNotNull(Core2.ResourceKeys.bobn(), this.GetText());
@@ -824,9 +846,9 @@ namespace App.Caching
         /// <summary>
         /// 负责获取数据
         /// </summary>
-        internal override void LoadFields4(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.ReadFields9(data);
+            base.OnLoadExtension(data);
             // The fields are read in the same key order that SaveFields writes them.
             this.SetKey(data.GetStringValue(Core2.ResourceKeys.aydk()));
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bznr()));
@@ -838,9 +860,9 @@ namespace App.Caching
         /// <summary>
         /// 负责获取数据
         /// </summary>
-        public override void LoadRecordFields(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.LoadFields(data);
+            base.OnLoadTail(data);
             this.SetKey(data.GetStringValue(Core2.ResourceKeys.aydk()));
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bznr()));
             this.SetTitle3(data.GetStringValue(Core2.ResourceKeys.bznw()));
@@ -851,7 +873,7 @@ namespace App.Caching
         /// <summary>
         /// 负责设置数据
         /// </summary>
-        internal override void SaveFields(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.WriteFields14(data);
             data.SetValue(Core2.ResourceKeys.aydk(), this.GetKey());
@@ -865,7 +887,7 @@ namespace App.Caching
         /// <summary>
         /// 代码生成
         /// </summary>
-        internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
 
@@ -887,7 +909,7 @@ namespace App.Caching
             // without calling catalog.WriteNode itself.
             if (!string.IsNullOrEmpty(this.GetValueName()))
             {
-                base.WriteWithNewLine(writer, catalog, options);
+                base.GenerateBody(writer, catalog, options);
                 return;
             }
 
@@ -898,21 +920,24 @@ namespace App.Caching
         /// <summary>
         /// 类名代码
         /// </summary>
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.avch();
+        }
         }
         /// <summary>
         /// 解析XML内容
         /// </summary>
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
 
             // Kind and key are set before the base initialization runs, so the base already sees
             // them.
             this.SetKind(Core2.ResourceKeys.almk());
             this.SetKey(Core2.ResourceKeys.awuc());
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
 
         /// <summary>

@@ -11,17 +11,17 @@ namespace ActionModels;
 /// </summary>
 internal class BlockNode : LineEndWriter
 {
-    internal override void ReadBody(IGetData data)
+    internal override void LoadRange(IGetData data)
     {
         base.LoadRange(data);
     }
 
-    public override void ReadChildren(IGetData data)
+    public override void OnLoad(IGetData data)
     {
         base.OnLoad(data);
     }
 
-    internal override void WriteBody(ISetData data)
+    internal override void OnSave(ISetData data)
     {
         base.OnSave(data);
     }
@@ -30,7 +30,7 @@ internal class BlockNode : LineEndWriter
     /// Blank lines set off the end token on both sides before the catalog writes the node's
     /// contents.
     /// </summary>
-    internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         writer.WriteLine();
         writer.WriteEndToken();
@@ -40,12 +40,15 @@ internal class BlockNode : LineEndWriter
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string BlockKeyword()
+    internal override string Kind
+    {
+    get
     {
         return ResourceKeys.bcvs();
     }
+    }
 
-    internal override void __nabfbd10daf8965c8860b3582(TypeRegistry registry)
+    internal override void ApplyDefaults(TypeRegistry registry)
     {
         base.ApplyDefaults(registry);
     }

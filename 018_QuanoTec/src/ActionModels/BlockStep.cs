@@ -32,28 +32,28 @@ internal class BlockStep : CodeGen.Pages.LineEndWriter
         this.WriteNode(setData, Core2.ResourceKeys.bukv(), this.GetBody());
     }
     
-    internal override void ReadBase(IGetData getData)
+    internal override void LoadRange(IGetData getData)
     {
         base.LoadRange(getData);
     }
 
-    internal override void LoadBody(IGetData getData, App.Export.TypeRegistry p)
+    internal override void LoadWithContext(IGetData getData, App.Export.TypeRegistry p)
     {
         base.LoadWithContext(getData, p);
         this.SetBody(Nodes.Operand.CreateFrom(getData, p));
     }
     
-    public override void ReadStepOverride(IGetData getData)
+    public override void OnLoad(IGetData getData)
     {
         base.OnLoad(getData);
     }
 
-    internal override void WriteBase(ISetData setData)
+    internal override void OnSave(ISetData setData)
     {
         base.OnSave(setData);
     }
     
-    internal override void WriteContent(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
+    internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
     {
         writer.WriteLine();
         if (writer.Language == DallaRen.LanguageType.JavaScript)
@@ -76,9 +76,9 @@ internal class BlockStep : CodeGen.Pages.LineEndWriter
         initMethod.WriteNode(this, writer, initMethod, flowSetData);
     }
 
-    internal override string GetKeyword() => Core2.ResourceKeys.awrn();
+    internal override string Kind => Core2.ResourceKeys.awrn();
 
-    internal override void Initialize(App.Export.TypeRegistry p)
+    internal override void ApplyDefaults(App.Export.TypeRegistry p)
     {
         base.ApplyDefaults(p);
     }

@@ -48,7 +48,7 @@ namespace ActionModels
 		/// 反序列化流程分支
 		/// </summary>
 		/// <param name="data">数据拷贝对象</param>
-		internal override void LoadFromReader( IGetData data )
+		internal override void OnLoadExtension( IGetData data )
 		{
 			base.OnLoadExtension( data );
 			#region 反序列化名称中的表达式
@@ -63,7 +63,7 @@ namespace ActionModels
 		/// 序列化流程分支
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveToWriter( ISetData data )
+		internal override void OnSaveExtension( ISetData data )
 		{
 			base.OnSaveExtension( data );
 			#region 序列化名称中的表达式
@@ -91,7 +91,7 @@ namespace ActionModels
 		/// 序列化流程分支的结果对象
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveBase( ISetData data )
+		internal override void OnSaveTail( ISetData data )
 		{
 			base.OnSaveTail( data );
 			#region 序列化名称中的表达式
@@ -106,7 +106,7 @@ namespace ActionModels
 		/// <summary>
 		/// 绘制流程的属性控件
 		/// </summary>
-		internal override void DefineProperties( CodeBlock frame )
+		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
 			frame.Name = Core2.ResourceKeys.ahpr();
@@ -130,7 +130,7 @@ namespace ActionModels
 		/// <param name="writer">语句书写器</param>
 		/// <param name="context">语句编码上下文对象</param>
 		/// <param name="fmtClass">表达式格式化对象</param>
-		internal override void WriteCode( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
+		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
 			// The base output is always written, even when no expression is attached.
 			base.GenerateBody( writer,context,fmtClass );
@@ -152,12 +152,15 @@ namespace ActionModels
 		#endregion
 		#region 标题、备注、参数
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override string TypeName()
+		internal override string Kind
+		{
+		get
 		{
 			// This returns the same type-name key as the RunParams block.
 			return Core2.ResourceKeys.bujj();
 		}
-		internal override void DefineBindings( ScriptGenerator coll )
+		}
+		internal override void BuildLayout( ScriptGenerator coll )
 		{
 			base.BuildLayout( coll );
 			// The header copy and the property entry share one label key.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Core2;
 using Nodes;
 using QuanoTec.Sys.GenCode;
@@ -43,7 +44,7 @@ namespace ActionModels
         /// ReadFields7 and ReadFieldsOverride load the same settings. They differ only in which
         /// base load runs first.
         /// </summary>
-        internal override void ReadFields7(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.LoadRange(data);
             SetName(data.GetStringValue(ResourceKeys.akeq()));
@@ -52,7 +53,7 @@ namespace ActionModels
             Fields = this.ReadList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
         }
 
-        public override void ReadFieldsOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoad(data);
             SetName(data.GetStringValue(ResourceKeys.akeq()));
@@ -60,7 +61,7 @@ namespace ActionModels
             Fields = this.ReadList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
         }
 
-        internal override void WriteFields11(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSave(data);
             data.SetValue(ResourceKeys.akeq(), GetName());

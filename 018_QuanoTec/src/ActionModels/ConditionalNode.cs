@@ -102,7 +102,7 @@ internal class ConditionalNode : LineEndWriter
     /// LoadFields and LoadState read the same six keys and differ only in the base call. A key
     /// added to one must also go into the other and into SaveFields.
     /// </summary>
-    internal override void LoadFields(IGetData data)
+    internal override void LoadRange(IGetData data)
     {
         base.LoadRange(data);
 
@@ -114,7 +114,7 @@ internal class ConditionalNode : LineEndWriter
         this.Filter(data.GetStringValue(ResourceKeys.bdan()));
     }
 
-    public override void LoadState(IGetData data)
+    public override void OnLoad(IGetData data)
     {
         base.OnLoad(data);
 
@@ -130,7 +130,7 @@ internal class ConditionalNode : LineEndWriter
     /// Fields are written before the base save, the reverse of the load order. The keys must match
     /// those read in LoadFields and LoadState.
     /// </summary>
-    internal override void SaveFields(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         data.SetValue(ResourceKeys.akmj(), this.Kind());
         data.SetValue(ResourceKeys.atmz(), this.Source());
@@ -142,7 +142,7 @@ internal class ConditionalNode : LineEndWriter
         base.OnSave(data);
     }
 
-    internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         writer.WriteLine();
         writer.WriteString(ResourceKeys.bumf());
@@ -183,7 +183,7 @@ internal class ConditionalNode : LineEndWriter
         this.parent = value;
     }
 
-    internal override void __nabfbd10daf8965c8860b3582(TypeRegistry registry)
+    internal override void ApplyDefaults(TypeRegistry registry)
     {
         base.ApplyDefaults(registry);
     }

@@ -86,7 +86,7 @@ internal class ContainerNode : CodeGen.Pages.LineEndWriter
         base.OnSave(c);
     }
 
-    internal override void WriteWithNewLine(
+    internal override void GenerateBody(
                                 QuanoTec.Sys.GenCode.LanguageWriter c, 
                                 Nodes.ItemCatalog e, 
                                 App.Export.WriteOptions i
@@ -122,7 +122,7 @@ internal class ContainerNode : CodeGen.Pages.LineEndWriter
                );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

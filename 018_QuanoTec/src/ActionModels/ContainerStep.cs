@@ -42,32 +42,32 @@ internal class ContainerStep : CodeGen.Pages.LineEndWriter
         this.WriteNode(setData, Core2.ResourceKeys.bukv(), this.GetBody());
     }
 
-    internal override void ReadName(IGetData getData)
+    internal override void LoadRange(IGetData getData)
     {
         base.LoadRange(getData);
         this.SetName(getData.GetStringValue(Core2.ResourceKeys.bumg()));
     }
 
-    internal override void LoadBody(IGetData getData, App.Export.TypeRegistry p)
+    internal override void LoadWithContext(IGetData getData, App.Export.TypeRegistry p)
     {
         base.LoadWithContext(getData, p);
         this.SetBody(Nodes.Operand.CreateFrom(getData, p));
     }
 
-    public override void ReadStepOverride(IGetData getData)
+    public override void OnLoad(IGetData getData)
     {
         base.OnLoad(getData);
         // The name is read from bumg here and in ReadName, so both load paths restore it.
         this.SetName(getData.GetStringValue(Core2.ResourceKeys.bumg()));
     }
 
-    internal override void WriteName(ISetData setData)
+    internal override void OnSave(ISetData setData)
     {
         base.OnSave(setData);
         setData.SetValue(Core2.ResourceKeys.bumg(), this.GetName());
     }
 
-    internal override void WriteContent(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
+    internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
     {
         writer.WriteLine();
         writer.WriteString(Core2.ResourceKeys.bkwo());
@@ -84,9 +84,9 @@ internal class ContainerStep : CodeGen.Pages.LineEndWriter
         initMethod.WriteNode(this, writer, initMethod, flowSetData);
     }
 
-    internal override string GetKeyword() => Core2.ResourceKeys.aqii();
+    internal override string Kind => Core2.ResourceKeys.aqii();
 
-    internal override void Initialize(App.Export.TypeRegistry p)
+    internal override void ApplyDefaults(App.Export.TypeRegistry p)
     {
         // A new step starts with the akjy name before base defaults are applied.
         this.SetName(Core2.ResourceKeys.akjy());

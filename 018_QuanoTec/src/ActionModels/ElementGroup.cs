@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using CodeGen.Pages;
 using Nodes;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using PageGeneration;
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
@@ -50,14 +51,14 @@ namespace ActionModels
 		{return children;}
 		public void Children(List<NodeBase> value)
 		{children = value;}
-		internal override void ReadIndent(IGetData data)
+		internal override void OnLoadTail(IGetData data)
 		{
 			base.OnLoadTail(data);
 			// Reads the child nodes using whatever Indent2 holds at the moment of this call.
 			Children(ReadNodes(data, ResourceKeys.ChildrenField(),
 				Indent2(), 1));
 		}
-		internal override void WriteChildList(ISetData data)
+		internal override void OnSaveTail(ISetData data)
 		{
 			base.OnSaveTail(data);
 			WriteChildren(data, ResourceKeys.ChildrenField(),
@@ -82,7 +83,7 @@ namespace ActionModels
 				}
 			}
 		}
-		internal override void ReadFields8(IGetData data)
+		internal override void LoadRange(IGetData data)
 		{
 			base.LoadRange(data);
 			Footer2(data.GetStringValue(ResourceKeys.FooterField()));
@@ -90,7 +91,7 @@ namespace ActionModels
 			Label2(data.GetStringValue(ResourceKeys.LabelField()));
 			Tooltip2(data.GetStringValue(ResourceKeys.TooltipField()));
 		}
-		internal override void ReadBaseWith(IGetData data, TypeRegistry registry)
+		internal override void LoadWithContext(IGetData data, TypeRegistry registry)
 		{
 			base.LoadWithContext(data, registry);
 		}
@@ -119,7 +120,7 @@ namespace ActionModels
 					}
 					if (node == null)
 					{
-						var block = QuanoTec.Flow.FlowModelRegister.Create(
+						var block = QuanoTec.Flow.FlowModelRegister._CreateShape(
 							ResourceKeys.FormBlockType()) as FormBlock;
 						block.ApplyDefaults(registry);
 						node = block;
@@ -135,7 +136,7 @@ namespace ActionModels
 			// give Indent2 3.
 			Indent2(Children().Count);
 		}
-		public override void ReadFieldsWithParent(IGetData data)
+		public override void OnLoad(IGetData data)
 		{
 			base.OnLoad(data);
 			Key2(data.GetStringValue(ResourceKeys.KeyField()));
@@ -143,17 +144,17 @@ namespace ActionModels
 			Indent2(data.GetIntValue(ResourceKeys.IndentField()));
 			Footer2(ReadString(data, ResourceKeys.FooterField()));
 		}
-		internal override void ReadLabelOf(IGetData data)
+		internal override void OnLoadExtension(IGetData data)
 		{
 			base.OnLoadExtension(data);
 			Label2(ReadString(data, ResourceKeys.LabelField()));
 		}
-		internal override void WriteBase(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.LabelField(), Label2());
 		}
-		internal override void WriteFields12(ISetData data)
+		internal override void OnSave(ISetData data)
 		{
 			base.OnSave(data);
 			data.SetValue(ResourceKeys.KeyField(), Key2());
@@ -164,7 +165,7 @@ namespace ActionModels
 		/// <summary>
 		/// Output order is footer lookup text, then label and children, then the base body.
 		/// </summary>
-		internal override void WriteElement(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			WriteLookupText(writer, catalog, options, Footer2());
 			WriteHeader(writer, catalog, options);
@@ -234,7 +235,7 @@ namespace ActionModels
 		/// <summary>
 		/// Replaces Children with a new empty list before the base defaults run.
 		/// </summary>
-		internal override void InitDefaults(TypeRegistry registry)
+		internal override void ApplyDefaults(TypeRegistry registry)
 		{
 			Footer2(ResourceKeys.Empty());
 			Key2(ResourceKeys.Empty());
@@ -251,14 +252,14 @@ namespace ActionModels
 		internal virtual void AddReference(TypeRegistry registry, string value)
 		{
 			var node =
-				QuanoTec.Flow.FlowModelRegister.Create(ResourceKeys.NamedValueType(), registry) as NamedValueNode;
+				QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.NamedValueType(), registry) as NamedValueNode;
 			node.SetValue(value);
 			Children().Add(node);
 		}
 		internal virtual void AddAction(TypeRegistry registry, string text)
 		{
 			var node =
-				QuanoTec.Flow.FlowModelRegister.Create(ResourceKeys.TextValueType(), registry) as TextValueNode2;
+				QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TextValueType(), registry) as TextValueNode2;
 			node.SetText(text);
 			Children().Add(node);
 		}

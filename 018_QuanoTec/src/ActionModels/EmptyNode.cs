@@ -9,17 +9,17 @@ namespace ActionModels;
 /// </summary>
 internal class EmptyNode : LineEndWriter
 {
-    internal override void ReadBody(IGetData data)
+    internal override void LoadRange(IGetData data)
     {
         base.LoadRange(data);
     }
 
-    public override void ReadChildren(IGetData data)
+    public override void OnLoad(IGetData data)
     {
         base.OnLoad(data);
     }
 
-    internal override void WriteBody(ISetData data)
+    internal override void OnSave(ISetData data)
     {
         base.OnSave(data);
     }
@@ -27,13 +27,16 @@ internal class EmptyNode : LineEndWriter
     /// <summary>
     /// Writes nothing, so this node contributes no code to the output.
     /// </summary>
-    internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+    internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
     {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string EmptyKeyword()
+    internal override string Kind
+    {
+    get
     {
         return ResourceKeys.aifr();
+    }
     }
 }

@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -35,7 +36,7 @@ internal abstract class ExpressionNode2 : LineEndWriter
         text = value;
     }
 
-    internal override void ReadChild(IGetData cj)
+    internal override void OnLoadTail(IGetData cj)
     {
         base.OnLoadTail(cj);
         SetChild(ReadNode(cj, "内容"));
@@ -53,13 +54,13 @@ internal abstract class ExpressionNode2 : LineEndWriter
         SetText(cj.GetStringValue("类型"));
     }
 
-    internal override void WriteFields8(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         cf.SetValue("类型", Text());
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child5(), js, mu, st);
 
@@ -93,7 +94,7 @@ internal abstract class ExpressionNode2 : LineEndWriter
     /// <summary>
     /// This block has no name to reset, so only the base defaults apply.
     /// </summary>
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         base.ApplyDefaults(list);
     }

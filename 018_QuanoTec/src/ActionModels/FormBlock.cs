@@ -1,14 +1,4 @@
-using QuanoTec.Sys.EscapeHandler;
-using QuanoTec.Runtime;
-using QuanoTec.Runtime.DataHandler;
-using QuanoTec.Runtime.DataStructure;
-using ACommon;
 using QuanoTec.Sys.GenCode;
-using AExpression;
-using QuanoTec.Runtime.ServiceProvider;
-using QuanoTec.Service;
-using AModel.Language;
-using QuanoTec.Illustrate;
 using DallaRen;
 namespace ActionModels
 {
@@ -100,40 +90,40 @@ internal class FormBlock:CodeGen.Pages.NodeBase
 	{
 	footer=c;
 	}
-	internal override void ReadLayout (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+	internal override void OnLoadTail (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
 	// Level() is evaluated before Items is replaced, so ReadNodes receives the level that is
 	// already set, such as the one loaded by ReadRows.
 	base.OnLoadTail(c);Items (ReadNodes (c,Core2.ResourceKeys.ItemsKey(),Level(),1));Header (ReadChild (c,Core2.ResourceKeys.HeaderKey()));Footer (ReadNode (c,Core2.ResourceKeys.FooterKey()));
 	}
-	internal override void WriteLayout (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+	internal override void OnSaveTail (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
 	{
 	base.OnSaveTail(c);WriteChildren (c,Core2.ResourceKeys.ItemsKey(),Items(),Level(),1);WriteChild (c,Core2.ResourceKeys.HeaderKey(),Header());WriteNode (c,Core2.ResourceKeys.FooterKey(),Footer());
 	}
-	internal override void ReadTexts (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+	internal override void LoadRange (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
 	base.LoadRange(c);Name4 (c.GetStringValue (Core2.ResourceKeys.NameKey()));Title3 (c.GetStringValue (Core2.ResourceKeys.TitleKey()));Caption (c.GetStringValue (Core2.ResourceKeys.CaptionKey()));Description (c.GetStringValue (Core2.ResourceKeys.DescriptionKey()));
 	}
-	internal override void LoadChildren (com.jalvanix.ixritec.appcom.common.framework.IGetData c,App.Export.TypeRegistry e)
+	internal override void LoadWithContext (com.jalvanix.ixritec.appcom.common.framework.IGetData c,App.Export.TypeRegistry e)
 	{
 	// Each entry in the stored rows list becomes a new TripleStringNode in Items, not a ValueRow.
 	// The rows field stays empty. Four stored rows give four items and Level 4. The type key must
 	// map to TripleStringNode, or the cast yields null and ApplyDefaults throws.
-	base.LoadWithContext(c,e);System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.IGetData> p=c.GetIGetDataListValue (Core2.ResourceKeys.RowsKey());rows=new System.Collections.Generic.List<Nodes.ValueRow>();Items (new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());foreach (com.jalvanix.ixritec.appcom.common.framework.IGetData l in p ){TripleStringNode n= QuanoTec.Flow.FlowModelRegister.Create(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;n.ApplyDefaults(e);Nodes.ContainerReader o=new Nodes.ContainerReader();o.ReadFields(l);n.ThirdValue(e.Compose(o.Kind(),o.Text(),o.Scope(),o.Format()));Items().Add(n);}Level (Items().Count);
+	base.LoadWithContext(c,e);System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.IGetData> p=c.GetIGetDataListValue (Core2.ResourceKeys.RowsKey());rows=new System.Collections.Generic.List<Nodes.ValueRow>();Items (new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());foreach (com.jalvanix.ixritec.appcom.common.framework.IGetData l in p ){TripleStringNode n= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;n.ApplyDefaults(e);Nodes.ContainerReader o=new Nodes.ContainerReader();o.ReadFields(l);n.ThirdValue(e.Compose(o.Kind(),o.Text(),o.Scope(),o.Format()));Items().Add(n);}Level (Items().Count);
 	}
-	public override void ReadRows (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+	public override void OnLoad (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
 	// Level comes from its own stored key here instead of the item count. Rows are rebuilt from
 	// scratch, so earlier rows are dropped.
 	base.OnLoad(c);Level (c.GetIntValue (Core2.ResourceKeys.LevelKey()));Name4 (c.GetStringValue (Core2.ResourceKeys.NameKey()));Title3 (c.GetStringValue (Core2.ResourceKeys.TitleKey()));Caption (c.GetStringValue (Core2.ResourceKeys.CaptionKey()));Description (c.GetStringValue (Core2.ResourceKeys.DescriptionKey()));System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.IGetData> n =c.GetIGetDataListValue (Core2.ResourceKeys.RowsKey());rows=new System.Collections.Generic.List<Nodes.ValueRow>();foreach (com.jalvanix.ixritec.appcom.common.framework.IGetData i in n ){Nodes.ValueRow l=new Nodes.ValueRow();l.ReadFields(i);rows.Add(l);}
 	}
-	internal override void WriteTexts (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+	internal override void OnSave (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
 	{
 	// Each row is written into its own child created by c.CreateISetData, then the list is stored
 	// under RowsKey. A row count of zero still stores an empty list.
 	base.OnSave(c);c.SetValueNotNull(Core2.ResourceKeys.LevelKey(),Level());c.SetValue (Core2.ResourceKeys.NameKey(),Name5());c.SetValue (Core2.ResourceKeys.TitleKey(),Title2());c.SetValue (Core2.ResourceKeys.CaptionKey(),Caption());c.SetValue (Core2.ResourceKeys.DescriptionKey(),Description());System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.ISetData> e =new System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.ISetData>();foreach (Nodes.ValueRow n in rows ){com.jalvanix.ixritec.appcom.common.framework.ISetData l=c.CreateISetData();n.WriteFields(l);e.Add(l);}c.SetISetListDataValue (Core2.ResourceKeys.RowsKey(),e);
 	}
-	internal override void Render (LanguageWriter c,Nodes.ItemCatalog e,App.Export.WriteOptions i)
+	internal override void GenerateBody (LanguageWriter c,Nodes.ItemCatalog e,App.Export.WriteOptions i)
 	{
 	// JavaScript output gets the script prefix, and each item is written with WriteValue. Other
 	// languages use GenerateBody, followed by the footer and the footer suffix. A comma goes only
@@ -142,7 +132,7 @@ internal class FormBlock:CodeGen.Pages.NodeBase
 	// written. The header is rendered after the closing token.
 	var l=c.Language==LanguageType.JavaScript;if (l){c.WriteString (Core2.ResourceKeys.ScriptPrefix());}c.WriteExtendsStart();var n=Items();if (n !=null &&n.Count>0){var o=true;foreach (CodeGen.Pages.NodeBase s in n ){if (o ){o=false;}else {c.WriteComma();}TripleStringNode q=s as TripleStringNode;if (q !=null){if (l){q.WriteValue(c,e,i);}else {q.GenerateBody(c,e,i);}}else {c.WriteString (Core2.ResourceKeys.MissingItemText());}}}c.WriteExtendsEnd();if (!l){if (Footer() !=null ){Footer().GenerateBody(c,e,i);}c.WriteString (Core2.ResourceKeys.FooterSuffix());}c.WriteClosingToken();var r=RenderChild(Header(), c, e, i);c.WriteString (r);c.WriteEndToken();
 	}
-	internal override void Initialize (App.Export.TypeRegistry c)
+	internal override void ApplyDefaults (App.Export.TypeRegistry c)
 	{
 	// A fresh block has no items and level 0.
 	base.ApplyDefaults(c);Level (0);Items(new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());
@@ -150,11 +140,14 @@ internal class FormBlock:CodeGen.Pages.NodeBase
 	internal TripleStringNode AddChild (string c,App.Export.TypeRegistry e)
 	{
 	// Items is replaced before the add, so after a call this node is the only item and Level is 1.
-	Items(new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());TripleStringNode i= QuanoTec.Flow.FlowModelRegister.Create(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;i.ApplyDefaults(e);Nodes.ContainerReader l=new Nodes.ContainerReader();l.SetKind (Core2.ResourceKeys.NewItemKind());l.SetText (c);i.ThirdValue(e.Compose(l.Kind(),l.Text(),l.Scope(),l.Format()));Items().Add(i);Level (Items().Count);return i;
+	Items(new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());TripleStringNode i= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;i.ApplyDefaults(e);Nodes.ContainerReader l=new Nodes.ContainerReader();l.SetKind (Core2.ResourceKeys.NewItemKind());l.SetText (c);i.ThirdValue(e.Compose(l.Kind(),l.Text(),l.Scope(),l.Format()));Items().Add(i);Level (Items().Count);return i;
 	}
-	internal override string ElementType ()
+	internal override string Kind
+	{
+	get
 	{
 	return Core2.ResourceKeys.FormBlockType();
+	}
 	}
 }
 }

@@ -55,7 +55,7 @@ namespace ActionModels
             this.WriteNode(data, Core2.ResourceKeys.akni(), this.GetJoinTarget());
         }
 
-        internal override void WriteFrom(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             List<string> columns = new List<string>();
             List<string> extraColumns = new List<string>();

@@ -127,7 +127,7 @@ internal class KeyValueStringNode : CodeGen.Pages.NodeBase
                       );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

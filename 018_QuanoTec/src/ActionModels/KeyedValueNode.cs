@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -35,7 +36,7 @@ internal abstract class KeyedValueNode : LineEndWriter
         key = value;
     }
 
-    internal override void ReadChild(IGetData cj)
+    internal override void OnLoadTail(IGetData cj)
     {
         base.OnLoadTail(cj);
         SetChild(ReadNode(cj, "内容"));
@@ -56,7 +57,7 @@ internal abstract class KeyedValueNode : LineEndWriter
         SetKey(item.GetStringValue("类型"));
     }
 
-    internal override void WriteFields9(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         var item = cf.CreateISetData();
@@ -64,7 +65,7 @@ internal abstract class KeyedValueNode : LineEndWriter
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child6(), js, mu, st);
         // The key goes through LookupText first, so subclasses receive the looked-up text rather
@@ -79,7 +80,7 @@ internal abstract class KeyedValueNode : LineEndWriter
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         base.ApplyDefaults(list);
     }

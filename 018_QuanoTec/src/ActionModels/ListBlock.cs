@@ -5,6 +5,7 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using DataAccess2;
 using App.Export;
 using QuanoTec.Sys.GenCode;
+using a = Core2;
 namespace ActionModels
 {
     /// <summary>
@@ -92,7 +93,7 @@ namespace ActionModels
         /// Reads the key from a nested object stored under aifd. Both string lists take GetCount(),
         /// so the count from LoadCount must already be set.
         /// </summary>
-        internal override void ReadEntries(IGetData jGetDataHelper)
+        internal override void OnLoadExtension(IGetData jGetDataHelper)
         {
             base.OnLoadExtension(jGetDataHelper);
             var jDataText = jGetDataHelper.GetIGetDataValue(a.ResourceKeys.aifd());
@@ -103,7 +104,7 @@ namespace ActionModels
             SetValues(ReadStringList(jGetDataHelper, a.ResourceKeys.btrz(), GetCount(), 1));
         }
 
-        internal override void WriteEntries(ISetData jSetDataHelper)
+        internal override void OnSaveExtension(ISetData jSetDataHelper)
         {
             base.OnSaveExtension(jSetDataHelper);
             var jDataText = jSetDataHelper.CreateISetData();
@@ -116,14 +117,14 @@ namespace ActionModels
         }
 
 
-        internal override void ReadEntryList(IGetData jGetDataHelper)
+        internal override void OnLoadTail(IGetData jGetDataHelper)
         {
             base.OnLoadTail(jGetDataHelper);
             // Child nodes also depend on the count, so it must be loaded before this call.
             SetEntries(ReadNodes(jGetDataHelper, a.ResourceKeys.ahzf(), GetCount(), 1));
         }
 
-        internal override void WriteEntryList(ISetData jSetDataHelper)
+        internal override void OnSaveTail(ISetData jSetDataHelper)
         {
             base.OnSaveTail(jSetDataHelper);
             WriteChildren(jSetDataHelper, a.ResourceKeys.ahzf(), GetEntries(), GetCount(), 1);
@@ -133,13 +134,13 @@ namespace ActionModels
         /// <summary>
         /// 取拷贝数据
         /// </summary>
-        public override void LoadCount(IGetData jGetDataHelper)
+        public override void OnLoad(IGetData jGetDataHelper)
         {
             base.OnLoad(jGetDataHelper);
             SetCount(jGetDataHelper.GetIntValue(a.ResourceKeys.blwr()));
         }
 
-        internal override void WriteCount(ISetData jSetDataHelper)
+        internal override void OnSave(ISetData jSetDataHelper)
         {
             base.OnSave(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.blwr(), GetCount());
@@ -150,7 +151,7 @@ namespace ActionModels
         /// Writes each entry paired with the name and value at the same index. Lists shorter than
         /// the entries fall back to defaults instead of throwing.
         /// </summary>
-        internal override void WriteEntriesBody(LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             base.WriteWithNewLine(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
             bool IsJavaScript = ZmScriptWriter.Language == DallaRen.LanguageType.JavaScript;
@@ -250,7 +251,7 @@ namespace ActionModels
         /// Starts with empty lists and a count of zero. The second SetEntries call is the
         /// string-list overload, so it resets the names.
         /// </summary>
-        internal override void Initialize(App.Export.TypeRegistry GetDataRequest)
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             base.ApplyDefaults(GetDataRequest);
             SetEntries(new List<CodeGen.Pages.NodeBase>());

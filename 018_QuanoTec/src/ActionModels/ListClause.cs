@@ -123,9 +123,9 @@ namespace ActionModels
             this.SetMaxEntries(0);
             resolver.resolved = true;
         }
-        internal override string DefaultTitle()
+        internal override string DefaultTitle
         {
-            return Core2.ResourceKeys.bulq();
+            get { return Core2.ResourceKeys.bulq(); }
         }
 
         internal override void BuildLayout(App.Export.ScriptGenerator generator)
@@ -135,7 +135,7 @@ namespace ActionModels
             generator.AddIndexed(Core2.ResourceKeys.ahzf(), Core2.ResourceKeys.btoa(), 1, 0);
         }
 
-        internal override string GetClauseKeyword() { return Core2.ResourceKeys.bcwr(); }
+        internal override string Kind { get { return Core2.ResourceKeys.bcwr(); } }
 
 
     }

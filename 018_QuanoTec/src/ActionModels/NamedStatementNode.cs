@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -35,19 +36,19 @@ internal abstract class NamedStatementNode : LineEndWriter
         child = value;
     }
 
-    internal override void ReadChild(IGetData cj)
+    internal override void OnLoadTail(IGetData cj)
     {
         base.OnLoadTail(cj);
         SetChild(ReadNode(cj, "内容"));
     }
 
-    internal override void WriteChild(ISetData cf)
+    internal override void OnSaveTail(ISetData cf)
     {
         base.OnSaveTail(cf);
         WriteNode(cf, "内容", Child3());
     }
 
-    internal override void ReadFields6(IGetData cj)
+    internal override void OnLoadExtension(IGetData cj)
     {
         base.OnLoadExtension(cj);
         SetName(cj.GetStringValue("名称"));
@@ -58,13 +59,13 @@ internal abstract class NamedStatementNode : LineEndWriter
         }
     }
 
-    internal override void WriteFields6(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         cf.SetValue("名称", Name7());
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child3(), js, mu, st);
 
@@ -78,7 +79,7 @@ internal abstract class NamedStatementNode : LineEndWriter
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         // The name reset comes before the base defaults are applied.
         SetName(DefaultName());

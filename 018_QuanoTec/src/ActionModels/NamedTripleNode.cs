@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -72,7 +73,7 @@ internal abstract class NamedTripleNode : LineEndWriter
         SetKey(item.GetStringValue("类型"));
     }
 
-    internal override void WriteFields10(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         cf.SetValue("名称", Name9());
@@ -81,7 +82,7 @@ internal abstract class NamedTripleNode : LineEndWriter
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child7(), js, mu, st);
         // The key is resolved through LookupText. EmitNamed receives the value, the name and the
@@ -96,7 +97,7 @@ internal abstract class NamedTripleNode : LineEndWriter
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         // The name is reset to the default before the base defaults are applied.
         SetName(DefaultName());

@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -46,7 +47,7 @@ internal abstract class NamedTwoValueNode : LineEndWriter
         suffix = value;
     }
 
-    internal override void ReadChild(IGetData cj)
+    internal override void OnLoadTail(IGetData cj)
     {
         base.OnLoadTail(cj);
         SetChild(ReadNode(cj, "内容"));
@@ -71,14 +72,14 @@ internal abstract class NamedTwoValueNode : LineEndWriter
         SetSuffix(cj.GetStringValue("类型"));
     }
 
-    internal override void WriteFields7(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         cf.SetValue("名称", Name8());
         cf.SetValue("类型", Suffix());
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child4(), js, mu, st);
 
@@ -92,7 +93,7 @@ internal abstract class NamedTwoValueNode : LineEndWriter
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         SetName(DefaultName());
         base.ApplyDefaults(list);

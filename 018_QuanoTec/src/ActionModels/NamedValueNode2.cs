@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -35,19 +36,19 @@ internal abstract class NamedValueNode2 : NodeBase
         child = value;
     }
 
-    internal override void ReadChild(IGetData cj)
+    internal override void OnLoadTail(IGetData cj)
     {
         base.OnLoadTail(cj);
         SetChild(ReadNode(cj, "内容"));
     }
 
-    internal override void WriteChild(ISetData cf)
+    internal override void OnSaveTail(ISetData cf)
     {
         base.OnSaveTail(cf);
         WriteNode(cf, "内容", Child2());
     }
 
-    internal override void ReadFields5(IGetData cj)
+    internal override void OnLoadExtension(IGetData cj)
     {
         base.OnLoadExtension(cj);
         // A null or empty stored name falls back to DefaultName, so a loaded block always has a
@@ -59,13 +60,13 @@ internal abstract class NamedValueNode2 : NodeBase
         }
     }
 
-    internal override void WriteFields5(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         cf.SetValue("名称", Name6());
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         // The child is rendered first. Its text becomes the parameter, and the name becomes the
         // type argument of EmitNamed.
@@ -78,7 +79,7 @@ internal abstract class NamedValueNode2 : NodeBase
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         // The name is reset to the subclass default before the base defaults are applied.
         SetName(DefaultName());

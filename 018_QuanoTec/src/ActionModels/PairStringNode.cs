@@ -38,7 +38,7 @@ internal class PairStringNode : CodeGen.Pages.NodeBase
     /// Must mirror WriteState: FirstValue uses a top-level key, and SecondValue is read from the
     /// nested record under its own key.
     /// </summary>
-    internal override void ReadState(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
         base.OnLoadExtension(c);
         this.FirstValue = ReadString(c, Core2.ResourceKeys.bdas());
@@ -46,7 +46,7 @@ internal class PairStringNode : CodeGen.Pages.NodeBase
         SecondValue = e.GetStringValue(Core2.ResourceKeys.ajwg());
     }
 
-    internal override void WriteState(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
         base.OnSaveExtension(c);
         WriteString(c, Core2.ResourceKeys.bdas(), this.FirstValue);
@@ -124,7 +124,7 @@ internal class PairStringNode : CodeGen.Pages.NodeBase
                       );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

@@ -1,4 +1,5 @@
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Nodes;
@@ -54,7 +55,7 @@ internal abstract class PairValueNode : NodeBase
         SetValue(item.GetStringValue("类型"));
     }
 
-    internal override void WriteValueFields(ISetData cf)
+    internal override void OnSaveExtension(ISetData cf)
     {
         base.OnSaveExtension(cf);
         var item = cf.CreateISetData();
@@ -62,7 +63,7 @@ internal abstract class PairValueNode : NodeBase
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void EmitChild(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var s = RenderAlternate(Child8(), js, mu, st);
         // The stored value is resolved through LookupText. EmitPair receives the child text first,
@@ -76,7 +77,7 @@ internal abstract class PairValueNode : NodeBase
     {
     }
 
-    internal override void ApplyVisitor(TypeRegistry list)
+    internal override void ApplyDefaults(TypeRegistry list)
     {
         base.ApplyDefaults(list);
     }

@@ -175,7 +175,7 @@ namespace ActionModels
         /// 将数据载入Xml节点
         /// </summary>
         /// <param name="c">引用数据接口</param>
-        internal override void LoadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
         {
             //载入数据接口
             base.LoadRange(c);
@@ -209,7 +209,7 @@ namespace ActionModels
         /// 将数据载入Xml节点
         /// </summary>
         /// <param name="c">引用数据接口</param>
-        public override void Load4(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
         {
             //载入数据接口
             base.OnLoad(c);
@@ -241,7 +241,7 @@ namespace ActionModels
         /// 将数据写入数据接口
         /// </summary>
         /// <param name="c">数据写入接口</param>
-        internal override void SaveTo(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
         {
             //保存父类数据
             base.OnSave(c);
@@ -585,14 +585,17 @@ namespace ActionModels
         /// <summary>
         /// 获取类型名称
         /// </summary>
-        internal override string GetTypeName()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.DefaultTypeName();
+        }
         }
         /// <summary>
         /// 设置默认数据
         /// </summary>
-        internal override void Initialize(App.Export.TypeRegistry sdf)
+        internal override void ApplyDefaults(App.Export.TypeRegistry sdf)
         {
             // With these defaults, mode 0 leaves the body variable unchanged in WriteProcedure.
             // Arity and multiplicity 0 make the input and returns declarations go out without an

@@ -49,7 +49,7 @@ namespace ActionModels
 		/// 序列化流程分支
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveToWriter( ISetData data )
+		internal override void OnSaveExtension( ISetData data )
 		{
 			base.OnSaveExtension( data );
 			#region 序列化名称中的表达式
@@ -80,7 +80,7 @@ namespace ActionModels
 		/// <summary>
 		/// 绘制流程的属性控件
 		/// </summary>
-		internal override void DefineProperties( CodeBlock frame )
+		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
 			frame.Name = Core2.ResourceKeys.ahpr();
@@ -102,7 +102,7 @@ namespace ActionModels
 		/// <param name="writer">语句书写器</param>
 		/// <param name="context">语句编码上下文对象</param>
 		/// <param name="fmtClass">表达式格式化对象</param>
-		internal override void WriteCode( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
+		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
 			base.GenerateBody( writer,context,fmtClass );
 			// The switch has only a default branch, so every language currently gets the same
@@ -127,11 +127,14 @@ namespace ActionModels
 		#endregion
 		#region 标题、备注、参数
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override string TypeName()
+		internal override string Kind
+		{
+		get
 		{
 			return Core2.ResourceKeys.bujx();
 		}
-		internal override void DefineBindings( ScriptGenerator coll )
+		}
+		internal override void BuildLayout( ScriptGenerator coll )
 		{
 			base.BuildLayout( coll );
 			// The binding reuses the comment entry name, tying the editor field to the stored

@@ -50,7 +50,7 @@ namespace ActionModels
 		/// 序列化流程分支
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveToWriter( ISetData data )
+		internal override void OnSaveExtension( ISetData data )
 		{
 			base.OnSaveExtension( data );
 			#region 序列化名称中的引用变量
@@ -83,7 +83,7 @@ namespace ActionModels
 		/// <summary>
 		/// 绘制流程的属性控件
 		/// </summary>
-		internal override void DefineProperties( CodeBlock frame )
+		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
 			frame.Name = Core2.ResourceKeys.ahpr();
@@ -107,9 +107,9 @@ namespace ActionModels
 		/// <param name="writer">语句书写器</param>
 		/// <param name="context">语句编码上下文对象</param>
 		/// <param name="fmtClass">表达式格式化对象</param>
-		internal override void WriteWithNewLine( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
+		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
-			base.WriteWithNewLine( writer,context,fmtClass );
+			base.GenerateBody( writer,context,fmtClass );
 			// The reference is resolved by name against the context at write time. If the name is
 			// not found, nothing beyond the base output is written.
 			Nodes.TextFieldSet reference=context.FindField( this.GetReference() );
@@ -148,11 +148,14 @@ namespace ActionModels
 		#endregion
 		#region 标题、备注、参数
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override string TypeName()
+		internal override string Kind
+		{
+		get
 		{
 			return Core2.ResourceKeys.bukb();
 		}
-		internal override void DefineBindings( ScriptGenerator coll )
+		}
+		internal override void BuildLayout( ScriptGenerator coll )
 		{
 			base.BuildLayout( coll );
 			// The skipped binding uses the reference's entry name, matching the nested object that

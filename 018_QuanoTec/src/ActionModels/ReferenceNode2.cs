@@ -117,14 +117,14 @@ internal class ReferenceNode2 : CodeGen.Pages.LineEndWriter
                           ));
     }
 
-    internal override void WriteWithNewLine(
+    internal override void GenerateBody(
                                 QuanoTec.Sys.GenCode.LanguageWriter c, 
                                 Nodes.ItemCatalog e, 
                                 App.Export.WriteOptions i
                                 )
     {
         // Base output comes first, and this node's text follows it.
-        base.WriteWithNewLine(
+        base.GenerateBody(
                                          c, 
                                          e, 
                                          i
@@ -158,7 +158,7 @@ internal class ReferenceNode2 : CodeGen.Pages.LineEndWriter
                       );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

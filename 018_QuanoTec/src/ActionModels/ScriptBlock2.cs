@@ -1,3 +1,4 @@
+using a = Core2;
 namespace ActionModels
 {
     //    If_Node_Is_Write_Comma
@@ -14,7 +15,7 @@ namespace ActionModels
         public CodeGen.Pages.NodeBase GetChild() { return this.child; }
         public void SetChild(CodeGen.Pages.NodeBase v) { this.child = v; }
 
-        internal override void ReadTitle(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             // Base fields load first. The title has to be read from the same key that WriteTitle
             // saves it under.
@@ -22,18 +23,18 @@ namespace ActionModels
             SetTitle(jGetDataHelper.GetStringValue(a.ResourceKeys.buky()));
         }
 
-        internal override void ReadChild(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper, App.Export.TypeRegistry GetDataSerivceMessage)
+        internal override void LoadWithContext(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper, App.Export.TypeRegistry GetDataSerivceMessage)
         {
             base.LoadWithContext(jGetDataHelper, GetDataSerivceMessage);
             SetChild(Nodes.ContainerReader.ahfi(jGetDataHelper, GetDataSerivceMessage));
         }
-        public override void LoadTitle(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             base.OnLoad(jGetDataHelper);
             SetTitle(jGetDataHelper.GetStringValue(a.ResourceKeys.buky()));
         }
 
-        internal override void WriteTitle(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             base.OnSave(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.buky(), GetTitle());
@@ -47,14 +48,14 @@ namespace ActionModels
             SetChild(ReadNode(jGetDataHelper, a.ResourceKeys.buku()));
         }
 
-        internal override void WriteChildNode(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             base.OnSaveTail(jSetDataHelper);
             WriteNode(jSetDataHelper, a.ResourceKeys.buku(), GetChild());
         }
 
 
-        internal override void WriteBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             // Content is written before WriteNode, so whatever GenCodeCommon.WriteNode emits
             // follows this node's own text.
@@ -97,7 +98,7 @@ namespace ActionModels
         {
         }
 
-        internal override void Initialize(App.Export.TypeRegistry GetDataRequest)
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             // The title default is set before the base defaults are applied.
             SetTitle(a.ResourceKeys.ahpr());

@@ -29,7 +29,7 @@ namespace ActionModels
 		/// 序列化流程分支
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveToWriter( ISetData data )
+		internal override void OnSaveExtension( ISetData data )
 		{
 			base.OnSaveExtension( data );
 		}
@@ -55,7 +55,7 @@ namespace ActionModels
 		/// <summary>
 		/// 绘制流程的属性控件
 		/// </summary>
-		internal override void DefineProperties( CodeBlock frame )
+		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
 			frame.Name = Core2.ResourceKeys.ahpr();
@@ -77,7 +77,7 @@ namespace ActionModels
 		/// <param name="writer">语句书写器</param>
 		/// <param name="context">语句编码上下文对象</param>
 		/// <param name="fmtClass">表达式格式化对象</param>
-		internal override void WriteCode( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
+		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
 			// The base output is written before the fixed string.
 			base.GenerateBody( writer,context,fmtClass );
@@ -98,11 +98,14 @@ namespace ActionModels
 		#endregion
 		#region 标题、备注、参数
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override string TypeName()
+		internal override string Kind
+		{
+		get
 		{
 			return Core2.ResourceKeys.bujv();
 		}
-		internal override void DefineBindings( ScriptGenerator coll )
+		}
+		internal override void BuildLayout( ScriptGenerator coll )
 		{
 			// The base layout is the only binding.
 			base.BuildLayout( coll );

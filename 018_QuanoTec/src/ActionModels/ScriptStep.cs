@@ -10,25 +10,25 @@ internal class ScriptStep : CodeGen.Pages.LineEndWriter
     /// <summary>
     /// Both read paths load the module fields from the same store as the step itself.
     /// </summary>
-    internal override void ReadStep(IGetData getData)
+    internal override void LoadRange(IGetData getData)
     {
         base.LoadRange(getData);
         Module.ReadFields(getData);
     }
     
-    public override void ReadStepOverride(IGetData getData)
+    public override void OnLoad(IGetData getData)
     {
         base.OnLoad(getData);
         Module.ReadFields(getData);
     }
 
-    internal override void WriteStep(ISetData setData)
+    internal override void OnSave(ISetData setData)
     {
         base.OnSave(setData);
         Module.WriteFields(setData);
     }
 
-    internal override void WriteWithNewLine(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
+    internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
     {
         writer.WriteLine();
         // Only JavaScript output contains the module script. Other languages get the ahpr key text
@@ -45,9 +45,9 @@ internal class ScriptStep : CodeGen.Pages.LineEndWriter
         initMethod.WriteNode(this, writer, initMethod, flowSetData);
     }
 
-    internal override string GetTypeName() => Core2.ResourceKeys.awbt();
+    internal override string Kind => Core2.ResourceKeys.awbt();
 
-    internal override void Initialize(App.Export.TypeRegistry p)
+    internal override void ApplyDefaults(App.Export.TypeRegistry p)
     {
         base.ApplyDefaults(p);
     }

@@ -7,6 +7,7 @@ using CodeGen.Pages;
 using DataAccess2;
 using Nodes;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using ResourceKeys = Core2.ResourceKeys;
 namespace ActionModels;
 /// <summary>
@@ -165,7 +166,7 @@ internal class SelectNode:LineEndWriter
     /// Reads the three operand nodes under the same keys SaveOutputs writes. A key renamed on one
     /// side only drops that operand on reload.
     /// </summary>
-    internal override void LoadInputs(IGetData data)
+    internal override void OnLoadTail(IGetData data)
     {
         base.OnLoadTail(data);
 
@@ -174,7 +175,7 @@ internal class SelectNode:LineEndWriter
         this.InputRef(ReadNode(data, ResourceKeys.ayad()));
     }
 
-    internal override void SaveOutputs(ISetData data)
+    internal override void OnSaveTail(ISetData data)
     {
         base.OnSaveTail(data);
 
@@ -187,7 +188,7 @@ internal class SelectNode:LineEndWriter
     /// OutputName goes through the ReadString helper while the other three are read raw.
     /// SaveSettings mirrors this with WriteString, so keep each pair matched.
     /// </summary>
-    internal override void LoadSettings(IGetData data)
+    internal override void OnLoadExtension(IGetData data)
     {
         base.OnLoadExtension(data);
 
@@ -197,7 +198,7 @@ internal class SelectNode:LineEndWriter
         this.FormatName(data.GetStringValue(ResourceKeys.buly()));
     }
 
-    internal override void SaveSettings(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.OnSaveExtension(data);
         this.WriteString(data, ResourceKeys.bogo(), this.OutputName());
@@ -206,7 +207,7 @@ internal class SelectNode:LineEndWriter
         data.SetValue(ResourceKeys.buly(), this.FormatName());
     }
 
-    public override void LoadAttributes(IGetData data)
+    public override void OnLoad(IGetData data)
     {
         base.OnLoad(data);
 
@@ -219,7 +220,7 @@ internal class SelectNode:LineEndWriter
 
     }
 
-    internal override void SaveAttributes(ISetData data)
+    internal override void OnSave(ISetData data)
     {
         base.OnSave(data);
 
@@ -229,7 +230,7 @@ internal class SelectNode:LineEndWriter
         this.__nabfbd10daf8965c8860b3582<TypeFilterSettings>(data, ResourceKeys.bjwv(), this.Children);
     }
 
-    public override void GenerateCode4(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    public override void GenerateFooter(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.GenerateFooter(writer, catalog, options);
 
@@ -408,7 +409,7 @@ internal class SelectNode:LineEndWriter
     /// Reads ResultRef, HasResult and TableAlias as left by GenerateCode4. With HasResult false,
     /// the left operand is rendered inline as the source.
     /// </summary>
-    internal override void GenerateHeader(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.WriteWithNewLine(writer, catalog, options);
 
@@ -497,7 +498,7 @@ internal class SelectNode:LineEndWriter
     /// Only SourceName, ValueName and LabelName are reset here. The other settings keep their
     /// values before the base applies its defaults.
     /// </summary>
-    internal override void ResetDefaults(TypeRegistry registry)
+    internal override void ApplyDefaults(TypeRegistry registry)
     {
         this.SourceName(ResourceKeys.ahpr());
         this.ValueName(ResourceKeys.ahpr());

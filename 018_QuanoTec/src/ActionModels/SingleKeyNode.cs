@@ -94,7 +94,7 @@ internal class SingleKeyNode : CodeGen.Pages.NodeBase
                       );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

@@ -49,7 +49,7 @@ namespace ActionModels
 		/// 序列化流程分支
 		/// </summary>
 		/// <param name="data">数据提交对象</param>
-		internal override void SaveToWriter( ISetData data )
+		internal override void OnSaveExtension( ISetData data )
 		{
 			base.OnSaveExtension( data );
 			#region 序列化名称中的表达式
@@ -80,7 +80,7 @@ namespace ActionModels
 		/// <summary>
 		/// 绘制流程的属性控件
 		/// </summary>
-		internal override void DefineProperties( CodeBlock frame )
+		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
 			frame.Name = Core2.ResourceKeys.ahpr();
@@ -103,11 +103,11 @@ namespace ActionModels
 		/// <param name="writer">语句书写器</param>
 		/// <param name="context">语句编码上下文对象</param>
 		/// <param name="fmtClass">表达式格式化对象</param>
-		internal override void WriteWithNewLine( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
+		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
 			// The base output comes first. The blank line that follows puts the statement content
 			// at the start of its own line.
-			base.WriteWithNewLine( writer,context,fmtClass );
+			base.GenerateBody( writer,context,fmtClass );
 			writer.WriteLine();
 			// The content is appended verbatim after a fixed prefix, with no escaping. A null
 			// value concatenates as empty, so only the prefix is written.
@@ -116,11 +116,14 @@ namespace ActionModels
 		#endregion
 		#region 标题、备注、参数
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override string TypeName()
+		internal override string Kind
+		{
+		get
 		{
 			return Core2.ResourceKeys.bujj();
 		}
-		internal override void DefineBindings( ScriptGenerator coll )
+		}
+		internal override void BuildLayout( ScriptGenerator coll )
 		{
 			base.BuildLayout( coll );
 			coll.AddPropertyEntry(Core2.ResourceKeys.akso(),Core2.ResourceKeys.bujk());
@@ -134,7 +137,7 @@ namespace ActionModels
 		{
 			// This requires the type registered under this key to be SingleStringNode. Otherwise
 			// the as cast yields null and SetValue throws.
-			SingleStringNode ret= QuanoTec.Flow.FlowModelRegister.adzf( Core2.ResourceKeys.awtt(),registry ) as SingleStringNode;
+			SingleStringNode ret= QuanoTec.Flow.FlowModelRegister._CreateShape( Core2.ResourceKeys.awtt(),registry ) as SingleStringNode;
 			ret.SetValue( content );
 			return ret;
 		}

@@ -32,7 +32,7 @@ internal class SingleStringNode2 : CodeGen.Pages.NodeBase
     /// <summary>
     /// Calls the base save first, in the same order as the base load in OnLoadExtension.
     /// </summary>
-    internal override void WriteState(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
         base.OnSaveExtension(c);
         WriteString(c, Core2.ResourceKeys.buke(), this.Value);
@@ -101,7 +101,7 @@ internal class SingleStringNode2 : CodeGen.Pages.NodeBase
                       );
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {

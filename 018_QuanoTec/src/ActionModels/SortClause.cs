@@ -124,9 +124,12 @@ namespace ActionModels
                 parts.Add(Core2.ResourceKeys.aiww() + directionText + Core2.ResourceKeys.aiww());
             }
         }
-        internal override string GetClauseKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcwq();
+        }
         }
         internal override void ApplyDefaults(App.Export.TypeRegistry registry)
         {

@@ -1,14 +1,4 @@
-using QuanoTec.Sys.EscapeHandler;
-using QuanoTec.Runtime;
-using QuanoTec.Runtime.DataHandler;
-using QuanoTec.Runtime.DataStructure;
-using ACommon;
 using QuanoTec.Sys.GenCode;
-using AExpression;
-using QuanoTec.Runtime.ServiceProvider;
-using QuanoTec.Service;
-using AModel.Language;
-using QuanoTec.Illustrate;
 using DallaRen;
 namespace ActionModels
 {
@@ -35,31 +25,34 @@ internal class TextBlock:CodeGen.Pages.LineEndWriter
 	{
 	label=c;
 	}
-	internal override void ReadFields4 (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+	internal override void LoadRange (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
 	// Label is stored under LineField. ReadAll reads the same two keys, so the two must stay in
 	// step.
 	base.LoadRange(c);Text (c.GetStringValue (Core2.ResourceKeys.TextField()));Label (c.GetStringValue (Core2.ResourceKeys.LineField()));
 	}
-	public override void ReadAll (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+	public override void OnLoad (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
 	base.OnLoad(c);Text (c.GetStringValue (Core2.ResourceKeys.TextField()));Label (c.GetStringValue (Core2.ResourceKeys.LineField()));
 	}
-	internal override void WriteFields4 (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+	internal override void OnSave (com.jalvanix.ixritec.appcom.common.framework.ISetData c)
 	{
 	base.OnSave(c);c.SetValue (Core2.ResourceKeys.TextField(),Text());c.SetValue (Core2.ResourceKeys.LineField(),Label());
 	}
-	internal override void WriteWithNewLine (LanguageWriter c,Nodes.ItemCatalog e,App.Export.WriteOptions i)
+	internal override void GenerateBody (LanguageWriter c,Nodes.ItemCatalog e,App.Export.WriteOptions i)
 	{
 	// Starts a new line and writes Label, then lets the catalog write the node. Text is not
 	// written directly here.
 	c.WriteLine();c.WriteString (Label());e.WriteNode(this,c,e,i);
 	}
-	internal override string ElementType ()
+	internal override string Kind
+	{
+	get
 	{
 	return Core2.ResourceKeys.TextBlockType();
 	}
-	internal override void Initialize (App.Export.TypeRegistry c)
+	}
+	internal override void ApplyDefaults (App.Export.TypeRegistry c)
 	{
 	// Both fields start as DefaultText.
 	base.ApplyDefaults(c);Text (Core2.ResourceKeys.DefaultText());Label (Core2.ResourceKeys.DefaultText());
@@ -67,7 +60,7 @@ internal class TextBlock:CodeGen.Pages.LineEndWriter
 	internal static TextBlock Create (App.Export.TypeRegistry c,string e)
 	{
 	// The type key must map to TextBlock, or the cast yields null and setting Label throws.
-	TextBlock i= QuanoTec.Flow.FlowModelRegister.Create(Core2.ResourceKeys.TextBlockType(),c) as TextBlock;i.Label (e);return i;
+	TextBlock i= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextBlockType(),c) as TextBlock;i.Label (e);return i;
 	}
 }
 }

@@ -52,7 +52,7 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
     /// Load must mirror WriteState: the same keys, and ThirdValue is read from inside the nested
     /// record, not the top level. Otherwise the saved value is not found.
     /// </summary>
-    internal override void ReadState(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
         base.OnLoadExtension(c);
         this.FirstValue = ReadString(c, Core2.ResourceKeys.bukd());
@@ -63,7 +63,7 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
         ThirdValue = e.GetStringValue(Core2.ResourceKeys.ajwg());
     }
 
-    internal override void WriteState(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
         base.OnSaveExtension(c);
         WriteString(c, Core2.ResourceKeys.bukd(), this.FirstValue);
@@ -75,17 +75,17 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
         c.SetISetDataValue(Core2.ResourceKeys.aifd(), e);
     }
 
-    internal override void ReadBase(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
         base.OnLoadTail(c);
     }
 
-    internal override void WriteBase(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
         base.OnSaveTail(c);
     }
 
-    internal override void DescribeSchema(App.Export.CodeBlock c)
+    internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
         c.Name = Core2.ResourceKeys.ahpr();
@@ -107,7 +107,7 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
                           ));
     }
 
-    internal override void WriteScript(
+    internal override void GenerateBody(
                                                        QuanoTec.Sys.GenCode.LanguageWriter c, 
                                                        Nodes.ItemCatalog e, 
                                                        App.Export.WriteOptions i
@@ -159,7 +159,7 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
         c.WriteString(l);
     }
 
-    internal override string TypeName
+    internal override string Kind
     {
         get
         {
@@ -170,7 +170,7 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
     /// <summary>
     /// The nested record key is kept out of the property editor.
     /// </summary>
-    internal override void DescribeEditor(App.Export.ScriptGenerator c)
+    internal override void BuildLayout(App.Export.ScriptGenerator c)
     {
         base.BuildLayout(c);
         c.AddSkipped(Core2.ResourceKeys.aifd(), Core2.ResourceKeys.bukk());

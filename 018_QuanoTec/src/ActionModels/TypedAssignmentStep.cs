@@ -43,27 +43,27 @@ internal class TypedAssignmentStep : CodeGen.Pages.LineEndWriter
         typeName = getData.GetStringValue(Core2.ResourceKeys.bunl());
     }
 
-    internal override void WriteFields13(ISetData setData)
+    internal override void OnSaveExtension(ISetData setData)
     {
         base.OnSaveExtension(setData);
         setData.SetValue(Core2.ResourceKeys.ajup(), this.name);
         setData.SetValue(Core2.ResourceKeys.bunl(), this.typeName);
     }
 
-    public override void ReadBase(IGetData getData)
+    public override void OnLoad(IGetData getData)
     {
         base.OnLoad(getData);
     }
 
-    internal override void WriteBase(ISetData setData)
+    internal override void OnSave(ISetData setData)
     {
         base.OnSave(setData);
     }
 
-    internal override void WriteWithNewLine(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
+    internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
     {
         // Base output comes first, and this step's text follows on a new line.
-        base.WriteWithNewLine(writer, initMethod, flowSetData);
+        base.GenerateBody(writer, initMethod, flowSetData);
 
         writer.WriteLine();
         // Empty, ahvf (the Initialize default) and akjy all count as untyped, and the name is
@@ -94,7 +94,7 @@ internal class TypedAssignmentStep : CodeGen.Pages.LineEndWriter
         }
     }
 
-    internal override void Initialize(App.Export.TypeRegistry p)
+    internal override void ApplyDefaults(App.Export.TypeRegistry p)
     {
         // The defaults are set before base defaults are applied. The ahvf type name selects the
         // bare-name branch above.

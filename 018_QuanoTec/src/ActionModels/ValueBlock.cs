@@ -3,6 +3,7 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
 using QuanoTec.Sys.GenCode;
 
+using a = Core2;
 namespace ActionModels
 {
     /// <summary>
@@ -35,12 +36,12 @@ namespace ActionModels
             base.OnLoadExtension(jGetDataHelper);
         }
 
-        internal override void WriteDefaults(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             base.OnSaveExtension(jSetDataHelper);
         }
 
-        internal override void WriteValue(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             // The child is turned into a string through RenderAlternate, and WriteLiteral then
             // decides what reaches the writer.
@@ -55,7 +56,7 @@ namespace ActionModels
         {
         }
 
-        internal override void Initialize(App.Export.TypeRegistry GetDataRequest)
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             base.ApplyDefaults(GetDataRequest);
         }

@@ -4,6 +4,7 @@ using DallaRen;
 using Nodes;
 using CodeGen.Pages;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Core2;
 
 namespace ActionModels
@@ -29,14 +30,14 @@ namespace ActionModels
 		/// Reads the nested record stored under aifd and takes the operator from its ajwg entry.
 		/// SaveFields writes the same shape, so both must change together.
 		/// </summary>
-		internal override void LoadFields(IGetData data)
+		internal override void OnLoadExtension(IGetData data)
 		{
 			base.OnLoadExtension(data);
 			IGetData nested = data.GetIGetDataValue(ResourceKeys.aifd());
 			SetOperator(nested.GetStringValue(ResourceKeys.ajwg()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			ISetData nested = data.CreateISetData();
@@ -48,14 +49,14 @@ namespace ActionModels
 		/// The right child lives under avjq and the left under bdas. SaveChildren uses the same
 		/// keys, so a key changed on one side only loses that child on reload.
 		/// </summary>
-		internal override void LoadChildren(IGetData data)
+		internal override void OnLoadTail(IGetData data)
 		{
 			base.OnLoadTail(data);
 			SetRight(ReadNode(data, ResourceKeys.avjq()));
 			SetLeft(ReadNode(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveChildren(ISetData data)
+		internal override void OnSaveTail(ISetData data)
 		{
 			base.OnSaveTail(data);
 			WriteNode(data, ResourceKeys.avjq(), GetRight());
@@ -66,7 +67,7 @@ namespace ActionModels
 		/// Like the other LineEndWriter nodes here, this block has a getter and setter, no init,
 		/// and declares methods. The NodeBase nodes set Init and declare a class instead.
 		/// </summary>
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -93,7 +94,7 @@ namespace ActionModels
 		/// Output reads op, ajzs, left, btrq, right, aiyq. The right child is rendered first, with
 		/// context aizx, and the left with ahpr, so the rendering order is not the written order.
 		/// </summary>
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.WriteWithNewLine(writer, catalog, options);
 			string op = LookupText(GetOperator(), catalog, options);
@@ -107,9 +108,9 @@ namespace ActionModels
 						ResourceKeys.aiyq());
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.bugz();
+		internal override string Kind => ResourceKeys.bugz();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddHeaderCopy(ResourceKeys.avjq(), ResourceKeys.buha());
@@ -132,7 +133,7 @@ namespace ActionModels
 		public string GetText() => text;
 		public void SetText(string value) => text = value;
 
-		internal override void LoadFields(IGetData data)
+		internal override void OnLoadExtension(IGetData data)
 		{
 			base.OnLoadExtension(data);
 			IGetData nested = data.GetIGetDataValue(ResourceKeys.aifd());
@@ -143,7 +144,7 @@ namespace ActionModels
 		/// Builds the nested record first and stores it under aifd, matching the layout LoadFields
 		/// reads.
 		/// </summary>
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			ISetData nested = data.CreateISetData();
@@ -157,13 +158,13 @@ namespace ActionModels
 			SetChild(ReadNode(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveChildren(ISetData data)
+		internal override void OnSaveTail(ISetData data)
 		{
 			base.OnSaveTail(data);
 			WriteNode(data, ResourceKeys.bdas(), GetChild());
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -189,7 +190,7 @@ namespace ActionModels
 		/// Written as text, ajzs, child, apxo. The text goes through LookupText with the catalog,
 		/// and the child is rendered with context ahpr.
 		/// </summary>
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.GenerateBody(writer, catalog, options);
 			string memberText = LookupText(GetText(), catalog, options);
@@ -200,9 +201,9 @@ namespace ActionModels
 						ResourceKeys.apxo());
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhb();
+		internal override string Kind => ResourceKeys.buhb();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddMethod(ResourceKeys.aifd(), ResourceKeys.buhc());
@@ -226,7 +227,7 @@ namespace ActionModels
 			SetText(ReadString(data, ResourceKeys.azpn()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.azpn(), GetText());
@@ -242,7 +243,7 @@ namespace ActionModels
 			base.OnSaveTail(data);
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -260,16 +261,16 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.GenerateBody(writer, catalog, options);
 			// A null text writes ahpr instead, so the writer is never handed null.
 			writer.WriteString(GetText() ?? ResourceKeys.ahpr());
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhe();
+		internal override string Kind => ResourceKeys.buhe();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddPropertyEntry(ResourceKeys.azpn(), ResourceKeys.buhf());
@@ -292,7 +293,7 @@ namespace ActionModels
 			SetText(ReadString(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.bdas(), GetText());
@@ -308,7 +309,7 @@ namespace ActionModels
 			base.OnSaveTail(data);
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -326,7 +327,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.GenerateBody(writer, catalog, options);
 			if (writer.Language == LanguageType.JavaScript)
@@ -341,9 +342,9 @@ namespace ActionModels
 			writer.WriteString(writer.QualifyName(GetText()));
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhi();
+		internal override string Kind => ResourceKeys.buhi();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddPropertyEntry(ResourceKeys.bdas(), ResourceKeys.buhj());
@@ -363,13 +364,13 @@ namespace ActionModels
 		public NodeBase GetChild() => child;
 		public void SetChild(NodeBase node) => child = node;
 
-		internal override void LoadFields(IGetData data)
+		internal override void OnLoadExtension(IGetData data)
 		{
 			base.OnLoadExtension(data);
 			SetName(ReadString(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.bdas(), GetName());
@@ -381,13 +382,13 @@ namespace ActionModels
 			SetChild(ReadNode(data, ResourceKeys.avjq()));
 		}
 
-		internal override void SaveChildren(ISetData data)
+		internal override void OnSaveTail(ISetData data)
 		{
 			base.OnSaveTail(data);
 			WriteNode(data, ResourceKeys.avjq(), GetChild());
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -406,7 +407,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.WriteWithNewLine(writer, catalog, options);
 			// The child value is rendered before the key is built. The name always passes through
@@ -424,9 +425,9 @@ namespace ActionModels
 			writer.WriteString(writer.QualifyName(key) + ResourceKeys.ahyg() + value + ResourceKeys.aiyq());
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhk();
+		internal override string Kind => ResourceKeys.buhk();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddHeaderCopy(ResourceKeys.avjq(), ResourceKeys.buhl());
@@ -451,7 +452,7 @@ namespace ActionModels
 			SetName(ReadString(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.bdas(), GetName());
@@ -467,7 +468,7 @@ namespace ActionModels
 			base.OnSaveTail(data);
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			// The first field's label is not fixed; it is resolved through Fallback from
@@ -488,7 +489,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.GenerateBody(writer, catalog, options);
 			if (writer.Language == LanguageType.JavaScript)
@@ -504,16 +505,16 @@ namespace ActionModels
 		/// <summary>
 		/// A primary key resolves to buhn; every other key is handed to base.Fallback.
 		/// </summary>
-		internal override string ResolveName(string key)
+		internal override string Fallback(string key)
 		{
 			if (IsPrimaryKey(key))
 				return ResourceKeys.buhn();
 			return base.Fallback(key);
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buho();
+		internal override string Kind => ResourceKeys.buho();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			// The binding target is resolved through Fallback from generator.Target, and bdas is
 			// then bound to it as an alias.
@@ -537,13 +538,13 @@ namespace ActionModels
 		public NodeBase GetChild() => child;
 		public void SetChild(NodeBase node) => child = node;
 
-		internal override void LoadFields(IGetData data)
+		internal override void OnLoadExtension(IGetData data)
 		{
 			base.OnLoadExtension(data);
 			SetName(ReadString(data, ResourceKeys.bdas()));
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.bdas(), GetName());
@@ -555,13 +556,13 @@ namespace ActionModels
 			SetChild(ReadNode(data, ResourceKeys.avjq()));
 		}
 
-		internal override void SaveChildren(ISetData data)
+		internal override void OnSaveTail(ISetData data)
 		{
 			base.OnSaveTail(data);
 			WriteNode(data, ResourceKeys.avjq(), GetChild());
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			// Function blocks use buhq as the prefix, others buhp. The first field's label is that
@@ -583,7 +584,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.WriteWithNewLine(writer, catalog, options);
 			string value = RenderNodeWith(GetChild(), ResourceKeys.aizx(), writer, catalog, options);
@@ -602,16 +603,16 @@ namespace ActionModels
 		/// <summary>
 		/// A primary key resolves to buhr; every other key is handed to base.Fallback.
 		/// </summary>
-		internal override string ResolveName(string key)
+		internal override string Fallback(string key)
 		{
 			if (IsPrimaryKey(key))
 				return ResourceKeys.buhr();
 			return base.Fallback(key);
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhs();
+		internal override string Kind => ResourceKeys.buhs();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			// Resolved before BuildLayout runs and then used for both the avjq header copy and the
 			// bdas entry.
@@ -637,7 +638,7 @@ namespace ActionModels
 			base.OnLoadExtension(data);
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 		}
@@ -654,7 +655,7 @@ namespace ActionModels
 			WriteNode(data, ResourceKeys.avjq(), GetChild());
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -672,7 +673,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.WriteWithNewLine(writer, catalog, options);
 			string value = RenderNodeWith(GetChild(), ResourceKeys.aizx(), writer, catalog, options);
@@ -684,9 +685,9 @@ namespace ActionModels
 			}
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buht();
+		internal override string Kind => ResourceKeys.buht();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 			generator.AddHeaderCopy(ResourceKeys.avjq(), ResourceKeys.buhv());
@@ -703,7 +704,7 @@ namespace ActionModels
 			base.OnLoadExtension(data);
 		}
 
-		internal override void SaveFields(ISetData data)
+		internal override void OnSaveExtension(ISetData data)
 		{
 			base.OnSaveExtension(data);
 		}
@@ -718,7 +719,7 @@ namespace ActionModels
 			base.OnSaveTail(data);
 		}
 
-		internal override void DefineSchema(CodeBlock block)
+		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
 			block.Name = ResourceKeys.ahpr();
@@ -735,7 +736,7 @@ namespace ActionModels
 			}));
 		}
 
-		internal override void WriteExpression(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
 			base.GenerateBody(writer, catalog, options);
 			// JavaScript gets the fixed boer text and returns before any namespace is registered.
@@ -751,9 +752,9 @@ namespace ActionModels
 			writer.WriteQualifiedAccess(ResourceKeys.bmzy(), null, ResourceKeys.auzn(), false);
 		}
 
-		internal override string GetNodeKind() => ResourceKeys.buhx();
+		internal override string Kind => ResourceKeys.buhx();
 
-		internal override void DefineBindings(ScriptGenerator generator)
+		internal override void BuildLayout(ScriptGenerator generator)
 		{
 			base.BuildLayout(generator);
 		}

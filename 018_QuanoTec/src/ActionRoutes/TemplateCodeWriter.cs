@@ -9,7 +9,8 @@ using DataAccess;
 using Services;
 using Utilities;
 using QuanoTec.ZmTemplate;
-using QuanoTec.ZmTemplate.Parser.Node;
+using Storage;
+using TemplateContext = Storage.WriterContext;
 using DallaRen;
 
 #endregion
@@ -1297,9 +1298,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         if (Engine == TemplateEngine.Mako && !string.IsNullOrEmpty(opValue))
         {
             var lastChar = opValue ?? ResourceKeys.CcEmptyChar();
-            if (iCellAction.Arguments.Count > 0 && iCellAction.Arguments[0] is StringValueNode makoValue)
+            if (iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode makoValue)
             {
-                var database = makoValue.Value;
+                var database = makoValue.kso();
                 lastChar = string.Concat(lastChar, ResourceKeys.MakoActionDevider(), database,
                     ResourceKeys.MakoActionDevider2());
             }
@@ -1319,9 +1320,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             // For control keywords, Vue and JFMaker write only the first string argument. Other
             // engines, or a non-string first argument, fall through and return false.
             if ((Engine == TemplateEngine.Vue || Engine == TemplateEngine.JFMaker)
-                && iCellAction.Arguments.Count > 0 && iCellAction.Arguments[0] is StringValueNode ifValue)
+                && iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode ifValue)
             {
-                var database = ifValue.Value;
+                var database = ifValue.kso();
                 if (Engine == TemplateEngine.JFMaker)
                 {
                     database += ResourceKeys.JfDollarParamDollar2();
@@ -1334,9 +1335,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         else if (iCellAction.FunctionName == ResourceKeys.ElseCellActionId())
         {
             if ((Engine == TemplateEngine.Vue || Engine == TemplateEngine.JFMaker)
-                && iCellAction.Arguments.Count > 0 && iCellAction.Arguments[0] is StringValueNode elseValue)
+                && iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode elseValue)
             {
-                var database = elseValue.Value;
+                var database = elseValue.kso();
                 if (Engine == TemplateEngine.JFMaker)
                 {
                     database += ResourceKeys.JfDollarDollar();
@@ -1350,9 +1351,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         {
             // The name argument is written with its first letter upper-cased for NetMvc and
             // lower-cased for every other engine.
-            if (iCellAction.Arguments.Count > 0 && iCellAction.Arguments[0] is StringValueNode nameValue)
+            if (iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode nameValue)
             {
-                var database = nameValue.Value;
+                var database = nameValue.kso();
                 if (Engine == TemplateEngine.NetMvc)
                 {
                     database = CaseConverter.UpperFirstLetter(database);
@@ -1372,11 +1373,11 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             {
                 if (Engine == TemplateEngine.NetMvc)
                 {
-                    iCellAction.EmitCall(templateContext, this, ResourceKeys.AtCallPrefix(), iCellAction.Arguments);
+                    iCellAction.EmitCall(templateContext, this, ResourceKeys.AtCallPrefix(), iCellAction.krv());
                     return true;
                 }
 
-                iCellAction.EmitArguments(templateContext, this, iCellAction.Arguments);
+                iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
                 return true;
             }
 
@@ -1385,7 +1386,7 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             {
                 if (Engine == TemplateEngine.TpPhp)
                 {
-                    iCellAction.EmitCall(templateContext, this, ResourceKeys.PhpCallPrefix(), iCellAction.Arguments);
+                    iCellAction.EmitCall(templateContext, this, ResourceKeys.PhpCallPrefix(), iCellAction.krv());
                     return true;
                 }
 
@@ -1394,13 +1395,13 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
                     // The order is prefix, arguments, separator, then suffix. The suffix is told
                     // whether a prefix was written.
                     var prefixWritten = iCellAction.EmitPrefix(templateContext, this);
-                    iCellAction.EmitArguments(templateContext, this, iCellAction.Arguments);
+                    iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
                     WriteString(ResourceKeys.JfArgumentSeparator());
                     iCellAction.EmitSuffix(templateContext, this, prefixWritten);
                     return true;
                 }
 
-                iCellAction.EmitArguments(templateContext, this, iCellAction.Arguments);
+                iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
                 return true;
             }
         }

@@ -1,6 +1,7 @@
 namespace AndroidWriting;
 
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using PageGeneration;
@@ -72,7 +73,7 @@ internal class CompositeNode : ValueBinding
         base.OnLoadExtension(data);
     }
 
-    internal override void WriteData(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.BindingName(data);
     }
@@ -96,7 +97,7 @@ internal class CompositeNode : ValueBinding
         WriteChild(data, aial(), GetFallbackNode());
     }
 
-    internal override void InitDefinition(CodeBlock block)
+    internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
         block.Name = bvwl();
@@ -133,7 +134,7 @@ internal class CompositeNode : ValueBinding
     /// All four children are rendered before anything is written, so their text is ready to be
     /// placed into one header line.
     /// </summary>
-    internal override void GenerateCode5(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.WriteWithNewLine(writer, catalog, options);
         string binding = ResolveValue(catalog, options);
@@ -169,7 +170,7 @@ internal class CompositeNode : ValueBinding
     /// ResolveModel call must return a LiteralBlock, because SetValue is called on the result
     /// without a null check.
     /// </summary>
-    internal override void BuildChildren(ModelResolver resolver)
+    internal override void BuildAttributes(ModelResolver resolver)
     {
         base.BuildAttributes(resolver);
         var primaryBlock = resolver.ResolveModel<LiteralBlock>(aqgn(), bcmz());
@@ -186,12 +187,15 @@ internal class CompositeNode : ValueBinding
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string GetKindLabel()
+    internal override string Kind
+    {
+    get
     {
         return bvwq();
     }
+    }
 
-    internal override void DescribeSchema(ScriptGenerator generator)
+    internal override void BuildLayout(ScriptGenerator generator)
     {
         base.SyncState(generator);
         generator.AddHeaderCopy(ainx(), bvwr());

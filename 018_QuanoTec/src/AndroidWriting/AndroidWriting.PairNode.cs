@@ -1,6 +1,7 @@
 namespace AndroidWriting;
 
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using PageGeneration;
@@ -46,7 +47,7 @@ internal class PairNode : ValueBinding
         base.OnLoadExtension(data);
     }
 
-    internal override void WriteData(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.BindingName(data);
     }
@@ -65,7 +66,7 @@ internal class PairNode : ValueBinding
         WriteChild(data, aial(), GetExtraNode());
     }
 
-    internal override void InitDefinition(CodeBlock block)
+    internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
         block.Name = bvwu();
@@ -92,7 +93,7 @@ internal class PairNode : ValueBinding
         }));
     }
 
-    internal override void GenerateCode6(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.WriteWithNewLine(writer, catalog, options);
         // fields is used below without a null check, so a binding must resolve here.
@@ -125,12 +126,15 @@ internal class PairNode : ValueBinding
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string GetKindLabel()
+    internal override string Kind
+    {
+    get
     {
         return bvwz();
     }
+    }
 
-    internal override void DescribeSchema(ScriptGenerator generator)
+    internal override void BuildLayout(ScriptGenerator generator)
     {
         base.SyncState(generator);
         generator.AddHeaderCopy(btpj(), bvxa());

@@ -10,9 +10,12 @@ namespace AndroidWriting;
 internal class AssignmentStatement : KeyedValueNode
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string AssignmentKeyword()
+    internal override string Kind
+    {
+    get
     {
         return "RecordDel";
+    }
     }
 
     /// <summary>

@@ -16,17 +16,17 @@ namespace AndroidWriting
         /// Both fields are read before base.ReadJson, and WriteJson writes them before
         /// base.WriteJson.
         /// </summary>
-        internal override void ReadJson(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
             BoundValue = JsonHelper2.GetString(context, jObject, ResourceKeys.BoundValueKey());
             BoundSource = JsonHelper2.GetString(context, jObject, ResourceKeys.BoundSourceKey());
-            base.ReadJson(jObject, context);
+            base.LoadBindingsJson(jObject, context);
         }
-        internal override void WriteJson(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
             JsonHelper2.AddString(context, BoundSource, jObject, ResourceKeys.BoundSourceKey());
             JsonHelper2.AddString(context, BoundValue, jObject, ResourceKeys.BoundValueKey());
-            base.WriteJson(jObject, context);
+            base.SaveBindingsJson(jObject, context);
         }
         #endregion
 

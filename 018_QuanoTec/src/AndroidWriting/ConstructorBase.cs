@@ -19,7 +19,7 @@ namespace AndroidWriting
         /// <summary>
         /// A name missing on the constructor itself is looked up on its prototype next.
         /// </summary>
-        internal override Descriptor FindDescriptor(string name)
+        internal override Descriptor GetDescriptor(string name)
         {
             Descriptor desc = base.GetDescriptor(name);
             if (desc == null)

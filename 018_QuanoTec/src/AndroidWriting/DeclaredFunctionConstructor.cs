@@ -44,7 +44,7 @@ namespace AndroidWriting
             hci = declaration;
         }
 
-        internal override JsObject BindTarget(JsInstance[] parameters, MemType[] types, IDallaRenVisitor visitor)
+        internal override JsObject Construct(JsInstance[] parameters, MemType[] types, IZmScriptVisitor visitor)
         {
             // An empty or null argument list keeps the previously bound target. A first argument
             // that is not a JsFunction clears the target, which then throws below.
@@ -59,7 +59,7 @@ namespace AndroidWriting
             return this;
         }
 
-        internal override JsInstance InvokeTarget(IDallaRenVisitor visitor, JsDictionaryObject thisObject, JsInstance[] parameters)
+        internal override JsInstance Execute(IZmScriptVisitor visitor, JsDictionaryObject thisObject, JsInstance[] parameters)
         {
             visitor.ExecuteFunction(Target(), thisObject, parameters);
             // The result is read from the visitor after execution, so it reflects this call only

@@ -3,18 +3,22 @@ using App.Export;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using DallaRen;
+using ExpressionNode2 = ActionModels.ExpressionNode2;
 
 namespace AndroidWriting;
 
 internal class EchoStatement : ExpressionNode2
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string EchoKeyword()
+    internal override string Kind
+    {
+    get
     {
         return "RecordAdd";
     }
+    }
 
-    internal override void WriteEcho(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void EmitText(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         js.WriteLine();
 

@@ -17,16 +17,19 @@ internal class ElementWriter : NamedTripleNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string ElementOpening()
+    internal override string Kind
+    {
+    get
     {
         return "RecordSaveParam";
+    }
     }
 
     /// <summary>
     /// Emits target.setValueByType(name, value);. For example, target "r", name "f" and value "v"
     /// give r.setValueByType(f, v); in JavaScript.
     /// </summary>
-    internal override void WriteElement(
+    internal override void EmitNamed(
         string value, string name, string target, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         js.WriteLine();

@@ -24,18 +24,18 @@ namespace AndroidWriting
         internal int LayoutWidth = 50;
         internal int LayoutSpan = 7;
 
-        internal override void WriteJson(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.WriteJson(json, context);
+            base.SaveBindingsJson(json, context);
             // Keys must match ReadJson. The span key ResourceKeys.aker() is the same one
             // FitCellDesignModel uses for CellSpan.
             JsonHelper2.AddInt(context, this.LayoutWidth, json, ResourceKeys.akes());
             JsonHelper2.AddInt(context, this.LayoutSpan, json, ResourceKeys.aker());
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.ReadJson(json, context);
+            base.LoadBindingsJson(json, context);
             this.LayoutWidth = JsonHelper2.GetInt(context, json, ResourceKeys.akes());
             this.LayoutSpan = JsonHelper2.GetInt(context, json, ResourceKeys.aker());
         }

@@ -14,12 +14,15 @@ internal class FunctionCallWriter : NamedValueNode2
         return "JavaScript";
     }
 
-    internal override string CallOpening()
+    internal override string Kind
+    {
+    get
     {
         return "RecordGet";
     }
+    }
 
-    internal override void WriteCall(
+    internal override void EmitNamed(
         string s, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         // Only the script language refers to the 数据处理 namespace, so only it registers that

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -27,9 +26,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata">json数据</param>
         /// <param name="tagData">标签属性解析器</param>
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.WriteJson(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
         }
 
         /// <summary>
@@ -37,9 +36,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata">json数据</param>
         /// <param name="tagData">标签属性解析器</param>
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.ReadJson(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
         }
 
         #endregion

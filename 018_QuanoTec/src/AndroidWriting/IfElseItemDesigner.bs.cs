@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -33,9 +32,9 @@ namespace AndroidWriting
         /// 【重写】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.WriteJson(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
             Core.JsonHelper2.AddString(tagData,
                 this.MyBoolType,
                 jdata,
@@ -51,9 +50,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata">json数据</param>
         /// <param name="tagData">标签属性解析器</param>
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.ReadJson(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Both settings are read under the same keys used when writing.
             this.MyBoolType = Core.JsonHelper2.GetString(tagData,

@@ -59,7 +59,7 @@ namespace AndroidWriting
         /// prototype. The last step applies only when the parent is a JsFunction. The first
         /// non-null descriptor wins.
         /// </summary>
-        internal override DallaRen.Native.Descriptor FindDescriptor(string var)
+        internal override DallaRen.Native.Descriptor GetDescriptor(string var)
         {
             DallaRen.Native.Descriptor result = base.GetDescriptor(var);
             if (this.Parent2 != null && result == null)

@@ -1,3 +1,4 @@
+using a = Core2;
 namespace AndroidWriting
 {
     //    If_Node_Is_Write_Comma_Top
@@ -17,7 +18,7 @@ namespace AndroidWriting
         public string GetTypeName() { return this.typeName; }
         public void SetTypeName(string v) { this.typeName = v; }
 
-        internal override void ReadFields9(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             base.ReadTitle(jGetDataHelper);
             SetKeyName(jGetDataHelper.GetStringValue(a.ResourceKeys.ahwr()));
@@ -37,7 +38,7 @@ namespace AndroidWriting
         /// <summary>
         /// 取拷贝数据
         /// </summary>
-        public override void LoadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             // Same as ReadFields9 except for the base call. Keep both readers in step with
             // WriteFields14.
@@ -54,9 +55,9 @@ namespace AndroidWriting
                 Items.Add(itemEntry);
             }
         }
-        internal override void WriteFields14(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
-            base.WriteTitle(jSetDataHelper);
+            base.OnSaveExtension(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.ahwr(), GetKeyName());
             jSetDataHelper.SetValue(a.ResourceKeys.bjvy(), GetValueName());
             jSetDataHelper.SetValue(a.ResourceKeys.bumg(), GetTypeName());
@@ -73,7 +74,7 @@ namespace AndroidWriting
         }
 
 
-        internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             // Delegates to ScriptBlock2.WriteBody, which writes the content and then calls
             // GenCodeCommon.WriteNode.
@@ -164,14 +165,14 @@ namespace AndroidWriting
             base.WriteExtra(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
         }
 
-        internal override void InitializeItems(App.Export.TypeRegistry GetDataRequest)
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             // Resets the names and items, then base.Initialize sets the title default.
             SetKeyName(a.ResourceKeys.ahpr());
             SetValueName(a.ResourceKeys.akjy());
             SetTypeName(a.ResourceKeys.ahpr());
             Items = new System.Collections.Generic.List<Nodes.ItemEntry>();
-            base.Initialize(GetDataRequest);
+            base.ApplyDefaults(GetDataRequest);
         }
 
         public System.Collections.Generic.List<Nodes.ItemEntry> Items = new System.Collections.Generic.List<Nodes.ItemEntry>();

@@ -1,3 +1,4 @@
+using a = Core2;
 namespace AndroidWriting
 {
     /// <summary>
@@ -8,9 +9,12 @@ namespace AndroidWriting
         /// <summary>
         /// Differs from ListBlock only in its kind name.
         /// </summary>
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return a.ResourceKeys.bcwx();
+        }
         }
     }
     /// <summary>
@@ -21,9 +25,12 @@ namespace AndroidWriting
         /// <summary>
         /// Kind name is awue.
         /// </summary>
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return a.ResourceKeys.awue();
+        }
         }
     }
 }

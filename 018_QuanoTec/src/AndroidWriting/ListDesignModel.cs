@@ -35,9 +35,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void WriteJson(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.WriteJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddInt(pro, Layout4, jarr, ResourceKeys.apxl());
             JsonHelper2.AddString(pro, TagValue, jarr, ResourceKeys.bvuz());
         }
@@ -46,9 +46,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void ReadJson(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.ReadJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             Layout4 = JsonHelper2.GetInt(pro, jarr, ResourceKeys.apxl());
             TagValue = JsonHelper2.GetString(pro, jarr, ResourceKeys.bvuz());
         }
@@ -79,7 +79,7 @@ namespace AndroidWriting
             }
             base.OnRenderAfter(pnode);
         }
-        internal override void WriteBody(HtmlPageWriter pnode)
+        internal override void RenderTo(HtmlPageWriter pnode)
         {
             // Delegates to base.RenderTo, not base.WriteBody.
             base.RenderTo(pnode);

@@ -58,15 +58,18 @@ namespace AndroidWriting
         /// and reaches LineEndWriter's version, not this override, so there is no recursion.
         /// Calling WriteWithNewLine on a loop node therefore writes the full branch output.
         /// </summary>
-        internal override void WriteWithNewLine(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
-            base.WriteCode(c, e, i);
+            base.GenerateBody(c, e, i);
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind2()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.bvxd();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

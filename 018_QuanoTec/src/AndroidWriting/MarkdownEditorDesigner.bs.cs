@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -47,8 +46,8 @@ namespace AndroidWriting
 		/// </summary>
 		/// <param name="jdata"></param>
 		/// <param name="tagData"></param>
-		internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData) {
-			base.SaveProperties(jdata, tagData);
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData) {
+			base.SaveBindingsJson(jdata, tagData);
 			
 			 // The disabled binding uses key Consts.bvup(), which LoadProperties reads and
 			 // OnRenderAfter also uses as the binding name.
@@ -60,9 +59,9 @@ namespace AndroidWriting
 		/// </summary>
 		/// <param name="jdata"></param>
 		/// <param name="tagData"></param>
-		internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 			
             // Replaces the instance built by the field initializer with the one read from the
             // JSON.
@@ -130,7 +129,7 @@ namespace AndroidWriting
         /// <param name="designer"></param>
         /// <param name="eventName"></param>
         /// <param name="eventTag"></param>
-        internal override void SetNamedBinding(App.Codegen.HtmlPageWriter designer, string eventName, Core.BindingEntry eventTag)
+        internal override void RenderNamedChild(App.Codegen.HtmlPageWriter designer, string eventName, Core.BindingEntry eventTag)
         {
             // This one event is stored here and not passed to base. Every other event name falls
             // through to the base binding logic.
@@ -139,7 +138,7 @@ namespace AndroidWriting
                 SetBinding(eventTag);//自建支持
                 return;
             }
-            base.SetNamedBinding(designer, eventName, eventTag);//父类支持
+            base.RenderNamedChild(designer, eventName, eventTag);//父类支持
         }
 
 		/// <summary>

@@ -12,16 +12,19 @@ internal class OutputWriter : NamedValueNode2
         return "default";
     }
 
-    internal override string OutputOpening()
+    internal override string Kind
+    {
+    get
     {
         return "ModuleExecute";
+    }
     }
 
     /// <summary>
     /// Writes an indexer into the transfer parameters. For example, s = "id" in JavaScript gives
     /// new ModuleExecuteParameter(1).TransferParameter["id"].
     /// </summary>
-    internal override void WriteOutput(
+    internal override void EmitNamed(
         string s, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         // While the name is still the default, an empty parameter or "结果" is written as the key

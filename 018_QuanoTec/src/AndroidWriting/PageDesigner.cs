@@ -33,15 +33,15 @@ namespace AndroidWriting
         /// Base fields are written first, then the script. ReadJson reads the same bvva key, so the
         /// two must change together or a saved script is lost on load.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, PageChangedScript, json, Core2.ResourceKeys.bvva());
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             PageChangedScript = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bvva());
         }
 
@@ -74,7 +74,7 @@ namespace AndroidWriting
             return base.GetTagName();
         }
 
-        internal override void RenderBegin(App.Codegen.HtmlPageWriter writer)
+        internal override void RenderTo(App.Codegen.HtmlPageWriter writer)
         {
             base.RenderTo(writer);
         }
@@ -143,7 +143,7 @@ namespace AndroidWriting
         /// Keys other than aqfy, aqfz and akmq are ignored. Each match returns at once, so one call
         /// sets at most one binding.
         /// </summary>
-        internal override void ApplyBinding(App.Codegen.HtmlPageWriter writer, string key, Core.BindingEntry binding)
+        internal override void RenderNamedChild(App.Codegen.HtmlPageWriter writer, string key, Core.BindingEntry binding)
         {
             if (key == Core2.ResourceKeys.aqfy())
             {

@@ -1,6 +1,7 @@
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using PageGeneration;
@@ -100,9 +101,12 @@ namespace AndroidWriting
             generator.AddHeader(ResourceKeys.ValueLinkKey, ResourceKeys.ParameterDeclarationNodeCon5);
         }
 
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.ParameterDeclarationNodeCon9;
+        }
         }
     }
 }

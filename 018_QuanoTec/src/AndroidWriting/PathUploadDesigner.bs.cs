@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -28,9 +27,9 @@ namespace AndroidWriting
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 
             // Saved even when it still equals the initial default Consts.aqbk().
             Core.JsonHelper2.AddString(tagData,
@@ -44,9 +43,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             this.MyFileSaveName = Core.JsonHelper2.GetString(tagData,
                 jdata,

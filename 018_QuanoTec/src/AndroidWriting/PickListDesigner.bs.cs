@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -40,11 +39,11 @@ namespace AndroidWriting
         /// <summary>
         /// 【重载】扩展标签全局属性附加
         /// </summary>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
             // Base saves value and max size first. The three keys below come after them in the
             // JSON.
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
             Core.JsonHelper2.AddString(tagData,
                 this.MyRootCode,
                 jdata,
@@ -66,9 +65,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             this.MyRootCode = Core.JsonHelper2.GetString(tagData,
                 jdata,

@@ -3,18 +3,22 @@ using App.Export;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using DallaRen;
+using ExpressionNode2 = ActionModels.ExpressionNode2;
 
 namespace AndroidWriting;
 
 internal class PrintStatement : ExpressionNode2
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string PrintKeyword()
+    internal override string Kind
+    {
+    get
     {
         return "RecordPush";
     }
+    }
 
-    internal override void WritePrint(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void EmitText(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         js.WriteLine();
 

@@ -1,3 +1,4 @@
+using a = Core2;
 namespace AndroidWriting
 {
     /// <summary>
@@ -5,11 +6,14 @@ namespace AndroidWriting
     /// </summary>
     internal class QuotedValueBlock : ActionModels.ValueBlock
     {
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return a.ResourceKeys.aqjf();
         }
-        internal override void WriteQuoted(string resultValueNode, QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        }
+        internal override void WriteLiteral(string resultValueNode, QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             bool isJavaScript = ZmScriptWriter.Language == DallaRen.LanguageType.JavaScript;
             ZmScriptWriter.WriteString(WrapForLanguage(isJavaScript, resultValueNode));

@@ -3,6 +3,7 @@ using CodeGen.Pages;
 using Nodes;
 using ActionModels;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Sys.GenCode;
@@ -13,7 +14,7 @@ namespace AndroidWriting
     /// Element bound to a named reference; the name is kept in a nested object under the reference
     /// field.
     /// </summary>
-    internal class ReferenceElement : FormElement
+    internal class ReferenceElement : ElementGroup
     {
 		private string referenceName2;
 		public string ReferenceName2()
@@ -22,15 +23,15 @@ namespace AndroidWriting
 		{referenceName2 = value;}
         internal override void OnLoadExtension(IGetData data)
         {
-            base.ReadLabelOf(data);
+            base.OnLoadExtension(data);
             // Load and save both nest the name one level down under the reference field; changing
             // only one side breaks the round trip.
             var reference = data.GetIGetDataValue(ResourceKeys.ReferenceField());
             ReferenceName2(reference.GetStringValue(ResourceKeys.ReferenceNameField()));
         }
-        internal override void WriteBase(ISetData data)
+        internal override void OnSaveExtension(ISetData data)
         {
-            base.WriteBase(data);
+            base.OnSaveExtension(data);
             var reference = data.CreateISetData();
             reference.SetValue(ResourceKeys.ReferenceNameField(),
 				ReferenceName2());
@@ -46,23 +47,23 @@ namespace AndroidWriting
             base.ReadFieldsWithParent(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnSaveTail(ISetData data)
         {
-            base.WriteFields12(data);
+            base.OnSaveTail(data);
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
-            base.WriteElement(writer, catalog, options);
+            base.GenerateBody(writer, catalog, options);
         }
-        internal override void ReadChildren(IGetData data, TypeRegistry registry, Dictionary<string, NodeBase> references)
+        internal override void LoadArguments(IGetData data, TypeRegistry registry, Dictionary<string, NodeBase> references)
         {
-            base.ReadChildren(data, registry, references);
+            base.LoadArguments(data, registry, references);
 			// Runs after the base read so Footer2 is already loaded; the resolved footer replaces
 			// the name read in OnLoadExtension.
 			ReferenceName2(registry.ResolveName(Footer2()));
         }
-        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			// The key argument is ignored. The text comes from the reference name, and the
@@ -93,13 +94,13 @@ namespace AndroidWriting
         {
             // ElementGroup.ReadLabelOf calls NodeBase's OnLoadExtension through base, which does
             // not dispatch virtually, so this override is not entered again.
-            base.ReadLabelOf(data);
+            base.OnLoadExtension(data);
             var reference = data.GetIGetDataValue(ResourceKeys.ReferenceField());
             LinkTarget2(reference.GetStringValue(ResourceKeys.ReferenceNameField()));
         }
-        internal override void WriteBase(ISetData data)
+        internal override void OnSaveExtension(ISetData data)
         {
-            base.WriteBase(data);
+            base.OnSaveExtension(data);
             var reference = data.CreateISetData();
             reference.SetValue(ResourceKeys.ReferenceNameField(),
 				LinkTarget2());
@@ -115,16 +116,16 @@ namespace AndroidWriting
             base.ReadFieldsWithParent(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnSaveTail(ISetData data)
         {
-            base.WriteFields12(data);
+            base.OnSaveTail(data);
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             // WriteElement calls WriteLookupText virtually, so the link target text comes first,
             // followed by the label and children.
-            base.WriteElement(writer, catalog, options);
+            base.GenerateBody(writer, catalog, options);
         }
         internal override void ReadChildren(IGetData data, TypeRegistry registry, Dictionary<string, NodeBase> references)
         {
@@ -150,28 +151,28 @@ namespace AndroidWriting
     /// <summary>
     /// Spacer element that writes no lookup text and no separator before its content.
     /// </summary>
-    internal class SpacerElement : FormElement
+    internal class SpacerElement : ElementGroup
     {
-        internal override void ReadFields8(IGetData data)
+        internal override void OnLoadExtension(IGetData data)
         {
-            base.ReadFields8(data);
-        }
-        public override void
-			ReadFieldsWithParent(IGetData data)
-        {
-            base.ReadFieldsWithParent(data);
+            base.OnLoadExtension(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnLoadTail(IGetData data)
         {
-            base.WriteFields12(data);
+            base.OnLoadTail(data);
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			OnSaveExtension(ISetData data)
         {
-            base.WriteElement(writer, catalog, options);
+            base.OnSaveExtension(data);
         }
-        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        {
+            base.GenerateBody(writer, catalog, options);
+        }
+        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			//方法构造器不做任何处理
@@ -187,24 +188,24 @@ namespace AndroidWriting
     /// </summary>
     internal class BreakElement : ElementGroup
     {
-        internal override void ReadFields8(IGetData data)
+        internal override void OnLoadExtension(IGetData data)
         {
-            base.ReadFields8(data);
-        }
-        public override void
-			ReadFieldsWithParent(IGetData data)
-        {
-            base.ReadFieldsWithParent(data);
+            base.OnLoadExtension(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnLoadTail(IGetData data)
         {
-            base.WriteFields12(data);
+            base.OnLoadTail(data);
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			OnSaveExtension(ISetData data)
         {
-            base.WriteElement(writer, catalog, options);
+            base.OnSaveExtension(data);
+        }
+        internal override void
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        {
+            base.GenerateBody(writer, catalog, options);
         }
         internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
@@ -220,7 +221,7 @@ namespace AndroidWriting
     /// <summary>
     /// Element carrying a text value that is saved under the text field.
     /// </summary>
-    internal class TextElement : FormElement
+    internal class TextElement : ElementGroup
     {
 		private string text2;
 		public string Text2()
@@ -230,13 +231,13 @@ namespace AndroidWriting
         internal override void
 			OnLoadExtension(IGetData data)
         {
-            base.ReadLabelOf(data);
+            base.OnLoadExtension(data);
 			Text2(ReadString(data, ResourceKeys.TextField()));
         }
         internal override void
-			WriteBase(ISetData data)
+			OnSaveExtension(ISetData data)
         {
-            base.WriteBase(data);
+            base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.TextField(),
 				Text2());
         }
@@ -250,19 +251,19 @@ namespace AndroidWriting
             base.ReadFieldsWithParent(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnSaveTail(ISetData data)
         {
-            base.WriteFields12(data);
+            base.OnSaveTail(data);
         }
-        internal override void ReadChildren(IGetData data, TypeRegistry registry,
+        internal override void LoadArguments(IGetData data, TypeRegistry registry,
 			Dictionary<string, NodeBase> references)
         {
-            base.ReadChildren(data, registry, references);
+            base.LoadArguments(data, registry, references);
 			// After a child read the text always equals the footer, whatever was loaded from the
 			// text field.
 			Text2(Footer2());
         }
-        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			writer.WriteString(
@@ -270,7 +271,7 @@ namespace AndroidWriting
 			writer.WriteAlternateSeparator();
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
 			// A namespace is registered only when both key and text are non-empty, and before the
 			// element's own output.
@@ -302,13 +303,13 @@ namespace AndroidWriting
         internal override void
 			OnLoadExtension(IGetData data)
         {
-            base.ReadLabelOf(data);
+            base.OnLoadExtension(data);
 			Value2(ReadString(data, ResourceKeys.TextField()));
         }
         internal override void
-			WriteBase(ISetData data)
+			OnSaveExtension(ISetData data)
         {
-            base.WriteBase(data);
+            base.OnSaveExtension(data);
 			WriteString(data, ResourceKeys.TextField(),
 				Value2());
         }
@@ -322,9 +323,9 @@ namespace AndroidWriting
             base.ReadFieldsWithParent(data);
         }
         internal override void
-			WriteFields12(ISetData data)
+			OnSaveTail(ISetData data)
         {
-            base.WriteFields12(data);
+            base.OnSaveTail(data);
         }
         internal override void ReadChildren(IGetData data, TypeRegistry registry,
 			Dictionary<string, NodeBase> references)
@@ -341,7 +342,7 @@ namespace AndroidWriting
 			writer.WriteAlternateSeparator();
         }
         internal override void
-			WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+			GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
 			// Namespace registration needs both key and value to be non-empty.
 			if (!string.IsNullOrEmpty(Key2()) && !string.IsNullOrEmpty(Value2()))

@@ -15,9 +15,12 @@ internal class ScriptBlock : NamedTwoValueNode
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string BlockClosing()
+    internal override string Kind
+    {
+    get
     {
         return "RecordSet";
+    }
     }
 
     /// <summary>

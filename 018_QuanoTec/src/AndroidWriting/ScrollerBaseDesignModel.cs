@@ -13,13 +13,13 @@ namespace AndroidWriting
         public ScrollerBaseDesignModel()
         {
         }
-        internal override void ReadJson(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.ReadJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
         }
-        internal override void WriteJson(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.WriteJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
         }
         internal override void OnRenderAfter(HtmlPageWriter ptemp)
         {

@@ -8,9 +8,12 @@ namespace AndroidWriting;
 internal class SimpleStatement : PairValueNode
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string SimpleKeyword()
+    internal override string Kind
+    {
+    get
     {
         return "RecordGetValueNormal";
+    }
     }
 
     /// <summary>

@@ -7,16 +7,19 @@ namespace AndroidWriting;
 
 internal class StatementTerminator : ValueBlock
 {
-    internal override string Terminator()
+    internal override string Kind
+    {
+    get
     {
         return "RecordResult";
+    }
     }
 
     /// <summary>
     /// JavaScript passes s into the ZM_Record constructor. The script language reads the 记录结果集
     /// member of s directly.
     /// </summary>
-    internal override void WriteTerminated(string s, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void WriteLiteral(string s, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         if (js.Language == DallaRen.LanguageType.JavaScript)
         {

@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -21,10 +20,10 @@ class StepperDesigner : PageGeneration.TextValueDesigner
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
             // Adds no keys, so the saved JSON has the same shape as TextValueDesigner's.
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 		 
         }
 
@@ -35,10 +34,10 @@ class StepperDesigner : PageGeneration.TextValueDesigner
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-       internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+       internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
           // Reads only the value key and the base keys.
-          base.LoadProperties(jdata, tagData);
+          base.LoadBindingsJson(jdata, tagData);
 
         }
 

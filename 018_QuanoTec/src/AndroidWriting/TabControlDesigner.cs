@@ -23,9 +23,9 @@ namespace AndroidWriting
 
         internal string NameProperty = Core2.ResourceKeys.ahvf();
 
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, HeaderAlignment, json, Core2.ResourceKeys.bsjw());
             Core.JsonHelper2.AddString(wrapper, TabType, json, Core2.ResourceKeys.ahqd());
             Core.JsonHelper2.AddString(wrapper, IdProperty, json, Core2.ResourceKeys.atmz());
@@ -36,9 +36,9 @@ namespace AndroidWriting
         /// IdProperty and NameProperty fall back to their initial ahvf value when read as null or
         /// empty. HeaderAlignment and TabType are taken as read, with no fallback.
         /// </summary>
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             HeaderAlignment = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bsjw());
             TabType = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.ahqd());
             IdProperty = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.atmz());

@@ -26,9 +26,9 @@ namespace AndroidWriting
         /// </summary>
         internal string Alignment = Core2.ResourceKeys.bvvi();
 
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, Id, json, Core2.ResourceKeys.boaw());
             Core.JsonHelper2.AddString(wrapper, Alignment, json, Core2.ResourceKeys.ahqd());
             Core.JsonHelper2.AddString(wrapper, Key, json, Core2.ResourceKeys.alls());
@@ -39,9 +39,9 @@ namespace AndroidWriting
         /// Id and Alignment fall back to their initial values when read as null or empty, so a
         /// missing entry keeps the default.
         /// </summary>
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             Id = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.boaw());
             if (string.IsNullOrEmpty(Id))
             {

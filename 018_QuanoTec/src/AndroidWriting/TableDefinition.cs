@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Defence;
-using QuanoTec.Sys.Server;
-using QuanoTec.Sys.Server.BizService;
-using QuanoTec.Sys.DBAccess;
 namespace AndroidWriting
 {
     #pragma warning disable 219
@@ -232,7 +228,7 @@ namespace AndroidWriting
         /// The data type node is read only when DefaultTitle differs from bcwm. WriteCore uses the
         /// same test, so change both together or a saved node will not be read back.
         /// </summary>
-        internal override void ReadCore(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadTail(data);
 
@@ -359,7 +355,7 @@ namespace AndroidWriting
         /// Writes Width, Precision, Offset and Rank explicitly. Once saved, ReadAllWithKeys takes
         /// the stored values instead of deriving them from the texts.
         /// </summary>
-        internal override void WriteAll(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void WriteTitle(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.WriteTitle(data);
 
@@ -395,14 +391,14 @@ namespace AndroidWriting
         /// Note and Key are kept apart from the main settings. WriteSecondary must use the same
         /// keys and the same read/write helpers.
         /// </summary>
-        internal override void ReadSecondary(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
             this.SetNote(this.ReadString(data, Core2.ResourceKeys.akeq()));
             this.SetKey(data.GetStringValue(Core2.ResourceKeys.buly()));
         }
 
-        internal override void WriteSecondary(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             this.WriteString(data, Core2.ResourceKeys.akeq(), this.GetNote());
@@ -472,7 +468,7 @@ namespace AndroidWriting
         /// subtitle block and base.WriteBody, so Header and Footer hold this pass's values when
         /// later code reads them.
         /// </summary>
-        internal override void WriteBody3(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             //生成使用到的命名空间
             QuanoTec.Sys.GenCode.ZmNameSpace baseNameSpace = options.agsd(Core2.ResourceKeys.bane());
@@ -512,9 +508,9 @@ namespace AndroidWriting
         /// Defaults: all int settings are 0, so until keys are stored, ReadAllWithKeys-style flags
         /// and Sequence start at 0.
         /// </summary>
-        internal override void InitializeDefaults(App.Export.TypeRegistry registry)
+        internal override void ApplyDefaults(App.Export.TypeRegistry registry)
         {
-            base.Initialize(registry);
+            base.ApplyDefaults(registry);
 
             this.SetTitle(Core2.ResourceKeys.aqha());
             this.SetNote(Core2.ResourceKeys.ahpr());

@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -33,9 +32,9 @@ namespace AndroidWriting
         /// <summary>
         /// 【重载】扩展标签全局属性附加
         /// </summary>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
             // Same key as DesignerBase's field type, so both shapes store this value under one
             // name.
             Core.JsonHelper2.AddString(tagData, this.MyPickData, jdata, Consts.btif());
@@ -46,9 +45,9 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // A missing key loads as Consts.akjy(), matching the field initializer.
             this.MyPickData = Core.JsonHelper2.GetStringOrDefault(tagData, jdata, Consts.btif(), Consts.akjy());

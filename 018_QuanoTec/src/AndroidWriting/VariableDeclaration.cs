@@ -3,6 +3,7 @@ using App.Export;
 using Core2;
 using Nodes;
 using QuanoTec.Sys.GenCode;
+using ExpressionNode2 = ActionModels.ExpressionNode2;
 
 namespace AndroidWriting;
 

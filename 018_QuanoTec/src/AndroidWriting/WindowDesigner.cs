@@ -44,9 +44,9 @@ namespace AndroidWriting
         internal string ExtraText = string.Empty;
         internal string FooterText = ResourceKeys.Empty();
 
-        internal override void WriteJson(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.WriteJson(json, context);
+            base.SaveBindingsJson(json, context);
             JsonHelper2.AddString(context, TitleText, json, ResourceKeys.WindowTitle());
             JsonHelper2.AddString(context, DefaultBodyText, json, ResourceKeys.BodyText());
             JsonHelper2.AddString(context, Placement, json, ResourceKeys.Placement());
@@ -62,9 +62,9 @@ namespace AndroidWriting
             JsonHelper2.AddAttrAlways(context, OpenScript, json, ResourceKeys.OpenScript());
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.ReadJson(json, context);
+            base.LoadBindingsJson(json, context);
 
             TitleText = JsonHelper2.GetString(context, json, ResourceKeys.WindowTitle());
             DefaultBodyText = JsonHelper2.GetString(context, json, ResourceKeys.BodyText());
@@ -109,7 +109,7 @@ namespace AndroidWriting
         /// <param name="writer"></param>
         /// <param name="parameterName"></param>
         /// <param name="value"></param>
-        internal override void SetNamedValue(HtmlPageWriter writer, string parameterName, BindingEntry value)
+        internal override void RenderNamedChild(HtmlPageWriter writer, string parameterName, BindingEntry value)
         {
             // Header image and header text bindings are kept for OnRenderAfter. Any other name is
             // passed on to the base class.

@@ -10,12 +10,15 @@ namespace AndroidWriting;
 /// </summary>
 internal class WrappedValue : ValueBlock
 {
-    internal override string Keyword()
+    internal override string Kind
+    {
+    get
     {
         return "RecordNew";
     }
+    }
 
-    internal override void WriteWrapped(string s, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void WriteLiteral(string s, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         var javaScript = js.Language == DallaRen.LanguageType.JavaScript;
         js.WriteString(WrapText(javaScript, s));

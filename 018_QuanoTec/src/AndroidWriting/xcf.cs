@@ -11,6 +11,7 @@ using Nodes;
 using CodeGen.Pages;
 using ActionModels;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using DataAccess2;
 
 namespace AndroidWriting
@@ -220,7 +221,7 @@ namespace AndroidWriting
         /// 通过该逻辑块类初始化相关数据
         /// </summary>
         /// <param name="c">数据容器</param>
-        internal override void ReadFrom(IGetData c)
+        internal override void OnLoadExtension(IGetData c)
         {
             base.LoadFrom(c);
 
@@ -242,7 +243,7 @@ namespace AndroidWriting
         /// 通过该逻辑块类初始化相关数据
         /// </summary>
         /// <param name="c">数据容器</param>
-        public override void ReadFromAlternate(IGetData c)
+        internal override void OnLoadTail(IGetData c)
         {
             // Unlike ReadFrom, this uses base.Load4. The keys read after it are the same and must
             // stay matched with WriteTo.
@@ -266,7 +267,7 @@ namespace AndroidWriting
         /// 将实例数据加入到数据容器中
         /// </summary>
         /// <param name="c">数据容器</param>
-        internal override void WriteTo(ISetData c)
+        internal override void OnSaveExtension(ISetData c)
         {
             base.SaveTo(c);
 
@@ -348,7 +349,7 @@ namespace AndroidWriting
             this.WriteBlock(c, this.After());
         }
 
-        internal override void WriteBranch(string c, bool e, string i, string l, ref bool n, LanguageWriter o, ItemCatalog p, WriteOptions q)
+        internal override void WriteNested(string c, bool e, string i, string l, ref bool n, LanguageWriter o, ItemCatalog p, WriteOptions q)
         {
             // Setup is always written first and Body always last. A name matching neither ahwu nor
             // ahws writes only these two blocks.
@@ -431,9 +432,9 @@ namespace AndroidWriting
             }
         }
 
-        internal override void Initialize3(TypeRegistry c)
+        internal override void ApplyDefaults(TypeRegistry c)
         {
-            base.Initialize(c);
+            base.ApplyDefaults(c);
 
             // Gives a new step the name akjy until ReadFrom loads a stored one.
             this.Name10(ResourceKeys.akjy());
@@ -579,7 +580,7 @@ namespace AndroidWriting
         /// 通过该逻辑块类初始化相关数据
         /// </summary>
         /// <param name="c">数据容器</param>
-        public override void ReadCode(IGetData c)
+        internal override void OnLoadExtension(IGetData c)
         {
             // Reads with base.Load4, while WriteCode saves with base.SaveTo.
             base.Load4(c);
@@ -591,7 +592,7 @@ namespace AndroidWriting
         /// 将实例数据加入到数据容器中
         /// </summary>
         /// <param name="c">数据容器</param>
-        internal override void WriteCode(ISetData c)
+        internal override void OnSaveExtension(ISetData c)
         {
             base.SaveTo(c);
 

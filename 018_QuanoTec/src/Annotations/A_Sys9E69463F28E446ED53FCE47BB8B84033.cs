@@ -14,11 +14,11 @@ namespace Annotations
         : LabelSectionBase
     {
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetLabelText() => ResourceKeys.bcxl();
+        internal override string Kind => ResourceKeys.bcxl();
 
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
     }
 
@@ -26,11 +26,11 @@ namespace Annotations
         : LabelSectionBase
     {
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetLabelText() => ResourceKeys.bcxi();
+        internal override string Kind => ResourceKeys.bcxi();
 
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
     }
 
@@ -38,11 +38,11 @@ namespace Annotations
         : LabelSectionBase
     {
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetLabelText() => ResourceKeys.bcxm();
+        internal override string Kind => ResourceKeys.bcxm();
 
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
     }
 
@@ -50,11 +50,11 @@ namespace Annotations
         : LabelSectionBase
     {
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetLabelText() => ResourceKeys.bcxk();
+        internal override string Kind => ResourceKeys.bcxk();
 
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
     }
 }

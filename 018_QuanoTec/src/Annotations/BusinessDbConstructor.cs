@@ -19,7 +19,7 @@ namespace Annotations
         /// Arguments are not read. The instance is built from the prototype alone; only Create
         /// binds a provider.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             return this.CreateDbObject();
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DallaRen.Expressions;
-using ZmScript.Parsing;
-using ZmScript.Runtime;
 using DallaRen.Native;
 using Constructors;
 using Containers;
@@ -182,7 +180,7 @@ namespace Annotations
         /// The constructor arguments are not read. The new wrapper only receives the visitor and
         /// the type arguments.
         /// </summary>
-        internal override JsObject Instantiate(JsInstance[] arguments, MemType[] classArguments, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] classArguments, IZmScriptVisitor visitor)
         {
             var o = this.CreateWrapper();
             o.SetScriptVisitor(visitor);

@@ -13,7 +13,7 @@ namespace Annotations
     /// </summary>
     internal class FlowDefineStepPrototype: Constructors.ModelScriptConstructor
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote;
             classNote = new ClassNote { Name = TypeName2, Type = TypeName2 };
@@ -116,7 +116,7 @@ namespace Annotations
         /// Constructor arguments are ignored. The visitor and member types are stored on the new
         /// wrapper so later calls such as GetStringValue can use them.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] args , MemType[] memTypes , IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args , MemType[] memTypes , IZmScriptVisitor visitor)
         {
             FlowDefineLineWrapper jsObject = NewInstance();              
             jsObject.SetVisitor( visitor);

@@ -5,6 +5,7 @@ using Constructors;
 using DallaRen;
 using DallaRen.Expressions;
 using DallaRen.Native;
+using Core2;
 
 namespace Annotations
 {
@@ -24,7 +25,7 @@ namespace Annotations
         /// <summary>
         /// Metadata for this type. Name and Type are both the prototype name.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note = new ClassNote() { Name = PrototypeName, Type = PrototypeName };
             note.SetTypePackageFramework();

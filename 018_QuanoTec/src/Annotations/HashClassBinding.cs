@@ -38,7 +38,7 @@ namespace Annotations
         /// Name and Type both carry ClassName, so renaming ClassName changes both the script
         /// constructor and its documented type.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote()
             {
@@ -243,7 +243,7 @@ namespace Annotations
         /// Registers every script-visible member on the prototype, all as DontEnum. Members given a
         /// MemberNote carry parameter and return documentation, and the rest carry none.
         /// </summary>
-        internal override void RegisterMembers(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             JsObject prototype = GetPrototype();
 
@@ -1406,7 +1406,7 @@ namespace Annotations
         /// Construction arguments, types and visitor are ignored. Every script construction yields
         /// a new target from CreateTarget.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] array, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] array, MemType[] types, IZmScriptVisitor visitor)
         {
             //生成初始化对象
             return CreateTarget();

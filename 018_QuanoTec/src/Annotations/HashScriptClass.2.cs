@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DallaRen.Native;
+using Core2;
 namespace Annotations
 {
 	internal partial class HashScriptClass : SnippetClassConstructor, IScriptBinding, IScriptExportable
@@ -13,7 +14,7 @@ namespace Annotations
 		/// parameter list in a note should follow the argument order the handler reads, because
 		/// script authors write calls from it.
 		/// </summary>
-		internal override void Populate(IGlobal scriptGlobal)
+		internal override void Initialize(IGlobal scriptGlobal)
 		{
 			// The prototype is fetched once, and every instance member below is added to this one
 			// object. All instances share these members through the prototype instead of holding

@@ -253,7 +253,7 @@ namespace Annotations
         /// <summary>
         /// 使用代码类型实例对象
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] e, MemType[] cl, IZmScriptVisitor t)
+        internal override JsObject Construct(JsInstance[] e, MemType[] cl, IZmScriptVisitor t)
         {
             // Constructor arguments are not used; every instance starts the same way.
             return CreateOwner();
@@ -269,7 +269,7 @@ namespace Annotations
         /// Lets the data-access layer resolve the owner the same way script calls do; the bridge
         /// serves as its provider holder.
         /// </summary>
-        public DataAccess2.IDbProviderHolder GetOwner(JsDictionaryObject c)
+        public DataAccess2.IDbProviderHolder GetHolder(JsDictionaryObject c)
         {
             return ResolveOwner(c);
         }

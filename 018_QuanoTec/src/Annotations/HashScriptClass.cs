@@ -1,4 +1,4 @@
-using a;
+using Core2;
 using App.Localization;
 using Binding;
 using DataAccess;
@@ -28,7 +28,7 @@ namespace Annotations
         //
         // Summary:
         //     类备注
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote
             {

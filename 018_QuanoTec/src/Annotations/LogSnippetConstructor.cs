@@ -33,7 +33,7 @@ namespace Annotations {
         /// is cached in own properties, so later lookups of that name never reach the prototype
         /// again.
         /// </summary>
-        internal override Descriptor ResolveMember(string name) {
+        internal override Descriptor GetDescriptor(string name) {
             Descriptor descriptor = base.GetOwnDescriptor(name);
             if (descriptor == null) {
                 descriptor = GetPrototype().GetDescriptor(name);
@@ -48,7 +48,7 @@ namespace Annotations {
         /// Calling the snippet builds it from the arguments and returns this constructor, not a new
         /// object.
         /// </summary>
-        internal override JsObject Invoke(JsInstance[] parameters, MemType[] memTypes, IZmScriptVisitor visitor) {
+        internal override JsObject Construct(JsInstance[] parameters, MemType[] memTypes, IZmScriptVisitor visitor) {
             base.ConstructSnippet(parameters, memTypes, visitor);
             return this;
         }

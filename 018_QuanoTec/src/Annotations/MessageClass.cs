@@ -549,7 +549,7 @@ namespace Annotations
 
         #region 操作符
 
-        internal override JsObject CreateObject(JsInstance[] instances, MemType[] ts, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] instances, MemType[] ts, IZmScriptVisitor visitor)
         {
             // The constructor arguments, member types and visitor are not used, so arguments given
             // to the constructor have no effect.

@@ -19,7 +19,7 @@ namespace Annotations
             ClassName = Core2.ResourceKeys.bqcl();
         }
 
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote();
             classNote.Name = ClassName;//类名
@@ -111,7 +111,7 @@ namespace Annotations
         /// <summary>
         /// 重载函数原型,函数执行生成脚本实例前执行该方法
         /// </summary>
-        internal override JsObject CreateObject2(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
         {
             // Arguments are not read. Only the visitor and the argument types are kept on the new
             // wrapper.

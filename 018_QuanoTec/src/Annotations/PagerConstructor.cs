@@ -9,7 +9,7 @@ namespace Annotations
     /// </summary>
     internal class PagerConstructor : AndroidWriting.ConstructorBase
     {
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote
                 {
@@ -91,7 +91,7 @@ namespace Annotations
             return new App.Wrappers.PagerObject(GetPrototype());
         }
 
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] arguments,
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] arguments,
             DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             // Arguments, types and visitor are ignored.

@@ -17,7 +17,7 @@ namespace Annotations
             ClassName = Core2.ResourceKeys.bqym();
         }
 
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote();
             classNote.Name = ClassName;//大类库名
@@ -71,7 +71,7 @@ namespace Annotations
         /// <para>子类可重载该方法,进行类成员定义</para>
         /// </summary>
         /// <param name="global">全局命名空间，引擎在该对象中定义静态成员变量和方法等,定义过程不需要检测成员是否已定义</param>
-        internal override void Initialize11(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             base.Initialize(global);
             GetPrototype();
@@ -86,7 +86,7 @@ namespace Annotations
         /// <summary>
         /// Js基础函数字面量调用的实现方法
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
         {
             // Arguments are ignored and no message is attached. PutDescriptor22222222 is the path
             // that attaches one.

@@ -36,7 +36,7 @@ namespace Annotations
             return new RecordWrapper(GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] cs, MemType[] ss, IZmScriptVisitor gl)
+        internal override JsObject Construct(JsInstance[] cs, MemType[] ss, IZmScriptVisitor gl)
         {
             return CreateWrapper();
         }

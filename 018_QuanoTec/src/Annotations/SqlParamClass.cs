@@ -898,7 +898,7 @@ namespace Annotations
         /// The constructor arguments and their types are ignored, so a script-side new always
         /// yields an empty list.
         /// </summary>
-        override internal JsObject Construct18(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
+        override internal JsObject Construct(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateEmptyInstance();
         }

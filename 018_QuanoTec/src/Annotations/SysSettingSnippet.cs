@@ -171,7 +171,7 @@ namespace Annotations
         /// Each member is bound as a delegate to this instance's virtual method, so overrides in a
         /// subclass are the ones scripts call.
         /// </summary>
-        internal override void DefineNativeMembers(IGlobal g)
+        internal override void Initialize(IGlobal g)
         {
             JsObject p = GetPrototype();
 
@@ -741,7 +741,7 @@ namespace Annotations
         /// Constructor arguments, types and visitor are ignored. Every new instance is a
         /// HostObjectProxy sharing this class's prototype.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] paras, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] paras, MemType[] types, IZmScriptVisitor visitor)
         {
             return CreateHostObject();
         }

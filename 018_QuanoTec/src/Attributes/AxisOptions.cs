@@ -19,7 +19,7 @@ namespace Attributes
         /// Reversed uses the same key as the Visible flags of the other option classes. Each class
         /// has its own JSON object, so the shared key is read separately in each.
         /// </summary>
-        internal override void ReadJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.LoadBindingsJson(arObj, argConfig);
             Label = argConfig.GetNullableString(arObj, Core2.ResourceKeys.aqza());
@@ -27,7 +27,7 @@ namespace Attributes
             Reversed = argConfig.GetOptionalBool(arObj, Core2.ResourceKeys.awsu());
         }
 
-        internal override void WriteJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalString(Label, arObj, Core2.ResourceKeys.aqza());

@@ -2,7 +2,6 @@ using Core;
 using Newtonsoft.Json.Linq;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.Helper;
 using Core2;
 
 namespace Attributes
@@ -27,7 +26,7 @@ namespace Attributes
         /// Binding data loads first, then each option under its own resource key. These keys must
         /// match those in WriteJson or a saved chart will not read back the same.
         /// </summary>
-        internal override void ReadJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.LoadBindingsJson(arObj, argConfig);
             Title = argConfig.GetNullableString(arObj, ResourceKeys.ahqd());
@@ -45,7 +44,7 @@ namespace Attributes
         /// <summary>
         /// Writes bindings first, then the same keys ReadJson reads.
         /// </summary>
-        internal override void WriteJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalString(Title, arObj, ResourceKeys.ahqd());

@@ -23,7 +23,7 @@ internal class ColumnOptions : BaseAttr
 
     public bool? Required { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         // The base bindings are loaded before the column's own fields, and WriteJson saves them
         // first in the same way.
@@ -39,7 +39,7 @@ internal class ColumnOptions : BaseAttr
         Required = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalString(e, Caption, c, Core2.ResourceKeys.ajtx());

@@ -8,12 +8,12 @@ namespace Attributes;
 /// </summary>
 internal class DefaultOptions : BaseAttr
 {
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
     }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
     }

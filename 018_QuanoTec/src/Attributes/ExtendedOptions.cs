@@ -28,7 +28,7 @@ internal class ExtendedOptions : BaseAttr
 
     public bool? Hidden { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         Code = JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.aiio());
@@ -46,7 +46,7 @@ internal class ExtendedOptions : BaseAttr
         Hidden = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalString(e, Code, c, Core2.ResourceKeys.aiio());

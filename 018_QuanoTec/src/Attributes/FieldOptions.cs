@@ -18,7 +18,7 @@ internal class FieldOptions : BaseAttr
 
     public int? MaxLength { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         // The base bindings are loaded first, matching the order WriteJson saves them in.
         base.LoadBindingsJson(c, e);
@@ -30,7 +30,7 @@ internal class FieldOptions : BaseAttr
         MaxLength = JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjnb());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalString(e, Title, c, Core2.ResourceKeys.bjmz());

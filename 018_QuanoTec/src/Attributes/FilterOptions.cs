@@ -19,7 +19,7 @@ internal class FilterOptions : BaseAttr
 
     public string Hint { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         Group = JsonHelper2.GetOptionalAttr<GroupOptions>(e, c, Core2.ResourceKeys.bjmt());
@@ -32,7 +32,7 @@ internal class FilterOptions : BaseAttr
     /// The keys must match ReadJson one for one. Changing a key on only one side loses that value
     /// on a round trip.
     /// </summary>
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddAttr(e, Group, c, Core2.ResourceKeys.bjmt());

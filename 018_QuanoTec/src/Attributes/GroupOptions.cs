@@ -17,7 +17,7 @@ internal class GroupOptions : BaseAttr
 
     public VisibilityOptions Visibility { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         // The four child keys are all different, so no child overwrites another in the same JSON
         // object.
@@ -28,7 +28,7 @@ internal class GroupOptions : BaseAttr
         Visibility = JsonHelper2.GetOptionalAttr<VisibilityOptions>(e, c, Core2.ResourceKeys.bjmx());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddAttr(e, Toggle, c, Core2.ResourceKeys.bjmu());

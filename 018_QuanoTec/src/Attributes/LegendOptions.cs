@@ -2,7 +2,6 @@ using Core;
 using Newtonsoft.Json.Linq;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.Helper;
 using Core2;
 
 namespace Attributes
@@ -19,14 +18,14 @@ namespace Attributes
         /// <summary>
         /// Keys must match WriteJson so the legend reads back as saved.
         /// </summary>
-        internal override void ReadJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.LoadBindingsJson(arObj, argConfig);
             Visible = argConfig.GetOptionalBool(arObj, Core2.ResourceKeys.awsu());
             Title = argConfig.GetNullableString(arObj, Core2.ResourceKeys.ahqd());
         }
 
-        internal override void WriteJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalBool(Visible, arObj, Core2.ResourceKeys.awsu());

@@ -13,7 +13,7 @@ internal class ListOptions : BaseAttr
 
     public bool? Selectable { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         Selectable = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu());
@@ -21,7 +21,7 @@ internal class ListOptions : BaseAttr
         values = JsonHelper2.GetStringList(e, c, Core2.ResourceKeys.ahqd());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalBool(e, Selectable, c, Core2.ResourceKeys.awsu());

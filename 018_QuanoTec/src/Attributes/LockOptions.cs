@@ -11,13 +11,13 @@ internal class LockOptions : BaseAttr
 {
     public bool? Locked { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         Locked = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalBool(e, Locked, c, Core2.ResourceKeys.awsu());

@@ -12,7 +12,7 @@ internal class NestedOptions : BaseAttr
 
     public NameOptions Child { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         // ahqd holds a string here but a list in ListOptions. Keys only need to be unique within
@@ -21,7 +21,7 @@ internal class NestedOptions : BaseAttr
         Child = JsonHelper2.GetOptionalAttr<NameOptions>(e, c, Core2.ResourceKeys.bjnc());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalString(e, Name, c, Core2.ResourceKeys.ahqd());

@@ -13,13 +13,13 @@ namespace Attributes
         /// <summary>
         /// Reads and writes one nullable string under the same key both ways.
         /// </summary>
-        internal override void ReadJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.LoadBindingsJson(arObj, argConfig);
             Text = argConfig.GetNullableString(arObj, Core2.ResourceKeys.aqza());
         }
 
-        internal override void WriteJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalString(Text, arObj, Core2.ResourceKeys.aqza());

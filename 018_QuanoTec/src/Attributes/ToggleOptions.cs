@@ -13,14 +13,14 @@ internal class ToggleOptions : BaseAttr
 
     public bool? Secondary { get; set; }
 
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.LoadBindingsJson(c, e);
         Primary = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu());
         Secondary = JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.bjmy());
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
         base.SaveBindingsJson(c, e);
         JsonHelper2.AddOptionalBool(e, Primary, c, Core2.ResourceKeys.awsu());

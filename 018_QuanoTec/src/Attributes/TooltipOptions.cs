@@ -10,13 +10,13 @@ namespace Attributes
     internal class TooltipOptions : BaseAttr
     {
         public bool? Enabled { get; set; }
-        internal override void ReadJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.LoadBindingsJson(arObj, argConfig);
             Enabled = argConfig.GetOptionalBool(arObj, Core2.ResourceKeys.awsu());
         }
 
-        internal override void WriteJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalBool(Enabled, arObj, Core2.ResourceKeys.awsu());

@@ -80,7 +80,7 @@ namespace Attributes
             axis = c;
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -99,7 +99,7 @@ namespace Attributes
             SetAxis(Core.JsonHelper2.GetOptionalAttr<ChartLegendAttr>(e, c, Core2.ResourceKeys.bjmn()));
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
             Core.JsonHelper2.AddOptionalString(e, GetId(), c, (System.String)Core2.ResourceKeys.ajsv());
@@ -177,7 +177,7 @@ namespace Attributes
         /// <summary>
         /// Order follows WriteJson exactly, with the bindings first.
         /// </summary>
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -188,7 +188,7 @@ namespace Attributes
             SetLabelStyle(Core.JsonHelper2.GetOptionalAttr<TooltipAttr>(e, c, Core2.ResourceKeys.bjly()));
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 

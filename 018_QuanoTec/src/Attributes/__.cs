@@ -107,7 +107,7 @@ namespace Attributes
         /// The base loads the bindings first. The fields follow in the same order WriteJson saves
         /// them.
         /// </summary>
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -128,7 +128,7 @@ namespace Attributes
         /// Mirrors ReadJson key for key. A value added to one method needs the same key in the
         /// other, or it will not survive a save and load.
         /// </summary>
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -187,7 +187,7 @@ namespace Models
             offset = c;
         }
 
-        internal override void ReadJson3(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.ReadJson(c, e);
 
@@ -199,7 +199,7 @@ namespace Models
         /// <summary>
         /// Base fields go out first, in the same order ReadJson3 reads them.
         /// </summary>
-        internal override void WriteJson3(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.WriteJson(c, e);
 
@@ -271,7 +271,7 @@ namespace Attributes
             top = c;
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
             SetName(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmi()));
@@ -280,7 +280,7 @@ namespace Attributes
             SetLeft(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.awir()));
             SetTop(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.awii()));
         }
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -321,13 +321,13 @@ namespace Attributes
             rank = c;
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
             SetKey(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.ajsv()));
             SetRank(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.aiir()));
         }
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -354,13 +354,13 @@ namespace Attributes
             label = c;
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
             SetLabel(Core.JsonHelper2.GetOptionalAttr<Attributes.DataLabelAttr>(e, c, Core2.ResourceKeys.bjmj()));
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -396,7 +396,7 @@ namespace Attributes
         /// </summary>
         internal List<string> Tags = new List<string>();
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -405,7 +405,7 @@ namespace Attributes
             SetSize(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjml()));
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
             Core.JsonHelper2.AddNonEmptyList(e, Tags, c, (System.String)Core2.ResourceKeys.aqza());

@@ -19,7 +19,7 @@ namespace Attributes
         public AxisConfig Axis = new AxisConfig();
         public App.Codegen.LegendConfig Legend = new App.Codegen.LegendConfig();
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Width, json, Core2.ResourceKeys.apfj());    //宽度
@@ -30,7 +30,7 @@ namespace Attributes
             Core.JsonHelper2.AddAttrAlways(wrapper, Legend, json, Core2.ResourceKeys.awcv());
 
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Width = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.apfj());
@@ -55,14 +55,14 @@ namespace Attributes
 
         public int Max = 0;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Min, json, Core2.ResourceKeys.aqbm());
             Core.JsonHelper2.AddString(wrapper, Title, json, Core2.ResourceKeys.bjtx());
             Core.JsonHelper2.AddInt(wrapper, Max, json, Core2.ResourceKeys.bjty());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Min = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.aqbm());

@@ -16,6 +16,12 @@ namespace Binding
 	{
 		internal List<ScopedStatement> Items;
 
+		// 调用处使用的同义名
+		internal List<ScopedStatement> ClassMemberDeclaration { get { return Items; } }
+		internal List<ScopedStatement> hsk { get { return Items; } }
+		internal List<ScopedStatement> Members { get { return Items; } }
+		internal List<ScopedStatement> Statements { get { return Items; } }
+
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
 			// The cast picks the visitor's general Statement overload. Items are not visited by

@@ -24,6 +24,15 @@ namespace Binding
 
 		internal List<MemType> MemTypes;
 
+		/// <summary>
+		/// 类体：成员声明列表
+		/// </summary>
+		internal StatementList ClassBody;
+
+		// 调用处使用的同义名
+		internal StatementList hso { get { return ClassBody; } }
+		internal StatementList Body { get { return ClassBody; } }
+
 		internal Modifiers GetModifiers()
 		{
 			return this.modifiers;

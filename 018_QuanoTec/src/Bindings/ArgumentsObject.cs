@@ -48,13 +48,10 @@ namespace Bindings
             PutDescriptor22222222(lengthDescriptor);
         }
 
-        internal override bool IsEmpty
+        internal override bool IsEmpty()
         {
-            get
-            {
-                // Reports non-empty even when the call had no arguments.
-                return false;
-            }
+            // Reports non-empty even when the call had no arguments.
+            return false;
         }
 
         internal override bool IsTruthy()
@@ -65,23 +62,17 @@ namespace Bindings
         internal override double ToNumber()
         {
             // Converts to the argument count, e.g. 3 for three arguments.
-            return Count;
+            return Count();
         }
 
-        internal override int Count
+        internal override int Count()
         {
-            get
-            {
-                return length;
-            }
+            return length;
         }
 
-        internal override int Length
+        internal override void PutDescriptor22222222(int value)
         {
-            set
-            {
-                length = value;
-            }
+            length = value;
         }
 
         internal override string GetClassName()

@@ -8,9 +8,9 @@ namespace Bindings
         /// <summary>
         /// Returns the integer boxed, never Text.
         /// </summary>
-        internal override object NativeValue
+        internal override object NativeValue()
         {
-            get { return value; }
+            return value;
         }
 
         internal override void AssignValue(object newValue)

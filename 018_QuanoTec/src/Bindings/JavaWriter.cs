@@ -4,7 +4,6 @@ using System.Text;
 using DallaRen;
 using DallaRen.Expressions;
 using DallaRen.Native;
-using ZmScript.Utils;
 using Utilities;
 
 namespace Bindings;
@@ -129,9 +128,9 @@ class JavaWriter : OutBaseVisitor
         // Decimal literals are written with the value's ToString instead of the base formatting.
         if (expression.Code3() == TypeCode.Decimal)
         {
-            if (expression.Value() != null)
+            if (expression.Value != null)
             {
-                CurWriter.WriteString(expression.Value().ToString());
+                CurWriter.WriteString(expression.Value.ToString());
                 return;
             }
         }

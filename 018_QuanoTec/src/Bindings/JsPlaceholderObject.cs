@@ -90,9 +90,8 @@ namespace Bindings
             return false;
         }
 
-        internal override bool DeleteProperty(string c)
+        internal override void Delete3(string c)
         {
-            return false;
         }
 
         [SpecialName]
@@ -107,7 +106,7 @@ namespace Bindings
             return Core2.ResourceKeys.ahwp();
         }
 
-        internal override Descriptor GetDescriptor2(string c)
+        internal override Descriptor GetDescriptor(string c)
         {
             return null;
         }

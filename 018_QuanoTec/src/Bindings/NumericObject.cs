@@ -11,9 +11,9 @@ namespace Bindings
         private int value;
         private string label;
 
-        internal override object NativeValue
+        internal override object NativeValue()
         {
-            get { return value; }
+            return value;
         }
 
         internal override void AssignValue(object newValue)

@@ -77,7 +77,7 @@ namespace Bindings
         /// <summary>
         /// Sets the level on OutPutWriter, not CurWriter.
         /// </summary>
-        internal override void SetIndentToOne()
+        internal override void WriteLeadingBlankLine()
         {
             OutPutWriter.SetIndentLevel(1);
         }
@@ -139,9 +139,9 @@ namespace Bindings
         {
             OutPutWriter.WriteRaw2(Utilities.Keywords.DictionaryTypeName);
             OutPutWriter.WriteWhiteSpace();
-            OutPutWriter.WriteString(statement.VariableName());
+            OutPutWriter.WriteString(statement.VariableName);
             CurWriter.WriteOpenBrace();
-            WriterTypeName(jsInstance, statement.Type().TypeName, false);
+            WriterTypeName(jsInstance, statement.Type.TypeName, false);
         }
 
 
@@ -332,9 +332,9 @@ namespace Bindings
             //big Number
             if (expression.Code3() == TypeCode.Decimal)
             {
-                if (expression.Value() != null)
+                if (expression.Value != null)
                 {
-                    CurWriter.WriteString(expression.Value().ToString());
+                    CurWriter.WriteString(expression.Value.ToString());
                 }
             }
             else
@@ -381,13 +381,13 @@ namespace Bindings
         public override void WriterVariableDeclarationNameType(JsInstance jsInstance, VariableDeclarationStatement statement)
         {
             this.OutPutWriter.WriteString(Core2.ResourceKeys.VariableKeyword());
-            this.WriterVariableName(statement.VariableName());
+            this.WriterVariableName(statement.VariableName);
             this.CurWriter.WriteOpenBrace();
-            this.WriterTypeName(jsInstance, statement.Type().TypeName);
-            this.VisitGenerics(statement.Type().GenericArguments());
+            this.WriterTypeName(jsInstance, statement.Type.TypeName);
+            this.VisitGenerics(statement.Type.GenericArguments);
         }
 
-        internal override void WriteMarkerKeyword(Binding.MemberDeclaration data)
+        internal override void ApplyDeclaration(Binding.MemberDeclaration data)
         {
             OutPutWriter.WriteString(Core2.ResourceKeys.MarkerKeyword());
         }

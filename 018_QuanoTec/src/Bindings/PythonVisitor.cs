@@ -194,7 +194,7 @@ namespace Bindings
                     ClassConstructor pc = jsClass as ClassConstructor;
                     if (pc != null)
                     {
-                        if (Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.ArgsAnnotation()) != null)
+                        if (Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.ArgsAnnotation()) != null)
                         {
                             CurWriter.WriteComma();
                             CurWriter.WriteString(Core2.ResourceKeys.ArgsParameter());
@@ -219,10 +219,10 @@ namespace Bindings
                     ClassConstructor pc = jsClass as ClassConstructor;
                     if (pc != null)
                     {
-                        Annotation jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.BaseAnnotation());
+                        Annotation jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.BaseAnnotation());
                         if (jsAnnotation == null) //constructor
                         {
-                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.ParentAnnotation());
+                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.ParentAnnotation());
                         }
                         if (jsAnnotation != null)
                         {
@@ -249,14 +249,14 @@ namespace Bindings
                     ClassConstructor pc = jsClass as ClassConstructor;
                     if (pc != null)
                     {
-                        Annotation jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.SuperAnnotation());
+                        Annotation jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.SuperAnnotation());
                         if (jsAnnotation == null) //is super
                         {
-                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.BaseAnnotation());
+                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.BaseAnnotation());
                         }
                         if (jsAnnotation == null) //constructor
                         {
-                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.ParentAnnotation());
+                            jsAnnotation = Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.ParentAnnotation());
                         }
                         if (jsAnnotation != null)
                         {
@@ -269,7 +269,7 @@ namespace Bindings
                             });
                             blockStatement.GetStatements().AddFirst(pbType);
                         }
-                        else if (Utilities.ScriptHelpers.FindAnnotation(pc.Declaration().GetModifiers().Annotations(), Core2.ResourceKeys.ArgsAnnotation()) != null)
+                        else if (Utilities.ScriptHelpers.FindAnnotation(pc.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.ArgsAnnotation()) != null)
                         {
                             Binding.HandlerStatement pbType = new Binding.HandlerStatement();
                             pbType.SetVisitHandler((s) =>
@@ -294,10 +294,10 @@ namespace Bindings
         {
             if (statement.IsDeclareOnly)
             {
-                if (!CurrentScope.IsOwnProperty(statement.VariableName()))
+                if (!CurrentScope.IsOwnProperty(statement.VariableName))
                 {
-                    this.Result = this.GetTypeInstance(statement.Type().TypeName);
-                    CurrentScope.AddProperty(statement.VariableName(), this.Result);
+                    this.Result = this.GetTypeInstance(statement.Type.TypeName);
+                    CurrentScope.AddProperty(statement.VariableName, this.Result);
                 }
             }
             else
@@ -317,9 +317,9 @@ namespace Bindings
                 case TypeCode.Single:
                 case TypeCode.Decimal:
                     {
-                        if (expression.Value() != null)
+                        if (expression.Value != null)
                         {
-                            CurWriter.WriteString(expression.Value().ToString());
+                            CurWriter.WriteString(expression.Value.ToString());
                         }
                         break;
                     }

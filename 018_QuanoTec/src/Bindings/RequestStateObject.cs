@@ -1,14 +1,11 @@
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.net.HTTPLib;
 using TalreLio.connector;
 using QuanoTec.Sys.Formula;
-using QuanoTec.Sys.Expression;
 using DallaRen.Native;
 
 using DallaRen;
 using DallaRen.Expressions;
-using ZmScript.Normal;
 using Storage;
 
 namespace Bindings

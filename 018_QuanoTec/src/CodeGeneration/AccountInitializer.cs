@@ -169,22 +169,22 @@ namespace CodeGeneration
                 // names columns that exist on the table.
                 string keyColumn = ResourceKeys.AccountKeyPrefix() + step.TitleCaseAlias;
                 string idColumn = this.BuildColumnName(step.TitleCaseAlias + ResourceKeys.账套主键(), false);
-                TableNode table = FlowModelRegister.Create(ResourceKeys.TableNodeType(), registry) as TableNode;
+                TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeType(), registry) as TableNode;
                 table.Count = 0;
                 table.IsEnabled = false;
-                KeyValueSpec pair = FlowModelRegister.Create(ResourceKeys.KeyValueNodeType(), registry) as KeyValueSpec;
+                KeyValueSpec pair = FlowModelRegister._CreateShape(ResourceKeys.KeyValueNodeType(), registry) as KeyValueSpec;
                 pair.Label = ResourceKeys.KeyValueLabel();
-                DictionaryTypeSpec keyDictionary = FlowModelRegister.Create(ResourceKeys.DictionaryNodeType(), registry) as DictionaryTypeSpec;
+                DictionaryTypeSpec keyDictionary = FlowModelRegister._CreateShape(ResourceKeys.DictionaryNodeType(), registry) as DictionaryTypeSpec;
                 keyDictionary.Label = ResourceKeys.DictionaryLabel();
-                PairStringNode keyNode = FlowModelRegister.Create(ResourceKeys.PairNodeType(), registry) as PairStringNode;
+                PairStringNode keyNode = FlowModelRegister._CreateShape(ResourceKeys.PairNodeType(), registry) as PairStringNode;
                 keyNode.FirstValue = keyColumn;
                 keyNode.SecondValue = tableVariable;
                 keyDictionary.KeyType = keyNode;
-                LiteralBlock keyLiteral = FlowModelRegister.Create(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
+                LiteralBlock keyLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
                 keyLiteral.SetValue(ResourceKeys.LiteralValue());
                 keyDictionary.ValueType = keyLiteral;
                 pair.KeyType = keyDictionary;
-                PairStringNode idNode = FlowModelRegister.Create(ResourceKeys.PairNodeType(), registry) as PairStringNode;
+                PairStringNode idNode = FlowModelRegister._CreateShape(ResourceKeys.PairNodeType(), registry) as PairStringNode;
                 idNode.FirstValue = idColumn;
                 idNode.SecondValue = tableVariable;
                 // When KeyType is 2, the value side wraps the id column reference in a prefix
@@ -192,26 +192,26 @@ namespace CodeGeneration
                 // literal value.
                 if (GetInitConfig().KeyType == 2)
                 {
-                    PrefixNode prefix = FlowModelRegister.Create(ResourceKeys.PrefixNodeType(), registry) as PrefixNode;
+                    PrefixNode prefix = FlowModelRegister._CreateShape(ResourceKeys.PrefixNodeType(), registry) as PrefixNode;
                     prefix.SetOperand(idNode);
                     pair.ValueType = prefix;
                 }
                 else
                 {
-                    DictionaryTypeSpec valueDictionary = FlowModelRegister.Create(ResourceKeys.DictionaryNodeType(), registry) as DictionaryTypeSpec;
+                    DictionaryTypeSpec valueDictionary = FlowModelRegister._CreateShape(ResourceKeys.DictionaryNodeType(), registry) as DictionaryTypeSpec;
                     valueDictionary.Label = ResourceKeys.ValueDictionaryLabel();
                     valueDictionary.KeyType = idNode;
-                    LiteralBlock valueLiteral = FlowModelRegister.Create(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
+                    LiteralBlock valueLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
                     valueLiteral.SetValue(ResourceKeys.LiteralValue());
                     valueDictionary.ValueType = valueLiteral;
                     pair.ValueType = valueDictionary;
                 }
                 table.KeyNode = pair;
-                ContainerStep container = FlowModelRegister.Create(ResourceKeys.ContainerNodeType(), registry) as ContainerStep;
+                ContainerStep container = FlowModelRegister._CreateShape(ResourceKeys.ContainerNodeType(), registry) as ContainerStep;
                 container.SetName(ResourceKeys.ContainerName());
-                OutputWriter output = FlowModelRegister.Create(ResourceKeys.OutputNodeType(), registry) as OutputWriter;
+                OutputWriter output = FlowModelRegister._CreateShape(ResourceKeys.OutputNodeType(), registry) as OutputWriter;
                 output.SetName(ResourceKeys.OutputName());
-                TextValueNode2 text = FlowModelRegister.Create(ResourceKeys.TextNodeType(), registry) as TextValueNode2;
+                TextValueNode2 text = FlowModelRegister._CreateShape(ResourceKeys.TextNodeType(), registry) as TextValueNode2;
                 // With a single step the caption is unqualified, matching the captions AddAppForm
                 // gives its fields.
                 string fieldName = isSingle ? ResourceKeys.AccountField() : step.QualifyName(ResourceKeys.AccountField());
@@ -247,10 +247,10 @@ namespace CodeGeneration
             registry.Register(catalog.Scope);
             registry.Initialize();
             string tableVariable = registry.Register(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
-            ReferenceNode2 head = FlowModelRegister.Create(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
+            ReferenceNode2 head = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
             head.Name2 = currentKey;
             head.Alias = tableVariable;
-            LiteralBlock headValue = FlowModelRegister.Create(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
+            LiteralBlock headValue = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
             headValue.SetValue(ResourceKeys.LiteralValue());
             head.Target = headValue;
             ReferenceNode2 last = head;
@@ -260,10 +260,10 @@ namespace CodeGeneration
                 // The current key is skipped here because the head already assigns it.
                 if (currentKey != keyColumn)
                 {
-                    ReferenceNode2 reference = FlowModelRegister.Create(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
+                    ReferenceNode2 reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
                     reference.Name2 = keyColumn;
                     reference.Alias = tableVariable;
-                    LiteralBlock value = FlowModelRegister.Create(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
+                    LiteralBlock value = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeType(), registry) as LiteralBlock;
                     value.SetValue(ResourceKeys.OtherLiteralValue());
                     reference.Target = value;
                     last.Child = reference;

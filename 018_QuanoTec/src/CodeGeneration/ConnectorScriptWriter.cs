@@ -33,7 +33,7 @@ namespace CodeGeneration
             connector = value;
         }
 
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             // The base name is the connector Name plus a fixed suffix. It is later reused as the
@@ -50,7 +50,7 @@ namespace CodeGeneration
             this.Writer.Reset();
         }
 
-        internal override ZmNameSpace GetNamespace()
+        internal override ZmNameSpace GetRootSubNamespace()
         {
             return base.GetRootSubNamespace();
         }

@@ -13,6 +13,7 @@ using Services;
 using QuanoTec.Design;
 using QuanoTec.Flow;
 using QuanoTec.Sys.Model;
+using TypeRegistry = App.Export.TypeRegistry;
 
 namespace CodeGeneration
 {
@@ -103,7 +104,7 @@ namespace CodeGeneration
             element.Target = ResourceKeys.LoadMethodName();
             element.ReferenceName2 = registry.GetCurrentName();
             element.Mode = 1;
-            TextValueNode2 argument = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+            TextValueNode2 argument = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             argument.SetText(argumentName);
             element.Arguments.Add(argument);
         }
@@ -117,7 +118,7 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.LoadMethodName(), ResourceKeys.EmptyText(), ResourceKeys.LoadMethodArgs());
             ScriptHelper.AppendStep(registry, method, ResourceKeys.StartStepName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
-            ScriptStep procedure = FlowModelRegister.CreateModel(ResourceKeys.ScriptStepKey(), registry) as ScriptStep;
+            ScriptStep procedure = FlowModelRegister._CreateShape(ResourceKeys.ScriptStepKey(), registry) as ScriptStep;
             procedure.SetKind(0);
             procedure.SetMode(0);
             procedure.SetAlias(ResourceKeys.ProcedureAlias());
@@ -145,43 +146,43 @@ namespace CodeGeneration
             }
             procedure.SetMultiplicity(0);
 
-            FormBlock block = FlowModelRegister.CreateModel(ResourceKeys.FormBlockKey(), registry) as FormBlock;
+            FormBlock block = FlowModelRegister._CreateShape(ResourceKeys.FormBlockKey(), registry) as FormBlock;
             block.Level = 1;
-            TripleStringNode loopNode = FlowModelRegister.CreateModel(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
+            TripleStringNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
             string loopVariable = registry.DeclareVariable(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             loopNode.ThirdValue = loopVariable;
             block.Items.Add(loopNode);
-            BlockStep body = FlowModelRegister.CreateModel(ResourceKeys.BlockStepKey(), registry) as BlockStep;
-            NamedValueVariant loopValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            BlockStep body = FlowModelRegister._CreateShape(ResourceKeys.BlockStepKey(), registry) as BlockStep;
+            NamedValueVariant loopValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             loopValue.SetValue(loopVariable);
             body.SetBody(loopValue);
-            TableNode table = FlowModelRegister.CreateModel(ResourceKeys.TableNodeKey(), registry) as TableNode;
+            TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
             table.Count = 0;
             table.IsEnabled = false;
-            DictionaryTypeSpec typeSpec = FlowModelRegister.CreateModel(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec typeSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
             typeSpec.Label = ResourceKeys.DictionaryLabel();
-            PairStringNode keyPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             keyPair.FirstValue = ResourceKeys.RowTypeName();
             keyPair.SecondValue = loopVariable;
             typeSpec.KeyType = keyPair;
-            TextValueNode2 valueText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+            TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             valueText.SetText(ResourceKeys.ValueSuffix());
             typeSpec.ValueType = valueText;
             table.KeyNode = typeSpec;
 
-            KeyedLookupNode resultLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode resultLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string resultVariable = registry.DeclareVariable(ResourceKeys.ResultVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             resultLookup.SetReference(resultVariable);
-            ChildFlagNode titleFlag = FlowModelRegister.CreateModel(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
+            ChildFlagNode titleFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
             titleFlag.SetValue(loopVariable);
-            TextValueNode2 titleText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+            TextValueNode2 titleText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             titleText.SetText(PageTitle);
             titleFlag.SetChild(titleText);
             resultLookup.SetExpression(titleFlag);
             table.ItemNode = resultLookup;
-            IndexedValue titleValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+            IndexedValue titleValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             titleValue.SetName(PageTitle);
-            NamedValueVariant resultValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant resultValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             resultValue.SetValue(resultVariable);
             titleValue.SetChild(resultValue);
             resultLookup.Child = titleValue;
@@ -195,19 +196,19 @@ namespace CodeGeneration
             // BuildScript, so the paging value is only read when a handler exists to change it.
             if (WithDefaults)
             {
-                KeyedLookupNode pagingLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+                KeyedLookupNode pagingLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
                 string pagingVariable = registry.DeclareVariable(ResourceKeys.PagingVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
                 pagingLookup.SetReference(pagingVariable);
-                ChildFlagNode pagingFlag = FlowModelRegister.CreateModel(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
+                ChildFlagNode pagingFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
                 pagingFlag.SetValue(loopVariable);
-                TextValueNode2 pagingText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+                TextValueNode2 pagingText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
                 pagingText.SetText(ResourceKeys.PagingVariableName());
                 pagingFlag.SetChild(pagingText);
                 pagingLookup.SetExpression(pagingFlag);
                 last.Child = pagingLookup;
-                IndexedValue pagingValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+                IndexedValue pagingValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
                 pagingValue.SetName(ResourceKeys.PagingFieldName());
-                PairStringNode pagingPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+                PairStringNode pagingPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
                 pagingPair.FirstValue = ResourceKeys.PagingTypeName();
                 pagingPair.SecondValue = pagingVariable;
                 pagingValue.SetChild(pagingPair);
@@ -220,14 +221,14 @@ namespace CodeGeneration
                 if (binding.kind == FreePageService.BindingKind.Field || binding.kind == FreePageService.BindingKind.Lookup)
                 {
                     string columnPath = binding.ColumnPath;
-                    KeyedLookupNode columnLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+                    KeyedLookupNode columnLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
                     // Later nodes reference the name returned by DeclareVariable, not columnPath
                     // itself.
                     string columnVariable = registry.DeclareVariable(columnPath, ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
                     columnLookup.SetReference(columnVariable);
-                    ChildFlagNode columnFlag = FlowModelRegister.CreateModel(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
+                    ChildFlagNode columnFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
                     columnFlag.SetValue(loopVariable);
-                    TextValueNode2 columnText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+                    TextValueNode2 columnText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
                     string columnName = binding.ColumnPath;
                     // A Lookup binding reads its row value under SourceName but still stores it
                     // under ColumnPath, so the page always sees the bound column path.
@@ -240,9 +241,9 @@ namespace CodeGeneration
                     columnFlag.SetChild(columnText);
                     columnLookup.SetExpression(columnFlag);
                     last.Child = columnLookup;
-                    IndexedValue columnValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+                    IndexedValue columnValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
                     columnValue.SetName(columnPath);
-                    NamedValueVariant columnReference = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+                    NamedValueVariant columnReference = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
                     columnReference.SetValue(columnVariable);
                     columnValue.SetChild(columnReference);
                     columnLookup.Child = columnValue;
@@ -267,25 +268,25 @@ namespace CodeGeneration
             // that argument.
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
-            KeyedLookupNode dataLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
-            LinkElement link = FlowModelRegister.CreateModel(ResourceKeys.LinkElementKey(), registry) as LinkElement;
+            LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2 = ResourceKeys.LinkTypeName();
             link.LinkTarget2 = registry.GetLinkTarget();
             link.Indent2 = 1;
-            NamedValueVariant argValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
             link.Children.Add(argValue);
             dataLookup.SetExpression(link);
             // The data is stored under the paging index name, and the loader call is attached as
             // the last child so that it runs after the store.
-            IndexedValue pagingValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+            IndexedValue pagingValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             pagingValue.SetName(ResourceKeys.PagingIndexName());
-            NamedValueVariant dataValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant dataValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             dataValue.SetValue(dataVariable);
             pagingValue.SetChild(dataValue);
-            ReferenceElement reference = FlowModelRegister.CreateModel(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
+            ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
             ConfigureReference(registry, reference, ResourceKeys.ReferenceName());
             pagingValue.Child = reference;
             dataLookup.Child = pagingValue;
@@ -303,32 +304,32 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.ListMethodName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
-            KeyedLookupNode requestLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string requestVariable = registry.DeclareVariable(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
-            LinkElement link = FlowModelRegister.CreateModel(ResourceKeys.LinkElementKey(), registry) as LinkElement;
+            LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2 = ResourceKeys.LinkTypeName();
             link.LinkTarget2 = registry.GetLinkTarget();
             link.Indent2 = 1;
-            NamedValueVariant argValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
             link.Children.Add(argValue);
             requestLookup.SetExpression(link);
-            KeyedLookupNode dataLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
-            PairStringNode listPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode listPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             listPair.FirstValue = ResourceKeys.ListTypeName();
             listPair.SecondValue = requestVariable;
             dataLookup.SetExpression(listPair);
             requestLookup.Child = dataLookup;
-            IndexedValue resultValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+            IndexedValue resultValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             resultValue.SetName(ResourceKeys.ReferenceName());
-            NamedValueVariant dataValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant dataValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             dataValue.SetValue(dataVariable);
             resultValue.SetChild(dataValue);
             dataLookup.Child = resultValue;
-            ReferenceElement reference = FlowModelRegister.CreateModel(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
+            ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
             ConfigureReference(registry, reference, ResourceKeys.ReferenceName());
             resultValue.Child = reference;
             ScriptHelper.EmitStep(method, catalog, requestLookup, registry, global, DallaRen.LanguageType.JavaScript);
@@ -346,33 +347,33 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.ColumnMethodName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
-            KeyedLookupNode requestLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string requestVariable = registry.DeclareVariable(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
-            LinkElement link = FlowModelRegister.CreateModel(ResourceKeys.LinkElementKey(), registry) as LinkElement;
+            LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2 = ResourceKeys.LinkTypeName();
             link.LinkTarget2 = registry.GetLinkTarget();
             link.Indent2 = 1;
-            NamedValueVariant argValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
             link.Children.Add(argValue);
             requestLookup.SetExpression(link);
-            KeyedLookupNode dataLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
-            PairStringNode columnPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode columnPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             columnPair.FirstValue = ResourceKeys.ColumnTypeName();
             columnPair.SecondValue = requestVariable;
             dataLookup.SetExpression(columnPair);
             requestLookup.Child = dataLookup;
-            IndexedValue columnValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+            IndexedValue columnValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             columnValue.SetName(binding.DisplayName);
-            PairStringNode fieldPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode fieldPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             fieldPair.FirstValue = binding.FieldName;
             fieldPair.SecondValue = dataVariable;
             columnValue.SetChild(fieldPair);
             dataLookup.Child = columnValue;
-            ReferenceElement reference = FlowModelRegister.CreateModel(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
+            ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
             ConfigureReference(registry, reference, ResourceKeys.ColumnReferenceName());
             columnValue.Child = reference;
             ScriptHelper.EmitStep(method, catalog, requestLookup, registry, global, DallaRen.LanguageType.JavaScript);
@@ -387,7 +388,7 @@ namespace CodeGeneration
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             registry.BeginScope();
-            ReferenceElement reference = FlowModelRegister.CreateModel(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
+            ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
             ConfigureReference(registry, reference, ResourceKeys.ReferenceName());
             catalog.Entries.Add(reference);
             return ColumnFlowFactory.GenerateScript(catalog, GlobalSettings);
@@ -404,14 +405,14 @@ namespace CodeGeneration
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             registry.BeginScope();
             string headerVariable = registry.DeclareVariable(ResourceKeys.HeaderVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
-            KeyedLookupNode headerLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode headerLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string headerResult = registry.DeclareVariable(ResourceKeys.HeaderResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             headerLookup.SetReference(headerResult);
-            PairStringNode headerPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode headerPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             headerPair.FirstValue = ResourceKeys.HeaderTypeName();
             headerPair.SecondValue = headerVariable;
             headerLookup.SetExpression(headerPair);
-            ScriptStep procedure = FlowModelRegister.CreateModel(ResourceKeys.ScriptStepKey(), registry) as ScriptStep;
+            ScriptStep procedure = FlowModelRegister._CreateShape(ResourceKeys.ScriptStepKey(), registry) as ScriptStep;
             headerLookup.Child = procedure;
             procedure.SetKind(0);
             procedure.SetMode(0);
@@ -425,50 +426,50 @@ namespace CodeGeneration
             procedure.AddArgument(ResourceKeys.HeaderTypeName(), ResourceKeys.HeaderArgumentType(), ResourceKeys.HeaderResultName());
             procedure.SetMultiplicity(0);
 
-            FormBlock block = FlowModelRegister.CreateModel(ResourceKeys.FormBlockKey(), registry) as FormBlock;
+            FormBlock block = FlowModelRegister._CreateShape(ResourceKeys.FormBlockKey(), registry) as FormBlock;
             block.Level = 1;
-            TripleStringNode loopNode = FlowModelRegister.CreateModel(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
+            TripleStringNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
             string loopVariable = registry.DeclareVariable(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             loopNode.ThirdValue = loopVariable;
             block.Items.Add(loopNode);
-            BlockStep body = FlowModelRegister.CreateModel(ResourceKeys.BlockStepKey(), registry) as BlockStep;
-            NamedValueVariant loopValue = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            BlockStep body = FlowModelRegister._CreateShape(ResourceKeys.BlockStepKey(), registry) as BlockStep;
+            NamedValueVariant loopValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             loopValue.SetValue(loopVariable);
             body.SetBody(loopValue);
-            TableNode table = FlowModelRegister.CreateModel(ResourceKeys.TableNodeKey(), registry) as TableNode;
+            TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
             table.Count = 0;
             table.IsEnabled = false;
-            DictionaryTypeSpec typeSpec = FlowModelRegister.CreateModel(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec typeSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
             typeSpec.Label = ResourceKeys.DictionaryLabel();
-            PairStringNode keyPair = FlowModelRegister.CreateModel(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
+            PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             keyPair.FirstValue = ResourceKeys.RowTypeName();
             keyPair.SecondValue = loopVariable;
             typeSpec.KeyType = keyPair;
-            TextValueNode2 valueText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+            TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             valueText.SetText(ResourceKeys.ValueSuffix());
             typeSpec.ValueType = valueText;
             table.KeyNode = typeSpec;
 
-            KeyedLookupNode titleLookup = FlowModelRegister.CreateModel(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
+            KeyedLookupNode titleLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string titleVariable = registry.DeclareVariable(ResourceKeys.IndexResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             titleLookup.SetReference(titleVariable);
-            ChildFlagNode titleFlag = FlowModelRegister.CreateModel(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
+            ChildFlagNode titleFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
             titleFlag.SetValue(loopVariable);
-            TextValueNode2 titleText = FlowModelRegister.CreateModel(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
+            TextValueNode2 titleText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             titleText.SetText(PageTitle);
             titleFlag.SetChild(titleText);
             titleLookup.SetExpression(titleFlag);
             // Unlike in the page loader, each row's title value is wrapped in its own inner table
             // keyed by the title variable.
-            TableNode innerTable = FlowModelRegister.CreateModel(ResourceKeys.TableNodeKey(), registry) as TableNode;
+            TableNode innerTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
             innerTable.Count = 0;
             innerTable.IsEnabled = false;
-            NamedValueVariant innerKey = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant innerKey = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             innerKey.SetValue(titleVariable);
             innerTable.KeyNode = innerKey;
-            IndexedValue titleValue = FlowModelRegister.CreateModel(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
+            IndexedValue titleValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             titleValue.SetName(PageTitle);
-            NamedValueVariant titleReference = FlowModelRegister.CreateModel(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
+            NamedValueVariant titleReference = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             titleReference.SetValue(titleVariable);
             titleValue.SetChild(titleReference);
             innerTable.ItemNode = titleValue;

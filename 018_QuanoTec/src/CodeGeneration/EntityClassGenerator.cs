@@ -1,3 +1,4 @@
+using a = Core2;
 namespace CodeGeneration
 {
     internal class EntityClassGenerator : DataAccess2.SheetCodeGenerator
@@ -9,7 +10,7 @@ namespace CodeGeneration
         private System.Collections.Generic.List<string> usingNames;
         private string baseTypeName;
 
-        internal override void Generate()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             // The file base name has to be set before the class body, which reads it back for an

@@ -40,10 +40,10 @@ namespace CodeGeneration
             Nodes.MethodDef method=classDef.CreateMethod(ResourceKeys.blwz(), ResourceKeys.ahxr(), ResourceKeys.blxa());
             AppendStep(registry, method, ResourceKeys.akeu(), ResourceKeys.aipx(), ResourceKeys.blxb());
             AppendStep(registry, method, ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.blxc());
-            registry.agrd();
+            registry.AddBaseImports();
             // For this key, adzf must return a SingleStringNode. With "as", any other type gives
             // null, and SetValue then throws.
-            ActionModels.SingleStringNode node= FlowModelRegister.adzf(ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
+            ActionModels.SingleStringNode node= FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             node.SetValue(ResourceKeys.blxa());
             EmitStep(method, catalog, node, registry, global, LanguageType.ZmScript);
         }
@@ -53,31 +53,31 @@ namespace CodeGeneration
             App.Export.TypeRegistry registry= CreateFlow(catalog);
             Nodes.MethodDef method= classDef.CreateMethod(ResourceKeys.bmah(), ResourceKeys.ajbc(), ResourceKeys.bmai());
             method.adwa(ResourceKeys.aqbw());
-            registry.agrd();
-            ActionModels.KeyedLookupNode lookupNode= FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
+            registry.AddBaseImports();
+            ActionModels.KeyedLookupNode lookupNode= FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
             lookupNode.SetKey(ResourceKeys.ajay());
             lookupNode.SetLabel(ResourceKeys.ajbc());
             // The reference is computed once. The lookup node, firstValue and bodyValue all share
             // it, so they stay consistent.
-            string reference=registry.agrc(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string reference=registry.AddType(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookupNode.SetReference(reference);
             // The key node's value, ajbc, matches the label set on the lookup node just above.
-            ActionModels.SingleStringNode2 keyNode= FlowModelRegister.adzf(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
+            ActionModels.SingleStringNode2 keyNode= FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
             keyNode.Value(ResourceKeys.ajbc());
             lookupNode.SetExpression(keyNode);
-            AndroidWriting.ReferenceElement element= FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
-            element.agwp(ResourceKeys.blwz());
-            element.ReferenceName2(registry.agrh());
-            element.agwv(2);
-            element.agwt(ResourceKeys.ahxj());
-            FlowModelRegister.adzf(ResourceKeys.aqij(), registry);
-            element.agwx().Add(CreateNamedNode(registry, ResourceKeys.anfn()));
-            ActionModels.NamedValueNode firstValue= FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
+            AndroidWriting.ReferenceElement element= FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
+            element.Label2(ResourceKeys.blwz());
+            element.ReferenceName2(registry.GetBaseLibrary());
+            element.Indent2(2);
+            element.Footer2(ResourceKeys.ahxj());
+            FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry);
+            element.Children().Add(CreateNamedNode(registry, ResourceKeys.anfn()));
+            ActionModels.NamedValueNode firstValue= FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             firstValue.SetValue(reference);
-            element.agwx().Add(firstValue);
-            ActionModels.ContainerStep step= FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ActionModels.ContainerStep;
+            element.Children().Add(firstValue);
+            ActionModels.ContainerStep step= FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ActionModels.ContainerStep;
             step.SetName(ResourceKeys.alrh());
-            ActionModels.NamedValueNode bodyValue = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
+            ActionModels.NamedValueNode bodyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             bodyValue.SetValue(reference);
             step.SetBody(bodyValue);
             element.Child(step);

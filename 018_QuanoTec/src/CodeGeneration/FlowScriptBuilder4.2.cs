@@ -140,10 +140,10 @@ namespace CodeGeneration
             // `as` yields null when the object registered for a key is not of the cast type, and
             // the next member access then throws NullReferenceException. Each key here must be
             // registered with the type it is cast to.
-            TableNode table = FlowModelRegister.GetObject(ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode table = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
             table.Count = 0;
             table.IsEnabled = true;
-            LinkElement keyLink = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement keyLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             keyLink.Label2 = ResourceKeys.bnbn();
             keyLink.LinkTarget2 = secondStep;
             keyLink.Indent2 = 0;
@@ -154,108 +154,108 @@ namespace CodeGeneration
 
             // keyLookup reads from secondStep and declares keyVar. Lookups 1 to 5 all read their
             // field from keyVar, so this lookup must stay first in the chain.
-            KeyedLookupNode keyLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode keyLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             keyLookup.SetKey(ResourceKeys.bnbo());
             keyLookup.SetLabel(ResourceKeys.ajbc());
             string keyVar = registry.DeclareVariable(ResourceKeys.bnbo(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             keyLookup.SetReference(keyVar);
-            LinkElement keyLinkInner = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement keyLinkInner = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             keyLinkInner.Label2 = ResourceKeys.ajbh();
             keyLinkInner.LinkTarget2 = secondStep;
             keyLinkInner.Indent2 = 1;
             keyLinkInner.Footer2 = ResourceKeys.bnbl();
-            TextValueNode2 keyText = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 keyText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             keyText.SetText(ResourceKeys.bnbo());
             keyLinkInner.Children.Add(keyText);
             keyLookup.SetExpression(keyLinkInner);
 
-            KeyedLookupNode lookup1 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup1 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup1.SetKey(ResourceKeys.ajvx());
             lookup1.SetLabel(ResourceKeys.aipx());
             string var1 = registry.DeclareVariable(ResourceKeys.ajvx(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup1.SetReference(var1);
-            LinkElement link1 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link1 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link1.Label2 = ResourceKeys.aqib();
             link1.LinkTarget2 = keyVar;
             link1.Indent2 = 1;
             link1.Footer2 = ResourceKeys.bnbo();
-            TextValueNode2 text1 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text1 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text1.SetText(ResourceKeys.ajvx());
             link1.Children.Add(text1);
             lookup1.SetExpression(link1);
 
-            KeyedLookupNode lookup2 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup2 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup2.SetKey(ResourceKeys.aisy());
             lookup2.SetLabel(ResourceKeys.aipx());
             string var2 = registry.DeclareVariable(ResourceKeys.aisy(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup2.SetReference(var2);
-            LinkElement link2 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link2 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link2.Label2 = ResourceKeys.aqib();
             link2.LinkTarget2 = keyVar;
             link2.Indent2 = 1;
             link2.Footer2 = ResourceKeys.bnbo();
-            TextValueNode2 text2 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text2.SetText(ResourceKeys.aisy());
             link2.Children.Add(text2);
             lookup2.SetExpression(link2);
 
-            KeyedLookupNode lookup3 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup3 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup3.SetKey(ResourceKeys.bjfm());
             lookup3.SetLabel(ResourceKeys.aipx());
             string var3 = registry.DeclareVariable(ResourceKeys.bjfm(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup3.SetReference(var3);
-            LinkElement link3 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link3 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link3.Label2 = ResourceKeys.aqib();
             link3.LinkTarget2 = keyVar;
             link3.Indent2 = 1;
             link3.Footer2 = ResourceKeys.bnbo();
-            TextValueNode2 text3 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text3 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text3.SetText(ResourceKeys.bjfm());
             link3.Children.Add(text3);
             lookup3.SetExpression(link3);
 
-            KeyedLookupNode lookup4 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup4 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup4.SetKey(ResourceKeys.asow());
             lookup4.SetLabel(ResourceKeys.aipx());
             string var4 = registry.DeclareVariable(ResourceKeys.asow(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup4.SetReference(var4);
-            LinkElement link4 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link4 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link4.Label2 = ResourceKeys.aqib();
             link4.LinkTarget2 = keyVar;
             link4.Indent2 = 1;
             link4.Footer2 = ResourceKeys.bnbo();
-            TextValueNode2 text4 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text4 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text4.SetText(ResourceKeys.asow());
             link4.Children.Add(text4);
             lookup4.SetExpression(link4);
 
-            KeyedLookupNode lookup5 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup5 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup5.SetKey(ResourceKeys.bnav());
             lookup5.SetLabel(ResourceKeys.aipx());
             string var5 = registry.DeclareVariable(ResourceKeys.bnav(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup5.SetReference(var5);
-            LinkElement link5 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link5 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link5.Label2 = ResourceKeys.aqib();
             link5.LinkTarget2 = keyVar;
             link5.Indent2 = 1;
             link5.Footer2 = ResourceKeys.bnbo();
-            TextValueNode2 text5 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text5 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text5.SetText(ResourceKeys.bnav());
             link5.Children.Add(text5);
             lookup5.SetExpression(link5);
 
-            KeyedLookupNode lookup6 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup6 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup6.SetKey(ResourceKeys.bnbd());
             lookup6.SetLabel(ResourceKeys.aipx());
             string var6 = registry.DeclareVariable(ResourceKeys.bnbd(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup6.SetReference(var6);
             // Unlike lookups 1 to 5, this link reads from firstStep, not keyVar.
-            LinkElement link6 = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link6 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             link6.Label2 = ResourceKeys.aqhh();
             link6.LinkTarget2 = firstStep;
             link6.Indent2 = 1;
             link6.Footer2 = ResourceKeys.aqjg();
-            TextValueNode2 text6 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 text6 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             text6.SetText(ResourceKeys.bnbd());
             link6.Children.Add(text6);
             lookup6.SetExpression(link6);
@@ -264,14 +264,14 @@ namespace CodeGeneration
             // set before EmitStep walks the tree.
             lookup5.Child = lookup6;
 
-            KeyedLookupNode lookup7 = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup7 = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup7.SetKey(ResourceKeys.akjz());
             lookup7.SetLabel(ResourceKeys.aipx());
             string var7 = registry.DeclareVariable(ResourceKeys.akjz(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup7.SetReference(var7);
             // lookup7 takes a fixed value rather than a link. var7 is then passed twice among
             // call's arguments and once more in the list given to innerCall.
-            ValueElement value7 = FlowModelRegister.GetObject(ResourceKeys.awru(), registry) as ValueElement;
+            ValueElement value7 = FlowModelRegister._CreateShape(ResourceKeys.awru(), registry) as ValueElement;
             value7.Label2 = ResourceKeys.bmzy();
             value7.Value2 = ResourceKeys.auzn();
             value7.Indent2 = 0;
@@ -288,52 +288,52 @@ namespace CodeGeneration
                 prefix = ResourceKeys.ango() + Context.LowerAlias + ResourceKeys.bmmq();
             }
 
-            ReferenceElement call = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement call = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             call.MethodName = ResourceKeys.bmzz();
             call.ReferenceName2 = registry.GetThisName();
             call.ArgumentCount = 9;
             call.OwnerType = ResourceKeys.ahxj();
-            NamedValueNode arg1 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg1 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg1.SetValue(var3);
             call.Arguments.Add(arg1);
-            NamedValueNode arg2 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg2 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg2.SetValue(var7);
             call.Arguments.Add(arg2);
-            NamedValueNode arg3 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg3 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg3.SetValue(var4);
             call.Arguments.Add(arg3);
-            NamedValueNode arg4 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg4 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg4.SetValue(var5);
             call.Arguments.Add(arg4);
-            TextValueNode2 emptyText1 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 emptyText1 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             call.Arguments.Add(emptyText1);
-            TextValueNode2 emptyText2 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 emptyText2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             call.Arguments.Add(emptyText2);
-            NamedValueNode arg5 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg5 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg5.SetValue(var1);
             call.Arguments.Add(arg5);
-            NamedValueNode arg6 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg6 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg6.SetValue(var2);
             call.Arguments.Add(arg6);
-            NamedValueNode arg7 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg7 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg7.SetValue(var7);
             call.Arguments.Add(arg7);
-            NamedValueNode arg8 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode arg8 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg8.SetValue(var6);
             call.Arguments.Add(arg8);
 
             // innerCall and footerCall both invoke bnbp on firstStep with a one-item list of text
             // plus a variable. They differ only in the text suffix (bnbq vs bnbs) and the variable
             // (var7 vs footerVar).
-            ReferenceElement innerCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement innerCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             innerCall.MethodName = ResourceKeys.bnbp();
             innerCall.ReferenceName2 = firstStep;
             innerCall.ArgumentCount = 1;
             innerCall.OwnerType = ResourceKeys.aqjg();
-            ListNode list = FlowModelRegister.GetObject(ResourceKeys.aqgw(), registry) as ListNode;
-            TextValueNode2 prefixText = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
+            TextValueNode2 prefixText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             prefixText.SetText(prefix + ResourceKeys.bnbq());
-            NamedValueNode listValue = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             listValue.SetValue(var7);
             list.AddItems(new NodeBase[] { prefixText, listValue });
             innerCall.Arguments.Add(list);
@@ -351,31 +351,31 @@ namespace CodeGeneration
 
             // The footer chain hangs from table.FooterNode and is separate from the item chain,
             // but it targets the same two steps.
-            KeyedLookupNode footerLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode footerLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             footerLookup.SetKey(ResourceKeys.anik());
             footerLookup.SetLabel(ResourceKeys.aipx());
             string footerVar = registry.DeclareVariable(ResourceKeys.anik(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             footerLookup.SetReference(footerVar);
-            ValueElement footerValue = FlowModelRegister.GetObject(ResourceKeys.awru(), registry) as ValueElement;
+            ValueElement footerValue = FlowModelRegister._CreateShape(ResourceKeys.awru(), registry) as ValueElement;
             footerValue.Label2 = ResourceKeys.bnbr();
             footerValue.Value2 = ResourceKeys.bkpn();
             footerValue.Indent2 = 1;
             footerValue.Footer2 = ResourceKeys.bkpn();
-            PairStringNode pair = FlowModelRegister.GetObject(ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode pair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
             pair.FirstValue = ResourceKeys.blsi();
             pair.SecondValue = secondStep;
             footerValue.Children.Add(pair);
             footerLookup.SetExpression(footerValue);
 
-            ReferenceElement footerCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement footerCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             footerCall.MethodName = ResourceKeys.bnbp();
             footerCall.ReferenceName2 = firstStep;
             footerCall.ArgumentCount = 1;
             footerCall.OwnerType = ResourceKeys.aqjg();
-            ListNode footerList = FlowModelRegister.GetObject(ResourceKeys.aqgw(), registry) as ListNode;
-            TextValueNode2 footerText = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            ListNode footerList = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
+            TextValueNode2 footerText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             footerText.SetText(prefix + ResourceKeys.bnbs());
-            NamedValueNode footerListValue = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode footerListValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             footerListValue.SetValue(footerVar);
             footerList.AddItems(new NodeBase[] { footerText, footerListValue });
             footerCall.Arguments.Add(footerList);
@@ -398,7 +398,7 @@ namespace CodeGeneration
             ScriptHelper.AppendStep(registry, method, ResourceKeys.akeu(), ResourceKeys.aipx(), ResourceKeys.blxb());
             ScriptHelper.AppendStep(registry, method, ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.blxc());
             registry.BeginBody();
-            SingleStringNode result = FlowModelRegister.GetObject(ResourceKeys.awtt(), registry) as SingleStringNode;
+            SingleStringNode result = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
             result.SetValue(ResourceKeys.blxa());
             ScriptHelper.EmitStep(method, catalog, result, registry, global, DallaRen.LanguageType.ZmScript);
         }
@@ -415,68 +415,68 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.blyx(), ResourceKeys.ahxr(), ResourceKeys.bnbt());
             method.SetAccess(ResourceKeys.aqbw());
             registry.BeginBody();
-            KeyedLookupNode ownerLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode ownerLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             ownerLookup.SetKey(ResourceKeys.bcuy());
             ownerLookup.SetLabel(ResourceKeys.aqge());
             // ownerVar is used both as the source for valueVar and as the object ownerCall is
             // invoked on.
             string ownerVar = registry.DeclareVariable(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             ownerLookup.SetReference(ownerVar);
-            LinkElement ownerLink = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement ownerLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             ownerLink.Label2 = ResourceKeys.aqgg();
             ownerLink.LinkTarget2 = registry.GetParentName();
             ownerLink.Indent2 = 0;
             ownerLink.Footer2 = ResourceKeys.ajca();
             ownerLookup.SetExpression(ownerLink);
 
-            KeyedLookupNode valueLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode valueLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             valueLookup.SetKey(ResourceKeys.bnbu());
             valueLookup.SetLabel(ResourceKeys.aipx());
             string valueVar = registry.DeclareVariable(ResourceKeys.bnbu(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             valueLookup.SetReference(valueVar);
-            LinkElement valueLink = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement valueLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             valueLink.Label2 = ResourceKeys.aqhh();
             valueLink.LinkTarget2 = ownerVar;
             valueLink.Indent2 = 1;
             valueLink.Footer2 = ResourceKeys.bcuy();
-            TextValueNode2 valueText = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             valueText.SetText(ResourceKeys.bnbu());
             valueLink.Children.Add(valueText);
             valueLookup.SetExpression(valueLink);
 
-            KeyedLookupNode resultLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode resultLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             resultLookup.SetKey(ResourceKeys.ajay());
             resultLookup.SetLabel(ResourceKeys.ajbc());
             string resultVar = registry.DeclareVariable(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             resultLookup.SetReference(resultVar);
             // resultVar starts from a new value whose key, ajbc, is also its declared type.
-            SingleStringNode2 resultInit = FlowModelRegister.GetObject(ResourceKeys.bcux(), registry) as SingleStringNode2;
+            SingleStringNode2 resultInit = FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as SingleStringNode2;
             resultInit.Value = ResourceKeys.ajbc();
             resultLookup.SetExpression(resultInit);
 
             // Arguments are result, value and owner, in that order. ownerCall then receives the
             // same resultVar.
-            ReferenceElement queryCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement queryCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             queryCall.MethodName = ResourceKeys.aycy();
             queryCall.ReferenceName2 = registry.GetThisName();
             queryCall.ArgumentCount = 3;
             queryCall.OwnerType = ResourceKeys.ahxj();
-            NamedValueNode queryArg1 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode queryArg1 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg1.SetValue(resultVar);
             queryCall.Arguments.Add(queryArg1);
-            NamedValueNode queryArg2 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode queryArg2 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg2.SetValue(valueVar);
             queryCall.Arguments.Add(queryArg2);
-            NamedValueNode queryArg3 = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode queryArg3 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg3.SetValue(ownerVar);
             queryCall.Arguments.Add(queryArg3);
 
-            ReferenceElement ownerCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement ownerCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             ownerCall.MethodName = ResourceKeys.bnaq();
             ownerCall.ReferenceName2 = ownerVar;
             ownerCall.ArgumentCount = 1;
             ownerCall.OwnerType = ResourceKeys.bcuy();
-            NamedValueNode ownerArg = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode ownerArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             ownerArg.SetValue(resultVar);
             ownerCall.Arguments.Add(ownerArg);
             queryCall.Child = ownerCall;
@@ -499,28 +499,28 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.bnbv(), ResourceKeys.ajbc(), ResourceKeys.bmai());
             method.SetAccess(ResourceKeys.aqbw());
             registry.BeginBody();
-            KeyedLookupNode ownerLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode ownerLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             ownerLookup.SetKey(ResourceKeys.bcuy());
             ownerLookup.SetLabel(ResourceKeys.aqge());
             string ownerVar = registry.DeclareVariable(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             ownerLookup.SetReference(ownerVar);
-            LinkElement ownerLink = FlowModelRegister.GetObject(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement ownerLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             ownerLink.Label2 = ResourceKeys.aqgg();
             ownerLink.LinkTarget2 = registry.GetParentName();
             ownerLink.Indent2 = 0;
             ownerLink.Footer2 = ResourceKeys.ajca();
             ownerLookup.SetExpression(ownerLink);
 
-            KeyedLookupNode resultLookup = FlowModelRegister.GetObject(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode resultLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             resultLookup.SetKey(ResourceKeys.ajay());
             resultLookup.SetLabel(ResourceKeys.ajbc());
             string resultVar = registry.DeclareVariable(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             resultLookup.SetReference(resultVar);
-            SingleStringNode2 resultInit = FlowModelRegister.GetObject(ResourceKeys.bcux(), registry) as SingleStringNode2;
+            SingleStringNode2 resultInit = FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as SingleStringNode2;
             resultInit.Value = ResourceKeys.ajbc();
             resultLookup.SetExpression(resultInit);
 
-            ReferenceElement initCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement initCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             // Calls the method BuildMinimalFlow creates under the same blwz key, with two
             // arguments to match its two appended steps. Renaming only one of the two keys leaves
             // this call pointing at no method.
@@ -531,35 +531,35 @@ namespace CodeGeneration
             // The first argument is a named node built by ScriptHelper from aqif; the second is
             // resultVar.
             initCall.Arguments.Add(ScriptHelper.CreateNamedNode(registry, ResourceKeys.aqif()));
-            NamedValueNode initArg = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode initArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             initArg.SetValue(resultVar);
             initCall.Arguments.Add(initArg);
 
             // parentCall receives resultVar plus three copies of the same blwy text, four
             // arguments in all.
-            ReferenceElement parentCall = FlowModelRegister.GetObject(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement parentCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             parentCall.MethodName = ResourceKeys.bnbw();
             parentCall.ReferenceName2 = registry.GetParentName();
             parentCall.ArgumentCount = 4;
             parentCall.OwnerType = ResourceKeys.ajca();
-            NamedValueNode parentArg = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode parentArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             parentArg.SetValue(resultVar);
             parentCall.Arguments.Add(parentArg);
-            TextValueNode2 parentText1 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 parentText1 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText1.SetText(ResourceKeys.blwy());
             parentCall.Arguments.Add(parentText1);
-            TextValueNode2 parentText2 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 parentText2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText2.SetText(ResourceKeys.blwy());
             parentCall.Arguments.Add(parentText2);
-            TextValueNode2 parentText3 = FlowModelRegister.GetObject(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 parentText3 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText3.SetText(ResourceKeys.blwy());
             parentCall.Arguments.Add(parentText3);
 
             // The return step is the innermost child, so it comes after both calls. It returns
             // resultVar.
-            ContainerStep returnStep = FlowModelRegister.GetObject(ResourceKeys.aqii(), registry) as ContainerStep;
+            ContainerStep returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
             returnStep.SetName(ResourceKeys.alrh());
-            NamedValueNode returnValue = FlowModelRegister.GetObject(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode returnValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             returnValue.SetValue(resultVar);
             returnStep.SetBody(returnValue);
             parentCall.Child = returnStep;

@@ -36,81 +36,81 @@ namespace CodeGeneration
             // Every node comes from GetOrCreateModel followed by an `as` cast. If a model key is
             // paired with the wrong node type, the cast yields null, and the next setter throws a
             // NullReferenceException.
-            var first = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var first = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             first.SetKey(ResourceKeys.FirstLookupKey());
             first.SetLabel(ResourceKeys.FirstLookupLabel());
             // RegisterVariable has to run before any node that uses firstRef is built. The call
             // further down takes it as an argument.
             string firstRef = registry.RegisterVariable(ResourceKeys.FirstLookupKey(), ResourceKeys.FirstLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             first.SetReference(firstRef);
-            var firstValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.SingleStringModel(), registry) as SingleStringNode2;
+            var firstValue = FlowModelRegister._CreateShape(ResourceKeys.SingleStringModel(), registry) as SingleStringNode2;
             firstValue.Value(ResourceKeys.FirstLookupLabel());
             first.SetExpression(firstValue);
 
-            var second = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var second = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             second.SetKey(ResourceKeys.SecondLookupKey());
             second.SetLabel(ResourceKeys.SecondLookupLabel());
             string secondRef = registry.RegisterVariable(ResourceKeys.SecondLookupKey(), ResourceKeys.SecondLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             second.SetReference(secondRef);
-            var identifier = FlowModelRegister.GetOrCreateModel(ResourceKeys.IdentifierModel(), registry) as Identifier2;
+            var identifier = FlowModelRegister._CreateShape(ResourceKeys.IdentifierModel(), registry) as Identifier2;
             identifier.SetName(ResourceKeys.IdentifierName());
             second.SetExpression(identifier);
 
-            var third = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var third = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             third.SetKey(ResourceKeys.ThirdLookupKey());
             third.SetLabel(ResourceKeys.ThirdLookupLabel());
             string thirdRef = registry.RegisterVariable(ResourceKeys.ThirdLookupKey(), ResourceKeys.ThirdLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             third.SetReference(thirdRef);
-            var call = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var call = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             call.Label2(ResourceKeys.LinkLabel());
             // Both the link target and the footer are the second lookup's reference. So the call
             // hangs off the value that the second lookup holds.
             call.LinkTarget2(secondRef);
             call.Indent2(5);
             call.Footer2(secondRef);
-            var callText = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValue2Model(), registry) as TextValueNode2;
+            var callText = FlowModelRegister._CreateShape(ResourceKeys.TextValue2Model(), registry) as TextValueNode2;
             callText.SetText(ResourceKeys.LinkText());
             // The children stay in the order they are added: the text, the method parameter, the
             // first lookup, then two default texts. Reordering these Add calls changes the order
             // the emitter receives them in.
             call.Children().Add(callText);
-            var inputArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             inputArg.SetValue(inputStep);
             call.Children().Add(inputArg);
-            var firstArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var firstArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             firstArg.SetValue(firstRef);
             call.Children().Add(firstArg);
-            var defaultArg1 = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var defaultArg1 = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             defaultArg1.ValueText(ResourceKeys.DefaultValueText());
             call.Children().Add(defaultArg1);
-            var defaultArg2 = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var defaultArg2 = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             defaultArg2.ValueText(ResourceKeys.DefaultValueText());
             call.Children().Add(defaultArg2);
             third.SetExpression(call);
 
             // 遍历
-            var loop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var loop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             // Every table node in this file is built with Count(0) and IsEnabled(false). Keep the
             // new ones consistent with this.
             loop.Count(0);
             loop.IsEnabled(false);
-            var keySpec = FlowModelRegister.GetOrCreateModel(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
+            var keySpec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
             keySpec.Label(ResourceKeys.MapLabel());
             // keyLink and valueLink both target the third lookup and share the same footer. They
             // differ in label and indent (0 here, 1 below), and only valueLink carries a literal
             // child. Here the literal goes to the spec's value type instead.
-            var keyLink = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var keyLink = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             keyLink.Label2(ResourceKeys.KeyLinkLabel());
             keyLink.LinkTarget2(thirdRef);
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ThirdLookupKey());
             keySpec.KeyType(keyLink);
-            var keyLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
+            var keyLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             keyLiteral.SetValue(ResourceKeys.LiteralValue());
             keySpec.ValueType(keyLiteral);
             loop.KeyNode(keySpec);
 
-            var result = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
             // resultRef is registered here because the inner loop's key pair and its container
@@ -118,32 +118,32 @@ namespace CodeGeneration
             // reference.
             string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
-            var valueLink = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var valueLink = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             valueLink.Label2(ResourceKeys.ValueLinkLabel());
             valueLink.LinkTarget2(thirdRef);
             valueLink.Indent2(1);
             valueLink.Footer2(ResourceKeys.ThirdLookupKey());
-            var valueLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
+            var valueLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             valueLiteral.SetValue(ResourceKeys.LiteralValue());
             valueLink.Children().Add(valueLiteral);
             result.SetExpression(valueLink);
 
-            var innerLoop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var innerLoop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             innerLoop.Count(0);
             innerLoop.IsEnabled(false);
-            var innerSpec = FlowModelRegister.GetOrCreateModel(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
+            var innerSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
             innerSpec.Label(ResourceKeys.SecondMapLabel());
-            var pair = FlowModelRegister.GetOrCreateModel(ResourceKeys.PairStringModel(), registry) as PairStringNode;
+            var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
             pair.FirstValue(ResourceKeys.FirstPairValue());
             pair.SecondValue(resultRef);
             innerSpec.KeyType(pair);
-            var innerLiteral = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
+            var innerLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             innerLiteral.SetValue(ResourceKeys.LiteralValue());
             innerSpec.ValueType(innerLiteral);
             innerLoop.KeyNode(innerSpec);
-            var innerStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var innerStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             innerStep.SetName(ResourceKeys.ContainerName());
-            var resultValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var resultValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             resultValue.SetValue(resultRef);
             innerStep.SetBody(resultValue);
             innerLoop.ItemNode(innerStep);
@@ -152,9 +152,9 @@ namespace CodeGeneration
             result.Child(innerLoop);
             loop.ItemNode(result);
 
-            var finalStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var finalStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             finalStep.SetName(ResourceKeys.ContainerName());
-            var finalText = FlowModelRegister.GetOrCreateModel(ResourceKeys.PlainTextModel(), registry) as PlainText;
+            var finalText = FlowModelRegister._CreateShape(ResourceKeys.PlainTextModel(), registry) as PlainText;
             finalText.SetText(ResourceKeys.PlainTextValue());
             finalStep.SetBody(finalText);
             // The final step is attached with Child, not ItemNode, so it stays separate from the
@@ -188,51 +188,51 @@ namespace CodeGeneration
             string valueStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.ThirdStepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             registry.Reset();
 
-            var result = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
             string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
-            var create = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             // This label uses the same PrimaryMethodName key as the method BuildPrimaryFlow2
             // creates. Its target is the registry's context name, not a registered variable.
             create.Label2(ResourceKeys.PrimaryMethodName());
             create.LinkTarget2(registry.GetContextName());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
-            var inputArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             inputArg.SetValue(inputStep);
             create.Children().Add(inputArg);
             result.SetExpression(create);
 
-            var loop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var loop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             loop.Count(0);
             loop.IsEnabled(false);
-            var condition = FlowModelRegister.GetOrCreateModel(ResourceKeys.ValueElementModel(), registry) as ValueElement;
+            var condition = FlowModelRegister._CreateShape(ResourceKeys.ValueElementModel(), registry) as ValueElement;
             condition.Label2(ResourceKeys.ValueElementLabel());
             condition.Value2(ResourceKeys.ValueElementValue());
             condition.Indent2(1);
             condition.Footer2(ResourceKeys.ValueElementValue());
             // The condition node takes the result as its only child. It is the same prefix that
             // BuildTertiaryFlow and BuildSimpleFlow build.
-            var resultArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var resultArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             resultArg.SetValue(resultRef);
             condition.Children().Add(resultArg);
             loop.KeyNode(condition);
 
-            var item = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var item = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             item.SetKey(ResourceKeys.ItemLookupKey());
             item.SetLabel(ResourceKeys.ItemLookupLabel());
             string itemRef = registry.RegisterVariable(ResourceKeys.ItemLookupKey(), ResourceKeys.ItemLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             item.SetReference(itemRef);
-            var pairCall = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var pairCall = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             pairCall.Label2(ResourceKeys.PairLinkLabel());
             pairCall.LinkTarget2(registry.GetContextName());
             pairCall.Indent2(2);
             pairCall.Footer2(ResourceKeys.DefaultFooter());
-            var keyArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var keyArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             keyArg.SetValue(keyStep);
-            var valueArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var valueArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             valueArg.SetValue(valueStep);
             // The key argument is added before the value argument, which matches the order of the
             // parameters.
@@ -240,12 +240,12 @@ namespace CodeGeneration
             pairCall.Children().Add(valueArg);
             item.SetExpression(pairCall);
 
-            var innerLoop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var innerLoop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             innerLoop.Count(0);
             innerLoop.IsEnabled(false);
-            var spec = FlowModelRegister.GetOrCreateModel(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
+            var spec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
             spec.Label(ResourceKeys.MapLabel());
-            var keyLink = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var keyLink = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             keyLink.Label2(ResourceKeys.KeyLinkLabel());
             // The map key links to itemRef, so the item lookup must be registered above this
             // point.
@@ -253,22 +253,22 @@ namespace CodeGeneration
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ItemLookupKey());
             spec.KeyType(keyLink);
-            var literal = FlowModelRegister.GetOrCreateModel(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
+            var literal = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             literal.SetValue(ResourceKeys.LiteralValue());
             spec.ValueType(literal);
             innerLoop.KeyNode(spec);
-            var breakStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var breakStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             breakStep.SetName(ResourceKeys.ContainerName());
-            var alternateValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var alternateValue = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             alternateValue.ValueText(ResourceKeys.AlternateValueText());
             breakStep.SetBody(alternateValue);
             innerLoop.ItemNode(breakStep);
             item.Child(innerLoop);
             loop.ItemNode(item);
 
-            var endStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var endStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             endStep.SetName(ResourceKeys.ContainerName());
-            var defaultValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var defaultValue = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             defaultValue.ValueText(ResourceKeys.DefaultValueText());
             endStep.SetBody(defaultValue);
             // The end step, which holds the default text, is attached with Child. The inner loop's
@@ -292,55 +292,55 @@ namespace CodeGeneration
             string extraStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.ExtraStepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             registry.Reset();
 
-            var result = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
             string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
-            var create = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
             create.LinkTarget2(registry.GetContextName());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
-            var inputArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             inputArg.SetValue(inputStep);
             create.Children().Add(inputArg);
             result.SetExpression(create);
 
-            var loop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var loop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             loop.Count(0);
             loop.IsEnabled(false);
-            var condition = FlowModelRegister.GetOrCreateModel(ResourceKeys.ValueElementModel(), registry) as ValueElement;
+            var condition = FlowModelRegister._CreateShape(ResourceKeys.ValueElementModel(), registry) as ValueElement;
             condition.Label2(ResourceKeys.ValueElementLabel());
             condition.Value2(ResourceKeys.ValueElementValue());
             condition.Indent2(1);
             condition.Footer2(ResourceKeys.ValueElementValue());
-            var resultArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var resultArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             resultArg.SetValue(resultRef);
             condition.Children().Add(resultArg);
             loop.KeyNode(condition);
 
-            var innerLoop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var innerLoop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             innerLoop.Count(0);
             innerLoop.IsEnabled(false);
-            var check = FlowModelRegister.GetOrCreateModel(ResourceKeys.ValueElementModel(), registry) as ValueElement;
+            var check = FlowModelRegister._CreateShape(ResourceKeys.ValueElementModel(), registry) as ValueElement;
             check.Label2(ResourceKeys.SecondValueLabel());
             check.Value2(ResourceKeys.SecondValueValue());
             check.Indent2(2);
             check.Footer2(ResourceKeys.SecondValueValue());
-            var extraArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var extraArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             extraArg.SetValue(extraStep);
             check.Children().Add(extraArg);
             // The check carries two children: the extra parameter and a pair that ties
             // SecondPairValue to the result. They are added in that order.
-            var pair = FlowModelRegister.GetOrCreateModel(ResourceKeys.PairStringModel(), registry) as PairStringNode;
+            var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
             pair.FirstValue(ResourceKeys.SecondPairValue());
             pair.SecondValue(resultRef);
             check.Children().Add(pair);
             innerLoop.KeyNode(check);
-            var breakStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var breakStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             breakStep.SetName(ResourceKeys.ContainerName());
-            var alternateValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var alternateValue = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             alternateValue.ValueText(ResourceKeys.AlternateValueText());
             breakStep.SetBody(alternateValue);
             innerLoop.ItemNode(breakStep);
@@ -348,9 +348,9 @@ namespace CodeGeneration
             // node.
             loop.ItemNode(innerLoop);
 
-            var endStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var endStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             endStep.SetName(ResourceKeys.ContainerName());
-            var defaultValue = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValueModel(), registry) as TextValueNode;
+            var defaultValue = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             defaultValue.ValueText(ResourceKeys.DefaultValueText());
             endStep.SetBody(defaultValue);
             loop.Child(endStep);
@@ -370,37 +370,37 @@ namespace CodeGeneration
             string inputStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.StepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             registry.Reset();
 
-            var result = FlowModelRegister.GetOrCreateModel(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
+            var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
             string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
-            var create = FlowModelRegister.GetOrCreateModel(ResourceKeys.LinkElementModel(), registry) as LinkElement;
+            var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
             create.LinkTarget2(registry.GetContextName());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
-            var inputArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             inputArg.SetValue(inputStep);
             create.Children().Add(inputArg);
             result.SetExpression(create);
 
-            var loop = FlowModelRegister.GetOrCreateModel(ResourceKeys.TableModel(), registry) as TableNode;
+            var loop = FlowModelRegister._CreateShape(ResourceKeys.TableModel(), registry) as TableNode;
             loop.Count(0);
             loop.IsEnabled(false);
-            var condition = FlowModelRegister.GetOrCreateModel(ResourceKeys.ValueElementModel(), registry) as ValueElement;
+            var condition = FlowModelRegister._CreateShape(ResourceKeys.ValueElementModel(), registry) as ValueElement;
             condition.Label2(ResourceKeys.ValueElementLabel());
             condition.Value2(ResourceKeys.ValueElementValue());
             condition.Indent2(1);
             condition.Footer2(ResourceKeys.ValueElementValue());
-            var resultArg = FlowModelRegister.GetOrCreateModel(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
+            var resultArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
             resultArg.SetValue(resultRef);
             condition.Children().Add(resultArg);
             loop.KeyNode(condition);
 
-            var returnStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var returnStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             returnStep.SetName(ResourceKeys.ContainerName());
-            var pair = FlowModelRegister.GetOrCreateModel(ResourceKeys.PairStringModel(), registry) as PairStringNode;
+            var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
             pair.FirstValue(ResourceKeys.ThirdPairValue());
             pair.SecondValue(resultRef);
             returnStep.SetBody(pair);
@@ -408,10 +408,10 @@ namespace CodeGeneration
             // rather than after the loop.
             loop.ItemNode(returnStep);
 
-            var endStep = FlowModelRegister.GetOrCreateModel(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
+            var endStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             endStep.SetName(ResourceKeys.ContainerName());
             // Unlike the other end steps, this body is a TextValueNode2 with no text set on it.
-            var emptyText = FlowModelRegister.GetOrCreateModel(ResourceKeys.TextValue2Model(), registry) as TextValueNode2;
+            var emptyText = FlowModelRegister._CreateShape(ResourceKeys.TextValue2Model(), registry) as TextValueNode2;
             endStep.SetBody(emptyText);
             loop.Child(endStep);
             result.Child(loop);

@@ -16,7 +16,7 @@ namespace CodeGeneration;
 /// Generates one script flow by assembling FlowModelRegister nodes and linking them into a single
 /// tree before emitting.
 /// </summary>
-internal class FlowScriptBuilder4 : ScriptHelper
+internal partial class FlowScriptBuilder4 : ScriptHelper
 {
 	/// <summary>
 	/// This builds a method on classDef and a node tree describing a log declaration and two
@@ -47,7 +47,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		flow.OpenScope();
 		
 		// 创建日志变量声明
-		var logDecl = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var logDecl = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		logDecl.SetKey(ResourceKeys.LogVariableName());
 		logDecl.SetLabel(ResourceKeys.LogTypeName());
 		
@@ -60,7 +60,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		logDecl.SetReference(log1Expr);
 		
 		// 创建静态内容的字符演算节点
-		var stc = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var stc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc.Label2(ResourceKeys.StaticCalcLabel());
 		// Static and concatenation calculations take a fresh temp name from flow. Calculations
 		// that call into the helper or a variable link to an existing expression instead.
@@ -72,7 +72,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		logDecl.SetExpression(stc);
 		
 		// 添加if语句
-		var ifModel = (TableNode)FlowModelRegister.Create(ResourceKeys.BranchKind(), flow);//创建一个分支节点
+		var ifModel = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
 		
 		// 设置 IF 选项条件为假
 		ifModel.Count(0); 
@@ -81,18 +81,18 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		ifModel.IsEnabled(false);
 		
 		// 创建if语句块
-		var ifBody = (DictionaryTypeSpec)FlowModelRegister.Create(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
+		var ifBody = (DictionaryTypeSpec)FlowModelRegister._CreateShape(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
 		ifBody.Label(ResourceKeys.ConditionLabel());//if语句的条件属性
 		
 		// 添加字符演算节点
-		var stc1 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var stc1 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc1.Label2(ResourceKeys.CallCalcLabel());
 		stc1.LinkTarget2(te1);
 		stc1.Indent2(1); // 语法计算
 		stc1.Footer2(ResourceKeys.HelperName());
 		
 		// 添加变量节点
-		var fileVar = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var fileVar = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		fileVar.SetText(ResourceKeys.FileVariableName());//变量英文名
 		stc1.Children().Add(fileVar);
 		
@@ -100,7 +100,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// is the literal block.
 		ifBody.KeyType(stc1);
 		// 添加语法块
-		var ft = (LiteralBlock)FlowModelRegister.Create(ResourceKeys.LiteralBlockKind(), flow);
+		var ft = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		ft.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		ifBody.ValueType(ft);
 		
@@ -109,7 +109,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		ifModel.KeyNode(ifBody);  // 使用if语句块
 		
 		// 创建结果变量声明
-		var resDecl = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var resDecl = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		resDecl.SetKey(ResourceKeys.ResultVariableName());
 		resDecl.SetLabel(ResourceKeys.ObjectTypeName());
 		
@@ -123,13 +123,13 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// must be set before those nodes read it.
 		resDecl.SetReference(resExpr);
 		
-		var resCalc = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var resCalc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		resCalc.Label2(ResourceKeys.MemberCalcLabel());
 		resCalc.LinkTarget2(te1);
 		resCalc.Indent2(1); // 语法计算
 		resCalc.Footer2(ResourceKeys.HelperName());
 		
-		var resVar = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var resVar = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		resVar.SetText(ResourceKeys.ResultVariableName());//变量英文名
 		resCalc.Children().Add(resVar);
 		
@@ -138,7 +138,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		resDecl.SetExpression(resCalc);
 		
 		// 创建内容变量声明
-		var contentDecl = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var contentDecl = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		contentDecl.SetKey(ResourceKeys.ContentVariableName());
 		contentDecl.SetLabel(ResourceKeys.StringTypeName());
 		
@@ -152,22 +152,22 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// file calculation. All four point at this one declaration.
 		contentDecl.SetReference(contentExpr);
 		
-		var contentInit = (SingleStringNode2)FlowModelRegister.Create(ResourceKeys.StringValueKind(), flow);
+		var contentInit = (SingleStringNode2)FlowModelRegister._CreateShape(ResourceKeys.StringValueKind(), flow);
 		contentInit.Value(ResourceKeys.StringTypeName());
 		contentDecl.SetExpression(contentInit);
 		
 		// 添加if语句
-		var checkIf = (TableNode)FlowModelRegister.Create(ResourceKeys.BranchKind(), flow);//创建一个分支节点
+		var checkIf = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
 		checkIf.Count(0);
 		checkIf.IsEnabled(true);
 		
-		var check = (ValueElement)FlowModelRegister.Create(ResourceKeys.ValueElementKind(), flow);
+		var check = (ValueElement)FlowModelRegister._CreateShape(ResourceKeys.ValueElementKind(), flow);
 		check.Label2(ResourceKeys.CheckLabel());
 		check.Value2(ResourceKeys.CheckValue());
 		check.Indent2(1);
 		check.Footer2(ResourceKeys.CheckValue());
 		
-		var checkRef = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var checkRef = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		// The check reads resExpr, the expression built for the result variable above. It only
 		// resolves if checkIf stays inside the resDecl chain.
 		checkRef.SetValue(resExpr);
@@ -175,55 +175,55 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		
 		checkIf.KeyNode(check);
 		
-		var tryBlock = (SingleStringNode)FlowModelRegister.Create(ResourceKeys.SingleStringKind(), flow);
+		var tryBlock = (SingleStringNode)FlowModelRegister._CreateShape(ResourceKeys.SingleStringKind(), flow);
 		tryBlock.SetValue(ResourceKeys.SingleStringValue());
 		
 		// 添加函数调用
-		var zmFile = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var zmFile = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		zmFile.SetCallKind(ResourceKeys.CallTarget());
 		zmFile.ReferenceName2(contentExpr);
 		zmFile.SetCallMode(2);
 		zmFile.SetTargetName(ResourceKeys.ContentVariableName());
 		
 		// 参数1，第一个参数节点
-		var p1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var p1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		p1.SetText(ResourceKeys.FileVariableName());//变量英文名
 		// Argument order is positional: the file variable name first, then the literal block.
 		zmFile.Arguments().Add(p1);
 		
-		var p2 = (LiteralBlock)FlowModelRegister.Create(ResourceKeys.LiteralBlockKind(), flow);
+		var p2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		p2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		zmFile.Arguments().Add(p2);
 		
 		tryBlock.Child(zmFile);
 		checkIf.ItemNode(tryBlock);
 
-		var exModel = (ChildWithValueNode)FlowModelRegister.Create(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
+		var exModel = (ChildWithValueNode)FlowModelRegister._CreateShape(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
 		// The exception handler is bound to the content variable's expression. That is the same
 		// variable the read call in tryBlock writes to.
 		exModel.SetValue(contentExpr);
 		
-		var c2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
+		var c2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		c2.Label2(ResourceKeys.ConcatLabel());
 		c2.LinkTarget2(flow.NewTempName());
 		c2.Indent2(1); // 语法计算
 		c2.Footer2(ResourceKeys.DefaultFooter());
 		
 		// 介词节点
-		var c21 = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var c21 = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		c21.FirstName(ResourceKeys.FeedName());
 		
 		// 介词节点
-		var c2c = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var c2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		c2c.FirstName(ResourceKeys.FeedName());
 		
 		// 变量节点
-		var c211 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var c211 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		c211.SetText(ResourceKeys.ErrorPrefixText());//变量英文名
 
 		c2c.FirstType(c211);
 		
-		var c212 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var c212 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		c212.SetValue(resExpr);
 		c2c.SecondType(c212);
 		
@@ -231,7 +231,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// FirstType and SecondType must keep this order, or the prefix and the result swap places.
 		c21.FirstType(c2c);
 		
-		var c213 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var c213 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		c21.SecondType(c213);
 		
 		c2.Children().Add(c21);
@@ -244,43 +244,43 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		
 		// 调用函数记录访问日志
 		// 添加函数调用
-		var zmFile1 = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var zmFile1 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		zmFile1.SetCallKind(ResourceKeys.CallTarget());
 		zmFile1.ReferenceName2(te1);
 		zmFile1.SetCallMode(2);
 		zmFile1.SetTargetName(ResourceKeys.HelperName());
 		
 		// 参数1，第一个参数节点
-		var n1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var n1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		n1.SetText(ResourceKeys.LogLevelText());//变量英文名
 		// The log level text comes first and the content expression second. Adding arguments in
 		// the other order swaps them in the emitted call.
 		zmFile1.Arguments().Add(n1);
 		
-		var n2 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var n2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		n2.SetValue(contentExpr);
 		zmFile1.Arguments().Add(n2);
 		
 		// 添加函数调用
-		var zmFile2 = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var zmFile2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		zmFile2.SetCallKind(ResourceKeys.CallTarget());
 		zmFile2.ReferenceName2(te1);
 		zmFile2.SetCallMode(2);
 		zmFile2.SetTargetName(ResourceKeys.HelperName());
 		
 		// 变量节点
-		var n3 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var n3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		n3.SetText(ResourceKeys.ResultMessageText());//变量英文名
 		zmFile2.Arguments().Add(n3);
 		
-		var file = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var file = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		file.Label2(ResourceKeys.CallCalcLabel());
 		file.LinkTarget2(contentExpr);
 		file.Indent2(1); // 语法计算
 		file.Footer2(ResourceKeys.ContentVariableName());
 		
 		// 添加变量节点
-		var vf = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var vf = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		vf.SetText(ResourceKeys.FileVariableName());//变量英文名
 		file.Children().Add(vf);
 		// The last argument is a calculation on the content variable that takes the file variable
@@ -289,7 +289,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		
     	// 构造消息msg变量
 		// 创建日志变量声明
-		var msg3 = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var msg3 = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		msg3.SetKey(ResourceKeys.MessageVariableName());
 		msg3.SetLabel(ResourceKeys.StringTypeName());
 		
@@ -303,7 +303,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// argument.
 		msg3.SetReference(msg3Expr);
 		
-		var m312v = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var m312v = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		m312v.Label2(ResourceKeys.FormatLabel());
 		// The format calculation links to the log variable declared at the top, so it depends on
 		// log1Expr already existing.
@@ -311,23 +311,23 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		m312v.Indent2(5); // 语法计算
 		m312v.Footer2(ResourceKeys.LogVariableName());
 		
-		var m31b = (LiteralBlock)FlowModelRegister.Create(ResourceKeys.LiteralBlockKind(), flow);
+		var m31b = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		m31b.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		// Children are positional: literal block, format argument, two parameters, then the
 		// suffix. Reordering these Add calls changes the formatted text.
 		m312v.Children().Add(m31b);
 		// 变量节点
-		var v312v = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var v312v = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		v312v.SetText(ResourceKeys.FormatArgument());//变量英文名
 		m312v.Children().Add(v312v);
 		// 变量节点
-		var m31v2 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var m31v2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		m312v.Children().Add(m31v2);
 		// 变量节点
-		var vm31v3 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var vm31v3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		m312v.Children().Add(vm31v3);
 		// 变量节点
-		var m312v4 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var m312v4 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		m312v4.SetText(ResourceKeys.FormatSuffix());//变量英文名
 		m312v.Children().Add(m312v4);
 		
@@ -335,18 +335,18 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		msg3.SetExpression(m312v);
 		
 		// 添加函数调用
-		var msgmk = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var msgmk = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		msgmk.SetCallKind(ResourceKeys.CallTarget());
 		msgmk.ReferenceName2(te1);
 		msgmk.SetCallMode(2);
 		msgmk.SetTargetName(ResourceKeys.HelperName());
 		
 		// 参数1，第一个参数节点
-		var x1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var x1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x1.SetText(ResourceKeys.MessageText());//变量英文名
 		msgmk.Arguments().Add(x1);
 		
-		var x2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var x2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		x2.Label2(ResourceKeys.MemberCalcLabel());
 		// The message field is read from the message variable declared just above, through
 		// msg3Expr.
@@ -355,23 +355,23 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		x2.Footer2(ResourceKeys.MessageVariableName());
 		
 		// 添加变量节点
-		var x21 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var x21 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x21.SetText(ResourceKeys.MessageField());//变量英文名
 		x2.Children().Add(x21);
 		msgmk.Arguments().Add(x2);
 		
 		// 添加函数调用
-		var msgSend = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var msgSend = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		msgSend.SetCallKind(ResourceKeys.CallTarget());
 		msgSend.ReferenceName2(te1);
 		msgSend.SetCallMode(2);
 		msgSend.SetTargetName(ResourceKeys.HelperName());
 		
-		var s1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var s1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		s1.SetText(ResourceKeys.SendText());//变量英文名
 		msgSend.Arguments().Add(s1);
 		
-		var s2 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var s2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		s2.SetValue(msg3Expr);
 		msgSend.Arguments().Add(s2);
 		
@@ -391,33 +391,33 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		ifModel.ItemNode(resDecl);
 		
 		// 添加第二个if语句
-		var ifModel2 = (TableNode)FlowModelRegister.Create(ResourceKeys.BranchKind(), flow);//创建一个分支节点
+		var ifModel2 = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
 		// The second branch mirrors the first. The variables it declares use the Second* resource
 		// keys and their own expressions.
 		ifModel2.Count(0);
 		ifModel2.IsEnabled(false);
 		
-		var ifBody2 = (DictionaryTypeSpec)FlowModelRegister.Create(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
+		var ifBody2 = (DictionaryTypeSpec)FlowModelRegister._CreateShape(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
 		ifBody2.Label(ResourceKeys.ConditionLabel());//if语句的条件属性
 		
-		var stc2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var stc2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc2.Label2(ResourceKeys.CallCalcLabel());
 		stc2.LinkTarget2(te1);
 		stc2.Indent2(1); // 语法计算
 		stc2.Footer2(ResourceKeys.HelperName());
 		
-		var fileVar2 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var fileVar2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		fileVar2.SetText(ResourceKeys.SecondFileVariableName());//变量英文名
 		stc2.Children().Add(fileVar2);
 		
 		ifBody2.KeyType(stc2);
-		var ft2 = (LiteralBlock)FlowModelRegister.Create(ResourceKeys.LiteralBlockKind(), flow);
+		var ft2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		ft2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		ifBody2.ValueType(ft2);
 		
 		ifModel2.KeyNode(ifBody2);
 		
-		var resDecl2 = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var resDecl2 = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		resDecl2.SetKey(ResourceKeys.SecondResultVariableName());
 		resDecl2.SetLabel(ResourceKeys.ObjectTypeName());
 		
@@ -431,19 +431,19 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// first branch.
 		resDecl2.SetReference(resExpr2);
 		
-		var resCalc2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var resCalc2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		resCalc2.Label2(ResourceKeys.MemberCalcLabel());
 		resCalc2.LinkTarget2(te1);
 		resCalc2.Indent2(1); // 语法计算
 		resCalc2.Footer2(ResourceKeys.HelperName());
 		
-		var resVar2 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var resVar2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		resVar2.SetText(ResourceKeys.SecondResultVariableName());//变量英文名
 		resCalc2.Children().Add(resVar2);
 		
 		resDecl2.SetExpression(resCalc2);
 		
-		var contentDecl2 = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var contentDecl2 = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		contentDecl2.SetKey(ResourceKeys.SecondContentVariableName());
 		contentDecl2.SetLabel(ResourceKeys.StringTypeName());
 		
@@ -457,67 +457,67 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// lookups for the message.
 		contentDecl2.SetReference(contentExpr2);
 		
-		var contentInit2 = (SingleStringNode2)FlowModelRegister.Create(ResourceKeys.StringValueKind(), flow);
+		var contentInit2 = (SingleStringNode2)FlowModelRegister._CreateShape(ResourceKeys.StringValueKind(), flow);
 		contentInit2.Value(ResourceKeys.StringTypeName());
 		contentDecl2.SetExpression(contentInit2);
 		
-		var checkIf2 = (TableNode)FlowModelRegister.Create(ResourceKeys.BranchKind(), flow);//创建一个分支节点
+		var checkIf2 = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
 		checkIf2.Count(0);
 		checkIf2.IsEnabled(true);
 		
-		var check2 = (ValueElement)FlowModelRegister.Create(ResourceKeys.ValueElementKind(), flow);
+		var check2 = (ValueElement)FlowModelRegister._CreateShape(ResourceKeys.ValueElementKind(), flow);
 		check2.Label2(ResourceKeys.CheckLabel());
 		check2.Value2(ResourceKeys.CheckValue());
 		check2.Indent2(1);
 		check2.Footer2(ResourceKeys.CheckValue());
 		
-		var checkRef2 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var checkRef2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		checkRef2.SetValue(resExpr2);
 		check2.Children().Add(checkRef2);
 		
 		checkIf2.KeyNode(check2);
 		
-		var tryBlock2 = (SingleStringNode)FlowModelRegister.Create(ResourceKeys.SingleStringKind(), flow);
+		var tryBlock2 = (SingleStringNode)FlowModelRegister._CreateShape(ResourceKeys.SingleStringKind(), flow);
 		tryBlock2.SetValue(ResourceKeys.SingleStringValue());
 		
-		var readCall2 = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var readCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		readCall2.SetCallKind(ResourceKeys.CallTarget());
 		readCall2.ReferenceName2(contentExpr);
 		readCall2.SetCallMode(2);
 		readCall2.SetTargetName(ResourceKeys.ContentVariableName());
 		
-		var r1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var r1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		r1.SetText(ResourceKeys.FileVariableName());//变量英文名
 		readCall2.Arguments().Add(r1);
 		
-		var r2 = (LiteralBlock)FlowModelRegister.Create(ResourceKeys.LiteralBlockKind(), flow);
+		var r2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		r2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		readCall2.Arguments().Add(r2);
 		
 		tryBlock2.Child(readCall2);
 		checkIf2.ItemNode(tryBlock2);
 		
-		var exModel2 = (ChildWithValueNode)FlowModelRegister.Create(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
+		var exModel2 = (ChildWithValueNode)FlowModelRegister._CreateShape(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
 		// The second handler writes to the second content variable's expression.
 		exModel2.SetValue(contentExpr2);
 		
-		var e2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
+		var e2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		e2.Label2(ResourceKeys.ConcatLabel());
 		e2.LinkTarget2(flow.NewTempName());
 		e2.Indent2(1); // 语法计算
 		e2.Footer2(ResourceKeys.DefaultFooter());
 		
-		var e21 = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var e21 = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		e21.FirstName(ResourceKeys.FeedName());
 		
-		var e2c = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var e2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		e2c.FirstName(ResourceKeys.FeedName());
 		
-		var e211 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var e211 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		e211.SetText(ResourceKeys.SecondErrorPrefixText());//变量英文名
 		e2c.FirstType(e211);
 		
-		var e212 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var e212 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		e212.SetValue(resExpr2);
 		e2c.SecondType(e212);
 		
@@ -525,7 +525,7 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		// result), e213).
 		e21.FirstType(e2c);
 		
-		var e213 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var e213 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		e21.SecondType(e213);
 		
 		e2.Children().Add(e21);
@@ -534,43 +534,43 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		
 		checkIf2.FooterNode(exModel2);
 		
-		var logCall2 = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var logCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		logCall2.SetCallKind(ResourceKeys.CallTarget());
 		logCall2.ReferenceName2(te1);
 		logCall2.SetCallMode(2);
 		logCall2.SetTargetName(ResourceKeys.HelperName());
 		
-		var k1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var k1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		k1.SetText(ResourceKeys.SecondLogLevelText());//变量英文名
 		logCall2.Arguments().Add(k1);
 		
-		var k2 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var k2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		k2.SetValue(contentExpr2);
 		logCall2.Arguments().Add(k2);
 		
-		var resultCall2 = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var resultCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		resultCall2.SetCallKind(ResourceKeys.CallTarget());
 		resultCall2.ReferenceName2(te1);
 		resultCall2.SetCallMode(2);
 		resultCall2.SetTargetName(ResourceKeys.HelperName());
 		
-		var k3 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var k3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		k3.SetText(ResourceKeys.SecondResultMessageText());//变量英文名
 		resultCall2.Arguments().Add(k3);
 		
-		var file2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var file2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		file2.Label2(ResourceKeys.CallCalcLabel());
 		file2.LinkTarget2(contentExpr2);
 		file2.Indent2(1); // 语法计算
 		file2.Footer2(ResourceKeys.SecondContentVariableName());
 		
-		var vf2 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var vf2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		vf2.SetText(ResourceKeys.FileVariableName());//变量英文名
 		file2.Children().Add(vf2);
 		resultCall2.Arguments().Add(file2);
 		
     	// 构造消息msg变量
-		var msg = (KeyedLookupNode)FlowModelRegister.Create(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
+		var msg = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
 		msg.SetKey(ResourceKeys.SecondMessageVariableName());
 		msg.SetLabel(ResourceKeys.StringTypeName());
 		
@@ -584,34 +584,34 @@ internal class FlowScriptBuilder4 : ScriptHelper
 			
 		msg.SetReference(msg1Expr);
 		
-		var msg2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
+		var msg2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		msg2.Label2(ResourceKeys.ConcatLabel());
 		msg2.LinkTarget2(flow.NewTempName());
 		msg2.Indent2(1); // 语法计算
 		msg2.Footer2(ResourceKeys.DefaultFooter());
 		
 		// 介词节点
-		var msg2n = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var msg2n = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		msg2n.FirstName(ResourceKeys.FeedName());
 		
 		// 介词节点
-		var msg2c = (QualifiedNameSpec)FlowModelRegister.Create(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
+		var msg2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
 		msg2c.FirstName(ResourceKeys.FeedName());
 		
 		// 变量节点
-		var msg2s = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var msg2s = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		msg2s.SetText(ResourceKeys.SecondMessagePrefix());//变量英文名
 
 		msg2c.FirstType(msg2s);
 		
-		var msg21 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var msg21 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		msg21.Label2(ResourceKeys.MemberCalcLabel());
 		msg21.LinkTarget2(contentExpr2);
 		msg21.Indent2(1);
 		msg21.Footer2(ResourceKeys.SecondContentVariableName());
 		
 		// 添加变量节点
-		var msg211 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var msg211 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		msg211.SetText(ResourceKeys.StatusField());//变量英文名
 		msg21.Children().Add(msg211);
 		// The message prefix is paired with the status field read from the second content
@@ -620,45 +620,45 @@ internal class FlowScriptBuilder4 : ScriptHelper
 		
 		msg2n.FirstType(msg2c);
 		
-		var msg2f = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var msg2f = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		msg2n.SecondType(msg2f);
 		
 		msg2.Children().Add(msg2n);
 		
 		msg.SetExpression(msg2);
 		
-		var msgCall = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var msgCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		msgCall.SetCallKind(ResourceKeys.CallTarget());
 		msgCall.ReferenceName2(te1);
 		msgCall.SetCallMode(2);
 		msgCall.SetTargetName(ResourceKeys.HelperName());
 		
-		var y1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var y1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		y1.SetText(ResourceKeys.StatusField());//变量英文名
 		msgCall.Arguments().Add(y1);
 		
-		var y2 = (LinkElement)FlowModelRegister.Create(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		var y2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		y2.Label2(ResourceKeys.CallCalcLabel());
 		y2.LinkTarget2(msg1Expr);
 		y2.Indent2(1); // 语法计算
 		y2.Footer2(ResourceKeys.SecondMessageVariableName());
 		
-		var y21 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var y21 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		y21.SetText(ResourceKeys.MessageField());//变量英文名
 		y2.Children().Add(y21);
 		msgCall.Arguments().Add(y2);
 		
-		var sendCall = (ReferenceElement)FlowModelRegister.Create(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		var sendCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		sendCall.SetCallKind(ResourceKeys.CallTarget());
 		sendCall.ReferenceName2(te1);
 		sendCall.SetCallMode(2);
 		sendCall.SetTargetName(ResourceKeys.HelperName());
 		
-		var z1 = (TextValueNode2)FlowModelRegister.Create(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		var z1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		z1.SetText(ResourceKeys.SecondSendText());//变量英文名
 		sendCall.Arguments().Add(z1);
 		
-		var z2 = (NamedValueNode)FlowModelRegister.Create(ResourceKeys.NamedValueKind(), flow);
+		var z2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		z2.SetValue(msg1Expr);
 		sendCall.Arguments().Add(z2);
 		

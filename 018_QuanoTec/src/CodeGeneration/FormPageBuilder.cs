@@ -190,16 +190,16 @@ namespace CodeGeneration
 
             ItemCatalog checkCatalog = new ItemCatalog();
             TypeRegistry checkRegistry = ScriptHelper.CreateFlow(checkCatalog);
-            KeyedLookupNode checkTypeLookup = FlowModelRegister.CreateNode(ResourceKeys.LookupNodeKind(), checkRegistry) as KeyedLookupNode;
-            TableNode checkTable = FlowModelRegister.CreateNode(ResourceKeys.TableNodeKind(), checkRegistry) as TableNode;
+            KeyedLookupNode checkTypeLookup = FlowModelRegister._CreateShape(ResourceKeys.LookupNodeKind(), checkRegistry) as KeyedLookupNode;
+            TableNode checkTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), checkRegistry) as TableNode;
             // The flows are set up only after TypeKey, ValueKey and ParentKey are known, because
             // the init methods and the per-kind items read them.
             this.InitSaveCheckFlow(checkCatalog, checkRegistry, checkTypeLookup, checkTable);
             ItemCatalog loadCatalog = new ItemCatalog();
             TypeRegistry loadRegistry = ScriptHelper.CreateFlow(loadCatalog);
-            KeyedLookupNode loadValueLookup = FlowModelRegister.CreateNode(ResourceKeys.LookupNodeKind(), loadRegistry) as KeyedLookupNode;
-            KeyedLookupNode loadTypeLookup = FlowModelRegister.CreateNode(ResourceKeys.LookupNodeKind(), loadRegistry) as KeyedLookupNode;
-            TableNode loadTable = FlowModelRegister.CreateNode(ResourceKeys.TableNodeKind(), loadRegistry) as TableNode;
+            KeyedLookupNode loadValueLookup = FlowModelRegister._CreateShape(ResourceKeys.LookupNodeKind(), loadRegistry) as KeyedLookupNode;
+            KeyedLookupNode loadTypeLookup = FlowModelRegister._CreateShape(ResourceKeys.LookupNodeKind(), loadRegistry) as KeyedLookupNode;
+            TableNode loadTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), loadRegistry) as TableNode;
             this.InitLoadFlow(loadCatalog, loadRegistry, loadValueLookup, loadTypeLookup, loadTable);
             // Each kind adds its field, its class member and one branch to each flow, in the order
             // the kinds were added to the map. tableIndex goes by ref so the count keeps advancing
@@ -304,20 +304,20 @@ namespace CodeGeneration
         {
             // The registry is cleared before the root key, value and type variables are declared.
             registry.Clear();
-            TableNode root = FlowModelRegister.CreateNode(ResourceKeys.TableNodeKind(), registry) as TableNode;
+            TableNode root = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), registry) as TableNode;
             root.Count = 0;
             root.IsEnabled = false;
-            Identifier2 rootKey = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+            Identifier2 rootKey = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             rootKey.SetName(ResourceKeys.RootKeyName());
             root.KeyNode = rootKey;
             string valueRef = registry.DeclareVariable(ResourceKeys.ValueVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             valueLookup.SetReference(valueRef);
-            Identifier2 valueId = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+            Identifier2 valueId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             valueId.SetName(ValueKey);
             valueLookup.SetExpression(valueId);
             string typeRef = registry.DeclareVariable(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             typeLookup.SetReference(typeRef);
-            Identifier2 typeId = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+            Identifier2 typeId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             typeId.SetName(TypeKey);
             typeLookup.SetExpression(typeId);
             // The chain is root table, then value lookup, then type lookup, then kind table, so
@@ -337,12 +337,12 @@ namespace CodeGeneration
             // up, so InitLoadFlow must run first.
             string valueRef = valueLookup.GetReference();
             string typeRef = typeLookup.GetReference();
-            DictionaryTypeSpec keySpec = FlowModelRegister.CreateNode(ResourceKeys.DictionaryNodeKind(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec keySpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryNodeKind(), registry) as DictionaryTypeSpec;
             keySpec.Label = ResourceKeys.DictionaryLabel();
-            NamedValueVariant typeRefNode = FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
+            NamedValueVariant typeRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             typeRefNode.SetValue(typeRef);
             keySpec.KeyType = typeRefNode;
-            TextValueNode2 kindText = FlowModelRegister.CreateNode(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
+            TextValueNode2 kindText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             kindText.SetText(kind);
             keySpec.ValueType = kindText;
             // Rich text only puts a message block on the table's own KeyNode and ItemNode and gets
@@ -350,28 +350,28 @@ namespace CodeGeneration
             // to Items, so FinishLoadFlow does not count it.
             if (isRichText)
             {
-                BlockStep block = FlowModelRegister.CreateNode(ResourceKeys.BlockNodeKind(), registry) as BlockStep;
-                TextValueNode2 blockText = FlowModelRegister.CreateNode(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
+                BlockStep block = FlowModelRegister._CreateShape(ResourceKeys.BlockNodeKind(), registry) as BlockStep;
+                TextValueNode2 blockText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
                 blockText.SetText(ResourceKeys.RichTextMessage());
                 block.SetBody(blockText);
                 table.KeyNode = keySpec;
                 table.ItemNode = block;
                 return;
             }
-            IndexedValue assign = FlowModelRegister.CreateNode(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
+            IndexedValue assign = FlowModelRegister._CreateShape(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
             assign.SetName(fieldPath);
-            NamedValueVariant valueRefNode = FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
+            NamedValueVariant valueRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             valueRefNode.SetValue(valueRef);
             assign.SetChild(valueRefNode);
             // For the pick kind, the assignment's Child is set to a reference that takes ParentKey
             // as its argument.
             if (kind == ResourceKeys.PickKind())
             {
-                ReferenceElement reference = FlowModelRegister.CreateNode(ResourceKeys.ReferenceNodeKind(), registry) as ReferenceElement;
+                ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeKind(), registry) as ReferenceElement;
                 reference.Caption = ResourceKeys.ReferenceLabel();
                 reference.ReferenceName2 = registry.NewReferenceName();
                 reference.Level = 1;
-                Identifier2 parentId = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+                Identifier2 parentId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
                 parentId.SetName(ParentKey);
                 reference.Arguments.Add(parentId);
                 assign.Child = reference;
@@ -395,7 +395,7 @@ namespace CodeGeneration
             // in AddSaveCheckFlowItem.
             string typeRef = registry.DeclareVariable(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             typeLookup.SetReference(typeRef);
-            Identifier2 typeId = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+            Identifier2 typeId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             typeId.SetName(TypeKey);
             typeLookup.SetExpression(typeId);
             table.Count = 2;
@@ -409,54 +409,54 @@ namespace CodeGeneration
             // The type reference comes from the lookup that InitSaveCheckFlow set up, so that must
             // run first.
             string typeRef = typeLookup.GetReference();
-            DictionaryTypeSpec keySpec = FlowModelRegister.CreateNode(ResourceKeys.DictionaryNodeKind(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec keySpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryNodeKind(), registry) as DictionaryTypeSpec;
             keySpec.Label = ResourceKeys.DictionaryLabel();
-            NamedValueVariant typeRefNode = FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
+            NamedValueVariant typeRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             typeRefNode.SetValue(typeRef);
             keySpec.KeyType = typeRefNode;
-            TextValueNode2 kindText = FlowModelRegister.CreateNode(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
+            TextValueNode2 kindText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             kindText.SetText(kind);
             keySpec.ValueType = kindText;
-            KeyedLookupNode fieldLookup = FlowModelRegister.CreateNode(ResourceKeys.LookupNodeKind(), registry) as KeyedLookupNode;
+            KeyedLookupNode fieldLookup = FlowModelRegister._CreateShape(ResourceKeys.LookupNodeKind(), registry) as KeyedLookupNode;
             string fieldRef = registry.DeclareVariable(name, ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             fieldLookup.SetReference(fieldRef);
-            Identifier2 fieldId = FlowModelRegister.CreateNode(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
+            Identifier2 fieldId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             fieldId.SetName(fieldPath);
             fieldLookup.SetExpression(fieldId);
-            TableNode checkTable = FlowModelRegister.CreateNode(ResourceKeys.TableNodeKind(), registry) as TableNode;
+            TableNode checkTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), registry) as TableNode;
             checkTable.Count = 0;
             checkTable.IsEnabled = false;
             // The link carries the field variable, caption, database type, length, precision and
             // scale. This lets the check use the same column limits that AddKindField chose.
-            MemberTypeSpec memberSpec = FlowModelRegister.CreateNode(ResourceKeys.MemberNodeKind(), registry) as MemberTypeSpec;
-            LinkElement link = FlowModelRegister.CreateNode(ResourceKeys.LinkNodeKind(), registry) as LinkElement;
+            MemberTypeSpec memberSpec = FlowModelRegister._CreateShape(ResourceKeys.MemberNodeKind(), registry) as MemberTypeSpec;
+            LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkNodeKind(), registry) as LinkElement;
             link.Label2 = ResourceKeys.LinkLabel();
             link.LinkTarget2 = registry.NewLinkName();
             link.Indent2 = 7;
-            NamedValueVariant fieldRefNode = FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
+            NamedValueVariant fieldRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             fieldRefNode.SetValue(fieldRef);
             link.Children.Add(fieldRefNode);
-            TextValueNode2 captionText = FlowModelRegister.CreateNode(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
+            TextValueNode2 captionText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             captionText.SetText(caption);
             link.Children.Add(captionText);
-            TextValueNode2 dbTypeText = FlowModelRegister.CreateNode(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
+            TextValueNode2 dbTypeText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             dbTypeText.SetText(dbType);
             link.Children.Add(dbTypeText);
-            LiteralBlock lengthNode = FlowModelRegister.CreateNode(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
+            LiteralBlock lengthNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             lengthNode.SetValue(length.ToString());
             link.Children.Add(lengthNode);
-            LiteralBlock precisionNode = FlowModelRegister.CreateNode(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
+            LiteralBlock precisionNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             precisionNode.SetValue(precision.ToString());
             link.Children.Add(precisionNode);
-            LiteralBlock scaleNode = FlowModelRegister.CreateNode(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
+            LiteralBlock scaleNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             scaleNode.SetValue(scale.ToString());
             link.Children.Add(scaleNode);
-            TextValueNode valueNode = FlowModelRegister.CreateNode(ResourceKeys.ValueNodeKind(), registry) as TextValueNode;
+            TextValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.ValueNodeKind(), registry) as TextValueNode;
             valueNode.ValueText = ResourceKeys.ValueNodeText;
             link.Children.Add(valueNode);
             memberSpec.MemberType = link;
             checkTable.KeyNode = memberSpec;
-            ContainerStep step = FlowModelRegister.CreateNode(ResourceKeys.ContainerNodeKind(), registry) as ContainerStep;
+            ContainerStep step = FlowModelRegister._CreateShape(ResourceKeys.ContainerNodeKind(), registry) as ContainerStep;
             step.SetName(ResourceKeys.ContainerName());
             checkTable.ItemNode = step;
             fieldLookup.Child = checkTable;
@@ -468,12 +468,12 @@ namespace CodeGeneration
                 table.ItemNode = fieldLookup;
                 return;
             }
-            IndexedValue assign = FlowModelRegister.CreateNode(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
+            IndexedValue assign = FlowModelRegister._CreateShape(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
             // Every kind except rich text copies its own field into the shared value column on
             // save. The rich-text kind needs no copy, because the value field is shown only while
             // the type is rich text and is edited directly.
             assign.SetName(ValueKey);
-            NamedValueVariant assignValue = FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
+            NamedValueVariant assignValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             assignValue.SetValue(fieldRef);
             assign.SetChild(assignValue);
             checkTable.Child = assign;

@@ -20,7 +20,7 @@ internal class WebSocketGenerator : SheetCodeGenerator {
     /// <summary>
     /// The base name is set after the writer is initialised but before anything reads FileBaseName.
     /// </summary>
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         base.InitializeWriter();
         SetFileBaseName(GetWebSocket().Name);
         Writer().WriteWinPhpHeader();
@@ -32,7 +32,7 @@ internal class WebSocketGenerator : SheetCodeGenerator {
         Writer().Reset();
     }
 
-    internal override ZmNameSpace GetSelfNameSpace() {
+    internal override ZmNameSpace GetRootSubNamespace() {
         return base.GetRootSubNamespace();
     }
 
@@ -125,11 +125,11 @@ internal class AppInfoGenerator : SheetCodeGenerator {
         _AppName = value;
     }
 
-    internal override ZmNameSpace GetSelfNameSpace() {
+    internal override ZmNameSpace GetRootSubNamespace() {
         return ProjectContext().tvk();
     }
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         base.InitializeWriter();
         SetFileBaseName(ResourceKeys.blbp());
         Writer().WriteWinPhpHeader();
@@ -180,7 +180,7 @@ internal class AppInfoGenerator : SheetCodeGenerator {
         Writer().WriteStatementTerminator();
     }
 
-    internal override void SaveToDirectory(string folder) {
+    internal override void WriteFile(string folder) {
         // string.Concat adds no separator between folder and key, unlike the Path.Combine used by
         // the page generators. Any separator has to come from the key.
         this.WriteFileInFolder(string.Concat(folder, ResourceKeys.blcd()), Writer().IsDynamicLanguage());

@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZmScript.ZmNodes.Define;
-using ZmScript.ZmNodes.Util;
-using ZmScript.ZmNodes.Expr;
-using ZmScript.ZmNodes.Sub;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Data;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.GenCode;
 using DallaRen;
@@ -67,7 +62,7 @@ namespace CodeGeneration
         /// file base name must be set before WriteTypeHeader reads FileBaseName. The writer is
         /// reset only after all text is written.
         /// </summary>
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             QuanoTec.Sys.Model.SysSetting setting;
 
@@ -84,13 +79,10 @@ namespace CodeGeneration
             Writer().Reset();
         }
 
-        internal override QuanoTec.Sys.GenCode.ZmNameSpace Namespace
-        {
-            get
+        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace()
             {
-                return GetRootSubNamespace();
+                return base.GetRootSubNamespace();
             }
-        }
 
         /// <summary>
         /// The call order here fixes the order in the generated file: remark, doc comment, type
@@ -150,7 +142,7 @@ namespace CodeGeneration
         /// order of tun therefore decides which placeholders inside inserted text still get
         /// expanded. Content with no placeholders is returned unchanged.
         /// </summary>
-        internal override string ExpandMenuTemplates()
+        internal override string GetWriterContent()
         {
             string content = base.GetWriterContent();
             foreach (QuanoTec.Sys.Model.SysSetting setting in ProjectContext().tun)
@@ -501,7 +493,7 @@ namespace CodeGeneration
         /// saved value after the writer is reset, so later generators see the language they had
         /// before.
         /// </summary>
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             LanguageType = ScriptLanguage();
             LanguageSet().tsy(DallaRen.LanguageType.ZmScript);
@@ -580,7 +572,7 @@ namespace CodeGeneration
         /// The generator is saved to the project before its language file is written. c is the
         /// script text handed to WriteLanguageFile.
         /// </summary>
-        internal override void WriteScriptBody2(string c)
+        internal override void WriteFile(string c)
         {
             SaveToProject();
             WriteLanguageFile(LanguageSet().tsy(), c, ProjectContext().tum);

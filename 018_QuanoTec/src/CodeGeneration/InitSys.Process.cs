@@ -97,10 +97,10 @@ namespace CodeGeneration
 
             // agre is called after the step is appended and before any node is made from this
             // registry. All three flows keep this order.
-            registry.agre();
+            registry.AddSearchImports();
             // Nodes are made by key and cast with as. A key that yields another type gives null,
             // and the next member access throws.
-            ScriptStep step = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awrk(), registry) as ScriptStep;
+            ScriptStep step = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrk(), registry) as ScriptStep;
             step.SetKind(0);
             step.SetMode(0);
             step.SetAlias(Core2.ResourceKeys.akjy());
@@ -116,73 +116,73 @@ namespace CodeGeneration
             step.AddArgument(Core2.ResourceKeys.bkoq(), Core2.ResourceKeys.alpx(), Core2.ResourceKeys.bkoq());
             step.SetMultiplicity(0);
 
-            FormBlock block = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awrl(), registry) as FormBlock;
+            FormBlock block = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrl(), registry) as FormBlock;
             block.Level = 1;
 
-            TripleStringNode itemNode = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhw(), registry) as TripleStringNode;
+            TripleStringNode itemNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw(), registry) as TripleStringNode;
             // itemName is registered once and reused as the loop value, the item key and the flag
             // value, so all three refer to the same item.
-            string itemName = registry.agrc(Core2.ResourceKeys.awrm(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            string itemName = registry.AddType(Core2.ResourceKeys.awrm(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             itemNode.ThirdValue = itemName;
             block.Items.Add(itemNode);
 
-            BlockStep loopStep = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awrn(), registry) as BlockStep;
-            NamedValueVariant loopValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            BlockStep loopStep = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrn(), registry) as BlockStep;
+            NamedValueVariant loopValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             loopValue.SetValue(itemName);
             loopStep.SetBody(loopValue);
 
-            TableNode itemTable = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode itemTable = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
             // Both tables in this flow are created with Count 0 and disabled.
             itemTable.Count = 0;
             itemTable.IsEnabled = false;
 
-            DictionaryTypeSpec itemSpec = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec itemSpec = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
             itemSpec.Label = Core2.ResourceKeys.aiav();
 
-            PairStringNode itemKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode itemKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             itemKey.FirstValue = Core2.ResourceKeys.akqt();
             itemKey.SecondValue = itemName;
             itemSpec.KeyType = itemKey;
 
-            TextValueNode2 itemText = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 itemText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             itemText.SetText(Core2.ResourceKeys.akle());
             itemSpec.ValueType = itemText;
             itemTable.KeyNode = itemSpec;
 
-            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             // resultName is registered once and reused by the lookup reference, the result key and
             // the indexed child.
-            string resultName = registry.agrc(Core2.ResourceKeys.bltg(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            string resultName = registry.AddType(Core2.ResourceKeys.bltg(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(resultName);
 
-            ChildFlagNode flagNode = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awro(), registry) as ChildFlagNode;
+            ChildFlagNode flagNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awro(), registry) as ChildFlagNode;
             flagNode.SetValue(itemName);
-            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             stepValue.SetValue(stepName);
             flagNode.SetChild(stepValue);
             // The flag node wraps the item name together with the appended step name and becomes
             // the lookup expression.
             lookup.SetExpression(flagNode);
 
-            TableNode resultTable = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode resultTable = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
             resultTable.Count = 0;
             resultTable.IsEnabled = false;
 
-            KeyValueSpec resultSpec = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtx(), registry) as KeyValueSpec;
+            KeyValueSpec resultSpec = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtx(), registry) as KeyValueSpec;
             resultSpec.Label = Core2.ResourceKeys.ahzh();
-            NamedValueVariant resultValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant resultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultValue.SetValue(resultName);
             resultSpec.KeyType = resultValue;
 
-            PairStringNode resultKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode resultKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             resultKey.FirstValue = Core2.ResourceKeys.aiuu();
             resultKey.SecondValue = resultName;
             resultSpec.ValueType = resultKey;
             resultTable.KeyNode = resultSpec;
 
-            IndexedValue indexed = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue indexed = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             indexed.SetName(Core2.ResourceKeys.blth());
-            NamedValueVariant indexedValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant indexedValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             indexedValue.SetValue(resultName);
             indexed.SetChild(indexedValue);
             resultTable.ItemNode = indexed;
@@ -213,32 +213,32 @@ namespace CodeGeneration
 
             string stepName = Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.awqz(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
 
-            registry.agre();
+            registry.AddSearchImports();
             // Here the lookup itself is the root passed to EmitStep, with no ScriptStep around it.
-            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string resultName = registry.agrc(Core2.ResourceKeys.akni(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            string resultName = registry.AddType(Core2.ResourceKeys.akni(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(resultName);
 
-            LinkElement link = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             link.Label2 = Core2.ResourceKeys.bltj();
             // The link target is taken from the registry after agre has run.
-            link.LinkTarget2 = registry.agrg();
+            link.LinkTarget2 = registry.GetSearchSupport();
             link.Indent2 = 1;
-            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             stepValue.SetValue(stepName);
             link.Children.Add(stepValue);
             lookup.SetExpression(link);
 
-            IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             firstValue.SetName(Core2.ResourceKeys.bltk());
-            PairStringNode firstKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode firstKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             firstKey.FirstValue = Core2.ResourceKeys.aknj();
             firstKey.SecondValue = resultName;
             firstValue.SetChild(firstKey);
 
-            IndexedValue secondValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue secondValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             secondValue.SetName(Core2.ResourceKeys.bltl());
-            PairStringNode secondKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode secondKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             secondKey.FirstValue = Core2.ResourceKeys.akni();
             secondKey.SecondValue = resultName;
             secondValue.SetChild(secondKey);
@@ -265,30 +265,30 @@ namespace CodeGeneration
 
             string stepName = Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.awqz(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
 
-            registry.agre();
-            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string resultName = registry.agrc(Core2.ResourceKeys.akni(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            registry.AddSearchImports();
+            KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            string resultName = registry.AddType(Core2.ResourceKeys.akni(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(resultName);
 
-            LinkElement link = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement link = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             link.Label2 = Core2.ResourceKeys.bltj();
-            link.LinkTarget2 = registry.agrg();
+            link.LinkTarget2 = registry.GetSearchSupport();
             link.Indent2 = 1;
-            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             stepValue.SetValue(stepName);
             link.Children.Add(stepValue);
             lookup.SetExpression(link);
 
-            IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             firstValue.SetName(Core2.ResourceKeys.bltn());
-            PairStringNode firstKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode firstKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             firstKey.FirstValue = Core2.ResourceKeys.aknj();
             firstKey.SecondValue = resultName;
             firstValue.SetChild(firstKey);
 
-            IndexedValue secondValue = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue secondValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             secondValue.SetName(Core2.ResourceKeys.bltl());
-            PairStringNode secondKey = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode secondKey = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre(), registry) as PairStringNode;
             secondKey.FirstValue = Core2.ResourceKeys.akni();
             secondKey.SecondValue = resultName;
             secondValue.SetChild(secondKey);

@@ -37,7 +37,7 @@ namespace CodeGeneration
 
         internal DataTable GetEntityTable(){ return agCustomSettingList; }
         internal void SetEntityTable(DataTable c){ agCustomSettingList = c; }
-        internal override ZmNameSpace ResolveNameSpace(){ return ProjectContext().tvk(); }
+        internal override ZmNameSpace GetRootSubNamespace(){ return ProjectContext().tvk(); }
         internal DataTable GetRuleTable(){ return agCustomCategoryList; }
         internal void SetRuleTable(DataTable c){ agCustomCategoryList = c; }
         public List<SysFlowDefine>? GetFlowDefines(){ return agCustomFlowList; }
@@ -50,7 +50,7 @@ namespace CodeGeneration
         /// CreateNewFunc runs between the using directives and the namespace header, and Reset
         /// comes last, once all output for this file has been issued.
         /// </summary>
-        internal override void WriteFile(){ base.InitializeWriter(); SetFileBaseName(ResourceKeys.bkzu()); Writer().WriteWinPhpHeader(); Writer().WriteLine(); Writer().WriteUsingDirectives(this.GetRootSubNamespace()); CreateNewFunc(); Writer().WriteNamespaceHeader(this.GetRootSubNamespace()); Writer().Reset(); }
+        internal override void InitializeWriter(){ base.InitializeWriter(); SetFileBaseName(ResourceKeys.bkzu()); Writer().WriteWinPhpHeader(); Writer().WriteLine(); Writer().WriteUsingDirectives(this.GetRootSubNamespace()); CreateNewFunc(); Writer().WriteNamespaceHeader(this.GetRootSubNamespace()); Writer().Reset(); }
         private void CreateNewFunc()
         {
             // All namespace registrations happen before the type header and any body text are

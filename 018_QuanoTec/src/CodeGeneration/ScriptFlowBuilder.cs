@@ -108,7 +108,7 @@ namespace CodeGeneration
 
             // CreateModel must return a SingleStringNode for this key. Otherwise the cast gives
             // null and SetValue throws a NullReferenceException.
-            SingleStringNode node = QuanoTec.Flow.FlowModelRegister.CreateModel(ResourceKeys.awtt(), registry) as SingleStringNode;
+            SingleStringNode node = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
             node.SetValue(ResourceKeys.blxa());
 
             EmitStep(method, catalog, node, registry, global, LanguageType.ZmScript);

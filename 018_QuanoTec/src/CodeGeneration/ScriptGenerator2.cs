@@ -36,8 +36,8 @@ namespace CodeGeneration
             Nodes.MethodDef method = classDef.CreateMethod(Core2.ResourceKeys.blwz(), Core2.ResourceKeys.ahxr(), Core2.ResourceKeys.blxa());
             Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.akeu(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.blxb());
             Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.blxc());
-            registry.agrd();
-            var root = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
+            registry.AddBaseImports();
+            var root = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             root.SetValue(Core2.ResourceKeys.blxa()); //初始化组装
             Core.ScriptHelper.EmitStep(method, catalog, root, registry, sysGlobal);
         }

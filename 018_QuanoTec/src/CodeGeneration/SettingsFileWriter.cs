@@ -17,7 +17,7 @@ namespace CodeGeneration
     {
         private SysSetting agGeneratingPackage;
 
-        internal override void WriteFile()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             // The setting has to be stored first, because the file base name on the next line is

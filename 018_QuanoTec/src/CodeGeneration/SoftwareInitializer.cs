@@ -1568,7 +1568,7 @@ namespace CodeGeneration
             sysGlobal.SetRetryCount(GetInitConfig().KeyNameType);
             sysGlobal.SetLogPath(GetInitConfig().KeyName);
             sysGlobal.SetTimeout(GetInitConfig().KeyType);
-            sysGlobal.SetTau(QuanoTec.Sys.Global.Config.MinSupportCfgVersion);
+            sysGlobal.SetTitle(QuanoTec.Sys.Global.Config.MinSupportCfgVersion);
             sysGlobal.ProjectSecret = ResourceKeys.ahpr();
             sysGlobal.ProjectVersion = ResourceKeys.ahpr();
             sysGlobal.ResourceRoot = ResourceKeys.blzn();

@@ -61,7 +61,7 @@ namespace CodeGeneration
         /// <value>
         /// The root name space.
         /// </value>
-        internal override QuanoTec.Sys.GenCode.ZmNameSpace CreateNameSpace() { return this.ProjectContext().tvk().NewSelfNameSpace(Core2.ResourceKeys.amhy()); }
+        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace() { return this.ProjectContext().tvk().NewSelfNameSpace(Core2.ResourceKeys.amhy()); }
 
         /// <summary>模块内容。
         /// </summary>
@@ -79,7 +79,7 @@ namespace CodeGeneration
 
         /// <summary>生成程序。
         /// </summary>
-        internal override void WriteEntityBody()
+        internal override void InitializeWriter()
         {
             // The writer is initialised before the file base name is set and before anything is
             // written.
@@ -297,7 +297,7 @@ namespace CodeGeneration
 
         /// <summary>生成程序。
         /// </summary>
-        internal override void WriteSettingBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             SetFileBaseName(Core2.ResourceKeys.bbil());
@@ -403,7 +403,7 @@ namespace CodeGeneration
         {
 
         }
-        internal override string GetConvertedText() {
+        internal override string GetWriterContent() {
 
             string realNs = base.GetWriterContent();
             // Every non-ZmScript target passes through PreprocessForBackend. ZmScript content is
@@ -504,7 +504,7 @@ namespace CodeGeneration
 
         /// <summary>生成程序。
         /// </summary>
-        internal override void WriteResourceBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             SetFileBaseName(Core2.ResourceKeys.bbii());
@@ -693,7 +693,7 @@ namespace CodeGeneration
 
         /// <summary>生成程序。
         /// </summary>
-        internal override void WriteTranslationBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             SetFileBaseName(Core2.ResourceKeys.bktc());
@@ -1005,7 +1005,7 @@ namespace CodeGeneration
     {
         /// <summary>生成程序。
         /// </summary>
-        internal override void WriteDataTypeBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             // The prefixed file name is also passed to BeginStatement, so the file name and the

@@ -187,7 +187,7 @@ namespace Constructors
         }
 
 
-        internal override void Initialize6(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             {
                 GetPrototype();

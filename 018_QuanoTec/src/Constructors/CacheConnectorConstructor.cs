@@ -153,7 +153,7 @@ namespace Constructors {
         /// Uses the same resolution rules as GetConnectorObject, exposed through the
         /// provider-holder interface.
         /// </summary>
-        public IDbProviderHolder GetConnectorView(JsDictionaryObject c) {
+        public IDbProviderHolder GetHolder(JsDictionaryObject c) {
             return GetConnectorObject(c);
         }
 

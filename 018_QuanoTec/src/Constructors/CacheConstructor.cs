@@ -22,7 +22,7 @@ namespace Constructors
     {
         static internal string ClassName = ResourceKeys.bkmt();
 
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note = new ClassNote() { Name = ClassName, Type = ClassName };
             note.SetTypePackageFramework();
@@ -290,7 +290,7 @@ namespace Constructors
             return new CacheObject(baseCache, GetPrototype());
         }
 
-        internal override JsObject CreateInstance(DallaRen.Native.JsInstance[] js, DallaRen.Expressions.MemType[] ts, DallaRen.Expressions.IZmScriptVisitor gl)
+        internal override JsObject Construct(DallaRen.Native.JsInstance[] js, DallaRen.Expressions.MemType[] ts, DallaRen.Expressions.IZmScriptVisitor gl)
         {
             // Script-created instances keep the visitor and member types of the creating call.
             // Objects from WrapCache have neither set.

@@ -33,7 +33,7 @@ namespace Constructors
         /// Describes this class to the engine. Name and type are the same string, which the
         /// type-name rule allows.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote();
             classNote.Name = ClassName;//全局库名
@@ -230,7 +230,7 @@ namespace Constructors
         /// Only touches the prototype and adds no members to it, since every script member of this
         /// class lives on the constructor.
         /// </summary>
-        internal override void Initialize4(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             GetPrototype();
         }
@@ -245,7 +245,7 @@ namespace Constructors
         /// <summary>
         /// 重载函数原型,函数执行生成脚本实例前执行该方法
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
         {
             // Constructor arguments are ignored. Unlike CreateFromCache, no cache is attached to
             // the new object.

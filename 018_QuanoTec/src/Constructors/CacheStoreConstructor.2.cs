@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DallaRen.Native;
+using Core2;
 
 namespace Constructors
 {

@@ -319,27 +319,6 @@ namespace Constructors
             return App.Caching.HashListClass.WrapListIn(Global(), __ret);
             #endregion
         }
-        internal virtual DallaRen.Native.JsInstance SearchList(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
-        {
-            #region declare and initialize arguments
-            Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            // Takes exactly five object arguments with no trailing string array. Any extra script
-            // arguments are ignored.
-            App.Wrappers.QueryTableObject __arg0 = __args[0] as App.Wrappers.QueryTableObject;
-            Containers.QueryTableListObject __arg1 = __args[1] as Containers.QueryTableListObject;
-            Containers.ConditionListObject __arg2 = __args[2] as Containers.ConditionListObject;
-            App.Wrappers.PagerObject __arg3 = __args[3] as App.Wrappers.PagerObject;
-            Containers.SorterListWrapper __arg4 = __args[4] as Containers.SorterListWrapper;
-            #endregion
-
-            #region invoke the method with the arguments
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.SearchList2(__arg0.Table(), __arg1.TableList(), __arg2.ConditionList(), __arg3.Pager(), __arg4.GetSorterList());
-            #endregion
-
-            #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
-            #endregion
-        }
         internal virtual DallaRen.Native.JsInstance FetchHash(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
         {
             #region declare and initialize arguments
@@ -618,7 +597,7 @@ namespace Constructors
         /// way gets only the prototype and no BaseProvider, unlike one built through
         /// PutDescriptor22222222.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateInstance(
+        internal override DallaRen.Native.JsObject Construct(
             DallaRen.Native.JsInstance[] _arg_instances,
             DallaRen.Expressions.MemType[] _arg_types,
             DallaRen.Expressions.IZmScriptVisitor _visitor)

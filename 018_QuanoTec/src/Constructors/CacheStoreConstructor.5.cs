@@ -90,7 +90,7 @@ namespace Constructors {
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
         return HashScriptClass.WrapHash(this.Global(), result);
 }
-		internal virtual DallaRen.Native.JsInstance SelectHashWhere(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
+		internal virtual DallaRen.Native.JsInstance SelectHashWhereWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string tableName = (string)args[0].NativeValue();
         string condition = (string)args[1].NativeValue();
@@ -154,7 +154,7 @@ namespace Constructors {
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectTopHashListParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
         return HashListClass.WrapListIn(this.Global(), result);
 }
-		internal virtual DallaRen.Native.JsInstance SelectHashListWhere(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
+		internal virtual DallaRen.Native.JsInstance SelectHashListWhereWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string tableName = (string)args[0].NativeValue();
         string condition = (string)args[1].NativeValue();
@@ -245,7 +245,7 @@ namespace Constructors {
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectPageNoSizeHashEntityListParams(pageNo, pageSize, tableName, columns, condition, paramList.GetParamList(), extraArgs);
         return HashListClass.WrapListIn(this.Global(), result);
 }
-		internal virtual DallaRen.Native.JsInstance SelectCount(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
+		internal virtual DallaRen.Native.JsInstance SelectCountWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string tableName = (string)args[0].NativeValue();
         string condition = (string)args[1].NativeValue();

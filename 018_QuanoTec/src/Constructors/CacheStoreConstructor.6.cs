@@ -6,7 +6,6 @@ using Core2;
 using System;
 using com.jalvanix.ixritec.appcom.common.framework;
 using DallaRen.Native;
-using ZmScript.Parsing;
 
 
 namespace Constructors

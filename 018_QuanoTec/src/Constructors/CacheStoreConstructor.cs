@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using DallaRen.Native;
+using Core2;
 
 namespace Constructors
 {

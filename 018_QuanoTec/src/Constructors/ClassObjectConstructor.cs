@@ -18,7 +18,7 @@ internal class ClassObjectConstructor : JsConstructor
 {
 	internal static string ClassName = ResourceKeys.bqyl();
 
-	internal override ClassNote __n4f8865abeddbfab37520d0c5()
+	internal override ClassNote GetClassNote()
 	{
 		ClassNote classNote = new ClassNote
 		{
@@ -346,7 +346,7 @@ internal class ClassObjectConstructor : JsConstructor
 	/// Arguments and types are ignored. The visitor is stored so LinkObjects can later invoke
 	/// script methods through it.
 	/// </summary>
-	internal override JsObject CreateInstance(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+	internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
 	{
 		MainModelObject modelObject = CreateWrapper();
 		modelObject.SetVisitor(visitor);

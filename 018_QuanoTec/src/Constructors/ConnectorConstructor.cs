@@ -24,7 +24,7 @@ namespace Constructors
 		/// <summary>
 		/// Documentation metadata for scripts. Name and type are both the registered class name.
 		/// </summary>
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			ClassNote c = new ClassNote()
 			{
@@ -312,7 +312,7 @@ namespace Constructors
 		/// Script-side construction. The constructor arguments are not read. Only the visitor and
 		/// memory types are stored on the new instance.
 		/// </summary>
-		internal override JsObject Instantiate(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
+		internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
 		{
 			AddressBookJsObject ank = CreateConnector();
 			ank.SetScriptVisitor(i);

@@ -1,18 +1,8 @@
 using DallaRen.Native;
-using com.jalvanix.ixritec.appcom.common.formula;
 using DallaRen.Expressions;
-using DallaRen.Expressions.Statement;
 using System;
-using ZmScript.Type;
-using zmscript_lib.zmscript.classes;
-using zmscript_lib.zmscript.util;
-using com.jalvanix.ixritec.appcom.util;
-using com.jalvanix.ixritec.toolkit.html;
 using com.jalvanix.ixritec;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.classes;
-using com.jalvanix.ixritec.toolkit.http;
-using com.jalvanix.ixritec.toolkit.cache;
 
 namespace Constructors 
 {
@@ -267,7 +257,7 @@ namespace Constructors
         /// <summary>
         /// Returns the same object as AsFlowDefineObject, typed as the provider holder.
         /// </summary>
-        public DataAccess2.IDbProviderHolder AsFlowModel(JsDictionaryObject thisObject)
+        public DataAccess2.IDbProviderHolder GetHolder(JsDictionaryObject thisObject)
         {
             return FlowFunctionClass.AsFlowDefineObject(thisObject);
         }

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ixriTec.Js;
 using DallaRen;
 using DallaRen.Expressions;
 using DallaRen.Native;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.ZmSystem.service.generate;
 
 namespace Constructors
 {
@@ -21,7 +19,7 @@ namespace Constructors
         /// ContextConstructor.
         /// </summary>
         internal static string TypeName = Core2.NoteStrings.bktl();
-            internal override ClassNote __n4f8865abeddbfab37520d0c5()
+            internal override ClassNote GetClassNote()
         {
             //声明对象说明    
             ClassNote note = new ClassNote() { Name = TypeName, Type = TypeName};
@@ -136,7 +134,7 @@ namespace Constructors
         /// <summary>
         /// Maps a script object to its database provider holder through ResolveContext.
         /// </summary>
-        public DataAccess2.IDbProviderHolder ToContext(DallaRen.Native.JsDictionaryObject o)
+        public DataAccess2.IDbProviderHolder GetHolder(DallaRen.Native.JsDictionaryObject o)
         {
             return ResolveContext(o);
         }

@@ -6,7 +6,7 @@ namespace Constructors
 	using Bindings;
 	using com.jalvanix.ixritec.appcom.common.util;
 	internal partial class  CryptoConstructor:JsConstructor{ 
-	internal override ClassNote __n4f8865abeddbfab37520d0c5(){
+	internal override ClassNote GetClassNote(){
 			var c =  new ClassNote{ Name =jrm ,Type =jrm };
 			c.SetTypePackageUtil();
 			c.Note =Core2.ResourceKeys.bwxy();return c;}
@@ -84,7 +84,7 @@ namespace Constructors
 				return ByteArrayConstructor2.WrapBytes(Global(),l);}
 		internal virtual JsInstance BytesToInt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
 				return Global().IntClass.__nabfbd10daf8965c8860b3582(l);}
-		internal override void InitializeInstance(IGlobal c){
+		internal override void Initialize(IGlobal c){
 				GetPrototype();
 		}
 		internal CryptUtilObject CreateInstance(){
@@ -93,7 +93,7 @@ namespace Constructors
 		internal CryptUtilObject CreateInstanceFrom(CryptUtil c){
 				return new CryptUtilObject(c,GetPrototype());
 		}
-		internal override JsObject CreateObject(JsInstance[] c,MemType[] e,IZmScriptVisitor i){
+		internal override JsObject Construct(JsInstance[] c,MemType[] e,IZmScriptVisitor i){
 				return CreateInstance();
 		}
 		internal static CryptUtilObject GetInstance3(IGlobal c, CryptUtil e){

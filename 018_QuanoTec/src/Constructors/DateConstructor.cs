@@ -5,6 +5,7 @@ using DallaRen.Native;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Bindings;
 using App.Wrappers;
+using Core2;
 
 namespace Constructors
 {
@@ -19,7 +20,7 @@ namespace Constructors
         /// Builds the editor's class note. Name and Type both come from ClassName, so changing
         /// ClassName changes what the editor shows as well as the lookup key used by WrapDateFor.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote() { Name = ClassName, Type = ClassName };
             note.SetTypePackageUtil();

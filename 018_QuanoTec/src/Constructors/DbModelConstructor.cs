@@ -14,7 +14,7 @@ namespace Constructors {
         /// </summary>
         internal class DbModelConstructor : JsConstructor {
                 internal static String ModelTypeName = Core2.ResourceKeys.auzr();
-                internal override ClassNote __n4f8865abeddbfab37520d0c5() {
+                internal override ClassNote GetClassNote() {
                         ClassNote classNote = new ClassNote { Name = ModelTypeName, Type = ModelTypeName };
                         classNote.SetTypePackageFramework();
                         classNote.Note = Core2.ResourceKeys.bynj();
@@ -1532,7 +1532,7 @@ namespace Constructors {
                         return new App.Wrappers.ScriptArray(requestContext, GetPrototype());
                 }
 
-                internal override JsObject __nabfbd10daf8965c8860b3582(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor) {
+                internal override JsObject Construct(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor) {
                         App.Wrappers.ScriptArray obj = UpdateWithValues();
                         obj.SetVisitor(visitor);
                         obj.SetMemTypes(memTypes);

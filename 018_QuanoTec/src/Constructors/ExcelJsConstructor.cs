@@ -1068,7 +1068,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// Builds the prototype before defining the named property, so the property goes onto an
 	/// initialized object.
 	/// </summary>
-	internal override void InitializeGlobal(IGlobal global)
+	internal override void Initialize(IGlobal global)
 	{
 		GetPrototype();
 		// Defined with DontEnum, like the static functions.

@@ -8,7 +8,7 @@ namespace Constructors
         /// Class description shown to scripts. Name and Type both come from ClassName, so the
         /// documented name always matches the registered one.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote()
             {
@@ -146,7 +146,7 @@ namespace Constructors
         /// Arguments are not read. Every script construction gets a fresh collection, with the
         /// visitor and member types recorded on it.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             App.Wrappers.FileDbCollectionObject instance = this.CreateCollectionObject();
             instance.SetVisitor(visitor);

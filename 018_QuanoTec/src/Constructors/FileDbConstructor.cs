@@ -16,7 +16,7 @@ namespace Constructors
         /// Describes the class to the scripting environment under the db package type, using
         /// ClassName for both name and type.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note = new ClassNote { Name = ClassName, Type = ClassName };
             note.SetTypePackageDb();

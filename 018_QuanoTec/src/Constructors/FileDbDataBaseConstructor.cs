@@ -7,7 +7,7 @@ namespace Constructors
         /// <summary>
         /// Class description shown to scripts; its name comes from ClassName.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote()
             {
@@ -101,7 +101,7 @@ namespace Constructors
         /// Arguments are not read. Every script construction gets a fresh database, with the
         /// visitor and member types recorded on it.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             App.Wrappers.FileDbDataBaseObject instance = this.CreateDataBaseObject();
             instance.SetVisitor(visitor);

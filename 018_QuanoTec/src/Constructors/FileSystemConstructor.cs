@@ -16,7 +16,7 @@ namespace Constructors
         /// equal to the name passed to SetFunctionName.
         /// </summary>
         internal static string FunctionName = Core2.ResourceKeys.bpxh();
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             // Name and Type are both the constructor's own function name.
             ClassNote cn = new ClassNote { Name = FunctionName, Type = FunctionName };
@@ -277,7 +277,7 @@ namespace Constructors
         /// A handle made by script construction has no ZmFile attached. Only handles from the Open
         /// functions or WrapFileForGlobal carry one for the handle methods to use.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] _args, MemType[] strTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] _args, MemType[] strTypes, IZmScriptVisitor visitor)
         {
             return CreateHandle();
         }

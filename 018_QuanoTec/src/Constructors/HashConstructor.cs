@@ -6,7 +6,6 @@ using DallaRen.Native;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.db;
 using System.Data;
-using ZmScript.Runtime;
 using DataAccess2;
 using Storage;
 using Core;
@@ -162,7 +161,7 @@ namespace Constructors
         /// Script arguments are ignored. The new object is built from the prototype alone, without
         /// a payment service.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
         {
             return CreateHashObject();
         }

@@ -4,7 +4,7 @@ using DallaRen.Native;
 using DallaRen.Expressions;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Util.Com;
-using a;
+using Core2;
 using App.Wrappers;
 using App.Scripting;
 using App.Literals;
@@ -13,6 +13,7 @@ using Bindings;
 using Containers;
 using DataAccess;
 using DataAccess2;
+using IClassConstructor = DataAccess2.IClassConstructor;
 
 namespace Constructors {
 	/// <summary>
@@ -27,7 +28,7 @@ namespace Constructors {
         /// Builds the class description for scripts. Name and Type are both className, so the two
         /// must stay the same key.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote
             {
@@ -286,7 +287,7 @@ namespace Constructors {
         /// Script-side construction. The constructor arguments are not used, and only the visitor
         /// and memory types are stored on the new object.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor)
         {
             ScriptObjectWrapper2 obj = CreateHashObject();
             obj.SetVisitor(visitor);
@@ -306,7 +307,7 @@ namespace Constructors {
         /// <summary>
         /// Exposes the same resolved wrapper under its IDbProviderHolder interface.
         /// </summary>
-        public IDbProviderHolder GetHost(JsDictionaryObject jd)
+        public IDbProviderHolder GetHolder(JsDictionaryObject jd)
         {
             return GetScriptObject(jd);
         }

@@ -22,7 +22,7 @@ namespace Constructors
         /// Builds the class note that describes ZmHtml to the script metadata. Name and Type both
         /// come from ClassName, so they move together if the name changes.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note = new ClassNote { Name = ClassName, Type = ClassName };
             note.SetTypePackageUtil();
@@ -459,7 +459,7 @@ namespace Constructors
         /// GetPrototype is called only for its side effect. Its result is discarded, and all static
         /// members are defined in the constructor instead.
         /// </summary>
-        internal override void InitializeMembers(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             GetPrototype();
         }
@@ -512,7 +512,7 @@ namespace Constructors
         /// Arguments and member types are ignored, so script construction always yields a fresh
         /// document object with this constructor's prototype, whatever is passed.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] arguments, MemType[] mtypes, IZmScriptVisitor visit)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] mtypes, IZmScriptVisitor visit)
         {
             return CreateHtmlDocument();
         }

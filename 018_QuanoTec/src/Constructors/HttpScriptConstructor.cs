@@ -18,7 +18,7 @@ namespace Constructors
         /// Describes this class to the script environment using the same ClassName as the
         /// registration in the constructor.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote cn = new DallaRen.Native.ClassNote() { Name = ClassName, Type = ClassName };
             cn.SetTypePackageUtil();
@@ -267,7 +267,7 @@ namespace Constructors
         /// <summary>
         /// The result of GetPrototype() is discarded, so the call is made only for its effect.
         /// </summary>
-        internal override void InitializeGlobal(DallaRen.Native.IGlobal __global)
+        internal override void Initialize(DallaRen.Native.IGlobal __global)
         {
             GetPrototype();
         }

@@ -14,7 +14,7 @@ namespace Constructors
     /// </summary>
     internal class JsonObjectConstructor : JsConstructor
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note_ = new ClassNote { Name = ClassName, Type = ClassName };
             note_.SetTypePackageUtil();
@@ -132,7 +132,7 @@ namespace Constructors
             return HashListClass.WrapListIn(Global(), hashList);
         }
 
-        internal override void InitializeGlobal(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             GetPrototype();
         }
@@ -158,7 +158,7 @@ namespace Constructors
         /// Constructor arguments and generic types are ignored, and every script construction
         /// yields a new wrapper.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] arguments, MemType[] nativeSpecialGenericTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] nativeSpecialGenericTypes, IZmScriptVisitor visitor)
         {
             return NewWrapper();
         }

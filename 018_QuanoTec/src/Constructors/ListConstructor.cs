@@ -18,7 +18,7 @@ namespace Constructors
 		/// Describes the script class. Name and Type both use ClassName, so the note always matches
 		/// the name this constructor registers under.
 		/// </summary>
-		internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override DallaRen.Native.ClassNote GetClassNote()
 		{
 			var n = new DallaRen.Native.ClassNote
 			{

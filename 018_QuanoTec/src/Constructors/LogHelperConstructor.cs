@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ixriTec.Js;
 using DallaRen;
 using DallaRen.Expressions;
 using DallaRen.Native;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.ZmSystem.service.generate;
 
 namespace Constructors
 {
@@ -17,7 +15,7 @@ namespace Constructors
     /// </summary>
     internal class LogHelperConstructor : JsConstructor{
         internal static string TypeName = Core2.NoteStrings.banu();
-            internal override ClassNote __n4f8865abeddbfab37520d0c5()
+            internal override ClassNote GetClassNote()
         {
             //声明对象说明    
             ClassNote note = new ClassNote() { Name = TypeName, Type = TypeName};

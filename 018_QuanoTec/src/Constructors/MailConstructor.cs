@@ -11,7 +11,7 @@ namespace Constructors
     /// </summary>
     class MailConstructor : JsConstructor
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             var note = new ClassNote()
             {
@@ -207,7 +207,7 @@ namespace Constructors
         /// <summary>
         /// Script construction ignores all arguments and always wraps a new EMailUtil.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
         {
             return this.CreateObject();
         }

@@ -32,7 +32,7 @@ internal class MainServiceConstructor : JsConstructor
 	/// <summary>
 	/// Arguments and visitor are ignored, so each script construction gets its own new MainService.
 	/// </summary>
-	internal override JsObject CreateInstance(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+	internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
 	{
 		return CreateServiceWrapper();
 	}

@@ -5,6 +5,7 @@ using Bindings;
 using Utilities;
 using DallaRen.Expressions;
 using DallaRen.Native;
+using Core2;
 
 namespace Constructors
 {
@@ -636,7 +637,7 @@ namespace Constructors
         /// GetPrototype is called only for its effect during initialization; its return value is
         /// discarded.
         /// </summary>
-        internal override void Initialize8(IGlobal globalInstance)
+        internal override void Initialize(IGlobal globalInstance)
         {
             GetPrototype();
         }
@@ -666,7 +667,7 @@ namespace Constructors
         /// Constructor arguments and their types are ignored; every construction yields a default
         /// math object.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] parameters, MemType[] parameterTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] parameters, MemType[] parameterTypes, IZmScriptVisitor visitor)
         {
             return CreateDefaultMathObject();
         }

@@ -106,7 +106,7 @@ class MathConstructor2 : JsConstructor {
         return Global.StringClass.CreateInstance(RandomGenerator.NextRandomDigits(index));
     }
 
-    internal override void InitializeGlobal(IGlobal g) {
+    internal override void Initialize(IGlobal g) {
         GetPrototype();
     }
 

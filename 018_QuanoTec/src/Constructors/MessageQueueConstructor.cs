@@ -18,7 +18,7 @@ namespace Constructors
         /// Both name and type use QueueTypeName, the same key set as the function name and looked
         /// up by WrapQueueFromGlobal.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote val = new DallaRen.Native.ClassNote
             {
@@ -180,7 +180,7 @@ namespace Constructors
         /// Script arguments are not read here. Only the visitor and member types are stored on the
         /// new object.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] paras, DallaRen.Expressions.MemType[] pt, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] paras, DallaRen.Expressions.MemType[] pt, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             Bindings.MessageQueueObject val = CreateInstance();
             val.SetVisitor(visitor);

@@ -11,6 +11,7 @@ using QuanoTec.Sys.Core;
 using DallaRen.Expressions;
 using DallaRen.Native;
 using Res = Core2.ResourceKeys;
+using IClassConstructor = DataAccess2.IClassConstructor;
 
 namespace Constructors
 {
@@ -22,7 +23,7 @@ namespace Constructors
     {
         private ConnectorRegistrar _binding;
 
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote note = new ClassNote() { Name = ClassName, Type = ClassName };
             note.SetTypePackageFramework();
@@ -215,7 +216,7 @@ namespace Constructors
         /// Constructor arguments are ignored. Each instance gets a fresh service, then stores the
         /// visitor and the argument types.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor vistor)
+        internal override JsObject Construct(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor vistor)
         {
             MessageServiceObject obj = NewScriptObject();
             obj.SetVisitor(vistor);
@@ -232,7 +233,7 @@ namespace Constructors
             return (global.GetInstance(ClassName) as MessageServiceConstructor).WrapService(core);
         }
 
-        public IDbProviderHolder ToHost(JsDictionaryObject jsRoot)
+        public IDbProviderHolder GetHolder(JsDictionaryObject jsRoot)
         {
             return NativeMethodToJsObject(jsRoot);
         }

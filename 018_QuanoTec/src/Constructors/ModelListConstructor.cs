@@ -15,7 +15,7 @@ namespace Constructors
     /// </summary>
     internal class ModelListConstructor : JsConstructor
     {
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote val = new DallaRen.Native.ClassNote
             {
@@ -95,7 +95,7 @@ namespace Constructors
             return new Bindings.InterfaceFunctionObject(instance, base.GetPrototype());
         }
 
-        internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] paras, DallaRen.Expressions.MemType[] pt, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] paras, DallaRen.Expressions.MemType[] pt, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             Bindings.InterfaceFunctionObject val = CreateInstance();
             val.SetVisitor(visitor);

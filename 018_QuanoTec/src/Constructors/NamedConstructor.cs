@@ -1,3 +1,4 @@
+using Core2;
 namespace Constructors;
 
 using global::System;

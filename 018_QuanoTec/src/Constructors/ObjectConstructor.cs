@@ -38,7 +38,7 @@ class ObjectConstructor : JsConstructor {
         return Global.NumberClass.CreateInstance(length);
     }
 
-    internal override void InitializeGlobal(IGlobal g) {
+    internal override void Initialize(IGlobal g) {
         GetPrototype();
     }
 }

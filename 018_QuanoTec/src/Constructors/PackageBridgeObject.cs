@@ -29,7 +29,7 @@ namespace Constructors
 		/// <summary>
 		/// Uses ClassName for both the name and the type of the class note.
 		/// </summary>
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			var c = new ClassNote
 			{
@@ -822,7 +822,7 @@ namespace Constructors
         /// Construction from script ignores args and argTypes. Every instance is a new wrapper
         /// around the shared prototype.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
         {
 			return CreateProxy();
 		}

@@ -53,7 +53,7 @@ namespace Constructors
 		/// For C# and Java output, the generated code names the native byte array type. Every other
 		/// output language uses the script class name.
 		/// </summary>
-		internal override void WriteSource(OutBaseVisitor visitor)
+		internal override void EmitName(OutBaseVisitor visitor)
 		{
 			if (visitor.OutLanguage == LanguageType.WinCSharp || visitor.OutLanguage == LanguageType.WinJava)
 			{

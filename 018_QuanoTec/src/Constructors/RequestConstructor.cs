@@ -1189,7 +1189,7 @@ namespace Constructors
         /// resulting wrapper has only the prototype and no ZmActiveRequest; compare
         /// PutDescriptor22222222, which passes one in.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
+        internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
         {
             return CreateRequest();
         }

@@ -10,6 +10,7 @@ using DataAccess2;
 using App.Localization;
 using App.Wrappers;
 using App.Caching;
+using IClassConstructor = DataAccess2.IClassConstructor;
 namespace Constructors
 {
     /// <summary>
@@ -209,7 +210,7 @@ namespace Constructors
             return objNew;
         }
 
-        internal override JsObject CreateObject(JsInstance[] pParams, MemType[] memTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] pParams, MemType[] memTypes, IZmScriptVisitor visitor)
         {
             // A script-side construction gets an empty wrapper with its own DataContext, and
             // pParams is not used. Host code shares a prepared DataContext through
@@ -229,7 +230,7 @@ namespace Constructors
             return cls.CreateWrapper(scriptGlobal);
         }
 
-        public IDbProviderHolder WrapObject(JsDictionaryObject obj)
+        public IDbProviderHolder GetHolder(JsDictionaryObject obj)
         {
             return this.GetInstanceByThis(obj);
         }

@@ -23,7 +23,7 @@ namespace Constructors
         }
 
         /// <summary> 覆盖generateReflectionSupport以提供反射型调用支持 </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             // The class name is used as both Name and Type of the note.
             ClassNote classNote = new ClassNote() { Name = ClassName, Type = ClassName };
@@ -387,7 +387,7 @@ namespace Constructors
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
-        internal override void Initialize7(IGlobal global)
+        internal override void Initialize(IGlobal global)
         {
             // The return value is discarded. GetPrototype is called here only for its effect
             // during initialization.

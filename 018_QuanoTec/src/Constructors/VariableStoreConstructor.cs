@@ -3,15 +3,12 @@ using System.Collections.Generic;
 
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.net.HTTPLib;
 using TalreLio.connector;
 using QuanoTec.Sys.Formula;
-using QuanoTec.Sys.Expression;
 using DallaRen.Native;
 
 using DallaRen;
 using DallaRen.Expressions;
-using ZmScript.Normal;
 using Bindings;
 using Storage;
 using NoteStrings = Core2.NoteStrings;
@@ -123,7 +120,7 @@ namespace Constructors
             return new VariableStoreObject(this.GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] args , MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor )
+        internal override JsObject Construct(JsInstance[] args , MemType[] types, DallaRen.Expressions.IZmScriptVisitor visitor )
         {
             return CreateObject();
         }

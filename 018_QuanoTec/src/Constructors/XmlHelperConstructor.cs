@@ -15,7 +15,7 @@ namespace Constructors
 	/// </summary>
 	internal class XmlHelperConstructor : JsConstructor
 	{
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			ClassNote classNote = new ClassNote
 			{
@@ -105,7 +105,7 @@ namespace Constructors
 		/// <summary>
 		/// Parameters and generic arguments are ignored, and each instance gets a new XmlHelper.
 		/// </summary>
-		internal override JsObject CreateInstance(JsInstance[] parameters, MemType[] genericArguments, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] parameters, MemType[] genericArguments, IZmScriptVisitor visitor)
 		{
 			return CreateXmlHelperObject();
 		}

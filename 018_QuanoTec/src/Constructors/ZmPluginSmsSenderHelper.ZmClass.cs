@@ -160,7 +160,7 @@ namespace Constructors
         /// <summary>
         /// Called during initialization so that the prototype exists before any sender is created.
         /// </summary>
-        internal override void Initialize5(IGlobal ca)
+        internal override void Initialize(IGlobal ca)
         {
             GetPrototype();
         }
@@ -177,7 +177,7 @@ namespace Constructors
         }
 
 
-        internal override JsObject Invoke(JsInstance[] arguments, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] types, IZmScriptVisitor visitor)
         {
             return CreateSender();
         }

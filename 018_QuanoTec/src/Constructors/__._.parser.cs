@@ -39,7 +39,7 @@ namespace Constructors
         /// Describes the type to the note system. Name and Type are both TypeName, so the
         /// documentation and the GetWrapper lookup key agree.
         /// </summary>
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote classNote = new DallaRen.Native.ClassNote()
             {
@@ -51,6 +51,15 @@ namespace Constructors
 
             classNote.Note = Core2.NoteStrings.byij();
             return classNote;
+        }
+
+        /// <summary>
+        /// DataAccess2.IClassConstructor member: the receiver itself when it is a JsArray, otherwise
+        /// the fallback object of its ClassObject wrapper, as in AppGlobalConstructor.
+        /// </summary>
+        public DataAccess2.IDbProviderHolder GetHolder(DallaRen.Native.JsDictionaryObject c)
+        {
+            return c as App.Wrappers.JsArray ?? (c as DallaRen.Native.ClassObject).GetFallbackObject() as App.Wrappers.JsArray;
         }
 
         internal AppObjectClass(DallaRen.Native.IGlobal global)

@@ -1,5 +1,5 @@
 #nullable enable
-namespace Constructors{using ResourceKeys=Core2.ResourceKeys;class ConnectorClass
+namespace Constructors{using ResourceKeys=Core2.ResourceKeys;using ZmScript=DallaRen;class ConnectorClass
 :ZmScript.Native.
 JsConstructor{
 /// <summary>

@@ -1,5 +1,5 @@
 #nullable enable
-namespace Constructors{using ResourceKeys=Core2.ResourceKeys;class AiServiceClass
+namespace Constructors{using ResourceKeys=Core2.ResourceKeys;using ZmScript=DallaRen;class AiServiceClass
 :ZmScript.Native.
 JsConstructor{
 /// <summary>

@@ -1,12 +1,6 @@
 using DallaRen;
 using DallaRen.Native;
-using ZmScript.Exceptions;
-using ZmScript.Attributes;
-using ZmScript.ZMScriptInterface;
-using DallaRen.Native.ScriptConstants;
 using DallaRen.Expressions;
-using ZmScript.Debug;
-using ZmScript.Debug.NetVariables;
 using com.jalvanix.ixritec.appcom.common.framework;
 
 namespace Constructors {
@@ -182,7 +176,7 @@ namespace Constructors {
             return holder;
         }
 
-        internal override void PutDescriptor22222222(OutBaseVisitor visitor) {
+        internal override void WriteDeclaration(OutBaseVisitor visitor) {
             // Each branch writes only the parameter list and body of the generated constructor,
             // plus the namespace or type that text needs. The C# branch clears HttpContext and
             // pulls in System.Web.
@@ -302,7 +296,7 @@ namespace Constructors {
             return holder;
         }
 
-        internal override void PutDescriptor22222222(OutBaseVisitor visitor) {
+        internal override void WriteDeclaration(OutBaseVisitor visitor) {
             // Only the C# output gets an explicit constructor body, and it adds no using line.
             // Java adds an import and then, like every other language, falls back to the base name
             // output.

@@ -1057,9 +1057,9 @@ namespace Containers
             // processor, so MenuItem and Context are set from it on every load.
             Build(e.options, e.source);
         }
-        internal override void LoadNodeWithModels(HtmlNode c, HtmlNodeProcessor e, List<BaseModel> i)
+        internal override void ParseNode(HtmlNode c, HtmlNodeProcessor e, List<BaseModel> i)
         {
-            base.LoadNodeWithModels(c, e, i);
+            base.ParseNode(c, e, i);
             // Models gathered during the custom view build are appended to the loader's list here.
             // If none were gathered, nothing is added.
             CollectChildren(i);

@@ -1,5 +1,4 @@
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.Helper;
 using Core;
 using Newtonsoft.Json.Linq;
 using Core2;
@@ -35,9 +34,9 @@ namespace Containers
         /// <summary>
         /// This class has no fields of its own, so reading is left to the base.
         /// </summary>
-        internal override void ReadFromJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
-            base.ReadFromJson(arObj, argConfig);
+            base.LoadBindingsJson(arObj, argConfig);
         }
 
 

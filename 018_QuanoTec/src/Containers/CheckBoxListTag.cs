@@ -27,7 +27,7 @@ namespace Containers
             return ResourceKeys.CheckBoxListTag_EmptyValue;
         }
 
-        public override TagType GetTagType4()
+        public override TagType GetTagType()
         {
             return TagType.checkboxlist;
         }
@@ -39,12 +39,12 @@ namespace Containers
             return ResourceKeys.CheckBoxListTag_TargetTag;
         }
 
-        internal override void WriteAttribute(string name, string value, AttributeValueQuote quote, UiTransWriter writer, Dictionary<string, object> data)
+        internal override void WriteAttribute(string name, string value, UiTransWriter writer, Dictionary<string, object> data, AttributeValueQuote quote)
         {
-            base.WriteAttribute(name, value, quote, writer, data);
+            base.WriteAttribute(name, value, writer, data, quote);
         }
 
-        internal override void ApplyAttribute9(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
         {
             // Every attribute, including type, goes through ProcessAttribute2. Nothing is filtered
             // here.

@@ -82,7 +82,7 @@ namespace Containers
         /// A value binding keeps the caption by extending its path. For example, path P with
         /// caption C becomes P + separator + C. Without a caption the path is written unchanged.
         /// </summary>
-        internal override void ReadNode(Core.BindingEntry binding, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
+        internal override void WriteBinding(Core.BindingEntry binding, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
             if (IsValueBinding(binding.GetBindingName()))
             {
@@ -176,7 +176,7 @@ namespace Containers
         /// Either command-type attribute name sets the caption and stops. All other names go on to
         /// FormElementBase.
         /// </summary>
-        internal override void ReadAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             string matched = Core2.ResourceKeys.DefaultText();
             if (TryMatchAttributeValue(name, value, ref matched, new string[] { Core2.ResourceKeys.CmdTypeAttr(), Core2.ResourceKeys.CmdTypeAttrShort() }))
@@ -185,7 +185,7 @@ namespace Containers
                 return;
             }
 
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
         #endregion
 

@@ -12,9 +12,9 @@ namespace Containers
         internal bool IsEnabled = false;
         internal int Priority = 0;
         internal int Weight = 0;
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.WriteJson(j, c);
+            base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddString(c, this.Prefix3, j, Core2.ResourceKeys.bsjn());
             Core.JsonHelper2.AddString(c, this.Suffix3, j, Core2.ResourceKeys.bsjo());
             Core.JsonHelper2.AddBool(c, this.IsEnabled, j, Core2.ResourceKeys.almi());
@@ -24,9 +24,9 @@ namespace Containers
 
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.ReadJson(j, c);
+            base.LoadBindingsJson(j, c);
             this.Prefix3 = Core.JsonHelper2.GetString(c, j, Core2.ResourceKeys.bsjn());
             // Empty prefix and suffix fall back to the initialiser default. Title has no fallback
             // and may load as empty.

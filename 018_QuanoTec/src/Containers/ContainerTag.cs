@@ -12,17 +12,17 @@ namespace Containers
             return true;
         }
 
-        internal override void ProcessAttribute3(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             if (name != ResourceKeys.avpz())
             {
                 if (name == ResourceKeys.bowl() || name == ResourceKeys.blvr())
                 {
                     isWrapped = true;
-                    base.ProcessAttribute3(name, value, quote, node, processor);
+                    base.ApplyAttribute(name, value, quote, node, processor);
                     return;
                 }
-                base.ProcessAttribute3(name, value, quote, node, processor);
+                base.ApplyAttribute(name, value, quote, node, processor);
             }
         }
     }

@@ -1,8 +1,6 @@
 using DallaRen.Native;
 using DallaRen.Expressions;
 using QuanoTec.Sys.Formula;
-using DallaRen.Expressions.Statement;
-using com.jalvanix.ixritec.appcom.util;
 
 namespace Containers
 {

@@ -75,9 +75,9 @@ namespace Containers
         /// <summary>
         /// Each key here must match the one ReadJson uses for the same field.
         /// </summary>
-        internal override void WriteJson(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void SaveBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.WriteJson(moduleJson, cfg);
+            base.SaveBindingsJson(moduleJson, cfg);
             JsonHelper2.AddString(cfg, Mode, moduleJson, ResourceKeys.bobf());
             JsonHelper2.AddString(cfg, Path, moduleJson, ResourceKeys.ajer());
             JsonHelper2.AddAttrAlways(cfg, LoopFlag, moduleJson, ResourceKeys.bvuf());
@@ -91,9 +91,9 @@ namespace Containers
         /// The read order differs from the write order. This does no harm because each value is
         /// looked up by its key.
         /// </summary>
-        internal override void ReadJson(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void LoadBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.ReadJson(moduleJson, cfg);
+            base.LoadBindingsJson(moduleJson, cfg);
             Path = JsonHelper2.GetString(cfg, moduleJson, ResourceKeys.ajer());
             // OnRenderAfter calls WriteScript on FallbackBinding and SourceBinding without a null
             // check, so both must stay non-null.
@@ -132,7 +132,7 @@ namespace Containers
         /// <param name="sw"></param>
         /// <param name="propertyName"></param>
         /// <param name="binding"></param>
-        internal override void SetBinding(HtmlPageWriter sw, string propertyName, BindingEntry binding)
+        internal override void RenderNamedChild(HtmlPageWriter sw, string propertyName, BindingEntry binding)
         {
             // Only two property names are kept here. All others go to base.OnWriteNamedChild.
             if (propertyName == ResourceKeys.blvd())

@@ -32,7 +32,7 @@ namespace Containers
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrdate;
         }
@@ -58,7 +58,7 @@ namespace Containers
                 return ResourceKeys.ajvv();
             }
         }
-        internal override void ApplyTagStyle(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
+        internal override void WriteBinding(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
         {
             if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml)
             {
@@ -75,7 +75,7 @@ namespace Containers
                     n.SetBindingName(ResourceKeys.avxp());
                 }
             }
-            base.ApplyTagStyle(n, e, i);
+            base.WriteBinding(n, e, i);
         }
 
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)

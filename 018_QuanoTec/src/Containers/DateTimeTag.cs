@@ -33,7 +33,7 @@ namespace Containers
             isEnabled = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrdatetime;
         }
@@ -46,9 +46,9 @@ namespace Containers
             return ResourceKeys.amir();
             
         }
-        internal override void ApplyTagStyle(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
+        internal override void WriteBinding(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
         {
-            base.ApplyTagStyle(n, e, i);
+            base.WriteBinding(n, e, i);
         }
 
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)

@@ -25,7 +25,7 @@ namespace Containers
     /// </summary>
     internal class EditPageBuilder : PageWriterBase
     {
-        internal override void InitializePage()
+        internal override void InitializeWriter()
         {
             SetFileBaseName(SheetCodeGenerator.OpeningText);
             base.InitializeWriter();
@@ -39,7 +39,7 @@ namespace Containers
             WriteTemplateBody(ResourceKeys.ahpr());
         }
 
-        internal override void CreateEditPage(string name)
+        internal override void WriteFile(string name)
         {
             PageScroller2 scroller = new PageScroller2();
             MainPage page = new MainPage();
@@ -312,6 +312,6 @@ namespace Containers
             return false;
         }
 
-        internal override string CurrentItemKey => FileBaseName;
+        internal override string CurrentItemKey() => FileBaseName;
     }
 }

@@ -21,18 +21,18 @@ namespace Containers
         internal int CellSpan = 7;
         internal string CellTitle = ResourceKeys.bsir();
 
-        internal override void WriteJson(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.WriteJson(json, context);
+            base.SaveBindingsJson(json, context);
             // The title key ResourceKeys.avpz() is also the attribute name written in
             // OnRenderAfter.
             JsonHelper2.AddString(context, this.CellTitle, json, ResourceKeys.avpz());
             JsonHelper2.AddInt(context, this.CellSpan, json, ResourceKeys.aker());
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.ReadJson(json, context);
+            base.LoadBindingsJson(json, context);
             this.CellTitle = JsonHelper2.GetString(context, json, ResourceKeys.avpz());
             this.CellSpan = JsonHelper2.GetInt(context, json, ResourceKeys.aker());
         }

@@ -1,6 +1,4 @@
 using DallaRen.Expressions;
-using ZmScript.Parsing;
-using ZmScript.Runtime;
 using DallaRen.Native;
 
 namespace Containers

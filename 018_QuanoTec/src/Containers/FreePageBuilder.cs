@@ -20,11 +20,11 @@ namespace Containers
     {
         internal SysFreePage GetFreePage => PageDefinition.FreePage;
 
-        internal override PathSpaceTypeEnum GetPathSpaceType => PageDefinition.FreeController.PathSpaceType;
+        internal override PathSpaceTypeEnum PathSpaceType() => PageDefinition.FreeController.PathSpaceType;
 
-        protected override RootScrollerType RootScroller => GetFreePage.RootScrollerMode;
+        protected override RootScrollerType RootScroller() => GetFreePage.RootScrollerMode;
 
-        internal override void InitializeFreePage()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             SetFileBaseName(GetFreePage.Name);
@@ -48,7 +48,7 @@ namespace Containers
             WriteTemplateBody(body);
         }
 
-        internal override List<TemplateValues> GetTemplateParams => GetFreePage.GetPageControls();
+        internal override List<TemplateValues> GetTemplateParams() => GetFreePage.GetPageControls();
 
         /// <summary>
         /// Below 1 the base footer is used. Otherwise only the NetMvc engine writes a footer (bejm,
@@ -72,7 +72,7 @@ namespace Containers
             }
         }
 
-        internal override string DefaultSuffix => GetFreePage.ViewCode;
+        internal override string DefaultSuffix() => GetFreePage.ViewCode;
 
         internal override void WriteCode(TemplateCodeWriter output, string name, string path, string content)
         {
@@ -86,15 +86,13 @@ namespace Containers
             base.AddFileEntry(output, name, path, content);
         }
 
-        internal override string CurrentItemKey => GetFreePage.Name;
+        internal override string CurrentItemKey() => GetFreePage.Name;
 
         internal override bool HasFreeType => GetFreePage.FreeType > 0;
 
         internal bool IsVueServer => GetFreePage.ViewCodeType == ViewCodeTypeEnum.VueServer;
 
-        internal override string ResolveOutputPath
-        {
-            get
+        internal override string ResolveOutputPath()
             {
                 if (GetFreePage.FreeType > 0)
                 {
@@ -107,9 +105,8 @@ namespace Containers
                 }
                 return base.ResolveOutputPath;
             }
-        }
 
-        internal override void SaveOutput()
+        internal override void SaveFile()
         {
             // Always saved when FreeType is 0 or less; otherwise saved only if (IsVueServer or not
             // ttc()) and the target is neither WinVue nor MobiVue.

@@ -115,7 +115,7 @@ namespace Containers
         /// <summary>
         /// The action attribute is taken here, before InputModelBase matches the remaining names.
         /// </summary>
-        internal override void ReadAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             string handler = Core2.ResourceKeys.DefaultText();
             if (TryMatchAttributeValue(name, value, ref handler, new string[] { Core2.ResourceKeys.ActionAttr() }))
@@ -124,7 +124,7 @@ namespace Containers
                 return;
             }
 
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
         #endregion
     }

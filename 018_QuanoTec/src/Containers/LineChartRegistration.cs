@@ -22,15 +22,15 @@ SetTagStyle(QuanoTec.Design.ModelTagStyle.lineChart);
 }
 
 
-internal override void ReadFromJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.ReadFromJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 }
 
 
-internal override void WriteToJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void WriteComponents(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.WriteToJson(tw, tu);
+base.WriteComponents(tw, tu);
 }
 
 }

@@ -683,7 +683,7 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
     /// The file base name is set before the writer is initialized, and the document is written only
     /// after both.
     /// </summary>
-    internal override void InitializeLoad() {
+    internal override void InitializeWriter() {
         SetFileBaseName(DataAccess2.SheetCodeGenerator.ClosingText);
         base.InitializeWriter();
         WriteToDocument();

@@ -13,6 +13,7 @@ using Widgets;
 using QuanoTec.Design;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
+using ListHeader = Widgets.ListHeader;
 
 namespace Containers
 {
@@ -30,7 +31,7 @@ namespace Containers
             return GetPageTypeName();
         }
 
-        internal override void RefreshLayout()
+        internal override void InitializeWriter()
         {
             // The writer has to be initialized before the master block writes into it.
             base.InitializeWriter();
@@ -95,7 +96,7 @@ namespace Containers
             return false;
         }
 
-        internal override void BuildListPage(string tag)
+        internal override void WriteFile(string tag)
         {
             ListComponent html = new ListComponent();
             html.SetValueText(ResourceKeys.bvqs());

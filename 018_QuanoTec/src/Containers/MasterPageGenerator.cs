@@ -37,7 +37,7 @@ internal class MasterPageGenerator : PageWriterBase {
         return this.GetMaster().Name;
     }
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         base.InitializeWriter();
         // Must be set before BuildPage, because WritePageFile names the output file from
         // FileBaseName.
@@ -306,7 +306,7 @@ internal class MasterPageGenerator : PageWriterBase {
 
     }
 
-    internal override void RegisterFileEntry(TemplateCodeWriter _writer, string namespace1, string sfx, string controllerSfx)
+    internal override void AddFileEntry(TemplateCodeWriter _writer, string namespace1, string sfx, string controllerSfx)
     {
         string max2;
         max2 = this.ProjectContext().tvk().NewSelfNameSpace(new string[] { this.RootNamespaceName() })
@@ -333,7 +333,7 @@ internal class MasterPageGenerator : PageWriterBase {
     }
     
     
-    internal override ZmNameSpace GetNameSpace()
+    internal override ZmNameSpace GetRootSubNamespace()
     {
         return base.MultiPageNameSpace();
     }
@@ -348,7 +348,7 @@ internal class MasterPageGenerator : PageWriterBase {
     }
 
 
-    internal override void GenerateFiles(string dir)
+    internal override void WriteFile(string dir)
     {
         // Vue templates produce no master page file.
         if (this.ResolveTemplateEngine() == TemplateEngine.Vue)

@@ -204,7 +204,7 @@ namespace Annotations
         /// <summary>
         /// Script construction ignores its arguments and always returns an empty condition list.
         /// </summary>
-        internal override JsObject Construct18(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
+        internal override JsObject Construct(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
         {
             return NewListObject();
         }
@@ -396,7 +396,7 @@ namespace App.Scripting
         /// Any argument means both table name and key field are read, so a single argument throws
         /// IndexOutOfRangeException. With no arguments the table is an empty ZmQueryTable.
         /// </summary>
-        internal override JsObject Construct18(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
+        internal override JsObject Construct(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
         {
             if (newarg.Length > 0)
             {
@@ -534,7 +534,7 @@ namespace Annotations
 		/// <summary>
 		/// Script construction ignores its arguments and always returns an empty table list.
 		/// </summary>
-		internal override JsObject Construct18(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
+		internal override JsObject Construct(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
 		{
 			return NewListObject();
 		}

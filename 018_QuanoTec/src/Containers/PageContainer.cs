@@ -3,7 +3,6 @@ using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 using Core;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace Containers
 {
     /// <summary>
@@ -15,17 +14,17 @@ namespace Containers
         internal string RouteName = ResourceKeys.ahpr();
         internal bool IsTemplate;
         internal bool IsDirty;
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
             JsonHelper2.AddBool(e, IsEnabled, c, ResourceKeys.almi());
             JsonHelper2.AddBool(e, IsTemplate, c, ResourceKeys.bvit());
             JsonHelper2.AddString(e, RouteName, c, ResourceKeys.aknj());
             JsonHelper2.AddBool(e, IsDirty, c, ResourceKeys.bviu());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
             IsEnabled = JsonHelper2.GetBool(e, c, ResourceKeys.almi());
             RouteName = JsonHelper2.GetString(e, c, ResourceKeys.aknj());
             IsDirty = JsonHelper2.GetBool(e, c, ResourceKeys.bviu());

@@ -30,7 +30,7 @@ namespace Containers
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.picklist;
         }
@@ -38,7 +38,7 @@ namespace Containers
         /// <summary>
         /// Uses ProcessAttribute2, not ProcessAttribute, the same as RadioListTag.
         /// </summary>
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute2(c, e, i, l, n);
 

@@ -47,7 +47,7 @@ namespace Containers
         /// The report's text properties are reused as script slots and paired by assignment, not by
         /// name. For example, GroupName feeds ExtraCode and ServerName feeds FilterItems.
         /// </summary>
-        internal override string ExtraCode => ConvertClassScriptForLanguage(GetReport().GroupName);
+        internal override string ExtraCode() => ConvertClassScriptForLanguage(GetReport().GroupName);
 
         internal override string GetRowHeader()
         {
@@ -58,15 +58,15 @@ namespace Containers
 
         internal override string FooterScript => ConvertMethodScriptForLanguage(GetReport().FooterText);
 
-        internal override string ComponentBlock => ConvertMethodScriptForLanguage(GetReport().ThemeName);
+        internal override string ComponentBlock() => ConvertMethodScriptForLanguage(GetReport().ThemeName);
 
-        internal override string ComponentItems => ConvertMethodScriptForLanguage(GetReport().TemplateName);
+        internal override string ComponentItems() => ConvertMethodScriptForLanguage(GetReport().TemplateName);
 
-        internal override string DirectiveItems => ConvertMethodScriptForLanguage(GetReport().StyleName);
+        internal override string DirectiveItems() => ConvertMethodScriptForLanguage(GetReport().StyleName);
 
         internal override string ReportScript => ConvertMethodScriptForLanguage(GetReport().GetScriptText());
 
-        internal override string FilterItems => ConvertMethodScriptForLanguage(GetReport().ServerName);
+        internal override string FilterItems() => ConvertMethodScriptForLanguage(GetReport().ServerName);
 
         internal override void WriteStyleHook(UiTransWriter writter)
         {
@@ -713,7 +713,7 @@ namespace Containers
         /// The base name is set to the report's generated class name before the writer is
         /// initialised and the document is written.
         /// </summary>
-        internal override void PrepareOutput()
+        internal override void InitializeWriter()
         {
             SetFileBaseName(PageDefinition.Main.GenCurClassName);
             base.InitializeWriter();
@@ -744,7 +744,7 @@ namespace Containers
         /// Any report type whose enum value is above zero counts as component mode. That switches
         /// the script header and the output path away from the base behaviour.
         /// </summary>
-        internal override bool IsComponentMode => GetReport().GetReportType() > 0;
+        internal override bool IsComponentMode() => GetReport().GetReportType() > 0;
 
         internal override string ResolveOutputPath()
         {
@@ -760,7 +760,7 @@ namespace Containers
         /// When root items are collected, the page text is stored as a translation keyed "Name" +
         /// separator + "SerialNo", and no file is saved. The return keeps both from happening.
         /// </summary>
-        internal override void SaveOutput()
+        internal override void SaveFile()
         {
             if (ShouldWriteRootItems)
             {

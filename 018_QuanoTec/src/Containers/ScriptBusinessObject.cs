@@ -2,30 +2,23 @@ using System.Collections.Generic;
 using System.Text;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.db;
-using com.jalvanix.ixritec.appcom.common.framework.nos;
-using com.jalvanix.ixritec.appcom.common.framework.iof;
-using com.jalvanix.ixritec.appcom.common.xbinding;
 
 
 using QuanoTec.Sys.Core;
 
-using com.jalvanix.ixritec.appcom.common.xbinding.ams;
-using QuanoTec.Sys.ZmOA;
 using QuanoTec.Sys.Global;
 
 using QuanoTec.Sys.Formula;
 
 
-using QuanoTec.Config;
 using QuanoTec.Sys;
 using QuanoTec.Tools;
 using Microsoft.Extensions.Caching.Memory;
 
-using a;
+using Core2;
 
 using ZmGetData=QuanoTec.Sys.Core.LoadGenData;
 
-using QuanoTec.Deploy.Ams;
 
 using DallaRen.Native;
 
@@ -381,7 +374,7 @@ namespace Containers
 
 		internal string GetConfigString()
 		{
-			return AppEnvironment.CurProjectRunUrl;
+			return AppEnvironment.CurProjectRunUrl();
 		}
 
 		internal ZmReturnMsg ResultOKMsg()

@@ -78,6 +78,7 @@ namespace Containers
 
 namespace Annotations
 {
+    using a = Core2;
     class SorterListConstructor : ListConstructor
     {
         internal static string TypeName = a.NativeStrings.banq();
@@ -159,7 +160,7 @@ namespace Annotations
         /// <summary>
         /// Constructor arguments are ignored; a script always gets an empty list.
         /// </summary>
-        internal override JsObject Construct18(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
+        internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
         {
             return CreateEmpty();
         }

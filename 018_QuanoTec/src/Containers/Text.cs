@@ -30,7 +30,7 @@ namespace Containers
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.inputnumber;
         }
@@ -74,7 +74,7 @@ namespace Containers
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.inputpassword;
         }

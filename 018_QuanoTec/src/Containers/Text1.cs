@@ -33,7 +33,7 @@ namespace Containers
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.inputtext;
         }
@@ -80,7 +80,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrtime;
         }
@@ -91,7 +91,7 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arre());
             return ResourceKeys.arre();
         }
-        internal override void ApplyTagStyle(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
+        internal override void WriteBinding(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
         {
             // Same WeiXinHtml renaming as DateTag: the six binding names collapse to one before
             // the base class applies them, and the passed entry itself is changed.
@@ -107,7 +107,7 @@ namespace Widgets
                     n.SetBindingName(ResourceKeys.avxp());
                 }
             }
-            base.ApplyTagStyle(n, e, i);
+            base.WriteBinding(n, e, i);
         }
 
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
@@ -144,7 +144,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.txtbtn;
         }
@@ -156,11 +156,11 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arrp());
             return ResourceKeys.arrp();
         }
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute(c, e, i, l, n);
         }

@@ -22,16 +22,16 @@ namespace Containers
             this.SetLayoutVertical(new Models.LayoutConfig());
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             // The base fields are written first. The title key goes into the same object, so it
             // must not match any key the base writes.
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, PageTitle, json, Core2.ResourceKeys.ajwu());    //标题
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             PageTitle = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.ajwu());
         }
         internal override List<string> GetClassList()

@@ -1,7 +1,6 @@
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace Containers
 {
     internal class VerticalFlex : Widgets.FlexModel

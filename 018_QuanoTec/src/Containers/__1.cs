@@ -21,14 +21,14 @@ namespace Containers
         /// <summary>
         /// Adds no fields of its own, so reading and writing are left to the base model.
         /// </summary>
-        internal override void ReadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.ReadFromJson(c, e);
+            base.LoadBindingsJson(c, e);
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void WriteComponents(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.WriteToJson(c, e);
+            base.WriteComponents(c, e);
         }
     }
 }
@@ -60,7 +60,7 @@ namespace Models
             opacity = c;
         }
 
-        internal override void ReadJson4(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.ReadJson(c, e);
 
@@ -68,7 +68,7 @@ namespace Models
             SetOpacity(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.boyk()));
         }
 
-        internal override void WriteJson4(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.WriteJson(c, e);
 

@@ -1,6 +1,7 @@
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
+using Core2;
 
 namespace Core
 {
@@ -147,13 +148,13 @@ namespace Core
 			}
 			// pager must not be null, unlike sorters. Page 1 and page sizes of 10 or less are not
 			// sent. Only larger values are added.
-			if (pager.PageNumber() > 1)
+			if (pager.PageNumber > 1)
 			{
-				parameters.Add(ResourceKeys.azmn(), pager.PageNumber().ToString());
+				parameters.Add(ResourceKeys.azmn(), pager.PageNumber.ToString());
 			}
-			if (pager.PageSize() > 10)
+			if (pager.PageSize > 10)
 			{
-				parameters.Add(ResourceKeys.azmo(), pager.PageSize().ToString());
+				parameters.Add(ResourceKeys.azmo(), pager.PageSize.ToString());
 			}
 		}
 

@@ -244,10 +244,10 @@ namespace Core
                 IpDatabase ipDatabase = new IpDatabase(out var isReady);
                 if (isReady && ipDatabase.TryLookupAndClose(remoteIp, out var ipRecord))
                 {
-                    empty = ipRecord.Country();
-                    if (!string.IsNullOrEmpty(ipRecord.Area()))
+                    empty = ipRecord.Country;
+                    if (!string.IsNullOrEmpty(ipRecord.Area))
                     {
-                        empty += ResourceKeys.aixa() + ipRecord.Area();
+                        empty += ResourceKeys.aixa() + ipRecord.Area;
                     }
                 }
             }

@@ -55,8 +55,8 @@ namespace Core
         {
             // Every namespace from this build, in insertion order, ends up in strTableInsert.
             List<string> namespaceList = new List<string>();
-            var tableWork = config.Table();
-            var tableLine = config.LookupList();
+            var tableWork = config.Table;
+            var tableLine = config.LookupList;
             var barTryAgain = SysSetColumn.FindColumnBySNO(tableWork.ColumnList, tableLine.Caption);
             // depotUp is used below without a null check, so the target column must resolve.
             var depotUp = SysSetColumn.FindColumnBySNO(tableWork.ColumnList, tableLine.TargetTable);
@@ -64,14 +64,14 @@ namespace Core
             // Nothing here adds to dicWork, so every BuildColumnAssignment lookup falls back to
             // the match name itself.
             var dicWork = new ZmHash();
-            bool exsitField = config.ChildTable() != null;
-            var pt1 = exsitField ? config.ChildTable() : null;
-            var pt1f1 = exsitField ? config.NameColumn() : null;
-            var pt1f2 = exsitField ? config.SortColumn() : null;
-            var pt1f3 = exsitField ? config.StatusColumn() : null;
+            bool exsitField = config.ChildTable != null;
+            var pt1 = exsitField ? config.ChildTable : null;
+            var pt1f1 = exsitField ? config.NameColumn : null;
+            var pt1f2 = exsitField ? config.SortColumn : null;
+            var pt1f3 = exsitField ? config.StatusColumn : null;
             // This builder needs a child table: viewUp and pt1 are null without one but are read
             // below without a check.
-            var viewBar = config.TypeList(); var viewUp = exsitField ? config.ReferenceTable() : null; var viewdown = exsitField ? config.CreatedColumn() : null; var viewDo = exsitField ? config.UpdatedColumn() : null;
+            var viewBar = config.TypeList; var viewUp = exsitField ? config.ReferenceTable : null; var viewdown = exsitField ? config.CreatedColumn : null; var viewDo = exsitField ? config.UpdatedColumn : null;
             // downTryAgain is dereferenced later, so the type list's target column must exist in
             // viewUp.
             var downTryAgain = SysSetColumn.FindColumnBySNO(viewUp.ColumnList, viewBar.TargetTable);
@@ -86,7 +86,7 @@ namespace Core
 
             // Here "entity" means the table definition has a name. SettingScriptBuilder decides
             // the same flag from the join table instead.
-            bool exsitEntity = !string.IsNullOrEmpty(config.Name());
+            bool exsitEntity = !string.IsNullOrEmpty(config.Name);
             string entityString = Core2.ResourceKeys.ahpr();
             string entityString1 = Core2.ResourceKeys.ahpr();
             //存在实体类
@@ -110,7 +110,7 @@ namespace Core
             }
             sbResult.Append(Core2.ResourceKeys.axpp());
             sbResult.Append(Core2.ResourceKeys.axpq());
-            var useWork = config.Setting();
+            var useWork = config.Setting;
             var uses = useWork.GetOauthDataList();
             var tabMap = Core2.ResourceKeys.axpr();
             List<string> tabMapStepList = new List<string>();
@@ -145,7 +145,7 @@ namespace Core
             // Steps are joined with axpz, and the plain tabMap text follows them.
             sbResult.Append(Core2.ResourceKeys.axpy() + String.Join(Core2.ResourceKeys.axpz(), tabMapStepList.ToArray()) + Core2.ResourceKeys.axqa() + tabMap + Core2.ResourceKeys.axqb());
 
-            sbResult.Append(Core2.ResourceKeys.axqc() + tableName + Core2.ResourceKeys.axqd() + tableName + Core2.ResourceKeys.axqe() + tableName + Core2.ResourceKeys.axqf() + tableName + Core2.ResourceKeys.axqg() + tableName + Core2.ResourceKeys.axqh() + modelName + Core2.ResourceKeys.axqi() + modelName + Core2.ResourceKeys.axqj() + modelName + Core2.ResourceKeys.axqk() + modelName + Core2.ResourceKeys.axql() + modelName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(config, Core2.ResourceKeys.ales(), config.Column().Name) + Core2.ResourceKeys.aizp() +
+            sbResult.Append(Core2.ResourceKeys.axqc() + tableName + Core2.ResourceKeys.axqd() + tableName + Core2.ResourceKeys.axqe() + tableName + Core2.ResourceKeys.axqf() + tableName + Core2.ResourceKeys.axqg() + tableName + Core2.ResourceKeys.axqh() + modelName + Core2.ResourceKeys.axqi() + modelName + Core2.ResourceKeys.axqj() + modelName + Core2.ResourceKeys.axqk() + modelName + Core2.ResourceKeys.axql() + modelName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(config, Core2.ResourceKeys.ales(), config.Column.Name) + Core2.ResourceKeys.aizp() +
                 GetFieldSuffix(config, Core2.ResourceKeys.ales()) + Core2.ResourceKeys.axqm() + modelName + Core2.ResourceKeys.axqn());
             sbResult.AppendLine(Core2.ResourceKeys.axqo() + depotUp.Name + Core2.ResourceKeys.axqp());
             // Each assignment yields the ahpr value when its column is missing, but AppendLine
@@ -175,7 +175,7 @@ namespace Core
             sbResult.AppendLine(BuildColumnAssignment(Core2.ResourceKeys.axrq(), tableWorkColumnList, dicWork, Core2.ResourceKeys.ales(), Core2.ResourceKeys.aizx()));
             sbResult.AppendLine(BuildColumnAssignment(Core2.ResourceKeys.axrr(), tableWorkColumnList, dicWork, Core2.ResourceKeys.ales(), Core2.ResourceKeys.axrs()));
             sbResult.AppendLine(BuildColumnAssignment(Core2.ResourceKeys.axrt(), tableWorkColumnList, dicWork, Core2.ResourceKeys.ales(), Core2.ResourceKeys.axru()));
-            sbResult.Append(Core2.ResourceKeys.axrv() + modelName + Core2.ResourceKeys.axrw() + modelName + Core2.ResourceKeys.axrx() + modelName + Core2.ResourceKeys.axry() + modelName + Core2.ResourceKeys.axrz() + tableName + Core2.ResourceKeys.axsa() + tableName + Core2.ResourceKeys.axsb() + tableName + Core2.ResourceKeys.axqg() + tableName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(config, Core2.ResourceKeys.axsc(), config.CreatedColumn().Name) + Core2.ResourceKeys.aizp() + GetFieldSuffix(config, Core2.ResourceKeys.axsc()) + Core2.ResourceKeys.axsd() + tableName + Core2.ResourceKeys.axse());
+            sbResult.Append(Core2.ResourceKeys.axrv() + modelName + Core2.ResourceKeys.axrw() + modelName + Core2.ResourceKeys.axrx() + modelName + Core2.ResourceKeys.axry() + modelName + Core2.ResourceKeys.axrz() + tableName + Core2.ResourceKeys.axsa() + tableName + Core2.ResourceKeys.axsb() + tableName + Core2.ResourceKeys.axqg() + tableName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(config, Core2.ResourceKeys.axsc(), config.CreatedColumn.Name) + Core2.ResourceKeys.aizp() + GetFieldSuffix(config, Core2.ResourceKeys.axsc()) + Core2.ResourceKeys.axsd() + tableName + Core2.ResourceKeys.axse());
             sbResult.AppendLine(Core2.ResourceKeys.axsf() + downTryAgain.Name + Core2.ResourceKeys.axsg());
             sbResult.AppendLine(BuildColumnAssignment(Core2.ResourceKeys.axrr(), viewUpColumnList, viewUpDic, Core2.ResourceKeys.axsc(), Core2.ResourceKeys.axsh()));
             sbResult.AppendLine(BuildColumnAssignment(Core2.ResourceKeys.axqr(), viewUpColumnList, viewUpDic, Core2.ResourceKeys.axsc(), Core2.ResourceKeys.axsi()));
@@ -186,10 +186,10 @@ namespace Core
             // strId1 is the matching where-clause text.
             var strId1 = GetKeyWhereClause(config, Core2.ResourceKeys.axsn()); var strId2 = WrapKeyValue(config, Core2.ResourceKeys.axsn()); var saveRooms = BuildColumnAssignment(Core2.ResourceKeys.axso(), viewUpColumnList, viewUpDic, Core2.ResourceKeys.axsc(), strId2);
             sbResult.Append(Core2.ResourceKeys.axsp() + strId1 + Core2.ResourceKeys.axsq() + saveRooms + Core2.ResourceKeys.axsr());
-            sbResult.Append(Core2.ResourceKeys.axss() + config.CreatedColumn().Name + Core2.ResourceKeys.axst()
+            sbResult.Append(Core2.ResourceKeys.axss() + config.CreatedColumn.Name + Core2.ResourceKeys.axst()
                  + Core2.ResourceKeys.axsu() + tableName + Core2.ResourceKeys.axsv() + tableName + Core2.ResourceKeys.axsw() + tableName + Core2.ResourceKeys.axsx() + tableName + Core2.ResourceKeys.axsy());
             // A key expression is appended only when the table definition has a name.
-            if (!String.IsNullOrEmpty(config.Name()))
+            if (!String.IsNullOrEmpty(config.Name))
             {
                 var strKey = GetKeyExpression(config);
                 sbResult.Append(Core2.ResourceKeys.axsz() + strKey + Core2.ResourceKeys.aums());
@@ -210,15 +210,15 @@ namespace Core
         {
             // Guid keys use axti. Other key types embed the sequence type. Without a name this
             // returns the ahpr value.
-            if (!string.IsNullOrEmpty(config.Name()))
+            if (!string.IsNullOrEmpty(config.Name))
             {
-                if (config.KeyType() == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
+                if (config.KeyType == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
                 {
-                    return Core2.ResourceKeys.aiww() + config.Name() + Core2.ResourceKeys.axti();
+                    return Core2.ResourceKeys.aiww() + config.Name + Core2.ResourceKeys.axti();
                 }
                 else
                 {
-                    return Core2.ResourceKeys.aiww() + config.Name() + Core2.ResourceKeys.axtj() + config.GetSeqType() + Core2.ResourceKeys.axtk();
+                    return Core2.ResourceKeys.aiww() + config.Name + Core2.ResourceKeys.axtj() + config.GetSeqType + Core2.ResourceKeys.axtk();
                 }
             }
             return Core2.ResourceKeys.ahpr();
@@ -227,13 +227,13 @@ namespace Core
         {
             // Guid keys pass through unchanged. Other key types are wrapped with the sequence
             // type, for example axtl + seqType + aiwz + key + aums.
-            if (config.KeyType() == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
+            if (config.KeyType == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
             {
                 return strKey;
             }
             else
             {
-                return Core2.ResourceKeys.axtl() + config.GetSeqType() + Core2.ResourceKeys.aiwz() + strKey + Core2.ResourceKeys.aums();
+                return Core2.ResourceKeys.axtl() + config.GetSeqType + Core2.ResourceKeys.aiwz() + strKey + Core2.ResourceKeys.aums();
             }
         }
         /// <summary>
@@ -259,9 +259,9 @@ namespace Core
         {
             // Returns prefix + aige + name + axtm + seqType + axtn when a name is set, otherwise
             // the ahpr value.
-            if (!string.IsNullOrEmpty(config.Name()))
+            if (!string.IsNullOrEmpty(config.Name))
             {
-                return prefix + Core2.ResourceKeys.aige() + config.Name() + Core2.ResourceKeys.axtm() + config.GetSeqType() + Core2.ResourceKeys.axtn();
+                return prefix + Core2.ResourceKeys.aige() + config.Name + Core2.ResourceKeys.axtm() + config.GetSeqType + Core2.ResourceKeys.axtn();
             }
             return Core2.ResourceKeys.ahpr();
         }
@@ -269,7 +269,7 @@ namespace Core
         {
             // A Guid key uses strName once. Other key types repeat strName inside the axtp/axtq
             // form.
-            if (config.KeyType() == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
+            if (config.KeyType == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
             {
                 return Core2.ResourceKeys.axto() + strName + Core2.ResourceKeys.aphd();
             }
@@ -280,7 +280,7 @@ namespace Core
         {
             // The same split as GetGuidKeyExpression, but built on axtr with axts/axtt for
             // non-Guid keys.
-            if (config.KeyType() == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
+            if (config.KeyType == QuanoTec.Sys.Model.PrimaryKeyType.Guid)
             {
                 return Core2.ResourceKeys.axtr() + strName + Core2.ResourceKeys.aphd();
             }

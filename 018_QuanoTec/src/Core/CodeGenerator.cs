@@ -128,9 +128,9 @@ namespace Core
             // caller's flag and language are saved here and restored after the writers run. The
             // language-file step below then tests the restored flag.
             bool debugMode = dataCache.IsDebugMode;
-            DallaRen.LanguageType language = languageSet.Language();
+            DallaRen.LanguageType language = languageSet.Language;
             dataCache.IsDebugMode = true;
-            languageSet.Language(DallaRen.LanguageType.ZmScript);
+            languageSet.Language = DallaRen.LanguageType.ZmScript;
             // A Form is written as an EntityMapperService for the entity and service files. The
             // name is recomputed because CategoryDisplayName depends on the target type. Both are
             // set back before the page code is written.
@@ -223,7 +223,7 @@ namespace Core
               pageCode.SaveFile();
             }
             dataCache.IsDebugMode = debugMode;
-            languageSet.Language(language);
+            languageSet.Language = language;
             if (!dataCache.IsDebugMode)
             {
               if (page.TargetType() == MenuTargetType.Form)
@@ -251,9 +251,9 @@ namespace Core
           else if (page.TargetType() == MenuTargetType.Report)
           {
             bool debugMode = dataCache.IsDebugMode;
-            DallaRen.LanguageType language = languageSet.Language();
+            DallaRen.LanguageType language = languageSet.Language;
             dataCache.IsDebugMode = true;
-            languageSet.Language(DallaRen.LanguageType.ZmScript);
+            languageSet.Language = DallaRen.LanguageType.ZmScript;
             PageCodeGenerator2 reportCode = new PageCodeGenerator2();
             reportCode.SetPageDefinition(page);
             reportCode.SetLanguageSet(languageSet);
@@ -263,7 +263,7 @@ namespace Core
             reportCode.InitializeWriter();
             reportCode.SaveFile();
             dataCache.IsDebugMode = debugMode;
-            languageSet.Language(language);
+            languageSet.Language = language;
             if (!dataCache.IsDebugMode)
             {
               reportCode.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
@@ -273,9 +273,9 @@ namespace Core
           else if (page.TargetType() == MenuTargetType.FreePage)
           {
             bool debugMode = dataCache.IsDebugMode;
-            DallaRen.LanguageType language = languageSet.Language();
+            DallaRen.LanguageType language = languageSet.Language;
             dataCache.IsDebugMode = true;
-            languageSet.Language(DallaRen.LanguageType.ZmScript);
+            languageSet.Language = DallaRen.LanguageType.ZmScript;
             PageCodeGenerator2 freePageCode = new PageCodeGenerator2();
             freePageCode.SetPageDefinition(page);
             freePageCode.SetLanguageSet(languageSet);
@@ -290,7 +290,7 @@ namespace Core
               freePageCode.SaveFile();
             }
             dataCache.IsDebugMode = debugMode;
-            languageSet.Language(language);
+            languageSet.Language = language;
             if (!dataCache.IsDebugMode && freePageCode.IsFreePageVisible())
             {
               freePageCode.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
@@ -306,11 +306,11 @@ namespace Core
           // Each UI target gets its own language set built from the UI set. Language switches and
           // ExtraValues made by one target's writers then do not carry into the next target.
           GenCodeLanguageSet createdSet = new GenCodeLanguageSet();
-          createdSet.CodeName(uiLanguageSet.CodeName());
-          createdSet.Template(uiLanguageSet.Template());
-          createdSet.TargetType(uiLanguageSet.TargetType());
+          createdSet.CodeName = uiLanguageSet.CodeName;
+          createdSet.Template = uiLanguageSet.Template;
+          createdSet.TargetType = uiLanguageSet.TargetType;
           GenCodeLanguageSet uiLanguage = createdSet;
-          uiLanguage.ExtraValues(new Dictionary<string, string>());
+          uiLanguage.ExtraValues = new Dictionary<string, string>();
           if (page.TargetType() == MenuTargetType.Form)
           {
             bool generateList = true;
@@ -333,25 +333,25 @@ namespace Core
             {
               // ExtraValues is reset before each writer so values left by the edit page do not
               // leak into the list page.
-              uiLanguage.ExtraValues(new Dictionary<string, string>());
+              uiLanguage.ExtraValues = new Dictionary<string, string>();
               this.GenerateFormUi(uiLanguageSet, uiLanguage, page, dataCache, name, fileDir);
             }
             if (generateList)
             {
-              uiLanguage.ExtraValues(new Dictionary<string, string>());
+              uiLanguage.ExtraValues = new Dictionary<string, string>();
               this.GenerateListUi(uiLanguageSet, uiLanguage, page, dataCache, name, fileDir);
             }
           }
           else if (page.TargetType() == MenuTargetType.Report)
           {
-            uiLanguage.ExtraValues(new Dictionary<string, string>());
+            uiLanguage.ExtraValues = new Dictionary<string, string>();
             this.GenerateReportUi(uiLanguageSet, uiLanguage, page, dataCache, name, fileDir);
           }
           else if (page.TargetType() == MenuTargetType.FreePage)
           {
             foreach (SysFreePage freePage in page.FreePages())
             {
-              uiLanguage.ExtraValues(new Dictionary<string, string>());
+              uiLanguage.ExtraValues = new Dictionary<string, string>();
               if (PageBuilder.MatchesFreePage(dataCache.GetAppVersion(), page.TargetName(), freePage))
               {
                 // The matched free page is set on the model before generation because the writers
@@ -362,7 +362,7 @@ namespace Core
                 // target: ErrorTexts for WebVue and WebReact, NameTexts for WinVue, RemarkTexts
                 // for MobiVue. Other targets are never skipped. The && operators bind before the
                 // outer ||.
-                if (freePage.FreeType <= 0 || (uiLanguageSet.TargetType() != TransType.WebVue && uiLanguageSet.TargetType() != TransType.WebReact || !dataCache.ErrorTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)) && (uiLanguageSet.TargetType() != TransType.WinVue || !dataCache.NameTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)) && (uiLanguageSet.TargetType() != TransType.MobiVue || !dataCache.RemarkTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)))
+                if (freePage.FreeType <= 0 || (uiLanguageSet.TargetType != TransType.WebVue && uiLanguageSet.TargetType != TransType.WebReact || !dataCache.ErrorTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)) && (uiLanguageSet.TargetType != TransType.WinVue || !dataCache.NameTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)) && (uiLanguageSet.TargetType != TransType.MobiVue || !dataCache.RemarkTexts.ContainsKey(freePage.Name + ResourceKeys.ajsf() + freePage.SNO)))
                 {
                   this.GenerateFreePageUi(uiLanguageSet, uiLanguage, page, dataCache, name, fileDir);
                 }
@@ -402,7 +402,7 @@ namespace Core
       htmlWriter.skipLevels = 3;
       htmlWriter.SetBaseNamespace(name);
       htmlWriter.SetSubNamespace(fileDir);
-      htmlWriter.SetUiWriter(new UiTransWriter(GenCodeLanguageSet.GetScriptLanguage(languageSet.TargetType())));
+      htmlWriter.SetUiWriter(new UiTransWriter(GenCodeLanguageSet.GetScriptLanguage(languageSet.TargetType)));
       htmlWriter.InitializeWriter();
       languageSet.ApplyScriptLanguage();
       scriptWriter.SetPageDefinition(page);
@@ -424,10 +424,10 @@ namespace Core
       cssWriter.skipLevels = 3;
       if (!string.IsNullOrEmpty(htmlWriter.GetNamePath()))
       {
-        cssWriter.LinePrefix(htmlWriter.GetNamePath());
+        cssWriter.LinePrefix = htmlWriter.GetNamePath();
       }
       cssWriter.InitializeWriter();
-      if (languageSet.TargetType() == TransType.WeiXinApp)
+      if (languageSet.TargetType == TransType.WeiXinApp)
       {
         // The prefix repeats the same piece 2 to 4 times. For example, a tree page with multiple
         // rows gets 2 copies, and a page that is neither gets 4.
@@ -447,7 +447,7 @@ namespace Core
           text,
           ResourceKeys.axii()
         }));
-        languageSet.Language(DallaRen.LanguageType.WeiXinJson);
+        languageSet.Language = DallaRen.LanguageType.WeiXinJson;
         jsonWriter.SetPageDefinition(page);
         jsonWriter.SetLanguageSet(languageSet);
         jsonWriter.SetProjectContext(dataCache);
@@ -457,10 +457,10 @@ namespace Core
         jsonWriter.skipLevels = 3;
         jsonWriter.SaveFile();
       }
-      bool isReact = languageSet.TargetType() == TransType.ReactNative || languageSet.TargetType() == TransType.WebReact;
+      bool isReact = languageSet.TargetType == TransType.ReactNative || languageSet.TargetType == TransType.WebReact;
       // Weex and UniApp always get one combined file and return before any other layout is
       // considered.
-      if (languageSet.TargetType() == TransType.Weex || languageSet.TargetType() == TransType.UniApp)
+      if (languageSet.TargetType == TransType.Weex || languageSet.TargetType == TransType.UniApp)
       {
         this.WriteWeexPage(htmlWriter, scriptWriter, cssWriter, languageSet, dataCache);
         return;
@@ -469,7 +469,7 @@ namespace Core
       // web-based or WebReact, the html writer is a PageWriterBase, the generate type is a
       // multi-page one, and the page is not a report with a report type above 0. Every other case
       // falls through to the layout below.
-      if (!dataCache.IsCodeGenEnabled && (languageSet.IsWebBased() || languageSet.TargetType() == TransType.WebReact) && htmlWriter is PageWriterBase)
+      if (!dataCache.IsCodeGenEnabled && (languageSet.IsWebBased || languageSet.TargetType == TransType.WebReact) && htmlWriter is PageWriterBase)
       {
         if (htmlWriter.GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage || htmlWriter.GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPageNoVue)
         {
@@ -500,7 +500,7 @@ namespace Core
     /// </summary>
     private void WriteCombinedPage(CodeWriterBase htmlWriter, CodeGen.Pages.PageCodeGenerator scriptWriter, CssTranslator cssWriter, GenCodeLanguageSet languageSet, SystemDataCache dataCache, bool singleFile)
     {
-      bool isReactNative = languageSet.TargetType() == TransType.ReactNative;
+      bool isReactNative = languageSet.TargetType == TransType.ReactNative;
       bool insertAtStart = !singleFile;
       StringBuilder stringBuilder = new StringBuilder();
       stringBuilder.AppendLine(scriptWriter.GetWriterText());
@@ -628,11 +628,11 @@ namespace Core
       htmlWriter.Writer().WriteLine();
       // Only Weex gets the generated language blocks before the css. UniApp gets the css section
       // alone.
-      if (languageSet.TargetType() == TransType.Weex)
+      if (languageSet.TargetType == TransType.Weex)
       {
         StringBuilder stringBuilder = new StringBuilder();
         String themeName = dataCache.GetThemeName();
-        CodeGenerator.AppendLanguageBlocks(DallaRen.LanguageType.WeexCss, htmlWriter.IsTreePage(), htmlWriter.IsMultiRowPage(), stringBuilder, languageSet.TargetType(), themeName);
+        CodeGenerator.AppendLanguageBlocks(DallaRen.LanguageType.WeexCss, htmlWriter.IsTreePage(), htmlWriter.IsMultiRowPage(), stringBuilder, languageSet.TargetType, themeName);
         htmlWriter.Writer().WriteLine();
         htmlWriter.Writer().WriteString(stringBuilder.ToString());
         htmlWriter.Writer().WriteLine();

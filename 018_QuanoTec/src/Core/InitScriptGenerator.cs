@@ -110,24 +110,24 @@ namespace Core
                         // columns.
                         foreach (TableDefinition userFunInfo in allUserFunList)
                         {
-                            if (userFunInfo.SecondaryColumn() != null && userFunInfo.ExtraColumn() != null && userFunInfo.Table() != null && userFunInfo.SourceTable() != null)
+                            if (userFunInfo.SecondaryColumn != null && userFunInfo.ExtraColumn != null && userFunInfo.Table != null && userFunInfo.SourceTable != null)
                             {
-                                AddTableEntry(columnCodeList, userFunInfo.Table().LowerCamelName, userFunInfo.Setting().Title + ResourceKeys.axtv());
-                                AddKeyEntry(columnCodeList, userFunInfo.LowerAlias() + ResourceKeys.axrt(), userFunInfo.Setting().Title + ResourceKeys.axtw());
+                                AddTableEntry(columnCodeList, userFunInfo.Table.LowerCamelName, userFunInfo.Setting.Title + ResourceKeys.axtv());
+                                AddKeyEntry(columnCodeList, userFunInfo.LowerAlias + ResourceKeys.axrt(), userFunInfo.Setting.Title + ResourceKeys.axtw());
                                 // The id entry's name follows the same IsActive split as the
                                 // fragments in BuildInitSql: alias plus PascalName when active,
                                 // LowerCamelName otherwise.
-                                if (userFunInfo.IsActive())
-                                    AddEntry(columnCodeList, userFunInfo.GetIdType(), userFunInfo.LowerAlias() + userFunInfo.PascalName(), userFunInfo.Setting().Title + ResourceKeys.axtx());
+                                if (userFunInfo.IsActive)
+                                    AddEntry(columnCodeList, userFunInfo.GetIdType, userFunInfo.LowerAlias + userFunInfo.PascalName, userFunInfo.Setting.Title + ResourceKeys.axtx());
                                 else
-                                    AddEntry(columnCodeList, userFunInfo.GetIdType(), userFunInfo.LowerCamelName(), userFunInfo.Setting().Title + ResourceKeys.axtx());
+                                    AddEntry(columnCodeList, userFunInfo.GetIdType, userFunInfo.LowerCamelName, userFunInfo.Setting.Title + ResourceKeys.axtx());
 
-                                AddTableEntry(columnCodeList, userFunInfo.LowerAlias() + ResourceKeys.alye(), userFunInfo.Setting().Title + ResourceKeys.axty());
-                                if (userFunInfo.ChildTable() != null)
+                                AddTableEntry(columnCodeList, userFunInfo.LowerAlias + ResourceKeys.alye(), userFunInfo.Setting.Title + ResourceKeys.axty());
+                                if (userFunInfo.ChildTable != null)
                                 {
-                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias() + ResourceKeys.axtz(), ResourceKeys.axua());
-                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias() + ResourceKeys.axub(), ResourceKeys.axuc());
-                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias() + ResourceKeys.axud(), ResourceKeys.axue());
+                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias + ResourceKeys.axtz(), ResourceKeys.axua());
+                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias + ResourceKeys.axub(), ResourceKeys.axuc());
+                                    AddFlagEntry(columnCodeList, userFunInfo.LowerAlias + ResourceKeys.axud(), ResourceKeys.axue());
                                 }
                             }
                         }
@@ -244,7 +244,7 @@ namespace Core
                 if (settingInfo.SNO == initSNO)
                 {
                     useUserFun = newUserFun;
-                    newUserFun.IsVisible(true);
+                    newUserFun.IsVisible = true;
                 }
                 allUserFunList.Add(newUserFun);
             }
@@ -268,31 +268,31 @@ namespace Core
             StringBuilder codeBuilder = new StringBuilder();
             // Once Table is set, SourceTable is read without a check, so the two must be set
             // together.
-            if (useUserFun.Table() != null)
+            if (useUserFun.Table != null)
             {
-                codeBuilder.Append(ResourceKeys.axuf() + useUserFun.Table().Name + ResourceKeys.axug());
+                codeBuilder.Append(ResourceKeys.axuf() + useUserFun.Table.Name + ResourceKeys.axug());
                 functionViewCodeList.Add(ResourceKeys.axuh(), codeBuilder.ToString());
-                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.Table());
+                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.Table);
                 codeBuilder = new StringBuilder();
-                codeBuilder.Append(ResourceKeys.axui() + useUserFun.SourceTable().Name + ResourceKeys.axuj());
+                codeBuilder.Append(ResourceKeys.axui() + useUserFun.SourceTable.Name + ResourceKeys.axuj());
                 functionViewCodeList.Add(ResourceKeys.axuk(), codeBuilder.ToString());
-                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.SourceTable());
+                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.SourceTable);
             }
             // When useUserFun comes from CollectSettingItems it is always visible, so along that
             // path only the table checks decide these blocks. Once ReferenceTable is set,
             // ChildTable is read without a check.
-            if (useUserFun.IsVisible() && useUserFun.ReferenceTable() != null)
+            if (useUserFun.IsVisible && useUserFun.ReferenceTable != null)
             {
                 codeBuilder = new StringBuilder();
-                codeBuilder.Append(ResourceKeys.axul() + useUserFun.ReferenceTable().Name + ResourceKeys.axum());
+                codeBuilder.Append(ResourceKeys.axul() + useUserFun.ReferenceTable.Name + ResourceKeys.axum());
                 functionViewCodeList.Add(ResourceKeys.axun(), codeBuilder.ToString());
-                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.ReferenceTable());
+                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.ReferenceTable);
                 codeBuilder = new StringBuilder();
-                codeBuilder.Append(ResourceKeys.axuo() + useUserFun.ChildTable().Name + ResourceKeys.axup());
+                codeBuilder.Append(ResourceKeys.axuo() + useUserFun.ChildTable.Name + ResourceKeys.axup());
                 functionViewCodeList.Add(ResourceKeys.axuq(), codeBuilder.ToString());
-                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.ChildTable());
+                BasicScriptBuilder.AddBasicTableNamespaces(namespaceList, globalInfo, useUserFun.ChildTable);
             }
-            if (useUserFun.IsVisible() && softInitConfig.OauthClientTable != null)
+            if (useUserFun.IsVisible && softInitConfig.OauthClientTable != null)
             {
                 codeBuilder = new StringBuilder();
                 codeBuilder.Append(ResourceKeys.axur() + softInitConfig.OauthClientTable.Name + ResourceKeys.axus());
@@ -330,20 +330,20 @@ namespace Core
                 {
                     // Only settings that have all four parts get a block; the others are skipped
                     // without a message in both account types.
-                    if (userFunInfo.SecondaryColumn() != null && userFunInfo.ExtraColumn() != null && userFunInfo.Table() != null && userFunInfo.SourceTable() != null)
+                    if (userFunInfo.SecondaryColumn != null && userFunInfo.ExtraColumn != null && userFunInfo.Table != null && userFunInfo.SourceTable != null)
                     {
-                        string accountDepCodeKey = ResourceKeys.aiim() + userFunInfo.TitleCaseAlias();
-                        string dataReadTable = userFunInfo.LowerAlias() + ResourceKeys.axvg();
-                        SysSetColumn userIDColumn = userFunInfo.ExtraColumn();
-                        SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn();
-                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias() + ResourceKeys.axvi() + userFunInfo.Table().PhysicalTableName + ResourceKeys.aknd() + userIDColumn.PhysicalColumnName + ResourceKeys.axmy() + userTypeColumn.PhysicalColumnName + ResourceKeys.ahyg() + userTypeColumn.GetSqlDot() + ResourceKeys.axvj() + accountRecordName + ResourceKeys.axvk() + userTypeColumn.GetSqlDot() + ResourceKeys.awkn());
-                        codeBuilder.AppendLine(ResourceKeys.axvl() + userFunInfo.LowerAlias() + ResourceKeys.axvm());
+                        string accountDepCodeKey = ResourceKeys.aiim() + userFunInfo.TitleCaseAlias;
+                        string dataReadTable = userFunInfo.LowerAlias + ResourceKeys.axvg();
+                        SysSetColumn userIDColumn = userFunInfo.ExtraColumn;
+                        SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn;
+                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axvi() + userFunInfo.Table.PhysicalTableName + ResourceKeys.aknd() + userIDColumn.PhysicalColumnName + ResourceKeys.axmy() + userTypeColumn.PhysicalColumnName + ResourceKeys.ahyg() + userTypeColumn.GetSqlDot() + ResourceKeys.axvj() + accountRecordName + ResourceKeys.axvk() + userTypeColumn.GetSqlDot() + ResourceKeys.awkn());
+                        codeBuilder.AppendLine(ResourceKeys.axvl() + userFunInfo.LowerAlias + ResourceKeys.axvm());
                         codeBuilder.AppendLine(ResourceKeys.axvn());
                         codeBuilder.AppendLine(ResourceKeys.axvo());
                         codeBuilder.AppendLine(ResourceKeys.axvp() + accountDepCodeKey + ResourceKeys.axvq());
-                        codeBuilder.AppendLine(ResourceKeys.aiym() + userFunInfo.LowerAlias() + ResourceKeys.axvr());
-                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table().LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias() + ResourceKeys.axvt());
-                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias() + ResourceKeys.axvu() + userFunInfo.LowerAlias() + ResourceKeys.axvv());
+                        codeBuilder.AppendLine(ResourceKeys.aiym() + userFunInfo.LowerAlias + ResourceKeys.axvr());
+                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table.LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias + ResourceKeys.axvt());
+                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axvu() + userFunInfo.LowerAlias + ResourceKeys.axvv());
                         codeBuilder.AppendLine(ResourceKeys.axvw());
                         codeBuilder.AppendLine(ResourceKeys.axvx());
                         codeBuilder.AppendLine(ResourceKeys.axvo());
@@ -352,72 +352,72 @@ namespace Core
                         codeBuilder.AppendLine(ResourceKeys.axvz());
                         codeBuilder.AppendLine(ResourceKeys.axvp() + accountDepCodeKey + ResourceKeys.axvq());
                         string keyVariable = dataReadTable;
-                        codeBuilder.AppendLine(ResourceKeys.axvd() + keyVariable + ResourceKeys.ahyg() + userFunInfo.LowerAlias() + ResourceKeys.axwa() + ((ColumnFieldModel)userFunInfo.Column()).CamelCaseName + ResourceKeys.awkn());
+                        codeBuilder.AppendLine(ResourceKeys.axvd() + keyVariable + ResourceKeys.ahyg() + userFunInfo.LowerAlias + ResourceKeys.axwa() + ((ColumnFieldModel)userFunInfo.Column).CamelCaseName + ResourceKeys.awkn());
                         codeBuilder.AppendLine(ResourceKeys.axvp() + dataReadTable + ResourceKeys.avaw() + keyVariable + ResourceKeys.aums());
-                        codeBuilder.AppendLine(ResourceKeys.axwb() + userFunInfo.LowerAlias() + ResourceKeys.axwc());
-                        codeBuilder.AppendLine(userFunInfo.LowerAlias() + ResourceKeys.axwd() + userFunInfo.LowerAlias() + ResourceKeys.axwe());
-                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table().LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias() + ResourceKeys.axvt());
-                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias() + ResourceKeys.axvu() + userFunInfo.LowerAlias() + ResourceKeys.axvv());
+                        codeBuilder.AppendLine(ResourceKeys.axwb() + userFunInfo.LowerAlias + ResourceKeys.axwc());
+                        codeBuilder.AppendLine(userFunInfo.LowerAlias + ResourceKeys.axwd() + userFunInfo.LowerAlias + ResourceKeys.axwe());
+                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table.LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias + ResourceKeys.axvt());
+                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axvu() + userFunInfo.LowerAlias + ResourceKeys.axvv());
                         // Active settings read the value by alias plus PascalName from the source
                         // table. Inactive ones query the source table by the audit column and use
                         // LowerCamelName with GetSeqType.
-                        if (userFunInfo.IsActive())
+                        if (userFunInfo.IsActive)
                         {
-                            codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias() + ResourceKeys.axwf() + userFunInfo.SourceTable().PhysicalTableName + ResourceKeys.axwg());
-                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias() + userFunInfo.PascalName() + ResourceKeys.axwh() + userFunInfo.LowerAlias() + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn()).CamelCaseName + ResourceKeys.axwj());
+                            codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwf() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.axwg());
+                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
                         }
                         else
                         {
-                            codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias() + ResourceKeys.axwk() + userFunInfo.SourceTable().PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn().PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn().GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias() + ResourceKeys.axwa() + userFunInfo.LowerCamelName() + ResourceKeys.axwl() + userFunInfo.AuditColumn().GetSqlDot() + ResourceKeys.awkn());
-                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName() + ResourceKeys.axwh() + userFunInfo.LowerAlias() + ResourceKeys.axwm() + userFunInfo.GetSeqType() + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn()).CamelCaseName + ResourceKeys.axwj());
+                            codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwk() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn.PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias + ResourceKeys.axwa() + userFunInfo.LowerCamelName + ResourceKeys.axwl() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.awkn());
+                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
                         }
-                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias() + ResourceKeys.axwo() + userFunInfo.LowerAlias() + ResourceKeys.axwp());
+                        codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axwo() + userFunInfo.LowerAlias + ResourceKeys.axwp());
                         // A child table adds a call here and also stores its own fragment under
                         // alias + axws. Two settings with child tables and the same LowerAlias
                         // make Dictionary.Add throw.
-                        if (userFunInfo.ChildTable() != null)
+                        if (userFunInfo.ChildTable != null)
                         {
-                            codeBuilder.AppendLine(ResourceKeys.axwq() + userFunInfo.LowerAlias() + ResourceKeys.axwr() + keyVariable + ResourceKeys.aums());
+                            codeBuilder.AppendLine(ResourceKeys.axwq() + userFunInfo.LowerAlias + ResourceKeys.axwr() + keyVariable + ResourceKeys.aums());
                             StringBuilder childTableCode = new StringBuilder();
                             AppendChildTableSql(childTableCode, userFunInfo);
                             childTableCodeList.Add(childTableCode);
-                            functionViewCodeList.Add(userFunInfo.LowerAlias() + ResourceKeys.axws(), childTableCode.ToString());
+                            functionViewCodeList.Add(userFunInfo.LowerAlias + ResourceKeys.axws(), childTableCode.ToString());
                         }
                         codeBuilder.AppendLine(ResourceKeys.aujn());
                     }
                 }
-                else if (userFunInfo.SecondaryColumn() != null && userFunInfo.ExtraColumn() != null && userFunInfo.Table() != null && userFunInfo.SourceTable() != null)
+                else if (userFunInfo.SecondaryColumn != null && userFunInfo.ExtraColumn != null && userFunInfo.Table != null && userFunInfo.SourceTable != null)
                 {
-                    codeBuilder.AppendLine(ResourceKeys.axwt() + ((ColumnFieldModel)userFunInfo.ExtraColumn()).CamelCaseName + ResourceKeys.axwu());
+                    codeBuilder.AppendLine(ResourceKeys.axwt() + ((ColumnFieldModel)userFunInfo.ExtraColumn).CamelCaseName + ResourceKeys.axwu());
                     // In the older account type the id variable is named after the secondary
                     // column's camel-case name.
-                    string idVariable = ((ColumnFieldModel)userFunInfo.SecondaryColumn()).CamelCaseName;
+                    string idVariable = ((ColumnFieldModel)userFunInfo.SecondaryColumn).CamelCaseName;
                     codeBuilder.AppendLine(ResourceKeys.axvd() + idVariable + ResourceKeys.axve() + idVariable + ResourceKeys.awkn());
-                    codeBuilder.AppendLine(ResourceKeys.axwv() + userFunInfo.LowerAlias() + ResourceKeys.axww());
-                    codeBuilder.AppendLine(ResourceKeys.axwx() + idVariable + ResourceKeys.axwy() + userFunInfo.LowerAlias() + ResourceKeys.axwz());
-                    codeBuilder.AppendLine(ResourceKeys.apuv() + userFunInfo.LowerAlias() + ResourceKeys.axvi() + userFunInfo.Table().PhysicalTableName + ResourceKeys.aknd() + userFunInfo.Column().PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.Column().GetSqlDot() + ResourceKeys.axvj() + idVariable + ResourceKeys.axvk() + userFunInfo.Column().GetSqlDot() + ResourceKeys.awkn());
-                    codeBuilder.AppendLine(userFunInfo.LowerAlias() + ResourceKeys.axwd() + userFunInfo.LowerAlias() + ResourceKeys.axwe());
+                    codeBuilder.AppendLine(ResourceKeys.axwv() + userFunInfo.LowerAlias + ResourceKeys.axww());
+                    codeBuilder.AppendLine(ResourceKeys.axwx() + idVariable + ResourceKeys.axwy() + userFunInfo.LowerAlias + ResourceKeys.axwz());
+                    codeBuilder.AppendLine(ResourceKeys.apuv() + userFunInfo.LowerAlias + ResourceKeys.axvi() + userFunInfo.Table.PhysicalTableName + ResourceKeys.aknd() + userFunInfo.Column.PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.Column.GetSqlDot() + ResourceKeys.axvj() + idVariable + ResourceKeys.axvk() + userFunInfo.Column.GetSqlDot() + ResourceKeys.awkn());
+                    codeBuilder.AppendLine(userFunInfo.LowerAlias + ResourceKeys.axwd() + userFunInfo.LowerAlias + ResourceKeys.axwe());
                     codeBuilder.AppendLine(ResourceKeys.ahoy());
-                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table().LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias() + ResourceKeys.axvt());
-                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias() + ResourceKeys.axvu() + userFunInfo.LowerAlias() + ResourceKeys.axvv());
-                    if (userFunInfo.IsActive())
+                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.Table.LowerCamelName + ResourceKeys.avaw() + userFunInfo.LowerAlias + ResourceKeys.axvt());
+                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axvu() + userFunInfo.LowerAlias + ResourceKeys.axvv());
+                    if (userFunInfo.IsActive)
                     {
-                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias() + ResourceKeys.axwf() + userFunInfo.SourceTable().PhysicalTableName + ResourceKeys.axwg());
-                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias() + userFunInfo.PascalName() + ResourceKeys.axwh() + userFunInfo.LowerAlias() + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn()).CamelCaseName + ResourceKeys.axwj());
+                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwf() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.axwg());
+                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
                     }
                     else
                     {
-                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias() + ResourceKeys.axwk() + userFunInfo.SourceTable().PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn().PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn().GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias() + ResourceKeys.axwa() + userFunInfo.LowerCamelName() + ResourceKeys.axwl() + userFunInfo.AuditColumn().GetSqlDot() + ResourceKeys.awkn());
-                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName() + ResourceKeys.axwh() + userFunInfo.LowerAlias() + ResourceKeys.axwm() + userFunInfo.GetSeqType() + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn()).CamelCaseName + ResourceKeys.axwj());
+                        codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwk() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn.PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias + ResourceKeys.axwa() + userFunInfo.LowerCamelName + ResourceKeys.axwl() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.awkn());
+                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
                     }
-                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias() + ResourceKeys.axwo() + userFunInfo.LowerAlias() + ResourceKeys.axwp());
-                    if (userFunInfo.ChildTable() != null)
+                    codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axwo() + userFunInfo.LowerAlias + ResourceKeys.axwp());
+                    if (userFunInfo.ChildTable != null)
                     {
-                        codeBuilder.AppendLine(ResourceKeys.axwq() + userFunInfo.LowerAlias() + ResourceKeys.axwr() + idVariable + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axwq() + userFunInfo.LowerAlias + ResourceKeys.axwr() + idVariable + ResourceKeys.aums());
                         StringBuilder childTableCode = new StringBuilder();
                         AppendChildTableSql(childTableCode, userFunInfo);
                         childTableCodeList.Add(childTableCode);
-                        functionViewCodeList.Add(userFunInfo.LowerAlias() + ResourceKeys.axws(), childTableCode.ToString());
+                        functionViewCodeList.Add(userFunInfo.LowerAlias + ResourceKeys.axws(), childTableCode.ToString());
                     }
                     codeBuilder.AppendLine(ResourceKeys.aujn());
                 }
@@ -496,28 +496,28 @@ namespace Core
             // userIDColumn.PhysicalColumnName, so settings that reach it need an extra column.
             foreach (TableDefinition userFunInfo in allUserFunList)
             {
-                if (userFunInfo.SecondaryColumn() != null && userFunInfo.SourceTable() != null && userFunInfo.Table() != null)
+                if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null && userFunInfo.Table != null)
                 {
-                    SysSetColumn userIDColumn = userFunInfo.ExtraColumn();
-                    SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn();
-                    string accountDepCodeKey = ResourceKeys.aiim() + userFunInfo.TitleCaseAlias();
+                    SysSetColumn userIDColumn = userFunInfo.ExtraColumn;
+                    SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn;
+                    string accountDepCodeKey = ResourceKeys.aiim() + userFunInfo.TitleCaseAlias;
                     // The new account type writes ID, type and table lines per setting. The older
                     // type also writes the accountDepCodeKey lines, and takes the value from
                     // Column() and the secondary column's camel-case name.
                     if (AppEnvironment.IsNewAccountType)
                     {
-                        codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyr());
-                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyt() + userIDColumn.PhysicalColumnName + ResourceKeys.axvq());
-                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userTypeColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
-                        codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table().PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias() + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias + ResourceKeys.axyr());
+                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyt() + userIDColumn.PhysicalColumnName + ResourceKeys.axvq());
+                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userTypeColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table.PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias + ResourceKeys.aums());
                     }
                     else
                     {
                         codeBuilder.AppendLine(ResourceKeys.axyy() + accountDepCodeKey + ResourceKeys.axyz() + accountDepCodeKey + ResourceKeys.awkn());
                         codeBuilder.AppendLine(ResourceKeys.axza() + accountDepCodeKey + ResourceKeys.axzb());
-                        codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyr());
-                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userFunInfo.Column().PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.SecondaryColumn()).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
-                        codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table().PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias() + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias() + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias + ResourceKeys.axyr());
+                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userFunInfo.Column.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.SecondaryColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table.PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias + ResourceKeys.aums());
                         codeBuilder.AppendLine(ResourceKeys.ahoy());
                     }
                 }
@@ -536,7 +536,7 @@ namespace Core
 
             // The insert fragment stored under ayas and the sync fragment stored under ayce are
             // produced only when the main setting has a table.
-            if (mainUserFun.Table() != null)
+            if (mainUserFun.Table != null)
             {
                 codeBuilder = new StringBuilder();
                 codeBuilder.AppendLine(ResourceKeys.axzk());
@@ -553,16 +553,16 @@ namespace Core
                 }
                 foreach (TableDefinition userFunInfo in allUserFunList)
                 {
-                    if (userFunInfo.SecondaryColumn() != null && userFunInfo.SourceTable() != null)
+                    if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null)
                     {
-                        SysSetColumn userIDColumn = userFunInfo.ExtraColumn();
-                        SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn();
+                        SysSetColumn userIDColumn = userFunInfo.ExtraColumn;
+                        SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn;
                         // Only settings with a positive lane emit default-data inserts.
-                        if (userFunInfo.Setting().GetLane() > 0)
+                        if (userFunInfo.Setting.GetLane() > 0)
                         {
-                            Dictionary<string, Dictionary<string, ZmHash>> tableHashes = userFunInfo.Hashes();
-                            userFunInfo.SecondaryHashes();
-                            Dictionary<string, SysSetTable> linkTables = userFunInfo.TablesByName();
+                            Dictionary<string, Dictionary<string, ZmHash>> tableHashes = userFunInfo.Hashes;
+                            userFunInfo.SecondaryHashes;
+                            Dictionary<string, SysSetTable> linkTables = userFunInfo.TablesByName;
                             codeBuilder.AppendLine(ResourceKeys.axzs());
                             codeBuilder.AppendLine(ResourceKeys.axzt());
                             codeBuilder.AppendLine(ResourceKeys.axzu());
@@ -575,22 +575,22 @@ namespace Core
                             codeBuilder.AppendLine(ResourceKeys.ahoy());
                             // The count and key variables are named from Alias(), not
                             // LowerAlias().
-                            string countVariable = userFunInfo.Alias() + ResourceKeys.axrt();
-                            string keyVariable = userFunInfo.Alias() + ResourceKeys.axzy();
+                            string countVariable = userFunInfo.Alias + ResourceKeys.axrt();
+                            string keyVariable = userFunInfo.Alias + ResourceKeys.axzy();
                             codeBuilder.AppendLine(ResourceKeys.axjy() + countVariable + ResourceKeys.axzz());
-                            codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + keyVariable + ResourceKeys.ayaa() + keyValueCode + ResourceKeys.axwn() + useUserFun.PascalName() + ResourceKeys.awkn());
+                            codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + keyVariable + ResourceKeys.ayaa() + keyValueCode + ResourceKeys.axwn() + useUserFun.PascalName + ResourceKeys.awkn());
                             Dictionary<string, string> sourceDefaults = new Dictionary<string, string>();
                             sourceDefaults.Add(ResourceKeys.akez(), ResourceKeys.ayab());
                             sourceDefaults.Add(ResourceKeys.avvl(), ResourceKeys.ayac());
                             // The source and main tables come from mainUserFun for every lane
                             // setting; only the link tables come from the setting itself.
-                            SysSetTable sourceTable = mainUserFun.SourceTable();
+                            SysSetTable sourceTable = mainUserFun.SourceTable;
                             string sourceKeyVariable = ResourceKeys.aknj() + sourceTable.Name + ResourceKeys.axkd();
                             string sourceTableVariable = ResourceKeys.ayad() + sourceTable.Name;
                             // A source-row insert is written only for inactive settings that have
                             // a Name. In the generated code it sets the key variable from the
                             // source key and sets the count variable to 1.
-                            if (!userFunInfo.IsActive() && !string.IsNullOrEmpty(userFunInfo.Name()))
+                            if (!userFunInfo.IsActive && !string.IsNullOrEmpty(userFunInfo.Name))
                             {
                                 codeBuilder.AppendLine(ResourceKeys.ayae());
                                 codeBuilder.AppendLine(ResourceKeys.aiyn());
@@ -610,8 +610,8 @@ namespace Core
                             tableDefaults.Add(userIDColumn.Name, ResourceKeys.akfx());
                             tableDefaults.Add(userTypeColumn.Name, ResourceKeys.ayag());
                             tableDefaults.Add(ResourceKeys.axrt(), countVariable);
-                            tableDefaults.Add(useUserFun.PascalName(), keyVariable);
-                            SysSetTable mainTable = mainUserFun.Table();
+                            tableDefaults.Add(useUserFun.PascalName, keyVariable);
+                            SysSetTable mainTable = mainUserFun.Table;
                             string mainKeyVariable = ResourceKeys.aknj() + mainTable.Name + ResourceKeys.axkd();
                             string mainTableVariable = ResourceKeys.ayad() + mainTable.Name;
                             // Column hashes from tableHashes take precedence over these defaults
@@ -649,10 +649,10 @@ namespace Core
                 functionViewCodeList.Add(ResourceKeys.ayas(), codeBuilder.ToString());
             }
 
-            if (mainUserFun.Table() != null)
+            if (mainUserFun.Table != null)
             {
                 codeBuilder = new StringBuilder();
-                codeBuilder.AppendLine(ResourceKeys.ayat() + mainUserFun.Table().Name + ResourceKeys.ayau());
+                codeBuilder.AppendLine(ResourceKeys.ayat() + mainUserFun.Table.Name + ResourceKeys.ayau());
                 // In the new account type the key header comes before the per-setting code. In the
                 // other type it is written after the loop.
                 if (AppEnvironment.IsNewAccountType)
@@ -670,43 +670,43 @@ namespace Core
                     }
                     foreach (TableDefinition userFunInfo in allUserFunList)
                     {
-                        if (userFunInfo.SecondaryColumn() != null && userFunInfo.SourceTable() != null)
+                        if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null)
                         {
-                            SysSetColumn userIDColumn = userFunInfo.ExtraColumn();
-                            SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn();
-                            string dataReadTable = userFunInfo.LowerAlias() + ResourceKeys.axvg();
+                            SysSetColumn userIDColumn = userFunInfo.ExtraColumn;
+                            SysSetColumn userTypeColumn = userFunInfo.SecondaryColumn;
+                            string dataReadTable = userFunInfo.LowerAlias + ResourceKeys.axvg();
                             // In the new account type, settings that are not visible emit nothing.
                             // In the other type they still emit a delete block.
                             if (isCustomKey)
                             {
-                                if (userFunInfo.IsVisible())
+                                if (userFunInfo.IsVisible)
                                 {
                                     codeBuilder.AppendLine(ResourceKeys.ayae());
                                     codeBuilder.AppendLine(ResourceKeys.aiyn());
                                     codeBuilder.AppendLine(ResourceKeys.ayav());
-                                    if (!userFunInfo.IsActive())
+                                    if (!userFunInfo.IsActive)
                                     {
                                         // The custom key declares userKeyVariable and fills it
                                         // from the main setting's audit column. The non-custom
                                         // branch at the next visible block converts it with
                                         // keyTypeCode and keyConvertCode instead.
-                                        string userKeyVariable = userFunInfo.LowerAlias() + useUserFun.PascalName();
+                                        string userKeyVariable = userFunInfo.LowerAlias + useUserFun.PascalName;
                                         codeBuilder.AppendLine(ResourceKeys.axvd() + userKeyVariable + ResourceKeys.ayaw());
-                                        codeBuilder.AppendLine(ResourceKeys.ayax() + useUserFun.AuditColumn().PhysicalColumnName + ResourceKeys.avaw() + userKeyVariable + ResourceKeys.ayay());
+                                        codeBuilder.AppendLine(ResourceKeys.ayax() + useUserFun.AuditColumn.PhysicalColumnName + ResourceKeys.avaw() + userKeyVariable + ResourceKeys.ayay());
                                         codeBuilder.AppendLine(ResourceKeys.ayaz());
                                         codeBuilder.AppendLine(ResourceKeys.ayba());
                                         codeBuilder.AppendLine(ResourceKeys.aybb());
                                         codeBuilder.AppendLine(ResourceKeys.aybc());
                                         codeBuilder.AppendLine(ResourceKeys.aybd());
-                                        codeBuilder.AppendLine(ResourceKeys.aybe() + userFunInfo.LowerAlias() + ResourceKeys.aybf());
-                                        codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName() + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
+                                        codeBuilder.AppendLine(ResourceKeys.aybe() + userFunInfo.LowerAlias + ResourceKeys.aybf());
+                                        codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
                                         codeBuilder.AppendLine(ResourceKeys.aybh() + userKeyVariable + ResourceKeys.axwh() + userKeyVariable + ResourceKeys.aums());
                                         codeBuilder.AppendLine(ResourceKeys.aybi());
                                     }
                                     codeBuilder.AppendLine(ResourceKeys.aybj());
                                     codeBuilder.AppendLine(ResourceKeys.ahoy());
                                     codeBuilder.AppendLine(ResourceKeys.axvd() + dataReadTable + ResourceKeys.ayaw());
-                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.Column().Name + ResourceKeys.ahyg() + dataReadTable + ResourceKeys.aiyq());
+                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.Column.Name + ResourceKeys.ahyg() + dataReadTable + ResourceKeys.aiyq());
                                     codeBuilder.AppendLine(ResourceKeys.aybk());
                                     codeBuilder.AppendLine(ResourceKeys.aiyn());
                                     codeBuilder.AppendLine(ResourceKeys.aybl());
@@ -723,22 +723,22 @@ namespace Core
                                     codeBuilder.AppendLine(ResourceKeys.ahpr());
                                 }
                             }
-                            else if (userFunInfo.IsVisible())
+                            else if (userFunInfo.IsVisible)
                             {
                                 codeBuilder.AppendLine(ResourceKeys.ayae());
                                 codeBuilder.AppendLine(ResourceKeys.aiyn());
                                 codeBuilder.AppendLine(ResourceKeys.ayav());
                                 codeBuilder.AppendLine(ResourceKeys.aybt());
-                                if (!userFunInfo.IsActive())
+                                if (!userFunInfo.IsActive)
                                 {
-                                    string userKeyVariable = userFunInfo.LowerAlias() + useUserFun.PascalName();
+                                    string userKeyVariable = userFunInfo.LowerAlias + useUserFun.PascalName;
                                     codeBuilder.AppendLine(ResourceKeys.ayaz());
                                     codeBuilder.AppendLine(ResourceKeys.ayba());
                                     codeBuilder.AppendLine(ResourceKeys.aybb());
                                     codeBuilder.AppendLine(ResourceKeys.aybc());
                                     codeBuilder.AppendLine(ResourceKeys.aybd());
-                                    codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + userKeyVariable + ResourceKeys.aybu() + keyConvertCode + ResourceKeys.aybv() + userFunInfo.LowerAlias() + ResourceKeys.aybf());
-                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName() + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
+                                    codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + userKeyVariable + ResourceKeys.aybu() + keyConvertCode + ResourceKeys.aybv() + userFunInfo.LowerAlias + ResourceKeys.aybf());
+                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
                                     codeBuilder.AppendLine(ResourceKeys.aybh() + userKeyVariable + ResourceKeys.axwh() + userKeyVariable + ResourceKeys.aums());
                                     codeBuilder.AppendLine(ResourceKeys.aybi());
                                 }
@@ -766,37 +766,37 @@ namespace Core
                 {
                     foreach (TableDefinition userFunInfo in allUserFunList)
                     {
-                        if (userFunInfo.SecondaryColumn() != null && userFunInfo.SourceTable() != null)
+                        if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null)
                         {
                             // Each setting gets its own delete variable, named by its alias.
-                            string deleteVariable = ResourceKeys.aybw() + userFunInfo.LowerAlias();
-                            string typeColumnName = userFunInfo.SecondaryColumn().PhysicalColumnName;
+                            string deleteVariable = ResourceKeys.aybw() + userFunInfo.LowerAlias;
+                            string typeColumnName = userFunInfo.SecondaryColumn.PhysicalColumnName;
                             if (isCustomKey)
                             {
-                                if (userFunInfo.IsVisible())
+                                if (userFunInfo.IsVisible)
                                 {
                                     codeBuilder.AppendLine(ResourceKeys.ayae());
                                     codeBuilder.AppendLine(ResourceKeys.aiyn());
                                     codeBuilder.AppendLine(ResourceKeys.ayav());
-                                    if (!userFunInfo.IsActive())
+                                    if (!userFunInfo.IsActive)
                                     {
-                                        string userKeyVariable = userFunInfo.LowerAlias() + useUserFun.PascalName();
+                                        string userKeyVariable = userFunInfo.LowerAlias + useUserFun.PascalName;
                                         codeBuilder.AppendLine(ResourceKeys.axvd() + userKeyVariable + ResourceKeys.ayaw());
-                                        codeBuilder.AppendLine(ResourceKeys.ayax() + useUserFun.AuditColumn().PhysicalColumnName + ResourceKeys.avaw() + userKeyVariable + ResourceKeys.ayay());
+                                        codeBuilder.AppendLine(ResourceKeys.ayax() + useUserFun.AuditColumn.PhysicalColumnName + ResourceKeys.avaw() + userKeyVariable + ResourceKeys.ayay());
                                         codeBuilder.AppendLine(ResourceKeys.ayaz());
                                         codeBuilder.AppendLine(ResourceKeys.ayba());
                                         codeBuilder.AppendLine(ResourceKeys.aybb());
                                         codeBuilder.AppendLine(ResourceKeys.aybc());
                                         codeBuilder.AppendLine(ResourceKeys.aybd());
-                                        codeBuilder.AppendLine(ResourceKeys.aybe() + userFunInfo.LowerAlias() + ResourceKeys.aybf());
-                                        codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName() + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
+                                        codeBuilder.AppendLine(ResourceKeys.aybe() + userFunInfo.LowerAlias + ResourceKeys.aybf());
+                                        codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
                                         codeBuilder.AppendLine(ResourceKeys.aybh() + userKeyVariable + ResourceKeys.axwh() + userKeyVariable + ResourceKeys.aums());
                                         codeBuilder.AppendLine(ResourceKeys.aybi());
                                     }
                                     codeBuilder.AppendLine(ResourceKeys.aybj());
                                     codeBuilder.AppendLine(ResourceKeys.ahoy());
                                     codeBuilder.AppendLine(ResourceKeys.axvd() + typeColumnName + ResourceKeys.ayaw());
-                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.Column().Name + ResourceKeys.ahyg() + typeColumnName + ResourceKeys.aiyq());
+                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.Column.Name + ResourceKeys.ahyg() + typeColumnName + ResourceKeys.aiyq());
                                     codeBuilder.AppendLine(ResourceKeys.aybk());
                                     codeBuilder.AppendLine(ResourceKeys.aiyn());
                                     codeBuilder.AppendLine(ResourceKeys.aybl());
@@ -814,9 +814,9 @@ namespace Core
                                     codeBuilder.AppendLine(ResourceKeys.axzn() + typeColumnName + ResourceKeys.avaw() + typeColumnName + ResourceKeys.ayay());
                                     // A setting with a Name adds a second condition that pairs
                                     // SnakeName with Name.
-                                    if (!string.IsNullOrEmpty(userFunInfo.Name()))
+                                    if (!string.IsNullOrEmpty(userFunInfo.Name))
                                     {
-                                        codeBuilder.AppendLine(ResourceKeys.axzn() + userFunInfo.SnakeName() + ResourceKeys.aybz() + userFunInfo.Name() + ResourceKeys.ayay());
+                                        codeBuilder.AppendLine(ResourceKeys.axzn() + userFunInfo.SnakeName + ResourceKeys.aybz() + userFunInfo.Name + ResourceKeys.ayay());
                                     }
                                 }
                                 else
@@ -827,22 +827,22 @@ namespace Core
                                     codeBuilder.AppendLine(ResourceKeys.axzn() + typeColumnName + ResourceKeys.aycb());
                                 }
                             }
-                            else if (userFunInfo.IsVisible())
+                            else if (userFunInfo.IsVisible)
                             {
                                 codeBuilder.AppendLine(ResourceKeys.ayae());
                                 codeBuilder.AppendLine(ResourceKeys.aiyn());
                                 codeBuilder.AppendLine(ResourceKeys.ayav());
                                 codeBuilder.AppendLine(ResourceKeys.aybt());
-                                if (!userFunInfo.IsActive())
+                                if (!userFunInfo.IsActive)
                                 {
-                                    string userKeyVariable = userFunInfo.LowerAlias() + useUserFun.PascalName();
+                                    string userKeyVariable = userFunInfo.LowerAlias + useUserFun.PascalName;
                                     codeBuilder.AppendLine(ResourceKeys.ayaz());
                                     codeBuilder.AppendLine(ResourceKeys.ayba());
                                     codeBuilder.AppendLine(ResourceKeys.aybb());
                                     codeBuilder.AppendLine(ResourceKeys.aybc());
                                     codeBuilder.AppendLine(ResourceKeys.aybd());
-                                    codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + userKeyVariable + ResourceKeys.aybu() + keyConvertCode + ResourceKeys.aybv() + userFunInfo.LowerAlias() + ResourceKeys.aybf());
-                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName() + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
+                                    codeBuilder.AppendLine(ResourceKeys.aiym() + keyTypeCode + ResourceKeys.aiym() + userKeyVariable + ResourceKeys.aybu() + keyConvertCode + ResourceKeys.aybv() + userFunInfo.LowerAlias + ResourceKeys.aybf());
+                                    codeBuilder.AppendLine(ResourceKeys.aybg() + useUserFun.PascalName + ResourceKeys.ahyg() + userKeyVariable + ResourceKeys.aiyq());
                                     codeBuilder.AppendLine(ResourceKeys.aybh() + userKeyVariable + ResourceKeys.axwh() + userKeyVariable + ResourceKeys.aums());
                                     codeBuilder.AppendLine(ResourceKeys.aybi());
                                 }
@@ -860,12 +860,12 @@ namespace Core
                                 codeBuilder.AppendLine(ResourceKeys.aybr());
                                 codeBuilder.AppendLine(ResourceKeys.aybs());
                                 codeBuilder.AppendLine(ResourceKeys.ahpr());
-                                codeBuilder.AppendLine(keyTypeCode + ResourceKeys.aiym() + typeColumnName + ResourceKeys.aycc() + useUserFun.Column().Name + ResourceKeys.aiyq());
+                                codeBuilder.AppendLine(keyTypeCode + ResourceKeys.aiym() + typeColumnName + ResourceKeys.aycc() + useUserFun.Column.Name + ResourceKeys.aiyq());
                                 codeBuilder.AppendLine(ResourceKeys.aybx() + deleteVariable + ResourceKeys.ayby());
                                 codeBuilder.AppendLine(ResourceKeys.aycd() + keyValueCode + ResourceKeys.ayao() + typeColumnName + ResourceKeys.avaw() + typeColumnName + ResourceKeys.aums());
-                                if (!string.IsNullOrEmpty(userFunInfo.Name()))
+                                if (!string.IsNullOrEmpty(userFunInfo.Name))
                                 {
-                                    codeBuilder.AppendLine(ResourceKeys.aycd() + keyValueCode + ResourceKeys.ayao() + userFunInfo.SnakeName() + ResourceKeys.aybz() + userFunInfo.Name() + ResourceKeys.aums());
+                                    codeBuilder.AppendLine(ResourceKeys.aycd() + keyValueCode + ResourceKeys.ayao() + userFunInfo.SnakeName + ResourceKeys.aybz() + userFunInfo.Name + ResourceKeys.aums());
                                 }
                             }
                             else
@@ -918,7 +918,7 @@ namespace Core
             foreach (TableDefinition userFunInfo in allUserFunList)
             {
                 if (userFunInfo.userFunType == UserFunType.UserFun)
-                    basicFunCodes.Add(ResourceKeys.aycg() + userFunInfo.CamelCaseAlias() + ResourceKeys.aiww());
+                    basicFunCodes.Add(ResourceKeys.aycg() + userFunInfo.CamelCaseAlias + ResourceKeys.aiww());
                 else
                     specialFunList.Add(userFunInfo);
             }
@@ -948,18 +948,18 @@ namespace Core
                         branchCode = ResourceKeys.ahvx();
                         isFirst = false;
                     }
-                    codeBuilder.AppendLine(branchCode + ResourceKeys.aycl() + userFunInfo.CamelCaseAlias() + ResourceKeys.aufr());
+                    codeBuilder.AppendLine(branchCode + ResourceKeys.aycl() + userFunInfo.CamelCaseAlias + ResourceKeys.aufr());
                     // These four checks guard the query. Table(), DetailTable() and LabelColumn()
                     // are then read without checks.
-                    if (userFunInfo.SecondaryColumn() != null && userFunInfo.SourceTable() != null && userFunInfo.KeyColumn() != null && userFunInfo.BridgeTable() != null)
+                    if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null && userFunInfo.KeyColumn != null && userFunInfo.BridgeTable != null)
                     {
-                        codeBuilder.Append(ResourceKeys.aycm() + userFunInfo.Table().LowerCamelName + ResourceKeys.aycn()
-                            + PageCodeGenerator.BuildColumnDefinition(ResourceKeys.ayad(), ResourceKeys.ayco(), userFunInfo.Column(), ResourceKeys.aycp())
-                            + ResourceKeys.aycq() + userFunInfo.BridgeTable().PhysicalTableName
-                            + ResourceKeys.aycr() + userFunInfo.DetailTable().PhysicalTableName
-                            + ResourceKeys.aycs() + userFunInfo.LabelColumn().PhysicalColumnName
-                            + ResourceKeys.ayct() + userFunInfo.LabelColumn().PhysicalColumnName
-                            + ResourceKeys.aycu() + userFunInfo.KeyColumn().PhysicalColumnName
+                        codeBuilder.Append(ResourceKeys.aycm() + userFunInfo.Table.LowerCamelName + ResourceKeys.aycn()
+                            + PageCodeGenerator.BuildColumnDefinition(ResourceKeys.ayad(), ResourceKeys.ayco(), userFunInfo.Column, ResourceKeys.aycp())
+                            + ResourceKeys.aycq() + userFunInfo.BridgeTable.PhysicalTableName
+                            + ResourceKeys.aycr() + userFunInfo.DetailTable.PhysicalTableName
+                            + ResourceKeys.aycs() + userFunInfo.LabelColumn.PhysicalColumnName
+                            + ResourceKeys.ayct() + userFunInfo.LabelColumn.PhysicalColumnName
+                            + ResourceKeys.aycu() + userFunInfo.KeyColumn.PhysicalColumnName
                             + ResourceKeys.aycv());
                     }
                     codeBuilder.AppendLine(ResourceKeys.ahoy());
@@ -982,10 +982,10 @@ namespace Core
             // Lists main-table columns with KeyType below 1 whose names are not akez or avvz. Only
             // INT, DATE/DATETIME and VARCHAR/TEXT/CHAR columns emit a line; every other data type
             // is skipped.
-            if (useUserFun.IsVisible() && mainUserFun.Table() != null)
+            if (useUserFun.IsVisible && mainUserFun.Table != null)
             {
-                codeBuilder.AppendLine(ResourceKeys.aydb() + mainUserFun.Table().Name + ResourceKeys.aydc());
-                foreach (SysSetColumn columnInfo in mainUserFun.Table().ColumnList)
+                codeBuilder.AppendLine(ResourceKeys.aydb() + mainUserFun.Table.Name + ResourceKeys.aydc());
+                foreach (SysSetColumn columnInfo in mainUserFun.Table.ColumnList)
                 {
                     if (columnInfo.KeyType < 1 && columnInfo.Name != ResourceKeys.akez() && columnInfo.Name != ResourceKeys.avvz())
                     {
@@ -1132,26 +1132,26 @@ namespace Core
         /// </summary>
         private static void AppendChildTableSql(StringBuilder codeBuilder, TableDefinition userFunInfo)
         {
-            string alias = userFunInfo.LowerAlias();
+            string alias = userFunInfo.LowerAlias;
             codeBuilder.AppendLine(ResourceKeys.aydr() + alias + ResourceKeys.ayds() + alias + ResourceKeys.aydt() + alias + ResourceKeys.aydu() + alias
-                + ResourceKeys.aydv() + userFunInfo.NameColumn().PhysicalColumnName
-                + ResourceKeys.aydw() + userFunInfo.SortColumn().PhysicalColumnName
-                + ResourceKeys.aydx() + userFunInfo.SortColumn().GetSqlDot()
-                + ResourceKeys.aydy() + userFunInfo.SortColumn().GetSqlDot()
+                + ResourceKeys.aydv() + userFunInfo.NameColumn.PhysicalColumnName
+                + ResourceKeys.aydw() + userFunInfo.SortColumn.PhysicalColumnName
+                + ResourceKeys.aydx() + userFunInfo.SortColumn.GetSqlDot()
+                + ResourceKeys.aydy() + userFunInfo.SortColumn.GetSqlDot()
                 + ResourceKeys.aydz() + alias
-                + ResourceKeys.ayea() + userFunInfo.ChildTable().PhysicalTableName
-                + ResourceKeys.ayeb() + userFunInfo.CreatedColumn().PhysicalColumnName
-                + ResourceKeys.ayec() + userFunInfo.UpdatedColumn().PhysicalColumnName
-                + ResourceKeys.ayed() + userFunInfo.ReferenceTable().PhysicalTableName
-                + ResourceKeys.ayee() + userFunInfo.CreatedColumn().GetSqlDot()
-                + ResourceKeys.ayef() + userFunInfo.CreatedColumn().GetSqlDot()
+                + ResourceKeys.ayea() + userFunInfo.ChildTable.PhysicalTableName
+                + ResourceKeys.ayeb() + userFunInfo.CreatedColumn.PhysicalColumnName
+                + ResourceKeys.ayec() + userFunInfo.UpdatedColumn.PhysicalColumnName
+                + ResourceKeys.ayed() + userFunInfo.ReferenceTable.PhysicalTableName
+                + ResourceKeys.ayee() + userFunInfo.CreatedColumn.GetSqlDot()
+                + ResourceKeys.ayef() + userFunInfo.CreatedColumn.GetSqlDot()
                 + ResourceKeys.ayeg() + alias
-                + ResourceKeys.ayeh() + userFunInfo.CreatedColumn().GetSqlDot()
-                + ResourceKeys.ayei() + userFunInfo.CreatedColumn().GetSqlDot()
-                + ResourceKeys.ayej() + userFunInfo.ChildTable().PhysicalTableName
+                + ResourceKeys.ayeh() + userFunInfo.CreatedColumn.GetSqlDot()
+                + ResourceKeys.ayei() + userFunInfo.CreatedColumn.GetSqlDot()
+                + ResourceKeys.ayej() + userFunInfo.ChildTable.PhysicalTableName
                 + ResourceKeys.ayek() + alias
-                + ResourceKeys.ayel() + userFunInfo.CreatedColumn().GetSqlDot()
-                + ResourceKeys.ayem() + userFunInfo.CreatedColumn().GetSqlDot()
+                + ResourceKeys.ayel() + userFunInfo.CreatedColumn.GetSqlDot()
+                + ResourceKeys.ayem() + userFunInfo.CreatedColumn.GetSqlDot()
                 + ResourceKeys.ayen() + alias
                 + ResourceKeys.ayeo() + alias
                 + ResourceKeys.ayep() + alias

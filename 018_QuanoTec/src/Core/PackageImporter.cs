@@ -407,8 +407,8 @@ namespace Core
             if (!string.IsNullOrEmpty(script))
             {
                 DallaRen.ExecutionVisitor visitor = (DallaRen.ExecutionVisitor)((Utilities.VisitorHolder)parser).GetVisitor();
-                DallaRen.Native.JsFunction function = (object)((object)binding.Scope().GetDescriptor(functionName) as Binding.ValueDescriptor).ReadValue(binding.Scope()) as DallaRen.Native.JsFunction;
-                visitor.ExecuteFunctionAndReturnResult(function, binding.Scope(), binding.Members());
+                DallaRen.Native.JsFunction function = (object)((object)binding.Scope.GetDescriptor(functionName) as Binding.ValueDescriptor).ReadValue(binding.Scope) as DallaRen.Native.JsFunction;
+                visitor.ExecuteFunctionAndReturnResult(function, binding.Scope, binding.Members);
                 return visitor.Result;
             }
             return null;

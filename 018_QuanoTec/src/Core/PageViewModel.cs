@@ -189,7 +189,7 @@ namespace Core
                     if (!this.HasColumnSno(p.SubCol.SerialNo, this.Items()))
                     {
                         FormColumnField t = new FormColumnField();
-                        t.Column(p.SubCol);
+                        t.Column = p.SubCol;
                         e.Add(t);
                     }
                 }
@@ -203,7 +203,7 @@ namespace Core
                     if (!this.HasColumnSno(q.MainCol.SerialNo, this.Items()))
                     {
                         FormColumnField w = new FormColumnField();
-                        w.Column(q.MainCol);
+                        w.Column = q.MainCol;
                         e.Add(w);
                     }
                 }
@@ -225,7 +225,7 @@ namespace Core
         {
             foreach (FormColumnField l in e)
             {
-                if (l.Column().SerialNo == c)
+                if (l.Column.SerialNo == c)
                 {
                     return true;
                 }
@@ -254,7 +254,7 @@ namespace Core
         internal SysSetColumn KeyColumn()
         {
 
-            return this.KeyItems()[0].Column();
+            return this.KeyItems()[0].Column;
 
         }
 
@@ -325,10 +325,10 @@ namespace Core
             foreach (SysSetColumn d in c.Columns())
             {
                 FormColumnField gg = new FormColumnField();
-                gg.Column(d);
+                gg.Column = d;
 
                 SysSetFormField f = c.FindFormFieldByColumnSno(d.SerialNo);
-                gg.FormField(f);
+                gg.FormField = f;
                 e.Add(gg);
                 if (d.KeyType > 0)
                 {
@@ -713,7 +713,7 @@ namespace Core
         /// <value></value>
         internal ArchitectureMode Architecture()
         {
-            return this.DataContext().GetGlobalSettings().capv;
+            return this.DataContext().GetGlobalSettings().Architecture;
         }
 
         internal string AppNumber()
@@ -1013,17 +1013,17 @@ namespace Core
         {
             if (this.TargetType() == MenuTargetType.Report)
             {
-                return this.ReportMain().PageRoute();
+                return this.ReportMain().PageRoute;
             }
 
             if (this.TargetType() == MenuTargetType.FreePage)
             {
-                return this.FreePage().PageRoute();
+                return this.FreePage().PageRoute;
             }
 
             if (this.Form() != null)
             {
-                return this.Form().PageRoute();
+                return this.Form().PageRoute;
             }
 
             return ResourceKeys.ahpr();
@@ -1275,9 +1275,9 @@ namespace Core
             {
                 foreach (var p in this.Items())
                 {
-                    if (p.Column() != null && p.FormField() != null)
+                    if (p.Column != null && p.FormField != null)
                     {
-                        displayNameMap.Add(p.FormField().SerialNo, p.ColumnName());
+                        displayNameMap.Add(p.FormField.SerialNo, p.ColumnName);
                     }
                 }
 
@@ -1554,13 +1554,13 @@ namespace Core
                 // is the result only for forms without key columns.
                 foreach (var fieldItem in this.Items())
                 {
-                    if (fieldItem.Column() == null || fieldItem.Column().IsPersistable() == false)
+                    if (fieldItem.Column == null || fieldItem.Column.IsPersistable() == false)
                     {
                         continue;
                     }
-                    if (fieldItem.Column().DataType == DbCommonDataType.DATETIME || fieldItem.Column().DataType == DbCommonDataType.DATE)
+                    if (fieldItem.Column.DataType == DbCommonDataType.DATETIME || fieldItem.Column.DataType == DbCommonDataType.DATE)
                     {
-                        w.FieldName = fieldItem.Column().Name;
+                        w.FieldName = fieldItem.Column.Name;
                         w.Direction = SortType.DESC;
                         break;
                     }

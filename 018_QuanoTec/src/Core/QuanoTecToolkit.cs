@@ -132,16 +132,16 @@ namespace CodeGeneration
         {
             // The table gets its alias and is exported before the SQL builder is attached and
             // ExportItems receives the builder.
-            QuanoTec.Sys.Model.SysSetTable opt = zse(cc, cc.TitleCaseAlias() + ResourceKeys.bmyu(), sbMessage);
+            QuanoTec.Sys.Model.SysSetTable opt = zse(cc, cc.TitleCaseAlias + ResourceKeys.bmyu(), sbMessage);
             opt.Alias = cc.QualifyName(ResourceKeys.bmyv());
-            cc.ExportTable(opt);
+            cc.ExportTable = opt;
             this.SqlBuilder.SetTable(opt);
-            cc.ExportItems(this.SqlBuilder);
+            cc.ExportItems = this.SqlBuilder;
             QuanoTec.Sys.Model.SysSetForm formOpt = Core.SysSetupBuilder.CreateForm(cc, opt, sbMessage);
             // The form's search filter is the table's serial number, which ties the form to this
             // table.
             formOpt.SearchFilter = opt.SerialNo;
-            cc.ImportForm(formOpt);
+            cc.ImportForm = formOpt;
             // Fields must exist before BuildFormHtml renders the form.
             AddColumns(cc, opt, formOpt, sbMessage);
             BuildFormHtml(formOpt);
@@ -151,7 +151,7 @@ namespace CodeGeneration
             datalistAttr dla = new datalistAttr();
             AndroidWriting.FitLayoutDesignModel design = CreateDesignDocument();
             QuanoTec.Sys.Model.SysSetColumn colKey = CreateIdColumn(table, this.SqlBuilder, ResourceKeys.ajyg());
-            cc.ImportColumn(colKey);
+            cc.ImportColumn = colKey;
             // Each form field takes the next order index in turn. Null spacer fields also use one.
             int idxOrderNo = 0;
 
@@ -361,7 +361,7 @@ namespace CodeGeneration
             m1.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildLogKey() + ResourceKeys.blnc());
             m1.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildCacheKey() + ResourceKeys.bmdh());
             m1.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildTempKey() + ResourceKeys.bmbg());
-            m1.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildFullKey() + ResourceKeys.aige() + cc.FullNamespaceWithPackage() + ResourceKeys.bmbh());
+            m1.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildFullKey() + ResourceKeys.aige() + cc.FullNamespaceWithPackage + ResourceKeys.bmbh());
             c.SetHeaderScript(m1.ToString());
 
             //加入表单页面
@@ -422,7 +422,7 @@ namespace CodeGeneration
             p1.ViewCodeType = QuanoTec.Sys.Model.ViewCodeTypeEnum.VueServer;
             p1.DesignType = QuanoTec.Sys.Model.DesignTypeEnum.OnLine;
             p1.GenerateType = QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage;
-            p1.PageCode2 = cc.OwnerMaster().SerialNo;
+            p1.PageCode2 = cc.OwnerMaster.SerialNo;
             p1.ExtraText = ResourceKeys.bmyr() + GetInitConfig().BuildLogKey() + ResourceKeys.bmys();
             Models.DataListModel x1 = new Models.DataListModel();
             x1.centerPart = new Containers.CenterPartModel();
@@ -470,7 +470,7 @@ namespace CodeGeneration
             QuanoTec.Sys.Model.SysSetColumn colKey = CreateIdColumn(table, this.SqlBuilder, ResourceKeys.ajyg());
             // One run key, built from SCF and the project alias, serves as both the key column's
             // literal value and the value GetValue returns.
-            string paramTag = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SCF, new string[] { cc.Alias() });
+            string paramTag = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SCF, new string[] { cc.Alias });
             this.SqlBuilder.SetValue(colKey.Name, paramTag);
             this.SqlBuilder.SetValue((object)paramTag);
             GetInitConfig().CenterFileKeyColumn = colKey;

@@ -23,6 +23,8 @@ using App.Literals;
 using Containers;
 using AndroidWriting;
 using App.Scripting;
+using NodeBase = CodeGen.Pages.NodeBase;
+using TypeRegistry = App.Export.TypeRegistry;
 using Annotations;
 using Utilities;
 using Services;
@@ -30,6 +32,7 @@ using DataAccess2;
 using App.Export;
 using ResourceKeys = Core2.ResourceKeys;
 
+using ScriptBuilder = App.Export.ScriptBuilder;
 namespace Core
 {
     /// <summary>
@@ -384,10 +387,10 @@ namespace Core
                 string superKey = registry.agrc(ResourceKeys.auhs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 superNode.SetReference(superKey);
                 PairStringNode superPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                superPair.FirstValue(ResourceKeys.aknq());
-                superPair.SecondValue(paramKey);
+                superPair.FirstValue = ResourceKeys.aknq();
+                superPair.SecondValue = paramKey;
                 superNode.SetExpression(superPair);
-                rootNode.Child(superNode);
+                rootNode.Child = superNode;
                 string superBinding = NameHelpers.ComposeBinding(createEntity.SuperForm.Name, createEntity.SuperTable.GetFirstRootColumn().Name);
                 string thisBinding = NameHelpers.ComposeBinding(createEntity.SuperForm.Name, createEntity.ThisForm.Name);
                 AppendFormFlow(registry, superKey, superNode, thisBinding, createEntity.ThisForm, createEntity.ThisTable, createEntity.ExtraColumns, createEntity.OtherTable.ColumnList, superBinding, createEntity, paramKey);
@@ -407,10 +410,10 @@ namespace Core
                 if (createEntity.IsTest)
                 {
                     PairStringNode testPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                    testPair.FirstValue(ResourceKeys.awrg());
-                    testPair.SecondValue(paramKey);
+                    testPair.FirstValue = ResourceKeys.awrg();
+                    testPair.SecondValue = paramKey;
                     listNode.SetExpression(testPair);
-                    rootNode.Child(listNode);
+                    rootNode.Child = listNode;
                 }
                 else
                 {
@@ -423,21 +426,21 @@ namespace Core
                     // Other pick lists use a fixed field.
                     if (createEntity.GetPickListKey() == ResourceKeys.awri() || createEntity.GetPickListKey() == ResourceKeys.awrj())
                     {
-                        queryPair.FirstValue(createEntity.SuperTable != null ? createEntity.SuperTable.GetFirstRootColumn().CamelCaseName : createEntity.OtherTable.GetFirstRootColumn().CamelCaseName);
+                        queryPair.FirstValue = createEntity.SuperTable != null ? createEntity.SuperTable.GetFirstRootColumn().CamelCaseName : createEntity.OtherTable.GetFirstRootColumn().CamelCaseName;
                     }
                     else
                     {
-                        queryPair.FirstValue(ResourceKeys.aknj());
+                        queryPair.FirstValue = ResourceKeys.aknj();
                     }
-                    queryPair.SecondValue(paramKey);
+                    queryPair.SecondValue = paramKey;
                     queryNode.SetExpression(queryPair);
-                    rootNode.Child(queryNode);
+                    rootNode.Child = queryNode;
                     ScriptStep scriptStep = FlowModelRegister.adzf(ResourceKeys.awrk(), registry) as ScriptStep;
                     scriptStep.SetKind(0);
                     scriptStep.SetMode(0);
                     scriptStep.SetAlias(ResourceKeys.akjy());
                     scriptStep.SetBody(ResourceKeys.ambk());
-                    string categoryName = createEntity.OtherCategory.ResolvedName();
+                    string categoryName = createEntity.OtherCategory.ResolvedName;
                     string appName = createEntity.OtherApp.GetEffectiveName();
                     // The signature is the other form's app, category and form name, joined with
                     // akgy. The alok branch of BuildOperateForm builds its signature from the same
@@ -452,10 +455,10 @@ namespace Core
                     formBlock.Level(1);
                     TripleStringNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
                     string rowKey = registry.agrc(ResourceKeys.awrm(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-                    rowNode.ThirdValue(rowKey);
+                    rowNode.ThirdValue = rowKey;
                     formBlock.Items().Add(rowNode);
                     scriptStep.Primary(formBlock);
-                    queryNode.Child(scriptStep);
+                    queryNode.Child = scriptStep;
                     BlockStep blockStep = FlowModelRegister.adzf(ResourceKeys.awrn(), registry) as BlockStep;
                     NamedValueVariant rowValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     rowValue.SetValue(rowKey);
@@ -465,16 +468,16 @@ namespace Core
                     tableNode.Count(0);
                     tableNode.IsEnabled(false);
                     DictionaryTypeSpec dictionarySpec = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
-                    dictionarySpec.Label(ResourceKeys.aicy());
+                    dictionarySpec.Label = ResourceKeys.aicy();
                     PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                    keyPair.FirstValue(ResourceKeys.akqt());
-                    keyPair.SecondValue(rowKey);
-                    dictionarySpec.KeyType(keyPair);
+                    keyPair.FirstValue = ResourceKeys.akqt();
+                    keyPair.SecondValue = rowKey;
+                    dictionarySpec.KeyType = keyPair;
                     TextValueNode2 okText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     okText.SetText(ResourceKeys.akle());
-                    dictionarySpec.ValueType(okText);
+                    dictionarySpec.ValueType = okText;
                     tableNode.KeyNode(dictionarySpec);
-                    blockStep.Child(tableNode);
+                    blockStep.Child = tableNode;
                     KeyedLookupNode countNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     string countKey = registry.agrc(ResourceKeys.akqu(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     countNode.SetReference(countKey);
@@ -490,11 +493,11 @@ namespace Core
                     bodyBlock.SetRange(650, 330);
                     NamedValueVariant countValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     countValue.SetValue(countKey);
-                    bodyBlock.Body(countValue);
-                    countNode.Child(bodyBlock);
+                    bodyBlock.Body = countValue;
+                    countNode.Child = bodyBlock;
                     ContainerStep containerStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
                     containerStep.SetName(ResourceKeys.akjy());
-                    bodyBlock.Child(containerStep);
+                    bodyBlock.Child = containerStep;
                     ChildFlagNode listFlag = FlowModelRegister.adzf(ResourceKeys.awro(), registry) as ChildFlagNode;
                     listFlag.SetValue(rowKey);
                     TextValueNode2 listText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
@@ -504,7 +507,7 @@ namespace Core
                     // In this branch listNode hangs under the table node, while in test mode it is
                     // a direct child of rootNode. In both cases the argument list below attaches
                     // to listNode.
-                    tableNode.Child(listNode);
+                    tableNode.Child = listNode;
                 }
                 // thisBinding (ThisForm plus its ThisTable root column) becomes the key binding.
                 // Columns whose value kind is awrw receive it. ThisTable must have a root column
@@ -527,8 +530,8 @@ namespace Core
                         if (createEntity.IsTest)
                         {
                             PairStringNode testSubPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                            testSubPair.FirstValue(ResourceKeys.aknq());
-                            testSubPair.SecondValue(paramKey);
+                            testSubPair.FirstValue = ResourceKeys.aknq();
+                            testSubPair.SecondValue = paramKey;
                             subNode.SetExpression(testSubPair);
                         }
                         else
@@ -540,7 +543,7 @@ namespace Core
                             subFlag.SetChild(subText);
                             subNode.SetExpression(subFlag);
                         }
-                        lastNode.Child(subNode);
+                        lastNode.Child = subNode;
                         lastNode = subNode;
                         subBinding = NameHelpers.ComposeBinding(createEntity.ThisForm.Name, subForm.GetThisForm().Name);
                         lastNode = AppendFormFlow(registry, subKey, lastNode, subBinding, subForm.GetThisForm(), subForm.GetThisTable(), subForm.LinkedColumns, subForm.GetColumns(), thisBinding, createEntity, listKey);
@@ -551,7 +554,7 @@ namespace Core
                 resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 resultValue.SetValue(listKey);
                 resultNode.SetChild(resultValue);
-                lastNode.Child(resultNode);
+                lastNode.Child = resultNode;
                 if (createEntity.IsTest)
                 {
                     ReferenceElement testReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
@@ -559,7 +562,7 @@ namespace Core
                     testReference.ReferenceName2(registry.agrf());
                     testReference.agwv(new List<NodeBase>());
                     testReference.agwv(0);
-                    resultNode.Child(testReference);
+                    resultNode.Child = testReference;
                 }
             }
             catalog.Entries.Add(rootNode);
@@ -596,7 +599,7 @@ namespace Core
             // The count includes the text companions. For example, three columns, one skipped and
             // one with text, give three arguments.
             argumentList.SetCount(argumentList.GetItems().Count);
-            parent.Child(argumentList);
+            parent.Child = argumentList;
             return argumentList;
         }
 
@@ -621,8 +624,8 @@ namespace Core
                 if (sourceColumn != null)
                 {
                     PairStringNode pair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                    pair.FirstValue(useName ? sourceColumn.Name : sourceColumn.CamelCaseName);
-                    pair.SecondValue(sourceKey);
+                    pair.FirstValue = useName ? sourceColumn.Name : sourceColumn.CamelCaseName;
+                    pair.SecondValue = sourceKey;
                     NodeBase value = pair;
                     if (useName)
                     {
@@ -654,8 +657,8 @@ namespace Core
                     if (column.IsValueListType && sourceColumn.IsValueListType)
                     {
                         PairStringNode textPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                        textPair.FirstValue((useName ? sourceColumn.Name : sourceColumn.CamelCaseName) + ResourceKeys.ajto());
-                        textPair.SecondValue(sourceKey);
+                        textPair.FirstValue = (useName ? sourceColumn.Name : sourceColumn.CamelCaseName) + ResourceKeys.ajto();
+                        textPair.SecondValue = sourceKey;
                         textValue = textPair;
                     }
                     return value;
@@ -676,8 +679,8 @@ namespace Core
                     if (useName)
                     {
                         PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                        keyPair.FirstValue(keyName);
-                        keyPair.SecondValue(keySource);
+                        keyPair.FirstValue = keyName;
+                        keyPair.SecondValue = keySource;
                         return keyPair;
                     }
                     Identifier2 identifier = FlowModelRegister.adzf(ResourceKeys.awrx(), registry) as Identifier2;
@@ -685,8 +688,8 @@ namespace Core
                     return identifier;
                 }
                 Operand operand = new Operand();
-                operand.Kind(valueKind);
-                operand.Text(valueFormat);
+                operand.Kind = valueKind;
+                operand.Text = valueFormat;
                 return Operand.BuildModel(operand, registry);
             }
             return null;
@@ -775,8 +778,8 @@ namespace Core
             titleNode.ApplyDefaults(registry);
             titleNode.SetRange(100, 230);
             Operand titleOperand = new Operand();
-            titleOperand.Kind(ResourceKeys.alpw());
-            titleOperand.Text(string.Concat(ResourceKeys.awsg(), title, ResourceKeys.awsh()));
+            titleOperand.Kind = ResourceKeys.alpw();
+            titleOperand.Text = string.Concat(ResourceKeys.awsg(), title, ResourceKeys.awsh());
             titleNode.SetFirstChild(Operand.BuildModel(titleOperand, registry));
             branch.Child(titleNode);
             ActionModels.FormBlock outerBlock = new ActionModels.FormBlock();
@@ -806,29 +809,29 @@ namespace Core
             messageBlock.ApplyDefaults(registry);
             messageBlock.SetRange(500, 330);
             Operand messageOperand = new Operand();
-            messageOperand.Kind(ResourceKeys.alpw());
-            messageOperand.Text(string.Concat(title, ResourceKeys.awsj()));
-            messageBlock.Body(Operand.BuildModel(messageOperand, registry));
+            messageOperand.Kind = ResourceKeys.alpw();
+            messageOperand.Text = string.Concat(title, ResourceKeys.awsj());
+            messageBlock.Body = Operand.BuildModel(messageOperand, registry);
             ValueStatementNode statement = new ValueStatementNode();
             statement.ApplyDefaults(registry);
             statement.SetRange(500, 430);
-            messageBlock.Child(statement);
+            messageBlock.Child = statement;
             BodyBlock resultBlock = new BodyBlock();
             resultBlock.ApplyDefaults(registry);
             resultBlock.SetRange(650, 330);
             Operand resultOperand = new Operand();
-            resultOperand.Kind(ResourceKeys.alqb());
-            resultOperand.Text(ResourceKeys.awsi());
-            resultOperand.Target(ResourceKeys.akqu());
-            resultBlock.Body(Operand.BuildModel(resultOperand, registry));
+            resultOperand.Kind = ResourceKeys.alqb();
+            resultOperand.Text = ResourceKeys.awsi();
+            resultOperand.Target = ResourceKeys.akqu();
+            resultBlock.Body = Operand.BuildModel(resultOperand, registry);
             BlockStep returnStep = new BlockStep();
             returnStep.ApplyDefaults(registry);
             returnStep.SetRange(650, 430);
             Operand returnOperand = new Operand();
-            returnOperand.Kind(ResourceKeys.ajup());
-            returnOperand.Text(ResourceKeys.awsi());
+            returnOperand.Kind = ResourceKeys.ajup();
+            returnOperand.Text = ResourceKeys.awsi();
             returnStep.SetBody(Operand.BuildModel(returnOperand, registry));
-            resultBlock.Child(returnStep);
+            resultBlock.Child = returnStep;
             tableNode.ItemNode(messageBlock);
             tableNode.FooterNode(resultBlock);
             catalog.Entries.Add(branch);
@@ -1106,7 +1109,7 @@ namespace Core
                 {
                     isEdit = false;
                 }
-                string signature = string.Join(ResourceKeys.akgy(), new string[] { createEntity.OtherApp.GetEffectiveName(), createEntity.OtherCategory.ResolvedName(), createEntity.OtherForm.Name });
+                string signature = string.Join(ResourceKeys.akgy(), new string[] { createEntity.OtherApp.GetEffectiveName(), createEntity.OtherCategory.ResolvedName, createEntity.OtherForm.Name });
                 script = ColumnFlowFactory.GenerateScript(BuildPickListFlow(createEntity.DisplayName, isEdit, signature, createEntity.Name, ResourceKeys.akhd()), globalEntity);
                 string serverScript;
                 if (createEntity.PageType == OpPageType.Add)
@@ -1296,7 +1299,7 @@ namespace Core
             operate.Hint3 = hint;
             operate.Tag = ResourceKeys.ahpr();
             operate.Route2 = ResourceKeys.ahpr();
-            operate.Index(1);
+            operate.Index = 1;
             operate.SetInnerType(OpInnerType.None);
             operate.SetSortOrder(0);
             operate.SetLevel(0);
@@ -1662,8 +1665,8 @@ namespace Core
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(createEntity.Name, ResourceKeys.ajbc(), ResourceKeys.awul() + createEntity.OtherForm.Alias + ResourceKeys.awum());
-            method.adwc(ResourceKeys.awun());
-            method.adwa(ResourceKeys.aqbw());
+            method.ElseText = ResourceKeys.awun();
+            method.Kind = ResourceKeys.aqbw();
             ScriptHelper.AppendStep(registry, method, ResourceKeys.akhd(), ResourceKeys.aipx(), ResourceKeys.awuo());
             registry.agrd();
             KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
@@ -1698,11 +1701,11 @@ namespace Core
             firstEntry.EntryLabel2(ResourceKeys.awut());
             firstEntry.EntryHint2(ResourceKeys.aijc());
             Operand firstOperand = new Operand();
-            firstOperand.Kind(ResourceKeys.alpx());
-            firstOperand.Text(ResourceKeys.akhd());
-            firstOperand.Target(ResourceKeys.ahpr());
-            firstOperand.ScopeName(ResourceKeys.ahpr());
-            firstOperand.FunctionName(ResourceKeys.ahpr());
+            firstOperand.Kind = ResourceKeys.alpx();
+            firstOperand.Text = ResourceKeys.akhd();
+            firstOperand.Target = ResourceKeys.ahpr();
+            firstOperand.ScopeName = ResourceKeys.ahpr();
+            firstOperand.FunctionName = ResourceKeys.ahpr();
             firstEntry.Value = firstOperand;
             items.Add(firstEntry);
             ItemEntry secondEntry = new ItemEntry();
@@ -1711,11 +1714,11 @@ namespace Core
             secondEntry.EntryLabel2(ResourceKeys.aksv());
             secondEntry.EntryHint2(ResourceKeys.akjy());
             Operand secondOperand = new Operand();
-            secondOperand.Kind(ResourceKeys.awuv());
-            secondOperand.Text(ResourceKeys.ahpr());
-            secondOperand.Target(ResourceKeys.ahpr());
-            secondOperand.ScopeName(ResourceKeys.ahpr());
-            secondOperand.FunctionName(ResourceKeys.ahpr());
+            secondOperand.Kind = ResourceKeys.awuv();
+            secondOperand.Text = ResourceKeys.ahpr();
+            secondOperand.Target = ResourceKeys.ahpr();
+            secondOperand.ScopeName = ResourceKeys.ahpr();
+            secondOperand.FunctionName = ResourceKeys.ahpr();
             secondEntry.Value = secondOperand;
             reference.Items.Add(secondEntry);
             ItemEntry thirdEntry = new ItemEntry();
@@ -1724,16 +1727,16 @@ namespace Core
             thirdEntry.EntryLabel2(ResourceKeys.aksv());
             thirdEntry.EntryHint2(ResourceKeys.akjy());
             Operand thirdOperand = new Operand();
-            thirdOperand.Kind(ResourceKeys.awuv());
-            thirdOperand.Text(ResourceKeys.ahpr());
-            thirdOperand.Target(ResourceKeys.ahpr());
-            thirdOperand.ScopeName(ResourceKeys.ahpr());
-            thirdOperand.FunctionName(ResourceKeys.ahpr());
+            thirdOperand.Kind = ResourceKeys.awuv();
+            thirdOperand.Text = ResourceKeys.ahpr();
+            thirdOperand.Target = ResourceKeys.ahpr();
+            thirdOperand.ScopeName = ResourceKeys.ahpr();
+            thirdOperand.FunctionName = ResourceKeys.ahpr();
             thirdEntry.Value = thirdOperand;
             reference.Items.Add(thirdEntry);
             TripleStringNode sourceNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
             string sourceKey = registry.agrc(ResourceKeys.awux(), thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            sourceNode.ThirdValue(sourceKey);
+            sourceNode.ThirdValue = sourceKey;
             reference.SetChild(sourceNode);
             ReferenceNode targetNode = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string targetKey = registry.agrc(ResourceKeys.awuy(), otherTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -1755,18 +1758,18 @@ namespace Core
                 if (value != null)
                 {
                     ReferenceNode2 assign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
-                    assign.Name2(column.Name);
-                    assign.Alias(targetKey);
-                    assign.Target(value);
-                    lastNode.Child(assign);
+                    assign.Name2 = column.Name;
+                    assign.Alias = targetKey;
+                    assign.Target = value;
+                    lastNode.Child = assign;
                     lastNode = assign;
                     if (textValue != null)
                     {
                         ReferenceNode2 textAssign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
-                        textAssign.Name2(column.Name + ResourceKeys.ajto());
-                        textAssign.Alias(targetKey);
-                        textAssign.Target(textValue);
-                        lastNode.Child(textAssign);
+                        textAssign.Name2 = column.Name + ResourceKeys.ajto();
+                        textAssign.Alias = targetKey;
+                        textAssign.Target = textValue;
+                        lastNode.Child = textAssign;
                         lastNode = textAssign;
                     }
                 }
@@ -1795,15 +1798,15 @@ namespace Core
             trueValue.ValueText(ResourceKeys.aiey());
             saveLink.Children().Add(trueValue);
             resultNode.SetChild(saveLink);
-            lastNode.Child(resultNode);
+            lastNode.Child = resultNode;
             endStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
             endStep.SetName(ResourceKeys.akjy());
             resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultValue.SetValue(resultKey);
             endStep.SetBody(resultValue);
-            resultNode.Child(endStep);
-            reference.Child(targetNode);
-            rootNode.Child(reference);
+            resultNode.Child = endStep;
+            reference.Child = targetNode;
+            rootNode.Child = reference;
             ScriptHelper.EmitStep(method, catalog, rootNode, registry, globalEntity, DallaRen.LanguageType.ZmScript);
         }
 
@@ -1821,8 +1824,8 @@ namespace Core
             string keyName = registry.agrc(ResourceKeys.awvb() + otherTableName, ResourceKeys.apza() + otherTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             keyNode.SetReference(keyName);
             PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-            keyPair.FirstValue(columnName);
-            keyPair.SecondValue(sourceKey);
+            keyPair.FirstValue = columnName;
+            keyPair.SecondValue = sourceKey;
             keyNode.SetExpression(keyPair);
             string superColumnName = subForm.GetSuperSubForm().Column.Name;
             string thisTableName = subForm.GetThisTable().Name;
@@ -1861,18 +1864,18 @@ namespace Core
                 if (value != null)
                 {
                     ReferenceNode2 assign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
-                    assign.Name2(column.Name);
-                    assign.Alias(itemKey);
-                    assign.Target(value);
-                    lastNode.Child(assign);
+                    assign.Name2 = column.Name;
+                    assign.Alias = itemKey;
+                    assign.Target = value;
+                    lastNode.Child = assign;
                     lastNode = assign;
                     if (textValue != null)
                     {
                         ReferenceNode2 textAssign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
-                        textAssign.Name2(column.Name + ResourceKeys.ajto());
-                        textAssign.Alias(itemKey);
-                        textAssign.Target(textValue);
-                        lastNode.Child(textAssign);
+                        textAssign.Name2 = column.Name + ResourceKeys.ajto();
+                        textAssign.Alias = itemKey;
+                        textAssign.Target = textValue;
+                        lastNode.Child = textAssign;
                         lastNode = textAssign;
                     }
                 }
@@ -1884,17 +1887,17 @@ namespace Core
             itemValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             itemValue.SetValue(itemKey);
             addItem.agwx().Add(itemValue);
-            lastNode.Child(addItem);
-            listNode.Child(loopNode);
-            keyNode.Child(listNode);
-            parent.Child(keyNode);
+            lastNode.Child = addItem;
+            listNode.Child = loopNode;
+            keyNode.Child = listNode;
+            parent.Child = keyNode;
             assignList = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
-            assignList.Name2(superColumnName);
-            assignList.Alias(targetKey);
+            assignList.Name2 = superColumnName;
+            assignList.Alias = targetKey;
             listValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             listValue.SetValue(listKey);
-            assignList.Target(listValue);
-            loopNode.Child(assignList);
+            assignList.Target = listValue;
+            loopNode.Child = assignList;
             return assignList;
         }
 
@@ -1967,7 +1970,7 @@ namespace Core
                 setFound.SetChild(trueValue);
                 ScriptNode breakNode = FlowModelRegister.adzf(ResourceKeys.awua(), registry) as ScriptNode;
                 breakNode.SetValue(ResourceKeys.ahzo());
-                setFound.Child(breakNode);
+                setFound.Child = breakNode;
                 matchNode.ItemNode(setFound);
                 existLoop.SetExtraNode(matchNode);
                 TableNode skipNode = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
@@ -1979,10 +1982,10 @@ namespace Core
                 ScriptNode continueNode = FlowModelRegister.adzf(ResourceKeys.awua(), registry) as ScriptNode;
                 continueNode.SetValue(ResourceKeys.aiac());
                 skipNode.ItemNode(continueNode);
-                existLoop.Child(skipNode);
-                foundNode.Child(existLoop);
-                checkNode.Child(foundNode);
-                lastNode.Child(checkNode);
+                existLoop.Child = skipNode;
+                foundNode.Child = existLoop;
+                checkNode.Child = foundNode;
+                lastNode.Child = checkNode;
                 lastNode = skipNode;
             }
             formBlock = FlowModelRegister.adzf(ResourceKeys.awub(), registry) as App.Scripting.FormBlock;
@@ -1990,7 +1993,7 @@ namespace Core
             formBlock.SetValueName(ResourceKeys.akjy());
             formBlock.SetId(ResourceKeys.awuc());
             formBlock.SetKind(ResourceKeys.awsf());
-            lastNode.Child(formBlock);
+            lastNode.Child = formBlock;
             entryKey = registry.agrc(ResourceKeys.anil() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             entryReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
             entryReference.agwp(formName + ResourceKeys.awvh());
@@ -2012,15 +2015,15 @@ namespace Core
                     if (column.Name == ResourceKeys.awvj())
                     {
                         PairStringNode testPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                        testPair.FirstValue(ResourceKeys.ajwg());
-                        testPair.SecondValue(testKey);
+                        testPair.FirstValue = ResourceKeys.ajwg();
+                        testPair.SecondValue = testKey;
                         value = testPair;
                     }
                     else if (column.Name == ResourceKeys.awvk())
                     {
                         PairStringNode rowPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                        rowPair.FirstValue(ResourceKeys.ajwg());
-                        rowPair.SecondValue(rowKey);
+                        rowPair.FirstValue = ResourceKeys.ajwg();
+                        rowPair.SecondValue = rowKey;
                         value = rowPair;
                     }
                 }
@@ -2056,19 +2059,19 @@ namespace Core
             assignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             assignValue.SetValue(entryKey);
             assignment.SetChild(assignValue);
-            addReference.Child(assignment);
-            entryList.Child(addReference);
-            entryReference.Child(entryList);
-            formBlock.Child(entryReference);
+            addReference.Child = assignment;
+            entryList.Child = addReference;
+            entryReference.Child = entryList;
+            formBlock.Child = entryReference;
             loopNode.SetExtraNode(rowStep);
             resultNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
             resultNode.SetName(binding);
             resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultValue.SetValue(rowsKey);
             resultNode.SetChild(resultValue);
-            loopNode.Child(resultNode);
-            rowsNode.Child(loopNode);
-            parent.Child(rowsNode);
+            loopNode.Child = resultNode;
+            rowsNode.Child = loopNode;
+            parent.Child = rowsNode;
             return resultNode;
         }
 
@@ -2083,16 +2086,16 @@ namespace Core
             foreach (SysSetColumn column in keyColumns)
             {
                 DictionaryTypeSpec condition = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
-                condition.Label(ResourceKeys.aiav());
+                condition.Label = ResourceKeys.aiav();
                 NodeBase textValue = null;
                 NodeBase value = BuildColumnValue(registry, column, sourceColumns, existKey, ResourceKeys.ahpr(), ResourceKeys.ahpr(), false, ref textValue);
                 if (value != null)
                 {
-                    condition.KeyType(value);
+                    condition.KeyType = value;
                     PairStringNode rowPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
-                    rowPair.FirstValue(column.CamelCaseName);
-                    rowPair.SecondValue(rowKey);
-                    condition.ValueType(rowPair);
+                    rowPair.FirstValue = column.CamelCaseName;
+                    rowPair.SecondValue = rowKey;
+                    condition.ValueType = rowPair;
                     conditions.Add(condition);
                 }
             }
@@ -2108,9 +2111,9 @@ namespace Core
                 return;
             }
             KeyValueSpec combined = FlowModelRegister.adzf(ResourceKeys.awtx(), registry) as KeyValueSpec;
-            combined.Label(ResourceKeys.ahzh());
-            combined.KeyType(conditions[0]);
-            combined.ValueType(conditions[1]);
+            combined.Label = ResourceKeys.ahzh();
+            combined.KeyType = conditions[0];
+            combined.ValueType = conditions[1];
             tableNode.KeyNode(combined);
         }
 

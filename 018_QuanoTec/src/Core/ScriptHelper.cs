@@ -9,7 +9,7 @@ namespace Core
     {
         public static string AppendStep(App.Export.TypeRegistry registry, Nodes.MethodDef method, string first, string second, string third)
         {
-            method.advy(first, second, third);
+            method.AddParameter(first, second, third);
             return registry.agrc(first, second, Core2.ResourceKeys.ahpr(), third);
         }
         /// <summary>
@@ -18,7 +18,7 @@ namespace Core
         /// </summary>
         public static string AppendRecordedStep(List<string> recorded, App.Export.TypeRegistry registry, Nodes.MethodDef method, string first, string second, string third)
         {
-            method.advy(first, second, third);
+            method.AddParameter(first, second, third);
             var result = registry.agrc(first, second, Core2.ResourceKeys.ahpr(), third);
             recorded.Add(first);
             recorded.Add(result);
@@ -36,7 +36,7 @@ namespace Core
             var headText = Core2.ResourceKeys.ahpr();
             var tailText = Core2.ResourceKeys.ahpr();
             string body = App.Export.ScriptCodeGen.RenderModel(catalog, sysGlobal, language, ref headText, ref tailText);
-            method.adwf(DataAccess2.SheetCodeGenerator.JoinMethodScript(body, headText, catalog.ToJson(), tailText, Core2.ResourceKeys.ahpr()));
+            method.Body = DataAccess2.SheetCodeGenerator.JoinMethodScript(body, headText, catalog.ToJson(), tailText, Core2.ResourceKeys.ahpr());
         }
         /// <summary>
         /// The registry is seeded from the catalog, so steps registered later belong to this
@@ -107,7 +107,7 @@ namespace Core
         {
             App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
             builder.Reset();
-            EmitScript(builder.Car(), language, sysGlobal, first, second, third, methodParams);
+            EmitScript(builder.Car, language, sysGlobal, first, second, third, methodParams);
             return builder.BuildScript(language);
         }
         internal static void EmitScript(Nodes.ClassDef classDef, DallaRen.LanguageType language, QuanoTec.Sys.Model.SysGlobal sysGlobal, string first, string second, string third, params string[] methodParams)

@@ -67,17 +67,17 @@ namespace Core
             // join of an empty list.
             List<string> namespaceList = new List<string>();
             //准备主类部分
-            bool exsitEntity = tableConfig.JoinTable() != null;
+            bool exsitEntity = tableConfig.JoinTable != null;
             // With no join table the entity name is the ahpr value, and entityString still gets
             // the akkc suffix.
-            string entityName = exsitEntity ? tableConfig.JoinTable().Name : Core2.ResourceKeys.ahpr();
+            string entityName = exsitEntity ? tableConfig.JoinTable.Name : Core2.ResourceKeys.ahpr();
             string entityString = entityName + Core2.ResourceKeys.akkc();
             if (exsitEntity)
             {
-                AddTableNamespaces(namespaceList, bridge, tableConfig.JoinTable());
+                AddTableNamespaces(namespaceList, bridge, tableConfig.JoinTable);
             }
-            var table1 = tableConfig.Table();
-            var table2 = tableConfig.LookupList();
+            var table1 = tableConfig.Table;
+            var table2 = tableConfig.LookupList;
             // Both columns are found by SNO in table1's column list and are used below without a
             // null check, so both must resolve.
             var captionColumn = SysSetColumn.FindColumnBySNO(table1.ColumnList, table2.Caption);
@@ -90,29 +90,29 @@ namespace Core
                 sbResult.AppendLine(Core2.ResourceKeys.axll() + entityString + Core2.ResourceKeys.axlm() + entityString + Core2.ResourceKeys.axln());
             }
             // The id/sequence line is written only when the table definition has a name.
-            if (!String.IsNullOrEmpty(tableConfig.Name()))
+            if (!String.IsNullOrEmpty(tableConfig.Name))
             {
-                sbResult.AppendLine(Core2.ResourceKeys.axlo() + tableConfig.GetIdType() + Core2.ResourceKeys.axlp() + Utilities.CaseConverter.LowerFirstLetter(tableConfig.Name()) + Core2.ResourceKeys.axlq() + tableConfig.GetSeqType() + Core2.ResourceKeys.axlr());
+                sbResult.AppendLine(Core2.ResourceKeys.axlo() + tableConfig.GetIdType + Core2.ResourceKeys.axlp() + Utilities.CaseConverter.LowerFirstLetter(tableConfig.Name) + Core2.ResourceKeys.axlq() + tableConfig.GetSeqType + Core2.ResourceKeys.axlr());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axls() + Utilities.CaseConverter.LowerFirstLetter(table1.Name) + Core2.ResourceKeys.axlt());
-            sbResult.AppendLine(Core2.ResourceKeys.axlu() + tableConfig.Setting().Name + Core2.ResourceKeys.axlv() + tableConfig.Setting().Name + Core2.ResourceKeys.axlw());
+            sbResult.AppendLine(Core2.ResourceKeys.axlu() + tableConfig.Setting.Name + Core2.ResourceKeys.axlv() + tableConfig.Setting.Name + Core2.ResourceKeys.axlw());
             sbResult.AppendLine(Core2.ResourceKeys.axlx() + table1.PhysicalTableName + Core2.ResourceKeys.axly());
             sbResult.AppendLine(Core2.ResourceKeys.axlz() + captionColumn.PhysicalColumnName + Core2.ResourceKeys.ahyg() + captionColumn.GetSqlDot() + Core2.ResourceKeys.axma() + captionColumn.GetSqlDot() + Core2.ResourceKeys.apjl());
             sbResult.AppendLine(Core2.ResourceKeys.axmb());
-            sbResult.AppendLine(Core2.ResourceKeys.axmc() + tableConfig.GetIdType() + Core2.ResourceKeys.axmd() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axme() + tableConfig.GetSeqType() + Core2.ResourceKeys.axmf());
+            sbResult.AppendLine(Core2.ResourceKeys.axmc() + tableConfig.GetIdType + Core2.ResourceKeys.axmd() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axme() + tableConfig.GetSeqType + Core2.ResourceKeys.axmf());
             sbResult.AppendLine(Core2.ResourceKeys.axmg() + Utilities.CaseConverter.LowerFirstLetter(targetColumn.Name) + Core2.ResourceKeys.axmh());
             sbResult.AppendLine(Core2.ResourceKeys.axmi());
             sbResult.AppendLine(Core2.ResourceKeys.axmj());
             // The presence of a child table decides every pt variable below. Without it they are
             // all null and are read only inside exsitField branches.
-            bool exsitField = tableConfig.ChildTable() != null;
-            var pt1 = exsitField ? tableConfig.ChildTable() : null;
-            var pt1f1 = exsitField ? tableConfig.NameColumn() : null;
-            var pt1f2 = exsitField ? tableConfig.SortColumn() : null;
-            var pt1f3 = exsitField ? tableConfig.StatusColumn() : null;
-            var pt2 = exsitField ? tableConfig.ReferenceTable() : null;
-            var pt2f4 = exsitField ? tableConfig.CreatedColumn() : null;
-            var pt2f5 = exsitField ? tableConfig.UpdatedColumn() : null;
+            bool exsitField = tableConfig.ChildTable != null;
+            var pt1 = exsitField ? tableConfig.ChildTable : null;
+            var pt1f1 = exsitField ? tableConfig.NameColumn : null;
+            var pt1f2 = exsitField ? tableConfig.SortColumn : null;
+            var pt1f3 = exsitField ? tableConfig.StatusColumn : null;
+            var pt2 = exsitField ? tableConfig.ReferenceTable : null;
+            var pt2f4 = exsitField ? tableConfig.CreatedColumn : null;
+            var pt2f5 = exsitField ? tableConfig.UpdatedColumn : null;
             sbResult.AppendLine(Core2.ResourceKeys.axmk());
             if (exsitField)
             {
@@ -126,9 +126,9 @@ namespace Core
                 sbResult.AppendLine(Core2.ResourceKeys.axmp());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axmq());
-            sbResult.AppendLine(Core2.ResourceKeys.axmr() + tableConfig.GetIdType() + Core2.ResourceKeys.axms());
+            sbResult.AppendLine(Core2.ResourceKeys.axmr() + tableConfig.GetIdType + Core2.ResourceKeys.axms());
             // A Guid key picks axmt. Any other key type picks axmu.
-            if (tableConfig.KeyType() == PrimaryKeyType.Guid)
+            if (tableConfig.KeyType == PrimaryKeyType.Guid)
             {
                 sbResult.AppendLine(Core2.ResourceKeys.axmt());
             }
@@ -160,10 +160,10 @@ namespace Core
             sbResult.AppendLine(Core2.ResourceKeys.axne());
             // A parent table switches in a query built from the label column, the detail table and
             // the key column. The key column is cast the same way as above.
-            if (tableConfig.ParentTable() != null)
+            if (tableConfig.ParentTable != null)
             {
-                sbResult.AppendLine(Core2.ResourceKeys.axnf() + tableConfig.LabelColumn().PhysicalColumnName + Core2.ResourceKeys.ahyg() + tableConfig.LabelColumn().GetSqlDot() + Core2.ResourceKeys.axng() + tableConfig.LabelColumn().GetSqlDot() +
-            Core2.ResourceKeys.axnh() + tableConfig.DetailTable().PhysicalTableName + Core2.ResourceKeys.axni() + ((ColumnFieldModel)tableConfig.KeyColumn()).CamelCaseName + Core2.ResourceKeys.axnj());
+                sbResult.AppendLine(Core2.ResourceKeys.axnf() + tableConfig.LabelColumn.PhysicalColumnName + Core2.ResourceKeys.ahyg() + tableConfig.LabelColumn.GetSqlDot() + Core2.ResourceKeys.axng() + tableConfig.LabelColumn.GetSqlDot() +
+            Core2.ResourceKeys.axnh() + tableConfig.DetailTable.PhysicalTableName + Core2.ResourceKeys.axni() + ((ColumnFieldModel)tableConfig.KeyColumn).CamelCaseName + Core2.ResourceKeys.axnj());
             }
             else
             {
@@ -181,9 +181,9 @@ namespace Core
             }
             sbResult.AppendLine(Core2.ResourceKeys.axno());
             sbResult.AppendLine(Core2.ResourceKeys.axnp());
-            sbResult.AppendLine(Core2.ResourceKeys.axnq() + tableConfig.GetSeqType() + Core2.ResourceKeys.axnr() + table1.PhysicalTableName + Core2.ResourceKeys.axns() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axnt());
+            sbResult.AppendLine(Core2.ResourceKeys.axnq() + tableConfig.GetSeqType + Core2.ResourceKeys.axnr() + table1.PhysicalTableName + Core2.ResourceKeys.axns() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axnt());
             sbResult.AppendLine(Core2.ResourceKeys.axnu());
-            sbResult.AppendLine(Core2.ResourceKeys.axnv() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axnw() + tableConfig.GetIdType() + Core2.ResourceKeys.axnx() + tableConfig.GetSeqType() + Core2.ResourceKeys.axny() + tableConfig.GetSeqType() + Core2.ResourceKeys.axnz());
+            sbResult.AppendLine(Core2.ResourceKeys.axnv() + Utilities.CaseConverter.LowerFirstLetter(captionColumn.Name) + Core2.ResourceKeys.axnw() + tableConfig.GetIdType + Core2.ResourceKeys.axnx() + tableConfig.GetSeqType + Core2.ResourceKeys.axny() + tableConfig.GetSeqType + Core2.ResourceKeys.axnz());
             sbResult.AppendLine(Core2.ResourceKeys.axoa());
             sbResult.AppendLine(Core2.ResourceKeys.axob());
             sbResult.AppendLine(Core2.ResourceKeys.axoc());
@@ -193,7 +193,7 @@ namespace Core
             if (exsitEntity)
             {
                 sbResult.AppendLine(Core2.ResourceKeys.axog());
-                sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType() + Core2.ResourceKeys.axoi());
+                sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType + Core2.ResourceKeys.axoi());
                 sbResult.AppendLine(Core2.ResourceKeys.axoj());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axok());
@@ -203,23 +203,23 @@ namespace Core
                 sbResult.AppendLine(Core2.ResourceKeys.axom());
                 // Inside the entity block the key line differs by key type. Non-Guid keys also
                 // carry the sequence type.
-                if (tableConfig.KeyType() == PrimaryKeyType.Guid)
+                if (tableConfig.KeyType == PrimaryKeyType.Guid)
                 {
-                    sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType() + Core2.ResourceKeys.axon());
+                    sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType + Core2.ResourceKeys.axon());
                 }
                 else
                 {
-                    sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType() + Core2.ResourceKeys.axoo() + tableConfig.GetSeqType() + Core2.ResourceKeys.axop());
+                    sbResult.AppendLine(Core2.ResourceKeys.axoh() + tableConfig.GetIdType + Core2.ResourceKeys.axoo() + tableConfig.GetSeqType + Core2.ResourceKeys.axop());
                 }
                 sbResult.AppendLine(Core2.ResourceKeys.axoj());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axok());
-            sbResult.AppendLine(Core2.ResourceKeys.axoq() + tableConfig.GetIdType() + Core2.ResourceKeys.axor());
+            sbResult.AppendLine(Core2.ResourceKeys.axoq() + tableConfig.GetIdType + Core2.ResourceKeys.axor());
             if (exsitEntity)
             {
                 // The field reference uses the foreign key column and the alfm prefix. The suffix
                 // is empty-valued when the table definition has no name.
-                sbResult.AppendLine(Core2.ResourceKeys.axos() + entityName + Core2.ResourceKeys.axot() + entityName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(tableConfig, Core2.ResourceKeys.alfm(), tableConfig.ForeignKeyColumn().Name) + Core2.ResourceKeys.axov() + tableConfig.TitleColumn().Name + Core2.ResourceKeys.axow() + GetTableSuffix(tableConfig, Core2.ResourceKeys.alfm()) + Core2.ResourceKeys.axox() + entityString + Core2.ResourceKeys.axoy());
+                sbResult.AppendLine(Core2.ResourceKeys.axos() + entityName + Core2.ResourceKeys.axot() + entityName + Core2.ResourceKeys.axou() + WorkflowSqlGenerator.BuildFieldReference(tableConfig, Core2.ResourceKeys.alfm(), tableConfig.ForeignKeyColumn.Name) + Core2.ResourceKeys.axov() + tableConfig.TitleColumn.Name + Core2.ResourceKeys.axow() + GetTableSuffix(tableConfig, Core2.ResourceKeys.alfm()) + Core2.ResourceKeys.axox() + entityString + Core2.ResourceKeys.axoy());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axoz());
             sbResult.AppendLine(Core2.ResourceKeys.aizp());
@@ -233,9 +233,9 @@ namespace Core
         /// </summary>
         internal static string GetTableSuffix(TableDefinition config, string prefix)
         {
-            if (!string.IsNullOrEmpty(config.Name()))
+            if (!string.IsNullOrEmpty(config.Name))
             {
-                return prefix + Core2.ResourceKeys.aige() + config.Name() + Core2.ResourceKeys.axpb();
+                return prefix + Core2.ResourceKeys.aige() + config.Name + Core2.ResourceKeys.axpb();
             }
             return Core2.ResourceKeys.ahpr();
         }

@@ -237,8 +237,8 @@ internal class SysSetupBuilder
     /// </summary>
     internal int NextSequence()
     {
-        GetInitConfig().GetSysGlobal().caoz++;
-        return GetInitConfig().GetSysGlobal().caoz;
+        GetInitConfig().GetSysGlobal().SchemaVersion++;
+        return GetInitConfig().GetSysGlobal().SchemaVersion;
     }
     /// <summary>
     /// 更新model属性
@@ -339,9 +339,9 @@ internal class SysSetupBuilder
     /// </summary>
     internal virtual void AddFormKeyColumn(GenerateModel model, SysSetTable table, InsertSqlBuilder sqlBuilder, SysSetForm form, StringBuilder log)
     {
-        if (!model.IsActive() && !String.IsNullOrEmpty(model.Name()))
+        if (!model.IsActive && !String.IsNullOrEmpty(model.Name))
         {
-            CreateKeyColumn(table, sqlBuilder, model.Name(), ResourceKeys.axkb(), true, true);
+            CreateKeyColumn(table, sqlBuilder, model.Name, ResourceKeys.axkb(), true, true);
         }
     }
     /// <summary>
@@ -350,9 +350,9 @@ internal class SysSetupBuilder
     /// </summary>
     internal virtual void AddReportKeyColumn(GenerateModel model, SysSetTable table, InsertSqlBuilder sqlBuilder, SysReportMain report, List<string> listFields, string tableAlias, int rowNo, StringBuilder log)
     {
-        if (!model.IsActive())
+        if (!model.IsActive)
         {
-            SysSetColumn column = CreateKeyColumn(table, sqlBuilder, model.Name(), ResourceKeys.axkb(), true, true);
+            SysSetColumn column = CreateKeyColumn(table, sqlBuilder, model.Name, ResourceKeys.axkb(), true, true);
             listFields.Add(tableAlias + ResourceKeys.aige() + column.PhysicalColumnName);
             CreateReportField(model, table, column, report, rowNo, false, false, log);
         }
@@ -626,13 +626,13 @@ internal class SysSetupBuilder
         report.Version5 = 200;
         report.Timeout = 1;
 
-        report.AppNO = model.PageTitle();
-        report.Category = model.Category().SerialNo;
-        report.ConnectionString = model.Master().SerialNo;
+        report.AppNO = model.PageTitle;
+        report.Category = model.Category.SerialNo;
+        report.ConnectionString = model.Master.SerialNo;
 
         report.PathSpaceType = PathSpaceTypeEnum.Default;
 
-        if (model.GenerateType() == GenerateTypeEnum.MutiPage)
+        if (model.GenerateType == GenerateTypeEnum.MutiPage)
         {
             report.GenerateType = GenerateTypeEnum.MutiPage;
             report.ViewCodeType = ViewCodeTypeEnum.VueServer;
@@ -680,11 +680,11 @@ internal class SysSetupBuilder
     /// </summary>
     internal static SysSetForm ApplyFormGenerateType(GenerateModel model, SysSetForm form)
     {
-        form.AppNO = model.PageTitle();
-        form.Category = model.Category().SerialNo;
-        form.ListName = model.Master().SerialNo;
+        form.AppNO = model.PageTitle;
+        form.Category = model.Category.SerialNo;
+        form.ListName = model.Master.SerialNo;
 
-        if (model.GenerateType() == GenerateTypeEnum.MutiPage)
+        if (model.GenerateType == GenerateTypeEnum.MutiPage)
         {
             form.GenerateType = GenerateTypeEnum.MutiPage;
             form.ViewCodeType = ViewCodeTypeEnum.VueServer;
@@ -707,7 +707,7 @@ internal class SysSetupBuilder
     {
         if (GetInitConfig().IsAppPackage && model != null)
         {
-            fun.SetSummary(isCustomer ? model.AppPackage().SerialNo : model.BasePackage().SerialNo);
+            fun.SetSummary(isCustomer ? model.AppPackage.SerialNo : model.BasePackage.SerialNo);
         }
     }
     /// <summary>
@@ -717,7 +717,7 @@ internal class SysSetupBuilder
     {
         if (GetInitConfig().IsAppPackage && model != null)
         {
-            item.PackageNo = isCustomer ? model.AppPackage().SerialNo : model.BasePackage().SerialNo;
+            item.PackageNo = isCustomer ? model.AppPackage.SerialNo : model.BasePackage.SerialNo;
         }
     }
     internal virtual SysAppPackage CreateAppPackage(GenerateModel model, string name, string alias, StringBuilder log)
@@ -767,8 +767,8 @@ internal class SysSetupBuilder
         table.DbSNO = DefaultDbSno;
         table.IsSystem = false;
 
-        table.SourceCode = GetInitConfig().FindPrimaryStep().PageTitle();
-        table.SourceName = GetInitConfig().FindPrimaryStep().ParentCategory().SerialNo;
+        table.SourceCode = GetInitConfig().FindPrimaryStep().PageTitle;
+        table.SourceName = GetInitConfig().FindPrimaryStep().ParentCategory.SerialNo;
         table.IsSystem = false;
         table.Remark = ResourceKeys.ahpr();
         table.EntityType = EntityTableType.Table;
@@ -1297,8 +1297,8 @@ internal class SysSetupBuilder
         InitPackageFields(controller);
         controller.Name = name;
         controller.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SFC, new string[] { name });
-        controller.AppNO = model.PageTitle();
-        controller.Category = model.ParentCategory().SerialNo;
+        controller.AppNO = model.PageTitle;
+        controller.Category = model.ParentCategory.SerialNo;
         controller.IsSystem = false;
         controller.Remark = ResourceKeys.ahpr();
         return controller;
@@ -1335,7 +1335,7 @@ internal class SysSetupBuilder
     {
         SysSetSubForm subForm = new SysSetSubForm();
         InitBasicFields(subForm);
-        subForm.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SSF, new string[] { parentForm.Name, TrimPrefix(model.TitleCaseAlias(), childForm.Name) });
+        subForm.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SSF, new string[] { parentForm.Name, TrimPrefix(model.TitleCaseAlias, childForm.Name) });
         subForm.SubFormCode = parentForm.SerialNo;
         subForm.SubFormSNO = childForm.SerialNo;
         subForm.IsRequired = true;
@@ -1356,7 +1356,7 @@ internal class SysSetupBuilder
 
         SysSetFormRelation relation = new SysSetFormRelation();
         InitBasicFields(relation);
-        relation.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SR, new string[] { parentForm.Name, TrimPrefix(model.TitleCaseAlias(), childForm.Name), joinColumn.Name });
+        relation.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SR, new string[] { parentForm.Name, TrimPrefix(model.TitleCaseAlias, childForm.Name), joinColumn.Name });
         relation.FormSno = parentForm.SerialNo;
         // Stored pairing: MainColumnSno gets the sub-form serial, SubColumnSno gets mainColumn's
         // serial, and ExtraKey gets the child form's serial.

@@ -42,7 +42,7 @@ namespace Core
         {
             get
             {
-                return Target.TransType == QuanoTec.Sys.Core.TransType.Web;
+                return Target.TransType() == QuanoTec.Sys.Core.TransType.Web;
             }
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace Core
         /// </summary>
         internal virtual void WriteElement(UiTransWriter _writer, Dictionary<string, object> vars)
         {
-            if (this.Target.TransType == QuanoTec.Sys.Core.TransType.WinForm || this.Target.TransType == QuanoTec.Sys.Core.TransType.WebJsClass)
+            if (this.Target.TransType() == QuanoTec.Sys.Core.TransType.WinForm || this.Target.TransType() == QuanoTec.Sys.Core.TransType.WebJsClass)
             {
                 AssignKindName(_writer, vars);
                 AssignVariableName(_writer, vars);
@@ -301,8 +301,8 @@ namespace Core
                 html.WriteElement(_writer, vars);
                 if (this.Target != null)
                 {
-                    if (this.Target.TransType == QuanoTec.Sys.Core.TransType.WinForm
-                        || this.Target.TransType == QuanoTec.Sys.Core.TransType.WebJsClass)
+                    if (this.Target.TransType() == QuanoTec.Sys.Core.TransType.WinForm
+                        || this.Target.TransType() == QuanoTec.Sys.Core.TransType.WebJsClass)
                     {
                         string parentName = _writer.GetVariable(VariableName);
                         _writer.WriteLine();
@@ -371,7 +371,7 @@ namespace App.Localization
         internal override void WriteOpenTag(UiTransWriter _writer)
         {
             // Mini-app targets get ausv as the opening text. All other targets get ajxi.
-            if (this.Target.TransType == QuanoTec.Sys.Core.TransType.WeiXinApp)
+            if (this.Target.TransType() == QuanoTec.Sys.Core.TransType.WeiXinApp)
             {
                 _writer.WriteText(ResourceKeys.ausv());
                 return;
@@ -462,7 +462,7 @@ namespace App.Localization
             if (htmlFlag == ResourceKeys.ajtx())
             {
                 var formModelField = Node.GetAttributeValue(ResourceKeys.akhd(), ResourceKeys.ahpr());
-                var wirteFieldName = NameHelpers.ComposeBinding(this.Target.CurrentForm.Name, formModelField);
+                var wirteFieldName = NameHelpers.ComposeBinding(this.Target.CurrentForm().Name, formModelField);
                 this.SetAttribute(Node, ResourceKeys.aizf(), ResourceKeys.aqcf() + wirteFieldName + ResourceKeys.aqcg());
                 this.SetAttribute(Node, ResourceKeys.bjig(), wirteFieldName + ResourceKeys.awzr());
             }

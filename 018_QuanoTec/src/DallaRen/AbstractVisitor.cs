@@ -121,7 +121,7 @@ namespace DallaRen
                 {
                     foreach (Binding.ScopedStatement scoped in declaration.StructPart.Body.Members)
                     {
-                        scoped.GetContext().GetMember().GetFunction().Statement.Accept(this);
+                        scoped.GetContext().Method.GetFunction().Statement.Accept(this);
                     }
                 }
             }

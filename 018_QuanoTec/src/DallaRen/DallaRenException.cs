@@ -36,8 +36,8 @@ namespace DallaRen
             // 1, so 0 means no position.
             if(statement != null && statement.SourceDescriptor != null)
             {
-                Line = statement.SourceDescriptor.Token.Line;
-                Col = statement.SourceDescriptor.Token.CharPositionInLine;
+                Line = statement.SourceDescriptor.Start.Line;
+                Col = statement.SourceDescriptor.Start.Column;
             }
         }
 

@@ -24,7 +24,7 @@ namespace DallaRen
     /// target-language text through a stack of writers. Language-specific output is changed through
     /// the virtual Write and Visit members.
     /// </summary>
-    public class OutBaseVisitor : CommonVisitor, IOutputVisitor, IStatementVisitor, IDallaRenVisitor
+    public class OutBaseVisitor : CommonVisitor, IOutputVisitor, IStatementVisitor, IZmScriptVisitor
     {
         #region Fields
 
@@ -38,6 +38,16 @@ namespace DallaRen
         /// Set to stop execution; cleared at the next function, class or program boundary.
         /// </summary>
         protected bool exit;
+        /// <summary>
+        /// Pending break and continue: set by the statements, cleared by the loop or label that
+        /// handles them.
+        /// </summary>
+        private BreakStatement breakStatement;
+        private ContinueStatement continueStatement;
+        /// <summary>
+        /// Functions declared while visiting a class, written after its members.
+        /// </summary>
+        private List<FunctionDeclarationStatement> visitAddFunctionDeclarationList;
         /// <summary>
         /// Last identifier or property name visited. It prefixes not-defined errors and decides
         /// whether an unresolved call throws.
@@ -1495,7 +1505,7 @@ namespace DallaRen
         /// </summary>
         public void Visit(CompilationUnit statement)
         {
-            foreach (var item in statement.Classes)
+            foreach (var item in statement.TypeDeclarations)
             {
                 if (item.StructPart != null)
                 {
@@ -1511,15 +1521,15 @@ namespace DallaRen
                     if (isHaveSnippetCode)
                     {
                         constructor = CodeSnippetContext;
-                        CodeSnippetContext.SetImports(statement.ImportDeclarations);
+                        CodeSnippetContext.SetImports(statement.Imports);
                     }
                     else
                     {
                         constructor = new ClassConstructor(Global);
                     }
-                    constructor.SetDeclaration(item.StructPart);
-                    constructor.SetSourceUnit(statement);
-                    constructor.SetVisitor(this);
+                    constructor.Declaration = item.StructPart;
+                    constructor.SourceUnit = statement;
+                    constructor.Visitor = this;
                     constructor.SetScope(nowScope);
                     constructor.IsFlagged = CodeSnippet;
                     if (isHaveSnippetCode == false)
@@ -1559,7 +1569,7 @@ namespace DallaRen
         /// </summary>
         public void RunCode(Expressions.CompilationUnit statement)
         {
-            foreach (var item in statement.Classes)
+            foreach (var item in statement.TypeDeclarations)
             {
                 if (item.StructPart != null)
                 {
@@ -1691,11 +1701,11 @@ namespace DallaRen
             statement, TypeDeclaration typedecl, string Name)
         {
             WriteLeadingBlankLine();
-            Modifiers modifiers = typedecl.Modifiers;
+            Modifiers modifiers = typedecl.Modifiers();
             WriteClassOrMembersCommentAnnotation(OutPutWriter, typedecl.Code, modifiers != null ? modifiers.Annotations : new List<Annotation>(), true);
             WriteDefaultUsingData();
-            BuildUsingDataForImplementing(statement.ExtraImports);
-            WriteImportDeclarations(statement.ImportDeclarations);
+            BuildUsingDataForImplementing(statement.Includes);
+            WriteImportDeclarations(statement.Imports);
             NormalClassProcess(statement, typedecl, Name);
             WriteTrailingBlankLine();
         }
@@ -3034,22 +3044,22 @@ namespace DallaRen
         {
             this.VisitAnnotations(modifiers.Annotations, curStatement, curClass, true);
             // flags == (flags | X) holds exactly when every bit of X is already set in flags.
-            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | Modifiers.Static))
+            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | ModifyFlags.Static))
             {
                 CurWriter.WriteRaw2(ResourceKeys.StaticKeyword());
                 CurWriter.WriteWhiteSpace();
             }
-            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | Modifiers.Public))
+            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | ModifyFlags.Public))
             {
                 CurWriter.WriteRaw2(ResourceKeys.PublicKeyword());
                 CurWriter.WriteWhiteSpace();
             }
-            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | Modifiers.Protected))
+            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | ModifyFlags.Protected))
             {
                 CurWriter.WriteRaw2(ResourceKeys.ProtectedKeyword());
                 CurWriter.WriteWhiteSpace();
             }
-            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | Modifiers.Sealed))
+            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | ModifyFlags.Sealed))
             {
                 CurWriter.WriteRaw2(ResourceKeys.SealedKeyword());
                 CurWriter.WriteWhiteSpace();
@@ -3060,13 +3070,13 @@ namespace DallaRen
         public virtual void VisitModifyFlags(Modifiers modifiers)
         {
             if (modifiers.ModifierFlags ==
-                (modifiers.ModifierFlags | Modifiers.Virtual))
+                (modifiers.ModifierFlags | ModifyFlags.Virtual))
             {
                 CurWriter.WriteRaw2(ResourceKeys.VirtualKeyword());
                 CurWriter.WriteWhiteSpace();
             }
             if (modifiers.ModifierFlags ==
-                (modifiers.ModifierFlags | Modifiers.Override))
+                (modifiers.ModifierFlags | ModifyFlags.Override))
             {
                 CurWriter.WriteRaw2(ResourceKeys.OverrideKeyword());
                 CurWriter.WriteWhiteSpace();
@@ -3715,25 +3725,25 @@ namespace DallaRen
                 CurWriter.WriteString(ResourceKeys.CatchKeyword());
                 CurWriter.WriteExtendsStart();
 
-                JsConstructor JSC = (GetTypeInstance(statement.Finally.GetExceptionType().TypeName) as JsConstructor);
+                JsConstructor JSC = (GetTypeInstance(statement.Finally.Type.TypeName) as JsConstructor);
                 if (JSC != null)
                 {
                     JSC.EmitName(this);
                 }
                 else
                 {
-                    CurWriter.WriteString(statement.Finally.GetExceptionType().TypeName);
+                    CurWriter.WriteString(statement.Finally.Type.TypeName);
                 }
                 CurWriter.WriteWhiteSpace();
-                WriterVariableName(statement.Finally.GetVariableName());
+                WriterVariableName(statement.Finally.Name);
                 // The catch variable is registered in scope as an error constructor of the named
                 // exception type, so the handler body can resolve it.
-                var ErrorTemp = new JsErrorConstructor(Global, statement.Finally.GetExceptionType().TypeName);
+                var ErrorTemp = new JsErrorConstructor(Global, statement.Finally.Type.TypeName);
                 ErrorTemp.Initialize(Global);
-                CurrentScope.AddProperty(statement.Finally.GetVariableName(), ErrorTemp);
+                CurrentScope.AddProperty(statement.Finally.Name, ErrorTemp);
                 CurWriter.WriteExtendsEnd();
                 CurWriter.WriteLine();
-                statement.Finally.GetBody().Accept(this);
+                statement.Finally.Initializer.Accept(this);
                 CurWriter.WriteLine();
             }
 
@@ -3741,7 +3751,7 @@ namespace DallaRen
             {
                 CurWriter.WriteString(ResourceKeys.FinallyKeyword());
                 CurWriter.WriteLine();
-                statement.Catch.GetBlock().Accept(this);
+                statement.Catch.Inner.Accept(this);
                 CurWriter.WriteLine();
             }
         }
@@ -3864,7 +3874,7 @@ namespace DallaRen
         /// </summary>
         public void Visit(ValueExpression expression)
         {
-            switch (expression.Code3)
+            switch (expression.Code)
             {
                 case TypeCode.Single:
                     Result = Global.FloatClass.CreateInstance(Convert.ToSingle(expression.Value));
@@ -3906,7 +3916,7 @@ namespace DallaRen
         /// </summary>
         public virtual void WriteValueExpression(ValueExpression expression)
         {
-            switch (expression.Code3)
+            switch (expression.Code)
             {
                 case TypeCode.Single:
                     if (expression.Value != null)

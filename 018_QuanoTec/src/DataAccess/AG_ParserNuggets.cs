@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-using QuanoTec.ZmTemplate.Parser.Node;
 using Storage;
 using Services;
 using ActionRoutes;
 using DataAccess;
 using Bindings;
 
+using a = Core2;
 namespace DataAccess
 {
     // IfTag : ZmIfTag
@@ -51,14 +51,14 @@ namespace DataAccess
         {
             e.WriteLine();
             string i = IsBlockForm ? a.ResourceKeys.ahvk() : kql ? a.ResourceKeys.ahvx() : a.ResourceKeys.bejs();
-            e.__nabfbd10daf8965c8860b3582(i);
+            e.WriteText(i);
             // While knq is true, nested assignment, pipeline and variable nodes skip their own
             // opening and closing output. It is cleared before the end tag so the children emitted
             // afterwards write theirs.
             c.knq = true;
             if (IsBlockForm)
             {
-                e.__nabfbd10daf8965c8860b3582();
+                e.WriteOptionalBreak();
                 e.WriteValue();
             }
             else
@@ -69,7 +69,7 @@ namespace DataAccess
                 }
                 else
                 {
-                    e.__nabfbd10daf8965c8860b3582();
+                    e.WriteOptionalBreak();
                     e.WriteStartTag();
                 }
                 e.WriteText();
@@ -188,7 +188,7 @@ namespace DataAccess
             e.WriteBreak();
             c.knq = true;
 
-            e.__nabfbd10daf8965c8860b3582(c);
+            e.WriteDefaultPrefix(c);
 
             e.WriteRaw(Variable);
             Body.Emit(c, e);
@@ -516,19 +516,19 @@ namespace Bindings
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             // When the writer reports it has handled the call, nothing else is written.
-            if (e.__nabfbd10daf8965c8860b3582(c, this)) return;
+            if (e.RenderTag(c, this)) return;
 
             this.EmitCall(c, e, this.FunctionName, this.krv());
         }
 
         internal virtual void EmitCall(WriterContext c, ITemplateWriter e, string method, Collection<Tag> args)
         {
-            bool bIsMemberMethod = base.krv(c, e);
+            bool bIsMemberMethod = base.EmitPrefix(c, e);
             e.WriteString(method);
-            e.__n537257adfe56263f50e0da3d();
+            e.WriteBegin();
             this.EmitArguments(c, e, args);
             e.WriteEnd();
-            base.__nabfbd10daf8965c8860b3582(c, e, bIsMemberMethod);
+            base.EmitSuffix(c, e, bIsMemberMethod);
         }
 
         internal virtual void EmitArguments(WriterContext c, ITemplateWriter e, Collection<Tag> args)
@@ -678,7 +678,7 @@ namespace Bindings
             if (this.krv().Count > 1)
                 startSeperator = this.krv()[1];
 
-            e.__nabfbd10daf8965c8860b3582(c, name, startSeperator, args);
+            e.WriteTagCall(c, name, startSeperator, args);
             // The partial name is recorded only after the writer call.
             c.knr.Add(name);
         }
@@ -782,15 +782,15 @@ namespace Bindings
                     {
                         ((VariableNode)element).ksq = true;
                     }
-                    e.__nabfbd10daf8965c8860b3582(this, element);
+                    e.WriteTypeDeclaration(this, element);
                     element.Emit(c, e);
-                    e.__n52971bcba71a75792dbd36ac(this, element);
+                    e.WriteTypeEnd(this, element);
                 }
             }
             if (!include)
             {
                 c.knq = false;
-                e.__nabfbd10daf8965c8860b3582(hasMarker);
+                e.WriteBoolCondition(hasMarker);
             }
         }
     }
@@ -835,7 +835,7 @@ namespace Bindings
 
             if (!c.knq)
             {
-                e.__nabfbd10daf8965c8860b3582(hasMarker);
+                e.WriteBoolCondition(hasMarker);
             }
         }
     }
@@ -864,7 +864,7 @@ namespace Services
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             if (this.kso() != null)
-                e.__nabfbd10daf8965c8860b3582(c, this.kso().ToString());
+                e.WriteSection(c, this.kso().ToString());
         }
     }
 }

@@ -112,11 +112,11 @@ namespace DataAccess
         }
         internal EntityResolver GetSessionListStore()
         {
-            return GetSessionState().Definition();
+            return GetSessionState().Definition;
         }
         internal CodeTableLookup GetSessionHashStore()
         {
-            return GetSessionState().Settings();
+            return GetSessionState().Settings;
         }
         public ZmHashList GetHashList()
         {

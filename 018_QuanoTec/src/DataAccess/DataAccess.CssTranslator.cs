@@ -61,10 +61,10 @@ namespace DataAccess
             set { linePrefix = value; }
         }
 
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
-            Writer.WriteString(ResourceKeys.bota());
+            Writer().WriteString(ResourceKeys.bota());
         }
         Dictionary<string, StyleMerger> styleRules = null;
         internal Dictionary<string, StyleMerger> StyleRules
@@ -119,7 +119,7 @@ namespace DataAccess
 
             // Device preprocessing runs before marker extraction, so the extracted before and
             // after blocks have already been preprocessed.
-            e = PreCompiler.PreprocessForDevice(e, ScriptLanguage);
+            e = PreCompiler.PreprocessForDevice(e, ScriptLanguage());
 
             StringBuilder styleBefore = new StringBuilder();
             StringBuilder styleAfter = new StringBuilder();
@@ -173,13 +173,13 @@ namespace DataAccess
                     }
                 }
                 //UI界面生成排除以DefaultStyle开头的
-                bool showAllStyle = IsWebTarget || ScriptLanguage == DallaRen.LanguageType.WinVueCss;
+                bool showAllStyle = IsWebTarget || ScriptLanguage() == DallaRen.LanguageType.WinVueCss;
 
 
                 // React targets regroup the flat selector map by class type. Default styles come
                 // first, followed by one object per device group, and the device groups are
                 // written only for web targets.
-                if (ScriptLanguage == LanguageType.ReactNativeCss || ScriptLanguage == LanguageType.WebReactCss)
+                if (ScriptLanguage() == LanguageType.ReactNativeCss || ScriptLanguage() == LanguageType.WebReactCss)
                 {
                     // 一个属性项置空
                     StyleRules = new Dictionary<string, StyleMerger>();
@@ -336,7 +336,7 @@ namespace DataAccess
                 c.WriteLine();
                 StringBuilder resultSb = e;
                 // 这里如果不开始时处理过，这里在处理
-                if (ScriptLanguage == DallaRen.LanguageType.UniAppCss && e.ToString().Contains(ResourceKeys.botc()))
+                if (ScriptLanguage() == DallaRen.LanguageType.UniAppCss && e.ToString().Contains(ResourceKeys.botc()))
                 {
                     resultSb = ReplaceSpecialTokens(resultSb);
                 }
@@ -428,7 +428,7 @@ namespace DataAccess
             // extension is appended.
             WriteImportName(c, e.Trim().Trim(new char[] { '\'', '\"' }));
             c.WriteString(ResourceKeys.aige());
-            c.WriteString(Writer.GetLanguageFileExtension());
+            c.WriteString(Writer().GetLanguageFileExtension());
             c.WriteString(ResourceKeys.aiyr());
             c.WriteString(ResourceKeys.aiyq());
         }
@@ -547,7 +547,7 @@ namespace DataAccess
             //混合
             MergeIntoStyles(list2, mainItems, l);
             //vue3试支持/deep样式穿透，导致vue特殊处理的代码出现&销坏现象，这里尽量采取解决措施
-            if (ScriptLanguage == DallaRen.LanguageType.WebVueCss || ScriptLanguage == DallaRen.LanguageType.WinVueCss)
+            if (ScriptLanguage() == DallaRen.LanguageType.WebVueCss || ScriptLanguage() == DallaRen.LanguageType.WinVueCss)
             {
                 // The mobile map is merged only inside this check. Both maps are filled together
                 // from the same split-unit flag, so a non-empty PC map implies the mobile values
@@ -585,7 +585,7 @@ namespace DataAccess
             SetJoinedValue(l, c, result[0]);
             if (isHasMediaAnd)
             {
-                if (IsWebTarget || ScriptLanguage == DallaRen.LanguageType.WinVueCss)
+                if (IsWebTarget || ScriptLanguage() == DallaRen.LanguageType.WinVueCss)
                 {
                     SetJoinedValue(n, c, result[1]);
                     SetJoinedValue(o, c, result[2]);
@@ -667,19 +667,19 @@ namespace DataAccess
                             string nextTxt = ConvertValue(tempCT).ToString();
                             if (nextTxt == ResourceKeys.ahra())
                             {
-                                if (ScriptLanguage == LanguageType.WebVueCss || ScriptLanguage == LanguageType.MobiVueCss || ScriptLanguage == LanguageType.WinVueCss)
+                                if (ScriptLanguage() == LanguageType.WebVueCss || ScriptLanguage() == LanguageType.MobiVueCss || ScriptLanguage() == LanguageType.WinVueCss)
                                 {
                                     defaultPx = defaultPx + ScaleValue(obj, 1) + ResourceKeys.botm();
                                 }
                                 else
                                 {
                                     //WeiXin
-                                    if (ScriptLanguage == DallaRen.LanguageType.WeiXinCss)
+                                    if (ScriptLanguage() == DallaRen.LanguageType.WeiXinCss)
                                     {
                                         defaultPx += obj;
                                         defaultPx += ResourceKeys.auhh();
                                     }
-                                    else if (ScriptLanguage == DallaRen.LanguageType.UniAppCss)
+                                    else if (ScriptLanguage() == DallaRen.LanguageType.UniAppCss)
                                     {
                                         defaultPx += obj;
                                         defaultPx += ResourceKeys.botn();
@@ -697,7 +697,7 @@ namespace DataAccess
                             }
                             else if (nextTxt == ResourceKeys.ahrb())
                             {
-                                if (ScriptLanguage == DallaRen.LanguageType.WebVueCss || ScriptLanguage == DallaRen.LanguageType.WinVueCss)
+                                if (ScriptLanguage() == DallaRen.LanguageType.WebVueCss || ScriptLanguage() == DallaRen.LanguageType.WinVueCss)
                                 {//vue
                                     hasIsMediaAnd = true;
                                     e = true;
@@ -716,12 +716,12 @@ namespace DataAccess
                                 else
                                 {
                                     //WeiXin
-                                    if (ScriptLanguage == DallaRen.LanguageType.WeiXinCss)
+                                    if (ScriptLanguage() == DallaRen.LanguageType.WeiXinCss)
                                     {
                                         defaultPx += obj;
                                         defaultPx += ResourceKeys.auhh();
                                     }
-                                    else if (ScriptLanguage == DallaRen.LanguageType.UniAppCss)
+                                    else if (ScriptLanguage() == DallaRen.LanguageType.UniAppCss)
                                     {
                                         defaultPx += obj;
                                         defaultPx += ResourceKeys.botn();
@@ -741,7 +741,7 @@ namespace DataAccess
                             else if (nextTxt == ResourceKeys.ahqn())
                             {
                                 // weex
-                                if (ScriptLanguage == LanguageType.WeexCss)
+                                if (ScriptLanguage() == LanguageType.WeexCss)
                                 {
                                     defaultPx += obj;
                                     defaultPx += ResourceKeys.aleo();
@@ -906,7 +906,7 @@ namespace DataAccess
 
             {
 
-                switch (ScriptLanguage)
+                switch (ScriptLanguage())
                 {
                     case LanguageType.WebVueCss:
                     case LanguageType.WebReactCss:
@@ -1033,10 +1033,10 @@ namespace DataAccess
             // The non-empty name parts are joined with akgy, wrapped between aige and aiym.
             string id = ResourceKeys.aige() + ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), new string[]
             {
-               RootNamespaceName,
-                CategoryName,
+               RootNamespaceName(),
+                CategoryName(),
                 GetPageTypeName(),
-                FileBaseName
+                FileBaseName()
             }) + ResourceKeys.aiym();
             return id;
         }
@@ -1050,7 +1050,7 @@ namespace DataAccess
             List<string> ls = new List<string>();
             foreach (ScriptBuilder builder in c)
             {
-                LanguageType lanType = ScriptLanguage;
+                LanguageType lanType = ScriptLanguage();
                 switch (lanType)
                 {
                     case LanguageType.WebVueCss:
@@ -1119,7 +1119,7 @@ namespace DataAccess
             }
             if (ls.Count > 0)
             {
-                if (MergeRules && ScriptLanguage != LanguageType.WeexCss && ScriptLanguage != LanguageType.ReactNativeCss && ScriptLanguage != LanguageType.WebReactCss)
+                if (MergeRules && ScriptLanguage() != LanguageType.WeexCss && ScriptLanguage() != LanguageType.ReactNativeCss && ScriptLanguage() != LanguageType.WebReactCss)
                 { // vue3环境里，返回给scc.style("propName")时，产生独立的多层嵌套情况，取不到属性值，因此需要取消合并
                     // When merging is on, all selectors of a comma-style group become one key, so
                     // they share a single property dictionary.
@@ -1211,7 +1211,7 @@ namespace DataAccess
             SetTripleValues(c, dtMain, l);
             // media and(max-width:300px) 解析
             // UI生成排除以DefaultStyle开头的样式
-            if ((IsWebTarget || ScriptLanguage == LanguageType.WinVueCss) & isHasMediaAnd)
+            if ((IsWebTarget || ScriptLanguage() == LanguageType.WinVueCss) & isHasMediaAnd)
             {
                 SetTripleValues(c, result[1], n);
                 SetTripleValues(c, result[2], o);
@@ -1220,12 +1220,12 @@ namespace DataAccess
 
         internal bool IsWebTarget
         {
-            get { return ScriptLanguage == LanguageType.WebReactCss || ScriptLanguage == LanguageType.WebVueCss; }
+            get { return ScriptLanguage() == LanguageType.WebReactCss || ScriptLanguage() == LanguageType.WebVueCss; }
         }
 
         internal bool IsReactTarget
         {
-            get { return ScriptLanguage == LanguageType.WebReactCss || ScriptLanguage == LanguageType.ReactNativeCss; }
+            get { return ScriptLanguage() == LanguageType.WebReactCss || ScriptLanguage() == LanguageType.ReactNativeCss; }
         }
 
         /// <summary>
@@ -1258,7 +1258,7 @@ namespace DataAccess
             List<object> dtMain = result[0];
             SetBoxValues(c, dtMain, l);
 
-            if ((IsWebTarget || ScriptLanguage == LanguageType.WinVueCss) & isMedia)
+            if ((IsWebTarget || ScriptLanguage() == LanguageType.WinVueCss) & isMedia)
             {
                 SetBoxValues(c, result[1], n);
                 SetBoxValues(c, result[2], o);
@@ -1321,7 +1321,7 @@ namespace DataAccess
             if (hasMediaType)
             {
 
-                if (IsWebTarget || ScriptLanguage == LanguageType.WinVueCss)
+                if (IsWebTarget || ScriptLanguage() == LanguageType.WinVueCss)
                 {//web平台
 
                     SetBorderWidthValue(n, c, result[1]);
@@ -1354,7 +1354,7 @@ namespace DataAccess
             List<object>[] result = ParseValues(e, ref hasMediaType, i);
             List<object> dtMain = result[0];
             SetCornerValues(c, dtMain, l);
-            if ((IsWebTarget || ScriptLanguage == LanguageType.WinVueCss) & hasMediaType)
+            if ((IsWebTarget || ScriptLanguage() == LanguageType.WinVueCss) & hasMediaType)
             {
                 //web平台
                 SetCornerValues(c, result[1], n);
@@ -1470,11 +1470,11 @@ namespace DataAccess
         /// <param name="e"></param>
         protected void AppendFieldStyles(PageViewModel c, StringBuilder e)
         {
-            foreach (string sPropName in c.FormFieldMap.Keys)
+            foreach (string sPropName in c.FormFieldMap().Keys)
             {
-                SysSetFormField current1 = c.FormFieldMap[sPropName];
+                SysSetFormField current1 = c.FormFieldMap()[sPropName];
                 string text = c.GetDisplayName(current1.SerialNo);
-                AppendFieldStyle(e, c, current1, c.Form, text, current1.Name);
+                AppendFieldStyle(e, c, current1, c.Form(), text, current1.Name);
             }
 
 
@@ -1486,17 +1486,17 @@ namespace DataAccess
                 return;
             }
             //$ztpz:columntitletext:style#top@#none@1px solid@#e4e7ed@#00baff
-            if (c.PrintSets != null && c.PrintSets.Count > 0)
+            if (c.PrintSets != null && c.PrintSets().Count > 0)
             {
-                foreach (SysPrintSet op in c.PrintSets)
+                foreach (SysPrintSet op in c.PrintSets())
                 {
                     AppendOperateStyle(c, op, e, i);
                 }
             }
             //$caordercolumn:columntitletext:style#top@#none@3px solid@#ff0000 ,$bdopc:btnedit:style#.1em solid #FF00FF@none,$bdopc:btnlist:BoxShadowValue#0 1px 10px 4px  #000
-            if (c.Operates != null && c.Operates.Count > 0)
+            if (c.Operates != null && c.Operates().Count > 0)
             {
-                foreach (SysOperate op in c.Operates)
+                foreach (SysOperate op in c.Operates())
                 {
                     // Operates that belong only to the other page type are skipped. Print sets
                     // above are always included.

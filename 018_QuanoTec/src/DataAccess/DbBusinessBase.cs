@@ -3,26 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.db;
-using com.jalvanix.ixritec.appcom.common.framework.nos;
-using com.jalvanix.ixritec.appcom.common.framework.iof;
-using com.jalvanix.ixritec.appcom.common.xbinding;
 
 
 using QuanoTec.Sys.Core;
 
-using com.jalvanix.ixritec.appcom.common.xbinding.ams;
-using QuanoTec.Sys.ZmOA;
 using QuanoTec.Sys.Global;
 
 using QuanoTec.Sys.Formula;
 
 
-using QuanoTec.Config;
 using QuanoTec.Sys;
 using QuanoTec.Tools;
 using Microsoft.Extensions.Caching.Memory;
 
-using a;
+using Core2;
 
 using ZmGetData=QuanoTec.Sys.Core.LoadGenData;
 

@@ -67,14 +67,14 @@ namespace DataAccess
 
           }
 
-          internal override void ReadJsonBase(JObject jsonO, PreCompileWrapper modelTo)
+          internal override void LoadBindingsJson(JObject jsonO, PreCompileWrapper modelTo)
           {
                base.LoadBindingsJson(jsonO, modelTo);
           }
           /// <summary>
           /// The container model is always written into the JSON body, next to the bindings.
           /// </summary>
-          internal override void ReadJsonBody(JObject jsonO, PreCompileWrapper modelTo)
+          internal override void SaveBindingsJson(JObject jsonO, PreCompileWrapper modelTo)
           {
                base.SaveBindingsJson(jsonO, modelTo);
                JsonHelper2.AddAttrAlways(modelTo, (BaseAttr)this.ContainerModel, jsonO, ResourceKeys.bous());

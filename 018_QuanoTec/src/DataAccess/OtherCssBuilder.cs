@@ -20,21 +20,21 @@ namespace DataAccess
         /// <summary>
         /// The writer is initialised before WriteContent writes to it.
         /// </summary>
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             WriteContent();
         }
         internal virtual void WriteContent()
         {
-            this.Writer.WriteString(ResourceKeys.CssBlockStart);
+            this.Writer().WriteString(ResourceKeys.CssBlockStart);
             WriteSections();
-            this.Writer.WriteString(ResourceKeys.CssBlockEnd);
+            this.Writer().WriteString(ResourceKeys.CssBlockEnd);
         }
         internal virtual void WriteSections()
         {
-            WriteSettingsBlock(this.Writer);
-            WriteVariables(this.Writer);
+            WriteSettingsBlock(this.Writer());
+            WriteVariables(this.Writer());
         }
         /// <summary>
         /// Written only when the page has a main data source with at least one variable. JObject
@@ -43,15 +43,15 @@ namespace DataAccess
         /// </summary>
         internal virtual void WriteVariables(UiTransWriter writer)
         {
-            if (this.PageDefinition != null && this.PageDefinition.MainDataSource != null && this.PageDefinition.MainDataSource.Variables.Count > 0)
+            if (this.PageDefinition != null && this.PageDefinition().MainDataSource != null && this.PageDefinition().MainDataSource().Variables.Count > 0)
             {
                 writer.WriteStringLine(ResourceKeys.EntrySeparator);
                 writer.WriteString(ResourceKeys.VariablesOpen);
                 writer.WriteStringLine(ResourceKeys.Empty());
                 List<string> entries = new List<string>();
-                foreach (string key in this.PageDefinition.MainDataSource.Variables.Keys)
+                foreach (string key in this.PageDefinition().MainDataSource().Variables.Keys)
                 {
-                    object value = this.PageDefinition.MainDataSource.Variables[key];
+                    object value = this.PageDefinition().MainDataSource().Variables[key];
                     string entry = ResourceKeys.VariablePrefix() + key + ResourceKeys.VariableColon;
                     if (value is JObject)
                     {
@@ -86,7 +86,7 @@ namespace DataAccess
         {
             get
             {
-                return this.LanguageSet.StyleVariables;
+                return this.LanguageSet().StyleVariables;
             }
         }
         internal virtual void WriteEntries(UiTransWriter writer)
@@ -95,9 +95,9 @@ namespace DataAccess
         }
         internal virtual void WriteEntryList(UiTransWriter writer)
         {
-            foreach (string key in this.LanguageSet.StyleVariables.Keys)
+            foreach (string key in this.LanguageSet().StyleVariables.Keys)
             {
-                WriteEntry(writer, key, this.LanguageSet.StyleVariables[key]);
+                WriteEntry(writer, key, this.LanguageSet().StyleVariables[key]);
             }
         }
         /// <summary>
@@ -125,10 +125,10 @@ namespace App.Wrappers
 {
     internal class DefaultCssWriter : CssWriterBase
     {
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(SheetCodeGenerator.OpeningText);
-            base.WriteBody();
+            base.InitializeWriter();
         }
         internal override void WriteSections()
         {
@@ -167,57 +167,54 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition.FreePage;
+                return this.PageDefinition().FreePage;
             }
         }
-        internal override PathSpaceTypeEnum PathSpace
+        internal override PathSpaceTypeEnum PathSpaceType()
         {
-            get
-            {
-                return this.PageDefinition.FreeController.PathSpaceType;
-            }
+            return this.PageDefinition().FreeController().PathSpaceType;
         }
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(this.CurrentFreePage.Name);
-            base.WriteBody();
+            base.InitializeWriter();
         }
         /// <summary>
         /// Free pages with FreeType above 0 go under WorkPath's CustomDir, matching FreePageCss.
         /// </summary>
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
-                return Path.Combine(this.LanguageSet.WorkPath, ResourceKeys.CustomDir);
+                return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
     }
 
     internal class ListWriter : CssWriterBase
     {
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(SheetCodeGenerator.ClosingText);
-            base.WriteBody();
+            base.InitializeWriter();
         }
     }
 
     internal class ReportWriter : CssWriterBase
     {
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
-            this.SetFileBaseName(this.PageDefinition.ReportMain.GenCurClassName);
-            base.WriteBody();
+            this.SetFileBaseName(this.PageDefinition().ReportMain().GenCurClassName);
+            base.InitializeWriter();
         }
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
-            if (this.PageDefinition.ReportMain.GetReportType() > 0)
+            if (this.PageDefinition().ReportMain().GetReportType() > 0)
             {
-                return Path.Combine(this.LanguageSet.WorkPath, ResourceKeys.CustomDir);
+                return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
     }
 
@@ -252,10 +249,10 @@ namespace App.Wrappers
         /// <summary>
         /// The source file is read before the base header is written and appended after it.
         /// </summary>
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             LoadFileContent();
-            base.WriteContent();
+            base.InitializeWriter();
             WriteFileContent();
         }
         /// <summary>
@@ -269,23 +266,23 @@ namespace App.Wrappers
         /// Resets the project's RootNameSpace segments to just CssFolder before adding
         /// PathSegments, so ReadSourceEntry must have run first.
         /// </summary>
-        internal override ZmNameSpace CreateNameSpace()
+        internal override ZmNameSpace GetRootSubNamespace()
         {
-            this.ProjectContext.RootNameSpace.segments.Clear();
-            this.ProjectContext.RootNameSpace.segments.Add(ResourceKeys.CssFolder);
-            return this.ProjectContext.RootNameSpace.NewSelfNameSpace(this.PathSegments.ToArray());
+            this.ProjectContext().GetNamespaceRule().segments.Clear();
+            this.ProjectContext().GetNamespaceRule().segments.Add(ResourceKeys.CssFolder);
+            return this.ProjectContext().GetNamespaceRule().NewSelfNameSpace(this.PathSegments.ToArray());
         }
         /// <summary>
         /// Vue and React CSS targets write into the template output folder; every other language
         /// writes into WorkPath.
         /// </summary>
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
-            if (this.ScriptLanguage == LanguageType.WebVueCss || this.ScriptLanguage == LanguageType.WebReactCss || this.ScriptLanguage == LanguageType.MobiVueCss || this.ScriptLanguage == LanguageType.WinVueCss)
+            if (this.ScriptLanguage() == LanguageType.WebVueCss || this.ScriptLanguage() == LanguageType.WebReactCss || this.ScriptLanguage() == LanguageType.MobiVueCss || this.ScriptLanguage() == LanguageType.WinVueCss)
             {
                 return base.GetTemplateOutputFolder();
             }
-            return this.LanguageSet.WorkPath;
+            return this.LanguageSet().WorkPath;
         }
         internal string FileContent
         {
@@ -345,15 +342,15 @@ namespace App.Wrappers
         /// separators, so only a whole folder name counts. Such files are copied under WwwrootPath,
         /// into ReactCssFolder for React; all others go under the project root's CssFolder.
         /// </summary>
-        protected override void WriteToTarget(string path, string content, bool overwrite)
+        protected override void WriteTextFile(string path, string content, bool overwrite)
         {
             base.WriteTextFile(path, content, overwrite);
-            if (this.ScriptLanguage == LanguageType.WebVueCss || this.ScriptLanguage == LanguageType.WebReactCss)
+            if (this.ScriptLanguage() == LanguageType.WebVueCss || this.ScriptLanguage() == LanguageType.WebReactCss)
             {
                 if (this.SourceFile.FullName.Contains(Path.DirectorySeparatorChar.ToString() + AppEnvironment.WebCustomPage + Path.DirectorySeparatorChar.ToString()))
                 {
                     string folder = ResourceKeys.CssFolder;
-                    if (this.ScriptLanguage == LanguageType.WebReactCss)
+                    if (this.ScriptLanguage() == LanguageType.WebReactCss)
                     {
                         folder = ResourceKeys.ReactCssFolder;
                     }

@@ -9,5 +9,11 @@ namespace DataAccess
     [Serializable()]
     internal class PlaceholderExpression : Expression
     {
+        /// <summary>
+        /// A placeholder has nothing to visit.
+        /// </summary>
+        internal override void Accept(Storage.IStatementVisitor visitor)
+        {
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace DataAccess
         /// <summary>
         /// 核心构造单元文件，如model的统一加载文件，ui编译文件等
         /// </summary>
-        internal override void Generate()
+        internal override void InitializeWriter()
         {
             // WriteContent writes through Writer(), so the writer must be initialized before it
             // runs.
@@ -100,21 +100,21 @@ namespace DataAccess
             SetContent(System.IO.File.ReadAllText(GetSourceFile().FullName, Encoding.UTF8));
         }
 
-        internal override QuanoTec.Sys.GenCode.ZmNameSpace BuildNameSpace()
+        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace()
         {
             // Segments are cleared on every call so that segments from a previously generated file
             // do not build up.
-            ProjectContext().tvk().segments.Clear();
+            ProjectContext().GetNamespaceRule().segments.Clear();
             // Weex and React Native always get the single "App" namespace; path parts are ignored.
             if (ScriptLanguage() == DallaRen.LanguageType.WeexScript || ScriptLanguage() == DallaRen.LanguageType.ReactNativeScript)
             {
-                return ProjectContext().tvk().NewSelfNameSpace(new string[] { "App" });
+                return ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { "App" });
             }
-            ProjectContext().tvk().segments.Add(Core2.ResourceKeys.aqyh());
-            return ProjectContext().tvk().NewSelfNameSpace(GetPathParts().ToArray());
+            ProjectContext().GetNamespaceRule().segments.Add(Core2.ResourceKeys.aqyh());
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(GetPathParts().ToArray());
         }
 
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             return base.GetTemplateOutputFolder();
         }
@@ -162,7 +162,7 @@ namespace DataAccess
             return first;
         }
 
-        protected override void WriteToPath(string realPath, string baseContent, bool override_)
+        protected override void WriteTextFile(string realPath, string baseContent, bool override_)
         {
             base.WriteTextFile(realPath, baseContent, override_);
             // Vue and React web targets get a second copy of the file under an index folder, in

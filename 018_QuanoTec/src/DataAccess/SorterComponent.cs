@@ -40,7 +40,7 @@ namespace DataAccess {
         /// Forwards straight to the base attribute writer with the same quote style, which defaults
         /// to double quotes.
         /// </summary>
-        internal override void ParseSorterAttribute(string c, string e, QuanoTec.Sys.GenCode.UiTransWriter i, Dictionary<string, object> l, HtmlAgilityPack.AttributeValueQuote n = HtmlAgilityPack.AttributeValueQuote.DoubleQuote) {
+        internal override void WriteAttribute(string c, string e, QuanoTec.Sys.GenCode.UiTransWriter i, Dictionary<string, object> l, HtmlAgilityPack.AttributeValueQuote n = HtmlAgilityPack.AttributeValueQuote.DoubleQuote) {
             base.WriteAttribute(c, e, i, l, n);
         }
 
@@ -48,7 +48,7 @@ namespace DataAccess {
         /// The base fields are filled first. The tag, type and class keys are then written last, so
         /// these sorter values are the final ones under those keys.
         /// </summary>
-        internal override void FillSorterHash(com.jalvanix.ixritec.appcom.common.framework.ZmHash c) {
+        internal override void FillHash(com.jalvanix.ixritec.appcom.common.framework.ZmHash c) {
             base.FillHash(c);
             c.Set(Core2.ResourceKeys.HashTagKey(), Core2.ResourceKeys.SorterTag());
             c.Set(Core2.ResourceKeys.HashTypeKey(), Core2.ResourceKeys.SorterTypeValue());

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using a;
+using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
 using QuanoTec.Sys.Model;
@@ -383,11 +383,11 @@ namespace DataAccess
         /// <summary>
         ///    《设置分级参数》
         /// </summary>
-        internal override void ReadFrom(IGetData oGetData)
+        internal override void ReadData(IGetData oGetData)
         {
             // The base settings are read first. Each key here must match the one WriteTo uses for
             // the same field.
-            base.ReadFrom(oGetData);
+            base.ReadData(oGetData);
             // The sort key uses bost here but bosr on the form, and the columns sit under bosu
             // rather than awtf. The keys for value, filter, extra, order and row count are shared
             // with the form's keys.
@@ -434,12 +434,12 @@ namespace DataAccess
         /// <summary>
         /// 设置栏位集
         /// </summary>
-        internal override void WriteTo(ISetData oSetData)
+        internal override void WriteData(ISetData oSetData)
         {
             // Precondition: GetColumns, LinkedColumns and DstColumns must be non-null, because
             // each is walked with foreach. Writing an object that was never read or filled in
             // throws.
-            base.WriteTo(oSetData);
+            base.WriteData(oSetData);
             oSetData.SetValue(ResourceKeys.awwe(), GetParentKey());
             oSetData.SetValue(ResourceKeys.awwd(), SubFormNo);
             oSetData.SetValue(ResourceKeys.bosl(), ValueKey);

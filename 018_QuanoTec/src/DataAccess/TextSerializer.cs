@@ -45,6 +45,13 @@ class TextSerializer : SerializerBase {
     /// One buffer is reused across calls and keeps the last node and writer given to it. The node
     /// is set before the writer.
     /// </summary>
+    /// <summary>
+    /// Sets the text the next serialization writes out.
+    /// </summary>
+    protected void kqj(string text) {
+        buffer.SetText(text);
+    }
+
     protected void WriteTo(DataNode node, TextWriter writer) {
         buffer.SetValue(node);
         buffer.SetValue(writer);

@@ -17,7 +17,7 @@ namespace DataAccess
         /// <summary>
         /// Base fields load before children.
         /// </summary>
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             // 加载
             base.LoadFromJson(json, wrapper);
@@ -37,7 +37,7 @@ namespace DataAccess
         /// Children are saved under the same key ReadChildren reads, so a save and load round-trip
         /// keeps them.
         /// </summary>
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveToJson(json, wrapper);
 
@@ -109,7 +109,7 @@ namespace DataAccess
         /// Attributes are read first, then the child nodes in document order. The processor adds
         /// the resulting models to Children.
         /// </summary>
-        internal override void ReadNode(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ProcessNodeAttributes(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             // 解析单元属性模式
             base.ProcessNodeAttributes(node, processor);
@@ -125,7 +125,7 @@ namespace DataAccess
             processor.Process(child, Children);
         }
 
-        internal override void ReadAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             base.ApplyAttribute(name, value, quote, node, processor);
         }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Sys.DAL;
-using QuanoTec.Sys.DAL.Sqls;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Data;
 using QuanoTec.Util.Com;
-using QuanoTec.Sys.Int;
 using QuanoTec.Sys.Model;
 using Core2;
 

@@ -77,7 +77,7 @@ namespace DataAccess2
                 name = Path.Combine(ide, name);
             }
 
-            string filePath = Path.Combine(AppEnvironment.WwwrootFullPath, name);
+            string filePath = Path.Combine(AppEnvironment.WwwrootFullPath(), name);
             // Backslashes in the relative name are turned into forward slashes for the URL.
             string urlExt = AppEnvironment.DefaultIndexFile + ResourceKeys.ajsh() + name.Replace('\\', '/');
 

@@ -169,14 +169,14 @@ namespace DataAccess2
                 // Columns where IsRequired() is true are nested. They get a full object
                 // description when their accessor holds a ClassObject. Other columns carry their
                 // description as the type.
-                if (column.IsRequired())
+                if (column.IsRequired)
                 {
                     com.jalvanix.ixritec.appcom.common.framework.ZmHash field =
                         new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                     field.Add(Core2.ResourceKeys.aknn(), Core2.ResourceKeys.ajdw());
                     field.Add(Core2.ResourceKeys.ajsv(), column.ResolveName(false));
                     DallaRen.Native.Descriptor descriptor = source.GetClassConstructor()
-                        .GetDescriptor(column.Declaration().hyx());
+                        .GetDescriptor(column.Declaration.hyx());
                     // Only accessor descriptors are read. A null or non-object value leaves the
                     // field with just kind and name.
                     if (descriptor is Binding.AccessorDescriptor)
@@ -197,7 +197,7 @@ namespace DataAccess2
                         new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                     field.Add(Core2.ResourceKeys.ajsv(), column.ResolveName(false));
                     field.Add(Core2.ResourceKeys.aknn(), Core2.ResourceKeys.ajdw());
-                    field.Add(Core2.ResourceKeys.ahqd(), column.Description());
+                    field.Add(Core2.ResourceKeys.ahqd(), column.Description);
                     target.Add(column.ResolveName(false), field);
                 }
             }

@@ -49,7 +49,7 @@ namespace DataAccess2
             obj.SetCaption(DataConvert.ToString(dr[Core2.ResourceKeys.atkp()]));
             obj.SetOpType((OpType)(DataConvert.ToInt(dr[Core2.ResourceKeys.atne()]))); //操作类型：1=新增,2=修改,3=删除
             obj.SetLeftOffset(DataConvert.ToInt(dr[Core2.ResourceKeys.atnk()]));
-            obj.Index(DataConvert.ToInt(dr[Core2.ResourceKeys.atgb()]));
+            obj.Index = DataConvert.ToInt(dr[Core2.ResourceKeys.atgb()]);
             obj.SetTopOffset(DataConvert.ToInt(dr[Core2.ResourceKeys.asxk()]));
 
             SysPrintSet newObj = obj;
@@ -60,10 +60,10 @@ namespace DataAccess2
                 newObj.SetScale(DataConvert.ToInt(dr[Core2.ResourceKeys.atnc()]));
                 newObj.Href = DataConvert.ToString(dr[Core2.ResourceKeys.atms()]);
                 newObj.Target = DataConvert.ToString(dr[Core2.ResourceKeys.atmt()]);
-                newObj.Label(DataConvert.ToString(dr[Core2.ResourceKeys.atnp()]));
+                newObj.Label = DataConvert.ToString(dr[Core2.ResourceKeys.atnp()]);
                 newObj.SetBarcode(DataConvert.ToString(dr[Core2.ResourceKeys.atnq()]));
                 newObj.SetQrCode(DataConvert.ToString(dr[Core2.ResourceKeys.atnr()]));
-                newObj.Caption(DataConvert.ToString(dr[Core2.ResourceKeys.atns()]));
+                newObj.Caption = DataConvert.ToString(dr[Core2.ResourceKeys.atns()]);
                 newObj.SetLogoPath(DataConvert.ToString(dr[Core2.ResourceKeys.asxn()]));
                 newObj.SetPrintCount(DataConvert.ToInt(dr[Core2.ResourceKeys.atnt()]));
                 newObj.SetWatermark(DataConvert.ToString(dr[Core2.ResourceKeys.atnu()]));
@@ -114,7 +114,7 @@ namespace DataAccess2
             db.AddParameter(Core2.ResourceKeys.atkp(), obj.GetCaption());
             db.AddParameter(Core2.ResourceKeys.atne(), (int)(obj.GetOpType())); //操作类型：1=新增,2=修改,3=删除
             db.AddParameter(Core2.ResourceKeys.atnk(), obj.GetLeftOffset());
-            db.AddParameter(Core2.ResourceKeys.atgb(), obj.Index());
+            db.AddParameter(Core2.ResourceKeys.atgb(), obj.Index);
             db.AddParameter(Core2.ResourceKeys.asxk(), obj.GetTopOffset());
 
             db.AddParameter(Core2.ResourceKeys.atrs(), obj.GetRightOffset());
@@ -122,10 +122,10 @@ namespace DataAccess2
             db.AddParameter(Core2.ResourceKeys.atnc(), obj.GetScale());
             db.AddParameter(Core2.ResourceKeys.atms(), obj.Href);
             db.AddParameter(Core2.ResourceKeys.atmt(), obj.Target);
-            db.AddParameter(Core2.ResourceKeys.atnp(), obj.Label());
+            db.AddParameter(Core2.ResourceKeys.atnp(), obj.Label);
             db.AddParameter(Core2.ResourceKeys.atnq(), obj.GetBarcode());
             db.AddParameter(Core2.ResourceKeys.atnr(), obj.GetQrCode());
-            db.AddParameter(Core2.ResourceKeys.atns(), obj.Caption());
+            db.AddParameter(Core2.ResourceKeys.atns(), obj.Caption);
             db.AddParameter(Core2.ResourceKeys.asxn(), obj.GetLogoPath());
             db.AddParameter(Core2.ResourceKeys.atnt(), obj.GetPrintCount());
             db.AddParameter(Core2.ResourceKeys.atnu(), obj.GetWatermark());

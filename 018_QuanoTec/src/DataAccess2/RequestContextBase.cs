@@ -40,11 +40,11 @@ internal class RequestContextBase<T0>
 
 	internal Storage.EntityResolver GetPrimaryData()
 	{
-		return GetRequestSession().Definition();
+		return GetRequestSession().Definition;
 	}
 
 	internal Storage.CodeTableLookup GetSecondaryData()
 	{
-		return GetRequestSession().Settings();
+		return GetRequestSession().Settings;
 	}
 }

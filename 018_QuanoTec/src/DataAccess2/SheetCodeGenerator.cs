@@ -11,14 +11,14 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using System.Collections.Generic;
 using QuanoTec.Sys.Global;
-using QuanoTec.Sys.Utils;
-using a;
+using Core2;
 using Utilities;
 using Core;
 using Binding;
 using App.Localization;
 using App.Codegen;
 using CodeGeneration;
+using QuanoTec.Sys.Utils;
 
 namespace DataAccess2
 {
@@ -269,7 +269,7 @@ namespace DataAccess2
 
 		internal string ConfiguredAppName()
 		{
-			return ProjectContext().GetGlobalSettings().capp;
+			return ProjectContext().GetGlobalSettings().DefaultAppCodeName;
 		}
 
 		/// <summary>
@@ -539,7 +539,7 @@ namespace DataAccess2
 		/// </summary>
 		internal LanguageType ScriptLanguage()
 		{
-			return LanguageSet().Language();
+			return LanguageSet().Language;
 		}
 
 		/// <summary>
@@ -664,7 +664,7 @@ namespace DataAccess2
 
 		virtual internal string GetOutputFolder()
 		{
-			return LanguageSet().CodeName();
+			return LanguageSet().CodeName;
 		}
 
 		/// <summary>
@@ -673,17 +673,17 @@ namespace DataAccess2
 		/// </summary>
 		virtual internal string GetTemplateOutputFolder()
 		{
-			if (LanguageSet().Template() == TemplateEngine.Default || LanguageSet().Template() == TemplateEngine.NetMvc)
+			if (LanguageSet().Template == TemplateEngine.Default || LanguageSet().Template == TemplateEngine.NetMvc)
 			{
-				return Path.Combine(LanguageSet().CodeName(), ResourceKeys.aqwf());
+				return Path.Combine(LanguageSet().CodeName, ResourceKeys.aqwf());
 			}
-			else if (LanguageSet().Template() == TemplateEngine.JFMaker)
+			else if (LanguageSet().Template == TemplateEngine.JFMaker)
 			{
-				return Path.Combine(LanguageSet().CodeName(), ResourceKeys.aufh(), ResourceKeys.ahxe());
+				return Path.Combine(LanguageSet().CodeName, ResourceKeys.aufh(), ResourceKeys.ahxe());
 			}
 			else
 			{
-				return LanguageSet().CodeName();
+				return LanguageSet().CodeName;
 			}
 		}
 
@@ -731,7 +731,7 @@ namespace DataAccess2
 		{
 			foreach (GenCodeLanguageSet curGet in sets)
 			{
-				this.WriteLanguageFile(curGet.Language(), curGet.CodeName(), values);
+				this.WriteLanguageFile(curGet.Language, curGet.CodeName, values);
 			}
 		}
 

@@ -9,13 +9,9 @@ using Newtonsoft.Json;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
-using QuanoTec.Sys.Helper;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys;
-using QuanoTec.Util.ZMAttribute;
-using QuanoTec.Mode.ZMAttribute;
-using QuanoTec.Helper.File.Txt;
 
 namespace DataAccess2
 {
@@ -65,7 +61,7 @@ namespace DataAccess2
             // back by a getter in CurrentInsertPara under the same key, so a field added here
             // needs a matching parameter there.
             obj.SetCode(DataConvert.ToString(dr[Core2.ResourceKeys.atlk()]));
-            obj.Index(DataConvert.ToInt(dr[Core2.ResourceKeys.atgb()]));
+            obj.Index = DataConvert.ToInt(dr[Core2.ResourceKeys.atgb()]);
             obj.SetInnerType((OpInnerType)DataConvert.ToInt(dr[Core2.ResourceKeys.atnf()]));
             obj.SetSortOrder(DataConvert.ToInt(dr[Core2.ResourceKeys.atng()]));
             obj.SetLevel(DataConvert.ToInt(dr[Core2.ResourceKeys.atnh()]));
@@ -84,10 +80,10 @@ namespace DataAccess2
             obj.SetSuffix(DataConvert.ToString(dr[Core2.ResourceKeys.argz()]));
             obj.SetScope(DataConvert.ToString(dr[Core2.ResourceKeys.arha()]));
             obj.SetFilter(DataConvert.ToString(dr[Core2.ResourceKeys.arhb()]));
-            obj.Label(DataConvert.ToString(dr[Core2.ResourceKeys.atnp()]));
+            obj.Label = DataConvert.ToString(dr[Core2.ResourceKeys.atnp()]);
             obj.SetSourceKey(DataConvert.ToString(dr[Core2.ResourceKeys.atnq()]));
             obj.SetTargetKey(DataConvert.ToString(dr[Core2.ResourceKeys.atnr()]));
-            obj.Caption(DataConvert.ToString(dr[Core2.ResourceKeys.atns()]));
+            obj.Caption = DataConvert.ToString(dr[Core2.ResourceKeys.atns()]);
             obj.SetPosition(DataConvert.ToInt(dr[Core2.ResourceKeys.asxj()]));
             obj.SetNote(DataConvert.ToString(dr[Core2.ResourceKeys.asxl()]));
             obj.SetMemo(DataConvert.ToString(dr[Core2.ResourceKeys.asxn()]));
@@ -140,7 +136,7 @@ namespace DataAccess2
             db.AddParameter(Core2.ResourceKeys.atna() , obj.Hint3);
             db.AddParameter(Core2.ResourceKeys.atnb() , obj.Tag);
             db.AddParameter(Core2.ResourceKeys.argu() , obj.Route2);
-            db.AddParameter(Core2.ResourceKeys.atgb() , obj.Index());
+            db.AddParameter(Core2.ResourceKeys.atgb() , obj.Index);
             db.AddParameter(Core2.ResourceKeys.atnf() , (int)obj.GetInnerType());
             db.AddParameter(Core2.ResourceKeys.atng() , obj.GetSortOrder());
             db.AddParameter(Core2.ResourceKeys.atnh() , obj.GetLevel());
@@ -159,10 +155,10 @@ namespace DataAccess2
             db.AddParameter(Core2.ResourceKeys.argz() , obj.GetSuffix());
             db.AddParameter(Core2.ResourceKeys.arha() , obj.GetScope());
             db.AddParameter(Core2.ResourceKeys.arhb() , obj.GetFilter());
-            db.AddParameter(Core2.ResourceKeys.atnp() , obj.Label());
+            db.AddParameter(Core2.ResourceKeys.atnp() , obj.Label);
             db.AddParameter(Core2.ResourceKeys.atnq() , obj.GetSourceKey());
             db.AddParameter(Core2.ResourceKeys.atnr() , obj.GetTargetKey());
-            db.AddParameter(Core2.ResourceKeys.atns() , obj.Caption());
+            db.AddParameter(Core2.ResourceKeys.atns() , obj.Caption);
             db.AddParameter(Core2.ResourceKeys.asxj() , obj.GetPosition());
             db.AddParameter(Core2.ResourceKeys.asxl() , obj.GetNote());
             db.AddParameter(Core2.ResourceKeys.asxn() , obj.GetMemo());

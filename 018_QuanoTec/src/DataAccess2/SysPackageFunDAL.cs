@@ -9,13 +9,10 @@ using Newtonsoft.Json;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
-using QuanoTec.Sys.Helper;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Global;
-using QuanoTec.Util.ZMAttribute;
-using QuanoTec.Mode.ZMAttribute;
 
 namespace DataAccess2
 {

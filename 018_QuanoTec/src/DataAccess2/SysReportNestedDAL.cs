@@ -5,7 +5,6 @@ using System.Text;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys.DAL;
-using QuanoTec.Sys.DAL.Sqls;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;

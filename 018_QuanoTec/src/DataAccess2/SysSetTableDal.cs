@@ -213,7 +213,7 @@ namespace DataAccess2
         /// The &amp;&amp; short-circuits, so CanCreatePhysicalTable runs only when DeleteCore
         /// returns true.
         /// </summary>
-        internal override bool ValidateSave(SysSetTable sst, ref StringBuilder sbrMsg)
+        internal override bool DeleteCore(SysSetTable sst, ref StringBuilder sbrMsg)
         {
             return base.DeleteCore(sst, ref sbrMsg) && CanCreatePhysicalTable(sst, ref sbrMsg);
         }

@@ -4,13 +4,12 @@ using System.Data;
 using System.Data.Common;
 using System.Text;
 
-using QuanoTec.Sys.Common;
 
 using QuanoTec.Framework.ADO;
-using QuanoTec.Framework.ADO.Data;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
+using QuanoTec.Sys.Common;
 
 namespace DataAccess2
 {

@@ -33,17 +33,17 @@ namespace Models
 
         internal RightSize RightSize() { return GetLayoutVertical() as RightSize; }
 
-        internal override void SaveToJson3(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.SaveToJson(j, c);
+            base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddInt(c, LayoutKind, j, Core2.ResourceKeys.bozy());
             Core.JsonHelper2.AddAttrAlways(c, Binding2, j, Core2.ResourceKeys.bpab());
             Core.JsonHelper2.AddString(c, Template, j, Core2.ResourceKeys.ajer());
             Core.JsonHelper2.AddString(c, Footer, j, Core2.ResourceKeys.bphb());
         }
-        internal override void LoadFromJson3(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.LoadFromJson(j, c);
+            base.LoadBindingsJson(j, c);
             LayoutKind = Core.JsonHelper2.GetInt(c, j, Core2.ResourceKeys.bozy());
             // Binding2 is replaced by whatever GetAttr returns. OnRenderBefore later reads
             // Binding2.Value.
@@ -310,17 +310,17 @@ namespace Models
         internal string Value = string.Empty;
         internal int Position = 0;
         internal string Expression = string.Empty;
-        internal override void WriteSettings(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.WriteSettings(j, c);
+            base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddString(c, this.Field, j, Core2.ResourceKeys.bedr());
             Core.JsonHelper2.AddString(c, this.Value, j, Core2.ResourceKeys.akei());
             Core.JsonHelper2.AddInt(c, this.Position, j, Core2.ResourceKeys.awcx());
             Core.JsonHelper2.AddString(c, this.Expression, j, Core2.ResourceKeys.axhj());
         }
-        internal override void ReadSettings(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.ReadSettings(j, c);
+            base.LoadBindingsJson(j, c);
             this.Field = Core.JsonHelper2.GetString(c, j, Core2.ResourceKeys.bedr());
             this.Value = Core.JsonHelper2.GetString(c, j, Core2.ResourceKeys.akei());
             this.Position = Core.JsonHelper2.GetInt(c, j, Core2.ResourceKeys.awcx());
@@ -340,17 +340,17 @@ namespace Models
         /// 选项列表 默认值绑定
         /// </summary>
         internal System.Collections.Generic.List<string> Items4 = new System.Collections.Generic.List<string>();
-        internal override void SaveToJson4(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.SaveToJson(j, c);
+            base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddInt(c, Mode, j, Core2.ResourceKeys.bphr());
             Core.JsonHelper2.AddList(c, Items4, j, Core2.ResourceKeys.bphs());
 
         }
 
-        internal override void LoadFromJson4(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
-            base.LoadFromJson(j, c);
+            base.LoadBindingsJson(j, c);
             Mode = Core.JsonHelper2.GetInt(c, j, Core2.ResourceKeys.bphr());
             // Items4 is replaced by the loaded list, not merged with it.
             Items4 = Core.JsonHelper2.GetStringList(c, j, Core2.ResourceKeys.bphs());
@@ -362,7 +362,7 @@ namespace Models
             d.Add(Core2.ResourceKeys.bpht());
             return d;
         }
-        internal override void WriteDefaultMode(App.Codegen.HtmlPageWriter pageWriter)
+        internal override void RenderTo(App.Codegen.HtmlPageWriter pageWriter)
         {
             if (this.Mode == 1) base.RenderTo(pageWriter);
         }

@@ -22,7 +22,7 @@ namespace Models
         /// Base series fields load before the bar-specific ones. The keys below must match
         /// WriteJson2.
         /// </summary>
-        internal override void ReadJson2(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.ReadJson(arObj, argConfig);
             ShowLabels = argConfig.GetOptionalBool(arObj, ResourceKeys.bowp());
@@ -33,7 +33,7 @@ namespace Models
         /// <summary>
         /// Write order and keys mirror ReadJson2.
         /// </summary>
-        internal override void WriteJson2(JObject arObj, PreCompileWrapper argConfig)
+        internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
             base.WriteJson(arObj, argConfig);
             argConfig.AddOptionalBool(ShowLabels, arObj, ResourceKeys.bowp());

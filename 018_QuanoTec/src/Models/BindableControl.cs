@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using App.Codegen;
 using Core;
 using Core2;
-using QuanoTec.Sys.Phone;
 using Case = QuanoTec.Design.BaseDesignModel;
 namespace Models
 {
@@ -24,17 +23,17 @@ namespace Models
         /// </summary>
         private BindingEntry sourceBinding = null;
         private BindingEntry valueBinding = null;
-        internal override void ToJson(JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(JObject c, PreCompileWrapper e)
         {
-            base.SaveToJson(c, e);
+            base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, ValueText, c, ResourceKeys.bkku());
             // Source is written even when it holds only defaults.
             JsonHelper2.AddAttrAlways(e, Source, c, ResourceKeys.bpac());
             JsonHelper2.AddString(e, DefaultValue, c, ResourceKeys.bjvb());
         }
-        internal override void FromJson(JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(JObject c, PreCompileWrapper e)
         {
-            base.LoadFromJson(c, e);
+            base.LoadBindingsJson(c, e);
             ValueText = JsonHelper2.GetString(e, c, ResourceKeys.bkku());
             // Rendering and HasSource read Source.Tooltip, so Source must be non-null after
             // loading.
@@ -94,7 +93,7 @@ namespace Models
         /// Only awbw and aqca are recorded; other names are ignored. A later call for the same name
         /// replaces the earlier binding.
         /// </summary>
-        internal override void BindValue(HtmlPageWriter c, string e, BindingEntry i)
+        internal override void RenderNamedChild(HtmlPageWriter c, string e, BindingEntry i)
         {
             if (e == ResourceKeys.awbw())
             {

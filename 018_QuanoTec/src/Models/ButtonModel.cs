@@ -50,11 +50,11 @@ namespace Models
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.buttonControl);
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             // Uses SaveToJson rather than base.WriteJson. The base fields are written before the
             // button's own keys.
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddAttrAlways(wrapper, PrimaryBinding, json, Core2.ResourceKeys.bpel());
             Core.JsonHelper2.AddAttrAlways(wrapper, SecondaryBinding, json, Core2.ResourceKeys.bpem());
             Core.JsonHelper2.AddString(wrapper, Caption4, json, Core2.ResourceKeys.bpen());     //按钮文字
@@ -64,9 +64,9 @@ namespace Models
             Core.JsonHelper2.AddString(wrapper, Fallback, json, Core2.ResourceKeys.bpeq());
 
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             // ReadFrom replaces the binding instances created with the object.
             PrimaryBinding = QuanoTec.Design.BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bpel());
             SecondaryBinding = QuanoTec.Design.BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bpem());

@@ -11,6 +11,7 @@ namespace Models
     using QuanoTec.Design;
     using QuanoTec.Sys;
     using QuanoTec.Sys.GenCode;
+    using FieldOptions = Attributes.FieldOptions;
 
     /// <summary>
     /// Base design model for charts. It holds the title, legend, tooltip, toolbox and series, saves
@@ -386,9 +387,9 @@ namespace Models
         /// The model name is written only here, not in WriteComponents, which keeps it out of the
         /// render output.
         /// </summary>
-        internal override void SaveToJson(JObject jo, PreCompileWrapper maker)
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.SaveToJson(jo, maker);
+            base.SaveBindingsJson(jo, maker);
             JsonHelper2.AddString(maker, ModelName(), jo, ResourceKeys.bows());
             WriteComponents(jo, maker);
         }
@@ -403,9 +404,9 @@ namespace Models
             JsonHelper2.AddNonEmptyList(maker, TagNames(), jo, ResourceKeys.aqza());
         }
 
-        internal override void LoadFromJson(JObject jo, PreCompileWrapper maker)
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.LoadFromJson(jo, maker);
+            base.LoadBindingsJson(jo, maker);
             SetTitle(JsonHelper2.GetOptionalAttr<ColumnOptions>(maker, jo, ResourceKeys.ajwu()));
             SetLegend(JsonHelper2.GetOptionalAttr<FieldOptions>(maker, jo, ResourceKeys.asax()));
             SetTooltip(JsonHelper2.GetOptionalAttr<SeriesTemplateAttr>(maker, jo, ResourceKeys.bjro()));

@@ -99,7 +99,7 @@ namespace Models
             base.WriteBindAttributes(writer, context);
         }
 
-        internal override void ProcessAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             if (TryMatchAttributeValue(name, value, ref bodyValue, new string[] { ResourceKeys.bowm() }))
             {

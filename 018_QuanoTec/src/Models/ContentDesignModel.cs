@@ -48,11 +48,11 @@ namespace Models
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Base values come first, then each field under its own key. Every key here must match
             // the one ReadSettings uses, or the field does not survive a save and load.
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             JsonHelper2.AddInt(wrapper, this.Kind127, json, ResourceKeys.bozy());
             JsonHelper2.AddInt(wrapper, this.Rows, json, ResourceKeys.bpfl());
             JsonHelper2.AddInt(wrapper, this.Columns, json, ResourceKeys.bpfm());
@@ -66,11 +66,11 @@ namespace Models
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Mirrors WriteSettings key for key. Items3 and Metas are replaced by the lists the
             // helper returns, so references to the old lists keep their old contents.
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             this.Kind127 = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bozy());
             this.Rows = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpfl());
             this.Columns = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpfm());
@@ -109,7 +109,7 @@ namespace Models
         /// <summary>
         /// Base markup is written before the title line.
         /// </summary>
-        internal override void WriteHeader(HtmlPageWriter writer)
+        internal override void RenderTo(HtmlPageWriter writer)
         {
             base.RenderTo(writer);
             this.WriteTitle(writer);

@@ -13,16 +13,16 @@ namespace Models;
 internal class DataListModel: CenterPartAttr
 {
     internal datalistAttr DataList = new();
-    internal override void SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
-        base.SaveToJson(owner, options);
+        base.SaveBindingsJson(owner, options);
 
         JsonHelper2.AddAttrAlways(op: options, this.DataList , owner , ResourceKeys.awjq());
 
     }
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
-        base.LoadFromJson(owner, options);
+        base.LoadBindingsJson(owner, options);
         // Uses the same awjq key as SaveToJson. The field initializer value is replaced by the
         // loaded one.
         this.DataList = (datalistAttr)JsonHelper2.GetAttr<datalistAttr>(op: options, owner, ResourceKeys.awjq());

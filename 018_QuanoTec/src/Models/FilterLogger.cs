@@ -49,12 +49,12 @@ namespace Models
 		{
 		}
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 			// Base fields are saved first. Each key here is read back in DeserializeProperties
 			// with the same key and getter, so a new field must be added in both places.
-			base.SaveToJson(json, context);
+			base.SaveBindingsJson(json, context);
 			#region 加载属性信息
 			JsonHelper2.AddAttrAlways(context, Border, json, ResourceKeys.bpab());
 			JsonHelper2.AddAttrAlways(context, Header, json, ResourceKeys.bpac());
@@ -83,9 +83,9 @@ namespace Models
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
-			base.LoadFromJson(json, context);
+			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
 			#region 属性赋值
 			// Every member, including lists and nested settings, is replaced by the loader's
@@ -519,7 +519,7 @@ namespace Attributes
 	{
 		public HeaderText Content = new HeaderText();
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -531,7 +531,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
@@ -550,7 +550,7 @@ namespace Attributes
 
 		public int Level;
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -563,7 +563,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
@@ -591,7 +591,7 @@ namespace Attributes
 
 		public TitleSettings Title = new TitleSettings();
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -606,7 +606,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
@@ -642,7 +642,7 @@ namespace Attributes
 
 		public int Sort;
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -660,7 +660,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
@@ -687,7 +687,7 @@ namespace Attributes
 
 		public int Margin;
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -703,7 +703,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
@@ -734,7 +734,7 @@ namespace Attributes
 
 		public int Sort;
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -752,7 +752,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量

@@ -27,13 +27,13 @@ namespace Models
 			SetLayoutVertical(new LabelDefaults());
 		}
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
 			// Base fields are written before this type's own keys. DeserializeProperties reads
 			// each key back with the matching getter, so a key changed here must change there too.
-			base.SaveToJson(json, context);
+			base.SaveBindingsJson(json, context);
 			#region 加载属性信息
 			JsonHelper2.AddString(context, Formula, json, ResourceKeys.bpac());
 			JsonHelper2.AddString(context, Caption3, json, ResourceKeys.bpam());
@@ -44,9 +44,9 @@ namespace Models
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
-			base.LoadFromJson(json, context);
+			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量
 
 			#region 属性赋值
@@ -171,7 +171,7 @@ namespace Attributes
 		internal double Height;
 		internal double FontSize;
 
-		internal override void SerializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			#region <<生成设计代码>> 先将属性加载到Json,再封装成字符串.
 
@@ -185,7 +185,7 @@ namespace Attributes
 			#endregion
 		}
 
-		internal override void DeserializeProperties(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, PreCompileWrapper context)
 		{
 			base.LoadBindingsJson(json, context);
 			#region <<属性解析>> 从Json中把属性值加载到变量

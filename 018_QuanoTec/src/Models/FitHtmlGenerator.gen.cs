@@ -108,7 +108,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// </summary>
     /// <param name="def"></param>
     /// <returns></returns>
-    internal override string ResolveControlValue(LookupContext gext, string kext, string pblock, string pknow0, string def, bool juststr = false, bool enter = false)
+    internal override string ResolveTarget(LookupContext gext, string kext, string pblock, string pknow0, string def, bool juststr = false, bool enter = false)
     {
         if(!string.IsNullOrEmpty(kext) && kext.Contains('.'))
         {
@@ -192,7 +192,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// is written inside it. scnt is raised after the call, so this block uses the incoming number
     /// and the next block gets the following one.
     /// </summary>
-    internal override void WriteRecordBlock(SiteNavModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
+    internal override void RenderHashListSink(SiteNavModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
         ref int scnt)
     {
         CurrentWriter().WriteLine();
@@ -212,7 +212,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
     }
 
-    internal override void WriteListBlock(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
+    internal override void RenderItemList(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
         BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
     {
         // The list loop variable is the item name plus cngsuffix. WriteListItemBlock and
@@ -238,7 +238,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
     }
 
-    internal override void WriteListItemBlock(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
+    internal override void RenderItemListChild(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
         BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
     {
         // The nested item variable uses cngsmsuffix so it stays distinct from the enclosing list
@@ -266,7 +266,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// Matches WriteRecordBlock except for the model type and the juststr flag on the filter
     /// expression.
     /// </summary>
-    internal override void WriteRecordPlain(GroupDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
+    internal override void RenderHashListHtml(GroupDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
         ref int scnt)
     {
         CurrentWriter().WriteLine();
@@ -284,7 +284,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
     }
 
-    internal override void WriteListPlain(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
+    internal override void RenderItemListHtml(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
         BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
     {
         var classtmp = spname.GetItemName() + ResourceKeys.cngsuffix();
@@ -304,7 +304,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
     }
 
-    internal override void WriteListItemPlain(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
+    internal override void RenderItemListChildHtml(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
         BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
     {
         var classtmp = spname.GetItemName() + ResourceKeys.cngsmsuffix();
@@ -327,7 +327,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// WriteStatement, WriteStatementDirect and WriteStatementCall differ only in the act_synvar
     /// overload they call. sclk is raised inside the loop after that call.
     /// </summary>
-    internal override void WriteStatement(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderPlainHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -339,7 +339,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteStatementDirect(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderPlainHashesChild(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -351,7 +351,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteStatementCall(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderChartHeaderHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -363,7 +363,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteStatementWithFlag(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk, bool wait)
+    internal override void RenderWithFlag(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk, bool wait)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -380,7 +380,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteFlaggedBlock(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk,
+    internal override void RenderValueHashes(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk,
         bool wait)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
@@ -393,7 +393,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteSimpleBlock(ConditionFilterModel lifeclass, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk)
+    internal override void RenderSimpleHashes(ConditionFilterModel lifeclass, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -404,7 +404,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteOptionalBlock(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, ref int sclk)
+    internal override void RenderConditionHashes(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         string pb = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -424,7 +424,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void WriteExtendedBlock(ContentDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, BindingEntry extpos, BindingEntry subpos, ref int sclk)
+    internal override void RenderMappedHashes(ContentDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, BindingEntry extpos, BindingEntry subpos, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         string pb = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
@@ -441,7 +441,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// page.replace方法
     /// </summary>
-    internal override void WriteScriptSection(LookupContext lifeclass, ContentDesignModel ffordb, string ffjs, int index, string current, string original, BindingEntry attstkpos, BindingEntry pagename, BindingEntry posname){
+    internal override void RenderContentOptions(LookupContext lifeclass, ContentDesignModel ffordb, string ffjs, int index, string current, string original, BindingEntry attstkpos, BindingEntry pagename, BindingEntry posname){
         // Writes a header whose class ends with the model's Order, so each section on a page gets
         // its own class. Inside it is a loop over the page list with one label per entry.
         CurrentWriter().WriteVariantDeclaration(new[]{ResourceKeys.cntabs()});
@@ -472,7 +472,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteEmptyVariantDeclaration();
     }
 
-    internal override void WriteDelegatedBlock(ContainerModel2 lifeclass, string key, BindingEntry bfor, System.Collections.Generic.Dictionary<string, object> ftmp, ref int ffors){
+    internal override void RenderScopedHashes(ContainerModel2 lifeclass, string key, BindingEntry bfor, System.Collections.Generic.Dictionary<string, object> ftmp, ref int ffors){
         // Children are written inside this loop. They get ffors by value, so they see the current
         // count and cannot change it.
         CurrentWriter().WriteForeachLoop(bfor.GetPath(), bfor.GetItemName(), ResourceKeys.cnstr());
@@ -482,7 +482,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     }
 
     //全域模式省略前段结构
-    internal override void ExecuteSelect(string exp, params string[] selects){
+    internal override void ApplySelects(string exp, params string[] selects){
         // Three prefix cases for the select. No current class gives no prefix. The cnrefb class
         // gives cnthiscls. Any other class name gets cnthisclsnobrk appended.
         string reffrom = ResourceKeys.cnempty();
@@ -504,7 +504,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         ClassWriter().WritePrefixedSelect(reffrom + exp, selects);
     }
 
-    internal override bool WriteConditionLine(string projname, string fname, string elementname)
+    internal override bool IsValueEqual(string projname, string fname, string elementname)
     {
         CurrentWriter().WriteLine();
         // Builds target, assign marker, element and end-of-line. WriteAssignLine is the same
@@ -514,14 +514,14 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     }
 
 
-    internal override bool WriteAssignLine(string pkey, string fname, string pelement)
+    internal override bool IsValueDiffers(string pkey, string fname, string pelement)
     {
         CurrentWriter().WriteLine();
         CurrentWriter().WriteWrappedText(CurrentWriter().BuildExpressionAlt(pkey, fname, false, true) + ResourceKeys.cnarry() + pelement + ResourceKeys.cneol());
         return true;
     }
 
-    internal override string ResolveText(string pelement, string fname)
+    internal override string ReadValue(string pelement, string fname)
     {
         // Returns the expression text and writes nothing.
         return CurrentWriter().BuildTypedExpression(pelement, fname, true, false);
@@ -530,21 +530,21 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// Same output as WriteStatementLine.
     /// </summary>
-    internal override bool WriteExpressionLine(string projname, string fname)
+    internal override bool IsSpecialValue(string projname, string fname)
     {
         CurrentWriter().WriteLine();
         CurrentWriter().WriteWrappedText(CurrentWriter().BuildTypedExpressionAlt(projname, fname, false, true));
         return true;
     }
 
-    internal override bool WriteStatementLine(string projname, string fname)
+    internal override bool IsValueAllowed(string projname, string fname)
     {
         CurrentWriter().WriteLine();
         CurrentWriter().WriteWrappedText(CurrentWriter().BuildTypedExpressionAlt(projname, fname, false, true));
         return true;
     }
 
-    internal override bool WriteEndLine()
+    internal override bool ForceDefaultOption()
     {
         CurrentWriter().WriteLine();
         // Closes a span opened by other code. Opens and closes must stay paired.
@@ -555,7 +555,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// Closes a loop opened elsewhere, so each call needs exactly one matching open.
     /// </summary>
-    internal override void CloseBlock()
+    internal override void AfterOptionWritten()
     {
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachEnd();

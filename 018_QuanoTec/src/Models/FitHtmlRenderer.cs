@@ -17,9 +17,9 @@ namespace Models;
 /// </summary>
 internal class FitHtmlRenderer : HtmlPageWriter
 {
-	internal override bool AllowsNesting()
+	internal override bool AllowsNesting
 	{
-		return false;
+		get { return false; }
 	}
 
 	internal FitHtmlRenderer()
@@ -216,7 +216,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		}
 	}
 
-	internal override void RenderNamedHashes(ChartSection section, string scope, BindingEntry binding, BindingEntry firstBinding, BindingEntry secondBinding, BindingEntry thirdBinding, ref int index)
+	internal override void RenderChartHeaderHashes(ChartSection section, string scope, BindingEntry binding, BindingEntry firstBinding, BindingEntry secondBinding, BindingEntry thirdBinding, ref int index)
 	{
 		foreach (ZmHash hash in GetHashList(binding.GetPath()))
 		{
@@ -393,7 +393,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 	/// <summary>
 	/// Exactly the negation of IsSpecialValue. Change both together.
 	/// </summary>
-	internal override bool IsNotSpecialValue(string scope, string key)
+	internal override bool IsValueAllowed(string scope, string key)
 	{
 		string text = ResolveTarget(null, string.Concat(scope, ResourceKeys.aige(), key), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 		if (!(text == ResourceKeys.ahxn()) && !(text == ResourceKeys.anhe()))

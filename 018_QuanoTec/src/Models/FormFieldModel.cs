@@ -65,7 +65,7 @@ namespace Models
         /// Rendering is delegated to the base; this element's own output is written in
         /// OnRenderBefore.
         /// </summary>
-        internal override void EmitCode(HtmlPageWriter objEt)
+        internal override void RenderTo(HtmlPageWriter objEt)
         {
             base.RenderTo(objEt);
         }
@@ -200,17 +200,17 @@ namespace Models
             genCodeWriter.WriteHeaderClose();
         }
 
-        internal override void ConfigureOptions(FeatureFlags options)
+        internal override void OnConfigure(FeatureFlags options)
         {
             // This element always turns OptionThree off.
-            options.OptionThree(false);
+            options.OptionThree = false;
         }
 
-        internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // The base fields are saved first. ReadJson must use the same keys, or saved values
             // will not round-trip.
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             JsonHelper2.AddInt(wrapper, displayMode, json, ResourceKeys.bozy());
             JsonHelper2.AddInt(wrapper, level, json, ResourceKeys.bozz());
             JsonHelper2.AddInt(wrapper, kind, json, ResourceKeys.bpaa());
@@ -228,10 +228,10 @@ namespace Models
             JsonHelper2.AddString(wrapper, binding, json, ResourceKeys.bpal());
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Mirrors WriteJson key for key, with the base loaded first.
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             displayMode = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bozy());
             level = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bozz());
             kind = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpaa());

@@ -33,7 +33,7 @@ namespace Models
         }
         #endregion
         #region 域操作
-        internal override void WriteBody()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             // The qualified type name serves as the file base name, the type header name and the

@@ -34,9 +34,9 @@ namespace Models
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             // Number uses the same key, bozy, that ContentDesignModel uses for Kind127.
             JsonHelper2.AddInt(wrapper, this.Number, json, ResourceKeys.bozy());
             JsonHelper2.AddInt(wrapper, this.Version, json, ResourceKeys.bkap());
@@ -46,9 +46,9 @@ namespace Models
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             this.Number = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bozy());
             this.Version = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bkap());
             // Children is replaced by the helper's list, not filled in place.

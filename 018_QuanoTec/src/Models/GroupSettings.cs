@@ -5,6 +5,7 @@ namespace Models
     using Core;
     using Core2;
     using Newtonsoft.Json.Linq;
+    using TitleAttr = App.Codegen.TitleAttr;
 
     /// <summary>
     /// Vertical layout of GroupDesignModel: header and footer settings plus two integers. It uses

@@ -35,9 +35,9 @@ internal class ImageControl : BaseModel
 	/// <summary>
 	/// These three keys are set after the base defaults so that they take precedence.
 	/// </summary>
-	internal override void SetDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+	internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
 	{
-		base.SetDefaults(c);
+		base.ReactVargOutCheck(c);
 		c.Set(ResourceKeys.ajsv(), ResourceKeys.bovx());
 		c.Set(ResourceKeys.badi(), ResourceKeys.bafs());
 		c.Set(ResourceKeys.akso(), ResourceKeys.bovy());

@@ -15,9 +15,9 @@ public bool? Enabled() { return enabled; } public void Enabled(bool? c) { enable
 public int? Zoom() { return zoom; } public void Zoom(int? c) { zoom = c; } private int? zoom;
 
 
-internal override void ReadJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.ReadJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 Enabled(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.MapEnabledKey()));
 Zoom(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.ZoomKey()));
 }
@@ -26,9 +26,9 @@ Zoom(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.ZoomKey()));
 /// <summary>
 /// Writes the same keys that ReadJson reads, so keep the two in step.
 /// </summary>
-internal override void WriteJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.WriteJson(tw, tu);
+base.SaveBindingsJson(tw, tu);
 JsonHelper2.AddOptionalBool(tu, this.Enabled(), tw, Core2.ResourceKeys.MapEnabledKey());
 JsonHelper2.AddOptionalInt(tu, this.Zoom(), tw, Core2.ResourceKeys.ZoomKey());
 }

@@ -15,9 +15,9 @@ public ItemStyleAttr ItemStyle() { return itemStyle; } public void ItemStyle(Ite
 public bool? Enabled() { return enabled; } public void Enabled(bool? c) { enabled = c; } private bool? enabled;
 
 
-internal override void ReadJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.ReadJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 ItemStyle(JsonHelper2.GetOptionalAttr<ItemStyleAttr>(tu, tw, Core2.ResourceKeys.ItemStyleKey()));
 Enabled(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.ItemEnabledKey()));
 }
@@ -26,9 +26,9 @@ Enabled(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.ItemEnabledKey())
 /// <summary>
 /// Base series fields are written before these two, matching the read order in ReadJson.
 /// </summary>
-internal override void WriteJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.WriteJson(tw, tu);
+base.SaveBindingsJson(tw, tu);
 JsonHelper2.AddAttr(tu, this.ItemStyle(), tw, Core2.ResourceKeys.ItemStyleKey());
 JsonHelper2.AddOptionalBool(tu, this.Enabled(), tw, Core2.ResourceKeys.ItemEnabledKey());
 }

@@ -22,21 +22,21 @@ internal class MasterModel  : BaseDesignModel
       this.SetTagStyle(ModelTagStyle.master);
 
     }
-    internal override void SaveToJson6(
+    internal override void SaveBindingsJson(
         JObject owner,
         PreCompileWrapper options)
     {
-        base.SaveToJson(owner, options);
+        base.SaveBindingsJson(owner, options);
 
         JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Header, owner, ResourceKeys.aket());
         JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Footer, owner, ResourceKeys.akev());
     }
 
-    internal override void LoadFromJson6(
+    internal override void LoadBindingsJson(
         JObject owner,
         PreCompileWrapper options)
     {
-        base.LoadFromJson(owner, options);
+        base.LoadBindingsJson(owner, options);
 
         this.Header  = (HeaderPartModel)JsonHelper2.GetAttr<HeaderPartModel>(op: options, owner, ResourceKeys.aket());
         this.Footer  = (FooterPartModel)JsonHelper2.GetAttr<FooterPartModel>(op: options, owner, ResourceKeys.akev());

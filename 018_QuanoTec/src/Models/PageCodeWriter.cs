@@ -42,7 +42,7 @@ namespace Models
 		/// home page and app JSON. BuildRouteList and BuildAppJson read those fields, so moving
 		/// either earlier leaves them reading unset state.
 		/// </summary>
-		override internal void RunGeneration()
+		override internal void InitializeWriter()
 		{
 			base.InitializeWriter();
 			WriteConfig();

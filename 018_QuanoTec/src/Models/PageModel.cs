@@ -35,9 +35,9 @@ internal partial class PageModel : BaseDesignModel
     /// Base model fields are written first; then each field goes under its own key, and every key
     /// must match the one read in LoadFromJson5 in PageModel.load.cs.
     /// </summary>
-    internal override void SaveToJson5(JObject owner,PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner,PreCompileWrapper options)
     {
-        base.SaveToJson(owner, options);
+        base.SaveBindingsJson(owner, options);
         JsonHelper2.AddString(op:options, this.Content, owner, ResourceKeys.ajer());
         JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Header, owner, ResourceKeys.bpab());
         JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Footer, owner, ResourceKeys.bpjk());

@@ -11,9 +11,9 @@ partial class PageModel
     /// Reads the keys written by SaveToJson5, base fields first. Every field is reassigned, so the
     /// field initializer values last only until a load.
     /// </summary>
-    internal override void LoadFromJson5(JObject owner,PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner,PreCompileWrapper options)
     {
-        base.LoadFromJson(owner, options);
+        base.LoadBindingsJson(owner, options);
         this.Content = JsonHelper2.GetString(op: options, owner, ResourceKeys.ajer());
         this.Header = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpab());
         this.Footer = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpjk());

@@ -16,18 +16,18 @@ public List<string> Labels() { return labels; } public void Labels(List<string> 
 public string Title() { return title; } public void Title(string c) { title = c; } private string title;
 
 
-internal override void ReadJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.ReadJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 Labels(JsonHelper2.GetStringList(tu, tw, Core2.ResourceKeys.LabelsKey()));
 // Title uses PieTitleKey, not the TitleKey used by other attributes.
 Title(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.PieTitleKey()));
 }
 
 
-internal override void WriteJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.WriteJson(tw, tu);
+base.SaveBindingsJson(tw, tu);
 JsonHelper2.AddNonEmptyList(tu, this.Labels(), tw, Core2.ResourceKeys.LabelsKey());
 JsonHelper2.AddOptionalString(tu, this.Title(), tw, Core2.ResourceKeys.PieTitleKey());
 }

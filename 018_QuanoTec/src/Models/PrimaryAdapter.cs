@@ -8,13 +8,13 @@ namespace Models;
 /// </summary>
 internal class PrimaryAdapter : ChartOptions
 {
-    internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
-        base.ReadJson(c, e);
+        base.LoadBindingsJson(c, e);
     }
 
-    internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+    internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
     {
-        base.WriteJson(c, e);
+        base.SaveBindingsJson(c, e);
     }
 }

@@ -1,6 +1,6 @@
 namespace Models;
 
-using a;
+using Core2;
 using Core;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -49,7 +49,7 @@ internal class ProgressBar : BaseModel
         return ResourceKeys.avru();
     }
 
-    internal override void ApplyAttribute4(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         // CaptionText accepts either of two attribute names, and ValueText is tried only when
         // neither matched. Attributes matching none of them go to the base.
@@ -93,9 +93,9 @@ internal class ProgressBar : BaseModel
         base.WriteAttribute(name,value,writer,context,quote);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.avru());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(),ResourceKeys.avza());

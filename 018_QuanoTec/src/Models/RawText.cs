@@ -1,6 +1,6 @@
 namespace Models;
 
-using a;
+using Core2;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuanoTec.Design;
-using QuanoTec.Sys.Web;
 using QuanoTec.Sys.GenCode;
-using Case = QuanoTec.Sys.AppCase;
 using QuanoTec.Sys;
 using Newtonsoft.Json.Linq;
 using Core;
@@ -56,7 +54,7 @@ namespace Models
             Icon = JsonHelper2.GetString(e, c, ResourceKeys.bpff());
             Flags = JsonHelper2.GetInt(e, c, ResourceKeys.awcj());
         }
-        internal override void ToJson(JObject c, PreCompileWrapper e)
+        internal override void WriteToJson(JObject c, PreCompileWrapper e)
         {
             base.WriteToJson(c, e);
             JsonHelper2.AddString(e, Name, c, ResourceKeys.bpfd());

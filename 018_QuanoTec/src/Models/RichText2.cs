@@ -1,6 +1,6 @@
 namespace Models;
 
-using a;
+using Core2;
 using Core;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -36,17 +36,17 @@ internal class RichText2 : BaseModel
         return ResourceKeys.avdg();
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bowg());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(), ResourceKeys.avzr());
     }
 
-    internal override void FillHashList(ZmHashList hashList, ZmHash hash)
+    internal override void AddDefaultBindings(ZmHashList hashList, ZmHash hash)
     {
-        base.FillHashList(hashList,hash);
+        base.AddDefaultBindings(hashList,hash);
         string val = ResourceKeys.bowg();
         // Exposes a single designer property, the content binding.
         AddHashListItem(hashList, val,ResourceKeys.bowh(),ResourceKeys.bowi(),ResourceKeys.ahpr(),ResourceKeys.aipx(),ResourceKeys.ajdw());
@@ -111,7 +111,7 @@ internal class RichText2 : BaseModel
 
     internal string contentValue;
 
-    internal override void ApplyAttribute5(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         // This check runs for each attribute, so a matching node captures its outer HTML once per
         // attribute. None of that node's attributes reach contentValue or the base.

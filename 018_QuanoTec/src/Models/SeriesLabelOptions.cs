@@ -15,9 +15,9 @@ public string Tooltip() { return tooltip; } public void Tooltip(string c) { tool
 public string Color() { return color; } public void Color(string c) { color = c; } private string color;
 
 
-internal override void ReadJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.ReadJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 // IsVisible is stored under ShowKey, the same key that WriteJson uses for it.
 IsVisible(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.ShowKey()));
 Tooltip(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.TooltipKey()));
@@ -25,9 +25,9 @@ Color(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.ColorKey()));
 }
 
 
-internal override void WriteJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
 {
-base.WriteJson(tw, tu);
+base.SaveBindingsJson(tw, tu);
 JsonHelper2.AddOptionalBool(tu, this.IsVisible(), tw, Core2.ResourceKeys.ShowKey());
 JsonHelper2.AddOptionalString(tu, this.Tooltip(), tw, Core2.ResourceKeys.TooltipKey());
 JsonHelper2.AddOptionalString(tu, this.Color(), tw, Core2.ResourceKeys.ColorKey());

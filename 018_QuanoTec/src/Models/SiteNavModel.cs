@@ -102,9 +102,9 @@ namespace Models
         /// The base model's data is written first, then each field under its key. Every key here
         /// goes into the same object c, so two fields sharing a key would collide.
         /// </summary>
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.SaveToJson(c, e);
+            base.SaveBindingsJson(c, e);
 
             // Opacity and Scale go through the double helpers and every other number through the
             // int helpers. Changing a field's numeric type means changing its helper in both
@@ -168,10 +168,10 @@ namespace Models
         /// so the field initializers only hold for a model that is never loaded. What a missing key
         /// yields is up to the JsonHelper2 getters.
         /// </summary>
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             // The base data is read first, the same order SaveToJson writes it.
-            base.LoadFromJson(c, e);
+            base.LoadBindingsJson(c, e);
 
             this.Alignment = Core.JsonHelper2.GetInt(e, c, Core2.ResourceKeys.AlignmentKey());
             this.Opacity = Core.JsonHelper2.GetDouble(e, c, Core2.ResourceKeys.OpacityKey());

@@ -114,9 +114,9 @@ namespace Models
         /// Reads base fields first, then each option. Every key here must match the one used in
         /// WriteJson, or that option will not survive a save and load.
         /// </summary>
-        internal override void ReadJson(JObject jo, PreCompileWrapper maker)
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.ReadJson(jo, maker);
+            base.LoadBindingsJson(jo, maker);
             SetFormatter(JsonHelper2.GetNullableString(maker, jo, ResourceKeys.aiio()));
             SetRotation(JsonHelper2.GetOptionalInt(maker, jo, ResourceKeys.amhl()));
             SetDistance(JsonHelper2.GetOptionalInt(maker, jo, ResourceKeys.bjlu()));
@@ -131,9 +131,9 @@ namespace Models
         /// <summary>
         /// Uses the same keys, in the same order, as ReadJson.
         /// </summary>
-        internal override void WriteJson(JObject jo, PreCompileWrapper maker)
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.WriteJson(jo, maker);
+            base.SaveBindingsJson(jo, maker);
             JsonHelper2.AddOptionalString(maker, Formatter(), jo, ResourceKeys.aiio());
             JsonHelper2.AddOptionalBool(maker, Rotation(), jo, ResourceKeys.amhl());
             JsonHelper2.AddOptionalBool(maker, Distance(), jo, ResourceKeys.bjlu());

@@ -61,7 +61,7 @@ internal class TextareaListControl : BaseModel
 	/// Two keys map to fields, and any other name goes to the base. A repeated key keeps the last
 	/// value.
 	/// </summary>
-	internal override void ApplyAttribute3(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
+	internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
 	{
 		if (c == ResourceKeys.avpz())
 		{

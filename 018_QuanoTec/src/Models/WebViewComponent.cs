@@ -74,9 +74,9 @@ internal class WebViewComponent : BaseModel
     /// <summary>
     /// Base entries first, then the web view's three entries.
     /// </summary>
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillBaseHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bowj());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(), ResourceKeys.bowk());

@@ -160,7 +160,7 @@ namespace Models {
 		/// Base state is read before this class's own fields. Each key here must match the key
 		/// SaveTo uses for the same field, or a saved design reloads into a different field.
 		/// </summary>
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.ReadJson(c, e);
 			// GetOptionalInt returns an int, so this call reaches the int SetEnabled and fills
 			// level. SaveTo writes level back under the same key through GetLevel.
@@ -188,7 +188,7 @@ namespace Models {
 		/// Base state is written first, then each field under the key LoadFrom reads it from.
 		/// Keeping these pairs aligned is what lets a design round-trip.
 		/// </summary>
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.WriteJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetLevel(), c, Core2.ResourceKeys.bjmc());
 			Core.JsonHelper2.AddOptionalBool(e, GetOffset(), c, Core2.ResourceKeys.boxz());
@@ -278,7 +278,7 @@ namespace Attributes {
 		/// Base bindings are read first. SetActive is called twice: a bool result fills active and
 		/// an int result fills priority.
 		/// </summary>
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.LoadBindingsJson(c, e);
 			SetActive(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 			SetTitle(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.apxj()));
@@ -295,7 +295,7 @@ namespace Attributes {
 		/// Each field is written under the same key LoadFrom reads it from, with base bindings
 		/// first.
 		/// </summary>
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetActive(), c, Core2.ResourceKeys.awsu());
 			Core.JsonHelper2.AddOptionalString(e, GetTitle(), c, Core2.ResourceKeys.apxj());
@@ -321,12 +321,12 @@ namespace Attributes {
 			flag = c;
 		}
 
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.LoadBindingsJson(c, e);
 			SetFlag(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 		}
 
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetFlag(), c, Core2.ResourceKeys.awsu());
 		}
@@ -412,7 +412,7 @@ namespace Models {
 		/// GetOptionalInt results for the same setter names go to size and weight through the int
 		/// overloads.
 		/// </summary>
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.ReadJson(c, e);
 			SetBold(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 			SetItalic(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.boye()));
@@ -429,7 +429,7 @@ namespace Models {
 		/// This writes bold and italic under the keys LoadFrom read them from, and writes size and
 		/// weight under the keys of the int reads.
 		/// </summary>
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.WriteJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetBold(), c, Core2.ResourceKeys.awsu());
 			Core.JsonHelper2.AddOptionalBool(e, GetItalic(), c, Core2.ResourceKeys.boye());
@@ -484,7 +484,7 @@ namespace Attributes {
 			nested = c;
 		}
 
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.LoadBindingsJson(c, e);
 			SetName(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.apxj()));
 			SetRank(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.akej()));
@@ -495,7 +495,7 @@ namespace Attributes {
 			SetNested(Core.JsonHelper2.GetOptionalAttr<AxisLayoutAttr>(e, c, Core2.ResourceKeys.bjlo()));
 		}
 
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalString(e, GetName(), c, Core2.ResourceKeys.apxj());
 			Core.JsonHelper2.AddOptionalBool(e, GetRank(), c, Core2.ResourceKeys.akej());
@@ -519,12 +519,12 @@ namespace Attributes {
 			toggled = c;
 		}
 
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.LoadBindingsJson(c, e);
 			SetToggled(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 		}
 
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetToggled(), c, Core2.ResourceKeys.awsu());
 		}
@@ -545,12 +545,12 @@ namespace Models {
 			visible = c;
 		}
 
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.ReadJson(c, e);
 			SetVisible(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 		}
 
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.WriteJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetVisible(), c, Core2.ResourceKeys.awsu());
 		}
@@ -611,7 +611,7 @@ namespace Attributes {
 			nested = c;
 		}
 
-		internal override void LoadFrom(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.LoadBindingsJson(c, e);
 			SetExpression(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.avtg()));
 			// The first SetEditable call passes a bool and fills editable. The next passes an int
@@ -626,7 +626,7 @@ namespace Attributes {
 		/// Every field is written under the key LoadFrom reads it from, and base bindings go first
 		/// to match the load order.
 		/// </summary>
-		internal override void SaveTo(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
 			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalString(e, GetExpression(), c, Core2.ResourceKeys.avtg());
 			Core.JsonHelper2.AddOptionalBool(e, GetEditable(), c, Core2.ResourceKeys.bjlp());

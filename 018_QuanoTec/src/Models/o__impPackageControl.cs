@@ -9,7 +9,6 @@ using App.Codegen;
 using Core;
 using Core2;
 using Case = QuanoTec.Design.BaseDesignModel;
-using QuanoTec.Sys.Phone;
 namespace Models
 {
     /// <summary>
@@ -29,15 +28,15 @@ namespace Models
         /// Base state is saved first. FromJson reads the same two keys, so change the key pairs
         /// together.
         /// </summary>
-        internal override void ToJson(JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(JObject c, PreCompileWrapper e)
         {
-            base.SaveToJson(c, e);
+            base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, Path, c, ResourceKeys.akei());
             JsonHelper2.AddList(e, (IList)Items2, c, ResourceKeys.bpeu());
         }
-        internal override void FromJson(JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(JObject c, PreCompileWrapper e)
         {
-            base.LoadFromJson(c, e);
+            base.LoadBindingsJson(c, e);
             Path = JsonHelper2.GetString(e, c, ResourceKeys.akei());
             // This replaces Items2 with the loaded list rather than appending to it.
             Items2 = JsonHelper2.GetAttrList<KeyValueItem>(e, c, ResourceKeys.bpeu());
@@ -212,13 +211,13 @@ namespace App.Codegen
     {
         internal string Key = ResourceKeys.ahpr();
         internal string Value = ResourceKeys.ahpr();
-        internal override void ToJson(JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(JObject c, PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, Key, c, ResourceKeys.bjuj());
             JsonHelper2.AddString(e, Value, c, ResourceKeys.bjuk());
         }
-        internal override void FromJson(JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(JObject c, PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
             Key = JsonHelper2.GetString(e, c, ResourceKeys.bjuj());

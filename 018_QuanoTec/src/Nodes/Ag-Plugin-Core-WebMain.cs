@@ -8,14 +8,12 @@ using DallaRen;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Flow;
-using QuanoTec.Res;
 using QuanoTec.Sys;
 using System.Reflection;
 using QuanoTec.Sys.Model;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.DAL;
-using com.jalvanix.ixritec.appcom.common.util.math;
 using System.Text.Encodings.Web;
 
 
@@ -95,7 +93,7 @@ namespace Nodes
         /// Base fields are read first, then one key per field: bobs for the client kind, bocx for
         /// the joined types, bocy for the owner name.
         /// </summary>
-        internal override void ReadSettings(IGetData data)
+        internal override void ReadFields(IGetData data)
         {
             base.ReadFields(data);
             SetClientKind(data.GetStringValue(Core2.ResourceKeys.bobs()));
@@ -124,7 +122,7 @@ namespace Nodes
         }
         #endregion
         #region "SetMethodBody.模板 [ReadMe.exe RD_WN_Plugin_07]"
-        internal override void WriteSettings(ISetData data)
+        internal override void WriteFields(ISetData data)
         {
             // Only the joined string is saved, never the type list, so BuildJoinedTypes must run
             // after the list changes or a stale value is stored. The keys must match those read in
@@ -171,7 +169,7 @@ namespace ActionModels
             fieldDefault = value;
         }
 
-        internal override void ReadFieldNode(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
             base.LoadRange(data);
             SetFieldName(data.GetStringValue(Core2.ResourceKeys.boej()));
@@ -181,14 +179,14 @@ namespace ActionModels
         /// <summary>
         /// Reads the same keys as ReadFieldNode; only the base loading call differs.
         /// </summary>
-        public override void ReadFieldNodeFromData(IGetData data)
+        public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             SetFieldName(data.GetStringValue(Core2.ResourceKeys.boej()));
             SetFieldDefault(data.GetStringValue(Core2.ResourceKeys.akrg()));
         }
 
-        internal override void WriteFieldNode(ISetData data)
+        internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
             data.SetValue(Core2.ResourceKeys.boej(), GetFieldName());
@@ -207,7 +205,7 @@ namespace ActionModels
         /// The field type's namespace is registered before the declaration is written. Control
         /// passes to the catalog only after the initial value is written.
         /// </summary>
-        internal override void WriteWithNewLine(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             //生成解析的命名空间
             writer.RegisterNameSpace(options.agsd(Core2.ResourceKeys.aslr()));
@@ -237,13 +235,13 @@ namespace ActionModels
         /// <summary>
         /// 公式名称 Plugin
         /// </summary>
-        internal override string GetFieldKind()
+        internal override string Kind
         {
-            return Core2.ResourceKeys.aqgz();
+            get { return Core2.ResourceKeys.aqgz(); }
         }
         #endregion
 
-        internal override void InitFieldNode(App.Export.TypeRegistry registry)
+        internal override void ApplyDefaults(App.Export.TypeRegistry registry)
         {
             SetFieldName(Core2.ResourceKeys.aqha());
 

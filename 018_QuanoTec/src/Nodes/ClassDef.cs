@@ -134,7 +134,7 @@ internal class ClassDef : ModelBase2
 	/// <summary>
 	/// Methods, Events and Properties are replaced with the lists read from the data, not merged.
 	/// </summary>
-	internal override void ReadFrom(IGetData data)
+	internal override void ReadFields(IGetData data)
 	{
 		base.ReadFields(data);
 		Header = data.GetStringValue(ResourceKeys.htmlAllInTxt());
@@ -150,7 +150,7 @@ internal class ClassDef : ModelBase2
 		Properties = this.ReadList<MethodDef>(data, ResourceKeys.fieldLoops());
 	}
 
-	internal override void WriteTo(ISetData data)
+	internal override void WriteFields(ISetData data)
 	{
 		base.WriteFields(data);
 		data.SetValue(ResourceKeys.htmlStyleSpace(), ClassName);

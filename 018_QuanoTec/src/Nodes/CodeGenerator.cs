@@ -9,6 +9,7 @@ using QuanoTec.Sys.GenCode;
 using QuanoTec.Util.Com;
 using QuanoTec.Flow;
 using com.jalvanix.ixritec.appcom.common.framework;
+using NodeBase = CodeGen.Pages.NodeBase;
 namespace Nodes
 {
   /// <summary>
@@ -297,14 +298,14 @@ namespace PageGeneration
     internal override void BuildProperties(CodeBlock c)
     {
       base.BuildProperties(c);
-      c.Name = ResourceKeys.btnr();
-      c.Category = ResourceKeys.btns();
-      c.Text = ResourceKeys.btnt();
-      c.Fallback = ResourceKeys.btnu();
-      c.HasSetter = false;
-      c.HasGetter = false;
-      c.HasInit = true;
-      c.Init = ResourceKeys.ajab();
+      c.Name(ResourceKeys.btnr());
+      c.Category(ResourceKeys.btns());
+      c.Text(ResourceKeys.btnt());
+      c.Fallback(ResourceKeys.btnu());
+      c.HasSetter(false);
+      c.HasGetter(false);
+      c.HasInit(true);
+      c.Init(ResourceKeys.ajab());
       c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btnv(), true, ResourceKeys.ahpr(), new FieldEntry[] { (new ScalarField(ResourceKeys.btnw(), ResourceKeys.ahpr())) })));
       c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btnx(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>())));
       c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btny(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>())));
@@ -406,15 +407,15 @@ namespace PageGeneration
     internal override void BuildProperties(CodeBlock c)
     {
       base.BuildProperties(c);
-      c.Name = ResourceKeys.btoc();
-      c.Category = ResourceKeys.btod();
-      c.Text = ResourceKeys.btnt();
-      c.Fallback = ResourceKeys.btnu();
-      c.IsAbstract = true;
-      c.HasSetter = false;
-      c.HasGetter = false;
-      c.HasInit = true;
-      c.Init = ResourceKeys.ahpr();
+      c.Name(ResourceKeys.btoc());
+      c.Category(ResourceKeys.btod());
+      c.Text(ResourceKeys.btnt());
+      c.Fallback(ResourceKeys.btnu());
+      c.IsAbstract(true);
+      c.HasSetter(false);
+      c.HasGetter(false);
+      c.HasInit(true);
+      c.Init(ResourceKeys.ahpr());
       c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.avjq(), true, ResourceKeys.ajab(), new FieldEntry[] { (new ScalarField(ResourceKeys.btoe(), ResourceKeys.ahpr())) })));
       // These option keys (akqi, btog, btoi for LeftName under btnf, and btok, btol, bton, btop,
       // btor for RightName under aihm) are the values GenerateBody tests. Adding an option here

@@ -239,9 +239,9 @@ namespace Nodes
             foreach (Binding.ScopedStatement fixedClassMemberNode in typeDeclaration.StructPart.hso.hsk)
             {
                 //a、函数
-                if (fixedClassMemberNode.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                if (fixedClassMemberNode.GetContext().Method != null)
                 {//FunctionDeclarationStatement 
-                    EmitFunction(fixedClassMemberNode.GetContext().Code, fixedClassMemberNode.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582());
+                    EmitFunction(fixedClassMemberNode.GetContext().Code, fixedClassMemberNode.GetContext().Method.GetFunction());
                 }
             }
         }
@@ -298,7 +298,7 @@ namespace Nodes
             {
                 accessLevel = Core2.ResourceKeys.ahwt();
             }
-            method.adwg(accessLevel);
+            method.Access = accessLevel;
 
             //s3、函数作用域
             string memScope = Core2.ResourceKeys.akjy();
@@ -307,7 +307,7 @@ namespace Nodes
             {
                 memScope = Core2.ResourceKeys.ahxe();
             }
-            method.adwh(memScope);
+            method.Modifier = memScope;
 
             //s4、函数类型
             string memType = Core2.ResourceKeys.akjy();
@@ -321,7 +321,7 @@ namespace Nodes
             {
                 memType = Core2.ResourceKeys.aifw();
             }
-            method.adwi(memType);
+            method.ExtraModifier = memType;
 
             {
                 //s6、函数泛型
@@ -356,11 +356,11 @@ namespace Nodes
                     Visit(statement.GetReturnType());
                     returnType = CurrentValueText();
                 }
-                method.advz(returnType);
+                method.TypeName = returnType;
 
                 //s3、函数名称
                 string cmmName = statement.Name;
-                method.advy(cmmName + funcGenerictype);
+                method.Name = cmmName + funcGenerictype;
 
                 //按顺序把参数录入进去 
                 foreach (FormalParameter arg in statement.Parameters)
@@ -397,7 +397,7 @@ namespace Nodes
                             zhushiStr = string.Join(Core2.ResourceKeys.aiym(), paramComments[argPropertyName]);
                         }
                     }
-                    method.advy(argPropertyName, funcArgType, zhushiStr).adwr(paramRequirement);
+                    method.AddParameter(argPropertyName, funcArgType, zhushiStr).Kind = paramRequirement;
 
                 }
 
@@ -422,25 +422,25 @@ namespace Nodes
                         returnRequirement = Core2.ResourceKeys.bkcs();
                     }
                 }
-                method.adwa(returnRequirement);
+                method.Kind = returnRequirement;
 
                 //s6、加入代码设计约定：要求有注释，有处理标准，有示例标准
-                method.adwd(Core2.ResourceKeys.ahpr());
-                method.adwf(Core2.ResourceKeys.ahpr());
-                method.adwb(Core2.ResourceKeys.ahpr());
+                method.Prefix = Core2.ResourceKeys.ahpr();
+                method.Body = Core2.ResourceKeys.ahpr();
+                method.Condition = Core2.ResourceKeys.ahpr();
                 if (hasComment)
                 {
                     if (rules.Count > 0)
                     {
-                        method.adwb(string.Join(Core2.ResourceKeys.aiym(), rules)); //内部语序约定
+                        method.Condition = string.Join(Core2.ResourceKeys.aiym(), rules); //内部语序约定
                     }
                 }
-                method.adwc(Core2.ResourceKeys.ahpr());
+                method.ElseText = Core2.ResourceKeys.ahpr();
                 if (hasComment)
                 {
                     if (examples.Count > 0)
                     {
-                        method.adwc(string.Join(Core2.ResourceKeys.aiym(), examples));//示例给定
+                        method.ElseText = string.Join(Core2.ResourceKeys.aiym(), examples);//示例给定
                     }
                 }
             }
@@ -458,8 +458,8 @@ namespace Nodes
                 //2、前置方法
                 foreach (ParamDef itemRVarInfo in method.parameters)
                 {
-                    registry.agrd(itemRVarInfo.adwp(), itemRVarInfo.adwq()
-                        , Core2.ResourceKeys.ahpr(), itemRVarInfo.adws());
+                    registry.agrd(itemRVarInfo.Name, itemRVarInfo.TypeName
+                        , Core2.ResourceKeys.ahpr(), itemRVarInfo.Text);
                 }
 
                 //3、返回
@@ -483,11 +483,11 @@ namespace Nodes
                     // replace them before they are joined with the generated code and the catalog
                     // JSON.
                     string code = App.Export.ScriptCodeGen.RenderModel(catalog, AppEnvironment.CurGlobal, languageType, ref header, ref footer);
-                    method.adwf(DataAccess2.SheetCodeGenerator.JoinMethodScript(code, header, catalog.ToJson(), footer, Core2.ResourceKeys.ahpr()));
+                    method.Body = DataAccess2.SheetCodeGenerator.JoinMethodScript(code, header, catalog.ToJson(), footer, Core2.ResourceKeys.ahpr());
                 }
                 else
                 {
-                    method.adwf(Core2.ResourceKeys.ahpr());
+                    method.Body = Core2.ResourceKeys.ahpr();
                 }
             }
         }
@@ -829,10 +829,10 @@ namespace Nodes
 
 
             statement.GetCondition().Accept(this);
-            flowIfElseActivityObj.KeyNode = ConvertToNode();
+            flowIfElseActivityObj.KeyNode(ConvertToNode());
 
             statement.GetThenBranch().Accept(this);
-            flowIfElseActivityObj.ItemNode = TakeCodeBlock();
+            flowIfElseActivityObj.ItemNode(TakeCodeBlock());
 
             if (statement.GetElseBranch() != null)
             {
@@ -847,22 +847,22 @@ namespace Nodes
                     statement.GetElseBranch().Accept(this);
 
                     PageGeneration.TableNode flowBranchTreeConValueObj = CurrentValue as PageGeneration.TableNode;
-                    flowIfElseActivityObj.Keys.Add(flowBranchTreeConValueObj.KeyNode);
+                    flowIfElseActivityObj.Keys().Add(flowBranchTreeConValueObj.KeyNode());
                     flowIfElseActivityObj.Items.Add(flowBranchTreeConValueObj.ItemNode);
 
-                    if (flowBranchTreeConValueObj.Keys.Count > 0)
+                    if (flowBranchTreeConValueObj.Keys().Count > 0)
                     {
-                        flowIfElseActivityObj.Keys.AddRange(flowBranchTreeConValueObj.Keys);
+                        flowIfElseActivityObj.Keys().AddRange(flowBranchTreeConValueObj.Keys());
                         flowIfElseActivityObj.Items.AddRange(flowBranchTreeConValueObj.Items);
                     }
                     // Count covers only the else-if conditions, not the first condition held in
                     // KeyNode.
-                    flowIfElseActivityObj.Count = flowIfElseActivityObj.Keys.Count;
+                    flowIfElseActivityObj.Count(flowIfElseActivityObj.Keys().Count);
 
                     if (flowBranchTreeConValueObj.IsEnabled)
                     {
-                        flowIfElseActivityObj.IsEnabled = true;
-                        flowIfElseActivityObj.FooterNode = flowBranchTreeConValueObj.FooterNode;
+                        flowIfElseActivityObj.IsEnabled(true);
+                        flowIfElseActivityObj.FooterNode(flowBranchTreeConValueObj.FooterNode());
                     }
 
                 }
@@ -870,8 +870,8 @@ namespace Nodes
                 {
                     statement.GetElseBranch().Accept(this);
 
-                    flowIfElseActivityObj.IsEnabled = true;
-                    flowIfElseActivityObj.FooterNode = TakeCodeBlock();
+                    flowIfElseActivityObj.IsEnabled(true);
+                    flowIfElseActivityObj.FooterNode(TakeCodeBlock());
                 }
             }
 
@@ -1082,7 +1082,7 @@ namespace Nodes
             MethodObj.ApplyDefaults(FlowModel);
             MethodObj.agwp(chainStatement.Label2);
             MethodObj.agwt(chainStatement.Footer2);
-            MethodObj.Text2 = chainStatement.Value2;
+            MethodObj.Text2(chainStatement.Value2());
 
             MethodObj.agwv(new List<CodeGen.Pages.NodeBase>());
             MethodObj.agwx().AddRange(chainStatement.Children);
@@ -1098,7 +1098,7 @@ namespace Nodes
             MethodObj.ApplyDefaults(FlowModel);
             MethodObj.agwp(chainStatement.Label2);
             MethodObj.agwt(chainStatement.Footer2);
-            MethodObj.ReferenceName2 = chainStatement.LinkTarget2;
+            MethodObj.ReferenceName2(chainStatement.LinkTarget2());
             MethodObj.agwv(new List<CodeGen.Pages.NodeBase>());
             MethodObj.agwx().AddRange(chainStatement.Children);
             MethodObj.agwv(MethodObj.agwx().Count);
@@ -1188,21 +1188,21 @@ namespace Nodes
             if (FlowModel.agrc(csharpVarname) != null)
             {//针对具体的实例对象变量
                 jupMCMObj = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhp());
-                ((AndroidWriting.LinkElement)jupMCMObj).LinkTarget2 = FlowModel.agre(csharpVarname);
+                ((AndroidWriting.LinkElement)jupMCMObj).LinkTarget2(FlowModel.agre(csharpVarname));
             }
             else
             {//它是由通用类型对象构成的属性
                 jupMCMObj = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awru());
-                ((AndroidWriting.ValueElement)jupMCMObj).Value2 = csharpVarname;
+                ((AndroidWriting.ValueElement)jupMCMObj).Value2(csharpVarname);
             }
             jupMCMObj.ApplyDefaults(FlowModel);
-            jupMCMObj.Label2 = csharpMethodName;//记录方法名称： 如果是 实例属性或者方法 则方法名称前面为null
+            jupMCMObj.Label2(csharpMethodName);//记录方法名称： 如果是 实例属性或者方法 则方法名称前面为null
 
-            jupMCMObj.Footer2 = csharpVarname;
-            jupMCMObj.Children = new List<CodeGen.Pages.NodeBase>();
-            jupMCMObj.Children.AddRange(argRef);
+            jupMCMObj.Footer2(csharpVarname);
+            jupMCMObj.Children(new List<CodeGen.Pages.NodeBase>());
+            jupMCMObj.Children().AddRange(argRef);
             // Indent2 records the argument count; a call with two arguments gets 2.
-            jupMCMObj.Indent2 = jupMCMObj.Children.Count;
+            jupMCMObj.Indent2(jupMCMObj.Children().Count);
             CurrentValue = jupMCMObj;
         }
         public void Visit(DallaRen.Expressions.Annotation expression)
@@ -1558,7 +1558,7 @@ namespace Nodes
             {
                 boolArgValue = Core2.ResourceKeys.aiey();
             }
-            flowBoolConValueExpressionObj.ValueText = boolArgValue;
+            flowBoolConValueExpressionObj.ValueText(boolArgValue);
             return flowBoolConValueExpressionObj;
         }
 

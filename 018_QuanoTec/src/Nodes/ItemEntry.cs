@@ -5,6 +5,7 @@ using App.Export;
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Sys.GenCode;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace Nodes
 {
@@ -89,7 +90,7 @@ namespace Nodes
         /// Replaces Entries and FieldSets rather than appending to them, so reading twice does not
         /// duplicate anything.
         /// </summary>
-        internal override void ReadCatalog(IGetData data)
+        internal override void ReadFields(IGetData data)
         {
             base.ReadFields(data);
             // NodesField names both the outer object and the list inside it, which sits next to
@@ -117,7 +118,7 @@ namespace Nodes
                 FieldSets.Add(fieldSet);
             }
         }
-        internal override void WriteCatalog(ISetData data)
+        internal override void WriteFields(ISetData data)
         {
             base.WriteFields(data);
             var nodes = data.CreateISetData();
@@ -164,11 +165,11 @@ namespace Nodes
         {
             foreach (var entry in Entries)
             {
-                if (entry.Name() == name)
+                if (entry.Name == name)
                 {
                     return entry;
                 }
-                var found = FindInChain(entry.Child(), name);
+                var found = FindInChain(entry.Child, name);
                 if (found != null)
                     return found;
             }
@@ -181,11 +182,11 @@ namespace Nodes
         {
             if (node != null)
             {
-                if (node.Name() == name)
+                if (node.Name == name)
                 {
                     return node;
                 }
-                return FindInChain(node.Child(), name);
+                return FindInChain(node.Child, name);
             }
             return null;
         }

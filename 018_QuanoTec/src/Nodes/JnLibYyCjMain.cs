@@ -1,6 +1,6 @@
 namespace Nodes {
     using System.Collections.Generic;
-    using a;
+    using Core2;
     using App.Export;
     using CodeGen.Pages;
 
@@ -13,6 +13,7 @@ namespace Nodes {
     using QuanoTec.Sys.GenCode;
 
     using QuanoTec.Util.Com;
+    using VariableDeclaration = CodeGen.Pages.VariableDeclaration;
     /// <summary>
     /// Stored model of a page script: text settings, code blocks, declarations and an optional
     /// request step, saved through keyed fields and turned into source by GenerateCode.
@@ -155,7 +156,7 @@ namespace Nodes {
         /// Every key read here must match the one WriteTo uses for the same field. Parts is
         /// replaced by the list read back.
         /// </summary>
-        internal override void ReadFrom (IGetData c) {
+        internal override void ReadFields (IGetData c) {
             base.ReadFields (c);
             this.Opening (this.ReadBlock ( c, ResourceKeys.bodh () ));
             this.Declaration (this.ReadBlock ( c, ResourceKeys.bodi () ));
@@ -174,7 +175,7 @@ namespace Nodes {
             this.Parts = this.ReadChildList<VariableDeclaration> ( c, ResourceKeys.bodt () );
         }
 
-        internal override void WriteTo (ISetData c) {
+        internal override void WriteFields (ISetData c) {
             this.WriteItem ( c, ResourceKeys.bodh (), this.Opening () );
             this.WriteItem ( c, ResourceKeys.bodi (), this.Declaration () );
             this.WriteItem ( c, ResourceKeys.bodj (), this.Prologue () );
@@ -422,7 +423,7 @@ namespace Nodes {
             this.isInline = c;
         }
 
-        internal override void ReadFrom (IGetData c) {
+        internal override void ReadFields (IGetData c) {
             base.ReadFields ( c );
             this.Caption ( c.GetStringValue ( ResourceKeys.ajsv () ) );
             this.Kind ( c.GetIntValue ( ResourceKeys.boee () ) );
@@ -440,7 +441,7 @@ namespace Nodes {
             this.Text ( c.GetStringValue ( ResourceKeys.ajup () ) );
         }
 
-        internal override void WriteTo (ISetData c) {
+        internal override void WriteFields (ISetData c) {
             c.SetValue ( ResourceKeys.ajsv (), this.Caption () );
             c.SetValue ( ResourceKeys.boee (), this.Kind () );
             c.SetValue ( ResourceKeys.aitm (), this.Mode () );
@@ -476,10 +477,10 @@ namespace Nodes {
             node.Source.Text ( e );
             node.Source.Target ( i );
             node.Source.FunctionName ( l );
-            node.ArgumentSegments.Kind ( o );
-            node.ArgumentSegments.Text ( p );
-            node.ArgumentSegments.Target ( q );
-            node.ArgumentSegments.FunctionName ( s );
+            node.ArgumentSegments.Kind = o;
+            node.ArgumentSegments.Text = p;
+            node.ArgumentSegments.Target = q;
+            node.ArgumentSegments.FunctionName = s;
             return node;
         }
 
@@ -628,7 +629,7 @@ namespace Nodes {
 }
 namespace ActionModels {
     using System.Collections.Generic;
-    using a;
+    using Core2;
     using Nodes;
     using CodeGen.Pages;
     using App.Export;
@@ -643,19 +644,19 @@ namespace ActionModels {
     /// blocks.
     /// </summary>
     internal class BlockNode2 : LineEndWriter {
-        internal override void ReadFrom (IGetData c) {
+        internal override void LoadRange (IGetData c) {
             base.LoadRange ( c );
         }
 
-        public override void ReadExtras (IGetData c) {
+        public override void OnLoad (IGetData c) {
             base.OnLoad ( c );
         }
 
-        internal override void WriteTo (ISetData c) {
+        internal override void OnSave (ISetData c) {
             base.OnSave ( c );
         }
 
-        internal override void WriteWithNewLine (LanguageWriter c, ItemCatalog e, WriteOptions i) {
+        internal override void GenerateBody (LanguageWriter c, ItemCatalog e, WriteOptions i) {
             // With blocks turned off this node writes nothing at all.
             if (i.ShowBlocks ()) {
                 c.WriteLineStart ();
@@ -665,11 +666,11 @@ namespace ActionModels {
             }
         }
 
-        internal override string Label () {
-            return ResourceKeys.bcvq ();
+        internal override string DefaultLabel {
+            get { return ResourceKeys.bcvq (); }
         }
 
-        internal override void Render (TypeRegistry c) {
+        internal override void ApplyDefaults (TypeRegistry c) {
             base.ApplyDefaults ( c );
         }
     }
@@ -685,7 +686,7 @@ namespace ActionModels {
         /// </summary>
         public string Heading = ResourceKeys.ahvx ();
 
-        internal override void ReadFrom (IGetData c) {
+        internal override void LoadRange (IGetData c) {
             base.LoadRange ( c );
             List<IGetData> lstList2 = c.GetIGetDataListValue ( ResourceKeys.bldl () );
             this.Groups = new List<StatementGroup> ();
@@ -700,7 +701,7 @@ namespace ActionModels {
         /// <summary>
         /// Reads the same groups and heading as ReadFrom; only the base loading call differs.
         /// </summary>
-        public override void ReadExtras (IGetData c) {
+        public override void OnLoad (IGetData c) {
             base.OnLoad ( c );
             List<IGetData> lstList2 = c.GetIGetDataListValue ( ResourceKeys.bldl () );
             this.Groups = new List<StatementGroup> ();
@@ -712,7 +713,7 @@ namespace ActionModels {
             Heading = c.GetStringValue ( ResourceKeys.bunh () );
         }
 
-        internal override void WriteTo (ISetData c) {
+        internal override void OnSave (ISetData c) {
             c.SetValue ( ResourceKeys.bunh (), Heading );
             List<ISetData> lstList = new List<ISetData> ();
             foreach (StatementGroup temp in this.Groups) {
@@ -729,17 +730,17 @@ namespace ActionModels {
         /// Groups and Heading are not written here; only the separator line between two line breaks
         /// is.
         /// </summary>
-        internal override void WriteWithNewLine (LanguageWriter c, ItemCatalog e, WriteOptions i) {
+        internal override void GenerateBody (LanguageWriter c, ItemCatalog e, WriteOptions i) {
             c.WriteLine ();
             c.WriteString ( ResourceKeys.buni () );
             c.WriteLine ();
         }
 
-        internal override string Label () {
-            return ResourceKeys.ahvx ();
+        internal override string DefaultLabel {
+            get { return ResourceKeys.ahvx (); }
         }
 
-        internal override void Render (TypeRegistry c) {
+        internal override void ApplyDefaults (TypeRegistry c) {
             base.ApplyDefaults ( c );
         }
 

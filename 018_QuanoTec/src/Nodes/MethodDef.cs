@@ -204,7 +204,7 @@ internal class MethodDef : ModelBase2
 	/// write order does not matter, but the keys do. Name and TypeName share their keys with
 	/// ParamDef.
 	/// </summary>
-	internal override void ReadFrom(IGetData data)
+	internal override void ReadFields(IGetData data)
 	{
 		base.ReadFields(data);
 		Name = data.GetStringValue(ResourceKeys.fieldConditionEvent());
@@ -222,7 +222,7 @@ internal class MethodDef : ModelBase2
 		parameters = this.ReadList<ParamDef>(data, ResourceKeys.fieldConditionExps());
 	}
 
-	internal override void WriteTo(ISetData data)
+	internal override void WriteFields(ISetData data)
 	{
 		base.WriteFields(data);
 		data.SetValue(ResourceKeys.fieldConditionMethodDesc(), Kind);

@@ -7,6 +7,7 @@ using CodeGen.Pages;
 using Core2;
 using DataAccess2;
 using PageGeneration;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace Nodes
 {

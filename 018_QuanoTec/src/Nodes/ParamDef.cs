@@ -69,7 +69,7 @@ internal class ParamDef : ModelBase2
 	/// <summary>
 	/// The keys must match WriteTo. Text is stored under the same key as MethodDef.Condition.
 	/// </summary>
-	internal override void ReadFrom(IGetData data)
+	internal override void ReadFields(IGetData data)
 	{
 		base.ReadFields(data);
 		Name = data.GetStringValue(ResourceKeys.fieldConditionEvent());
@@ -78,7 +78,7 @@ internal class ParamDef : ModelBase2
 		Text = data.GetStringValue(ResourceKeys.fieldConditionTxt());
 	}
 
-	internal override void WriteTo(ISetData data)
+	internal override void WriteFields(ISetData data)
 	{
 		base.WriteFields(data);
 		data.SetValue(ResourceKeys.fieldConditionOper(), Kind);

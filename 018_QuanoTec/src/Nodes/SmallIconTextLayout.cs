@@ -18,7 +18,7 @@ internal class SmallIconTextLayout : PageLayoutCalculator
 {
     public const         string SmallIconTextKey          = "smallIconText";
 
-    internal override void BuildLayout(LayoutResult result)
+    internal override void Process(LayoutResult result)
     {
 
         base.Process(result);
@@ -30,7 +30,7 @@ internal class SmallIconTextLayout : PageLayoutCalculator
         var columns = BuildColumns(false);
         var statusNames = GetStatusNames();
 
-        var isSingle   = Caption == ResourceKeys.ambk();
+        var isSingle   = Caption() == ResourceKeys.ambk();
         var row = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.hflex) as HorizontalFlex;
         var depth = Depth;
         var innerDepth = depth + 2;
@@ -94,8 +94,8 @@ internal class SmallIconTextLayout : PageLayoutCalculator
         var cssPrefix  = ResourceKeys.bnyl();
 
         // Fill picks the background variant, and Stroke picks an image instead of an icon.
-        var isFilled   = Fill == ResourceKeys.aiio();
-        var showImage = Stroke == ResourceKeys.akeh();
+        var isFilled   = Fill() == ResourceKeys.aiio();
+        var showImage = Stroke() == ResourceKeys.akeh();
 
         var item   = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.vflex) as VerticalFlex;
         if (isSingle && index == 0)
@@ -137,9 +137,9 @@ internal class SmallIconTextLayout : PageLayoutCalculator
 
         // Default icon size is 120. Shadow can pick 60 or 240 instead.
         var iconSize = 120;
-        if (Shadow == ResourceKeys.bnym())
+        if (Shadow() == ResourceKeys.bnym())
             iconSize = 60;
-        else if (Shadow == ResourceKeys.bnyn())
+        else if (Shadow() == ResourceKeys.bnyn())
             iconSize = 240;
 
         if (showImage)

@@ -1,15 +1,5 @@
-using QuanoTec.Sys.EscapeHandler;
-using QuanoTec.Runtime;
-using QuanoTec.Runtime.DataHandler;
-using QuanoTec.Runtime.DataStructure;
-using ACommon;
 using QuanoTec.Sys.GenCode;
-using AExpression;
-using QuanoTec.Runtime.ServiceProvider;
-using QuanoTec.Service;
 using Newtonsoft.Json;
-using AModel.Language;
-using QuanoTec.Illustrate;
 using DallaRen;
 namespace Nodes
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Defence;
-using QuanoTec.Sys.Server;
-using QuanoTec.Sys.Server.BizService;
-using QuanoTec.Sys.DBAccess;
 namespace Nodes
 {
     #pragma warning disable 219
@@ -234,7 +230,7 @@ namespace Nodes
             return columnType;
         }
 
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void ReadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.ReadFields(data);
 
@@ -247,7 +243,7 @@ namespace Nodes
         /// <summary>
         /// Uses the same four keys that ReadFrom reads; change both together.
         /// </summary>
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void WriteFields(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             data.SetValue(Core2.ResourceKeys.ajvg(), this.GetPrecision());
             data.SetValue(Core2.ResourceKeys.aqby(), this.GetScale());

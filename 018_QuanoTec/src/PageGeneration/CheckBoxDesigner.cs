@@ -18,16 +18,16 @@ namespace PageGeneration
 
         internal String GroupName = String.Empty;
 
-        internal override void SaveProperties(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveProperties(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, GroupName, json, Core2.ResourceKeys.aqza());
         }
-        internal override void LoadProperties(JObject json,
+        internal override void LoadBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.LoadProperties(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
 
             GroupName = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.aqza());
         }

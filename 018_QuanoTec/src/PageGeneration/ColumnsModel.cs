@@ -42,17 +42,17 @@ namespace PageGeneration
             SetTagStyle(ModelTagStyle.colsInfo);
         }
 
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddList(wrapper, Codes, json, Core2.ResourceKeys.bspo());
             Core.JsonHelper2.AddInt(wrapper, Span, json, Core2.ResourceKeys.bspp());
             Core.JsonHelper2.AddInt(wrapper, Index, json, Core2.ResourceKeys.aqcn());
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             // Reapplied after the base read, so the tag style stays colsInfo whatever that read
             // set.
             SetTagStyle(ModelTagStyle.colsInfo);
@@ -62,7 +62,7 @@ namespace PageGeneration
             EnsureOrder();
         }
 
-        internal override void Accept53(App.Codegen.HtmlPageWriter writer)
+        internal override void Accept(App.Codegen.HtmlPageWriter writer)
         {
             SetWriter(writer);
             writer.Visit(this);

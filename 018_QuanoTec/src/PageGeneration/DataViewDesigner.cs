@@ -42,11 +42,11 @@ namespace PageGeneration
         /// </summary>
         /// <param name="json"></param>
         /// <param name="context"></param>
-        internal override void SaveProperties(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
             // Base properties are saved first, then the data name under the DataName key, which
             // LoadProperties reads back.
-            base.SaveProperties(json, context);
+            base.SaveBindingsJson(json, context);
             JsonHelper2.AddString(context, dewdataname, json, ResourceKeys.DataName());
         }
 
@@ -55,16 +55,16 @@ namespace PageGeneration
         /// </summary>
         /// <param name="json"></param>
         /// <param name="context"></param>
-        internal override void LoadProperties(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.LoadProperties(json, context);
+            base.LoadBindingsJson(json, context);
             dewdataname = JsonHelper2.GetString(context, json, ResourceKeys.DataName());
         }
 
         /// <summary>
         /// Writes no inner content for this tag.
         /// </summary>
-        internal override void WriteContent(HtmlPageWriter writer)
+        internal override void RenderContent(HtmlPageWriter writer)
         {
         }
     }

@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -25,11 +24,11 @@ namespace PageGeneration
         /// <summary>
         /// 【重载】扩展标签全局属性附加
         /// </summary>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
             // Base properties are written first; the field type then goes under the same key that
             // LoadProperties reads and OnRenderAfter writes.
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
             Core.JsonHelper2.AddString(tagData, this.CurrentValue, jdata, Consts.btif());
         }
 
@@ -38,9 +37,9 @@ namespace PageGeneration
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
             // A missing key loads as the same default the field starts with, so an unset value
             // survives a save and load unchanged.
             this.CurrentValue = Core.JsonHelper2.GetStringOrDefault(tagData, jdata, Consts.btif(), Consts.akjy());

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -143,7 +143,7 @@ internal class DictionaryTypeSpec : CodeGen.Pages.NodeBase
         return ResourceKeys.ahvm();
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.apuv(); }
     }

@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -73,7 +73,7 @@ internal class ElementTypeSpec : CodeGen.Pages.NodeBase
         writer.WriteString(ResourceKeys.bttz() + arg0NoTypeStr + ResourceKeys.aixb());
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.btua(); }
     }

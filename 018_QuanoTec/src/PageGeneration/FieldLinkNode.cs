@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using Core2;
@@ -97,7 +98,7 @@ namespace PageGeneration
             c.AddDeclaration(new MethodDeclaration(ResourceKeys.btsn(), true, ResourceKeys.aipx(), new FieldEntry[]{new ScalarField(ResourceKeys.btst(), ResourceKeys.ahpr())}));
         }
         
-        internal override void WriteCode(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             base.GenerateBody(c, e, i);
             string l;
@@ -147,9 +148,12 @@ namespace PageGeneration
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.btsu();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

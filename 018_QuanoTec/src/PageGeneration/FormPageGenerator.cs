@@ -28,14 +28,14 @@ namespace PageGeneration
         {
             SetFileBaseName(SheetCodeGenerator.OpeningText);
         }
-        internal override void Initialize()
+        internal override void InitializeWriter()
         {
             InitializeLayout();
             base.InitializeWriter();
             BuildPage();
         }
         //***Sql语句部分***//
-        internal override string ExpandLinkPlaceholders()
+        internal override string GetWriterContent()
         {
             // The placeholder is expanded only when the app setting exists, its quota is above
             // zero, its anchor equals the form's search filter, and the text actually holds the
@@ -192,9 +192,9 @@ namespace PageGeneration
         /// Only this property converts its fragments as class script; the other overrides below
         /// convert as method script and so join fragments with SectionStart.
         /// </summary>
-        internal override string ExtraCode
+        internal override string ExtraCode()
         {
-            get { return BuildFormScripts(true, (f) => f.ReportTemplate, (f) => f.PrintTemplate); }
+            return BuildFormScripts(true, (f) => f.ReportTemplate, (f) => f.PrintTemplate);
         }
         internal override string GetUpdateScript
         {
@@ -208,25 +208,25 @@ namespace PageGeneration
         {
             get { return BuildFormScripts(false, (f) => f.ExtraOnImport, (f) => f.ListPageExtraFive); }
         }
-        internal override string ComponentBlock
+        internal override string ComponentBlock()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnSave, (f) => f.ListPageExtraTwo); }
+            return BuildFormScripts(false, (f) => f.ExtraOnSave, (f) => f.ListPageExtraTwo);
         }
-        internal override string ComponentItems
+        internal override string ComponentItems()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnLoad, (f) => f.RowStyleRule); }
+            return BuildFormScripts(false, (f) => f.ExtraOnLoad, (f) => f.RowStyleRule);
         }
-        internal override string DirectiveItems
+        internal override string DirectiveItems()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnDelete, (f) => f.RowStyleRule); }
+            return BuildFormScripts(false, (f) => f.ExtraOnDelete, (f) => f.RowStyleRule);
         }
         internal override string RowDoubleClickScript
         {
             get { return BuildFormScripts(false, (f) => f.GetChangeScript(), (f) => f.RowStyleRule); }
         }
-        internal override string FilterItems
+        internal override string FilterItems()
         {
-            get { return BuildFormScripts(false, (f) => f.BeforeQueryScript, (f) => f.RowStyleRule); }
+            return BuildFormScripts(false, (f) => f.BeforeQueryScript, (f) => f.RowStyleRule);
         }
         /// <summary>
         /// Visits the main form with formGetter only, then each runnable form with formGetter and

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using App.Localization;
 using CodeGen.Pages;
 using Core2;
@@ -13,11 +14,11 @@ namespace PageGeneration;
 internal class MasterPageGenerator : PageGeneratorBase {
     private SysMaster _Master;
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         // The base name is set before base.Generate, which uses it for the type and file names. A
         // null master throws here.
         SetFileBaseName(GetMaster().Name);
-        base.Generate();
+        base.InitializeWriter();
     }
 
     internal override string WriteNamespace() {
@@ -39,7 +40,7 @@ internal class MasterPageGenerator : PageGeneratorBase {
         return GetMaster().GetChildItems();
     }
 
-    internal override ZmNameSpace GetSelfNameSpace() {
+    internal override ZmNameSpace GetRootSubNamespace() {
         return ProjectContext().tvk().NewSelfNameSpace([RootNamespaceName()]);
     }
 
@@ -65,9 +66,9 @@ internal class MasterSettingGenerator : SettingGeneratorBase {
     /// <summary>
     /// Same ordering rule as the page generator, so both files share the master's name.
     /// </summary>
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         SetFileBaseName(GetMaster().Name);
-        base.Generate();
+        base.InitializeWriter();
     }
 
     internal override string GetFileSuffix() {
@@ -82,7 +83,7 @@ internal class MasterSettingGenerator : SettingGeneratorBase {
         _Master = value;
     }
 
-    internal override ZmNameSpace GetSelfNameSpace() {
+    internal override ZmNameSpace GetRootSubNamespace() {
         return ProjectContext().tvk().NewSelfNameSpace([RootNamespaceName()]);
     }
 }
@@ -90,9 +91,9 @@ internal class MasterSettingGenerator : SettingGeneratorBase {
 internal class MenuPageGenerator : PageGeneratorBase {
     private string _PageName;
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         SetFileBaseName(GetPageName());
-        base.Generate();
+        base.InitializeWriter();
     }
 
     /// <summary>
@@ -170,9 +171,9 @@ internal class MenuPageGenerator : PageGeneratorBase {
 internal class MenuSettingGenerator : SettingGeneratorBase {
     private string _PageName;
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         SetFileBaseName(GetPageName());
-        base.Generate();
+        base.InitializeWriter();
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using QuanoTec.Sys.GenCode;
@@ -194,9 +195,12 @@ namespace PageGeneration
             resolver.resolved = true;
         }
 
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.IndexedMappingNodeCon30;
+        }
         }
 
         internal override void BuildLayout(ScriptGenerator generator)

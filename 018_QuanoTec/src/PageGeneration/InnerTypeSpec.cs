@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -78,7 +78,7 @@ internal class InnerTypeSpec : CodeGen.Pages.NodeBase
         writer.WriteString(ResourceKeys.bttt() + arg0NoTypeStr + ResourceKeys.alzr());
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.bttu(); }
     }

@@ -45,21 +45,21 @@ namespace PageGeneration
         /// 标题
         /// </summary>
         internal const string DisplayName = "表单按钮";
-        internal override void SaveProperties(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
             // Base properties go first. Rows uses the same key that InlineControlDesignModel uses
             // for its input width.
-            base.SaveProperties(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddInt(pro, height, jarr, ResourceKeys.akes());
             JsonHelper2.AddInt(pro, Rows, jarr, ResourceKeys.aker());
             JsonHelper2.AddString(pro, itype, jarr, ResourceKeys.akrf());
             JsonHelper2.AddString(pro, Caption7, jarr, ResourceKeys.avpz());
             JsonHelper2.AddString(pro, width, jarr, ResourceKeys.bsnn());
         }
-        internal override void LoadProperties(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
             // Reads the same five keys that SaveProperties writes; keep both lists in step.
-            base.LoadProperties(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             height = JsonHelper2.GetInt(pro, jarr, ResourceKeys.akes());
             Rows = JsonHelper2.GetInt(pro, jarr, ResourceKeys.aker());
             itype = JsonHelper2.GetString(pro, jarr, ResourceKeys.akrf());

@@ -23,19 +23,19 @@ namespace PageGeneration
         internal BoolBindingAttr ShowAddress = new BoolBindingAttr();
         internal BoolBindingAttr ShowExtra = new BoolBindingAttr();
 
-        internal override void SaveProperties(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveProperties(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowLatitude, json, Core2.ResourceKeys.btgo());
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowLongitude, json, Core2.ResourceKeys.btgp());
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowAddress, json, Core2.ResourceKeys.btgq());
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowExtra, json, Core2.ResourceKeys.btgr());
         }
-        internal override void LoadProperties(JObject json,
+        internal override void LoadBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.LoadProperties(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
 
             ShowLatitude = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.btgo());
             ShowLongitude = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.btgp());
@@ -76,7 +76,7 @@ namespace PageGeneration
         /// Start and end paths go to this class's own fields. Every other path, including the base
         /// key, falls through to ControlDesignModel.
         /// </summary>
-        internal override void SetNamedBinding(HtmlPageWriter
+        internal override void RenderNamedChild(HtmlPageWriter
         writer, string pathValue, Core.BindingEntry bounding)
         {
             if (pathValue == Core2.ResourceKeys.bpat())
@@ -91,7 +91,7 @@ namespace PageGeneration
                 SetEndBinding(bounding);
                 return;
             }
-            base.SetNamedBinding(writer, pathValue, bounding);
+            base.RenderNamedChild(writer, pathValue, bounding);
         }
 
         internal override void OnRenderAfter(HtmlPageWriter
@@ -202,10 +202,10 @@ namespace PageGeneration
         internal BoolBindingAttr IsRange = new BoolBindingAttr();
 
         internal String FontName = Core2.ResourceKeys.ahpr();
-        internal override void SaveProperties(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveProperties(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
 
             // Apart from FontName's key, each key here is reused by OnRenderAfter as the attribute
             // name. Changing a key therefore changes both the JSON and the markup.
@@ -225,10 +225,10 @@ namespace PageGeneration
         /// <summary>
         /// Values are looked up by key, so the read order does not have to follow the save order.
         /// </summary>
-        internal override void LoadProperties(JObject json,
+        internal override void LoadBindingsJson(JObject json,
           Core.PreCompileWrapper wrapper)
         {
-            base.LoadProperties(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
 
             IsReadOnly = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bcmv());
             ShowClear = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bthf());
@@ -307,10 +307,10 @@ namespace PageGeneration
         internal String Padding = Core2.ResourceKeys.ahpr();
         internal String Border = Core2.ResourceKeys.ahpr();
 
-        internal override void SaveProperties(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveProperties(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowButton, json, Core2.ResourceKeys.bthm());
             Core.JsonHelper2.AddAttrAlways(wrapper, IsReadOnly, json, Core2.ResourceKeys.bthn());
             Core.JsonHelper2.AddAttrAlways(wrapper, ShowClear, json, Core2.ResourceKeys.btho());
@@ -339,10 +339,10 @@ namespace PageGeneration
         /// <summary>
         /// Fields are read by key, so the order differs from SaveProperties without any effect.
         /// </summary>
-        internal override void LoadProperties(JObject json,
+        internal override void LoadBindingsJson(JObject json,
           Core.PreCompileWrapper wrapper)
         {
-            base.LoadProperties(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
 
             ShowButton = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bthm());
             IsReadOnly = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bthn());
@@ -428,7 +428,7 @@ namespace PageGeneration
             base.WriteTemplateBody(writer, context);
         }
 
-        internal override void SetNamedBinding(HtmlPageWriter
+        internal override void RenderNamedChild(HtmlPageWriter
         writer, string pathValue, Core.BindingEntry bounding)
         {
             // Only this key fills binding2. Every other path, including the base key, goes to
@@ -440,7 +440,7 @@ namespace PageGeneration
                 SetBinding(bounding);
                 return;
             }
-            base.SetNamedBinding(writer, pathValue, bounding);
+            base.RenderNamedChild(writer, pathValue, bounding);
         }
         internal override string GetTagName()
         {

@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -100,7 +100,7 @@ internal class KeyValueSpec : CodeGen.Pages.NodeBase
         writer.WriteString(modeStr + methodvalue + arg0NoTypeStr);
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.apuv(); }
     }

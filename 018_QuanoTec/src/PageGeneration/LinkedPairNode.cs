@@ -1,6 +1,7 @@
 using Core2;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using QuanoTec.Sys.GenCode;
@@ -119,9 +120,12 @@ namespace PageGeneration
             resolver.resolved = true;
         }
 
-        internal override string GetDisplayName()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.LinkedPairNodeCon12;
+        }
         }
 
         internal override void BuildLayout(ScriptGenerator generator)

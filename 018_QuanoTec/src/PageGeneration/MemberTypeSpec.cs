@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -66,7 +66,7 @@ internal class MemberTypeSpec : CodeGen.Pages.NodeBase
         writer.WriteString(ResourceKeys.ajva() + arg0Str);
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.btue(); }
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Nodes;
 using CodeGen.Pages;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using PageGeneration;
 using QuanoTec.Sys.GenCode;
 
@@ -101,9 +102,12 @@ namespace PageGeneration
             c.resolved = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aiym();
+        }
         }
         internal override void BuildLayout(ScriptGenerator c)
         {
@@ -233,9 +237,12 @@ namespace ActionModels
             c.resolved = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bufu();
+        }
         }
         internal override void BuildLayout(ScriptGenerator c)
         {
@@ -322,9 +329,12 @@ namespace ActionModels
             c.resolved = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.buge();
+        }
         }
         internal override void BuildLayout(ScriptGenerator c)
         {
@@ -454,9 +464,12 @@ namespace ActionModels
             c.resolved = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aiym();
+        }
         }
         internal override void BuildLayout(ScriptGenerator c)
         {
@@ -531,7 +544,7 @@ namespace ActionModels
         {
             // The registry must return a NamedValueNode for this key. Otherwise the as-cast yields
             // null and SetValue throws NullReferenceException rather than returning null.
-            NamedValueNode i = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), c) as NamedValueNode;
+            NamedValueNode i = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), c) as NamedValueNode;
             i.SetValue(e);
             return i;
         }
@@ -771,9 +784,9 @@ namespace ActionModels
             base.OnSaveTail(c);
             WriteNode(c, Core2.ResourceKeys.avjq(), GetChild());
         }
-        internal override void WriteWithNewLine(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
-            base.WriteWithNewLine(c, e, i);
+            base.GenerateBody(c, e, i);
             // The output order is value text, btrw, child text rendered with aizx, then aiyq.
             string l = RenderNodeWith(GetChild(), Core2.ResourceKeys.aizx(), c, e, i);
             // The value goes through LookupText with the catalog rather than being written as
@@ -856,9 +869,12 @@ namespace ActionModels
             c.WriteString(l + Core2.ResourceKeys.ajzs() + n + Core2.ResourceKeys.apxo());
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bugw();
+        }
         }
         internal override void BuildLayout(ScriptGenerator c)
         {

@@ -21,14 +21,14 @@ namespace PageGeneration
         internal NumericDesignModel()
         {
         }
-        internal override void SaveProperties(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.SaveProperties(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddInt(pro, Amount, jarr, ResourceKeys.boum());
         }
-        internal override void LoadProperties(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadProperties(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             Amount = JsonHelper2.GetInt(pro, jarr, ResourceKeys.boum());
         }
         internal override void OnRenderAfter(HtmlPageWriter pnode)

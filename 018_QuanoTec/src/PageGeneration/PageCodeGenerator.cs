@@ -50,7 +50,7 @@ namespace PageGeneration
             return this.LanguageSet().tsz();
         }
 
-		internal override PathSpaceTypeEnum GetPathSpaceType()
+		internal override PathSpaceTypeEnum PathSpaceType()
 		{
             return this.PageDefinition().vaw().PathSpaceType;
         }
@@ -363,7 +363,7 @@ namespace PageGeneration
         /// early for component pages and MutiPageNoVue builds, unless the target is WinVue or
         /// MobiVue. Otherwise the standard document follows in the same writer.
         /// </summary>
-        internal override void Generate()
+        internal override void InitializeWriter()
 		{
             this.SetFileBaseName(this.Page().Name);
             base.InitializeWriter();

@@ -37,7 +37,7 @@ internal class ScriptNode : LineEndWriter
         SetValue(ReadString(data, btmm()));
     }
 
-    internal override void WriteData(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.OnSaveExtension(data);
         WriteString(data, btmm(), GetValue());
@@ -53,7 +53,7 @@ internal class ScriptNode : LineEndWriter
         base.OnSaveTail(data);
     }
 
-    internal override void InitDefinition(CodeBlock block)
+    internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
         block.Name = btmn();
@@ -75,9 +75,9 @@ internal class ScriptNode : LineEndWriter
         }));
     }
 
-    internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
         string text = EnsureText(GetValue());
         writer.WriteLine();
         // Exact, case-sensitive comparison. Every other value, including ahzo(), writes bsyt().
@@ -93,9 +93,9 @@ internal class ScriptNode : LineEndWriter
         }
     }
 
-    internal override string GetNodeKind() => btmu();
+    internal override string Kind => btmu();
 
-    internal override void DescribeSchema(ScriptGenerator generator)
+    internal override void BuildLayout(ScriptGenerator generator)
     {
         base.BuildLayout(generator);
         generator.AddProperty(btmm(), ahpr());

@@ -2,6 +2,7 @@ namespace PageGeneration;
 
 using System.Collections.Generic;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using com.jalvanix.ixritec.appcom.common.framework;
@@ -54,7 +55,7 @@ internal class ValueNode : LineEndWriter
         extraNode = node;
     }
 
-    internal override void ReadData(IGetData data)
+    internal override void OnLoadExtension(IGetData data)
     {
         base.OnLoadExtension(data);
         // The label is stored under btnf(), the same key the method declaration and the schema
@@ -62,27 +63,27 @@ internal class ValueNode : LineEndWriter
         SetLabel(ReadString(data, btnf()));
     }
 
-    internal override void WriteData(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.OnSaveExtension(data);
         WriteString(data, btnf(), GetLabel());
     }
 
-    internal override void ReadChildren(IGetData data)
+    internal override void OnLoadTail(IGetData data)
     {
         base.OnLoadTail(data);
         SetChildNode(ReadNode(data, akrw()));
         SetExtraNode(ReadChild(data, aial()));
     }
 
-    internal override void WriteChildren(ISetData data)
+    internal override void OnSaveTail(ISetData data)
     {
         base.OnSaveTail(data);
         WriteNode(data, akrw(), GetChildNode());
         WriteChild(data, aial(), GetExtraNode());
     }
 
-    internal override void InitDefinition(CodeBlock block)
+    internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
         block.Name = btng();
@@ -108,7 +109,7 @@ internal class ValueNode : LineEndWriter
         }));
     }
 
-    internal override void GenerateCode3(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.WriteWithNewLine(writer, catalog, options);
         // The child is rendered with RenderNode, not RenderAlternate. This happens before the
@@ -143,12 +144,15 @@ internal class ValueNode : LineEndWriter
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string GetKindLabel()
+    internal override string Kind
+    {
+    get
     {
         return btnn();
     }
+    }
 
-    internal override void DescribeSchema(ScriptGenerator generator)
+    internal override void BuildLayout(ScriptGenerator generator)
     {
         base.BuildLayout(generator);
         generator.AddHeaderCopy(akrw(), btno());

@@ -1,6 +1,7 @@
 namespace PageGeneration;
 
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Nodes;
 using com.jalvanix.ixritec.appcom.common.framework;
@@ -45,12 +46,12 @@ internal class WrapperNode : LineEndWriter
     /// Only base data is stored here. The child and the body are handled by OnLoadTail and
     /// WriteChildren.
     /// </summary>
-    internal override void ReadData(IGetData data)
+    internal override void OnLoadExtension(IGetData data)
     {
         base.OnLoadExtension(data);
     }
 
-    internal override void WriteData(ISetData data)
+    internal override void OnSaveExtension(ISetData data)
     {
         base.OnSaveExtension(data);
     }
@@ -63,14 +64,14 @@ internal class WrapperNode : LineEndWriter
         SetExtraNode(ReadChild(data, aial()));
     }
 
-    internal override void WriteChildren(ISetData data)
+    internal override void OnSaveTail(ISetData data)
     {
         base.OnSaveTail(data);
         WriteNode(data, btmv(), GetChildNode());
         WriteChild(data, aial(), GetExtraNode());
     }
 
-    internal override void InitDefinition(CodeBlock block)
+    internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
         block.Name = btmw();
@@ -96,7 +97,7 @@ internal class WrapperNode : LineEndWriter
         }));
     }
 
-    internal override void GenerateCode2(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.WriteWithNewLine(writer, catalog, options);
         string childCode = RenderAlternate(GetChildNode(), writer, catalog, options);
@@ -118,7 +119,7 @@ internal class WrapperNode : LineEndWriter
         writer.WriteString(aujn());
     }
 
-    internal override void BuildChildren(ModelResolver resolver)
+    internal override void BuildAttributes(ModelResolver resolver)
     {
         base.BuildAttributes(resolver);
         var block = resolver.ResolveModel<LiteralBlock>(aqgn(), bcmz());
@@ -130,12 +131,15 @@ internal class WrapperNode : LineEndWriter
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string GetKindLabel()
+    internal override string Kind
+    {
+    get
     {
         return btnc();
     }
+    }
 
-    internal override void DescribeSchema(ScriptGenerator generator)
+    internal override void BuildLayout(ScriptGenerator generator)
     {
         base.BuildLayout(generator);
         generator.AddHeaderCopy(btmv(), btnd());

@@ -526,7 +526,7 @@ namespace PageGeneration
         /// <summary>
         /// 生成之后执行
         /// </summary>
-        internal override void SaveFile(string c)
+        internal override void WriteFile(string c)
         {
             // Same condition as ResolveOutputPath. Vue and single-page output are saved by
             // base.WriteFile.

@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -21,9 +20,9 @@ namespace PageGeneration
 		/// <summary>
         /// 【重载】扩展标签全局属性附加
         /// </summary>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 
             // Upload URL and org ID are saved unconditionally, even at their initial defaults.
             Core.JsonHelper2.AddString(tagData, MyUploadAjaxUrl, jdata, Consts.akrf());
@@ -37,9 +36,9 @@ namespace PageGeneration
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Read back under the same keys, which OnRenderAfter also uses as attribute names.
             MyUploadAjaxUrl = Core.JsonHelper2.GetString(tagData, jdata, Consts.akrf());

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Util.Com;
@@ -136,7 +137,7 @@ namespace PageGeneration
             c.AddDeclaration(new MethodDeclaration(ResourceKeys.btrf(), true, ResourceKeys.ahpr(), new FieldEntry[]{new ScalarField(ResourceKeys.btrj(), ResourceKeys.ahpr())}));
         }
         
-        internal override void WriteCode(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             // All three links are rendered before the language check, so they are rendered for
             // typed languages too. Text is written only for untyped ones.
@@ -263,9 +264,12 @@ namespace PageGeneration
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.btrx();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

@@ -41,13 +41,13 @@ namespace PageGeneration
         /// Only the base is called, because this block's state is held entirely in its two child
         /// inputs.
         /// </summary>
-        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
         }
@@ -64,7 +64,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入子节点
-        internal override void WriteChildren(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveTail(data);
             // These are the same keys OnLoadTail reads, so saving and loading stay paired.
@@ -73,7 +73,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btvg());
@@ -99,7 +99,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             // Both inputs are rendered to text first, so this block's output is written in one
@@ -122,7 +122,7 @@ namespace PageGeneration
         }
         #endregion
         #region 创建默认输入
-        internal override void DefineConnections(App.Export.ModelResolver resolver)
+        internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             // Each input is filled by its own ResolveModel call rather than one literal being
@@ -139,14 +139,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetIdentifier()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.btvp();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             // The output headers copy from the same keys as the input slots.
@@ -186,7 +189,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             WriteString(data, Core2.ResourceKeys.btvs(), this.GetOperatorName());
@@ -205,7 +208,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btvt());
@@ -231,7 +234,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             // EnsureText runs before the comparisons, so both chains test its result rather than
@@ -280,14 +283,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetCategory()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aiym();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddProperty(Core2.ResourceKeys.btvs(), Core2.ResourceKeys.ahpr());
@@ -343,19 +349,19 @@ namespace PageGeneration
         /// <summary>
         /// Only the base is called; all three inputs are saved as child nodes.
         /// </summary>
-        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
         }
         #endregion
         #region 读取子节点
-        internal override void ReadChildren(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadTail(data);
             // Keys avjq, btwn and btwo must match WriteChildren, the DefineProperties declarations
@@ -366,7 +372,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入子节点
-        internal override void WriteChildren(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveTail(data);
             WriteNode(data, Core2.ResourceKeys.avjq(), this.GetFirst());
@@ -375,7 +381,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btwp());
@@ -402,7 +408,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             // All three inputs are rendered before the prefix is chosen, so the whole expression
@@ -426,7 +432,7 @@ namespace PageGeneration
         }
         #endregion
         #region 创建默认输入
-        internal override void DefineConnections(App.Export.ModelResolver resolver)
+        internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             // The defaults are first blvo, second akfx and third bngi. Each slot is filled by its
@@ -446,14 +452,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetCategory()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.btwy();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddHeaderCopy(Core2.ResourceKeys.avjq(), Core2.ResourceKeys.btwz());
@@ -495,13 +504,13 @@ namespace PageGeneration
         }
         #endregion
         #region 读取数据
-        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
         }
@@ -517,7 +526,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入子节点
-        internal override void WriteChildren(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveTail(data);
             WriteNode(data, Core2.ResourceKeys.btxc(), this.GetLeft());
@@ -525,7 +534,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btxe());
@@ -548,7 +557,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             string leftText = this.RenderAlternate(this.GetLeft(), writer, catalog, options);
@@ -559,7 +568,7 @@ namespace PageGeneration
         }
         #endregion
         #region 创建默认输入
-        internal override void DefineConnections(App.Export.ModelResolver resolver)
+        internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             // The default inputs are literals holding btxh on the left and akgv on the right.
@@ -574,14 +583,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetCategory()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.btxi();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddHeaderCopy(Core2.ResourceKeys.btxc(), Core2.ResourceKeys.ahpr());
@@ -619,7 +631,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             WriteString(data, Core2.ResourceKeys.ahto(), this.GetValue());
@@ -638,7 +650,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btxk());
@@ -655,7 +667,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             // The value goes through EnsureText and is emitted without change. There is no branch
@@ -665,7 +677,7 @@ namespace PageGeneration
         }
 #endregion
 #region 创建默认输入
-        internal override void DefineConnections(App.Export.ModelResolver resolver)
+        internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             // A literal set up by its own DefineConnections starts with bcir. The other blocks set
@@ -676,14 +688,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetCategory()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aiym();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddEvent(Core2.ResourceKeys.ahto(), Core2.ResourceKeys.ahpr());
@@ -723,7 +738,7 @@ namespace PageGeneration
         }
         #endregion
         #region 读取数据
-        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
             // The type name key ahta is shared with the dictionary field and with the
@@ -732,7 +747,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             WriteString(data, Core2.ResourceKeys.ahta(), this.GetTypeName());
@@ -746,14 +761,14 @@ namespace PageGeneration
         }
         #endregion
         #region 写入子节点
-        internal override void WriteChildren(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveTail(data);
             WriteNode(data, Core2.ResourceKeys.btxm(), this.GetInput());
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.ahpr());
@@ -782,7 +797,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             this.RenderAlternate(this.GetInput(), writer, catalog, options);
@@ -791,7 +806,7 @@ namespace PageGeneration
         }
         #endregion
         #region 创建默认输入
-        internal override void DefineConnections(App.Export.ModelResolver resolver)
+        internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             // The default input is a literal holding aizx.
@@ -803,14 +818,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetOperatorName()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.apuv();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddHeaderCopy(Core2.ResourceKeys.btxm(), Core2.ResourceKeys.ahpr());
@@ -851,7 +869,7 @@ namespace PageGeneration
         }
         #endregion
         #region 读取数据
-        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.OnLoadExtension(data);
             // The operator name is stored under bttj. The editor dictionary field and the
@@ -860,7 +878,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
             WriteString(data, Core2.ResourceKeys.bttj(), this.GetOperatorName());
@@ -876,14 +894,14 @@ namespace PageGeneration
         }
         #endregion
         #region 写入子节点
-        internal override void WriteChildren(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveTail(data);
             WriteNode(data, Core2.ResourceKeys.btpj(), this.GetInput());
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.ahpr());
@@ -910,7 +928,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             // The operand is rendered and the operator resolved before branching, so every case
@@ -943,14 +961,17 @@ namespace PageGeneration
         #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetCategory()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aiym();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddHeaderCopy(Core2.ResourceKeys.btpj(), Core2.ResourceKeys.ahpr());
@@ -971,7 +992,7 @@ namespace PageGeneration
         }
         #endregion
         #region 写入数据
-        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.OnSaveExtension(data);
         }
@@ -989,7 +1010,7 @@ namespace PageGeneration
         }
         #endregion
         #region 定义属性
-        internal override void DefineProperties(App.Export.CodeBlock block)
+        internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name(Core2.ResourceKeys.btyw());
@@ -1006,7 +1027,7 @@ namespace PageGeneration
         }
 #endregion
 #region 生成代码
-        internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             if (writer.IsTypedLanguage)
@@ -1024,14 +1045,17 @@ namespace PageGeneration
 #endregion
 #region 标识
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetIdentifier()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.btzb();
+        }
         }
 
 #endregion
 #region 定义输出
-        internal override void DefineOutputs(App.Export.ScriptGenerator generator)
+        internal override void BuildLayout(App.Export.ScriptGenerator generator)
         {
             // Nothing is added beyond the base layout, since the block has no inputs or
             // properties.

@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -210,7 +210,7 @@ internal class QualifiedNameSpec : CodeGen.Pages.NodeBase
         resolver.resolved = true;
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.apuv(); }
     }

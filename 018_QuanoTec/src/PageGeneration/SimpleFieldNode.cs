@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using Core2;
@@ -100,7 +101,7 @@ namespace PageGeneration
         /// Writes one line with no branching: the source expression, the fixed text btsj, then both
         /// names as set, whatever their values. Typed languages get nothing.
         /// </summary>
-        internal override void WriteCode(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             // This node derives from NodeBase and calls GenerateBody. The LineEndWriter nodes call
             // WriteWithNewLine instead.
@@ -132,9 +133,12 @@ namespace PageGeneration
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.btsl();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

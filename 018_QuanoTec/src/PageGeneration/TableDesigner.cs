@@ -238,9 +238,9 @@ namespace PageGeneration
         /// The keys btji, btjj and btjk are never written here. ReadJson reads them only when
         /// BindType is missing, so they come only from JSON not produced by this method.
         /// </summary>
-        internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             JsonHelper2.AddInt(wrapper, MaxRows, json, ResourceKeys.akes());
             JsonHelper2.AddInt(wrapper, MaxColumns, json, ResourceKeys.aker());
             JsonHelper2.AddString(wrapper, DataSourceType, json, ResourceKeys.bsik());
@@ -272,9 +272,9 @@ namespace PageGeneration
             JsonHelper2.AddBool(wrapper, ShowScroll, json, ResourceKeys.btjh());
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             WidthBinding = JsonHelper2.GetAttrOrNew<ModeAttr>(wrapper, json, ResourceKeys.btje());
             EditCellField = JsonHelper2.GetAttrOrNew<ModeAttr>(wrapper, json, ResourceKeys.btjf());
             SaveClickScript = JsonHelper2.GetAttrOrNew<ScriptAttr>(wrapper, json, ResourceKeys.btjg());
@@ -357,7 +357,7 @@ namespace PageGeneration
         /// <summary>
         /// Unrecognised keys are ignored. Any binding not supplied here stays null.
         /// </summary>
-        internal override void SetReference(HtmlPageWriter writer, string key, BindingEntry binding)
+        internal override void RenderNamedChild(HtmlPageWriter writer, string key, BindingEntry binding)
         {
             if (key == ResourceKeys.aqcl()) { this.TableBinding = binding; }
             else if (key == ResourceKeys.auke()) { this.StartBinding = binding; }
@@ -717,7 +717,7 @@ namespace PageGeneration
             return ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tableDesigner) as TableDesigner;
         }
 
-        internal override void ReadChildren2(JObject json, PreCompileWrapper wrapper)
+        internal override void ReadChildren(JObject json, PreCompileWrapper wrapper)
         {
             // The rows are parsed from the awke key into the existing Children list.
             JToken attribute = json.GetValue(ResourceKeys.awke());

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using Core2;
@@ -174,7 +175,7 @@ namespace PageGeneration
         /// Output order is the header with the key node, the item child and the closing ahoy. Then
         /// comes one block per key in list order, then the footer block if there is one.
         /// </summary>
-        internal override void WriteCode(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             base.WriteWithNewLine(c, e, i);
             string l;
@@ -227,9 +228,12 @@ namespace PageGeneration
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.bttf();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

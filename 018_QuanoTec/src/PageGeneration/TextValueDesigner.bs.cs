@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -32,9 +31,9 @@ namespace PageGeneration
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-		internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 
             // The bound value is saved under Consts.alho(), the same key read back and written as
             // an attribute.
@@ -59,9 +58,9 @@ namespace PageGeneration
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Read back under the same key that SaveProperties writes.
             this.MyValue = Core.JsonHelper2.GetString(tagData,

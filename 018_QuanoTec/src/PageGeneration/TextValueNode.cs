@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using QuanoTec.Sys.GenCode;
 using Core2;
@@ -80,7 +81,7 @@ namespace PageGeneration
             this.ValueText(ResourceKeys.aibb());
         }
         
-        internal override void WriteCode(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             base.GenerateBody(c, e, i);
             string l;
@@ -92,9 +93,12 @@ namespace PageGeneration
         }
         
         [System.Runtime.CompilerServices.SpecialNameAttribute]
-        internal override string NodeKind()
+        internal override string Kind
+        {
+        get
         {
             return ResourceKeys.aiym();
+        }
         }
         
         internal override void BuildLayout(ScriptGenerator c)

@@ -19,15 +19,15 @@ namespace PageGeneration
         /// Width and Height are stored under the cols and rows keys, which LoadProperties must read
         /// back.
         /// </summary>
-        internal override void SaveProperties(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.SaveProperties(jObject, context);
+            base.SaveBindingsJson(jObject, context);
             JsonHelper2.AddInt(context, Width, jObject, ResourceKeys.Cols());
             JsonHelper2.AddInt(context, Height, jObject, ResourceKeys.Rows());
         }
-        internal override void LoadProperties(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.LoadProperties(jObject, context);
+            base.LoadBindingsJson(jObject, context);
             Width = JsonHelper2.GetInt(context, jObject, ResourceKeys.Cols());
             Height = JsonHelper2.GetInt(context, jObject, ResourceKeys.Rows());
         }

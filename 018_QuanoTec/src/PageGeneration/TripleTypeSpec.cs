@@ -1,4 +1,4 @@
-using Localization;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace PageGeneration;
 
@@ -114,7 +114,7 @@ internal class TripleTypeSpec : CodeGen.Pages.NodeBase
         writer.WriteLine();
     }
 
-    internal override string TypeKeyword
+    internal override string Kind
     {
         get { return ResourceKeys.btur(); }
     }

@@ -1,7 +1,6 @@
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -42,9 +41,9 @@ namespace PageGeneration
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveProperties(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 
             Core.JsonHelper2.AddString(tagData,
                 this.MyValue,
@@ -65,9 +64,9 @@ namespace PageGeneration
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadProperties(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Both values are read under the same keys SaveProperties writes.
             this.MyValue = Core.JsonHelper2.GetString(tagData,
@@ -130,7 +129,7 @@ namespace PageGeneration
         /// <param name="designer"></param>
         /// <param name="eventName"></param>
         /// <param name="eventTag"></param>
-        internal override void SetNamedBinding(App.Codegen.HtmlPageWriter designer, string eventName, Core.BindingEntry eventTag)
+        internal override void RenderNamedChild(App.Codegen.HtmlPageWriter designer, string eventName, Core.BindingEntry eventTag)
         {
             // Only the Consts.axkk() event is kept locally. The same key names the class value
             // written in OnRenderAfter.
@@ -139,7 +138,7 @@ namespace PageGeneration
                 SetBinding(eventTag);//自建支持
                 return;
             }
-            base.SetNamedBinding(designer, eventName, eventTag);//父类支持
+            base.RenderNamedChild(designer, eventName, eventTag);//父类支持
         }
 
         /// <summary>

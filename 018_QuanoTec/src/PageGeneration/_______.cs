@@ -81,7 +81,7 @@ namespace PageGeneration
             this.stepOperator = value;
         }
 
-        internal override void LoadState(
+        internal override void OnLoadExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.IGetData
             data)
         {
@@ -93,7 +93,7 @@ namespace PageGeneration
             this.SetStepOperator(ReadString(data, global::Core2.ResourceKeys.btpi()));
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -102,7 +102,7 @@ namespace PageGeneration
             this.WriteString(data, global::Core2.ResourceKeys.btpi(), this.StepOperator());
         }
 
-        internal override void LoadChildren(
+        internal override void OnLoadTail(
             global::com.jalvanix.ixritec.appcom.common.framework.IGetData
             data)
         {
@@ -114,7 +114,7 @@ namespace PageGeneration
             this.SetStep(ReadNode(data, global::Core2.ResourceKeys.btpl()));
         }
 
-        internal override void SaveChildren(
+        internal override void OnSaveTail(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -124,7 +124,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.btpl(), this.Step());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -180,7 +180,7 @@ namespace PageGeneration
             })]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -244,7 +244,7 @@ namespace PageGeneration
             }
         }
 
-        internal override void Bind(
+        internal override void BuildAttributes(
             global::App.Export.ModelResolver
             resolver)
         {
@@ -258,12 +258,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btqb();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {
@@ -332,7 +335,7 @@ namespace PageGeneration
             this.operatorName = value;
         }
 
-        internal override void LoadState(
+        internal override void OnLoadExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.IGetData
             data)
         {
@@ -342,7 +345,7 @@ namespace PageGeneration
             this.SetOperator(ReadString(data, global::Core2.ResourceKeys.aigm()));
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -350,7 +353,7 @@ namespace PageGeneration
             this.WriteString(data, global::Core2.ResourceKeys.aigm(), this.Operator());
         }
 
-        internal override void LoadChildren(
+        internal override void OnLoadTail(
             global::com.jalvanix.ixritec.appcom.common.framework.IGetData
             data)
         {
@@ -361,7 +364,7 @@ namespace PageGeneration
             this.SetTarget(ReadNode(data, global::Core2.ResourceKeys.btqc()));
         }
 
-        internal override void SaveChildren(
+        internal override void OnSaveTail(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -370,7 +373,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.btqc(), this.Target());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -401,7 +404,7 @@ namespace PageGeneration
             })]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -426,7 +429,7 @@ namespace PageGeneration
             }
         }
 
-        internal override void Bind(
+        internal override void BuildAttributes(
             global::App.Export.ModelResolver
             resolver)
         {
@@ -440,12 +443,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btqj();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {
@@ -486,7 +492,7 @@ namespace PageGeneration
             base.OnLoadExtension(data);
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -511,7 +517,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.avjq(), this.Inner());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -528,7 +534,7 @@ namespace PageGeneration
             block.AddDeclaration(new global::Nodes.ClassDeclaration(global::Core2.ResourceKeys.ahpr(), false, global::Core2.ResourceKeys.ahpr(), [new global::Nodes.ScalarField(global::Core2.ResourceKeys.btqn(), global::Core2.ResourceKeys.ahpr())]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -551,12 +557,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btqp();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {
@@ -595,7 +604,7 @@ namespace PageGeneration
             base.OnLoadExtension(data);
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -619,7 +628,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.avjq(), this.Inner());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -636,7 +645,7 @@ namespace PageGeneration
             block.AddDeclaration(new global::Nodes.ClassDeclaration(global::Core2.ResourceKeys.ahpr(), false, global::Core2.ResourceKeys.ahpr(), [new global::Nodes.ScalarField(global::Core2.ResourceKeys.btqs(), global::Core2.ResourceKeys.ahpr())]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -659,12 +668,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btqt();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {
@@ -711,14 +723,14 @@ namespace PageGeneration
             this.right = value;
         }
 
-        internal override void LoadState(
+        internal override void OnLoadExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.IGetData
             data)
         {
             base.OnLoadExtension(data);
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -736,7 +748,7 @@ namespace PageGeneration
             this.SetRight(ReadNode(data, global::Core2.ResourceKeys.ahto()));
         }
 
-        internal override void SaveChildren(
+        internal override void OnSaveTail(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -745,7 +757,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.ahto(), this.Right());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -763,7 +775,7 @@ namespace PageGeneration
             block.AddDeclaration(new global::Nodes.ClassDeclaration(global::Core2.ResourceKeys.ahpr(), false, global::Core2.ResourceKeys.ahpr(), [new global::Nodes.ScalarField(global::Core2.ResourceKeys.btmy(), global::Core2.ResourceKeys.ahpr())]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -784,7 +796,7 @@ namespace PageGeneration
             }
         }
 
-        internal override void Bind(
+        internal override void BuildAttributes(
             global::App.Export.ModelResolver
             resolver)
         {
@@ -798,12 +810,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btqx();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {
@@ -844,7 +859,7 @@ namespace PageGeneration
             base.OnLoadExtension(data);
         }
 
-        internal override void SaveState(
+        internal override void OnSaveExtension(
             global::com.jalvanix.ixritec.appcom.common.framework.ISetData
             data)
         {
@@ -869,7 +884,7 @@ namespace PageGeneration
             this.WriteNode(data, global::Core2.ResourceKeys.btpj(), this.Operand());
         }
 
-        internal override void Describe(
+        internal override void BuildProperties(
             global::App.Export.CodeBlock
             block)
         {
@@ -886,7 +901,7 @@ namespace PageGeneration
             block.AddDeclaration(new global::Nodes.MethodDeclaration(global::Core2.ResourceKeys.btpj(), true, global::Core2.ResourceKeys.ajab(), [new global::Nodes.ScalarField(global::Core2.ResourceKeys.btrb(), global::Core2.ResourceKeys.ahpr())]));
         }
 
-        internal override void WriteCode(
+        internal override void GenerateBody(
             global::QuanoTec.Sys.GenCode.LanguageWriter
             writer,
             global::Nodes.ItemCatalog
@@ -907,7 +922,7 @@ namespace PageGeneration
             }
         }
 
-        internal override void Bind(
+        internal override void BuildAttributes(
             global::App.Export.ModelResolver
             resolver)
         {
@@ -920,12 +935,15 @@ namespace PageGeneration
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ElementName()
+        internal override string Kind
+        {
+        get
         {
             return global::Core2.ResourceKeys.btrd();
         }
+        }
 
-        internal override void Declare(
+        internal override void BuildLayout(
             global::App.Export.ScriptGenerator
             generator)
         {

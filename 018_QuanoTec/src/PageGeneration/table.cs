@@ -99,16 +99,16 @@ namespace PageGeneration
         /// The keys must match those read in ReadJson. CellType is stored under the shared type
         /// key.
         /// </summary>
-        internal override void WriteJson(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.WriteJson(jObject, context);
+            base.SaveBindingsJson(jObject, context);
             JsonHelper2.AddString(context, CellId, jObject, ResourceKeys.CellIdKey());
             JsonHelper2.AddString(context, ColumnName, jObject, ResourceKeys.ColumnNameKey());
             JsonHelper2.AddString(context, CellType, jObject, ResourceKeys.TypeKey());
         }
-        internal override void ReadJson(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.ReadJson(jObject, context);
+            base.LoadBindingsJson(jObject, context);
             ColumnName = JsonHelper2.GetString(context, jObject, ResourceKeys.ColumnNameKey());
             CellId = JsonHelper2.GetString(context, jObject, ResourceKeys.CellIdKey());
             CellType = JsonHelper2.GetString(context, jObject, ResourceKeys.TypeKey());
@@ -643,14 +643,14 @@ namespace PageGeneration
         internal string RowType = ResourceKeys.Empty();
 
         #region ========序列化==========
-        internal override void WriteJson(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.WriteJson(jObject, context);
+            base.SaveBindingsJson(jObject, context);
             JsonHelper2.AddString(context, RowType, jObject, ResourceKeys.TypeKey());
         }
-        internal override void ReadJson(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.ReadJson(jObject, context);
+            base.LoadBindingsJson(jObject, context);
             RowType = JsonHelper2.GetString(context, jObject, ResourceKeys.TypeKey());
         }
         internal override void ReadChildren(JObject jObject, PreCompileWrapper context)

@@ -86,7 +86,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
                     var type = item.GetStringValue(Core2.ResourceKeys.akss());
                     var value = item.GetStringValue(Core2.ResourceKeys.aydk());
                     var jsObj = ConnectorService.ConvertScriptValue(parser.gpi(), type, value);
-                    binding.Instances().Add(varName, jsObj);
+                    binding.Instances.Add(varName, jsObj);
                 }
             }
             // A null or empty data list binds no argument array.

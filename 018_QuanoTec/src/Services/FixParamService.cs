@@ -8,7 +8,6 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Decrypt;
 
 namespace Services
 {
@@ -203,7 +202,7 @@ namespace Services
         /// duplicate only when its SNO differs, so an item can be saved under its own name. Only
         /// EDT is refreshed.
         /// </summary>
-        internal override bool UpdateFixParam(string _CultureTag, SysFixParam _Entity, ref StringBuilder _Message)
+        internal override bool UpdateRecord(string _CultureTag, SysFixParam _Entity, ref StringBuilder _Message)
         {
             if (!InputValidator.RequireNotNull(_CultureTag, _Entity, NoErr._11040, ref _Message)
                 || !InputValidator.RequireNonEmpty(_CultureTag, _Entity.SNO, NoErr._11041, ref _Message)

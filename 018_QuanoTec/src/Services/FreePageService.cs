@@ -35,6 +35,8 @@ using App.Export;
 using App.Codegen;
 using Core;
 
+using ScriptBuilder = App.Export.ScriptBuilder;
+using FieldDefinition = Nodes.FieldDefinition;
 namespace Services
 {
     /// <summary>
@@ -912,8 +914,8 @@ namespace Services
             ScriptBuilder entityPackage = new ScriptBuilder();
             entityPackage.Reset();
             MethodDef ha = entityPackage.Car.CreateMethod(entity.Name + ResourceKeys.alyg(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
-            ha.adwa(ResourceKeys.aqbw());
-            ha.adwf(BuildDetailScript(tCurGlobal, curpageUrl, entity, controller, setform, table, genData, isMainPage, checkSession));
+            ha.Kind = ResourceKeys.aqbw();
+            ha.Body = BuildDetailScript(tCurGlobal, curpageUrl, entity, controller, setform, table, genData, isMainPage, checkSession);
             return entityPackage.BuildScript(DallaRen.LanguageType.ZmScript);
         }
 
@@ -1562,8 +1564,8 @@ namespace Services
             ScriptBuilder entityPackage = new ScriptBuilder();
             entityPackage.Reset();
             MethodDef ha = entityPackage.Car.CreateMethod(page.Name + ResourceKeys.aqea(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
-            ha.adwa(ResourceKeys.aqbw());
-            ha.adwf(BuildFlowScript(curGlobal, setting, cate, listPageName, filterType, bindings, groupCols, page, childPage, controller, setform, table, genData, withEditor, isMainPage, checkSession));
+            ha.Kind = ResourceKeys.aqbw();
+            ha.Body = BuildFlowScript(curGlobal, setting, cate, listPageName, filterType, bindings, groupCols, page, childPage, controller, setform, table, genData, withEditor, isMainPage, checkSession);
             return entityPackage.BuildScript(DallaRen.LanguageType.ZmScript);
         }
 
@@ -1578,7 +1580,7 @@ namespace Services
             // as they are needed, and all links are set near the end. resultVar is registered
             // first and agrd follows it at once, before any other variable is registered.
             ItemCatalog catalog = new ItemCatalog();
-            TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
+            App.Export.TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             string resultVar = registry.agrc(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
             registry.agrd();
 
@@ -1635,8 +1637,8 @@ namespace Services
 
             // When the check on indexVar against sizeVar holds, indexVar is set to sizeVar.
             TableNode sizeCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
-            sizeCheck.Count = 0;
-            sizeCheck.IsEnabled = false;
+            sizeCheck.Count(0);
+            sizeCheck.IsEnabled(false);
             DictionaryTypeSpec sizeCompare = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
             sizeCompare.Label = ResourceKeys.aicm();
             NamedValueVariant compareLeft = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -1645,19 +1647,19 @@ namespace Services
             NamedValueVariant compareRight = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             compareRight.SetValue(sizeVar);
             sizeCompare.ValueType = compareRight;
-            sizeCheck.KeyNode = sizeCompare;
+            sizeCheck.KeyNode(sizeCompare);
             ChildWithValueNode resetIndex = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             resetIndex.SetValue(indexVar);
             NamedValueVariant resetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resetValue.SetValue(sizeVar);
             resetIndex.SetChild(resetValue);
-            sizeCheck.ItemNode = resetIndex;
+            sizeCheck.ItemNode(resetIndex);
 
             KeyedLookupNode sortNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string sortVar = registry.agrc(ResourceKeys.aqgs(), ResourceKeys.aksv(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sortNode.SetReference(sortVar);
             TextValueNode sortValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
-            sortValue.ValueText = ResourceKeys.aibb();
+            sortValue.ValueText(ResourceKeys.aibb());
             sortNode.SetExpression(sortValue);
 
             // routePrefix is shared by the list url and every detail link, so both change
@@ -1778,9 +1780,9 @@ namespace Services
                 // The loops nest in this order: firstBlock, then secondLoop seeded with the first
                 // group column's physical name, then firstLoop seeded with the normalized sort
                 // order, then rowNode and the per-row group calls.
-                ccz secondLoop = CreateGroupLoop(registry, secondKeyVar, paramVar, groupCols[0].PhysicalColumnName, ResourceKeys.aqhf());
+                TableNode secondLoop = CreateGroupLoop(registry, secondKeyVar, paramVar, groupCols[0].PhysicalColumnName, ResourceKeys.aqhf());
                 firstBlock.Child = secondLoop;
-                ccz firstLoop = CreateGroupLoop(registry, firstKeyVar, paramVar, sortOrder, ResourceKeys.aqhe());
+                TableNode firstLoop = CreateGroupLoop(registry, firstKeyVar, paramVar, sortOrder, ResourceKeys.aqhe());
                 secondLoop.Child = firstLoop;
 
                 KeyedLookupNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
@@ -1831,13 +1833,13 @@ namespace Services
             string sqlVar = registry.agrc(ResourceKeys.aqho(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sqlNode.SetReference(sqlVar);
             LinkElement sqlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-            sqlLink.Label2 = ResourceKeys.aqhq();
-            sqlLink.LinkTarget2 = valueVar;
-            sqlLink.Key2 = ResourceKeys.ajcs();
-            sqlLink.Indent2 = 1;
+            sqlLink.Label2(ResourceKeys.aqhq());
+            sqlLink.LinkTarget2(valueVar);
+            sqlLink.Key2(ResourceKeys.ajcs());
+            sqlLink.Indent2(1);
             TextValueNode2 sqlText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             sqlText.SetText(ResourceKeys.akgz());
-            sqlLink.Children.Add(sqlText);
+            sqlLink.Children().Add(sqlText);
             sqlNode.SetExpression(sqlLink);
 
             string orderVar = registry.agrc(ResourceKeys.aqhr(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -2032,7 +2034,7 @@ namespace Services
             queryResultNode.Child = paramLoop;
 
             ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            finish.ReferenceName2 = registry.agrh();
+            finish.ReferenceName2(registry.agrh());
             NamedValueVariant finishResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishResult.SetValue(resultVar);
             finish.agwx().Add(finishResult);
@@ -2131,7 +2133,7 @@ namespace Services
         /// <summary>
         /// 为单个过滤绑定生成条件流程
         /// </summary>
-        private void BuildBindingFlow(TypeRegistry registry, ColumnBinding binding, string urlVar, string resultVar, string listVar, string whereVar,
+        private void BuildBindingFlow(App.Export.TypeRegistry registry, ColumnBinding binding, string urlVar, string resultVar, string listVar, string whereVar,
             string sizeVar, string valueVar, string paramVar, string requestVar, string filterVar, ref LineEndWriter firstNode, ref LineEndWriter lastNode,
             SysGlobal curGlobal, string listPageName, SysFreePage page, SysFreeController controller, SysSetForm setform, SysSetTable table,
             ZmHash genData, bool isMainPage)
@@ -2150,7 +2152,7 @@ namespace Services
                 {
                     ReferenceElement lookupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
                     lookupCall.agwp(ResourceKeys.aqik());
-                    lookupCall.ReferenceName2 = registry.agrh();
+                    lookupCall.ReferenceName2(registry.agrh());
                     // Two values are added to agwx() below, the same figure given to agwv.
                     lookupCall.agwv(2);
                     NamedValueVariant lookupResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -2312,15 +2314,15 @@ namespace Services
             valueBlock.Child = listAssign;
 
             TableNode valueCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
-            valueCheck.Count = 0;
-            valueCheck.IsEnabled = false;
+            valueCheck.Count(0);
+            valueCheck.IsEnabled(false);
             MemberTypeSpec checkType = FlowModelRegister.adzf(ResourceKeys.aqip(), registry) as MemberTypeSpec;
             PrefixNode checkPrefix = FlowModelRegister.adzf(ResourceKeys.aqiq(), registry) as PrefixNode;
             NamedValueVariant checkValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             checkValue.SetValue(bindingVar);
             checkPrefix.SetOperand(checkValue);
             checkType.MemberType = checkPrefix;
-            valueCheck.KeyNode = checkType;
+            valueCheck.KeyNode(checkType);
             // lastNode is the value check, and the caller chains the next binding after it.
             lastNode = valueCheck;
 
@@ -2351,16 +2353,16 @@ namespace Services
                 string matchVar = registry.agrc(ResourceKeys.aqir(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchNode.SetReference(matchVar);
                 LinkElement matchLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-                matchLink.Label2 = ResourceKeys.aqis();
-                matchLink.LinkTarget2 = binding.AliasName;
-                matchLink.Key2 = ResourceKeys.ajcs();
-                matchLink.Indent2 = 2;
+                matchLink.Label2(ResourceKeys.aqis());
+                matchLink.LinkTarget2(binding.AliasName);
+                matchLink.Key2(ResourceKeys.ajcs());
+                matchLink.Indent2(2);
                 TextValueNode2 matchField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 matchField.SetText(binding.FieldName);
-                matchLink.Children.Add(matchField);
+                matchLink.Children().Add(matchField);
                 NamedValueVariant matchValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchValue.SetValue(bindingVar);
-                matchLink.Children.Add(matchValue);
+                matchLink.Children().Add(matchValue);
                 matchNode.SetExpression(matchLink);
 
                 KeyedLookupNode matchCountNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
@@ -2373,8 +2375,8 @@ namespace Services
                 matchCountNode.SetExpression(matchCountExpr);
 
                 TableNode matchCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
-                matchCheck.Count = 0;
-                matchCheck.IsEnabled = false;
+                matchCheck.Count(0);
+                matchCheck.IsEnabled(false);
                 DictionaryTypeSpec matchCompare = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                 matchCompare.Label = ResourceKeys.aibl();
                 NamedValueVariant matchCompareLeft = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -2383,7 +2385,7 @@ namespace Services
                 NamedValueVariant matchCompareRight = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchCompareRight.SetValue(sizeVar);
                 matchCompare.ValueType = matchCompareRight;
-                matchCheck.KeyNode = matchCompare;
+                matchCheck.KeyNode(matchCompare);
 
                 KeyedLookupNode matchItemNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string matchItemVar = registry.agrc(ResourceKeys.aqiv(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -2404,7 +2406,7 @@ namespace Services
                 nameExpr.SetKey(matchItemVar);
                 nameNode.SetExpression(nameExpr);
                 matchItemNode.Child = nameNode;
-                matchCheck.ItemNode = matchItemNode;
+                matchCheck.ItemNode(matchItemNode);
                 matchCountNode.Child = matchCheck;
                 matchNode.Child = matchCountNode;
                 nameEnd = nameNode;
@@ -2413,7 +2415,7 @@ namespace Services
 
             ReferenceElement paramCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
             paramCall.agwp(ResourceKeys.ajbf());
-            paramCall.ReferenceName2 = valueVar;
+            paramCall.ReferenceName2(valueVar);
             paramCall.agwn(ResourceKeys.ajcs());
             paramCall.agwv(1);
             ListNode paramParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
@@ -2457,7 +2459,7 @@ namespace Services
             {
                 whereAppend.Child = paramCall;
             }
-            valueCheck.ItemNode = whereAppend;
+            valueCheck.ItemNode(whereAppend);
             listAssign.Child = valueCheck;
 
             // Main page only: stores the value into paramVar, builds removeUrlVar from urlVar,
@@ -2477,26 +2479,26 @@ namespace Services
                 string removeUrlVar = registry.agrc(ResourceKeys.aqja(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 removeUrlNode.SetReference(removeUrlVar);
                 LinkElement removeUrlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-                removeUrlLink.Label2 = ResourceKeys.aqjb();
-                removeUrlLink.LinkTarget2 = registry.agrh();
-                removeUrlLink.Indent2 = 4;
+                removeUrlLink.Label2(ResourceKeys.aqjb());
+                removeUrlLink.LinkTarget2(registry.agrh());
+                removeUrlLink.Indent2(4);
                 NamedValueVariant removeUrlBase = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 removeUrlBase.SetValue(urlVar);
-                removeUrlLink.Children.Add(removeUrlBase);
+                removeUrlLink.Children().Add(removeUrlBase);
                 TextValueNode2 removeUrlSeparator = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 removeUrlSeparator.SetText(ResourceKeys.ajuf());
-                removeUrlLink.Children.Add(removeUrlSeparator);
+                removeUrlLink.Children().Add(removeUrlSeparator);
                 NamedValueVariant removeUrlParams = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 removeUrlParams.SetValue(paramVar);
-                removeUrlLink.Children.Add(removeUrlParams);
+                removeUrlLink.Children().Add(removeUrlParams);
                 TextValueNode2 removeUrlKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 removeUrlKey.SetText(binding.DisplayName);
-                removeUrlLink.Children.Add(removeUrlKey);
+                removeUrlLink.Children().Add(removeUrlKey);
                 removeUrlNode.SetExpression(removeUrlLink);
 
                 ReferenceElement tagCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
                 tagCall.agwp(ResourceKeys.aqjc());
-                tagCall.ReferenceName2 = registry.agrh();
+                tagCall.ReferenceName2(registry.agrh());
                 // Six values are added below (result, request, filter, key, caption list and url),
                 // the same figure given to agwv.
                 tagCall.agwv(6);
@@ -2539,13 +2541,13 @@ namespace Services
             }
         }
 
-        private ReferenceElement CreateGroupCall(TypeRegistry registry, string resultVar, string requestVar, string secondKeyVar, string firstKeyVar,
+        private ReferenceElement CreateGroupCall(App.Export.TypeRegistry registry, string resultVar, string requestVar, string secondKeyVar, string firstKeyVar,
             string groupVar, string columnName, string columnAlias, string urlVar, string rowVar)
         {
             // Nine values are added below in a fixed order, the same figure given to agwv.
             ReferenceElement groupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
             groupCall.agwp(ResourceKeys.aqjd());
-            groupCall.ReferenceName2 = registry.agrh();
+            groupCall.ReferenceName2(registry.agrh());
             groupCall.agwv(9);
             NamedValueVariant resultArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultArg.SetValue(resultVar);
@@ -2581,22 +2583,22 @@ namespace Services
         /// Builds a guarded step on keyVar: the item sets keyVar to initText, and the footer stores
         /// keyVar into paramVar under fieldName.
         /// </summary>
-        private ccz CreateGroupLoop(TypeRegistry registry, string keyVar, string paramVar, string initText, string fieldName)
+        private TableNode CreateGroupLoop(App.Export.TypeRegistry registry, string keyVar, string paramVar, string initText, string fieldName)
         {
-            ccz groupLoop = FlowModelRegister.adzf(ResourceKeys.aqje(), registry) as ccz;
-            groupLoop.Count = 0;
-            groupLoop.IsEnabled = false;
+            TableNode groupLoop = FlowModelRegister.adzf(ResourceKeys.aqje(), registry) as TableNode;
+            groupLoop.Count(0);
+            groupLoop.IsEnabled(false);
             PrefixNode keyCheck = FlowModelRegister.adzf(ResourceKeys.aqiq(), registry) as PrefixNode;
             NamedValueVariant keyValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             keyValue.SetValue(keyVar);
             keyCheck.SetOperand(keyValue);
-            groupLoop.KeyNode = keyCheck;
+            groupLoop.KeyNode(keyCheck);
             ChildWithValueNode keyInit = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             keyInit.SetValue(keyVar);
             TextValueNode2 keyInitText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             keyInitText.SetText(initText);
             keyInit.SetChild(keyInitText);
-            groupLoop.ItemNode = keyInit;
+            groupLoop.ItemNode(keyInit);
             VarDeclarationNode keyAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
             keyAssign.SetLabel(paramVar);
             NamedValueVariant keyAssignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -2605,7 +2607,7 @@ namespace Services
             TextValueNode2 keyAssignField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             keyAssignField.SetText(fieldName);
             keyAssign.SetLeft(keyAssignField);
-            groupLoop.FooterNode = keyAssign;
+            groupLoop.FooterNode(keyAssign);
             return groupLoop;
         }
 
@@ -2613,37 +2615,37 @@ namespace Services
         /// For the source, appends a joined text into targetVar: targetVar, a separator node with
         /// no text set, sourceVar and the suffix.
         /// </summary>
-        private TableNode CreateForEach(TypeRegistry registry, string sourceVar, string targetVar, string suffix)
+        private TableNode CreateForEach(App.Export.TypeRegistry registry, string sourceVar, string targetVar, string suffix)
         {
             TableNode loop = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
-            loop.Count = 0;
-            loop.IsEnabled = false;
+            loop.Count(0);
+            loop.IsEnabled(false);
             MemberTypeSpec loopType = FlowModelRegister.adzf(ResourceKeys.aqip(), registry) as MemberTypeSpec;
             QuotedValueBlock loopSource = FlowModelRegister.adzf(ResourceKeys.aqjf(), registry) as QuotedValueBlock;
             NamedValueVariant sourceValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sourceValue.SetValue(sourceVar);
             loopSource.SetChild(sourceValue);
             loopType.MemberType = loopSource;
-            loop.KeyNode = loopType;
+            loop.KeyNode(loopType);
             ChildWithValueNode targetAppend = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             targetAppend.SetValue(targetVar);
             LinkElement joinLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-            joinLink.Label2 = ResourceKeys.aqjb();
-            joinLink.LinkTarget2 = registry.agrh();
-            joinLink.Indent2 = 4;
+            joinLink.Label2(ResourceKeys.aqjb());
+            joinLink.LinkTarget2(registry.agrh());
+            joinLink.Indent2(4);
             NamedValueVariant targetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             targetValue.SetValue(targetVar);
-            joinLink.Children.Add(targetValue);
+            joinLink.Children().Add(targetValue);
             TextValueNode2 separator = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
-            joinLink.Children.Add(separator);
+            joinLink.Children().Add(separator);
             NamedValueVariant sourceItem = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sourceItem.SetValue(sourceVar);
-            joinLink.Children.Add(sourceItem);
+            joinLink.Children().Add(sourceItem);
             TextValueNode2 suffixText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             suffixText.SetText(suffix);
-            joinLink.Children.Add(suffixText);
+            joinLink.Children().Add(suffixText);
             targetAppend.SetChild(joinLink);
-            loop.ItemNode = targetAppend;
+            loop.ItemNode(targetAppend);
             return loop;
         }
 
@@ -2657,7 +2659,7 @@ namespace Services
             // check, the id read from the request, a block on the id, the query, the finish call
             // and, on non-main pages, the return.
             ItemCatalog catalog = new ItemCatalog();
-            TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
+            App.Export.TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             string resultVar = registry.agrc(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
             registry.agrd();
 
@@ -2665,10 +2667,10 @@ namespace Services
             string requestVar = registry.agrc(ResourceKeys.aqjg(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             startNode.SetReference(requestVar);
             LinkElement requestLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-            requestLink.Label2 = ResourceKeys.aqgg();
-            requestLink.LinkTarget2 = registry.agri();
-            requestLink.Key2 = ResourceKeys.ajcs();
-            requestLink.Indent2 = 0;
+            requestLink.Label2(ResourceKeys.aqgg());
+            requestLink.LinkTarget2(registry.agri());
+            requestLink.Key2(ResourceKeys.ajcs());
+            requestLink.Indent2(0);
             startNode.SetExpression(requestLink);
             LineEndWriter current = startNode;
             if (!isMainPage)
@@ -2688,13 +2690,13 @@ namespace Services
             string idVar = registry.agrc(ResourceKeys.ajwg(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             idNode.SetReference(idVar);
             LinkElement idLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-            idLink.Label2 = ResourceKeys.aqhh();
-            idLink.LinkTarget2 = requestVar;
-            idLink.Key2 = ResourceKeys.ajcs();
-            idLink.Indent2 = 1;
+            idLink.Label2(ResourceKeys.aqhh());
+            idLink.LinkTarget2(requestVar);
+            idLink.Key2(ResourceKeys.ajcs());
+            idLink.Indent2(1);
             TextValueNode2 idText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             idText.SetText(ResourceKeys.ajwg());
-            idLink.Children.Add(idText);
+            idLink.Children().Add(idText);
             idNode.SetExpression(idLink);
             current.Child = idNode;
             current = idNode;
@@ -2732,7 +2734,7 @@ namespace Services
 
             ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
             finish.agwp(ResourceKeys.ajbf());
-            finish.ReferenceName2 = resultVar;
+            finish.ReferenceName2(resultVar);
             finish.agwn(ResourceKeys.ajcs());
             // Two named arguments follow: the page name and the query result.
             finish.agwv(2);
@@ -2766,7 +2768,7 @@ namespace Services
         /// Attaches a block on varName under parent and returns it, so the caller chains after the
         /// block rather than after parent.
         /// </summary>
-        private LineEndWriter AppendBlock(TypeRegistry registry, LineEndWriter parent, string varName, string suffix)
+        private LineEndWriter AppendBlock(App.Export.TypeRegistry registry, LineEndWriter parent, string varName, string suffix)
         {
             ScriptBlock block = FlowModelRegister.adzf(ResourceKeys.aqjl(), registry) as ScriptBlock;
             NamedValueVariant blockValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -2778,7 +2780,7 @@ namespace Services
             return block;
         }
 
-        private void AppendSessionCheck(TypeRegistry registry, ref LineEndWriter current)
+        private void AppendSessionCheck(App.Export.TypeRegistry registry, ref LineEndWriter current)
         {
             // current is passed by ref and left on the check node, so the next statement follows
             // the session test.
@@ -2786,10 +2788,10 @@ namespace Services
             string sessionVar = registry.agrc(ResourceKeys.aqjn(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sessionNode.SetReference(sessionVar);
             LinkElement sessionLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
-            sessionLink.Label2 = ResourceKeys.aqjo();
-            sessionLink.LinkTarget2 = registry.agrh();
-            sessionLink.Key2 = ResourceKeys.ajcs();
-            sessionLink.Indent2 = 0;
+            sessionLink.Label2(ResourceKeys.aqjo());
+            sessionLink.LinkTarget2(registry.agrh());
+            sessionLink.Key2(ResourceKeys.ajcs());
+            sessionLink.Indent2(0);
             sessionNode.SetExpression(sessionLink);
             current.Child = sessionNode;
             VariableDeclaration sessionCheck = FlowModelRegister.adzf(ResourceKeys.aqjp(), registry) as VariableDeclaration;

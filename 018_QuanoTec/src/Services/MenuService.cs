@@ -1,6 +1,6 @@
 namespace Services;
 
-using a;
+using Core2;
 using Core;
 using DataAccess2;
 using System;
@@ -453,10 +453,10 @@ internal class MenuService : BasicCoreBase<SysMenu, MenuService, SysMenuDal>
 		menu.Name = name;
 		menu.Code = code;
 		menu.PackageNo = page.PackageNo;
-		if (page.PageId() == 4)
+		if (page.PageId == 4)
 		{
 			SysMenu sysMenu = this.CreateDefaultMenu();
-			sysMenu.Name = page.PageTitle();
+			sysMenu.Name = page.PageTitle;
 			sysMenu.Code = code;
 			sysMenu.PackageNo = page.PackageNo;
 			if (this.AddRecord(lang, sysMenu, ref errors))
@@ -465,9 +465,9 @@ internal class MenuService : BasicCoreBase<SysMenu, MenuService, SysMenuDal>
 				menu.RowNo = 1;
 			}
 		}
-		else if (page.PageId() == 2)
+		else if (page.PageId == 2)
 		{
-			menu.Route = page.PageName();
+			menu.Route = page.PageName;
 			menu.RowNo = 1;
 		}
 		if (this.AddRecord(lang, menu, ref errors))

@@ -1,6 +1,6 @@
 namespace Services;
 
-using a;
+using Core2;
 using DataAccess2;
 using System;
 using System.Collections.Generic;

@@ -389,7 +389,7 @@ namespace Services
         /// <param name="pickListConst">预设列表值对象</param>
         /// <param name="strMsg">消息值对象</param>
         /// <returns>true：成功；false：失败</returns>
-        internal override bool Update2(string cid, SysPickListConst pickListConst, ref StringBuilder strMsg)
+        internal override bool UpdateRecord(string cid, SysPickListConst pickListConst, ref StringBuilder strMsg)
         {
             // The stored row is read first, and only the fields below are copied onto it.
             // SerialNo, ItemName, ItemNote and CreatedTime keep their fetched values, whatever the

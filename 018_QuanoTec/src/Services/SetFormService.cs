@@ -67,11 +67,11 @@ namespace Services
         /// The result is that of the formula check, not of the insert. A form can therefore be
         /// stored and this can still return false.
         /// </summary>
-        internal override bool InsertForm(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
+        internal override bool AddRecord(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
         {
             // Trimmed before saving, so UpdateForm later compares the stored value against an
             // equally trimmed new value.
-            form.RowCssRule = TextHelper.TrimSuffix(form.RowCssRule);
+            form.RowCssRule = Storage.TextHelper.TrimSuffix(form.RowCssRule);
             if (Add(language, form, true, ref msg))
             {
                 // Its result is ignored; it always returns true.
@@ -246,12 +246,12 @@ namespace Services
         /// dependent delete runs regardless of the others, and their results are ignored. The
         /// return value reflects only the formula re-validation.
         /// </summary>
-        internal override bool DeleteFormWithRelations(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
+        internal override bool RemoveRecord(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
         {
             // Read before anything is removed, so the list reflects the form as it still exists.
             var affected = FormularForm.QueryFormulaByKey(form.SerialNo);
 
-            if (RemoveRecord(language, form, ref msg))//删除表单格式化体
+            if (base.RemoveRecord(language, form, ref msg))//删除表单格式化体
             {
                 //删除SysSetFormFields
                 var field = new SysSetFormField()
@@ -779,12 +779,12 @@ namespace Services
         /// The stored record is needed to detect renames and RowCssRule changes. The call returns
         /// false if it cannot be fetched.
         /// </summary>
-        internal override bool UpdateForm(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
+        internal override bool UpdateRecord(string language, QuanoTec.Sys.Model.SysSetForm form, ref StringBuilder msg)
         {
             QuanoTec.Sys.Model.SysSetForm stored;
             if (FetchRecord(language, form, out stored, ref msg))
             {
-                form.RowCssRule = TextHelper.TrimSuffix(form.RowCssRule);
+                form.RowCssRule = Storage.TextHelper.TrimSuffix(form.RowCssRule);
                 QuanoTec.Sys.Model.SysSetForm updated;
                 ZmHashList affected = null;
                 // A ListLevel change is treated like a rename for formula purposes.

@@ -8,7 +8,6 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Decrypt;
 
 namespace Services
 {

@@ -8,7 +8,6 @@ using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
 using Microsoft.Data.Sqlite;
-using com.jalvanix.ixritec.appcom.common.utility;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Service;
 using Storage;
@@ -23,11 +22,11 @@ namespace Services
     {
         internal override bool AddRecord(string remoteip, SysGlobal mod, ref StringBuilder msg)
         {
-            mod.ModuleCode = TextHelper.TrimSuffix(mod.ModuleCode);
-            mod.DefaultAppCodeName = TextHelper.TrimSuffix(mod.DefaultAppCodeName);
+            mod.ModuleCode = Storage.TextHelper.TrimSuffix(mod.ModuleCode);
+            mod.DefaultAppCodeName = Storage.TextHelper.TrimSuffix(mod.DefaultAppCodeName);
 
-            mod.CompanyCode = TextHelper.TrimSuffix(mod.CompanyCode);
-            mod.DefaultCategoryCodeName = TextHelper.TrimSuffix(mod.DefaultCategoryCodeName);
+            mod.CompanyCode = Storage.TextHelper.TrimSuffix(mod.CompanyCode);
+            mod.DefaultCategoryCodeName = Storage.TextHelper.TrimSuffix(mod.DefaultCategoryCodeName);
             return base.Add(remoteip, mod, true, ref msg);
         } 
 
@@ -145,11 +144,11 @@ namespace Services
         /// </summary>
         internal override bool UpdateRecord(string remoteip, SysGlobal mod, ref StringBuilder msg)
         {
-            mod.ModuleCode = TextHelper.TrimSuffix(mod.ModuleCode);
-            mod.DefaultAppCodeName = TextHelper.TrimSuffix(mod.DefaultAppCodeName);
+            mod.ModuleCode = Storage.TextHelper.TrimSuffix(mod.ModuleCode);
+            mod.DefaultAppCodeName = Storage.TextHelper.TrimSuffix(mod.DefaultAppCodeName);
 
-            mod.CompanyCode = TextHelper.TrimSuffix(mod.CompanyCode);
-            mod.DefaultCategoryCodeName = TextHelper.TrimSuffix(mod.DefaultCategoryCodeName);
+            mod.CompanyCode = Storage.TextHelper.TrimSuffix(mod.CompanyCode);
+            mod.DefaultCategoryCodeName = Storage.TextHelper.TrimSuffix(mod.DefaultCategoryCodeName);
 
             SysGlobal tempmod;
             return base.Update(remoteip, mod, out tempmod, true, ref msg);

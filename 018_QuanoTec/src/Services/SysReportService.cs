@@ -38,10 +38,10 @@ namespace Services
         {
             // These four fields go through TrimSuffix before every add, and UpdateRecord does the
             // same.
-            reportModel.Remark6 = TextHelper.TrimSuffix(reportModel.Remark6);
-            reportModel.HelpUrl = TextHelper.TrimSuffix(reportModel.HelpUrl);
-            reportModel.ChartUrl = TextHelper.TrimSuffix(reportModel.ChartUrl);
-            reportModel.ExportUrl = TextHelper.TrimSuffix(reportModel.ExportUrl);
+            reportModel.Remark6 = Storage.TextHelper.TrimSuffix(reportModel.Remark6);
+            reportModel.HelpUrl = Storage.TextHelper.TrimSuffix(reportModel.HelpUrl);
+            reportModel.ChartUrl = Storage.TextHelper.TrimSuffix(reportModel.ChartUrl);
+            reportModel.ExportUrl = Storage.TextHelper.TrimSuffix(reportModel.ExportUrl);
 
             bool bl = base.Add(langTag, reportModel, true, ref sbLogTmp);
             // The formula list check runs only when the save succeeded, and its result becomes the
@@ -420,15 +420,15 @@ namespace Services
             inner.Pager = new ZmPager();
             // The binder gets the same condition, pager and sorter instances that
             // ConfigureRenderer later wraps, so both sides share one set of objects.
-            inner.QueryBinder.QueryConditions(inner.QueryConditions);
-            inner.QueryBinder.Pager(inner.Pager);
+            inner.QueryBinder.QueryConditions = inner.QueryConditions;
+            inner.QueryBinder.Pager = inner.Pager;
             inner.Sorters = new ZmSorterList();
-            inner.QueryBinder.Sorters(inner.Sorters);
+            inner.QueryBinder.Sorters = inner.Sorters;
 
             FormularForm.ScriptInitializer initializer = new FormularForm.ScriptInitializer(inner.ConfigureRenderer);
             FormularForm.RunScriptUnit(jTmp, localList, initializer);
 
-            ZmModelList<object> dataList = inner.ResultList.Models();
+            ZmModelList<object> dataList = inner.ResultList.Models;
             return GetDataSchemaFromDictionaryList(dataList);
         }
 
@@ -531,10 +531,10 @@ namespace Services
         }
         internal override bool UpdateRecord(string langTag, SysReportMain reportModel, ref StringBuilder sbLogTmp)
         {
-            reportModel.Remark6 = TextHelper.TrimSuffix(reportModel.Remark6);
-            reportModel.HelpUrl = TextHelper.TrimSuffix(reportModel.HelpUrl);
-            reportModel.ChartUrl = TextHelper.TrimSuffix(reportModel.ChartUrl);
-            reportModel.ExportUrl = TextHelper.TrimSuffix(reportModel.ExportUrl);
+            reportModel.Remark6 = Storage.TextHelper.TrimSuffix(reportModel.Remark6);
+            reportModel.HelpUrl = Storage.TextHelper.TrimSuffix(reportModel.HelpUrl);
+            reportModel.ChartUrl = Storage.TextHelper.TrimSuffix(reportModel.ChartUrl);
+            reportModel.ExportUrl = Storage.TextHelper.TrimSuffix(reportModel.ExportUrl);
 
             SysReportMain modelOld;
             SysReportMain oldReport = null;
@@ -769,8 +769,8 @@ namespace Services
             /// </summary>
             internal void ConfigureRenderer(ScriptParser parser, ScriptBinding binding)
             {
-                binding.Name(string.Concat(ReportModel.Name, ResourceKeys.apvz()));
-                binding.Instances(ResourceKeys.bepm());
+                binding.Name = string.Concat(ReportModel.Name, ResourceKeys.apvz());
+                binding.Instances = ResourceKeys.bepm();
                 binding.IsEnabled = false;
                 ScriptHost listObject = Annotations.ListConstructor.GetListFromSource(parser.GetGlobal(), ResultList);
                 QueryParametersObject queryObject = Constructors.ListConstructor.CreateFromGlobal(parser.GetGlobal(), QueryBinder);
@@ -778,7 +778,7 @@ namespace Services
                 PagerObject pagerObject = PagerConstructor.WrapPager(parser.GetGlobal(), Pager);
                 ParamListObject paramObject = SqlParamClass.Wrap(parser.GetGlobal(), SqlParams);
                 SorterListWrapper sorterObject = SorterListConstructor.CreateFromList(parser.GetGlobal(), Sorters);
-                binding.Name(new JsInstance[] { listObject, queryObject, conditionObject, paramObject, pagerObject, sorterObject });
+                binding.Name = new JsInstance[] { listObject, queryObject, conditionObject, paramObject, pagerObject, sorterObject };
             }
         }
     }

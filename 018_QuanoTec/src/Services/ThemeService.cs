@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 
-using QuanoTec.Sys.Attr;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;

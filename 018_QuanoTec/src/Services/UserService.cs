@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using DataAccess2;
-using QuanoTec.Common.Enums;
-using QuanoTec.Sys.Attr;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Extensions;
 
 namespace Services
 {

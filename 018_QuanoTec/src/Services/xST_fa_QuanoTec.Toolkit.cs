@@ -405,7 +405,7 @@ namespace Services
 
         }
 
-        internal override bool Save(string lang, QuanoTec.Sys.Model.SysReportField model, ref StringBuilder msg)
+        internal override bool UpdateRecord(string lang, QuanoTec.Sys.Model.SysReportField model, ref StringBuilder msg)
         {
             if (!InputValidator.RequireNotNull(lang, model, Core2.ResourceKeys.ReportFieldTitle(), ref msg) || !InputValidator.RequireNonEmpty(lang, model.SerialNo, Core2.ResourceKeys.ReportFieldSerialNoTitle(), ref msg) || !InputValidator.RequireValue(lang, model.Name, Core2.ResourceKeys.ReportFieldRenameTitle(), ref msg) || !InputValidator.RequireNonEmpty(lang, model.CodeText, Core2.ResourceKeys.ReportCodeTitle(), ref msg))
             {

@@ -161,11 +161,11 @@ namespace Storage
         }
 
         internal EntityResolver ConfigStore() {
-            return Application().Definition();
+            return Application().Definition;
         }
         internal CodeTableLookup ItemStore()
         {
-            return Application().Settings();
+            return Application().Settings;
         }
 
         public ZmHash Settings()

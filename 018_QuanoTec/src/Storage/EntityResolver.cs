@@ -37,16 +37,16 @@ namespace Storage
                 ConditionGroup info = (ConditionGroup)Entries[entField];
                 Object outValue = null;
 
-                String where = Core2.ResourceKeys.aknc() + this.DbProvider.ToDbName(info.CurrentItem().ish()) + Core2.ResourceKeys.aknd() + this.DbProvider.ToDbName(info.CurrentItem().ise()) + Core2.ResourceKeys.akne() + EscapeQuote(codeValue) + Core2.ResourceKeys.aiyr();
+                String where = Core2.ResourceKeys.aknc() + this.DbProvider.ToDbName(info.CurrentItem.Format) + Core2.ResourceKeys.aknd() + this.DbProvider.ToDbName(info.CurrentItem.FieldName) + Core2.ResourceKeys.akne() + EscapeQuote(codeValue) + Core2.ResourceKeys.aiyr();
 
-                String keyField = this.DbProvider.ToDbName(info.CurrentItem().isf());
-                if(info.CurrentItem().isi()>0)
+                String keyField = this.DbProvider.ToDbName(info.CurrentItem.Operator);
+                if(info.CurrentItem.Kind>0)
                 {
                     ZmStringList vls = new ZmStringList();
-                    vls.Add(this.DbProvider.ToDbName(info.CurrentItem().isj()));
-                    if(info.CurrentItem().isi()>1)
+                    vls.Add(this.DbProvider.ToDbName(info.CurrentItem.Title));
+                    if(info.CurrentItem.Kind>1)
                     {
-                        vls.Add(this.DbProvider.ToDbName(info.CurrentItem().isk()));
+                        vls.Add(this.DbProvider.ToDbName(info.CurrentItem.Description));
                     }
 
                     String sql=Core2.ResourceKeys.aknf()+ keyField + Core2.ResourceKeys.aixa() + vls.Join(Core2.ResourceKeys.aixa()) + where;
@@ -60,13 +60,13 @@ namespace Storage
                         vValues.Add(oneHash.GetVal(vl));
                     }
 
-                    if (info.CurrentItem().isl())
+                    if (info.CurrentItem.IsRequired)
                     {
-                        outValue = StringUtil.JoinWrapValue(key, info.CurrentItem().ism(), info.CurrentItem().isn(),vValues.ToArray());
+                        outValue = StringUtil.JoinWrapValue(key, info.CurrentItem.Tag, info.CurrentItem.Note,vValues.ToArray());
                     }
                     else
                     {
-                        outValue = StringUtil.JoinSplitValue(key, info.CurrentItem().ism(), vValues.ToArray());
+                        outValue = StringUtil.JoinSplitValue(key, info.CurrentItem.Tag, vValues.ToArray());
                     }
                 }
                 else
@@ -89,12 +89,12 @@ namespace Storage
             if (Entries.ContainsKey(entField))
             {
                 ConditionGroup info = (ConditionGroup)Entries[entField];
-                ZmQueryTable qtable=new  ZmQueryTable(info.CurrentItem().ish(),info.CurrentItem().ish());
+                ZmQueryTable qtable=new  ZmQueryTable(info.CurrentItem.Format,info.CurrentItem.Format);
 
                 ZmQueryTableList qtableList = new ZmQueryTableList();
 
-                qtable.AddAliasedColumn(info.CurrentItem().ise(), Core2.ResourceKeys.aknh());
-                qtable.AddAliasedColumn(info.CurrentItem().isf(), Core2.ResourceKeys.akni());
+                qtable.AddAliasedColumn(info.CurrentItem.FieldName, Core2.ResourceKeys.aknh());
+                qtable.AddAliasedColumn(info.CurrentItem.Operator, Core2.ResourceKeys.akni());
 
                 return DbProvider.SearchList(qtable, qtableList, qconds, pager, sorter);
             }
@@ -129,15 +129,15 @@ namespace Storage
 					});
 
                     String sql=Core2.ResourceKeys.aknf()
-                        + this.DbProvider.ToDbName(info.CurrentItem().ise())
+                        + this.DbProvider.ToDbName(info.CurrentItem.FieldName)
                         + Core2.ResourceKeys.aixa()
-                        + this.DbProvider.ToDbName(info.CurrentItem().isf())
+                        + this.DbProvider.ToDbName(info.CurrentItem.Operator)
 
                        + Core2.ResourceKeys.aknc()
-                        + this.DbProvider.ToDbName(info.CurrentItem().ish())
+                        + this.DbProvider.ToDbName(info.CurrentItem.Format)
 
                         + Core2.ResourceKeys.aknd()
-                        + this.DbProvider.ToDbName(info.CurrentItem().ise())
+                        + this.DbProvider.ToDbName(info.CurrentItem.FieldName)
 
                         + Core2.ResourceKeys.akng()
                         + String.Join(Core2.ResourceKeys.aixa(), codeValues)
@@ -145,7 +145,7 @@ namespace Storage
 
                     this.DbProvider.ExecHsHashList(sql).ForEach(delegate(ZmHash o)
 					{
-						codeValueHash.Add(o.GetStringValue(this.DbProvider.ToDbName(info.CurrentItem().ise())),o.GetStringValue(this.DbProvider.ToDbName(info.CurrentItem().isf())));
+						codeValueHash.Add(o.GetStringValue(this.DbProvider.ToDbName(info.CurrentItem.FieldName)),o.GetStringValue(this.DbProvider.ToDbName(info.CurrentItem.Operator)));
 					});
                 }
 

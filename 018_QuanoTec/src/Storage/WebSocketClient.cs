@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Net.WebSockets;
 using System.Text;
 using Core2;

@@ -8,6 +8,8 @@ internal partial class ExpressionBlock
 {
 	private Expression condition;
 
+	private BlockStatement hsb;
+
 	internal Expression Condition
 	{
 		get

@@ -56,7 +56,7 @@ namespace Utilities
         /// Writes the target-language type name. Java also writes a using entry first. Targets
         /// other than Java and C# use the same key as the plain decimal constructor's name.
         /// </summary>
-        internal override void PutDescriptor22222222(OutBaseVisitor c)
+        internal override void EmitName(OutBaseVisitor c)
         {
             if (c.OutLanguage == LanguageType.WinJava)
             {
@@ -144,7 +144,7 @@ namespace DallaRen.Native
             return this.PutDescriptor22222222(0M);
         }
 
-        internal override void PutDescriptor22222222(OutBaseVisitor c)
+        internal override void EmitName(OutBaseVisitor c)
         {
             if (c.OutLanguage == LanguageType.WinJava)
             {

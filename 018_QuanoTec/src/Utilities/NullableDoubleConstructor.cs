@@ -32,7 +32,7 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
         );
     }
 
-    internal override void PutDescriptor22222222(
+    internal override void EmitName(
         global::DallaRen.OutBaseVisitor visitor
     ) {
         // Java and any other target language share the same text. Only C# gets its own.

@@ -32,7 +32,7 @@ namespace Utilities
         /// <summary>
         /// Throws InvalidOperationException when the value is null.
         /// </summary>
-        internal override double ToDouble() { return (double)NumberValue(); }
+        internal override double ToNumber() { return (double)NumberValue(); }
 
         /// <summary>
         /// Lifted arithmetic: a null on either side gives null, e.g. null + 2 is null.

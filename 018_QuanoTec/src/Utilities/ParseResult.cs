@@ -3,7 +3,7 @@ namespace Utilities
     /// <summary>
     /// Concrete return-scope type for parser rules; it adds nothing to the ANTLR base class.
     /// </summary>
-    internal class ParseResult<TTree, TToken> : Antlr.Runtime.AstParserRuleReturnScopeBase<TTree, TToken>
+    internal class ParseResult<TTree, TToken> : Antlr.Runtime.AstParserRuleReturnScope<TTree, TToken>
     {
     }
 }

@@ -1,6 +1,6 @@
 namespace Utilities
 {
-    using a;
+    using Core2;
     using ActionRoutes;
     using Binding;
     using DataAccess;
@@ -655,7 +655,7 @@ namespace Utilities
             List<ScopedStatement> members = this.GetOwnerDefinition().hso.hsk;
             ScopedStatement scopedStatement = new ScopedStatement();
             MemberStatement memberStatement = new MemberStatement();
-            memberStatement.__nabfbd10daf8965c8860b3582(functionStatement);
+            memberStatement.Method = functionStatement;
             scopedStatement.SetContext(memberStatement);
             members.Add(scopedStatement);
         }

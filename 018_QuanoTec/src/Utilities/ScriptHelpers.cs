@@ -193,17 +193,17 @@ namespace Utilities
             foreach (ScopedStatement item in FindScriptUnit(unit).ContentBlock.Statements)
             {
                 //函数声明
-                if (item.GetContext() != null && item.GetContext().FunctionDeclaration != null)
+                if (item.GetContext() != null && item.GetContext().Method != null)
                 {
-                    if (!result.Contains(item.GetContext().FunctionDeclaration.Function.Name))
-                        result.Add(item.GetContext().FunctionDeclaration.Function.Name);
+                    if (!result.Contains(item.GetContext().Method.GetFunction().Name))
+                        result.Add(item.GetContext().Method.GetFunction().Name);
                 }
                 else
                 {
                     //变量声明
-                    if (item.GetContext().VariableDeclaration != null)
+                    if (item.GetContext().Field != null)
                     {
-                        foreach (VariableDeclarationStatement var in item.GetContext().VariableDeclaration.Variables)
+                        foreach (VariableDeclarationStatement var in item.GetContext().Field.Variables)
                         {
                             if (!result.Contains(var.VariableName))
                                 result.Add(var.VariableName);
@@ -212,8 +212,8 @@ namespace Utilities
                         continue;
                     }
                     //标识
-                    if (item.GetContext().ExportIdentifier != null && !result.Contains(item.GetContext().ExportIdentifier.Name))
-                        result.Add(item.GetContext().ExportIdentifier.Name);
+                    if (item.GetContext().Property != null && !result.Contains(item.GetContext().Property.Name))
+                        result.Add(item.GetContext().Property.Name);
                 }
             }
             return result;
@@ -230,9 +230,9 @@ namespace Utilities
             foreach (ScopedStatement item in md.ContentBlock.Statements)
             {
                 //变量声明
-                if (item.GetContext().VariableDeclaration != null)
+                if (item.GetContext().Field != null)
                 {
-                    foreach (VariableDeclarationStatement var in item.GetContext().VariableDeclaration.Variables)
+                    foreach (VariableDeclarationStatement var in item.GetContext().Field.Variables)
                     {
                         if (!result.Contains(var.VariableName))
                             result.Add(var.VariableName);
@@ -316,9 +316,9 @@ namespace Utilities
             // Declaration order is kept.
             foreach (ScopedStatement item in id.ContentBlock.Statements)
             {
-                if (item.GetContext() != null && item.GetContext().FunctionDeclaration != null)
+                if (item.GetContext() != null && item.GetContext().Method != null)
                 {
-                    result.Add(item.GetContext().FunctionDeclaration.Function);
+                    result.Add(item.GetContext().Method.GetFunction());
                 }
             }
             return result;
@@ -333,9 +333,9 @@ namespace Utilities
             {
                 // Returns the first function whose name matches exactly (case-sensitive). With no
                 // match, the result is null.
-                if (item.GetContext() != null && item.GetContext().FunctionDeclaration != null && item.GetContext().FunctionDeclaration.Function.Name == functionName)
+                if (item.GetContext() != null && item.GetContext().Method != null && item.GetContext().Method.GetFunction().Name == functionName)
                 {
-                    return item.GetContext().FunctionDeclaration.Function;
+                    return item.GetContext().Method.GetFunction();
                 }
             }
             return null;

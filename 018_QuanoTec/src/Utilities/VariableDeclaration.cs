@@ -10,6 +10,8 @@ internal partial class VariableDeclaration
 
 	private Statement initializer;
 
+	private MemType hsf;
+
 	internal string Name
 	{
 		get

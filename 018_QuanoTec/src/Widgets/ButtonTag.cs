@@ -26,7 +26,7 @@ namespace Widgets
         /// The event, text, style and type attributes are consumed here and never reach base
         /// processing. Every other attribute goes to the base.
         /// </summary>
-        internal override void ApplyAttribute7(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
         {
             if (name == ResourceKeys.ButtonTag_EventAttribute)
             {
@@ -102,7 +102,7 @@ namespace Widgets
             }
         }
 
-        public override TagType GetTagType2()
+        public override TagType GetTagType()
         {
             return TagType.Button;
         }

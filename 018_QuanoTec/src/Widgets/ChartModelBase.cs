@@ -29,9 +29,9 @@ namespace Widgets
             argConfig.AddList(Series2, arObj, ResourceKeys.bsns());
             argConfig.AddList(Markers, arObj, ResourceKeys.bsnt());
         }
-        internal override void ReadFromJson(JObject arObj, PreCompileWrapper argConfig)
+        internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
-            base.ReadFromJson(arObj, argConfig);
+            base.LoadBindingsJson(arObj, argConfig);
             Options = argConfig.GetOptionalAttr<GridLayoutAttr>(arObj, ResourceKeys.bsnr());
             Series2 = argConfig.GetAttrList<PrimaryAdapter>(arObj, ResourceKeys.bsns());
             Markers = argConfig.GetAttrList<SecondaryAdapter>(arObj, ResourceKeys.bsnt());
@@ -40,9 +40,9 @@ namespace Widgets
         /// <summary>
         /// A new chart gets one visible item in each list, each titled from a resource string.
         /// </summary>
-        internal override void AddDefaultItems()
+        internal override void InitSeries()
         {
-            base.AddDefaultItems();
+            base.InitSeries();
             this.Series2.Add(new PrimaryAdapter() { Visible = true, Title = ResourceKeys.aqar() });
             this.Markers.Add(new SecondaryAdapter() { Visible = true, Title = ResourceKeys.aizf() });
         }
@@ -51,7 +51,7 @@ namespace Widgets
         /// <summary>
         /// The base series block is written before the captions taken from Series2.
         /// </summary>
-        protected override void WriteTranslations(HtmlPageWriter aPage, UiTransWriter aDest)
+        protected override void WriteSeriesBlock(HtmlPageWriter aPage, UiTransWriter aDest)
         {
             base.WriteSeriesBlock(aPage, aDest);
             WriteBody(aPage, aDest);

@@ -20,15 +20,15 @@ namespace Widgets
         {
         }
 
-        internal override void WriteSettings(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteSettings(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Level, json, Core2.ResourceKeys.bpbl());
         }
 
-        internal override void ReadSettings(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadSettings(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             Level = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.bpbl());
         }
 

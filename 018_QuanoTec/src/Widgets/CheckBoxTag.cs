@@ -27,7 +27,7 @@ namespace Widgets
             return ResourceKeys.CheckBoxTag_EmptyValue;
         }
 
-        public override TagType GetTagType3()
+        public override TagType GetTagType()
         {
             return TagType.checkbox;
         }
@@ -63,12 +63,12 @@ namespace Widgets
             return ResourceKeys.CheckBoxTag_TargetTag;
         }
 
-        internal override void WriteAttribute(string name, string value, AttributeValueQuote quote, UiTransWriter writer, Dictionary<string, object> data)
+        internal override void WriteAttribute(string name, string value, UiTransWriter writer, Dictionary<string, object> data, AttributeValueQuote quote)
         {
-            base.WriteAttribute(name, value, quote, writer, data);
+            base.WriteAttribute(name, value, writer, data, quote);
         }
 
-        internal override void ApplyAttribute8(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
         {
             // An incoming type attribute is dropped, because WriteBindAttributes always writes a
             // fixed checkbox type.

@@ -74,7 +74,7 @@ namespace Widgets
             required = value;
         }
 
-        internal override void ProcessAttribute2(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             if (name == ResourceKeys.alho())
             {

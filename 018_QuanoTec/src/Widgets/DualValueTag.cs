@@ -19,7 +19,7 @@ namespace Widgets
         internal string secondaryValue = ResourceKeys.akjf();
         internal string primaryValue = ResourceKeys.akjf();
 
-        internal override void ProcessAttribute3(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             if (name == ResourceKeys.bsnn() || name == ResourceKeys.akjf())
             {

@@ -4,7 +4,6 @@ using QuanoTec.Sys.GenCode;
 using App.Codegen;
 using Core;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace Widgets
 {
     /// <summary>
@@ -17,7 +16,7 @@ namespace Widgets
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.FlexAttr);
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
             // A negative stored value is ignored, and Direction keeps its current value (0 on a
             // new model).
@@ -26,9 +25,9 @@ namespace Widgets
             {
                 Direction = i;
             }
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
         }
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
             // Negative directions are never written, which matches ReadJson ignoring them.
             if (Direction >= 0)
@@ -36,7 +35,7 @@ namespace Widgets
                 JsonHelper2.AddInt(e, Direction, c, ResourceKeys.bpfq());
             }
 
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
         }
         internal override void ReadChildren(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {

@@ -49,7 +49,7 @@ namespace Widgets
             this.SetValueText(ResourceKeys.avuc());
         }
 
-        internal override void ReadAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
+        internal override void ApplyAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
         {
             // The current values are passed in by ref. Only the first matching branch assigns, and
             // a matched key returns without reaching the base reader.
@@ -73,12 +73,12 @@ namespace Widgets
                 this.secondaryKey = td;
                 return;
             }
-            base.ReadAttribute(key, value, quote, node, errList);
+            base.ApplyAttribute(key, value, quote, node, errList);
         }
 
-        internal override void FillHash(ZmHash target)
+        internal override void ReactVargOutCheck(ZmHash target)
         {
-            base.FillBaseHash(target);
+            base.ReactVargOutCheck(target);
             target.Set(ResourceKeys.ajsv(), ResourceKeys.amyw());
             target.Set(ResourceKeys.badi(), ResourceKeys.bafs());
             target.Set(ResourceKeys.akso(), ResourceKeys.bsiq());
@@ -176,13 +176,13 @@ namespace Widgets
         {
             base.WriteEmptyHook(writer, attrDict);
         }
-        internal override void ReadAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
+        internal override void ApplyAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
         {
             // The action field itself is passed by ref. The base reader sees the attribute only
             // when neither name matched.
             if (this.TryMatchAttributeValue(key, value, ref this.action, new string[] { ResourceKeys.bsjs(), ResourceKeys.bpib() }) == false)
             {
-                base.ReadAttribute(key, value, quote, node, errList);
+                base.ApplyAttribute(key, value, quote, node, errList);
             }
         }
 

@@ -1,10 +1,8 @@
 using QuanoTec.Design;
-using QuanoTec.Sys.Web;
 using QuanoTec.Sys.GenCode;
 using App.Codegen;
 using Core;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace Widgets
 {
     /// <summary>
@@ -33,9 +31,9 @@ namespace Widgets
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.funPkgControl);
         }
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, Id, c, ResourceKeys.akso());
             JsonHelper2.AddString(e, Caption6, c, ResourceKeys.aitm());
             JsonHelper2.AddString(e, Icon, c, ResourceKeys.bspb());
@@ -49,9 +47,9 @@ namespace Widgets
             JsonHelper2.AddString(e, Alignment, c, ResourceKeys.bspf());
             JsonHelper2.AddString(e, Tag, c, ResourceKeys.bspg());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
             Id = JsonHelper2.GetString(e, c, ResourceKeys.akso());
             Caption6 = JsonHelper2.GetString(e, c, ResourceKeys.aitm());
             Icon = JsonHelper2.GetString(e, c, ResourceKeys.bspb());

@@ -32,14 +32,14 @@ namespace Widgets
         /// <summary>
         /// Adds nothing and only forwards to the base.
         /// </summary>
-        internal override void SaveToJson(JObject jo, PreCompileWrapper maker)
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.SaveToJson(jo, maker);
+            base.SaveBindingsJson(jo, maker);
         }
 
-        internal override void LoadFromJson(JObject jo, PreCompileWrapper maker)
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper maker)
         {
-            base.LoadFromJson(jo, maker);
+            base.LoadBindingsJson(jo, maker);
         }
 
         #endregion

@@ -126,7 +126,7 @@ internal class IconText : ChildContainerModel
 	/// One style key, two class keys and five content keys map to fields, and any other name goes
 	/// to base.ReadAttribute. A repeated key keeps the last value read.
 	/// </summary>
-	internal override void ApplyAttribute6(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
+	internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
 	{
 		if (c == ResourceKeys.bpee())
 		{
@@ -149,16 +149,16 @@ internal class IconText : ChildContainerModel
 	/// <summary>
 	/// Base defaults come first, so these two keys override anything the base set for them.
 	/// </summary>
-	internal override void SetDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+	internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
 	{
-		base.SetDefaults(c);
+		base.ReactVargOutCheck(c);
 		c.Set(ResourceKeys.ajsv(), ResourceKeys.anev());
 		c.Set(ResourceKeys.akso(), ResourceKeys.bskd());
 	}
 
-	internal override void SetListDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHashList c, com.jalvanix.ixritec.appcom.common.framework.ZmHash e)
+	internal override void AddDefaultBindings(com.jalvanix.ixritec.appcom.common.framework.ZmHashList c, com.jalvanix.ixritec.appcom.common.framework.ZmHash e)
 	{
-		base.SetListDefaults(c, e);
+		base.AddDefaultBindings(c, e);
 		string text = ResourceKeys.anev();
 		wza(c, text, ResourceKeys.bpee(), ResourceKeys.bske(), ResourceKeys.ahpr(), ResourceKeys.aipx(), ResourceKeys.ajdw());
 	}

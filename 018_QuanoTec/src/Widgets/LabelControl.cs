@@ -134,7 +134,7 @@ namespace Widgets
         /// <param name="quote"></param>
         /// <param name="node"></param>
         /// <param name="processor"></param>
-        internal override void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             if (!TryMatchAttributeValue(name, value, ref contentText, new string[] { ResourceKeys.bepl() }))
             {
@@ -148,7 +148,7 @@ namespace Widgets
                             {
                                 if (!TryMatchAttributeValue(name, value, ref leadingText, new string[] { ResourceKeys.brar() }))
                                 {
-                                    base.ReadAttribute(name, value, quote, node, processor);
+                                    base.ApplyAttribute(name, value, quote, node, processor);
                                 }
                             }
                         }
@@ -163,7 +163,7 @@ namespace Widgets
         /// <param name="node"></param>
         /// <param name="processor"></param>
         /// <param name="models"></param>
-        internal override void BuildNodes(HtmlNode node, Core.HtmlNodeProcessor processor, List<BaseModel> models)
+        internal override void ParseNode(HtmlNode node, Core.HtmlNodeProcessor processor, List<BaseModel> models)
         {
             ApplyNodeAttributes(node, processor);
             if (HasSourceUrl())

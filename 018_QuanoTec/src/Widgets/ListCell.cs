@@ -64,8 +64,8 @@ internal class ListCell : ChildContainerModel
         base.WriteBindAttributes(writer, data);
     }
 
-    internal override void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
-        base.ReadAttribute(name, value, quote, node, processor);
+        base.ApplyAttribute(name, value, quote, node, processor);
     }
 }

@@ -82,7 +82,7 @@ internal class ListComponent : ChildContainerModel
     /// leaving the caller's entry untouched; only the first matching suffix applies. Everything
     /// else is written as given.
     /// </summary>
-    override internal void ApplyTableNode(BindingEntry entry
+    override internal void WriteBinding(BindingEntry entry
         , UiTransWriter writer
         , Dictionary<string, object> data)
     {
@@ -132,7 +132,7 @@ internal class ListComponent : ChildContainerModel
     /// Names are compared exactly and case-sensitively. The data key accepts two names. Matched
     /// attributes are consumed and never reach the base reader.
     /// </summary>
-    override internal void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    override internal void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         if (name == ResourceKeys.bpee())
         {
@@ -145,6 +145,6 @@ internal class ListComponent : ChildContainerModel
             return;
         }
 
-        base.ReadAttribute(name, value, quote, node, processor);
+        base.ApplyAttribute(name, value, quote, node, processor);
     }
 }

@@ -33,7 +33,7 @@ namespace Widgets
              
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrlocation;
         }
@@ -48,15 +48,15 @@ namespace Widgets
         /// <summary>
         /// Pass-through override; attribute writing is left to the base class.
         /// </summary>
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
         /// <summary>
         /// Node attributes go to ProcessAttribute unfiltered. No key is consumed here, unlike
         /// RadioTag or TextAreaTag.
         /// </summary>
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute(c, e, i, l, n);
         }

@@ -24,9 +24,9 @@ SetTagStyle(QuanoTec.Design.ModelTagStyle.mapChart);
 }
 
 
-internal override void ReadFromJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.ReadFromJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 // Both fields are replaced by what GetAttr returns. The field initializers therefore only matter
 // for a model that is never read.
 MapSettings = JsonHelper2.GetAttr<ExtendedOptions>(tu, tw, Core2.ResourceKeys.MapSettingsKey());
@@ -42,9 +42,9 @@ JsonHelper2.AddAttrAlways(tu, this.LegendSettings, tw, Core2.ResourceKeys.Legend
 }
 
 
-internal override void Prepare()
+internal override void InitSeries()
 {
-base.Prepare();
+base.InitSeries();
 }
 
 

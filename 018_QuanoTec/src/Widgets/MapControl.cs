@@ -35,9 +35,9 @@ internal class MapControl : DataAccess.ChildContainerModel
 	/// The third default uses the same key that GetEmptyValue returns. All three are set after the
 	/// base defaults.
 	/// </summary>
-	internal override void SetDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+	internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
 	{
-		base.SetDefaults(c);
+		base.ReactVargOutCheck(c);
 		c.Set(ResourceKeys.ajsv(), ResourceKeys.bskt());
 		c.Set(ResourceKeys.badi(), ResourceKeys.bafs());
 		c.Set(ResourceKeys.akso(), ResourceKeys.awaj());

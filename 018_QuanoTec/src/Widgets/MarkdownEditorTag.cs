@@ -31,7 +31,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.mdeditor;
         }
@@ -42,15 +42,15 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arwu());
             return ResourceKeys.arwu();
         }
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
         /// <summary>
         /// Node attributes go straight to ProcessAttribute, the same path Location, Slider and
         /// Stepper use.
         /// </summary>
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute(c, e, i, l, n);
         }

@@ -47,9 +47,9 @@ internal class PageScroller2 : ChildContainerModel
 	/// <summary>
 	/// These three keys are set after the base defaults so that they take precedence.
 	/// </summary>
-	internal override void SetDefaults(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+	internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
 	{
-		base.SetDefaults(c);
+		base.ReactVargOutCheck(c);
 		c.Set(ResourceKeys.ajsv(), ResourceKeys.bskv());
 		c.Set(ResourceKeys.badi(), ResourceKeys.bafs());
 		c.Set(ResourceKeys.akso(), ResourceKeys.bskw());

@@ -18,15 +18,15 @@ this.SetTagStyle(QuanoTec.Design.ModelTagStyle.pieChart);
 }
 
 
-internal override void ReadFromJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.ReadFromJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 }
 
 
-internal override void WriteToJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.WriteToJson(tw, tu);
+base.SaveBindingsJson(tw, tu);
 }
 
 }

@@ -3,6 +3,7 @@ using QuanoTec.Design;
 using Core;
 using App.Codegen;
 using QuanoTec.Sys.GenCode;
+using ChartAttr = Attributes.ChartAttr;
 
 namespace Widgets
 {
@@ -21,9 +22,9 @@ SetTagStyle(QuanoTec.Design.ModelTagStyle.radarChart);
 }
 
 
-internal override void ReadFromJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
 {
-base.ReadFromJson(tw, tu);
+base.LoadBindingsJson(tw, tu);
 RadarSettings = JsonHelper2.GetAttr<ChartAttr>(tu, tw, Core2.ResourceKeys.RadarSettingsKey());
 }
 
@@ -35,9 +36,9 @@ JsonHelper2.AddAttrAlways(tu, this.RadarSettings, tw, Core2.ResourceKeys.RadarSe
 }
 
 
-internal override void Prepare()
+internal override void InitSeries()
 {
-base.Prepare();
+base.InitSeries();
 }
 
 

@@ -27,7 +27,7 @@ namespace Widgets
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override QuanoTec.Sys.Model.TagType TagKind()
+        public override QuanoTec.Sys.Model.TagType GetTagType()
         {
             return QuanoTec.Sys.Model.TagType.radio;
         }
@@ -69,11 +69,11 @@ namespace Widgets
 
             return ResourceKeys.avrm();
         }
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             // WriteBindAttributes writes this attribute key itself, so it is dropped from node
             // input. A designer value can then neither duplicate nor override it.
@@ -120,7 +120,7 @@ namespace Containers
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public override QuanoTec.Sys.Model.TagType TagKind()
+        public override QuanoTec.Sys.Model.TagType GetTagType()
         {
             return QuanoTec.Sys.Model.TagType.radiolist;
         }
@@ -132,11 +132,11 @@ namespace Containers
             RegisterComponent(ResourceKeys.aryk());
             return ResourceKeys.aryk();
         }
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute2(c, e, i, l, n);
         }

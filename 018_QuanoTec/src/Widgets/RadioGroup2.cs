@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using DataAccess;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -50,10 +50,10 @@ internal class RadioGroup2 : ChildContainerModel
         base.WriteAttribute(name,value,writer,context,quote);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
         // The base runs first, so these three entries are set after anything it wrote.
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.avry());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(),ResourceKeys.bsky());

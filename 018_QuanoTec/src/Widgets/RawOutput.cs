@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using Core;
 using DataAccess;
 using QuanoTec.Design;
@@ -45,9 +45,9 @@ internal class RawOutput : ChildContainerModel
         this.useOuterHtml = value;
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(),ResourceKeys.bskz());
         hash.Set(ResourceKeys.badi(),ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(),ResourceKeys.bsla());

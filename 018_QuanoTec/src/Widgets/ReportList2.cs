@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using Core;
 using DataAccess;
 using QuanoTec.Design;
@@ -31,7 +31,7 @@ internal class ReportList2 : ChildContainerModel
     internal string headerText = ResourceKeys.ahvf();
     internal string footerText = ResourceKeys.ahvf();
 
-    internal override void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         // Current values go into locals so they can be passed by ref. A field changes only when
         // its attribute name matched.
@@ -53,13 +53,13 @@ internal class ReportList2 : ChildContainerModel
         }
         else
         {
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bslb());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(),ResourceKeys.bsiq());

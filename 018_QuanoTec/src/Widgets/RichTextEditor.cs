@@ -27,7 +27,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.richeditor;
         }
@@ -48,7 +48,7 @@ namespace Widgets
                 return ResourceKeys.amiy();
             }
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             // A matching flag attribute is consumed into isEditorSet and not forwarded to base
             // processing.
@@ -83,7 +83,7 @@ namespace Widgets
     class SelectTag : ComponentModel2
     {
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.Select;
         }

@@ -23,9 +23,9 @@ namespace Widgets
             SetTagStyle(ModelTagStyle.rowsInfo);
         }
 
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.WriteJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Kind128, json, Core2.ResourceKeys.bpfq());
             Core.JsonHelper2.AddInt(wrapper, Variant, json, Core2.ResourceKeys.bsph());
         }
@@ -39,9 +39,9 @@ namespace Widgets
             BaseDesignModel.ParseModelList(Children, token, wrapper, true);
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.ReadJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             // Absence of the key triggers the default, not a zero value. A stored 0 is kept as 0.
             if (json.GetValue(Core2.ResourceKeys.bpfq()) == null)
             {
@@ -70,7 +70,7 @@ namespace Widgets
             }
         }
 
-        internal override void Accept52(App.Codegen.HtmlPageWriter writer)
+        internal override void Accept(App.Codegen.HtmlPageWriter writer)
         {
             // The writer is stored before the visit so that GetClassList can reach it through
             // GetWriter.

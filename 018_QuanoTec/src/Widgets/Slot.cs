@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using DataAccess;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -54,10 +54,10 @@ internal class Slot : ChildContainerModel
         base.WriteBindAttributes(writer,context);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
         // Unlike its siblings, no third entry is set under the other key.
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.avzp());
         hash.Set(ResourceKeys.akso(),ResourceKeys.avzo());
     }

@@ -30,7 +30,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.stepper;
         }
@@ -42,11 +42,11 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arzb());
             return ResourceKeys.arzb();
         }
-        internal override void WriteAttribute(string c, string e, AttributeValueQuote i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
         {
-            base.WriteAttribute(c, e, i, l, n);
+            base.WriteAttribute(c, e, l, n, i);
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             base.ProcessAttribute(c, e, i, l, n);
         }

@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using Core;
 using DataAccess;
 using QuanoTec.Design;
@@ -44,9 +44,9 @@ internal class Swiper2 : ChildContainerModel
         SetTagStyle(ModelTagStyle.Swiper);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bsld());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(), ResourceKeys.avzq());
@@ -114,9 +114,9 @@ internal class Swiper2 : ChildContainerModel
         base.WriteBindAttributes(writer,context);
     }
 
-    internal override void FillHashList(ZmHashList hashList, ZmHash hash)
+    internal override void AddDefaultBindings(ZmHashList hashList, ZmHash hash)
     {
-        base.FillHashList(hashList,hash);
+        base.AddDefaultBindings(hashList,hash);
         string val = ResourceKeys.bsld();
         // Designer properties appear in this order: title, subtitle, description, caption, footer.
         // The footer entry passes fewer arguments than the rest.
@@ -141,7 +141,7 @@ internal class Swiper2 : ChildContainerModel
         }
     }
 
-    internal override void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         // The first match wins and later fields are not tried. The empty body is deliberate, and
         // only unmatched attributes reach the base.
@@ -153,7 +153,7 @@ internal class Swiper2 : ChildContainerModel
         {
         }else
         {
-            base.ReadAttribute(name,value,quote,node,processor);
+            base.ApplyAttribute(name,value,quote,node,processor);
         }
     }
 }

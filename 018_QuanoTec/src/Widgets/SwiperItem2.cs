@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using DataAccess;
 using QuanoTec.Design;
 using com.jalvanix.ixritec.appcom.common.framework;
@@ -24,9 +24,9 @@ internal class SwiperItem2 : ChildContainerModel
         SetTagStyle(ModelTagStyle.SwiperItem);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bsln());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(), ResourceKeys.bslo());

@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using DataAccess;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -58,9 +58,9 @@ internal class Switch2 : ChildContainerModel
         base.WriteAttribute(name,value,writer,context,quote);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.avth());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());
         hash.Set(ResourceKeys.akso(),ResourceKeys.bslp());

@@ -39,7 +39,7 @@ internal class TabGroupControl : ChildContainerModel
 	/// The header key is tried first and the two title keys second. A matched key never reaches
 	/// base.ReadAttribute; only unmatched names fall through.
 	/// </summary>
-	internal override void ReadAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
+	internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
 	{
 		if (!TryMatchAttributeValue(c, e, ref GroupHeaderText, new string[1] { ResourceKeys.ahqd() }))
 		{
@@ -47,7 +47,7 @@ internal class TabGroupControl : ChildContainerModel
 			{
 				return;
 			}
-			base.ReadAttribute(c, e, i, l, n);
+			base.ApplyAttribute(c, e, i, l, n);
 		}
 	}
 }

@@ -31,7 +31,7 @@ internal class TabItemControl : ChildContainerModel
 	/// The title key is tried first and the header key second. Only attributes that match neither
 	/// fall through to base.ReadAttribute.
 	/// </summary>
-	internal override void ReadAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
+	internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, HtmlNodeProcessor n)
 	{
 		if (!TryMatchAttributeValue(c, e, ref ItemTitleText, new string[1] { ResourceKeys.alls() }))
 		{
@@ -39,7 +39,7 @@ internal class TabItemControl : ChildContainerModel
 			{
 				return;
 			}
-			base.ReadAttribute(c, e, i, l, n);
+			base.ApplyAttribute(c, e, i, l, n);
 		}
 	}
 

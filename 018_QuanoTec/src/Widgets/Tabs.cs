@@ -1,6 +1,6 @@
 namespace Widgets;
 
-using a;
+using Core2;
 using DataAccess;
 using QuanoTec.Design;
 using QuanoTec.Sys.GenCode;
@@ -42,9 +42,9 @@ internal class Tabs : ChildContainerModel
         base.WriteAttribute(name,value,writer,context,quote);
     }
 
-    internal override void FillHash(ZmHash hash)
+    internal override void ReactVargOutCheck(ZmHash hash)
     {
-        base.FillHash(hash);
+        base.ReactVargOutCheck(hash);
         // This entry reuses the same key as the tag returned above, so both change together.
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.aqed());
         hash.Set(ResourceKeys.badi(), ResourceKeys.bafs());

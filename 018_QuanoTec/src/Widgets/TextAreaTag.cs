@@ -27,7 +27,7 @@ namespace Widgets
 
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.textarea;
         }
@@ -44,7 +44,7 @@ namespace Widgets
             }
             return ResourceKeys.amix();
         }
-        internal override void WriteNode(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
             // Same flag key as RichEditorTag. A match is consumed into isAreaSet and not
             // forwarded.

@@ -68,9 +68,9 @@ internal class TextComponent : ChildContainerModel
     /// <summary>
     /// Base entries are filled first, then this widget's two entries are added.
     /// </summary>
-    override internal void FillHash(ZmHash hash)//生成Hash
+    override internal void ReactVargOutCheck(ZmHash hash)//生成Hash
     {
-        base.FillBaseHash(hash);
+        base.ReactVargOutCheck(hash);
         hash.Set(ResourceKeys.ajsv(), ResourceKeys.bsls());
         hash.Set(ResourceKeys.akso(), ResourceKeys.aljz());
     }

@@ -43,7 +43,7 @@ namespace Widgets
             return Core2.ResourceKeys.asdc();
         }
 
-        internal override void ReadAttribute(string c
+        internal override void ApplyAttribute(string c
             , string e, AttributeValueQuote i, HtmlNode l, Core.HtmlNodeProcessor n)
         {
             // The matchers are tried in order and the chain stops at the first one that takes the
@@ -57,7 +57,7 @@ namespace Widgets
                 && !TryMatchAttribute(c, e, ref ContentPath, new string[] { Core2.ResourceKeys.bsmt() })
                 && !TryMatchAttribute(c, e, ref CssClass, new string[] { Core2.ResourceKeys.bsmu() }))
             {
-                base.ReadAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
         }
 

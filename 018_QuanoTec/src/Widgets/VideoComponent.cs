@@ -127,7 +127,7 @@ internal class VideoComponent : ChildContainerModel
         base.WriteBindAttributes(writer, data);
     }
 
-    override internal void ReadAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
+    override internal void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
     {
         // The || chain stops at the first matcher that claims the name, so each attribute fills at
         // most one field. The action kind accepts two names. Unclaimed names go to the base
@@ -138,7 +138,7 @@ internal class VideoComponent : ChildContainerModel
             TryMatchAttribute(name, value, ref placeholder, new string[] { ResourceKeys.bshw() })) { }
         else
         {
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Widgets
             header = c;
         }
 
-        internal override void ReadJson7(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.ReadJson(c, e);
 
@@ -52,7 +52,7 @@ namespace Widgets
             SetHeader(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmk()));
         }
 
-        internal override void WriteJson7(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.WriteJson(c, e);
 
@@ -100,7 +100,7 @@ namespace Attributes
             summary = c;
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -110,7 +110,7 @@ namespace Attributes
             SetSummary(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmq()));
         }
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 

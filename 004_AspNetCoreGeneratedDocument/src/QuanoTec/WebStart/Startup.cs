@@ -24,8 +24,8 @@ using QuanoTec.Util.Com;
 using QuanoTec.WebApp.Service;
 using QuanoTec.WebStart.Common;
 using QuanoTec.ZmTemplate.Configuration;
+using Global = QuanoTec.Sys.Global;
 
-using LogLevel = QuanoTec.Util.Com.LogLevel;
 
 
 namespace QuanoTec.WebStart
@@ -77,10 +77,10 @@ namespace QuanoTec.WebStart
             Console.Write("WebRootPath:" + env.WebRootPath);
 
             // 表明本程序是Web程序
-            Global.EV.IsWeb = true;
+            Global.AppEnvironment.IsWeb = true;
 
             // 表明本程序是多项目程序
-            Global.EV.IsMutiProject = true;
+            Global.AppEnvironment.IsMutiProject = true;
             if (env.IsDevelopment())
             {
                 app.UseDeveloperExceptionPage();
@@ -144,9 +144,9 @@ namespace QuanoTec.WebStart
         }
         private async Task processStatic(Microsoft.AspNetCore.Http.HttpContext context)
         {
-            // The file path comes from the "CurStaticFile" item, so that item has to be set for
-            // the current request before this branch runs.
-            var filePath = com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.GetCurrentItem("CurStaticFile") as string;
+            // The file path comes from the "rewriteFilePath" item that StaticFilesContitions sets
+            // for the current request before this branch runs.
+            var filePath = com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.GetCurrentItem("rewriteFilePath") as string;
             context.Response.ContentType = ZmDataServiceProviderBase.GetProcessStaticType(filePath);
             await context.Response.SendFileAsync(filePath);
         }
@@ -209,7 +209,7 @@ namespace QuanoTec.WebStart
             var dbConnection = Configuration.GetConnectionString("DefaultConnection");
 
 
-            msg = Global.EV.ProjectPath;
+            msg = Global.AppEnvironment.ProjectPath;
             string sEvnFlag = msg;
             bool isError = false;
             try
@@ -230,6 +230,8 @@ namespace QuanoTec.WebStart
             DesignerModels.Register();
             FlowModelRegister.Register();
             PrintModelRegister.Register();
+            //读取项目配置文件
+            Global.Config.Init();
             ZmDataServiceProviderBase.Current.Register();
         }
         // 取得配置文件 AppSetting 节的资料
@@ -257,13 +259,13 @@ namespace QuanoTec.WebStart
                 // the request domain, and if none matches the client is sent to the setup page.
                 // Because of the short-circuit, SetCurProjectByDomain is never called for global
                 // pages.
-                if (Global.EV.IsGlobalPage(curReq) || Global.EV.SetCurProjectByDomain(curReq))
+                if (Global.AppEnvironment.IsGlobalPage(curReq) || Global.AppEnvironment.SetCurProjectByDomain(curReq))
                 {
                     handler.ProcessRequest(curReq);
                 }
                 else
                 {
-                    context.Response.Redirect(Global.EV.setUpPage);
+                    context.Response.Redirect(Global.AppEnvironment.setUpPage);
                 }
             });
         }
@@ -272,7 +274,7 @@ namespace QuanoTec.WebStart
             // When there is no "ajax" query value, the cast yields null.
             var ajax = (string)context.Request.Query["ajax"];
 
-            return Global.EV.IsAjaxPage(ajax, context.Request.Path.Value);
+            return Global.AppEnvironment.IsAjaxPage(ajax, context.Request.Path.Value);
         }
 
         private void webControllerContitionsHandle(IApplicationBuilder app)
@@ -286,13 +288,13 @@ namespace QuanoTec.WebStart
             {
                 var curReq = com.jalvanix.ixritec.appcom.common.framework.LannoMexRequest.CreateByHttpContext(context);
                 WebMyTestHandler handler = new WebMyTestHandler();
-                if (Global.EV.IsGlobalPage(curReq) || Global.EV.SetCurProjectByDomain(curReq))
+                if (Global.AppEnvironment.IsGlobalPage(curReq) || Global.AppEnvironment.SetCurProjectByDomain(curReq))
                 {
                     handler.ProcessRequest(curReq);
                 }
                 else
                 {
-                    context.Response.Redirect(Global.EV.setUpPage);
+                    context.Response.Redirect(Global.AppEnvironment.setUpPage);
                 }
             });
         }

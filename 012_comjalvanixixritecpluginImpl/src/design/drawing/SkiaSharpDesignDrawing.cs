@@ -425,7 +425,7 @@ public class SkiaSharpDesignDrawing : SkiaSharpDrawing, IDrawingControl
 
 			//data
 			skPaint.Color = this.getSKColorByColor(config.LightTextColor);
-			canvas.DrawText(cell.val == null ? "" : cell.val, cell.X + 10 + 240, cell.Y + 10 + PaddingTop, skPaint);
+			canvas.DrawText(cell.Value == null ? "" : cell.Value, cell.X + 10 + 240, cell.Y + 10 + PaddingTop, skPaint);
 
 			// The value box runs from X + 240 to 40 px short of the right edge, inset 5 px top and
 			// bottom. The value text starts 10 px inside it.
@@ -436,7 +436,7 @@ public class SkiaSharpDesignDrawing : SkiaSharpDrawing, IDrawingControl
 
 			canvas.DrawRoundRect(sKRect, 10, 10, skPaint);
 
-			if (cell.tag == "ctrimageDesigner" || cell.tag == "ctrfileDesigner" || cell.tag == "ctrvideoDesigner" || cell.tag == "picklistDesigner" || cell.tag == "ctrdatetimeDesigner" || cell.tag == "ctrdateDesigner")
+			if (cell.Tag == "ctrimageDesigner" || cell.Tag == "ctrfileDesigner" || cell.Tag == "ctrvideoDesigner" || cell.Tag == "picklistDesigner" || cell.Tag == "ctrdatetimeDesigner" || cell.Tag == "ctrdateDesigner")
 
 			{
 				// The side button sits at the right end of the value box and is 10 px wider than
@@ -450,14 +450,14 @@ public class SkiaSharpDesignDrawing : SkiaSharpDrawing, IDrawingControl
 				skPaint.Color = this.getSKColorByColor(config.LightTextColor);
 
 
-				if (cell.tag == "picklistDesigner")
+				if (cell.Tag == "picklistDesigner")
 				{
 					// Size 14 is fixed for the arrow only, and the paint draws no other text after
 					// it.
 					skPaint.TextSize = 14;
 					canvas.DrawText("v", sKRect2.Left + 20, sKRect2.Top + 5 + PaddingTop, skPaint);
 				}
-				else if (cell.tag == "ctrimageDesigner" || cell.tag == "ctrfileDesigner" || cell.tag == "ctrvideoDesigner")
+				else if (cell.Tag == "ctrimageDesigner" || cell.Tag == "ctrfileDesigner" || cell.Tag == "ctrvideoDesigner")
 				{
 					canvas.DrawText("上传", sKRect2.Left + 8, sKRect2.Top + 5 + PaddingTop, skPaint);
 				}

@@ -36,7 +36,7 @@ namespace App.Caching
         /// Arguments and their types are ignored. Each call returns a fresh object with an empty
         /// holder of its own.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateObject();
         }
@@ -86,7 +86,7 @@ namespace App.Caching
             return new JavaAnnotationObject(this.GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateObject();
         }
@@ -144,7 +144,7 @@ namespace App.Caching
             return new NoOpAnnotationObject(this.GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateObject();
         }
@@ -189,7 +189,7 @@ namespace App.Caching
             return new JavaUsingObject(this.GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] argObjs, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateObject();
         }

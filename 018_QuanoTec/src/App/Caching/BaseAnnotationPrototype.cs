@@ -30,7 +30,7 @@ namespace App.Caching
 		/// Script arguments and types are ignored. Each call returns a new object with a new empty
 		/// model.
 		/// </summary>
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -123,7 +123,7 @@ namespace App.Caching
 		{
 			return new App.Literals.EmptyAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -196,7 +196,7 @@ namespace App.Caching
 		{
 			return new App.Literals.CSharpAnnotationObject2(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -299,7 +299,7 @@ namespace App.Caching
 		{
 			return new App.Literals.ValidatedAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -472,7 +472,7 @@ namespace App.Caching
 		{
 			return new App.Literals.NonCSharpAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -568,7 +568,7 @@ namespace App.Caching
 		{
 			return new App.Literals.JavaOnlyAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -647,7 +647,7 @@ namespace App.Caching
 		{
 			return new Containers.ParameterAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}
@@ -735,7 +735,7 @@ namespace App.Caching
 		{
 			return new Containers.GroupedAnnotationObject(this.GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject Invoke(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, global::DallaRen.Expressions.MemType[] types, global::DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}

@@ -8,6 +8,7 @@ using Nodes;
 using App.Export;
 using ResourceKeys = Core2.ResourceKeys;
 using QuanoTec.Sys.Model;
+using TableDefinition = AndroidWriting.TableDefinition;
 
 namespace App.Caching;
 
@@ -17,11 +18,11 @@ namespace App.Caching;
 /// </summary>
 internal class Button2:TableDefinition
 {
-    internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         writer.RegisterNameSpace(options.agsd(ResourceKeys.bane()));
 
-        base.WriteBody3(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
     }
 
     internal override void WriteExtra(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
@@ -51,14 +52,17 @@ internal class Button2:TableDefinition
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string __nabfbd10daf8965c8860b3582()
+    internal override string Kind
+    {
+    get
     {
         return ResourceKeys.bcwn();
     }
+    }
 
-    internal override void __nabfbd10daf8965c8860b3582(TypeRegistry registry)
+    internal override void ApplyDefaults(TypeRegistry registry)
     {
-        base.InitializeDefaults(registry);
+        base.ApplyDefaults(registry);
     }
 
 

@@ -62,7 +62,7 @@ namespace App.Caching
             return new JsDateInstance(new DateTime?(c), e);
         }
 
-        internal override void WriteSource(OutBaseVisitor c)
+        internal override void WriteDeclaration(OutBaseVisitor c)
         {
             // Only C# output gets its own name. Other languages use the base emission.
             if (c.OutLanguage == LanguageType.WinCSharp)

@@ -1,3 +1,4 @@
+using a = Core2;
 namespace App.Caching
 {
     /// <summary>
@@ -47,10 +48,10 @@ namespace App.Caching
         /// <value>The variables.</value>
         public void SetEntries(System.Collections.Generic.List<CodeGen.Pages.NodeBase> v) { this.entries = v; }
 
-        internal override void ReadFields11(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             // The hint uses bznv here. The count is not read by this method, only by LoadFields3.
-            base.ReadFields9(jGetDataHelper);
+            base.OnLoadExtension(jGetDataHelper);
             SetId(jGetDataHelper.GetStringValue(a.ResourceKeys.aydk()));
             SetLabel(jGetDataHelper.GetStringValue(a.ResourceKeys.bznr()));
             SetHint(jGetDataHelper.GetStringValue(a.ResourceKeys.bznv()));
@@ -61,10 +62,10 @@ namespace App.Caching
         /// <summary>
         /// 取拷贝数据
         /// </summary>
-        public override void LoadFields3(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             // The count is loaded last, after the serializer, and ReadEntries relies on it.
-            base.LoadFields(jGetDataHelper);
+            base.OnLoad(jGetDataHelper);
             SetId(jGetDataHelper.GetStringValue(a.ResourceKeys.aydk()));
             SetLabel(jGetDataHelper.GetStringValue(a.ResourceKeys.bznr()));
             SetHint(jGetDataHelper.GetStringValue(a.ResourceKeys.bznv()));
@@ -74,7 +75,7 @@ namespace App.Caching
             SetCount(jGetDataHelper.GetIntValue(a.ResourceKeys.blwr()));
         }
 
-        internal override void WriteFields16(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             base.WriteFields14(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.aydk(), GetId());
@@ -88,20 +89,20 @@ namespace App.Caching
         }
 
 
-        internal override void ReadEntries(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             base.OnLoadTail(jGetDataHelper);
             // GetCount() must already hold the loaded value.
             SetEntries(ReadNodes(jGetDataHelper, a.ResourceKeys.ahzf(), GetCount(), 1));
         }
 
-        internal override void WriteEntries(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             base.WriteChildNode(jSetDataHelper);
             WriteChildren(jSetDataHelper, a.ResourceKeys.ahzf(), GetEntries(), GetCount(), 1);
         }
 
-        internal override void WriteItemsBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             /*
             该节点用于判断是否为JavaScript语言，以便后续生成相应语言的代码。
@@ -173,11 +174,14 @@ namespace App.Caching
             }
         }
 
-        internal override string GetTypeName2()
+        internal override string Kind
+        {
+        get
         {
             return a.ResourceKeys.apvw();
         }
-        internal override void InitializeDefaults(App.Export.TypeRegistry GetDataRequest)
+        }
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             // Kind and id are set before base.InitializeItems, which resets the names, items and
             // title but not these two.

@@ -356,7 +356,7 @@ internal class HashListClass : ListConstructor
     /// <summary>
     /// Script construction always yields an empty list; args, types and visitor are ignored.
     /// </summary>
-    internal override JsObject Instantiate(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
+    internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
         return this.Clone();
     }

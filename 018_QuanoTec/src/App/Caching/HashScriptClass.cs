@@ -75,7 +75,7 @@ namespace App.Caching {
         /// Every member goes on the shared prototype as DontEnum. Enumerating a record's properties
         /// in script therefore never lists these functions alongside its data.
         /// </summary>
-        internal override void RegisterMembers(IGlobal rGlobal) {
+        internal override void Initialize(IGlobal rGlobal) {
             JsObject prototype = GetPrototype();
             MemberNote rMemberNote0 = new MemberNote();
             rMemberNote0.Name = ResourceKeys.ajbf();
@@ -657,7 +657,7 @@ namespace App.Caching {
         /// Script `new` always produces an empty record; constructor arguments and generic types
         /// are not used.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] parameters, MemType[] genericTypes, IZmScriptVisitor visitor) {
+        internal override JsObject Construct(JsInstance[] parameters, MemType[] genericTypes, IZmScriptVisitor visitor) {
             return CreateHashObject();
         }
         /// <summary>

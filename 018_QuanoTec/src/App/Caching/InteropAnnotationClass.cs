@@ -42,7 +42,7 @@ namespace App.Caching
             return new OrderedAnnotationObject(GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] cs, MemType[] ss, IZmScriptVisitor gl)
+        internal override JsObject Construct(JsInstance[] cs, MemType[] ss, IZmScriptVisitor gl)
         {
             return CreateWrapper();
         }

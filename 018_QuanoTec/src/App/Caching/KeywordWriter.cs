@@ -4,6 +4,7 @@ using AndroidWriting;
 using DataAccess2;
 using App.Export;
 using Core2;
+using TableDefinition = AndroidWriting.TableDefinition;
 
 namespace App.Caching
 {
@@ -12,9 +13,9 @@ namespace App.Caching
     /// </summary>
     internal class KeywordWriter : TableDefinition
     {
-        internal override void WriteWithNewLine(LanguageWriter cw, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter cw, ItemCatalog catalog, WriteOptions options)
         {
-            base.WriteBody3(cw, catalog, options);
+            base.GenerateBody(cw, catalog, options);
         }
 
         internal override void WriteExtra(LanguageWriter cw, ItemCatalog catalog, WriteOptions options)
@@ -39,14 +40,14 @@ namespace App.Caching
             cw.WriteCallArguments(template, new ParamInfo[] { new ParamInfo(GetNote(), true), new ParamInfo(GetFooter()) }, true);
         }
 
-        internal override string Keyword
+        internal override string Kind
         {
             get { return ResourceKeys.bcwm(); }
         }
 
-        internal override void InitializeDefaults(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
-            base.InitializeDefaults(registry);
+            base.ApplyDefaults(registry);
         }
 
         public KeywordWriter()

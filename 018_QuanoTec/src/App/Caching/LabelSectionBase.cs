@@ -9,6 +9,7 @@ using CodeGen.Pages;
 using AndroidWriting;
 using DataAccess2;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace App.Caching
 {
@@ -359,15 +360,15 @@ namespace App.Caching
         }
         #endregion
 
-        internal override void ReadSettings(IGetData c)
+        internal override void OnLoadExtension(IGetData c)
         {
-            base.ReadFields9(c);
+            base.OnLoadExtension(c);
             this.ReadValues(c);
         }
 
-        public override void LoadSettings(IGetData c)
+        internal override void OnLoadTail(IGetData c)
         {
-            base.LoadFields(c);
+            base.OnLoadTail(c);
             this.ReadValues(c);
         }
 
@@ -426,7 +427,7 @@ namespace App.Caching
             this.paramValue = c.GetStringValue(ResourceKeys.bzow());
         }
 
-        internal override void WriteSettings(ISetData c)
+        internal override void OnSaveExtension(ISetData c)
         {
             base.WriteFields14(c);
             c.SetValue(ResourceKeys.bznx(), this.validMode);
@@ -478,7 +479,7 @@ namespace App.Caching
 
         #region 代码生成
 
-        internal override void WriteWithNewLine(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             c.WriteLine();
 

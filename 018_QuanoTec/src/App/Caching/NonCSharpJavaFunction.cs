@@ -57,7 +57,7 @@ namespace App.Caching
         /// <param name="mt"></param>
         /// <param name="visitor"></param>
         /// <returns></returns>
-        internal override JsObject Invoke(JsInstance[] args, MemType[] mt, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] mt, IZmScriptVisitor visitor)
         {
             // Script arguments are ignored; each call returns a new wrapper with empty data.
             return CreateNonCSharpJavaWrapper();

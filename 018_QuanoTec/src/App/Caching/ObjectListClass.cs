@@ -62,7 +62,7 @@ internal class ObjectListClass : ListConstructor
     /// <summary>
     /// Script construction always returns an empty list and ignores every argument.
     /// </summary>
-    internal override JsObject Instantiate(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
+    internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
         return this.Clone();
     }

@@ -58,7 +58,7 @@ namespace App.Caching
         /// <param name="mt"></param>
         /// <param name="visitor"></param>
         /// <returns></returns>
-        internal override JsObject Invoke(JsInstance[] args, MemType[] mt, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] mt, IZmScriptVisitor visitor)
         {
             // Arguments and member types are ignored; every call yields a new wrapper with empty
             // data.

@@ -59,9 +59,9 @@ namespace App.Caching
         /// ReadFrom and ReadFromOverride load the same five strings. They differ only in which base
         /// load runs first.
         /// </summary>
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.ReadFields9(data);
+            base.OnLoadExtension(data);
             SetName(data.GetStringValue(ResourceKeys.blco()));
             SetSummary(data.GetStringValue(ResourceKeys.bznr()));
             SetBody(data.GetStringValue(ResourceKeys.bzqd()));
@@ -69,9 +69,9 @@ namespace App.Caching
             SetModifier(data.GetStringValue(ResourceKeys.bznu()));
         }
 
-        public override void ReadFromOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.LoadFields(data);
+            base.OnLoadTail(data);
             SetName(data.GetStringValue(ResourceKeys.blco()));
             SetSummary(data.GetStringValue(ResourceKeys.bznr()));
             SetBody(data.GetStringValue(ResourceKeys.bzqd()));
@@ -79,7 +79,7 @@ namespace App.Caching
             SetModifier(data.GetStringValue(ResourceKeys.bznu()));
         }
 
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.WriteFields14(data);
             data.SetValue(ResourceKeys.blco(), GetName());
@@ -116,7 +116,7 @@ namespace App.Caching
         /// Null or empty text writes nothing at all, not even the block terminators or the
         /// separator.
         /// </summary>
-        internal override void WriteText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options, string text)
+        internal override void WriteTitleText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options, string text)
         {
             if (!String.IsNullOrEmpty(text))
             {
@@ -132,7 +132,7 @@ namespace App.Caching
         /// needs at least three items, or Items[2] throws ArgumentOutOfRangeException. With five
         /// items the order is item0, item1, item2, value, name, item3, item4.
         /// </summary>
-        internal override void WriteBody4(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             List<ItemEntry> items = new List<ItemEntry>();
             string header = ResourceKeys.ahpr();
@@ -164,16 +164,16 @@ namespace App.Caching
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string GetSectionKind() => ResourceKeys.bcxn();
+        internal override string Kind => ResourceKeys.bcxn();
 
         /// <summary>
         /// Return type and name defaults are set before base initialization runs.
         /// </summary>
-        internal override void InitializeItems(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             SetReturnType(ResourceKeys.almk());
             SetName(ResourceKeys.awuc());
-            base.InitializeItems(registry);
+            base.ApplyDefaults(registry);
         }
     }
 }

@@ -8,15 +8,12 @@ using DallaRen;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Flow;
-using QuanoTec.Res;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using System.Reflection;
 using QuanoTec.Sys.Model;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.DAL;
-using com.jalvanix.ixritec.appcom.common.util.math;
-using com.jalvanix.ixritec.appcom.system;
 using System.Text.Encodings.Web;
 
 namespace App.Caching
@@ -28,7 +25,7 @@ namespace App.Caching
         /// <summary>
         /// Uses mode aqnj with no provider, which always takes the data-access call branch.
         /// </summary>
-        internal override void WriteQuery(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             WriteQueryBody(writer, catalog, options, Core2.ResourceKeys.aqnj(), null);
         }
@@ -444,20 +441,23 @@ namespace App.Caching
 
         #region "FormulaMethodName"
 
-        internal override string GetQueryKind()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.aqhv();
         }
+        }
         #endregion
 
-        internal override void InitQueryWriter(App.Export.TypeRegistry registry)
+        internal override void ApplyDefaults(App.Export.TypeRegistry registry)
         {
-            base.InitializeDefaults(registry);
+            base.ApplyDefaults(registry);
         }
         /// <summary>
         /// Passes rows read from the main business database to the writer.
         /// </summary>
-        internal override void LoadQueryEntries(Nodes.ItemCatalog catalog, Nodes.JsonHashWriter writer)
+        internal override void Bind(Nodes.ItemCatalog catalog, Nodes.JsonHashWriter writer)
         {
             base.Bind(catalog, writer);
             var entries = QuanoTec.Sys.Global.AppEnvironment.GetCurDbByDb(QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb).SelectHashEntityList(Core2.ResourceKeys.bzqp(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), [Core2.ResourceKeys.ajsi()]);
@@ -492,7 +492,7 @@ namespace App.Caching
             Nodes.ItemCatalog models = new Nodes.ItemCatalog();
             var registry = Core.ScriptHelper.CreateFlow(models);
 
-            var declaration = registry.agrc(sInDatabase, Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var declaration = registry.AddType(sInDatabase, Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
 
             SelectQueryWriter queryWriter = new SelectQueryWriter();
             queryWriter.OnLoad(xmlParams);
@@ -517,7 +517,7 @@ namespace App.Caching
             }
             // The first value (database name) prefixes the variable names, the second holds the
             // aipx type, and the third holds the declaration from the registry.
-            var node = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
+            var node = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
             node.ApplyDefaults(registry);
             node.ThirdValue(declaration);
             node.FirstValue(sInDatabase);

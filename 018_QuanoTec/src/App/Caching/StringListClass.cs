@@ -94,7 +94,7 @@ internal class StringListClass : ListConstructor
     /// <summary>
     /// Script construction always yields an empty list and ignores its arguments.
     /// </summary>
-    internal override JsObject Instantiate(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
+    internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
         return this.Clone();
     }

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Defence;
-using QuanoTec.Sys.Server;
-using QuanoTec.Sys.Server.BizService;
-using QuanoTec.Sys.DBAccess;
 namespace App.Caching
 {
     #pragma warning disable 219
@@ -15,9 +11,9 @@ namespace App.Caching
     {
 
 
-        internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
-            base.WriteBody3(writer, catalog, options);
+            base.GenerateBody(writer, catalog, options);
         }
         /// <summary>
         /// Maps Note to the ahpr alias, so fields whose Table equals Note get that alias as prefix.
@@ -50,14 +46,17 @@ namespace App.Caching
             writer.WriteCallArguments(methodName, parameters.ToArray(), true);
         }
 
-        internal override string GetKeyword()
+        internal override string Kind
+        {
+        get
         {
             return Core2.ResourceKeys.bcwo();
         }
+        }
 
-        internal override void InitializeDefaults2(App.Export.TypeRegistry registry)
+        internal override void ApplyDefaults(App.Export.TypeRegistry registry)
         {
-            base.InitializeDefaults(registry);
+            base.ApplyDefaults(registry);
         }
     }
 }

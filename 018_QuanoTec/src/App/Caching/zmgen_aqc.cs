@@ -220,12 +220,12 @@ namespace App.Caching
     }
 
     /// <summary>数值拷贝。</summary>
-    internal override void ReadValues(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
       // Both read paths use the same keys and differ only in the base call: ReadFields9 here,
       // LoadFields in ReadValuesOverride. A key change must be made in both methods and in
       // WriteValues.
-      base.ReadFields9(c);
+      base.OnLoadExtension(c);
       SetTitle4(c.GetStringValue(Core2.ResourceKeys.bznr()));
 
       SetAlias(c.GetStringValue(Core2.ResourceKeys.bznu()));
@@ -256,9 +256,9 @@ namespace App.Caching
     }
 
     /// <summary>从JSON初始化。</summary>
-    public override void ReadValuesOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
-      base.LoadFields(c);
+      base.OnLoadTail(c);
       SetTitle4(c.GetStringValue(Core2.ResourceKeys.bznr()));
 
       SetAlias(c.GetStringValue(Core2.ResourceKeys.bznu()));
@@ -287,7 +287,7 @@ namespace App.Caching
     }
 
     /// <summary>输出（拷贝值）。</summary>
-    internal override void WriteValues(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
       // The keys written here must match the keys read in ReadValues and ReadValuesOverride, or a
       // saved column will not round-trip.
@@ -390,7 +390,7 @@ namespace App.Caching
     }
 
     /// <summary>指示。</summary>
-    internal override void Initialize10(App.Export.TypeRegistry registry)
+    internal override void ApplyDefaults(App.Export.TypeRegistry registry)
     {
       // The ItemListBlock version of InitializeItems runs first, and the defaults below are set
       // after it. Any value it sets for these fields is replaced.
@@ -661,28 +661,28 @@ namespace Annotations
   {
 
     /// <summary>拷贝值。</summary>
-    internal override void ReadValues(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
       // The helper list is read after the base fields and written after them. Both read paths and
       // the write path keep that order.
-      base.ReadValues(c);
+      base.OnLoadExtension(c);
       helper.ReadFields(c);
     }
     /// <summary>初始化。</summary>
-    public override void ReadValuesOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
-      base.ReadValuesOverride(c);
+      base.OnLoadTail(c);
       helper.ReadFields(c);
     }
     /// <summary>输出。</summary>
-    internal override void WriteValues(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
-      base.WriteValues(c);
+      base.OnSaveExtension(c);
       helper.WriteFields(c);
     }
 
     /// <summary>输出方法。</summary>
-    internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
+    internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
     {
       writer.WriteLine();
 
@@ -703,17 +703,20 @@ namespace Annotations
     }
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.NativeStrings.bcwv();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
       SetComment(Core2.NativeStrings.almk());
       SetDataType(Core2.NativeStrings.awuc());
-      base.Initialize10(c);
+      base.ApplyDefaults(c);
     }
 
     public NullableColumnDefinition()
@@ -747,15 +750,18 @@ namespace Annotations
     }
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.NativeStrings.bcwu();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
-      base.Initialize10(c);
+      base.ApplyDefaults(c);
     }
   }
 }
@@ -770,15 +776,18 @@ namespace Annotations
   {
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.NativeStrings.bcws();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
-      base.Initialize10(c);
+      base.ApplyDefaults(c);
     }
   }
 }
@@ -878,9 +887,9 @@ namespace App.Caching
     }
 
     /// <summary>数值拷贝。</summary>
-    internal override void ReadValues(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
-      base.ReadFields9(c);
+      base.OnLoadExtension(c);
 
       // Category reuses the key that ColumnDefinition uses for its data type. Target, source and
       // remark likewise reuse the title4, comment and alias keys.
@@ -897,9 +906,9 @@ namespace App.Caching
     }
 
     /// <summary>从JSON初始化。</summary>
-    public override void ReadValuesOverride(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
+    internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData c)
     {
-      base.LoadFields(c);
+      base.OnLoadTail(c);
 
       SetCategory(c.GetStringValue(Core2.ResourceKeys.aydk()));
 
@@ -914,7 +923,7 @@ namespace App.Caching
     }
 
     /// <summary>输出（拷贝值）。</summary>
-    internal override void WriteValues(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
+    internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
       base.WriteFields14(c);
 
@@ -930,7 +939,7 @@ namespace App.Caching
       helper.WriteFields(c);
     }
 
-    internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
+    internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
     {
       writer.WriteLine();
 
@@ -949,7 +958,7 @@ namespace App.Caching
       // The value-name branch runs after the source check, so one call can produce both outputs.
       if(!string.IsNullOrEmpty(GetValueName()))
       {
-        base.WriteWithNewLine(writer, catalog, writeOptions);
+        base.GenerateBody(writer, catalog, writeOptions);
       }
       else
       {
@@ -958,19 +967,22 @@ namespace App.Caching
     }
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.ResourceKeys.bcww();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
       // Source and category are set before the base InitializeItems runs, so the base can change
       // them.
       SetSource(Core2.ResourceKeys.almk());
       SetCategory(Core2.ResourceKeys.awuc());
-      base.InitializeItems(c);
+      base.ApplyDefaults(c);
     }
 
     public ReferenceDefinition()
@@ -1004,15 +1016,18 @@ namespace Annotations
     }
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.NativeStrings.awur();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
-      base.Initialize10(c);
+      base.ApplyDefaults(c);
     }
   }
 }
@@ -1027,15 +1042,18 @@ namespace Annotations
   {
 
     /// <summary>取得类命名。</summary>
-    internal override string GetClassName()
+    internal override string Kind
+    {
+    get
     {
       return Core2.NativeStrings.bcwt();
     }
+    }
 
     /// <summary>指示。</summary>
-    internal override void InitializeItems(App.Export.TypeRegistry c)
+    internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
-      base.Initialize10(c);
+      base.ApplyDefaults(c);
     }
   }
 }

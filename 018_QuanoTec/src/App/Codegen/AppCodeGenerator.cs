@@ -34,7 +34,7 @@ namespace App.Codegen
         private List<SysAppPackage> appPackages;
         private AppLogConfig systemSettings;
 
-        internal override void Generate()
+        internal override void InitializeWriter()
         {
             // Steps run in a fixed order: the header and using directives come first, then the
             // class body, then the namespace header, and Reset comes last.

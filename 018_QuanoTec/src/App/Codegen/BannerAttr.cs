@@ -19,7 +19,7 @@ internal class BannerAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Bindings are written before the fields.
         base.SaveBindingsJson(owner, options);
@@ -33,7 +33,7 @@ internal class BannerAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Keys must match SaveToJson. Extra is read under akso.
         base.LoadBindingsJson(owner, options);

@@ -13,12 +13,12 @@ namespace App.Codegen
         /// <summary>
         /// Holds no fields of its own, so only the base binding data is written and read.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
         }

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Zentefen.ToolsFun;
 using Core;
 using QuanoTec.Design;
 using Containers;
@@ -11,7 +10,7 @@ namespace App.Codegen
     internal class CenterPartAttr : BaseAttr
     {
         internal CenterPartModel centerPart = new CenterPartModel();
-        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
             base.SaveBindingsJson(modelInfo, c);
             JsonHelper2.AddAttrAlways(c, centerPart, modelInfo, Consts.const_content_name);
@@ -21,7 +20,7 @@ namespace App.Codegen
         /// When the content key yields null, a new empty CenterPartModel is used, so centerPart is
         /// never null after a load.
         /// </summary>
-        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
             base.LoadBindingsJson(modelInfo, c);
             centerPart = JsonHelper2.GetAttr<CenterPartModel>(c, modelInfo, Consts.const_content_name);

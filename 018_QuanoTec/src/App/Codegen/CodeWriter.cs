@@ -7,13 +7,10 @@ using System.Xml.Linq;
 
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
-using QuanoTec.Util.Com.Domain.FlowChart;
 using html = HtmlAgilityPack;
 
 using Newtonsoft.Json;
 using QuanoTec.ZmTemplate;
-using QuanoTec.Util.Com.Type;
-using QuanoTec.Util.Jscex.Ast;
 using QuanoTec.Design;
 using DallaRen;
 using Core;

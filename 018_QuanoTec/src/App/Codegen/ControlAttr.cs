@@ -33,7 +33,7 @@ namespace App.Codegen
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Each field's key must match the one in ReadSettings. Write order does not matter,
             // only the pairing of keys does.
@@ -58,7 +58,7 @@ namespace App.Codegen
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Reads mirror WriteSettings. Names and Tags are replaced by the helper's lists rather
             // than filled in place, so references to the old lists do not see loaded values.

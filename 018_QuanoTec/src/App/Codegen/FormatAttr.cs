@@ -18,7 +18,7 @@ internal class FormatAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void  SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void  SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Bindings go before the fields here, and LoadFromJson reads them in the same order.
         base.SaveBindingsJson(owner, options);
@@ -38,7 +38,7 @@ internal class FormatAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Each key must match SaveToJson exactly, field for field.
         base.LoadBindingsJson(owner, options);

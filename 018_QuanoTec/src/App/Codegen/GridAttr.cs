@@ -18,7 +18,7 @@ internal class GridAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void  SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void  SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Bindings are written before the fields.
         base.SaveBindingsJson(owner, options);
@@ -41,7 +41,7 @@ internal class GridAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Every key here must match the one in SaveToJson.
         base.LoadBindingsJson(owner, options);

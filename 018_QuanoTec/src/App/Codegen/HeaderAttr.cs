@@ -24,7 +24,7 @@ namespace App.Codegen
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             JsonHelper2.AddInt(wrapper, this.Level, json, ResourceKeys.aqbm());
@@ -36,7 +36,7 @@ namespace App.Codegen
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Mirrors WriteSettings key for key. A key changed on only one side drops that field
             // on load.

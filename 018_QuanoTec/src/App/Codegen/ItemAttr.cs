@@ -32,7 +32,7 @@ namespace App.Codegen
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // Code is saved under bbxq but goes into the item hash under ajwg. Key and Tag use
@@ -50,7 +50,7 @@ namespace App.Codegen
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             this.Code = JsonHelper2.GetString(wrapper, json, ResourceKeys.bbxq());

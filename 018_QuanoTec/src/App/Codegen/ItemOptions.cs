@@ -28,7 +28,7 @@ namespace App.Codegen
         /// Index, Label and Sequence use the keys that TextOptions uses for Kind, Text and
         /// Position, so both types read those slots from the same JSON.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Index, json, Core2.ResourceKeys.aqbm());
@@ -47,7 +47,7 @@ namespace App.Codegen
         /// Reads back the same keys that WriteJson writes, and replaces each field with whatever
         /// the helper returns.
         /// </summary>
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Index = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.aqbm());

@@ -24,7 +24,7 @@ namespace App.Codegen
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Tooltip is stored under ajxu, the same key ContentDesignModel uses for the tooltip
             // entry of an item hash.
@@ -41,7 +41,7 @@ namespace App.Codegen
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Mirrors WriteSettings. Each read replaces the field's initial empty string with what
             // the helper returns.

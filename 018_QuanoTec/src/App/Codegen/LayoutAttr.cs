@@ -23,7 +23,7 @@ internal class LayoutAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void  SaveToJson(JObject owner,PreCompileWrapper options)
+    internal override void  SaveBindingsJson(JObject owner,PreCompileWrapper options)
     {
         // Bindings go first. Border is nested under bkck between Count and Start.
         base.SaveBindingsJson(owner, options);
@@ -43,7 +43,7 @@ internal class LayoutAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Reads by key, so the field order differs from SaveToJson without harm. Border is read
         // last.

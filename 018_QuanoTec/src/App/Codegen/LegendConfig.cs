@@ -12,7 +12,7 @@ namespace App.Codegen
         /// </summary>
         public string Label = string.Empty;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // This key is also used by AxisConfig.Min. Keys only have to be unique within one
@@ -20,7 +20,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddInt(wrapper, Position, json, Core2.ResourceKeys.aqbm());
             Core.JsonHelper2.AddString(wrapper, Label, json, Core2.ResourceKeys.aqbx());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Position = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.aqbm());

@@ -13,7 +13,7 @@ internal class LinkAttr:BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void  SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void  SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         base.SaveBindingsJson(owner, options);
         JsonHelper2.AddString(options, this.Kind, owner, ResourceKeys.ahqd());
@@ -26,7 +26,7 @@ internal class LinkAttr:BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         base.LoadBindingsJson(owner, options);
         this.Kind = JsonHelper2.GetString(op: options, owner, ResourceKeys.ahqd());

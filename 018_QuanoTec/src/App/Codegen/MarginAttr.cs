@@ -20,7 +20,7 @@ internal class MarginAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void  SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void  SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Bindings are written before the fields.
         base.SaveBindingsJson(owner, options);
@@ -37,7 +37,7 @@ internal class MarginAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Keys must match SaveToJson one for one; order does not matter, since each value is
         // looked up by key.

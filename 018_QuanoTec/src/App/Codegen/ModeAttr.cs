@@ -40,7 +40,7 @@ namespace App.Codegen
         /// <summary>
         /// 以Json格式返回对象属性值
         /// </summary>
-        internal override void WriteSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             JsonHelper2.AddString(wrapper, this.Mode, json, ResourceKeys.bjvd());
@@ -50,7 +50,7 @@ namespace App.Codegen
         /// <summary>
         /// 通过Json格式的属性值初始化对象
         /// </summary>
-        internal override void ReadSettings(JObject json, PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
         {
             // Loading overwrites Mode, so the initial mode holds only if the stored value equals
             // it.

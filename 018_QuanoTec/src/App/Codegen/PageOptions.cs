@@ -82,7 +82,7 @@ namespace App.Codegen
         /// Each field goes to one resource key, and ReadJson must read the same key back. The order
         /// of the calls does not matter. SectionOptions reuses this key set.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             // Binding data is written first by the base, and the fields follow in the same object.
             base.SaveBindingsJson(json, wrapper);
@@ -111,7 +111,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddList(wrapper, ExtraItems, json, Core2.ResourceKeys.bkdc());
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             OwnerId = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.ahqd());

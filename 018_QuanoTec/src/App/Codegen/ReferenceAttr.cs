@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using QuanoTec.Design;
-using Zentefen.ToolsFun;
 using Core;
 using Models;
 
@@ -16,14 +15,14 @@ namespace App.Codegen
         /// sectionAttr is stored under the buttons key and extraAttr under the extra key.
         /// LoadFromJson reads the same keys, so the keys must change together.
         /// </summary>
-        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
             base.SaveBindingsJson(modelInfo, c);            
             JsonHelper2.AddAttrAlways(c, sectionAttr, modelInfo, Consts.const_buttons_name);            
             JsonHelper2.AddAttrAlways(c, extraAttr, modelInfo, Consts.const_extra_name);
         }
 
-        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
             base.LoadBindingsJson(modelInfo, c);            
             sectionAttr =  JsonHelper2.GetAttr<SiteNavModel>(c, modelInfo, Consts.const_buttons_name);            

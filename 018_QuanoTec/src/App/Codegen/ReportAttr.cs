@@ -18,7 +18,7 @@ internal class ReportAttr : BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Bindings are written before the fields.
         base.SaveBindingsJson(owner, options);
@@ -39,7 +39,7 @@ internal class ReportAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Keys must match SaveToJson one for one.
         base.LoadBindingsJson(owner, options);

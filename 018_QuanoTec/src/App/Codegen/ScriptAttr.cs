@@ -27,7 +27,7 @@ namespace App.Codegen
         public string Placement = Core2.ResourceKeys.amck();
         public string PreScript = "";
         public string PostScript = "";
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddString(c, this.ActionType, j, Core2.ResourceKeys.bjvd());
@@ -37,7 +37,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(c, this.PostScript, j, Core2.ResourceKeys.bjve());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             base.LoadBindingsJson(j, c);
             this.ActionType = Core.JsonHelper2.GetString(c, j, Core2.ResourceKeys.bjvd());

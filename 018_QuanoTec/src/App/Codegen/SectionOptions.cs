@@ -65,7 +65,7 @@ namespace App.Codegen
         /// Title, Key with Name, Summary with Subtitle and so on. The same JSON object can
         /// therefore load into either type. This type has no list fields.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, Identifier, json, Core2.ResourceKeys.ahqd());
@@ -90,7 +90,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(wrapper, Footer2, json, Core2.ResourceKeys.bkda());
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             // Binding data is loaded first by the base, then every field by its key.
             base.LoadBindingsJson(json, wrapper);

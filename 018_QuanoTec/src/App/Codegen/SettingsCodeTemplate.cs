@@ -15,7 +15,7 @@ namespace App.Codegen
     {
         private SysSetting setting;
 
-        internal override void GenerateCode()
+        internal override void InitializeWriter()
         {
             base.InitializeWriter();
             SetSetting(ProjectContext().tvo(AppName()));
@@ -100,7 +100,7 @@ namespace App.Codegen
         /// <summary>
         /// 目标命名空间
         /// </summary>
-        internal override ZmNameSpace TargetNamespace()
+        internal override ZmNameSpace GetRootSubNamespace()
         {
             return base.GetRootSubNamespace();
         }

@@ -54,7 +54,7 @@ namespace App.Codegen
             // Example: SetSizeQpx(4) stores -4.
             Size = (-1 * c);
         }
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddInt(c, this.Index, j, Core2.ResourceKeys.aqbm());
@@ -137,7 +137,7 @@ namespace App.Codegen
         }
 
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             base.LoadBindingsJson(j, c);
             this.Index = Core.JsonHelper2.GetInt(c, j, Core2.ResourceKeys.aqbm());

@@ -20,7 +20,7 @@ internal class SummaryAttr :BaseAttr
     /// <summary>
     /// 写入属性
     /// </summary>
-    internal override void SaveToJson(JObject owner,PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner,PreCompileWrapper options)
     {
         // Bindings go first, as in LoadFromJson.
         base.SaveBindingsJson(owner, options);
@@ -36,7 +36,7 @@ internal class SummaryAttr :BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         // Each key here must stay identical to the one in SaveToJson.
         base.LoadBindingsJson(owner, options);

@@ -24,7 +24,7 @@ namespace App.Codegen
         /// <summary>
         /// Each field has its own key, and ReadJson reads the same keys back.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Kind, json, Core2.ResourceKeys.aqbm());
@@ -37,7 +37,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddBool(wrapper, IsLocked, json, Core2.ResourceKeys.atwf());
         }
 
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Kind = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.aqbm());

@@ -14,7 +14,7 @@ namespace App.Codegen
 
         public string Tooltip = string.Empty;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // Visible uses the key of SeriesLabelConfig.Enabled, and Tooltip that of
@@ -24,7 +24,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(wrapper, Color, json, Core2.ResourceKeys.bjui());
             Core.JsonHelper2.AddString(wrapper, Tooltip, json, Core2.ResourceKeys.ajxu());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Visible = Core.JsonHelper2.GetBool(wrapper, json, Core2.ResourceKeys.aihp());

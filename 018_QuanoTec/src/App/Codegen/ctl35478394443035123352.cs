@@ -11,7 +11,7 @@ namespace App.Codegen
 
         public bool Expanded = false;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // Items and Filters need different keys. Both item types hold only base bindings, so a
@@ -20,7 +20,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddList(wrapper, Filters, json, Core2.ResourceKeys.bjts());
             Core.JsonHelper2.AddBool(wrapper, Expanded, json, Core2.ResourceKeys.bjub());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             // Both lists are rebuilt on load, in the order they appear in the JSON.
@@ -35,12 +35,12 @@ namespace App.Codegen
     /// </summary>
     internal class FilterItem : QuanoTec.Design.BaseAttr
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
         }
@@ -48,11 +48,11 @@ namespace App.Codegen
 
     internal class ValueItem : QuanoTec.Design.BaseAttr
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
         }

@@ -5,11 +5,11 @@ namespace App.Codegen
     /// </summary>
     internal class EmptyBlock : QuanoTec.Design.BaseAttr
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
         }
@@ -20,11 +20,11 @@ namespace App.Codegen
     /// </summary>
     internal class SpacerBlock : QuanoTec.Design.BaseAttr
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
         }

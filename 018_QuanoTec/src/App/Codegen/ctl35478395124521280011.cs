@@ -18,7 +18,7 @@ namespace App.Codegen
 
         internal System.Collections.Generic.List<App.Codegen.ColumnConfig> Columns = new System.Collections.Generic.List<App.Codegen.ColumnConfig>();
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // Every key in this method must differ from the others, or two fields would collide in
@@ -31,7 +31,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(wrapper, Subtitle, json, Core2.ResourceKeys.bjue());
             Core.JsonHelper2.AddList(wrapper, Columns, json, Core2.ResourceKeys.bjuf());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Key = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.ajsv());
@@ -57,7 +57,7 @@ namespace App.Codegen
 
         public string Unit = string.Empty;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Ordinal, json, Core2.ResourceKeys.bjug());
@@ -65,7 +65,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(wrapper, Format, json, Core2.ResourceKeys.aizf());
             Core.JsonHelper2.AddString(wrapper, Unit, json, Core2.ResourceKeys.ajxu());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Ordinal = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.bjug());

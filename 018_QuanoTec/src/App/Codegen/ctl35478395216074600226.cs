@@ -11,7 +11,7 @@ namespace App.Codegen
 
         public SeriesLabelConfig Style = new SeriesLabelConfig();
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             // Values is stored as an array in list order. ReadJson replaces the list object, so
@@ -20,7 +20,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddInt(wrapper, Index, json, Core2.ResourceKeys.bjua());  
             Core.JsonHelper2.AddAttrAlways(wrapper, Style, json, Core2.ResourceKeys.bjtg());   
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Values = Core.JsonHelper2.GetIntList(wrapper, json, Core2.ResourceKeys.bjtz());
@@ -40,13 +40,13 @@ namespace App.Codegen
 
         public bool Enabled = false;
 
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, Text, json, Core2.ResourceKeys.aknj());
             Core.JsonHelper2.AddBool(wrapper, Enabled, json, Core2.ResourceKeys.aihp());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             Text = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.aknj());

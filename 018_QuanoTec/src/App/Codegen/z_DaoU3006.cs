@@ -34,7 +34,7 @@ namespace App.Codegen
         /// SaveBindingsJson writes into the same object c as the fields below. None of these keys
         /// may coincide with one the bindings use.
         /// </summary>
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -52,7 +52,7 @@ namespace App.Codegen
         /// Sequence is read before Target and Icon, the reverse of SaveToJson. Values are looked up
         /// by key, so the order of these reads has no effect on the result.
         /// </summary>
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -92,7 +92,7 @@ namespace App.Codegen
         {    
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -107,7 +107,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddBool(e, this.Collapsed, c, Core2.ResourceKeys.CollapsedKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -154,7 +154,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -175,7 +175,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(e, this.FooterNote, c, Core2.ResourceKeys.NoteKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -219,7 +219,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -235,7 +235,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddBool(e, this.IsMuted, c, Core2.ResourceKeys.CollapsedKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -281,7 +281,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -297,7 +297,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(e, this.Sizes, c, Core2.ResourceKeys.NoteKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -334,7 +334,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -345,7 +345,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(e, this.Path, c, Core2.ResourceKeys.HintKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -387,7 +387,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -403,7 +403,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(e, this.Codec, c, Core2.ResourceKeys.NoteKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -522,7 +522,7 @@ namespace App.Codegen
         {    
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -591,7 +591,7 @@ namespace App.Codegen
         /// Mirrors SaveToJson key for key. Every field, including the nested objects, is reassigned
         /// from the getters.
         /// </summary>
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -671,7 +671,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -684,7 +684,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddBool(e, this.IsWrapped, c, Core2.ResourceKeys.CollapsedKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 
@@ -732,7 +732,7 @@ namespace App.Codegen
         {
         }
 
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
 
@@ -748,7 +748,7 @@ namespace App.Codegen
             Core.JsonHelper2.AddString(e, this.Port, c, Core2.ResourceKeys.NoteKey());
         }
 
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.LoadBindingsJson(c, e);
 

@@ -12,6 +12,6 @@ internal class ModelResolver
     /// </summary>
     internal T? ResolveModel<T>(string name, string scope) where T : CodeNode
     {
-        return FlowModelRegister.adzf(name) as T;
+        return FlowModelRegister._CreateShape(name) as T;
     }
 }

@@ -72,22 +72,22 @@ namespace App.Export
                     // AppendTestSteps returns the new tail, and the test-time lookup hangs off
                     // that tail rather than off valueDetail.
                     detailLast = TestFlowBuilder.AppendTestSteps(opCreate, detailLast, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
-                    KeyedLookupNode testTime = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode testTime = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     testTime.SetKey(ResourceKeys.TestTimeVariable());
                     testTime.SetLabel(ResourceKeys.NowTypeName());
                     logicDetailClass = flow.AddVariable(ResourceKeys.TestTimeVariable(), ResourceKeys.NowTypeName(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     testTime.SetReference(logicDetailClass);
-                    SingleStringNode2 testTimeValue = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.SingleStringKind(), flow) as SingleStringNode2;
+                    SingleStringNode2 testTimeValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.SingleStringKind(), flow) as SingleStringNode2;
                     testTimeValue.Value(ResourceKeys.NowTypeName());
                     testTime.SetExpression(testTimeValue);
                     detailLast.Child(testTime);
 
-                    KeyedLookupNode connection = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode connection = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     connection.SetKey(ResourceKeys.ConnectionVariable());
                     connection.SetLabel(ResourceKeys.ConnectionType());
                     string connectionVar = flow.AddVariable(ResourceKeys.ConnectionVariable(), ResourceKeys.ConnectionType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     connection.SetReference(connectionVar);
-                    LinkElement openConnection = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.LinkElementKind(), flow) as LinkElement;
+                    LinkElement openConnection = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     openConnection.Label2(ResourceKeys.OpenConnectionLabel());
                     // Keep this call directly after the AddVariable above; any variable added in
                     // between would be registered later than the connection variable.
@@ -97,54 +97,54 @@ namespace App.Export
                     connection.SetExpression(openConnection);
                     testTime.Child(connection);
 
-                    KeyedLookupNode command = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode command = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     command.SetKey(ResourceKeys.CommandVariable());
                     command.SetLabel(ResourceKeys.CommandType());
                     string commandVar = flow.AddVariable(ResourceKeys.CommandVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     command.SetReference(commandVar);
-                    LinkElement createCommand = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.LinkElementKind(), flow) as LinkElement;
+                    LinkElement createCommand = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     createCommand.Label2(ResourceKeys.CreateCommandLabel());
                     // Same ordering rule: no AddVariable may come between registering commandVar
                     // and this call.
                     createCommand.LinkTarget2(flow.GetLastVariable());
                     createCommand.Indent2(1);
                     createCommand.Footer2(ResourceKeys.ConnectionFooter());
-                    NamedValueNode commandArg = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), flow) as NamedValueNode;
+                    NamedValueNode commandArg = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow) as NamedValueNode;
                     // The command is created from the connection variable registered above.
                     commandArg.SetValue(connectionVar);
                     createCommand.Children().Add(commandArg);
                     command.SetExpression(createCommand);
                     connection.Child(command);
 
-                    KeyedLookupNode reader = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode reader = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     reader.SetKey(ResourceKeys.ReaderVariable());
                     reader.SetLabel(ResourceKeys.CommandType());
                     string readerVar = flow.AddVariable(ResourceKeys.ReaderVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     reader.SetReference(readerVar);
-                    LinkElement execute = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.LinkElementKind(), flow) as LinkElement;
+                    LinkElement execute = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     execute.Label2(ResourceKeys.ExecuteLabel());
                     // execute names commandVar directly, so it does not depend on registration
                     // order.
                     execute.LinkTarget2(commandVar);
                     execute.Indent2(1);
                     execute.Footer2(ResourceKeys.CommandVariable());
-                    TextValueNode2 queryText = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.TextValueKind(), flow) as TextValueNode2;
+                    TextValueNode2 queryText = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TextValueKind(), flow) as TextValueNode2;
                     queryText.SetText(ResourceKeys.DetailQueryText());
                     execute.Children().Add(queryText);
                     reader.SetExpression(execute);
                     command.Child(reader);
 
-                    KeyedLookupNode codeLookup = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode codeLookup = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     codeLookup.SetKey(ResourceKeys.TestCodeVariable());
                     codeLookup.SetLabel(ResourceKeys.TypeObject());
                     logicCodeColumn = flow.AddVariable(ResourceKeys.TestCodeVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     codeLookup.SetReference(logicCodeColumn);
-                    LinkElement read = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.LinkElementKind(), flow) as LinkElement;
+                    LinkElement read = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     read.Label2(ResourceKeys.ReadLabel());
                     read.LinkTarget2(readerVar);
                     read.Indent2(1);
                     read.Footer2(ResourceKeys.ReaderVariable());
-                    TextValueNode2 readName = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.TextValueKind(), flow) as TextValueNode2;
+                    TextValueNode2 readName = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TextValueKind(), flow) as TextValueNode2;
                     readName.SetText(ResourceKeys.LogicMainName());
                     read.Children().Add(readName);
                     codeLookup.SetExpression(read);
@@ -154,10 +154,10 @@ namespace App.Export
                     // object inside the then-block.
                     bool hasTestSteps = TestFlowBuilder.HasTestSteps(opCreate);
                     string resultVar = flow.AddVariable(ResourceKeys.ResultVariable(), ResourceKeys.ResultType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
-                    BranchBlock branch = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.BranchKind(), flow) as BranchBlock;
+                    BranchBlock branch = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow) as BranchBlock;
                     branch.ApplyDefaults(flow);
                     branch.VariableName(resultVar);
-                    ObjectCreateNode first = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
+                    ObjectCreateNode first = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     first.SetName(ResourceKeys.FirstObjectName());
                     first.SetArgument(logicDetailSql);
                     // startCalAreaMain is attached here instead of under detailLast, so in test
@@ -171,37 +171,37 @@ namespace App.Export
                         // directly after the table node when there are no test steps.
                         afterTable = TestFlowBuilder.InsertTestSteps(opCreate, startCalAreaMain, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
                     }
-                    ObjectCreateNode second = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
+                    ObjectCreateNode second = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     second.SetName(ResourceKeys.SecondObjectName());
                     second.SetArgument(logicDetailSql);
                     afterTable.Child(second);
                     branch.ThenBlock(first);
 
-                    ObjectCreateNode third = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
+                    ObjectCreateNode third = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     third.SetName(ResourceKeys.ThirdObjectName());
                     third.SetArgument(logicDetailSql);
                     // Else path: the message variable is filled from a type assertion on resultVar
                     // and passed to an output node inside a container.
-                    KeyedLookupNode messageLookup = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
+                    KeyedLookupNode messageLookup = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     string messageVar = flow.AddVariable(ResourceKeys.MessageVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     messageLookup.SetReference(messageVar);
-                    TypeAssertNode typeAssert = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.TypeAssertKind(), flow) as TypeAssertNode;
+                    TypeAssertNode typeAssert = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TypeAssertKind(), flow) as TypeAssertNode;
                     typeAssert.SetName(ResourceKeys.ValueName());
                     typeAssert.SetTypeName(resultVar);
                     messageLookup.SetExpression(typeAssert);
                     third.Child(messageLookup);
-                    ContainerStep container = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.ContainerKind(), flow) as ContainerStep;
+                    ContainerStep container = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ContainerKind(), flow) as ContainerStep;
                     container.SetName(ResourceKeys.ContainerName());
-                    OutputWriter output = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.OutputKind(), flow) as OutputWriter;
+                    OutputWriter output = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.OutputKind(), flow) as OutputWriter;
                     output.SetName(ResourceKeys.OutputName());
-                    NamedValueNode messageValue = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.NamedValueKind(), flow) as NamedValueNode;
+                    NamedValueNode messageValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow) as NamedValueNode;
                     messageValue.SetValue(messageVar);
                     output.SetChild(messageValue);
                     container.SetBody(output);
                     messageLookup.Child(container);
                     branch.ElseBlock(third);
 
-                    ObjectCreateNode fourth = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
+                    ObjectCreateNode fourth = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     fourth.SetName(ResourceKeys.FourthObjectName());
                     fourth.SetArgument(logicDetailSql);
                     branch.ElseIfBlock(fourth);
@@ -348,7 +348,7 @@ namespace App.Export
             // Unlike the other CreateNode calls in this file, no registry is passed here; the flow
             // is applied afterwards through ApplyDefaults. The as cast yields null if the created
             // node is not a TableNode, and the next line would then throw NullReferenceException.
-            TableNode table = QuanoTec.Flow.FlowModelRegister.CreateNode(ResourceKeys.TableKind()) as TableNode;
+            TableNode table = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TableKind()) as TableNode;
             table.ApplyDefaults(flow);
             table.SetRange(500, 230);
             // The key expression is built from ItemsName and IndexName, the same ItemsName added

@@ -1,4 +1,3 @@
-using com.jalvanix.ixritec.appcom.util;
 using System;
 using System.Collections.Generic;
 using System.Text;

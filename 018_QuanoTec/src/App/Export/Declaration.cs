@@ -2,15 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Linq;
-using com.jalvanix.ixritec.appcom.data.sql;
-using com.jalvanix.ixritec.appcom.data.sql;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.runtime;
-using com.jalvanix.ixritec.appcom.scriptengine;
-using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
-using QuanoTec.Script;
-using QuanoTec.flexmodel;
-using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
 
 namespace App.Export
 {

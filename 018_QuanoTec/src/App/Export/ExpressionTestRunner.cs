@@ -1,3 +1,4 @@
+using Core2;
 namespace App.Export
 {
     internal class ExpressionTestRunner

@@ -24,6 +24,7 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Model;
 using System.Data;
 using System.Text;
+using Core2;
 
 namespace App.Export
 {
@@ -716,7 +717,7 @@ namespace App.Export
             this.SetFlowNodes(new List<IGetData>());
             // Starts an empty list in the registry. Whatever the registry holds once the tree is
             // built is handed out as agyp.
-            this.registry.agrc(new List<TextFieldSet>());
+            this.registry.SetItems(new List<TextFieldSet>());
             foreach (IGetData node in this.ConvertReports())
             {
                 string kind = node.GetStringValue(FlowKeys.awkf());
@@ -761,7 +762,7 @@ namespace App.Export
             return new ItemCatalog()
             {
                 Entries = { root },
-                agyp = this.registry.agrc()
+                agyp = this.registry.GetItems()
             };
         }
 
@@ -820,7 +821,7 @@ namespace App.Export
             // Both kinds map onto one script node and differ only in the value set on it.
             if (kind == FlowKeys.ahuv() || kind == FlowKeys.ahvc())
             {
-                ScriptNode scriptNode = FlowModelRegister.adzf(FlowKeys.awua()) as ScriptNode;
+                ScriptNode scriptNode = FlowModelRegister._CreateShape(FlowKeys.awua()) as ScriptNode;
                 scriptNode.SetValue(kind == FlowKeys.ahuv() ? FlowKeys.ahzo() : FlowKeys.aiac());
                 return scriptNode;
             }
@@ -838,13 +839,13 @@ namespace App.Export
             }
             // Kinds the register returns nothing for, other than bcvr, fall through and yield
             // null.
-            CodeNode node = FlowModelRegister.adzf(kind);
+            CodeNode node = FlowModelRegister._CreateShape(kind);
             if (node != null)
             {
                 node.LoadWithContext(data, this.registry);
                 if (kind == FlowKeys.ahvx())
                 {
-                    TableNode table = FlowModelRegister.adzf(FlowKeys.aqgo()) as TableNode;
+                    TableNode table = FlowModelRegister._CreateShape(FlowKeys.aqgo()) as TableNode;
                     table.ApplyDefaults(this.registry);
                     List<IGetData> links = this.FindStartNodesFor(data);
                     List<CodeNode> targets = new List<CodeNode>();
@@ -950,10 +951,10 @@ namespace App.Export
                         // cast below.
                         if (data.GetStringValue(FlowKeys.bdal()) == FlowKeys.ahxe())
                         {
-                            node = FlowModelRegister.adzf(FlowKeys.bcwh());
+                            node = FlowModelRegister._CreateShape(FlowKeys.bcwh());
                             node.LoadWithContext(data, this.registry);
                         }
-                        ((FormElement)node).agwv(data, this.registry, children);
+                        ((ActionModels.ElementGroup)node).ReadChildren(data, this.registry, children);
                     }
                     if (followData != null)
                     {
@@ -982,16 +983,16 @@ namespace App.Export
                 string labelText = data.GetStringValue(FlowKeys.bdam());
                 string compareText = data.GetStringValue(FlowKeys.alpa());
                 string valueText = data.GetStringValue(FlowKeys.bdan());
-                PlainText labelNode = FlowModelRegister.adzf(FlowKeys.bcvw()) as PlainText;
+                PlainText labelNode = FlowModelRegister._CreateShape(FlowKeys.bcvw()) as PlainText;
                 labelNode.ApplyDefaults(this.registry);
                 labelNode.SetText(labelText);
-                string binding = this.registry.agrc(ownerName, fieldName, FlowKeys.ahpr(), FlowKeys.ahpr());
+                string binding = this.registry.AddType(ownerName, fieldName, FlowKeys.ahpr(), FlowKeys.ahpr());
                 LineEndWriter body = this.BuildNodeForReference(data) as LineEndWriter;
                 // Mode aift builds a two-part node. Every other mode builds a three-part node with
                 // compare and value texts and uses the body as the fallback.
                 if (mode == FlowKeys.aift())
                 {
-                    PairNode pair = FlowModelRegister.adzf(FlowKeys.aqhx()) as PairNode;
+                    PairNode pair = FlowModelRegister._CreateShape(FlowKeys.aqhx()) as PairNode;
                     pair.ApplyDefaults(this.registry);
                     pair.ResolveBinding(binding);
                     pair.SetChildNode(labelNode);
@@ -1000,7 +1001,7 @@ namespace App.Export
                 }
                 else
                 {
-                    CompositeNode composite = FlowModelRegister.adzf(FlowKeys.bcyc()) as CompositeNode;
+                    CompositeNode composite = FlowModelRegister._CreateShape(FlowKeys.bcyc()) as CompositeNode;
                     composite.ApplyDefaults(this.registry);
                     composite.ResolveBinding(binding);
                     composite.SetPrimaryChild(labelNode);
@@ -1017,11 +1018,11 @@ namespace App.Export
                         string[] compareParts = compareText.Split('=', '<', '>');
                         compareText = compareParts[compareParts.Length - 1];
                     }
-                    PlainText compareNode = FlowModelRegister.adzf(FlowKeys.bcvw()) as PlainText;
+                    PlainText compareNode = FlowModelRegister._CreateShape(FlowKeys.bcvw()) as PlainText;
                     compareNode.ApplyDefaults(this.registry);
                     compareNode.SetText(compareText);
                     composite.SetSecondaryChild(compareNode);
-                    PlainText valueNode = FlowModelRegister.adzf(FlowKeys.bcvw()) as PlainText;
+                    PlainText valueNode = FlowModelRegister._CreateShape(FlowKeys.bcvw()) as PlainText;
                     valueNode.ApplyDefaults(this.registry);
                     valueNode.SetText(valueText);
                     composite.SetTertiaryChild(valueNode);
@@ -1053,7 +1054,7 @@ namespace App.Export
                 // Only the first two invocations are combined, and any further ones are not read.
                 if (items.Count > 1)
                 {
-                    KeyValueSpec spec = FlowModelRegister.adzf(FlowKeys.awtx()) as KeyValueSpec;
+                    KeyValueSpec spec = FlowModelRegister._CreateShape(FlowKeys.awtx()) as KeyValueSpec;
                     spec.ApplyDefaults(this.registry);
                     // Kind 1 or above selects aidf, and anything lower selects ahzh.
                     if (group.Kind() >= 1)
@@ -1071,7 +1072,7 @@ namespace App.Export
             }
             else if (group.Mode() == 1)
             {
-                PlainText text = FlowModelRegister.adzf(FlowKeys.bcvw()) as PlainText;
+                PlainText text = FlowModelRegister._CreateShape(FlowKeys.bcvw()) as PlainText;
                 text.ApplyDefaults(this.registry);
                 text.SetText(group.Text());
                 return text;
@@ -1096,21 +1097,21 @@ namespace App.Export
             }
             if (item.Operator() == FlowKeys.asmo())
             {
-                MemberTypeSpec member = FlowModelRegister.adzf(FlowKeys.aqip()) as MemberTypeSpec;
+                MemberTypeSpec member = FlowModelRegister._CreateShape(FlowKeys.aqip()) as MemberTypeSpec;
                 member.ApplyDefaults(types);
                 member.MemberType(target);
                 return member;
             }
             if (item.Operator() == FlowKeys.bdao())
             {
-                ElementTypeSpec element = FlowModelRegister.adzf(FlowKeys.bcys()) as ElementTypeSpec;
+                ElementTypeSpec element = FlowModelRegister._CreateShape(FlowKeys.bcys()) as ElementTypeSpec;
                 element.ApplyDefaults(types);
                 element.ElementType(target);
                 return element;
             }
             if (item.Operator() == FlowKeys.ajbw())
             {
-                InnerTypeSpec inner = FlowModelRegister.adzf(FlowKeys.bcyt()) as InnerTypeSpec;
+                InnerTypeSpec inner = FlowModelRegister._CreateShape(FlowKeys.bcyt()) as InnerTypeSpec;
                 inner.ApplyDefaults(types);
                 inner.InnerType(target);
                 return inner;
@@ -1118,7 +1119,7 @@ namespace App.Export
             // Every other operator builds a key/value spec of the operand and its arguments.
             // Operators not listed below get the aiav label.
             NodeBase arguments = Operand.BuildModel(item.ArgumentSegments, types);
-            DictionaryTypeSpec spec = FlowModelRegister.adzf(FlowKeys.aqgp()) as DictionaryTypeSpec;
+            DictionaryTypeSpec spec = FlowModelRegister._CreateShape(FlowKeys.aqgp()) as DictionaryTypeSpec;
             spec.ApplyDefaults(types);
             spec.KeyType(target);
             spec.ValueType(arguments);
@@ -1154,14 +1155,14 @@ namespace App.Export
             // Only operand kinds alpx and alqb are built, and any other kind gives null.
             if (reader.ahfh() == FlowKeys.alpx())
             {
-                NamedValueNode named = FlowModelRegister.adzf(FlowKeys.aqij()) as NamedValueNode;
+                NamedValueNode named = FlowModelRegister._CreateShape(FlowKeys.aqij()) as NamedValueNode;
                 named.ApplyDefaults(types);
                 named.SetValue(types.agrf(reader.ahfj()));
                 return named;
             }
             else if (reader.ahfh() == FlowKeys.alqb())
             {
-                PairStringNode pair = FlowModelRegister.adzf(FlowKeys.awre()) as PairStringNode;
+                PairStringNode pair = FlowModelRegister._CreateShape(FlowKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(types);
                 pair.SecondValue(types.agrf(reader.ahfj()));
                 pair.FirstValue(reader.ahfk());

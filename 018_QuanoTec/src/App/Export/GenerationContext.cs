@@ -1,12 +1,4 @@
-using com.jalvanix.ixritec.appcom.data.sql;
-using com.jalvanix.ixritec.appcom.data.sql;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.runtime;
-using com.jalvanix.ixritec.appcom.scriptengine;
-using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
-using QuanoTec.Script;
-using QuanoTec.flexmodel;
-using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
 
 namespace App.Export
 {

@@ -1822,22 +1822,22 @@ namespace App.Export
                 {
                     RelationMapping first = relations[0];
 
-                    TableNode table = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                    TableNode table = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                     table.Count = 0;
                     table.IsEnabled = false;
-                    DictionaryTypeSpec spec = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+                    DictionaryTypeSpec spec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                     spec.Label = ResourceKeys.aiav();
-                    NamedValueVariant key = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant key = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     key.SetValue(reference);
                     spec.KeyType = key;
-                    LiteralBlock value = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+                    LiteralBlock value = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
                     value.SetValue(ResourceKeys.aizx());
                     spec.ValueType = value;
                     table.KeyNode = spec;
                     current.Child = table;
                     current = table;
 
-                    SingleStringNode header = FlowModelRegister.adzf(ResourceKeys.awtt(), registry) as SingleStringNode;
+                    SingleStringNode header = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
                     header.SetValue(ResourceKeys.bbed());
                     table.ItemNode = header;
                     LineEndWriter tail = header;
@@ -1855,64 +1855,64 @@ namespace App.Export
                         }
                         addedKeys.Add(lookupKey);
 
-                        KeyedLookupNode lookup = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                        KeyedLookupNode lookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                         lookup.SetKey(lookupKey);
                         lookup.SetLabel(ResourceKeys.ajaw());
-                        string lookupRef = registry.agrc(lookupKey, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                        string lookupRef = registry.AddType(lookupKey, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                         lookup.SetReference(lookupRef);
 
-                        LinkElement link = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+                        LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
                         link.Label2 = ResourceKeys.bbef();
                         link.LinkTarget2 = linkTarget;
                         link.Indent2 = 3;
                         link.Footer2 = ResourceKeys.aqha();
-                        TextValueNode2 tableText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                        TextValueNode2 tableText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         tableText.SetText(subTable.PhysicalTableName);
                         link.Children.Add(tableText);
-                        ListNode list = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
-                        TextValueNode2 fieldText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                        ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
+                        TextValueNode2 fieldText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         fieldText.SetText(ResourceKeys.aiym() + first.TargetField + ResourceKeys.akne());
-                        NamedValueNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                        NamedValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                         valueNode.SetValue(tableValue);
-                        TextValueNode2 closeText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                        TextValueNode2 closeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         closeText.SetText(ResourceKeys.akhb());
                         list.AddItems(new NodeBase[] { fieldText, valueNode, closeText });
                         link.Children.Add(list);
-                        TextValueNode2 endText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                        TextValueNode2 endText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         endText.SetText(ResourceKeys.ajsi());
                         link.Children.Add(endText);
                         lookup.SetExpression(link);
 
                         string rowsKey = ResourceKeys.aihz() + subTable.Name;
-                        KeyedLookupNode rowsLookup = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                        string rowsRef = registry.agrc(rowsKey, ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                        KeyedLookupNode rowsLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                        string rowsRef = registry.AddType(rowsKey, ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                         rowsLookup.SetReference(rowsRef);
-                        StatementTerminator terminator = FlowModelRegister.adzf(ResourceKeys.aqiu(), registry) as StatementTerminator;
-                        NamedValueVariant lookupValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                        StatementTerminator terminator = FlowModelRegister._CreateShape(ResourceKeys.aqiu(), registry) as StatementTerminator;
+                        NamedValueVariant lookupValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                         lookupValue.SetValue(lookupRef);
                         terminator.SetChild(lookupValue);
                         rowsLookup.SetExpression(terminator);
                         lookup.Child = rowsLookup;
 
-                        TableNode loop = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                        TableNode loop = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                         loop.Count = 0;
                         loop.IsEnabled = false;
-                        DictionaryTypeSpec loopSpec = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+                        DictionaryTypeSpec loopSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                         loopSpec.Label = ResourceKeys.aibl();
-                        NamedValueVariant loopKey = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                        NamedValueVariant loopKey = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                         loopKey.SetValue(rowsRef);
                         loopSpec.KeyType = loopKey;
-                        LiteralBlock loopValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+                        LiteralBlock loopValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
                         loopValue.SetValue(ResourceKeys.akfx());
                         loopSpec.ValueType = loopValue;
                         loop.KeyNode = loopSpec;
                         rowsLookup.Child = loop;
 
-                        ContainerStep step = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
+                        ContainerStep step = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
                         step.SetName(ResourceKeys.akjy());
-                        OutputWriter output = FlowModelRegister.adzf(ResourceKeys.awup(), registry) as OutputWriter;
+                        OutputWriter output = FlowModelRegister._CreateShape(ResourceKeys.awup(), registry) as OutputWriter;
                         output.SetName(ResourceKeys.aklf());
-                        TextValueNode2 message = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                        TextValueNode2 message = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         message.SetText(ResourceKeys.bbeg() + first.AliasTable.Alias + ResourceKeys.bbeh());
                         output.SetChild(message);
                         step.SetBody(output);
@@ -1942,30 +1942,30 @@ namespace App.Export
                 RelationMapping first = relations[0];
                 SysSetTable subTable = first.AliasSubTable;
 
-                KeyedLookupNode lookup = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode lookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 lookup.SetKey(ResourceKeys.bbei());
                 lookup.SetLabel(ResourceKeys.ajaw());
-                string lookupRef = registry.agrc(ResourceKeys.bbei(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string lookupRef = registry.AddType(ResourceKeys.bbei(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 lookup.SetReference(lookupRef);
 
-                LinkElement link = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+                LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
                 link.Label2 = ResourceKeys.bbef();
                 link.LinkTarget2 = linkTarget;
                 link.Indent2 = 3;
                 link.Footer2 = ResourceKeys.aqha();
-                TextValueNode2 tableText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 tableText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 tableText.SetText(subTable.PhysicalTableName);
                 link.Children.Add(tableText);
-                ListNode list = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
-                TextValueNode2 fieldText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
+                TextValueNode2 fieldText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 fieldText.SetText(ResourceKeys.bbej());
-                NamedValueNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                NamedValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                 valueNode.SetValue(tableValue);
-                TextValueNode2 closeText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 closeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 closeText.SetText(ResourceKeys.akhb());
                 list.AddItems(new NodeBase[] { fieldText, valueNode, closeText });
                 link.Children.Add(list);
-                TextValueNode2 endText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 endText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 endText.SetText(ResourceKeys.ajsi());
                 link.Children.Add(endText);
                 lookup.SetExpression(link);
@@ -1981,18 +1981,18 @@ namespace App.Export
                         continue;
                     }
 
-                    ChildWithValueNode child = FlowModelRegister.adzf(ResourceKeys.aqgr()) as ChildWithValueNode;
+                    ChildWithValueNode child = FlowModelRegister._CreateShape(ResourceKeys.aqgr()) as ChildWithValueNode;
                     child.ApplyDefaults(registry);
                     child.SetValue(typeName);
 
-                    LinkElement call = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+                    LinkElement call = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
                     call.Label2 = ResourceKeys.bbek();
-                    call.LinkTarget2 = registry.agrh();
+                    call.LinkTarget2 = registry.GetBaseLibrary();
                     call.Footer2 = ResourceKeys.ahxj();
-                    NamedValueNode targetNode = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                    NamedValueNode targetNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                     targetNode.SetValue(linkTarget);
                     call.Children.Add(targetNode);
-                    NamedValueNode refNode = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                    NamedValueNode refNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                     refNode.SetValue(lookupRef);
                     call.Children.Add(refNode);
                     // Argument order for the call: marker, target field, sort column, main and
@@ -2009,10 +2009,10 @@ namespace App.Export
                     call.Indent2 = call.Children.Count;
                     child.SetChild(call);
 
-                    TableNode check = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                    TableNode check = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                     check.Count = 0;
                     check.IsEnabled = false;
-                    TypeCheckNode typeCheck = FlowModelRegister.adzf(ResourceKeys.bbem(), registry) as TypeCheckNode;
+                    TypeCheckNode typeCheck = FlowModelRegister._CreateShape(ResourceKeys.bbem(), registry) as TypeCheckNode;
                     typeCheck.ApplyDefaults(registry);
                     typeCheck.SetName(ResourceKeys.aklf());
                     typeCheck.SetTypeName(typeName);
@@ -2021,7 +2021,7 @@ namespace App.Export
                     ContainerStep step = new ContainerStep();
                     step.ApplyDefaults(registry);
                     step.SetName(ResourceKeys.alrh());
-                    NamedValueNode stepValue = FlowModelRegister.adzf(ResourceKeys.aqij()) as NamedValueNode;
+                    NamedValueNode stepValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
                     stepValue.ApplyDefaults(registry);
                     stepValue.SetValue(typeName);
                     step.SetBody(stepValue);

@@ -3,14 +3,11 @@ using System.IO;
 using System.Collections.Generic;
 using System.Text;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.util;
 using ResourceKeys = Core2.ResourceKeys;
 using DallaRen;
-using QuanoTec.Sys.Enums;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Core;
-using com.jalvanix.ixritec.appcom.common.classs;
 
 namespace App.Export
 {

@@ -178,6 +178,7 @@ namespace Nodes
     using QuanoTec.Sys.GenCode;
         using com.jalvanix.ixritec.appcom.common.framework;
     using App.Export;
+    using NodeBase = CodeGen.Pages.NodeBase;
 
 /// <summary>
 /// Two numbers stored under the aqbm and ajep keys.
@@ -505,6 +506,7 @@ using System.Collections.Generic;
 using QuanoTec.Sys.GenCode;
     using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 /// <summary>
 /// Model node with six text fields. WriteCode does nothing here, so a plain Block emits no code.
@@ -817,6 +819,7 @@ namespace ActionModels
     using QuanoTec.Sys.GenCode;
         using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using Nodes;
 using PageGeneration;
 
@@ -1006,7 +1009,7 @@ internal class FormElement : LineEndWriter
                 }
                 if (p == null)
                 {
-                    var s = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awrl()) as FormBlock;
+                    var s = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrl()) as FormBlock;
                     s.ApplyDefaults(e);
                     p = s;
                 }
@@ -1067,7 +1070,7 @@ internal class FormElement : LineEndWriter
         base.GenerateFooter(c, e, i);
     }
 
-    internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
+    internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
     {
         // The order matters because each step writes straight to c: new line, target, result
         // field, call, then the catalogue's per-node hook and the base output. A step with both a
@@ -1079,7 +1082,7 @@ internal class FormElement : LineEndWriter
         this.WriteResultField(c, e, i, this.GetResultField());
         this.WriteCall(c, e, i);
         e.WriteNode(this, c, e, i);
-        base.WriteWithNewLine(c, e, i);
+        base.GenerateBody(c, e, i);
     }
 
     internal void WriteArguments(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
@@ -1166,7 +1169,7 @@ internal class FormElement : LineEndWriter
     /// </summary>
     internal virtual void AddValue(TypeRegistry c, string e)
     {
-        var i = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), c) as NamedValueNode;
+        var i = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), c) as NamedValueNode;
         i.SetValue(e);
         this.GetArguments().Add(i);
     }
@@ -1176,7 +1179,7 @@ internal class FormElement : LineEndWriter
     /// </summary>
     internal virtual void AddText(TypeRegistry c, string e)
     {
-        var i = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), c) as TextValueNode2;
+        var i = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), c) as TextValueNode2;
         i.SetText(e);
         this.GetArguments().Add(i);
     }

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using App.Export.Core2;
 using com.jalvanix.ixritec.appcom.common.util;
 using Services;
 using Utilities;
@@ -13,6 +12,7 @@ using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
 using QuanoTec.Toolkit.Test;
 using QuanoTec.Util.Com;
+using Core2;
 
 namespace App.Export
 {

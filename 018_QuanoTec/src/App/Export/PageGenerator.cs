@@ -10,6 +10,7 @@ using com.jalvanix.ixritec.appcom.common.util;
 using DataAccess2;
 using Core;
 using Utilities;
+using Core2;
 
 namespace App.Export
 {

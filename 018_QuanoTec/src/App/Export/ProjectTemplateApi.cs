@@ -2,6 +2,7 @@ using Core;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
+using Core2;
 
 namespace App.Export
 {

@@ -16,7 +16,7 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Service;
-using ResourceKeys = a.ResourceKeys;
+using ResourceKeys = Core2.ResourceKeys;
 
 namespace App.Export
 {
@@ -840,14 +840,14 @@ namespace App.Export
             options.agrz.Add(ResourceKeys.aqno(), title);
             Nodes.ItemCatalog catalog = new Nodes.ItemCatalog();
             TypeRegistry registry = Core.ScriptHelper.CreateFlow(catalog);
-            string typeName = registry.agrc(reportName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string typeName = registry.AddType(reportName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             App.Caching.SelectQueryWriter queryWriter = new App.Caching.SelectQueryWriter();
             queryWriter.OnLoad(settingHash);
             queryWriter.SetTitle(title);
             queryWriter.SetNote(settingHash.GetStringValue(ResourceKeys.akeq()));
             // The as cast yields null when adzf does not return a TripleStringNode, and
             // ApplyDefaults then throws NullReferenceException.
-            ActionModels.TripleStringNode node = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
+            ActionModels.TripleStringNode node = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
             // ApplyDefaults runs before the three values are assigned, so those assignments are
             // the last writes.
             node.ApplyDefaults(registry);

@@ -307,7 +307,7 @@ namespace App.Export
 			
 
 			//创建流程
-			KeyedLookupNode lookup = FlowModelRegister.CreateModel(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+			KeyedLookupNode lookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			// The `as` casts give null when the created model has another type, and the first call
 			// on it then throws.
 			lookup.SetKey(ResourceKeys.alpw());
@@ -315,15 +315,15 @@ namespace App.Export
 			// The returned reference is used both by the lookup and by the container body.
 			string reference = registry.RegisterVariable(ResourceKeys.alpw(), owner, ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			lookup.SetReference(reference);
-			NamedValueNode stepValue = FlowModelRegister.CreateModel(ResourceKeys.aqij(), registry) as NamedValueNode;
+			NamedValueNode stepValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			stepValue.SetValue(stepName);
 			lookup.SetExpression(stepValue);
-			SingleStringNode eventNode = FlowModelRegister.CreateModel(ResourceKeys.awtt(), registry) as SingleStringNode;
+			SingleStringNode eventNode = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
 			eventNode.SetValue(ResourceKeys.bcsi());
 			lookup.Child(eventNode);
-			ContainerStep container = FlowModelRegister.CreateModel(ResourceKeys.aqii(), registry) as ContainerStep;
+			ContainerStep container = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
 			container.SetName(ResourceKeys.alrh());
-			NamedValueNode referenceValue = FlowModelRegister.CreateModel(ResourceKeys.aqij(), registry) as NamedValueNode;
+			NamedValueNode referenceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			referenceValue.SetValue(reference);
 			container.SetBody(referenceValue);
 			eventNode.Child(container);

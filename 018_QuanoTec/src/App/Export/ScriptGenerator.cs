@@ -2,20 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using com.jalvanix.ixritec.appcom.data.sql;
-using com.jalvanix.ixritec.appcom.data.sql;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.runtime;
-using com.jalvanix.ixritec.appcom.scriptengine;
-using com.jalvanix.ixritec.appcom.scriptengine.zmScript;
-using com.jalvanix.chatgpt_gpt4.comp.utils;
-using QuanoTec.Script;
-using QuanoTec.flexmodel;
-using com.jalvanix.ixritec.appcom.scriptengine.uewScript;
-using com.jalvanix.common.utils;
-using com.jalvanix.top.hub.data.access.model;
-using com.jalvanix.ixritec.appcom.common.framework.extension;
-using com.jalvanix.ixritec.appcom.scriptengine.standScript;
 using QuanoTec.Flow;
 
 namespace App.Export

@@ -9,6 +9,7 @@ using Services;
 using Utilities;
 using QuanoTec.Toolkit.Test;
 
+using a = Core2;
 namespace App.Export
 {
     internal class TableImporter

@@ -11,7 +11,7 @@ namespace App.Export
     using AndroidWriting;
     using App.Scripting;
     using Containers;
-    using global::a;
+    using ResourceKeys = global::Core2.ResourceKeys;
 
     using HtmlAgilityPack;
     using System;
@@ -900,7 +900,7 @@ namespace CodeGen.Pages
     using QuanoTec.Design;
     using Core;
     using App.Codegen;
-    using global::a;
+    using ResourceKeys = global::Core2.ResourceKeys;
 
     using HtmlAgilityPack;
     using Newtonsoft.Json.Linq;
@@ -928,11 +928,11 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jo">json对象</param>
         /// <param name="ss">序列化会话</param>
-        internal override void WriteToJson(JObject jo, PreCompileWrapper ss)
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper ss)
         {
             // Base fields are written first here and read first in ReadFromJson. The keys akes,
             // bepl and ajww must stay identical in both methods, or saved values are lost on load.
-            base.SaveToJson(jo, ss);
+            base.SaveBindingsJson(jo, ss);
             JsonHelper2.AddInt(ss, MaxLength, jo, ResourceKeys.akes());
             
             JsonHelper2.AddString(ss, TextContent, jo, ResourceKeys.bepl());
@@ -945,9 +945,9 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jo">json对象</param>
         /// <param name="ss">序列化会话</param>
-        internal override void ReadFromJson(JObject jo, PreCompileWrapper ss)
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper ss)
         {
-            base.LoadFromJson(jo, ss);
+            base.LoadBindingsJson(jo, ss);
             MaxLength = JsonHelper2.GetInt(ss, jo, ResourceKeys.akes());
             
             TextContent = JsonHelper2.GetString(ss, jo, ResourceKeys.bepl());

@@ -27,7 +27,7 @@ namespace App.Layouts
         /// Builds a horizontal flex root with one vertical item per computed slot. When the caption
         /// matches the load key, it instead returns only the first item's model, without the root.
         /// </summary>
-        internal override void Render(LayoutResult curCmd)
+        internal override void Process(LayoutResult curCmd)
         {
             // Base processing runs before the size, depth and option reads below.
             base.Process(curCmd);

@@ -411,7 +411,7 @@ namespace App.Layouts
         /// </summary>
         internal bool NeedsUpgrade(InstallContext context)
         {
-            if (Config.CompareVersion(context.Global.GetDbVersion(), Core2.ResourceKeys.bnqd()) < 0)
+            if (Config.CompareVersion(context.Global.GetTitle(), Core2.ResourceKeys.bnqd()) < 0)
             {
                 if (this.NeedsTableColumns(context))
                 {

@@ -26,7 +26,7 @@ namespace App.Layouts {
         /// 处理图文区域的流式布局
         /// </summary>
         /// <param name="curCmd"></param>
-        internal override void Render(LayoutResult curCmd)
+        internal override void Process(LayoutResult curCmd)
         {
             // Base processing runs before the size, depth and option reads below.
             base.Process(curCmd);

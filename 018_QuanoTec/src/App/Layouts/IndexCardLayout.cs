@@ -20,7 +20,7 @@ internal class IndexCardLayout : PageLayoutCalculator
 {
     public const string IndexCardKey = "indexCard";
 
-    internal override void BuildLayout(LayoutResult result)
+    internal override void Process(LayoutResult result)
     {
         base.Process(result);
 

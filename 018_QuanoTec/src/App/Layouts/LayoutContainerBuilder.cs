@@ -18,7 +18,7 @@ internal class LayoutContainerBuilder : PageLayoutCalculator
 {
     public const string LayoutContainerKey = "layoutContainer";
 
-    internal override void BuildLayout(LayoutResult result)
+    internal override void Process(LayoutResult result)
     {
         base.Process(result);
 

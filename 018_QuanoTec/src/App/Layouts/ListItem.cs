@@ -16,7 +16,7 @@ namespace App.Layouts
         public String Value = String.Empty;
 
 
-        internal override void SerializeTo(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
             // Base binding data comes before the two strings, and the same keys are used for
@@ -25,7 +25,7 @@ namespace App.Layouts
             Core.JsonHelper2.AddString(wrapper, Text, json, Core2.ResourceKeys.aknj());
             Core.JsonHelper2.AddString(wrapper, Value, json, Core2.ResourceKeys.akni());
         }
-        internal override void DeserializeFrom(JObject json,
+        internal override void LoadBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);

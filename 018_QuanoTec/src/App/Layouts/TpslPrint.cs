@@ -100,9 +100,9 @@ internal class FormatOptions : ElementBase
               this.width = c;
         }
 
-           internal override void ReadFields( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
+           internal override void ReadFrom( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
            {
-             base.ReadFields(c);
+             base.ReadFrom(c);
           
              this.Label3(c.GetStringValue(Core2.ResourceKeys.ajxa()));
           
@@ -111,7 +111,7 @@ internal class FormatOptions : ElementBase
              this.Width5(c.GetIntValue(Core2.ResourceKeys.azva()));
           }
 
-           internal override void WriteFields( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
+           internal override void WriteTo( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
            {
           
              // Writing puts the own fields first and base.WriteFields last, while reading calls
@@ -122,12 +122,12 @@ internal class FormatOptions : ElementBase
           
              c.SetValue(Core2.ResourceKeys.azva(), this.Width4());
           
-             base.WriteFields(c);
+             base.WriteTo(c);
           }
 
-           internal override void InitFields( QuanoTec.Print.PrintCreateContext c )
+           internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
            {
-             base.InitFields(c);
+             base.SetupForPrint(c);
              // These defaults apply only when a layout is created. ReadFields overwrites all three
              // from stored data.
              this.IsEnabled( false );
@@ -191,9 +191,9 @@ internal class TextPairSettings : ElementBase
               this.secondNumber = c;
         }
 
-           internal override void ReadFields( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
+           internal override void ReadFrom( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
            {
-             base.ReadFields(c);
+             base.ReadFrom(c);
           
              this.FirstText(c.GetStringValue(Core2.ResourceKeys.azvo()));
           
@@ -204,7 +204,7 @@ internal class TextPairSettings : ElementBase
              this.SecondNumber(c.GetIntValue(Core2.ResourceKeys.azva()));
           }
 
-           internal override void WriteFields( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
+           internal override void WriteTo( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
            {
           
              c.SetValue(Core2.ResourceKeys.azvo(), this.FirstText());
@@ -215,12 +215,12 @@ internal class TextPairSettings : ElementBase
           
              c.SetValue(Core2.ResourceKeys.azva(), this.SecondNumber());
           
-             base.WriteFields(c);
+             base.WriteTo(c);
           }
 
-           internal override void InitFields( QuanoTec.Print.PrintCreateContext c )
+           internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
            {
-             base.InitFields(c);
+             base.SetupForPrint(c);
              this.SecondNumber( 0 );
              // FirstText gets azvp, the same default CodedSetting gives its Note.
              this.FirstText( Core2.ResourceKeys.azvp( ) );
@@ -521,28 +521,28 @@ internal class TitledText : ElementBase
               this.description = c;
         }
 
-           internal override void ReadFields( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
+           internal override void ReadFrom( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
            {
-             base.ReadFields(c);
+             base.ReadFrom(c);
           
              this.Name(c.GetStringValue(Core2.ResourceKeys.azvc()));
           
              this.Description(c.GetStringValue(Core2.ResourceKeys.ajer()));
           }
 
-           internal override void WriteFields( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
+           internal override void WriteTo( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
            {
           
              c.SetValue(Core2.ResourceKeys.azvc(), this.Name());
           
              c.SetValue(Core2.ResourceKeys.ajer(), this.Description());
           
-             base.WriteFields(c);
+             base.WriteTo(c);
           }
 
-           internal override void InitFields( QuanoTec.Print.PrintCreateContext c )
+           internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
            {
-             base.InitFields(c);
+             base.SetupForPrint(c);
              this.Description( Core2.ResourceKeys.ahpr( ) );
              // The name default is azvf, the same value held by KeyTable.FourthKey.
              this.Name( Core2.ResourceKeys.azvf( ) );
@@ -607,9 +607,9 @@ internal class CodedSetting : ElementBase
               this.priority = c;
         }
 
-           internal override void ReadFields( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
+           internal override void ReadFrom( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
            {
-             base.ReadFields(c);
+             base.ReadFrom(c);
           
              this.Code(c.GetStringValue(Core2.ResourceKeys.azuz()));
           
@@ -623,7 +623,7 @@ internal class CodedSetting : ElementBase
              this.Priority(c.GetIntValue(Core2.ResourceKeys.azva()));
           }
 
-           internal override void WriteFields( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
+           internal override void WriteTo( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
            {
           
              c.SetValue(Core2.ResourceKeys.azuz(), this.Code());
@@ -636,12 +636,12 @@ internal class CodedSetting : ElementBase
           
              c.SetValue(Core2.ResourceKeys.azva(), this.Priority());
           
-             base.WriteFields(c);
+             base.WriteTo(c);
           }
 
-           internal override void InitFields( QuanoTec.Print.PrintCreateContext c )
+           internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
            {
-             base.InitFields(c);
+             base.SetupForPrint(c);
              this.Priority( 0 );
              this.Code( Core2.ResourceKeys.ahpr( ) );
              this.Note( Core2.ResourceKeys.azvp( ) );
@@ -863,9 +863,9 @@ internal class PrintJobSettings : ElementBase
               this.spacing = c;
         }
 
-           internal override void ReadFields( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
+           internal override void ReadFrom( com.jalvanix.ixritec.appcom.common.framework.IGetData c )
            {
-             base.ReadFields(c);
+             base.ReadFrom(c);
           
              // Cell, Texts and Flags share this element's flat data object, as in IntNode, while
              // the two IntNodes are nested. Spacing uses azux, which is also IntNode's Value key.
@@ -913,7 +913,7 @@ internal class PrintJobSettings : ElementBase
             }
           }
 
-           internal override void WriteFields( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
+           internal override void WriteTo( com.jalvanix.ixritec.appcom.common.framework.ISetData c )
            {
           
              this.Cell.WriteTo(c);
@@ -961,9 +961,9 @@ internal class PrintJobSettings : ElementBase
              base.WriteFields(c);
           }
 
-           internal override void InitFields( QuanoTec.Print.PrintCreateContext c )
+           internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
            {
-             base.InitFields(c);
+             base.SetupForPrint(c);
           
              this.Cell.SetupForPrint(c);
           

@@ -18,7 +18,7 @@ namespace App.Layouts {
     internal class ArticleLayoutBuilder : PageLayoutCalculator {
         public const string TemplateKey = "articleCate";
 
-        internal override void BuildLayout(LayoutResult result) {
+        internal override void Process(LayoutResult result) {
             base.Process(result);
             var contentHeight = GetContentHeight();
             var contentWidth = GetContentWidth();
@@ -225,7 +225,7 @@ namespace App.Layouts {
     internal class AvatarLayoutBuilder : PageLayoutCalculator {
         public const string TemplateKey = "avatarBlock";
 
-        internal override void BuildAvatarLayout(LayoutResult result) {
+        internal override void Process(LayoutResult result) {
             base.Process(result);
             var page = result.Page();
             result.CssAttributes();

@@ -16,7 +16,7 @@ namespace App.Literals
             this.DefineProperty(Core2.ResourceKeys.SizeField(), constructor.Global.NumberClass.CreateInstance(2d), DallaRen.Native.PropertyAttributes.ReadOnly);
         }
 
-        internal override DallaRen.Native.JsInstance Invoke(DallaRen.Expressions.IZmScriptVisitor visitor, DallaRen.Native.JsDictionaryObject this_obj, DallaRen.Native.JsInstance[] args)
+        internal override DallaRen.Native.JsInstance Execute(DallaRen.Expressions.IZmScriptVisitor visitor, DallaRen.Native.JsDictionaryObject this_obj, DallaRen.Native.JsInstance[] args)
         {
             DallaRen.Native.JsFunction func = this_obj as DallaRen.Native.JsFunction;
             // Only a function can be applied. Any other receiver throws ArgumentException.

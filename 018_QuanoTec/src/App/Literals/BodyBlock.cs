@@ -1,8 +1,8 @@
 using DallaRen;
 using QuanoTec.Sys.GenCode;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.extend;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Core2;
 using Nodes;
@@ -28,7 +28,7 @@ namespace App.Literals
             WriteNode(data, ResourceKeys.bukv(), Body);
         }
 
-        internal override void LoadCore(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
             base.LoadRange(data);
         }
@@ -37,18 +37,18 @@ namespace App.Literals
         /// Body is built from the same data through Operand.CreateFrom, so it is null when the
         /// stored Kind matches no known kind.
         /// </summary>
-        internal override void CreateBodyFrom(IGetData data, TypeRegistry registry)
+        internal override void LoadWithContext(IGetData data, TypeRegistry registry)
         {
             base.LoadWithContext(data, registry);
             Body = Operand.CreateFrom(data, registry);
         }
 
-        public override void Load8(IGetData data)
+        public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
         }
 
-        internal override void SaveCore(ISetData data)
+        internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
         }
@@ -57,7 +57,7 @@ namespace App.Literals
         /// Body is dereferenced without a check here, unlike ExpressionBlock.WriteBody, so it must
         /// be set before code is written.
         /// </summary>
-        internal override void WriteCode(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             writer.WriteString(ResourceKeys.bunz());
@@ -69,12 +69,12 @@ namespace App.Literals
             catalog.WriteNode(this, writer, catalog, options);
         }
 
-        internal override string TypeName
+        internal override string Kind
         {
             get { return ResourceKeys.bcvy(); }
         }
 
-        internal override void Attach(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             base.ApplyDefaults(registry);
         }

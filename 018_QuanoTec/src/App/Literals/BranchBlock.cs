@@ -3,7 +3,6 @@ using System.Linq;
 using DallaRen;
 using QuanoTec.Sys.GenCode;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.extend;
 using App.Export;
 using CodeGen.Pages;
 using Core2;
@@ -38,7 +37,7 @@ namespace App.Literals
         /// </summary>
         public List<ValueRow> Rows = new List<ValueRow>();
 
-        internal override void LoadBlocks(IGetData data)
+        internal override void OnLoadTail(IGetData data)
         {
             base.OnLoadTail(data);
             ThenBlock = ReadChild(data, ResourceKeys.buns());
@@ -46,7 +45,7 @@ namespace App.Literals
             ElseIfBlock = ReadChild(data, ResourceKeys.bunu());
         }
 
-        internal override void SaveBlocks(ISetData data)
+        internal override void OnSaveTail(ISetData data)
         {
             base.OnSaveTail(data);
             WriteChild(data, ResourceKeys.buns(), ThenBlock);
@@ -54,7 +53,7 @@ namespace App.Literals
             WriteChild(data, ResourceKeys.bunu(), ElseIfBlock);
         }
 
-        internal override void LoadVariableName(IGetData data)
+        internal override void OnLoadExtension(IGetData data)
         {
             base.OnLoadExtension(data);
             // The aifd entry must be present, because its result is dereferenced without a check.
@@ -62,14 +61,14 @@ namespace App.Literals
             VariableName = variable.GetStringValue(ResourceKeys.ajwg());
         }
 
-        internal override void SaveVariable(ISetData data)
+        internal override void OnSaveExtension(ISetData data)
         {
             ISetData variable = data.CreateISetData();
             variable.SetValue(ResourceKeys.ajwg(), VariableName);
             data.SetISetDataValue(ResourceKeys.aifd(), variable);
         }
 
-        public override void Load6(IGetData data)
+        public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             LeftOperand = data.GetStringValue(ResourceKeys.bukx());
@@ -88,7 +87,7 @@ namespace App.Literals
             }
         }
 
-        internal override void Save5(ISetData data)
+        internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
             data.SetValue(ResourceKeys.bukx(), LeftOperand);
@@ -110,7 +109,7 @@ namespace App.Literals
         /// sections follow only when those blocks are set. When both are null, an ahvr section with
         /// empty content is written instead, so the output always has at least two sections.
         /// </summary>
-        internal override void WriteCode(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             bool isJavaScript = writer.Language == LanguageType.JavaScript;
             writer.WriteLine();
@@ -172,12 +171,12 @@ namespace App.Literals
             }
         }
 
-        internal override void Attach(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             base.ApplyDefaults(registry);
         }
 
-        internal override string TypeName
+        internal override string Kind
         {
             get { return ResourceKeys.bcve(); }
         }

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using QuanoTec.Sys.GenCode;
 using DallaRen;
-using com.jalvanix.ixritec.appcom.extend;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Core2;
 using DataAccess2;
@@ -27,14 +27,14 @@ namespace App.Literals
         /// Only OperatorName and Expression are read here. Body is read later, in OnLoadTail, after
         /// the base tail data.
         /// </summary>
-        public override void Load5(IGetData data)
+        public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             OperatorName = data.GetStringValue(ResourceKeys.bulx());
             Expression = data.GetStringValue(ResourceKeys.bunp());
         }
 
-        internal override void Save4(ISetData data)
+        internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
             data.SetValue(ResourceKeys.bulx(), OperatorName);
@@ -58,7 +58,7 @@ namespace App.Literals
         /// Otherwise only the leading line is written. The catalog output at the end is written in
         /// every case.
         /// </summary>
-        internal override void WriteCode(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             if (!string.IsNullOrEmpty(Expression))
@@ -116,12 +116,12 @@ namespace App.Literals
             }
         }
 
-        internal override string TypeName
+        internal override string Kind
         {
             get { return ResourceKeys.bcvu(); }
         }
 
-        internal override void Attach(TypeRegistry registry)
+        internal override void ApplyDefaults(TypeRegistry registry)
         {
             base.ApplyDefaults(registry);
         }

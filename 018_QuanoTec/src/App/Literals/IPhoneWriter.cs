@@ -1,10 +1,7 @@
 using Bindings;
 using DallaRen;
 using DallaRen.Expressions;
-using ZmScript.Inf;
 using DallaRen.Native;
-using ZmScript.Utils;
-using static Utilities.c;
 
 namespace App.Literals;
 

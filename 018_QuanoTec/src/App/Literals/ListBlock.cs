@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using QuanoTec.Sys.GenCode;
 using DallaRen;
-using com.jalvanix.ixritec.appcom.extend;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Export;
+using NodeBase = CodeGen.Pages.NodeBase;
 using CodeGen.Pages;
 using Core2;
 using Nodes;
@@ -30,7 +30,7 @@ namespace App.Literals
             Names = ReadNameList(data, ResourceKeys.ahzf(), Count, 1);
         }
 
-        internal override void SaveNames(ISetData data)
+        internal override void OnSaveExtension(ISetData data)
         {
             base.OnSaveExtension(data);
             // Uses the same Count and the same last argument as on load, so saved and loaded names
@@ -48,19 +48,19 @@ namespace App.Literals
             base.OnSaveTail(data);
         }
 
-        public override void Load7(IGetData data)
+        public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             Count = data.GetIntValue(ResourceKeys.blwr());
         }
 
-        internal override void SaveCount(ISetData data)
+        internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
             data.SetValueNotNull(ResourceKeys.blwr(), Count);
         }
 
-        internal override void DefineProperties(CodeBlock block)
+        internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
             block.Name = ResourceKeys.btnr();
@@ -80,7 +80,7 @@ namespace App.Literals
         /// Names must be non-null here, which OnLoadExtension ensures. Names with no catalog field
         /// are skipped, and for JavaScript nothing is written after the base body.
         /// </summary>
-        internal override void WriteCode(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
             if (Names.Count > 0)
@@ -119,25 +119,25 @@ namespace App.Literals
         /// <summary>
         /// Resets Count to 0 and marks the resolver as resolved.
         /// </summary>
-        internal override void InitializeDefaults(ModelResolver resolver)
+        internal override void BuildAttributes(ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
             Count = 0;
             resolver.resolved = true;
         }
 
-        internal override string Label
+        internal override string DefaultLabel
         {
             get { return ResourceKeys.buny(); }
         }
 
-        internal override void DefineParameter(ScriptGenerator generator)
+        internal override void BuildLayout(ScriptGenerator generator)
         {
             base.BuildLayout(generator);
             generator.AddIndexed(ResourceKeys.ahzf(), ResourceKeys.btoa(), 1, 0);
         }
 
-        internal override string TypeName
+        internal override string Kind
         {
             get { return ResourceKeys.bcwl(); }
         }

@@ -6,7 +6,7 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.WebApp.PortalBase;
 using QuanoTec.WebStart.Controllers;
-using a;
+using Core2;
 
 namespace App.Literals
 {

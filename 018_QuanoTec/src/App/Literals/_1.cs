@@ -43,7 +43,7 @@ namespace App.Literals
             this.SetParameterInfos(d.Method.GetParameters());
         }
 
-        internal override JsInstance Invoke(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args)
+        internal override JsInstance Execute(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args)
         {
             // The array is sized by the delegate's parameters, not by args. Missing trailing
             // arguments stay null, and more args than parameters throws IndexOutOfRangeException.
@@ -165,11 +165,11 @@ namespace App.Literals
             this.del = d;
             this.length = length;
         }
-        internal override JsInstance Invoke(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args)
+        internal override JsInstance Execute(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args)
         {
             return ExecuteWithTypes(v, o, args, null);
         }
-        internal override JsInstance InvokeWithTypes(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args, MemType[] gargs)
+        internal override JsInstance ExecuteWithTypes(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args, MemType[] gargs)
         {
 
             try
@@ -216,9 +216,7 @@ namespace App.Literals
             }
         }
 
-        internal override int Count
-        {
-            get
+        internal override int Count()
             {
                 // -1 means no declared length, so the base count is reported.
                 if (this.length == -1)
@@ -227,7 +225,6 @@ namespace App.Literals
                 }
                 return this.length;
             }
-        }
 
         public override string ToString()
         {

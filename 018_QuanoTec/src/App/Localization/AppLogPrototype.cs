@@ -21,7 +21,7 @@ namespace App.Localization {
         internal AppLogPrototype(DataAccess2.IClassConstructor context) : base(context) {
         }
 
-        internal override void DefineMembers(IGlobal global, JsObject proto) {
+        internal override void Register(IGlobal global, JsObject proto) {
             // Base connector members are registered before the log functions are added to the same
             // prototype.
             base.Register(global, proto);
@@ -76,13 +76,13 @@ namespace App.Localization {
         }
 
         internal virtual JsInstance EscapeText(JsDictionaryObject c, JsInstance[] p) {
-            GetBinding().GetConnectorView(c);
+            GetBinding().GetHolder(c);
             string text = FlowHelper.TruncateFileName(p[0].AsString());
             return GetGlobal().StringClass.New(text);
         }
 
         internal virtual JsInstance EncodeText(JsDictionaryObject c, JsInstance[] p) {
-            GetBinding().GetConnectorView(c);
+            GetBinding().GetHolder(c);
             string text = FlowHelper.TruncateFileName(p[0].AsString());
             return GetGlobal().StringClass.New(text);
         }
@@ -148,7 +148,7 @@ namespace App.Localization {
         }
 
         private App.Wrappers.JsArray GetLogObject(JsDictionaryObject c) {
-            return GetBinding().GetConnectorView(c) as App.Wrappers.JsArray;
+            return GetBinding().GetHolder(c) as App.Wrappers.JsArray;
         }
 
         /// <summary>

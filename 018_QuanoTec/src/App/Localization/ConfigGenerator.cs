@@ -20,7 +20,7 @@ namespace App.Localization
         /// <summary>
         /// 核心构造单元文件，如model的统一加载文件，ui编译文件等
         /// </summary>
-        internal override void Generate()
+        internal override void InitializeWriter()
         {
             // The file base name is set after the writer is initialized and before anything is
             // written.
@@ -460,7 +460,7 @@ namespace App.Localization
             }
             SetFileBaseName(Core2.ResourceKeys.aklv());
         }
-        internal override QuanoTec.Sys.GenCode.ZmNameSpace BuildOutputNameSpace()
+        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace()
         {
             if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
@@ -497,7 +497,7 @@ namespace App.Localization
         {
             databases = value;
         }
-        internal override void WriteOutputFile(string folder)
+        internal override void WriteFile(string folder)
         {
             string extension = Core2.ResourceKeys.akfr();
             bool overwrite = false;

@@ -7,7 +7,6 @@ using App.Wrappers;
 using Core;
 using Storage;
 using QuanoTec;
-using ZmScript.Runtime;
 using Newtonsoft.Json;
 namespace App.Localization
 {

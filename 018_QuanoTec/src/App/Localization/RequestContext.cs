@@ -2,7 +2,6 @@ using System;
 using DallaRen.Expressions;
 using DallaRen.Native;
 using DallaRen;
-using ZmCommon.Interface;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.db;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using QuanoTec.Util.Com;
-using QuanoTec.Sys.Int;
 using QuanoTec.Sys.Model;
 using Storage;
 

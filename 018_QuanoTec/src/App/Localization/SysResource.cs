@@ -29,7 +29,7 @@ internal class SysResource : QuanoTec.Sys.Model.BasicModelBase
     /// <summary>
     /// Base data is read before the resource fields, in the same order WriteFields uses.
     /// </summary>
-    internal override void ReadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData j)
+    internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData j)
     {
         base.ReadData(j);
         this.ResourceName = j.GetStringValue(global::Core2.ResourceKeys.bjde());
@@ -41,7 +41,7 @@ internal class SysResource : QuanoTec.Sys.Model.BasicModelBase
             this.ResourceType = local;
     }
 
-    internal override void WriteFields(com.jalvanix.ixritec.appcom.common.framework.ISetData k)
+    internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData k)
     {
         base.WriteData(k);
         k.SetValue(global::Core2.ResourceKeys.bjde(), this.ResourceName);

@@ -90,7 +90,7 @@ namespace App.Localization
 
         #region Load/Save
 
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             Alias = c.GetStringValue(ResourceKeys.ailu());
@@ -105,7 +105,7 @@ namespace App.Localization
         /// Writes the same five keys ReadFields reads. A key added to one side must be added to the
         /// other.
         /// </summary>
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.ailu(), Alias);

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using QuanoTec.Sys.Int;
 using QuanoTec.Sys.Model;
 using Newtonsoft.Json;
 

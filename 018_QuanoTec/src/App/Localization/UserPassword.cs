@@ -1,5 +1,4 @@
 using System;
-using QuanoTec.Sys.Int;
 using QuanoTec.Sys.Model;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;

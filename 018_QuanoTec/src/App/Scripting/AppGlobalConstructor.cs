@@ -31,7 +31,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     /// <summary>
     /// Documentation entry for the class as a whole. Name and Type both carry ConstructorName.
     /// </summary>
-    internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+    internal override DallaRen.Native.ClassNote GetClassNote()
     {
         DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote { Name = ConstructorName, Type = ConstructorName };
         note.SetTypePackageFramework();
@@ -43,7 +43,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     /// DataAccess2.IClassConstructor member. It resolves the receiver like the forwarding members
     /// and returns the resulting JsArray as the provider holder.
     /// </summary>
-    public DataAccess2.IDbProviderHolder obh(DallaRen.Native.JsDictionaryObject c)
+    public DataAccess2.IDbProviderHolder GetHolder(DallaRen.Native.JsDictionaryObject c)
     {
         return ResolveArray(c);
     }
@@ -887,7 +887,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     /// The visitor is used as a script visitor and also, for the new expression, as a
     /// Storage.IStatementVisitor.
     /// </summary>
-    internal override DallaRen.Native.JsObject obh(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
+    internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
     {
         JsArray n = CreateArray();
         n.SetVisitor(i);

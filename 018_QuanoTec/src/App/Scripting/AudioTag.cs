@@ -25,7 +25,7 @@ namespace App.Scripting
             isEnabled = true;
         }
 
-        public override TagType GetTagType5()
+        public override TagType GetTagType()
         {
             return TagType.ctraudio;
         }

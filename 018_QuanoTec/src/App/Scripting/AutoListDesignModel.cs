@@ -34,10 +34,10 @@ namespace App.Scripting
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void WriteJson(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
             // Base keys go first. ReadJson reads the same five keys back.
-            base.WriteJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddString(pro, divname, jarr, ResourceKeys.azvc());
             JsonHelper2.AddString(pro, gridname, jarr, ResourceKeys.bsma());
             JsonHelper2.AddString(pro, gridurl, jarr, ResourceKeys.bzmx());
@@ -49,9 +49,9 @@ namespace App.Scripting
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void ReadJson(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.ReadJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             divname = JsonHelper2.GetString(pro, jarr, ResourceKeys.azvc());
             gridname = JsonHelper2.GetString(pro, jarr, ResourceKeys.bsma());
             gridurl = JsonHelper2.GetString(pro, jarr, ResourceKeys.bzmx());

@@ -23,18 +23,18 @@ namespace App.Scripting
         internal int Layout5 = 12;
         internal System.Collections.Generic.List<App.Layouts.ListItem> Items7 = new System.Collections.Generic.List<App.Layouts.ListItem>();
 
-        internal override void SaveProperties(Newtonsoft.Json.Linq.JObject json,
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveProperties(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddInt(wrapper, Layout5, json, Core2.ResourceKeys.bvuz());
             Core.JsonHelper2.AddString(wrapper, Title, json, Core2.ResourceKeys.bzmn());
             Core.JsonHelper2.AddList(wrapper, Items7, json, Core2.ResourceKeys.bzmo());
         }
-        internal override void LoadProperties(Newtonsoft.Json.Linq.JObject json,
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.LoadProperties(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             Layout5 = Core.JsonHelper2.GetInt(wrapper, json, Core2.ResourceKeys.bvuz());
             Title = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bzmn());
             // The loaded list replaces the current one rather than adding to it.

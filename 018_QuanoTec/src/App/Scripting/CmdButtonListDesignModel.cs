@@ -28,9 +28,9 @@ namespace App.Scripting
         internal QuanoTec.Design.BoolBindingAttr HorizontalBinding = new QuanoTec.Design.BoolBindingAttr();
         internal QuanoTec.Design.BoolBindingAttr showNext = new QuanoTec.Design.BoolBindingAttr();
         internal QuanoTec.Design.BoolBindingAttr VerticalBinding = new QuanoTec.Design.BoolBindingAttr();
-        internal override void WriteJson(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.WriteJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddString(pro, showValues, jarr, ResourceKeys.bpvj());
             // Footer and HorizontalBinding use the same keys as gridname and gridurl in
             // AutoListDesignModel.
@@ -40,9 +40,9 @@ namespace App.Scripting
             JsonHelper2.AddAttrAlways(pro, VerticalBinding, jarr, ResourceKeys.bznc());
             
         }
-        internal override void ReadJson(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.ReadJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             showValues = JsonHelper2.GetString(pro, jarr, ResourceKeys.bpvj());
             Footer = JsonHelper2.GetString(pro, jarr, ResourceKeys.bsma());
             HorizontalBinding = QuanoTec.Design.BoolBindingAttr.ReadFrom(pro, jarr, ResourceKeys.bzmx());

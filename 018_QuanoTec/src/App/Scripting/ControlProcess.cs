@@ -1,9 +1,6 @@
 using com.jalvanix.ixritec.appcom;
 using com.jalvanix.ixritec.appcom.common;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.lang;
-using com.jalvanix.ixritec.appcom.ex.func.ui;
-using com.jalvanix.ixritec.appcom.ex.ui;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -693,17 +690,17 @@ namespace App.Wrappers
     /// </summary>
     class ButtonEventHolder : DataAccess.ContainerModel2
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject jo, Core.PreCompileWrapper scr)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jo, Core.PreCompileWrapper scr)
         {
-            base.WriteJson(jo, scr);
+            base.SaveBindingsJson(jo, scr);
             // Written under EventProcessesKey after the base fields. ReadJson replaces the list
             // instead of merging into it.
             Core.JsonHelper2.AddList(scr, eventProcesses, jo, ResourceKeys.EventProcessesKey());
         }
 
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject model, Core.PreCompileWrapper modelVal)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject model, Core.PreCompileWrapper modelVal)
         {
-            base.ReadJson(model, modelVal);
+            base.LoadBindingsJson(model, modelVal);
             eventProcesses = Core.JsonHelper2.GetAttrList<QuanoTec.Design.eventProcessAttr>(modelVal, model, ResourceKeys.EventProcessesKey());
         }
 

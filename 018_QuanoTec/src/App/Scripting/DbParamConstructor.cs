@@ -19,7 +19,7 @@ namespace App.Scripting
         /// to look up the registered constructor, so the two always match.
         /// </summary>
         internal static string ClassName = Core2.ResourceKeys.banf();
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote classNote = new ClassNote { Name = ClassName, Type = ClassName };
             classNote.SetTypePackageDb();
@@ -185,7 +185,7 @@ namespace App.Scripting
         /// args and argTypes are ignored, and no TalreViaParam is handed to the new wrapper. Only
         /// CreateParam and CreateParamObject attach one.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             return CreateInstance();
         }

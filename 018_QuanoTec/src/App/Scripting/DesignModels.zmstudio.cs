@@ -29,9 +29,9 @@ namespace App.Scripting
 		/// Base settings are written first, then this type's three values. Reading goes by key, so
 		/// the write order need not match ReadJson.
 		/// </summary>
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, SplitRatio, json, ResourceKeys.akes());
 			JsonHelper2.AddString(wrapper, SecondarySource, json, ResourceKeys.bjnp());
 			JsonHelper2.AddString(wrapper, PrimarySource, json, ResourceKeys.bepl());
@@ -41,9 +41,9 @@ namespace App.Scripting
 		/// Every field is overwritten from the JSON, so the field defaults only hold for a model
 		/// that is never loaded.
 		/// </summary>
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			SplitRatio = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
 			PrimarySource = JsonHelper2.GetString(wrapper, json, ResourceKeys.bepl());
 			SecondarySource = JsonHelper2.GetString(wrapper, json, ResourceKeys.bjnp());
@@ -101,9 +101,9 @@ namespace App.Scripting
 
 		private BindingEntry valueBinding;
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, HeaderText, json, ResourceKeys.bvrx());
 			JsonHelper2.AddString(wrapper, FooterText, json, ResourceKeys.bvrv());
 			JsonHelper2.AddString(wrapper, SubtitleText, json, ResourceKeys.bvtj());
@@ -111,9 +111,9 @@ namespace App.Scripting
 			JsonHelper2.AddAttrAlways(wrapper, VisibleFlag, json, ResourceKeys.bznf());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			HeaderText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bvrx());
 			FooterText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bvrv());
 			SubtitleText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bvtj());
@@ -143,7 +143,7 @@ namespace App.Scripting
 		/// call with that name replaces the earlier binding. It is stored, not written here;
 		/// OnRenderAfter writes it.
 		/// </summary>
-		internal override void BindChild(HtmlPageWriter writer, string name, BindingEntry binding)
+		internal override void RenderNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
 		{
 			if (name == ResourceKeys.bzng())
 			{
@@ -214,7 +214,7 @@ namespace CodeGen.Pages
 
 		internal string SourceName = ResourceKeys.ahpr();
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			SaveToJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, RowHeight, json, ResourceKeys.akes());
@@ -222,7 +222,7 @@ namespace CodeGen.Pages
 			JsonHelper2.AddString(wrapper, ContentText, json, ResourceKeys.bepl());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			LoadFromJson(json, wrapper);
 			RowHeight = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
@@ -280,17 +280,17 @@ namespace App.Scripting
 
 		internal string BottomSource = ResourceKeys.ahpr();
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, HeaderHeight, json, ResourceKeys.akes());
 			JsonHelper2.AddString(wrapper, BottomSource, json, ResourceKeys.bjnp());
 			JsonHelper2.AddString(wrapper, TopSource, json, ResourceKeys.bepl());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			HeaderHeight = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
 			TopSource = JsonHelper2.GetString(wrapper, json, ResourceKeys.bepl());
 			BottomSource = JsonHelper2.GetString(wrapper, json, ResourceKeys.bjnp());
@@ -342,9 +342,9 @@ namespace App.Scripting
 		/// The three conditions are saved with AddAttrAlways, so their keys are written whatever
 		/// the condition holds.
 		/// </summary>
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, CellTitle, json, ResourceKeys.bpvj());
 			JsonHelper2.AddString(wrapper, CellSubtitle, json, ResourceKeys.bsma());
 			JsonHelper2.AddAttrAlways(wrapper, FirstCondition, json, ResourceKeys.bzmx());
@@ -352,9 +352,9 @@ namespace App.Scripting
 			JsonHelper2.AddAttrAlways(wrapper, ThirdCondition, json, ResourceKeys.bznc());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			CellTitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bpvj());
 			CellSubtitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bsma());
 			FirstCondition = BoolBindingAttr.ReadFrom(wrapper, json, ResourceKeys.bzmx());
@@ -423,9 +423,9 @@ namespace App.Scripting
 
 		internal BoolBindingAttr ThirdCondition = new BoolBindingAttr();
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, ItemTitle, json, ResourceKeys.bpvj());
 			JsonHelper2.AddString(wrapper, ItemSubtitle, json, ResourceKeys.bsma());
 			JsonHelper2.AddAttrAlways(wrapper, FirstCondition, json, ResourceKeys.bzmx());
@@ -433,9 +433,9 @@ namespace App.Scripting
 			JsonHelper2.AddAttrAlways(wrapper, ThirdCondition, json, ResourceKeys.bznc());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			ItemTitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bpvj());
 			ItemSubtitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bsma());
 			FirstCondition = BoolBindingAttr.ReadFrom(wrapper, json, ResourceKeys.bzmx());
@@ -496,9 +496,9 @@ namespace App.Scripting
 
 		internal BoolBindingAttr ThirdCondition = new BoolBindingAttr();
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, HeaderTitle, json, ResourceKeys.bpvj());
 			JsonHelper2.AddString(wrapper, HeaderSubtitle, json, ResourceKeys.bsma());
 			JsonHelper2.AddAttrAlways(wrapper, FirstCondition, json, ResourceKeys.bzmx());
@@ -506,9 +506,9 @@ namespace App.Scripting
 			JsonHelper2.AddAttrAlways(wrapper, ThirdCondition, json, ResourceKeys.bznc());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			HeaderTitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bpvj());
 			HeaderSubtitle = JsonHelper2.GetString(wrapper, json, ResourceKeys.bsma());
 			FirstCondition = BoolBindingAttr.ReadFrom(wrapper, json, ResourceKeys.bzmx());
@@ -572,9 +572,9 @@ namespace App.Scripting
 
 		internal string ParentKey = string.Empty;
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.WriteJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, LabelText, json, ResourceKeys.bsmu());
 			JsonHelper2.AddString(wrapper, ItemsSource, json, ResourceKeys.bznh());
 			JsonHelper2.AddString(wrapper, ChildrenKey, json, ResourceKeys.bsmq());
@@ -583,9 +583,9 @@ namespace App.Scripting
 			JsonHelper2.AddAttrAlways(wrapper, CheckCondition, json, ResourceKeys.bvtf());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.ReadJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			LabelText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bsmu());
 			ItemsSource = JsonHelper2.GetString(wrapper, json, ResourceKeys.bznh());
 			ChildrenKey = JsonHelper2.GetString(wrapper, json, ResourceKeys.bsmq());
@@ -604,7 +604,7 @@ namespace App.Scripting
 		/// own name. binding must be non-null here, because GetPath is called on it without a
 		/// check.
 		/// </summary>
-		internal override void BindChild(HtmlPageWriter writer, string name, BindingEntry binding)
+		internal override void OnWriteNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
 		{
 			base.OnWriteNamedChild(writer, name, binding);
 			writer.CurrentWriter().uca(name, binding.GetPath());
@@ -667,7 +667,7 @@ namespace CodeGen.Pages
 
 		private BindingEntry valueBinding;
 
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			SaveToJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, PercentValue, json, ResourceKeys.akes());
@@ -730,7 +730,7 @@ namespace CodeGen.Pages
 			}
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			LoadFromJson(json, wrapper);
 			PercentValue = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
@@ -775,17 +775,17 @@ namespace PageGeneration
 		/// The base properties are saved first, then MaxItems, IsCollapsible and Items under their
 		/// own keys.
 		/// </summary>
-		internal override void SaveProperties(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.SaveProperties(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, MaxItems, json, ResourceKeys.auhi());
 			JsonHelper2.AddBool(wrapper, IsCollapsible, json, ResourceKeys.btim());
 			JsonHelper2.AddList(wrapper, Items, json, ResourceKeys.ajer());
 		}
 
-		internal override void LoadProperties(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			base.LoadProperties(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			MaxItems = JsonHelper2.GetInt(wrapper, json, ResourceKeys.auhi());
 			IsCollapsible = JsonHelper2.GetBool(wrapper, json, ResourceKeys.btim());
 			// Loading replaces the Items list object, so references held to the previous list no
@@ -812,7 +812,7 @@ namespace App.Layouts
 		/// SaveBindingsJson writes the shared binding data into the same object before these three
 		/// keys. The keys must not clash with ones it uses.
 		/// </summary>
-		internal override void WriteJson(JObject json, PreCompileWrapper wrapper)
+		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddString(wrapper, Value, json, ResourceKeys.aizf());
@@ -820,7 +820,7 @@ namespace App.Layouts
 			JsonHelper2.AddBool(wrapper, Selected, json, ResourceKeys.bnqp());
 		}
 
-		internal override void ReadJson(JObject json, PreCompileWrapper wrapper)
+		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
 			LoadBindingsJson(json, wrapper);
 			Value = JsonHelper2.GetString(wrapper, json, ResourceKeys.aizf());

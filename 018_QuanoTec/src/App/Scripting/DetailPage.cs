@@ -1,11 +1,9 @@
 using System;
 using QuanoTec.Design;
-using QuanoTec.Design.Web;
 using QuanoTec.Sys.GenCode;
 using App.Codegen;
 using Core;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace App.Scripting
 {
     /// <summary>
@@ -18,17 +16,17 @@ namespace App.Scripting
         internal string Subtitle = ResourceKeys.ahvf();
         internal int Width = 0;
         internal int Height = 0;
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, Title, c, ResourceKeys.bsjn());
             JsonHelper2.AddString(e, Subtitle, c, ResourceKeys.bsjo());
             JsonHelper2.AddInt(e, Width, c, ResourceKeys.bviv());
             JsonHelper2.AddInt(e, Height, c, ResourceKeys.busw());
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
             Title = JsonHelper2.GetString(e, c, ResourceKeys.bsjn());
             // A missing or empty value restores the ahvf default, so an empty title never survives
             // a load.

@@ -90,11 +90,11 @@ namespace App.Scripting
             return kyIDtemp;
         }
 
-        internal override void WriteJson(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
             // The base class is written first here, whereas TipWindowDesigner writes it last.
             // Values are read back by key, so the order in the object does not matter.
-            base.WriteJson(json, context);
+            base.SaveBindingsJson(json, context);
             JsonHelper2.AddString(context, biText, json, ResourceKeys.Text());
             JsonHelper2.AddString(context, biFontName, json, ResourceKeys.FontName());
             JsonHelper2.AddString(context, FontClass, json, ResourceKeys.FontClass());
@@ -118,9 +118,9 @@ namespace App.Scripting
 
         }
 
-        internal override void ReadJson(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
-            base.ReadJson(json, context);
+            base.LoadBindingsJson(json, context);
             biText = JsonHelper2.GetString(context, json, ResourceKeys.Text());
             biFontName = JsonHelper2.GetString(context, json, ResourceKeys.FontName());
             FontClass = JsonHelper2.GetString(context, json, ResourceKeys.FontClass());

@@ -31,7 +31,7 @@ namespace App.Scripting
             isEnabled = true;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrfile;
         }
@@ -78,7 +78,7 @@ namespace App.Scripting
             SetValueText(ResourceKeys.bzlu());
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrhwsignature;
         }
@@ -112,7 +112,7 @@ namespace App.Scripting
             SetValueText(ResourceKeys.bzlu());
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public override TagType TagKind()
+        public override TagType GetTagType()
         {
             return TagType.ctrimage;
         }

@@ -1,3 +1,4 @@
+using a = Core2;
 namespace App.Scripting
 {
     //    If_Node_Is_Write_If_Contents
@@ -23,10 +24,10 @@ namespace App.Scripting
         public string GetValue() { return this.value; }
         public void SetValue(string v) { this.value = v; }
 
-        internal override void ReadFields10(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
             // The base reader runs before this class's fields and the serializer.
-            base.ReadFields9(jGetDataHelper);
+            base.OnLoadExtension(jGetDataHelper);
             SetId(jGetDataHelper.GetStringValue(a.ResourceKeys.aydk()));
             SetLabel(jGetDataHelper.GetStringValue(a.ResourceKeys.bznr()));
             SetHint(jGetDataHelper.GetStringValue(a.ResourceKeys.bzns()));
@@ -37,9 +38,9 @@ namespace App.Scripting
         /// <summary>
         /// 取拷贝数据
         /// </summary>
-        public override void LoadFields2(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
+        internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
-            base.LoadFields(jGetDataHelper);
+            base.OnLoadTail(jGetDataHelper);
             SetId(jGetDataHelper.GetStringValue(a.ResourceKeys.aydk()));
             SetLabel(jGetDataHelper.GetStringValue(a.ResourceKeys.bznr()));
             SetHint(jGetDataHelper.GetStringValue(a.ResourceKeys.bzns()));
@@ -47,7 +48,7 @@ namespace App.Scripting
             SetValue(jGetDataHelper.GetStringValue(a.ResourceKeys.bznu()));
             Serializer.ReadFields(jGetDataHelper);
         }
-        internal override void WriteFields15(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
+        internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
             // Write order mirrors ReadFields10 and LoadFields2. Keys must stay paired; the hint
             // uses bzns here.
@@ -61,7 +62,7 @@ namespace App.Scripting
         }
 
 
-        internal override void WriteWithNewLine(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
+        internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
             ZmScriptWriter.WriteLine();
             // In JavaScript, the declaration and the serializer output inside it are written only
@@ -96,7 +97,7 @@ namespace App.Scripting
             // sets the value name to akjy, so fresh nodes take the direct path.
             if (!string.IsNullOrEmpty(GetValueName()) && GetValueName() != a.ResourceKeys.akjy())
             {
-                base.WriteWithNewLine(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+                base.GenerateBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
             }
             else
             {
@@ -104,12 +105,15 @@ namespace App.Scripting
             }
         }
 
-        internal override string GetKindName()
+        internal override string Kind
+        {
+        get
         {
             return a.ResourceKeys.awub();
         }
+        }
 
-        internal override void InitializeItems(App.Export.TypeRegistry GetDataRequest)
+        internal override void ApplyDefaults(App.Export.TypeRegistry GetDataRequest)
         {
             // Kind defaults to awsf. Base initialization runs afterwards and does not touch these
             // fields.
@@ -118,7 +122,7 @@ namespace App.Scripting
             SetLabel(a.ResourceKeys.ahpr());
             SetHint(a.ResourceKeys.ahpr());
             SetValue(a.ResourceKeys.ahpr());
-            base.InitializeItems(GetDataRequest);
+            base.ApplyDefaults(GetDataRequest);
         }
 
         public Nodes.ListBlock Serializer = new Nodes.ListBlock();

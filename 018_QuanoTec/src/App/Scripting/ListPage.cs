@@ -1,11 +1,9 @@
 using System;
 using QuanoTec.Design;
-using QuanoTec.Design.Web;
 using QuanoTec.Sys.GenCode;
 using App.Codegen;
 using Core;
 using Core2;
-using Case = QuanoTec.Sys.AppCase;
 namespace App.Scripting
 {
     /// <summary>
@@ -13,13 +11,13 @@ namespace App.Scripting
     /// </summary>
     internal class ListPage : Containers.PageContainer
     {
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
         }
-        internal override void ReadJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
         }
         /// <summary>
         /// The base is not called here, so only the avuh class is written and the flex direction

@@ -6,7 +6,7 @@ namespace App.Scripting
     /// </summary>
     internal class ListConstructor : DallaRen.Native.JsConstructor
     {
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote classNote = new DallaRen.Native.ClassNote()
             {
@@ -343,7 +343,7 @@ namespace App.Scripting
         /// The visitor and member types must be set before the list is handed out; ListInstance
         /// needs both to wrap raw items as typed objects.
         /// </summary>
-        internal override DallaRen.Native.JsObject Construct18(DallaRen.Native.JsInstance[] objArray, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] objArray, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             App.Wrappers.ListObject listObject = this.CreateList();
             listObject.SetVisitor(visitor);
@@ -568,7 +568,7 @@ namespace Annotations
     /// </summary>
     internal class ModelListConstructor : App.Scripting.ListConstructor
     {
-        internal override DallaRen.Native.ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override DallaRen.Native.ClassNote GetClassNote()
         {
             DallaRen.Native.ClassNote classNote = new DallaRen.Native.ClassNote()
             {
@@ -615,7 +615,7 @@ namespace Annotations
         {
             return new Containers.ListInstance(list, this.GetPrototype());
         }
-        internal override DallaRen.Native.JsObject Construct21(DallaRen.Native.JsInstance[] objArray, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] objArray, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             Containers.ListInstance listInstance = this.CreateList();
             ((App.Wrappers.ListObject)listInstance).SetVisitor(visitor);
@@ -653,7 +653,7 @@ namespace Annotations
         /// For C# and Java, writes a using or import and then the type text. Other languages fall
         /// back to EmitName.
         /// </summary>
-        internal override void WriteSource(DallaRen.OutBaseVisitor visitor)
+        internal override void WriteDeclaration(DallaRen.OutBaseVisitor visitor)
         {
             if (visitor.OutLanguage == DallaRen.LanguageType.WinCSharp)
             {

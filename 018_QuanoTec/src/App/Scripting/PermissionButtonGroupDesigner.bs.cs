@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -53,11 +52,11 @@ namespace App.Scripting
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void WriteJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
             // Five strings follow the base JSON, each under its own key, matching the keys read in
             // ReadJson.
-            base.WriteJson(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
 			
 			 Core.JsonHelper2.AddString(tagData,
                  this.PermissionCode,
@@ -98,9 +97,9 @@ namespace App.Scripting
 		/// </summary>
 		/// <param name="jdata"></param>
 		/// <param name="tagData"></param>
-		internal override void ReadJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.ReadJson(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Every key read here is written by WriteJson above.
             this.PermissionCode = Core.JsonHelper2.GetString(tagData, jdata, Consts.azvc());

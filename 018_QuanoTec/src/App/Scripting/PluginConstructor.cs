@@ -1,6 +1,4 @@
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.function;
-using com.jalvanix.ixritec.appcom.function.system;
 using QuanoTec.Sys.Formula;
 using System;
 using System.Collections.Generic;
@@ -235,7 +233,7 @@ namespace App.Scripting
 		{
 			return new App.Wrappers.ValueObject(c, GetPrototype());
 		}
-		internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
 		{
 			// Needs a public parameterless constructor; Activator throws MissingMethodException
 			// otherwise. The script arguments in c are not passed on.

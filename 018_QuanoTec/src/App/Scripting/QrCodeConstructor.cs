@@ -1,5 +1,4 @@
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.function;
 using DataAccess2;
 using DallaRen.Native;
 using System;
@@ -18,7 +17,7 @@ namespace App.Scripting
 		/// </summary>
 		internal static string QrCodeClassName = Core2.ResourceKeys.bnkg();
 		
-		internal override DallaRen.Native.ClassNote GetClassInfo()
+		internal override DallaRen.Native.ClassNote GetClassNote()
 		{
 			DallaRen.Native.ClassNote classNote = new DallaRen.Native.ClassNote();
 			classNote.Name = QrCodeConstructor.QrCodeClassName;
@@ -82,7 +81,7 @@ namespace App.Scripting
 		/// <summary>
 		/// Script arguments are ignored, and each instance gets a new generator.
 		/// </summary>
-		internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
 		{
 			return this.CreateEmpty();
 		}

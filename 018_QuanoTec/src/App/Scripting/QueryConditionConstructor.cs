@@ -1,4 +1,3 @@
-using com.jalvanix.ixritec.appcom.common.function;
 using DallaRen.Native;
 using System;
 using System.Data;
@@ -20,7 +19,7 @@ namespace App.Scripting
 		/// </summary>
 		internal static string QueryConditionClassName = Core2.ResourceKeys.banl();
 		
-		internal override DallaRen.Native.ClassNote GetClassInfo()
+		internal override DallaRen.Native.ClassNote GetClassNote()
 		{
 			DallaRen.Native.ClassNote classNote = new DallaRen.Native.ClassNote();
 			classNote.Name = QueryConditionConstructor.QueryConditionClassName;
@@ -189,7 +188,7 @@ namespace App.Scripting
 		/// <summary>
 		/// Script arguments are ignored, and each instance starts with an empty condition.
 		/// </summary>
-		internal override DallaRen.Native.JsObject CreateInstance(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
 		{
 			return this.CreateEmpty();
 		}

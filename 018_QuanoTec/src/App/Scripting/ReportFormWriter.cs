@@ -35,7 +35,7 @@ namespace App.Scripting
             return GetReport().RootScrollerMode();
         }
 
-        protected override void WriteQuickSearchFields(SearchPanel panel, Core.PageViewModel viewModel)
+        protected override void OnConfigureExtraArea(SearchPanel panel, Core.PageViewModel viewModel)
         {
             // Fixed-parameter rows are added before any column row.
             WriteFixParamSearchFields(panel, viewModel);
@@ -310,7 +310,7 @@ namespace App.Scripting
         /// The two writers take the same values in different order: name, text, target for the
         /// statement, and name, target, text for the file entry.
         /// </summary>
-        internal override void WriteTableLink(ActionRoutes.TemplateCodeWriter writer, string name, string target, string text)
+        internal override void AddFileEntry(ActionRoutes.TemplateCodeWriter writer, string name, string target, string text)
         {
             if (IsSubsetEnabled())
             {
@@ -355,7 +355,7 @@ namespace App.Scripting
         /// Never saves for WinVue or MobiVue. Otherwise it saves unless the subset is enabled and
         /// ttc is true.
         /// </summary>
-        internal override void __n537257adfe56263f50e0da3d()
+        internal override void SaveFile()
         {
             if (!IsSubsetEnabled() || !LanguageSet().ttc())
             {

@@ -11,7 +11,7 @@ namespace App.Scripting
     /// </summary>
     class RequestStoreConstructor : JsConstructor
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             var note = new ClassNote()
             {
@@ -152,7 +152,7 @@ namespace App.Scripting
         /// <summary>
         /// Script construction ignores its arguments, and each object gets a new handler.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
         {
             return this.CreateObject();
         }

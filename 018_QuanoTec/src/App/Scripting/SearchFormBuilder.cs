@@ -21,9 +21,9 @@ namespace App.Scripting
             base.RefreshLayout();
         }
 
-        protected override RootScrollerType RootScroller => PageDefinition.Form.RootScrollerMode;
+        protected override RootScrollerType RootScroller() => PageDefinition.Form.RootScrollerMode;
 
-        protected override void AddSearchFields(SearchPanel panel, PageViewModel page)
+        protected override void OnConfigureExtraArea(SearchPanel panel, PageViewModel page)
         {
             foreach (string key in page.FormFieldMap.Keys)
             {

@@ -1,6 +1,6 @@
 namespace App.Scripting;
 
-using a;
+using Core2;
 using App.Wrappers;
 using Containers;
 using Widgets;

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Newtonsoft.Json.Linq;
-using DallaRen.Expressions.Antlr3.Expression;
 using DallaRen.Native;
 using DallaRen.Expressions;
 using com.jalvanix.ixritec.appcom.common.util;
-using ZmScript.Menu.Setting.UserConfig;
-using ZmScript.Commanding;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Net.Http.Headers;
-using com.jalvanix.ixritec.appcom.common.framework.intface;
 using com.jalvanix.ixritec.appcom.common.framework;
 using App.Wrappers;
 using Annotations;
@@ -32,7 +28,7 @@ namespace App.Scripting
 		private static readonly string ClassName = "TcpUtil";
 
 		#region New
-		internal override DallaRen.Native.ClassNote New() {
+		internal override DallaRen.Native.ClassNote GetClassNote() {
 			DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote();
 			note.Name = ClassName;
 			note.Type = ClassName;
@@ -110,7 +106,7 @@ namespace App.Scripting
 		#endregion
 		#endregion
 
-		internal override void Setup(DallaRen.Native.IGlobal global) {
+		internal override void Initialize(DallaRen.Native.IGlobal global) {
 			GetPrototype();
 		}
 
@@ -124,7 +120,7 @@ namespace App.Scripting
 		/// Script constructor arguments and their types are ignored. Nothing here attaches a
 		/// SocketUtil; CreateWithSocket does that after creating the object.
 		/// </summary>
-		internal override DallaRen.Native.JsObject CreateObject(DallaRen.Native.JsInstance[] args, MemType[] argsTypes, IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, MemType[] argsTypes, IZmScriptVisitor visitor)
 		{
 			return CreateInstance();
 		}

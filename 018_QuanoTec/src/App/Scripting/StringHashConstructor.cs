@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using ZmScript.Api;
 using DallaRen.Native;
-using ZmScript.Common;
 using DallaRen.Expressions;
-using ZmScript.Program;
 
 using com.jalvanix.ixritec.appcom.common.framework;
 
@@ -42,7 +39,7 @@ namespace App.Scripting{
 			}			
 		}
 
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			var jsclass_note = new ClassNote()
 			{

@@ -64,7 +64,7 @@ namespace App.Scripting
         /// </summary>
         /// <param name="json"></param>
         /// <param name="context"></param>
-        internal override void ReadJson(JObject json, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject json, PreCompileWrapper context)
         {
             // Reads the same keys that WriteJson writes, then lets the base class read its own
             // keys. A field added here needs a matching line in WriteJson.
@@ -75,7 +75,7 @@ namespace App.Scripting
             BodyAttr = JsonHelper2.GetAttrOrNew<ScriptAttr>(context, json, ResourceKeys.BodyScript());
             TextBinding = BoolBindingAttr.ReadFrom(context, json, ResourceKeys.Visible());
             InitScript = JsonHelper2.GetAttrOrNew<ScriptAttr>(context, json, ResourceKeys.OpenScript());
-            base.ReadJson(json, context);
+            base.LoadBindingsJson(json, context);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace App.Scripting
         /// </summary>
         /// <param name="json"></param>
         /// <param name="context"></param>
-        internal override void WriteJson(JObject json, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject json, PreCompileWrapper context)
         {
             JsonHelper2.AddAttrAlways(context, TitleAttr, json, ResourceKeys.Title());
             JsonHelper2.AddAttrAlways(context, HintAttr, json, ResourceKeys.Hint());
@@ -92,7 +92,7 @@ namespace App.Scripting
             JsonHelper2.AddAttrAlways(context, BodyAttr, json, ResourceKeys.BodyScript());
             JsonHelper2.AddAttrAlways(context, TextBinding, json, ResourceKeys.Visible());
             JsonHelper2.AddAttrAlways(context, InitScript, json, ResourceKeys.OpenScript());
-            base.WriteJson(json, context);
+            base.SaveBindingsJson(json, context);
         }
 
         #endregion
@@ -123,7 +123,7 @@ namespace App.Scripting
         /// <param name="writer"></param>
         /// <param name="parameterName"></param>
         /// <param name="value"></param>
-        internal override void SetNamedValue(HtmlPageWriter writer, string parameterName, BindingEntry value)
+        internal override void RenderNamedChild(HtmlPageWriter writer, string parameterName, BindingEntry value)
         {
             // Any other parameter name is ignored. A repeated name replaces the earlier value.
             if (parameterName == ResourceKeys.PrimaryBinding())

@@ -20,14 +20,14 @@ namespace App.Scripting
         /// <summary>
         /// TooltipText is stored under the Text key, after the bound-input keys.
         /// </summary>
-        internal override void WriteJson(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.WriteJson(jObject, context);
+            base.SaveBindingsJson(jObject, context);
             JsonHelper2.AddString(context, TooltipText, jObject, ResourceKeys.Text());
         }
-        internal override void ReadJson(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.ReadJson(jObject, context);
+            base.LoadBindingsJson(jObject, context);
             TooltipText = JsonHelper2.GetString(context, jObject, ResourceKeys.Text());
         }
         #endregion

@@ -19,7 +19,7 @@ namespace App.Scripting
 {
 	internal partial class UtilityConstructor : DallaRen.Native.JsConstructor
 	{
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			// Name and Type both use ntj, the same name this constructor registers itself under.
 			ClassNote c = new ClassNote()
@@ -1000,7 +1000,7 @@ namespace App.Scripting
 			return e[0].NativeValue() as JsInstance;
 		}
 
-		internal override void Initialize9(DallaRen.Native.IGlobal c)
+		internal override void Initialize(DallaRen.Native.IGlobal c)
 		{
 			GetPrototype();
 		}

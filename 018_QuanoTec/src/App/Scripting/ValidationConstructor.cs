@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
-using DallaRen.Expressions.Antlr3.Expression;
 using DallaRen.Native;
 using DallaRen.Expressions;
 using com.jalvanix.ixritec.appcom.common.util;
-using ZmScript.Menu.Setting.UserConfig;
-using ZmScript.Commanding;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Net.Http.Headers;
-using com.jalvanix.ixritec.appcom.common.framework.intface;
 using App.Wrappers;
 
 namespace App.Scripting
@@ -28,7 +24,7 @@ namespace App.Scripting
 		private static readonly string ClassName = "ValidUtil";
 
 		#region New
-		internal override DallaRen.Native.ClassNote New()
+		internal override DallaRen.Native.ClassNote GetClassNote()
 		{
 			DallaRen.Native.ClassNote note = new DallaRen.Native.ClassNote();
 			note.Name = ClassName;
@@ -154,7 +150,7 @@ namespace App.Scripting
 		#endregion
 		#endregion
 
-		internal override void Setup(DallaRen.Native.IGlobal global) {
+		internal override void Initialize(DallaRen.Native.IGlobal global) {
 			GetPrototype();
 		}
 
@@ -168,7 +164,7 @@ namespace App.Scripting
 		/// Script constructor arguments are ignored. No ValidUtil is attached here;
 		/// CreateWithValidator attaches one after creation.
 		/// </summary>
-		internal override DallaRen.Native.JsObject CreateObject(DallaRen.Native.JsInstance[] args, MemType[] argsTypes, IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] args, MemType[] argsTypes, IZmScriptVisitor visitor)
 		{
 			return CreateInstance();
 		}

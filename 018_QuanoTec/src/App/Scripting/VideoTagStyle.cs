@@ -17,7 +17,7 @@ namespace App.Scripting
             SetValueText(ResourceKeys.ModelHtmlTagName());
             isEnabled = true;
         }
-        public override QuanoTec.Sys.Model.TagType GetTagType6()
+        public override QuanoTec.Sys.Model.TagType GetTagType()
         {
             return QuanoTec.Sys.Model.TagType.ctrvideo;
         }

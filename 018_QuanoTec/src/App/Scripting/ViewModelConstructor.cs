@@ -11,7 +11,7 @@ namespace App.Scripting
     /// </summary>
     class ViewModelConstructor : JsConstructor
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             var note = new ClassNote()
             {
@@ -200,7 +200,7 @@ namespace App.Scripting
         /// <summary>
         /// Script construction ignores all arguments.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] Args, MemType[] ArgsTypes, IZmScriptVisitor visitor)
         {
             return this.CreateObject();
         }

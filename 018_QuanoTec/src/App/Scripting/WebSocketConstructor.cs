@@ -14,13 +14,13 @@ namespace App.Scripting
 	/// </summary>
 	internal class WebSocketConstructor: JsConstructor,DataAccess2.IClassConstructor
 	{
-		public DataAccess2.IDbProviderHolder ToWebSocketObject(JsDictionaryObject i) => AsSocketObject(i);
+		public DataAccess2.IDbProviderHolder GetHolder(JsDictionaryObject i) => AsSocketObject(i);
 		/// <summary>
 		/// The same key is used as the function name, so GetSocketObject can find this constructor
 		/// on the global object by ClassName.
 		/// </summary>
 		internal static string ClassName = Core2.ResourceKeys.blbe();
-		internal override ClassNote __n4f8865abeddbfab37520d0c5()
+		internal override ClassNote GetClassNote()
 		{
 			ClassNote note = new ClassNote() { Name = ClassName, Type = ClassName };
 			note.SetTypePackageFramework();
@@ -137,7 +137,7 @@ namespace App.Scripting
 		/// Constructor arguments are not used. Only the visitor and member types are stored on the
 		/// new socket object.
 		/// </summary>
-		internal override JsObject CreateInstance(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
 		{
 			WebSocketObject socket = CreateObject();
 			socket.SetVisitor(visitor);

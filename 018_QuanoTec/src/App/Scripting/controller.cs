@@ -25,7 +25,7 @@ namespace App.Scripting
         /// Name and Type are both className, so documentation lists the class under its script
         /// name.
         /// </summary>
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote c = new ClassNote { Name = className, Type = className };
             c.SetTypePackageFramework();
@@ -99,7 +99,7 @@ namespace App.Scripting
             return Global().NumberClass.hjs(i);
         }
 
-        internal override void RegisterMembers(IGlobal c)
+        internal override void Initialize(IGlobal c)
         {
             // GetDefaultValue goes on the prototype rather than the constructor, so every wrapper
             // instance inherits it.
@@ -130,7 +130,7 @@ namespace App.Scripting
         /// The options and member types are ignored, so construction from script always gives a
         /// wrapper with no ZmConfig attached. WrapConfig is the way to bind one.
         /// </summary>
-        internal override JsObject CreateInstance(JsInstance[] options, MemType[] memTypes, IZmScriptVisitor scriptExcution)
+        internal override JsObject Construct(JsInstance[] options, MemType[] memTypes, IZmScriptVisitor scriptExcution)
         {
             return CreateConfigWrapper();
         }
@@ -210,7 +210,7 @@ namespace Annotations
 
     internal partial class ListConstructor : MessageClass
     {
-        internal override ClassNote __n4f8865abeddbfab37520d0c5()
+        internal override ClassNote GetClassNote()
         {
             ClassNote c = new ClassNote { Name = className, Type = className };
             c.SetTypePackageFramework();
@@ -288,7 +288,7 @@ namespace Annotations
             return new ScriptHost(item, GetPrototype());
         }
 
-        internal override JsObject CreateInstance(JsInstance[] options, MemType[] memTypes, IZmScriptVisitor scriptExcution)
+        internal override JsObject Construct(JsInstance[] options, MemType[] memTypes, IZmScriptVisitor scriptExcution)
         {
             // The visitor and member types are attached before the host is returned, and the
             // constructor options are ignored.

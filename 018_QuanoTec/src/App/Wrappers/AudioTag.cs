@@ -109,13 +109,13 @@ namespace App.Wrappers
             base.WriteBindAttributes(c, e);
         }
 
-        internal override void ReadAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n)
         {
             // Playback accepts two attribute names. The first matching field claims the attribute,
             // and unclaimed ones go to the base reader.
             if (!TryMatchAttributeValue(c, e, ref Playback, new string[] { Core2.ResourceKeys.bshu(), Core2.ResourceKeys.bshx() }) && !TryMatchAttributeValue(c, e, ref Mode, new string[] { Core2.ResourceKeys.auuo() }) && !TryMatchAttributeValue(c, e, ref Source, new string[] { Core2.ResourceKeys.ajwu() }) && !TryMatchAttribute(c, e, ref Poster, new string[] { Core2.ResourceKeys.bshw() }))
             {
-                base.ReadAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
         }
     }

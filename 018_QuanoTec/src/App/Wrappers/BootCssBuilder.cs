@@ -16,17 +16,17 @@ namespace App.Wrappers
     /// </summary>
     internal class WebCssPage : CssTranslator
     {
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(ResourceKeys.WebCssFileName);
-            base.WriteContent();
+            base.InitializeWriter();
             this.WriteStyles(this.Writer, this.ProjectContext.CurrentApp.CssStyles);
         }
         /// <summary>
         /// The folder is created if missing, so saving into it does not fail on a fresh output
         /// tree.
         /// </summary>
-        protected override string GetOutputDirectory()
+        internal override string GetOutputFolder()
         {
             string path = Path.Combine(base.GetTemplateOutputFolder(), ResourceKeys.CssFolder);
             if (!Directory.Exists(path))
@@ -51,11 +51,11 @@ namespace App.Wrappers
             }
             return this.PageDefinition.CurrentForm;
         }
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(SheetCodeGenerator.OpeningText);
             this.Separator = this.BuildFileName();
-            base.WriteContent();
+            base.InitializeWriter();
             WriteFormStyles();
         }
         /// <summary>
@@ -107,13 +107,10 @@ namespace App.Wrappers
 
     internal class FreePageCss : CssTranslator
     {
-        internal override PathSpaceTypeEnum PathSpace
-        {
-            get
+        internal override PathSpaceTypeEnum PathSpaceType()
             {
                 return this.PageDefinition.FreeController.PathSpaceType;
             }
-        }
         internal SysFreePage CurrentFreePage
         {
             get
@@ -121,7 +118,7 @@ namespace App.Wrappers
                 return this.PageDefinition.FreePage;
             }
         }
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(this.CurrentFreePage.Name);
             if (this.CurrentFreePage.FreeType > 0)
@@ -132,7 +129,7 @@ namespace App.Wrappers
             {
                 this.Separator = this.BuildFileName();
             }
-            base.WriteContent();
+            base.InitializeWriter();
             WriteFreePageStyles();
         }
         /// <summary>
@@ -169,7 +166,7 @@ namespace App.Wrappers
         /// their own maps, and the rest of that group goes to WebCustomCss. All other cases are
         /// saved as files.
         /// </summary>
-        internal override void SaveOutput()
+        internal override void SaveFile()
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
@@ -204,11 +201,11 @@ namespace App.Wrappers
             }
             return this.PageDefinition.CurrentForm;
         }
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(SheetCodeGenerator.ClosingText);
             this.Separator = this.BuildFileName();
-            base.WriteContent();
+            base.InitializeWriter();
             WriteListStyles();
         }
         /// <summary>
@@ -235,7 +232,7 @@ namespace App.Wrappers
                 return this.PageDefinition.ReportMain;
             }
         }
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(this.CurrentReport.GenCurClassName);
             this.Separator = this.BuildFileName();
@@ -247,7 +244,7 @@ namespace App.Wrappers
             {
                 this.Separator = this.BuildFileName();
             }
-            base.WriteContent();
+            base.InitializeWriter();
             WriteReportStyles();
         }
         /// <summary>
@@ -313,7 +310,7 @@ namespace App.Wrappers
         /// Same routing as FreePageCss, except WebReact is not tested by its own TransType here. A
         /// report reaches the maps only through IsWebVue, WinVue or MobiVue.
         /// </summary>
-        internal override void SaveOutput()
+        internal override void SaveFile()
         {
             if (this.ActiveReport.GetReportType() > 0)
             {
@@ -355,16 +352,16 @@ namespace App.Wrappers
         {
             this.theme = value;
         }
-        internal override void WriteContent()
+        internal override void InitializeWriter()
         {
             this.SetFileBaseName(this.CurrentTheme.Name);
-            base.WriteContent();
+            base.InitializeWriter();
             this.WriteStyles(this.Writer, this.CurrentTheme.ThemeStyle);
         }
         /// <summary>
         /// Themes go in a ThemeDir subfolder of the CSS folder, created if missing.
         /// </summary>
-        protected override string GetOutputDirectory()
+        internal override string GetOutputFolder()
         {
             string path = Path.Combine(base.GetTemplateOutputFolder(), ResourceKeys.CssFolder, ResourceKeys.ThemeDir);
             if (!Directory.Exists(path))

@@ -41,7 +41,7 @@ namespace App.Wrappers
         /// Base entries are set first, so tag name, app attribute name and cell path here are the
         /// last values written for their keys.
         /// </summary>
-        internal override void FillSettings(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
+        internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
         {
             base.FillHash(settings);
             settings.Set(Core2.ResourceKeys.TagNameKey(), Core2.ResourceKeys.CheckboxGroupTag());

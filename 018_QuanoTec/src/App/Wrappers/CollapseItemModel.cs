@@ -33,7 +33,7 @@ namespace App.Wrappers
         /// Base entries first, then the tag name, the default app attribute name and the
         /// collapse-item cell path, so these are the last values written for those keys.
         /// </summary>
-        internal override void FillSettings(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
+        internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
         {
             base.FillHash(settings);
             settings.Set(Core2.ResourceKeys.TagNameKey(), Core2.ResourceKeys.CollapseItemTag());

@@ -1,5 +1,5 @@
 using com.jalvanix.ixritec.appcom.common.framework;
-using a;
+using Core2;
 using DataAccess2;
 
 namespace App.Wrappers

@@ -58,7 +58,7 @@ namespace App.Wrappers {
             return base.GetTargetTag();
         }
 
-        internal override void ReadAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n) {
+        internal override void ApplyAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n) {
             string o = Core2.ResourceKeys.EmptyText();
             // Attributes are matched in order: table name, then table kind, then table type. The
             // base reader sees an attribute only if none of the three matched.
@@ -70,7 +70,7 @@ namespace App.Wrappers {
                         this.IsEditTable = true;
                     }
                 } else if (!this.TryMatchAttributeValue(c, e, ref this.TableType, new string[] { Core2.ResourceKeys.TableTypeAttr(), Core2.ResourceKeys.TableTypeAttrAlt() })) {//参照
-                    base.ReadAttribute(c, e, i, l, n);
+                    base.ApplyAttribute(c, e, i, l, n);
                 }
             }
         }

@@ -109,7 +109,7 @@ namespace App.Wrappers
         /// left icon 14, icon reference 15, icon message 16, icon message reference 17, clone 18;
         /// label goes to InnerText.
         /// </summary>
-        internal override void ReadAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             string cellStyle = Core2.ResourceKeys.DefaultText();
             if (TryMatchAttributeValue(name, value, ref cellStyle, new string[] { Core2.ResourceKeys.CellStyleAttrShort(), Core2.ResourceKeys.CellStyleAttr() }))

@@ -71,7 +71,7 @@ namespace App.Wrappers
         /// The first matching name wins, and header is checked before label. Unmatched names go to
         /// the base.
         /// </summary>
-        internal override void ReadAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyAttribute(string name, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
             string header = Core2.ResourceKeys.DefaultText();
             if (TryMatchAttributeValue(name, value, ref header, new string[] { Core2.ResourceKeys.HeaderAttr() }))
@@ -110,7 +110,7 @@ namespace App.Wrappers
                 return;
             }
 
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace App.Wrappers
     {
         private ContextDataList<object, object> elements;
 
-        private IDallaRenVisitor visitor;
+        private IZmScriptVisitor visitor;
         
         internal JsArray(JsObject c)
             :
@@ -58,12 +58,12 @@ namespace App.Wrappers
             return this.GetElements();
         }
         
-        internal IDallaRenVisitor GetVisitor()
+        internal IZmScriptVisitor GetVisitor()
         {
             return this.visitor;
         }
         
-        internal void SetVisitor(IDallaRenVisitor c)
+        internal void SetVisitor(IZmScriptVisitor c)
         {
             this.visitor = c;
         }

@@ -44,9 +44,9 @@ namespace App.Wrappers
         /// FitLayoutContainer, FormEdit2 and FormList2 write the same badi and akso values. Only
         /// the ajsv value tells them apart.
         /// </summary>
-        internal override void FillHash(ZmHash target)
+        internal override void ReactVargOutCheck(ZmHash target)
         {
-            base.FillBaseHash(target);
+            base.ReactVargOutCheck(target);
             target.Set(ResourceKeys.ajsv(), ResourceKeys.bsip());
             target.Set(ResourceKeys.badi(), ResourceKeys.bafs());
             target.Set(ResourceKeys.akso(), ResourceKeys.bsiq());
@@ -82,14 +82,14 @@ namespace App.Wrappers
             this.SetValueText(ResourceKeys.bsis());
         }
 
-        internal override void FillHash(ZmHash target)
+        internal override void ReactVargOutCheck(ZmHash target)
         {
-            base.FillBaseHash(target);
+            base.ReactVargOutCheck(target);
             target.Set(ResourceKeys.ajsv(), ResourceKeys.bsit());
             target.Set(ResourceKeys.badi(), ResourceKeys.bafs());
             target.Set(ResourceKeys.akso(), ResourceKeys.avzt());
         }
-        internal override void FillHashList(ZmHashList list, ZmHash hash)
+        internal override void AddDefaultBindings(ZmHashList list, ZmHash hash)
         {
             base.FillBaseHashList(list, hash);
 
@@ -109,7 +109,7 @@ namespace App.Wrappers
             }
             base.WriteNode(writer, attrDict);
         }
-        internal override void ReadAttribute(string key, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
+        internal override void ApplyAttribute(string key, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
         {
             // This attribute is consumed here and never reaches the base reader.
             if (key == ResourceKeys.avpz())
@@ -117,7 +117,7 @@ namespace App.Wrappers
                 this.cellType = value;
                 return;
             }
-            base.ReadAttribute(key, value, quote, node, errList);
+            base.ApplyAttribute(key, value, quote, node, errList);
         }
         internal override void ReadChild(HtmlNode node, HtmlNode dom, HtmlNodeProcessor errList)
         {
@@ -152,9 +152,9 @@ namespace App.Wrappers
             this.SetTagStyle(ModelTagStyle.FlexLayout);
         }
 
-        internal override void ReadJson(JObject jo, PreCompileWrapper errList)
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper errList)
         {
-            base.ReadJson(jo, errList);
+            base.LoadBindingsJson(jo, errList);
         }
 
         internal override void ApplyNode(HtmlNode node, HtmlNodeProcessor errList)
@@ -162,7 +162,7 @@ namespace App.Wrappers
             base.ApplyBaseNode(node, errList);
         }
 
-        internal override void FillJson(JObject jo, PreCompileWrapper errList)
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper errList)
         {
             base.SaveBindingsJson(jo, errList);
             // The enum is stored as its integer, so reordering or renumbering FlexDirection
@@ -214,7 +214,7 @@ namespace App.Wrappers
             this.SetValueText(ResourceKeys.avuh());
         }
 
-        internal override void ReadAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
+        internal override void ApplyAttribute(string key, string value, HtmlAgilityPack.AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor errList)
         {
             string v = this.editable.ToString().ToLower();
             // The current flag, lowercased to "true" or "false", is the starting value. Either
@@ -224,12 +224,12 @@ namespace App.Wrappers
                 this.editable = v == ResourceKeys.ahxn();
                 return;
             }
-            base.ReadAttribute(key, value, quote, node, errList);
+            base.ApplyAttribute(key, value, quote, node, errList);
         }
 
-        internal override void FillHash(ZmHash target)
+        internal override void ReactVargOutCheck(ZmHash target)
         {
-            base.FillBaseHash(target);
+            base.ReactVargOutCheck(target);
             target.Set(ResourceKeys.ajsv(), ResourceKeys.brua());
             target.Set(ResourceKeys.badi(), ResourceKeys.bafs());
             target.Set(ResourceKeys.akso(), ResourceKeys.bsiq());

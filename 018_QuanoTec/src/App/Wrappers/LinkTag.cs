@@ -45,7 +45,7 @@ namespace App.Wrappers
             return Core2.ResourceKeys.ajtx();
         }
 
-        internal override void FillHash(ZmHash c)
+        internal override void ReactVargOutCheck(ZmHash c)
         {
             base.wza(c);
             c.Set(Core2.ResourceKeys.ajsv(), Core2.ResourceKeys.bshm());
@@ -53,7 +53,7 @@ namespace App.Wrappers
             c.Set(Core2.ResourceKeys.akso(), Core2.ResourceKeys.bshn());
         }
 
-        internal override void FillHashList(ZmHashList c, ZmHash e)
+        internal override void AddDefaultBindings(ZmHashList c, ZmHash e)
         {
             base.wza(c, e);
             string i = Core2.ResourceKeys.bshm();
@@ -67,13 +67,13 @@ namespace App.Wrappers
             return LinkType == Core2.ResourceKeys.akfx() || LinkType == Core2.ResourceKeys.ahxn() || LinkType == Core2.ResourceKeys.anhe();
         }
 
-        internal override void ReadAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string c, string e, HtmlAgilityPack.AttributeValueQuote i, HtmlAgilityPack.HtmlNode l, Core.HtmlNodeProcessor n)
         {
             // Matching stops at the first field that claims the attribute, and Url answers to two
             // names. Only unclaimed attributes reach the base reader.
             if (!TryMatchAttributeValue(c, e, ref Url, new string[] { Core2.ResourceKeys.ajww(), Core2.ResourceKeys.bshq() }) && !TryMatchAttributeValue(c, e, ref LinkType, new string[] { Core2.ResourceKeys.boui() }) && !TryMatchAttribute(c, e, ref Target, new string[] { Core2.ResourceKeys.bjnp() }))
             {
-                base.ReadAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
         }
 

@@ -68,7 +68,7 @@ namespace App.Wrappers
 			}
 		}
 
-		internal override IEnumerable<JsInstance> __n648adff0da05c86c04b2700b()
+		internal override IEnumerable<JsInstance> EnumerateValues()
 		{
 			foreach (object item in GetItems())
 			{

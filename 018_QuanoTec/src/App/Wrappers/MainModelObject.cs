@@ -1,11 +1,9 @@
 using DallaRen;
-using ZmScript.Core.Elements;
 using DallaRen.Native;
 using DallaRen.Expressions;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.ZmSystem.service.generate;
 
 namespace App.Wrappers
 {

@@ -8,7 +8,7 @@ using
 DallaRen.Native
 ;using
 ModelList=DataAccess.ModelList<object>;using
-O=DallaRen.Native.JsObject;
+O=DallaRen.Native.JsObject;using ZmScript=DallaRen;
 /// <summary>
 /// Array-like script object. Integer keys index the backing list, and any other key falls back to
 /// ordinary object properties.

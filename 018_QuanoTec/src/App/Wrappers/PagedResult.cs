@@ -75,7 +75,7 @@ namespace App.Wrappers
             DataAccess2.JsonConverter2.SetValue(hash, Core2.ResourceKeys.apxr(), Models);
         }
 
-        internal override void toJsonSchema(com.jalvanix.ixritec.appcom.common.framework.ZmHash schema)
+        internal override void AddBaseSchema(com.jalvanix.ixritec.appcom.common.framework.ZmHash schema)
         {
             base.AddBaseSchema(schema);
             // The item type stays the default marker unless the first model is a ClassObject. A
@@ -95,7 +95,7 @@ namespace App.Wrappers
         /// Pager must be set here as well. Sorters, Hash and Models go through SerializeEntry, so
         /// the model schema is taken from the first model only.
         /// </summary>
-        internal override void fillSchema(com.jalvanix.ixritec.appcom.common.framework.ZmHash schema)
+        internal override void AddFieldSchemas(com.jalvanix.ixritec.appcom.common.framework.ZmHash schema)
         {
             base.AddFieldSchemas(schema);
             com.jalvanix.ixritec.appcom.common.framework.ZmHash pagerSchema = Storage.SchemaBuilder.AddFieldSchema(schema, Core2.ResourceKeys.akeu());

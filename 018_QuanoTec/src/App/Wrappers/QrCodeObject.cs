@@ -1,8 +1,5 @@
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.function;
 using DataAccess2;
-using com.jalvanix.ixritec.appcom.common.function.longconnection;
-using com.jalvanix.common.RequestContext;
 using DallaRen;
 using DallaRen.Native;
 using System.Security.Cryptography;

@@ -64,7 +64,7 @@ internal class ScriptArray : JsObject
 		}
 	}
 
-	internal override IEnumerable<JsInstance> __n648adff0da05c86c04b2700b()
+	internal override IEnumerable<JsInstance> EnumerateValues()
 	{
 		// Every stored item is cast to JsObject. Null entries are yielded as null.
 		foreach (JsObject item in GetItems())

@@ -1,11 +1,9 @@
 using System;
 using System.Web;
-using com.jalvanix.ixritec.appcom.narm;
 using DallaRen.Native;
 using DallaRen.Expressions;
 using com.jalvanix.ixritec.appcom.common.db;
 using com.jalvanix.ixritec.appcom.common.framework;
-using ZmScript.Runtime;
 using DataAccess2;
 using QuanoTec;
 using Newtonsoft.Json;

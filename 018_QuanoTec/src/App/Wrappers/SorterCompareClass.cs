@@ -97,7 +97,7 @@ namespace App.Scripting
         /// <summary>
         /// Constructor arguments are ignored; a script always gets a new, empty sorter.
         /// </summary>
-        internal override JsObject CreateObject(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
+        internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
         {
             return CreateEmpty();
         }

@@ -1,8 +1,5 @@
-using ZmScript.Api;
 using DallaRen.Native;
-using ZmScript.Common;
 using DallaRen.Expressions;
-using ZmScript.Program;
 
 
 using com.jalvanix.ixritec.appcom.common.framework;

@@ -1,5 +1,4 @@
 using TalreVia.Expressions.Variables;
-using TalreVia.Runtime;
 
 namespace CodeGen.Pages
 {

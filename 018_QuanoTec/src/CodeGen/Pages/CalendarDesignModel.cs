@@ -18,23 +18,23 @@ namespace CodeGen.Pages
         internal string showWpage = ResourceKeys.ahpr();
         internal const string DisplayName = "日历视图";
 
-        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.SaveToJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddString(pro, showYpage, jarr, ResourceKeys.brau());
             JsonHelper2.AddString(pro, showWpage, jarr, ResourceKeys.brav());
             
         }
-        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadFromJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             // Values are fetched by key, so reading in another order than WriteSettings writes
             // them makes no difference.
             showWpage = JsonHelper2.GetString(pro, jarr, ResourceKeys.brav());
             showYpage = JsonHelper2.GetString(pro, jarr, ResourceKeys.brau());
             
         }
-        internal override void WriteField(HtmlPageWriter ptemp, string name, BindingEntry pba)
+        internal override void OnWriteNamedChild(HtmlPageWriter ptemp, string name, BindingEntry pba)
         {
             // Base named-child output is written first. Then the binding path is set as an
             // attribute named after the field.

@@ -46,11 +46,11 @@ namespace CodeGen.Pages
         internal int Width;
         internal QuanoTec.Design.BoolBindingAttr disabled = new QuanoTec.Design.BoolBindingAttr();
         internal int mwidth;
-        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
             // Base settings go first. Every key here must match the one ReadSettings uses for the
             // same field.
-            base.SaveToJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddInt(pro, height, jarr, ResourceKeys.akes());
             JsonHelper2.AddString(pro, showAction, jarr, ResourceKeys.bjnp());
             JsonHelper2.AddString(pro, showText, jarr, ResourceKeys.bepl());
@@ -73,9 +73,9 @@ namespace CodeGen.Pages
             JsonHelper2.AddString(pro, TextColor, jarr, ResourceKeys.brbf());
             JsonHelper2.AddAttrAlways(pro, disabled, jarr, ResourceKeys.bown());
         }
-        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadFromJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             // Reads the same keys WriteSettings writes. The order differs but the lookups are by
             // key.
             height = JsonHelper2.GetInt(pro, jarr, ResourceKeys.akes());

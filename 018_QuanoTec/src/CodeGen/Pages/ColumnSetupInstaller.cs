@@ -12,9 +12,9 @@ namespace CodeGen.Pages
     /// </summary>
     internal class ColumnSetupInstaller : InstanceRecordUpgrade
     {
-        internal override string GetBaseTitle
+        internal override string GetBaseTitle()
         {
-            get { return ResourceKeys.bqgy(); }
+            return ResourceKeys.bqgy();
         }
 
         /// <summary>

@@ -39,15 +39,15 @@ namespace CodeGen.Pages
         /// Base state is saved first, then Title under the same key that LoadState reads it from.
         /// Keep the two keys in step.
         /// </summary>
-        internal override void SaveState(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void SaveBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.SaveToJson(moduleJson, cfg);
+            base.SaveBindingsJson(moduleJson, cfg);
             JsonHelper2.AddString(cfg, Title, moduleJson, ResourceKeys.brad());
         }
 
-        internal override void LoadState(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void LoadBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.LoadFromJson(moduleJson, cfg);
+            base.LoadBindingsJson(moduleJson, cfg);
             // Title is overwritten with whatever is stored under that key.
             Title = JsonHelper2.GetString(cfg, moduleJson, ResourceKeys.brad());
         }
@@ -55,7 +55,7 @@ namespace CodeGen.Pages
         /// 写入详细配置
         /// </summary>
         /// <param name="sw"></param>
-        internal override void WriteContent(HtmlPageWriter sw)
+        internal override void RenderContent(HtmlPageWriter sw)
         {
             // A fixed string from ResourceKeys is written; Title does not affect the output here.
             sw.CurrentWriter().WriteString(ResourceKeys.brae());

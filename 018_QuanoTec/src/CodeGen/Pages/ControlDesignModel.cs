@@ -22,20 +22,20 @@ namespace CodeGen.Pages
         /// Base fields are written first. Each setting is stored under its own resource key, and
         /// LoadProperties has to read back the same keys.
         /// </summary>
-        internal override void SaveProperties(JObject json,
+        internal override void SaveBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, Caption5, json, Core2.ResourceKeys.bowm());
             Core.JsonHelper2.AddAttrAlways(wrapper, VisibleBinding, json, Core2.ResourceKeys.bown());
             Core.JsonHelper2.AddString(wrapper, Hint, json, Core2.ResourceKeys.apls());
             Core.JsonHelper2.AddString(wrapper, Tag, json, Core2.ResourceKeys.brah());
             Core.JsonHelper2.AddBool(wrapper, IsEnabled, json, Core2.ResourceKeys.bjwh());
         }
-        internal override void LoadProperties(JObject json,
+        internal override void LoadBindingsJson(JObject json,
         Core.PreCompileWrapper wrapper)
         {
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
             Caption5 = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bowm());
             VisibleBinding = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bown());
             Hint = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.apls());
@@ -69,7 +69,7 @@ namespace CodeGen.Pages
         {
             writer.WriteStringLine(Core2.ResourceKeys.auhz() + uiName + Core2.ResourceKeys.aiyi() + value + Core2.ResourceKeys.auia());
         }
-        internal override void SetNamedBinding(HtmlPageWriter
+        internal override void RenderNamedChild(HtmlPageWriter
         writer, string pathValue, Core.BindingEntry bounding)
         {
             // Only the binding path matching this key is kept. Any other path is ignored at this

@@ -28,7 +28,7 @@ internal class CountedTextNode : Nodes.OptionalNameModel
         this.count = value;
     }
 
-    internal override void ReadFields3(IGetData getData)
+    internal override void ReadFields(IGetData getData)
     {
         // A null store leaves all fields unchanged, including those of the base.
         if (getData == null)
@@ -41,7 +41,7 @@ internal class CountedTextNode : Nodes.OptionalNameModel
         this.SetCount(getData.GetNullableIntValue(Core2.ResourceKeys.awii()));
     }
 
-    internal override void WriteFields3(ISetData setData)
+    internal override void WriteFields(ISetData setData)
     {
         base.WriteFields(setData);
         setData.SetValueNotNull(Core2.ResourceKeys.brbj(), this.GetText());

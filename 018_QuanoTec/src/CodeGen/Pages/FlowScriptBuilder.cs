@@ -7,6 +7,7 @@ using Nodes;
 using PageGeneration;
 using QuanoTec.Flow;
 using QuanoTec.Sys.Model;
+using GenerationContext = CodeGeneration.GenerationContext;
 
 namespace CodeGen.Pages
 {
@@ -54,88 +55,88 @@ namespace CodeGen.Pages
         {
             var catalog = new ItemCatalog();
             var registry = ScriptHelper.CreateFlow(catalog);
-            // Registered before registry.agrd(); the lookup keys further down are registered after
+            // Registered before registry.AddBaseImports(); the lookup keys further down are registered after
             // it.
-            var recordKey = registry.agrc(Core2.ResourceKeys.aknj(), Core2.ResourceKeys.awut(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvr());
-            registry.agrd();
+            var recordKey = registry.AddType(Core2.ResourceKeys.aknj(), Core2.ResourceKeys.awut(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvr());
+            registry.AddBaseImports();
 
             // Every node in this file comes from FlowModelRegister.adzf and is cast with "as". If
             // a key yields another type, the cast gives null and the next call throws
             // NullReferenceException.
-            var rootLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var rootLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             rootLookup.SetKey(Core2.ResourceKeys.aknq());
             rootLookup.SetLabel(Core2.ResourceKeys.ajaw());
-            var rootKey = registry.agrc(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var rootKey = registry.AddType(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             rootLookup.SetReference(rootKey);
 
-            var rootLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var rootLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             rootLink.Label2(Core2.ResourceKeys.bqdu());
-            rootLink.LinkTarget2(registry.agrh());
+            rootLink.LinkTarget2(registry.GetBaseLibrary());
             rootLink.Indent2(0);
             rootLink.Footer2(Core2.ResourceKeys.ahxj());
             rootLookup.SetExpression(rootLink);
 
-            var listLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var listLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             listLookup.SetKey(Core2.ResourceKeys.bqdv());
             listLookup.SetLabel(Core2.ResourceKeys.aipx());
-            var listKey = registry.agrc(Core2.ResourceKeys.bqdv(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var listKey = registry.AddType(Core2.ResourceKeys.bqdv(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             listLookup.SetReference(listKey);
 
-            var itemList = FlowModelRegister.adzf(Core2.ResourceKeys.aqgw(), registry) as ListNode;
-            var itemText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var itemList = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgw(), registry) as ListNode;
+            var itemText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             itemText.SetText(Core2.ResourceKeys.ahpr());
-            var itemValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var itemValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             // itemValue refers to recordKey, the only key registered before agrd in this flow.
             itemValue.SetValue(recordKey);
             itemList.AddItems(new NodeBase[] { itemText, itemValue });
             listLookup.SetExpression(itemList);
 
-            var pair = FlowModelRegister.adzf(Core2.ResourceKeys.aqhx(), registry) as PairNode;
-            var pairKey = registry.agrc(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var pair = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhx(), registry) as PairNode;
+            var pairKey = registry.AddType(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             // pairKey is bound here and later used both as the link target of childLink and as the
             // body of the table's step.
             pair.ResolveBinding(pairKey);
-            var pairValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var pairValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             pairValue.SetValue(rootKey);
             pair.SetChildNode(pairValue);
 
-            var childLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var childLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             childLookup.SetKey(Core2.ResourceKeys.bqdw());
             childLookup.SetLabel(Core2.ResourceKeys.aipx());
-            var childKey = registry.agrc(Core2.ResourceKeys.bqdw(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var childKey = registry.AddType(Core2.ResourceKeys.bqdw(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             childLookup.SetReference(childKey);
 
-            var childLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var childLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             childLink.Label2(Core2.ResourceKeys.aqib());
             childLink.LinkTarget2(pairKey);
             childLink.Indent2(1);
             childLink.Footer2(Core2.ResourceKeys.ajay());
-            var childText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var childText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             childText.SetText(Core2.ResourceKeys.ajsv());
             childLink.Children().Add(childText);
             childLookup.SetExpression(childLink);
 
-            var table = FlowModelRegister.adzf(Core2.ResourceKeys.aqgo(), registry) as TableNode;
+            var table = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
             table.Count(0);
             table.IsEnabled(false);
 
-            var tableValue = FlowModelRegister.adzf(Core2.ResourceKeys.awru(), registry) as ValueElement;
+            var tableValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.awru(), registry) as ValueElement;
             tableValue.Label2(Core2.ResourceKeys.akie());
             tableValue.Value2(Core2.ResourceKeys.auzn());
             tableValue.Indent2(2);
             tableValue.Footer2(Core2.ResourceKeys.auzn());
-            var childValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var childValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             // Children are added in order: childKey first, then listKey.
             childValue.SetValue(childKey);
             tableValue.Children().Add(childValue);
-            var listValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var listValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             listValue.SetValue(listKey);
             tableValue.Children().Add(listValue);
             table.KeyNode(tableValue);
 
-            var step = FlowModelRegister.adzf(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
+            var step = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             step.SetName(Core2.ResourceKeys.alrh());
-            var stepValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var stepValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             stepValue.SetValue(pairKey);
             step.SetBody(stepValue);
             table.ItemNode(step);
@@ -145,7 +146,7 @@ namespace CodeGen.Pages
             childLookup.Child(table);
             pair.SetExtraNode(childLookup);
 
-            var markerStep = FlowModelRegister.adzf(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
+            var markerStep = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             markerStep.SetName(Core2.ResourceKeys.alrh());
             markerStep.SetBody(ScriptHelper.CreateMarkerNode(registry));
             pair.Child(markerStep);
@@ -166,93 +167,93 @@ namespace CodeGen.Pages
         {
             var catalog = new ItemCatalog();
             var registry = ScriptHelper.CreateFlow(catalog);
-            var recordKey = registry.agrc(Core2.ResourceKeys.awuc(), Core2.ResourceKeys.bqdx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvx());
-            var firstKey = registry.agrc(Core2.ResourceKeys.bkor(), Core2.ResourceKeys.bank(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
-            var secondKey = registry.agrc(Core2.ResourceKeys.bkpp(), Core2.ResourceKeys.bann(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
-            var thirdKey = registry.agrc(Core2.ResourceKeys.bepk(), Core2.ResourceKeys.banq(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
-            registry.agrc(Core2.ResourceKeys.bkvv(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvy());
-            registry.agrd();
+            var recordKey = registry.AddType(Core2.ResourceKeys.awuc(), Core2.ResourceKeys.bqdx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvx());
+            var firstKey = registry.AddType(Core2.ResourceKeys.bkor(), Core2.ResourceKeys.bank(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var secondKey = registry.AddType(Core2.ResourceKeys.bkpp(), Core2.ResourceKeys.bann(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var thirdKey = registry.AddType(Core2.ResourceKeys.bepk(), Core2.ResourceKeys.banq(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            registry.AddType(Core2.ResourceKeys.bkvv(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvy());
+            registry.AddBaseImports();
 
-            var rootLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var rootLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             rootLookup.SetKey(Core2.ResourceKeys.aknq());
             rootLookup.SetLabel(Core2.ResourceKeys.ajaw());
-            var rootKey = registry.agrc(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var rootKey = registry.AddType(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             rootLookup.SetReference(rootKey);
 
-            var rootLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var rootLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             rootLink.Label2(Core2.ResourceKeys.bqdu());
-            rootLink.LinkTarget2(registry.agrh());
+            rootLink.LinkTarget2(registry.GetBaseLibrary());
             rootLink.Indent2(0);
             rootLink.Footer2(Core2.ResourceKeys.ahxj());
             rootLookup.SetExpression(rootLink);
 
             // The pair's value here is firstKey. secondKey and thirdKey appear only as arguments
             // of the reference at the end.
-            var pair = FlowModelRegister.adzf(Core2.ResourceKeys.aqhx(), registry) as PairNode;
-            var pairKey = registry.agrc(Core2.ResourceKeys.alpa(), Core2.ResourceKeys.banl(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var pair = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhx(), registry) as PairNode;
+            var pairKey = registry.AddType(Core2.ResourceKeys.alpa(), Core2.ResourceKeys.banl(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             pair.ResolveBinding(pairKey);
-            var pairValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var pairValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             pairValue.SetValue(firstKey);
             pair.SetChildNode(pairValue);
 
-            var editLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var editLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             editLookup.SetKey(Core2.ResourceKeys.bqdy());
             editLookup.SetLabel(Core2.ResourceKeys.aipx());
-            var editKey = registry.agrc(Core2.ResourceKeys.bqdy(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var editKey = registry.AddType(Core2.ResourceKeys.bqdy(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             editLookup.SetReference(editKey);
 
-            var editLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var editLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             editLink.Label2(Core2.ResourceKeys.bqdz());
             editLink.LinkTarget2(pairKey);
             editLink.Indent2(0);
             editLink.Footer2(Core2.ResourceKeys.alpa());
             editLookup.SetExpression(editLink);
 
-            var table = FlowModelRegister.adzf(Core2.ResourceKeys.aqgo(), registry) as TableNode;
+            var table = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
             table.Count(0);
             table.IsEnabled(false);
 
-            var tableValue = FlowModelRegister.adzf(Core2.ResourceKeys.awru(), registry) as ValueElement;
+            var tableValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.awru(), registry) as ValueElement;
             tableValue.Label2(Core2.ResourceKeys.akie());
             tableValue.Value2(Core2.ResourceKeys.auzn());
             tableValue.Indent2(2);
             tableValue.Footer2(Core2.ResourceKeys.auzn());
-            var editValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var editValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             editValue.SetValue(editKey);
             tableValue.Children().Add(editValue);
-            var tableText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var tableText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             tableText.SetText(Core2.ResourceKeys.apls());
             // Order here is key then text, while innerLink below adds text then key.
             tableValue.Children().Add(tableText);
             table.KeyNode(tableValue);
 
-            var detailLookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var detailLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             detailLookup.SetKey(Core2.ResourceKeys.bqea());
             detailLookup.SetLabel(Core2.ResourceKeys.aipx());
-            var detailKey = registry.agrc(Core2.ResourceKeys.bqea(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var detailKey = registry.AddType(Core2.ResourceKeys.bqea(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             detailLookup.SetReference(detailKey);
 
-            var detailLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var detailLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             detailLink.Label2(Core2.ResourceKeys.bqeb());
             detailLink.LinkTarget2(pairKey);
             detailLink.Indent2(0);
             detailLink.Footer2(Core2.ResourceKeys.alpa());
             detailLookup.SetExpression(detailLink);
 
-            var wrapper = FlowModelRegister.adzf(Core2.ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            var wrapper = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             // wrapper carries rootKey. innerLink points back to rootKey, with the text node and
             // then detailKey as its children.
             wrapper.SetValue(rootKey);
 
-            var innerLink = FlowModelRegister.adzf(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
+            var innerLink = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
             innerLink.Label2(Core2.ResourceKeys.bqec());
             innerLink.LinkTarget2(rootKey);
             innerLink.Indent2(2);
             innerLink.Footer2(Core2.ResourceKeys.aknq());
-            var innerText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var innerText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             innerText.SetText(Core2.ResourceKeys.ajsv());
             innerLink.Children().Add(innerText);
-            var innerValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var innerValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             innerValue.SetValue(detailKey);
             innerLink.Children().Add(innerValue);
             wrapper.SetChild(innerLink);
@@ -264,29 +265,29 @@ namespace CodeGen.Pages
             editLookup.Child(table);
             pair.SetExtraNode(editLookup);
 
-            var reference = FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
-            reference.agwp(Core2.ResourceKeys.bpxa());
-            reference.ReferenceName2(registry.agri());
+            var reference = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
+            reference.Label2(Core2.ResourceKeys.bpxa());
+            reference.ReferenceName2(registry.GetBaseSupport());
             // The 4 passed to agwv equals the number of values added to agwx below. Every
             // reference in this file shows the same match (2, 2, 2 and 1 in the migration flow).
-            reference.agwv(4);
-            reference.agwt(Core2.ResourceKeys.ajca());
+            reference.Indent2(4);
+            reference.Footer2(Core2.ResourceKeys.ajca());
 
-            var recordValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var recordValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             recordValue.SetValue(recordKey);
-            reference.agwx().Add(recordValue);
+            reference.Children().Add(recordValue);
 
-            var rootValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var rootValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             rootValue.SetValue(rootKey);
-            reference.agwx().Add(rootValue);
+            reference.Children().Add(rootValue);
 
-            var secondValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var secondValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             secondValue.SetValue(secondKey);
-            reference.agwx().Add(secondValue);
+            reference.Children().Add(secondValue);
 
-            var thirdValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var thirdValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             thirdValue.SetValue(thirdKey);
-            reference.agwx().Add(thirdValue);
+            reference.Children().Add(thirdValue);
 
             // The reference becomes the pair's child and the pair becomes the root lookup's child;
             // only rootLookup is added to the catalog.
@@ -304,23 +305,23 @@ namespace CodeGen.Pages
             // The method name uses the same resource key as Label2 on the root link of both flows
             // above.
             var method = classDef.CreateMethod(Core2.ResourceKeys.bqdu(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.bqed());
-            registry.agrd();
+            registry.AddBaseImports();
 
-            var lookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var lookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup.SetKey(Core2.ResourceKeys.aknq());
             lookup.SetLabel(Core2.ResourceKeys.ajaw());
-            var key = registry.agrc(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var key = registry.AddType(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(key);
-            var valueNode = FlowModelRegister.adzf(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
+            var valueNode = FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
             valueNode.Value(Core2.ResourceKeys.ajaw());
             lookup.SetExpression(valueNode);
 
             // The context alias is inserted as it stands between two resource strings.
             var textBlock = TextBlock.Create(registry, Core2.ResourceKeys.bkux() + Context().Alias() + Core2.ResourceKeys.bkuy());
 
-            var step = FlowModelRegister.adzf(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
+            var step = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             step.SetName(Core2.ResourceKeys.alrh());
-            var stepValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var stepValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             // The step body refers to the key registered just above for this lookup.
             stepValue.SetValue(key);
             step.SetBody(stepValue);
@@ -339,80 +340,80 @@ namespace CodeGen.Pages
             var registry = ScriptHelper.CreateFlow(catalog);
             var method = classDef.CreateMethod(Core2.ResourceKeys.bqee(), Core2.ResourceKeys.ahxr(), Core2.ResourceKeys.ahpr());
 
-            // The four steps are appended to the method before registry.agrd(), and their return
+            // The four steps are appended to the method before registry.AddBaseImports(), and their return
             // values become the values of the references below.
             var firstStep = ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr());
             var secondStep = ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.ajsv(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr());
             var thirdStep = ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.apls(), Core2.ResourceKeys.aipx(), Core2.ResourceKeys.ahpr());
             var fourthStep = ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.bmwx(), Core2.ResourceKeys.aizj(), Core2.ResourceKeys.ahpr());
 
-            registry.agrd();
+            registry.AddBaseImports();
 
-            var lookup = FlowModelRegister.adzf(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            var lookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             lookup.SetKey(Core2.ResourceKeys.ajay());
             lookup.SetLabel(Core2.ResourceKeys.ajbc());
-            var key = registry.agrc(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            var key = registry.AddType(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(key);
-            var valueNode = FlowModelRegister.adzf(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
+            var valueNode = FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
             valueNode.Value(Core2.ResourceKeys.ajbc());
             lookup.SetExpression(valueNode);
 
             // Each of the first three references pairs a text with the step appended under the
             // same resource key: ajsv with secondStep, apls with thirdStep and bmwx with
             // fourthStep. All three name key.
-            var firstRef = FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
-            firstRef.agwp(Core2.ResourceKeys.ajbf());
+            var firstRef = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
+            firstRef.Label2(Core2.ResourceKeys.ajbf());
             firstRef.ReferenceName2(key);
-            firstRef.agwv(2);
-            firstRef.agwt(Core2.ResourceKeys.ajay());
+            firstRef.Indent2(2);
+            firstRef.Footer2(Core2.ResourceKeys.ajay());
 
-            var firstText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var firstText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             firstText.SetText(Core2.ResourceKeys.ajsv());
-            firstRef.agwx().Add(firstText);
+            firstRef.Children().Add(firstText);
 
-            var firstValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var firstValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             firstValue.SetValue(secondStep);
-            firstRef.agwx().Add(firstValue);
+            firstRef.Children().Add(firstValue);
 
-            var secondRef = FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
-            secondRef.agwp(Core2.ResourceKeys.ajbf());
+            var secondRef = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
+            secondRef.Label2(Core2.ResourceKeys.ajbf());
             secondRef.ReferenceName2(key);
-            secondRef.agwv(2);
-            secondRef.agwt(Core2.ResourceKeys.ajay());
+            secondRef.Indent2(2);
+            secondRef.Footer2(Core2.ResourceKeys.ajay());
 
-            var secondText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var secondText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             secondText.SetText(Core2.ResourceKeys.apls());
-            secondRef.agwx().Add(secondText);
+            secondRef.Children().Add(secondText);
 
-            var secondValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var secondValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             secondValue.SetValue(thirdStep);
-            secondRef.agwx().Add(secondValue);
+            secondRef.Children().Add(secondValue);
 
-            var thirdRef = FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
-            thirdRef.agwp(Core2.ResourceKeys.ajbf());
+            var thirdRef = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
+            thirdRef.Label2(Core2.ResourceKeys.ajbf());
             thirdRef.ReferenceName2(key);
-            thirdRef.agwv(2);
-            thirdRef.agwt(Core2.ResourceKeys.ajay());
+            thirdRef.Indent2(2);
+            thirdRef.Footer2(Core2.ResourceKeys.ajay());
 
-            var thirdText = FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
+            var thirdText = FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             thirdText.SetText(Core2.ResourceKeys.bmwx());
-            thirdRef.agwx().Add(thirdText);
+            thirdRef.Children().Add(thirdText);
 
-            var thirdValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var thirdValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             thirdValue.SetValue(fourthStep);
-            thirdRef.agwx().Add(thirdValue);
+            thirdRef.Children().Add(thirdValue);
 
-            var lastRef = FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
-            lastRef.agwp(Core2.ResourceKeys.ajbf());
+            var lastRef = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
+            lastRef.Label2(Core2.ResourceKeys.ajbf());
             // lastRef names firstStep and carries key as its only value, which points back to this
             // lookup's own key.
             lastRef.ReferenceName2(firstStep);
-            lastRef.agwv(1);
-            lastRef.agwt(Core2.ResourceKeys.aknq());
+            lastRef.Indent2(1);
+            lastRef.Footer2(Core2.ResourceKeys.aknq());
 
-            var lastValue = FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
+            var lastValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             lastValue.SetValue(key);
-            lastRef.agwx().Add(lastValue);
+            lastRef.Children().Add(lastValue);
 
             // Nested innermost first, which gives lookup, firstRef, secondRef, thirdRef, lastRef.
             thirdRef.Child(lastRef);

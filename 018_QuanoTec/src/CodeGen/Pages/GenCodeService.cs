@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using App.Localization;
 using CodeGeneration;
 using Core2;
@@ -28,7 +30,7 @@ internal abstract class PageGeneratorBase : ReportBaseAdapter {
     /// built. The namespace header is written only after the body, which is where namespaces get
     /// registered.
     /// </summary>
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         base.InitializeWriter();
         SetSetting(ProjectContext().tvo(PageDefinition().uzg()));
         Writer().WriteWinPhpHeader();
@@ -130,7 +132,7 @@ internal abstract class PageGeneratorBase : ReportBaseAdapter {
     /// The name joins base name, suffix, page marker key and language extension with no separator
     /// between them.
     /// </summary>
-    internal override void SaveToDirectory(string folder) {
+    internal override void WriteFile(string folder) {
         var tFilePath = Path.Combine(folder, string.Concat(FileBaseName(), GetFileSuffix(), ResourceKeys.aige(), Writer().GetLanguageFileExtension()));
         var source = GetWriterText();
         this.WriteTextFile(tFilePath, source, Writer().IsDynamicLanguage());
@@ -152,7 +154,7 @@ internal class SettingGeneratorBase : ReportBaseAdapter {
         _Setting = value;
     }
 
-    internal override void Generate() {
+    internal override void InitializeWriter() {
         base.InitializeWriter();
         SetSetting(ProjectContext().tvo(PageDefinition().uzg()));
         Writer().WriteWinPhpHeader();
@@ -178,7 +180,7 @@ internal class SettingGeneratorBase : ReportBaseAdapter {
         return ResourceKeys.apxg();
     }
 
-    internal override void SaveToDirectory(string folder) {
+    internal override void WriteFile(string folder) {
         // This uses a different marker key than the page file. With the same base name and suffix,
         // the marker is what separates the settings file from the page file.
         var tFilePath = Path.Combine(folder, string.Concat(FileBaseName(), GetFileSuffix(), ResourceKeys.bqdt(), Writer().GetLanguageFileExtension()));

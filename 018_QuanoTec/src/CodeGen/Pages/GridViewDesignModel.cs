@@ -27,18 +27,18 @@ namespace CodeGen.Pages
         /// 标题
         /// </summary>
         internal const string DisplayName = "表格视图";
-        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.SaveToJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             // Columns is saved under the same key that height uses in the other models.
             JsonHelper2.AddInt(pro, Columns, jarr, ResourceKeys.akes());
             JsonHelper2.AddString(pro, showValueName, jarr, ResourceKeys.bjnp());
             JsonHelper2.AddString(pro, Content, jarr, ResourceKeys.bepl());
             
         }
-        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadFromJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             Columns = JsonHelper2.GetInt(pro, jarr, ResourceKeys.akes());
             Content = JsonHelper2.GetString(pro, jarr, ResourceKeys.bepl());
             showValueName = JsonHelper2.GetString(pro, jarr, ResourceKeys.bjnp());
@@ -61,7 +61,7 @@ namespace CodeGen.Pages
         /// </summary>
         private BindingEntry FieldBinding { get; set; }
 
-        internal override void WriteField(HtmlPageWriter ptemp, string name, BindingEntry pba)
+        internal override void RenderNamedChild(HtmlPageWriter ptemp, string name, BindingEntry pba)
         {
             // Only the field with this name is kept. Other fields produce no output, because the
             // base WriteField is not called.

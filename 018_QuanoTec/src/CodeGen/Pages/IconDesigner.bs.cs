@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HtmlAgilityPack;
 using QuanoTec;
 using QuanoTec.Design;
-using QuanoTec.Utils;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using Consts = Core2.ResourceKeys;
@@ -36,9 +35,9 @@ namespace CodeGen.Pages
         /// 【重载】扩展标签全局属性附加
         /// </summary>
         /// <returns></returns>
-        internal override void WriteProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.SaveToJson(jdata, tagData);
+            base.SaveBindingsJson(jdata, tagData);
             // The four icon settings follow the base data, each under its own key.
             Core.JsonHelper2.AddString(tagData, this.IconName, jdata, Consts.brak());
             Core.JsonHelper2.AddString(tagData, this.IconText, jdata, Consts.bral());
@@ -59,9 +58,9 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jdata"></param>
         /// <param name="tagData"></param>
-        internal override void ReadProperties(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jdata, Core.PreCompileWrapper tagData)
         {
-            base.LoadFromJson(jdata, tagData);
+            base.LoadBindingsJson(jdata, tagData);
 
             // Read back under the same four keys used when writing.
             IconName = Core.JsonHelper2.GetString(tagData, jdata, Consts.brak());

@@ -48,11 +48,11 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
             // Base settings are saved first, then this model's keys. ReadSettings reads back the
             // same three keys, so any key change must be made in both methods.
-            base.SaveToJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddInt(pro, height, jarr, ResourceKeys.akes());
             JsonHelper2.AddInt(pro, inputwidth, jarr, ResourceKeys.aker());
             JsonHelper2.AddString(pro, Text, jarr, ResourceKeys.brao());
@@ -62,9 +62,9 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadFromJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             // Each field is read from the key it was saved under in WriteSettings.
             height = JsonHelper2.GetInt(pro, jarr, ResourceKeys.akes());
             inputwidth = JsonHelper2.GetInt(pro, jarr, ResourceKeys.aker());

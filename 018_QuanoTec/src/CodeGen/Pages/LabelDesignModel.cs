@@ -59,9 +59,9 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void WriteSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void SaveBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.SaveToJson(jarr, pro);
+            base.SaveBindingsJson(jarr, pro);
             JsonHelper2.AddString(pro, Label, jarr, ResourceKeys.brap());
             JsonHelper2.AddString(pro, Mode, jarr, ResourceKeys.bepl());
             // The binding is saved with AddAttrAlways and read back through
@@ -77,9 +77,9 @@ namespace CodeGen.Pages
         /// </summary>
         /// <param name="jarr"></param>
         /// <param name="pro"></param>
-        internal override void ReadSettings(JObject jarr, PreCompileWrapper pro)
+        internal override void LoadBindingsJson(JObject jarr, PreCompileWrapper pro)
         {
-            base.LoadFromJson(jarr, pro);
+            base.LoadBindingsJson(jarr, pro);
             Label = JsonHelper2.GetString(pro, jarr, ResourceKeys.brap());
             Mode = JsonHelper2.GetString(pro, jarr, ResourceKeys.bepl());
             Source = JsonHelper2.GetString(pro, jarr, ResourceKeys.braq());

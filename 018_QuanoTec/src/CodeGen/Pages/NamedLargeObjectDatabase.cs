@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using TalreVia.Expressions;
-using TalreVia.Runtime;
 
 namespace CodeGen.Pages
 {

@@ -22,7 +22,7 @@ internal class NullableTextNode : Nodes.NullableFieldsModel
         {
             return;
         }
-        base.LoadFields(getData);
+        base.OnLoadTail(getData);
         // Text2 may be null after reading, since a nullable getter is used.
         this.SetText2(getData.GetNullableStringValue(Core2.ResourceKeys.brbj()));
     }

@@ -16,9 +16,9 @@ namespace CodeGen.Pages
     /// </summary>
     internal class PageSetupInstaller : InstanceRecordUpgrade
     {
-        internal override string GetBaseTitle
+        internal override string GetBaseTitle()
         {
-            get { return ResourceKeys.bqel(); }
+            return ResourceKeys.bqel();
         }
 
         /// <summary>

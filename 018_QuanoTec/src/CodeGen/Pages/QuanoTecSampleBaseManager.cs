@@ -128,10 +128,10 @@ namespace CodeGen.Pages
         }
         #endregion
 
-        internal override void ReadData(IGetData data)
+        internal override void ReadFrom(IGetData data)
         {
             // Base fields are read first, and tableCell is read last.
-            base.ReadFields(data);
+            base.ReadFrom(data);
             this.Remark(data.GetStringValue(ResourceKeys.ajer()));
             this.Template(data.GetStringValue(ResourceKeys.azvh()));
             this.Watermark(data.GetStringValue(ResourceKeys.braa()));
@@ -150,7 +150,7 @@ namespace CodeGen.Pages
         }
 
 
-        internal override void WriteData(ISetData data)
+        internal override void WriteTo(ISetData data)
         {
             data.SetValue(ResourceKeys.ajer(), this.Remark());
             data.SetValue(ResourceKeys.azup(), this.Title());
@@ -171,7 +171,7 @@ namespace CodeGen.Pages
 
         
 
-        internal override void ResetDefaults(PrintCreateContext context)
+        internal override void SetupForPrint(PrintCreateContext context)
         {
             // Base fields and tableCell are reset before the model's own defaults are applied.
             base.InitFields(context);

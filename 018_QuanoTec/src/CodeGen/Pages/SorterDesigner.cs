@@ -103,18 +103,18 @@ namespace CodeGen.Pages
         /// Save and load use the same four keys. The field order does not matter because values are
         /// found by key.
         /// </summary>
-        internal override void SaveState(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void SaveBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.SaveToJson(moduleJson, cfg);
+            base.SaveBindingsJson(moduleJson, cfg);
             JsonHelper2.AddString(cfg, enable, moduleJson, ResourceKeys.ajdy());
             JsonHelper2.AddString(cfg, style, moduleJson, ResourceKeys.braf());
             JsonHelper2.AddString(cfg, styleSet, moduleJson, ResourceKeys.brag());
             JsonHelper2.AddString(cfg, SortType, moduleJson, ResourceKeys.bepl());
         }
 
-        internal override void LoadState(JObject moduleJson, PreCompileWrapper cfg)
+        internal override void LoadBindingsJson(JObject moduleJson, PreCompileWrapper cfg)
         {
-            base.LoadFromJson(moduleJson, cfg);
+            base.LoadBindingsJson(moduleJson, cfg);
             enable = JsonHelper2.GetString(cfg, moduleJson, ResourceKeys.ajdy());
             style = JsonHelper2.GetString(cfg, moduleJson, ResourceKeys.braf());
             styleSet = JsonHelper2.GetString(cfg, moduleJson, ResourceKeys.brag());
@@ -127,7 +127,7 @@ namespace CodeGen.Pages
         /// <param name="sw"></param>
         /// <param name="propertyName"></param>
         /// <param name="binding"></param>
-        internal override void SetBinding(HtmlPageWriter sw, string propertyName, BindingEntry binding)
+        internal override void RenderNamedChild(HtmlPageWriter sw, string propertyName, BindingEntry binding)
         {
             // Bindings for any other property name are dropped, because this override does not
             // call the base.

@@ -19,16 +19,16 @@ namespace CodeGen.Pages
         /// <summary>
         /// Text is stored under the default-value key, not a text key.
         /// </summary>
-        internal override void SaveToJson(JObject jObject, PreCompileWrapper context)
+        internal override void SaveBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.SaveToJson(jObject, context);
+            base.SaveBindingsJson(jObject, context);
             JsonHelper2.AddInt(context, Width, jObject, ResourceKeys.Cols());
             JsonHelper2.AddInt(context, Height, jObject, ResourceKeys.Rows());
             JsonHelper2.AddString(context, Text, jObject, ResourceKeys.DefaultValueKey());
         }
-        internal override void LoadFromJson(JObject jObject, PreCompileWrapper context)
+        internal override void LoadBindingsJson(JObject jObject, PreCompileWrapper context)
         {
-            base.LoadFromJson(jObject, context);
+            base.LoadBindingsJson(jObject, context);
             Width = JsonHelper2.GetInt(context, jObject, ResourceKeys.Cols());
             Height = JsonHelper2.GetInt(context, jObject, ResourceKeys.Rows());
             Text = JsonHelper2.GetString(context, jObject, ResourceKeys.DefaultValueKey());

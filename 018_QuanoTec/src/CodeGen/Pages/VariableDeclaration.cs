@@ -69,7 +69,7 @@ internal class VariableDeclaration : Nodes.Operand
         base.WriteFields(setData);
     }
     
-    internal override void WriteContent(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
+    internal override void WriteCode(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog initMethod, App.Export.WriteOptions flowSetData)
     {
         base.WriteCode(writer, initMethod, flowSetData);
     }

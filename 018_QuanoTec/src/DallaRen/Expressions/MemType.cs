@@ -23,6 +23,15 @@ namespace DallaRen.Expressions
 
         private string typeName;
 
+        /// <summary>
+        /// 类型名（不含泛型参数）
+        /// </summary>
+        internal string TypeName { get { return typeName; } set { typeName = value; } }
+
+        // 调用处使用的同义名
+        internal string hxl { get { return typeName; } set { typeName = value; } }
+        internal string Name { get { return typeName; } set { typeName = value; } }
+
         internal override void Accept(IStatementVisitor visitor)
         {
             visitor.Visit(this);

@@ -42,10 +42,21 @@ namespace DallaRen.Expressions
         /// </summary>
         internal string Modifier;
 
+        /// <summary>
+        /// 修饰符标志
+        /// </summary>
+        internal ModifyFlags hya;
+
+        // 调用处使用的同义名
+        internal ModifyFlags flags { get { return hya; } set { hya = value; } }
+        internal ModifyFlags ModifierFlags { get { return hya; } set { hya = value; } }
+        internal ModifyFlags Modify { get { return hya; } set { hya = value; } }
+
         internal override void CopyTo(Statement dest)
         {
             base.CopyTo(dest);
             (dest as Modifiers).Modifier = Modifier;
+            (dest as Modifiers).hya = hya;
             (dest as Modifiers).Annotations = this.Annotations;
         }
     }

@@ -123,6 +123,16 @@ namespace DallaRen.Expressions
         }
 
         /// <summary>
+        /// 是否为函数类型的属性
+        /// </summary>
+        internal bool IsFunc { get; set; }
+
+        /// <summary>
+        /// 是否带有字段声明
+        /// </summary>
+        internal bool HaveFieldDecl { get; set; }
+
+        /// <summary>
         /// 脚本中的名称
         /// </summary>
         internal string ScriptName { get; set; }

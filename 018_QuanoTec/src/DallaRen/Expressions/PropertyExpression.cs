@@ -19,6 +19,16 @@ namespace DallaRen.Expressions
         {
         }
 
+        /// <summary>
+        /// 属性的用途，缺省为读取
+        /// </summary>
+        internal PropertyTypeEnum PropertyType;
+
+        /// <summary>
+        /// 是否为赋值目标
+        /// </summary>
+        internal bool IsWrite;
+
         [DebuggerStepThrough()]
         internal override void Accept(IStatementVisitor visitor)
         {

@@ -23,6 +23,14 @@ namespace DallaRen.Expressions
         private List<TypeParameter> parameters;
 
         /// <summary>
+        /// 已加入的类型参数（只读访问）
+        /// </summary>
+        internal List<TypeParameter> TypeParameterList
+        {
+            get { return parameters; }
+        }
+
+        /// <summary>
         /// 类型参数
         /// </summary>
         /// <param name="item"></param>

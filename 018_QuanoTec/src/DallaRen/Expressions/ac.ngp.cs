@@ -33,6 +33,22 @@ namespace DallaRen.Expressions
 
 		public Statement Statement { get; set; }
 
+		/// <summary>
+		/// 没有声明返回类型（类中即构造函数）；给出返回类型或 void 时为 false
+		/// </summary>
+		internal bool hvj = true;
+
+		// 调用处使用的同义名
+		internal bool IsConstructor { get { return hvj; } set { hvj = value; } }
+		internal bool RawReturn { get { return hvj; } set { hvj = value; } }
+		internal bool IsUntyped { get { return hvj; } set { hvj = value; } }
+		internal bool Flag { get { return hvj; } set { hvj = value; } }
+
+		internal bool IsClosureMethod
+		{
+			get { return MethodDeclarationType == MethodDeclarationType.ClosureMethod; }
+		}
+
 		internal FunctionDeclarationStatement()
 		{
 			// True by default. Copies made from a FunctionExpression set it to false.

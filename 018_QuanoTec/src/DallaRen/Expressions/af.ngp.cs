@@ -22,6 +22,11 @@ namespace DallaRen.Expressions
 
 		private Statement elseBranch;
 
+		/// <summary>
+		/// 是否为另一 if 的 else 分支（else if）
+		/// </summary>
+		internal bool IsIfElse;
+
 		internal Expression GetCondition()
 		{
 			return this.condition;

@@ -18,6 +18,11 @@ namespace DallaRen.Expressions
 		internal List<MemType> TypeArguments;
 
 		/// <summary>
+		/// 在类内部引用时所在的类
+		/// </summary>
+		internal DallaRen.Native.JsConstructor ThisClass;
+
+		/// <summary>
 		/// TypeArguments stays null with this constructor and the parameterless one.
 		/// </summary>
 		internal ClassIdentifier(string id) : base(id)

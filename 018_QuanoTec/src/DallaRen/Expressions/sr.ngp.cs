@@ -106,7 +106,7 @@ namespace DallaRen.Expressions
 			return null;
 		}
 
-		internal void AddParsedBlock(DallaRenParser parser, string import, IToken start, IToken stop)
+		internal void AddParsedBlock(ZmScriptParser parser, string import, IToken start, IToken stop)
 		{
 			// Added without the duplicate check that AddImport applies.
 			this.Imports.Add(import);
@@ -114,9 +114,9 @@ namespace DallaRen.Expressions
 			// The block must be filled from the token range before Code() is read. Empty output is
 			// dropped.
 			Utilities.ParserErrorHelper.fhe(parser, block, start, stop);
-			if (!string.IsNullOrEmpty(block.Code()))
+			if (!string.IsNullOrEmpty(block.Code))
 			{
-				this.CodeBlocks.Add(block.Code());
+				this.CodeBlocks.Add(block.Code);
 			}
 		}
 

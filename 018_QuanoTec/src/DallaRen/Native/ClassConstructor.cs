@@ -21,6 +21,11 @@ namespace DallaRen.Native
 
         internal bool StaticInitialized;
 
+        /// <summary>
+        /// 在类内部引用本类时所在的类
+        /// </summary>
+        internal JsConstructor ThisClass;
+
         internal ClassConstructor(IGlobal global) : base(global)
         {
         }
@@ -43,23 +48,23 @@ namespace DallaRen.Native
             {
                 if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null)
                 {
-                    if (ClassMemberDeclaration.GetContext().FunctionMember != null)
+                    if (ClassMemberDeclaration.GetContext().Method != null)
                     {
-                        if ((ClassMemberDeclaration.GetContext().FunctionMember.Function.GetModifiers().Modify & ModifyFlags.Static) != ModifyFlags.Static)
+                        if ((ClassMemberDeclaration.GetContext().Method.GetFunction().GetModifiers().Modify & ModifyFlags.Static) != ModifyFlags.Static)
                         {
-                            DeclareFunction(ClassMemberDeclaration.GetContext().FunctionMember.Function);
+                            DeclareFunction(ClassMemberDeclaration.GetContext().Method.GetFunction());
                         }
                     }
-                    else if (ClassMemberDeclaration.GetContext().PropertyDeclarationExpression != null)
+                    else if (ClassMemberDeclaration.GetContext().Property != null)
                     {
-                        if ((ClassMemberDeclaration.GetContext().PropertyDeclarationExpression.Modifiers.Modify & ModifyFlags.Static) != ModifyFlags.Static)
+                        if ((ClassMemberDeclaration.GetContext().Property.Modifiers.Modify & ModifyFlags.Static) != ModifyFlags.Static)
                         {
-                            InitProperityDecl(ClassMemberDeclaration.GetContext().PropertyDeclarationExpression, FunList, BridgeBuilder);
+                            InitProperityDecl(ClassMemberDeclaration.GetContext().Property, FunList, BridgeBuilder);
                         }
                     }
-                    else if (ClassMemberDeclaration.GetContext().EventDeclaration != null)
+                    else if (ClassMemberDeclaration.GetContext().ExposedMethod != null)
                     {
-                        CreateMethod(ClassMemberDeclaration.GetContext().EventDeclaration.Function);
+                        CreateMethod(ClassMemberDeclaration.GetContext().ExposedMethod.Function);
                     }
                 }
             }
@@ -176,7 +181,7 @@ namespace DallaRen.Native
                 fielddecl.Vars.Add(vds);
                 ScopedStatement field = new ScopedStatement();
                 field.SetContext(new MemberStatement());
-                field.GetContext().FieldDecl = fielddecl;
+                field.GetContext().Field = fielddecl;
                 FunList.Add(field);
                 //记录该查询为自动化字段声明创建的
                 fielddecl.SetPropertyDeclaration(pde);
@@ -218,15 +223,15 @@ namespace DallaRen.Native
             {
                 if (ClassMemberDeclaration != null 
                     && ClassMemberDeclaration.GetContext() != null 
-                    && ClassMemberDeclaration.GetContext().FieldDecl != null
-                    &&ClassMemberDeclaration.GetContext().FieldDecl .Vars != null 
-                    && ClassMemberDeclaration.GetContext().FieldDecl .Vars .Count > 0 )
+                    && ClassMemberDeclaration.GetContext().Field != null
+                    &&ClassMemberDeclaration.GetContext().Field .Vars != null 
+                    && ClassMemberDeclaration.GetContext().Field .Vars .Count > 0 )
                 {
-                    foreach (VariableDeclarationStatement v in  ClassMemberDeclaration.GetContext().FieldDecl.Vars)
+                    foreach (VariableDeclarationStatement v in  ClassMemberDeclaration.GetContext().Field.Vars)
                     {
                         if(v.VariableName == pName )
                         {
-                            return ClassMemberDeclaration.GetContext().FieldDecl ;
+                            return ClassMemberDeclaration.GetContext().Field ;
                         }
                     } 
                 }
@@ -278,7 +283,7 @@ namespace DallaRen.Native
 
         internal JsObject ParentObject { get; set; }
 
-        internal override JsObject CreateInstance(JsInstance[] args, MemType[] BasicType , IZmScriptVisitor ZmScriptVisitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] BasicType , IZmScriptVisitor ZmScriptVisitor)
         {
             ClassObject obj = CreateClassObject();
             obj.Construct(args, BasicType, ZmScriptVisitor);
@@ -296,7 +301,7 @@ namespace DallaRen.Native
         /// property hides a member on this class's prototype with the same name. The parent
         /// prototype is read only when ParentObject is a JsFunction.
         /// </summary>
-        internal override Descriptor FindMember(string propertyName)
+        internal override Descriptor GetDescriptor(string propertyName)
         {
             var Descriptor = base.GetDescriptor(propertyName);
             if (ParentObject != null && Descriptor == null)
@@ -361,7 +366,7 @@ namespace DallaRen.Native
         /// MemTypes must hold at least one entry per declared type parameter, in the same order.
         /// Each parameter name is bound to the resolved value of the type argument at its position.
         /// </summary>
-        internal override void BindTypeParameters(MemType[] MemTypes, OutBaseVisitor visitor )
+        internal override void ParseType(MemType[] MemTypes, OutBaseVisitor visitor )
         {
             if (Declaration != null && Declaration.GetTypeParameters() != null)
             {
@@ -642,9 +647,9 @@ namespace DallaRen.Native
         /// stays null without a ClassInitTip annotation whose first expression has a value.
         /// KeyColumn stays null without a ClassAddAttribute property annotation.
         /// </summary>
-        internal TableDefinition CollectMetadata()
+        internal Utilities.TableDefinition CollectMetadata()
         {
-            TableDefinition Result = new TableDefinition();
+            Utilities.TableDefinition Result = new Utilities.TableDefinition();
             Result.Columns = new List<ColumnDefinition>();
             Result.Indexes = new List<ColumnDefinition>();
             if (Declaration != null)
@@ -665,9 +670,9 @@ namespace DallaRen.Native
                 }
                 foreach (ScopedStatement ClassMemberDeclaration in Declaration.ClassBody.ClassMemberDeclaration)
                 {
-                    if (ClassMemberDeclaration != null &&  ClassMemberDeclaration.GetContext() != null && ClassMemberDeclaration.GetContext().PropertyDeclarationExpression != null)
+                    if (ClassMemberDeclaration != null &&  ClassMemberDeclaration.GetContext() != null && ClassMemberDeclaration.GetContext().Property != null)
                     {
-                        PropertyDeclarationExpression pde = ClassMemberDeclaration.GetContext().PropertyDeclarationExpression;
+                        PropertyDeclarationExpression pde = ClassMemberDeclaration.GetContext().Property;
                         List<Annotation> PropertyList = pde.Modifiers.Annotations;
                         if (PropertyList != null && PropertyList.Count > 0)
                         {
@@ -787,10 +792,10 @@ namespace DallaRen.Native
                 List<VariableDeclarationStatement> parmList = new List<VariableDeclarationStatement>();
                 foreach (ScopedStatement ClassMemberDeclaration in Declaration.ClassBody.ClassMemberDeclaration)
                 {
-                    if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null && ClassMemberDeclaration.GetContext().FieldDecl != null)
+                    if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null && ClassMemberDeclaration.GetContext().Field != null)
                     {
-                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMemberDeclaration.GetContext().Code, ClassMemberDeclaration.GetContext().FieldDecl.GetModifiers().Annotations , false);
-                        FieldDecl field = ClassMemberDeclaration.GetContext().FieldDecl;
+                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMemberDeclaration.GetContext().Code, ClassMemberDeclaration.GetContext().Field.GetModifiers().Annotations , false);
+                        FieldDecl field = ClassMemberDeclaration.GetContext().Field;
                         List<Annotation> fieldAnn = null;
                         if(field.GetPropertyDeclaration() != null)
                         {
@@ -883,11 +888,11 @@ namespace DallaRen.Native
                 if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null)
                 {
                     MemberStatement ClassMember = ClassMemberDeclaration.GetContext();
-                    if (ClassMember.FunctionMember != null && !IsMemberDeclared(ParentConstructor, ClassMember.FunctionMember.Function.Name))
+                    if (ClassMember.FunctionMember != null && !IsMemberDeclared(ParentConstructor, ClassMember.Method.GetFunction().Name))
                     {
-                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.FunctionMember.Function.GetModifiers().Annotations, false);
+                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.Method.GetFunction().GetModifiers().Annotations, false);
                         OutBaseVisitor.Result = this;
-                        OutBaseVisitor.Visit(ClassMember.FunctionMember.Function);
+                        OutBaseVisitor.Visit(ClassMember.Method.GetFunction());
                     }
                     else if (ClassMember.EventDeclaration != null && !IsMemberDeclared(ParentConstructor, ClassMember.EventDeclaration.Function.Name))
                     {
@@ -1007,11 +1012,11 @@ namespace DallaRen.Native
             {
                 if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null )
                 {
-                    if(ClassMemberDeclaration.GetContext().FunctionMember != null && Name == ClassMemberDeclaration.GetContext().FunctionMember.Function.Name)
+                    if(ClassMemberDeclaration.GetContext().Method != null && Name == ClassMemberDeclaration.GetContext().Method.GetFunction().Name)
                     {
                         return true;
                     }
-                    if(ClassMemberDeclaration.GetContext().PropertyDeclarationExpression != null && Name == ClassMemberDeclaration.GetContext().PropertyDeclarationExpression.Name )
+                    if(ClassMemberDeclaration.GetContext().Property != null && Name == ClassMemberDeclaration.GetContext().Property.Name )
                     {
                         return true;
                     }
@@ -1023,7 +1028,7 @@ namespace DallaRen.Native
         /// <summary>
         /// 写入函数
         /// </summary>
-        internal override void WriteFunction(JsFunction function, OutBaseVisitor OutBaseVisitor, JsInstance[] args, MemType[] MemTypes)
+        internal override void EmitConstructorCall(JsFunction function, OutBaseVisitor OutBaseVisitor, JsInstance[] args, MemType[] MemTypes)
         {
             // A call named after the constructor key registers the local types first and is then
             // written by the base class, skipping the member lookup below.
@@ -1111,9 +1116,9 @@ namespace DallaRen.Native
             {
                 if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null)
                 {
-                    if (ClassMemberDeclaration.GetContext().FieldDecl != null)
+                    if (ClassMemberDeclaration.GetContext().Field != null)
                     {
-                        FieldDecl field = ClassMemberDeclaration.GetContext().FieldDecl;
+                        FieldDecl field = ClassMemberDeclaration.GetContext().Field;
                         if ((field.GetModifiers().Modify & ModifyFlags.Static) == ModifyFlags.Static)
                         {
                             foreach (VariableDeclarationStatement vds in field.Vars)
@@ -1126,9 +1131,9 @@ namespace DallaRen.Native
                             }
                         }
                     }
-                    else if (ClassMemberDeclaration.GetContext().FunctionMember != null)
+                    else if (ClassMemberDeclaration.GetContext().Method != null)
                     {
-                        FunctionDeclarationStatement functionst = ClassMemberDeclaration.GetContext().FunctionMember.Function;
+                        FunctionDeclarationStatement functionst = ClassMemberDeclaration.GetContext().Method.Function;
                         if ((functionst.GetModifiers().Modify & ModifyFlags.Static) == ModifyFlags.Static)
                         {
                             JsFunction function = BuildFunction(functionst);

@@ -73,15 +73,15 @@ namespace DallaRen.Native
                     this.SetFallbackObject(v.Result as JsObject);
                     this.AddProperty(Core2.ResourceKeys.ajca(), v.Result);
                 }
-                if (GetClassDefinition().GetTypeParameters() != null && GetClassDefinition().GetTypeParameters().iba != null)
+                if (GetClassDefinition().GetTypeParameters() != null && GetClassDefinition().GetTypeParameters().TypeParameterList != null)
                 {
                     // Type parameters are bound only when the number of generic arguments equals
                     // the declared count exactly. A null genericArgs or any other count binds none
                     // and raises no error.
-                    if (genericArgs != null && genericArgs.Length == GetClassDefinition().GetTypeParameters().iba.Count)
+                    if (genericArgs != null && genericArgs.Length == GetClassDefinition().GetTypeParameters().TypeParameterList.Count)
                     {
                         int i = 0;
-                        foreach (TypeParameter p in GetClassDefinition().GetTypeParameters().iba)
+                        foreach (TypeParameter p in GetClassDefinition().GetTypeParameters().TypeParameterList)
                         {
                             // Arguments bind by position: each hxl is resolved as an identifier
                             // and stored under the matching parameter name.
@@ -94,9 +94,9 @@ namespace DallaRen.Native
                 }
                 foreach (ScopedStatement note in GetClassDefinition().hso.hsk)
                 {
-                    if (note.GetContext().hxe() != null)
+                    if (note.GetContext().Field != null)
                     {
-                        FieldDecl f = note.GetContext().hxe();
+                        FieldDecl f = note.GetContext().Field;
                         foreach (VariableDeclarationStatement decl in f.huk)
                         {
                             // Fields are initialised only when the visitor is an ExecutionVisitor.
@@ -108,9 +108,9 @@ namespace DallaRen.Native
                             }
                         }
                     }
-                    else if (note.GetContext().hxf() != null)
+                    else if (note.GetContext().Property != null)
                     {
-                        this.this_process(note.GetContext().hxf());
+                        this.this_process(note.GetContext().Property);
                     }
                 }
                 // If a matching constructor is declared but no callable property holds it, this
@@ -146,10 +146,10 @@ namespace DallaRen.Native
         {
             foreach (ScopedStatement note in GetClassDefinition().hso.hsk)
             {
-                if (note.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                if (note.GetContext().Method != null)
                 {
-                    FunctionDeclarationStatement methodDecl = note.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582();
-                    if (note.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582().hvj)
+                    FunctionDeclarationStatement methodDecl = note.GetContext().Method.GetFunction();
+                    if (note.GetContext().Method.GetFunction().hvj)
                     {
                         if ((args == null && methodDecl.Parameters.Count == 0 || args != null && methodDecl.Parameters.Count == args.Length))
                         {
@@ -181,7 +181,7 @@ namespace DallaRen.Native
         /// An own descriptor wins. The fallback object is consulted only when this object has none
         /// for the name.
         /// </summary>
-        internal override Descriptor FindDescriptor(string name)
+        internal override Descriptor GetDescriptor(string name)
         {
             Descriptor desc = base.GetDescriptor(name);
             if (GetFallbackObject() != null)

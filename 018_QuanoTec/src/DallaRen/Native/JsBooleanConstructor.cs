@@ -45,8 +45,8 @@ namespace DallaRen.Native
             DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // CreateBoolean is virtual, so a subclass override also decides the type of these
             // cached instances.
-            SetFalseValue(CreateBoolean(true));
-            SetTrueValue(CreateBoolean(false));
+            SetFalseValue(CreateBoolean(false));
+            SetTrueValue(CreateBoolean(true));
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DallaRen.Native
             return new JsBoolean(value, GetPrototype());
         }
 
-        internal override JsInstance Execute2(IZmScriptVisitor visitor, JsDictionaryObject that, JsInstance[] parameters)
+        internal override JsInstance Execute(IZmScriptVisitor visitor, JsDictionaryObject that, JsInstance[] parameters)
         {
             // A call with no receiver, or with the global object as receiver, is a plain function
             // call. It returns a new boolean and leaves that alone.
@@ -131,5 +131,15 @@ namespace DallaRen.Native
             }
             visitor.OutPutWriter.WriteString(GetFunctionName());
         }
+    
+        // 调用处使用的同义名
+        internal JsBoolean gyn(bool value) { return CreateBoolean(value); }
+        internal JsBoolean New(bool value) { return CreateBoolean(value); }
+        internal JsBoolean Create(bool value) { return CreateBoolean(value); }
+        internal JsBoolean CreateInstance(bool value) { return CreateBoolean(value); }
+        internal JsBoolean GetTrueInstance() { return GetTrueValue(); }
+        internal JsBoolean GetFalseInstance() { return GetFalseValue(); }
+        internal JsBoolean GetTrue() { return GetTrueValue(); }
+        internal JsBoolean GetFalse() { return GetFalseValue(); }
     }
 }

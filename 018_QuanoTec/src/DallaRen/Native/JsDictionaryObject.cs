@@ -320,7 +320,7 @@ namespace DallaRen.Native
                     /// 真正删除属性
                     properties.Delete(name);
                     /// 属性废弃
-                    dp.__n18a60e19163041bc27d05073();
+                    dp.deleted();
                     // Keeps the count in step with the increment made when an own entry is added.
                     propertyCount--;
                 }
@@ -474,7 +474,7 @@ namespace DallaRen.Native
             {
                 properties.Put(name, sym.Copy());
 
-                sym.__n18a60e19163041bc27d05073();
+                sym.deleted();
             }
         }
 
@@ -600,7 +600,7 @@ namespace DallaRen.Native
         /// </summary>
         /// <returns></returns>
         [Obsolete("will be removed in 1.2", true)]
-        internal override object CallFunction(IDallaRenVisitor visitor, string functionName, params JsInstance[] parameters)
+        internal override object CallFunction(IZmScriptVisitor visitor, string functionName, params JsInstance[] parameters)
         {
             visitor.ExecuteFunction(GetProperty(functionName) as JsFunction, this, parameters);
 
@@ -637,10 +637,10 @@ namespace DallaRen.Native
         internal override void CopyPropertiesTo(JsInstance clone, bool deep)
         {
             ((clone as JsDictionaryObject).properties) = properties;
-            ((clone as JsDictionaryObject).IsExtensible(IsExtensible()));
-            ((clone as JsDictionaryObject).SetHasConstructor(IsSealed()));
-            ((clone as JsDictionaryObject).propertyCount = propertyCount);
-            ((clone as JsDictionaryObject).Prototype = Prototype);
+            (clone as JsDictionaryObject).IsExtensible(IsExtensible());
+            (clone as JsDictionaryObject).SetHasConstructor(IsSealed());
+            (clone as JsDictionaryObject).propertyCount = propertyCount;
+            (clone as JsDictionaryObject).Prototype = Prototype;
             base.hif(clone, deep);
         }
 

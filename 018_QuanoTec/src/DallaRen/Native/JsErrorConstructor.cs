@@ -88,12 +88,12 @@ public class JsErrorConstructor : JsConstructor {
     internal global::Bindings.ErrorInstance CreateError(string message) {
         // The instance starts with an empty message, which is then overwritten. Its prototype is
         // always the ErrorClass prototype, whichever error constructor runs.
-        var error = new global::Bindings.ErrorInstance(this.Global());
+        var error = new global::Bindings.ErrorInstance(this.Global);
 
         error.SetProperty(
             Core2.ResourceKeys.alfm(),
             (global::DallaRen.Native.JsInstance)
-            this.Global().StringClass.hly(message)
+            this.Global.StringClass.hly(message)
         );
 
         // The kind is set on the instance only, not as a script property.
@@ -101,6 +101,11 @@ public class JsErrorConstructor : JsConstructor {
 
         return error;
     }
+
+    // 调用处使用的同义名
+    internal global::Bindings.ErrorInstance CreateDefaultError() { return CreateEmptyError(); }
+    internal global::Bindings.ErrorInstance heb(string message) { return CreateError(message); }
+    internal global::Bindings.ErrorInstance hec() { return CreateEmptyError(); }
 
     // 创建一个空message的Error错误对象
     internal global::Bindings.ErrorInstance CreateEmptyError() {
@@ -112,8 +117,8 @@ public class JsErrorConstructor : JsConstructor {
     // 作为构造函数
     internal override DallaRen.Native.
     JsInstance
-    Invoke(
-        global::DallaRen.Expressions.IDallaRenVisitor visitor,
+    Execute(
+        global::DallaRen.Expressions.IZmScriptVisitor visitor,
         DallaRen.Native.JsDictionaryObject thisObject,
         DallaRen.Native.JsInstance[] arguments
     ) {
@@ -158,7 +163,7 @@ public class JsErrorConstructor : JsConstructor {
         // A missing name or message adds nothing, because ?. gives null and concatenation treats
         // null as empty. Name "TypeError" with no message yields "TypeError" plus the separator.
         return
-        this.Global().StringClass.hly(
+        this.Global.StringClass.hly(
             ((name?.ToString()) + Core2.ResourceKeys.bbrl()) +
             (message?.ToString())
         );
@@ -172,7 +177,7 @@ public class JsErrorConstructor : JsConstructor {
         var message = target.GetProperty(Core2.ResourceKeys.alfm());
 
         return
-        this.Global().StringClass.hly(
+        this.Global.StringClass.hly(
             message?.ToString() ?? Core2.ResourceKeys.ahpr()
         );
     }
@@ -180,10 +185,10 @@ public class JsErrorConstructor : JsConstructor {
     // 创建一个错误对象实例
     internal override DallaRen.Native.
     JsObject
-    Construct2(
+    Construct(
         DallaRen.Native.JsInstance[] arguments,
         global::DallaRen.Expressions.MemType[] types,
-        global::DallaRen.Expressions.IDallaRenVisitor visitor
+        global::DallaRen.Expressions.IZmScriptVisitor visitor
     ) {
         // Always goes through the global ErrorClass. Null or empty arguments give an empty
         // message; otherwise only the first argument is used.
@@ -229,7 +234,7 @@ public class JsErrorConstructor : JsConstructor {
     }
 
     // 把JS对象表示的语句转为外部代码
-    internal override void PutDescriptor22222222(
+    internal override void WriteDeclaration(
         DallaRen.OutBaseVisitor visitor
     ) {
         // Only a constructor with this name gets special output. Every other one just writes its

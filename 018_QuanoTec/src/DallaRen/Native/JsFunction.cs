@@ -27,6 +27,12 @@ public class JsFunction : JsObject {
     // 函数对象的类型
     internal FunctionTypeEnum functionType;
 
+    // 函数对象的修饰符
+    internal DallaRen.Expressions.Modifiers hem;
+
+    // 函数对象的泛型参数类型
+    internal List<DallaRen.Expressions.MemType> hen;
+
     // 函数对象的修饰符类
     [global::System.Runtime.CompilerServices.SpecialName]
     internal DallaRen.Expressions.Modifiers
@@ -158,7 +164,7 @@ public class JsFunction : JsObject {
 
     // 函数对象不设该项
     [global::System.Runtime.CompilerServices.SpecialName]
-    internal override void SetLength(int length) { }
+    internal override void PutDescriptor22222222(int length) { }
 
     [global::System.Runtime.CompilerServices.SpecialName]
     internal JsObject GetPrototype() {
@@ -187,7 +193,7 @@ public class JsFunction : JsObject {
     Construct(
         global::DallaRen.Native.JsInstance[] arguments,
         global::DallaRen.Expressions.MemType[] types,
-        global::DallaRen.Expressions.IDallaRenVisitor visitor
+        global::DallaRen.Expressions.IZmScriptVisitor visitor
     ) {
         // The new object inherits from this function's prototype.
         var instance = visitor.Global.ObjectClass
@@ -225,7 +231,7 @@ public class JsFunction : JsObject {
     // 执行函数体
     internal virtual global::DallaRen.Native.JsInstance
     Execute(
-        global::DallaRen.Expressions.IDallaRenVisitor visitor,
+        global::DallaRen.Expressions.IZmScriptVisitor visitor,
         global::DallaRen.Native.JsDictionaryObject thisObject,
         global::DallaRen.Native.JsInstance[] arguments
     ) {
@@ -239,7 +245,7 @@ public class JsFunction : JsObject {
     // 执行函数体
     internal virtual global::DallaRen.Native.JsInstance
     ExecuteWithTypes(
-        global::DallaRen.Expressions.IDallaRenVisitor visitor,
+        global::DallaRen.Expressions.IZmScriptVisitor visitor,
         global::DallaRen.Native.JsDictionaryObject thisObject,
         global::DallaRen.Native.JsInstance[] arguments,
         global::DallaRen.Expressions.MemType[] types
@@ -338,7 +344,7 @@ public class JsFunction : JsObject {
     }
 
     // 克隆该类，使用拷贝名称的方法
-    internal override void CopyTo5(JsInstance target, bool deep) {
+    internal override void CopyTo(JsInstance target, bool deep) {
         (target as
         global::DallaRen.Native.JsFunction).hem = this.hem;
         (target as global::DallaRen.Native.JsFunction).SetFunctionName(GetFunctionName());

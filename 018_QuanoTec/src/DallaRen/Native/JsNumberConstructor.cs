@@ -93,7 +93,7 @@ namespace DallaRen.Native
             return this.CreateNumber(0.0);
         }
 
-        internal override JsInstance Invoke(IDallaRenVisitor c, JsDictionaryObject e, JsInstance[] i)
+        internal override JsInstance Execute(IZmScriptVisitor c, JsDictionaryObject e, JsInstance[] i)
         {
             // With no receiver or the global object as receiver, this is a plain call and returns
             // a new number. Otherwise it is a construction and fills the passed object. No
@@ -129,15 +129,15 @@ namespace DallaRen.Native
             // branches.
             if (c == this.GetProperty(Core2.ResourceKeys.ajcj()))
             {
-                return base.Global().StringClass.hly(Core2.ResourceKeys.ajcj());
+                return base.Global.StringClass.hly(Core2.ResourceKeys.ajcj());
             }
             if (c == this.GetProperty(Core2.ResourceKeys.bedc()))
             {
-                return base.Global().StringClass.hly(Core2.ResourceKeys.bwbz());
+                return base.Global.StringClass.hly(Core2.ResourceKeys.bwbz());
             }
             if (c == this.GetProperty(Core2.ResourceKeys.bedd()))
             {
-                return base.Global().StringClass.hly(Core2.ResourceKeys.brcu());
+                return base.Global.StringClass.hly(Core2.ResourceKeys.brcu());
             }
             int num = 10;
             if (e.Length != 0 && e[0] !=  JsUndefined.Instance)
@@ -152,7 +152,7 @@ namespace DallaRen.Native
             {
                 value = c.ToNumber();
                 // Radix 10 keeps the fraction and lowercases the exponent: 1E+21 gives "1e+21".
-                return base.Global().StringClass.hly(value.ToString(CultureInfo.InvariantCulture).ToLower());
+                return base.Global.StringClass.hly(value.ToString(CultureInfo.InvariantCulture).ToLower());
             }
             // Math.Abs(long.MinValue) throws OverflowException.
             long value2 = Math.Abs(num2);
@@ -183,7 +183,7 @@ namespace DallaRen.Native
                 // include it.
                 array[array.Length - num3++ - 1] = '-';
             }
-            return base.Global().StringClass.hly(new string(array, array.Length - num3, num3).ToLower());
+            return base.Global.StringClass.hly(new string(array, array.Length - num3, num3).ToLower());
         }
 
         internal JsInstance ToFixed(JsInstance c, JsInstance[] e)
@@ -196,15 +196,15 @@ namespace DallaRen.Native
             // Convert.ToInt32 rounds half to even, so 2.5 becomes 2 before this 0 to 20 check.
             if (num > 20 || num < 0)
             {
-                throw new JsException(base.Global().SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
+                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
             }
             // This compares by reference against the global NaN instance.
-            if (c == base.Global().NaN)
+            if (c == base.Global.NaN)
             {
-                return base.Global().StringClass.hly(c.ToString());
+                return base.Global.StringClass.hly(c.ToString());
             }
             // The format is a resource prefix followed by the digit count.
-            return base.Global().StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
+            return base.Global.StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
         }
 
         internal JsInstance ToExponential(JsInstance c, JsInstance[] e)
@@ -222,12 +222,12 @@ namespace DallaRen.Native
             }
             if (num > 20 || num < 0)
             {
-                throw new JsException(base.Global().SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
+                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
             }
             // The format has one '0' per requested fraction digit between a resource prefix and
             // suffix.
             string format = Core2.ResourceKeys.bwcb() + new string('0', num) + Core2.ResourceKeys.bwcc();
-            return base.Global().StringClass.hly(c.ToNumber().ToString(format, CultureInfo.InvariantCulture));
+            return base.Global.StringClass.hly(c.ToNumber().ToString(format, CultureInfo.InvariantCulture));
         }
 
         internal JsInstance ToPrecision(JsInstance c, JsInstance[] e)
@@ -239,7 +239,7 @@ namespace DallaRen.Native
             // A missing argument is an error, but an explicit undefined returns the plain text.
             if (e.Length == 0)
             {
-                throw new JsException(base.Global().SyntaxErrorClass.heb(Core2.ResourceKeys.bwcd()));
+                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwcd()));
             }
             if (e[0] == JsUndefined.Instance)
             {
@@ -253,7 +253,7 @@ namespace DallaRen.Native
             // The precision must be 1 to 21.
             if (num < 1 || num > 21)
             {
-                throw new JsException(base.Global().RangeErrorClass.heb(Core2.ResourceKeys.bwce()));
+                throw new JsException(base.Global.RangeErrorClass.heb(Core2.ResourceKeys.bwce()));
             }
             // This first rendering only serves to count the characters before the '.' or 'e'.
             string text = c.ToNumber().ToString(Core2.ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
@@ -267,7 +267,12 @@ namespace DallaRen.Native
             num2 = ((num2 != -1) ? num2 : text.Length);
             num -= num2;
             num = ((num < 1) ? 1 : num);
-            return base.Global().StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
+            return base.Global.StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
         }
+    
+        // 调用处使用的同义名
+        internal JsNumberLiteral CreateInstance(double value) { return CreateNumber(value); }
+        internal JsNumberLiteral New(double value) { return CreateNumber(value); }
+        internal JsNumberLiteral hjs(double value) { return CreateNumber(value); }
     }
 }

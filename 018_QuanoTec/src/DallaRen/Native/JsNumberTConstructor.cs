@@ -22,6 +22,10 @@ namespace DallaRen.Native
         internal abstract JsValueLiteral<T> CreateInstance();
         internal abstract T PutDescriptor22222222(object value);
 
+        /// <summary>以给定值建立实例（调用处使用的同义名）</summary>
+        internal JsValueLiteral<T> CreateInstance(T value) { return PutDescriptor22222222(value); }
+        internal JsValueLiteral<T> __nabfbd10daf8965c8860b3582(T value) { return PutDescriptor22222222(value); }
+
 		/// <summary>
 		/// The prototype inherits from the Object prototype. Its constructor property points back
 		/// here. It is read-only, non-enumerable and non-deletable, so scripts cannot replace it.
@@ -264,7 +268,7 @@ namespace DallaRen.Native
         /// Runs the constructor body on a fresh instance. If the body leaves an object as its
         /// result, that object is returned instead of the fresh one.
         /// </summary>
-        internal override JsObject ExecuteConstructor(JsInstance[] args, MemType[] argTypes, IDallaRenVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor)
         {
             var result = CreateInstance();
             visitor.ExecuteFunction(this, result, args);
@@ -275,7 +279,7 @@ namespace DallaRen.Native
         /// returns a new literal. Otherwise the number is stored into the receiver, with 0 when no
         /// argument is given.
         /// </summary>
-        internal override JsInstance CallFunction(IDallaRenVisitor visitor, JsDictionaryObject thisArg, JsInstance[] args)
+        internal override JsInstance Execute(IZmScriptVisitor visitor, JsDictionaryObject thisArg, JsInstance[] args)
         {
             if (thisArg == null || thisArg is IGlobal && ReferenceEquals(thisArg, visitor.Global))//普通调用
             {
@@ -307,11 +311,11 @@ namespace DallaRen.Native
         internal JsInstance ToStringRadix(JsInstance instance, JsInstance[] args)
         {
             if (ReferenceEquals(instance, GetProperty(ResourceKeys.ajcj())))
-                return Global().StringClass.CreateString(ResourceKeys.ajcj());
+                return Global.StringClass.CreateString(ResourceKeys.ajcj());
             if (ReferenceEquals(instance, GetProperty(ResourceKeys.bedc())))
-                return Global().StringClass.CreateString(ResourceKeys.bwbz());
+                return Global.StringClass.CreateString(ResourceKeys.bwbz());
             if (ReferenceEquals(instance, GetProperty(ResourceKeys.bedd())))
-                return Global().StringClass.CreateString(ResourceKeys.brcu());
+                return Global.StringClass.CreateString(ResourceKeys.brcu());
 
             // An undefined or absent radix means 10.
             var radix = 10;
@@ -327,7 +331,7 @@ namespace DallaRen.Native
             {
                 // Decimal output uses invariant double formatting, lowercased, so an exponent "E"
                 // becomes "e".
-                return Global().StringClass.CreateString(instance.ToNumber().ToString(CultureInfo.InvariantCulture).ToLower());
+                return Global.StringClass.CreateString(instance.ToNumber().ToString(CultureInfo.InvariantCulture).ToLower());
             }
             var dvalue = Math.Abs(dvalueLong); 
             var index = 0;
@@ -345,7 +349,7 @@ namespace DallaRen.Native
             {
                 valueType[valueType.Length - index++ - 1] = '-';
             }
-            return Global().StringClass.CreateString(new string(valueType, valueType.Length - index, index).ToLower());
+            return Global.StringClass.CreateString(new string(valueType, valueType.Length - index, index).ToLower());
         }
 
         internal JsInstance ToFixed(JsInstance instance, JsInstance[] args)
@@ -356,14 +360,14 @@ namespace DallaRen.Native
             if (args.Length != 0) digit = Convert.ToInt32(args[0].ToNumber());
             if (digit > 20 || digit < 0)
             {
-                throw new JsException(Global().SyntaxErrorClass.CreateError(ResourceKeys.bwca()));
+                throw new JsException(Global.SyntaxErrorClass.CreateError(ResourceKeys.bwca()));
             }
             // NaN is recognised by reference to the global NaN instance and returns its own text.
-            if (ReferenceEquals(instance, Global().NaN))
+            if (ReferenceEquals(instance, Global.NaN))
             {
-                return Global().StringClass.CreateString(instance.ToString());
+                return Global.StringClass.CreateString(instance.ToString());
             }
-            return Global().StringClass.CreateString(instance.ToNumber().ToString(ResourceKeys.akfu() + digit, CultureInfo.InvariantCulture));
+            return Global.StringClass.CreateString(instance.ToNumber().ToString(ResourceKeys.akfu() + digit, CultureInfo.InvariantCulture));
         }
         /// <summary>
         /// Infinity and NaN skip exponent formatting and use the plain string form.
@@ -378,9 +382,9 @@ namespace DallaRen.Native
             // format, so 3 puts "000" between the two format parts.
             var digit = 16;
             if (args.Length != 0) digit = Convert.ToInt32(args[0].ToNumber());
-            if (digit > 20 || digit < 0) throw new JsException(Global().SyntaxErrorClass.CreateError(ResourceKeys.bwca()));
+            if (digit > 20 || digit < 0) throw new JsException(Global.SyntaxErrorClass.CreateError(ResourceKeys.bwca()));
             var str = ResourceKeys.bwcb() + new string('0', digit) + ResourceKeys.bwcc();
-            return Global().StringClass.CreateString(instance.ToNumber().ToString(str, CultureInfo.InvariantCulture));
+            return Global.StringClass.CreateString(instance.ToNumber().ToString(str, CultureInfo.InvariantCulture));
         }
         /// <summary>
         /// No argument raises a SyntaxError. An undefined argument returns the plain string.
@@ -394,7 +398,7 @@ namespace DallaRen.Native
             }
             if (args.Length == 0)
             {
-                throw new JsException(Global().SyntaxErrorClass.CreateError(ResourceKeys.bwcd())); 
+                throw new JsException(Global.SyntaxErrorClass.CreateError(ResourceKeys.bwcd())); 
             }
             if (ReferenceEquals(args[0], JsUndefined.Instance))
             {
@@ -402,7 +406,7 @@ namespace DallaRen.Native
             }
             var digit = 0;
             if (args.Length != 0) digit = Convert.ToInt32(args[0].ToNumber());
-            if (digit < 1 || digit > 21) { throw new JsException(Global().RangeErrorClass.CreateError(ResourceKeys.bwce())); }
+            if (digit < 1 || digit > 21) { throw new JsException(Global.RangeErrorClass.CreateError(ResourceKeys.bwce())); }
             var str = instance.ToNumber().ToString(ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
             // Counts the characters before the first '.' or 'e'. If the first formatting gives
             // "123.456", that count is 3, and precision 5 leaves 2 decimals.
@@ -412,7 +416,7 @@ namespace DallaRen.Native
             // At least one decimal is always kept, so precision 2 on 123.456 still yields one
             // decimal.
             digit = (digit < 1) ? 1 : digit; //至少1位小数
-            return Global().StringClass.CreateString(instance.ToNumber().ToString(ResourceKeys.akfu() + digit, CultureInfo.InvariantCulture));
+            return Global.StringClass.CreateString(instance.ToNumber().ToString(ResourceKeys.akfu() + digit, CultureInfo.InvariantCulture));
         }
         /// <summary>
         /// Digit symbols for radixes up to 36. They are upper case here and lowercased in the

@@ -213,7 +213,7 @@ namespace DallaRen.Native
 		/// Evaluates a "new" expression for the type name through the visitor. The result is null
 		/// if the visitor's result is not an object.
 		/// </summary>
-		internal JsObject InstantiateType(MemType type, IDallaRenVisitor visitor)
+		internal JsObject InstantiateType(MemType type, IZmScriptVisitor visitor)
 		{
 			NewExpression newObject = new NewExpression(new Identifier(type.TypeName));
 			newObject.Accept(visitor as IStatementVisitor);

@@ -53,6 +53,30 @@ namespace DallaRen.Native
         /// The new object inherits this constructor's prototype. Its constructor property is the
         /// argument and is non-enumerable; number constructors build their prototypes with it.
         /// </summary>
+        /// <summary>以构造函数建立原型对象（constructor 属性指回它）</summary>
+        internal JsObject hkf(JsFunction constructor)
+        {
+            return CreateWithConstructor(constructor);
+        }
+
+        /// <summary>以 Object 原型建立空对象</summary>
+        internal JsObject CreateObject()
+        {
+            return new JsObject(GetPrototype());
+        }
+
+        // 调用处使用的同义名
+        internal JsObject New(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject CreateObject(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject CreateInstance(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject Construct(JsFunction constructor) { return hkf(constructor); }
+
+        /// <summary>以给定对象为原型建立新对象</summary>
+        internal JsObject hkf(JsObject prototype)
+        {
+            return new JsObject(prototype);
+        }
+
         internal JsObject CreateWithConstructor(JsFunction prototype)
         {
             var copy = new JsObject(GetPrototype());
@@ -103,17 +127,17 @@ namespace DallaRen.Native
         /// other argument is returned as the same instance. With no argument, a fresh object is
         /// created.
         /// </summary>
-        internal override JsInstance CallConstructor(IDallaRenVisitor visitor, JsDictionaryObject thisArg, JsInstance[] args)
+        internal override JsInstance Execute(IZmScriptVisitor visitor, JsDictionaryObject thisArg, JsInstance[] args)
         {
             if (args.Length != 0)
             {
                 var typename = args[0].GetClassName();
                 if (typename == ResourceKeys.aipx())
-                    return Global().StringClass.CreateString(args[0].ToString());
+                    return Global.StringClass.CreateString(args[0].ToString());
                 if (typename == ResourceKeys.aksw())
-                    return Global().NumberClass.CreateNumber(args[0].ToNumber());
+                    return Global.NumberClass.CreateNumber(args[0].ToNumber());
                 if (typename == ResourceKeys.aksv())
-                    return Global().BooleanClass.CreateBoolean(args[0].IsTruthy());
+                    return Global.BooleanClass.CreateBoolean(args[0].IsTruthy());
                 return args[0];
             }
             return CreateWithConstructor((JsFunction)this);
@@ -124,7 +148,7 @@ namespace DallaRen.Native
         /// </summary>
         internal JsInstance ToStringTag(JsDictionaryObject scope, JsInstance[] args)
         {
-            return Global().StringClass.CreateString(ResourceKeys.bwdh() + scope.GetClassName() + ResourceKeys.apxo());
+            return Global.StringClass.CreateString(ResourceKeys.bwdh() + scope.GetClassName() + ResourceKeys.apxo());
         }
         /// <summary>
         /// Returns the receiver itself, not a copy.
@@ -135,25 +159,25 @@ namespace DallaRen.Native
         }
         internal JsInstance HasProperty(JsDictionaryObject scope, JsInstance[] args)
         {
-            return Global().BooleanClass.CreateBoolean(scope.IsOwnProperty(args[0]));
+            return Global.BooleanClass.CreateBoolean(scope.IsOwnProperty(args[0]));
         }
         internal JsInstance IsPrototypeOf(JsDictionaryObject scope, JsInstance[] args)
         {
-            if (scope.GetClassName() != ResourceKeys.ajaf()) return Global().BooleanClass.GetFalse();
+            if (scope.GetClassName() != ResourceKeys.ajaf()) return Global.BooleanClass.GetFalse();
             while (true)
             {
                 IsAncestorOf(scope);
-                if (scope == null) return Global().BooleanClass.GetTrue();
-                if (ReferenceEquals(scope, this)) return Global().BooleanClass.GetTrue();
+                if (scope == null) return Global.BooleanClass.GetTrue();
+                if (ReferenceEquals(scope, this)) return Global.BooleanClass.GetTrue();
             }
         }
 
         internal JsInstance PropertyIsEnumerable(JsDictionaryObject scope, JsInstance[] args)
         {
-            if (!IsOwnProperty(args[0])) return Global().BooleanClass.GetFalse();
+            if (!IsOwnProperty(args[0])) return Global.BooleanClass.GetFalse();
             JsInstance temp = scope.PutDescriptor22222222(args[0]);
             // True only when the DontEnum flag is clear on the property.
-            return Global().BooleanClass.CreateBoolean((temp.GetAttributes() & PropertyAttributes.DontEnum) == 0);
+            return Global.BooleanClass.CreateBoolean((temp.GetAttributes() & PropertyAttributes.DontEnum) == 0);
         }
 
         #endregion
@@ -166,7 +190,7 @@ namespace DallaRen.Native
         /// </summary>
         internal JsInstance GetPrototypeOf(JsInstance[] args)
         {
-            if (args[0].GetClassName() != ResourceKeys.ajaf()) throw new JsException(Global().TypeErrorClass.CreateDefaultError());
+            if (args[0].GetClassName() != ResourceKeys.ajaf()) throw new JsException(Global.TypeErrorClass.CreateDefaultError());
             return ((((args[0] as JsObject)) ?? JsUndefined.Instance).GetProperty(JsFunction.ConstructorNameKey) as JsObject ?? JsUndefined.Instance).GetProperty(JsFunction.PrototypeKey);
         }
         /// <summary>
@@ -176,9 +200,9 @@ namespace DallaRen.Native
         internal JsInstance DefineProperty(JsInstance[] args)
         {
             JsInstance target = args[0];
-            if (!(target is JsDictionaryObject)) throw new JsException(Global().TypeErrorClass.CreateDefaultError());
+            if (!(target is JsDictionaryObject)) throw new JsException(Global.TypeErrorClass.CreateDefaultError());
             var desc = args[1].ToString();
-            var temp = Descriptor.FromDescriptorObject(Global(), (JsDictionaryObject)target, desc, args[2]);
+            var temp = Descriptor.FromDescriptorObject(Global, (JsDictionaryObject)target, desc, args[2]);
             ((JsDictionaryObject)target).PutDescriptor22222222(temp);
             return target;
         }

@@ -1,4 +1,3 @@
-using ZmScript.Marshal;
 
 namespace DallaRen.Native
 {

@@ -12,23 +12,23 @@ using System.Text;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Com.jalvanix.util;
-using QuanoTec.Data.Convertor;
-using QuanoTec.Tools.Controls;
-using QuanoTec.AppCom.Convert;
 using QuanoTec.Sys.Service;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Tools.SoftInit;
-using SyreLix.BusinessLogic.Component;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using QuanoTec.Util.Logger;
 using Core;
 using Binding;
 using Services;
 using DataAccess2;
 using Utilities;
 using ResourceKeys = Core2.ResourceKeys;
+using Com.jalvanix.util;
+using QuanoTec.Data.Convertor;
+using QuanoTec.Tools.Controls;
+using QuanoTec.AppCom.Convert;
+using SyreLix.BusinessLogic.Component;
+using QuanoTec.Util.Logger;
 
 namespace QuanoTec.AppTools
 {
@@ -102,9 +102,9 @@ namespace QuanoTec.AppTools
         /// </summary>
         internal static bool ExportAppPackage(StringBuilder sbrMsg, SysAppPackage appPackage, SysSetDatabase database, Dictionary<string, List<NameAliasTypeModel>> aliasTypes, DelLogWriter log)
         {
-            string regionScript = SheetCodeGenerator.StripMethodScript(appPackage.Region());
-            string vendorScript = SheetCodeGenerator.StripMethodScript(appPackage.Vendor());
-            string checksumScript = SheetCodeGenerator.StripMethodScript(appPackage.Checksum());
+            string regionScript = SheetCodeGenerator.StripMethodScript(appPackage.Region);
+            string vendorScript = SheetCodeGenerator.StripMethodScript(appPackage.Vendor);
+            string checksumScript = SheetCodeGenerator.StripMethodScript(appPackage.Checksum);
             SysGlobal siteGlobalModel = AppEnvironment.CurGlobal;
             ZmHash rotationSql = new ZmHash();
             rotationSql.Add("version", "2.0");
@@ -236,7 +236,7 @@ namespace QuanoTec.AppTools
 
             // The package's Language() text is parsed as JSON only when it contains the extra-path
             // key. Each listed path is then deleted under the static store parent path.
-            string jsonConfig = appPackage.Language();
+            string jsonConfig = appPackage.Language;
             if (jsonConfig != null && jsonConfig.Contains(GlobalConstant.ExportOtherPath))
             {
                 ZmHashList extraFolderList = JsonHelper.JsonToHash(jsonConfig).GetHashListValue(GlobalConstant.ExportOtherPath);
@@ -543,7 +543,7 @@ namespace QuanoTec.AppTools
                     // 转换后的数据库类型
                     sql.WriteDatabaseType = databaseType;
 					sql.IsGenRun = true;
-					sql.aaut = sysSetTableDict;
+					sql.DictView = sysSetTableDict;
                     sql.TemplatePath = Path.Combine(curProjPath, "tables", GlobalConstant.GetPackageConvertToProjectToRun);
 					sql.appPackage = appPackage;
 					sql.sysGlobal= siteGlobalModel; // 实体类
@@ -583,7 +583,7 @@ namespace QuanoTec.AppTools
 
             #region 3. 拷贝静态缓存目录
 
-            var jsonConfig = appPackage.Language();
+            var jsonConfig = appPackage.Language;
             if (jsonConfig != null && jsonConfig.Contains(GlobalConstant.ExportOtherPath))
             {
                 ZmHashList extraFolderList = JsonHelper.JsonToHash(jsonConfig).GetHashListValue(GlobalConstant.ExportOtherPath);
@@ -823,7 +823,7 @@ namespace QuanoTec.AppTools
                     sql.IsGenTemplate = true;
                     sql.IsProjectDb = true;
                     sql.IsDataAll = true;
-                    sql.aaut = (sysSetTableDict);
+                    sql.DictView = (sysSetTableDict);
 
                     sql.TemplatePath = Path.Combine(projectTemplateFilePath, "tables", GlobalConstant.GetPackageConvertToProjectToRun);
                     StringBuilder stringBuilder1 = new StringBuilder();

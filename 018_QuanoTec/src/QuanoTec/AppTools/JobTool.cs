@@ -116,7 +116,7 @@ namespace QuanoTec.AppTools
             {
                 SystemDataCache dataCache = HttpContextStatic.GetCurrentItem(Core2.ResourceKeys.DataCacheItemKey()) as SystemDataCache;
                 ScriptBinding binding = new ScriptBinding();
-                binding.Name(job.Name);
+                binding.Name = job.Name;
                 binding.Instances(Core2.ResourceKeys.JobScriptInstances());
                 binding.IsEnabled = false;
                 ScriptParser parser = new ScriptParser();
@@ -130,7 +130,7 @@ namespace QuanoTec.AppTools
                     codes.Add(hashJsCodes[key]);
                 }
                 LoadGenData.AttachScriptCallbacks(parser, codes.ToArray(), dataCache);
-                binding.SetArguments(new JsInstance[0]);
+                binding.Members = new JsInstance[0];
                 result = parser.Execute(parser.GetContext().GlobalScope, true, binding);
             }
             catch (Exception ex)

@@ -15,9 +15,9 @@ namespace QuanoTec.AppTools
             ProjectTemplateApi oProjectTemplateApi = new ProjectTemplateApi();
             com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList qryConditionList = new com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList();
             com.jalvanix.ixritec.appcom.common.framework.ZmPager zmPager = new com.jalvanix.ixritec.appcom.common.framework.ZmPager();
-            zmPager.SetPageSize(100);
+            zmPager.PageSize = 100;
             com.jalvanix.ixritec.appcom.common.framework.ZmSorter ZmSorter1 = new com.jalvanix.ixritec.appcom.common.framework.ZmSorter();
-            ZmSorter1.FieldName(FieldNames.SortNumber);
+            ZmSorter1.FieldName = FieldNames.SortNumber;
             ZmSorter1.SetDescending();
             com.jalvanix.ixritec.appcom.common.framework.ZmSorterList sorterList = new com.jalvanix.ixritec.appcom.common.framework.ZmSorterList();
             sorterList.Add(ZmSorter1);

@@ -53,10 +53,10 @@ namespace QuanoTec.AppTools
             }
 
             ZmPager pager = new ZmPager();
-            pager.SetPageSize(100);
+            pager.PageSize = 100;
 
             ZmSorter sorter = new ZmSorter();
-            sorter.FieldName(SysProject.FIELD_CreateTime);
+            sorter.FieldName = SysProject.FIELD_CreateTime;
             sorter.SetDescending();
             ZmSorterList sorterList = new ZmSorterList();
             sorterList.Add(sorter);
@@ -76,10 +76,10 @@ namespace QuanoTec.AppTools
             queryCondition.Add(SysProject.FIELD_Name, ZmQueryConditionList.opEQ, projectName, true);
 
             ZmPager pager = new ZmPager();
-            pager.SetPageSize(100);
+            pager.PageSize = 100;
 
             ZmSorter sorter = new ZmSorter();
-            sorter.FieldName(SysProject.FIELD_CreateTime);
+            sorter.FieldName = SysProject.FIELD_CreateTime;
             sorter.SetDescending();
             ZmSorterList sorterList = new ZmSorterList();
             sorterList.Add(sorter);
@@ -100,10 +100,10 @@ namespace QuanoTec.AppTools
             queryCondition.Add(fieldName, ZmQueryConditionList.opEQ, fieldValue, true);
 
             ZmPager pager = new ZmPager();
-            pager.SetPageSize(100);
+            pager.PageSize = 100;
 
             ZmSorter sorter = new ZmSorter();
-            sorter.FieldName(SysProject.FIELD_CreateTime);
+            sorter.FieldName = SysProject.FIELD_CreateTime;
             sorter.SetDescending();
             ZmSorterList sorterList = new ZmSorterList();
             sorterList.Add(sorter);

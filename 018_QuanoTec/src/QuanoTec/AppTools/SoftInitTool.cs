@@ -2,29 +2,29 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using QuanoTec.Sys.Tools;
 using QuanoTec.Sys.Model;
-using QuanoTec.Tools.SoftInit.Service;
-using QuanoTec.Tools.SoftInit.DalService;
-using QuanoTec.Db;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Core;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Tools.SoftInit;
-using QuanoTec.Db.Model;
-using QuanoTec.Db.DAL;
-using QuanoTec.Util.Module;
-using QuanoTec.Db.Core;
 using QuanoTec.Sys.Service;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using ZmControl;
 using CodeGeneration;
 using Core;
 using Services;
 using DataAccess2;
+using QuanoTec.Sys.Tools;
+using QuanoTec.Tools.SoftInit.Service;
+using QuanoTec.Tools.SoftInit.DalService;
+using QuanoTec.Db;
+using QuanoTec.Db.Model;
+using QuanoTec.Db.DAL;
+using QuanoTec.Util.Module;
+using QuanoTec.Db.Core;
+using ZmControl;
 
 namespace QuanoTec.AppTools
 {
@@ -108,38 +108,38 @@ namespace QuanoTec.AppTools
             , SysMaster masterSetting, SysMaster refMaster, SysCategory refCat, SysCategory appCat)
         {
             GenerateModel grade = config.AddInitStep();
-            grade.PageTitle(thisSetting.SNO);
+            grade.PageTitle = thisSetting.SNO;
             // This must run before the IsActive and IsVisible checks below, because it sets both
             // flags from the setting's Level.
             FillSettingFields(grade, thisSetting, (PrimaryKeyType)config.KeyType);
             grade.Prefix = thisSetting.Title;
-            grade.SortOrder(thisSetting.Sequence);
-            grade.GenerateType(masterSetting.GenerateType);
-            grade.ParentCategory(appCat);
-            grade.Category(refCat);
-            grade.Master(masterSetting);
-            grade.TertiaryMaster(refMaster);
+            grade.SortOrder = thisSetting.Sequence;
+            grade.GenerateType = masterSetting.GenerateType;
+            grade.ParentCategory = appCat;
+            grade.Category = refCat;
+            grade.Master = masterSetting;
+            grade.TertiaryMaster = refMaster;
             // IsLocked is set for every level. The required, hidden and unique flags are only read
             // from the setting when the level left IsActive false, that is when it is not Root or
             // Only.
-            grade.IsLocked(thisSetting.GetSpread() > 0);
-            if (!grade.IsActive())
+            grade.IsLocked = thisSetting.GetSpread() > 0;
+            if (!grade.IsActive)
             {
-                grade.IsRequired(thisSetting.GetDepth() > 0);
-                grade.IsHidden(thisSetting.GetSpread() > 0);
-                grade.IsUnique(thisSetting.GetMargin() > 0);
+                grade.IsRequired = thisSetting.GetDepth() > 0;
+                grade.IsHidden = thisSetting.GetSpread() > 0;
+                grade.IsUnique = thisSetting.GetMargin() > 0;
             }
             // Only and Leaf levels are visible, so nullable and indexed are forced true and the
             // slot and bay values are ignored.
-            if (!grade.IsVisible())
+            if (!grade.IsVisible)
             {
-                grade.IsNullable(thisSetting.GetSlot() > 0);
-                grade.IsIndexed(thisSetting.GetBay() > 0);
+                grade.IsNullable = thisSetting.GetSlot() > 0;
+                grade.IsIndexed = thisSetting.GetBay() > 0;
             }
             else
             {
-                grade.IsNullable(true);
-                grade.IsIndexed(true);
+                grade.IsNullable = true;
+                grade.IsIndexed = true;
             }
         }
         /// <summary>
@@ -149,24 +149,24 @@ namespace QuanoTec.AppTools
         /// </summary>
         internal static void FillSettingFields(TableDefinition grade,SysSetting thisSetting, PrimaryKeyType KeyType)
         {
-            grade.Alias(thisSetting.Name);
-            grade.IsActive(false);
-            grade.IsVisible(false);
-            grade.Setting(thisSetting);
-            grade.Name(thisSetting.AppKey);
-            grade.KeyType(KeyType);
-            grade.ProjectLevel(thisSetting.Level);
+            grade.Alias = thisSetting.Name;
+            grade.IsActive = false;
+            grade.IsVisible = false;
+            grade.Setting = thisSetting;
+            grade.Name = thisSetting.AppKey;
+            grade.KeyType = KeyType;
+            grade.ProjectLevel = thisSetting.Level;
             switch (thisSetting.Level)
             {
                 case ProjectLevelType.Root:
-                    grade.IsActive(true);
+                    grade.IsActive = true;
                     break;
                 case ProjectLevelType.Only:
-                    grade.IsActive(true);
-                    grade.IsVisible(true);
+                    grade.IsActive = true;
+                    grade.IsVisible = true;
                     break;
                 case ProjectLevelType.Leaf:
-                    grade.IsVisible(true);
+                    grade.IsVisible = true;
                     break;
             }
             // Steps built from system settings always use UserRoleFun. Steps built from a
@@ -237,52 +237,52 @@ namespace QuanoTec.AppTools
                 foreach (SysRolePoint rolepoint in proj.SysRolepoint)
                 {
                     GenerateModel grade = config.AddInitStep();
-                    grade.Alias(rolepoint.getName());
+                    grade.Alias = rolepoint.getName();
                     grade.Prefix = rolepoint.getTitle();
                     // The key is derived from the alias, so Alias must be assigned before this
                     // line.
-                    grade.PageTitle(KeyMigrator.BuildInitKey(InitSnoKey.SysSetting, new string[] { grade.Alias() }));
-                    grade.SortOrder(1);
-                    grade.IsActive(false);
-                    grade.IsVisible(false);
-                    grade.ProjectLevel(rolepoint.ProjectLevelType);
-                    grade.KeyType((PrimaryKeyType)config.KeyType);
+                    grade.PageTitle = KeyMigrator.BuildInitKey(InitSnoKey.SysSetting, new string[] { grade.Alias });
+                    grade.SortOrder = 1;
+                    grade.IsActive = false;
+                    grade.IsVisible = false;
+                    grade.ProjectLevel = rolepoint.ProjectLevelType;
+                    grade.KeyType = (PrimaryKeyType)config.KeyType;
                     switch (rolepoint.ProjectLevelType)
                     {
                         case ProjectLevelType.Root:
-                            grade.IsActive(true);
+                            grade.IsActive = true;
                             break;
                         case ProjectLevelType.Only:
-                            grade.IsActive(true);
-                            grade.IsVisible(true);
+                            grade.IsActive = true;
+                            grade.IsVisible = true;
                             break;
                         case ProjectLevelType.Leaf:
-                            grade.IsVisible(true);
+                            grade.IsVisible = true;
                             break;
                     }
                     // Generate types 2 and above collapse to 2 and everything lower maps to 1. For
                     // example 0 gives 1, and 3 gives 2.
-                    grade.GenerateType((GenerateTypeEnum)(rolepoint.getGenType() >= 2 ? 2 : 1));
+                    grade.GenerateType = (GenerateTypeEnum)(rolepoint.getGenType() >= 2 ? 2 : 1);
                     grade.userFunType = (UserFunType)rolepoint.getFunType();
-                    grade.Name(rolepoint.getAppKey());
-                    grade.FilterText(rolepoint.InitJsonConfig);
-                    grade.IsLocked(rolepoint.ComplicatedType > 0);
-                    if (!grade.IsActive())
+                    grade.Name = rolepoint.getAppKey();
+                    grade.FilterText = rolepoint.InitJsonConfig;
+                    grade.IsLocked = rolepoint.ComplicatedType > 0;
+                    if (!grade.IsActive)
                     {
-                        grade.IsRequired(rolepoint.TypeDataType > 0);
-                        grade.IsHidden(rolepoint.CategoryDataType > 0);
-                        grade.IsUnique(rolepoint.LevelDataType > 0);
+                        grade.IsRequired = rolepoint.TypeDataType > 0;
+                        grade.IsHidden = rolepoint.CategoryDataType > 0;
+                        grade.IsUnique = rolepoint.LevelDataType > 0;
                     }
 
-                    if (!grade.IsVisible())
+                    if (!grade.IsVisible)
                     {
-                        grade.IsNullable(rolepoint.UcHomeType > 0);
-                        grade.IsIndexed(rolepoint.ModifyPwdType > 0);
+                        grade.IsNullable = rolepoint.UcHomeType > 0;
+                        grade.IsIndexed = rolepoint.ModifyPwdType > 0;
                     }
                     else
                     {
-                        grade.IsNullable(true);
-                        grade.IsIndexed(true);
+                        grade.IsNullable = true;
+                        grade.IsIndexed = true;
                     }
                 }
 
@@ -326,8 +326,8 @@ namespace QuanoTec.AppTools
         /// <param name="sbrMsg"></param>
         public static void RunTimeScript(InitConfig config, StringBuilder sbrMsg)
         {
-            FormularForm.RunFormulaNameCheck(AppEnvironment.ProjectName, AppEnvironment.RelativeAppPath, sbrMsg);
-            FormularForm.RunFormulaListCheck(AppEnvironment.ProjectName, AppEnvironment.RelativeOpPath, sbrMsg);
+            FormularForm.RunFormulaNameCheck(ConstString.FileEncoding_GB2312, ConstString.File_FormulaPropertyTreeFile, sbrMsg);
+            FormularForm.RunFormulaListCheck(ConstString.FileEncoding_GB2312, ConstString.File_RunTimeScriptMethodTreeFile, sbrMsg);
         }
         #endregion
 
@@ -715,7 +715,7 @@ namespace QuanoTec.AppTools
                 }
                 else
                 {
-                    if (!new SysSettingDal().Update(genConfig.Setting(), ref sbrMsg))
+                    if (!new SysSettingDal().Update(genConfig.Setting, ref sbrMsg))
                         return false;
                 }
                 RunTimeScript(config, sbrMsg);
@@ -834,14 +834,14 @@ namespace QuanoTec.AppTools
                     sbrMsg.Append("内部错误：生成日志.");
                     return false;
                 }
-                grade.SourceTable(appTable);
+                grade.SourceTable = appTable;
                 List<SysSetColumn> appKeys = SysSetColumn.ListKeyColumns(appTable.ColumnList);
                 if (appKeys.Count < 1)
                 {
                     sbrMsg.Append("内部错误：没有关键列.");
                     return false;
                 }
-                grade.AuditColumn(appKeys[0]);
+                grade.AuditColumn = appKeys[0];
             }
             // The account columns are resolved only when an account table was passed in. With a
             // null table this block is skipped without error.
@@ -855,14 +855,14 @@ namespace QuanoTec.AppTools
                     sbrMsg.Append("内部错误：读取员工账号列.");
                     return false;
                 }
-                grade.SecondaryColumn(codeColumn);
+                grade.SecondaryColumn = codeColumn;
                 SysSetColumn nameColumn = SysSetColumn.FindColumnBySNO(accountTable.ColumnList, config.GetRegion());
                 if (nameColumn == null)
                 {
                     sbrMsg.Append("内部错误：读取员工账号列.");
                     return false;
                 }
-                grade.ExtraColumn(nameColumn);
+                grade.ExtraColumn = nameColumn;
             }
             if (config.GetEnabled()  == true)
             {
@@ -878,7 +878,7 @@ namespace QuanoTec.AppTools
                     sbrMsg.Append("内部错误：读取授权登录账号.");
                     return false;
                 }
-                grade.SignColumn(authAccount);
+                grade.SignColumn = authAccount;
                 SysSetTable encoTable = null;
                 if (!BasicInstance<SetTableService>.Instance.FetchRecord(tableName, new SysSetTable()
                 {
@@ -889,14 +889,14 @@ namespace QuanoTec.AppTools
                     sbrMsg.Append("内部错误：读取授权登录账号表.");
                     return false;
                 }
-                grade.BridgeTable(encoTable);
+                grade.BridgeTable = encoTable;
                 List<SysSetColumn> encokeys = SysSetColumn.ListKeyColumns(encoTable.ColumnList);
                 if (encokeys.Count < 1)
                 {
                     sbrMsg.Append("内部错误：读取授权登录账号表的关键列.");
                     return false;
                 }
-                grade.MarkerColumn(encokeys[0]);
+                grade.MarkerColumn = encokeys[0];
             }
 
             return true;

@@ -585,20 +585,20 @@ namespace QuanoTec.AppTools
             ZmQueryConditionList qfConditions = new ZmQueryConditionList();
 
             //必须是本平台
-            qfConditions.Add(SysTask.prop.anm.getname(), ZmQueryOperator.Equal, AppEnvironment.PlatformId, false);
+            qfConditions.Add(SysTask.prop.anm.getname(), ZmQueryConditionList.opEQ, AppEnvironment.PlatformId, false);
             // Any state from 0 to 999, including 0, filters on that exact state. A negative value,
             // or 1000 and above, drops the state filter and returns tasks in every state.
             if (taskState >= 0 && taskState < 1000)
             {
-                qfConditions.Add(SysTask.prop.aco.getname(), ZmQueryOperator.Equal, taskState, false);
+                qfConditions.Add(SysTask.prop.aco.getname(), ZmQueryConditionList.opEQ, taskState, false);
             }
             if (project_id > 0)
             {
-                qfConditions.Add(SysTask.prop.ape.getname(), ZmQueryOperator.Equal, project_id, false);
+                qfConditions.Add(SysTask.prop.ape.getname(), ZmQueryConditionList.opEQ, project_id, false);
             }
             ZmPager qfPager = new ZmPager();
             // Only the first page is read, so one call returns at most 100 tasks.
-            qfPager.SetPageSize(100);//一次取100条
+            qfPager.PageSize = 100;//一次取100条
             ZmSorterList qfSorterList = new ZmSorterList();
             qfSorterList.Add(qfSorter);
 
@@ -1063,9 +1063,9 @@ namespace QuanoTec.AppTools
                 + AppEnvironment.CurProject.ProductSpace + "-"
                 + AppEnvironment.CurProject.Name + "-" + appPackage.Name;
 
-            if (!string.IsNullOrEmpty(appPackage.Description()))
+            if (!string.IsNullOrEmpty(appPackage.Description))
             {
-                appPackageBaseFileName += appPackage.Description();
+                appPackageBaseFileName += appPackage.Description;
             }
             appPackageBaseFileName += DateTime.Now.ToString("yyyy年MM月dd日HH时mm分ss秒");
             string allAppPackageTempPath = Path.Combine(rootExportPath, appPackageBaseFileName);
@@ -1244,7 +1244,7 @@ namespace QuanoTec.AppTools
         {
             // The return value comes only from HasNonDefaultItems. Dependent packages are only
             // collected into refAliasList, each alias once, and the caller must weigh them.
-            bool canDelete = appPackage.HasNonDefaultItems();
+            bool canDelete = appPackage.HasNonDefaultItems;
             SysAppPackageService service = BasicInstance<SysAppPackageService>.Instance;
 
             var list = service.getRefDependencyPackage(appPackage.SerialNo);

@@ -147,7 +147,7 @@ namespace QuanoTec.Design
         /// Each key written here must match the key read in LoadFromJson. Binding, Layout and Rule
         /// are always written, even when they hold no changes.
         /// </summary>
-        internal override void SaveToJson(JObject jsonMap, PreCompileWrapper dataContext)
+        internal override void SaveBindingsJson(JObject jsonMap, PreCompileWrapper dataContext)
         {
             base.SaveBindingsJson(jsonMap, dataContext);
             JsonHelper2.AddInt(dataContext, Order, jsonMap, ResourceKeys.ajwg());
@@ -174,7 +174,7 @@ namespace QuanoTec.Design
         /// Items, Binding, Layout and Rule are assigned by reference, so after the copy both models
         /// share those objects. A change made through one model shows in the other.
         /// </summary>
-        internal override void CopyFrom(BaseAttr info)
+        internal override void CopyBindingsFrom(BaseAttr info)
         {
             base.CopyBindingsFrom(info);
             BaseDesignModel newInfo = info as BaseDesignModel;
@@ -200,7 +200,7 @@ namespace QuanoTec.Design
             }
         }
 
-        internal override void LoadFromJson(JObject jsonMap, PreCompileWrapper dataContext)
+        internal override void LoadBindingsJson(JObject jsonMap, PreCompileWrapper dataContext)
         {
             base.LoadBindingsJson(jsonMap, dataContext);
             Order = JsonHelper2.GetInt(dataContext, jsonMap, ResourceKeys.ajwg());
@@ -847,9 +847,9 @@ namespace QuanoTec.Design
                             // When the context supplies a handler and it returns true, the handler
                             // has dealt with the element itself, so no model is created or added
                             // for it.
-                            if (dataContext.Item() != null)
+                            if (dataContext.Item != null)
                             {
-                                if (dataContext.Item()(modelType, jsonMap, list))
+                                if (dataContext.Item(modelType, jsonMap, list))
                                 {
                                     continue;
                                 }

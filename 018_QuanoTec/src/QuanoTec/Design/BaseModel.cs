@@ -64,7 +64,7 @@ namespace QuanoTec.Design
         internal virtual void WriteNode(UiTransWriter output, Dictionary<string, object> configData)
         {
             WriteDirectives(output, configData);
-            if (GetTransContext().IsWinform())
+            if (GetTransContext().IsWinform)
             {
                 WriteLoopBody(output, configData);
                 WriteVariableDeclaration(output, configData);
@@ -93,7 +93,7 @@ namespace QuanoTec.Design
         /// </summary>
         internal bool IsVueMode()
         {
-            return GetTransContext().IsReactHtml();
+            return GetTransContext().IsReactHtml;
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace QuanoTec.Design
         /// <param name="configData"></param>
         internal virtual void WriteDirectives(UiTransWriter output, Dictionary<string, object> configData)
         {
-            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().IsNativeHtml())
+            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().IsNativeHtml)
             {
                 // Only the first source binding is handled, because of the break. It is folded
                 // into the node's if condition through MergeCondition and removed, so it is not
@@ -447,7 +447,7 @@ namespace QuanoTec.Design
 
         internal virtual void WriteLoopBody(UiTransWriter output, Dictionary<string, object> configData)
         {
-            HasBinding(output.NameGenerator().ucf(GetNodeTag()));
+            HasBinding(output.NameGenerator.ucf(GetNodeTag()));
         }
 
         internal virtual void WriteClose(UiTransWriter output, Dictionary<string, object> configData)
@@ -971,7 +971,7 @@ namespace QuanoTec.Design
                         {
                             outstring = outstring + top_v + ResourceKeys.bjoy();
                         }
-                        else if (GetTransContext().IsComponentHtml())
+                        else if (GetTransContext().IsComponentHtml)
                         {
                             var _in = top_v;
                             // For component targets bjoz goes before the last '+'. For example,
@@ -1065,7 +1065,7 @@ namespace QuanoTec.Design
                     {
                         allclazz = allclazz + ResourceKeys.bjpd() + _listCls[0] + ResourceKeys.aqcg();
                     }
-                    else if (GetTransContext().IsNativeHtml())
+                    else if (GetTransContext().IsNativeHtml)
                     {
                         allclazz = allclazz + ResourceKeys.bjoj() + _listCls[0] + ResourceKeys.apxo();
                     }
@@ -1205,7 +1205,7 @@ namespace QuanoTec.Design
             // Component, native and UniApp targets put item, optional index and list into one avxq
             // attribute. WeiXinHtml writes list, item, filter and index as separate attributes,
             // and any other target writes nothing.
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 if (string.IsNullOrEmpty(attr.GetFormatString()))
                 {
@@ -1277,7 +1277,7 @@ namespace QuanoTec.Design
             else if (attr.GetBindingName() == ResourceKeys.avxn() || attr.GetBindingName() == ResourceKeys.bjph() || attr.GetBindingName() == ResourceKeys.bjpi() || attr.GetBindingName() == ResourceKeys.bjig())
             {
                 var val = EventConvert(attr.GetPath());
-                if (GetTransContext().IsComponentHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().IsComponentHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
                     if (IsVueMode())
                     {
@@ -1288,7 +1288,7 @@ namespace QuanoTec.Design
                         WriteAttribute(GetTransContext().GetRootElement() + ResourceKeys.bjph(), val, outhtml, configData);
                     }
                 }
-                else if (GetTransContext().IsNativeHtml())
+                else if (GetTransContext().IsNativeHtml)
                 {
                     WriteAttribute(ResourceKeys.avxp(), val, outhtml, configData);
                 }
@@ -1311,7 +1311,7 @@ namespace QuanoTec.Design
             }
             else if (ConvertBindName(attr.GetBindingName()))
             {
-                if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
                     outhtml.WriteString(ResourceKeys.bjpk());
                 }
@@ -1326,7 +1326,7 @@ namespace QuanoTec.Design
             }
             else if (AddSourceBinding(attr.GetBindingName()))
             {
-                if (GetTransContext().IsComponentHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().IsComponentHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
                     WriteAttribute(ResourceKeys.bjpm(), attr.GetPath(), outhtml, configData);
                 }
@@ -1334,7 +1334,7 @@ namespace QuanoTec.Design
                 {
                     WriteAttribute(ResourceKeys.bjpn(), ResourceKeys.aqcf() + attr.GetPath() + ResourceKeys.aqcg(), outhtml, configData);
                 }
-                else if (GetTransContext().IsNativeHtml())
+                else if (GetTransContext().IsNativeHtml)
                 {
                     WriteAttribute(ResourceKeys.bjpo(), attr.GetPath(), outhtml, configData);
                 }
@@ -1345,7 +1345,7 @@ namespace QuanoTec.Design
             }
             else if (attr.GetBindingName() == ResourceKeys.bjnn() || attr.GetBindingName() == ResourceKeys.bjpp())
             {
-                if (GetTransContext().IsReactHtml())
+                if (GetTransContext().IsReactHtml)
                 {
                     string fors = ResourceKeys.ahpr();
                     if (GetTransContext().TryAddReference(attr.GetPath(), ref fors))
@@ -1353,7 +1353,7 @@ namespace QuanoTec.Design
                         WriteBraceAttribute(ResourceKeys.bjnn(), fors, outhtml, configData);
                     }
                 }
-                else if (GetTransContext().IsComponentHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsNativeHtml())
+                else if (GetTransContext().IsComponentHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsNativeHtml)
                 {
                     WriteAttribute(ResourceKeys.bjnn(), attr.GetPath(), outhtml, configData);
                     if (GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
@@ -1430,9 +1430,9 @@ namespace QuanoTec.Design
                 // The real attribute name is everything after the first colon. For example,
                 // "x:y:z" gives "y:z".
                 string realkey = attr.GetBindingName().Substring(attr.GetBindingName().IndexOf(':') + 1);
-                if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
-                    if (GetTransContext().IsReactHtml())
+                    if (GetTransContext().IsReactHtml)
                     {
                         WriteBraceAttribute(realkey, TransJsx(attr.GetPath(), TrunsJsxType.VueProp), outhtml, configData);
                         // React output writes the attribute as a braced JSX expression and
@@ -1495,11 +1495,11 @@ namespace QuanoTec.Design
             {
                 WriteEventAttribute(ResourceKeys.bjpv(), _value, outhtml, configData);
             }
-            else if (GetTransContext().IsComponentHtml())
+            else if (GetTransContext().IsComponentHtml)
             {
                 WriteAttribute(GetTransContext().GetRootElement() + ResourceKeys.bjpw(), _value, outhtml, configData);
             }
-            else if (GetTransContext().IsNativeHtml())
+            else if (GetTransContext().IsNativeHtml)
             {
                 WriteAttribute(ResourceKeys.bjpx(), _value, outhtml, configData);
             }
@@ -1520,7 +1520,7 @@ namespace QuanoTec.Design
         internal virtual void WriteValueBinding(string key, string val, AttributeValueQuote _tagquot, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
             string _value = EventConvert(val);
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 if (IsVueMode())
                 {
@@ -1544,7 +1544,7 @@ namespace QuanoTec.Design
         internal virtual void WriteChangeEvent(string key, string val, AttributeValueQuote _tagquot, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
             string _value = EventConvert(val);
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 if (IsVueMode())
                 {
@@ -1567,7 +1567,7 @@ namespace QuanoTec.Design
 
         internal virtual void WriteIfAttribute(string key, string val, AttributeValueQuote _tagquot, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 WriteAttribute(ResourceKeys.bjpo(), val, outhtml, configData, _tagquot);
             }
@@ -1583,7 +1583,7 @@ namespace QuanoTec.Design
 
         internal virtual void WriteElseIfAttribute(string key, string val, AttributeValueQuote _tagquot, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 WriteAttribute(ResourceKeys.bjqd(), val, outhtml, configData, _tagquot);
             }
@@ -1749,7 +1749,7 @@ namespace QuanoTec.Design
             // val must not be null. A value counts as bound only when it contains both markers.
             if (val.Contains(ResourceKeys.aqcf()) && val.Contains(ResourceKeys.aqcg()))
             {
-                if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
                     if (IsVueMode())
                     {
@@ -1774,7 +1774,7 @@ namespace QuanoTec.Design
         internal virtual void WritePrefixedEvent(UiTransWriter outhtml, string key, string val, Dictionary<string, object> configData)
         {
             string _value = EventConvert(val);
-            if (GetTransContext().IsComponentHtml() || GetTransContext().IsNativeHtml() || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
+            if (GetTransContext().IsComponentHtml || GetTransContext().IsNativeHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 if (IsVueMode())
                 {

@@ -316,7 +316,7 @@ public class ExcelImportExportUtil
                 // With no main column given, the first entry of this list is used. This runs
                 // before the form table check further down that requires exactly one entry, so an
                 // empty list ends the import here with ArgumentOutOfRangeException.
-                mainColumn = SysSetColumn.BuildSqlTypeText(mainTable.ColumnList)[0];
+                mainColumn = SysSetColumn.ListKeyColumns(mainTable.ColumnList)[0];
             }
             else
             {
@@ -494,7 +494,7 @@ public class ExcelImportExportUtil
         {
             // Every form table must have exactly one column in this list; zero and more than one
             // give separate errors.
-            List<SysSetColumn> keyColumnList = SysSetColumn.BuildSqlTypeText(formTable.ColumnList);
+            List<SysSetColumn> keyColumnList = SysSetColumn.ListKeyColumns(formTable.ColumnList);
             if (keyColumnList.Count == 0)
             {
                 return ZmReturnMsg.ErrorMsg(ResourceKeys.awne() + formTable.Alias + ResourceKeys.aiym() + sbrMsg.ToString());
@@ -598,7 +598,7 @@ public class ExcelImportExportUtil
             }
             foreach (SysSetTable view in viewList)
             {
-                if (!PhysicalFactory.kkk(view, database, false, ref sbrMsg))
+                if (!PhysicalFactory.CreateTable(view, database, false, ref sbrMsg))
                 {
                     return ZmReturnMsg.ErrorMsg(ResourceKeys.awnn() + view.Alias);
                 }
@@ -716,13 +716,13 @@ public class ExcelImportExportUtil
                 // created, and the loop goes on without an error return.
                 if (QuanoTec.Sys.Service.BasicInstance<SysReportService>.Instance.AddRecord(cultureTag, report, ref sbrMsg))
                 {
-                    if (report.GetReportType() == ReportTypeEnum.Default && !string.IsNullOrEmpty(report.PageTitle()))
+                    if (report.GetReportType() == ReportTypeEnum.Default && !string.IsNullOrEmpty(report.PageTitle))
                     {
-                        report.PageId(0);
+                        report.PageId = 0;
                         // PageTitle holds the parent menu text from the workbook. As for form
                         // tables, it is matched against menus, and a matching menu's serial number
                         // is stored with PageName.
-                        string parentMenu = report.PageTitle();
+                        string parentMenu = report.PageTitle;
                         if (!string.IsNullOrEmpty(parentMenu))
                         {
                             Dictionary<string, object> condition = new Dictionary<string, object>();
@@ -731,12 +731,12 @@ public class ExcelImportExportUtil
                             List<SysMenu> menuList;
                             if (new SysMenuDal().SelectListByRawFields(condition, out menuList, ref sbrMsg) && menuList.Count > 0)
                             {
-                                report.PageId(2);
-                                report.PageName(menuList[0].SerialNo);
+                                report.PageId = 2;
+                                report.PageName = menuList[0].SerialNo;
                             }
                             else
                             {
-                                report.PageId(4);
+                                report.PageId = 4;
                             }
                             SysMenu menu = null;
                             if (!QuanoTec.Sys.Service.BasicInstance<MenuService>.Instance.CreatePageMenu(cultureTag, report, report.AppNO, MenuTargetType.Report, ResourceKeys.alkr(), report.Alias, out menu, ref sbrMsg))
@@ -884,7 +884,7 @@ public class ExcelImportExportUtil
             foreach (SysAppPackage data in dataList)
             {
                 data.SerialNo = SNO.NEW;
-                data.Description(ResourceKeys.awpp());
+                data.Description = ResourceKeys.awpp();
             }
             appPackageList.AddRange(dataList);
         }
@@ -908,7 +908,7 @@ public class ExcelImportExportUtil
         }
         else if (field == ResourceKeys.awpq())
         {
-            page.PageTitle(hash.GetStringValue(excelField));
+            page.PageTitle = hash.GetStringValue(excelField);
         }
         else if (field == ResourceKeys.awpm())
         {

@@ -53,7 +53,7 @@ namespace QuanoTec.Design
             }
             return ls;
         }
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             base.SaveBindingsJson(j, c);
             Core.JsonHelper2.AddString(c, this.Controller, j, Core2.ResourceKeys.bjvu());
@@ -64,7 +64,7 @@ namespace QuanoTec.Design
             Core.JsonHelper2.AddAttrAlways(c, this.datalist, j, Core2.ResourceKeys.awjq());
             Core.JsonHelper2.AddAttrAlways(c, this.seoOptions, j, Core2.ResourceKeys.bjvx());
         }
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject j, Core.PreCompileWrapper c)
         {
             // The nested objects are replaced by GetAttr results, not updated in place.
             base.LoadBindingsJson(j, c);

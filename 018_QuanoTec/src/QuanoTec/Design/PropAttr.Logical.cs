@@ -102,7 +102,7 @@ namespace QuanoTec.Design
         /// its own key, so the order here need not match ReadProperties. A new persisted field
         /// needs a line here and in ReadProperties.
         /// </summary>
-        internal override void WriteProperties(JObject __jsonSource, PreCompileWrapper __serializer)
+        internal override void SaveBindingsJson(JObject __jsonSource, PreCompileWrapper __serializer)
         {
             base.SaveBindingsJson(__jsonSource, __serializer);
             JsonHelper2.AddString(__serializer, type, __jsonSource, Core2.ResourceKeys.Type());
@@ -153,7 +153,7 @@ namespace QuanoTec.Design
         /// Loads the base bindings first, then every persisted field. The two lists are replaced by
         /// whatever GetAttrList returns, not merged into the current contents.
         /// </summary>
-        internal override void ReadProperties(JObject __jsonSource, PreCompileWrapper __serializer)
+        internal override void LoadBindingsJson(JObject __jsonSource, PreCompileWrapper __serializer)
         {
             base.LoadBindingsJson(__jsonSource, __serializer);
             keyType = JsonHelper2.GetInt(__serializer, __jsonSource, Core2.ResourceKeys.KeyType());
@@ -287,7 +287,7 @@ namespace QuanoTec.Design
         /// <summary>
         /// Base bindings are written before the page switches, and each value has its own key.
         /// </summary>
-        internal override void WriteProperties(JObject __jsonSource, PreCompileWrapper __serializer)
+        internal override void SaveBindingsJson(JObject __jsonSource, PreCompileWrapper __serializer)
         {
             base.SaveBindingsJson(__jsonSource, __serializer);
             JsonHelper2.AddBool(__serializer, defaultGen, __jsonSource, Core2.ResourceKeys.DefaultGen());
@@ -306,7 +306,7 @@ namespace QuanoTec.Design
         /// Base bindings are loaded before the page switches. Only pageDisabled uses the nullable
         /// read, which keeps its true default when the key is absent.
         /// </summary>
-        internal override void ReadProperties(JObject __jsonSource, PreCompileWrapper __serializer)
+        internal override void LoadBindingsJson(JObject __jsonSource, PreCompileWrapper __serializer)
         {
             base.LoadBindingsJson(__jsonSource, __serializer);
             defaultGen = JsonHelper2.GetBool(__serializer, __jsonSource, Core2.ResourceKeys.DefaultGen());

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using QuanoTec.AspNetCore.System.Entity.Copilot;
-using QuanoTec.AspNetCore.System.Entity.Msg;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Core;
@@ -11,16 +9,18 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
+using System.Data;
+using Storage;
+using Utilities;
+using QuanoTec.AspNetCore.System.Entity.Copilot;
+using QuanoTec.AspNetCore.System.Entity.Msg;
 using QuanoTec.Util.CodeGenerator.Handler;
 using QuanoTec.Util.Com.Domain.FlowChart;
 using QuanoTec.Util.Com.DomainXmlUtil;
 using QuanoTec.Util.Model;
 using QuanoTec.Util.PickUp;
-using System.Data;
 using QuanoTec.Util.Com.Type;
 using QuanoTec.Util.Com.Common.Util;
-using Storage;
-using Utilities;
 
 namespace QuanoTec.Design
 {

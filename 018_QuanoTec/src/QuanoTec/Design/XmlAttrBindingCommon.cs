@@ -28,7 +28,7 @@ namespace QuanoTec.Design
         /// ScriptText is stored under "Value" and ExtraConfig under "Scope". DeserializeFrom reads
         /// the same keys, so rename both together.
         /// </summary>
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jobject, PreCompileWrapper lexicon_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobject, PreCompileWrapper lexicon_r)
         {
             base.SaveBindingsJson(jobject, lexicon_r);
             JsonHelper2.AddString(lexicon_r, ScriptText, jobject, "Value");
@@ -36,7 +36,7 @@ namespace QuanoTec.Design
             JsonHelper2.AddString(lexicon_r, ExtraConfig, jobject, "Scope");
         }
 
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jobject, PreCompileWrapper lexicon_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobject, PreCompileWrapper lexicon_r)
         {
             base.LoadBindingsJson(jobject, lexicon_r);
             ScriptText = JsonHelper2.GetString(lexicon_r, jobject, "Value");
@@ -321,8 +321,8 @@ namespace QuanoTec.Design
             ruleItem.aheg = reader;
 
             var operand = new Operand();
-            operand.Kind(kind);
-            operand.Text(text);
+            operand.Kind = kind;
+            operand.Text = text;
             ruleItem.ArgumentSegments = operand;
             return ruleItem;
         }
@@ -393,7 +393,7 @@ namespace Attributes
         internal int Size;
         internal bool Left, Top, Bottom, Right;
 
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
         {
             base.SaveBindingsJson(jObject_r, lexicon_r);
 
@@ -403,7 +403,7 @@ namespace Attributes
             JsonHelper2.AddBool(lexicon_r, Bottom, jObject_r, "FrameBottomEnable");
             JsonHelper2.AddBool(lexicon_r, Right, jObject_r, "FrameLeftEnable");
         }
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
         {
             base.LoadBindingsJson(jObject_r, lexicon_r);
             Size = JsonHelper2.GetInt(lexicon_r, jObject_r, "FrameWidth");
@@ -609,7 +609,7 @@ namespace Attributes
         /// BoolBindingAttr.ReadFrom, which accepts either a string or an object there. The keys
         /// "PonitFactor" and "PonitOffset" must match the stored files exactly.
         /// </summary>
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
         {
             base.SaveBindingsJson(jObject_r, lexicon_r);
 
@@ -618,7 +618,7 @@ namespace Attributes
             JsonHelper2.AddString(lexicon_r, Value, jObject_r, "PonitFactor");
             JsonHelper2.AddString(lexicon_r, Suffix, jObject_r, "PonitOffset");
         }
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jObject_r, PreCompileWrapper lexicon_r)
         {
             base.LoadBindingsJson(jObject_r, lexicon_r);
             Operator = JsonHelper2.GetString(lexicon_r, jObject_r, "PointShape");
@@ -692,7 +692,7 @@ namespace Attributes
         internal ShareConfig OffsetField = new ShareConfig();
         internal SpacingAttr SpacingField = new SpacingAttr();
 
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.SaveBindingsJson(jobj_r, host_r);
             JsonHelper2.AddAttrAlways(host_r, TextField, jobj_r, "VerticalBar");
@@ -713,7 +713,7 @@ namespace Attributes
         /// defaults in that case, because HasAnyChange dereferences them. JObject reads by key, so
         /// the read order need not match the write order.
         /// </summary>
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.LoadBindingsJson(jobj_r, host_r);
             TextField = JsonHelper2.GetAttr<AmountAttr>(host_r, jobj_r, "VerticalBar");
@@ -994,14 +994,14 @@ namespace Models
     {
         internal double Ratio;
 
-        internal override void WriteJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
-            base.WriteJson(jobj_r, host_r);
+            base.SaveBindingsJson(jobj_r, host_r);
             JsonHelper2.AddDouble(host_r, Ratio, jobj_r, "Gap");
         }
-        internal override void ReadJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
-            base.ReadJson(jobj_r, host_r);
+            base.LoadBindingsJson(jobj_r, host_r);
             Ratio = JsonHelper2.GetDouble(host_r, jobj_r, "Gap");
         }
     }
@@ -1010,14 +1010,14 @@ namespace Models
     {
         internal double Amount;
 
-        internal override void WriteJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
-            base.WriteJson(jobj_r, host_r);
+            base.SaveBindingsJson(jobj_r, host_r);
             JsonHelper2.AddDouble(host_r, Amount, jobj_r, "Gap");
         }
-        internal override void ReadJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
-            base.ReadJson(jobj_r, host_r);
+            base.LoadBindingsJson(jobj_r, host_r);
             Amount = JsonHelper2.GetDouble(host_r, jobj_r, "Gap");
         }
 
@@ -1049,7 +1049,7 @@ namespace Attributes
         internal string Title = string.Empty;
         internal string Subtitle = string.Empty;
 
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.SaveBindingsJson(jobj_r, host_r);
 
@@ -1057,7 +1057,7 @@ namespace Attributes
             JsonHelper2.AddString(host_r, Subtitle, jobj_r, "AspectRatio");
         }
 
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.LoadBindingsJson(jobj_r, host_r);
             Title = JsonHelper2.GetString(host_r, jobj_r, "Width");
@@ -1093,7 +1093,7 @@ namespace Attributes
 
         internal double Right;
 
-        internal override void SerializeTo(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void SaveBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.SaveBindingsJson(jobj_r, host_r);
 
@@ -1105,7 +1105,7 @@ namespace Attributes
 
             JsonHelper2.AddDouble(host_r, Right, jobj_r, "Left");
         }
-        internal override void DeserializeFrom(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
+        internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.LoadBindingsJson(jobj_r, host_r);
             Left = JsonHelper2.GetDouble(host_r, jobj_r, "All");

@@ -10,7 +10,7 @@ namespace QuanoTec.Design
     /// </summary>
     public class changeActionAttr: BaseAttr
     {
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, type, jo, ResourceKeys.ahqd());
             JsonHelper2.AddString(d, funName, jo, ResourceKeys.bjvy());
@@ -20,7 +20,7 @@ namespace QuanoTec.Design
             JsonHelper2.AddString(d, alias, jo, ResourceKeys.apls());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
 
             // Each member is overwritten from the JSON, so the empty-string initializers only hold

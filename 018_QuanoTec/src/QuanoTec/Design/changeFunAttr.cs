@@ -35,12 +35,12 @@ namespace QuanoTec.Design
             return false;
         }
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, Function, jo, ResourceKeys.aqif());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             Function = JsonHelper2.GetString(d, jo, ResourceKeys.aqif());
         }

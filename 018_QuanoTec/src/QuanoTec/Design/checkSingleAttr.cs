@@ -13,13 +13,13 @@ namespace QuanoTec.Design
         public string title = ResourceKeys.ahpr();
         public List<int> funParams = new List<int>();
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, title, jo, ResourceKeys.ajwu());
             JsonHelper2.AddList(d, funParams, jo, ResourceKeys.bjwa());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
 
             title = JsonHelper2.GetString(d, jo, ResourceKeys.ajwu());

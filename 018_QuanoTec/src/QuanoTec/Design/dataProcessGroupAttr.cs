@@ -246,7 +246,7 @@ namespace QuanoTec.Design
         /// under const_checkValue_name. Changing a constant's value therefore makes stored designs
         /// load without that field.
         /// </summary>
-        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.SaveBindingsJson(modelInfo, owner);
             JsonHelper2.AddString(owner, type, modelInfo, Zentefen.ToolsFun.Consts.const_type_name);
@@ -315,7 +315,7 @@ namespace QuanoTec.Design
         /// deleteAction and editIndexScript are read in a different order than they are written.
         /// Base bindings are read first, as they are written first.
         /// </summary>
-        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.LoadBindingsJson(modelInfo, owner);
             type = JsonHelper2.GetString(owner, modelInfo, Zentefen.ToolsFun.Consts.const_type_name);

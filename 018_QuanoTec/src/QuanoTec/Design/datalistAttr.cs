@@ -24,7 +24,7 @@ namespace QuanoTec.Design {
         /// differs from ReadFrom, but values are looked up by key, so only the key pairing has to
         /// match.
         /// </summary>
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddList(d, Models, jo, ResourceKeys.bjxd());
             JsonHelper2.AddBool(d, IsPaged, jo, ResourceKeys.bjxe());
@@ -47,7 +47,7 @@ namespace QuanoTec.Design {
         /// Every list below is replaced by what GetAttrList returns, so items added to these lists
         /// before loading are dropped.
         /// </summary>
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             Models = JsonHelper2.GetAttrList<ListSourceItem>(d, jo, ResourceKeys.bjxd());
             IsPaged = JsonHelper2.GetBool(d, jo, ResourceKeys.bjxe());
@@ -125,7 +125,7 @@ namespace App.Codegen {
         internal string Path = string.Empty;
         internal string Scope = string.Empty;
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, Key, jo, ResourceKeys.aimt());
             JsonHelper2.AddString(d, Label, jo, ResourceKeys.bjem());
@@ -134,7 +134,7 @@ namespace App.Codegen {
             JsonHelper2.AddString(d, Scope, jo, ResourceKeys.bjdv());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             Key = JsonHelper2.GetString(d, jo, ResourceKeys.aimt());
             Label = JsonHelper2.GetString(d, jo, ResourceKeys.bjem());
@@ -154,13 +154,13 @@ namespace App.Codegen {
         internal string ColumnKey = string.Empty;
         internal string ColumnLabel = string.Empty;
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, ColumnKey, jo, ResourceKeys.beds());
             JsonHelper2.AddString(d, ColumnLabel, jo, ResourceKeys.aqby());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             ColumnKey = JsonHelper2.GetString(d, jo, ResourceKeys.beds());
             ColumnLabel = JsonHelper2.GetString(d, jo, ResourceKeys.aqby());
@@ -179,7 +179,7 @@ namespace App.Codegen {
 
         internal List<ColumnItem> Columns = new List<ColumnItem>();
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, GroupKey, jo, ResourceKeys.ajsv());
             JsonHelper2.AddString(d, GroupTitle, jo, ResourceKeys.apls());
@@ -187,7 +187,7 @@ namespace App.Codegen {
             JsonHelper2.AddList(d, Columns, jo, ResourceKeys.bjwb());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             GroupKey = JsonHelper2.GetString(d, jo, ResourceKeys.ajsv());
             GroupTitle = JsonHelper2.GetString(d, jo, ResourceKeys.apls());
@@ -256,7 +256,7 @@ namespace App.Codegen {
         /// keys that ListEditBlock gives GroupKey, GroupTitle and GroupType; that works only
         /// because they land in different JSON objects.
         /// </summary>
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, Code, jo, ResourceKeys.ahqd());
             JsonHelper2.AddString(d, ListName, jo, ResourceKeys.ajsv());
@@ -284,7 +284,7 @@ namespace App.Codegen {
             JsonHelper2.AddInt(d, Rank, jo, ResourceKeys.bjxc());
         }
 
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
 
             ViewKind = JsonHelper2.GetString(d, jo, ResourceKeys.bbvo());
@@ -428,7 +428,7 @@ namespace App.Codegen {
             }
         }
 
-        internal override void WriteTo(JObject jo, PreCompileWrapper d) {
+        internal override void SaveBindingsJson(JObject jo, PreCompileWrapper d) {
             base.SaveBindingsJson(jo, d);
             JsonHelper2.AddString(d, Id, jo, ResourceKeys.ahqd());
             JsonHelper2.AddString(d, Name, jo, ResourceKeys.ajsv());
@@ -459,7 +459,7 @@ namespace App.Codegen {
         /// Reads in a different order from WriteTo. Fields are fetched by key, so only the key
         /// pairs must match WriteTo.
         /// </summary>
-        internal override void ReadFrom(JObject jo, PreCompileWrapper d) {
+        internal override void LoadBindingsJson(JObject jo, PreCompileWrapper d) {
             base.LoadBindingsJson(jo, d);
             Id = JsonHelper2.GetString(d, jo, ResourceKeys.ahqd());
             Name = JsonHelper2.GetString(d, jo, ResourceKeys.ajsv());

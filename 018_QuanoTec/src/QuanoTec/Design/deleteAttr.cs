@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using Zentefen.ToolsFun;
 using Core;
 using QuanoTec.Design;
 using Newtonsoft.Json.Linq;
+using Zentefen.ToolsFun;
 
 namespace QuanoTec.Design
 {
@@ -19,14 +19,14 @@ namespace QuanoTec.Design
         public List<int> controls = new List<int>();
         #endregion
         #region 内部函数
-        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.SaveBindingsJson(modelInfo, owner);
             JsonHelper2.AddList(owner, rows, modelInfo, Consts.const_rows_name);
             JsonHelper2.AddList(owner, controls, modelInfo, Consts.const_controls_name);
         }
 
-        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.LoadBindingsJson(modelInfo, owner);
             // Assigns new lists rather than filling the existing ones, so references taken before

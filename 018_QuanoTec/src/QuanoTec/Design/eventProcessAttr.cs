@@ -28,7 +28,7 @@ namespace QuanoTec.Design
         public bool IsFunTypeFront { get { return funType == Consts.const_before; } }
         #endregion
         #region 内部函数
-        internal override void SaveToJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.SaveBindingsJson(modelInfo, owner);
             JsonHelper2.AddString(owner, type, modelInfo, Consts.const_type_name);
@@ -40,7 +40,7 @@ namespace QuanoTec.Design
         /// <summary>
         /// Base bindings are read before the fields, in the same order SaveToJson writes them.
         /// </summary>
-        internal override void LoadFromJson(JObject modelInfo, PreCompileWrapper owner)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
             base.LoadBindingsJson(modelInfo, owner);
             type= JsonHelper2.GetString(owner, modelInfo, Consts.const_type_name);

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
-using Zentefen.ToolsFun;
 using Core;
 using App.Codegen;
 using QuanoTec.Design;
 using Containers;
 using Widgets;
 using DataAccess;
+using Zentefen.ToolsFun;
 
 namespace QuanoTec.Design
 {
@@ -40,9 +40,9 @@ namespace QuanoTec.Design
         /// The base save runs first, so the model's own data and the three parts share one object.
         /// The center part is stored under the content key, not under a key named after it.
         /// </summary>
-        internal override void SaveToJson2(JObject modelInfo, PreCompileWrapper owner)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
-            base.SaveToJson(modelInfo, owner);
+            base.SaveBindingsJson(modelInfo, owner);
             JsonHelper2.AddAttrAlways(owner, headerPart, modelInfo, Consts.const_header_name);
             JsonHelper2.AddAttrAlways(owner, footerPart, modelInfo, Consts.const_footer_name);
             JsonHelper2.AddAttrAlways(owner, centerPart, modelInfo, Consts.const_content_name);
@@ -52,9 +52,9 @@ namespace QuanoTec.Design
         /// When GetAttr returns null for a part, a new empty model is used. After this method
         /// headerPart, centerPart and footerPart are therefore never null.
         /// </summary>
-        internal override void LoadFromJson2(JObject modelInfo, PreCompileWrapper owner)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper owner)
         {
-            base.LoadFromJson(modelInfo, owner);
+            base.LoadBindingsJson(modelInfo, owner);
             headerPart = JsonHelper2.GetAttr<HeaderPartModel>(owner, modelInfo, Consts.const_header_name);
             footerPart = JsonHelper2.GetAttr<FooterPartModel>(owner, modelInfo, Consts.const_footer_name);
             if (headerPart == null)
@@ -70,7 +70,7 @@ namespace QuanoTec.Design
         /// The writer is stored before the visit, so calls made during the visit that use
         /// GetWriter, such as GetClassList, see this page's writer.
         /// </summary>
-        internal override void Accept2(HtmlPageWriter c)
+        internal override void Accept(HtmlPageWriter c)
         {
             SetWriter(c);
             c.VisitInfo(this);
@@ -82,7 +82,7 @@ namespace QuanoTec.Design
             ret.AddRange(base.GetClassList());
             // Depends on the writer stored by Accept2. The label shows _colId from that writer's
             // page data.
-            ret.Add("外部列数(" + GetWriter().PageData()._colId + (GetWriter().IsGridColumn()==true?")":")本列为栅格列"));
+            ret.Add("外部列数(" + GetWriter().PageData._colId + (GetWriter().IsGridColumn()==true?")":")本列为栅格列"));
 
             return ret;
         }
@@ -121,9 +121,9 @@ namespace Containers
         /// The tag style is set again after the base read, so a loaded part carries the centerPart
         /// tag just as a constructed one does. EnsureOrder then runs on the loaded children.
         /// </summary>
-        internal override void ReadJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
-            base.ReadJson(modelInfo, c);
+            base.LoadBindingsJson(modelInfo, c);
             SetTagStyle(ModelTagStyle.centerPart);
             EnsureOrder();
         }
@@ -149,17 +149,17 @@ namespace Containers
         {
             SetTagStyle(ModelTagStyle.headerPart);
         }
-        internal override void WriteJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
-            base.WriteJson(modelInfo, c);
+            base.SaveBindingsJson(modelInfo, c);
             // headerIndex is stored under the header row key, and ReadJson reads it back from the
             // same key. The two must change together.
             JsonHelper2.AddInt(c, headerIndex, modelInfo, Consts.const_headerRow_name);
         }
 
-        internal override void ReadJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
-            base.ReadJson(modelInfo, c);
+            base.LoadBindingsJson(modelInfo, c);
             SetTagStyle(ModelTagStyle.headerPart);
             headerIndex = JsonHelper2.GetInt(c, modelInfo, Consts.const_headerRow_name);
             EnsureOrder();
@@ -193,14 +193,14 @@ namespace Containers
             SetTagStyle(ModelTagStyle.footerPart);
         }
 
-        internal override void WriteJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void SaveBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
-            base.WriteJson(modelInfo, c);            
+            base.SaveBindingsJson(modelInfo, c);            
         }
 
-        internal override void ReadJson(JObject modelInfo, PreCompileWrapper c)
+        internal override void LoadBindingsJson(JObject modelInfo, PreCompileWrapper c)
         {
-            base.ReadJson(modelInfo, c);
+            base.LoadBindingsJson(modelInfo, c);
             SetTagStyle(ModelTagStyle.footerPart);
             EnsureOrder();
         }

@@ -19,7 +19,7 @@ public class pageCssAttr : BaseAttr
     /// Inside this method owner is the JObject parameter and this.owner is the int field. Keep the
     /// this prefix on the field.
     /// </summary>
-    internal override void SaveToJson(JObject owner, PreCompileWrapper options)
+    internal override void SaveBindingsJson(JObject owner, PreCompileWrapper options)
     {
         base.SaveBindingsJson(owner, options);
 
@@ -33,14 +33,14 @@ public class pageCssAttr : BaseAttr
     /// <summary>
     /// 加载属性
     /// </summary>
-    internal override void LoadFromJson(JObject owner, PreCompileWrapper options)
+    internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         base.LoadBindingsJson(owner, options);
-        this.info= JsonHelper2.GetString(op: options, owner, ResourceKeys.ajdo());
-        this.name= JsonHelper2.GetString(op: options, owner, ResourceKeys.ajsv());
-        this.alias = JsonHelper2.GetString(op: options, owner, ResourceKeys.apls());
-        this.css = JsonHelper2.GetString(op: options, owner, ResourceKeys.apwy());
-        this.owner = JsonHelper2.GetInt(op: options, owner, ResourceKeys.awzc());
+        this.info= JsonHelper2.GetString(options, owner, ResourceKeys.ajdo());
+        this.name= JsonHelper2.GetString(options, owner, ResourceKeys.ajsv());
+        this.alias = JsonHelper2.GetString(options, owner, ResourceKeys.apls());
+        this.css = JsonHelper2.GetString(options, owner, ResourceKeys.apwy());
+        this.owner = JsonHelper2.GetInt(options, owner, ResourceKeys.awzc());
     }
 
     /// <summary>

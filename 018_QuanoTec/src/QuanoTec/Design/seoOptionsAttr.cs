@@ -83,7 +83,7 @@ namespace QuanoTec.Design
         /// which goes by key. A field added here needs a matching read in ReadJson, or it is lost
         /// on load.
         /// </summary>
-        internal override void WriteJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.SaveBindingsJson(json, wrapper);
             Core.JsonHelper2.AddString(wrapper, _searchDesc, json, Core2.ResourceKeys.bkdd());
@@ -106,7 +106,7 @@ namespace QuanoTec.Design
         /// Every field is overwritten, including both flags, so a load fully replaces any values
         /// set in code.
         /// </summary>
-        internal override void ReadJson(JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(JObject json, Core.PreCompileWrapper wrapper)
         {
             base.LoadBindingsJson(json, wrapper);
             _searchDesc = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bkdd());

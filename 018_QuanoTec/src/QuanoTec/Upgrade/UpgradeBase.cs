@@ -402,7 +402,7 @@ namespace QuanoTec.Upgrade
 
         internal bool CreateTable(string tableName, List<SysSetColumn> columns, SysSetDatabase database, StringBuilder log)
         {
-            return PhysicalFactory.kkk(new SysSetTable() { Name = tableName, ColumnList = columns }, database, false, ref log);
+            return PhysicalFactory.CreateTable(new SysSetTable() { Name = tableName, ColumnList = columns }, database, false, ref log);
         }
 
         internal bool TableExists(string tableName, QuanoTec.Sys.Model.SysSetDatabase database, System.Text.StringBuilder log)

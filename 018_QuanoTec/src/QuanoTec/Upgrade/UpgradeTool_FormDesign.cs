@@ -37,8 +37,8 @@ namespace QuanoTec.Upgrade
                 var context = new UpgradeToolContext();
                 // Both counters start at the global counter. MaxControlId only grows, and the
                 // difference shows whether any form took new ids.
-                context.BeforeMaxControlId = AppEnvironment.CurGlobal.MaxControlId;
-                context.MaxControlId = AppEnvironment.CurGlobal.MaxControlId;
+                context.BeforeMaxControlId = AppEnvironment.CurGlobal.SchemaVersion;
+                context.MaxControlId = AppEnvironment.CurGlobal.SchemaVersion;
                 foreach (var dbForm in lstDbForm)
                 {
                     // Only online-designed forms are upgraded; all others are left untouched.
@@ -56,7 +56,7 @@ namespace QuanoTec.Upgrade
                 {
                     var g = new SysGlobalDal();
                     g.SaveMaxId(context.MaxControlId, ref sbrMsg);
-                    AppEnvironment.CurGlobal.MaxControlId = context.MaxControlId;
+                    AppEnvironment.CurGlobal.SchemaVersion = context.MaxControlId;
                 }
                 
             }

@@ -5,10 +5,8 @@ using System.Text;
 using QuanoTec.Sys.Core;
 using TalreLio.connector;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.library;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Provider;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Global;
@@ -17,6 +15,8 @@ using Core;
 using Services;
 using Utilities;
 using App.Export;
+using com.jalvanix.ixritec.appcom.common.library;
+using QuanoTec.Sys.Provider;
 
 namespace QuanoTec.Util
 {
@@ -386,7 +386,7 @@ namespace QuanoTec.Util
 
         public static ZmReturnMsg SingleCreateTableFields(string content)
         {
-            var res = RequestCreateTableFields(AppEnvironment.CurGlobal.softname, content);
+            var res = RequestCreateTableFields(AppEnvironment.CurGlobal.GetAlpha(), content);
             if (res.IsStatusOk()) {
                 AddCreateTableFieldsData(res);
             }

@@ -1,8 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
-using App.Common;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Enums.DbEnum;
+using App.Common;
 using QuanoTec.Enums.Sys;
 
 namespace QuanoTec.Util;

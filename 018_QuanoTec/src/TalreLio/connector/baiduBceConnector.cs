@@ -1,18 +1,10 @@
 using System;
 
-using com.jalvanix.ixritec.appcom.net.v5;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using System.Net.WebSockets;
-using com.jalvanix.ixritec.appcom.img;
-using com.jalvanix.ixritec.appcom.common.function;
-using com.jalvanix.ixritec.appcom.shechipforzm.v25;
-using com.jalvanix.ixritec.appcom.common.substdata;
-using com.jalvanix.ixritec.appcom.zmsystem.bank;
 using QuanoTec.Toolkit.TalreLio.common.framework;
-using QuanoTec.Sys.ZmDream.TalreLio;
 using QuanoTec.Sys.Formula;
-using TalreLio.common.framework.v2;
 
 namespace TalreLio.connector
 {

@@ -2,15 +2,11 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 
 using Newtonsoft.Json;
-using TalreLio.cons.framework;
-using TalreLio.dbClass.framework;
 using QuanoTec.Toolkit.TalreLio.common.framework;
 using QuanoTec.Sys.Formula;
 using System;
 
 using System.Data.SqlClient;
-using TalreLio.expression.framework;
-using TalreLio.expression.native;
 
 using MimeKit;
 using MimeKit.Encodings;

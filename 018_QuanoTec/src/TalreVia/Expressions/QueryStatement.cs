@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 
 using TalreVia.Expressions.Variables;
-using TalreVia.Runtime;
 
 namespace TalreVia.Expressions
 {
@@ -121,7 +120,7 @@ namespace TalreVia.Expressions
                 }
 
                 // skip it if there is only one table ASTK-63
-                if (1 == s._tables.Count && !s._tables[0].FirstChildIsAlias())
+                if (1 == s._tables.Count && !s._tables[0].FirstChildIsAlias)
                 {
                     // A single table whose first child is not an alias owns every column. Its name
                     // is used even when t named something else.
@@ -154,7 +153,7 @@ namespace TalreVia.Expressions
                 }
                 // A table without an alias first child, found through the qualifier, is its own
                 // owner.
-                if (rt != null && !rt.FirstChildIsAlias())
+                if (rt != null && !rt.FirstChildIsAlias)
                 {
                     Utilities.Logger.Debug(GetType(), Core2.ResourceKeys.DtcovOwnedByTable(), rt.GetTableName(), c);
                     ColumnOriginal(rt.GetTableName(), c, iAmSure);
@@ -196,7 +195,7 @@ namespace TalreVia.Expressions
                         in
                         __s._tables)
                     {
-                        if (!rtable.FirstChildIsAlias())
+                        if (!rtable.FirstChildIsAlias)
                         {
                             continue;
                         }
@@ -595,7 +594,7 @@ namespace TalreVia.Expressions
                 {
                     foreach (Table table in _tables)
                     {
-                        if (table.HasAlias())
+                        if (table.HasAlias)
                         {
                             if (table.GetAlias() == e)
                             {
@@ -643,7 +642,7 @@ namespace TalreVia.Expressions
                 {
                     foreach (Table rs in _tables)
                     {
-                        if (rs.HasAlias())
+                        if (rs.HasAlias)
                         {
                             if (rs.GetTableName() == e)
                             {
@@ -693,7 +692,7 @@ namespace TalreVia.Expressions
                 {
                     foreach (Table rt in _tables)
                     {
-                        if (rt.HasAlias())
+                        if (rt.HasAlias)
                         {
                             if (rt.GetAlias() == e)
                             {
@@ -744,9 +743,9 @@ namespace TalreVia.Expressions
                 {
                     foreach (Table rs in _tables)
                     {
-                        if (rs.HasTableName() && rs.GetTableName() == e)
+                        if (rs.HasTableName && rs.GetTableName() == e)
                         {
-                            return rs.HasAlias() ? rs.GetAlias() : rs.GetTableName();
+                            return rs.HasAlias ? rs.GetAlias() : rs.GetTableName();
                         }
                     }
                 }
@@ -884,12 +883,12 @@ namespace TalreVia.Expressions
             Table re = null;
             foreach (Table table in _tables)
             {
-                if (table.HasAlias() && table.GetAlias() == e)
+                if (table.HasAlias && table.GetAlias() == e)
                 {
                     re = table;
                     break;
                 }
-                else if (!table.HasAlias() && table.HasTableName() && table.GetTableName() == e)
+                else if (!table.HasAlias && table.HasTableName && table.GetTableName() == e)
                 {
                     re = table;
                     break;
@@ -984,7 +983,7 @@ namespace TalreVia.Expressions
                     return NameResolverResult.MustBe;
                 }
                 // 原始表是查询语句
-                if (!ta.FirstChildIsAlias())
+                if (!ta.FirstChildIsAlias)
                 {
                     r = ta.GetTableName();
                     return NameResolverResult.Yes;
@@ -1067,7 +1066,7 @@ namespace TalreVia.Expressions
             {
                 // Tables without an alias first child join the candidates by name. A derived table
                 // is asked in turn, and a Yes or MustBe from it ends the search with its answer.
-                if (!rs[stI].FirstChildIsAlias())
+                if (!rs[stI].FirstChildIsAlias)
                 {
                     s.Add(rs[stI].GetTableName());
                 }

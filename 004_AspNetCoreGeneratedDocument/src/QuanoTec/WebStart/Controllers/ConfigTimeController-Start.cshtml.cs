@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System.Security.Claims;
-using QuanoTec.Tool.Util;
 using com.jalvanix.ixritec.appcom.business;
 using System.IO.Compression;
 using QuanoTec.WebToolkit.LowCode;

@@ -26,6 +26,7 @@ using com.jalvanix.ixritec.pluginImpl;
 using QuanoTec.Flow;
 using QuanoTec.Module.DesignerModule;
 using QuanoTec.StartViews;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace com.jalvanix.ixritec.appcom.winapp.browser
 {

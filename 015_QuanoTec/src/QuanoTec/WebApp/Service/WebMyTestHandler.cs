@@ -1,7 +1,6 @@
 using QuanoTec.Sys.Global;
 using QuanoTec.Toolkit;
 using QuanoTec.Toolkit.TalreLio.common.framework;
-using QuanoTec.Udf;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Net.Http.Headers;
@@ -23,7 +22,7 @@ using System.Text.Json.Nodes;
 using System.Web;
 using QuanoTec.Util.Com;
 using QuanoTec.WebApp.PortalBase;
-using QuanoTec.Sys.Core.Common;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 
 namespace QuanoTec.WebApp.Service

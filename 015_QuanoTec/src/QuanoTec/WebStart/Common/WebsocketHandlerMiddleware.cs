@@ -11,6 +11,7 @@ using QuanoTec.Sys;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
+using Global = QuanoTec.Sys.Global;
 
 namespace QuanoTec.WebStart.Common
 {
@@ -60,7 +61,7 @@ namespace QuanoTec.WebStart.Common
         {
             WebSocketBase.AddConnectSession(connectSession);
             _logger.LogInformation("Websocket client added.");
-            if (Global.EV.SetCurProjectByDomain(LannoMexRequest.CreateByHttpContext(context))) {
+            if (Global.AppEnvironment.SetCurProjectByDomain(LannoMexRequest.CreateByHttpContext(context))) {
                 string globalId = "zh-CN";
                 StringBuilder strMsg = new StringBuilder();
                 SysSetWebSocket? dataWebSocket = null;

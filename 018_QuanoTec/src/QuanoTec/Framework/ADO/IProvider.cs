@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using QuanoTec.Framework.Entity;
 
 namespace QuanoTec.Framework.ADO
 {

@@ -796,7 +796,7 @@ namespace QuanoTec.Framework.ETL
             }
             try
             {
-                IProvider provider = ProviderFactory.CreateProvider(database.DbType);
+                IProvider provider = ProviderFactory.CreateProvider(database);
                 provider.ConnectionString = database.ConnStr;
                 provider.ExecNonQuery(sql);
             }
@@ -825,7 +825,7 @@ namespace QuanoTec.Framework.ETL
             }
             try
             {
-                IProvider provider = ProviderFactory.CreateProvider(database.DbType);
+                IProvider provider = ProviderFactory.CreateProvider(database);
                 provider.ConnectionString = database.ConnStr;
                 provider.ExecNonQuery(sql);
             }

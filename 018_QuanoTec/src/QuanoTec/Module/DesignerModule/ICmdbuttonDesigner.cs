@@ -1,11 +1,9 @@
 using System.Reflection;
 
-using QuanoTec.Framework.Interface;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Framework;
-using QuanoTec.Framework.Entity;
 
 
 

@@ -1,5 +1,4 @@
 using System;
-using com.jalvanix.ixritec.appcom.common.extract;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
@@ -7,6 +6,7 @@ using QuanoTec.WebStart.Controllers;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using DataAccess2;
+using com.jalvanix.ixritec.appcom.common.extract;
 
 namespace QuanoTec.ProjectApp.Controllers;
 
@@ -75,9 +75,9 @@ public abstract class CusControllerBase<M, S> : DesignControllerBase where M : C
     internal QueryParameters BuildQueryCriteria()
     {
         QueryParameters condition = new QueryParameters();
-        condition.QueryConditions(GetConditions());
-        condition.Pager(BuildQueryPager());
-        condition.Sorters(BuildQuerySorters());
+        condition.QueryConditions = GetConditions();
+        condition.Pager = BuildQueryPager();
+        condition.Sorters = BuildQuerySorters();
         return condition;
     }
 
@@ -88,22 +88,22 @@ public abstract class CusControllerBase<M, S> : DesignControllerBase where M : C
         if (!string.IsNullOrEmpty(orderFieldName))
         {
             ZmSorter sorter = new ZmSorter();
-            sorter.FieldName(orderFieldName);
-            sorter.Direction(QueryString(FKey.OrderFieldOrder));
+            sorter.FieldName = orderFieldName;
+            sorter.Direction = QueryString(FKey.OrderFieldOrder);
             sorterList.Add(sorter);
             string orderFieldName1 = QueryString(FKey.OrderFieldName1);
             if (!string.IsNullOrEmpty(orderFieldName1))
             {
                 ZmSorter sorter1 = new ZmSorter();
-                sorter1.FieldName(orderFieldName1);
-                sorter1.Direction(QueryString(FKey.OrderFieldOrder1));
+                sorter1.FieldName = orderFieldName1;
+                sorter1.Direction = QueryString(FKey.OrderFieldOrder1);
                 sorterList.Add(sorter1);
                 string orderFieldName2 = QueryString(FKey.OrderFieldName2);
                 if (!string.IsNullOrEmpty(orderFieldName2))
                 {
                     ZmSorter sorter2 = new ZmSorter();
-                    sorter2.FieldName(orderFieldName2);
-                    sorter2.Direction(QueryString(FKey.OrderFieldOrder2));
+                    sorter2.FieldName = orderFieldName2;
+                    sorter2.Direction = QueryString(FKey.OrderFieldOrder2);
                     sorterList.Add(sorter2);
                 }
             }
@@ -120,8 +120,8 @@ public abstract class CusControllerBase<M, S> : DesignControllerBase where M : C
             for (int i = 0; i < fieldOrders.Length; i += 2)
             {
                 ZmSorter sorter = new ZmSorter();
-                sorter.FieldName(fieldOrders[i]);
-                sorter.Direction(fieldOrders[i + 1]);
+                sorter.FieldName = fieldOrders[i];
+                sorter.Direction = fieldOrders[i + 1];
                 sorterList.Add(sorter);
             }
         }
@@ -136,13 +136,13 @@ public abstract class CusControllerBase<M, S> : DesignControllerBase where M : C
         string pageNoString = this.QueryString(FKey.Data_PagerPageNo);
         if (!string.IsNullOrEmpty(pageNoString))
         {
-            pager.SetPageNumber(Convert.ToInt32(pageNoString));
+            pager.PageNumber = Convert.ToInt32(pageNoString);
         }
 
         string pageSizeString = this.QueryString(FKey.Data_PagerPageSize);
         if (!string.IsNullOrEmpty(pageSizeString))
         {
-            pager.SetPageSize(Convert.ToInt32(pageSizeString));
+            pager.PageSize = Convert.ToInt32(pageSizeString);
         }
 
         return pager;

@@ -1,17 +1,16 @@
 using System.Data;
-using com.jalvanix.ixritec.appcom.common.extract;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Model.Integration;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
 using QuanoTec.WebStart.Controllers;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
+using com.jalvanix.ixritec.appcom.common.extract;
 
 namespace QuanoTec.ProjectApp.Controllers;
 

@@ -9,10 +9,6 @@ using QuanoTec.Sys.Resources;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common;
 using com.jalvanix.ixritec.appcom.common.helper;
-using com.jalvanix.ixritec.appcom.file.helper;
-using com.jalvanix.ixritec.appcom.file.client;
-using com.jalvanix.ixritec.appcom.client;
-using QuanoTec.WebStart.Tools;
 namespace QuanoTec.ProjectApp.Controllers
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using com.jalvanix.ixritec.appcom;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Sys.Model;
-using com.jalvanix.ixritec.appcom.ex.ui;
 using Core2;
 
 namespace QuanoTec.Sys.Core

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.ex.ui;
 using QuanoTec.Sys.Model;
 using DallaRen;
 

@@ -1,6 +1,5 @@
 using com.jalvanix.ixritec.appcom;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.ex.ui;
 
 namespace QuanoTec.Sys.Core
 {

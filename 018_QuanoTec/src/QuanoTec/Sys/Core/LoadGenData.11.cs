@@ -117,10 +117,10 @@ public partial class LoadGenData {
         // Otherwise a partial export would list no views.
         foreach (var businessLogic in appSetData.GetContextInfo().nodes.Keys) {
             var businessTable = appSetData.GetContextInfo().nodes[businessLogic];
-            if (businessTable.IsRoot()) {
+            if (businessTable.IsRoot) {
                 // In a partial export, only root lists referenced by an exported column get a
                 // section.
-                if (bParseAllTable || refTableNames.Contains(businessTable.Code())) {
+                if (bParseAllTable || refTableNames.Contains(businessTable.Code)) {
                     AddViewSection(sAppNO, businessTable, businessHashList, menuLayer, sb);
                 }
             } 
@@ -131,10 +131,10 @@ public partial class LoadGenData {
         var itemHashList = new ZmHashList();
         // The heading sits one layer below the parent and is built from the node's filter and
         // sequence.
-        WordUtil.AddCatalogAndChild(zmHashList, pickListNode.Filter() + ResourceKeys.aiym() + pickListNode.Sequence(), menuLayer + 1, itemHashList);
+        WordUtil.AddCatalogAndChild(zmHashList, pickListNode.Filter + ResourceKeys.aiym() + pickListNode.Sequence, menuLayer + 1, itemHashList);
         var columnNames = new List<string>();
         var dataTable = new DataTable();
-        BasicInstance<PickListConstService>.Instance.FetchRecord(sAppNO, pickListNode.IconName(), out dataTable, ref sb);
+        BasicInstance<PickListConstService>.Instance.FetchRecord(sAppNO, pickListNode.IconName, out dataTable, ref sb);
         foreach (DataRow dataRow in dataTable.Rows) {
             var physicalColumnName = dataRow[ResourceKeys.avjq()].ToString();
             var alias = dataRow[ResourceKeys.aslm()].ToString();
@@ -212,28 +212,28 @@ public partial class LoadGenData {
                     if (refTable != null) {
                         // Root nodes are described by filter and sequence. Other nodes are
                         // described by display field and remark, both normalised by CaseConverter.
-                        if (refTable.IsRoot()) {
+                        if (refTable.IsRoot) {
                             // Each root list is recorded once. AddTableSections later uses this
                             // list to choose the view sections.
-                            if (!refTableNames.Contains(refTable.Code()))
+                            if (!refTableNames.Contains(refTable.Code))
                             {
-                                refTableNames.Add(refTable.Code());
+                                refTableNames.Add(refTable.Code);
                             }
                             if (bWithRefTable)
                             {
-                        sRemark = ResourceKeys.avjx()   +   refTable.Filter()   +    ResourceKeys.aiym() +  refTable.Sequence()  +     ResourceKeys.aiym()+sRemark;
+                        sRemark = ResourceKeys.avjx()   +   refTable.Filter   +    ResourceKeys.aiym() +  refTable.Sequence  +     ResourceKeys.aiym()+sRemark;
                             }
                             else {
-                      sRemark = ResourceKeys.avjy()    +     refTable.Filter()    +   ResourceKeys.aiym()  +  refTable.Sequence()    +   ResourceKeys.aiym()+sRemark;
+                      sRemark = ResourceKeys.avjy()    +     refTable.Filter    +   ResourceKeys.aiym()  +  refTable.Sequence    +   ResourceKeys.aiym()+sRemark;
                             }  
                         }
                         else
                         {
                             if (bWithRefTable)
                             {
-                            sRemark = ResourceKeys.avjz()+CaseConverter.NormalizeWithUnderscore(refTable.DisplayField())+ResourceKeys.avka()+CaseConverter.NormalizeWithUnderscore(refTable.Remark())+ResourceKeys.aiym()+sRemark;   
+                            sRemark = ResourceKeys.avjz()+CaseConverter.NormalizeWithUnderscore(refTable.DisplayField)+ResourceKeys.avka()+CaseConverter.NormalizeWithUnderscore(refTable.Remark)+ResourceKeys.aiym()+sRemark;   
                             } else {
-                        sRemark = ResourceKeys.avkb()    +   CaseConverter.NormalizeWithUnderscore(refTable.DisplayField())  +     ResourceKeys.aiym()+CaseConverter.NormalizeWithUnderscore(refTable.Remark())+    ResourceKeys.aiym()+sRemark;     
+                        sRemark = ResourceKeys.avkb()    +   CaseConverter.NormalizeWithUnderscore(refTable.DisplayField)  +     ResourceKeys.aiym()+CaseConverter.NormalizeWithUnderscore(refTable.Remark)+    ResourceKeys.aiym()+sRemark;     
                             }
                         }
                     }

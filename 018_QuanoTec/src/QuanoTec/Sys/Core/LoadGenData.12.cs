@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using App.Export;
 using Binding;
@@ -83,7 +86,7 @@ namespace QuanoTec.Sys.Core
             FrameRegister.AddUnitInfo(unitInfo, member, unit.GetNamespace());
             Modifiers modifiers = typeDeclaration.Modifiers();
             // A type without modifiers is read with an empty annotation list rather than null.
-            string unitRemark = ScriptHelpers.ResolveNameFromAnnotations(member.Code(), modifiers != null ? modifiers.Annotations() : new List<Annotation>());
+            string unitRemark = ScriptHelpers.ResolveNameFromAnnotations(member.Code, modifiers != null ? modifiers.Annotations : new List<Annotation>());
             unitInfo.Set(ResourceKeys.akso(), unitRemark);
             // Only statements whose context yields a function declaration become entries in the
             // function list; other statements are skipped.
@@ -95,7 +98,7 @@ namespace QuanoTec.Sys.Core
                     ZmHash functionInfo = new ZmHash();
                     functionInfo.Add(ResourceKeys.ajsv(), function.Name);
                     FrameRegister.AddFunctionInfo(functionInfo, function);
-                    string functionRemark = ScriptHelpers.ResolveNameFromAnnotations(statement.GetContext().Code(), statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582().GetModifiers().Annotations());
+                    string functionRemark = ScriptHelpers.ResolveNameFromAnnotations(statement.GetContext().Code, statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582().GetModifiers().Annotations());
                     functionInfo.Set(ResourceKeys.akso(), functionRemark);
                     functions.Add(functionInfo);
                 }
@@ -579,7 +582,7 @@ namespace QuanoTec.Sys.Core
             DrawingFullPage fullPage = new DrawingFullPage() { IsLeftRight = true };
             DrawingLeftMenu leftMenu = new DrawingLeftMenu();
             leftMenu.CurMenuTitle = menuTitle;
-            leftMenu.Title = page.DataContext().GetGlobalSettings().caqa;
+            leftMenu.Title = page.DataContext().GetGlobalSettings().ModuleCode;
             leftMenu.Menus = GetMenuTree(page.DataContext(), appNo);
             // Fixed sizes for the sketched layout: a 250-wide left menu and a 60-high top bar.
             leftMenu.Width = 250;
@@ -628,7 +631,7 @@ namespace QuanoTec.Sys.Core
             DrawingLogInPanel loginPanel = new DrawingLogInPanel();
             loginPanel.ClearLayout();
             drawingPage.Controls.Add(loginPanel);
-            loginPanel.Title = page.DataContext().GetGlobalSettings().caqa;
+            loginPanel.Title = page.DataContext().GetGlobalSettings().ModuleCode;
 
             DrawingFlexLayoutCell cell = new DrawingFlexLayoutCell();
             cell.Tag = ResourceKeys.avlw();

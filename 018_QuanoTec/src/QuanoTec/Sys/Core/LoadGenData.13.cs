@@ -10,7 +10,6 @@ using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.MVC;
 using DallaRen;
 using DallaRen.Expressions;
 using AndroidWriting;
@@ -25,6 +24,7 @@ using Models;
 using Services;
 using Storage;
 using Utilities;
+using QuanoTec.Util.MVC;
 
 namespace QuanoTec.Sys.Core
 {
@@ -42,7 +42,7 @@ namespace QuanoTec.Sys.Core
             // image registered at the end contains both.
             if (config.UseFrame)
             {
-                rootControl = CreateMenuPage(model, model.ReportMain.AppNO, model.ReportMain.Alias, imageList, config);
+                rootControl = CreateMenuPage(model, model.ReportMain().AppNO, model.ReportMain().Alias, imageList, config);
                 rootControl.Controls.Add(dp);
             }
             dp.PageType = DrawingPageType.List;
@@ -56,7 +56,7 @@ namespace QuanoTec.Sys.Core
 
             DrawingGrid dg = new DrawingGrid();
             _ = model.FormFieldMap;
-            foreach (SysReportField item in model.ReportMain.FieldList)
+            foreach (SysReportField item in model.ReportMain().FieldList)
             {
                 // Disabled report fields get neither a grid column nor a quick-search entry.
                 if (item.IsEnabled)
@@ -125,7 +125,7 @@ namespace QuanoTec.Sys.Core
 
 
             // The key prefix plus the report name identifies this page's image in imageList.
-            RegisterPageControl(ResourceKeys.avmb() + model.ReportMain.Name, rootControl, model, imageList, config);
+            RegisterPageControl(ResourceKeys.avmb() + model.ReportMain().Name, rootControl, model, imageList, config);
         }
 
         private void RegisterPageControl(string key, DrawingControlBase control, PageViewModel model, ZmHashList imageList, DocExportConfig config)
@@ -186,7 +186,7 @@ namespace QuanoTec.Sys.Core
 
             if (config.UseFrame)
             {
-                rootControl = CreateMenuPage(model, model.Form.AppNO, model.Form.Alias, imageList, config);
+                rootControl = CreateMenuPage(model, model.Form().AppNO, model.Form().Alias, imageList, config);
                 rootControl.Controls.Add(dp);
             }
             dp.PageType = DrawingPageType.List;
@@ -208,7 +208,7 @@ namespace QuanoTec.Sys.Core
                 {
                     // Fields whose column serial number is not found in the table's column list
                     // get no grid column.
-                    SysSetColumn itemTemp = SysSetColumn.FindColumnBySNO(model.Table.ColumnList, item.ColumnSNO);
+                    SysSetColumn itemTemp = SysSetColumn.FindColumnBySNO(model.Table().ColumnList, item.ColumnSNO);
                     if (itemTemp != null)
                     {
                         // 加入查询框的查询字段，查询字段的编码要用布局设计的字段名
@@ -279,9 +279,9 @@ namespace QuanoTec.Sys.Core
 
             // At most 10 rows, starting from the first, are read from the form's table.
             var records = AppEnvironment.GetCurBusinessDb().SelectStartLimitHashEntityList(0, 10,
-                model.Table.PhysicalTableName,
+                model.Table().PhysicalTableName,
                 ResourceKeys.ahpr(),
-                ResourceKeys.aiym() + model.KeyColumn.PhysicalColumnName + ResourceKeys.avmg(),
+                ResourceKeys.aiym() + model.KeyColumn().PhysicalColumnName + ResourceKeys.avmg(),
                 new string[] { ResourceKeys.ajsi() }
                 );
 
@@ -336,7 +336,7 @@ namespace QuanoTec.Sys.Core
             DrawingPageControl pager = new DrawingPageControl();
             dp.Controls.Add(pager);
 
-            RegisterPageControl(ResourceKeys.avmh() + model.Form.Name, rootControl, model, imageList, config);
+            RegisterPageControl(ResourceKeys.avmh() + model.Form().Name, rootControl, model, imageList, config);
 
         }
 
@@ -409,7 +409,7 @@ namespace QuanoTec.Sys.Core
 
         private string ResolveDisplayValue(PageViewModel model, string value, string pickListNo)
         {
-            PickListNode pl = model.DataContext.GetContextInfo().FindPickList(pickListNo);
+            PickListNode pl = model.DataContext().GetContextInfo().FindPickList(pickListNo);
             if (pl != null)
             {
                 if (!pl.IsExpanded)
@@ -524,7 +524,7 @@ namespace QuanoTec.Sys.Core
 
             if (config.UseFrame)
             {
-                rootControl = CreateMenuPage(model, model.Form.AppNO, model.Form.Alias, imageList, config);
+                rootControl = CreateMenuPage(model, model.Form().AppNO, model.Form().Alias, imageList, config);
                 rootControl.Controls.Add(dp);
             }
 
@@ -534,13 +534,13 @@ namespace QuanoTec.Sys.Core
             PrepareListPage(dp, model, imageList, config);
 
             DataListModel ys = new DataListModel();
-            ys.LoadFromJsonText(model.Form.ViewScript);
+            ys.LoadFromJsonText(model.Form().ViewScript);
             // Only one row is fetched. With none, dbrc stays null and every cell gets a made-up
             // value instead.
             var records = AppEnvironment.GetCurBusinessDb().SelectStartLimitHashEntityList(0, 1,
-                model.Table.PhysicalTableName,
+                model.Table().PhysicalTableName,
                 ResourceKeys.ahpr(),
-                ResourceKeys.aiym() + model.KeyColumn.PhysicalColumnName + ResourceKeys.avmg(),
+                ResourceKeys.aiym() + model.KeyColumn().PhysicalColumnName + ResourceKeys.avmg(),
                 new string[] { ResourceKeys.ajsi() }
                 );
             ZmHash dbrc = null;
@@ -551,7 +551,7 @@ namespace QuanoTec.Sys.Core
             // Only the center part of the parsed view script is drawn.
             AddDesignModels(ys.centerPart.Children, dp, dbrc, model, config);
 
-            RegisterPageControl(ResourceKeys.avmp() + model.Form.Name, rootControl, model, imageList, config);
+            RegisterPageControl(ResourceKeys.avmp() + model.Form().Name, rootControl, model, imageList, config);
 
         }
 

@@ -13,7 +13,6 @@ using Core2;
 using DataAccess2;
 using Services;
 using QuanoTec.Design;
-using QuanoTec.Sys.Common;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
@@ -429,7 +428,7 @@ namespace QuanoTec.Sys.Core
 		/// </summary>
 		private void CopyProjectAssets(string projectNo, SystemDataCache cache, StringBuilder log, bool overwrite = false)
 		{
-			this.BuildTemplateReplacements(AppEnvironment.CsharpTemplate, cache.GetGlobalSettings().capz, cache.GetGlobalSettings().capy, cache.GetGlobalSettings().Name, cache.GetGlobalSettings().caqa);
+			this.BuildTemplateReplacements(AppEnvironment.CsharpTemplate(), cache.GetGlobalSettings().CompanyCode, cache.GetGlobalSettings().ProductCode, cache.GetGlobalSettings().Name, cache.GetGlobalSettings().ModuleCode);
 			foreach (GenCodeUILanguageSet uiLanguageSet in cache.GetUiLanguageSets())
 			{
 				GenCodeLanguageSet genCodeLanguageSet = new GenCodeLanguageSet();
@@ -441,8 +440,8 @@ namespace QuanoTec.Sys.Core
 				generator.SetPageDefinition(null);
 				generator.SetLanguageSet(genCodeLanguageSet2);
 				generator.SetProjectContext(cache);
-				generator.SetBaseNamespace(generator.DefaultCategoryCodeName);
-				generator.SetSubNamespace(generator.ConfiguredAppName);
+				generator.SetBaseNamespace(generator.DefaultCategoryCodeName());
+				generator.SetSubNamespace(generator.ConfiguredAppName());
 				generator.skipLevels = 3;
 				string text = generator.GetTemplateOutputFolder();
 				string curProjectStaticStoreParentPath = AppEnvironment.CurProjectStaticStoreParentPath;
@@ -494,7 +493,7 @@ namespace QuanoTec.Sys.Core
 					generator.SetProjectContext(cache);
 					generator.SetAppName2(projectNo);
 					generator.SetBaseNamespace(cache.GetGlobalSettings().DefaultCategoryCodeName);
-					generator.SetSubNamespace(cache.GetGlobalSettings().capp);
+					generator.SetSubNamespace(cache.GetGlobalSettings().DefaultAppCodeName);
 					generator.InitializeWriter();
 					generator.SaveFile();
 				}
@@ -536,7 +535,7 @@ namespace QuanoTec.Sys.Core
 					DataTable ruleTable = this.QueryOptionalFilter(ResourceKeys.auzk());
 					writer.SetRuleTable(ruleTable);
 					writer.SetBaseNamespace(cache.GetGlobalSettings().DefaultCategoryCodeName);
-					writer.SetSubNamespace(cache.GetGlobalSettings().capp);
+					writer.SetSubNamespace(cache.GetGlobalSettings().DefaultAppCodeName);
 					writer.InitializeWriter();
 					writer.SaveFile();
 				}
@@ -559,7 +558,7 @@ namespace QuanoTec.Sys.Core
 				generator.SetLanguageSet(genCodeLanguageSet);
 				generator.SetProjectContext(cache);
 				generator.SetBaseNamespace(cache.GetGlobalSettings().DefaultCategoryCodeName);
-				generator.SetSubNamespace(cache.GetGlobalSettings().capp);
+				generator.SetSubNamespace(cache.GetGlobalSettings().DefaultAppCodeName);
 				generator.SetDatabases(list);
 				generator.InitializeWriter();
 				generator.SaveFile();
@@ -711,7 +710,7 @@ namespace QuanoTec.Sys.Core
 			if (page != null)
 			{
 				List<BaseModel> source = new List<BaseModel>();
-				BaseModel target = AutoListComponent.BuildSearchModel(page, source, page.FormFieldMap);
+				BaseModel target = AutoListComponent.BuildSearchModel(page, source, page.FormFieldMap());
 				Dictionary<string, string> dictionary = new Dictionary<string, string>();
 				html = CodeWriterBase.BuildModelResult(target, DallaRen.LanguageType.WebVueHtml, TemplateEngine.Vue, dictionary).ypz().ToString();
 				return true;
@@ -733,7 +732,7 @@ namespace QuanoTec.Sys.Core
 			// On false, flex keeps the value the caller passed in.
 			if (page != null)
 			{
-				flex = AutoListComponent.BuildDesignSearch(page, models, page.FormFieldMap, buttonEvents, nextIndex, option1, option2, option3);
+				flex = AutoListComponent.BuildDesignSearch(page, models, page.FormFieldMap(), buttonEvents, nextIndex, option1, option2, option3);
 				return true;
 			}
 			return false;
@@ -771,7 +770,7 @@ namespace QuanoTec.Sys.Core
 			genCodeLanguageSet2.ApplyScriptLanguage();
 			generator.SetPageDefinition(page);
 			generator.SetLanguageSet(genCodeLanguageSet2);
-			generator.SetProjectContext(page.DataContext);
+			generator.SetProjectContext(page.DataContext());
 			generator.skipLevels = 3;
 			generator.SetBaseNamespace(baseNamespace);
 			generator.SetSubNamespace(subNamespace);
@@ -789,13 +788,13 @@ namespace QuanoTec.Sys.Core
 			else if (isForm)
 			{
 				((PageGeneration.FormPageGenerator)generator).InitializeLayout();
-				((PageGeneration.FormPageGenerator)generator).WriteFormFields(page, null, ((PageGeneration.FormPageGenerator)generator).ScriptSections, page.Form, null, true);
+				((PageGeneration.FormPageGenerator)generator).WriteFormFields(page, null, ((PageGeneration.FormPageGenerator)generator).ScriptSections, page.Form(), null, true);
 			}
 			else
 			{
 				((ListFormWriter)generator).ApplyDefaultScript();
 			}
-			UiTransWriter uiTransWriter = new UiTransWriter(generator.ScriptLanguage);
+			UiTransWriter uiTransWriter = new UiTransWriter(generator.ScriptLanguage());
 			generator.WriteTailSections(uiTransWriter);
 			tailCode = uiTransWriter.ToString();
 			// The closing lines are appended only when the tail sections wrote something, so a
@@ -809,10 +808,10 @@ namespace QuanoTec.Sys.Core
 			tailCode = uiTransWriter.ToString();
 			// Each section gets a fresh writer so the middle and extra outputs do not contain the
 			// tail text or each other.
-			uiTransWriter = new UiTransWriter(generator.ScriptLanguage);
+			uiTransWriter = new UiTransWriter(generator.ScriptLanguage());
 			generator.__n41791ae7a8d2435c2ea8e34f(uiTransWriter);
 			middleCode = uiTransWriter.ToString();
-			uiTransWriter = new UiTransWriter(generator.ScriptLanguage);
+			uiTransWriter = new UiTransWriter(generator.ScriptLanguage());
 			generator.WriteExtraVariables(uiTransWriter);
 			extraCode = uiTransWriter.ToString();
 			return page;

@@ -95,7 +95,7 @@ namespace QuanoTec.Sys.Core
             SysSetting objSetting = runImp.FindSettingBySno(customTable.SourceCode);
 
             ZmNameSpace fileNameSpace = runImp.GetNamespaceRule().NewSelfNameSpace(new string[] {
-                objSetting.GetEffectiveName(), objCategory.ResolvedName(), languageType, ApplyLanguageSuffix(languageType, customTable.Name)
+                objSetting.GetEffectiveName(), objCategory.ResolvedName, languageType, ApplyLanguageSuffix(languageType, customTable.Name)
             });
 
             return fileNameSpace;

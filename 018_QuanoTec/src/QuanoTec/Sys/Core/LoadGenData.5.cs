@@ -117,9 +117,9 @@ namespace QuanoTec.Sys.Core
             foreach (GenCodeUILanguageSet tarUIFileSet in taskData.GetUiLanguageSets())
             {
                 GenCodeLanguageSet genLanguageSet = new GenCodeLanguageSet();
-                genLanguageSet.CodeName(tarUIFileSet.CodeName());
-                genLanguageSet.Template(tarUIFileSet.Template());
-                genLanguageSet.TargetType(tarUIFileSet.TargetType());
+                genLanguageSet.CodeName = tarUIFileSet.CodeName;
+                genLanguageSet.Template = tarUIFileSet.Template;
+                genLanguageSet.TargetType = tarUIFileSet.TargetType;
 
                 SheetCodeGenerator codeCopy = new SheetCodeGenerator();
                 codeCopy.SetPageDefinition(null);
@@ -132,19 +132,19 @@ namespace QuanoTec.Sys.Core
                 string targetDir = Path.Combine(codeCopy.GetTemplateOutputFolder(), ResourceKeys.LibFolder(), ResourceKeys.HintSubFolder());
                 string sourceDir = dirInfo.FullName;
                 // Target types that are not listed in any branch get no hint files copied.
-                if (tarUIFileSet.TargetType() == TransType.WinVue || tarUIFileSet.TargetType() == TransType.MobiVue || tarUIFileSet.TargetType() == TransType.Default || tarUIFileSet.TargetType() == TransType.WebVue || tarUIFileSet.TargetType() == TransType.WebReact)
+                if (tarUIFileSet.TargetType == TransType.WinVue || tarUIFileSet.TargetType == TransType.MobiVue || tarUIFileSet.TargetType == TransType.Default || tarUIFileSet.TargetType == TransType.WebVue || tarUIFileSet.TargetType == TransType.WebReact)
                 {
                     Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, null, null);
                 }
-                else if (tarUIFileSet.TargetType() == TransType.UniApp)
+                else if (tarUIFileSet.TargetType == TransType.UniApp)
                 {
                     Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.CombinePathReplacedA, FileFilters.HasNoMarkerA, ResourceKeys.LibFolder());
                 }
-                else if (tarUIFileSet.TargetType() == TransType.WeiXinApp)
+                else if (tarUIFileSet.TargetType == TransType.WeiXinApp)
                 {
                     Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.CombinePathReplacedB, FileFilters.HasNoMarkerB, ResourceKeys.LibFolder());
                 }
-                else if (tarUIFileSet.TargetType() == TransType.Weex || tarUIFileSet.TargetType() == TransType.ReactNative)
+                else if (tarUIFileSet.TargetType == TransType.Weex || tarUIFileSet.TargetType == TransType.ReactNative)
                 {
                     // ResolvedPaths starts empty and is read after the copy to build the map file.
                     // If no paths are collected, the map file still contains the header and a
@@ -192,9 +192,9 @@ namespace QuanoTec.Sys.Core
                 copyContext.LanguageSet = fileTarget;
 
                 GenCodeLanguageSet genLanguageSet = new GenCodeLanguageSet();
-                genLanguageSet.CodeName(copyContext.LanguageSet.CodeName());
-                genLanguageSet.Template(copyContext.LanguageSet.Template());
-                genLanguageSet.TargetType(copyContext.LanguageSet.TargetType());
+                genLanguageSet.CodeName = copyContext.LanguageSet.CodeName;
+                genLanguageSet.Template = copyContext.LanguageSet.Template;
+                genLanguageSet.TargetType = copyContext.LanguageSet.TargetType;
 
                 SheetCodeGenerator codeCopy = new SheetCodeGenerator();
                 codeCopy.SetPageDefinition(null);
@@ -204,15 +204,15 @@ namespace QuanoTec.Sys.Core
                 codeCopy.SetSubNamespace(codeCopy.ConfiguredAppName());
                 codeCopy.skipLevels = 3;
 
-                if (copyContext.LanguageSet.TargetType() == TransType.WinVue || copyContext.LanguageSet.TargetType() == TransType.MobiVue || copyContext.LanguageSet.TargetType() == TransType.Default || copyContext.LanguageSet.TargetType() == TransType.WebVue || copyContext.LanguageSet.TargetType() == TransType.WebReact)
+                if (copyContext.LanguageSet.TargetType == TransType.WinVue || copyContext.LanguageSet.TargetType == TransType.MobiVue || copyContext.LanguageSet.TargetType == TransType.Default || copyContext.LanguageSet.TargetType == TransType.WebVue || copyContext.LanguageSet.TargetType == TransType.WebReact)
                 {
                     // Assets are skipped only when all three hold: the global settings name equals
                     // NetMvcGlobalName, the target is WebVue or WebReact, and the template is
                     // NetMvc. If any one of them differs, both the lib and source folders are
                     // copied.
                     if (taskData.GetGlobalSettings().Name != ResourceKeys.NetMvcGlobalName()
-                        || (copyContext.LanguageSet.TargetType() != TransType.WebVue && copyContext.LanguageSet.TargetType() != TransType.WebReact)
-                        || copyContext.LanguageSet.Template() != TemplateEngine.NetMvc)
+                        || (copyContext.LanguageSet.TargetType != TransType.WebVue && copyContext.LanguageSet.TargetType != TransType.WebReact)
+                        || copyContext.LanguageSet.Template != TemplateEngine.NetMvc)
                     {
                         string libTargetDir = Path.Combine(codeCopy.GetTemplateOutputFolder(), ResourceKeys.LibFolder());
                         Utility.CopyDirectory(Path.Combine(srcPath, ResourceKeys.LibFolder()), libTargetDir, sbrMsg, true, null, null);
@@ -257,10 +257,10 @@ namespace QuanoTec.Sys.Core
                 foreach (GenCodeUILanguageSet fileTarget in taskData.GetUiLanguageSets())
                 {
                     GenCodeLanguageSet genLanguageSet = new GenCodeLanguageSet();
-                    genLanguageSet.CodeName(fileTarget.CodeName());
-                    genLanguageSet.Template(fileTarget.Template());
-                    genLanguageSet.TargetType(fileTarget.TargetType());
-                    genLanguageSet.ExtraValues(new Dictionary<string, string>());
+                    genLanguageSet.CodeName = fileTarget.CodeName;
+                    genLanguageSet.Template = fileTarget.Template;
+                    genLanguageSet.TargetType = fileTarget.TargetType;
+                    genLanguageSet.ExtraValues = new Dictionary<string, string>();
 
                     OutputPathWriter fileWriter;
                     if (loadGenDataType == LoadGenDataType.SingleCss || loadGenDataType == LoadGenDataType.RawCss)
@@ -288,7 +288,7 @@ namespace QuanoTec.Sys.Core
                         }
                         // The device type is read from the CSS source. A language set that does
                         // not support it gets no copy of this file.
-                        if (!DeviceDetector.IsLanguageSupported(DeviceDetector.ParseDeviceType(cssWriter.ReadSourceEntry(cssFile)), genLanguageSet.Language()))
+                        if (!DeviceDetector.IsLanguageSupported(DeviceDetector.ParseDeviceType(cssWriter.ReadSourceEntry(cssFile)), genLanguageSet.Language))
                         {
                             continue;
                         }
@@ -311,7 +311,7 @@ namespace QuanoTec.Sys.Core
                         FileInfo jsFile = new FileInfo(filePath);
                         // The device type is parsed from the prepared script output. The file is
                         // written only for language sets that support that device.
-                        if (!jsFile.Exists || !DeviceDetector.IsLanguageSupported(DeviceDetector.ParseDeviceType(scriptWriter.PrepareOutput(jsFile)), genLanguageSet.Language()))
+                        if (!jsFile.Exists || !DeviceDetector.IsLanguageSupported(DeviceDetector.ParseDeviceType(scriptWriter.PrepareOutput(jsFile)), genLanguageSet.Language))
                         {
                             continue;
                         }

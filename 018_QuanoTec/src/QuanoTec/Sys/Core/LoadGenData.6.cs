@@ -105,7 +105,7 @@ namespace QuanoTec.Sys.Core
             // HasColumn, HasField, LayoutModel and ListAttribute are filled only by that callback
             // while the script is parsed, so they are reset just above and read only after
             // parsing.
-            context.Source.Item(new JsonDesignLoader(context.LoadModel));
+            context.Source.Item = new JsonDesignLoader(context.LoadModel);
             spv.ParseJsonInto(text, context.Source);
             // A layout is added only when the script has a column element but no field element. A
             // script that already has a field keeps its layout untouched, but its process actions
@@ -484,12 +484,12 @@ namespace QuanoTec.Sys.Core
             string appPath = Path.Combine(pluginPath, app.Name);
             var global = jie.GetGlobalSettings();
             // Replacements are built once and reused for every language set.
-            Dictionary<string, string> replacements = BuildTemplateReplacements(QuanoTec.Sys.Global.AppEnvironment.VueTemplate(), global.capz, global.capy, global.Name, global.caqa);
+            Dictionary<string, string> replacements = BuildTemplateReplacements(QuanoTec.Sys.Global.AppEnvironment.VueTemplate(), global.CompanyCode, global.ProductCode, global.Name, global.ModuleCode);
             foreach (GenCode.GenCodeLanguageSet gl in jie.GetLanguageSets())
             {
                 string sourcePath = null;
                 string targetPath = null;
-                if (gl.Language() == LanguageType.WinCSharp)
+                if (gl.Language == LanguageType.WinCSharp)
                 {
                     if (app.CsharpGenCode.IsGenCode)
                     {
@@ -498,15 +498,15 @@ namespace QuanoTec.Sys.Core
                         // This happens when either dependencies or copy items exist.
                         if (app.CsharpGenCode.Dependencies.Count > 0 || app.DataCopyList.Count > 0)
                         {
-                            string projectFile = Path.Combine(new string[] { targetPath, global.capz, global.capy, global.Name, global.Name + ca.CsharpProjectExt });
+                            string projectFile = Path.Combine(new string[] { targetPath, global.CompanyCode, global.ProductCode, global.Name, global.Name + ca.CsharpProjectExt });
                             PluginXmlEditor.AddDependencyNodes(app.CsharpGenCode.Dependencies, app.DataCopyList, projectFile);
-                            projectFile = Path.Combine(new string[] { targetPath, global.capz, global.capy, global.Name + ca.CsharpWinSuffix, global.Name + ca.CsharpWinProjectExt });
+                            projectFile = Path.Combine(new string[] { targetPath, global.CompanyCode, global.ProductCode, global.Name + ca.CsharpWinSuffix, global.Name + ca.CsharpWinProjectExt });
                             PluginXmlEditor.AddDependencyNodes(app.CsharpGenCode.Dependencies, app.DataCopyList, projectFile);
                         }
                         sourcePath = Path.Combine(appPath, ca.CsharpFolder);
                     }
                 }
-                else if (gl.Language() == LanguageType.WinJava)
+                else if (gl.Language == LanguageType.WinJava)
                 {
                     if (app.JavaGenCode.IsGenCode)
                     {
@@ -519,12 +519,12 @@ namespace QuanoTec.Sys.Core
                         sourcePath = Path.Combine(appPath, ca.JavaFolder());
                     }
                 }
-                else if (gl.Language() == LanguageType.WinPHP && app.PhpGenCode.IsGenCode)
+                else if (gl.Language == LanguageType.WinPHP && app.PhpGenCode.IsGenCode)
                 {
                     targetPath = QuanoTec.Sys.Global.AppEnvironment.PhpPath();
                     if (app.PhpGenCode.Dependencies.Count > 0)
                     {
-                        string dependencyFile = Path.Combine(new string[] { targetPath, global.capz, global.capy, global.Name, ca.PhpDependencyFile });
+                        string dependencyFile = Path.Combine(new string[] { targetPath, global.CompanyCode, global.ProductCode, global.Name, ca.PhpDependencyFile });
                         JsonDependencyWriter.AddJsonDependencies(app.PhpGenCode.Dependencies, dependencyFile);
                     }
                     sourcePath = Path.Combine(appPath, ca.PhpFolder());
@@ -561,12 +561,12 @@ namespace QuanoTec.Sys.Core
             {
                 GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
                 bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language();
+                LanguageType ztm = gl.Language;
                 // The generator always runs against the first language set, forced to ZmScript,
                 // with debug mode on. Both the flag and the set's language are put back right
                 // after SaveFile. Other generators in this class follow the same sequence.
                 jie.IsDebugMode = true;
-                gl.Language(LanguageType.ZmScript);
+                gl.Language = LanguageType.ZmScript;
                 WebSocketGenerator tht = new WebSocketGenerator();
                 tht.SetPageDefinition(null);
                 tht.SetAppName(string.Empty);
@@ -579,7 +579,7 @@ namespace QuanoTec.Sys.Core
                 tht.InitializeWriter();
                 tht.SaveFile();
                 jie.IsDebugMode = jieValue;
-                gl.Language(ztm);
+                gl.Language = ztm;
                 // The original debug flag is restored first, so language files are written, and
                 // LabelTexts cleared, only when the caller was not already in debug mode. Clearing
                 // keeps labels collected for this generator out of the next one.
@@ -605,9 +605,9 @@ namespace QuanoTec.Sys.Core
                 // namespace.
                 QuanoTec.Sys.Model.SysSetting sSys = jie.FindSettingBySno(sjobInfo.JobGroup);
                 bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language();
+                LanguageType ztm = gl.Language;
                 jie.IsDebugMode = true;
-                gl.Language(LanguageType.ZmScript);
+                gl.Language = LanguageType.ZmScript;
                 JobTemplate tht = new JobTemplate();
                 tht.SetPageDefinition(null);
                 tht.SetAppName(sSys.GetDisplayName());
@@ -621,7 +621,7 @@ namespace QuanoTec.Sys.Core
                 tht.InitializeWriter();
                 tht.SaveFile();
                 jie.IsDebugMode = jieValue;
-                gl.Language(ztm);
+                gl.Language = ztm;
                 if (!jie.IsDebugMode)
                 {
                     tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
@@ -673,9 +673,9 @@ namespace QuanoTec.Sys.Core
             {
                 GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
                 bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language();
+                LanguageType ztm = gl.Language;
                 jie.IsDebugMode = true;
-                gl.Language(LanguageType.ZmScript);
+                gl.Language = LanguageType.ZmScript;
                 ConnectorScriptWriter tht = new ConnectorScriptWriter();
                 tht.SetPageDefinition(null);
                 tht.SetAppName(string.Empty);
@@ -689,7 +689,7 @@ namespace QuanoTec.Sys.Core
                 tht.InitializeWriter();
                 tht.SaveFile();
                 jie.IsDebugMode = jieValue;
-                gl.Language(ztm);
+                gl.Language = ztm;
                 if (!jie.IsDebugMode)
                 {
                     tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
@@ -747,9 +747,9 @@ namespace QuanoTec.Sys.Core
             {
                 GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
                 bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language();
+                LanguageType ztm = gl.Language;
                 jie.IsDebugMode = true;
-                gl.Language(LanguageType.ZmScript);
+                gl.Language = LanguageType.ZmScript;
                 PickServiceGenerator tht = new PickServiceGenerator();
                 tht.SetPageDefinition(null);
                 tht.SetAppName(string.Empty);
@@ -763,7 +763,7 @@ namespace QuanoTec.Sys.Core
                 tht.InitializeWriter();
                 tht.SaveFile();
                 jie.IsDebugMode = jieValue;
-                gl.Language(ztm);
+                gl.Language = ztm;
                 if (!jie.IsDebugMode)
                 {
                     tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
@@ -807,9 +807,9 @@ namespace QuanoTec.Sys.Core
                     {
                         GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
                         bool jieValue = jie.IsDebugMode;
-                        LanguageType ztm = gl.Language();
+                        LanguageType ztm = gl.Language;
                         jie.IsDebugMode = true;
-                        gl.Language(LanguageType.ZmScript);
+                        gl.Language = LanguageType.ZmScript;
                         SettingsCodeTemplate tht = new SettingsCodeTemplate();
                         tht.SetPageDefinition(null);
                         tht.SetAppName(sSys.GetDisplayName());
@@ -821,7 +821,7 @@ namespace QuanoTec.Sys.Core
                         tht.InitializeWriter();
                         tht.SaveFile();
                         jie.IsDebugMode = jieValue;
-                        gl.Language(ztm);
+                        gl.Language = ztm;
                         if (!jie.IsDebugMode)
                         {
                             tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
@@ -848,9 +848,9 @@ namespace QuanoTec.Sys.Core
                     {
                         GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
                         bool jieValue = jie.IsDebugMode;
-                        LanguageType ztm = gl.Language();
+                        LanguageType ztm = gl.Language;
                         jie.IsDebugMode = true;
-                        gl.Language(LanguageType.ZmScript);
+                        gl.Language = LanguageType.ZmScript;
                         SettingsFileWriter tht = new SettingsFileWriter();
                         tht.SetPageDefinition(null);
                         tht.SetAppName(sSys.GetDisplayName());
@@ -858,11 +858,11 @@ namespace QuanoTec.Sys.Core
                         tht.SetLanguageSet(gl);
                         tht.SetProjectContext(jie);
                         tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                        tht.SetSubNamespace(jie.GetGlobalSettings().capp);
+                        tht.SetSubNamespace(jie.GetGlobalSettings().DefaultAppCodeName);
                         tht.InitializeWriter();
                         tht.SaveFile();
                         jie.IsDebugMode = jieValue;
-                        gl.Language(ztm);
+                        gl.Language = ztm;
                         if (!jie.IsDebugMode)
                         {
                             tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
@@ -912,7 +912,7 @@ namespace QuanoTec.Sys.Core
                         tht.SetLanguageSet(gl);
                         tht.SetProjectContext(jie);
                         tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                        tht.SetSubNamespace(jie.GetGlobalSettings().capp);
+                        tht.SetSubNamespace(jie.GetGlobalSettings().DefaultAppCodeName);
                         tht.SetMainTable(seme);
                         tht.SetDetailTable(semz);
                         tht.SetLookupTable(semv);

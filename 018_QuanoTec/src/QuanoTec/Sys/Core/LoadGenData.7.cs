@@ -18,6 +18,7 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
+using QuanoTec.ZmTemplate;
 
 namespace QuanoTec.Sys.Core
 {
@@ -78,16 +79,16 @@ namespace QuanoTec.Sys.Core
                 SysSetTable extraTable;
                 ResolveColumnTables(registry.Context.GetProductName(), curApp, out formUserTable, out detailTable, out extraTable, registry.Log);
                 var isServerOld = registry.Context.IsDebugMode;
-                var transTypeEnumOld = gcls.Language();
+                var transTypeEnumOld = gcls.Language;
                 registry.Context.IsDebugMode = true;
-                gcls.Language(DallaRen.LanguageType.ZmScript);
+                gcls.Language = DallaRen.LanguageType.ZmScript;
                 var flowWriter = new FlowPageWriter();
                 flowWriter.SetPageDefinition(null);
                 flowWriter.SetAppName(curApp.GetDisplayName());
                 flowWriter.SetRootNamespaceName(curApp.GetEffectiveName());
                 flowWriter.SetLanguageSet(gcls);
                 flowWriter.SetProjectContext(registry.Context);
-                flowWriter.SetBaseNamespace(category.ResolvedName());
+                flowWriter.SetBaseNamespace(category.ResolvedName);
                 flowWriter.SetSubNamespace(ResourceKeys.FlowNamespace());
                 flowWriter.SetSetting(curApp);
                 flowWriter.SetFlowDefine(flowDefine);
@@ -101,7 +102,7 @@ namespace QuanoTec.Sys.Core
                 flowWriter.InitializeWriter();
                 flowWriter.SaveFile();
                 registry.Context.IsDebugMode = isServerOld;
-                gcls.Language(transTypeEnumOld);
+                gcls.Language = transTypeEnumOld;
                 if (!registry.Context.IsDebugMode)
                 {
                     flowWriter.WriteLanguageFiles(registry.Context.GetLanguageSets(), registry.Context.LabelTexts);
@@ -162,10 +163,10 @@ namespace QuanoTec.Sys.Core
                 foreach (GenCodeUILanguageSet uiGenSet in genProject.GetUiLanguageSets())
                 {
                     var uiGenSet2 = new GenCodeLanguageSet();
-                    uiGenSet2.CodeName(uiGenSet.CodeName());
-                    uiGenSet2.Template(uiGenSet.Template());
-                    uiGenSet2.TargetType(uiGenSet.TargetType());
-                    uiGenSet2.ExtraValues(new Dictionary<string, string>());
+                    uiGenSet2.CodeName = uiGenSet.CodeName;
+                    uiGenSet2.Template = uiGenSet.Template;
+                    uiGenSet2.TargetType = uiGenSet.TargetType;
+                    uiGenSet2.ExtraValues = new Dictionary<string, string>();
                     uiGenSet2.ApplyHtmlLanguage();
 
                     var pageGenerator = new Containers.MasterPageGenerator();
@@ -181,9 +182,9 @@ namespace QuanoTec.Sys.Core
                     pageGenerator.skipLevels = 3;
 
                     var cssLanguageSet = new GenCodeLanguageSet();
-                    cssLanguageSet.CodeName(uiGenSet.CodeName());
-                    cssLanguageSet.Template(uiGenSet.Template());
-                    cssLanguageSet.TargetType(uiGenSet.TargetType());
+                    cssLanguageSet.CodeName = uiGenSet.CodeName;
+                    cssLanguageSet.Template = uiGenSet.Template;
+                    cssLanguageSet.TargetType = uiGenSet.TargetType;
                     var cssTranslator = new CssTranslator();
                     cssTranslator.SetPageDefinition(null);
                     cssLanguageSet.RefreshCssLanguage();
@@ -197,14 +198,14 @@ namespace QuanoTec.Sys.Core
                     cssTranslator.InitializeWriter();
                     cssTranslator.TranslateStyles(cssTranslator.Writer(), url);
 
-                    if (uiGenSet.TargetType() == TransType.WinVue)
+                    if (uiGenSet.TargetType == TransType.WinVue)
                     {
                         string footCode = this.JoinPageValues(genProject, genProject.TitleTexts);
                         string headCode = this.BuildScriptIncludes(genProject, genProject.NameTexts);
                         pageGenerator.SetPageFootCode(footCode + ResourceKeys.Separator() + cssTranslator.Writer().ToString());
                         pageGenerator.SetPageHeadCode(headCode);
                     }
-                    else if (uiGenSet.TargetType() == TransType.MobiVue)
+                    else if (uiGenSet.TargetType == TransType.MobiVue)
                     {
                         string footCode = this.JoinPageValues(genProject, genProject.HelpTexts);
                         string headCode = this.BuildScriptIncludes(genProject, genProject.RemarkTexts);
@@ -217,10 +218,10 @@ namespace QuanoTec.Sys.Core
                     }
                     pageGenerator.InitializeWriter();
                     pageGenerator.SaveFile();
-                    if (!genProject.IsDebugMode && uiGenSet.Template() == default(TemplateEngine))
+                    if (!genProject.IsDebugMode && uiGenSet.Template == default(TemplateEngine))
                     {
                         //C#临时服务文件
-                        uiGenSet2.Language(DallaRen.LanguageType.WinCSharp);
+                        uiGenSet2.Language = DallaRen.LanguageType.WinCSharp;
                         var masterGenerator = new PageGeneration.MasterPageGenerator();
                         masterGenerator.SetMaster(master);
                         masterGenerator.SetAppName(curApp.GetDisplayName());
@@ -731,8 +732,8 @@ namespace QuanoTec.Sys.Core
                     foreach (DataRow dr in dataTable.Rows)
                     {
                         ScriptPattern eachAR = new ScriptPattern(dr);
-                        eachAR.Tokens(dynamicPageKeys);
-                        eachAR.Variables(paramValues);
+                        eachAR.Tokens = dynamicPageKeys;
+                        eachAR.Variables = paramValues;
                         if (eachAR.Matches())
                         {
                             return eachAR.Row;
@@ -789,10 +790,7 @@ namespace QuanoTec.Sys.Core
             return null;
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
+        // EscapeSqlText: the one copy stands in LoadGenData.8.cs.
 
 
         /// <summary>

@@ -617,7 +617,7 @@ namespace QuanoTec.Sys.Core
                         _objBuilder.SetNamespaceSuffix(file);
                         _objBuilder.SetKeyValueMap(dataCache.NestedKeyValues[file]);
                         _objBuilder.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
-                        _objBuilder.SetSubNamespace(dataCache.GetGlobalSettings().capp);
+                        _objBuilder.SetSubNamespace(dataCache.GetGlobalSettings().DefaultAppCodeName);
 
                         _objBuilder.InitializeWriter();
                         _objBuilder.SaveFile();
@@ -677,14 +677,14 @@ namespace QuanoTec.Sys.Core
                     SheetCodeGenerator pageWriter = new SheetCodeGenerator();
                     pageWriter.SetPageDefinition(null);
                     pageWriter.SetLanguageSet(langSet);
-                    pageWriter.LanguageSet.ApplyCssLanguage(langSet);
+                    pageWriter.LanguageSet().ApplyCssLanguage(langSet);
                     pageWriter.SetProjectContext(dataCache);
-                    pageWriter.SetRootNamespaceName(pageWriter.DefaultAppCodeName);
-                    pageWriter.SetBaseNamespace(pageWriter.DefaultCategoryCodeName);
-                    pageWriter.SetSubNamespace(pageWriter.ConfiguredAppName);
+                    pageWriter.SetRootNamespaceName(pageWriter.DefaultAppCodeName());
+                    pageWriter.SetBaseNamespace(pageWriter.DefaultCategoryCodeName());
+                    pageWriter.SetSubNamespace(pageWriter.ConfiguredAppName());
                     pageWriter.skipLevels = 3;
                     pageWriter.InitializeWriter();
-                    pageWriter.Writer.WriteString(JoinPageValues(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.TitleTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.HelpTexts : dataCache.PromptTexts));
+                    pageWriter.Writer().WriteString(JoinPageValues(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.TitleTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.HelpTexts : dataCache.PromptTexts));
                     pageWriter.SetFileBaseName(_s_file_base_name);
                     pageWriter.WriteFile(Path.Combine(pageWriter.GetTemplateOutputFolder(), _s_css_key));
 
@@ -693,14 +693,14 @@ namespace QuanoTec.Sys.Core
                     scriptWriter.SetLanguageSet(langSet);
                     // The script writer gets the target's script language instead of the CSS
                     // language applied to the style writer above.
-                    scriptWriter.LanguageSet.ApplyCssLanguage(GenCodeLanguageSet.GetScriptLanguage(uiSet.TargetType));
+                    scriptWriter.LanguageSet().ApplyCssLanguage(GenCodeLanguageSet.GetScriptLanguage(uiSet.TargetType));
                     scriptWriter.SetProjectContext(dataCache);
-                    scriptWriter.SetRootNamespaceName(scriptWriter.DefaultAppCodeName);
-                    scriptWriter.SetBaseNamespace(scriptWriter.DefaultCategoryCodeName);
-                    scriptWriter.SetSubNamespace(scriptWriter.ConfiguredAppName);
+                    scriptWriter.SetRootNamespaceName(scriptWriter.DefaultAppCodeName());
+                    scriptWriter.SetBaseNamespace(scriptWriter.DefaultCategoryCodeName());
+                    scriptWriter.SetSubNamespace(scriptWriter.ConfiguredAppName());
                     scriptWriter.skipLevels = 3;
                     scriptWriter.InitializeWriter();
-                    scriptWriter.Writer.WriteString(BuildScriptIncludes(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.NameTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.RemarkTexts : dataCache.ErrorTexts));
+                    scriptWriter.Writer().WriteString(BuildScriptIncludes(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.NameTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.RemarkTexts : dataCache.ErrorTexts));
                     scriptWriter.SetFileBaseName(_s_file_base_name);
                     scriptWriter.WriteFile(Path.Combine(scriptWriter.GetTemplateOutputFolder(), _s_script_file));
                 }
@@ -735,10 +735,10 @@ namespace QuanoTec.Sys.Core
             // The result is built in this order: common CSS, capi, context CSS, each setting, then
             // the entries from qak. A blank line precedes each optional block.
             buffer.Output.AppendLine(SysInitData.AppCommonCss);
-            if (!string.IsNullOrEmpty(dataCache.GetGlobalSettings().capi))
+            if (!string.IsNullOrEmpty(dataCache.GetGlobalSettings().AppStyle))
             {
                 buffer.Output.AppendLine(_Empty);
-                buffer.Output.AppendLine(dataCache.GetGlobalSettings().capi);
+                buffer.Output.AppendLine(dataCache.GetGlobalSettings().AppStyle);
             }
             string contextCss = dataCache.GetContextInfo().vjr();
             if (!string.IsNullOrEmpty(contextCss))
@@ -784,15 +784,15 @@ namespace QuanoTec.Sys.Core
                     langSet.RefreshCssLanguage();
                     cssWriter.SetLanguageSet(langSet);
                     cssWriter.SetProjectContext(dataCache);
-                    cssWriter.SetBaseNamespace(cssWriter.DefaultCategoryCodeName);
-                    cssWriter.SetSubNamespace(cssWriter.ConfiguredAppName);
+                    cssWriter.SetBaseNamespace(cssWriter.DefaultCategoryCodeName());
+                    cssWriter.SetSubNamespace(cssWriter.ConfiguredAppName());
                     cssWriter.skipLevels = 3;
                     cssWriter.InitializeWriter();
                     if (langSet.TargetType == TransType.WeiXinApp || langSet.TargetType == TransType.UniApp)
                     {
                         StringBuilder sbBlocks = new StringBuilder();
                         CodeGenerator.AppendLanguageBlocks(langSet.Language, false, false, sbBlocks, langSet.TargetType, dataCache.GetThemeName());
-                        cssWriter.Writer.gmk(sbBlocks);
+                        cssWriter.Writer().gmk(sbBlocks);
                     }
                     else if (langSet.TargetType == TransType.Weex || langSet.TargetType == TransType.ReactNative)
                     {
@@ -813,7 +813,7 @@ namespace QuanoTec.Sys.Core
                                 sbEntries.AppendLine(_s_entry_close);
                             }
                         }
-                        cssWriter.Writer.gmk(sbEntries);
+                        cssWriter.Writer().gmk(sbEntries);
                     }
                     if (globalCss == null)
                     {
@@ -885,8 +885,8 @@ namespace QuanoTec.Sys.Core
                 langSet.RefreshCssLanguage();
                 cssPage.SetLanguageSet(langSet);
                 cssPage.SetProjectContext(dataCache);
-                cssPage.SetBaseNamespace(cssPage.DefaultCategoryCodeName);
-                cssPage.SetSubNamespace(cssPage.ConfiguredAppName);
+                cssPage.SetBaseNamespace(cssPage.DefaultCategoryCodeName());
+                cssPage.SetSubNamespace(cssPage.ConfiguredAppName());
                 cssPage.skipLevels = 3;
                 cssPage.InitializeWriter();
                 cssPage.SaveFile();
@@ -922,8 +922,8 @@ namespace QuanoTec.Sys.Core
                 langSet.RefreshCssLanguage();
                 themePage.SetLanguageSet(langSet);
                 themePage.SetProjectContext(dataCache);
-                themePage.SetBaseNamespace(themePage.DefaultCategoryCodeName);
-                themePage.SetSubNamespace(themePage.ConfiguredAppName);
+                themePage.SetBaseNamespace(themePage.DefaultCategoryCodeName());
+                themePage.SetSubNamespace(themePage.ConfiguredAppName());
                 themePage.skipLevels = 3;
                 themePage.InitializeWriter();
                 themePage.SaveFile();

@@ -1,18 +1,8 @@
 using System;
 using QuanoTec.Framework.ETL;
-using QuanoTec.Framework.Script.ZmScriptTemplate;
-using QuanoTec.Framework.Stores;
-using QuanoTec.Sys.App;
-using QuanoTec.Sys.ComponentUtil;
-using QuanoTec.Sys.CustomType;
-using QuanoTec.Sys.EntityMapper;
-using QuanoTec.Sys.FlowDef;
-using QuanoTec.Sys.FrameDb;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.ModelDef;
-using QuanoTec.Sys.Server;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
 using Core;
@@ -23,6 +13,16 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
+using QuanoTec.Framework.Script.ZmScriptTemplate;
+using QuanoTec.Framework.Stores;
+using QuanoTec.Sys.App;
+using QuanoTec.Sys.ComponentUtil;
+using QuanoTec.Sys.CustomType;
+using QuanoTec.Sys.EntityMapper;
+using QuanoTec.Sys.FlowDef;
+using QuanoTec.Sys.FrameDb;
+using QuanoTec.Sys.ModelDef;
+using QuanoTec.Sys.Server;
 using QuanoTec.Sys.Core.Builder;
 namespace QuanoTec.Sys.Core
 {

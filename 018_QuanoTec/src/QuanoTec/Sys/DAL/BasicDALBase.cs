@@ -72,6 +72,14 @@ public abstract class BasicDALBase<T>
     #region 常用增修删的对外重载
 
     /// <summary>
+    /// 校验: the base accepts every model; subclasses add their own checks.
+    /// </summary>
+    internal virtual bool ValidateModel(T obj, ref StringBuilder sbrMsg)
+    {
+        return true;
+    }
+
+    /// <summary>
     /// 新增信息
     /// </summary>
     /// <param name="obj"></param>

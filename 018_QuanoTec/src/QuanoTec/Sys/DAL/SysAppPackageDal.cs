@@ -32,23 +32,23 @@ namespace QuanoTec.Sys.DAL
 				SortOrder = DataConvert.ToInt	  (dr[ResourceKeys.SortOrderColumn()]),
 				PackageType = DataConvert.ToInt(dr[ResourceKeys.PackageTypeColumn()])
 			};
-			sysAppPackage.ItemWidth(DataConvert.ToInt(dr[ResourceKeys.ItemWidthColumn()]));
-			sysAppPackage.ItemHeight(DataConvert.ToInt(dr[ResourceKeys.ItemHeightColumn()]));
+			sysAppPackage.ItemWidth = DataConvert.ToInt(dr[ResourceKeys.ItemWidthColumn()]);
+			sysAppPackage.ItemHeight = DataConvert.ToInt(dr[ResourceKeys.ItemHeightColumn()]);
 			sysAppPackage.IconType	= DataConvert.ToInt(dr[ResourceKeys.IconTypeColumn()]);
-			sysAppPackage.Caption(DataConvert.ToString(dr[ResourceKeys.CaptionColumn()]));
-			sysAppPackage.Subtitle(DataConvert.ToString(dr[ResourceKeys.SubtitleColumn()]));
-			sysAppPackage.ConfigJson(DataConvert.ToString(dr[ResourceKeys.ConfigJsonColumn()]));
-			sysAppPackage.LaunchPath(DataConvert.ToString(dr[ResourceKeys.LaunchPathColumn()]));
-			sysAppPackage.Arguments(DataConvert.ToString(dr[ResourceKeys.ArgumentsColumn()]));
-			sysAppPackage.WorkingDirectory(DataConvert.ToString(dr[ResourceKeys.WorkingDirectoryColumn()]));
-			sysAppPackage.IconPath(DataConvert.ToString(dr[ResourceKeys.IconPathColumn()]));
+			sysAppPackage.Caption = DataConvert.ToString(dr[ResourceKeys.CaptionColumn()]);
+			sysAppPackage.Subtitle = DataConvert.ToString(dr[ResourceKeys.SubtitleColumn()]);
+			sysAppPackage.ConfigJson = DataConvert.ToString(dr[ResourceKeys.ConfigJsonColumn()]);
+			sysAppPackage.LaunchPath = DataConvert.ToString(dr[ResourceKeys.LaunchPathColumn()]);
+			sysAppPackage.Arguments = DataConvert.ToString(dr[ResourceKeys.ArgumentsColumn()]);
+			sysAppPackage.WorkingDirectory = DataConvert.ToString(dr[ResourceKeys.WorkingDirectoryColumn()]);
+			sysAppPackage.IconPath = DataConvert.ToString(dr[ResourceKeys.IconPathColumn()]);
 			sysAppPackage.Version3(DataConvert.ToString(dr[ResourceKeys.VersionColumn()]));
-			sysAppPackage.Publisher(DataConvert.ToString(dr[ResourceKeys.PublisherColumn()]));
-			sysAppPackage.Priority(DataConvert.ToInt(dr[ResourceKeys.PriorityColumn()]));
+			sysAppPackage.Publisher = DataConvert.ToString(dr[ResourceKeys.PublisherColumn()]);
+			sysAppPackage.Priority = DataConvert.ToInt(dr[ResourceKeys.PriorityColumn()]);
 			sysAppPackage.Flags3(DataConvert.ToInt(dr[ResourceKeys.FlagsColumn()]));
-			sysAppPackage.Description(DataConvert.ToString(dr[ResourceKeys.DescriptionColumn()]));
-			sysAppPackage.Manufacturer(DataConvert.ToString(dr[ResourceKeys.ManufacturerColumn()]));
-			sysAppPackage.Platform(DataConvert.ToString(dr[ResourceKeys.PlatformColumn()]));
+			sysAppPackage.Description = DataConvert.ToString(dr[ResourceKeys.DescriptionColumn()]);
+			sysAppPackage.Manufacturer = DataConvert.ToString(dr[ResourceKeys.ManufacturerColumn()]);
+			sysAppPackage.Platform = DataConvert.ToString(dr[ResourceKeys.PlatformColumn()]);
 			sysAppPackage.Remark = DataConvert.ToString(dr[ResourceKeys.RemarkColumn()]);
 			
 			// The language, region, vendor and checksum fields are read only when the result set
@@ -57,10 +57,10 @@ namespace QuanoTec.Sys.DAL
 			// three.
 			if(dr.Table.Columns.Contains(ResourceKeys.LanguageColumn()))
 			{
-				sysAppPackage.Language(DataConvert.ToString(dr[ResourceKeys.LanguageColumn()]));
-				sysAppPackage.Region(DataConvert.ToString(dr[ResourceKeys.RegionColumn()]));
-				sysAppPackage.Vendor(DataConvert.ToString(dr[ResourceKeys.VendorColumn()]));
-				sysAppPackage.Checksum(DataConvert.ToString(dr[ResourceKeys.ChecksumColumn()]));
+				sysAppPackage.Language = DataConvert.ToString(dr[ResourceKeys.LanguageColumn()]);
+				sysAppPackage.Region = DataConvert.ToString(dr[ResourceKeys.RegionColumn()]);
+				sysAppPackage.Vendor = DataConvert.ToString(dr[ResourceKeys.VendorColumn()]);
+				sysAppPackage.Checksum = DataConvert.ToString(dr[ResourceKeys.ChecksumColumn()]);
 			}
 				
 			return sysAppPackage;
@@ -76,28 +76,28 @@ namespace QuanoTec.Sys.DAL
 			db.AddParameter(ResourceKeys.TagColumn()           , obj.Tag          );
 			db.AddParameter(ResourceKeys.SortOrderColumn()     , obj.SortOrder    );
 			db.AddParameter(ResourceKeys.PackageTypeColumn()   , obj.PackageType  );
-			db.AddParameter(ResourceKeys.ItemWidthColumn()	 , obj.ItemWidth()	);
-			db.AddParameter(ResourceKeys.ItemHeightColumn()	 , obj.ItemHeight()	);
+			db.AddParameter(ResourceKeys.ItemWidthColumn()	 , obj.ItemWidth	);
+			db.AddParameter(ResourceKeys.ItemHeightColumn()	 , obj.ItemHeight	);
 			db.AddParameter(ResourceKeys.IconTypeColumn()	 , obj.IconType	);
-			db.AddParameter(ResourceKeys.CaptionColumn()     , obj.Caption()    );
-			db.AddParameter(ResourceKeys.SubtitleColumn()    , obj.Subtitle()   );
-			db.AddParameter(ResourceKeys.ConfigJsonColumn()  , obj.ConfigJson() );
-			db.AddParameter(ResourceKeys.LaunchPathColumn()  , obj.LaunchPath() );
-			db.AddParameter(ResourceKeys.ArgumentsColumn()   , obj.Arguments()  );
-			db.AddParameter(ResourceKeys.WorkingDirectoryColumn(), obj.WorkingDirectory());
-			db.AddParameter(ResourceKeys.IconPathColumn()    , obj.IconPath()   );
-			db.AddParameter(ResourceKeys.VersionColumn()     , obj.Version2()   );
-			db.AddParameter(ResourceKeys.PublisherColumn()   , obj.Publisher()  );
-			db.AddParameter(ResourceKeys.PriorityColumn()    , obj.Priority()   );
-			db.AddParameter(ResourceKeys.FlagsColumn()       , obj.Flags2()     );
-			db.AddParameter(ResourceKeys.DescriptionColumn() , obj.Description());
-			db.AddParameter(ResourceKeys.ManufacturerColumn(), obj.Manufacturer());
-			db.AddParameter(ResourceKeys.PlatformColumn()    , obj.Platform()   );
+			db.AddParameter(ResourceKeys.CaptionColumn()     , obj.Caption    );
+			db.AddParameter(ResourceKeys.SubtitleColumn()    , obj.Subtitle   );
+			db.AddParameter(ResourceKeys.ConfigJsonColumn()  , obj.ConfigJson );
+			db.AddParameter(ResourceKeys.LaunchPathColumn()  , obj.LaunchPath );
+			db.AddParameter(ResourceKeys.ArgumentsColumn()   , obj.Arguments  );
+			db.AddParameter(ResourceKeys.WorkingDirectoryColumn(), obj.WorkingDirectory);
+			db.AddParameter(ResourceKeys.IconPathColumn()    , obj.IconPath   );
+			db.AddParameter(ResourceKeys.VersionColumn()     , obj.Version2   );
+			db.AddParameter(ResourceKeys.PublisherColumn()   , obj.Publisher  );
+			db.AddParameter(ResourceKeys.PriorityColumn()    , obj.Priority   );
+			db.AddParameter(ResourceKeys.FlagsColumn()       , obj.Flags2     );
+			db.AddParameter(ResourceKeys.DescriptionColumn() , obj.Description);
+			db.AddParameter(ResourceKeys.ManufacturerColumn(), obj.Manufacturer);
+			db.AddParameter(ResourceKeys.PlatformColumn()    , obj.Platform   );
 			db.AddParameter(ResourceKeys.RemarkColumn()      , obj.Remark       );
-			db.AddParameter(ResourceKeys.LanguageColumn() 	 , obj.Language() 	);
-			db.AddParameter(ResourceKeys.RegionColumn() 	 , obj.Region() 	  );
-			db.AddParameter(ResourceKeys.VendorColumn() 	 , obj.Vendor()   );
-			db.AddParameter(ResourceKeys.ChecksumColumn() 	 , obj.Checksum() 	  );
+			db.AddParameter(ResourceKeys.LanguageColumn() 	 , obj.Language 	);
+			db.AddParameter(ResourceKeys.RegionColumn() 	 , obj.Region 	  );
+			db.AddParameter(ResourceKeys.VendorColumn() 	 , obj.Vendor   );
+			db.AddParameter(ResourceKeys.ChecksumColumn() 	 , obj.Checksum 	  );
 		}
 
         internal override bool DeleteCore(SysAppPackage inObj, ref StringBuilder sbrMsg)

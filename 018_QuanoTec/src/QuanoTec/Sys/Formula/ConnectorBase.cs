@@ -55,13 +55,13 @@ namespace QuanoTec.Sys.Formula
         [System.Runtime.CompilerServices.SpecialName]
         internal global::Storage.EntityResolver GetRepository()
         {
-            return GetSessionState().Definition();
+            return GetSessionState().Definition;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         internal global::Storage.CodeTableLookup GetKeyValueStore()
         {
-            return GetSessionState().Settings();
+            return GetSessionState().Settings;
         }
 
         public string selectKeyValuesData(string plName, object key)

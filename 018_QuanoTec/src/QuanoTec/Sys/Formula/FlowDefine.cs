@@ -1,8 +1,5 @@
-using com.jalvanix.ixritec.appcom.util;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.search;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.toolkit.calculate;
 
 namespace QuanoTec.Sys.Formula
 {

@@ -1,13 +1,7 @@
 //flow: FlowDefineStep.cs 
 
-using QuanoTec.Runtime;
 using System;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.util.encode;
-using com.jalvanix.ixritec.appcom.common.util.encrypt;
-using com.jalvanix.ixritec.appcom.ext.component.doxmlc.log;
-using com.jalvanix.ixritec.appcom.ext.component.doxmlc.util;
-using com.jalvanix.ixritec.appcom.@base.query;
 namespace  QuanoTec.Sys.Formula
 {
 

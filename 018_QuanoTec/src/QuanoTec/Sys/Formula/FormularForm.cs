@@ -600,7 +600,7 @@ namespace QuanoTec.Sys.Formula
             // A VariableStoreObject result is unwrapped before being stored for the HTML step.
             if (context1 is VariableStoreObject)
             {
-                htmlContext = (context1 as VariableStoreObject).Store().jph();
+                htmlContext = (context1 as VariableStoreObject).Store.jph();
             }
 
             HttpContextStatic.SetCurrentItem(ResourceKeys.ajbz(), htmlContext);

@@ -5,10 +5,8 @@ using System.Text;
 using QuanoTec.Sys;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Tools;
 using DallaRen;
 using DallaRen.Expressions;
-using ZmScript.Runtimes;
 using Utilities;
 using DataAccess2;
 using App.Localization;
@@ -999,7 +997,7 @@ namespace QuanoTec.Sys.GenCode
                             realvalue = ResourceKeys.aiww() + el.Name + ResourceKeys.aiww();
                         }
                         TrueArgumentList.Add(realvalue);
-                        LiteralArgumentList.Add(el.Label() + ResourceKeys.ahyg() + realvalue);
+                        LiteralArgumentList.Add(el.Label + ResourceKeys.ahyg() + realvalue);
                     }
                 }
 
@@ -1103,11 +1101,11 @@ namespace QuanoTec.Sys.GenCode
                     if (this.Language == LanguageType.WinJava || this.Language == LanguageType.WinCSharp 
                         || this.Language == LanguageType.ZmScript)
                     {
-                        if (param.ParamGroups() != null && param.ParamGroups().Count > 0)
+                        if (param.ParamGroups != null && param.ParamGroups.Count > 0)
                         {
-                            foreach (string annotationkey in param.ParamGroups().Keys)
+                            foreach (string annotationkey in param.ParamGroups.Keys)
                             {
-                                List<NamedParamInfo> nvs = param.ParamGroups()[annotationkey];
+                                List<NamedParamInfo> nvs = param.ParamGroups[annotationkey];
                                 this.WriteAttributeItems(annotationkey, nvs.ToArray());
                             }
                         }

@@ -1443,7 +1443,7 @@ namespace QuanoTec.Sys.Global
             if (cfgDbType != DatabaseType.SQLite)
             {
                 if (!string.IsNullOrEmpty(cfgDbName))
-                    connStrList.Add(string.Format("初始目录={0}", cfgDbName));
+                    connStrList.Add(string.Format("Initial Catalog={0}", cfgDbName));
                 if (!string.IsNullOrEmpty(cfgUserName))
                     connStrList.Add(string.Format("uid={0}", cfgUserName));
             }
@@ -1902,6 +1902,150 @@ namespace QuanoTec.Sys.Global
         internal static void LogSystemInformation(string logText)
         {
             LogMessage(logText, LogType.SystemInformation);
+        }
+
+        #region 静态资源与页面请求的常量
+        public const string dotStr = ".";
+        public const string slashStr = "/";
+        public const string questionStr = "?";
+        public const string eptyPath = "";
+
+        public const string fileJsSuffix = ".js";
+        public const string fileCssSuffix = ".css";
+        public const string fileImgJpgSuffix = ".jpg";
+        public const string fileImgPngSuffix = ".png";
+        public const string fileImgGifSuffix = ".gif";
+        public const string fileImgBmpSuffix = ".bmp";
+        public const string fileImgBgSuffix = ".jpeg";
+        public const string fontExt1 = ".woff2";
+        public const string fontExt2 = ".svg";
+        public const string fontExt3 = ".ttf";
+        public const string fontExt4 = ".woff";
+        public const string fontExt5 = ".eot";
+
+        /// <summary>
+        /// 静态页面的后缀；没有扩展名的页面请求补上 DmPageSuffixStr
+        /// </summary>
+        public const string PgPageSuffix = ".html";
+        public const string DmPageSuffixStr = ".html";
+        public const string dmvPageSuffixStr = ".htm";
+
+        /// <summary>
+        /// 控制器路由的后缀，这类请求不改写
+        /// </summary>
+        public const string PgExtraPoint = ".aspx";
+
+        public const string HtmlContentType = "text/html";
+        public const string CssContentType = "text/css";
+        public const string JsConentType = "application/x-javascript";
+        public const string imgConentPre = "image/";
+        public const string svgContentType = "image/svg+xml";
+        public const string ttfContentType = "font/ttf";
+        public const string woff2ContentType = "font/woff2";
+        public const string woffContentType = "font/woff";
+        public const string eotContentType = "application/vnd.ms-fontobject";
+
+        /// <summary>
+        /// 前端资源的请求前缀（小写比较）；字体请求中的 /assets/fonts/ 段换成 CustomFontsName 目录
+        /// </summary>
+        public const string metaJs = "/js/";
+        public const string metaCss = "/css/";
+        public const string metaFonts = "/assets/fonts/";
+        public const string metaAssets = "assets";
+        public const string metaFontsParentPath = "fonts";
+
+        /// <summary>
+        /// 页面请求改写的目标路径与查询参数名（各取自身的名称）
+        /// </summary>
+        public const string PortalAccessPathName = "PortalAccessPathName";
+        public const string VisitPortalPathName = "VisitPortalPathName";
+        public const string SearchPortalPathName = "SearchPortalPathName";
+        public const string PagesServerType = "PagesServerType";
+        public const string PagesPreviewType = "PagesPreviewType";
+        public const string PagesDesignType = "PagesDesignType";
+        public const string dataiPageUrl = "dataiPageUrl";
+        public const string urlTypeStr = "urlTypeStr";
+        public const string admitStr = "admitStr";
+        public const string PageSNO = "sno";
+
+        public const string ServerName = "http://";
+        public const string ServerNameSSL = "https://";
+
+        /// <summary>
+        /// 当前请求中存放 SystemDataCache 的项的键
+        /// </summary>
+        public const string KeyHttpContextDbConnection = "KeyHttpContextDbConnection";
+        #endregion
+
+        #region 新建项目的默认值
+        public static string MainSpaceName = "main";
+        public static string AppName = "app";
+        public static string AppStationId = "pc";
+        public static string AppStationName = "电脑端";
+        #endregion
+
+        #region 目录
+        /// <summary>
+        /// 平台升级标记所在的目录（在 AppDomainPath 下）
+        /// </summary>
+        public static string startupDir = "startup";
+
+        /// <summary>
+        /// 当前项目的 C# 代码库目录
+        /// </summary>
+        internal static string CodelibPath
+        {
+            get { return CsharpBasePathValue(); }
+        }
+
+        /// <summary>
+        /// 导出文档的根目录（以目录分隔符结尾）
+        /// </summary>
+        internal static string DocPath
+        {
+            get { return string.IsNullOrEmpty(defaultExportDocsPath) ? AppDomainPath : defaultExportDocsPath; }
+        }
+
+        internal static string mcd() { return StaticPath; }
+        internal static string mce() { return StorePath; }
+        internal static string mcf() { return CustomCss; }
+        internal static string mcg() { return CustomJs; }
+        internal static string mch() { return CustomFonts; }
+
+        internal static string GetCustomCssPath() { return CustomCss; }
+        internal static string GetCustomJsPath() { return CustomJs; }
+        internal static string GetFontBasePath() { return CustomFonts; }
+        internal static string GetProjectRootPath() { return CurProjectRawPath; }
+        internal static string GetContentRoot() { return RootPath; }
+
+        internal static string ViewScriptPath() { return Path.Combine(AppDomainPath, "viewscript"); }
+        internal static string ViewScriptBackPath() { return Path.Combine(AppDomainPath, "viewscriptback"); }
+        internal static string RootCodePath() { return Path.Combine(AppDomainPath, "rootcode"); }
+        internal static string HintResourceFullPath() { return Path.Combine(AppDomainPath, "hintresource"); }
+        internal static string CommonResourceFullPath() { return Path.Combine(AppDomainPath, "commonresource"); }
+        #endregion
+
+        /// <summary>
+        /// AI 接口的客户端密钥（由 Config.Init 从本地配置取得）
+        /// </summary>
+        internal static string curAiClientSecret = "";
+
+        /// <summary>
+        /// 数据库结构文档的列名
+        /// </summary>
+        internal static class Codes
+        {
+            internal static class SusDb
+            {
+                internal const string Entity_Name = "Entity_Name";
+                internal const string column_name = "column_name";
+                internal const string data_type = "data_type";
+                internal const string character_maximum_length = "character_maximum_length";
+                internal const string numeric_precision = "numeric_precision";
+                internal const string numeric_scale = "numeric_scale";
+                internal const string col_required_flag = "col_required_flag";
+                internal const string col_primary_flag = "col_primary_flag";
+            }
         }
     }
 }

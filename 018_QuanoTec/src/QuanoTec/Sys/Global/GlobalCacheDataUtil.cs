@@ -500,12 +500,12 @@ namespace QuanoTec.Sys.Global
 
             foreach (DataRow row in table.rows)
             {
-                if (row == table.CurrentRow())
+                if (row == table.CurrentRow)
                 {
                     // PyTable nodes open with the parent text and key text in place of the row id.
-                    if (table.DynamicType() == PickListDynamicType.PyTable)
+                    if (table.DynamicType == PickListDynamicType.PyTable)
                     {
-                        item.BeginFlaggedItem(table.ParentText(), row[ResourceKeys.ColumnTitle()].ToString(), row[ResourceKeys.ColumnUiId()].ToString(), row[ResourceKeys.ColumnDataId()].ToString(), table.KeyText());
+                        item.BeginFlaggedItem(table.ParentText, row[ResourceKeys.ColumnTitle()].ToString(), row[ResourceKeys.ColumnUiId()].ToString(), row[ResourceKeys.ColumnDataId()].ToString(), table.KeyText);
                     }
                     else
                     {
@@ -549,20 +549,20 @@ namespace QuanoTec.Sys.Global
                     item.AddItem(row[ResourceKeys.ColumnId()].ToString(), row[ResourceKeys.ColumnTitle()].ToString(), row[ResourceKeys.ColumnUiId()].ToString(), row[ResourceKeys.ColumnDataId()].ToString());
                 }
             }
-            columns.Add(table.Name(), item);
+            columns.Add(table.Name, item);
         }
 
         private static void ExtendJsCacheMasterProperty(ZmHash columns, Dictionary<string, ZmHash> cacheColumns, PickListNode table)
         {
             // A root node with no rows under its IconName still gets an entry, an empty ZmHash, so
             // every root name appears in the metadata.
-            if (cacheColumns.ContainsKey(table.IconName()))
+            if (cacheColumns.ContainsKey(table.IconName))
             {
-                columns.Add(table.Name(), cacheColumns[table.IconName()]);
+                columns.Add(table.Name, cacheColumns[table.IconName]);
             }
             else
             {
-                columns.Add(table.Name(), new ZmHash());
+                columns.Add(table.Name, new ZmHash());
             }
         }
 
@@ -575,10 +575,10 @@ namespace QuanoTec.Sys.Global
         /// </summary>
         private static void ExtendJsCacheMasterProperty(System.Collections.Generic.List<string> fcs, Dictionary<string, List<DataRow>> dataRow, PickListNode table)
         {
-            if (dataRow.ContainsKey(table.IconName()))
+            if (dataRow.ContainsKey(table.IconName))
             {
-                var rows = dataRow[table.IconName()];
-                int rfc = table.SortOrder();
+                var rows = dataRow[table.IconName];
+                int rfc = table.SortOrder;
                 foreach (DataRow row in rows)
                 {
                     string script_name = DbUtil.GetRowStringValue(row, ResourceKeys.ColumnName());
@@ -601,7 +601,7 @@ namespace QuanoTec.Sys.Global
                     }
                     if (items.Count > 0)
                     {
-                        string flag = SysPickList.WrapWithDelimiters(table.Sequence());
+                        string flag = SysPickList.WrapWithDelimiters(table.Sequence);
                         fcs.Add($"{ResourceKeys.ScriptPrefix()}{flag}{script_name}{ResourceKeys.ScriptAssign()}{string.Join(ResourceKeys.OrOperator(), items)}{ResourceKeys.ScriptSuffix()}");
                     }
                 }
@@ -654,9 +654,9 @@ namespace QuanoTec.Sys.Global
             foreach (string table_cut in table_dic.Keys)
             {
                 PickListNode table = table_dic[table_cut];
-                if (table.IsRoot())
+                if (table.IsRoot)
                 {
-                    if (table.SortOrder() > 0)
+                    if (table.SortOrder > 0)
                     {
                         ExtendJsCacheMasterProperty(fcs, inCache_Columns, table);
                     }

@@ -6,8 +6,6 @@ using Microsoft.Extensions.Hosting;
 using QuanoTec.AppTools;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Com.IOC;
-using com.jalvanix.ixritec.appcom.common.datamodel.request;
 using com.jalvanix.ixritec.appcom.common.util;
 
 namespace QuanoTec.Sys.HostService

@@ -68,6 +68,14 @@ namespace QuanoTec.Sys.Model
         [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
         public string SNO { get { return SerialNo; } set { SerialNo = value; } }
 
+        /// <summary>
+        /// 记录生成日期 / 修改日期 (callers' short column names for CreatedTime and EditTime)
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
+        public DateTime? IDT { get { return CreatedTime; } set { CreatedTime = value; } }
+        [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
+        public DateTime? EDT { get { return EditTime; } set { EditTime = value; } }
+
         private string _Name;
         /// <summary>
         /// 名称

@@ -1,5 +1,4 @@
 using System;
-using com.jalvanix.ixritec.appcom.common.imodel;
 
 namespace QuanoTec.Sys.Model
 {

@@ -187,11 +187,11 @@ namespace QuanoTec.Sys.Model
         internal string GetFootnote() { return _footnote; }
         internal void SetFootnote(string value) { _footnote = value; }
 
-        internal override void ReadData2(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             // The base settings are loaded before this class's own keys; WriteData2 keeps the same
             // order.
-            base.LoadFrom2(data);
+            base.ReadData(data);
 
             ViewCode = data.GetIntValue(Core2.ResourceKeys.bzja());
             SetLayout(data.GetIntValue(Core2.ResourceKeys.bqha()));
@@ -244,9 +244,9 @@ namespace QuanoTec.Sys.Model
         /// This mirrors ReadData2 key for key. A key written here but not read there, or the
         /// reverse, will not round-trip.
         /// </summary>
-        internal override void WriteData2(ISetData data)
+        internal override void WriteData(ISetData data)
         {
-            base.SaveTo2(data);
+            base.WriteData(data);
 
             data.SetValue(Core2.ResourceKeys.bzja(), ViewCode);
             data.SetValue(Core2.ResourceKeys.bqha(), GetLayout());

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using com.jalvanix.ixritec.appcom.common.imodel;
 using QuanoTec.Util.Com;
 
 namespace QuanoTec.Sys.Model

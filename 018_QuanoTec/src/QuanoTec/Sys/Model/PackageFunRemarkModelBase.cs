@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.Cache;
 using QuanoTec.Framework;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
+using QuanoTec.Cache;
 
 namespace QuanoTec.Sys.Model
 {

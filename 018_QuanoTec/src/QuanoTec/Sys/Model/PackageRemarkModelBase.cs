@@ -3,12 +3,12 @@ using System.Data.Common;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
-using QuanoTec.Cache;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
 using System.Collections.Generic;
 using System.Data;
+using QuanoTec.Cache;
 using QuanoTec.Util.Com.Attributes;
 
 namespace QuanoTec.Sys.Model

@@ -1,13 +1,13 @@
 using System;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.Cache;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
 using System.Collections.Generic;
-using QuanoTec.Util.Com.Attributes;
 using System.Data;
+using QuanoTec.Cache;
+using QuanoTec.Util.Com.Attributes;
 
 namespace QuanoTec.Sys.Model
 {

@@ -3,8 +3,8 @@ using System.Data.Common;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
-using QuanoTec.Cache;
 using QuanoTec.Util;
+using QuanoTec.Cache;
 
 namespace QuanoTec.Sys.Model
 {

@@ -730,9 +730,9 @@ namespace QuanoTec.Sys.Model
 		/// keys are assigned only when TryReadEnum succeeds, so a missing or unreadable enum keeps
 		/// the current value. String, int and bool keys are always assigned.
 		/// </summary>
-		internal override void LoadFromData(IGetData ds)
+		internal override void ReadData(IGetData ds)
 		{ 
-			base.LoadFromData(ds);
+			base.ReadData(ds);
 
 			// Each enum follows the same pattern: on failure the out value is discarded and the
 			// property is left as it was.
@@ -874,9 +874,9 @@ namespace QuanoTec.Sys.Model
 		/// This must mirror LoadFromData key for key. A key written here but not read there, or the
 		/// reverse, loses that value on a round trip.
 		/// </summary>
-		internal override void SaveToData(ISetData ds)
+		internal override void WriteData(ISetData ds)
 		{
-			base.SaveToData(ds);
+			base.WriteData(ds);
 			
 			// Enums are written through WriteEnum, which pairs with the TryReadEnum calls in
 			// LoadFromData.

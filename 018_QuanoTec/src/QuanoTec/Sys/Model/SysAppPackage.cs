@@ -1,5 +1,4 @@
 using QuanoTec.Framework.ADO;
-using QuanoTec.Framework.Biz;
 using QuanoTec.Util.Com;
 using System;
 using System.Collections.Generic;

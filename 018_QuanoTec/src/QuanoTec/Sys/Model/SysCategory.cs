@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using QuanoTec.Framework.Biz;
 using QuanoTec.Framework.ADO;
 using QuanoTec.Util.Com;
 

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using com.jalvanix.ixritec.appcom.common.db.dbcom;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.db;
+using com.jalvanix.ixritec.appcom.common.db.dbcom;
 
 namespace QuanoTec.Sys.Model
 {
@@ -699,9 +699,9 @@ namespace QuanoTec.Sys.Model
         /// overwritten. Keys must stay identical to those in WriteTo or values are dropped on a
         /// round trip.
         /// </summary>
-        internal override void ReadFrom(IGetData c)
+        internal override void ReadData(IGetData c)
         {
-            base.LoadFromData(c);
+            base.ReadData(c);
             ParamInPutType j;
             if(base.TryReadEnum<ParamInPutType>(c, "ParamGetFrom", out j))
             {
@@ -776,9 +776,9 @@ namespace QuanoTec.Sys.Model
         /// Writes the same keys ReadFrom reads, base fields first. Enums go through WriteEnum to
         /// match the TryReadEnum calls on the read side.
         /// </summary>
-        internal override void WriteTo(ISetData c)
+        internal override void WriteData(ISetData c)
         {
-            base.SaveToData(c);
+            base.WriteData(c);
             base.WriteEnum(c, "ParamGetFrom", (Enum)this.InputType);
             c.SetValue("ParamGetFromField", this.DefaultValue);
             c.SetValue("LinkFieldFront", this.SourceName);

@@ -269,7 +269,7 @@ namespace QuanoTec.Sys.Model
         /// Fills this definition from the key-value store. Each member here has the same key in
         /// WriteTo, so a key added or renamed on one side must be matched on the other.
         /// </summary>
-        internal override void ReadFrom(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             // Base-class fields are read through the same store before this class's own fields.
             base.ReadData(data);
@@ -341,7 +341,7 @@ namespace QuanoTec.Sys.Model
 		/// Mirror of ReadFrom: base fields first, then one key per member. The statement order
 		/// differs from ReadFrom, but each key is paired with the same member on both sides.
 		/// </summary>
-		internal override void WriteTo(ISetData data)
+		internal override void WriteData(ISetData data)
         {
             base.WriteData(data);
             data.SetValue(ResourceKeys.blgq(), this.FlowCode);

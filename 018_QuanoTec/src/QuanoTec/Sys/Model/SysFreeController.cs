@@ -194,7 +194,7 @@ namespace QuanoTec.Sys.Model
         /// Several keys used here hold different fields in SysFlowDefine, such as bjdk, bahc, bqop,
         /// bjbq, bjbs and bjbu. Each key means a field only within its own type.
         /// </summary>
-        internal override void ReadFrom(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             base.ReadData(data);
             this.Alias = data.GetStringValue(ResourceKeys.ailu());
@@ -224,7 +224,7 @@ namespace QuanoTec.Sys.Model
 		/// The enum is always written, even at its default value, so a later ReadFrom finds it and
 		/// overwrites PathSpaceType.
 		/// </summary>
-		internal override void WriteTo(ISetData data)
+		internal override void WriteData(ISetData data)
         {
             base.WriteData(data);
             data.SetValue(ResourceKeys.ailu(), this.Alias);

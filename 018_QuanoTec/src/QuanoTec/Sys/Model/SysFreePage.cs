@@ -316,11 +316,11 @@ namespace QuanoTec.Sys.Model
             _ImportTemplate = c;
         }
 
-        internal override void LoadFrom2(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             // Base fields load first. The keys used here must match the ones SaveTo2 writes, or a
             // save and load round trip will not restore each setting.
-            base.LoadFrom2(data);
+            base.ReadData(data);
             this.SortIndex = data.GetIntValue(ResourceKeys.bjcg());
             this.PageCode2 = data.GetStringValue(ResourceKeys.brnc());
             this.RouteKey = data.GetStringValue(ResourceKeys.bjcj());
@@ -380,9 +380,9 @@ namespace QuanoTec.Sys.Model
             SetImportTemplate(data.GetStringValue(ResourceKeys.bqpu()));
         }
 
-        internal override void SaveTo2(ISetData data)
+        internal override void WriteData(ISetData data)
         {
-            base.SaveTo2(data);
+            base.WriteData(data);
             data.SetValue(ResourceKeys.bjcg(), this.SortIndex);
             data.SetValue(ResourceKeys.brnc(), this.PageCode2);
             data.SetValue(ResourceKeys.bjcj(), this.RouteKey);

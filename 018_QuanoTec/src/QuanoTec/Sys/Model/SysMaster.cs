@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.Model.sy_master;
 using QuanoTec.Toolkit;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.common.zmenum;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using App.Localization;
+using QuanoTec.Model.sy_master;
+using com.jalvanix.ixritec.appcom.common.zmenum;
 
 namespace QuanoTec.Sys.Model
 {
@@ -504,7 +504,7 @@ namespace QuanoTec.Sys.Model
         /// Base fields are read first through ReadData. Every column read here is written back
         /// under the same constant in WriteFields, and the two methods have to be changed together.
         /// </summary>
-        internal override void ReadFields(IGetData fx)
+        internal override void ReadData(IGetData fx)
         {
             base.ReadData(fx);
             Alias = fx.GetStringValue(SYSMASTER.Alias);
@@ -614,7 +614,7 @@ namespace QuanoTec.Sys.Model
             SetRevision(fx.GetIntValue(SYSMASTER.Revision));
         }
 
-        internal override void WriteFields(ISetData fx)
+        internal override void WriteData(ISetData fx)
         {
             // Base fields are written first through WriteData, mirroring ReadFields.
             base.WriteData(fx);

@@ -39,9 +39,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                if (!string.IsNullOrEmpty(this.Content()))
+                if (!string.IsNullOrEmpty(this.Content))
                 {
-                    return this.Content();
+                    return this.Content;
                 }
                 return this.DisplayName;
             }
@@ -568,9 +568,9 @@ namespace QuanoTec.Sys.Model
         /// Every key read here must be the one WriteTo uses for the same member, or a round trip
         /// drops or mixes up values. Base members are filled first, then this type's own fields.
         /// </summary>
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.php(data);
+            base.ReadData(data);
             this.SetCode(data.GetStringValue(Core2.ResourceKeys.bjbw()));
             this.DisplayName = data.GetStringValue(Core2.ResourceKeys.asmu());
             this.CardNo = data.GetStringValue(Core2.ResourceKeys.bsff());
@@ -611,7 +611,7 @@ namespace QuanoTec.Sys.Model
             // Index(int) here pairs with Index() in WriteTo under the same key. Label and Caption
             // follow the same pattern further down, so keep both sides in step when changing a
             // key.
-            this.Index(data.GetIntValue(Core2.ResourceKeys.bjcg()));
+            this.Index = data.GetIntValue(Core2.ResourceKeys.bjcg());
             OpInnerType innerValue;
             if (base.TryReadEnum<OpInnerType>(data, Core2.ResourceKeys.bqgb(), out innerValue))
             {
@@ -641,10 +641,10 @@ namespace QuanoTec.Sys.Model
             this.SetSuffix(data.GetStringValue(Core2.ResourceKeys.bqgp()));
             this.SetScope(data.GetStringValue(Core2.ResourceKeys.bqgq()));
             this.SetFilter(data.GetStringValue(Core2.ResourceKeys.bqgr()));
-            this.Label(data.GetStringValue(Core2.ResourceKeys.asmv()));
+            this.Label = data.GetStringValue(Core2.ResourceKeys.asmv());
             this.SetSourceKey(data.GetStringValue(Core2.ResourceKeys.bqos()));
             this.SetTargetKey(data.GetStringValue(Core2.ResourceKeys.bqot()));
-            this.Caption(data.GetStringValue(Core2.ResourceKeys.bqou()));
+            this.Caption = data.GetStringValue(Core2.ResourceKeys.bqou());
             this.SetPosition(data.GetIntValue(Core2.ResourceKeys.bjbq()));
             this.SetNote(data.GetStringValue(Core2.ResourceKeys.bjbs()));
             this.SetMemo(data.GetStringValue(Core2.ResourceKeys.bjbu()));
@@ -660,9 +660,9 @@ namespace QuanoTec.Sys.Model
         /// WriteEnum, the counterpart of TryReadEnum. Strings that TrimOrNull turned into null are
         /// passed to SetValue as null.
         /// </summary>
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.php(data);
+            base.WriteData(data);
             data.SetValue(Core2.ResourceKeys.bjbw(), this.GetCode());
             data.SetValue(Core2.ResourceKeys.asmu(), this.DisplayName);
             data.SetValue(Core2.ResourceKeys.bsff(), this.CardNo);
@@ -685,7 +685,7 @@ namespace QuanoTec.Sys.Model
             data.SetValue(Core2.ResourceKeys.bquz(), this.Hint3);
             data.SetValue(Core2.ResourceKeys.bbwo(), this.Tag);
             data.SetValue(Core2.ResourceKeys.bsfk(), this.Route2);
-            data.SetValue(Core2.ResourceKeys.bjcg(), this.Index());
+            data.SetValue(Core2.ResourceKeys.bjcg(), this.Index);
             base.WriteEnum(data, Core2.ResourceKeys.bqgb(), this.GetInnerType());
             base.WriteEnum(data, Core2.ResourceKeys.bjcw(), this.GetChangeType());
             data.SetValue(Core2.ResourceKeys.bqgc(), this.GetSortOrder());
@@ -705,10 +705,10 @@ namespace QuanoTec.Sys.Model
             data.SetValue(Core2.ResourceKeys.bqgp(), this.GetSuffix());
             data.SetValue(Core2.ResourceKeys.bqgq(), this.GetScope());
             data.SetValue(Core2.ResourceKeys.bqgr(), this.GetFilter());
-            data.SetValue(Core2.ResourceKeys.asmv(), this.Label());
+            data.SetValue(Core2.ResourceKeys.asmv(), this.Label);
             data.SetValue(Core2.ResourceKeys.bqos(), this.GetSourceKey());
             data.SetValue(Core2.ResourceKeys.bqot(), this.GetTargetKey());
-            data.SetValue(Core2.ResourceKeys.bqou(), this.Caption());
+            data.SetValue(Core2.ResourceKeys.bqou(), this.Caption);
             data.SetValue(Core2.ResourceKeys.bjbq(), this.GetPosition());
             data.SetValue(Core2.ResourceKeys.bjbs(), this.GetNote());
             data.SetValue(Core2.ResourceKeys.bjbu(), this.GetMemo());

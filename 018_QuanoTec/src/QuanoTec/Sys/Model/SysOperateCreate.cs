@@ -300,7 +300,7 @@ namespace QuanoTec.Sys.Model
         /// SysOperate. TargetType is read last and, like PageType, keeps its current value when
         /// TryReadEnum fails.
         /// </summary>
-        internal override void ReadFrom(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
             base.ReadData(data);
             this.SetCode(data.GetStringValue(Core2.ResourceKeys.bjbw()));
@@ -334,7 +334,7 @@ namespace QuanoTec.Sys.Model
         /// This writes the same keys as ReadFrom. StatusCol, IsTest and TestTag are not written, so
         /// they do not survive a round trip through the data interface.
         /// </summary>
-        internal override void WriteTo(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
             base.WriteData(data);
             data.SetValue(Core2.ResourceKeys.bjbw(), this.GetCode());

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using a;
 using com.jalvanix.ixritec.appcom.common.framework;
 using DataAccess;
 using Storage;
+using Core2;
 
 namespace QuanoTec.Sys.Model
 {
@@ -394,11 +394,11 @@ namespace QuanoTec.Sys.Model
         /// <summary>
                                      /// 设置基础参数
                                      /// </summary>
-        internal override void ReadFrom(IGetData oGetData)
+        internal override void ReadData(IGetData oGetData)
         {
             // The base settings are read first, then this class's keys. Each key here must match
             // the one WriteTo uses for the same field, or the value is lost on a round trip.
-            base.ReadFrom(oGetData);
+            base.ReadData(oGetData);
             // Several keys are also used by SubFormCreate for different fields. bosl holds
             // FormStyle here and ValueKey there, boso holds FormRemark here and ExtraKey there,
             // and bosp holds FormOrder here and SortOrder there.
@@ -468,11 +468,11 @@ namespace QuanoTec.Sys.Model
         /// <summary>
                                                       /// 设置基础参数
                                                       /// </summary>
-        internal override void WriteTo(ISetData oSetData)
+        internal override void WriteData(ISetData oSetData)
         {
             // The base settings are written first, then the same keys ReadFrom reads, so a save
             // followed by a load gives back the same values.
-            base.WriteTo(oSetData);
+            base.WriteData(oSetData);
             //基础参数
             oSetData.SetValue(ResourceKeys.bosh(), GetPickListKey());
             oSetData.SetValue(ResourceKeys.bjdy(), PicklistSno);

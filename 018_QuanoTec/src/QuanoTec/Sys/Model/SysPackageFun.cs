@@ -288,7 +288,7 @@ namespace QuanoTec.Sys.Model
 		/// <summary>
 		/// 输出数据
 		/// </summary>
-		internal override void LoadFrom(IGetData c)
+		internal override void ReadData(IGetData c)
 		{
 			// Base-class values are read first, so anything set in this method overrides a base
 			// field read under the same key.
@@ -347,7 +347,7 @@ namespace QuanoTec.Sys.Model
 				SetChangeType(a5);
 			}
 		}
-		internal override void SaveTo(ISetData c)
+		internal override void WriteData(ISetData c)
 		{
 			// This must write the same keys as LoadFrom reads, each paired with the same member.
 			// When adding a value, add it to both methods, or it will not survive a save and

@@ -147,7 +147,7 @@ namespace QuanoTec.Sys.Model
         /// WriteTo uses for that member. A key changed on one side only breaks the round trip for
         /// that member.
         /// </summary>
-        internal override void ReadFrom(IGetData iGetData)
+        internal override void ReadData(IGetData iGetData)
         {
             base.ReadData(iGetData);
             this.Category = iGetData.GetIntValue(ResourceKeys.bjcg());
@@ -176,7 +176,7 @@ namespace QuanoTec.Sys.Model
         /// Mirrors ReadFrom member for member, with the base part written first through WriteData.
         /// A member added to the class has to be added to both methods to be persisted.
         /// </summary>
-        internal override void WriteTo(ISetData iSetData)
+        internal override void WriteData(ISetData iSetData)
         {
             base.WriteData(iSetData);
             iSetData.SetValue(ResourceKeys.bjcg() , Category );

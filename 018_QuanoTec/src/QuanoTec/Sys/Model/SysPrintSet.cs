@@ -216,9 +216,9 @@ namespace QuanoTec.Sys.Model
         /// replaces it. Each key pairs a member with its counterpart in WriteTo, and a key renamed
         /// on one side only breaks the round trip for that member.
         /// </summary>
-        internal override void ReadFrom(IGetData iGetData)
+        internal override void ReadData(IGetData iGetData)
         {
-            base.ReadFrom(iGetData);
+            base.ReadData(iGetData);
             this.PrinterName = iGetData.GetStringValue(ResourceKeys.brtb());
             this.Height = iGetData.GetIntValue(ResourceKeys.bffl());
             this.MarginTop = iGetData.GetIntValue(ResourceKeys.bsfl());
@@ -290,9 +290,9 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// Writes the base part first, then every member that ReadFrom loads, under the same keys.
         /// </summary>
-        internal override void WriteTo(ISetData iSetData)
+        internal override void WriteData(ISetData iSetData)
         {
-            base.WriteTo(iSetData);
+            base.WriteData(iSetData);
             iSetData.SetValue(ResourceKeys.brtb() , PrinterName );
             iSetData.SetValue(ResourceKeys.bffl() , Height );
             iSetData.SetValue(ResourceKeys.bsfl() , MarginTop );

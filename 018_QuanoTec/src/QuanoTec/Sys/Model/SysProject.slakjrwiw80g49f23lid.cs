@@ -14,6 +14,13 @@ namespace QuanoTec.Sys.Model
     /// </summary>
     public class SysProject : CusModel
     {
+        // 字段名: the keys ToHash writes, used by ProjectTool for query conditions, sorters and updates.
+        public static readonly string FIELD_Id = ResourceKeys.ProjectId();
+        public static readonly string FIELD_Name = ResourceKeys.Name();
+        public static readonly string FIELD_PlatformId = ResourceKeys.PlatformId();
+        public static readonly string FIELD_ProjectState = ResourceKeys.ProjectState();
+        public static readonly string FIELD_CreateTime = ResourceKeys.CreateTime();
+
         private int projectState;
         private string projectState_text;
         private int appId;

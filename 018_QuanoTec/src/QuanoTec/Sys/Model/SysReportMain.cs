@@ -4,12 +4,8 @@ using System.Linq;
 using System.Web;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.Sys.Model.LogicUtilOld;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Model.LogicDefine;
-using com.jalvanix.ixritec.appcom.OnlineDesignMng;
 using com.jalvanix.ixritec.appcom.common;
-using QuanoTec.Common;
 using Storage;
 using DataAccess2;
 using ResourceKeys = Core2.ResourceKeys;
@@ -300,9 +296,9 @@ namespace QuanoTec.Sys.Model{
         /// member, because both sides find values only by key. Master, NestedReports, operations
         /// and ListLayoutHtml are not read here and keep whatever they already held.
         /// </summary>
-        internal override void ReadFrom(IGetData data)
+        internal override void ReadData(IGetData data)
         {
-            base.ReadData2(data);
+            base.ReadData(data);
             ConnectionName = data.GetStringValue(ResourceKeys.ConnectionNameKey());
             DatabaseName = data.GetStringValue(ResourceKeys.DatabaseNameKey());
             TableName = data.GetStringValue(ResourceKeys.TableNameKey());
@@ -448,9 +444,9 @@ namespace QuanoTec.Sys.Model{
         /// Mirror of ReadFrom: every key written here is read back there. Master, NestedReports,
         /// operations and ListLayoutHtml are not written, so they do not go through this store.
         /// </summary>
-        internal override void WriteTo(ISetData data)
+        internal override void WriteData(ISetData data)
         {
-            base.WriteData2(data);
+            base.WriteData(data);
             data.SetValue(ResourceKeys.ConnectionNameKey(), ConnectionName);
             data.SetValue(ResourceKeys.DatabaseNameKey(), DatabaseName);
             data.SetValue(ResourceKeys.TableNameKey(), TableName);

@@ -51,7 +51,7 @@ namespace QuanoTec.Sys.Model {
         /// must change in both methods or a round trip will lose that property. Base fields are
         /// read before the chart's own fields.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             ChartTitle = c.GetStringValue(ResourceKeys.aqnd());
@@ -89,7 +89,7 @@ namespace QuanoTec.Sys.Model {
         /// <summary>
         /// Base fields are written first and the keys mirror ReadFields one for one.
         /// </summary>
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             // The aqnd key also holds CodeText in SysReportField and GroupSortCode in
@@ -459,9 +459,9 @@ namespace QuanoTec.Sys.Model {
         /// Assigning through the properties means every string read from the record passes through
         /// EscapeHelper.TrimOrNull before it is stored.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
-            base.paz(c);
+            base.ReadData(c);
             this.ColumnName = c.GetStringValue(ResourceKeys.brjc());
             this.ColumnTitle = c.GetStringValue(ResourceKeys.brjd());
             DataType2 = c.GetStringValue(ResourceKeys.brjb());
@@ -495,10 +495,10 @@ namespace QuanoTec.Sys.Model {
         /// The keys mirror ReadFields one for one. A value written here is whatever the setter kept
         /// after EscapeHelper.TrimOrNull, not the raw input.
         /// </summary>
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
 
-            base.paz(c);
+            base.WriteData(c);
             c.SetValue(ResourceKeys.brjc(), this.ColumnName);
             c.SetValue(ResourceKeys.brjd(), this.ColumnTitle);
             c.SetValue(ResourceKeys.brjb(), DataType2);
@@ -951,7 +951,7 @@ namespace QuanoTec.Sys.Model {
         /// <summary>
         /// Base fields are read first. Only GroupCode and GroupSortCode come from the record.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             GroupCode = c.GetStringValue(ResourceKeys.akrn());
@@ -959,7 +959,7 @@ namespace QuanoTec.Sys.Model {
             // SysReportField uses for CodeText.
             GroupSortCode = c.GetStringValue(ResourceKeys.aqnd());
         }
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.akrn(), GroupCode);

@@ -50,7 +50,7 @@ public class SysReportNested : BasicModelBase
     /// Base data is read first. The three keys must match those in WriteFields for a written entry
     /// to read back. NestedReport is not exchanged here.
     /// </summary>
-    internal override void ReadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData k)
+    internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData k)
     {
         base.ReadData(k);
         this.ReportName = k.GetStringValue(global::Core2.ResourceKeys.bjdc());
@@ -58,7 +58,7 @@ public class SysReportNested : BasicModelBase
         this.ReportRemark = k.GetStringValue(global::Core2.ResourceKeys.bjdd());
     }
 
-    internal override void WriteFields(com.jalvanix.ixritec.appcom.common.framework.ISetData j)
+    internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData j)
     {
         base.WriteData(j);
         j.SetValue(global::Core2.ResourceKeys.bjdc(), this.ReportName);

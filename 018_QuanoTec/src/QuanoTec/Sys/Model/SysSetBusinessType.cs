@@ -110,7 +110,7 @@ public class SysSetBusinessType : PackageRemarkModelBase
     /// Base data is read first. XmlSerializer sees only the public members: CanNull, DataType,
     /// Length, Precision and Scale. The internal ones persist only through these key-value methods.
     /// </summary>
-    internal override void ReadFields(com.jalvanix.ixritec.appcom.common.framework.IGetData k)
+    internal override void ReadData(com.jalvanix.ixritec.appcom.common.framework.IGetData k)
     {
         base.ReadData(k);
         this.BusinessName = k.GetStringValue(global::Core2.ResourceKeys.ailu());
@@ -131,7 +131,7 @@ public class SysSetBusinessType : PackageRemarkModelBase
         this.Scale = k.GetIntValue(global::Core2.ResourceKeys.brkh());
     }
 
-    internal override void WriteFields(com.jalvanix.ixritec.appcom.common.framework.ISetData j)
+    internal override void WriteData(com.jalvanix.ixritec.appcom.common.framework.ISetData j)
     {
         // Writes follow ReadFields field by field, with base data first.
         base.WriteData(j);

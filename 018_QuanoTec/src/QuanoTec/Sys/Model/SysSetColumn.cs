@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Xml.Serialization;
-using com.jalvanix.ixritec.appcom.contract;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.server.queryfilter;
-using QuanoTec.Tool;
 using Core2;
 using Utilities;
 using Storage;
@@ -546,11 +543,11 @@ namespace QuanoTec.Sys.Model
         管理对象
         <para>管理对象</para>
         */
-        internal override void LoadFromData(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             // The base fields load first. Each key read here has a matching write in SaveToData,
             // and a new setting has to be added to both with the same key.
-            base.LoadFromData(c);
+            base.ReadData(c);
 
             ColumnDbName = c.GetStringValue(ResourceKeys.baem());
             RefSno = c.GetStringValue(ResourceKeys.axqr());
@@ -647,11 +644,11 @@ namespace QuanoTec.Sys.Model
             SetCalcOperator4(c.GetIntValue(ResourceKeys.bqqg()));
         }
 
-        internal override void SaveToData(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             // Writes the same keys that LoadFromData reads. Created and the linked objects
             // (PickList, Table, KeyColumn and others) are not written.
-            base.SaveToData(c);
+            base.WriteData(c);
             c.SetValue(ResourceKeys.baem(), this.ColumnDbName);
             c.SetValue(ResourceKeys.axqr(), this.RefSno);
             c.SetValue(ResourceKeys.awwe(), this.GroupKey);

@@ -711,7 +711,7 @@ namespace QuanoTec.Sys.Model
 
 		#region Xml序列化
 
-		internal override void ReadFields(IGetData getData)
+		internal override void ReadData(IGetData getData)
 		{
 			// Enums are assigned only when TryReadEnum succeeds, so a missing or unreadable value
 			// keeps the current one. Strings and ints are assigned unconditionally. ConnStrOld and
@@ -783,7 +783,7 @@ namespace QuanoTec.Sys.Model
 		}
 
 
-		internal override void WriteFields(ISetData setData)
+		internal override void WriteData(ISetData setData)
 		{
 			// Each key written here is read back in ReadFields with the same type. ConnStrOld, the
 			// two name maps and the ExcludeObjs list are not stored.

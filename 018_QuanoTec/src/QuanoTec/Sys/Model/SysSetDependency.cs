@@ -233,7 +233,7 @@ namespace QuanoTec.Sys.Model
 
 		#region 序列化扩展方法
 
-		internal override void ReadFields(IGetData getData)
+		internal override void ReadData(IGetData getData)
 		{
 			base.ReadData(getData);
 			Code = getData.GetStringValue(Core2.ResourceKeys.bjbw());
@@ -275,7 +275,7 @@ namespace QuanoTec.Sys.Model
 			SetExtraTextC(getData.GetStringValue(Core2.ResourceKeys.bjdq()));
 		}
 
-		internal override void WriteFields(ISetData setData)
+		internal override void WriteData(ISetData setData)
 		{
 			// This must stay in step with ReadFields: each key written here is read back there
 			// with the same type, string or int.

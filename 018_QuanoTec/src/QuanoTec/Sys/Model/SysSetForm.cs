@@ -1783,12 +1783,12 @@ namespace QuanoTec.Sys.Model
         }
 
         /// <inheritdoc/>
-        internal override void ReadFrom(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             // SetExportExcel further down edits base.Flags through MfEnum. The base data must
             // therefore be loaded first, so that the ExportExcel bit read below is not overwritten
             // by a later base load.
-            base.ReadData2(c);
+            base.ReadData(c);
 
             // Storage keys do not follow property names; for example, ListWidth lives under
             // SelColor. Each key here must pair with the same key in WriteTo. Renaming a property
@@ -2001,11 +2001,11 @@ namespace QuanoTec.Sys.Model
         }
 
         /// <inheritdoc/>
-        internal override void WriteTo(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             // Base data is written first, mirroring ReadFrom. The key pairings below must stay
             // identical to the ones read there.
-            base.WriteData2(c);
+            base.WriteData(c);
 
             c.SetValue(ResourceKeys.RunBak1(), ListLevel);
             c.SetValue(ResourceKeys.RunbakSrc(), ListName);

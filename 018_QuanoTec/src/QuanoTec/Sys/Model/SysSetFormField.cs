@@ -235,9 +235,9 @@ namespace QuanoTec.Sys.Model
         /// The base part is read first, then this class's keys. Every key read here must also be
         /// written in WriteFields under the same name, or the value is dropped on the next save.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
-            base.paz(c);
+            base.ReadData(c);
             ColumnSNO = c.GetStringValue(ResourceKeys.bjee());
             Currency = c.GetStringValue(ResourceKeys.bvev());
             PickListSNO = c.GetStringValue(ResourceKeys.bjcx());
@@ -258,9 +258,9 @@ namespace QuanoTec.Sys.Model
             SetSortOrder(c.GetIntValue(ResourceKeys.bquw()));
             SetSortExpression(c.GetStringValue(ResourceKeys.bqux()));
         }
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
-            base.paz(c);
+            base.WriteData(c);
             c.SetValue(ResourceKeys.bjee(), ColumnSNO);
             c.SetValue(ResourceKeys.bvev(), Currency);
             c.SetValue(ResourceKeys.bjcx(), PickListSNO);

@@ -86,7 +86,7 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// Base data is read first, then the three keys that WriteFields writes.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             PrintPageSno = c.GetStringValue(ResourceKeys.bosw());
@@ -94,7 +94,7 @@ namespace QuanoTec.Sys.Model
             PrintPageCode = c.GetStringValue(ResourceKeys.bosx());
         }
 
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.bosw(), PrintPageSno);

@@ -168,7 +168,7 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// Only key strings are loaded here. Form, MainCol and SubCol stay as they were.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             FormSno = c.GetStringValue(ResourceKeys.akrm());
@@ -182,7 +182,7 @@ namespace QuanoTec.Sys.Model
             if (base.TryReadEnum<DataChangeType>(c, ResourceKeys.bjcw(), out DataChangeType t)) { SetChangeType(t); }
         }
 
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.akrm(), FormSno);

@@ -69,7 +69,7 @@ namespace QuanoTec.Sys.Model
         /// Base data is read first. akrm and atls are the same keys SysSetFormRelation uses for its
         /// form number and remark.
         /// </summary>
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             FormSno = c.GetStringValue(ResourceKeys.akrm());
@@ -78,7 +78,7 @@ namespace QuanoTec.Sys.Model
             TabCode = c.GetStringValue(ResourceKeys.bjdd());
         }
 
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.akrm(), FormSno);

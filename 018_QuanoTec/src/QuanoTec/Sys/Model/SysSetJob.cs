@@ -191,7 +191,7 @@ namespace QuanoTec.Sys.Model
         #endregion NotQuickBinding
         #region Load/Save
 
-        internal override void ReadFields(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             // Nullable reads leave StartTime, EndTime, LastRunTime and NextRunTime null when the
@@ -228,7 +228,7 @@ namespace QuanoTec.Sys.Model
         /// Writes every key ReadFields reads, in a different order. Each value is set under its own
         /// key, so the order is free, but the two key lists must stay equal.
         /// </summary>
-        internal override void WriteFields(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.bvfb(), StartTime);

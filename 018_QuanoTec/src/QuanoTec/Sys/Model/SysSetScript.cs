@@ -207,7 +207,7 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// Loads from a data record. Base fields are read first, then this class's keys.
         /// </summary>
-        internal override void ReadFrom(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             ScriptCode = c.GetStringValue(ResourceKeys.ReserveText3());
@@ -253,7 +253,7 @@ namespace QuanoTec.Sys.Model
         /// Mirror of ReadFrom. A key renamed or swapped here must be changed there too, or the
         /// values will cross on the next load.
         /// </summary>
-        internal override void WriteTo(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.ReserveText3(), this.ScriptCode);

@@ -210,7 +210,7 @@ namespace QuanoTec.Sys.Model
         }
         #endregion
 
-        internal override void ReadFrom(IGetData c)
+        internal override void ReadData(IGetData c)
         {
             base.ReadData(c);
             IsRequired = c.GetBoolValue(ResourceKeys.MainFlag());
@@ -239,7 +239,7 @@ namespace QuanoTec.Sys.Model
         /// Base data is written first, matching ReadFrom. Each key here must pair with the same
         /// member as on read.
         /// </summary>
-        internal override void WriteTo(ISetData c)
+        internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
             c.SetValue(ResourceKeys.MainFlag(), IsRequired);

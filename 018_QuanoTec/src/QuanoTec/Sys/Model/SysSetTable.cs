@@ -478,7 +478,7 @@ namespace QuanoTec.Sys.Model
         /// Every key read here is written by WriteData5 under the same key, so a key added to or
         /// renamed in one method must change in the other.
         /// </summary>
-        internal override void ReadData5(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             base.ReadData(data);
             SourceCode = data.GetStringValue(ResourceKeys.bjdk());
@@ -559,7 +559,7 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// Keys mirror ReadData5 one for one.
         /// </summary>
-        internal override void WriteData5(ISetData data)
+        internal override void WriteData(ISetData data)
         {
             base.WriteData(data);
             data.SetValue(ResourceKeys.bjdk(), SourceCode);

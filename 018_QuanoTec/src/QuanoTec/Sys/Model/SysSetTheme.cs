@@ -79,7 +79,7 @@ namespace QuanoTec.Sys.Model
         /// Keys match those in WriteData6 one for one, so both methods must change together. Alias
         /// and IsSystem use the same keys as in SysSetTable.
         /// </summary>
-        internal override void ReadData6(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             base.ReadData(data);
             Alias = data.GetStringValue(ResourceKeys.ailu());
@@ -96,7 +96,7 @@ namespace QuanoTec.Sys.Model
             }
         }
 
-        internal override void WriteData6(ISetData data)
+        internal override void WriteData(ISetData data)
         {
             base.WriteData(data);
             data.SetValue(ResourceKeys.ailu(), Alias);

@@ -1,9 +1,9 @@
 using System;
-using QuanoTec.Sys.Int;
 using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
 using Core2;
+using QuanoTec.Sys.Int;
 
 namespace QuanoTec.Sys.Model
 {

@@ -834,7 +834,7 @@ namespace QuanoTec.Sys.Model
         /// 通过 IGetData 加载数据。
         /// </summary>
         /// <param name="data">数据提供者。</param>
-        internal override void ReadFrom(IGetData data)
+        internal override void ReadData(IGetData data)
         {
             // The base values are read first, then this class's values. Each value must be read
             // under the same ResourceKeys entry that WriteTo writes it with. Values are matched by
@@ -952,7 +952,7 @@ namespace QuanoTec.Sys.Model
         /// 通过 ISetData 保存数据。
         /// </summary>
         /// <param name="data">数据接收者。</param>
-        internal override void WriteTo(ISetData data)
+        internal override void WriteData(ISetData data)
         {
             // The base values are written before this class's. A new value needs a matching line
             // in ReadFrom under the same key; otherwise it is saved but never loaded back.

@@ -332,5 +332,27 @@ namespace QuanoTec.Sys.Model
             hash.SetValue(ResourceKeys.bsat(), _Detail);
             hash.SetValue(ResourceKeys.bloy(), _EndTime);
         }
+
+        /// <summary>
+        /// 字段: the task columns queried and updated by name (prop.x.getname() gives the key ToHash writes).
+        /// acv task id, aco state, ads remark, adv end time, anm app (platform) id, ape project id.
+        /// </summary>
+        public enum prop { acv, aco, ads, adv, anm, ape }
+    }
+
+    public static class SysTaskPropExtensions
+    {
+        public static string getname(this SysTask.prop p)
+        {
+            switch (p)
+            {
+                case SysTask.prop.acv: return ResourceKeys.brjz();
+                case SysTask.prop.aco: return ResourceKeys.bsaq();
+                case SysTask.prop.ads: return ResourceKeys.bsaj();
+                case SysTask.prop.adv: return ResourceKeys.bloy();
+                case SysTask.prop.anm: return ResourceKeys.aypr();
+                default: return ResourceKeys.azli();
+            }
+        }
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Int;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
+using QuanoTec.Sys.Int;
 
 namespace QuanoTec.Sys.Model
 {

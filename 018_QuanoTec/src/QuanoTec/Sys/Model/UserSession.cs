@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Int;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util.Com;
 using Storage;

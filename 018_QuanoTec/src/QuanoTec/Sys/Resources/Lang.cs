@@ -1703,5 +1703,42 @@ namespace QuanoTec.Sys.Resources
 
         public const string _SysReportChart_WebPartQueryParams = "_SysReportChart_WebPartQueryParams";
 
+        // Keys the services and pages read (each key's value is its own name, as above).
+        public const string AgriCommon_RecordNotFoundByField = "AgriCommon_RecordNotFoundByField";
+        public const string AgriType_ErValue = "AgriType_ErValue";
+        public const string AgriType_GogglesCHost = "AgriType_GogglesCHost";
+        public const string AgriType_OwnerPickListSNO = "AgriType_OwnerPickListSNO";
+        public const string AgriType_PickListConstName = "AgriType_PickListConstName";
+        public const string AgriType_PickListConstSNO = "AgriType_PickListConstSNO";
+        public const string AgriType_PickListConstVauCato = "AgriType_PickListConstVauCato";
+        public const string AgriType_ReqObjType = "AgriType_ReqObjType";
+        public const string AgriType_ReqPickList = "AgriType_ReqPickList";
+        public const string AgriType_ReqPickListConst = "AgriType_ReqPickListConst";
+        public const string AgriType_ReqSysPackageFun = "AgriType_ReqSysPackageFun";
+        public const string AgriType_SysPackageFunName = "AgriType_SysPackageFunName";
+        public const string AgriType_SysPackageFunSNO = "AgriType_SysPackageFunSNO";
+        public const string AgriType_SysPackageFundcasq = "AgriType_SysPackageFundcasq";
+        public const string mpur = "mpur";
+
+        public static class SysSetDatabase
+        {
+            public const string EntityList = "EntityList";
+            public const string EntityMsg = "EntityMsg";
+            public const string EntityName = "EntityName";
+            public const string EntityTableName = "EntityTableName";
+            public const string EntityTag = "EntityTag";
+            public const string EntityType = "EntityType";
+            public const string Page_CreateMetaView = "Page_CreateMetaView";
+            public const string Page_CreateTable = "Page_CreateTable";
+            public const string Page_CreateView = "Page_CreateView";
+            public const string TestConnectionFail = "TestConnectionFail";
+            public const string TestConnectionSuccess = "TestConnectionSuccess";
+        }
+
+        public static class SysSetDependency
+        {
+            public const string ItCanNotDependOnself = "ItCanNotDependOnself";
+        }
+
     }
 }

@@ -6,12 +6,12 @@ using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Service;
-using QuanoTec.Sys.Tools;
 using Services;
 using Core2;
 
 using com.jalvanix.ixritec.appcom.common;
 using com.jalvanix.ixritec.appcom.common.helper;
+using QuanoTec.Sys.Tools;
 
 namespace QuanoTec.Sys.Service
 {

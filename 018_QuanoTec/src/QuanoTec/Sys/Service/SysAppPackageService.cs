@@ -10,8 +10,6 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Decrypt;
-using QuanoTec.Util.FileOp;
 
 namespace QuanoTec.Sys.Service
 {

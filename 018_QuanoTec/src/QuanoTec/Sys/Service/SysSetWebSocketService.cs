@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Services;
-using QuanoTec.Sys.Attr;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;

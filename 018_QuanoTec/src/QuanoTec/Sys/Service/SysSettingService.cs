@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using QuanoTec.Sys.Attr;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;

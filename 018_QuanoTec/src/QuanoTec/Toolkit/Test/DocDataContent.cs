@@ -573,7 +573,7 @@ namespace QuanoTec.Toolkit.Test
         {
             this.table = sysSetTable;
 
-            List<SysSetColumn> pks = SysSetColumn.BuildSqlTypeText(sysSetTable.ColumnList);
+            List<SysSetColumn> pks = SysSetColumn.ListKeyColumns(sysSetTable.ColumnList);
             if (pks.Count < 1)
             {
                 throw new Exception(DocMarkup.NoPrimaryKeyError());

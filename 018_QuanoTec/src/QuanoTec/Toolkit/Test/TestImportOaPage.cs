@@ -246,7 +246,7 @@ namespace QuanoTec.Toolkit.Test
             }
             // The indexer throws KeyNotFoundException when the table has no template entry. An
             // empty DataType cancels the page.
-            if (string.IsNullOrEmpty(ctx.TemplateInfoMap()[dataTable.PhysicalName].DataType()))
+            if (string.IsNullOrEmpty(ctx.TemplateInfoMap()[dataTable.PhysicalName].DataType))
             {
                 IsCancel = true;
                 return;
@@ -274,7 +274,7 @@ namespace QuanoTec.Toolkit.Test
                     tables.Reverse();
                     MainSubRelation relation = new MainSubRelation();//新表要加上关系
                     relation.MainTable = dataTable;
-                    relation.MainCol = SysSetColumn.BuildSqlTypeText(dataTable.ColumnList)[0];
+                    relation.MainCol = SysSetColumn.ListKeyColumns(dataTable.ColumnList)[0];
                     SysSetTable subTable = AddSubTable(ctx, relation);//获取或取消添加子表
                     if (subTable != null)
                     {

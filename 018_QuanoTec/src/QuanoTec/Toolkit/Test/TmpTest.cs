@@ -1705,7 +1705,7 @@ namespace QuanoTec.Toolkit.Test
                 }
 
                 // The first entry is used as the key column, so the list must yield at least one.
-                SysSetColumn sscPK = SysSetColumn.BuildSqlTypeText(tableInfo.ColumnList)[0];
+                SysSetColumn sscPK = SysSetColumn.ListKeyColumns(tableInfo.ColumnList)[0];
                 ZmReturnMsg createRetMsg = PageBuilder.CreateSubFormRelation(languageTag, findResult, tableInfo, testsf, colValue, tableInfo.SerialNo, findResult.Name, sscPK, testsfColumn, testsfName, retBuilder);
                 if (createRetMsg.IsStatusOk())
                 {
@@ -2246,7 +2246,7 @@ namespace QuanoTec.Toolkit.Test
                 ReturnMsgObject msgObject = value as ReturnMsgObject;
                 if (msgObject != null)
                 {
-                    JsonHelper.HashToJson(msgObject.ReturnMsg());
+                    JsonHelper.HashToJson(msgObject.ReturnMsg);
                 }
             }
         }
@@ -3055,12 +3055,12 @@ namespace QuanoTec.Toolkit.Test
                 {
                     SchemaUpgrade upgrade = new SchemaUpgrade();
                     InstallContext context = new InstallContext();
-                    context.IsReady(false);
-                    context.ConnectionName(ResourceKeys.bcrt());
-                    context.LogBuilder(sbMsg);
-                    context.Global(AppEnvironment.CurGlobal);
-                    context.Database(cfgDb);
-                    context.ThemeDatabase(AppEnvironment.MainBusinessDbOf(sysProject));
+                    context.IsReady = false;
+                    context.ConnectionName = ResourceKeys.bcrt();
+                    context.LogBuilder = sbMsg;
+                    context.Global = AppEnvironment.CurGlobal;
+                    context.Database = cfgDb;
+                    context.ThemeDatabase = AppEnvironment.MainBusinessDbOf(sysProject);
                     upgrade.SetUpgradeTag(Config.MinSupportCfgVersion);
                 }
                 finally
@@ -3083,11 +3083,11 @@ namespace QuanoTec.Toolkit.Test
             {
                 SystemMenuInit menuInit = new SystemMenuInit();
                 InstallContext context = new InstallContext();
-                context.IsReady(false);
-                context.ConnectionName(ResourceKeys.bcrt());
-                context.LogBuilder(sbMsg);
-                context.Global(null);
-                context.Database(cfgDb);
+                context.IsReady = false;
+                context.ConnectionName = ResourceKeys.bcrt();
+                context.LogBuilder = sbMsg;
+                context.Global = null;
+                context.Database = cfgDb;
                 menuInit.BuildLinkScripts(context);
             }
         }

@@ -1,11 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using com.jalvanix.ixritec.appcom.common.util;
 using System.Data;
 using System.Text;
 using Storage;
 using Utilities;
-using QuanoTec.Framework.Com;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys.Model;
+using QuanoTec.Framework.Com;
 
 namespace QuanoTec.Tools.GenSql
 {

@@ -308,7 +308,7 @@ namespace QuanoTec.Util.Com
 
         internal static string BuildQueryString(com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest request) {
             System.Collections.Generic.List<string> segements = new System.Collections.Generic.List<string>();
-            string[] allQueryKeys = request.GetAllQueryKeys();
+            System.Collections.Generic.ICollection<string> allQueryKeys = request.GetAllQueryKeys();
             foreach (string key in allQueryKeys)
             {
                 if (key == Core2.ResourceKeys.apfi())

@@ -55,7 +55,7 @@ namespace QuanoTec.WebApp.Models
             string target = string.Empty;
             target = menu.Tag;
             return new JSON()
-                .AddInt("SNO", menu.SerialNo)
+                .AddString("SNO", menu.SerialNo)
                 .AddString("Name", menu.Name)
                 .AddString("PageUrl", menu.Target)
                 .AddObject("State", new JSON().AddString("type", "closed").AddEnum("Code", menu.TargetLayout).AddString("Target", target))

@@ -5,7 +5,6 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json.Linq;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.common.logic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Util;
 using QuanoTec.Util.Com;
@@ -14,6 +13,7 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Global;
 using Core;
 using Utilities;
+using com.jalvanix.ixritec.appcom.common.logic;
 
 namespace QuanoTec.WebApp.PortalBase
 {

@@ -6,8 +6,8 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
-using QuanoTec.WebApp.Common;
 using Core;
+using QuanoTec.WebApp.Common;
 
 
 namespace QuanoTec.WebApp.PortalBase

@@ -5,9 +5,6 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Resources;
 
-using QuanoTec.WebApp.Pin.Controllers;
-using QuanoTec.WebApp.Designer.Controllers;
-using QuanoTec.WebApp.Controllers;
 using QuanoTec.Sys.Model;
 
 namespace QuanoTec.WebApp.PortalBase

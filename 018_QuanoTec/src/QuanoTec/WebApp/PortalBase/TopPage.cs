@@ -335,6 +335,13 @@ namespace QuanoTec.WebApp.PortalBase
 
 
         /// <summary>
+        /// 写日志: pages with a session (BasePage, WebAppServiceBase) write to the log queue; here nothing is written.
+        /// </summary>
+        public virtual void WriteLog(LogType logType, string msg, int projectId)
+        {
+        }
+
+        /// <summary>
         /// Every operator entry is written as a user-operation log against the current project.
         /// </summary>
         public virtual void WriteOperatorLog(string msg)

@@ -120,7 +120,7 @@ namespace QuanoTec.WebApp.Service
                     // written raw, and the JSON output and the monitor record are both skipped.
                     if (returnResult is RequestHolder) {
                         var r = returnResult as RequestHolder;
-                        var retBytes = r.Value() as Tuple<string, byte[]>;
+                        var retBytes = r.Value as Tuple<string, byte[]>;
                         var rep = request.CreateOrGetResponse();
                         rep.ContentType = retBytes.Item1;
                         rep.WriteBytes(retBytes.Item2, 0, retBytes.Item2.Length);
@@ -259,11 +259,11 @@ namespace QuanoTec.WebApp.Service
             // Required columns holding a class object are described recursively; other columns
             // carry their description text instead.
             foreach (ColumnDefinition item in ctx.guj) {
-                if (item.IsRequired()) {
+                if (item.IsRequired) {
                     var result = new ZmHash();
                     result.Add(ResourceKeys.aknn(), ResourceKeys.ajdw());
                     result.Add(ResourceKeys.ajsv(), item.ResolveName(false));
-                    var descriptor = ent.GetClassConstructor().GetDescriptor(item.Declaration().hyx());
+                    var descriptor = ent.GetClassConstructor().GetDescriptor(item.Declaration.hyx());
                     if (descriptor is AccessorDescriptor) {
                         var cls = descriptor.ReadValue(ent) as ClassObject;
                         if (cls != null) {
@@ -275,7 +275,7 @@ namespace QuanoTec.WebApp.Service
                     var result = new ZmHash();
                     result.Add(ResourceKeys.ajsv(), item.ResolveName(false));
                     result.Add(ResourceKeys.aknn(), ResourceKeys.ajdw());
-                    result.Add(ResourceKeys.ahqd(), item.Description());
+                    result.Add(ResourceKeys.ahqd(), item.Description);
                     resultDic.Add(item.ResolveName(false), result);
                 }
             }

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Text;
 using QuanoTec.AppTools;
 using QuanoTec.Design;
-using QuanoTec.Service;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Global;
@@ -22,6 +21,7 @@ using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using DallaRen;
 using HttpUtility = System.Web.HttpUtility;
+using QuanoTec.Service;
 
 
 namespace QuanoTec.WebApp.Service

@@ -8,10 +8,9 @@ using QuanoTec.WebStart.Controllers;
 using QuanoTec.Service;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
-using com.jalvanix.ixritec.appcom.common.enums;
 using DallaRen;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.Sys.Utility;
+using com.jalvanix.ixritec.appcom.common.enums;
 
 namespace QuanoTec.WebApp.Service
 {

@@ -1,5 +1,4 @@
 using com.jalvanix.ixritec;
-using com.jalvanix.ixritec.appcom.common.enums;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using Services;
@@ -12,6 +11,7 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using DallaRen;
+using com.jalvanix.ixritec.appcom.common.enums;
 
 
 namespace QuanoTec.WebApp.Service

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using Services;
 using QuanoTec.Sys.Global;

@@ -651,8 +651,8 @@ namespace QuanoTec.WebApp.Service
 
         private ZmHashList LoadActionList(BaseProvider Provider, GenerateModel iSchema)
         {
-            SysSetTable tableDefine = iSchema.Table();
-            SysPickList pickList = iSchema.LookupList();
+            SysSetTable tableDefine = iSchema.Table;
+            SysPickList pickList = iSchema.LookupList;
             SysSetColumn codeCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.Caption);
             SysSetColumn nameCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.TargetTable);
             ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + codeCol.PhysicalColumnName + ResourceKeys.SqlSelectByComma() + nameCol.PhysicalColumnName + ResourceKeys.SqlFrom() + tableDefine.PhysicalTableName);
@@ -661,8 +661,8 @@ namespace QuanoTec.WebApp.Service
 
         private ZmHashList LoadExecList(BaseProvider Provider, GenerateModel iSchema)
         {
-            SysSetTable tableDefine = iSchema.ParentTable();
-            SysPickList pickList = iSchema.StatusList();
+            SysSetTable tableDefine = iSchema.ParentTable;
+            SysPickList pickList = iSchema.StatusList;
             SysSetColumn codeCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.Caption);
             SysSetColumn nameCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.TargetTable);
             ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + codeCol.PhysicalColumnName + ResourceKeys.SqlSelectByComma() + nameCol.PhysicalColumnName + ResourceKeys.SqlFrom() + tableDefine.PhysicalTableName);
@@ -722,10 +722,10 @@ namespace QuanoTec.WebApp.Service
 
         private ZmHashList LoadFlowRefList(BaseProvider Provider, GenerateModel iSchema)
         {
-            SysSetTable tableDefine = iSchema.ChildTable();
-            SysSetColumn actionCol = iSchema.SortColumn();
-            SysSetColumn flowStepCol = iSchema.NameColumn();
-            ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + actionCol.PhysicalColumnName + ResourceKeys.SqlRefSelectComma1() + iSchema.StatusColumn().PhysicalColumnName + ResourceKeys.SqlRefSelectComma2() + flowStepCol.PhysicalColumnName + ResourceKeys.SqlRefFrom() + tableDefine.PhysicalTableName);
+            SysSetTable tableDefine = iSchema.ChildTable;
+            SysSetColumn actionCol = iSchema.SortColumn;
+            SysSetColumn flowStepCol = iSchema.NameColumn;
+            ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + actionCol.PhysicalColumnName + ResourceKeys.SqlRefSelectComma1() + iSchema.StatusColumn.PhysicalColumnName + ResourceKeys.SqlRefSelectComma2() + flowStepCol.PhysicalColumnName + ResourceKeys.SqlRefFrom() + tableDefine.PhysicalTableName);
             return resultHash;
         }
 
@@ -776,11 +776,11 @@ namespace QuanoTec.WebApp.Service
 
         private ZmHashList LoadFlowList(BaseProvider Provider, GenerateModel iSchema)
         {
-            SysSetTable tableDefine = iSchema.ReferenceTable();
-            SysPickList pickList = iSchema.TypeList();
+            SysSetTable tableDefine = iSchema.ReferenceTable;
+            SysPickList pickList = iSchema.TypeList;
             SysSetColumn codeCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.Caption);
             SysSetColumn nameCol = SysSetColumn.FindColumnBySNO(tableDefine.ColumnList, pickList.TargetTable);
-            ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + codeCol.PhysicalColumnName + ResourceKeys.SqlSelectByComma() + iSchema.UpdatedColumn().PhysicalColumnName + ResourceKeys.SqlTreeSelectComma() + nameCol.PhysicalColumnName + ResourceKeys.SqlFrom() + tableDefine.PhysicalTableName);
+            ZmHashList resultHash = Provider.ExecHashList(ResourceKeys.SqlSelect() + codeCol.PhysicalColumnName + ResourceKeys.SqlSelectByComma() + iSchema.UpdatedColumn.PhysicalColumnName + ResourceKeys.SqlTreeSelectComma() + nameCol.PhysicalColumnName + ResourceKeys.SqlFrom() + tableDefine.PhysicalTableName);
             return resultHash;
         }
     }

@@ -2,20 +2,20 @@ using System.Collections.Generic;
 using System.Text;
 using System;
 using com.jalvanix.ixritec.appcom.common.framework;
-using CommonService;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.Temp;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using Services;
 using CodeGeneration;
 using DataAccess2;
 using Binding;
+using CommonService;
+using QuanoTec.Sys.Temp;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -59,12 +59,12 @@ namespace QuanoTec.WebApp.Service
                     curGlobal.CompanyCode, curGlobal.ProductCode, curGlobal.Name
                 });
                 string funcNameSpace = ZmNameSpace.JoinNotEmpty(MenuCommon.ZM_SPACE_GROUP, new string[] { pathName, trueFuncSetting.GetEffectiveName() });
-                string sysNameSpace = ZmNameSpace.JoinNotEmpty(MenuCommon.ZM_SPACE_GROUP, new string[] { funcNameSpace, trueSysCategory.ResolvedName() });
+                string sysNameSpace = ZmNameSpace.JoinNotEmpty(MenuCommon.ZM_SPACE_GROUP, new string[] { funcNameSpace, trueSysCategory.ResolvedName });
                 string controllerName = postedModel.Name;
                 if (!trueFuncSetting.IgnoreName && !trueSysCategory.IgnoreName)
                 {
-                    string secondSelectUrl = MenuCommon.SECOND_SELECT_URL + trueFuncSetting.GetDisplayName() + MenuCommon.SECOND_PARAM_CONTROLLER + trueSysCategory.ResolvedName() + MenuCommon.UI_QUERY;
-                    string secondLeftUrl = ZmNameSpace.JoinNotEmpty(MenuCommon.UI_CONTROLLER, new string[] { trueFuncSetting.GetDisplayName(), trueSysCategory.ResolvedName(), postedModel.Name });
+                    string secondSelectUrl = MenuCommon.SECOND_SELECT_URL + trueFuncSetting.GetDisplayName() + MenuCommon.SECOND_PARAM_CONTROLLER + trueSysCategory.ResolvedName + MenuCommon.UI_QUERY;
+                    string secondLeftUrl = ZmNameSpace.JoinNotEmpty(MenuCommon.UI_CONTROLLER, new string[] { trueFuncSetting.GetDisplayName(), trueSysCategory.ResolvedName, postedModel.Name });
                 }
                 else if (!trueFuncSetting.IgnoreName)
                 {
@@ -73,8 +73,8 @@ namespace QuanoTec.WebApp.Service
                 }
                 else if (!trueSysCategory.IgnoreName)
                 {
-                    string secondSelectUrl = MenuCommon.SECOND_SELECT_URL + trueSysCategory.ResolvedName() + MenuCommon.UI_QUERY;
-                    string secondLeftUrl = ZmNameSpace.JoinNotEmpty(MenuCommon.UI_CONTROLLER, new string[] { trueSysCategory.ResolvedName(), postedModel.Name });
+                    string secondSelectUrl = MenuCommon.SECOND_SELECT_URL + trueSysCategory.ResolvedName + MenuCommon.UI_QUERY;
+                    string secondLeftUrl = ZmNameSpace.JoinNotEmpty(MenuCommon.UI_CONTROLLER, new string[] { trueSysCategory.ResolvedName, postedModel.Name });
                 }
                 FlowModelBuilder flowBuilder = new FlowModelBuilder();
                 string codeBack = SystemMenuTemp.TypeDef_Template;

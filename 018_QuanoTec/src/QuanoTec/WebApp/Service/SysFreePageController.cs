@@ -6,34 +6,34 @@ using Newtonsoft.Json.Linq;
 using DallaRen;
 using DallaRen.Native;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.simpleenum;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.DataBase;
 using QuanoTec.WebStart.Controllers;
-using QuanoTec.Sys.Loader.Script;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.Core.Dear;
-using QuanoTec.Sys.Service.Script;
 using Services;
 using Storage;
 using Core;
 using App.Export;
 using CodeGen.Pages;
+using com.jalvanix.ixritec.appcom.common.simpleenum;
+using QuanoTec.Util.DataBase;
+using QuanoTec.Sys.Loader.Script;
+using QuanoTec.Sys.Core.Dear;
+using QuanoTec.Sys.Service.Script;
+    using QuanoTec.Sys.Service.Gens;
+    using QuanoTec.Sys.Service.Artware;
+    using QuanoTec.Sys.Com;
+    using QuanoTec.Sys.Service.Compoent;
+    using QuanoTec.Sys.Service.Loader;
+    using QuanoTec.Util.Data;
 
 namespace QuanoTec.WebApp.Service
 {
-    using QuanoTec.Util.Data;
-    using QuanoTec.Sys.Service.Loader;
-    using QuanoTec.Sys.Service.Compoent;
-    using QuanoTec.Sys.Com;
-    using QuanoTec.Sys.Service.Artware;
-    using QuanoTec.Sys.Service.Gens;
 
     /// <summary>
     ///	自由页面

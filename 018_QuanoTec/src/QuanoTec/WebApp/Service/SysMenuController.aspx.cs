@@ -5,13 +5,13 @@ using System.Text;
 using ActionRoutes;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using CSHotUpgrade.Web.WebCom;
 using Services;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
+using CSHotUpgrade.Web.WebCom;
 
 namespace QuanoTec.WebApp.Service;
 

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using System.Text;
 using QuanoTec.Util.Com;
 using System.Collections.Generic;
-using QuanoTec.Sys.StoreImpl;
 using QuanoTec.WebStart.Controllers;
 using Services;
 using com.jalvanix.ixritec.appcom.common.framework;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Text;
 using QuanoTec.Util.Com;
 using System.Linq;
-using QuanoTec.Sys.StoreImpl;
 using Services;
 using Core;
 using com.jalvanix.ixritec.appcom.common.framework;

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System.Text;
 using QuanoTec.Util.Com;
-using QuanoTec.Sys.StoreImpl;
 using QuanoTec.WebStart.Controllers;
 using Services;
 using com.jalvanix.ixritec.appcom.common.framework;

@@ -7,12 +7,12 @@ using System.Text.Json;
 using System.Security.Cryptography;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.StoreImpl;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.WebStart.Controllers;
 using Services;
 using com.jalvanix.ixritec.appcom.common.framework;
+using QuanoTec.Sys.StoreImpl;
 
 namespace QuanoTec.WebApp.Service
 {

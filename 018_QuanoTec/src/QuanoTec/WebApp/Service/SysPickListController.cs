@@ -7,12 +7,12 @@ using System.Text.Json;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.GenCode;
-using QuanoTec.Sys.StoreImpl;
 using QuanoTec.Sys.Service;
 using QuanoTec.WebStart.Controllers;
 using Services;
 using Utilities;
 using com.jalvanix.ixritec.appcom.common.framework;
+using QuanoTec.Sys.StoreImpl;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -222,8 +222,8 @@ namespace QuanoTec.WebApp.Service
                         var fd = dd.FindCategory(rname);
                         if (fd != null)
                         {
-                            code = fd.ResolvedName();
-                            catName = fd.ResolvedName();
+                            code = fd.ResolvedName;
+                            catName = fd.ResolvedName;
                         }
                         // The namespace joins loadon, catName and formid in that order, with
                         // StringNameSpaceDot as the separator.

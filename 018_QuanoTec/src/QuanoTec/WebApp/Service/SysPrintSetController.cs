@@ -5,7 +5,6 @@ using System.Data;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.WebStart.Controllers;
-using com.jalvanix.ixritec.appcom.common.npoi;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Util.Com;
 using Services;

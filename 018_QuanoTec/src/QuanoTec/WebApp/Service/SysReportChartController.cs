@@ -4,7 +4,6 @@ using System.Text;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.WebStart.Controllers;
-using com.jalvanix.ixritec.appcom.common.npoi;
 using QuanoTec.Util.Com;
 using Services;
 using Core2;
@@ -75,8 +74,8 @@ namespace QuanoTec.WebApp.Service
             m_data.AddString(ResourceKeys.NameKey(), model.Name);
             m_data.AddString(ResourceKeys.ChartTitleKey(), model.ChartTitle);
             m_data.AddString(ResourceKeys.ChartSubtitleKey(), model.ChartSubtitle);
-            m_data.AddString(ResourceKeys.ChartLeftKey(), model.ChartLeft);
-            m_data.AddString(ResourceKeys.ChartHeightKey(), model.ChartHeight);
+            m_data.AddInt(ResourceKeys.ChartLeftKey(), model.ChartLeft);
+            m_data.AddInt(ResourceKeys.ChartHeightKey(), model.ChartHeight);
             m_data.AddString(ResourceKeys.XAxisTitleKey(), model.XAxisTitle);
             m_data.AddString(ResourceKeys.YAxisTitleKey(), model.YAxisTitle);
             m_data.AddInt(ResourceKeys.SequenceNoKey(), model.SequenceNo);

@@ -58,7 +58,7 @@ namespace QuanoTec.WebApp.Service
                     BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetDbKey(), xm, xm.PackageFuns, ref b);
                     // A menu entry is created only for report type 0 with a positive page id. The
                     // menu created is discarded through out _.
-                    if (xm.GetReportType() == 0 && xm.PageId() > 0)
+                    if (xm.GetReportType() == 0 && xm.PageId > 0)
                         BasicInstance<MenuService>.Instance.CreatePageMenu(CurrentSession.GetDbKey(), xm, xm.AppNO, MenuTargetType.Report, ResourceKeys.alkr(), xm.Alias, out _, ref b);
                     WriteModelAddLog(xm, ResourceKeys.alqu());
                     JSON.WriteResponseWithData(Context, true, new JSON().AddString(ResourceKeys.akms(), xm.SerialNo)); return;
@@ -129,7 +129,7 @@ namespace QuanoTec.WebApp.Service
                         .AddBool((ResourceKeys.brik()), cm.IsEnabled3)
                         .AddEnum((ResourceKeys.aimt()), cm.DataType)
                         .AddEnum((ResourceKeys.bqus()), cm.GetStatisticsKind())
-                        .AddInt((ResourceKeys.ammy()), cm.QuickSearch)
+                        .AddBool((ResourceKeys.ammy()), cm.QuickSearch)
                         .AddEnum((ResourceKeys.bqrm()), cm.GetAlignKind())
                         .AddEnum((ResourceKeys.bril()), cm.Alignment)
                         .AddInt((ResourceKeys.bqut()), cm.SearchType)
@@ -138,7 +138,7 @@ namespace QuanoTec.WebApp.Service
                         .AddString((ResourceKeys.brin()), cm.SourceText)
                         .AddString((ResourceKeys.brio()), cm.PlaceholderText)
                         .AddString((ResourceKeys.brip()), cm.MaskText)
-                        .AddInt((ResourceKeys.briq()), cm.SortOrder)
+                        .AddString((ResourceKeys.briq()), cm.SortOrder)
                         .AddString((ResourceKeys.brir()), cm.FormulaText)
                         .AddString((ResourceKeys.bris()), cm.PatternText)
                         .AddString((ResourceKeys.brit()), cm.HintText)
@@ -620,8 +620,8 @@ namespace QuanoTec.WebApp.Service
                     cm.DealRequest = xm.DealRequest;
                     cm.UpdatedBy = xm.UpdatedBy;
                     cm.Remark = xm.Remark;
-                    cm.PageCode(xm.PageCode());
-                    cm.PageGroup(xm.PageGroup());
+                    cm.PageCode = xm.PageCode;
+                    cm.PageGroup = xm.PageGroup;
                     cm.GridLayoutType = xm.GridLayoutType;
                     cm.ClassName = xm.ClassName;
                     cm.Alias = xm.Alias;
@@ -657,17 +657,17 @@ namespace QuanoTec.WebApp.Service
                     cm.SetHeader(xm.GetHeader());
                     cm.SetFooter(xm.GetFooter());
                     cm.SetStyle(xm.GetStyle());
-                    cm.PageRoute(xm.PageRoute());
-                    cm.PageOrder(xm.PageOrder());
-                    cm.PageSummary(xm.PageSummary());
-                    cm.PageLevel(xm.PageLevel());
-                    cm.PageIcon(xm.PageIcon());
+                    cm.PageRoute = xm.PageRoute;
+                    cm.PageOrder = xm.PageOrder;
+                    cm.PageSummary = xm.PageSummary;
+                    cm.PageLevel = xm.PageLevel;
+                    cm.PageIcon = xm.PageIcon;
                     cm.PackageNo = xm.PackageNo;
                     cm.Version5 = xm.Version5;
                     cm.ReportGroup = xm.ReportGroup;
                     cm.NativeScript = xm.NativeScript;
                     cm.SetScriptText(xm.GetScriptText());
-                    cm.PageFlag(xm.PageFlag());
+                    cm.PageFlag = xm.PageFlag;
                     cm.SetRowLimit(xm.GetRowLimit());
                     cm.SetPosition(xm.GetPosition());
                     cm.SetUrl(xm.GetUrl());

@@ -5,7 +5,7 @@ namespace QuanoTec.WebApp.Service
 	/// JSON reply to Context itself and returns nothing.
 	/// </summary>
 	[QuanoTec.WebStart.Controllers.DesignRoute("SysSetBusinessType/[action].aspx")]
-	public class SysSetBusinessTypeController : QuanoTec.Sys.Service.WebAppServiceBase
+	public class SysSetBusinessTypeController : QuanoTec.WebApp.Service.WebAppServiceBase
 	{
 		/// <summary>
 		/// Binds the posted fields, then stores them as a new business type. Any failure in binding
@@ -113,8 +113,8 @@ namespace QuanoTec.WebApp.Service
 						.AddInt(Core2.ResourceKeys.boai(), L)
 						.AddInt(Core2.ResourceKeys.ajst(), P)
 						.AddInt(Core2.ResourceKeys.brkh(), S)
-						.AddDate(Core2.ResourceKeys.brje(), queryModel.CreatedTime)
-						.AddDate(Core2.ResourceKeys.brjf(), queryModel.EditTime)
+						.AddNullableDate(Core2.ResourceKeys.brje(), queryModel.CreatedTime)
+						.AddNullableDate(Core2.ResourceKeys.brjf(), queryModel.EditTime)
 						.AddString(Core2.ResourceKeys.atls(), queryModel.Remark)
 						.AddString(Core2.ResourceKeys.bjce(), queryModel.PackageNo)
 						.AddString(Core2.ResourceKeys.brki(), queryModel.BusinessLabel)
@@ -149,8 +149,8 @@ namespace QuanoTec.WebApp.Service
 						.AddInt(Core2.ResourceKeys.boai(), columnInfo.Length)
 						.AddInt(Core2.ResourceKeys.ajst(), columnInfo.Precision)
 						.AddInt(Core2.ResourceKeys.brkh(), columnInfo.Scale)
-						.AddDate(Core2.ResourceKeys.brje(), columnInfo.CreatedTime)
-						.AddDate(Core2.ResourceKeys.brjf(), columnInfo.EditTime)
+						.AddNullableDate(Core2.ResourceKeys.brje(), columnInfo.CreatedTime)
+						.AddNullableDate(Core2.ResourceKeys.brjf(), columnInfo.EditTime)
 						.AddString(Core2.ResourceKeys.atls(), columnInfo.Remark)
 						.AddString(Core2.ResourceKeys.brki(), columnInfo.BusinessLabel)
 						.AddBool(Core2.ResourceKeys.baeq(), columnInfo.CanNull)

@@ -5,7 +5,7 @@ namespace QuanoTec.WebApp.Service
 	/// reply.
 	/// </summary>
 	[QuanoTec.WebStart.Controllers.DesignRoute("SysSetColumn/[action].aspx")]
-	public class SysSetColumnController : QuanoTec.Sys.Service.WebAppServiceBase
+	public class SysSetColumnController : QuanoTec.WebApp.Service.WebAppServiceBase
 	{
 		/// <summary>
 		/// Same flow as a business-type add, except DECIMAL shares the NUMERIC precision and scale
@@ -99,8 +99,8 @@ namespace QuanoTec.WebApp.Service
 						.AddInt(Core2.ResourceKeys.boai(), L)
 						.AddInt(Core2.ResourceKeys.ajst(), P)
 						.AddInt(Core2.ResourceKeys.brkh(), S)
-						.AddDate(Core2.ResourceKeys.brje(), queryModel.CreatedTime)
-						.AddDate(Core2.ResourceKeys.brjf(), queryModel.EditTime)
+						.AddNullableDate(Core2.ResourceKeys.brje(), queryModel.CreatedTime)
+						.AddNullableDate(Core2.ResourceKeys.brjf(), queryModel.EditTime)
 						.AddString(Core2.ResourceKeys.atls(), queryModel.Remark)
 						.AddString(Core2.ResourceKeys.bjdx(), queryModel.TableSNO)
 						.AddEnum(Core2.ResourceKeys.baeo(), queryModel.PropType)
@@ -123,16 +123,16 @@ namespace QuanoTec.WebApp.Service
 						.AddString(Core2.ResourceKeys.brkr(), queryModel.ChildSno4)
 						.AddString(Core2.ResourceKeys.brks(), queryModel.ParentSno5)
 						.AddString(Core2.ResourceKeys.brkt(), queryModel.ChildSno5)
-						.AddString(Core2.ResourceKeys.bqpz(), queryModel.GetCalcType1())
-						.AddString(Core2.ResourceKeys.bqqa(), queryModel.GetCalcType2())
-						.AddString(Core2.ResourceKeys.bqqb(), queryModel.GetCalcType3())
-						.AddString(Core2.ResourceKeys.bqqc(), queryModel.GetCalcType4())
-						.AddString(Core2.ResourceKeys.bqqd(), queryModel.GetCalcOperator1())
-						.AddString(Core2.ResourceKeys.bqqe(), queryModel.GetCalcOperator2())
-						.AddString(Core2.ResourceKeys.bqqf(), queryModel.GetCalcOperator3())
-						.AddString(Core2.ResourceKeys.bqqg(), queryModel.GetCalcOperator4())
+						.AddInt(Core2.ResourceKeys.bqpz(), queryModel.GetCalcType1())
+						.AddInt(Core2.ResourceKeys.bqqa(), queryModel.GetCalcType2())
+						.AddInt(Core2.ResourceKeys.bqqb(), queryModel.GetCalcType3())
+						.AddInt(Core2.ResourceKeys.bqqc(), queryModel.GetCalcType4())
+						.AddInt(Core2.ResourceKeys.bqqd(), queryModel.GetCalcOperator1())
+						.AddInt(Core2.ResourceKeys.bqqe(), queryModel.GetCalcOperator2())
+						.AddInt(Core2.ResourceKeys.bqqf(), queryModel.GetCalcOperator3())
+						.AddInt(Core2.ResourceKeys.bqqg(), queryModel.GetCalcOperator4())
 						.AddString(Core2.ResourceKeys.bjbi(), queryModel.ValueSource)
-						.AddBool(Core2.ResourceKeys.baeq(), queryModel.SupportNullCode)
+						.AddInt(Core2.ResourceKeys.baeq(), queryModel.SupportNullCode)
 						.AddString(Core2.ResourceKeys.boqe(), queryModel.DefaultValue)
 						.AddInt(Core2.ResourceKeys.baep(), queryModel.KeyType)
 						.AddEnum(Core2.ResourceKeys.baer(), queryModel.CustomType)

@@ -5,7 +5,7 @@ namespace QuanoTec.WebApp.Service
 	/// JSON reply.
 	/// </summary>
 	[QuanoTec.WebStart.Controllers.DesignRoute("SysSetCondition/[action].aspx")]
-	public class SysSetConditionController : QuanoTec.Sys.Service.WebAppServiceBase
+	public class SysSetConditionController : QuanoTec.WebApp.Service.WebAppServiceBase
 	{
 		public void addData()
 		{

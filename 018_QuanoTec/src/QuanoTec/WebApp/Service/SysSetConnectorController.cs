@@ -5,7 +5,7 @@ namespace QuanoTec.WebApp.Service
 	/// JSON reply.
 	/// </summary>
 	[QuanoTec.WebStart.Controllers.DesignRoute("SysSetConnector/[action].aspx")]
-	public class SysSetConnectorController : QuanoTec.Sys.Service.WebAppServiceBase
+	public class SysSetConnectorController : QuanoTec.WebApp.Service.WebAppServiceBase
 	{
 		public void addData()
 		{

@@ -11,7 +11,6 @@ using QuanoTec.Sys.Core;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Formula;
 using com.jalvanix.ixritec.appcom.common.framework;
-using QuanoTec.WebStart.Core;
 using QuanoTec.WebStart.Controllers;
 using Core2;
 using Core;
@@ -20,6 +19,7 @@ using Storage;
 using DataAccess2;
 using CodeGen.Pages;
 using Services;
+using QuanoTec.WebStart.Core;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -447,10 +447,10 @@ namespace QuanoTec.WebApp.Service
                         realModel.ListPageExtraEight = model.ListPageExtraEight;
                         realModel.ColumnAlignRule = model.ColumnAlignRule;
                         realModel.ListLayoutHtml = model.ListLayoutHtml;
-                        realModel.PageSummary(model.PageSummary());
+                        realModel.PageSummary = model.PageSummary;
                         realModel.SubmitHandler = model.SubmitHandler;
                         realModel.SetChangeHandler(model.GetChangeHandler());
-                        realModel.PageFlag(model.PageFlag());
+                        realModel.PageFlag = model.PageFlag;
                         realModel.SetPosition(model.GetPosition());
                         realModel.SetUrl(model.GetUrl());
                         realModel.SetTarget(model.GetTarget());
@@ -544,9 +544,9 @@ namespace QuanoTec.WebApp.Service
                         realModel.OnPageSaveOkOrCancel = model.OnPageSaveOkOrCancel;
                         realModel.ExtraScriptOne = model.ExtraScriptOne;
                         realModel.OnPageSaveCheckData = model.OnPageSaveCheckData;
-                        realModel.PageOrder(model.PageOrder());
-                        realModel.PageCode(model.PageCode());
-                        realModel.PageGroup(model.PageGroup());
+                        realModel.PageOrder = model.PageOrder;
+                        realModel.PageCode = model.PageCode;
+                        realModel.PageGroup = model.PageGroup;
                         realModel.IsHidden = model.IsHidden;
                         realModel.OrderType = model.OrderType;
                         realModel.AllowEdit = model.AllowEdit;
@@ -561,9 +561,9 @@ namespace QuanoTec.WebApp.Service
                         realModel.SetDetailTitle(model.GetDetailTitle());
                         realModel.SetDetailHeader(model.GetDetailHeader());
                         realModel.SetDetailFooter(model.GetDetailFooter());
-                        realModel.PageRoute(model.PageRoute());
-                        realModel.PageLevel(model.PageLevel());
-                        realModel.PageIcon(model.PageIcon());
+                        realModel.PageRoute = model.PageRoute;
+                        realModel.PageLevel = model.PageLevel;
+                        realModel.PageIcon = model.PageIcon;
                         realModel.PackageNo = model.PackageNo;
                         realModel.SetDetailLimit(model.GetDetailLimit());
                         realModel.SetDetailOrder(model.GetDetailOrder());

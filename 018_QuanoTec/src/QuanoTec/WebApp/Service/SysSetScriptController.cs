@@ -11,12 +11,12 @@ using QuanoTec.WebStart.Controllers;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Service;
-using QuanoTec.Allocator;
-using QuanoTec.Basis.Database;
-using QuanoTec.EnumUtil;
 using Services;
 using DataAccess2;
 using Binding;
+using QuanoTec.Allocator;
+using QuanoTec.Basis.Database;
+using QuanoTec.EnumUtil;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -107,7 +107,7 @@ private bool GenericScriptByModel(SysSetScript model, bool isEditMode, StringBui
                 JSON.WriteResponseWithBuilder(Context, false, strError);
                 return false;
             }
-            cateNameSpace = rcategory.ResolvedName();
+            cateNameSpace = rcategory.ResolvedName;
         }
 
         string baseNameSpace = ZmNameSpace.JoinNotEmpty(ZmNameSpace.Separator,

@@ -323,7 +323,7 @@ namespace QuanoTec.WebApp.Service
                         return;
                     }
 
-                    List<SysSetColumn> showColumns = SysSetColumn.BuildSqlTypeText(cols);
+                    List<SysSetColumn> showColumns = SysSetColumn.ListKeyColumns(cols);
 
                     if (showColumns.Count == 0)
                     {
@@ -660,7 +660,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                     {
                         data.DbSNO = KeyValue.MainBusinessDbSNO;
                     }
-                    if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.DbSNO, out var db, ref errMsg))
+                    if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.DbSNO, out SysSetDatabase db, ref errMsg))
                     {
                         dbname = db.Name;
                     }
@@ -671,7 +671,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                     // name.
                     if (!StringUtil.IsNullOrEmpty(data.ExtraCode))
                     {
-                        if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.ExtraCode, out var db2, ref errMsg))
+                        if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.ExtraCode, out SysSetDatabase db2, ref errMsg))
                         {
                             outdbname = db2.Name;
                         }
@@ -709,7 +709,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                         {
                             data.DbSNO = KeyValue.MainBusinessDbSNO;
                         }
-                        if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.DbSNO, out var db, ref errMsg))
+                        if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.DbSNO, out SysSetDatabase db, ref errMsg))
                         {
                             dbname = db.Name;
                         }
@@ -717,7 +717,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                         string outdbname = StringUtil.Empty;
                         if (!StringUtil.IsNullOrEmpty(data.ExtraCode))
                         {
-                            if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.ExtraCode, out var db2, ref errMsg))
+                            if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), data.ExtraCode, out SysSetDatabase db2, ref errMsg))
                             {
                                 outdbname = db2.Name;
                             }
@@ -977,7 +977,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                         SysSetColumn query = new SysSetColumn { TableSNO = s.GetLabel() };
                         if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), query, out fields, ref errMsg) && fields.Count > 0)
                         {
-                            List<SysSetColumn> showColumns = SysSetColumn.BuildSqlTypeText(fields);
+                            List<SysSetColumn> showColumns = SysSetColumn.ListKeyColumns(fields);
 
                             // A template field is offered only when the table has exactly one show
                             // column. That column supplies the data type, length, precision and
@@ -1195,7 +1195,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                 string dbname1 = string.Empty;
                 if (!StringUtil.IsNullOrEmpty(item.ExtraCode))
                 {
-                    if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), item.ExtraCode, out var db1, ref errMsg))
+                    if (BasicInstance<DatabaseService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), item.ExtraCode, out SysSetDatabase db1, ref errMsg))
                     {
                         dbname1 = db1.Name;
                     }

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Util;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Service;
-using QuanoTec.Util.Com.DataUtil;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using Newtonsoft.Json;
 using com.jalvanix.ixritec.appcom.common;
 using Storage;
 using Services;
+using QuanoTec.Sys.Util;
+using QuanoTec.Util.Com.DataUtil;
 
 namespace QuanoTec.WebApp.Service
 {

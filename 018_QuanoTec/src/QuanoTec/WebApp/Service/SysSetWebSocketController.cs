@@ -1,7 +1,6 @@
 using System.Text;
 using Core2;
 using QuanoTec.Sys.Service;
-using QuanoTec.Sys.Util;
 using QuanoTec.WebApp.PortalBase;
 using QuanoTec.WebStart.Controllers;
 

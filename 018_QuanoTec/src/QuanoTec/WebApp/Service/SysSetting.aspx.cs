@@ -557,11 +557,11 @@ namespace QuanoTec.WebApp.Service
             }
 
 
-            apparceHandlerModel.Hashes(otherParam);
+            apparceHandlerModel.Hashes = otherParam;
 
-            apparceHandlerModel.SecondaryHashes(ignorevalidate);
+            apparceHandlerModel.SecondaryHashes = ignorevalidate;
 
-            apparceHandlerModel.Hashes(tables);
+            apparceHandlerModel.Hashes = tables;
 
             return true;
         }
@@ -590,9 +590,9 @@ namespace QuanoTec.WebApp.Service
                 msg.Append("该系统开启/消息模块但是没有找到消息的属性");
                 return false;
             }
-            apparceHandlerModel.JoinTable(messageTable);
+            apparceHandlerModel.JoinTable = messageTable;
 
-            List<SysSetColumn> messagecolumns = SysSetColumn.BuildSqlTypeText(messageTable.ColumnList);
+            List<SysSetColumn> messagecolumns = SysSetColumn.ListKeyColumns(messageTable.ColumnList);
 
             if (messagecolumns.Count < 1)
             {
@@ -600,7 +600,7 @@ namespace QuanoTec.WebApp.Service
                 return false;
             }
 
-            apparceHandlerModel.ForeignKeyColumn(messagecolumns[0]);
+            apparceHandlerModel.ForeignKeyColumn = messagecolumns[0];
 
 
             if (string.IsNullOrEmpty(sysSetting.MessageFuserColSno))
@@ -638,7 +638,7 @@ namespace QuanoTec.WebApp.Service
 
             if (FUserCol != null)
             {
-                apparceHandlerModel.DescriptionColumn(FUserCol);
+                apparceHandlerModel.DescriptionColumn = FUserCol;
             }
             else
             {
@@ -649,7 +649,7 @@ namespace QuanoTec.WebApp.Service
 
             if (RUserCol != null)
             {
-                apparceHandlerModel.TitleColumn(RUserCol);
+                apparceHandlerModel.TitleColumn = RUserCol;
             }
             else
             {
@@ -693,7 +693,7 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.broj());
                 return false;
             }
-            apparceHandlerModel.StatusList(taskPick);
+            apparceHandlerModel.StatusList = taskPick;
 
             SysSetColumn taskField = null;
             if (false == ((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(culturetag, new SysSetColumn() { SNO = sysSetting.GetHint() }, out taskField, ref msg))
@@ -701,7 +701,7 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.brok());
                 return false;
             }
-            apparceHandlerModel.KeyColumn(taskField);
+            apparceHandlerModel.KeyColumn = taskField;
 
             SysSetTable taskPickTable = null;
             if (false == BasicInstance<SetTableService>.Instance.FetchRecord(culturetag, new SysSetTable() { SNO = taskPick.SourceTable }, out taskPickTable, ref msg))
@@ -709,15 +709,15 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.brol());
                 return false;
             }
-            apparceHandlerModel.ParentTable(taskPickTable);
+            apparceHandlerModel.ParentTable = taskPickTable;
 
-            List<SysSetColumn> pickColumns = SysSetColumn.BuildSqlTypeText(taskPickTable.ColumnList);
+            List<SysSetColumn> pickColumns = SysSetColumn.ListKeyColumns(taskPickTable.ColumnList);
             if (pickColumns.Count < 1)
             {
                 msg.Append(ResourceKeys.brom());
                 return false;
             }
-            apparceHandlerModel.CodeColumn(pickColumns[0]);
+            apparceHandlerModel.CodeColumn = pickColumns[0];
 
             SysSetTable taskFieldTable = null;
             if (false == BasicInstance<SetTableService>.Instance.FetchRecord(culturetag, new SysSetTable() { SNO = taskField.TableSNO }, out taskFieldTable, ref msg))
@@ -725,15 +725,15 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.bron());
                 return false;
             }
-            apparceHandlerModel.DetailTable(taskFieldTable);
+            apparceHandlerModel.DetailTable = taskFieldTable;
 
-            List<SysSetColumn> fieldColumns = SysSetColumn.BuildSqlTypeText(taskPickTable.ColumnList);
+            List<SysSetColumn> fieldColumns = SysSetColumn.ListKeyColumns(taskPickTable.ColumnList);
             if (fieldColumns.Count < 1)
             {
                 msg.Append(ResourceKeys.broo());
                 return false;
             }
-            apparceHandlerModel.IdColumn(fieldColumns[0]);
+            apparceHandlerModel.IdColumn = fieldColumns[0];
 
             // Example: if the pick table has column R referring to detail table T, and R.GroupKey
             // is G, then the label column is T's column with SNO G.
@@ -750,7 +750,7 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.broq());
                 return false;
             }
-            apparceHandlerModel.LabelColumn(labelColumn);
+            apparceHandlerModel.LabelColumn = labelColumn;
 
             return true;
         }
@@ -796,7 +796,7 @@ namespace QuanoTec.WebApp.Service
                 return false;
             }
 
-            apparceHandlerModel.TypeList(prinClsicfyPick);
+            apparceHandlerModel.TypeList = prinClsicfyPick;
 
 
             SysSetColumn prinClsicfyField = null;
@@ -806,7 +806,7 @@ namespace QuanoTec.WebApp.Service
                 return false;
             }
 
-            apparceHandlerModel.SortColumn(prinClsicfyField);
+            apparceHandlerModel.SortColumn = prinClsicfyField;
 
 
             SysSetTable wkClsicfyTable = null;
@@ -815,19 +815,19 @@ namespace QuanoTec.WebApp.Service
                 msg.Append("该系统开启/流程设置/节点类型[BizFlowType]，但是类型的属性的关联没有定义");
                 return false;
             }
-            apparceHandlerModel.ReferenceTable(wkClsicfyTable);
+            apparceHandlerModel.ReferenceTable = wkClsicfyTable;
 
 
 
 
-            List<SysSetColumn> prinClassifySettings = SysSetColumn.BuildSqlTypeText(wkClsicfyTable.ColumnList);
+            List<SysSetColumn> prinClassifySettings = SysSetColumn.ListKeyColumns(wkClsicfyTable.ColumnList);
 
             if (prinClassifySettings.Count < 1)
             {
                 msg.Append("该系统开启/流程设置/节点类型[BizFlowType]，指向的表没有包含任何属性列");
                 return false;
             }
-            apparceHandlerModel.CreatedColumn(prinClassifySettings[0]);
+            apparceHandlerModel.CreatedColumn = prinClassifySettings[0];
 
 
 
@@ -838,7 +838,7 @@ namespace QuanoTec.WebApp.Service
                 return false;
             }
 
-            apparceHandlerModel.UpdatedColumn(prinRelyClsicfyPick);
+            apparceHandlerModel.UpdatedColumn = prinRelyClsicfyPick;
 
 
             SysSetTable prinRelyClsicfyTable = null;
@@ -848,16 +848,16 @@ namespace QuanoTec.WebApp.Service
 
                 return false;
             }
-            apparceHandlerModel.ChildTable(prinRelyClsicfyTable);
+            apparceHandlerModel.ChildTable = prinRelyClsicfyTable;
 
 
-            List<SysSetColumn> prinRelyColumns = SysSetColumn.BuildSqlTypeText(prinRelyClsicfyTable.ColumnList);
+            List<SysSetColumn> prinRelyColumns = SysSetColumn.ListKeyColumns(prinRelyClsicfyTable.ColumnList);
             if (prinRelyColumns.Count < 1)
             {
                 msg.Append(ResourceKeys.broc());
                 return false;
             }
-            apparceHandlerModel.ParentIdColumn(prinRelyColumns[0]);
+            apparceHandlerModel.ParentIdColumn = prinRelyColumns[0];
 
 
             SysSetColumn implRelyRefCol = SysSetColumn.FindColumnBySNO(prinRelyClsicfyTable.ColumnList, sysSetting.Tag);
@@ -866,7 +866,7 @@ namespace QuanoTec.WebApp.Service
                 msg.Append("该系统开启/流程设置/流程接受改进字段[BizReopenToInDealPtr]，但是类型的关联的属性表中没有找到应该是集合类型端指向引用类型端的那一列");
                 return false;
             }
-            apparceHandlerModel.StatusColumn(implRelyRefCol);
+            apparceHandlerModel.StatusColumn = implRelyRefCol;
 
 
             // Looks in the type table for the column that refers to the child table. Its GroupKey
@@ -884,7 +884,7 @@ namespace QuanoTec.WebApp.Service
                 msg.Append("该系统开启/流程设置/流程接受改进字段[BizReopenToInDealPtr]，但是类型的关联的属性表中没有找到应该是引用类型端指向集合类型端的那一列");
                 return false;
             }
-            apparceHandlerModel.NameColumn(wkRlyRefCol);
+            apparceHandlerModel.NameColumn = wkRlyRefCol;
 
 
             return true;
@@ -936,7 +936,7 @@ namespace QuanoTec.WebApp.Service
                 return false;
 
             }
-            apparceHandlerModel.LookupList(files);
+            apparceHandlerModel.LookupList = files;
 
 
             SysSetTable relyImplSetTable1 = null;
@@ -945,37 +945,37 @@ namespace QuanoTec.WebApp.Service
                 msg.Append("该系统开启/获取用户信息/表类型[BasicDataRef]，但是类型的属性的关联到表没有定义");
                 return false;
             }
-            apparceHandlerModel.Table(relyImplSetTable1);
+            apparceHandlerModel.Table = relyImplSetTable1;
 
 
-            List<SysSetColumn> classifysettingls = SysSetColumn.BuildSqlTypeText(relyImplSetTable1.ColumnList);
+            List<SysSetColumn> classifysettingls = SysSetColumn.ListKeyColumns(relyImplSetTable1.ColumnList);
 
             if (classifysettingls.Count < 1)
             {
                 msg.Append("该系统开启/获取用户信息/表类型[BasicDataRef]表没有数据键列");
                 return false;
             }
-            apparceHandlerModel.Column(classifysettingls[0]);
+            apparceHandlerModel.Column = classifysettingls[0];
             // The two account columns are resolved only when the new account type is on and Weight
             // is above zero. Both are searched in the Table set above, by Zone and Region.
-            if (AppEnvironment.IsNewAccountType == true && sysSetting.GetWeight() > 0 && apparceHandlerModel.Table() != null)
+            if (AppEnvironment.IsNewAccountType == true && sysSetting.GetWeight() > 0 && apparceHandlerModel.Table != null)
             {
-                SysSetColumn acmDBase = SysSetColumn.FindColumnBySNO(apparceHandlerModel.Table().ColumnList, sysSetting.GetZone());
+                SysSetColumn acmDBase = SysSetColumn.FindColumnBySNO(apparceHandlerModel.Table.ColumnList, sysSetting.GetZone());
                 if (acmDBase == null)
                 {
                     msg.Append("Setting启用了AccountManagementMain/CommanopenClassifyRLMNO但是没有在ACM表找到外键字段对应的列");
                     return false;
                 }
-                apparceHandlerModel.SecondaryColumn(acmDBase);
+                apparceHandlerModel.SecondaryColumn = acmDBase;
 
 
-                acmDBase = SysSetColumn.FindColumnBySNO(apparceHandlerModel.Table().ColumnList, sysSetting.GetRegion());
+                acmDBase = SysSetColumn.FindColumnBySNO(apparceHandlerModel.Table.ColumnList, sysSetting.GetRegion());
                 if (acmDBase == null)
                 {
                     msg.Append("Setting启用了AccountManagementMain/CommanopenClassifyType但是没有在ACM表找到外键字段对应的列");
                     return false;
                 }
-                apparceHandlerModel.ExtraColumn(acmDBase);
+                apparceHandlerModel.ExtraColumn = acmDBase;
 
             }
 
@@ -1001,8 +1001,8 @@ namespace QuanoTec.WebApp.Service
             SysSetTable columnFieldSetTable = null;
             SysSetColumn valueFieldName = LoadGenData.ResolveColumnTables(culturetag, sysSetting, out sqlSetTable, out sqlReportTable, out columnFieldSetTable, msg);
 
-            apparceHandlerModel.ViewTable(sqlSetTable);
-            apparceHandlerModel.ExtensionTable(sqlReportTable);
+            apparceHandlerModel.ViewTable = sqlSetTable;
+            apparceHandlerModel.ExtensionTable = sqlReportTable;
             BasicInstance<SetTableService>.Instance.LoadColumns(culturetag, sqlSetTable, ref msg);
             BasicInstance<SetTableService>.Instance.LoadColumns(culturetag, sqlReportTable, ref msg);
 
@@ -1013,25 +1013,25 @@ namespace QuanoTec.WebApp.Service
                 msg.Append(ResourceKeys.bror());
                 return false;
             }
-            apparceHandlerModel.OwnerColumn(ownerColumn);
+            apparceHandlerModel.OwnerColumn = ownerColumn;
 
 
-            List<SysSetColumn> columns = SysSetColumn.BuildSqlTypeText(sqlSetTable.ColumnList);
+            List<SysSetColumn> columns = SysSetColumn.ListKeyColumns(sqlSetTable.ColumnList);
             if (columns.Count < 1)
             {
                 msg.Append("该系统开启/Sql报表，但是Sql报表的属性没有正确定义数据列");
                 return false;
             }
-            apparceHandlerModel.AmountColumn(columns[0]);
+            apparceHandlerModel.AmountColumn = columns[0];
 
 
-            List<SysSetColumn> columnFieldCol = SysSetColumn.BuildSqlTypeText(sqlReportTable.ColumnList);
+            List<SysSetColumn> columnFieldCol = SysSetColumn.ListKeyColumns(sqlReportTable.ColumnList);
             if (columnFieldCol.Count < 1)
             {
                 msg.Append("该系统开启/Sql报表，但是Sql报表的列属性没有正确定义");
                 return false;
             }
-            apparceHandlerModel.DateColumn(columnFieldCol[0]);
+            apparceHandlerModel.DateColumn = columnFieldCol[0];
 
 
             foreach (SysSetColumn column in sqlSetTable.ColumnList)
@@ -1040,10 +1040,10 @@ namespace QuanoTec.WebApp.Service
                 // wins.
                 if (column.Name.Contains(ResourceKeys.blkf()))
                 {
-                    apparceHandlerModel.SerialColumn(column);
+                    apparceHandlerModel.SerialColumn = column;
                 }
             }
-            if (apparceHandlerModel.SerialColumn() == null)
+            if (apparceHandlerModel.SerialColumn == null)
             {
                 msg.Append(ResourceKeys.brou());
                 return false;
@@ -1056,10 +1056,10 @@ namespace QuanoTec.WebApp.Service
                 // column.
                 if (column.Name.Contains(ResourceKeys.ampa()))
                 {
-                    apparceHandlerModel.FlagColumn(column);
+                    apparceHandlerModel.FlagColumn = column;
                 }
             }
-            if (apparceHandlerModel.FlagColumn() == null)
+            if (apparceHandlerModel.FlagColumn == null)
             {
                 msg.Append(ResourceKeys.brov());
                 return false;

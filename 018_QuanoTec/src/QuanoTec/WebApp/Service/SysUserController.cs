@@ -7,9 +7,7 @@ using Services;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Service;
-using QuanoTec.Sys.Util;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.Extensions;
 using QuanoTec.WebApp.PortalBase;
 using QuanoTec.WebStart.Controllers;
 

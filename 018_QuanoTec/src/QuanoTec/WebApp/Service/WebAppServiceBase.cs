@@ -9,9 +9,7 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Util;
 using QuanoTec.WebApp.PortalBase;
-using QuanoTec.Util.Extensions;
 using QuanoTec.Util.Com;
 namespace QuanoTec.WebApp.Service
 {

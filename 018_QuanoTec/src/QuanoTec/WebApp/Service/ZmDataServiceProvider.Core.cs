@@ -19,7 +19,7 @@ using System.Reflection;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Model;
 using Storage;
-using a;
+using Core2;
 
 namespace QuanoTec.WebApp.Service
 {

@@ -1,14 +1,12 @@
-using QuanoTec.Sys.Controller;
+using com.jalvanix.ixritec.appcom.common.util;
 using System.Collections.Generic;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.Model;
-using QuanoTec.WebApp.Operator;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Resources;
 using QuanoTec.WebApp.Models;
 using QuanoTec.WebApp.PortalBase;
-using QuanoTec.WebStart.EntityClient;
 using QuanoTec.WebStart.Models;
 
 namespace QuanoTec.WebStart.Controllers

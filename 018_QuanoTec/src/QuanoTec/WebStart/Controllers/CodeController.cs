@@ -1,4 +1,3 @@
-using QuanoTec.Sys.Controller;
 using System.Collections.Generic;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Resources;
@@ -11,12 +10,13 @@ using QuanoTec.WebApp.PortalBase;
 using System;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.AppTools;
-using common.util;
 using com.jalvanix.ixritec.appcom.common.util;
 using System.Data;
 using System.Text;
-using QuanoTec.WebStart.EntityClient;
 using QuanoTec.WebStart.Models;
+using QuanoTec.Sys.Controller;
+using common.util;
+using QuanoTec.WebStart.EntityClient;
 
 namespace QuanoTec.WebStart.Controllers
 {

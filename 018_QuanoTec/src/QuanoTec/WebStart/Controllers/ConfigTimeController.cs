@@ -5,11 +5,9 @@ using System.Text;
 using System.Text.Json.Nodes;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using common.util;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using QuanoTec.AppTools;
-using QuanoTec.Sys.Controller;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
@@ -17,16 +15,18 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Util.Com;
 using QuanoTec.WebApp.Models;
-using QuanoTec.WebApp.Operator;
 using QuanoTec.WebApp.PortalBase;
-using QuanoTec.Sys.AuthEntity;
 using System.Data;
 using System.IO;
-using QuanoTec.Sys.Config;
 using QuanoTec.Sys.Core;
-using QuanoTec.WebStart.EntityClient;
 using Services;
 using Storage;
+using common.util;
+using QuanoTec.Sys.Controller;
+using QuanoTec.WebApp.Operator;
+using QuanoTec.Sys.AuthEntity;
+using QuanoTec.Sys.Config;
+using QuanoTec.WebStart.EntityClient;
 
 namespace QuanoTec.WebStart.Controllers
 {

@@ -286,7 +286,7 @@ namespace QuanoTec.WebStart.Controllers
             {
                 ViewData[ResourceKeys.brte()] = ResourceKeys.brua();
                 formData = PageBuilder.FormToHash(formModel);
-                BuildListPage(pda, formData, formModel, 0, pda.info.xwt.Children);
+                BuildListPage(pda, formData, formModel, 0, pda.info.centerPart.Children);
             }
             else
             {
@@ -303,7 +303,7 @@ namespace QuanoTec.WebStart.Controllers
                     vt.RouteName = formModel.Name;
                     vt.Rule.xag.xbj = 2;
                     vt.Rule.xag.xjz = ResourceKeys.aqbo();
-                    pda.info.xwt.Children.Add(vt);
+                    pda.info.centerPart.Children.Add(vt);
 
                     var ck = AutoListDesignModel.GetInstance();
                     ck.Order = GetNextId();
@@ -317,12 +317,12 @@ namespace QuanoTec.WebStart.Controllers
                 {
                     DataListModel wfd = new DataListModel();
                     wfd.LoadFromJsonText(listFormula);
-                    pda.info.xwt.Children.AddRange(wfd.centerPart.Children);
+                    pda.info.centerPart.Children.AddRange(wfd.centerPart.Children);
                     pda.datalist = wfd.DataList;
                 }
             }
 
-            PageBuilder.SyncDesignPackages(pda.info.xwt, BillFunctionType.freePage, formModel);
+            PageBuilder.SyncDesignPackages(pda.info.centerPart, BillFunctionType.freePage, formModel);
             return formData;
         }
 
@@ -330,7 +330,7 @@ namespace QuanoTec.WebStart.Controllers
         {
             pda.info.Order = GetSessionId();
             pda.info.xwr.Order = GetSessionId();
-            pda.info.xwt.Order = GetSessionId();
+            pda.info.centerPart.Order = GetSessionId();
             pda.info.xws.Order = GetSessionId();
         }
 
@@ -490,17 +490,17 @@ namespace QuanoTec.WebStart.Controllers
                 sdp.Priority = vt.Order;
                 sdp.Rule.xag.xbj = 2;
                 sdp.Rule.xag.xjz = ResourceKeys.aqbo();
-                pda.info.xwt.Children.Add(sdp);
+                pda.info.centerPart.Children.Add(sdp);
 
             }
             else
             {
                 DataListModel wfd = new DataListModel();
                 wfd.LoadFromJsonText(listFormula);
-                pda.info.xwt.Children.AddRange(wfd.centerPart.Children);
+                pda.info.centerPart.Children.AddRange(wfd.centerPart.Children);
                 pda.datalist = wfd.DataList;
             }
-            PageBuilder.SyncDesignPackages(pda.info.xwt, BillFunctionType.report, formModel);
+            PageBuilder.SyncDesignPackages(pda.info.centerPart, BillFunctionType.report, formModel);
             return PageBuilder.ReportToHash(formModel);
         }
 

@@ -13,19 +13,10 @@ namespace QuanoTec.WebStart.Controllers
     using QuanoTec.Sys.Service;
     using QuanoTec.Sys.Model;
     using QuanoTec.Sys.Global;
-    using QuanoTec.Model;
     using QuanoTec.Util;
-    using QuanoTec.Data;
     using QuanoTec.Flow;
     using QuanoTec.Framework;
-    using QuanoTec.Framework.Flow;
-    using QuanoTec.Framework.WebControl;
-    using QuanoTec.Framework.JsCSCore.Json;
-    using QuanoTec.Framework.CycDesignEngine;
-    using QuanoTec.Framework.Design;
     using QuanoTec.Framework.ETL;
-    using QuanoTec.WebApp.Framework;
-    using QuanoTec.Framework.LowCodeEngine;
     using Services;
     using ResourceKeys = Core2.ResourceKeys;
 

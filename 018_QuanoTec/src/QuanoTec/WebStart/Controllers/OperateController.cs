@@ -3,10 +3,6 @@ using System.Text;
 using System;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
-using QuanoTec.Generic;
-using QuanoTec.Generic.AttributeX;
-using QuanoTec.Generic.DbX;
-using QuanoTec.Generic.ZDbType;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
@@ -15,6 +11,10 @@ using QuanoTec.WebApp.PortalBase;
 using QuanoTec.WebStart.Helpers;
 using Services;
 using DataAccess2;
+using QuanoTec.Generic;
+using QuanoTec.Generic.AttributeX;
+using QuanoTec.Generic.DbX;
+using QuanoTec.Generic.ZDbType;
 
 namespace QuanoTec.WebStart.Controllers
 {

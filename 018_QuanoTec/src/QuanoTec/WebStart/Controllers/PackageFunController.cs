@@ -1,20 +1,20 @@
 using System.Collections.Generic;
 using System.Text;
 using System;
-using QuanoTec.Generic;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Model;
 using QuanoTec.WebApp.PortalBase;
 using QuanoTec.Util;
-using QuanoTec.Generic.ZDbType;
-using QuanoTec.Generic.AttributeX;
 using QuanoTec.WebStart.Helpers;
-using QuanoTec.Generic.DbX;
 using QuanoTec.Sys.Core;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Services;
 using DataAccess2;
+using QuanoTec.Generic;
+using QuanoTec.Generic.ZDbType;
+using QuanoTec.Generic.AttributeX;
+using QuanoTec.Generic.DbX;
 
 namespace QuanoTec.WebStart.Controllers
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using QuanoTec.Util;
 using QuanoTec.Sys.Service;
@@ -8,8 +9,8 @@ using QuanoTec.WebApp;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Resources;
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Utils;
 using Services;
+using QuanoTec.Sys.Utils;
 
 namespace QuanoTec.WebStart.Controllers;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using QuanoTec;
 using QuanoTec.Util;
@@ -10,8 +11,8 @@ using QuanoTec.Sys;
 using QuanoTec.Sys.Resources;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Utils;
 using Services;
+using QuanoTec.Sys.Utils;
 
 namespace QuanoTec.WebStart.Controllers;
 

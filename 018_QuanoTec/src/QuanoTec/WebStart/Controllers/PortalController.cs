@@ -1,4 +1,3 @@
-using QuanoTec.Database;
 using QuanoTec.Util;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Model;
@@ -8,7 +7,6 @@ using QuanoTec.WebApp;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Resources;
-using QuanoTec.Security;
 using QuanoTec.Sys.Utils;
 
 namespace QuanoTec.WebStart.Controllers;

@@ -1,5 +1,6 @@
+using System;
+using System.Collections.Generic;
 using System.Text;
-using QuanoTec.WebStart.Controllers.ConfigController;
 using QuanoTec.Util;
 using Newtonsoft.Json;
 using com.jalvanix.ixritec.appcom.common.util;
@@ -10,8 +11,9 @@ using QuanoTec.WebApp.PortalBase;
 using QuanoTec.WebApp;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Utils;
 using Services;
+using QuanoTec.WebStart.Controllers.ConfigController;
+using QuanoTec.Sys.Utils;
 
 namespace QuanoTec.WebStart.Controllers;
 

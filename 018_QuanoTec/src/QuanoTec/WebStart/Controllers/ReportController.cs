@@ -1,5 +1,4 @@
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Enums;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
@@ -10,8 +9,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
-using QuanoTec.Sys.Common;
 using Services;
+using QuanoTec.Sys.Enums;
+using QuanoTec.Sys.Common;
 
 namespace QuanoTec.WebStart.Controllers
 { 

@@ -1,5 +1,4 @@
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Enums;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
@@ -9,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using QuanoTec.Util;
+using QuanoTec.Sys.Enums;
 
 namespace QuanoTec.WebStart.Controllers
 {

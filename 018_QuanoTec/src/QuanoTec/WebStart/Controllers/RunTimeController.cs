@@ -1,5 +1,4 @@
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Enums;
 using QuanoTec.Sys.GenCode;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
@@ -12,6 +11,7 @@ using System.Linq;
 using System.Text;
 using System.Text.Json;
 using Services;
+using QuanoTec.Sys.Enums;
 
 namespace QuanoTec.WebStart.Controllers
 {

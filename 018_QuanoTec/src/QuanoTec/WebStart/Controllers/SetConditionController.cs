@@ -5,7 +5,6 @@ using System.Text;
 using System.Web;
 using Services;
 using QuanoTec.Sys.Global;
-using QuanoTec.Sys.JsonOut;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;

@@ -6,7 +6,6 @@ using System.Web;
 using Services;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Global;
-using QuanoTec.Sys.JsonOut;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;

@@ -1,22 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QuanoTec.Core;
 using QuanoTec.Design;
-using QuanoTec.Design.Designer;
-using QuanoTec.Design.JsonResult;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Controllers;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
-using QuanoTec.Sys.Validate;
-using QuanoTec.System;
 using QuanoTec.Util;
-using QuanoTec.Web;
-using QuanoTec.WebApp.SysBase;
-using QuanoTec.WebApp.SysValidate;
 using QuanoTec.WebApp.PortalBase;
 using Services;
 
@@ -31,9 +22,9 @@ namespace QuanoTec.WebStart.Controllers
         /// <summary>
         /// Returns true unconditionally for this page.
         /// </summary>
-        internal override bool ShouldUseDefaults
+        internal override bool ShouldUseDefaults()
         {
-            get { return true; }
+            return true;
         }
 
         /**
@@ -46,7 +37,7 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetScript> SetScriptList;
             // The list reaches the view only on success; otherwise the view gets the error text
             // under errInfo.
-            if (BasicInstance<SetScriptService>.Instance.AddRecord(CurrentSession, out SetScriptList, ref sbErr))
+            if (BasicInstance<SetScriptService>.Instance.AddRecord(CurrentSession.GetCultureId(), out SetScriptList, ref sbErr))
             {
                 ViewData["SetScriptList"] = SetScriptList;
             }
@@ -70,18 +61,18 @@ namespace QuanoTec.WebStart.Controllers
 
             // A failed lookup below just leaves its ViewData key unset, so the view must cope with
             // a missing entry.
-            PackageCommon(CurrentSession, sbErr);
+            PackageCommon(CurrentSession.GetCultureId(), sbErr);
 
             //取表分类的值列表
             List<SysCategory> dbCategoryList;
-            if (BasicInstance<SysCategoryService>.Instance.AddRecord(CurrentSession, out dbCategoryList, ref sbErr))
+            if (BasicInstance<SysCategoryService>.Instance.AddRecord(CurrentSession.GetCultureId(), out dbCategoryList, ref sbErr))
             {
                 ViewData["dbCategoryList"] = GetDataCategoryString(dbCategoryList);
             }
 
             //取表结构配置的表列表
             List<SysSetTable> SetTableList;
-            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession, out SetTableList, ref sbErr))
+            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out SetTableList, ref sbErr))
             {
                 // Each pick-list entry is the table SNO with the label "Alias_Name".
                 ViewData["SetTableList"] = PickListUtil.BuildPickListArray<SysSetTable>(SetTableList, c => c.SNO, c => c.Alias + '_' + c.Name);

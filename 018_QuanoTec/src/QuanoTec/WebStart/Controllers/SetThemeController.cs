@@ -1,21 +1,12 @@
 using System.Collections.Generic;
 using System.Text;
-using QuanoTec.Core;
 using QuanoTec.Design;
-using QuanoTec.Design.Designer;
-using QuanoTec.Design.JsonResult;
 using QuanoTec.Sys;
-using QuanoTec.Sys.Controllers;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
-using QuanoTec.Sys.Validate;
-using QuanoTec.System;
 using QuanoTec.Util;
-using QuanoTec.Web;
-using QuanoTec.WebApp.SysBase;
-using QuanoTec.WebApp.SysValidate;
 using QuanoTec.WebApp.PortalBase;
 using Services;
 
@@ -36,7 +27,7 @@ namespace QuanoTec.WebStart.Controllers
 
             List<SysSetTheme> SetThemeList;
             // Themes reach the view only on success; otherwise the error text goes to errInfo.
-            if (BasicInstance<ThemeService>.Instance.LoadThemes(CurrentSession, out SetThemeList, ref sbErr))
+            if (BasicInstance<ThemeService>.Instance.LoadThemes(CurrentSession.GetCultureId(), out SetThemeList, ref sbErr))
             {
                 ViewData["SetThemeList"] = SetThemeList;
             }
@@ -55,7 +46,7 @@ namespace QuanoTec.WebStart.Controllers
         {
             StringBuilder sbErr = new StringBuilder();
 
-            PackageCommon(CurrentSession, sbErr);
+            PackageCommon(CurrentSession.GetCultureId(), sbErr);
 
             ViewData["edtype"] = edtype;
             ViewData["id"] = id;
@@ -76,7 +67,7 @@ namespace QuanoTec.WebStart.Controllers
             SysSetTheme SetTheme = null;
             // When no theme is found, the SetTheme key is left unset and the view must handle its
             // absence.
-            if (BasicInstance<ThemeService>.Instance.GetTheme(CurrentSession, SetThemeQry, out SetTheme, ref sbErr))
+            if (BasicInstance<ThemeService>.Instance.GetTheme(CurrentSession.GetCultureId(), SetThemeQry, out SetTheme, ref sbErr))
             {
                 ViewData["SetTheme"] = SetTheme;
             }

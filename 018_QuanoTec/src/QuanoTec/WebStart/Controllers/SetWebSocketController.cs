@@ -8,10 +8,10 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
 using QuanoTec.WebApp.PortalBase;
-using com.jalvanix.ixritec.appcom.common.extract;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using Services;
+using com.jalvanix.ixritec.appcom.common.extract;
 
 namespace QuanoTec.WebStart.Controllers;
 

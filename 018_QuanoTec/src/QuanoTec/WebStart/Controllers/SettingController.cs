@@ -1,20 +1,20 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QuanoTec.Core;
 using QuanoTec.Design;
-using QuanoTec.Design.Designer;
-using QuanoTec.Design.JsonResult;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
-using QuanoTec.Web;
 using QuanoTec.WebApp.PortalBase;
 using Services;
 using DataAccess2;
+using QuanoTec.Core;
+using QuanoTec.Design.Designer;
+using QuanoTec.Design.JsonResult;
+using QuanoTec.Web;
 
 namespace QuanoTec.WebStart.Controllers
 {
@@ -32,7 +32,7 @@ namespace QuanoTec.WebStart.Controllers
             StringBuilder sbErr = new StringBuilder();
 
             List<SysSetting> settingList;
-            if (BasicInstance<SysSettingService>.Instance.AddRecord(CurrentSession, out settingList, ref sbErr))
+            if (BasicInstance<SysSettingService>.Instance.AddRecord(CurrentSession.GetCultureId(), out settingList, ref sbErr))
             {
                 ViewData["settingList"] = settingList;
             }
@@ -58,7 +58,7 @@ namespace QuanoTec.WebStart.Controllers
 
             StringBuilder sbErr = new StringBuilder();
 
-            PackageCommon(CurrentSession, sbErr);
+            PackageCommon(CurrentSession.GetCultureId(), sbErr);
             SysSetting sysSetting =null;
             bool bGetSetting = false;
             // An existing setting is loaded only in edit mode, when an id is given. bGetSetting
@@ -67,7 +67,7 @@ namespace QuanoTec.WebStart.Controllers
             {
                 SysSetting settingQry = new SysSetting();
                 settingQry.SNO = id;
-                if (BasicInstance<SysSettingService>.Instance.FetchRecord(CurrentSession, settingQry, out sysSetting, ref sbErr))
+                if (BasicInstance<SysSettingService>.Instance.FetchRecord(CurrentSession.GetCultureId(), settingQry, out sysSetting, ref sbErr))
                 {
                     bGetSetting = true;
                 }
@@ -75,21 +75,21 @@ namespace QuanoTec.WebStart.Controllers
 
             //取主档列表
             List<SysMaster> masterList;
-            if (BasicInstance<SysMasterService>.Instance.AddRecord(CurrentSession, out masterList, ref sbErr))
+            if (BasicInstance<SysMasterService>.Instance.AddRecord(CurrentSession.GetCultureId(), out masterList, ref sbErr))
             {
                 ViewData["masterList"] = BuildMasterDataString(masterList);
             }
 
             //取表结构配置的表列表
             List<SysSetTable> tableList;
-            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession, out tableList, ref sbErr))
+            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out tableList, ref sbErr))
             {
                 ViewData["tableList"] = PickListUtil.BuildPickListArray<SysSetTable>(tableList, c => c.SNO, c => c.Alias + '_' + c.Name);
             }
 
             //取表的动态字典列表
             List<SysPickList> pickList;
-            if (BasicInstance<PickListService>.Instance.AddRecord(CurrentSession, out pickList, ref sbErr))
+            if (BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pickList, ref sbErr))
             {
                 // One dictionary list is split by type. Table-backed dictionaries and static
                 // dictionaries go to separate pick lists.
@@ -127,7 +127,7 @@ namespace QuanoTec.WebStart.Controllers
             if(globalIns.GetOffset()>0 && !string.IsNullOrEmpty(globalIns.GetRegion()))
             {
                 List<SysSetColumn> temColumnList;
-                if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession, new SysSetColumn() { TableSNO = globalIns.GetRegion() }, out temColumnList, ref sbErr))
+                if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(), new SysSetColumn() { TableSNO = globalIns.GetRegion() }, out temColumnList, ref sbErr))
                 {
                     masterCols = PickListUtil.BuildPickListArray<SysSetColumn>(temColumnList, c => c.SNO,
                         c => getTableText(tableList , c.TableSNO) + '_' + c.Alias);
@@ -138,10 +138,10 @@ namespace QuanoTec.WebStart.Controllers
             if(bGetSetting && sysSetting!=null && sysSetting.HasUser && !string.IsNullOrEmpty(sysSetting.GetNotice()))
             {
                 SysPickList pickList2;
-                if (BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession, new SysPickList() {SNO=sysSetting.GetNotice() },out pickList2, ref sbErr))
+                if (BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetCultureId(), new SysPickList() {SNO=sysSetting.GetNotice() },out pickList2, ref sbErr))
                 {
                     List<SysSetColumn> temColumnList2;
-                    if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession, new SysSetColumn() { TableSNO = pickList2.SourceTable }, out temColumnList2, ref sbErr))
+                    if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(), new SysSetColumn() { TableSNO = pickList2.SourceTable }, out temColumnList2, ref sbErr))
                     {
                         masterCols = PickListUtil.BuildPickListArray<SysSetColumn>(temColumnList2, c => c.SNO,
                             c => getTableText(tableList, c.TableSNO) + '_' + c.Alias);
@@ -166,7 +166,7 @@ namespace QuanoTec.WebStart.Controllers
             }
 
             //控制台相关的配置项
-            PackageFunCommonConfig(CurrentSession, sbErr);
+            PackageFunCommonConfig(CurrentSession.GetCultureId(), sbErr);
 
             return View();
         }
@@ -197,13 +197,13 @@ namespace QuanoTec.WebStart.Controllers
             SysSetting sysSetting;
             // SettingData supplies the lookup key. On failure the error text is written straight
             // to the response, and the view is still returned.
-            if (BasicInstance<SysSettingService>.Instance.FetchRecord(CurrentSession, SettingData, out sysSetting, ref sbErr))
+            if (BasicInstance<SysSettingService>.Instance.FetchRecord(CurrentSession.GetCultureId(), SettingData, out sysSetting, ref sbErr))
             {
                 ViewData["SysSetting"] = sysSetting;
 
                 //取主档列表
                 List<SysMaster> masterList;
-                if (BasicInstance<SysMasterService>.Instance.FetchRecord(CurrentSession, sysSetting.SNO, out masterList, ref sbErr))
+                if (BasicInstance<SysMasterService>.Instance.FetchRecord(CurrentSession.GetCultureId(), sysSetting.SNO, out masterList, ref sbErr))
                 {
                     ViewData["masterList"] = BuildMasterDataString(masterList);
                 }
@@ -234,7 +234,7 @@ namespace QuanoTec.WebStart.Controllers
 
             List<SysSetDatabase> databaseList;
             // The first database, in returned order, becomes the preselected one.
-            if (BasicInstance<DatabaseService>.Instance.RemoveRecord(CurrentSession, out databaseList, ref sbErr))
+            if (BasicInstance<DatabaseService>.Instance.RemoveRecord(CurrentSession.GetCultureId(), out databaseList, ref sbErr))
             {
                 ViewData["databaseList"] = PickListUtil.BuildPickListArray<SysSetDatabase>(databaseList, c => c.SNO, c => c.Name);
                 if (databaseList.Count > 0)
@@ -245,14 +245,14 @@ namespace QuanoTec.WebStart.Controllers
 
             //取表结构配置的表列表
             List<SysSetTable> tableList;
-            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession, out tableList, ref sbErr))
+            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out tableList, ref sbErr))
             {
                 ViewData["tableList"] = PickListUtil.BuildPickListArray<SysSetTable>(tableList, c => c.SNO, c => c.Alias + '_' + c.Name);
             }
 
             //取授权列表
             List<SysSetting> settingList = new List<SysSetting>();
-            if (BasicInstance<SysSettingService>.Instance.AddRecord(CurrentSession, out settingList, ref sbErr))
+            if (BasicInstance<SysSettingService>.Instance.AddRecord(CurrentSession.GetCultureId(), out settingList, ref sbErr))
             {
                 ViewData["SettingList"] = GetSettingValueArray(settingList);
             }
@@ -276,7 +276,7 @@ namespace QuanoTec.WebStart.Controllers
 
             //取主档列表
             List<SysMaster> masterList;
-            if (BasicInstance<SysMasterService>.Instance.AddRecord(CurrentSession, out masterList, ref sbErr))
+            if (BasicInstance<SysMasterService>.Instance.AddRecord(CurrentSession.GetCultureId(), out masterList, ref sbErr))
             {
                 ViewData["masterList"] = GetMasterDataValueString(settingList, masterList);
             }

@@ -9,11 +9,11 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
 using QuanoTec.WebApp.PortalBase;
-using com.jalvanix.ixritec.appcom.common.extract;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using Services;
 using DataAccess2;
+using com.jalvanix.ixritec.appcom.common.extract;
 
 namespace QuanoTec.WebStart.Controllers;
 

@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
 using System.Text;
-using com.jalvanix.ixritec.appcom.common.extract;
 using QuanoTec.Sys.Core;
-using QuanoTec.Sys.Core.Integration.Service;
 using QuanoTec.Sys.Formula;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
+using com.jalvanix.ixritec.appcom.common.extract;
+using QuanoTec.Sys.Core.Integration.Service;
 using QuanoTec.WebStart.Global;
 using QuanoTec.WebStart.Integration;
 

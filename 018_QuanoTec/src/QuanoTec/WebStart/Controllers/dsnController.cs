@@ -694,7 +694,7 @@ namespace QuanoTec.WebStart.Controllers
 
             // The first column from BuildSqlTypeText is passed on as the id column. An empty
             // result throws here.
-            SysSetColumn newid = SysSetColumn.BuildSqlTypeText(newTable.ColumnList)[0];
+            SysSetColumn newid = SysSetColumn.ListKeyColumns(newTable.ColumnList)[0];
             ZmReturnMsg rMess = PageBuilder.CreateSubFormRelation(pageCurrSno, newForm, newTable, subForm, nsmastercaption, newTable.SerialNo, newForm.Name, newid, newFormName, buttonName, sb);
             if (rMess.IsStatusOk())
             {
@@ -910,11 +910,11 @@ namespace QuanoTec.WebStart.Controllers
             StringBuilder tMess = new StringBuilder();
             //重新生成json字符串。
             DataListModel mainroot = new DataListModel();
-            mainroot.centerPart = dataattr.info.xwt;
+            mainroot.centerPart = dataattr.info.centerPart;
             mainroot.DataList = dataattr.datalist;
 
             savedForm.DesignType = DesignTypeEnum.OnLine;
-            PageBuilder.SyncDesignPackages(dataattr.info.xwt, BillFunctionType.form, savedForm, tMess);
+            PageBuilder.SyncDesignPackages(dataattr.info.centerPart, BillFunctionType.form, savedForm, tMess);
             if (isEdit)
             {
                 ZmHash ajhash = JsonHelper.JsonToHash(funPageJson);

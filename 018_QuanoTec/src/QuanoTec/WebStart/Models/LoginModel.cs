@@ -1,5 +1,3 @@
-using QuanoTec.Sys.AuthEntity;
-using QuanoTec.Sys.Controller;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Resources;

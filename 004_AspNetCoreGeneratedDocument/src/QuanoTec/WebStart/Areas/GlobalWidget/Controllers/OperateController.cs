@@ -1,4 +1,3 @@
-using QuanoTec.Sys.Entities;
 using QuanoTec.WebStart.Controllers;
 using Microsoft.AspNetCore.Mvc;
 

@@ -7,7 +7,6 @@ using System.Threading;
 
 using Microsoft.AspNetCore.Http;
 using System.IO;
-using QuanoTec.Udf;
 using QuanoTec.Util.Com;
 using QuanoTec.Toolkit.TalreLio.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;

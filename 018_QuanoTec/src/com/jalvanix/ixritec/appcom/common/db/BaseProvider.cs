@@ -226,13 +226,13 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 BuilderQueryConditionList(queryCondition, conditions);
             }
             //排序
-            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias());
+            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
             //字段            
             ZmStringList mainFields = new ZmStringList();
             mainTable.PushQueyColumns(mainFields);
             foreach (ZmQueryTable table in subTables)
             {
-                joins += ResourceKeys.awqv() + table.TableName() + ResourceKeys.aknl() + table.TableAlias() + ResourceKeys.begb() + table.ExtraValue();
+                joins += ResourceKeys.awqv() + table.TableName + ResourceKeys.aknl() + table.TableAlias + ResourceKeys.begb() + table.ExtraValue;
                 table.PushQueyColumns(mainFields);
             }
             String fields = String.Join(ResourceKeys.aixa(), mainFields.ToArray());
@@ -246,10 +246,10 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String groupBys = String.Join(ResourceKeys.aixa(), groupBysList.ToArray());
 
             //表名
-            String tables = ResourceKeys.aiym() + mainTable.TableName();
-            if (!StringUtil.IsNullOrEmpty(mainTable.TableAlias()))
+            String tables = ResourceKeys.aiym() + mainTable.TableName;
+            if (!StringUtil.IsNullOrEmpty(mainTable.TableAlias))
             {
-                tables += ResourceKeys.aknl() + mainTable.TableAlias() + ResourceKeys.aiym();
+                tables += ResourceKeys.aknl() + mainTable.TableAlias + ResourceKeys.aiym();
             }
             tables += ResourceKeys.apuv() + joins + ResourceKeys.aiym();
 
@@ -330,7 +330,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 }
             }
 
-            pager.SetRecordCount(totalRecord);
+            pager.RecordCount = totalRecord;
             //分页SQL 
             String wheresPage = wheres;
             if (!string.IsNullOrEmpty(groupBys))
@@ -342,16 +342,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
 
             ZmHashList resLi = new ZmHashList();
             //随机分页方式
-            if (pager.PageSize() > 0)
+            if (pager.PageSize > 0)
             {
                 if (null != cmdParamlist && cmdParamlist.Count > 0)
                 {
-                    resLi = SelectPageNoSizeHashListParams(pager.PageNumber(), pager.PageSize(), tables, wheresPage, orderbys, cmdParamlist, fields);
+                    resLi = SelectPageNoSizeHashListParams(pager.PageNumber, pager.PageSize, tables, wheresPage, orderbys, cmdParamlist, fields);
                 }
                 else
                 {
-                    int start = pager.PageNumber() * pager.PageSize() - pager.PageSize();
-                    int count = pager.PageSize();
+                    int start = pager.PageNumber * pager.PageSize - pager.PageSize;
+                    int count = pager.PageSize;
                     DataTable resTable = this.ExecDataTablePaged(string.Format(ResourceKeys.begj(), string.Join(ResourceKeys.aixa(), fields), tables, whereStr, groupByStr, orderByStr), start, count);
                     resLi.FillFromDataTable(resTable);
                 }
@@ -387,7 +387,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 BuilderQueryConditionList(queryCondition, conditions);
             }
             //排序
-            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias());
+            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
             if (!string.IsNullOrEmpty(orderbys))
             {
                 orderbys = ResourceKeys.begd() + orderbys;
@@ -397,7 +397,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             mainTable.PushQueyColumns(mainFields);
             foreach (ZmQueryTable table in subTables)
             {
-                joins += ResourceKeys.awqv() + table.TableName() + ResourceKeys.aiym() + this.SqlSelectAs() + ResourceKeys.aiym() + table.TableAlias() + ResourceKeys.begb() + table.ExtraValue();
+                joins += ResourceKeys.awqv() + table.TableName + ResourceKeys.aiym() + this.SqlSelectAs() + ResourceKeys.aiym() + table.TableAlias + ResourceKeys.begb() + table.ExtraValue;
                 table.PushQueyColumns(mainFields);
             }
             String fields = String.Join(ResourceKeys.aixa(), mainFields.ToArray());
@@ -419,11 +419,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
 
             //count记录数 SQL
-            int totalRecord = int.Parse(ExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName(), mainTable.TableAlias(), joins, conditions, ResourceKeys.ahpr())).ToString());
-            int start = Pager.PageNumber() * Pager.PageSize() - Pager.PageSize();
-            int count = Pager.PageSize();
-            Pager.SetRecordCount(totalRecord);
-            DataTable resTable = this.ExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName(), mainTable.TableAlias(), joins, conditions, orderbys, fields, groupBys), start, count);
+            int totalRecord = int.Parse(ExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr())).ToString());
+            int start = Pager.PageNumber * Pager.PageSize - Pager.PageSize;
+            int count = Pager.PageSize;
+            Pager.RecordCount = totalRecord;
+            DataTable resTable = this.ExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count);
             ZmHashList resLi = new ZmHashList();
 
             resLi.FillFromDataTable(resTable);
@@ -468,9 +468,9 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 countSql = String.Format(ResourceKeys.begp(), tables, whereStr, groupByStr);
             }
             int totalRecord = int.Parse(ExecScalar(countSql).ToString());
-            int start = pager.PageNumber() * pager.PageSize() - pager.PageSize();
-            int count = pager.PageSize();
-            pager.SetRecordCount(totalRecord);
+            int start = pager.PageNumber * pager.PageSize - pager.PageSize;
+            int count = pager.PageSize;
+            pager.RecordCount = totalRecord;
             DataTable resTable = this.ExecDataTablePaged(string.Format(ResourceKeys.begj(), string.Join(ResourceKeys.aixa(), fields), tables, whereStr, groupByStr, orderByStr), start, count);
             ZmHashList resLi = new ZmHashList();
 
@@ -609,10 +609,10 @@ namespace com.jalvanix.ixritec.appcom.common.db
             List<String> condList = new List<string>();
             foreach (ZmQueryCondition qcond in queryCondition)
             {
-                String dbCol = ToDbName(qcond.FieldName());
-                if (ResourceKeys.alyw() == qcond.Relation())
+                String dbCol = ToDbName(qcond.FieldName);
+                if (ResourceKeys.alyw() == qcond.Relation)
                 {//条件
-                    string morevalue = qcond.ValueString();
+                    string morevalue = qcond.ValueString;
                     if (!string.IsNullOrEmpty(morevalue))
                     {
                         if (morevalue.Contains(ResourceKeys.aiyr()))
@@ -623,69 +623,69 @@ namespace com.jalvanix.ixritec.appcom.common.db
                         condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aqiy() + morevalue + ResourceKeys.avei());
                     }
                 }
-                else if (ResourceKeys.akie() == qcond.Relation())
+                else if (ResourceKeys.akie() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.bahl() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.bahl() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.alyr() == qcond.Relation())
+                else if (ResourceKeys.alyr() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begq() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begq() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.alys() == qcond.Relation())
+                else if (ResourceKeys.alys() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihj() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihj() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.alyt() == qcond.Relation())
+                else if (ResourceKeys.alyt() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahvw() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahvw() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.alyu() == qcond.Relation())
+                else if (ResourceKeys.alyu() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihh() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihh() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.alyv() == qcond.Relation())
+                else if (ResourceKeys.alyv() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahwi() + qcond.ValueString() + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahwi() + qcond.ValueString + ResourceKeys.aiym());
                 }
-                else if (ResourceKeys.begr() == qcond.Relation())
+                else if (ResourceKeys.begr() == qcond.Relation)
                 { // 做OR属性值等于某数值,中间用|隔开
-                    if (!string.IsNullOrEmpty(qcond.FieldName()))
+                    if (!string.IsNullOrEmpty(qcond.FieldName))
                     {
-                        String[] orCols = qcond.FieldName().Split('|');
+                        String[] orCols = qcond.FieldName.Split('|');
                         List<string> orSubConds = new List<string>();
                         foreach (String orCol in orCols)
                         {
-                            orSubConds.Add(ResourceKeys.aiym() + ToDbName(orCol) + ResourceKeys.aqiy() + qcond.ValueString() + ResourceKeys.avei());
+                            orSubConds.Add(ResourceKeys.aiym() + ToDbName(orCol) + ResourceKeys.aqiy() + qcond.ValueString + ResourceKeys.avei());
                         }
                         condList.Add(ResourceKeys.avuv() + String.Join(ResourceKeys.aqmj(), orSubConds) + ResourceKeys.avuw());
                     }
                 }
-                else if (ResourceKeys.aknk() == qcond.Relation())
+                else if (ResourceKeys.aknk() == qcond.Relation)
                 { //区间之间
-                    if (!string.IsNullOrEmpty(qcond.ValueString()))
+                    if (!string.IsNullOrEmpty(qcond.ValueString))
                     {
-                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begs() + qcond.ValueString() + ResourceKeys.aiym());
+                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begs() + qcond.ValueString + ResourceKeys.aiym());
                     }
-                    if (!string.IsNullOrEmpty(qcond.ValueStringEnd()))
+                    if (!string.IsNullOrEmpty(qcond.ValueStringEnd))
                     {
-                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begt() + qcond.ValueStringEnd() + ResourceKeys.aiym());
+                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begt() + qcond.ValueStringEnd + ResourceKeys.aiym());
                     }
                 }
-                else if (ResourceKeys.begu() == qcond.Relation())
+                else if (ResourceKeys.begu() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString() + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString + ResourceKeys.aphd());
                 }
-                else if (ResourceKeys.begv() == qcond.Relation())
+                else if (ResourceKeys.begv() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString() + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString + ResourceKeys.aphd());
                 }
-                else if (ResourceKeys.begx() == qcond.Relation())
+                else if (ResourceKeys.begx() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString() + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString + ResourceKeys.aphd());
                 }
-                else if (ResourceKeys.begy() == qcond.Relation())
+                else if (ResourceKeys.begy() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString() + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString + ResourceKeys.aphd());
                 }
             }
             conditions.Append(String.Join(ResourceKeys.akgz(), condList));
@@ -705,11 +705,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
             List<string> orders = new List<string>();
             foreach (ZmSorter sorter in sorters)
             {
-                String dbCol = ToDbName(sorter.FieldName());
+                String dbCol = ToDbName(sorter.FieldName);
                 String tableAliName = defaultTableName;
-                if (!string.IsNullOrEmpty(sorter.SortKey()))
+                if (!string.IsNullOrEmpty(sorter.SortKey))
                 {
-                    tableAliName = sorter.SortKey();
+                    tableAliName = sorter.SortKey;
                 }
                 if (!string.IsNullOrEmpty(tableAliName))
                 {
@@ -717,7 +717,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 }
                 if (!string.IsNullOrEmpty(dbCol))
                 {
-                    orders.Add(ResourceKeys.aiym() + tableAliName + dbCol + ResourceKeys.aiym() + sorter.Direction());
+                    orders.Add(ResourceKeys.aiym() + tableAliName + dbCol + ResourceKeys.aiym() + sorter.Direction);
                 }
             }
             return String.Join(ResourceKeys.begz(), orders);
@@ -1437,7 +1437,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             List<string> whList = new List<string>();
             foreach (ZmQueryCondition qcond in queryCondition)
             {
-                string wh = qcond.FieldName() + ResourceKeys.aiym() + qcond.Relation() + ResourceKeys.aiym() + qcond.ValueString();
+                string wh = qcond.FieldName + ResourceKeys.aiym() + qcond.Relation + ResourceKeys.aiym() + qcond.ValueString;
                 whList.Add(wh);
 
             }
@@ -3746,13 +3746,13 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 BuilderQueryConditionList(queryCondition, conditions);
             }
             //排序
-            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias());
+            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
             //字段            
             ZmStringList mainFields = new ZmStringList();
             mainTable.PushQueyColumns(mainFields);
             foreach (ZmQueryTable table in subTables)
             {
-                joins += ResourceKeys.awqv() + table.TableName() + ResourceKeys.aknl() + table.TableAlias() + ResourceKeys.begb() + table.ExtraValue();
+                joins += ResourceKeys.awqv() + table.TableName + ResourceKeys.aknl() + table.TableAlias + ResourceKeys.begb() + table.ExtraValue;
                 table.PushQueyColumns(mainFields);
             }
             String fields = String.Join(ResourceKeys.aixa(), mainFields.ToArray());
@@ -3766,10 +3766,10 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String groupBys = String.Join(ResourceKeys.aixa(), groupBysList.ToArray());
 
             //表名
-            String tables = ResourceKeys.aiym() + mainTable.TableName();
-            if (!StringUtil.IsNullOrEmpty(mainTable.TableAlias()))
+            String tables = ResourceKeys.aiym() + mainTable.TableName;
+            if (!StringUtil.IsNullOrEmpty(mainTable.TableAlias))
             {
-                tables += ResourceKeys.aknl() + mainTable.TableAlias() + ResourceKeys.aiym();
+                tables += ResourceKeys.aknl() + mainTable.TableAlias + ResourceKeys.aiym();
             }
             tables += ResourceKeys.apuv() + joins + ResourceKeys.aiym();
 
@@ -3850,7 +3850,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 }
             }
 
-            pager.SetRecordCount(totalRecord);
+            pager.RecordCount = totalRecord;
 
 
             //分页SQL 
@@ -3862,16 +3862,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
 
             ZmHashList resLi = new ZmHashList();
             //随机分页方式
-            if (pager.PageSize() > 0)
+            if (pager.PageSize > 0)
             {
                 if (null != cmdParamlist && cmdParamlist.Count > 0)
                 {
-                    resLi = CurSelectPageNoSizeHashListParams(pager.PageNumber(), pager.PageSize(), tables, wheresPage, orderbys, cmdParamlist, fields);
+                    resLi = CurSelectPageNoSizeHashListParams(pager.PageNumber, pager.PageSize, tables, wheresPage, orderbys, cmdParamlist, fields);
                 }
                 else
                 {
-                    int start = pager.PageNumber() * pager.PageSize() - pager.PageSize();
-                    int count = pager.PageSize();
+                    int start = pager.PageNumber * pager.PageSize - pager.PageSize;
+                    int count = pager.PageSize;
                     DataTable resTable = this.CurExecDataTablePaged(string.Format(ResourceKeys.begj(), string.Join(ResourceKeys.aixa(), fields), tables, whereStr, groupByStr, orderByStr), start, count);
                     resLi.FillFromDataTable(resTable);
                 }
@@ -3907,7 +3907,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 BuilderQueryConditionList(queryCondition, conditions);
             }
             //排序
-            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias());
+            String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
             if (!string.IsNullOrEmpty(orderbys))
             {
                 orderbys = ResourceKeys.begd() + orderbys;
@@ -3917,7 +3917,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             mainTable.PushQueyColumns(mainFields);
             foreach (ZmQueryTable table in subTables)
             {
-                joins += ResourceKeys.awqv() + table.TableName() + ResourceKeys.aiym() + this.SqlSelectAs() + ResourceKeys.aiym() + table.TableAlias() + ResourceKeys.begb() + table.ExtraValue();
+                joins += ResourceKeys.awqv() + table.TableName + ResourceKeys.aiym() + this.SqlSelectAs() + ResourceKeys.aiym() + table.TableAlias + ResourceKeys.begb() + table.ExtraValue;
                 table.PushQueyColumns(mainFields);
             }
             String fields = String.Join(ResourceKeys.aixa(), mainFields.ToArray());
@@ -3939,11 +3939,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
 
             //count记录数 SQL
-            int totalRecord = int.Parse(CurExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName(), mainTable.TableAlias(), joins, conditions, ResourceKeys.ahpr())).ToString());
-            int start = Pager.PageNumber() * Pager.PageSize() - Pager.PageSize();
-            int count = Pager.PageSize();
-            Pager.SetRecordCount(totalRecord);
-            DataTable resTable = this.CurExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName(), mainTable.TableAlias(), joins, conditions, orderbys, fields, groupBys), start, count);
+            int totalRecord = int.Parse(CurExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr())).ToString());
+            int start = Pager.PageNumber * Pager.PageSize - Pager.PageSize;
+            int count = Pager.PageSize;
+            Pager.RecordCount = totalRecord;
+            DataTable resTable = this.CurExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count);
             ZmHashList resLi = new ZmHashList();
 
             resLi.FillFromDataTable(resTable);
@@ -3988,9 +3988,9 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 countSql = String.Format(ResourceKeys.begp(), tables, whereStr, groupByStr);
             }
             int totalRecord = int.Parse(CurExecScalar(countSql).ToString());
-            int start = pager.PageNumber() * pager.PageSize() - pager.PageSize();
-            int count = pager.PageSize();
-            pager.SetRecordCount(totalRecord);
+            int start = pager.PageNumber * pager.PageSize - pager.PageSize;
+            int count = pager.PageSize;
+            pager.RecordCount = totalRecord;
             DataTable resTable = this.CurExecDataTablePaged(string.Format(ResourceKeys.begj(), string.Join(ResourceKeys.aixa(), fields), tables, whereStr, groupByStr, orderByStr), start, count);
             ZmHashList resLi = new ZmHashList();
 

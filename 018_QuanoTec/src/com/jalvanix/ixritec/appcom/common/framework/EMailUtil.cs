@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using MailKit.Net.Smtp;
 using MimeKit;

@@ -1,4 +1,3 @@
-using QuanoTec.Toolkit.TalreLio.common.util;
 
 using System.Text.Json;
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using QuanoTec.Util;
 using DbType = System.Data.DbType;
 using ZmStringList = System.Collections.Generic.List<string>;

@@ -322,12 +322,12 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             string pageNumberstr = this.QueryString(ResourceKeys.UrlKeyPage());
             if (!string.IsNullOrEmpty(pageNumberstr))
             {
-                pager.SetPageNumber(System.Convert.ToInt32(pageNumberstr));
+                pager.PageNumber = System.Convert.ToInt32(pageNumberstr);
             }
             string pageSizestr = this.QueryString(ResourceKeys.UrlKeyPageSize());
             if (!string.IsNullOrEmpty(pageSizestr))
             {
-                pager.SetPageSize(System.Convert.ToInt32(pageSizestr));
+                pager.PageSize = System.Convert.ToInt32(pageSizestr);
             }
 
             return pager;
@@ -342,7 +342,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         public ZmPager GetAllPager()
         {
             ZmPager pager = this.GetPager();
-            pager.SetPageSize(10000);
+            pager.PageSize = 10000;
             return pager;
         }
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 namespace com.jalvanix.ixritec.appcom.common.@framework;
-using QuanoTec.Util.CommonTypes;
 
 using Core2;
 

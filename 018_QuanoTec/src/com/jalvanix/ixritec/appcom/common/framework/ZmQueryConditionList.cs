@@ -11,6 +11,11 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 	public class ZmQueryConditionList:ZmListBase<ZmQueryCondition>
 	{
         /// <summary>
+        /// 等于: the relation AddStringEqual/AddIntEqual use, for callers of Add(field, opEQ, value).
+        /// </summary>
+        public static readonly String opEQ = Core2.ResourceKeys.akie();
+
+        /// <summary>
         /// 添加一个字符串等于的条件 (FieldName=ValueString)
         /// </summary>
         /// <param name="FieldName"></param>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using QuanoTec.Util.Com;
-using QuanoTec.Util.CommonTypes;
 using QuanoTec.WebApp.Service;
 using QuanoTec.WebStart.Controllers;
 using TalreLio.Core;

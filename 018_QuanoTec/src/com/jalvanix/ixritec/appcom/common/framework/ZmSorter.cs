@@ -1,5 +1,3 @@
-using QuanoTec.Util.Base;
-using QuanoTec.Util.CommonTypes;
 using Core2;
 using Storage;
 

@@ -1,4 +1,3 @@
-using QuanoTec.Util.CommonTypes;
 using Core2;
 
 namespace com.jalvanix.ixritec.appcom.common.@framework;

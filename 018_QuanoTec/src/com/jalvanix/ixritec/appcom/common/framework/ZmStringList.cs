@@ -1,6 +1,4 @@
 using System;
-using QuanoTec.Util.Base;
-using QuanoTec.Util.CommonTypes;
 using Core2;
 
 namespace com.jalvanix.ixritec.appcom.common.@framework;

@@ -1,3 +1,4 @@
+using System.Threading;
 using QuanoTec.Toolkit.TalreLio.common.framework;
 
 namespace com.jalvanix.ixritec.appcom.common.framework;

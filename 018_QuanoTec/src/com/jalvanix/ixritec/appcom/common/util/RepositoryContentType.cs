@@ -1,5 +1,4 @@
 using System.IO;
-using QuanoTec.Toolkit.TalreLio.common.util;
 
 
 using com.jalvanix.ixritec.appcom.common.framework;

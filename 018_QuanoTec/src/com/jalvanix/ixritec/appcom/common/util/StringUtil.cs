@@ -13,6 +13,8 @@ namespace com.jalvanix.ixritec.appcom.common.util;
 /// </summary>
 public class StringUtil
 {
+    public static readonly string Empty = string.Empty;
+
     public static bool IsNullOrEmpty(string str)
     {
         return string.IsNullOrEmpty(str);

@@ -1,0 +1,31 @@
+using System;
+using App.Literals;
+
+namespace DallaRen.Native
+{
+    /// <summary>
+    /// 整数（int）构造函数。
+    /// </summary>
+    [Serializable]
+    public class JsIntConstructor : JsNumberTConstructor<int>
+    {
+        internal JsIntConstructor(IGlobal global)
+            : base(global)
+        {
+        }
+
+        internal override int PutDescriptor22222222(object value)
+        {
+            if (value == null) { return 0; }
+            if (value is JsObject) return Convert.ToInt32((value as JsObject).NativeValue());
+            return Convert.ToInt32(value);
+        }
+
+        internal override JsValueLiteral<int> PutDescriptor22222222(int value) { return new JsValueLiteral<int>(value, GetPrototype()); }
+
+        internal override JsValueLiteral<int> CreateInstance()
+        {
+            return PutDescriptor22222222(0);
+        }
+    }
+}

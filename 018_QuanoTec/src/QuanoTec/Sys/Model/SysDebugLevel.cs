@@ -1,0 +1,11 @@
+namespace QuanoTec.Sys.Model
+{
+    /// <summary>
+    /// 项目的调试级别
+    /// </summary>
+    public enum SysDebugLevel
+    {
+        Release,
+        Debug
+    }
+}

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.common.util;
+using com.jalvanix.ixritec.plugin.drawing;
+using com.jalvanix.ixritec.plugin.pay;
+using com.jalvanix.ixritec.pluginImpl;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using NPOI.XWPF.UserModel;
+using SkiaSharp;
+using Xunit;
+using ZXing;
+using ZXing.Common;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The plug-ins reached the way the program reaches them: services from
+    /// PluginStartup.ConfigureServices, then the core's helpers.
+    /// </summary>
+    public class PluginTests
+    {
+        static PluginTests()
+        {
+            ServiceCollection services = new ServiceCollection();
+            PluginStartup.ConfigureServices(services);
+            HttpContextStatic.Configure(new LocalContextServiceProvider(services.BuildServiceProvider()));
+        }
+
+        /// <summary>A request of the web program: the raw ASP.NET context, request and response.</summary>
+        private class WebRequest : ZmActiveRequest
+        {
+            private readonly HttpContext context;
+            public WebRequest(HttpContext context) { this.context = context; }
+            public override object GetRawContext() => context;
+            public override object GetRawRequest() => context.Request;
+            public override object GetRawResponse() => context.Response;
+        }
+
+        private static string TempPath(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "plugin-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void QrCodeDecodesToItsContent()
+        {
+            IDrawing drawing = (IDrawing)HttpContextStatic.GetService(typeof(IDrawing));
+            byte[] png = drawing.GenerateQRCode("https://example.test/order/42");
+
+            using SKBitmap bitmap = SKBitmap.Decode(png);
+            Assert.Equal(256, bitmap.Width);
+            Assert.Equal(256, bitmap.Height);
+            byte[] rgba = new byte[bitmap.Width * bitmap.Height * 4];
+            for (int y = 0; y < bitmap.Height; y++)
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    SKColor c = bitmap.GetPixel(x, y);
+                    int i = (y * bitmap.Width + x) * 4;
+                    rgba[i] = c.Red; rgba[i + 1] = c.Green; rgba[i + 2] = c.Blue; rgba[i + 3] = 255;
+                }
+            }
+            LuminanceSource source = new RGBLuminanceSource(rgba, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.RGBA32);
+            Result decoded = new ZXing.QrCode.QRCodeReader().decode(new BinaryBitmap(new HybridBinarizer(source)));
+            Assert.Equal("https://example.test/order/42", decoded.Text);
+        }
+
+        [Fact]
+        public void CaptchaIsA100By40PngWithDrawing()
+        {
+            IDrawing drawing = (IDrawing)HttpContextStatic.GetService(typeof(IDrawing));
+            using SKBitmap bitmap = SKBitmap.Decode(drawing.GetVerificationCode("A7K2"));
+            Assert.Equal(100, bitmap.Width);
+            Assert.Equal(40, bitmap.Height);
+            Assert.Contains(bitmap.Pixels, p => p.Alpha > 0);
+        }
+
+        [Fact]
+        public void ExcelExportedIsImportedBack()
+        {
+            string path = TempPath("orders.xlsx");
+            ZmHash heads = new ZmHash { { "name", "Name" }, { "qty", "Qty" } };
+            ZmHashList body = new ZmHashList { new ZmHash { { "name", "Pen" }, { "qty", 3 } }, new ZmHash { { "name", "Ink" }, { "qty", 12 } } };
+            ZmHash configs = new ZmHash();
+            ExcelUtil.AddColDataTypeNumeric(configs, "qty");
+
+            Assert.True(ExcelUtil.ExportSingleSheetHeadBodyToExcelFile(heads, body, "Orders", configs, path).IsStatusOk());
+            ZmReturnMsg imported = ExcelUtil.ImportFromExcelFile(path);
+
+            Assert.True(imported.IsStatusOk());
+            Assert.Equal("1", imported.OtherData);
+            ZmHash sheet = imported.GetHashListValue("sheetList")[0];
+            Assert.Equal("Orders", sheet.GetStringValue("name"));
+            ZmHashList rows = sheet.GetHashListValue("content");
+            Assert.Equal(3, rows.Count);
+            Assert.Equal("Qty", rows[0].GetStringValue("1"));
+            Assert.Equal("Ink", rows[2].GetStringValue("0"));
+            Assert.Equal("12", rows[2].GetStringValue("1"));
+        }
+
+        [Fact]
+        public void ExcelImportOfABadFileIsAnError()
+        {
+            string path = TempPath("broken.xlsx");
+            File.WriteAllText(path, "this is not a workbook");
+            ZmReturnMsg imported = ExcelUtil.ImportFromExcelFile(path);
+            Assert.True(imported.IsStatusError());
+        }
+
+        [Fact]
+        public void WordExportedFromAHashHoldsItsParagraphs()
+        {
+            string path = TempPath("report.docx");
+            ZmHash docData = new ZmHash
+            {
+                { "child", new ZmHashList
+                    {
+                        new ZmHash { { "type", "title" }, { "text", "Monthly report" } },
+                        new ZmHash { { "type", "paragraph" }, { "text", "All orders shipped." } }
+                    } }
+            };
+
+            WordUtil.WordInstence.Export(Path.GetDirectoryName(path), Path.GetFileName(path), docData);
+
+            using FileStream fs = File.OpenRead(path);
+            XWPFDocument doc = new XWPFDocument(fs);
+            List<string> texts = doc.Paragraphs.Select(p => p.Text).ToList();
+            Assert.Contains("Monthly report", texts);
+            Assert.Contains("All orders shipped.", texts);
+        }
+
+        /// <summary>A local endpoint that records each request and answers with the given status and body.</summary>
+        private sealed class RecordingEndpoint : IDisposable
+        {
+            private readonly HttpListener listener = new HttpListener();
+            public readonly List<string> Requests = new List<string>();
+            public string Url { get; }
+
+            public RecordingEndpoint(HttpStatusCode status, string answer)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Url = "http://127.0.0.1:" + port + "/";
+                listener.Prefixes.Add(Url);
+                listener.Start();
+                Task.Run(async () =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try { ctx = await listener.GetContextAsync(); } catch { return; }
+                        using (StreamReader reader = new StreamReader(ctx.Request.InputStream))
+                        {
+                            lock (Requests) Requests.Add(ctx.Request.Url.PathAndQuery + "\n" + reader.ReadToEnd());
+                        }
+                        byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                        ctx.Response.StatusCode = (int)status;
+                        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        ctx.Response.Close();
+                    }
+                });
+            }
+
+            public void Dispose() => listener.Close();
+        }
+
+        [Fact]
+        public void SmsIsSentToTheLocalEndpoint()
+        {
+            using RecordingEndpoint ali = new RecordingEndpoint(HttpStatusCode.OK, "{\"Code\":\"OK\",\"Message\":\"OK\",\"BizId\":\"biz-1\"}");
+            using RecordingEndpoint ten = new RecordingEndpoint(HttpStatusCode.OK, "{\"result\":0,\"errmsg\":\"OK\",\"ext\":\"e1\",\"sid\":\"s1\",\"fee\":1}");
+            Environment.SetEnvironmentVariable("ALIBABACLOUD_SERVICE_URL", ali.Url);
+            Environment.SetEnvironmentVariable("TENCENT_SMS_URL", ten.Url);
+
+            ZmReturnMsg aliMsg = SmsSenderHelper.SendSingleSms("alisms", "key-id", "secret", "Shop", "SMS_100", "13800000000", new ZmHash { { "code", "4821" } });
+            ZmReturnMsg tenMsg = SmsSenderHelper.SendSingleSms("TenSms", "1400000001", "app-key", "Shop", "1001", "13900000000", new ZmHash { { "code", "4821" } });
+
+            Assert.True(aliMsg.IsStatusOk());
+            Assert.Equal("biz-1", aliMsg.OtherData);
+            string aliRequest = Assert.Single(ali.Requests);
+            Assert.Contains("PhoneNumbers=13800000000", aliRequest);
+            Assert.Contains("TemplateCode=SMS_100", aliRequest);
+            Assert.Contains(WebUtility.UrlEncode("4821"), aliRequest);
+            Assert.True(tenMsg.IsStatusOk());
+            Assert.Equal("e1", tenMsg.OtherData);
+            string tenRequest = Assert.Single(ten.Requests);
+            Assert.Contains("sdkappid=1400000001", tenRequest);
+            Assert.Contains("\"mobile\":\"13900000000\"", tenRequest);
+            Assert.Contains("\"params\":[\"4821\"]", tenRequest);
+        }
+
+        [Fact]
+        public void SmsRefusedByTheEndpointIsAnError()
+        {
+            using RecordingEndpoint ali = new RecordingEndpoint(HttpStatusCode.OK, "{\"Code\":\"isv.BUSINESS_LIMIT_CONTROL\",\"Message\":\"limit reached\"}");
+            Environment.SetEnvironmentVariable("ALIBABACLOUD_SERVICE_URL", ali.Url);
+
+            ZmReturnMsg msg = SmsSenderHelper.SendSingleSms("AliSms", "key-id", "secret", "Shop", "SMS_100", "13800000000", new ZmHash { { "code", "1" } });
+
+            Assert.True(msg.IsStatusError());
+            Assert.Equal("limit reached", msg.MsgContent);
+        }
+
+        private static IOnlinePay Pay(ZmHash config)
+        {
+            IOnlinePay pay = (IOnlinePay)HttpContextStatic.GetService(typeof(IOnlinePay));
+            pay.setConfig(config);
+            return pay;
+        }
+
+        [Fact]
+        public void TestPayOrderCompletes()
+        {
+            IOnlinePay pay = Pay(new ZmHash { { "ReturnUrl", "http://127.0.0.1/pay/return" }, { "CompleteUrl", "http://127.0.0.1/pay/done" } });
+            DefaultHttpContext order = new DefaultHttpContext();
+            pay.uniOrder(new WebRequest(order), "0", "pc", new ZmHash { { "trade_no", "T1001" }, { "trade_text", "Pen" }, { "trade_amount", 12.5m } }, new ZmHash());
+            string location = order.Response.Headers.Location;
+            Assert.Equal("http://127.0.0.1/pay/return?trade_no=T1001&trade_amount=12.5", location);
+
+            DefaultHttpContext back = new DefaultHttpContext();
+            back.Request.QueryString = new QueryString(new Uri(location).Query);
+            ZmHash data = new ZmHash();
+            ZmHash result = new ZmHash();
+            Assert.True(pay.notifyCheck(new WebRequest(back), "0", true, data, result));
+            Assert.Equal("T1001", data.GetStringValue("trade_no"));
+            pay.notifyReturn(new WebRequest(back), "0", true, data, result, true);
+            Assert.Equal("http://127.0.0.1/pay/done?trade_no=T1001&pay_result=1", back.Response.Headers.Location.ToString());
+        }
+
+        [Fact]
+        public void PaymentsNotConfirmedAreUnpaid()
+        {
+            IOnlinePay pay = Pay(new ZmHash { { "ReturnUrl", "http://127.0.0.1/pay/return" }, { "CompleteUrl", "http://127.0.0.1/pay/done" },
+                { "Partner", "1900000109" }, { "Key", "merchant-key" }, { "AppId", "wx0001" } });
+
+            // A return naming an order test pay never placed.
+            DefaultHttpContext forged = new DefaultHttpContext();
+            forged.Request.QueryString = new QueryString("?trade_no=T-unknown&trade_amount=1");
+            Assert.False(pay.notifyCheck(new WebRequest(forged), "0", true, new ZmHash(), new ZmHash()));
+
+            // WeChat Pay: the billing service answers the order query unpaid.
+            DefaultHttpContext wx = new DefaultHttpContext();
+            wx.Request.QueryString = new QueryString("?trade_no=T1002");
+            ZmHash wxResult = new ZmHash();
+            Assert.False(pay.notifyCheck(new WebRequest(wx), "2", true, new ZmHash(), wxResult));
+            Assert.Equal("NOTPAY", wxResult.GetStringValue("trade_status"));
+
+            // Alipay: a notice without the provider's signature.
+            DefaultHttpContext ali = new DefaultHttpContext();
+            ali.Request.QueryString = new QueryString("?out_trade_no=T1003&trade_status=TRADE_SUCCESS");
+            Assert.False(pay.notifyCheck(new WebRequest(ali), "1", false, new ZmHash(), new ZmHash()));
+        }
+    }
+}
