@@ -707,11 +707,11 @@ WriteLiteral(@"
 if (edtype!="detail") {
 WriteLiteral(@"
                            <el-button  type=""primary"" class=""btn  do-save"" v-on:click=""doSave"">
-                                {{saveBtnTitle");
-}
-WriteLiteral(@"}
+                                {{saveBtnTitle}}
                             </el-button>
+");
 }
+WriteLiteral(@"
 
                    <el-button   class=""btn  do-cancel"" v-on:click=""doCancel"">
                         取消
@@ -974,11 +974,11 @@ WriteLiteral(@"
 if (edtype!="detail") {
 WriteLiteral(@"
                            <el-button  type=""primary"" class=""btn  do-save"" v-on:click=""doSave"">
-                                {{saveBtnTitle");
-}
-WriteLiteral(@"}
+                                {{saveBtnTitle}}
                             </el-button>
+");
 }
+WriteLiteral(@"
 
                    <el-button   class=""btn  do-cancel"" v-on:click=""doCancel"">
                         取消

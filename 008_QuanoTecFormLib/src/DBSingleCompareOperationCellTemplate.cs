@@ -2,17 +2,16 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using CPF;
-using CPF.Animations;
 using CPF.Controls;
 using CPF.Design;
 using CPF.Drawing;
 using CPF.Input;
 using CPF.Shapes;
 using CPF.Styling;
-using CPF.Mathematics;
 using QuanoTec.FormLib.CommonTools;
 
 namespace QuanoTec.FormLib;
+using Binding = CPF.Binding;
 
 /// <summary>
 /// Four row buttons sit at fixed left margins, so hiding export or test leaves a gap instead of

@@ -1,7 +1,6 @@
 using System;
 using CPF;
 using CPF.Controls;
-using CPF.Charts;
 using CPF.Drawing;
 using CPF.Shapes;
 using CPF.Design;

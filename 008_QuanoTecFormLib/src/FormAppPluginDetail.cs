@@ -1,6 +1,4 @@
 using CPF;
-using CPF.Animation;
-using CPF.Collections;
 using CPF.Controls;
 using CPF.Drawing;
 namespace QuanoTec.FormLib

@@ -1,14 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using CPF;
-using CPF.Animations;
 using CPF.Controls;
 using CPF.Design;
 using CPF.Drawing;
 using CPF.Input;
 using CPF.Shapes;
 using CPF.Styling;
-using CPF.Mathematics;
 
 namespace QuanoTec.FormLib;
 

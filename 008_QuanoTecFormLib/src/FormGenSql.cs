@@ -7,16 +7,13 @@ using System.Text;
 using System.Linq;
 using QuanoTec.Framework.ETL;
 using appcom = com.jalvanix.ixritec.appcom;
-using QuanoTec.Tools.Util;
 using QuanoTec.Tools.GenSql;
-using QuanoTec.Tools.GenSql.Logic;
-using QuanoTec.Util.ModelToDbTable;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
 using QuanoTec.Framework;
 using QuanoTec.FormLib.CommonTools;
-using ETLSD.DelegateScheduling.DelegateTasks;
+using IETLProvider = QuanoTec.Framework.ADO.IProvider;
 using System.IO;
 using EV = QuanoTec.Sys.Global.AppEnvironment;
 

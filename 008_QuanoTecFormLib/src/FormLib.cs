@@ -13,7 +13,6 @@ namespace QuanoTec.FormLib
 	using CPF.Controls;
 	using CPF.Shapes;
 	using CPF.Drawing;
-	using CPF.Animation;
 
 	public class MainWin: CPF.Controls.Window
 	{

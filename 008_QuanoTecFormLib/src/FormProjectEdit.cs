@@ -6,10 +6,7 @@ using CPF.Drawing;
 using System;
 using System.Net.Mail;
 using QuanoTec.AppTools;
-using QuanoTec.Ioc;
-using QuanoTec.Model;
 using Microsoft.Win32;
-using QuanoTec.BrowserControl;
 using System.IO.Compression;
 
 namespace QuanoTec.FormLib

@@ -2,9 +2,7 @@ using System;
 using System.Text.Json;
 using CPF;
 using CPF.Controls;
-using QuanoTec.Data;
 using QuanoTec.Toolkit;
-using QuanoTec.Toolkit.Mvvm;
 
 namespace QuanoTec.FormLib;
 

@@ -8,7 +8,7 @@ namespace QuanoTec.FormLib
         /// Empty input passes unless notnull is set. Otherwise a message is shown and false is
         /// returned when val has more than l characters; with l = 10, an 11-character string fails.
         /// </summary>
-        internal static bool checkdataString(string val,string txt,int l,bool notnull)
+        internal static bool checkdataString(string val,string txt,int l,bool notnull = true)
         {
             if (string.IsNullOrEmpty(val))
             {
@@ -36,7 +36,7 @@ namespace QuanoTec.FormLib
         /// Empty input passes unless notnull is set. Non-empty text must parse with int.TryParse,
         /// so "12.5" or a value beyond the int range gets the integer message.
         /// </summary>
-        internal static bool checkdataInt(string val, string txt, bool notnull)
+        internal static bool checkdataInt(string val, string txt, bool notnull = true)
         {
             if (string.IsNullOrEmpty(val))
             {

@@ -2,7 +2,6 @@ using System;
 using CPF.Drawing;
 using CPF.Controls;
 using CPF.Input;
-using QuanoTec.BrowserControl;//引入浏览器控件
 using CPF;
 
 namespace QuanoTec.FormLib

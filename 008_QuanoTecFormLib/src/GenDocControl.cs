@@ -7,10 +7,8 @@ using CPF.Drawing;
 namespace QuanoTec.FormLib
 {
 	using CPF.Design;
-	using CPF.ThemeStyles;
 	using System.Text.Unicode;
 	using System.Text.Json;
-	using QuanoTec.BrowserControl;
 	using System.Collections.Concurrent;
 	using CPF.Input;
 	using QuanoTec.Toolkit;

@@ -1,14 +1,12 @@
 using CPF;
-using CPF.CSS;
 using CPF.Controls;
 using CPF.Drawing;
 using CPF.Input;
 using CPF.Shapes;
 using CPF.Mvvm;
-using QuanoTec.BrowserControl;
 using CPF.Design;
-using CPF.Charts;
 namespace QuanoTec.FormLib{
+using Binding = CPF.Binding;
     [DesignerLoadStyle("res://$safeprojectname$/Stylesheet1.css")]
 	class HomeControl:Control{
 

@@ -2,11 +2,8 @@ using System;
 using CPF.Controls;
 using CPF.Shapes;
 using CPF;
-using CPF.Animation;
-using CPF.Charts;
 using CPF.Drawing;
 using CPF.Input;
-using QuanoTec.Model;
 using QuanoTec.Toolkit;
 
 namespace QuanoTec.FormLib

@@ -1,3 +1,15 @@
+using System;
+using System.Collections.Generic;
+using CPF;
+using CPF.Controls;
+using com.jalvanix.ixritec.appcom.common.framework;
+using com.jalvanix.ixritec.appcom.common.util;
+using QuanoTec.AppTools;
+using QuanoTec.FormLib.Tests;
+using QuanoTec.Sys.Model;
+using QuanoTec.Util;
+using Global = QuanoTec.Sys.Global;
+
 namespace QuanoTec.FormLib;
 /// <summary>
 /// This is the bindable model behind the local-settings dialog. Each property is stored through

@@ -11,7 +11,6 @@ using QuanoTec.Sys.Model;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.AppTools;
 using DallaRen;
-using ZmScript.Core;
 using System.Data.Common;
 using QuanoTec.Tools.SoftInit;
 using QuanoTec.Util;
@@ -26,8 +25,6 @@ using QuanoTec.FormLib.CommonTools;
 using QuanoTec.WebApp.Service;
 using DallaRen.Native;
 using QuanoTec.Tools.Utils;
-using QuanoTec.Toolkit.Utils;
-using QuanoTec.Sys.ClientCom;
 using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib

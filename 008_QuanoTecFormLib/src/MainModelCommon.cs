@@ -21,10 +21,8 @@ using QuanoTec.Sys.Formula;
 using QuanoTec.Util;
 using QuanoTec.Toolkit.Test;
 using QuanoTec.Util.Com;
-using QuanoTec.Toolkit.Tools;
 using QuanoTec.WebApp.Service;
 using com.jalvanix.ixritec.appcom.winapp.browser;
-using QuanoTec.Toolkit.Utils;
 using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib
@@ -332,7 +330,7 @@ namespace QuanoTec.FormLib
         internal void openClientProject(HomeControl ctr)
         {
             Window win = ctr.Root as Window;
-            bool isOk = ZmCefApp.StartAppFirst(false, false);
+            bool isOk = ZmCefApp.StartAppFirst(false, false, new string[0]);
 
             if (isOk == true)
             {

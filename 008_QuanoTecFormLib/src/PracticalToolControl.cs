@@ -1,7 +1,6 @@
 using CPF;
 using CPF.Controls;
 using CPF.Design;
-using QuanoTec.BrowserControl;
 
 namespace QuanoTec.FormLib;
 

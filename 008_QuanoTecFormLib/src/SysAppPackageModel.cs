@@ -1,7 +1,6 @@
 using CPF;
 using CPF.Controls;
 using CPF.Design;
-using CPF.Charts;
 using CPF.Drawing;
 using CPF.Shapes;
 

@@ -1,3 +1,4 @@
+using System;
 namespace QuanoTec.FormStart
 {
     internal class FormStartTest

@@ -1,3 +1,4 @@
+using System;
 using CPF.Windows;
 using CPF.Drawing;
 using CPF.Mac;

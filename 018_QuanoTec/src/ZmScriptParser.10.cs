@@ -589,7 +589,7 @@ public partial class ZmScriptParser : Parser
 					// discarded.
 					if ( (state.backtracking == 0) )
 					{
-					  	d.ClassPart = ((ZmScriptParser.ClassDeclarationResult)f0).ret;
+					  	d.StructPart = ((ZmScriptParser.ClassDeclarationResult)f0).ret;
 					}
 
 					}
@@ -640,7 +640,7 @@ public partial class ZmScriptParser : Parser
 					if (state.backtracking == 0) treeAdaptor.AddChild(root_0, f3.Tree);
 					if ( (state.backtracking == 0) )
 					{
-					  	d.StructPart = ((ZmScriptParser.DelegateDeclarationRule)f3).ret;
+					  	d.ClassPart = ((ZmScriptParser.DelegateDeclarationRule)f3).ret;
 					}
 
 					}

@@ -204,7 +204,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 			// Statement and its source location are assigned only here. On a RecognitionException
 			// this step is skipped, so callers get a null Statement together with an error node.
@@ -295,7 +295,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 
 		}
@@ -407,7 +407,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
 			{
@@ -475,7 +475,7 @@ public partial class ZmScriptParser : Parser
 			{
 				// The name is set before the constraint is parsed, so it is present even if the
 				// constraint fails.
-				retval.TypeParameter.Name(Identifier13.Text);
+				retval.TypeParameter.Name = Identifier13.Text;
 			}
 			int alt17 = 2;
 			int LA17_0 = input.LA(1);
@@ -507,7 +507,7 @@ public partial class ZmScriptParser : Parser
 			        if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, type15.Tree);
 			        if ( (state.backtracking==0) )
 			        {
-			        	retval.TypeParameter.Constraint(((ZmScriptParser.ForEachVarResult)(object)type15).MemType);
+			        	retval.TypeParameter.Constraint = ((ZmScriptParser.ForEachVarResult)(object)type15).MemType;
 			        }
 			        }
 			        break;
@@ -519,7 +519,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 
 		}
@@ -701,7 +701,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
 			{
@@ -867,7 +867,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
 			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, (object)retval.Start, (object)retval.Stop);
+				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
 			}
 			// EnumConstant is published only after a complete, non-speculative parse.
 			if ( state.backtracking == 0 )

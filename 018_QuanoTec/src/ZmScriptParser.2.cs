@@ -271,7 +271,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	        	if ( state.backtracking == 0 ) 
             	        	{
             	        	  // Type arguments are attached before SetName, in source order.
-            	        	  retval.exp.typeArguments = ((CallTypeListsResult)typeArguments145).types;
+            	        	  retval.exp.TypeArguments = ((CallTypeListsResult)typeArguments145).types;
             	        	}
 
             	        	}

@@ -141,7 +141,7 @@ public partial class ZmScriptParser : Parser
 				if (state.backtracking == 0) treeAdaptor.AddChild(root_0, includeDeclaration4.Tree);
 				// LabelText is the raw StringLiteral token text. No unescaping is done at this
 				// point.
-				if (state.backtracking == 0) { cu.IncludeLiterals.Add(((ZmScriptParser.IncludeResult)includeDeclaration4).LabelText); }
+				if (state.backtracking == 0) { cu.Includes.Add(((ZmScriptParser.IncludeResult)includeDeclaration4).LabelText); }
 			}
 
 			while (true)

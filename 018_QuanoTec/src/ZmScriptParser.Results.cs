@@ -314,7 +314,7 @@ public partial class ZmScriptParser
 
     sealed class PrimaryExpressionResult : AstParserRuleReturnScope<object, IToken>
     {
-        public DallaRen.Expressions.Identifier Operand;
+        public DallaRen.Expressions.Expression Operand;
         public PrimaryExpressionResult(ZmScriptParser parser) { }
     }
 

@@ -32,7 +32,7 @@ public class controlBusiness
     /// </summary>
     internal string SyncModelJson(string p0, BaseDesignModel p1)
     {
-        BaseDesignModel local = ModelRegistry2.LookupEntry(p1.TagStyleText).GetFactory().Invoke(null);
+        BaseDesignModel local = ModelRegistry2.LookupEntry(p1.TagStyleText).Parent().Invoke(null);
         local.TagStyleText = p1.TagStyleText;
         // Defaults must be applied before the first save so that the snapshot merged with p0
         // already holds them.

@@ -112,7 +112,9 @@ public partial class ZmScriptParser : Parser {
 
             // The return-type choice needs more than one token of lookahead, so a DFA predicts it:
             // 1 for a type, 2 for the void keyword.
-            int alt2 = dfaTables.Predict(input);
+            // The name is followed by '(' : with no return type the name comes first (2nd token
+            // is '('), so two tokens decide; 3 leaves the return type unset.
+            int alt2 = input.LA(1) == VOID ? 2 : (input.LA(2) == LPAREN ? 3 : 1);
             switch (alt2)
             {
                 case 1:
@@ -148,7 +150,7 @@ public partial class ZmScriptParser : Parser {
                         {
                             // void is stored as a MemType over TypeInfo.Void rather than left
                             // unset.
-                            FD.SetReturnType(new Expressions.MemType(Internal.TypeInfo.Void));
+                            FD.SetReturnType(new Expressions.MemType(Core2.ResourceKeys.aigd()));
                             FD.RawReturn = false;
                         }
 

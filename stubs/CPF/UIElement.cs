@@ -299,6 +299,8 @@ namespace CPF
 
         public event EventHandler<CollectionChangedEventArgs<T>> CollectionChanged;
 
+        public void AddRange(IEnumerable<T> items) { foreach (var i in items) Add(i); }
+
         public int FindIndex(Predicate<T> match)
         {
             for (int i = 0; i < Count; i++) if (match(this[i])) return i;

@@ -1,4 +1,3 @@
-using CPF.Shell;
 using CPF;
 using CPF.Drawing;
 using CPF.Controls;
@@ -6,14 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QuanoTec.Controls;
 using QuanoTec.Util;
-using QuanoTec.WinUtil;
 using System.Diagnostics;
 using QuanoTec.AppTools;
-using QuanoTec.Model;
 using QuanoTec.Sys.Model;
-using CPF.Designer;
 namespace QuanoTec.FormLib.CommonTools
 {
 internal class FormAppPackageModel:CpfObject
@@ -266,14 +261,10 @@ using CPF.Controls;
 using System;
 using QuanoTec.Util;
 using System.Text;
-using QuanoTec.Model;
 using System.Linq;
-using QuanoTec.WinUtil;
 using System.Diagnostics;
 using CPF.Drawing;
-using QuanoTec.Controls;
 using QuanoTec.AppTools;
-using CPF.Designer;
 internal class FormCodeConvert : CPF.Controls.Window {
 
     protected override void InitializeComponent() {

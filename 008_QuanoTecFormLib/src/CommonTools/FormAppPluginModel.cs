@@ -3,30 +3,19 @@ using System.Collections.Generic;
 using System.Text;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.graphframework.Common;
-using com.jalvanix.graphframework.Run;
-using com.jalvanix.graphframework.Common.UIComponent;
-using com.jalvanix.graphframework.Common.PublicComponent;
-using com.jalvanix.graphframework.values;
-using com.jalvanix.ixritec.appcom.common.framework.threadpool;
 using CPF;
 using CPF.Controls;
 using CPF.Drawing;
-using CPF.Forms;
 using CPF.Shapes;
 using CPF.Mvvm;
 using QuanoTec.Util;
 using QuanoTec.AppTools;
-using QuanoTec.MySql;
 using QuanoTec.Toolkit;
 using System.ComponentModel;
-using QuanoTec.TimeTask.TaskInterface;
-using FluentScheduler;
 using DallaRen.Native;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Formula;
-using QuanoTec.BrowserControl;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -23,13 +23,13 @@ class FormDBSingleCompareModel : CpfObject
         List<String> list = new List<String>();
 
         list.Add("全部");
-        String[] arr = PickListUtil.GetPickTextArray(PickListUtil.Sys_DbSingleCompareType);
+        var arr = PickListUtil.GetPickTextArray(PickListUtil.Sys_DbSingleCompareType);
         list.AddRange(arr);
         CompareTypeDisplayList = list;
 
         List<int> listType = new List<int>();
         listType.Add(1000);
-        String[] arrKey = PickListUtil.GetPickKeyArray(PickListUtil.Sys_DbSingleCompareType);
+        var arrKey = PickListUtil.GetPickKeyArray(PickListUtil.Sys_DbSingleCompareType);
         foreach (String key in arrKey)
         {
             listType.Add(Convert.ToInt32(key));

@@ -1,5 +1,4 @@
 using CPF;
-using CPF.Animation;
 using CPF.Controls;
 using CPF.Drawing;
 using CPF.Styling;

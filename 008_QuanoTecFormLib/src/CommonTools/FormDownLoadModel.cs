@@ -6,6 +6,7 @@ using System.Text;
 using QuanoTec.Sys.Global;
 using QuanoTec.Toolkit;
 using QuanoTec.Util;
+using Com = QuanoTec.Util.Com;
 using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools

@@ -8,12 +8,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using QuanoTec.AppTools;
-using QuanoTec.Control;
 using QuanoTec.Sys;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
 using QuanoTec.Toolkit;
 using QuanoTec.Util.Com;
+using Global = QuanoTec.Sys.Global;
 
 namespace QuanoTec.FormLib.CommonTools
 {

@@ -2,9 +2,6 @@ using CPF;
 using CPF.Controls;
 using CPF.Drawing;
 using System;
-using QuanoTec.Toolkit.CPFToolkit.Common;
-using QuanoTec.Toolkit.CPFToolkit.Models;
-using QuanoTec.Toolkit.CPFToolkit.Services;
 
 
 namespace QuanoTec.FormLib.CommonTools
@@ -391,7 +388,7 @@ namespace QuanoTec.FormLib.CommonTools
                                 }
                         }
 
-                    },
+                    }},
                     new CPF.Controls.Button()
                         { Commands = {
                                       { "Click", "saveWin", null, this }
@@ -400,7 +397,6 @@ namespace QuanoTec.FormLib.CommonTools
                         { Commands = {
                                       { "Click", "closeWin", null, this }
                                       },MarginLeft=556,MarginTop=300,Height =34,Width=89,Content="关闭" }
-                        },
 
                     }}));
         }

@@ -12,7 +12,6 @@ using QuanoTec.Design;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.DAL;
-using QuanoTec.Sys.DAL.DB;
 using QuanoTec.Sys;
 
 namespace QuanoTec.FormLib.CommonTools
@@ -64,13 +63,13 @@ namespace QuanoTec.FormLib.CommonTools
                 // Shows the project name and title separated by one space.
                 this.lb_dbText = QuanoTec.Sys.Global.AppEnvironment.CurProject.Name + " " + QuanoTec.Sys.Global.AppEnvironment.CurProject.Title;
             }
-            int cultureTag = QuanoTec.Sys.Global.AppEnvironment.CultureTag;
+            string cultureTag = QuanoTec.Sys.Global.AppEnvironment.CultureTag;
             StringBuilder sbrMsg = new StringBuilder();
             List<SysSetting> retSysSettingList = new List<SysSetting>();
             SysSettingDal sysSettingDal = new SysSettingDal();
             // One message buffer is shared by every load; a failed query only appends to it and
             // leaves the matching list unset.
-            if (sysSettingDal.SelectList(ref retSysSettingList, ref sbrMsg))
+            if (sysSettingDal.SelectList(out retSysSettingList, ref sbrMsg))
             {
                 this.AllSysSettingList = retSysSettingList;
                 this.AllSysSettingStringList = this.SysSettingToListString(retSysSettingList);
@@ -78,7 +77,7 @@ namespace QuanoTec.FormLib.CommonTools
 
             List<SysCategory> retCategoryList = null;
             SysCategoryDal sysCategoryDal = new SysCategoryDal();
-            if (sysCategoryDal.SelectListOrderByIgnoreName(ref retCategoryList, ref sbrMsg))
+            if (sysCategoryDal.SelectListOrderByIgnoreName(out retCategoryList, ref sbrMsg))
             {
                 this.AllSysCategoryList = retCategoryList;
                 if (retCategoryList.Count > 0)
@@ -93,7 +92,7 @@ namespace QuanoTec.FormLib.CommonTools
             }
             List<SysMaster> retMasterList = null;
             SysMasterDal masterDal = new SysMasterDal();
-            if (masterDal.SelectList(ref retMasterList, ref sbrMsg))
+            if (masterDal.SelectList(out retMasterList, ref sbrMsg))
             {
                 this.AllSysMasterList = retMasterList;
             }
@@ -141,7 +140,7 @@ namespace QuanoTec.FormLib.CommonTools
         {
             List<SysAppPackage> appPackage = null;
             SysAppPackageDal appPackageDal = new SysAppPackageDal();
-            if (appPackageDal.SelectList(ref appPackage, ref sbrMsg))
+            if (appPackageDal.SelectList(out appPackage, ref sbrMsg))
             {
                 // The placeholder with an empty SNO keeps AppPackageList and AppPackageStringList
                 // aligned index for index, so index 0 always means the default package and real
@@ -393,7 +392,7 @@ namespace QuanoTec.FormLib.CommonTools
             StringBuilder sbrMsg = new StringBuilder();
             // The target database record is looked up by the main business database name, the same
             // single name shown in the database list.
-            if (!sysSetDatabaseDal.SelectByName(queryDb,ref targetDatabase, ref sbrMsg))
+            if (!sysSetDatabaseDal.SelectByName(queryDb,out targetDatabase, ref sbrMsg))
             {
                 MessageBox.Show($"查找物理表所在的数据库失败{sbrMsg.ToString()}", window: null);
                 return;

@@ -3,7 +3,6 @@ using System.Data;
 using CPF;
 using CPF.Design;
 using CPF.Drawing;
-using CPF.Reactive;
 using CPF.Mvvm;
 using CPF.Shapes;
 using SkiaSharp;

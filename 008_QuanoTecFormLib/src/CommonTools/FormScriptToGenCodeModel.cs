@@ -5,7 +5,6 @@ using CPF.Drawing;
 using CPF.Input;
 using CPF.Controls;
 using CPF.Shapes;
-using CPF.Reactive;
 using CPF.Mvvm;
 using SkiaSharp;
 using System.Collections.Generic;

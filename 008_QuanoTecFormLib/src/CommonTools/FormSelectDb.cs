@@ -1,6 +1,5 @@
 using CPF.Drawing;
 using CPF.Controls;
-using CPF.Animation;
 using CPF.Mvvm;
 using CPF.Shapes;
 using CPF.Styling;

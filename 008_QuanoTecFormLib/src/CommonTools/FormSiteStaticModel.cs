@@ -4,7 +4,6 @@ using CPF;
 using CPF.Controls;
 using CPF.Drawing;
 using QuanoTec.AppTools;
-using QuanoTec.FormLib.CommonSelect;
 using QuanoTec.FormLib.CommonTools;
 using System.Data;
 using QuanoTec.Util;
@@ -13,7 +12,6 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Toolkit;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Core;
-using com.jalvanix.ixritec.appcom.constant;
 using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace QuanoTec.FormLib.CommonTools

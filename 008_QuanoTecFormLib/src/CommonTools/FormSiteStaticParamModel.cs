@@ -9,7 +9,6 @@ using System.Linq;
 using QuanoTec.AppTools;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Dao;
 
 
 namespace QuanoTec.FormLib.CommonTools

@@ -1,4 +1,4 @@
-using CPF; using CPF.Design; using CPF.Controls; using CPF.Drawing; using CPF.Charts; using CPF.Mvvm;
+using CPF; using CPF.Design; using CPF.Controls; using CPF.Drawing; using CPF.Mvvm;
 namespace QuanoTec.FormLib.CommonTools
 {
 	[DesignerLoadStyle("res://QuanoTec.FormLib/Stylesheet1.css")]

@@ -1,7 +1,5 @@
-using QuanoTec.Framework.API;
-using QuanoTec.Sys.Dao;
 using QuanoTec.Sys.Global;
-using CPF; using CPF.Design; using CPF.Controls; using CPF.Drawing; using CPF.Charts; using CPF.Mvvm;
+using CPF; using CPF.Design; using CPF.Controls; using CPF.Drawing; using CPF.Mvvm;
 namespace QuanoTec.FormLib.CommonTools
 {
 	[DesignerLoadStyle("res://QuanoTec.FormLib/Stylesheet1.css")]

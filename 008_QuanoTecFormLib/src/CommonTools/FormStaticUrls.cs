@@ -5,8 +5,6 @@ using CPF.Controls;
 using CPF.Drawing;
 using CPF.Input;
 
-using QuanoTec.Toolkit.Innovate;
-using QuanoTec.Toolkit.Com;
 using QuanoTec.Toolkit;
 
 using com.jalvanix.ixritec.appcom.common.framework;

@@ -3,7 +3,6 @@ using CPF.Controls;
 using System;
 using System.Collections.Generic;
 using QuanoTec.AppTools;
-using IValue = com.jalvanix.ixritec.appcom.common.framework.IValue;
 
 namespace QuanoTec.FormLib.Tests
 {

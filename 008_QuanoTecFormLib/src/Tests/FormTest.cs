@@ -1,9 +1,6 @@
 using CPF;
-using CPF.Charts;
 using CPF.Controls;
 using CPF.Drawing;
-using CPF.MessageBus;
-using CPF.Serializer;
 using CPF.Shapes;
 using CPF.Styling;
 

@@ -4,13 +4,9 @@ using CPF;
 using CPF.Controls;
 using CPF.Shapes;
 
-using QuanoTec.ScriptLib.Cpf;
 using QuanoTec.TestLib;
-using QuanoTec.ScriptLib.JavaScript;
 using DallaRen;
-using QuanoTec.ScriptLib.CSharp;
 using System.Collections.Generic;
-using QuanoTec.ScriptLib.Tests;
 
 namespace QuanoTec.FormLib.Tests
 {

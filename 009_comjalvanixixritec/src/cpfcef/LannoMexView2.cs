@@ -1,6 +1,5 @@
 using com.jalvanix.ixritec.appcom.winapp.browser;
 using com.jalvanix.ixritec.appcom.winapp.resource;
-using com.jalvanix.ixritec.appcom.winapp.tab;
 using CPF;
 using CPF.Cef;
 using CPF.Controls;

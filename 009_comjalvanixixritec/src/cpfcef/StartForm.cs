@@ -7,9 +7,10 @@ namespace com.jalvanix.ixritec.cpfcef
 {
     /// <summary>
     /// Tab window for the CEF build; the views come from CreateWebView2 and the start and home
-    /// addresses come from ZmCefApp.
+    /// addresses come from ZmCefApp. Without a ZmCefApp (the plain WebView app) the start page of
+    /// WebViewRunTime is used for both and no extra tabs are offered.
     /// </summary>
-    class StartForm : StartFormBase
+    public class StartForm : StartFormBase
     {
         /// <summary>
         /// The extra tab buttons come straight from ZmCefApp's dictionary, so changes to it show up
@@ -17,6 +18,10 @@ namespace com.jalvanix.ixritec.cpfcef
         /// </summary>
         public override Dictionary<string,string> GetAfterTabsBtnDictionary()
         {
+            if (ZmCefApp.Instance == null)
+            {
+                return new Dictionary<string, string>();
+            }
             return ZmCefApp.Instance.DefaultAddUrlList;
         }
 
@@ -31,6 +36,10 @@ namespace com.jalvanix.ixritec.cpfcef
         /// </summary>
         public override WebView2 CreateWebView2(string bindProp, object bindObject)
         {
+            if (ZmCefApp.Instance == null)
+            {
+                return base.CreateWebView2(bindProp, bindObject);
+            }
             LannoMexView2 lannoMexView2 = new LannoMexView2()
             {
                 Name = "LannoMexView2",
@@ -54,7 +63,7 @@ namespace com.jalvanix.ixritec.cpfcef
 
         public override void runHomePageClick(CPF.CpfObject obj, object eventArgs)
         {
-            webBrowser.Url = ZmCefApp.Instance.HomeRun;
+            webBrowser.Url = ZmCefApp.Instance == null ? WebViewRunTime.Current.StartUrl : ZmCefApp.Instance.HomeRun;
         }
 
         /// <summary>
@@ -63,7 +72,10 @@ namespace com.jalvanix.ixritec.cpfcef
         public string StartUrl
         {
             get {
-
+                if (ZmCefApp.Instance == null)
+                {
+                    return WebViewRunTime.Current.StartUrl;
+                }
                 return ZmCefApp.Instance.GetStartUrl();
             }
         }

@@ -1,6 +1,6 @@
 namespace com.jalvanix.ixritec.cpfcef
 {
-    class StartFormModel : StartFormModelBase
+    public class StartFormModel : StartFormModelBase
     {
 
         /// <summary>

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using com.jalvanix.ixritec.appcom.winapp.browser;
 
 namespace com.jalvanix.ixritec.cpfcef
 {

@@ -9,6 +9,7 @@ using System.Text;
 using Microsoft.Web.WebView2.Core;
 using CPF.Drawing;
 using CPF.Shapes;
+using com.jalvanix.ixritec.appcom.winapp.browser;
 
 namespace com.jalvanix.ixritec.cpfcef
 {
@@ -675,7 +676,7 @@ namespace com.jalvanix.ixritec.cpfcef
     /// Model whose JSFunction methods page scripts can call. Every action goes through MainForm,
     /// which must be set, and hits whichever view is currently selected.
     /// </summary>
-    public class StartFormModelBase : CpfObject
+    public class StartFormModelBase : CPF.Mvvm.ViewModelBase
     {
         //打开调试
         [CPF.Cef.JSFunction]

@@ -875,7 +875,7 @@ namespace App.Caching
         /// </summary>
         internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.WriteFields14(data);
+            base.OnSaveExtension(data);
             data.SetValue(Core2.ResourceKeys.aydk(), this.GetKey());
             data.SetValue(Core2.ResourceKeys.bznr(), this.GetLabel());
             data.SetValue(Core2.ResourceKeys.bznw(), this.GetTitle3());

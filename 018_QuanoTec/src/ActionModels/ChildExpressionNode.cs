@@ -109,14 +109,14 @@ namespace ActionModels
 		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.bujq();
-			frame.Text = Core2.ResourceKeys.bddt();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = false;
-			frame.HasGetter = false;
-			frame.HasInit = true;
-			frame.Init = Core2.ResourceKeys.ahpr();
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.bujq());
+			frame.Text(Core2.ResourceKeys.bddt());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(false);
+			frame.HasGetter(false);
+			frame.HasInit(true);
+			frame.Init(Core2.ResourceKeys.ahpr());
 			// This is a method declaration keyed by the expression entry, not the empty-named
 			// class declaration the other blocks use.
 			frame.AddDeclaration( new Nodes.MethodDeclaration( Core2.ResourceKeys.avjq(),false,Core2.ResourceKeys.ahpr() ,new FieldEntry[]{

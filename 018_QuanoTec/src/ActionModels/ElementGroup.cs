@@ -111,7 +111,7 @@ namespace ActionModels
 				var entry = new ItemEntry();
 				entry.ReadFields(item);
 				NodeBase node = null;
-				if (entry.Value.Kind() ==
+				if (entry.Value.Kind ==
 					ResourceKeys.ReferenceKind())
 				{
 					if (references.ContainsKey(entry.EntryName()))
@@ -219,11 +219,11 @@ namespace ActionModels
 				entry;
 			var operand =
 				new Operand();
-			operand.Kind(kind);
-			operand.Text(text);
-			operand.Target(ResourceKeys.Empty());
-			operand.ScopeName(ResourceKeys.Empty());
-			operand.FunctionName(ResourceKeys.Empty());
+			operand.Kind = kind;
+			operand.Text = text;
+			operand.Target = ResourceKeys.Empty();
+			operand.ScopeName = ResourceKeys.Empty();
+			operand.FunctionName = ResourceKeys.Empty();
 			target.Value = operand;
 			list.Add(entry);
 		}

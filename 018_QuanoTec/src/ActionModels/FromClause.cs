@@ -80,7 +80,7 @@ namespace ActionModels
             foreach (Nodes.FieldConfig source in this.sources)
             {
                 // Field configs that are not required contribute nothing.
-                if (source.IsRequired())
+                if (source.IsRequired)
                 {
                     source.BuildSql(tables, columns, extraColumns, tailClauses, Core2.ResourceKeys.ahpr(), firstMap, secondMap, Core2.ResourceKeys.aqnj(), joins, QuanoTec.Sys.Global.AppEnvironment.GetCurBusinessDb());
                 }

@@ -70,14 +70,14 @@ internal class KeyValueStringNode : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.aktz();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = false;
-        c.HasGetter = false;
-        c.HasInit = true;
-        c.Init = Core2.ResourceKeys.ahpr();
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.aktz());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(false);
+        c.HasGetter(false);
+        c.HasInit(true);
+        c.Init(Core2.ResourceKeys.ahpr());
         // The quoted field binds to the key that stores FirstValue. The raw field binds to the
         // nested record.
         c.AddDeclaration(new Nodes.ClassDeclaration(

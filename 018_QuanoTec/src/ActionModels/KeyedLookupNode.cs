@@ -154,15 +154,15 @@ namespace ActionModels
 		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.ahpr();
-			frame.Text = Core2.ResourceKeys.bdcx();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = true;
-			frame.Setter = Core2.ResourceKeys.ahpr();
-			frame.HasGetter = true;
-			frame.Getter = Core2.ResourceKeys.ahpr();
-			frame.HasInit = false;
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.ahpr());
+			frame.Text(Core2.ResourceKeys.bdcx());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(true);
+			frame.Setter(Core2.ResourceKeys.ahpr());
+			frame.HasGetter(true);
+			frame.Getter(Core2.ResourceKeys.ahpr());
+			frame.HasInit(false);
 		frame.AddDeclaration( new Nodes.MethodDeclaration( Core2.ResourceKeys.avjq(),false,Core2.ResourceKeys.ahpr() ,new FieldEntry[]{
 			new Nodes.ScalarField( Core2.ResourceKeys.bujz(),Core2.ResourceKeys.ahpr() ),
 			new Nodes.ReferenceField( Core2.ResourceKeys.ahpr(),Core2.ResourceKeys.aifd() ),
@@ -177,7 +177,7 @@ namespace ActionModels
 		/// <param name="fmtClass">表达式格式化对象</param>
 		internal override void GenerateBody( QuanoTec.Sys.GenCode.LanguageWriter writer,Nodes.ItemCatalog context,WriteOptions fmtClass )
 		{
-			base.WriteWithNewLine( writer,context,fmtClass );
+			base.GenerateBody( writer,context,fmtClass );
 			// If the reference cannot be found in the context, nothing beyond the base output is
 			// written, and the handler expression is not rendered either.
 			Nodes.TextFieldSet reference=context.FindField( this.GetReference() );

@@ -153,7 +153,7 @@ namespace ActionModels
         /// </summary>
         internal override void GenerateBody(LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo)
         {
-            base.WriteWithNewLine(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+            base.GenerateBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
             bool IsJavaScript = ZmScriptWriter.Language == DallaRen.LanguageType.JavaScript;
             string strGenCodeAtKeyDjo = LookupText(GetKey(), GenCodeCommon, GenCodeRunTimeInfo);
             var statementDjoItems = GetEntries();
@@ -163,7 +163,7 @@ namespace ActionModels
                 // Default value text for entries without a stored value. Under the awue title it
                 // becomes ajbf.
                 string objectNodeDjoItem = a.ResourceKeys.aqib();
-                if (DefaultTitle() == a.ResourceKeys.awue())
+                if (DefaultTitle == a.ResourceKeys.awue())
                 {
                     objectNodeDjoItem = a.ResourceKeys.ajbf();
                 }
@@ -177,7 +177,7 @@ namespace ActionModels
                     // Under the awue title, each item starts with the optional key text and
                     // alternate separator, then the name and the entry. Otherwise the entry is
                     // written first and the name after it.
-                    if (DefaultTitle() == a.ResourceKeys.awue())
+                    if (DefaultTitle == a.ResourceKeys.awue())
                     {
                         if (!string.IsNullOrEmpty (strGenCodeAtKeyDjo))
                         {

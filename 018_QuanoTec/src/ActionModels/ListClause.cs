@@ -55,14 +55,14 @@ namespace ActionModels
         internal override void BuildProperties(App.Export.CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = Core2.ResourceKeys.btnr();
-            block.Category = Core2.ResourceKeys.bulm();
-            block.Text = Core2.ResourceKeys.btnt();
-            block.Fallback = Core2.ResourceKeys.btnu();
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = Core2.ResourceKeys.ajab();
+            block.Name(Core2.ResourceKeys.btnr());
+            block.Category(Core2.ResourceKeys.bulm());
+            block.Text(Core2.ResourceKeys.btnt());
+            block.Fallback(Core2.ResourceKeys.btnu());
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(Core2.ResourceKeys.ajab());
             block.AddDeclaration(new Nodes.MethodDeclaration(Core2.ResourceKeys.btnv(), true, Core2.ResourceKeys.ahpr(), new App.Export.FieldEntry[] {
                 new Nodes.ScalarField(Core2.ResourceKeys.btnw(), Core2.ResourceKeys.ahpr())
             }));

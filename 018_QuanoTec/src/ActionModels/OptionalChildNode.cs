@@ -109,15 +109,15 @@ namespace ActionModels
 		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.bujm();
-			frame.Text = Core2.ResourceKeys.bddt();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = true;
-			frame.Setter = Core2.ResourceKeys.ahpr();
-			frame.HasGetter = true;
-			frame.Getter = Core2.ResourceKeys.ahpr();
-			frame.HasInit = false;
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.bujm());
+			frame.Text(Core2.ResourceKeys.bddt());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(true);
+			frame.Setter(Core2.ResourceKeys.ahpr());
+			frame.HasGetter(true);
+			frame.Getter(Core2.ResourceKeys.ahpr());
+			frame.HasInit(false);
 			frame.AddDeclaration( new Nodes.ClassDeclaration( Core2.ResourceKeys.ahpr(),false,Core2.ResourceKeys.ahpr() ,new FieldEntry[]{
 				new Nodes.ScalarField( Core2.ResourceKeys.buji(),Core2.ResourceKeys.ahpr() ),
 				new Nodes.NumberField( Core2.ResourceKeys.ahpr(),Core2.ResourceKeys.akso() ),
@@ -138,7 +138,7 @@ namespace ActionModels
 		{
 			// The base newline-terminated output is written first. Anything from the child follows
 			// it.
-			base.WriteWithNewLine( writer,context,fmtClass );
+			base.GenerateBody( writer,context,fmtClass );
 			// The child is optional. Without one, only the base output is emitted and no return
 			// value is written.
 			if(

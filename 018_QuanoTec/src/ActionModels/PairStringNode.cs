@@ -68,14 +68,14 @@ internal class PairStringNode : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.aktz();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = false;
-        c.HasGetter = false;
-        c.HasInit = true;
-        c.Init = Core2.ResourceKeys.ahpr();
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.aktz());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(false);
+        c.HasGetter(false);
+        c.HasInit(true);
+        c.Init(Core2.ResourceKeys.ahpr());
         // The quoted field binds to the same key that stores FirstValue, so editing it changes the
         // saved value.
         c.AddDeclaration(new Nodes.ClassDeclaration(

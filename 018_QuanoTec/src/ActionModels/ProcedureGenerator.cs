@@ -622,10 +622,10 @@ namespace ActionModels
             CodeGen.Pages.VariableDeclaration pci = new CodeGen.Pages.VariableDeclaration();
             pci.SetModifier(Core2.ResourceKeys.DefaultFlag());
             pci.SetDefaultValue(Core2.ResourceKeys.EmptyText());
-            pci.ScopeName(Core2.ResourceKeys.EmptyText());
+            pci.ScopeName = Core2.ResourceKeys.EmptyText();
             pci.SetName(sPar);
-            pci.Kind(sDesc);
-            pci.Text(sDefault);
+            pci.Kind = sDesc;
+            pci.Text = sDefault;
             this.Arguments.Add(pci);
             return pci;
         }

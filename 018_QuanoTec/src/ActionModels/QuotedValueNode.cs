@@ -83,14 +83,14 @@ namespace ActionModels
 		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.ahpr();
-			frame.Text = Core2.ResourceKeys.bdcv();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = false;
-			frame.HasGetter = false;
-			frame.HasInit = true;
-			frame.Init = Core2.ResourceKeys.ahpr();
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.ahpr());
+			frame.Text(Core2.ResourceKeys.bdcv());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(false);
+			frame.HasGetter(false);
+			frame.HasInit(true);
+			frame.Init(Core2.ResourceKeys.ahpr());
 			frame.AddDeclaration( new Nodes.ClassDeclaration( Core2.ResourceKeys.ahpr(),false,Core2.ResourceKeys.ahpr() ,new FieldEntry[]{
 				new Nodes.ScalarField( Core2.ResourceKeys.bujw(),Core2.ResourceKeys.ahpr() ),
 				new Nodes.NumberField( Core2.ResourceKeys.ahpr(),Core2.ResourceKeys.bdas() ),

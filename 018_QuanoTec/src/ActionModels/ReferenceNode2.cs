@@ -91,15 +91,15 @@ internal class ReferenceNode2 : CodeGen.Pages.LineEndWriter
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.aktz();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = true;
-        c.Setter = Core2.ResourceKeys.ahpr();
-        c.HasGetter = true;
-        c.Getter = Core2.ResourceKeys.ahpr();
-        c.HasInit = false;
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.aktz());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(true);
+        c.Setter(Core2.ResourceKeys.ahpr());
+        c.HasGetter(true);
+        c.Getter(Core2.ResourceKeys.ahpr());
+        c.HasInit(false);
         c.AddDeclaration(new Nodes.MethodDeclaration(
                           Core2.ResourceKeys.avjq(), 
                           false, 

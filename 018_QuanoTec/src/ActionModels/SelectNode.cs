@@ -411,7 +411,7 @@ internal class SelectNode:LineEndWriter
     /// </summary>
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
 
         writer.RegisterNameSpace(options.agsd(ResourceKeys.aslr()));
         writer.WriteLine();

@@ -52,14 +52,14 @@ internal class SingleKeyNode : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.aktz();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = false;
-        c.HasGetter = false;
-        c.HasInit = true;
-        c.Init = Core2.ResourceKeys.ahpr();
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.aktz());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(false);
+        c.HasGetter(false);
+        c.HasInit(true);
+        c.Init(Core2.ResourceKeys.ahpr());
         // There is no quoted field here because no top-level value is stored.
         c.AddDeclaration(new Nodes.ClassDeclaration(
                           Core2.ResourceKeys.ahpr(), 

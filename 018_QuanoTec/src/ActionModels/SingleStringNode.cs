@@ -83,15 +83,15 @@ namespace ActionModels
 		internal override void BuildProperties( CodeBlock frame )
 		{
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.bujh();
-			frame.Text = Core2.ResourceKeys.bddt();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = true;
-			frame.Setter = Core2.ResourceKeys.ahpr();
-			frame.HasGetter = true;
-			frame.Getter = Core2.ResourceKeys.ahpr();
-			frame.HasInit = false;
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.bujh());
+			frame.Text(Core2.ResourceKeys.bddt());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(true);
+			frame.Setter(Core2.ResourceKeys.ahpr());
+			frame.HasGetter(true);
+			frame.Getter(Core2.ResourceKeys.ahpr());
+			frame.HasInit(false);
 			frame.AddDeclaration( new Nodes.ClassDeclaration( Core2.ResourceKeys.ahpr(),false,Core2.ResourceKeys.ahpr() ,new FieldEntry[]{
 				new Nodes.ScalarField( Core2.ResourceKeys.buji(),Core2.ResourceKeys.ahpr() ),
 				new Nodes.NumberField( Core2.ResourceKeys.ahpr(),Core2.ResourceKeys.akso() ),

@@ -54,15 +54,15 @@ internal class SingleStringNode2 : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.bdcx();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = false;
-        c.HasGetter = false;
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.bdcx());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(false);
+        c.HasGetter(false);
         // Declared with an initializer and with neither getter nor setter.
-        c.HasInit = true;
-        c.Init = Core2.ResourceKeys.ahpr();
+        c.HasInit(true);
+        c.Init(Core2.ResourceKeys.ahpr());
         c.AddDeclaration(new Nodes.ClassDeclaration(
                           Core2.ResourceKeys.ahpr(), 
                           false, 

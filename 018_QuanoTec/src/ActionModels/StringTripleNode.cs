@@ -125,14 +125,14 @@ namespace ActionModels
 			// Base properties are built first so the name, category, text and flags set below take
 			// precedence over anything the base assigns.
 			base.BuildProperties( frame );
-			frame.Name = Core2.ResourceKeys.ahpr();
-			frame.Category = Core2.ResourceKeys.ahpr();
-			frame.Text = Core2.ResourceKeys.bddd();
-			frame.Fallback = Core2.ResourceKeys.bugt();
-			frame.HasSetter = false;
-			frame.HasGetter = false;
-			frame.HasInit = true;
-			frame.Init = Core2.ResourceKeys.ahpr();
+			frame.Name(Core2.ResourceKeys.ahpr());
+			frame.Category(Core2.ResourceKeys.ahpr());
+			frame.Text(Core2.ResourceKeys.bddd());
+			frame.Fallback(Core2.ResourceKeys.bugt());
+			frame.HasSetter(false);
+			frame.HasGetter(false);
+			frame.HasInit(true);
+			frame.Init(Core2.ResourceKeys.ahpr());
 			// The dictionary lists the choices the editor offers for the title field. A repeated
 			// key in this collection initializer throws ArgumentException when the editor is
 			// built.

@@ -88,14 +88,14 @@ internal class TripleStringNode : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock c)
     {
         base.BuildProperties(c);
-        c.Name = Core2.ResourceKeys.ahpr();
-        c.Category = Core2.ResourceKeys.ahpr();
-        c.Text = Core2.ResourceKeys.bdcx();
-        c.Fallback = Core2.ResourceKeys.bugt();
-        c.HasSetter = false;
-        c.HasGetter = false;
-        c.HasInit = true;
-        c.Init = Core2.ResourceKeys.ahpr();
+        c.Name(Core2.ResourceKeys.ahpr());
+        c.Category(Core2.ResourceKeys.ahpr());
+        c.Text(Core2.ResourceKeys.bdcx());
+        c.Fallback(Core2.ResourceKeys.bugt());
+        c.HasSetter(false);
+        c.HasGetter(false);
+        c.HasInit(true);
+        c.Init(Core2.ResourceKeys.ahpr());
         c.AddDeclaration(new Nodes.ClassDeclaration(
                           Core2.ResourceKeys.ahpr(), 
                           false, 

@@ -70,15 +70,15 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = true;
-			block.Setter = ResourceKeys.ahpr();
-			block.HasGetter = true;
-			block.Getter = ResourceKeys.ahpr();
-			block.HasInit = false;
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(true);
+			block.Setter(ResourceKeys.ahpr());
+			block.HasGetter(true);
+			block.Getter(ResourceKeys.ahpr());
+			block.HasInit(false);
 			block.AddDeclaration(new MethodDeclaration(ResourceKeys.avjq(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.bugy(), ResourceKeys.ahpr()),
@@ -96,7 +96,7 @@ namespace ActionModels
 		/// </summary>
 		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
-			base.WriteWithNewLine(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
 			string op = LookupText(GetOperator(), catalog, options);
 			string rightText = RenderNodeWith(GetRight(), ResourceKeys.aizx(), writer, catalog, options);
 			string leftText = RenderNodeWith(GetLeft(), ResourceKeys.ahpr(), writer, catalog, options);
@@ -167,14 +167,14 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = false;
-			block.HasGetter = false;
-			block.HasInit = true;
-			block.Init = ResourceKeys.ahpr();
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(false);
+			block.HasGetter(false);
+			block.HasInit(true);
+			block.Init(ResourceKeys.ahpr());
 			block.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.bugy(), ResourceKeys.ahpr()),
@@ -246,14 +246,14 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.bdcz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = false;
-			block.HasGetter = false;
-			block.HasInit = true;
-			block.Init = ResourceKeys.ahpr();
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.bdcz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(false);
+			block.HasGetter(false);
+			block.HasInit(true);
+			block.Init(ResourceKeys.ahpr());
 			block.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.buhd(), ResourceKeys.ahpr()),
@@ -312,14 +312,14 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = false;
-			block.HasGetter = false;
-			block.HasInit = true;
-			block.Init = ResourceKeys.ahpr();
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(false);
+			block.HasGetter(false);
+			block.HasInit(true);
+			block.Init(ResourceKeys.ahpr());
 			block.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.buhg(), ResourceKeys.ahpr()),
@@ -391,15 +391,15 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = true;
-			block.Setter = ResourceKeys.ahpr();
-			block.HasGetter = true;
-			block.Getter = ResourceKeys.ahpr();
-			block.HasInit = false;
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(true);
+			block.Setter(ResourceKeys.ahpr());
+			block.HasGetter(true);
+			block.Getter(ResourceKeys.ahpr());
+			block.HasInit(false);
 			block.AddDeclaration(new MethodDeclaration(ResourceKeys.avjq(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.buhk(), ResourceKeys.ahpr()),
@@ -409,7 +409,7 @@ namespace ActionModels
 
 		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
-			base.WriteWithNewLine(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
 			// The child value is rendered before the key is built. The name always passes through
 			// EnsureText before either branch uses it.
 			string value = RenderNodeWith(GetChild(), ResourceKeys.aizx(), writer, catalog, options);
@@ -474,14 +474,14 @@ namespace ActionModels
 			// The first field's label is not fixed; it is resolved through Fallback from
 			// block.Mode.
 			string label = Fallback(block.Mode);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = false;
-			block.HasGetter = false;
-			block.HasInit = true;
-			block.Init = ResourceKeys.ahpr();
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(false);
+			block.HasGetter(false);
+			block.HasInit(true);
+			block.Init(ResourceKeys.ahpr());
 			block.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(label, ResourceKeys.ahpr()),
@@ -568,15 +568,15 @@ namespace ActionModels
 			// Function blocks use buhq as the prefix, others buhp. The first field's label is that
 			// prefix followed by aiyi.
 			string prefix = block.IsFunction ? ResourceKeys.buhq() : ResourceKeys.buhp();
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = true;
-			block.Setter = ResourceKeys.ahpr();
-			block.HasGetter = true;
-			block.Getter = ResourceKeys.ahpr();
-			block.HasInit = false;
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(true);
+			block.Setter(ResourceKeys.ahpr());
+			block.HasGetter(true);
+			block.Getter(ResourceKeys.ahpr());
+			block.HasInit(false);
 			block.AddDeclaration(new MethodDeclaration(ResourceKeys.avjq(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(prefix + ResourceKeys.aiyi(), ResourceKeys.ahpr()),
@@ -586,7 +586,7 @@ namespace ActionModels
 
 		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
-			base.WriteWithNewLine(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
 			string value = RenderNodeWith(GetChild(), ResourceKeys.aizx(), writer, catalog, options);
 			string key = EnsureText(GetName());
 			if (writer.Language == LanguageType.JavaScript)
@@ -658,15 +658,15 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.bddl();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = true;
-			block.Setter = ResourceKeys.ahpr();
-			block.HasGetter = true;
-			block.Getter = ResourceKeys.ahpr();
-			block.HasInit = false;
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.bddl());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(true);
+			block.Setter(ResourceKeys.ahpr());
+			block.HasGetter(true);
+			block.Getter(ResourceKeys.ahpr());
+			block.HasInit(false);
 			block.AddDeclaration(new MethodDeclaration(ResourceKeys.avjq(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.buht(), ResourceKeys.ahpr())
@@ -675,7 +675,7 @@ namespace ActionModels
 
 		internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
 		{
-			base.WriteWithNewLine(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
 			string value = RenderNodeWith(GetChild(), ResourceKeys.aizx(), writer, catalog, options);
 			// Only JavaScript writes anything here: buhu, the value, then aums. For other targets
 			// the child is still rendered, but nothing follows the line prefix.
@@ -722,14 +722,14 @@ namespace ActionModels
 		internal override void BuildProperties(CodeBlock block)
 		{
 			base.BuildProperties(block);
-			block.Name = ResourceKeys.ahpr();
-			block.Category = ResourceKeys.ahpr();
-			block.Text = ResourceKeys.bdcv();
-			block.Fallback = ResourceKeys.bugt();
-			block.HasSetter = false;
-			block.HasGetter = false;
-			block.HasInit = true;
-			block.Init = ResourceKeys.ahpr();
+			block.Name(ResourceKeys.ahpr());
+			block.Category(ResourceKeys.ahpr());
+			block.Text(ResourceKeys.bdcv());
+			block.Fallback(ResourceKeys.bugt());
+			block.HasSetter(false);
+			block.HasGetter(false);
+			block.HasInit(true);
+			block.Init(ResourceKeys.ahpr());
 			block.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[]
 			{
 				new ScalarField(ResourceKeys.buhw(), ResourceKeys.ahpr())

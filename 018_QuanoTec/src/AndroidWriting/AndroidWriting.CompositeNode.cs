@@ -75,7 +75,7 @@ internal class CompositeNode : ValueBinding
 
     internal override void OnSaveExtension(ISetData data)
     {
-        base.BindingName(data);
+        base.BindingName = data;
     }
 
     internal override void OnLoadTail(IGetData data)
@@ -100,16 +100,16 @@ internal class CompositeNode : ValueBinding
     internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = bvwl();
-        block.Category = bvwm();
-        block.Text = btmp();
-        block.Fallback = btmq();
-        block.IsAbstract = true;
-        block.HasSetter = true;
-        block.Setter = ahpr();
-        block.HasGetter = true;
-        block.Getter = ahpr();
-        block.HasInit = false;
+        block.Name(bvwl());
+        block.Category(bvwm());
+        block.Text(btmp());
+        block.Fallback(btmq());
+        block.IsAbstract(true);
+        block.HasSetter(true);
+        block.Setter(ahpr());
+        block.HasGetter(true);
+        block.Getter(ahpr());
+        block.HasInit(false);
         block.AddDeclaration(new MethodDeclaration(ainx(), true, aksw(), new FieldEntry[]
         {
             new ScalarField(alqk(), ahpr()),
@@ -136,7 +136,7 @@ internal class CompositeNode : ValueBinding
     /// </summary>
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
         string binding = ResolveValue(catalog, options);
         string primaryCode = RenderAlternate(GetPrimaryChild(), writer, catalog, options);
         string secondaryCode = RenderAlternate(GetSecondaryChild(), writer, catalog, options);
@@ -197,7 +197,7 @@ internal class CompositeNode : ValueBinding
 
     internal override void BuildLayout(ScriptGenerator generator)
     {
-        base.SyncState(generator);
+        base.BuildLayout(generator);
         generator.AddHeaderCopy(ainx(), bvwr());
         // aifd() is the same name as the RawField in the first method declaration.
         generator.AddMethod(aifd(), bvwr());

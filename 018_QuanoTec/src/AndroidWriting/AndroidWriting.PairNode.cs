@@ -49,7 +49,7 @@ internal class PairNode : ValueBinding
 
     internal override void OnSaveExtension(ISetData data)
     {
-        base.BindingName(data);
+        base.BindingName = data;
     }
 
     internal override void OnLoadTail(IGetData data)
@@ -69,15 +69,15 @@ internal class PairNode : ValueBinding
     internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = bvwu();
-        block.Category = bvwv();
-        block.Text = btmp();
-        block.Fallback = btmq();
-        block.HasSetter = true;
-        block.Setter = ahpr();
-        block.HasGetter = true;
-        block.Getter = ahpr();
-        block.HasInit = false;
+        block.Name(bvwu());
+        block.Category(bvwv());
+        block.Text(btmp());
+        block.Fallback(btmq());
+        block.HasSetter(true);
+        block.Setter(ahpr());
+        block.HasGetter(true);
+        block.Getter(ahpr());
+        block.HasInit(false);
         block.AddDeclaration(new MethodDeclaration(btpj(), true, ajab(), new FieldEntry[]
         {
             new ScalarField(bvww(), ahpr())
@@ -95,7 +95,7 @@ internal class PairNode : ValueBinding
 
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
         // fields is used below without a null check, so a binding must resolve here.
         TextFieldSet fields = ResolveBinding(catalog, options);
         string childCode = RenderAlternate(GetChildNode(), writer, catalog, options);
@@ -136,7 +136,7 @@ internal class PairNode : ValueBinding
 
     internal override void BuildLayout(ScriptGenerator generator)
     {
-        base.SyncState(generator);
+        base.BuildLayout(generator);
         generator.AddHeaderCopy(btpj(), bvxa());
         generator.AddMethod(aifd(), bvxb());
         generator.AddPlaceholder(aial(), btne());

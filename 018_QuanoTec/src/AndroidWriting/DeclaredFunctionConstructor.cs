@@ -30,7 +30,7 @@ namespace AndroidWriting
         internal void DefineSelfProperties()
         {
             SetFunctionName(Declaration().Name);
-            this.DefineProperty(JsFunction.PrototypeKey, Global().ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, Global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>声明此构造函数的函数声明语句</summary>

@@ -20,7 +20,7 @@ namespace AndroidWriting
 
         internal override void OnLoadExtension(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {
-            base.ReadTitle(jGetDataHelper);
+            base.OnLoadExtension(jGetDataHelper);
             SetKeyName(jGetDataHelper.GetStringValue(a.ResourceKeys.ahwr()));
             SetValueName(jGetDataHelper.GetStringValue(a.ResourceKeys.bjvy()));
             SetTypeName(jGetDataHelper.GetStringValue(a.ResourceKeys.bumg()));
@@ -42,7 +42,7 @@ namespace AndroidWriting
         {
             // Same as ReadFields9 except for the base call. Keep both readers in step with
             // WriteFields14.
-            base.LoadTitle(jGetDataHelper);
+            base.OnLoadTail(jGetDataHelper);
             SetKeyName(jGetDataHelper.GetStringValue(a.ResourceKeys.ahwr()));
             SetValueName(jGetDataHelper.GetStringValue(a.ResourceKeys.bjvy()));
             SetTypeName(jGetDataHelper.GetStringValue(a.ResourceKeys.bumg()));
@@ -78,7 +78,7 @@ namespace AndroidWriting
         {
             // Delegates to ScriptBlock2.WriteBody, which writes the content and then calls
             // GenCodeCommon.WriteNode.
-            base.WriteBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+            base.GenerateBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
         }
         internal void WriteItemsWithMap(QuanoTec.Sys.GenCode.LanguageWriter ZmScriptWriter, Nodes.ItemCatalog GenCodeCommon, App.Export.WriteOptions GenCodeRunTimeInfo, System.Collections.Generic.Dictionary<string, Nodes.CodeNode> DictVariableStatement)
         {
@@ -107,7 +107,7 @@ namespace AndroidWriting
                     // Items of kind awhq are looked up by entry name in the map, and a missing
                     // name writes buob instead. Dictionary lookups throw on a null key, so such
                     // entries need a name.
-                    if (itemStatements.Value.Kind() == a.ResourceKeys.awhq())
+                    if (itemStatements.Value.Kind == a.ResourceKeys.awhq())
                     {
                         if (DictVariableStatement.ContainsKey(itemStatements.EntryName()))
                         {
@@ -145,11 +145,11 @@ namespace AndroidWriting
             itemEntry.EntryLabel2(a.ResourceKeys.aipx());
             itemEntry.EntryHint2(a.ResourceKeys.aijc());
             Nodes.Operand operand = new Nodes.Operand();
-            operand.Kind(NodeValueType);
-            operand.Text(ParameterType);
-            operand.Target(a.ResourceKeys.ahpr());
-            operand.ScopeName(a.ResourceKeys.ahpr());
-            operand.FunctionName(a.ResourceKeys.ahpr());
+            operand.Kind = NodeValueType;
+            operand.Text = ParameterType;
+            operand.Target = a.ResourceKeys.ahpr();
+            operand.ScopeName = a.ResourceKeys.ahpr();
+            operand.FunctionName = a.ResourceKeys.ahpr();
             itemEntry.Value = operand;
             Statements.Add(itemEntry);
         }

@@ -168,14 +168,14 @@ namespace AndroidWriting
             string rnname = GetBinding().GetPath()+Consts.bvur();
             // The comma goes first so this entry is separated from any earlier one. Nothing is
             // written when the writer is still empty.
-            designer.yqo().WriteCommaIfNotEmpty();
-            designer.yqo().WriteLine();
-            designer.yqo().WriteString(rnname);
-            designer.yqo().WriteString(Consts.btgy());
+            designer.OuterOutput.WriteCommaIfNotEmpty();
+            designer.OuterOutput.WriteLine();
+            designer.OuterOutput.WriteString(rnname);
+            designer.OuterOutput.WriteString(Consts.btgy());
             // Entries are joined with Consts.aixa() between two fixed fragments. One handler gives
             // fragment + path + suffix + fragment.
-            designer.yqo().WriteString(Consts.btgz()+string.Join(Consts.aixa(),arrListener)+Consts.btha());
-            designer.yqo().WriteString(Consts.bthb());
+            designer.OuterOutput.WriteString(Consts.btgz()+string.Join(Consts.aixa(),arrListener)+Consts.btha());
+            designer.OuterOutput.WriteString(Consts.bthb());
 		  }
 		 
 		}

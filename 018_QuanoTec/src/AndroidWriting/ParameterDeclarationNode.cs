@@ -54,15 +54,15 @@ namespace AndroidWriting
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.DefaultText();
-            block.Category = ResourceKeys.ParameterDeclarationNodeCon1;
-            block.Text = ResourceKeys.ValueNodeText;
-            block.Fallback = ResourceKeys.ValueNodeFallback;
-            block.HasSetter = true;
-            block.Setter = ResourceKeys.DefaultText();
-            block.HasGetter = true;
-            block.Getter = ResourceKeys.DefaultText();
-            block.HasInit = false;
+            block.Name(ResourceKeys.DefaultText());
+            block.Category(ResourceKeys.ParameterDeclarationNodeCon1);
+            block.Text(ResourceKeys.ValueNodeText);
+            block.Fallback(ResourceKeys.ValueNodeFallback);
+            block.HasSetter(true);
+            block.Setter(ResourceKeys.DefaultText());
+            block.HasGetter(true);
+            block.Getter(ResourceKeys.DefaultText());
+            block.HasInit(false);
             // Three fields for one declaration. The middle RawField holds the fixed Con4 text, not
             // an editable value.
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.ValueLinkKey, true, ResourceKeys.DefaultText(), new FieldEntry[]

@@ -281,7 +281,7 @@ namespace AndroidWriting
 					Key2(),
 					Text2()));
 			}
-			base.WriteElement(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
         }
 		internal override string
 			ElementTypeName()
@@ -351,7 +351,7 @@ namespace AndroidWriting
 					Key2(),
 					Value2()));
 			}
-			base.WriteElement(writer, catalog, options);
+			base.GenerateBody(writer, catalog, options);
         }
 		internal override string
 			ElementTypeName()

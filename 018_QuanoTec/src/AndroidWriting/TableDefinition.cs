@@ -232,7 +232,7 @@ namespace AndroidWriting
         {
             base.OnLoadTail(data);
 
-            if (DefaultTitle() != Core2.ResourceKeys.bcwm())
+            if (DefaultTitle != Core2.ResourceKeys.bcwm())
             {
                 this.SetDataType(ReadNode(data, Core2.ResourceKeys.ayad()));
             }
@@ -244,9 +244,9 @@ namespace AndroidWriting
         /// </summary>
         internal override void WriteCore(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.WriteChildNode(data);
+            base.WriteCore(data);
 
-            if (DefaultTitle() != Core2.ResourceKeys.bcwm())
+            if (DefaultTitle != Core2.ResourceKeys.bcwm())
             {
                 this.WriteNode(data, Core2.ResourceKeys.ayad(), this.GetDataType());
             }
@@ -258,7 +258,7 @@ namespace AndroidWriting
         /// </summary>
         internal override void ReadAll(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.ReadTitle(data);
+            base.ReadAll(data);
 
             this.SetSequence(data.GetIntValue(Core2.ResourceKeys.bvyj()));
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bvyk()));
@@ -289,7 +289,7 @@ namespace AndroidWriting
         /// </summary>
         public override void ReadAllWithKeys(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.LoadTitle(data);
+            base.ReadAllWithKeys(data);
 
             com.jalvanix.ixritec.appcom.common.framework.ZmStringList dylist = data.GetKeyList();
 
@@ -440,7 +440,7 @@ namespace AndroidWriting
 
             // Footer is set only in this branch. For other titles it keeps whatever value it had
             // before.
-            if (this.DefaultTitle() == Core2.ResourceKeys.bcwn() || this.DefaultTitle() == Core2.ResourceKeys.bcwm())
+            if (this.DefaultTitle == Core2.ResourceKeys.bcwn() || this.DefaultTitle == Core2.ResourceKeys.bcwm())
             {
                 writer.WriteLine();
                 string variableKey = options.agsf(Core2.ResourceKeys.bvyv());
@@ -454,7 +454,7 @@ namespace AndroidWriting
                 {
                     // Only required rules emit column code. Rules added through AddRule are always
                     // required.
-                    if (rule.IsRequired())
+                    if (rule.IsRequired)
                     {
                         rule.WriteColumn(writer, variableName, catalog, options);
                     }
@@ -501,7 +501,7 @@ namespace AndroidWriting
                 }
             }
 
-            base.WriteBody(writer, catalog, options);
+            base.GenerateBody(writer, catalog, options);
         }
 
         /// <summary>
@@ -554,15 +554,15 @@ namespace AndroidWriting
         internal Nodes.FieldConfig AddRule(string name, string source, string prefix, string typeName, int length =0, int precision =0, int scale =0)
         {
             Nodes.FieldConfig rule = new Nodes.FieldConfig();
-            rule.ControlType(Core2.ResourceKeys.amhy());
-            rule.Role(Core2.ResourceKeys.akjy());
-            rule.Caption(Core2.ResourceKeys.ahpr());
-            rule.Index(0);
-            rule.Alias(this.GetNote());
-            rule.Name(name);
-            rule.Source(source);
-            rule.Prefix(prefix);
-            rule.IsRequired(true);
+            rule.ControlType = Core2.ResourceKeys.amhy();
+            rule.Role = Core2.ResourceKeys.akjy();
+            rule.Caption = Core2.ResourceKeys.ahpr();
+            rule.Index = 0;
+            rule.Alias = this.GetNote();
+            rule.Name = name;
+            rule.Source = source;
+            rule.Prefix = prefix;
+            rule.IsRequired = true;
             rule.extra.SetTypeName(typeName);
             rule.extra.SetLength(length);
             rule.extra.SetPrecision(precision);

@@ -223,7 +223,7 @@ namespace AndroidWriting
         /// <param name="c">数据容器</param>
         internal override void OnLoadExtension(IGetData c)
         {
-            base.LoadFrom(c);
+            base.OnLoadExtension(c);
 
             this.Name10(c.GetStringValue(ResourceKeys.bnaz()));
             this.Endpoint(c.GetStringValue(ResourceKeys.bvyz()));
@@ -247,7 +247,7 @@ namespace AndroidWriting
         {
             // Unlike ReadFrom, this uses base.Load4. The keys read after it are the same and must
             // stay matched with WriteTo.
-            base.Load4(c);
+            base.OnLoadTail(c);
 
             this.Name10(c.GetStringValue(ResourceKeys.bnaz()));
             this.Endpoint(c.GetStringValue(ResourceKeys.bvyz()));
@@ -269,7 +269,7 @@ namespace AndroidWriting
         /// <param name="c">数据容器</param>
         internal override void OnSaveExtension(ISetData c)
         {
-            base.SaveTo(c);
+            base.OnSaveExtension(c);
 
             // Each key here must match the one read in ReadFrom and ReadFromAlternate, or the
             // value is not restored.
@@ -301,7 +301,7 @@ namespace AndroidWriting
             this.WriteBlock(c, this.Before());
             this.WriteProcedure(l, n, o, c, e, i);
             this.WriteBlock(c, this.Cleanup());
-            base.WriteWithNewLine(c, e, i);
+            base.WriteScript(c, e, i);
 
             // SkipWrap writes only the bkmn line with p and returns. It leaves out the comment
             // line, the bqak call and the final WriteLineStart.
@@ -583,7 +583,7 @@ namespace AndroidWriting
         internal override void OnLoadExtension(IGetData c)
         {
             // Reads with base.Load4, while WriteCode saves with base.SaveTo.
-            base.Load4(c);
+            base.OnLoadExtension(c);
 
             this.Code(c.GetStringValue(ResourceKeys.bvzj()));
         }
@@ -594,7 +594,7 @@ namespace AndroidWriting
         /// <param name="c">数据容器</param>
         internal override void OnSaveExtension(ISetData c)
         {
-            base.SaveTo(c);
+            base.OnSaveExtension(c);
 
             c.SetValue(ResourceKeys.bvzj(), this.Code());
         }
@@ -673,7 +673,7 @@ namespace AndroidWriting
             }
 
             // 输出调用的语句
-            base.WriteWithNewLine(c, e, i);
+            base.WriteScript(c, e, i);
 
             // Runs for both languages, after the base call line.
             e.WriteNode(this, c, e, i);

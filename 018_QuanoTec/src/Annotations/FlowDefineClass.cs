@@ -154,7 +154,7 @@ namespace Annotations
 
         private JsInstance GetSno(FlowDefineWrapper wrapper)
         {
-            return Global().StringClass.hly(wrapper.GetFlowDefine().Sno);
+            return Global.StringClass.hly(wrapper.GetFlowDefine().Sno);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Annotations
 
         private JsInstance GetName(FlowDefineWrapper wrapper)
         {
-            return Global().StringClass.hly(wrapper.GetFlowDefine().Name);
+            return Global.StringClass.hly(wrapper.GetFlowDefine().Name);
         }
 
         private JsInstance SetName(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -216,7 +216,7 @@ namespace Annotations
 
         private JsInstance GetRemark(FlowDefineWrapper wrapper)
         {
-            return Global().StringClass.hly(wrapper.GetFlowDefine().Remark);
+            return Global.StringClass.hly(wrapper.GetFlowDefine().Remark);
         }
 
         private JsInstance SetRemark(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -227,7 +227,7 @@ namespace Annotations
 
         private JsInstance GetDefaultFormSno(FlowDefineWrapper wrapper)
         {
-            return Global().StringClass.hly(wrapper.GetFlowDefine().DefaultFormSno);
+            return Global.StringClass.hly(wrapper.GetFlowDefine().DefaultFormSno);
         }
 
         private JsInstance SetDefaultFormSno(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -240,7 +240,7 @@ namespace Annotations
         {
             // This field and the three after it are integers. The getter returns the model value
             // as a script int, and the setter converts the first value to int.
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().LevelType);
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().LevelType);
         }
 
         private JsInstance SetLevelType(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -251,7 +251,7 @@ namespace Annotations
 
         private JsInstance GetCancelEnable(FlowDefineWrapper wrapper)
         {
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().CancelEnable);
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().CancelEnable);
         }
 
         private JsInstance SetCancelEnable(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -262,7 +262,7 @@ namespace Annotations
 
         private JsInstance GetSupportAttach(FlowDefineWrapper wrapper)
         {
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().SupportAttach);
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().SupportAttach);
         }
 
         private JsInstance SetSupportAttach(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -273,7 +273,7 @@ namespace Annotations
 
         private JsInstance GetSupportImage(FlowDefineWrapper wrapper)
         {
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().SupportImage);
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(wrapper.GetFlowDefine().SupportImage);
         }
 
         private JsInstance SetSupportImage(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -284,7 +284,7 @@ namespace Annotations
 
         private JsInstance GetCusField(FlowDefineWrapper wrapper)
         {
-            return Global().StringClass.hly(wrapper.GetFlowDefine().CusField);
+            return Global.StringClass.hly(wrapper.GetFlowDefine().CusField);
         }
 
         private JsInstance SetCusField(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -295,7 +295,7 @@ namespace Annotations
 
         private JsInstance GetOtherNodes(FlowDefineWrapper wrapper)
         {
-            return HashListClass.WrapListIn(Global(), wrapper.GetFlowDefine().OtherNodes);
+            return HashListClass.WrapListIn(Global, wrapper.GetFlowDefine().OtherNodes);
         }
 
         private JsInstance SetOtherNodes(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -307,7 +307,7 @@ namespace Annotations
 
         private JsInstance GetFlowDefineStepList(FlowDefineWrapper wrapper)
         {
-            return ModelListConstructor.CreateInitializedList(Global(), wrapper.GetFlowDefine().FlowDefineStepList, new MemType[] { new MemType(A.NativeStrings.bktg()) }, Global().Visitor);
+            return ModelListConstructor.CreateInitializedList(Global, wrapper.GetFlowDefine().FlowDefineStepList, new MemType[] { new MemType(A.NativeStrings.bktg()) }, Global.Visitor);
         }
 
         private JsInstance SetFlowDefineStepList(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -320,7 +320,7 @@ namespace Annotations
 
         private JsInstance GetFlowDefineLineList(FlowDefineWrapper wrapper)
         {
-            return ModelListConstructor.CreateInitializedList(Global(), wrapper.GetFlowDefine().FlowDefineLineList, new MemType[] { new MemType(A.NativeStrings.bktf()) }, Global().Visitor);
+            return ModelListConstructor.CreateInitializedList(Global, wrapper.GetFlowDefine().FlowDefineLineList, new MemType[] { new MemType(A.NativeStrings.bktf()) }, Global.Visitor);
         }
 
         private JsInstance SetFlowDefineLineList(FlowDefineWrapper wrapper, JsInstance[] values)

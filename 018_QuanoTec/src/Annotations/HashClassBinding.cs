@@ -801,7 +801,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string scriptExtendedCode = arguments[0].him();
             ZmReturnMsg returnMsg = instance.nch(scriptExtendedCode);
-            return MessageClass.GetMessage(Global(), returnMsg);
+            return MessageClass.GetMessage(Global, returnMsg);
         }
 
         internal virtual JsInstance ReadRecordMessage(JsDictionaryObject model, JsInstance[] arguments)
@@ -818,7 +818,7 @@ namespace Annotations
             // The (object) cast decides which overload of __n52971bcba71a75792dbd36ac the compiler
             // binds. SetFieldText makes the same call with a string.
             ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(scriptExtendedCode, (object)runModelCode);
-            return MessageClass.GetMessage(Global(), returnMsg);
+            return MessageClass.GetMessage(Global, returnMsg);
         }
 
         internal virtual JsInstance SetFieldText(JsDictionaryObject model, JsInstance[] arguments)
@@ -833,13 +833,13 @@ namespace Annotations
             // Called here with a string-typed second argument and with an object-typed one in
             // ReadRecordMessage. The static type of the argument picks the overload.
             ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(inputValue, runModelCode);
-            return MessageClass.GetMessage(Global(), returnMsg);
+            return MessageClass.GetMessage(Global, returnMsg);
         }
 
         internal virtual JsInstance GetStatus(JsDictionaryObject model, JsInstance[] arguments)
         {
             ZmReturnMsg returnMsg = ResolveTarget(model).ncg();
-            return MessageClass.GetMessage(Global(), returnMsg);
+            return MessageClass.GetMessage(Global, returnMsg);
         }
 
         /// <summary>
@@ -858,7 +858,7 @@ namespace Annotations
         {
             ResolveTarget(model);
             RequestState state = new RequestState();
-            return HolderConstructor.CreateHolder(Global(), state);
+            return HolderConstructor.CreateHolder(Global, state);
         }
 
         /// <summary>
@@ -868,7 +868,7 @@ namespace Annotations
         {
             ResolveTarget(model);
             VariableStore store = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global(), store);
+            return VariableStoreConstructor.CreateWithStore(Global, store);
         }
 
         internal virtual JsInstance LoadRecordList(JsDictionaryObject model, JsInstance[] arguments)
@@ -881,25 +881,25 @@ namespace Annotations
             // The value is kept as the script instance, not its NativeValue. It is used both as
             // the entry and as the store's own value.
             object value = arguments[2];
-            VariableStore store = storeObject.Store();
+            VariableStore store = storeObject.Store;
             store.SetEntry(key, value);
-            store.Value(value);
+            store.Value = value;
             // A new script object is returned around the store from arguments[0], not arguments[0]
             // itself.
-            return VariableStoreConstructor.CreateWithStore(Global(), store);
+            return VariableStoreConstructor.CreateWithStore(Global, store);
         }
 
         internal virtual JsInstance NewVariableStore(JsDictionaryObject model, JsInstance[] arguments)
         {
             ResolveTarget(model);
             VariableStore store = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global(), store);
+            return VariableStoreConstructor.CreateWithStore(Global, store);
         }
 
         internal virtual JsInstance GetKeyText(JsDictionaryObject model, JsInstance[] arguments)
         {
             string text = ResolveTarget(model).ncf();
-            return Global().StringClass.hly(text);
+            return Global.StringClass.hly(text);
         }
 
         internal virtual JsInstance SearchRecords(JsDictionaryObject model, JsInstance[] arguments)
@@ -918,7 +918,7 @@ namespace Annotations
                 filter = arguments[3].NativeValue().ToString();
             }
             ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), keyField, valueField, filter);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance SetHashValues(JsDictionaryObject model, JsInstance[] arguments)
@@ -984,7 +984,7 @@ namespace Annotations
             // Wrapped through the HashScriptClass instance registered under TypeName. If that
             // lookup yields another type or nothing, the as-cast gives null and this call throws.
             // LoadHash and FindHash depend on the same registration.
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         internal virtual JsInstance GetRecord(JsDictionaryObject model, JsInstance[] arguments)
@@ -994,13 +994,13 @@ namespace Annotations
             string second = arguments[1].NativeValue().ToString();
             ZmHash zmHash = instance.__nabfbd10daf8965c8860b3582(first, second);
             // Uses the static WrapHash and needs no registered HashScriptClass instance.
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance GetHashData(JsDictionaryObject model, JsInstance[] arguments)
         {
             ZmHash zmHash = ResolveTarget(model).ncd();
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance ApplyHashField(JsDictionaryObject model, JsInstance[] arguments)
@@ -1087,7 +1087,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHashList zmHashList = instance.ncc(key);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance ReadHash(JsDictionaryObject model, JsInstance[] arguments)
@@ -1095,7 +1095,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.ncb(key);
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance SetValue(JsDictionaryObject model, JsInstance[] arguments)
@@ -1134,7 +1134,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             string value = instance.nby(key);
-            return Global().StringClass.hly(value);
+            return Global.StringClass.hly(value);
         }
 
         internal virtual JsInstance GetLength(JsDictionaryObject model, JsInstance[] arguments)
@@ -1142,7 +1142,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.nca(key);
-            return Global().NumberClass.hjs(value);
+            return Global.NumberClass.hjs(value);
         }
 
         internal virtual JsInstance RemoveItem(JsDictionaryObject model, JsInstance[] arguments)
@@ -1166,7 +1166,7 @@ namespace Annotations
             ParamListObject secondParams = arguments[5] as ParamListObject;
             // All six arguments are required. A wrong wrapper type leaves its variable null, and
             // this call throws NullReferenceException.
-            instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), flag, tableName, conditions.ConditionList(), firstParams.GetParamList(), secondParams.GetParamList());
+            instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), flag, tableName, conditions.ConditionList, firstParams.GetParamList(), secondParams.GetParamList());
             return this;
         }
 
@@ -1291,7 +1291,7 @@ namespace Annotations
             ConditionListObject conditions = arguments[3] as ConditionListObject;
             PagerObject pager = arguments[4] as PagerObject;
             SorterListWrapper sorters = arguments[5] as SorterListWrapper;
-            instance.__nabfbd10daf8965c8860b3582(host.Result(), table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            instance.__nabfbd10daf8965c8860b3582(host.Result, table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
             return this;
         }
 
@@ -1305,8 +1305,8 @@ namespace Annotations
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
             // QueryRecords and FilterRecords take identical arguments and differ only in which
             // target method they call.
-            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance FilterRecords(JsDictionaryObject model, JsInstance[] arguments)
@@ -1317,8 +1317,8 @@ namespace Annotations
             ConditionListObject conditions = arguments[2] as ConditionListObject;
             PagerObject pager = arguments[3] as PagerObject;
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
-            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.__n401728c952091b2bbef2c1fe(), tables.TableList(), conditions.ConditionList(), pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance CountEntries(JsDictionaryObject model, JsInstance[] arguments)
@@ -1326,7 +1326,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.__n6754f903db2cbd6d16f962a7(key);
-            return Global().NumberClass.hjs(value);
+            return Global.NumberClass.hjs(value);
         }
 
         internal virtual JsInstance CountItems(JsDictionaryObject model, JsInstance[] arguments)
@@ -1334,7 +1334,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.__n537257adfe56263f50e0da3d(key);
-            return Global().NumberClass.hjs(value);
+            return Global.NumberClass.hjs(value);
         }
 
         internal virtual JsInstance LoadHashList(JsDictionaryObject model, JsInstance[] arguments)
@@ -1342,7 +1342,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHashList zmHashList = instance.__n18a60e19163041bc27d05073(key);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance LoadHash(JsDictionaryObject model, JsInstance[] arguments)
@@ -1350,7 +1350,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.nbu(key);
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         internal virtual JsInstance ListHashes(JsDictionaryObject model, JsInstance[] arguments)
@@ -1358,7 +1358,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHashList zmHashList = instance.__n16de91ec16b843f75f48de99(key);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance FindHash(JsDictionaryObject model, JsInstance[] arguments)
@@ -1366,7 +1366,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.nbv(key);
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         /// <summary>
@@ -1387,7 +1387,7 @@ namespace Annotations
                 ClassConstructor classConstructor = model as ClassConstructor;
                 if (classConstructor != null)
                 {
-                    instance = classConstructor.ParentObject() as ScriptBusinessObject;
+                    instance = classConstructor.ParentObject as ScriptBusinessObject;
                 }
             }
             return instance;

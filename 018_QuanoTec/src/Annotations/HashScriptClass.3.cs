@@ -22,19 +22,19 @@ namespace Annotations
             // Annotations.HashScriptClass shares its name with App.Caching.HashScriptClass, so the
             // wrapper type must be fully qualified. The App.Caching instance must be registered on
             // the global under its TypeName, or the `as` cast yields null and the call throws.
-            return (Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p0);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p0);
         }
 
         internal virtual JsInstance GetStoreString(JsDictionaryObject jo, JsInstance[] args)
         {
             string p0 = ResolveOwner(jo).Context().GetBase64Encode();
-            return Global().StringClass.CreateString(p0);
+            return Global.StringClass.CreateString(p0);
         }
 
         internal virtual JsInstance GetHashList(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmHashList p0 = ResolveOwner(jo).Context().GetCurList();
-            return App.Caching.HashListClass.WrapListIn(Global(), p0);
+            return App.Caching.HashListClass.WrapListIn(Global, p0);
         }
 
         internal virtual JsInstance InsertModel(JsDictionaryObject jo, JsInstance[] args)
@@ -55,7 +55,7 @@ namespace Annotations
             }
 
             string p8 = p4.Context().GetHashStr(p5, (IModelData)p6.Model(), p10);
-            return Global().StringClass.CreateString(p8);
+            return Global.StringClass.CreateString(p8);
         }
 
         internal virtual JsInstance FetchReturnMsg(JsDictionaryObject jo, JsInstance[] args)
@@ -63,7 +63,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].GetString();
             ZmReturnMsg p2 = p0.OkResultWithText(p1);
-            return MessageClass.GetMessage(Global(), p2);
+            return MessageClass.GetMessage(Global, p2);
         }
 
         internal virtual JsInstance QueryReturnMsg(JsDictionaryObject jo, JsInstance[] args)
@@ -81,7 +81,7 @@ namespace Annotations
             // The cast to object makes this bind to the OkResultOther overload whose second
             // parameter is object.
             ZmReturnMsg p5 = p2.OkResultOther(p3, (object)p4);
-            return MessageClass.GetMessage(Global(), p5);
+            return MessageClass.GetMessage(Global, p5);
         }
 
         internal virtual JsInstance ExecuteReturnMsg(JsDictionaryObject jo, JsInstance[] args)
@@ -97,26 +97,26 @@ namespace Annotations
             }
 
             ZmReturnMsg p5 = p2.ErrorResult(p3, p4);
-            return MessageClass.GetMessage(Global(), p5);
+            return MessageClass.GetMessage(Global, p5);
         }
 
         internal virtual JsInstance GetStatusMsg(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmReturnMsg p0 = ResolveOwner(jo).OkResult();
-            return MessageClass.GetMessage(Global(), p0);
+            return MessageClass.GetMessage(Global, p0);
         }
 
         internal virtual JsInstance GetQueryContext(JsDictionaryObject jo, JsInstance[] args)
         {
             QueryParameters p0 = ResolveOwner(jo).BuildQueryContext();
-            return Constructors.ListConstructor.CreateFromGlobal(Global(), p0);
+            return Constructors.ListConstructor.CreateFromGlobal(Global, p0);
         }
 
         internal virtual JsInstance IsEnabled(JsDictionaryObject jo, JsInstance[] args)
         {
             // This returns the bridge's create-mode flag as a script boolean.
             bool p0 = ResolveOwner(jo).IsCreateMode();
-            return Global().BooleanClass.CreateBoolean(p0);
+            return Global.BooleanClass.CreateBoolean(p0);
         }
 
         internal virtual JsInstance ReadStringValue(JsDictionaryObject jo, JsInstance[] args)
@@ -124,7 +124,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].GetString();
             string p2 = p0.GetQueryString(p1);
-            return Global().StringClass.CreateString(p2);
+            return Global.StringClass.CreateString(p2);
         }
 
         internal virtual JsInstance GetQueryIntValue(JsDictionaryObject jo, JsInstance[] args)
@@ -135,7 +135,7 @@ namespace Annotations
             string p1 = args[0].NativeValue().ToString();
             int p2 = p0.GetQueryInt(p1);
             // An int always fits a double exactly, so 42 comes back to the script as 42.
-            return Global().NumberClass.CreateNumber((double)p2);
+            return Global.NumberClass.CreateNumber((double)p2);
         }
 
         internal virtual JsInstance ReturnSelf(JsDictionaryObject jo, JsInstance[] args)
@@ -152,7 +152,7 @@ namespace Annotations
             // new RequestState.
             ResolveOwner(jo);
             RequestState p0 = new RequestState();
-            return HolderConstructor.CreateHolder(Global(), p0);
+            return HolderConstructor.CreateHolder(Global, p0);
         }
 
         internal virtual JsInstance CreateDataObject(JsDictionaryObject jo, JsInstance[] args)
@@ -160,7 +160,7 @@ namespace Annotations
             ResolveOwner(jo);
             // Each call gives a new, empty VariableStore. CreateDefaultDataObject does the same.
             VariableStore p0 = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global(), p0);
+            return VariableStoreConstructor.CreateWithStore(Global, p0);
         }
 
         internal virtual JsInstance SetDataFields(JsDictionaryObject jo, JsInstance[] args)
@@ -172,19 +172,19 @@ namespace Annotations
             string p1 = args[1].NativeValue().ToString();
             // The script value itself is stored, not its NativeValue.
             object p2 = args[2];
-            VariableStore p3 = p0.Store();
+            VariableStore p3 = p0.Store;
             p3.SetEntry(p1, p2);
             // The same value is written both under the key and through Value.
-            p3.Value(p2);
+            p3.Value = p2;
             // The result wraps the store taken from args[0], not a new VariableStore.
-            return VariableStoreConstructor.CreateWithStore(Global(), p3);
+            return VariableStoreConstructor.CreateWithStore(Global, p3);
         }
 
         internal virtual JsInstance CreateDefaultDataObject(JsDictionaryObject jo, JsInstance[] args)
         {
             ResolveOwner(jo);
             VariableStore p0 = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global(), p0);
+            return VariableStoreConstructor.CreateWithStore(Global, p0);
         }
 
         internal virtual JsInstance SaveModelFromArgs(JsDictionaryObject jo, JsInstance[] args)
@@ -196,20 +196,20 @@ namespace Annotations
             StringHashObject p4 = args[3] as StringHashObject;
             // args[0] must be a RequestWrapper, args[2] a HashListObject and args[3] a
             // StringHashObject. Any mismatch throws NullReferenceException.
-            p0.Context().ExportHashList(p1.Request(), p2, p3.HashList(), p4.GetStore());
+            p0.Context().ExportHashList(p1.Request, p2, p3.HashList(), p4.GetStore());
             return this;
         }
 
         internal virtual JsInstance GetDbProvider(JsDictionaryObject jo, JsInstance[] args)
         {
             BaseProvider p0 = ResolveOwner(jo).Context().GetCurDb();
-            return CacheStoreConstructor.Create(Global(), p0);
+            return CacheStoreConstructor.Create(Global, p0);
         }
 
         internal virtual JsInstance GetEnvironmentValue(JsDictionaryObject jo, JsInstance[] args)
         {
             string p0 = ResolveOwner(jo).GetEnvironmentValue();
-            return Global().StringClass.CreateString(p0);
+            return Global.StringClass.CreateString(p0);
         }
 
         internal virtual JsInstance QueryHashList(JsDictionaryObject jo, JsInstance[] args)
@@ -227,7 +227,7 @@ namespace Annotations
             }
 
             ZmHashList p5 = p0.ApplyHashList(p1.HashList(), p2, p3, p4);
-            return App.Caching.HashListClass.WrapListIn(Global(), p5);
+            return App.Caching.HashListClass.WrapListIn(Global, p5);
         }
 
         internal virtual JsInstance StoreFourKeyValues(JsDictionaryObject jo, JsInstance[] args)
@@ -287,7 +287,7 @@ namespace Annotations
             ZmHash p5 = p0.SelectHash(p1.GetHash(), p2, p3, p4);
             // The result is wrapped through the registered App.Caching instance, as in
             // GetHashObject.
-            return (Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
         }
 
         internal virtual JsInstance QueryHashByThreeKeysDefault(JsDictionaryObject jo, JsInstance[] args)
@@ -299,7 +299,7 @@ namespace Annotations
             string p4 = args[3].GetString();
             // This has the same arguments as QueryHashByThreeKeys but calls SelectHashItem.
             ZmHash p5 = p0.SelectHashItem(p1.GetHash(), p2, p3, p4);
-            return (Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
         }
 
         internal virtual JsInstance RemoveRequestEntry(JsDictionaryObject jo, JsInstance[] args)
@@ -308,7 +308,7 @@ namespace Annotations
             RequestWrapper p1 = args[0] as RequestWrapper;
             // The given request becomes the bridge's outbound request, which GetPendingRequest
             // later returns.
-            p0.SetOutboundRequest(p1.Request());
+            p0.SetOutboundRequest(p1.Request);
             return this;
         }
 
@@ -319,25 +319,25 @@ namespace Annotations
             string p2 = args[1].NativeValue().ToString();
             ZmHash p3 = p0.LookupHash(p1, p2);
             // This uses the static WrapHash instead of the registered instance.
-            return App.Caching.HashScriptClass.WrapHash(Global(), p3);
+            return App.Caching.HashScriptClass.WrapHash(Global, p3);
         }
 
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmActiveRequest p0 = ResolveOwner(jo).GetInboundRequest();
-            return RequestConstructor.CreateFor(Global(), p0);
+            return RequestConstructor.CreateFor(Global, p0);
         }
 
         internal virtual JsInstance GetPendingRequest(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmActiveRequest p0 = ResolveOwner(jo).GetOutboundRequest();
-            return RequestConstructor.CreateFor(Global(), p0);
+            return RequestConstructor.CreateFor(Global, p0);
         }
 
         internal virtual JsInstance GetHashResult(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmHash p0 = ResolveOwner(jo).GetCurrentHash();
-            return App.Caching.HashScriptClass.WrapHash(Global(), p0);
+            return App.Caching.HashScriptClass.WrapHash(Global, p0);
         }
 
         internal virtual JsInstance RemoveHashEntry(JsDictionaryObject jo, JsInstance[] args)
@@ -420,7 +420,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             ZmHashList p2 = p0.GetSessionHashList(p1);
-            return App.Caching.HashListClass.WrapListIn(Global(), p2);
+            return App.Caching.HashListClass.WrapListIn(Global, p2);
         }
 
         internal virtual JsInstance GetHashByKey(JsDictionaryObject jo, JsInstance[] args)
@@ -428,7 +428,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             ZmHash p2 = p0.GetSessionHash(p1);
-            return App.Caching.HashScriptClass.WrapHash(Global(), p2);
+            return App.Caching.HashScriptClass.WrapHash(Global, p2);
         }
 
         internal virtual JsInstance SetRangeValues(JsDictionaryObject jo, JsInstance[] args)
@@ -448,7 +448,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             string p2 = p0.GetSessionValue(p1);
-            return Global().StringClass.CreateString(p2);
+            return Global.StringClass.CreateString(p2);
         }
 
         internal virtual JsInstance GetIntByKey(JsDictionaryObject jo, JsInstance[] args)
@@ -456,7 +456,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             int p2 = p0.GetSessionInt(p1);
-            return Global().NumberClass.CreateNumber((double)p2);
+            return Global.NumberClass.CreateNumber((double)p2);
         }
 
         internal virtual JsInstance RemoveByKey(JsDictionaryObject jo, JsInstance[] args)
@@ -480,7 +480,7 @@ namespace Annotations
             ConditionListObject p4 = args[3] as ConditionListObject;
             ParamListObject p5 = args[4] as ParamListObject;
             ParamListObject p6 = args[5] as ParamListObject;
-            p0.ApplyQuery(p1.HashList(), p2, p3, p4.ConditionList(), p5.GetParamList(), p6.GetParamList());
+            p0.ApplyQuery(p1.HashList(), p2, p3, p4.ConditionList, p5.GetParamList(), p6.GetParamList());
             return this;
         }
 
@@ -614,7 +614,7 @@ namespace Annotations
             ConditionListObject p4 = args[3] as ConditionListObject;
             PagerObject p5 = args[4] as PagerObject;
             SorterListWrapper p6 = args[5] as SorterListWrapper;
-            p0.FillResult(p1.Result(), p2.Table(), p3.TableList(), p4.ConditionList(), p5.Pager(), p6.GetSorterList());
+            p0.FillResult(p1.Result, p2.Table, p3.TableList, p4.ConditionList, p5.Pager, p6.GetSorterList());
             return this;
         }
 
@@ -630,7 +630,7 @@ namespace Annotations
             ConditionListObject p5 = args[4] as ConditionListObject;
             PagerObject p6 = args[5] as PagerObject;
             SorterListWrapper p7 = args[6] as SorterListWrapper;
-            p0.FillResultFromDb(p1.GetProvider(), p2.Result(), p3.Table(), p4.TableList(), p5.ConditionList(), p6.Pager(), p7.GetSorterList());
+            p0.FillResultFromDb(p1.GetProvider(), p2.Result, p3.Table, p4.TableList, p5.ConditionList, p6.Pager, p7.GetSorterList());
             return this;
         }
 
@@ -647,7 +647,7 @@ namespace Annotations
             SorterListWrapper p6 = args[5] as SorterListWrapper;
             ParamListObject p7 = args[6] as ParamListObject;
             HashObject p8 = args[7] as HashObject;
-            p0.FillResultWithParams(p1.Result(), p2.Table(), p3.TableList(), p4.ConditionList(), p5.Pager(), p6.GetSorterList(), p7.GetParamList(), p8.GetHash());
+            p0.FillResultWithParams(p1.Result, p2.Table, p3.TableList, p4.ConditionList, p5.Pager, p6.GetSorterList(), p7.GetParamList(), p8.GetHash());
             return this;
         }
     }

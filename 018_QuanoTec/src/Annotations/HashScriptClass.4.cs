@@ -27,7 +27,7 @@ namespace Annotations
             Containers.ParamListObject t = e[7] as Containers.ParamListObject;
             Bindings.HashObject v = e[8] as Bindings.HashObject;
 
-            w.FillResultFromDbWithParams(i.GetProvider(), l.Result(), n.Table(), o.TableList(), p.ConditionList(), q.Pager(), s.GetSorterList(), t.GetParamList(), v.GetHash());
+            w.FillResultFromDbWithParams(i.GetProvider(), l.Result, n.Table, o.TableList, p.ConditionList, q.Pager, s.GetSorterList(), t.GetParamList(), v.GetHash());
 
             // The outcome goes into the host's Result() object; the return value is this class
             // object, not the data.
@@ -47,7 +47,7 @@ namespace Annotations
             App.Wrappers.PagerObject n = e[2] as App.Wrappers.PagerObject;
             Containers.SorterListWrapper o = e[3] as Containers.SorterListWrapper;
 
-            p.FillPagedResult(i.Result(), l.HashList(), n.Pager(), o.GetSorterList());
+            p.FillPagedResult(i.Result, l.HashList(), n.Pager, o.GetSorterList());
 
             return this;
         }
@@ -62,7 +62,7 @@ namespace Annotations
             App.Scripting.ScriptHost i = e[0] as App.Scripting.ScriptHost;
             App.Literals.HashListObject l = e[1] as App.Literals.HashListObject;
 
-            n.FillResultList(i.Result(), l.HashList());
+            n.FillResultList(i.Result, l.HashList());
 
             return this;
         }
@@ -81,9 +81,9 @@ namespace Annotations
             App.Wrappers.PagerObject o = e[3] as App.Wrappers.PagerObject;
             Containers.SorterListWrapper p = e[4] as Containers.SorterListWrapper;
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.SearchList3(i.Table(), l.TableList(), n.ConditionList(), o.Pager(), p.GetSorterList());
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.SearchList3(i.Table, l.TableList, n.ConditionList, o.Pager, p.GetSorterList());
 
-            return App.Caching.HashListClass.WrapListIn(Global(), q);
+            return App.Caching.HashListClass.WrapListIn(Global, q);
         }
 
         internal virtual JsInstance QueryRecords(JsDictionaryObject c, JsInstance[] e)
@@ -96,9 +96,9 @@ namespace Annotations
             App.Wrappers.PagerObject o = e[3] as App.Wrappers.PagerObject;
             Containers.SorterListWrapper p = e[4] as Containers.SorterListWrapper;
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.QueryHashList(i.Table(), l.TableList(), n.ConditionList(), o.Pager(), p.GetSorterList());
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.QueryHashList(i.Table, l.TableList, n.ConditionList, o.Pager, p.GetSorterList());
 
-            return App.Caching.HashListClass.WrapListIn(Global(), q);
+            return App.Caching.HashListClass.WrapListIn(Global, q);
         }
 
         internal virtual JsInstance CountByName(JsDictionaryObject c, JsInstance[] e)
@@ -110,7 +110,7 @@ namespace Annotations
 
             int l = n.GetCount(i);
 
-            return Global().NumberClass.hjs(l);
+            return Global.NumberClass.hjs(l);
         }
 
         internal virtual JsInstance CountByCode(JsDictionaryObject c, JsInstance[] e)
@@ -121,7 +121,7 @@ namespace Annotations
 
             int l = n.GetCountByCode(i);
 
-            return Global().NumberClass.hjs(l);
+            return Global.NumberClass.hjs(l);
         }
 
         internal virtual JsInstance ExecHashListBySql(JsDictionaryObject c, JsInstance[] e)
@@ -133,7 +133,7 @@ namespace Annotations
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ExecHashList(i);
 
-            return App.Caching.HashListClass.WrapListIn(Global(), l);
+            return App.Caching.HashListClass.WrapListIn(Global, l);
         }
 
         internal virtual JsInstance FindOneByName(JsDictionaryObject c, JsInstance[] e)
@@ -147,7 +147,7 @@ namespace Annotations
             // The wrapping class is looked up in the global object on every call. If the
             // registered instance is not an App.Caching.HashScriptClass, q is null and the next
             // line throws.
-            App.Caching.HashScriptClass q = Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
+            App.Caching.HashScriptClass q = Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
             return q.PutDescriptor22222222(l);
         }
@@ -160,7 +160,7 @@ namespace Annotations
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ReadHashList(i);
 
-            return App.Caching.HashListClass.WrapListIn(Global(), l);
+            return App.Caching.HashListClass.WrapListIn(Global, l);
         }
 
         internal virtual JsInstance FindOneByCode(JsDictionaryObject c, JsInstance[] e)
@@ -171,7 +171,7 @@ namespace Annotations
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ReadHash(i);
 
-            App.Caching.HashScriptClass q = Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
+            App.Caching.HashScriptClass q = Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
             return q.PutDescriptor22222222(l);
         }
@@ -184,7 +184,7 @@ namespace Annotations
             // object itself.
             Bindings.RequestWrapper i = e[0].NativeValue() as Bindings.RequestWrapper;
 
-            l.SetRequest(i.Request());
+            l.SetRequest(i.Request);
 
             return this;
         }
@@ -209,7 +209,7 @@ namespace Annotations
                 ClassConstructor pp = c as ClassConstructor;
                 if(pp != null)
                 {
-                    p = pp.ParentObject() as App.Wrappers.RequestBridge;
+                    p = pp.ParentObject as App.Wrappers.RequestBridge;
                 }
             }
 
@@ -229,7 +229,7 @@ namespace Annotations
                 i = e[0].NativeValue() as Bindings.RequestWrapper;
             }
 
-            l.ProcessRequest(i.Request());
+            l.ProcessRequest(i.Request);
 
             return this;
         }
@@ -278,14 +278,14 @@ namespace Annotations
         {
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().nds();
 
-            return App.Caching.HashListClass.WrapListIn(Global(), m);
+            return App.Caching.HashListClass.WrapListIn(Global, m);
         }
 
         private JsInstance GetAllRecords(JsDictionaryObject c, JsInstance[] e)
         {
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().ndt();
 
-            return App.Caching.HashListClass.WrapListIn(Global(), m);
+            return App.Caching.HashListClass.WrapListIn(Global, m);
         }
 
         /// <summary>
@@ -369,9 +369,9 @@ namespace Annotations
 
             // Seven positional arguments: a request wrapper followed by six strings, in this
             // order.
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash t = i.Context().ndl(m.Request(), l, n, o, p, q, s);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash t = i.Context().ndl(m.Request, l, n, o, p, q, s);
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), t);
+            return App.Caching.HashScriptClass.WrapHash(Global, t);
         }
 
         private JsInstance AddRecordWithFlag(JsDictionaryObject c, JsInstance[] e)
@@ -392,7 +392,7 @@ namespace Annotations
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().ndl(i, l, n.GetHash(), r, o, p);
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), s);
+            return App.Caching.HashScriptClass.WrapHash(Global, s);
         }
 
         private JsInstance RemoveRecord(JsDictionaryObject c, JsInstance[] e)
@@ -401,9 +401,9 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().ndn(i.Request());
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().ndn(i.Request);
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), l);
+            return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
 
         private JsInstance GetRecordByName(JsDictionaryObject c, JsInstance[] e)
@@ -414,7 +414,7 @@ namespace Annotations
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().ndq(i);
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), l);
+            return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
 
         private JsInstance ExistsRecord(JsDictionaryObject c, JsInstance[] e)
@@ -426,7 +426,7 @@ namespace Annotations
             // This ndl overload takes only the hash and answers with a boolean.
             bool l = n.Context().ndl(i.GetHash());
 
-            return Global().BooleanClass.gyn(l);
+            return Global.BooleanClass.gyn(l);
         }
 
         private JsInstance BuildRecordText(JsDictionaryObject c, JsInstance[] e)
@@ -443,9 +443,9 @@ namespace Annotations
 
             Bindings.HashObject p = e[4] as Bindings.HashObject;
 
-            string q = s.Context().ndl(i.Request(), l, n.GetHash(), o, p.GetHash());
+            string q = s.Context().ndl(i.Request, l, n.GetHash(), o, p.GetHash());
 
-            return Global().StringClass.hly(q);
+            return Global.StringClass.hly(q);
         }
 
         private JsInstance CheckRecord(JsDictionaryObject c, JsInstance[] e)
@@ -454,9 +454,9 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            bool l = n.Context().ndo(i.Request());
+            bool l = n.Context().ndo(i.Request);
 
-            return Global().BooleanClass.gyn(l);
+            return Global.BooleanClass.gyn(l);
         }
 
         private JsInstance FindRecordByKeys(JsDictionaryObject c, JsInstance[] e)
@@ -469,9 +469,9 @@ namespace Annotations
 
             string n = e[2].him();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().ndl(i.Request(), l, n);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().ndl(i.Request, l, n);
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), o);
+            return App.Caching.HashScriptClass.WrapHash(Global, o);
         }
 
         private JsInstance SetRecordValue(JsDictionaryObject c, JsInstance[] e)
@@ -501,7 +501,7 @@ namespace Annotations
 
             string o = e[3].him();
 
-            p.Context().ndl(i.Request(), l, n, o);
+            p.Context().ndl(i.Request, l, n, o);
 
             return this;
         }
@@ -510,31 +510,31 @@ namespace Annotations
         {
             // Reads directly from LoadGenData, so the object the script called it on is not
             // consulted. The same holds for the package, frame and configuration helpers below.
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetWfData());
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
         }
 
         private JsInstance GetPointData(JsDictionaryObject c, JsInstance[] e)
         {
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
         }
 
         private JsInstance LoadAppPackages(JsDictionaryObject c, JsInstance[] e)
         {
-            return App.Caching.HashListClass.WrapListIn(Global(), QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
+            return App.Caching.HashListClass.WrapListIn(Global, QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
         }
 
         private JsInstance GetAppPackage(JsDictionaryObject c, JsInstance[] e)
         {
             string i = e[0].him();
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(i));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(i));
         }
 
         private JsInstance CheckAppPackage(JsDictionaryObject c, JsInstance[] e)
         {
             string i = e[0].him();
 
-            return Global().BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
+            return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
         }
 
         private JsInstance RegisterFrame(JsDictionaryObject c, JsInstance[] e)
@@ -545,7 +545,7 @@ namespace Annotations
 
             // Returns a cache store wrapped around the provider that FrameRegister creates for
             // this name and hash.
-            return Constructors.CacheStoreConstructor.Create(Global(), QuanoTec.Sys.Formula.FrameRegister.CreateProvider(i, l.GetHash()));
+            return Constructors.CacheStoreConstructor.Create(Global, QuanoTec.Sys.Formula.FrameRegister.CreateProvider(i, l.GetHash()));
         }
 
         private JsInstance RegisterFrameWithOptions(JsDictionaryObject c, JsInstance[] e)
@@ -562,12 +562,12 @@ namespace Annotations
 
             // Argument order is two strings, two flags and a hash, passed straight to
             // CreateMessageQueue.
-            return Constructors.MessageQueueConstructor.WrapQueueFromGlobal(Global(), QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(m, i, l, n, o.GetHash()));
+            return Constructors.MessageQueueConstructor.WrapQueueFromGlobal(Global, QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(m, i, l, n, o.GetHash()));
         }
 
         private JsInstance GetNavExtConfig(JsDictionaryObject c, JsInstance[] e)
         {
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
         }
 
         private JsInstance GetSysParam(JsDictionaryObject c, JsInstance[] e)
@@ -579,10 +579,10 @@ namespace Annotations
             // Every other name is passed as a string.
             if (i == GetSetting().tcj())
             {
-                return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(GetSetting()));
+                return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(GetSetting()));
             }
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(i));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(i));
         }
 
         private JsInstance GetBillCode(JsDictionaryObject c, JsInstance[] e)
@@ -591,10 +591,10 @@ namespace Annotations
             // Same branching as GetSysParam, applied to bill codes.
             if (i == GetSetting().tcj())
             {
-                return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(GetSetting()));
+                return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(GetSetting()));
             }
 
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(i));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(i));
         }
         #endregion
     }

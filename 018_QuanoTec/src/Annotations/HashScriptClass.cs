@@ -153,9 +153,9 @@ namespace Annotations
 
         private static void AppendScriptBlocks(SysGlobal glb, SysSetting sts, ref string code, ref string refCode)
         {
-            string item = CollectSubFunScripts(glb, sts.FunsBySubType(), PackageSubFunType.ServerCutInStartScript, ref refCode);
-            string item2 = CollectScriptLines(glb, sts.FunsBySubType(), ref refCode);
-            string item3 = CollectSubFunScripts(glb, sts.FunsBySubType(), PackageSubFunType.ServerCutInEndScript, ref refCode);
+            string item = CollectSubFunScripts(glb, sts.FunsBySubType, PackageSubFunType.ServerCutInStartScript, ref refCode);
+            string item2 = CollectScriptLines(glb, sts.FunsBySubType, ref refCode);
+            string item3 = CollectSubFunScripts(glb, sts.FunsBySubType, PackageSubFunType.ServerCutInEndScript, ref refCode);
             // The block is laid out as start scripts, then the merged cut-in scripts, then end
             // scripts, always in that order.
             string text = ResourceKeys.cadf() + item + ResourceKeys.axcr() + item2 + ResourceKeys.axcr() + item3 + ResourceKeys.cadg();
@@ -207,12 +207,12 @@ namespace Annotations
             List<string> list = new List<string>();
             List<string> list2 = new List<string>();
             Dictionary<string, StringBuilder> macroSpace2code = new Dictionary<string, StringBuilder>();
-            if (glb.FunsBySubType() != null && glb.FunsBySubType().ContainsKey(PackageSubFunType.ServerCutInScript))
+            if (glb.FunsBySubType != null && glb.FunsBySubType.ContainsKey(PackageSubFunType.ServerCutInScript))
             {
                 // Global sections are collected before the setting's sections into the same
                 // dictionary and lists. Within each macro space, the setting's code therefore
                 // follows the global's.
-                SystemDataCache.CollectScriptSections(glb.FunsBySubType()[PackageSubFunType.ServerCutInScript], PackageSubFunType.ServerCutInScript, macroSpace2code, list, list2);
+                SystemDataCache.CollectScriptSections(glb.FunsBySubType[PackageSubFunType.ServerCutInScript], PackageSubFunType.ServerCutInScript, macroSpace2code, list, list2);
             }
 
             if (dictFuns != null && dictFuns.ContainsKey(PackageSubFunType.ServerCutInScript))
@@ -242,9 +242,9 @@ namespace Annotations
         {
             // Only ServerScriptMethods entries contribute. Path goes to code and detail goes to
             // refCode, with each expanded value skipped when it comes out empty.
-            if (pack.FunsBySubType() != null && pack.FunsBySubType().ContainsKey(PackageSubFunType.ServerScriptMethods))
+            if (pack.FunsBySubType != null && pack.FunsBySubType.ContainsKey(PackageSubFunType.ServerScriptMethods))
             {
-                Dictionary<string, SysPackageFun> dictionary = pack.FunsBySubType()[PackageSubFunType.ServerScriptMethods];
+                Dictionary<string, SysPackageFun> dictionary = pack.FunsBySubType[PackageSubFunType.ServerScriptMethods];
                 if (dictionary != null && dictionary.Count > 0)
                 {
                     foreach (string key in dictionary.Keys)

@@ -34,7 +34,7 @@ namespace Annotations {
         /// again.
         /// </summary>
         internal override Descriptor GetDescriptor(string name) {
-            Descriptor descriptor = base.GetOwnDescriptor(name);
+            Descriptor descriptor = base.GetDescriptor(name);
             if (descriptor == null) {
                 descriptor = GetPrototype().GetDescriptor(name);
                 if (descriptor != null) {
@@ -49,7 +49,7 @@ namespace Annotations {
         /// object.
         /// </summary>
         internal override JsObject Construct(JsInstance[] parameters, MemType[] memTypes, IZmScriptVisitor visitor) {
-            base.ConstructSnippet(parameters, memTypes, visitor);
+            base.Construct(parameters, memTypes, visitor);
             return this;
         }
     }

@@ -138,7 +138,7 @@ namespace Annotations
             // message.
             ReturnMsgObject mz = instance as ReturnMsgObject;
             Exception exception = GetException(arguments, 0);
-            mz.ReturnMsg().CurErrorException(exception);
+            mz.ReturnMsg.CurErrorException(exception);
             return this;
         }
 
@@ -208,7 +208,7 @@ namespace Annotations
         {
             // Base members are registered first, and the accessors and methods below are then
             // defined on the same prototype that GetPrototype returns.
-            base.RegisterMembers(global);
+            base.Initialize(global);
             // 对 JzMsg 类，设置(替换)静态原型方法：
             JsObject proto = GetPrototype();
 
@@ -390,25 +390,25 @@ namespace Annotations
         private JsInstance Fun_GetStatus(ReturnMsgObject mz)
         {
             // Getters return script strings built from the current field values.
-            return Global().StringClass.Create(mz.ReturnMsg().MsgStatus);
+            return Global.StringClass.Create(mz.ReturnMsg.MsgStatus);
         }
 
         private JsInstance Fun_SetStatus(ReturnMsgObject mz, JsInstance[] arguments)
         {
             // Setters store the string conversion of the first argument, so assigning a number or
             // object stores its string form.
-            mz.ReturnMsg().MsgStatus = arguments[0].ToStringValue();
+            mz.ReturnMsg.MsgStatus = arguments[0].ToStringValue();
             return this;
         }
 
         private JsInstance Fun_GetContent(ReturnMsgObject mz)
         {
-            return Global().StringClass.Create(mz.ReturnMsg().MsgContent);
+            return Global.StringClass.Create(mz.ReturnMsg.MsgContent);
         }
 
         private JsInstance Fun_SetContent(ReturnMsgObject mz, JsInstance[] arguments)
         {
-            mz.ReturnMsg().MsgContent = arguments[0].ToStringValue();
+            mz.ReturnMsg.MsgContent = arguments[0].ToStringValue();
             return this;
         }
 
@@ -416,12 +416,12 @@ namespace Annotations
         {
             // Data is exposed as a string in both directions. An object assigned to it is stored
             // only as its string conversion.
-            return Global().StringClass.Create(mz.ReturnMsg().OtherData);
+            return Global.StringClass.Create(mz.ReturnMsg.OtherData);
         }
 
         private JsInstance Fun_SetData(ReturnMsgObject mz, JsInstance[] arguments)
         {
-            mz.ReturnMsg().OtherData = arguments[0].ToStringValue();
+            mz.ReturnMsg.OtherData = arguments[0].ToStringValue();
             return this;
         }
 
@@ -434,9 +434,9 @@ namespace Annotations
             string  msg = arguments[0].ToStringValue();
             // AppendContent returns the full content after the append, and that full content is
             // what the script receives.
-            string content = mz.ReturnMsg().AppendContent(msg);
+            string content = mz.ReturnMsg.AppendContent(msg);
 
-            return Global().StringClass.Create(content);
+            return Global.StringClass.Create(content);
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace Annotations
             // The ok and error checks ask the wrapper object, while tips and finish ask the
             // wrapped message directly.
             bool value = (instance as ReturnMsgObject).HasOkStatus();
-            return Global().BooleanClass.Create(value);
+            return Global.BooleanClass.Create(value);
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace Annotations
         public virtual JsInstance IsFailure(JsDictionaryObject instance, JsInstance[] arguments)
         {
             bool value = (instance as ReturnMsgObject).HasErrorStatus();
-            return Global().BooleanClass.Create(value);
+            return Global.BooleanClass.Create(value);
         }
 
         /// <summary>
@@ -464,8 +464,8 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_IsTips(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            bool value = (instance as ReturnMsgObject).ReturnMsg().IsStatusTips();
-            return Global().BooleanClass.Create(value);
+            bool value = (instance as ReturnMsgObject).ReturnMsg.IsStatusTips();
+            return Global.BooleanClass.Create(value);
         }
 
         /// <summary>
@@ -473,8 +473,8 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_IsFinish(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            bool value = (instance as ReturnMsgObject).ReturnMsg().IsStatusFinish();
-            return Global().BooleanClass.Create(value);
+            bool value = (instance as ReturnMsgObject).ReturnMsg.IsStatusFinish();
+            return Global.BooleanClass.Create(value);
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace Annotations
         {
             ReturnMsgObject mz = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg().SetOkMsg(msg);
+            mz.ReturnMsg.SetOkMsg(msg);
             return this;
         }
 
@@ -495,7 +495,7 @@ namespace Annotations
         {
             ReturnMsgObject mz = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg().SetErrorMsg(msg);
+            mz.ReturnMsg.SetErrorMsg(msg);
             return this;
         }
 
@@ -506,7 +506,7 @@ namespace Annotations
         {
             ReturnMsgObject mz = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg().SetFinishMsg(msg);
+            mz.ReturnMsg.SetFinishMsg(msg);
             return this;
         }
 
@@ -517,7 +517,7 @@ namespace Annotations
         {
             ReturnMsgObject mz = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg().SetTipsMsg(msg);
+            mz.ReturnMsg.SetTipsMsg(msg);
             return this;
         }
 
@@ -529,7 +529,7 @@ namespace Annotations
         {
             ReturnMsgObject mz = instance as ReturnMsgObject;
             ReturnMsgObject mz2 = arguments[0] as ReturnMsgObject;
-            mz.ReturnMsg().copyStatusAndContent(mz2.ReturnMsg());
+            mz.ReturnMsg.copyStatusAndContent(mz2.ReturnMsg);
             return this;
         }
 

@@ -78,7 +78,7 @@ namespace Annotations
             // that object, is returned.
             ExpressionHashWrapper wrapper = instance as ExpressionHashWrapper;
             JsObject arrayObject = arguments[0] as JsObject;
-            wrapper.Hash().AssignValue(arrayObject);
+            wrapper.Hash.AssignValue(arrayObject);
             return this;
         }
         
@@ -90,7 +90,7 @@ namespace Annotations
             ExpressionHashWrapper wrapper = instance as ExpressionHashWrapper;
             HashObject hashObject = arguments[0] as HashObject;
             // Copies in the hash held by the argument, not the HashObject wrapper itself.
-            wrapper.Hash().AssignHash(hashObject.GetHash());
+            wrapper.Hash.AssignHash(hashObject.GetHash());
             return this;
         }
         
@@ -116,7 +116,7 @@ namespace Annotations
             // Arguments are not read. Only the visitor and the argument types are kept on the new
             // wrapper.
             ExpressionHashWrapper wrapper = CreateHashObject();
-            wrapper.Visitor(scriptVisitor);
+            wrapper.Visitor = scriptVisitor;
             wrapper.SetMemTypes(argTypes);
             return wrapper;
         }

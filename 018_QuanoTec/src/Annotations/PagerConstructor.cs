@@ -80,9 +80,9 @@ namespace Annotations
             DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.PagerObject pagerObject = target as App.Wrappers.PagerObject;
-            return Global()
+            return Global
                 .NumberClass.hjs(pagerObject.Pager
-                    .PageNumber());
+                    .PageNumber);
         }
 
         internal App.Wrappers.PagerObject NewPagerObject()
@@ -118,9 +118,9 @@ namespace Annotations
 
         private DallaRen.Native.JsInstance GetPageNumber(App.Wrappers.PagerObject pagerObject)
         {
-            return Global()
+            return Global
                 .IntClass.PutDescriptor22222222(pagerObject.Pager
-                    .PageNumber());
+                    .PageNumber);
         }
 
         /// <summary>
@@ -135,9 +135,9 @@ namespace Annotations
 
         private DallaRen.Native.JsInstance GetRecordCount(App.Wrappers.PagerObject pagerObject)
         {
-            return Global()
+            return Global
                 .IntClass.PutDescriptor22222222(pagerObject.Pager
-                    .RecordCount());
+                    .RecordCount);
         }
 
         private DallaRen.Native.JsInstance SetRecordCount(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
@@ -149,9 +149,9 @@ namespace Annotations
 
         private DallaRen.Native.JsInstance GetPageSize(App.Wrappers.PagerObject pagerObject)
         {
-            return Global()
+            return Global
                 .IntClass.PutDescriptor22222222(pagerObject.Pager
-                    .PageSize());
+                    .PageSize);
         }
 
         private DallaRen.Native.JsInstance SetPageSize(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)

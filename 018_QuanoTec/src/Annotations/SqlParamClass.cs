@@ -549,7 +549,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().GetParam(paramName);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddCharParam. It needs three arguments:
@@ -567,7 +567,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddCharParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddDateTimeParam. The value is passed on
@@ -582,7 +582,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddDateTimeParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddIntIncrementKeyParam with the
@@ -597,7 +597,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddIntIncrementKeyParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds an int key parameter. Name and value are both required, because args[1] is read
@@ -612,7 +612,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddIntKeyParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddIntParam with a name and a value.
@@ -626,7 +626,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddIntParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a bool parameter. The native value is handed over as is; any conversion to a flag
@@ -641,7 +641,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddBoolParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a long parameter from the native value; any conversion happens in AddLongParam.
@@ -655,7 +655,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddLongParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a string key parameter. Unlike AddStringParam2, the length is mandatory.
@@ -672,7 +672,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddStringKeyParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a string parameter. The length is optional and defaults to 50.
@@ -693,7 +693,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddStringParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a float parameter. Precision and decimals are positional, so decimals cannot be
@@ -720,7 +720,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddFloatParam(paramName, value, precision, decimals);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a double parameter. Its optional arguments and 18/6 defaults are the same as
@@ -745,7 +745,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddDoubleParam(paramName, value, precision, decimals);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a decimal parameter. Its optional arguments and 18/6 defaults are the same as
@@ -770,7 +770,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddDecimalParam(paramName, value, precision, decimals);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
         /// <summary>
         /// Adds a parameter whose kind is picked by the type string in args[2]. Interpreting that
@@ -821,7 +821,7 @@ namespace Annotations
             // matches the script order above.
             TalreViaParam p = paramList.GetParamList().AddParam(paramName, value, type, precision, stringLength, decimals, charSet);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().AddTextParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace Annotations
 
             TalreViaParam p = paramList.GetParamList().SetParamValue(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global(), p);
+            return DbParamConstructor.CreateParamObject(Global, p);
         }
 
         /// <summary>
@@ -867,7 +867,7 @@ namespace Annotations
 
             Object paramValue = paramList.GetParamList().GetParamValue(paramName);
 
-            return Global().ObjectClass.ConvertInstance(paramValue);
+            return Global.ObjectClass.ConvertInstance(paramValue);
         }
 
         /// <summary>
@@ -882,7 +882,7 @@ namespace Annotations
 
             Boolean hasParam = paramList.GetParamList().HasParam(paramName);
 
-            return Global().BooleanClass.ConvertBoolean(hasParam);
+            return Global.BooleanClass.ConvertBoolean(hasParam);
         }
 
         /// <summary>

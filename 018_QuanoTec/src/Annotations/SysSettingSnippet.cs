@@ -348,7 +348,7 @@ namespace Annotations
                 ClassConstructor constructor = jso as ClassConstructor;
                 if (constructor != null)
                 {
-                    host = constructor.ParentObject() as HostObjectProxy;
+                    host = constructor.ParentObject as HostObjectProxy;
                 }
             }
             // Expects a model object first and a return-message object second. Arguments of
@@ -369,7 +369,7 @@ namespace Annotations
                 ClassConstructor constructor = jso as ClassConstructor;
                 if (constructor != null)
                 {
-                    host = constructor.ParentObject() as HostObjectProxy;
+                    host = constructor.ParentObject as HostObjectProxy;
                 }
             }
             ModelScriptObject model = paras[0] as ModelScriptObject;
@@ -386,7 +386,7 @@ namespace Annotations
                 ClassConstructor constructor = jso as ClassConstructor;
                 if (constructor != null)
                 {
-                    host = constructor.ParentObject() as HostObjectProxy;
+                    host = constructor.ParentObject as HostObjectProxy;
                 }
             }
             RequestWrapper request = paras[0] as RequestWrapper;
@@ -402,19 +402,19 @@ namespace Annotations
             string name = paras[0].NativeValue().ToString();
             string key = paras[1].NativeValue().ToString();
             ZmHash hash = host.CreateHash(name, key);
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jso, JsInstance[] paras)
         {
             ZmActiveRequest request = (jso as HostObjectProxy).CreateActiveRequest();
-            return RequestConstructor.CreateFor(Global(), request);
+            return RequestConstructor.CreateFor(Global, request);
         }
 
         internal virtual JsInstance GetHash(JsDictionaryObject jso, JsInstance[] paras)
         {
             ZmHash hash = (jso as HostObjectProxy).CreateDefaultHash();
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance SetHashValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -503,7 +503,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string name = paras[0].NativeValue().ToString();
             ZmHashList list = host.GetSettingHashList(name);
-            return HashListClass.WrapListIn(Global(), list);
+            return HashListClass.WrapListIn(Global, list);
         }
 
         internal virtual JsInstance GetHashItem(JsDictionaryObject jso, JsInstance[] paras)
@@ -511,7 +511,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string name = paras[0].NativeValue().ToString();
             ZmHash hash = host.GetSettingHash(name);
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance SetRange(JsDictionaryObject jso, JsInstance[] paras)
@@ -535,7 +535,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string name = paras[0].NativeValue().ToString();
             string value = host.GetSetting(name);
-            return Global().StringClass.CreateInstance(value);
+            return Global.StringClass.CreateInstance(value);
         }
 
         internal virtual JsInstance GetNumberValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -545,7 +545,7 @@ namespace Annotations
             int value = host.GetIntSetting(name);
             // Script numbers are doubles, so the int setting is widened. For example, 42 becomes
             // 42.0 with no loss, since every int fits exactly in a double.
-            return Global().NumberClass.CreateInstance((double)value);
+            return Global.NumberClass.CreateInstance((double)value);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -553,7 +553,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string name = paras[0].NativeValue().ToString();
             string value = host.GetSetting(name);
-            return Global().StringClass.CreateInstance(value);
+            return Global.StringClass.CreateInstance(value);
         }
 
         internal virtual JsInstance SetRequestOptions(JsDictionaryObject jso, JsInstance[] paras)
@@ -563,7 +563,7 @@ namespace Annotations
             {
                 // The casts here throw InvalidCastException when jso is neither a HostObjectProxy
                 // nor a ClassConstructor whose parent is one. They do not yield null.
-                host = (HostObjectProxy)((ClassConstructor)jso).ParentObject();
+                host = (HostObjectProxy)((ClassConstructor)jso).ParentObject;
             }
             // Six arguments are required: hash list, flag, SQL, conditions, and two parameter
             // lists. Fewer arguments make the paras indexing throw IndexOutOfRangeException.
@@ -683,7 +683,7 @@ namespace Annotations
             PagerObject pager = paras[3] as PagerObject;
             SorterListWrapper sorters = paras[4] as SorterListWrapper;
             ZmHashList list = host.SearchList4(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
-            return HashListClass.WrapListIn(Global(), list);
+            return HashListClass.WrapListIn(Global, list);
         }
 
         internal virtual JsInstance GetEntryCount(JsDictionaryObject jso, JsInstance[] paras)
@@ -693,7 +693,7 @@ namespace Annotations
             int count = host.ExecScalar(sql);
             // The scalar result is returned as a script number in the same way: an int count of 7
             // becomes 7.0.
-            return Global().NumberClass.CreateInstance((double)count);
+            return Global.NumberClass.CreateInstance((double)count);
         }
 
         internal virtual JsInstance CountHashes(JsDictionaryObject jso, JsInstance[] paras)
@@ -701,7 +701,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string sql = paras[0].NativeValue().ToString();
             int count = host.ExecCount(sql);
-            return Global().NumberClass.CreateInstance((double)count);
+            return Global.NumberClass.CreateInstance((double)count);
         }
 
         internal virtual JsInstance GetHashListByName(JsDictionaryObject jso, JsInstance[] paras)
@@ -709,7 +709,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string sql = paras[0].NativeValue().ToString();
             ZmHashList list = host.ExecHashList(sql);
-            return HashListClass.WrapListIn(Global(), list);
+            return HashListClass.WrapListIn(Global, list);
         }
 
         internal virtual JsInstance GetHashByName(JsDictionaryObject jso, JsInstance[] paras)
@@ -719,7 +719,7 @@ namespace Annotations
             ZmHash hash = host.ExecHash(sql);
             // The result is built by the registered HashScriptClass instance, so that class must
             // be registered in the global under HashScriptClass.TypeName before this runs.
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
         }
 
         internal virtual JsInstance SetSingleItem(JsDictionaryObject jso, JsInstance[] paras)

@@ -189,7 +189,7 @@ namespace Models
 
         internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
 
             SetIndex(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.boyi()));
             SetText(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.boyj()));
@@ -201,7 +201,7 @@ namespace Models
         /// </summary>
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
 
             Core.JsonHelper2.AddOptionalBool(e, GetIndex(), c, (System.String)Core2.ResourceKeys.boyi());
             Core.JsonHelper2.AddOptionalString(e, GetText(), c, (System.String)Core2.ResourceKeys.boyj());

@@ -60,7 +60,7 @@ namespace Binding
         {
             if (!GetConfigurable())
             {
-                throw new ZmScriptException(ResourceKeys.beex());
+                throw new DallaRen.DallaRenException(ResourceKeys.beex());
             }
             this.value = value;
         }

@@ -65,7 +65,7 @@ namespace Bindings
             if (expression as AssignmentExpression != null)
             {
                 AssignmentExpression pression = expression as AssignmentExpression;
-                if (pression.GetOperator() == AssignType.Assign)
+                if (pression.GetOperator() == AssignmentOperator.Assign)
                 {
                     pression.GetValue().Accept(this);
                     return;

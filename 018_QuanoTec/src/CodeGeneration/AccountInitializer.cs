@@ -160,7 +160,7 @@ namespace CodeGeneration
             // The catalog scope is registered and the registry initialized before the table
             // variable is registered against it.
             registry.Initialize();
-            string tableVariable = registry.Register(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
+            string tableVariable = registry.AddType(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
             TableNode first = null;
             TableNode last = null;
             foreach (GenerateModel step in GetInitConfig().InitSteps)
@@ -170,8 +170,8 @@ namespace CodeGeneration
                 string keyColumn = ResourceKeys.AccountKeyPrefix() + step.TitleCaseAlias;
                 string idColumn = this.BuildColumnName(step.TitleCaseAlias + ResourceKeys.账套主键(), false);
                 TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeType(), registry) as TableNode;
-                table.Count = 0;
-                table.IsEnabled = false;
+                table.Count(0);
+                table.IsEnabled(false);
                 KeyValueSpec pair = FlowModelRegister._CreateShape(ResourceKeys.KeyValueNodeType(), registry) as KeyValueSpec;
                 pair.Label = ResourceKeys.KeyValueLabel();
                 DictionaryTypeSpec keyDictionary = FlowModelRegister._CreateShape(ResourceKeys.DictionaryNodeType(), registry) as DictionaryTypeSpec;
@@ -206,7 +206,7 @@ namespace CodeGeneration
                     valueDictionary.ValueType = valueLiteral;
                     pair.ValueType = valueDictionary;
                 }
-                table.KeyNode = pair;
+                table.KeyNode(pair);
                 ContainerStep container = FlowModelRegister._CreateShape(ResourceKeys.ContainerNodeType(), registry) as ContainerStep;
                 container.SetName(ResourceKeys.ContainerName());
                 OutputWriter output = FlowModelRegister._CreateShape(ResourceKeys.OutputNodeType(), registry) as OutputWriter;
@@ -218,7 +218,7 @@ namespace CodeGeneration
                 text.SetText(fieldName + ResourceKeys.FieldTextSuffix());
                 output.SetChild(text);
                 container.SetBody(output);
-                table.ItemNode = container;
+                table.ItemNode(container);
                 // For steps A, B and C this chain gives A.Child = B and B.Child = C, with A as the
                 // catalog entry.
                 if (first == null)
@@ -246,7 +246,7 @@ namespace CodeGeneration
             ItemCatalog catalog = new ItemCatalog();
             registry.Register(catalog.Scope);
             registry.Initialize();
-            string tableVariable = registry.Register(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
+            string tableVariable = registry.AddType(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
             ReferenceNode2 head = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
             head.Name2 = currentKey;
             head.Alias = tableVariable;

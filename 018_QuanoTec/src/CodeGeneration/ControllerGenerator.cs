@@ -12,9 +12,9 @@ namespace CodeGeneration
         internal void GenerateController(GenerateModel model,StringBuilder message)
         {
             //生成C端api
-            SysFreeController controller=this.CreateFreeController(model,model.ResolveFileName(),message);
+            SysFreeController controller=this.CreateFreeController(model,model.ResolveFileName,message);
             controller.Alias=model.QualifyName(ResourceKeys.bmaz());
-            controller.Category=model.Category().SerialNo;
+            controller.Category=model.Category.SerialNo;
             StringBuilder sb=new StringBuilder();
             sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmba());
             sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbb());
@@ -24,28 +24,28 @@ namespace CodeGeneration
             sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbe());
             sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().CoreNamespace() + ResourceKeys.bmbf());
             sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().CommonNamespace() + ResourceKeys.bmbg());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().RootNamespace() + ResourceKeys.aige() + model.FullNamespaceWithPackage() + ResourceKeys.bmbh());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().RootNamespace() + ResourceKeys.aige() + model.FullNamespaceWithPackage + ResourceKeys.bmbh());
             controller.SetHeaderScript(sb.ToString());
             sb=new StringBuilder();
-            sb.Append(ResourceKeys.bmbi()+model.Alias()+ ResourceKeys.bmbj()+model.GetIdType()+ ResourceKeys.bmbk()+model.GetSeqType()+ ResourceKeys.axwn()+this.BuildKeyName(model.CamelCaseAlias()+ResourceKeys.aqqu())+ ResourceKeys.bmbl());
-            if(model.KeyType()==PrimaryKeyType.Guid)
+            sb.Append(ResourceKeys.bmbi()+model.Alias+ ResourceKeys.bmbj()+model.GetIdType+ ResourceKeys.bmbk()+model.GetSeqType+ ResourceKeys.axwn()+this.BuildKeyName(model.CamelCaseAlias+ResourceKeys.aqqu())+ ResourceKeys.bmbl());
+            if(model.KeyType==PrimaryKeyType.Guid)
             {
                 sb.AppendLine(ResourceKeys.bmbm());
             }else
             {
                 sb.AppendLine(ResourceKeys.bmbn());
             }
-            sb.AppendLine(ResourceKeys.bmbo() + model.DetailTable().PhysicalTableName + ResourceKeys.azcv() + model.KeyColumn().PhysicalColumnName + ResourceKeys.ahyg() + model.KeyColumn().GetSqlDot() + ResourceKeys.aydy() + model.KeyColumn().GetSqlDot() + ResourceKeys.bmbp() + model.ChildTable().PhysicalTableName+ResourceKeys.azcv()+ model.SortColumn().PhysicalColumnName + ResourceKeys.ahyg() + model.SortColumn().GetSqlDot() + ResourceKeys.aydy() + model.SortColumn().GetSqlDot() + ResourceKeys.bmbq() + model.GetIdType() + ResourceKeys.bmbr() + model.GetSeqType() + ResourceKeys.bmbs());
-            if(model.KeyType()==PrimaryKeyType.Guid)
+            sb.AppendLine(ResourceKeys.bmbo() + model.DetailTable.PhysicalTableName + ResourceKeys.azcv() + model.KeyColumn.PhysicalColumnName + ResourceKeys.ahyg() + model.KeyColumn.GetSqlDot() + ResourceKeys.aydy() + model.KeyColumn.GetSqlDot() + ResourceKeys.bmbp() + model.ChildTable.PhysicalTableName+ResourceKeys.azcv()+ model.SortColumn.PhysicalColumnName + ResourceKeys.ahyg() + model.SortColumn.GetSqlDot() + ResourceKeys.aydy() + model.SortColumn.GetSqlDot() + ResourceKeys.bmbq() + model.GetIdType + ResourceKeys.bmbr() + model.GetSeqType + ResourceKeys.bmbs());
+            if(model.KeyType==PrimaryKeyType.Guid)
             {
                 sb.AppendLine(ResourceKeys.bmbt());
             }else
             {
                 sb.AppendLine(ResourceKeys.bmbu());
             }
-            sb.AppendLine(ResourceKeys.bmbv()+model.GetIdType()+ ResourceKeys.bmbr()+model.GetSeqType()+ ResourceKeys.bmbw()+((ColumnFieldModel)model.LabelColumn()).CamelCaseName+ ResourceKeys.bmbx()+model.GetIdType()+ ResourceKeys.bmbr() +model.GetSeqType()+ ResourceKeys.bmby() +((ColumnFieldModel)model.NameColumn()).CamelCaseName+ ResourceKeys.bmbz() +model.LookupList2().Name+ ResourceKeys.bmca() );
-            sb.AppendLine(ResourceKeys.bmcb() + model.GetIdType() + ResourceKeys.bmcc() + model.GetIdType() + ResourceKeys.bmcd() + model.GetSeqType() + ResourceKeys.bmce());
-            if(model.KeyType()==PrimaryKeyType.Guid)
+            sb.AppendLine(ResourceKeys.bmbv()+model.GetIdType+ ResourceKeys.bmbr()+model.GetSeqType+ ResourceKeys.bmbw()+((ColumnFieldModel)model.LabelColumn).CamelCaseName+ ResourceKeys.bmbx()+model.GetIdType+ ResourceKeys.bmbr() +model.GetSeqType+ ResourceKeys.bmby() +((ColumnFieldModel)model.NameColumn).CamelCaseName+ ResourceKeys.bmbz() +model.LookupList2.Name+ ResourceKeys.bmca() );
+            sb.AppendLine(ResourceKeys.bmcb() + model.GetIdType + ResourceKeys.bmcc() + model.GetIdType + ResourceKeys.bmcd() + model.GetSeqType + ResourceKeys.bmce());
+            if(model.KeyType==PrimaryKeyType.Guid)
             {
                 sb.AppendLine(ResourceKeys.bmcf());
             }else
@@ -56,7 +56,7 @@ namespace CodeGeneration
             sb.Append(ResourceKeys.bmci());
             controller.ControllerKey=sb.ToString();
             //PageController
-            model.ReportController(controller);
+            model.ReportController = controller;
             GenerateFormPage(model,controller,message);
 
             //生成C端Api
@@ -68,13 +68,13 @@ namespace CodeGeneration
         /// </summary>
         private void GenerateClientApiPage(GenerateModel model,SysFreeController controller,StringBuilder message)
         {
-            SysFreePage page=this.CreateFreePage( model,controller,model.LowerAlias() + ResourceKeys.bmcj(),message);
+            SysFreePage page=this.CreateFreePage( model,controller,model.LowerAlias + ResourceKeys.bmcj(),message);
 
-            model.Setting().AddPageNo(page.SerialNo);
-            model.DetailPage(page);
-            string sortName=CaseConverter.LowerFirstLetter(model.SortColumn2().Name);
+            model.Setting.AddPageNo(page.SerialNo);
+            model.DetailPage = page;
+            string sortName=CaseConverter.LowerFirstLetter(model.SortColumn2.Name);
             page.Alias=model.QualifyName(ResourceKeys.bmck());
-            page.PageGroupName=ResourceKeys.bmcl()+model.LookupList().Name+ ResourceKeys.bmcm()+model.StatusList().Name+ ResourceKeys.bmcn()+model.TypeList().Name+ ResourceKeys.bmco();
+            page.PageGroupName=ResourceKeys.bmcl()+model.LookupList.Name+ ResourceKeys.bmcm()+model.StatusList.Name+ ResourceKeys.bmcn()+model.TypeList.Name+ ResourceKeys.bmco();
             page.LayoutName=ResourceKeys.ahpr();
             page.ParamJson=ResourceKeys.aqbh();
             page.QueryConditions=ResourceKeys.bmcp();
@@ -93,23 +93,23 @@ namespace CodeGeneration
         internal void GenerateFormPage(GenerateModel model,SysFreeController controller,StringBuilder message)
         {
             SysFreePage page=this.CreateFreePage(model,controller,ResourceKeys.bmcv(),message);
-            model.FreePage(page);
+            model.FreePage = page;
             page.Alias=ResourceKeys.bmcw();
             page.PageGroupName=ResourceKeys.bmcx();
             page.LayoutName=ResourceKeys.ahpr();
             page.QueryConditions=ResourceKeys.bmcy();
             page.SortFields=ResourceKeys.ahpr();
-            page.DataSourcePath=ResourceKeys.bmcz()+model.LookupList2().Name + ResourceKeys.bmda();
-            page.DataSourceName=ResourceKeys.bmdb() + model.GetTypeName()+ ResourceKeys.azcv()+model.Category().GetCode()+ResourceKeys.azcv()+controller.Name+ ResourceKeys.bmdc();
+            page.DataSourcePath=ResourceKeys.bmcz()+model.LookupList2.Name + ResourceKeys.bmda();
+            page.DataSourceName=ResourceKeys.bmdb() + model.GetTypeName+ ResourceKeys.azcv()+model.Category.GetCode()+ResourceKeys.azcv()+controller.Name+ ResourceKeys.bmdc();
             page.BindingName=ResourceKeys.ahpr();
             page.CustomStyle=ResourceKeys.bmdd();
             page.FreeType=0;
             page.TemplateName=ResourceKeys.ahpr();
             page.TemplatePath=ResourceKeys.ahpr();
 
-            page.PageCode2=model.Master().SerialNo;
-            page.ViewCodeType=model.Master().GetViewCodeType();
-            page.GenerateType=model.Master().GenerateType;
+            page.PageCode2=model.Master.SerialNo;
+            page.ViewCodeType=model.Master.GetViewCodeType();
+            page.GenerateType=model.Master.GenerateType;
             SetPageParamJson(model,controller,page,message);
         }
 

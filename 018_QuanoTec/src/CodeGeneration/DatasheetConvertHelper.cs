@@ -101,12 +101,12 @@ namespace CodeGeneration
         /// </summary>
         private void ConfigureReference(TypeRegistry registry, ReferenceElement element, string argumentName)
         {
-            element.Target = ResourceKeys.LoadMethodName();
-            element.ReferenceName2 = registry.GetCurrentName();
-            element.Mode = 1;
+            element.Label2(ResourceKeys.LoadMethodName());
+            element.ReferenceName2(registry.GetCurrentName());
+            element.Indent2(1);
             TextValueNode2 argument = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             argument.SetText(argumentName);
-            element.Arguments.Add(argument);
+            element.Children.Add(argument);
         }
 
         internal void BuildPageScript(ClassDef classDef, SysGlobal global)
@@ -123,7 +123,7 @@ namespace CodeGeneration
             procedure.SetMode(0);
             procedure.SetAlias(ResourceKeys.ProcedureAlias());
             procedure.SetBody(ScriptName);
-            string categoryName = Category.ResolvedName();
+            string categoryName = Category.ResolvedName;
             string settingName = SystemSetting.GetEffectiveName();
             // The signature joins the setting, category and controller names with the path
             // separator, giving setting, separator, category, separator, controller.
@@ -147,18 +147,18 @@ namespace CodeGeneration
             procedure.SetMultiplicity(0);
 
             FormBlock block = FlowModelRegister._CreateShape(ResourceKeys.FormBlockKey(), registry) as FormBlock;
-            block.Level = 1;
+            block.Level(1);
             TripleStringNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
-            string loopVariable = registry.DeclareVariable(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string loopVariable = registry.AddType(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             loopNode.ThirdValue = loopVariable;
-            block.Items.Add(loopNode);
+            block.Items().Add(loopNode);
             BlockStep body = FlowModelRegister._CreateShape(ResourceKeys.BlockStepKey(), registry) as BlockStep;
             NamedValueVariant loopValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             loopValue.SetValue(loopVariable);
             body.SetBody(loopValue);
             TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
-            table.Count = 0;
-            table.IsEnabled = false;
+            table.Count(0);
+            table.IsEnabled(false);
             DictionaryTypeSpec typeSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
             typeSpec.Label = ResourceKeys.DictionaryLabel();
             PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
@@ -168,10 +168,10 @@ namespace CodeGeneration
             TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             valueText.SetText(ResourceKeys.ValueSuffix());
             typeSpec.ValueType = valueText;
-            table.KeyNode = typeSpec;
+            table.KeyNode(typeSpec);
 
             KeyedLookupNode resultLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string resultVariable = registry.DeclareVariable(ResourceKeys.ResultVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string resultVariable = registry.AddType(ResourceKeys.ResultVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             resultLookup.SetReference(resultVariable);
             ChildFlagNode titleFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
             titleFlag.SetValue(loopVariable);
@@ -179,7 +179,7 @@ namespace CodeGeneration
             titleText.SetText(PageTitle);
             titleFlag.SetChild(titleText);
             resultLookup.SetExpression(titleFlag);
-            table.ItemNode = resultLookup;
+            table.ItemNode(resultLookup);
             IndexedValue titleValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             titleValue.SetName(PageTitle);
             NamedValueVariant resultValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
@@ -197,7 +197,7 @@ namespace CodeGeneration
             if (WithDefaults)
             {
                 KeyedLookupNode pagingLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-                string pagingVariable = registry.DeclareVariable(ResourceKeys.PagingVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+                string pagingVariable = registry.AddType(ResourceKeys.PagingVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
                 pagingLookup.SetReference(pagingVariable);
                 ChildFlagNode pagingFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
                 pagingFlag.SetValue(loopVariable);
@@ -224,7 +224,7 @@ namespace CodeGeneration
                     KeyedLookupNode columnLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
                     // Later nodes reference the name returned by DeclareVariable, not columnPath
                     // itself.
-                    string columnVariable = registry.DeclareVariable(columnPath, ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+                    string columnVariable = registry.AddType(columnPath, ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
                     columnLookup.SetReference(columnVariable);
                     ChildFlagNode columnFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
                     columnFlag.SetValue(loopVariable);
@@ -254,7 +254,7 @@ namespace CodeGeneration
             // procedure: the table goes under the loop body, the body becomes the block header,
             // and the block becomes the procedure's primary.
             body.Child = table;
-            block.Header = body;
+            block.Header(body);
             procedure.Primary = block;
             ScriptHelper.EmitStep(method, catalog, procedure, registry, global, DallaRen.LanguageType.JavaScript);
         }
@@ -269,15 +269,15 @@ namespace CodeGeneration
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
             KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string dataVariable = registry.AddType(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
-            link.Label2 = ResourceKeys.LinkTypeName();
-            link.LinkTarget2 = registry.GetLinkTarget();
-            link.Indent2 = 1;
+            link.Label2(ResourceKeys.LinkTypeName());
+            link.LinkTarget2(registry.GetLinkTarget());
+            link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
-            link.Children.Add(argValue);
+            link.Children().Add(argValue);
             dataLookup.SetExpression(link);
             // The data is stored under the paging index name, and the loader call is attached as
             // the last child so that it runs after the store.
@@ -305,18 +305,18 @@ namespace CodeGeneration
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
             KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string requestVariable = registry.DeclareVariable(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string requestVariable = registry.AddType(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
-            link.Label2 = ResourceKeys.LinkTypeName();
-            link.LinkTarget2 = registry.GetLinkTarget();
-            link.Indent2 = 1;
+            link.Label2(ResourceKeys.LinkTypeName());
+            link.LinkTarget2(registry.GetLinkTarget());
+            link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
-            link.Children.Add(argValue);
+            link.Children().Add(argValue);
             requestLookup.SetExpression(link);
             KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string dataVariable = registry.AddType(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
             PairStringNode listPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             listPair.FirstValue = ResourceKeys.ListTypeName();
@@ -348,18 +348,18 @@ namespace CodeGeneration
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             registry.BeginScope();
             KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string requestVariable = registry.DeclareVariable(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string requestVariable = registry.AddType(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
-            link.Label2 = ResourceKeys.LinkTypeName();
-            link.LinkTarget2 = registry.GetLinkTarget();
-            link.Indent2 = 1;
+            link.Label2(ResourceKeys.LinkTypeName());
+            link.LinkTarget2(registry.GetLinkTarget());
+            link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
-            link.Children.Add(argValue);
+            link.Children().Add(argValue);
             requestLookup.SetExpression(link);
             KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string dataVariable = registry.DeclareVariable(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string dataVariable = registry.AddType(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
             PairStringNode columnPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             columnPair.FirstValue = ResourceKeys.ColumnTypeName();
@@ -404,9 +404,9 @@ namespace CodeGeneration
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             registry.BeginScope();
-            string headerVariable = registry.DeclareVariable(ResourceKeys.HeaderVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string headerVariable = registry.AddType(ResourceKeys.HeaderVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             KeyedLookupNode headerLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string headerResult = registry.DeclareVariable(ResourceKeys.HeaderResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string headerResult = registry.AddType(ResourceKeys.HeaderResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             headerLookup.SetReference(headerResult);
             PairStringNode headerPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
             headerPair.FirstValue = ResourceKeys.HeaderTypeName();
@@ -418,7 +418,7 @@ namespace CodeGeneration
             procedure.SetMode(0);
             procedure.SetAlias(ResourceKeys.ProcedureAlias());
             procedure.SetBody(ScriptName);
-            string categoryName = Category.ResolvedName();
+            string categoryName = Category.ResolvedName;
             string settingName = SystemSetting.GetEffectiveName();
             procedure.SetSignature(settingName + ResourceKeys.PathSeparator() + categoryName + ResourceKeys.PathSeparator() + FreeController.Name);
             procedure.SetReturnType(ResourceKeys.ProcedureReturnType());
@@ -427,18 +427,18 @@ namespace CodeGeneration
             procedure.SetMultiplicity(0);
 
             FormBlock block = FlowModelRegister._CreateShape(ResourceKeys.FormBlockKey(), registry) as FormBlock;
-            block.Level = 1;
+            block.Level(1);
             TripleStringNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.TripleStringNodeKey(), registry) as TripleStringNode;
-            string loopVariable = registry.DeclareVariable(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string loopVariable = registry.AddType(ResourceKeys.LoopVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             loopNode.ThirdValue = loopVariable;
-            block.Items.Add(loopNode);
+            block.Items().Add(loopNode);
             BlockStep body = FlowModelRegister._CreateShape(ResourceKeys.BlockStepKey(), registry) as BlockStep;
             NamedValueVariant loopValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             loopValue.SetValue(loopVariable);
             body.SetBody(loopValue);
             TableNode table = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
-            table.Count = 0;
-            table.IsEnabled = false;
+            table.Count(0);
+            table.IsEnabled(false);
             DictionaryTypeSpec typeSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionaryTypeSpecKey(), registry) as DictionaryTypeSpec;
             typeSpec.Label = ResourceKeys.DictionaryLabel();
             PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.PairStringNodeKey(), registry) as PairStringNode;
@@ -448,10 +448,10 @@ namespace CodeGeneration
             TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             valueText.SetText(ResourceKeys.ValueSuffix());
             typeSpec.ValueType = valueText;
-            table.KeyNode = typeSpec;
+            table.KeyNode(typeSpec);
 
             KeyedLookupNode titleLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
-            string titleVariable = registry.DeclareVariable(ResourceKeys.IndexResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
+            string titleVariable = registry.AddType(ResourceKeys.IndexResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             titleLookup.SetReference(titleVariable);
             ChildFlagNode titleFlag = FlowModelRegister._CreateShape(ResourceKeys.ChildFlagNodeKey(), registry) as ChildFlagNode;
             titleFlag.SetValue(loopVariable);
@@ -462,21 +462,21 @@ namespace CodeGeneration
             // Unlike in the page loader, each row's title value is wrapped in its own inner table
             // keyed by the title variable.
             TableNode innerTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKey(), registry) as TableNode;
-            innerTable.Count = 0;
-            innerTable.IsEnabled = false;
+            innerTable.Count(0);
+            innerTable.IsEnabled(false);
             NamedValueVariant innerKey = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             innerKey.SetValue(titleVariable);
-            innerTable.KeyNode = innerKey;
+            innerTable.KeyNode(innerKey);
             IndexedValue titleValue = FlowModelRegister._CreateShape(ResourceKeys.IndexedValueKey(), registry) as IndexedValue;
             titleValue.SetName(PageTitle);
             NamedValueVariant titleReference = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             titleReference.SetValue(titleVariable);
             titleValue.SetChild(titleReference);
-            innerTable.ItemNode = titleValue;
+            innerTable.ItemNode(titleValue);
             titleLookup.Child = innerTable;
-            table.ItemNode = titleLookup;
+            table.ItemNode(titleLookup);
             body.Child = table;
-            block.Header = body;
+            block.Header(body);
             procedure.Primary = block;
             catalog.Entries.Add(headerLookup);
             return ColumnFlowFactory.GenerateScript(catalog, GlobalSettings);
@@ -495,7 +495,7 @@ namespace CodeGeneration
             // columnFactory must point at the new table before AddFormFields runs, because every
             // column created there goes through it. It keeps the table from the previous export
             // when one instance exports more than once.
-            columnFactory.SetTable = table;
+            columnFactory.SetTable(table);
             SysSetForm form = SysSetupBuilder.CreateForm(model, table, log);
             // The query form filters on the table's serial number and allows several rows to be
             // picked.

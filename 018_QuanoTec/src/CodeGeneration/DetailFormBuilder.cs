@@ -17,36 +17,36 @@ namespace CodeGeneration
         /// </summary>
         internal void BuildDetailForm(GenerateModel model, StringBuilder log)
         {
-            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias() + Core2.ResourceKeys.alye(), log);
+            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias + Core2.ResourceKeys.alye(), log);
             table.Alias = model.QualifyName(Core2.ResourceKeys.ancl());
-            model.SourceTable(table);
+            model.SourceTable = table;
             this.DetailRegistry.SetTable(table);
-            model.Items(this.DetailRegistry);
+            model.Items = this.DetailRegistry;
             SysSetForm form = SysSetupBuilder.CreateForm(model, table, log);
             form.SearchFilter = table.SerialNo;
-            model.MainForm(form);
+            model.MainForm = form;
             GenerateModel baseModel = null;
-            if (!model.IsActive() && (this.GetInitConfig().Models.Count > 1))
+            if (!model.IsActive && (this.GetInitConfig().Models.Count > 1))
             {
                 baseModel = this.GetInitConfig().GetBaseModel();
                 // The table name is suffixed with the base model's alias only while the chart form
                 // is created, then restored. For example, "Item" becomes "ItemBase" for that call
                 // and "Item" again afterwards.
                 string name = table.Name;
-                table.Name = table.Name + baseModel.TitleCaseAlias();
+                table.Name = table.Name + baseModel.TitleCaseAlias;
                 SysSetForm chartForm = SysSetupBuilder.CreateForm(baseModel, table, log);
                 table.Name = name;
                 chartForm.SearchFilter = table.SerialNo;
-                model.ChartForm(chartForm);
+                model.ChartForm = chartForm;
             }
             // The chart form passed here decides hasChart in the inner method; it is null-checked
             // below the same way.
-            this.BuildDetailForm(model, table, form, baseModel, model.ChartForm(), log);
+            this.BuildDetailForm(model, table, form, baseModel, model.ChartForm, log);
             this.BuildFormHtml(form);
-            if (model.ChartForm() != null)
+            if (model.ChartForm != null)
             {
-                this.SetPackageNo(model.ChartForm(), model, true);
-                this.BuildFormHtml(model.ChartForm());
+                this.SetPackageNo(model.ChartForm, model, true);
+                this.BuildFormHtml(model.ChartForm);
             }
         }
 
@@ -59,7 +59,7 @@ namespace CodeGeneration
             // Every chart field mirrors the last column added to the table. Each mirror call must
             // therefore come straight after the main-form call that added its column.
             bool hasChart = chartForm != null;
-            string className = model.Name();
+            string className = model.Name;
             bool hasClassName = true;
             // An empty model name falls back to the alye string, and false is passed to the
             // key-column call.
@@ -69,10 +69,10 @@ namespace CodeGeneration
                 hasClassName = false;
             }
             SysSetColumn column = this.CreatePrimaryKeyColumn(table, this.DetailRegistry, className, Core2.ResourceKeys.axkb(), hasClassName);
-            model.AuditColumn(column);
+            model.AuditColumn = column;
             // The key value is the run key built from SACD and the model alias, and it is applied
             // only when KeyType is 2.
-            string rxValue = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SACD, new string[] { model.Alias() });
+            string rxValue = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SACD, new string[] { model.Alias });
             if (this.GetInitConfig().KeyType == 2)
             {
                 this.DetailRegistry.SetValue(column.Name, rxValue);
@@ -93,7 +93,7 @@ namespace CodeGeneration
             }
             // Locked models get the extra hidden fields and the plain table columns below. Each
             // hidden field is seeded with the ahpr string.
-            if (model.IsLocked())
+            if (model.IsLocked)
             {
                 this.CreateNullFormField(model, table, form, num++, log);
                 this.AddHiddenFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.azpn(), Core2.ResourceKeys.ajyg(), 50, true, false, false, num++, rxNice, ctlAttr, log);
@@ -117,7 +117,7 @@ namespace CodeGeneration
             {
                 base.AddFormFieldFromColumn(baseModel, chartForm, table, table.GetLastColumn(), true, true, num, subNice, subAttr, true, log);
             }
-            if (model.IsLocked())
+            if (model.IsLocked)
             {
                 this.CreateNullFormField(model, table, form, num++, log);
                 this.AddHiddenFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.blid(), Core2.ResourceKeys.blie(), 50, true, false, false, num++, rxNice, ctlAttr, log);
@@ -209,39 +209,39 @@ namespace CodeGeneration
                 // These three optional fields share one condition: their own model flag, plus the
                 // model not being active and more than one model existing. This is the same rule
                 // that creates the chart form.
-                if (model.IsHidden() && (!model.IsActive() && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsHidden && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs PrintPickList to exist before this call, because its SerialNo binds
                     // the field.
-                    this.CreateOptionalColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.betj(), Core2.ResourceKeys.aqez(), model.PrintPickList().SerialNo, true, false, true, num++, rxNice, true, ctlAttr, log, false, true);
+                    this.CreateOptionalColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.betj(), Core2.ResourceKeys.aqez(), model.PrintPickList.SerialNo, true, false, true, num++, rxNice, true, ctlAttr, log, false, true);
                     // The new column's name is registered as a parameter. It is read through
                     // GetLastColumn, so it must directly follow its creation.
                     this.DetailRegistry.AddParameter(table.GetLastColumn().Name);
-                    model.HelpColumn(table.GetLastColumn());
+                    model.HelpColumn = table.GetLastColumn();
                     if (hasChart)
                     {
                         base.AddNameValuesField(baseModel, chartForm, table, table.GetLastColumn(), false, false, num, subNice, subAttr, false, log);
                     }
                 }
-                if (model.IsUnique() && (!model.IsActive() && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsUnique && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs DashboardPickList to exist before this call. As above, the parameter
                     // registration reads the column just created.
-                    this.CreateOptionalColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.bliy(), Core2.ResourceKeys.bliz(), model.DashboardPickList().SerialNo, true, false, true, num++, rxNice, true, ctlAttr, log, false, true);
-                    model.FooterColumn(table.GetLastColumn());
+                    this.CreateOptionalColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.bliy(), Core2.ResourceKeys.bliz(), model.DashboardPickList.SerialNo, true, false, true, num++, rxNice, true, ctlAttr, log, false, true);
+                    model.FooterColumn = table.GetLastColumn();
                     this.DetailRegistry.AddParameter(table.GetLastColumn().Name);
                     if (hasChart)
                     {
                         base.AddNameValuesField(baseModel, chartForm, table, table.GetLastColumn(), false, false, num, subNice, subAttr, false, log);
                     }
                 }
-                if (model.IsRequired() && (!model.IsActive() && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsRequired && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs PrintLookup to exist before this call. The seed value is 0.
-                    this.CreateColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.blja(), Core2.ResourceKeys.aitn(), model.PrintLookup().SerialNo, true, false, false, num++, rxNice, false, ctlAttr, log, false);
+                    this.CreateColumnWithFormField(model, form, table, this.DetailRegistry, Core2.ResourceKeys.blja(), Core2.ResourceKeys.aitn(), model.PrintLookup.SerialNo, true, false, false, num++, rxNice, false, ctlAttr, log, false);
                     this.DetailRegistry.SetValue(Core2.ResourceKeys.blja(), 0);
                     if (hasChart)
                     {

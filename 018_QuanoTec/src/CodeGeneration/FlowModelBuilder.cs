@@ -22,7 +22,7 @@ namespace CodeGeneration
             {
             };
             builder.Reset();
-            Nodes.ClassDef classDef= builder.Car();
+            Nodes.ClassDef classDef= builder.Car;
             // The sub-flow's reference element passes blwz, the same key AppendMainMethod uses as
             // the main method's first CreateMethod argument. The two keys must stay equal.
             AppendSubFlow(classDef, global);
@@ -63,7 +63,7 @@ namespace CodeGeneration
             lookupNode.SetReference(reference);
             // The key node's value, ajbc, matches the label set on the lookup node just above.
             ActionModels.SingleStringNode2 keyNode= FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
-            keyNode.Value(ResourceKeys.ajbc());
+            keyNode.Value = ResourceKeys.ajbc();
             lookupNode.SetExpression(keyNode);
             AndroidWriting.ReferenceElement element= FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
             element.Label2(ResourceKeys.blwz());
@@ -80,8 +80,8 @@ namespace CodeGeneration
             ActionModels.NamedValueNode bodyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             bodyValue.SetValue(reference);
             step.SetBody(bodyValue);
-            element.Child(step);
-            lookupNode.Child(element);
+            element.Child = step;
+            lookupNode.Child = element;
             EmitStep(method, catalog, lookupNode, registry, global, LanguageType.ZmScript);
         }
     }

@@ -51,7 +51,7 @@ namespace CodeGeneration
             SetScriptBuffer(logger);
             var scriptBuilder = new ScriptBuilder();
             scriptBuilder.Reset();
-            var methodContext = scriptBuilder.Car();
+            var methodContext = scriptBuilder.Car;
             var sys = configSetting.GetSysGlobal();
             BuildFunctionFlow(methodContext, sys);
             BuildLookupFlow(methodContext, sys);
@@ -66,7 +66,7 @@ namespace CodeGeneration
             BuildTreeFlow(methodContext, sys);
             BuildDetailFlow(methodContext, sys);
             BuildSummaryFlow(methodContext, sys);
-            if (!parameter.IsActive())
+            if (!parameter.IsActive)
             {
                 BuildLinkFlow(methodContext, sys);
             }
@@ -82,7 +82,7 @@ namespace CodeGeneration
             var serviceParam = AppendStep(flow, method, ResourceKeys.blns(), ResourceKeys.ajbc(), ResourceKeys.blnt());
             var queryModelParam = AppendStep(flow, method, ResourceKeys.bcuz(), ResourceKeys.ajbc(), ResourceKeys.blnu());
             var objectParam = AppendStep(flow, method, ResourceKeys.blnv(), ResourceKeys.aipx(), ResourceKeys.blnw());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             // The same condition guards the mode steps in BuildEntryFlow. When it fails, this
             // method gets only the fixed body at the end.
             if (ReadInitConfig().ModeType != 2 && ReadFlowContext().userFunType != UserFunType.Empty)
@@ -95,7 +95,7 @@ namespace CodeGeneration
                 modelBlock.SetLabel(ResourceKeys.ajbc());
                 // The block's key and label and the declared variable use the same two keys. Keep
                 // each pair identical so the block and its variable agree.
-                var modelKey = flow.DeclareVariable(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var modelKey = flow.AddType(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 modelBlock.SetReference(modelKey);
                 var modelLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 modelLink.Label2(ResourceKeys.ajbh());
@@ -105,13 +105,13 @@ namespace CodeGeneration
                 modelLink.Indent2(1);
                 modelLink.Footer2(ResourceKeys.bcuz());
                 var modelText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                modelText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.aqqu());
+                modelText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.aqqu());
                 modelLink.Children().Add(modelText);
                 modelBlock.SetExpression(modelLink);
                 var listBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 listBlock.SetKey(ResourceKeys.blnx());
                 listBlock.SetLabel(ResourceKeys.aipx());
-                var listKey = flow.DeclareVariable(ResourceKeys.blnx(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var listKey = flow.AddType(ResourceKeys.blnx(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 listBlock.SetReference(listKey);
                 var listLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 listLink.Label2(ResourceKeys.aqib());
@@ -121,13 +121,13 @@ namespace CodeGeneration
                 var listText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 // The cast throws InvalidCastException if Column() is not a ColumnFieldModel.
                 // BuildEntryFlow makes the same cast.
-                listText.SetText(((ColumnFieldModel)ReadFlowContext().Column()).CamelCaseName);
+                listText.SetText(((ColumnFieldModel)ReadFlowContext().Column).CamelCaseName);
                 listLink.Children().Add(listText);
                 listBlock.SetExpression(listLink);
                 var resultBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 resultBlock.SetKey(ResourceKeys.axrt());
                 resultBlock.SetLabel(ResourceKeys.ahwb());
-                var resultKey = flow.DeclareVariable(ResourceKeys.axrt(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var resultKey = flow.AddType(ResourceKeys.axrt(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 resultBlock.SetReference(resultKey);
                 var resultLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 resultLink.Label2(ResourceKeys.beng());
@@ -141,30 +141,30 @@ namespace CodeGeneration
                 var objectBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 objectBlock.SetKey(ResourceKeys.awvb());
                 objectBlock.SetLabel(ResourceKeys.ajaw());
-                var objectKey = flow.DeclareVariable(ResourceKeys.awvb(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var objectKey = flow.AddType(ResourceKeys.awvb(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 objectBlock.SetReference(objectKey);
                 var objectLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 objectLink.Label2(ResourceKeys.bkqn());
-                objectLink.LinkTarget2(flow.NextTarget());
+                objectLink.LinkTarget2(flow.GetBaseLibrary());
                 objectLink.Indent2(1);
                 objectLink.Footer2(ResourceKeys.ahxj());
                 var argumentList = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), flow) as ListNode;
                 // The role-based text interleaves fixed fragments with LowerAlias() twice and then
                 // the physical names of the sign, label and key columns, in that order. The key
                 // column's dotted name is then written on both sides of the listKey value.
-                if (ReadFlowContext().IsRoleBased())
+                if (ReadFlowContext().IsRoleBased)
                 {
                     var roleText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                    roleText.SetText(ResourceKeys.blnh() + ReadFlowContext().LowerAlias() + ResourceKeys.blni() + ReadFlowContext().LowerAlias() + ResourceKeys.blnj() + ReadFlowContext().SignColumn().PhysicalColumnName + ResourceKeys.ayct() + ReadFlowContext().LabelColumn().PhysicalColumnName + ResourceKeys.aycu() + ReadFlowContext().KeyColumn().PhysicalColumnName + ResourceKeys.ahyg());
+                    roleText.SetText(ResourceKeys.blnh() + ReadFlowContext().LowerAlias + ResourceKeys.blni() + ReadFlowContext().LowerAlias + ResourceKeys.blnj() + ReadFlowContext().SignColumn.PhysicalColumnName + ResourceKeys.ayct() + ReadFlowContext().LabelColumn.PhysicalColumnName + ResourceKeys.aycu() + ReadFlowContext().KeyColumn.PhysicalColumnName + ResourceKeys.ahyg());
                     argumentList.GetItems().Add(roleText);
                     var keyColumnText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                    keyColumnText.SetText(ReadFlowContext().KeyColumn().GetSqlDot());
+                    keyColumnText.SetText(ReadFlowContext().KeyColumn.GetSqlDot());
                     argumentList.GetItems().Add(keyColumnText);
                     var listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                     listValue.SetValue(listKey);
                     argumentList.GetItems().Add(listValue);
                     var keyColumnText2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                    keyColumnText2.SetText(ReadFlowContext().KeyColumn().GetSqlDot());
+                    keyColumnText2.SetText(ReadFlowContext().KeyColumn.GetSqlDot());
                     argumentList.GetItems().Add(keyColumnText2);
                     var roleTail = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                     roleTail.SetText(ResourceKeys.blny());
@@ -194,7 +194,7 @@ namespace CodeGeneration
                 var pairNode = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), flow) as PairNode;
                 // pairKey is declared through the pair node rather than a keyed block. Both
                 // itemsLink and valueLink read it.
-                var pairKey = flow.DeclareVariable(ResourceKeys.bccq(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var pairKey = flow.AddType(ResourceKeys.bccq(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 pairNode.ResolveBinding(pairKey);
                 var pairValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 pairValue.SetValue(objectKey);
@@ -202,7 +202,7 @@ namespace CodeGeneration
                 var itemsBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 itemsBlock.SetKey(ResourceKeys.blob());
                 itemsBlock.SetLabel(ResourceKeys.aipx());
-                var itemsKey = flow.DeclareVariable(ResourceKeys.blob(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var itemsKey = flow.AddType(ResourceKeys.blob(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 itemsBlock.SetReference(itemsKey);
                 var itemsLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 itemsLink.Label2(ResourceKeys.aqib());
@@ -220,25 +220,25 @@ namespace CodeGeneration
                 checkTable.Count(0);
                 checkTable.IsEnabled(true);
                 var checkSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-                checkSpec.Label(ResourceKeys.aibk());
+                checkSpec.Label = ResourceKeys.aibk();
                 var checkValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 checkValue.SetValue(resultKey);
-                checkSpec.KeyType(checkValue);
+                checkSpec.KeyType = checkValue;
                 var checkLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
                 checkLiteral.SetValue(ResourceKeys.aizx());
-                checkSpec.ValueType(checkLiteral);
+                checkSpec.ValueType = checkLiteral;
                 checkTable.KeyNode(checkSpec);
                 var assignElement = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                assignElement.Kind(ResourceKeys.ajbf());
+                assignElement.Kind = ResourceKeys.ajbf();
                 assignElement.ReferenceName2(serviceParam);
-                assignElement.ArgumentCount(2);
-                assignElement.Target(ResourceKeys.blns());
+                assignElement.Indent2(2);
+                assignElement.Footer2(ResourceKeys.blns());
                 var assignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 assignValue.SetValue(itemsKey);
-                assignElement.Arguments().Add(assignValue);
+                assignElement.Children().Add(assignValue);
                 var assignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
                 assignText.ValueText(ResourceKeys.aiey());
-                assignElement.Arguments().Add(assignText);
+                assignElement.Children().Add(assignText);
                 checkTable.ItemNode(assignElement);
                 var innerTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
                 innerTable.Count(0);
@@ -259,28 +259,28 @@ namespace CodeGeneration
                 valueElement.Children().Add(valueLink);
                 innerTable.KeyNode(valueElement);
                 var trueAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                trueAssign.Kind(ResourceKeys.ajbf());
+                trueAssign.Kind = ResourceKeys.ajbf();
                 trueAssign.ReferenceName2(serviceParam);
-                trueAssign.ArgumentCount(2);
-                trueAssign.Target(ResourceKeys.blns());
+                trueAssign.Indent2(2);
+                trueAssign.Footer2(ResourceKeys.blns());
                 var trueAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 trueAssignValue.SetValue(itemsKey);
-                trueAssign.Arguments().Add(trueAssignValue);
+                trueAssign.Children().Add(trueAssignValue);
                 var trueAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
                 trueAssignText.ValueText(ResourceKeys.aibb());
-                trueAssign.Arguments().Add(trueAssignText);
+                trueAssign.Children().Add(trueAssignText);
                 innerTable.ItemNode(trueAssign);
                 var falseAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                falseAssign.Kind(ResourceKeys.ajbf());
+                falseAssign.Kind = ResourceKeys.ajbf();
                 falseAssign.ReferenceName2(serviceParam);
-                falseAssign.ArgumentCount(2);
-                falseAssign.Target(ResourceKeys.blns());
+                falseAssign.Indent2(2);
+                falseAssign.Footer2(ResourceKeys.blns());
                 var falseAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 falseAssignValue.SetValue(itemsKey);
-                falseAssign.Arguments().Add(falseAssignValue);
+                falseAssign.Children().Add(falseAssignValue);
                 var falseAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
                 falseAssignText.ValueText(ResourceKeys.aiey());
-                falseAssign.Arguments().Add(falseAssignText);
+                falseAssign.Children().Add(falseAssignText);
                 innerTable.FooterNode(falseAssign);
                 checkTable.FooterNode(innerTable);
                 // The blocks are attached inside-out: checkTable, itemsBlock, pairNode,
@@ -288,12 +288,12 @@ namespace CodeGeneration
                 // EmitStep, so a block not attached here is not emitted. The nesting puts each
                 // reader under the block that declares what it reads: modelKey, pairKey and the
                 // others.
-                itemsBlock.Child(checkTable);
+                itemsBlock.Child = checkTable;
                 pairNode.SetExtraNode(itemsBlock);
-                objectBlock.Child(pairNode);
-                resultBlock.Child(objectBlock);
-                listBlock.Child(resultBlock);
-                modelBlock.Child(listBlock);
+                objectBlock.Child = pairNode;
+                resultBlock.Child = objectBlock;
+                listBlock.Child = resultBlock;
+                modelBlock.Child = listBlock;
                 EmitStep(method, catalog, (CodeNode)modelBlock, flow, sys, DallaRen.LanguageType.ZmScript);
                 // The return stops the fallback body from being emitted as a second step. Each
                 // builder emits exactly once.
@@ -318,21 +318,21 @@ namespace CodeGeneration
             var listParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blnv(), ResourceKeys.aipx(), ResourceKeys.blnw());
             var modelParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.apfp(), ResourceKeys.aipx(), ResourceKeys.bloj());
             var keyParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blok(), ResourceKeys.aizj(), ResourceKeys.blol());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var ifStatement_AutoExecuteSql = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
             ifStatement_AutoExecuteSql.Count(0);
             ifStatement_AutoExecuteSql.IsEnabled(false);
             var methodInvoke_Service = FlowModelRegister._CreateShape(ResourceKeys.aqip(), flow) as MemberTypeSpec;
             var addChildBlock_ParameterList = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             addChildBlock_ParameterList.Label2(ResourceKeys.blom());
-            addChildBlock_ParameterList.LinkTarget2(flow.NextTarget());
+            addChildBlock_ParameterList.LinkTarget2(flow.GetBaseLibrary());
             addChildBlock_ParameterList.Indent2(5);
             addChildBlock_ParameterList.Footer2(ResourceKeys.ahxj());
             var serviceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             serviceValue.SetValue(serviceParam);
             addChildBlock_ParameterList.Children().Add(serviceValue);
             var aliasText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            aliasText.SetText(ReadFlowContext().Alias());
+            aliasText.SetText(ReadFlowContext().Alias);
             addChildBlock_ParameterList.Children().Add(aliasText);
             var listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             listValue.SetValue(listParam);
@@ -343,7 +343,7 @@ namespace CodeGeneration
             var keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             keyValue.SetValue(keyParam);
             addChildBlock_ParameterList.Children().Add(keyValue);
-            methodInvoke_Service.MemberType(addChildBlock_ParameterList);
+            methodInvoke_Service.MemberType = addChildBlock_ParameterList;
             // The service call is the table's condition and its item returns aibb. The chain
             // attached as the table's child follows the table.
             ifStatement_AutoExecuteSql.KeyNode(methodInvoke_Service);
@@ -355,7 +355,7 @@ namespace CodeGeneration
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
             // The chain's invoke is bound to this method's own name and carries one assignment per
             // recorded parameter.
-            ifStatement_AutoExecuteSql.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildEntryFlow(ClassDef classDef, SysGlobal sys)
@@ -371,7 +371,7 @@ namespace CodeGeneration
             var valueParam = AppendStep(flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.bkxa());
             var modelParam = AppendStep(flow, method, ResourceKeys.blos(), ResourceKeys.aizj(), ResourceKeys.blot());
             var keyParam = AppendStep(flow, method, ResourceKeys.blou(), ResourceKeys.aizj(), ResourceKeys.blol());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var entryTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
             entryTable.Count(0);
             entryTable.IsEnabled(false);
@@ -389,23 +389,23 @@ namespace CodeGeneration
             var entryBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
             entryBlock.SetKey(ResourceKeys.blow());
             entryBlock.SetLabel(ResourceKeys.ajbp());
-            var entryKey = flow.DeclareVariable(ResourceKeys.blow(), ResourceKeys.ajbp(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var entryKey = flow.AddType(ResourceKeys.blow(), ResourceKeys.ajbp(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             entryBlock.SetReference(entryKey);
             var entryValue = FlowModelRegister._CreateShape(ResourceKeys.bcux(), flow) as SingleStringNode2;
-            entryValue.Value(ResourceKeys.ajbp());
+            entryValue.Value = ResourceKeys.ajbp();
             entryBlock.SetExpression(entryValue);
             var entryAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            entryAssign.Kind(ResourceKeys.blox());
+            entryAssign.Kind = ResourceKeys.blox();
             entryAssign.ReferenceName2(valueParam);
-            entryAssign.ArgumentCount(2);
-            entryAssign.Target(ResourceKeys.ajay());
+            entryAssign.Indent2(2);
+            entryAssign.Footer2(ResourceKeys.ajay());
             var entryAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             entryAssignText.SetText(ResourceKeys.blow());
-            entryAssign.Arguments().Add(entryAssignText);
+            entryAssign.Children().Add(entryAssignText);
             var entryAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             entryAssignValue.SetValue(entryKey);
-            entryAssign.Arguments().Add(entryAssignValue);
-            entryBlock.Child(entryAssign);
+            entryAssign.Children().Add(entryAssignValue);
+            entryBlock.Child = entryAssign;
             entryTable.ItemNode(entryBlock);
             // Unlike entryBlock, the default value is written directly, without declaring a
             // variable.
@@ -422,16 +422,16 @@ namespace CodeGeneration
             defaultLink.Children().Add(defaultText);
             defaultTable.KeyNode(defaultLink);
             var defaultAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            defaultAssign.Kind(ResourceKeys.blox());
+            defaultAssign.Kind = ResourceKeys.blox();
             defaultAssign.ReferenceName2(valueParam);
-            defaultAssign.ArgumentCount(2);
-            defaultAssign.Target(ResourceKeys.ajay());
+            defaultAssign.Indent2(2);
+            defaultAssign.Footer2(ResourceKeys.ajay());
             var defaultAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             defaultAssignText.SetText(ResourceKeys.bloy());
-            defaultAssign.Arguments().Add(defaultAssignText);
+            defaultAssign.Children().Add(defaultAssignText);
             var defaultAssignValue = FlowModelRegister._CreateShape(ResourceKeys.bcux(), flow) as SingleStringNode2;
-            defaultAssignValue.Value(ResourceKeys.ajbp());
-            defaultAssign.Arguments().Add(defaultAssignValue);
+            defaultAssignValue.Value = ResourceKeys.ajbp();
+            defaultAssign.Children().Add(defaultAssignValue);
             defaultTable.ItemNode(defaultAssign);
             // LinkChain receives the tables in the order they are added. First the default table,
             // then the active-id table (only when IsActive() is false), then the mode and result
@@ -439,7 +439,7 @@ namespace CodeGeneration
             List<LineEndWriter> chain = new List<LineEndWriter>();
             chain.Add(defaultTable);
             ReferenceNode endNode;
-            if (!ReadFlowContext().IsActive())
+            if (!ReadFlowContext().IsActive)
             {
                 var activeTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
                 activeTable.Count(0);
@@ -450,32 +450,32 @@ namespace CodeGeneration
                 activeLink.Indent2(1);
                 activeLink.Footer2(ResourceKeys.ajay());
                 var activeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                activeText.SetText(ReadFlowContext().LowerCamelName());
+                activeText.SetText(ReadFlowContext().LowerCamelName);
                 activeLink.Children().Add(activeText);
                 activeTable.KeyNode(activeLink);
                 var recordBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 recordBlock.SetKey(ResourceKeys.bloz());
                 recordBlock.SetLabel(ResourceKeys.aqge());
-                var recordKey = flow.DeclareVariable(ResourceKeys.bloz(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var recordKey = flow.AddType(ResourceKeys.bloz(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 recordBlock.SetReference(recordKey);
                 var recordLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 recordLink.Label2(ResourceKeys.aqgg());
-                recordLink.LinkTarget2(flow.NextTarget());
+                recordLink.LinkTarget2(flow.GetBaseLibrary());
                 recordLink.Indent2(0);
                 recordLink.Footer2(ResourceKeys.ahxj());
                 recordBlock.SetExpression(recordLink);
                 var activeIdBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-                activeIdBlock.SetKey(ReadFlowContext().LowerCamelName());
-                activeIdBlock.SetLabel(ReadFlowContext().GetIdType());
-                var activeIdKey = flow.DeclareVariable(ReadFlowContext().LowerCamelName(), ReadFlowContext().GetIdType(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                activeIdBlock.SetKey(ReadFlowContext().LowerCamelName);
+                activeIdBlock.SetLabel(ReadFlowContext().GetIdType);
+                var activeIdKey = flow.AddType(ReadFlowContext().LowerCamelName, ReadFlowContext().GetIdType, ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 activeIdBlock.SetReference(activeIdKey);
                 var activeIdLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 // This label is built the same way as the method name in BuildLinkFlow
                 // (ResourceKeys.ajbi() + Name()). Both exist only when IsActive() is false, so
                 // change them together. The one value passed is recordKey, declared with
                 // ResourceKeys.aqge(), the type BuildLinkFlow gives its single parameter.
-                activeIdLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().Name());
-                activeIdLink.LinkTarget2(flow.NextTarget());
+                activeIdLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().Name);
+                activeIdLink.LinkTarget2(flow.GetBaseLibrary());
                 activeIdLink.Indent2(1);
                 activeIdLink.Footer2(ResourceKeys.ahxj());
                 var activeIdValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -483,18 +483,18 @@ namespace CodeGeneration
                 activeIdLink.Children().Add(activeIdValue);
                 activeIdBlock.SetExpression(activeIdLink);
                 var activeAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                activeAssign.Kind(ResourceKeys.blox());
+                activeAssign.Kind = ResourceKeys.blox();
                 activeAssign.ReferenceName2(valueParam);
-                activeAssign.ArgumentCount(2);
-                activeAssign.Target(ResourceKeys.ajay());
+                activeAssign.Indent2(2);
+                activeAssign.Footer2(ResourceKeys.ajay());
                 var activeAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                activeAssignText.SetText(ReadFlowContext().LowerCamelName());
-                activeAssign.Arguments().Add(activeAssignText);
+                activeAssignText.SetText(ReadFlowContext().LowerCamelName);
+                activeAssign.Children().Add(activeAssignText);
                 var activeAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 activeAssignValue.SetValue(activeIdKey);
-                activeAssign.Arguments().Add(activeAssignValue);
-                activeIdBlock.Child(activeAssign);
-                recordBlock.Child(activeIdBlock);
+                activeAssign.Children().Add(activeAssignValue);
+                activeIdBlock.Child = activeAssign;
+                recordBlock.Child = activeIdBlock;
                 activeTable.ItemNode(recordBlock);
                 chain.Add(activeTable);
             }
@@ -507,7 +507,7 @@ namespace CodeGeneration
                 modeTable.IsEnabled(false);
                 // The mode table's condition compares two members of valueParam, blpa and blpb.
                 var modePair = FlowModelRegister._CreateShape(ResourceKeys.awtx(), flow) as KeyValueSpec;
-                modePair.Label(ResourceKeys.aidf());
+                modePair.Label = ResourceKeys.aidf();
                 var modePairKey = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 modePairKey.Label2(ResourceKeys.blov());
                 modePairKey.LinkTarget2(valueParam);
@@ -516,7 +516,7 @@ namespace CodeGeneration
                 var modePairKeyText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 modePairKeyText.SetText(ResourceKeys.blpa());
                 modePairKey.Children().Add(modePairKeyText);
-                modePair.KeyType(modePairKey);
+                modePair.KeyType = modePairKey;
                 var modePairValue = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 modePairValue.Label2(ResourceKeys.blov());
                 modePairValue.LinkTarget2(valueParam);
@@ -525,27 +525,27 @@ namespace CodeGeneration
                 var modePairValueText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 modePairValueText.SetText(ResourceKeys.blpb());
                 modePairValue.Children().Add(modePairValueText);
-                modePair.ValueType(modePairValue);
+                modePair.ValueType = modePairValue;
                 modeTable.KeyNode(modePair);
                 var idBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 idBlock.SetKey(ResourceKeys.bcuy());
                 idBlock.SetLabel(ResourceKeys.aqge());
-                var idKey = flow.DeclareVariable(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var idKey = flow.AddType(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 idBlock.SetReference(idKey);
                 var idLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 idLink.Label2(ResourceKeys.aqgg());
-                idLink.LinkTarget2(flow.NextTarget());
+                idLink.LinkTarget2(flow.GetBaseLibrary());
                 idLink.Indent2(0);
                 idLink.Footer2(ResourceKeys.ahxj());
                 idBlock.SetExpression(idLink);
                 var queryBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 queryBlock.SetKey(ResourceKeys.bcuz());
                 queryBlock.SetLabel(ResourceKeys.ajbc());
-                var queryKey = flow.DeclareVariable(ResourceKeys.bcuz(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var queryKey = flow.AddType(ResourceKeys.bcuz(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 queryBlock.SetReference(queryKey);
                 var queryLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 queryLink.Label2(ResourceKeys.bcva());
-                queryLink.LinkTarget2(flow.NextTarget());
+                queryLink.LinkTarget2(flow.GetBaseLibrary());
                 queryLink.Indent2(1);
                 queryLink.Footer2(ResourceKeys.ahxj());
                 var queryValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -555,7 +555,7 @@ namespace CodeGeneration
                 var serviceBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 serviceBlock.SetKey(ResourceKeys.bcvb());
                 serviceBlock.SetLabel(ResourceKeys.ajbc());
-                var serviceKey = flow.DeclareVariable(ResourceKeys.bcvb(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var serviceKey = flow.AddType(ResourceKeys.bcvb(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 serviceBlock.SetReference(serviceKey);
                 var serviceLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 serviceLink.Label2(ResourceKeys.ajbh());
@@ -563,27 +563,27 @@ namespace CodeGeneration
                 serviceLink.Indent2(1);
                 serviceLink.Footer2(ResourceKeys.bcuz());
                 var serviceText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                serviceText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.aqqu());
+                serviceText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.aqqu());
                 serviceLink.Children().Add(serviceText);
                 serviceBlock.SetExpression(serviceLink);
                 var keyBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 keyBlock.SetKey(ResourceKeys.aycp());
-                keyBlock.SetLabel(ReadFlowContext().GetIdType());
-                var keyName = flow.DeclareVariable(ResourceKeys.aycp(), ReadFlowContext().GetIdType(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                keyBlock.SetLabel(ReadFlowContext().GetIdType);
+                var keyName = flow.AddType(ResourceKeys.aycp(), ReadFlowContext().GetIdType, ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 keyBlock.SetReference(keyName);
                 var keyLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
-                keyLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().GetSeqType() + ResourceKeys.ajbj());
+                keyLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().GetSeqType + ResourceKeys.ajbj());
                 keyLink.LinkTarget2(serviceKey);
                 keyLink.Indent2(1);
                 keyLink.Footer2(ResourceKeys.bcvb());
                 var keyText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                keyText.SetText(((ColumnFieldModel)ReadFlowContext().Column()).CamelCaseName);
+                keyText.SetText(((ColumnFieldModel)ReadFlowContext().Column).CamelCaseName);
                 keyLink.Children().Add(keyText);
                 keyBlock.SetExpression(keyLink);
                 var listBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 listBlock.SetKey(ResourceKeys.ayab());
                 listBlock.SetLabel(ResourceKeys.aipx());
-                var listKey = flow.DeclareVariable(ResourceKeys.ayab(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var listKey = flow.AddType(ResourceKeys.ayab(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 listBlock.SetReference(listKey);
                 var listLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 listLink.Label2(ResourceKeys.aqib());
@@ -610,16 +610,16 @@ namespace CodeGeneration
                 firstLink.Children().Add(firstText);
                 firstTable.KeyNode(firstLink);
                 var firstAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                firstAssign.Kind(ResourceKeys.blox());
+                firstAssign.Kind = ResourceKeys.blox();
                 firstAssign.ReferenceName2(valueParam);
-                firstAssign.ArgumentCount(2);
-                firstAssign.Target(ResourceKeys.ajay());
+                firstAssign.Indent2(2);
+                firstAssign.Footer2(ResourceKeys.ajay());
                 var firstAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 firstAssignText.SetText(ResourceKeys.blpa());
-                firstAssign.Arguments().Add(firstAssignText);
+                firstAssign.Children().Add(firstAssignText);
                 var firstAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 firstAssignValue.SetValue(keyName);
-                firstAssign.Arguments().Add(firstAssignValue);
+                firstAssign.Children().Add(firstAssignValue);
                 var secondTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
                 secondTable.Count(0);
                 secondTable.IsEnabled(false);
@@ -633,20 +633,20 @@ namespace CodeGeneration
                 secondLink.Children().Add(secondText);
                 secondTable.KeyNode(secondLink);
                 var secondAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                secondAssign.Kind(ResourceKeys.blox());
+                secondAssign.Kind = ResourceKeys.blox();
                 secondAssign.ReferenceName2(valueParam);
-                secondAssign.ArgumentCount(2);
-                secondAssign.Target(ResourceKeys.ajay());
+                secondAssign.Indent2(2);
+                secondAssign.Footer2(ResourceKeys.ajay());
                 var secondAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 secondAssignText.SetText(ResourceKeys.blpc());
-                secondAssign.Arguments().Add(secondAssignText);
+                secondAssign.Children().Add(secondAssignText);
                 var secondAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 secondAssignValue.SetValue(listKey);
-                secondAssign.Arguments().Add(secondAssignValue);
+                secondAssign.Children().Add(secondAssignValue);
                 secondTable.ItemNode(secondAssign);
                 // secondTable hangs under firstAssign, so its listKey write comes after the blpa
                 // write.
-                firstAssign.Child(secondTable);
+                firstAssign.Child = secondTable;
                 firstTable.ItemNode(firstAssign);
                 var thirdTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
                 thirdTable.Count(0);
@@ -661,16 +661,16 @@ namespace CodeGeneration
                 thirdLink.Children().Add(thirdText);
                 thirdTable.KeyNode(thirdLink);
                 var thirdAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                thirdAssign.Kind(ResourceKeys.blox());
+                thirdAssign.Kind = ResourceKeys.blox();
                 thirdAssign.ReferenceName2(valueParam);
-                thirdAssign.ArgumentCount(2);
-                thirdAssign.Target(ResourceKeys.ajay());
+                thirdAssign.Indent2(2);
+                thirdAssign.Footer2(ResourceKeys.ajay());
                 var thirdAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 thirdAssignText.SetText(ResourceKeys.blpb());
-                thirdAssign.Arguments().Add(thirdAssignText);
+                thirdAssign.Children().Add(thirdAssignText);
                 var thirdAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 thirdAssignValue.SetValue(keyName);
-                thirdAssign.Arguments().Add(thirdAssignValue);
+                thirdAssign.Children().Add(thirdAssignValue);
                 var fourthTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
                 fourthTable.Count(0);
                 fourthTable.IsEnabled(false);
@@ -684,30 +684,30 @@ namespace CodeGeneration
                 fourthLink.Children().Add(fourthText);
                 fourthTable.KeyNode(fourthLink);
                 var fourthAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                fourthAssign.Kind(ResourceKeys.blox());
+                fourthAssign.Kind = ResourceKeys.blox();
                 fourthAssign.ReferenceName2(valueParam);
-                fourthAssign.ArgumentCount(2);
-                fourthAssign.Target(ResourceKeys.ajay());
+                fourthAssign.Indent2(2);
+                fourthAssign.Footer2(ResourceKeys.ajay());
                 var fourthAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 fourthAssignText.SetText(ResourceKeys.blpd());
-                fourthAssign.Arguments().Add(fourthAssignText);
+                fourthAssign.Children().Add(fourthAssignText);
                 var fourthAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 fourthAssignValue.SetValue(listKey);
-                fourthAssign.Arguments().Add(fourthAssignValue);
+                fourthAssign.Children().Add(fourthAssignValue);
                 fourthTable.ItemNode(fourthAssign);
-                thirdAssign.Child(fourthTable);
+                thirdAssign.Child = fourthTable;
                 thirdTable.ItemNode(thirdAssign);
                 // thirdTable follows firstTable as its child rather than sitting inside its
                 // branch.
-                firstTable.Child(thirdTable);
+                firstTable.Child = thirdTable;
                 // The blocks are attached inside-out from firstTable up to idBlock, then into
                 // modeTable. Each variable read on the way (idKey, queryKey, serviceKey, keyName,
                 // listKey) is declared by an enclosing block.
-                listBlock.Child(firstTable);
-                keyBlock.Child(listBlock);
-                serviceBlock.Child(keyBlock);
-                queryBlock.Child(serviceBlock);
-                idBlock.Child(queryBlock);
+                listBlock.Child = firstTable;
+                keyBlock.Child = listBlock;
+                serviceBlock.Child = keyBlock;
+                queryBlock.Child = serviceBlock;
+                idBlock.Child = queryBlock;
                 modeTable.ItemNode(idBlock);
                 chain.Add(modeTable);
                 var resultTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
@@ -725,11 +725,11 @@ namespace CodeGeneration
                 var resultBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 resultBlock.SetKey(ResourceKeys.awui());
                 resultBlock.SetLabel(ResourceKeys.aipx());
-                var resultKey = flow.DeclareVariable(ResourceKeys.awui(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var resultKey = flow.AddType(ResourceKeys.awui(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 resultBlock.SetReference(resultKey);
                 var resultArgs = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 resultArgs.Label2(ResourceKeys.blpe());
-                resultArgs.LinkTarget2(flow.NextTarget());
+                resultArgs.LinkTarget2(flow.GetBaseLibrary());
                 resultArgs.Indent2(2);
                 resultArgs.Footer2(ResourceKeys.ahxj());
                 // This value carries listParam. The result link takes listParam and valueParam, in
@@ -742,17 +742,17 @@ namespace CodeGeneration
                 resultArgs.Children().Add(resultValue);
                 resultBlock.SetExpression(resultArgs);
                 var resultAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                resultAssign.Kind(ResourceKeys.blox());
+                resultAssign.Kind = ResourceKeys.blox();
                 resultAssign.ReferenceName2(valueParam);
-                resultAssign.ArgumentCount(2);
-                resultAssign.Target(ResourceKeys.ajay());
+                resultAssign.Indent2(2);
+                resultAssign.Footer2(ResourceKeys.ajay());
                 var resultAssignText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 resultAssignText.SetText(ResourceKeys.awui());
-                resultAssign.Arguments().Add(resultAssignText);
+                resultAssign.Children().Add(resultAssignText);
                 var resultAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 resultAssignValue.SetValue(resultKey);
-                resultAssign.Arguments().Add(resultAssignValue);
-                resultBlock.Child(resultAssign);
+                resultAssign.Children().Add(resultAssignValue);
+                resultBlock.Child = resultAssign;
                 resultTable.ItemNode(resultBlock);
                 chain.Add(resultTable);
             }
@@ -762,7 +762,7 @@ namespace CodeGeneration
             endNode = CreateChain(flow, ResourceKeys.blon(), new string[] { ResourceKeys.anik(), serviceParam, ResourceKeys.blpf(), listParam, ResourceKeys.ajay(), valueParam, ResourceKeys.blos(), modelParam, ResourceKeys.blou(), keyParam });
             // The end node is added last so the chain invoke follows every fill-in table above it.
             chain.Add(endNode);
-            entryTable.Child(LinkChain(chain));
+            entryTable.Child = LinkChain(chain);
             EmitStep(method, catalog, (CodeNode)entryTable, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         /// <summary>
@@ -810,22 +810,22 @@ namespace CodeGeneration
                 for (int i = 0; i < keyValues.Length - 1; i += 2)
                 {
                     var addChildBlock_ParameterList = FlowModelRegister._CreateShape(ResourceKeys.aqif(), methodContext) as ReferenceElement;
-                    addChildBlock_ParameterList.Kind(ResourceKeys.ajbf());
+                    addChildBlock_ParameterList.Kind = ResourceKeys.ajbf();
                     addChildBlock_ParameterList.ReferenceName2(vsID);
-                    addChildBlock_ParameterList.ArgumentCount(2);
-                    addChildBlock_ParameterList.Target(ResourceKeys.blpg());
+                    addChildBlock_ParameterList.Indent2(2);
+                    addChildBlock_ParameterList.Footer2(ResourceKeys.blpg());
                     var statementString = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), methodContext) as TextValueNode2;
                     // The key goes in as literal text and the value as a NamedValueNode, so every
                     // odd position must name a parameter or variable already declared in this
                     // flow.
                     statementString.SetText(keyValues[i]);
-                    addChildBlock_ParameterList.Arguments().Add(statementString);
+                    addChildBlock_ParameterList.Children().Add(statementString);
                     var statementObject = FlowModelRegister._CreateShape(ResourceKeys.aqij(), methodContext) as NamedValueNode;
                     statementObject.SetValue(keyValues[i + 1]);
-                    addChildBlock_ParameterList.Arguments().Add(statementObject);
+                    addChildBlock_ParameterList.Children().Add(statementObject);
                     // Each assignment hangs under the previous node. This keeps the assignments in
                     // keyValues order and puts the invoke after the last one.
-                    mostCurrentBlock.Child(addChildBlock_ParameterList);
+                    mostCurrentBlock.Child = addChildBlock_ParameterList;
                     mostCurrentBlock = addChildBlock_ParameterList;
                 }
             }
@@ -843,19 +843,19 @@ namespace CodeGeneration
                 invokeLink.AddAction(methodContext, methodName);
                 invokeLink.AddReference(methodContext, vsID);
                 returnStep.SetBody(invokeLink);
-                mostCurrentBlock.Child(returnStep);
+                mostCurrentBlock.Child = returnStep;
                 mostCurrentBlock = returnStep;
             }
             else
             {
                 var invokeElement = FlowModelRegister._CreateShape(ResourceKeys.aqif(), methodContext) as ReferenceElement;
-                invokeElement.Kind(ResourceKeys.blph());
+                invokeElement.Kind = ResourceKeys.blph();
                 invokeElement.ReferenceName2(methodContext.NextTarget());
-                invokeElement.ArgumentCount(2);
-                invokeElement.Target(ResourceKeys.ahxj());
-                invokeElement.BindAction(methodContext, methodName);
-                invokeElement.BindReference(methodContext, vsID);
-                mostCurrentBlock.Child(invokeElement);
+                invokeElement.Indent2(2);
+                invokeElement.Footer2(ResourceKeys.ahxj());
+                invokeElement.AddAction(methodContext, methodName);
+                invokeElement.AddReference(methodContext, vsID);
+                mostCurrentBlock.Child = invokeElement;
                 mostCurrentBlock = invokeElement;
             }
             return chainHead;
@@ -872,21 +872,21 @@ namespace CodeGeneration
             var listParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blnv(), ResourceKeys.aipx(), ResourceKeys.blnw());
             var modelParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.apfp(), ResourceKeys.aipx(), ResourceKeys.bloj());
             var keyParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blok(), ResourceKeys.aizj(), ResourceKeys.blpl());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var ifStatement_AutoExecuteSql = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
             ifStatement_AutoExecuteSql.Count(0);
             ifStatement_AutoExecuteSql.IsEnabled(false);
             var methodInvoke_Service = FlowModelRegister._CreateShape(ResourceKeys.aqip(), flow) as MemberTypeSpec;
             var addChildBlock_ParameterList = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             addChildBlock_ParameterList.Label2(ResourceKeys.blom());
-            addChildBlock_ParameterList.LinkTarget2(flow.NextTarget());
+            addChildBlock_ParameterList.LinkTarget2(flow.GetBaseLibrary());
             addChildBlock_ParameterList.Indent2(5);
             addChildBlock_ParameterList.Footer2(ResourceKeys.ahxj());
             var serviceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             serviceValue.SetValue(serviceParam);
             addChildBlock_ParameterList.Children().Add(serviceValue);
             var aliasText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            aliasText.SetText(ReadFlowContext().Alias());
+            aliasText.SetText(ReadFlowContext().Alias);
             addChildBlock_ParameterList.Children().Add(aliasText);
             var listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             listValue.SetValue(listParam);
@@ -897,7 +897,7 @@ namespace CodeGeneration
             var keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             keyValue.SetValue(keyParam);
             addChildBlock_ParameterList.Children().Add(keyValue);
-            methodInvoke_Service.MemberType(addChildBlock_ParameterList);
+            methodInvoke_Service.MemberType = addChildBlock_ParameterList;
             ifStatement_AutoExecuteSql.KeyNode(methodInvoke_Service);
             var returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), flow) as ContainerStep;
             returnStep.SetName(ResourceKeys.alrh());
@@ -905,7 +905,7 @@ namespace CodeGeneration
             returnText.ValueText(ResourceKeys.aibb());
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
-            ifStatement_AutoExecuteSql.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildModifyFlow(ClassDef classDef, SysGlobal sys)
@@ -919,21 +919,21 @@ namespace CodeGeneration
             var listParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blnv(), ResourceKeys.aipx(), ResourceKeys.blnw());
             var modelParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.apfp(), ResourceKeys.aipx(), ResourceKeys.bloj());
             var keyParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blok(), ResourceKeys.aizj(), ResourceKeys.blpl());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var ifStatement_AutoExecuteSql = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
             ifStatement_AutoExecuteSql.Count(0);
             ifStatement_AutoExecuteSql.IsEnabled(false);
             var methodInvoke_Service = FlowModelRegister._CreateShape(ResourceKeys.aqip(), flow) as MemberTypeSpec;
             var addChildBlock_ParameterList = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             addChildBlock_ParameterList.Label2(ResourceKeys.blom());
-            addChildBlock_ParameterList.LinkTarget2(flow.NextTarget());
+            addChildBlock_ParameterList.LinkTarget2(flow.GetBaseLibrary());
             addChildBlock_ParameterList.Indent2(5);
             addChildBlock_ParameterList.Footer2(ResourceKeys.ahxj());
             var serviceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             serviceValue.SetValue(serviceParam);
             addChildBlock_ParameterList.Children().Add(serviceValue);
             var aliasText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            aliasText.SetText(ReadFlowContext().Alias());
+            aliasText.SetText(ReadFlowContext().Alias);
             addChildBlock_ParameterList.Children().Add(aliasText);
             var listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             listValue.SetValue(listParam);
@@ -944,7 +944,7 @@ namespace CodeGeneration
             var keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             keyValue.SetValue(keyParam);
             addChildBlock_ParameterList.Children().Add(keyValue);
-            methodInvoke_Service.MemberType(addChildBlock_ParameterList);
+            methodInvoke_Service.MemberType = addChildBlock_ParameterList;
             ifStatement_AutoExecuteSql.KeyNode(methodInvoke_Service);
             var returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), flow) as ContainerStep;
             returnStep.SetName(ResourceKeys.alrh());
@@ -952,7 +952,7 @@ namespace CodeGeneration
             returnText.ValueText(ResourceKeys.aibb());
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
-            ifStatement_AutoExecuteSql.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildCreateFlow(ClassDef classDef, SysGlobal sys)
@@ -973,19 +973,19 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blpt(), ResourceKeys.banq(), ResourceKeys.bkzb());
             var validParameterDefinition_paramModel = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blos(), ResourceKeys.aizj(), ResourceKeys.blot());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blou(), ResourceKeys.aizj(), ResourceKeys.blol());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             // Same IsActive() == false condition as BuildLinkFlow. This branch uses that method's
             // name and returns early so only one body is emitted.
-            if (!ReadFlowContext().IsActive())
+            if (!ReadFlowContext().IsActive)
             {
                 var recordBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
                 recordBlock.SetKey(ResourceKeys.bcuy());
                 recordBlock.SetLabel(ResourceKeys.aqge());
-                var recordKey = flow.DeclareVariable(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                var recordKey = flow.AddType(ResourceKeys.bcuy(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 recordBlock.SetReference(recordKey);
                 var recordLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 recordLink.Label2(ResourceKeys.aqgg());
-                recordLink.LinkTarget2(flow.NextTarget());
+                recordLink.LinkTarget2(flow.GetBaseLibrary());
                 recordLink.Indent2(0);
                 recordLink.Footer2(ResourceKeys.ahxj());
                 recordBlock.SetExpression(recordLink);
@@ -995,17 +995,17 @@ namespace CodeGeneration
                 var modelValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 modelValue.SetValue(validParameterDefinition_paramModel);
                 modelTable.KeyNode(modelValue);
-                recordBlock.Child(modelTable);
+                recordBlock.Child = modelTable;
                 var idBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-                idBlock.SetKey(ReadFlowContext().Name());
-                idBlock.SetLabel(ReadFlowContext().GetIdType());
-                var idKey = flow.DeclareVariable(ReadFlowContext().Name(), ReadFlowContext().GetIdType(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                idBlock.SetKey(ReadFlowContext().Name);
+                idBlock.SetLabel(ReadFlowContext().GetIdType);
+                var idKey = flow.AddType(ReadFlowContext().Name, ReadFlowContext().GetIdType, ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 idBlock.SetReference(idKey);
                 var idLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
                 // Same ResourceKeys.ajbi() + Name() label as the method BuildLinkFlow adds, under
                 // the same IsActive() == false condition. It is fed the aqge-typed recordKey.
-                idLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().Name());
-                idLink.LinkTarget2(flow.NextTarget());
+                idLink.Label2(ResourceKeys.ajbi() + ReadFlowContext().Name);
+                idLink.LinkTarget2(flow.GetBaseLibrary());
                 idLink.Indent2(1);
                 idLink.Footer2(ResourceKeys.ahxj());
                 var idValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -1014,38 +1014,38 @@ namespace CodeGeneration
                 idBlock.SetExpression(idLink);
                 modelTable.ItemNode(idBlock);
                 var sqlAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                sqlAssign.Kind(ResourceKeys.ajbf());
+                sqlAssign.Kind = ResourceKeys.ajbf();
                 sqlAssign.ReferenceName2(validParameterDefinition_sql);
                 // ArgumentCount matches the four Arguments().Add calls below. Adding or dropping
                 // an argument means changing it too.
-                sqlAssign.ArgumentCount(4);
-                sqlAssign.Target(ResourceKeys.blpr());
+                sqlAssign.Indent2(4);
+                sqlAssign.Footer2(ResourceKeys.blpr());
                 var nameText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                nameText.SetText(ReadFlowContext().Name());
-                sqlAssign.Arguments().Add(nameText);
+                nameText.SetText(ReadFlowContext().Name);
+                sqlAssign.Children().Add(nameText);
                 var separatorText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 separatorText.SetText(ResourceKeys.akie());
-                sqlAssign.Arguments().Add(separatorText);
+                sqlAssign.Children().Add(separatorText);
                 var idAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 idAssignValue.SetValue(idKey);
-                sqlAssign.Arguments().Add(idAssignValue);
+                sqlAssign.Children().Add(idAssignValue);
                 var keyTypeText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
                 // Guid keys take ResourceKeys.aiey() and every other PrimaryKeyType takes
                 // ResourceKeys.aibb(). This is the last of the four arguments counted by
                 // ArgumentCount(4).
-                keyTypeText.ValueText(ReadFlowContext().KeyType() == PrimaryKeyType.Guid ? ResourceKeys.aiey() : ResourceKeys.aibb());
-                sqlAssign.Arguments().Add(keyTypeText);
-                idBlock.Child(sqlAssign);
+                keyTypeText.ValueText(ReadFlowContext().KeyType == PrimaryKeyType.Guid ? ResourceKeys.aiey() : ResourceKeys.aibb());
+                sqlAssign.Children().Add(keyTypeText);
+                idBlock.Child = sqlAssign;
                 // The chain hangs after modelTable, so it follows the id assignment under
                 // recordBlock.
-                modelTable.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+                modelTable.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
                 EmitStep(method, catalog, (CodeNode)recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
                 return;
             }
             // Reached when IsActive() is true. The fixed body still runs the same chain.
             var instantiationObject = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             instantiationObject.SetValue(ResourceKeys.blpu());
-            instantiationObject.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            instantiationObject.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)instantiationObject, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildRemoveFlow(ClassDef classDef, SysGlobal sys)
@@ -1068,7 +1068,7 @@ namespace CodeGeneration
             // step below.
             var validParameterDefinition_dateTimeNow = AppendStep(flow, method, ResourceKeys.blpx(), ResourceKeys.ahwb(), ResourceKeys.blpy());
             var validParameterDefinition_paramStringLogger = AppendStep(flow, method, ResourceKeys.akmk(), ResourceKeys.aizl(), ResourceKeys.blpz());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var ifStatement_AutoExecuteSql = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
             ifStatement_AutoExecuteSql.Count(0);
             ifStatement_AutoExecuteSql.IsEnabled(false);
@@ -1079,7 +1079,7 @@ namespace CodeGeneration
             // declares the same keys (bepm, anik, bloq, blpr, blps, blpt, blos, blou). Reordering
             // parameters in either method needs the same change here.
             addChildBlock_ParameterList.Label2(ResourceKeys.blpo());
-            addChildBlock_ParameterList.LinkTarget2(flow.NextTarget());
+            addChildBlock_ParameterList.LinkTarget2(flow.GetBaseLibrary());
             addChildBlock_ParameterList.Indent2(6);
             addChildBlock_ParameterList.Footer2(ResourceKeys.ahxj());
             var serviceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -1106,7 +1106,7 @@ namespace CodeGeneration
             var keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             keyValue.SetValue(validParameterDefinition_key);
             addChildBlock_ParameterList.Children().Add(keyValue);
-            methodInvoke_Service.MemberType(addChildBlock_ParameterList);
+            methodInvoke_Service.MemberType = addChildBlock_ParameterList;
             ifStatement_AutoExecuteSql.KeyNode(methodInvoke_Service);
             var returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), flow) as ContainerStep;
             returnStep.SetName(ResourceKeys.alrh());
@@ -1120,7 +1120,7 @@ namespace CodeGeneration
             // The label reuses the key BuildPageFlow names its method with. The three values
             // follow that method's parameter order: blpx, akmk, blpr.
             logLink.Label2(ResourceKeys.blqa());
-            logLink.LinkTarget2(flow.NextTarget());
+            logLink.LinkTarget2(flow.GetBaseLibrary());
             logLink.Indent2(3);
             logLink.Footer2(ResourceKeys.ahxj());
             var dateTimeValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -1133,7 +1133,7 @@ namespace CodeGeneration
             logSqlValue.SetValue(validParameterDefinition_sql);
             logLink.Children().Add(logSqlValue);
             logStep.SetBody(logLink);
-            ifStatement_AutoExecuteSql.Child(logStep);
+            ifStatement_AutoExecuteSql.Child = logStep;
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildPageFlow(ClassDef classDef, SysGlobal sys)
@@ -1147,26 +1147,26 @@ namespace CodeGeneration
             var dateTimeParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blpx(), ResourceKeys.ahwb(), ResourceKeys.blpy());
             var loggerParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.akmk(), ResourceKeys.aizl(), ResourceKeys.blpz());
             var validParameterDefinition_sql = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blpr(), ResourceKeys.bank(), ResourceKeys.amnd());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var recordBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
             recordBlock.SetKey(ResourceKeys.blqu());
             recordBlock.SetLabel(ResourceKeys.aqge());
-            var recordKey = flow.DeclareVariable(ResourceKeys.blqu(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var recordKey = flow.AddType(ResourceKeys.blqu(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             recordBlock.SetReference(recordKey);
             var recordLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             recordLink.Label2(ResourceKeys.aqgg());
-            recordLink.LinkTarget2(flow.NextTarget());
+            recordLink.LinkTarget2(flow.GetBaseLibrary());
             recordLink.Indent2(0);
             recordLink.Footer2(ResourceKeys.ahxj());
             recordBlock.SetExpression(recordLink);
             var modelBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
             modelBlock.SetKey(ResourceKeys.ayco());
             modelBlock.SetLabel(ResourceKeys.ajbc());
-            var modelKey = flow.DeclareVariable(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var modelKey = flow.AddType(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             modelBlock.SetReference(modelKey);
             var modelLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             modelLink.Label2(ResourceKeys.bcva());
-            modelLink.LinkTarget2(flow.NextTarget());
+            modelLink.LinkTarget2(flow.GetBaseLibrary());
             modelLink.Indent2(1);
             modelLink.Footer2(ResourceKeys.ahxj());
             var modelValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -1176,9 +1176,9 @@ namespace CodeGeneration
             var firstNote = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             firstNote.SetValue(ResourceKeys.blqv());
             var resultBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-            resultBlock.SetKey(ReadFlowContext().LowerAlias() + ResourceKeys.axrt());
+            resultBlock.SetKey(ReadFlowContext().LowerAlias + ResourceKeys.axrt());
             resultBlock.SetLabel(ResourceKeys.ahwb());
-            var resultKey = flow.DeclareVariable(ResourceKeys.blqw(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var resultKey = flow.AddType(ResourceKeys.blqw(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             resultBlock.SetReference(resultKey);
             var resultLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             resultLink.Label2(ResourceKeys.beng());
@@ -1186,7 +1186,7 @@ namespace CodeGeneration
             resultLink.Indent2(1);
             resultLink.Footer2(ResourceKeys.ayco());
             var resultText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            resultText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.axrt());
+            resultText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.axrt());
             resultLink.Children().Add(resultText);
             resultBlock.SetExpression(resultLink);
             var secondNote = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
@@ -1197,13 +1197,13 @@ namespace CodeGeneration
             resultTable.Count(0);
             resultTable.IsEnabled(false);
             var resultSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-            resultSpec.Label(ResourceKeys.aicy());
+            resultSpec.Label = ResourceKeys.aicy();
             var resultSpecKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             resultSpecKey.SetValue(resultKey);
-            resultSpec.KeyType(resultSpecKey);
+            resultSpec.KeyType = resultSpecKey;
             var resultSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
             resultSpecValue.SetValue(ResourceKeys.akfx());
-            resultSpec.ValueType(resultSpecValue);
+            resultSpec.ValueType = resultSpecValue;
             resultTable.KeyNode(resultSpec);
             var thirdNote = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             thirdNote.SetValue(ResourceKeys.blqy());
@@ -1215,24 +1215,24 @@ namespace CodeGeneration
             pageTable.Count(3);
             pageTable.IsEnabled(false);
             var firstSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-            firstSpec.Label(ResourceKeys.aiav());
+            firstSpec.Label = ResourceKeys.aiav();
             var firstSpecKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             firstSpecKey.SetValue(dateTimeParam);
-            firstSpec.KeyType(firstSpecKey);
+            firstSpec.KeyType = firstSpecKey;
             var firstSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
             firstSpecValue.SetValue(ResourceKeys.akfy());
-            firstSpec.ValueType(firstSpecValue);
+            firstSpec.ValueType = firstSpecValue;
             // Each of the four branches compares dateTimeParam with its own literal (akfy, akga,
             // akgx, akgw). Its block reads one member of modelKey into a variable and appends it
             // to sql when the value check holds.
             pageTable.KeyNode(firstSpec);
             var firstBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-            firstBlock.SetKey(ReadFlowContext().LowerAlias() + ResourceKeys.axub());
+            firstBlock.SetKey(ReadFlowContext().LowerAlias + ResourceKeys.axub());
             firstBlock.SetLabel(ResourceKeys.aizl());
             // The four declared names are LowerAlias() plus distinct suffixes (axub, blqz, blra,
             // axud), so they stay unique within this flow. Reusing a suffix would declare the same
             // name twice.
-            var firstKey = flow.DeclareVariable(ReadFlowContext().LowerAlias() + ResourceKeys.axub(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var firstKey = flow.AddType(ReadFlowContext().LowerAlias + ResourceKeys.axub(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             firstBlock.SetReference(firstKey);
             var firstLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             firstLink.Label2(ResourceKeys.aqib());
@@ -1240,7 +1240,7 @@ namespace CodeGeneration
             firstLink.Indent2(1);
             firstLink.Footer2(ResourceKeys.ayco());
             var firstText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            firstText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.axtz());
+            firstText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.axtz());
             firstLink.Children().Add(firstText);
             firstBlock.SetExpression(firstLink);
             var firstCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
@@ -1255,64 +1255,64 @@ namespace CodeGeneration
             var firstElementValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             firstElementValue.SetValue(firstKey);
             firstValueElement.Children().Add(firstElementValue);
-            firstMember.MemberType(firstValueElement);
+            firstMember.MemberType = firstValueElement;
             firstCheck.KeyNode(firstMember);
             // Appends to sql with the logger, a separator, the value and aibb. ArgumentCount(4)
             // matches these four.
             var firstAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            firstAssign.Kind(ResourceKeys.ajbf());
+            firstAssign.Kind = ResourceKeys.ajbf();
             firstAssign.ReferenceName2(validParameterDefinition_sql);
-            firstAssign.ArgumentCount(4);
-            firstAssign.Target(ResourceKeys.blpr());
+            firstAssign.Indent2(4);
+            firstAssign.Footer2(ResourceKeys.blpr());
             var firstLoggerValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             firstLoggerValue.SetValue(loggerParam);
-            firstAssign.Arguments().Add(firstLoggerValue);
+            firstAssign.Children().Add(firstLoggerValue);
             var firstSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             firstSeparator.SetText(ResourceKeys.begx());
-            firstAssign.Arguments().Add(firstSeparator);
+            firstAssign.Children().Add(firstSeparator);
             var firstAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             firstAssignValue.SetValue(firstKey);
-            firstAssign.Arguments().Add(firstAssignValue);
+            firstAssign.Children().Add(firstAssignValue);
             var firstAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
             firstAssignText.ValueText(ResourceKeys.aibb());
-            firstAssign.Arguments().Add(firstAssignText);
+            firstAssign.Children().Add(firstAssignText);
             firstCheck.ItemNode(firstAssign);
-            firstBlock.Child(firstCheck);
+            firstBlock.Child = firstCheck;
             pageTable.ItemNode(firstBlock);
             var secondSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-            secondSpec.Label(ResourceKeys.aiav());
+            secondSpec.Label = ResourceKeys.aiav();
             var secondSpecKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             secondSpecKey.SetValue(dateTimeParam);
-            secondSpec.KeyType(secondSpecKey);
+            secondSpec.KeyType = secondSpecKey;
             var secondSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
             secondSpecValue.SetValue(ResourceKeys.akga());
-            secondSpec.ValueType(secondSpecValue);
+            secondSpec.ValueType = secondSpecValue;
             // Keys() and Items() pair up by position: secondSpec goes with secondBlock, thirdSpec
             // with thirdBlock, fourthSpec with fourthBlock. Add or remove them together, and keep
             // Count equal to the number added this way.
             pageTable.Keys().Add(secondSpec);
             var thirdSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-            thirdSpec.Label(ResourceKeys.aiav());
+            thirdSpec.Label = ResourceKeys.aiav();
             var thirdSpecKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             thirdSpecKey.SetValue(dateTimeParam);
-            thirdSpec.KeyType(thirdSpecKey);
+            thirdSpec.KeyType = thirdSpecKey;
             var thirdSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
             thirdSpecValue.SetValue(ResourceKeys.akgx());
-            thirdSpec.ValueType(thirdSpecValue);
+            thirdSpec.ValueType = thirdSpecValue;
             pageTable.Keys().Add(thirdSpec);
             var fourthSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), flow) as DictionaryTypeSpec;
-            fourthSpec.Label(ResourceKeys.aiav());
+            fourthSpec.Label = ResourceKeys.aiav();
             var fourthSpecKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             fourthSpecKey.SetValue(dateTimeParam);
-            fourthSpec.KeyType(fourthSpecKey);
+            fourthSpec.KeyType = fourthSpecKey;
             var fourthSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), flow) as LiteralBlock;
             fourthSpecValue.SetValue(ResourceKeys.akgw());
-            fourthSpec.ValueType(fourthSpecValue);
+            fourthSpec.ValueType = fourthSpecValue;
             pageTable.Keys().Add(fourthSpec);
             var secondBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-            secondBlock.SetKey(ReadFlowContext().LowerAlias() + ResourceKeys.blqz());
+            secondBlock.SetKey(ReadFlowContext().LowerAlias + ResourceKeys.blqz());
             secondBlock.SetLabel(ResourceKeys.aizl());
-            var secondKey = flow.DeclareVariable(ReadFlowContext().LowerAlias() + ResourceKeys.blqz(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var secondKey = flow.AddType(ReadFlowContext().LowerAlias + ResourceKeys.blqz(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             secondBlock.SetReference(secondKey);
             var secondLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             secondLink.Label2(ResourceKeys.aqib());
@@ -1320,7 +1320,7 @@ namespace CodeGeneration
             secondLink.Indent2(1);
             secondLink.Footer2(ResourceKeys.ayco());
             var secondText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            secondText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.axub());
+            secondText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.axub());
             secondLink.Children().Add(secondText);
             secondBlock.SetExpression(secondLink);
             var secondCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
@@ -1335,32 +1335,32 @@ namespace CodeGeneration
             var secondElementValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             secondElementValue.SetValue(secondKey);
             secondValueElement.Children().Add(secondElementValue);
-            secondMember.MemberType(secondValueElement);
+            secondMember.MemberType = secondValueElement;
             secondCheck.KeyNode(secondMember);
             var secondAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            secondAssign.Kind(ResourceKeys.ajbf());
+            secondAssign.Kind = ResourceKeys.ajbf();
             secondAssign.ReferenceName2(validParameterDefinition_sql);
-            secondAssign.ArgumentCount(4);
-            secondAssign.Target(ResourceKeys.blpr());
+            secondAssign.Indent2(4);
+            secondAssign.Footer2(ResourceKeys.blpr());
             var secondLoggerValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             secondLoggerValue.SetValue(loggerParam);
-            secondAssign.Arguments().Add(secondLoggerValue);
+            secondAssign.Children().Add(secondLoggerValue);
             var secondSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             secondSeparator.SetText(ResourceKeys.begx());
-            secondAssign.Arguments().Add(secondSeparator);
+            secondAssign.Children().Add(secondSeparator);
             var secondAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             secondAssignValue.SetValue(secondKey);
-            secondAssign.Arguments().Add(secondAssignValue);
+            secondAssign.Children().Add(secondAssignValue);
             var secondAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
             secondAssignText.ValueText(ResourceKeys.aibb());
-            secondAssign.Arguments().Add(secondAssignText);
+            secondAssign.Children().Add(secondAssignText);
             secondCheck.ItemNode(secondAssign);
-            secondBlock.Child(secondCheck);
+            secondBlock.Child = secondCheck;
             pageTable.Items().Add(secondBlock);
             var thirdBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-            thirdBlock.SetKey(ReadFlowContext().LowerAlias() + ResourceKeys.blra());
+            thirdBlock.SetKey(ReadFlowContext().LowerAlias + ResourceKeys.blra());
             thirdBlock.SetLabel(ResourceKeys.aizl());
-            var thirdKey = flow.DeclareVariable(ReadFlowContext().LowerAlias() + ResourceKeys.blra(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var thirdKey = flow.AddType(ReadFlowContext().LowerAlias + ResourceKeys.blra(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             thirdBlock.SetReference(thirdKey);
             var thirdLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             thirdLink.Label2(ResourceKeys.aqib());
@@ -1368,7 +1368,7 @@ namespace CodeGeneration
             thirdLink.Indent2(1);
             thirdLink.Footer2(ResourceKeys.ayco());
             var thirdText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            thirdText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.axvg());
+            thirdText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.axvg());
             thirdLink.Children().Add(thirdText);
             thirdBlock.SetExpression(thirdLink);
             var thirdCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
@@ -1383,32 +1383,32 @@ namespace CodeGeneration
             var thirdElementValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             thirdElementValue.SetValue(thirdKey);
             thirdValueElement.Children().Add(thirdElementValue);
-            thirdMember.MemberType(thirdValueElement);
+            thirdMember.MemberType = thirdValueElement;
             thirdCheck.KeyNode(thirdMember);
             var thirdAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            thirdAssign.Kind(ResourceKeys.ajbf());
+            thirdAssign.Kind = ResourceKeys.ajbf();
             thirdAssign.ReferenceName2(validParameterDefinition_sql);
-            thirdAssign.ArgumentCount(4);
-            thirdAssign.Target(ResourceKeys.blpr());
+            thirdAssign.Indent2(4);
+            thirdAssign.Footer2(ResourceKeys.blpr());
             var thirdLoggerValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             thirdLoggerValue.SetValue(loggerParam);
-            thirdAssign.Arguments().Add(thirdLoggerValue);
+            thirdAssign.Children().Add(thirdLoggerValue);
             var thirdSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             thirdSeparator.SetText(ResourceKeys.akie());
-            thirdAssign.Arguments().Add(thirdSeparator);
+            thirdAssign.Children().Add(thirdSeparator);
             var thirdAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             thirdAssignValue.SetValue(thirdKey);
-            thirdAssign.Arguments().Add(thirdAssignValue);
+            thirdAssign.Children().Add(thirdAssignValue);
             var thirdAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
             thirdAssignText.ValueText(ResourceKeys.aibb());
-            thirdAssign.Arguments().Add(thirdAssignText);
+            thirdAssign.Children().Add(thirdAssignText);
             thirdCheck.ItemNode(thirdAssign);
-            thirdBlock.Child(thirdCheck);
+            thirdBlock.Child = thirdCheck;
             pageTable.Items().Add(thirdBlock);
             var fourthBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
-            fourthBlock.SetKey(ReadFlowContext().LowerAlias() + ResourceKeys.axud());
+            fourthBlock.SetKey(ReadFlowContext().LowerAlias + ResourceKeys.axud());
             fourthBlock.SetLabel(ResourceKeys.aizl());
-            var fourthKey = flow.DeclareVariable(ReadFlowContext().LowerAlias() + ResourceKeys.axud(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var fourthKey = flow.AddType(ReadFlowContext().LowerAlias + ResourceKeys.axud(), ResourceKeys.aizl(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             fourthBlock.SetReference(fourthKey);
             var fourthLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             fourthLink.Label2(ResourceKeys.aqib());
@@ -1416,7 +1416,7 @@ namespace CodeGeneration
             fourthLink.Indent2(1);
             fourthLink.Footer2(ResourceKeys.ayco());
             var fourthText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            fourthText.SetText(ReadFlowContext().LowerAlias() + ResourceKeys.axud());
+            fourthText.SetText(ReadFlowContext().LowerAlias + ResourceKeys.axud());
             fourthLink.Children().Add(fourthText);
             fourthBlock.SetExpression(fourthLink);
             var fourthCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), flow) as TableNode;
@@ -1431,39 +1431,39 @@ namespace CodeGeneration
             var fourthElementValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             fourthElementValue.SetValue(fourthKey);
             fourthValueElement.Children().Add(fourthElementValue);
-            fourthMember.MemberType(fourthValueElement);
+            fourthMember.MemberType = fourthValueElement;
             fourthCheck.KeyNode(fourthMember);
             var fourthAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            fourthAssign.Kind(ResourceKeys.ajbf());
+            fourthAssign.Kind = ResourceKeys.ajbf();
             fourthAssign.ReferenceName2(validParameterDefinition_sql);
-            fourthAssign.ArgumentCount(4);
-            fourthAssign.Target(ResourceKeys.blpr());
+            fourthAssign.Indent2(4);
+            fourthAssign.Footer2(ResourceKeys.blpr());
             var fourthLoggerValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             fourthLoggerValue.SetValue(loggerParam);
-            fourthAssign.Arguments().Add(fourthLoggerValue);
+            fourthAssign.Children().Add(fourthLoggerValue);
             var fourthSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
             fourthSeparator.SetText(ResourceKeys.begx());
-            fourthAssign.Arguments().Add(fourthSeparator);
+            fourthAssign.Children().Add(fourthSeparator);
             var fourthAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
             fourthAssignValue.SetValue(fourthKey);
-            fourthAssign.Arguments().Add(fourthAssignValue);
+            fourthAssign.Children().Add(fourthAssignValue);
             var fourthAssignText = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), flow) as TextValueNode;
             fourthAssignText.ValueText(ResourceKeys.aibb());
-            fourthAssign.Arguments().Add(fourthAssignText);
+            fourthAssign.Children().Add(fourthAssignText);
             fourthCheck.ItemNode(fourthAssign);
-            fourthBlock.Child(fourthCheck);
+            fourthBlock.Child = fourthCheck;
             pageTable.Items().Add(fourthBlock);
             // The nodes are assembled inside-out: pageTable under thirdNote, then up through
             // resultTable to recordBlock, the only node handed to EmitStep. A block built but not
             // attached here is not emitted.
-            thirdNote.Child(pageTable);
+            thirdNote.Child = pageTable;
             resultTable.ItemNode(thirdNote);
-            resultTable.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
-            secondNote.Child(resultTable);
-            resultBlock.Child(secondNote);
-            firstNote.Child(resultBlock);
-            modelBlock.Child(firstNote);
-            recordBlock.Child(modelBlock);
+            resultTable.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            secondNote.Child = resultTable;
+            resultBlock.Child = secondNote;
+            firstNote.Child = resultBlock;
+            modelBlock.Child = firstNote;
+            recordBlock.Child = modelBlock;
             EmitStep(method, catalog, (CodeNode)recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildListFlow(ClassDef classDef, SysGlobal sys)
@@ -1482,7 +1482,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blpt(), ResourceKeys.banq(), ResourceKeys.bkzb());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blos(), ResourceKeys.aizj(), ResourceKeys.blot());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blou(), ResourceKeys.aizj(), ResourceKeys.blol());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             // The method body is only the chain: assign each recorded parameter, then invoke.
             LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
@@ -1501,11 +1501,11 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.awsx(), ResourceKeys.aizj(), ResourceKeys.blri());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             // The chain hangs under the fixed string body.
             var searchBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             searchBody.SetValue(ResourceKeys.blrk());
-            searchBody.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            searchBody.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)searchBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildTreeFlow(ClassDef classDef, SysGlobal sys)
@@ -1520,10 +1520,10 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blrn(), ResourceKeys.aipx(), ResourceKeys.ahpr());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var treeBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             treeBody.SetValue(ResourceKeys.blro());
-            treeBody.Child(CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray()));
+            treeBody.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)treeBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildDetailFlow(ClassDef classDef, SysGlobal sys)
@@ -1537,7 +1537,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.awsx(), ResourceKeys.aizj(), ResourceKeys.blri());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
@@ -1553,7 +1553,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blrn(), ResourceKeys.aipx(), ResourceKeys.ahpr());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
@@ -1565,22 +1565,22 @@ namespace CodeGeneration
             // GetIdType() as the type of the variable that receives the result. BuildScript adds
             // this method only when IsActive() is false, which is the same condition under which
             // those callers build their id steps.
-            var method = classDef.CreateMethod(ResourceKeys.ajbi() + ReadFlowContext().Name()
-                , ReadFlowContext().GetIdType(), ResourceKeys.blrt());
+            var method = classDef.CreateMethod(ResourceKeys.ajbi() + ReadFlowContext().Name
+                , ReadFlowContext().GetIdType, ResourceKeys.blrt());
             method.SetCategory(ResourceKeys.blru());
             // The single parameter has type aqge, the type of the record value the callers pass
             // in.
             var validParameterDefinition_paramList = AppendStep(flow, method, ResourceKeys.bcuy()
                 , ResourceKeys.aqge(), ResourceKeys.ahpr());
-            flow.CompleteParameters();
+            flow.AddBaseImports();
             var appendBlock_MethodCall = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
             appendBlock_MethodCall.SetKey(ResourceKeys.ayco());
             appendBlock_MethodCall.SetLabel(ResourceKeys.ajbc());
-            var validKeyString_VsID2 = flow.DeclareVariable(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var validKeyString_VsID2 = flow.AddType(ResourceKeys.ayco(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             appendBlock_MethodCall.SetReference(validKeyString_VsID2);
             var appendBlock_KeyValueInvoke = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             appendBlock_KeyValueInvoke.Label2(ResourceKeys.bcva());
-            appendBlock_KeyValueInvoke.LinkTarget2(flow.NextTarget());
+            appendBlock_KeyValueInvoke.LinkTarget2(flow.GetBaseLibrary());
             appendBlock_KeyValueInvoke.Indent2(1);
             appendBlock_KeyValueInvoke.Footer2(ResourceKeys.ahxj());
             var appendBlock_Statement = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
@@ -1591,16 +1591,16 @@ namespace CodeGeneration
             instantiationObject.SetName(ResourceKeys.alrh());
             var instantiationObject_validNameSpace = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), flow) as LinkElement;
             // Same label formula as keyLink in BuildEntryFlow: ajbi + GetSeqType() + ajbj.
-            instantiationObject_validNameSpace.Label2(ResourceKeys.ajbi() + ReadFlowContext().GetSeqType() + ResourceKeys.ajbj());
+            instantiationObject_validNameSpace.Label2(ResourceKeys.ajbi() + ReadFlowContext().GetSeqType + ResourceKeys.ajbj());
             instantiationObject_validNameSpace.LinkTarget2(validKeyString_VsID2);
             instantiationObject_validNameSpace.Indent2(1);
             instantiationObject_validNameSpace.Footer2(ResourceKeys.ayco());
             var instantiationObject_Object = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-            instantiationObject_Object.SetText(ReadFlowContext().LowerCamelName());
+            instantiationObject_Object.SetText(ReadFlowContext().LowerCamelName);
             instantiationObject_validNameSpace.Children().Add(instantiationObject_Object);
             instantiationObject.SetBody(instantiationObject_validNameSpace);
             // The return step sits under the keyed block so it can read ayco declared there.
-            appendBlock_MethodCall.Child(instantiationObject);
+            appendBlock_MethodCall.Child = instantiationObject;
             EmitStep(method, catalog, (CodeNode)appendBlock_MethodCall, flow, sys, DallaRen.LanguageType.ZmScript);
         }
     }

@@ -29,7 +29,7 @@ namespace CodeGeneration {
         internal string BuildScript(InitConfig initConfig) {
             ScriptBuilder builder = new ScriptBuilder();
             builder.Reset();
-            ClassDef classDef = builder.Car();
+            ClassDef classDef = builder.Car;
             SysGlobal env = initConfig.GetSysGlobal();
             this.BuildPrimaryFlow(classDef, env);
             this.BuildSecondaryFlow(classDef, env);
@@ -108,18 +108,18 @@ namespace CodeGeneration {
             // rootRef and uses footer aqch. Its value type is an akfx literal.
             DictionaryTypeSpec tableKey = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             tableKey.ApplyDefaults(registry);
-            tableKey.Label(ResourceKeys.aicm());
+            tableKey.Label = ResourceKeys.aicm();
             LinkElement keyLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp()) as LinkElement;
             keyLink.ApplyDefaults(registry);
             keyLink.Label2(ResourceKeys.bmrw());
             keyLink.LinkTarget2(rootRef);
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.aqch());
-            tableKey.KeyType(keyLink);
+            tableKey.KeyType = keyLink;
             LiteralBlock keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             keyValue.ApplyDefaults(registry);
             keyValue.SetValue(ResourceKeys.akfx());
-            tableKey.ValueType(keyValue);
+            tableKey.ValueType = keyValue;
             table.KeyNode(tableKey);
             SingleStringNode itemNode = FlowModelRegister._CreateShape(ResourceKeys.awtt()) as SingleStringNode;
             itemNode.ApplyDefaults(registry);
@@ -206,11 +206,11 @@ namespace CodeGeneration {
             // These lines nest the references into one chain, itemNode > firstRef > secondRef >
             // thirdRef > fourthRef > fifthRef, rather than placing them side by side. Dropping one
             // line detaches everything below it from the table.
-            fourthRef.Child(fifthRef);
-            thirdRef.Child(fourthRef);
-            secondRef.Child(thirdRef);
-            firstRef.Child(secondRef);
-            itemNode.Child(firstRef);
+            fourthRef.Child = fifthRef;
+            thirdRef.Child = fourthRef;
+            secondRef.Child = thirdRef;
+            firstRef.Child = secondRef;
+            itemNode.Child = firstRef;
             table.ItemNode(itemNode);
             MemberTypeSpec member = FlowModelRegister._CreateShape(ResourceKeys.aqip()) as MemberTypeSpec;
             member.ApplyDefaults(registry);
@@ -224,7 +224,7 @@ namespace CodeGeneration {
             memberLinkText.ApplyDefaults(registry);
             memberLinkText.SetText(ResourceKeys.aqch());
             memberLink.Children().Add(memberLinkText);
-            member.MemberType(memberLink);
+            member.MemberType = memberLink;
             table.Keys().Add(member);
             SingleStringNode tailNode = FlowModelRegister._CreateShape(ResourceKeys.awtt()) as SingleStringNode;
             tailNode.ApplyDefaults(registry);
@@ -245,9 +245,9 @@ namespace CodeGeneration {
             tailValue.ApplyDefaults(registry);
             tailValue.SetValue(rootRef);
             tailRef.Children().Add(tailValue);
-            tailNode.Child(tailRef);
+            tailNode.Child = tailRef;
             table.Items().Add(tailNode);
-            root.Child(table);
+            root.Child = table;
             // EmitStep receives root together with the catalog and registry that every node above
             // was built with. Nodes not linked under root by the calls above are not part of that
             // tree.
@@ -310,9 +310,9 @@ namespace CodeGeneration {
             listLookup.SetReference(listRef);
             SingleStringNode2 listValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             listValue.ApplyDefaults(registry);
-            listValue.Value(ResourceKeys.ajbc());
+            listValue.Value = ResourceKeys.ajbc();
             listLookup.SetExpression(listValue);
-            root.Child(listLookup);
+            root.Child = listLookup;
             TableNode listTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo()) as TableNode;
             listTable.ApplyDefaults(registry);
             listTable.Count(0);
@@ -321,7 +321,7 @@ namespace CodeGeneration {
             NamedValueNode listMemberValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             listMemberValue.ApplyDefaults(registry);
             listMemberValue.SetValue(fifthStep);
-            listMember.MemberType(listMemberValue);
+            listMember.MemberType = listMemberValue;
             listMember.ApplyDefaults(registry);
             listTable.KeyNode(listMember);
             KeyedLookupNode itemLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
@@ -379,7 +379,7 @@ namespace CodeGeneration {
             checkStepText.ApplyDefaults(registry);
             checkStepText.ValueText(ResourceKeys.aibb());
             checkStep.SetBody(checkStepText);
-            checkRef.Child(checkStep);
+            checkRef.Child = checkStep;
             itemTable.ItemNode(checkRef);
             ReferenceElement updateRef = FlowModelRegister._CreateShape(ResourceKeys.aqif()) as ReferenceElement;
             updateRef.ApplyDefaults(registry);
@@ -400,9 +400,9 @@ namespace CodeGeneration {
             updateStep.ApplyDefaults(registry);
             updateStep.SetValue(thirdStep);
             updateRef.Children().Add(updateStep);
-            itemTable.Child(updateRef);
-            itemLookup.Child(itemTable);
-            listLookup.Child(listTable);
+            itemTable.Child = updateRef;
+            itemLookup.Child = itemTable;
+            listLookup.Child = listTable;
             ReferenceElement fillRef = FlowModelRegister._CreateShape(ResourceKeys.aqif()) as ReferenceElement;
             fillRef.ApplyDefaults(registry);
             // fillRef points at firstStep with agwt(anik), the key firstStep was appended with. It
@@ -419,21 +419,21 @@ namespace CodeGeneration {
             fillValue.ApplyDefaults(registry);
             fillValue.SetValue(listRef);
             fillRef.Children().Add(fillValue);
-            listTable.Child(fillRef);
+            listTable.Child = fillRef;
             TableNode pairTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo()) as TableNode;
             pairTable.ApplyDefaults(registry);
             pairTable.Count(0);
             pairTable.IsEnabled(false);
             KeyValueSpec pairSpec = FlowModelRegister._CreateShape(ResourceKeys.awtx()) as KeyValueSpec;
             pairSpec.ApplyDefaults(registry);
-            pairSpec.Label(ResourceKeys.ahzh());
+            pairSpec.Label = ResourceKeys.ahzh();
             MemberTypeSpec pairKey = FlowModelRegister._CreateShape(ResourceKeys.aqip()) as MemberTypeSpec;
             NamedValueNode pairKeyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             pairKeyValue.ApplyDefaults(registry);
             pairKeyValue.SetValue(fifthStep);
-            pairKey.MemberType(pairKeyValue);
+            pairKey.MemberType = pairKeyValue;
             pairKey.ApplyDefaults(registry);
-            pairSpec.KeyType(pairKey);
+            pairSpec.KeyType = pairKey;
             MemberTypeSpec pairValue = FlowModelRegister._CreateShape(ResourceKeys.aqip()) as MemberTypeSpec;
             pairValue.ApplyDefaults(registry);
             LinkElement pairLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp()) as LinkElement;
@@ -446,8 +446,8 @@ namespace CodeGeneration {
             pairLinkValue.ApplyDefaults(registry);
             pairLinkValue.SetValue(fourthStep);
             pairLink.Children().Add(pairLinkValue);
-            pairValue.MemberType(pairLink);
-            pairSpec.ValueType(pairValue);
+            pairValue.MemberType = pairLink;
+            pairSpec.ValueType = pairValue;
             pairTable.KeyNode(pairSpec);
             ReferenceElement addRef = FlowModelRegister._CreateShape(ResourceKeys.aqif()) as ReferenceElement;
             addRef.ApplyDefaults(registry);
@@ -480,9 +480,9 @@ namespace CodeGeneration {
             addStepText.ApplyDefaults(registry);
             addStepText.ValueText(ResourceKeys.aibb());
             addStep.SetBody(addStepText);
-            addRef.Child(addStep);
+            addRef.Child = addStep;
             pairTable.ItemNode(addRef);
-            fillRef.Child(pairTable);
+            fillRef.Child = pairTable;
             ContainerStep endStep = FlowModelRegister._CreateShape(ResourceKeys.aqii()) as ContainerStep;
             endStep.ApplyDefaults(registry);
             endStep.SetName(ResourceKeys.alrh());
@@ -492,7 +492,7 @@ namespace CodeGeneration {
             endStep.SetBody(endStepText);
             // endStep is attached to pairTable with Child rather than ItemNode, so pairTable
             // carries addRef as its item and endStep as its child.
-            pairTable.Child(endStep);
+            pairTable.Child = endStep;
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);
         }
         
@@ -520,7 +520,7 @@ namespace CodeGeneration {
             root.SetReference(rootRef);
             SingleStringNode2 rootValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             rootValue.ApplyDefaults(registry);
-            rootValue.Value(ResourceKeys.ajbc());
+            rootValue.Value = ResourceKeys.ajbc();
             root.SetExpression(rootValue);
             KeyedLookupNode listLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
             listLookup.ApplyDefaults(registry);
@@ -580,9 +580,9 @@ namespace CodeGeneration {
             endValue.ApplyDefaults(registry);
             endValue.SetValue(rootRef);
             endStep.SetBody(endValue);
-            table.Child(endStep);
-            listLookup.Child(table);
-            root.Child(listLookup);
+            table.Child = endStep;
+            listLookup.Child = table;
+            root.Child = listLookup;
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);
         }
         
@@ -606,7 +606,7 @@ namespace CodeGeneration {
             root.SetReference(rootRef);
             SingleStringNode2 rootValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             rootValue.ApplyDefaults(registry);
-            rootValue.Value(ResourceKeys.ajbc());
+            rootValue.Value = ResourceKeys.ajbc();
             root.SetExpression(rootValue);
             KeyedLookupNode listLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
             listLookup.ApplyDefaults(registry);
@@ -662,9 +662,9 @@ namespace CodeGeneration {
             endValue.ApplyDefaults(registry);
             endValue.SetValue(rootRef);
             endStep.SetBody(endValue);
-            table.Child(endStep);
-            listLookup.Child(table);
-            root.Child(listLookup);
+            table.Child = endStep;
+            listLookup.Child = table;
+            root.Child = listLookup;
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);
         }
         
@@ -731,8 +731,8 @@ namespace CodeGeneration {
             endStepText.ApplyDefaults(registry);
             endStepText.ValueText(ResourceKeys.aiey());
             endStep.SetBody(endStepText);
-            table.Child(endStep);
-            root.Child(table);
+            table.Child = endStep;
+            root.Child = table;
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);
         }
         
@@ -802,8 +802,8 @@ namespace CodeGeneration {
             exportStepText.ApplyDefaults(registry);
             exportStepText.ValueText(ResourceKeys.aibb());
             exportStepNode.SetBody(exportStepText);
-            exportNode.Child(exportStepNode);
-            exportRef.Child(exportNode);
+            exportNode.Child = exportStepNode;
+            exportRef.Child = exportNode;
             table.ItemNode(exportRef);
             ContainerStep endStep = FlowModelRegister._CreateShape(ResourceKeys.aqii()) as ContainerStep;
             endStep.ApplyDefaults(registry);
@@ -812,8 +812,8 @@ namespace CodeGeneration {
             endStepText.ApplyDefaults(registry);
             endStepText.ValueText(ResourceKeys.aiey());
             endStep.SetBody(endStepText);
-            table.Child(endStep);
-            root.Child(table);
+            table.Child = endStep;
+            root.Child = table;
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);
         }
         
@@ -851,7 +851,7 @@ namespace CodeGeneration {
             idLookup.SetReference(idRef);
             SingleStringNode2 idValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             idValue.ApplyDefaults(registry);
-            idValue.Value(ResourceKeys.ajaw());
+            idValue.Value = ResourceKeys.ajaw();
             idLookup.SetExpression(idValue);
             KeyedLookupNode mapLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
             mapLookup.ApplyDefaults(registry);
@@ -872,15 +872,15 @@ namespace CodeGeneration {
             mapTable.IsEnabled(false);
             DictionaryTypeSpec mapSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             mapSpec.ApplyDefaults(registry);
-            mapSpec.Label(ResourceKeys.aibk());
+            mapSpec.Label = ResourceKeys.aibk();
             NamedValueNode mapKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             mapKey.ApplyDefaults(registry);
             mapKey.SetValue(typeStep);
-            mapSpec.KeyType(mapKey);
+            mapSpec.KeyType = mapKey;
             LiteralBlock mapValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             mapValue.ApplyDefaults(registry);
             mapValue.SetValue(ResourceKeys.akfx());
-            mapSpec.ValueType(mapValue);
+            mapSpec.ValueType = mapValue;
             mapTable.KeyNode(mapSpec);
             ChildWithValueNode mapItem = FlowModelRegister._CreateShape(ResourceKeys.aqgr()) as ChildWithValueNode;
             mapItem.ApplyDefaults(registry);
@@ -937,15 +937,15 @@ namespace CodeGeneration {
             listTable.IsEnabled(false);
             DictionaryTypeSpec listSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             listSpec.ApplyDefaults(registry);
-            listSpec.Label(ResourceKeys.aibk());
+            listSpec.Label = ResourceKeys.aibk();
             NamedValueNode listKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             listKey.ApplyDefaults(registry);
             listKey.SetValue(typeStep);
-            listSpec.KeyType(listKey);
+            listSpec.KeyType = listKey;
             LiteralBlock listValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             listValue.ApplyDefaults(registry);
             listValue.SetValue(ResourceKeys.akfx());
-            listSpec.ValueType(listValue);
+            listSpec.ValueType = listValue;
             listTable.KeyNode(listSpec);
             // listCall follows mapCall slot for slot except for two things. Its texts are bmtf,
             // bmtg, bmtf. Its sixth entry is an aiot qualified name over typeStep and akfx instead
@@ -978,15 +978,15 @@ namespace CodeGeneration {
             listCall.Children().Add(listCallRef);
             QualifiedNameSpec listCallType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             listCallType.ApplyDefaults(registry);
-            listCallType.FirstName(ResourceKeys.aiot());
+            listCallType.FirstName = ResourceKeys.aiot();
             NamedValueNode listCallTypeKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             listCallTypeKey.ApplyDefaults(registry);
             listCallTypeKey.SetValue(typeStep);
-            listCallType.FirstType(listCallTypeKey);
+            listCallType.FirstType = listCallTypeKey;
             LiteralBlock listCallTypeValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             listCallTypeValue.ApplyDefaults(registry);
             listCallTypeValue.SetValue(ResourceKeys.akfx());
-            listCallType.SecondType(listCallTypeValue);
+            listCallType.SecondType = listCallTypeValue;
             listCall.Children().Add(listCallType);
             NamedValueNode listCallFrom = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             listCallFrom.ApplyDefaults(registry);
@@ -1013,23 +1013,23 @@ namespace CodeGeneration {
             groupTable.IsEnabled(false);
             DictionaryTypeSpec groupSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             groupSpec.ApplyDefaults(registry);
-            groupSpec.Label(ResourceKeys.aicm());
+            groupSpec.Label = ResourceKeys.aicm();
             NamedValueNode groupKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             groupKey.ApplyDefaults(registry);
             groupKey.SetValue(groupRef);
-            groupSpec.KeyType(groupKey);
+            groupSpec.KeyType = groupKey;
             QualifiedNameSpec groupValueType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             groupValueType.ApplyDefaults(registry);
-            groupValueType.FirstName(ResourceKeys.aiot());
+            groupValueType.FirstName = ResourceKeys.aiot();
             NamedValueNode groupValueKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             groupValueKey.ApplyDefaults(registry);
             groupValueKey.SetValue(typeStep);
-            groupValueType.FirstType(groupValueKey);
+            groupValueType.FirstType = groupValueKey;
             LiteralBlock groupValueLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             groupValueLiteral.ApplyDefaults(registry);
             groupValueLiteral.SetValue(ResourceKeys.akga());
-            groupValueType.SecondType(groupValueLiteral);
-            groupSpec.ValueType(groupValueType);
+            groupValueType.SecondType = groupValueLiteral;
+            groupSpec.ValueType = groupValueType;
             groupTable.KeyNode(groupSpec);
             // groupItemType repeats groupValueType (aiot over typeStep and akga) with its own node
             // instances rather than reusing the node already set as groupSpec's value type.
@@ -1038,15 +1038,15 @@ namespace CodeGeneration {
             groupItem.SetValue(groupRef);
             QualifiedNameSpec groupItemType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             groupItemType.ApplyDefaults(registry);
-            groupItemType.FirstName(ResourceKeys.aiot());
+            groupItemType.FirstName = ResourceKeys.aiot();
             NamedValueNode groupItemKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             groupItemKey.ApplyDefaults(registry);
             groupItemKey.SetValue(typeStep);
-            groupItemType.FirstType(groupItemKey);
+            groupItemType.FirstType = groupItemKey;
             LiteralBlock groupItemLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             groupItemLiteral.ApplyDefaults(registry);
             groupItemLiteral.SetValue(ResourceKeys.akga());
-            groupItemType.SecondType(groupItemLiteral);
+            groupItemType.SecondType = groupItemLiteral;
             groupItem.SetChild(groupItemType);
             groupTable.ItemNode(groupItem);
             KeyedLookupNode pairLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
@@ -1057,23 +1057,23 @@ namespace CodeGeneration {
             pairLookup.SetReference(pairRef);
             QualifiedNameSpec pairType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             pairType.ApplyDefaults(registry);
-            pairType.FirstName(ResourceKeys.aiot());
+            pairType.FirstName = ResourceKeys.aiot();
             QualifiedNameSpec pairInnerType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             pairInnerType.ApplyDefaults(registry);
-            pairInnerType.FirstName(ResourceKeys.ahzf());
+            pairInnerType.FirstName = ResourceKeys.ahzf();
             NamedValueNode pairInnerLeft = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             pairInnerLeft.ApplyDefaults(registry);
             pairInnerLeft.SetValue(leftStep);
-            pairInnerType.FirstType(pairInnerLeft);
+            pairInnerType.FirstType = pairInnerLeft;
             NamedValueNode pairInnerRight = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             pairInnerRight.ApplyDefaults(registry);
             pairInnerRight.SetValue(rightStep);
-            pairInnerType.SecondType(pairInnerRight);
-            pairType.FirstType(pairInnerType);
+            pairInnerType.SecondType = pairInnerRight;
+            pairType.FirstType = pairInnerType;
             LiteralBlock pairLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             pairLiteral.ApplyDefaults(registry);
             pairLiteral.SetValue(ResourceKeys.akfx());
-            pairType.SecondType(pairLiteral);
+            pairType.SecondType = pairLiteral;
             pairLookup.SetExpression(pairType);
             KeyedLookupNode rangeLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
             rangeLookup.ApplyDefaults(registry);
@@ -1086,15 +1086,15 @@ namespace CodeGeneration {
             // sixth entry.
             QualifiedNameSpec rangeType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             rangeType.ApplyDefaults(registry);
-            rangeType.FirstName(ResourceKeys.bmtk());
+            rangeType.FirstName = ResourceKeys.bmtk();
             NamedValueNode rangeLeft = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rangeLeft.ApplyDefaults(registry);
             rangeLeft.SetValue(pairRef);
-            rangeType.FirstType(rangeLeft);
+            rangeType.FirstType = rangeLeft;
             NamedValueNode rangeRight = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rangeRight.ApplyDefaults(registry);
             rangeRight.SetValue(rightStep);
-            rangeType.SecondType(rangeRight);
+            rangeType.SecondType = rangeRight;
             rangeLookup.SetExpression(rangeType);
             KeyedLookupNode boundLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc()) as KeyedLookupNode;
             boundLookup.ApplyDefaults(registry);
@@ -1112,23 +1112,23 @@ namespace CodeGeneration {
             boundTable.IsEnabled(false);
             DictionaryTypeSpec boundSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             boundSpec.ApplyDefaults(registry);
-            boundSpec.Label(ResourceKeys.aibk());
+            boundSpec.Label = ResourceKeys.aibk();
             NamedValueNode boundKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             boundKey.ApplyDefaults(registry);
             boundKey.SetValue(boundRef);
-            boundSpec.KeyType(boundKey);
+            boundSpec.KeyType = boundKey;
             QualifiedNameSpec boundValueType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             boundValueType.ApplyDefaults(registry);
-            boundValueType.FirstName(ResourceKeys.ahzf());
+            boundValueType.FirstName = ResourceKeys.ahzf();
             NamedValueNode boundValueKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             boundValueKey.ApplyDefaults(registry);
             boundValueKey.SetValue(typeStep);
-            boundValueType.FirstType(boundValueKey);
+            boundValueType.FirstType = boundValueKey;
             LiteralBlock boundValueLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             boundValueLiteral.ApplyDefaults(registry);
             boundValueLiteral.SetValue(ResourceKeys.akga());
-            boundValueType.SecondType(boundValueLiteral);
-            boundSpec.ValueType(boundValueType);
+            boundValueType.SecondType = boundValueLiteral;
+            boundSpec.ValueType = boundValueType;
             boundTable.KeyNode(boundSpec);
             // boundItemType repeats boundValueType (ahzf over typeStep and akga) with fresh nodes,
             // the same way groupItemType repeats groupValueType.
@@ -1137,15 +1137,15 @@ namespace CodeGeneration {
             boundItem.SetValue(boundRef);
             QualifiedNameSpec boundItemType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             boundItemType.ApplyDefaults(registry);
-            boundItemType.FirstName(ResourceKeys.ahzf());
+            boundItemType.FirstName = ResourceKeys.ahzf();
             NamedValueNode boundItemKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             boundItemKey.ApplyDefaults(registry);
             boundItemKey.SetValue(typeStep);
-            boundItemType.FirstType(boundItemKey);
+            boundItemType.FirstType = boundItemKey;
             LiteralBlock boundItemLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             boundItemLiteral.ApplyDefaults(registry);
             boundItemLiteral.SetValue(ResourceKeys.akga());
-            boundItemType.SecondType(boundItemLiteral);
+            boundItemType.SecondType = boundItemLiteral;
             boundItem.SetChild(boundItemType);
             boundTable.ItemNode(boundItem);
             // branch is the only CompositeNode in the class. It is bound through ResolveBinding
@@ -1198,17 +1198,17 @@ namespace CodeGeneration {
             countTable.IsEnabled(false);
             DictionaryTypeSpec countSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             countSpec.ApplyDefaults(registry);
-            countSpec.Label(ResourceKeys.aiav());
+            countSpec.Label = ResourceKeys.aiav();
             NamedValueNode countKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             countKey.ApplyDefaults(registry);
             countKey.SetValue(typeStep);
-            countSpec.KeyType(countKey);
+            countSpec.KeyType = countKey;
             NamedValueNode countValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             countValue.ApplyDefaults(registry);
             // countSpec takes branchRef as its value type. countCall below passes branchRef three
             // times: inside each of its two ListNode entries and as its sixth agwx entry.
             countValue.SetValue(branchRef);
-            countSpec.ValueType(countValue);
+            countSpec.ValueType = countValue;
             countTable.KeyNode(countSpec);
             ChildWithValueNode countItem = FlowModelRegister._CreateShape(ResourceKeys.aqgr()) as ChildWithValueNode;
             countItem.ApplyDefaults(registry);
@@ -1231,7 +1231,7 @@ namespace CodeGeneration {
             countListText.SetText(ResourceKeys.bmtp());
             countList.AddItems(new NodeBase[] { countListValue, countListText });
             countInner.SetChild(countList);
-            countItem.Child(countInner);
+            countItem.Child = countInner;
             countTable.ItemNode(countItem);
             // countCall keeps eight agwx entries for agwv(8), but replaces the three texts with
             // two ListNode entries. After them it passes countRef, flagRef and branchRef, then
@@ -1283,9 +1283,9 @@ namespace CodeGeneration {
             countCallTo.ApplyDefaults(registry);
             countCallTo.SetValue(toStep);
             countCall.Children().Add(countCallTo);
-            countTable.Child(countCall);
-            countLookup.Child(countTable);
-            flagLookup.Child(countLookup);
+            countTable.Child = countCall;
+            countLookup.Child = countTable;
+            flagLookup.Child = countLookup;
             // flagLookup holds countLookup, which holds countTable with countItem and countCall.
             // The whole count path is reachable only through this fallback slot.
             branch.SetFallbackNode(flagLookup);
@@ -1307,15 +1307,15 @@ namespace CodeGeneration {
             totalTable.IsEnabled(false);
             DictionaryTypeSpec totalSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             totalSpec.ApplyDefaults(registry);
-            totalSpec.Label(ResourceKeys.aicm());
+            totalSpec.Label = ResourceKeys.aicm();
             NamedValueNode totalKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             totalKey.ApplyDefaults(registry);
             totalKey.SetValue(typeStep);
-            totalSpec.KeyType(totalKey);
+            totalSpec.KeyType = totalKey;
             NamedValueNode totalValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             totalValue.ApplyDefaults(registry);
             totalValue.SetValue(rangeRef);
-            totalSpec.ValueType(totalValue);
+            totalSpec.ValueType = totalValue;
             totalTable.KeyNode(totalSpec);
             ChildWithValueNode totalItem = FlowModelRegister._CreateShape(ResourceKeys.aqgr()) as ChildWithValueNode;
             totalItem.ApplyDefaults(registry);
@@ -1355,15 +1355,15 @@ namespace CodeGeneration {
             totalCall.Children().Add(totalCallRef);
             QualifiedNameSpec totalCallType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             totalCallType.ApplyDefaults(registry);
-            totalCallType.FirstName(ResourceKeys.ahzf());
+            totalCallType.FirstName = ResourceKeys.ahzf();
             NamedValueNode totalCallTypeKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             totalCallTypeKey.ApplyDefaults(registry);
             totalCallTypeKey.SetValue(typeStep);
-            totalCallType.FirstType(totalCallTypeKey);
+            totalCallType.FirstType = totalCallTypeKey;
             LiteralBlock totalCallTypeLiteral = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
             totalCallTypeLiteral.ApplyDefaults(registry);
             totalCallTypeLiteral.SetValue(ResourceKeys.akfx());
-            totalCallType.SecondType(totalCallTypeLiteral);
+            totalCallType.SecondType = totalCallTypeLiteral;
             totalCall.Children().Add(totalCallType);
             NamedValueNode totalCallFrom = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             totalCallFrom.ApplyDefaults(registry);
@@ -1373,7 +1373,7 @@ namespace CodeGeneration {
             totalCallTo.ApplyDefaults(registry);
             totalCallTo.SetValue(toStep);
             totalCall.Children().Add(totalCallTo);
-            totalItem.Child(totalCall);
+            totalItem.Child = totalCall;
             totalTable.ItemNode(totalItem);
             // resultCall keeps the eight-entry layout with texts bmtt, bmtu, bmtt, and puts
             // totalRef and rangeRef in slots five and six. It is attached to totalTable with
@@ -1445,7 +1445,7 @@ namespace CodeGeneration {
             rowLookup.SetReference(rowRef);
             SingleStringNode2 rowValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             rowValue.ApplyDefaults(registry);
-            rowValue.Value(ResourceKeys.ajbc());
+            rowValue.Value = ResourceKeys.ajbc();
             rowLookup.SetExpression(rowValue);
             ReferenceElement rowLeft = FlowModelRegister._CreateShape(ResourceKeys.aqif()) as ReferenceElement;
             rowLeft.ApplyDefaults(registry);
@@ -1498,15 +1498,15 @@ namespace CodeGeneration {
             rowTable.IsEnabled(true);
             DictionaryTypeSpec rowSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp()) as DictionaryTypeSpec;
             rowSpec.ApplyDefaults(registry);
-            rowSpec.Label(ResourceKeys.aibk());
+            rowSpec.Label = ResourceKeys.aibk();
             NamedValueNode rowKey = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rowKey.ApplyDefaults(registry);
             rowKey.SetValue(leftStep);
-            rowSpec.KeyType(rowKey);
+            rowSpec.KeyType = rowKey;
             NamedValueNode rowSpecValue = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rowSpecValue.ApplyDefaults(registry);
             rowSpecValue.SetValue(rightStep);
-            rowSpec.ValueType(rowSpecValue);
+            rowSpec.ValueType = rowSpecValue;
             rowTable.KeyNode(rowSpec);
             ReferenceElement rowItem = FlowModelRegister._CreateShape(ResourceKeys.aqif()) as ReferenceElement;
             rowItem.ApplyDefaults(registry);
@@ -1554,30 +1554,30 @@ namespace CodeGeneration {
             rowIdElementValue.ApplyDefaults(registry);
             rowIdElementValue.SetValue(rowRef);
             rowIdElement.Children().Add(rowIdElementValue);
-            rowTable.Child(rowIdElement);
+            rowTable.Child = rowIdElement;
             // Each line hangs the subtree linked so far under the next outer node, ending at
             // idLookup. Removing any one line detaches everything built below it from the tree
             // passed to EmitStep.
-            rowRight.Child(rowTable);
-            rowType.Child(rowRight);
-            rowLeft.Child(rowType);
-            rowLookup.Child(rowLeft);
-            idElement.Child(rowLookup);
-            resultCall.Child(idElement);
-            totalTable.Child(resultCall);
-            totalLookup.Child(totalTable);
-            branch.Child(totalLookup);
-            boundTable.Child(branch);
-            boundLookup.Child(boundTable);
-            rangeLookup.Child(boundLookup);
-            pairLookup.Child(rangeLookup);
-            groupTable.Child(pairLookup);
-            groupLookup.Child(groupTable);
-            listTable.Child(groupLookup);
-            mapCall.Child(listTable);
-            mapTable.Child(mapCall);
-            mapLookup.Child(mapTable);
-            idLookup.Child(mapLookup);
+            rowRight.Child = rowTable;
+            rowType.Child = rowRight;
+            rowLeft.Child = rowType;
+            rowLookup.Child = rowLeft;
+            idElement.Child = rowLookup;
+            resultCall.Child = idElement;
+            totalTable.Child = resultCall;
+            totalLookup.Child = totalTable;
+            branch.Child = totalLookup;
+            boundTable.Child = branch;
+            boundLookup.Child = boundTable;
+            rangeLookup.Child = boundLookup;
+            pairLookup.Child = rangeLookup;
+            groupTable.Child = pairLookup;
+            groupLookup.Child = groupTable;
+            listTable.Child = groupLookup;
+            mapCall.Child = listTable;
+            mapTable.Child = mapCall;
+            mapLookup.Child = mapTable;
+            idLookup.Child = mapLookup;
             ScriptHelper.EmitStep(method, catalog, idLookup, registry, env, LanguageType.ZmScript);
         }
         
@@ -1618,7 +1618,7 @@ namespace CodeGeneration {
             root.SetReference(rootRef);
             SingleStringNode2 rootValue = FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
             rootValue.ApplyDefaults(registry);
-            rootValue.Value(ResourceKeys.ajbc());
+            rootValue.Value = ResourceKeys.ajbc();
             root.SetExpression(rootValue);
             // Each of the six references below points at rootRef with agwt(aqcm), the key rootRef
             // was registered under. The first five pair a text holding a step's key with that
@@ -1709,23 +1709,23 @@ namespace CodeGeneration {
             // typeStep, and the outer one holds that inner node then toStep.
             QualifiedNameSpec rangeType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             rangeType.ApplyDefaults(registry);
-            rangeType.FirstName(ResourceKeys.ahzf());
+            rangeType.FirstName = ResourceKeys.ahzf();
             QualifiedNameSpec rangeInnerType = FlowModelRegister._CreateShape(ResourceKeys.bcyw()) as QualifiedNameSpec;
             rangeInnerType.ApplyDefaults(registry);
-            rangeInnerType.FirstName(ResourceKeys.ahzf());
+            rangeInnerType.FirstName = ResourceKeys.ahzf();
             NamedValueNode rangeFrom = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rangeFrom.ApplyDefaults(registry);
             rangeFrom.SetValue(fromStep);
-            rangeInnerType.FirstType(rangeFrom);
+            rangeInnerType.FirstType = rangeFrom;
             NamedValueNode rangeKind = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rangeKind.ApplyDefaults(registry);
             rangeKind.SetValue(typeStep);
-            rangeInnerType.SecondType(rangeKind);
-            rangeType.FirstType(rangeInnerType);
+            rangeInnerType.SecondType = rangeKind;
+            rangeType.FirstType = rangeInnerType;
             NamedValueNode rangeTo = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             rangeTo.ApplyDefaults(registry);
             rangeTo.SetValue(toStep);
-            rangeType.SecondType(rangeTo);
+            rangeType.SecondType = rangeTo;
             rangeRef.Children().Add(rangeType);
             // In this method rangeRef and idRef are ReferenceElement nodes, not the registry
             // strings those names hold in BuildQueryFlow. idRef points at idStep with agwt(aqfp),
@@ -1743,13 +1743,13 @@ namespace CodeGeneration {
             // Linking runs from the innermost node outward, giving root > firstRef > secondRef >
             // thirdRef > fourthRef > typeRef > rangeRef > idRef. Each reference sits inside the
             // previous one.
-            rangeRef.Child(idRef);
-            typeRef.Child(rangeRef);
-            fourthRef.Child(typeRef);
-            thirdRef.Child(fourthRef);
-            secondRef.Child(thirdRef);
-            firstRef.Child(secondRef);
-            root.Child(firstRef);
+            rangeRef.Child = idRef;
+            typeRef.Child = rangeRef;
+            fourthRef.Child = typeRef;
+            thirdRef.Child = fourthRef;
+            secondRef.Child = thirdRef;
+            firstRef.Child = secondRef;
+            root.Child = firstRef;
             // EmitStep receives root. A reference left out of the Child chain above is not part of
             // root's tree.
             ScriptHelper.EmitStep(method, catalog, root, registry, env, LanguageType.ZmScript);

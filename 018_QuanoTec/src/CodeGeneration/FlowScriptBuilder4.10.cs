@@ -59,7 +59,7 @@ namespace CodeGeneration
             var single1 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
             // Whenever a SingleStringNode2 is a lookup's expression, its value equals that
             // lookup's label; here both are ajbp.
-            single1.Value(ResourceKeys.ajbp());
+            single1.Value = ResourceKeys.ajbp();
             lookup1.SetExpression(single1);
 
             var lookup2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
@@ -119,7 +119,7 @@ namespace CodeGeneration
             lookup5.SetReference(lookupName5);
 
             var single2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
-            single2.Value(ResourceKeys.bane());
+            single2.Value = ResourceKeys.bane();
             lookup5.SetExpression(single2);
 
             // For every ReferenceElement and TextElement here, the number given to agwv equals the
@@ -199,7 +199,7 @@ namespace CodeGeneration
             lookup6.SetReference(lookupName6);
 
             var single3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
-            single3.Value(ResourceKeys.bane());
+            single3.Value = ResourceKeys.bane();
             lookup6.SetExpression(single3);
 
             var lookup7 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
@@ -209,7 +209,7 @@ namespace CodeGeneration
             lookup7.SetReference(lookupName7);
 
             var single4 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
-            single4.Value(ResourceKeys.bane());
+            single4.Value = ResourceKeys.bane();
             lookup7.SetExpression(single4);
 
             var refElement5 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
@@ -278,7 +278,7 @@ namespace CodeGeneration
             var text10 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             // The text is Context().aaab() followed by a resource string, so it varies with the
             // context while the suffix stays fixed.
-            text10.SetText(Context().aaab() + ResourceKeys.bnir());
+            text10.SetText(Context.aaab() + ResourceKeys.bnir());
             link3.Children().Add(text10);
             var named5 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             // lookupName6 is declared by lookup6, an ancestor of lookup8 in table1's item subtree.
@@ -289,28 +289,28 @@ namespace CodeGeneration
             // reference1 and reference2 share the alias param3. reference2 hangs below reference1
             // as its child, not as a target.
             var reference1 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ActionModels.ReferenceNode2;
-            reference1.Name2(ResourceKeys.axzy());
-            reference1.Alias(param3);
+            reference1.Name2 = ResourceKeys.axzy();
+            reference1.Alias = param3;
             var named6 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             named6.SetValue(lookupName8);
-            reference1.Target(named6);
+            reference1.Target = named6;
 
             var reference2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ActionModels.ReferenceNode2;
-            reference2.Name2(ResourceKeys.axrt());
-            reference2.Alias(param3);
+            reference2.Name2 = ResourceKeys.axrt();
+            reference2.Alias = param3;
             var literal8 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as PageGeneration.LiteralBlock;
             literal8.SetValue(ResourceKeys.akfx());
-            reference2.Target(literal8);
+            reference2.Target = literal8;
 
-            reference1.Child(reference2);
+            reference1.Child = reference2;
 
-            lookup8.Child(reference1);
+            lookup8.Child = reference1;
 
-            refElement7.Child(lookup8);
-            refElement6.Child(refElement7);
-            refElement5.Child(refElement6);
-            lookup7.Child(refElement5);
-            lookup6.Child(lookup7);
+            refElement7.Child = lookup8;
+            refElement6.Child = refElement7;
+            refElement5.Child = refElement6;
+            lookup7.Child = refElement5;
+            lookup6.Child = lookup7;
             table1.ItemNode(lookup6);
 
             var table2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as PageGeneration.TableNode;
@@ -324,17 +324,17 @@ namespace CodeGeneration
             // The pair's first value equals the Name2 of the table's item reference: akez for
             // table2 here, avvz for table3. The two must change together.
             var pair1 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as ActionModels.PairStringNode;
-            pair1.FirstValue(ResourceKeys.akez());
-            pair1.SecondValue(param3);
+            pair1.FirstValue = ResourceKeys.akez();
+            pair1.SecondValue = param3;
             valueElement2.Children().Add(pair1);
             table2.KeyNode(valueElement2);
 
             var reference3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ActionModels.ReferenceNode2;
-            reference3.Name2(ResourceKeys.akez());
-            reference3.Alias(param3);
+            reference3.Name2 = ResourceKeys.akez();
+            reference3.Alias = param3;
             var named7 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             named7.SetValue(param1);
-            reference3.Target(named7);
+            reference3.Target = named7;
             table2.ItemNode(reference3);
 
             var table3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as PageGeneration.TableNode;
@@ -346,17 +346,17 @@ namespace CodeGeneration
             valueElement3.Indent2(1);
             valueElement3.Footer2(ResourceKeys.auzn());
             var pair2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as ActionModels.PairStringNode;
-            pair2.FirstValue(ResourceKeys.avvz());
-            pair2.SecondValue(param3);
+            pair2.FirstValue = ResourceKeys.avvz();
+            pair2.SecondValue = param3;
             valueElement3.Children().Add(pair2);
             table3.KeyNode(valueElement3);
 
             var reference4 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ActionModels.ReferenceNode2;
-            reference4.Name2(ResourceKeys.avvz());
-            reference4.Alias(param3);
+            reference4.Name2 = ResourceKeys.avvz();
+            reference4.Alias = param3;
             var named8 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             named8.SetValue(param1);
-            reference4.Target(named8);
+            reference4.Target = named8;
             table3.ItemNode(reference4);
 
             // agwv(2) matches the two entries, named9 and named10, added to agwx below.
@@ -375,13 +375,13 @@ namespace CodeGeneration
             var lookup9 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
             // The key is built twice, here and in the agrc call. Both must produce the same
             // string, or the node's key and the registered key differ.
-            lookup9.SetKey(Context().aaab() + ResourceKeys.bnit());
+            lookup9.SetKey(Context.aaab() + ResourceKeys.bnit());
             lookup9.SetLabel(ResourceKeys.ahwb());
-            var lookupName9 = registry.AddType(Context().aaab() + ResourceKeys.bnit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var lookupName9 = registry.AddType(Context.aaab() + ResourceKeys.bnit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup9.SetReference(lookupName9);
             var pair3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as ActionModels.PairStringNode;
-            pair3.FirstValue(ResourceKeys.axkd());
-            pair3.SecondValue(param3);
+            pair3.FirstValue = ResourceKeys.axkd();
+            pair3.SecondValue = param3;
             lookup9.SetExpression(pair3);
 
             var refElement8 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
@@ -444,25 +444,25 @@ namespace CodeGeneration
             // qualified1 wraps qualified2 as its first type, and qualified2 holds text14 and
             // named13. The inner spec is filled before it is attached.
             var qualified1 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcyw(), registry) as PageGeneration.QualifiedNameSpec;
-            qualified1.FirstName(ResourceKeys.ahzf());
+            qualified1.FirstName = ResourceKeys.ahzf();
 
             var qualified2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcyw(), registry) as PageGeneration.QualifiedNameSpec;
-            qualified2.FirstName(ResourceKeys.ahzf());
+            qualified2.FirstName = ResourceKeys.ahzf();
 
             var text14 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             text14.SetText(ResourceKeys.bniw());
-            qualified2.FirstType(text14);
+            qualified2.FirstType = text14;
 
             var named13 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             // lookupName10 belongs to lookup10, whose child is lookup11, so this use is inside
             // lookup10's subtree.
             named13.SetValue(lookupName10);
-            qualified2.SecondType(named13);
+            qualified2.SecondType = named13;
 
-            qualified1.FirstType(qualified2);
+            qualified1.FirstType = qualified2;
 
             var text15 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
-            qualified1.SecondType(text15);
+            qualified1.SecondType = text15;
 
             link5.Children().Add(qualified1);
             lookup11.SetExpression(link5);
@@ -480,7 +480,7 @@ namespace CodeGeneration
             var named14 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             named14.SetValue(param4);
             valueElement4.Children().Add(named14);
-            memberType2.MemberType(valueElement4);
+            memberType2.MemberType = valueElement4;
             table4.KeyNode(memberType2);
 
             var lookup12 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
@@ -490,7 +490,7 @@ namespace CodeGeneration
             lookup12.SetReference(lookupName12);
 
             var single5 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux(), registry) as ActionModels.SingleStringNode2;
-            single5.Value(ResourceKeys.bane());
+            single5.Value = ResourceKeys.bane();
             lookup12.SetExpression(single5);
 
             var refElement10 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
@@ -551,10 +551,10 @@ namespace CodeGeneration
 
             // This links table4's item subtree bottom-up: lookup12 > refElement10 > refElement11 >
             // refElement12 > refElement13.
-            refElement12.Child(refElement13);
-            refElement11.Child(refElement12);
-            refElement10.Child(refElement11);
-            lookup12.Child(refElement10);
+            refElement12.Child = refElement13;
+            refElement11.Child = refElement12;
+            refElement10.Child = refElement11;
+            lookup12.Child = refElement10;
             table4.ItemNode(lookup12);
 
             var refElement14 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
@@ -577,31 +577,31 @@ namespace CodeGeneration
             container1.SetBody(named21);
             // container1 is attached as Child, not through agwx. The agwv(2) above therefore
             // counts only named19 and named20.
-            refElement14.Child(container1);
+            refElement14.Child = container1;
             // From here the main chain is linked from the innermost node outward. The finished
             // path is lookup1 > lookup2 > lookup3 > lookup4 > lookup5 > refElement1 > refElement2
             // > refElement3 > refElement4 > table1 > table2 > table3 > textElement1 > lookup9 >
             // refElement8 > refElement9 > lookup10 > lookup11 > table4 > refElement14 >
             // container1.
-            table4.Child(refElement14);
-            lookup11.Child(table4);
-            lookup10.Child(lookup11);
-            refElement9.Child(lookup10);
-            refElement8.Child(refElement9);
-            lookup9.Child(refElement8);
-            textElement1.Child(lookup9);
-            table3.Child(textElement1);
-            table2.Child(table3);
-            table1.Child(table2);
-            refElement4.Child(table1);
-            refElement3.Child(refElement4);
-            refElement2.Child(refElement3);
-            refElement1.Child(refElement2);
-            lookup5.Child(refElement1);
-            lookup4.Child(lookup5);
-            lookup3.Child(lookup4);
-            lookup2.Child(lookup3);
-            lookup1.Child(lookup2);
+            table4.Child = refElement14;
+            lookup11.Child = table4;
+            lookup10.Child = lookup11;
+            refElement9.Child = lookup10;
+            refElement8.Child = refElement9;
+            lookup9.Child = refElement8;
+            textElement1.Child = lookup9;
+            table3.Child = textElement1;
+            table2.Child = table3;
+            table1.Child = table2;
+            refElement4.Child = table1;
+            refElement3.Child = refElement4;
+            refElement2.Child = refElement3;
+            refElement1.Child = refElement2;
+            lookup5.Child = refElement1;
+            lookup4.Child = lookup5;
+            lookup3.Child = lookup4;
+            lookup2.Child = lookup3;
+            lookup1.Child = lookup2;
             // Only lookup1 is passed in, so any node not reachable from it through Child,
             // ItemNode, KeyNode or an expression is left out of the emitted script.
             Core.ScriptHelper.EmitStep(method, catalog, lookup1, registry, sysGlobal, DallaRen.LanguageType.DallaRen);

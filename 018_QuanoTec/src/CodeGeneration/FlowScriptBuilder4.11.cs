@@ -44,7 +44,7 @@ namespace CodeGeneration
             vm_inst_create_test.SetReference(vm_inst_create_test_api);
 
             ActionModels.SingleStringNode2 vm_inst_create_test_prepare_bak_case = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), def);
-            vm_inst_create_test_prepare_bak_case.Value(Core2.ResourceKeys.ajbc());
+            vm_inst_create_test_prepare_bak_case.Value = Core2.ResourceKeys.ajbc();
             vm_inst_create_test.SetExpression(vm_inst_create_test_prepare_bak_case);
 
             AndroidWriting.ReferenceElement create_burn = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), def);
@@ -138,7 +138,7 @@ namespace CodeGeneration
             // create_case_public1_network sits directly under vm_inst_network_test. Otherwise
             // create_public2_network is placed between them. Either way
             // create_case_public1_network gets exactly one parent.
-            if (!String.IsNullOrEmpty(this.Context().zyp()))
+            if (!String.IsNullOrEmpty(this.Context.zyp()))
             {
                 AndroidWriting.ReferenceElement create_public2_network = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), def);
                 create_public2_network.Label2(Core2.ResourceKeys.ajbf());
@@ -149,7 +149,7 @@ namespace CodeGeneration
                 PageGeneration.TextValueNode2 create_node_vm_bak_data_interface = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), def);
                 // zym() is read separately here and for the guest case below, once for each text
                 // node.
-                create_node_vm_bak_data_interface.SetText(this.Context().zym());
+                create_node_vm_bak_data_interface.SetText(this.Context.zym());
                 create_public2_network.Children().Add(create_node_vm_bak_data_interface);
 
                 AndroidWriting.LinkElement public2_network_guest_case = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), def);
@@ -162,26 +162,26 @@ namespace CodeGeneration
                 public2_network_guest_case.Footer2(Core2.ResourceKeys.bmni());
 
                 PageGeneration.TextValueNode2 create_node_vm_bak_data_interface1 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), def);
-                create_node_vm_bak_data_interface1.SetText(this.Context().zym());
+                create_node_vm_bak_data_interface1.SetText(this.Context.zym());
                 public2_network_guest_case.Children().Add(create_node_vm_bak_data_interface1);
 
                 create_public2_network.Children().Add(public2_network_guest_case);
-                create_public2_network.Child(create_case_public1_network);
-                vm_inst_network_test.Child(create_public2_network);
+                create_public2_network.Child = create_case_public1_network;
+                vm_inst_network_test.Child = create_public2_network;
             }
             else
             {
-                vm_inst_network_test.Child(create_case_public1_network);
+                vm_inst_network_test.Child = create_case_public1_network;
             }
 
             // The chain is linked from the innermost node outward, and only after every node and
             // every name it uses already exists. The nesting runs vm_inst_create_test,
             // create_burn, create_bak, create_store, vm_inst_network_test, and then the branch
             // chosen above.
-            create_store.Child(vm_inst_network_test);
-            create_bak.Child(create_store);
-            create_burn.Child(create_bak);
-            vm_inst_create_test.Child(create_burn);
+            create_store.Child = vm_inst_network_test;
+            create_bak.Child = create_store;
+            create_burn.Child = create_bak;
+            vm_inst_create_test.Child = create_burn;
 
             // EmitStep receives only the outermost lookup, vm_inst_create_test. Every other node
             // reaches it only through the SetExpression and Child links set above, so a node that
@@ -311,7 +311,7 @@ namespace CodeGeneration
             start_test_case.IsEnabled(true);
 
             PageGeneration.KeyValueSpec cdf_aisle_vmside = (PageGeneration.KeyValueSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtx(), def);
-            cdf_aisle_vmside.Label(Core2.ResourceKeys.aidf());
+            cdf_aisle_vmside.Label = Core2.ResourceKeys.aidf();
 
             // cond_ping and cond_port are configured the same way (bnjw, auzn, 2, auzn) and differ
             // only in their two children.
@@ -331,7 +331,7 @@ namespace CodeGeneration
             cond_ping_transfer_port.SetText(Core2.ResourceKeys.aqse());
             cond_ping.Children().Add(cond_ping_transfer_port);
 
-            cdf_aisle_vmside.KeyType(cond_ping);
+            cdf_aisle_vmside.KeyType = cond_ping;
 
             AndroidWriting.ValueElement cond_port = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awru(), def);
             cond_port.Label2(Core2.ResourceKeys.bnjw());
@@ -356,7 +356,7 @@ namespace CodeGeneration
             // counts it as one entry.
             cond_port.Children().Add(cond_port_vm_path);
 
-            cdf_aisle_vmside.ValueType(cond_port);
+            cdf_aisle_vmside.ValueType = cond_port;
             start_test_case.KeyNode(cdf_aisle_vmside);
 
             ActionModels.KeyedLookupNode src_path = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), def);
@@ -420,7 +420,7 @@ namespace CodeGeneration
             create_file_test.IsEnabled(true);
 
             PageGeneration.DictionaryTypeSpec create_case_4_node_create_file_test = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgp(), def);
-            create_case_4_node_create_file_test.Label(Core2.ResourceKeys.aibk());
+            create_case_4_node_create_file_test.Label = Core2.ResourceKeys.aibk();
 
             AndroidWriting.LinkElement create_case_copy_file = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), def);
             create_case_copy_file.Label2(Core2.ResourceKeys.bmrw());
@@ -430,12 +430,12 @@ namespace CodeGeneration
             create_case_copy_file.Indent2(0);
             create_case_copy_file.Footer2(Core2.ResourceKeys.bmni());
 
-            create_case_4_node_create_file_test.KeyType(create_case_copy_file);
+            create_case_4_node_create_file_test.KeyType = create_case_copy_file;
 
             PageGeneration.LiteralBlock setvar_4_compare_file = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(), def);
             setvar_4_compare_file.SetValue(Core2.ResourceKeys.aizx());
 
-            create_case_4_node_create_file_test.ValueType(setvar_4_compare_file);
+            create_case_4_node_create_file_test.ValueType = setvar_4_compare_file;
 
             create_file_test.KeyNode(create_case_4_node_create_file_test);
 
@@ -506,7 +506,7 @@ namespace CodeGeneration
             start_vm_case.IsEnabled(true);
 
             PageGeneration.DictionaryTypeSpec start_vm_case_4_node_start_vm = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgp(), def);
-            start_vm_case_4_node_start_vm.Label(Core2.ResourceKeys.aiav());
+            start_vm_case_4_node_start_vm.Label = Core2.ResourceKeys.aiav();
 
             AndroidWriting.LinkElement start_vm = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), def);
             start_vm.Label2(Core2.ResourceKeys.beng());
@@ -518,11 +518,11 @@ namespace CodeGeneration
             start_vm_data.SetText(Core2.ResourceKeys.bnet());
             start_vm.Children().Add(start_vm_data);
 
-            start_vm_case_4_node_start_vm.KeyType(start_vm);
+            start_vm_case_4_node_start_vm.KeyType = start_vm;
 
             PageGeneration.LiteralBlock check_4_vm_ready = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(), def);
             check_4_vm_ready.SetValue(Core2.ResourceKeys.akfx());
-            start_vm_case_4_node_start_vm.ValueType(check_4_vm_ready);
+            start_vm_case_4_node_start_vm.ValueType = check_4_vm_ready;
 
             start_vm_case.KeyNode(start_vm_case_4_node_start_vm);
 
@@ -591,7 +591,7 @@ namespace CodeGeneration
             // and azmr. Here the references point at tar_dst_path_api, and the second element's
             // last entry is the text bnad rather than a name.
             ActionModels.SingleStringNode2 tar_dst_path_pre_vm_bak_case = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), def);
-            tar_dst_path_pre_vm_bak_case.Value(Core2.ResourceKeys.ajbc());
+            tar_dst_path_pre_vm_bak_case.Value = Core2.ResourceKeys.ajbc();
             tar_dst_path.SetExpression(tar_dst_path_pre_vm_bak_case);
 
             AndroidWriting.ReferenceElement tar_dst_path_burn = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), def);
@@ -652,13 +652,13 @@ namespace CodeGeneration
 
             // Linked innermost first: storage, bak, burn, tar_dst_path, beng_vm_check,
             // not_beng_vm_check and not_in_stop_vm_check. Each node gets a single parent.
-            tar_dst_path_storage.Child(tar_dst_path_storage_case22);
-            tar_dst_path_bak.Child(tar_dst_path_storage);
-            tar_dst_path_burn.Child(tar_dst_path_bak);
-            tar_dst_path.Child(tar_dst_path_burn);
-            beng_vm_check.Child(tar_dst_path);
-            not_beng_vm_check.Child(beng_vm_check);
-            not_in_stop_vm_check.Child(not_beng_vm_check);
+            tar_dst_path_storage.Child = tar_dst_path_storage_case22;
+            tar_dst_path_bak.Child = tar_dst_path_storage;
+            tar_dst_path_burn.Child = tar_dst_path_bak;
+            tar_dst_path.Child = tar_dst_path_burn;
+            beng_vm_check.Child = tar_dst_path;
+            not_beng_vm_check.Child = beng_vm_check;
+            not_in_stop_vm_check.Child = not_beng_vm_check;
             start_vm_case.ItemNode(not_in_stop_vm_check);
 
             // msg_case goes into the FooterNode of start_vm_case, not its item chain, and
@@ -697,17 +697,17 @@ namespace CodeGeneration
             msg_case1_src_path.SetValue(stop_vm_check_api);
             msg_case1.Children().Add(msg_case1_src_path);
 
-            msg_case.Child(msg_case1);
+            msg_case.Child = msg_case1;
 
             // All three parts of start_vm_case are set before it is linked under vmstart_check.
             start_vm_case.FooterNode(msg_case);
 
             // This links the middle of the tree outward, from vmstart_check up to
             // stop_vm_check_none, which then becomes create_file_test's item.
-            vmstart_check.Child(start_vm_case);
-            stop_vm_check_cond1_case.Child(vmstart_check);
-            stop_vm_check.Child(stop_vm_check_cond1_case);
-            stop_vm_check_none.Child(stop_vm_check);
+            vmstart_check.Child = start_vm_case;
+            stop_vm_check_cond1_case.Child = vmstart_check;
+            stop_vm_check.Child = stop_vm_check_cond1_case;
+            stop_vm_check_none.Child = stop_vm_check;
             create_file_test.ItemNode(stop_vm_check_none);
 
             // out_text_case and out_text_case1 are built the same way and differ only in the text
@@ -733,15 +733,15 @@ namespace CodeGeneration
             data_interface_4_public1_copy1.SetText(Core2.ResourceKeys.avxa());
             out_text_case_copy1.Children().Add(data_interface_4_public1_copy1);
 
-            out_text_case.Child(out_text_case_copy1);
+            out_text_case.Child = out_text_case_copy1;
             create_file_test.FooterNode(out_text_case);
 
             // start_test_case_copy only now receives create_file_test. The copy lookup's name was
             // already used further down the tree by msg_cmd, not_beng_vm_check_cond and
             // beng_vmCheck_case_cond3.
-            start_test_case_copy.Child(create_file_test);
-            dest_path.Child(start_test_case_copy);
-            src_path.Child(dest_path);
+            start_test_case_copy.Child = create_file_test;
+            dest_path.Child = start_test_case_copy;
+            src_path.Child = dest_path;
             start_test_case.ItemNode(src_path);
 
             AndroidWriting.ReferenceElement out_text_case1 = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), def);
@@ -764,18 +764,18 @@ namespace CodeGeneration
             data_interface_4_public1_copy2.SetText(Core2.ResourceKeys.avwy());
             out_text_case11.Children().Add(data_interface_4_public1_copy2);
 
-            out_text_case1.Child(out_text_case11);
+            out_text_case1.Child = out_text_case11;
             start_test_case.FooterNode(out_text_case1);
 
             // The outer chain closes last: exe_src_path holds exe_vm_test, exe_path, src_dir,
             // vm_dest_dir_step3 and dst_path, and dst_path holds start_test_case. That places
             // every lookup named above inside exe_src_path.
-            dst_path.Child(start_test_case);
-            vm_dest_dir_step3.Child(dst_path);
-            src_dir.Child(vm_dest_dir_step3);
-            exe_path.Child(src_dir);
-            exe_vm_test.Child(exe_path);
-            exe_src_path.Child(exe_vm_test);
+            dst_path.Child = start_test_case;
+            vm_dest_dir_step3.Child = dst_path;
+            src_dir.Child = vm_dest_dir_step3;
+            exe_path.Child = src_dir;
+            exe_vm_test.Child = exe_path;
+            exe_src_path.Child = exe_vm_test;
 
             // Only exe_src_path is passed, so anything not reachable from it through the links
             // above is not part of what gets passed.

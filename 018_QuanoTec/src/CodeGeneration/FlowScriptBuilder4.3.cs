@@ -41,16 +41,16 @@ namespace CodeGeneration
             first.SetLabel(ResourceKeys.FirstLookupLabel());
             // RegisterVariable has to run before any node that uses firstRef is built. The call
             // further down takes it as an argument.
-            string firstRef = registry.RegisterVariable(ResourceKeys.FirstLookupKey(), ResourceKeys.FirstLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string firstRef = registry.AddType(ResourceKeys.FirstLookupKey(), ResourceKeys.FirstLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             first.SetReference(firstRef);
             var firstValue = FlowModelRegister._CreateShape(ResourceKeys.SingleStringModel(), registry) as SingleStringNode2;
-            firstValue.Value(ResourceKeys.FirstLookupLabel());
+            firstValue.Value = ResourceKeys.FirstLookupLabel();
             first.SetExpression(firstValue);
 
             var second = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             second.SetKey(ResourceKeys.SecondLookupKey());
             second.SetLabel(ResourceKeys.SecondLookupLabel());
-            string secondRef = registry.RegisterVariable(ResourceKeys.SecondLookupKey(), ResourceKeys.SecondLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string secondRef = registry.AddType(ResourceKeys.SecondLookupKey(), ResourceKeys.SecondLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             second.SetReference(secondRef);
             var identifier = FlowModelRegister._CreateShape(ResourceKeys.IdentifierModel(), registry) as Identifier2;
             identifier.SetName(ResourceKeys.IdentifierName());
@@ -59,7 +59,7 @@ namespace CodeGeneration
             var third = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             third.SetKey(ResourceKeys.ThirdLookupKey());
             third.SetLabel(ResourceKeys.ThirdLookupLabel());
-            string thirdRef = registry.RegisterVariable(ResourceKeys.ThirdLookupKey(), ResourceKeys.ThirdLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string thirdRef = registry.AddType(ResourceKeys.ThirdLookupKey(), ResourceKeys.ThirdLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             third.SetReference(thirdRef);
             var call = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             call.Label2(ResourceKeys.LinkLabel());
@@ -95,7 +95,7 @@ namespace CodeGeneration
             loop.Count(0);
             loop.IsEnabled(false);
             var keySpec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
-            keySpec.Label(ResourceKeys.MapLabel());
+            keySpec.Label = ResourceKeys.MapLabel();
             // keyLink and valueLink both target the third lookup and share the same footer. They
             // differ in label and indent (0 here, 1 below), and only valueLink carries a literal
             // child. Here the literal goes to the spec's value type instead.
@@ -104,10 +104,10 @@ namespace CodeGeneration
             keyLink.LinkTarget2(thirdRef);
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ThirdLookupKey());
-            keySpec.KeyType(keyLink);
+            keySpec.KeyType = keyLink;
             var keyLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             keyLiteral.SetValue(ResourceKeys.LiteralValue());
-            keySpec.ValueType(keyLiteral);
+            keySpec.ValueType = keyLiteral;
             loop.KeyNode(keySpec);
 
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
@@ -116,7 +116,7 @@ namespace CodeGeneration
             // resultRef is registered here because the inner loop's key pair and its container
             // step both refer to it. Registering it later would leave those nodes without a
             // reference.
-            string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string resultRef = registry.AddType(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
             var valueLink = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             valueLink.Label2(ResourceKeys.ValueLinkLabel());
@@ -132,14 +132,14 @@ namespace CodeGeneration
             innerLoop.Count(0);
             innerLoop.IsEnabled(false);
             var innerSpec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
-            innerSpec.Label(ResourceKeys.SecondMapLabel());
+            innerSpec.Label = ResourceKeys.SecondMapLabel();
             var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
-            pair.FirstValue(ResourceKeys.FirstPairValue());
-            pair.SecondValue(resultRef);
-            innerSpec.KeyType(pair);
+            pair.FirstValue = ResourceKeys.FirstPairValue();
+            pair.SecondValue = resultRef;
+            innerSpec.KeyType = pair;
             var innerLiteral = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             innerLiteral.SetValue(ResourceKeys.LiteralValue());
-            innerSpec.ValueType(innerLiteral);
+            innerSpec.ValueType = innerLiteral;
             innerLoop.KeyNode(innerSpec);
             var innerStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             innerStep.SetName(ResourceKeys.ContainerName());
@@ -149,7 +149,7 @@ namespace CodeGeneration
             innerLoop.ItemNode(innerStep);
             // The inner loop hangs under the result lookup, and that lookup is the outer loop's
             // item. So the nesting runs loop → result → inner loop.
-            result.Child(innerLoop);
+            result.Child = innerLoop;
             loop.ItemNode(result);
 
             var finalStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
@@ -159,13 +159,13 @@ namespace CodeGeneration
             finalStep.SetBody(finalText);
             // The final step is attached with Child, not ItemNode, so it stays separate from the
             // per-item result lookup.
-            loop.Child(finalStep);
+            loop.Child = finalStep;
 
             // These three Child calls form the chain first, then second, then third, then the
             // loop. They run last, but each node is already fully configured by this point.
-            third.Child(loop);
-            first.Child(second);
-            second.Child(third);
+            third.Child = loop;
+            first.Child = second;
+            second.Child = third;
             // Only the root lookup is passed to EmitStep. The other nodes reach it through
             // SetExpression, KeyNode, ItemNode and Child, so a node built here but never linked
             // into that chain is not in the tree handed to the emitter.
@@ -191,7 +191,7 @@ namespace CodeGeneration
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
-            string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string resultRef = registry.AddType(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
             var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             // This label uses the same PrimaryMethodName key as the method BuildPrimaryFlow2
@@ -223,7 +223,7 @@ namespace CodeGeneration
             var item = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             item.SetKey(ResourceKeys.ItemLookupKey());
             item.SetLabel(ResourceKeys.ItemLookupLabel());
-            string itemRef = registry.RegisterVariable(ResourceKeys.ItemLookupKey(), ResourceKeys.ItemLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string itemRef = registry.AddType(ResourceKeys.ItemLookupKey(), ResourceKeys.ItemLookupLabel(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             item.SetReference(itemRef);
             var pairCall = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             pairCall.Label2(ResourceKeys.PairLinkLabel());
@@ -244,7 +244,7 @@ namespace CodeGeneration
             innerLoop.Count(0);
             innerLoop.IsEnabled(false);
             var spec = FlowModelRegister._CreateShape(ResourceKeys.DictionarySpecModel(), registry) as DictionaryTypeSpec;
-            spec.Label(ResourceKeys.MapLabel());
+            spec.Label = ResourceKeys.MapLabel();
             var keyLink = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             keyLink.Label2(ResourceKeys.KeyLinkLabel());
             // The map key links to itemRef, so the item lookup must be registered above this
@@ -252,10 +252,10 @@ namespace CodeGeneration
             keyLink.LinkTarget2(itemRef);
             keyLink.Indent2(0);
             keyLink.Footer2(ResourceKeys.ItemLookupKey());
-            spec.KeyType(keyLink);
+            spec.KeyType = keyLink;
             var literal = FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockModel, registry) as LiteralBlock;
             literal.SetValue(ResourceKeys.LiteralValue());
-            spec.ValueType(literal);
+            spec.ValueType = literal;
             innerLoop.KeyNode(spec);
             var breakStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             breakStep.SetName(ResourceKeys.ContainerName());
@@ -263,7 +263,7 @@ namespace CodeGeneration
             alternateValue.ValueText(ResourceKeys.AlternateValueText());
             breakStep.SetBody(alternateValue);
             innerLoop.ItemNode(breakStep);
-            item.Child(innerLoop);
+            item.Child = innerLoop;
             loop.ItemNode(item);
 
             var endStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
@@ -273,8 +273,8 @@ namespace CodeGeneration
             endStep.SetBody(defaultValue);
             // The end step, which holds the default text, is attached with Child. The inner loop's
             // item holds the alternate text instead.
-            loop.Child(endStep);
-            result.Child(loop);
+            loop.Child = endStep;
+            result.Child = loop;
             ScriptHelper.EmitStep(method, catalog, result, registry, sysGlobal, LanguageType.ZmScript);
         }
 
@@ -295,7 +295,7 @@ namespace CodeGeneration
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
-            string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string resultRef = registry.AddType(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
             var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
@@ -334,8 +334,8 @@ namespace CodeGeneration
             // The check carries two children: the extra parameter and a pair that ties
             // SecondPairValue to the result. They are added in that order.
             var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
-            pair.FirstValue(ResourceKeys.SecondPairValue());
-            pair.SecondValue(resultRef);
+            pair.FirstValue = ResourceKeys.SecondPairValue();
+            pair.SecondValue = resultRef;
             check.Children().Add(pair);
             innerLoop.KeyNode(check);
             var breakStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
@@ -353,8 +353,8 @@ namespace CodeGeneration
             var defaultValue = FlowModelRegister._CreateShape(ResourceKeys.TextValueModel(), registry) as TextValueNode;
             defaultValue.ValueText(ResourceKeys.DefaultValueText());
             endStep.SetBody(defaultValue);
-            loop.Child(endStep);
-            result.Child(loop);
+            loop.Child = endStep;
+            result.Child = loop;
             ScriptHelper.EmitStep(method, catalog, result, registry, sysGlobal, LanguageType.ZmScript);
         }
 
@@ -373,7 +373,7 @@ namespace CodeGeneration
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
             result.SetLabel(ResourceKeys.ResultTypeName());
-            string resultRef = registry.RegisterVariable(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
+            string resultRef = registry.AddType(ResourceKeys.ResultKey(), ResourceKeys.ResultTypeName(), ResourceKeys.NoValue(), ResourceKeys.NoValue());
             result.SetReference(resultRef);
             var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
@@ -401,8 +401,8 @@ namespace CodeGeneration
             var returnStep = FlowModelRegister._CreateShape(ResourceKeys.ContainerStepModel(), registry) as ContainerStep;
             returnStep.SetName(ResourceKeys.ContainerName());
             var pair = FlowModelRegister._CreateShape(ResourceKeys.PairStringModel(), registry) as PairStringNode;
-            pair.FirstValue(ResourceKeys.ThirdPairValue());
-            pair.SecondValue(resultRef);
+            pair.FirstValue = ResourceKeys.ThirdPairValue();
+            pair.SecondValue = resultRef;
             returnStep.SetBody(pair);
             // This container step is the loop's item node, so the pair is produced once per item
             // rather than after the loop.
@@ -413,8 +413,8 @@ namespace CodeGeneration
             // Unlike the other end steps, this body is a TextValueNode2 with no text set on it.
             var emptyText = FlowModelRegister._CreateShape(ResourceKeys.TextValue2Model(), registry) as TextValueNode2;
             endStep.SetBody(emptyText);
-            loop.Child(endStep);
-            result.Child(loop);
+            loop.Child = endStep;
+            result.Child = loop;
             ScriptHelper.EmitStep(method, catalog, result, registry, sysGlobal, LanguageType.ZmScript);
         }
     }

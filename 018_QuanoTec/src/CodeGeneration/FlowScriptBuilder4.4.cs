@@ -70,7 +70,7 @@ valueElement.Footer2(Core2.ResourceKeys.auzn());
 ActionModels.NamedValueNode valueItem=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(),registry) as ActionModels.NamedValueNode;
 valueItem.SetValue(errorRef);
 valueElement.Children().Add(valueItem);
-memberType.MemberType(valueElement);
+memberType.MemberType = valueElement;
 table.KeyNode(memberType);
 // The ok reference has the same target and footer key as the success link, and the fail reference
 // has the same as the error link.
@@ -92,11 +92,11 @@ failReference.Footer2(Core2.ResourceKeys.bcuy());
 PageGeneration.TextValueNode2 failText=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(),registry) as PageGeneration.TextValueNode2;
 failText.SetText(Core2.ResourceKeys.bndb());
 failReference.Children().Add(failText);
-table.Child(failReference);
+table.Child = failReference;
 // Nesting is table under errorNode and errorNode under successNode, and successNode is the root
 // handed to EmitStep.
-errorNode.Child(table);
-successNode.Child(errorNode);
+errorNode.Child = table;
+successNode.Child = errorNode;
 Core.ScriptHelper.EmitStep(method,catalog,successNode,registry,global,DallaRen.LanguageType.DallaRen);
 }
         /// <summary>
@@ -140,22 +140,22 @@ stateReference.Children().Add(stateFirstValue);
 // outerName takes innerName as its first type, both use the same first-name key, and both second
 // types use the same literal key.
 PageGeneration.QualifiedNameSpec outerName=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcyw(),registry) as PageGeneration.QualifiedNameSpec;
-outerName.FirstName(Core2.ResourceKeys.bndg());
+outerName.FirstName = Core2.ResourceKeys.bndg();
 PageGeneration.QualifiedNameSpec innerName=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcyw(),registry) as PageGeneration.QualifiedNameSpec;
-innerName.FirstName(Core2.ResourceKeys.bndg());
+innerName.FirstName = Core2.ResourceKeys.bndg();
 PageGeneration.LiteralBlock innerFirst=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(),registry) as PageGeneration.LiteralBlock;
 innerFirst.SetValue(Core2.ResourceKeys.akfy());
-innerName.FirstType(innerFirst);
+innerName.FirstType = innerFirst;
 PageGeneration.LiteralBlock innerSecond=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(),registry) as PageGeneration.LiteralBlock;
 innerSecond.SetValue(Core2.ResourceKeys.bndh());
-innerName.SecondType(innerSecond);
-outerName.FirstType(innerName);
+innerName.SecondType = innerSecond;
+outerName.FirstType = innerName;
 PageGeneration.LiteralBlock outerSecond=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(),registry) as PageGeneration.LiteralBlock;
 outerSecond.SetValue(Core2.ResourceKeys.bndh());
-outerName.SecondType(outerSecond);
+outerName.SecondType = outerSecond;
 stateReference.Children().Add(outerName);
-stringNode.Child(stateReference);
-rootReference.Child(stringNode);
+stringNode.Child = stateReference;
+rootReference.Child = stringNode;
 // The chain is rootReference, then stringNode, stateReference, nextReference and lastReference,
 // and rootReference is the root handed to EmitStep.
 AndroidWriting.ReferenceElement nextReference=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(),registry) as AndroidWriting.ReferenceElement;
@@ -168,7 +168,7 @@ nextValue.SetValue(firstStep);
 nextReference.Children().Add(nextValue);
 nextReference.AddReference(registry,Core2.ResourceKeys.avht());
 nextReference.AddReference(registry,Core2.ResourceKeys.aviu());
-stateReference.Child(nextReference);
+stateReference.Child = nextReference;
 AndroidWriting.ReferenceElement lastReference=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(),registry) as AndroidWriting.ReferenceElement;
 lastReference.Label2(Core2.ResourceKeys.axux());
 lastReference.ReferenceName2(registry.GetBaseLibrary());
@@ -181,7 +181,7 @@ lastReference.Children().Add(lastFirstValue);
 ActionModels.NamedValueNode lastSecondValue=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(),registry) as ActionModels.NamedValueNode;
 lastSecondValue.SetValue(secondStep);
 lastReference.Children().Add(lastSecondValue);
-nextReference.Child(lastReference);
+nextReference.Child = lastReference;
 Core.ScriptHelper.EmitStep(method,catalog,rootReference,registry,global,DallaRen.LanguageType.DallaRen);
 }
     }

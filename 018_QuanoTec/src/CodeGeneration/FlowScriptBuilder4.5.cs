@@ -32,7 +32,7 @@ namespace CodeGeneration
             // DeclareVariable gets the same key and label that were just set on the node, and
             // SetReference binds the two. Change the key or label in one place and the node and
             // its variable no longer match.
-            var rootVar = registry.DeclareVariable(Core2.ResourceKeys.RootKey(), Core2.ResourceKeys.RootLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var rootVar = registry.AddType(Core2.ResourceKeys.RootKey(), Core2.ResourceKeys.RootLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             rootNode.SetReference(rootVar);
             var startLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             startLink.Label2(Core2.ResourceKeys.StartCaption());
@@ -46,7 +46,7 @@ namespace CodeGeneration
             var contextNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             contextNode.SetKey(Core2.ResourceKeys.ContextKey());
             contextNode.SetLabel(Core2.ResourceKeys.ContextLabel());
-            var contextVar = registry.DeclareVariable(Core2.ResourceKeys.ContextKey(), Core2.ResourceKeys.ContextLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var contextVar = registry.AddType(Core2.ResourceKeys.ContextKey(), Core2.ResourceKeys.ContextLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             contextNode.SetReference(contextVar);
             var contextLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             contextLink.Label2(Core2.ResourceKeys.ContextCaption());
@@ -57,7 +57,7 @@ namespace CodeGeneration
             var itemNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             itemNode.SetKey(Core2.ResourceKeys.ItemKey());
             itemNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var itemVar = registry.DeclareVariable(Core2.ResourceKeys.ItemKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var itemVar = registry.AddType(Core2.ResourceKeys.ItemKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             itemNode.SetReference(itemVar);
             var itemLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             itemLink.Label2(Core2.ResourceKeys.ItemCaption());
@@ -75,7 +75,7 @@ namespace CodeGeneration
             // Detail, result, amount, total and the six field lookups all use ItemLabel for both
             // node and variable. Only their keys tell them apart.
             detailNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var detailVar = registry.DeclareVariable(Core2.ResourceKeys.DetailKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var detailVar = registry.AddType(Core2.ResourceKeys.DetailKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             detailNode.SetReference(detailVar);
             var detailLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             detailLink.Label2(Core2.ResourceKeys.ItemCaption());
@@ -89,7 +89,7 @@ namespace CodeGeneration
             var flagNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             flagNode.SetKey(Core2.ResourceKeys.FlagKey());
             flagNode.SetLabel(Core2.ResourceKeys.FlagLabel());
-            var flagVar = registry.DeclareVariable(Core2.ResourceKeys.FlagKey(), Core2.ResourceKeys.FlagLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var flagVar = registry.AddType(Core2.ResourceKeys.FlagKey(), Core2.ResourceKeys.FlagLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             flagNode.SetReference(flagVar);
             // This uses TextValueNodeType and TextValueNode, not the TextNodeType and
             // TextValueNode2 pair used for every other text child. Because of the casts, the two
@@ -100,7 +100,7 @@ namespace CodeGeneration
             var resultNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             resultNode.SetKey(Core2.ResourceKeys.ResultKey());
             resultNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var resultVar = registry.DeclareVariable(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var resultVar = registry.AddType(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             resultNode.SetReference(resultVar);
             // Each ValueElement in this file sets Value2 and Footer2 to the same key. Keep them
             // together when changing either one.
@@ -117,13 +117,13 @@ namespace CodeGeneration
             // resultVar. resultVar is declared above, so it exists before this argument refers to
             // it.
             var resultReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            resultReference.Caption(Core2.ResourceKeys.ReferenceCaption());
+            resultReference.Label2(Core2.ResourceKeys.ReferenceCaption());
             resultReference.ReferenceName2(rootVar);
-            resultReference.Level(2);
-            resultReference.Tail(Core2.ResourceKeys.RootKey());
+            resultReference.Indent2(2);
+            resultReference.Footer2(Core2.ResourceKeys.RootKey());
             var referenceText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             referenceText.SetText(Core2.ResourceKeys.ReferenceText());
-            resultReference.Elements().Add(referenceText);
+            resultReference.Children().Add(referenceText);
             var referenceValue = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             referenceValue.Label2(Core2.ResourceKeys.ValueCaption());
             referenceValue.Value2(Core2.ResourceKeys.ValueName());
@@ -132,11 +132,11 @@ namespace CodeGeneration
             var referenceArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             referenceArgument.SetValue(resultVar);
             referenceValue.Children().Add(referenceArgument);
-            resultReference.Elements().Add(referenceValue);
+            resultReference.Children().Add(referenceValue);
             var amountNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             amountNode.SetKey(Core2.ResourceKeys.AmountKey());
             amountNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var amountVar = registry.DeclareVariable(Core2.ResourceKeys.AmountKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var amountVar = registry.AddType(Core2.ResourceKeys.AmountKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             amountNode.SetReference(amountVar);
             var amountLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             amountLink.Label2(Core2.ResourceKeys.AmountCaption());
@@ -147,7 +147,7 @@ namespace CodeGeneration
             var totalNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             totalNode.SetKey(Core2.ResourceKeys.TotalKey());
             totalNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var totalVar = registry.DeclareVariable(Core2.ResourceKeys.TotalKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var totalVar = registry.AddType(Core2.ResourceKeys.TotalKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             totalNode.SetReference(totalVar);
             var totalLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             totalLink.Label2(Core2.ResourceKeys.TotalCaption());
@@ -159,16 +159,16 @@ namespace CodeGeneration
             totalLink.Children().Add(totalText);
             totalNode.SetExpression(totalLink);
             var callReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            callReference.Caption(Core2.ResourceKeys.CallCaption());
+            callReference.Label2(Core2.ResourceKeys.CallCaption());
             // This call is aimed at registry.GetContextTarget() rather than at a declared
             // variable, with CallFooter as its tail. The refund flow pairs the same target with
             // the same tail in two places.
             callReference.ReferenceName2(registry.GetContextTarget());
-            callReference.Level(1);
-            callReference.Tail(Core2.ResourceKeys.CallFooter());
+            callReference.Indent2(1);
+            callReference.Footer2(Core2.ResourceKeys.CallFooter());
             var callArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             callArgument.SetValue(amountVar);
-            callReference.Elements().Add(callArgument);
+            callReference.Children().Add(callArgument);
             // The outer table's key is mapSpec, its item is innerTable, and its footer is
             // fallbackReference. All three tables in this method get Count(0) and IsEnabled(true).
             var table = (PageGeneration.TableNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TableNodeType(), registry);
@@ -178,31 +178,31 @@ namespace CodeGeneration
             // is groupValue. innerMapSpec is keyed by one dictionary and valued by another. Both
             // dictionaries are keyed on detailVar and differ only in their value text.
             var mapSpec = (PageGeneration.KeyValueSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyValueNodeType(), registry);
-            mapSpec.Label(Core2.ResourceKeys.MapLabel());
+            mapSpec.Label = Core2.ResourceKeys.MapLabel();
             var innerMapSpec = (PageGeneration.KeyValueSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyValueNodeType(), registry);
-            innerMapSpec.Label(Core2.ResourceKeys.MapLabel());
+            innerMapSpec.Label = Core2.ResourceKeys.MapLabel();
             var detailDictionary = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.DictionaryNodeType(), registry);
-            detailDictionary.Label(Core2.ResourceKeys.DictionaryLabel());
+            detailDictionary.Label = Core2.ResourceKeys.DictionaryLabel();
             // detailVar is wrapped in its own NamedValueNode at each place it is used. Throughout
             // this file, no node instance is attached in two places; every attach point gets a
             // fresh one.
             var detailKeyName = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             detailKeyName.SetValue(detailVar);
-            detailDictionary.KeyType(detailKeyName);
+            detailDictionary.KeyType = detailKeyName;
             var detailValueText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             detailValueText.SetText(Core2.ResourceKeys.DictionaryValueText());
-            detailDictionary.ValueType(detailValueText);
-            innerMapSpec.KeyType(detailDictionary);
+            detailDictionary.ValueType = detailValueText;
+            innerMapSpec.KeyType = detailDictionary;
             var detailDictionary2 = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.DictionaryNodeType(), registry);
-            detailDictionary2.Label(Core2.ResourceKeys.DictionaryLabel());
+            detailDictionary2.Label = Core2.ResourceKeys.DictionaryLabel();
             var detailKeyName2 = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             detailKeyName2.SetValue(detailVar);
-            detailDictionary2.KeyType(detailKeyName2);
+            detailDictionary2.KeyType = detailKeyName2;
             var detailValueText2 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             detailValueText2.SetText(Core2.ResourceKeys.DictionaryValueText2());
-            detailDictionary2.ValueType(detailValueText2);
-            innerMapSpec.ValueType(detailDictionary2);
-            mapSpec.KeyType(innerMapSpec);
+            detailDictionary2.ValueType = detailValueText2;
+            innerMapSpec.ValueType = detailDictionary2;
+            mapSpec.KeyType = innerMapSpec;
             // groupValue holds totalValue (wrapping totalVar) followed by itemValue (wrapping a
             // link to contextVar). The order they are added is the order they sit under
             // groupValue.
@@ -235,7 +235,7 @@ namespace CodeGeneration
             itemLink2.Children().Add(itemLinkText);
             itemValue.Children().Add(itemLink2);
             groupValue.Children().Add(itemValue);
-            mapSpec.ValueType(groupValue);
+            mapSpec.ValueType = groupValue;
             table.KeyNode(mapSpec);
             // innerTable is keyed on flagVar, and invokeReference is its item. Its footer is the
             // field lookup chain, attached further down once that chain is wired.
@@ -246,23 +246,23 @@ namespace CodeGeneration
             flagName.SetValue(flagVar);
             innerTable.KeyNode(flagName);
             var invokeReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            invokeReference.Caption(Core2.ResourceKeys.InvokeCaption());
+            invokeReference.Label2(Core2.ResourceKeys.InvokeCaption());
             invokeReference.ReferenceName2(rootVar);
-            invokeReference.Level(2);
-            invokeReference.Tail(Core2.ResourceKeys.RootKey());
+            invokeReference.Indent2(2);
+            invokeReference.Footer2(Core2.ResourceKeys.RootKey());
             var invokeText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             invokeText.SetText(Core2.ResourceKeys.InvokeText());
-            invokeReference.Elements().Add(invokeText);
+            invokeReference.Children().Add(invokeText);
             var invokeArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             invokeArgument.SetValue(resultVar);
-            invokeReference.Elements().Add(invokeArgument);
+            invokeReference.Children().Add(invokeArgument);
             innerTable.ItemNode(invokeReference);
             // The six field lookups are built the same way and differ only in key and text. Each
             // needs its variable declared here, before the params list below refers to it.
             var field1Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field1Node.SetKey(Core2.ResourceKeys.FieldKey1());
             field1Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field1Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey1(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field1Var = registry.AddType(Core2.ResourceKeys.FieldKey1(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field1Node.SetReference(field1Var);
             var field1Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field1Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -276,7 +276,7 @@ namespace CodeGeneration
             var field2Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field2Node.SetKey(Core2.ResourceKeys.FieldKey2());
             field2Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field2Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey2(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field2Var = registry.AddType(Core2.ResourceKeys.FieldKey2(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field2Node.SetReference(field2Var);
             var field2Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field2Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -290,7 +290,7 @@ namespace CodeGeneration
             var field3Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field3Node.SetKey(Core2.ResourceKeys.FieldKey3());
             field3Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field3Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey3(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field3Var = registry.AddType(Core2.ResourceKeys.FieldKey3(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field3Node.SetReference(field3Var);
             var field3Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field3Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -304,7 +304,7 @@ namespace CodeGeneration
             var field4Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field4Node.SetKey(Core2.ResourceKeys.FieldKey4());
             field4Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field4Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey4(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field4Var = registry.AddType(Core2.ResourceKeys.FieldKey4(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field4Node.SetReference(field4Var);
             var field4Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field4Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -318,7 +318,7 @@ namespace CodeGeneration
             var field5Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field5Node.SetKey(Core2.ResourceKeys.FieldKey5());
             field5Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field5Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey5(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field5Var = registry.AddType(Core2.ResourceKeys.FieldKey5(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field5Node.SetReference(field5Var);
             var field5Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field5Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -332,7 +332,7 @@ namespace CodeGeneration
             var field6Node = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             field6Node.SetKey(Core2.ResourceKeys.FieldKey6());
             field6Node.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var field6Var = registry.DeclareVariable(Core2.ResourceKeys.FieldKey6(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var field6Var = registry.AddType(Core2.ResourceKeys.FieldKey6(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             field6Node.SetReference(field6Var);
             var field6Value = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             field6Value.Label2(Core2.ResourceKeys.ItemCaption());
@@ -346,7 +346,7 @@ namespace CodeGeneration
             var paramsNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             paramsNode.SetKey(Core2.ResourceKeys.ParamsKey());
             paramsNode.SetLabel(Core2.ResourceKeys.ParamsLabel());
-            var paramsVar = registry.DeclareVariable(Core2.ResourceKeys.ParamsKey(), Core2.ResourceKeys.ParamsLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var paramsVar = registry.AddType(Core2.ResourceKeys.ParamsKey(), Core2.ResourceKeys.ParamsLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             paramsNode.SetReference(paramsVar);
             var paramsValue = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             paramsValue.Label2(Core2.ResourceKeys.ParamsCaption());
@@ -394,22 +394,22 @@ namespace CodeGeneration
             paramsLink.Footer2(Core2.ResourceKeys.ParamsKey());
             paramsTable.KeyNode(paramsLink);
             var paramsInvoke = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            paramsInvoke.Caption(Core2.ResourceKeys.InvokeCaption());
+            paramsInvoke.Label2(Core2.ResourceKeys.InvokeCaption());
             paramsInvoke.ReferenceName2(rootVar);
-            paramsInvoke.Level(2);
-            paramsInvoke.Tail(Core2.ResourceKeys.RootKey());
+            paramsInvoke.Indent2(2);
+            paramsInvoke.Footer2(Core2.ResourceKeys.RootKey());
             var paramsInvokeText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             paramsInvokeText.SetText(Core2.ResourceKeys.InvokeText());
-            paramsInvoke.Elements().Add(paramsInvokeText);
+            paramsInvoke.Children().Add(paramsInvokeText);
             var paramsInvokeText2 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             paramsInvokeText2.SetText(Core2.ResourceKeys.InvokeText2());
-            paramsInvoke.Elements().Add(paramsInvokeText2);
+            paramsInvoke.Children().Add(paramsInvokeText2);
             paramsTable.ItemNode(paramsInvoke);
             var returnReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            returnReference.Caption(Core2.ResourceKeys.ReturnCaption());
+            returnReference.Label2(Core2.ResourceKeys.ReturnCaption());
             returnReference.ReferenceName2(rootVar);
-            returnReference.Level(2);
-            returnReference.Tail(Core2.ResourceKeys.RootKey());
+            returnReference.Indent2(2);
+            returnReference.Footer2(Core2.ResourceKeys.RootKey());
             // The list holds the text first and then the pair, in array order. The pair carries
             // PairFirst and paramsVar. The resultVar argument is added to returnReference after
             // the list.
@@ -417,50 +417,50 @@ namespace CodeGeneration
             var returnText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             returnText.SetText(Core2.ResourceKeys.ReturnText());
             var returnPair = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.PairNodeType(), registry);
-            returnPair.FirstValue(Core2.ResourceKeys.PairFirst());
-            returnPair.SecondValue(paramsVar);
+            returnPair.FirstValue = Core2.ResourceKeys.PairFirst();
+            returnPair.SecondValue = paramsVar;
             returnList.AddItems(new CodeGen.Pages.NodeBase[] { returnText, returnPair });
-            returnReference.Elements().Add(returnList);
+            returnReference.Children().Add(returnList);
             var returnArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             returnArgument.SetValue(resultVar);
-            returnReference.Elements().Add(returnArgument);
+            returnReference.Children().Add(returnArgument);
             paramsTable.FooterNode(returnReference);
             // Wiring runs from the innermost node outwards. paramsTable goes under paramsNode,
             // then each field lookup takes the next one as its child. The result is field1,
             // field2, …, field6, then paramsNode, all hung as the footer of innerTable.
-            paramsNode.Child(paramsTable);
-            field6Node.Child(paramsNode);
-            field5Node.Child(field6Node);
-            field4Node.Child(field5Node);
-            field3Node.Child(field4Node);
-            field2Node.Child(field3Node);
-            field1Node.Child(field2Node);
+            paramsNode.Child = paramsTable;
+            field6Node.Child = paramsNode;
+            field5Node.Child = field6Node;
+            field4Node.Child = field5Node;
+            field3Node.Child = field4Node;
+            field2Node.Child = field3Node;
+            field1Node.Child = field2Node;
             innerTable.FooterNode(field1Node);
             table.ItemNode(innerTable);
             // This shares its caption with returnReference but uses Level 1 instead of 2. It
             // becomes the footer of the outer table, not of paramsTable.
             var fallbackReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            fallbackReference.Caption(Core2.ResourceKeys.ReturnCaption());
+            fallbackReference.Label2(Core2.ResourceKeys.ReturnCaption());
             fallbackReference.ReferenceName2(rootVar);
-            fallbackReference.Level(1);
-            fallbackReference.Tail(Core2.ResourceKeys.RootKey());
+            fallbackReference.Indent2(1);
+            fallbackReference.Footer2(Core2.ResourceKeys.RootKey());
             var fallbackText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             fallbackText.SetText(Core2.ResourceKeys.ReturnText2());
-            fallbackReference.Elements().Add(fallbackText);
+            fallbackReference.Children().Add(fallbackText);
             table.FooterNode(fallbackReference);
             // The outer chain is linked last, ending with rootNode.Child(contextNode). EmitStep
             // receives only rootNode, so a node left out of this sequence is built but never
             // emitted.
-            callReference.Child(table);
-            totalNode.Child(callReference);
-            amountNode.Child(totalNode);
-            resultReference.Child(amountNode);
-            resultNode.Child(resultReference);
-            flagNode.Child(resultNode);
-            detailNode.Child(flagNode);
-            itemNode.Child(detailNode);
-            contextNode.Child(itemNode);
-            rootNode.Child(contextNode);
+            callReference.Child = table;
+            totalNode.Child = callReference;
+            amountNode.Child = totalNode;
+            resultReference.Child = amountNode;
+            resultNode.Child = resultReference;
+            flagNode.Child = resultNode;
+            detailNode.Child = flagNode;
+            itemNode.Child = detailNode;
+            contextNode.Child = itemNode;
+            rootNode.Child = contextNode;
             // EmitStep receives the catalog and registry that created every node above. sysGlobal
             // is used only here.
             Core.ScriptHelper.EmitStep(method, catalog, rootNode, registry, sysGlobal, DallaRen.LanguageType.DallaRen);
@@ -480,7 +480,7 @@ namespace CodeGeneration
             var rootNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             rootNode.SetKey(Core2.ResourceKeys.RootKey());
             rootNode.SetLabel(Core2.ResourceKeys.RootLabel());
-            var rootVar = registry.DeclareVariable(Core2.ResourceKeys.RootKey(), Core2.ResourceKeys.RootLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var rootVar = registry.AddType(Core2.ResourceKeys.RootKey(), Core2.ResourceKeys.RootLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             rootNode.SetReference(rootVar);
             var startLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             startLink.Label2(Core2.ResourceKeys.StartCaption());
@@ -491,7 +491,7 @@ namespace CodeGeneration
             var itemNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             itemNode.SetKey(Core2.ResourceKeys.ItemKey());
             itemNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var itemVar = registry.DeclareVariable(Core2.ResourceKeys.ItemKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var itemVar = registry.AddType(Core2.ResourceKeys.ItemKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             itemNode.SetReference(itemVar);
             var itemText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             itemText.SetText(Core2.ResourceKeys.RefundItemText());
@@ -506,7 +506,7 @@ namespace CodeGeneration
             var refundNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             refundNode.SetKey(Core2.ResourceKeys.RefundKey());
             refundNode.SetLabel(Core2.ResourceKeys.ContextLabel());
-            var refundVar = registry.DeclareVariable(Core2.ResourceKeys.RefundKey(), Core2.ResourceKeys.ContextLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var refundVar = registry.AddType(Core2.ResourceKeys.RefundKey(), Core2.ResourceKeys.ContextLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             refundNode.SetReference(refundVar);
             var refundLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             refundLink.Label2(Core2.ResourceKeys.RefundCaption());
@@ -523,23 +523,23 @@ namespace CodeGeneration
             // The table key is a dictionary keyed by a link to refundVar, with a literal as its
             // value type.
             var refundDictionary = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.DictionaryNodeType(), registry);
-            refundDictionary.Label(Core2.ResourceKeys.RefundDictionaryLabel());
+            refundDictionary.Label = Core2.ResourceKeys.RefundDictionaryLabel();
             var refundKeyLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             refundKeyLink.Label2(Core2.ResourceKeys.RefundLinkCaption());
             refundKeyLink.LinkTarget2(refundVar);
             refundKeyLink.Indent2(0);
             refundKeyLink.Footer2(Core2.ResourceKeys.RefundKey());
-            refundDictionary.KeyType(refundKeyLink);
+            refundDictionary.KeyType = refundKeyLink;
             var refundLiteral = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LiteralNodeType(), registry);
             refundLiteral.SetValue(Core2.ResourceKeys.RefundLiteral());
-            refundDictionary.ValueType(refundLiteral);
+            refundDictionary.ValueType = refundLiteral;
             table.KeyNode(refundDictionary);
             // resultVar is declared inside the table's item branch, after refundVar. The call
             // below passes refundVar first and resultVar second.
             var resultNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             resultNode.SetKey(Core2.ResourceKeys.RefundResultKey());
             resultNode.SetLabel(Core2.ResourceKeys.ItemLabel());
-            var resultVar = registry.DeclareVariable(Core2.ResourceKeys.RefundResultKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
+            var resultVar = registry.AddType(Core2.ResourceKeys.RefundResultKey(), Core2.ResourceKeys.ItemLabel(), Core2.ResourceKeys.EmptyValue(), Core2.ResourceKeys.EmptyValue());
             resultNode.SetReference(resultVar);
             var resultValue = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueNodeType(), registry);
             resultValue.Label2(Core2.ResourceKeys.RefundResultCaption());
@@ -548,48 +548,48 @@ namespace CodeGeneration
             resultValue.Footer2(Core2.ResourceKeys.ValueName());
             resultNode.SetExpression(resultValue);
             var callReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            callReference.Caption(Core2.ResourceKeys.RefundCallCaption());
+            callReference.Label2(Core2.ResourceKeys.RefundCallCaption());
             callReference.ReferenceName2(registry.GetContextTarget());
-            callReference.Level(2);
-            callReference.Tail(Core2.ResourceKeys.CallFooter());
+            callReference.Indent2(2);
+            callReference.Footer2(Core2.ResourceKeys.CallFooter());
             var refundArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             refundArgument.SetValue(refundVar);
-            callReference.Elements().Add(refundArgument);
+            callReference.Children().Add(refundArgument);
             var resultArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             resultArgument.SetValue(resultVar);
-            callReference.Elements().Add(resultArgument);
+            callReference.Children().Add(resultArgument);
             var invokeReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            invokeReference.Caption(Core2.ResourceKeys.InvokeCaption());
+            invokeReference.Label2(Core2.ResourceKeys.InvokeCaption());
             invokeReference.ReferenceName2(rootVar);
-            invokeReference.Level(2);
-            invokeReference.Tail(Core2.ResourceKeys.RootKey());
+            invokeReference.Indent2(2);
+            invokeReference.Footer2(Core2.ResourceKeys.RootKey());
             var invokeText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             invokeText.SetText(Core2.ResourceKeys.RefundInvokeText());
-            invokeReference.Elements().Add(invokeText);
+            invokeReference.Children().Add(invokeText);
             var invokeArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
             invokeArgument.SetValue(resultVar);
-            invokeReference.Elements().Add(invokeArgument);
+            invokeReference.Children().Add(invokeArgument);
             // The invoke goes under the call, the call goes under the result lookup, and the
             // result lookup becomes the table item.
-            callReference.Child(invokeReference);
-            resultNode.Child(callReference);
+            callReference.Child = invokeReference;
+            resultNode.Child = callReference;
             table.ItemNode(resultNode);
             var returnReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
-            returnReference.Caption(Core2.ResourceKeys.ReturnCaption());
+            returnReference.Label2(Core2.ResourceKeys.ReturnCaption());
             returnReference.ReferenceName2(rootVar);
-            returnReference.Level(1);
-            returnReference.Tail(Core2.ResourceKeys.RootKey());
+            returnReference.Indent2(1);
+            returnReference.Footer2(Core2.ResourceKeys.RootKey());
             var returnText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             returnText.SetText(Core2.ResourceKeys.RefundReturnText());
-            returnReference.Elements().Add(returnText);
+            returnReference.Children().Add(returnText);
             table.FooterNode(returnReference);
             // Outer wiring runs from the innermost node outwards, with rootNode linked last,
             // before EmitStep.
-            refundNode.Child(table);
-            secondString.Child(refundNode);
-            firstString.Child(secondString);
-            itemNode.Child(firstString);
-            rootNode.Child(itemNode);
+            refundNode.Child = table;
+            secondString.Child = refundNode;
+            firstString.Child = secondString;
+            itemNode.Child = firstString;
+            rootNode.Child = itemNode;
             Core.ScriptHelper.EmitStep(method, catalog, rootNode, registry, sysGlobal, DallaRen.LanguageType.DallaRen);
         }
     }

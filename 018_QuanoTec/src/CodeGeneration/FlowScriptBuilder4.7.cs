@@ -49,21 +49,21 @@ namespace CodeGeneration
             string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
-            pc_1.Value(Core2.ResourceKeys.CounterLabel());
+            pc_1.Value = Core2.ResourceKeys.CounterLabel();
             resultType_2_3.SetExpression(pc_1);
             AndroidWriting.ReferenceElement ifType_IFAccountNotExist = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext);
-            ifType_IFAccountNotExist.Label(Core2.ResourceKeys.ReferenceLabel());
+            ifType_IFAccountNotExist.Label2(Core2.ResourceKeys.ReferenceLabel());
             ifType_IFAccountNotExist.ReferenceName2(ifVariableName);
-            ifType_IFAccountNotExist.Indent(2);
-            ifType_IFAccountNotExist.Footer(Core2.ResourceKeys.CounterKey());
+            ifType_IFAccountNotExist.Indent2(2);
+            ifType_IFAccountNotExist.Footer2(Core2.ResourceKeys.CounterKey());
             PageGeneration.TextValueNode2 input = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueKind(), completeContext);
             input.SetText(Core2.ResourceKeys.FirstReferenceText());
             // The reference test takes its arguments in order: first a fixed text, then the value
             // of the first input step.
-            ifType_IFAccountNotExist.Arguments().Add(input);
+            ifType_IFAccountNotExist.Children().Add(input);
             ActionModels.NamedValueNode variable_OR_Parameter = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
             variable_OR_Parameter.SetValue(gqlCallingVariableName);
-            ifType_IFAccountNotExist.Arguments().Add(variable_OR_Parameter);
+            ifType_IFAccountNotExist.Children().Add(variable_OR_Parameter);
             ActionModels.KeyedLookupNode resultType_2_3_1 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1.SetKey(Core2.ResourceKeys.ResultKey());
             resultType_2_3_1.SetLabel(Core2.ResourceKeys.ResultType());
@@ -103,10 +103,10 @@ namespace CodeGeneration
             // The tree is linked bottom-up, and only after every node is configured. The chain is
             // status, counter, reference test, result and return step. EmitStep receives only the
             // root, so a node left out of this chain is not reached from what gets emitted.
-            resultType_2_3_1.Child(callingOrBuilderType_SetVariable);
-            ifType_IFAccountNotExist.Child(resultType_2_3_1);
-            resultType_2_3.Child(ifType_IFAccountNotExist);
-            resultType_2.Child(resultType_2_3);
+            resultType_2_3_1.Child = callingOrBuilderType_SetVariable;
+            ifType_IFAccountNotExist.Child = resultType_2_3_1;
+            resultType_2_3.Child = ifType_IFAccountNotExist;
+            resultType_2.Child = resultType_2_3;
             // EmitStep runs last, so the root it receives already carries the complete linked
             // tree.
             EmitStep(doScriptCallingorBuilder, context, resultType_2, completeContext, global, DallaRen.LanguageType.ZmScript);
@@ -150,18 +150,18 @@ namespace CodeGeneration
             string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
-            pc_1.Value(Core2.ResourceKeys.CounterLabel());
+            pc_1.Value = Core2.ResourceKeys.CounterLabel();
             resultType_2_3.SetExpression(pc_1);
-            AndroidWriting.ReferenceElement ifType_IFAccountNotExist = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext); ifType_IFAccountNotExist.Label(Core2.ResourceKeys.ReferenceLabel());
+            AndroidWriting.ReferenceElement ifType_IFAccountNotExist = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext); ifType_IFAccountNotExist.Label2(Core2.ResourceKeys.ReferenceLabel());
             ifType_IFAccountNotExist.ReferenceName2(ifVariableName);
-            ifType_IFAccountNotExist.Indent(2);
-            ifType_IFAccountNotExist.Footer(Core2.ResourceKeys.CounterKey());
+            ifType_IFAccountNotExist.Indent2(2);
+            ifType_IFAccountNotExist.Footer2(Core2.ResourceKeys.CounterKey());
             PageGeneration.TextValueNode2 input = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueKind(), completeContext);
             input.SetText(Core2.ResourceKeys.FirstReferenceText());
-            ifType_IFAccountNotExist.Arguments().Add(input);
+            ifType_IFAccountNotExist.Children().Add(input);
             ActionModels.NamedValueNode variable_OR_Parameter = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
             variable_OR_Parameter.SetValue(gqlCallingVariableName);
-            ifType_IFAccountNotExist.Arguments().Add(variable_OR_Parameter);
+            ifType_IFAccountNotExist.Children().Add(variable_OR_Parameter);
             ActionModels.KeyedLookupNode resultType_2_3_1 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1.SetKey(Core2.ResourceKeys.SecondFlowCountKey());
             resultType_2_3_1.SetLabel(Core2.ResourceKeys.StepValueType());
@@ -182,18 +182,18 @@ namespace CodeGeneration
             variable_OR_Parameter_v1.SetValue(gqlCallingVariableName_2);
             ifType_2_v1.Children().Add(variable_OR_Parameter_v1);
             resultType_2_3_1.SetExpression(ifType_2_v1);
-            AndroidWriting.ReferenceElement ifType_IFAccountNotExist2 = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext); ifType_IFAccountNotExist2.Label(Core2.ResourceKeys.ReferenceLabel());
+            AndroidWriting.ReferenceElement ifType_IFAccountNotExist2 = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext); ifType_IFAccountNotExist2.Label2(Core2.ResourceKeys.ReferenceLabel());
             ifType_IFAccountNotExist2.ReferenceName2(ifVariableName);
-            ifType_IFAccountNotExist2.Indent(2);
-            ifType_IFAccountNotExist2.Footer(Core2.ResourceKeys.CounterKey());
+            ifType_IFAccountNotExist2.Indent2(2);
+            ifType_IFAccountNotExist2.Footer2(Core2.ResourceKeys.CounterKey());
             PageGeneration.TextValueNode2 input2 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueKind(), completeContext);
             input2.SetText(Core2.ResourceKeys.SecondReferenceText());
-            ifType_IFAccountNotExist2.Arguments().Add(input2);
+            ifType_IFAccountNotExist2.Children().Add(input2);
             ActionModels.NamedValueNode variable_OR_Parameter2 = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
             // The second test receives the count variable instead of an input step. This ties the
             // test to the lookup declared just above.
             variable_OR_Parameter2.SetValue(resultVariableName_v1);
-            ifType_IFAccountNotExist2.Arguments().Add(variable_OR_Parameter2);
+            ifType_IFAccountNotExist2.Children().Add(variable_OR_Parameter2);
             ActionModels.KeyedLookupNode resultType_2_3_1_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1_2.SetKey(Core2.ResourceKeys.ResultKey());
             resultType_2_3_1_2.SetLabel(Core2.ResourceKeys.ResultType());
@@ -228,12 +228,12 @@ namespace CodeGeneration
             callingOrBuilderType_SetVariable.SetBody(variable_OR_Parameter_2_3_1_2);
             // This chain is two levels deeper than in the first flow: status, counter, first
             // reference test, count lookup, second reference test, result and return step.
-            resultType_2_3_1_2.Child(callingOrBuilderType_SetVariable);
-            ifType_IFAccountNotExist2.Child(resultType_2_3_1_2);
-            resultType_2_3_1.Child(ifType_IFAccountNotExist2);
-            ifType_IFAccountNotExist.Child(resultType_2_3_1);
-            resultType_2_3.Child(ifType_IFAccountNotExist);
-            resultType_2.Child(resultType_2_3);
+            resultType_2_3_1_2.Child = callingOrBuilderType_SetVariable;
+            ifType_IFAccountNotExist2.Child = resultType_2_3_1_2;
+            resultType_2_3_1.Child = ifType_IFAccountNotExist2;
+            ifType_IFAccountNotExist.Child = resultType_2_3_1;
+            resultType_2_3.Child = ifType_IFAccountNotExist;
+            resultType_2.Child = resultType_2_3;
             EmitStep(doScriptCallingorBuilder, context, resultType_2, completeContext, global, DallaRen.LanguageType.ZmScript);
         }
 
@@ -275,36 +275,36 @@ namespace CodeGeneration
             string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
-            pc_1.Value(Core2.ResourceKeys.CounterLabel());
+            pc_1.Value = Core2.ResourceKeys.CounterLabel();
             resultType_2_3.SetExpression(pc_1);
             AndroidWriting.ReferenceElement ifType_IFAccountNotExist = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext);
             // Both tests in this flow use ThirdFlowReferenceLabel, while the other flows use
             // ReferenceLabel.
-            ifType_IFAccountNotExist.Label(Core2.ResourceKeys.ThirdFlowReferenceLabel());
+            ifType_IFAccountNotExist.Label2(Core2.ResourceKeys.ThirdFlowReferenceLabel());
             ifType_IFAccountNotExist.ReferenceName2(ifVariableName);
-            ifType_IFAccountNotExist.Indent(2);
-            ifType_IFAccountNotExist.Footer(Core2.ResourceKeys.CounterKey());
+            ifType_IFAccountNotExist.Indent2(2);
+            ifType_IFAccountNotExist.Footer2(Core2.ResourceKeys.CounterKey());
             PageGeneration.TextValueNode2 input = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueKind(), completeContext);
             input.SetText(Core2.ResourceKeys.ThirdFlowFirstReferenceText());
-            ifType_IFAccountNotExist.Arguments().Add(input);
+            ifType_IFAccountNotExist.Children().Add(input);
             ActionModels.NamedValueNode variable_OR_Parameter = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
             variable_OR_Parameter.SetValue(gqlCallingVariableName);
-            ifType_IFAccountNotExist.Arguments().Add(variable_OR_Parameter);
+            ifType_IFAccountNotExist.Children().Add(variable_OR_Parameter);
             AndroidWriting.ReferenceElement ifType_IFAccountNotExist3 = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceKind(), completeContext);
-            ifType_IFAccountNotExist3.Label(Core2.ResourceKeys.ThirdFlowReferenceLabel());
+            ifType_IFAccountNotExist3.Label2(Core2.ResourceKeys.ThirdFlowReferenceLabel());
             // Both tests refer to the same counter variable, ifVariableName, which is declared
             // once for the whole flow.
             ifType_IFAccountNotExist3.ReferenceName2(ifVariableName);
-            ifType_IFAccountNotExist3.Indent(2);
-            ifType_IFAccountNotExist3.Footer(Core2.ResourceKeys.CounterKey());
+            ifType_IFAccountNotExist3.Indent2(2);
+            ifType_IFAccountNotExist3.Footer2(Core2.ResourceKeys.CounterKey());
             PageGeneration.TextValueNode2 input3 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueKind(), completeContext);
             input3.SetText(Core2.ResourceKeys.ThirdFlowSecondReferenceText());
-            ifType_IFAccountNotExist3.Arguments().Add(input3);
+            ifType_IFAccountNotExist3.Children().Add(input3);
             ActionModels.NamedValueNode variable_OR_Parameter3 = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
             // This second test takes the second input step directly. Unlike the second flow, no
             // count lookup sits between the step and the test.
             variable_OR_Parameter3.SetValue(gqlCallingVariableName_2);
-            ifType_IFAccountNotExist3.Arguments().Add(variable_OR_Parameter3);
+            ifType_IFAccountNotExist3.Children().Add(variable_OR_Parameter3);
             ActionModels.KeyedLookupNode resultType_2_3_1_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1_2.SetKey(Core2.ResourceKeys.ResultKey());
             resultType_2_3_1_2.SetLabel(Core2.ResourceKeys.ResultType());
@@ -337,11 +337,11 @@ namespace CodeGeneration
             callingOrBuilderType_SetVariable.SetBody(variable_OR_Parameter_2_3_1_2);
             // Both reference tests share one chain, with the second nested under the first. The
             // result node hangs below the second test, not beside it.
-            resultType_2_3_1_2.Child(callingOrBuilderType_SetVariable);
-            ifType_IFAccountNotExist3.Child(resultType_2_3_1_2);
-            ifType_IFAccountNotExist.Child(ifType_IFAccountNotExist3);
-            resultType_2_3.Child(ifType_IFAccountNotExist);
-            resultType_2.Child(resultType_2_3);
+            resultType_2_3_1_2.Child = callingOrBuilderType_SetVariable;
+            ifType_IFAccountNotExist3.Child = resultType_2_3_1_2;
+            ifType_IFAccountNotExist.Child = ifType_IFAccountNotExist3;
+            resultType_2_3.Child = ifType_IFAccountNotExist;
+            resultType_2.Child = resultType_2_3;
             EmitStep(doScriptCallingorBuilder, context, resultType_2, completeContext, global, DallaRen.LanguageType.ZmScript);
         }
     }

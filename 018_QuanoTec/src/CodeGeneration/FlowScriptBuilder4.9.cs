@@ -82,7 +82,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// 创建if语句块
 		var ifBody = (DictionaryTypeSpec)FlowModelRegister._CreateShape(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
-		ifBody.Label(ResourceKeys.ConditionLabel());//if语句的条件属性
+		ifBody.Label = ResourceKeys.ConditionLabel();//if语句的条件属性
 		
 		// 添加字符演算节点
 		var stc1 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
@@ -98,11 +98,11 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// The branch body's key is the helper calculation that takes the file variable. Its value
 		// is the literal block.
-		ifBody.KeyType(stc1);
+		ifBody.KeyType = stc1;
 		// 添加语法块
 		var ft = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		ft.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
-		ifBody.ValueType(ft);
+		ifBody.ValueType = ft;
 		
 		// The branch body must be fully populated before it becomes the key node, because ifModel
 		// stores it as-is.
@@ -153,7 +153,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		contentDecl.SetReference(contentExpr);
 		
 		var contentInit = (SingleStringNode2)FlowModelRegister._CreateShape(ResourceKeys.StringValueKind(), flow);
-		contentInit.Value(ResourceKeys.StringTypeName());
+		contentInit.Value = ResourceKeys.StringTypeName();
 		contentDecl.SetExpression(contentInit);
 		
 		// 添加if语句
@@ -180,22 +180,22 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// 添加函数调用
 		var zmFile = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		zmFile.SetCallKind(ResourceKeys.CallTarget());
+		zmFile.Label2(ResourceKeys.CallTarget());
 		zmFile.ReferenceName2(contentExpr);
-		zmFile.SetCallMode(2);
-		zmFile.SetTargetName(ResourceKeys.ContentVariableName());
+		zmFile.Indent2(2);
+		zmFile.Footer2(ResourceKeys.ContentVariableName());
 		
 		// 参数1，第一个参数节点
 		var p1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		p1.SetText(ResourceKeys.FileVariableName());//变量英文名
 		// Argument order is positional: the file variable name first, then the literal block.
-		zmFile.Arguments().Add(p1);
+		zmFile.Children().Add(p1);
 		
 		var p2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		p2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
-		zmFile.Arguments().Add(p2);
+		zmFile.Children().Add(p2);
 		
-		tryBlock.Child(zmFile);
+		tryBlock.Child = zmFile;
 		checkIf.ItemNode(tryBlock);
 
 		var exModel = (ChildWithValueNode)FlowModelRegister._CreateShape(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
@@ -211,28 +211,28 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// 介词节点
 		var c21 = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		c21.FirstName(ResourceKeys.FeedName());
+		c21.FirstName = ResourceKeys.FeedName();
 		
 		// 介词节点
 		var c2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		c2c.FirstName(ResourceKeys.FeedName());
+		c2c.FirstName = ResourceKeys.FeedName();
 		
 		// 变量节点
 		var c211 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		c211.SetText(ResourceKeys.ErrorPrefixText());//变量英文名
 
-		c2c.FirstType(c211);
+		c2c.FirstType = c211;
 		
 		var c212 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		c212.SetValue(resExpr);
-		c2c.SecondType(c212);
+		c2c.SecondType = c212;
 		
 		// Nested feed pairs give the error text the shape ((ErrorPrefixText, result), c213).
 		// FirstType and SecondType must keep this order, or the prefix and the result swap places.
-		c21.FirstType(c2c);
+		c21.FirstType = c2c;
 		
 		var c213 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		c21.SecondType(c213);
+		c21.SecondType = c213;
 		
 		c2.Children().Add(c21);
 		
@@ -245,33 +245,33 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 调用函数记录访问日志
 		// 添加函数调用
 		var zmFile1 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		zmFile1.SetCallKind(ResourceKeys.CallTarget());
+		zmFile1.Label2(ResourceKeys.CallTarget());
 		zmFile1.ReferenceName2(te1);
-		zmFile1.SetCallMode(2);
-		zmFile1.SetTargetName(ResourceKeys.HelperName());
+		zmFile1.Indent2(2);
+		zmFile1.Footer2(ResourceKeys.HelperName());
 		
 		// 参数1，第一个参数节点
 		var n1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		n1.SetText(ResourceKeys.LogLevelText());//变量英文名
 		// The log level text comes first and the content expression second. Adding arguments in
 		// the other order swaps them in the emitted call.
-		zmFile1.Arguments().Add(n1);
+		zmFile1.Children().Add(n1);
 		
 		var n2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		n2.SetValue(contentExpr);
-		zmFile1.Arguments().Add(n2);
+		zmFile1.Children().Add(n2);
 		
 		// 添加函数调用
 		var zmFile2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		zmFile2.SetCallKind(ResourceKeys.CallTarget());
+		zmFile2.Label2(ResourceKeys.CallTarget());
 		zmFile2.ReferenceName2(te1);
-		zmFile2.SetCallMode(2);
-		zmFile2.SetTargetName(ResourceKeys.HelperName());
+		zmFile2.Indent2(2);
+		zmFile2.Footer2(ResourceKeys.HelperName());
 		
 		// 变量节点
 		var n3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		n3.SetText(ResourceKeys.ResultMessageText());//变量英文名
-		zmFile2.Arguments().Add(n3);
+		zmFile2.Children().Add(n3);
 		
 		var file = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		file.Label2(ResourceKeys.CallCalcLabel());
@@ -285,7 +285,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		file.Children().Add(vf);
 		// The last argument is a calculation on the content variable that takes the file variable
 		// name as its child.
-		zmFile2.Arguments().Add(file);
+		zmFile2.Children().Add(file);
 		
     	// 构造消息msg变量
 		// 创建日志变量声明
@@ -336,15 +336,15 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// 添加函数调用
 		var msgmk = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		msgmk.SetCallKind(ResourceKeys.CallTarget());
+		msgmk.Label2(ResourceKeys.CallTarget());
 		msgmk.ReferenceName2(te1);
-		msgmk.SetCallMode(2);
-		msgmk.SetTargetName(ResourceKeys.HelperName());
+		msgmk.Indent2(2);
+		msgmk.Footer2(ResourceKeys.HelperName());
 		
 		// 参数1，第一个参数节点
 		var x1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x1.SetText(ResourceKeys.MessageText());//变量英文名
-		msgmk.Arguments().Add(x1);
+		msgmk.Children().Add(x1);
 		
 		var x2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		x2.Label2(ResourceKeys.MemberCalcLabel());
@@ -358,32 +358,32 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		var x21 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x21.SetText(ResourceKeys.MessageField());//变量英文名
 		x2.Children().Add(x21);
-		msgmk.Arguments().Add(x2);
+		msgmk.Children().Add(x2);
 		
 		// 添加函数调用
 		var msgSend = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		msgSend.SetCallKind(ResourceKeys.CallTarget());
+		msgSend.Label2(ResourceKeys.CallTarget());
 		msgSend.ReferenceName2(te1);
-		msgSend.SetCallMode(2);
-		msgSend.SetTargetName(ResourceKeys.HelperName());
+		msgSend.Indent2(2);
+		msgSend.Footer2(ResourceKeys.HelperName());
 		
 		var s1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		s1.SetText(ResourceKeys.SendText());//变量英文名
-		msgSend.Arguments().Add(s1);
+		msgSend.Children().Add(s1);
 		
 		var s2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		s2.SetValue(msg3Expr);
-		msgSend.Arguments().Add(s2);
+		msgSend.Children().Add(s2);
 		
 		// The send call follows the message call inside the message declaration, so the message is
 		// built before it is sent.
-		msgmk.Child(msgSend);
-		msg3.Child(msgmk);
-		zmFile2.Child(msg3);
-		zmFile1.Child(zmFile2);
-		checkIf.Child(zmFile1);
-		contentDecl.Child(checkIf);
-		resDecl.Child(contentDecl);
+		msgmk.Child = msgSend;
+		msg3.Child = msgmk;
+		zmFile2.Child = msg3;
+		zmFile1.Child = zmFile2;
+		checkIf.Child = zmFile1;
+		contentDecl.Child = checkIf;
+		resDecl.Child = contentDecl;
 		// The chain is linked from the innermost call outward: resDecl → contentDecl → checkIf →
 		// zmFile1 → zmFile2 → msg3 → msgmk → msgSend. Each node is fully built before it is
 		// attached. Linking in a different order would attach nodes whose children are not yet
@@ -398,7 +398,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		ifModel2.IsEnabled(false);
 		
 		var ifBody2 = (DictionaryTypeSpec)FlowModelRegister._CreateShape(ResourceKeys.BranchBodyKind(), flow);//创建一个if语句主体节点
-		ifBody2.Label(ResourceKeys.ConditionLabel());//if语句的条件属性
+		ifBody2.Label = ResourceKeys.ConditionLabel();//if语句的条件属性
 		
 		var stc2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc2.Label2(ResourceKeys.CallCalcLabel());
@@ -410,10 +410,10 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		fileVar2.SetText(ResourceKeys.SecondFileVariableName());//变量英文名
 		stc2.Children().Add(fileVar2);
 		
-		ifBody2.KeyType(stc2);
+		ifBody2.KeyType = stc2;
 		var ft2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		ft2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
-		ifBody2.ValueType(ft2);
+		ifBody2.ValueType = ft2;
 		
 		ifModel2.KeyNode(ifBody2);
 		
@@ -458,7 +458,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		contentDecl2.SetReference(contentExpr2);
 		
 		var contentInit2 = (SingleStringNode2)FlowModelRegister._CreateShape(ResourceKeys.StringValueKind(), flow);
-		contentInit2.Value(ResourceKeys.StringTypeName());
+		contentInit2.Value = ResourceKeys.StringTypeName();
 		contentDecl2.SetExpression(contentInit2);
 		
 		var checkIf2 = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
@@ -481,20 +481,20 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		tryBlock2.SetValue(ResourceKeys.SingleStringValue());
 		
 		var readCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		readCall2.SetCallKind(ResourceKeys.CallTarget());
+		readCall2.Label2(ResourceKeys.CallTarget());
 		readCall2.ReferenceName2(contentExpr);
-		readCall2.SetCallMode(2);
-		readCall2.SetTargetName(ResourceKeys.ContentVariableName());
+		readCall2.Indent2(2);
+		readCall2.Footer2(ResourceKeys.ContentVariableName());
 		
 		var r1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		r1.SetText(ResourceKeys.FileVariableName());//变量英文名
-		readCall2.Arguments().Add(r1);
+		readCall2.Children().Add(r1);
 		
 		var r2 = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
 		r2.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
-		readCall2.Arguments().Add(r2);
+		readCall2.Children().Add(r2);
 		
-		tryBlock2.Child(readCall2);
+		tryBlock2.Child = readCall2;
 		checkIf2.ItemNode(tryBlock2);
 		
 		var exModel2 = (ChildWithValueNode)FlowModelRegister._CreateShape(ResourceKeys.ExceptionHandlerKind(), flow);// 创建一个异常处理节点
@@ -508,25 +508,25 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		e2.Footer2(ResourceKeys.DefaultFooter());
 		
 		var e21 = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		e21.FirstName(ResourceKeys.FeedName());
+		e21.FirstName = ResourceKeys.FeedName();
 		
 		var e2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		e2c.FirstName(ResourceKeys.FeedName());
+		e2c.FirstName = ResourceKeys.FeedName();
 		
 		var e211 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		e211.SetText(ResourceKeys.SecondErrorPrefixText());//变量英文名
-		e2c.FirstType(e211);
+		e2c.FirstType = e211;
 		
 		var e212 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		e212.SetValue(resExpr2);
-		e2c.SecondType(e212);
+		e2c.SecondType = e212;
 		
 		// This has the same nesting as the first error text: ((SecondErrorPrefixText, second
 		// result), e213).
-		e21.FirstType(e2c);
+		e21.FirstType = e2c;
 		
 		var e213 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		e21.SecondType(e213);
+		e21.SecondType = e213;
 		
 		e2.Children().Add(e21);
 		
@@ -535,28 +535,28 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		checkIf2.FooterNode(exModel2);
 		
 		var logCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		logCall2.SetCallKind(ResourceKeys.CallTarget());
+		logCall2.Label2(ResourceKeys.CallTarget());
 		logCall2.ReferenceName2(te1);
-		logCall2.SetCallMode(2);
-		logCall2.SetTargetName(ResourceKeys.HelperName());
+		logCall2.Indent2(2);
+		logCall2.Footer2(ResourceKeys.HelperName());
 		
 		var k1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		k1.SetText(ResourceKeys.SecondLogLevelText());//变量英文名
-		logCall2.Arguments().Add(k1);
+		logCall2.Children().Add(k1);
 		
 		var k2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		k2.SetValue(contentExpr2);
-		logCall2.Arguments().Add(k2);
+		logCall2.Children().Add(k2);
 		
 		var resultCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		resultCall2.SetCallKind(ResourceKeys.CallTarget());
+		resultCall2.Label2(ResourceKeys.CallTarget());
 		resultCall2.ReferenceName2(te1);
-		resultCall2.SetCallMode(2);
-		resultCall2.SetTargetName(ResourceKeys.HelperName());
+		resultCall2.Indent2(2);
+		resultCall2.Footer2(ResourceKeys.HelperName());
 		
 		var k3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		k3.SetText(ResourceKeys.SecondResultMessageText());//变量英文名
-		resultCall2.Arguments().Add(k3);
+		resultCall2.Children().Add(k3);
 		
 		var file2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		file2.Label2(ResourceKeys.CallCalcLabel());
@@ -567,7 +567,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		var vf2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		vf2.SetText(ResourceKeys.FileVariableName());//变量英文名
 		file2.Children().Add(vf2);
-		resultCall2.Arguments().Add(file2);
+		resultCall2.Children().Add(file2);
 		
     	// 构造消息msg变量
 		var msg = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
@@ -592,17 +592,17 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// 介词节点
 		var msg2n = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		msg2n.FirstName(ResourceKeys.FeedName());
+		msg2n.FirstName = ResourceKeys.FeedName();
 		
 		// 介词节点
 		var msg2c = (QualifiedNameSpec)FlowModelRegister._CreateShape(ResourceKeys.FeedNodeKind(), flow);//创建一个字符喂养节点
-		msg2c.FirstName(ResourceKeys.FeedName());
+		msg2c.FirstName = ResourceKeys.FeedName();
 		
 		// 变量节点
 		var msg2s = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		msg2s.SetText(ResourceKeys.SecondMessagePrefix());//变量英文名
 
-		msg2c.FirstType(msg2s);
+		msg2c.FirstType = msg2s;
 		
 		var msg21 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		msg21.Label2(ResourceKeys.MemberCalcLabel());
@@ -616,26 +616,26 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		msg21.Children().Add(msg211);
 		// The message prefix is paired with the status field read from the second content
 		// variable, so that status appears after the prefix.
-		msg2c.SecondType(msg21);
+		msg2c.SecondType = msg21;
 		
-		msg2n.FirstType(msg2c);
+		msg2n.FirstType = msg2c;
 		
 		var msg2f = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		msg2n.SecondType(msg2f);
+		msg2n.SecondType = msg2f;
 		
 		msg2.Children().Add(msg2n);
 		
 		msg.SetExpression(msg2);
 		
 		var msgCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		msgCall.SetCallKind(ResourceKeys.CallTarget());
+		msgCall.Label2(ResourceKeys.CallTarget());
 		msgCall.ReferenceName2(te1);
-		msgCall.SetCallMode(2);
-		msgCall.SetTargetName(ResourceKeys.HelperName());
+		msgCall.Indent2(2);
+		msgCall.Footer2(ResourceKeys.HelperName());
 		
 		var y1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		y1.SetText(ResourceKeys.StatusField());//变量英文名
-		msgCall.Arguments().Add(y1);
+		msgCall.Children().Add(y1);
 		
 		var y2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		y2.Label2(ResourceKeys.CallCalcLabel());
@@ -646,38 +646,38 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		var y21 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		y21.SetText(ResourceKeys.MessageField());//变量英文名
 		y2.Children().Add(y21);
-		msgCall.Arguments().Add(y2);
+		msgCall.Children().Add(y2);
 		
 		var sendCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		sendCall.SetCallKind(ResourceKeys.CallTarget());
+		sendCall.Label2(ResourceKeys.CallTarget());
 		sendCall.ReferenceName2(te1);
-		sendCall.SetCallMode(2);
-		sendCall.SetTargetName(ResourceKeys.HelperName());
+		sendCall.Indent2(2);
+		sendCall.Footer2(ResourceKeys.HelperName());
 		
 		var z1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		z1.SetText(ResourceKeys.SecondSendText());//变量英文名
-		sendCall.Arguments().Add(z1);
+		sendCall.Children().Add(z1);
 		
 		var z2 = (NamedValueNode)FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), flow);
 		z2.SetValue(msg1Expr);
-		sendCall.Arguments().Add(z2);
+		sendCall.Children().Add(z2);
 		
-		msgCall.Child(sendCall);
-		msg.Child(msgCall);
-		resultCall2.Child(msg);
-		logCall2.Child(resultCall2);
-		checkIf2.Child(logCall2);
-		contentDecl2.Child(checkIf2);
-		resDecl2.Child(contentDecl2);
+		msgCall.Child = sendCall;
+		msg.Child = msgCall;
+		resultCall2.Child = msg;
+		logCall2.Child = resultCall2;
+		checkIf2.Child = logCall2;
+		contentDecl2.Child = checkIf2;
+		resDecl2.Child = contentDecl2;
 		// The second chain is linked innermost first: msgCall → msg → resultCall2 → logCall2 →
 		// checkIf2 → contentDecl2 → resDecl2, then the whole chain is attached to the branch.
 		ifModel2.ItemNode(resDecl2);
 		
-		ifModel.Child(ifModel2);
+		ifModel.Child = ifModel2;
 		// logDecl is the root of the whole tree and the node passed to EmitStep. The second branch
 		// hangs off the first rather than off the root, so both branches are emitted beneath the
 		// log declaration.
-		logDecl.Child(ifModel);
+		logDecl.Child = ifModel;
 
 		// 保存代码
 		EmitStep(nsp, forModel, logDecl, flow, sysGlobal, LanguageType.ZmScript);

@@ -175,7 +175,7 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         SingleStringNode2 value9 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
         // The string value repeats the node's label (ajbc). node10 follows the same pattern with
         // bmzt.
-        value9.Value(Core2.ResourceKeys.ajbc());
+        value9.Value = Core2.ResourceKeys.ajbc();
         node9.SetExpression(value9);
 
         ReferenceElement element9 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
@@ -198,7 +198,7 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         string ref10 = registry.AddType(Core2.ResourceKeys.bmzs(), Core2.ResourceKeys.bmzt(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
         node10.SetReference(ref10);
         SingleStringNode2 value10 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
-        value10.Value(Core2.ResourceKeys.bmzt());
+        value10.Value = Core2.ResourceKeys.bmzt();
         node10.SetExpression(value10);
 
         ReferenceElement element10 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
@@ -331,7 +331,7 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         itemValue2.SetValue(ref13);
         itemElement.Children().Add(itemValue2);
 
-        itemNode.Child(itemElement);
+        itemNode.Child = itemElement;
         table.ItemNode(itemNode);
 
         // The footer node mirrors the item node and is attached the same way, through Child and
@@ -354,41 +354,41 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         footerValue2.SetValue(ref13);
         footerElement.Children().Add(footerValue2);
 
-        footerNode.Child(footerElement);
+        footerNode.Child = footerElement;
         table.FooterNode(footerNode);
 
         // Nodes are built first and only nested here, innermost first: table, then node13 up to
         // node1. Only node1 reaches EmitStep, so a node left out of this chain is never emitted. A
         // reference is only usable by a node built after the one that registered it.
-        node13.Child(table);
+        node13.Child = table;
 
-        node12.Child(node13);
+        node12.Child = node13;
 
-        node11.Child(node12);
+        node11.Child = node12;
 
-        element10.Child(node11);
+        element10.Child = node11;
 
-        node10.Child(element10);
+        node10.Child = element10;
 
-        element9.Child(node10);
+        element9.Child = node10;
 
-        node9.Child(element9);
+        node9.Child = element9;
 
-        node8.Child(node9);
+        node8.Child = node9;
 
-        node7.Child(node8);
+        node7.Child = node8;
 
-        node6.Child(node7);
+        node6.Child = node7;
 
-        node5.Child(node6);
+        node5.Child = node6;
 
-        node4.Child(node5);
+        node4.Child = node5;
 
-        node3.Child(node4);
+        node3.Child = node4;
 
-        node2.Child(node3);
+        node2.Child = node3;
 
-        node1.Child(node2);
+        node1.Child = node2;
         // node1 is the root of the whole chain. The emitted body is written into method with the
         // ZmScript language type.
         Core.ScriptHelper.EmitStep(method, catalog, node1, registry, e, DallaRen.LanguageType.ZmScript);
@@ -449,7 +449,7 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         element2.Children().Add(value2);
         // value2 is added to element2 before element2 is nested, so element2 is complete when it
         // is attached. element1 is the only root passed to EmitStep.
-        element1.Child(element2);
+        element1.Child = element2;
 
         Core.ScriptHelper.EmitStep(method, catalog, element1, registry, e, DallaRen.LanguageType.ZmScript);
     }

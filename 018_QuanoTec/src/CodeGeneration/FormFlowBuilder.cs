@@ -56,13 +56,13 @@ namespace CodeGeneration
             // In every builder here, BuildAccess runs on a fresh registry before any BuildView
             // call on it.
             registry.BuildAccess();
-            string tableRef=registry.BuildView(ResourceKeys.ajua(),GetTable().Name,ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string tableRef=registry.AddType(ResourceKeys.ajua(),GetTable().Name,ResourceKeys.ahpr(),ResourceKeys.ahpr());
             ReferenceNode2 reference=FlowModelRegister._CreateShape(ResourceKeys.awuz(),registry) as ReferenceNode2;
-            reference.Name2(ResourceKeys.bjel());
-            reference.Alias(tableRef);
+            reference.Name2 = ResourceKeys.bjel();
+            reference.Alias = tableRef;
             TextValueNode2 text=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             text.SetText(ResourceKeys.amio());
-            reference.Target(text);
+            reference.Target = text;
             // Only the reference goes into the catalog. The text node is reached through Target,
             // not listed on its own.
             catalog.Entries.Add(reference);
@@ -77,7 +77,7 @@ namespace CodeGeneration
             ScriptBuilder builder=new ScriptBuilder();
             // Reset comes before Car so the class is created on a cleared builder.
             builder.Reset();
-            ClassDef classDef=builder.Car();
+            ClassDef classDef=builder.Car;
             SysGlobal global=GetInitConfig().GetSysGlobal();
             // Each Build*Flow gets its own catalog and registry. They share only classDef and
             // global.
@@ -106,7 +106,7 @@ namespace CodeGeneration
             contextLookup.SetLabel(ResourceKeys.aqon());
             // contextRef is built once and reused by every context value below. Each use gets its
             // own NamedValueNode, so no node is attached under two parents.
-            string contextRef=registry.BuildView(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string contextRef=registry.AddType(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             contextLookup.SetReference(contextRef);
             ValueElement contextValue=FlowModelRegister._CreateShape(ResourceKeys.awru(),registry) as ValueElement;
             contextValue.Label2(ResourceKeys.blwc());
@@ -122,7 +122,7 @@ namespace CodeGeneration
             MemberTypeSpec memberSpec=FlowModelRegister._CreateShape(ResourceKeys.aqip(),registry) as MemberTypeSpec;
             LinkElement link=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             link.Label2(ResourceKeys.blpm());
-            link.LinkTarget2(registry.GetOwnerName());
+            link.LinkTarget2(registry.GetBaseSupport());
             link.Indent2(4);
             link.Footer2(ResourceKeys.ajca());
             // The link's children stay in the order they are added: context, form name, form name
@@ -141,7 +141,7 @@ namespace CodeGeneration
             TextValueNode kindText=FlowModelRegister._CreateShape(ResourceKeys.aqgt(),registry) as TextValueNode;
             kindText.ValueText(ResourceKeys.aiey());
             link.Children().Add(kindText);
-            memberSpec.MemberType(link);
+            memberSpec.MemberType = link;
             tableNode.KeyNode(memberSpec);
             ContainerStep step=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
             step.SetName(ResourceKeys.alrh());
@@ -152,26 +152,26 @@ namespace CodeGeneration
             // Reference arguments are, in order, the context value and the step reference. Its
             // child repeats the closing step used as the table's item.
             ReferenceElement reference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            reference.SetCaption(ResourceKeys.aqik());
-            reference.ReferenceName2(registry.GetOwnerName());
-            reference.SetDepth(2);
-            reference.SetCategory(ResourceKeys.ajca());
+            reference.Label2(ResourceKeys.aqik());
+            reference.ReferenceName2(registry.GetBaseSupport());
+            reference.Indent2(2);
+            reference.Footer2(ResourceKeys.ajca());
             NamedValueNode referenceValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             referenceValue.SetValue(contextRef);
-            reference.Arguments().Add(referenceValue);
+            reference.Children().Add(referenceValue);
             NamedValueNode stepItem=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             stepItem.SetValue(stepRef);
-            reference.Arguments().Add(stepItem);
+            reference.Children().Add(stepItem);
             ContainerStep innerStep=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
             innerStep.SetName(ResourceKeys.alrh());
             NamedValueNode innerValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             innerValue.SetValue(contextRef);
             innerStep.SetBody(innerValue);
-            reference.Child(innerStep);
-            tableNode.Child(reference);
+            reference.Child = innerStep;
+            tableNode.Child = reference;
             // The tree is attached to the root only after all branches are filled. EmitStep
             // receives the root lookup, not the table.
-            contextLookup.Child(tableNode);
+            contextLookup.Child = tableNode;
             ScriptHelper.EmitStep(method,catalog,contextLookup,registry,global,LanguageType.ZmScript);
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace CodeGeneration
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());
             contextLookup.SetLabel(ResourceKeys.aqon());
-            string contextRef=registry.BuildView(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string contextRef=registry.AddType(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             contextLookup.SetReference(contextRef);
             ValueElement contextValue=FlowModelRegister._CreateShape(ResourceKeys.awru(),registry) as ValueElement;
             contextValue.Label2(ResourceKeys.blwc());
@@ -206,7 +206,7 @@ namespace CodeGeneration
             MemberTypeSpec memberSpec=FlowModelRegister._CreateShape(ResourceKeys.aqip(),registry) as MemberTypeSpec;
             LinkElement link=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             link.Label2(ResourceKeys.blpm());
-            link.LinkTarget2(registry.GetOwnerName());
+            link.LinkTarget2(registry.GetBaseSupport());
             link.Indent2(4);
             link.Footer2(ResourceKeys.ajca());
             NamedValueNode contextItem=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
@@ -221,7 +221,7 @@ namespace CodeGeneration
             TextValueNode kindText=FlowModelRegister._CreateShape(ResourceKeys.aqgt(),registry) as TextValueNode;
             kindText.ValueText(ResourceKeys.aiey());
             link.Children().Add(kindText);
-            memberSpec.MemberType(link);
+            memberSpec.MemberType = link;
             tableNode.KeyNode(memberSpec);
             ContainerStep step=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
             step.SetName(ResourceKeys.alrh());
@@ -253,52 +253,52 @@ namespace CodeGeneration
             itemLookup.SetLabel(ResourceKeys.ajaw());
             // itemRef names the looked-up item and is the second argument of the item reference.
             // The first argument is the same key text the lookup was given.
-            string itemRef=registry.BuildView(ResourceKeys.blwg(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string itemRef=registry.AddType(ResourceKeys.blwg(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             itemLookup.SetReference(itemRef);
             LinkElement itemLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             itemLink.Label2(ResourceKeys.blwh());
-            itemLink.LinkTarget2(registry.GetOwnerName());
+            itemLink.LinkTarget2(registry.GetBaseSupport());
             itemLink.Indent2(0);
             itemLink.Footer2(ResourceKeys.ajca());
             itemLookup.SetExpression(itemLink);
             ReferenceElement itemReference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            itemReference.SetCaption(ResourceKeys.ajbf());
+            itemReference.Label2(ResourceKeys.ajbf());
             itemReference.ReferenceName2(contextRef);
-            itemReference.SetDepth(2);
-            itemReference.SetCategory(ResourceKeys.awuc());
+            itemReference.Indent2(2);
+            itemReference.Footer2(ResourceKeys.awuc());
             TextValueNode2 itemKey=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             itemKey.SetText(ResourceKeys.blwg());
-            itemReference.Arguments().Add(itemKey);
+            itemReference.Children().Add(itemKey);
             NamedValueNode itemValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             itemValue.SetValue(itemRef);
-            itemReference.Arguments().Add(itemValue);
-            itemLookup.Child(itemReference);
+            itemReference.Children().Add(itemValue);
+            itemLookup.Child = itemReference;
             innerTable.ItemNode(itemLookup);
             KeyedLookupNode footerLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             footerLookup.SetKey(ResourceKeys.blwg());
             footerLookup.SetLabel(ResourceKeys.ajaw());
             // BuildView is called again with the same keys rather than reusing itemRef. The footer
             // lookup and its reference therefore use the value this call returns.
-            string footerRef=registry.BuildView(ResourceKeys.blwg(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string footerRef=registry.AddType(ResourceKeys.blwg(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             footerLookup.SetReference(footerRef);
             LinkElement footerLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             footerLink.Label2(ResourceKeys.blwi());
-            footerLink.LinkTarget2(registry.GetOwnerName());
+            footerLink.LinkTarget2(registry.GetBaseSupport());
             footerLink.Indent2(0);
             footerLink.Footer2(ResourceKeys.ajca());
             footerLookup.SetExpression(footerLink);
             ReferenceElement footerReference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            footerReference.SetCaption(ResourceKeys.ajbf());
+            footerReference.Label2(ResourceKeys.ajbf());
             footerReference.ReferenceName2(contextRef);
-            footerReference.SetDepth(2);
-            footerReference.SetCategory(ResourceKeys.awuc());
+            footerReference.Indent2(2);
+            footerReference.Footer2(ResourceKeys.awuc());
             TextValueNode2 footerKey=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             footerKey.SetText(ResourceKeys.blwg());
-            footerReference.Arguments().Add(footerKey);
+            footerReference.Children().Add(footerKey);
             NamedValueNode footerValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             footerValue.SetValue(footerRef);
-            footerReference.Arguments().Add(footerValue);
-            footerLookup.Child(footerReference);
+            footerReference.Children().Add(footerValue);
+            footerLookup.Child = footerReference;
             innerTable.FooterNode(footerLookup);
             // Closing step mirrors the outer item step, again over contextRef.
             ContainerStep closingStep=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
@@ -306,9 +306,9 @@ namespace CodeGeneration
             NamedValueNode closingValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             closingValue.SetValue(contextRef);
             closingStep.SetBody(closingValue);
-            innerTable.Child(closingStep);
-            tableNode.Child(innerTable);
-            contextLookup.Child(tableNode);
+            innerTable.Child = closingStep;
+            tableNode.Child = innerTable;
+            contextLookup.Child = tableNode;
             ScriptHelper.EmitStep(method,catalog,contextLookup,registry,global,LanguageType.ZmScript);
         }
         /// <summary>
@@ -326,7 +326,7 @@ namespace CodeGeneration
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());
             contextLookup.SetLabel(ResourceKeys.aqon());
-            string contextRef=registry.BuildView(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string contextRef=registry.AddType(ResourceKeys.awuc(),ResourceKeys.aqon(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             contextLookup.SetReference(contextRef);
             ValueElement contextValue=FlowModelRegister._CreateShape(ResourceKeys.awru(),registry) as ValueElement;
             contextValue.Label2(ResourceKeys.blwc());
@@ -340,7 +340,7 @@ namespace CodeGeneration
             MemberTypeSpec memberSpec=FlowModelRegister._CreateShape(ResourceKeys.aqip(),registry) as MemberTypeSpec;
             LinkElement link=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             link.Label2(ResourceKeys.blpm());
-            link.LinkTarget2(registry.GetOwnerName());
+            link.LinkTarget2(registry.GetBaseSupport());
             link.Indent2(4);
             link.Footer2(ResourceKeys.ajca());
             NamedValueNode contextItem=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
@@ -355,7 +355,7 @@ namespace CodeGeneration
             TextValueNode kindText=FlowModelRegister._CreateShape(ResourceKeys.aqgt(),registry) as TextValueNode;
             kindText.ValueText(ResourceKeys.aiey());
             link.Children().Add(kindText);
-            memberSpec.MemberType(link);
+            memberSpec.MemberType = link;
             tableNode.KeyNode(memberSpec);
             ContainerStep step=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
             step.SetName(ResourceKeys.alrh());
@@ -371,14 +371,14 @@ namespace CodeGeneration
             ownerLookup.SetReference(ownerRef);
             LinkElement ownerLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             ownerLink.Label2(ResourceKeys.aslq());
-            ownerLink.LinkTarget2(registry.GetOwnerName());
+            ownerLink.LinkTarget2(registry.GetBaseSupport());
             ownerLink.Indent2(0);
             ownerLink.Footer2(ResourceKeys.ajca());
             ownerLookup.SetExpression(ownerLink);
             KeyedLookupNode queryLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             queryLookup.SetKey(ResourceKeys.aqnh());
             queryLookup.SetLabel(ResourceKeys.aipx());
-            string queryRef=registry.BuildView(ResourceKeys.aqnh(),ResourceKeys.aipx(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string queryRef=registry.AddType(ResourceKeys.aqnh(),ResourceKeys.aipx(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             queryLookup.SetReference(queryRef);
             TextValueNode2 queryText=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             // The query text wraps the table's physical name between two fixed parts. A null
@@ -415,7 +415,7 @@ namespace CodeGeneration
             KeyedLookupNode rowLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             rowLookup.SetKey(ResourceKeys.apsl());
             rowLookup.SetLabel(ResourceKeys.ajaw());
-            string rowRef=registry.BuildView(ResourceKeys.apsl(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string rowRef=registry.AddType(ResourceKeys.apsl(),ResourceKeys.ajaw(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             rowLookup.SetReference(rowRef);
             LinkElement rowLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             rowLink.Label2(ResourceKeys.blwp());
@@ -429,7 +429,7 @@ namespace CodeGeneration
             PairNode pair=FlowModelRegister._CreateShape(ResourceKeys.aqhx(),registry) as PairNode;
             // pairRef is the binding that the name and value links and both pair references
             // resolve against.
-            string pairRef=registry.BuildView(ResourceKeys.ajua(),ResourceKeys.ajbc(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string pairRef=registry.AddType(ResourceKeys.ajua(),ResourceKeys.ajbc(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             pair.ResolveBinding(pairRef);
             NamedValueNode pairValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             pairValue.SetValue(rowRef);
@@ -437,7 +437,7 @@ namespace CodeGeneration
             KeyedLookupNode nameLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             nameLookup.SetKey(ResourceKeys.blwq());
             nameLookup.SetLabel(ResourceKeys.aizl());
-            string nameRef=registry.BuildView(ResourceKeys.blwq(),ResourceKeys.aizl(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string nameRef=registry.AddType(ResourceKeys.blwq(),ResourceKeys.aizl(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             nameLookup.SetReference(nameRef);
             LinkElement nameLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             nameLink.Label2(ResourceKeys.aqib());
@@ -453,7 +453,7 @@ namespace CodeGeneration
             KeyedLookupNode valueLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             valueLookup.SetKey(ResourceKeys.blwr());
             valueLookup.SetLabel(ResourceKeys.aizl());
-            string valueRef=registry.BuildView(ResourceKeys.blwr(),ResourceKeys.aizl(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
+            string valueRef=registry.AddType(ResourceKeys.blwr(),ResourceKeys.aizl(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
             valueLookup.SetReference(valueRef);
             LinkElement valueLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             valueLink.Label2(ResourceKeys.aqib());
@@ -465,24 +465,24 @@ namespace CodeGeneration
             valueLink.Children().Add(valueText);
             valueLookup.SetExpression(valueLink);
             ReferenceElement nameReference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            nameReference.SetCaption(ResourceKeys.ajbf());
+            nameReference.Label2(ResourceKeys.ajbf());
             nameReference.ReferenceName2(pairRef);
-            nameReference.SetDepth(2);
-            nameReference.SetCategory(ResourceKeys.ajua());
+            nameReference.Indent2(2);
+            nameReference.Footer2(ResourceKeys.ajua());
             TextValueNode2 nameKey=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             nameKey.SetText(ResourceKeys.aknj());
-            nameReference.Arguments().Add(nameKey);
+            nameReference.Children().Add(nameKey);
             NamedValueNode nameValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             nameValue.SetValue(nameRef);
-            nameReference.Arguments().Add(nameValue);
+            nameReference.Children().Add(nameValue);
             ReferenceElement valueReference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            valueReference.SetCaption(ResourceKeys.ajbf());
+            valueReference.Label2(ResourceKeys.ajbf());
             valueReference.ReferenceName2(pairRef);
-            valueReference.SetDepth(2);
-            valueReference.SetCategory(ResourceKeys.ajua());
+            valueReference.Indent2(2);
+            valueReference.Footer2(ResourceKeys.ajua());
             TextValueNode2 valueKey=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             valueKey.SetText(ResourceKeys.akni());
-            valueReference.Arguments().Add(valueKey);
+            valueReference.Children().Add(valueKey);
             // The value argument alternates fixed text and values: text, name, text, value. The
             // name and value lookups enclose this reference, which places nameRef and valueRef in
             // its scope.
@@ -496,41 +496,41 @@ namespace CodeGeneration
             NamedValueNode fourthPart=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             fourthPart.SetValue(valueRef);
             valueList.AddItems(new NodeBase[]{firstPart, secondPart, thirdPart, fourthPart});
-            valueReference.Arguments().Add(valueList);
-            nameReference.Child(valueReference);
-            valueLookup.Child(nameReference);
-            nameLookup.Child(valueLookup);
+            valueReference.Children().Add(valueList);
+            nameReference.Child = valueReference;
+            valueLookup.Child = nameReference;
+            nameLookup.Child = valueLookup;
             // The pair's extra node is the chain name lookup, value lookup, name reference, value
             // reference. Its child is the row reference.
             pair.SetExtraNode(nameLookup);
             ReferenceElement rowReference=FlowModelRegister._CreateShape(ResourceKeys.aqif(),registry) as ReferenceElement;
-            rowReference.SetCaption(ResourceKeys.ajbf());
+            rowReference.Label2(ResourceKeys.ajbf());
             rowReference.ReferenceName2(contextRef);
-            rowReference.SetDepth(2);
-            rowReference.SetCategory(ResourceKeys.awuc());
+            rowReference.Indent2(2);
+            rowReference.Footer2(ResourceKeys.awuc());
             TextValueNode2 rowKey=FlowModelRegister._CreateShape(ResourceKeys.ajtx(),registry) as TextValueNode2;
             rowKey.SetText(ResourceKeys.blwu());
-            rowReference.Arguments().Add(rowKey);
+            rowReference.Children().Add(rowKey);
             NamedValueNode rowValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             // Row reference arguments are a fixed key text and the row value, under the context
             // reference.
             rowValue.SetValue(rowRef);
-            rowReference.Arguments().Add(rowValue);
+            rowReference.Children().Add(rowValue);
             ContainerStep closingStep=FlowModelRegister._CreateShape(ResourceKeys.aqii(),registry) as ContainerStep;
             closingStep.SetName(ResourceKeys.alrh());
             NamedValueNode closingValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             closingValue.SetValue(contextRef);
             closingStep.SetBody(closingValue);
-            rowReference.Child(closingStep);
+            rowReference.Child = closingStep;
             // Assembly runs inside out, each node attached to its parent once complete, ending at
             // the root lookup.
-            pair.Child(rowReference);
-            rowLookup.Child(pair);
-            queryHolder.Child(rowLookup);
-            queryLookup.Child(queryHolder);
-            ownerLookup.Child(queryLookup);
-            tableNode.Child(ownerLookup);
-            contextLookup.Child(tableNode);
+            pair.Child = rowReference;
+            rowLookup.Child = pair;
+            queryHolder.Child = rowLookup;
+            queryLookup.Child = queryHolder;
+            ownerLookup.Child = queryLookup;
+            tableNode.Child = ownerLookup;
+            contextLookup.Child = tableNode;
             ScriptHelper.EmitStep(method,catalog,contextLookup,registry,global,LanguageType.ZmScript);
         }
     }

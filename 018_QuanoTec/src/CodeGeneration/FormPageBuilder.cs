@@ -153,7 +153,7 @@ namespace CodeGeneration
             // field, and the flows copy between that field and this column.
             GetDesignContext(layout).Binding.AddValueCondition(TypeKey, ResourceKeys.RichTextKind());
             string category = model.Category.GetFullName();
-            string typeName = model.GetTypeName();
+            string typeName = model.GetTypeName;
 
             AddFormTextButtonField(model, setForm, setTable, configStore, ResourceKeys.ScriptColumn(), ResourceKeys.ScriptCaption(), 300, true, false, false, tableIndex++, layout, dataList, false, message);
             FitCellDesignModel scriptCell = GetDesignContext(layout);
@@ -305,28 +305,28 @@ namespace CodeGeneration
             // The registry is cleared before the root key, value and type variables are declared.
             registry.Clear();
             TableNode root = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), registry) as TableNode;
-            root.Count = 0;
-            root.IsEnabled = false;
+            root.Count(0);
+            root.IsEnabled(false);
             Identifier2 rootKey = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             rootKey.SetName(ResourceKeys.RootKeyName());
-            root.KeyNode = rootKey;
-            string valueRef = registry.DeclareVariable(ResourceKeys.ValueVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
+            root.KeyNode(rootKey);
+            string valueRef = registry.AddType(ResourceKeys.ValueVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             valueLookup.SetReference(valueRef);
             Identifier2 valueId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             valueId.SetName(ValueKey);
             valueLookup.SetExpression(valueId);
-            string typeRef = registry.DeclareVariable(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
+            string typeRef = registry.AddType(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             typeLookup.SetReference(typeRef);
             Identifier2 typeId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             typeId.SetName(TypeKey);
             typeLookup.SetExpression(typeId);
             // The chain is root table, then value lookup, then type lookup, then kind table, so
             // each kind branch sees both variables.
-            table.Count = 2;
-            table.IsEnabled = false;
+            table.Count(2);
+            table.IsEnabled(false);
             typeLookup.Child = table;
             valueLookup.Child = typeLookup;
-            root.ItemNode = valueLookup;
+            root.ItemNode(valueLookup);
             catalog.Entries.Add(root);
         }
 
@@ -354,8 +354,8 @@ namespace CodeGeneration
                 TextValueNode2 blockText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
                 blockText.SetText(ResourceKeys.RichTextMessage());
                 block.SetBody(blockText);
-                table.KeyNode = keySpec;
-                table.ItemNode = block;
+                table.KeyNode(keySpec);
+                table.ItemNode(block);
                 return;
             }
             IndexedValue assign = FlowModelRegister._CreateShape(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
@@ -368,23 +368,23 @@ namespace CodeGeneration
             if (kind == ResourceKeys.PickKind())
             {
                 ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeKind(), registry) as ReferenceElement;
-                reference.Caption = ResourceKeys.ReferenceLabel();
-                reference.ReferenceName2 = registry.NewReferenceName();
-                reference.Level = 1;
+                reference.Label2(ResourceKeys.ReferenceLabel());
+                reference.ReferenceName2(registry.NewReferenceName());
+                reference.Indent2(1);
                 Identifier2 parentId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
                 parentId.SetName(ParentKey);
-                reference.Arguments.Add(parentId);
+                reference.Children.Add(parentId);
                 assign.Child = reference;
             }
-            table.Keys.Add(keySpec);
-            table.Items.Add(assign);
+            table.Keys().Add(keySpec);
+            table.Items().Add(assign);
         }
 
         private string FinishLoadFlow(ItemCatalog catalog, TypeRegistry registry, KeyedLookupNode valueLookup, KeyedLookupNode typeLookup, TableNode table)
         {
             // Count starts at 2 in InitLoadFlow and is replaced here by the number of
             // non-rich-text branches. With the ten kinds in CreateDesign that is 9.
-            table.Count = table.Items.Count;
+            table.Count(table.Items().Count);
             return ColumnFlowFactory.GenerateScript(catalog, GetInitConfig().GetSysGlobal());
         }
 
@@ -393,13 +393,13 @@ namespace CodeGeneration
             registry.Clear();
             // Only the type variable is declared here. Each kind declares its own field variable
             // in AddSaveCheckFlowItem.
-            string typeRef = registry.DeclareVariable(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
+            string typeRef = registry.AddType(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             typeLookup.SetReference(typeRef);
             Identifier2 typeId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             typeId.SetName(TypeKey);
             typeLookup.SetExpression(typeId);
-            table.Count = 2;
-            table.IsEnabled = false;
+            table.Count(2);
+            table.IsEnabled(false);
             catalog.Entries.Add(typeLookup);
         }
 
@@ -418,54 +418,54 @@ namespace CodeGeneration
             kindText.SetText(kind);
             keySpec.ValueType = kindText;
             KeyedLookupNode fieldLookup = FlowModelRegister._CreateShape(ResourceKeys.LookupNodeKind(), registry) as KeyedLookupNode;
-            string fieldRef = registry.DeclareVariable(name, ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
+            string fieldRef = registry.AddType(name, ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
             fieldLookup.SetReference(fieldRef);
             Identifier2 fieldId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
             fieldId.SetName(fieldPath);
             fieldLookup.SetExpression(fieldId);
             TableNode checkTable = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), registry) as TableNode;
-            checkTable.Count = 0;
-            checkTable.IsEnabled = false;
+            checkTable.Count(0);
+            checkTable.IsEnabled(false);
             // The link carries the field variable, caption, database type, length, precision and
             // scale. This lets the check use the same column limits that AddKindField chose.
             MemberTypeSpec memberSpec = FlowModelRegister._CreateShape(ResourceKeys.MemberNodeKind(), registry) as MemberTypeSpec;
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkNodeKind(), registry) as LinkElement;
-            link.Label2 = ResourceKeys.LinkLabel();
-            link.LinkTarget2 = registry.NewLinkName();
-            link.Indent2 = 7;
+            link.Label2(ResourceKeys.LinkLabel());
+            link.LinkTarget2(registry.NewLinkName());
+            link.Indent2(7);
             NamedValueVariant fieldRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             fieldRefNode.SetValue(fieldRef);
-            link.Children.Add(fieldRefNode);
+            link.Children().Add(fieldRefNode);
             TextValueNode2 captionText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             captionText.SetText(caption);
-            link.Children.Add(captionText);
+            link.Children().Add(captionText);
             TextValueNode2 dbTypeText = FlowModelRegister._CreateShape(ResourceKeys.TextNodeKind(), registry) as TextValueNode2;
             dbTypeText.SetText(dbType);
-            link.Children.Add(dbTypeText);
+            link.Children().Add(dbTypeText);
             LiteralBlock lengthNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             lengthNode.SetValue(length.ToString());
-            link.Children.Add(lengthNode);
+            link.Children().Add(lengthNode);
             LiteralBlock precisionNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             precisionNode.SetValue(precision.ToString());
-            link.Children.Add(precisionNode);
+            link.Children().Add(precisionNode);
             LiteralBlock scaleNode = FlowModelRegister._CreateShape(ResourceKeys.LiteralNodeKind(), registry) as LiteralBlock;
             scaleNode.SetValue(scale.ToString());
-            link.Children.Add(scaleNode);
+            link.Children().Add(scaleNode);
             TextValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.ValueNodeKind(), registry) as TextValueNode;
-            valueNode.ValueText = ResourceKeys.ValueNodeText;
-            link.Children.Add(valueNode);
+            valueNode.ValueText(ResourceKeys.ValueNodeText);
+            link.Children().Add(valueNode);
             memberSpec.MemberType = link;
-            checkTable.KeyNode = memberSpec;
+            checkTable.KeyNode(memberSpec);
             ContainerStep step = FlowModelRegister._CreateShape(ResourceKeys.ContainerNodeKind(), registry) as ContainerStep;
             step.SetName(ResourceKeys.ContainerName());
-            checkTable.ItemNode = step;
+            checkTable.ItemNode(step);
             fieldLookup.Child = checkTable;
             // Rich text takes the table's own KeyNode and ItemNode rather than an entry in Keys
             // and Items, so FinishSaveCheckFlow leaves it out of table.Count.
             if (isRichText)
             {
-                table.KeyNode = keySpec;
-                table.ItemNode = fieldLookup;
+                table.KeyNode(keySpec);
+                table.ItemNode(fieldLookup);
                 return;
             }
             IndexedValue assign = FlowModelRegister._CreateShape(ResourceKeys.IndexedNodeKind(), registry) as IndexedValue;
@@ -477,13 +477,13 @@ namespace CodeGeneration
             assignValue.SetValue(fieldRef);
             assign.SetChild(assignValue);
             checkTable.Child = assign;
-            table.Keys.Add(keySpec);
-            table.Items.Add(fieldLookup);
+            table.Keys().Add(keySpec);
+            table.Items().Add(fieldLookup);
         }
 
         private string FinishSaveCheckFlow(ItemCatalog catalog, TypeRegistry registry, KeyedLookupNode typeLookup, TableNode table)
         {
-            table.Count = table.Items.Count;
+            table.Count(table.Items().Count);
             // The table is attached to the type lookup only here, after every kind branch has been
             // added to it.
             typeLookup.Child = table;

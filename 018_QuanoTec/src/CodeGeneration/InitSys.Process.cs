@@ -107,7 +107,7 @@ namespace CodeGeneration
             step.SetBody(Core2.ResourceKeys.bltd());
 
             string categoryName = this.Context.Category.__nabfbd10daf8965c8860b3582();
-            string typeName = this.Context.GetTypeName();
+            string typeName = this.Context.GetTypeName;
             // The signature is the type name, the category and the form name, joined by one
             // separator key.
             step.SetSignature(typeName + Core2.ResourceKeys.akgy() + categoryName + Core2.ResourceKeys.akgy() + this.Form.Name);
@@ -117,14 +117,14 @@ namespace CodeGeneration
             step.SetMultiplicity(0);
 
             FormBlock block = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrl(), registry) as FormBlock;
-            block.Level = 1;
+            block.Level(1);
 
             TripleStringNode itemNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw(), registry) as TripleStringNode;
             // itemName is registered once and reused as the loop value, the item key and the flag
             // value, so all three refer to the same item.
             string itemName = registry.AddType(Core2.ResourceKeys.awrm(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             itemNode.ThirdValue = itemName;
-            block.Items.Add(itemNode);
+            block.Items().Add(itemNode);
 
             BlockStep loopStep = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awrn(), registry) as BlockStep;
             NamedValueVariant loopValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -133,8 +133,8 @@ namespace CodeGeneration
 
             TableNode itemTable = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
             // Both tables in this flow are created with Count 0 and disabled.
-            itemTable.Count = 0;
-            itemTable.IsEnabled = false;
+            itemTable.Count(0);
+            itemTable.IsEnabled(false);
 
             DictionaryTypeSpec itemSpec = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
             itemSpec.Label = Core2.ResourceKeys.aiav();
@@ -147,7 +147,7 @@ namespace CodeGeneration
             TextValueNode2 itemText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as TextValueNode2;
             itemText.SetText(Core2.ResourceKeys.akle());
             itemSpec.ValueType = itemText;
-            itemTable.KeyNode = itemSpec;
+            itemTable.KeyNode(itemSpec);
 
             KeyedLookupNode lookup = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             // resultName is registered once and reused by the lookup reference, the result key and
@@ -165,8 +165,8 @@ namespace CodeGeneration
             lookup.SetExpression(flagNode);
 
             TableNode resultTable = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo(), registry) as TableNode;
-            resultTable.Count = 0;
-            resultTable.IsEnabled = false;
+            resultTable.Count(0);
+            resultTable.IsEnabled(false);
 
             KeyValueSpec resultSpec = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtx(), registry) as KeyValueSpec;
             resultSpec.Label = Core2.ResourceKeys.ahzh();
@@ -178,21 +178,21 @@ namespace CodeGeneration
             resultKey.FirstValue = Core2.ResourceKeys.aiuu();
             resultKey.SecondValue = resultName;
             resultSpec.ValueType = resultKey;
-            resultTable.KeyNode = resultSpec;
+            resultTable.KeyNode(resultSpec);
 
             IndexedValue indexed = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
             indexed.SetName(Core2.ResourceKeys.blth());
             NamedValueVariant indexedValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             indexedValue.SetValue(resultName);
             indexed.SetChild(indexedValue);
-            resultTable.ItemNode = indexed;
+            resultTable.ItemNode(indexed);
 
             // The tree is assembled inside out: lookup into the item table, that table into the
             // loop step, the loop step as the block header, and the block as the step's primary.
             lookup.Child = resultTable;
-            itemTable.ItemNode = lookup;
+            itemTable.ItemNode(lookup);
             loopStep.Child = itemTable;
-            block.Header = loopStep;
+            block.Header(loopStep);
             // The tree must be complete here, because EmitStep below reads it.
             step.Primary = block;
 
@@ -220,13 +220,13 @@ namespace CodeGeneration
             lookup.SetReference(resultName);
 
             LinkElement link = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
-            link.Label2 = Core2.ResourceKeys.bltj();
+            link.Label2(Core2.ResourceKeys.bltj());
             // The link target is taken from the registry after agre has run.
-            link.LinkTarget2 = registry.GetSearchSupport();
-            link.Indent2 = 1;
+            link.LinkTarget2(registry.GetSearchSupport());
+            link.Indent2(1);
             NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             stepValue.SetValue(stepName);
-            link.Children.Add(stepValue);
+            link.Children().Add(stepValue);
             lookup.SetExpression(link);
 
             IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;
@@ -271,12 +271,12 @@ namespace CodeGeneration
             lookup.SetReference(resultName);
 
             LinkElement link = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), registry) as LinkElement;
-            link.Label2 = Core2.ResourceKeys.bltj();
-            link.LinkTarget2 = registry.GetSearchSupport();
-            link.Indent2 = 1;
+            link.Label2(Core2.ResourceKeys.bltj());
+            link.LinkTarget2(registry.GetSearchSupport());
+            link.Indent2(1);
             NamedValueVariant stepValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as NamedValueVariant;
             stepValue.SetValue(stepName);
-            link.Children.Add(stepValue);
+            link.Children().Add(stepValue);
             lookup.SetExpression(link);
 
             IndexedValue firstValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awra(), registry) as IndexedValue;

@@ -26,24 +26,24 @@ namespace CodeGeneration
         internal void BuildReports(GenerateModel c, StringBuilder e)
         {
             //加载基础数据表，第一个参数表示领域逻辑数据的实例，第二个参数表示数据表的名称，第三个参数表示累计日志
-            SysSetTable table = zse(c, c.TitleCaseAlias() + ResourceKeys.blkk(), e);
+            SysSetTable table = zse(c, c.TitleCaseAlias + ResourceKeys.blkk(), e);
 
             //设置一些属性。
             table.Alias = c.QualifyName(ResourceKeys.blkl());
             // Registered on c before any columns are created on it.
-            c.ExtensionTable(table);
+            c.ExtensionTable = table;
             FieldCatalog.SetTable(table);
 
             //加载列表
-            SysReportMain cae = CreateReport(c, table, c.Alias() + ResourceKeys.azde(), e);
+            SysReportMain cae = CreateReport(c, table, c.Alias + ResourceKeys.azde(), e);
             // cae is passed as i and caf as l in BuildReportFields. cae gets the server-side data
             // source, caf the client-side one.
             cae.Alias = ResourceKeys.blkm();
-            c.ReportHeader(cae);
+            c.ReportHeader = cae;
 
-            SysReportMain caf = CreateReport(c, table, c.Alias() + ResourceKeys.azdd(), e);
+            SysReportMain caf = CreateReport(c, table, c.Alias + ResourceKeys.azdd(), e);
             caf.Alias = ResourceKeys.blkn();
-            c.ReportFooter(caf);
+            c.ReportFooter = caf;
 
             BuildReportFields(c, table, cae, caf, e);
 
@@ -137,7 +137,7 @@ namespace CodeGeneration
             ((SysCommonOperate)c).ConfirmMessage = ResourceKeys.blla();
             ((SysCommonOperate)c).Hint = ResourceKeys.bllb();
             // Every operation set up here gets index 1.
-            c.Index(1);
+            c.Index = 1;
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace CodeGeneration
             string t = ResourceKeys.beds();
 
             SysSetColumn x = CreatePrimaryKeyColumn(e, FieldCatalog, ResourceKeys.bllc(), ResourceKeys.ajyg(), false);
-            c.DateColumn(x);
+            c.DateColumn = x;
 
             // Running sort index shared by both lists. Each call takes the next number, so the
             // first two empty fields get 0 and 1, and the primary-key fields get 2 and 3.
@@ -204,19 +204,19 @@ namespace CodeGeneration
             CreateReportFieldWithList(c, e, longText, l, w++, false, false, s, t, n);
 
             //创建主键，并进行属性设置
-            c.FlagColumn(CreateKeyColumn(e, FieldCatalog, ResourceKeys.ampa(), ResourceKeys.aluj(), false, false));
-            CreateReportFieldWithList(c, e, c.FlagColumn(), i, w++, false, false, q, t, n);
-            CreateReportFieldWithList(c, e, c.FlagColumn(), l, w++, false, false, s, t, n);
+            c.FlagColumn = CreateKeyColumn(e, FieldCatalog, ResourceKeys.ampa(), ResourceKeys.aluj(), false, false);
+            CreateReportFieldWithList(c, e, c.FlagColumn, i, w++, false, false, q, t, n);
+            CreateReportFieldWithList(c, e, c.FlagColumn, l, w++, false, false, s, t, n);
 
-            SysSetColumn tpid = c.NameColumn2();
-            string tname = c.PickList2().SerialNo;
+            SysSetColumn tpid = c.NameColumn2;
+            string tname = c.PickList2.SerialNo;
             string tids = ResourceKeys.bedr();
 
             // The code column is listed only when IsActive is false. It takes the next two indices
             // only in that case, so every later index shifts by 2.
-            if (!c.IsActive())
+            if (!c.IsActive)
             {
-                SysSetColumn tsco = c.CodeColumn2();
+                SysSetColumn tsco = c.CodeColumn2;
                 CreateReportFieldWithList(c, e, tsco, i, w++, false, false, q, tids, n);
                 CreateReportFieldWithList(c, e, tsco, l, w++, false, false, s, tids, n);
             }
@@ -224,10 +224,10 @@ namespace CodeGeneration
             //设置列表字段
             SysSetColumn cboc = new SysSetColumn();
             // The copy lets the rename below touch only cboc and not the model's KeyColumn2.
-            c.KeyColumn2().DeepCopy(cboc);//复制一份
+            c.KeyColumn2.DeepCopy(cboc);//复制一份
             // Pins the copy's database name to the source column's physical name, so the field
             // still reads the real column after the rename.
-            cboc.ColumnDbName = c.KeyColumn2().PhysicalColumnName;//设置物理列
+            cboc.ColumnDbName = c.KeyColumn2.PhysicalColumnName;//设置物理列
             cboc.Name = ResourceKeys.blli();//设置名称
             SysReportField sadf = CreateReportFieldWithList(c, e, cboc, i, w++, true, true, q, tids, n);
             // This relies on the call above having appended its select item to q, and it attaches
@@ -250,7 +250,7 @@ namespace CodeGeneration
 
             // OwnerColumn must be set before the select statements below, which read its physical
             // column name.
-            c.OwnerColumn(CreateKeyColumn(e, FieldCatalog, ResourceKeys.ajdu(), ResourceKeys.bllk(), false, false));
+            c.OwnerColumn = CreateKeyColumn(e, FieldCatalog, ResourceKeys.ajdu(), ResourceKeys.bllk(), false, false);
             // The columns from here through the last Int column exist only in the table. No list
             // field is created for them.
             CreateKeyColumn(e, FieldCatalog, ResourceKeys.blll(), ResourceKeys.bllm(), false, true);
@@ -284,21 +284,21 @@ namespace CodeGeneration
 
             CreateIntColumn(e, FieldCatalog, ResourceKeys.asmk(), ResourceKeys.blkj(), false);
 
-            string tdats = c.ViewTable().PhysicalTableName;
+            string tdats = c.ViewTable.PhysicalTableName;
 
             //设置服务器端列表的数据来源
-            i.Icon = BuildSelectSql(q, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn().PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn().PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmv());
+            i.Icon = BuildSelectSql(q, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmv());
             // The same design document p and attribute object o are passed for both lists.
             SetReportDesign(p, i, o, n);
 
             //设置客户端列表的数据来源
-            l.Icon = BuildSelectSql(s, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn().PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn().PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmw());
+            l.Icon = BuildSelectSql(s, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmw());
             SetReportDesign(p, l, o, n);
 
-            string jsxml = c.CamelCaseAlias() + ResourceKeys.aqqu() + GetKeyName();
+            string jsxml = c.CamelCaseAlias + ResourceKeys.aqqu() + GetKeyName();
             // The last fragment depends on the key type: one resource for Guid keys, another for
             // every other key type.
-            string jsb = ResourceKeys.blmx() + c.GetIdType() + ResourceKeys.blmy() + c.GetSeqType() + ResourceKeys.axwn() + jsxml + ResourceKeys.blmz() + c.FlagColumn().Name + ResourceKeys.blna() + (c.KeyType() == PrimaryKeyType.Guid ? ResourceKeys.ahxn() : ResourceKeys.ahvp()) + ResourceKeys.blnb();
+            string jsb = ResourceKeys.blmx() + c.GetIdType + ResourceKeys.blmy() + c.GetSeqType + ResourceKeys.axwn() + jsxml + ResourceKeys.blmz() + c.FlagColumn.Name + ResourceKeys.blna() + (c.KeyType == PrimaryKeyType.Guid ? ResourceKeys.ahxn() : ResourceKeys.ahvp()) + ResourceKeys.blnb();
 
             // Both lists receive the same generated script text.
             l.DatabaseName = jsb;

@@ -12,15 +12,15 @@ namespace CodeGeneration
 
         internal void BuildScheduledTask(GenerateModel model, StringBuilder log)
         {
-            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias() + Core2.ResourceKeys.bljv(), log);
+            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias + Core2.ResourceKeys.bljv(), log);
             table.Alias = model.QualifyName(Core2.ResourceKeys.bljw());
-            model.ChildTable(table);
+            model.ChildTable = table;
             this.TaskRegistry.SetTable(table);
             SysSetForm form = SysSetupBuilder.CreateForm(model, table, log);
             form.SearchFilter = table.SerialNo;
             // Forms built here are set to run on the server.
             form.RunAt = RunAtEnum.Server;
-            model.ReportForm(form);
+            model.ReportForm = form;
             this.BuildScheduledTask(model, table, form, log);
             this.BuildFormHtml(form);
         }
@@ -30,23 +30,23 @@ namespace CodeGeneration
             datalistAttr attr = new datalistAttr();
             FitLayoutDesignModel rxNice = CreateDesignDocument();
             SysSetColumn column = this.CreatePrimaryKeyColumn(table, this.TaskRegistry, Core2.ResourceKeys.bljv(), Core2.ResourceKeys.ajyg(), false);
-            model.ParentIdColumn(column);
+            model.ParentIdColumn = column;
             int num = 0;
             base.CreateEmptyFormField(model, table, form, num++, log);
             // Needs LookupList to exist before this call. The resulting column's SerialNo is also
             // stored as the setting's reference column.
-            model.SortColumn(this.CreateOptionalColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.aqqu(), Core2.ResourceKeys.aluj(), model.LookupList().SerialNo, true, false, true, num++, rxNice, true, attr, log, false, true));
-            model.Setting().SetRefColumnNo(model.SortColumn().SerialNo);
+            model.SortColumn = this.CreateOptionalColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.aqqu(), Core2.ResourceKeys.aluj(), model.LookupList.SerialNo, true, false, true, num++, rxNice, true, attr, log, false, true);
+            model.Setting.SetRefColumnNo(model.SortColumn.SerialNo);
             base.AddFormColumnOnly(model, form, table, this.TaskRegistry, column, num++, rxNice, attr, log);
             // The column's SerialNo is stored in the setting right below, so these two lines must
             // stay together.
-            model.StatusColumn(this.CreateColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.bljx(), Core2.ResourceKeys.bljy(), Core2.ResourceKeys.bbgt(), false, false, true, num++, rxNice, false, attr, log, true));
-            model.Setting().StatusColumnNo = model.StatusColumn().SerialNo;
+            model.StatusColumn = this.CreateColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.bljx(), Core2.ResourceKeys.bljy(), Core2.ResourceKeys.bbgt(), false, false, true, num++, rxNice, false, attr, log, true);
+            model.Setting.StatusColumnNo = model.StatusColumn.SerialNo;
             this.CreateNullFormField(model, table, form, num++, log);
             base.CreateNullSubFormField(model, table, form, num++, log);
             // The name column is a key column with no form field of its own. AddFormKeyColumn
             // follows it.
-            model.NameColumn(this.CreateKeyColumn(table, this.TaskRegistry, Core2.ResourceKeys.bljz(), Core2.ResourceKeys.bbqy(), true, false));
+            model.NameColumn = this.CreateKeyColumn(table, this.TaskRegistry, Core2.ResourceKeys.bljz(), Core2.ResourceKeys.bbqy(), true, false);
             this.AddFormKeyColumn(model, table, this.TaskRegistry, form, log);
             this.CreateOnlineDesign(rxNice, form, attr, log);
         }

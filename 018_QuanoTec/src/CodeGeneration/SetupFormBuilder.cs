@@ -12,20 +12,20 @@ namespace CodeGeneration
 
         internal void BuildSetupForm(GenerateModel model, StringBuilder log)
         {
-            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias() + Core2.ResourceKeys.betj(), log);
+            SysSetTable table = base.CreateTable(model, model.TitleCaseAlias + Core2.ResourceKeys.betj(), log);
             table.Alias = model.QualifyPath(Core2.ResourceKeys.aqez());
-            model.SummaryTable(table);
+            model.SummaryTable = table;
             this.FormRegistry.SetTable(table);
             // The form and pick-list steps below read the table registered here.
             this.FormRegistry.SetTable(table);
-            model.PrintItems(this.FormRegistry);
+            model.PrintItems = this.FormRegistry;
             SysSetForm form = SysSetupBuilder.CreateForm(model, table, log);
             SysSetupBuilder.ApplyFormGenerateType(this.GetInitConfig().GetBaseModel(), form);
             form.SearchFilter = table.SerialNo;
-            model.PrintForm(form);
+            model.PrintForm = form;
             // PrintForm() is read only after the form has been stored on the model by
             // PrintForm(form) above.
-            this.SetPackageNo(model.PrintForm(), model, true);
+            this.SetPackageNo(model.PrintForm, model, true);
             this.BuildSetupForm(model, table, form, log);
             this.BuildFormHtml(form);
         }
@@ -35,7 +35,7 @@ namespace CodeGeneration
             datalistAttr attr = new datalistAttr();
             FitLayoutDesignModel rxNice = CreateDesignDocument();
             SysSetColumn column = this.CreatePrimaryKeyColumn(table, this.FormRegistry, Core2.ResourceKeys.betj(), Core2.ResourceKeys.blhy(), false);
-            string rxValue = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SACG, new string[] { model.Alias() });
+            string rxValue = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SACG, new string[] { model.Alias });
             // The run-key string becomes the row's key value only when KeyType is 2. Otherwise no
             // key value is seeded here.
             if (this.GetInitConfig().KeyType == 2)
@@ -43,7 +43,7 @@ namespace CodeGeneration
                 this.FormRegistry.SetValue(column.Name, rxValue);
                 this.FormRegistry.SetValue((object)rxValue);
             }
-            model.PrintColumn(column);
+            model.PrintColumn = column;
             int num = 0;
             // num gives each form field its position, so moving a call changes where its field
             // appears.

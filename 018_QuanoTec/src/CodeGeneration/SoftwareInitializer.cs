@@ -112,7 +112,7 @@ namespace CodeGeneration
 
         private void ConfigureAccount(GenerateModel model, PickListBuilder pickListBuilder, StringBuilder sb)
         {
-            if (model.IsActive())
+            if (model.IsActive)
             {
                 if (!AppEnvironment.IsNewAccountType)
                 {
@@ -153,64 +153,64 @@ namespace CodeGeneration
 
         private void AddFunctionMenus(GenerateModel model, StringBuilder sb)
         {
-            QuanoTec.Sys.Model.SysMenu menu = model.Menu();
+            QuanoTec.Sys.Model.SysMenu menu = model.Menu;
             int sort = menu.RowNo + 100;
             MenuBuilder menuBuilder = new MenuBuilder();
             menuBuilder.SetInitConfig(GetInitConfig());
             menuBuilder.InitializeMenus(model, sb);
-            if (model.IsActive())
+            if (model.IsActive)
             {
-                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().GetMainForm(), sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().GetMainForm(), sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
             }
-            else if (model.IsRoleBased() && !string.IsNullOrEmpty(model.Name()) && model.PickList() != null)
+            else if (model.IsRoleBased && !string.IsNullOrEmpty(model.Name) && model.PickList != null)
             {
                 AccountInitializer accountInitializer = new AccountInitializer();
                 accountInitializer.SetInitConfig(GetInitConfig());
                 accountInitializer.InitAccount(model, sb, false);
-                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.SummaryForm(), sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.SummaryForm, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
             }
             PageCodeGenerator codeGenerator = new PageCodeGenerator();
             codeGenerator.SetInitConfig(GetInitConfig());
             codeGenerator.BuildControllerCode(model, sb);
-            if (model.IsIndexed())
+            if (model.IsIndexed)
             {
-                QuanoTec.Sys.Model.SysFreePage freePage = this.FindFreePageByName(model.FreeController(), ResourceKeys.blxg());
-                model.menuList.Add(menuBuilder.CreateFreePageMenu(model, sb, freePage, model.FreeController().Name, sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                QuanoTec.Sys.Model.SysFreePage freePage = this.FindFreePageByName(model.FreeController, ResourceKeys.blxg());
+                model.menuList.Add(menuBuilder.CreateFreePageMenu(model, sb, freePage, model.FreeController.Name, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
             }
-            if (model.IsActive())
+            if (model.IsActive)
             {
-                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().OauthClientForm, sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-                model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, GetInitConfig().AuthLoginReport, sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-                model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, GetInitConfig().LogReport, sort++, menu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().OauthClientForm, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+                model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, GetInitConfig().AuthLoginReport, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+                model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, GetInitConfig().LogReport, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
             }
             else
             {
-                if (model.PrintForm() != null)
+                if (model.PrintForm != null)
                 {
                     GenerateModel printTarget = GetInitConfig().FindSecondaryStep();
-                    printTarget.menuList.Add(menuBuilder.CreateFormMenu(printTarget, sb, model.PrintForm(), sort++, printTarget.Menu().SerialNo, printTarget.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                    printTarget.menuList.Add(menuBuilder.CreateFormMenu(printTarget, sb, model.PrintForm, sort++, printTarget.Menu.SerialNo, printTarget.PageTitle, GetDefaultIcon(), GetNoneIconType()));
                 }
-                if (model.DashboardForm() != null)
+                if (model.DashboardForm != null)
                 {
                     GenerateModel dashboardTarget = GetInitConfig().FindSecondaryStep();
-                    dashboardTarget.menuList.Add(menuBuilder.CreateFormMenu(dashboardTarget, sb, model.DashboardForm(), sort++, dashboardTarget.Menu().SerialNo, dashboardTarget.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                    dashboardTarget.menuList.Add(menuBuilder.CreateFormMenu(dashboardTarget, sb, model.DashboardForm, sort++, dashboardTarget.Menu.SerialNo, dashboardTarget.PageTitle, GetDefaultIcon(), GetNoneIconType()));
                 }
-                if (model.ChartForm() != null)
+                if (model.ChartForm != null)
                 {
                     GenerateModel chartTarget = GetInitConfig().FindSecondaryStep();
-                    chartTarget.menuList.Add(menuBuilder.CreateFormMenu(chartTarget, sb, model.ChartForm(), sort++, chartTarget.Menu().SerialNo, chartTarget.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+                    chartTarget.menuList.Add(menuBuilder.CreateFormMenu(chartTarget, sb, model.ChartForm, sort++, chartTarget.Menu.SerialNo, chartTarget.PageTitle, GetDefaultIcon(), GetNoneIconType()));
                 }
             }
         }
 
         private void BuildFreeController(GenerateModel model, StringBuilder sb)
         {
-            if (model.IsVisible())
+            if (model.IsVisible)
             {
                 PageCodeWriter pageWriter = new PageCodeWriter();
                 pageWriter.SetInitConfig(GetInitConfig());
                 pageWriter.GenerateFreeCode(model, sb);
-                model.SecondaryMaster().ExtraJson2 = ResourceKeys.blxh() + model.SubController().SerialNo + ResourceKeys.blxi();
+                model.SecondaryMaster.ExtraJson2 = ResourceKeys.blxh() + model.SubController.SerialNo + ResourceKeys.blxi();
                 AddPackageItems(model, sb);
             }
         }
@@ -224,7 +224,7 @@ namespace CodeGeneration
 
         private string GetRootMenuIcon()
         {
-            if (this.UsesFontAwesome())
+            if (this.UsesFontAwesome)
             {
                 return ResourceKeys.blxj();
             }
@@ -233,7 +233,7 @@ namespace CodeGeneration
 
         private string GetListMenuIcon()
         {
-            if (this.UsesFontAwesome())
+            if (this.UsesFontAwesome)
             {
                 return ResourceKeys.blxl();
             }
@@ -259,10 +259,10 @@ namespace CodeGeneration
         {
             if (GetInitConfig().IsAppPackage)
             {
-                model.AppPackage(this.CreateAppPackage(model, model.Alias() + ResourceKeys.blxn(), model.QualifyFolder(ResourceKeys.blxo()), sb));
-                model.BasePackage(this.CreateAppPackage(model, model.Alias(), model.QualifyFolder(ResourceKeys.blxp()), sb));
+                model.AppPackage = this.CreateAppPackage(model, model.Alias + ResourceKeys.blxn(), model.QualifyFolder(ResourceKeys.blxo()), sb);
+                model.BasePackage = this.CreateAppPackage(model, model.Alias, model.QualifyFolder(ResourceKeys.blxp()), sb);
             }
-            if (model.IsActive() && AppEnvironment.IsNewAccountType)
+            if (model.IsActive && AppEnvironment.IsNewAccountType)
             {
                 AccountInitializer accountInitializer = new AccountInitializer();
                 accountInitializer.SetInitConfig(GetInitConfig());
@@ -282,62 +282,62 @@ namespace CodeGeneration
             menuBuilder.SetInitConfig(GetInitConfig());
             menuBuilder.InitializeMenus(model, sb);
             int sort = 9000;
-            QuanoTec.Sys.Model.SysMenu rootMenu = menuBuilder.CreateNothingMenu(model, sb, ResourceKeys.blxq(), ResourceKeys.avhp(), sort++, model.PageTitle(), this.GetRootMenuIcon(), GetIconType());
+            QuanoTec.Sys.Model.SysMenu rootMenu = menuBuilder.CreateNothingMenu(model, sb, ResourceKeys.blxq(), ResourceKeys.avhp(), sort++, model.PageTitle, this.GetRootMenuIcon(), GetIconType());
             this.SetPackageNo(rootMenu, model, false);
             model.menuList.Add(rootMenu);
-            model.Menu(rootMenu);
+            model.Menu = rootMenu;
             if (model.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
             {
                 TableSetupBuilder2 sysSetBuilder = new TableSetupBuilder2();
                 sysSetBuilder.SetInitConfig(GetInitConfig());
                 sysSetBuilder.BuildSysSet(model, sb);
-                model.Setting().HasUser = true;
-                if (model.IsHidden() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                model.Setting.HasUser = true;
+                if (model.IsHidden && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                 {
                     ConfigureSubFunctions(model, pickListBuilder, sb);
                 }
-                if (model.IsUnique() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                if (model.IsUnique && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                 {
                     ConfigureLinkedColumns(model, pickListBuilder, sb);
                 }
-                if (model.IsRequired() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                if (model.IsRequired && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                 {
                     var xDict = new Dictionary<string, string>() { { ResourceKeys.aizx(), ResourceKeys.almg() } };
-                    model.PrintLookup(pickListBuilder.CreateStaticPickList(model, model.Alias() + ResourceKeys.blja(), model.QualifyName(ResourceKeys.blxr()), xDict, sb));
-                    model.Setting().SetDepth(1);
-                    model.Setting().SetPattern(model.PrintLookup().SerialNo);
+                    model.PrintLookup = pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.blja(), model.QualifyName(ResourceKeys.blxr()), xDict, sb);
+                    model.Setting.SetDepth(1);
+                    model.Setting.SetPattern(model.PrintLookup.SerialNo);
                 }
                 DetailFormBuilder detailFormBuilder = new DetailFormBuilder();
                 detailFormBuilder.SetInitConfig(GetInitConfig());
                 detailFormBuilder.BuildDetailForm(model, sb);
-                if (model.SourceTable() != null)
+                if (model.SourceTable != null)
                 {
-                    model.Setting().SetRank(1);
-                    model.Setting().SetLabel(model.SourceTable().SerialNo);
-                    if (!string.IsNullOrEmpty(model.Name()))
+                    model.Setting.SetRank(1);
+                    model.Setting.SetLabel(model.SourceTable.SerialNo);
+                    if (!string.IsNullOrEmpty(model.Name))
                     {
-                        model.PickList(pickListBuilder.CreateColumnPickList(model, model.SourceTable(), model.AuditColumn(), this.FindColumnByName(model.SourceTable(), ResourceKeys.akez()), sb));
+                        model.PickList = pickListBuilder.CreateColumnPickList(model, model.SourceTable, model.AuditColumn, this.FindColumnByName(model.SourceTable, ResourceKeys.akez()), sb);
                     }
                 }
-                model.LookupList(pickListBuilder.CreateColumnPickList(model, model.Table(), model.Column(), this.FindColumnByName(model.Table(), ResourceKeys.akez()), sb));
-                model.Setting().SetNotice(model.LookupList().SerialNo);
-                if (model.ChartForm() != null && !string.IsNullOrEmpty(model.Name()))
+                model.LookupList = pickListBuilder.CreateColumnPickList(model, model.Table, model.Column, this.FindColumnByName(model.Table, ResourceKeys.akez()), sb);
+                model.Setting.SetNotice(model.LookupList.SerialNo);
+                if (model.ChartForm != null && !string.IsNullOrEmpty(model.Name))
                 {
-                    QuanoTec.Sys.Model.SysSetColumn auditColumn = model.AuditColumn();
-                    QuanoTec.Sys.Model.SysSetColumn nameColumn = QuanoTec.Sys.Model.SysSetColumn.FindColumnByName(model.Table().ColumnList, model.PascalName());
-                    this.CreateSubFormRelation(model, model.ChartForm(), model.HelpForm(), auditColumn, nameColumn, null, sb, true);
+                    QuanoTec.Sys.Model.SysSetColumn auditColumn = model.AuditColumn;
+                    QuanoTec.Sys.Model.SysSetColumn nameColumn = QuanoTec.Sys.Model.SysSetColumn.FindColumnByName(model.Table.ColumnList, model.PascalName);
+                    this.CreateSubFormRelation(model, model.ChartForm, model.HelpForm, auditColumn, nameColumn, null, sb, true);
                 }
-                if (!model.IsActive())
+                if (!model.IsActive)
                 {
-                    model.SummaryPickList(pickListBuilder.CreateColumnPickList(model, model.Table(), model.Column(), this.FindColumnByName(model.Table(), ResourceKeys.akez()), sb));
-                    model.SummaryPickList().Name = ResourceKeys.alye() + model.SummaryPickList().Name;
-                    model.SummaryPickList().Alias = ResourceKeys.ancl() + model.SummaryPickList().Alias;
-                    model.SummaryPickList().SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SPL, model.SummaryPickList().Name);
-                    QuanoTec.Sys.Model.SysSetColumn keyColumn = this.FindColumnByName(model.Table(), model.Name());
-                    QuanoTec.Sys.Model.SysSetCondition condition = this.CreateCondition(model, model.SummaryPickList().SerialNo, model.Table(), keyColumn, keyColumn.Name, keyColumn.Alias, sb);
-                    model.SummaryCondition(condition);
+                    model.SummaryPickList = pickListBuilder.CreateColumnPickList(model, model.Table, model.Column, this.FindColumnByName(model.Table, ResourceKeys.akez()), sb);
+                    model.SummaryPickList.Name = ResourceKeys.alye() + model.SummaryPickList.Name;
+                    model.SummaryPickList.Alias = ResourceKeys.ancl() + model.SummaryPickList.Alias;
+                    model.SummaryPickList.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SPL, model.SummaryPickList.Name);
+                    QuanoTec.Sys.Model.SysSetColumn keyColumn = this.FindColumnByName(model.Table, model.Name);
+                    QuanoTec.Sys.Model.SysSetCondition condition = this.CreateCondition(model, model.SummaryPickList.SerialNo, model.Table, keyColumn, keyColumn.Name, keyColumn.Alias, sb);
+                    model.SummaryCondition = condition;
                 }
-                if (model.IsRoleBased())
+                if (model.IsRoleBased)
                 {
                     AddDetailMenu(model, pickListBuilder, menuBuilder, rootMenu, sort, sb);
                 }
@@ -346,30 +346,30 @@ namespace CodeGeneration
                     AddFormMenus(model, pickListBuilder, menuBuilder, rootMenu, sort, sb);
                     if (model.userFunType == QuanoTec.Tools.SoftInit.UserFunType.WorkFlow)
                     {
-                        if (!model.Setting().GetVisible())
+                        if (!model.Setting.GetVisible())
                         {
                             AddWorkflowMenu(model, pickListBuilder, menuBuilder, rootMenu, sort, sb);
                         }
                         else
                         {
-                            model.IsReadOnly(true);
+                            model.IsReadOnly = true;
                         }
-                        QuanoTec.Sys.Model.SysMenu workflowMenu = menuBuilder.CreateNothingMenu(model, sb, ResourceKeys.amaj(), ResourceKeys.anch(), sort++, model.PageTitle(), GetDefaultIcon(), GetNoneIconType());
+                        QuanoTec.Sys.Model.SysMenu workflowMenu = menuBuilder.CreateNothingMenu(model, sb, ResourceKeys.amaj(), ResourceKeys.anch(), sort++, model.PageTitle, GetDefaultIcon(), GetNoneIconType());
                         model.menuList.Add(workflowMenu);
                         this.SetPackageNo(workflowMenu, model, false);
                         AddReportMenus(model, pickListBuilder, menuBuilder, workflowMenu, sort, sb);
                     }
                 }
-                QuanoTec.Sys.Model.SysMenu mainMenu = menuBuilder.CreateFormMenu(model, sb, model.MainForm(), sort++, rootMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType());
-                if (!model.IsActive())
+                QuanoTec.Sys.Model.SysMenu mainMenu = menuBuilder.CreateFormMenu(model, sb, model.MainForm, sort++, rootMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType());
+                if (!model.IsActive)
                 {
                     mainMenu.Title = ResourceKeys.alub();
-                    mainMenu.Url = ResourceKeys.blxs() + model.LowerCamelName() + ResourceKeys.ahoy();
+                    mainMenu.Url = ResourceKeys.blxs() + model.LowerCamelName + ResourceKeys.ahoy();
                 }
                 model.menuList.Add(mainMenu);
-                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ListForm(), sort++, rootMenu.SerialNo, model.PageTitle(), this.GetListMenuIcon(), GetIconType()));
+                model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ListForm, sort++, rootMenu.SerialNo, model.PageTitle, this.GetListMenuIcon(), GetIconType()));
             }
-            if (model.IsActive())
+            if (model.IsActive)
             {
                 sort++;
                 AddReportPage(model, pickListBuilder, menuBuilder, rootMenu, ref sort, sb);
@@ -383,19 +383,19 @@ namespace CodeGeneration
             SetupFormBuilder setupFormBuilder = new SetupFormBuilder();
             setupFormBuilder.SetInitConfig(GetInitConfig());
             setupFormBuilder.BuildSetupForm(model, sb);
-            model.PrintPickList(pickListBuilder.CreateColumnPickList(model, model.SummaryTable(), model.PrintColumn(), this.FindColumnByName(model.SummaryTable(), ResourceKeys.atfq()), sb));
-            model.Setting().SetSpread(1);
-            model.Setting().SetMask(model.PrintPickList().SerialNo);
+            model.PrintPickList = pickListBuilder.CreateColumnPickList(model, model.SummaryTable, model.PrintColumn, this.FindColumnByName(model.SummaryTable, ResourceKeys.atfq()), sb);
+            model.Setting.SetSpread(1);
+            model.Setting.SetMask(model.PrintPickList.SerialNo);
         }
 
         internal void SaveSubFunctions(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.SummaryTable(), model, true);
-            this.SaveSetTable(model.SummaryTable(), sb);
-            this.SetPackageNo(model.PrintForm(), model, true);
-            this.SaveSetForm(model.PrintForm(), sb);
-            this.SetPackageNo(model.PrintPickList(), model, true);
-            SavePickList(model.PrintPickList(), sb);
+            this.SetPackageNo(model.SummaryTable, model, true);
+            this.SaveSetTable(model.SummaryTable, sb);
+            this.SetPackageNo(model.PrintForm, model, true);
+            this.SaveSetForm(model.PrintForm, sb);
+            this.SetPackageNo(model.PrintPickList, model, true);
+            SavePickList(model.PrintPickList, sb);
         }
 
         internal void ConfigureLinkedColumns(GenerateModel model, PickListBuilder pickListBuilder, StringBuilder sb)
@@ -403,19 +403,19 @@ namespace CodeGeneration
             FormSetupBuilder formSetupBuilder = new FormSetupBuilder();
             formSetupBuilder.SetInitConfig(GetInitConfig());
             formSetupBuilder.BuildSetupTable(model, sb);
-            model.DashboardPickList(pickListBuilder.CreateColumnPickList(model, model.ChartTable(), model.DashboardColumn(), this.FindColumnByName(model.ChartTable(), ResourceKeys.blrw()), sb));
-            model.Setting().SetMargin(1);
-            model.Setting().SetStamp(model.DashboardPickList().SerialNo);
+            model.DashboardPickList = pickListBuilder.CreateColumnPickList(model, model.ChartTable, model.DashboardColumn, this.FindColumnByName(model.ChartTable, ResourceKeys.blrw()), sb);
+            model.Setting.SetMargin(1);
+            model.Setting.SetStamp(model.DashboardPickList.SerialNo);
         }
 
         internal void SaveLinkedColumns(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.ChartTable(), model, true);
-            this.SaveSetTable(model.ChartTable(), sb);
-            this.SetPackageNo(model.DashboardForm(), model, true);
-            this.SaveSetForm(model.DashboardForm(), sb);
-            this.SetPackageNo(model.DashboardPickList(), model, true);
-            SavePickList(model.DashboardPickList(), sb);
+            this.SetPackageNo(model.ChartTable, model, true);
+            this.SaveSetTable(model.ChartTable, sb);
+            this.SetPackageNo(model.DashboardForm, model, true);
+            this.SaveSetForm(model.DashboardForm, sb);
+            this.SetPackageNo(model.DashboardPickList, model, true);
+            SavePickList(model.DashboardPickList, sb);
         }
 
         internal void AddDetailMenu(GenerateModel model, PickListBuilder pickListBuilder, MenuBuilder menuBuilder, QuanoTec.Sys.Model.SysMenu parentMenu, int sort, StringBuilder sb)
@@ -423,39 +423,39 @@ namespace CodeGeneration
             OperateSetupBuilder operateBuilder = new OperateSetupBuilder();
             operateBuilder.SetInitConfig(GetInitConfig());
             operateBuilder.BuildOperateTable(model, sb);
-            model.StatusList(pickListBuilder.CreateColumnPickList(model, model.ParentTable(), model.CodeColumn(), this.FindColumnByName(model.ParentTable(), ResourceKeys.blta()), sb));
-            model.Setting().SetTip(model.StatusList().SerialNo);
+            model.StatusList = pickListBuilder.CreateColumnPickList(model, model.ParentTable, model.CodeColumn, this.FindColumnByName(model.ParentTable, ResourceKeys.blta()), sb);
+            model.Setting.SetTip(model.StatusList.SerialNo);
             DetailSetupBuilder detailBuilder = new DetailSetupBuilder();
             detailBuilder.SetInitConfig(GetInitConfig());
             detailBuilder.BuildDetailTable(model, sb);
             SysSetGenerator setupGenerator = new SysSetGenerator();
             setupGenerator.SetInitConfig(GetInitConfig());
             setupGenerator.GenerateSetup(model, sb);
-            model.Setting().SetFooter(model.SignColumn().SerialNo);
-            QuanoTec.Sys.Model.SysSetColumn codeColumn = model.CodeColumn();
-            QuanoTec.Sys.Model.SysSetColumn labelColumn = model.LabelColumn();
-            QuanoTec.Sys.Model.SysSetColumn collectionColumn = operateBuilder.CreateCollectionColumn(model, model.ParentTable(), ResourceKeys.blxt(), model.DetailTable().Alias, model.DetailTable(), labelColumn);
-            operateBuilder.CreateSubFormRelation(model, model.EditForm(), model.DetailForm(), codeColumn, labelColumn, collectionColumn, sb, false);
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.EditForm(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.Setting().SetEnabled(true);
+            model.Setting.SetFooter(model.SignColumn.SerialNo);
+            QuanoTec.Sys.Model.SysSetColumn codeColumn = model.CodeColumn;
+            QuanoTec.Sys.Model.SysSetColumn labelColumn = model.LabelColumn;
+            QuanoTec.Sys.Model.SysSetColumn collectionColumn = operateBuilder.CreateCollectionColumn(model, model.ParentTable, ResourceKeys.blxt(), model.DetailTable.Alias, model.DetailTable, labelColumn);
+            operateBuilder.CreateSubFormRelation(model, model.EditForm, model.DetailForm, codeColumn, labelColumn, collectionColumn, sb, false);
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.EditForm, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetEnabled(true);
         }
 
         internal void SaveDetailPages(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.DetailTable(), model, false);
-            this.SaveSetTable(model.DetailTable(), sb);
-            this.SetPackageNo(model.DetailForm(), model, false);
-            this.SaveSetForm(model.DetailForm(), sb);
-            this.SetPackageNo(model.BridgeTable(), model, false);
-            this.SaveSetTable(model.BridgeTable(), sb);
-            this.SetPackageNo(model.PreviewForm(), model, false);
-            this.SaveSetForm(model.PreviewForm(), sb);
-            this.SetPackageNo(model.ParentTable(), model, false);
-            this.SaveSetTable(model.ParentTable(), sb);
-            this.SetPackageNo(model.EditForm(), model, false);
-            this.SaveSetForm(model.EditForm(), sb);
-            this.SetPackageNo(model.StatusList(), model, false);
-            SavePickList(model.StatusList(), sb);
+            this.SetPackageNo(model.DetailTable, model, false);
+            this.SaveSetTable(model.DetailTable, sb);
+            this.SetPackageNo(model.DetailForm, model, false);
+            this.SaveSetForm(model.DetailForm, sb);
+            this.SetPackageNo(model.BridgeTable, model, false);
+            this.SaveSetTable(model.BridgeTable, sb);
+            this.SetPackageNo(model.PreviewForm, model, false);
+            this.SaveSetForm(model.PreviewForm, sb);
+            this.SetPackageNo(model.ParentTable, model, false);
+            this.SaveSetTable(model.ParentTable, sb);
+            this.SetPackageNo(model.EditForm, model, false);
+            this.SaveSetForm(model.EditForm, sb);
+            this.SetPackageNo(model.StatusList, model, false);
+            SavePickList(model.StatusList, sb);
         }
 
         internal void AddCenterFilePage(GenerateModel model, PickListBuilder pickListBuilder, MenuBuilder menuBuilder, QuanoTec.Sys.Model.SysMenu parentMenu, ref int sort, StringBuilder sb)
@@ -465,7 +465,7 @@ namespace CodeGeneration
             tablePageBuilder.GenerateTable(model, sb);
             GetInitConfig().GetSysGlobal().IsEnabled4 = true;
             GetInitConfig().GetSysGlobal().SetChannel(GetInitConfig().CenterFileTable.SerialNo);
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().CenterFileForm, sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, GetInitConfig().CenterFileForm, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
         }
 
         internal void SaveCenterFiles(GenerateModel model, StringBuilder sb)
@@ -482,25 +482,25 @@ namespace CodeGeneration
             ChildTableBuilder childTableBuilder = new ChildTableBuilder();
             childTableBuilder.SetInitConfig(GetInitConfig());
             childTableBuilder.GenerateChildTable(model, sb);
-            model.Setting().SetQuota(1);
-            model.Setting().SetAnchor(model.RelatedTable().SerialNo);
-            model.Setting().SetBucket(model.ExportTable().SerialNo);
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ExportForm(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ImportForm(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetQuota(1);
+            model.Setting.SetAnchor(model.RelatedTable.SerialNo);
+            model.Setting.SetBucket(model.ExportTable.SerialNo);
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ExportForm, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.ImportForm, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
         }
 
         internal void SavePages(GenerateModel model, StringBuilder sb)
         {
-            this.SaveSetTable(model.RelatedTable(), sb);
-            this.SaveSetForm(model.ExportForm(), sb);
-            this.SaveSetTable(model.ExportTable(), sb);
-            this.SaveSetForm(model.ImportForm(), sb);
-            SavePickList(model.ImportPickList(), sb);
-            SavePickList(model.ImportLookup(), sb);
-            this.SaveCondition(model.Condition(), sb);
-            if (model.IsActive() || string.IsNullOrEmpty(model.Name()))
+            this.SaveSetTable(model.RelatedTable, sb);
+            this.SaveSetForm(model.ExportForm, sb);
+            this.SaveSetTable(model.ExportTable, sb);
+            this.SaveSetForm(model.ImportForm, sb);
+            SavePickList(model.ImportPickList, sb);
+            SavePickList(model.ImportLookup, sb);
+            this.SaveCondition(model.Condition, sb);
+            if (model.IsActive || string.IsNullOrEmpty(model.Name))
             {
-                this.ExecuteInsert(model.RelatedItems());
+                this.ExecuteInsert(model.RelatedItems);
             }
         }
 
@@ -509,9 +509,9 @@ namespace CodeGeneration
             FormPageBuilder formPageBuilder = new FormPageBuilder();
             formPageBuilder.SetInitConfig(GetInitConfig());
             formPageBuilder.BuildPage(model, sb);
-            model.Setting().SetChunk(1);
-            model.Setting().SetToken(model.OwnerTable().SerialNo);
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.OwnerForm(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetChunk(1);
+            model.Setting.SetToken(model.OwnerTable.SerialNo);
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.OwnerForm, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
         }
 
         internal void SaveParamPages(GenerateModel model, StringBuilder sb)
@@ -520,13 +520,13 @@ namespace CodeGeneration
             {
                 SavePickList(GetInitConfig().SysParamTypePick, sb);
             }
-            this.SaveSetTable(model.OwnerTable(), sb);
-            this.SaveSetForm(model.OwnerForm(), sb);
-            if (model.IsActive() || string.IsNullOrEmpty(model.Name()))
+            this.SaveSetTable(model.OwnerTable, sb);
+            this.SaveSetForm(model.OwnerForm, sb);
+            if (model.IsActive || string.IsNullOrEmpty(model.Name))
             {
-                this.ExecuteInsert(model.OwnerItems());
-                FormPageBuilder.RegisterInitDefaults(model.OwnerItems(), GetInitConfig(), model);
-                this.ExecuteInsert(model.OwnerItems());
+                this.ExecuteInsert(model.OwnerItems);
+                FormPageBuilder.RegisterInitDefaults(model.OwnerItems, GetInitConfig(), model);
+                this.ExecuteInsert(model.OwnerItems);
             }
         }
 
@@ -541,44 +541,44 @@ namespace CodeGeneration
                     { ResourceKeys.akfy(), ResourceKeys.bhpi() },
                     { ResourceKeys.akfz(), ResourceKeys.bier() }
                     };
-            model.PickList3(pickListBuilder.CreateStaticPickList(model, model.Alias() + ResourceKeys.blxu(), ResourceKeys.blxv(), aHash, sb));
+            model.PickList3(pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.blxu(), ResourceKeys.blxv(), aHash, sb));
             aHash = new Dictionary<string, string>() {
                     { ResourceKeys.amhy(), ResourceKeys.blxw() },
                     { ResourceKeys.bbku(), ResourceKeys.blxx() }
                     };
-            model.LookupList3(pickListBuilder.CreateStaticPickList(model, model.Alias() + ResourceKeys.bbzu(), ResourceKeys.blxy(), aHash, sb));
-            model.Setting().SetOrigin(model.LookupList2().SerialNo);
+            model.LookupList3(pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.bbzu(), ResourceKeys.blxy(), aHash, sb));
+            model.Setting.SetOrigin(model.LookupList2.SerialNo);
             ReportPageBuilder reportPageBuilder = new ReportPageBuilder();
             reportPageBuilder.SetInitConfig(GetInitConfig());
             reportPageBuilder.BuildReports(model, sb);
-            QuanoTec.Sys.Model.SysSetColumn ownerColumn = model.OwnerColumn();
-            model.SortColumn3(columnSetBuilder.CreateCollectionColumn(model, model.ViewTable(), ResourceKeys.ayew(), model.ExtensionTable().Alias, model.ExtensionTable(), ownerColumn));
-            model.Setting().SetNotes(model.SortColumn2().SerialNo);
+            QuanoTec.Sys.Model.SysSetColumn ownerColumn = model.OwnerColumn;
+            model.SortColumn3(columnSetBuilder.CreateCollectionColumn(model, model.ViewTable, ResourceKeys.ayew(), model.ExtensionTable.Alias, model.ExtensionTable, ownerColumn));
+            model.Setting.SetNotes(model.SortColumn2.SerialNo);
             ControllerGenerator controllerGenerator = new ControllerGenerator();
             controllerGenerator.SetInitConfig(GetInitConfig());
             controllerGenerator.GenerateController(model, sb);
-            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportHeader(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportFooter(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.menuList.Add(menuBuilder.CreateFreePageMenu(model, sb, model.FreePage(), model.ReportController().Name, sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.Setting().SetActive(true);
+            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportHeader, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportFooter, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.menuList.Add(menuBuilder.CreateFreePageMenu(model, sb, model.FreePage, model.ReportController.Name, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetActive(true);
         }
 
         internal void SaveReportPages(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.ExtensionTable(), model, false);
-            this.SaveSetTable(model.ExtensionTable(), sb);
-            this.SetPackageNo(model.ViewTable(), model, false);
-            this.SaveSetTable(model.ViewTable(), sb);
-            this.SetPackageNo(model.LookupList2(), model, false);
-            SavePickList(model.LookupList2(), sb);
-            this.SetPackageNo(model.PickList2(), model, false);
-            SavePickList(model.PickList2(), sb);
-            this.SetPackageNo(model.ReportHeader(), model, false);
-            this.SaveReportMain(model.ReportHeader(), sb);
-            this.SetPackageNo(model.ReportFooter(), model, false);
-            this.SaveReportMain(model.ReportFooter(), sb);
-            this.SetPackageNo(model.ReportController(), model, false);
-            this.SaveFreeController(model, model.ReportController(), sb);
+            this.SetPackageNo(model.ExtensionTable, model, false);
+            this.SaveSetTable(model.ExtensionTable, sb);
+            this.SetPackageNo(model.ViewTable, model, false);
+            this.SaveSetTable(model.ViewTable, sb);
+            this.SetPackageNo(model.LookupList2, model, false);
+            SavePickList(model.LookupList2, sb);
+            this.SetPackageNo(model.PickList2, model, false);
+            SavePickList(model.PickList2, sb);
+            this.SetPackageNo(model.ReportHeader, model, false);
+            this.SaveReportMain(model.ReportHeader, sb);
+            this.SetPackageNo(model.ReportFooter, model, false);
+            this.SaveReportMain(model.ReportFooter, sb);
+            this.SetPackageNo(model.ReportController, model, false);
+            this.SaveFreeController(model, model.ReportController, sb);
         }
 
         internal void AddFormMenus(GenerateModel model, PickListBuilder pickListBuilder, MenuBuilder menuBuilder, QuanoTec.Sys.Model.SysMenu parentMenu, int sort, StringBuilder sb)
@@ -589,34 +589,34 @@ namespace CodeGeneration
             ScheduledTaskBuilder scheduledTaskBuilder = new ScheduledTaskBuilder();
             scheduledTaskBuilder.SetInitConfig(GetInitConfig());
             scheduledTaskBuilder.BuildScheduledTask(model, sb);
-            QuanoTec.Sys.Model.SysSetColumn createdColumn = model.CreatedColumn();
-            QuanoTec.Sys.Model.SysSetColumn nameColumn = model.NameColumn();
-            QuanoTec.Sys.Model.SysSetColumn collectionColumn = treeListBuilder.CreateCollectionColumn(model, model.ReferenceTable(), ResourceKeys.blxz(), model.ChildTable().Alias, model.ChildTable(), nameColumn);
-            treeListBuilder.CreateSubFormRelation(model, model.FormSettings(), model.ReportForm(), createdColumn, nameColumn, collectionColumn, sb, false);
-            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.FormSettings(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.Setting().SetLocked(true);
+            QuanoTec.Sys.Model.SysSetColumn createdColumn = model.CreatedColumn;
+            QuanoTec.Sys.Model.SysSetColumn nameColumn = model.NameColumn;
+            QuanoTec.Sys.Model.SysSetColumn collectionColumn = treeListBuilder.CreateCollectionColumn(model, model.ReferenceTable, ResourceKeys.blxz(), model.ChildTable.Alias, model.ChildTable, nameColumn);
+            treeListBuilder.CreateSubFormRelation(model, model.FormSettings, model.ReportForm, createdColumn, nameColumn, collectionColumn, sb, false);
+            model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.FormSettings, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetLocked(true);
         }
 
         internal void SaveFormPages(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.ChildTable(), model, false);
-            this.SaveSetTable(model.ChildTable(), sb);
-            this.SetPackageNo(model.ReportForm(), model, false);
-            this.SaveSetForm(model.ReportForm(), sb);
-            this.SetPackageNo(model.ReferenceTable(), model, false);
-            this.SaveSetTable(model.ReferenceTable(), sb);
-            this.SetPackageNo(model.FormSettings(), model, false);
-            this.SaveSetForm(model.FormSettings(), sb);
-            this.SetPackageNo(model.TypeList(), model, false);
-            SavePickList(model.TypeList(), sb);
+            this.SetPackageNo(model.ChildTable, model, false);
+            this.SaveSetTable(model.ChildTable, sb);
+            this.SetPackageNo(model.ReportForm, model, false);
+            this.SaveSetForm(model.ReportForm, sb);
+            this.SetPackageNo(model.ReferenceTable, model, false);
+            this.SaveSetTable(model.ReferenceTable, sb);
+            this.SetPackageNo(model.FormSettings, model, false);
+            this.SaveSetForm(model.FormSettings, sb);
+            this.SetPackageNo(model.TypeList, model, false);
+            SavePickList(model.TypeList, sb);
         }
 
         internal void SaveWorkflowPages(GenerateModel model, StringBuilder sb)
         {
-            this.SetPackageNo(model.JoinTable(), model, false);
-            this.SaveSetTable(model.JoinTable(), sb);
-            this.SetPackageNo(model.ReportMain(), model, false);
-            this.SaveReportMain(model.ReportMain(), sb);
+            this.SetPackageNo(model.JoinTable, model, false);
+            this.SaveSetTable(model.JoinTable, sb);
+            this.SetPackageNo(model.ReportMain, model, false);
+            this.SaveReportMain(model.ReportMain, sb);
         }
 
         internal void AddWorkflowMenu(GenerateModel model, PickListBuilder pickListBuilder, MenuBuilder menuBuilder, QuanoTec.Sys.Model.SysMenu parentMenu, int sort, StringBuilder sb)
@@ -624,8 +624,8 @@ namespace CodeGeneration
             ReportSetupBuilder reportSetupBuilder = new ReportSetupBuilder();
             reportSetupBuilder.SetInitConfig(GetInitConfig());
             reportSetupBuilder.BuildReportTable(model, sb);
-            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportMain(), sort++, parentMenu.SerialNo, model.PageTitle(), GetDefaultIcon(), GetNoneIconType()));
-            model.Setting().SetVisible(true);
+            model.menuList.Add(menuBuilder.CreateReportMenu(model, sb, model.ReportMain, sort++, parentMenu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
+            model.Setting.SetVisible(true);
         }
 
         internal void SaveAllData(StringBuilder sb)
@@ -674,48 +674,48 @@ namespace CodeGeneration
             {
                 if (model.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
                 {
-                    if (model.IsHidden() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                    if (model.IsHidden && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                     {
                         this.SaveSubFunctions(model, sb);
                     }
-                    if (model.IsUnique() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                    if (model.IsUnique && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                     {
                         this.SaveLinkedColumns(model, sb);
                     }
-                    if (model.PrintLookup() != null)
+                    if (model.PrintLookup != null)
                     {
-                        this.SetPackageNo(model.PrintLookup(), model, true);
-                        SavePickList(model.PrintLookup(), sb);
+                        this.SetPackageNo(model.PrintLookup, model, true);
+                        SavePickList(model.PrintLookup, sb);
                     }
-                    this.SetPackageNo(model.SourceTable(), model, true);
-                    this.SaveSetTable(model.SourceTable(), sb);
-                    this.SetPackageNo(model.MainForm(), model, false);
-                    this.SaveSetForm(model.MainForm(), sb);
-                    if (model.ChartForm() != null)
+                    this.SetPackageNo(model.SourceTable, model, true);
+                    this.SaveSetTable(model.SourceTable, sb);
+                    this.SetPackageNo(model.MainForm, model, false);
+                    this.SaveSetForm(model.MainForm, sb);
+                    if (model.ChartForm != null)
                     {
-                        this.SetPackageNo(model.ChartForm(), model, true);
-                        this.SaveSetForm(model.ChartForm(), sb);
-                        this.SetPackageNo(model.HelpForm(), model, true);
-                        this.SaveSetForm(model.HelpForm(), sb);
+                        this.SetPackageNo(model.ChartForm, model, true);
+                        this.SaveSetForm(model.ChartForm, sb);
+                        this.SetPackageNo(model.HelpForm, model, true);
+                        this.SaveSetForm(model.HelpForm, sb);
                     }
-                    if (model.PickList() != null)
+                    if (model.PickList != null)
                     {
-                        this.SetPackageNo(model.PickList(), model, true);
-                        SavePickList(model.PickList(), sb);
+                        this.SetPackageNo(model.PickList, model, true);
+                        SavePickList(model.PickList, sb);
                     }
-                    this.SetPackageNo(model.Table(), model, true);
-                    this.SaveSetTable(model.Table(), sb);
-                    this.SetPackageNo(model.ListForm(), model, false);
-                    this.SaveSetForm(model.ListForm(), sb);
-                    this.SetPackageNo(model.LookupList(), model, true);
-                    SavePickList(model.LookupList(), sb);
-                    if (model.SummaryPickList() != null)
+                    this.SetPackageNo(model.Table, model, true);
+                    this.SaveSetTable(model.Table, sb);
+                    this.SetPackageNo(model.ListForm, model, false);
+                    this.SaveSetForm(model.ListForm, sb);
+                    this.SetPackageNo(model.LookupList, model, true);
+                    SavePickList(model.LookupList, sb);
+                    if (model.SummaryPickList != null)
                     {
-                        this.SetPackageNo(model.SummaryPickList(), model, true);
-                        SavePickList(model.SummaryPickList(), sb);
-                        this.SaveCondition(model.SummaryCondition(), sb);
+                        this.SetPackageNo(model.SummaryPickList, model, true);
+                        SavePickList(model.SummaryPickList, sb);
+                        this.SaveCondition(model.SummaryCondition, sb);
                     }
-                    if (model.IsRoleBased())
+                    if (model.IsRoleBased)
                     {
                         this.SaveDetailPages(model, sb);
                     }
@@ -724,7 +724,7 @@ namespace CodeGeneration
                         this.SaveFormPages(model, sb);
                         if (model.userFunType == QuanoTec.Tools.SoftInit.UserFunType.WorkFlow)
                         {
-                            if (!model.IsReadOnly())
+                            if (!model.IsReadOnly)
                             {
                                 this.SaveWorkflowPages(model, sb);
                             }
@@ -732,13 +732,13 @@ namespace CodeGeneration
                         }
                     }
                 }
-                this.SaveFreeController(model, model.FreeController(), sb);
-                if (model.PackageFunction() != null)
+                this.SaveFreeController(model, model.FreeController, sb);
+                if (model.PackageFunction != null)
                 {
-                    this.SetPackageFunNo(model.PackageFunction(), model, false);
-                    this.SavePackageFun(model.PackageFunction(), sb);
+                    this.SetPackageFunNo(model.PackageFunction, model, false);
+                    this.SavePackageFun(model.PackageFunction, sb);
                 }
-                if (model.IsActive())
+                if (model.IsActive)
                 {
                     this.SaveSetTable(GetInitConfig().GetAccountTable(), sb);
                     this.SaveSetForm(GetInitConfig().GetMainForm(), sb);
@@ -753,20 +753,20 @@ namespace CodeGeneration
                     this.SavePages(model, sb);
                 }
             }
-            if (model.IsVisible())
+            if (model.IsVisible)
             {
-                this.SaveMaster(model.SubMaster(), sb);
-                this.SaveMaster(model.OwnerMaster(), sb);
-                this.SetPackageNo(model.SecondaryMaster(), model, false);
-                this.SaveMaster(model.SecondaryMaster(), sb);
-                this.SaveFreeController(model, model.SubController(), sb);
+                this.SaveMaster(model.SubMaster, sb);
+                this.SaveMaster(model.OwnerMaster, sb);
+                this.SetPackageNo(model.SecondaryMaster, model, false);
+                this.SaveMaster(model.SecondaryMaster, sb);
+                this.SaveFreeController(model, model.SubController, sb);
                 this.SaveControllerSys(sb);
             }
         }
 
         private void SaveLoginBinding(GenerateModel model, StringBuilder sb)
         {
-            if (GetInitConfig().ModeType != 2 && model.IsActive() && AppEnvironment.IsNewAccountType)
+            if (GetInitConfig().ModeType != 2 && model.IsActive && AppEnvironment.IsNewAccountType)
             {
                 this.ExecuteInsert(GetInitConfig().GetLoginBinding());
             }
@@ -774,9 +774,9 @@ namespace CodeGeneration
 
         private void SaveMenusAndBindings(GenerateModel model, StringBuilder sb)
         {
-            if (!model.IsActive() && model.IsRoleBased() && !string.IsNullOrEmpty(model.Name()) && model.PickList() != null)
+            if (!model.IsActive && model.IsRoleBased && !string.IsNullOrEmpty(model.Name) && model.PickList != null)
             {
-                this.SaveSetForm(model.SummaryForm(), sb);
+                this.SaveSetForm(model.SummaryForm, sb);
             }
             if (GetInitConfig().ModeType != 2)
             {
@@ -784,24 +784,24 @@ namespace CodeGeneration
                 if (model.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
                 {
                     List<object> values = new List<object>();
-                    if (model.IsHidden() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                    if (model.IsHidden && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                     {
-                        this.ExecuteInsert(model.PrintItems());
-                        values.Add(model.PrintItems().GetValue());
+                        this.ExecuteInsert(model.PrintItems);
+                        values.Add(model.PrintItems.GetValue());
                     }
-                    if (model.IsUnique() && !model.IsActive() && GetInitConfig().InitSteps.Count > 1)
+                    if (model.IsUnique && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                     {
-                        this.ExecuteInsert(model.ChartItems());
-                        values.Add(model.ChartItems().GetValue());
+                        this.ExecuteInsert(model.ChartItems);
+                        values.Add(model.ChartItems.GetValue());
                     }
-                    this.ExecuteInsert(model.Items(), values.ToArray());
+                    this.ExecuteInsert(model.Items, values.ToArray());
                     if (AppEnvironment.IsNewAccountType)
                     {
-                        this.ExecuteInsert(model.ChildItems(), GetInitConfig().GetLoginBinding().GetValue(), model.Items().GetValue());
+                        this.ExecuteInsert(model.ChildItems, GetInitConfig().GetLoginBinding().GetValue(), model.Items.GetValue());
                     }
                     else
                     {
-                        this.ExecuteInsert(model.ChildItems(), model.Items().GetValue());
+                        this.ExecuteInsert(model.ChildItems, model.Items.GetValue());
                     }
                 }
             }
@@ -814,16 +814,16 @@ namespace CodeGeneration
 
         private void SaveAccountBindings(GenerateModel model, StringBuilder sb)
         {
-            if (GetInitConfig().ModeType != 2 && model.IsActive() && !AppEnvironment.IsNewAccountType)
+            if (GetInitConfig().ModeType != 2 && model.IsActive && !AppEnvironment.IsNewAccountType)
             {
                 List<object> values = new List<object>();
                 foreach (var item in GetInitConfig().InitSteps)
                 {
-                    if (item.PickList() != null && !item.IsActive())
+                    if (item.PickList != null && !item.IsActive)
                     {
-                        values.Add(item.Items().GetValue());
+                        values.Add(item.Items.GetValue());
                     }
-                    values.Add(item.ChildItems().GetValue());
+                    values.Add(item.ChildItems.GetValue());
                 }
                 this.ExecuteInsert(GetInitConfig().GetLoginBinding(), values.ToArray());
             }
@@ -852,25 +852,25 @@ namespace CodeGeneration
 
         private void SaveSettingAndMasters(GenerateModel model, StringBuilder sb)
         {
-            if (model.AppPackage() != null)
+            if (model.AppPackage != null)
             {
-                SaveAppPackage(model.AppPackage(), sb);
+                SaveAppPackage(model.AppPackage, sb);
             }
-            if (model.BasePackage() != null)
+            if (model.BasePackage != null)
             {
-                SaveAppPackage(model.BasePackage(), sb);
+                SaveAppPackage(model.BasePackage, sb);
             }
             var fdSetting = new SysSettingDal();
-            SetPackageNo(model.Setting(), model, false);
-            fdSetting.Add(model.Setting(), ref sb);
-            SetPackageNo(model.TertiaryMaster(), model, false);
-            SaveMaster(model.TertiaryMaster(), sb);
-            SetPackageNo(model.Master(), model, false);
-            SaveMaster(model.Master(), sb);
-            SetPackageNo(model.ParentCategory(), model, false);
-            SaveCategory(model.ParentCategory(), sb);
-            SetPackageNo(model.Category(), model, false);
-            SaveCategory(model.Category(), sb);
+            SetPackageNo(model.Setting, model, false);
+            fdSetting.Add(model.Setting, ref sb);
+            SetPackageNo(model.TertiaryMaster, model, false);
+            SaveMaster(model.TertiaryMaster, sb);
+            SetPackageNo(model.Master, model, false);
+            SaveMaster(model.Master, sb);
+            SetPackageNo(model.ParentCategory, model, false);
+            SaveCategory(model.ParentCategory, sb);
+            SetPackageNo(model.Category, model, false);
+            SaveCategory(model.Category, sb);
         }
 
         private void SaveAppPackage(QuanoTec.Sys.Model.SysAppPackage appPackage, StringBuilder sb)
@@ -1036,23 +1036,23 @@ namespace CodeGeneration
         internal static void BuildJsonConfig(GenerateModel md, InitConfig cc, StringBuilder sb)
         {
             var fdInitAppPackage = new FlowScriptBuilder();
-            md.Setting().Alias = fdInitAppPackage.BuildScript(md, cc, sb);
-            if (md.IsVisible() && md.Table() != null)
+            md.Setting.Alias = fdInitAppPackage.BuildScript(md, cc, sb);
+            if (md.IsVisible && md.Table != null)
             {
-                md.Setting().SetLane(1);
-                md.Setting().SetShape(ResourceKeys.ahpr());
-                if ((md.PrintItems() != null && md.HelpColumn() != null) || (md.ChartItems() != null && md.FooterColumn() != null))
+                md.Setting.SetLane(1);
+                md.Setting.SetShape(ResourceKeys.ahpr());
+                if ((md.PrintItems != null && md.HelpColumn != null) || (md.ChartItems != null && md.FooterColumn != null))
                 {
                     ZmHashList aL = new ZmHashList();
                     ZmHash aH = new ZmHash();
-                    aH.Add(ResourceKeys.akhd(), md.SourceTable().SerialNo);
+                    aH.Add(ResourceKeys.akhd(), md.SourceTable.SerialNo);
                     aH.Add(ResourceKeys.anip(), true);
                     ZmHashList aLTable = new ZmHashList();
-                    AddLinkColumn(aLTable, md.PrintItems(), md.HelpColumn(), md, cc);
-                    AddLinkColumn(aLTable, md.ChartItems(), md.FooterColumn(), md, cc);
+                    AddLinkColumn(aLTable, md.PrintItems, md.HelpColumn, md, cc);
+                    AddLinkColumn(aLTable, md.ChartItems, md.FooterColumn, md, cc);
                     aH.Add(ResourceKeys.akes(), aLTable);
                     aL.Add(aH);
-                    md.Setting().SetShape(JsonHelper.HashListToJson(aL));
+                    md.Setting.SetShape(JsonHelper.HashListToJson(aL));
                 }
             }
         }
@@ -1078,18 +1078,18 @@ namespace CodeGeneration
 
         private void InitFunction(GenerateModel model, StringBuilder sb)
         {
-            model.ViewName(ResourceKeys.ahpr());
+            model.ViewName = ResourceKeys.ahpr();
             var dfSetting = new QuanoTec.Sys.Model.SysSetting();
             InitPackageFields(dfSetting);
-            dfSetting.SerialNo = model.PageTitle();
-            dfSetting.SetDisplayName(model.Alias());
+            dfSetting.SerialNo = model.PageTitle;
+            dfSetting.SetDisplayName(model.Alias);
             dfSetting.Title = model.Prefix;
             dfSetting.GroupCode = ResourceKeys.ahpr();
-            dfSetting.GroupCode = model.EntityName();
-            dfSetting.Scope = model.ViewName();
-            dfSetting.Sequence = model.SortOrder();
-            dfSetting.GenerateType = model.GenerateType();
-            if (model.IsVisible())
+            dfSetting.GroupCode = model.EntityName;
+            dfSetting.Scope = model.ViewName;
+            dfSetting.Sequence = model.SortOrder;
+            dfSetting.GenerateType = model.GenerateType;
+            if (model.IsVisible)
             {
                 dfSetting.IgnoreName = true;
             }
@@ -1097,18 +1097,18 @@ namespace CodeGeneration
             {
                 dfSetting.IgnoreName = false;
             }
-            dfSetting.Level = model.ProjectLevel();
-            dfSetting.AppKey = model.Name();
+            dfSetting.Level = model.ProjectLevel;
+            dfSetting.AppKey = model.Name;
             dfSetting.KeyType = (QuanoTec.Sys.Model.PrimaryKeyType)GetInitConfig().KeyType;
-            dfSetting.SetRetry(model.IsLocked() ? 1 : 0);
+            dfSetting.SetRetry(model.IsLocked ? 1 : 0);
             dfSetting.SetDepth(0);
             dfSetting.SetSpread(0);
             dfSetting.SetMargin(0);
             dfSetting.SetPattern(ResourceKeys.ahpr());
             dfSetting.SetMask(ResourceKeys.ahpr());
             dfSetting.SetStamp(ResourceKeys.ahpr());
-            dfSetting.SetSlot(model.IsNullable() ? 1 : 0);
-            dfSetting.SetBay(model.IsIndexed() ? 1 : 0);
+            dfSetting.SetSlot(model.IsNullable ? 1 : 0);
+            dfSetting.SetBay(model.IsIndexed ? 1 : 0);
             dfSetting.SetLane(0);
             dfSetting.SetShape(ResourceKeys.ahpr());
             dfSetting.SetTone(ResourceKeys.ahpr());
@@ -1116,21 +1116,21 @@ namespace CodeGeneration
             dfSetting.SetHue(ResourceKeys.ahpr());
             dfSetting.SetTint(ResourceKeys.ahpr());
 
-            model.Setting(dfSetting);
+            model.Setting = dfSetting;
             InitCategories(model, sb);
             var fdCurrentMaster = new QuanoTec.Sys.Model.SysMaster();
             InitPackageFields(fdCurrentMaster);
-            fdCurrentMaster.AppNO = model.PageTitle();
+            fdCurrentMaster.AppNO = model.PageTitle;
             fdCurrentMaster.MasterType = QuanoTec.Sys.Model.MasterPageType.Manage;
-            fdCurrentMaster.Name = model.Alias() + ResourceKeys.avan();
+            fdCurrentMaster.Name = model.Alias + ResourceKeys.avan();
             fdCurrentMaster.Alias = model.QualifyName(ResourceKeys.awlu());
             string fsMasterNo = KeyMigrator.BuildInitKey(InitSnoKey.SysMaster, fdCurrentMaster.Name);
-            model.TableName(fsMasterNo);
+            model.TableName = fsMasterNo;
             fdCurrentMaster.SerialNo = dfSetting.MasterNO = fsMasterNo;
-            string fsCodeName = ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), model.FullNamespaceDetailAlternate(), model.ResolveDirectory(), model.ResolveDirectory() + ResourceKeys.ajwr());
+            string fsCodeName = ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), model.FullNamespaceDetailAlternate, model.ResolveDirectory, model.ResolveDirectory + ResourceKeys.ajwr());
             string fsFullClsStr = ResourceKeys.blya() + fsCodeName + ResourceKeys.blyb();
             string fsClsExtends = ResourceKeys.blyc();
-            if (!model.IsSinglePage())
+            if (!model.IsSinglePage)
             {
                 fdCurrentMaster.ExtraJson2 = fsFullClsStr + fsClsExtends;
             }
@@ -1140,17 +1140,17 @@ namespace CodeGeneration
             }
             MasterGenerator.Generate(GetInitConfig(), model, fdCurrentMaster, MasterTemplateType.ManageMaster, sb);
             fdCurrentMaster.SetDesignType(DesignTypeEnum.None);
-            fdCurrentMaster.GenerateType = model.GenerateType();
-            fdCurrentMaster.SetViewCodeType(model.GenerateType() == GenerateTypeEnum.SinglePage ? ViewCodeTypeEnum.VueServer : ViewCodeTypeEnum.PurePage);
-            model.Master(fdCurrentMaster);
+            fdCurrentMaster.GenerateType = model.GenerateType;
+            fdCurrentMaster.SetViewCodeType(model.GenerateType == GenerateTypeEnum.SinglePage ? ViewCodeTypeEnum.VueServer : ViewCodeTypeEnum.PurePage);
+            model.Master = fdCurrentMaster;
             var fdDefaultMaster = new QuanoTec.Sys.Model.SysMaster();
             InitPackageFields(fdDefaultMaster);
-            fdDefaultMaster.AppNO = model.PageTitle();
+            fdDefaultMaster.AppNO = model.PageTitle;
             fdDefaultMaster.MasterType = QuanoTec.Sys.Model.MasterPageType.Default;
-            fdDefaultMaster.Name = model.Alias() + ResourceKeys.ahvf();
+            fdDefaultMaster.Name = model.Alias + ResourceKeys.ahvf();
             fdDefaultMaster.Alias = model.QualifyName(ResourceKeys.blyd());
             fdDefaultMaster.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SysMaster, fdDefaultMaster.Name);
-            if (!model.IsSinglePage())
+            if (!model.IsSinglePage)
             {
                 fdDefaultMaster.ExtraJson2 = fsFullClsStr + fsClsExtends;
             }
@@ -1160,14 +1160,14 @@ namespace CodeGeneration
             }
             MasterGenerator.Generate(GetInitConfig(), model, fdDefaultMaster, MasterTemplateType.DefaultMaster, sb);
             fdDefaultMaster.SetDesignType(DesignTypeEnum.None);
-            fdDefaultMaster.GenerateType = model.GenerateType();
-            fdDefaultMaster.SetViewCodeType(model.GenerateType() == GenerateTypeEnum.SinglePage ? ViewCodeTypeEnum.VueServer : ViewCodeTypeEnum.PurePage);
-            model.TertiaryMaster(fdDefaultMaster);
-            if (model.IsVisible())
+            fdDefaultMaster.GenerateType = model.GenerateType;
+            fdDefaultMaster.SetViewCodeType(model.GenerateType == GenerateTypeEnum.SinglePage ? ViewCodeTypeEnum.VueServer : ViewCodeTypeEnum.PurePage);
+            model.TertiaryMaster = fdDefaultMaster;
+            if (model.IsVisible)
             {
                 var fdPortalMaster = new QuanoTec.Sys.Model.SysMaster();
                 InitPackageFields(fdPortalMaster);
-                fdPortalMaster.AppNO = model.PageTitle();
+                fdPortalMaster.AppNO = model.PageTitle;
                 fdPortalMaster.MasterType = QuanoTec.Sys.Model.MasterPageType.Default;
                 fdPortalMaster.Name = ResourceKeys.azdb();
                 fdPortalMaster.Alias = ResourceKeys.blye();
@@ -1177,10 +1177,10 @@ namespace CodeGeneration
                 fdPortalMaster.SetDesignType(DesignTypeEnum.None);
                 fdPortalMaster.GenerateType = GenerateTypeEnum.MutiPageNoVue;
                 fdPortalMaster.SetViewCodeType(ViewCodeTypeEnum.VueServer);
-                model.SubMaster(fdPortalMaster);
+                model.SubMaster = fdPortalMaster;
                 var fdPortalMobileMaster = new QuanoTec.Sys.Model.SysMaster();
                 InitPackageFields(fdPortalMobileMaster);
-                fdPortalMobileMaster.AppNO = model.PageTitle();
+                fdPortalMobileMaster.AppNO = model.PageTitle;
                 fdPortalMobileMaster.MasterType = QuanoTec.Sys.Model.MasterPageType.Default;
                 fdPortalMobileMaster.Name = ResourceKeys.blyg();
                 fdPortalMobileMaster.Alias = ResourceKeys.blyh();
@@ -1190,13 +1190,13 @@ namespace CodeGeneration
                 fdPortalMobileMaster.SetDesignType(DesignTypeEnum.None);
                 fdPortalMobileMaster.GenerateType = GenerateTypeEnum.MutiPage;
                 fdPortalMobileMaster.SetViewCodeType(ViewCodeTypeEnum.VueServer);
-                model.OwnerMaster(fdPortalMobileMaster);
+                model.OwnerMaster = fdPortalMobileMaster;
 
                 var fdPortalDesignMaster = new QuanoTec.Sys.Model.SysMaster();
                 InitPackageFields(fdPortalDesignMaster);
-                fdPortalDesignMaster.AppNO = model.PageTitle();
+                fdPortalDesignMaster.AppNO = model.PageTitle;
                 fdPortalDesignMaster.MasterType = QuanoTec.Sys.Model.MasterPageType.Default;
-                fdPortalDesignMaster.Name = model.Alias() + ResourceKeys.azda();
+                fdPortalDesignMaster.Name = model.Alias + ResourceKeys.azda();
                 fdPortalDesignMaster.Alias = model.QualifyName(ResourceKeys.blyj());
                 fdPortalDesignMaster.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SysMaster, fdPortalDesignMaster.Name);
                 fdPortalDesignMaster.SetLimit(1);
@@ -1207,7 +1207,7 @@ namespace CodeGeneration
                 fdPortalDesignMaster.SetDesignType(DesignTypeEnum.OnLine);
                 fdPortalDesignMaster.GenerateType = GenerateTypeEnum.MutiPage;
                 fdPortalDesignMaster.SetViewCodeType(ViewCodeTypeEnum.VueServer);
-                model.SecondaryMaster(fdPortalDesignMaster);
+                model.SecondaryMaster = fdPortalDesignMaster;
 
                 var oCurrentPage = new MasterModel();
                 oCurrentPage.Header.outputText = ResourceKeys.awxa();
@@ -1245,13 +1245,13 @@ namespace CodeGeneration
                 {
                     oNavItem = new NavItem();
                     oNavItem.Label = ResourceKeys.blyn();
-                    if (GetInitConfig().FindPrimaryStep().IsSinglePage())
+                    if (GetInitConfig().FindPrimaryStep().IsSinglePage)
                     {
-                        oNavItem.Tooltip = ResourceKeys.ango() + GetInitConfig().FindPrimaryStep().Alias() + ResourceKeys.angp() + ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), GetInitConfig().FindPrimaryStep().GetTypeName(), GetInitConfig().FindPrimaryStep().ParentCategory().ResolvedName(), GetInitConfig().FindPrimaryStep().ResolveDirectory(), ResourceKeys.ayrs());
+                        oNavItem.Tooltip = ResourceKeys.ango() + GetInitConfig().FindPrimaryStep().Alias + ResourceKeys.angp() + ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), GetInitConfig().FindPrimaryStep().GetTypeName, GetInitConfig().FindPrimaryStep().ParentCategory.ResolvedName(), GetInitConfig().FindPrimaryStep().ResolveDirectory, ResourceKeys.ayrs());
                     }
                     else
                     {
-                        oNavItem.Tooltip = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), GetInitConfig().FindPrimaryStep().FullNamespaceDetailAlternate(), GetInitConfig().FindPrimaryStep().ResolveDirectory()) + ResourceKeys.ayrt();
+                        oNavItem.Tooltip = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), GetInitConfig().FindPrimaryStep().FullNamespaceDetailAlternate, GetInitConfig().FindPrimaryStep().ResolveDirectory) + ResourceKeys.ayrt();
                     }
                     oNavItem.IsHighlighted = false;
                     oNavItem.Target = ResourceKeys.bkif();
@@ -1283,43 +1283,43 @@ namespace CodeGeneration
         {
             var fdCategoryManage = new QuanoTec.Sys.Model.SysCategory();
             InitPackageFields(fdCategoryManage);
-            if (model.IsVisible())
+            if (model.IsVisible)
             {
                 fdCategoryManage.Name = ResourceKeys.azcz();
             }
             else
             {
-                fdCategoryManage.Name = model.Alias() + ResourceKeys.azcz();
+                fdCategoryManage.Name = model.Alias + ResourceKeys.azcz();
             }
             fdCategoryManage.Alias = ResourceKeys.almg();
-            fdCategoryManage.AppNO = model.PageTitle();
+            fdCategoryManage.AppNO = model.PageTitle;
             fdCategoryManage.IgnoreName = true;
             fdCategoryManage.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SysCategory, fdCategoryManage.Name);
-            model.ParentCategory(fdCategoryManage);
+            model.ParentCategory = fdCategoryManage;
 
             var fdCategoryDefault = new QuanoTec.Sys.Model.SysCategory();
             InitPackageFields(fdCategoryDefault);
-            if (model.IsVisible())
+            if (model.IsVisible)
             {
                 fdCategoryDefault.Name = ResourceKeys.avan();
             }
             else
             {
-                fdCategoryDefault.Name = model.Alias() + ResourceKeys.avan();
+                fdCategoryDefault.Name = model.Alias + ResourceKeys.avan();
             }
             fdCategoryDefault.IgnoreName = false;
             fdCategoryDefault.Alias = ResourceKeys.awlt();
-            fdCategoryDefault.AppNO = model.PageTitle();
+            fdCategoryDefault.AppNO = model.PageTitle;
             fdCategoryDefault.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SysCategory, fdCategoryDefault.Name);
-            model.Category(fdCategoryDefault);
+            model.Category = fdCategoryDefault;
         }
 
         private void BuildGlobalPages(QuanoTec.Sys.Model.SysGlobal sysGlobal, StringBuilder sb)
         {
             var fdBackSetColumnsAuth = this.GetInitConfig().FindPrimaryStep();
-            string fsColKeyName = fdBackSetColumnsAuth.ResolveDirectory();
+            string fsColKeyName = fdBackSetColumnsAuth.ResolveDirectory;
             var fdAuthSetColumns = this.GetInitConfig().FindSecondaryStep();
-            fdAuthSetColumns.ResolveDirectory();
+            fdAuthSetColumns.ResolveDirectory;
             var fdAuthLogin = fdBackSetColumnsAuth;
             if (this.GetInitConfig().InitSteps.Count > 1 && fdBackSetColumnsAuth.userFunType == QuanoTec.Tools.SoftInit.UserFunType.Empty && fdAuthSetColumns.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
             {
@@ -1332,20 +1332,20 @@ namespace CodeGeneration
             if (this.GetInitConfig().ModeType == 0 || this.GetInitConfig().ModeType == 2)
             {
                 fsPageMemo.AppendLine(ResourceKeys.blyo());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fdBackSetColumnsAuth.SubController().CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.SubController().Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             else
             {
                 fsPageMemo.AppendLine(ResourceKeys.blyo());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName(), fdAuthLogin.ParentCategory().ResolvedName(), fdAuthLogin.ResolveDirectory(), ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias(), fdAuthLogin.ParentCategory().Name, fdAuthLogin.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             fsPageMemo.AppendLine(ResourceKeys.aixa());
             fsPageMemo.AppendLine(ResourceKeys.blyp());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fsColKeyName, ResourceKeys.avht(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.avht(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1356,7 +1356,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyq());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName(), fdAuthLogin.ParentCategory().ResolvedName(), fdAuthLogin.ResolveDirectory(), ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias(), fdAuthLogin.ParentCategory().Name, fdAuthLogin.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1367,7 +1367,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyr());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName(), fdAuthLogin.ParentCategory().ResolvedName(), fdAuthLogin.ResolveDirectory(), ResourceKeys.blys(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias(), fdAuthLogin.ParentCategory().Name, fdAuthLogin.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.blys(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1378,7 +1378,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyt());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fsColKeyName, ResourceKeys.azvf(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.azvf(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1389,7 +1389,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyu());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fsColKeyName, ResourceKeys.blyv(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.blyv(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1400,7 +1400,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyw());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fsColKeyName, ResourceKeys.blyx(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.blyx(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1413,18 +1413,18 @@ namespace CodeGeneration
             if (this.GetInitConfig().ModeType == 0 || this.GetInitConfig().ModeType == 2)
             {
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome() ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome() ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
+                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fdBackSetColumnsAuth.SubController().CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.SubController().Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 fbMustAppendLine = true;
             }
             else if (this.GetInitConfig().ModeType == 1 && this.GetInitConfig().InitSteps.Count == 1)
             {
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome() ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome() ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
+                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fsColKeyName, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.ResolveDirectory()), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 fbMustAppendLine = true;
             }
@@ -1444,9 +1444,9 @@ namespace CodeGeneration
                         fsPageMemo.AppendLine(ResourceKeys.aixa());
                     }
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                    MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix(), ResourceKeys.azwq(), ResourceKeys.blzf(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome() ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome() ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
+                    MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix, ResourceKeys.azwq(), ResourceKeys.blzf(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName(), zsSetColumns.ParentCategory().ResolvedName(), zsSetColumns.ResolveDirectory(), ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias(), zsSetColumns.ParentCategory().Name, zsSetColumns.ResolveDirectory()), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName(), zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
 
@@ -1462,9 +1462,9 @@ namespace CodeGeneration
                         fsPageMemo.AppendLine(ResourceKeys.aixa());
                     }
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                    MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome() ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome() ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
+                    MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix, ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName(), zsSetColumns.ParentCategory().ResolvedName(), zsSetColumns.ResolveDirectory(), ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias(), zsSetColumns.ParentCategory().Name, zsSetColumns.ResolveDirectory()), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName(), zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
                 else
@@ -1478,9 +1478,9 @@ namespace CodeGeneration
                         fsPageMemo.AppendLine(ResourceKeys.aixa());
                     }
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                    MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.blwy(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome() ? ResourceKeys.azxb() : ResourceKeys.blzh(), UsesFontAwesome() ? ResourceKeys.azxc() : ResourceKeys.blzi(), 0, false);
+                    MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.blwy(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.azxb() : ResourceKeys.blzh(), UsesFontAwesome ? ResourceKeys.azxc() : ResourceKeys.blzi(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName(), fdAuthLogin.ParentCategory().ResolvedName(), fdAuthLogin.ResolveDirectory(), ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias(), fdAuthLogin.ParentCategory().Name, fdAuthLogin.ResolveDirectory()), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
 
@@ -1495,9 +1495,9 @@ namespace CodeGeneration
                         fsPageMemo.AppendLine(ResourceKeys.aixa());
                     }
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                    MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.ayrj(), ResourceKeys.azwr(), ResourceKeys.blzj(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome() ? ResourceKeys.awdi() : ResourceKeys.azwt(), !UsesFontAwesome() ? ResourceKeys.awdj() : ResourceKeys.azwu(), 0, false);
+                    MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.ayrj(), ResourceKeys.azwr(), ResourceKeys.blzj(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awdi() : ResourceKeys.azwt(), !UsesFontAwesome ? ResourceKeys.awdj() : ResourceKeys.azwu(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName(), fdAuthLogin.ParentCategory().ResolvedName(), fdAuthLogin.ResolveDirectory(), ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias(), fdAuthLogin.ParentCategory().Name, fdAuthLogin.ResolveDirectory()), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
             }
@@ -1512,17 +1512,17 @@ namespace CodeGeneration
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
                 }
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
-                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhjp(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome() ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome() ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome() ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
+                MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhjp(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName(), fdBackSetColumnsAuth.ParentCategory().ResolvedName(), fdBackSetColumnsAuth.SubController().CodeIgnoreName, ResourceKeys.bhjo(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias(), fdBackSetColumnsAuth.ParentCategory().Name, fdBackSetColumnsAuth.SubController().Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.bhjo(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             fsPageMemo.AppendLine(ResourceKeys.apxo());
             fsPageMemo.AppendLine(ResourceKeys.ahoy());
             fsPageMemo.AppendLine(ResourceKeys.ahoy());
-            if (fdBackSetColumnsAuth.FreeController() != null)
+            if (fdBackSetColumnsAuth.FreeController != null)
             {
-                sysGlobal.SetHostName(fdBackSetColumnsAuth.FreeController().SerialNo);
+                sysGlobal.SetHostName(fdBackSetColumnsAuth.FreeController.SerialNo);
             }
             sysGlobal.ListPageConfigsJson = fsPageMemo.ToString().Replace('\'', '"');
             sysGlobal.TemplateName = SerializeConfig(this.GetInitConfig());
@@ -1535,9 +1535,9 @@ namespace CodeGeneration
             {
                 foreach (var frame in config.InitSteps)
                 {
-                    if (frame.IsRoleBased())
+                    if (frame.IsRoleBased)
                     {
-                        loginTypeList.Add(ResourceKeys.blzk() + frame.Alias() + ResourceKeys.blzl() + frame.GetTypeName() + ResourceKeys.apns() + frame.ParentCategory().ResolvedName() + ResourceKeys.apns() + frame.ResolveDirectory() + ResourceKeys.blzm());
+                        loginTypeList.Add(ResourceKeys.blzk() + frame.Alias + ResourceKeys.blzl() + frame.GetTypeName + ResourceKeys.apns() + frame.ParentCategory.ResolvedName() + ResourceKeys.apns() + frame.ResolveDirectory + ResourceKeys.blzm());
                     }
                 }
                 if (loginTypeList.Count > 0)
@@ -1627,7 +1627,7 @@ namespace CodeGeneration
         {
             foreach (var item in GetInitConfig().InitSteps)
             {
-                if (!string.IsNullOrEmpty(item.FilterText()))
+                if (!string.IsNullOrEmpty(item.FilterText))
                 {
                     GenerateInitData(item, sb);
                 }
@@ -1637,17 +1637,17 @@ namespace CodeGeneration
         private void GenerateInitData(GenerateModel model, StringBuilder sb)
         {
             var initData = new InitDataContent();
-            initData.FormJson(model.FilterText());
-            string sAppNo = model.PageTitle();
-            string sMainFormNo = model.Category().SerialNo;
-            string sDetailFormNo = model.Master().SerialNo;
-            GenerateTypeEnum eGenerateType = model.Master().GenerateType;
+            initData.FormJson(model.FilterText);
+            string sAppNo = model.PageTitle;
+            string sMainFormNo = model.Category.SerialNo;
+            string sDetailFormNo = model.Master.SerialNo;
+            GenerateTypeEnum eGenerateType = model.Master.GenerateType;
             var oSysSetDatabase = GetInitConfig().GetSysSetDatabase();
             string cultureTag = AppEnvironment.CultureTag;
             var attr = GetInitConfig().FindPrimaryStep();
             AiUtil.GenerateFormsCore(cultureTag,
                 initData, oSysSetDatabase, sAppNo, sMainFormNo, sDetailFormNo, eGenerateType,
-                attr.PageTitle(), attr.ParentCategory().SerialNo, GetDefaultIcon(), GetNoneIconType(),
+                attr.PageTitle, attr.ParentCategory.SerialNo, GetDefaultIcon(), GetNoneIconType(),
                 sb);
         }
 

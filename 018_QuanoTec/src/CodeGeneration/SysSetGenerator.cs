@@ -14,16 +14,16 @@ namespace CodeGeneration
     {
         internal void GenerateSetup(GenerateModel model , StringBuilder log)
         {
-            SysSetTable table=CreateTable(model,model.TitleCaseAlias()+ResourceKeys.blwv(),log);
+            SysSetTable table=CreateTable(model,model.TitleCaseAlias+ResourceKeys.blwv(),log);
             table.Alias=model.QualifyName(ResourceKeys.blww());
-            model.BridgeTable(table);
+            model.BridgeTable = table;
             // The table must be registered before BuildFormFields, which passes ColumnRegistry to
             // every column call.
             ColumnRegistry.SetTable(table);
             SysSetForm form=CreateForm(model,table,log);
             // The form's search filter is set to the table's serial number.
             form.SearchFilter=table.SerialNo;
-            model.PreviewForm(form);
+            model.PreviewForm = form;
             BuildFormFields(model,table,form,log);
             BuildFormHtml(form);
         }
@@ -33,12 +33,12 @@ namespace CodeGeneration
             FitLayoutDesignModel design=CreateDesignDocument();
             // The key column is created first because AddFormColumnOnly adds a field for it.
             SysSetColumn keyColumn=CreatePrimaryKeyColumn(table,ColumnRegistry,ResourceKeys.blwv(),ResourceKeys.blwx(),false);
-            model.MarkerColumn(keyColumn);
+            model.MarkerColumn = keyColumn;
             // Each field-creating call takes the next index, giving positions 0 to 5.
             // AddFormKeyColumn takes none.
             int index=0;
             CreateEmptyFormField(model,table,form,index++,log);
-            model.SignColumn(CreateOptionalColumnWithFormField(model,form,table,ColumnRegistry,ResourceKeys.amoz(),ResourceKeys.avhr(),model.StatusList().SerialNo,true,false,true,index++,design,true,attr,log,false,true));
+            model.SignColumn = CreateOptionalColumnWithFormField(model,form,table,ColumnRegistry,ResourceKeys.amoz(),ResourceKeys.avhr(),model.StatusList.SerialNo,true,false,true,index++,design,true,attr,log,false,true);
             CreateNullFormField(model,table,form,index++,log);
             AddFormColumnField(model,form,table,ColumnRegistry,ResourceKeys.apfp(),ResourceKeys.blwy(),50,true,true,true,index++,design,attr,log);
             AddFormColumnOnly(model,form,table,ColumnRegistry,keyColumn,index++,design,attr,log);

@@ -172,31 +172,31 @@ namespace CodeGeneration
 			ItemCatalog catalog = new ItemCatalog();
 			registry.Attach(catalog.Variables);
 			registry.StartSession();
-			string valueName = registry.DeclareVariable(ResourceKeys.bmww(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-			string tableName = registry.DeclareVariable(ResourceKeys.ajua(), table.Name, ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string valueName = registry.AddType(ResourceKeys.bmww(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string tableName = registry.AddType(ResourceKeys.ajua(), table.Name, ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-			tableNode.Count = 0;
-			tableNode.IsEnabled = false;
+			tableNode.Count(0);
+			tableNode.IsEnabled(false);
 			ValueElement valueElement = FlowModelRegister._CreateShape(ResourceKeys.awru(), registry) as ValueElement;
-			valueElement.Label2 = ResourceKeys.ajbw();
-			valueElement.Value2 = ResourceKeys.ajbb();
-			valueElement.Indent2 = 1;
-			valueElement.Footer2 = ResourceKeys.ajbb();
+			valueElement.Label2(ResourceKeys.ajbw());
+			valueElement.Value2(ResourceKeys.ajbb());
+			valueElement.Indent2(1);
+			valueElement.Footer2(ResourceKeys.ajbb());
 			NamedValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			valueNode.SetValue(valueName);
-			valueElement.Children.Add(valueNode);
-			tableNode.KeyNode = valueElement;
+			valueElement.Children().Add(valueNode);
+			tableNode.KeyNode(valueElement);
 			ReferenceNode2 referenceNode = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
 			referenceNode.Name2 = ResourceKeys.bmwu();
 			referenceNode.Alias = tableName;
 			LinkElement linkElement = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
-			linkElement.Label2 = ResourceKeys.benh();
-			linkElement.LinkTarget2 = valueName;
-			linkElement.Indent2 = 1;
-			linkElement.Footer2 = ResourceKeys.bmww();
-			linkElement.Children.Add(ScriptHelper.CreateNamedNode(registry, ResourceKeys.bmwx()));
+			linkElement.Label2(ResourceKeys.benh());
+			linkElement.LinkTarget2(valueName);
+			linkElement.Indent2(1);
+			linkElement.Footer2(ResourceKeys.bmww());
+			linkElement.Children().Add(ScriptHelper.CreateNamedNode(registry, ResourceKeys.bmwx()));
 			referenceNode.Target = linkElement;
-			tableNode.ItemNode = referenceNode;
+			tableNode.ItemNode(referenceNode);
 			catalog.Entries.Add(tableNode);
 			return ColumnFlowFactory.GenerateScriptForLanguage(catalog, GetInitConfig().GetSysGlobal(), DallaRen.LanguageType.DallaRen);
 		}
@@ -210,7 +210,7 @@ namespace CodeGeneration
 			ItemCatalog catalog = new ItemCatalog();
 			registry.Attach(catalog.Variables);
 			registry.StartScope();
-			string resultName = registry.DeclareVariable(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string resultName = registry.AddType(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			IndexedValue target = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			IndexedValue secondTarget = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			ReferenceElement call;
@@ -229,13 +229,13 @@ namespace CodeGeneration
 				KeyedLookupNode lookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 				lookup.SetKey(ResourceKeys.akhk());
 				lookup.SetLabel(ResourceKeys.ahpr());
-				string lookupName = registry.DeclareVariable(ResourceKeys.akhk(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+				string lookupName = registry.AddType(ResourceKeys.akhk(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 				lookup.SetReference(lookupName);
 				lookup.SetExpression((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
 				target.Child = lookup;
 				TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-				tableNode.Count = 0;
-				tableNode.IsEnabled = false;
+				tableNode.Count(0);
+				tableNode.IsEnabled(false);
 				DictionaryTypeSpec dictionary = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
 				dictionary.Label = ResourceKeys.aiav();
 				ChildFlagNode keyFlag = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
@@ -243,11 +243,11 @@ namespace CodeGeneration
 				keyFlag.SetChild(ScriptHelper.CreateNamedNode(registry, ResourceKeys.aknj()));
 				dictionary.KeyType = keyFlag;
 				dictionary.ValueType = ScriptHelper.CreateNamedNode(registry, ResourceKeys.bmwr());
-				tableNode.KeyNode = dictionary;
+				tableNode.KeyNode(dictionary);
 				ChildWithValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
 				valueNode.SetValue(lookupName);
 				valueNode.SetChild((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
-				tableNode.ItemNode = valueNode;
+				tableNode.ItemNode(valueNode);
 				lookup.Child = tableNode;
 				string secondBinding = NameHelpers.ComposeBinding(form.Name, SecondaryColumn.Name);
 				secondTarget.SetName(secondBinding);
@@ -270,10 +270,10 @@ namespace CodeGeneration
 			// This is the same function name BuildJavaScriptFlow gives its method, and OwnerName
 			// matches the key of the result variable declared above. Renaming either side alone
 			// breaks the link between this data script and that method.
-			call.FunctionName = ResourceKeys.bmwy();
-			call.ReferenceName2 = resultName;
-			call.ArgumentCount = 0;
-			call.OwnerName = ResourceKeys.bdbs();
+			call.Label2(ResourceKeys.bmwy());
+			call.ReferenceName2(resultName);
+			call.Indent2(0);
+			call.Footer2(ResourceKeys.bdbs());
 			// For the lookup field, the call is chained after the write to the secondary column's
 			// binding. For any other field, it follows the single write to the process path.
 			if (fieldName == ResourceKeys.bmwp())
@@ -405,7 +405,7 @@ namespace CodeGeneration
 			KeyedLookupNode rootLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			rootLookup.SetKey(ResourceKeys.bdbs());
 			rootLookup.SetLabel(ResourceKeys.ahpr());
-			string rootName = registry.DeclareVariable(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string rootName = registry.AddType(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			rootLookup.SetReference(rootName);
 			NamedValueNode tempNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			tempNode.SetValue(registry.NewTempName());
@@ -415,7 +415,7 @@ namespace CodeGeneration
 			KeyedLookupNode bindingLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			bindingLookup.SetKey(ResourceKeys.bmwx());
 			bindingLookup.SetLabel(ResourceKeys.ahpr());
-			string bindingName = registry.DeclareVariable(ResourceKeys.bmwx(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string bindingName = registry.AddType(ResourceKeys.bmwx(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			bindingLookup.SetReference(bindingName);
 			Identifier2 bindingIdentifier = FlowModelRegister._CreateShape(ResourceKeys.awrx(), registry) as Identifier2;
 			bindingIdentifier.SetName(primaryBinding);
@@ -424,7 +424,7 @@ namespace CodeGeneration
 			KeyedLookupNode targetLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			targetLookup.SetKey(ResourceKeys.bmxv());
 			targetLookup.SetLabel(ResourceKeys.ahpr());
-			string targetVariable = registry.DeclareVariable(ResourceKeys.bmxv(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string targetVariable = registry.AddType(ResourceKeys.bmxv(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			targetLookup.SetReference(targetVariable);
 			Identifier2 targetIdentifier = FlowModelRegister._CreateShape(ResourceKeys.awrx(), registry) as Identifier2;
 			targetIdentifier.SetName(targetName);
@@ -433,7 +433,7 @@ namespace CodeGeneration
 			KeyedLookupNode valueLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			valueLookup.SetKey(ResourceKeys.bmxw());
 			valueLookup.SetLabel(ResourceKeys.ahpr());
-			string valueName = registry.DeclareVariable(ResourceKeys.bmxw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string valueName = registry.AddType(ResourceKeys.bmxw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			valueLookup.SetReference(valueName);
 			valueLookup.SetExpression((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.auig()));
 			targetLookup.Child = valueLookup;
@@ -441,7 +441,7 @@ namespace CodeGeneration
 			// variable at the same index.
 			CompositeNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.bcyc()) as CompositeNode;
 			loopNode.ApplyDefaults(registry);
-			string itemName = registry.DeclareVariable(ResourceKeys.bedr(), ResourceKeys.ahxq(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string itemName = registry.AddType(ResourceKeys.bedr(), ResourceKeys.ahxq(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			loopNode.ResolveBinding(itemName);
 			loopNode.SetPrimaryChild((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
 			PairStringNode rangeNode = FlowModelRegister._CreateShape(ResourceKeys.awre()) as PairStringNode;
@@ -457,7 +457,7 @@ namespace CodeGeneration
 			KeyedLookupNode itemLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			itemLookup.SetKey(ResourceKeys.ajvy());
 			itemLookup.SetLabel(ResourceKeys.ahpr());
-			string itemVariable = registry.DeclareVariable(ResourceKeys.ajvy(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string itemVariable = registry.AddType(ResourceKeys.ajvy(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			itemLookup.SetReference(itemVariable);
 			ChildFlagNode itemFlag = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
 			itemFlag.SetValue(targetVariable);
@@ -467,8 +467,8 @@ namespace CodeGeneration
 			itemLookup.SetExpression(itemFlag);
 			loopNode.SetFallbackNode(itemLookup);
 			TableNode assignTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-			assignTable.Count = 0;
-			assignTable.IsEnabled = false;
+			assignTable.Count(0);
+			assignTable.IsEnabled(false);
 			DictionaryTypeSpec assignDictionary = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
 			assignDictionary.Label = ResourceKeys.aiav();
 			PairStringNode assignKey = FlowModelRegister._CreateShape(ResourceKeys.awre()) as PairStringNode;
@@ -479,28 +479,28 @@ namespace CodeGeneration
 			LiteralBlock assignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
 			assignValue.SetValue(ResourceKeys.akgv());
 			assignDictionary.ValueType = assignValue;
-			assignTable.KeyNode = assignDictionary;
+			assignTable.KeyNode(assignDictionary);
 			ChildWithValueNode assignItem = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
 			assignItem.SetValue(valueName);
 			NamedValueNode assignIndex = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			assignIndex.SetValue(itemName);
 			assignItem.SetChild(assignIndex);
-			assignTable.ItemNode = assignItem;
+			assignTable.ItemNode(assignItem);
 			itemLookup.Child = assignTable;
 			// The condition tests the binding value read from the primary column. Its item is the
 			// first branch and its footer is the second.
 			TableNode conditionTable = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-			conditionTable.Count = 0;
-			conditionTable.IsEnabled = true;
+			conditionTable.Count(0);
+			conditionTable.IsEnabled(true);
 			MemberTypeSpec memberSpec = FlowModelRegister._CreateShape(ResourceKeys.aqip(), registry) as MemberTypeSpec;
 			NamedValueNode memberValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			memberValue.SetValue(bindingName);
 			memberSpec.MemberType = memberValue;
-			conditionTable.KeyNode = memberSpec;
+			conditionTable.KeyNode(memberSpec);
 			loopNode.Child = conditionTable;
 			TableNode firstBranch = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-			firstBranch.Count = 0;
-			firstBranch.IsEnabled = false;
+			firstBranch.Count(0);
+			firstBranch.IsEnabled(false);
 			DictionaryTypeSpec firstDictionary = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
 			firstDictionary.Label = ResourceKeys.aibl();
 			NamedValueNode firstKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
@@ -509,19 +509,19 @@ namespace CodeGeneration
 			LiteralBlock firstValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
 			firstValue.SetValue(ResourceKeys.aizx());
 			firstDictionary.ValueType = firstValue;
-			firstBranch.KeyNode = firstDictionary;
+			firstBranch.KeyNode(firstDictionary);
 			SingleStringNode firstStatement = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
 			firstStatement.SetValue(ResourceKeys.bcsi());
-			firstBranch.ItemNode = firstStatement;
+			firstBranch.ItemNode(firstStatement);
 			ReferenceElement firstCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
-			firstCall.FunctionName = ResourceKeys.bmxx();
-			firstCall.ReferenceName2 = targetVariable;
-			firstCall.ArgumentCount = 2;
-			firstCall.OwnerName = ResourceKeys.bmxv();
+			firstCall.Label2(ResourceKeys.bmxx());
+			firstCall.ReferenceName2(targetVariable);
+			firstCall.Indent2(2);
+			firstCall.Footer2(ResourceKeys.bmxv());
 			NamedValueNode firstArgument = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			firstArgument.SetValue(valueName);
-			firstCall.Arguments.Add(firstArgument);
-			firstCall.Arguments.Add((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
+			firstCall.Children.Add(firstArgument);
+			firstCall.Children.Add((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
 			firstStatement.Child = firstCall;
 			IndexedValue firstAssign = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			firstAssign.SetName(targetName);
@@ -529,12 +529,12 @@ namespace CodeGeneration
 			firstAssignValue.SetValue(targetVariable);
 			firstAssign.SetChild(firstAssignValue);
 			firstCall.Child = firstAssign;
-			conditionTable.ItemNode = firstBranch;
+			conditionTable.ItemNode(firstBranch);
 			// This branch builds a two-entry list and passes it as the single argument, where the
 			// first branch passes two arguments.
 			TableNode secondBranch = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-			secondBranch.Count = 0;
-			secondBranch.IsEnabled = false;
+			secondBranch.Count(0);
+			secondBranch.IsEnabled(false);
 			DictionaryTypeSpec secondDictionary = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
 			secondDictionary.Label = ResourceKeys.aicm();
 			NamedValueNode secondKey = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
@@ -543,13 +543,13 @@ namespace CodeGeneration
 			LiteralBlock secondValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
 			secondValue.SetValue(ResourceKeys.aizx());
 			secondDictionary.ValueType = secondValue;
-			secondBranch.KeyNode = secondDictionary;
+			secondBranch.KeyNode(secondDictionary);
 			SingleStringNode secondStatement = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
 			secondStatement.SetValue(ResourceKeys.bmxy());
-			secondBranch.ItemNode = secondStatement;
+			secondBranch.ItemNode(secondStatement);
 			ReferenceNode listReference = FlowModelRegister._CreateShape(ResourceKeys.aqgi()) as ReferenceNode;
 			listReference.ApplyDefaults(registry);
-			string listName = registry.DeclareVariable(ResourceKeys.bmxz(), ResourceKeys.ajaf(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string listName = registry.AddType(ResourceKeys.bmxz(), ResourceKeys.ajaf(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			listReference.SetReference(listName);
 			secondStatement.Child = listReference;
 			ReferenceNode2 firstEntry = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
@@ -563,13 +563,13 @@ namespace CodeGeneration
 			secondEntry.Target = ScriptHelper.CreateNamedNode(registry, ResourceKeys.bmxm());
 			firstEntry.Child = secondEntry;
 			ReferenceElement secondCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
-			secondCall.FunctionName = ResourceKeys.bmry();
-			secondCall.ReferenceName2 = targetVariable;
-			secondCall.ArgumentCount = 1;
-			secondCall.OwnerName = ResourceKeys.bmxv();
+			secondCall.Label2(ResourceKeys.bmry());
+			secondCall.ReferenceName2(targetVariable);
+			secondCall.Indent2(1);
+			secondCall.Footer2(ResourceKeys.bmxv());
 			NamedValueNode secondArgument = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			secondArgument.SetValue(listName);
-			secondCall.Arguments.Add(secondArgument);
+			secondCall.Children.Add(secondArgument);
 			secondEntry.Child = secondCall;
 			IndexedValue secondAssign = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			secondAssign.SetName(targetName);
@@ -577,7 +577,7 @@ namespace CodeGeneration
 			secondAssignValue.SetValue(targetVariable);
 			secondAssign.SetChild(secondAssignValue);
 			secondCall.Child = secondAssign;
-			conditionTable.FooterNode = secondBranch;
+			conditionTable.FooterNode(secondBranch);
 			ScriptHelper.EmitStep(method, catalog, rootLookup, registry, global, DallaRen.LanguageType.JavaScript);
 		}
 		/// <summary>

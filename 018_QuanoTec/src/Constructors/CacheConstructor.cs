@@ -316,7 +316,7 @@ namespace Constructors
             // The first argument is always the key, so every call needs at least one argument.
             string key = ps[0].him();
             string data = baseCacheObj.GetCache().GetCacheString(key);
-            return Global().StringClass.hly(data);
+            return Global.StringClass.hly(data);
         }
 
         private JsInstance SetCacheString(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -347,7 +347,7 @@ namespace Constructors
             string key = ps[0].him();
             ZmHash hash = baseCacheObj.GetCache().GetCacheHash(key);
             // The record is wrapped for script use through the hash class.
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
         private JsInstance SetCacheHashSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -380,7 +380,7 @@ namespace Constructors
             string key = ps[0].him();
             int data = baseCacheObj.GetCache().GetCacheInt(key);
             // Returned as a script integer created by the int class.
-            return Global().IntClass.PutDescriptor22222222(data);
+            return Global.IntClass.PutDescriptor22222222(data);
         }
 
         private JsInstance SetCacheInt(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -410,7 +410,7 @@ namespace Constructors
             string key = ps[0].him();
             ZmHashList list = baseCacheObj.GetCache().GetCacheHashList(key);
             // The list is wrapped for script use through the hash-list class.
-            return HashListClass.WrapListIn(Global(), list);
+            return HashListClass.WrapListIn(Global, list);
         }
 
         private JsInstance SetCacheHashListSeconds(JsDictionaryObject thisobj, JsInstance[] ps)

@@ -106,7 +106,7 @@ namespace Constructors
 
          JsInstance GetString(JsDictionaryObject instance, JsInstance[] arguments) {
             string value = CacheAccess.GetString(arguments[0].him());
-            return Global().StringClass.hly(value);
+            return Global.StringClass.hly(value);
         }
 
          JsInstance SetString(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -130,7 +130,7 @@ namespace Constructors
 
          JsInstance GetHash(JsDictionaryObject instance, JsInstance[] arguments) {
             ZmHash hash = CacheAccess.GetHash(arguments[0].him());
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
          JsInstance SetHashForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -152,7 +152,7 @@ namespace Constructors
 
          JsInstance GetInt(JsDictionaryObject instance, JsInstance[] arguments) {
             int value = CacheAccess.GetInt(arguments[0].him());
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(value);
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(value);
         }
 
          JsInstance SetInt(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -172,7 +172,7 @@ namespace Constructors
 
          JsInstance GetHashList(JsDictionaryObject instance, JsInstance[] arguments) {
             ZmHashList hashList = CacheAccess.GetHashList(arguments[0].him());
-            return HashListClass.WrapListIn(Global(), hashList);
+            return HashListClass.WrapListIn(Global, hashList);
         }
 
          JsInstance SetHashListForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -196,7 +196,7 @@ namespace Constructors
         /// </summary>
         internal JsInstance GetCache(JsDictionaryObject instance, JsInstance[] arguments, MemType[] argTypes) {
             BaseCache cache = CacheAccess.CreateInMemoryCache();
-            return CacheConstructor.Wrap(Global(), cache);
+            return CacheConstructor.Wrap(Global, cache);
         }
 
         internal JsInstance RemoveValue(JsDictionaryObject instance, JsInstance[] arguments) {

@@ -32,7 +32,7 @@ namespace Constructors
             // placeholders, and a call with one argument fails with IndexOutOfRangeException.
             ParamListObject parameters = args[1] as ParamListObject;
             ZmHashList result = access.QueryHashListParams(sql, parameters.GetParamList());
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
@@ -45,7 +45,7 @@ namespace Constructors
             // HashScriptClass.TypeName, not through WrapHash. If that instance is missing or of
             // another type, the cast gives null and this line throws. Despite the method name, the
             // script receives a hash object.
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance FindHashListByName(JsDictionaryObject target, JsInstance[] args)
@@ -56,7 +56,7 @@ namespace Constructors
             // This takes the same arguments as FindHashListByKey, so any difference in the
             // returned records comes from QueryHashEntityListParams.
             ZmHashList result = access.QueryHashEntityListParams(sql, parameters.GetParamList());
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance FindHashByName(JsDictionaryObject target, JsInstance[] args)
@@ -65,7 +65,7 @@ namespace Constructors
             string sql = args[0].NativeValue().ToString();
             ParamListObject parameters = args[1] as ParamListObject;
             ZmHash result = access.QueryHashEntityParams(sql, parameters.GetParamList());
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance CountByKey(JsDictionaryObject target, JsInstance[] args)
@@ -76,7 +76,7 @@ namespace Constructors
             // The number returned comes from ExecuteNonQueryParams, so the SQL runs as a statement
             // and the script receives that call's row count. It is not the size of a result set.
             int affected = access.ExecuteNonQueryParams(sql, parameters.GetParamList());
-            return Global().NumberClass.New(affected);
+            return Global.NumberClass.New(affected);
         }
 
         internal virtual JsInstance GetHashWithArgs(JsDictionaryObject target, JsInstance[] args)
@@ -91,7 +91,7 @@ namespace Constructors
             // here. Adding a fixed argument means raising this start index as well.
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectHashParams(fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntArgs(JsDictionaryObject target, JsInstance[] args)
@@ -106,7 +106,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHash result = access.SelectTopHashParams(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithTwoKeys(JsDictionaryObject target, JsInstance[] args)
@@ -117,7 +117,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashWhereParams(table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithThreeKeys(JsDictionaryObject target, JsInstance[] args)
@@ -129,7 +129,7 @@ namespace Constructors
             ParamListObject parameters = args[3] as ParamListObject;
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectHashEntityParams2(fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -142,7 +142,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHash result = access.SelectTopHashEntityParams2(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithTwoKeysFlag(JsDictionaryObject target, JsInstance[] args)
@@ -153,7 +153,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashEntityWhereParams2(table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithThreeKeys(JsDictionaryObject target, JsInstance[] args)
@@ -165,7 +165,7 @@ namespace Constructors
             ParamListObject parameters = args[3] as ParamListObject;
             string[] extra = ReadStringArgs(args, 4);
             ZmHashList result = access.SelectHashListParams(fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithIntKeys(JsDictionaryObject target, JsInstance[] args)
@@ -178,7 +178,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHashList result = access.SelectTopHashListParams(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoKeys(JsDictionaryObject target, JsInstance[] args)
@@ -189,7 +189,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHashList result = access.SelectHashListWhereParams(table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithThreeKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -201,7 +201,7 @@ namespace Constructors
             ParamListObject parameters = args[3] as ParamListObject;
             string[] extra = ReadStringArgs(args, 4);
             ZmHashList result = access.SelectHashEntityListParams2(fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithIntKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -214,7 +214,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHashList result = access.SelectTopHashEntityListParams2(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -225,7 +225,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHashList result = access.SelectHashEntityListWhereParams2(table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoIntKeys(JsDictionaryObject target, JsInstance[] args)
@@ -242,7 +242,7 @@ namespace Constructors
             ParamListObject parameters = args[5] as ParamListObject;
             string[] extra = ReadStringArgs(args, 6);
             ZmHashList result = access.SelectRangeHashListParams(first, second, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoIntKeysAlt(JsDictionaryObject target, JsInstance[] args)
@@ -259,7 +259,7 @@ namespace Constructors
             // call differs. The meaning of first and second is therefore set by
             // SelectPageHashListParams.
             ZmHashList result = access.SelectPageHashListParams(first, second, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoIntKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -273,7 +273,7 @@ namespace Constructors
             ParamListObject parameters = args[5] as ParamListObject;
             string[] extra = ReadStringArgs(args, 6);
             ZmHashList result = access.SelectRangeHashEntityListParams(first, second, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithTwoIntKeysAltNamed(JsDictionaryObject target, JsInstance[] args)
@@ -287,7 +287,7 @@ namespace Constructors
             ParamListObject parameters = args[5] as ParamListObject;
             string[] extra = ReadStringArgs(args, 6);
             ZmHashList result = access.SelectPageHashEntityListParams(first, second, fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance CountWithKeys(JsDictionaryObject target, JsInstance[] args)
@@ -297,7 +297,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             ParamListObject parameters = args[2] as ParamListObject;
             int count = access.SelectCountParams2(table, where, parameters.GetParamList());
-            return Global().NumberClass.New(count);
+            return Global.NumberClass.New(count);
         }
 
         internal virtual JsInstance GetLongWithKeys(JsDictionaryObject target, JsInstance[] args)
@@ -309,7 +309,7 @@ namespace Constructors
             // CountWithKeys receives an int from SelectCountParams2. This method is the one to use
             // when the count can exceed int range.
             long count = access.SelectCountLongParams2(table, where, parameters.GetParamList());
-            return Global().LongClass.New(count);
+            return Global.LongClass.New(count);
         }
 
         internal virtual JsInstance GetIntByKey(JsDictionaryObject target, JsInstance[] args)
@@ -322,7 +322,7 @@ namespace Constructors
             int identity = access.InsertIntIdentityByParams(sql, parameters.GetParamList());
             // The key comes back through IntClass because InsertIntIdentityByParams is typed int.
             // Keys outside int range need GetLongByKey, which uses the long call and LongClass.
-            return Global().IntClass.New(identity);
+            return Global.IntClass.New(identity);
         }
 
         internal virtual JsInstance GetLongByKey(JsDictionaryObject target, JsInstance[] args)
@@ -331,7 +331,7 @@ namespace Constructors
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
             long identity = access.InsertLongIdentityByParams(sql, parameters.GetParamList());
-            return Global().LongClass.New(identity);
+            return Global.LongClass.New(identity);
         }
 
         internal virtual JsInstance GetObjectByKey(JsDictionaryObject target, JsInstance[] args)
@@ -342,7 +342,7 @@ namespace Constructors
             object identity = access.InsertByParams(sql, parameters.GetParamList());
             // The key arrives as an untyped object and is wrapped by CreateValueHolder.
             // GetIntByKey and GetLongByKey return typed number objects instead.
-            return CodeValueConstructor.CreateValueHolder(Global(), identity);
+            return CodeValueConstructor.CreateValueHolder(Global, identity);
         }
 
         internal virtual JsInstance GetIdentityByKey(JsDictionaryObject target, JsInstance[] args)
@@ -351,7 +351,7 @@ namespace Constructors
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
             object identity = access.InsertIdentityByParams(sql, parameters.GetParamList());
-            return CodeValueConstructor.CreateValueHolder(Global(), identity);
+            return CodeValueConstructor.CreateValueHolder(Global, identity);
         }
 
         internal virtual JsInstance GetObjectByKeyFlag(JsDictionaryObject target, JsInstance[] args)
@@ -364,7 +364,7 @@ namespace Constructors
             // IndexOutOfRangeException.
             bool flag = args[2].ToBoolean();
             object identity = access.InsertByParamsCore(sql, parameters.GetParamList(), flag);
-            return CodeValueConstructor.CreateValueHolder(Global(), identity);
+            return CodeValueConstructor.CreateValueHolder(Global, identity);
         }
 
         internal virtual JsInstance GetHashListWithIntAndKeys(JsDictionaryObject target, JsInstance[] args)
@@ -379,7 +379,7 @@ namespace Constructors
             // This method takes no parameter list, so any values in where are part of the SQL text
             // itself. Extra strings start at index 5, right after where.
             ZmHashList result = access.SelectRangeHashEntityList(first, second, fields, table, where, extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithIntAndKeysB(JsDictionaryObject target, JsInstance[] args)
@@ -392,7 +392,7 @@ namespace Constructors
             string where = (string)args[4].NativeValue();
             string[] extra = ReadStringArgs(args, 5);
             ZmHashList result = access.SelectPageHashEntityList(first, second, fields, table, where, extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithKeys(JsDictionaryObject target, JsInstance[] args)
@@ -403,7 +403,7 @@ namespace Constructors
             string where = (string)args[2].NativeValue();
             string[] extra = ReadStringArgs(args, 3);
             ZmHashList result = access.SelectHashEntityList2(fields, table, where, extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithIntAndKeysC(JsDictionaryObject target, JsInstance[] args)
@@ -415,7 +415,7 @@ namespace Constructors
             string where = (string)args[3].NativeValue();
             string[] extra = ReadStringArgs(args, 4);
             ZmHashList result = access.SelectTopHashEntityList2(top, fields, table, where, extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithKeysPair(JsDictionaryObject target, JsInstance[] args)
@@ -425,7 +425,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             string[] extra = ReadStringArgs(args, 2);
             ZmHashList result = access.SelectHashEntityListWhere2(table, where, extra);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance FindHashListByPath(JsDictionaryObject target, JsInstance[] args)
@@ -434,7 +434,7 @@ namespace Constructors
             string sql = args[0].NativeValue().ToString();
             // The SQL runs without a parameter list, so values must already be inside the text.
             ZmHashList result = access.QueryHashEntityList(sql);
-            return HashListClass.WrapListIn(Global(), result);
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance FindHashByPath(JsDictionaryObject target, JsInstance[] args)
@@ -442,7 +442,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].NativeValue().ToString();
             ZmHash result = access.QueryHashEntity(sql);
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance GetHashListWithRecord(JsDictionaryObject target, JsInstance[] args)
@@ -455,8 +455,8 @@ namespace Constructors
             SorterListWrapper sorters = args[4] as SorterListWrapper;
             // All five arguments are required and must be these exact wrapper types. Any mismatch
             // becomes null through 'as' and throws at its getter, before the search runs.
-            ZmHashList result = access.SearchEntityList2(table.GetTable(), joins.TableList(), conditions.ConditionList(), pager.GetPager(), sorters.GetSorterList());
-            return HashListClass.WrapListIn(Global(), result);
+            ZmHashList result = access.SearchEntityList2(table.GetTable(), joins.TableList, conditions.ConditionList, pager.GetPager(), sorters.GetSorterList());
+            return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance GetHashWithRecordKeys(JsDictionaryObject target, JsInstance[] args)
@@ -467,7 +467,7 @@ namespace Constructors
             string where = (string)args[2].NativeValue();
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashEntity2(fields, table, where, extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntRecordKeys(JsDictionaryObject target, JsInstance[] args)
@@ -479,7 +479,7 @@ namespace Constructors
             string where = (string)args[3].NativeValue();
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectTopHashEntity2(top, fields, table, where, extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance FindHashByKeysPair(JsDictionaryObject target, JsInstance[] args)
@@ -489,7 +489,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             string[] extra = ReadStringArgs(args, 2);
             ZmHash result = access.SelectHashEntityWhere2(table, where, extra);
-            return HashScriptClass.WrapHash(Global(), result);
+            return HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetStringByKey(JsDictionaryObject target, JsInstance[] args)
@@ -499,7 +499,7 @@ namespace Constructors
             // value passes through to ToEntityName2.
             string name = (string)args[0].NativeValue();
             string converted = access.ToEntityName2(name);
-            return Global().StringClass.New(converted);
+            return Global.StringClass.New(converted);
         }
 
         internal virtual JsInstance GetStringByPath(JsDictionaryObject target, JsInstance[] args)
@@ -507,7 +507,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string name = (string)args[0].NativeValue();
             string converted = access.ToDbName2(name);
-            return Global().StringClass.New(converted);
+            return Global.StringClass.New(converted);
         }
 
         internal virtual JsInstance SetItemFromWrapper(JsDictionaryObject target, JsInstance[] args)
@@ -555,7 +555,7 @@ namespace Constructors
             // The quoted name comes back as a new script string. The argument string is not
             // changed.
             string quoted = access.QuoteName2(name);
-            return Global().StringClass.New(quoted);
+            return Global.StringClass.New(quoted);
         }
 
         internal virtual JsInstance InsertRecord(JsDictionaryObject target, JsInstance[] args)

@@ -29,7 +29,7 @@ namespace Constructors
             #region invoke the method with the arguments
             // The table name comes first, then the parameter list and then the condition list. The
             // provider call receives them in the same order.
-            __obj.GetProvider().UpdateByConditions(__arg0, __arg1.GetParamList(), __arg2.ConditionList());
+            __obj.GetProvider().UpdateByConditions(__arg0, __arg1.GetParamList(), __arg2.ConditionList);
             #endregion
 
             #region return if has any
@@ -49,7 +49,7 @@ namespace Constructors
             #region invoke the method with the arguments
             // The condition list is passed straight to the provider's Delete. Which rows it
             // removes depends on that list.
-            __obj.GetProvider().Delete(__arg0, __arg1.ConditionList());
+            __obj.GetProvider().Delete(__arg0, __arg1.ConditionList);
             #endregion
 
             #region return if has any
@@ -88,7 +88,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().NumberClass.New(__ret);
+            return Global.NumberClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance CountItemsLong(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -106,7 +106,7 @@ namespace Constructors
             #region return if has any
             // The long result is wrapped with LongClass rather than NumberClass, matching
             // SelectCountLong3's return type. CountItems returns its int through NumberClass.
-            return Global().LongClass.New(__ret);
+            return Global.LongClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance SelectRange(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -128,7 +128,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance SelectPage(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -148,7 +148,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance FindMany(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -168,7 +168,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance SelectTop(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -189,7 +189,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance FindByKeys(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -208,7 +208,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance ListByKey(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -225,7 +225,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetHash(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -243,7 +243,7 @@ namespace Constructors
             // Wraps the hash through the HashScriptClass instance registered in the global under
             // its TypeName. If nothing is registered under that name, the `as` cast yields null
             // and the call throws. The other single-hash bindings use the static WrapHash instead.
-            return (Global().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(__ret);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance QueryEntityList(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -268,11 +268,11 @@ namespace Constructors
             // The pager, sorter and condition objects are unwrapped through their own accessors
             // before the provider call. A null wrapper throws at that point, before any SQL is
             // built.
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchEntityListSql(__arg0, __arg1, __arg2, __arg3, __arg4.ConditionList(), __arg5.Pager(), __arg6.GetSorterList(), __arg7);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchEntityListSql(__arg0, __arg1, __arg2, __arg3, __arg4.ConditionList, __arg5.Pager, __arg6.GetSorterList(), __arg7);
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance QueryListCore(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -290,11 +290,11 @@ namespace Constructors
             #endregion
 
             #region invoke the method with the arguments
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchListCore(__arg0.Pager(), __arg1, __arg2, __arg3, __arg4, __arg5);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchListCore(__arg0.Pager, __arg1, __arg2, __arg3, __arg4, __arg5);
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance QueryList(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -312,11 +312,11 @@ namespace Constructors
             #endregion
 
             #region invoke the method with the arguments
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchListSql(__arg0, __arg1, __arg2, __arg3, __arg4.ConditionList(), __arg5.Pager(), __arg6.GetSorterList(), __arg7);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList __ret = __obj.GetProvider().SearchListSql(__arg0, __arg1, __arg2, __arg3, __arg4.ConditionList, __arg5.Pager, __arg6.GetSorterList(), __arg7);
             #endregion
 
             #region return if has any
-            return App.Caching.HashListClass.WrapListIn(Global(), __ret);
+            return App.Caching.HashListClass.WrapListIn(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance FetchHash(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -334,7 +334,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashScriptClass.WrapHash(Global(), __ret);
+            return App.Caching.HashScriptClass.WrapHash(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance FetchTopHash(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -353,7 +353,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashScriptClass.WrapHash(Global(), __ret);
+            return App.Caching.HashScriptClass.WrapHash(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance FetchHashByKeys(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -370,7 +370,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return App.Caching.HashScriptClass.WrapHash(Global(), __ret);
+            return App.Caching.HashScriptClass.WrapHash(Global, __ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetString(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -389,7 +389,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetStringFiltered(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -407,7 +407,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetStringRanged(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -428,7 +428,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
 
@@ -464,7 +464,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance CaseWhen(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -491,7 +491,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance ConcatPair(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -508,7 +508,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance Concat(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -530,7 +530,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().StringClass.New(__ret);
+            return Global.StringClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetLength(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -546,7 +546,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().NumberClass.New(__ret);
+            return Global.NumberClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance GetSize(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -562,7 +562,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().NumberClass.New(__ret);
+            return Global.NumberClass.New(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance InsertLong(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -579,7 +579,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global().LongClass.New(__ret);
+            return Global.LongClass.New(__ret);
             #endregion
         }
         #endregion

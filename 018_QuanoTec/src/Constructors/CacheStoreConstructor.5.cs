@@ -24,7 +24,7 @@ namespace Constructors {
         // GetParamList call throws.
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashListParams(sql, paramList.GetParamList());
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Single-row counterpart of ExecuteHashListWithParams. It takes the same two arguments but
@@ -39,21 +39,21 @@ namespace Constructors {
         // the global under TypeName and its PutDescriptor22222222. The Select methods use the
         // static WrapHash instead. If that instance is missing, the as cast yields null and this
         // line throws.
-        return (this.Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityListWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashEntityListParams(sql, paramList.GetParamList());
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntityParams(sql, paramList.GetParamList());
-        return (this.Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteNonQueryWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -62,7 +62,7 @@ namespace Constructors {
         // The provider's affected-row count is returned to the script as a Number. The same
         // widening to double applies as in SelectCount.
         int count = access.GetProvider().CurExecNonQueryParams(sql, paramList.GetParamList());
-        return this.Global().NumberClass.New((double)count);
+        return this.Global.NumberClass.New((double)count);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHash(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -75,7 +75,7 @@ namespace Constructors {
         // means moving both.
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHash(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -88,7 +88,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashWhereWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -97,7 +97,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntity(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -107,7 +107,7 @@ namespace Constructors {
         ParamListObject paramList = args[3] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -118,7 +118,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashEntityParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityWhere(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -127,7 +127,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashListWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -137,7 +137,7 @@ namespace Constructors {
         ParamListObject paramList = args[3] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashListParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Top-N list form with the same positions as SelectTopHash: top, table, columns,
@@ -152,7 +152,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectTopHashListParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashListWhereWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -161,7 +161,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashListWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -171,7 +171,7 @@ namespace Constructors {
         ParamListObject paramList = args[3] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashEntityListParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -182,7 +182,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectTopHashEntityListParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityListWhere(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -191,7 +191,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashEntityListWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectStartLimitHashList2(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -205,7 +205,7 @@ namespace Constructors {
         ParamListObject paramList = args[5] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 6);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectStartLimitHashListParams(start, limit, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectPageNoSizeHashList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -219,7 +219,7 @@ namespace Constructors {
         ParamListObject paramList = args[5] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 6);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectPageNoSizeHashListParams(pageNo, pageSize, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectStartLimitHashEntityList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -231,7 +231,7 @@ namespace Constructors {
         ParamListObject paramList = args[5] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 6);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectStartLimitHashEntityListParams(start, limit, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectPageNoSizeHashEntityList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -243,7 +243,7 @@ namespace Constructors {
         ParamListObject paramList = args[5] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 6);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectPageNoSizeHashEntityListParams(pageNo, pageSize, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectCountWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -253,7 +253,7 @@ namespace Constructors {
         int count = access.GetProvider().CurSelectCountParams(tableName, condition, paramList.GetParamList());
         // Widening int to double is exact. Every int, up to 2,147,483,647, fits in a double's
         // 53-bit mantissa, so the script sees the same count the provider returned.
-        return this.Global().NumberClass.New((double)count);
+        return this.Global.NumberClass.New((double)count);
 }
 		/// <summary>
 		/// The count comes back as a long and is wrapped in LongClass rather than NumberClass. A
@@ -266,7 +266,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         ParamListObject paramList = args[2] as ParamListObject;
         long count = access.GetProvider().CurSelectCountLongParams(tableName, condition, paramList.GetParamList());
-        return this.Global().LongClass.New(count);
+        return this.Global.LongClass.New(count);
 }
 		/// <summary>
 		/// The new identity comes back as an int and is wrapped in IntClass, not NumberClass.
@@ -280,7 +280,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         int id = access.GetProvider().CurInsertIntIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global().IntClass.New(id);
+        return this.Global.IntClass.New(id);
 }
 		/// <summary>
 		/// Long identity counterpart of InsertIntIdentity, wrapped in LongClass so values beyond
@@ -291,7 +291,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         long id = access.GetProvider().CurInsertLongIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global().LongClass.New(id);
+        return this.Global.LongClass.New(id);
 }
 		internal virtual DallaRen.Native.JsInstance InsertByParamList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -300,7 +300,7 @@ namespace Constructors {
         // The provider returns a plain object whose type is not fixed here. CreateValueHolder
         // therefore wraps it, rather than one of the typed number classes.
         object result = access.GetProvider().CurInsertByParamList(tableName, paramList.GetParamList());
-        return CodeValueConstructor.CreateValueHolder(this.Global(), result);
+        return CodeValueConstructor.CreateValueHolder(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance InsertIdentityByParamList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -309,7 +309,7 @@ namespace Constructors {
         // Like InsertByParamList, the identity result here is an untyped object. It is wrapped by
         // CreateValueHolder rather than IntClass or LongClass.
         object result = access.GetProvider().CurInsertIdentityByParamList(tableName, paramList.GetParamList());
-        return CodeValueConstructor.CreateValueHolder(this.Global(), result);
+        return CodeValueConstructor.CreateValueHolder(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance InsertByParamListCore(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -319,7 +319,7 @@ namespace Constructors {
         // the only method here that takes a flag, so the call needs at least three arguments.
         bool flag = args[2].ToBoolean();
         object result = access.GetProvider().CurInsertByParamListCore(tableName, paramList.GetParamList(), flag);
-        return CodeValueConstructor.CreateValueHolder(this.Global(), result);
+        return CodeValueConstructor.CreateValueHolder(this.Global, result);
 }
 		/// <summary>
 		/// The ByArray and Array forms take no ParamListObject: the condition is followed directly
@@ -335,7 +335,7 @@ namespace Constructors {
         string condition = (string)args[4].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectStartLimitHashEntityList(start, limit, tableName, columns, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectPageNoSizeHashEntityListByArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -346,7 +346,7 @@ namespace Constructors {
         string condition = (string)args[4].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectPageNoSizeHashEntityList(pageNo, pageSize, tableName, columns, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Same layout as SelectHashListWithParams without the param list. Table, columns and
@@ -359,7 +359,7 @@ namespace Constructors {
         string condition = (string)args[2].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashEntityList(tableName, columns, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityListArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -369,7 +369,7 @@ namespace Constructors {
         string condition = (string)args[3].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectTopHashEntityList(top, tableName, columns, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// With no columns argument, the extra strings start right after the condition, at index 2.
@@ -380,7 +380,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 2);
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashEntityListWhere(tableName, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Takes only the SQL text and no param list. Any values the query needs must already be
@@ -390,7 +390,7 @@ namespace Constructors {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashEntityList(sql);
-        return HashListClass.WrapListIn(this.Global(), result);
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Shares the PutDescriptor22222222 wrapping with the other raw SQL single-row methods, so
@@ -400,7 +400,7 @@ namespace Constructors {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntity(sql);
-        return (this.Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		/// <summary>
 		/// All five arguments are required and read by type, in this order: table, table list,
@@ -414,8 +414,8 @@ namespace Constructors {
         ConditionListObject conditions = args[2] as ConditionListObject;
         PagerObject pager = args[3] as PagerObject;
         SorterListWrapper sorters = args[4] as SorterListWrapper;
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSearchEntityList(table.GetTable(), tables.TableList(), conditions.ConditionList(), pager.GetPager(), sorters.GetSorterList());
-        return HashListClass.WrapListIn(this.Global(), result);
+        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSearchEntityList(table.GetTable(), tables.TableList, conditions.ConditionList, pager.GetPager(), sorters.GetSorterList());
+        return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
 		/// Single-row select without a param list. The result is wrapped with WrapHash like the
@@ -428,7 +428,7 @@ namespace Constructors {
         string condition = (string)args[2].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntity(tableName, columns, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -438,7 +438,7 @@ namespace Constructors {
         string condition = (string)args[3].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashEntity(top, tableName, columns, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityWhereArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -446,7 +446,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 2);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityWhere(tableName, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global(), result);
+        return HashScriptClass.WrapHash(this.Global, result);
  }
 		/// <summary>
 		/// Returns this constructor, not a result. Nothing from the provider call reaches the
@@ -474,7 +474,7 @@ namespace Constructors {
         // A third argument that is not a ConditionListObject becomes null here, and the
         // ConditionList call throws before any update is sent.
         ConditionListObject conditions = args[2] as ConditionListObject;
-        access.GetProvider().CurUpdateByConditions(tableName, paramList.GetParamList(), conditions.ConditionList());
+        access.GetProvider().CurUpdateByConditions(tableName, paramList.GetParamList(), conditions.ConditionList);
         return this;
 }
 	}

@@ -29,7 +29,7 @@ namespace Constructors
             // Position 1 must be a condition list. With any other type the "as" cast gives null,
             // and ConditionList() throws instead of deleting nothing.
             ConditionListObject value = c[1] as ConditionListObject;
-            ccir.GetProvider().CurDelete(name, value.ConditionList());
+            ccir.GetProvider().CurDelete(name, value.ConditionList);
             // Returns the constructor itself, not a row count, so scripts learn nothing here about
             // how many rows went. DeleteWhere3 is the variant that reports a count.
             return this;
@@ -56,7 +56,7 @@ namespace Constructors
             string name = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
             int count = ccir.GetProvider().CurSelectCount(name, where);
-            return Global().NumberClass.New(count);
+            return Global.NumberClass.New(count);
         }
 
         internal virtual JsInstance SelectCountLong(JsDictionaryObject b, JsInstance[] c)
@@ -68,7 +68,7 @@ namespace Constructors
             long count = ccir.GetProvider().CurSelectCountLong(name, where);
             // Use this path when a count may exceed int.MaxValue (2,147,483,647). SelectCount
             // carries the result as an int.
-            return Global().LongClass.New(count);
+            return Global.LongClass.New(count);
         }
 
         internal virtual JsInstance SelectStartLimitHashList(JsDictionaryObject b, JsInstance[] c)
@@ -88,7 +88,7 @@ namespace Constructors
             string[] fields = ReadStringArgs(c, 5);
 
             ZmHashList hash = ccib.GetProvider().CurSelectStartLimitHashList(start, limit, tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global(), hash);
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectPageHashList(JsDictionaryObject b, JsInstance[] c)
@@ -105,7 +105,7 @@ namespace Constructors
             string[] fields = ReadStringArgs(c, 5);
 
             ZmHashList hash = ccib.GetProvider().CurSelectPageNoSizeHashList(pageNo, pageSize, tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global(), hash);
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHashList(JsDictionaryObject b, JsInstance[] c)
@@ -118,7 +118,7 @@ namespace Constructors
             string[] fields = ReadStringArgs(c, 3);
 
             ZmHashList hash = ccib.GetProvider().CurSelectHashList(tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global(), hash);
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectTopHashList(JsDictionaryObject b, JsInstance[] c)
@@ -132,7 +132,7 @@ namespace Constructors
             string[] fields = ReadStringArgs(c, 4);
 
             ZmHashList hash = ccid.GetProvider().CurSelectTopHashList(top, tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global(), hash);
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHashListWhere(JsDictionaryObject b, JsInstance[] c)
@@ -144,7 +144,7 @@ namespace Constructors
             string[] fields = ReadStringArgs(c, 2);
 
             ZmHashList hash = ccib.GetProvider().CurSelectHashListWhere(tableName, where, fields);
-            return HashListClass.WrapListIn(Global(), hash);
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance ExecHashList(JsDictionaryObject b, JsInstance[] c)
@@ -155,7 +155,7 @@ namespace Constructors
             // built into it.
             string sql = c[0].NativeValue().ToString();
             ZmHashList hashs = ccib.GetProvider().CurExecHsHashList(sql);
-            return HashListClass.WrapListIn(Global(), hashs);
+            return HashListClass.WrapListIn(Global, hashs);
         }
         internal virtual JsInstance ExecHash(JsDictionaryObject b, JsInstance[] c)
         {
@@ -165,7 +165,7 @@ namespace Constructors
             ZmHash hash = ccib.GetProvider().CurExecHsHash(sql);
             // This single-row result is wrapped through the hash script class instance looked up
             // by its type name. The other single-row methods use HashScriptClass.WrapHash instead.
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
         }
         internal virtual JsInstance SearchEntityListSql(JsDictionaryObject b, JsInstance[] c)
         {
@@ -184,8 +184,8 @@ namespace Constructors
             // names say.
             string[] args = ReadStringArgs(c, 7);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchEntityListSql(tableName, fields, forJoin, cnd, where.ConditionList(), orderby.Pager(), limit.GetSorterList(), args);
-            return HashListClass.WrapListIn(Global(), hashs);
+            ZmHashList hashs = ccib.GetProvider().CurSearchEntityListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
+            return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchListCore2(JsDictionaryObject b, JsInstance[] c)
@@ -201,8 +201,8 @@ namespace Constructors
             string cnd = c[4].ToStringValue();
             string[] args = ReadStringArgs(c, 5);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchListCore(orderby.Pager(), tableName, fields, forJoin, cnd, args);
-            return HashListClass.WrapListIn(Global(), hashs);
+            ZmHashList hashs = ccib.GetProvider().CurSearchListCore(orderby.Pager, tableName, fields, forJoin, cnd, args);
+            return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchListSql2(JsDictionaryObject b, JsInstance[] c)
@@ -221,8 +221,8 @@ namespace Constructors
             // arguments.
             string[] args = ReadStringArgs(c, 7);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchListSql(tableName, fields, forJoin, cnd, where.ConditionList(), orderby.Pager(), limit.GetSorterList(), args);
-            return HashListClass.WrapListIn(Global(), hashs);
+            ZmHashList hashs = ccib.GetProvider().CurSearchListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
+            return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchList(JsDictionaryObject b, JsInstance[] c)
@@ -235,8 +235,8 @@ namespace Constructors
             PagerObject orderby = c[3] as PagerObject;
             SorterListWrapper limit = c[4] as SorterListWrapper;
 
-            ZmHashList hash = ccib.GetProvider().CurSearchList(returns.Table(), param.TableList(), where.ConditionList(), orderby.Pager(), limit.GetSorterList());
-            return HashListClass.WrapListIn(Global(), hash);
+            ZmHashList hash = ccib.GetProvider().CurSearchList(returns.Table, param.TableList, where.ConditionList, orderby.Pager, limit.GetSorterList());
+            return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHash2(JsDictionaryObject b, JsInstance[] c)
@@ -251,7 +251,7 @@ namespace Constructors
             string[] args = ReadStringArgs(c, 3);
 
             ZmHash hash = ccib.GetProvider().CurSelectHash(sql, name, param, args);
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectTopHash2(JsDictionaryObject b, JsInstance[] c)
         {
@@ -266,7 +266,7 @@ namespace Constructors
             // Returns a single hash from a top-N selection. The row count is whatever top the
             // script supplies.
             ZmHash hash = ccir.GetProvider().CurSelectTopHash(top, tableName, where, orderby, fields);
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectHashWhere(JsDictionaryObject b, JsInstance[] c)
         {
@@ -277,7 +277,7 @@ namespace Constructors
             string[] args = ReadStringArgs(c, 2);
 
             ZmHash hash = ccib.GetProvider().CurSelectHashWhere(tableName, where, args);
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance InsertIdentity(JsDictionaryObject b, JsInstance[] c)
         {
@@ -285,7 +285,7 @@ namespace Constructors
 
             string sql = c[0].NativeValue().ToString();
             int returnInt = ccib.GetProvider().CurInsertIdentity(sql);
-            return Global().NumberClass.New(returnInt);
+            return Global.NumberClass.New(returnInt);
         }
         internal virtual JsInstance InsertLongIdentity(JsDictionaryObject b, JsInstance[] c)
         {
@@ -295,7 +295,7 @@ namespace Constructors
             // Identity values above int.MaxValue need this method, because InsertIdentity receives
             // an int from the provider.
             long returnLong = ccib.GetProvider().CurInsertLongIdentity(sql);
-            return Global().LongClass.New(returnLong);
+            return Global.LongClass.New(returnLong);
         }
         #endregion 数据库操作
 
@@ -312,7 +312,7 @@ namespace Constructors
             string where = (String)c[1].NativeValue().ToString();
             int count = ccir.GetProvider().DeleteWhere(name, where);
             // The affected-row count goes back to the script as a number.
-            return Global().NumberClass.New((double)count);
+            return Global.NumberClass.New((double)count);
         }
         private DallaRen.Native.JsInstance DeleteWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -324,7 +324,7 @@ namespace Constructors
             // Position 2 must be a parameter list. A missing argument throws on the index, and a
             // wrong type throws on GetParamList().
             int count = ccib.GetProvider().DeleteWhereParams(name, where, param.GetParamList());
-            return Global().NumberClass.New((double)count);
+            return Global.NumberClass.New((double)count);
         }
         private DallaRen.Native.JsInstance UpdateWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -343,27 +343,27 @@ namespace Constructors
         private DallaRen.Native.JsInstance GetProviderName(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global().StringClass.New(ccig.GetProvider().getProviderName());
+            return Global.StringClass.New(ccig.GetProvider().getProviderName());
         }
         private DallaRen.Native.JsInstance IsSupportProcedure(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global().BooleanClass.New(ccig.GetProvider().isSupportProcedure());
+            return Global.BooleanClass.New(ccig.GetProvider().isSupportProcedure());
         }
         private DallaRen.Native.JsInstance IsMySqlProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global().BooleanClass.New(ccig.GetProvider().isMySqlProvider());
+            return Global.BooleanClass.New(ccig.GetProvider().isMySqlProvider());
         }
         private DallaRen.Native.JsInstance IsSqliteProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global().BooleanClass.New(ccig.GetProvider().isSqliteProvider());
+            return Global.BooleanClass.New(ccig.GetProvider().isSqliteProvider());
         }
         private DallaRen.Native.JsInstance IsSqlServerProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global().BooleanClass.New(ccig.GetProvider().isSqlServerProvider());
+            return Global.BooleanClass.New(ccig.GetProvider().isSqlServerProvider());
         }
         private DallaRen.Native.JsInstance ExecProcHashListParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -372,7 +372,7 @@ namespace Constructors
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             ZmHashList hashList = ccib.GetProvider().ExecProcHashListParams(procName, param.GetParamList());
-            return HashListClass.WrapListIn(Global(), hashList);
+            return HashListClass.WrapListIn(Global, hashList);
         }
         private DallaRen.Native.JsInstance ExecProcHashParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -381,7 +381,7 @@ namespace Constructors
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             ZmHash hash = ccib.GetProvider().ExecProcHashParams(procName, param.GetParamList());
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecordParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -391,7 +391,7 @@ namespace Constructors
             ParamListObject param = c[1] as ParamListObject;
             // The provider method name is used exactly as it is spelled there.
             ZmHash hash = ccib.GetProvider().ExecProcMutiRecordParams(procName, param.GetParamList());
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcScalarParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -402,7 +402,7 @@ namespace Constructors
             object returnObj = ccib.GetProvider().ExecProcScalarParams(procName, param.GetParamList());
             // A scalar can be of any type, so the value holder wraps whatever object the procedure
             // returns, null included.
-            return CodeValueConstructor.CreateValueHolder(Global(), returnObj);
+            return CodeValueConstructor.CreateValueHolder(Global, returnObj);
         }
         private DallaRen.Native.JsInstance ExecProcNonQueryParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -413,7 +413,7 @@ namespace Constructors
             int returnObj = ccib.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind
             // of result. Scripts comparing the two should allow for the type difference.
-            return Global().IntClass.New(returnObj);
+            return Global.IntClass.New(returnObj);
         }
         private DallaRen.Native.JsInstance BeginTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -453,7 +453,7 @@ namespace Constructors
 
             string sql = c[0].NativeValue().ToString();
             int returnInt = ccib.GetProvider().CurExecNonQuery(sql);
-            return Global().NumberClass.New(returnInt);
+            return Global.NumberClass.New(returnInt);
         }
         private DallaRen.Native.JsInstance ExecNonQueryParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -467,7 +467,7 @@ namespace Constructors
             // produces.
             ParamListObject param = c[1] as ParamListObject;
             int returnInt = ccib.GetProvider().CurExecNonQueryParams(sql, param.GetParamList());
-            return Global().NumberClass.New(returnInt);
+            return Global.NumberClass.New(returnInt);
         }
         private DallaRen.Native.JsInstance SqlTrim2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -477,7 +477,7 @@ namespace Constructors
             // for splicing into a statement. The script receives a string, never a query result.
             string value = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlTrim(value);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlYear2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -485,7 +485,7 @@ namespace Constructors
 
             string time = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlYear(time);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlMonth2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -493,7 +493,7 @@ namespace Constructors
 
             string time = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlMonth(time);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDay2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -501,7 +501,7 @@ namespace Constructors
 
             string time = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlDay(time);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlLength2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -509,7 +509,7 @@ namespace Constructors
 
             string value = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlLength(value);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlCeil2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -517,7 +517,7 @@ namespace Constructors
 
             string value = c[0].ToStringValue();
             string returnStr = ccib.GetProvider().SqlCeil(value);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRand2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -525,7 +525,7 @@ namespace Constructors
             // Takes no arguments: c is never read, so anything passed is ignored. SqlUuid2 and
             // SqlNow2 behave the same way.
             string returnStr = ccib.GetProvider().SqlRand();
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRound2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -553,7 +553,7 @@ namespace Constructors
                 // Every branch assigns returnStr, so the initial value never reaches the script.
                 returnStr = ccig.GetProvider().SqlRound(val);
             }
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlConvertDate2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -565,7 +565,7 @@ namespace Constructors
             // All three arguments are required. Fewer than three makes the c[2] access throw
             // IndexOutOfRangeException.
             string returnStr = ccib.GetProvider().SqlConvertDate(date, format, style);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlCast2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -574,13 +574,13 @@ namespace Constructors
             string column = c[0].ToStringValue();
             string type = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlCast(column, type);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlUuid2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccib = b as ScriptDataAccess;
             string returnStr = ccib.GetProvider().SqlUuid();
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlLeft2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -589,7 +589,7 @@ namespace Constructors
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlLeft(value, count);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRight2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -598,13 +598,13 @@ namespace Constructors
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlRight(value, count);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlNow2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess ccib = b as ScriptDataAccess;
             string returnStr = ccib.GetProvider().SqlNow();
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -613,7 +613,7 @@ namespace Constructors
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlFormat(time, type);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDateFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -622,7 +622,7 @@ namespace Constructors
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlDateFormat(time, type);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlStrftime2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -631,7 +631,7 @@ namespace Constructors
             string value = c[0].ToStringValue();
             string style = c[1].ToStringValue();
             string returnStr = ccib.GetProvider().SqlStrftime(value, style);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDatediff2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -641,7 +641,7 @@ namespace Constructors
             string type = c[1].ToStringValue();
             string date = c[2].ToStringValue();
             string returnStr = ccib.GetProvider().SqlDatediff(value, type, date);
-            return Global().StringClass.New(returnStr);
+            return Global.StringClass.New(returnStr);
         }
         #endregion 数据库操作
     }

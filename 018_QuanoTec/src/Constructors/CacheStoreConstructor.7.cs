@@ -14,7 +14,7 @@ namespace Constructors
             string s = arguments[1].him();
             string f = arguments[2].him();
             string r = o.GetProvider().SqlTimestampdiff(t, s, f);
-            return this.Global().StringClass.hly(r);
+            return this.Global.StringClass.hly(r);
         }
         /// <summary>
         /// Needs at least two arguments, each turned into text with ToString. Fewer arguments throw
@@ -27,7 +27,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             string s = arguments[1].NativeValue().ToString();
             int f = o.GetProvider().CurDeleteWhere(t, s);
-            return this.Global().NumberClass.hjs(f);
+            return this.Global.NumberClass.hjs(f);
         }
         /// <summary>
         /// Same as DeleteWhere2, with a third argument that must be a ParamListObject. Any other
@@ -40,7 +40,7 @@ namespace Constructors
             string s = arguments[1].NativeValue().ToString();
             Containers.ParamListObject f = arguments[2] as Containers.ParamListObject;
             int r = o.GetProvider().CurDeleteWhereParams(t, s, f.GetParamList());
-            return this.Global().NumberClass.hjs(r);
+            return this.Global.NumberClass.hjs(r);
         }
         /// <summary>
         /// Argument order is string, parameter list, string, parameter list, as the provider call
@@ -68,7 +68,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList h = o.GetProvider().CurExecProcHashListParams(t, s.GetParamList());
-            return App.Caching.HashListClass.WrapListIn(this.Global(), h);
+            return App.Caching.HashListClass.WrapListIn(this.Global, h);
         }
         private DallaRen.Native.JsInstance ExecProcHash(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -76,7 +76,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash h = o.GetProvider().CurExecProcHashParams(t, s.GetParamList());
-            return App.Caching.HashScriptClass.WrapHash(Global(), h);
+            return App.Caching.HashScriptClass.WrapHash(Global, h);
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecord(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -84,7 +84,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash h = o.GetProvider().CurExecProcMutiRecordParams(t, s.GetParamList());
-            return App.Caching.HashScriptClass.WrapHash(Global(), h);
+            return App.Caching.HashScriptClass.WrapHash(Global, h);
         }
         private DallaRen.Native.JsInstance ExecProcScalar(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -94,7 +94,7 @@ namespace Constructors
             // The scalar comes back as an untyped object, so it is wrapped in a value holder
             // instead of a fixed script type.
             object h = o.GetProvider().CurExecProcScalarParams(t, s.GetParamList());
-            return CodeValueConstructor.CreateValueHolder(Global(), h);
+            return CodeValueConstructor.CreateValueHolder(Global, h);
         }
         private DallaRen.Native.JsInstance ExecProcNonQuery(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -104,7 +104,7 @@ namespace Constructors
             // The int result is returned through IntClass, unlike the delete bindings, which
             // return it through NumberClass.
             int f = o.GetProvider().CurExecProcNonQueryParams(t, s.GetParamList());
-            return this.Global().IntClass.__nabfbd10daf8965c8860b3582(f);
+            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(f);
         }
     }
 }

@@ -251,12 +251,12 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e)
 		{
-			return Global().StringClass.hly(ResourceKeys.ahpr());
+			return Global.StringClass.hly(ResourceKeys.ahpr());
 		}
 
 		internal virtual JsInstance GetEmptyText(JsDictionaryObject c, JsInstance[] e)
 		{
-			return Global().StringClass.hly(ResourceKeys.ahpr());
+			return Global.StringClass.hly(ResourceKeys.ahpr());
 		}
 
 		internal virtual JsInstance ClearListThenReturnThis(JsDictionaryObject c, JsInstance[] e)
@@ -271,13 +271,13 @@ namespace Constructors
 		internal virtual JsInstance GetNewList(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return ModelListConstructor.CreateListInstance(Global(), (IList)zmModelLists);
+			return ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
 		}
 
 		internal virtual JsInstance GetNewCollection(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return ModelListConstructor.CreateListInstance(Global(), (IList)zmModelLists);
+			return ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
 		}
 
 		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject c, JsInstance[] e)
@@ -335,7 +335,7 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetClientId(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().ClientId);
+			return Global.StringClass.hly(c.GetAddressBookConnector().ClientId);
 		}
 
 		/// <summary>
@@ -350,7 +350,7 @@ namespace Constructors
 
 		private JsInstance GetClientSecret(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().ClientSecret);
+			return Global.StringClass.hly(c.GetAddressBookConnector().ClientSecret);
 		}
 
 		private JsInstance SetClientSecret(AddressBookJsObject c, JsInstance[] e)
@@ -361,7 +361,7 @@ namespace Constructors
 
 		private JsInstance GetCorpId(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().CorpId);
+			return Global.StringClass.hly(c.GetAddressBookConnector().CorpId);
 		}
 
 		private JsInstance SetCorpId(AddressBookJsObject c, JsInstance[] e)
@@ -372,7 +372,7 @@ namespace Constructors
 
 		private JsInstance GetRedirectUri(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().RedirectUri);
+			return Global.StringClass.hly(c.GetAddressBookConnector().RedirectUri);
 		}
 
 		private JsInstance SetRedirectUri(AddressBookJsObject c, JsInstance[] e)
@@ -383,7 +383,7 @@ namespace Constructors
 
 		private JsInstance GetVerificationToken(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().VerificationToken);
+			return Global.StringClass.hly(c.GetAddressBookConnector().VerificationToken);
 		}
 
 		private JsInstance SetVerificationToken(AddressBookJsObject c, JsInstance[] e)
@@ -394,7 +394,7 @@ namespace Constructors
 
 		private JsInstance GetEncryptKey(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().EncryptKey);
+			return Global.StringClass.hly(c.GetAddressBookConnector().EncryptKey);
 		}
 
 		private JsInstance SetEncryptKey(AddressBookJsObject c, JsInstance[] e)
@@ -405,7 +405,7 @@ namespace Constructors
 
 		private JsInstance GetAddressBookSecret(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().AddressBookSecret);
+			return Global.StringClass.hly(c.GetAddressBookConnector().AddressBookSecret);
 		}
 
 		private JsInstance SetAddressBookSecret(AddressBookJsObject c, JsInstance[] e)
@@ -416,7 +416,7 @@ namespace Constructors
 
 		private JsInstance GetConnectorName(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().ConnectorName);
+			return Global.StringClass.hly(c.GetAddressBookConnector().ConnectorName);
 		}
 
 		private JsInstance SetConnectorName(AddressBookJsObject c, JsInstance[] e)
@@ -427,7 +427,7 @@ namespace Constructors
 
 		private JsInstance GetSubKey(AddressBookJsObject c)
 		{
-			return Global().StringClass.hly(c.GetAddressBookConnector().SubKey);
+			return Global.StringClass.hly(c.GetAddressBookConnector().SubKey);
 		}
 
 		private JsInstance SetSubKey(AddressBookJsObject c, JsInstance[] e)

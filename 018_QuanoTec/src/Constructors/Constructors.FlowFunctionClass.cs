@@ -141,26 +141,26 @@ namespace Constructors
 
         internal JsInstance GetIntThree(JsDictionaryObject thisObject, JsInstance[] parameters)
         {
-            return Global().IntClass.New(3);
+            return Global.IntClass.New(3);
         }
 
         #region [... Prototype ...]
         
         internal JsInstance GetStringValue(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global().IntClass.New(0);
+			return Global.IntClass.New(0);
 			
 		}
 		
 		internal JsInstance GetIntTwo(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global().IntClass.New(2);
+			return Global.IntClass.New(2);
 			
 		}
 		
 		internal JsInstance GetIntOne(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global().IntClass.New(1);
+			return Global.IntClass.New(1);
 			
 		}
 		

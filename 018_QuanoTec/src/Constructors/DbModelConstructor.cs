@@ -748,9 +748,9 @@ namespace Constructors {
                         ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
-                        o.GetItems().FindBusinessDb().Update(classDef.Name(), keyList.GetParamList(), fieldList.ConditionList());
+                        o.GetItems().FindBusinessDb().Update(classDef.Name, keyList.GetParamList(), fieldList.ConditionList);
                         int ret = 0;
-                        return Global().IntClass.__nabfbd10daf8965c8860b3582(ret);
+                        return Global.IntClass.__nabfbd10daf8965c8860b3582(ret);
                 }
 
                 internal JsInstance GetStringValue(JsDictionaryObject obj, JsInstance[] args) {
@@ -782,7 +782,7 @@ namespace Constructors {
                         } else {
                                 orderByField = Core2.ResourceKeys.bynm();
                         }
-                        ZmHashList hashList = db.SelectPageNoSizeHashList(pageIndex, pageSize, classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                        ZmHashList hashList = db.SelectPageNoSizeHashList(pageIndex, pageSize, classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         return BuildModelList(hashList, o, classType, context);
                 }
 
@@ -796,14 +796,14 @@ namespace Constructors {
                                 Call(context, classObj, Core2.ResourceKeys.ajat(), new JsInstance[] { jsHash });
                                 list.Add(classObj);
                         }
-                        return Annotations.ModelListConstructor.CreateListInstance(Global(), list);
+                        return Annotations.ModelListConstructor.CreateListInstance(Global, list);
                 }
 
                 private string BuildWhere(BaseProvider db, Containers.ConditionListObject parameterList) {
                         String where = Core2.ResourceKeys.ahpr();
-                        if (parameterList != null && parameterList.ConditionList() != null && parameterList.ConditionList().Count > 0) {
+                        if (parameterList != null && parameterList.ConditionList != null && parameterList.ConditionList.Count > 0) {
                                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                                db.BuilderQueryConditionList(parameterList.ConditionList(), sb);
+                                db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
                         return where;
@@ -822,7 +822,7 @@ namespace Constructors {
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         string where = BuildWhere(db, parameterList);
-                        ZmHashList hashList = db.SelectTopHashList(topSize, classDef.Name(), where, Core2.ResourceKeys.ahpr(), new string[] { Core2.ResourceKeys.ajsi() });
+                        ZmHashList hashList = db.SelectTopHashList(topSize, classDef.Name, where, Core2.ResourceKeys.ahpr(), new string[] { Core2.ResourceKeys.ajsi() });
                         return BuildModelList(hashList, o, classType, context);
                 }
 
@@ -838,8 +838,8 @@ namespace Constructors {
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         string where = BuildWhere(db, parameterList);
-                        int count = db.DeleteWhere(classDef.Name(), where);
-                        return Global().IntClass.__nabfbd10daf8965c8860b3582(count);
+                        int count = db.DeleteWhere(classDef.Name, where);
+                        return Global.IntClass.__nabfbd10daf8965c8860b3582(count);
                 }
 
                 internal JsInstance SelectByConditions(JsDictionaryObject obj, JsInstance[] args) {
@@ -867,7 +867,7 @@ namespace Constructors {
                         } else {
                                 orderByField = Core2.ResourceKeys.bynm();
                         }
-                        ZmHashList hashList = db.SelectHashList(classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                        ZmHashList hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         return BuildModelList(hashList, o, classType, context);
                 }
 
@@ -884,7 +884,7 @@ namespace Constructors {
                         // 条件语句组装
                         string where = FormatSqlValue(args[0]);
                         if (where != null) {
-                                ZmHash hash = db.SelectHashWhere(classDef.Name(), Core2.ResourceKeys.aiym() + classDef.KeyColumn().DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), new string[] { Core2.ResourceKeys.bynq() });
+                                ZmHash hash = db.SelectHashWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), new string[] { Core2.ResourceKeys.bynq() });
                                 ExecutionVisitor context = classXml.GetVisitor() as ExecutionVisitor;
                                 JsInstance jsHash = App.Caching.HashScriptClass.WrapHash(context.Global, hash);
                                 Call(context, classObj, Core2.ResourceKeys.ajat(), new JsInstance[] { jsHash });
@@ -973,11 +973,11 @@ namespace Constructors {
                         Containers.ListInstance oldList = args[4] as Containers.ListInstance;
                         Utilities.TableDefinition classDef = CreateModel(o).GetClassConstructor().CollectMetadata();
                         List<string> keys = new List<string>();
-                        keys.Add(classDef.KeyColumn().Declaration().hyx());     // 比较用主键都应作为匹配字段
+                        keys.Add(classDef.KeyColumn.Declaration().hyx());     // 比较用主键都应作为匹配字段
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         
                         SplitByKeys(findList, classList, newList, spList, keys);
-                        Containers.ListInstance otherList = Annotations.ModelListConstructor.CreateListInstance(Global(), new QuanoTec.Sys.Formula.ZmModelList<object>());
+                        Containers.ListInstance otherList = Annotations.ModelListConstructor.CreateListInstance(Global, new QuanoTec.Sys.Formula.ZmModelList<object>());
                         SplitByKeys(classList, findList, otherList, oldList, keys);
 
                         return this;
@@ -1011,7 +1011,7 @@ namespace Constructors {
                         TalreViaParamList condParamList = new TalreViaParamList();
                         FillParams(condParamList, paramList, classDef, tmpHash);
 
-                        db.MergeTableUpdate(newHashList, oldHashList, classDef.Name(), condParamList, paramList);
+                        db.MergeTableUpdate(newHashList, oldHashList, classDef.Name, condParamList, paramList);
                         return this;
                 }
 
@@ -1043,7 +1043,7 @@ namespace Constructors {
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
 
-                        ZmHashList hashList = classXml.GetItems().FindBusinessDb().SelectHashList(classDef.Name(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), new string[] { Core2.ResourceKeys.bynq() });
+                        ZmHashList hashList = classXml.GetItems().FindBusinessDb().SelectHashList(classDef.Name, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), new string[] { Core2.ResourceKeys.bynq() });
 
                         NewExpression newExp = new NewExpression(classType);
                         QuanoTec.Sys.Formula.ZmModelList<object> list = new QuanoTec.Sys.Formula.ZmModelList<object>();
@@ -1054,7 +1054,7 @@ namespace Constructors {
                                 Call(context, classObj, Core2.ResourceKeys.ajat(), new JsInstance[] { jsHash });
                                 list.Add(classObj);
                         }
-                        Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global(), list);
+                        Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global, list);
                         (arrayClass as App.Wrappers.ListObject).SetVisitor(classXml.GetVisitor());
                         arrayClass.SetMemTypes(classXml.GetMemTypes());
                         return arrayClass;
@@ -1067,7 +1067,7 @@ namespace Constructors {
                         ZmSorterList sortList = new ZmSorterList();
                         Bindings.ScriptDataAccess ao_ModelList = args[2] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ao_Context = args[3] as Containers.ReturnMsgObject;
-                        return SelectByKey(o, key, where, sortList, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg());
+                        return SelectByKey(o, key, where, sortList, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg);
                 }
 
                 internal JsInstance SelectSortedWithProvider(JsDictionaryObject obj, JsInstance[] args) {
@@ -1080,7 +1080,7 @@ namespace Constructors {
                         }
                         Bindings.ScriptDataAccess ao_ModelList = args[3] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ao_Context = args[4] as Containers.ReturnMsgObject;
-                        return SelectByKey(o, key, where, sortList, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg());
+                        return SelectByKey(o, key, where, sortList, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg);
                 }
 
                 internal JsInstance SelectByKeyProxy(JsDictionaryObject obj, JsInstance[] args) {
@@ -1112,9 +1112,9 @@ namespace Constructors {
                         ZmHashList hashList = new ZmHashList();
                         string orderByField = db.BuilderSorterList(sortList, Core2.ResourceKeys.ahpr());
                         if (curNoLock) {
-                                hashList = db.CurSelectHashList(classDef.Name(), Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), orderByField, new string[] { Core2.ResourceKeys.bynq() });
+                                hashList = db.CurSelectHashList(classDef.Name, Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), orderByField, new string[] { Core2.ResourceKeys.bynq() });
                         } else {
-                                hashList = db.SelectHashList(classDef.Name(), Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), orderByField, new string[] { Core2.ResourceKeys.bynq() });
+                                hashList = db.SelectHashList(classDef.Name, Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), orderByField, new string[] { Core2.ResourceKeys.bynq() });
                         }
                         NewExpression newExp = new NewExpression(classType);
                         QuanoTec.Sys.Formula.ZmModelList<object> list = new QuanoTec.Sys.Formula.ZmModelList<object>();
@@ -1125,7 +1125,7 @@ namespace Constructors {
                                 Call(context, classObj, Core2.ResourceKeys.ajat(), new JsInstance[] { jsHash });
                                 list.Add(classObj);
                         }
-                        Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global(), list);
+                        Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global, list);
                         (arrayClass as App.Wrappers.ListObject).SetVisitor(o.GetVisitor());
                         arrayClass.SetMemTypes(o.GetMemTypes());
                         return arrayClass;
@@ -1148,13 +1148,13 @@ namespace Constructors {
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         // 条件语句组装
                         string where = Core2.ResourceKeys.ahpr();
-                        if (parameterList != null && parameterList.ConditionList() != null && parameterList.ConditionList().Count > 0) {
+                        if (parameterList != null && parameterList.ConditionList != null && parameterList.ConditionList.Count > 0) {
                                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                                db.BuilderQueryConditionList(parameterList.ConditionList(), sb);
+                                db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result().nxi(pageModel.__n401728c952091b2bbef2c1fe());
-                        returnModel.Result().nxi().irp(db.SelectCount(classDef.Name(), where));
+                        returnModel.Result.nxi(pageModel.__n401728c952091b2bbef2c1fe());
+                        returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
                         string orderByField = db.BuilderSorterList(sorterList, Core2.ResourceKeys.ahpr());
@@ -1165,12 +1165,12 @@ namespace Constructors {
                         }
                         ZmHashList hashList = new ZmHashList();
                         if (!ZmHash.IsNullOrEmpty(searchHash.GetHash())) {
-                                hashList = db.SearchListParamsCore(pageModel.__n401728c952091b2bbef2c1fe(), classDef.Name(), where, orderByField, Core2.ResourceKeys.ahpr(), new TalreViaParamList(), searchHash.GetHash(), new string[] { Core2.ResourceKeys.ajsi() });
-                                returnModel.Result().nxk(searchHash.GetHash());
+                                hashList = db.SearchListParamsCore(pageModel.__n401728c952091b2bbef2c1fe(), classDef.Name, where, orderByField, Core2.ResourceKeys.ahpr(), new TalreViaParamList(), searchHash.GetHash(), new string[] { Core2.ResourceKeys.ajsi() });
+                                returnModel.Result.nxk(searchHash.GetHash());
                         } else if (pageModel.__n401728c952091b2bbef2c1fe().irn() <= 0) {
-                                hashList = db.SelectHashList(classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);
@@ -1183,8 +1183,8 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
 
-                        returnModel.Result().nxi(list);
-                        returnModel.Result().nxi(sorterList);
+                        returnModel.Result.nxi(list);
+                        returnModel.Result.nxi(sorterList);
                         return this;
                 }
 
@@ -1204,13 +1204,13 @@ namespace Constructors {
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         // 条件语句组装
                         string where = Core2.ResourceKeys.ahpr();
-                        if (parameterList != null && parameterList.ConditionList() != null && parameterList.ConditionList().Count > 0) {
+                        if (parameterList != null && parameterList.ConditionList != null && parameterList.ConditionList.Count > 0) {
                                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                                db.BuilderQueryConditionList(parameterList.ConditionList(), sb);
+                                db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result().nxi(pageModel.__n401728c952091b2bbef2c1fe());
-                        returnModel.Result().nxi().irp(db.SelectCount(classDef.Name(), where));
+                        returnModel.Result.nxi(pageModel.__n401728c952091b2bbef2c1fe());
+                        returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
                         string orderByField = db.BuilderSorterList(sorterList, Core2.ResourceKeys.ahpr());
@@ -1221,9 +1221,9 @@ namespace Constructors {
                         }
                         ZmHashList hashList = null;
                         if (pageModel.__n401728c952091b2bbef2c1fe().irn() <= 0) {
-                                hashList = db.SelectHashList(classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name(), where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);
@@ -1236,8 +1236,8 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
 
-                        returnModel.Result().nxi(list);
-                        returnModel.Result().nxi(sorterList);
+                        returnModel.Result.nxi(list);
+                        returnModel.Result.nxi(sorterList);
                         return this;
                 }
 
@@ -1248,7 +1248,7 @@ namespace Constructors {
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
                         if (list != null && list.Items != null && list.Items.Count > 0) {
                                 foreach (ClassObject item in list.Items) {
-                                        InsertModel(o, item, true, targetModel.GetProvider(), ctxModel.ReturnMsg());
+                                        InsertModel(o, item, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                                 }
                         }
                         return this;
@@ -1260,7 +1260,7 @@ namespace Constructors {
                         Containers.ReturnMsgObject ctxModel = args[1] as Containers.ReturnMsgObject;
                         if (list != null && list.Items != null && list.Items.Count > 0) {
                                 foreach (ClassObject item in list.Items) {
-                                        InsertModel(o, item, false, null, ctxModel.ReturnMsg());
+                                        InsertModel(o, item, false, null, ctxModel.ReturnMsg);
                                 }
                         }
                         return this;
@@ -1274,7 +1274,7 @@ namespace Constructors {
                         ClassObject model = args[0] as ClassObject;
                         Bindings.ScriptDataAccess targetModel = args[1] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
-                        return InsertModel(o, model, true, targetModel.GetProvider(), ctxModel.ReturnMsg());
+                        return InsertModel(o, model, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                 }
 
                 internal JsInstance InsertOne(JsDictionaryObject obj, JsInstance[] args) {
@@ -1297,15 +1297,15 @@ namespace Constructors {
                         this.FillParams(paramList, paramList, classDef, tmpHash);
                         object newId = null;
                         if (curNoLock) {
-                                newId = db.CurInsert(classDef.Name(), paramList);
+                                newId = db.CurInsert(classDef.Name, paramList);
                         } else {
-                                newId = db.Insert(classDef.Name(), paramList);
+                                newId = db.Insert(classDef.Name, paramList);
                         }
-                        if (classDef.KeyColumn().GetKeyType() == 1) {
+                        if (classDef.KeyColumn.GetKeyType() == 1) {
                                 // 如果是自增的
-                                JsFunction function = (model.GetClassConstructor().GetDescriptor(classDef.KeyColumn().Declaration().hyx()) as Binding.AccessorDescriptor).GetSetter();
+                                JsFunction function = (model.GetClassConstructor().GetDescriptor(classDef.KeyColumn.Declaration().hyx()) as Binding.AccessorDescriptor).GetSetter();
                                 JsInstance newIdJs = null;
-                                if (classDef.KeyColumn().Description() == Core2.ResourceKeys.ahwg() || classDef.KeyColumn().Description() == Core2.ResourceKeys.aizk()) {
+                                if (classDef.KeyColumn.Description() == Core2.ResourceKeys.ahwg() || classDef.KeyColumn.Description() == Core2.ResourceKeys.aizk()) {
                                         newIdJs = context.Global.LongClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt64(newId));
                                 } else {
                                         newIdJs = context.Global.IntClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt32(newId));
@@ -1321,15 +1321,15 @@ namespace Constructors {
 
                 private void FillParams(TalreViaParamList paramList, TalreViaParamList condParamList, Utilities.TableDefinition classDef, ZmHash hash) {
                         foreach (Utilities.ColumnDefinition tItem in classDef.Columns) {
-                                if (tItem.HasForeignKey()) {
+                                if (tItem.HasForeignKey) {
                                         continue;
                                 }
-                                if (tItem.IsKey()) {
-                                        AddParam(paramList, tItem.DisplayName(), tItem.Description(), hash).KeyType = tItem.GetKeyType();
-                                } else if (tItem.IsRequired()) {
-                                        AddParam(condParamList, tItem.DefaultValue(), tItem.Comment(), hash);
+                                if (tItem.IsKey) {
+                                        AddParam(paramList, tItem.DisplayName, tItem.Description, hash).KeyType = tItem.GetKeyType();
+                                } else if (tItem.IsRequired) {
+                                        AddParam(condParamList, tItem.DefaultValue, tItem.Comment, hash);
                                 } else {
-                                        AddParam(condParamList, tItem.DisplayName(), tItem.Description(), hash);
+                                        AddParam(condParamList, tItem.DisplayName, tItem.Description, hash);
                                 }
                         }
                 }
@@ -1382,7 +1382,7 @@ namespace Constructors {
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
                         if (list != null && list.Items != null && list.Items.Count > 0) {
                                 foreach (ClassObject item in list.Items) {
-                                        UpdateModel(o, item, true, targetModel.GetProvider(), ctxModel.ReturnMsg());
+                                        UpdateModel(o, item, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                                 }
                         }
                         return this;
@@ -1405,7 +1405,7 @@ namespace Constructors {
                         ClassObject model = args[0] as ClassObject;
                         Bindings.ScriptDataAccess targetModel = args[1] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
-                        return UpdateModel(o, model, true, targetModel.GetProvider(), ctxModel.ReturnMsg());
+                        return UpdateModel(o, model, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                 }
 
                 private JsInstance UpdateModel(App.Wrappers.ScriptArray o, ClassObject model, bool curNoLock, BaseProvider ctx, ZmReturnMsg ao_Context) {
@@ -1419,9 +1419,9 @@ namespace Constructors {
                         TalreViaParamList conditionParamList = new TalreViaParamList();
                         this.FillParams(conditionParamList, updateParamList, classDef, tmpHash);
                         if (curNoLock) {
-                                db.CurUpdate(classDef.Name(), updateParamList, conditionParamList);
+                                db.CurUpdate(classDef.Name, updateParamList, conditionParamList);
                         } else {
-                                db.Update(classDef.Name(), updateParamList, conditionParamList);
+                                db.Update(classDef.Name, updateParamList, conditionParamList);
                         }
                         return this;
                 }
@@ -1441,7 +1441,7 @@ namespace Constructors {
                         Bindings.ScriptDataAccess ao_Context = args[2] as Bindings.ScriptDataAccess;
                         _ = args[3];
                         BaseProvider db = ao_Context.GetProvider();
-                        db.CurDeleteWhere(classDef.Name(), Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                        db.CurDeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         return this;
                 }
 
@@ -1454,7 +1454,7 @@ namespace Constructors {
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = classInfo.GetItems().FindBusinessDb();
-                        db.DeleteWhere(classDef.Name(), Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                        db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         return this;
                 }
 
@@ -1472,7 +1472,7 @@ namespace Constructors {
                         String key = FormatSqlValue(args[0]);
                         Bindings.ScriptDataAccess ao_ModelList = args[1] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ao_Context = args[2] as Containers.ReturnMsgObject;
-                        return DeleteByKey(o, key, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg());
+                        return DeleteByKey(o, key, true, ao_ModelList.GetProvider(), ao_Context.ReturnMsg);
                 }
 
                 internal JsInstance ApplyMergeUpdates(JsDictionaryObject obj, JsInstance[] args) {
@@ -1480,12 +1480,12 @@ namespace Constructors {
                         Containers.ListInstance arrayModel = args[0] as Containers.ListInstance;
                         Bindings.ScriptDataAccess targetModel = args[1] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
-                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn().Declaration().hyx();
+                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration().hyx();
                         if (arrayModel != null && arrayModel.Items != null && arrayModel.Items.Count > 0) {
                                 foreach(ClassObject o in arrayModel.Items) {
                                         object objKey = o.GetValue(key);
                                         string where = FormatKeyValue(objKey);
-                                        DeleteByKey(xml, where, true, targetModel.GetProvider(), ctxModel.ReturnMsg());
+                                        DeleteByKey(xml, where, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                                 }
                         }
                         return this;
@@ -1493,7 +1493,7 @@ namespace Constructors {
 
                 internal JsInstance DeleteLinkedRecords(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray xml = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn().Declaration().hyx();
+                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration().hyx();
                         Containers.ListInstance obj_Array = (args[0]) as Containers.ListInstance;
                         if (obj_Array != null && obj_Array.Items != null && obj_Array.Items.Count > 0) {
                                 foreach (ClassObject o in obj_Array.Items) {
@@ -1512,11 +1512,11 @@ namespace Constructors {
                         Utilities.TableDefinition classDef = classObj.GetClassConstructor().CollectMetadata();
                         int count = 0;
                         if (curNoLock) {
-                                count = db.CurDeleteWhere(classDef.Name(), Core2.ResourceKeys.aiym() + classDef.KeyColumn().DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                                count = db.CurDeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         } else {
-                                count = db.DeleteWhere(classDef.Name(), Core2.ResourceKeys.aiym() + classDef.KeyColumn().DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                                count = db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         }
-                        return Global().BooleanClass.gyn(count > 0);
+                        return Global.BooleanClass.gyn(count > 0);
                 }
 
                 internal JsInstance CloneModel(JsDictionaryObject fun, JsInstance[] args) {

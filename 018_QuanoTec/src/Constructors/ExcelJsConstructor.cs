@@ -898,52 +898,52 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// The cast result is used inline. A non-HashObject argument throws here, before ExcelUtil
 		// is reached.
 		ZmHash style = ExcelUtil.AddCellBorderRightThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellBorderTop(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellBorderTopThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellBorderBottom(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellBorderBottomThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellBorderLeft(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellBorderLeftThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellVerticalTop(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellVerticalAlignmentTop((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellVerticalCenter(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellVerticalAlignmentCenter((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellVerticalBottom(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellVerticalAlignmentBottom((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellHorizontalLeft(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellHorizontalAlignmentLeft((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellHorizontalCenter(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellHorizontalAlignmentCenter((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellHorizontalRight(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmHash style = ExcelUtil.AddCellHorizontalAlignmentRight((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global(), style);
+		return App.Caching.HashScriptClass.WrapHash(Global, style);
 	}
 	internal JsInstance CellFontSize(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -951,7 +951,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		int size = args[1].hii();
 		ZmHash result = ExcelUtil.AddCellFontSize(style.GetHash(), size);
-		return App.Caching.HashScriptClass.WrapHash(Global(), result);
+		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	internal JsInstance CellFontWeight(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -959,21 +959,21 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// The bold flag is read as a boolean.
 		bool bold = args[1].hik();
 		ZmHash result = ExcelUtil.AddCellFontWeight(style.GetHash(), bold);
-		return App.Caching.HashScriptClass.WrapHash(Global(), result);
+		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	internal JsInstance CellFontColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		string color = args[1].him();
 		ZmHash result = ExcelUtil.AddCellFontColor(style.GetHash(), color);
-		return App.Caching.HashScriptClass.WrapHash(Global(), result);
+		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	internal JsInstance CellForegroundColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		string color = args[1].him();
 		ZmHash result = ExcelUtil.AddCellForegroundColor(style.GetHash(), color);
-		return App.Caching.HashScriptClass.WrapHash(Global(), result);
+		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	/// <summary>
 	/// The export handlers return ExcelUtil's ZmReturnMsg as a script message object, so a script
@@ -986,7 +986,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		App.Literals.HashListObject sheets = args[0] as App.Literals.HashListObject;
 		string filePath = args[1].him();
 		ZmReturnMsg result = ExcelUtil.ExportMutiSheetToExcelFile(sheets.HashList(), filePath);
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	internal JsInstance ExportMultiSheetToResponse(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -995,8 +995,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// The request must be a RequestWrapper. Its Request() value is what ExcelUtil writes the
 		// response to.
 		Bindings.RequestWrapper request = args[2] as Bindings.RequestWrapper;
-		ZmReturnMsg result = ExcelUtil.ExportMutiSheetToExcelResponse(sheets.HashList(), fileName, request.Request());
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		ZmReturnMsg result = ExcelUtil.ExportMutiSheetToExcelResponse(sheets.HashList(), fileName, request.Request);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// Argument order is head, rows, sheet name, config, file path, matching the MemberNote built
@@ -1010,7 +1010,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		Bindings.HashObject config = args[3] as Bindings.HashObject;
 		string filePath = args[4].him();
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetHeadBodyToExcelFile(head.GetHash(), rows.HashList(), sheetName, config.GetHash(), filePath);
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// Same order as the file variant, but index 4 is a file name and index 5 is the request.
@@ -1023,8 +1023,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		Bindings.HashObject config = args[3] as Bindings.HashObject;
 		string fileName = args[4].him();
 		Bindings.RequestWrapper request = args[5] as Bindings.RequestWrapper;
-		ZmReturnMsg result = ExcelUtil.ExportSingleSheetHeadBodyToExcelResponse(head.GetHash(), rows.HashList(), sheetName, config.GetHash(), fileName, request.Request());
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		ZmReturnMsg result = ExcelUtil.ExportSingleSheetHeadBodyToExcelResponse(head.GetHash(), rows.HashList(), sheetName, config.GetHash(), fileName, request.Request);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// Without the head, the rows list moves to args[0].
@@ -1036,7 +1036,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		Bindings.HashObject config = args[2] as Bindings.HashObject;
 		string filePath = args[3].him();
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetToExcelFile(rows.HashList(), sheetName, config.GetHash(), filePath);
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	internal JsInstance ExportSingleSheetToResponse(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -1045,8 +1045,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		Bindings.HashObject config = args[2] as Bindings.HashObject;
 		string fileName = args[3].him();
 		Bindings.RequestWrapper request = args[4] as Bindings.RequestWrapper;
-		ZmReturnMsg result = ExcelUtil.ExportSingleSheetToExcelResponse(rows.HashList(), sheetName, config.GetHash(), fileName, request.Request());
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		ZmReturnMsg result = ExcelUtil.ExportSingleSheetToExcelResponse(rows.HashList(), sheetName, config.GetHash(), fileName, request.Request);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// The import result also comes back as a message object.
@@ -1054,15 +1054,15 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	internal JsInstance ImportFromFile(JsDictionaryObject target, JsInstance[] args)
 	{
 		ZmReturnMsg result = ExcelUtil.ImportFromExcelFile(args[0].him());
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// Registered through the hfe overload whose delegate also receives the argument types.
 	/// </summary>
 	internal JsInstance ImportFromRequest(JsDictionaryObject target, JsInstance[] args, MemType[] types)
 	{
-		ZmReturnMsg result = ExcelUtil.ImportFromExcelRequest((args[0] as Bindings.RequestWrapper).Request());
-		return Annotations.MessageClass.GetMessage(Global(), result);
+		ZmReturnMsg result = ExcelUtil.ImportFromExcelRequest((args[0] as Bindings.RequestWrapper).Request);
+		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
 	/// Builds the prototype before defining the named property, so the property goes onto an
@@ -1084,7 +1084,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		App.Wrappers.ExcelUtilObject excel = target as App.Wrappers.ExcelUtilObject;
 		// Unlike the static handlers, this one unwraps args[0] with NativeValue before casting.
 		Bindings.RequestWrapper request = args[0].NativeValue() as Bindings.RequestWrapper;
-		excel.SetActiveRequest(request.Request());
+		excel.SetActiveRequest(request.Request);
 		// Returns the constructor, not the instance the request was bound to.
 		return this;
 	}

@@ -196,7 +196,7 @@ namespace Constructors
             string t = arguments[0].him();
             string s = arguments[1].him();
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList h = o.GetCollection().FindByStringEqual(t, s);
-            return App.Caching.HashListClass.WrapListIn(this.Global(), h);
+            return App.Caching.HashListClass.WrapListIn(this.Global, h);
         }
         /// <summary>
         /// Uses the same two-string match as FindByStringEqual.

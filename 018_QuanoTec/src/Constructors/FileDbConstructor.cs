@@ -162,7 +162,7 @@ namespace Constructors
         internal override JsObject Construct4(JsInstance[] jsObjects, MemType[] memTypes, IZmScriptVisitor visitor)
         {
             FileDbObject rs = CreateEmptyObject();
-            rs.Visitor(visitor);
+            rs.Visitor = visitor;
             rs.SetMemTypes(memTypes);
             return rs;
         }
@@ -184,14 +184,14 @@ namespace Constructors
         {
            // This casts the receiver directly rather than using ResolveFileDbObject, so only a
            // FileDbObject receiver reaches the store here.
-           ZmStringList rs = (_thisPointer as FileDbObject).FileDb().GetAllDataBaseNames();
-            return StringListClass.WrapListIn(Global() , rs );
+           ZmStringList rs = (_thisPointer as FileDbObject).FileDb.GetAllDataBaseNames();
+            return StringListClass.WrapListIn(Global , rs );
         }
         JsInstance DropDataBase(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
             String dataBaseName = args[0].him();
-            _dbLibrary.FileDb().DropDataBase(dataBaseName);
+            _dbLibrary.FileDb.DropDataBase(dataBaseName);
             // Like the other mutating handlers, this returns the constructor itself rather than a
             // result value.
             return this;
@@ -204,8 +204,8 @@ namespace Constructors
 
             // Both creating and reopening happen in one call: an existing database of that name is
             // returned, otherwise a new one is made. The result is then wrapped for scripts.
-            FileDbDataBase _database=_dbLibrary.FileDb().GetOrCreateDataBase(dataBaseName);
-            return FileDbDataBaseConstructor.CreateDataBase(Global(), _database);
+            FileDbDataBase _database=_dbLibrary.FileDb.GetOrCreateDataBase(dataBaseName);
+            return FileDbDataBaseConstructor.CreateDataBase(Global, _database);
         }
         JsInstance GetOrCreateCollection(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
@@ -214,15 +214,15 @@ namespace Constructors
             // name string fails the "as" cast and leaves Controller null.
             FileDbDataBaseObject Controller = args[0] as FileDbDataBaseObject;
             String tableName = args[1].him();
-            FileDbCollection _table = _dbLibrary.FileDb().GetOrCreateCollection(Controller.GetDataBase(), tableName);
-            return FileDbCollectionConstructor.CreateCollection(Global(), _table);
+            FileDbCollection _table = _dbLibrary.FileDb.GetOrCreateCollection(Controller.GetDataBase(), tableName);
+            return FileDbCollectionConstructor.CreateCollection(Global, _table);
         }
         JsInstance DropCollection(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
             FileDbDataBaseObject Controller = args[0] as FileDbDataBaseObject;
             String tableName = args[1].him();
-            _dbLibrary.FileDb().DropCollection(Controller.GetDataBase(), tableName);
+            _dbLibrary.FileDb.DropCollection(Controller.GetDataBase(), tableName);
             return this;
         }
 
@@ -234,7 +234,7 @@ namespace Constructors
             // position leaves that variable null.
             FileDbCollectionObject Table = args[0] as FileDbCollectionObject;
             HashObject DataToInsert = args[1] as HashObject;
-            _dbLibrary.FileDb().InsertOne(Table.GetCollection(), DataToInsert.GetHash());
+            _dbLibrary.FileDb.InsertOne(Table.GetCollection(), DataToInsert.GetHash());
             return this;
         }
         JsInstance UpdateByStringEqual(JsDictionaryObject _thisPointer, JsInstance[] args)
@@ -247,7 +247,7 @@ namespace Constructors
             String value = args[2].him();
             // The fourth argument carries the fields to set on each matching record.
             HashObject DataToSet = args[3] as HashObject;
-            _dbLibrary.FileDb().UpdateByStringEqual(Table.GetCollection(), Key, value, DataToSet.GetHash());
+            _dbLibrary.FileDb.UpdateByStringEqual(Table.GetCollection(), Key, value, DataToSet.GetHash());
             return this;
         }
         JsInstance FindByStringEqual(JsDictionaryObject _thisPointer, JsInstance[] args)
@@ -258,8 +258,8 @@ namespace Constructors
             String value = args[2].him();
             // Matches are returned as a hash list wrapped for scripts. A search with no matches
             // still goes through WrapListIn with whatever list FindByStringEqual returned.
-            ZmHashList list = _dbLibrary.FileDb().FindByStringEqual(Table.GetCollection(), Key, value);
-            return HashListClass.WrapListIn(Global(), list);
+            ZmHashList list = _dbLibrary.FileDb.FindByStringEqual(Table.GetCollection(), Key, value);
+            return HashListClass.WrapListIn(Global, list);
         }
         JsInstance DeleteByStringEqual(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
@@ -267,7 +267,7 @@ namespace Constructors
             FileDbCollectionObject Table = args[0] as FileDbCollectionObject;
             String Key = args[1].him();
             String value = args[2].him();
-            _dbLibrary.FileDb().DeleteByStringEqual(Table.GetCollection(), Key, value);
+            _dbLibrary.FileDb.DeleteByStringEqual(Table.GetCollection(), Key, value);
             return this;
         }
     }

@@ -120,7 +120,7 @@ namespace Constructors
         {
             App.Wrappers.FileDbDataBaseObject o = sender as App.Wrappers.FileDbDataBaseObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmStringList t = o.GetDataBase().GetAllDbCollectionNames();
-            return App.Caching.StringListClass.WrapListIn(this.Global(), t);
+            return App.Caching.StringListClass.WrapListIn(this.Global, t);
         }
         private DallaRen.Native.JsInstance DropCollection(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -139,7 +139,7 @@ namespace Constructors
             App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
             string t = arguments[0].him();
             com.jalvanix.ixritec.appcom.common.db.FileDbCollection s = o.GetDataBase().GetOrCreateCollection(t);
-            return FileDbCollectionConstructor.CreateCollection(this.Global(), s);
+            return FileDbCollectionConstructor.CreateCollection(this.Global, s);
         }
     }
 }

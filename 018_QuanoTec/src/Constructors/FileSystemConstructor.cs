@@ -67,7 +67,7 @@ namespace Constructors
         internal virtual JsInstance GetWebRootPath(JsDictionaryObject _this, JsInstance[] _args)
         {
             string sPath = ZmFile.GetWebRootPath();
-            return Global().StringClass.hly(sPath);
+            return Global.StringClass.hly(sPath);
         }
         // 获取WEB文件
         internal virtual JsInstance GetStringValue(JsDictionaryObject _this, JsInstance[] _args)
@@ -75,13 +75,13 @@ namespace Constructors
             // Maps a web-relative path to a local full path and returns the path string, not the
             // file contents.
             string strLocalFullPath = ZmFile.GetLocalFullPathByWebPath((_args[0].NativeValue().ToString()));
-            return Global().StringClass.hly(strLocalFullPath);
+            return Global.StringClass.hly(strLocalFullPath);
         }
         // 获取文件名扩展
         internal virtual JsInstance GetFileExtension(JsDictionaryObject _this, JsInstance[] _args)
         {
             string sPath = ZmFile.GetFileExtension((_args[0].NativeValue().ToString()));
-            return Global().StringClass.hly(sPath);
+            return Global.StringClass.hly(sPath);
         }
         // 文件夹路径合并
         internal virtual JsInstance CombinePaths(JsDictionaryObject _this, JsInstance[] _args)
@@ -91,19 +91,19 @@ namespace Constructors
             // arguments an empty array is passed to Combine.
             foreach (JsInstance ji in _args) lstPath.Add(ji.him());
             string sPath = ZmFile.Combine(lstPath.ToArray());
-            return Global().StringClass.hly(sPath);
+            return Global.StringClass.hly(sPath);
         }
         // 删除文件
         internal virtual JsInstance DeleteFile(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnDeleteFile = ZmFile.DeleteFile(_args[0].NativeValue().ToString());
-            return Global().BooleanClass.gyn(blnDeleteFile);
+            return Global.BooleanClass.gyn(blnDeleteFile);
         }
         // 获取文件大小
         internal virtual JsInstance GetFileSize(JsDictionaryObject _this, JsInstance[] _args)
         {
             long lenSize = ZmFile.GetFileSize((_args[0].NativeValue().ToString()));
-            return Global().NumberClass.hjs(lenSize);
+            return Global.NumberClass.hjs(lenSize);
         }
         // 读取全部字节
         internal virtual JsInstance ReadAllBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -112,7 +112,7 @@ namespace Constructors
             byte[] blyResult = ZmFile.ReadAllBytes(strFilePath);
             // The bytes are handed to the script as a ByteArrayObject, the same type the write
             // calls expect back.
-            return ByteArrayConstructor2.WrapBytes(Global(), blyResult);
+            return ByteArrayConstructor2.WrapBytes(Global, blyResult);
         }
         // 读取文件
         internal virtual JsInstance ReadAllTexts(JsDictionaryObject _this, JsInstance[] _args)
@@ -122,7 +122,7 @@ namespace Constructors
             // argument is required, and a call with one argument throws IndexOutOfRangeException.
             string strEncoding = _args[1].NativeValue().ToString();
             string sResult = ZmFile.ReadAllTexts(strFilePath, strEncoding);
-            return Global().StringClass.hly(sResult);
+            return Global.StringClass.hly(sResult);
         }
         // 写入字节数组
         internal virtual JsInstance WriteAllBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -150,26 +150,26 @@ namespace Constructors
         internal virtual JsInstance GetSeparator(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strResult = ZmFile.GetSeparator();
-            return Global().StringClass.hly(strResult);
+            return Global.StringClass.hly(strResult);
         }
         // 获取目录名
         internal virtual JsInstance GetDirName(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strFilePath = _args[0].NativeValue().ToString();
             string strResult = ZmFile.GetDirName(strFilePath);
-            return Global().StringClass.hly(strResult);
+            return Global.StringClass.hly(strResult);
         }
         // 文件是否存在
         internal virtual JsInstance FileExists(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.FileExists(_args[0].NativeValue().ToString());
-            return Global().BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.gyn(blnResult);
         }
         // 文件夹是否存在
         internal virtual JsInstance DirExists(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.DirExists(_args[0].NativeValue().ToString());
-            return Global().BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.gyn(blnResult);
         }
         // 创建目录
         internal virtual JsInstance CreateDir(JsDictionaryObject _this, JsInstance[] _args)
@@ -181,7 +181,7 @@ namespace Constructors
         internal virtual JsInstance DeleteDir(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.DeleteDir(_args[0].NativeValue().ToString());
-            return Global().BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.gyn(blnResult);
         }
         // 读取文本
         internal virtual JsInstance OpenTextReadObject(JsDictionaryObject _this, JsInstance[] _args)
@@ -231,7 +231,7 @@ namespace Constructors
             // The length is read as an int, so one call can ask for at most int.MaxValue bytes.
             int iLen = _args[0].hii();
             byte[] blyResult = zmFileObj.GetFile().ReadBytes(iLen);
-            return ByteArrayConstructor2.WrapBytes(Global(), blyResult);
+            return ByteArrayConstructor2.WrapBytes(Global, blyResult);
         }
         // 写入字节数组
         internal JsInstance WriteBytesToHandle(JsDictionaryObject _this, JsInstance[] _args)
@@ -249,7 +249,7 @@ namespace Constructors
             // Must be called on a FileObject handle, or the cast gives null and the call throws
             // NullReferenceException.
             string sResult = (_this as FileObject).GetFile().ReadLine();
-            return Global().StringClass.hly(sResult);
+            return Global.StringClass.hly(sResult);
         }
         // 关闭文件，结束操作
         internal virtual JsInstance CloseHandle(JsDictionaryObject _this, JsInstance[] _args)
@@ -261,7 +261,7 @@ namespace Constructors
         internal FileObject CreateHandle()
         {
             FileObject jsFile = new FileObject(GetPrototype());
-            jsFile.SetGlobal(Global());
+            jsFile.SetGlobal(Global);
             return jsFile;
         }
         // 实例对象
@@ -270,7 +270,7 @@ namespace Constructors
             // Every handle shares the prototype filled in by Initialize, so all handles expose the
             // same methods. The file stays attached until the script calls CloseHandle on it.
             FileObject jsFile = new FileObject(zmFile, GetPrototype());
-            jsFile.SetGlobal(Global());
+            jsFile.SetGlobal(Global);
             return jsFile;
         }
         /// <summary>
@@ -297,7 +297,7 @@ namespace Constructors
             long index = _args[1].hij();
             long size = _args[2].hij();
             byte[] blyResult = ZmFile.ReadBytesFromFile(strFilePath, index, size);
-            return ByteArrayConstructor2.WrapBytes(Global(), blyResult);
+            return ByteArrayConstructor2.WrapBytes(Global, blyResult);
         }
         // 写入指定位置字节
         JsInstance WriteBytesToFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -310,7 +310,7 @@ namespace Constructors
             // Unlike the boolean-returning calls, this reports its outcome as a message object
             // built from ZmReturnMsg.
             ZmReturnMsg retResult = ZmFile.WriteBytesToFile(strFilePath, index, jsBytes.GetBytes());
-            return MessageClass.GetMessage(Global(), retResult);
+            return MessageClass.GetMessage(Global, retResult);
         }
         // 重命名文件
         JsInstance RenameFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -320,7 +320,7 @@ namespace Constructors
             // Only the boolean from ZmFile reaches the script, so the reason for a failed rename
             // is not passed on.
             bool blnResult = ZmFile.ReNameFile(srcFileName, destFileName);
-            return Global().BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.gyn(blnResult);
         }
         // 移动文件并重命名
         JsInstance MoveFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -330,7 +330,7 @@ namespace Constructors
             // Moves and can rename in one step, because the destination is a full path, not just a
             // new name.
             bool blnResult = ZmFile.Move(srcFilePath, destFilePath);
-            return Global().BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.gyn(blnResult);
         }
         ///<summary>
         ///获取文件名
@@ -338,7 +338,7 @@ namespace Constructors
         JsInstance GetFileName(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strFilename = ZmFile.GetFileName(_args[0].him());
-            return Global().StringClass.hly(strFilename);
+            return Global.StringClass.hly(strFilename);
         }
     }
 }

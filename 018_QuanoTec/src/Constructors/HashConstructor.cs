@@ -55,7 +55,7 @@ namespace Constructors
             String second = args[1].NativeValue().ToString();
             String third = args[2].NativeValue().ToString();
             ZmHash result = tpolEvent.DecryptAesHash(first, second, third);
-            return App.Caching.HashScriptClass.WrapHash(Global(), result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Constructors
             String second = args[1].NativeValue().ToString();
             String third = args[2].NativeValue().ToString();
             string result =  tpolEvent.DecryptAes(first, second, third);
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Constructors
             PayScriptObject tpolEvent = target as PayScriptObject;
             String first = args[0].NativeValue().ToString();
             ZmHash result = tpolEvent.ExchangeCodeForSession(first);
-            return App.Caching.HashScriptClass.WrapHash(Global(), result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Constructors
         {
             PayScriptObject payObject = target as PayScriptObject;
             RequestWrapper request = args[0] as RequestWrapper;
-            payObject.RedirectWxCode(request.Request());
+            payObject.RedirectWxCode(request.Request);
             return this;
         }
 
@@ -118,7 +118,7 @@ namespace Constructors
             String second = args[2].NativeValue().ToString();
             HashObject firstHash = args[3] as HashObject;
             HashObject secondHash = args[4] as HashObject;
-            payObject.PlaceUniOrder(request.Request(), first, second, firstHash.GetHash(), secondHash.GetHash());
+            payObject.PlaceUniOrder(request.Request, first, second, firstHash.GetHash(), secondHash.GetHash());
             return this;
         }
 
@@ -132,9 +132,9 @@ namespace Constructors
             Boolean flag = Convert.ToBoolean(args[2].NativeValue());
             HashObject firstHash = args[3] as HashObject;
             HashObject secondHash = args[4] as HashObject;
-            var result = payObject.NotifyCheck(request.Request(), first, flag, firstHash.GetHash(), secondHash.GetHash());
+            var result = payObject.NotifyCheck(request.Request, first, flag, firstHash.GetHash(), secondHash.GetHash());
             // The check result goes back to the script as a boolean.
-            return Global().BooleanClass.gyn(result);
+            return Global.BooleanClass.gyn(result);
         }
 
         internal virtual JsInstance AddFlaggedEntry(JsDictionaryObject target, JsInstance[] args)
@@ -148,7 +148,7 @@ namespace Constructors
             // The sixth argument goes through the same boolean conversion as the third.
             Boolean lastFlag = Convert.ToBoolean(args[5].NativeValue());
             
-            payObject.NotifyReturn(request.Request(), first, flag, firstHash.GetHash(), secondHash.GetHash(), lastFlag);
+            payObject.NotifyReturn(request.Request, first, flag, firstHash.GetHash(), secondHash.GetHash(), lastFlag);
             return this;
         }
 

@@ -239,7 +239,7 @@ namespace Constructors {
             string key = args[0].him();
             ZmHash hash = _this.GetDataService().LoadHashForKey(key);
             // The wrapper comes from the HashScriptClass in App.Caching, not from this class.
-            return App.Caching.HashScriptClass.WrapHash(Global(), hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Constructors {
         private JsInstance GetTableSuffixValue(JsDictionaryObject jd)
         {
             var _this = GetScriptObject(jd);
-            return Global().StringClass.hly(_this.GetDataService().GetTableSuffix());
+            return Global.StringClass.hly(_this.GetDataService().GetTableSuffix());
         }
 
         private JsInstance SetTableSuffixValue(JsDictionaryObject jd, JsInstance[] args)
@@ -337,7 +337,7 @@ namespace Constructors {
         private JsInstance GetTableNameValue(JsDictionaryObject jd)
         {
             var _this = GetScriptObject(jd);
-            return Global().StringClass.hly(_this.GetDataService().GetTableName());
+            return Global.StringClass.hly(_this.GetDataService().GetTableName());
         }
 
         private JsInstance SetTableNameValue(JsDictionaryObject jd, JsInstance[] args)
@@ -349,7 +349,7 @@ namespace Constructors {
         private JsInstance GetKeyPrefixValue(JsDictionaryObject jd)
         {
             var _this = GetScriptObject(jd);
-            return Global().StringClass.hly(_this.GetDataService().GetKeyPrefix());
+            return Global.StringClass.hly(_this.GetDataService().GetKeyPrefix());
         }
 
         private JsInstance SetKeyPrefixValue(JsDictionaryObject jd, JsInstance[] args)

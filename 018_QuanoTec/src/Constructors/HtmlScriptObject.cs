@@ -293,7 +293,7 @@ namespace Constructors
                 // InvalidCastException. Nothing is checked or converted first.
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 String res = getFunc1(zmHash);
-                return Global().StringClass.New(res);
+                return Global.StringClass.New(res);
             }), new MemberNote()
             {
                 Type = "string",
@@ -335,7 +335,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 ZmHashList res = getFunc2(zmHash);
-                return HashListClass.WrapListIn(Global(), res);
+                return HashListClass.WrapListIn(Global, res);
             }), new MemberNote()
             {
                 Type = "ZmHashList",
@@ -378,7 +378,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 ZmHash res = getFunc2(zmHash);
-                return HashScriptClass.WrapHash(Global(), res);
+                return HashScriptClass.WrapHash(Global, res);
             }), new MemberNote()
             {
                 Type = "ZmHash",
@@ -421,7 +421,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 int res = getFunc2(zmHash);
-                return Global().IntClass.New(res);
+                return Global.IntClass.New(res);
             }), new MemberNote()
             {
                 Type = ("int"),
@@ -476,7 +476,7 @@ namespace Constructors
         internal JsInstance ToLowerHtmlText(JsDictionaryObject target, JsInstance[] values)
         {
             String dataTag = HtmlHelper.WriteToHtml(((HashObject)values[0]).GetHash());
-            return Global().StringClass.New(dataTag.ToLower());
+            return Global.StringClass.New(dataTag.ToLower());
         }
         internal JsInstance ParseHtmlText(JsDictionaryObject target, JsInstance[] values)
         {
@@ -485,7 +485,7 @@ namespace Constructors
             // reach the tree and the errors through getParseReturnData and
             // getParseReturnErrorList.
             ZmReturnMsg zmReturnMsg = HtmlHelper.ParseHtml(values[0].ToString());
-            return MessageClass.GetMessage(Global(), zmReturnMsg);
+            return MessageClass.GetMessage(Global, zmReturnMsg);
         }
 
         /// <summary>
@@ -536,18 +536,18 @@ namespace Constructors
         /// </summary>
         private JsInstance GetParseReturnData(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.getParseReturnData(((ReturnMsgObject)values[0]).ReturnMsg());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            ZmHash zmHash = HtmlHelper.getParseReturnData(((ReturnMsgObject)values[0]).ReturnMsg);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetParseReturnErrorList(JsDictionaryObject target, JsInstance[] values)
         {
-            var zmHashList = HtmlHelper.getParseReturnErrorList(((ReturnMsgObject)values[0]).ReturnMsg());
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            var zmHashList = HtmlHelper.getParseReturnErrorList(((ReturnMsgObject)values[0]).ReturnMsg);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
         private JsInstance GetNodeName(JsDictionaryObject target, JsInstance[] values)
         {
             String nNone = HtmlHelper.getNodeName(((HashObject)values[0]).GetHash());
-            return Global().StringClass.New(nNone);
+            return Global.StringClass.New(nNone);
         }
         /// <summary>
         /// Returns the constructor object for chaining, like the generated setters, not the renamed
@@ -563,22 +563,22 @@ namespace Constructors
         private JsInstance CreateDocumentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateDocumentDataNode();
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateTextDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateTextDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateCommentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateCommentDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateElementDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateElementDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         /// <summary>
         /// The second argument must be a hash object holding the attributes. It is unwrapped with
@@ -589,7 +589,7 @@ namespace Constructors
             var nodeName = values[0].AsString();
             HashObject arg2 = (HashObject)values[1];
             ZmHash zmHash = HtmlHelper.CreateElementDataNodeAttr(nodeName, arg2.GetHash());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         /// <summary>
         /// The returned wrapper holds whatever hash HtmlHelper.AppendDataChild returns, and the
@@ -600,14 +600,14 @@ namespace Constructors
             HashObject arg1 = (HashObject)values[0];
             HashObject arg2 = (HashObject)values[1];
             ZmHash zmHash = HtmlHelper.AppendDataChild(arg1.GetHash(), arg2.GetHash());
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetAttributeByKey(JsDictionaryObject target, JsInstance[] values)
         {
             HashObject arg1 = (HashObject)values[0];
             var arg2 = values[1].AsString();
             ZmHash zmHash = HtmlHelper.GetAttributeByKey(arg1.GetHash(), arg2);
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance AddNodeAttrNameValue(JsDictionaryObject target, JsInstance[] values)
         {
@@ -638,7 +638,7 @@ namespace Constructors
             var fromIndex = values[5].AsInt();
             ZmHashList zmHashList = HtmlHelper.FindNode(zmHashDocument.GetHash(),
                 zmHashNode.GetHash(), nodeName, attrName, attrValue, fromIndex);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
         /// <summary>
         /// Same argument order as FindNode, except the first argument must be a list object, cast
@@ -654,7 +654,7 @@ namespace Constructors
             var fromIndex = values[5].AsInt();
             ZmHashList zmHashList = HtmlHelper.FindNodes(html.HashList(),
                 zmHashNode.GetHash(), nodeName, attrName, attrValue, fromIndex);
-            return HashListClass.WrapListIn(Global(), zmHashList);
+            return HashListClass.WrapListIn(Global, zmHashList);
         }
 
     }

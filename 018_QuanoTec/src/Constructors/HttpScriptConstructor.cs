@@ -130,8 +130,8 @@ namespace Constructors
         /// </summary>
         internal DallaRen.Native.JsInstance GetResponseText(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
-            string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseString((param[0] as Containers.ReturnMsgObject).ReturnMsg());
-            return Global().StringClass.hly(arg_0);
+            string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseString((param[0] as Containers.ReturnMsgObject).ReturnMsg);
+            return Global.StringClass.hly(arg_0);
         }
         /// <summary>
         /// Turns the response in a message object into a hash and wraps it for the script. Like
@@ -139,8 +139,8 @@ namespace Constructors
         /// </summary>
         internal DallaRen.Native.JsInstance GetResponseJson(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash((param[0] as Containers.ReturnMsgObject).ReturnMsg());
-            return App.Caching.HashScriptClass.WrapHash(Global(), arg_0);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash((param[0] as Containers.ReturnMsgObject).ReturnMsg);
+            return App.Caching.HashScriptClass.WrapHash(Global, arg_0);
         }
         /// <summary>
         /// param[0] is turned into text with ToString(), so a non-string argument is passed as its
@@ -151,7 +151,7 @@ namespace Constructors
             string arg_0 = param[0].ToString();
             Bindings.HashObject arg_1 = param[1] as Bindings.HashObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigGet(arg_0, arg_1.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global(), __result);
+            return App.Caching.HashScriptClass.WrapHash(Global, __result);
         }
         /// <summary>
         /// Despite the name, this only calls BuildJsonPostConfig and returns the resulting config
@@ -166,7 +166,7 @@ namespace Constructors
             Bindings.HashObject arg_1 = param[1] as Bindings.HashObject;
             Bindings.HashObject arg_2 = param[2] as Bindings.HashObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.BuildJsonPostConfig(arg_0, arg_1.GetHash(), arg_2.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global(), __result);
+            return App.Caching.HashScriptClass.WrapHash(Global, __result);
         }
         /// <summary>
         /// Only builds a config through BuildFormPostConfig and returns it wrapped. No request is
@@ -178,7 +178,7 @@ namespace Constructors
             Bindings.HashObject arg_1 = param[1] as Bindings.HashObject;
             Bindings.HashObject arg_2 = param[2] as Bindings.HashObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.BuildFormPostConfig(arg_0, arg_1.GetHash(), arg_2.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global(), __result);
+            return App.Caching.HashScriptClass.WrapHash(Global, __result);
         }
         /// <summary>
         /// Only builds a config through BuildPostConfig and returns it wrapped. No request is made.
@@ -189,7 +189,7 @@ namespace Constructors
             Bindings.HashObject arg_1 = param[1] as Bindings.HashObject;
             Bindings.HashObject arg_2 = param[2] as Bindings.HashObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmHash __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.BuildPostConfig(arg_0, arg_1.GetHash(), arg_2.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global(), __result);
+            return App.Caching.HashScriptClass.WrapHash(Global, __result);
         }
         /// <summary>
         /// Sends using a config hash, typically one built by the SendRequestWith* functions or the
@@ -198,7 +198,7 @@ namespace Constructors
         internal DallaRen.Native.JsInstance SendRequestByConfig(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
             com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfig((param[0] as Bindings.HashObject).GetHash());
-            return Annotations.MessageClass.GetMessage(Global(), __result);
+            return Annotations.MessageClass.GetMessage(Global, __result);
         }
         /// <summary>
         /// param[0] and param[1] go through ToString(). param[2] to param[5] must all be hash
@@ -213,7 +213,7 @@ namespace Constructors
             Bindings.HashObject arg_4 = param[4] as Bindings.HashObject;
             Bindings.HashObject arg_5 = param[5] as Bindings.HashObject;
             com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(arg_0, arg_1, arg_2.GetHash(), arg_3.GetHash(), arg_4.GetHash(), arg_5.GetHash());
-            return Annotations.MessageClass.GetMessage(Global(), __result);
+            return Annotations.MessageClass.GetMessage(Global, __result);
         }
         /// <summary>
         /// The argument goes through ToString() first, so numbers and other values are decoded as
@@ -222,7 +222,7 @@ namespace Constructors
         internal DallaRen.Native.JsInstance UrlDecodeText(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
             string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlDecode(param[0].ToString());
-            return Global().StringClass.hly(arg_0);
+            return Global.StringClass.hly(arg_0);
         }
         /// <summary>
         /// The argument goes through ToString() first, just as in UrlDecodeText.
@@ -230,7 +230,7 @@ namespace Constructors
         internal DallaRen.Native.JsInstance UrlEncodeText(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
             string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlEncode(param[0].ToString());
-            return Global().StringClass.hly(arg_0);
+            return Global.StringClass.hly(arg_0);
         }
         /// <summary>
         /// Builds an empty wrapper that shares this constructor's prototype.
@@ -294,23 +294,23 @@ namespace Constructors
             // The delegate's first argument is never read. The script callback gets two values:
             // the message object the script passed in as arg_6, the same instance rather than a
             // new wrap, and a fresh wrap of param1.
-            com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestAsync(arg_0, arg_1, arg_2.GetHash(), arg_3.GetHash(), arg_4.GetHash(), arg_5.GetHash(), arg_6.ReturnMsg(), delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
+            com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestAsync(arg_0, arg_1, arg_2.GetHash(), arg_3.GetHash(), arg_4.GetHash(), arg_5.GetHash(), arg_6.ReturnMsg, delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
             {
-                Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global(), param1);
+                Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global, param1);
                 DallaRen.Native.JsInstance callbackResult = __nabfbd10daf8965c8860b3582(callback_0, new DallaRen.Native.JsInstance[] { arg_6, param1_0 });
                 // The script callback must return a message object. Any other value, including
                 // null or undefined, becomes an error message built from a resource key, so the
                 // native side always gets a ZmReturnMsg back.
                 if (callbackResult != null && callbackResult is Containers.ReturnMsgObject)
                 {
-                    return (callbackResult as Containers.ReturnMsgObject).ReturnMsg();
+                    return (callbackResult as Containers.ReturnMsgObject).ReturnMsg;
                 }
                 return com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg.ErrorMsg(Core2.ResourceKeys.bzrd());
             });
             // Returns whatever RequestAsync gives back right away, wrapped for the script. The
             // callback's own return value reaches RequestAsync through the delegate, not through
             // this return value.
-            return Annotations.MessageClass.GetMessage(Global(), __result);
+            return Annotations.MessageClass.GetMessage(Global, __result);
         }
         private DallaRen.Native.JsInstance SendRequestByConfigAsync(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
@@ -319,19 +319,19 @@ namespace Constructors
             DallaRen.Native.JsFunction callback_0 = param[2] as DallaRen.Native.JsFunction;
             // Works like the delegate in SendRequestAsync. The script callback gets arg_1 as the
             // script passed it plus a wrap of param1, and param0 is ignored.
-            com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfigAsync(arg_0.GetHash(), arg_1.ReturnMsg(), delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
+            com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfigAsync(arg_0.GetHash(), arg_1.ReturnMsg, delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
             {
-                Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global(), param1);
+                Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global, param1);
                 DallaRen.Native.JsInstance callbackResult = __nabfbd10daf8965c8860b3582(callback_0, new DallaRen.Native.JsInstance[] { arg_1, param1_0 });
                 // A callback result that is not a message object becomes the same resource-keyed
                 // error message as in SendRequestAsync.
                 if (callbackResult != null && callbackResult is Containers.ReturnMsgObject)
                 {
-                    return (callbackResult as Containers.ReturnMsgObject).ReturnMsg();
+                    return (callbackResult as Containers.ReturnMsgObject).ReturnMsg;
                 }
                 return com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg.ErrorMsg(Core2.ResourceKeys.bzrd());
             });
-            return Annotations.MessageClass.GetMessage(Global(), __result);
+            return Annotations.MessageClass.GetMessage(Global, __result);
         }
     }
 }

@@ -109,27 +109,27 @@ namespace Constructors
             // value and the call on it throws. Calling with no arguments throws
             // IndexOutOfRangeException.
             string s = JsonHelper.HashListToJson((arguments[0] as HashListObject).HashList());
-            return Global().StringClass.hly(s);
+            return Global.StringClass.hly(s);
         }
         internal JsInstance StringifyHash(JsDictionaryObject _this, JsInstance[] arguments)
         {
             // Same rule as StringifyHashList, but the argument must be a HashObject; this variant
             // produces formatted JSON.
             string s = JsonHelper.HashToJson((arguments[0] as HashObject).GetHash());
-            return Global().StringClass.hly(s);
+            return Global.StringClass.hly(s);
         }
         internal JsInstance StringifyHashOneLine(JsDictionaryObject _this, JsInstance[] arguments)
         {
             // One-line counterpart of StringifyHash, taking the same HashObject argument.
             string s = JsonHelper.HashToJsonOneLine((arguments[0] as HashObject).GetHash());
-            return Global().StringClass.hly(s);
+            return Global.StringClass.hly(s);
         }
         internal JsInstance ParseHashList(JsDictionaryObject _this, JsInstance[] arguments)
         {
             // Any argument is turned into text with ToString before parsing, so a non-string value
             // is parsed as its string form.
             ZmHashList hashList = JsonHelper.ParseHashList(arguments[0].ToString());
-            return HashListClass.WrapListIn(Global(), hashList);
+            return HashListClass.WrapListIn(Global, hashList);
         }
 
         internal override void Initialize(IGlobal global)
@@ -141,7 +141,7 @@ namespace Constructors
         {
             // Same conversion as ParseHashList; the parsed hash is wrapped for script use.
             ZmHash hash = JsonHelper.JsonToHash(arguments[0].ToString());
-            return HashScriptClass.WrapHash(Global(), hash);
+            return HashScriptClass.WrapHash(Global, hash);
         }
 
         internal JsonHelperObject NewWrapper()

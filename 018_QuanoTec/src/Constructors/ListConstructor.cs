@@ -116,7 +116,7 @@ namespace Constructors
 			// This wraps the result of GetPagerCopy, while GetFilteredPager wraps the result of
 			// GetPager.
 			var to = ((target as App.Wrappers.QueryParametersObject).QueryParameters.GetPagerCopy());
-			return Annotations.PagerConstructor.WrapPager(Global(), to);
+			return Annotations.PagerConstructor.WrapPager(Global, to);
 		}
 		/// <summary>
 		/// This returns the sorter list produced by EnsureSorters.
@@ -137,22 +137,22 @@ namespace Constructors
 			{
 				r = to.QueryParameters.EnsureSorters(Array.Empty<string>());
 			}
-			return SorterListConstructor.CreateFromList(Global(), r);
+			return SorterListConstructor.CreateFromList(Global, r);
 		}
 		internal virtual JsInstance GetFilteredPager(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
 		{
 			var to = ((target as App.Wrappers.QueryParametersObject).QueryParameters.GetPager());
-			return Annotations.PagerConstructor.WrapPager(Global(), to);
+			return Annotations.PagerConstructor.WrapPager(Global, to);
 		}
 		internal virtual JsInstance GetHash(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
 		{
 			var to = ((target as App.Wrappers.QueryParametersObject).QueryParameters.GetExtraData());
-			return App.Caching.HashScriptClass.WrapHash(Global(), to);
+			return App.Caching.HashScriptClass.WrapHash(Global, to);
 		}
 		internal virtual JsInstance GetQueryConditions(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
 		{
 			var to = ((target as App.Wrappers.QueryParametersObject).QueryParameters.GetQueryConditions());
-			return Annotations.ConditionListClass.WrapConditionList(Global(), to);
+			return Annotations.ConditionListClass.WrapConditionList(Global, to);
 		}
 
 		internal App.Wrappers.QueryParametersObject CreateObject()
@@ -182,7 +182,7 @@ namespace Constructors
 		#region 属性
 		private DallaRen.Native.JsInstance GetData(App.Wrappers.QueryParametersObject target)
 		{
-			return App.Caching.HashScriptClass.WrapHash(Global(), target.QueryParameters.Data);
+			return App.Caching.HashScriptClass.WrapHash(Global, target.QueryParameters.Data);
 		}
 		/// <summary>
 		/// Only args[0] is read, and it must be a HashObject. The return value is this constructor,

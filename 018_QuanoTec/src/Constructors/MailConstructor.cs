@@ -176,7 +176,7 @@ namespace Constructors
             }
             var result = com.jalvanix.ixritec.appcom.common.framework.EMailUtil.SendMail(to, type, flag, fromName, subject, body, attachment_0.GetHash(), attachment_dictionary, sender, cc, CC, attachments_list);
             // The result from EMailUtil is turned into a script message object for the caller.
-            return Annotations.MessageClass.GetMessage(this.Global(), result);
+            return Annotations.MessageClass.GetMessage(this.Global, result);
         }
 
         internal override void Initialize(IGlobal global)

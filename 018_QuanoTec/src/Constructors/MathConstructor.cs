@@ -560,7 +560,7 @@ namespace Constructors
                     // the static JsNullableDecimalConstructor helper. This lets it carry a null
                     // result, which the other typed classes below are not given.
                     decimal? dvalue = MathUtil.ArithmeticToNullableDecimal(value1, value2, methodTypeValue);
-                    return JsNullableDecimalConstructor.CreateNullableDecimal(Global(), dvalue);
+                    return JsNullableDecimalConstructor.CreateNullableDecimal(Global, dvalue);
 
                 }
                 else if (findNote == NoteStrings.DecimalTypeName())
@@ -569,31 +569,31 @@ namespace Constructors
                     // Decimal, double, long, float and int results are wrapped through the
                     // matching class on Global(), so each result carries its own script number
                     // type.
-                    return Global().DecimalClass.PutDescriptor22222222(dvalue);
+                    return Global.DecimalClass.PutDescriptor22222222(dvalue);
 
                 }
                 else if (findNote == NoteStrings.DoubleTypeName())
                 {
                     double dvalue = MathUtil.ArithmeticToDouble(value1, value2, methodTypeValue);
-                    return Global().DoubleClass.PutDescriptor22222222(dvalue);
+                    return Global.DoubleClass.PutDescriptor22222222(dvalue);
 
                 }
                 else if (findNote == NoteStrings.LongTypeName())
                 {
                     Int64 dvalue = MathUtil.ArithmeticToLong(value1, value2, methodTypeValue);
-                    return Global().LongClass.PutDescriptor22222222(dvalue);
+                    return Global.LongClass.PutDescriptor22222222(dvalue);
 
                 }
                 else if (findNote == NoteStrings.FloatTypeName())
                 {
                     float dvalue = MathUtil.ArithmeticToFloat(value1, value2, methodTypeValue);
-                    return Global().FloatClass.PutDescriptor22222222(dvalue);
+                    return Global.FloatClass.PutDescriptor22222222(dvalue);
 
                 }
                 else if (findNote == NoteStrings.IntTypeName())
                 {
                     int dvalue = MathUtil.ArithmeticToInt(value1, value2, methodTypeValue);
-                    return Global().IntClass.PutDescriptor22222222(dvalue);
+                    return Global.IntClass.PutDescriptor22222222(dvalue);
                 }
             }
             // Fallback for a null operand or an unmatched findNote. Every wrapper in this class
@@ -613,7 +613,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.min(a1, a2));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.min(a1, a2));
         }
 
 
@@ -624,13 +624,13 @@ namespace Constructors
         internal JsInstance Sin(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.sin(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.sin(x));
         }
 
         internal JsInstance Asin(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.asin(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.asin(x));
         }
 
         /// <summary>
@@ -685,44 +685,44 @@ namespace Constructors
         private JsInstance JsMathCosValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.cos(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.cos(x));
         }
 
 
         private JsInstance JsMathTanValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.tan(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.tan(x));
         }
 
         private JsInstance JsMathAcosValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.acos(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.acos(x));
         }
 
         private JsInstance JsMathAtanValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.atan(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.atan(x));
         }
 
         private JsInstance JsMathAbsValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.abs(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.abs(x));
         }
 
         private JsInstance JsMathLogValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.log(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.log(x));
         }
 
         private JsInstance JsMathExpValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.exp(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.exp(x));
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.max(a1, a2));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.max(a1, a2));
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.pow(a1, a2));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.pow(a1, a2));
         }
 
         /// <summary>
@@ -755,31 +755,31 @@ namespace Constructors
         {
             double y = p[0].ToValueDouble();
             double x = p[1].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.atan2(y, x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.atan2(y, x));
         }
 
         private JsInstance JsMathSqrtValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.sqrt(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.sqrt(x));
         }
 
         private JsInstance JsMathRoundValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.round(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.round(x));
         }
 
         private JsInstance JsMathCeilValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.ceil(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.ceil(x));
         }
 
         private JsInstance JsMathFloorValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.floor(x));
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.floor(x));
         }
         /// <summary>
         /// Constants go through the same function-property path as the methods, with an empty
@@ -787,23 +787,23 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathPIPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.getPI());
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getPI());
         }
         private JsInstance JsMathEPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.getE());
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getE());
         }
         private JsInstance JsMathInfinityPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.getInfinity());
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getInfinity());
         }
         private JsInstance JsMathSQRT2PropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.getSQRT2());
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getSQRT2());
         }
         private JsInstance JsMathSQRT1_2PropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global().DoubleClass.PutDescriptor22222222(MathUtil.getSQRT1_2());
+            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getSQRT1_2());
         }
 
         /// <summary>
@@ -812,27 +812,27 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathDecimalValueArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         private JsInstance JsMathDecimalArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         private JsInstance JsMathDoubleArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DoubleTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DoubleTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         private JsInstance JsMathFloatArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.FloatTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.FloatTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         private JsInstance JsMathLongArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.LongTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.LongTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         private JsInstance JsMathIntValueArithmeticValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.IntTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.IntTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
         }
         /// <summary>
         /// Two-argument form with a fixed operator. The decimal result type is chosen by
@@ -840,11 +840,11 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathDecimalValuePlusValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
         }
         private JsInstance JsMathDecimalValueMinusValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
         }
         /// <summary>
         /// Uses the same PlusOperator as JsMathDecimalValuePlusValue, so the Add and Plus names
@@ -852,15 +852,15 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathDecimalValueAddValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
         }
         private JsInstance JsMathDecimalValueMulValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
         }
         private JsInstance JsMathDecimalValueDivValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
         }
         /// <summary>
         /// Two-argument form with a fixed operator. A null operand returns Int 0, not a null
@@ -868,11 +868,11 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathDecimalValueArithmeticPlusValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
         }
         private JsInstance JsMathDecimalValueArithmeticMinusValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
         }
         /// <summary>
         /// Uses the same PlusOperator as JsMathDecimalValueArithmeticPlusValue, so the nullable Add
@@ -880,15 +880,15 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathDecimalValueArithmeticAddValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
         }
         private JsInstance JsMathDecimalValueArithmeticMulValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
         }
         private JsInstance JsMathDecimalValueArithmeticDivValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return this.ArithmeticToValueObject(Global().IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
         }
     }
 

@@ -202,19 +202,19 @@ namespace Constructors
         private DallaRen.Native.JsInstance GetHasGetMessageOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             bool value = (Parm as Bindings.MessageQueueObject).GetMessageQueue().getHasGetMessageOk();
-            return this.Global().BooleanClass.gyn(value);
+            return this.Global.BooleanClass.gyn(value);
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             bool value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueOk();
-            return this.Global().BooleanClass.gyn(value);
+            return this.Global.BooleanClass.gyn(value);
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueErrorMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             string value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueErrorMessage();
-            return this.Global().StringClass.hly(value);
+            return this.Global.StringClass.hly(value);
         }
 
         private DallaRen.Native.JsInstance PublishByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
@@ -251,7 +251,7 @@ namespace Constructors
             Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
             Bindings.HashObject hashObject = Parms[0] as Bindings.HashObject;
             string stringMessage = queueObject.GetMessageQueue().GetStringMessage(hashObject.GetHash());
-            return this.Global().StringClass.hly(stringMessage);
+            return this.Global.StringClass.hly(stringMessage);
         }
 
         private DallaRen.Native.JsInstance GetByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
@@ -261,7 +261,7 @@ namespace Constructors
             byte[] byteArrayMessage = queueObject.GetMessageQueue().GetByteArrayMessage(hashObject.GetHash());
             // Received bytes are handed to the script as an instance of the registered byte-array
             // type.
-            return ByteArrayConstructor2.WrapBytes(this.Global(), byteArrayMessage);
+            return ByteArrayConstructor2.WrapBytes(this.Global, byteArrayMessage);
         }
     }
 

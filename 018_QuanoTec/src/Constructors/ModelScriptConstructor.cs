@@ -185,7 +185,7 @@ namespace Constructors
             if (e == null && c is DallaRen.Native.ClassConstructor) {
                 var f = c as DallaRen.Native.ClassConstructor;
                 if(f != null) {
-                    e = f.ParentObject() as App.Wrappers.ModelScriptObject;
+                    e = f.ParentObject as App.Wrappers.ModelScriptObject;
                 }
             }
             return e;
@@ -207,7 +207,7 @@ namespace Constructors
                 // receiver is not a ClassObject.
                 d = b.PutDescriptor22222222(n);
             }
-            return Global().BooleanClass.gyn(d);
+            return Global.BooleanClass.gyn(d);
         }
         internal virtual JsInstance SetInstance2(JsDictionaryObject c, JsInstance[] e) {
             
@@ -255,7 +255,7 @@ namespace Constructors
             if (j != null && k != null)
             {
                 var x = new ZmHash();
-                var y = App.Caching.HashScriptClass.WrapHash(Global(), x);
+                var y = App.Caching.HashScriptClass.WrapHash(Global, x);
                 // The key passed here must stay equal to the key SaveJsonData is registered under
                 // at 146.
                 InvokeScriptMethod(g, j, new JsInstance[] { y }, Core2.ResourceKeys.ajas());
@@ -328,7 +328,7 @@ namespace Constructors
         private JsInstance GetTestExtData(JsDictionaryObject c)
         {
             var e = Unwrap(c);
-            return App.Caching.HashScriptClass.WrapHash(Global(), e.Model().TestExtData);
+            return App.Caching.HashScriptClass.WrapHash(Global, e.Model().TestExtData);
         }
         private JsInstance SetTestExtData(JsDictionaryObject c, JsInstance[] e)
         {

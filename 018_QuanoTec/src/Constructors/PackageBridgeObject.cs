@@ -490,7 +490,7 @@ namespace Constructors
 			// dataKey keeps its native type, while globalKey is converted to a string.
 			object dataKey = args[1].NativeValue();
 			var value = ext.GetWrapped().FormatValue(globalKey,dataKey);
-            return Global().StringClass.hly(value);
+            return Global.StringClass.hly(value);
         }
 		
 		internal virtual JsInstance GetStringValue(JsDictionaryObject self,JsInstance[] args)
@@ -499,14 +499,14 @@ namespace Constructors
 			// This and GetEncodedText return the same FlowHelper.TruncateFileName result for the
 			// first argument.
 			string arg0 = FlowHelper.TruncateFileName(args[0].him());
-			return Global().StringClass.hly(arg0);
+			return Global.StringClass.hly(arg0);
         }
 
         internal virtual JsInstance GetEncodedText(JsDictionaryObject self, JsInstance[] args)
         {
             ResolveWrapper(self);
             string arg0 = FlowHelper.TruncateFileName(args[0].him());
-            return Global().StringClass.hly(arg0);
+            return Global.StringClass.hly(arg0);
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace Constructors
 		{
 			// The global table is read from the script's own global context on every call, so each
 			// program call uses the table as it is at call time.
-			ZmHash prgHash = QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(ScriptGlobalContext.GetGlobal(Global()));
+			ZmHash prgHash = QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(ScriptGlobalContext.GetGlobal(Global));
 			// The database comes from the wrapper the call was made on. ResolveWrapper must find
 			// one, or this dereference fails.
 			BaseProvider provider = ResolveWrapper(self).GetWrapped().CurrentDb();
@@ -627,7 +627,7 @@ namespace Constructors
 
 			ZmReturnMsg result = ZmUtil.appLog(provider, prgHash, globalKey, dataKey, value, version, defValue, allowUp);
 			
-			return MessageClass.GetMessage(Global(), result);
+			return MessageClass.GetMessage(Global, result);
 		}
 
 		/// <summary>
@@ -637,7 +637,7 @@ namespace Constructors
 		internal virtual JsInstance GetProviderInstance(JsDictionaryObject self, JsInstance[] args)
         {
 			BaseProvider provider = ResolveWrapper(self).GetWrapped().CurrentDb();
-			return CacheStoreConstructor.Create(Global(), provider);
+			return CacheStoreConstructor.Create(Global, provider);
         }
 
         internal virtual JsInstance UpdateRow(JsDictionaryObject self, JsInstance[] args)
@@ -805,7 +805,7 @@ namespace Constructors
             }
 			if (ext == null && self is ClassConstructor cc)
             {
-				ext = cc.ParentObject() as ScriptObjectWrapper;
+				ext = cc.ParentObject as ScriptObjectWrapper;
 			}
             return ext;
         }
@@ -855,13 +855,13 @@ namespace Constructors
 		private JsInstance LoadProgramList(JsDictionaryObject self, JsInstance[] args)
         {
 			ZmHashList prgHashs = ResolveWrapper(self).GetWrapped().LoadList();
-			return HashListClass.WrapListIn(Global(), prgHashs);
+			return HashListClass.WrapListIn(Global, prgHashs);
         }
 
 		private JsInstance GetProgramRecords(JsDictionaryObject self, JsInstance[] args)
         {
 			ZmHashList prgHashs = ResolveWrapper(self).GetWrapped().GetRecordList();
-			return HashListClass.WrapListIn(Global(), prgHashs);
+			return HashListClass.WrapListIn(Global, prgHashs);
         }
 
 		/// <summary>
@@ -870,17 +870,17 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetWorkflowData(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetWfData());
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
         }
 
 		private JsInstance GetPointAppData(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
         }
 
 		private JsInstance LoadAppPackages(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashListClass.WrapListIn(Global(), QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
+			return HashListClass.WrapListIn(Global, QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
         }
 
 		/// <summary>
@@ -890,13 +890,13 @@ namespace Constructors
 		private JsInstance GetAppPackageByName(JsDictionaryObject self, JsInstance[] args)
         {
 			string globalKey = args[0].him();
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
         }
 
 		private JsInstance HasAppPackage(JsDictionaryObject self, JsInstance[] args)
         {
 			string globalKey = args[0].him();
-			return Global().BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
+			return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
         }
 
 		private JsInstance CreateCacheProvider(JsDictionaryObject self, JsInstance[] args)
@@ -905,7 +905,7 @@ namespace Constructors
 			// args[1] must be a HashObject carrying the provider settings. Any other value makes
 			// GetHash throw.
 			HashObject hashObject = args[1] as HashObject;
-            return CacheStoreConstructor.Create(Global(), QuanoTec.Sys.Formula.FrameRegister.CreateProvider(key, hashObject.GetHash()));
+            return CacheStoreConstructor.Create(Global, QuanoTec.Sys.Formula.FrameRegister.CreateProvider(key, hashObject.GetHash()));
         }
 
 		private JsInstance CreateQueue(JsDictionaryObject self, JsInstance[] args)
@@ -917,12 +917,12 @@ namespace Constructors
 			bool onlyRoot = args[2].hik();
 			bool mutiFcs = args[3].hik();
 			HashObject hashObject = args[4] as HashObject;
-            return MessageQueueConstructor.WrapQueueFromGlobal(Global(), QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(key, allModule, onlyRoot, mutiFcs, hashObject.GetHash()));
+            return MessageQueueConstructor.WrapQueueFromGlobal(Global, QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(key, allModule, onlyRoot, mutiFcs, hashObject.GetHash()));
         }
 
 		private JsInstance GetNavExtConfig(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
         }
 
 		private JsInstance GetSysParamData(JsDictionaryObject self, JsInstance[] args)
@@ -930,14 +930,14 @@ namespace Constructors
 			// The first argument is converted to text before the lookup. GetBillCodeData does the
 			// same with its module key.
 			string sysgNo = args[0].him();
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(sysgNo));
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(sysgNo));
         }
 
 		private JsInstance GetBillCodeData(JsDictionaryObject self, JsInstance[] args)
         {
 			string modNo = args[0].him();
 
-			return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
+			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
         }
 
 		/// <summary>
@@ -945,8 +945,8 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetGlobalTable(JsDictionaryObject self, JsInstance[] args)
         {
-			SysGlobal sysg = ScriptGlobalContext.GetGlobal(Global());
-            return HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysg));
+			SysGlobal sysg = ScriptGlobalContext.GetGlobal(Global);
+            return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysg));
         }
 
 		/*ZmProgram原型链中的函数*/

@@ -32,7 +32,7 @@ namespace Constructors
 		{
 			ActiveRequestObject target = thisObj as ActiveRequestObject;
 			RequestWrapper wrapper = ps[0].NativeValue() as RequestWrapper;
-			target.SetRequest(wrapper.Request());
+			target.SetRequest(wrapper.Request);
 			return this;
 		}
 		

@@ -59,7 +59,7 @@ namespace Constructors
 		internal virtual JsInstance GetStringValue(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			RequestState state = new RequestState();
-			return HolderConstructor.CreateHolder(Global(), state);
+			return HolderConstructor.CreateHolder(Global, state);
 		}
 		
 		/// <summary>
@@ -69,19 +69,19 @@ namespace Constructors
 		internal virtual JsInstance FindItem(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global(), store);
+			return VariableStoreConstructor.CreateWithStore(Global, store);
 		}
 		
 		internal virtual JsInstance ListRecords(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global(), store);
+			return VariableStoreConstructor.CreateWithStore(Global, store);
 		}
 		
 		internal virtual JsInstance CountRecords(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global(), store);
+			return VariableStoreConstructor.CreateWithStore(Global, store);
 		}
 		
 		/// <summary>
@@ -92,7 +92,7 @@ namespace Constructors
 		{
 			RequestTokenObject target = thisObj as RequestTokenObject;
 			RequestWrapper wrapper = ps[0].NativeValue() as RequestWrapper;
-			target.SetRequest(wrapper.Request());
+			target.SetRequest(wrapper.Request);
 			return this;
 		}
 		

@@ -47,7 +47,7 @@ namespace Constructors
 			int width = ps[2].ToInt();
 			int height = ps[3].ToInt();
 			string format = ps[4].ToStr();
-			return MessageClass.GetMessage(Global(), ThumbnailHelper.CreateThumbnailResult(source, target, width, height, format));
+			return MessageClass.GetMessage(Global, ThumbnailHelper.CreateThumbnailResult(source, target, width, height, format));
 		}
 		
 		internal override void Initialize(IGlobal g)

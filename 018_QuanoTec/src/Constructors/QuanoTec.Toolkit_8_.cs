@@ -24,14 +24,14 @@ namespace Constructors
 			ByteArrayObject tmp = new ByteArrayObject(GetPrototype());
 			// The global must be attached, since ByteArrayObject wraps every element it returns
 			// through it.
-			tmp.SetGlobal(Global());
+			tmp.SetGlobal(Global);
 			return tmp;
 		}
 		
 		internal ByteArrayObject CreateFromBytes(byte[] value)
 		{
 			ByteArrayObject tmp = new ByteArrayObject(value, GetPrototype());
-			tmp.SetGlobal(Global());
+			tmp.SetGlobal(Global);
 			return tmp;
 		}
 		

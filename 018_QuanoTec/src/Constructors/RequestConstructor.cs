@@ -645,8 +645,8 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetDeviceTypes(JsDictionaryObject c, JsInstance[] e)
         {
-            ZmStringList i = (c as RequestWrapper).Request().GetRequestDeviceTypeList();
-            return StringListClass.WrapListIn(Global(), i);
+            ZmStringList i = (c as RequestWrapper).Request.GetRequestDeviceTypeList();
+            return StringListClass.WrapListIn(Global, i);
         }
 
         /// <summary>
@@ -654,39 +654,39 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e)
         {
-            bool i = (c as RequestWrapper).Request().IsRequestPc();
-            return Global().BooleanClass.New(i);
+            bool i = (c as RequestWrapper).Request.IsRequestPc();
+            return Global.BooleanClass.New(i);
         }
 
         internal virtual JsInstance IsXcx(JsDictionaryObject c, JsInstance[] e)
         {
-            bool i = (c as RequestWrapper).Request().IsRequestXcx();
-            return Global().BooleanClass.New(i);
+            bool i = (c as RequestWrapper).Request.IsRequestXcx();
+            return Global.BooleanClass.New(i);
         }
 
         internal virtual JsInstance IsApp(JsDictionaryObject c, JsInstance[] e)
         {
-            bool i = (c as RequestWrapper).Request().IsRequestApp();
-            return Global().BooleanClass.New(i);
+            bool i = (c as RequestWrapper).Request.IsRequestApp();
+            return Global.BooleanClass.New(i);
         }
 
         internal virtual JsInstance GetDevice(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().GetRequestDevice();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.GetRequestDevice();
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance GetUserIp(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().GetCurrentUserIp();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.GetCurrentUserIp();
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance WebRedirect2(JsDictionaryObject c, JsInstance[] e)
         {
             var l = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            l.Request().WebRedirect(i);
+            l.Request.WebRedirect(i);
             // The value handed back to the script is this constructor, not the request wrapper.
             // Every handler without a result in this class does the same.
             return this;
@@ -699,42 +699,42 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance SendBadRequest(JsDictionaryObject c, JsInstance[] e)
         {
-            (c as RequestWrapper).Request().WebBadRequest();
+            (c as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
         internal virtual JsInstance SendBadRequestOnFail(JsDictionaryObject c, JsInstance[] e)
         {
-            (c as RequestWrapper).Request().WebBadRequest();
+            (c as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
         internal virtual JsInstance RejectRequest(JsDictionaryObject c, JsInstance[] e)
         {
-            (c as RequestWrapper).Request().WebBadRequest();
+            (c as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
         internal virtual JsInstance IsPost2(JsDictionaryObject c, JsInstance[] e)
         {
-            bool i = (c as RequestWrapper).Request().IsPost();
-            return Global().BooleanClass.New(i);
+            bool i = (c as RequestWrapper).Request.IsPost();
+            return Global.BooleanClass.New(i);
         }
 
         internal virtual JsInstance GetQueryOrCookie(JsDictionaryObject c, JsInstance[] e)
         {
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            string l = n.Request().QueryOrCookie(i);
-            return Global().StringClass.New(l);
+            string l = n.Request.QueryOrCookie(i);
+            return Global.StringClass.New(l);
         }
 
         internal virtual JsInstance GetHeader(JsDictionaryObject c, JsInstance[] e)
         {
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            string l = n.Request().QueryHeaderString(i);
-            return Global().StringClass.New(l);
+            string l = n.Request.QueryHeaderString(i);
+            return Global.StringClass.New(l);
         }
 
         /// <summary>
@@ -746,8 +746,8 @@ namespace Constructors
             var o = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             var l = e[1] as HashObject;
-            string n = o.Request().QueryOrPostString(i, l.GetHash());
-            return Global().StringClass.New(n);
+            string n = o.Request.QueryOrPostString(i, l.GetHash());
+            return Global.StringClass.New(n);
         }
 
         /// <summary>
@@ -759,7 +759,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].ToText();
             string l = e[1].ToText();
-            n.Request().AddHeader(i, l);
+            n.Request.AddHeader(i, l);
             return this;
         }
 
@@ -767,23 +767,23 @@ namespace Constructors
         {
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            bool l = n.Request().ExistCookie(i);
-            return Global().BooleanClass.New(l);
+            bool l = n.Request.ExistCookie(i);
+            return Global.BooleanClass.New(l);
         }
 
         internal virtual JsInstance GetCookie2(JsDictionaryObject c, JsInstance[] e)
         {
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            string l = n.Request().GetCookie(i);
-            return Global().StringClass.New(l);
+            string l = n.Request.GetCookie(i);
+            return Global.StringClass.New(l);
         }
 
         internal virtual JsInstance ExpireCookie2(JsDictionaryObject c, JsInstance[] e)
         {
             var l = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            l.Request().ExpireCookie(i);
+            l.Request.ExpireCookie(i);
             return this;
         }
 
@@ -799,7 +799,7 @@ namespace Constructors
             string l = e[1].NativeValue().ToString();
             string n = e[2].NativeValue().ToString();
             int o = e[3].ToInt();
-            p.Request().SetCookieDomainExpire(i, l, n, o);
+            p.Request.SetCookieDomainExpire(i, l, n, o);
             return this;
         }
 
@@ -808,7 +808,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             string l = e[1].NativeValue().ToString();
-            n.Request().SetCookie(i, l);
+            n.Request.SetCookie(i, l);
             return this;
         }
 
@@ -818,32 +818,32 @@ namespace Constructors
             string i = e[0].NativeValue().ToString();
             string l = e[1].NativeValue().ToString();
             string n = e[2].NativeValue().ToString();
-            o.Request().SetCookieDomain(i, l, n);
+            o.Request.SetCookieDomain(i, l, n);
             return this;
         }
 
         internal virtual JsInstance GetPathAndQuery(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().getRequestPathAndQuery();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.getRequestPathAndQuery();
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance GetServerUrl(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().getRequestServerUrl();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.getRequestServerUrl();
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance GetUserAgent2(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().GetUserAgent();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.GetUserAgent();
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance GetReferer2(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().GetReferer();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.GetReferer();
+            return Global.StringClass.New(i);
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace Constructors
         internal virtual JsInstance GetClientInfo(JsDictionaryObject c, JsInstance[] e)
         {
             string i = (c as RequestWrapper).GetOperator2();
-            return Global().StringClass.New(i);
+            return Global.StringClass.New(i);
         }
 
         /// <summary>
@@ -869,10 +869,10 @@ namespace Constructors
                 var l = e[0] as ClassConstructor;
                 if (l != null)
                 {
-                    i = l.ParentObject() as ModelScriptObject;
+                    i = l.ParentObject as ModelScriptObject;
                 }
             }
-            n.Request().GetPostData(i.Model());
+            n.Request.GetPostData(i.Model());
             return this;
         }
 
@@ -886,7 +886,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             string l = e[1].ToText();
-            n.Request().SetSessionString(i, l);
+            n.Request.SetSessionString(i, l);
             return this;
         }
 
@@ -899,7 +899,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             int l = e[1].ToInt();
-            n.Request().SetSessionInt(i, l);
+            n.Request.SetSessionInt(i, l);
             return this;
         }
 
@@ -908,7 +908,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             string l = n.GetSessionString2(i);
-            return Global().StringClass.New(l);
+            return Global.StringClass.New(l);
         }
 
         /// <summary>
@@ -919,7 +919,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             int l = n.GetSessionInt2(i);
-            return Global().NumberClass.New(l);
+            return Global.NumberClass.New(l);
         }
 
         /// <summary>
@@ -928,7 +928,7 @@ namespace Constructors
         internal virtual JsInstance HasSession(JsDictionaryObject c, JsInstance[] e)
         {
             bool i = (c as RequestWrapper).IsCreateSaveMode();
-            return Global().BooleanClass.New(i);
+            return Global.BooleanClass.New(i);
         }
 
         /// <summary>
@@ -937,7 +937,7 @@ namespace Constructors
         internal virtual JsInstance GetRequestData(JsDictionaryObject c, JsInstance[] e)
         {
             string i = (c as RequestWrapper).GetSerialNumber();
-            return Global().StringClass.New(i);
+            return Global.StringClass.New(i);
         }
 
         internal virtual JsInstance SetParameterPair(JsDictionaryObject c, JsInstance[] e)
@@ -1016,7 +1016,7 @@ namespace Constructors
             string i = e[0].NativeValue().ToString();
             var l = e[1] as HashListObject;
             var n = e[2] as StringHashObject;
-            o.ExportFile2(o.Request(), i, l.HashList(), n.GetStore());
+            o.ExportFile2(o.Request, i, l.HashList(), n.GetStore());
             return this;
         }
 
@@ -1034,25 +1034,25 @@ namespace Constructors
                 l.Add(value.ToText());
             }
             ZmSorterList n = i.GetSorters(l.ToArray());
-            return SorterListConstructor.CreateFromList(Global(), n);
+            return SorterListConstructor.CreateFromList(Global, n);
         }
 
         internal virtual JsInstance GetPageData(JsDictionaryObject c, JsInstance[] e)
         {
             ZmPager i = (c as RequestWrapper).GetPager2();
-            return PagerConstructor.WrapPager(Global(), i);
+            return PagerConstructor.WrapPager(Global, i);
         }
 
         internal virtual JsInstance GetPagerPost(JsDictionaryObject c, JsInstance[] e)
         {
             ZmPager i = (c as RequestWrapper).GetAllPager2();
-            return PagerConstructor.WrapPager(Global(), i);
+            return PagerConstructor.WrapPager(Global, i);
         }
 
         internal virtual JsInstance GetQueryConditions(JsDictionaryObject c, JsInstance[] e)
         {
             ZmQueryConditionList i = (c as RequestWrapper).GetConditionList();
-            return ConditionListClass.WrapConditionList(Global(), i);
+            return ConditionListClass.WrapConditionList(Global, i);
         }
 
         /// <summary>
@@ -1064,7 +1064,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             string l = n.ReadQueryString(i);
-            return Global().StringClass.New(l);
+            return Global.StringClass.New(l);
         }
 
         /// <summary>
@@ -1075,7 +1075,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             int l = n.ReadQueryInt(i);
-            return Global().NumberClass.New(l);
+            return Global.NumberClass.New(l);
         }
 
         /// <summary>
@@ -1086,7 +1086,7 @@ namespace Constructors
             var n = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
             bool l = n.HasOperator(i);
-            return Global().BooleanClass.New(l);
+            return Global.BooleanClass.New(l);
         }
 
         /// <summary>
@@ -1096,13 +1096,13 @@ namespace Constructors
         internal virtual JsInstance ToScriptHash(JsDictionaryObject c, JsInstance[] e)
         {
             ZmHash i = (c as RequestWrapper).GetPostHash2();
-            return (Global().GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(i);
+            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(i);
         }
 
         internal virtual JsInstance GetPostText(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = (c as RequestWrapper).Request().GetPostString();
-            return Global().StringClass.New(i);
+            string i = (c as RequestWrapper).Request.GetPostString();
+            return Global.StringClass.New(i);
         }
 
         /// <summary>
@@ -1112,14 +1112,14 @@ namespace Constructors
         internal virtual JsInstance ToScriptHashList(JsDictionaryObject c, JsInstance[] e)
         {
             ZmHashList i = (c as RequestWrapper).GetPostHashList();
-            return HashListClass.WrapListIn(Global(), i);
+            return HashListClass.WrapListIn(Global, i);
         }
 
         internal virtual JsInstance WriteResponseText(JsDictionaryObject c, JsInstance[] e)
         {
             var l = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            l.Request().ResponseWriteText(i);
+            l.Request.ResponseWriteText(i);
             return this;
         }
 
@@ -1127,7 +1127,7 @@ namespace Constructors
         {
             var l = c as RequestWrapper;
             string i = e[0].NativeValue().ToString();
-            l.Request().ResponseWriteJson(i);
+            l.Request.ResponseWriteJson(i);
             return this;
         }
 
@@ -1218,9 +1218,9 @@ namespace Constructors
         {
             // The upload list from the request is wrapped with HashListClass, which matches the
             // HashListTypeName in its note.
-            var i = (c as RequestWrapper).Request().GetUploadInfos();
+            var i = (c as RequestWrapper).Request.GetUploadInfos();
 
-            return HashListClass.WrapListIn(Global(), i);
+            return HashListClass.WrapListIn(Global, i);
         }
 
         //响应文件
@@ -1233,7 +1233,7 @@ namespace Constructors
             string n = e[1].ToText();
             string o = e[2].ToText();
 
-            l.Request().ResponseFilePath(i, n, o);
+            l.Request.ResponseFilePath(i, n, o);
 
             return this;
         }
@@ -1254,7 +1254,7 @@ namespace Constructors
                 // Call the JavaScript function with the provided parameters
                 var discardedResult = InvokeFunction(e[1] as DallaRen.Native.JsFunction, new DallaRen.Native.JsInstance[] {
                     i,
-                    MessageClass.GetMessage(Global(), currentMsg)
+                    MessageClass.GetMessage(Global, currentMsg)
                 });
 
                 // If the result is a return message object, get the value
@@ -1272,7 +1272,7 @@ namespace Constructors
             // function runs only when the native side calls the wrapper. Each call gives the
             // script the same ReturnMsgObject taken from e[0], plus the current message wrapped by
             // MessageClass.GetMessage.
-            l.Request().serverSentEvents(i.ReturnMsg(), functionInterface, n.GetHash());
+            l.Request.serverSentEvents(i.ReturnMsg, functionInterface, n.GetHash());
 
             return this;
         }
@@ -1285,7 +1285,7 @@ namespace Constructors
             var i = e[0] as ReturnMsgObject;
             string n = e[1].ToText();
 
-            l.Request().serverSentText(i.ReturnMsg(), n);
+            l.Request.serverSentText(i.ReturnMsg, n);
 
             return this;
         }
@@ -1299,7 +1299,7 @@ namespace Constructors
             var i = e[0] as ReturnMsgObject;
             string n = e[1].ToText();
 
-            l.Request().serverSentRaw(i.ReturnMsg(), n);
+            l.Request.serverSentRaw(i.ReturnMsg, n);
 
             return this;
         }
@@ -1312,7 +1312,7 @@ namespace Constructors
             var i = e[0] as ReturnMsgObject;
             var n = e[1] as HashObject;
 
-            l.Request().serverSentHashJson(i.ReturnMsg(), n.GetHash());
+            l.Request.serverSentHashJson(i.ReturnMsg, n.GetHash());
 
             return this;
         }
@@ -1324,9 +1324,9 @@ namespace Constructors
             // same wrapper that the server-sent events callback uses for its current message.
             var l = c as RequestWrapper;
 
-            var i = l.Request().serverSentEventsBegin();
+            var i = l.Request.serverSentEventsBegin();
 
-            return MessageClass.GetMessage(Global(), i);
+            return MessageClass.GetMessage(Global, i);
         }
 
         //serverend
@@ -1337,7 +1337,7 @@ namespace Constructors
             var l = c as RequestWrapper;
             var i = e[0] as ReturnMsgObject;
 
-            l.Request().serverSentEventsEnd(i.ReturnMsg());
+            l.Request.serverSentEventsEnd(i.ReturnMsg);
 
             return this;
         }
@@ -1348,7 +1348,7 @@ namespace Constructors
             var l = c as RequestWrapper;
             var i = e[0] as ReturnMsgObject;
 
-            l.Request().serverSentEndMsg(i.ReturnMsg());
+            l.Request.serverSentEndMsg(i.ReturnMsg);
 
             return this;
         }
@@ -1360,9 +1360,9 @@ namespace Constructors
             var l = c as RequestWrapper;
             var i = e[0] as ReturnMsgObject;
 
-            bool n = l.Request().serverSentEventsNeedEnd(i.ReturnMsg());
+            bool n = l.Request.serverSentEventsNeedEnd(i.ReturnMsg);
 
-            return Global().BooleanClass.New(n);
+            return Global.BooleanClass.New(n);
         }
     }
 }

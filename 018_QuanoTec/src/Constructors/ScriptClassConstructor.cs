@@ -171,7 +171,7 @@ namespace Constructors
                GetInstanceByThis(objthis);
             var strName =pParams[0].him();
            var strValue = curScriptEngine.GetDataContext().ReadString(strName);
-            return Global().StringClass.New(strValue);
+            return Global.StringClass.New(strValue);
         }
         /// <summary>
         /// Fewer than two arguments throws IndexOutOfRangeException.
@@ -245,7 +245,7 @@ namespace Constructors
         private JsInstance GetLogLevelValue(JsDictionaryObject objthis)
         {
             var curScriptEngine= GetInstanceByThis(objthis);
-            return Global().IntClass.New(curScriptEngine.GetDataContext().GetLogLevel());
+            return Global.IntClass.New(curScriptEngine.GetDataContext().GetLogLevel());
         }
         private JsInstance SetLogLevelValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {
@@ -257,28 +257,28 @@ namespace Constructors
         private JsInstance GetPlatDb(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             BaseProvider platProvider = GetInstanceByThis(objthis).GetDataContext().GetSecondaryDb();
-            return CacheStoreConstructor.Create(Global(), platProvider);
+            return CacheStoreConstructor.Create(Global, platProvider);
         }
         private JsInstance GetRequestHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetRequestHash();
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetGlobalHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetGlobalHash();
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetSessionHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetSessionHash();
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetStoreHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             // The field is read directly because DataContext has no getter for it.
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().hashStore;
-            return HashScriptClass.WrapHash(Global(), zmHash);
+            return HashScriptClass.WrapHash(Global, zmHash);
         }
     }
 }

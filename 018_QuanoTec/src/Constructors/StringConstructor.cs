@@ -436,7 +436,7 @@ namespace Constructors
             // Precondition: the second argument is a HashObject. GetHash is called on the cast
             // result directly.
             HashObject hash = args[1] as HashObject;
-            return Global().StringClass.hly(StringUtil.HashFormat(thisstr, hash.GetHash()));
+            return Global.StringClass.hly(StringUtil.HashFormat(thisstr, hash.GetHash()));
         }
 
         internal JsInstance IndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -445,20 +445,20 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // The integer result from StringUtil is cast to double for NumberClass.hjs, the same
             // as in StringLength and LastIndexOfString.
-            return Global().NumberClass.hjs((double)StringUtil.IndexOf(thisstr, substr));
+            return Global.NumberClass.hjs((double)StringUtil.IndexOf(thisstr, substr));
         }
 
         internal JsInstance StringLength(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
-            return Global().NumberClass.hjs((double)StringUtil.StrLength(thisstr));
+            return Global.NumberClass.hjs((double)StringUtil.StrLength(thisstr));
         }
 
         internal JsInstance LastIndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global().NumberClass.hjs((double)StringUtil.LastIndexOf(thisstr, substr));
+            return Global.NumberClass.hjs((double)StringUtil.LastIndexOf(thisstr, substr));
         }
 
         internal JsInstance ReplaceString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -467,7 +467,7 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // The source and search strings are null-tested, but the replacement goes through
             // him(). The three slots are therefore converted in two different ways.
-            return Global().StringClass.hly(StringUtil.Replace(thisstr, substr, args[2].him()));
+            return Global.StringClass.hly(StringUtil.Replace(thisstr, substr, args[2].him()));
         }
 
         internal JsInstance SubString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -477,8 +477,8 @@ namespace Constructors
             // as the length instead. args[1] is always read, so at least two arguments are
             // required.
             if (args.Length > 2)
-                return Global().StringClass.hly(StringUtil.SubString(str, args[1].hii(), args[2].hii()));
-            return Global().StringClass.hly(StringUtil.SubString(str, args[1].hii(), -1));
+                return Global.StringClass.hly(StringUtil.SubString(str, args[1].hii(), args[2].hii()));
+            return Global.StringClass.hly(StringUtil.SubString(str, args[1].hii(), -1));
         }
 
         internal JsInstance SubStringByIndexes(JsDictionaryObject thisObj, JsInstance[] args)
@@ -488,8 +488,8 @@ namespace Constructors
             // The two StringUtil helpers take different values for a missing bound, so the
             // defaults must not be swapped between them.
             if (args.Length > 2)
-                return Global().StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), args[2].hii()));
-            return Global().StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), 0));
+                return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), args[2].hii()));
+            return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), 0));
         }
         #endregion
 
@@ -498,7 +498,7 @@ namespace Constructors
         {
             string str = args[0] == null ? null : args[0].ToString();
             string encoding = args[1] == null ? null : args[1].ToString();
-            return ByteArrayConstructor2.WrapBytes(Global(), StringUtil.StringToByteArray(str, encoding));
+            return ByteArrayConstructor2.WrapBytes(Global, StringUtil.StringToByteArray(str, encoding));
         }
 
         internal JsInstance BytesToString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -507,20 +507,20 @@ namespace Constructors
             // cast result directly.
             ByteArrayObject bytes = args[0] as ByteArrayObject;
             string encoding = args[1] == null ? null : args[1].ToString();
-            return Global().StringClass.hly(StringUtil.ByteArrayToString(bytes.GetBytes(), encoding));
+            return Global.StringClass.hly(StringUtil.ByteArrayToString(bytes.GetBytes(), encoding));
         }
 
         internal JsInstance StringToUtf8Bytes(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0] == null ? null : args[0].ToString();
-            return ByteArrayConstructor2.WrapBytes(Global(), StringUtil.StringToByteArrayUTF8(str));
+            return ByteArrayConstructor2.WrapBytes(Global, StringUtil.StringToByteArrayUTF8(str));
         }
 
         internal JsInstance Utf8BytesToString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // Precondition: the first argument is a ByteArrayObject, as in BytesToString.
             ByteArrayObject bytes = args[0] as ByteArrayObject;
-            return Global().StringClass.hly(StringUtil.ByteArrayToStringUTF8(bytes.GetBytes()));
+            return Global.StringClass.hly(StringUtil.ByteArrayToStringUTF8(bytes.GetBytes()));
         }
         #endregion
 
@@ -529,14 +529,14 @@ namespace Constructors
         {
             string str = args[0] == null ? null : args[0].ToString();
             string split = args[1] == null ? null : args[1].ToString();
-            return StringListClass.WrapListIn(Global(), StringUtil.Split(str, split));
+            return StringListClass.WrapListIn(Global, StringUtil.Split(str, split));
         }
 
         internal JsInstance TrimByString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global().StringClass.hly(StringUtil.TrimByString(str, substr));
+            return Global.StringClass.hly(StringUtil.TrimByString(str, substr));
         }
 
         internal JsInstance Trim(JsDictionaryObject thisObj, JsInstance[] args)
@@ -544,32 +544,32 @@ namespace Constructors
             // Trim, LeftTrim, RightTrim and GetRandomChar convert through him() rather than
             // testing args[0] for null first.
             string str = args[0].him();
-            return Global().StringClass.hly(StringUtil.Trim(str));
+            return Global.StringClass.hly(StringUtil.Trim(str));
         }
 
         internal JsInstance LeftTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].him();
-            return Global().StringClass.hly(StringUtil.LeftTrim(str));
+            return Global.StringClass.hly(StringUtil.LeftTrim(str));
         }
 
         internal JsInstance RightTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].him();
-            return Global().StringClass.hly(StringUtil.RightTrim(str));
+            return Global.StringClass.hly(StringUtil.RightTrim(str));
         }
 
         internal JsInstance GetRandomChar(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].him();
-            return Global().StringClass.hly(StringUtil.GetRandomChar(str));
+            return Global.StringClass.hly(StringUtil.GetRandomChar(str));
         }
 
         internal JsInstance ContainsString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global().BooleanClass.gyn(StringUtil.Contains(str, substr));
+            return Global.BooleanClass.gyn(StringUtil.Contains(str, substr));
         }
 
         internal JsInstance CountOccurrences(JsDictionaryObject thisObj, JsInstance[] args)
@@ -578,21 +578,21 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // Unlike IndexOf and Length, the count goes to IntClass without a double cast. Scripts
             // therefore receive an IntClass value here, not a NumberClass one.
-            return Global().IntClass.__nabfbd10daf8965c8860b3582(StringUtil.CalcCountInString(str, substr));
+            return Global.IntClass.__nabfbd10daf8965c8860b3582(StringUtil.CalcCountInString(str, substr));
         }
 
         internal JsInstance EqualsString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global().BooleanClass.gyn(StringUtil.Equal(thisstr, substr));
+            return Global.BooleanClass.gyn(StringUtil.Equal(thisstr, substr));
         }
 
         internal JsInstance NoCaseEqualsString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global().BooleanClass.gyn(StringUtil.NoCaseEqual(thisstr, substr));
+            return Global.BooleanClass.gyn(StringUtil.NoCaseEqual(thisstr, substr));
         }
 
         internal JsInstance ToUpperCase(JsDictionaryObject thisObj, JsInstance[] args)
@@ -600,14 +600,14 @@ namespace Constructors
             // String.ToUpper() with no argument follows the current culture, so the result can
             // depend on the culture the process runs under.
             string thisstr = args[0].ToString();
-            return Global().StringClass.hly(thisstr.ToUpper());
+            return Global.StringClass.hly(thisstr.ToUpper());
         }
 
         internal JsInstance ToLowerCase(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // String.ToLower() with no argument also follows the current culture.
             string thisstr = args[0].ToString();
-            return Global().StringClass.hly(thisstr.ToLower());
+            return Global.StringClass.hly(thisstr.ToLower());
         }
 
         internal JsInstance NewGuid(JsDictionaryObject thisObj, JsInstance[] args)
@@ -615,13 +615,13 @@ namespace Constructors
             // The GUID format specifier comes from a resource key. Changing that key changes the
             // GUID text that every script receives.
             string result = Guid.NewGuid().ToString(Keys.akct());
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         internal JsInstance GetLineSeparator(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetLineSeparator();
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         internal JsInstance IsNullOrEmpty(JsDictionaryObject thisObj, JsInstance[] args)
@@ -629,31 +629,31 @@ namespace Constructors
             // The emptiness test runs on args[0].ToString(), which is the string form of the
             // script value rather than the value itself.
             bool result = StringUtil.IsNullOrEmpty(args[0].ToString());
-            return Global().BooleanClass.gyn(result);
+            return Global.BooleanClass.gyn(result);
         }
 
         private JsInstance EscapeNewLine(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeN();
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         private JsInstance EscapeReturn(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeR();
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         private JsInstance EscapeTab(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeT();
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         private JsInstance DoubleQuote(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetDoubleQuote();
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         private JsInstance PrependString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -662,7 +662,7 @@ namespace Constructors
             // neither argument order documented elsewhere, so keep this order when editing.
             string str = args[0].him();
             string pre = args[1].him();
-            return Global().StringClass.hly(StringUtil.PreAddStrNotEmpty(str, pre));
+            return Global.StringClass.hly(StringUtil.PreAddStrNotEmpty(str, pre));
         }
 
         private JsInstance StringAtIndex(JsDictionaryObject thisObj, JsInstance[] args)
@@ -671,7 +671,7 @@ namespace Constructors
             // The index is read as an int and passed to StringUtil unchanged.
             int index = args[1].hii();
             string result = StringUtil.GetStringAtIndex(str, index);
-            return Global().StringClass.hly(result);
+            return Global.StringClass.hly(result);
         }
 
         private JsInstance JoinWrap(JsDictionaryObject thisObj, JsInstance[] args)
@@ -694,7 +694,7 @@ namespace Constructors
             // The join and wrap strings go to StringUtil in the order (source, join, wrap,
             // values), matching the documented parameter order.
             string str = StringUtil.JoinWrapValue(obj, join, wrap, list.ToArray());
-            return Global().StringClass.hly(str);
+            return Global.StringClass.hly(str);
         }
 
         private JsInstance JoinSplit(JsDictionaryObject thisObj, JsInstance[] args)
@@ -711,7 +711,7 @@ namespace Constructors
                 list.Add(objVal);
             }
             string str = StringUtil.JoinSplitValue(obj, split, list.ToArray());
-            return Global().StringClass.hly(str);
+            return Global.StringClass.hly(str);
         }
         #endregion
 
@@ -719,13 +719,13 @@ namespace Constructors
         private JsInstance UnderScoreToCamel(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = StringUtil.UnderScoreToCamelCase(args[0].him());
-            return Global().StringClass.hly(str);
+            return Global.StringClass.hly(str);
         }
 
         private JsInstance CamelToUnderScore(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = StringUtil.camelCaseToUnderScore(args[0].him());
-            return Global().StringClass.hly(str);
+            return Global.StringClass.hly(str);
         }
         #endregion
     }

@@ -76,7 +76,7 @@ namespace Constructors
 			string text = XmlHelper.HashToXml(((HashObject)arguments[0]).GetHash());
 			// The whole XML text is lowercased, including element names and values, so casing from
 			// the hash does not survive.
-			return Global().StringClass.hly(text.ToLower());
+			return Global.StringClass.hly(text.ToLower());
 		}
 
 		internal override void Initialize(IGlobal global)
@@ -89,7 +89,7 @@ namespace Constructors
 			// The argument is converted with ToString, so non-string values are parsed from their
 			// string form.
 			ZmHash zmHash = XmlHelper.XmlToHash(arguments[0].ToString());
-			return HashScriptClass.WrapHash(Global(), zmHash);
+			return HashScriptClass.WrapHash(Global, zmHash);
 		}
 
 		internal XmlHelperObject CreateXmlHelperObject()

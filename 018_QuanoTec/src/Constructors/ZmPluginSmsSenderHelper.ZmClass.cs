@@ -78,7 +78,7 @@ namespace Constructors
 
             ZmReturnMsg r = SmsSenderHelper.SendSingleSms(mobile, msg, username, password, apikey, appsign, httpConfig.GetHash());
 
-            return MessageClass.GetMessage(Global(), r);
+            return MessageClass.GetMessage(Global, r);
 
         }
 
@@ -111,7 +111,7 @@ namespace Constructors
 
             ZmReturnMsg r = SmsSenderHelper.SendMutiSms(mobile, msg, username, password, apikey, appsignlist.StringList(), httpConfig.GetHash());
 
-            return MessageClass.GetMessage(Global(), r);
+            return MessageClass.GetMessage(Global, r);
 
         }
 
@@ -145,7 +145,7 @@ namespace Constructors
 
             ZmReturnMsg r = SmsSenderHelper.SendSingleParamSms(appid, tel, apikey, templateid, msg, appsign, extend, ext);
 
-            return MessageClass.GetMessage(Global(), r);
+            return MessageClass.GetMessage(Global, r);
 
         }
 

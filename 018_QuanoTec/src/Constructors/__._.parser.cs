@@ -192,19 +192,19 @@ namespace Constructors
         {
             // A new ZmModelList is built on every call. Each caller gets its own empty list, and
             // changes to one result never carry into the next.
-            return Annotations.ModelListConstructor.CreateListInstance(Global(), new QuanoTec.Sys.Formula.ZmModelList<object>());
+            return Annotations.ModelListConstructor.CreateListInstance(Global, new QuanoTec.Sys.Formula.ZmModelList<object>());
         }
         /// <summary>
         /// Same result as WrapEmptyModelList. All three entries bound to this handler share this
         /// one body, so changing it changes all of them.
         /// </summary>
-        internal virtual JsInstance WrapEmptyModelListB(JsDictionaryObject paramsObject, JsInstance[] args) => Annotations.ModelListConstructor.CreateListInstance(Global(), new QuanoTec.Sys.Formula.ZmModelList<object>());
+        internal virtual JsInstance WrapEmptyModelListB(JsDictionaryObject paramsObject, JsInstance[] args) => Annotations.ModelListConstructor.CreateListInstance(Global, new QuanoTec.Sys.Formula.ZmModelList<object>());
         /// <summary>
         /// Builds through ListConstructor from a fresh empty PagedResult, not through
         /// ModelListConstructor. The members bound here therefore yield a list built from a paged
         /// source, not a model list. A new PagedResult is made per call.
         /// </summary>
-        internal virtual JsInstance WrapEmptyAqgList(JsDictionaryObject paramsObject, JsInstance[] args) => Annotations.ListConstructor.GetListFromSource(Global(), new App.Wrappers.PagedResult<object>());
+        internal virtual JsInstance WrapEmptyAqgList(JsDictionaryObject paramsObject, JsInstance[] args) => Annotations.ListConstructor.GetListFromSource(Global, new App.Wrappers.PagedResult<object>());
         internal virtual JsInstance ReturnSelfD(JsDictionaryObject paramsObject, JsInstance[] args) => this;
         internal virtual JsInstance ReturnSelfE(JsDictionaryObject paramsObject, JsInstance[] args) => this;
         internal virtual JsInstance ReturnSelfF(JsDictionaryObject paramsObject, JsInstance[] args) => this;
@@ -260,22 +260,22 @@ namespace Constructors
         private JsInstance GetWorkflowData(JsDictionaryObject paramsObject, JsInstance[] args)
         {
             // Reads no arguments and wraps whatever LoadGenData returns as a script hash.
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetWfData());
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
         }
         private JsInstance GetPointAppData(JsDictionaryObject paramsObject, JsInstance[] args)
         {
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
         }
         private JsInstance LoadAppPackages(JsDictionaryObject paramsObject, JsInstance[] args)
         {
-            return App.Caching.HashListClass.WrapListIn(Global(), QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
+            return App.Caching.HashListClass.WrapListIn(Global, QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
         }
         private JsInstance GetAppPackageByName(JsDictionaryObject paramsObject, JsInstance[] args)
         {
             // The first argument is required. args is indexed without a length check, so a script
             // call with no arguments throws IndexOutOfRangeException.
             string packageName = args[0].him();
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(packageName));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(packageName));
         }
         private JsInstance HasAppPackage(JsDictionaryObject paramsObject, JsInstance[] args)
         {
@@ -284,13 +284,13 @@ namespace Constructors
             string packageName = args[0].him();
             // Handlers must return a JsInstance, so the .NET bool is turned into a script boolean
             // through the global BooleanClass.
-            return Global().BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(packageName));
+            return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(packageName));
         }
         private JsInstance GetAppBillCodeData(JsDictionaryObject paramsObject, JsInstance[] args)
         {
             // The first argument is required. No arguments throws IndexOutOfRangeException.
             string billCode = args[0].him();
-            return App.Caching.HashScriptClass.WrapHash(Global(), QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(billCode));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(billCode));
         }
 
         private DallaRen.Native.JsInstance DispatchA(DallaRen.Native.JsDictionaryObject paramsObject, DallaRen.Native.JsInstance[] args)

@@ -372,7 +372,7 @@ JsDictionaryObject f,ZmScript
 {QuanoTec.Sys.Formula
 .ZmModelList<
 object
->e=new QuanoTec.Sys.Formula.ZmModelList<object>();return Annotations.ModelListConstructor.CreateListInstance(Global(),e);}internal App.Wrappers.ConnectorBase2 CreateWrapper(){return new App.Wrappers.ConnectorBase2(GetPrototype());}internal App.Wrappers.ConnectorBase2 PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.IAiBigModelConnector h){return new App.Wrappers.ConnectorBase2(h,
+>e=new QuanoTec.Sys.Formula.ZmModelList<object>();return Annotations.ModelListConstructor.CreateListInstance(Global,e);}internal App.Wrappers.ConnectorBase2 CreateWrapper(){return new App.Wrappers.ConnectorBase2(GetPrototype());}internal App.Wrappers.ConnectorBase2 PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.IAiBigModelConnector h){return new App.Wrappers.ConnectorBase2(h,
 GetPrototype());
 }internal
  override
@@ -394,7 +394,7 @@ IAiBigModelConnector
 ch){return(h.GetInstance(ConnectorClassName)as
 ConnectorClass)
 !.PutDescriptor22222222(ch);}private ZmScript.Native.JsInstance GetClientId(App.Wrappers.ConnectorBase2
- ch){return Global().StringClass.hly(ch.GetConnector().ClientId);}private
+ ch){return Global.StringClass.hly(ch.GetConnector().ClientId);}private
  ZmScript.Native.
 JsInstance SetClientId(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] hhc){ch.
@@ -402,14 +402,14 @@ GetConnector()
 .ClientId=hhc[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetClientSecret(App.Wrappers.ConnectorBase2 ch
-){return Global().StringClass.hly(ch.GetConnector().ClientSecret);}private ZmScript.Native.
+){return Global.StringClass.hly(ch.GetConnector().ClientSecret);}private ZmScript.Native.
 JsInstance SetClientSecret(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] hhc){ch.
 GetConnector()
 .ClientSecret=hhc[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetBaseUrl(App.Wrappers.ConnectorBase2 ch
-){return Global().StringClass.hly(ch.GetConnector().BaseUrl);}private ZmScript.Native.
+){return Global.StringClass.hly(ch.GetConnector().BaseUrl);}private ZmScript.Native.
 JsInstance SetBaseUrl(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
 JsInstance
@@ -422,7 +422,7 @@ JsInstance GetModelName(App.Wrappers.ConnectorBase2
 // Values are read through GetConnector() on every access and nothing is cached in the wrapper.
 // SetModelName below, like every setter here, reads hhc[0] without a length check, so calling it
 // with no argument throws IndexOutOfRangeException.
-return Global().StringClass.hly(ch.GetConnector().ModelName);}private
+return Global.StringClass.hly(ch.GetConnector().ModelName);}private
  ZmScript.Native.
 JsInstance SetModelName(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
@@ -432,7 +432,7 @@ GetConnector()
 .ModelName=hhc[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetConnectorName(App.Wrappers.ConnectorBase2 ch
-){return Global().StringClass.hly(ch.GetConnector().ConnectorName);}private
+){return Global.StringClass.hly(ch.GetConnector().ConnectorName);}private
  ZmScript.Native.
 JsInstance SetConnectorName(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
@@ -441,7 +441,7 @@ GetConnector()
 .ConnectorName=hhc[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetSubKey(App.Wrappers.ConnectorBase2 ch
-){return Global().StringClass.hly(ch.GetConnector().SubKey);}private ZmScript.Native.
+){return Global.StringClass.hly(ch.GetConnector().SubKey);}private ZmScript.Native.
 JsInstance SetSubKey(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
 [] hhc){ch.

@@ -39,7 +39,7 @@ namespace Constructors {
         /// </summary>
         internal virtual JsInstance InvokeNewHolder(JsDictionaryObject target, JsInstance[] args) {
             Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global(), state);
+            return CreateHolder(this.Global, state);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Constructors {
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args) {
             Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global(), state);
+            return CreateHolder(this.Global, state);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Constructors {
         /// </summary>
         internal virtual JsInstance InvokeInitializer(JsDictionaryObject target, JsInstance[] args) {
             Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global(), state);
+            return CreateHolder(this.Global, state);
         }
 
         /// <summary>

@@ -179,7 +179,7 @@ namespace Containers
                         }
                         else if (s.TagType == TagType.picklist)
                         {//转换下列表参数.
-                            PickListNode p = e.DataContext.tvn().vjn(s.PickListSNO);
+                            PickListNode p = e.DataContext().tvn().vjn(s.PickListSNO);
                             if (p != null && p.IsRoot && p.SortOrder > 0)
                             {
                                 // The Icon is set before ApplyFieldColumn, which then runs its
@@ -195,7 +195,7 @@ namespace Containers
                         // These form-name checks run after ApplyFieldColumn and overwrite Icon,
                         // Key and Labels. Whatever the field settings produced for that column is
                         // replaced, not merged.
-                        if (e.Form.Name == ResourceKeys.bvgo() && t == ResourceKeys.bvgp())
+                        if (e.Form().Name == ResourceKeys.bvgo() && t == ResourceKeys.bvgp())
                         {
                             v.Icon = ResourceKeys.bvgq();
                             v.Key = ResourceKeys.bvgr();
@@ -208,7 +208,7 @@ namespace Containers
                             // runs once for each column that matches, during column building.
                             WriteRowEventScript(v.Key, ResourceKeys.bvgv(), row_event_v, Context.GetUiWriter());
                         }
-                        if (e.Form.Name == ResourceKeys.bvgw())
+                        if (e.Form().Name == ResourceKeys.bvgw())
                         {
                             if (t == ResourceKeys.bvgx())
                             {
@@ -251,7 +251,7 @@ namespace Containers
             if (e.TargetType == MenuTargetType.Report)
             {
                 ListModelBase q = e.ListModel;
-                foreach (var s in e.ReportMain.caye)
+                foreach (var s in e.ReportMain().caye)
                 {
                     if (s.IsEnabled)
                     {
@@ -498,13 +498,13 @@ namespace Containers
                 ControlProperties p = q;
                 // The action column is disabled whenever the page shows totals.
                 p.disabled = e.HasTotals;
-                if (!string.IsNullOrEmpty(e.ListModel.GetTarget()))
+                if (!string.IsNullOrEmpty(e.ListModel().GetTarget()))
                 {
-                    p.Url = BoolConditionsInfo.GetLeadingPart(e.ListModel.GetTarget(), true);
+                    p.Url = BoolConditionsInfo.GetLeadingPart(e.ListModel().GetTarget(), true);
                 }
-                if (!string.IsNullOrEmpty(e.ListModel.GetSelectedValues()))
+                if (!string.IsNullOrEmpty(e.ListModel().GetSelectedValues()))
                 {
-                    p.Source = e.ListModel.GetSelectedValues();
+                    p.Source = e.ListModel().GetSelectedValues();
                     // A selected-values source on the list model turns on the list footer, just as
                     // a column footer source does.
                     c.HasFooter = true;
@@ -544,7 +544,7 @@ namespace Containers
 
                             // Only the first displayed pick list that passes vjo becomes the group
                             // field. Later pick lists are still searched as ordinary fields.
-                            if (c.DataContext.tvn().vjo(field.PickListSNO) && v == null)
+                            if (c.DataContext().tvn().vjo(field.PickListSNO) && v == null)
                             {
                                 v = field;
                             }
@@ -691,7 +691,7 @@ namespace Containers
             }
             else if (c.TargetType == MenuTargetType.Report)
             {
-                foreach (var field in c.ReportMain.caye)
+                foreach (var field in c.ReportMain().caye)
                 {
                     if (field.IsEnabled)
                     {
@@ -774,7 +774,7 @@ namespace Containers
                     {
                         if (field.TagType == TagType.picklist)
                         {
-                            if (c.DataContext.tvn().vjo(field.PickListSNO) && v == null)
+                            if (c.DataContext().tvn().vjo(field.PickListSNO) && v == null)
                             {
                                 v = field;
                             }
@@ -919,7 +919,7 @@ namespace Containers
             }
             else if (c.TargetType == MenuTargetType.Report)
             {
-                foreach (SysReportField v in c.ReportMain.caye)
+                foreach (SysReportField v in c.ReportMain().caye)
                 {
                     if (v.IsEnabled)
                     {
@@ -1080,9 +1080,9 @@ namespace Containers
                     string i = ResourceKeys.awjq();
                     int l = MenuItem.ListRowCount;
                     bool n = true;
-                    if (MenuItem.index > 0 && MenuItem.Form.RunAt == 1 && MenuItem.ParentPage != null)
+                    if (MenuItem.index > 0 && MenuItem.Form().RunAt == 1 && MenuItem.ParentPage != null)
                     {
-                        i = NameHelpers.ComposeBinding(MenuItem.ParentPage.CurrentForm.Name, MenuItem.Form.Name);
+                        i = NameHelpers.ComposeBinding(MenuItem.ParentPage().CurrentForm.Name, MenuItem.Form().Name);
                         n = false;
                     }
                     ListViewModel o = new ListViewModel();
@@ -1092,13 +1092,13 @@ namespace Containers
                     o.ShowSummary = MenuItem.IsSortConfigured;
                     o.IsEditable = MenuItem.HasGroupBy;
 
-                    if (o.ShowSummary && !string.IsNullOrEmpty(MenuItem.ListModel.GetDisplayFormat()))
+                    if (o.ShowSummary && !string.IsNullOrEmpty(MenuItem.ListModel().GetDisplayFormat()))
                     {
-                        o.SummaryText = MenuItem.ListModel.GetDisplayFormat();
+                        o.SummaryText = MenuItem.ListModel().GetDisplayFormat();
                     }
                     if (MenuItem.ListModel != null)
                     {
-                        o.FooterSpan = MenuItem.ListModel.GetColumns();
+                        o.FooterSpan = MenuItem.ListModel().GetColumns();
                     }
                     o.ViewTypeCode = l;
                     // In field-list mode the list gets a fixed class and a border instead of the

@@ -48,7 +48,7 @@ namespace Containers
         {
             // Every attribute, including type, goes through ProcessAttribute2. Nothing is filtered
             // here.
-            base.ProcessAttribute2(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
 
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> data)

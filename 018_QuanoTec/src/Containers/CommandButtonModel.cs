@@ -109,14 +109,14 @@ namespace Containers
                     Core.BindingEntry copy = binding.Clone();
                     copy.SetBindingName(copy.GetBindingName().Replace(Core2.ResourceKeys.LoadingPrefix(), Core2.ResourceKeys.DefaultText()));
 
-                    base.WriteBindingEntry(copy, writer, data);
+                    base.WriteBinding(copy, writer, data);
                 }
 
-                base.WriteBindingEntry(binding, writer, data);
+                base.WriteBinding(binding, writer, data);
             }
             else
             {
-                base.WriteBindingEntry(binding, writer, data);
+                base.WriteBinding(binding, writer, data);
             }
         }
         /// <summary>
@@ -152,7 +152,7 @@ namespace Containers
                 }
             }
 
-            base.WriteAttributeValue(name, value, writer, data, quote);
+            base.WriteAttribute(name, value, writer, data, quote);
         }
         #endregion
 

@@ -186,12 +186,12 @@ namespace Containers
             // WriteScript always runs, so anything it writes to sw happens even if no attribute
             // follows. The attribute is written only when WriteScript returns true and ScriptText
             // is non-empty.
-            if (SourceBinding.WriteScript(sw, () => { sw.yqo().WriteString(ResourceKeys.ahpr()); }, () => { sw.yqo().WriteString(ResourceKeys.bzml()); }, null, null) && !string.IsNullOrEmpty(SourceBinding.ScriptText))
+            if (SourceBinding.WriteScript(sw, () => { sw.OuterOutput.WriteString(ResourceKeys.ahpr()); }, () => { sw.OuterOutput.WriteString(ResourceKeys.bzml()); }, null, null) && !string.IsNullOrEmpty(SourceBinding.ScriptText))
             {
                 sw.CurrentWriter().ucb(ResourceKeys.bvul(), SourceBinding.ScriptText);
             }
             // The fallback script is handled the same way and always after the source script.
-            if (FallbackBinding.WriteScript(sw, () => { sw.yqo().WriteString(ResourceKeys.awqz()); }, () => { sw.yqo().WriteString(ResourceKeys.bzmm()); }, null, null) && !string.IsNullOrEmpty(FallbackBinding.ScriptText))
+            if (FallbackBinding.WriteScript(sw, () => { sw.OuterOutput.WriteString(ResourceKeys.awqz()); }, () => { sw.OuterOutput.WriteString(ResourceKeys.bzmm()); }, null, null) && !string.IsNullOrEmpty(FallbackBinding.ScriptText))
             {
                 sw.CurrentWriter().ucb(ResourceKeys.bvum(), FallbackBinding.ScriptText);
             }

@@ -47,7 +47,7 @@ namespace Containers
             page.AddBinding(ResourceKeys.bjpp(), ResourceKeys.bvqr(), AttributeValueQuote.SingleQuote);
             // Main page call: no parent and no sub form. isMainPage true selects the Edit title
             // bar, while nested calls get SubEdit.
-            BuildContainer(PageDefinition, null, page, PageDefinition.Form, null, true);
+            BuildContainer(PageDefinition, null, page, PageDefinition().Form, null, true);
             scroller.Children.Add(page);
             this.RenderModel(scroller);
         }
@@ -64,7 +64,7 @@ namespace Containers
             Dictionary<string, Tuple<FormList2, List<BaseModel>>> listGroups = null;
             Dictionary<string, Tuple<FormEdit2, List<BaseModel>>> formGroups = null;
 
-            page.CurrentForm = form;
+            page.CurrentForm(form);
             ModifyControlComponent modifyControl = new ModifyControlComponent();
             // The default operate buttons are added only when the layout gives no editable form
             // edit. They go in before the modify control, so they come first among the container's
@@ -94,7 +94,7 @@ namespace Containers
                     // First pass, which must finish before placement: for each child, record the
                     // FormList2 and the FormEdit2 whose binding target equals TargetName, together
                     // with the path handed to the callback.
-                    if (child.Form.RunAt == 1)
+                    if (child.Form().RunAt == 1)
                     {
                         ModelHelper.FindInModelTree(modifyControl, new List<BaseModel>(), (model, path) =>
                         {
@@ -146,7 +146,7 @@ namespace Containers
                 // above.
                 foreach (PageViewModel child in page.children)
                 {
-                    if (child.Form.RunAt == 1)
+                    if (child.Form().RunAt == 1)
                     {
                         SysSetSubForm childSubForm = child.CurrentSubForm;
                         List<BaseModel> layoutModels = new List<BaseModel>();
@@ -229,7 +229,7 @@ namespace Containers
                             tabItem.Children.AddRange(listModels);
                             DialogBox dialog = new DialogBox();
                             dialog.SetCaptionText(child.TargetAliasOrDefault);
-                            dialog.SetValueText3(child.Form.Name);
+                            dialog.SetValueText3(child.Form().Name);
                             dialog.Children.Add(childContainer);
                             tabItem.Children.Add(dialog);
                             tabGroup.GetChildModels().Add(tabItem);
@@ -247,11 +247,11 @@ namespace Containers
 
             // Tests PageDefinition rather than page, so nested calls check the same conditions as
             // the main page.
-            if (PageDefinition.Form.IsMultiSelect && PageDefinition.FlowDefines != null && PageDefinition.FlowDefines.Count > 0 && PageDefinition.MainFreePage != null)
+            if (PageDefinition().Form.IsMultiSelect && PageDefinition().FlowDefines != null && PageDefinition().FlowDefines.Count > 0 && PageDefinition().MainFreePage != null)
             {
-                SysFreePage freePage = PageDefinition.MainFreePage;
-                SysSetting setting = ProjectContext.tvo(freePage.AppName);
-                SysCategory category = ProjectContext.tvi(setting.SerialNo, freePage.CategoryName);
+                SysFreePage freePage = PageDefinition().MainFreePage;
+                SysSetting setting = ProjectContext().tvo(freePage.AppName);
+                SysCategory category = ProjectContext().tvi(setting.SerialNo, freePage.CategoryName);
                 FormFlow flow = new FormFlow();
                 flow.Prefix = freePage.Name;
                 // Joins the setting name, the category name and the controller path with the
@@ -276,9 +276,9 @@ namespace Containers
 
         private bool LoadListLayout(List<BaseModel> models, SysSetForm form, PageViewModel page)
         {
-            if (!PageBuilder.IsShortOrBlank(page.Form.ListLayoutHtml))
+            if (!PageBuilder.IsShortOrBlank(page.Form().ListLayoutHtml))
             {
-                string html = page.Form.ListLayoutHtml.Replace(ResourceKeys.akal(), ResourceKeys.aiym());
+                string html = page.Form().ListLayoutHtml.Replace(ResourceKeys.akal(), ResourceKeys.aiym());
                 HtmlDocument document = new HtmlDocument();
                 document.LoadHtml(html);
                 HtmlModelParser parser = new HtmlModelParser();

@@ -18,9 +18,9 @@ namespace Containers
     /// </summary>
     internal class FreePageBuilder : PageWriterBase
     {
-        internal SysFreePage GetFreePage => PageDefinition.FreePage;
+        internal SysFreePage GetFreePage => PageDefinition().FreePage;
 
-        internal override PathSpaceTypeEnum PathSpaceType() => PageDefinition.FreeController.PathSpaceType;
+        internal override PathSpaceTypeEnum PathSpaceType() => PageDefinition().FreeController.PathSpaceType;
 
         protected override RootScrollerType RootScroller() => GetFreePage.RootScrollerMode;
 
@@ -98,9 +98,9 @@ namespace Containers
                 {
                     // FreeType above 0 uses the fixed auoz() path under ttb(), unless the page is
                     // Vue server and either ttc() holds or the target is WinVue or MobiVue.
-                    if (!IsVueServer || !LanguageSet.ttc() && LanguageSet.tta() != TransType.WinVue && LanguageSet.tta() != TransType.MobiVue)
+                    if (!IsVueServer || !LanguageSet().ttc() && LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue)
                     {
-                        return Path.Combine(LanguageSet.ttb(), ResourceKeys.auoz());
+                        return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
                     }
                 }
                 return base.ResolveOutputPath;
@@ -110,7 +110,7 @@ namespace Containers
         {
             // Always saved when FreeType is 0 or less; otherwise saved only if (IsVueServer or not
             // ttc()) and the target is neither WinVue nor MobiVue.
-            if (GetFreePage.FreeType <= 0 || (IsVueServer || !LanguageSet.ttc()) && (LanguageSet.tta() != TransType.WinVue && LanguageSet.tta() != TransType.MobiVue))
+            if (GetFreePage.FreeType <= 0 || (IsVueServer || !LanguageSet().ttc()) && (LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue))
             {
                 base.SaveFile();
             }

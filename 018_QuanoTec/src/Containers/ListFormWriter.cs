@@ -609,12 +609,12 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         {
             // Left columns with no form field are skipped. Only quick-search picklist columns
             // reach the lookup.
-            if (item.FormField() != null && item.FormField().QuickSearch && item.IsPicklist())
+            if (item.FormField != null && item.FormField.QuickSearch && item.IsPicklist)
             {
                 // The name is fetched before vjo is checked. Only names that pass vjo and are not
                 // yet in the list get written and added.
-                string pickListName = ProjectContext().tvn().vjm(item.FormField().PickListSNO);
-                if (ProjectContext().tvn().vjo(item.FormField().PickListSNO) && !list.Contains(pickListName))
+                string pickListName = ProjectContext().tvn().vjm(item.FormField.PickListSNO);
+                if (ProjectContext().tvn().vjo(item.FormField.PickListSNO) && !list.Contains(pickListName))
                 {
                     list.Add(pickListName);
                     writer.WriteStringLine(Core2.ResourceKeys.axbl() + pickListName + Core2.ResourceKeys.bvna() + pickListName + Core2.ResourceKeys.aixa());

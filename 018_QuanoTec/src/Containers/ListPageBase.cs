@@ -162,7 +162,7 @@ namespace Containers
                     var splitContainer = new SplitContainer();
                     // A split container with a tree on the left is added only for tree or
                     // self-tree pick lists. Other category views keep everything on the page root.
-                    if (pickList.IsTreeView() || pickList.IsSelfTree())
+                    if (pickList.IsTreeView || pickList.IsSelfTree)
                     {
                         var tree = new TreeWidget();
                         tree.SetValueText(string.Concat(tree.GetValueText(), ResourceKeys.bskj()));
@@ -363,12 +363,12 @@ namespace Containers
                 var labelText = new RawText(ResourceKeys.bvss());
                 label.Children.Add(labelText);
                 inner.Children.Add(label);
-                if (pickList.IsRoot())
+                if (pickList.IsRoot)
                 {
                     var picker = new PickListTag();
                     picker.SetValueText(string.Concat(picker.GetValueText(), ResourceKeys.bvsn()));
                     picker.SetIsBound(true);
-                    picker.SetBindingId(pickList.Name());
+                    picker.SetBindingId(pickList.Name);
                     picker.SetBindingName(ResourceKeys.bskk());
                     picker.AddBinding(ResourceKeys.aqfi(), ResourceKeys.bsko(), AttributeValueQuote.DoubleQuote);
                     picker.AddBinding(ResourceKeys.blvr(), ResourceKeys.bskp(), AttributeValueQuote.DoubleQuote);
@@ -380,7 +380,7 @@ namespace Containers
                     var picker = new PickListTag();
                     picker.SetValueText(string.Concat(picker.GetValueText(), ResourceKeys.bvsu()));
                     picker.SetIsBound(false);
-                    picker.SetBindingId(pickList.Name());
+                    picker.SetBindingId(pickList.Name);
                     picker.AddBinding(ResourceKeys.aqfi(), ResourceKeys.bsko(), AttributeValueQuote.DoubleQuote);
                     picker.AddBinding(ResourceKeys.blvr(), ResourceKeys.bskp(), AttributeValueQuote.DoubleQuote);
                     picker.AddBinding(ResourceKeys.avxo(), ResourceKeys.bvst(), AttributeValueQuote.DoubleQuote);

@@ -252,13 +252,13 @@ internal class MasterPageGenerator : PageWriterBase {
 
     internal override void WriteTemplateFooter(UiTransWriter sb)
     {
-        if (this.ResolveTemplateEngine() == TemplateEngine.Default)
+        if (this.ResolveTemplateEngine == TemplateEngine.Default)
         {
             sb.WriteLine();
             return;
         }
 
-        if (this.ResolveTemplateEngine() == TemplateEngine.JFMaker)
+        if (this.ResolveTemplateEngine == TemplateEngine.JFMaker)
         {
             sb.WriteLine();
             sb.WriteString(ResourceKeys.bvuc());
@@ -266,7 +266,7 @@ internal class MasterPageGenerator : PageWriterBase {
             return;
         }
         
-        if (this.ResolveTemplateEngine() == TemplateEngine.NetMvc)
+        if (this.ResolveTemplateEngine == TemplateEngine.NetMvc)
         {
             sb.WriteLine();
             sb.WriteString(ResourceKeys.bejm());
@@ -289,7 +289,7 @@ internal class MasterPageGenerator : PageWriterBase {
 
     internal override void OnWriting(UiTransWriter _sb)
     {
-        if (this.ResolveTemplateEngine() == TemplateEngine.JFMaker)
+        if (this.ResolveTemplateEngine == TemplateEngine.JFMaker)
         {
             _sb.WriteLine();
             _sb.WriteString(ResourceKeys.bvud());
@@ -351,12 +351,12 @@ internal class MasterPageGenerator : PageWriterBase {
     internal override void WriteFile(string dir)
     {
         // Vue templates produce no master page file.
-        if (this.ResolveTemplateEngine() == TemplateEngine.Vue)
+        if (this.ResolveTemplateEngine == TemplateEngine.Vue)
         {
             return;
         }
 
-        if (this.ResolveTemplateEngine() == TemplateEngine.JFMaker)
+        if (this.ResolveTemplateEngine == TemplateEngine.JFMaker)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
                 this.LanguageSet().ttb(),
@@ -367,7 +367,7 @@ internal class MasterPageGenerator : PageWriterBase {
             return;
         }
 
-        if (this.ResolveTemplateEngine() == TemplateEngine.Mako)
+        if (this.ResolveTemplateEngine == TemplateEngine.Mako)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
                 this.LanguageSet().ttb(),
@@ -377,8 +377,8 @@ internal class MasterPageGenerator : PageWriterBase {
             return;
         }
 
-        if (this.ResolveTemplateEngine() == TemplateEngine.Ets ||
-            this.ResolveTemplateEngine() == TemplateEngine.Ejs)
+        if (this.ResolveTemplateEngine == TemplateEngine.Ets ||
+            this.ResolveTemplateEngine == TemplateEngine.Ejs)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
                 this.LanguageSet().ttb(),
@@ -390,7 +390,7 @@ internal class MasterPageGenerator : PageWriterBase {
 
         // One file is written per distinct module directory found for the master's SerialNo. With
         // no matching rows, no file is written.
-        if (this.ResolveTemplateEngine() == TemplateEngine.TpPhp)
+        if (this.ResolveTemplateEngine == TemplateEngine.TpPhp)
         {
             //获取表单走什么模块
             DataTable dt = LoadGenData.SelectTablesByName(this.GetMaster().SerialNo);
@@ -443,7 +443,7 @@ internal class MasterPageGenerator : PageWriterBase {
 
         // Default places the page under the root namespace folder. Every remaining engine shares
         // the auqu()/auqx() folder.
-        if (this.ResolveTemplateEngine() == TemplateEngine.Default)
+        if (this.ResolveTemplateEngine == TemplateEngine.Default)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
                 this.LanguageSet().ttb(),
@@ -466,7 +466,7 @@ internal class MasterPageGenerator : PageWriterBase {
 
     private void WritePageFile(string dirPath)
     {
-        string curExtName = this.CurrentOutput.TypedExtension();
+        string curExtName = this.CurrentOutput.TypedExtension;
         string fileName = this.FileBaseName();
         String write = this.Writer().ToString();
         // Creates the target directory when it does not exist, so the write below has a folder to

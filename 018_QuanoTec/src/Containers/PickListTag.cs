@@ -40,7 +40,7 @@ namespace Containers
         /// </summary>
         internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
-            base.ProcessAttribute2(c, e, i, l, n);
+            base.ApplyAttribute(c, e, i, l, n);
 
         }
         [System.Runtime.CompilerServices.SpecialName]

@@ -30,7 +30,7 @@ namespace Containers
 
         internal SysReportMain GetReport()
         {
-            return PageDefinition.Main;
+            return PageDefinition().Main;
         }
 
         internal override ListModelBase GetListModel()
@@ -77,7 +77,7 @@ namespace Containers
                 UiTransWriter tmp = new UiTransWriter(writter.Language);
                 string sConditionVar;
 
-                foreach (SysSetCondition cond in PageDefinition.SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().SetConditions)
                 {
                     // Declares one window parameter per set condition under its lowercased name.
                     // INT and BIGINT get the number opener and default, and every other type gets
@@ -111,12 +111,12 @@ namespace Containers
             string valueName = ResourceKeys.VueValueName;
             // UseResize both swaps the value name used in the resize call and adds the extra
             // resize line after it.
-            if (PageDefinition.UseResize)
+            if (PageDefinition().UseResize)
             {
                 valueName = ResourceKeys.ResizeValueName;
             }
             writter.WriteStringLine(ResourceKeys.WindowResizeStart + valueName + ResourceKeys.WindowResizeEnd);
-            if (PageDefinition.UseResize)
+            if (PageDefinition().UseResize)
             {
                 writter.WriteStringLine(ResourceKeys.WindowResizeExtra);
             }
@@ -143,7 +143,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.TbodyOn);
             if (GetReport().GetReportType() != ReportTypeEnum.Window)
             {
-                foreach (SysSetCondition cond in PageDefinition.SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().SetConditions)
                 {
                     // Non-window reports declare each condition under its name as written. Here
                     // only INT takes the number default, and BIGINT gets the text default.
@@ -155,12 +155,12 @@ namespace Containers
 
             WriteFixParamVariables(writter);
 
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     // The pick-list check comes first, so a pick-list field is never treated as a
                     // range even when its data type is numeric or a date. It gets a value variable
                     // and a companion text variable suffixed with LeadingText. The filter block
@@ -170,10 +170,10 @@ namespace Containers
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + ResourceKeys.VueSearchQuotInitial);
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + SheetCodeGenerator.LeadingText + ResourceKeys.VueSearchQuotInitial);
                         string picklistClass = field.GroupName;
-                        if (ProjectContext.PickListJson.IsInPickListJson(picklistClass))
+                        if (ProjectContext().PickListJson.IsInPickListJson(picklistClass))
                         {
                             string pickListClassName =
-                                ProjectContext.PickListJson.GetNameFromPickListClass(picklistClass);
+                                ProjectContext().PickListJson.GetNameFromPickListClass(picklistClass);
                             if (!_pickListClassNameArr.Contains(pickListClassName))
                             {
                                 writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName +
@@ -216,7 +216,7 @@ namespace Containers
             }
             if (IsPivotReport)
             {
-                SysReportMain reportMain = PageDefinition.Main;
+                SysReportMain reportMain = PageDefinition().Main;
                 // Pivot state is written as one init line: comma-style name lists for rows,
                 // columns and dimensions, then the metric and dimension option hashes as JSON.
                 string rowListStr = SysReportField.JoinNames(SysReportField.ColumnNamesOf(reportMain.ReportFields, reportMain.RowList));
@@ -232,7 +232,7 @@ namespace Containers
             }
             else if (IsCustomListReport)
             {
-                SysReportMain reportMain = PageDefinition.Main;
+                SysReportMain reportMain = PageDefinition().Main;
                 List<string> metrcList = reportMain.AllMetrics;
                 ZmHashList optMetricHL = SysReportField.BusinessHashesOf(reportMain.ReportFields, metrcList);
                 ZmHashList dimensionHL = new ZmHashList();
@@ -257,13 +257,13 @@ namespace Containers
             base.WriteExtraVariables(writter);
         }
 
-        public bool IsPivotReport => PageDefinition.TargetType == MenuTargetType.Report && PageDefinition.Main.isReportPivot;
+        public bool IsPivotReport => PageDefinition().TargetType == MenuTargetType.Report && PageDefinition().Main.isReportPivot;
 
         /// <summary>
         /// IsPivotReport is tested before this in every branch, so a report that matches both is
         /// handled as a pivot only.
         /// </summary>
-        public bool IsCustomListReport => PageDefinition.TargetType == MenuTargetType.Report && PageDefinition.Main.ViewCode == 25;
+        public bool IsCustomListReport => PageDefinition().TargetType == MenuTargetType.Report && PageDefinition().Main.ViewCode == 25;
 
         internal override void WriteTemplateStart(UiTransWriter writter)
         {
@@ -315,12 +315,12 @@ namespace Containers
             base.WriteImportHook(writter);
             WriteFixParamDefaults(writter);
             WriteMethodScript(writter, GetReport().HavingExpression);
-            WriteRawScript(writter, ProjectContext.GetPkgSvrSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientOnLoadScript, writter.Language));
+            WriteRawScript(writter, ProjectContext().GetPkgSvrSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientOnLoadScript, writter.Language));
             if (GetReport().GetReportType() != ReportTypeEnum.Window)
             {
                 writter.WriteStringLine(ResourceKeys.PickSetInitCodeDef);
                 List<string> argList = new List<string>();
-                foreach (SysSetCondition cond in PageDefinition.SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().SetConditions)
                 {
                     argList.Add(ResourceKeys.HtmlBind + cond.GetColumnName() + ResourceKeys.CompeVuePara + cond.GetColumnName() + ResourceKeys.CompeVueConDef);
                 }
@@ -347,21 +347,21 @@ namespace Containers
             // Window methods are added only for window reports, after the base tail sections.
             if (GetReport().GetReportType() == ReportTypeEnum.Window)
             {
-                base.WriteWindowMethods(writter);
+                base.WriteTailSections(writter);
             }
             WriteClassScriptBlock(writter, GetReport().GroupExpression);
-            WriteWrappedBlock(writter, ProjectContext.GetPkgClientSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientJsMethods, writter.Language));
+            WriteWrappedBlock(writter, ProjectContext().GetPkgClientSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientJsMethods, writter.Language));
             WriteStorageMethod(writter);
             WriteButtonBar(writter);
             WriteQuickSearchBar(writter);
             WriteContainerMethod(writter);
             WriteFixParamFieldDefinitions(writter);
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     if (field.MappingType == FieldMappingType.PickList ||
                              field.MappingType == FieldMappingType.PickListAndPopUpLink)
                     {
@@ -381,7 +381,7 @@ namespace Containers
                     }
                 }
                 // Runs for every report field, not only quick-search ones.
-                WriteCellClick(writter, RootNode.Main.Name, field, field.Name, field.Alias, ResourceKeys.VueValueName);
+                WriteCellClick(writter, RootNode().Main.Name, field, field.Name, field.Alias, ResourceKeys.VueValueName);
             }
             if (IsPivotReport)
             {
@@ -395,7 +395,7 @@ namespace Containers
             {
                 WriteWindowReportTable(writter);
             }
-            WriteTextBlock(writter, ProjectContext.GetFrmAllClientScripts(GetReport().SerialNo));
+            WriteTextBlock(writter, ProjectContext().GetFrmAllClientScripts(GetReport().SerialNo));
         }
 
         private void WriteMergeMethod(UiTransWriter writter)
@@ -499,12 +499,12 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.QuickSearchBarStart);
             WriteGeneratedNote(writter);
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     // Only non-pick-list fields get range items. Dates and numbers use different
                     // range endings, and everything else becomes a single text or pick-list item.
                     bool isPickList = field.MappingType == FieldMappingType.PickList || field.MappingType == FieldMappingType.PickListAndPopUpLink;
@@ -561,7 +561,7 @@ namespace Containers
         {
             base.WriteInitialization(writter);
             writter.WriteStringLine(ResourceKeys.InitializationStart);
-            foreach (SysSetCondition cond in PageDefinition.SetConditions)
+            foreach (SysSetCondition cond in PageDefinition().SetConditions)
             {
                 if (GetReport().GetReportType() == ReportTypeEnum.Window)
                 {
@@ -627,7 +627,7 @@ namespace Containers
             // quick-search fields, and the finished list goes to WriteRecordIdHidden.
             List<string> pickListNames = new List<string>();
             AddFixParamPickLists(pickListNames, writter);
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 if (field.QuickSearch)
                 {
@@ -635,8 +635,8 @@ namespace Containers
                     {
                         // The name is looked up before the membership test but is only used when
                         // the class is in the pick-list JSON.
-                        string pickListClassName = ProjectContext.PickListJson.GetNameFromPickListClass(field.GroupName);
-                        if (ProjectContext.PickListJson.IsInPickListJson(field.GroupName) && !pickListNames.Contains(pickListClassName))
+                        string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(field.GroupName);
+                        if (ProjectContext().PickListJson.IsInPickListJson(field.GroupName) && !pickListNames.Contains(pickListClassName))
                         {
                             pickListNames.Add(pickListClassName);
                             writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListLoadMid + pickListClassName + ResourceKeys.CurlClose);
@@ -675,7 +675,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.FilterRowReportCheck);
             writter.WriteStringLine(ResourceKeys.FilterRowFieldsHead);
             writter.WriteStringLine(ResourceKeys.FilterRowFieldsStart);
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 string valueExpr = ResourceKeys.RowFieldPrefix + field.CamelCaseName;
                 string textExpr = ResourceKeys.RowFieldPrefix + field.CamelCaseName + SheetCodeGenerator.LeadingText;
@@ -715,7 +715,7 @@ namespace Containers
         /// </summary>
         internal override void InitializeWriter()
         {
-            SetFileBaseName(PageDefinition.Main.GenCurClassName);
+            SetFileBaseName(PageDefinition().Main.GenCurClassName);
             base.InitializeWriter();
             WriteOutput();
         }
@@ -731,7 +731,7 @@ namespace Containers
             {
                 // For component pages built for these targets only the separator is written. The
                 // return skips the base script header entirely.
-                if (LanguageSet.GenToWin || LanguageSet.TransType == TransType.WinVue || LanguageSet.TransType == TransType.MobiVue)
+                if (LanguageSet().GenToWin || LanguageSet().TransType == TransType.WinVue || LanguageSet().TransType == TransType.MobiVue)
                 {
                     writter.WriteStringLine(ResourceKeys.ScriptSeparator);
                     return;
@@ -750,7 +750,7 @@ namespace Containers
         {
             if (IsComponentMode)
             {
-                return Path.Combine(LanguageSet.ThemePath, ResourceKeys.WinConVueName);
+                return Path.Combine(LanguageSet().ThemePath, ResourceKeys.WinConVueName);
             }
 
             return base.ResolveOutputPath();
@@ -773,12 +773,12 @@ namespace Containers
         protected override void WriteTitleExtras(UiTransWriter writter)
         {
             base.WriteTitleExtras(writter);
-            foreach (SysFixParam param in RootNode.FixParams)
+            foreach (SysFixParam param in RootNode().FixParams)
             {
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     int size = 0;
                     int precision = 0;
                     int scale = 0;
@@ -800,12 +800,12 @@ namespace Containers
                     }
                 }
             }
-            foreach (SysReportField field in RootNode.Main.ReportFields)
+            foreach (SysReportField field in RootNode().Main.ReportFields)
             {
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     int size = 0;
                     int precision = 0;
                     int scale = 0;
@@ -834,20 +834,20 @@ namespace Containers
 
         private void WriteFixParamVariables(UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode.FixParams)
+            foreach (SysFixParam param in RootNode().FixParams)
             {
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + ResourceKeys.ValueSeparator + GetFixParamInitialValue(param, false) + ResourceKeys.CurlClose);
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + SheetCodeGenerator.LeadingText + ResourceKeys.ValueSeparator + GetFixParamInitialValue(param, true) + ResourceKeys.CurlClose);
                         string picklistClass = param.Tag;
-                        if (ProjectContext.PickListJson.IsInPickListJson(picklistClass))
+                        if (ProjectContext().PickListJson.IsInPickListJson(picklistClass))
                         {
-                            string pickListClassName = ProjectContext.PickListJson.GetNameFromPickListClass(picklistClass);
+                            string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(picklistClass);
                             if (!_pickListClassNameArr.Contains(pickListClassName))
                             {
                                 writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListExtraInit1);
@@ -905,11 +905,11 @@ namespace Containers
         /// </summary>
         private void WriteFixParamDefaults(UiTransWriter writter)
         {
-            if (RootNode.FixParams.Count > 0)
+            if (RootNode().FixParams.Count > 0)
             {
                 List<string> dateValues = new List<string>();
-                string nameFieldMapping = RootNode.NameFieldMapping;
-                foreach (SysFixParam param in RootNode.FixParams)
+                string nameFieldMapping = RootNode().NameFieldMapping;
+                foreach (SysFixParam param in RootNode().FixParams)
                 {
                     if (param.QuickSearch)
                     {
@@ -934,7 +934,7 @@ namespace Containers
                         {
                             // Unlike the declaration and mount code, this line is written without
                             // checking IsInPickListJson.
-                            string pickListClassName = ProjectContext.PickListJson.GetNameFromPickListClass(param.Tag);
+                            string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(param.Tag);
                             writter.WriteStringLine(ResourceKeys.PickListDefaultStart + pickListClassName + ResourceKeys.PartSeparator + param.DefaultValue + ResourceKeys.PickListDefaultMid + wrkName + ResourceKeys.PickListDefaultText + wrkName + ResourceKeys.PickListDefaultEnd);
                         }
                     }
@@ -1008,12 +1008,12 @@ namespace Containers
 
         private void WriteFixParamFieldDefinitions(UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode.FixParams)
+            foreach (SysFixParam param in RootNode().FixParams)
             {
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
                         WriteColumnFieldDefinition(writter, param, param.NotNull, wrkName, false, false);
@@ -1040,12 +1040,12 @@ namespace Containers
         private bool WriteFixParamConditions(UiTransWriter writter, string searchObjName, string pageObjName)
         {
             bool searchObjCreated = false;
-            foreach (SysFixParam param in RootNode.FixParams)
+            foreach (SysFixParam param in RootNode().FixParams)
             {
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode.NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
                     if (param.IsRange())
                     {
                         string startName = wrkName + ResourceKeys.RangeStartSuffix;
@@ -1098,14 +1098,14 @@ namespace Containers
 
         private void AddFixParamPickLists(List<string> pickListNames, UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode.FixParams)
+            foreach (SysFixParam param in RootNode().FixParams)
             {
                 if (param.QuickSearch)
                 {
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
-                        string pickListClassName = ProjectContext.PickListJson.GetNameFromPickListClass(param.Tag);
-                        if (ProjectContext.PickListJson.IsInPickListJson(param.Tag) && !pickListNames.Contains(pickListClassName))
+                        string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(param.Tag);
+                        if (ProjectContext().PickListJson.IsInPickListJson(param.Tag) && !pickListNames.Contains(pickListClassName))
                         {
                             pickListNames.Add(pickListClassName);
                             writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListLoadMid + pickListClassName + ResourceKeys.CurlClose);

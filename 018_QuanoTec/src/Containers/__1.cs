@@ -62,7 +62,7 @@ namespace Models
 
         internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
 
             SetLabel(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.boyj()));
             SetOpacity(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.boyk()));
@@ -70,7 +70,7 @@ namespace Models
 
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
 
             Core.JsonHelper2.AddOptionalString(e, GetLabel(), c, (System.String)Core2.ResourceKeys.boyj());
             Core.JsonHelper2.AddOptionalBool(e, GetOpacity(), c, (System.String)Core2.ResourceKeys.boyk());

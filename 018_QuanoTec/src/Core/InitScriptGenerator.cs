@@ -561,7 +561,7 @@ namespace Core
                         if (userFunInfo.Setting.GetLane() > 0)
                         {
                             Dictionary<string, Dictionary<string, ZmHash>> tableHashes = userFunInfo.Hashes;
-                            userFunInfo.SecondaryHashes;
+                            _ = userFunInfo.SecondaryHashes;
                             Dictionary<string, SysSetTable> linkTables = userFunInfo.TablesByName;
                             codeBuilder.AppendLine(ResourceKeys.axzs());
                             codeBuilder.AppendLine(ResourceKeys.axzt());

@@ -51,9 +51,9 @@ namespace Core
         private void Add(string outputText, string tagStyle, DesignModelFactory factory)
         {
             var item = new NamedItem();
-            item.wux(outputText);
-            item.wuy(tagStyle);
-            item.wux(factory);
+            item.SetName(outputText);
+            item.SetText(tagStyle);
+            item.SetParent(factory);
             // Dictionary.Add throws on a duplicate key, so registering a style name that is
             // already present, including any default, fails instead of replacing the entry.
             Entries.Add(tagStyle, item);
@@ -135,7 +135,7 @@ namespace Core
                // The result of Parent() is called with null, so every call returns a new model
                // instance instead of a shared one.
                BaseDesignModel model = item.Parent()(null);
-                model.outputText = item.wux();
+                model.outputText = item.GetName();
                 model.TagStyleText = tagStyle;
                 return model;
             }

@@ -185,7 +185,7 @@ namespace Core
         {
             if (!string.IsNullOrEmpty(beforeScript) || !string.IsNullOrEmpty(afterScript) || !string.IsNullOrEmpty(initScript))
             {
-                binding.SetArguments(new DallaRen.Native.JsInstance[0]);
+                binding.Members = new DallaRen.Native.JsInstance[0];
                 Dictionary<string, string> genParams = BuildGenParams(packageHash, globalHash, packageGlobal, initScript, beforeScript, afterScript);
                 if (ExecuteWithContext(parser, binding, scriptName, scriptSource, isFullImport, sourceProvider, targetProvider, globalHash, packageHash, tablesHash, manifest, genParams, logWriter, logLevel) == null)
                 {
@@ -441,8 +441,8 @@ namespace Core
             try
             {
                 DataAccess2.SystemDataCache dataCache = com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.GetCurrentItem(Core2.ResourceKeys.KeySystemDataCache()) as DataAccess2.SystemDataCache;
-                binding.SetName(scriptName);
-                binding.SetSource(scriptSource);
+                binding.Name = scriptName;
+                binding.Path = scriptSource;
                 binding.IsEnabled = false;
                 parser.BeginConfigure();
                 parser.AddPermission(new UIPermission(PermissionState.Unrestricted));
@@ -453,7 +453,7 @@ namespace Core
                     scripts.Add(genParams[key]);
                 }
                 QuanoTec.Sys.Core.LoadGenData.AttachScriptCallbacks(parser, scripts.ToArray(), dataCache);
-                binding.SetCallback(new Action<Binding.ScriptParser, DallaRen.ExecutionVisitor, DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsFunction, Utilities.ScriptBinding>(scriptBinding.ApplyScriptArgs));
+                binding.Executor = new Action<Binding.ScriptParser, DallaRen.ExecutionVisitor, DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsFunction, Utilities.ScriptBinding>(scriptBinding.ApplyScriptArgs);
                 result = parser.Execute(parser.GetContext().Program, true, binding);
             }
             catch (Exception ex)
@@ -515,7 +515,7 @@ namespace Core
                 arguments.Add((DallaRen.Native.JsInstance)dataAccess);
                 Bindings.HashObject contextObject = App.Caching.HashScriptClass.WrapHash(visitor.Global, ContextHash);
                 arguments.Add((DallaRen.Native.JsInstance)contextObject);
-                binding.SetArguments(arguments.ToArray());
+                binding.Members = arguments.ToArray();
             }
         }
     }

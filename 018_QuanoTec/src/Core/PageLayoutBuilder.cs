@@ -43,13 +43,13 @@ namespace Core
         }
 
         /// <summary>
-        /// Creates a TypeRegistry and passes catalog.agyp to it through agrc. CreateXaml calls this
+        /// Creates a TypeRegistry and passes catalog.FieldSets to it through agrc. CreateXaml calls this
         /// before any step is added to catalog.Entries.
         /// </summary>
         public static TypeRegistry CreateFlowRequest(ItemCatalog catalog)
         {
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             return registry;
         }
 

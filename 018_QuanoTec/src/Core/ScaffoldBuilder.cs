@@ -337,9 +337,9 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             registry.agre();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             registry.agrc(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             IndexedValue startNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
             startNode.SetName(name);
@@ -361,9 +361,9 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             registry.agre();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             string startKey = registry.agrc(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string paramKey = registry.agrc(ResourceKeys.awrb(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -756,14 +756,14 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             BranchExpressionNode branch = new BranchExpressionNode();
             branch.ApplyDefaults(registry);
             branch.SetRange(100, 130);
             ContainerReader reader = new ContainerReader();
             reader.ahfi(ResourceKeys.awsf());
             reader.ahfh(ResourceKeys.ajwg());
-            branch.SetChildNode(ContainerReader.__nabfbd10daf8965c8860b3582(reader, registry));
+            branch.SetChildNode(ContainerReader.BuildModel(reader, registry));
             // isEdit only sets a label. Otherwise the branch gets a kind and a then-value.
             if (isEdit)
             {

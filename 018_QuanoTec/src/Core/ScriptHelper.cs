@@ -45,7 +45,7 @@ namespace Core
         public static App.Export.TypeRegistry CreateFlow(Nodes.ItemCatalog catalog)
         {
             var registry = new App.Export.TypeRegistry();
-            registry.agrc(catalog.agyp);
+            registry.agrc(catalog.FieldSets);
             return registry;
         }
         /// <summary>

@@ -92,6 +92,7 @@ namespace DallaRen
 
             Global = new JsGlobal(this, options);
             GlobalScope = new JsScope(Global as JsObject);
+            MaxRecursions = 500;
             EnterScope(GlobalScope);
             CallStack = new Stack<string>();
             InitWriter();

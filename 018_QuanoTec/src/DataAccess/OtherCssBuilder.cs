@@ -43,15 +43,15 @@ namespace DataAccess
         /// </summary>
         internal virtual void WriteVariables(UiTransWriter writer)
         {
-            if (this.PageDefinition != null && this.PageDefinition().MainDataSource != null && this.PageDefinition().MainDataSource().Variables.Count > 0)
+            if (this.PageDefinition() != null && this.PageDefinition().MainDataSource() != null && this.PageDefinition().MainDataSource().Extras.Count > 0)
             {
                 writer.WriteStringLine(ResourceKeys.EntrySeparator);
                 writer.WriteString(ResourceKeys.VariablesOpen);
                 writer.WriteStringLine(ResourceKeys.Empty());
                 List<string> entries = new List<string>();
-                foreach (string key in this.PageDefinition().MainDataSource().Variables.Keys)
+                foreach (string key in this.PageDefinition().MainDataSource().Extras.Keys)
                 {
-                    object value = this.PageDefinition().MainDataSource().Variables[key];
+                    object value = this.PageDefinition().MainDataSource().Extras[key];
                     string entry = ResourceKeys.VariablePrefix() + key + ResourceKeys.VariableColon;
                     if (value is JObject)
                     {
@@ -167,7 +167,7 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition().FreePage;
+                return this.PageDefinition().FreePage();
             }
         }
         internal override PathSpaceTypeEnum PathSpaceType()
@@ -243,7 +243,7 @@ namespace App.Wrappers
         {
             if (!string.IsNullOrWhiteSpace(this.FileContent))
             {
-                this.WriteStyles(this.Writer, this.FileContent);
+                this.WriteCss(this.Writer(), this.FileContent);
             }
         }
         /// <summary>

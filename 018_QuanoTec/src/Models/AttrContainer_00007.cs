@@ -437,9 +437,9 @@ namespace Models
             aa5.WriteSpanElement(Core2.ResourceKeys.avsb());
             aa5.WriteEmptyVariantDeclaration();
             // </form>
-            pageWriter.yqn().WriteLine();
+            pageWriter.InnerOutput.WriteLine();
             // The script line is suffixed with Order so each list gets its own entry.
-            pageWriter.yqn().WriteString(Core2.ResourceKeys.bpic() + this.Order.ToString() + Core2.ResourceKeys.aums());
+            pageWriter.InnerOutput.WriteString(Core2.ResourceKeys.bpic() + this.Order.ToString() + Core2.ResourceKeys.aums());
             base.OnRenderBefore(pageWriter);
         }
 

@@ -24,7 +24,7 @@ namespace Models
         /// </summary>
         internal override void LoadBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
-            base.ReadJson(arObj, argConfig);
+            base.LoadBindingsJson(arObj, argConfig);
             ShowLabels = argConfig.GetOptionalBool(arObj, ResourceKeys.bowp());
             Label = argConfig.GetOptionalAttr<SeriesLabel>(arObj, ResourceKeys.bowq());
             Name = argConfig.GetNullableString(arObj, ResourceKeys.bowr());
@@ -35,7 +35,7 @@ namespace Models
         /// </summary>
         internal override void SaveBindingsJson(JObject arObj, PreCompileWrapper argConfig)
         {
-            base.WriteJson(arObj, argConfig);
+            base.SaveBindingsJson(arObj, argConfig);
             argConfig.AddOptionalBool(ShowLabels, arObj, ResourceKeys.bowp());
             argConfig.AddAttr(Label, arObj, ResourceKeys.bowq());
             argConfig.AddOptionalString(Name, arObj, ResourceKeys.bowr());

@@ -121,8 +121,8 @@ namespace Models
         /// </summary>
         protected virtual void WriteTitle(HtmlPageWriter writer)
         {
-            writer.yqn().WriteLine();
-            writer.yqn().WriteString(ResourceKeys.bpfu() + this.Order.ToString() + ResourceKeys.aums());
+            writer.InnerOutput.WriteLine();
+            writer.InnerOutput.WriteString(ResourceKeys.bpfu() + this.Order.ToString() + ResourceKeys.aums());
         }
 
         /// <summary>

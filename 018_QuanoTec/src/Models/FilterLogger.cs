@@ -159,22 +159,22 @@ namespace Models
 			page.yql(stateName, ResourceKeys.ahvp());
 			// Each entry gets a leading comma only when the target already holds text, so the
 			// first entry in an empty target gets none.
-			page.yqo().WriteCommaIfNotEmpty();
-			page.yqo().WriteLine();
-			page.yqo().WriteString(submitName);
-			page.yqo().WriteString(ResourceKeys.bpck());
-			page.yqo().WriteString(stateName + ResourceKeys.bpcl());
-			page.yqo().WriteString(ResourceKeys.bpcm());
-			page.yqo().WriteCommaIfNotEmpty();
-			page.yqo().WriteLine();
-			page.yqo().WriteString(resetName);
-			page.yqo().WriteString(ResourceKeys.bpck());
-			page.yqo().WriteString(stateName + ResourceKeys.bjim());
-			page.yqo().WriteString(ResourceKeys.bpcm());
-			page.yqo().WriteCommaIfNotEmpty();
-			page.yqo().WriteLine();
-			page.yqo().WriteString(loadName);
-			page.yqo().WriteString(ResourceKeys.bpcn());
+			page.OuterOutput.WriteCommaIfNotEmpty();
+			page.OuterOutput.WriteLine();
+			page.OuterOutput.WriteString(submitName);
+			page.OuterOutput.WriteString(ResourceKeys.bpck());
+			page.OuterOutput.WriteString(stateName + ResourceKeys.bpcl());
+			page.OuterOutput.WriteString(ResourceKeys.bpcm());
+			page.OuterOutput.WriteCommaIfNotEmpty();
+			page.OuterOutput.WriteLine();
+			page.OuterOutput.WriteString(resetName);
+			page.OuterOutput.WriteString(ResourceKeys.bpck());
+			page.OuterOutput.WriteString(stateName + ResourceKeys.bjim());
+			page.OuterOutput.WriteString(ResourceKeys.bpcm());
+			page.OuterOutput.WriteCommaIfNotEmpty();
+			page.OuterOutput.WriteLine();
+			page.OuterOutput.WriteString(loadName);
+			page.OuterOutput.WriteString(ResourceKeys.bpcn());
 			// Both flags are plain bools, so | gives the same result as || here. The wrapper is
 			// emitted when either a query or an action is bound, and each inner section is still
 			// opened and closed when its own flag is false.
@@ -226,7 +226,7 @@ namespace Models
 					// When nesting is not allowed, the class id attributes here and in the panels
 					// below are left out. A script line keyed by Order is appended at the end
 					// instead.
-					if (page.AllowsNesting())
+					if (page.AllowsNesting)
 					{
 						ui.WriteClassIdValue(loadName);
 					}
@@ -246,7 +246,7 @@ namespace Models
 			{
 				ui.WriteHeaderOpen();
 				ui.WriteClassAttribute(new[] { ResourceKeys.bpcz() });
-				if (page.AllowsNesting())
+				if (page.AllowsNesting)
 				{
 					ui.WriteBindingValue(ResourceKeys.bpda() + stateName);
 					ui.WriteJoinedValues(new[] { ui.BuildInnerExpression(stateName, ResourceKeys.bpdb(), ResourceKeys.ahpr()) });
@@ -255,7 +255,7 @@ namespace Models
 				ui.WriteIndent();
 				ui.WriteHeaderOpen();
 				ui.WriteClassAttribute(new[] { ResourceKeys.bpdc() });
-				if (page.AllowsNesting())
+				if (page.AllowsNesting)
 				{
 					ui.WriteJoinedValues(new[] { ui.BuildInnerExpression(stateName, ResourceKeys.bpdd(), ResourceKeys.ahpr()) });
 				}
@@ -394,7 +394,7 @@ namespace Models
 				ui.WriteClassAttribute(new[] { ResourceKeys.bpdw() });
 				// The binding value is written only when this section exists solely because of the
 				// filter panel.
-				if (page.AllowsNesting() && !hasSort)
+				if (page.AllowsNesting && !hasSort)
 				{
 					ui.WriteBindingValue(ResourceKeys.bouw());
 				}
@@ -457,7 +457,7 @@ namespace Models
 				{
 					ui.WriteHeaderOpen();
 					ui.WriteClassAttribute(new[] { ResourceKeys.bpea() });
-					if (page.AllowsNesting())
+					if (page.AllowsNesting)
 					{
 						ui.WriteClassIdValue(submitName);
 					}
@@ -492,10 +492,10 @@ namespace Models
 			ui.WriteHeaderClose();
 			// Without nesting, this per-instance script line stands in for the class id attributes
 			// left out above.
-			if (!page.AllowsNesting())
+			if (!page.AllowsNesting)
 			{
-				page.yqn().WriteLine();
-				page.yqn().WriteString(ResourceKeys.bpek() + model.Order.ToString() + ResourceKeys.aums());
+				page.InnerOutput.WriteLine();
+				page.InnerOutput.WriteString(ResourceKeys.bpek() + model.Order.ToString() + ResourceKeys.aums());
             }
 			// Base rendering runs only after all of this panel's markup is written.
 			base.OnRenderBefore(page);

@@ -96,8 +96,8 @@ namespace Models
 			value += ResourceKeys.bpbb();
 			page.yql(ResourceKeys.bpbc() + model.Order.ToString(), value);
 			ui.WriteHeaderClose();
-			page.yqn().WriteLine();
-			page.yqn().WriteString(ResourceKeys.bpbd() + model.Order.ToString() + ResourceKeys.bpbe() + model.Order.ToString() + ResourceKeys.bpbf() + model.Box.Width + ResourceKeys.bpbg() + model.Box.Height + ResourceKeys.bpbh() + model.Formula.Replace(ResourceKeys.ahyd(), ResourceKeys.bpaz()) + ResourceKeys.bpbi());
+			page.InnerOutput.WriteLine();
+			page.InnerOutput.WriteString(ResourceKeys.bpbd() + model.Order.ToString() + ResourceKeys.bpbe() + model.Order.ToString() + ResourceKeys.bpbf() + model.Box.Width + ResourceKeys.bpbg() + model.Box.Height + ResourceKeys.bpbh() + model.Formula.Replace(ResourceKeys.ahyd(), ResourceKeys.bpaz()) + ResourceKeys.bpbi());
 			// The base hook runs only after this label's markup and script are written.
 			base.OnRenderBefore(page);
 			#endregion

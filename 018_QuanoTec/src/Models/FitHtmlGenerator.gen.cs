@@ -177,7 +177,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
             }
             else
             {
-                temp = Hash().GetHashValue(ss[0]);
+                temp = Hash.GetHashValue(ss[0]);
             }
             if(temp.Count > 0)
             {

@@ -175,15 +175,15 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		{
 			// Children read the current item and its index from the shared store under these two
 			// keys. That is why they are set before VisitChildren.
-			Hash().SetValue(binding.GetItemName(), item);
-			Hash().SetValue(binding.GetFormatString(), index);
+			Hash.SetValue(binding.GetItemName(), item);
+			Hash.SetValue(binding.GetFormatString(), index);
 			container.VisitChildren(this, scope, binding, values, index);
 			index++;
 		}
 		// Removes both keys even if they held values before the loop. If VisitChildren throws, the
 		// loop is left before this point and both keys stay set.
-		Hash().Remove(binding.GetItemName());
-		Hash().Remove(binding.GetFormatString());
+		Hash.Remove(binding.GetItemName());
+		Hash.Remove(binding.GetFormatString());
 	}
 
 	internal override void RenderWithFlag(ChartSection section, string scope, BindingEntry binding, BindingEntry firstBinding, BindingEntry secondBinding, BindingEntry thirdBinding, ref int index, bool flag)
@@ -269,7 +269,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		{
 			// Only the first two segments are used, so "a.b.c" reads key "b" from "a".
 			string[] array = path.Split('.');
-			ZmHash hashValue = Hash().GetHashValue(array[0]);
+			ZmHash hashValue = Hash.GetHashValue(array[0]);
 			// An empty parent hash is treated as a miss and returns the fallback.
 			if (hashValue.Count > 0)
 			{
@@ -308,7 +308,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			}
 			else
 			{
-				hashValue = Hash().GetHashValue(array[0]);
+				hashValue = Hash.GetHashValue(array[0]);
 			}
 			if (hashValue.Count > 0)
 			{
@@ -336,7 +336,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 				}
 				else
 				{
-					hashValue = Hash().GetHashValue(array[0]);
+					hashValue = Hash.GetHashValue(array[0]);
 				}
 				if (hashValue.Count > 0)
 				{
@@ -345,7 +345,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			}
 			else
 			{
-				return Hash().GetHashListValue(path);
+				return Hash.GetHashListValue(path);
 			}
 		}
 		// An empty path, or an empty parent hash, gives a new empty list, so the caller's loop
@@ -355,7 +355,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 
 	private ZmHashList GetHashList(string path)
 	{
-		return Hash().GetHashListValue(path);
+		return Hash.GetHashListValue(path);
 	}
 
 	/// <summary>

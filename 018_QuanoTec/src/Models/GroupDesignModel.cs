@@ -80,7 +80,7 @@ namespace Models
             output.WriteTableOpen();
             output.WriteClassAttribute(new string[] { ResourceKeys.bpgw() + model.Number.ToString() });
             output.WriteIndent();
-            string columnId = writer.PageData()._colId;
+            string columnId = writer.PageData._colId;
 
             BindingEntry source = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcl());
             BindingEntry keyBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqkg());

@@ -582,7 +582,7 @@ namespace Models
 				PickListNode lANTextTableLocation = this.ProjectContext().tvn().vjf[key1];
 				// Root nodes are skipped. isFirst changes only for nodes that are written, so
 				// separators fall only between written entries.
-				if (!lANTextTableLocation.IsRoot())
+				if (!lANTextTableLocation.IsRoot)
 				{
 					if (isFirst)
 					{
@@ -592,15 +592,15 @@ namespace Models
 					{
 						this.Writer().WriteString(ResourceKeys.aixa());
 					}
-					string appCodeName = lANTextTableLocation.Category();
-					string catCodeName = lANTextTableLocation.SqlText();
-					string tableName = lANTextTableLocation.DisplayField();
+					string appCodeName = lANTextTableLocation.Category;
+					string catCodeName = lANTextTableLocation.SqlText;
+					string tableName = lANTextTableLocation.DisplayField;
 					// A selected row replaces all three name sources together.
-					if (lANTextTableLocation.HasSelectedRow())
+					if (lANTextTableLocation.HasSelectedRow)
 					{
-						appCodeName = lANTextTableLocation.SelectedValue();
-						catCodeName = lANTextTableLocation.SelectedTitle();
-						tableName = lANTextTableLocation.SelectedIcon();
+						appCodeName = lANTextTableLocation.SelectedValue;
+						catCodeName = lANTextTableLocation.SelectedTitle;
+						tableName = lANTextTableLocation.SelectedIcon;
 					}
 					// A missing setting or category leaves its segment as the ahpr text. The path
 					// starts with a separator followed by the joined parts.
@@ -614,21 +614,21 @@ namespace Models
 					SysCategory sysCategory = this.ProjectContext().tvl(catCodeName);
 					if (sysCategory != null)
 					{
-						key5 = sysCategory.ResolvedName();
+						key5 = sysCategory.ResolvedName;
 					}
-					string text = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { key4, key5, tableName, lANTextTableLocation.Name() });
+					string text = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { key4, key5, tableName, lANTextTableLocation.Name });
 					this.Writer().WriteLine();
-					this.Writer().WriteString(lANTextTableLocation.Name());
+					this.Writer().WriteString(lANTextTableLocation.Name);
 					this.Writer().WriteString(ResourceKeys.aiyi());
 					this.Writer().WriteString(ResourceKeys.aiyn());
-					this.Writer().WriteString(ResourceKeys.bpnl() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Remark()) + ResourceKeys.aiyr());
-					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo()) + ResourceKeys.aiyr());
-					if (lANTextTableLocation.ExtTextColumnType() == PickListExtTextColumnType.one || lANTextTableLocation.ExtTextColumnType() == PickListExtTextColumnType.two)
+					this.Writer().WriteString(ResourceKeys.bpnl() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Remark) + ResourceKeys.aiyr());
+					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo) + ResourceKeys.aiyr());
+					if (lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.one || lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.two)
 					{
 						string show_prefix = ResourceKeys.ahpr();
 						string show_suffix = ResourceKeys.ahpr();
 						bool show_squarebrackets = false;
-						PickListExtTextColumnSplitType text_split = lANTextTableLocation.ExtTextSplitType();
+						PickListExtTextColumnSplitType text_split = lANTextTableLocation.ExtTextSplitType;
 						// Only the square-bracket split sets a suffix. Other split types set just
 						// the prefix from the split text, and the suffix stays ahpr.
 						if (text_split == PickListExtTextColumnSplitType.squareBrackets)
@@ -642,41 +642,41 @@ namespace Models
 							show_squarebrackets = false;
 							show_prefix = SysPickList.SplitTextForCode((int)text_split);
 						}
-						this.Writer().WriteString(ResourceKeys.bpnn() + ((int)lANTextTableLocation.ExtTextColumnType()).ToString());
+						this.Writer().WriteString(ResourceKeys.bpnn() + ((int)lANTextTableLocation.ExtTextColumnType).ToString());
 						this.Writer().WriteString(ResourceKeys.bpno() + show_squarebrackets.ToString().ToLower());
 						this.Writer().WriteString(ResourceKeys.bpnp() + show_prefix + ResourceKeys.aiyr());
 						this.Writer().WriteString(ResourceKeys.bpnq() + show_suffix + ResourceKeys.aiyr());
-						this.Writer().WriteString(ResourceKeys.bpnr() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Prefix()) + ResourceKeys.aiyr());
+						this.Writer().WriteString(ResourceKeys.bpnr() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Prefix) + ResourceKeys.aiyr());
 						// The second-column suffix is written only for two-column types.
-						if (lANTextTableLocation.ExtTextColumnType() == PickListExtTextColumnType.two)
+						if (lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.two)
 						{
-							this.Writer().WriteString(ResourceKeys.bpns() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Suffix()) + ResourceKeys.aiyr());
+							this.Writer().WriteString(ResourceKeys.bpns() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Suffix) + ResourceKeys.aiyr());
 						}
 					}
-					PickListViewType vil = lANTextTableLocation.ViewType();
+					PickListViewType vil = lANTextTableLocation.ViewType;
 					this.Writer().WriteString(ResourceKeys.bpnt() + vil.ToString() + ResourceKeys.aiyr());
-					if (lANTextTableLocation.IsTreeView())
+					if (lANTextTableLocation.IsTreeView)
 					{
 						string text2 = ResourceKeys.ahpr();
 						// The parent name stays ahpr when no node matches the label text.
-						PickListNode ggt3 = this.ProjectContext().tvn().vjn(lANTextTableLocation.LabelText());
+						PickListNode ggt3 = this.ProjectContext().tvn().vjn(lANTextTableLocation.LabelText);
 						if (ggt3 != null)
 						{
-							text2 = ggt3.Name();
+							text2 = ggt3.Name;
 						}
 						this.Writer().WriteString(ResourceKeys.bpnu() + text2 + ResourceKeys.aiyr());
-						this.Writer().WriteString(ResourceKeys.bpnv() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow(), ResourceKeys.aqyv())) + ResourceKeys.aiyr());
-						string sqlDotByDataType = ColumnFieldModel.GetSqlDotByDataType((DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow(), ResourceKeys.atpy()));
+						this.Writer().WriteString(ResourceKeys.bpnv() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.aqyv())) + ResourceKeys.aiyr());
+						string sqlDotByDataType = ColumnFieldModel.GetSqlDotByDataType((DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpy()));
 						this.Writer().WriteString(ResourceKeys.bpnw() + sqlDotByDataType + ResourceKeys.aiww());
 					}
 					// atpg equal to 1 turns on a default value. CHAR and VARCHAR defaults are
 					// quoted, empty INT and BIGINT defaults become aizx, and other types are
 					// written raw, possibly empty.
-					if (DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow(), ResourceKeys.atpg()) == 1)
+					if (DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpg()) == 1)
 					{
 						this.Writer().WriteString(ResourceKeys.bpnx());
-						DbCommonDataType rowIntValue = (DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow(), ResourceKeys.atpq());
-						string rowStringValue = DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow(), ResourceKeys.bpny());
+						DbCommonDataType rowIntValue = (DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpq());
+						string rowStringValue = DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.bpny());
 						if (rowIntValue == DbCommonDataType.CHAR || rowIntValue == DbCommonDataType.VARCHAR)
 						{
 							rowStringValue = ResourceKeys.aiyr() + rowStringValue + ResourceKeys.aiyr();
@@ -689,9 +689,9 @@ namespace Models
 							}
 						}
 						this.Writer().WriteString(ResourceKeys.bpnz() + rowStringValue);
-						this.Writer().WriteString(ResourceKeys.bpoa() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow(), ResourceKeys.atpp())) + ResourceKeys.aiyr());
+						this.Writer().WriteString(ResourceKeys.bpoa() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpp())) + ResourceKeys.aiyr());
 					}
-					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo()) + ResourceKeys.aiyr());
+					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo) + ResourceKeys.aiyr());
 					this.Writer().WriteString(ResourceKeys.bpob() + text + ResourceKeys.aiyr());
 					this.Writer().WriteString(ResourceKeys.ahoy());
 				}
@@ -720,22 +720,22 @@ namespace Models
 				}
 				this.Writer().WriteLine();
 				this.Writer().WriteString(ResourceKeys.aiyn());
-				this.Writer().WriteString(ResourceKeys.bplp() + fieldsInfo.LeadingToken() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpod() + fieldsInfo.Tag() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bplq() + (fieldsInfo.IsLeadingOptional() ? 1 : 0).ToString());
-				this.Writer().WriteString(ResourceKeys.bpoe() + (fieldsInfo.IsOptional() ? 1 : 0).ToString());
-				this.Writer().WriteString(ResourceKeys.bpof() + CaseConverter.LowerFirstLetter(fieldsInfo.Label()) + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpog() + fieldsInfo.Keyword() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpoh() + fieldsInfo.ValueName() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpoi() + fieldsInfo.Description() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpoj() + fieldsInfo.Name() + ResourceKeys.aiyr());
-				this.Writer().WriteString(ResourceKeys.bpok() + ((fieldsInfo.Status() == 1) ? ResourceKeys.ahxn() : ResourceKeys.ahvp()));
+				this.Writer().WriteString(ResourceKeys.bplp() + fieldsInfo.LeadingToken + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpod() + fieldsInfo.Tag + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bplq() + (fieldsInfo.IsLeadingOptional ? 1 : 0).ToString());
+				this.Writer().WriteString(ResourceKeys.bpoe() + (fieldsInfo.IsOptional ? 1 : 0).ToString());
+				this.Writer().WriteString(ResourceKeys.bpof() + CaseConverter.LowerFirstLetter(fieldsInfo.Label) + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpog() + fieldsInfo.Keyword + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpoh() + fieldsInfo.ValueName + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpoi() + fieldsInfo.Description + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpoj() + fieldsInfo.Name + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpok() + ((fieldsInfo.Status == 1) ? ResourceKeys.ahxn() : ResourceKeys.ahvp()));
 				
 				this.Writer().WriteString(ResourceKeys.bpol() + fieldsInfo.Order().ToString());
-				this.Writer().WriteString(ResourceKeys.bpom() + ((string.IsNullOrEmpty(fieldsInfo.Body()) ? ResourceKeys.ahvp() : ResourceKeys.ahxn())));
+				this.Writer().WriteString(ResourceKeys.bpom() + ((string.IsNullOrEmpty(fieldsInfo.Body) ? ResourceKeys.ahvp() : ResourceKeys.ahxn())));
 				// The JSON and rendered page are written only for pages with a body, matching the
 				// flag written above.
-				if(string.IsNullOrEmpty(fieldsInfo.Body()) == false)
+				if(string.IsNullOrEmpty(fieldsInfo.Body) == false)
 				{
 					string spring = fieldsInfo.ToJson();
 					this.Writer().WriteString(ResourceKeys.bpon() + spring);
@@ -743,7 +743,7 @@ namespace Models
 					this.Writer().WriteString(ResourceKeys.bpoo() + pageJsonStr);
 				}
 
-				this.Writer().WriteString(ResourceKeys.bpli() + fieldsInfo.Template() + ResourceKeys.aiyr());
+				this.Writer().WriteString(ResourceKeys.bpli() + fieldsInfo.Template + ResourceKeys.aiyr());
 				this.Writer().WriteString(ResourceKeys.ahoy());
 			}
 			this.Writer().WriteString(ResourceKeys.bplw());

@@ -51,24 +51,24 @@ internal class WebViewComponent : BaseModel
         {
             if (GetTransContext().IsMiniProgram())
             {
-                base.WriteAttributeCore(name.Replace(ResourceKeys.ajxa(), ResourceKeys.ajxu()), value, writer, data, quote);
+                base.WriteAttribute(name.Replace(ResourceKeys.ajxa(), ResourceKeys.ajxu()), value, writer, data, quote);
                 return;
             }
-            base.WriteAttributeCore(name, value, writer, data, quote);
+            base.WriteAttribute(name, value, writer, data, quote);
             return;
         }
         if (ContainsAttributeName(name, ResourceKeys.ajxu()))
         {
             if (GetTransContext().IsMiniProgram())
             {
-                base.WriteAttributeCore(name, value, writer, data, quote);
+                base.WriteAttribute(name, value, writer, data, quote);
                 return;
             }
-            base.WriteAttributeCore(name.Replace(ResourceKeys.ajxu(), ResourceKeys.ajxa()), value, writer, data, quote);
+            base.WriteAttribute(name.Replace(ResourceKeys.ajxu(), ResourceKeys.ajxa()), value, writer, data, quote);
             return;
         }
 
-        base.WriteAttributeCore(name, value, writer, data, quote);
+        base.WriteAttribute(name, value, writer, data, quote);
     }
 
     /// <summary>

@@ -161,7 +161,7 @@ namespace Models {
 		/// SaveTo uses for the same field, or a saved design reloads into a different field.
 		/// </summary>
 		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.ReadJson(c, e);
+			base.LoadBindingsJson(c, e);
 			// GetOptionalInt returns an int, so this call reaches the int SetEnabled and fills
 			// level. SaveTo writes level back under the same key through GetLevel.
 			SetEnabled(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjmc()));
@@ -189,7 +189,7 @@ namespace Models {
 		/// Keeping these pairs aligned is what lets a design round-trip.
 		/// </summary>
 		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.WriteJson(c, e);
+			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetLevel(), c, Core2.ResourceKeys.bjmc());
 			Core.JsonHelper2.AddOptionalBool(e, GetOffset(), c, Core2.ResourceKeys.boxz());
 			Core.JsonHelper2.AddOptionalBool(e, GetSpan(), c, Core2.ResourceKeys.bjmd());
@@ -413,7 +413,7 @@ namespace Models {
 		/// overloads.
 		/// </summary>
 		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.ReadJson(c, e);
+			base.LoadBindingsJson(c, e);
 			SetBold(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 			SetItalic(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.boye()));
 			SetHint(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmi()));
@@ -430,7 +430,7 @@ namespace Models {
 		/// weight under the keys of the int reads.
 		/// </summary>
 		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.WriteJson(c, e);
+			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetBold(), c, Core2.ResourceKeys.awsu());
 			Core.JsonHelper2.AddOptionalBool(e, GetItalic(), c, Core2.ResourceKeys.boye());
 			Core.JsonHelper2.AddOptionalString(e, GetHint(), c, Core2.ResourceKeys.bjmi());
@@ -546,12 +546,12 @@ namespace Models {
 		}
 
 		internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.ReadJson(c, e);
+			base.LoadBindingsJson(c, e);
 			SetVisible(Core.JsonHelper2.GetOptionalBool(e, c, Core2.ResourceKeys.awsu()));
 		}
 
 		internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e) {
-			base.WriteJson(c, e);
+			base.SaveBindingsJson(c, e);
 			Core.JsonHelper2.AddOptionalBool(e, GetVisible(), c, Core2.ResourceKeys.awsu());
 		}
 	}

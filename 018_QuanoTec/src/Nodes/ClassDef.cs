@@ -145,9 +145,9 @@ internal class ClassDef : ModelBase2
 		Access = data.GetStringValue(ResourceKeys.fieldConditionEndDesc());
 		AttributeText = data.GetStringValue(ResourceKeys.fieldConditionTxt());
 		Prefix = data.GetStringValue(ResourceKeys.fieldConditionEnd());
-		Methods = this.ReadList<MethodDef>(data, ResourceKeys.fieldConditions());
-		Events = this.ReadList<MethodDef>(data, ResourceKeys.fieldRules());
-		Properties = this.ReadList<MethodDef>(data, ResourceKeys.fieldLoops());
+		Methods = this.ReadChildList<MethodDef>(data, ResourceKeys.fieldConditions());
+		Events = this.ReadChildList<MethodDef>(data, ResourceKeys.fieldRules());
+		Properties = this.ReadChildList<MethodDef>(data, ResourceKeys.fieldLoops());
 	}
 
 	internal override void WriteFields(ISetData data)
@@ -161,9 +161,9 @@ internal class ClassDef : ModelBase2
 		data.SetValue(ResourceKeys.fieldConditionEnd(), Prefix);
 		data.SetValue(ResourceKeys.htmlAllInTxt(), Header);
 		data.SetValue(ResourceKeys.htmlStyle(), Preamble);
-		this.WriteList(data, ResourceKeys.fieldConditions(), Methods);
-		this.WriteList(data, ResourceKeys.fieldRules(), Events);
-		this.WriteList(data, ResourceKeys.fieldLoops(), Properties);
+		this.WriteChildList(data, ResourceKeys.fieldConditions(), Methods);
+		this.WriteChildList(data, ResourceKeys.fieldRules(), Events);
+		this.WriteChildList(data, ResourceKeys.fieldLoops(), Properties);
 	}
 
 	internal MethodDef AddMethod()

@@ -450,7 +450,7 @@ namespace Nodes
             {
                 ItemCatalog catalog = new ItemCatalog();
                 App.Export.TypeRegistry registry = new App.Export.TypeRegistry();
-                registry.agrc(catalog.agyp);
+                registry.agrc(catalog.FieldSets);
 
                 //1、发送变量
                 this.FlowModel = registry;
@@ -859,7 +859,7 @@ namespace Nodes
                     // KeyNode.
                     flowIfElseActivityObj.Count(flowIfElseActivityObj.Keys().Count);
 
-                    if (flowBranchTreeConValueObj.IsEnabled)
+                    if (flowBranchTreeConValueObj.IsEnabled())
                     {
                         flowIfElseActivityObj.IsEnabled(true);
                         flowIfElseActivityObj.FooterNode(flowBranchTreeConValueObj.FooterNode());

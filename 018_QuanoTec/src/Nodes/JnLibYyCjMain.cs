@@ -168,7 +168,7 @@ namespace Nodes {
             this.Prefix ( c.GetStringValue ( ResourceKeys.bodm () ) );
             this.Suffix ( c.GetStringValue ( ResourceKeys.bodn () ) );
             this.Trailer ( this.ReadBlock ( c, ResourceKeys.bodo () ) );
-            this.Modifier ( this.ReadItem<HttpRequestStep> ( c, ResourceKeys.bodp () ) );
+            this.Modifier ( this.ReadOptionalChild<HttpRequestStep> ( c, ResourceKeys.bodp () ) );
             this.Header ( this.ReadChild<VariableDeclaration> ( c, ResourceKeys.bodq () ) );
             this.Body ( this.ReadChild<VariableDeclaration> ( c, ResourceKeys.bodr () ) );
             this.Footer ( this.ReadChild<VariableDeclaration> ( c, ResourceKeys.bods () ) );
@@ -176,21 +176,21 @@ namespace Nodes {
         }
 
         internal override void WriteFields (ISetData c) {
-            this.WriteItem ( c, ResourceKeys.bodh (), this.Opening () );
-            this.WriteItem ( c, ResourceKeys.bodi (), this.Declaration () );
-            this.WriteItem ( c, ResourceKeys.bodj (), this.Prologue () );
-            this.WriteItem ( c, ResourceKeys.bodk (), this.Epilogue () );
+            this.WriteChild ( c, ResourceKeys.bodh (), this.Opening () );
+            this.WriteChild ( c, ResourceKeys.bodi (), this.Declaration () );
+            this.WriteChild ( c, ResourceKeys.bodj (), this.Prologue () );
+            this.WriteChild ( c, ResourceKeys.bodk (), this.Epilogue () );
 
             c.SetValue ( ResourceKeys.bodl (), this.Title () );
             c.SetValue ( ResourceKeys.bnaz (), this.Description () );
             c.SetValue ( ResourceKeys.bodm (), this.Prefix () );
             c.SetValue ( ResourceKeys.bodn (), this.Suffix () );
-            this.WriteItem ( c, ResourceKeys.bodo (), this.Trailer () );
-            this.WriteItem ( c, ResourceKeys.bodp (), this.Modifier () );
+            this.WriteChild ( c, ResourceKeys.bodo (), this.Trailer () );
+            this.WriteChild ( c, ResourceKeys.bodp (), this.Modifier () );
             this.WriteChild ( c, ResourceKeys.bodq (), this.Header () );
             this.WriteChild ( c, ResourceKeys.bodr (), this.Body () );
             this.WriteChild ( c, ResourceKeys.bods (), this.Footer () );
-            this.WriteItem<VariableDeclaration> ( c, ResourceKeys.bodt (), this.Parts );
+            this.WriteChildList<VariableDeclaration> ( c, ResourceKeys.bodt (), this.Parts );
             base.WriteFields ( c );
         }
 

@@ -219,7 +219,7 @@ internal class MethodDef : ModelBase2
 		ExtraModifier = data.GetStringValue(ResourceKeys.fieldConditionLoopDesc());
 		Option = data.GetStringValue(ResourceKeys.fieldConditionRange());
 		OptionNote = data.GetStringValue(ResourceKeys.fieldConditionRangeDesc());
-		parameters = this.ReadList<ParamDef>(data, ResourceKeys.fieldConditionExps());
+		parameters = this.ReadChildList<ParamDef>(data, ResourceKeys.fieldConditionExps());
 	}
 
 	internal override void WriteFields(ISetData data)
@@ -237,7 +237,7 @@ internal class MethodDef : ModelBase2
 		data.SetValue(ResourceKeys.fieldConditionLoopDesc(), ExtraModifier);
 		data.SetValue(ResourceKeys.fieldConditionEvent(), Name);
 		data.SetValue(ResourceKeys.fieldConditionMethod(), TypeName);
-		this.WriteList(data, ResourceKeys.fieldConditionExps(), parameters);
+		this.WriteChildList(data, ResourceKeys.fieldConditionExps(), parameters);
 	}
 
 	/// <summary>

@@ -167,17 +167,17 @@ namespace PageGeneration
                 // present in ColumnWidthRatios.
                 if (span > 0)
                 {
-                    width = GetWriter().ColumnWidthRatios()[span];
+                    width = GetWriter().ColumnWidthRatios[span];
                 }
                 else
                 {
-                    width = GetWriter().FontSizeRatios()[widthKey];
+                    width = GetWriter().FontSizeRatios[widthKey];
                 }
             }
 
             if (heightKey != Core2.ResourceKeys.ahpr())
             {
-                height = GetWriter().LineHeightRatios()[heightKey];
+                height = GetWriter().LineHeightRatios[heightKey];
             }
         }
         #endregion
@@ -233,7 +233,7 @@ namespace PageGeneration
             this.ReellaTectios(ref width, ref height, self.Index, GetRows().Children.Count, GetRows().Variant, self.Span);
 
             // Only Kind128 of 3 reserves the writer's default scale out of the width.
-            double scale = GetRows().Kind128 == 3 ? writer.DefaultScale() : 0.0;
+            double scale = GetRows().Kind128 == 3 ? writer.DefaultScale : 0.0;
 
             double horizontal = GetRows().Rule.Left() + GetRows().Rule.Right();
             double vertical = GetRows().Rule.Top() + GetRows().Rule.Bottom();

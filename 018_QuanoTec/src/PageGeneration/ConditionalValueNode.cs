@@ -64,14 +64,14 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.ConditionalValueNodeCon2;
-            block.Category = ResourceKeys.ConditionalValueNodeCon3;
-            block.Text = ResourceKeys.ValueNodeText;
-            block.Fallback = ResourceKeys.ValueNodeFallback;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.ConditionTypeName;
+            block.Name(ResourceKeys.ConditionalValueNodeCon2);
+            block.Category(ResourceKeys.ConditionalValueNodeCon3);
+            block.Text(ResourceKeys.ValueNodeText);
+            block.Fallback(ResourceKeys.ValueNodeFallback);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.ConditionTypeName);
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.ValueLinkKey, true, ResourceKeys.ConditionTypeName, new FieldEntry[]
             {
                 new DictionaryField(ResourceKeys.ConditionalValueNodeCon4, ResourceKeys.ConditionalValueNodeCon1, new Dictionary<string, string>

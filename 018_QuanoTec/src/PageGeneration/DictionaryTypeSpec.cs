@@ -65,15 +65,15 @@ internal class DictionaryTypeSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.bttk();
-        block.Category = ResourceKeys.bttl();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.IsAbstract = true;
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.aksv();
+        block.Name(ResourceKeys.bttk());
+        block.Category(ResourceKeys.bttl());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.IsAbstract(true);
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.aksv());
 
         // The key declaration has no fields. The value declaration carries the dictionary field
         // that lists the label choices.

@@ -42,14 +42,14 @@ internal class ElementTypeSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.ahpr();
-        block.Category = ResourceKeys.bttw();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.ahpr();
+        block.Name(ResourceKeys.ahpr());
+        block.Category(ResourceKeys.bttw());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.ahpr());
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.avjq(), true, ResourceKeys.ahpr(), [
             new Nodes.ScalarField(ResourceKeys.bttx(), ResourceKeys.ahpr())
         ]));

@@ -23,7 +23,7 @@ namespace PageGeneration
         ///得到所有配置的子表单模块的列表
         internal List<SysSetForm> RunnableForms;
         ///当前主模块的主单内容
-        internal SysSetForm GetMainForm => PageDefinition.CurrentForm;
+        internal SysSetForm GetMainForm => PageDefinition().CurrentForm;
         internal void InitializeLayout()
         {
             SetFileBaseName(SheetCodeGenerator.OpeningText);
@@ -42,8 +42,8 @@ namespace PageGeneration
             // placeholder. In every other case the writer content is returned unchanged, and any
             // placeholder stays in the output.
             string result = base.GetWriterContent();
-            var cfg = PageDefinition.AppSetting;
-            if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition.Form.SearchFilter
+            var cfg = PageDefinition().AppSetting;
+            if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition().Form.SearchFilter
                 && result.Contains(ResourceKeys.LinkSqlPlaceholder()))
             {
                 StringBuilder finalSql2 = new StringBuilder();
@@ -51,7 +51,7 @@ namespace PageGeneration
                 // Each menu target adds at most one line, and targets with other menuFun values
                 // add nothing. If no target matches, every placeholder is replaced by the header
                 // alone. Replace swaps every occurrence, not just the first.
-                LoadGenData.ForEachMenuTarget(PageDefinition.AppNumber, (queryTableName, queryTableAlias, menuFun, selStr, targetType, row) =>
+                LoadGenData.ForEachMenuTarget(PageDefinition().AppNumber, (queryTableName, queryTableAlias, menuFun, selStr, targetType, row) =>
                 {
                     if (menuFun == 7)
                     {
@@ -87,9 +87,9 @@ namespace PageGeneration
                 if (RunnableForms == null)
                 {
                     RunnableForms = new List<SysSetForm>();
-                    if (PageDefinition.children != null)
+                    if (PageDefinition().children != null)
                     {
-                        foreach (var child in PageDefinition.children)
+                        foreach (var child in PageDefinition().children)
                         {
                             if (child.Form.RunAt == 1) //取服务器端配置模块
                             {
@@ -119,14 +119,14 @@ namespace PageGeneration
             // ScriptSections is filled here first; WriteTailSections, WriteExtraVariables and
             // WriteEndHook read its ContentWriters, ScriptWriters and ResourceNames, so this must
             // run before any of them.
-            WriteFormFields(PageDefinition, null, ScriptSections, PageDefinition.Form, null, true);
+            WriteFormFields(PageDefinition, null, ScriptSections, PageDefinition().Form, null, true);
             WriteDocument(Writer);
         }
         internal void WriteFormFields(PageViewModel model, PageViewModel parentModel, WriterBatch batch, SysSetForm form, SysSetSubForm subForm, bool isMain)
         {
             // CurrentForm is set on the model before the translator reads FormModel, so base
             // scripts and column translations use this form.
-            model.CurrentForm = form;
+            model.CurrentForm(form);
             var translator = new FormTranslationWriter();
             translator.FormModel = model;
             translator.TranslationContext = ProjectContext;
@@ -135,7 +135,7 @@ namespace PageGeneration
             translator.ParentModel = parentModel;
             translator.WriteBaseScripts();
             translator.AddColumnTranslations();
-            foreach (var key in model.FormFieldMap.Keys)
+            foreach (var key in model.FormFieldMap().Keys)
             {
                 var field = model.FormFieldMap[key];
                 var displayName = model.GetDisplayName(field.SerialNo);
@@ -145,14 +145,14 @@ namespace PageGeneration
             {
                 foreach (var child in model.children)
                 {
-                    if (child.Form.RunAt == 1) //取服务器端配置模块
+                    if (child.Form().RunAt == 1) //取服务器端配置模块
                     {
                         var childSubForm = child.CurrentSubForm;
                         translator.AddSubFormTranslations(childSubForm, child.Form, child);
                         // Translation maps are applied to the child's data sources before the
                         // recursive call, so the child's own translator sees translated sources.
-                        child.MainDataSource.ApplyTranslationMap(TranslationMap);
-                        child.SubDataSource.ApplyTranslationMap(TranslationMap);
+                        child.MainDataSource().ApplyTranslationMap(TranslationMap);
+                        child.SubDataSource().ApplyTranslationMap(TranslationMap);
                         //单身子表递归处理
                         WriteFormFields(child, model, ScriptSections, child.Form, childSubForm, false);
                     }
@@ -169,16 +169,16 @@ namespace PageGeneration
             {
                 foreach (var childModel in parentModel.children)
                 {
-                    if (childModel.Form.RunAt == 1) //取服务器端配置模块
+                    if (childModel.Form().RunAt == 1) //取服务器端配置模块
                     {
-                        foreach (var key in childModel.FormFieldMap.Keys)
+                        foreach (var key in childModel.FormFieldMap().Keys)
                         {
                             var field = childModel.FormFieldMap[key];
                             var displayName = childModel.GetDisplayName(field.SerialNo);
-                            var binding = NameHelpers.ComposeBinding(parentModel.Form.Name, childModel.Form.Name);
+                            var binding = NameHelpers.ComposeBinding(parentModel.Form().Name, childModel.Form().Name);
                             // The cast requires every field of a runnable child to be a
                             // ReportFormFieldModel; any other type throws InvalidCastException.
-                            WriteCellClick(writer, childModel.Form.Name, (ReportFormFieldModel)field, displayName, field.Name, binding);
+                            WriteCellClick(writer, childModel.Form().Name, (ReportFormFieldModel)field, displayName, field.Name, binding);
                         }
                         // Recursion goes only through RunAt == 1 children. The binding always
                         // pairs the immediate parent's name with the child's name.
@@ -294,8 +294,8 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.SectionEnd());
             }
             string lvTemp = BuildFormScripts(true,
-                (f) => ProjectContext.GetPackageMethods(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
-                (f) => ProjectContext.GetPackageMethods(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
+                (f) => ProjectContext().GetPackageMethods(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
+                (f) => ProjectContext().GetPackageMethods(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
             WriteWrappedBlock(xi, lvTemp);
             //输出直接子表模块的扩展JS方法
             foreach (var form in GetRunnableForms)
@@ -304,7 +304,7 @@ namespace PageGeneration
                     WriteSubFormEditor(xi, form);
             }
             WriteBeforeSubmitMethod(xi);
-            if (PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0)
+            if (PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0)
                 WriteSummaryMethod(xi);
             WriteSaveMethod(xi);
             WriteAreaSaveMethod(xi);
@@ -313,7 +313,7 @@ namespace PageGeneration
             WriteLoadByIdMethod(xi);
             WriteRequiredCheckMethod(xi);
             WriteReloadMethod(xi);
-            WritePrintSets(xi, PageDefinition.PrintSets, ResourceKeys.PrintSetsName());
+            WritePrintSets(xi, PageDefinition().PrintSets, ResourceKeys.PrintSetsName());
             // Each content writer is followed by its own separator line, the last one included.
             AppendWriters(ScriptSections.ContentWriters, xi, ',');
             WriteChildCellClicks(xi, RootNode);
@@ -330,15 +330,15 @@ namespace PageGeneration
             BuildFormScripts(true,
                 (f) =>
                 {
-                    ProjectContext.CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
+                    ProjectContext().CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
                     return ResourceKeys.LineIndent();
                 },
                 (f) =>
                 {
-                    ProjectContext.CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
+                    ProjectContext().CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
                     return ResourceKeys.LineIndent();
                 });
-            var backOutSQL = ProjectContext.BuildCutInScript(PackageSubFunType.ClientCutInScript, cutInSections);
+            var backOutSQL = ProjectContext().BuildCutInScript(PackageSubFunType.ClientCutInScript, cutInSections);
             WriteTextBlock(bu, backOutSQL);
         }
 
@@ -372,7 +372,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.DocCommentEnd());
             xi.WriteStringLine(ResourceKeys.SaveOkOrCancelSignature());
             xi.WriteStringLine(ResourceKeys.BodyOpen());
-            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveOkOrCancel);
+            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveOkOrCancel);
             xi.WriteStringLine(ResourceKeys.SaveOkOrCancelReturn());
             xi.WriteStringLine(ResourceKeys.BodyClose());
             xi.WriteStringLine(ResourceKeys.SectionEnd());
@@ -387,15 +387,15 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.QueryParamsStart());
             // The conditions opener is written only when at least one active condition exists;
             // each condition maps its column name to the name from CaseConverter.LowerFirstLetter.
-            if (PageDefinition.activeConditions.Count > 0)
+            if (PageDefinition().activeConditions.Count > 0)
             {
                 xi.WriteStringLine(ResourceKeys.QueryConditionsStart());
             }
-            foreach (var condition in PageDefinition.activeConditions)
+            foreach (var condition in PageDefinition().activeConditions)
             {
                 xi.WriteStringLine(ResourceKeys.QueryConditionPrefix() + condition.GetColumnName() + ResourceKeys.QueryConditionMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.QueryConditionEnd());
             }
-            xi.WriteStringLine(ResourceKeys.QueryCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.QueryCallSuffix());
+            xi.WriteStringLine(ResourceKeys.QueryCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.QueryCallSuffix());
             xi.WriteStringLine(ResourceKeys.BodyClose());
             xi.WriteStringLine(ResourceKeys.SectionEnd());
         }
@@ -406,7 +406,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.DocCommentEnd());
             xi.WriteStringLine(ResourceKeys.LoadByIdSignature());
             xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.LoadByIdCallSuffix());
+            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadByIdCallSuffix());
             xi.WriteStringLine(ResourceKeys.BodyClose());
             xi.WriteStringLine(ResourceKeys.SectionEnd());
         }
@@ -417,7 +417,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.DocCommentEnd());
             xi.WriteStringLine(ResourceKeys.ReloadSignature());
             xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.ReloadCallSuffix());
+            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.ReloadCallSuffix());
             xi.WriteStringLine(ResourceKeys.BodyClose());
             xi.WriteStringLine(ResourceKeys.SectionEnd());
         }
@@ -430,7 +430,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.BodyOpen());
             xi.WriteStringLine(ResourceKeys.RequiredCheckLine1());
             xi.WriteStringLine(ResourceKeys.RequiredCheckLine2());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckTargetPrefix() + RootNode.TargetName + ResourceKeys.RequiredCheckTargetSuffix());
+            xi.WriteStringLine(ResourceKeys.RequiredCheckTargetPrefix() + RootNode().TargetName + ResourceKeys.RequiredCheckTargetSuffix());
             xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.RequiredCheckCallSuffix());
             xi.WriteStringLine(ResourceKeys.RequiredCheckLine3());
             xi.WriteStringLine(ResourceKeys.RequiredCheckLine4());
@@ -482,20 +482,20 @@ namespace PageGeneration
             // the check-data hook, post data with condition assignments, before-post hook, save
             // call, after-save hook. Moving a hook changes which generated lines its code runs
             // before.
-            WriteMethodScript(xi, PageDefinition.Form.OnPageBeforeSave);
+            WriteMethodScript(xi, PageDefinition().Form.OnPageBeforeSave);
             xi.WriteStringLine(ResourceKeys.BeforeSaveCallPrefix() + GetFormName + ResourceKeys.BeforeSaveCallSuffix());
             xi.WriteStringLine(ResourceKeys.SaveCheckStart());
-            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveCheckData);
+            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveCheckData);
             xi.WriteStringLine(ResourceKeys.SaveCheckEnd());
             xi.WriteStringLine(ResourceKeys.PostDataPrefix() + GetFormName + ResourceKeys.PostDataSuffix());
-            foreach (var condition in PageDefinition.activeConditions)
+            foreach (var condition in PageDefinition().activeConditions)
             {
                 xi.WriteStringLine(ResourceKeys.ConditionAssignPrefix() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionAssignMiddle() + condition.GetColumnName() + ResourceKeys.ConditionAssignSuffix());
             }
-            WriteMethodScript(xi, PageDefinition.Form.OnPageSaveBeforePostData);
+            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveBeforePostData);
             xi.WriteStringLine(ResourceKeys.PostDataEnd());
-            xi.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.SaveCallSuffix());
-            WriteMethodScript(xi, PageDefinition.Form.OnPageAfterSave);
+            xi.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.SaveCallSuffix());
+            WriteMethodScript(xi, PageDefinition().Form.OnPageAfterSave);
             xi.WriteStringLine(ResourceKeys.AfterSaveEnd());
             xi.WriteStringLine(ResourceKeys.SectionStart());
             xi.WriteStringLine(ResourceKeys.SaveResultLine());
@@ -515,7 +515,7 @@ namespace PageGeneration
             // GetDetailDepth selects the after-save behaviour. Depths 1, 5 and 9 wrap their action
             // in a message box callback, 2, 3 and 7 act directly, and any other value, zero
             // included, resets the form.
-            if (PageDefinition.Form.GetDetailDepth() == 1)
+            if (PageDefinition().Form.GetDetailDepth() == 1)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.GoBackLine());
@@ -523,15 +523,15 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.MessageBoxConfirmReturn());
                 xi.WriteStringLine(ResourceKeys.StatementEnd());
             }
-            else if (PageDefinition.Form.GetDetailDepth() == 2)
+            else if (PageDefinition().Form.GetDetailDepth() == 2)
             {
                 xi.WriteStringLine(ResourceKeys.GoBackLine());
             }
-            else if (PageDefinition.Form.GetDetailDepth() == 3)
+            else if (PageDefinition().Form.GetDetailDepth() == 3)
             {
                 xi.WriteStringLine(ResourceKeys.JumpToFormLine());
             }
-            else if (PageDefinition.Form.GetDetailDepth() == 5)
+            else if (PageDefinition().Form.GetDetailDepth() == 5)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.AskContinueLine());
@@ -539,11 +539,11 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.ResetFormLine());
                 xi.WriteStringLine(ResourceKeys.StatementEnd());
             }
-            else if (PageDefinition.Form.GetDetailDepth() == 7)
+            else if (PageDefinition().Form.GetDetailDepth() == 7)
             {
                 xi.WriteStringLine(ResourceKeys.BubbleSubmitLine());
             }
-            else if (PageDefinition.Form.GetDetailDepth() == 9)
+            else if (PageDefinition().Form.GetDetailDepth() == 9)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.AskContinueLine());
@@ -562,7 +562,7 @@ namespace PageGeneration
         internal override void WriteEndHook(UiTransWriter xi)
         {
             base.WriteEndHook(xi);
-            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode.TargetName + ResourceKeys.LoadDataCallSuffix());
+            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadDataCallSuffix());
             xi.WriteStringLine(ResourceKeys.LoadDataLine1());
             xi.WriteStringLine(ResourceKeys.LoadDataLine2());
             xi.WriteStringLine(ResourceKeys.LoadDataLine3());
@@ -574,7 +574,7 @@ namespace PageGeneration
             {
                 xi.WriteStringLine(resourceName + ResourceKeys.SectionEnd());
             }
-            bool withFlow = PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            bool withFlow = PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
                 xi.WriteStringLine(ResourceKeys.FlowDataLine1());
@@ -598,11 +598,11 @@ namespace PageGeneration
             }
             WriteMethodScript(xi, GetMainForm.PageAfterLoadData);
             xi.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormFinishSuffix());
-            if (PageDefinition.activeConditions.Count > 0)
+            if (PageDefinition().activeConditions.Count > 0)
             {
                 xi.WriteStringLine(ResourceKeys.ConditionValuesStart());
                 List<string> conditionValues = new List<string>();
-                foreach (var condition in PageDefinition.activeConditions)
+                foreach (var condition in PageDefinition().activeConditions)
                 {
                     conditionValues.Add(condition.GetColumnName() + ResourceKeys.ConditionValueMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionValueEnd());
                 }
@@ -621,9 +621,9 @@ namespace PageGeneration
             {
                 // With no flow defines, a fresh empty dictionary comes back on each read. Entries
                 // added to it are lost, and Count is zero, so every flow branch is off.
-                if (PageDefinition.FlowDefines != null)
+                if (PageDefinition().FlowDefines != null)
                 {
-                    return PageDefinition.FlowDefines;
+                    return PageDefinition().FlowDefines;
                 }
                 return new Dictionary<string, SysFlowDefine>();
             }
@@ -643,7 +643,7 @@ namespace PageGeneration
             }
             xi.WriteStringLine(ResourceKeys.ImportLine1());
             xi.WriteStringLine(ResourceKeys.KeyDeclarationPrefix() + keyType + ResourceKeys.KeyDeclarationSuffix());
-            bool withFlow = PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            bool withFlow = PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
                 xi.WriteStringLine(ResourceKeys.FlowImportLine1());
@@ -658,11 +658,11 @@ namespace PageGeneration
             // runnable forms; PageLoadEnd follows the flow or no-flow load lines.
             WriteMethodScript(xi, GetMainForm.PageLoadStart);
             string onLoadScript = BuildFormScripts(false,
-                (f) => ProjectContext.GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
-                (f) => ProjectContext.GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
+                (f) => ProjectContext().GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
+                (f) => ProjectContext().GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
             WriteRawScript(xi, onLoadScript);
             xi.WriteStringLine(ResourceKeys.LoadStartEnd());
-            foreach (var condition in PageDefinition.activeConditions)
+            foreach (var condition in PageDefinition().activeConditions)
             {
                 xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.ConditionFieldMiddle() + condition.GetColumnName() + ResourceKeys.SectionEnd());
             }
@@ -717,18 +717,18 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.VariableLine10());
             // The script-mode line is added only for a positive mode; zero or negative adds
             // nothing.
-            if (PageDefinition.Form.GetScriptMode() > 0)
+            if (PageDefinition().Form.GetScriptMode() > 0)
             {
                 xi.WriteStringLine(ResourceKeys.ScriptModeLine());
             }
-            foreach (var condition in PageDefinition.activeConditions)
+            foreach (var condition in PageDefinition().activeConditions)
             {
                 // Only INT conditions are typed as int; every other data type is declared as a
                 // string.
                 xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.TypeSeparator() + (condition.GetDataType() == DbCommonDataType.INT ? ResourceKeys.IntTypeName() : ResourceKeys.StringTypeName()) + ResourceKeys.SectionEnd());
             }
             xi.WriteStringLine(ResourceKeys.VariableConditionsEnd());
-            if (PageDefinition.Form.IsMultiSelect && GetFlowDefines.Count > 0)
+            if (PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0)
             {
                 xi.WriteStringLine(ResourceKeys.FlowVariableLine1());
                 xi.WriteStringLine(ResourceKeys.FlowVariableLine2());
@@ -753,8 +753,8 @@ namespace PageGeneration
         internal override void WriteDataScripts(UiTransWriter xi)
         {
             string lvStr = BuildFormScripts(true,
-                (f) => ProjectContext.GetPackageData(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
-                (f) => ProjectContext.GetPackageData(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
+                (f) => ProjectContext().GetPackageData(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
+                (f) => ProjectContext().GetPackageData(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
             // The data block, with its wrapping lines, is emitted only when some form yields
             // non-blank packaged data.
             if (!string.IsNullOrWhiteSpace(lvStr) && !string.IsNullOrWhiteSpace(lvStr.Trim()))

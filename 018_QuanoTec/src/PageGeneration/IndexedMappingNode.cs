@@ -83,15 +83,15 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.IndexedMappingNodeCon4;
-            block.Category = ResourceKeys.IndexedMappingNodeCon5;
-            block.Text = ResourceKeys.ValueNodeText;
-            block.Fallback = ResourceKeys.ValueNodeFallback;
-            block.IsAbstract = true;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.ConditionTypeName;
+            block.Name(ResourceKeys.IndexedMappingNodeCon4);
+            block.Category(ResourceKeys.IndexedMappingNodeCon5);
+            block.Text(ResourceKeys.ValueNodeText);
+            block.Fallback(ResourceKeys.ValueNodeFallback);
+            block.IsAbstract(true);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.ConditionTypeName);
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.IndexedMappingNodeCon2, true, ResourceKeys.ConditionTypeName, new FieldEntry[] { new ScalarField(ResourceKeys.IndexedMappingNodeCon6, ResourceKeys.DefaultText()) }));
             block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText(), false, ResourceKeys.DefaultText(), new FieldEntry[]
             {

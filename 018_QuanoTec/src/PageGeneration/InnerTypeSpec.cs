@@ -46,14 +46,14 @@ internal class InnerTypeSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.ahpr();
-        block.Category = ResourceKeys.bttq();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.ahpr();
+        block.Name(ResourceKeys.ahpr());
+        block.Category(ResourceKeys.bttq());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.ahpr());
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.avjq(), true, ResourceKeys.ahpr(), [
             new Nodes.ScalarField(ResourceKeys.bttr(), ResourceKeys.ahpr())
         ]));

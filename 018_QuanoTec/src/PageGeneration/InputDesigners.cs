@@ -128,12 +128,12 @@ namespace PageGeneration
                 // The name comes from GetBinding, the path set through the base key, not from the
                 // start or end path.
                 string eventName = GetBinding().GetPath() + Core2.ResourceKeys.btgu();
-                output.yqo().WriteCommaIfNotEmpty();
-                output.yqo().WriteLine();
-                output.yqo().WriteString(eventName);
-                output.yqo().WriteString(Core2.ResourceKeys.btgy());
-                output.yqo().WriteString(Core2.ResourceKeys.btgz() + string.Join(Core2.ResourceKeys.aixa(), funnames) + Core2.ResourceKeys.btha());
-                output.yqo().WriteString(Core2.ResourceKeys.bthb());
+                output.OuterOutput.WriteCommaIfNotEmpty();
+                output.OuterOutput.WriteLine();
+                output.OuterOutput.WriteString(eventName);
+                output.OuterOutput.WriteString(Core2.ResourceKeys.btgy());
+                output.OuterOutput.WriteString(Core2.ResourceKeys.btgz() + string.Join(Core2.ResourceKeys.aixa(), funnames) + Core2.ResourceKeys.btha());
+                output.OuterOutput.WriteString(Core2.ResourceKeys.bthb());
             }
         }
         internal override string GetTagName()

@@ -64,15 +64,15 @@ internal class KeyValueSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.btug();
-        block.Category = ResourceKeys.btuh();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.IsAbstract = true;
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.aksv();
+        block.Name(ResourceKeys.btug());
+        block.Category(ResourceKeys.btuh());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.IsAbstract(true);
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.aksv());
 
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.anjq(), true, ResourceKeys.aksv(), new App.Export.FieldEntry[0]));
         // Two label choices are offered, matching the two outcomes in GenerateBody.

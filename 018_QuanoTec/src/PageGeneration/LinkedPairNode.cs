@@ -72,15 +72,15 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.LinkedPairNodeCon3;
-            block.Category = ResourceKeys.LinkedPairNodeCon4;
-            block.Text = ResourceKeys.ActionNodeText;
-            block.Fallback = ResourceKeys.ActionNodeFallback;
-            block.IsAbstract = true;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.StringAlia;
+            block.Name(ResourceKeys.LinkedPairNodeCon3);
+            block.Category(ResourceKeys.LinkedPairNodeCon4);
+            block.Text(ResourceKeys.ActionNodeText);
+            block.Fallback(ResourceKeys.ActionNodeFallback);
+            block.IsAbstract(true);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.StringAlia);
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon1, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon5, ResourceKeys.DefaultText()) }));
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.LinkedPairNodeCon2, true, ResourceKeys.StringAlia, new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon6, ResourceKeys.DefaultText()) }));
             block.AddDeclaration(new ClassDeclaration(ResourceKeys.DefaultText(), false, ResourceKeys.DefaultText(), new FieldEntry[] { new ScalarField(ResourceKeys.LinkedPairNodeCon7, ResourceKeys.DefaultText()) }));

@@ -43,14 +43,14 @@ internal class MemberTypeSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.btuc();
-        block.Category = ResourceKeys.btud();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.aksv();
+        block.Name(ResourceKeys.btuc());
+        block.Category(ResourceKeys.btud());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.aksv());
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.akrw(), true, ResourceKeys.aksv(), [
             new Nodes.ScalarField(ResourceKeys.bapd(), ResourceKeys.ahpr())
         ]));

@@ -65,14 +65,14 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.MultiChoiceNodeCon1;
-            block.Category = ResourceKeys.MultiChoiceNodeCon2;
-            block.Text = ResourceKeys.ActionNodeText;
-            block.Fallback = ResourceKeys.ActionNodeFallback;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.StringAlia;
+            block.Name(ResourceKeys.MultiChoiceNodeCon1);
+            block.Category(ResourceKeys.MultiChoiceNodeCon2);
+            block.Text(ResourceKeys.ActionNodeText);
+            block.Fallback(ResourceKeys.ActionNodeFallback);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.StringAlia);
             // Option keys must equal the constants compared in GenerateBody. The display texts
             // paired with them can change freely.
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.TargetLinkKey, true, ResourceKeys.StringAlia, new FieldEntry[]

@@ -56,14 +56,14 @@ internal class ScriptNode : LineEndWriter
     internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = btmn();
-        block.Category = btmo();
-        block.Text = btmp();
-        block.Fallback = btmq();
-        block.HasSetter = false;
-        block.HasGetter = true;
-        block.Getter = ahpr();
-        block.HasInit = false;
+        block.Name(btmn());
+        block.Category(btmo());
+        block.Text(btmp());
+        block.Fallback(btmq());
+        block.HasSetter(false);
+        block.HasGetter(true);
+        block.Getter(ahpr());
+        block.HasInit(false);
         // The editor offers ahzo() and aiac() as the two choices. aiac() is the one
         // WriteWithNewLine tests for.
         block.AddDeclaration(new ClassDeclaration(ahpr(), false, ahpr(), new FieldEntry[]

@@ -86,15 +86,15 @@ internal class ValueNode : LineEndWriter
     internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = btng();
-        block.Category = btnh();
-        block.Text = btmp();
-        block.Fallback = btmq();
-        block.HasSetter = true;
-        block.Setter = ahpr();
-        block.HasGetter = true;
-        block.Getter = ahpr();
-        block.HasInit = false;
+        block.Name(btng());
+        block.Category(btnh());
+        block.Text(btmp());
+        block.Fallback(btmq());
+        block.HasSetter(true);
+        block.Setter(ahpr());
+        block.HasGetter(true);
+        block.Getter(ahpr());
+        block.HasInit(false);
         block.AddDeclaration(new MethodDeclaration(akrw(), true, aksv(), new FieldEntry[]
         {
             new DictionaryField(aifh(), btnf(), new Dictionary<string, string>
@@ -111,7 +111,7 @@ internal class ValueNode : LineEndWriter
 
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
         // The child is rendered with RenderNode, not RenderAlternate. This happens before the
         // label is tested, so it runs on both branches.
         string childCode = RenderNode(GetChildNode(), writer, catalog, options);

@@ -74,15 +74,15 @@ internal class WrapperNode : LineEndWriter
     internal override void BuildProperties(CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = btmw();
-        block.Category = btmx();
-        block.Text = btmp();
-        block.Fallback = btmq();
-        block.HasSetter = true;
-        block.Setter = ahpr();
-        block.HasGetter = true;
-        block.Getter = ahpr();
-        block.HasInit = false;
+        block.Name(btmw());
+        block.Category(btmx());
+        block.Text(btmp());
+        block.Fallback(btmq());
+        block.HasSetter(true);
+        block.Setter(ahpr());
+        block.HasGetter(true);
+        block.Getter(ahpr());
+        block.HasInit(false);
         block.AddDeclaration(new MethodDeclaration(btmv(), true, aksw(), new FieldEntry[]
         {
             new ScalarField(awms(), ahpr())
@@ -99,7 +99,7 @@ internal class WrapperNode : LineEndWriter
 
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        base.WriteWithNewLine(writer, catalog, options);
+        base.GenerateBody(writer, catalog, options);
         string childCode = RenderAlternate(GetChildNode(), writer, catalog, options);
         string extraCode = RenderChild(GetExtraNode(), writer, catalog, options);
         // Built once per call, not stored, and reused in all four places in the header so every

@@ -202,7 +202,7 @@ namespace PageGeneration
         }
         protected virtual TemplateCodeWriter CreateOutput()
         {
-            TemplateEngine engineType = ResolveTemplateEngine();
+            TemplateEngine engineType = ResolveTemplateEngine;
             // SinglePage output is always Vue, whatever engine the project resolves to.
             if (GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
             {
@@ -232,7 +232,7 @@ namespace PageGeneration
                 // AddFileEntry runs before WriteSubTemplates, so the sub-template lines follow
                 // whatever AddFileEntry puts into c.
                 AddFileEntry(c, modelName, curPageName, DefaultSuffix());
-                if (ResolveTemplateEngine() == TemplateEngine.Vue)
+                if (ResolveTemplateEngine == TemplateEngine.Vue)
                 {
                     WriteSubTemplates(c);
                 }
@@ -278,19 +278,19 @@ namespace PageGeneration
         internal virtual void WriteTemplateFooter(UiTransWriter c)
         {
             // Engines other than these four get no footer.
-            if (ResolveTemplateEngine() == TemplateEngine.Vue)
+            if (ResolveTemplateEngine == TemplateEngine.Vue)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfl());
                 c.WriteLine();
             }
-            else if (ResolveTemplateEngine() == TemplateEngine.JFMaker)
+            else if (ResolveTemplateEngine == TemplateEngine.JFMaker)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfm());
                 c.WriteLine();
             }
-            else if (ResolveTemplateEngine() == TemplateEngine.NetMvc)
+            else if (ResolveTemplateEngine == TemplateEngine.NetMvc)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.bejm());
@@ -301,7 +301,7 @@ namespace PageGeneration
                 c.WriteString(ResourceKeys.axvw());
                 c.WriteLine();
             }
-            else if (ResolveTemplateEngine() == TemplateEngine.Mako)
+            else if (ResolveTemplateEngine == TemplateEngine.Mako)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfn());
@@ -311,17 +311,17 @@ namespace PageGeneration
         internal override void OnWriting(UiTransWriter c)
         {
             // NetMvc and other engines write nothing here.
-            if (ResolveTemplateEngine() == TemplateEngine.Vue)
+            if (ResolveTemplateEngine == TemplateEngine.Vue)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfo());
             }
-            else if (ResolveTemplateEngine() == TemplateEngine.JFMaker)
+            else if (ResolveTemplateEngine == TemplateEngine.JFMaker)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfp());
             }
-            else if (ResolveTemplateEngine() == TemplateEngine.Mako)
+            else if (ResolveTemplateEngine == TemplateEngine.Mako)
             {
                 c.WriteLine();
                 c.WriteString(ResourceKeys.btfq());
@@ -376,7 +376,7 @@ namespace PageGeneration
                 // Without a page definition, React HTML content is rendered as Vue HTML.
                 languageType = LanguageType.WebVueHtml;
             }
-            WriteModels(c, PageDefinition(), this, curWriter, languageType, ResolveTemplateEngine(), LanguageSet().ttg());
+            WriteModels(c, PageDefinition(), this, curWriter, languageType, ResolveTemplateEngine, LanguageSet().ttg());
         }
 
         internal void WriteModels(string c, PageViewModel e, CodeWriterBase i, OutPutWriter l, LanguageType n, TemplateEngine o, Dictionary<string, string> p)
@@ -406,7 +406,7 @@ namespace PageGeneration
         {
             // This uses the same conditions as WriteMultiPageStart, so the start and end markers
             // are always written as a pair.
-            if (ResolveTemplateEngine() != TemplateEngine.Vue && GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage)
+            if (ResolveTemplateEngine != TemplateEngine.Vue && GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage)
             {
                 if (!IsSubsetEnabled())
                 {
@@ -424,7 +424,7 @@ namespace PageGeneration
         }
         internal virtual void WriteMultiPageStart(UiTransWriter c)
         {
-            if (ResolveTemplateEngine() != TemplateEngine.Vue)
+            if (ResolveTemplateEngine != TemplateEngine.Vue)
             {
                 if (GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage)
                 {
@@ -453,7 +453,7 @@ namespace PageGeneration
         {
             // This matches the condition in SaveFile. Non-Vue multi-page output goes to the
             // language-set path, and everything else uses the base path.
-            if (ResolveTemplateEngine() != TemplateEngine.Vue && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
+            if (ResolveTemplateEngine != TemplateEngine.Vue && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
             {
                 return LanguageSet().ttb();
             }
@@ -485,7 +485,7 @@ namespace PageGeneration
             {
                 if (GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage || GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPageNoVue)
                 {
-                    if (ResolveTemplateEngine() == TemplateEngine.NetMvc)
+                    if (ResolveTemplateEngine == TemplateEngine.NetMvc)
                     {
                         string headSpace = ResourceKeys.boez();
                         string viewSubDir = ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsf(), RootNamespaceName(), BaseNamespace());
@@ -497,7 +497,7 @@ namespace PageGeneration
                         }
                         return ProjectContext().tvk().NewSelfNameSpace(headSpace, viewSubDir, ResourceKeys.auqu(), PageDefinition().TargetName());
                     }
-                    else if (ResolveTemplateEngine() == TemplateEngine.TpPhp)
+                    else if (ResolveTemplateEngine == TemplateEngine.TpPhp)
                     {
                         // With no root name, the base name takes the root position before ausv().
                         // Otherwise the order is root, ausv(), base.
@@ -510,7 +510,7 @@ namespace PageGeneration
                             return ProjectContext().tvk().NewSelfNameSpace(ResourceKeys.aklv(), RootNamespaceName(), ResourceKeys.ausv(), BaseNamespace(), CaseConverter.NormalizeWithUnderscore(PageDefinition().TargetName()));
                         }
                     }
-                    else if (ResolveTemplateEngine() == TemplateEngine.JFMaker)
+                    else if (ResolveTemplateEngine == TemplateEngine.JFMaker)
                     {
                         return ProjectContext().tvk().NewSelfNameSpace(ResourceKeys.aufh(), ResourceKeys.aqtc(), RootNamespaceName(), BaseNamespace(), PageDefinition().TargetName());
                     }
@@ -530,7 +530,7 @@ namespace PageGeneration
         {
             // Same condition as ResolveOutputPath. Vue and single-page output are saved by
             // base.WriteFile.
-            if (ResolveTemplateEngine() != TemplateEngine.Vue && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
+            if (ResolveTemplateEngine != TemplateEngine.Vue && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
             {
                 if (CurrentOutput == null)
                 {
@@ -538,13 +538,13 @@ namespace PageGeneration
                     // rendering has happened yet.
                     CreateOutput();
                 }
-                string fileExt = CurrentOutput.FallbackExtension();
+                string fileExt = CurrentOutput.FallbackExtension;
                 if (IsSubsetEnabled())
                 {
-                    fileExt = CurrentOutput.Extension();
+                    fileExt = CurrentOutput.Extension;
                 }
                 string fileName = FileBaseName();
-                if (ResolveTemplateEngine() == TemplateEngine.TpPhp)
+                if (ResolveTemplateEngine == TemplateEngine.TpPhp)
                 {
                     // TpPhp file names are normalized the same way as the TpPhp folder name in
                     // MultiPageNameSpace.
@@ -554,7 +554,7 @@ namespace PageGeneration
                 string outStr = Writer().ToString();
                 bool isUtf8WithBom = Writer().IsDynamicLanguage();
                 //这两种模版引擎无需BOM头
-                if (ResolveTemplateEngine() == TemplateEngine.JFMaker || ResolveTemplateEngine() == TemplateEngine.TpPhp)
+                if (ResolveTemplateEngine == TemplateEngine.JFMaker || ResolveTemplateEngine == TemplateEngine.TpPhp)
                 {
                     // JFMaker and TpPhp are forced to UTF-8 without BOM, whatever
                     // IsDynamicLanguage reports.
@@ -563,7 +563,7 @@ namespace PageGeneration
                 // This is called for every engine, but it changes the text only for Mako.
                 outStr = ReplaceMakoTags(outStr);
                 this.WriteTextFile(filePath, outStr, isUtf8WithBom);
-                if (ResolveTemplateEngine() == TemplateEngine.NetMvc)
+                if (ResolveTemplateEngine == TemplateEngine.NetMvc)
                 {
                     if (c.Contains(ResourceKeys.auqu()) && c.Contains(ResourceKeys.boez()))
                     {
@@ -591,7 +591,7 @@ namespace PageGeneration
 
         virtual internal string ReplaceMakoTags(string outStr)
         {
-            if (ResolveTemplateEngine() == TemplateEngine.Mako)
+            if (ResolveTemplateEngine == TemplateEngine.Mako)
             {
                 // Order matters: existing aqcf and aqcg text is moved to btfz and btga before bekb
                 // and bekc are turned into aqcf and aqcg. Reversing these steps would convert the
@@ -672,7 +672,7 @@ namespace PageGeneration
                         // built CurrentOutput points at this attachment writer, not the one from
                         // RenderTemplate.
                         TemplateCodeWriter attachRender = CreateOutput();
-                        WriteModels(jsConvert, PageDefinition(), this, attachRender, ScriptLanguage(), ResolveTemplateEngine(), LanguageSet().ttg());
+                        WriteModels(jsConvert, PageDefinition(), this, attachRender, ScriptLanguage(), ResolveTemplateEngine, LanguageSet().ttg());
                         // Text before the placeholder becomes the head and the text after it
                         // becomes the body. If the placeholder is gone after rendering, the whole
                         // result is the head and attachBody keeps its initial value. If it appears

@@ -141,7 +141,7 @@ namespace PageGeneration
         {
             // All three links are rendered before the language check, so they are rendered for
             // typed languages too. Text is written only for untyped ones.
-            base.WriteWithNewLine(c, e, i);
+            base.GenerateBody(c, e, i);
             string l;
             l = this.RenderAlternate(this.SourceNode(), c, e, i);
             string n;

@@ -65,14 +65,14 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.PatternChoiceNodeCon1;
-            block.Category = ResourceKeys.PatternChoiceNodeCon2;
-            block.Text = ResourceKeys.ActionNodeText;
-            block.Fallback = ResourceKeys.ActionNodeFallback;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.StringAlia;
+            block.Name(ResourceKeys.PatternChoiceNodeCon1);
+            block.Category(ResourceKeys.PatternChoiceNodeCon2);
+            block.Text(ResourceKeys.ActionNodeText);
+            block.Fallback(ResourceKeys.ActionNodeFallback);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.StringAlia);
             // Option keys must equal the constants compared in GenerateBody. Con3, the default,
             // has no branch of its own.
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.TargetLinkKey, true, ResourceKeys.StringAlia, new FieldEntry[]

@@ -73,15 +73,15 @@ internal class QualifiedNameSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.btuv();
-        block.Category = ResourceKeys.btuw();
-        block.Text = ResourceKeys.btux();
-        block.Fallback = ResourceKeys.btuy();
-        block.IsAbstract = true;
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.aksw();
+        block.Name(ResourceKeys.btuv());
+        block.Category(ResourceKeys.btuw());
+        block.Text(ResourceKeys.btux());
+        block.Fallback(ResourceKeys.btuy());
+        block.IsAbstract(true);
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.aksw());
 
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.anjq(), true, ResourceKeys.aksw(), new App.Export.FieldEntry[0]));
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.ajso(), true, ResourceKeys.aksw(), new Nodes.DictionaryField[1]

@@ -459,7 +459,7 @@ namespace PageGeneration
 
             string styleVar = ResourceKeys.btjy() + GetTableKey();
             if (WidthBinding.IsFirstMode()) { if (StyleBinding != null) styleVar = StyleBinding.GetPath(); }
-            else { styleVar = WidthBinding.Value; writer.yqm(WidthBinding.Value, ResourceKeys.ahpr()); }
+            else { styleVar = WidthBinding.Value; writer.AttrOutput(WidthBinding.Value, ResourceKeys.ahpr()); }
             // The style and script names are stored here so the save script below and later
             // GetStyleName and GetScriptName calls see them. Before OnRenderAfter has run, both
             // are null.
@@ -467,7 +467,7 @@ namespace PageGeneration
 
             string scriptVar = ResourceKeys.btjz() + GetTableKey();
             if (EditCellField.IsFirstMode()) { if (ScriptBinding != null) scriptVar = ScriptBinding.GetPath(); }
-            else { scriptVar = EditCellField.Value; writer.yqm(EditCellField.Value, ResourceKeys.aiho()); }
+            else { scriptVar = EditCellField.Value; writer.AttrOutput(EditCellField.Value, ResourceKeys.aiho()); }
             SetScriptName(scriptVar);
 
             if (AllFields.IsFirstMode()) { if (SelectBinding != null) eventOnSelect = SelectBinding.GetPath(); }
@@ -479,27 +479,27 @@ namespace PageGeneration
             if (StateField.IsFirstMode()) { if (EndBinding != null) eventOnEdit = EndBinding.GetPath(); }
             else { eventOnEdit = StateField.Value; writer.yql(StateField.Value, ResourceKeys.akan()); }
 
-            writer.yqo().gmw();
-            writer.yqo().WriteLine();
+            writer.OuterOutput.gmw();
+            writer.OuterOutput.WriteLine();
 
-            writer.yqo().WriteString(tableVar);
+            writer.OuterOutput.WriteString(tableVar);
             // The pieces are emitted in a fixed order: bind type, change, edit, column index, edit
             // state, load, table path and select.
-            writer.yqo().WriteString(ResourceKeys.btka() + BindType + ResourceKeys.btkb() + eventOnChange +
+            writer.OuterOutput.WriteString(ResourceKeys.btka() + BindType + ResourceKeys.btkb() + eventOnChange +
                 ResourceKeys.btkc() + eventOnEdit + ResourceKeys.btkd() + columnIndexVar +
                 ResourceKeys.btke() + editStateVar +
                 ResourceKeys.btkf() + eventOnLoad + ResourceKeys.btkg() +
                 tableName + ResourceKeys.btkh() + eventOnSelect + ResourceKeys.btki());
-            writer.yqo().WriteString(ResourceKeys.btkj());
+            writer.OuterOutput.WriteString(ResourceKeys.btkj());
 
             // The caption is set only when AllowInFlow is true. It takes SaveClickScript's text
             // when WriteScript returns true, and EmptyText otherwise. When AllowInFlow is false
             // the caption stays null.
             if (AllowInFlow)
             {
-                if (SaveClickScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.awqz()); }, () =>
+                if (SaveClickScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.awqz()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvk() + GetStyleName() + ResourceKeys.bvvl() + GetScriptName() + ResourceKeys.bvvm() + GetTableKey() + ResourceKeys.bvvn() + GetTableKey() + ResourceKeys.bvvo() + GetTableKey() +
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvk() + GetStyleName() + ResourceKeys.bvvl() + GetScriptName() + ResourceKeys.bvvm() + GetTableKey() + ResourceKeys.bvvn() + GetTableKey() + ResourceKeys.bvvo() + GetTableKey() +
                         ResourceKeys.bvvp());
                 }, null, null))
                 {
@@ -514,25 +514,25 @@ namespace PageGeneration
             // ahpr as its first argument where the others use awqz.
             if (IsSelectMode())
             {
-                DataChangedScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.awqz()); }, () =>
+                DataChangedScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.awqz()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvr());
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvr());
                 }, null, null);
-                InitScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.ahpr()); }, () =>
+                InitScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.ahpr()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvs());
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvs());
                 }, null, null);
-                RowSelectedScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.awqz()); }, () =>
+                RowSelectedScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.awqz()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvt());
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvt());
                 }, null, null);
-                CellSelectedScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.awqz()); }, () =>
+                CellSelectedScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.awqz()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvu());
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvu());
                 }, null, null);
-                EditEndScript.WriteScript(writer, () => { writer.yqo().WriteString(ResourceKeys.awqz()); }, () =>
+                EditEndScript.WriteScript(writer, () => { writer.OuterOutput.WriteString(ResourceKeys.awqz()); }, () =>
                 {
-                    writer.yqo().WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvv());
+                    writer.OuterOutput.WriteString(ResourceKeys.bvvq() + GetTableKey() + ResourceKeys.bvvv());
                 }, null, null);
             }
         }

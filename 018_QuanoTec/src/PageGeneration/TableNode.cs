@@ -177,7 +177,7 @@ namespace PageGeneration
         /// </summary>
         internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
-            base.WriteWithNewLine(c, e, i);
+            base.GenerateBody(c, e, i);
             string l;
             l = this.RenderAlternate(this.KeyNode(), c, e, i);
             string n;

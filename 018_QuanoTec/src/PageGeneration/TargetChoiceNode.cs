@@ -73,14 +73,14 @@ namespace PageGeneration
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.TargetChoiceNodeCon1;
-            block.Category = ResourceKeys.TargetChoiceNodeCon2;
-            block.Text = ResourceKeys.ActionNodeText;
-            block.Fallback = ResourceKeys.ActionNodeFallback;
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.StringAlia;
+            block.Name(ResourceKeys.TargetChoiceNodeCon1);
+            block.Category(ResourceKeys.TargetChoiceNodeCon2);
+            block.Text(ResourceKeys.ActionNodeText);
+            block.Fallback(ResourceKeys.ActionNodeFallback);
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.StringAlia);
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.TargetLinkKey, true, ResourceKeys.StringAlia, new FieldEntry[]
             {
                 new DictionaryField(ResourceKeys.TargetChoiceNodeCon3, ResourceKeys.TargetNameKey, new Dictionary<string, string>

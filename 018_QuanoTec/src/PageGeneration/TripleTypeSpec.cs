@@ -62,14 +62,14 @@ internal class TripleTypeSpec : CodeGen.Pages.NodeBase
     internal override void BuildProperties(App.Export.CodeBlock block)
     {
         base.BuildProperties(block);
-        block.Name = ResourceKeys.btuk();
-        block.Category = ResourceKeys.btul();
-        block.Text = ResourceKeys.bttc();
-        block.Fallback = ResourceKeys.bttd();
-        block.HasSetter = false;
-        block.HasGetter = false;
-        block.HasInit = true;
-        block.Init = ResourceKeys.ahpr();
+        block.Name(ResourceKeys.btuk());
+        block.Category(ResourceKeys.btul());
+        block.Text(ResourceKeys.bttc());
+        block.Fallback(ResourceKeys.bttd());
+        block.HasSetter(false);
+        block.HasGetter(false);
+        block.HasInit(true);
+        block.Init(ResourceKeys.ahpr());
 
         block.AddDeclaration(new Nodes.MethodDeclaration(ResourceKeys.aibp(), true, ResourceKeys.aksv(), [
             new Nodes.ScalarField(ResourceKeys.btum(), ResourceKeys.ahpr())

@@ -7,7 +7,7 @@ namespace Services
         private static Dictionary<string, bool> skipKeys;
         private static bool CheckSkip(string value, bool flag)
         {
-            if (string.IsNullOrEmpty(TextHelper.TrimOrNull(value)))
+            if (string.IsNullOrEmpty(Storage.TextHelper.TrimOrNull(value)))
             {
                 return true;
             }
@@ -15,7 +15,7 @@ namespace Services
         }
         private static bool CheckSkip(string value)
         {
-            if (string.IsNullOrEmpty(TextHelper.TrimOrNull(value)))
+            if (string.IsNullOrEmpty(Storage.TextHelper.TrimOrNull(value)))
             {
                 return true;
             }

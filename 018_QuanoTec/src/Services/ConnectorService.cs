@@ -73,13 +73,13 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
         initializer = (parser, binding) =>
         {
             var bindVar = conn.Name + Core2.ResourceKeys.alik();
-            binding.gjs(bindVar);
-            binding.gjt(tabVarName);
+            binding.Name = bindVar;
+            binding.Path = tabVarName;
             binding.IsEnabled = false;
             // A null or empty together list skips binding the instance dictionary entirely.
             if (together != null && together.Count > 0)
             {
-                binding.gjs(new System.Collections.Generic.Dictionary<string, JsInstance>());
+                binding.Instances = new System.Collections.Generic.Dictionary<string, JsInstance>();
                 foreach (var item in together)
                 {
                     var varName = item.GetStringValue(Core2.ResourceKeys.ajsv());
@@ -100,7 +100,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
                     var jsObj = ConnectorService.ConvertScriptValue(parser.gpi(), type, value);
                     argList.Add(jsObj);
                 }
-                binding.gjs(argList.ToArray());
+                binding.Members = argList.ToArray();
             }
         };
         return QuanoTec.Sys.Formula.FormularForm.RunScriptUnit(dataCache, labelTexts, initializer);

@@ -842,7 +842,7 @@ namespace Services
             List<BaseDesignModel> childNodes = new List<BaseDesignModel>();
             // listNode holds one cell per bound control. Rich text items go to childNodes and are
             // placed after it.
-            FitLayoutDesignModel listNode = FitLayoutDesignModel.Current;
+            FitLayoutDesignModel listNode = FitLayoutDesignModel.Current();
             listNode.Order = GetCacheLimit();
             listNode.Rule.xag.xbj = 2;
             listNode.Rule.xag.xjz = ResourceKeys.aqbk();
@@ -941,7 +941,7 @@ namespace Services
                     SysSetColumn column = SysSetColumn.FindColumnByName(table.ColumnList, columnName);
                     if (column != null)
                     {
-                        FitCellDesignModel cell = FitCellDesignModel.Current;
+                        FitCellDesignModel cell = FitCellDesignModel.Current();
                         cell.Order = GetCacheLimit();
                         LabelDesignModel label = LabelDesignModel.GetInstance();
                         label.Order = GetCacheLimit();
@@ -965,7 +965,7 @@ namespace Services
                             titleFlex.Rule.xae.xav = 10d;
                             titleFlex.Rule.xae.xax = 10d;
                             childNodes.Add(titleFlex);
-                            TextDesigner title = TextDesigner.Instance;
+                            TextDesigner title = TextDesigner.Instance();
                             title.Order = GetCacheLimit();
                             title.Text = column.Alias;
                             title.Rule.xae.__nabfbd10daf8965c8860b3582(10d);
@@ -997,7 +997,7 @@ namespace Services
                         }
                         else
                         {
-                            TextDesigner text = TextDesigner.Instance;
+                            TextDesigner text = TextDesigner.Instance();
                             text.Order = GetCacheLimit();
                             if (control is PickListDesigner)
                             {
@@ -1543,9 +1543,9 @@ namespace Services
             // Order.
             if (wrap)
             {
-                RowsModel row = RowsModel.Current;
+                RowsModel row = RowsModel.Current();
                 row.Order = GetCacheLimit();
-                ColumnsModel column = ColumnsModel.Current;
+                ColumnsModel column = ColumnsModel.Current();
                 column.Order = GetCacheLimit();
                 column.Children.Add(item);
                 row.Children.Add(column);

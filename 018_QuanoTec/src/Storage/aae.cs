@@ -304,7 +304,7 @@ namespace Storage {
 		/// Otherwise it returns true with a record, using fallback country and area if the IP is
 		/// not found. With dispose true the stream is closed, so the instance serves one lookup.
 		/// </summary>
-		internal bool TryLookupAndClose(string ip, out IpRecord answer, bool dispose) {
+		internal bool TryLookupAndClose(string ip, out IpRecord answer, bool dispose = true) {
 			answer = null;
 			if ( !IpHelper.IsIpAddress(ip) ) {
 				return false;

@@ -18,6 +18,10 @@ namespace Utilities
         internal bool HasCustomAccessor;
         internal bool HasDefaultAccessor;
         private string bridgeName;
+        private BlockStatement gtu;
+        private BlockStatement gtv;
+        private BlockStatement gtw;
+        private BlockStatement gtx;
 
         internal ClassConstructor GetOwnerConstructor()
         {

@@ -12,6 +12,10 @@ namespace Utilities
     {
         private PropertyMatchHandler callback;
         /// <summary>
+        /// The compilation units resolved so far.
+        /// </summary>
+        private List<DallaRen.Expressions.CompilationUnit> gjf;
+        /// <summary>
         /// 文件对比委托
         /// </summary>
         internal PropertyMatchHandler Callback { get { return callback; } set { callback = value; } }

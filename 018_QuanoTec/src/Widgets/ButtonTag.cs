@@ -48,7 +48,7 @@ namespace Widgets
                 buttonType = value;
                 return;
             }
-            base.ProcessAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
 
         /// <summary>

@@ -117,12 +117,12 @@ namespace Widgets
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsoj() });
                     output.WriteIndent();
-                    GetWriter().yqm(Core2.ResourceKeys.bkiy());
+                    GetWriter().AttrOutput(Core2.ResourceKeys.bkiy());
                     output.WriteHeaderClose();
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsok() });
                     output.WriteIndent();
-                    GetWriter().yqm(Core2.ResourceKeys.bcmw());
+                    GetWriter().AttrOutput(Core2.ResourceKeys.bcmw());
                     output.WriteHeaderClose();
                 }
             }
@@ -326,8 +326,8 @@ namespace Widgets
             string ratio = geometry.Ratio.ToString();
             string extra = geometry.xml.ToString();
             // The line break comes first, so the script starts on its own line.
-            writer.yqn().WriteLine();
-            writer.yqn().WriteString(Core2.ResourceKeys.bsoq() + model.Order.ToString() + Core2.ResourceKeys.bsor() + firstFlag + Core2.ResourceKeys.bsos() + secondFlag + Core2.ResourceKeys.bsot() + ratio + Core2.ResourceKeys.bsou() + extra + Core2.ResourceKeys.bsov() + model.Kind127.ToString() + Core2.ResourceKeys.auia());
+            writer.InnerOutput.WriteLine();
+            writer.InnerOutput.WriteString(Core2.ResourceKeys.bsoq() + model.Order.ToString() + Core2.ResourceKeys.bsor() + firstFlag + Core2.ResourceKeys.bsos() + secondFlag + Core2.ResourceKeys.bsot() + ratio + Core2.ResourceKeys.bsou() + extra + Core2.ResourceKeys.bsov() + model.Kind127.ToString() + Core2.ResourceKeys.auia());
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace Widgets
             // fixed checkbox type.
             if (name != ResourceKeys.AttributeName_Type)
             {
-                base.ProcessAttribute(name, value, quote, node, processor);
+                base.ApplyAttribute(name, value, quote, node, processor);
             }
         }
 

@@ -87,16 +87,16 @@ namespace Widgets
             if (name == ResourceKeys.bowl() || name == ResourceKeys.blvr())
             {
                 isWrapped = true;
-                base.ProcessAttribute(name, value, quote, node, processor);
+                base.ApplyAttribute(name, value, quote, node, processor);
                 return;
             }
             if (name == ResourceKeys.blvv() || name == ResourceKeys.bsnd())
             {
                 hasCustomScript = true;
-                base.ProcessAttribute(name, value, quote, node, processor);
+                base.ApplyAttribute(name, value, quote, node, processor);
                 return;
             }
-            base.ProcessAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
 
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> context)

@@ -31,7 +31,7 @@ namespace Widgets
                 secondaryValue = value;
                 return;
             }
-            base.ProcessAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> context)
         {

@@ -142,7 +142,7 @@ internal class IconText : ChildContainerModel
 		}
 		else
 		{
-			base.ReadAttribute(c, e, i, l, n);
+			base.ApplyAttribute(c, e, i, l, n);
 		}
 	}
 

@@ -105,7 +105,7 @@ internal class ListComponent : ChildContainerModel
                 last.ReplaceBindingName(ResourceKeys.bsma(), ResourceKeys.bsmb());
             }
         }
-        base.WriteBindingEntry(last, writer, data);
+        base.WriteBinding(last, writer, data);
     }
 
     internal string GetDataKey()

@@ -58,7 +58,7 @@ namespace Widgets
         /// </summary>
         internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
-            base.ProcessAttribute(c, e, i, l, n);
+            base.ApplyAttribute(c, e, i, l, n);
         }
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {

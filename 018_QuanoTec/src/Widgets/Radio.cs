@@ -79,7 +79,7 @@ namespace Widgets
             // input. A designer value can then neither duplicate nor override it.
             if (c != ResourceKeys.ahqd())
             {
-                base.ProcessAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
 
         }
@@ -138,7 +138,7 @@ namespace Containers
         }
         internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
-            base.ProcessAttribute2(c, e, i, l, n);
+            base.ApplyAttribute(c, e, i, l, n);
         }
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {

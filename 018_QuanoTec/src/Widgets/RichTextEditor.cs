@@ -54,7 +54,7 @@ namespace Widgets
             // processing.
             if (!TryMatchBooleanAttribute(c, e, ref isEditorSet, new string[] { ResourceKeys.bsnm() }))
             {
-                base.ProcessAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
         }
 

@@ -55,7 +55,7 @@ namespace Widgets
         }
         internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
         {
-            base.ProcessAttribute(c, e, i, l, n);
+            base.ApplyAttribute(c, e, i, l, n);
         }
         /// <summary>
         /// Pass-through; a slider adds no bind attributes of its own.

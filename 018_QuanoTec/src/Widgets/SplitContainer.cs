@@ -92,7 +92,7 @@ internal class SplitContainer : ChildContainerModel
 		Core.PickListNode pickList = GetPrimaryInfo().DataContext().tvn().vjn(GetPrimaryInfo().RefPickList());
 		// Tree and self-tree pick lists get a tree widget. Any other pick list gets a single list
 		// with six bindings.
-		if (pickList.IsTreeView() || pickList.IsSelfTree())
+		if (pickList.IsTreeView || pickList.IsSelfTree)
 		{
 			TreeWidget tree = new TreeWidget();
 			tree.SetValueText(tree.GetValueText() + ResourceKeys.bskj());

@@ -50,7 +50,7 @@ namespace Widgets
             // forwarded.
             if (!TryMatchBooleanAttribute(c,e, ref isAreaSet, new string[] { ResourceKeys.bsnm() }))
             {
-                base.ProcessAttribute(c, e, i, l, n);
+                base.ApplyAttribute(c, e, i, l, n);
             }
         }
 

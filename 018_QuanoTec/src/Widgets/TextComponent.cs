@@ -62,7 +62,7 @@ internal class TextComponent : ChildContainerModel
         {
             attributeName = GetTransContext().GetPlatformPrefix() + ResourceKeys.bsjz();
         }
-        base.WriteAttributeCore(attributeName, value, writer, data, quote);
+        base.WriteAttribute(attributeName, value, writer, data, quote);
     }
 
     /// <summary>

@@ -79,7 +79,7 @@ internal class VideoComponent : ChildContainerModel
                 }
             }
         }
-        base.WriteAttributeCore(name, value, writer, data, quote);
+        base.WriteAttribute(name, value, writer, data, quote);
     }
 
     override internal void WriteBindAttributes(UiTransWriter writer

@@ -44,7 +44,7 @@ namespace Widgets
 
         internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.ReadJson(c, e);
+            base.LoadBindingsJson(c, e);
 
             SetRows(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjml()));
             SetColumns(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bsoe()));
@@ -54,7 +54,7 @@ namespace Widgets
 
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
-            base.WriteJson(c, e);
+            base.SaveBindingsJson(c, e);
 
             Core.JsonHelper2.AddOptionalBool(e, GetRows(), c, (System.String)Core2.ResourceKeys.bjml());
             Core.JsonHelper2.AddOptionalBool(e, GetColumns(), c, (System.String)Core2.ResourceKeys.bsoe());

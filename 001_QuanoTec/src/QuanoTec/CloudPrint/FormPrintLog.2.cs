@@ -2,20 +2,17 @@ using System;
 using System.Collections.Generic;
 
 using QuanoTec.CloudPrint.Print;
-using QuanoTec.CloudPrint.Logger;
 
 using CPF;
 using CPF.Drawing;
 using CPF.Styling;
 using CPF.Shapes;
 using CPF.Controls;
-using CPF.Controls.Virtualization;
 using static System.Net.Mime.MediaTypeNames;
 using System.IO;
 using System.Diagnostics;
 using com.jalvanix.ixritec.appcom.winapp.browser;
 using static System.Net.WebRequestMethods;
-using QuanoTec.CloudPrint.Common;
 
 
 
@@ -49,12 +46,12 @@ namespace QuanoTec.CloudPrint
             idList.Add(1000);
             idList.Add((int)PrintTaskType.HtmlPrint);
             idList.Add((int)PrintTaskType.ConfigPrint);
-            idList.Add((int)PrintTaskType.MergePrint);
+            idList.Add((int)PrintTaskType.CombinePrint);
             idList.Add((int)PrintTaskType.TextPrint);
             idList.Add((int)PrintTaskType.PdfBase64Print);
-            idList.Add((int)PrintTaskType.PdfConfigPrint);
-            idList.Add((int)PrintTaskType.ImageBase64Print);
-            idList.Add((int)PrintTaskType.ImageConfigPrint);
+            idList.Add((int)PrintTaskType.PdfUrlPrint);
+            idList.Add((int)PrintTaskType.ImgBase64Print);
+            idList.Add((int)PrintTaskType.ImgUrlPrint);
             printTypeList = idList;
         }
 
@@ -99,11 +96,11 @@ namespace QuanoTec.CloudPrint
 
             List<int> idlist = new List<int>();
             idlist.Add(1000);
-            idlist.Add((int)PrintTaskStatus.PrintWait);
-            idlist.Add((int)PrintTaskStatus.PrintBegin);
-            idlist.Add((int)PrintTaskStatus.OsProcessing);
-            idlist.Add((int)PrintTaskStatus.PrintSuccess);
-            idlist.Add((int)PrintTaskStatus.PrintError);
+            idlist.Add((int)PrintTaskStatus.Init);
+            idlist.Add((int)PrintTaskStatus.Start);
+            idlist.Add((int)PrintTaskStatus.Exec);
+            idlist.Add((int)PrintTaskStatus.Success);
+            idlist.Add((int)PrintTaskStatus.Error);
             this.printStatusList = idlist;
         }
 
@@ -309,7 +306,7 @@ namespace QuanoTec.CloudPrint
                 }
                 // A status is applied only when it is below 1000 and not below PrintWait. 1000
                 // lets every status through.
-                if (printStatus < 1000 && printStatus >= (int)PrintTaskStatus.PrintWait)
+                if (printStatus < 1000 && printStatus >= (int)PrintTaskStatus.Init)
                 {
                     PrintTaskStatus ps = (PrintTaskStatus)printStatus;
                     if (item.printStatus != ps)
@@ -639,7 +636,7 @@ namespace QuanoTec.CloudPrint
         {
             get
             {
-                if (printStatus == (int)PrintTaskStatus.PrintSuccess)
+                if (printStatus == (int)PrintTaskStatus.Success)
                 {
                     return Visibility.Visible;
                 }

@@ -70,7 +70,7 @@ namespace App.Caching
                 c.OutPutWriter.WriteString(Core2.ResourceKeys.bzqu());
                 return;
             }
-            base.WriteSource(c);
+            base.WriteDeclaration(c);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace App.Caching
 
         internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
-            base.WriteFields14(jSetDataHelper);
+            base.OnSaveExtension(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.aydk(), GetId());
             jSetDataHelper.SetValue(a.ResourceKeys.bznr(), GetLabel());
             jSetDataHelper.SetValue(a.ResourceKeys.bznv(), GetHint());
@@ -98,7 +98,7 @@ namespace App.Caching
 
         internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData jSetDataHelper)
         {
-            base.WriteChildNode(jSetDataHelper);
+            base.OnSaveTail(jSetDataHelper);
             WriteChildren(jSetDataHelper, a.ResourceKeys.ahzf(), GetEntries(), GetCount(), 1);
         }
 
@@ -166,7 +166,7 @@ namespace App.Caching
             // branch.
             if (!string.IsNullOrEmpty(GetValueName()) && GetValueName() != a.ResourceKeys.akjy())
             {
-                base.WriteWithNewLine(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+                base.GenerateBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
             }
             else
             {
@@ -187,7 +187,7 @@ namespace App.Caching
             // title but not these two.
             SetKind(a.ResourceKeys.almk());
             SetId(a.ResourceKeys.awuc());
-            base.InitializeItems(GetDataRequest);
+            base.ApplyDefaults(GetDataRequest);
         }
 
         public Nodes.ListBlock Serializer = new Nodes.ListBlock();

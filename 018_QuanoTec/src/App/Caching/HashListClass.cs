@@ -223,7 +223,7 @@ internal class HashListClass : ListConstructor
         var path = args[0].AsString();
         var hashValue = args[1].AsString();
         var result = self.HashList().FindByContainsValue(path, hashValue);
-        return WrapListIn(this.Global(), result);
+        return WrapListIn(this.Global, result);
 
 
     }
@@ -234,7 +234,7 @@ internal class HashListClass : ListConstructor
         var path = args[0].AsString();
         var hashValue = args[1].AsString();
         var result = self.HashList().FindByStringValue(path, hashValue);
-        return WrapListIn(this.Global(), result);
+        return WrapListIn(this.Global, result);
 
 
     }
@@ -246,7 +246,7 @@ internal class HashListClass : ListConstructor
         // Int conversion follows the engine's AsInt rules.
         var hashValue = args[1].AsInt();
         var result = self.HashList().FindByIntValue(path, hashValue);
-        return WrapListIn(this.Global(), result);
+        return WrapListIn(this.Global, result);
 
 
     }
@@ -258,7 +258,7 @@ internal class HashListClass : ListConstructor
         // AsLong lets values beyond the int range be matched.
         var hashValue = args[1].AsLong();
         var result = self.HashList().FindByLongValue(path, hashValue);
-        return WrapListIn(this.Global(), result);
+        return WrapListIn(this.Global, result);
     }
 
     /// <summary>
@@ -321,7 +321,7 @@ internal class HashListClass : ListConstructor
         // The nested lists are collected into a new list, which is wrapped through the class
         // registered under ClassName.
         var newList = self.HashList().CollectNestedLists(path, hashPath, sortType);
-        return WrapListIn(this.Global(), newList);
+        return WrapListIn(this.Global, newList);
     }
 
     /// <summary>
@@ -340,7 +340,7 @@ internal class HashListClass : ListConstructor
     {
         var instance = new HashListObject(this.GetPrototype());
         // ToScriptValue reads the global through GetGlobal, so each new instance gets it here.
-        instance.SetGlobal(this.Global());
+        instance.SetGlobal(this.Global);
         return instance;
     }
 
@@ -348,7 +348,7 @@ internal class HashListClass : ListConstructor
     internal HashListObject WrapList(ZmHashList list)
     {
         var result = new HashListObject(list, this.GetPrototype());
-        result.SetGlobal(this.Global());
+        result.SetGlobal(this.Global);
         return result;
     }
 

@@ -64,11 +64,11 @@ namespace App.Caching {
         internal JsInstance IsEmpty(JsDictionaryObject o, JsInstance[] p) {
             HashObject aarg0 = p[0] as HashObject;
             if (aarg0 == null) {
-                return Global().BooleanClass.CreateBoolean(true);
+                return Global.BooleanClass.CreateBoolean(true);
             }
             // Emptiness is judged on the underlying ZmHash, not on the script wrapper.
             bool rv = HashObject.IsEmpty(aarg0.GetHash());
-            return Global().BooleanClass.CreateBoolean(rv);
+            return Global.BooleanClass.CreateBoolean(rv);
         }
         
         /// <summary>
@@ -374,43 +374,43 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             decimal? rv = d.GetHash().GetNullableDecimalValue(key);
-            return JsNullableDecimalConstructor.CreateNullableDecimal(Global(), rv);
+            return JsNullableDecimalConstructor.CreateNullableDecimal(Global, rv);
         }
         private JsInstance GetNullableFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Float类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             float? rv = d.GetHash().GetNullableFloatValue(key);
-            return NullableFloatConstructor.Create(Global(), rv);
+            return NullableFloatConstructor.Create(Global, rv);
         }
         private JsInstance GetNullableDateTime(JsDictionaryObject o, JsInstance[] p) { /* 获取对象DateTime类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             DateTime? rv = d.GetHash().GetNullableDateTimeValue(key);
-            return CSharpDateConstructor.CreateDate(Global(), rv);
+            return CSharpDateConstructor.CreateDate(Global, rv);
         }
         private JsInstance GetNullableBool(JsDictionaryObject o, JsInstance[] p) { /* 获取对象BOOL类型(用true、false描述)的值。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             bool? rv = d.GetHash().GetNullableBooleanValue(key);
-            return NullableBooleanConstructor.CreateNullable(Global(), rv);
+            return NullableBooleanConstructor.CreateNullable(Global, rv);
         }
         private JsInstance GetNullableInt(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Int类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             int? rv = d.GetHash().GetNullableIntValue(key);
-            return NullableIntConstructor.Create(Global(), rv);
+            return NullableIntConstructor.Create(Global, rv);
         }
         private JsInstance GetNullableDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Double类型的值。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             double? rv = d.GetHash().GetNullableDoubleValue(key);
-            return NullableDoubleConstructor.Create(Global(), rv);
+            return NullableDoubleConstructor.Create(Global, rv);
         }
         private JsInstance GetNullableLong(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Long类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             long? rv = d.GetHash().GetNullableLongValue(key);
-            return NullableLongConstructor.Create(Global(), rv);
+            return NullableLongConstructor.Create(Global, rv);
         }
         /// <summary>
         /// The byte array from the record goes straight to the wrapper, so whatever
@@ -420,7 +420,7 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             byte[] rv = d.GetHash().GetByteArrayValue(key);
-            return ByteArrayConstructor2.WrapBytes(Global(), rv);
+            return ByteArrayConstructor2.WrapBytes(Global, rv);
         }
         /// <summary>
         /// Script numbers receive a double, so the decimal is rounded to the nearest double. For
@@ -431,13 +431,13 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             decimal rv = d.GetHash().GetDecimalValue(key);
-            return Global().NumberClass.CreateNumber(Convert.ToDouble(rv));
+            return Global.NumberClass.CreateNumber(Convert.ToDouble(rv));
         }
         private JsInstance GetDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取Double类型的值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             double rv = d.GetHash().GetDoubleValue(key);
-            return Global().NumberClass.CreateNumber(rv);
+            return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// Keys come from the HashObject through GetKeyList2, not from the underlying ZmHash as
@@ -445,7 +445,7 @@ namespace App.Caching {
         /// </summary>
         private JsInstance GetKeys(JsDictionaryObject o, JsInstance[] p) { /* 获取所有的Key */
             ZmStringList l = (o as HashObject).GetKeyList2();
-            return StringListClass.WrapListIn(Global(), l);
+            return StringListClass.WrapListIn(Global, l);
         }
         /// <summary>
         /// Unlike GetNullableDateTime, this builds a script Date from a non-nullable DateTime, so
@@ -455,13 +455,13 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             DateTime rv = d.GetHash().GetDateTimeValue(key);
-            return Global().DateClass.CreateFromDateTime(rv);
+            return Global.DateClass.CreateFromDateTime(rv);
         }
         private JsInstance GetFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取Float类型的值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             float rv = d.GetHash().GetFloatValue(key);
-            return Global().NumberClass.CreateNumber(rv);
+            return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// Asks the HashObject itself instead of its ZmHash, like GetBool, GetString and GetInt.
@@ -470,13 +470,13 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             bool rv = d.HasKey(key);
-            return Global().BooleanClass.CreateBoolean(rv);
+            return Global.BooleanClass.CreateBoolean(rv);
         }
         private JsInstance GetBool(JsDictionaryObject o, JsInstance[] p) { /* 获取BOOL值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             bool rv = d.GetBool(key);
-            return Global().BooleanClass.CreateBoolean(rv);
+            return Global.BooleanClass.CreateBoolean(rv);
         }
         /// <summary>
         /// A nested record is wrapped by WrapHash, so it gets this class's prototype and exposes
@@ -486,13 +486,13 @@ namespace App.Caching {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             ZmHash rv = d.GetHashValue2(key);
-            return WrapHash(Global(), rv);
+            return WrapHash(Global, rv);
         }
         private JsInstance GetString(JsDictionaryObject o, JsInstance[] p) {
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
             string rv = d.GetString(key);
-            return Global().StringClass.CreateString(rv);
+            return Global.StringClass.CreateString(rv);
         }
 		
         /// <summary>
@@ -504,7 +504,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			ZmHashList rv = d.GetHashList(key);
-			return HashListClass.WrapListIn(Global(), rv);
+			return HashListClass.WrapListIn(Global, rv);
         }
 		
         /// <summary>
@@ -515,13 +515,13 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			ZmObjectList rv = d.GetObjectList(key);
-			return ObjectListClass.WrapListIn(Global(), rv);
+			return ObjectListClass.WrapListIn(Global, rv);
         }
         internal virtual JsInstance GetInt(JsDictionaryObject o, JsInstance[] p) { /* 获取int类型值 */
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			int rv = d.GetInt(key);
-			return Global().NumberClass.CreateNumber(rv);
+			return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// Reads from the underlying ZmHash, while GetInt goes through the HashObject.
@@ -530,7 +530,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			long rv = d.GetHash().GetLongValue(key);
-			return Global().NumberClass.CreateNumber(rv);
+			return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// Any serializable value is passed to WrapObject as is, so its script type depends on that
@@ -540,7 +540,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			object rv = d.GetHash().GetSerializableVal(key);
-			return Global().ObjectClass.WrapObject(rv);
+			return Global.ObjectClass.WrapObject(rv);
         }
 		
 		#region 序列化
@@ -551,7 +551,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			object rv = d.GetValue2(key);
-			return Global().ObjectClass.WrapObject(rv);
+			return Global.ObjectClass.WrapObject(rv);
         }
 		
         /// <summary>
@@ -568,7 +568,7 @@ namespace App.Caching {
 			// Building through a NewExpression runs the same construction path a script `new`
 			// would, so the class is resolved by name the same way a script would resolve it. This
 			// needs Global().Visitor to be an ExecutionVisitor.
-			ExecutionVisitor visitor = Global().Visitor as ExecutionVisitor;
+			ExecutionVisitor visitor = Global.Visitor as ExecutionVisitor;
             NewExpression newExp = new NewExpression(new ClassIdentifier(CSharpClassName));
 			visitor.Visit(newExp);
 			// Result must be read straight after Visit, because the next expression the visitor
@@ -637,7 +637,7 @@ namespace App.Caching {
         /// </summary>
         internal virtual JsInstance GetCount(JsDictionaryObject o, JsInstance[] p) { /* 获取集合中数据条数,相当于size()方法 */
 			int rv = (o as HashObject).Count2();
-			return Global().NumberClass.CreateNumber(rv);
+			return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// A new record shares this class's prototype, which is how it gets every member registered

@@ -429,7 +429,7 @@ namespace App.Caching
 
         internal override void OnSaveExtension(ISetData c)
         {
-            base.WriteFields14(c);
+            base.OnSaveExtension(c);
             c.SetValue(ResourceKeys.bznx(), this.validMode);
             c.SetValue(ResourceKeys.bznr(), this.extraText1);
             c.SetValue(ResourceKeys.bzny(), this.extraText2);

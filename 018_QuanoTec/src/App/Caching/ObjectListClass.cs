@@ -46,7 +46,7 @@ internal class ObjectListClass : ListConstructor
         var instance = new ObjectListObject(this.GetPrototype());
         // ToScriptValue on the instance reads this global, so it is set before the instance is
         // handed out.
-        instance.SetGlobal(this.Global());
+        instance.SetGlobal(this.Global);
         return instance;
     }
 
@@ -54,7 +54,7 @@ internal class ObjectListClass : ListConstructor
     internal ObjectListObject WrapList(ZmObjectList list)
     {
         var result = new ObjectListObject(list, this.GetPrototype());
-        result.SetGlobal(this.Global());
+        result.SetGlobal(this.Global);
         return result;
     }
 

@@ -81,7 +81,7 @@ namespace App.Caching
 
         internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.WriteFields14(data);
+            base.OnSaveExtension(data);
             data.SetValue(ResourceKeys.blco(), GetName());
             data.SetValue(ResourceKeys.bznr(), GetSummary());
             data.SetValue(ResourceKeys.bzqd(), GetBody());

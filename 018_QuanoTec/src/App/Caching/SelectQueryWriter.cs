@@ -45,9 +45,9 @@ namespace App.Caching
             //保存各列的Tablename与TableAlias
             foreach (Nodes.RelationConfig relation in aghk)
             {
-                if (!tableAliases.ContainsKey(relation.Owner()))
+                if (!tableAliases.ContainsKey(relation.Owner))
                 {
-                    tableAliases.Add(relation.Owner(), relation.Parent());
+                    tableAliases.Add(relation.Owner, relation.Parent);
                 }
             }
 
@@ -57,7 +57,7 @@ namespace App.Caching
             //添加指定数据库的支持
             foreach (Nodes.FieldConfig field in aghi)
             {
-                if (field.IsRequired())
+                if (field.IsRequired)
                 {
                     field.BuildSql(tableAliases, columns, clauseItems, extraItems, GetTitle(), primaryValues, secondaryValues, mode, joins, provider);
                 }
@@ -129,7 +129,7 @@ namespace App.Caching
             // the database name.
             if (mode == Core2.ResourceKeys.aqnq())
             {
-                var childName = ((ActionModels.TripleStringNode)GetChild()).FirstValue();
+                var childName = ((ActionModels.TripleStringNode)GetChild()).FirstValue;
 
                 var columnsName = childName + Core2.ResourceKeys.bbsp();
                 var columnText = string.Join(Core2.ResourceKeys.aixa(), columns);
@@ -519,9 +519,9 @@ namespace App.Caching
             // aipx type, and the third holds the declaration from the registry.
             var node = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
             node.ApplyDefaults(registry);
-            node.ThirdValue(declaration);
-            node.FirstValue(sInDatabase);
-            node.SecondValue(Core2.ResourceKeys.aipx());
+            node.ThirdValue = declaration;
+            node.FirstValue = sInDatabase;
+            node.SecondValue = Core2.ResourceKeys.aipx();
             queryWriter.SetChild(node);
             // The state selects the branch in WriteQueryBody: variable declarations, inline text,
             // or data-access call.

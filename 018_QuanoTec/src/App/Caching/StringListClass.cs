@@ -68,7 +68,7 @@ internal class StringListClass : ListConstructor
         // ToString.
         var s = args[0].NativeValue().ToString();
         var result = self.StringList().Join(s);
-        return this.Global().StringClass.New(result);
+        return this.Global.StringClass.New(result);
 
     }
 
@@ -78,7 +78,7 @@ internal class StringListClass : ListConstructor
         var instance = new StringListObject(this.GetPrototype());
         // The global is set before the instance is returned, because its ToScriptValue reads it
         // through GetGlobal.
-        instance.SetGlobal(this.Global());
+        instance.SetGlobal(this.Global);
         return instance;
     }
 
@@ -86,7 +86,7 @@ internal class StringListClass : ListConstructor
     internal StringListObject WrapList(ZmStringList list)
     {
         var result = new StringListObject(list, this.GetPrototype());
-        result.SetGlobal(this.Global());
+        result.SetGlobal(this.Global);
         return result;
     }
 

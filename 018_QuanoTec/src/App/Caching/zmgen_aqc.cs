@@ -291,7 +291,7 @@ namespace App.Caching
     {
       // The keys written here must match the keys read in ReadValues and ReadValuesOverride, or a
       // saved column will not round-trip.
-      base.WriteFields14(c);
+      base.OnSaveExtension(c);
 
       c.SetValue(Core2.ResourceKeys.buml(), GetLength());
 
@@ -344,7 +344,7 @@ namespace App.Caching
       {
         // The base call binds to ItemListBlock's WriteWithNewLine, so an override of
         // WriteWithNewLine in a subclass of ColumnDefinition is not reached from this branch.
-        base.WriteWithNewLine(writer, catalog, writeOptions);
+        base.WriteDefinition(writer, catalog, writeOptions);
       }
       else
       {
@@ -394,7 +394,7 @@ namespace App.Caching
     {
       // The ItemListBlock version of InitializeItems runs first, and the defaults below are set
       // after it. Any value it sets for these fields is replaced.
-      base.InitializeItems(registry);
+      base.ApplyDefaults(registry);
 
       SetTitle(Core2.ResourceKeys.bzqs());
 
@@ -925,7 +925,7 @@ namespace App.Caching
     /// <summary>输出（拷贝值）。</summary>
     internal override void OnSaveExtension(com.jalvanix.ixritec.appcom.common.framework.ISetData c)
     {
-      base.WriteFields14(c);
+      base.OnSaveExtension(c);
 
       c.SetValue(Core2.ResourceKeys.aydk(), GetCategory());
 

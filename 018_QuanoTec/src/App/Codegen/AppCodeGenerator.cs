@@ -1017,7 +1017,7 @@ namespace App.Codegen
         /// </summary>
         private void WritePickList(UiTransWriter writer, PickListNode pickList)
         {
-            var varPl = writer.GetVariable(pickList.Name());
+            var varPl = writer.GetVariable(pickList.Name);
             writer.WriteLine();
             writer.WriteTypedStatement(varPl, ResourceKeys.bkma(), null, null);
 
@@ -1035,19 +1035,19 @@ namespace App.Codegen
 
                 // This compares references, because DataRow does not override ==. Only the very
                 // row object returned by CurrentRow matches.
-                if (dr == pickList.CurrentRow())
+                if (dr == pickList.CurrentRow)
                 {
                     // A PyTable list opens with the parent text and the key text around the three
                     // data columns. Every other dynamic type opens with the four plain data
                     // columns.
-                    if (pickList.DynamicType() == PickListDynamicType.PyTable)
+                    if (pickList.DynamicType == PickListDynamicType.PyTable)
                     {
                         var openParams = new ParamInfo[] {
-                            new ParamInfo(pickList.ParentText(), true),
+                            new ParamInfo(pickList.ParentText, true),
                             new ParamInfo(dr[ResourceKeys.aqyt()].ToString(), true),
                             new ParamInfo(dr[ResourceKeys.aqyu()].ToString(), true),
                             new ParamInfo(dr[ResourceKeys.aqyv()].ToString(), true),
-                            new ParamInfo(pickList.KeyText(), true)};
+                            new ParamInfo(pickList.KeyText, true)};
                         writer.WriteQualifiedCall(ResourceKeys.bkoh(), openParams, varPl, true);
                     }
                     else
@@ -1112,7 +1112,7 @@ namespace App.Codegen
             }
 
             writer.WriteLine();
-            writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(pickList.Name(), true), new ParamInfo(varPl) }, varVar, true);
+            writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(pickList.Name, true), new ParamInfo(varPl) }, varVar, true);
         }
 
         /// <summary>
@@ -1123,10 +1123,10 @@ namespace App.Codegen
         private void WriteConstPickList(UiTransWriter writer, PickListNode pickList)
         {
             var varVar = writer.GetVariable(ResourceKeys.bknq());
-            var varPl = writer.GetVariable(pickList.Name());
+            var varPl = writer.GetVariable(pickList.Name);
             DataTable table = null;
             var sql = new StringBuilder();
-            BasicInstance<PickListConstService>.Instance.FetchRecord(ConnectionName(), pickList.IconName(), out table, ref sql);
+            BasicInstance<PickListConstService>.Instance.FetchRecord(ConnectionName(), pickList.IconName, out table, ref sql);
             writer.WriteLine();
             writer.WriteTypedStatement(varPl, ResourceKeys.ajbc(), null, null);
 
@@ -1140,7 +1140,7 @@ namespace App.Codegen
             }
 
             writer.WriteLine();
-            writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(pickList.Name(), true), new ParamInfo(varPl) }, varVar, true);
+            writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(pickList.Name, true), new ParamInfo(varPl) }, varVar, true);
         }
 
         /// <summary>
@@ -1153,7 +1153,7 @@ namespace App.Codegen
             {
                 var pickList = PickLists()[key];
 
-                if (pickList.IsRoot())
+                if (pickList.IsRoot)
                 {
                     if (isQuery)
                     {

@@ -115,7 +115,7 @@ namespace App.Codegen
         internal void WriteIndent()
         {
             var indent = BuildIndent();
-            CurrentWriter.WriteString(indent);
+            CurrentWriter().WriteString(indent);
         }
 
         internal string BuildIndent()
@@ -134,10 +134,10 @@ namespace App.Codegen
         internal void WriteNewLineIndent()
         {
             // The line break comes before the indent, so the next content starts indented.
-            CurrentWriter.WriteLine();
+            CurrentWriter().WriteLine();
 
             var indent = BuildIndent();
-            CurrentWriter.WriteString(indent);
+            CurrentWriter().WriteString(indent);
         }
 
         internal ScopeVariableInfo DeclareItemVariable(string name, BaseModel targetItem)

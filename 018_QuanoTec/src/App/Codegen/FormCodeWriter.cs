@@ -48,7 +48,7 @@ namespace App.Codegen
             Writer().WriteTypedStatement(columnsVar, ResourceKeys.banp(), new ParamInfo[0], nameSpace);
             foreach (FormColumnField field in GetLeftColumns())
             {
-                string columnName = field.ColumnName();
+                string columnName = field.ColumnName;
                 Writer().WriteLine();
                 Writer().WriteQualifiedCall(ResourceKeys.bkpt(), new ParamInfo[] { new ParamInfo(columnName, true) }, resultVar, true);
             }
@@ -181,22 +181,22 @@ namespace App.Codegen
             Writer().WriteLine();
             foreach (FormColumnField field in GetLeftColumns())
             {
-                if (field.IsSpecialControl())
+                if (field.IsSpecialControl)
                 {
                     string controlType = ResourceKeys.ampf();
                     string prefix = ResourceKeys.auzs();
-                    if (field.IsFile())
+                    if (field.IsFile)
                     {
                         controlType = ResourceKeys.ampg();
                     }
-                    else if (field.IsEditableTextArea())
+                    else if (field.IsEditableTextArea)
                     {
                         controlType = ResourceKeys.akjm();
                     }
-                    else if (field.IsPicklist())
+                    else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().tvn().vjm(field.FormField().PickListSNO);
-                        if (ProjectContext().tvn().vjo(field.FormField().PickListSNO))
+                        controlType = ProjectContext().tvn().vjm(field.FormField.PickListSNO);
+                        if (ProjectContext().tvn().vjo(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }
@@ -206,7 +206,7 @@ namespace App.Codegen
                         }
                     }
                     Writer().WriteLine();
-                    Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix() + ResourceKeys.bkqm(), new ParamInfo[] { new ParamInfo(resultVar), new ParamInfo(field.PropertyName(), true), new ParamInfo(field.PropertyName() + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
+                    Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix + ResourceKeys.bkqm(), new ParamInfo[] { new ParamInfo(resultVar), new ParamInfo(field.PropertyName, true), new ParamInfo(field.PropertyName + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
                 }
             }
             ZmNameSpace nameSpace = CreateAppNamespace(ResourceKeys.ajbc());
@@ -256,28 +256,28 @@ namespace App.Codegen
             }
             foreach (FormColumnField field in child.Items())
             {
-                if (field.IsSpecialControl())
+                if (field.IsSpecialControl)
                 {
                     string controlType = ResourceKeys.ampf();
                     string prefix = ResourceKeys.auzs();
-                    if (field.IsFile())
+                    if (field.IsFile)
                     {
                         controlType = ResourceKeys.ampg();
                     }
-                    else if (field.IsEditableTextArea())
+                    else if (field.IsEditableTextArea)
                     {
                         controlType = ResourceKeys.akjm();
                     }
-                    else if (field.IsPicklist())
+                    else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().tvn().vjm(field.FormField().PickListSNO);
+                        controlType = ProjectContext().tvn().vjm(field.FormField.PickListSNO);
                         prefix = ResourceKeys.bkql();
-                        if (ProjectContext().tvn().vjo(field.FormField().PickListSNO))
+                        if (ProjectContext().tvn().vjo(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }
                         Writer().WriteLine();
-                        Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix() + ResourceKeys.bkqo(), new ParamInfo[] { new ParamInfo(childVar), new ParamInfo(field.PropertyName(), true), new ParamInfo(field.PropertyName() + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
+                        Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix + ResourceKeys.bkqo(), new ParamInfo[] { new ParamInfo(childVar), new ParamInfo(field.PropertyName, true), new ParamInfo(field.PropertyName + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
                     }
                 }
             }
@@ -306,28 +306,28 @@ namespace App.Codegen
             Writer().WriteLine();
             foreach (FormColumnField field in child.Items())
             {
-                if (field.IsSpecialControl())
+                if (field.IsSpecialControl)
                 {
                     string controlType = ResourceKeys.ampf();
                     string prefix = ResourceKeys.auzs();
-                    if (field.IsFile())
+                    if (field.IsFile)
                     {
                         controlType = ResourceKeys.ampg();
                     }
-                    else if (field.IsEditableTextArea())
+                    else if (field.IsEditableTextArea)
                     {
                         controlType = ResourceKeys.akjm();
                     }
-                    else if (field.IsPicklist())
+                    else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().tvn().vjm(field.FormField().PickListSNO);
+                        controlType = ProjectContext().tvn().vjm(field.FormField.PickListSNO);
                         prefix = ResourceKeys.bkql();
-                        if (ProjectContext().tvn().vjo(field.FormField().PickListSNO))
+                        if (ProjectContext().tvn().vjo(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }
                         Writer().WriteLine();
-                        Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix() + ResourceKeys.bkqo(), new ParamInfo[] { new ParamInfo(childVar), new ParamInfo(field.PropertyName(), true), new ParamInfo(field.PropertyName() + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
+                        Writer().WriteCallWithPrefix(prefix + field.HtmlModeSuffix + ResourceKeys.bkqo(), new ParamInfo[] { new ParamInfo(childVar), new ParamInfo(field.PropertyName, true), new ParamInfo(field.PropertyName + SheetCodeGenerator.LeadingText, true), new ParamInfo(controlType, true) }, true);
                     }
                 }
             }
@@ -349,10 +349,10 @@ namespace App.Codegen
             string keyParamsVar = Writer().GetVariable(ResourceKeys.bkqu());
             foreach (FormColumnField field in PageDefinition().Items())
             {
-                if (field.IsEditableTextArea())
+                if (field.IsEditableTextArea)
                 {
                     Writer().WriteLine();
-                    Writer().WriteCallWithPrefix(ResourceKeys.bkqv(), new ParamInfo[] { new ParamInfo(modelVar), new ParamInfo(field.PropertyName(), true), new ParamInfo(field.PropertyName() + SheetCodeGenerator.LeadingText, true), new ParamInfo(field.HtmlMode(), true), new ParamInfo(ResourceKeys.akjm(), true) }, true);
+                    Writer().WriteCallWithPrefix(ResourceKeys.bkqv(), new ParamInfo[] { new ParamInfo(modelVar), new ParamInfo(field.PropertyName, true), new ParamInfo(field.PropertyName + SheetCodeGenerator.LeadingText, true), new ParamInfo(field.HtmlMode, true), new ParamInfo(ResourceKeys.akjm(), true) }, true);
                 }
             }
             Writer().WriteLine();
@@ -367,25 +367,25 @@ namespace App.Codegen
             List<string> writtenNames = new List<string>();
             foreach (FormColumnField field in GetLeftColumns())
             {
-                if (field.IsKey() || field.FormField() != null)
+                if (field.IsKey || field.FormField != null)
                 {
                     string targetFields = fieldsVar;
                     string targetParams = paramsVar;
-                    if (field.IsKey())
+                    if (field.IsKey)
                     {
                         targetFields = keyFieldsVar;
                         targetParams = keyParamsVar;
                     }
                     Writer().WriteLine();
-                    Writer().WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(field.PropertyName(), true), new ParamInfo(field.PropertyName(), true) }, targetFields, true);
+                    Writer().WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(field.PropertyName, true), new ParamInfo(field.PropertyName, true) }, targetFields, true);
                     Writer().WriteLine();
-                    writtenNames.Add(field.PropertyName());
-                    string valueVar = Writer().GetVariable(field.PropertyName() + ResourceKeys.bkqw());
+                    writtenNames.Add(field.PropertyName);
+                    string valueVar = Writer().GetVariable(field.PropertyName + ResourceKeys.bkqw());
                     Writer().WriteTypedDeclaration(valueVar, Writer().GetObjectTypeName());
                     Writer().WriteAssignmentOperator();
-                    string readMethod = Writer().MapToLanguageType(field.DataType().ToString());
-                    Writer().WriteQualifiedCall(readMethod, new ParamInfo[] { new ParamInfo(field.PropertyName(), true) }, modelVar, true);
-                    WriteParameter(field.Column().DataType, field.Column().L, field.Column().P, field.Column().S, field.PropertyName(), field.Column().KeyType, targetParams, valueVar, true);
+                    string readMethod = Writer().MapToLanguageType(field.DataType.ToString());
+                    Writer().WriteQualifiedCall(readMethod, new ParamInfo[] { new ParamInfo(field.PropertyName, true) }, modelVar, true);
+                    WriteParameter(field.Column.DataType, field.Column.L, field.Column.P, field.Column.S, field.PropertyName, field.Column.KeyType, targetParams, valueVar, true);
                 }
             }
             Writer().WriteLine();
@@ -562,11 +562,11 @@ namespace App.Codegen
             foreach (FormColumnField field in child.RelatedItems())
             {
                 string targetParams = paramsVar;
-                if (child.HasColumnSno(field.Column().SerialNo, child.KeyItems()))
+                if (child.HasColumnSno(field.Column.SerialNo, child.KeyItems()))
                 {
                     targetParams = keyParamsVar;
                 }
-                WriteParameter(field.Column().DataType, field.Column().L, field.Column().P, field.Column().S, field.PropertyName(), field.Column().KeyType, targetParams, ResourceKeys.ahpr(), false);
+                WriteParameter(field.Column.DataType, field.Column.L, field.Column.P, field.Column.S, field.PropertyName, field.Column.KeyType, targetParams, ResourceKeys.ahpr(), false);
             }
             Writer().WriteLine();
             Writer().WriteQualifiedCall(ResourceKeys.bkrj(), new ParamInfo[] { new ParamInfo(rowsVar), new ParamInfo(modelVar), new ParamInfo(flagVar), new ParamInfo(child.TableName(), true), new ParamInfo(fieldsVar), new ParamInfo(keyParamsVar), new ParamInfo(paramsVar) }, GetWriterVariable(), true);
@@ -633,11 +633,11 @@ namespace App.Codegen
             foreach (FormColumnField field in child.RelatedItems())
             {
                 string targetParams = paramsVar;
-                if (child.HasColumnSno(field.Column().SerialNo, child.KeyItems()))
+                if (child.HasColumnSno(field.Column.SerialNo, child.KeyItems()))
                 {
                     targetParams = keyParamsVar;
                 }
-                WriteParameter(field.Column().DataType, field.Column().L, field.Column().P, field.Column().S, field.PropertyName(), field.Column().KeyType, targetParams, ResourceKeys.ahpr(), false);
+                WriteParameter(field.Column.DataType, field.Column.L, field.Column.P, field.Column.S, field.PropertyName, field.Column.KeyType, targetParams, ResourceKeys.ahpr(), false);
             }
             Writer().WriteLine();
             Writer().WriteQualifiedCall(ResourceKeys.bkrj(), new ParamInfo[] { new ParamInfo(rowsVar), new ParamInfo(modelVar), new ParamInfo(flagVar), new ParamInfo(child.TableName(), true), new ParamInfo(fieldsVar), new ParamInfo(keyParamsVar), new ParamInfo(paramsVar) }, GetWriterVariable(), true);

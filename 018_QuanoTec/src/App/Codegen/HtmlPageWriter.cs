@@ -46,17 +46,17 @@ namespace App.Codegen
 
         internal UiTransWriter AttrOutput
         {
-            get { return CurrentWriter.AttrWriter; }
+            get { return CurrentWriter().AttrWriter; }
         }
 
         internal UiTransWriter InnerOutput
         {
-            get { return CurrentWriter.InnerWriter; }
+            get { return CurrentWriter().InnerWriter; }
         }
 
         internal UiTransWriter OuterOutput
         {
-            get { return CurrentWriter.OuterWriter; }
+            get { return CurrentWriter().OuterWriter; }
         }
 
         internal Dictionary<string, string> attributes = new Dictionary<string, string>();
@@ -265,7 +265,7 @@ namespace App.Codegen
         /// </summary>
         internal virtual void RenderHeaderPart(HeaderPartModel header)
         {
-            CurrentWriter.WriteHeaderOpen();
+            CurrentWriter().WriteHeaderOpen();
             string classNames = ResourceKeys.aiym();
             if (header.headerIndex > 0)
             {
@@ -275,10 +275,10 @@ namespace App.Codegen
             {
                 classNames += ResourceKeys.bkdt();
             }
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkdu(), classNames, useBindingExpressions ? ResourceKeys.bkdv() + this.ResolveTargetText(ResourceKeys.bkdw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), true, false) : ResourceKeys.ahpr() });
-            CurrentWriter.WriteIndent();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkdu(), classNames, useBindingExpressions ? ResourceKeys.bkdv() + this.ResolveTargetText(ResourceKeys.bkdw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), true, false) : ResourceKeys.ahpr() });
+            CurrentWriter().WriteIndent();
             this.Link_GenHtm(header);
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
         }
 
         /// <summary>
@@ -287,12 +287,12 @@ namespace App.Codegen
         /// </summary>
         internal void RenderSiteNav(SiteNavModel nav)
         {
-            CurrentWriter.WriteVariantDeclaration(new string[] { ResourceKeys.asor() });
+            CurrentWriter().WriteVariantDeclaration(new string[] { ResourceKeys.asor() });
             this.RenderNavTable(nav, false, false);
-            CurrentWriter.WriteEmptyVariantDeclaration();
-            CurrentWriter.WriteVariantAttribute(new string[] { ResourceKeys.asor() });
+            CurrentWriter().WriteEmptyVariantDeclaration();
+            CurrentWriter().WriteVariantAttribute(new string[] { ResourceKeys.asor() });
             this.RenderNavTable(nav, false, true);
-            CurrentWriter.WriteEmptyVariantDeclaration();
+            CurrentWriter().WriteEmptyVariantDeclaration();
         }
 
         /// <summary>
@@ -345,86 +345,86 @@ namespace App.Codegen
             if (asTemplate)
             {
                 RecordOutput(ResourceKeys.auow(), ResourceKeys.amhy(), ResourceKeys.asil(), ResourceKeys.artk());
-                CurrentWriter.WriteLineElement(ResourceKeys.artk());
-                CurrentWriter.WriteClassAttribute(new string[] { cssClass });
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkdy(), navId ?? ResourceKeys.ahpr(), true);
-                CurrentWriter.WriteIndent();
+                CurrentWriter().WriteLineElement(ResourceKeys.artk());
+                CurrentWriter().WriteClassAttribute(new string[] { cssClass });
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkdy(), navId ?? ResourceKeys.ahpr(), true);
+                CurrentWriter().WriteIndent();
             }
             else
             {
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkdz(), navId, ResourceKeys.bkea()) });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkeb(), navId) });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkec() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bked() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkee() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkef() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkee() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkeg() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkee() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkdz(), navId, ResourceKeys.bkea()) });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkeb(), navId) });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkec() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bked() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkee() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkef() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkee() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkeg() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkee() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
                 // These close the third-level and second-level blocks, leaving only the outermost
                 // open.
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteStyleAttribute(ResourceKeys.bkeh());
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkei(), navId), compact ? ResourceKeys.ahpr() : ResourceKeys.bkej() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkek(), navId, ResourceKeys.bkel()) });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteLineElement(ResourceKeys.bedr());
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteStyleAttribute(ResourceKeys.bkeh());
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkei(), navId), compact ? ResourceKeys.ahpr() : ResourceKeys.bkej() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkek(), navId, ResourceKeys.bkel()) });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteLineElement(ResourceKeys.bedr());
                 // The cache-disabled check is repeated for each element, and both elements switch
                 // classes together.
                 if (AppEnvironment.IsGlobalCacheDisabled())
                 {
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkem() });
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkem() });
                 }
                 else
                 {
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bken() });
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bken() });
                 }
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteSpanElement(ResourceKeys.bedr());
-                CurrentWriter.WriteLineElement(ResourceKeys.bedr());
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteSpanElement(ResourceKeys.bedr());
+                CurrentWriter().WriteLineElement(ResourceKeys.bedr());
                 if (AppEnvironment.IsGlobalCacheDisabled())
                 {
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkeo() });
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkeo() });
                 }
                 else
                 {
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkep() });
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkep() });
                 }
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteSpanElement(ResourceKeys.bedr());
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteSpanElement(ResourceKeys.bedr());
             }
 
-            CurrentWriter.WriteTableOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkeq() });
-            CurrentWriter.WriteIndent();
+            CurrentWriter().WriteTableOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkeq() });
+            CurrentWriter().WriteIndent();
             BindingEntry source = this.FindBinding(nav, ResourceKeys.aqcl());
             BindingEntry item = this.FindBinding(nav, ResourceKeys.aqkg());
             BindingEntry label = this.FindBinding(nav, ResourceKeys.aqcq());
@@ -453,16 +453,16 @@ namespace App.Codegen
                     }
                 }
             }
-            CurrentWriter.WriteTableClose();
+            CurrentWriter().WriteTableClose();
             if (asTemplate)
             {
-                CurrentWriter.WriteSpanElement(ResourceKeys.bker());
+                CurrentWriter().WriteSpanElement(ResourceKeys.bker());
                 return;
             }
             // Closes the two blocks opened just before the table, then the outermost one.
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
         }
 
         /// <summary>
@@ -509,7 +509,7 @@ namespace App.Codegen
             // In template mode source must be non-null, because its item name is read here.
             this.WriteNavHeader(index, asTemplate, ResourceKeys.bket(), asTemplate ? source.GetItemName() : ResourceKeys.ahpr());
             bool hasChildren = children.Count > 0;
-            CurrentWriter.WriteBodyOpen();
+            CurrentWriter().WriteBodyOpen();
             string activeClass = ResourceKeys.ahpr();
             string parentClass = ResourceKeys.ahpr();
             if (hasChildren)
@@ -521,25 +521,25 @@ namespace App.Codegen
             {
                 activeClass = ResourceKeys.bkev();
             }
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkew(), navId, ResourceKeys.bkex(), name), activeClass });
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkez(), parentClass });
-            CurrentWriter.WriteNameAttribute(icon);
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(titleClass);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkew(), navId, ResourceKeys.bkex(), name), activeClass });
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkez(), parentClass });
+            CurrentWriter().WriteNameAttribute(icon);
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(titleClass);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
             // `|` evaluates both operands. In template mode the child table is written even with
             // no static children.
             if (hasChildren | asTemplate)
             {
-                CurrentWriter.WriteTableOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfa(), navId) });
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkfb(), name, true);
-                CurrentWriter.WriteIndent();
+                CurrentWriter().WriteTableOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfa(), navId) });
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkfb(), name, true);
+                CurrentWriter().WriteIndent();
                 int childIndex = 0;
                 // With a source path, children are rendered from the binding, and the static list
                 // is only passed along.
@@ -559,9 +559,9 @@ namespace App.Codegen
                         }
                     }
                 }
-                CurrentWriter.WriteTableClose();
+                CurrentWriter().WriteTableClose();
             }
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         internal virtual void RenderItemList(SiteNavModel nav, IList children, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
@@ -579,28 +579,28 @@ namespace App.Codegen
             }
             this.WriteNavHeader(index, asTemplate, string.Concat(ResourceKeys.bkfd(), navId), asTemplate ? string.Concat(source.GetItemName(), ResourceKeys.akfy()) : ResourceKeys.ahpr());
             bool hasChildren = children.Count > 0;
-            CurrentWriter.WriteLineElement(ResourceKeys.ajuo());
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfe(), navId) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteSpanElement(ResourceKeys.ajuo());
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkff(), navId, ResourceKeys.bkfg(), name), activeClass });
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkfh() });
-            CurrentWriter.WriteNameAttribute(icon);
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(titleClass);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteLineElement(ResourceKeys.ajuo());
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfe(), navId) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteSpanElement(ResourceKeys.ajuo());
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkff(), navId, ResourceKeys.bkfg(), name), activeClass });
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkfh() });
+            CurrentWriter().WriteNameAttribute(icon);
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(titleClass);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
             if (hasChildren | asTemplate)
             {
-                CurrentWriter.WriteTableOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfi(), navId) });
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkfb(), name, true);
-                CurrentWriter.WriteIndent();
+                CurrentWriter().WriteTableOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkfi(), navId) });
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkfb(), name, true);
+                CurrentWriter().WriteIndent();
                 int childIndex = 0;
                 if (source != null && !string.IsNullOrEmpty(source.GetPath()))
                 {
@@ -618,9 +618,9 @@ namespace App.Codegen
                         }
                     }
                 }
-                CurrentWriter.WriteTableClose();
+                CurrentWriter().WriteTableClose();
             }
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         /// <summary>
@@ -632,20 +632,20 @@ namespace App.Codegen
         {
             if (asTemplate)
             {
-                CurrentWriter.WriteLine();
-                CurrentWriter.WriteWrappedText(CurrentWriter.BuildValueSuffix(itemName) + ResourceKeys.bkfj());
+                CurrentWriter().WriteLine();
+                CurrentWriter().WriteWrappedText(CurrentWriter().BuildValueSuffix(itemName) + ResourceKeys.bkfj());
             }
             if (index > 0 | asTemplate)
             {
-                CurrentWriter.WriteBodyOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { cssClass });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteBodyClose();
+                CurrentWriter().WriteBodyOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { cssClass });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteBodyClose();
             }
             if (asTemplate)
             {
-                CurrentWriter.WriteForeachEnd();
-                CurrentWriter.WriteLine();
+                CurrentWriter().WriteForeachEnd();
+                CurrentWriter().WriteLine();
             }
         }
 
@@ -663,23 +663,23 @@ namespace App.Codegen
                 activeClass = ResourceKeys.bkfc();
             }
             this.WriteNavHeader(index, asTemplate, ResourceKeys.bkfk() + navId, asTemplate ? source.GetItemName() + ResourceKeys.akfz() : ResourceKeys.ahpr());
-            CurrentWriter.WriteLineElement(ResourceKeys.ajuo());
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkfl() + navId });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteSpanElement(ResourceKeys.ajuo());
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkfm() + navId + ResourceKeys.bkfn() + name, activeClass });
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkfo() });
-            CurrentWriter.WriteNameAttribute(icon);
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(titleClass);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteLineElement(ResourceKeys.ajuo());
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkfl() + navId });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteSpanElement(ResourceKeys.ajuo());
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkfm() + navId + ResourceKeys.bkfn() + name, activeClass });
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkey(), name, true);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkfo() });
+            CurrentWriter().WriteNameAttribute(icon);
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(titleClass);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         /// <summary>
@@ -1448,9 +1448,9 @@ namespace App.Codegen
         {
             if (!string.IsNullOrEmpty(model.ExtraAttributes))
             {
-                CurrentWriter.WriteWhiteSpace();
-                CurrentWriter.WriteString(model.ExtraAttributes);
-                CurrentWriter.WriteWhiteSpace();
+                CurrentWriter().WriteWhiteSpace();
+                CurrentWriter().WriteString(model.ExtraAttributes);
+                CurrentWriter().WriteWhiteSpace();
             }
         }
 
@@ -1465,7 +1465,7 @@ namespace App.Codegen
             {
                 classes.Add(model.Caption);
             }
-            CurrentWriter.WriteClassAttribute(classes.ToArray());
+            CurrentWriter().WriteClassAttribute(classes.ToArray());
         }
 
         /// <summary>
@@ -1476,7 +1476,7 @@ namespace App.Codegen
         {
             if (label.Unit == ResourceKeys.ajvb())
             {
-                CurrentWriter.WriteClassIdValue(label.Suffix);
+                CurrentWriter().WriteClassIdValue(label.Suffix);
                 OuterOutput.WriteCommaIfNotEmpty();
                 OuterOutput.WriteLine();
                 OuterOutput.WriteString(label.Suffix);
@@ -1490,14 +1490,14 @@ namespace App.Codegen
 
         private void WriteIdTitleName(string id, bool withTitle, string name)
         {
-            CurrentWriter.WriteIdAttribute(id);
+            CurrentWriter().WriteIdAttribute(id);
             if (withTitle)
             {
-                CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
+                CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
             }
             if (!string.IsNullOrEmpty(name))
             {
-                CurrentWriter.WriteNameAttribute(name);
+                CurrentWriter().WriteNameAttribute(name);
             }
         }
 
@@ -1650,10 +1650,10 @@ namespace App.Codegen
 
         internal void RenderChartBody(ChartSection chart, string cssClass, int index, string name, string value, string id, string text, string key)
         {
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkhy() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkhy() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteBodyClose();
         }
 
         internal virtual void RenderPlainHashesChild(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index)
@@ -1662,11 +1662,11 @@ namespace App.Codegen
 
         internal void RenderChartField(ChartSection chart, string cssClass, int index, string name, string value, string id, string text, string key)
         {
-            CurrentWriter.WriteFieldOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkhz() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteFieldClose();
+            CurrentWriter().WriteFieldOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkhz() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteFieldClose();
         }
 
         internal virtual void RenderChartHeaderHashes(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index)
@@ -1675,19 +1675,19 @@ namespace App.Codegen
 
         internal void RenderChartHeader(ChartSection chart, string cssClass, int index, string name, string value, string id, string text, string key)
         {
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkia() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkib() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkic() + key });
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.ajvd(), WrapExpression(value), true);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkia() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkib() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkic() + key });
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajvd(), WrapExpression(value), true);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         private string WrapExpression(string value)
@@ -1707,45 +1707,45 @@ namespace App.Codegen
         {
             string kindClass = this.GetKindClass(chart.Kind127);
             string tag = asBlock ? ResourceKeys.bjrz() : ResourceKeys.avsn();
-            CurrentWriter.WriteLineElement(tag);
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkie(), kindClass) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowWithClass();
-            CurrentWriter.WriteIdAttribute(id);
+            CurrentWriter().WriteLineElement(tag);
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkie(), kindClass) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowWithClass();
+            CurrentWriter().WriteIdAttribute(id);
             if (chart.Padding > 0)
             {
-                CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
+                CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
             }
             else
             {
-                CurrentWriter.WriteTitleAttribute(ResourceKeys.bkif());
+                CurrentWriter().WriteTitleAttribute(ResourceKeys.bkif());
             }
-            CurrentWriter.WriteIndent();
+            CurrentWriter().WriteIndent();
             if (!asBlock)
             {
-                CurrentWriter.WriteImageOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkig(), chart.Order.ToString(), ResourceKeys.bkih(), key, ResourceKeys.bkii(), kindClass }) });
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkij(), ResourceKeys.bkik(), true);
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.ajxa(), value, true);
-                CurrentWriter.WriteSeparator();
+                CurrentWriter().WriteImageOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkig(), chart.Order.ToString(), ResourceKeys.bkih(), key, ResourceKeys.bkii(), kindClass }) });
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkij(), ResourceKeys.bkik(), true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajxa(), value, true);
+                CurrentWriter().WriteSeparator();
             }
             else
             {
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.ajvd(), WrapExpression(value), true);
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkil(), useBindingExpressions ? string.Concat(ResourceKeys.bkim(), this.ResolveTargetText(ResourceKeys.bkdw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), true, false)) : ResourceKeys.aiym(), ResourceKeys.bkin(), chart.Order.ToString(), ResourceKeys.bkio(), key, ResourceKeys.bkii(), kindClass }) });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajvd(), WrapExpression(value), true);
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkil(), useBindingExpressions ? string.Concat(ResourceKeys.bkim(), this.ResolveTargetText(ResourceKeys.bkdw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), true, false)) : ResourceKeys.aiym(), ResourceKeys.bkin(), chart.Order.ToString(), ResourceKeys.bkio(), key, ResourceKeys.bkii(), kindClass }) });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderClose();
             }
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteRowClose();
             // IsValueEqual returns true in this class, so unless it is overridden the trailing
             // string depends only on useBindingExpressions.
             if (useBindingExpressions && this.IsValueEqual(ResourceKeys.bkip(), ResourceKeys.akeu(), ResourceKeys.aqcn()))
             {
-                CurrentWriter.WriteString(string.Concat(new string[] { ResourceKeys.bkiq(), prefix, ResourceKeys.bkir(), middle, ResourceKeys.bkis(), suffix, ResourceKeys.bkit() }));
+                CurrentWriter().WriteString(string.Concat(new string[] { ResourceKeys.bkiq(), prefix, ResourceKeys.bkir(), middle, ResourceKeys.bkis(), suffix, ResourceKeys.bkit() }));
                 this.AfterOptionWritten();
             }
-            CurrentWriter.WriteSpanElement(tag);
+            CurrentWriter().WriteSpanElement(tag);
         }
 
         /// <summary>
@@ -1780,7 +1780,7 @@ namespace App.Codegen
         /// </summary>
         internal virtual void WriteRow(string key)
         {
-            CurrentWriter.WriteRowOpen();
+            CurrentWriter().WriteRowOpen();
             string cacheClass = ResourceKeys.aqyc();
             if (AppEnvironment.IsGlobalCacheDisabled())
             {
@@ -1791,9 +1791,9 @@ namespace App.Codegen
             {
                 rowClass = AppEnvironment.IsGlobalCacheDisabled() ? ResourceKeys.bkjb() : ResourceKeys.awgv();
             }
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.aiym() + cacheClass + ResourceKeys.aiym() + rowClass + ResourceKeys.bkjc() + key });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.aiym() + cacheClass + ResourceKeys.aiym() + rowClass + ResourceKeys.bkjc() + key });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowClose();
         }
         #endregion
 
@@ -1947,15 +1947,15 @@ namespace App.Codegen
         #region GenDesign - 2.0ZT-Content
         internal void WriteContentCaption(ContentDesignModel content, string caption)
         {
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjj() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteFieldOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjk() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(caption);
-            CurrentWriter.WriteFieldClose();
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjj() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteFieldOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjk() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(caption);
+            CurrentWriter().WriteFieldClose();
+            CurrentWriter().WriteHeaderClose();
         }
 
         internal virtual void RenderConditionHashes(ConditionFilterModel filter, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, BindingEntry state, ref int index)
@@ -1969,63 +1969,63 @@ namespace App.Codegen
         /// </summary>
         internal virtual void RenderConditionFilter(ConditionFilterModel filter, string cssClass, int index, string name, string text, string value, string format, string id, string itemName, string path, string trueValue, string falseValue)
         {
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkjl(), this.ReadValue(path, trueValue)) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowWithClass();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjm() });
-            CurrentWriter.WriteIdAttribute(id);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteLineElement(ResourceKeys.ajtx());
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjn() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteSpan(ResourceKeys.ajtx());
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkjl(), this.ReadValue(path, trueValue)) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowWithClass();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjm() });
+            CurrentWriter().WriteIdAttribute(id);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteLineElement(ResourceKeys.ajtx());
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjn() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteSpan(ResourceKeys.ajtx());
             if (IsSpecialValue(path, trueValue))
             {
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjo() });
-                CurrentWriter.WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjo() });
+                CurrentWriter().WriteIndent();
                 bool firstMatches = IsSpecialValue(path, falseValue);
                 if (firstMatches)
                 {
-                    CurrentWriter.WriteFormOpen();
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjp() });
-                    CurrentWriter.WriteIndent();
-                    CurrentWriter.WriteFormClose();
+                    CurrentWriter().WriteFormOpen();
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjp() });
+                    CurrentWriter().WriteIndent();
+                    CurrentWriter().WriteFormClose();
                 }
                 // ForceDefaultOption writes the second option even when the first was written.
                 if (ForceDefaultOption() || !firstMatches)
                 {
-                    CurrentWriter.WriteFormOpen();
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjq() });
-                    CurrentWriter.WriteIndent();
-                    CurrentWriter.WriteFormClose();
+                    CurrentWriter().WriteFormOpen();
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjq() });
+                    CurrentWriter().WriteIndent();
+                    CurrentWriter().WriteFormClose();
                 }
                 this.AfterOptionWritten();
                 bool secondMatches = IsSpecialValue(path, falseValue);
                 if (secondMatches)
                 {
-                    CurrentWriter.WriteFormOpen();
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjr() });
-                    CurrentWriter.WriteIndent();
-                    CurrentWriter.WriteFormClose();
+                    CurrentWriter().WriteFormOpen();
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjr() });
+                    CurrentWriter().WriteIndent();
+                    CurrentWriter().WriteFormClose();
                 }
                 if (ForceDefaultOption() || !secondMatches)
                 {
-                    CurrentWriter.WriteFormOpen();
-                    CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjs() });
-                    CurrentWriter.WriteIndent();
-                    CurrentWriter.WriteFormClose();
+                    CurrentWriter().WriteFormOpen();
+                    CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjs() });
+                    CurrentWriter().WriteIndent();
+                    CurrentWriter().WriteFormClose();
                 }
                 this.AfterOptionWritten();
-                CurrentWriter.WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
             }
             // WriteForeachEnd runs whether or not the options block was written.
-            CurrentWriter.WriteForeachEnd();
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteForeachEnd();
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteHeaderClose();
         }
 
         internal virtual void RenderValueHashes(ConditionFilterModel filter, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, ref int index, bool selected)
@@ -2034,28 +2034,28 @@ namespace App.Codegen
 
         internal virtual void RenderConditionValue(ConditionFilterModel filter, string cssClass, int index, string name, string text, string id, string value, bool selected)
         {
-            CurrentWriter.WriteRowWithClass();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjt() });
-            CurrentWriter.WriteIdAttribute(id);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteFieldOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkju() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteFieldClose();
-            CurrentWriter.WriteFormOpen();
+            CurrentWriter().WriteRowWithClass();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjt() });
+            CurrentWriter().WriteIdAttribute(id);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteFieldOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkju() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteFieldClose();
+            CurrentWriter().WriteFormOpen();
             if (AppEnvironment.IsGlobalCacheDisabled())
             {
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjv() });
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjv() });
             }
             else
             {
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjw() });
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjw() });
             }
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteFormClose();
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteFormClose();
+            CurrentWriter().WriteRowClose();
         }
 
         internal virtual void RenderSimpleHashes(ConditionFilterModel filter, BindingEntry source, BindingEntry item, BindingEntry label, ref int index)
@@ -2064,17 +2064,17 @@ namespace App.Codegen
 
         internal virtual void RenderConditionPanel(ConditionFilterModel filter, int index, string name, string text, string id)
         {
-            CurrentWriter.WriteRowWithClass();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjx() });
-            CurrentWriter.WriteIdAttribute(id);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WritePanelOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkjy() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WritePanelClose();
-            CurrentWriter.WriteRowClose();
+            CurrentWriter().WriteRowWithClass();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjx() });
+            CurrentWriter().WriteIdAttribute(id);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WritePanelOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkjy() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WritePanelClose();
+            CurrentWriter().WriteRowClose();
         }
 
         /// <summary>
@@ -2349,32 +2349,32 @@ namespace App.Codegen
         {
             string kind = content.Kind127.ToString();
             content.GetLayoutHorizontal();
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkjz(), kind, ResourceKeys.bkka(), content.Order.ToString()) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowWithClass();
-            CurrentWriter.WriteIdAttribute(id);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkkb(), kind, ResourceKeys.aiym(), extraClass) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderOpen();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkjz(), kind, ResourceKeys.bkka(), content.Order.ToString()) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowWithClass();
+            CurrentWriter().WriteIdAttribute(id);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkkb(), kind, ResourceKeys.aiym(), extraClass) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderOpen();
             bool bound = false;
             // Options are bound only when the source, value and text bindings are all present and
             // the value and text bindings have non-empty paths.
             if (source != null && valueBinding != null && !string.IsNullOrEmpty(valueBinding.GetPath()) && textBinding != null && !string.IsNullOrEmpty(textBinding.GetPath()))
             {
                 bound = true;
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkkc(), source.GetPath(), true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkkc(), source.GetPath(), true);
                 // Field names drop everything up to the first dot, so "items.id" gives "id". A
                 // path with no dot is used whole, since IndexOf returns -1.
                 string valueField = valueBinding.GetPath().Substring(valueBinding.GetPath().IndexOf('.') + 1);
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkkd(), valueField, true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkkd(), valueField, true);
                 string textField = textBinding.GetPath().Substring(textBinding.GetPath().IndexOf('.') + 1);
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkke(), textField, true);
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkkf(), itemName, true);
-                CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkkg(), string.Concat(ResourceKeys.bkkh(), content.Order.ToString()), true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkke(), textField, true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkkf(), itemName, true);
+                CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkkg(), string.Concat(ResourceKeys.bkkh(), content.Order.ToString()), true);
                 string handler = string.Concat(ResourceKeys.bkki(), content.Order.ToString());
-                CurrentWriter.WriteIdValue(ResourceKeys.avxm(), handler);
+                CurrentWriter().WriteIdValue(ResourceKeys.avxm(), handler);
                 OuterOutput.WriteCommaIfNotEmpty();
                 OuterOutput.WriteLine();
                 OuterOutput.WriteString(handler);
@@ -2387,28 +2387,28 @@ namespace App.Codegen
                 OuterOutput.WriteString(ResourceKeys.ahoy());
                 OuterOutput.WriteString(ResourceKeys.bkko());
             }
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkkp(), kind, ResourceKeys.bkkq(), content.Order.ToString(), ResourceKeys.bkkr(), content.Order.ToString() }) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteLabelOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkks(), kind, ResourceKeys.bkkt(), content.Order.ToString()) });
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.ajxa(), value, true);
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.bkku(), caption, true);
-            CurrentWriter.WriteSeparator();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bkkp(), kind, ResourceKeys.bkkq(), content.Order.ToString(), ResourceKeys.bkkr(), content.Order.ToString() }) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteLabelOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkks(), kind, ResourceKeys.bkkt(), content.Order.ToString()) });
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajxa(), value, true);
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.bkku(), caption, true);
+            CurrentWriter().WriteSeparator();
             if (content.Rows == 6)
             {
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkkv() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteString(ResourceKeys.ahpr());
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkkv() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteString(ResourceKeys.ahpr());
                 if (AppEnvironment.IsGlobalCacheDisabled())
                 {
-                    CurrentWriter.WriteString(ResourceKeys.bkkw());
+                    CurrentWriter().WriteString(ResourceKeys.bkkw());
                 }
                 else
                 {
-                    CurrentWriter.WriteString(ResourceKeys.bkkx());
+                    CurrentWriter().WriteString(ResourceKeys.bkkx());
                 }
-                CurrentWriter.WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
             }
             // Rows 1 writes the caption inside this block. The meta section below then shows the
             // caption only for other row values.
@@ -2420,50 +2420,50 @@ namespace App.Codegen
             {
                 this.RenderContentOptions(context, content, cssClass, index, itemName, itemKey, source, valueBinding, textBinding);
             }
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
             // The meta section appears when there are metas, or when a caption exists that was not
             // already written above.
             if (content.Metas != null && content.Metas.Count > 0 || content.Rows != 1 && !string.IsNullOrEmpty(caption))
             {
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkky(), kind, ResourceKeys.bkkz(), content.Order.ToString()) });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkla() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteFieldOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bklb() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteString(caption);
-                CurrentWriter.WriteFieldClose();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bklc() });
-                CurrentWriter.WriteIndent();
-                CurrentWriter.WriteHeaderOpen();
-                CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bkld() });
-                CurrentWriter.WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkky(), kind, ResourceKeys.bkkz(), content.Order.ToString()) });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkla() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteFieldOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bklb() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteString(caption);
+                CurrentWriter().WriteFieldClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bklc() });
+                CurrentWriter().WriteIndent();
+                CurrentWriter().WriteHeaderOpen();
+                CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bkld() });
+                CurrentWriter().WriteIndent();
                 int metaIndex = 0;
                 if (content.Metas != null)
                 {
                     foreach (ControlAttr meta in content.Metas)
                     {
-                        CurrentWriter.WriteHeaderOpen();
-                        CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkle(), content.Order.ToString(), ResourceKeys.bklf(), metaIndex.ToString()) });
-                        CurrentWriter.WriteIndent();
+                        CurrentWriter().WriteHeaderOpen();
+                        CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkle(), content.Order.ToString(), ResourceKeys.bklf(), metaIndex.ToString()) });
+                        CurrentWriter().WriteIndent();
                         // Meta footers go through ExpandBindings, so binding markers in them are
                         // resolved against context.
-                        CurrentWriter.WriteString(this.ExpandBindings(meta.Footer, context));
-                        CurrentWriter.WriteHeaderClose();
+                        CurrentWriter().WriteString(this.ExpandBindings(meta.Footer, context));
+                        CurrentWriter().WriteHeaderClose();
                         metaIndex++;
                     }
                 }
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
-                CurrentWriter.WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
+                CurrentWriter().WriteHeaderClose();
             }
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteHeaderClose();
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteHeaderClose();
         }
 
         internal virtual void RenderContentOptions(LookupContext context, ContentDesignModel content, string cssClass, int index, string itemName, string itemKey, BindingEntry source, BindingEntry valueBinding, BindingEntry textBinding)
@@ -2483,27 +2483,27 @@ namespace App.Codegen
         internal void RenderGroup(GroupDesignModel group, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string number = group.Number.ToString();
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklg(), number, ResourceKeys.bklh()) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteHeaderOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkli(), number, ResourceKeys.bklj()) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bklk(), number, ResourceKeys.bkll(), number, ResourceKeys.bklm(), group.Order.ToString() }) });
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteQuotedAttribute(ResourceKeys.ajvd(), ResourceKeys.bkln(), true);
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteHeaderClose();
-            CurrentWriter.WriteTableOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklo(), number) });
-            CurrentWriter.WriteIndent();
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklg(), number, ResourceKeys.bklh()) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteHeaderOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkli(), number, ResourceKeys.bklj()) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bklk(), number, ResourceKeys.bkll(), number, ResourceKeys.bklm(), group.Order.ToString() }) });
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajvd(), ResourceKeys.bkln(), true);
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteHeaderClose();
+            CurrentWriter().WriteTableOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklo(), number) });
+            CurrentWriter().WriteIndent();
             int childIndex = 0;
             if (source != null && !string.IsNullOrEmpty(source.GetPath()))
             {
@@ -2526,8 +2526,8 @@ namespace App.Codegen
                     }
                 }
             }
-            CurrentWriter.WriteTableClose();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteTableClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         internal virtual void RenderItemListHtml(GroupDesignModel group, IList children, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
@@ -2537,19 +2537,19 @@ namespace App.Codegen
         internal void RenderGroupChild(GroupDesignModel group, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string number = group.Number.ToString();
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklp(), number, ResourceKeys.bklh()) });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bklq(), number, ResourceKeys.bklr(), number, ResourceKeys.bklm(), group.Order.ToString() }) });
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteTableOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkls(), number) });
-            CurrentWriter.WriteIndent();
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bklp(), number, ResourceKeys.bklh()) });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(new string[] { ResourceKeys.bklq(), number, ResourceKeys.bklr(), number, ResourceKeys.bklm(), group.Order.ToString() }) });
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteTableOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { string.Concat(ResourceKeys.bkls(), number) });
+            CurrentWriter().WriteIndent();
             int childIndex = 0;
             if (source != null && !string.IsNullOrEmpty(source.GetPath()))
             {
@@ -2570,8 +2570,8 @@ namespace App.Codegen
                     }
                 }
             }
-            CurrentWriter.WriteTableClose();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteTableClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         internal virtual void RenderItemListChildHtml(GroupDesignModel group, IList children, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
@@ -2584,17 +2584,17 @@ namespace App.Codegen
         internal void RenderGroupLeaf(GroupDesignModel group, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string number = group.Number.ToString();
-            CurrentWriter.WriteBodyOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bklt() + number + ResourceKeys.bklh() });
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteRowOpen();
-            CurrentWriter.WriteClassAttribute(new string[] { ResourceKeys.bklu() + number + ResourceKeys.bklv() + number + ResourceKeys.bklm() + group.Order.ToString() });
-            CurrentWriter.WriteIdAttribute(tooltip);
-            CurrentWriter.WriteTitleAttribute(ResourceKeys.bkes());
-            CurrentWriter.WriteIndent();
-            CurrentWriter.WriteString(text);
-            CurrentWriter.WriteRowClose();
-            CurrentWriter.WriteBodyClose();
+            CurrentWriter().WriteBodyOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bklt() + number + ResourceKeys.bklh() });
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteRowOpen();
+            CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bklu() + number + ResourceKeys.bklv() + number + ResourceKeys.bklm() + group.Order.ToString() });
+            CurrentWriter().WriteIdAttribute(tooltip);
+            CurrentWriter().WriteTitleAttribute(ResourceKeys.bkes());
+            CurrentWriter().WriteIndent();
+            CurrentWriter().WriteString(text);
+            CurrentWriter().WriteRowClose();
+            CurrentWriter().WriteBodyClose();
         }
 
         internal void RenderMainPage(MainPage page)

@@ -65,47 +65,47 @@ namespace App.Codegen
             {
                 if (!string.IsNullOrEmpty(this.ScriptText))
                 {
-                    pageWriter.yqo().WriteCommaIfNotEmpty();
-                    pageWriter.yqo().WriteLine();
-                    pageWriter.yqo().WriteString(this.ScriptText);
-                    pageWriter.yqo().WriteString(Core2.ResourceKeys.bjvf());
+                    pageWriter.OuterOutput.WriteCommaIfNotEmpty();
+                    pageWriter.OuterOutput.WriteLine();
+                    pageWriter.OuterOutput.WriteString(this.ScriptText);
+                    pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.bjvf());
                     someEvent();
-                    pageWriter.yqo().WriteString(Core2.ResourceKeys.bjvg());
+                    pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.bjvg());
                     if (actionEvent != null) actionEvent();
                     // PreScript is converted to JavaScript first and written only when the result
                     // is non-empty.
                     string str = DataAccess2.SheetCodeGenerator.ConvertMethodScript(this.PreScript, DallaRen.LanguageType.JavaScript);
                     if (!string.IsNullOrEmpty(str))
                     {
-                        pageWriter.yqo().WriteLine();
-                        pageWriter.yqo().WriteString(str);
+                        pageWriter.OuterOutput.WriteLine();
+                        pageWriter.OuterOutput.WriteString(str);
                     }
                     // ClickEnd runs only for these two placements; any other placement value skips
                     // it entirely.
                     if (this.Placement == Core2.ResourceKeys.amck() || this.Placement == Core2.ResourceKeys.aqif())
                     {
-                        pageWriter.yqo().WriteLine();
+                        pageWriter.OuterOutput.WriteLine();
                         // For the aqif placement the ClickEnd output is wrapped: an opening built
                         // around ScriptText before it, and a closing string after it.
                         if (this.Placement == Core2.ResourceKeys.aqif())
                         {
-                            pageWriter.yqo().WriteString(Core2.ResourceKeys.awyl() + this.ScriptText + Core2.ResourceKeys.bjvh());
-                            pageWriter.yqo().WriteString(Core2.ResourceKeys.bjvi());
+                            pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.awyl() + this.ScriptText + Core2.ResourceKeys.bjvh());
+                            pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.bjvi());
                         }
                         ClickEnd();
                         if (this.Placement == Core2.ResourceKeys.aqif())
                         {
-                            pageWriter.yqo().WriteString(Core2.ResourceKeys.bjvj());
+                            pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.bjvj());
                         }
                     }
                     string str2 = DataAccess2.SheetCodeGenerator.ConvertMethodScript(this.PostScript, DallaRen.LanguageType.JavaScript);
                     if (!string.IsNullOrEmpty(str2))
                     {
-                        pageWriter.yqo().WriteLine();
-                        pageWriter.yqo().WriteString(str2);
+                        pageWriter.OuterOutput.WriteLine();
+                        pageWriter.OuterOutput.WriteString(str2);
                     }
                     if (endEvent != null) endEvent();
-                    pageWriter.yqo().WriteString(Core2.ResourceKeys.bjvk());
+                    pageWriter.OuterOutput.WriteString(Core2.ResourceKeys.bjvk());
                 }
                 return true;
             }

@@ -34,19 +34,19 @@ namespace App.Export
             // below.
             flow.SetApiDesignVar(design.Variables);
             flow.GenId();
-            string logicMain = flow.AddVariable(logicMainName, ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
-            string logicColumnMain = flow.AddVariable(columnMainName, ResourceKeys.TypeColumn(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+            string logicMain = flow.AddType(logicMainName, ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+            string logicColumnMain = flow.AddType(columnMainName, ResourceKeys.TypeColumn(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
             ReturnStatement2 valueD = new ReturnStatement2();
             valueD.ApplyDefaults(flow);
             valueD.SetRange(100, 30);
             // valueD's value names this string variable and is reused as the loop expression text
             // at the end, so both come from the same GetValue.
-            string logicMainSql = flow.AddVariable(valueD.GetValue(), ResourceKeys.TypeString(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+            string logicMainSql = flow.AddType(valueD.GetValue(), ResourceKeys.TypeString(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
             FieldNode startMain = new FieldNode();
             startMain.ApplyDefaults(flow);
             startMain.SetRange(100, 630);
-            string logicDetailSql = flow.AddVariable(ResourceKeys.DetailVariableName(), ResourceKeys.TypeDetail(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
-            valueD.Child(startMain);
+            string logicDetailSql = flow.AddType(ResourceKeys.DetailVariableName(), ResourceKeys.TypeDetail(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+            valueD.Child = startMain;
             Button2 startCalAreaMain = new Button2();
             startCalAreaMain.ApplyDefaults(flow);
             startCalAreaMain.SetRange(100, 830);
@@ -65,7 +65,7 @@ namespace App.Export
                 valueDetail.SetRange(100, 430);
                 valueDetail.SetType(mainSql);
                 valueDetail.SetValue(detailSql);
-                startMain.Child(valueDetail);
+                startMain.Child = valueDetail;
                 LineEndWriter detailLast = valueDetail;
                 if (opCreate.IsTest)
                 {
@@ -75,17 +75,17 @@ namespace App.Export
                     KeyedLookupNode testTime = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     testTime.SetKey(ResourceKeys.TestTimeVariable());
                     testTime.SetLabel(ResourceKeys.NowTypeName());
-                    logicDetailClass = flow.AddVariable(ResourceKeys.TestTimeVariable(), ResourceKeys.NowTypeName(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    logicDetailClass = flow.AddType(ResourceKeys.TestTimeVariable(), ResourceKeys.NowTypeName(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     testTime.SetReference(logicDetailClass);
                     SingleStringNode2 testTimeValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.SingleStringKind(), flow) as SingleStringNode2;
-                    testTimeValue.Value(ResourceKeys.NowTypeName());
+                    testTimeValue.Value = ResourceKeys.NowTypeName();
                     testTime.SetExpression(testTimeValue);
-                    detailLast.Child(testTime);
+                    detailLast.Child = testTime;
 
                     KeyedLookupNode connection = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     connection.SetKey(ResourceKeys.ConnectionVariable());
                     connection.SetLabel(ResourceKeys.ConnectionType());
-                    string connectionVar = flow.AddVariable(ResourceKeys.ConnectionVariable(), ResourceKeys.ConnectionType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    string connectionVar = flow.AddType(ResourceKeys.ConnectionVariable(), ResourceKeys.ConnectionType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     connection.SetReference(connectionVar);
                     LinkElement openConnection = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     openConnection.Label2(ResourceKeys.OpenConnectionLabel());
@@ -95,12 +95,12 @@ namespace App.Export
                     openConnection.Indent2(0);
                     openConnection.Footer2(ResourceKeys.ConnectionFooter());
                     connection.SetExpression(openConnection);
-                    testTime.Child(connection);
+                    testTime.Child = connection;
 
                     KeyedLookupNode command = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     command.SetKey(ResourceKeys.CommandVariable());
                     command.SetLabel(ResourceKeys.CommandType());
-                    string commandVar = flow.AddVariable(ResourceKeys.CommandVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    string commandVar = flow.AddType(ResourceKeys.CommandVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     command.SetReference(commandVar);
                     LinkElement createCommand = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     createCommand.Label2(ResourceKeys.CreateCommandLabel());
@@ -114,12 +114,12 @@ namespace App.Export
                     commandArg.SetValue(connectionVar);
                     createCommand.Children().Add(commandArg);
                     command.SetExpression(createCommand);
-                    connection.Child(command);
+                    connection.Child = command;
 
                     KeyedLookupNode reader = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     reader.SetKey(ResourceKeys.ReaderVariable());
                     reader.SetLabel(ResourceKeys.CommandType());
-                    string readerVar = flow.AddVariable(ResourceKeys.ReaderVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    string readerVar = flow.AddType(ResourceKeys.ReaderVariable(), ResourceKeys.CommandType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     reader.SetReference(readerVar);
                     LinkElement execute = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     execute.Label2(ResourceKeys.ExecuteLabel());
@@ -132,12 +132,12 @@ namespace App.Export
                     queryText.SetText(ResourceKeys.DetailQueryText());
                     execute.Children().Add(queryText);
                     reader.SetExpression(execute);
-                    command.Child(reader);
+                    command.Child = reader;
 
                     KeyedLookupNode codeLookup = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     codeLookup.SetKey(ResourceKeys.TestCodeVariable());
                     codeLookup.SetLabel(ResourceKeys.TypeObject());
-                    logicCodeColumn = flow.AddVariable(ResourceKeys.TestCodeVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    logicCodeColumn = flow.AddType(ResourceKeys.TestCodeVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     codeLookup.SetReference(logicCodeColumn);
                     LinkElement read = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.LinkElementKind(), flow) as LinkElement;
                     read.Label2(ResourceKeys.ReadLabel());
@@ -148,21 +148,21 @@ namespace App.Export
                     readName.SetText(ResourceKeys.LogicMainName());
                     read.Children().Add(readName);
                     codeLookup.SetExpression(read);
-                    reader.Child(codeLookup);
+                    reader.Child = codeLookup;
 
                     // Decides whether extra test steps go between the table node and the second
                     // object inside the then-block.
                     bool hasTestSteps = TestFlowBuilder.HasTestSteps(opCreate);
-                    string resultVar = flow.AddVariable(ResourceKeys.ResultVariable(), ResourceKeys.ResultType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    string resultVar = flow.AddType(ResourceKeys.ResultVariable(), ResourceKeys.ResultType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     BranchBlock branch = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow) as BranchBlock;
                     branch.ApplyDefaults(flow);
-                    branch.VariableName(resultVar);
+                    branch.VariableName = resultVar;
                     ObjectCreateNode first = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     first.SetName(ResourceKeys.FirstObjectName());
                     first.SetArgument(logicDetailSql);
                     // startCalAreaMain is attached here instead of under detailLast, so in test
                     // mode it sits only in the then-block.
-                    first.Child(startCalAreaMain);
+                    first.Child = startCalAreaMain;
                     startCalAreaMain.SetKey(ResourceKeys.TableKey());
                     LineEndWriter afterTable = startCalAreaMain;
                     if (hasTestSteps)
@@ -174,8 +174,8 @@ namespace App.Export
                     ObjectCreateNode second = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     second.SetName(ResourceKeys.SecondObjectName());
                     second.SetArgument(logicDetailSql);
-                    afterTable.Child(second);
-                    branch.ThenBlock(first);
+                    afterTable.Child = second;
+                    branch.ThenBlock = first;
 
                     ObjectCreateNode third = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     third.SetName(ResourceKeys.ThirdObjectName());
@@ -183,13 +183,13 @@ namespace App.Export
                     // Else path: the message variable is filled from a type assertion on resultVar
                     // and passed to an output node inside a container.
                     KeyedLookupNode messageLookup = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
-                    string messageVar = flow.AddVariable(ResourceKeys.MessageVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
+                    string messageVar = flow.AddType(ResourceKeys.MessageVariable(), ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     messageLookup.SetReference(messageVar);
                     TypeAssertNode typeAssert = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.TypeAssertKind(), flow) as TypeAssertNode;
                     typeAssert.SetName(ResourceKeys.ValueName());
                     typeAssert.SetTypeName(resultVar);
                     messageLookup.SetExpression(typeAssert);
-                    third.Child(messageLookup);
+                    third.Child = messageLookup;
                     ContainerStep container = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ContainerKind(), flow) as ContainerStep;
                     container.SetName(ResourceKeys.ContainerName());
                     OutputWriter output = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.OutputKind(), flow) as OutputWriter;
@@ -198,30 +198,30 @@ namespace App.Export
                     messageValue.SetValue(messageVar);
                     output.SetChild(messageValue);
                     container.SetBody(output);
-                    messageLookup.Child(container);
-                    branch.ElseBlock(third);
+                    messageLookup.Child = container;
+                    branch.ElseBlock = third;
 
                     ObjectCreateNode fourth = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     fourth.SetName(ResourceKeys.FourthObjectName());
                     fourth.SetArgument(logicDetailSql);
-                    branch.ElseIfBlock(fourth);
+                    branch.ElseIfBlock = fourth;
                     // From here the loop step attaches after the branch rather than after the
                     // table node.
                     currentFlow = branch;
                     // The branch closes the lookup chain testTime, connection, command, reader,
                     // codeLookup.
-                    codeLookup.Child(currentFlow);
+                    codeLookup.Child = currentFlow;
                 }
                 else
                 {
                     // Test off: the table node follows the detail query directly.
-                    detailLast.Child(startCalAreaMain);
+                    detailLast.Child = startCalAreaMain;
                 }
             }
             else
             {
                 // No detail rows: the table node follows startMain directly.
-                startMain.Child(startCalAreaMain);
+                startMain.Child = startCalAreaMain;
             }
 
             // 读取列开始
@@ -265,10 +265,10 @@ namespace App.Export
             step.SetRange(100, 1030);
             step.SetName(ResourceKeys.LoopName());
             Operand forStep = new Operand();
-            forStep.Kind(ResourceKeys.ExpressionKind());
-            forStep.Text(valueD.GetValue());
+            forStep.Kind = ResourceKeys.ExpressionKind();
+            forStep.Text = valueD.GetValue();
             step.SetBody(Operand.BuildModel(forStep, flow));
-            currentFlow.Child(step);
+            currentFlow.Child = step;
             // Only valueD goes into Entries; the rest of the graph hangs below it.
             design.Entries.Add(valueD);
             return design;
@@ -316,12 +316,12 @@ namespace App.Export
             request.ApplyDefaults(flow);
             request.SetRange(100, 230);
             Operand requestName = new Operand();
-            requestName.Kind(ResourceKeys.TextKind());
+            requestName.Kind = ResourceKeys.TextKind();
             // The request name is RequestPrefix + database + RequestSuffix; an empty database
             // leaves just prefix and suffix joined.
-            requestName.Text(string.Concat(ResourceKeys.RequestPrefix(), database, ResourceKeys.RequestSuffix()));
+            requestName.Text = string.Concat(ResourceKeys.RequestPrefix(), database, ResourceKeys.RequestSuffix());
             request.SetFirstChild(Operand.BuildModel(requestName, flow));
-            startV1.Child(request);
+            startV1.Child = request;
 
             ActionModels.FormBlock form = new ActionModels.FormBlock();
             form.ApplyDefaults(flow);
@@ -362,33 +362,33 @@ namespace App.Export
             itemBody.ApplyDefaults(flow);
             itemBody.SetRange(500, 330);
             Operand itemText = new Operand();
-            itemText.Kind(ResourceKeys.TextKind());
+            itemText.Kind = ResourceKeys.TextKind();
             // The item text is database followed by ResponseSuffix.
-            itemText.Text(string.Concat(database, ResourceKeys.ResponseSuffix()));
-            itemBody.Body(Operand.BuildModel(itemText, flow));
+            itemText.Text = string.Concat(database, ResourceKeys.ResponseSuffix());
+            itemBody.Body = Operand.BuildModel(itemText, flow);
 
             ValueStatementNode itemValue = new ValueStatementNode();
             itemValue.ApplyDefaults(flow);
             itemValue.SetRange(500, 430);
-            itemBody.Child(itemValue);
+            itemBody.Child = itemValue;
 
             BodyBlock footer = new BodyBlock();
             footer.ApplyDefaults(flow);
             footer.SetRange(650, 330);
             Operand footerCall = new Operand();
-            footerCall.Kind(ResourceKeys.CallKind());
-            footerCall.Text(ResourceKeys.ItemsName());
-            footerCall.Target(ResourceKeys.ValueName());
-            footer.Body(Operand.BuildModel(footerCall, flow));
+            footerCall.Kind = ResourceKeys.CallKind();
+            footerCall.Text = ResourceKeys.ItemsName();
+            footerCall.Target = ResourceKeys.ValueName();
+            footer.Body = Operand.BuildModel(footerCall, flow);
 
             BlockStep footerStep = new BlockStep();
             footerStep.ApplyDefaults(flow);
             footerStep.SetRange(650, 430);
             Operand footerSource = new Operand();
-            footerSource.Kind(ResourceKeys.MainSource());
-            footerSource.Text(ResourceKeys.ItemsName());
+            footerSource.Kind = ResourceKeys.MainSource();
+            footerSource.Text = ResourceKeys.ItemsName();
             footerStep.SetBody(Operand.BuildModel(footerSource, flow));
-            footer.Child(footerStep);
+            footer.Child = footerStep;
 
             // Item body and footer are attached only after both subtrees are complete.
             table.ItemNode(itemBody);
@@ -417,9 +417,9 @@ namespace App.Export
             BodyBlock body = new BodyBlock();
             body.ApplyDefaults(flow);
             Operand operand = new Operand();
-            operand.Kind(ResourceKeys.TextKind());
-            operand.Text(text);
-            body.Body(Operand.BuildModel(operand, flow));
+            operand.Kind = ResourceKeys.TextKind();
+            operand.Text = text;
+            body.Body = Operand.BuildModel(operand, flow);
             return AppendToPage(body, flow);
         }
 
@@ -486,8 +486,8 @@ namespace App.Export
             ContainerStep step = new ContainerStep();
             step.ApplyDefaults(flow);
             Operand operand = new Operand();
-            operand.Kind(ResourceKeys.ExpressionKind());
-            operand.Text(ResourceKeys.DefaultTitle());
+            operand.Kind = ResourceKeys.ExpressionKind();
+            operand.Text = ResourceKeys.DefaultTitle();
             step.SetBody(Operand.BuildModel(operand, flow));
             step.SetName(ResourceKeys.LoopName());
             return CreatePageWithChildren(page, step, flow);
@@ -501,7 +501,7 @@ namespace App.Export
         {
             ItemCatalog design = new ItemCatalog();
             PlaceAtDefault(flow, page);
-            page.Child(child);
+            page.Child = child;
             design.Entries.Add((CodeNode)page);
             return design;
         }

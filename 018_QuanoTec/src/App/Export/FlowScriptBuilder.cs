@@ -59,7 +59,7 @@ namespace App.Export
 
         public static void ConvertReports(InstallContext context)
         {
-            StringBuilder log = context.LogBuilder();
+            StringBuilder log = context.LogBuilder;
 
             FlowScriptBuilder builder = new FlowScriptBuilder();
             // save is false, so reports, forms and free pages are converted only in memory and
@@ -406,7 +406,7 @@ namespace App.Export
         // 替换基础类库
         internal static void ConvertGlobalFieldTypes(InstallContext context)
         {
-            StringBuilder log = context.LogBuilder();
+            StringBuilder log = context.LogBuilder;
             // 通用
             // 方法（不包含对象）：类名,字段
             // 对象：类 字段
@@ -468,7 +468,7 @@ namespace App.Export
             {
                 ScriptBuilder builder = new ScriptBuilder();
                 builder.ParseScript(script);
-                foreach (MethodDef method in builder.Car().adxb)
+                foreach (MethodDef method in builder.Car.adxb)
                 {
                     if (!string.IsNullOrEmpty(method.adwf()))
                     {
@@ -742,7 +742,7 @@ namespace App.Export
             CodeNode root = this.BuildNode(this.GetRootNode());
             if (root != null)
             {
-                int? value = root.MinValue();
+                int? value = root.MinValue;
                 int limit = 10;
                 // Clamps both bounds of the root node to at most 10, for example MinValue 25
                 // becomes 10, while 7 or an unset (null) value is left alone. The
@@ -750,13 +750,13 @@ namespace App.Export
                 // counting as 0.
                 if (value.GetValueOrDefault() > limit & value.HasValue)
                 {
-                    root.MinValue(10);
+                    root.MinValue = 10;
                 }
-                value = root.MaxValue();
+                value = root.MaxValue;
                 limit = 10;
                 if (value.GetValueOrDefault() > limit & value.HasValue)
                 {
-                    root.MaxValue(10);
+                    root.MaxValue = 10;
                 }
             }
             return new ItemCatalog()
@@ -901,7 +901,7 @@ namespace App.Export
                     node = table;
                     IGetData nextData = this.FindNextNodeOfType(data, FlowKeys.bcvq());
                     CodeNode nextNode = this.BuildNode(nextData);
-                    node.Child(nextNode as LineEndWriter);
+                    node.Child = nextNode as LineEndWriter;
                 }
                 else if (kind == FlowKeys.bcwa() || kind == FlowKeys.awrk() || kind == FlowKeys.aqif())
                 {
@@ -959,7 +959,7 @@ namespace App.Export
                     if (followData != null)
                     {
                         CodeNode followNode = this.BuildNode(followData);
-                        node.Child(followNode as LineEndWriter);
+                        node.Child = followNode as LineEndWriter;
                     }
                 }
                 else if (kind == FlowKeys.awrl())
@@ -970,7 +970,7 @@ namespace App.Export
                 else
                 {
                     CodeNode childNode = this.BuildNodeForReference(data);
-                    node.Child(childNode as LineEndWriter);
+                    node.Child = childNode as LineEndWriter;
                 }
             }
             else if (kind == FlowKeys.bcvr())
@@ -1031,7 +1031,7 @@ namespace App.Export
                 }
                 IGetData nextData = this.FindNextNodeOfType(data, FlowKeys.bcvs());
                 LineEndWriter next = this.BuildNode(nextData) as LineEndWriter;
-                node.Child(next);
+                node.Child = next;
             }
             return node;
         }
@@ -1059,14 +1059,14 @@ namespace App.Export
                     // Kind 1 or above selects aidf, and anything lower selects ahzh.
                     if (group.Kind() >= 1)
                     {
-                        spec.Label(FlowKeys.aidf());
+                        spec.Label = FlowKeys.aidf();
                     }
                     else
                     {
-                        spec.Label(FlowKeys.ahzh());
+                        spec.Label = FlowKeys.ahzh();
                     }
-                    spec.KeyType(this.BuildItemExpression(items[0]));
-                    spec.ValueType(this.BuildItemExpression(items[1]));
+                    spec.KeyType = this.BuildItemExpression(items[0]);
+                    spec.ValueType = this.BuildItemExpression(items[1]);
                     return spec;
                 }
             }
@@ -1099,21 +1099,21 @@ namespace App.Export
             {
                 MemberTypeSpec member = FlowModelRegister._CreateShape(FlowKeys.aqip()) as MemberTypeSpec;
                 member.ApplyDefaults(types);
-                member.MemberType(target);
+                member.MemberType = target;
                 return member;
             }
             if (item.Operator() == FlowKeys.bdao())
             {
                 ElementTypeSpec element = FlowModelRegister._CreateShape(FlowKeys.bcys()) as ElementTypeSpec;
                 element.ApplyDefaults(types);
-                element.ElementType(target);
+                element.ElementType = target;
                 return element;
             }
             if (item.Operator() == FlowKeys.ajbw())
             {
                 InnerTypeSpec inner = FlowModelRegister._CreateShape(FlowKeys.bcyt()) as InnerTypeSpec;
                 inner.ApplyDefaults(types);
-                inner.InnerType(target);
+                inner.InnerType = target;
                 return inner;
             }
             // Every other operator builds a key/value spec of the operand and its arguments.
@@ -1121,31 +1121,31 @@ namespace App.Export
             NodeBase arguments = Operand.BuildModel(item.ArgumentSegments, types);
             DictionaryTypeSpec spec = FlowModelRegister._CreateShape(FlowKeys.aqgp()) as DictionaryTypeSpec;
             spec.ApplyDefaults(types);
-            spec.KeyType(target);
-            spec.ValueType(arguments);
+            spec.KeyType = target;
+            spec.ValueType = arguments;
             if (item.Operator() == FlowKeys.ahwm())
             {
-                spec.Label(FlowKeys.aicy());
+                spec.Label = FlowKeys.aicy();
             }
             else if (item.Operator() == FlowKeys.aihh())
             {
-                spec.Label(FlowKeys.aicm());
+                spec.Label = FlowKeys.aicm();
             }
             else if (item.Operator() == FlowKeys.ahwi())
             {
-                spec.Label(FlowKeys.aicn());
+                spec.Label = FlowKeys.aicn();
             }
             else if (item.Operator() == FlowKeys.aihj())
             {
-                spec.Label(FlowKeys.aibk());
+                spec.Label = FlowKeys.aibk();
             }
             else if (item.Operator() == FlowKeys.ahvw())
             {
-                spec.Label(FlowKeys.aibl());
+                spec.Label = FlowKeys.aibl();
             }
             else
             {
-                spec.Label(FlowKeys.aiav());
+                spec.Label = FlowKeys.aiav();
             }
             return spec;
         }
@@ -1164,8 +1164,8 @@ namespace App.Export
             {
                 PairStringNode pair = FlowModelRegister._CreateShape(FlowKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(types);
-                pair.SecondValue(types.agrf(reader.ahfj()));
-                pair.FirstValue(reader.ahfk());
+                pair.SecondValue = types.agrf(reader.ahfj());
+                pair.FirstValue = reader.ahfk();
                 return pair;
             }
             return null;

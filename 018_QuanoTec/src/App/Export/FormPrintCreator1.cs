@@ -552,7 +552,7 @@ namespace QuanoTec.Print {
                 // The factory gets a null state. The new element is labelled with its registry
                 // key. An unknown key yields null.
                 App.Layouts.ElementBase element=entry.GetFactory().Invoke(null);
-                element.Label(key);
+                element.Label = key;
                 return element;
             }
             return null;

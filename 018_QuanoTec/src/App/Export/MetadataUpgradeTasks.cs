@@ -1823,8 +1823,8 @@ namespace App.Export
                     RelationMapping first = relations[0];
 
                     TableNode table = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-                    table.Count = 0;
-                    table.IsEnabled = false;
+                    table.Count(0);
+                    table.IsEnabled(false);
                     DictionaryTypeSpec spec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                     spec.Label = ResourceKeys.aiav();
                     NamedValueVariant key = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -1833,13 +1833,13 @@ namespace App.Export
                     LiteralBlock value = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
                     value.SetValue(ResourceKeys.aizx());
                     spec.ValueType = value;
-                    table.KeyNode = spec;
+                    table.KeyNode(spec);
                     current.Child = table;
                     current = table;
 
                     SingleStringNode header = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
                     header.SetValue(ResourceKeys.bbed());
-                    table.ItemNode = header;
+                    table.ItemNode(header);
                     LineEndWriter tail = header;
                     List<string> addedKeys = new List<string>();
 
@@ -1862,13 +1862,13 @@ namespace App.Export
                         lookup.SetReference(lookupRef);
 
                         LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
-                        link.Label2 = ResourceKeys.bbef();
-                        link.LinkTarget2 = linkTarget;
-                        link.Indent2 = 3;
-                        link.Footer2 = ResourceKeys.aqha();
+                        link.Label2(ResourceKeys.bbef());
+                        link.LinkTarget2(linkTarget);
+                        link.Indent2(3);
+                        link.Footer2(ResourceKeys.aqha());
                         TextValueNode2 tableText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         tableText.SetText(subTable.PhysicalTableName);
-                        link.Children.Add(tableText);
+                        link.Children().Add(tableText);
                         ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                         TextValueNode2 fieldText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         fieldText.SetText(ResourceKeys.aiym() + first.TargetField + ResourceKeys.akne());
@@ -1877,10 +1877,10 @@ namespace App.Export
                         TextValueNode2 closeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         closeText.SetText(ResourceKeys.akhb());
                         list.AddItems(new NodeBase[] { fieldText, valueNode, closeText });
-                        link.Children.Add(list);
+                        link.Children().Add(list);
                         TextValueNode2 endText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                         endText.SetText(ResourceKeys.ajsi());
-                        link.Children.Add(endText);
+                        link.Children().Add(endText);
                         lookup.SetExpression(link);
 
                         string rowsKey = ResourceKeys.aihz() + subTable.Name;
@@ -1895,8 +1895,8 @@ namespace App.Export
                         lookup.Child = rowsLookup;
 
                         TableNode loop = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-                        loop.Count = 0;
-                        loop.IsEnabled = false;
+                        loop.Count(0);
+                        loop.IsEnabled(false);
                         DictionaryTypeSpec loopSpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                         loopSpec.Label = ResourceKeys.aibl();
                         NamedValueVariant loopKey = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -1905,7 +1905,7 @@ namespace App.Export
                         LiteralBlock loopValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
                         loopValue.SetValue(ResourceKeys.akfx());
                         loopSpec.ValueType = loopValue;
-                        loop.KeyNode = loopSpec;
+                        loop.KeyNode(loopSpec);
                         rowsLookup.Child = loop;
 
                         ContainerStep step = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
@@ -1916,7 +1916,7 @@ namespace App.Export
                         message.SetText(ResourceKeys.bbeg() + first.AliasTable.Alias + ResourceKeys.bbeh());
                         output.SetChild(message);
                         step.SetBody(output);
-                        loop.ItemNode = step;
+                        loop.ItemNode(step);
 
                         // Each new lookup is chained after the previous loop: header, lookup, rows
                         // lookup, loop, then the next lookup.
@@ -1949,13 +1949,13 @@ namespace App.Export
                 lookup.SetReference(lookupRef);
 
                 LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
-                link.Label2 = ResourceKeys.bbef();
-                link.LinkTarget2 = linkTarget;
-                link.Indent2 = 3;
-                link.Footer2 = ResourceKeys.aqha();
+                link.Label2(ResourceKeys.bbef());
+                link.LinkTarget2(linkTarget);
+                link.Indent2(3);
+                link.Footer2(ResourceKeys.aqha());
                 TextValueNode2 tableText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 tableText.SetText(subTable.PhysicalTableName);
-                link.Children.Add(tableText);
+                link.Children().Add(tableText);
                 ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                 TextValueNode2 fieldText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 fieldText.SetText(ResourceKeys.bbej());
@@ -1964,10 +1964,10 @@ namespace App.Export
                 TextValueNode2 closeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 closeText.SetText(ResourceKeys.akhb());
                 list.AddItems(new NodeBase[] { fieldText, valueNode, closeText });
-                link.Children.Add(list);
+                link.Children().Add(list);
                 TextValueNode2 endText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 endText.SetText(ResourceKeys.ajsi());
-                link.Children.Add(endText);
+                link.Children().Add(endText);
                 lookup.SetExpression(link);
                 parent.Child = lookup;
                 current = lookup;
@@ -1986,15 +1986,15 @@ namespace App.Export
                     child.SetValue(typeName);
 
                     LinkElement call = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
-                    call.Label2 = ResourceKeys.bbek();
-                    call.LinkTarget2 = registry.GetBaseLibrary();
-                    call.Footer2 = ResourceKeys.ahxj();
+                    call.Label2(ResourceKeys.bbek());
+                    call.LinkTarget2(registry.GetBaseLibrary());
+                    call.Footer2(ResourceKeys.ahxj());
                     NamedValueNode targetNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                     targetNode.SetValue(linkTarget);
-                    call.Children.Add(targetNode);
+                    call.Children().Add(targetNode);
                     NamedValueNode refNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                     refNode.SetValue(lookupRef);
-                    call.Children.Add(refNode);
+                    call.Children().Add(refNode);
                     // Argument order for the call: marker, target field, sort column, main and
                     // detail physical table names, then key source and key target.
                     call.AddAction(registry, ResourceKeys.bbel());
@@ -2006,17 +2006,17 @@ namespace App.Export
                     call.AddAction(registry, relation.DetailStatement.KeyTarget);
                     call.AddReference(registry, reference);
                     // Set after all children are added, so it equals the number of arguments.
-                    call.Indent2 = call.Children.Count;
+                    call.Indent2(call.Children().Count);
                     child.SetChild(call);
 
                     TableNode check = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
-                    check.Count = 0;
-                    check.IsEnabled = false;
+                    check.Count(0);
+                    check.IsEnabled(false);
                     TypeCheckNode typeCheck = FlowModelRegister._CreateShape(ResourceKeys.bbem(), registry) as TypeCheckNode;
                     typeCheck.ApplyDefaults(registry);
                     typeCheck.SetName(ResourceKeys.aklf());
                     typeCheck.SetTypeName(typeName);
-                    check.KeyNode = typeCheck;
+                    check.KeyNode(typeCheck);
 
                     ContainerStep step = new ContainerStep();
                     step.ApplyDefaults(registry);
@@ -2025,7 +2025,7 @@ namespace App.Export
                     stepValue.ApplyDefaults(registry);
                     stepValue.SetValue(typeName);
                     step.SetBody(stepValue);
-                    check.ItemNode = step;
+                    check.ItemNode(step);
 
                     current.Child = child;
                     child.Child = check;

@@ -1001,7 +1001,7 @@ internal class FormElement : LineEndWriter
             NodeBase p = null;
             // Entries of the awhq kind reuse the node held in i under the entry name. When there
             // is none, or it maps to null, a FormBlock with default values takes its place.
-            if (o.Value.Kind() == Core2.ResourceKeys.awhq())
+            if (o.Value.Kind == Core2.ResourceKeys.awhq())
             {
                 if (i.ContainsKey(o.EntryName()))
                 {
@@ -1133,11 +1133,11 @@ internal class FormElement : LineEndWriter
         p.EntryHint2(Core2.ResourceKeys.aijc());
         var q = p;
         Operand s = new Operand();
-        s.Kind(n);
-        s.Text(l);
-        s.Target(Core2.ResourceKeys.ahpr());
-        s.ScopeName(Core2.ResourceKeys.ahpr());
-        s.FunctionName(Core2.ResourceKeys.ahpr());
+        s.Kind = n;
+        s.Text = l;
+        s.Target = Core2.ResourceKeys.ahpr();
+        s.ScopeName = Core2.ResourceKeys.ahpr();
+        s.FunctionName = Core2.ResourceKeys.ahpr();
         q.Value = s;
         o.Add(p);
     }

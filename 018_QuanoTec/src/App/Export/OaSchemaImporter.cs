@@ -123,8 +123,8 @@ namespace App.Export
 				tableDics = tableDics,
 				allTables = allTables
 			};
-			context.StyleInfoMap = colDic;
-			context.TemplateInfoMap = tabDic;
+			context.StyleInfoMap(colDic);
+			context.TemplateInfoMap(tabDic);
 			// Must run after StyleInfoMap and TemplateInfoMap are assigned, because
 			// ApplyFieldOverrides and the template lookup read them.
 			AppendMissingTables(context);
@@ -339,7 +339,7 @@ namespace App.Export
 		/// </summary>
 		private static void RenameTableColumns(TestImportOaContext context, string key, SysSetTable table)
 		{
-			if (context.TemplateInfoMap.ContainsKey(key))
+			if (context.TemplateInfoMap().ContainsKey(key))
             {
 				table.Alias = context.TemplateInfoMap[key].TableName;
 				table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.TemplateInfoMap[key].ColumnName));
@@ -347,7 +347,7 @@ namespace App.Export
 
 			foreach (var item in table.ColumnList)
 			{
-				if (context.StyleInfoMap.ContainsKey(item.ColumnDbName))
+				if (context.StyleInfoMap().ContainsKey(item.ColumnDbName))
 				{
 					item.Alias = context.StyleInfoMap[item.ColumnDbName].Caption;
 					item.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.StyleInfoMap[item.ColumnDbName].Description));
@@ -600,7 +600,7 @@ namespace App.Export
 			// columns keep their settings.
 			foreach (SysSetColumn column in table.ColumnList)
 			{
-				if (context.StyleInfoMap.ContainsKey(column.ColumnDbName) && !column.IsDirty)
+				if (context.StyleInfoMap().ContainsKey(column.ColumnDbName) && !column.IsDirty)
 				{
 					FieldDefinition field = context.StyleInfoMap[column.ColumnDbName];
 					if (column.KeyType > 0)

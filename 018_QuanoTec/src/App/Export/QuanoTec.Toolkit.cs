@@ -470,15 +470,15 @@ namespace App.Export
                     foreach (Utilities.ItemDefinition item in value.members)
                     {
                         Utilities.ModuleDefinition module = new Utilities.ModuleDefinition();
-                        module.Container(item);
-                        item.Owner(module);
+                        module.Container = item;
+                        item.Owner = module;
                         // genMutiSqls fills the module's entries. Non-required items then also run
                         // genComScript, which sets the module name. A failed service call in
                         // either pass throws and ends the run.
-                        _GenerateModuleSql(module, item.Name(), MutiDbSqlProcessType.genMutiSqls, item.DataType());
-                        if (!item.IsRequired())
+                        _GenerateModuleSql(module, item.Name, MutiDbSqlProcessType.genMutiSqls, item.DataType);
+                        if (!item.IsRequired)
                         {
-                            _GenerateModuleSql(module, item.Name(), MutiDbSqlProcessType.genComScript, item.DataType());
+                            _GenerateModuleSql(module, item.Name, MutiDbSqlProcessType.genComScript, item.DataType);
                         }
                     }
                 }
@@ -497,40 +497,40 @@ namespace App.Export
                 var value = tableFuncGroups[strKey];
                 if (!isRelease || strKey == strOrgFunName)
                 {
-                    sb.AppendLine(ResourceKeys.bapb() + strKey + ResourceKeys.aiym() + value.Author());
-                    sb.AppendLine(value.Category());
+                    sb.AppendLine(ResourceKeys.bapb() + strKey + ResourceKeys.aiym() + value.Author);
+                    sb.AppendLine(value.Category);
                     foreach (Utilities.RoutineDefinition routine in value.routines)
                     {
-                        string routineName = routine.Name();
+                        string routineName = routine.Name;
                         // bapd() marks static routines and bapc() all others.
-                        sb.AppendLine((routine.IsStatic() ? ResourceKeys.bapd() : ResourceKeys.bapc()) + routine.ReturnType().ToString() + ResourceKeys.bape() + routineName);
+                        sb.AppendLine((routine.IsStatic ? ResourceKeys.bapd() : ResourceKeys.bapc()) + routine.ReturnType.ToString() + ResourceKeys.bape() + routineName);
                         sb.AppendLine(ResourceKeys.ahpr());
                     }
                     var instances = value.members;
                     // && binds tighter than ||, so the block runs when there are members or when
                     // Remarks is non-empty.
-                    if (instances != null && instances.Count > 0 || !string.IsNullOrEmpty(value.Remarks()))
+                    if (instances != null && instances.Count > 0 || !string.IsNullOrEmpty(value.Remarks))
                     {
                         sb.AppendLine(ResourceKeys.bapf());
                         if (instances.Count > 0)
                         {
                             foreach (Utilities.ItemDefinition instance in instances)
                             {
-                                sb.AppendLine(ResourceKeys.bapg() + instance.DataType().ToString());
-                                sb.AppendLine(ResourceKeys.baph() + instance.Name());
+                                sb.AppendLine(ResourceKeys.bapg() + instance.DataType.ToString());
+                                sb.AppendLine(ResourceKeys.baph() + instance.Name);
                                 sb.AppendLine(ResourceKeys.bapi());
-                                Utilities.ModuleDefinition module = instance.Owner();
-                                if (module != null && module.Entries() != null && module.Entries().Count > 0)
+                                Utilities.ModuleDefinition module = instance.Owner;
+                                if (module != null && module.Entries != null && module.Entries.Count > 0)
                                 {
-                                    foreach (Nodes.TypeFilterSettings setting in module.Entries())
+                                    foreach (Nodes.TypeFilterSettings setting in module.Entries)
                                     {
                                         sb.AppendLine(ResourceKeys.bapj() + setting.GetJoinedTypes() + ResourceKeys.aiym() + setting.GetOwnerName());
                                     }
                                 }
-                                sb.AppendLine(ResourceKeys.bapk() + module.Name());
+                                sb.AppendLine(ResourceKeys.bapk() + module.Name);
                             }
                         }
-                        sb.AppendLine(value.Remarks());
+                        sb.AppendLine(value.Remarks);
                     }
                 }
             }
@@ -541,7 +541,7 @@ namespace App.Export
             foreach (string confKey in reports.Keys)
             {
                 Utilities.ScriptUnit value = reports[confKey];
-                sb.AppendLine(value.Title() + ResourceKeys.aiym() + value.Category());
+                sb.AppendLine(value.Title + ResourceKeys.aiym() + value.Category);
             }
             string outPath = Path.Combine(ResourceKeys.bapm(), ResourceKeys.bapn());
         }
@@ -560,7 +560,7 @@ namespace App.Export
             foreach (string strKey in reports.Keys)
             {
                 Utilities.ScriptUnit value = reports[strKey];
-                string mSt_Field_ID = value.Title();
+                string mSt_Field_ID = value.Title;
                 if (liExistItems.Contains(mSt_Field_ID))
                 {
                     continue;
@@ -568,11 +568,11 @@ namespace App.Export
                 liExistItems.Add(mSt_Field_ID);
 
                 com.jalvanix.ixritec.appcom.common.framework.ZmHash li_OneHash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                li_OneHash.Add(ResourceKeys.aknj(), value.Title());
-                li_OneHash.Add(ResourceKeys.alls(), value.Author());
-                li_OneHash.Add(ResourceKeys.akso(), value.Category());
+                li_OneHash.Add(ResourceKeys.aknj(), value.Title);
+                li_OneHash.Add(ResourceKeys.alls(), value.Author);
+                li_OneHash.Add(ResourceKeys.akso(), value.Category);
                 li_OneHash.Add(ResourceKeys.bapo(), true);
-                li_OneHash.Add(ResourceKeys.bapp(), value.Version());
+                li_OneHash.Add(ResourceKeys.bapp(), value.Version);
                 keyValueList.Add(li_OneHash);
             }
             String tmpJsonList = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashListToJson(keyValueList);
@@ -592,13 +592,13 @@ namespace App.Export
             foreach (string strKey in allDbCons.Keys)
             {
                 Utilities.ScriptUnit value = allDbCons[strKey];
-                if (string.IsNullOrEmpty(value.Category()))
+                if (string.IsNullOrEmpty(value.Category))
                 {
-                    moSb_FAV2_Attr.AppendLine(value.Title());
+                    moSb_FAV2_Attr.AppendLine(value.Title);
                 }
                 if (value.members == null || value.members.Count < 1)
                 {
-                    moSb_FA_Attr.AppendLine(value.Title());
+                    moSb_FA_Attr.AppendLine(value.Title);
                 }
             }
 
@@ -638,7 +638,7 @@ namespace App.Export
             foreach (string strKey in allDbCons.Keys)
             {
                 Utilities.ScriptUnit value = allDbCons[strKey];
-                string mSt_Field_ID = value.Summary();
+                string mSt_Field_ID = value.Summary;
                 if (liExistItems.Contains(mSt_Field_ID))
                 {
                     continue;
@@ -649,11 +649,11 @@ namespace App.Export
                 }
 
                 com.jalvanix.ixritec.appcom.common.framework.ZmHash li_OneHash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                li_OneHash.Add(ResourceKeys.aknj(), value.Summary());
-                li_OneHash.Add(ResourceKeys.alls(), value.Author());
-                li_OneHash.Add(ResourceKeys.akso(), value.Category());
-                li_OneHash.Add(ResourceKeys.bapo(), value.IsDeprecated());
-                li_OneHash.Add(ResourceKeys.bapp(), value.Version());
+                li_OneHash.Add(ResourceKeys.aknj(), value.Summary);
+                li_OneHash.Add(ResourceKeys.alls(), value.Author);
+                li_OneHash.Add(ResourceKeys.akso(), value.Category);
+                li_OneHash.Add(ResourceKeys.bapo(), value.IsDeprecated);
+                li_OneHash.Add(ResourceKeys.bapp(), value.Version);
                 liKeyValueList.Add(li_OneHash);
             }
 
@@ -679,7 +679,7 @@ namespace App.Export
             foreach (string strKey in allDbCons.Keys)
             {
                 Utilities.ScriptUnit value = allDbCons[strKey];
-                string mSt_Field_ID = value.Summary();
+                string mSt_Field_ID = value.Summary;
                 if (liExistItems.Contains(mSt_Field_ID))
                 {
                     continue;
@@ -714,31 +714,31 @@ namespace App.Export
                 string strFieldNames = string.Join(',', fieldNameList);
                 string strQuotedNames = string.Join(',', quotedNameList);
 
-                if (string.IsNullOrEmpty(value.Category()))
+                if (string.IsNullOrEmpty(value.Category))
                 {
                     throw new Exception(ResourceKeys.bapy());
                 }
 
-                moSb_Attr.AppendLine(ResourceKeys.bapz() + value.Summary() + ResourceKeys.baqa() + strPkAndFkList + ResourceKeys.baqb() + value.Summary() + ResourceKeys.aiwz() + strFieldNames + ResourceKeys.baqc() + value.Category() + ResourceKeys.baqd() + strKeyValueList + ResourceKeys.baqe() + value.Title() + ResourceKeys.baqf());
-                moSb_FA_Attr.AppendLine(ResourceKeys.baqg() + value.Category() + ResourceKeys.baqh() + li_CacheStr + ResourceKeys.baqi() + value.Title() + ResourceKeys.baqj() + value.Summary() + ResourceKeys.aiwz() + structKeyValueInterfaceStr + ResourceKeys.baqk() + value.Title() + ResourceKeys.aiwz() + strQuotedNames + ResourceKeys.baql());
+                moSb_Attr.AppendLine(ResourceKeys.bapz() + value.Summary + ResourceKeys.baqa() + strPkAndFkList + ResourceKeys.baqb() + value.Summary + ResourceKeys.aiwz() + strFieldNames + ResourceKeys.baqc() + value.Category + ResourceKeys.baqd() + strKeyValueList + ResourceKeys.baqe() + value.Title + ResourceKeys.baqf());
+                moSb_FA_Attr.AppendLine(ResourceKeys.baqg() + value.Category + ResourceKeys.baqh() + li_CacheStr + ResourceKeys.baqi() + value.Title + ResourceKeys.baqj() + value.Summary + ResourceKeys.aiwz() + structKeyValueInterfaceStr + ResourceKeys.baqk() + value.Title + ResourceKeys.aiwz() + strQuotedNames + ResourceKeys.baql());
 
                 string strSt = ResourceKeys.baqm();
                 // Versions 2, 1 and 0 each select their own text, and any other value keeps
                 // baqm().
-                if (value.Version() == 2)
+                if (value.Version == 2)
                 {
                     strSt = ResourceKeys.baqn();
                 }
-                else if (value.Version() == 1)
+                else if (value.Version == 1)
                 {
                     strSt = ResourceKeys.baqo();
                 }
-                else if (value.Version() == 0)
+                else if (value.Version == 0)
                 {
                     strSt = ResourceKeys.alsl();
                 }
 
-                moSb_FAV2_Attr.AppendLine(ResourceKeys.baqp() + value.Summary() + ResourceKeys.baqq() + strSt + ResourceKeys.baqr() + structKeyValueInterfaceStr + ResourceKeys.baqs() + value.Summary() + ResourceKeys.aiwz() + strFieldNames + ResourceKeys.baqt());
+                moSb_FAV2_Attr.AppendLine(ResourceKeys.baqp() + value.Summary + ResourceKeys.baqq() + strSt + ResourceKeys.baqr() + structKeyValueInterfaceStr + ResourceKeys.baqs() + value.Summary + ResourceKeys.aiwz() + strFieldNames + ResourceKeys.baqt());
             }
             string strLookUptable = moSb_FA_Attr.ToString();
             string strGoCommDict = moSb_Attr.ToString();
@@ -851,9 +851,9 @@ namespace App.Export
             // ApplyDefaults runs before the three values are assigned, so those assignments are
             // the last writes.
             node.ApplyDefaults(registry);
-            node.ThirdValue(typeName);
-            node.FirstValue(reportName);
-            node.SecondValue(ResourceKeys.aipx());
+            node.ThirdValue = typeName;
+            node.FirstValue = reportName;
+            node.SecondValue = ResourceKeys.aipx();
             queryWriter.SetChild(node);
             queryWriter.WriteQueryBody(writer, catalog, options, funcName, AppEnvironment.GetCurBusinessDb());
             com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg returnMsg = new com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg();
@@ -882,14 +882,14 @@ namespace App.Export
                     foreach (Utilities.ItemDefinition item in value.members)
                     {
                         Utilities.ModuleDefinition module = new Utilities.ModuleDefinition();
-                        module.Container(item);
-                        item.Owner(module);
-                        if (!item.IsRequired())
+                        module.Container = item;
+                        item.Owner = module;
+                        if (!item.IsRequired)
                         {
-                            _GenerateModuleSql(module, item.Name(), MutiDbSqlProcessType.genComScript, item.DataType());
+                            _GenerateModuleSql(module, item.Name, MutiDbSqlProcessType.genComScript, item.DataType);
                             string scriptName = strKey + ResourceKeys.bard();
                             scriptNames.Add(scriptName + ResourceKeys.bare());
-                            scriptLines.Add(ResourceKeys.barf() + scriptName + ResourceKeys.barg() + module.Name() + ResourceKeys.barh() + strKey + ResourceKeys.bari());
+                            scriptLines.Add(ResourceKeys.barf() + scriptName + ResourceKeys.barg() + module.Name + ResourceKeys.barh() + strKey + ResourceKeys.bari());
                         }
                     }
                 }
@@ -929,12 +929,12 @@ namespace App.Export
                 selectNode.OnLoad(returnMsg);
                 if (selectNode.Children != null && selectNode.Children.Count > 0)
                 {
-                    module.Entries(selectNode.Children);
+                    module.Entries = selectNode.Children;
                     return;
                 }
                 throw new Exception(ResourceKeys.barj());
             }
-            module.Name(returnMsg.MsgContent);
+            module.Name = returnMsg.MsgContent;
         }
         private static void TestGenMutiSqls()
         {

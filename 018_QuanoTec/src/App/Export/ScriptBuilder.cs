@@ -313,20 +313,20 @@ namespace App.Export
 			lookup.SetKey(ResourceKeys.alpw());
 			lookup.SetLabel(owner);
 			// The returned reference is used both by the lookup and by the container body.
-			string reference = registry.RegisterVariable(ResourceKeys.alpw(), owner, ResourceKeys.ahpr(), ResourceKeys.ahpr());
+			string reference = registry.AddType(ResourceKeys.alpw(), owner, ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			lookup.SetReference(reference);
 			NamedValueNode stepValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			stepValue.SetValue(stepName);
 			lookup.SetExpression(stepValue);
 			SingleStringNode eventNode = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
 			eventNode.SetValue(ResourceKeys.bcsi());
-			lookup.Child(eventNode);
+			lookup.Child = eventNode;
 			ContainerStep container = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
 			container.SetName(ResourceKeys.alrh());
 			NamedValueNode referenceValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			referenceValue.SetValue(reference);
 			container.SetBody(referenceValue);
-			eventNode.Child(container);
+			eventNode.Child = container;
 
 			ScriptHelper.EmitStep(method, catalog, lookup, registry, global, language);
 		}

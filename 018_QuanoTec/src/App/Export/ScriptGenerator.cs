@@ -116,12 +116,12 @@ namespace App.Export
                 // Each model is detached from any parent and titled with its register key before
                 // its properties are built.
                 Nodes.CodeNode node = models[key].Parent(null);
-                node.Title(key);
+                node.Title = key;
                 CodeBlock block = new CodeBlock();
                 node.BuildProperties(block);
                 // Only nodes with a null or empty default label produce a script. All other nodes
                 // are passed over.
-                if (string.IsNullOrEmpty(node.DefaultLabel()))
+                if (string.IsNullOrEmpty(node.DefaultLabel))
                 {
                     writer.WriteLine();
                     writer.WriteString(Core2.ResourceKeys.bdes());

@@ -173,7 +173,7 @@ namespace App.Export
             // table mapping wins, because later duplicates are skipped.
             foreach (string key in ctx.TemplateInfoMap().Keys)
             {
-                string tmpcn = ctx.TemplateInfoMap()[key].ColumnName();
+                string tmpcn = ctx.TemplateInfoMap()[key].ColumnName;
                 // Entries that map a name to itself are left out, since replacing them would
                 // change nothing.
                 if (key != tmpcn)
@@ -187,7 +187,7 @@ namespace App.Export
 
             foreach (string key in ctx.StyleInfoMap().Keys)
             {
-                string tmpcn = ctx.StyleInfoMap()[key].Description();
+                string tmpcn = ctx.StyleInfoMap()[key].Description;
                 if (key != tmpcn)
                 {
                     if (!dicstr.ContainsKey(key))
@@ -310,7 +310,7 @@ namespace App.Export
                     if (ctx.TemplateInfoMap().ContainsKey(cn))
                     {
                         var tt = ctx.TemplateInfoMap()[cn];
-                        if (tt.DataType() != a.FlowKeys.almk())
+                        if (tt.DataType != a.FlowKeys.almk())
                         {
                             findedtable.Add(cn);
                             // Throws KeyNotFoundException when the mapped table was not loaded,
@@ -343,9 +343,9 @@ namespace App.Export
                 if (findedtable.Contains(key) == false)
                 {
                     TableDefinition tt = ctx.TemplateInfoMap()[key];
-                    if (tt.DataType() != a.FlowKeys.almk())
+                    if (tt.DataType != a.FlowKeys.almk())
                     {
-                        ctx.sbrMsg.AppendLine(a.FlowKeys.aiym() + key + a.FlowKeys.bbwm() + tt.DataType());
+                        ctx.sbrMsg.AppendLine(a.FlowKeys.aiym() + key + a.FlowKeys.bbwm() + tt.DataType);
                     }
                 }
             }
@@ -354,10 +354,10 @@ namespace App.Export
         private static void ImportFormTable(TestImportOaContext ctx, string tablename, string tablealias, string cn, List<DataRow> dtformfieldtablefields, TableDefinition tt)
         {
             var table = ctx.tableDics[cn];
-            table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(tt.ColumnName()));
+            table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(tt.ColumnName));
 
             table.Alias = tablename;
-            string packageNo = MapPackageName(tt.DataType());
+            string packageNo = MapPackageName(tt.DataType);
             table.SetScriptPath(packageNo);
             table.PackageNo = packageNo;
 
@@ -380,7 +380,7 @@ namespace App.Export
                 // field of an imported form must be mapped.
                 FieldDefinition informationItem = ctx.StyleInfoMap()[fieldname];
 
-                string fieldcn = informationItem.Description();
+                string fieldcn = informationItem.Description;
                 QuanoTec.Sys.Model.SysSetColumn metacol = QuanoTec.Sys.Model.SysSetColumn.FindColumnByDbName(table.ColumnList, fieldname);
 
                 metacol.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(fieldcn));
@@ -390,7 +390,7 @@ namespace App.Export
                 metacol.Alias = filedsize;
                 if (string.IsNullOrEmpty(metacol.Alias))
                 {
-                    metacol.Alias = informationItem.Caption();
+                    metacol.Alias = informationItem.Caption;
 
                     if (string.IsNullOrEmpty(metacol.Alias))
                     {
@@ -507,10 +507,10 @@ namespace App.Export
                     // Same as above: an unlisted column without a field mapping throws
                     // KeyNotFoundException.
                     FieldDefinition informationItem = ctx.StyleInfoMap()[col.ColumnDbName];
-                    string colcn = informationItem.Description();
+                    string colcn = informationItem.Description;
 
                     col.Name = colcn;
-                    col.Alias = informationItem.Caption();
+                    col.Alias = informationItem.Caption;
 
                     newcols.Add(col);
                     rno += 10;
@@ -571,7 +571,7 @@ namespace App.Export
                 string name = nameOpt;
                 if (ctx.StyleInfoMap().ContainsKey(nameOpt))
                 {
-                    name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.StyleInfoMap()[nameOpt].Description()));
+                    name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.StyleInfoMap()[nameOpt].Description));
                 }
                 else
                 {
@@ -802,10 +802,10 @@ namespace App.Export
             {
                 QuanoTec.Sys.Model.SysSetTable tmptable = DocDataContent.Current.formTable[key];
                 TableDefinition tableItem = new TableDefinition();
-                tableItem.SchemaName(key);
-                tableItem.TableName(tmptable.Alias);
-                tableItem.ColumnName(ToTableName(key));
-                tableItem.DataType(tmptable.PackageNo);
+                tableItem.SchemaName = key;
+                tableItem.TableName = tmptable.Alias;
+                tableItem.ColumnName = ToTableName(key);
+                tableItem.DataType = tmptable.PackageNo;
                 TableItemCNDic.Add(key, tableItem);
                 //遍历字段信息
                 foreach (QuanoTec.Sys.Model.SysSetColumn col in tmptable.ColumnList)
@@ -814,20 +814,20 @@ namespace App.Export
                     {
                         // SortOrder counts how many tables share this column name. The first
                         // sighting sets 1, so a column found in three tables ends with 3.
-                        dataItemCNDic[col.ColumnDbName].SortOrder(dataItemCNDic[col.ColumnDbName].SortOrder() + 1);
+                        dataItemCNDic[col.ColumnDbName].SortOrder = dataItemCNDic[col.ColumnDbName].SortOrder + 1;
                     }
                     else
                     {
                         FieldDefinition fieldItem = new FieldDefinition();
-                        fieldItem.Code(col.ColumnDbName);
-                        fieldItem.Caption(col.Alias);
-                        fieldItem.Description(ToFieldName(col.ColumnDbName));
-                        fieldItem.SortOrder(1);
-                        fieldItem.ParentCode(col.tagType.ToString());
-                        fieldItem.Formula(col.RefSno);
-                        fieldItem.Unit(a.FlowKeys.ahpr());
-                        fieldItem.Remark(a.FlowKeys.ahpr());
-                        fieldItem.DefaultValue(col.DataType.ToString());
+                        fieldItem.Code = col.ColumnDbName;
+                        fieldItem.Caption = col.Alias;
+                        fieldItem.Description = ToFieldName(col.ColumnDbName);
+                        fieldItem.SortOrder = 1;
+                        fieldItem.ParentCode = col.tagType.ToString();
+                        fieldItem.Formula = col.RefSno;
+                        fieldItem.Unit = a.FlowKeys.ahpr();
+                        fieldItem.Remark = a.FlowKeys.ahpr();
+                        fieldItem.DefaultValue = col.DataType.ToString();
                         dataItemCNDic.Add(col.ColumnDbName, fieldItem);
                     }
                 }
@@ -840,33 +840,33 @@ namespace App.Export
                 {
                     // Loaded tables outside the forms are included when they are unmapped or
                     // mapped to any kind other than almk.
-                    if (ctx.TemplateInfoMap().ContainsKey(key) == false || (ctx.TemplateInfoMap()[key].DataType() != a.FlowKeys.almk()))
+                    if (ctx.TemplateInfoMap().ContainsKey(key) == false || (ctx.TemplateInfoMap()[key].DataType != a.FlowKeys.almk()))
                     {
                         var tmptable = ctx.tableDics[key];
                         TableDefinition tableItem = new TableDefinition();
-                        tableItem.SchemaName(key);
-                        tableItem.TableName(tmptable.Alias);
-                        tableItem.ColumnName(ToTableName(tmptable.PhysicalName));
-                        tableItem.DataType(a.FlowKeys.ahpr());
+                        tableItem.SchemaName = key;
+                        tableItem.TableName = tmptable.Alias;
+                        tableItem.ColumnName = ToTableName(tmptable.PhysicalName);
+                        tableItem.DataType = a.FlowKeys.ahpr();
                         TableItemCNDic.Add(key, tableItem);
                         foreach (QuanoTec.Sys.Model.SysSetColumn col in tmptable.ColumnList)
                         {
                             if (dataItemCNDic.ContainsKey(col.ColumnDbName))
                             {
-                                dataItemCNDic[col.ColumnDbName].SortOrder(dataItemCNDic[col.ColumnDbName].SortOrder() + 1);
+                                dataItemCNDic[col.ColumnDbName].SortOrder = dataItemCNDic[col.ColumnDbName].SortOrder + 1;
                             }
                             else
                             {
                                 FieldDefinition fieldItem = new FieldDefinition();
-                                fieldItem.Code(col.ColumnDbName);
-                                fieldItem.Caption(col.Alias);
-                                fieldItem.Description(ToFieldName(col.ColumnDbName));
-                                fieldItem.SortOrder(1);
-                                fieldItem.ParentCode(a.FlowKeys.ahpr());
-                                fieldItem.Formula(a.FlowKeys.ahpr());
-                                fieldItem.Unit(a.FlowKeys.ahpr());
-                                fieldItem.Remark(a.FlowKeys.ahpr());
-                                fieldItem.DefaultValue(col.DataType.ToString());
+                                fieldItem.Code = col.ColumnDbName;
+                                fieldItem.Caption = col.Alias;
+                                fieldItem.Description = ToFieldName(col.ColumnDbName);
+                                fieldItem.SortOrder = 1;
+                                fieldItem.ParentCode = a.FlowKeys.ahpr();
+                                fieldItem.Formula = a.FlowKeys.ahpr();
+                                fieldItem.Unit = a.FlowKeys.ahpr();
+                                fieldItem.Remark = a.FlowKeys.ahpr();
+                                fieldItem.DefaultValue = col.DataType.ToString();
                                 dataItemCNDic.Add(col.ColumnDbName, fieldItem);
                             }
                         }
@@ -897,16 +897,16 @@ namespace App.Export
         {
             if (ctx.TemplateInfoMap().ContainsKey(tablename))
             {
-                table.Alias = ctx.TemplateInfoMap()[tablename].TableName();
-                table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.TemplateInfoMap()[tablename].ColumnName()));
+                table.Alias = ctx.TemplateInfoMap()[tablename].TableName;
+                table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.TemplateInfoMap()[tablename].ColumnName));
             }
 
             foreach (QuanoTec.Sys.Model.SysSetColumn col in table.ColumnList)
             {
                 if (ctx.StyleInfoMap().ContainsKey(col.ColumnDbName))
                 {
-                    col.Alias = ctx.StyleInfoMap()[col.ColumnDbName].Caption();
-                    col.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.StyleInfoMap()[col.ColumnDbName].Description()));
+                    col.Alias = ctx.StyleInfoMap()[col.ColumnDbName].Caption;
+                    col.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(ctx.StyleInfoMap()[col.ColumnDbName].Description));
                 }
 
                 // Type normalization runs first, then the role rules below. A key column of type
@@ -1293,14 +1293,14 @@ namespace App.Export
                     {
                         if (OaFormImporter.DictParser.TryBindDictColumn(ctx, col, info))
                         {
-                            if (tmp.ParentCode() == a.FlowKeys.alho())
+                            if (tmp.ParentCode == a.FlowKeys.alho())
                             {
                                 col.tagType = QuanoTec.Sys.Model.TagType.picklist;
                                 col.Remark = a.FlowKeys.ahpr();
 
                                 col.PropType = QuanoTec.Sys.Model.EntityPropType.RefNameValues;
-                                col.RefSno = ctx.StyleInfoMap()[col.ColumnDbName].Formula();
-                                OaFormImporter.ResolvePicklistColumn(ctx, col, ctx.StyleInfoMap()[col.ColumnDbName].Unit(), ctx.StyleInfoMap()[col.ColumnDbName].Remark());
+                                col.RefSno = ctx.StyleInfoMap()[col.ColumnDbName].Formula;
+                                OaFormImporter.ResolvePicklistColumn(ctx, col, ctx.StyleInfoMap()[col.ColumnDbName].Unit, ctx.StyleInfoMap()[col.ColumnDbName].Remark);
                             }
                             else
                             {
@@ -1352,14 +1352,14 @@ namespace App.Export
                     // Throws KeyNotFoundException for a loaded table without a table mapping.
                     // Tables mapped with an empty kind are skipped.
                     TableDefinition itemvalue = ctx.TemplateInfoMap()[tablename];
-                    if (string.IsNullOrEmpty(itemvalue.DataType()) != false)
+                    if (string.IsNullOrEmpty(itemvalue.DataType) != false)
                         continue;
 
                     ApplyColumnRules(ctx, tmptable, false);
 
                     // The kind value is used as the package as is, without passing through
                     // MapPackageName the way ImportFormTable does.
-                    string packageNo = itemvalue.DataType();
+                    string packageNo = itemvalue.DataType;
                     tmptable.SetScriptPath(packageNo);
                     tmptable.PackageNo = packageNo;
 
@@ -1378,7 +1378,7 @@ namespace App.Export
                 tmp.LoadFromRow(dr);
                 // Add throws ArgumentException on a repeated code or schema name, so both source
                 // lists must be unique by key.
-                dataItemCNDic.Add(tmp.Code(), tmp);
+                dataItemCNDic.Add(tmp.Code, tmp);
             }
 
             DataTable dttable = QuanoTec.Sys.Core.LoadGenData.SelectSql(a.FlowKeys.bbum(), oadatabase);
@@ -1387,7 +1387,7 @@ namespace App.Export
             {
                 TableDefinition tmp = new TableDefinition();
                 tmp.LoadFromRow(dr);
-                TableItemCNDic.Add(tmp.SchemaName(), tmp);
+                TableItemCNDic.Add(tmp.SchemaName, tmp);
             }
         }
 
@@ -1398,10 +1398,10 @@ namespace App.Export
                 TableDefinition item = TableItemCNDic[key];
                 // Every kind other than almk must be known to MapPackageName and MapPackageTitle,
                 // or this throws. The aluc template is always registered after the loop.
-                if (!string.IsNullOrEmpty(item.DataType()) && item.DataType() != a.FlowKeys.almk())
+                if (!string.IsNullOrEmpty(item.DataType) && item.DataType != a.FlowKeys.almk())
                 {
-                    string title = MapPackageTitle(item.DataType());
-                    string packageNo = MapPackageName(item.DataType());
+                    string title = MapPackageTitle(item.DataType);
+                    string packageNo = MapPackageName(item.DataType);
                     DocDataContent.Current.AddAppTemplate(packageNo, title);
                 }
             }

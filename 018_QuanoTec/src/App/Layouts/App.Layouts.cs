@@ -16,7 +16,7 @@ namespace App.Layouts
 
         internal override void UpgradeSchema(App.Export.InstallContext context)
         {
-            SaveInstanceValue(GetUpgradeTag(), context.Global().SerialNo, context.LogBuilder());
+            SaveInstanceValue(GetUpgradeTag(), context.Global.SerialNo, context.LogBuilder);
             base.UpgradeSchema(context);
         }
 

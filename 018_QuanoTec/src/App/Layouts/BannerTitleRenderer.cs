@@ -56,8 +56,8 @@ namespace App.Layouts
                 return;
             }
             root.Order = setting.Order;
-            root.Rule.StateField.xbj = 2;
-            root.Rule.StateField.xjz = ResourceKeys.aqbk();      // 使用Flex布局
+            root.Rule.StateField.ModeValue = 2;
+            root.Rule.StateField.Url = ResourceKeys.aqbk();      // 使用Flex布局
             // Reuses the rule's existing flex dictionary if there is one. Otherwise a new one is
             // registered under the same key, so the entry added below still lands in the rule.
             var flexClass = BuildLayoutData(root.Rule);
@@ -185,9 +185,9 @@ namespace App.Layouts
                 hAttrs.FlagField.yid = 0;
                 hAttrs.FlagField.yie = 1;
                 hAttrs.FlagField.yih = true;
-                hAttrs.StateField.xbj = 2;     // 自动
-                hAttrs.StateField.xkb = ResourceKeys.awdc();
-                hAttrs.StateField.xkc = ResourceKeys.awce();
+                hAttrs.StateField.ModeValue = 2;     // 自动
+                hAttrs.StateField.Tooltip = ResourceKeys.awdc();
+                hAttrs.StateField.Icon = ResourceKeys.awce();
                 Dictionary<string, Dictionary<string, object>> varGif = new Dictionary<string, Dictionary<string, object>>();
                 var vars = new Dictionary<string, object>();
                 vars.Add(ResourceKeys.awhx(), ResourceKeys.awhy());
@@ -241,8 +241,8 @@ namespace App.Layouts
                     ComponentAttr hAttrs = new ComponentAttr();
                     hAttrs.EndField.xay = 20;
                     hAttrs.EndField.xaw = 20;
-                    hAttrs.StateField.xbj = 2;     // 自动
-                    hAttrs.StateField.xkc = ResourceKeys.awce();
+                    hAttrs.StateField.ModeValue = 2;     // 自动
+                    hAttrs.StateField.Icon = ResourceKeys.awce();
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, imgColCls, colStartTag + ResourceKeys.bnxi(), imgCols.Order);
                     rootClasses.Add(css);
                 }

@@ -62,13 +62,13 @@ namespace App.Layouts {
                 flex = new Dictionary<string, Dictionary<string, object>>();
                 root.Rule.ScriptValues.Add(ResourceKeys.asow(), flex);
             }
-            root.Rule.StateField.xbj = 2;
+            root.Rule.StateField.ModeValue = 2;
             // Load mode sets its own state and adds a second script entry holding two variables.
             // The other mode sets the flex and even-distribution state directly.
             if (loadCmds)
             {
-                root.Rule.StateField.xjz = ResourceKeys.aqbo();
-                root.Rule.StateField.xkb = ResourceKeys.awce();
+                root.Rule.StateField.Url = ResourceKeys.aqbo();
+                root.Rule.StateField.Tooltip = ResourceKeys.awce();
                 Dictionary<string, object> vars = new Dictionary<string, object>();
                 vars.Add(ResourceKeys.aqbn(), ResourceKeys.aqbk());
                 vars.Add(ResourceKeys.aqbp(), ResourceKeys.aqbl());
@@ -76,9 +76,9 @@ namespace App.Layouts {
                 varMap.Add(ResourceKeys.awee(), vars);
                 root.Rule.ScriptValues.Add(ResourceKeys.avvy(), varMap);
             } else {
-                root.Rule.StateField.xjz = ResourceKeys.aqbk();      // 使用Flex布局
-                root.Rule.StateField.xka = ResourceKeys.aqbq();      // 均匀分布
-                root.Rule.StateField.xkb = ResourceKeys.awdc();
+                root.Rule.StateField.Url = ResourceKeys.aqbk();      // 使用Flex布局
+                root.Rule.StateField.Title = ResourceKeys.aqbq();      // 均匀分布
+                root.Rule.StateField.Tooltip = ResourceKeys.awdc();
             }
 
             // Width() is the item count. Indices wrap over cmds, so with 3 commands and a width of
@@ -152,10 +152,10 @@ namespace App.Layouts {
                     pAttrs.EndField.xaw = 20;
                     pAttrs.EndField.xax = 20;
                     pAttrs.ContentField.xat = ResourceKeys.awig();
-                    pAttrs.StateField.xbj = 2;      // 自动
-                    pAttrs.StateField.xkb = ResourceKeys.awdc();
-                    pAttrs.StateField.xkc = ResourceKeys.awce();
-                    pAttrs.StateField.xjz = ResourceKeys.aqbk();       // 使用Flex布局
+                    pAttrs.StateField.ModeValue = 2;      // 自动
+                    pAttrs.StateField.Tooltip = ResourceKeys.awdc();
+                    pAttrs.StateField.Icon = ResourceKeys.awce();
+                    pAttrs.StateField.Url = ResourceKeys.aqbk();       // 使用Flex布局
                     pAttrs.FlagField.yib = 2;
                     pAttrs.FlagField.yic = ResourceKeys.awif();
                     pAttrs.FlagField.yid = 0;
@@ -240,8 +240,8 @@ namespace App.Layouts {
                 vAttrs.EndField.xax = 10;
                 vAttrs.EndField.xay = 10;
                 vAttrs.EndField.xaw = 10;
-                vAttrs.StateField.xbj = 2;     // 自动
-                vAttrs.StateField.xkc = ResourceKeys.aqbo();
+                vAttrs.StateField.ModeValue = 2;     // 自动
+                vAttrs.StateField.Icon = ResourceKeys.aqbo();
                 QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(vAttrs, titleCls, ResourceKeys.awjf(), vflex.Order);
                 rootClasses.Add(css);
             }

@@ -46,8 +46,8 @@ internal class IndexCardLayout : PageLayoutCalculator
         else
         {
             row.Order = page.Order;
-            row.Rule.StateField.xbj = 2;
-            row.Rule.StateField.xjz = ResourceKeys.aqbk();
+            row.Rule.StateField.ModeValue = 2;
+            row.Rule.StateField.Url = ResourceKeys.aqbk();
             // When no layout dictionary comes back, an empty one is registered under the script
             // key so the row style entry below always has somewhere to go.
             var layoutData = BuildLayoutData(row.Rule);
@@ -171,9 +171,9 @@ internal class IndexCardLayout : PageLayoutCalculator
             valueRowAttr.EndField.xav = 20;
             valueRowAttr.EndField.xay = 20;
             valueRowAttr.EndField.xaw = 20;
-            valueRowAttr.StateField.xbj = 2;
-            valueRowAttr.StateField.xkb = ResourceKeys.awdc();
-            valueRowAttr.StateField.xkc = ResourceKeys.awce();
+            valueRowAttr.StateField.ModeValue = 2;
+            valueRowAttr.StateField.Tooltip = ResourceKeys.awdc();
+            valueRowAttr.StateField.Icon = ResourceKeys.awce();
 
             var valueRowCss = pageCssAttr.__nabfbd10daf8965c8860b3582(valueRowAttr, valueRowClass, ResourceKeys.awiv(), valueRow.Order);
 

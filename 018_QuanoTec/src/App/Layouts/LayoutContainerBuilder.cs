@@ -46,8 +46,8 @@ internal class LayoutContainerBuilder : PageLayoutCalculator
         else
         {
             row.Order = page.Order;
-            row.Rule.StateField.xbj = 2;
-            row.Rule.StateField.xjz = ResourceKeys.aqbk();
+            row.Rule.StateField.ModeValue = 2;
+            row.Rule.StateField.Url = ResourceKeys.aqbk();
             var layoutData = BuildLayoutData(row.Rule);
             if (layoutData == null)
             {

@@ -107,7 +107,7 @@ namespace App.Layouts
 				this.HasDeleteFlow = sysSetColumn3 != null;
 				ScriptBuilder scriptBuilder = new ScriptBuilder();
 				scriptBuilder.Reset();
-				ClassDef classDef = scriptBuilder.Car();
+				ClassDef classDef = scriptBuilder.Car;
 				// All four flows become methods of one class, and the whole class goes out as a
 				// single script in ExtraQueryTwo.
 				this.BuildInsertFlow(classDef, curGlobal);
@@ -621,7 +621,7 @@ namespace App.Layouts
 			NamedValueVariant valueNode3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
 			valueNode3.SetValue(pathValue2);
 			referenceElement.Children().Add(valueNode3);
-			lookupNode.Child(referenceElement);
+			lookupNode.Child = referenceElement;
 			catalog.Entries.Add(lookupNode);
 			return ColumnFlowFactory.GenerateScriptForLanguage(catalog, global, LanguageType.JavaScript);
 		}
@@ -674,8 +674,8 @@ namespace App.Layouts
 			NamedValueVariant valueNode = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
 			valueNode.SetValue(pathValue);
 			containerStep.SetBody(valueNode);
-			listBlock.Child(containerStep);
-			formBlock.Child(listBlock);
+			listBlock.Child = containerStep;
+			formBlock.Child = listBlock;
 			ScriptHelper.EmitStep(method, catalog, formBlock, registry, global, LanguageType.JavaScript);
 		}
 
@@ -713,7 +713,7 @@ namespace App.Layouts
 				NamedValueVariant valueNode2 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
 				valueNode2.SetValue(pathValue);
 				referenceElement.Children().Add(valueNode2);
-				lookupNode.Child(referenceElement);
+				lookupNode.Child = referenceElement;
 			}
 			ScriptHelper.EmitStep(method, catalog, lookupNode, registry, global, LanguageType.JavaScript);
 		}
@@ -772,9 +772,9 @@ namespace App.Layouts
 				NamedValueVariant valueNode4 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
 				valueNode4.SetValue(pathValue2);
 				referenceElement.Children().Add(valueNode4);
-				lookupNode2.Child(referenceElement);
-				listBlock.Child(lookupNode2);
-				lookupNode.Child(listBlock);
+				lookupNode2.Child = referenceElement;
+				listBlock.Child = lookupNode2;
+				lookupNode.Child = listBlock;
 			}
 			ScriptHelper.EmitStep(method, catalog, lookupNode, registry, global, LanguageType.JavaScript);
 		}
@@ -840,13 +840,13 @@ namespace App.Layouts
 			NamedValueVariant valueNode3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
 			valueNode3.SetValue(pathValue);
 			linkElement2.Children().Add(valueNode3);
-			memberType.MemberType(linkElement2);
+			memberType.MemberType = linkElement2;
 			tableNode.KeyNode(memberType);
 			ContainerStep containerStep = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
 			containerStep.SetName(ResourceKeys.akjy());
 			tableNode.ItemNode(containerStep);
-			lookupNode2.Child(tableNode);
-			lookupNode.Child(lookupNode2);
+			lookupNode2.Child = tableNode;
+			lookupNode.Child = lookupNode2;
 			catalog.Entries.Add(lookupNode);
 			return ColumnFlowFactory.GenerateScriptForLanguage(catalog, global, LanguageType.JavaScript);
 		}

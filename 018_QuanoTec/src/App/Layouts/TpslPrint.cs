@@ -370,7 +370,7 @@ internal class ReportSection : NodeBase
               // case-sensitive.
               foreach (ElementBase i in this.Children)
             {
-                 if (i.Id() == c)
+                 if (i.Id == c)
                 {
                    return i;
                 }
@@ -958,7 +958,7 @@ internal class PrintJobSettings : ElementBase
           
              c.SetISetListDataValue(Core2.ResourceKeys.azuj(), l);
           
-             base.WriteFields(c);
+             base.WriteTo(c);
           }
 
            internal override void SetupForPrint( QuanoTec.Print.PrintCreateContext c )
@@ -973,7 +973,7 @@ internal class PrintJobSettings : ElementBase
           
              // Group(1) runs after Texts.SetupForPrint, so it overrides whatever that setup
              // assigns.
-             this.Texts.Group(1);
+             this.Texts.Group = 1;
           
              this.Revision( 0 );
           
@@ -1012,11 +1012,11 @@ internal class PrintJobSettings : ElementBase
            {
              this.Margin( 3 );
           
-             this.PrimaryNode.Cell.Alignment( 2 );
+             this.PrimaryNode.Cell.Alignment = 2;
           
-             this.PrimaryNode.Cell.Italic( true );
+             this.PrimaryNode.Cell.Italic = true;
           
-             this.PrimaryNode.Cell.Caption(Core2.ResourceKeys.awce());
+             this.PrimaryNode.Cell.Caption = Core2.ResourceKeys.awce();
           }
 
            private int revision;

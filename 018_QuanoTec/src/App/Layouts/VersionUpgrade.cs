@@ -17,7 +17,7 @@ namespace App.Layouts
 		/// </summary>
 		internal override void UpgradeSchema(InstallContext srcProvider)
 		{
-			RunUpgradeStep(GetUpgradeTag(), srcProvider.LogBuilder());
+			RunUpgradeStep(GetUpgradeTag(), srcProvider.LogBuilder);
 			base.UpgradeSchema(srcProvider);
 		}
 		 

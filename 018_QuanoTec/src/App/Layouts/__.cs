@@ -49,12 +49,12 @@ namespace App.Layouts {
                 layoutData = new Dictionary<string, Dictionary<string, object>>();
                 root.Rule.ScriptValues.Add(ResourceKeys.asow(), layoutData);
             }
-            root.Rule.StateField.xbj = 2;
+            root.Rule.StateField.ModeValue = 2;
             // Horizontal and vertical roots get different state values. Only the horizontal root
             // also gets the extra per-state alignment map.
             if (isHorizontal) {
-                root.Rule.StateField.xjz = ResourceKeys.aqbo();
-                root.Rule.StateField.xkb = ResourceKeys.awce();
+                root.Rule.StateField.Url = ResourceKeys.aqbo();
+                root.Rule.StateField.Tooltip = ResourceKeys.awce();
 
                 var alignment = new Dictionary<string, object>();
                 alignment.Add(ResourceKeys.aqbn(), ResourceKeys.aqbk());
@@ -65,9 +65,9 @@ namespace App.Layouts {
 
                 root.Rule.ScriptValues.Add(ResourceKeys.avvy(), states);
             } else {
-                root.Rule.StateField.xjz = ResourceKeys.aqbk();
-                root.Rule.StateField.xka = ResourceKeys.aqbq();
-                root.Rule.StateField.xkb = ResourceKeys.awdc();
+                root.Rule.StateField.Url = ResourceKeys.aqbk();
+                root.Rule.StateField.Title = ResourceKeys.aqbq();
+                root.Rule.StateField.Tooltip = ResourceKeys.awdc();
             }
             // Width() gives the number of columns. If it is zero or negative, the loop runs no
             // times and the root is returned with no children.
@@ -128,8 +128,8 @@ namespace App.Layouts {
 
                     verticalStyle.ScriptValues.Add(ResourceKeys.asow(), backgroundStyles);
 
-                    verticalStyle.StateField.xbj = 2;
-                    verticalStyle.StateField.xjz = ResourceKeys.aqbo();
+                    verticalStyle.StateField.ModeValue = 2;
+                    verticalStyle.StateField.Url = ResourceKeys.aqbo();
                     verticalStyle.TextField.yij = 2;
                     verticalStyle.TextField.yil = ResourceKeys.aktt();
                     var verticalCss = pageCssAttr.__nabfbd10daf8965c8860b3582(verticalStyle, verticalId, classPrefix + ResourceKeys.bnwh(), vertical.Order);
@@ -171,10 +171,10 @@ namespace App.Layouts {
                     rowStyle.EndField.xay = 20;
                     rowStyle.EndField.xaw = 20;
                     rowStyle.EndField.xax = 20;
-                    rowStyle.StateField.xbj = 2;
-                    rowStyle.StateField.xkb = ResourceKeys.awdc();
-                    rowStyle.StateField.xkc = ResourceKeys.awce();
-                    rowStyle.StateField.xjz = ResourceKeys.aqbk();
+                    rowStyle.StateField.ModeValue = 2;
+                    rowStyle.StateField.Tooltip = ResourceKeys.awdc();
+                    rowStyle.StateField.Icon = ResourceKeys.awce();
+                    rowStyle.StateField.Url = ResourceKeys.aqbk();
                     var rowCss = pageCssAttr.__nabfbd10daf8965c8860b3582(rowStyle, rowId, classPrefix + ResourceKeys.bnwm(), row.Order);
                     cssAttributes.Add(rowCss);
                 }
@@ -232,11 +232,11 @@ namespace App.Layouts {
             var root = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             root.Order = page.Order;
             root.Caption = ResourceKeys.awdb();
-            root.Rule.StateField.xbj = 2;
-            root.Rule.StateField.xjz = ResourceKeys.aqbk();
-            root.Rule.StateField.xka = ResourceKeys.aqbq();
-            root.Rule.StateField.xkb = ResourceKeys.awdc();
-            root.Rule.StateField.xkc = ResourceKeys.awce();
+            root.Rule.StateField.ModeValue = 2;
+            root.Rule.StateField.Url = ResourceKeys.aqbk();
+            root.Rule.StateField.Title = ResourceKeys.aqbq();
+            root.Rule.StateField.Tooltip = ResourceKeys.awdc();
+            root.Rule.StateField.Icon = ResourceKeys.awce();
             root.Rule.StartField.__nabfbd10daf8965c8860b3582(20);
             var backgroundStyle = new Dictionary<string, object>();
             backgroundStyle.Add(ResourceKeys.aqbm(), 2);
@@ -275,13 +275,13 @@ namespace App.Layouts {
             styles.Add(ResourceKeys.awdd(), padding);
             var leftPanel = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             leftPanel.Order = GetGlobalScale();
-            leftPanel.Rule.StateField.xkc = ResourceKeys.awce();
+            leftPanel.Rule.StateField.Icon = ResourceKeys.awce();
 
             root.Children.Add(leftPanel);
 
             var rightPanel = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             rightPanel.Order = GetGlobalScale();
-            rightPanel.Rule.StateField.xkc = ResourceKeys.awce();
+            rightPanel.Rule.StateField.Icon = ResourceKeys.awce();
 
             root.Children.Add(rightPanel);
 
@@ -355,10 +355,10 @@ namespace App.Layouts {
 
             var tagRow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             tagRow.Order = GetGlobalScale();
-            tagRow.Rule.StateField.xbj = 2;
-            tagRow.Rule.StateField.xjz = ResourceKeys.aqbk();
-            tagRow.Rule.StateField.xka = ResourceKeys.aqbq();
-            tagRow.Rule.StateField.xkc = ResourceKeys.awce();
+            tagRow.Rule.StateField.ModeValue = 2;
+            tagRow.Rule.StateField.Url = ResourceKeys.aqbk();
+            tagRow.Rule.StateField.Title = ResourceKeys.aqbq();
+            tagRow.Rule.StateField.Icon = ResourceKeys.awce();
             tagRow.ScriptSource = ResourceKeys.ahpr();
             infoColumn.Children.Add(tagRow);
 

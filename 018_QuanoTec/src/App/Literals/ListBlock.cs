@@ -63,14 +63,14 @@ namespace App.Literals
         internal override void BuildProperties(CodeBlock block)
         {
             base.BuildProperties(block);
-            block.Name = ResourceKeys.btnr();
-            block.Category = ResourceKeys.bunw();
-            block.Text = ResourceKeys.btnt();
-            block.Fallback = ResourceKeys.btnu();
-            block.HasSetter = false;
-            block.HasGetter = false;
-            block.HasInit = true;
-            block.Init = ResourceKeys.ajab();
+            block.Name(ResourceKeys.btnr());
+            block.Category(ResourceKeys.bunw());
+            block.Text(ResourceKeys.btnt());
+            block.Fallback(ResourceKeys.btnu());
+            block.HasSetter(false);
+            block.HasGetter(false);
+            block.HasInit(true);
+            block.Init(ResourceKeys.ajab());
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.btnv(), true, ResourceKeys.ahpr(), new FieldEntry[] { new ScalarField(ResourceKeys.btnw(), ResourceKeys.ahpr()) }));
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.btnx(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>()));
             block.AddDeclaration(new MethodDeclaration(ResourceKeys.btny(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>()));

@@ -93,11 +93,11 @@ namespace App.Localization
 
         internal EntityResolver GetConfig()
         {
-            return GetSession().Definition();
+            return GetSession().Definition;
         }
         internal CodeTableLookup GetFormatter()
         {
-            return GetSession().Settings();
+            return GetSession().Settings;
         }
         #region RunEnv
         public string FormatText(string strAction, object objValue)

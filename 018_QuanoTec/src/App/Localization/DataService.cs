@@ -59,11 +59,11 @@ namespace App.Localization
         }
         internal Storage.EntityResolver GetScopeContext()
         {
-            return GetServices().Definition();
+            return GetServices().Definition;
         }
         internal Storage.CodeTableLookup GetFormatter()
         {
-            return GetServices().Settings();
+            return GetServices().Settings;
         }
        
         public string FormatWithValue(string c, object pa)
@@ -158,7 +158,7 @@ namespace App.Localization
         public virtual void FillResultPaged(App.Wrappers.PagedResult<object> list, ZmHashList indexSqlHashList, ZmPager pager, ZmSorterList sl)
         {
             FillResult(list, indexSqlHashList);
-            list.Pager(pager);
+            list.Pager = pager;
             list.nxi(sl);
         }
         /// <summary>
@@ -168,10 +168,10 @@ namespace App.Localization
         {
             // A fresh model list on every call, so repeated fills replace rows rather than add to
             // them.
-            list.Models(new QuanoTec.Sys.Formula.ZmModelList<object>());
+            list.Models = new QuanoTec.Sys.Formula.ZmModelList<object>();
             foreach (ZmHash m in indexSqlHashList)
             {
-                list.Models().Add(m);
+                list.Models.Add(m);
             }
         }
     }

@@ -62,10 +62,10 @@ namespace App.Localization
             return GetPageContext().GetContextInfo();
         }
         internal Storage.EntityResolver GetViewHelper() {
-            return GetPageState().Definition();
+            return GetPageState().Definition;
         }
         internal Storage.CodeTableLookup GetTemplateRenderer() {
-            return GetPageState().Settings();
+            return GetPageState().Settings;
         }
         public string RenderTemplate(string specCode, object commandData)
         {

@@ -142,8 +142,8 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
       dictionary2.Add(key3, sysSetFormRelation.SubCol.CamelCaseName);
     }
     // Value-copy mappings are optional. A missing column or an empty list leaves this map empty.
-    if (i.CurrentSubForm.Column != null && i.CurrentSubForm.Column.SetValueDataList != null && i.CurrentSubForm.Column.SetValueDataList.Count > 0) {
-      foreach (QuanoTec.Sys.Model.SysSetValueData item in i.CurrentSubForm.Column.SetValueDataList) {
+    if (i.CurrentSubForm().Column != null && i.CurrentSubForm().Column.SetValueDataList != null && i.CurrentSubForm().Column.SetValueDataList.Count > 0) {
+      foreach (QuanoTec.Sys.Model.SysSetValueData item in i.CurrentSubForm().Column.SetValueDataList) {
         string key4 = Core.NameHelpers.ComposeBinding(CurrentForm.Name, item.ParentCol.Name);
         dictionary3.Add(key4, item.ChildCol.CamelCaseName);
       }
@@ -152,13 +152,13 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
     // The row-number column applies only to ordered sub-forms whose RowNumberField resolves to a
     // column in the table. Otherwise the default name stays.
     if (e.OrderType > 0 && !string.IsNullOrEmpty(e.RowNumberField)) {
-      QuanoTec.Sys.Model.SysSetColumn sysSetColumn = QuanoTec.Sys.Model.SysSetColumn.FindColumnBySNO(i.Table.ColumnList, e.RowNumberField);
+      QuanoTec.Sys.Model.SysSetColumn sysSetColumn = QuanoTec.Sys.Model.SysSetColumn.FindColumnBySNO(i.Table().ColumnList, e.RowNumberField);
       if (sysSetColumn != null) {
         text2 = sysSetColumn.CamelCaseName;
       }
     }
     // The statistics callback is run once for each scope the page script asks for.
-    WritePageScript(e.Name, e.Name, i.KeyColumn.CamelCaseName, q, dictionary2, dictionary3, o, p, e, (Core.ScopeKind pra) => WriteStatistics(pra, c, e, i, e.Name, e.Name, q), e.OrderType > 0, text2);
+    WritePageScript(e.Name, e.Name, i.KeyColumn().CamelCaseName, q, dictionary2, dictionary3, o, p, e, (Core.ScopeKind pra) => WriteStatistics(pra, c, e, i, e.Name, e.Name, q), e.OrderType > 0, text2);
   }
   private bool WriteStatistics(Core.ScopeKind pra, QuanoTec.Sys.Model.SysSetSubForm e, QuanoTec.Sys.Model.SysSetForm i, Core.PageViewModel l, string n, string o, string p) {
     // Scopes not listed here write nothing and return false.
@@ -185,7 +185,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
           // its sort expression is in the display-name map.
           if (current.GetSortOrder() > 0) {
             string key = current.GetSortExpression();
-            if (FormModel.DisplayNameMap.ContainsKey(key)) {
+            if (FormModel.DisplayNameMap().ContainsKey(key)) {
               string pb = FormModel.DisplayNameMap[key];
               string text5 = Core.NameHelpers.ComposeBinding(FormModel.TargetName, pb);
               bodyWriter.WriteStringLine(Core2.ResourceKeys.bjjg() + text5 + Core2.ResourceKeys.aiyi() + text4 + Core2.ResourceKeys.bjjh());

@@ -56,11 +56,11 @@ namespace App.Localization
             return GetWebContext().GetContextInfo();
         }
         internal Storage.EntityResolver GetDataProvider() {
-            return GetWebSession().Definition();
+            return GetWebSession().Definition;
         }
         public Storage.CodeTableLookup GetDataStore()
         {
-            return GetWebSession().Settings();
+            return GetWebSession().Settings;
         }
         public string GetValue(string c, object e)
         {

@@ -20,7 +20,7 @@ namespace App.Localization
         /// </summary>
         internal override void WriteOpenTag2(UiTransWriter c)
         {
-            if (Target().TransType() == QuanoTec.Sys.Core.TransType.WeiXinApp)
+            if (Target.TransType() == QuanoTec.Sys.Core.TransType.WeiXinApp)
             {
                 c.WriteText(Core2.ResourceKeys.ausv());
             }

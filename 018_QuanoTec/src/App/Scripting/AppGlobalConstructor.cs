@@ -819,7 +819,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         if (e == null && c is DallaRen.Native.ClassConstructor) {
             DallaRen.Native.ClassConstructor i = c as DallaRen.Native.ClassConstructor;
             if (i != null) {
-                e = i.ParentObject() as JsArray;
+                e = i.ParentObject as JsArray;
             }
         }
         return e;
@@ -916,32 +916,32 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     /// </summary>
     private DallaRen.Native.JsInstance GetWfData(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
-        return HashScriptClass.WrapHash(Global(), LoadGenData.GetWfData());
+        return HashScriptClass.WrapHash(Global, LoadGenData.GetWfData());
     }
 
     private DallaRen.Native.JsInstance GetAppBillCodeData(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
         // Throws when called with no arguments, since the first element is read directly.
         string name = e[0].him();
-        return HashScriptClass.WrapHash(Global(), LoadGenData.GetAppBillCodeData(name));
+        return HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(name));
     }
 
     private DallaRen.Native.JsInstance GetPointAppData(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
         // Ignores its arguments, like GetWfData.
-        return HashScriptClass.WrapHash(Global(), LoadGenData.GetPointAppData());
+        return HashScriptClass.WrapHash(Global, LoadGenData.GetPointAppData());
     }
 
     private DallaRen.Native.JsInstance LoadAppPackageData(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
-        return HashListClass.WrapListIn(Global(), LoadGenData.LoadAppPackageData());
+        return HashListClass.WrapListIn(Global, LoadGenData.LoadAppPackageData());
     }
 
     private DallaRen.Native.JsInstance GetAppPackageByName(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
         // The first argument is required here as well.
         string name = e[0].him();
-        return HashScriptClass.WrapHash(Global(), LoadGenData.GetAppPackageByName(name));
+        return HashScriptClass.WrapHash(Global, LoadGenData.GetAppPackageByName(name));
     }
 
     private DallaRen.Native.JsInstance HasAppPackage(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
@@ -949,7 +949,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         string name = e[0].him();
         // The .NET bool from LoadGenData is turned into a script boolean through the global's
         // BooleanClass.
-        return Global().BooleanClass.gyn(LoadGenData.HasAppPackage(name));
+        return Global.BooleanClass.gyn(LoadGenData.HasAppPackage(name));
     }
 
     private DallaRen.Native.JsInstance CallScript24(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)

@@ -53,24 +53,24 @@ namespace App.Scripting
                 // The entry name is the bound path plus the same suffix WriteTemplateStart
                 // appends, so both refer to one name.
                 string dataName = GetBinding().GetPath() + Core2.ResourceKeys.bzmq();
-                output.yqo().WriteCommaIfNotEmpty();
-                output.yqo().WriteLine();
-                output.yqo().WriteString(dataName);
-                output.yqo().WriteString(Core2.ResourceKeys.bzmr());
+                output.OuterOutput.WriteCommaIfNotEmpty();
+                output.OuterOutput.WriteLine();
+                output.OuterOutput.WriteString(dataName);
+                output.OuterOutput.WriteString(Core2.ResourceKeys.bzmr());
                 // With no items, only the name and the closing fragment are written; the item
                 // block is left out.
                 if (this.Items7.Count > 0)
                 {
-                    output.yqo().WriteString(Core2.ResourceKeys.bzms());
-                    output.yqo().WriteString(Core2.ResourceKeys.bzmt());
+                    output.OuterOutput.WriteString(Core2.ResourceKeys.bzms());
+                    output.OuterOutput.WriteString(Core2.ResourceKeys.bzmt());
                     foreach (var item in this.Items7)
                     {
-                        output.yqo().WriteString(Core2.ResourceKeys.bzmu() + item.Text + Core2.ResourceKeys.btrw() + item.Value + Core2.ResourceKeys.aiyq());
-                        output.yqo().WriteString(Core2.ResourceKeys.bzmv());
+                        output.OuterOutput.WriteString(Core2.ResourceKeys.bzmu() + item.Text + Core2.ResourceKeys.btrw() + item.Value + Core2.ResourceKeys.aiyq());
+                        output.OuterOutput.WriteString(Core2.ResourceKeys.bzmv());
                     }
-                    output.yqo().WriteString(Core2.ResourceKeys.ahoy());
+                    output.OuterOutput.WriteString(Core2.ResourceKeys.ahoy());
                 }
-                output.yqo().WriteString(Core2.ResourceKeys.bthb());
+                output.OuterOutput.WriteString(Core2.ResourceKeys.bthb());
             }
             base.OnRenderAfter(writer);
         }

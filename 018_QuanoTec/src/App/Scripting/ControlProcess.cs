@@ -129,12 +129,12 @@ namespace App.Scripting
         /// </summary>
         internal bool HasSubOperates()
         {
-            return GetCommonOperate() != null && GetCommonOperate().Width2() > 0;
+            return GetCommonOperate() != null && GetCommonOperate().Width2 > 0;
         }
 
         internal bool NeedsMobileLayout()
         {
-            return GetCommonOperate() != null && GetCommonOperate().Sequence() != 1;
+            return GetCommonOperate() != null && GetCommonOperate().Sequence != 1;
         }
 
         /// <summary>
@@ -294,9 +294,9 @@ namespace App.Scripting
                     Option06 = ResourceKeys.DdTypeMainList();
                 }
                 // A non-empty script on the common operate overrides the effect in either branch.
-                if (GetCommonOperate() != null && !string.IsNullOrEmpty(GetCommonOperate().Script()))
+                if (GetCommonOperate() != null && !string.IsNullOrEmpty(GetCommonOperate().Script))
                 {
-                    Option07 = GetCommonOperate().Script();
+                    Option07 = GetCommonOperate().Script;
                 }
                 else
                 {
@@ -313,9 +313,9 @@ namespace App.Scripting
                 {
                     Option06 = ResourceKeys.DdTypeDetail();
                 }
-                if (GetCommonOperate() != null && !string.IsNullOrEmpty(GetCommonOperate().Script()))
+                if (GetCommonOperate() != null && !string.IsNullOrEmpty(GetCommonOperate().Script))
                 {
-                    Option07 = GetCommonOperate().Script();
+                    Option07 = GetCommonOperate().Script;
                 }
                 else
                 {
@@ -367,9 +367,9 @@ namespace App.Scripting
                 }
                 else
                 {
-                    Option15 = GetCommonOperate().WidthMode() == QuanoTec.Sys.Model.SysOperateWidthType.PcMobiWidth ? ResourceKeys.WidthPcMobi() : ResourceKeys.WidthOthers();
-                    Option16 = GetCommonOperate().WidthValue().ToString();
-                    Option17 = GetCommonOperate().Height2().ToString();
+                    Option15 = GetCommonOperate().WidthMode == QuanoTec.Sys.Model.SysOperateWidthType.PcMobiWidth ? ResourceKeys.WidthPcMobi() : ResourceKeys.WidthOthers();
+                    Option16 = GetCommonOperate().WidthValue.ToString();
+                    Option17 = GetCommonOperate().Height2.ToString();
                 }
             }
 
@@ -402,15 +402,15 @@ namespace App.Scripting
                 string iconValue = ResourceKeys.IconTypeDefault();
                 if (GetCommonOperate() != null)
                 {
-                    if (GetCommonOperate().Icon() == QuanoTec.Sys.Model.SysOperateIconType.TextIcon)
+                    if (GetCommonOperate().Icon == QuanoTec.Sys.Model.SysOperateIconType.TextIcon)
                     {
                         iconValue = ResourceKeys.IconTypeText();
                     }
-                    else if (GetCommonOperate().Icon() == QuanoTec.Sys.Model.SysOperateIconType.Icon)
+                    else if (GetCommonOperate().Icon == QuanoTec.Sys.Model.SysOperateIconType.Icon)
                     {
                         iconValue = ResourceKeys.IconTypeIcon();
                     }
-                    else if (GetCommonOperate().Icon() == QuanoTec.Sys.Model.SysOperateIconType.None)
+                    else if (GetCommonOperate().Icon == QuanoTec.Sys.Model.SysOperateIconType.None)
                     {
                         iconValue = ResourceKeys.IconTypeNone();
                     }
@@ -437,37 +437,37 @@ namespace App.Scripting
             // Option10, Option11 and Option09 otherwise.
             if (GetCommonOperate() != null)
             {
-                if (!string.IsNullOrEmpty(GetCommonOperate().Permission()))
+                if (!string.IsNullOrEmpty(GetCommonOperate().Permission))
                 {
                     if (IsHtmlMode())
                     {
-                        AppendValueText(GetCommonOperate().Permission());
+                        AppendValueText(GetCommonOperate().Permission);
                     }
                     else
                     {
-                        Option10 = GetCommonOperate().Permission();
+                        Option10 = GetCommonOperate().Permission;
                     }
                 }
-                if (!string.IsNullOrEmpty(GetCommonOperate().Group()))
+                if (!string.IsNullOrEmpty(GetCommonOperate().Group))
                 {
                     if (IsHtmlMode())
                     {
-                        AppendValueText(GetCommonOperate().Group());
+                        AppendValueText(GetCommonOperate().Group);
                     }
                     else
                     {
-                        Option11 = GetCommonOperate().Group();
+                        Option11 = GetCommonOperate().Group;
                     }
                 }
-                if (!string.IsNullOrEmpty(GetCommonOperate().Summary()))
+                if (!string.IsNullOrEmpty(GetCommonOperate().Summary))
                 {
                     if (IsHtmlMode())
                     {
-                        AppendValueText(GetCommonOperate().Summary());
+                        AppendValueText(GetCommonOperate().Summary);
                     }
                     else
                     {
-                        Option09 = GetCommonOperate().Summary();
+                        Option09 = GetCommonOperate().Summary;
                     }
                 }
 
@@ -479,13 +479,13 @@ namespace App.Scripting
                 {
                     // Handler, parameter and tooltip are kept only outside HTML mode. They feed
                     // setColorInfo through Option12–Option14.
-                    if (!string.IsNullOrEmpty(GetCommonOperate().Handler()))
+                    if (!string.IsNullOrEmpty(GetCommonOperate().Handler))
                     {
-                        Option12 = GetCommonOperate().Handler();
+                        Option12 = GetCommonOperate().Handler;
                     }
-                    if (!string.IsNullOrEmpty(GetCommonOperate().Parameter()))
+                    if (!string.IsNullOrEmpty(GetCommonOperate().Parameter))
                     {
-                        Option13 = GetCommonOperate().Parameter();
+                        Option13 = GetCommonOperate().Parameter;
                     }
                     if (!string.IsNullOrEmpty(GetCommonOperate().Tooltip))
                     {

@@ -76,7 +76,7 @@ namespace App.Scripting
             // The native parameter is wrapped through the registered constructor, so it gets the
             // same prototype as parameters read from a list.
             var talreViaParam = TalreViaParam.NewParam(sql, param, name, size, precision, type, inOutType);
-            return DbParamConstructor.CreateParamObject(Global(), talreViaParam);
+            return DbParamConstructor.CreateParamObject(Global, talreViaParam);
         }
         /// <summary>
         /// Accessors are defined once on the shared prototype, so wrappers from CreateInstance and
@@ -109,7 +109,7 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getInOutType());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getInOutType());
         }
         /// <summary>
         /// Every accessor below casts thisObj with "as". When the receiver is not a
@@ -122,7 +122,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getKeyType());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getKeyType());
         }
         internal virtual JsInstance SetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -131,7 +131,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getDataType());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getDataType());
         }
         internal virtual JsInstance SetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -141,7 +141,7 @@ namespace App.Scripting
         internal virtual JsInstance GetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // The value goes back to script through ObjectClass.hkg, whatever its native type.
-            return Global().ObjectClass.hkg((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamValue());
+            return Global.ObjectClass.hkg((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamValue());
         }
         internal virtual JsInstance SetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -150,7 +150,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamName());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamName());
         }
         internal virtual JsInstance SetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -159,7 +159,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getLenSize());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getLenSize());
         }
         internal virtual JsInstance SetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -168,7 +168,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global().NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getPrecision());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getPrecision());
         }
         internal virtual JsInstance SetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -215,7 +215,7 @@ namespace App.Scripting
         private JsInstance IsOutput(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // The result is wrapped as a script boolean.
-            return Global().BooleanClass.gyn((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().isInOutTypeOut());
+            return Global.BooleanClass.gyn((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().isInOutTypeOut());
         }
         #endregion
     }

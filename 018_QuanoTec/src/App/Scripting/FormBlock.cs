@@ -52,7 +52,7 @@ namespace App.Scripting
         {
             // Write order mirrors ReadFields10 and LoadFields2. Keys must stay paired; the hint
             // uses bzns here.
-            base.WriteFields14(jSetDataHelper);
+            base.OnSaveExtension(jSetDataHelper);
             jSetDataHelper.SetValue(a.ResourceKeys.aydk(), GetId());
             jSetDataHelper.SetValue(a.ResourceKeys.bznr(), GetLabel());
             jSetDataHelper.SetValue(a.ResourceKeys.bzns(), GetHint());

@@ -234,7 +234,7 @@ namespace App.Scripting
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
             int index = listObject.__n401728c952091b2bbef2c1fe().IndexOf(value);
-            return this.Global().NumberClass.hjs((double)index);
+            return this.Global.NumberClass.hjs((double)index);
         }
         /// <summary>
         /// Later items shift down by one, so any index a script saved past this point becomes
@@ -296,7 +296,7 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance GetLength(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             int count = (obj as App.Wrappers.ListObject).GetCount();
-            return this.Global().NumberClass.hjs((double)count);
+            return this.Global.NumberClass.hjs((double)count);
         }
         /// <summary>
         /// The argument must itself be a list object. Any other value makes the "as" cast yield
@@ -316,7 +316,7 @@ namespace App.Scripting
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
             bool value2 = listObject.__n401728c952091b2bbef2c1fe().Contains(value);
-            return this.Global().BooleanClass.gyn(value2);
+            return this.Global.BooleanClass.gyn(value2);
         }
         private DallaRen.Native.JsInstance ClearItems(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
@@ -330,13 +330,13 @@ namespace App.Scripting
         internal virtual App.Wrappers.ListObject CreateList()
         {
             App.Wrappers.ListObject listObject = new App.Wrappers.ListObject(this.GetPrototype());
-            listObject.SetGlobal(this.Global());
+            listObject.SetGlobal(this.Global);
             return listObject;
         }
         internal virtual App.Wrappers.ListObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmListBase<object> data)
         {
             App.Wrappers.ListObject listObject = new App.Wrappers.ListObject(data, this.GetPrototype());
-            listObject.SetGlobal(this.Global());
+            listObject.SetGlobal(this.Global);
             return listObject;
         }
         /// <summary>
@@ -472,9 +472,9 @@ namespace Containers
             if (jsObject == null && valueclr is com.jalvanix.ixritec.appcom.common.framework.ZmHash)
             {
                 DallaRen.Native.JsConstructor jsConstructor = this.__n537257adfe56263f50e0da3d();
-                if (jsConstructor != null && jsConstructor.Global() != null)
+                if (jsConstructor != null && jsConstructor.Global != null)
                 {
-                    jsObject = (App.Caching.HashScriptClass.WrapHash(jsConstructor.Global(), valueclr as com.jalvanix.ixritec.appcom.common.framework.ZmHash));
+                    jsObject = (App.Caching.HashScriptClass.WrapHash(jsConstructor.Global, valueclr as com.jalvanix.ixritec.appcom.common.framework.ZmHash));
                 }
             }
             return jsObject;

@@ -97,7 +97,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 		}
 		else
 		{
-			base.ReadAttribute(c, e, i, l, n);
+			base.ParseAttribute(c, e, i, l, n);
 		}
 	}
 
@@ -238,7 +238,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	internal virtual void AddSysOperate(global::Core.PageViewModel c, global::DataAccess.ChildContainerModel e, global::QuanoTec.Sys.Model.SysOperate i, QuanoTec.Sys.Core.GTitleBarType l, QuanoTec.Sys.Model.OpType n)
 	{
 		OperateButtonModel button = new OperateButtonModel(i.BindOrAlias);
-		if (i.Width2() > 0)
+		if (i.Width2 > 0)
 		{
 			button.AddBinding(global::Core2.ResourceKeys.RefAttr(), global::Core2.ResourceKeys.RefPrefix() + c.TargetName().ToLower() + i.Name.ToLower(), global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
 		}
@@ -260,14 +260,14 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	private void ApplyCommonOperate(OperateButtonModel c, global::QuanoTec.Sys.Model.SysCommonOperate e)
 	{
 		c.SetCommonOperate(e);
-		c.SetOpTarget(e.Label());
-		if (!string.IsNullOrEmpty(e.Caption()))
+		c.SetOpTarget(e.Label);
+		if (!string.IsNullOrEmpty(e.Caption))
 		{
-			c.AddBinding(global::Core2.ResourceKeys.TitleAttr(), global::Core2.ResourceKeys.ExpressionOpen() + global::QuanoTec.Sys.Model.BoolConditionsInfo.GetLeadingPart(e.Caption(), false) + global::Core2.ResourceKeys.BindingClose(), global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
+			c.AddBinding(global::Core2.ResourceKeys.TitleAttr(), global::Core2.ResourceKeys.ExpressionOpen() + global::QuanoTec.Sys.Model.BoolConditionsInfo.GetLeadingPart(e.Caption, false) + global::Core2.ResourceKeys.BindingClose(), global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
 		}
 		// The three attribute pairs below are applied only when Rank() is positive; the title
 		// binding above applies regardless.
-		if (e.Rank() <= 0)
+		if (e.Rank <= 0)
 		{
 			return;
 		}
@@ -290,7 +290,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	private void BuildCommonOperateElement(global::Core.PageViewModel c, OperateButtonModel e, global::QuanoTec.Sys.Model.SysCommonOperate i, QuanoTec.Sys.Core.GTitleBarType l, QuanoTec.Sys.Model.OpType n)
 	{
 		ApplyCommonOperate(e, i);
-		BuildOperateElement(c, e, i.Name, l, n, i.Index());
+		BuildOperateElement(c, e, i.Name, l, n, i.Index);
 	}
 
 	/// <summary>
@@ -951,7 +951,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	/// </summary>
 	private void WriteOperateScript(global::Core.PageViewModel c, QuanoTec.Sys.Model.SysOperate e, global::QuanoTec.Sys.GenCode.UiTransWriter i)
 	{
-		if (e.Depth() == 0 && !string.IsNullOrEmpty(e.CardNo) && !string.IsNullOrEmpty(e.Icon2))
+		if (e.Depth == 0 && !string.IsNullOrEmpty(e.CardNo) && !string.IsNullOrEmpty(e.Icon2))
 		{
 			string value = global::DataAccess2.SheetCodeGenerator.ConvertMethodScript(e.CardNo, i.Language);
 			if (!string.IsNullOrEmpty(value))
@@ -995,7 +995,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 				button.SetTitleBarType(e);
 				button.SetInlineMode(i);
 				QuanoTec.Sys.Model.SysCommonOperate sysCommonOperate = button.GetCommonOperate();
-				if (sysCommonOperate != null && sysCommonOperate.Width2() > 0)
+				if (sysCommonOperate != null && sysCommonOperate.Width2 > 0)
 				{
 					// Dictionary.Add throws ArgumentException on a repeated key, so two group
 					// parents with the same SerialNo on one bar stop the build.
@@ -1014,15 +1014,15 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					global::QuanoTec.Sys.Model.SysCommonOperate sysCommonOperate2 = button2.GetCommonOperate();
 					// A child whose Key() is empty or names no parent on this bar stays at the top
 					// level as an ordinary button.
-					if (sysCommonOperate2 != null && sysCommonOperate2.Width2() < 1 && !string.IsNullOrEmpty(sysCommonOperate2.Key()) && dictionary.ContainsKey(sysCommonOperate2.Key()))
+					if (sysCommonOperate2 != null && sysCommonOperate2.Width2 < 1 && !string.IsNullOrEmpty(sysCommonOperate2.Key) && dictionary.ContainsKey(sysCommonOperate2.Key))
 					{
 						button2.SetPreview(true);
-						dictionary[sysCommonOperate2.Key()].Children.Add(button2);
+						dictionary[sysCommonOperate2.Key].Children.Add(button2);
 						if (!string.IsNullOrEmpty(button2.GetCaption()))
 						{
 							// Only non-empty captions are listed, so subOperateNames can hold
 							// fewer entries than the parent's Children.
-							dictionary[sysCommonOperate2.Key()].subOperateNames.Add(button2.GetCaption());
+							dictionary[sysCommonOperate2.Key].subOperateNames.Add(button2.GetCaption());
 						}
 						flag = true;
 					}

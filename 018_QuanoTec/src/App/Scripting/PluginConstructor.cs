@@ -114,7 +114,7 @@ namespace App.Scripting
 			// Exceptions thrown inside the plugin method arrive wrapped in
 			// TargetInvocationException.
 			object p = c.Methodinfo.Invoke(o, l.ToArray());
-			return this.ConvertToScript(this.Global(), c.MemberNoteInfo.Type, p);
+			return this.ConvertToScript(this.Global, c.MemberNoteInfo.Type, p);
 		}
 		/// <summary>
 		/// Picks the script type from the lowercased declared return type. A null result becomes
@@ -239,7 +239,7 @@ namespace App.Scripting
 			// otherwise. The script arguments in c are not passed on.
 			object l = Activator.CreateInstance(this.GetClassNote().TypeInfo);
 			App.Wrappers.ValueObject n = this.WrapInstance(l);
-			n.Visitor(i);
+			n.Visitor = i;
 			n.SetMemTypes(e);
 			return n;
 		}

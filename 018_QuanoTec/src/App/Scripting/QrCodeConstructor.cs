@@ -69,7 +69,7 @@ namespace App.Scripting
 			App.Wrappers.QrCodeObject qrCode = (object)c as App.Wrappers.QrCodeObject;
 			string i = e[0].NativeValue().ToString();
 			Bindings.RequestWrapper l = (object)e[1] as Bindings.RequestWrapper;
-			qrCode.WriteQrCode(i, l.Request());
+			qrCode.WriteQrCode(i, l.Request);
 			return this;
 		}
 		

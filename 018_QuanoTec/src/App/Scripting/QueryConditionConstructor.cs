@@ -153,7 +153,7 @@ namespace App.Scripting
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
 			string i = e[0].NativeValue().ToString();
-			condition.GetCondition().FieldName(i);
+			condition.GetCondition().FieldName = i;
 			return this;
 		}
 		/// <summary>
@@ -162,7 +162,7 @@ namespace App.Scripting
 		internal virtual DallaRen.Native.JsInstance GetQuery(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().FieldName());
+			return this.Global.StringClass.New(condition.GetCondition().FieldName);
 		}
 		
 		internal App.Wrappers.QueryConditionObject CreateEmpty()
@@ -199,7 +199,7 @@ namespace App.Scripting
 		private DallaRen.Native.JsInstance GetRelation(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().Relation());
+			return this.Global.StringClass.New(condition.GetCondition().Relation);
 		}
 		/// <summary>
 		/// Uses AsString, unlike the field-name setter, which uses NativeValue().ToString(). Needs
@@ -207,44 +207,44 @@ namespace App.Scripting
 		/// </summary>
 		private DallaRen.Native.JsInstance SetRelation(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			((object)c as App.Wrappers.QueryConditionObject).GetCondition().Relation(e[0].AsString());
+			((object)c as App.Wrappers.QueryConditionObject).GetCondition().Relation = e[0].AsString();
 			return this;
 		}
 		private DallaRen.Native.JsInstance GetValueString(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().ValueString());
+			return this.Global.StringClass.New(condition.GetCondition().ValueString);
 		}
 		/// <summary>
 		/// Needs one argument, read with AsString. Returns the constructor.
 		/// </summary>
 		private DallaRen.Native.JsInstance SetValueString(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueString(e[0].AsString());
+			((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueString = e[0].AsString();
 			return this;
 		}
 		private DallaRen.Native.JsInstance GetValueStringEnd(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().ValueStringEnd());
+			return this.Global.StringClass.New(condition.GetCondition().ValueStringEnd);
 		}
 		/// <summary>
 		/// Sets the end value from the first argument using AsString. Returns the constructor.
 		/// </summary>
 		private DallaRen.Native.JsInstance SetValueStringEnd(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueStringEnd(e[0].AsString());
+			((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueStringEnd = e[0].AsString();
 			return this;
 		}
 		private DallaRen.Native.JsInstance GetValueStringNoQuote(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().getValueStringNoQuote());
+			return this.Global.StringClass.New(condition.GetCondition().getValueStringNoQuote());
 		}
 		private DallaRen.Native.JsInstance GetValueStringEndNoQuote(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
 			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global().StringClass.New(condition.GetCondition().getValueStringEndNoQuote());
+			return this.Global.StringClass.New(condition.GetCondition().getValueStringEndNoQuote());
 		}
 	}
 }

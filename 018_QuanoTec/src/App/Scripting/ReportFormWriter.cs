@@ -32,7 +32,7 @@ namespace App.Scripting
 
         protected override RootScrollerType RootScroller()
         {
-            return GetReport().RootScrollerMode();
+            return GetReport().RootScrollerMode;
         }
 
         protected override void OnConfigureExtraArea(SearchPanel panel, Core.PageViewModel viewModel)

@@ -115,7 +115,7 @@ namespace App.Scripting
             var instance = this_value as App.Wrappers.RequestStoreObject;
             var id = Convert.ToInt32(args[0].NativeValue());
             var str = instance.ReadString(id);
-            return this.Global().StringClass.hly(str);
+            return this.Global.StringClass.hly(str);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject this_value, JsInstance[] args)
@@ -127,7 +127,7 @@ namespace App.Scripting
             // The second argument must be a RequestWrapper. Its underlying request is what the
             // handler receives.
             var request_data = args[1] as Bindings.RequestWrapper;
-            instance.WriteRequest(request_id, request_data.Request());
+            instance.WriteRequest(request_id, request_data.Request);
             // Returns the constructor, not the store object.
             return this;
         }       
@@ -139,9 +139,9 @@ namespace App.Scripting
             // RequestWrapper argument.
             string request_id = args[0].NativeValue().ToString();
             var request_data = args[1] as Bindings.RequestWrapper;
-            var log_tuple = instance.ReadTuple(request_id, request_data.Request());
+            var log_tuple = instance.ReadTuple(request_id, request_data.Request);
             // The handler's pair is wrapped in a new script request wrapper before being returned.
-            return Constructors.RequestWrapperConstructor.CreateRequestWrapper(this.Global(), log_tuple);
+            return Constructors.RequestWrapperConstructor.CreateRequestWrapper(this.Global, log_tuple);
         }
 
         internal App.Wrappers.RequestStoreObject CreateObject()

@@ -21,11 +21,11 @@ namespace App.Scripting
             base.RefreshLayout();
         }
 
-        protected override RootScrollerType RootScroller() => PageDefinition.Form.RootScrollerMode;
+        protected override RootScrollerType RootScroller() => PageDefinition().Form.RootScrollerMode;
 
         protected override void OnConfigureExtraArea(SearchPanel panel, PageViewModel page)
         {
-            foreach (string key in page.FormFieldMap.Keys)
+            foreach (string key in page.FormFieldMap().Keys)
             {
                 SysSetFormField field = page.FormFieldMap[key];
                 if (field.QuickSearch)
@@ -115,8 +115,8 @@ namespace App.Scripting
                             string pickListSno = field.PickListSNO;
                             // Both the bound flag and the binding id are looked up by the field's
                             // PickListSNO.
-                            tag.SetIsBound(ProjectContext.tvn().vjo(pickListSno));
-                            tag.SetBindingId(ProjectContext.tvn().vjm(pickListSno));
+                            tag.SetIsBound(ProjectContext().tvn().vjo(pickListSno));
+                            tag.SetBindingId(ProjectContext().tvn().vjm(pickListSno));
                             // The bowl binding is skipped for the RemoveAndAddProp and
                             // ReserveAndAddProp override types. Its value is aqcf(), then filter,
                             // LeadingText and aqcg().

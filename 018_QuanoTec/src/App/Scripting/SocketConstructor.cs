@@ -79,7 +79,7 @@ namespace App.Scripting
 			var res = SocketUtil.QueryWebSocketText(address, msg);
 			// All three functions pass their reply through the same message wrapper. This matches
 			// the ZmTcpMsg type each one declares in its help text.
-			return MessageClass.GetMessage(Global(), res);
+			return MessageClass.GetMessage(Global, res);
 		}
 		#endregion
 
@@ -89,7 +89,7 @@ namespace App.Scripting
 			int port = param[1].hii();
 			string msg = param[2].him();
 			var res = SocketUtil.QueryTcpText(host, port, msg);
-			return MessageClass.GetMessage(Global(), res);
+			return MessageClass.GetMessage(Global, res);
 		}
 		#endregion
 
@@ -101,7 +101,7 @@ namespace App.Scripting
 			// null, and the GetBytes call below then throws.
 			ByteArrayObject msg = param[2] as ByteArrayObject;
 			var res = SocketUtil.QueryTcpBytes(host, port, msg.GetBytes());
-			return MessageClass.GetMessage(Global(), res);
+			return MessageClass.GetMessage(Global, res);
 		}
 		#endregion
 		#endregion

@@ -94,7 +94,7 @@ namespace App.Scripting{
 		{
 						StringHashObject _this = thiz as StringHashObject;
 						string key = __args[0].NativeValue().ToString();
-return Global().BooleanClass.gyn(_this.HasKey(key));
+return Global.BooleanClass.gyn(_this.HasKey(key));
 
 		}
 		/// <summary>
@@ -118,7 +118,7 @@ return Global().BooleanClass.gyn(_this.HasKey(key));
 						StringHashObject _this = thiz as StringHashObject;
 						string key = __args[0].NativeValue().ToString();
 // Script numbers are doubles, so the int index is widened.
-return Global().NumberClass.hjs((double)_this.GetIndex(key));
+return Global.NumberClass.hjs((double)_this.GetIndex(key));
 
 		}
 		internal StringHashObject CreateInstance()

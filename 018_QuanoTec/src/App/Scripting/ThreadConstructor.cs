@@ -145,7 +145,7 @@ namespace App.Scripting{
 						state.Callback = __args[3] as JsFunction;
 						
 						// The holder's current message is handed in as the starting message.
-						com.jalvanix.ixritec.appcom.common.framework.ZmThread.sleepWhileNotOk(seconds, times, state.Holder.ReturnMsg(), new CommonInterfaceFunction(state.HandleCallback));
+						com.jalvanix.ixritec.appcom.common.framework.ZmThread.sleepWhileNotOk(seconds, times, state.Holder.ReturnMsg, new CommonInterfaceFunction(state.HandleCallback));
 
 			return this;
 
@@ -162,12 +162,12 @@ namespace App.Scripting{
 				
 				// The previous message is not used. Only the current one is wrapped and shown to
 				// the script.
-				ReturnMsgObject message = MessageClass.GetMessage( Owner.Global(), current);
+				ReturnMsgObject message = MessageClass.GetMessage( Owner.Global, current);
 				// The script callback receives the holder first, then the wrapped current message.
 				JsInstance result = Owner.__nabfbd10daf8965c8860b3582( Callback, new JsInstance[]{Holder , message});
 				if(result != null && result is ReturnMsgObject) {
 
-					return (result as ReturnMsgObject).ReturnMsg();
+					return (result as ReturnMsgObject).ReturnMsg;
 				}
 				// Any result other than a message object, including null, is reported back as an
 				// error message.

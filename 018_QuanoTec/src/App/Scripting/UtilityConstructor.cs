@@ -655,7 +655,7 @@ namespace App.Scripting
 			// The hash from ZmUtil.ParseUrl is wrapped as a script hash object, so scripts read
 			// the URL parts by key.
 			ZmHash zh = ZmUtil.ParseUrl(e[0].him());
-			return HashScriptClass.WrapHash(Global(), zh);
+			return HashScriptClass.WrapHash(Global, zh);
 		}
 
 		private JsInstance ToStringCall(JsDictionaryObject c, JsInstance[] e)
@@ -663,7 +663,7 @@ namespace App.Scripting
 			// ZmUtil.toString gets the raw native value, so the string form follows ZmUtil's
 			// rules, not the script type's own toString.
 			string val = ZmUtil.toString(e[0].NativeValue());
-			return Global().StringClass.hly(val);
+			return Global.StringClass.hly(val);
 		}
 
 		/// <summary>
@@ -680,7 +680,7 @@ namespace App.Scripting
 			ScriptDataAccess f = e[2] as ScriptDataAccess;
 			HashObject rule = e[3] as HashObject;
 			string code = ZmUtil.genBillCode(p, d.Model(), f.GetProvider(), rule.GetHash());
-			return Global().StringClass.hly(code);
+			return Global.StringClass.hly(code);
 		}
 
 		private JsInstance DateFromUnix(JsDictionaryObject c, JsInstance[] e)
@@ -688,13 +688,13 @@ namespace App.Scripting
 			// The first argument is read as a long and handed to ZmUtil. The unit of the timestamp
 			// is whatever toDateTimeByUnix expects.
 			DateTime d = ZmUtil.toDateTimeByUnix(e[0].hij());
-			return Global().DateClass.PutDescriptor22222222(d);
+			return Global.DateClass.PutDescriptor22222222(d);
 		}
 
 		private JsInstance NowUnixTime(JsDictionaryObject c, JsInstance[] e)
 		{
 			long l = ZmUtil.getNowUnixTimeStamp();
-			return Global().LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.PutDescriptor22222222(l);
 		}
 
 		private JsInstance UnixTimeFromDate(JsDictionaryObject c, JsInstance[] e)
@@ -703,7 +703,7 @@ namespace App.Scripting
 			// an InvalidCastException in the cast below.
 			JsDate d = e[0] as JsDate;
 			long l = ZmUtil.toUnixTimeByDateTime((DateTime)d.NativeValue());
-			return Global().LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.PutDescriptor22222222(l);
 		}
 
 		private JsInstance ExecProcess(JsDictionaryObject c, JsInstance[] e)
@@ -714,7 +714,7 @@ namespace App.Scripting
 			// ZmUtil.execProcess is passed back to the script unchanged.
 			StringListObject list = e[2] as StringListObject;
 			int i = ZmUtil.execProcess(command, parameters, list.StringList());
-			return Global().IntClass.PutDescriptor22222222(i);
+			return Global.IntClass.PutDescriptor22222222(i);
 		}
 
 		private JsInstance ToNullableIntValue(JsDictionaryObject c, JsInstance[] e)
@@ -727,7 +727,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			int? i = ZmUtil.toNullableInt(arg);
-			return qh.__nabfbd10daf8965c8860b3582(Global(), i);
+			return qh.__nabfbd10daf8965c8860b3582(Global, i);
 		}
 
 		private JsInstance ToIntValue(JsDictionaryObject c, JsInstance[] e)
@@ -740,7 +740,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			int i = ZmUtil.toInt(arg);
-			return Global().IntClass.PutDescriptor22222222(i);
+			return Global.IntClass.PutDescriptor22222222(i);
 		}
 
 		private JsInstance ToNullableLongValue(JsDictionaryObject c, JsInstance[] e)
@@ -751,7 +751,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			long? i = ZmUtil.toNullableLong(arg);
-			return qk.__nabfbd10daf8965c8860b3582(Global(), i);
+			return qk.__nabfbd10daf8965c8860b3582(Global, i);
 		}
 
 		private JsInstance ToLongValue(JsDictionaryObject c, JsInstance[] e)
@@ -763,7 +763,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			long l = ZmUtil.toLong(arg);
-			return Global().LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.PutDescriptor22222222(l);
 		}
 
 		private JsInstance ToNullableDoubleValue(JsDictionaryObject c, JsInstance[] e)
@@ -775,7 +775,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			double? i = ZmUtil.toNullableDouble(arg);
-			return NullableDoubleConstructor.Create(Global(), i);
+			return NullableDoubleConstructor.Create(Global, i);
 		}
 
 		private JsInstance ToDoubleValue(JsDictionaryObject c, JsInstance[] e)
@@ -787,7 +787,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			double d = ZmUtil.toDouble(arg);
-			return Global().DoubleClass.PutDescriptor22222222(d);
+			return Global.DoubleClass.PutDescriptor22222222(d);
 		}
 
 		/// <summary>
@@ -805,7 +805,7 @@ namespace App.Scripting
 				precision = e[1].hii();
 			}
 			string x = ZmUtil.numberFormat(val, precision);
-			return Global().StringClass.hly(x);
+			return Global.StringClass.hly(x);
 		}
 
 		private JsInstance ToNullableFloatValue(JsDictionaryObject c, JsInstance[] e)
@@ -817,7 +817,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			float? i = ZmUtil.toNullableFloat(arg);
-			return NullableFloatConstructor.Create(Global(), i);
+			return NullableFloatConstructor.Create(Global, i);
 		}
 
 		private JsInstance ToFloatValue(JsDictionaryObject c, JsInstance[] e)
@@ -829,7 +829,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			float d = ZmUtil.toFloat(arg);
-			return Global().FloatClass.PutDescriptor22222222(d);
+			return Global.FloatClass.PutDescriptor22222222(d);
 		}
 
 		private JsInstance ToNullableDecimalValue(JsDictionaryObject c, JsInstance[] e)
@@ -841,7 +841,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			decimal? i = ZmUtil.toNullableDecimal(arg);
-			return JsNullableDecimalConstructor.CreateNullableDecimal(Global(), i);
+			return JsNullableDecimalConstructor.CreateNullableDecimal(Global, i);
 		}
 
 		private JsInstance ToDecimalValue(JsDictionaryObject c, JsInstance[] e)
@@ -853,7 +853,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			decimal d = ZmUtil.toDecimal(arg);
-			return Global().DecimalClass.PutDescriptor22222222(d);
+			return Global.DecimalClass.PutDescriptor22222222(d);
 		}
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace App.Scripting
 				// with 3.
 				result = ZmUtil.compareTo(Convert.ToDecimal(left), Convert.ToDecimal(right));
 			}
-			return Global().IntClass.PutDescriptor22222222(result);
+			return Global.IntClass.PutDescriptor22222222(result);
 		}
 
 		private JsInstance FormatFieldDate(JsDictionaryObject c, JsInstance[] e)
@@ -901,13 +901,13 @@ namespace App.Scripting
 			// Formatting of the field date, including a null value, is left entirely to
 			// ZmUtil.FieldDateToString.
 			string x = ZmUtil.FieldDateToString(e[0].NativeValue());
-			return Global().StringClass.hly(x);
+			return Global.StringClass.hly(x);
 		}
 
 		private JsInstance IsPresent(JsDictionaryObject c, JsInstance[] e)
 		{
 			bool result = HasValue(c, e);
-			return Global().BooleanClass.gyn(result);
+			return Global.BooleanClass.gyn(result);
 		}
 
 		/// <summary>
@@ -962,7 +962,7 @@ namespace App.Scripting
 		private JsInstance IsAbsent(JsDictionaryObject c, JsInstance[] e)
 		{
 			bool result = !HasValue(c, e);
-			return Global().BooleanClass.gyn(result);
+			return Global.BooleanClass.gyn(result);
 		}
 
         /// <summary>
@@ -971,7 +971,7 @@ namespace App.Scripting
         /// </summary>
         private JsInstance CreateModelList(JsDictionaryObject c, JsInstance[] e, MemType[] i)
 		{
-            ListInstance l = ModelListConstructor.CreateListInstance(Global(), new QuanoTec.Sys.Formula.ZmModelList<object>());
+            ListInstance l = ModelListConstructor.CreateListInstance(Global, new QuanoTec.Sys.Formula.ZmModelList<object>());
             l.SetMemTypes(i);
             return l;
 		}
@@ -984,7 +984,7 @@ namespace App.Scripting
         private JsInstance NewInstance(JsDictionaryObject c, JsInstance[] e, MemType[] i)
 		{
 			string type = i[0].hxl;
-			ExecutionVisitor v = Global().Visitor as ExecutionVisitor;
+			ExecutionVisitor v = Global.Visitor as ExecutionVisitor;
 			NewExpression ne = new NewExpression(new ClassIdentifier(type));
 			// The object is built by running a new expression through the visitor, the same path
 			// as a new in script. Result is read straight after the visit.
@@ -1099,7 +1099,7 @@ namespace App.Scripting
             ScriptDataAccess m = e[0] as ScriptDataAccess;
             string key = e[1].him();
             ZmHash param = ZmUtil.selectRootSysParamByKey(m.GetProvider(), key);
-            return HashScriptClass.WrapHash(Global(), param);
+            return HashScriptClass.WrapHash(Global, param);
         }
 
         private JsInstance SelectRootParamByGroup(JsDictionaryObject c, JsInstance[] e)
@@ -1108,7 +1108,7 @@ namespace App.Scripting
             ScriptDataAccess m = e[0] as ScriptDataAccess;
             string groupCode = e[1].him();
             ZmHash param = ZmUtil.selectRootSysParamByGroup(m.GetProvider(), groupCode);
-            return HashScriptClass.WrapHash(Global(), param);
+            return HashScriptClass.WrapHash(Global, param);
         }
 
         private JsInstance SelectSysParam(JsDictionaryObject c, JsInstance[] e)
@@ -1122,8 +1122,8 @@ namespace App.Scripting
             // The fifth argument must be a ConditionListObject, because its list is read without a
             // null check.
             ConditionListObject cx = e[4] as ConditionListObject;
-            ZmHash param = ZmUtil.selectSysParam(m.GetProvider(), projCode, groupCode, paramKey, cx.ConditionList());
-            return HashScriptClass.WrapHash(Global(), param);
+            ZmHash param = ZmUtil.selectSysParam(m.GetProvider(), projCode, groupCode, paramKey, cx.ConditionList);
+            return HashScriptClass.WrapHash(Global, param);
         }
 
         private JsInstance GetErrorTypeName(JsDictionaryObject c, JsInstance[] e)
@@ -1133,11 +1133,11 @@ namespace App.Scripting
             string arg = (e[0] as ErrorInstance).GetErrorName();
             if (arg == Core2.ResourceKeys.bcvd())
             {
-                return Global().StringClass.hly(Core2.ResourceKeys.bwbr());
+                return Global.StringClass.hly(Core2.ResourceKeys.bwbr());
             }
             else
             {
-                return Global().StringClass.hly(arg);
+                return Global.StringClass.hly(arg);
             }
         }
 
@@ -1151,7 +1151,7 @@ namespace App.Scripting
             int val = e[0].hii();
             var fun = e[1] as JsFunction;
             __nabfbd10daf8965c8860b3582(fun, new JsInstance[] { e[0] });
-            return Global().IntClass.PutDescriptor22222222(val);
+            return Global.IntClass.PutDescriptor22222222(val);
         }
 	}
 }

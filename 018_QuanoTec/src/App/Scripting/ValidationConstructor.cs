@@ -96,7 +96,7 @@ namespace App.Scripting
 			bool res = ValidUtil.isNormalCharOrVertical(val);
 			// The .NET bool is turned back into a script boolean before returning, and every
 			// checker in this class ends the same way.
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 
@@ -105,7 +105,7 @@ namespace App.Scripting
 		{
 			string val = param[0].him();
 			bool res = ValidUtil.isNormalCharOrComma(val);
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 
@@ -114,7 +114,7 @@ namespace App.Scripting
 		{
 			string val = param[0].him();
 			bool res = ValidUtil.isNormalChar(val);
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 
@@ -123,7 +123,7 @@ namespace App.Scripting
 		{
 			string val = param[0].him();
 			bool res = ValidUtil.isNumber(val);
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 
@@ -136,7 +136,7 @@ namespace App.Scripting
 		{
 			string val = param[0].him();
 			bool res = ValidUtil.IsChineseCommon(val);
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 
@@ -145,7 +145,7 @@ namespace App.Scripting
 		{
 			string val = param[0].him();
 			bool res = ValidUtil.IsNullOrChineseCommon(val);
-			return Global().BooleanClass.gyn(res);
+			return Global.BooleanClass.gyn(res);
 		}
 		#endregion
 		#endregion

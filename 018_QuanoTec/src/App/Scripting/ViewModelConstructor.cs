@@ -150,7 +150,7 @@ namespace App.Scripting
             bool success = false;
             if (instance != null)
                 success = instance.PutDescriptor22222222(key);
-            return this.Global().BooleanClass.gyn(success);
+            return this.Global.BooleanClass.gyn(success);
         }
 
         /// <summary>

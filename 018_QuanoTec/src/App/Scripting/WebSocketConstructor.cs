@@ -123,7 +123,7 @@ namespace App.Scripting
 			string name = parameters[0].him();
 			string value = parameters[1].him();
 			ZmHashList sessions = WebSocketBase.FindConnectSessionByStringValue(name, value);
-			return App.Caching.HashListClass.WrapListIn(Global(), sessions);
+			return App.Caching.HashListClass.WrapListIn(Global, sessions);
 		}
 
 		internal WebSocketObject CreateObject()=>new WebSocketObject(GetPrototype());

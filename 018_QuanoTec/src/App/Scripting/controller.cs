@@ -66,37 +66,37 @@ namespace App.Scripting
         {
             // At least one argument is required, since e[0] is read without a length check.
             string i = ZmConfig.GetMainConnectionString(e[0].ToString());
-            return Global().StringClass.hly(i);
+            return Global.StringClass.hly(i);
         }
 
         internal JsInstance GetCurrentDb(JsDictionaryObject c, JsInstance[] e)
         {
             BaseProvider i = AppEnvironment.GetCurBusinessDb();
-            return CacheStoreConstructor.Create(Global(), i);
+            return CacheStoreConstructor.Create(Global, i);
         }
 
         internal JsInstance GetDbByName(JsDictionaryObject c, JsInstance[] e)
         {
             BaseProvider i = ZmConfig.getDb(e[0].him());
-            return CacheStoreConstructor.Create(Global(), i);
+            return CacheStoreConstructor.Create(Global, i);
         }
 
         internal JsInstance GetHash(JsDictionaryObject c, JsInstance[] e)
         {
             ZmHash i = ZmConfig.GetHashValue(e[0].ToString());
-            return HashScriptClass.WrapHash(Global(), i);
+            return HashScriptClass.WrapHash(Global, i);
         }
 
         internal JsInstance GetBool(JsDictionaryObject c, JsInstance[] e)
         {
             bool i = ZmConfig.GetBoolValue(e[0].ToString());
-            return Global().BooleanClass.gyn(i);
+            return Global.BooleanClass.gyn(i);
         }
 
         internal JsInstance GetInt(JsDictionaryObject c, JsInstance[] e)
         {
             int i = ZmConfig.GetConfigInt(e[0].ToString());
-            return Global().NumberClass.hjs(i);
+            return Global.NumberClass.hjs(i);
         }
 
         internal override void Initialize(IGlobal c)
@@ -113,7 +113,7 @@ namespace App.Scripting
         internal JsInstance GetConfigText(JsDictionaryObject c, JsInstance[] e)
         {
             string i = ZmConfig.GetConfigString(e[0].ToString());
-            return Global().StringClass.hly(i);
+            return Global.StringClass.hly(i);
         }
 
         internal ConfigObject CreateConfigWrapper()
@@ -160,13 +160,13 @@ namespace App.Scripting
             // GetHash then throws.
             HashObject opts = e[1] as HashObject;
             BaseCache r = ZmConfig.CreateCache(t_name, opts.GetHash());
-            return CacheConstructor.Wrap(Global(), r);
+            return CacheConstructor.Wrap(Global, r);
         }
 
         private JsInstance CreateDefaultCache(JsDictionaryObject c, JsInstance[] e)
         {
             BaseCache d = ZmConfig.CreateDefaultCache();
-            return CacheConstructor.Wrap(Global(), d);
+            return CacheConstructor.Wrap(Global, d);
         }
 
         private JsInstance CreateFileDb(JsDictionaryObject c, JsInstance[] e)
@@ -174,7 +174,7 @@ namespace App.Scripting
             string t_name = e[0].him();
             HashObject opts = e[1] as HashObject;
             BaseFileDb f = ZmConfig.CreateFileDb(t_name, opts.GetHash());
-            return FileDbConstructor.CreateFor(Global(), f);
+            return FileDbConstructor.CreateFor(Global, f);
         }
 
         private JsInstance CreateProvider(JsDictionaryObject c, JsInstance[] e)
@@ -183,7 +183,7 @@ namespace App.Scripting
             HashObject opts = e[1] as HashObject;
             // Providers built from a path are wrapped the same way as GetCurrentDb and
             // GetDbByName, so scripts see one database type from all three.
-            return CacheStoreConstructor.Create(Global(), FrameRegister.CreateProvider(path, opts.GetHash()));
+            return CacheStoreConstructor.Create(Global, FrameRegister.CreateProvider(path, opts.GetHash()));
         }
 
         private JsInstance CreateMessageQueue(JsDictionaryObject c, JsInstance[] e)
@@ -193,7 +193,7 @@ namespace App.Scripting
             bool ssl = e[2].hik();
             bool ret = e[3].hik();
             HashObject opts = e[4] as HashObject;
-            return MessageQueueConstructor.WrapQueueFromGlobal(Global(), FrameRegister.CreateMessageQueue(ip, port, ssl, ret, opts.GetHash()));
+            return MessageQueueConstructor.WrapQueueFromGlobal(Global, FrameRegister.CreateMessageQueue(ip, port, ssl, ret, opts.GetHash()));
         }
     }
 }
@@ -258,14 +258,14 @@ namespace Annotations
         {
             // The assigned value must be a PagerObject. Any other value makes the cast null and
             // throws.
-            c.Result().Pager((atts[0] as PagerObject).__n401728c952091b2bbef2c1fe());
+            c.Result.Pager((atts[0] as PagerObject).__n401728c952091b2bbef2c1fe());
             // Setters return the constructor, not the host.
             return this;
         }
 
         private JsInstance GetPager(ScriptHost c)
         {
-            return PagerConstructor.WrapPager(Global(), c.Result().Pager());
+            return PagerConstructor.WrapPager(Global, c.Result.Pager());
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Annotations
         internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] atts)
         {
             ScriptHost host = c as ScriptHost;
-            return ModelListConstructor.CreateListInstance(Global(), (System.Collections.IList)host.Result().GetModels());
+            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)host.Result.GetModels());
         }
 
         internal ScriptHost CreateList()
@@ -293,7 +293,7 @@ namespace Annotations
             // The visitor and member types are attached before the host is returned, and the
             // constructor options are ignored.
             ScriptHost modelObj = CreateList();
-            modelObj.Visitor(scriptExcution);
+            modelObj.Visitor = scriptExcution;
             modelObj.SetMemTypes(memTypes);
             return modelObj;
         }
@@ -313,27 +313,27 @@ namespace Annotations
 
         private JsInstance GetSorters(ScriptHost c)
         {
-            return SorterListConstructor.CreateFromList(Global(), c.Result().Sorters());
+            return SorterListConstructor.CreateFromList(Global, c.Result.Sorters());
         }
 
         private JsInstance SetSorters(ScriptHost c, JsInstance[] atts)
         {
             // The assigned value must be a SorterListWrapper, or the cast yields null and
             // GetSorterList throws.
-            c.Result().nxi((atts[0] as SorterListWrapper).GetSorterList());
+            c.Result.nxi((atts[0] as SorterListWrapper).GetSorterList());
             return this;
         }
 
         private JsInstance GetModels(ScriptHost c)
         {
-            return ModelListConstructor.CreateListInstance(Global(), (System.Collections.IList)c.Result().Models());
+            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)c.Result.Models());
         }
 
         private JsInstance SetModels(ScriptHost c, JsInstance[] atts)
         {
             // The assigned value must be a ListInstance whose items are a ZmModelList<object>. Any
             // other item type makes the explicit cast throw an InvalidCastException.
-            c.Result().Models((QuanoTec.Sys.Formula.ZmModelList<object>)(atts[0] as ListInstance).get_Items());
+            c.Result.Models((QuanoTec.Sys.Formula.ZmModelList<object>)(atts[0] as ListInstance).get_Items());
             return this;
         }
     }

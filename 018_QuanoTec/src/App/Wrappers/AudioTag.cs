@@ -66,7 +66,7 @@ namespace App.Wrappers
                 }
             }
             // Every other attribute, and all output outside ylx(), keeps the caller's quote style.
-            base.wza(c, e, i, l, n);
+            base.RewriteSource(c, e, i, l, n);
         }
 
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)

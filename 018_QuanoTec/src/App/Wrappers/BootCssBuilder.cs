@@ -20,7 +20,7 @@ namespace App.Wrappers
         {
             this.SetFileBaseName(ResourceKeys.WebCssFileName);
             base.InitializeWriter();
-            this.WriteStyles(this.Writer, this.ProjectContext.CurrentApp.CssStyles);
+            this.WriteStyles(this.Writer, this.ProjectContext().CurrentApp.CssStyles);
         }
         /// <summary>
         /// The folder is created if missing, so saving into it does not fail on a fresh output
@@ -45,11 +45,11 @@ namespace App.Wrappers
         /// </summary>
         internal SysSetForm ResolveForm()
         {
-            if (this.PageDefinition.CurrentForm == null)
+            if (this.PageDefinition().CurrentForm == null)
             {
-                return this.PageDefinition.Form;
+                return this.PageDefinition().Form;
             }
-            return this.PageDefinition.CurrentForm;
+            return this.PageDefinition().CurrentForm;
         }
         internal override void InitializeWriter()
         {
@@ -65,7 +65,7 @@ namespace App.Wrappers
         /// </summary>
         private void AppendFormStyles(PageViewModel page, PageViewModel parent, StringBuilder builder, SysSetForm form, SysSetSubForm subForm, bool isMain)
         {
-            page.CurrentForm = form;
+            page.CurrentForm(form);
             if (!string.IsNullOrWhiteSpace(form.CustomButtonsTwo))
             {
                 builder.AppendLine(form.CustomButtonsTwo);
@@ -83,7 +83,7 @@ namespace App.Wrappers
                 {
                     // Only children with RunAt 1 are styled; any other child is skipped along with
                     // its descendants.
-                    if (child.Form.RunAt == 1)
+                    if (child.Form().RunAt == 1)
                     {
                         SysSetSubForm childSubForm = child.CurrentSubForm;
                         // The child first gets rules with no page type, then the recursive call
@@ -97,10 +97,10 @@ namespace App.Wrappers
         private void WriteFormStyles()
         {
             StringBuilder builder = new StringBuilder();
-            AppendFormStyles(this.PageDefinition, null, builder, this.PageDefinition.Form, null, true);
+            AppendFormStyles(this.PageDefinition, null, builder, this.PageDefinition().Form, null, true);
             // Must follow the walk: the root call has just set CurrentForm to PageDefinition.Form,
             // which ResolveForm then returns.
-            string packageStyle = this.ProjectContext.GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.Css);
+            string packageStyle = this.ProjectContext().GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.Css);
             this.WriteStyles(this.Writer, new string[] { builder.ToString(), packageStyle });
         }
     }
@@ -109,13 +109,13 @@ namespace App.Wrappers
     {
         internal override PathSpaceTypeEnum PathSpaceType()
             {
-                return this.PageDefinition.FreeController.PathSpaceType;
+                return this.PageDefinition().FreeController.PathSpaceType;
             }
         internal SysFreePage CurrentFreePage
         {
             get
             {
-                return this.PageDefinition.FreePage;
+                return this.PageDefinition().FreePage;
             }
         }
         internal override void InitializeWriter()
@@ -140,10 +140,10 @@ namespace App.Wrappers
         {
             if (this.CurrentFreePage.FreeType > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
             {
-                this.Writer.WriteStringLine(ResourceKeys.Empty());
-                this.Writer.WriteStringLine(ResourceKeys.WeiXinCssImport);
+                this.Writer().WriteStringLine(ResourceKeys.Empty());
+                this.Writer().WriteStringLine(ResourceKeys.WeiXinCssImport);
             }
-            string packageStyle = this.ProjectContext.GetPackageStyle(this.CurrentFreePage.SerialNo, PackageSubFunType.Css);
+            string packageStyle = this.ProjectContext().GetPackageStyle(this.CurrentFreePage.SerialNo, PackageSubFunType.Css);
             StringBuilder builder = new StringBuilder();
             this.AppendStyles(this.PageDefinition, builder, OpPageType.All);
             this.WriteStyles(this.Writer, new string[] { this.CurrentFreePage.CustomStyle, builder.ToString(), packageStyle });
@@ -156,7 +156,7 @@ namespace App.Wrappers
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
-                return Path.Combine(this.LanguageSet.WorkPath, ResourceKeys.CustomDir);
+                return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
             return base.ResolveOutputPath();
         }
@@ -170,20 +170,20 @@ namespace App.Wrappers
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
-                if (this.LanguageSet.IsWebVue || this.LanguageSet.TransType == TransType.WebReact || this.LanguageSet.TransType == TransType.WinVue || this.LanguageSet.TransType == TransType.MobiVue)
+                if (this.LanguageSet().IsWebVue || this.LanguageSet().TransType == TransType.WebReact || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
                 {
                     string key = this.CurrentFreePage.Name + ResourceKeys.NameSnoSeparator + this.CurrentFreePage.SerialNo;
-                    if (this.LanguageSet.TransType == TransType.WinVue)
+                    if (this.LanguageSet().TransType == TransType.WinVue)
                     {
-                        this.ProjectContext.WinVueCustomCss.Add(key, this.GetWriterText());
+                        this.ProjectContext().WinVueCustomCss.Add(key, this.GetWriterText());
                         return;
                     }
-                    if (this.LanguageSet.TransType == TransType.MobiVue)
+                    if (this.LanguageSet().TransType == TransType.MobiVue)
                     {
-                        this.ProjectContext.MobiVueCustomCss.Add(key, this.GetWriterText());
+                        this.ProjectContext().MobiVueCustomCss.Add(key, this.GetWriterText());
                         return;
                     }
-                    this.ProjectContext.WebCustomCss.Add(key, this.GetWriterText());
+                    this.ProjectContext().WebCustomCss.Add(key, this.GetWriterText());
                     return;
                 }
             }
@@ -195,11 +195,11 @@ namespace App.Wrappers
     {
         internal SysSetForm ResolveForm()
         {
-            if (this.PageDefinition.CurrentForm == null)
+            if (this.PageDefinition().CurrentForm == null)
             {
-                return this.PageDefinition.Form;
+                return this.PageDefinition().Form;
             }
-            return this.PageDefinition.CurrentForm;
+            return this.PageDefinition().CurrentForm;
         }
         internal override void InitializeWriter()
         {
@@ -215,7 +215,7 @@ namespace App.Wrappers
         /// </summary>
         private void WriteListStyles()
         {
-            string packageStyle = this.ProjectContext.GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.ListCss);
+            string packageStyle = this.ProjectContext().GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.ListCss);
             StringBuilder builder = new StringBuilder();
             this.AppendStyles(this.PageDefinition, builder);
             this.AppendStyles(this.PageDefinition, builder, OpPageType.List);
@@ -229,7 +229,7 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition.ReportMain;
+                return this.PageDefinition().ReportMain;
             }
         }
         internal override void InitializeWriter()
@@ -255,15 +255,15 @@ namespace App.Wrappers
         {
             if (this.ActiveReport.GetReportType() > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
             {
-                this.Writer.WriteStringLine(ResourceKeys.Empty());
-                this.Writer.WriteStringLine(ResourceKeys.WeiXinCssImport);
+                this.Writer().WriteStringLine(ResourceKeys.Empty());
+                this.Writer().WriteStringLine(ResourceKeys.WeiXinCssImport);
             }
             string styles = ResourceKeys.Empty();
             if (!string.IsNullOrWhiteSpace(this.CurrentReport.ExportTarget))
             {
                 styles += this.CurrentReport.ExportTarget;
             }
-            string packageStyle = this.ProjectContext.GetPackageStyle(this.CurrentReport.SerialNo, PackageSubFunType.ListCss);
+            string packageStyle = this.ProjectContext().GetPackageStyle(this.CurrentReport.SerialNo, PackageSubFunType.ListCss);
             if (!string.IsNullOrWhiteSpace(packageStyle))
             {
                 styles = styles + ResourceKeys.SelchildSpace + packageStyle;
@@ -283,7 +283,7 @@ namespace App.Wrappers
         /// </summary>
         protected void AppendReportFields(PageViewModel page, StringBuilder builder)
         {
-            foreach (SysReportField field in page.ReportMain.ReportFields)
+            foreach (SysReportField field in page.ReportMain().ReportFields)
             {
                 if (field.IsEnabled)
                 {
@@ -295,14 +295,14 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition.ReportMain;
+                return this.PageDefinition().ReportMain;
             }
         }
         internal override string ResolveOutputPath()
         {
             if (this.ActiveReport.GetReportType() > 0)
             {
-                return Path.Combine(this.LanguageSet.WorkPath, ResourceKeys.CustomDir);
+                return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
             return base.ResolveOutputPath();
         }
@@ -314,20 +314,20 @@ namespace App.Wrappers
         {
             if (this.ActiveReport.GetReportType() > 0)
             {
-                if (this.LanguageSet.IsWebVue || this.LanguageSet.TransType == TransType.WinVue || this.LanguageSet.TransType == TransType.MobiVue)
+                if (this.LanguageSet().IsWebVue || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
                 {
                     string key = this.ActiveReport.Name + ResourceKeys.NameSnoSeparator + this.ActiveReport.SerialNo;
-                    if (this.LanguageSet.TransType == TransType.WinVue)
+                    if (this.LanguageSet().TransType == TransType.WinVue)
                     {
-                        this.ProjectContext.WinVueCustomCss.Add(key, this.GetWriterText());
+                        this.ProjectContext().WinVueCustomCss.Add(key, this.GetWriterText());
                         return;
                     }
-                    if (this.LanguageSet.TransType == TransType.MobiVue)
+                    if (this.LanguageSet().TransType == TransType.MobiVue)
                     {
-                        this.ProjectContext.MobiVueCustomCss.Add(key, this.GetWriterText());
+                        this.ProjectContext().MobiVueCustomCss.Add(key, this.GetWriterText());
                         return;
                     }
-                    this.ProjectContext.WebCustomCss.Add(key, this.GetWriterText());
+                    this.ProjectContext().WebCustomCss.Add(key, this.GetWriterText());
                     return;
                 }
             }

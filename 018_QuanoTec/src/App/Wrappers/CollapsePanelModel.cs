@@ -26,7 +26,7 @@ namespace App.Wrappers
         /// </summary>
         internal override void WriteAttribute(string name, string value, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data, HtmlAgilityPack.AttributeValueQuote quote = HtmlAgilityPack.AttributeValueQuote.DoubleQuote)
         {
-            base.WriteAttributeValue(name, value, writer, data, quote);
+            base.WriteAttribute(name, value, writer, data, quote);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace App.Wrappers
         /// </summary>
         internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash settings)
         {
-            base.FillHash(settings);
+            base.ReactVargOutCheck(settings);
             settings.Set(Core2.ResourceKeys.TagNameKey(), Core2.ResourceKeys.CollapsesTag());
             settings.Set(Core2.ResourceKeys.AppAttrNameKey(), Core2.ResourceKeys.DefaultAppAttrName());
             settings.Set(Core2.ResourceKeys.CellPathKey(), Core2.ResourceKeys.CollapsesCellPath());

@@ -76,7 +76,7 @@ namespace App.Wrappers {
         }
 
         internal override void ParseDynamicNode(HtmlAgilityPack.HtmlNode c, Core.HtmlNodeProcessor e) {
-            base.ReadNode(c, e);
+            base.ParseDynamicNode(c, e);
             // The base node is read first. The processor's options and source are then kept as the
             // table model and list config.
             this.SetModels(e.options, e.source);

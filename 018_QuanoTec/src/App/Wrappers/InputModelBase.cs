@@ -64,7 +64,7 @@ namespace App.Wrappers
 
         internal override void WriteAttribute(string name, string value, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data, HtmlAgilityPack.AttributeValueQuote quote = HtmlAgilityPack.AttributeValueQuote.DoubleQuote)
         {
-            base.WriteAttributeValue(name, value, writer, data, quote);
+            base.WriteAttribute(name, value, writer, data, quote);
         }
 
         /// <summary>

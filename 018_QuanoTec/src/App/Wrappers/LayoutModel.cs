@@ -91,7 +91,7 @@ namespace App.Wrappers
         }
         internal override void AddDefaultBindings(ZmHashList list, ZmHash hash)
         {
-            base.FillBaseHashList(list, hash);
+            base.AddDefaultBindings(list, hash);
 
             string name = ResourceKeys.bsit();
             // The option is keyed by avpz, the same attribute name that ReadAttribute stores into
@@ -159,7 +159,7 @@ namespace App.Wrappers
 
         internal override void ApplyNode(HtmlNode node, HtmlNodeProcessor errList)
         {
-            base.ApplyBaseNode(node, errList);
+            base.ApplyNode(node, errList);
         }
 
         internal override void SaveBindingsJson(JObject jo, PreCompileWrapper errList)

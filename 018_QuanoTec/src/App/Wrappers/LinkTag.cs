@@ -47,7 +47,7 @@ namespace App.Wrappers
 
         internal override void ReactVargOutCheck(ZmHash c)
         {
-            base.wza(c);
+            base.ReactVargOutCheck(c);
             c.Set(Core2.ResourceKeys.ajsv(), Core2.ResourceKeys.bshm());
             c.Set(Core2.ResourceKeys.badi(), Core2.ResourceKeys.bafs());
             c.Set(Core2.ResourceKeys.akso(), Core2.ResourceKeys.bshn());
@@ -55,7 +55,7 @@ namespace App.Wrappers
 
         internal override void AddDefaultBindings(ZmHashList c, ZmHash e)
         {
-            base.wza(c, e);
+            base.AddDefaultBindings(c, e);
             string i = Core2.ResourceKeys.bshm();
             wza(c, i, Core2.ResourceKeys.boui(), Core2.ResourceKeys.bsho(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bshp(), Core2.ResourceKeys.ajdw());
         }

@@ -114,8 +114,8 @@ namespace App.Wrappers
             FillResultList(e, q);
             // The pager and sorters are attached after the search, so the result carries the same
             // objects that were passed to the search.
-            e.Pager(o);
-            e.Sorters(p);
+            e.Pager = o;
+            e.Sorters = p;
         }
         public virtual void FillResultWithParams(PagedResult<object> c, ZmQueryTable e, ZmQueryTableList i, ZmQueryConditionList l, ZmPager n, ZmSorterList o, TalreViaParamList p, ZmHash q)
         {
@@ -129,22 +129,22 @@ namespace App.Wrappers
             // The parameter hash is renamed as well, then attached to the result as its hash.
             c.HashToEntityName(s);
             FillPagedResult(e, t, o, p);
-            e.Hash(s);
+            e.Hash = s;
         }
         public virtual void FillPagedResult(PagedResult<object> c, ZmHashList e, ZmPager i, ZmSorterList l)
         {
             FillResultList(c, e);
-            c.Pager(i);
-            c.Sorters(l);
+            c.Pager = i;
+            c.Sorters = l;
         }
         public virtual void FillResultList(PagedResult<object> c, ZmHashList e)
         {
             // Each call replaces the model list, so models from an earlier fill are dropped. An
             // empty list yields empty models, and rows are added as the same hash objects.
-            c.Models(new ZmModelList<object>());
+            c.Models = new ZmModelList<object>();
             foreach (ZmHash l in e)
             {
-                c.Models().Add(l);
+                c.Models.Add(l);
             }
         }
         internal void RunQuery(bool c, string e, ZmStr2StrHash i, TalreViaParamList l, ZmStr2StrHash n, TalreViaParamList o)
@@ -375,19 +375,19 @@ namespace App.Wrappers
                 ZmHashList l = i.GetHashListValue(ZH_PARAMS());
                 ZmQueryConditionList n = new ZmQueryConditionList();
                 n.AddFromHashList(l);
-                c.QueryConditions(n);
+                c.QueryConditions = n;
                 // The whole post hash is kept as data, and its table sub-hash is kept as extra
                 // data.
-                c.Data(i);
-                c.ExtraData(i.GetHashValue(ZH_SEARCHDATA_TABLE_ALL()));
+                c.Data = i;
+                c.ExtraData = i.GetHashValue(ZH_SEARCHDATA_TABLE_ALL());
             }
             else
             {
-                c.QueryConditions(e.GetConditions());
+                c.QueryConditions = e.GetConditions();
             }
             // Pager and sorters are set in both branches.
-            c.Pager(e.GetPager());
-            c.Sorters(e.GetSorter(new String[0]));
+            c.Pager = e.GetPager();
+            c.Sorters = e.GetSorter(new String[0]);
             return c;
         }
     }

@@ -77,7 +77,7 @@ namespace App.Scripting
             var tyi = jsobj as SorterWrapper;
             var sortstr = paraobj[0].NativeValue().ToString();
 
-            tyi.GetSorter().FieldName(sortstr);
+            tyi.GetSorter().FieldName = sortstr;
             return this;
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace App.Scripting
         internal virtual JsInstance GetValue(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
             var tyi = jsobj as SorterWrapper;
-            return Global().StringClass.New(tyi.GetSorter().FieldName());
+            return Global.StringClass.New(tyi.GetSorter().FieldName);
         }
 
         internal SorterWrapper CreateEmpty()

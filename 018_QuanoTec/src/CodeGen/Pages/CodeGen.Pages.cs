@@ -29,7 +29,7 @@ namespace CodeGen.Pages
 
             // Only add columns are passed, so SyncTableFull takes its add-only path. The bool
             // result is ignored and base.UpgradeSchema runs even on failure.
-            SyncTableColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database, context.LogBuilder);
 
             base.UpgradeSchema(context);
         }
@@ -55,7 +55,7 @@ namespace CodeGen.Pages
 
             // The SQLite rebuild matches drop columns by name only. DataType and Length here do
             // not affect which column is removed there.
-            SyncDroppedColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database(), context.LogBuilder());
+            SyncDroppedColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database, context.LogBuilder);
 
             base.UpgradeSchema(context);
         }
@@ -79,16 +79,16 @@ namespace CodeGen.Pages
             AddIntColumn(columns, global::Core2.ResourceKeys.bqep());
             AddIntColumn(columns, global::Core2.ResourceKeys.bqeq());
 
-            SyncTableColumns(global::Core2.ResourceKeys.asvw(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(global::Core2.ResourceKeys.asvw(), columns, context.Database, context.LogBuilder);
 
             // These statements run only after SyncTableColumns returns. Its result is not checked,
             // so they also run when the columns were not added.
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqer(), context.Database());
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqer(), context.Database);
 
             // The quoted list is built for the target DbType, so identifier quoting follows that
             // database. Both statements quote ResourceKeys.bqet alongside a different first name.
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqes() + Storage.SqlScriptBuilder.BuildQuotedList(context.Database().DbType, new string[] { global::Core2.ResourceKeys.asse(), global::Core2.ResourceKeys.bqet() }) + global::Core2.ResourceKeys.bqeu(), context.Database());
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqev() + Storage.SqlScriptBuilder.BuildQuotedList(context.Database().DbType, new string[] { global::Core2.ResourceKeys.asrt(), global::Core2.ResourceKeys.bqet() }) + global::Core2.ResourceKeys.bqew(), context.Database());
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqes() + Storage.SqlScriptBuilder.BuildQuotedList(context.Database.DbType, new string[] { global::Core2.ResourceKeys.asse(), global::Core2.ResourceKeys.bqet() }) + global::Core2.ResourceKeys.bqeu(), context.Database);
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqev() + Storage.SqlScriptBuilder.BuildQuotedList(context.Database.DbType, new string[] { global::Core2.ResourceKeys.asrt(), global::Core2.ResourceKeys.bqet() }) + global::Core2.ResourceKeys.bqew(), context.Database);
             base.UpgradeSchema(context);
         }
     }
@@ -110,7 +110,7 @@ namespace CodeGen.Pages
             var column = AddColumn(columns, global::Core2.ResourceKeys.bqej());
             column.DataType = DbCommonDataType.VARCHAR;
             column.Length = 60;
-            SyncTableColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database, context.LogBuilder);
 
             base.UpgradeSchema(context);
         }
@@ -139,10 +139,10 @@ namespace CodeGen.Pages
             // assignment string.
             AddNumericAssignment(columns, global::Core2.ResourceKeys.bqey(), 1000);
             AddTextColumn(columns, global::Core2.ResourceKeys.bqez());
-            SyncTableColumns(global::Core2.ResourceKeys.asvw(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(global::Core2.ResourceKeys.asvw(), columns, context.Database, context.LogBuilder);
             // Runs after the three columns are synced on the same table.
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqfa(), context.Database());
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqfb(), context.Database());
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqfa(), context.Database);
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqfb(), context.Database);
         }
         private void UpgradeProjectFileColumns(App.Export.InstallContext context)
         {
@@ -157,11 +157,11 @@ namespace CodeGen.Pages
             AddIntColumn(columns, global::Core2.ResourceKeys.bqfi());
             AddTextColumn(columns, global::Core2.ResourceKeys.bqfj());
 
-            SyncTableColumns(global::Core2.ResourceKeys.bqfk(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(global::Core2.ResourceKeys.bqfk(), columns, context.Database, context.LogBuilder);
 
             // Runs after the eight project file columns are synced on the ResourceKeys.bqfk table.
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqfl(), context.Database());
-            ExecuteNonQuery(global::Core2.ResourceKeys.bqfm(), context.Database());
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqfl(), context.Database);
+            ExecuteNonQuery(global::Core2.ResourceKeys.bqfm(), context.Database);
         }
     }
     /// <summary>
@@ -181,7 +181,7 @@ namespace CodeGen.Pages
             column.DataType = DbCommonDataType.VARCHAR;
             column.Length = 60;
 
-            SyncDroppedColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database(), context.LogBuilder());
+            SyncDroppedColumns(global::Core2.ResourceKeys.bnoq(), columns, context.Database, context.LogBuilder);
 
             base.UpgradeSchema(context);
         }

@@ -23,15 +23,15 @@ namespace CodeGen.Pages
         public List<string> imports = new List<string>();
         internal Dictionary<string, string> replacements = new Dictionary<string, string>();
 
-        internal virtual TemplateEngine ResolveTemplateEngine => LanguageSet.tsz();
+        internal virtual TemplateEngine ResolveTemplateEngine => LanguageSet().tsz();
 
         internal virtual void RenderModel(BaseModel model)
         {
             // Uses this writer's own language and engine; RenderTo is the variant where the caller
             // picks the language, engine, values and output.
-            CodeWriter result = BuildModelResult(model, ScriptLanguage, ResolveTemplateEngine, LanguageSet.ttg());
+            CodeWriter result = BuildModelResult(model, ScriptLanguage, ResolveTemplateEngine, LanguageSet().ttg());
             this.CollectImports(model, result);
-            Writer.WriteString(result.CurrentWriter.ToString());
+            Writer().WriteString(result.CurrentWriter().ToString());
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace CodeGen.Pages
         {
             CodeWriter result = BuildModelResult(model, language, engine, values);
             this.CollectImports(model, result);
-            output.WriteString(result.CurrentWriter.ToString());
+            output.WriteString(result.CurrentWriter().ToString());
         }
 
         internal string GetNamePath()

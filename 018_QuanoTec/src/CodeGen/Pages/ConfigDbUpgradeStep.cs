@@ -51,18 +51,18 @@ namespace CodeGen.Pages
             Dictionary<string, string> dictNameReplace = new Dictionary<string, string>();
             dictNameReplace.Add(ResourceKeys.bqik(), ResourceKeys.asjc());
 
-            ProcessTableRows(AppEnvironment.CultureTag, dictNameReplace, c.Database(), c.LogBuilder());
+            ProcessTableRows(AppEnvironment.CultureTag, dictNameReplace, c.Database, c.LogBuilder);
 
-            Dictionary<string, DataTable> tableDict = KeyMigrator.LoadTables(AppEnvironment.CultureTag, c.LogBuilder());
+            Dictionary<string, DataTable> tableDict = KeyMigrator.LoadTables(AppEnvironment.CultureTag, c.LogBuilder);
 
             //替换配置数据库内容
-            KeyMigrator.MigrateAllTables(AppEnvironment.CultureTag, dictNameReplace, c.Database(), tableDict, c.LogBuilder(), (logType, message, line) => c.LogBuilder().AppendLine(message));
-            ConfigDbReplaceTool.ReplaceCfgDbMemory(c.Database(), dictNameReplace, c.LogBuilder(), (logType, message, line) => c.LogBuilder().AppendLine(message));
+            KeyMigrator.MigrateAllTables(AppEnvironment.CultureTag, dictNameReplace, c.Database, tableDict, c.LogBuilder, (logType, message, line) => c.LogBuilder.AppendLine(message));
+            ConfigDbReplaceTool.ReplaceCfgDbMemory(c.Database, dictNameReplace, c.LogBuilder, (logType, message, line) => c.LogBuilder.AppendLine(message));
 
             // The current global is cleared and that null is handed to the context. The base step
             // then runs without the global that existed before the renames.
             AppEnvironment.CurGlobal = null;
-            c.Global(AppEnvironment.CurGlobal);
+            c.Global = AppEnvironment.CurGlobal;
             base.UpgradeSchema(c);
         }
 
@@ -320,7 +320,7 @@ namespace CodeGen.Pages
             AddTextColumn(sysSetColumnList, ResourceKeys.bjbt());
             AddTextColumn(sysSetColumnList, ResourceKeys.bjbu());
 
-            CreateTable(ResourceKeys.bqjl(), sysSetColumnList, c.Database(), c.LogBuilder());
+            CreateTable(ResourceKeys.bqjl(), sysSetColumnList, c.Database, c.LogBuilder);
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace CodeGen.Pages
             AddNumericAssignment(sysSetColumnList, ResourceKeys.bjbs(), 255);
             AddTextColumn(sysSetColumnList, ResourceKeys.bjbt());
             AddTextColumn(sysSetColumnList, ResourceKeys.bjbu());
-            CreateTable(ResourceKeys.bqjm(), sysSetColumnList, c.Database(), c.LogBuilder());
+            CreateTable(ResourceKeys.bqjm(), sysSetColumnList, c.Database, c.LogBuilder);
 
         }
 
@@ -395,11 +395,11 @@ namespace CodeGen.Pages
 
 
 
-            SyncTableColumns(moduleNameSpace, sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(moduleNameSpace, sysSetColumnList, c.Database, c.LogBuilder);
 
             // cxCtrNameList always holds at least the bqjn name, so the joined list is never
             // empty. With two names it reads "a,b".
-            ExecuteNonQuery(ResourceKeys.bqjo() + tableSqlName + ResourceKeys.baiy() + String.Join(',', cxCtrNameList) + ResourceKeys.aiym(), c.Database());
+            ExecuteNonQuery(ResourceKeys.bqjo() + tableSqlName + ResourceKeys.baiy() + String.Join(',', cxCtrNameList) + ResourceKeys.aiym(), c.Database);
         }
 
 

@@ -18,8 +18,8 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
     internal string BuildFirstFlow() {
         App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
         builder.Reset();
-        Nodes.ClassDef classDef = builder.Car();
-        QuanoTec.Sys.Model.SysGlobal sysGlobal = InitConfig().GetGlobal();
+        Nodes.ClassDef classDef = builder.Car;
+        QuanoTec.Sys.Model.SysGlobal sysGlobal = InitConfig.GetGlobal();
         AppendFirstFlowNodes(classDef, sysGlobal);
         AppendSecondFlowNodes(classDef, sysGlobal);
         return builder.BuildScript(DallaRen.LanguageType.ZmScript);
@@ -30,9 +30,9 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
     /// finishes before its setter runs. If a later build throws, the scripts already set stay set.
     /// </summary>
     internal void PublishFlows() {
-        PickList().SetFirstScript(BuildFirstFlow());
-        PickList().SetSecondScript(BuildSecondFlow());
-        PickList().SetThirdScript(BuildThirdFlow());
+        PickList.SetFirstScript(BuildFirstFlow());
+        PickList.SetSecondScript(BuildSecondFlow());
+        PickList.SetThirdScript(BuildThirdFlow());
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // The input is the only variable here with a non-default fourth argument (InputDefault).
         // It is also the only one declared before EndDeclarations. Every other variable is
         // declared afterwards, next to the node that refers to it.
-        string inputVariable = registry.DeclareVariable(Core2.ResourceKeys.InputName(), Core2.ResourceKeys.InputType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.InputDefault());
+        string inputVariable = registry.AddType(Core2.ResourceKeys.InputName(), Core2.ResourceKeys.InputType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.InputDefault());
         registry.EndDeclarations();
         // Every Create result is cast with as. If a key yields another type, the variable is null
         // and the next setter throws NullReferenceException, not InvalidCastException. The same
@@ -55,7 +55,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode resultNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         resultNode.SetKey(Core2.ResourceKeys.ResultName());
         resultNode.SetLabel(Core2.ResourceKeys.ResultType());
-        string resultVariable = registry.DeclareVariable(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string resultVariable = registry.AddType(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         resultNode.SetReference(resultVariable);
         AndroidWriting.LinkElement selfLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         // MainMethodName is the same key AppendFirstFlowNodes uses to create its method. Renaming
@@ -68,7 +68,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode listNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         listNode.SetKey(Core2.ResourceKeys.ListName());
         listNode.SetLabel(Core2.ResourceKeys.ObjectType());
-        string listVariable = registry.DeclareVariable(Core2.ResourceKeys.ListName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string listVariable = registry.AddType(Core2.ResourceKeys.ListName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         listNode.SetReference(listVariable);
         PageGeneration.ListNode listItems = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ListNodeKey(), registry) as PageGeneration.ListNode;
         PageGeneration.TextValueNode2 emptyText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueNodeKey(), registry) as PageGeneration.TextValueNode2;
@@ -79,7 +79,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         listItems.AddItems(new NodeBase[] { emptyText, inputValue });
         listNode.SetExpression(listItems);
         AndroidWriting.PairNode pairNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.PairNodeKey(), registry) as AndroidWriting.PairNode;
-        string elementVariable = registry.DeclareVariable(Core2.ResourceKeys.ElementName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string elementVariable = registry.AddType(Core2.ResourceKeys.ElementName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         // The binding is elementVariable, which the entry link and the table's item step read
         // below. The child node is the result variable; BuildThirdFlow uses its first column here
         // instead.
@@ -90,7 +90,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode entryNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         entryNode.SetKey(Core2.ResourceKeys.EntryName());
         entryNode.SetLabel(Core2.ResourceKeys.ObjectType());
-        string entryVariable = registry.DeclareVariable(Core2.ResourceKeys.EntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string entryVariable = registry.AddType(Core2.ResourceKeys.EntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         entryNode.SetReference(entryVariable);
         AndroidWriting.LinkElement entryLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         entryLink.Label2(Core2.ResourceKeys.EntryLabel());
@@ -127,22 +127,22 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         elementValue.SetValue(elementVariable);
         elementStep.SetBody(elementValue);
         table.ItemNode(elementStep);
-        entryNode.Child(table);
+        entryNode.Child = table;
         pairNode.SetExtraNode(entryNode);
         // This is a second ContainerStep with the same StepName as elementStep. Its body comes
         // from CreateMarkerNode rather than from a variable value.
         ActionModels.ContainerStep markerStep = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ContainerStepKey(), registry) as ActionModels.ContainerStep;
         markerStep.SetName(Core2.ResourceKeys.StepName());
         markerStep.SetBody(Core.ScriptHelper.CreateMarkerNode(registry));
-        pairNode.Child(markerStep);
-        listNode.Child(pairNode);
+        pairNode.Child = markerStep;
+        listNode.Child = pairNode;
         // The tree is assembled from the inside out. Only resultNode, the root, is added to the
         // catalog.
-        resultNode.Child(listNode);
+        resultNode.Child = listNode;
         catalog.Entries.Add(resultNode);
         // The global config is read again here rather than reusing one instance, as BuildFirstFlow
         // does.
-        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig().GetGlobal(), DallaRen.LanguageType.ZmScript);
+        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetGlobal(), DallaRen.LanguageType.ZmScript);
     }
 
     /// <summary>
@@ -156,16 +156,16 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // Only source and extra get non-default fourth arguments (SourceDefault, ExtraDefault).
         // All five are declared before EndDeclarations; the result, row and entry variables are
         // declared afterwards.
-        string sourceVariable = registry.DeclareVariable(Core2.ResourceKeys.SourceName(), Core2.ResourceKeys.SourceType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.SourceDefault());
-        string firstColumnVariable = registry.DeclareVariable(Core2.ResourceKeys.FirstColumnName(), Core2.ResourceKeys.FirstColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
-        string secondColumnVariable = registry.DeclareVariable(Core2.ResourceKeys.SecondColumnName(), Core2.ResourceKeys.SecondColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
-        string thirdColumnVariable = registry.DeclareVariable(Core2.ResourceKeys.ThirdColumnName(), Core2.ResourceKeys.ThirdColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
-        registry.DeclareVariable(Core2.ResourceKeys.ExtraName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.ExtraDefault());
+        string sourceVariable = registry.AddType(Core2.ResourceKeys.SourceName(), Core2.ResourceKeys.SourceType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.SourceDefault());
+        string firstColumnVariable = registry.AddType(Core2.ResourceKeys.FirstColumnName(), Core2.ResourceKeys.FirstColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string secondColumnVariable = registry.AddType(Core2.ResourceKeys.SecondColumnName(), Core2.ResourceKeys.SecondColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string thirdColumnVariable = registry.AddType(Core2.ResourceKeys.ThirdColumnName(), Core2.ResourceKeys.ThirdColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        registry.AddType(Core2.ResourceKeys.ExtraName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.ExtraDefault());
         registry.EndDeclarations();
         ActionModels.KeyedLookupNode resultNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         resultNode.SetKey(Core2.ResourceKeys.ResultName());
         resultNode.SetLabel(Core2.ResourceKeys.ResultType());
-        string resultVariable = registry.DeclareVariable(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string resultVariable = registry.AddType(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         resultNode.SetReference(resultVariable);
         AndroidWriting.LinkElement selfLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         selfLink.Label2(Core2.ResourceKeys.MainMethodName());
@@ -174,7 +174,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         selfLink.Footer2(Core2.ResourceKeys.SelfFooter());
         resultNode.SetExpression(selfLink);
         AndroidWriting.PairNode pairNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.PairNodeKey(), registry) as AndroidWriting.PairNode;
-        string rowVariable = registry.DeclareVariable(Core2.ResourceKeys.RowName(), Core2.ResourceKeys.RowType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string rowVariable = registry.AddType(Core2.ResourceKeys.RowName(), Core2.ResourceKeys.RowType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         pairNode.ResolveBinding(rowVariable);
         ActionModels.NamedValueNode firstColumnValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         firstColumnValue.SetValue(firstColumnVariable);
@@ -184,7 +184,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode rowEntryNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         rowEntryNode.SetKey(Core2.ResourceKeys.RowEntryName());
         rowEntryNode.SetLabel(Core2.ResourceKeys.ObjectType());
-        string rowEntryVariable = registry.DeclareVariable(Core2.ResourceKeys.RowEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string rowEntryVariable = registry.AddType(Core2.ResourceKeys.RowEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         rowEntryNode.SetReference(rowEntryVariable);
         AndroidWriting.LinkElement rowLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         rowLink.Label2(Core2.ResourceKeys.RowLabel());
@@ -214,7 +214,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode keyEntryNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         keyEntryNode.SetKey(Core2.ResourceKeys.KeyEntryName());
         keyEntryNode.SetLabel(Core2.ResourceKeys.ObjectType());
-        string keyEntryVariable = registry.DeclareVariable(Core2.ResourceKeys.KeyEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string keyEntryVariable = registry.AddType(Core2.ResourceKeys.KeyEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         keyEntryNode.SetReference(keyEntryVariable);
         // keyRowLink and valueRowLink both use KeyRowLabel, target the row variable, and use
         // indent 0. The row entry link above uses RowLabel.
@@ -242,7 +242,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         keyEntryValue.SetValue(keyEntryVariable);
         keyResultLink.Children().Add(keyEntryValue);
         keyChild.SetChild(keyResultLink);
-        keyEntryNode.Child(keyChild);
+        keyEntryNode.Child = keyChild;
         table.ItemNode(keyEntryNode);
         AndroidWriting.ValueElement secondValueElement = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ValueElementKey(), registry) as AndroidWriting.ValueElement;
         secondValueElement.Label2(Core2.ResourceKeys.ValueLabel());
@@ -261,7 +261,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode valueEntryNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         valueEntryNode.SetKey(Core2.ResourceKeys.ValueEntryName());
         valueEntryNode.SetLabel(Core2.ResourceKeys.ObjectType());
-        string valueEntryVariable = registry.DeclareVariable(Core2.ResourceKeys.ValueEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string valueEntryVariable = registry.AddType(Core2.ResourceKeys.ValueEntryName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         valueEntryNode.SetReference(valueEntryVariable);
         AndroidWriting.LinkElement valueRowLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         valueRowLink.Label2(Core2.ResourceKeys.KeyRowLabel());
@@ -283,34 +283,34 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         valueEntryValue.SetValue(valueEntryVariable);
         valueResultLink.Children().Add(valueEntryValue);
         valueChild.SetChild(valueResultLink);
-        valueEntryNode.Child(valueChild);
+        valueEntryNode.Child = valueChild;
         table.Items().Add(valueEntryNode);
-        rowEntryNode.Child(table);
+        rowEntryNode.Child = table;
         pairNode.SetExtraNode(rowEntryNode);
         // The call target comes from registry.GetResultReference(), not from a declared variable.
         // Its indent is 4.
         AndroidWriting.ReferenceElement resultReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
-        resultReference.Label(Core2.ResourceKeys.ResultLabel());
+        resultReference.Label2(Core2.ResourceKeys.ResultLabel());
         resultReference.ReferenceName2(registry.GetResultReference());
-        resultReference.Indent(4);
-        resultReference.Footer(Core2.ResourceKeys.ResultFooter());
+        resultReference.Indent2(4);
+        resultReference.Footer2(Core2.ResourceKeys.ResultFooter());
         ActionModels.NamedValueNode sourceValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         sourceValue.SetValue(sourceVariable);
         // Arguments are added in this order: source, result, second column, third column.
-        resultReference.Arguments().Add(sourceValue);
+        resultReference.Children().Add(sourceValue);
         ActionModels.NamedValueNode resultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         resultValue.SetValue(resultVariable);
-        resultReference.Arguments().Add(resultValue);
+        resultReference.Children().Add(resultValue);
         ActionModels.NamedValueNode secondColumnValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         secondColumnValue.SetValue(secondColumnVariable);
-        resultReference.Arguments().Add(secondColumnValue);
+        resultReference.Children().Add(secondColumnValue);
         ActionModels.NamedValueNode thirdColumnValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         thirdColumnValue.SetValue(thirdColumnVariable);
-        resultReference.Arguments().Add(thirdColumnValue);
-        pairNode.Child(resultReference);
-        resultNode.Child(pairNode);
+        resultReference.Children().Add(thirdColumnValue);
+        pairNode.Child = resultReference;
+        resultNode.Child = pairNode;
         catalog.Entries.Add(resultNode);
-        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig().GetGlobal(), DallaRen.LanguageType.ZmScript);
+        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetGlobal(), DallaRen.LanguageType.ZmScript);
     }
 
     /// <summary>
@@ -326,22 +326,22 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode resultNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         resultNode.SetKey(Core2.ResourceKeys.ResultName());
         resultNode.SetLabel(Core2.ResourceKeys.ResultType());
-        string resultVariable = registry.DeclareVariable(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string resultVariable = registry.AddType(Core2.ResourceKeys.ResultName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         resultNode.SetReference(resultVariable);
         ActionModels.SingleStringNode2 typeNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringNodeKey(), registry) as ActionModels.SingleStringNode2;
-        typeNode.Value(Core2.ResourceKeys.ResultType());
+        typeNode.Value = Core2.ResourceKeys.ResultType();
         resultNode.SetExpression(typeNode);
         // The block text is TextPrefix() + Context().GetName() + TextSuffix() with nothing
         // inserted between them. For a context named Orders, that is TextPrefix() + "Orders" +
         // TextSuffix(). An empty name leaves prefix and suffix joined directly.
-        ActionModels.TextBlock textBlock = ActionModels.TextBlock.Create(registry, Core2.ResourceKeys.TextPrefix() + Context().GetName() + Core2.ResourceKeys.TextSuffix());
+        ActionModels.TextBlock textBlock = ActionModels.TextBlock.Create(registry, Core2.ResourceKeys.TextPrefix() + Context.GetName() + Core2.ResourceKeys.TextSuffix());
         ActionModels.ContainerStep returnStep = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ContainerStepKey(), registry) as ActionModels.ContainerStep;
         returnStep.SetName(Core2.ResourceKeys.StepName());
         ActionModels.NamedValueNode resultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         resultValue.SetValue(resultVariable);
         returnStep.SetBody(resultValue);
-        textBlock.Child(returnStep);
-        resultNode.Child(textBlock);
+        textBlock.Child = returnStep;
+        resultNode.Child = textBlock;
         // The root goes to EmitStep together with the method, rather than into catalog.Entries as
         // in the script builders.
         Core.ScriptHelper.EmitStep(method, catalog, resultNode, registry, sysGlobal, DallaRen.LanguageType.ZmScript);
@@ -364,63 +364,63 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         ActionModels.KeyedLookupNode elementNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         elementNode.SetKey(Core2.ResourceKeys.ElementName());
         elementNode.SetLabel(Core2.ResourceKeys.ElementType());
-        string elementVariable = registry.DeclareVariable(Core2.ResourceKeys.ElementName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
+        string elementVariable = registry.AddType(Core2.ResourceKeys.ElementName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         elementNode.SetReference(elementVariable);
         ActionModels.SingleStringNode2 typeNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringNodeKey(), registry) as ActionModels.SingleStringNode2;
-        typeNode.Value(Core2.ResourceKeys.ElementType());
+        typeNode.Value = Core2.ResourceKeys.ElementType();
         elementNode.SetExpression(typeNode);
         // The first, second and third references share ElementLabel, target the element variable,
         // and use indent 2. Each takes a field-name text followed by that field's variable.
         AndroidWriting.ReferenceElement firstReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
-        firstReference.Label(Core2.ResourceKeys.ElementLabel());
+        firstReference.Label2(Core2.ResourceKeys.ElementLabel());
         firstReference.ReferenceName2(elementVariable);
-        firstReference.Indent(2);
-        firstReference.Footer(Core2.ResourceKeys.ElementName());
+        firstReference.Indent2(2);
+        firstReference.Footer2(Core2.ResourceKeys.ElementName());
         PageGeneration.TextValueNode2 firstFieldText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueNodeKey(), registry) as PageGeneration.TextValueNode2;
         firstFieldText.SetText(Core2.ResourceKeys.FirstFieldName());
-        firstReference.Arguments().Add(firstFieldText);
+        firstReference.Children().Add(firstFieldText);
         ActionModels.NamedValueNode firstFieldValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         firstFieldValue.SetValue(firstFieldVariable);
-        firstReference.Arguments().Add(firstFieldValue);
+        firstReference.Children().Add(firstFieldValue);
         AndroidWriting.ReferenceElement secondReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
-        secondReference.Label(Core2.ResourceKeys.ElementLabel());
+        secondReference.Label2(Core2.ResourceKeys.ElementLabel());
         secondReference.ReferenceName2(elementVariable);
-        secondReference.Indent(2);
-        secondReference.Footer(Core2.ResourceKeys.ElementName());
+        secondReference.Indent2(2);
+        secondReference.Footer2(Core2.ResourceKeys.ElementName());
         PageGeneration.TextValueNode2 secondFieldText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueNodeKey(), registry) as PageGeneration.TextValueNode2;
         secondFieldText.SetText(Core2.ResourceKeys.SecondFieldName());
-        secondReference.Arguments().Add(secondFieldText);
+        secondReference.Children().Add(secondFieldText);
         ActionModels.NamedValueNode secondFieldValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         secondFieldValue.SetValue(secondFieldVariable);
-        secondReference.Arguments().Add(secondFieldValue);
+        secondReference.Children().Add(secondFieldValue);
         AndroidWriting.ReferenceElement thirdReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
-        thirdReference.Label(Core2.ResourceKeys.ElementLabel());
+        thirdReference.Label2(Core2.ResourceKeys.ElementLabel());
         thirdReference.ReferenceName2(elementVariable);
-        thirdReference.Indent(2);
-        thirdReference.Footer(Core2.ResourceKeys.ElementName());
+        thirdReference.Indent2(2);
+        thirdReference.Footer2(Core2.ResourceKeys.ElementName());
         PageGeneration.TextValueNode2 thirdFieldText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueNodeKey(), registry) as PageGeneration.TextValueNode2;
         thirdFieldText.SetText(Core2.ResourceKeys.ThirdFieldName());
-        thirdReference.Arguments().Add(thirdFieldText);
+        thirdReference.Children().Add(thirdFieldText);
         ActionModels.NamedValueNode thirdFieldValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         thirdFieldValue.SetValue(thirdFieldVariable);
-        thirdReference.Arguments().Add(thirdFieldValue);
+        thirdReference.Children().Add(thirdFieldValue);
         // This reference targets the result variable rather than the element, with indent 1 and
         // the element as its only argument.
         AndroidWriting.ReferenceElement resultReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
-        resultReference.Label(Core2.ResourceKeys.ElementLabel());
+        resultReference.Label2(Core2.ResourceKeys.ElementLabel());
         resultReference.ReferenceName2(resultVariable);
-        resultReference.Indent(1);
-        resultReference.Footer(Core2.ResourceKeys.ResultName());
+        resultReference.Indent2(1);
+        resultReference.Footer2(Core2.ResourceKeys.ResultName());
         ActionModels.NamedValueNode elementValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         elementValue.SetValue(elementVariable);
-        resultReference.Arguments().Add(elementValue);
+        resultReference.Children().Add(elementValue);
         // Nesting is assembled from the inside out. The element lookup holds the first reference,
         // the first holds the second, the second holds the third, and the third holds the result
         // reference.
-        thirdReference.Child(resultReference);
-        secondReference.Child(thirdReference);
-        firstReference.Child(secondReference);
-        elementNode.Child(firstReference);
+        thirdReference.Child = resultReference;
+        secondReference.Child = thirdReference;
+        firstReference.Child = secondReference;
+        elementNode.Child = firstReference;
         Core.ScriptHelper.EmitStep(method, catalog, elementNode, registry, sysGlobal, DallaRen.LanguageType.ZmScript);
     }
 }

@@ -25,8 +25,8 @@ namespace CodeGen.Pages
         {
             var builder = new ScriptBuilder();
             builder.Reset();
-            var classDef = builder.Car();
-            var global = InitConfig().aaiz();
+            var classDef = builder.Car;
+            var global = InitConfig.aaiz();
             // Each call adds one method to classDef through CreateMethod, and both share the same
             // global.
             AddBootstrapFlow(classDef, global);
@@ -43,9 +43,9 @@ namespace CodeGen.Pages
         {
             // The text field gets the init script, the key field the create flow and the extra
             // field the update flow.
-            PickList().SetTextField(BuildFlowScript());
-            PickList().SetKeyField(BuildCreateFlow());
-            PickList().SetExtraField(BuildUpdateFlow());
+            PickList.SetTextField(BuildFlowScript());
+            PickList.SetKeyField(BuildCreateFlow());
+            PickList.SetExtraField(BuildUpdateFlow());
         }
 
         /// <summary>
@@ -143,21 +143,21 @@ namespace CodeGen.Pages
 
             // Nodes are attached bottom-up. The table goes under childLookup, which becomes the
             // pair's extra node, while markerStep becomes the pair's child.
-            childLookup.Child(table);
+            childLookup.Child = table;
             pair.SetExtraNode(childLookup);
 
             var markerStep = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             markerStep.SetName(Core2.ResourceKeys.alrh());
             markerStep.SetBody(ScriptHelper.CreateMarkerNode(registry));
-            pair.Child(markerStep);
+            pair.Child = markerStep;
 
-            listLookup.Child(pair);
-            rootLookup.Child(listLookup);
+            listLookup.Child = pair;
+            rootLookup.Child = listLookup;
             // Only rootLookup goes into the catalog; listLookup, the pair and everything below
             // reach it through Child, SetExtraNode and SetExpression.
             catalog.Entries.Add(rootLookup);
 
-            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig().aaiz(), DallaRen.LanguageType.ZmScript);
+            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.aaiz(), DallaRen.LanguageType.ZmScript);
         }
 
         /// <summary>
@@ -258,11 +258,11 @@ namespace CodeGen.Pages
             innerLink.Children().Add(innerValue);
             wrapper.SetChild(innerLink);
 
-            detailLookup.Child(wrapper);
+            detailLookup.Child = wrapper;
             // In this flow the table's item node is detailLookup, not a step as in the create
             // flow.
             table.ItemNode(detailLookup);
-            editLookup.Child(table);
+            editLookup.Child = table;
             pair.SetExtraNode(editLookup);
 
             var reference = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as ReferenceElement;
@@ -291,11 +291,11 @@ namespace CodeGen.Pages
 
             // The reference becomes the pair's child and the pair becomes the root lookup's child;
             // only rootLookup is added to the catalog.
-            pair.Child(reference);
-            rootLookup.Child(pair);
+            pair.Child = reference;
+            rootLookup.Child = pair;
             catalog.Entries.Add(rootLookup);
 
-            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig().aaiz(), DallaRen.LanguageType.ZmScript);
+            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.aaiz(), DallaRen.LanguageType.ZmScript);
         }
 
         internal void AddBootstrapFlow(ClassDef classDef, SysGlobal global)
@@ -313,11 +313,11 @@ namespace CodeGen.Pages
             var key = registry.AddType(Core2.ResourceKeys.aknq(), Core2.ResourceKeys.ajaw(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(key);
             var valueNode = FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
-            valueNode.Value(Core2.ResourceKeys.ajaw());
+            valueNode.Value = Core2.ResourceKeys.ajaw();
             lookup.SetExpression(valueNode);
 
             // The context alias is inserted as it stands between two resource strings.
-            var textBlock = TextBlock.Create(registry, Core2.ResourceKeys.bkux() + Context().Alias() + Core2.ResourceKeys.bkuy());
+            var textBlock = TextBlock.Create(registry, Core2.ResourceKeys.bkux() + Context.Alias() + Core2.ResourceKeys.bkuy());
 
             var step = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             step.SetName(Core2.ResourceKeys.alrh());
@@ -325,9 +325,9 @@ namespace CodeGen.Pages
             // The step body refers to the key registered just above for this lookup.
             stepValue.SetValue(key);
             step.SetBody(stepValue);
-            textBlock.Child(step);
+            textBlock.Child = step;
 
-            lookup.Child(textBlock);
+            lookup.Child = textBlock;
 
             // Unlike the create and update flows, nothing is added to catalog.Entries here; the
             // lookup goes to EmitStep directly.
@@ -355,7 +355,7 @@ namespace CodeGen.Pages
             var key = registry.AddType(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             lookup.SetReference(key);
             var valueNode = FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux(), registry) as SingleStringNode2;
-            valueNode.Value(Core2.ResourceKeys.ajbc());
+            valueNode.Value = Core2.ResourceKeys.ajbc();
             lookup.SetExpression(valueNode);
 
             // Each of the first three references pairs a text with the step appended under the
@@ -416,13 +416,13 @@ namespace CodeGen.Pages
             lastRef.Children().Add(lastValue);
 
             // Nested innermost first, which gives lookup, firstRef, secondRef, thirdRef, lastRef.
-            thirdRef.Child(lastRef);
-            secondRef.Child(thirdRef);
-            firstRef.Child(secondRef);
+            thirdRef.Child = lastRef;
+            secondRef.Child = thirdRef;
+            firstRef.Child = secondRef;
 
             // Only firstRef is attached to the lookup; the other references reach it through the
             // Child chain.
-            lookup.Child(firstRef);
+            lookup.Child = firstRef;
 
             ScriptHelper.EmitStep(method, catalog, lookup, registry, global, DallaRen.LanguageType.ZmScript);
         }

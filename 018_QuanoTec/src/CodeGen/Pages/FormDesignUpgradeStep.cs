@@ -47,7 +47,7 @@ namespace CodeGen.Pages
             AddNumericAssignment(sysSetColumnList, ResourceKeys.bqkh(), 1024);
             AddNumericAssignment(sysSetColumnList, ResourceKeys.bqki(), 1024);
 
-            SyncTableColumns(ResourceKeys.alqo(), sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(ResourceKeys.alqo(), sysSetColumnList, c.Database, c.LogBuilder);
         }
     }
 }

@@ -29,8 +29,8 @@ namespace CodeGen.Pages
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqob(), 100);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqoc(), 100);
             AddTextColumn(columns, Core2.ResourceKeys.bqod());
-            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqoe(), context.Database());
+            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqoe(), context.Database);
         }
         /// <summary>
         /// 初始化系统免登码

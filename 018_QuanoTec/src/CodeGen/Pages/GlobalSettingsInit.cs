@@ -34,7 +34,7 @@ namespace CodeGen.Pages
             // The generation configuration is built only after every table step above has run. It
             // takes global, database and log from the install context, not from the application
             // environment.
-            InitFromSettings(context.Global(), context.Database(), context.LogBuilder());
+            InitFromSettings(context.Global, context.Database, context.LogBuilder);
             base.UpgradeSchema(context);
         }
         /// <summary>
@@ -80,16 +80,16 @@ namespace CodeGen.Pages
             CodeGeneration.GenerateModel model = config.AddInitStep();
             // The chosen setting's serial number becomes the page title, and the same serial
             // number selects the masters below.
-            model.PageTitle(setting.SerialNo);
+            model.PageTitle = setting.SerialNo;
             QuanoTec.AppTools.SoftInitTool.FillSettingFields(model, setting, global.PrimaryKeytype);
-            model.IsVisible(true);
+            model.IsVisible = true;
             List<SysCategory> categories = null;
             // The category is set only when the lookup succeeds and returns at least one row; only
             // the first row is used.
             if (QuanoTec.Sys.Service.BasicInstance<Services.SysCategoryService>.Instance.SelectAllCategories(out categories, ref log)
                 && categories != null && categories.Count > 0)
             {
-                model.ParentCategory(categories[0]);
+                model.ParentCategory = categories[0];
             }
 
             List<SysMaster> masters = null;
@@ -112,7 +112,7 @@ namespace CodeGen.Pages
                     }
                 }
 
-                model.SecondaryMaster(master);
+                model.SecondaryMaster = master;
             }
 
             // Saved even when no category or master was found; the model then carries neither.
@@ -151,7 +151,7 @@ namespace CodeGen.Pages
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bjbs(), 255);
             AddTextColumn(columns, Core2.ResourceKeys.bjbu());
 
-            CreateTable(Core2.ResourceKeys.bqlw(), columns, context.Database(), context.LogBuilder());
+            CreateTable(Core2.ResourceKeys.bqlw(), columns, context.Database, context.LogBuilder);
         }
         /// <summary>
         /// 初始化辅助数据库
@@ -177,8 +177,8 @@ namespace CodeGen.Pages
 
             // The rows are read before SyncTableChanges runs, so each stored connection string is
             // parsed from the data as it stood before the sync.
-            var oldPhysicalTable = this.QueryDataTable(Core2.ResourceKeys.bqmj(), context.Database());
-            this.SyncTableChanges(Core2.ResourceKeys.arct(), columns, keyColumns, context.Database(), context.LogBuilder());
+            var oldPhysicalTable = this.QueryDataTable(Core2.ResourceKeys.bqmj(), context.Database);
+            this.SyncTableChanges(Core2.ResourceKeys.arct(), columns, keyColumns, context.Database, context.LogBuilder);
 
             foreach (DataRow item in oldPhysicalTable.Rows)
             {
@@ -196,7 +196,7 @@ namespace CodeGen.Pages
                 // password, catalog, and last the row's id.
                 string text = Core2.ResourceKeys.bqmk() + dataSource + Core2.ResourceKeys.bqml() + userId + Core2.ResourceKeys.azco() + password + Core2.ResourceKeys.azcp() + catalog + Core2.ResourceKeys.bqmm() + id + Core2.ResourceKeys.aiyr();
                 // One statement per captured row; an empty table issues none.
-                ExecuteNonQuery(text, context.Database());
+                ExecuteNonQuery(text, context.Database);
             }
         }
         private void InitPathSettings(App.Export.InstallContext context)
@@ -214,9 +214,9 @@ namespace CodeGen.Pages
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqmu(), 50);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqmv(), 50);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqmw(), 50);
-            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database(), context.LogBuilder());
+            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database, context.LogBuilder);
 
-            DataTable resultTable = QueryTableByName(Core2.ResourceKeys.alfq(), context.Database());
+            DataTable resultTable = QueryTableByName(Core2.ResourceKeys.alfq(), context.Database);
             // Each flag stays 0 and its path keeps the ahpr value unless a row is found. When one
             // is found, the flag becomes 1 and the path becomes that first row's akhd value.
             int psId = 0;
@@ -227,7 +227,7 @@ namespace CodeGen.Pages
                 psPath = DbUtil.GetRowStringValue(resultTable.Rows[0], Core2.ResourceKeys.akhd());
             }
 
-            resultTable = QueryTableByName(Core2.ResourceKeys.bmvi(), context.Database());
+            resultTable = QueryTableByName(Core2.ResourceKeys.bmvi(), context.Database);
             int pgId = 0;
             string pgPath = Core2.ResourceKeys.ahpr();
             if (resultTable.Rows.Count > 0)
@@ -236,7 +236,7 @@ namespace CodeGen.Pages
                 pgPath = DbUtil.GetRowStringValue(resultTable.Rows[0], Core2.ResourceKeys.akhd());
             }
 
-            resultTable = QueryTableByName(Core2.ResourceKeys.blhp(), context.Database());
+            resultTable = QueryTableByName(Core2.ResourceKeys.blhp(), context.Database);
             int whId = 0;
             string whPath = Core2.ResourceKeys.ahpr();
             // The third path needs two hits: a blhp table row, then a picture named ayag among
@@ -245,7 +245,7 @@ namespace CodeGen.Pages
             if (resultTable.Rows.Count > 0)
             {
                 var layoutId = DbUtil.GetRowStringValue(resultTable.Rows[0], Core2.ResourceKeys.akhd());
-                var view_pic = QueryTableByKey(layoutId, context.Database());
+                var view_pic = QueryTableByKey(layoutId, context.Database);
                 var picRow = this.FindRowByName(view_pic, Core2.ResourceKeys.ayag());
                 if (picRow != null)
                 {
@@ -267,7 +267,7 @@ namespace CodeGen.Pages
             // The eight assignments follow the bqmx prefix in the order added, joined by the aixa
             // separator.
             string text = Core2.ResourceKeys.bqmx() + string.Join(Core2.ResourceKeys.aixa(), preset);
-            ExecuteNonQuery(text, context.Database());
+            ExecuteNonQuery(text, context.Database);
         }
 
         private void InitViewPictures(App.Export.InstallContext context)
@@ -282,17 +282,17 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqmt());
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqmu(), 50);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqmv(), 50);
-            this.SyncTableColumns(Core2.ResourceKeys.alql(), columns, context.Database(), context.LogBuilder());
+            this.SyncTableColumns(Core2.ResourceKeys.alql(), columns, context.Database, context.LogBuilder);
 
             // The alfq picture set is loaded once and shared by every view below. If that table is
             // absent, view_pic stays null and no logo is looked up.
-            DataTable views = this.QueryAllTables(context.Database());
-            DataTable resultTable = QueryTableByName(Core2.ResourceKeys.alfq(), context.Database());
+            DataTable views = this.QueryAllTables(context.Database);
+            DataTable resultTable = QueryTableByName(Core2.ResourceKeys.alfq(), context.Database);
             DataTable view_pic = null;
             if (resultTable.Rows.Count > 0)
             {
                 var layoutId = DbUtil.GetRowStringValue(resultTable.Rows[0], Core2.ResourceKeys.akhd());
-                view_pic = QueryTableByKey(layoutId, context.Database());
+                view_pic = QueryTableByKey(layoutId, context.Database);
             }
 
             foreach (DataRow viewRow in views.Rows)
@@ -303,7 +303,7 @@ namespace CodeGen.Pages
                 // The view code with its first letter upper-cased. Every per-view name below is
                 // built from it, such as the name with suffix alye.
                 string relName = Utilities.CaseConverter.UpperFirstLetter(view_code);
-                var relTable = QueryTableByName(relName + Core2.ResourceKeys.alye(), context.Database());
+                var relTable = QueryTableByName(relName + Core2.ResourceKeys.alye(), context.Database);
                 int optionId = 0;
                 string optionPath = Core2.ResourceKeys.ahpr();
                 if (relTable.Rows.Count > 0)
@@ -342,7 +342,7 @@ namespace CodeGen.Pages
                 this.AddAssignment(values, Core2.ResourceKeys.aucy(), logoHLPic);
                 this.AddAssignment(values, Core2.ResourceKeys.aucx(), logoNormalPic);
 
-                var layout_pic = QueryTableByName(relName + Core2.ResourceKeys.blwv(), context.Database());
+                var layout_pic = QueryTableByName(relName + Core2.ResourceKeys.blwv(), context.Database);
                 int natProcessID = DbUtil.GetRowIntValue(viewRow, Core2.ResourceKeys.audb());
                 string logopath = Core2.ResourceKeys.ahpr();
                 // The task picture is searched only when the view's audb value is positive and the
@@ -350,7 +350,7 @@ namespace CodeGen.Pages
                 if ((natProcessID > 0) && (layout_pic != null) && (layout_pic.Rows.Count > 0))
                 {
                     string layoutId = DbUtil.GetRowStringValue(layout_pic.Rows[0], Core2.ResourceKeys.akhd());
-                    DataTable pictures = QueryTableByKey(layoutId, context.Database());
+                    DataTable pictures = QueryTableByKey(layoutId, context.Database);
                     DataRow taskRow = this.FindRowByName(pictures, (relName) + Core2.ResourceKeys.bqne());
                     if (taskRow != null)
                     {
@@ -362,7 +362,7 @@ namespace CodeGen.Pages
                 // athl is reset to 0 for every view, as in InitPathSettings.
                 this.AddNumericAssignment(values, Core2.ResourceKeys.athl(), 0);
                 // One statement per view, with the view's id appended after avfm.
-                ExecuteNonQuery(Core2.ResourceKeys.bqnf() + string.Join(Core2.ResourceKeys.aixa(), values) + Core2.ResourceKeys.avfm() + viewId + Core2.ResourceKeys.aiyr(), context.Database());
+                ExecuteNonQuery(Core2.ResourceKeys.bqnf() + string.Join(Core2.ResourceKeys.aixa(), values) + Core2.ResourceKeys.avfm() + viewId + Core2.ResourceKeys.aiyr(), context.Database);
             }
         }
         /// <summary>
@@ -373,10 +373,10 @@ namespace CodeGen.Pages
             List<SysSetColumn> columns = new List<SysSetColumn>();
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqng(), 100);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqnh(), 100);
-            this.SyncTableColumns(Core2.ResourceKeys.arda(), columns, context.Database(), context.LogBuilder());
+            this.SyncTableColumns(Core2.ResourceKeys.arda(), columns, context.Database, context.LogBuilder);
             // Two fixed statements run after the sync, in this order.
-            ExecuteNonQuery(Core2.ResourceKeys.bqni(), context.Database());
-            ExecuteNonQuery(Core2.ResourceKeys.bqnj(), context.Database());
+            ExecuteNonQuery(Core2.ResourceKeys.bqni(), context.Database);
+            ExecuteNonQuery(Core2.ResourceKeys.bqnj(), context.Database);
         }
         private void SyncPrimaryTable(App.Export.InstallContext context)
         {
@@ -390,8 +390,8 @@ namespace CodeGen.Pages
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqnm(), 100);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqng(), 100);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqnh(), 100);
-            this.SyncTableChanges(Core2.ResourceKeys.bqhr(), columns, keyColumns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqnn(), context.Database());
+            this.SyncTableChanges(Core2.ResourceKeys.bqhr(), columns, keyColumns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqnn(), context.Database);
         }
         private void SyncGroupTable(App.Export.InstallContext context)
         {
@@ -403,8 +403,8 @@ namespace CodeGen.Pages
             AddTextColumn(columns, Core2.ResourceKeys.bqnl());
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqnm(), 100);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqng(), 100);
-            this.SyncTableChanges(Core2.ResourceKeys.alqp(), columns, keyColumns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqnp(), context.Database());
+            this.SyncTableChanges(Core2.ResourceKeys.alqp(), columns, keyColumns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqnp(), context.Database);
         }
         private void SyncItemTable(App.Export.InstallContext context)
         {
@@ -423,8 +423,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqnt());
             AddTextColumn(columns, Core2.ResourceKeys.bqnu());
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqnv(), 100);
-            this.SyncTableChanges(Core2.ResourceKeys.alqo(), columns, keyColumns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqnw(), context.Database());
+            this.SyncTableChanges(Core2.ResourceKeys.alqo(), columns, keyColumns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqnw(), context.Database);
         }
     }
 }

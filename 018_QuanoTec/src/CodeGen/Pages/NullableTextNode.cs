@@ -22,14 +22,14 @@ internal class NullableTextNode : Nodes.NullableFieldsModel
         {
             return;
         }
-        base.OnLoadTail(getData);
+        base.ReadFields(getData);
         // Text2 may be null after reading, since a nullable getter is used.
         this.SetText2(getData.GetNullableStringValue(Core2.ResourceKeys.brbj()));
     }
 
     internal override void WriteFields(ISetData setData)
     {
-        base.SaveFields(setData);
+        base.WriteFields(setData);
         setData.SetValueNotNull(Core2.ResourceKeys.brbj(), this.GetText2());
     }
 }

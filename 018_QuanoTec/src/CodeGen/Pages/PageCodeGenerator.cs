@@ -1312,9 +1312,9 @@ namespace CodeGen.Pages
                     if (jscontrol.GetContextInfo().vjo(formfield.GroupName))
                     {
                         PickListNode pickdata = jscontrol.GetContextInfo().vjn(formfield.GroupName); //数据
-                        if (pickdata != null && pickdata.IsRoot())
+                        if (pickdata != null && pickdata.IsRoot)
                         {
-                            SetBinding(pageArgs, ResourceKeys.axbl() + pickdata.Sequence(), pickdata.Filter() + ResourceKeys.bpum());
+                            SetBinding(pageArgs, ResourceKeys.axbl() + pickdata.Sequence, pickdata.Filter + ResourceKeys.bpum());
                         }
                     }
                 }

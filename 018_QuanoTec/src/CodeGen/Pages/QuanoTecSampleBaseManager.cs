@@ -166,7 +166,7 @@ namespace CodeGen.Pages
 
             // Here the order is reversed: own values first, then tableCell, then the base fields.
             this.tableCell.__nabfbd10daf8965c8860b3582(data);
-            base.WriteFields(data);
+            base.WriteTo(data);
         }
 
         
@@ -174,7 +174,7 @@ namespace CodeGen.Pages
         internal override void SetupForPrint(PrintCreateContext context)
         {
             // Base fields and tableCell are reset before the model's own defaults are applied.
-            base.InitFields(context);
+            base.SetupForPrint(context);
             this.tableCell.__nabfbd10daf8965c8860b3582(context);
 
             //初始化模型数据

@@ -26,8 +26,8 @@ namespace CodeGen.Pages
             List<SysSetColumn> columns = new List<SysSetColumn>();
             AddIntColumn(columns, Core2.ResourceKeys.bqpt());
             AddTextColumn(columns, Core2.ResourceKeys.bqpu());
-            SyncTableColumns(Core2.ResourceKeys.bqhr(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqpv(), context.Database());
+            SyncTableColumns(Core2.ResourceKeys.bqhr(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqpv(), context.Database);
         }
         private void SyncRoleGroupTable(App.Export.InstallContext context)
         {
@@ -35,8 +35,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqpt());
             // The group table takes bqpw and the role table bqpu, while the item table takes both.
             AddTextColumn(columns, Core2.ResourceKeys.bqpw());
-            SyncTableColumns(Core2.ResourceKeys.alqp(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqpx(), context.Database());
+            SyncTableColumns(Core2.ResourceKeys.alqp(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqpx(), context.Database);
         }
 
         private void SyncRoleItemTable(App.Export.InstallContext context)
@@ -45,8 +45,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqpt());
             AddTextColumn(columns, Core2.ResourceKeys.bqpu());
             AddTextColumn(columns, Core2.ResourceKeys.bqpw());
-            SyncTableColumns(Core2.ResourceKeys.alqo(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqpy(), context.Database());
+            SyncTableColumns(Core2.ResourceKeys.alqo(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqpy(), context.Database);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace CodeGen.Pages
 			tiemparam.Add(ResourceKeys.bqyl(), ResourceKeys.auzq());
 			tiemparam.Add(ResourceKeys.bqym(), ResourceKeys.aqon());
 
-			ReplaceScriptNames(provider.LogBuilder(), SysFieldTypeData.Current, tiemparam, provider.Database(), ResourceKeys.ahpr()); 
+			ReplaceScriptNames(provider.LogBuilder, SysFieldTypeData.Current, tiemparam, provider.Database, ResourceKeys.ahpr()); 
 		}
 		
 		internal void UpgradeTrueTables(InstallContext provider)
@@ -96,9 +96,9 @@ namespace CodeGen.Pages
 			
 			// Sync comes before the statement, so the statement runs against the table with these
 			// columns already present.
-			SyncTableColumns(dbText, updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(dbText, updatecols, provider.Database, provider.LogBuilder);
 			
-			ExecuteNonQuery(ResourceKeys.bqjo() + upgradeSrc + ResourceKeys.bqys(), provider.Database()); 
+			ExecuteNonQuery(ResourceKeys.bqjo() + upgradeSrc + ResourceKeys.bqys(), provider.Database); 
 		}
 		
 		internal void UpgradeSysSetTable(InstallContext provider)
@@ -111,9 +111,9 @@ namespace CodeGen.Pages
 			AddTextColumn(updatecols, ResourceKeys.bqyx());
 			AddTextColumn(updatecols, ResourceKeys.bqyy());
 			AddTextColumn(updatecols, ResourceKeys.bqyz());
-			SyncTableColumns(ResourceKeys.alqp(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.alqp(), updatecols, provider.Database, provider.LogBuilder);
 			
-			ExecuteNonQuery(ResourceKeys.bqza(), provider.Database()); 
+			ExecuteNonQuery(ResourceKeys.bqza(), provider.Database); 
 		}
 		
 		internal void UpgradeSysUserTable(InstallContext provider)
@@ -124,9 +124,9 @@ namespace CodeGen.Pages
 			AddNumericAssignment(updatecols, ResourceKeys.bjbs(), 255);
 			AddTextColumn(updatecols, ResourceKeys.bjbt());
 			AddTextColumn(updatecols, ResourceKeys.bjbu());
-			SyncTableColumns(ResourceKeys.arcw(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.arcw(), updatecols, provider.Database, provider.LogBuilder);
 			 
-			ExecuteNonQuery(ResourceKeys.bqzb(), provider.Database()); 
+			ExecuteNonQuery(ResourceKeys.bqzb(), provider.Database); 
 		}
 		
 		internal void UpgradeSysDeptTable(InstallContext provider)
@@ -140,9 +140,9 @@ namespace CodeGen.Pages
 			AddIntColumn(updatecols, ResourceKeys.bqtz());
 			AddIntColumn(updatecols, ResourceKeys.bqzd());
 			AddTextColumn(updatecols, ResourceKeys.bjek());
-			SyncTableColumns(ResourceKeys.aqjt(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.aqjt(), updatecols, provider.Database, provider.LogBuilder);
 			
-			ExecuteNonQuery(ResourceKeys.bqze(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqze(), provider.Database);
 		}
 
 		internal void UpgradeSysRoleTable(InstallContext provider)
@@ -151,9 +151,9 @@ namespace CodeGen.Pages
 			AddTextColumn(updatecols, ResourceKeys.bqzf());
 			AddTextColumn(updatecols, ResourceKeys.bqzg());
 			AddTextColumn(updatecols, ResourceKeys.bqzh());
-			SyncTableColumns(ResourceKeys.alqo(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.alqo(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzi(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzi(), provider.Database);
 		}
 		
 		internal void UpgradeSysMenuTable(InstallContext provider)
@@ -162,9 +162,9 @@ namespace CodeGen.Pages
 			AddIntColumn(updatecols, ResourceKeys.asng());
 			AddNumericAssignment(updatecols, ResourceKeys.asnh(), 100);
 			AddNumericAssignment(updatecols, ResourceKeys.asnj(), 100);
-			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzj(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzj(), provider.Database);
 		}
 
 		/// <summary>
@@ -195,9 +195,9 @@ namespace CodeGen.Pages
 			AddNumericAssignment(updatecols, ResourceKeys.asnj(), 100);
 			AddNumericAssignment(updatecols, ResourceKeys.bqvo(), 50);
 			AddNumericAssignment(updatecols, ResourceKeys.bqvp(), 50);
-			SyncTableColumns(ResourceKeys.ards(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.ards(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzk(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzk(), provider.Database);
 		}
 
 		internal void UpgradeSysLogTable(InstallContext provider)
@@ -209,9 +209,9 @@ namespace CodeGen.Pages
 			AddIntColumn(updatecols, ResourceKeys.bqzo());
 			AddIntColumn(updatecols, ResourceKeys.bqzp());
 			AddIntColumn(updatecols, ResourceKeys.bqzq());
-			SyncTableColumns(ResourceKeys.bqih(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.bqih(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzr(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzr(), provider.Database);
 		}
 		
 		/// <summary>
@@ -223,14 +223,14 @@ namespace CodeGen.Pages
 
 			List<SysSetColumn> updatecols = new List<SysSetColumn>();
 			AddNumericAssignment(updatecols, ResourceKeys.borr(), 2000);
-			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzs(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzs(), provider.Database);
 		}
 
 		internal void UpgradeSysCacheTable(InstallContext provider)
 		{
-			TableExists(ResourceKeys.ardv(), provider.Database(), provider.LogBuilder());
+			TableExists(ResourceKeys.ardv(), provider.Database, provider.LogBuilder);
 		}
 		
 		internal void TableExists(string tableName, SysSetDatabase database, StringBuilder sbOut)
@@ -257,9 +257,9 @@ namespace CodeGen.Pages
 			AddIntColumn(updatecols, ResourceKeys.asnd());
 			AddIntColumn(updatecols, ResourceKeys.asne());
 			AddIntColumn(updatecols, ResourceKeys.asnf());
-			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database, provider.LogBuilder);
 			
-			ExecuteNonQuery(ResourceKeys.bqzt(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzt(), provider.Database);
 		}
 
 		/// <summary>
@@ -271,9 +271,9 @@ namespace CodeGen.Pages
 			List<SysSetColumn> updatecols = new List<SysSetColumn>();
 			AddNumericAssignment(updatecols, ResourceKeys.bquz(), 2048);
 			// The first and third lists are empty, so only updatecols supplies columns.
-			SyncTableFull(ResourceKeys.bqgs(), new List<SysSetColumn>(), updatecols, new List<SysSetColumn>(), provider.Database(), provider.LogBuilder());
+			SyncTableFull(ResourceKeys.bqgs(), new List<SysSetColumn>(), updatecols, new List<SysSetColumn>(), provider.Database, provider.LogBuilder);
 
-			foreach (DataRow row in QueryDataTable(ResourceKeys.bqzu(), provider.Database()).Rows)
+			foreach (DataRow row in QueryDataTable(ResourceKeys.bqzu(), provider.Database).Rows)
 			{
 				TalreViaParamList setParams = new TalreViaParamList();
 
@@ -330,7 +330,7 @@ namespace CodeGen.Pages
 				{
 					TalreViaParamList whereParams = new TalreViaParamList();
 					string rowId = DbUtil.GetRowStringValue(row, ResourceKeys.akhd());
-					base.UpdateByParams(ResourceKeys.ardv(), setParams, ResourceKeys.ayzc() + rowId + ResourceKeys.akhb(), whereParams, provider.Database());
+					base.UpdateByParams(ResourceKeys.ardv(), setParams, ResourceKeys.ayzc() + rowId + ResourceKeys.akhb(), whereParams, provider.Database);
 				}
 			}
 		}
@@ -347,9 +347,9 @@ namespace CodeGen.Pages
 			AddIntColumn(updatecols, ResourceKeys.boro());
 			AddIntColumn(updatecols, ResourceKeys.borp());
 			AddNumericAssignment(updatecols, ResourceKeys.borq(), 100);
-			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(ResourceKeys.bqgs(), updatecols, provider.Database, provider.LogBuilder);
 
-			ExecuteNonQuery(ResourceKeys.bqzv(), provider.Database());
+			ExecuteNonQuery(ResourceKeys.bqzv(), provider.Database);
 		}
 
 		internal void UpgradeSysFlagTrue(InstallContext provider)
@@ -375,10 +375,10 @@ namespace CodeGen.Pages
 			AddNumericAssignment(updatecols, ResourceKeys.borr(), 2000);
 			AddIntColumn(updatecols, ResourceKeys.bqzy());
 			AddNumericAssignment(updatecols, ResourceKeys.born(), 500);
-			SyncTableColumns(dbText, updatecols, provider.Database(), provider.LogBuilder());
+			SyncTableColumns(dbText, updatecols, provider.Database, provider.LogBuilder);
 
 			string sql = ResourceKeys.bqjo() + upgradeSrc + ResourceKeys.bqzz();
-			ExecuteNonQuery(sql, provider.Database());
+			ExecuteNonQuery(sql, provider.Database);
 		}
 		
 	}

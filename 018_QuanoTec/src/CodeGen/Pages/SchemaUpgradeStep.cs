@@ -60,7 +60,7 @@ namespace CodeGen.Pages
         /// </summary>
         internal void CreatePickList(InstallContext dbLocal, string sno, SysSetTable table, SysSetColumn columnKey, SysSetColumn columntext)
         {
-            StringBuilder builder = dbLocal.LogBuilder();
+            StringBuilder builder = dbLocal.LogBuilder;
             string cultureTag = AppEnvironment.CultureTag;
             SysPickList pickList = new SysPickList();
             SysSetupBuilder.InitBasicFields(pickList);
@@ -131,22 +131,22 @@ namespace CodeGen.Pages
         /// </summary>
         internal void AddTableLinkColumns(InstallContext dbLocal)
         {
-            StringBuilder stringBuilder = dbLocal.LogBuilder();
+            StringBuilder stringBuilder = dbLocal.LogBuilder;
             string cultureTag = AppEnvironment.CultureTag;
             bool applyChanges = true;
-            DataTable queryResPackage = QueryDataTable(ResourceKeys.PackageQuerySql(), dbLocal.Database());
+            DataTable queryResPackage = QueryDataTable(ResourceKeys.PackageQuerySql(), dbLocal.Database);
 
             if (queryResPackage.Rows.Count < 1)
             {
                 return;
             }
-            if (!base.ExistTable(ResourceKeys.SysTableName(), dbLocal.ThemeDatabase(), stringBuilder))
+            if (!base.ExistTable(ResourceKeys.SysTableName(), dbLocal.ThemeDatabase, stringBuilder))
             {
                 return;
             }
             // An existing flag column on the package table means the move is done, because it is
             // one of the four columns this method itself adds at the end.
-            if (HasTableColumn(ResourceKeys.SysTableName(), ResourceKeys.PackageIsIndepend(), dbLocal.ThemeDatabase(), stringBuilder))
+            if (HasTableColumn(ResourceKeys.SysTableName(), ResourceKeys.PackageIsIndepend(), dbLocal.ThemeDatabase, stringBuilder))
             {
                 return;
             }
@@ -253,16 +253,16 @@ namespace CodeGen.Pages
             SysSetColumn column_key = SysSetColumn.BuildSqlTypeText(sysPackage.ColumnList)[0];
             // All package rows are read once here, before any column is dropped, so the copy loop
             // below still sees the values of source columns that are deleted after the loop.
-            DataTable tableList = QueryDataTable(ResourceKeys.SelectFromPrefix() + sysPackage.PhysicalTableName + ResourceKeys.SelectFromSuffix(), dbLocal.ThemeDatabase());
+            DataTable tableList = QueryDataTable(ResourceKeys.SelectFromPrefix() + sysPackage.PhysicalTableName + ResourceKeys.SelectFromSuffix(), dbLocal.ThemeDatabase);
 
             List<SysSetColumn> allCols = new List<SysSetColumn>();
 
             // The RefSno of the delete-status columns comes from this lookup. The general query is
             // tried first, then a pick list tied to this package.
-            DataTable addTypeColumn = QueryDataTable(ResourceKeys.PickListQuerySql(), dbLocal.Database());
+            DataTable addTypeColumn = QueryDataTable(ResourceKeys.PickListQuerySql(), dbLocal.Database);
             if (addTypeColumn.Rows.Count < 1)
             {
-                addTypeColumn = QueryDataTable(ResourceKeys.PickListByPackageSql() + EscapeSqlText(packageNo) + ResourceKeys.PackageFilterEnd(), dbLocal.Database());
+                addTypeColumn = QueryDataTable(ResourceKeys.PickListByPackageSql() + EscapeSqlText(packageNo) + ResourceKeys.PackageFilterEnd(), dbLocal.Database);
             }
             string text = ResourceKeys.NoEmpty();
             // If neither query finds a list, one is created under the default SNO so the status
@@ -279,7 +279,7 @@ namespace CodeGen.Pages
             {
                 text = DbUtil.GetRowStringValue(addTypeColumn.Rows[0], ResourceKeys.SnoField());
             }
-            DataTable queryResTable = QueryDataTable(ResourceKeys.LinkSettingQuerySql(), dbLocal.Database());
+            DataTable queryResTable = QueryDataTable(ResourceKeys.LinkSettingQuerySql(), dbLocal.Database);
             foreach (DataRow dataRow in queryResTable.Rows)
             {
                 string signSNO = DbUtil.GetRowStringValue(dataRow, ResourceKeys.SnoField());
@@ -328,7 +328,7 @@ namespace CodeGen.Pages
                 childk.DeepCopy(sys_table_detail_status);
                 // The SNO is built only after this name is formatted, so the key uses the final
                 // name rather than the raw resource key.
-                sys_table_detail_status.Name = dbLocal.Global().FormatColumnName(ResourceKeys.DeleteStatus(), false);
+                sys_table_detail_status.Name = dbLocal.Global.FormatColumnName(ResourceKeys.DeleteStatus(), false);
                 sys_table_detail_status.Alias = ResourceKeys.DeleteStatusName();
                 sys_table_detail_status.RefSno = text;
                 sys_table_detail_status.SetExtraText(ResourceKeys.ListDisplayType());
@@ -385,7 +385,7 @@ namespace CodeGen.Pages
                             // The key value is copied into the linked row whose first column
                             // matches this row's childk value. Each row fails alone: the error is
                             // logged and the loop goes on.
-                            ExecuteNonQuery(ResourceKeys.SqlUpdate() + table.PhysicalTableName + ResourceKeys.SqlSet() + sys_table_detail.PhysicalColumnName + ResourceKeys.SqlSetNext() + sys_table_detail_status.PhysicalColumnName + ResourceKeys.SqlEquals() + GetColumnValues(column_key, dataRow2) + ResourceKeys.SqlWhere() + firstcol.PhysicalColumnName + ResourceKeys.SqlEquals() + GetColumnValues(childk, dataRow2), dbLocal.ThemeDatabase());
+                            ExecuteNonQuery(ResourceKeys.SqlUpdate() + table.PhysicalTableName + ResourceKeys.SqlSet() + sys_table_detail.PhysicalColumnName + ResourceKeys.SqlSetNext() + sys_table_detail_status.PhysicalColumnName + ResourceKeys.SqlEquals() + GetColumnValues(column_key, dataRow2) + ResourceKeys.SqlWhere() + firstcol.PhysicalColumnName + ResourceKeys.SqlEquals() + GetColumnValues(childk, dataRow2), dbLocal.ThemeDatabase);
                         }
                         catch (Exception e)
                         {
@@ -395,7 +395,7 @@ namespace CodeGen.Pages
                     }
                     // This points the link setting at the two new column SNOs. Every value is
                     // quote-escaped.
-                    ExecuteNonQuery(ResourceKeys.LinkUpdateSql() + EscapeSqlText(sys_table_detail.SNO) + ResourceKeys.LinkUpdateNext() + EscapeSqlText(sys_table_detail_status.SNO) + ResourceKeys.LinkUpdateWhere() + EscapeSqlText(signSNO) + ResourceKeys.QuoteClose(), dbLocal.Database());
+                    ExecuteNonQuery(ResourceKeys.LinkUpdateSql() + EscapeSqlText(sys_table_detail.SNO) + ResourceKeys.LinkUpdateNext() + EscapeSqlText(sys_table_detail_status.SNO) + ResourceKeys.LinkUpdateWhere() + EscapeSqlText(signSNO) + ResourceKeys.QuoteClose(), dbLocal.Database);
                 }
             }
             if (applyChanges)
@@ -431,7 +431,7 @@ namespace CodeGen.Pages
                         // success.
                         if (PageBuilder.SaveFormTableColumns(cultureTag, newte, form, stringBuilder).IsStatusOk())
                         {
-                            ExecuteNonQuery(ResourceKeys.PackageFormUpdateSql(), dbLocal.ThemeDatabase());
+                            ExecuteNonQuery(ResourceKeys.PackageFormUpdateSql(), dbLocal.ThemeDatabase);
                         }
                     }
                     catch (Exception e)
@@ -442,7 +442,7 @@ namespace CodeGen.Pages
                     // Every sub-form is updated, whatever the result of the column save.
                     foreach (SysSetForm item in formDescBase)
                     {
-                        ExecuteNonQuery(ResourceKeys.FormUpdateSql() + EscapeSqlText(item.SNO) + ResourceKeys.QuoteClose(), dbLocal.Database());
+                        ExecuteNonQuery(ResourceKeys.FormUpdateSql() + EscapeSqlText(item.SNO) + ResourceKeys.QuoteClose(), dbLocal.Database);
                     }
                 }
             }
@@ -493,9 +493,9 @@ namespace CodeGen.Pages
         /// </summary>
         internal void RegisterServerScriptFunctions(InstallContext dbLocal)
         {
-            StringBuilder builder = dbLocal.LogBuilder();
+            StringBuilder builder = dbLocal.LogBuilder;
 
-            foreach (DataRow dataRow in QueryDataTable(ResourceKeys.ScriptQuerySql(), dbLocal.Database()).Rows)
+            foreach (DataRow dataRow in QueryDataTable(ResourceKeys.ScriptQuerySql(), dbLocal.Database).Rows)
             {
                 string sno = DbUtil.GetRowStringValue(dataRow, ResourceKeys.SnoField());
                 DbUtil.GetRowStringValue(dataRow, ResourceKeys.NameField());
@@ -504,7 +504,7 @@ namespace CodeGen.Pages
                 string newMethodName = DbUtil.GetRowStringValue(dataRow, ResourceKeys.MethodNameField());
 
                 // The generated function's parameters follow the order of this array.
-                string str = ScriptHelper.BuildScript(dbLocal.Global(), LanguageType.ZmScript, ResourceKeys.ScriptFunctionTitle(), ResourceKeys.SummaryText(), ResourceKeys.ScriptDescriptionPrefix() + aliasName, new string[]
+                string str = ScriptHelper.BuildScript(dbLocal.Global, LanguageType.ZmScript, ResourceKeys.ScriptFunctionTitle(), ResourceKeys.SummaryText(), ResourceKeys.ScriptDescriptionPrefix() + aliasName, new string[]
                 {
                     ResourceKeys.SolutionParam(),
                     ResourceKeys.SnoParam(),
@@ -530,8 +530,8 @@ namespace CodeGen.Pages
             AddTextColumn(list, ResourceKeys.LogDetail());
             AddNumericAssignment(list, ResourceKeys.FontLength(), 50);
             AddTextColumn(list, ResourceKeys.LogSource());
-            SyncTableColumns(ResourceKeys.LogTableName(), list, dbLocal.Database(), dbLocal.LogBuilder());
-            ExecuteNonQuery(ResourceKeys.LogTableInitSql(), dbLocal.Database());
+            SyncTableColumns(ResourceKeys.LogTableName(), list, dbLocal.Database, dbLocal.LogBuilder);
+            ExecuteNonQuery(ResourceKeys.LogTableInitSql(), dbLocal.Database);
         }
 
         /// <summary>
@@ -552,7 +552,7 @@ namespace CodeGen.Pages
         private void ConvertStatusColumn(InstallContext dbLocal, string tableName)
         {
             string physicalName = CaseConverter.NormalizeWithUnderscore(tableName);
-            SysSetColumn column = GetTableColumn(tableName, ResourceKeys.StatusColumn(), dbLocal.Database(), dbLocal.LogBuilder());
+            SysSetColumn column = GetTableColumn(tableName, ResourceKeys.StatusColumn(), dbLocal.Database, dbLocal.LogBuilder);
             if (column != null && column.ColumnDbType == DbCommonDataType.INT)
             {
                 List<SysSetColumn> list = new List<SysSetColumn>
@@ -560,8 +560,8 @@ namespace CodeGen.Pages
                     new SysSetColumn { Name = ResourceKeys.StatusColumn(), DataType = DbCommonDataType.TEXT, SupportNullCode = 1 },
                     new SysSetColumn { Name = ResourceKeys.StatusCodeColumn(), DataType = DbCommonDataType.INT, SupportNullCode = 1 }
                 };
-                PhysicalFactory.ExecColumnStatements(list, physicalName, dbLocal.Database(), dbLocal.LogBuilder());
-                PhysicalFactory.ApplyColumnList(list, physicalName, dbLocal.Database(), dbLocal.LogBuilder());
+                PhysicalFactory.ExecColumnStatements(list, physicalName, dbLocal.Database, dbLocal.LogBuilder);
+                PhysicalFactory.ApplyColumnList(list, physicalName, dbLocal.Database, dbLocal.LogBuilder);
             }
         }
 
@@ -571,7 +571,7 @@ namespace CodeGen.Pages
         /// </summary>
         private void InstallTableKeyColumn(InstallContext dbLocal)
         {
-            if (TableExists(ResourceKeys.PackageFieldKey(), dbLocal.Database(), dbLocal.LogBuilder()))
+            if (TableExists(ResourceKeys.PackageFieldKey(), dbLocal.Database, dbLocal.LogBuilder))
             {
                 return;
             }
@@ -600,7 +600,7 @@ namespace CodeGen.Pages
             AddNumericAssignment(list, ResourceKeys.CaseText(), 200);
             AddNumericAssignment(list, ResourceKeys.BefText(), 1024);
             AddTextColumn(list, ResourceKeys.ShowType());
-            CreateTable(ResourceKeys.PackageFieldKey(), list, dbLocal.Database(), dbLocal.LogBuilder());
+            CreateTable(ResourceKeys.PackageFieldKey(), list, dbLocal.Database, dbLocal.LogBuilder);
         }
 
         /// <summary>
@@ -608,7 +608,7 @@ namespace CodeGen.Pages
         /// </summary>
         private void InstallTableKeyIndex(InstallContext dbLocal)
         {
-            if (TableExists(ResourceKeys.PackageFieldIndex(), dbLocal.Database(), dbLocal.LogBuilder()))
+            if (TableExists(ResourceKeys.PackageFieldIndex(), dbLocal.Database, dbLocal.LogBuilder))
             {
                 return;
             }
@@ -637,7 +637,7 @@ namespace CodeGen.Pages
             AddTextColumn(list, ResourceKeys.IndexInclude());
             AddTextColumn(list, ResourceKeys.IndexComment());
             AddNumericAssignment(list, ResourceKeys.RemarkText(), 3600);
-            CreateTable(ResourceKeys.PackageFieldIndex(), list, dbLocal.Database(), dbLocal.LogBuilder());
+            CreateTable(ResourceKeys.PackageFieldIndex(), list, dbLocal.Database, dbLocal.LogBuilder);
         }
 
 
@@ -646,7 +646,7 @@ namespace CodeGen.Pages
         /// </summary>
         private void InstallTableKeyFile(InstallContext dbLocal)
         {
-            if (TableExists(ResourceKeys.DocFileTable(), dbLocal.Database(), dbLocal.LogBuilder()))
+            if (TableExists(ResourceKeys.DocFileTable(), dbLocal.Database, dbLocal.LogBuilder))
             {
                 return;
             }
@@ -687,14 +687,14 @@ namespace CodeGen.Pages
             AddNumericAssignment(list, ResourceKeys.DocFileColumn28(), 200);
             AddNumericAssignment(list, ResourceKeys.DocFileColumn29(), 200);
             AddNumericAssignment(list, ResourceKeys.RemarkText(), 3600);
-            CreateTable(ResourceKeys.DocFileTable(), list, dbLocal.Database(), dbLocal.LogBuilder());
+            CreateTable(ResourceKeys.DocFileTable(), list, dbLocal.Database, dbLocal.LogBuilder);
         }
 
         private void InstallInstanceFlags(InstallContext dbLocal)
         {
             // The last flag stands for the whole set. If it exists, all eight are taken as present
             // and the init SQL is skipped.
-            if (HasTableColumn(ResourceKeys.InstanceTable(), ResourceKeys.InstanceFlag8(), dbLocal.Database(), dbLocal.LogBuilder()))
+            if (HasTableColumn(ResourceKeys.InstanceTable(), ResourceKeys.InstanceFlag8(), dbLocal.Database, dbLocal.LogBuilder))
             {
                 return;
             }
@@ -707,9 +707,9 @@ namespace CodeGen.Pages
             AddIntColumn(list, ResourceKeys.InstanceFlag6());
             AddIntColumn(list, ResourceKeys.InstanceFlag7());
             AddIntColumn(list, ResourceKeys.InstanceFlag8());
-            SyncTableColumns(ResourceKeys.InstanceTable(), list, dbLocal.Database(), dbLocal.LogBuilder());
+            SyncTableColumns(ResourceKeys.InstanceTable(), list, dbLocal.Database, dbLocal.LogBuilder);
             // This runs only right after the flags were synced.
-            ExecuteNonQuery(ResourceKeys.InstanceFlagInitSql(), dbLocal.Database());
+            ExecuteNonQuery(ResourceKeys.InstanceFlagInitSql(), dbLocal.Database);
         }
 
 
@@ -718,7 +718,7 @@ namespace CodeGen.Pages
         /// </summary>
         internal virtual void setAddColumn_2_4_0(InstallContext dbLocal)
         {
-            InstanceRecordUpgrade.SaveInstanceValue(ResourceKeys.PackageLastError(), dbLocal.Global().SNO, dbLocal.LogBuilder());
+            InstanceRecordUpgrade.SaveInstanceValue(ResourceKeys.PackageLastError(), dbLocal.Global.SNO, dbLocal.LogBuilder);
         }
     }
 }

@@ -46,10 +46,10 @@ namespace CodeGen.Pages
             List<SysSetColumn> sysSetColumnList = new List<SysSetColumn>();
 
             AddIntColumn(sysSetColumnList, ResourceKeys.bqkk());
-            SyncTableColumns(ResourceKeys.alqo(), sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(ResourceKeys.alqo(), sysSetColumnList, c.Database, c.LogBuilder);
             // Runs after SyncTableColumns, so the column added just above is already in place when
             // this statement executes.
-            ExecuteNonQuery(ResourceKeys.bqkl(), c.Database());
+            ExecuteNonQuery(ResourceKeys.bqkl(), c.Database);
         }
 
 
@@ -61,7 +61,7 @@ namespace CodeGen.Pages
             AddTextColumn(sysSetColumnList, ResourceKeys.bqko());
             AddTextColumn(sysSetColumnList, ResourceKeys.bqkp());
             AddTextColumn(sysSetColumnList, ResourceKeys.bjdq());
-            SyncTableColumns(ResourceKeys.alqn(), sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(ResourceKeys.alqn(), sysSetColumnList, c.Database, c.LogBuilder);
         }
 
         private void AddPageColumns(InstallContext c)
@@ -86,7 +86,7 @@ namespace CodeGen.Pages
 
             AddTextColumn(sysSetColumnList, ResourceKeys.bjdq());
 
-            SyncTableColumns(ResourceKeys.arda(), sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(ResourceKeys.arda(), sysSetColumnList, c.Database, c.LogBuilder);
         }
 
         private void AddDesignColumns(InstallContext c)
@@ -104,7 +104,7 @@ namespace CodeGen.Pages
             AddNumericAssignment(sysSetColumnList, ResourceKeys.bjbu(), 1024);
             AddTextColumn(sysSetColumnList, ResourceKeys.bjdq());
 
-            SyncTableColumns(ResourceKeys.bqld(), sysSetColumnList, c.Database(), c.LogBuilder());
+            SyncTableColumns(ResourceKeys.bqld(), sysSetColumnList, c.Database, c.LogBuilder);
         }
 
         /// <summary>

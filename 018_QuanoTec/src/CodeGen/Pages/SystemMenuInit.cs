@@ -44,8 +44,8 @@ namespace CodeGen.Pages
             List<SysSetColumn> columns = new List<SysSetColumn>();
             AddIntColumn(columns, Core2.ResourceKeys.bqom());
             AddIntColumn(columns, Core2.ResourceKeys.bqon());
-            SyncTableColumns(Core2.ResourceKeys.bqih(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqoo(), context.Database());
+            SyncTableColumns(Core2.ResourceKeys.bqih(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqoo(), context.Database);
         }
         /// <summary>
         /// Adds the single bqop text column to the named table; no statement follows.
@@ -54,7 +54,7 @@ namespace CodeGen.Pages
         {
             List<SysSetColumn> columns = new List<SysSetColumn>();
             AddTextColumn(columns, Core2.ResourceKeys.bqop());
-            SyncTableColumns(tableName, columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(tableName, columns, context.Database, context.LogBuilder);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace CodeGen.Pages
             AddTextColumn(columns, Core2.ResourceKeys.bqop());
             AddTextColumn(columns, Core2.ResourceKeys.bqoq());
             AddTextColumn(columns, Core2.ResourceKeys.bqor());
-            SyncTableColumns(Core2.ResourceKeys.alqn(), columns, context.Database(), context.LogBuilder());
+            SyncTableColumns(Core2.ResourceKeys.alqn(), columns, context.Database, context.LogBuilder);
         }
 
         private void SyncModuleTableColumns(App.Export.InstallContext context)
@@ -81,8 +81,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bjbq());
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bjbs(), 1024);
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bjbu(), 1024);
-            this.SyncTableColumns(Core2.ResourceKeys.bqgs(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqov(), context.Database());
+            this.SyncTableColumns(Core2.ResourceKeys.bqgs(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqov(), context.Database);
         }
 
         private void SyncDisplayTableColumns(App.Export.InstallContext context)
@@ -98,8 +98,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqpd());
             AddTextColumn(columns, Core2.ResourceKeys.bqop());
             // arda also gets bqng and bqnh from InitDisplayColumns in GlobalSettingsInit.
-            this.SyncTableColumns(Core2.ResourceKeys.arda(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqpe(), context.Database());
+            this.SyncTableColumns(Core2.ResourceKeys.arda(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqpe(), context.Database);
         }
         private void SyncDatabaseTableColumns(App.Export.InstallContext context)
         {
@@ -108,8 +108,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqpg());
             this.AddNumericAssignment(columns, Core2.ResourceKeys.bqph(), 200);
             // arct is the same table InitDatabaseLinks syncs with the key column bqlx.
-            this.SyncTableColumns(Core2.ResourceKeys.arct(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqpi(), context.Database());
+            this.SyncTableColumns(Core2.ResourceKeys.arct(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqpi(), context.Database);
         }
         private void SyncGlobalTableColumns(App.Export.InstallContext context)
         {
@@ -129,8 +129,8 @@ namespace CodeGen.Pages
             AddIntColumn(columns, Core2.ResourceKeys.bqpr());
             // aqjt is also synced by InitPathSettings and by FreeControllerInit, each with its own
             // columns.
-            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database(), context.LogBuilder());
-            ExecuteNonQuery(Core2.ResourceKeys.bqps(), context.Database());
+            this.SyncTableColumns(Core2.ResourceKeys.aqjt(), columns, context.Database, context.LogBuilder);
+            ExecuteNonQuery(Core2.ResourceKeys.bqps(), context.Database);
         }
     }
 }

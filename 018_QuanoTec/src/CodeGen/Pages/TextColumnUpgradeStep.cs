@@ -33,7 +33,7 @@ namespace CodeGen.Pages
             var column = AddColumn(list, ResourceKeys.PackageImportLastSQL());
             column.DataType = DbCommonDataType.VARCHAR;
             column.Length = 60;
-            SyncDroppedColumns(ResourceKeys.ImportTableName(), list, dbLocal.Database(), dbLocal.LogBuilder());
+            SyncDroppedColumns(ResourceKeys.ImportTableName(), list, dbLocal.Database, dbLocal.LogBuilder);
             base.UpgradeSchema(dbLocal);
         }
     }

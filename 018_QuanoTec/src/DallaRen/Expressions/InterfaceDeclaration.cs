@@ -54,6 +54,24 @@ namespace DallaRen.Expressions
         private List<FunctionDeclarationStatement> functions;
 
         /// <summary>
+        /// 已加入的字段与函数（只读访问）
+        /// </summary>
+        internal List<FieldDecl> Fields
+        {
+            get { return fields; }
+        }
+
+        internal List<FunctionDeclarationStatement> Methods
+        {
+            get { return functions; }
+        }
+
+        internal List<FunctionDeclarationStatement> Functions
+        {
+            get { return functions; }
+        }
+
+        /// <summary>
         /// 添加字段定义
         /// </summary>
         /// <param name="statement"></param>

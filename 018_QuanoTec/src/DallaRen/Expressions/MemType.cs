@@ -24,6 +24,11 @@ namespace DallaRen.Expressions
         private string typeName;
 
         /// <summary>
+        /// 由类或接口类型语法得到的类型
+        /// </summary>
+        internal bool hxm;
+
+        /// <summary>
         /// 类型名（不含泛型参数）
         /// </summary>
         internal string TypeName { get { return typeName; } set { typeName = value; } }

@@ -35,6 +35,11 @@ namespace DallaRen.Expressions
         /// <summary>
         /// 值的类型
         /// </summary>
+        internal TypeCode Code3()
+        {
+            return Code;
+        }
+
         internal TypeCode Code
         {
             get { return _type; }

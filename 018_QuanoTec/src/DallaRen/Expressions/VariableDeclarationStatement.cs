@@ -21,5 +21,20 @@ namespace DallaRen.Expressions
         }
 
         internal MemType Type { get; set; }
+
+        /// <summary>
+        /// 是否为声明（for 头部的初始化不是声明）
+        /// </summary>
+        internal bool Declared { get; set; } = true;
+
+        internal void SetDeclared(bool value)
+        {
+            Declared = value;
+        }
+
+        // 调用处使用的同义名
+        internal void SetDeclaredType(MemType value) { Type = value; }
+        internal void SetType(MemType value) { Type = value; }
+        internal void ibo(MemType value) { Type = value; }
     }
 }

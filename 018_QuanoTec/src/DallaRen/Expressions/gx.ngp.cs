@@ -20,6 +20,17 @@ namespace DallaRen.Expressions
 
 		internal List<VariableDeclarationStatement> Variables;
 
+		/// <summary>
+		/// 字段的种类
+		/// </summary>
+		internal FieldDeclType huh;
+
+		// 调用处使用的同义名
+		internal FieldDeclType DeclType { get { return huh; } set { huh = value; } }
+		internal List<VariableDeclarationStatement> huk { get { return Variables; } }
+		internal List<VariableDeclarationStatement> Declarators { get { return Variables; } }
+		internal List<VariableDeclarationStatement> Vars { get { return Variables; } }
+
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
 			// The cast routes this node to the visitor's general Statement overload.

@@ -64,7 +64,7 @@ namespace DallaRen.Native
                     }
                     else if (ClassMemberDeclaration.GetContext().ExposedMethod != null)
                     {
-                        CreateMethod(ClassMemberDeclaration.GetContext().ExposedMethod.Function);
+                        CreateMethod(ClassMemberDeclaration.GetContext().ExposedMethod.GetFunction());
                     }
                 }
             }
@@ -332,12 +332,12 @@ namespace DallaRen.Native
             {
                 if (ParentObject is JsConstructor)
                 {
-                    OutWriteType(MemTypes, OutBaseVisitor);
+                    ParseType(MemTypes, OutBaseVisitor);
                 }
                 if (MemTypes != null && MemTypes.Length != 0)
                 {
                     //注册本地类型
-                    OutWriteType(MemTypes, OutBaseVisitor);
+                    ParseType(MemTypes, OutBaseVisitor);
                 }
             }
         }
@@ -371,7 +371,7 @@ namespace DallaRen.Native
             if (Declaration != null && Declaration.GetTypeParameters() != null)
             {
                 int i = 0;
-                foreach(TypeParameter tp in Declaration.GetTypeParameters().TypeArgument )
+                foreach(TypeParameter tp in Declaration.GetTypeParameters().TypeParameterList )
                 { 
                     Identifier Identifier = new Identifier(MemTypes[i].Name);
                     ((IStatementVisitor)visitor).Visit(Identifier);
@@ -427,7 +427,7 @@ namespace DallaRen.Native
                 // IsPHPClass already requires PHP output, so this condition is true exactly for
                 // PHP output. There, implemented types are not written; their using entries are
                 // removed instead.
-                foreach (MemType basictype in Declaration.ImplementsType)
+                foreach (MemType basictype in Declaration.MemTypes)
                 {
                     if (IsPHPClass || OutBaseVisitor.OutLanguage == LanguageType.WinPHP)
                     {
@@ -479,7 +479,7 @@ namespace DallaRen.Native
         {
             if (OutBaseVisitor.OutLanguage == LanguageType.WinPHP || OutBaseVisitor.OutLanguage == LanguageType.Python  || OutBaseVisitor.OutLanguage == LanguageType.NodeTypeScript || OutBaseVisitor.OutLanguage == LanguageType.NodeJavaScript)
             {
-                TableDefinition ClassInitInfo = CollectMetadata();
+                Utilities.TableDefinition ClassInitInfo = CollectMetadata();
                 List<ColumnDefinition> SetList = ClassInitInfo.Columns;
                 OutPutWriter OutPutWriter = OutBaseVisitor.OutPutWriter;
                 // Metadata is written only when there is at least one column, a non-empty class
@@ -769,7 +769,7 @@ namespace DallaRen.Native
                 {
                     JsInstance[] Params = new JsInstance[ParentAnnotation.GetExpressions().Count];
                     OutBaseVisitor.WriteFunParams(Params, ParentAnnotation.GetExpressions());
-                    string ParentPath = ((string)Params[0].NativeValue).Trim('"');
+                    string ParentPath = ((string)Params[0].NativeValue()).Trim('"');
                     if (!string.IsNullOrEmpty(ParentPath))
                     {
                         string[] PathParts = ParentPath.Split(ResourceKeys.PathSeparators(), StringSplitOptions.None);
@@ -888,15 +888,15 @@ namespace DallaRen.Native
                 if (ClassMemberDeclaration != null && ClassMemberDeclaration.GetContext() != null)
                 {
                     MemberStatement ClassMember = ClassMemberDeclaration.GetContext();
-                    if (ClassMember.FunctionMember != null && !IsMemberDeclared(ParentConstructor, ClassMember.Method.GetFunction().Name))
+                    if (ClassMember.Method != null && !IsMemberDeclared(ParentConstructor, ClassMember.Method.GetFunction().Name))
                     {
                         OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.Method.GetFunction().GetModifiers().Annotations, false);
                         OutBaseVisitor.Result = this;
                         OutBaseVisitor.Visit(ClassMember.Method.GetFunction());
                     }
-                    else if (ClassMember.EventDeclaration != null && !IsMemberDeclared(ParentConstructor, ClassMember.EventDeclaration.Function.Name))
+                    else if (ClassMember.ExposedMethod != null && !IsMemberDeclared(ParentConstructor, ClassMember.ExposedMethod.GetFunction().Name))
                     {
-                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.EventDeclaration.Function.GetModifiers().Annotations, false);
+                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.ExposedMethod.GetFunction().GetModifiers().Annotations, false);
                         OutBaseVisitor.Result = this;
                         // For PHP, the comment of an event is written but its function body is
                         // not.
@@ -904,11 +904,11 @@ namespace DallaRen.Native
                         {
                             continue;
                         }
-                        OutBaseVisitor.Visit(ClassMember.EventDeclaration.Function);
+                        OutBaseVisitor.Visit(ClassMember.ExposedMethod.GetFunction());
                     }
-                    else if (ClassMember.PropertyDeclarationExpression != null && !IsMemberDeclared(ParentConstructor, ClassMember.PropertyDeclarationExpression.Name))
+                    else if (ClassMember.Property != null && !IsMemberDeclared(ParentConstructor, ClassMember.Property.Name))
                     {
-                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.PropertyDeclarationExpression.Modifiers.Annotations, false);
+                        OutBaseVisitor.WriteClassOrMembersCommentAnnotation(OutPutWriter, ClassMember.Code, ClassMember.Property.Modifiers.Annotations, false);
                         if (OutBaseVisitor.OutLanguage == LanguageType.WinJava)
                         {
                             // Clearing empties the annotation list on the declaration itself, not
@@ -918,14 +918,14 @@ namespace DallaRen.Native
                             // written before properties in this method, so the Java merge of
                             // property annotations into field modifiers has already used them by
                             // this point.
-                            ClassMember.PropertyDeclarationExpression.Modifiers.Annotations.Clear();
+                            ClassMember.Property.Modifiers.Annotations.Clear();
                         }
                         else if (OutBaseVisitor.OutLanguage == LanguageType.WinPHP)
                         {
                             continue;
                         }
                         OutBaseVisitor.Result = this;
-                        OutBaseVisitor.Visit(ClassMember.PropertyDeclarationExpression);
+                        OutBaseVisitor.Visit(ClassMember.Property);
                     }
                     // The trailing comment of the last member is written after that member,
                     // matched by reference to the last list entry.
@@ -1080,8 +1080,8 @@ namespace DallaRen.Native
                     OutBaseVisitor.CurWriter.WriteNameSeparator();
                 }
 
-                WriterFunction(function, OutBaseVisitor, ref args, ref MemTypes);
-                WriterFunction(function, OutBaseVisitor, args);
+                ParseFunctionAgain(function, OutBaseVisitor, ref args, ref MemTypes);
+                ParseFunctionAgain(function, OutBaseVisitor, args);
             }
             else
             {
@@ -1133,7 +1133,7 @@ namespace DallaRen.Native
                     }
                     else if (ClassMemberDeclaration.GetContext().Method != null)
                     {
-                        FunctionDeclarationStatement functionst = ClassMemberDeclaration.GetContext().Method.Function;
+                        FunctionDeclarationStatement functionst = ClassMemberDeclaration.GetContext().Method.GetFunction();
                         if ((functionst.GetModifiers().Modify & ModifyFlags.Static) == ModifyFlags.Static)
                         {
                             JsFunction function = BuildFunction(functionst);

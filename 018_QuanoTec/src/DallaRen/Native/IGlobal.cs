@@ -29,6 +29,7 @@ namespace DallaRen.Native
         Marshaller Marshaller { get; }
         IZmScriptVisitor Visitor { get; }
         Options Options { get; set; }
+        DataAccess2.IGlobalContext GlobalContext { get; set; }
         JsInstance NaN { get; }
 
         bool HasOption(Options option);

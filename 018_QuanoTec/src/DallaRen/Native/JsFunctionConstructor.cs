@@ -76,6 +76,11 @@ namespace DallaRen.Native
             return new JsFunction(Global);
         }
 
+        internal JsFunction CreateFunction()
+        {
+            return CreateEmptyFunctionObject();
+        }
+
         internal JsFunction Create()
         {
             return CreateEmptyFunctionObject();

@@ -30,6 +30,7 @@ namespace DallaRen.Native
         public Marshaller Marshaller { get; private set; }
         public IZmScriptVisitor Visitor { get; private set; }
         public Options Options { get; set; }
+        public DataAccess2.IGlobalContext GlobalContext { get; set; }
         public JsInstance NaN { get; private set; }
 
         public JsGlobal(IZmScriptVisitor visitor, Options options)

@@ -65,7 +65,19 @@ namespace DallaRen.Native
             return new JsObject(GetPrototype());
         }
 
+        /// <summary>把本地值包装成以 Object 原型为原型的脚本对象</summary>
+        internal JsObject hkg(object value)
+        {
+            return new JsObject(value, GetPrototype());
+        }
+
         // 调用处使用的同义名
+        internal JsObject Wrap(object value) { return hkg(value); }
+        internal JsObject CreatePrototype(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject CreateObjectFromPrototype(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject DefinePrototype(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject GetMethodClass(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject InstancePrototype { get { return GetPrototype(); } }
         internal JsObject New(JsFunction constructor) { return hkf(constructor); }
         internal JsObject CreateObject(JsFunction constructor) { return hkf(constructor); }
         internal JsObject CreateInstance(JsFunction constructor) { return hkf(constructor); }

@@ -117,7 +117,7 @@ namespace QuanoTec.AppTools
                 SystemDataCache dataCache = HttpContextStatic.GetCurrentItem(Core2.ResourceKeys.DataCacheItemKey()) as SystemDataCache;
                 ScriptBinding binding = new ScriptBinding();
                 binding.Name = job.Name;
-                binding.Instances(Core2.ResourceKeys.JobScriptInstances());
+                binding.Path = Core2.ResourceKeys.JobScriptInstances();
                 binding.IsEnabled = false;
                 ScriptParser parser = new ScriptParser();
                 parser.BeginConfigure();

@@ -5,6 +5,7 @@ using System.Text;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Core;
+using Core;
 using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;

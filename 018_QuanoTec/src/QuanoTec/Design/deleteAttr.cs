@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Core;
 using QuanoTec.Design;
 using Newtonsoft.Json.Linq;
-using Zentefen.ToolsFun;
+using Consts = Core2.ResourceKeys;
 
 namespace QuanoTec.Design
 {

@@ -1,6 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Core;
-using Zentefen.ToolsFun;
+using Consts = Core2.ResourceKeys;
 
 namespace QuanoTec.Design
 {

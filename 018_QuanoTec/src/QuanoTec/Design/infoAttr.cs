@@ -6,7 +6,7 @@ using QuanoTec.Design;
 using Containers;
 using Widgets;
 using DataAccess;
-using Zentefen.ToolsFun;
+using Consts = Core2.ResourceKeys;
 
 namespace QuanoTec.Design
 {

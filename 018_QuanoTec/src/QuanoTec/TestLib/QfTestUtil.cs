@@ -23,9 +23,9 @@ namespace QuanoTec.TestLib
         public static Object RunListCommon(string[] list)
         {
             var analyzeOption = new ScriptBinding();
-            analyzeOption.CompileType = "test";
+            analyzeOption.Path = "test";
             analyzeOption.IsEnabled = false;
-            analyzeOption.SetArgments(new JsInstance[]{});
+            analyzeOption.Members = new JsInstance[]{};
             return RunScript(list, analyzeOption);
         }
         /// <summary>

@@ -391,14 +391,14 @@ namespace QuanoTec.TestLib
         {
             var analyzeOption = new ScriptBinding();
             analyzeOption.Name = "<script-name>";
-            analyzeOption.CompileType = "test";
+            analyzeOption.Path = "test";
             analyzeOption.IsEnabled = false;
             // Unlike RunListCommon, the arguments come from a callback that sets a single number,
             // 3013, when it is invoked.
-            analyzeOption.SetArgments((exeImp, visitor, thisVal, func, option) =>
+            analyzeOption.Executor = (exeImp, visitor, thisVal, func, option) =>
             {
-                option.SetArgments(new JsInstance[] { visitor.Global.NumberClass.New(3013d) });
-            });
+                option.Members = new JsInstance[] { visitor.Global.NumberClass.New(3013d) };
+            };
 
             // The entry script must produce a ClassObject. Any other result leaves test null, and
             // the next line throws.

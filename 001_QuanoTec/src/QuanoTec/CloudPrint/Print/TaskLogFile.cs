@@ -92,7 +92,7 @@ namespace QuanoTec.CloudPrint.Print
         }
         internal static PrintTask LoadTaskFileById(string taskId)
         {
-            var dayStr = taskId.Substring(15, 17);
+            var dayStr = taskId.Substring(15, 8);
             return LoadTaskFile(dayStr, taskId);
         }
         private static PrintTaskIndexConfig LoadPrintTaskIndexConfig(string dayStr)

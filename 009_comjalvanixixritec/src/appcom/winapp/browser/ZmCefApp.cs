@@ -179,7 +179,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             SysSetTheme theme = null;
             var bsl = new SysSetThemeDal();
             // When no theme matches AppStyle, the theme color stays empty.
-            if (bsl.SelectBySNO(csg.AppStyle, ref theme, ref sbError))
+            if (bsl.SelectBySNO(csg.AppStyle, out theme, ref sbError))
             {
                 ctStr = theme.ThemeDefault;
             }

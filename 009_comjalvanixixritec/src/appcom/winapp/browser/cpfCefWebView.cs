@@ -12,11 +12,8 @@ using System.Collections.Specialized;
 using System.IO;
 using QuanoTec.StartViews;
 using QuanoTec.Toolkit;
-using Keys = QuanoTec.Toolkit.Keys;
-using TalreLio.frame;
 using static System.Net.Mime.MediaTypeNames;
 using System.Linq;
-using com.jalvanix.ixritec.appcom.winapp.cef;
 using com.jalvanix.ixritec.appcom.common.framework;
 
 namespace com.jalvanix.ixritec.appcom.winapp.browser

@@ -14,7 +14,7 @@ using CPF.Controls;
 using CPF.Design;
 using CPF.Drawing;
 using CPF.Input;
-using com.jalvanix.ixritec.oss;
+using com.jalvanix.ixritec.cpfcef;
 using ICSharpCode.SharpZipLib.Zip;
 
 public class DownLoadTipFormModel : CPF.CpfObject

@@ -4,7 +4,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
 using System.Collections.Concurrent;
 using System.Net.Http;
 using System.Windows;
-using com.jalvanix.ixritec.oss;
+using com.jalvanix.ixritec.cpfcef;
 
 using CPF.Controls;
 using CPF.Design;

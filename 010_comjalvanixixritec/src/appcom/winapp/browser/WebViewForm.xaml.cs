@@ -4,7 +4,6 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
 using System.Collections.Concurrent;
 using System.Net.Http;
 using System.Windows;
-using com.jalvanix.ixritec.oss;
 
 using CPF.Controls;
 using CPF.Design;

@@ -67,7 +67,7 @@ namespace QuanoTec.WebStart.Common
                 SysSetWebSocket? dataWebSocket = null;
                 List<SysSetWebSocket> dataList = null;
                 Dictionary<string, string> _dictJSName = new Dictionary<string, string>();
-                if (SysSetWebSocketService.Instance.SelectListPublic(globalId, ref dataList, ref strMsg) && dataList.Count > 0) {
+                if (SysSetWebSocketService.Instance.SelectListPublic(globalId, out dataList, ref strMsg) && dataList.Count > 0) {
                     dataWebSocket = dataList[0];
                     _dictJSName = LoadGenData.LoadDataWebSocket(globalId, dataWebSocket, ref strMsg);
                 }

@@ -522,7 +522,7 @@ namespace QuanoTec.Sys.Core
             }
             else if (page.TargetType() == MenuTargetType.Report)
             {
-                foreach (SysReportField field in page.ReportMain().caye)
+                foreach (SysReportField field in page.ReportMain().ReportFields)
                 {
                     if (!field.IsEnabled)
                     {
@@ -532,7 +532,7 @@ namespace QuanoTec.Sys.Core
                     string alias = field.Alias;
                     // Report fields are labelled by mapping type: both pick-list mappings get one
                     // label, all others the other.
-                    string typeName = field.pba() == FieldMappingType.PickList || field.pba() == FieldMappingType.PickListAndPopUpLink ? ResourceKeys.amjb() : ResourceKeys.avlm();
+                    string typeName = field.Type == FieldMappingType.PickList || field.Type == FieldMappingType.PickListAndPopUpLink ? ResourceKeys.amjb() : ResourceKeys.avlm();
                     if (field.QuickSearch)
                     {
                         WordUtil.AddParagraph(searchFields, alias + ResourceKeys.alia() + typeName);

@@ -55,8 +55,8 @@ namespace QuanoTec.Sys.Core
             PrepareListPage(dp, model, imageList, config);
 
             DrawingGrid dg = new DrawingGrid();
-            _ = model.FormFieldMap;
-            foreach (SysReportField item in model.ReportMain().FieldList)
+            _ = model.FormFieldMap();
+            foreach (SysReportField item in model.ReportMain().ReportFields)
             {
                 // Disabled report fields get neither a grid column nor a quick-search entry.
                 if (item.IsEnabled)
@@ -69,8 +69,8 @@ namespace QuanoTec.Sys.Core
                     string ctypeid = ResourceKeys.ahpr();
                     // Only pick-list mappings carry a group name as RefNo. Other columns keep a
                     // fixed RefNo.
-                    if (item.GetMappingType() == FieldMappingType.PickList ||
-                        item.GetMappingType() == FieldMappingType.PickListAndPopUpLink)
+                    if (item.Type == FieldMappingType.PickList ||
+                        item.Type == FieldMappingType.PickListAndPopUpLink)
                     {
                         ctype = DrawingGridColumnType.Picklist;
                         ctypeid = item.GroupName;
@@ -198,7 +198,7 @@ namespace QuanoTec.Sys.Core
             PrepareListPage(dp, model, imageList, config);
 
             DrawingGrid dg = new DrawingGrid();
-            Dictionary<string, SysSetFormField> dict = model.FormFieldMap;
+            Dictionary<string, SysSetFormField> dict = model.FormFieldMap();
             // Column order follows the enumeration order of FormFieldMap.
             foreach (string key in dict.Keys)
             {
@@ -886,6 +886,9 @@ namespace QuanoTec.Sys.Core
         private sealed partial class ScriptLoader
         {
             public Dictionary<string, string> ProcessedNames;
+            // The parsed units: set as Units, looked up (and added to) as CompilationUnits.
+            public List<CompilationUnit> Units;
+            private List<CompilationUnit> CompilationUnits { get { return Units; } }
             public SystemDataCache Context;
 
             internal bool TryProcessScript(ScriptResolver resolver, ScriptItem item, string name, ScriptItem source)
@@ -919,7 +922,7 @@ namespace QuanoTec.Sys.Core
                         string altName = name.Replace(ResourceKeys.bjkr(), ResourceKeys.bjks());
                         ScriptItem altItem = new ScriptItem();
                         altItem.DataType = source.DataType;
-                        altItem.SetName(altName);
+                        altItem.Name = altName;
                         // The alternate unit is resolved only when the resolver does not already
                         // hold it.
                         if (!resolver.Contains(altItem))
@@ -960,8 +963,8 @@ namespace QuanoTec.Sys.Core
                             ScriptItem callback = new ScriptItem();
                             callback.DataType = ScriptDataType.CallBack;
                             callback.IsResolved = true;
-                            callback.SetSource(entries[key]);
-                            callback.SetName(parsed.GetQualifiedName());
+                            callback.Content = entries[key];
+                            callback.Name = parsed.GetQualifiedName();
                             resolver.Items.Add(callback);
                             parsed.SetOwner(callback);
                             resolver.ResolveUnit(parsed, parsedItems);

@@ -540,15 +540,15 @@ namespace QuanoTec.Sys.Core
             textASTMaker.ProcessedNames = new Dictionary<string, string>();
             // The handler is registered before Complete so that it is in place when the callback
             // item is completed.
-            fe.GetContext().AddHandler(new PropertyMatchHandler(textASTMaker.TryProcessScript));
+            fe.GetContext().Callback = new PropertyMatchHandler(textASTMaker.TryProcessScript);
 
             ScriptItem fn = new ScriptItem();
             fn.DataType = ScriptDataType.CallBack;
             fn.IsResolved = true;
             // The callback item is marked resolved and points at the last file and the last parsed
             // unit.
-            fn.SetFileName(scriptFileList[scriptFileList.Length - 1]);
-            fn.SetNamespace(textASTMaker.Units[textASTMaker.Units.Count - 1].GetQualifiedName());
+            fn.Content = scriptFileList[scriptFileList.Length - 1];
+            fn.Name = textASTMaker.Units[textASTMaker.Units.Count - 1].GetQualifiedName();
 
             ScriptParser.Complete(fn, fe.GetContext(), true);
         }

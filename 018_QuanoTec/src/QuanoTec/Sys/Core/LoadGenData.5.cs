@@ -156,16 +156,16 @@ namespace QuanoTec.Sys.Core
                     //写出复制后的路径映射文件
                     genLanguageSet.ApplyScriptLanguage();
                     codeCopy.InitializeWriter();
-                    codeCopy.Writer().AppendLine(ResourceKeys.PathMapHeader());
+                    codeCopy.Writer().WriteStringLine(ResourceKeys.PathMapHeader());
                     foreach (string pathKey in pathResolver.ResolvedPaths.Keys)
                     {
-                        codeCopy.Writer().AppendLine(ResourceKeys.EmptyText());
-                        codeCopy.Writer().AppendLine(ResourceKeys.PathMapItemStart());
-                        codeCopy.Writer().AppendLine(ResourceKeys.PathMapKeyPrefix() + pathKey + ResourceKeys.PathMapKeySuffix());
-                        codeCopy.Writer().AppendLine(ResourceKeys.PathMapValuePrefix() + pathResolver.ResolvedPaths[pathKey] + ResourceKeys.PathMapValueSuffix());
-                        codeCopy.Writer().AppendLine(ResourceKeys.PathMapItemEnd());
+                        codeCopy.Writer().WriteStringLine(ResourceKeys.EmptyText());
+                        codeCopy.Writer().WriteStringLine(ResourceKeys.PathMapItemStart());
+                        codeCopy.Writer().WriteStringLine(ResourceKeys.PathMapKeyPrefix() + pathKey + ResourceKeys.PathMapKeySuffix());
+                        codeCopy.Writer().WriteStringLine(ResourceKeys.PathMapValuePrefix() + pathResolver.ResolvedPaths[pathKey] + ResourceKeys.PathMapValueSuffix());
+                        codeCopy.Writer().WriteStringLine(ResourceKeys.PathMapItemEnd());
                     }
-                    codeCopy.Writer().AppendLine(ResourceKeys.EmptyText());
+                    codeCopy.Writer().WriteStringLine(ResourceKeys.EmptyText());
                     // targetDir is reused here for the map file, which goes to PathMapFolder
                     // instead of the hint lib folder.
                     targetDir = Path.Combine(codeCopy.GetTemplateOutputFolder(), ResourceKeys.PathMapFolder());
@@ -301,7 +301,7 @@ namespace QuanoTec.Sys.Core
                         {
                             return;
                         }
-                        ScriptGenerator scriptWriter = new ScriptGenerator();
+                        DataAccess.ScriptGenerator scriptWriter = new DataAccess.ScriptGenerator();
                         fileWriter = scriptWriter;
                         if (loadGenDataType == LoadGenDataType.RawJs)
                         {

@@ -854,7 +854,7 @@ namespace QuanoTec.Sys.Core
                         Template = uiSet.Template,
                         TargetType = uiSet.TargetType
                     };
-                    PageCodeWriter pageWriter = new PageCodeWriter();
+                    Models.PageCodeWriter pageWriter = new Models.PageCodeWriter();
                     pageWriter.SetPageDefinition(null);
                     scriptSet.ApplyScriptLanguage();
                     pageWriter.SetLanguageSet(scriptSet);

@@ -23,6 +23,11 @@ namespace QuanoTec.Sys.Core
 
         ReactNative,
 
-        WebReact
+        WebReact,
+
+        // Named in the page-generation checks (LoadGenData.3/.5) beside the Vue targets.
+        Html,
+
+        Default
     }
 }

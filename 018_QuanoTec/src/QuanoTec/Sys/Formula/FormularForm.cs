@@ -280,17 +280,17 @@ namespace QuanoTec.Sys.Formula
             string n = ResourceKeys.asmg();
             return InvokeScriptWithSetup(n, delegate (ScriptParser parser, ScriptBinding binding)
             {
-                binding.gjs(n + ResourceKeys.aufg());
-                binding.gjt(n);
+                binding.Name = n + ResourceKeys.aufg();
+                binding.Path = n;
                 binding.IsEnabled = false;
 
                 HashListClass listClass
                    = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.gjs(new JsInstance[] { parser.gpi().StringClass.hly(c),
+                binding.Members = new JsInstance[] { parser.gpi().StringClass.hly(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
-                        listClass.WrapList(l) });
+                        listClass.WrapList(l) };
             });
         }
 
@@ -301,17 +301,17 @@ namespace QuanoTec.Sys.Formula
 
             return InvokeScriptWithSetup(n, delegate (ScriptParser parser, ScriptBinding binding)
             {
-                binding.gjs(n + ResourceKeys.aufg());
-                binding.gjt(n);
+                binding.Name = n + ResourceKeys.aufg();
+                binding.Path = n;
                 binding.IsEnabled = false;
 
                 HashListClass listClass
                    = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.gjs(new JsInstance[] { parser.gpi().StringClass.hly(c),
+                binding.Members = new JsInstance[] { parser.gpi().StringClass.hly(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
-                        listClass.WrapList(l) });
+                        listClass.WrapList(l) };
             });
         }
 
@@ -375,8 +375,8 @@ namespace QuanoTec.Sys.Formula
             FrameRegister.SetCurrentContext(null, c.GetGlobalSettings());
 
             ScriptBinding l = new ScriptBinding();
-            l.gjs(webSocketModel.Name);
-            l.gjt(funName);
+            l.Name = webSocketModel.Name;
+            l.Path = funName;
             l.IsEnabled = false;
 
             ScriptParser n = new ScriptParser();
@@ -391,15 +391,15 @@ namespace QuanoTec.Sys.Formula
             }
             LoadGenData.AttachScriptCallbacks(n, computeCode.ToArray(), c);
 
-            HashScriptClass sessionClass = n.gpi().GetInstance(HashScriptClass.TypeName) as HashScriptClass;
+            App.Caching.HashScriptClass sessionClass = n.gpi().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
             if (funName == ResourceKeys.asmi()) // 消息发送时需要用到消息参数来作为第二个参数
             {
-                l.gjs(new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.gpi().StringClass.hly(msgString) });
+                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.gpi().StringClass.hly(msgString) };
             }
             else
             {
-                l.gjs(new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession) });
+                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession) };
             }
 
             n.__nabfbd10daf8965c8860b3582(n.GetContext().gjf, true, l);
@@ -414,8 +414,8 @@ namespace QuanoTec.Sys.Formula
             FrameRegister.SetCurrentContext(appNode.FindSettingByName(c.AppName), appNode.GetGlobalSettings());
 
             ScriptBinding l = new ScriptBinding();
-            l.gjs(string.Concat(c.FunKey, ResourceKeys.apvz()));
-            l.gjt(c.Operator);
+            l.Name = string.Concat(c.FunKey, ResourceKeys.apvz());
+            l.Path = c.Operator;
             l.IsEnabled = false;
 
             ScriptParser n = new ScriptParser();
@@ -431,10 +431,10 @@ namespace QuanoTec.Sys.Formula
             LoadGenData.AttachScriptCallbacks(n, computeCode.ToArray(), appNode);
 
             RequestConstructor requestClass = n.gpi().GetInstance(RequestConstructor.ClassName) as RequestConstructor;
-            l.gjs(new JsInstance[] { requestClass.PutDescriptor22222222(c) });
+            l.Members = new JsInstance[] { requestClass.PutDescriptor22222222(c) };
             // The delegate acts only when body is a ClassObject whose fallback object is a
             // RequestBridge. Any other body is left untouched.
-            l.gjs(new Action<ScriptParser, ExecutionVisitor, JsDictionaryObject, JsFunction, ScriptBinding>(delegate (ScriptParser parser,
+            l.Executor = (new Action<ScriptParser, ExecutionVisitor, JsDictionaryObject, JsFunction, ScriptBinding>(delegate (ScriptParser parser,
                 ExecutionVisitor visitor, JsDictionaryObject body, JsFunction next, ScriptBinding scope)
             {
                 if (body is ClassObject)
@@ -463,7 +463,7 @@ namespace QuanoTec.Sys.Formula
                         if (func != null)
                         {
 
-                            scope.gjs((body.GetDescriptor(func.Name) as ValueDescriptor).ReadValue(body) as JsFunction);
+                            scope.Function = (body.GetDescriptor(func.Name) as ValueDescriptor).ReadValue(body) as JsFunction;
 
                             // Arguments are built in declaration order from the request. A
                             // parameter annotated with bjbb gets a new instance of its declared
@@ -488,7 +488,7 @@ namespace QuanoTec.Sys.Formula
                                         ZmHash postData = c.GetPostHash();
 
                                         HashObject dataBase =
-                                            HashScriptClass.WrapHash(visitor.Global, postData);
+                                            App.Caching.HashScriptClass.WrapHash(visitor.Global, postData);
 
                                         visitor.ExecuteClassObjectFunction(oCore, ResourceKeys.ajar(),
                                             new JsInstance[] { dataBase });
@@ -517,7 +517,7 @@ namespace QuanoTec.Sys.Formula
 
 
                                 // Skipped entirely for a handler with no parameters.
-                                scope.gjs(computeParams.ToArray());
+                                scope.Members = computeParams.ToArray();
                             }
 
                         }

@@ -73,7 +73,7 @@ namespace QuanoTec.Sys.Formula
             global.SetInstance(SysSettingSnippet.SnippetClassName, new SysSettingSnippet(global, GetCurrentSetting(), GetCurrentGlobal()));
             global.SetInstance(HashClassBinding.ClassName, new HashClassBinding(global, GetCurrentSetting(), GetCurrentGlobal()));
             global.SetInstance(ActiveRequestConstructor.ClassName, new ActiveRequestConstructor(global));
-            global.SetInstance(RequestConstructor.ClassName, new RequestConstructor(global));
+            global.SetInstance(Constructors.RequestConstructor.ClassName, new Constructors.RequestConstructor(global));
             global.SetInstance(AiServiceClass.ServiceClassName, new AiServiceClass(global));
             global.SetInstance(SorterConstructor.TypeName, new SorterConstructor(global));
             global.SetInstance(QueryConditionConstructor.QueryConditionClassName, new QueryConditionConstructor(global));

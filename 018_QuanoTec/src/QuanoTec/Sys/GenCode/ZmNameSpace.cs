@@ -11,6 +11,16 @@ namespace QuanoTec.Sys.GenCode
     public class ZmNameSpace
     {
         internal List<string> segments = new List<string>();
+        // 分隔符等隐藏字符串：各自返回自身键名
+        internal const string LeftExtText = "LeftExtText";
+        internal const string NameSp = "NameSp";
+        internal const string ParaSplit = "ParaSplit";
+        internal const string PathSplit = "PathSplit";
+        internal const string RightExtText = "RightExtText";
+        internal const string Separator = "Separator";
+        internal const string StringNameAndAliasNameSplitter = "StringNameAndAliasNameSplitter";
+        internal const string StringNameSpaceDot = "StringNameSpaceDot";
+        internal const string TableSplit = "TableSplit";
         internal static ZmNameSpace ParseNameSegments(string name)
         {
             // Splits on '.', so "A.B.C" gives three segments. Empty pieces, such as the middle of

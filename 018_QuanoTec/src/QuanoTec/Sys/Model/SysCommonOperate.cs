@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.Data;
 using System.Linq;
 
-using QuanoTec.Framework.Biz;
+using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Framework.ADO;
 
 using QuanoTec.Util.Com;

@@ -1407,7 +1407,7 @@ namespace QuanoTec.Toolkit.Test
                                         // two '>' characters.
                                         if (CountChar(xml, '>') > 2)
                                         {
-                                            ZmHash xmlHash = XmlHelper.XmlToHash(xml);
+                                            ZmHash xmlHash = com.jalvanix.ixritec.appcom.common.util.XmlHelper.XmlToHash(xml);
                                             JsonHelper.HashToJson(xmlHash);
                                             ZmHash converted = new ZmHash();
                                             ConvertXmlNode(xmlHash.GetHashValue(ResourceKeys.avsf()), converted, tagNames);
@@ -2114,7 +2114,7 @@ namespace QuanoTec.Toolkit.Test
         private static void DecryptWeiXinMessage()
         {
             string aesKey = ResourceKeys.bcpi();
-            JsonHelper.HashToJson(XmlHelper.XmlToHash(CryptographyWeiXinAES_decrypt(ResourceKeys.bcpj(), aesKey)));
+            JsonHelper.HashToJson(com.jalvanix.ixritec.appcom.common.util.XmlHelper.XmlToHash(CryptographyWeiXinAES_decrypt(ResourceKeys.bcpj(), aesKey)));
         }
         private static void DecryptEventPayload()
         {

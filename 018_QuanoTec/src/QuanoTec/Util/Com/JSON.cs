@@ -13,6 +13,13 @@ namespace QuanoTec.Util.Com {
   /// ArgumentException on a repeated key and ArgumentNullException on a null key.
   /// </summary>
   public class JSON : Dictionary<string, object> {
+    // 手工拼 JSON 用的符号，例：[["id1","id2"],["A(x)","B"]]
+    internal const string ArrayStart = "[";
+    internal const string ArrayEnd = "]";
+    internal const string Separator = ",";
+    internal const string StringValueMark = "\"";
+    // 隐藏字符串：返回自身键名
+    internal const string DateArray = "DateArray";
     #region AddAll
     /// <summary>
     /// NameValueCollection returns null for unnamed entries and comma-joins repeated values. A null

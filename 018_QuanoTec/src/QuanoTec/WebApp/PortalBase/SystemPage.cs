@@ -353,15 +353,15 @@ namespace QuanoTec.WebApp.PortalBase
         {
             if (stype == SStatus.Read || stype == SStatus.Design)
             {
-                ViewData["DefaultOperateDetailEdit"] = QuanoTec.Sys.Model.SysDefaultOperate.CreateDefaultDetail().Value;
-                ViewData["DefaultOperateDetailList"] = QuanoTec.Sys.Model.SysDefaultOperate.FourthDetail.Value;
-                ViewData["DefaultOperateDetailView"] = QuanoTec.Sys.Model.SysDefaultOperate.FifthDetail.Value;
-                ViewData["DefaultOperateDetailPrint"] = QuanoTec.Sys.Model.SysDefaultOperate.ThirdDetail.Value;
+                ViewData["DefaultOperateDetailEdit"] = QuanoTec.Sys.Model.SysDefaultOperate.CreateDefaultDetail().SerializePairs();
+                ViewData["DefaultOperateDetailList"] = QuanoTec.Sys.Model.SysDefaultOperate.FourthDetail.SerializePairs();
+                ViewData["DefaultOperateDetailView"] = QuanoTec.Sys.Model.SysDefaultOperate.FifthDetail.SerializePairs();
+                ViewData["DefaultOperateDetailPrint"] = QuanoTec.Sys.Model.SysDefaultOperate.ThirdDetail.SerializePairs();
 
             }
             if (stype == SStatus.Read || stype == SStatus.ReadList)
             {
-                ViewData["DefaultOperateNormalList"] = QuanoTec.Sys.Model.SysDefaultOperate.SixthDetail.Value;
+                ViewData["DefaultOperateNormalList"] = QuanoTec.Sys.Model.SysDefaultOperate.SixthDetail.SerializePairs();
             }
         }
     }

@@ -638,7 +638,7 @@ namespace QuanoTec.WebApp.Service
 
                 if (!string.IsNullOrEmpty(cusVar))
                 {
-                    FlowScriptBuilder upgradeTime = new FlowScriptBuilder();
+                    App.Export.FlowScriptBuilder upgradeTime = new App.Export.FlowScriptBuilder();
                     ItemCatalog scriptData = upgradeTime.ParseFlowDefinition(cusVar);
                     modelJson.CreatedTime2 = scriptData.ToJson();
                 }

@@ -160,9 +160,9 @@ namespace QuanoTec.WebStart.Controllers
             AddGlobalViewData();
             // Filled whatever ft is, after the global view data, so these keys are never
             // overwritten by it.
-            ViewData[ResourceKeys.bxid()] = FlowModelRegister.adzj(scripttype);
-            ViewData[ResourceKeys.bxie()] = FlowModelRegister.adzm(scripttype);
-            ViewData[ResourceKeys.bxif()] = FlowModelRegister.adzo(scripttype);
+            ViewData[ResourceKeys.bxid()] = FlowModelRegister.getSysScriptItemListJson(scripttype);
+            ViewData[ResourceKeys.bxie()] = FlowModelRegister.getSysScriptItemListCreatorCsharp(scripttype);
+            ViewData[ResourceKeys.bxif()] = FlowModelRegister.getSysScriptItemHashJson(scripttype);
             return View();
         }
         /// <summary>

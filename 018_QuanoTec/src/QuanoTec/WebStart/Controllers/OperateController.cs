@@ -117,7 +117,7 @@ namespace QuanoTec.WebStart.Controllers
                 // Plain siblings only: the edited button itself and any button with Width2() > 0
                 // are left out. The edited button is excluded so it cannot pick itself.
                 ViewData["chPicklist"] = PickListUtil.BuildFilterPickListArray(opList,
-                    ((c) => { if (c.SNO == oid || c.Width2() > 0) { return false; } return true; })
+                    ((c) => { if (c.SNO == oid || c.Width2 > 0) { return false; } return true; })
                     , (c => c.Name), (c => c.DisplayName));
                 // The opposite set, buttons with Width2() != 0, keyed by SNO. For the CT.Visible
                 // column each row carries PageType, and for CT.Enable it carries OpKind. A leading
@@ -126,7 +126,7 @@ namespace QuanoTec.WebStart.Controllers
                 ViewData["jsonPicklist"] = JsonHelper.HashListToJson(
                     PickListUtil.PrependHashRow(CT.Empty, CT.Description, 
                     PickListUtil.BuildFilterPickListHashList(opList,
-                    ((c) => { if (c.Width2() == 0) { return false; } return true; })
+                    ((c) => { if (c.Width2 == 0) { return false; } return true; })
                     ,(c => c.SNO), c => c.DisplayName + CT.Colon + c.Name, (c, v) => { if (v == CT.Visible) { return c.PageType.ToString(); } return c.OpKind.ToString(); }
                     ,new string[] { CT.Visible, CT.Enable }), new string[] { CT.Visible, CT.True, CT.Enable, CT.True }));
             }

@@ -126,7 +126,7 @@ public class PrintController : SystemPage
             ViewData[config._operate_] = JsonHelper.HashListToJson(
                 PickListUtil.PrependHashRow(config._CONST_, config._请选择操作,
                     PickListUtil.BuildFilterPickListHashList(jsonModel,
-                        c => c.Width2() != 0,
+                        c => c.Width2 != 0,
                         c => c.SNO, c => c.DisplayName + " " + c.Name,
                         (c, col) => col == dbtype.SEQNO ? c.PageType.ToString() : c.OpKind.ToString(),
                         new[] { dbtype.SEQNO, dbtype.SNO }), new[]

@@ -770,7 +770,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
         /// <summary>
         /// 启动的窗体
         /// </summary>
-        internal com.jalvanix.ixritec.cpfcef.StartForm MainForm { get; set; }
+        internal QuanoTec.CloudPrint.StartForm MainForm { get; set; }
         public static ZmCefApp CreateCefApp()
         {
             ZmCefApp ret = new ZmCefApp();
@@ -784,11 +784,12 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             {
                 ZmSchemeConfiguration.UseDataServiceResourceAndService(instance.SchemeName, DomainName);
             }
+            StartBackThread();
         }
         #endregion
 
         #region 动态生成的HTML文件
-        public string LoadDynamicPage(Uri uri)
+        public override string LoadDynamicPage(Uri uri)
         {
             string path = uri.LocalPath;
             if (path == "/index.html")
