@@ -195,7 +195,7 @@ class FormMainToolModel : CPF.CpfObject
     void apputilToMd(CPF.Controls.Window win)
     {
         var g = new QuanoTec.Toolkit.Test.FormGenDoc();
-        g.Start();
+        g.Start(Toolkit.Test.ClassDocType.AppJs);
         CPF.Controls.MessageBox.Show("完成");
     }
 

@@ -1,8 +1,9 @@
 using AlibabaCloud.SDK.Dingtalkoauth2_1_0.Models;
 using AlibabaCloud.SDK.Dingtalkoauth2_1_0;
 using AlibabaCloud.OpenApiClient.Models;
-using AlibabaCloud.TeaUtil.Models;
 using Tea;
+using System;
+using System.Collections.Generic;
 
 namespace QuanoTec.InnerTool
 {

@@ -293,7 +293,7 @@ public class FormGenSqlModel : CpfObject
         get
         {
             SysSetDatabase dbBus = new SysSetDatabase() { DbType = this.CurDbType };
-            dbBus.SetConnStrPart(this.CurDbType, this.CurDbDataSource, "samestrtask", this.CurDbUserName, this.CurDbUserPwd);
+            dbBus.SetConnStrPart(this.CurDbType, this.CurDbDataSource, "samestrtask", this.CurDbUserName, this.CurDbUserPwd, 0, 0);
             dbBus.Name = "samestrtask";
             dbBus.Remark = "samestrtask";
             return dbBus;
@@ -348,7 +348,7 @@ public class FormGenSqlModel : CpfObject
             // Built fresh on every access, so a target switch applies to the next generation or
             // comparison.
             SysSetDatabase dbBus = new SysSetDatabase() { DbType = this.CurDbType };
-            dbBus.SetConnStrPart(this.CurDbType, this.CurDbDataSource, this.CurDbName, this.CurDbUserName, this.CurDbUserPwd);
+            dbBus.SetConnStrPart(this.CurDbType, this.CurDbDataSource, this.CurDbName, this.CurDbUserName, this.CurDbUserPwd, 0, 0);
             dbBus.Name = CurDbName;
             dbBus.Remark = CurDbName;
 

@@ -32,10 +32,10 @@ namespace QuanoTec.FormLib
         {
             string startzmdbname = PhysicalFactory.GetDefaultDbName(projectDatabaseType, projectDbName);
             SysSetDatabase startDb = new SysSetDatabase() { Name = startzmdbname, DbType = projectDatabaseType };
-            startDb.SetConnStrPart(projectDatabaseType, dataSource, startzmdbname, userName, userPwd);
+            startDb.SetConnStrPart(projectDatabaseType, dataSource, startzmdbname, userName, userPwd, 0, 0);
 
             SysSetDatabase projectDb = new SysSetDatabase() { Name = projectDbName, DbType = projectDatabaseType };
-            projectDb.SetConnStrPart(projectDatabaseType, dataSource, projectDbName, userName, userPwd);
+            projectDb.SetConnStrPart(projectDatabaseType, dataSource, projectDbName, userName, userPwd, 0, 0);
 
             Tools.SoftInit.ProjectDbInit init = new Tools.SoftInit.ProjectDbInit();
             StringBuilder sbrMsg = new StringBuilder();
@@ -48,7 +48,7 @@ namespace QuanoTec.FormLib
         {
             SysSetDatabase primaryDb = EV.PRIMARY_DB;
             SysSetDatabase DbBus = new() { Name = "startzhumacfgnew2" };
-            DbBus.SetConnStrPart(DatabaseType.SQLSERVER, ".", "startzhumacfgnew2", "erp", "<db-password>");
+            DbBus.SetConnStrPart(DatabaseType.SQLSERVER, ".", "startzhumacfgnew2", "erp", "<db-password>", 0, 0);
 
             List<string> allTables = PhysicalFactory.GetAllTables(primaryDb);
             // With this list empty, only the _bak suffix skips a table.

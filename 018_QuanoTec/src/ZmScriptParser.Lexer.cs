@@ -117,7 +117,7 @@ public class ZmJsLexer : ITokenSource
 	public ZmJsLexer(ICharStream input)
 	{
 		this.input = input;
-		this.text = input.Count > 0 ? input.Substring(0, input.Count - 1) : string.Empty;
+		this.text = input.Count > 0 ? input.Substring(0, input.Count) : string.Empty;
 	}
 
 	public string SourceName

@@ -442,11 +442,9 @@ public partial class ZmScriptParser
 	private void ReturnItem() { ParseFunctionExpression(); }
 	private void DeclarationItem() { ParseAnnotation(); }
 
-	// assignment: a left-hand side followed by an assignment operator
+	// assignment: checked after the left-hand side is parsed, so only the operator remains
 	private void ConditionalSection()
 	{
-		ParseLeftHandSideExpression();
-		if (state.failed) return;
 		ParseAssignmentOperator();
 	}
 

@@ -662,7 +662,7 @@ namespace AndroidWriting
             {
                 // The namespace is registered only for the bvyg name and before the text that uses
                 // it. The other names and the JavaScript branch register nothing.
-                writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.ajbb()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.ajbb()));
                 writer.WriteString(Core2.ResourceKeys.bvyh() + valueText + Core2.ResourceKeys.aixb());
             }
             else
@@ -897,7 +897,7 @@ namespace App.Caching
                 {
                     // The namespace is registered before the typed statement that depends on it is
                     // written, and only when a value is present.
-                    writer.RegisterNameSpace(options.agsc(this.GetKeyName(), this.GetValue()));
+                    writer.RegisterNameSpace(options.CreateChildNameSpace(this.GetKeyName(), this.GetValue()));
                     writer.WriteTypedStatement(this.GetTitle(), this.GetValue(), null, null);
                 }
                 // Nested items are rendered for this kind even when the value is empty and no

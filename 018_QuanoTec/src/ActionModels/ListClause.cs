@@ -78,7 +78,7 @@ namespace ActionModels
             {
                 // The prefix is rebuilt from the options on every footer call, and GenerateBody
                 // reads it afterwards.
-                this.SetPrefix(Core2.ResourceKeys.ayad() + options.agsi());
+                this.SetPrefix(Core2.ResourceKeys.ayad() + options.NextCounterText());
                 writer.WriteString(Core2.ResourceKeys.buln() + this.GetPrefix() + Core2.ResourceKeys.bulo());
                 foreach (var entry in this.GetEntries())
                 {
@@ -102,8 +102,8 @@ namespace ActionModels
         internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
-            writer.RegisterNameSpace(options.agsd(Core2.ResourceKeys.banf()));
-            writer.RegisterNameSpace(options.agsd(Core2.ResourceKeys.bane()));
+            writer.RegisterNameSpace(options.CreateSecondaryNameSpace(Core2.ResourceKeys.banf()));
+            writer.RegisterNameSpace(options.CreateSecondaryNameSpace(Core2.ResourceKeys.bane()));
             if (this.GetEntries().Count > 0)
             {
                 // The fallback covers the case where GenerateFooter has not yet set the prefix.

@@ -234,12 +234,12 @@ internal class SelectNode:LineEndWriter
     {
         base.GenerateFooter(writer, catalog, options);
 
-        writer.RegisterNameSpace(options.agsc(ResourceKeys.aqhd()));
-        writer.RegisterNameSpace(options.agse(ResourceKeys.auzn()));
+        writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.aqhd()));
+        writer.RegisterNameSpace(options.CreateTertiaryNameSpace(ResourceKeys.auzn()));
 
         // Base name plus the suffix from options. Every branch below uses it for the value
         // variable.
-        string dataVar = ResourceKeys.aqnh() + options.agsi();
+        string dataVar = ResourceKeys.aqnh() + options.NextCounterText();
 
         // Only these three target names set HasResult and a table alias. Any other target just
         // resolves ValueName into dataVar in the final else.
@@ -256,8 +256,8 @@ internal class SelectNode:LineEndWriter
             // rendering the operand a second time.
             if (this.LeftOperand() != null)
             {
-                writer.RegisterNameSpace(options.agsd(ResourceKeys.aslr()));
-                this.TableAlias(ResourceKeys.aqha() + options.agsi());
+                writer.RegisterNameSpace(options.CreateSecondaryNameSpace(ResourceKeys.aslr()));
+                this.TableAlias(ResourceKeys.aqha() + options.NextCounterText());
                 writer.WriteLine();
                 string varName = this.TableAlias();
                 writer.WriteTypedDeclaration(varName, ResourceKeys.aslr());
@@ -307,7 +307,7 @@ internal class SelectNode:LineEndWriter
                 // argument below and then replaced by the new variable.
                 this.ResultRef(writer.ResolveOperand(this.ValueName(), dataVar, true, false));
                 writer.WriteLine();
-                string resultVar = writer.GetVariable(ResourceKeys.aqnh() + options.agsi());
+                string resultVar = writer.GetVariable(ResourceKeys.aqnh() + options.NextCounterText());
                 writer.WriteTypedDeclaration(resultVar, ResourceKeys.aipx());
                 writer.WriteString(ResourceKeys.ahyg());
 
@@ -327,7 +327,7 @@ internal class SelectNode:LineEndWriter
     /// </summary>
     internal void GenerateLoop(LanguageWriter writer, ItemCatalog catalog, WriteOptions options, string dataVar, string alias)
     {
-        string varVarMap = writer.GetVariable(ResourceKeys.bulz() + options.agsi());
+        string varVarMap = writer.GetVariable(ResourceKeys.bulz() + options.NextCounterText());
         writer.WriteLine();
         writer.WriteTypedDeclaration(varVarMap, ResourceKeys.aipx());
         writer.WriteTypeSeparator();
@@ -413,7 +413,7 @@ internal class SelectNode:LineEndWriter
     {
         base.GenerateBody(writer, catalog, options);
 
-        writer.RegisterNameSpace(options.agsd(ResourceKeys.aslr()));
+        writer.RegisterNameSpace(options.CreateSecondaryNameSpace(ResourceKeys.aslr()));
         writer.WriteLine();
         string wherstr = ResourceKeys.ahpr();
         if (this.InputRef() != null)

@@ -75,7 +75,7 @@ namespace ActionModels
 
         internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
-            writer.RegisterNameSpace(options.agsd(Core2.ResourceKeys.banf()));
+            writer.RegisterNameSpace(options.CreateSecondaryNameSpace(Core2.ResourceKeys.banf()));
             List<string> parts = new List<string>();
             this.BuildArguments(parts, writer, catalog, options);
             // This method and WriteWithPrefix share BuildArguments, so both emit the same argument

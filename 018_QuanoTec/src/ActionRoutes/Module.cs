@@ -28,6 +28,12 @@ namespace ActionRoutes {
         /// <returns>The <see cref="com.jalvanix.ixritec.appcom.common.framework.ZmActionResult"/></returns>
         internal abstract com.jalvanix.ixritec.appcom.common.framework.ZmActionResult RunQuaternaryAction(com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest activeRequest);
         /// <summary>
+        /// The RunQuinaryAction
+        /// </summary>
+        /// <param name="activeRequest">The activeRequest<see cref="com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest"/></param>
+        /// <returns>The <see cref="com.jalvanix.ixritec.appcom.common.framework.ZmActionResult"/></returns>
+        internal abstract com.jalvanix.ixritec.appcom.common.framework.ZmActionResult RunQuinaryAction(com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest activeRequest);
+        /// <summary>
         /// The ProcessRequest
         /// </summary>
         /// <param name="activeRequest">The activeRequest<see cref="com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest"/></param>

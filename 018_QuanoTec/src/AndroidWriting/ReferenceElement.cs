@@ -37,14 +37,14 @@ namespace AndroidWriting
 				ReferenceName2());
             data.SetISetDataValue(ResourceKeys.ReferenceField(), reference);
         }
-        internal override void ReadFields8(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
-            base.ReadFields8(data);
+            base.LoadRange(data);
         }
         public override void
-			ReadFieldsWithParent(IGetData data)
+			OnLoad(IGetData data)
         {
-            base.ReadFieldsWithParent(data);
+            base.OnLoad(data);
         }
         internal override void
 			OnSaveTail(ISetData data)
@@ -56,14 +56,14 @@ namespace AndroidWriting
         {
             base.GenerateBody(writer, catalog, options);
         }
-        internal override void LoadArguments(IGetData data, TypeRegistry registry, Dictionary<string, NodeBase> references)
+        internal override void ReadChildren(IGetData data, TypeRegistry registry, Dictionary<string, NodeBase> references)
         {
-            base.LoadArguments(data, registry, references);
+            base.ReadChildren(data, registry, references);
 			// Runs after the base read so Footer2 is already loaded; the resolved footer replaces
 			// the name read in OnLoadExtension.
 			ReferenceName2(registry.ResolveName(Footer2()));
         }
-        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			// The key argument is ignored. The text comes from the reference name, and the
@@ -74,9 +74,9 @@ namespace AndroidWriting
 			writer.WriteAlternateSeparator();
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.ReferenceElementType();
+			get { return ResourceKeys.ReferenceElementType(); }
 		}
     }
     /// <summary>
@@ -106,14 +106,14 @@ namespace AndroidWriting
 				LinkTarget2());
             data.SetISetDataValue(ResourceKeys.ReferenceField(), reference);
         }
-        internal override void ReadFields8(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
-            base.ReadFields8(data);
+            base.LoadRange(data);
         }
         public override void
-			ReadFieldsWithParent(IGetData data)
+			OnLoad(IGetData data)
         {
-            base.ReadFieldsWithParent(data);
+            base.OnLoad(data);
         }
         internal override void
 			OnSaveTail(ISetData data)
@@ -143,9 +143,9 @@ namespace AndroidWriting
 			writer.WriteAlternateSeparator();
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.LinkElementType();
+			get { return ResourceKeys.LinkElementType(); }
 		}
     }
     /// <summary>
@@ -172,15 +172,15 @@ namespace AndroidWriting
         {
             base.GenerateBody(writer, catalog, options);
         }
-        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			//方法构造器不做任何处理
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.SpacerElementType();
+			get { return ResourceKeys.SpacerElementType(); }
 		}
     }
     /// <summary>
@@ -213,9 +213,9 @@ namespace AndroidWriting
 			//方法构造器不做任何处理
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.BreakElementType();
+			get { return ResourceKeys.BreakElementType(); }
 		}
     }
     /// <summary>
@@ -241,29 +241,29 @@ namespace AndroidWriting
 			WriteString(data, ResourceKeys.TextField(),
 				Text2());
         }
-        internal override void ReadFields8(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
-            base.ReadFields8(data);
+            base.LoadRange(data);
         }
         public override void
-			ReadFieldsWithParent(IGetData data)
+			OnLoad(IGetData data)
         {
-            base.ReadFieldsWithParent(data);
+            base.OnLoad(data);
         }
         internal override void
 			OnSaveTail(ISetData data)
         {
             base.OnSaveTail(data);
         }
-        internal override void LoadArguments(IGetData data, TypeRegistry registry,
+        internal override void ReadChildren(IGetData data, TypeRegistry registry,
 			Dictionary<string, NodeBase> references)
         {
-            base.LoadArguments(data, registry, references);
+            base.ReadChildren(data, registry, references);
 			// After a child read the text always equals the footer, whatever was loaded from the
 			// text field.
 			Text2(Footer2());
         }
-        internal override void WriteResultField(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
+        internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
         {
 			writer.WriteString(
@@ -284,9 +284,9 @@ namespace AndroidWriting
 			base.GenerateBody(writer, catalog, options);
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.TextElementType();
+			get { return ResourceKeys.TextElementType(); }
 		}
     }
     /// <summary>
@@ -313,14 +313,14 @@ namespace AndroidWriting
 			WriteString(data, ResourceKeys.TextField(),
 				Value2());
         }
-        internal override void ReadFields8(IGetData data)
+        internal override void LoadRange(IGetData data)
         {
-            base.ReadFields8(data);
+            base.LoadRange(data);
         }
         public override void
-			ReadFieldsWithParent(IGetData data)
+			OnLoad(IGetData data)
         {
-            base.ReadFieldsWithParent(data);
+            base.OnLoad(data);
         }
         internal override void
 			OnSaveTail(ISetData data)
@@ -354,9 +354,9 @@ namespace AndroidWriting
 			base.GenerateBody(writer, catalog, options);
         }
 		internal override string
-			ElementTypeName()
+			Kind
 		{
-			return ResourceKeys.ValueElementType();
+			get { return ResourceKeys.ValueElementType(); }
 		}
     }
 }

@@ -242,9 +242,9 @@ namespace AndroidWriting
         /// Mirrors ReadCore: the data type node is written under the same condition and key that
         /// ReadCore reads.
         /// </summary>
-        internal override void WriteCore(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSaveTail(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.WriteCore(data);
+            base.OnSaveTail(data);
 
             if (DefaultTitle != Core2.ResourceKeys.bcwm())
             {
@@ -256,9 +256,9 @@ namespace AndroidWriting
         /// Reads every value without checking whether its key exists. Width, Precision, Offset and
         /// Rank are not read here; ReadAllWithKeys is the path that restores them.
         /// </summary>
-        internal override void ReadAll(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        internal override void LoadRange(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.ReadAll(data);
+            base.LoadRange(data);
 
             this.SetSequence(data.GetIntValue(Core2.ResourceKeys.bvyj()));
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bvyk()));
@@ -287,9 +287,9 @@ namespace AndroidWriting
         /// Label must be read before Sequence, and each text before its flag. When a flag's key is
         /// absent, its default depends on whether that text is empty.
         /// </summary>
-        public override void ReadAllWithKeys(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
+        public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
         {
-            base.ReadAllWithKeys(data);
+            base.OnLoad(data);
 
             com.jalvanix.ixritec.appcom.common.framework.ZmStringList dylist = data.GetKeyList();
 
@@ -355,9 +355,9 @@ namespace AndroidWriting
         /// Writes Width, Precision, Offset and Rank explicitly. Once saved, ReadAllWithKeys takes
         /// the stored values instead of deriving them from the texts.
         /// </summary>
-        internal override void WriteTitle(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
+        internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
         {
-            base.WriteTitle(data);
+            base.OnSave(data);
 
             data.SetValue(Core2.ResourceKeys.buml(), this.GetValue());
             data.SetValue(Core2.ResourceKeys.bvyq(), this.GetText());
@@ -443,7 +443,7 @@ namespace AndroidWriting
             if (this.DefaultTitle == Core2.ResourceKeys.bcwn() || this.DefaultTitle == Core2.ResourceKeys.bcwm())
             {
                 writer.WriteLine();
-                string variableKey = options.agsf(Core2.ResourceKeys.bvyv());
+                string variableKey = options.GetUniqueName(Core2.ResourceKeys.bvyv());
                 string variableName = writer.GetVariable(variableKey);
                 // Declares the query variable before any column is written, because the rules
                 // below write against variableName.
@@ -471,13 +471,13 @@ namespace AndroidWriting
         internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             //生成使用到的命名空间
-            QuanoTec.Sys.GenCode.ZmNameSpace baseNameSpace = options.agsd(Core2.ResourceKeys.bane());
+            QuanoTec.Sys.GenCode.ZmNameSpace baseNameSpace = options.CreateSecondaryNameSpace(Core2.ResourceKeys.bane());
             writer.RegisterNameSpace(baseNameSpace);
 
-            QuanoTec.Sys.GenCode.ZmNameSpace typeNameSpace = options.agsd(Core2.ResourceKeys.aslr());
+            QuanoTec.Sys.GenCode.ZmNameSpace typeNameSpace = options.CreateSecondaryNameSpace(Core2.ResourceKeys.aslr());
             writer.RegisterNameSpace(typeNameSpace);
 
-            writer.RegisterNameSpace(options.agsc(Core2.ResourceKeys.ajbc()));
+            writer.RegisterNameSpace(options.CreatePrimaryNameSpace(Core2.ResourceKeys.ajbc()));
 
             this.WriteHeader(writer, catalog, options);
 
@@ -496,7 +496,7 @@ namespace AndroidWriting
                 }
                 else
                 {
-                    writer.RegisterNameSpace(options.agsc(Core2.ResourceKeys.bkpo()));
+                    writer.RegisterNameSpace(options.CreatePrimaryNameSpace(Core2.ResourceKeys.bkpo()));
                     writer.WriteQualifiedCall(Core2.ResourceKeys.bkxe(), new DataAccess2.ParamInfo[] { new DataAccess2.ParamInfo(this.GetTitle2(), true) }, Core2.ResourceKeys.bkpo(), true);
                 }
             }
@@ -616,7 +616,7 @@ namespace AndroidWriting
                 {
                     if (!string.IsNullOrWhiteSpace(clause))
                     {
-                        writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.auzn()));
+                        writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.auzn()));
                         clause = Core2.ResourceKeys.apjt() + clause + Core2.ResourceKeys.aphd();
                         clause = clause + Core2.ResourceKeys.bvyw() + this.GetLabel() + Core2.ResourceKeys.bvyx();
                     }

@@ -7,6 +7,9 @@ using DallaRen.Expressions;
 using DallaRen.Native;
 using Utilities;
 
+// The engine tests (tests/Program.Tests/ScriptEngineTests.cs) drive the internal ScriptParser.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Program.Tests")]
+
 namespace Binding
 {
     /// <summary>

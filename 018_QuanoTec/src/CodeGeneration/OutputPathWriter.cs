@@ -13,7 +13,7 @@ namespace CodeGeneration
         /// CodeSmith3, NetMvc and JFMaker write under the template output folder, while every other
         /// engine uses the base output folder. All of them use the same auul subfolder.
         /// </summary>
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             if (LanguageSet().tsz() == TemplateEngine.CodeSmith3 || LanguageSet().tsz() == TemplateEngine.NetMvc)
             {

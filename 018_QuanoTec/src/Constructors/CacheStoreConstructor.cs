@@ -7,7 +7,7 @@ namespace Constructors
 {
     partial class CacheStoreConstructor : JsConstructor
     {
-        internal override ClassNote CreateClassNote()
+        internal override ClassNote GetClassNote()
         {
             ClassNote c = new ClassNote();
             c.Name = ClassName;

@@ -14,7 +14,7 @@ using ResourceKeys = Core2.ResourceKeys;
 class MathConstructor2 : JsConstructor {
     internal static readonly string ConstName;
 
-    internal override ClassNote InitClassNote() {
+    internal override ClassNote GetClassNote() {
         ClassNote result = new ClassNote {
             Name = ConstName,
             Type = ConstName,

@@ -23,7 +23,7 @@ namespace Constructors
     {
         internal static string TypeName = NoteStrings.mg_object_name_ibot;
 
-        internal override ClassNote __createDescription()
+        internal override ClassNote GetClassNote()
         {
             ClassNote ret = new ClassNote { Name = TypeName, Type = TypeName };
             ret.SetTypePackageWebpage();

@@ -8,7 +8,7 @@ JsConstructor{
 /// </summary>
 internal override ZmScript.Native.
 ClassNote
-__n4f8865abeddbfab37520d0c5(){var note=new
+GetClassNote(){var note=new
 ZmScript.Native.ClassNote()
 {
 Name=ServiceClassName,Type=ServiceClassName};

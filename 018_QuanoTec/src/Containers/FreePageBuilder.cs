@@ -92,7 +92,7 @@ namespace Containers
 
         internal bool IsVueServer => GetFreePage.ViewCodeType == ViewCodeTypeEnum.VueServer;
 
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
             {
                 if (GetFreePage.FreeType > 0)
                 {
@@ -103,7 +103,7 @@ namespace Containers
                         return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
                     }
                 }
-                return base.ResolveOutputPath;
+                return base.GetOutputFolder();
             }
 
         internal override void SaveFile()

@@ -746,14 +746,14 @@ namespace Containers
         /// </summary>
         internal override bool IsComponentMode() => GetReport().GetReportType() > 0;
 
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             if (IsComponentMode)
             {
                 return Path.Combine(LanguageSet().ThemePath, ResourceKeys.WinConVueName);
             }
 
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
 
         /// <summary>

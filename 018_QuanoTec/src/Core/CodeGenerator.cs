@@ -375,7 +375,7 @@ namespace Core
 
     private void GenerateFreePageUi(GenCodeUILanguageSet uiLanguageSet, GenCodeLanguageSet languageSet, PageViewModel page, SystemDataCache dataCache, String name, String fileDir)
     {
-      this.GenerateUi(uiLanguageSet, languageSet, page, dataCache, name, fileDir, UiRenderKind.Vue, new FreePageBuilder(), new PageGeneration.PageCodeGenerator(), new FreePageCss(), new FreePageWriter());
+      this.GenerateUi(uiLanguageSet, languageSet, page, dataCache, name, fileDir, UiRenderKind.Vue, new Containers.FreePageBuilder(), new PageGeneration.PageCodeGenerator(), new FreePageCss(), new FreePageWriter());
     }
 
     private void GenerateReportUi(GenCodeUILanguageSet uiLanguageSet, GenCodeLanguageSet languageSet, PageViewModel page, SystemDataCache dataCache, String name, String fileDir)

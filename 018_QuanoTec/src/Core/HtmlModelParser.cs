@@ -270,7 +270,7 @@ internal class HtmlModelParser {
         else if (tagName == ResourceKeys.arzb() || tagName == ResourceKeys.avrt())
             model = new StepperTag();
         else if (tagName == ResourceKeys.avru() || tagName == ResourceKeys.avrv())
-            model = new ProgressBar();
+            model = new Models.ProgressBar();
         else if (tagName == ResourceKeys.arqv() || tagName == ResourceKeys.avrw())
             model = new SorterComponent();
         else if (tagName == ResourceKeys.avrx() || tagName == ResourceKeys.avry())
@@ -340,9 +340,9 @@ internal class HtmlModelParser {
         else if (tagName == ResourceKeys.avdv() || tagName == ResourceKeys.avtj())
             model = new ListComponent();
         else if (tagName == ResourceKeys.avdj() || tagName == ResourceKeys.avtk())
-            model = new ListCell();
+            model = new Widgets.ListCell();
         else if (tagName == ResourceKeys.avcz() || tagName == ResourceKeys.avtl())
-            model = new ListHeader();
+            model = new Widgets.ListHeader();
         else if (tagName == ResourceKeys.avtm() || tagName == ResourceKeys.avtn())
             model = new OperateButtonBuilder();
         else if (tagName == ResourceKeys.avto() || tagName == ResourceKeys.avtp())

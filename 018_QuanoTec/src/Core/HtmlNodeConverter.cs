@@ -91,9 +91,9 @@ namespace Core
             {
                 node = new PlainElementTransform();
             }
-            // uvq and Initialize both run before the node is attached and before any child is
+            // Target and Initialize both run before the node is attached and before any child is
             // converted.
-            node.uvq(i);
+            node.Target = i;
             node.Initialize(c);
             e.Children.Add(node);
             foreach (HtmlNode item in c.ChildNodes)

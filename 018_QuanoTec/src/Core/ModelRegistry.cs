@@ -616,13 +616,13 @@ namespace Core
             //列表单元
             _AddTagMode(ResourceKeys.avdk(), ModelTagStyle.ZmListCell, model =>
             {
-                return new ListCell();
+                return new Widgets.ListCell();
             }, ResourceKeys.avdj(), ResourceKeys.avtk());
 
             //表头
             _AddTagMode(ResourceKeys.avda(), ModelTagStyle.ZmListHeader, model =>
             {
-                return new ListHeader();
+                return new Widgets.ListHeader();
             }, ResourceKeys.avcz(), ResourceKeys.avtl());
 
             //功能操作集合

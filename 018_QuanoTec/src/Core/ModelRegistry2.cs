@@ -69,7 +69,7 @@ namespace Core
             // 布局设计
             Add(ResourceKeys.awwl(), ModelTagStyle.rowsInfo, c => new RowsModel());
             Add(ResourceKeys.awwm(), ModelTagStyle.colsInfo, c => new ColumnsModel());
-            Add(ResourceKeys.awwn(), ModelTagStyle.rich, c => new RichModel());
+            Add(ResourceKeys.awwn(), ModelTagStyle.rich, c => new SplitPanelModel());
             Add(ResourceKeys.awwo(), ModelTagStyle.carouselPics, c => new ChartSection());
             Add(ResourceKeys.ahpz(), ModelTagStyle.bannerTitle, c => new TranslationPage());
             Add(ResourceKeys.alts(), ModelTagStyle.imageControl, c => new BindableControl());

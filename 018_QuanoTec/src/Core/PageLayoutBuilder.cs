@@ -1196,9 +1196,9 @@ namespace Core
             pieSeriesLabel.SetTip(ResourceKeys.awfs());
             pieSeries.SetComponent(pieSeriesLabel);
             ChartLegendAttr pieSeriesLegend = new ChartLegendAttr();
-            // Radius(true) here and Radius(false) on the radar series. Pie labels are set visible
+            // ShowLabel(true) here and ShowLabel(false) on the radar series. Pie labels are set visible
             // and radar labels hidden.
-            pieSeriesLegend.Radius(true);
+            pieSeriesLegend.ShowLabel(true);
             pieSeries.SetAxis(pieSeriesLegend);
             BindingEntry pieSeriesNameBinding = new BindingEntry();
             pieSeriesNameBinding.SetBindingName(ResourceKeys.awft());
@@ -1303,11 +1303,11 @@ namespace Core
             RadarChartModel radarChart = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.radarChart) as RadarChartModel;
             // The radar settings bind the name with the same keys as the pie series. They add an
             // indicator binding, awgh with path awgi, which shares the value fallback awfz.
-            ChartAttr radarSettings = new ChartAttr();
+            Attributes.ChartAttr radarSettings = new Attributes.ChartAttr();
             radarSettings.SetCaption(ResourceKeys.awge());
             radarSettings.SetWidth(7);
             radarSettings.SetFormat(ResourceKeys.awgf());
-            TitleAttr radarSettingsTitle = new TitleAttr();
+            Attributes.TitleAttr radarSettingsTitle = new Attributes.TitleAttr();
             radarSettingsTitle.SetSubtitle(ResourceKeys.awgg());
             radarSettings.SetTitle(radarSettingsTitle);
             BindingEntry radarNameBinding = new BindingEntry();
@@ -1336,7 +1336,7 @@ namespace Core
             radarSeriesLabel.IsVisible(false);
             radarSeries.SetComponent(radarSeriesLabel);
             ChartLegendAttr radarSeriesLegend = new ChartLegendAttr();
-            radarSeriesLegend.Radius(false);
+            radarSeriesLegend.ShowLabel(false);
             radarSeries.SetAxis(radarSeriesLegend);
             BindingEntry radarSeriesBinding = new BindingEntry();
             radarSeriesBinding.SetBindingName(ResourceKeys.awfx());

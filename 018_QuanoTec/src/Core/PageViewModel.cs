@@ -550,11 +550,11 @@ namespace Core
         {
             if (this.TargetType() == MenuTargetType.Form)
             {
-                this.AddConditions(this.DataContext().GetContextInfo().vjs(this.Form().SerialNo));
+                this.AddConditions(this.DataContext().GetContextInfo().GetRelatedNodes(this.Form().SerialNo));
             }
             if (this.TargetType() == MenuTargetType.EntityMapperService)
             {
-                this.AddConditions(this.DataContext().GetContextInfo().vjr(this.Table().SerialNo));
+                this.AddConditions(this.DataContext().GetContextInfo().GetChildNodes(this.Table().SerialNo));
             }
 
         }
@@ -2171,7 +2171,7 @@ namespace Core
 
         /// <summary>
         /// Window reports always count as sort-configured. Otherwise any multi-select mode other
-        /// than eGridSource.操作手动 does.
+        /// than ListCommonMutiSelectType.None does.
         /// </summary>
         public bool IsSortConfigured()
         {
@@ -2182,12 +2182,12 @@ namespace Core
 
             if (this.TargetType() == MenuTargetType.Report)
             {
-                return this.ReportMain().GetMultiSelectMode() != eGridSource.操作手动 ? true : false;
+                return this.ReportMain().GetMultiSelectMode() != ListCommonMutiSelectType.None ? true : false;
             }
 
             if (this.TargetType() == MenuTargetType.Form)
             {
-                return this.Form().GetMultiSelectMode() != eGridSource.操作手动 ? true : false;
+                return this.Form().GetMultiSelectMode() != ListCommonMutiSelectType.None ? true : false;
             }
             return false;
         }

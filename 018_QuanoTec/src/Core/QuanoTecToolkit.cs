@@ -132,7 +132,7 @@ namespace CodeGeneration
         {
             // The table gets its alias and is exported before the SQL builder is attached and
             // ExportItems receives the builder.
-            QuanoTec.Sys.Model.SysSetTable opt = zse(cc, cc.TitleCaseAlias + ResourceKeys.bmyu(), sbMessage);
+            QuanoTec.Sys.Model.SysSetTable opt = CreateTable(cc, cc.TitleCaseAlias + ResourceKeys.bmyu(), sbMessage);
             opt.Alias = cc.QualifyName(ResourceKeys.bmyv());
             cc.ExportTable = opt;
             this.SqlBuilder.SetTable(opt);
@@ -351,7 +351,7 @@ namespace CodeGeneration
         internal void Generate(GenerateModel cc, System.Text.StringBuilder sbMessage)
         {
             //控制器
-            QuanoTec.Sys.Model.SysFreeController c = zsf(cc, ResourceKeys.anip(), sbMessage);
+            QuanoTec.Sys.Model.SysFreeController c = CreateFreeController(cc, ResourceKeys.anip(), sbMessage);
             c.Alias = ResourceKeys.aluk();
             System.Text.StringBuilder m1 = new System.Text.StringBuilder();
             //加入工作项
@@ -403,7 +403,7 @@ namespace CodeGeneration
         internal void GeneratePage(GenerateModel cc, QuanoTec.Sys.Model.SysFreeController i1, System.Text.StringBuilder sbMessage)
         {
             //视图Select
-            QuanoTec.Sys.Model.SysFreePage p1 = zse(cc, i1, ResourceKeys.bmyp(), sbMessage);
+            QuanoTec.Sys.Model.SysFreePage p1 = CreateFreePage(cc, i1, ResourceKeys.bmyp(), sbMessage);
             p1.Alias = ResourceKeys.bmyq();
             p1.PageGroupName = ResourceKeys.aiym();
             // Unused page settings are set to ahpr() instead of being left unset.
@@ -448,7 +448,7 @@ namespace CodeGeneration
         /// </summary>
         internal void GenerateTable(GenerateModel cc, System.Text.StringBuilder sbMessage)
         {
-            QuanoTec.Sys.Model.SysSetTable opt = zse(cc, ResourceKeys.bmya(), sbMessage);
+            QuanoTec.Sys.Model.SysSetTable opt = CreateTable(cc, ResourceKeys.bmya(), sbMessage);
             opt.Alias = ResourceKeys.bmyb();
             // The table, the form and the key column are kept on the init config as the centre
             // file, for use outside this builder.

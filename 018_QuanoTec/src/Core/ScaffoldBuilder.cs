@@ -48,7 +48,7 @@ namespace Core
             ZmReturnMsg result = ZmReturnMsg.OkMsg();
             // The first column returned is used as the key. A table that yields none cannot back a
             // pick list, and its name is added to the error.
-            List<SysSetColumn> keyColumns = SysSetColumn.BuildSqlTypeText(table.ColumnList);
+            List<SysSetColumn> keyColumns = SysSetColumn.ListKeyColumns(table.ColumnList);
             if (keyColumns.Count < 1)
             {
                 return ZmReturnMsg.ErrorMsg(ResourceKeys.awqn() + table.Name);
@@ -435,7 +435,7 @@ namespace Core
                     queryPair.SecondValue = paramKey;
                     queryNode.SetExpression(queryPair);
                     rootNode.Child = queryNode;
-                    ScriptStep scriptStep = FlowModelRegister.adzf(ResourceKeys.awrk(), registry) as ScriptStep;
+                    AndroidWriting.ScriptStep scriptStep = FlowModelRegister.adzf(ResourceKeys.awrk(), registry) as AndroidWriting.ScriptStep;
                     scriptStep.SetKind(0);
                     scriptStep.SetMode(0);
                     scriptStep.SetAlias(ResourceKeys.akjy());
@@ -761,8 +761,8 @@ namespace Core
             branch.ApplyDefaults(registry);
             branch.SetRange(100, 130);
             ContainerReader reader = new ContainerReader();
-            reader.ahfi(ResourceKeys.awsf());
-            reader.ahfh(ResourceKeys.ajwg());
+            reader.SetKind(ResourceKeys.awsf());
+            reader.SetPath(ResourceKeys.ajwg());
             branch.SetChildNode(ContainerReader.BuildModel(reader, registry));
             // isEdit only sets a label. Otherwise the branch gets a kind and a then-value.
             if (isEdit)
@@ -786,7 +786,7 @@ namespace Core
             outerBlock.ApplyDefaults(registry);
             outerBlock.SetRange(300, 30);
             titleNode.SetSecondChild(outerBlock);
-            ScriptStep scriptStep = new ScriptStep();
+            AndroidWriting.ScriptStep scriptStep = new AndroidWriting.ScriptStep();
             scriptStep.ApplyDefaults(registry);
             scriptStep.SetRange(300, 230);
             scriptStep.SetSignature(signature);
@@ -802,7 +802,7 @@ namespace Core
             tableNode.ApplyDefaults(registry);
             tableNode.SetRange(500, 230);
             Invocation invocation = StatementGroup.CreateInvocation(ResourceKeys.alqb(), ResourceKeys.awsi(), ResourceKeys.akqt(), ResourceKeys.ahpr(), ResourceKeys.ahvm(), ResourceKeys.alpw(), ResourceKeys.akle(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            tableNode.KeyNode(FlowScriptBuilder.BuildItemExpression(invocation, registry));
+            tableNode.KeyNode(App.Export.FlowScriptBuilder.BuildItemExpression(invocation, registry));
             tableNode.IsEnabled(true);
             innerBlock.Header(tableNode);
             BodyBlock messageBlock = new BodyBlock();
@@ -1649,7 +1649,7 @@ namespace Core
             // createEntity.Name.
             ScriptBuilder scriptBuilder = new ScriptBuilder();
             scriptBuilder.Reset();
-            ClassDef classDef = scriptBuilder.Car();
+            ClassDef classDef = scriptBuilder.Car;
             BuildScriptClass(createEntity, classDef, globalEntity);
             return scriptBuilder.BuildScript(DallaRen.LanguageType.ZmScript);
         }

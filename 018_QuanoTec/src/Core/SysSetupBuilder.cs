@@ -1131,7 +1131,7 @@ internal class SysSetupBuilder
         field.QuickSearch = quickSearch;
         field.IsEnabled = visible;
         field.DataType = column.DataType;
-        field.SetStatisticsKind(FieldMappingType.PickList);
+        field.Type = FieldMappingType.PickList;
         field.GroupName = groupName;
         return field;
     }
@@ -1227,7 +1227,7 @@ internal class SysSetupBuilder
         ((ReportFormFieldModel)field).IsEnabled3 = false;
         field.RowNo = rowNo;
         field.IsEnabled = true;
-        field.SetStatisticsKind(FieldMappingType.NA);
+        field.Type = FieldMappingType.NA;
         return field;
     }
     /// <summary>

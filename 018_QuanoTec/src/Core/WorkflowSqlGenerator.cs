@@ -4,6 +4,7 @@ using QuanoTec.AppTools;
 using QuanoTec.WebApp.Service;
 using Core2;
 using Utilities;
+using CodeGeneration;
 
 namespace Core
 {

@@ -174,7 +174,7 @@ namespace Core
         }
         private void AssignVariableName(UiTransWriter _writer, Dictionary<string, object> vars)
         {
-            VariableName = _writer.NameGenerator.ucf(KindName);
+            VariableName = _writer.NameGenerator.GetUniqueName(KindName);
         }
         private void AssignKindName(UiTransWriter _writer, Dictionary<string, object> vars)
         {

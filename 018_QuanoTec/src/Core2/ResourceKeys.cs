@@ -26567,6 +26567,7 @@ namespace Core2
         public static readonly string CurlBend = "CurlBend";
         public static readonly string CurlClose = "CurlClose";
         public static readonly string CurlOpen = "CurlOpen";
+        public static readonly string CurrentAuthCodeName = "CurrentAuthCodeName";
         public static readonly string CustomDir = "CustomDir";
         public static readonly string customHttpURL = "customHttpURL";
         public static readonly string CustomPageTemplate = "CustomPageTemplate";
@@ -26938,6 +26939,7 @@ namespace Core2
         public static readonly string NewValue = "NewValue";
         public static readonly string NowFunc = "NowFunc";
         public static readonly string NULL = "NULL";
+        public static readonly string NullString = "NullString";
         public static readonly string nullText = "nullText";
         public static readonly string Number = "Number";
         public static readonly string NumberDefault = "NumberDefault";
@@ -27079,6 +27081,7 @@ namespace Core2
         public static readonly string RequestHashLognStart = "RequestHashLognStart";
         public static readonly string RequestHashLogStart = "RequestHashLogStart";
         public static readonly string ResizeValueName = "ResizeValueName";
+        public static readonly string ResxCommonJS_Msg_Common_InvalidDataDefinition = "ResxCommonJS_Msg_Common_InvalidDataDefinition";
         public static readonly string ReturnCDataQ = "ReturnCDataQ";
         public static readonly string RichEditorTag = "RichEditorTag";
         public static readonly string right = "right";
@@ -27118,6 +27121,7 @@ namespace Core2
         public static readonly string SiteMapHtml_SiteMapHtml_TimePackage_TimePackage_26 = "SiteMapHtml_SiteMapHtml_TimePackage_TimePackage_26";
         public static readonly string solid = "solid";
         public static readonly string SpaceEmpty = "SpaceEmpty";
+        public static readonly string SplitBetween = "SplitBetween";
         public static readonly string Start_InclusiveNumbering = "Start_InclusiveNumbering";
         public static readonly string StartIndex = "StartIndex";
         public static readonly string StaticPickList = "StaticPickList";

@@ -542,6 +542,21 @@ namespace DallaRen
             ExecuteFunction(function, target, arguments);
             Result = Returned ?? JsUndefined.Instance;
         }
+        /// <summary>new：类型表达式须求得构造函数；以求值后的参数构造实例</summary>
+        public new void Visit(NewExpression expression)
+        {
+            var constructor = Evaluate(expression.TypeExpression) as JsFunction;
+            if (constructor == null)
+            {
+                throw new JsException(Global.ErrorClass.CreateError(Core2.ResourceKeys.NotAConstructor() + expression.TypeExpression));
+            }
+            var arguments = new JsInstance[expression.Arguments == null ? 0 : expression.Arguments.Count];
+            for (int i = 0; i < arguments.Length; i++)
+            {
+                arguments[i] = Evaluate(expression.Arguments[i]);
+            }
+            Result = constructor.Construct(arguments, expression.Generics == null ? null : expression.Generics.ToArray(), this);
+        }
         #endregion
 
         #region 语句

@@ -48,8 +48,8 @@ namespace DataAccess {
         /// The base fields are filled first. The tag, type and class keys are then written last, so
         /// these sorter values are the final ones under those keys.
         /// </summary>
-        internal override void FillHash(com.jalvanix.ixritec.appcom.common.framework.ZmHash c) {
-            base.FillHash(c);
+        internal override void ReactVargOutCheck(com.jalvanix.ixritec.appcom.common.framework.ZmHash c) {
+            base.ReactVargOutCheck(c);
             c.Set(Core2.ResourceKeys.HashTagKey(), Core2.ResourceKeys.SorterTag());
             c.Set(Core2.ResourceKeys.HashTypeKey(), Core2.ResourceKeys.SorterTypeValue());
             c.Set(Core2.ResourceKeys.HashClassKey(), Core2.ResourceKeys.SorterClassValue());

@@ -17,10 +17,10 @@ namespace DataAccess
         /// <summary>
         /// Base fields load before children.
         /// </summary>
-        internal override void LoadFromJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
             // 加载
-            base.LoadFromJson(json, wrapper);
+            base.LoadBindingsJson(json, wrapper);
 
             ReadChildren(json, wrapper);
         }
@@ -37,9 +37,9 @@ namespace DataAccess
         /// Children are saved under the same key ReadChildren reads, so a save and load round-trip
         /// keeps them.
         /// </summary>
-        internal override void SaveToJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)
         {
-            base.SaveToJson(json, wrapper);
+            base.SaveBindingsJson(json, wrapper);
 
             Core.JsonHelper2.AddList(wrapper, Children, json, Core2.ResourceKeys.ChildrenKey());
         }
@@ -92,7 +92,7 @@ namespace DataAccess
                 child.ApplyContext(GetTransContext());
                 if (GetTransContext().CanWrite())
                 {
-                    WriteChildModel(writer, child, data);
+                    child.WriteNode(writer, data);
                 }
 
                 // 重置回前置模版

@@ -9,7 +9,6 @@ using QuanoTec.Framework.ADO;
 using QuanoTec.Util.Com;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Sys.Model;
-using QuanoTec.Sys.Common;
 
 namespace DataAccess2
 {
@@ -18,6 +17,11 @@ namespace DataAccess2
 	/// </summary>
 	internal class SysUserDal : BasicDALBase<SysUser>
 	{
+        // Order and where clauses of the user queries; the values are bound as parameters
+        // named as the callers add them.
+        private static readonly string r_OrderByColumnName = ColumnNames.UserID;
+        private static readonly string r_SqlUpdateWhereCid = ColumnNames.Cid + "=:" + ColumnNames.Cid;
+        private static readonly string r_SqlUpdateWhereUserId = ColumnNames.UserID + "=:" + ColumnNames.UpdateUserID;
         #region 实现基类的方法
         /// <summary>
         /// 当前当前实体对象

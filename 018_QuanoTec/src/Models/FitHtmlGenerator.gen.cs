@@ -198,9 +198,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var items = new ZmHashList();
-        act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         // The Block variants build this filter expression with juststr true. The Plain variants
         // pass false.
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), true, false);
@@ -272,9 +272,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var items = new ZmHashList();
-        act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         act_syncdata(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
 
@@ -330,9 +330,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderPlainHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         act_synvar2(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
@@ -342,9 +342,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderPlainHashesChild(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         act_synvar(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
@@ -354,9 +354,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderChartHeaderHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         act_synvar1(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
@@ -366,15 +366,15 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderWithFlag(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk, bool wait)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = act_statement(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // Timeout, reconnect and sequence flag come from fixed keys, with no converter and no
         // fallback.
-        var td = act_statement(ResourceKeys.cnsyncdatatimeout(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
-        var rc = act_statement(ResourceKeys.cnsyncdatareconn(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
-        var seq = act_statement(ResourceKeys.cnsyncdataseqflag(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
+        var td = ResolveTargetText(ResourceKeys.cnsyncdatatimeout(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
+        var rc = ResolveTargetText(ResourceKeys.cnsyncdatareconn(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
+        var seq = ResolveTargetText(ResourceKeys.cnsyncdataseqflag(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         act_synadv(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
@@ -384,8 +384,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         bool wait)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // This overload takes no pageknow value, unlike the chart variant.
         act_synadv(lifeclass, key, sclk, cgsp, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
@@ -396,8 +396,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderSimpleHashes(ConditionFilterModel lifeclass, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = act_statement(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         act_closesyncdata(lifeclass, sclk, cgsp, cfpblock, cfpos);
         sclk = sclk + 1;
@@ -407,13 +407,13 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderConditionHashes(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        string pb = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        string pb = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         // Here the null and word positions are resolved with juststr true. WriteExtendedBlock
         // resolves them with false.
-        var n = act_statement(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
-        var w = act_statement(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
+        var n = ResolveTargetText(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
+        var w = ResolveTargetText(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
         // valuepos is optional: null gives an empty value. Every other binding must be non-null.
-        var cv = valuepos != null ? act_statement(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
+        var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
 
         string cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
 
@@ -427,10 +427,10 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderMappedHashes(ContentDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, BindingEntry extpos, BindingEntry subpos, ref int sclk)
     {
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        string pb = act_statement(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var n = act_statement(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var w = act_statement(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cv = valuepos != null ? act_statement(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
+        string pb = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var n = ResolveTargetText(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var w = ResolveTargetText(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
         string cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // The first argument is always null here.
         act_subpage(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), cgsp, pb, w, n, cv, spname, extpos, subpos);
@@ -449,7 +449,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cnposid() + ffordb.Order});
         CurrentWriter().WriteIndent();
         // The page list expression is resolved with enter true, because it becomes a loop source.
-        var cpagename = act_statement(pagename.GetPath(), pagename.GetConverterName(), pagename.GetFallbackValue(), ResourceKeys.cnempty(),false, true);
+        var cpagename = ResolveTargetText(pagename.GetPath(), pagename.GetConverterName(), pagename.GetFallbackValue(), ResourceKeys.cnempty(),false, true);
         // Both conditions must hold. A join expression whose fallback lacks the this-position
         // marker is left unchanged.
         if(cpagename.Contains(ResourceKeys.cndbposjoin()) && pagename.GetFallbackValue().Contains(ResourceKeys.cnthispos()))
@@ -457,7 +457,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
             cpagename = cpagename.Replace(ResourceKeys.cndbposjoin(), ResourceKeys.cndbposfor());
         }
         CurrentWriter().WriteForeachLoop(cpagename, pagename.GetItemName(),ResourceKeys.cnstr());
-        var cposname = act_statement(posname.GetPath(), posname.GetConverterName(), posname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cposname = ResolveTargetText(posname.GetPath(), posname.GetConverterName(), posname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         CurrentWriter().WriteLabelOpen();
         CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cndbposendfor() + ffordb.Order});
         // The label stores the resolved position name and an empty null attribute. Both are

@@ -473,10 +473,10 @@ namespace Nodes {
         internal static Invocation CreateInvocation (string c, string e, string i, string l, string n, string o, string p, string q, string s) {
             Invocation node = new Invocation ();
             node.Operator ( n );
-            node.Source.Kind ( c );
-            node.Source.Text ( e );
-            node.Source.Target ( i );
-            node.Source.FunctionName ( l );
+            node.Source.SetKind ( c );
+            node.Source.SetPath ( e );
+            node.Source.SetColumn ( i );
+            node.Source.SetTable ( l );
             node.ArgumentSegments.Kind = o;
             node.ArgumentSegments.Text = p;
             node.ArgumentSegments.Target = q;

@@ -211,7 +211,7 @@ namespace ActionModels
             {
                 // The namespace is registered only on the typed path, before the text that is
                 // written with it.
-                c.RegisterNameSpace(i.agse(Core2.ResourceKeys.auzn()));
+                c.RegisterNameSpace(i.CreateTertiaryNameSpace(Core2.ResourceKeys.auzn()));
                 c.WriteString(Core2.ResourceKeys.bufr() + l + Core2.ResourceKeys.aixa() + n + Core2.ResourceKeys.aixa() + o + Core2.ResourceKeys.aixb());
             }
             else
@@ -311,7 +311,7 @@ namespace ActionModels
             c.WriteString(Core2.ResourceKeys.ahpr());
             if (c.IsTypedLanguage)
             {
-                c.RegisterNameSpace(i.agse(Core2.ResourceKeys.auzn()));
+                c.RegisterNameSpace(i.CreateTertiaryNameSpace(Core2.ResourceKeys.auzn()));
                 c.WriteString(Core2.ResourceKeys.bugb() + l + Core2.ResourceKeys.aixb());
             }
             else
@@ -420,7 +420,7 @@ namespace ActionModels
             string n = EnsureText(GetMode());
             if (c.IsTypedLanguage)
             {
-                c.RegisterNameSpace(i.agse(Core2.ResourceKeys.auzn()));
+                c.RegisterNameSpace(i.CreateTertiaryNameSpace(Core2.ResourceKeys.auzn()));
                 // Matching is exact string equality on the value after EnsureText. Any mode other
                 // than these two keys falls to the last branch, which ends with a different suffix
                 // than the first two.

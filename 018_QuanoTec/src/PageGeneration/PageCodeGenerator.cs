@@ -432,14 +432,14 @@ namespace PageGeneration
             return this.Page().FreeType > 0;
         }
 
-		internal override string ResolveOutputPath()
+		internal override string GetOutputFolder()
         {
             // All component pages share one fixed file under the ttb() directory.
             if (this.Page().FreeType > 0)
             {
                 return Path.Combine(this.LanguageSet().ttb(), ResourceKeys.auoz());
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
 
 		internal override void __n537257adfe56263f50e0da3d()

@@ -449,7 +449,7 @@ namespace PageGeneration
             }
         }
 
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             // This matches the condition in SaveFile. Non-Vue multi-page output goes to the
             // language-set path, and everything else uses the base path.
@@ -457,7 +457,7 @@ namespace PageGeneration
             {
                 return LanguageSet().ttb();
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
 
         virtual internal ZmNameSpace DefaultNameSpace()

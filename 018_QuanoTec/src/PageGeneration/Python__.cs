@@ -108,7 +108,7 @@ namespace PageGeneration
             string right = this.RenderAlternate(this.GetRightInput(), writer, catalog, options);
             if (writer.IsTypedLanguage)
             {
-                writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.banx()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.banx()));
                 // The right input's text comes before the left's, with anjm between them, so
                 // swapping the two variables changes the emitted order. For a typed target the
                 // output is btvl + right + anjm + left + btvm. The untyped branch uses btvn and
@@ -242,7 +242,7 @@ namespace PageGeneration
             string op = this.EnsureText(this.GetOperatorName());
             if (writer.IsTypedLanguage)
             {
-                writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.banx()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.banx()));
                 // Only five of the six operator keys offered in the editor have a branch here.
                 // brdr, which is the editor default, falls to the last branch along with any
                 // unrecognised or empty name, so the default comparison emits btwh. A new
@@ -422,7 +422,7 @@ namespace PageGeneration
             string prefix = Core2.ResourceKeys.badl();
             if (writer.IsTypedLanguage)
             {
-                writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.banx()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.banx()));
                 prefix = Core2.ResourceKeys.banx();
             }
             // The prefix appears twice. For an untyped target the output is badl + btwv + badl +
@@ -1034,7 +1034,7 @@ namespace PageGeneration
             {
                 // This registers the namespace for banc rather than banx, which the other typed
                 // branches use.
-                writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.banc()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.banc()));
                 writer.WriteString(Core2.ResourceKeys.btyz());
             }
             else

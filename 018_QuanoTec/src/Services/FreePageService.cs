@@ -2770,7 +2770,7 @@ namespace Services
         /// </summary>
         private LineEndWriter AppendBlock(App.Export.TypeRegistry registry, LineEndWriter parent, string varName, string suffix)
         {
-            ScriptBlock block = FlowModelRegister.adzf(ResourceKeys.aqjl(), registry) as ScriptBlock;
+            AndroidWriting.ScriptBlock block = FlowModelRegister.adzf(ResourceKeys.aqjl(), registry) as AndroidWriting.ScriptBlock;
             NamedValueVariant blockValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             blockValue.SetValue(varName);
             block.SetChild(blockValue);
@@ -2794,7 +2794,7 @@ namespace Services
             sessionLink.Indent2(0);
             sessionNode.SetExpression(sessionLink);
             current.Child = sessionNode;
-            VariableDeclaration sessionCheck = FlowModelRegister.adzf(ResourceKeys.aqjp(), registry) as VariableDeclaration;
+            AndroidWriting.VariableDeclaration sessionCheck = FlowModelRegister.adzf(ResourceKeys.aqjp(), registry) as AndroidWriting.VariableDeclaration;
             NamedValueVariant sessionValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sessionValue.SetValue(sessionVar);
             sessionCheck.SetChild(sessionValue);

@@ -214,9 +214,9 @@ namespace Services
             {
                 foreach (SysFixParam item in fixParamList)
                 {
-                    // Only parameters with Common output become SQL parameters. A range parameter
+                    // Only parameters with SqlParam output become SQL parameters. A range parameter
                     // adds a second key and value, both taken with the true flag.
-                    if (item.OutputType == CategoryEnum.Common)
+                    if (item.OutputType == ParamOutPutType.SqlParam)
                     {
                         string key = item.GetEncodedName(false);
                         SetListTalreViaParam(item, key, listTalreViaParam, item.GetFixValue(false));

@@ -38,7 +38,7 @@ namespace Storage
                 StringBuilder fixContent = new StringBuilder();
                 StringBuilder errorKowWarning = new StringBuilder();
                 // The tree is not kept; only whether parsing throws matters.
-                ParseTree(DataAccess.CssTranslator.tnl(filterVue, fixContent, errorKowWarning));
+                ParseTree(DataAccess.CssTranslator.ExtractWrappedStyles(filterVue, fixContent, errorKowWarning));
                 return true;
             }
             catch (Exception ex)

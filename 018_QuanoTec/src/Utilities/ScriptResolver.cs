@@ -19,6 +19,8 @@ namespace Utilities
         /// 文件对比委托
         /// </summary>
         internal PropertyMatchHandler Callback { get { return callback; } set { callback = value; } }
+        /// <summary>The resolved units, run as one program.</summary>
+        internal List<DallaRen.Expressions.CompilationUnit> Program { get { return gjf; } }
         internal List<ScriptItem> Items;
         public ScriptResolver()
         {

@@ -785,7 +785,7 @@ namespace App.Caching
 					visitor.VisitAnnotationBegin();
 					visitor.CurWriter.WriteString(Core2.ResourceKeys.bzvo());
 					visitor.VisitAnnotationEnd();
-					visitor.CurWriter.gmp();
+					visitor.CurWriter.WriteLine();
 				}
 			}
 			base.WriteAnnotationBlock(visitor, annotation, args);

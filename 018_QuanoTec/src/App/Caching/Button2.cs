@@ -20,7 +20,7 @@ internal class Button2:TableDefinition
 {
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        writer.RegisterNameSpace(options.agsd(ResourceKeys.bane()));
+        writer.RegisterNameSpace(options.CreateSecondaryNameSpace(ResourceKeys.bane()));
 
         base.GenerateBody(writer, catalog, options);
     }

@@ -127,7 +127,7 @@ namespace App.Caching
                 if (GetKind() == a.ResourceKeys.awsf())
                 {
                     string temMemberVariablesAssignmentResult = a.ResourceKeys.ajaw();
-                    ZmScriptWriter.RegisterNameSpace(GenCodeRunTimeInfo.agsc(temMemberVariablesAssignmentResult));
+                    ZmScriptWriter.RegisterNameSpace(GenCodeRunTimeInfo.CreatePrimaryNameSpace(temMemberVariablesAssignmentResult));
                     ZmScriptWriter.WriteTypedStatement(GetTitle(), temMemberVariablesAssignmentResult, null, null);
                 }
             }

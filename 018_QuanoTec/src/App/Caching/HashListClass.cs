@@ -336,7 +336,7 @@ internal class HashListClass : ListConstructor
     }
 
 
-    internal override HashListObject Clone()
+    internal override HashListObject CreateList()
     {
         var instance = new HashListObject(this.GetPrototype());
         // ToScriptValue reads the global through GetGlobal, so each new instance gets it here.
@@ -358,7 +358,7 @@ internal class HashListClass : ListConstructor
     /// </summary>
     internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
-        return this.Clone();
+        return this.CreateList();
     }
 
     internal static HashListObject WrapListIn(IGlobal rt, ZmHashList list)

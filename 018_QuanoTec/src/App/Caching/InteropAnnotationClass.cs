@@ -68,7 +68,7 @@ namespace App.Caching
                 visitor.VisitAnnotationBegin();
                 visitor.CurWriter.WriteString(ResourceKeys.amds());
                 visitor.VisitAnnotationEnd();
-                visitor.CurWriter.gmp();
+                visitor.CurWriter.WriteLine();
                 visitor.VisitAnnotationBegin();
                 visitor.CurWriter.WriteString(ResourceKeys.aikz());
                 // Only the first argument goes into this attribute. A second argument is read as
@@ -79,7 +79,7 @@ namespace App.Caching
                 // The third attribute is written only when a frame argument is given.
                 if (args.Length > 1)
                 {
-                    visitor.CurWriter.gmp();
+                    visitor.CurWriter.WriteLine();
                     string frame = args[1].NativeValue().ToString();
 
                     visitor.VisitAnnotationBegin();

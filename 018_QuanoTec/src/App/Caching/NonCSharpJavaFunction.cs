@@ -26,7 +26,7 @@ namespace App.Caching
             // The prototype property cannot be deleted, enumerated or reassigned from script, so
             // all wrappers from this function share it.
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.GetPrototype(this),
+                global.ObjectClass.CreatePrototype(this),
                 PropertyAttributes.DontDelete | PropertyAttributes.DontEnum | PropertyAttributes.ReadOnly);
         }
         #endregion

@@ -41,7 +41,7 @@ internal class ObjectListClass : ListConstructor
     }
 
 
-    internal override ObjectListObject Clone()
+    internal override ObjectListObject CreateList()
     {
         var instance = new ObjectListObject(this.GetPrototype());
         // ToScriptValue on the instance reads this global, so it is set before the instance is
@@ -64,7 +64,7 @@ internal class ObjectListClass : ListConstructor
     /// </summary>
     internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
-        return this.Clone();
+        return this.CreateList();
     }
 
     internal static ObjectListObject WrapListIn(IGlobal rt, ZmObjectList list)

@@ -26,7 +26,7 @@ namespace App.Caching
             // The prototype property cannot be deleted, enumerated or reassigned from script, so
             // every wrapper built here shares this one prototype object.
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.GetPrototype(this),
+                global.ObjectClass.CreatePrototype(this),
                 PropertyAttributes.DontDelete | PropertyAttributes.DontEnum | PropertyAttributes.ReadOnly);
         }
         #endregion

@@ -94,17 +94,17 @@ namespace App.Caching
         /// is written, so output written afterwards can resolve it. With a value name the base
         /// writer runs; otherwise the catalog writes this node.
         /// </summary>
-        internal override void WriteWithNewLine(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             writer.WriteLine();
             if (!string.IsNullOrEmpty(GetModifier()))
             {
-                writer.RegisterNameSpace(options.ResolveNameSpace(GetKeyName(), GetModifier()));
-                options.MapNameSpace(GetTitle(), GetModifier());
+                writer.RegisterNameSpace(options.CreateChildNameSpace(GetKeyName(), GetModifier()));
+                options.AddFirstKindReference(GetTitle(), GetModifier());
             }
             if (!string.IsNullOrEmpty(GetValueName()))
             {
-                base.WriteWithNewLine(writer, catalog, options);
+                base.GenerateBody(writer, catalog, options);
             }
             else
             {
@@ -132,7 +132,7 @@ namespace App.Caching
         /// needs at least three items, or Items[2] throws ArgumentOutOfRangeException. With five
         /// items the order is item0, item1, item2, value, name, item3, item4.
         /// </summary>
-        internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
+        internal override void WriteExtra(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
         {
             List<ItemEntry> items = new List<ItemEntry>();
             string header = ResourceKeys.ahpr();

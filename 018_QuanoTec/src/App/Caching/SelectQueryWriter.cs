@@ -43,7 +43,7 @@ namespace App.Caching
             tableAliases.Add(GetNote(), GetOwner());
 
             //保存各列的Tablename与TableAlias
-            foreach (Nodes.RelationConfig relation in aghk)
+            foreach (Nodes.RelationConfig relation in Relations)
             {
                 if (!tableAliases.ContainsKey(relation.Owner))
                 {
@@ -55,7 +55,7 @@ namespace App.Caching
             Dictionary<string, string> primaryValues = new Dictionary<string, string>();
             Dictionary<string, string> secondaryValues = new Dictionary<string, string>();
             //添加指定数据库的支持
-            foreach (Nodes.FieldConfig field in aghi)
+            foreach (Nodes.FieldConfig field in Rules)
             {
                 if (field.IsRequired)
                 {
@@ -65,7 +65,7 @@ namespace App.Caching
 
             // Relation joins come after the joins added by fields, so they follow them in the from
             // text.
-            foreach (Nodes.RelationConfig relation in aghk)
+            foreach (Nodes.RelationConfig relation in Relations)
             {
                 relation.AppendClause(tableAliases, joins);
             }
@@ -313,7 +313,7 @@ namespace App.Caching
                     }
                     else
                     {
-                        writer.RegisterNameSpace(options.agse(Core2.ResourceKeys.auzn()));
+                        writer.RegisterNameSpace(options.CreateTertiaryNameSpace(Core2.ResourceKeys.auzn()));
                         extraText += Core2.ResourceKeys.bvyw() + GetFormat() + Core2.ResourceKeys.bzqn();
                     }
                 }
@@ -367,8 +367,8 @@ namespace App.Caching
                 // held in a variable so each value can be applied before the child receives it.
                 if (primaryValues.Count > 0 || secondaryValues.Count > 0)
                 {
-                    writer.RegisterNameSpace(options.agsc(Core2.ResourceKeys.ajaw()));
-                    var variableName = Core2.ResourceKeys.bzqo() + GetSource() + options.agsi();
+                    writer.RegisterNameSpace(options.CreatePrimaryNameSpace(Core2.ResourceKeys.ajaw()));
+                    var variableName = Core2.ResourceKeys.bzqo() + GetSource() + options.NextCounterText();
                     writer.WriteTypedDeclaration(variableName, GetSource() == Core2.ResourceKeys.ajav() ? Core2.ResourceKeys.ajaw() : Core2.ResourceKeys.ajbc());
                     writer.WriteTypeSeparator();
 
@@ -461,7 +461,7 @@ namespace App.Caching
         {
             base.Bind(catalog, writer);
             var entries = QuanoTec.Sys.Global.AppEnvironment.GetCurDbByDb(QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb).SelectHashEntityList(Core2.ResourceKeys.bzqp(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), [Core2.ResourceKeys.ajsi()]);
-            writer.agrm(entries);
+            writer.LoadFromHashList(entries);
         }
 
         /// <param name="sInState">输入状态</param>
@@ -481,12 +481,12 @@ namespace App.Caching
             LanguageWriter globalCode = new LanguageWriter((LanguageType)stage);
 
             App.Export.WriteOptions resolver = new App.Export.WriteOptions(globalCode);
-            resolver.agsc(glo);
-            resolver.agsc(nameSpace);
+            resolver.SetSysGlobal(glo);
+            resolver.SetNameSpace(nameSpace);
 
-            resolver.agrz.Add(Core2.ResourceKeys.aqng(), sInState);
-            resolver.agrz.Add(Core2.ResourceKeys.aqnn(), sInDatabase);
-            resolver.agrz.Add(Core2.ResourceKeys.aqno(), sMark);
+            resolver.Extra.Add(Core2.ResourceKeys.aqng(), sInState);
+            resolver.Extra.Add(Core2.ResourceKeys.aqnn(), sInDatabase);
+            resolver.Extra.Add(Core2.ResourceKeys.aqno(), sMark);
 
 
             Nodes.ItemCatalog models = new Nodes.ItemCatalog();

@@ -73,7 +73,7 @@ internal class StringListClass : ListConstructor
     }
 
 
-    internal override StringListObject Clone()
+    internal override StringListObject CreateList()
     {
         var instance = new StringListObject(this.GetPrototype());
         // The global is set before the instance is returned, because its ToScriptValue reads it
@@ -96,7 +96,7 @@ internal class StringListClass : ListConstructor
     /// </summary>
     internal override JsObject Construct(JsInstance?[] args, MemType?[] types, IZmScriptVisitor visitor)
     {
-        return this.Clone();
+        return this.CreateList();
     }
 
     internal static StringListObject WrapListIn(IGlobal rt, ZmStringList list)

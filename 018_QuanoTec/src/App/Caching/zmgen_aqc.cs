@@ -320,7 +320,7 @@ namespace App.Caching
       WriteList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor(), Parameters);
     }
 
-    internal override void WriteDefinition(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
+    internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
     {
       writer.WriteLine();
 
@@ -344,7 +344,7 @@ namespace App.Caching
       {
         // The base call binds to ItemListBlock's WriteWithNewLine, so an override of
         // WriteWithNewLine in a subclass of ColumnDefinition is not reached from this branch.
-        base.WriteDefinition(writer, catalog, writeOptions);
+        base.GenerateBody(writer, catalog, writeOptions);
       }
       else
       {
@@ -353,7 +353,7 @@ namespace App.Caching
     }
 
     /// <summary>输出方法基础实现指示。</summary>
-    internal override void WriteBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions, string body)
+    internal override void WriteTitleText(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions, string body)
     {
       // Nothing is written for a null or empty body, not even the terminators.
       if(!string.IsNullOrEmpty(body))
@@ -365,7 +365,7 @@ namespace App.Caching
     }
 
     /// <summary>输出方法保留自定义块。</summary>
-    internal override void WriteBlock(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
+    internal override void WriteExtra(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
     {
       List<Nodes.ItemEntry> items = new List<Nodes.ItemEntry>();
       // Items are collected through the virtual CollectItems, so a subclass can put extra entries

@@ -833,11 +833,11 @@ namespace App.Export
             nameSpace.segments.Add(curGlobal.Name);
             LanguageWriter writer = new LanguageWriter((DallaRen.LanguageType)languageType);
             WriteOptions options = new WriteOptions(writer);
-            options.agsc(curGlobal);
-            options.agsc(nameSpace);
-            options.agrz.Add(ResourceKeys.aqng(), funcName);
-            options.agrz.Add(ResourceKeys.aqnn(), reportName);
-            options.agrz.Add(ResourceKeys.aqno(), title);
+            options.SetSysGlobal(curGlobal);
+            options.SetNameSpace(nameSpace);
+            options.Extra.Add(ResourceKeys.aqng(), funcName);
+            options.Extra.Add(ResourceKeys.aqnn(), reportName);
+            options.Extra.Add(ResourceKeys.aqno(), title);
             Nodes.ItemCatalog catalog = new Nodes.ItemCatalog();
             TypeRegistry registry = Core.ScriptHelper.CreateFlow(catalog);
             string typeName = registry.AddType(reportName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -965,8 +965,8 @@ namespace App.Export
                 nameSpace.segments.Add(curGlobal.Name);
                 LanguageWriter writer = new LanguageWriter((DallaRen.LanguageType)languageType);
                 WriteOptions options = new WriteOptions(writer);
-                options.agsc(curGlobal);
-                options.agsc(nameSpace);
+                options.SetSysGlobal(curGlobal);
+                options.SetNameSpace(nameSpace);
                 ActionModels.SelectNode selectNode = new ActionModels.SelectNode();
                 selectNode.OnLoad(returnMsg);
                 if (selectNode.Children != null && selectNode.Children.Count > 0)

@@ -250,7 +250,7 @@ namespace App.Export
             lw.ParseImports(_usetip);
             string res = WriteCode(_UIJsonObj, lw, _frameData);
             _usetip = lw.BuildUsingBlock();
-            _fnName = _frameData.agsj();
+            _fnName = _frameData.GetReferencesText();
             return res;
         }
         /*
@@ -265,7 +265,7 @@ namespace App.Export
             _dialogContent.segments.Add(_curglobal.ProductCode);
             _dialogContent.segments.Add(_curglobal.Name);
             WriteOptions _frameData = new WriteOptions(lw);
-            _frameData.agsc(_curglobal);//添加global当前控制对象的引用实例
+            _frameData.SetSysGlobal(_curglobal);//添加global当前控制对象的引用实例
             _frameData.agsc(_dialogContent);//添加namepace当前控制对象的引用实例
             return _frameData;
         }

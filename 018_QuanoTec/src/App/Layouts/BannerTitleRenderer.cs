@@ -215,9 +215,9 @@ namespace App.Layouts
             if (cmdIdx == 0)
             {
                 ComponentAttr hAttrs = new ComponentAttr();
-                hAttrs.FlowField.xpt = 2;
-                hAttrs.FlowField.xqb = ResourceKeys.awce();
-                hAttrs.FlowField.xpu = ResourceKeys.auga();
+                hAttrs.FlowField.Index = 2;
+                hAttrs.FlowField.Alignment = ResourceKeys.awce();
+                hAttrs.FlowField.CssClass = ResourceKeys.auga();
                 // The side padding of 20 goes on the text only when there is no wrapper. With a
                 // wrapper, the wrapper's class carries the same 20 values instead, so they are not
                 // applied twice.
@@ -254,8 +254,8 @@ namespace App.Layouts
                     ComponentAttr hAttrs = new ComponentAttr();
                     hAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
                     hAttrs.EndField.xaw = 3;
-                    hAttrs.FlowField.xpt = 2;
-                    hAttrs.FlowField.xpu = ResourceKeys.auga();
+                    hAttrs.FlowField.Index = 2;
+                    hAttrs.FlowField.CssClass = ResourceKeys.auga();
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, aCls, colStartTag + ResourceKeys.bnxk(), aCols.Order);
                     rootClasses.Add(css);
                 }
@@ -282,9 +282,9 @@ namespace App.Layouts
                 if (cmdIdx == 0)
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
-                    hAttrs.FlowField.xpt = 2;
-                    hAttrs.FlowField.xqb = ResourceKeys.awce();
-                    hAttrs.FlowField.xpu = ResourceKeys.auga();
+                    hAttrs.FlowField.Index = 2;
+                    hAttrs.FlowField.Alignment = ResourceKeys.awce();
+                    hAttrs.FlowField.CssClass = ResourceKeys.auga();
                     hAttrs.EndField.xay = 20;
                     hAttrs.EndField.xaw = 20;
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, titleTextCls, colStartTag + ResourceKeys.bnxm(), vTitle.Order);
@@ -301,8 +301,8 @@ namespace App.Layouts
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
                     hAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-                    hAttrs.FlowField.xpt = 2;
-                    hAttrs.FlowField.xpu = ResourceKeys.auga();
+                    hAttrs.FlowField.Index = 2;
+                    hAttrs.FlowField.CssClass = ResourceKeys.auga();
                     hAttrs.EndField.xay = 20;
                     hAttrs.EndField.xaw = 20;
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, tCls, colStartTag + ResourceKeys.bnxo(), tCols.Order);
@@ -322,8 +322,8 @@ namespace App.Layouts
                 if (cmdIdx == 0)
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
-                    hAttrs.FlowField.xpt = 2;
-                    hAttrs.FlowField.xpu = ResourceKeys.auga();
+                    hAttrs.FlowField.Index = 2;
+                    hAttrs.FlowField.CssClass = ResourceKeys.auga();
                     hAttrs.EndField.xay = 20;
                     hAttrs.EndField.xaw = 20;
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, jsTextCls, colStartTag + ResourceKeys.bnxp(), jsCmd.Order);

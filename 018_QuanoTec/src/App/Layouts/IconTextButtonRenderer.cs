@@ -175,8 +175,8 @@ namespace App.Layouts {
                 if (cmdIdx == 0)
                 {
                     ComponentAttr iAttrs = new ComponentAttr();
-                    iAttrs.FlowField.xpt = 2;
-                    iAttrs.FlowField.xqd(60);
+                    iAttrs.FlowField.Index = 2;
+                    iAttrs.FlowField.SetSizePx(60);
                     // A nested map with one numeric entry of 32. The text class below uses the
                     // same layout with 14.
                     Dictionary<string, Dictionary<string, object>> prop = new Dictionary<string, Dictionary<string, object>>();  // 设置列宽
@@ -196,8 +196,8 @@ namespace App.Layouts {
                 {
                     ComponentAttr iAttrs = new ComponentAttr();
                     iAttrs.ContentField.xat = ResourceKeys.awik();
-                    iAttrs.FlowField.xpt = 2;
-                    iAttrs.FlowField.xpu = ResourceKeys.auga();
+                    iAttrs.FlowField.Index = 2;
+                    iAttrs.FlowField.CssClass = ResourceKeys.auga();
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, imgCls, ResourceKeys.awil(), img.Order);
                     rootClasses.Add(css);
                 }
@@ -211,9 +211,9 @@ namespace App.Layouts {
                 if (cmdIdx == 0)
                 {
                     ComponentAttr iAttrs = new ComponentAttr();
-                    iAttrs.FlowField.xpt = 2;
-                    iAttrs.FlowField.xpu = ResourceKeys.awim();
-                    iAttrs.FlowField.xqd(25);
+                    iAttrs.FlowField.Index = 2;
+                    iAttrs.FlowField.CssClass = ResourceKeys.awim();
+                    iAttrs.FlowField.SetSizePx(25);
                     QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, imgColsCls, ResourceKeys.awio(), imgCols.Order);
                     rootClasses.Add(css);
                 }
@@ -253,10 +253,10 @@ namespace App.Layouts {
             if (cmdIdx == 0)
             {
                 ComponentAttr iAttrs = new ComponentAttr();
-                iAttrs.FlowField.xqd(50);
+                iAttrs.FlowField.SetSizePx(50);
                 iAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-                iAttrs.FlowField.xpt = 2;
-                iAttrs.FlowField.xpu = ResourceKeys.bmrh();
+                iAttrs.FlowField.Index = 2;
+                iAttrs.FlowField.CssClass = ResourceKeys.bmrh();
                 iAttrs.StartField.xav = 15;
                 // Same nested layout as in load mode, with the value 32.
                 Dictionary<string, Dictionary<string, object>> prop = new Dictionary<string, Dictionary<string, object>>();  // 设置列宽
@@ -276,10 +276,10 @@ namespace App.Layouts {
             if (cmdIdx == 0)
             {
                 ComponentAttr iAttrs = new ComponentAttr();
-                iAttrs.FlowField.xpt = 2;
-                iAttrs.FlowField.xqb = ResourceKeys.awce();
-                iAttrs.FlowField.xpu = ResourceKeys.auga();
-                iAttrs.FlowField.xqd(26);
+                iAttrs.FlowField.Index = 2;
+                iAttrs.FlowField.Alignment = ResourceKeys.awce();
+                iAttrs.FlowField.CssClass = ResourceKeys.auga();
+                iAttrs.FlowField.SetSizePx(26);
                 Dictionary<string, Dictionary<string, object>> prop = new Dictionary<string, Dictionary<string, object>>();
                 Dictionary<string, object> val = new Dictionary<string, object>();
                 val.Add(ResourceKeys.awii(), 14);

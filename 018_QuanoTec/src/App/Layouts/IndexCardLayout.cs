@@ -153,8 +153,8 @@ internal class IndexCardLayout : PageLayoutCalculator
             var titleAttr         = new ComponentAttr();
             titleAttr.EndField.xay  = 20;
             titleAttr.EndField.xav = 20;
-            titleAttr.FlowField.xpt     = 2;
-            titleAttr.FlowField.xpu = ResourceKeys.aufz();
+            titleAttr.FlowField.Index = 2;
+            titleAttr.FlowField.CssClass = ResourceKeys.aufz();
             var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleAttr, titleClass, ResourceKeys.awiu(), title.Order);
 
             cssAttributes.Add(titleCss);
@@ -193,10 +193,10 @@ internal class IndexCardLayout : PageLayoutCalculator
             {
                 var valueAttr = new ComponentAttr();
                 valueAttr.EndField.xay     = 0;
-                valueAttr.FlowField.xpt        = 2;
-                valueAttr.FlowField.xpw = 16;
-                valueAttr.FlowField.xpx      = true;
-                valueAttr.FlowField.xpu = ResourceKeys.aufz();
+                valueAttr.FlowField.Index = 2;
+                valueAttr.FlowField.Size = 16;
+                valueAttr.FlowField.Margin = true;
+                valueAttr.FlowField.CssClass = ResourceKeys.aufz();
                 var valueCss       = pageCssAttr.__nabfbd10daf8965c8860b3582(valueAttr, valueClass, ResourceKeys.awiw(), value.Order);
                 cssAttributes.Add(valueCss);
             }
@@ -220,16 +220,16 @@ internal class IndexCardLayout : PageLayoutCalculator
                 var iconAttr = new ComponentAttr { ContentField = { xat = ResourceKeys.awhw(), xau = ResourceKeys.awhw() } };
                 iconAttr.SpacingField.__n52971bcba71a75792dbd36ac( 45);
                 iconAttr.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-                iconAttr.FlowField.xpt        = 2;
-                iconAttr.FlowField.xqd(36);
+                iconAttr.FlowField.Index = 2;
+                iconAttr.FlowField.SetSizePx(36);
                 iconAttr.StartField.xav = 10;
                 iconAttr.StartField.xay = 10;
                 iconAttr.StartField.xax = 10;
                 iconAttr.StartField.xaw = 10;
                 iconAttr.TextField.yij = 2;
                 iconAttr.TextField.yil = ResourceKeys.awix();
-                iconAttr.FlowField.xpt    = 2;
-                iconAttr.FlowField.xpu = ResourceKeys.asjf();
+                iconAttr.FlowField.Index = 2;
+                iconAttr.FlowField.CssClass = ResourceKeys.asjf();
 
                 var iconCss = pageCssAttr.__nabfbd10daf8965c8860b3582(iconAttr, iconClass, ResourceKeys.awjb(), icon.Order); 
 
@@ -264,8 +264,8 @@ internal class IndexCardLayout : PageLayoutCalculator
             {
                 var footerLabelAttr = new ComponentAttr();
                 footerLabelAttr.EndField.xay     = 5;
-                footerLabelAttr.FlowField.xpt        = 2;
-                footerLabelAttr.FlowField.xpu = ResourceKeys.aufz();
+                footerLabelAttr.FlowField.Index = 2;
+                footerLabelAttr.FlowField.CssClass = ResourceKeys.aufz();
                 var footerLabelCss = pageCssAttr.__nabfbd10daf8965c8860b3582(footerLabelAttr, footerLabelClass, ResourceKeys.awjd(), footerLabel.Order);
                 cssAttributes.Add(footerLabelCss);
             }

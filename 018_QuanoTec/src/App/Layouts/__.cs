@@ -147,8 +147,8 @@ namespace App.Layouts {
                 var headingId = idPrefix + ResourceKeys.bnwj() + page.Order;
                 if (index == 0) {
                     ComponentAttr headingStyle = new ComponentAttr();
-                    headingStyle.FlowField.xpt = 2;
-                    headingStyle.FlowField.xpu = ResourceKeys.bnwk();
+                    headingStyle.FlowField.Index = 2;
+                    headingStyle.FlowField.CssClass = ResourceKeys.bnwk();
                     headingStyle.EndField.xav = 20;
                     headingStyle.EndField.xay = 20;
                     headingStyle.EndField.xaw = 20;
@@ -189,8 +189,8 @@ namespace App.Layouts {
                 var linkId = idPrefix + ResourceKeys.bnwn() + page.Order;
                 if (index == 0) {
                     ComponentAttr linkStyle = new ComponentAttr();
-                    linkStyle.FlowField.xpt = 2;
-                    linkStyle.FlowField.xpu = ResourceKeys.bnwo();
+                    linkStyle.FlowField.Index = 2;
+                    linkStyle.FlowField.CssClass = ResourceKeys.bnwo();
                     linkStyle.StartField.xay = 10;
                     linkStyle.StartField.xaw = 10;
                     linkStyle.FlagField.__nabfbd10daf8965c8860b3582(ResourceKeys.bnwp(), 1);
@@ -207,8 +207,8 @@ namespace App.Layouts {
                 var titleId = idPrefix + ResourceKeys.bnwr() + page.Order;
                 if (index == 0) {
                     ComponentAttr titleStyle = new ComponentAttr();
-                    titleStyle.FlowField.xpt = 2;
-                    titleStyle.FlowField.xpu = ResourceKeys.bnwo();
+                    titleStyle.FlowField.Index = 2;
+                    titleStyle.FlowField.CssClass = ResourceKeys.bnwo();
                     var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleStyle, titleId, classPrefix + ResourceKeys.bnws(), titleText.Order);
                     cssAttributes.Add(titleCss);
                 }
@@ -293,9 +293,9 @@ namespace App.Layouts {
                 var avatarIcon = CreateIconModel(leftPanel, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.bnwu(), ResourceKeys.bnwv(), ResourceKeys.bnww(), ResourceKeys.bnwx());
                 avatarIcon.Rule.ContentField.xat = ResourceKeys.awbv();
                 avatarIcon.Rule.ContentField.xau = ResourceKeys.awbv();
-                avatarIcon.Rule.FlowField.xpt = 2;
-                avatarIcon.Rule.FlowField.xqb = ResourceKeys.awce();
-                avatarIcon.Rule.FlowField.xqd(80);
+                avatarIcon.Rule.FlowField.Index = 2;
+                avatarIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
+                avatarIcon.Rule.FlowField.SetSizePx(80);
                 avatarIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(100);
                 avatarIcon.Rule.StringValues.Add(ResourceKeys.awcf(), ResourceKeys.awct());
                 avatarIcon.Rule.StartField.__nabfbd10daf8965c8860b3582(18);
@@ -308,7 +308,7 @@ namespace App.Layouts {
                 avatarImage.DefaultValue = ResourceKeys.awbu();
                 avatarImage.Rule.ContentField.xat = ResourceKeys.awbv();
                 avatarImage.Rule.ContentField.xau = ResourceKeys.awbv();
-                avatarImage.Rule.FlowField.xpt = 2;
+                avatarImage.Rule.FlowField.Index = 2;
                 avatarImage.Rule.SpacingField.__n52971bcba71a75792dbd36ac(100);
                 leftPanel.Children.Add(avatarImage);
 
@@ -340,9 +340,9 @@ namespace App.Layouts {
             nameText.ScriptSource = ResourceKeys.ahpr();
             nameText.Rule.ContentField.xat = ResourceKeys.aqcb();
             nameText.Rule.ContentField.xau = ResourceKeys.awby();
-            nameText.Rule.FlowField.xpt = 2;
-            nameText.Rule.FlowField.xpu = ResourceKeys.augd();
-            nameText.Rule.FlowField.xqd(38);
+            nameText.Rule.FlowField.Index = 2;
+            nameText.Rule.FlowField.CssClass = ResourceKeys.augd();
+            nameText.Rule.FlowField.SetSizePx(38);
             var nameStyles = AddTextStyle(nameText.Rule, ResourceKeys.aufz());
             // AddTextStyle always creates the awca entry, so this indexer finds a map to add the
             // font size to.
@@ -366,10 +366,10 @@ namespace App.Layouts {
             var tagIcon = CreateIconModel(tagRow, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awcb(), ResourceKeys.awcc(), ResourceKeys.azwv(), ResourceKeys.azww());
             tagIcon.Rule.ContentField.xat = ResourceKeys.awcd();
             tagIcon.Rule.ContentField.xau = ResourceKeys.awcd();
-            tagIcon.Rule.FlowField.xpt = 2;
-            tagIcon.Rule.FlowField.xpu = ResourceKeys.augd();
-            tagIcon.Rule.FlowField.xqb = ResourceKeys.awce();
-            tagIcon.Rule.FlowField.xqd(24);
+            tagIcon.Rule.FlowField.Index = 2;
+            tagIcon.Rule.FlowField.CssClass = ResourceKeys.augd();
+            tagIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
+            tagIcon.Rule.FlowField.SetSizePx(24);
             tagIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(4);
             tagIcon.Rule.StringValues.Add(ResourceKeys.awcf(), ResourceKeys.awcg());
             tagIcon.Rule.StartField.xav = 2;
@@ -379,9 +379,9 @@ namespace App.Layouts {
             var titleText = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
             titleText.Order = GetGlobalScale();
             titleText.Rule.ContentField.xau = ResourceKeys.awci();
-            titleText.Rule.FlowField.xpt = 2;
-            titleText.Rule.FlowField.xpu = ResourceKeys.augd();
-            titleText.Rule.FlowField.xqd(28);
+            titleText.Rule.FlowField.Index = 2;
+            titleText.Rule.FlowField.CssClass = ResourceKeys.augd();
+            titleText.Rule.FlowField.SetSizePx(28);
             titleText.Rule.StringValues.Add(ResourceKeys.awcj(), ResourceKeys.akfx());
             titleText.Rule.StringValues.Add(ResourceKeys.awck(), ResourceKeys.akfx());
             titleText.Rule.StringValues.Add(ResourceKeys.awcl(), ResourceKeys.awcm());
@@ -400,9 +400,9 @@ namespace App.Layouts {
             var summaryIcon = CreateIconModel(rightPanel, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awcp(), ResourceKeys.awcq(), ResourceKeys.azwx(), ResourceKeys.azwy());
             summaryIcon.Rule.ContentField.xat = ResourceKeys.awcu();
             summaryIcon.Rule.ContentField.xau = ResourceKeys.awcu();
-            summaryIcon.Rule.FlowField.xpt = 2;
-            summaryIcon.Rule.FlowField.xqb = ResourceKeys.awce();
-            summaryIcon.Rule.FlowField.xqd(40);
+            summaryIcon.Rule.FlowField.Index = 2;
+            summaryIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
+            summaryIcon.Rule.FlowField.SetSizePx(40);
             summaryIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(70);
             summaryIcon.Rule.StartField.xav = 18;
             summaryIcon.Caption = ResourceKeys.awcr();

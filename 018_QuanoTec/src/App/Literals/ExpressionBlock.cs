@@ -76,15 +76,15 @@ namespace App.Literals
                     {
                         // These namespaces are registered before any code is written, so the
                         // resolved operand type and the qualified call can use them.
-                        writer.RegisterNameSpace(options.agse(ResourceKeys.bkpm()));
-                        writer.RegisterNameSpace(options.agse(ResourceKeys.auzn()));
-                        writer.RegisterNameSpace(options.agsc(ResourceKeys.ajbc()));
-                        writer.RegisterNameSpace(options.agsc(ResourceKeys.ajaw()));
-                        writer.RegisterNameSpace(options.agsc(ResourceKeys.aqhd()));
+                        writer.RegisterNameSpace(options.CreateTertiaryNameSpace(ResourceKeys.bkpm()));
+                        writer.RegisterNameSpace(options.CreateTertiaryNameSpace(ResourceKeys.auzn()));
+                        writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajbc()));
+                        writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajaw()));
+                        writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.aqhd()));
                         writer.WriteString(ResourceKeys.ahpr());
                         // The type name is a fixed prefix plus OperatorName. An empty or null
                         // OperatorName leaves the prefix alone.
-                        string typeName = options.agsf(string.Concat(ResourceKeys.awwk(), OperatorName));
+                        string typeName = options.GetUniqueName(string.Concat(ResourceKeys.awwk(), OperatorName));
                         ParamInfo operand = writer.ResolveOperand(Expression, typeName, true, false);
                         writer.WriteLine();
                         string methodName = ResourceKeys.bunq();

@@ -87,7 +87,7 @@ namespace App.Scripting
                 {
                     string temMemberVariablesAssignmentResult = a.ResourceKeys.ajbc();
                     // The namespace is registered before the typed statement that uses the type.
-                    ZmScriptWriter.RegisterNameSpace(GenCodeRunTimeInfo.agsc(temMemberVariablesAssignmentResult));
+                    ZmScriptWriter.RegisterNameSpace(GenCodeRunTimeInfo.CreatePrimaryNameSpace(temMemberVariablesAssignmentResult));
                     ZmScriptWriter.WriteTypedStatement(GetTitle(), temMemberVariablesAssignmentResult, null, null);
                 }
                 Serializer.RenderEach(GetTitle(), ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);

@@ -17,13 +17,13 @@ namespace App.Scripting
 	{
 		private QuanoTec.Sys.Formula.ZmPluginClassNote classNote;
 		
-		internal override DallaRen.Native.ClassNote GetClassInfo()
+		internal override DallaRen.Native.ClassNote GetClassNote()
 		{
-			return GetClassNote().ClassInfo;
+			return GetPluginClassNote().ClassInfo;
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		internal QuanoTec.Sys.Formula.ZmPluginClassNote GetClassNote()
+		internal QuanoTec.Sys.Formula.ZmPluginClassNote GetPluginClassNote()
 		{
 			return this.classNote;
 		}
@@ -38,11 +38,11 @@ namespace App.Scripting
 			// The class note has to be set first, because the next line and GetClassInfo both read
 			// it.
 			this.SetClassNote(e);
-			this.SetFunctionName(this.GetClassNote().ClassInfo.Name);
+			this.SetFunctionName(this.GetPluginClassNote().ClassInfo.Name);
 			// The prototype is created before any member is bound. It is read-only, hidden from
 			// enumeration and cannot be deleted, so scripts cannot replace it.
 			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.New((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
-			using (List<QuanoTec.Sys.Formula.ZmPluginMemberNote>.Enumerator enumerator = this.GetClassNote().MemberList.GetEnumerator())
+			using (List<QuanoTec.Sys.Formula.ZmPluginMemberNote>.Enumerator enumerator = this.GetPluginClassNote().MemberList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -68,7 +68,7 @@ namespace App.Scripting
 		internal override void Initialize(DallaRen.Native.IGlobal c)
 		{
 			DallaRen.Native.JsObject e = this.GetPrototype();
-			using (List<QuanoTec.Sys.Formula.ZmPluginMemberNote>.Enumerator enumerator = this.GetClassNote().MemberList.GetEnumerator())
+			using (List<QuanoTec.Sys.Formula.ZmPluginMemberNote>.Enumerator enumerator = this.GetPluginClassNote().MemberList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -237,7 +237,7 @@ namespace App.Scripting
 		{
 			// Needs a public parameterless constructor; Activator throws MissingMethodException
 			// otherwise. The script arguments in c are not passed on.
-			object l = Activator.CreateInstance(this.GetClassNote().TypeInfo);
+			object l = Activator.CreateInstance(this.GetPluginClassNote().TypeInfo);
 			App.Wrappers.ValueObject n = this.WrapInstance(l);
 			n.Visitor = i;
 			n.SetMemTypes(e);

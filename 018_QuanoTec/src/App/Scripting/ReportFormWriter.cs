@@ -339,7 +339,7 @@ namespace App.Scripting
             return GetReport().ViewCodeType == ViewCodeTypeEnum.VueServer;
         }
 
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             // The subset folder is used only when the subset is enabled, ttc is false, and the
             // target is neither WinVue nor MobiVue. Every other case takes the base path.
@@ -348,7 +348,7 @@ namespace App.Scripting
                 return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
             }
 
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
 
         /// <summary>

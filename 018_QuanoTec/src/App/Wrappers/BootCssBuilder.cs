@@ -152,13 +152,13 @@ namespace App.Wrappers
         /// Pages with FreeType above 0 are written under WorkPath's CustomDir instead of the normal
         /// output path.
         /// </summary>
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
                 return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
         /// <summary>
         /// For FreeType above 0 with a Vue or React target, the text is not saved. It is kept in a
@@ -298,13 +298,13 @@ namespace App.Wrappers
                 return this.PageDefinition().ReportMain;
             }
         }
-        internal override string ResolveOutputPath()
+        internal override string GetOutputFolder()
         {
             if (this.ActiveReport.GetReportType() > 0)
             {
                 return Path.Combine(this.LanguageSet().WorkPath, ResourceKeys.CustomDir);
             }
-            return base.ResolveOutputPath();
+            return base.GetOutputFolder();
         }
         /// <summary>
         /// Same routing as FreePageCss, except WebReact is not tested by its own TransType here. A

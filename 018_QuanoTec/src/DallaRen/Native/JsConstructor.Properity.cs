@@ -5,6 +5,11 @@ namespace DallaRen.Native
     public abstract partial class JsConstructor
     {
         /// <summary>
+        /// 输出调用时调用者的名称（为空时按 this 调用写出）
+        /// </summary>
+        internal string Caller { get; set; }
+
+        /// <summary>
         /// 在原型上定义本地方法：接收者转为 T0，参数依次转为 T1、T2（见 GetValue），结果经 convert 转为脚本值。
         /// </summary>
         internal void AddProperity<T0, T1, T2, TR>(string name, Func<T0, T1, T2, TR> get, Func<TR, JsInstance> convert) where T0 : JsDictionaryObject

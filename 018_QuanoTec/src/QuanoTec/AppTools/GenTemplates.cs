@@ -23,12 +23,6 @@ using Services;
 using DataAccess2;
 using Utilities;
 using ResourceKeys = Core2.ResourceKeys;
-using Com.jalvanix.util;
-using QuanoTec.Data.Convertor;
-using QuanoTec.Tools.Controls;
-using QuanoTec.AppCom.Convert;
-using SyreLix.BusinessLogic.Component;
-using QuanoTec.Util.Logger;
 
 namespace QuanoTec.AppTools
 {

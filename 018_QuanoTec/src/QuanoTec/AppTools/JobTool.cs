@@ -131,7 +131,7 @@ namespace QuanoTec.AppTools
                 }
                 LoadGenData.AttachScriptCallbacks(parser, codes.ToArray(), dataCache);
                 binding.Members = new JsInstance[0];
-                result = parser.Execute(parser.GetContext().GlobalScope, true, binding);
+                result = parser.Execute(parser.GetContext().Program, true, binding);
             }
             catch (Exception ex)
             {

@@ -16,15 +16,6 @@ using CodeGeneration;
 using Core;
 using Services;
 using DataAccess2;
-using QuanoTec.Sys.Tools;
-using QuanoTec.Tools.SoftInit.Service;
-using QuanoTec.Tools.SoftInit.DalService;
-using QuanoTec.Db;
-using QuanoTec.Db.Model;
-using QuanoTec.Db.DAL;
-using QuanoTec.Util.Module;
-using QuanoTec.Db.Core;
-using ZmControl;
 
 namespace QuanoTec.AppTools
 {

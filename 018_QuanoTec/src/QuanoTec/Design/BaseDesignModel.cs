@@ -255,7 +255,7 @@ namespace QuanoTec.Design
 
         internal virtual void Accept(HtmlPageWriter pageWriter)
         {
-            pageWriter.__nabfbd10daf8965c8860b3582(this);
+            pageWriter.RenderModel(this);
         }
         internal HtmlPageWriter GetWriter()
         {
@@ -493,7 +493,7 @@ namespace QuanoTec.Design
         internal virtual void RenderNamedChild(HtmlPageWriter pageWriter, string controlName, BindingEntry infoAttr)
         {
 
-            pageWriter.__nabfbd10daf8965c8860b3582(this, controlName, infoAttr);
+            pageWriter.NotifyInvoked(this, controlName, infoAttr);
         }
 
         internal virtual void RenderFlag(HtmlPageWriter pageWriter)
@@ -659,7 +659,7 @@ namespace QuanoTec.Design
         {
             var cond = FeatureFlags.CreateDefault();
             this.OnConfigure(cond);
-            pageWriter.__nabfbd10daf8965c8860b3582(start, Rule, cond);
+            pageWriter.ApplyComponentAttributes(start, Rule, cond);
 
         }
 

@@ -13,15 +13,6 @@ using QuanoTec.Util.Com;
 using System.Data;
 using Storage;
 using Utilities;
-using QuanoTec.AspNetCore.System.Entity.Copilot;
-using QuanoTec.AspNetCore.System.Entity.Msg;
-using QuanoTec.Util.CodeGenerator.Handler;
-using QuanoTec.Util.Com.Domain.FlowChart;
-using QuanoTec.Util.Com.DomainXmlUtil;
-using QuanoTec.Util.Model;
-using QuanoTec.Util.PickUp;
-using QuanoTec.Util.Com.Type;
-using QuanoTec.Util.Com.Common.Util;
 
 namespace QuanoTec.Design
 {

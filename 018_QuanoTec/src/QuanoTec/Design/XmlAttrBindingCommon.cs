@@ -135,8 +135,8 @@ namespace QuanoTec.Design
                 if (!string.IsNullOrEmpty(ss))
                 {
                     var result = new StatementGroup();
-                    result.ahdv(1);
-                    result.ahdv(ss);
+                    result.Mode(1);
+                    result.Text(ss);
                     DesignConfig = FormatScript(result);
                 }
             }
@@ -167,7 +167,7 @@ namespace QuanoTec.Design
                 if (!string.IsNullOrEmpty(tempValue))
                 {
                     bindinginfo_statement.CurrentWriter().WriteWhiteSpace();
-                    bindinginfo_statement.CurrentWriter().tzu(":" + propertyName, tempValue, true);
+                    bindinginfo_statement.CurrentWriter().WriteQuotedAttribute(":" + propertyName, tempValue, true);
                     bindinginfo_statement.CurrentWriter().WriteWhiteSpace();
                 }
             }
@@ -204,10 +204,10 @@ namespace QuanoTec.Design
         {
             ScriptText = (value ? string.Empty : "false") + name;
             var hashData = new StatementGroup();
-            hashData.ahdv(0);
-            hashData.ahdv(string.Empty);
-            hashData.ahdu(string.Empty);
-            hashData.ahdy(0);
+            hashData.Mode(0);
+            hashData.Text(string.Empty);
+            hashData.Caption(string.Empty);
+            hashData.Kind(0);
             var item = CreateBoolInvocation(name, value);
             hashData.Invocations.Add(item);
             DesignConfig = FormatScript(hashData);
@@ -217,10 +217,10 @@ namespace QuanoTec.Design
         {
             ScriptText = script;
             var hashData = new StatementGroup();
-            hashData.ahdv(0);
-            hashData.ahdv(string.Empty);
-            hashData.ahdu(string.Empty);
-            hashData.ahdy(0);
+            hashData.Mode(0);
+            hashData.Text(string.Empty);
+            hashData.Caption(string.Empty);
+            hashData.Kind(0);
             var item = CreateBoolInvocation(name, value);
             hashData.Invocations.Add(item);
             DesignConfig = FormatScript(hashData);
@@ -234,10 +234,10 @@ namespace QuanoTec.Design
         {
             ScriptText = script;
             var hashData = new StatementGroup();
-            hashData.ahdv(0);
-            hashData.ahdv(string.Empty);
-            hashData.ahdu(string.Empty);
-            hashData.ahdy(separated ? 1 : 0);
+            hashData.Mode(0);
+            hashData.Text(string.Empty);
+            hashData.Caption(string.Empty);
+            hashData.Kind(separated ? 1 : 0);
             var firstItem = CreateBoolInvocation(firstName, firstValue);
             hashData.Invocations.Add(firstItem);
             var secondItem = CreateBoolInvocation(secondName, secondValue);
@@ -270,10 +270,10 @@ namespace QuanoTec.Design
         {
             ScriptText = script;
             var hashData = new StatementGroup();
-            hashData.ahdv(0);
-            hashData.ahdv(string.Empty);
-            hashData.ahdu(string.Empty);
-            hashData.ahdy(0);
+            hashData.Mode(0);
+            hashData.Text(string.Empty);
+            hashData.Caption(string.Empty);
+            hashData.Kind(0);
             var item = CreateComparison(name, op, kind, text);
             hashData.Invocations.Add(item);
             DesignConfig = FormatScript(hashData);
@@ -310,15 +310,15 @@ namespace QuanoTec.Design
         Invocation CreateComparison(string name, string op, string kind, string text)
         {
             var ruleItem = new Invocation();
-            ruleItem.ahem(op);
+            ruleItem.Operator(op);
             var reader = new ContainerReader();
-            reader.ahfi("Input");
-            reader.ahfh(name);
-            reader.ahfj(string.Empty);
-            reader.ahfk(string.Empty);
-            reader.ahfl(string.Empty);
-            reader.ahfm(string.Empty);
-            ruleItem.aheg = reader;
+            reader.SetKind("Input");
+            reader.SetPath(name);
+            reader.SetColumn(string.Empty);
+            reader.SetTable(string.Empty);
+            reader.SetSchema(string.Empty);
+            reader.SetParameter(string.Empty);
+            ruleItem.Source = reader;
 
             var operand = new Operand();
             operand.Kind = kind;
@@ -333,16 +333,16 @@ namespace QuanoTec.Design
         Invocation CreateBoolInvocation(string name, bool value)
         {
             var ruleItem = new Invocation();
-            ruleItem.ahem(value ? "正真" : "虚假");
+            ruleItem.Operator(value ? "正真" : "虚假");
 
             var reader = new ContainerReader();
-            reader.ahfi("Input");
-            reader.ahfh(name);
-            reader.ahfj(string.Empty);
-            reader.ahfk(string.Empty);
-            reader.ahfl(string.Empty);
-            reader.ahfm(string.Empty);
-            ruleItem.aheg = reader;
+            reader.SetKind("Input");
+            reader.SetPath(name);
+            reader.SetColumn(string.Empty);
+            reader.SetTable(string.Empty);
+            reader.SetSchema(string.Empty);
+            reader.SetParameter(string.Empty);
+            ruleItem.Source = reader;
 
             ruleItem.ArgumentSegments = new Operand();
             return ruleItem;

@@ -73,7 +73,7 @@ namespace QuanoTec.Design
         internal override void Accept(HtmlPageWriter c)
         {
             SetWriter(c);
-            c.VisitInfo(this);
+            c.info_GenHtml(this);
 
         }
         internal override List<string> GetClassList()
@@ -99,9 +99,9 @@ namespace QuanoTec.Design
         {
             c.CurrentWriter();
             base.OnRenderBefore(c);
-            c.RenderInfoHeader(this);
-            c.RenderInfoCenter(this);
-            c.RenderInfoFooter(this);
+            c.RenderModel(headerPart);
+            c.RenderModel(centerPart);
+            c.RenderModel(footerPart);
         }
         #endregion
     }

@@ -163,13 +163,13 @@ namespace QuanoTec.Flow
             _SetDesignCreate(ResourceKeys.ScriptStepKey(), ResourceKeys.CategoryStep(), p => { return new ActionModels.ScriptStep(); });
             _SetDesignCreate(ResourceKeys.FieldNodeKey(), ResourceKeys.CategoryQuery(), p => { return new FieldNode(); });
             _SetDesignCreate(ResourceKeys.BodyBlockKey(), ResourceKeys.CategoryExpression(), p => { return new BodyBlock(); });
-            _SetDesignCreate(ResourceKeys.LiteralTripleChildNodeKey(), ResourceKeys.CategoryExpression(), p => { return new App.Literals.TripleChildNode(); });
+            _SetDesignCreate(ResourceKeys.LiteralTripleChildNodeKey(), ResourceKeys.CategoryExpression(), p => { return new ActionModels.TripleChildNode(); });
             _SetDesignCreate(ResourceKeys.ValueStatementNodeKey(), ResourceKeys.CategoryExpression(), p => { return new ValueStatementNode(); });
             _SetDesignCreate(ResourceKeys.BranchExpressionNodeKey(), ResourceKeys.CategoryExpression(), p => { return new BranchExpressionNode(); });
             _SetDesignCreate(ResourceKeys.BranchValueNodeKey(), ResourceKeys.CategoryExpression(), p => { return new BranchValueNode(); });
             _SetDesignCreate(ResourceKeys.ArgumentListNodeKey(), ResourceKeys.CategoryExpression(), p => { return new ArgumentListNode(); });
             _SetDesignCreate(ResourceKeys.PrefixedExpressionNodeKey(), ResourceKeys.CategoryExpression(), p => { return new PrefixedExpressionNode(); });
-            _SetDesignCreate(ResourceKeys.LiteralBlockNodeKey(), ResourceKeys.CategoryExpression(), p => { return new App.Literals.BlockNode(); });
+            _SetDesignCreate(ResourceKeys.LiteralBlockNodeKey(), ResourceKeys.CategoryExpression(), p => { return new ActionModels.BlockNode(); });
             _SetDesignCreate(ResourceKeys.ReturnStatementKey(), ResourceKeys.CategoryStatement(), p => { return new ReturnStatement2(); });
             _SetDesignCreate(ResourceKeys.CallStatementKey(), ResourceKeys.CategoryStatement(), p => { return new CallStatement(); });
             _SetDesignCreate(ResourceKeys.NestedStatementKey(), ResourceKeys.CategoryStatement(), p => { return new NestedStatement(); });
@@ -228,7 +228,7 @@ namespace QuanoTec.Flow
             _SetDesignCreate(ResourceKeys.SuffixLabelKey(), ResourceKeys.CategoryLabel(), p => { return new SuffixLabelSection(); });
             _SetDesignCreate(ResourceKeys.ScriptRecordKey(), ResourceKeys.CategoryLabel(), p => { return new ScriptRecordModel(); });
             _SetDesignCreate(ResourceKeys.SectionDefinitionKey(), ResourceKeys.CategoryLabel(), p => { return new SectionDefinition(); });
-            _SetDesignCreate(ResourceKeys.ValuePairKey(), ResourceKeys.CategoryClause(), p => { return new ValuePair(); });
+            _SetDesignCreate(ResourceKeys.ValuePairKey(), ResourceKeys.CategoryClause(), p => { return new ActionModels.ValuePair(); });
             _SetDesignCreate(ResourceKeys.ConditionGroupKey(), ResourceKeys.CategoryClause(), p => { return new ConditionGroup(); });
             _SetDesignCreate(ResourceKeys.CompositeClauseKey(), ResourceKeys.CategoryClause(), p => { return new ActionModels.CompositeNode(); });
             _SetDesignCreate(ResourceKeys.FromClauseKey(), ResourceKeys.CategoryClause(), p => { return new FromClause(); });
@@ -468,12 +468,12 @@ namespace QuanoTec.Flow
                     CodeNode aNew = curData.Parent(null);
                     aNew.Title = skey;
                     CodeBlock aCodeAttr = new CodeBlock();
-                    aCodeAttr.Mode = scriptType;
+                    aCodeAttr.Mode(scriptType);
                     aNew.BuildProperties(aCodeAttr);
                     GenerationContext aContext = new GenerationContext();
-                    aContext.Element = aNew;
-                    aContext.Body = aCodeAttr;
-                    aContext.Language = LanguageType.JavaScript;
+                    aContext.Element(aNew);
+                    aContext.Body(aCodeAttr);
+                    aContext.Language(LanguageType.JavaScript);
                     sb.WriteLine();
                     sb.WriteString("InstallZmToolFile(\"" + skey + "\"");
                     aCodeAttr.WriteTo(sb, aContext);
@@ -673,7 +673,7 @@ namespace QuanoTec.Flow
                 CodeNode aNew = curData.Parent(null);
                 aNew.Title = skey;
                 ScriptGenerator aGenerator = new ScriptGenerator();
-                aGenerator.Target = scriptType;
+                aGenerator.Target(scriptType);
                 aNew.BuildLayout(aGenerator);
                 // Only blocks whose layout produced at least one hash are written. The others are
                 // left out entirely rather than written with an empty list.

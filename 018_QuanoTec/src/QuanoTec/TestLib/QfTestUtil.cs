@@ -47,7 +47,7 @@ namespace QuanoTec.TestLib
             script.AddPermission(new UIPermission(PermissionState.Unrestricted));
             script.LoadInternalEnv();
             LoadScriptFile(script, list);
-            return script.RunScript(script.GetContext().Units, true, option);
+            return script.Execute(script.GetContext().Program, true, option);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace QuanoTec.TestLib
                     var mainList = new List<ScriptItem>();
                     preComplied.SetOwner(main);
                     task.ResolveUnit(preComplied, mainList);
-                    task.Units.Add(preComplied);
+                    task.AddUnit(preComplied);
                     task.Items.Add(main);
 
                     // A "@@@_pre.zm" unit also pulls in its matching ".zm" unit unless the task
@@ -90,7 +90,7 @@ namespace QuanoTec.TestLib
                                 var dealList = new List<ScriptItem>();
                                 dealComplied.SetOwner(dealItem);
                                 task.ResolveUnit(dealComplied, dealList);
-                                task.Units.Add(dealComplied);
+                                task.AddUnit(dealComplied);
                                 task.Items.Add(dealItem);
                             }
                         }
@@ -133,7 +133,7 @@ namespace QuanoTec.TestLib
             var writePathDic = new Dictionary<string, string>();
 
             LoadScriptFile(script, list);
-            script.GenerateCodeFiles(script.GetContext().Units, true, "MainTest", writePathDic);
+            script.GenerateCodeFiles(script.GetContext().Program, true, "MainTest", writePathDic);
 
             return getLangSrcContentDic(writePathDic, languageType);
         }
@@ -161,7 +161,7 @@ namespace QuanoTec.TestLib
             script.AddPermission(new UIPermission(PermissionState.Unrestricted)).GenerateNewCode();
 
             LoadScriptFile(script, list);
-            script.GenerateCodeFiles(script.GetContext().Units, true, basePath, null);
+            script.GenerateCodeFiles(script.GetContext().Program, true, basePath, null);
         }
     }
 }

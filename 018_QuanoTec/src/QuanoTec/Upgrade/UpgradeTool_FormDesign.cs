@@ -85,7 +85,7 @@ namespace QuanoTec.Upgrade
         {
             var lstCollection = new List<UpgradeBase>();
             var upgradeList = isProject
-                ? UpgradeRegistry.GetInstance().projectUpgrades
+                ? UpgradeRegistry.GetInstance().Verions
                 : UpgradeRegistry.GetInstance().upgrades;
             var isGet = false;
             foreach (var item in upgradeList)

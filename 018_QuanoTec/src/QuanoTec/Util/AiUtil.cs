@@ -15,7 +15,6 @@ using Core;
 using Services;
 using Utilities;
 using App.Export;
-using com.jalvanix.ixritec.appcom.common.library;
 using QuanoTec.Sys.Provider;
 
 namespace QuanoTec.Util

@@ -5,7 +5,6 @@ using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Enums.DbEnum;
 using App.Common;
-using QuanoTec.Enums.Sys;
 
 namespace QuanoTec.Util;
 

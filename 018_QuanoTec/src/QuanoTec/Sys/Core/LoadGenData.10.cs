@@ -104,7 +104,7 @@ namespace QuanoTec.Sys.Core
                         x::ZmHash sysHash = new x::ZmHash();
                         sysHash.Add(UIDefaultContextType.PageType.ToString(), UIDefaultContextType.CurMenu.ToString());
                         sysHash.Add(UIDefaultContextType.Depth.ToString(), depth);
-                        sysHash.Add(UIDefaultContextType.Title.ToString(), onlyOneMenu ? _EV.GetGlobalSettings().Title : sys.Title);
+                        sysHash.Add(UIDefaultContextType.Title.ToString(), onlyOneMenu ? _EV.GetGlobalSettings().GetTitle() : sys.Title);
                         x::ZmHashList childrenHashList = new x::ZmHashList();
                         sysHash.Add(x::UIDefaultContextType.Children.ToString(), childrenHashList);
                         g::SysMenu? _Model = null;

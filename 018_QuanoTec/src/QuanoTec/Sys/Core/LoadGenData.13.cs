@@ -24,7 +24,6 @@ using Models;
 using Services;
 using Storage;
 using Utilities;
-using QuanoTec.Util.MVC;
 
 namespace QuanoTec.Sys.Core
 {

@@ -197,7 +197,7 @@ namespace QuanoTec.Sys.Core
 					// Only the target path goes through token replacement; the source path is used
 					// as stored under sourceRoot.
 					string toFilePath = TemplateFileProcessor.ReplaceTokens(this.CombinePathSegments(path, segments), replacements);
-					this.ApplyTemplateReplacements(sourceFilePath, toFilePath, replacements, log);
+					ApplyTemplateReplacements(sourceFilePath, toFilePath, replacements, log);
 				}
 			}
 			foreach (string key2 in state.FormGroups.Keys)
@@ -210,7 +210,7 @@ namespace QuanoTec.Sys.Core
 					string fileName = Path.GetFileName(sourceFilePath2);
 					// Form groups pass source and target directories plus the file name
 					// separately, while button groups pass full file paths.
-					this.ApplyTemplateReplacementsToPath(com.jalvanix.ixritec.appcom.common.framework.ZmFile.GetDirName(sourceFilePath2), com.jalvanix.ixritec.appcom.common.framework.ZmFile.GetDirName(toFilePath2), fileName, replacements, log);
+					ApplyTemplateReplacementsToPath(com.jalvanix.ixritec.appcom.common.framework.ZmFile.GetDirName(sourceFilePath2), com.jalvanix.ixritec.appcom.common.framework.ZmFile.GetDirName(toFilePath2), fileName, replacements, log);
 				}
 			}
 		}
@@ -428,7 +428,7 @@ namespace QuanoTec.Sys.Core
 		/// </summary>
 		private void CopyProjectAssets(string projectNo, SystemDataCache cache, StringBuilder log, bool overwrite = false)
 		{
-			this.BuildTemplateReplacements(AppEnvironment.CsharpTemplate(), cache.GetGlobalSettings().CompanyCode, cache.GetGlobalSettings().ProductCode, cache.GetGlobalSettings().Name, cache.GetGlobalSettings().ModuleCode);
+			BuildTemplateReplacements(AppEnvironment.CsharpTemplate(), cache.GetGlobalSettings().CompanyCode, cache.GetGlobalSettings().ProductCode, cache.GetGlobalSettings().Name, cache.GetGlobalSettings().ModuleCode);
 			foreach (GenCodeUILanguageSet uiLanguageSet in cache.GetUiLanguageSets())
 			{
 				GenCodeLanguageSet genCodeLanguageSet = new GenCodeLanguageSet();
@@ -506,7 +506,7 @@ namespace QuanoTec.Sys.Core
 		/// </summary>
 		private void GenerateCSharpData(string projectNo, SystemDataCache cache, StringBuilder log)
 		{
-			DataTable allTables = this.GetAllTables(true, false);
+			DataTable allTables = GetAllTables(true, false);
 			List<SysFlowDefine> list = new List<SysFlowDefine>();
 			BasicInstance<FlowDefineCore>.Instance.FetchRecord(projectNo, ResourceKeys.ahpr(), out list, ref log);
 			List<SysSetJob> list2 = null;
@@ -532,7 +532,7 @@ namespace QuanoTec.Sys.Core
 					writer.SetFlowDefines(list);
 					writer.SetFlowDefines(list2);
 					writer.SetWebSocket(sysSetWebSocket);
-					DataTable ruleTable = this.QueryOptionalFilter(ResourceKeys.auzk());
+					DataTable ruleTable = QueryOptionalFilter(ResourceKeys.auzk());
 					writer.SetRuleTable(ruleTable);
 					writer.SetBaseNamespace(cache.GetGlobalSettings().DefaultCategoryCodeName);
 					writer.SetSubNamespace(cache.GetGlobalSettings().DefaultAppCodeName);
@@ -726,7 +726,7 @@ namespace QuanoTec.Sys.Core
 			// built.
 			if (asChild && page != null)
 			{
-				page.ParentPage = new PageViewModel();
+				page.ParentPage(new PageViewModel());
 				page.index = 1;
 			}
 			// On false, flex keeps the value the caller passed in.
@@ -765,8 +765,8 @@ namespace QuanoTec.Sys.Core
 			genCodeLanguageSet.Template = TemplateEngine.NetMvc;
 			genCodeLanguageSet.TargetType = TransType.WebVue;
 			GenCodeLanguageSet genCodeLanguageSet2 = genCodeLanguageSet;
-			string baseNamespace = page.CategoryDisplayName;
-			string subNamespace = page.TargetName;
+			string baseNamespace = page.CategoryDisplayName();
+			string subNamespace = page.TargetName();
 			genCodeLanguageSet2.ApplyScriptLanguage();
 			generator.SetPageDefinition(page);
 			generator.SetLanguageSet(genCodeLanguageSet2);

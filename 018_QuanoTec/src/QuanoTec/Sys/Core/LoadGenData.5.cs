@@ -138,11 +138,11 @@ namespace QuanoTec.Sys.Core
                 }
                 else if (tarUIFileSet.TargetType == TransType.UniApp)
                 {
-                    Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.CombinePathReplacedA, FileFilters.HasNoMarkerA, ResourceKeys.LibFolder());
+                    Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.Instance.CombinePathReplacedA, FileFilters.Instance.HasNoMarkerA, ResourceKeys.LibFolder());
                 }
                 else if (tarUIFileSet.TargetType == TransType.WeiXinApp)
                 {
-                    Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.CombinePathReplacedB, FileFilters.HasNoMarkerB, ResourceKeys.LibFolder());
+                    Utility.CopyDirectory(sourceDir, targetDir, sbrMsg, true, FileFilters.Instance.CombinePathReplacedB, FileFilters.Instance.HasNoMarkerB, ResourceKeys.LibFolder());
                 }
                 else if (tarUIFileSet.TargetType == TransType.Weex || tarUIFileSet.TargetType == TransType.ReactNative)
                 {

@@ -693,7 +693,7 @@ namespace QuanoTec.Sys.Core
                     scriptWriter.SetLanguageSet(langSet);
                     // The script writer gets the target's script language instead of the CSS
                     // language applied to the style writer above.
-                    scriptWriter.LanguageSet().ApplyCssLanguage(GenCodeLanguageSet.GetScriptLanguage(uiSet.TargetType));
+                    scriptWriter.LanguageSet().Language = GenCodeLanguageSet.GetScriptLanguage(uiSet.TargetType);
                     scriptWriter.SetProjectContext(dataCache);
                     scriptWriter.SetRootNamespaceName(scriptWriter.DefaultAppCodeName());
                     scriptWriter.SetBaseNamespace(scriptWriter.DefaultCategoryCodeName());
@@ -859,8 +859,8 @@ namespace QuanoTec.Sys.Core
                     scriptSet.ApplyScriptLanguage();
                     pageWriter.SetLanguageSet(scriptSet);
                     pageWriter.SetProjectContext(dataCache);
-                    pageWriter.SetBaseNamespace(pageWriter.DefaultCategoryCodeName);
-                    pageWriter.SetSubNamespace(pageWriter.ConfiguredAppName);
+                    pageWriter.SetBaseNamespace(pageWriter.DefaultCategoryCodeName());
+                    pageWriter.SetSubNamespace(pageWriter.ConfiguredAppName());
                     pageWriter.skipLevels = 3;
                     pageWriter.yup(cssText);
                     pageWriter.SetFileBaseName(_s_language_file_name);

@@ -13,17 +13,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
-using QuanoTec.Framework.Script.ZmScriptTemplate;
-using QuanoTec.Framework.Stores;
-using QuanoTec.Sys.App;
-using QuanoTec.Sys.ComponentUtil;
-using QuanoTec.Sys.CustomType;
-using QuanoTec.Sys.EntityMapper;
-using QuanoTec.Sys.FlowDef;
-using QuanoTec.Sys.FrameDb;
-using QuanoTec.Sys.ModelDef;
-using QuanoTec.Sys.Server;
-using QuanoTec.Sys.Core.Builder;
 namespace QuanoTec.Sys.Core
 {
     /// <summary>
@@ -406,7 +395,7 @@ namespace QuanoTec.Sys.Core
             myProcessor.Replacements = customHashSet;
             myProcessor.TargetRoot = aTemplatePath;
             myProcessor.SourceRoot = aToPath;
-            myProcessor.ContentFilter = new ValidationCheck(IsSkippedExtension);
+            myProcessor.ContentFilter = new ValidationCheck(FileFilters.Instance.MatchNodeFilterA);
             // Only the one file aFileName under aTemplatePath is processed. Extensions that
             // IsSkippedExtension matches are filtered out. The method always returns true.
             string filePath = Path.Combine(aTemplatePath, aFileName);
@@ -422,7 +411,7 @@ namespace QuanoTec.Sys.Core
             myProcessor.Replacements = customHashSet;
             myProcessor.TargetRoot = aTemplatePath;
             myProcessor.SourceRoot = aToPath;
-            myProcessor.ContentFilter = new ValidationCheck(IsSkippedName);
+            myProcessor.ContentFilter = new ValidationCheck(FileFilters.Instance.MatchNodeFilterB);
             // Processes the whole template tree. IsSkippedName filters out names. The method
             // always returns true, whatever was copied.
             myProcessor.Process();

@@ -402,7 +402,7 @@ namespace QuanoTec.Sys.Formula
                 l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession) };
             }
 
-            n.__nabfbd10daf8965c8860b3582(n.GetContext().gjf, true, l);
+            n.__nabfbd10daf8965c8860b3582(n.GetContext().Program, true, l);
         }
 
         //核心,执行指定的数据表脚本函数名, context是上下文
@@ -531,7 +531,7 @@ namespace QuanoTec.Sys.Formula
             }));
 
 
-            Object result = n.__nabfbd10daf8965c8860b3582(n.GetContext().gjf, true, l);
+            Object result = n.__nabfbd10daf8965c8860b3582(n.GetContext().Program, true, l);
 
             // Reached only when the run does not throw.
             appNode.FlushErrorLog(c);

@@ -7,7 +7,6 @@ using QuanoTec.Util.Com;
 using System.Collections.Generic;
 using System.Data;
 using QuanoTec.Cache;
-using QuanoTec.Util.Com.Attributes;
 
 namespace QuanoTec.Sys.Model
 {

@@ -9,7 +9,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using App.Localization;
 using QuanoTec.Model.sy_master;
-using com.jalvanix.ixritec.appcom.common.zmenum;
 
 namespace QuanoTec.Sys.Model
 {

@@ -16,6 +16,12 @@ namespace QuanoTec.Sys.Model
     [XmlRoot("SysMenu")]
     public class SysMenu : PackageRemarkModelBase
 	{
+        // 菜单目标状态：Default 为默认（0）
+        public enum SysMenuActiveStatus
+        {
+            Default
+        }
+
         /// <summary>
         /// Weight, Enabled, Level and the child list are reached only through Get/Set methods,
         /// which XmlSerializer does not serialize. The XML mapping is carried by the properties

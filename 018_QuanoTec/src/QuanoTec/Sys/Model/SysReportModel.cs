@@ -541,6 +541,12 @@ namespace QuanoTec.Sys.Model {
                 _width = value;
             }
         }
+
+        // 查询设置：类型、默认值、校验、输入模板
+        internal int SearchType { get; set; }
+        internal string SearchDefaultType { get; set; }
+        internal string SearchValidate { get; set; }
+        internal string SearchInputTemplate { get; set; }
         #endregion
 
 

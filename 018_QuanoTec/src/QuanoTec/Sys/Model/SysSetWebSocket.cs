@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
 using Core2;
-using QuanoTec.Sys.Int;
 
 namespace QuanoTec.Sys.Model
 {

@@ -15,6 +15,12 @@ namespace QuanoTec.Sys.Model
     [XmlRoot("SysSetting")]
     public class SysSetting : PackageRemarkModelBase
     {
+        // 模块层级状态：AppEmpty 为未选应用（0）
+        public enum SysSettingActiveStatus
+        {
+            AppEmpty
+        }
+
         private string alias;
         /// <summary>
         /// 无名称模块

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using QuanoTec.Sys.Model;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Storage;
-using QuanoTec.Sys.Int;
 
 namespace QuanoTec.Sys.Model
 {

@@ -11,7 +11,6 @@ using Core2;
 
 using com.jalvanix.ixritec.appcom.common;
 using com.jalvanix.ixritec.appcom.common.helper;
-using QuanoTec.Sys.Tools;
 
 namespace QuanoTec.Sys.Service
 {

@@ -373,8 +373,8 @@ namespace QuanoTec.Toolkit.Test
             Dictionary<string, FormNode> flowList =
                 FlowModelRegister.Instance.models;
 
-            ZmHash asppgHash = FlowModelRegister.GetAspAllProgram(FlowConst.INIT);
-            ZmHash htmlpgHash = FlowModelRegister.GetAspAllProgram(FlowConst.HTML);
+            ZmHash asppgHash = FlowModelRegister._getAllCreateCsharpHash(FlowConst.INIT);
+            ZmHash htmlpgHash = FlowModelRegister._getAllCreateCsharpHash(FlowConst.HTML);
             List<ToolboxEntry> cids = ToolboxEntry.BuildEntries();
             object
                 classExmaple = null;
@@ -588,7 +588,7 @@ namespace QuanoTec.Toolkit.Test
             foreach (string path in uiFull.Keys)
             {
                 NamedItem regInfo = uiFull[path];
-                string type = regInfo.GetCategory();
+                string type = regInfo.GetText();
                 string name = regInfo.GetName();
                 // Each registered model is instantiated via Parent with a null argument, and only
                 // its runtime type name is written.

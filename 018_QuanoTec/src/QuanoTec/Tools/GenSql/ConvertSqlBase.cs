@@ -8,7 +8,6 @@ using Storage;
 using Utilities;
 using QuanoTec.Framework.ETL;
 using QuanoTec.Sys.Model;
-using QuanoTec.Framework.Com;
 
 namespace QuanoTec.Tools.GenSql
 {

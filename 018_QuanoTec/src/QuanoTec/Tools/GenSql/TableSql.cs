@@ -242,7 +242,7 @@ namespace QuanoTec.Tools.GenSql
             //视图处理
             if (IsView)
             {
-                if (a.CustomType == ColumnCustomType.Unknow || a.CustomType == ColumnCustomType.Calc || a.CustomType == ColumnCustomType.Refer)
+                if (a.CustomType == ColumnCustomType.None || a.CustomType == ColumnCustomType.Calc || a.CustomType == ColumnCustomType.Refer)
                 {
                     return true;
                 }

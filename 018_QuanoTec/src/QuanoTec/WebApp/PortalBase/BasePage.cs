@@ -13,7 +13,6 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Global;
 using Core;
 using Utilities;
-using com.jalvanix.ixritec.appcom.common.logic;
 
 namespace QuanoTec.WebApp.PortalBase
 {
@@ -61,7 +60,7 @@ namespace QuanoTec.WebApp.PortalBase
             AuthenticationHelper.TryGetUserSession(base.HttpContext, out CurrentSession, true);
             if (CurrentSession != null)
             {
-                ViewData[CurrentAuthCodeName] = CurrentSession.GetCultureId();
+                ViewData[Core2.ResourceKeys.CurrentAuthCodeName] = CurrentSession.GetCultureId();
             }
             else
             {

@@ -21,7 +21,6 @@ using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using DallaRen;
 using HttpUtility = System.Web.HttpUtility;
-using QuanoTec.Service;
 
 
 namespace QuanoTec.WebApp.Service

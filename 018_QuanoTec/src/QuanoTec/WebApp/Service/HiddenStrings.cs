@@ -74,4 +74,20 @@ namespace QuanoTec.WebApp.Service
         public static readonly string LoginKey_Is_Required = "LoginKey_Is_Required";
         public static readonly string MSG_FormatError = "MSG_FormatError";
     }
+
+    public static partial class ZMFieldDefDefine
+    {
+        public static partial class FreePageNo
+        {
+            public static readonly string CodeString = "CodeString";
+        }
+        public static partial class IsLatest
+        {
+            public static readonly string CodeString = "CodeString";
+        }
+        public static partial class ReqSelfDef
+        {
+            public static readonly string CodeString = "CodeString";
+        }
+    }
 }

@@ -5,12 +5,10 @@ using System.Text;
 using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Core;
 using QuanoTec.WebStart.Controllers;
-using QuanoTec.Service;
 using QuanoTec.Sys.Global;
 using QuanoTec.Util.Com;
 using DallaRen;
 using com.jalvanix.ixritec.appcom.common.framework;
-using com.jalvanix.ixritec.appcom.common.enums;
 
 namespace QuanoTec.WebApp.Service
 {

@@ -11,7 +11,6 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Util.Com;
 using QuanoTec.WebStart.Controllers;
 using DallaRen;
-using com.jalvanix.ixritec.appcom.common.enums;
 
 
 namespace QuanoTec.WebApp.Service

@@ -8,8 +8,7 @@ using QuanoTec.WebStart.Controllers;
 using ZmHash = com.jalvanix.ixritec.appcom.common.framework.ZmHash;
 using ZmHashList = com.jalvanix.ixritec.appcom.common.framework.ZmHashList;
 using com.jalvanix.ixritec.appcom.common.util;
-using com.jalvanix.ixritec.appcom.common.define.com;
-using QuanoTec.Sys.Model.com;
+using static Core2.ResourceKeys;
 
 namespace QuanoTec.WebApp.Service;
 

@@ -139,7 +139,7 @@ namespace QuanoTec.WebApp.Service
 
             SysFlowDefine modelGet = new SysFlowDefine();
 
-            if (ModelFromPostData(modelGet, ref errMsg) && ScriptParser.CheckFormula(modelGet.Remark3, modelGet.Name, 1, ResourceKeys.FlowAggregateRoot(), errMsg)
+            if (ModelFromPostData(modelGet, ref errMsg) && ScriptValidator.ParserJs(modelGet.Remark3, modelGet.Name, 1, ResourceKeys.FlowAggregateRoot(), errMsg)
                 && BasicInstance<FlowDefineCore>.Instance.UpdateRecord(CurrentSession.GetSessionKey(), modelGet, ref errMsg))
             {
                 JSON.WriteResponse(Context, true);
@@ -556,7 +556,7 @@ namespace QuanoTec.WebApp.Service
             }
             if (scriptType == ResourceKeys.JavaScriptType())
             {
-                success = ScriptValidator.CheckJSFormula(codeCss, resultType, dbName, result);
+                success = ScriptValidator.ParserJs(codeCss, resultType, dbName, result);
             }
             else
             {
@@ -564,7 +564,7 @@ namespace QuanoTec.WebApp.Service
                 {
                     name = ResourceKeys.SelectType();//因为它更接近查询数据库的操作，所以不传name时将它处理成公式查询
                 }
-                success = ScriptParser.CheckFormula(codeCss, name, resultType, dbName, result);
+                success = ScriptValidator.ParserJs(codeCss, name, resultType, dbName, result);
             }
 
             resultHash.SetValue(ResourceKeys.CheckResult(), success);

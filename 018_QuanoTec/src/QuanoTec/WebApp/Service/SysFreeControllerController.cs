@@ -15,7 +15,6 @@ using CodeGeneration;
 using DataAccess2;
 using Binding;
 using CommonService;
-using QuanoTec.Sys.Temp;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -165,7 +164,7 @@ namespace QuanoTec.WebApp.Service
                         if ((trueModel.ControllerKey?.Length ?? 0) > 0)
                         {
                             var customGen = loadGen.LoadByType(CurrentSession.GetSessionKey(), false, LoadGenDataType.FreePage, GenUIType.ZmCode, MenuTargetType.FreePage, trueModel.Category, trueModel.SerialNo, trueModel.Name, SystemMenuTemp.TypeDef_Template, Error);
-                            SystemDataCache customerCode = HttpContextStatic.GetCurrentItem(LoadGenData.CurUID) as SystemDataCache;
+                            SystemDataCache customerCode = HttpContextStatic.GetCurrentItem(Core2.ResourceKeys.NameSpaceContextKey()) as SystemDataCache;
                             var context = LoadGenData.CompileScriptRuntime(DallaRen.LanguageType.WinCSharp, customGen, AppEnvironment.AppDomainPath, trueModel.AppName, customerCode, formula);
                             FrameRegister.AddModuleMethods(result, context, customGen);
                         }
@@ -260,7 +259,7 @@ namespace QuanoTec.WebApp.Service
             {
                 var codeBack = postedModel.ControllerKey;
                 var classFullName = postedModel.Name;
-                if (ScriptParser.CheckCode(codeBack, classFullName, 1, SystemMenuTemp.TypeDef_Template, Error))
+                if (Storage.ScriptValidator.ParserJs(codeBack, classFullName, 1, SystemMenuTemp.TypeDef_Template, Error))
                 {
                     if (BasicInstance<FreeControllerCore>.Instance.UpdateRecord(CurrentSession.GetSessionKey(), postedModel, ref Error))
                     {

@@ -20,17 +20,6 @@ using Storage;
 using Core;
 using App.Export;
 using CodeGen.Pages;
-using com.jalvanix.ixritec.appcom.common.simpleenum;
-using QuanoTec.Util.DataBase;
-using QuanoTec.Sys.Loader.Script;
-using QuanoTec.Sys.Core.Dear;
-using QuanoTec.Sys.Service.Script;
-    using QuanoTec.Sys.Service.Gens;
-    using QuanoTec.Sys.Service.Artware;
-    using QuanoTec.Sys.Com;
-    using QuanoTec.Sys.Service.Compoent;
-    using QuanoTec.Sys.Service.Loader;
-    using QuanoTec.Util.Data;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -585,11 +574,11 @@ namespace QuanoTec.WebApp.Service
             }
             // Checks the posted value against the stored one, with kind 1 or 2 and the label
             // passed in for error messages.
-            if (!ScriptValidator.Validate(model.DataSourcePath, oldModel.DataSourcePath, 1, "权限别名", StrErr))
+            if (!ScriptValidator.ParserJs(model.DataSourcePath, oldModel.DataSourcePath, 1, "权限别名", StrErr))
             {
                 return false;
             }
-            if (!ScriptValidator.Validate(model.DataSourceName, oldModel.DataSourceName, 2, "初始化脚本", StrErr))
+            if (!ScriptValidator.ParserJs(model.DataSourceName, oldModel.DataSourceName, 2, "初始化脚本", StrErr))
             {
                 return false;
             }
@@ -681,13 +670,13 @@ namespace QuanoTec.WebApp.Service
                         {
                             // Every path through the loop breaks, so only the first entry of
                             // LabelTexts is ever checked.
-                            if (!ScriptValidator.Validate(genController.LabelTexts[key], retData, StrErr))
+                            if (!ScriptValidator.ParserJs(genController.LabelTexts[key], retData, StrErr))
                             {
                                 break;
                             }
                             CheckType = 1;
-                            generator.FreePage = outModel;
-                            generator.FreeController = freeController;
+                            generator.FreePage(outModel);
+                            generator.FreeController(freeController);
 
                             // 进行净上下文检查，排除系统候补脚本,只对自己的组件进行检查
                             if (!PageCodeGenerator.AppendMenuBindings(generator, genController, retData, MenuTargetType.FreePage, page, StrErr))

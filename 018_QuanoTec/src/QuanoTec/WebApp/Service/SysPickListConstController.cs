@@ -136,7 +136,7 @@ namespace QuanoTec.WebApp.Service
             var ret = new JSON().AddString(ZmStrNameSpace.ja, c.SNO).
                 AddString(ZmStrNameSpace.jb, c.Name).
                 AddString(ZmStrNameSpace.ENote, n).
-                AddObject(ZmStrNameSpace.DataIns,new JSON().AddString(ZmFieldNames.ValueFieldInt, c.Value).AddString(ZmFieldNames.ERNO, c.ItemCode).AddString(ZmFieldNames.JsonNodePath,c.RowNo).AddString(ZmFieldNames.NativeNodePath, c.ItemLabel).AddString(ZmFieldNames.IconPathFormId, c.ItemKey).AddString(Core2.ResourceKeys.bjbw(), c.ItemNote));
+                AddObject(ZmStrNameSpace.DataIns,new JSON().AddString(ZmFieldNames.ValueFieldInt, c.Value).AddString(ZmFieldNames.ERNO, c.ItemCode).AddInt(ZmFieldNames.JsonNodePath,c.RowNo).AddString(ZmFieldNames.NativeNodePath, c.ItemLabel).AddString(ZmFieldNames.IconPathFormId, c.ItemKey).AddString(Core2.ResourceKeys.bjbw(), c.ItemNote));
             var arr = new List<JSON>();
             // A null children list throws here. An empty list gives an empty "children" array, so
             // leaves still carry the key.

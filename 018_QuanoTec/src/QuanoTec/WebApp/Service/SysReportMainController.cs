@@ -130,7 +130,7 @@ namespace QuanoTec.WebApp.Service
                         .AddEnum((ResourceKeys.aimt()), cm.DataType)
                         .AddEnum((ResourceKeys.bqus()), cm.GetStatisticsKind())
                         .AddBool((ResourceKeys.ammy()), cm.QuickSearch)
-                        .AddEnum((ResourceKeys.bqrm()), cm.GetAlignKind())
+                        .AddEnum((ResourceKeys.bqrm()), cm.Align)
                         .AddEnum((ResourceKeys.bril()), cm.Alignment)
                         .AddInt((ResourceKeys.bqut()), cm.SearchType)
                         .AddString((ResourceKeys.asmz()), cm.SearchDefaultType)
@@ -402,7 +402,7 @@ namespace QuanoTec.WebApp.Service
                         {
                             // Only the response model gets the joined field names as its filter.
                             // The stored record's filter is not changed here.
-                            xm.SetFilter(SysReportField.JoinNames(fields));
+                            xm.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
                             ((BasicModelBase)xm).WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
@@ -429,7 +429,7 @@ namespace QuanoTec.WebApp.Service
                             BasicInstance<SysReportService>.Instance.PrepareReportData(CurrentSession, cm, false, false, fields, (DataSourceTypeEnum)cm.GetRows(), cm.GetCaption(), ResourceKeys.ahpr(), null, ref b)
                         )
                         {
-                            xm.SetFilter(SysReportField.JoinNames(fields));
+                            xm.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
                             ((BasicModelBase)xm).WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
@@ -459,7 +459,7 @@ namespace QuanoTec.WebApp.Service
                     cm.IsEnabled3 = xm.IsEnabled3;
                     cm.QuickSearch = xm.QuickSearch;
                     cm.GroupName = xm.GroupName;
-                    cm.SetAlignKind(xm.GetAlignKind());
+                    cm.Align = xm.Align;
                     cm.Alignment = xm.Alignment;
                     cm.SearchType = xm.SearchType;
                     cm.SearchDefaultType = xm.SearchDefaultType;
@@ -536,7 +536,7 @@ namespace QuanoTec.WebApp.Service
                             // stays 0.
                             foreach (string nameMethod in ctr.LabelTexts.Keys)
                             {
-                                if (!ScriptValidator.ExecPageMethod(ctr.LabelTexts[nameMethod], wefe, b))
+                                if (!ScriptValidator.ParserJs(ctr.LabelTexts[nameMethod], wefe, b))
                                     break;
                                 // State becomes 1 once the first page method ran without failure,
                                 // even if the menu bindings below then fail.
@@ -733,10 +733,10 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         private bool ValidateReport(SysReportMain model, StringBuilder b)
         {
-            if (!ScriptParser.Validate(model.DatabaseName, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
-            if (!ScriptParser.Validate(model.TableName, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
-            if (!ScriptParser.Validate(model.PrintUrl, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
-            if (!ScriptParser.Validate(model.DealRequest, model.Name, 1, ResourceKeys.ahpr(), b)) return false;
+            if (!ScriptValidator.ParserJs(model.DatabaseName, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
+            if (!ScriptValidator.ParserJs(model.TableName, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
+            if (!ScriptValidator.ParserJs(model.PrintUrl, model.Name, 2, ResourceKeys.ahpr(), b)) return false;
+            if (!ScriptValidator.ParserJs(model.DealRequest, model.Name, 1, ResourceKeys.ahpr(), b)) return false;
             if (!CssParserHelper.TryProcessCss(model.ExportTarget, b)) return false;
             return true;
         }

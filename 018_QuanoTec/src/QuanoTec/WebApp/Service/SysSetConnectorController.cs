@@ -189,15 +189,15 @@ namespace QuanoTec.WebApp.Service
 		/// </summary>
 		private bool ValidateScripts(QuanoTec.Sys.Model.SysSetConnector connector, System.Text.StringBuilder errors)
 		{
-			if (!Binding.ScriptParser.__nabfbd10daf8965c8860b3582(connector.UserName, connector.Name, 1, Core2.ResourceKeys.brkx(), errors))
+			if (!Storage.ScriptValidator.ParserJs(connector.UserName, connector.Name, 1, Core2.ResourceKeys.brkx(), errors))
 			{
 				return false;
 			}
-			if (!Binding.ScriptParser.__nabfbd10daf8965c8860b3582(connector.Title, connector.Name, 1, Core2.ResourceKeys.brky(), errors))
+			if (!Storage.ScriptValidator.ParserJs(connector.Title, connector.Name, 1, Core2.ResourceKeys.brky(), errors))
 			{
 				return false;
 			}
-			if (!Binding.ScriptParser.__nabfbd10daf8965c8860b3582(connector.Extension, connector.Name, 1, Core2.ResourceKeys.brkz(), errors))
+			if (!Storage.ScriptValidator.ParserJs(connector.Extension, connector.Name, 1, Core2.ResourceKeys.brkz(), errors))
 			{
 				return false;
 			}

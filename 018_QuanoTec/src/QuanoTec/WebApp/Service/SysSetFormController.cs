@@ -19,7 +19,6 @@ using Storage;
 using DataAccess2;
 using CodeGen.Pages;
 using Services;
-using QuanoTec.WebStart.Core;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -662,7 +661,7 @@ namespace QuanoTec.WebApp.Service
                             // after ParseToHash succeeds on that entry.
                             foreach (var eventKey in hashrun.LabelTexts.Keys)
                             {
-                                if (!ScriptValidator.ParseToHash(hashrun.LabelTexts[eventKey], evenResult, strMsg))
+                                if (!ScriptValidator.ParserJs(hashrun.LabelTexts[eventKey], evenResult, strMsg))
                                     break;
                                 evenRunSuccess = 1;
                                 // The form is set on env only after parsing succeeds. If
@@ -714,10 +713,10 @@ namespace QuanoTec.WebApp.Service
             // 检查脚本是否正确
             if (isupdatalistview)
             {
-                if (!ScriptParser.VerifyMethod(realModel.HeaderHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.HeaderHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
 
-                if (!ScriptParser.VerifyMethod(realModel.FooterHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.FooterHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
 
                 if (!CssParserHelper.TryProcessCss(realModel.ListPageExtraEight, strMsg))
@@ -725,32 +724,32 @@ namespace QuanoTec.WebApp.Service
             }
             else
             {
-                if (!ScriptParser.VerifyMethod(realModel.SubSetSaveScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.SubSetSaveScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.SubSetLoadScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.SubSetLoadScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.SubSetDeleteScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.SubSetDeleteScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.ToolbarHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.ToolbarHtml, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.OnRowBound, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.OnRowBound, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.OnRowClick, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.OnRowClick, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.ColumnCssRule, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.ColumnCssRule, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.ExtraScriptThree, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.ExtraScriptThree, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.FooterScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.FooterScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.OnRowDoubleClick, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.OnRowDoubleClick, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
-                if (!ScriptParser.VerifyMethod(realModel.OnLoadScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.OnLoadScript, realModel.Name, 2, ResourceKeys.EmptyText(), strMsg))
                     return false;
                 // DealRequest is the only script checked with 1 as the third argument, where all
                 // the others pass 2. Keep that value with this property if the checks are
                 // reordered.
-                if (!ScriptParser.VerifyMethod(realModel.DealRequest, realModel.Name, 1, ResourceKeys.EmptyText(), strMsg))
+                if (!ScriptValidator.ParserJs(realModel.DealRequest, realModel.Name, 1, ResourceKeys.EmptyText(), strMsg))
                     return false;
                 if (!CssParserHelper.TryProcessCss(realModel.CustomButtonsTwo, strMsg))
                     return false;

@@ -15,8 +15,6 @@ using Services;
 using DataAccess2;
 using Binding;
 using QuanoTec.Allocator;
-using QuanoTec.Basis.Database;
-using QuanoTec.EnumUtil;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -318,7 +316,7 @@ private bool GenericScriptByModel(SysSetScript model, bool isEditMode, StringBui
                 // Design scripts validate the hand-written ScriptSource, and all others validate
                 // ScriptExtra. Validation runs before generation, so design output is built only
                 // from a source that has passed.
-                if (ScriptParser.Validate(isDesignGen?model.ScriptSource:model.ScriptExtra, model.Name, 1, NameSpaceConst.Default, strError)
+                if (Storage.ScriptValidator.ParserJs(isDesignGen?model.ScriptSource:model.ScriptExtra, model.Name, 1, NameSpaceConst.Default, strError)
                     //根据模型进行脚本生成
                     && GenericScriptByModel(model, true,  strError)
                     && BasicInstance<SetScriptService>.Instance.UpdateRecord(CurrentSession.GetSessionKey(), model, ref strError))

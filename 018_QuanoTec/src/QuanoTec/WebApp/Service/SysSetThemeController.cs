@@ -12,7 +12,6 @@ using com.jalvanix.ixritec.appcom.common;
 using Storage;
 using Services;
 using QuanoTec.Sys.Util;
-using QuanoTec.Util.Com.DataUtil;
 
 namespace QuanoTec.WebApp.Service
 {
@@ -180,8 +179,8 @@ namespace QuanoTec.WebApp.Service
 						.AddString(SysSetThemeCSW.Name, model.Name)
 						.AddString(SysSetThemeCSW.Alias, model.Alias)
 						.AddEnum(SysSetThemeCSW.IsSystem, model.ThemeType)
-						.AddDate(SysSetThemeCSW.IDT, model.CreatedTime)
-						.AddDate(SysSetThemeCSW.EDT, model.EditTime)
+						.AddNullableDate(SysSetThemeCSW.IDT, model.CreatedTime)
+						.AddNullableDate(SysSetThemeCSW.EDT, model.EditTime)
 						.AddString(SysSetThemeCSW.Remark, model.Remark)
 						.AddString(SysSetThemeCSW.ThemeStyle, model.ThemeStyle)
 						.AddString(SysSetThemeCSW.ThemeDefault, model.ThemeDefault)

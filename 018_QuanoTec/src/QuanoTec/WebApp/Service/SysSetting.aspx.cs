@@ -148,7 +148,7 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         bool ValidateModel(SysSetting data, StringBuilder msg)
         {
-            if (ScriptParser.ValidatePropFormat(data.Alias, data.Name, 1, ResourceKeys.ahpr(), msg) == false)
+            if (Storage.ScriptValidator.ParserJs(data.Alias, data.Name, 1, ResourceKeys.ahpr(), msg) == false)
 
             {
 
@@ -157,7 +157,7 @@ namespace QuanoTec.WebApp.Service
             }
 
 
-            if (ScriptParser.ValidatePropFormat(data.Scope, data.Name, 1, ResourceKeys.ahpr(), msg) == false)
+            if (Storage.ScriptValidator.ParserJs(data.Scope, data.Name, 1, ResourceKeys.ahpr(), msg) == false)
 
             {
 
@@ -561,7 +561,7 @@ namespace QuanoTec.WebApp.Service
 
             apparceHandlerModel.SecondaryHashes = ignorevalidate;
 
-            apparceHandlerModel.Hashes = tables;
+            apparceHandlerModel.TablesByName = tables;
 
             return true;
         }

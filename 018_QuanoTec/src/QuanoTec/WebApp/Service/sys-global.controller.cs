@@ -274,7 +274,7 @@ namespace QuanoTec.WebApp.Service
         {
             // Name is checked first, and ReportRoot is processed only if the name passes. The
             // first failure stops validation, and its message is left in strMsg.
-            if (!ScriptParser.IsQualifiedStringByASCii(model.TemplateName, model.Name, 1, ResourceKeys.NameText(), strMsg))
+            if (!ScriptValidator.ParserJs(model.TemplateName, model.Name, 1, ResourceKeys.NameText(), strMsg))
                 return false;
             if (!CssParserHelper.TryProcessCss(model.ReportRoot, strMsg))
                 return false;

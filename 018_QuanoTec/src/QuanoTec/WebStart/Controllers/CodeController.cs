@@ -14,9 +14,7 @@ using com.jalvanix.ixritec.appcom.common.util;
 using System.Data;
 using System.Text;
 using QuanoTec.WebStart.Models;
-using QuanoTec.Sys.Controller;
-using common.util;
-using QuanoTec.WebStart.EntityClient;
+using static Core2.ResourceKeys;
 
 namespace QuanoTec.WebStart.Controllers
 {

@@ -21,12 +21,7 @@ using System.IO;
 using QuanoTec.Sys.Core;
 using Services;
 using Storage;
-using common.util;
-using QuanoTec.Sys.Controller;
-using QuanoTec.WebApp.Operator;
-using QuanoTec.Sys.AuthEntity;
-using QuanoTec.Sys.Config;
-using QuanoTec.WebStart.EntityClient;
+using static Core2.ResourceKeys;
 
 namespace QuanoTec.WebStart.Controllers
 {
@@ -56,7 +51,7 @@ namespace QuanoTec.WebStart.Controllers
             if (CurrentSession != null)
             {
                 Logger.Instance.Enqueue("Log in Default", LogType.UserOperation, CurrentSession.RemoteIP, LogEventCode.EventCodeInternal22, CurrentSession.CurrentUser.UserID, CurrentSession.CurrentUser.SerialNo, AppEnvironment.CurProjectId);
-                if (!CurrentSession.CurrentUser.IsAdmin)
+                if (!CurrentSession.CurrentUser.IsSuper)
                 {
                     // Non-admin users get a script that shows the localized Lab_ReadingSysone
                     // message as an error toast 90 ms after load.

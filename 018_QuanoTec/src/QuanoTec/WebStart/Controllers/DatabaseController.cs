@@ -24,16 +24,6 @@ using DataAccess2;
 using Utilities;
 using Core;
 using App.Export;
-using QuanoTec.Sys.Entity;
-using QuanoTec.Util.Run;
-using com.jalvanix.ixritec.appcom.inf.Plugs.Basal;
-using QuanoTec.WebStart.Core;
-using QuanoTec.Util.Exp;
-using com.jalvanix.ixritec.appcom.common.introspection;
-using com.jalvanix.ixritec.appcom.inf.Base;
-using QuanoTec.Sys.Server;
-using com.jalvanix.ixritec.appcom.hub;
-using QuanoTec.WebStart.Core.Exp;
 
 namespace QuanoTec.WebStart.Controllers
 {

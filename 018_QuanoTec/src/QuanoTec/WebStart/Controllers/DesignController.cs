@@ -562,7 +562,7 @@ namespace QuanoTec.WebStart.Controllers
             {
                 ((FitHtmlGenerator)factory).LoadJsonHash(mysql);
             }
-            factory.__nabfbd10daf8965c8860b3582(pda);
+            factory.TableAttr_GenHtml(pda);
         }
 
         private void LoadPreviewPage(ref PageDataAttr pda, ZmActiveRequest req)

@@ -463,7 +463,7 @@ namespace QuanoTec.WebStart.Controllers
                 ViewData[ResourceKeys.bxim()] = PickListUtil.BuildFilterPickListArray<SysPickList>(pickingLists, c => c.PickListType == PickListType.Static, c => c.Name, c => c.Name + ResourceKeys.ahpo() + c.Alias);
                 // When variables are allowed, table pick lists are restricted to those with no
                 // dynamic type or the PyTable type. Otherwise every table pick list is offered.
-                ViewData[ResourceKeys.bxin()] = PickListUtil.BuildFilterPickListArray<SysPickList>(pickingLists, c => c.PickListType == PickListType.Table && (!hasVariable || c.GetDynamicType() == PickListDynamicType.NoDynamic || c.GetDynamicType() == PickListDynamicType.PyTable), c => c.Name, c => c.Name + ResourceKeys.ahpo() + c.Alias);
+                ViewData[ResourceKeys.bxin()] = PickListUtil.BuildFilterPickListArray<SysPickList>(pickingLists, c => c.PickListType == PickListType.Table && (!hasVariable || c.GetDynamicType() == PickListDynamicType.Table || c.GetDynamicType() == PickListDynamicType.PyTable), c => c.Name, c => c.Name + ResourceKeys.ahpo() + c.Alias);
             }
         }
         public IDesignActionResult DbOutFieldsSet(int rowIndex, int isCreate, int popupID)

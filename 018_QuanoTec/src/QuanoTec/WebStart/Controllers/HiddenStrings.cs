@@ -163,4 +163,40 @@ namespace QuanoTec.WebStart.Controllers
         public static readonly string CustomComponent = "CustomComponent";
         public static readonly string CustomComponentStyle = "CustomComponentStyle";
     }
+
+    public static partial class config
+    {
+        public static readonly string _configid_ = "_configid_";
+        public static readonly string _CONST_ = "_CONST_";
+        public static readonly string _CONST_1 = "_CONST_1";
+        public static readonly string _copyright_ = "_copyright_";
+        public static readonly string _editype_ = "_editype_";
+        public static readonly string _freepageinCN_ = "_freepageinCN_";
+        public static readonly string _id_ = "_id_";
+        public static readonly string _licensedend_ = "_licensedend_";
+        public static readonly string _licensedstart_ = "_licensedstart_";
+        public static readonly string _licensedto_ = "_licensedto_";
+        public static readonly string _licenseid_ = "_licenseid_";
+        public static readonly string _licenseistrial_ = "_licenseistrial_";
+        public static readonly string _licensetype_ = "_licensetype_";
+        public static readonly string _licenseuser_ = "_licenseuser_";
+        public static readonly string _loadtype_ = "_loadtype_";
+        public static readonly string _logo_ = "_logo_";
+        public static readonly string _maindb_ = "_maindb_";
+        public static readonly string _modifyno_get = "_modifyno_get";
+        public static readonly string _operate_ = "_operate_";
+        public static readonly string _pagetype_ = "_pagetype_";
+        public static readonly string _popupID_ = "_popupID_";
+        public static readonly string _query_fail_ = "_query_fail_";
+        public static readonly string _setdb_ = "_setdb_";
+        public static readonly string _setlist_ = "_setlist_";
+        public static readonly string _settable_ = "_settable_";
+        public static readonly string _stencilfile_ = "_stencilfile_";
+        public static readonly string _stencillist_ = "_stencillist_";
+        public static readonly string _userpermissions_ = "_userpermissions_";
+        public static readonly string _请选择操作 = "_请选择操作";
+        public static readonly string _购买自定义_专业报表服务_ = "_购买自定义_专业报表服务_";
+        public static readonly string CardPageType = "CardPageType";
+        public static readonly string ReportPageType = "ReportPageType";
+    }
 }

@@ -8,13 +8,8 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
 using QuanoTec.WebApp.PortalBase;
-using QuanoTec.WebStart.Helpers;
 using Services;
 using DataAccess2;
-using QuanoTec.Generic;
-using QuanoTec.Generic.AttributeX;
-using QuanoTec.Generic.DbX;
-using QuanoTec.Generic.ZDbType;
 
 namespace QuanoTec.WebStart.Controllers
 {

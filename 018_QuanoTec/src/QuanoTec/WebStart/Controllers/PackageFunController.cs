@@ -5,16 +5,11 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Model;
 using QuanoTec.WebApp.PortalBase;
 using QuanoTec.Util;
-using QuanoTec.WebStart.Helpers;
 using QuanoTec.Sys.Core;
 using com.jalvanix.ixritec.appcom.common.util;
 using com.jalvanix.ixritec.appcom.common.framework;
 using Services;
 using DataAccess2;
-using QuanoTec.Generic;
-using QuanoTec.Generic.ZDbType;
-using QuanoTec.Generic.AttributeX;
-using QuanoTec.Generic.DbX;
 
 namespace QuanoTec.WebStart.Controllers
 {

@@ -12,7 +12,6 @@ using QuanoTec.WebApp;
 using QuanoTec.Sys;
 using QuanoTec.Sys.Core;
 using Services;
-using QuanoTec.WebStart.Controllers.ConfigController;
 using QuanoTec.Sys.Utils;
 
 namespace QuanoTec.WebStart.Controllers;

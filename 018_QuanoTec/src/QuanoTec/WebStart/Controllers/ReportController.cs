@@ -11,7 +11,6 @@ using System.Text;
 using System.Text.Json;
 using Services;
 using QuanoTec.Sys.Enums;
-using QuanoTec.Sys.Common;
 
 namespace QuanoTec.WebStart.Controllers
 { 

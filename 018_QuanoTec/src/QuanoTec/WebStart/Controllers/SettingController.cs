@@ -11,10 +11,6 @@ using QuanoTec.Util;
 using QuanoTec.WebApp.PortalBase;
 using Services;
 using DataAccess2;
-using QuanoTec.Core;
-using QuanoTec.Design.Designer;
-using QuanoTec.Design.JsonResult;
-using QuanoTec.Web;
 
 namespace QuanoTec.WebStart.Controllers
 {

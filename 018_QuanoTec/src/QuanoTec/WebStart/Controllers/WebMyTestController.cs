@@ -8,9 +8,6 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using QuanoTec.Util;
 using com.jalvanix.ixritec.appcom.common.extract;
-using QuanoTec.Sys.Core.Integration.Service;
-using QuanoTec.WebStart.Global;
-using QuanoTec.WebStart.Integration;
 
 namespace QuanoTec.WebStart.Controllers;
 

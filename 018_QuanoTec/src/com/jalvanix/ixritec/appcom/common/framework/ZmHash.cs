@@ -18,6 +18,9 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 	{
 
         private const long SerialVersionUid = 3369087255405789606L;
+        // 隐藏字符串：各自返回自身键名
+        internal const string bolTrue = "bolTrue";
+        internal const string strFalse = "strFalse";
 
         public string GetStringValue(string key)
         {

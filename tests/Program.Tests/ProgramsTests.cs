@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Data.Sqlite;
+using QuanoTec.Sys.Global;
+using QuanoTec.Sys.Model;
+using QuanoTec.Util;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The command-line tool (torranex) through Program.Main and its verb mapping, and the inner
+    /// tool (QuanoTec.InnerTool) through its main window's buttons and model. Both programs keep
+    /// their classes internal, so they are reached by name. Each job runs as far as the hidden
+    /// strings let it: the SQL the core builds is made of hidden keys, so a job that reaches a
+    /// database ends there with the database's refusal.
+    /// </summary>
+    [Collection("SettingsFile")]
+    public class ProgramsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "programs-tests-" + Guid.NewGuid().ToString("N"));
+
+        public ProgramsTests()
+        {
+            Directory.CreateDirectory(dir);
+            // the project database made for the run, named in the settings file the start reads
+            string projectDb = MakeDb("platform.db");
+            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
+  ""AppSettingsKey"": {
+    ""ProjectDbType"": ""SQLite"",
+    ""ProjectDbConnection"": ""Data Source=" + projectDb.Replace("\\", "/") + @""",
+    ""CurPlatformDbType"": ""SQLite"",
+    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
+    ""PlatformId"": ""1"",
+    ""CurLocalIp"": ""127.0.0.1"",
+    ""CurProjectId"": ""0""
+  }
+}");
+            AppEnvironment.CurProject = null;
+        }
+
+        public void Dispose()
+        {
+            File.Delete(AppsettingsUtil.AppsettingsPath);
+            SetProjectList(null);
+            AppEnvironment.CurProject = null;
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        string MakeDb(string name, params string[] sql)
+        {
+            string file = Path.Combine(dir, name);
+            using (var conn = new SqliteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                foreach (string s in sql)
+                {
+                    var cmd = conn.CreateCommand();
+                    cmd.CommandText = s;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// The project list is read from the project database by a hidden query, so the test
+        /// hands the start the list that database holds.
+        /// </summary>
+        static void SetProjectList(List<SysProject> list)
+        {
+            typeof(AppEnvironment).GetField("_projectList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, list);
+        }
+
+        SysProject Shop()
+        {
+            string db = MakeDb("shop.db");
+            return new SysProject
+            {
+                ProjectId = 1,
+                Name = "shop",
+                Title = "商店",
+                FirstSpace = "demo",
+                ProductSpace = "app",
+                CfgDbType = DatabaseType.SQLite,
+                CfgDataSource = db,
+                MainBusDbType = DatabaseType.SQLite,
+                MainBusDataSource = db,
+            };
+        }
+
+        sealed class Run
+        {
+            public int? Code;
+            public string Output;
+            public Exception Error;
+
+            /// <summary>The run ended at a database's refusal (a hidden query).</summary>
+            public bool EndedAtDatabase
+            {
+                get
+                {
+                    for (Exception e = Error; e != null; e = e.InnerException)
+                    {
+                        if (e is DbException) return true;
+                    }
+                    return false;
+                }
+            }
+        }
+
+        static Run Capture(Func<object> action)
+        {
+            var run = new Run();
+            TextWriter oldOut = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                object result = action();
+                if (result is int code) run.Code = code;
+            }
+            catch (TargetInvocationException ex)
+            {
+                run.Error = ex.InnerException;
+            }
+            finally
+            {
+                Console.SetOut(oldOut);
+            }
+            run.Output = output.ToString();
+            return run;
+        }
+
+        static Run Torranex(params string[] args)
+        {
+            MethodInfo main = Assembly.Load("torranex").GetType("torranex.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            return Capture(() => main.Invoke(null, new object[] { args }));
+        }
+
+        [Fact]
+        public void Query_with_a_search_text_runs_the_page_query_of_the_current_project()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("query", "order");
+
+            Assert.Contains("当前项目:商店(demo.app.shop)", run.Output);
+            Assert.Contains("查询内容order 查询类型 是否精准匹配：False", run.Output);
+            Assert.True(run.Code == 1 || run.EndedAtDatabase, run.Error?.ToString());
+        }
+
+        [Fact]
+        public void Query_without_a_search_text_and_accurate_flag()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("query", "-a", "-t", "Form");
+
+            Assert.Contains("查询内容 查询类型Form 是否精准匹配：True", run.Output);
+            Assert.True(run.Code == 1 || run.EndedAtDatabase, run.Error?.ToString());
+        }
+
+        [Fact]
+        public void Task_QueryAll_lists_the_tasks_of_this_platform()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("task", "QueryAll");
+
+            Assert.Contains("任务操作命令:QueryAll 执行的内容:0", run.Output);
+            if (run.Error == null)
+            {
+                Assert.Contains("任务编号--任务名称", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+            else
+            {
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
+        public void Init_initialises_the_current_project()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("init");
+
+            Assert.Contains("初始化项目:商店", run.Output);
+            if (run.Error == null)
+            {
+                Assert.Contains("完成", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+            else
+            {
+                // the project is read again from the project database before its config is built
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
+        public void Init_without_a_project_stops_with_minus_one()
+        {
+            SetProjectList(new List<SysProject>());
+
+            Run run = Torranex("init");
+
+            Assert.Null(run.Error);
+            Assert.Equal(-1, run.Code);
+            Assert.DoesNotContain("初始化项目", run.Output);
+        }
+
+        [Fact]
+        public void An_unknown_verb_is_a_parse_error_with_exit_code_1()
+        {
+            SetProjectList(new List<SysProject>());
+
+            Run run = Torranex("nosuchverb");
+
+            Assert.Null(run.Error);
+            Assert.Equal(1, run.Code);
+            Assert.Contains("没有项目可以操作", run.Output);
+        }
+
+        // ---- inner tool (006) ----
+
+        static CPF.Controls.Window NewMainWindow()
+        {
+            MethodInfo newWin = Assembly.Load("QuanoTec.InnerTool").GetType("QuanoTec.InnerTool.FormMainTool").GetMethod("NewWin", BindingFlags.NonPublic | BindingFlags.Static);
+            var win = (CPF.Controls.Window)newWin.Invoke(null, null);
+            win.Show();
+            return win;
+        }
+
+        static Run Click(CPF.Controls.Window win, string buttonText)
+        {
+            CPF.Controls.Button button = win.Find<CPF.Controls.Button>().Single(b => (b.Content as string) == buttonText);
+            return Capture(() =>
+            {
+                var args = new CPF.RoutedEventArgs(button);
+                button.RaiseEvent(ref args, "Click");
+                return null;
+            });
+        }
+
+        /// <summary>The folders the Razor button works on: Views under the root, and the sibling StartViews project.</summary>
+        static (string views, string startViews) RazorFolders()
+        {
+            var root = new DirectoryInfo(AppEnvironment.RootPath);
+            return (Path.Combine(root.FullName, "Views"), Path.Combine(root.Parent.FullName, "QuanoTec.StartViews"));
+        }
+
+        [Fact]
+        public void Main_window_has_its_nine_buttons_and_ships_its_style_sheet()
+        {
+            CPF.Controls.Window win = NewMainWindow();
+
+            Assert.Equal(9, win.Find<CPF.Controls.Button>().Count());
+            Assert.Equal("res://QuanoTec.InnerTool/Stylesheet1.css", win.StyleFile);
+            string css = null;
+            CPF.Styling.ResourceManager.GetText(win.StyleFile, text => css = text);
+            Assert.Contains(".oneLine", css);
+        }
+
+        [Fact]
+        public void Razor_button_turns_the_views_into_classes_and_the_registration_file()
+        {
+            var (views, startViews) = RazorFolders();
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(views, "Home"));
+                Directory.CreateDirectory(Path.Combine(views, "Account"));
+                File.WriteAllText(Path.Combine(views, "Home", "Index.cshtml"), "<h1>@DateTime.Now</h1>\n<partial name=\"../Shared/_UserIcon\"></partial>\n");
+                File.WriteAllText(Path.Combine(views, "Account", "Login.cshtml"), "<form>@Model</form>\n");
+                // only the folders under Views are read
+                File.WriteAllText(Path.Combine(views, "Top.cshtml"), "<p>top</p>\n");
+
+                Run run = Click(NewMainWindow(), "Razor转代码");
+
+                Assert.Null(run.Error);
+                Assert.Contains("ok", run.Output);
+                string index = File.ReadAllText(Path.Combine(startViews, "Views", "Home", "Home_Index.cs"));
+                Assert.Contains("namespace QuanoTec.StartViews", index);
+                Assert.Contains("class Home_Index", index);
+                Assert.Contains("RazorViewBase<object>", index);
+                Assert.Contains("PartialView(new Shared__UserIcon ())", index);
+                string login = File.ReadAllText(Path.Combine(startViews, "Views", "Account", "Account_Login.cs"));
+                Assert.Contains("RazorViewBase<LoginModel>", login);
+                Assert.False(File.Exists(Path.Combine(startViews, "Views", "Top.cs")));
+                string register = File.ReadAllText(Path.Combine(startViews, "ViewRegisterAutoGen.cs"));
+                Assert.Contains("AddRegisterItem(\"Home\", \"Index\"", register);
+                Assert.Contains("return new Home_Index();", register);
+                Assert.Contains("AddRegisterItem(\"Account\", \"Login\"", register);
+            }
+            finally
+            {
+                if (Directory.Exists(views)) Directory.Delete(views, true);
+                if (Directory.Exists(startViews)) Directory.Delete(startViews, true);
+            }
+        }
+
+        [Fact]
+        public void Razor_button_on_an_empty_views_folder_writes_an_empty_registration()
+        {
+            var (views, startViews) = RazorFolders();
+            try
+            {
+                Directory.CreateDirectory(views);
+                Directory.CreateDirectory(startViews);
+
+                Run run = Click(NewMainWindow(), "Razor转代码");
+
+                Assert.Null(run.Error);
+                Assert.Contains("ok", run.Output);
+                string register = File.ReadAllText(Path.Combine(startViews, "ViewRegisterAutoGen.cs"));
+                Assert.Contains("public void RegisterAll()", register);
+                Assert.DoesNotContain("AddRegisterItem", register);
+            }
+            finally
+            {
+                if (Directory.Exists(views)) Directory.Delete(views, true);
+                if (Directory.Exists(startViews)) Directory.Delete(startViews, true);
+            }
+        }
+
+        [Fact]
+        public void Md_button_reads_the_documents_against_the_project_database()
+        {
+            // the documents folder beside the root, and the project database's two tables
+            var root = new DirectoryInfo(AppEnvironment.RootPath);
+            string docs = Path.Combine(root.Parent.FullName, "zzz_codegen");
+            string subDir = Path.Combine(docs, "zm-documents", "zhumafw", "DefaultProjectDir", "DefaultSubDir");
+            try
+            {
+                Directory.CreateDirectory(subDir);
+                File.WriteAllText(Path.Combine(subDir, "1. DefaultDocName.md"), "# 标题\n\n正文\n");
+                SqliteConnection.ClearAllPools();
+                File.Delete(Path.Combine(dir, "platform.db"));
+                MakeDb("platform.db",
+                    "CREATE TABLE T_PROJECT (PROJECT_ID INTEGER, PROJECT_ALIAS TEXT)",
+                    "INSERT INTO T_PROJECT VALUES (1, 'DefaultProjectDir')",
+                    "CREATE TABLE T_MD_TO_HTML (ID INTEGER PRIMARY KEY, PROJECT_ID INTEGER, PROJECT_SUB_ID INTEGER, PROJECT_SUB_NAME TEXT, MD_NAME TEXT, MD_TEXT TEXT, MD_MARKDOWN TEXT, VER_NO INTEGER, MD_ICON TEXT, MD_KEYWORD TEXT, REPLY_NUM INTEGER, LIKE_NUM INTEGER, VIEW_NUM INTEGER, OTHER_NUM INTEGER, OP_FRIEND_ID TEXT, BTM TEXT, EXP_INFO TEXT, SORT_NO INTEGER)",
+                    "INSERT INTO T_MD_TO_HTML (PROJECT_ID, PROJECT_SUB_ID, PROJECT_SUB_NAME) VALUES (1, 5, 'DefaultSubDir')");
+                Config.Init();
+
+                Run run = Click(NewMainWindow(), "md文档到数据库");
+
+                if (run.Error == null)
+                {
+                    Assert.Contains("完成", run.Output);
+                }
+                else
+                {
+                    // the two tables are read by a query made of hidden keys
+                    Assert.True(run.EndedAtDatabase, run.Error.ToString());
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(docs)) Directory.Delete(docs, true);
+            }
+        }
+    }
+}

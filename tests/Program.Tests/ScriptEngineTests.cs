@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Security.Permissions;
+using Binding;
+using DallaRen;
+using DallaRen.Expressions;
+using DallaRen.Native;
+using Utilities;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// Runs ZmScript through the script engine of 018 the way FormularForm.RunScriptUnit starts it:
+    /// configure a ScriptParser, parse the script text into a compilation unit, then call the
+    /// function a ScriptBinding names with the binding's members as arguments.
+    /// </summary>
+    public class ScriptEngineTests
+    {
+        const string Calc =
+            "class Calc {\n" +
+            "  static int add(int a, int b) { int c = a * 2; if (c > b) { return c - b; } else { return b + 1; } }\n" +
+            "  static int twice(int x) { return add(x, 0) + add(x, 0); }\n" +
+            "  static int area(Shape s) { return s.width * s.height; }\n" +
+            "}\n";
+
+        static object Run(string className, string function, params object[] args)
+        {
+            var parser = new ScriptParser();
+            parser.gpn();
+            parser.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
+            parser.gpo();
+            CompilationUnit unit = ScriptParser.__nabfbd10daf8965c8860b3582(Calc, "calc", true);
+
+            var members = new JsInstance[args.Length];
+            for (int i = 0; i < args.Length; i++)
+            {
+                members[i] = args[i] as JsInstance ?? parser.GetGlobal().WrapClr(args[i]);
+            }
+            var binding = new ScriptBinding();
+            binding.Name = className;
+            binding.Path = function;
+            binding.Members = members;
+            return parser.__nabfbd10daf8965c8860b3582(new List<CompilationUnit> { unit }, true, binding);
+        }
+
+        [Fact]
+        public void RunsAssignmentArithmeticIfElseAndCalls()
+        {
+            Assert.Equal(7.0, Run("Calc", "add", 5, 3));   // c = 10 > 3, so 10 - 3
+            Assert.Equal(6.0, Run("Calc", "add", 1, 5));   // c = 2 <= 5, so the else branch
+            Assert.Equal(16.0, Run("Calc", "twice", 4));   // two calls of add(4, 0)
+        }
+
+        [Fact]
+        public void ReadsPropertiesOfAnObjectTheCallerHandsIn()
+        {
+            Assert.Equal(30.0, Run("Calc", "area", new Size(5, 6)));
+
+            var parser = new ScriptParser();
+            IGlobal global = parser.GetGlobal();
+            JsObject shape = global.ObjectClass.CreateObject();
+            shape.SetProperty("width", global.NumberClass.CreateNumber(3));
+            shape.SetProperty("height", global.NumberClass.CreateNumber(4));
+            Assert.Equal(12.0, Run("Calc", "area", shape));
+        }
+
+        [Fact]
+        public void SyntaxErrorShowsTheParserError()
+        {
+            var error = Assert.Throws<DallaRenException>(() => ScriptParser.Parse("class Bad { static int f( { }", "bad", true));
+            Assert.Contains("line 1:", error.Message);
+        }
+
+        [Fact]
+        public void UnknownNameIsAReferenceError()
+        {
+            CompilationUnit unit = ScriptParser.Parse("class M { static int f() { return missing; } }", "m", true);
+            var binding = new ScriptBinding { Name = "M", Path = "f", Members = new JsInstance[0] };
+            Assert.Throws<JsException>(() => new ScriptParser().Execute(new List<CompilationUnit> { unit }, true, binding));
+        }
+    }
+}
