@@ -191,15 +191,15 @@ namespace ActionModels
         {
             if (GetMode() == ResourceKeys.bulh())
             {
-                writer.RegisterNameSpace(options.ResolveNameSpace(ResourceKeys.ajaw()));
+                writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajaw()));
             }
             else if (GetMode() == ResourceKeys.aqgg())
             {
-                writer.RegisterNameSpace(options.ResolveNameSpace(ResourceKeys.aqge()));
+                writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.aqge()));
             }
             else if (GetMode() == ResourceKeys.bmzk() || GetMode() == ResourceKeys.aqjo())
             {
-                writer.RegisterNameSpace(options.ResolveNameSpace(ResourceKeys.ajbc()));
+                writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajbc()));
             }
             writer.WriteString(ResourceKeys.buli() + GetMode() + ResourceKeys.ajaa());
         }

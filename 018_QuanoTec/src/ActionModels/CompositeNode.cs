@@ -50,7 +50,7 @@ namespace ActionModels
             SetName(data.GetStringValue(ResourceKeys.akeq()));
             SetLabel(data.GetStringValue(ResourceKeys.apls()));
             // Fields is replaced by the loaded list, not merged with it.
-            Fields = this.ReadList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
+            Fields = this.ReadChildList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
         }
 
         public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
@@ -58,7 +58,7 @@ namespace ActionModels
             base.OnLoad(data);
             SetName(data.GetStringValue(ResourceKeys.akeq()));
             SetLabel(data.GetStringValue(ResourceKeys.apls()));
-            Fields = this.ReadList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
+            Fields = this.ReadChildList<Nodes.FieldDefinition>(data, ResourceKeys.bkor());
         }
 
         internal override void OnSave(com.jalvanix.ixritec.appcom.common.framework.ISetData data)
@@ -66,7 +66,7 @@ namespace ActionModels
             base.OnSave(data);
             data.SetValue(ResourceKeys.akeq(), GetName());
             data.SetValue(ResourceKeys.apls(), GetLabel());
-            this.WriteList<Nodes.FieldDefinition>(data, ResourceKeys.bkor(), Fields);
+            this.WriteChildList<Nodes.FieldDefinition>(data, ResourceKeys.bkor(), Fields);
         }
 
         internal override void OnLoadTail(com.jalvanix.ixritec.appcom.common.framework.IGetData data)
@@ -91,7 +91,7 @@ namespace ActionModels
             if (GetChild() != null)
             {
                 context.Dispatch(GetChild());
-                foreach (FieldDefinition item in this.Fields)
+                foreach (Nodes.FieldDefinition item in this.Fields)
                 {
                     item.AppendClause(context.GetLookup(), context.GetExtras());
                 }

@@ -30,14 +30,14 @@ namespace ActionModels
             base.LoadRange(data);
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bbsl()));
             this.SetCode(data.GetStringValue(Core2.ResourceKeys.apls()));
-            this.relations = this.ReadModelList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
+            this.relations = this.ReadChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
         }
         public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             this.SetLabel(data.GetStringValue(Core2.ResourceKeys.bbsl()));
             this.SetCode(data.GetStringValue(Core2.ResourceKeys.apls()));
-            this.relations = this.ReadModelList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
+            this.relations = this.ReadChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
             // Only OnLoad reads the limit. OnLoadTail passes it to ReadNodes, so OnLoad must run
             // before OnLoadTail or the field's default of 0 is used.
             this.SetLimit(data.GetIntValue(Core2.ResourceKeys.blwr()));
@@ -48,7 +48,7 @@ namespace ActionModels
             data.SetValue(Core2.ResourceKeys.bbsl(), this.GetLabel());
             data.SetValue(Core2.ResourceKeys.apls(), this.GetCode());
             data.SetValueNotNull(Core2.ResourceKeys.blwr(), this.GetLimit());
-            this.WriteModelList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk(), this.relations);
+            this.WriteChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk(), this.relations);
         }
         internal override void OnLoadTail(IGetData data)
         {

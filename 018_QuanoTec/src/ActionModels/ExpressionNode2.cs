@@ -86,7 +86,7 @@ internal abstract class ExpressionNode2 : LineEndWriter
         }
         else
         {
-            js.RegisterNameSpace(st.GetNameSpace("执行模块"));
+            js.RegisterNameSpace(st.CreateTertiaryNameSpace("执行模块"));
             js.WriteString("数据处理.记录添加条件(\"" + parameter + "\", _");
         }
     }

@@ -28,21 +28,21 @@ namespace ActionModels
             base.LoadRange(data);
             this.SetAlias(data.GetStringValue(Core2.ResourceKeys.akeq()));
             this.SetTableName(data.GetStringValue(Core2.ResourceKeys.apls()));
-            this.sources = this.ReadModelList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
+            this.sources = this.ReadChildList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
         }
         public override void OnLoad(IGetData data)
         {
             base.OnLoad(data);
             this.SetAlias(data.GetStringValue(Core2.ResourceKeys.akeq()));
             this.SetTableName(data.GetStringValue(Core2.ResourceKeys.apls()));
-            this.sources = this.ReadModelList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
+            this.sources = this.ReadChildList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
         }
         internal override void OnSave(ISetData data)
         {
             base.OnSave(data);
             data.SetValue(Core2.ResourceKeys.akeq(), this.GetAlias());
             data.SetValue(Core2.ResourceKeys.apls(), this.GetTableName());
-            this.WriteModelList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu(), this.sources);
+            this.WriteChildList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu(), this.sources);
         }
         internal override void OnLoadTail(IGetData data)
         {

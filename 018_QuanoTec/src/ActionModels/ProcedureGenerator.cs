@@ -199,10 +199,10 @@ namespace ActionModels
             this.SetScope(c.GetStringValue(Core2.ResourceKeys.ScopeKey()));
             this.SetSuffix(c.GetStringValue(Core2.ResourceKeys.SuffixKey()));
             this.SetEpilogue(c.GetStringValue(Core2.ResourceKeys.EpilogueKey()));
-            this.Arguments = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ArgumentsKey());
-            this.Returns = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ReturnsKey());
-            this.Variables = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.VariablesKey());
-            this.Exceptions = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ExceptionsKey());
+            this.Arguments = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ArgumentsKey());
+            this.Returns = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ReturnsKey());
+            this.Variables = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.VariablesKey());
+            this.Exceptions = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ExceptionsKey());
 
         }
         /// <summary>
@@ -232,10 +232,10 @@ namespace ActionModels
             this.SetScope(c.GetStringValue(Core2.ResourceKeys.ScopeKey()));
             this.SetSuffix(c.GetStringValue(Core2.ResourceKeys.SuffixKey()));
             this.SetEpilogue(c.GetStringValue(Core2.ResourceKeys.EpilogueKey()));
-            this.Arguments = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ArgumentsKey());
-            this.Returns = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ReturnsKey());
-            this.Variables = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.VariablesKey());
-            this.Exceptions = this.ReadItemList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ExceptionsKey());
+            this.Arguments = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ArgumentsKey());
+            this.Returns = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ReturnsKey());
+            this.Variables = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.VariablesKey());
+            this.Exceptions = this.ReadChildList<CodeGen.Pages.VariableDeclaration>(c, Core2.ResourceKeys.ExceptionsKey());
         }
         /// <summary>
         /// 将数据写入数据接口
@@ -264,10 +264,10 @@ namespace ActionModels
             c.SetValue(Core2.ResourceKeys.ScopeKey(), this.GetScope());
             c.SetValue(Core2.ResourceKeys.SuffixKey(), this.GetSuffix());
             c.SetValue(Core2.ResourceKeys.EpilogueKey(), this.GetEpilogue());
-            this.WriteItemList(c, Core2.ResourceKeys.ArgumentsKey(), this.Arguments);
-            this.WriteItemList(c, Core2.ResourceKeys.ReturnsKey(), this.Returns);
-            this.WriteItemList(c, Core2.ResourceKeys.VariablesKey(), this.Variables);
-            this.WriteItemList(c, Core2.ResourceKeys.ExceptionsKey(), this.Exceptions);
+            this.WriteChildList(c, Core2.ResourceKeys.ArgumentsKey(), this.Arguments);
+            this.WriteChildList(c, Core2.ResourceKeys.ReturnsKey(), this.Returns);
+            this.WriteChildList(c, Core2.ResourceKeys.VariablesKey(), this.Variables);
+            this.WriteChildList(c, Core2.ResourceKeys.ExceptionsKey(), this.Exceptions);
         }
         /// <summary>
         /// 生成存储过程脚本
@@ -279,8 +279,8 @@ namespace ActionModels
         {
             // Both namespaces are registered before anything is written, so the declaration type
             // and the target are imported whichever branches follow.
-            scriptWriter.RegisterNameSpace(outputPar.GetNameSpace(Core2.ResourceKeys.DeclarationType()));
-            scriptWriter.RegisterNameSpace(outputPar.GetImportNameSpace(Core2.ResourceKeys.TargetName()));
+            scriptWriter.RegisterNameSpace(outputPar.CreateTertiaryNameSpace(Core2.ResourceKeys.DeclarationType()));
+            scriptWriter.RegisterNameSpace(outputPar.CreatePrimaryNameSpace(Core2.ResourceKeys.TargetName()));
             //主键定位条件
             if (Exceptions != null && Exceptions.Count > 0)
             {
@@ -324,7 +324,7 @@ namespace ActionModels
                 scriptWriter.WriteQuote();
                 // The extra text is added only when the output options' extra option value is
                 // exactly 1.
-                if (outputPar.Options.GetIntValue(Core2.ResourceKeys.ExtraOptionKey()) == 1)
+                if (outputPar.Extra.GetIntValue(Core2.ResourceKeys.ExtraOptionKey()) == 1)
                 {
                     scriptWriter.WriteString(Core2.ResourceKeys.JoinText());
                     scriptWriter.WriteString(Core2.ResourceKeys.ExtraOptionText());
@@ -422,7 +422,7 @@ namespace ActionModels
                 scriptWriter.WriteTypeSeparator();
                 // The output namespace is registered only on this branch, so it is imported only
                 // when the extends call is written.
-                scriptWriter.RegisterNameSpace(outputPar.GetNameSpace(Core2.ResourceKeys.OutputNameSpaceKey()));
+                scriptWriter.RegisterNameSpace(outputPar.CreateTertiaryNameSpace(Core2.ResourceKeys.OutputNameSpaceKey()));
                 scriptWriter.WriteString(Core2.ResourceKeys.TargetName());
                 scriptWriter.WriteEndSeparator();
                 scriptWriter.WriteString(Core2.ResourceKeys.ExtendsName());

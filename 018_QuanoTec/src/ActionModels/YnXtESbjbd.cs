@@ -748,7 +748,7 @@ namespace ActionModels
 
 			// The namespace that options gives for auzn is registered before the qualified access
 			// naming auzn is written.
-			writer.RegisterNameSpace(options.GetNameSpace(ResourceKeys.auzn()));
+			writer.RegisterNameSpace(options.CreateTertiaryNameSpace(ResourceKeys.auzn()));
 			writer.WriteQualifiedAccess(ResourceKeys.bmzy(), null, ResourceKeys.auzn(), false);
 		}
 

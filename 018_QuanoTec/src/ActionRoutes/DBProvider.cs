@@ -114,7 +114,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteReader(CommandBehavior.CloseConnection);
         } catch (Exception ex) {
@@ -130,7 +130,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         // The adapter uses the shared command, so parameters added beforehand apply to the fill.
         SqlDataAdapter sda = new SqlDataAdapter(command);
         DataSet result = new DataSet();
@@ -164,7 +164,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         int[] result = new int[commandText.Length];
         try {
             for (int i = 0; i < commandText.Length; i++) {
-                command.CommandText = commandText[i];
+                command.CommandText = ToCommandText(commandText[i]);
                 result[i] = command.ExecuteNonQuery();
             }
             return result;
@@ -183,7 +183,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteNonQuery();
         } catch (Exception ex) {
@@ -205,7 +205,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.StoredProcedure;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch(Exception ex) {
@@ -223,7 +223,7 @@ internal class SqlServerProvider : ProviderBase<SqlParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch (Exception ex) {
@@ -397,7 +397,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             // Closing the returned reader closes the shared connection, and ReleaseCommand is not
             // called here.
@@ -412,7 +412,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         MySql.Data.MySqlClient.MySqlDataAdapter sda = new MySql.Data.MySqlClient.MySqlDataAdapter(command);
         DataSet result = new DataSet();
         try {
@@ -437,7 +437,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         int[] result = new int[commandText.Length];
         try {
             for (int i = 0; i < commandText.Length; i++) {
-                command.CommandText = commandText[i];
+                command.CommandText = ToCommandText(commandText[i]);
                 result[i] = command.ExecuteNonQuery();
             }
             return result;
@@ -453,7 +453,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteNonQuery();
         } catch (Exception ex) {
@@ -468,7 +468,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.StoredProcedure;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch (Exception ex) {
@@ -483,7 +483,7 @@ internal class MySqlProvider2 : ProviderBase<MySql.Data.MySqlClient.MySqlParamet
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch (Exception ex) {
@@ -652,7 +652,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             // Closing the returned reader closes the shared connection, and the command is not
             // released here.
@@ -667,7 +667,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         // The adapter wraps the shared command, so parameters added beforehand apply to the fill.
         com.jalvanix.ixritec.appcom.common.db.SqliteDataAdapter sda = new com.jalvanix.ixritec.appcom.common.db.SqliteDataAdapter(command);
         DataSet result = new DataSet();
@@ -693,7 +693,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         int[] result = new int[commandText.Length];
         try {
             for (int i = 0; i < commandText.Length; i++) {
-                command.CommandText = commandText[i];
+                command.CommandText = ToCommandText(commandText[i]);
                 result[i] = command.ExecuteNonQuery();
             }
             return result;
@@ -709,7 +709,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteNonQuery();
         } catch (Exception ex) {
@@ -726,7 +726,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         // Uses the same procedure path as the other providers; only the first column of the first
         // row is returned.
         command.CommandType = System.Data.CommandType.StoredProcedure;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch (Exception ex) {
@@ -741,7 +741,7 @@ internal class SqliteProvider : ProviderBase<SqliteParameter>, QuanoTec.Framewor
         command.Connection = OpenConnection();
         command.CommandTimeout = CommandTimeout;
         command.CommandType = System.Data.CommandType.Text;
-        command.CommandText = commandText;
+        command.CommandText = ToCommandText(commandText);
         try {
             return command.ExecuteScalar();
         } catch (Exception ex) {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using QuanoTec.Framework.ADO;
 
 /// <summary>
@@ -98,6 +99,24 @@ internal abstract class ProviderBase<TParam> : IDisposable where TParam : DbPara
             p.Value = spec.Value ?? DBNull.Value;
             command.Parameters.Add(p);
         }
+    }
+
+    /// <summary>
+    /// The project's SQL writes parameters as ":name" for every database. Each such placeholder
+    /// whose name is in the parameter list is written with this provider's tag, e.g. ":id" becomes
+    /// "@id"; other text is left as it is.
+    /// </summary>
+    protected string ToCommandText(string commandText) {
+        if (ParameterTag == ':' || string.IsNullOrEmpty(commandText) || commandText.IndexOf(':') < 0) {
+            return commandText;
+        }
+        foreach (ParameterSpec spec in parameters) {
+            string name = spec.Name.TrimStart(ParameterTag);
+            if (name.Length > 0) {
+                commandText = Regex.Replace(commandText, "(?<![\\w:]):" + Regex.Escape(name) + "(?!\\w)", ParameterTag + name);
+            }
+        }
+        return commandText;
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ internal class FunctionCallWriter : NamedValueNode2
         // namespace.
         if (js.Language != LanguageType.JavaScript)
         {
-            js.RegisterNameSpace(st.FindNameSpace("数据处理"));
+            js.RegisterNameSpace(st.CreatePrimaryNameSpace("数据处理"));
         }
 
         js.WriteString(BuildCall(s, type, js.Language));

@@ -77,7 +77,7 @@ namespace AndroidWriting
 		/// </summary>
 		/// <param name="designer"></param>
 		/// <param name="tagConf"></param>
-		internal override void WriteTemplateStart(UiTransWriter designer, Core.ProcessContext tagConf)
+		internal override void WriteTranslation(UiTransWriter designer, Core.ProcessContext tagConf)
 		{
             designer.WriteStringLine(Consts.btgs());
             designer.WriteStringLine(Consts.bvuq());
@@ -96,7 +96,7 @@ namespace AndroidWriting
 		/// </summary>
 		/// <param name="designer"></param>
 		/// <param name="tagConf"></param>
-		internal override void WriteTemplateBody(UiTransWriter designer, Core.ProcessContext tagConf)
+		internal override void WriteTranslationBody(UiTransWriter designer, Core.ProcessContext tagConf)
         {
             string pathvalue = tagConf.Process().pathValue;
 			WriteTagBody(designer, pathvalue, Consts.akni());

@@ -44,7 +44,7 @@ internal class OutputWriter : NamedValueNode2
             else
             {
                 // The script language registers 执行模块 before writing the 执行模块参数 reference.
-                js.RegisterNameSpace(st.GetNameSpace("执行模块"));
+                js.RegisterNameSpace(st.CreateTertiaryNameSpace("执行模块"));
                 js.WriteString("执行模块参数.传递参数[\"" + mv + "\"]");
             }
 
@@ -57,7 +57,7 @@ internal class OutputWriter : NamedValueNode2
         }
         else
         {
-            js.RegisterNameSpace(st.GetNameSpace("执行模块"));
+            js.RegisterNameSpace(st.CreateTertiaryNameSpace("执行模块"));
             js.WriteString("执行模块参数.传递参数[\"" + s + "\"]");
         }
     }

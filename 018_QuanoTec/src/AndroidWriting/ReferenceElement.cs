@@ -14,7 +14,7 @@ namespace AndroidWriting
     /// Element bound to a named reference; the name is kept in a nested object under the reference
     /// field.
     /// </summary>
-    internal class ReferenceElement : ElementGroup
+    internal class ReferenceElement : FormElement
     {
 		private string referenceName2;
 		public string ReferenceName2()
@@ -151,7 +151,7 @@ namespace AndroidWriting
     /// <summary>
     /// Spacer element that writes no lookup text and no separator before its content.
     /// </summary>
-    internal class SpacerElement : ElementGroup
+    internal class SpacerElement : FormElement
     {
         internal override void OnLoadExtension(IGetData data)
         {
@@ -221,7 +221,7 @@ namespace AndroidWriting
     /// <summary>
     /// Element carrying a text value that is saved under the text field.
     /// </summary>
-    internal class TextElement : ElementGroup
+    internal class TextElement : FormElement
     {
 		private string text2;
 		public string Text2()

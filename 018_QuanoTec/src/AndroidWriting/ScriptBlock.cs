@@ -39,9 +39,9 @@ internal class ScriptBlock : NamedTwoValueNode
         }
         else
         {
-            js.RegisterNameSpace(st.FindNameSpace("数据处理"));
+            js.RegisterNameSpace(st.CreatePrimaryNameSpace("数据处理"));
             // The script branch registers both 数据处理 and 执行模块.
-            js.RegisterNameSpace(st.GetNameSpace("执行模块"));
+            js.RegisterNameSpace(st.CreateTertiaryNameSpace("执行模块"));
             js.WriteString("数据处理.记录添加条件(\"" + type + "\", _");
         }
 

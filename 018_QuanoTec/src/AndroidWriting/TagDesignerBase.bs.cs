@@ -72,7 +72,7 @@ namespace AndroidWriting
         /// </summary>
         /// <param name="sw">构建器</param>
         /// <param name="tagConf">标签解析数据</param>
-        internal override void WriteTemplateStart(UiTransWriter sw, Core.ProcessContext tagConf)
+        internal override void WriteTranslation(UiTransWriter sw, Core.ProcessContext tagConf)
         {
             // One fixed line shared by every subclass.
             sw.WriteStringLine(Consts.bvuw());
@@ -82,7 +82,7 @@ namespace AndroidWriting
         /// 【重载】创建钩子文件Exports
         /// </summary>
         /// <param name="sw">构建器</param>
-        internal override void WriteTemplateBody(UiTransWriter sw, Core.ProcessContext tagConf)
+        internal override void WriteTranslationBody(UiTransWriter sw, Core.ProcessContext tagConf)
         {
             var refName = tagConf.Process().pathValue;
             WriteTagBody(sw, refName, Consts.axba());   //UI渲染脚本

@@ -287,7 +287,7 @@ namespace AndroidWriting
             c.SetValue(ResourceKeys.bvzf(), this.Output());
         }
 
-        internal override void WriteScript(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             // UseAltName picks the identifier, and n is its inverse. WriteProcedure therefore gets
             // true only with the default name aiyk.
@@ -301,7 +301,7 @@ namespace AndroidWriting
             this.WriteBlock(c, this.Before());
             this.WriteProcedure(l, n, o, c, e, i);
             this.WriteBlock(c, this.Cleanup());
-            base.WriteScript(c, e, i);
+            base.GenerateBody(c, e, i);
 
             // SkipWrap writes only the bkmn line with p and returns. It leaves out the comment
             // line, the bqak call and the final WriteLineStart.
@@ -326,7 +326,7 @@ namespace AndroidWriting
             c.WriteLineStart();
         }
 
-        internal override void WriteValue(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void WriteHeader(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             // The null-or-empty check runs before Trim, so a null script never reaches Trim. A
             // prologue holding only whitespace falls through to writing Output.
@@ -344,7 +344,7 @@ namespace AndroidWriting
             }
         }
 
-        internal override void WriteEpilogue(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void WriteFooter(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             this.WriteBlock(c, this.After());
         }
@@ -599,7 +599,7 @@ namespace AndroidWriting
             c.SetValue(ResourceKeys.bvzj(), this.Code());
         }
 
-        internal override void WriteScript(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             // Only null falls back to aiyk. An empty Code is used as is, so the derived names get
             // an empty suffix.
@@ -673,18 +673,18 @@ namespace AndroidWriting
             }
 
             // 输出调用的语句
-            base.WriteScript(c, e, i);
+            base.GenerateBody(c, e, i);
 
             // Runs for both languages, after the base call line.
             e.WriteNode(this, c, e, i);
         }
 
-        internal override void WriteHeader3(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void WriteHeader(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             this.WriteElementOrText(c, e, i, this.Primary(), ResourceKeys.bvzn());
         }
 
-        internal override void WritePrimaryList(LanguageWriter c, ItemCatalog e, WriteOptions i)
+        internal override void WriteFooter(LanguageWriter c, ItemCatalog e, WriteOptions i)
         {
             string l = this.RenderChild(this.PrimaryList(), c, e, i);
             // A null or empty render writes nothing, not even the line break.
@@ -696,7 +696,7 @@ namespace AndroidWriting
             }
         }
 
-        internal override void WriteOutput(string c, bool e, string i, string l, ref bool n, LanguageWriter o, ItemCatalog p, WriteOptions q)
+        internal override void WriteNested(string c, bool e, string i, string l, ref bool n, LanguageWriter o, ItemCatalog p, WriteOptions q)
         {
             string s = this.RenderChild(this.SecondaryList(), o, p, q);
             // A null or empty render writes nothing, not even the line break.

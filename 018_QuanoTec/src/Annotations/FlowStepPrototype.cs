@@ -171,7 +171,7 @@ namespace Annotations
         /// model. The visitor and mem types are attached here because GetStringValue needs both
         /// later.
         /// </summary>
-        internal override JsObject ConstructStep(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] memTypes, IZmScriptVisitor visitor)
         {
             var step = CreateStepObject();
             step.SetVisitor(visitor);

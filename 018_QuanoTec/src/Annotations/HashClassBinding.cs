@@ -984,7 +984,7 @@ namespace Annotations
             // Wrapped through the HashScriptClass instance registered under TypeName. If that
             // lookup yields another type or nothing, the as-cast gives null and this call throws.
             // LoadHash and FindHash depend on the same registration.
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         internal virtual JsInstance GetRecord(JsDictionaryObject model, JsInstance[] arguments)
@@ -994,13 +994,13 @@ namespace Annotations
             string second = arguments[1].NativeValue().ToString();
             ZmHash zmHash = instance.__nabfbd10daf8965c8860b3582(first, second);
             // Uses the static WrapHash and needs no registered HashScriptClass instance.
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance GetHashData(JsDictionaryObject model, JsInstance[] arguments)
         {
             ZmHash zmHash = ResolveTarget(model).ncd();
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance ApplyHashField(JsDictionaryObject model, JsInstance[] arguments)
@@ -1095,7 +1095,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.ncb(key);
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance SetValue(JsDictionaryObject model, JsInstance[] arguments)
@@ -1291,7 +1291,7 @@ namespace Annotations
             ConditionListObject conditions = arguments[3] as ConditionListObject;
             PagerObject pager = arguments[4] as PagerObject;
             SorterListWrapper sorters = arguments[5] as SorterListWrapper;
-            instance.__nabfbd10daf8965c8860b3582(host.Result, table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            instance.__nabfbd10daf8965c8860b3582(host.Result, table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return this;
         }
 
@@ -1305,7 +1305,7 @@ namespace Annotations
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
             // QueryRecords and FilterRecords take identical arguments and differ only in which
             // target method they call.
-            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1317,7 +1317,7 @@ namespace Annotations
             ConditionListObject conditions = arguments[2] as ConditionListObject;
             PagerObject pager = arguments[3] as PagerObject;
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
-            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.__n401728c952091b2bbef2c1fe(), tables.TableList, conditions.ConditionList, pager.__n401728c952091b2bbef2c1fe(), sorters.GetSorterList());
+            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1350,7 +1350,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.nbu(key);
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         internal virtual JsInstance ListHashes(JsDictionaryObject model, JsInstance[] arguments)
@@ -1366,7 +1366,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.nbv(key);
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
         /// <summary>

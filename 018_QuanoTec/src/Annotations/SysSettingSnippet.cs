@@ -402,7 +402,7 @@ namespace Annotations
             string name = paras[0].NativeValue().ToString();
             string key = paras[1].NativeValue().ToString();
             ZmHash hash = host.CreateHash(name, key);
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jso, JsInstance[] paras)
@@ -414,7 +414,7 @@ namespace Annotations
         internal virtual JsInstance GetHash(JsDictionaryObject jso, JsInstance[] paras)
         {
             ZmHash hash = (jso as HostObjectProxy).CreateDefaultHash();
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance SetHashValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -511,7 +511,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string name = paras[0].NativeValue().ToString();
             ZmHash hash = host.GetSettingHash(name);
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         internal virtual JsInstance SetRange(JsDictionaryObject jso, JsInstance[] paras)
@@ -719,7 +719,7 @@ namespace Annotations
             ZmHash hash = host.ExecHash(sql);
             // The result is built by the registered HashScriptClass instance, so that class must
             // be registered in the global under HashScriptClass.TypeName before this runs.
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
         }
 
         internal virtual JsInstance SetSingleItem(JsDictionaryObject jso, JsInstance[] paras)

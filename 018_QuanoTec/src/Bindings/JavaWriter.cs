@@ -67,7 +67,7 @@ class JavaWriter : OutBaseVisitor
     {
         // A decorator modifier becomes an Override annotation on its own line, written before the
         // base modifiers.
-        if ((modifiers.ModifyFlags & ModifyFlags.Decorator) == ModifyFlags.Decorator)
+        if ((modifiers.ModifierFlags & ModifyFlags.Decorator) == ModifyFlags.Decorator)
         {
             Annotation annotation = new Annotation();
             annotation.SetLabel("Override");
@@ -106,7 +106,7 @@ class JavaWriter : OutBaseVisitor
 
     public override void VisitFunctionTypeParametersAtStart(TypeParameters typeParameters)
     {
-        VisitTypeParameters(typeParameters);
+        VisitTypeParameters(typeParameters, null);
     }
 
     public override void VisitModifyFlags(Modifiers modifiers)

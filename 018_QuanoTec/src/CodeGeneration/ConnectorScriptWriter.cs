@@ -95,33 +95,33 @@ namespace CodeGeneration
                 interfaces.Add(ResourceKeys.bkrx());
             }
             this.Writer().WriteLine();
-            this.Writer().WriteTypeHeader(FileBaseName, ResourceKeys.bkrr(), interfaces.ToArray());
+            this.Writer().WriteTypeHeader(FileBaseName(), ResourceKeys.bkrr(), interfaces.ToArray());
             this.Writer().WriteClosingToken();
             this.Writer().WriteLine();
             this.Writer().WriteLine();
             this.Writer().WriteLine();
-            WriteConnectMethod(this.Writer);
+            WriteConnectMethod(this.Writer());
             // The linked connector's sections are written only when the connector is secure and
             // its SerialNo is a key in SysSetConnectorDic. They come before the connector's own
             // sections, in the same UserName, Title, Extension order.
             if (GetConnector().GetIsSecure() && SysInitData.SysSetConnectorDic.ContainsKey(GetConnector().SerialNo))
             {
-                SysSetConnector linked = SysInitData.ResolveConnector(ProjectContext().tvh(), GetConnector().SerialNo);
+                SysSetConnector linked = SysInitData.ResolveConnector(ProjectContext().GetGlobalSettings(), GetConnector().SerialNo);
                 this.Writer().WriteLine();
                 WriteJoinedFile(linked.Address);
                 this.Writer().WriteLine();
-                this.WriteBodyCode(this.Writer, linked.UserName);
+                this.WriteBodyCode(this.Writer(), linked.UserName);
                 this.Writer().WriteLine();
-                this.WriteBodyCode(this.Writer, linked.Title);
+                this.WriteBodyCode(this.Writer(), linked.Title);
                 this.Writer().WriteLine();
-                this.WriteBodyCode(this.Writer, linked.Extension);
+                this.WriteBodyCode(this.Writer(), linked.Extension);
             }
             this.Writer().WriteLine();
-            this.WriteBodyCode(this.Writer, GetConnector().UserName);
+            this.WriteBodyCode(this.Writer(), GetConnector().UserName);
             this.Writer().WriteLine();
-            this.WriteBodyCode(this.Writer, GetConnector().Title);
+            this.WriteBodyCode(this.Writer(), GetConnector().Title);
             this.Writer().WriteLine();
-            this.WriteBodyCode(this.Writer, GetConnector().Extension);
+            this.WriteBodyCode(this.Writer(), GetConnector().Extension);
             WriteScriptBody(GetConnector().GetOptions());
             this.Writer().WriteLine();
             this.Writer().WriteEndToken();

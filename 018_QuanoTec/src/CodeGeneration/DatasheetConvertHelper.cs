@@ -14,6 +14,7 @@ using QuanoTec.Design;
 using QuanoTec.Flow;
 using QuanoTec.Sys.Model;
 using TypeRegistry = App.Export.TypeRegistry;
+using ScriptStep = AndroidWriting.ScriptStep;
 
 namespace CodeGeneration
 {
@@ -106,7 +107,7 @@ namespace CodeGeneration
             element.Indent2(1);
             TextValueNode2 argument = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             argument.SetText(argumentName);
-            element.Children.Add(argument);
+            element.Children().Add(argument);
         }
 
         internal void BuildPageScript(ClassDef classDef, SysGlobal global)
@@ -255,7 +256,7 @@ namespace CodeGeneration
             // and the block becomes the procedure's primary.
             body.Child = table;
             block.Header(body);
-            procedure.Primary = block;
+            procedure.Primary(block);
             ScriptHelper.EmitStep(method, catalog, procedure, registry, global, DallaRen.LanguageType.JavaScript);
         }
 
@@ -477,7 +478,7 @@ namespace CodeGeneration
             table.ItemNode(titleLookup);
             body.Child = table;
             block.Header(body);
-            procedure.Primary = block;
+            procedure.Primary(block);
             catalog.Entries.Add(headerLookup);
             return ColumnFlowFactory.GenerateScript(catalog, GlobalSettings);
         }

@@ -26,9 +26,9 @@ namespace CodeGeneration
             form.SearchFilter = table.SerialNo;
             model.MainForm = form;
             GenerateModel baseModel = null;
-            if (!model.IsActive && (this.GetInitConfig().Models.Count > 1))
+            if (!model.IsActive && (this.GetInitConfig().InitSteps.Count > 1))
             {
-                baseModel = this.GetInitConfig().GetBaseModel();
+                baseModel = this.GetInitConfig().FindSecondaryStep();
                 // The table name is suffixed with the base model's alias only while the chart form
                 // is created, then restored. For example, "Item" becomes "ItemBase" for that call
                 // and "Item" again afterwards.
@@ -209,7 +209,7 @@ namespace CodeGeneration
                 // These three optional fields share one condition: their own model flag, plus the
                 // model not being active and more than one model existing. This is the same rule
                 // that creates the chart form.
-                if (model.IsHidden && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsHidden && (!model.IsActive && (this.GetInitConfig().InitSteps.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs PrintPickList to exist before this call, because its SerialNo binds
@@ -224,7 +224,7 @@ namespace CodeGeneration
                         base.AddNameValuesField(baseModel, chartForm, table, table.GetLastColumn(), false, false, num, subNice, subAttr, false, log);
                     }
                 }
-                if (model.IsUnique && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsUnique && (!model.IsActive && (this.GetInitConfig().InitSteps.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs DashboardPickList to exist before this call. As above, the parameter
@@ -237,7 +237,7 @@ namespace CodeGeneration
                         base.AddNameValuesField(baseModel, chartForm, table, table.GetLastColumn(), false, false, num, subNice, subAttr, false, log);
                     }
                 }
-                if (model.IsRequired && (!model.IsActive && (this.GetInitConfig().Models.Count > 1)))
+                if (model.IsRequired && (!model.IsActive && (this.GetInitConfig().InitSteps.Count > 1)))
                 {
                     this.CreateNullFormField(model, table, form, num++, log);
                     // Needs PrintLookup to exist before this call. The seed value is 0.

@@ -631,10 +631,10 @@ namespace CodeGeneration
                             if (jPickList.GetDynamicType() == QuanoTec.Sys.Model.PickListDynamicType.CusEntity || jPickList.GetDynamicType() == QuanoTec.Sys.Model.PickListDynamicType.CusHash || jPickList.GetDynamicType() == QuanoTec.Sys.Model.PickListDynamicType.CusEntityHash)
                             {
                                 var jQueryType = jPickList.Name + a.ResourceKeys.ampe();
-                                var jNameParts = this.ProjectContext().GetNamespaceParts(jCol.Table.SourceCode, jCol.Table.SourceName);
+                                var jNameParts = this.ProjectContext().GetDisplayNames(jCol.Table.SourceCode, jCol.Table.SourceName);
                                 jNameParts.Add(a.ResourceKeys.alho());
                                 jNameParts.Add(jQueryType);
-                                this.Writer().RegisterNameSpace(this.ProjectContext().GetNameSpaceFactory().NewSelfNameSpace(jNameParts.ToArray()));
+                                this.Writer().RegisterNameSpace(this.ProjectContext().GetNamespaceRule().NewSelfNameSpace(jNameParts.ToArray()));
                                 this.Writer().WriteLine();
                                 ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteTypedStatement(jQueryVar, jQueryType, null, null);
                                 // Only CusEntity binds the cache field to the query's bkvb member;

@@ -355,7 +355,7 @@ namespace CodeGeneration
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
             // The chain's invoke is bound to this method's own name and carries one assignment per
             // recorded parameter.
-            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildEntryFlow(ClassDef classDef, SysGlobal sys)
@@ -793,7 +793,7 @@ namespace CodeGeneration
             // Every shown caller builds one chain per flow. A second call on the same flow would
             // declare the blpg name again.
             var chainHead = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), methodContext) as ReferenceNode;
-            var vsID = methodContext.DeclareVariable(ResourceKeys.blpg(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var vsID = methodContext.AddType(ResourceKeys.blpg(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             chainHead.SetReference(vsID);
             // mostCurrentBlock always ends on the last node appended, while the return value is
             // the head. Callers attach the head, and through the ref they can keep appending after
@@ -905,7 +905,7 @@ namespace CodeGeneration
             returnText.ValueText(ResourceKeys.aibb());
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
-            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildModifyFlow(ClassDef classDef, SysGlobal sys)
@@ -952,7 +952,7 @@ namespace CodeGeneration
             returnText.ValueText(ResourceKeys.aibb());
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
-            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildCreateFlow(ClassDef classDef, SysGlobal sys)
@@ -1038,14 +1038,14 @@ namespace CodeGeneration
                 idBlock.Child = sqlAssign;
                 // The chain hangs after modelTable, so it follows the id assignment under
                 // recordBlock.
-                modelTable.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+                modelTable.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
                 EmitStep(method, catalog, (CodeNode)recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
                 return;
             }
             // Reached when IsActive() is true. The fixed body still runs the same chain.
             var instantiationObject = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             instantiationObject.SetValue(ResourceKeys.blpu());
-            instantiationObject.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            instantiationObject.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)instantiationObject, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildRemoveFlow(ClassDef classDef, SysGlobal sys)
@@ -1458,7 +1458,7 @@ namespace CodeGeneration
             // attached here is not emitted.
             thirdNote.Child = pageTable;
             resultTable.ItemNode(thirdNote);
-            resultTable.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            resultTable.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             secondNote.Child = resultTable;
             resultBlock.Child = secondNote;
             firstNote.Child = resultBlock;
@@ -1484,7 +1484,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blou(), ResourceKeys.aizj(), ResourceKeys.blol());
             flow.AddBaseImports();
             // The method body is only the chain: assign each recorded parameter, then invoke.
-            LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildSearchFlow(ClassDef classDef, SysGlobal sys)
@@ -1505,7 +1505,7 @@ namespace CodeGeneration
             // The chain hangs under the fixed string body.
             var searchBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             searchBody.SetValue(ResourceKeys.blrk());
-            searchBody.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            searchBody.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)searchBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildTreeFlow(ClassDef classDef, SysGlobal sys)
@@ -1523,7 +1523,7 @@ namespace CodeGeneration
             flow.AddBaseImports();
             var treeBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             treeBody.SetValue(ResourceKeys.blro());
-            treeBody.Child = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            treeBody.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)treeBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildDetailFlow(ClassDef classDef, SysGlobal sys)
@@ -1538,7 +1538,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
             flow.AddBaseImports();
-            LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildSummaryFlow(ClassDef classDef, SysGlobal sys)
@@ -1554,7 +1554,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bloq(), ResourceKeys.aipx(), ResourceKeys.blpq());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blrn(), ResourceKeys.aipx(), ResourceKeys.ahpr());
             flow.AddBaseImports();
-            LineEndWriter methodInstantiation = CreateChain(flow, method.GetName(), queue_ServiceHandMappingActived.ToArray());
+            LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
             EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildLinkFlow(ClassDef classDef, SysGlobal sys)

@@ -12,6 +12,8 @@ namespace CodeGeneration {
     using QuanoTec.Sys.Model;
     using QuanoTec.Tools.SoftInit;
     using DallaRen;
+    using CompositeNode = AndroidWriting.CompositeNode;
+    using NodeBase = CodeGen.Pages.NodeBase;
     
     
     /// <summary>

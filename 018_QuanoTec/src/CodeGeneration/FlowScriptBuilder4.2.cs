@@ -10,6 +10,7 @@ using PageGeneration;
 using ActionModels;
 using AndroidWriting;
 using CodeGen.Pages;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace CodeGeneration
 {
@@ -22,11 +23,11 @@ namespace CodeGeneration
         {
             get
             {
-                return aara;
+                return context;
             }
             private set
             {
-                aara = value;
+                context = value;
             }
         }
 
@@ -46,11 +47,11 @@ namespace CodeGeneration
         {
             get
             {
-                return aarc;
+                return initConfig;
             }
             private set
             {
-                aarc = value;
+                initConfig = value;
             }
         }
 
@@ -58,11 +59,11 @@ namespace CodeGeneration
         {
             get
             {
-                return aard;
+                return output;
             }
             private set
             {
-                aard = value;
+                output = value;
             }
         }
 
@@ -93,7 +94,7 @@ namespace CodeGeneration
                 BuildSecondaryFlow2(classDef, global);
                 BuildTertiaryFlow(classDef, global);
                 BuildSimpleFlow(classDef, global);
-                BuildFlow(classDef, global);
+                Build(classDef, global);
                 BuildPrimaryFlow3(classDef, global);
                 BuildSecondaryFlow3(classDef, global);
                 BuildPaymentFlow(classDef, global);
@@ -295,32 +296,32 @@ namespace CodeGeneration
             call.Footer2(ResourceKeys.ahxj());
             NamedValueNode arg1 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg1.SetValue(var3);
-            call.Children.Add(arg1);
+            call.Children().Add(arg1);
             NamedValueNode arg2 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg2.SetValue(var7);
-            call.Children.Add(arg2);
+            call.Children().Add(arg2);
             NamedValueNode arg3 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg3.SetValue(var4);
-            call.Children.Add(arg3);
+            call.Children().Add(arg3);
             NamedValueNode arg4 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg4.SetValue(var5);
-            call.Children.Add(arg4);
+            call.Children().Add(arg4);
             TextValueNode2 emptyText1 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
-            call.Children.Add(emptyText1);
+            call.Children().Add(emptyText1);
             TextValueNode2 emptyText2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
-            call.Children.Add(emptyText2);
+            call.Children().Add(emptyText2);
             NamedValueNode arg5 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg5.SetValue(var1);
-            call.Children.Add(arg5);
+            call.Children().Add(arg5);
             NamedValueNode arg6 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg6.SetValue(var2);
-            call.Children.Add(arg6);
+            call.Children().Add(arg6);
             NamedValueNode arg7 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg7.SetValue(var7);
-            call.Children.Add(arg7);
+            call.Children().Add(arg7);
             NamedValueNode arg8 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             arg8.SetValue(var6);
-            call.Children.Add(arg8);
+            call.Children().Add(arg8);
 
             // innerCall and footerCall both invoke bnbp on firstStep with a one-item list of text
             // plus a variable. They differ only in the text suffix (bnbq vs bnbs) and the variable
@@ -336,7 +337,7 @@ namespace CodeGeneration
             NamedValueNode listValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             listValue.SetValue(var7);
             list.AddItems(new NodeBase[] { prefixText, listValue });
-            innerCall.Children.Add(list);
+            innerCall.Children().Add(list);
             call.Child = innerCall;
             // The final nesting is table item -> keyLookup -> lookup1 ... lookup7 -> call ->
             // innerCall. Each lookup is the child of the one before, so its variable is in scope
@@ -378,7 +379,7 @@ namespace CodeGeneration
             NamedValueNode footerListValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             footerListValue.SetValue(footerVar);
             footerList.AddItems(new NodeBase[] { footerText, footerListValue });
-            footerCall.Children.Add(footerList);
+            footerCall.Children().Add(footerList);
             footerLookup.Child = footerCall;
             table.FooterNode(footerLookup);
             // Emits the whole table tree. Only nodes reachable from table at this point become
@@ -413,7 +414,7 @@ namespace CodeGeneration
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.blyx(), ResourceKeys.ahxr(), ResourceKeys.bnbt());
-            method.SetAccess(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             registry.AddBaseImports();
             KeyedLookupNode ownerLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             ownerLookup.SetKey(ResourceKeys.bcuy());
@@ -463,13 +464,13 @@ namespace CodeGeneration
             queryCall.Footer2(ResourceKeys.ahxj());
             NamedValueNode queryArg1 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg1.SetValue(resultVar);
-            queryCall.Children.Add(queryArg1);
+            queryCall.Children().Add(queryArg1);
             NamedValueNode queryArg2 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg2.SetValue(valueVar);
-            queryCall.Children.Add(queryArg2);
+            queryCall.Children().Add(queryArg2);
             NamedValueNode queryArg3 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             queryArg3.SetValue(ownerVar);
-            queryCall.Children.Add(queryArg3);
+            queryCall.Children().Add(queryArg3);
 
             ReferenceElement ownerCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             ownerCall.Label2(ResourceKeys.bnaq());
@@ -478,7 +479,7 @@ namespace CodeGeneration
             ownerCall.Footer2(ResourceKeys.bcuy());
             NamedValueNode ownerArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             ownerArg.SetValue(resultVar);
-            ownerCall.Children.Add(ownerArg);
+            ownerCall.Children().Add(ownerArg);
             queryCall.Child = ownerCall;
             resultLookup.Child = queryCall;
             valueLookup.Child = resultLookup;
@@ -497,7 +498,7 @@ namespace CodeGeneration
             // The declared return type ajbc is the same key as resultVar's type, which is what the
             // return step hands back.
             MethodDef method = classDef.CreateMethod(ResourceKeys.bnbv(), ResourceKeys.ajbc(), ResourceKeys.bmai());
-            method.SetAccess(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             registry.AddBaseImports();
             KeyedLookupNode ownerLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             ownerLookup.SetKey(ResourceKeys.bcuy());
@@ -530,10 +531,10 @@ namespace CodeGeneration
             initCall.Footer2(ResourceKeys.ahxj());
             // The first argument is a named node built by ScriptHelper from aqif; the second is
             // resultVar.
-            initCall.Children.Add(ScriptHelper.CreateNamedNode(registry, ResourceKeys.aqif()));
+            initCall.Children().Add(ScriptHelper.CreateNamedNode(registry, ResourceKeys.aqif()));
             NamedValueNode initArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             initArg.SetValue(resultVar);
-            initCall.Children.Add(initArg);
+            initCall.Children().Add(initArg);
 
             // parentCall receives resultVar plus three copies of the same blwy text, four
             // arguments in all.
@@ -544,16 +545,16 @@ namespace CodeGeneration
             parentCall.Footer2(ResourceKeys.ajca());
             NamedValueNode parentArg = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             parentArg.SetValue(resultVar);
-            parentCall.Children.Add(parentArg);
+            parentCall.Children().Add(parentArg);
             TextValueNode2 parentText1 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText1.SetText(ResourceKeys.blwy());
-            parentCall.Children.Add(parentText1);
+            parentCall.Children().Add(parentText1);
             TextValueNode2 parentText2 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText2.SetText(ResourceKeys.blwy());
-            parentCall.Children.Add(parentText2);
+            parentCall.Children().Add(parentText2);
             TextValueNode2 parentText3 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             parentText3.SetText(ResourceKeys.blwy());
-            parentCall.Children.Add(parentText3);
+            parentCall.Children().Add(parentText3);
 
             // The return step is the innermost child, so it comes after both calls. It returns
             // resultVar.

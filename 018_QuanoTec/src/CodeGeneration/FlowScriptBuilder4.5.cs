@@ -413,7 +413,7 @@ namespace CodeGeneration
             // The list holds the text first and then the pair, in array order. The pair carries
             // PairFirst and paramsVar. The resultVar argument is added to returnReference after
             // the list.
-            var returnList = (PageGeneration.ListNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ListNodeType(), registry);
+            var returnList = (Nodes.ListNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ListNodeType(), registry);
             var returnText = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextNodeType(), registry);
             returnText.SetText(Core2.ResourceKeys.ReturnText());
             var returnPair = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.PairNodeType(), registry);

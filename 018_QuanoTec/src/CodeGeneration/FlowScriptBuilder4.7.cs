@@ -32,7 +32,7 @@ namespace CodeGeneration
             resultType_2.SetLabel(Core2.ResourceKeys.StatusLabel());
             // The node stores the name returned by DeclareVariable, not the key it was declared
             // with. Every later reference to the status uses this returned name.
-            string variableName = completeContext.DeclareVariable(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string variableName = completeContext.AddType(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2.SetReference(variableName);
             AndroidWriting.LinkElement ifType = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType.Label2(Core2.ResourceKeys.StatusLinkLabel());
@@ -46,7 +46,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2_3 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3.SetKey(Core2.ResourceKeys.CounterKey());
             resultType_2_3.SetLabel(Core2.ResourceKeys.CounterLabel());
-            string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string ifVariableName = completeContext.AddType(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
             pc_1.Value = Core2.ResourceKeys.CounterLabel();
@@ -67,7 +67,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2_3_1 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1.SetKey(Core2.ResourceKeys.ResultKey());
             resultType_2_3_1.SetLabel(Core2.ResourceKeys.ResultType());
-            string resultVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string resultVariableName = completeContext.AddType(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3_1.SetReference(resultVariableName);
             AndroidWriting.LinkElement ifType_2 = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType_2.Label2(Core2.ResourceKeys.ResultLinkLabel());
@@ -136,7 +136,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2.SetKey(Core2.ResourceKeys.StatusKey());
             resultType_2.SetLabel(Core2.ResourceKeys.StatusLabel());
-            string variableName = completeContext.DeclareVariable(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string variableName = completeContext.AddType(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2.SetReference(variableName);
             AndroidWriting.LinkElement ifType = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType.Label2(Core2.ResourceKeys.StatusLinkLabel());
@@ -147,7 +147,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2_3 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3.SetKey(Core2.ResourceKeys.CounterKey());
             resultType_2_3.SetLabel(Core2.ResourceKeys.CounterLabel());
-            string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string ifVariableName = completeContext.AddType(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
             pc_1.Value = Core2.ResourceKeys.CounterLabel();
@@ -168,7 +168,7 @@ namespace CodeGeneration
             // The count lookup is declared with StepValueType as its label, the same type the
             // input steps use. Its value comes from the link below, whose only child is the second
             // input step.
-            string resultVariableName_v1 = completeContext.DeclareVariable(Core2.ResourceKeys.SecondFlowCountKey(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string resultVariableName_v1 = completeContext.AddType(Core2.ResourceKeys.SecondFlowCountKey(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3_1.SetReference(resultVariableName_v1);
             AndroidWriting.LinkElement ifType_2_v1 = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType_2_v1.Label2(Core2.ResourceKeys.SecondFlowCountLabel());
@@ -199,7 +199,7 @@ namespace CodeGeneration
             resultType_2_3_1_2.SetLabel(Core2.ResourceKeys.ResultType());
             // In this flow the result variable is declared after the count variable. The link at
             // the count lookup therefore reads the next name before this declaration.
-            string resultVariableName_2 = completeContext.DeclareVariable(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string resultVariableName_2 = completeContext.AddType(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3_1_2.SetReference(resultVariableName_2);
             AndroidWriting.LinkElement ifType_2_2 = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType_2_2.Label2(Core2.ResourceKeys.ResultLinkLabel());
@@ -261,7 +261,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2.SetKey(Core2.ResourceKeys.StatusKey());
             resultType_2.SetLabel(Core2.ResourceKeys.StatusLabel());
-            string variableName = completeContext.DeclareVariable(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string variableName = completeContext.AddType(Core2.ResourceKeys.StatusKey(), Core2.ResourceKeys.StatusLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2.SetReference(variableName);
             AndroidWriting.LinkElement ifType = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType.Label2(Core2.ResourceKeys.StatusLinkLabel());
@@ -272,7 +272,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2_3 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3.SetKey(Core2.ResourceKeys.CounterKey());
             resultType_2_3.SetLabel(Core2.ResourceKeys.CounterLabel());
-            string ifVariableName = completeContext.DeclareVariable(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string ifVariableName = completeContext.AddType(Core2.ResourceKeys.CounterKey(), Core2.ResourceKeys.CounterLabel(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3.SetReference(ifVariableName);
             ActionModels.SingleStringNode2 pc_1 = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.SingleStringKind(), completeContext);
             pc_1.Value = Core2.ResourceKeys.CounterLabel();
@@ -308,7 +308,7 @@ namespace CodeGeneration
             ActionModels.KeyedLookupNode resultType_2_3_1_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2_3_1_2.SetKey(Core2.ResourceKeys.ResultKey());
             resultType_2_3_1_2.SetLabel(Core2.ResourceKeys.ResultType());
-            string resultVariableName_2 = completeContext.DeclareVariable(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
+            string resultVariableName_2 = completeContext.AddType(Core2.ResourceKeys.ResultKey(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.DefaultValue(), Core2.ResourceKeys.DefaultValue());
             resultType_2_3_1_2.SetReference(resultVariableName_2);
             AndroidWriting.LinkElement ifType_2_2 = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType_2_2.Label2(Core2.ResourceKeys.ResultLinkLabel());

@@ -51,7 +51,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		logDecl.SetKey(ResourceKeys.LogVariableName());
 		logDecl.SetLabel(ResourceKeys.LogTypeName());
 		
-		string log1Expr = flow.BuildExpression(
+		string log1Expr = flow.AddType(
 			ResourceKeys.LogVariableName(),
 			ResourceKeys.LogTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -113,7 +113,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		resDecl.SetKey(ResourceKeys.ResultVariableName());
 		resDecl.SetLabel(ResourceKeys.ObjectTypeName());
 		
-		string resExpr = flow.BuildExpression(
+		string resExpr = flow.AddType(
 			ResourceKeys.ResultVariableName(),
 			ResourceKeys.ObjectTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -142,7 +142,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		contentDecl.SetKey(ResourceKeys.ContentVariableName());
 		contentDecl.SetLabel(ResourceKeys.StringTypeName());
 		
-		string contentExpr = flow.BuildExpression(
+		string contentExpr = flow.AddType(
 			ResourceKeys.ContentVariableName(),
 			ResourceKeys.StringTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -293,7 +293,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		msg3.SetKey(ResourceKeys.MessageVariableName());
 		msg3.SetLabel(ResourceKeys.StringTypeName());
 		
-		string msg3Expr = flow.BuildExpression(
+		string msg3Expr = flow.AddType(
 			ResourceKeys.MessageVariableName(),
 			ResourceKeys.StringTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -421,7 +421,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		resDecl2.SetKey(ResourceKeys.SecondResultVariableName());
 		resDecl2.SetLabel(ResourceKeys.ObjectTypeName());
 		
-		string resExpr2 = flow.BuildExpression(
+		string resExpr2 = flow.AddType(
 			ResourceKeys.SecondResultVariableName(),
 			ResourceKeys.ObjectTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -447,7 +447,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		contentDecl2.SetKey(ResourceKeys.SecondContentVariableName());
 		contentDecl2.SetLabel(ResourceKeys.StringTypeName());
 		
-		string contentExpr2 = flow.BuildExpression(
+		string contentExpr2 = flow.AddType(
 			ResourceKeys.SecondContentVariableName(),
 			ResourceKeys.StringTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记
@@ -576,7 +576,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// msg1Expr is referenced by the message call's member calculation y2 and by the final send
 		// call.
-		string msg1Expr = flow.BuildExpression(
+		string msg1Expr = flow.AddType(
 			ResourceKeys.SecondMessageVariableName(),
 			ResourceKeys.StringTypeName(),
 			ResourceKeys.BoundaryMark(),  // 首尾标记

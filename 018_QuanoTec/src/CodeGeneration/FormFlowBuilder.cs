@@ -11,6 +11,7 @@ using QuanoTec.Flow;
 using QuanoTec.Sys.Model;
 using QuanoTec.Tools.SoftInit;
 using DallaRen;
+using NodeBase = CodeGen.Pages.NodeBase;
 namespace CodeGeneration
 {
     /// <summary>
@@ -96,7 +97,7 @@ namespace CodeGeneration
             ItemCatalog catalog=new ItemCatalog();
             TypeRegistry registry=CreateFlow(catalog);
             MethodDef method=classDef.CreateMethod(ResourceKeys.bltd(),ResourceKeys.aqon(),ResourceKeys.blwb());
-            method.SetAttribute(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             // The step reference is taken before BuildAccess and is later passed as the
             // reference's second argument.
             string stepRef=AppendStep(registry,method,ResourceKeys.bkoq(),ResourceKeys.aipx(),ResourceKeys.bltf());
@@ -184,7 +185,7 @@ namespace CodeGeneration
             ItemCatalog catalog=new ItemCatalog();
             TypeRegistry registry=CreateFlow(catalog);
             MethodDef method=classDef.CreateMethod(ResourceKeys.blwe(),ResourceKeys.aqon(),ResourceKeys.ahpr());
-            method.SetAttribute(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             // Unlike BuildTableFlow, this step is appended with ahpr as its third key rather than
             // bltf.
             string stepRef=AppendStep(registry,method,ResourceKeys.blwf(),ResourceKeys.aipx(),ResourceKeys.ahpr());
@@ -321,7 +322,7 @@ namespace CodeGeneration
             ItemCatalog catalog=new ItemCatalog();
             TypeRegistry registry=CreateFlow(catalog);
             MethodDef method=classDef.CreateMethod(ResourceKeys.blwj(),ResourceKeys.aqon(),ResourceKeys.blwk());
-            method.SetAttribute(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             registry.BuildAccess();
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());

@@ -373,7 +373,7 @@ namespace CodeGeneration
                 reference.Indent2(1);
                 Identifier2 parentId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
                 parentId.SetName(ParentKey);
-                reference.Children.Add(parentId);
+                reference.Children().Add(parentId);
                 assign.Child = reference;
             }
             table.Keys().Add(keySpec);
@@ -579,7 +579,7 @@ namespace CodeGeneration
                     // Each nextOrder call advances the shared sequence, so the cell, label and
                     // control get increasing orders in that sequence.
                     Func<int> nextOrder = new Func<int>(NextOrder);
-                    FitCellDesignModel cell = FitCellDesignModel.Current;
+                    FitCellDesignModel cell = FitCellDesignModel.Current();
                     cell.Order = nextOrder();
                     LabelDesignModel label = LabelDesignModel.GetInstance();
                     label.Order = nextOrder();

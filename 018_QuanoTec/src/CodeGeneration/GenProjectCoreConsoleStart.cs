@@ -126,7 +126,7 @@ internal class AppInfoGenerator : SheetCodeGenerator {
     }
 
     internal override ZmNameSpace GetRootSubNamespace() {
-        return ProjectContext().tvk();
+        return ProjectContext().GetNamespaceRule();
     }
 
     internal override void InitializeWriter() {
@@ -162,17 +162,17 @@ internal class AppInfoGenerator : SheetCodeGenerator {
         Writer().WriteLine();
         Writer().WriteClosingToken();
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blbw() + ProjectContext().tvh().caqa + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blbw() + ProjectContext().GetGlobalSettings().caqa + ResourceKeys.apjl());
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blbx() + ProjectContext().tvh().Manufacturer + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blbx() + ProjectContext().GetGlobalSettings().Manufacturer + ResourceKeys.apjl());
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blby() + ProjectContext().tvh().WebsiteUrl + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blby() + ProjectContext().GetGlobalSettings().WebsiteUrl + ResourceKeys.apjl());
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blbz() + ProjectContext().tvh().RunVersionCode + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blbz() + ProjectContext().GetGlobalSettings().RunVersionCode + ResourceKeys.apjl());
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blca() + ProjectContext().tvh().NamePackageDot + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blca() + ProjectContext().GetGlobalSettings().NamePackageDot + ResourceKeys.apjl());
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blcb() + ProjectContext().tvs().ThemeDefault + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blcb() + ProjectContext().GetCurrentTheme().ThemeDefault + ResourceKeys.apjl());
         Writer().WriteLine();
         // The final line carries no project value.
         Writer().WriteString(ResourceKeys.blcc());

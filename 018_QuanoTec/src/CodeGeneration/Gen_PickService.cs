@@ -66,7 +66,7 @@ namespace CodeGeneration
         {
             QuanoTec.Sys.Model.SysSetting setting;
 
-            NamespaceParts = ProjectContext().tvh(SetTable.SourceCode, SetTable.SourceName, out setting, out QuanoTec.Sys.Model.SysCategory category);
+            NamespaceParts = ProjectContext().GetDisplayNamesWithRefs(SetTable.SourceCode, SetTable.SourceName, out setting, out QuanoTec.Sys.Model.SysCategory category);
             ClassName = SetTable.Name;
             base.InitializeWriter();
             SetFileBaseName(PickList.Name + Core2.ResourceKeys.ampe());
@@ -145,7 +145,7 @@ namespace CodeGeneration
         internal override string GetWriterContent()
         {
             string content = base.GetWriterContent();
-            foreach (QuanoTec.Sys.Model.SysSetting setting in ProjectContext().tun)
+            foreach (QuanoTec.Sys.Model.SysSetting setting in ProjectContext().SettingList)
             {
                 string menuPlaceholder = Core2.ResourceKeys.bkux() + setting.Name + Core2.ResourceKeys.bkuy();
                 // Menu targets are only walked when this placeholder occurs, and Replace then
@@ -250,12 +250,12 @@ namespace CodeGeneration
             entityParts.AddRange(NamespaceParts);
             entityParts.Add(Core2.ResourceKeys.aufc());
             entityParts.Add(GetQualifiedName());
-            Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(entityParts.ToArray()));
+            Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(entityParts.ToArray()));
             List<string> modelParts = new List<string>();
             modelParts.AddRange(NamespaceParts);
             modelParts.Add(Core2.ResourceKeys.apys());
             modelParts.Add(ClassName);
-            Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(modelParts.ToArray()));
+            Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(modelParts.ToArray()));
             Writer().WriteLine();
             Writer().WriteAnnotationEntry(annotationName, GetQualifiedName());
         }
@@ -496,7 +496,7 @@ namespace CodeGeneration
         internal override void InitializeWriter()
         {
             LanguageType = ScriptLanguage();
-            LanguageSet().tsy(DallaRen.LanguageType.ZmScript);
+            LanguageSet().Language = DallaRen.LanguageType.ZmScript;
             SetFileBaseName(ScriptKind + Core2.ResourceKeys.aufg());
             base.InitializeWriter();
             Writer().WriteLine();
@@ -505,7 +505,7 @@ namespace CodeGeneration
             WriteClassBody();
             Writer().WriteNamespaceHeader(GetRootSubNamespace());
             Writer().Reset();
-            LanguageSet().tsy(LanguageType);
+            LanguageSet().Language = LanguageType;
         }
 
         private void WriteClassBody()
@@ -536,7 +536,7 @@ namespace CodeGeneration
             Writer().WriteLine();
             if (ScriptKind == Core2.ResourceKeys.asmg())
             {
-                string menuScript = ProjectContext().tvh().capb;
+                string menuScript = ProjectContext().GetGlobalSettings().capb;
                 if (string.IsNullOrEmpty(menuScript))
                 {
                     menuScript = QuanoTec.Sys.Global.SysInitData.OnSysMenuChangedScript;
@@ -545,7 +545,7 @@ namespace CodeGeneration
             }
             else if (ScriptKind == Core2.ResourceKeys.asmh())
             {
-                string functionScript = ProjectContext().tvh().capc;
+                string functionScript = ProjectContext().GetGlobalSettings().capc;
                 if (string.IsNullOrEmpty(functionScript))
                 {
                     functionScript = QuanoTec.Sys.Global.SysInitData.OnSysFunctionChangedScript;
@@ -575,7 +575,7 @@ namespace CodeGeneration
         internal override void WriteFile(string c)
         {
             SaveToProject();
-            WriteLanguageFile(LanguageSet().tsy(), c, ProjectContext().tum);
+            WriteLanguageFile(LanguageSet().Language, c, ProjectContext().LabelTexts);
         }
 
 

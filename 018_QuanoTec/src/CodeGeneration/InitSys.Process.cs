@@ -8,6 +8,7 @@ using ActionModels;
 using PageGeneration;
 using AndroidWriting;
 using App.Export;
+using ScriptStep = AndroidWriting.ScriptStep;
 
 namespace CodeGeneration
 {
@@ -194,7 +195,7 @@ namespace CodeGeneration
             loopStep.Child = itemTable;
             block.Header(loopStep);
             // The tree must be complete here, because EmitStep below reads it.
-            step.Primary = block;
+            step.Primary(block);
 
             // 生成脚本
             Core.ScriptHelper.EmitStep(method, catalog, step, registry, global, LanguageType.JavaScript);

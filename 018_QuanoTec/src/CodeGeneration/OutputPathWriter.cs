@@ -15,11 +15,11 @@ namespace CodeGeneration
         /// </summary>
         internal override string GetOutputFolder()
         {
-            if (LanguageSet().tsz() == TemplateEngine.CodeSmith3 || LanguageSet().tsz() == TemplateEngine.NetMvc)
+            if (LanguageSet().Template == TemplateEngine.CodeSmith3 || LanguageSet().Template == TemplateEngine.NetMvc)
             {
                 return Path.Combine(GetTemplateOutputFolder(), ResourceKeys.auul());
             }
-            else if (LanguageSet().tsz() == TemplateEngine.JFMaker)
+            else if (LanguageSet().Template == TemplateEngine.JFMaker)
             {
                 return Path.Combine(GetTemplateOutputFolder(), ResourceKeys.auul());
             }
@@ -31,7 +31,7 @@ namespace CodeGeneration
 
         internal override string GetEngineName()
         {
-            return PageDefinition().uyl();
+            return PageDefinition().TargetName();
         }
 
         internal void WriteText(string c)

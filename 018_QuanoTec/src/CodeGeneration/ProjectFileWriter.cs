@@ -37,7 +37,7 @@ namespace CodeGeneration
 
         internal DataTable GetEntityTable(){ return agCustomSettingList; }
         internal void SetEntityTable(DataTable c){ agCustomSettingList = c; }
-        internal override ZmNameSpace GetRootSubNamespace(){ return ProjectContext().tvk(); }
+        internal override ZmNameSpace GetRootSubNamespace(){ return ProjectContext().GetNamespaceRule(); }
         internal DataTable GetRuleTable(){ return agCustomCategoryList; }
         internal void SetRuleTable(DataTable c){ agCustomCategoryList = c; }
         public List<SysFlowDefine>? GetFlowDefines(){ return agCustomFlowList; }
@@ -65,7 +65,7 @@ namespace CodeGeneration
             ZmNameSpace activeNameSpace = CreateFormNamespace(ResourceKeys.blac());
             Writer().RegisterNameSpace(activeNameSpace);
             Writer().RegisterNameSpace(CreateAppNamespace(ResourceKeys.auzr()));
-            Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(new string[]
+            Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[]
             {
                     ResourceKeys.amhy(),
                     ResourceKeys.bksd()
@@ -96,7 +96,7 @@ namespace CodeGeneration
                     // group and name, then item.Name. With tvh returning [g, n], the parts are
                     // [fixed1, fixed2, g, n, Name], joined by the aige separator.
                     List<string> jobNameSpace = new List<string> { ResourceKeys.amhy(), ResourceKeys.avcg() };
-                    jobNameSpace.AddRange(ProjectContext().tvh(item.JobGroup, item.JobName));
+                    jobNameSpace.AddRange(ProjectContext().GetDisplayNames(item.JobGroup, item.JobName));
                     jobNameSpace.Add(item.Name);
                     string newNameSpace = string.Join(ResourceKeys.aige(), jobNameSpace);
                     Writer().WriteString(ResourceKeys.blak() + newNameSpace + ResourceKeys.blal());
@@ -151,7 +151,7 @@ namespace CodeGeneration
                     // The key type name is the table name with every avae replaced by avai.
                     string keyTypeName = tableName.Replace(ResourceKeys.avae(), ResourceKeys.avai());
                     Writer().WriteLine();
-                    Writer().WriteString(ResourceKeys.blaw() + ProjectContext().tvk().JoinWithSeparator(tableName) + ResourceKeys.anjm() + ProjectContext().tvk().JoinWithSeparator(keyTypeName) + ResourceKeys.blal());
+                    Writer().WriteString(ResourceKeys.blaw() + ProjectContext().GetNamespaceRule().JoinWithSeparator(tableName) + ResourceKeys.anjm() + ProjectContext().GetNamespaceRule().JoinWithSeparator(keyTypeName) + ResourceKeys.blal());
                 }
             }
             if (GetFlowDefines() != null && GetFlowDefines().Count > 0)
@@ -161,7 +161,7 @@ namespace CodeGeneration
                     Writer().WriteLine();
                     // An IgnoreName flag of exactly 1 replaces the app or category part with ahpr;
                     // any other value keeps the name.
-                    string newNameSpace = ProjectContext().tvk().NewSelfNameSpace(new string[]
+                    string newNameSpace = ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[]
                     {
                             (item.AppIgnoreName == 1 ? ResourceKeys.ahpr() : item.AppCodeName),
                             (item.CategoryIgnoreName == 1 ? ResourceKeys.ahpr() : item.CategoryName),
@@ -183,7 +183,7 @@ namespace CodeGeneration
             string tableName = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.aslm());
             List<string> subNameSpaces = GetSubNameSpaces(eachDictMap);
             subNameSpaces.Add(ResourceKeys.apys());
-            return ProjectContext().tvk().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName);
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName);
         }
 
         private string DictTableTypeName(DataRow eachDictMap)
@@ -191,7 +191,7 @@ namespace CodeGeneration
             string tableName = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.aslm());
             List<string> subNameSpaces = GetSubNameSpaces(eachDictMap);
             subNameSpaces.Add(ResourceKeys.auez());
-            return ProjectContext().tvk().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName + ResourceKeys.amab());
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName + ResourceKeys.amab());
         }
 
         private void CreateConfigFunc()
@@ -219,7 +219,7 @@ namespace CodeGeneration
                     // of the avag replacement.
                     string tableName2 = tableName.Replace(ResourceKeys.avag(), ResourceKeys.avaf()).Replace(ResourceKeys.amab(), ResourceKeys.ahpr());
                     Writer().WriteLine();
-                    Writer().WriteString(ResourceKeys.blba() + ProjectContext().tvk().JoinWithSeparator(tableName2) + ResourceKeys.blbb() + ProjectContext().tvk().JoinWithSeparator(tableName) + ResourceKeys.bcun());
+                    Writer().WriteString(ResourceKeys.blba() + ProjectContext().GetNamespaceRule().JoinWithSeparator(tableName2) + ResourceKeys.blbb() + ProjectContext().GetNamespaceRule().JoinWithSeparator(tableName) + ResourceKeys.bcun());
                 }
             }
             Writer().WriteLine();
@@ -231,7 +231,7 @@ namespace CodeGeneration
             string tableName = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.aslm());
             List<string> subNameSpaces = GetSubNameSpaces(eachDictMap);
             subNameSpaces.Add(ResourceKeys.aufb());
-            return ProjectContext().tvk().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName + ResourceKeys.akkc());
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(tableName + ResourceKeys.akkc());
         }
 
         private string DictMapTypeName(DataRow eachDictMap)
@@ -239,7 +239,7 @@ namespace CodeGeneration
             string tableName = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.aslm());
             List<string> subNameSpaces = GetSubNameSpaces(eachDictMap);
             subNameSpaces.Add(ResourceKeys.aufc());
-            return ProjectContext().tvk().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(ResourceKeys.anvf() + tableName + ResourceKeys.akkc());
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(subNameSpaces.ToArray()).JoinWithSeparator(ResourceKeys.anvf() + tableName + ResourceKeys.akkc());
         }
 
         /// <summary>
@@ -250,8 +250,8 @@ namespace CodeGeneration
         {
             string moduleName = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.bjdk());
             string categoryId = DbUtil.GetRowStringValue(eachDictMap, ResourceKeys.betj());
-            SysSetting module = ProjectContext().tvn(moduleName);
-            SysCategory category = ProjectContext().tvl(categoryId);
+            SysSetting module = ProjectContext().FindSettingBySno(moduleName);
+            SysCategory category = ProjectContext().FindCategory(categoryId);
             // A fresh list is built on every call, so callers can append to it without affecting
             // one another. It holds the module name then the category name, each left out when its
             // IgnoreName is set, and may be empty.

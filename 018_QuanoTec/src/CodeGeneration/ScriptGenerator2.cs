@@ -15,7 +15,7 @@ namespace CodeGeneration
             builder.Reset();
             Nodes.ClassDef classDef = builder.Car;
 
-            QuanoTec.Sys.Model.SysGlobal sysGlobal = initConfig.aaiz();
+            QuanoTec.Sys.Model.SysGlobal sysGlobal = initConfig.GetSysGlobal();
             //添加基础Bean
             AddBaseBean(classDef, sysGlobal);
             //添加配置bean

@@ -22,7 +22,7 @@ namespace CodeGeneration
             base.InitializeWriter();
             // The setting has to be stored first, because the file base name on the next line is
             // built from its Name.
-            SetSetting(ProjectContext().tvo(AppName()));
+            SetSetting(ProjectContext().FindSettingByName(AppName()));
             SetFileBaseName(GetSetting().Name + ResourceKeys.blbc());
             Writer().WriteWinPhpHeader();
             Writer().WriteLine();

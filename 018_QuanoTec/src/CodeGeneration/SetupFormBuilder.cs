@@ -20,7 +20,7 @@ namespace CodeGeneration
             this.FormRegistry.SetTable(table);
             model.PrintItems = this.FormRegistry;
             SysSetForm form = SysSetupBuilder.CreateForm(model, table, log);
-            SysSetupBuilder.ApplyFormGenerateType(this.GetInitConfig().GetBaseModel(), form);
+            SysSetupBuilder.ApplyFormGenerateType(this.GetInitConfig().FindSecondaryStep(), form);
             form.SearchFilter = table.SerialNo;
             model.PrintForm = form;
             // PrintForm() is read only after the form has been stored on the model by

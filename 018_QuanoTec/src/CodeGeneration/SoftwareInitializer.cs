@@ -1247,7 +1247,7 @@ namespace CodeGeneration
                     oNavItem.Label = ResourceKeys.blyn();
                     if (GetInitConfig().FindPrimaryStep().IsSinglePage)
                     {
-                        oNavItem.Tooltip = ResourceKeys.ango() + GetInitConfig().FindPrimaryStep().Alias + ResourceKeys.angp() + ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), GetInitConfig().FindPrimaryStep().GetTypeName, GetInitConfig().FindPrimaryStep().ParentCategory.ResolvedName(), GetInitConfig().FindPrimaryStep().ResolveDirectory, ResourceKeys.ayrs());
+                        oNavItem.Tooltip = ResourceKeys.ango() + GetInitConfig().FindPrimaryStep().Alias + ResourceKeys.angp() + ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), GetInitConfig().FindPrimaryStep().GetTypeName, GetInitConfig().FindPrimaryStep().ParentCategory.ResolvedName, GetInitConfig().FindPrimaryStep().ResolveDirectory, ResourceKeys.ayrs());
                     }
                     else
                     {
@@ -1332,20 +1332,20 @@ namespace CodeGeneration
             if (this.GetInitConfig().ModeType == 0 || this.GetInitConfig().ModeType == 2)
             {
                 fsPageMemo.AppendLine(ResourceKeys.blyo());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             else
             {
                 fsPageMemo.AppendLine(ResourceKeys.blyo());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName, fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             fsPageMemo.AppendLine(ResourceKeys.aixa());
             fsPageMemo.AppendLine(ResourceKeys.blyp());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.avht(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fsColKeyName, ResourceKeys.avht(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1356,7 +1356,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyq());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName, fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1367,7 +1367,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyr());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.blys(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName, fdAuthLogin.ResolveDirectory, ResourceKeys.blys(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1378,7 +1378,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyt());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.azvf(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fsColKeyName, ResourceKeys.azvf(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1389,7 +1389,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyu());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.blyv(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fsColKeyName, ResourceKeys.blyv(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1400,7 +1400,7 @@ namespace CodeGeneration
             fsPageMemo.AppendLine(ResourceKeys.blyw());
             if (fbExistTable)
             {
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.blyx(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fsColKeyName, ResourceKeys.blyx(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
             }
             else
             {
@@ -1415,7 +1415,7 @@ namespace CodeGeneration
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
                 MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.aqcn(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 fbMustAppendLine = true;
             }
@@ -1424,7 +1424,7 @@ namespace CodeGeneration
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
                 MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhre(), ResourceKeys.azwp(), ResourceKeys.blza(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.blzc() : ResourceKeys.blzb(), UsesFontAwesome ? ResourceKeys.blze() : ResourceKeys.blzd(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fsColKeyName, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fsColKeyName, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.ResolveDirectory), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 fbMustAppendLine = true;
             }
@@ -1446,7 +1446,7 @@ namespace CodeGeneration
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
                     MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix, ResourceKeys.azwq(), ResourceKeys.blzf(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName(), zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName, zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
 
@@ -1464,7 +1464,7 @@ namespace CodeGeneration
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
                     MasterGenerator.AppendPageLines(fsPageMemo, zsSetColumns.GetShortPrefix, ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName(), zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, zsSetColumns.GetTypeName, zsSetColumns.ParentCategory.ResolvedName, zsSetColumns.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), zsSetColumns.Alias, zsSetColumns.ParentCategory.Name, zsSetColumns.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
                 else
@@ -1480,7 +1480,7 @@ namespace CodeGeneration
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
                     MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.blwy(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), UsesFontAwesome ? ResourceKeys.azxb() : ResourceKeys.blzh(), UsesFontAwesome ? ResourceKeys.azxc() : ResourceKeys.blzi(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName, fdAuthLogin.ResolveDirectory, ResourceKeys.aqif(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
 
@@ -1497,7 +1497,7 @@ namespace CodeGeneration
                     fsPageMemo.AppendLine(ResourceKeys.aiyn());
                     MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.ayrj(), ResourceKeys.azwr(), ResourceKeys.blzj(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awdi() : ResourceKeys.azwt(), !UsesFontAwesome ? ResourceKeys.awdj() : ResourceKeys.azwu(), 0, false);
                     fsPageMemo.AppendLine(ResourceKeys.aixa());
-                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName(), fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
+                    MasterGenerator.AppendFreePageLines(fsPageMemo, fdAuthLogin.GetTypeName, fdAuthLogin.ParentCategory.ResolvedName, fdAuthLogin.ResolveDirectory, ResourceKeys.ayrs(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdAuthLogin.Alias, fdAuthLogin.ParentCategory.Name, fdAuthLogin.ResolveDirectory), ResourceKeys.anbj());
                     fsPageMemo.AppendLine(ResourceKeys.ahoy());
                 }
             }
@@ -1514,7 +1514,7 @@ namespace CodeGeneration
                 fsPageMemo.AppendLine(ResourceKeys.aiyn());
                 MasterGenerator.AppendPageLines(fsPageMemo, ResourceKeys.bhjp(), ResourceKeys.azws(), ResourceKeys.blzg(), UsesFontAwesome ? ResourceKeys.aqyd() : ResourceKeys.aqyc(), !UsesFontAwesome ? ResourceKeys.awcb() : ResourceKeys.azwv(), !UsesFontAwesome ? ResourceKeys.awcc() : ResourceKeys.azww(), 0, false);
                 fsPageMemo.AppendLine(ResourceKeys.aixa());
-                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName(), fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.bhjo(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
+                MasterGenerator.AppendFreePageLines(fsPageMemo, fdBackSetColumnsAuth.GetTypeName, fdBackSetColumnsAuth.ParentCategory.ResolvedName, fdBackSetColumnsAuth.SubController.CodeIgnoreName, ResourceKeys.bhjo(), ZmNameSpace.JoinNotEmpty(ResourceKeys.akgy(), fdBackSetColumnsAuth.Alias, fdBackSetColumnsAuth.ParentCategory.Name, fdBackSetColumnsAuth.SubController.Name), ResourceKeys.anbj());
                 fsPageMemo.AppendLine(ResourceKeys.ahoy());
             }
             fsPageMemo.AppendLine(ResourceKeys.apxo());
@@ -1537,7 +1537,7 @@ namespace CodeGeneration
                 {
                     if (frame.IsRoleBased)
                     {
-                        loginTypeList.Add(ResourceKeys.blzk() + frame.Alias + ResourceKeys.blzl() + frame.GetTypeName + ResourceKeys.apns() + frame.ParentCategory.ResolvedName() + ResourceKeys.apns() + frame.ResolveDirectory + ResourceKeys.blzm());
+                        loginTypeList.Add(ResourceKeys.blzk() + frame.Alias + ResourceKeys.blzl() + frame.GetTypeName + ResourceKeys.apns() + frame.ParentCategory.ResolvedName + ResourceKeys.apns() + frame.ResolveDirectory + ResourceKeys.blzm());
                     }
                 }
                 if (loginTypeList.Count > 0)

@@ -14,6 +14,9 @@ using AndroidWriting;
 using CodeGen.Pages;
 using Containers;
 using Utilities;
+using CompositeNode = AndroidWriting.CompositeNode;
+using NodeBase = CodeGen.Pages.NodeBase;
+using FlowExporter = CodeGen.Pages.FlowExporter;
 
 namespace CodeGeneration
 {
@@ -520,8 +523,8 @@ namespace CodeGeneration
 			firstCall.Footer2(ResourceKeys.bmxv());
 			NamedValueNode firstArgument = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			firstArgument.SetValue(valueName);
-			firstCall.Children.Add(firstArgument);
-			firstCall.Children.Add((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
+			firstCall.Children().Add(firstArgument);
+			firstCall.Children().Add((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
 			firstStatement.Child = firstCall;
 			IndexedValue firstAssign = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			firstAssign.SetName(targetName);
@@ -569,7 +572,7 @@ namespace CodeGeneration
 			secondCall.Footer2(ResourceKeys.bmxv());
 			NamedValueNode secondArgument = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			secondArgument.SetValue(listName);
-			secondCall.Children.Add(secondArgument);
+			secondCall.Children().Add(secondArgument);
 			secondEntry.Child = secondCall;
 			IndexedValue secondAssign = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			secondAssign.SetName(targetName);

@@ -61,7 +61,7 @@ namespace CodeGeneration
         /// <value>
         /// The root name space.
         /// </value>
-        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace() { return this.ProjectContext().tvk().NewSelfNameSpace(Core2.ResourceKeys.amhy()); }
+        internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace() { return this.ProjectContext().GetNamespaceRule().NewSelfNameSpace(Core2.ResourceKeys.amhy()); }
 
         /// <summary>模块内容。
         /// </summary>
@@ -167,7 +167,7 @@ namespace CodeGeneration
                 Writer().WriteLine();
                 // The constant value wraps the bksr column, joined through JoinWithSeparator,
                 // between bksp and aihj.
-                Writer().WriteAnnotationEntry(this.GetEventFieldName(dataRow), Core2.ResourceKeys.bksp() + ProjectContext().tvk().JoinWithSeparator(value) + Core2.ResourceKeys.aihj());
+                Writer().WriteAnnotationEntry(this.GetEventFieldName(dataRow), Core2.ResourceKeys.bksp() + ProjectContext().GetNamespaceRule().JoinWithSeparator(value) + Core2.ResourceKeys.aihj());
             }
         }
 
@@ -221,7 +221,7 @@ namespace CodeGeneration
                 Writer().WriteLine();
                 // Link rows always take WriteTryClose, whatever isOnce holds.
                 Writer().WriteTryClose();
-                Writer().WriteString(Core2.ResourceKeys.bksw() + this.ProjectContext().tvk().JoinWithSeparator(value) + Core2.ResourceKeys.aixb());
+                Writer().WriteString(Core2.ResourceKeys.bksw() + this.ProjectContext().GetNamespaceRule().JoinWithSeparator(value) + Core2.ResourceKeys.aixb());
                 Writer().WriteSemicolonBreak();
                 Writer().WriteLine();
                 Writer().WriteString(Core2.ResourceKeys.bkmn());
@@ -261,8 +261,8 @@ namespace CodeGeneration
             string eventName = QuanoTec.Util.Com.DbUtil.GetRowStringValue(dataRow, Core2.ResourceKeys.aslm());
             // Both lookups must return an object for the codes in the row. A null result makes the
             // IgnoreName read throw.
-            QuanoTec.Sys.Model.SysSetting setting = ProjectContext().tvn(settingCode);
-            QuanoTec.Sys.Model.SysCategory category = ProjectContext().tvl(categoryCode);
+            QuanoTec.Sys.Model.SysSetting setting = ProjectContext().FindSettingBySno(settingCode);
+            QuanoTec.Sys.Model.SysCategory category = ProjectContext().FindCategory(categoryCode);
             System.Collections.Generic.List<string> namespaces = new System.Collections.Generic.List<string>();
             // Example: setting Sales and category Orders, neither ignored, give the segments
             // Sales, Orders, then the apys key, and the event name is joined on last. With both
@@ -277,7 +277,7 @@ namespace CodeGeneration
             }
             // The apys segment is always present and always last before the event name.
             namespaces.Add(Core2.ResourceKeys.apys());
-            return ProjectContext().tvk().NewSelfNameSpace(namespaces.ToArray()).JoinWithSeparator(eventName);
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(namespaces.ToArray()).JoinWithSeparator(eventName);
         }
 
         public EntityClassWriter()
@@ -303,7 +303,7 @@ namespace CodeGeneration
             SetFileBaseName(Core2.ResourceKeys.bbil());
             // The setting must be set before WriteEngineClass, because WriteCommonCode and
             // WriteScriptBody read GetSetting().
-            SetSetting(ProjectContext().tvo(AppName()));
+            SetSetting(ProjectContext().FindSettingByName(AppName()));
             Writer().WriteWinPhpHeader();
             Writer().WriteLine();
             Writer().WriteUsingDirectives(GetRootSubNamespace());
@@ -419,7 +419,7 @@ namespace CodeGeneration
         /// </summary>
         private void WriteCommonCode()
         {
-            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().tvh();
+            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().GetGlobalSettings();
             string functionName = Core2.ResourceKeys.ahpr();
             // functionName starts as ahpr and is passed by ref, so BuildScript may replace it. The
             // value left after the call is what recorder.hqk receives.
@@ -465,7 +465,7 @@ namespace CodeGeneration
         /// <returns></returns>
         private string GetOutputDirectory()
         {
-            string outputDirectory = LanguageSet().ttb();
+            string outputDirectory = LanguageSet().CodeName;
             QuanoTec.Sys.GenCode.ZmNameSpace nowNs = this.GetRootSubNamespace();
             int size = 0;
             foreach (var ns in nowNs.segments) {
@@ -510,7 +510,7 @@ namespace CodeGeneration
             SetFileBaseName(Core2.ResourceKeys.bbii());
             // This writer takes its setting from the page definition's uzg(), not from AppName()
             // as the engine and translation writers do.
-            SetSetting(ProjectContext().tvo(PageDefinition().uzg()));
+            SetSetting(ProjectContext().FindSettingByName(PageDefinition().AppName()));
             Writer().WriteWinPhpHeader();
             Writer().WriteLine();
             Writer().WriteUsingDirectives(GetRootSubNamespace());
@@ -535,7 +535,7 @@ namespace CodeGeneration
         {
             // The last segment is bbii, the same key used for the file base name in
             // WriteResourceBody.
-            QuanoTec.Sys.GenCode.ZmNameSpace currNameSpace = ProjectContext().tvk().NewSelfNameSpace(RootNamespaceName(), DefaultCategoryCodeName(), ConfiguredAppName(), Core2.ResourceKeys.bbii());
+            QuanoTec.Sys.GenCode.ZmNameSpace currNameSpace = ProjectContext().GetNamespaceRule().NewSelfNameSpace(RootNamespaceName(), DefaultCategoryCodeName(), ConfiguredAppName(), Core2.ResourceKeys.bbii());
             Writer().WriteLine();
             Writer().RegisterNameSpace(currNameSpace);
 
@@ -605,7 +605,7 @@ namespace CodeGeneration
 
         private void WriteResourceCode()
         {
-            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().tvh();
+            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().GetGlobalSettings();
             // Both texts are built before the blank check, but only functionName decides whether
             // anything is written.
             string functionName = Annotations.SysSettingSnippet.BuildSettingsNote(GetSetting(), sysGlobal);
@@ -616,7 +616,7 @@ namespace CodeGeneration
             }
 
             if (ScriptLanguage() != DallaRen.LanguageType.ZmScript) {
-                QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), ProjectContext().tvh());
+                QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), ProjectContext().GetGlobalSettings());
                 var tool = new Binding.CompiledScript(ScriptLanguage());
                 tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
                       glm();
@@ -646,7 +646,7 @@ namespace CodeGeneration
         {
             // Same folder mapping as SettingClassWriter.GetOutputDirectory; the three copies must
             // stay in step.
-            string outputDirectory = LanguageSet().ttb();
+            string outputDirectory = LanguageSet().CodeName;
             QuanoTec.Sys.GenCode.ZmNameSpace nowNs = this.GetRootSubNamespace();
             int size = 0;
             foreach (var ns in nowNs.segments) {
@@ -697,7 +697,7 @@ namespace CodeGeneration
         {
             base.InitializeWriter();
             SetFileBaseName(Core2.ResourceKeys.bktc());
-            SetSetting(ProjectContext().tvo(AppName()));
+            SetSetting(ProjectContext().FindSettingByName(AppName()));
             Writer().WriteWinPhpHeader();
             Writer().WriteLine();
             Writer().WriteUsingDirectives(GetRootSubNamespace());
@@ -873,7 +873,7 @@ namespace CodeGeneration
             // Each table adds three namespaces under its source path: the aufc list, the aufb
             // model and the apys table.
             string tableName = e.Name;
-            System.Collections.Generic.List<string> sourceNs = ProjectContext().tvh(e.SourceCode, e.SourceName);
+            System.Collections.Generic.List<string> sourceNs = ProjectContext().GetDisplayNames(e.SourceCode, e.SourceName);
             System.Collections.Generic.List<string> listNs = new System.Collections.Generic.List<string>();
             listNs.AddRange(sourceNs);
             listNs.Add(Core2.ResourceKeys.aufc());
@@ -881,27 +881,27 @@ namespace CodeGeneration
             // akkc, and the plain name Order for the table namespace.
             string listName = Core2.ResourceKeys.anvf() + tableName + Core2.ResourceKeys.akkc();
             listNs.Add(listName);
-            c.RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(listNs.ToArray()));
+            c.RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(listNs.ToArray()));
 
             System.Collections.Generic.List<string> modelNs = new System.Collections.Generic.List<string>();
             modelNs.AddRange(sourceNs);
             modelNs.Add(Core2.ResourceKeys.aufb());
             string modelName = tableName + Core2.ResourceKeys.akkc();
             modelNs.Add(modelName);
-            c.RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(modelNs.ToArray()));
+            c.RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(modelNs.ToArray()));
 
             System.Collections.Generic.List<string> tableNs = new System.Collections.Generic.List<string>();
             tableNs.AddRange(sourceNs);
             tableNs.Add(Core2.ResourceKeys.apys());
             tableNs.Add(tableName);
-            c.RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(tableNs.ToArray()));
+            c.RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(tableNs.ToArray()));
         }
 
         /// <summary>表对象函数内容。
         /// </summary>
         private void WriteTranslationCode()
         {
-            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().tvh();
+            QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().GetGlobalSettings();
             System.Text.StringBuilder msg = new System.Text.StringBuilder();
             string successName = Core2.ResourceKeys.ahpr();
             string failName = Core2.ResourceKeys.ahpr();
@@ -978,7 +978,7 @@ namespace CodeGeneration
         {
             // Same folder mapping as SettingClassWriter.GetOutputDirectory; the three copies must
             // stay in step.
-            string outputDirectory = LanguageSet().ttb();
+            string outputDirectory = LanguageSet().CodeName;
             QuanoTec.Sys.GenCode.ZmNameSpace nowNs = this.GetRootSubNamespace();
             int size = 0;
             foreach (var ns in nowNs.segments) {

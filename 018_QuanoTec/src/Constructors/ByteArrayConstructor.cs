@@ -214,7 +214,7 @@ namespace Constructors
         /// Script construction ignores both the arguments and memArgs, and always yields a fresh
         /// object from NewByteArray.
         /// </summary>
-        internal override JsObject Construct11(JsInstance[] arguments, MemType[] memArgs, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] arguments, MemType[] memArgs, IZmScriptVisitor visitor)
         {
             return NewByteArray();
         }

@@ -91,7 +91,7 @@ namespace Constructors {
             ConnectorObject that = GetConnectorObject(c);
             string key = p[0].AsString();
             ZmHash cached = that.GetConnector().GetCacheHashSelfKey(key);
-            return HashScriptClass.WrapHash(Global, cached);
+            return App.Caching.HashScriptClass.WrapHash(Global, cached);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Constructors {
         /// Constructor arguments are ignored. Each `new` gives a fresh connector on this prototype
         /// that keeps only the visitor and member types.
         /// </summary>
-        internal override JsObject Construct3(JsInstance[] parameters, MemType[] memTypes, IZmScriptVisitor visitor) {
+        internal override JsObject Construct(JsInstance[] parameters, MemType[] memTypes, IZmScriptVisitor visitor) {
             ConnectorObject that = CreateConnector();
             that.SetVisitor(visitor);
             that.SetMemTypes(memTypes);

@@ -347,7 +347,7 @@ namespace Constructors
             string key = ps[0].him();
             ZmHash hash = baseCacheObj.GetCache().GetCacheHash(key);
             // The record is wrapped for script use through the hash class.
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         private JsInstance SetCacheHashSeconds(JsDictionaryObject thisobj, JsInstance[] ps)

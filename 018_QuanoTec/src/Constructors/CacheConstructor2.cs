@@ -130,7 +130,7 @@ namespace Constructors
 
          JsInstance GetHash(JsDictionaryObject instance, JsInstance[] arguments) {
             ZmHash hash = CacheAccess.GetHash(arguments[0].him());
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
          JsInstance SetHashForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {

@@ -45,7 +45,7 @@ namespace Constructors
             // HashScriptClass.TypeName, not through WrapHash. If that instance is missing or of
             // another type, the cast gives null and this line throws. Despite the method name, the
             // script receives a hash object.
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance FindHashListByName(JsDictionaryObject target, JsInstance[] args)
@@ -65,7 +65,7 @@ namespace Constructors
             string sql = args[0].NativeValue().ToString();
             ParamListObject parameters = args[1] as ParamListObject;
             ZmHash result = access.QueryHashEntityParams(sql, parameters.GetParamList());
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance CountByKey(JsDictionaryObject target, JsInstance[] args)
@@ -91,7 +91,7 @@ namespace Constructors
             // here. Adding a fixed argument means raising this start index as well.
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectHashParams(fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntArgs(JsDictionaryObject target, JsInstance[] args)
@@ -106,7 +106,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHash result = access.SelectTopHashParams(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithTwoKeys(JsDictionaryObject target, JsInstance[] args)
@@ -117,7 +117,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashWhereParams(table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithThreeKeys(JsDictionaryObject target, JsInstance[] args)
@@ -129,7 +129,7 @@ namespace Constructors
             ParamListObject parameters = args[3] as ParamListObject;
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectHashEntityParams2(fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -142,7 +142,7 @@ namespace Constructors
             ParamListObject parameters = args[4] as ParamListObject;
             string[] extra = ReadStringArgs(args, 5);
             ZmHash result = access.SelectTopHashEntityParams2(top, fields, table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithTwoKeysFlag(JsDictionaryObject target, JsInstance[] args)
@@ -153,7 +153,7 @@ namespace Constructors
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashEntityWhereParams2(table, where, parameters.GetParamList(), extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashListWithThreeKeys(JsDictionaryObject target, JsInstance[] args)
@@ -309,7 +309,7 @@ namespace Constructors
             // CountWithKeys receives an int from SelectCountParams2. This method is the one to use
             // when the count can exceed int range.
             long count = access.SelectCountLongParams2(table, where, parameters.GetParamList());
-            return Global.LongClass.New(count);
+            return Global.LongClass.PutDescriptor22222222(count);
         }
 
         internal virtual JsInstance GetIntByKey(JsDictionaryObject target, JsInstance[] args)
@@ -322,7 +322,7 @@ namespace Constructors
             int identity = access.InsertIntIdentityByParams(sql, parameters.GetParamList());
             // The key comes back through IntClass because InsertIntIdentityByParams is typed int.
             // Keys outside int range need GetLongByKey, which uses the long call and LongClass.
-            return Global.IntClass.New(identity);
+            return Global.IntClass.PutDescriptor22222222(identity);
         }
 
         internal virtual JsInstance GetLongByKey(JsDictionaryObject target, JsInstance[] args)
@@ -331,7 +331,7 @@ namespace Constructors
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
             long identity = access.InsertLongIdentityByParams(sql, parameters.GetParamList());
-            return Global.LongClass.New(identity);
+            return Global.LongClass.PutDescriptor22222222(identity);
         }
 
         internal virtual JsInstance GetObjectByKey(JsDictionaryObject target, JsInstance[] args)
@@ -442,7 +442,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].NativeValue().ToString();
             ZmHash result = access.QueryHashEntity(sql);
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
         }
 
         internal virtual JsInstance GetHashListWithRecord(JsDictionaryObject target, JsInstance[] args)
@@ -467,7 +467,7 @@ namespace Constructors
             string where = (string)args[2].NativeValue();
             string[] extra = ReadStringArgs(args, 3);
             ZmHash result = access.SelectHashEntity2(fields, table, where, extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetHashWithIntRecordKeys(JsDictionaryObject target, JsInstance[] args)
@@ -479,7 +479,7 @@ namespace Constructors
             string where = (string)args[3].NativeValue();
             string[] extra = ReadStringArgs(args, 4);
             ZmHash result = access.SelectTopHashEntity2(top, fields, table, where, extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance FindHashByKeysPair(JsDictionaryObject target, JsInstance[] args)
@@ -489,7 +489,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             string[] extra = ReadStringArgs(args, 2);
             ZmHash result = access.SelectHashEntityWhere2(table, where, extra);
-            return HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
         internal virtual JsInstance GetStringByKey(JsDictionaryObject target, JsInstance[] args)

@@ -39,7 +39,7 @@ namespace Constructors {
         // the global under TypeName and its PutDescriptor22222222. The Select methods use the
         // static WrapHash instead. If that instance is missing, the as cast yields null and this
         // line throws.
-        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityListWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -53,7 +53,7 @@ namespace Constructors {
         string sql = args[0].NativeValue().ToString();
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntityParams(sql, paramList.GetParamList());
-        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteNonQueryWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -75,7 +75,7 @@ namespace Constructors {
         // means moving both.
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHash(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -88,7 +88,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashWhereWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -97,7 +97,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntity(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -107,7 +107,7 @@ namespace Constructors {
         ParamListObject paramList = args[3] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityParams(tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -118,7 +118,7 @@ namespace Constructors {
         ParamListObject paramList = args[4] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 5);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashEntityParams(top, tableName, columns, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityWhere(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -127,7 +127,7 @@ namespace Constructors {
         ParamListObject paramList = args[2] as ParamListObject;
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityWhereParams(tableName, condition, paramList.GetParamList(), extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashListWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -266,7 +266,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         ParamListObject paramList = args[2] as ParamListObject;
         long count = access.GetProvider().CurSelectCountLongParams(tableName, condition, paramList.GetParamList());
-        return this.Global.LongClass.New(count);
+        return this.Global.LongClass.PutDescriptor22222222(count);
 }
 		/// <summary>
 		/// The new identity comes back as an int and is wrapped in IntClass, not NumberClass.
@@ -280,7 +280,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         int id = access.GetProvider().CurInsertIntIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global.IntClass.New(id);
+        return this.Global.IntClass.PutDescriptor22222222(id);
 }
 		/// <summary>
 		/// Long identity counterpart of InsertIntIdentity, wrapped in LongClass so values beyond
@@ -291,7 +291,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         long id = access.GetProvider().CurInsertLongIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global.LongClass.New(id);
+        return this.Global.LongClass.PutDescriptor22222222(id);
 }
 		internal virtual DallaRen.Native.JsInstance InsertByParamList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -400,7 +400,7 @@ namespace Constructors {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntity(sql);
-        return (this.Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
 }
 		/// <summary>
 		/// All five arguments are required and read by type, in this order: table, table list,
@@ -428,7 +428,7 @@ namespace Constructors {
         string condition = (string)args[2].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 3);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntity(tableName, columns, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectTopHashEntityArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -438,7 +438,7 @@ namespace Constructors {
         string condition = (string)args[3].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 4);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectTopHashEntity(top, tableName, columns, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityWhereArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -446,7 +446,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 2);
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurSelectHashEntityWhere(tableName, condition, extraArgs);
-        return HashScriptClass.WrapHash(this.Global, result);
+        return App.Caching.HashScriptClass.WrapHash(this.Global, result);
  }
 		/// <summary>
 		/// Returns this constructor, not a result. Nothing from the provider call reaches the

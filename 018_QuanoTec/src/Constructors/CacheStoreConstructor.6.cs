@@ -68,7 +68,7 @@ namespace Constructors
             long count = ccir.GetProvider().CurSelectCountLong(name, where);
             // Use this path when a count may exceed int.MaxValue (2,147,483,647). SelectCount
             // carries the result as an int.
-            return Global.LongClass.New(count);
+            return Global.LongClass.PutDescriptor22222222(count);
         }
 
         internal virtual JsInstance SelectStartLimitHashList(JsDictionaryObject b, JsInstance[] c)
@@ -165,7 +165,7 @@ namespace Constructors
             ZmHash hash = ccib.GetProvider().CurExecHsHash(sql);
             // This single-row result is wrapped through the hash script class instance looked up
             // by its type name. The other single-row methods use HashScriptClass.WrapHash instead.
-            return (Global.GetInstance(HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
         }
         internal virtual JsInstance SearchEntityListSql(JsDictionaryObject b, JsInstance[] c)
         {
@@ -251,7 +251,7 @@ namespace Constructors
             string[] args = ReadStringArgs(c, 3);
 
             ZmHash hash = ccib.GetProvider().CurSelectHash(sql, name, param, args);
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectTopHash2(JsDictionaryObject b, JsInstance[] c)
         {
@@ -266,7 +266,7 @@ namespace Constructors
             // Returns a single hash from a top-N selection. The row count is whatever top the
             // script supplies.
             ZmHash hash = ccir.GetProvider().CurSelectTopHash(top, tableName, where, orderby, fields);
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectHashWhere(JsDictionaryObject b, JsInstance[] c)
         {
@@ -277,7 +277,7 @@ namespace Constructors
             string[] args = ReadStringArgs(c, 2);
 
             ZmHash hash = ccib.GetProvider().CurSelectHashWhere(tableName, where, args);
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance InsertIdentity(JsDictionaryObject b, JsInstance[] c)
         {
@@ -295,7 +295,7 @@ namespace Constructors
             // Identity values above int.MaxValue need this method, because InsertIdentity receives
             // an int from the provider.
             long returnLong = ccib.GetProvider().CurInsertLongIdentity(sql);
-            return Global.LongClass.New(returnLong);
+            return Global.LongClass.PutDescriptor22222222(returnLong);
         }
         #endregion 数据库操作
 
@@ -381,7 +381,7 @@ namespace Constructors
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             ZmHash hash = ccib.GetProvider().ExecProcHashParams(procName, param.GetParamList());
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecordParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -391,7 +391,7 @@ namespace Constructors
             ParamListObject param = c[1] as ParamListObject;
             // The provider method name is used exactly as it is spelled there.
             ZmHash hash = ccib.GetProvider().ExecProcMutiRecordParams(procName, param.GetParamList());
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcScalarParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -413,7 +413,7 @@ namespace Constructors
             int returnObj = ccib.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind
             // of result. Scripts comparing the two should allow for the type difference.
-            return Global.IntClass.New(returnObj);
+            return Global.IntClass.PutDescriptor22222222(returnObj);
         }
         private DallaRen.Native.JsInstance BeginTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {

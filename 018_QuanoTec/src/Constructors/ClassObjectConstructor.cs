@@ -285,7 +285,7 @@ internal class ClassObjectConstructor : JsConstructor
 		if (classObject != null && classObject2 != null)
 		{
 			ZmHash hash = new ZmHash();
-			HashObject hashObject = HashScriptClass.WrapHash(Global, hash);
+			HashObject hashObject = App.Caching.HashScriptClass.WrapHash(Global, hash);
 			// Both calls run on the source's visitor, including the one aimed at the target.
 			InvokeMethod(source, classObject, new JsInstance[1] { hashObject }, ResourceKeys.ajas());
 			InvokeMethod(source, classObject2, new JsInstance[1] { hashObject }, ResourceKeys.ajar());
@@ -369,7 +369,7 @@ internal class ClassObjectConstructor : JsConstructor
 	private JsInstance GetTestExtData(JsDictionaryObject dict)
 	{
 		MainModelObject modelObject = GetWrapper(dict);
-		return HashScriptClass.WrapHash(Global, modelObject.GetModel().TestExtData);
+		return App.Caching.HashScriptClass.WrapHash(Global, modelObject.GetModel().TestExtData);
 	}
 
 	private JsInstance SetTestExtData(JsDictionaryObject dict, JsInstance[] args)

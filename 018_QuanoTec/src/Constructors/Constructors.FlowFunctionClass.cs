@@ -141,26 +141,26 @@ namespace Constructors
 
         internal JsInstance GetIntThree(JsDictionaryObject thisObject, JsInstance[] parameters)
         {
-            return Global.IntClass.New(3);
+            return Global.IntClass.PutDescriptor22222222(3);
         }
 
         #region [... Prototype ...]
         
         internal JsInstance GetStringValue(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.New(0);
+			return Global.IntClass.PutDescriptor22222222(0);
 			
 		}
 		
 		internal JsInstance GetIntTwo(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.New(2);
+			return Global.IntClass.PutDescriptor22222222(2);
 			
 		}
 		
 		internal JsInstance GetIntOne(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.New(1);
+			return Global.IntClass.PutDescriptor22222222(1);
 			
 		}
 		
@@ -230,7 +230,7 @@ namespace Constructors
 		/// Script construction makes an instance with no helper value. The visitor and member types
 		/// are attached after creation.
 		/// </summary>
-		internal override JsObject Construct5(JsInstance[] pargs, DallaRen.Expressions.MemType[] zz, DallaRen.Expressions.IZmScriptVisitor qq)
+		internal override JsObject Construct(JsInstance[] pargs, DallaRen.Expressions.MemType[] zz, DallaRen.Expressions.IZmScriptVisitor qq)
 		{
 			
 			App.Wrappers.FlowHelperObject sub = this.CreateEmptyObject();

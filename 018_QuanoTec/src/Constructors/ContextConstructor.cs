@@ -115,7 +115,7 @@ namespace Constructors
         /// Script-side construction ignores the arguments. The new wrapper gets a fresh
         /// RequestContext plus the calling visitor and member types.
         /// </summary>
-        internal override JsObject Construct6(JsInstance[] vlList, MemType[] memTypes, IZmScriptVisitor visitor) {
+        internal override JsObject Construct(JsInstance[] vlList, MemType[] memTypes, IZmScriptVisitor visitor) {
             App.Wrappers.ContextObject Result = CreateInstance();
             Result.SetVisitor(visitor);
             Result.SetMemTypes(memTypes);

@@ -414,7 +414,7 @@ namespace Constructors
         /// Script construction ignores args, types and visitor. Every construction yields the same
         /// as NewInstance, whatever arguments were given.
         /// </summary>
-        internal override JsObject Construct10(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
         {
             return this.NewInstance();
         }

@@ -1153,7 +1153,7 @@ namespace Constructors {
                                 db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result.nxi(pageModel.__n401728c952091b2bbef2c1fe());
+                        returnModel.Result.nxi(pageModel.Pager);
                         returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
@@ -1165,12 +1165,12 @@ namespace Constructors {
                         }
                         ZmHashList hashList = new ZmHashList();
                         if (!ZmHash.IsNullOrEmpty(searchHash.GetHash())) {
-                                hashList = db.SearchListParamsCore(pageModel.__n401728c952091b2bbef2c1fe(), classDef.Name, where, orderByField, Core2.ResourceKeys.ahpr(), new TalreViaParamList(), searchHash.GetHash(), new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SearchListParamsCore(pageModel.Pager, classDef.Name, where, orderByField, Core2.ResourceKeys.ahpr(), new TalreViaParamList(), searchHash.GetHash(), new string[] { Core2.ResourceKeys.ajsi() });
                                 returnModel.Result.nxk(searchHash.GetHash());
-                        } else if (pageModel.__n401728c952091b2bbef2c1fe().irn() <= 0) {
+                        } else if (pageModel.Pager.irn() <= 0) {
                                 hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.iro(), pageModel.Pager.irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);
@@ -1209,7 +1209,7 @@ namespace Constructors {
                                 db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result.nxi(pageModel.__n401728c952091b2bbef2c1fe());
+                        returnModel.Result.nxi(pageModel.Pager);
                         returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
@@ -1220,10 +1220,10 @@ namespace Constructors {
                                 orderByField = Core2.ResourceKeys.bynm();
                         }
                         ZmHashList hashList = null;
-                        if (pageModel.__n401728c952091b2bbef2c1fe().irn() <= 0) {
+                        if (pageModel.Pager.irn() <= 0) {
                                 hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.__n401728c952091b2bbef2c1fe().iro(), pageModel.__n401728c952091b2bbef2c1fe().irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.iro(), pageModel.Pager.irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);

@@ -1098,7 +1098,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// <summary>
 	/// Script construction ignores its arguments and types and always yields a fresh instance.
 	/// </summary>
-	internal override JsObject CreateNativeObject(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+	internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
 	{
 		return CreateExcelInstance();
 	}

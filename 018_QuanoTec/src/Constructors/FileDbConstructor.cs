@@ -159,7 +159,7 @@ namespace Constructors
         /// Builds an object with no BaseFileDb behind it and only attaches the visitor and member
         /// types. Compare CreateObject, which binds an existing store.
         /// </summary>
-        internal override JsObject Construct4(JsInstance[] jsObjects, MemType[] memTypes, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] jsObjects, MemType[] memTypes, IZmScriptVisitor visitor)
         {
             FileDbObject rs = CreateEmptyObject();
             rs.Visitor = visitor;

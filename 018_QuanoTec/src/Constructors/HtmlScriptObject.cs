@@ -378,7 +378,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 ZmHash res = getFunc2(zmHash);
-                return HashScriptClass.WrapHash(Global, res);
+                return App.Caching.HashScriptClass.WrapHash(Global, res);
             }), new MemberNote()
             {
                 Type = "ZmHash",
@@ -421,7 +421,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 int res = getFunc2(zmHash);
-                return Global.IntClass.New(res);
+                return Global.IntClass.PutDescriptor22222222(res);
             }), new MemberNote()
             {
                 Type = ("int"),
@@ -537,7 +537,7 @@ namespace Constructors
         private JsInstance GetParseReturnData(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.getParseReturnData(((ReturnMsgObject)values[0]).ReturnMsg);
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetParseReturnErrorList(JsDictionaryObject target, JsInstance[] values)
         {
@@ -563,22 +563,22 @@ namespace Constructors
         private JsInstance CreateDocumentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateDocumentDataNode();
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateTextDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateTextDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateCommentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateCommentDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance CreateElementDataNode(JsDictionaryObject target, JsInstance[] values)
         {
             ZmHash zmHash = HtmlHelper.CreateElementDataNode(values[0].AsString());
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         /// <summary>
         /// The second argument must be a hash object holding the attributes. It is unwrapped with
@@ -589,7 +589,7 @@ namespace Constructors
             var nodeName = values[0].AsString();
             HashObject arg2 = (HashObject)values[1];
             ZmHash zmHash = HtmlHelper.CreateElementDataNodeAttr(nodeName, arg2.GetHash());
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         /// <summary>
         /// The returned wrapper holds whatever hash HtmlHelper.AppendDataChild returns, and the
@@ -600,14 +600,14 @@ namespace Constructors
             HashObject arg1 = (HashObject)values[0];
             HashObject arg2 = (HashObject)values[1];
             ZmHash zmHash = HtmlHelper.AppendDataChild(arg1.GetHash(), arg2.GetHash());
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetAttributeByKey(JsDictionaryObject target, JsInstance[] values)
         {
             HashObject arg1 = (HashObject)values[0];
             var arg2 = values[1].AsString();
             ZmHash zmHash = HtmlHelper.GetAttributeByKey(arg1.GetHash(), arg2);
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance AddNodeAttrNameValue(JsDictionaryObject target, JsInstance[] values)
         {

@@ -251,7 +251,7 @@ namespace Constructors
         /// Script arguments, member types and the visitor are all ignored. Every construction from
         /// a script gives a fresh wrapper from CreateHttpUtil.
         /// </summary>
-        internal override DallaRen.Native.JsObject CreateHttpUtilObject(DallaRen.Native.JsInstance[] __param, DallaRen.Expressions.MemType[] __memType, DallaRen.Expressions.IZmScriptVisitor __visitor)
+        internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] __param, DallaRen.Expressions.MemType[] __memType, DallaRen.Expressions.IZmScriptVisitor __visitor)
         {
             return CreateHttpUtil();
         }

@@ -141,7 +141,7 @@ namespace Constructors
         {
             // Same conversion as ParseHashList; the parsed hash is wrapped for script use.
             ZmHash hash = JsonHelper.JsonToHash(arguments[0].ToString());
-            return HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
         internal JsonHelperObject NewWrapper()

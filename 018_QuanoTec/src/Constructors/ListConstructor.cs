@@ -164,7 +164,7 @@ namespace Constructors
 		/// Script construction ignores all arguments and builds the object from the prototype
 		/// alone.
 		/// </summary>
-		internal override DallaRen.Native.JsObject Construct9(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] memType, IZmScriptVisitor visitor)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] arguments, DallaRen.Expressions.MemType[] memType, IZmScriptVisitor visitor)
 		{
 			return CreateObject();
 		}

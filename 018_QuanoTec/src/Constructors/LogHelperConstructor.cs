@@ -64,7 +64,7 @@ namespace Constructors
         /// Script-side construction ignores the arguments, visitor and member types. Each result
         /// has its own new LogHelper.
         /// </summary>
-        internal override JsObject Construct7(JsInstance[] vlList, MemType[] memTypes, IZmScriptVisitor visitor) {
+        internal override JsObject Construct(JsInstance[] vlList, MemType[] memTypes, IZmScriptVisitor visitor) {
             App.Wrappers.LogHelperObject Result = CreateInstance();
 
             return Result;

@@ -121,7 +121,7 @@ class MathConstructor2 : JsConstructor {
         return new SnapshotObject(it, GetPrototype());
     }
 
-    internal override JsObject Construct16(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor) 
+    internal override JsObject Construct(JsInstance[] args, MemType[] argTypes, IZmScriptVisitor visitor) 
     {
         return CreateEmptyInstance();
     }

@@ -251,7 +251,7 @@ namespace Constructors
         private JsInstance InvokeGetAppBillCode(JsDictionaryObject jsRoot, JsInstance[] argsObjs)
         {
             string billCode = argsObjs[0].him();
-            return HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(billCode));
+            return App.Caching.HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(billCode));
         }
     }
 }

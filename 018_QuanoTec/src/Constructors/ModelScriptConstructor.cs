@@ -310,7 +310,7 @@ namespace Constructors
             // Every instance made here shares the constructor's prototype.
             return new App.Wrappers.ModelScriptObject(GetPrototype());
         }
-        internal override JsObject Construct8(JsInstance[] c, MemType[] e,
+        internal override JsObject Construct(JsInstance[] c, MemType[] e,
         DallaRen.Expressions.IZmScriptVisitor i) {
             // The visitor stored here is what the script path of CopyInstance later runs on.
             var l = CreateInstance();

@@ -870,12 +870,12 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetWorkflowData(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
         }
 
 		private JsInstance GetPointAppData(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
         }
 
 		private JsInstance LoadAppPackages(JsDictionaryObject self, JsInstance[] args)
@@ -890,7 +890,7 @@ namespace Constructors
 		private JsInstance GetAppPackageByName(JsDictionaryObject self, JsInstance[] args)
         {
 			string globalKey = args[0].him();
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
         }
 
 		private JsInstance HasAppPackage(JsDictionaryObject self, JsInstance[] args)
@@ -922,7 +922,7 @@ namespace Constructors
 
 		private JsInstance GetNavExtConfig(JsDictionaryObject self, JsInstance[] args)
         {
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
         }
 
 		private JsInstance GetSysParamData(JsDictionaryObject self, JsInstance[] args)
@@ -930,14 +930,14 @@ namespace Constructors
 			// The first argument is converted to text before the lookup. GetBillCodeData does the
 			// same with its module key.
 			string sysgNo = args[0].him();
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(sysgNo));
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(sysgNo));
         }
 
 		private JsInstance GetBillCodeData(JsDictionaryObject self, JsInstance[] args)
         {
 			string modNo = args[0].him();
 
-			return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
         }
 
 		/// <summary>
@@ -946,7 +946,7 @@ namespace Constructors
 		private JsInstance GetGlobalTable(JsDictionaryObject self, JsInstance[] args)
         {
 			SysGlobal sysg = ScriptGlobalContext.GetGlobal(Global);
-            return HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysg));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysg));
         }
 
 		/*ZmProgram原型链中的函数*/

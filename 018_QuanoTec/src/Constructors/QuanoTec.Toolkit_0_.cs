@@ -46,7 +46,7 @@ namespace Constructors
 		/// Construction ignores its arguments, so every script-created instance starts with a new
 		/// handler.
 		/// </summary>
-		internal override JsObject Construct13(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
 		{
 			return this.CreateObject();
 		}

@@ -105,7 +105,7 @@ namespace Constructors
 		/// Construction ignores its arguments, so every script-created token gets a new
 		/// RequestToken.
 		/// </summary>
-		internal override JsObject Construct14(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
 		{
 			return this.CreateToken();
 		}

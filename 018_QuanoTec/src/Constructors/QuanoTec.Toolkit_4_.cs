@@ -65,7 +65,7 @@ namespace Constructors
 			return new ResultRecordObject(helper, GetPrototype());
 		}
 		
-		internal override JsObject Construct15(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
 		{
 			return this.CreateEmpty();
 		}

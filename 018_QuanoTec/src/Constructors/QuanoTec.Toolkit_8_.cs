@@ -35,7 +35,7 @@ namespace Constructors
 			return tmp;
 		}
 		
-		internal override JsObject Construct17(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
+		internal override JsObject Construct(JsInstance[] ps, MemType[] memTypes, IZmScriptVisitor visitor)
 		{
 			return this.CreateEmpty();
 		}

@@ -245,7 +245,7 @@ namespace Constructors
         private JsInstance GetLogLevelValue(JsDictionaryObject objthis)
         {
             var curScriptEngine= GetInstanceByThis(objthis);
-            return Global.IntClass.New(curScriptEngine.GetDataContext().GetLogLevel());
+            return Global.IntClass.PutDescriptor22222222(curScriptEngine.GetDataContext().GetLogLevel());
         }
         private JsInstance SetLogLevelValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {
@@ -262,23 +262,23 @@ namespace Constructors
         private JsInstance GetRequestHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetRequestHash();
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetGlobalHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetGlobalHash();
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetSessionHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetSessionHash();
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
         private JsInstance GetStoreHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             // The field is read directly because DataContext has no getter for it.
             ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().hashStore;
-            return HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
     }
 }

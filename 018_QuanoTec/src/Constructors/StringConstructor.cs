@@ -411,7 +411,7 @@ namespace Constructors
         /// args, types and visitor are ignored. Constructing this class from a script always yields
         /// the default object, with no StringUtil supplied.
         /// </summary>
-        internal override JsObject Construct12(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] args, MemType[] types, IZmScriptVisitor visitor)
         {
             return CreateDefault();
         }

@@ -89,7 +89,7 @@ namespace Constructors
 			// The argument is converted with ToString, so non-string values are parsed from their
 			// string form.
 			ZmHash zmHash = XmlHelper.XmlToHash(arguments[0].ToString());
-			return HashScriptClass.WrapHash(Global, zmHash);
+			return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
 		}
 
 		internal XmlHelperObject CreateXmlHelperObject()

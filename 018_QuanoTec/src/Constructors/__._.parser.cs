@@ -237,7 +237,7 @@ namespace Constructors
             return new App.Wrappers.ModelListObject(value, this.GetPrototype());
         }
 
-        internal override JsObject InvokeWithVisitor(JsInstance[] value, DallaRen.Expressions.MemType[] memTypes, DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal override JsObject Construct(JsInstance[] value, DallaRen.Expressions.MemType[] memTypes, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             // The visitor and mem types stored here are what ReadFirstArgument and
             // ReadSecondArgument read back later. Both setters must run before the wrapper reaches

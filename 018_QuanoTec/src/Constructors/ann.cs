@@ -377,7 +377,7 @@ GetPrototype());
 }internal
  override
 ZmScript.Native.
-JsObject CreateInstance(ZmScript.Native.JsInstance[]
+JsObject Construct(ZmScript.Native.JsInstance[]
  hhc,ZmScript
 .Expressions.MemType[] hhd,
 ZmScript.Expressions.IZmScriptVisitor

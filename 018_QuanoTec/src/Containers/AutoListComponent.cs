@@ -81,9 +81,9 @@ namespace Containers
                 else
                 {
                     string html = ResourceKeys.ahpr();
-                    if (!string.IsNullOrEmpty(e.SecondaryCode))
+                    if (!string.IsNullOrEmpty(e.SecondaryCode()))
                     {
-                        html = e.SecondaryCode;
+                        html = e.SecondaryCode();
                         HtmlDocument doc = new HtmlDocument();
                         // The stored markup has one string substitution made before
                         // HtmlAgilityPack parses it. SecondaryCode itself is left as stored.
@@ -123,9 +123,9 @@ namespace Containers
                 }
                 return;
             }
-            if (e.TargetType == MenuTargetType.Form)
+            if (e.TargetType() == MenuTargetType.Form)
             {
-                ListModelBase m = e.ListModel;
+                ListModelBase m = e.ListModel();
                 foreach (string q in l.Keys)
                 {
                     SysSetFormField s = l[q];
@@ -179,7 +179,7 @@ namespace Containers
                         }
                         else if (s.TagType == TagType.picklist)
                         {//转换下列表参数.
-                            PickListNode p = e.DataContext().tvn().vjn(s.PickListSNO);
+                            PickListNode p = e.DataContext().GetContextInfo().FindNode(s.PickListSNO);
                             if (p != null && p.IsRoot && p.SortOrder > 0)
                             {
                                 // The Icon is set before ApplyFieldColumn, which then runs its
@@ -248,9 +248,9 @@ namespace Containers
                 BuildTitleBar(c, e, l, n);
                 return;
             }
-            if (e.TargetType == MenuTargetType.Report)
+            if (e.TargetType() == MenuTargetType.Report)
             {
-                ListModelBase q = e.ListModel;
+                ListModelBase q = e.ListModel();
                 foreach (var s in e.ReportMain().caye)
                 {
                     if (s.IsEnabled)
@@ -321,20 +321,20 @@ namespace Containers
 
             ControlProperties v = i;
             string w = ResourceKeys.ahpr();
-            if (!string.IsNullOrEmpty(l.pbc()))
+            if (!string.IsNullOrEmpty(l.PropBind))
             {
-                w = BoolConditionsInfo.GetLeadingPart(l.pbc(), true);
+                w = BoolConditionsInfo.GetLeadingPart(l.PropBind, true);
             }
             v.Url = w;
             BaseModel x = null;
             // Custom controls are resolved only for runtime models. Design callers pass e = true
             // and always fall through to the factory.
-            if (l.pba() == FieldMappingType.CusControl && !string.IsNullOrEmpty(l.pbi()) && !e)
+            if (l.pba() == FieldMappingType.CusControl && !string.IsNullOrEmpty(l.PropVsValue) && !e)
             {
-                x = ModelRegistry.ResolveModel(l.pbi().ToLower(), l.pbi());
+                x = ModelRegistry.ResolveModel(l.PropVsValue.ToLower(), l.PropVsValue);
                 // pea 1 adds the bound value as a text child, and only when the resolved model can
                 // hold children. pea 2 binds it to the attribute named by peb.
-                if (l.pea() == 1)
+                if (l.OrderId == 1)
                 {
                     RawText y = new RawText();
                     y.SetText(ResourceKeys.aqcf() + v.Tooltip + ResourceKeys.aqcg());
@@ -343,11 +343,11 @@ namespace Containers
                         ((ChildContainerModel)x).Children.Add(y);
                     }
                 }
-                else if (l.pea() == 2)
+                else if (l.OrderId == 2)
                 {
                     if (x != null)
                     {
-                        x.AddBinding(l.peb(), ResourceKeys.aqcf() + v.Tooltip + ResourceKeys.aqcg(), AttributeValueQuote.SingleQuote);
+                        x.AddBinding(l.DisplayName, ResourceKeys.aqcf() + v.Tooltip + ResourceKeys.aqcg(), AttributeValueQuote.SingleQuote);
                     }
                 }
             }
@@ -364,7 +364,7 @@ namespace Containers
                 v.attribute = x;
                 v.required = true;
             }
-            v.OverrideType = l.pbq();
+            v.OverrideType = l.PropOverrideType;
             // Labels is replaced here, so any Labels set on this column before this call is lost.
             // Cell-click defaults go in through AddIfMissing, so a configured override of the same
             // key wins.
@@ -373,7 +373,7 @@ namespace Containers
             {
                 v.Key = l.paz(n.Name, o);
                 ControlProperties.AddIfMissing(v.Labels, ResourceKeys.ajxk(), ResourceKeys.awzn());
-                string y = q.CamelCaseName;
+                string y = q.CamelCaseName();
                 ControlProperties.AddIfMissing(v.Labels, ResourceKeys.bsxm(), ResourceKeys.btlr() + y + ResourceKeys.aqcg());
             }
             if (l.HasLinkStyle)
@@ -383,53 +383,53 @@ namespace Containers
                 // calls.
                 v.Icon = CssTranslator.tnl(v.Icon, ResourceKeys.bvhh());
             }
-            if (!string.IsNullOrEmpty(l.pbd()))
+            if (!string.IsNullOrEmpty(l.PropVsBind))
             {
-                v.Title = CssTranslator.tnl(v.Title, l.pbd());
+                v.Title = CssTranslator.tnl(v.Title, l.PropVsBind);
             }
-            if (!string.IsNullOrEmpty(l.pbf()))
+            if (!string.IsNullOrEmpty(l.PropVsTitle))
             {
-                v.Footer = CssTranslator.tnl(v.Footer, l.pbf());
+                v.Footer = CssTranslator.tnl(v.Footer, l.PropVsTitle);
             }
-            if (!string.IsNullOrEmpty(l.pbe()))
+            if (!string.IsNullOrEmpty(l.PropTitle))
             {
-                v.Subtitle = CssTranslator.tnl(v.Subtitle, l.pbe());
+                v.Subtitle = CssTranslator.tnl(v.Subtitle, l.PropTitle);
             }
-            if (!string.IsNullOrEmpty(l.pbg()))
+            if (!string.IsNullOrEmpty(l.PropValue))
             {
-                v.Icon = CssTranslator.tnl(v.Icon, l.pbg());
+                v.Icon = CssTranslator.tnl(v.Icon, l.PropValue);
             }
-            if (!string.IsNullOrEmpty(l.pdi()))
+            if (!string.IsNullOrEmpty(l.PropSearchRequestEntity))
             {
-                v.Group = CssTranslator.tnl(v.Group, l.pdi());
+                v.Group = CssTranslator.tnl(v.Group, l.PropSearchRequestEntity);
             }
-            if (!string.IsNullOrEmpty(l.pdj()))
+            if (!string.IsNullOrEmpty(l.PropSearchRequestEntityTypeName))
             {
-                v.Path = CssTranslator.tnl(v.Path, l.pdj());
+                v.Path = CssTranslator.tnl(v.Path, l.PropSearchRequestEntityTypeName);
             }
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzx(), value => v.Icon = CssTranslator.tnl(v.Icon, value),
                 ResourceKeys.aqza(), l.cakx,
                 ResourceKeys.awzt(), l.caky);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzy(), value => v.Subtitle = CssTranslator.tnl(v.Subtitle, value),
-                ResourceKeys.aqza(), l.pdo(),
-                ResourceKeys.awzt(), l.pdq());
+                ResourceKeys.aqza(), l.PropClickFunSearchValue,
+                ResourceKeys.awzt(), l.PropSearchValue);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzz(), value => v.Path = CssTranslator.tnl(v.Path, value),
-                ResourceKeys.aqza(), l.pds(),
-                ResourceKeys.awzt(), l.pdu());
+                ResourceKeys.aqza(), l.PropSearchValueFormat,
+                ResourceKeys.awzt(), l.PropSearchOptions);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzs(), value => v.Footer = CssTranslator.tnl(v.Footer, value),
-                ResourceKeys.awzt(), l.pdr());
+                ResourceKeys.awzt(), l.PropSearchBindFormat);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzu(), value => v.Title = CssTranslator.tnl(v.Title, value),
-                ResourceKeys.awzt(), l.pdp());
+                ResourceKeys.awzt(), l.PropSearchName);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzv(), value => v.Group = CssTranslator.tnl(v.Group, value),
-                ResourceKeys.awzt(), l.pdt());
-            v.HorizontalAlign = l.pdk();
-            v.VerticalAlign = l.pbb();
+                ResourceKeys.awzt(), l.PropSearchAjaxBind);
+            v.HorizontalAlign = l.PropSearchAlign;
+            v.VerticalAlign = l.Align;
             v.ContentAlign = l.Alignment;
             // An explicit footer source takes precedence over a statistics footer. Either one sets
             // HasFooter on the list, which later decides whether a footer title is written.
-            if (!string.IsNullOrEmpty(l.pdz()))
+            if (!string.IsNullOrEmpty(l.PropHiddenView))
             {
-                v.Source = l.pdz();
+                v.Source = l.PropHiddenView;
                 p.HasFooter = true;
             }
             else if (l.GetStatisticsKind() != StatisticsType.None)
@@ -444,8 +444,8 @@ namespace Containers
                 p.HasFooter = true;
 
             }
-            v.Caption = l.peh();
-            v.Hint = l.peg() > 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr();
+            v.Caption = l.PropParentField;
+            v.Hint = l.NextType > 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr();
         }
         internal static void AddLinkIfNotEmpty(ListModelBase c, ReportFormFieldModel e, string i, string l, Action<string> n,
              params string[] nameValues)
@@ -480,7 +480,7 @@ namespace Containers
             n.TitleBarType = l;
             // Report pages get report row operations and form pages get browse row operations.
             // Either way the buttons are placed in the row.
-            n.OperatePageType = (e.TargetType == MenuTargetType.Report ? OpPageType.ReportRow : OpPageType.BrowseRow);
+            n.OperatePageType = (e.TargetType() == MenuTargetType.Report ? OpPageType.ReportRow : OpPageType.BrowseRow);
             n.OperateType = OpType.InRow;
             n.SetPageModel(MenuItem);
             n.SetLayoutModel(Context);
@@ -497,7 +497,7 @@ namespace Containers
                 q.attribute = o;
                 ControlProperties p = q;
                 // The action column is disabled whenever the page shows totals.
-                p.disabled = e.HasTotals;
+                p.disabled = e.HasTotals();
                 if (!string.IsNullOrEmpty(e.ListModel().GetTarget()))
                 {
                     p.Url = BoolConditionsInfo.GetLeadingPart(e.ListModel().GetTarget(), true);
@@ -525,10 +525,10 @@ namespace Containers
             // o is a scratch list. It only gathers columns so ApplyFieldColumn can set HasFooter,
             // and it is used afterwards for the footer title and an optional panel.
             ListViewModel o = new ListViewModel();
-            ListModelBase listModel = c.ListModel;
+            ListModelBase listModel = c.ListModel();
             HorizontalLayout q;
             ButtonEventHolder s;
-            if (c.TargetType == MenuTargetType.Form)
+            if (c.TargetType() == MenuTargetType.Form)
             {
                 SysSetFormField v = null;
                 List<SysSetFormField> w = new List<SysSetFormField>();
@@ -544,7 +544,7 @@ namespace Containers
 
                             // Only the first displayed pick list that passes vjo becomes the group
                             // field. Later pick lists are still searched as ordinary fields.
-                            if (c.DataContext().tvn().vjo(field.PickListSNO) && v == null)
+                            if (c.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && v == null)
                             {
                                 v = field;
                             }
@@ -689,7 +689,7 @@ namespace Containers
                     }
                 }
             }
-            else if (c.TargetType == MenuTargetType.Report)
+            else if (c.TargetType() == MenuTargetType.Report)
             {
                 foreach (var field in c.ReportMain().caye)
                 {
@@ -729,7 +729,7 @@ namespace Containers
                 if (listModel != null)
                 {
                     o.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
-                    o.ViewTypeCode = c.ListRowCount;
+                    o.ViewTypeCode = c.ListRowCount();
                 }
 
                 if (o.IsCustomView)
@@ -760,8 +760,8 @@ namespace Containers
             s.Order = n();
             s.ExtraAttributes = ResourceKeys.bvhl();
             ListViewModel t = new ListViewModel();
-            ListModelBase u = c.ListModel;
-            if (c.TargetType == MenuTargetType.Form)
+            ListModelBase u = c.ListModel();
+            if (c.TargetType() == MenuTargetType.Form)
             {
                 SysSetFormField v = null;
                 SysSetFormField w = null;
@@ -774,7 +774,7 @@ namespace Containers
                     {
                         if (field.TagType == TagType.picklist)
                         {
-                            if (c.DataContext().tvn().vjo(field.PickListSNO) && v == null)
+                            if (c.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && v == null)
                             {
                                 v = field;
                             }
@@ -917,7 +917,7 @@ namespace Containers
 
                 }
             }
-            else if (c.TargetType == MenuTargetType.Report)
+            else if (c.TargetType() == MenuTargetType.Report)
             {
                 foreach (SysReportField v in c.ReportMain().caye)
                 {
@@ -952,7 +952,7 @@ namespace Containers
                 if (u != null)
                 {
                     t.Title = BoolConditionsInfo.GetLeadingPart(u.GetReadOnlyFilter(), true);
-                    t.ViewTypeCode = c.ListRowCount;
+                    t.ViewTypeCode = c.ListRowCount();
                 }
 
                 if (t.IsCustomView)
@@ -1050,9 +1050,9 @@ namespace Containers
             l.Order = i;
             return l;
         }
-        internal override void LoadNode(HtmlNode c, HtmlNodeProcessor e)
+        internal override void ApplyNodeAttributes(HtmlNode c, HtmlNodeProcessor e)
         {
-            base.LoadNode(c, e);
+            base.ApplyNodeAttributes(c, e);
             // Build runs after the base node is loaded and takes the page and writer from the
             // processor, so MenuItem and Context are set from it on every load.
             Build(e.options, e.source);
@@ -1075,22 +1075,22 @@ namespace Containers
             Context = e;
             if (MenuItem != null)
             {
-                if (MenuItem.TargetType == MenuTargetType.Form || MenuItem.TargetType == MenuTargetType.Report)
+                if (MenuItem.TargetType() == MenuTargetType.Form || MenuItem.TargetType() == MenuTargetType.Report)
                 {
                     string i = ResourceKeys.awjq();
-                    int l = MenuItem.ListRowCount;
+                    int l = MenuItem.ListRowCount();
                     bool n = true;
-                    if (MenuItem.index > 0 && MenuItem.Form().RunAt == 1 && MenuItem.ParentPage != null)
+                    if (MenuItem.index > 0 && MenuItem.Form().RunAt == 1 && MenuItem.ParentPage() != null)
                     {
-                        i = NameHelpers.ComposeBinding(MenuItem.ParentPage().CurrentForm.Name, MenuItem.Form().Name);
+                        i = NameHelpers.ComposeBinding(MenuItem.ParentPage().CurrentForm().Name, MenuItem.Form().Name);
                         n = false;
                     }
                     ListViewModel o = new ListViewModel();
                     o.Width = LayoutWidth;
                     o.UseSimpleLayout = true;
                     o.ShowLabel = n;
-                    o.ShowSummary = MenuItem.IsSortConfigured;
-                    o.IsEditable = MenuItem.HasGroupBy;
+                    o.ShowSummary = MenuItem.IsSortConfigured();
+                    o.IsEditable = MenuItem.HasGroupBy();
 
                     if (o.ShowSummary && !string.IsNullOrEmpty(MenuItem.ListModel().GetDisplayFormat()))
                     {
@@ -1112,9 +1112,9 @@ namespace Containers
                 }
             }
         }
-        internal override void WriteTrans(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteNode(UiTransWriter c, Dictionary<string, object> e)
         {
-            base.WriteTrans(c, e);
+            base.WriteNode(c, e);
         }
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {

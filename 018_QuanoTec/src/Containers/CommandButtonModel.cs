@@ -161,9 +161,9 @@ namespace Containers
         /// Attributes are read first, so non-blank inner HTML overrides a label attribute. Empty or
         /// whitespace-only content keeps the earlier InnerText.
         /// </summary>
-        internal override void ReadNode(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyNodeAttributes(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
-            base.ReadNode(node, processor);
+            base.ApplyNodeAttributes(node, processor);
 
             // 解析描述值
             string innerHtml = node.InnerHtml;

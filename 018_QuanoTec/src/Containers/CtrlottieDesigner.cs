@@ -155,7 +155,7 @@ namespace Containers
         internal override void OnRenderAfter(HtmlPageWriter sw)
         {
             // This token is written on every render, before any of the conditional attributes.
-            sw.CurrentWriter().tzu(new string[] { ResourceKeys.bvuk() });
+            sw.CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.bvuk() });
             // In the mode equal to the secondary property key, only the secondary binding path is
             // written, and DefaultSource is ignored even when that binding is empty. In any other
             // mode a bound primary path wins over DefaultSource. For example, with a primary path
@@ -175,13 +175,13 @@ namespace Containers
             }
             else if (!string.IsNullOrEmpty(DefaultSource))
             {
-                sw.CurrentWriter().tzu(ResourceKeys.ajxa(), DefaultSource, true);
+                sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajxa(), DefaultSource, true);
             }
 
             // Background is written only when it is non-empty.
             if (!string.IsNullOrEmpty(Background))
             {
-                sw.CurrentWriter().tzu(ResourceKeys.bvug(), Background, true);
+                sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bvug(), Background, true);
             }
             // WriteScript always runs, so anything it writes to sw happens even if no attribute
             // follows. The attribute is written only when WriteScript returns true and ScriptText

@@ -47,7 +47,7 @@ namespace Containers
             page.AddBinding(ResourceKeys.bjpp(), ResourceKeys.bvqr(), AttributeValueQuote.SingleQuote);
             // Main page call: no parent and no sub form. isMainPage true selects the Edit title
             // bar, while nested calls get SubEdit.
-            BuildContainer(PageDefinition, null, page, PageDefinition().Form, null, true);
+            BuildContainer(PageDefinition(), null, page, PageDefinition().Form(), null, true);
             scroller.Children.Add(page);
             this.RenderModel(scroller);
         }
@@ -101,7 +101,7 @@ namespace Containers
                             if (model is FormList2)
                             {
                                 FormList2 formList = model as FormList2;
-                                if (GetBindingTarget(formList) == child.TargetName)
+                                if (GetBindingTarget(formList) == child.TargetName())
                                 {
                                     // If the matched list has a TabGroupControl on its path, that
                                     // group is reused. needsTabGroup is cleared, so the group is
@@ -118,7 +118,7 @@ namespace Containers
                                         return false;
                                     });
                                     Tuple<FormList2, List<BaseModel>> entry = new Tuple<FormList2, List<BaseModel>>(formList, path);
-                                    listGroups.Add(child.TargetName, entry);
+                                    listGroups.Add(child.TargetName(), entry);
                                     return true;
                                 }
                             }
@@ -129,10 +129,10 @@ namespace Containers
                             if (model is FormEdit2)
                             {
                                 FormEdit2 formEdit = model as FormEdit2;
-                                if (GetBindingTarget(formEdit) == child.TargetName)
+                                if (GetBindingTarget(formEdit) == child.TargetName())
                                 {
                                     Tuple<FormEdit2, List<BaseModel>> entry = new Tuple<FormEdit2, List<BaseModel>>(formEdit, path);
-                                    formGroups.Add(child.TargetName, entry);
+                                    formGroups.Add(child.TargetName(), entry);
                                     return true;
                                 }
                                 return false;
@@ -148,11 +148,11 @@ namespace Containers
                 {
                     if (child.Form().RunAt == 1)
                     {
-                        SysSetSubForm childSubForm = child.CurrentSubForm;
+                        SysSetSubForm childSubForm = child.CurrentSubForm();
                         List<BaseModel> layoutModels = new List<BaseModel>();
                         List<BaseModel> listModels = new List<BaseModel>();
                         FitDivComponent childContainer;
-                        if (!LoadListLayout(layoutModels, child.Form, child))
+                        if (!LoadListLayout(layoutModels, child.Form(), child))
                         {
                             OperateButtonBuilder listOperates = new OperateButtonBuilder();
                             listOperates.TitleBarType = GTitleBarType.List;
@@ -178,18 +178,18 @@ namespace Containers
                         childContainer = new FitDivComponent();
                         // The child's edit container is built fully, recursively, before it is
                         // placed.
-                        BuildContainer(child, page, childContainer, child.Form, childSubForm, false);
+                        BuildContainer(child, page, childContainer, child.Form(), childSubForm, false);
 
-                        if (listGroups.ContainsKey(child.TargetName))
+                        if (listGroups.ContainsKey(child.TargetName()))
                         {
                             // A layout list receives the list models. If a layout FormEdit2 also
                             // exists, the edit container goes into it. Otherwise the container
                             // goes into the last model on the list's path.
-                            listGroups[child.TargetName].Item1.Children.AddRange(listModels);
-                            if (formGroups.ContainsKey(child.TargetName))
+                            listGroups[child.TargetName()].Item1.Children.AddRange(listModels);
+                            if (formGroups.ContainsKey(child.TargetName()))
                             {
-                                formGroups[child.TargetName].Item1.Children.Add(childContainer);
-                                List<BaseModel> formPath = formGroups[child.TargetName].Item2;
+                                formGroups[child.TargetName()].Item1.Children.Add(childContainer);
+                                List<BaseModel> formPath = formGroups[child.TargetName()].Item2;
                                 if (formPath.Count > 0)
                                 {
                                     PopupWindowWidget popup = formPath[formPath.Count - 1] as PopupWindowWidget;
@@ -211,7 +211,7 @@ namespace Containers
                             }
                             else
                             {
-                                List<BaseModel> listPath = listGroups[child.TargetName].Item2;
+                                List<BaseModel> listPath = listGroups[child.TargetName()].Item2;
                                 if (listPath.Count > 0)
                                 {
                                     ((ChildContainerModel)listPath[listPath.Count - 1]).Children.Add(childContainer);
@@ -224,11 +224,11 @@ namespace Containers
                             // TargetAliasOrDefault that holds the list models plus a dialog
                             // wrapping the edit container.
                             TabItemControl tabItem = new TabItemControl();
-                            tabItem.ItemTitleText = child.TargetAliasOrDefault;
+                            tabItem.ItemTitleText = child.TargetAliasOrDefault();
                             tabItem.AddBinding(ResourceKeys.bjpm(), ResourceKeys.avsw() + child.TargetName + ResourceKeys.aqkf(), AttributeValueQuote.SingleQuote);
                             tabItem.Children.AddRange(listModels);
                             DialogBox dialog = new DialogBox();
-                            dialog.SetCaptionText(child.TargetAliasOrDefault);
+                            dialog.SetCaptionText(child.TargetAliasOrDefault());
                             dialog.SetValueText3(child.Form().Name);
                             dialog.Children.Add(childContainer);
                             tabItem.Children.Add(dialog);
@@ -247,11 +247,11 @@ namespace Containers
 
             // Tests PageDefinition rather than page, so nested calls check the same conditions as
             // the main page.
-            if (PageDefinition().Form.IsMultiSelect && PageDefinition().FlowDefines != null && PageDefinition().FlowDefines.Count > 0 && PageDefinition().MainFreePage != null)
+            if (PageDefinition().Form().IsMultiSelect && PageDefinition().FlowDefines() != null && PageDefinition().FlowDefines().Count > 0 && PageDefinition().MainFreePage() != null)
             {
-                SysFreePage freePage = PageDefinition().MainFreePage;
-                SysSetting setting = ProjectContext().tvo(freePage.AppName);
-                SysCategory category = ProjectContext().tvi(setting.SerialNo, freePage.CategoryName);
+                SysFreePage freePage = PageDefinition().MainFreePage();
+                SysSetting setting = ProjectContext().FindSettingByName(freePage.AppName);
+                SysCategory category = ProjectContext().FindCategoryByAppAndName(setting.SerialNo, freePage.CategoryName);
                 FormFlow flow = new FormFlow();
                 flow.Prefix = freePage.Name;
                 // Joins the setting name, the category name and the controller path with the
@@ -312,6 +312,6 @@ namespace Containers
             return false;
         }
 
-        internal override string CurrentItemKey() => FileBaseName;
+        internal override string CurrentItemKey() => FileBaseName();
     }
 }

@@ -46,8 +46,8 @@ namespace Containers
 
         internal override void OnRenderAfter(HtmlPageWriter context)
         {
-            context.CurrentWriter().tzu(ResourceKeys.auhb(), ResourceKeys.auhg(), true);
-            context.CurrentWriter().tzu(ResourceKeys.avpz(), this.CellTitle, true);
+            context.CurrentWriter().WriteQuotedAttribute(ResourceKeys.auhb(), ResourceKeys.auhg(), true);
+            context.CurrentWriter().WriteQuotedAttribute(ResourceKeys.avpz(), this.CellTitle, true);
         }
 
         /// <summary>

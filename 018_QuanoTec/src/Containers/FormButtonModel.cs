@@ -38,21 +38,21 @@ namespace Containers
         {
             if (GetTargetTag() == Core2.ResourceKeys.NativeButtonTag())
             {
-                WriteStringAttribute(writer, Core2.ResourceKeys.ValueAttr(), Label, data);
+                WriteStringAttribute(Core2.ResourceKeys.ValueAttr(), Label, writer, data);
             }
             else
             {
-                WriteStringAttribute(writer, Core2.ResourceKeys.LabelAttr(), Label, data);
+                WriteStringAttribute(Core2.ResourceKeys.LabelAttr(), Label, writer, data);
             }
         }
         internal override void WriteMeta(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.StyleAttr(), Style, data);
-            WriteStringAttribute(writer, Core2.ResourceKeys.IconAttr(), Icon, data);
+            WriteStringAttribute(Core2.ResourceKeys.StyleAttr(), Style, writer, data);
+            WriteStringAttribute(Core2.ResourceKeys.IconAttr(), Icon, writer, data);
         }
         internal override void WriteExtra(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.HintAttr(), Hint, data);
+            WriteStringAttribute(Core2.ResourceKeys.HintAttr(), Hint, writer, data);
         }
         /// <summary>
         /// Writes no body for any target, so the base never writes children of a form button.

@@ -18,9 +18,9 @@ namespace Containers
     /// </summary>
     internal class FreePageBuilder : PageWriterBase
     {
-        internal SysFreePage GetFreePage => PageDefinition().FreePage;
+        internal SysFreePage GetFreePage => PageDefinition().FreePage();
 
-        internal override PathSpaceTypeEnum PathSpaceType() => PageDefinition().FreeController.PathSpaceType;
+        internal override PathSpaceTypeEnum PathSpaceType() => PageDefinition().FreeController().PathSpaceType;
 
         protected override RootScrollerType RootScroller() => GetFreePage.RootScrollerMode;
 
@@ -36,7 +36,7 @@ namespace Containers
             string body = GetFreePage.PageGroupName;
             // Preprocessing runs first, so both data extraction and Vue server rendering see the
             // processed text.
-            body = PreCompiler.Preprocess(body, ScriptLanguage);
+            body = PreCompiler.Preprocess(body, ScriptLanguage());
             if (GetFreePage.FreeType == 0)
             {
                 ExtractPageData(ref body);
@@ -74,11 +74,11 @@ namespace Containers
 
         internal override string DefaultSuffix() => GetFreePage.ViewCode;
 
-        internal override void WriteCode(TemplateCodeWriter output, string name, string path, string content)
+        internal override void AddFileEntry(TemplateCodeWriter output, string name, string path, string content)
         {
             // With subsets enabled, content is written as a statement into the output instead of a
             // separate file entry.
-            if (IsSubsetEnabled)
+            if (IsSubsetEnabled())
             {
                 output.WriteStatement(name, content, path);
                 return;
@@ -88,7 +88,7 @@ namespace Containers
 
         internal override string CurrentItemKey() => GetFreePage.Name;
 
-        internal override bool HasFreeType => GetFreePage.FreeType > 0;
+        internal bool HasFreeType => GetFreePage.FreeType > 0;
 
         internal bool IsVueServer => GetFreePage.ViewCodeType == ViewCodeTypeEnum.VueServer;
 
@@ -98,9 +98,9 @@ namespace Containers
                 {
                     // FreeType above 0 uses the fixed auoz() path under ttb(), unless the page is
                     // Vue server and either ttc() holds or the target is WinVue or MobiVue.
-                    if (!IsVueServer || !LanguageSet().ttc() && LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue)
+                    if (!IsVueServer || !LanguageSet().IsWebBased && LanguageSet().TargetType != TransType.WinVue && LanguageSet().TargetType != TransType.MobiVue)
                     {
-                        return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
+                        return Path.Combine(LanguageSet().CodeName, ResourceKeys.auoz());
                     }
                 }
                 return base.GetOutputFolder();
@@ -110,7 +110,7 @@ namespace Containers
         {
             // Always saved when FreeType is 0 or less; otherwise saved only if (IsVueServer or not
             // ttc()) and the target is neither WinVue nor MobiVue.
-            if (GetFreePage.FreeType <= 0 || (IsVueServer || !LanguageSet().ttc()) && (LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue))
+            if (GetFreePage.FreeType <= 0 || (IsVueServer || !LanguageSet().IsWebBased) && (LanguageSet().TargetType != TransType.WinVue && LanguageSet().TargetType != TransType.MobiVue))
             {
                 base.SaveFile();
             }

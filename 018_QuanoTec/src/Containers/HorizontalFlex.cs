@@ -11,8 +11,8 @@ namespace Containers
         internal HorizontalFlex() : base()
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.hflex);
-            Rule.xag.xbj = 2;
-            Rule.xag.xjz = ResourceKeys.aqbk();
+            Rule.StateField.ModeValue = 2;
+            Rule.StateField.Url = ResourceKeys.aqbk();
         }
     }
 }

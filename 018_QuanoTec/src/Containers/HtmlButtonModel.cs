@@ -34,13 +34,13 @@ namespace Containers
 
         internal override void WriteMeta(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.StyleAttr(), Style, data);
-            WriteStringAttribute(writer, Core2.ResourceKeys.IconAttr(), Icon, data);
+            WriteStringAttribute(Core2.ResourceKeys.StyleAttr(), Style, writer, data);
+            WriteStringAttribute(Core2.ResourceKeys.IconAttr(), Icon, writer, data);
         }
 
         internal override void WriteExtra(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.HintAttr(), Hint, data);
+            WriteStringAttribute(Core2.ResourceKeys.HintAttr(), Hint, writer, data);
         }
 
         /// <summary>
@@ -61,9 +61,9 @@ namespace Containers
         /// Label is always replaced by the inner HTML after the attributes are read. Content
         /// therefore overrides a label attribute, and empty content gives an empty label.
         /// </summary>
-        internal override void ReadNode(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
+        internal override void ApplyNodeAttributes(HtmlAgilityPack.HtmlNode node, Core.HtmlNodeProcessor processor)
         {
-            base.ReadNode(node, processor); // 解析属性
+            base.ApplyNodeAttributes(node, processor); // 解析属性
                                             // 解析描述值
             Label = node.InnerHtml;
         }
@@ -72,7 +72,7 @@ namespace Containers
         {
             if (GetTargetTag() != Core2.ResourceKeys.NormalButtonView())
             {
-                WriteStringAttribute(writer, Core2.ResourceKeys.LabelAttr(), Label, data);
+                WriteStringAttribute(Core2.ResourceKeys.LabelAttr(), Label, writer, data);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Containers
         /// In effect mode with a handler, the value text gets the this-id group prefix in front and
         /// the resolved effect label at the end, before the node is written.
         /// </summary>
-        internal override void WriteScript(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
+        internal override void WriteNode(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
             if (string.IsNullOrEmpty(ClickHandler) == false)
             {

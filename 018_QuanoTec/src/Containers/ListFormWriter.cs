@@ -66,9 +66,9 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
                     string pickListSNO = field.PickListSNO;
                     // A picklist variable is declared only when vjo accepts the SNO. Otherwise the
                     // field still gets its two binding variables but no list declaration.
-                    if (ProjectContext().tvn().vjo(pickListSNO))
+                    if (ProjectContext().GetContextInfo().IsNodeHidden(pickListSNO))
                     {
-                        string pickListName = ProjectContext().tvn().vjm(pickListSNO);
+                        string pickListName = ProjectContext().GetContextInfo().GetTitle(pickListSNO);
                         if (!declaredPickLists.Contains(pickListName))
                         {
                             writer.WriteStringLine(Core2.ResourceKeys.axbl() + pickListName + Core2.ResourceKeys.btbx());
@@ -102,10 +102,10 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         // The base variables are written after everything above, so they come last in the output.
         base.WriteExtraVariables(writer);
     }
-    internal override void WriteDataScript(QuanoTec.Sys.GenCode.UiTransWriter writer) {
+    internal override void WriteClientJsData(QuanoTec.Sys.GenCode.UiTransWriter writer) {
         // Keyed by the root node's TargetSno, while the other package lookups in this class use
         // ResolveForm().SerialNo.
-        string script = ProjectContext().tvh(RootNode().TargetSno(), QuanoTec.Sys.Model.PackageSubFunType.ClientListJsData, writer.Language);
+        string script = ProjectContext().BuildFunCodeText(RootNode().TargetSno(), QuanoTec.Sys.Model.PackageSubFunType.ClientListJsData, writer.Language);
         if (!string.IsNullOrWhiteSpace(script) && !string.IsNullOrWhiteSpace(script.Trim()))
         {
             writer.WriteStringLine(Core2.ResourceKeys.ahpr());
@@ -127,13 +127,13 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         // value.
         return ConvertClassScriptForLanguage(ResolveForm().PrintTemplate);
     }
-    internal override string GetQueryUrl() {
+    internal override string WeexExtras() {
         return ConvertMethodScriptForLanguage(ResolveForm().ListPageExtraFour);
     }
-    internal override string ExtraBlockFive() {
+    internal override string ComputedScript() {
         return ConvertMethodScriptForLanguage(ResolveForm().ListPageExtraFive);
     }
-    internal override string ExtraBlockSix() {
+    internal override string MethodsScript() {
         return ConvertMethodScriptForLanguage(ResolveForm().ListPageExtraSix);
     }
     internal override string ComponentBlock() {
@@ -145,7 +145,7 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
     internal override string DirectiveItems() {
         return ConvertMethodScriptForLanguage(ResolveForm().ListPageExtraThree);
     }
-    internal override string ChangeHandlerScript() {
+    internal override string SearchInitScript() {
         return ConvertMethodScriptForLanguage(ResolveForm().GetChangeHandler());
     }
     internal override string FilterItems() {
@@ -158,7 +158,7 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         WriteMethodScript(writer, PageDefinition().Form().ListExtraScript);
         // Passed to WriteRawScript unconverted, unlike the form scripts, which go through the
         // language converters.
-        WriteRawScript(writer, ProjectContext().tvj(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ClientListOnLoadScript, writer.Language));
+        WriteRawScript(writer, ProjectContext().BuildFunClientText(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ClientListOnLoadScript, writer.Language));
         writer.WriteStringLine(Core2.ResourceKeys.bvjv());
         List<string> list = new List<string>();
         foreach (QuanoTec.Sys.Model.SysSetCondition condition in PageDefinition().activeConditions)
@@ -185,7 +185,7 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         // Methods are emitted in this order, so the form's extra class script and the package
         // methods come before every generated handler.
         WriteClassScriptBlock(writer, ResolveForm().ExtraListParams);
-        WriteWrappedBlock(writer, ProjectContext().tvi(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ClientListJsMethods, writer.Language));
+        WriteWrappedBlock(writer, ProjectContext().BuildFunSourceText(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ClientListJsMethods, writer.Language));
         WriteDirectiveMethod(writer);
         WriteFilterMethod(writer);
         WriteChangeMethod(writer);
@@ -246,7 +246,7 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
             // Runs for every field in the map, not only the quick-search ones.
             WriteCellClick(writer, RootNode().Form().Name, sysSetFormField, displayName, sysSetFormField.Name, Core2.ResourceKeys.awjq());
         }
-        WriteTextBlock(writer, ProjectContext().tvj(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ListClientCutInScript));
+        WriteTextBlock(writer, ProjectContext().BuildCutInScripts(ResolveForm().SerialNo, QuanoTec.Sys.Model.PackageSubFunType.ListClientCutInScript));
     }
     protected override void WriteTitleExtras(QuanoTec.Sys.GenCode.UiTransWriter writer) {
         base.WriteTitleExtras(writer);
@@ -613,8 +613,8 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
             {
                 // The name is fetched before vjo is checked. Only names that pass vjo and are not
                 // yet in the list get written and added.
-                string pickListName = ProjectContext().tvn().vjm(item.FormField.PickListSNO);
-                if (ProjectContext().tvn().vjo(item.FormField.PickListSNO) && !list.Contains(pickListName))
+                string pickListName = ProjectContext().GetContextInfo().GetTitle(item.FormField.PickListSNO);
+                if (ProjectContext().GetContextInfo().IsNodeHidden(item.FormField.PickListSNO) && !list.Contains(pickListName))
                 {
                     list.Add(pickListName);
                     writer.WriteStringLine(Core2.ResourceKeys.axbl() + pickListName + Core2.ResourceKeys.bvna() + pickListName + Core2.ResourceKeys.aixa());

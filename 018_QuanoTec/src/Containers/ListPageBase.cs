@@ -470,7 +470,7 @@ namespace Containers
             // only when at least one was built.
             if (layout.Children.Count > 0)
             {
-                LanguageSet().Set(page.TargetName() + ResourceKeys.bsxj(), layout.Children);
+                LanguageSet().SetTempData(page.TargetName() + ResourceKeys.bsxj(), layout.Children);
             }
         }
 

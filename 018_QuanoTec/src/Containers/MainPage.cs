@@ -27,7 +27,7 @@ internal class MainPage : FitDivComponent
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		LanguageType languageType = GetTransContext().ypx;
+		LanguageType languageType = GetTransContext().Language;
 		string result = ((languageType == LanguageType.WinWPF) ? ResourceKeys.amfv() : base.GetTargetTag());
 		return result;
 	}
@@ -61,12 +61,12 @@ internal class MainPage : FitDivComponent
 		base.WriteBindAttributes(c, e);
 		if (ToJsonText() == LanguageType.WinWPF)
 		{
-			ApplyAttribute(ResourceKeys.bvhw(), GetPageTitle(), c, e, AttributeValueQuote.DoubleQuote);
-			ApplyAttribute(ResourceKeys.bvhx(), ResourceKeys.bvhy(), c, e, AttributeValueQuote.DoubleQuote);
-			ApplyAttribute(ResourceKeys.bvhz(), ResourceKeys.bvia(), c, e, AttributeValueQuote.DoubleQuote);
-			ApplyAttribute(ResourceKeys.aywc(), GetPageFooter(), c, e, AttributeValueQuote.DoubleQuote);
-			ApplyAttribute(ResourceKeys.bffl(), ResourceKeys.bvib(), c, e, AttributeValueQuote.DoubleQuote);
-			ApplyAttribute(ResourceKeys.bghw(), ResourceKeys.bvic(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bvhw(), GetPageTitle(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bvhx(), ResourceKeys.bvhy(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bvhz(), ResourceKeys.bvia(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.aywc(), GetPageFooter(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bffl(), ResourceKeys.bvib(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bghw(), ResourceKeys.bvic(), c, e, AttributeValueQuote.DoubleQuote);
 		}
 	}
 }

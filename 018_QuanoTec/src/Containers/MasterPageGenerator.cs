@@ -50,8 +50,8 @@ internal class MasterPageGenerator : PageWriterBase {
 
         html = this.ApplyTemplateTags(html);
 
-        if (this.LanguageSet().tta() == TransType.WinVue ||
-            this.LanguageSet().tta() == TransType.MobiVue)
+        if (this.LanguageSet().TargetType == TransType.WinVue ||
+            this.LanguageSet().TargetType == TransType.MobiVue)
         {
             //Vue不独立JS，替换后面加载外部js的内容
             int posS = html.IndexOf(ResourceKeys.btge());
@@ -103,9 +103,9 @@ internal class MasterPageGenerator : PageWriterBase {
         
         // Placeholders are filled only for ttc() or the two Vue types. For any other language set
         // the html is returned unchanged.
-        if (this.LanguageSet().ttc() ||
-            this.LanguageSet().tta() == TransType.WinVue ||
-            this.LanguageSet().tta() == TransType.MobiVue)
+        if (this.LanguageSet().IsWebBased ||
+            this.LanguageSet().TargetType == TransType.WinVue ||
+            this.LanguageSet().TargetType == TransType.MobiVue)
         {
             var content = html;
             
@@ -113,11 +113,11 @@ internal class MasterPageGenerator : PageWriterBase {
             // for templates that contain its placeholder.
             if (content.Contains(ResourceKeys.bvtk()))
             {
-                string contextPath = this.ProjectContext().tvr();
+                string contextPath = this.ProjectContext().GetThemeName();
                 string monitor = ResourceKeys.ahpr();
                 // The default monitor value is switched only when both ttp and the request monitor
                 // flag are on.
-                if (this.ProjectContext().ttp && AppEnvironment.CurRequestMonitor)
+                if (this.ProjectContext().IsDebugMode && AppEnvironment.CurRequestMonitor)
                 {
                     monitor = ResourceKeys.bvtl();
                 }
@@ -167,7 +167,7 @@ internal class MasterPageGenerator : PageWriterBase {
         {
             // With ttp on, the loader also carries Item1 and Item2 of the entry. Otherwise it
             // carries only the file path.
-            if (this.ProjectContext().ttp)
+            if (this.ProjectContext().IsDebugMode)
             {
                 AppendStyleLoader(sb, ResourceKeys.bvtu() + file + ResourceKeys.bvtv() +
                               wj_css[file].Item1 +
@@ -182,7 +182,7 @@ internal class MasterPageGenerator : PageWriterBase {
         var wj_js = LoadGenData.GetCustomJsFilePathNamesRunTime();
         foreach (string file in wj_js.Keys)
         {
-            if (this.ProjectContext().ttp)
+            if (this.ProjectContext().IsDebugMode)
             {
                 AppendJsLoader(sb, ResourceKeys.bvtx() + file + ResourceKeys.bvtv() +
                               wj_js[file].Item1 +
@@ -309,7 +309,7 @@ internal class MasterPageGenerator : PageWriterBase {
     internal override void AddFileEntry(TemplateCodeWriter _writer, string namespace1, string sfx, string controllerSfx)
     {
         string max2;
-        max2 = this.ProjectContext().tvk().NewSelfNameSpace(new string[] { this.RootNamespaceName() })
+        max2 = this.ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { this.RootNamespaceName() })
             .JoinAll(ResourceKeys.aige());
         _writer.WriteDeclareBlock(namespace1,
             max2,
@@ -318,7 +318,7 @@ internal class MasterPageGenerator : PageWriterBase {
     }
 
 
-    internal override string BuildKey(string basePkg,
+    internal override string BuildTemplateName(string basePkg,
         string namespace1,
         string sfx,
         string controllerSfx)
@@ -335,7 +335,7 @@ internal class MasterPageGenerator : PageWriterBase {
     
     internal override ZmNameSpace GetRootSubNamespace()
     {
-        return base.MultiPageNameSpace();
+        return base.GetRootSubNamespace();
     }
 
 
@@ -359,7 +359,7 @@ internal class MasterPageGenerator : PageWriterBase {
         if (this.ResolveTemplateEngine == TemplateEngine.JFMaker)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
-                this.LanguageSet().ttb(),
+                this.LanguageSet().CodeName,
                 ResourceKeys.aufh(),
                 ResourceKeys.aqtc()
             });
@@ -370,7 +370,7 @@ internal class MasterPageGenerator : PageWriterBase {
         if (this.ResolveTemplateEngine == TemplateEngine.Mako)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
-                this.LanguageSet().ttb(),
+                this.LanguageSet().CodeName,
                 ResourceKeys.aqtc()
             });
             this.WritePageFile(dir);
@@ -381,7 +381,7 @@ internal class MasterPageGenerator : PageWriterBase {
             this.ResolveTemplateEngine == TemplateEngine.Ejs)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
-                this.LanguageSet().ttb(),
+                this.LanguageSet().CodeName,
                 ResourceKeys.aqtc()
             });
             this.WritePageFile(dir);
@@ -431,7 +431,7 @@ internal class MasterPageGenerator : PageWriterBase {
             foreach (string path in pathL2)
             {
                 dir = ZmNameSpace.CombinePath(new string[] {
-                    this.LanguageSet().ttb(),
+                    this.LanguageSet().CodeName,
                     ResourceKeys.aklv(),
                     path,
                     ResourceKeys.ausv()
@@ -446,7 +446,7 @@ internal class MasterPageGenerator : PageWriterBase {
         if (this.ResolveTemplateEngine == TemplateEngine.Default)
         {
             dir = ZmNameSpace.CombinePath(new string[] {
-                this.LanguageSet().ttb(),
+                this.LanguageSet().CodeName,
                 this.RootNamespaceName()
             });
 
@@ -455,7 +455,7 @@ internal class MasterPageGenerator : PageWriterBase {
         else
         {
             dir = Path.Combine(
-                this.LanguageSet().ttb(),
+                this.LanguageSet().CodeName,
                 ResourceKeys.auqu(),
                 ResourceKeys.auqx()
             );

@@ -197,7 +197,7 @@ namespace Annotations
 
             return this;
         }
-        internal override Containers.ConditionListObject NewListObject() {
+        internal override Containers.ConditionListObject CreateList() {
             Containers.ConditionListObject obj = new Containers.ConditionListObject(GetPrototype());
             return obj;
         }
@@ -206,7 +206,7 @@ namespace Annotations
         /// </summary>
         internal override JsObject Construct(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
         {
-            return NewListObject();
+            return CreateList();
         }
         /// <summary>
         /// 创建实例 以便外部 直接使用
@@ -527,7 +527,7 @@ namespace Annotations
 			JsObject oMeta = GetPrototype();
 		}
 
-		internal override Containers.QueryTableListObject NewListObject() {
+		internal override Containers.QueryTableListObject CreateList() {
 			Containers.QueryTableListObject obj = new Containers.QueryTableListObject(GetPrototype());
 			return obj;
 		}
@@ -536,7 +536,7 @@ namespace Annotations
 		/// </summary>
 		internal override JsObject Construct(JsInstance[] newarg, DallaRen.Expressions.MemType[] argtypes, DallaRen.Expressions.IZmScriptVisitor iVisitor)
 		{
-			return NewListObject();
+			return CreateList();
 		}
 		/// <summary>
 		/// 创建实例 以便外部 直接使用

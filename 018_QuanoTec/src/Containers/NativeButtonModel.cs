@@ -22,13 +22,13 @@ namespace Containers
         /// </summary>
         internal override void WriteMeta(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.StyleAttr(), Style, data);
-            WriteStringAttribute(writer, Core2.ResourceKeys.IconAttr(), Icon, data);
+            WriteStringAttribute(Core2.ResourceKeys.StyleAttr(), Style, writer, data);
+            WriteStringAttribute(Core2.ResourceKeys.IconAttr(), Icon, writer, data);
         }
 
         internal override void WriteExtra(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.HintAttr(), Hint, data);
+            WriteStringAttribute(Core2.ResourceKeys.HintAttr(), Hint, writer, data);
         }
         #endregion
     }

@@ -49,14 +49,14 @@ namespace Containers
         /// </summary>
         internal override string ExtraCode() => ConvertClassScriptForLanguage(GetReport().GroupName);
 
-        internal override string GetRowHeader()
+        internal override string WeexExtras()
         {
             return ConvertMethodScriptForLanguage(GetReport().LayoutName);
         }
 
-        internal override string TitleScript => ConvertMethodScriptForLanguage(GetReport().PageTitle3);
+        internal override string ComputedScript() => ConvertMethodScriptForLanguage(GetReport().PageTitle3);
 
-        internal override string FooterScript => ConvertMethodScriptForLanguage(GetReport().FooterText);
+        internal override string MethodsScript() => ConvertMethodScriptForLanguage(GetReport().FooterText);
 
         internal override string ComponentBlock() => ConvertMethodScriptForLanguage(GetReport().ThemeName);
 
@@ -64,7 +64,7 @@ namespace Containers
 
         internal override string DirectiveItems() => ConvertMethodScriptForLanguage(GetReport().StyleName);
 
-        internal override string ReportScript => ConvertMethodScriptForLanguage(GetReport().GetScriptText());
+        internal override string SearchInitScript() => ConvertMethodScriptForLanguage(GetReport().GetScriptText());
 
         internal override string FilterItems() => ConvertMethodScriptForLanguage(GetReport().ServerName);
 
@@ -257,13 +257,13 @@ namespace Containers
             base.WriteExtraVariables(writter);
         }
 
-        public bool IsPivotReport => PageDefinition().TargetType == MenuTargetType.Report && PageDefinition().Main.isReportPivot;
+        public bool IsPivotReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().Main.isReportPivot;
 
         /// <summary>
         /// IsPivotReport is tested before this in every branch, so a report that matches both is
         /// handled as a pivot only.
         /// </summary>
-        public bool IsCustomListReport => PageDefinition().TargetType == MenuTargetType.Report && PageDefinition().Main.ViewCode == 25;
+        public bool IsCustomListReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().Main.ViewCode == 25;
 
         internal override void WriteTemplateStart(UiTransWriter writter)
         {
@@ -315,7 +315,7 @@ namespace Containers
             base.WriteImportHook(writter);
             WriteFixParamDefaults(writter);
             WriteMethodScript(writter, GetReport().HavingExpression);
-            WriteRawScript(writter, ProjectContext().GetPkgSvrSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientOnLoadScript, writter.Language));
+            WriteRawScript(writter, ProjectContext().BuildFunClientText(GetReport().SerialNo, PackageSubFunType.ClientOnLoadScript, writter.Language));
             if (GetReport().GetReportType() != ReportTypeEnum.Window)
             {
                 writter.WriteStringLine(ResourceKeys.PickSetInitCodeDef);
@@ -350,7 +350,7 @@ namespace Containers
                 base.WriteTailSections(writter);
             }
             WriteClassScriptBlock(writter, GetReport().GroupExpression);
-            WriteWrappedBlock(writter, ProjectContext().GetPkgClientSubFunContent(GetReport().SerialNo, PackageSubFunType.ClientJsMethods, writter.Language));
+            WriteWrappedBlock(writter, ProjectContext().BuildFunSourceText(GetReport().SerialNo, PackageSubFunType.ClientJsMethods, writter.Language));
             WriteStorageMethod(writter);
             WriteButtonBar(writter);
             WriteQuickSearchBar(writter);
@@ -395,7 +395,7 @@ namespace Containers
             {
                 WriteWindowReportTable(writter);
             }
-            WriteTextBlock(writter, ProjectContext().GetFrmAllClientScripts(GetReport().SerialNo));
+            WriteTextBlock(writter, ProjectContext().BuildClientCutInScripts(GetReport().SerialNo));
         }
 
         private void WriteMergeMethod(UiTransWriter writter)
@@ -608,15 +608,15 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.FileNamePrefix + ComposeFileName() + ResourceKeys.EndHookFileNameSuffix);
             writter.WriteStringLine(ResourceKeys.ComponentsStart);
             writter.WriteStringLine(ResourceKeys.ComponentsList);
-            if (IsReportTreeView)
+            if (IsReportTreeView())
             {
                 WriteTreeView(writter);
             }
-            else if (IsCalendarView)
+            else if (IsCalendarView())
             {
                 WriteCalendarView(writter);
             }
-            else if (IsGanttView)
+            else if (IsGanttView())
             {
                 WriteDirectiveBlock(writter);
             }
@@ -722,22 +722,22 @@ namespace Containers
 
         private void WriteOutput()
         {
-            WriteDocument(Writer);
+            WriteDocument(Writer());
         }
 
-        internal override void WriteScriptHeader(UiTransWriter writter)
+        internal override void WriteScriptStart(UiTransWriter writter)
         {
-            if (IsComponentMode)
+            if (IsComponentMode())
             {
                 // For component pages built for these targets only the separator is written. The
                 // return skips the base script header entirely.
-                if (LanguageSet().GenToWin || LanguageSet().TransType == TransType.WinVue || LanguageSet().TransType == TransType.MobiVue)
+                if (LanguageSet().IsWebBased || LanguageSet().TargetType == TransType.WinVue || LanguageSet().TargetType == TransType.MobiVue)
                 {
                     writter.WriteStringLine(ResourceKeys.ScriptSeparator);
                     return;
                 }
             }
-            base.WriteScriptHeader(writter);
+            base.WriteScriptStart(writter);
         }
 
         /// <summary>
@@ -748,9 +748,9 @@ namespace Containers
 
         internal override string GetOutputFolder()
         {
-            if (IsComponentMode)
+            if (IsComponentMode())
             {
-                return Path.Combine(LanguageSet().ThemePath, ResourceKeys.WinConVueName);
+                return Path.Combine(LanguageSet().CodeName, ResourceKeys.WinConVueName);
             }
 
             return base.GetOutputFolder();
@@ -762,7 +762,7 @@ namespace Containers
         /// </summary>
         internal override void SaveFile()
         {
-            if (ShouldWriteRootItems)
+            if (ShouldWriteRootItems())
             {
                 AddTranslation(string.Concat(GetReport().Name, ResourceKeys.SerialSeparator, GetReport().SerialNo), GetWriterText());
                 return;
@@ -773,7 +773,7 @@ namespace Containers
         protected override void WriteTitleExtras(UiTransWriter writter)
         {
             base.WriteTitleExtras(writter);
-            foreach (SysFixParam param in RootNode().FixParams)
+            foreach (SysFixParam param in RootNode().FixParams())
             {
                 if (param.QuickSearch)
                 {
@@ -834,7 +834,7 @@ namespace Containers
 
         private void WriteFixParamVariables(UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode().FixParams)
+            foreach (SysFixParam param in RootNode().FixParams())
             {
                 if (param.QuickSearch)
                 {
@@ -905,11 +905,11 @@ namespace Containers
         /// </summary>
         private void WriteFixParamDefaults(UiTransWriter writter)
         {
-            if (RootNode().FixParams.Count > 0)
+            if (RootNode().FixParams().Count > 0)
             {
                 List<string> dateValues = new List<string>();
                 string nameFieldMapping = RootNode().NameFieldMapping;
-                foreach (SysFixParam param in RootNode().FixParams)
+                foreach (SysFixParam param in RootNode().FixParams())
                 {
                     if (param.QuickSearch)
                     {
@@ -1008,7 +1008,7 @@ namespace Containers
 
         private void WriteFixParamFieldDefinitions(UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode().FixParams)
+            foreach (SysFixParam param in RootNode().FixParams())
             {
                 if (param.QuickSearch)
                 {
@@ -1040,7 +1040,7 @@ namespace Containers
         private bool WriteFixParamConditions(UiTransWriter writter, string searchObjName, string pageObjName)
         {
             bool searchObjCreated = false;
-            foreach (SysFixParam param in RootNode().FixParams)
+            foreach (SysFixParam param in RootNode().FixParams())
             {
                 if (param.QuickSearch)
                 {
@@ -1098,7 +1098,7 @@ namespace Containers
 
         private void AddFixParamPickLists(List<string> pickListNames, UiTransWriter writter)
         {
-            foreach (SysFixParam param in RootNode().FixParams)
+            foreach (SysFixParam param in RootNode().FixParams())
             {
                 if (param.QuickSearch)
                 {

@@ -11,8 +11,8 @@ namespace Containers
         internal VerticalFlex() : base()
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.vflex);
-            Rule.xag.xbj = 2;
-            Rule.xag.xjz = ResourceKeys.aqbo();
+            Rule.StateField.ModeValue = 2;
+            Rule.StateField.Url = ResourceKeys.aqbo();
         }
     }
 }

@@ -126,7 +126,7 @@ namespace Core
                 List<string> vDemandStr = new List<string>();
                 vDemandStr.Add(Core2.ResourceKeys.avch());
                 vDemandStr.Add(useEntity);
-                namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vDemandStr.ToArray()).tyu());
+                namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vDemandStr.ToArray()).ToWrappedString());
                 var strLoad = Core2.ResourceKeys.axps() + useEntity + Core2.ResourceKeys.awjs();
                 if (indexInt == 0)
                 {
@@ -301,18 +301,18 @@ namespace Core
             vStr.Add(Core2.ResourceKeys.aufc());
             string vName = Core2.ResourceKeys.anvf() + tableName + Core2.ResourceKeys.akkc();
             vStr.Add(vName);
-            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vStr.ToArray()).tyu());
+            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vStr.ToArray()).ToWrappedString());
             List<string> vsStr = new List<string>();
             vsStr.AddRange(nameSpaceList);
             vsStr.Add(Core2.ResourceKeys.aufb());
             string vsName = tableName + Core2.ResourceKeys.akkc();
             vsStr.Add(vsName);
-            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vsStr.ToArray()).tyu());
+            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vsStr.ToArray()).ToWrappedString());
             List<string> vsModelStr = new List<string>();
             vsModelStr.AddRange(nameSpaceList);
             vsModelStr.Add(Core2.ResourceKeys.apys());
             vsModelStr.Add(tableName);
-            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vsModelStr.ToArray()).tyu());
+            namespaceList.Add(bridge.GetNamespaceRule().NewSelfNameSpace(vsModelStr.ToArray()).ToWrappedString());
         }
     }
 }

@@ -93,7 +93,7 @@ internal class HtmlModelParser {
         // adds nothing.
         BaseModel resolved = ModelRegistry.ResolveModel(tagName, node.Name);
         if (resolved != null) {
-            resolved.BuildFromNode(node, CreateNodeProcessor(page, writer), list);
+            resolved.ParseNode(node, CreateNodeProcessor(page, writer), list);
         }
     }
 
@@ -308,7 +308,7 @@ internal class HtmlModelParser {
         else if (tagName == ResourceKeys.avbz())
             model = new VideoComponent();
         else if (tagName == ResourceKeys.avca())
-            model = new AudioTag();
+            model = new App.Wrappers.AudioTag();
         else if (tagName == ResourceKeys.avdy() || tagName == ResourceKeys.avsq())
             model = new ChartComponent();
         else if (tagName == ResourceKeys.avsr() || tagName == ResourceKeys.avss())

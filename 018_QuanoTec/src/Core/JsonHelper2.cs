@@ -15,7 +15,7 @@ namespace Core
     /// <summary>
     /// Json辅助方法
     /// </summary>
-    internal class JsonHelper2
+    internal static class JsonHelper2
     {
 		#region 辅助方法
 		/// <summary>
@@ -23,7 +23,7 @@ namespace Core
 		/// key can be added only once per object. An absent value omits the key; GetOptionalInt
 		/// then reads it back as null.
 		/// </summary>
-		internal static void AddOptionalBool(PreCompileWrapper wrapper, int? value, JObject json, string key)
+		internal static void AddOptionalInt(this PreCompileWrapper wrapper, int? value, JObject json, string key)
 		{
 			if (!value.HasValue)
 			{
@@ -32,7 +32,7 @@ namespace Core
 			json.Add(key, value);
 		}
 
-		internal static void AddOptionalBool(PreCompileWrapper wrapper, double? value, JObject json, string key)
+		internal static void AddOptionalBool(this PreCompileWrapper wrapper, double? value, JObject json, string key)
 		{
 			if (!value.HasValue)
 			{
@@ -41,7 +41,7 @@ namespace Core
 			json.Add(key, value);
 		}
 
-		internal static void AddOptionalString(PreCompileWrapper wrapper, string value, JObject json, string key)
+		internal static void AddOptionalString(this PreCompileWrapper wrapper, string value, JObject json, string key)
 		{
 			if (value == null)
 			{
@@ -50,7 +50,7 @@ namespace Core
 			json.Add(key, value);
 		}
 
-		internal static void AddOptionalBool(PreCompileWrapper wrapper, bool? value, JObject json, string key)
+		internal static void AddOptionalBool(this PreCompileWrapper wrapper, bool? value, JObject json, string key)
 		{
 			if (!value.HasValue)
 			{
@@ -131,7 +131,7 @@ namespace Core
 			return array;
 		}
 
-		internal static void AddList(PreCompileWrapper wrapper, IList list, JObject json, string key)
+		internal static void AddList(this PreCompileWrapper wrapper, IList list, JObject json, string key)
 		{
 			JArray array = ToJsonArray(wrapper, list);
 			json.Add(key, array);
@@ -149,7 +149,7 @@ namespace Core
 			json.Add(key, array);
 		}
 
-		internal static void AddAttr(PreCompileWrapper wrapper, BaseAttr attr, JObject json, string key)
+		internal static void AddAttr(this PreCompileWrapper wrapper, BaseAttr attr, JObject json, string key)
 		{
 			// A null model omits the key. AddAttrAlways below writes an empty object instead,
 			// which GetAttr reads back as a fresh model.
@@ -229,7 +229,7 @@ namespace Core
 			}
 			json.Add(key, mapJson);
 		}
-		internal static int? GetOptionalInt(PreCompileWrapper wrapper, JObject json, string key)
+		internal static int? GetOptionalInt(this PreCompileWrapper wrapper, JObject json, string key)
         {
 			// A missing key gives null. A present value of any kind goes to GetInt, so a
 			// non-number gives 0, not null.
@@ -313,7 +313,7 @@ namespace Core
 
 		}
 
-		internal static string GetNullableString(PreCompileWrapper wrapper, JObject json, string key)
+		internal static string GetNullableString(this PreCompileWrapper wrapper, JObject json, string key)
 		{
 			JToken token = json.GetValue(key);
 			if (token == null)
@@ -327,7 +327,7 @@ namespace Core
 			return "";
 		}
 
-		internal static bool? GetOptionalBool(PreCompileWrapper wrapper, JObject json, string key)
+		internal static bool? GetOptionalBool(this PreCompileWrapper wrapper, JObject json, string key)
 		{
 			JToken token = json.GetValue(key);
 			if (token == null)
@@ -353,7 +353,7 @@ namespace Core
 			return false;
 		}
 
-		internal static List<T> GetAttrList<T>(PreCompileWrapper wrapper, JObject json, string key) where T : BaseAttr, new()
+		internal static List<T> GetAttrList<T>(this PreCompileWrapper wrapper, JObject json, string key) where T : BaseAttr, new()
 		{
 			List<T> list = new List<T>();
 			JToken token = json.GetValue(key);
@@ -388,7 +388,7 @@ namespace Core
 			return list;
 		}
 
-		internal static T GetOptionalAttr<T>(PreCompileWrapper wrapper, JObject json, string key) where T : BaseAttr, new()
+		internal static T GetOptionalAttr<T>(this PreCompileWrapper wrapper, JObject json, string key) where T : BaseAttr, new()
         {
 			// Only an absent key gives null here. A present but unreadable value also ends as
 			// null, through GetAttr.

@@ -520,7 +520,7 @@ namespace Core
             //音频
             _AddTagMode(ResourceKeys.avzy(), ModelTagStyle.Audio, model =>
             {
-                return new AudioTag();
+                return new App.Wrappers.AudioTag();
             }, ResourceKeys.avca());
 
             //图表

@@ -505,7 +505,7 @@ namespace Core
                 context.SetSessionHash(ConfigHash);
                 context.SetGlobalHash(ScriptHash);
                 context.SetSecondaryDb(SourceProvider);
-                context.SetTargetDb(TargetProvider);
+                context.SetPrimaryDb(TargetProvider);
                 context.SetLogWriter(LogWriter);
                 context.SetLogLevel(LogLevel);
                 System.Collections.Generic.List<DallaRen.Native.JsInstance> arguments = new System.Collections.Generic.List<DallaRen.Native.JsInstance>();

@@ -77,22 +77,23 @@ namespace Core
         }
 
         /// <summary>
-        /// A free page belongs to a controller when its route key or its name equals the
-        /// controller's name.
+        /// The app version holds the page (or controller) the current generation asks for: a page
+        /// matches when none is asked for, when it is the page asked for, or when its whole
+        /// controller is.
         /// </summary>
         internal static bool MatchesFreePage(string appVersion, string controllerName, SysFreePage freePage)
         {
-            if (freePage == null || string.IsNullOrEmpty(controllerName))
+            if (freePage == null)
             {
                 return false;
             }
-            bool nameMatches = string.Equals(freePage.RouteKey, controllerName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(freePage.Name, controllerName, StringComparison.OrdinalIgnoreCase);
-            return nameMatches;
+            return string.IsNullOrEmpty(appVersion)
+                || string.Equals(freePage.Name, appVersion, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(controllerName, appVersion, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
-        /// In debug mode any source is accepted; otherwise the code and name must both be set.
+        /// In debug mode any source is accepted; otherwise code and name must be both set or both empty.
         /// </summary>
         internal static bool IsDebugOrDefined(string sourceCode, string sourceName, ref StringBuilder errMsg)
         {
@@ -581,12 +582,12 @@ namespace Core
         }
 
         /// <summary>
-        /// Fills the page data from the free page's stored layout; on the first load of a master
-        /// the master's own layout stands above the page.
+        /// Fills the page data from the free page's stored layout (the designer JSON kept in
+        /// QueryLabel). A page without a layout leaves the page data as it is.
         /// </summary>
         internal static void LoadDesignDataForPage(PageDataAttr pda, SysFreePage page, SysMaster master, bool firstInit)
         {
-            string json = page.ViewCode;
+            string json = page.QueryLabel;
             if (IsShortOrEmpty(json))
             {
                 return;
@@ -632,7 +633,7 @@ namespace Core
             DataListModel model = new DataListModel();
             model.centerPart = pda.info.centerPart;
             model.DataList = pda.datalist;
-            page.ViewCode = model.ToJsonText();
+            page.QueryLabel = model.ToJsonText();
             BasicInstance<FreePageService>.Instance.UpdateRecord(cultureTag, page, ref log);
         }
 
@@ -664,7 +665,7 @@ namespace Core
 
         internal static void ApplyFreePageTemplate(SysFreePage page, SysMaster master, SystemDataCache cache)
         {
-            if (master == null || !IsShortOrEmpty(page.ViewCode))
+            if (master == null || !IsShortOrEmpty(page.QueryLabel))
             {
                 return;
             }
@@ -1048,7 +1049,7 @@ namespace Core
                 each.PageCode2 = master.SNO;
                 each.DesignType = DesignTypeEnum.OnLine;
                 each.GenerateType = master.GenerateType;
-                each.ViewCode = designFilePath;
+                each.TemplatePath = designFilePath;
             }
             pageName = page.Name;
             generatedPath = designFilePath;

@@ -49,7 +49,7 @@ namespace Core
         public static TypeRegistry CreateFlowRequest(ItemCatalog catalog)
         {
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.FieldSets);
+            registry.SetItems(catalog.FieldSets);
             return registry;
         }
 
@@ -66,7 +66,7 @@ namespace Core
             TypeRegistry registry = CreateFlowRequest(catalog);
             // agre runs after agrc has taken the catalog's agyp and before adzf receives the
             // registry.
-            registry.agre();
+            registry.AddSearchImports();
             ScriptStep step = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awbt(), registry) as ScriptStep;
             catalog.Entries.Add(step);
             return catalog;
@@ -165,14 +165,14 @@ namespace Core
 
             HorizontalFlex subtitleRow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             IconDesigner subtitleIcon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
-            // IconName aqyc is shared by every icon on the page. The IconText/acch pair is what
+            // IconName aqyc is shared by every icon on the page. The IconText/MyBackgroundColor pair is what
             // tells icons apart, and the pairs recur. awcb/awcc appears here and on stat card 2,
             // attribute item 2 and overview item 2. awdi/awdj appears on card 1, attribute item 1
             // and the overview icons. awcp/awcq appears on the action icon, card 3, attribute item
             // 3 and overview item 3.
             subtitleIcon.IconName = ResourceKeys.aqyc();
             subtitleIcon.IconText = ResourceKeys.awcb();
-            subtitleIcon.acch = ResourceKeys.awcc();
+            subtitleIcon.MyBackgroundColor = ResourceKeys.awcc();
             subtitleIcon.Order = 58475;
             subtitleIcon.Kind = ResourceKeys.aqbx();
             ComponentAttr subtitleIconRule = new ComponentAttr();
@@ -268,7 +268,7 @@ namespace Core
             IconDesigner actionIcon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             actionIcon.IconName = ResourceKeys.aqyc();
             actionIcon.IconText = ResourceKeys.awcp();
-            actionIcon.acch = ResourceKeys.awcq();
+            actionIcon.MyBackgroundColor = ResourceKeys.awcq();
             actionIcon.Order = 58477;
             actionIcon.Caption = ResourceKeys.awcr();
             actionIcon.Kind = ResourceKeys.aqbx();
@@ -429,7 +429,7 @@ namespace Core
             IconDesigner stat1Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             stat1Icon.IconName = ResourceKeys.aqyc();
             stat1Icon.IconText = ResourceKeys.awdi();
-            stat1Icon.acch = ResourceKeys.awdj();
+            stat1Icon.MyBackgroundColor = ResourceKeys.awdj();
             stat1Icon.Order = 53879;
             stat1Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr stat1IconExpr = new ExpressionAttr();
@@ -497,7 +497,7 @@ namespace Core
             IconDesigner stat2Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             stat2Icon.IconName = ResourceKeys.aqyc();
             stat2Icon.IconText = ResourceKeys.awcb();
-            stat2Icon.acch = ResourceKeys.awcc();
+            stat2Icon.MyBackgroundColor = ResourceKeys.awcc();
             stat2Icon.Order = 53887;
             stat2Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr stat2IconExpr = new ExpressionAttr();
@@ -565,7 +565,7 @@ namespace Core
             IconDesigner stat3Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             stat3Icon.IconName = ResourceKeys.aqyc();
             stat3Icon.IconText = ResourceKeys.awcp();
-            stat3Icon.acch = ResourceKeys.awcq();
+            stat3Icon.MyBackgroundColor = ResourceKeys.awcq();
             stat3Icon.Order = 53895;
             stat3Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr stat3IconExpr = new ExpressionAttr();
@@ -633,7 +633,7 @@ namespace Core
             IconDesigner stat4Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             stat4Icon.IconName = ResourceKeys.aqyc();
             stat4Icon.IconText = ResourceKeys.aweb();
-            stat4Icon.acch = ResourceKeys.awec();
+            stat4Icon.MyBackgroundColor = ResourceKeys.awec();
             stat4Icon.Order = 53903;
             stat4Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr stat4IconExpr = new ExpressionAttr();
@@ -731,7 +731,7 @@ namespace Core
             IconDesigner attrItem1Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             attrItem1Icon.IconName = ResourceKeys.aqyc();
             attrItem1Icon.IconText = ResourceKeys.awdi();
-            attrItem1Icon.acch = ResourceKeys.awdj();
+            attrItem1Icon.MyBackgroundColor = ResourceKeys.awdj();
             attrItem1Icon.Order = 53935;
             attrItem1Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr attrItem1IconExpr = new ExpressionAttr();
@@ -758,7 +758,7 @@ namespace Core
             IconDesigner attrItem2Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             attrItem2Icon.IconName = ResourceKeys.aqyc();
             attrItem2Icon.IconText = ResourceKeys.awcb();
-            attrItem2Icon.acch = ResourceKeys.awcc();
+            attrItem2Icon.MyBackgroundColor = ResourceKeys.awcc();
             attrItem2Icon.Order = 53938;
             attrItem2Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr attrItem2IconExpr = new ExpressionAttr();
@@ -785,7 +785,7 @@ namespace Core
             IconDesigner attrItem3Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             attrItem3Icon.IconName = ResourceKeys.aqyc();
             attrItem3Icon.IconText = ResourceKeys.awcp();
-            attrItem3Icon.acch = ResourceKeys.awcq();
+            attrItem3Icon.MyBackgroundColor = ResourceKeys.awcq();
             attrItem3Icon.Order = 53941;
             attrItem3Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr attrItem3IconExpr = new ExpressionAttr();
@@ -812,7 +812,7 @@ namespace Core
             IconDesigner attrItem4Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             attrItem4Icon.IconName = ResourceKeys.aqyc();
             attrItem4Icon.IconText = ResourceKeys.aweb();
-            attrItem4Icon.acch = ResourceKeys.awec();
+            attrItem4Icon.MyBackgroundColor = ResourceKeys.awec();
             attrItem4Icon.Order = 53944;
             attrItem4Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr attrItem4IconExpr = new ExpressionAttr();
@@ -840,7 +840,7 @@ namespace Core
             IconDesigner attrItem5Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             attrItem5Icon.IconName = ResourceKeys.aqyc();
             attrItem5Icon.IconText = ResourceKeys.awep();
-            attrItem5Icon.acch = ResourceKeys.aweq();
+            attrItem5Icon.MyBackgroundColor = ResourceKeys.aweq();
             attrItem5Icon.Order = 53947;
             attrItem5Icon.Kind = ResourceKeys.aqbx();
             ExpressionAttr attrItem5IconExpr = new ExpressionAttr();
@@ -943,15 +943,16 @@ namespace Core
 
             VerticalFlex tableBody = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
             TableDesigner table = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tableDesigner) as TableDesigner;
-            // The header row and the data row each hold four cells. A cell's acoh equals its row's
-            // acou: ajwr for the header row and ajxh for the data row. A cell's acoj equals the
-            // Tooltip of the column at the same position in table.aclp: ajsv, awex, awey, aihz.
+            // The header row and the data row each hold four cells. A cell's CellType equals its
+            // row's RowType: ajwr for the header row and ajxh for the data row. A cell's ColumnName
+            // equals the Tooltip of the column at the same position in table.Columns: ajsv, awex,
+            // awey, aihz.
             // Adding a column therefore takes a header cell, a data cell and a ControlAttributes
             // entry, all with matching keys.
             TableRowDesigner headerTableRow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.trDesigner) as TableRowDesigner;
             TableCellDesigner headerCell1 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            headerCell1.acoh = ResourceKeys.ajwr();
-            headerCell1.acoj = ResourceKeys.ajsv();
+            headerCell1.CellType = ResourceKeys.ajwr();
+            headerCell1.ColumnName = ResourceKeys.ajsv();
             headerCell1.Order = 55666;
             headerCell1.Kind = ResourceKeys.aqbx();
             ComponentAttr headerCell1Rule = new ComponentAttr();
@@ -961,8 +962,8 @@ namespace Core
             headerCell1.Rule = headerCell1Rule;
             headerTableRow.Children.Add(headerCell1);
             TableCellDesigner headerCell2 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            headerCell2.acoh = ResourceKeys.ajwr();
-            headerCell2.acoj = ResourceKeys.awex();
+            headerCell2.CellType = ResourceKeys.ajwr();
+            headerCell2.ColumnName = ResourceKeys.awex();
             headerCell2.Order = 55667;
             headerCell2.Kind = ResourceKeys.aqbx();
             ComponentAttr headerCell2Rule = new ComponentAttr();
@@ -972,8 +973,8 @@ namespace Core
             headerCell2.Rule = headerCell2Rule;
             headerTableRow.Children.Add(headerCell2);
             TableCellDesigner headerCell3 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            headerCell3.acoh = ResourceKeys.ajwr();
-            headerCell3.acoj = ResourceKeys.awey();
+            headerCell3.CellType = ResourceKeys.ajwr();
+            headerCell3.ColumnName = ResourceKeys.awey();
             headerCell3.Order = 55668;
             headerCell3.Kind = ResourceKeys.aqbx();
             ComponentAttr headerCell3Rule = new ComponentAttr();
@@ -983,28 +984,28 @@ namespace Core
             headerCell3.Rule = headerCell3Rule;
             headerTableRow.Children.Add(headerCell3);
             TableCellDesigner headerCell4 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            headerCell4.acoh = ResourceKeys.ajwr();
-            headerCell4.acoj = ResourceKeys.aihz();
+            headerCell4.CellType = ResourceKeys.ajwr();
+            headerCell4.ColumnName = ResourceKeys.aihz();
             // Order values need not be contiguous. Column four's cells use 55686 and 55687, while
             // columns one to three use 55666–55671.
             headerCell4.Order = 55686;
             headerCell4.Kind = ResourceKeys.aqbx();
             headerTableRow.Children.Add(headerCell4);
-            headerTableRow.acou = ResourceKeys.ajwr();
+            headerTableRow.RowType = ResourceKeys.ajwr();
             headerTableRow.Order = 55664;
             headerTableRow.Kind = ResourceKeys.aqbx();
             table.Children.Add(headerTableRow);
 
             TableRowDesigner dataTableRow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.trDesigner) as TableRowDesigner;
             TableCellDesigner dataCell1 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            dataCell1.acoh = ResourceKeys.ajxh();
-            dataCell1.acoj = ResourceKeys.ajsv();
+            dataCell1.CellType = ResourceKeys.ajxh();
+            dataCell1.ColumnName = ResourceKeys.ajsv();
             dataCell1.Order = 55669;
             dataCell1.Kind = ResourceKeys.aqbx();
             dataTableRow.Children.Add(dataCell1);
             TableCellDesigner dataCell2 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            dataCell2.acoh = ResourceKeys.ajxh();
-            dataCell2.acoj = ResourceKeys.awex();
+            dataCell2.CellType = ResourceKeys.ajxh();
+            dataCell2.ColumnName = ResourceKeys.awex();
             dataCell2.Order = 55670;
             dataCell2.Kind = ResourceKeys.aqbx();
             dataTableRow.Children.Add(dataCell2);
@@ -1029,8 +1030,8 @@ namespace Core
             dataCell3TextExpr.Value = ResourceKeys.awcr();
             dataCell3Text.Items.Add(dataCell3TextExpr);
             dataCell3.Children.Add(dataCell3Text);
-            dataCell3.acoh = ResourceKeys.ajxh();
-            dataCell3.acoj = ResourceKeys.awey();
+            dataCell3.CellType = ResourceKeys.ajxh();
+            dataCell3.ColumnName = ResourceKeys.awey();
             dataCell3.Order = 55671;
             dataCell3.Kind = ResourceKeys.aqbx();
             ComponentAttr dataCell3Rule = new ComponentAttr();
@@ -1040,12 +1041,12 @@ namespace Core
             dataCell3.Rule = dataCell3Rule;
             dataTableRow.Children.Add(dataCell3);
             TableCellDesigner dataCell4 = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tdDesigner) as TableCellDesigner;
-            dataCell4.acoh = ResourceKeys.ajxh();
-            dataCell4.acoj = ResourceKeys.aihz();
+            dataCell4.CellType = ResourceKeys.ajxh();
+            dataCell4.ColumnName = ResourceKeys.aihz();
             dataCell4.Order = 55687;
             dataCell4.Kind = ResourceKeys.aqbx();
             dataTableRow.Children.Add(dataCell4);
-            dataTableRow.acou = ResourceKeys.ajxh();
+            dataTableRow.RowType = ResourceKeys.ajxh();
             dataTableRow.Order = 55665;
             dataTableRow.Kind = ResourceKeys.aqbx();
             table.Children.Add(dataTableRow);
@@ -1058,23 +1059,23 @@ namespace Core
             tableColumn1.Caption = ResourceKeys.ajyh();
             tableColumn1.Tooltip = ResourceKeys.ajsv();
             tableColumn1.Width = 235;
-            table.aclp.Add(tableColumn1);
+            table.Columns.Add(tableColumn1);
             ControlAttributes tableColumn2 = new ControlAttributes();
             tableColumn2.Category = ResourceKeys.avxz();
             tableColumn2.Caption = ResourceKeys.awfd();
             tableColumn2.Tooltip = ResourceKeys.awex();
-            table.aclp.Add(tableColumn2);
+            table.Columns.Add(tableColumn2);
             ControlAttributes tableColumn3 = new ControlAttributes();
             tableColumn3.Category = ResourceKeys.avxz();
             tableColumn3.Caption = ResourceKeys.awfe();
             tableColumn3.Tooltip = ResourceKeys.awey();
             tableColumn3.IsReadOnly = true;
-            table.aclp.Add(tableColumn3);
+            table.Columns.Add(tableColumn3);
             ControlAttributes tableColumn4 = new ControlAttributes();
             tableColumn4.Category = ResourceKeys.avxz();
             tableColumn4.Caption = ResourceKeys.awff();
             tableColumn4.Tooltip = ResourceKeys.aihz();
-            table.aclp.Add(tableColumn4);
+            table.Columns.Add(tableColumn4);
             table.Order = 55659;
             table.Kind = ResourceKeys.aqbx();
             ComponentAttr tableRule = new ComponentAttr();
@@ -1432,7 +1433,7 @@ namespace Core
             IconDesigner overviewIcon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewIcon.IconName = ResourceKeys.aqyc();
             overviewIcon.IconText = ResourceKeys.awdi();
-            overviewIcon.acch = ResourceKeys.awdj();
+            overviewIcon.MyBackgroundColor = ResourceKeys.awdj();
             overviewIcon.Order = 53715;
             overviewIcon.Kind = ResourceKeys.aqbx();
             ExpressionAttr overviewIconExpr = new ExpressionAttr();
@@ -1487,7 +1488,7 @@ namespace Core
             IconDesigner overviewItem1Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem1Icon.IconName = ResourceKeys.aqyc();
             overviewItem1Icon.IconText = ResourceKeys.awdi();
-            overviewItem1Icon.acch = ResourceKeys.awdj();
+            overviewItem1Icon.MyBackgroundColor = ResourceKeys.awdj();
             overviewItem1Icon.Order = 53723;
             overviewItem1Icon.Caption = ResourceKeys.awgs();
             overviewItem1Icon.Kind = ResourceKeys.aqbx();
@@ -1509,7 +1510,7 @@ namespace Core
             IconDesigner overviewItem1Arrow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem1Arrow.IconName = ResourceKeys.aqyc();
             overviewItem1Arrow.IconText = ResourceKeys.awgv();
-            overviewItem1Arrow.acch = ResourceKeys.awgw();
+            overviewItem1Arrow.MyBackgroundColor = ResourceKeys.awgw();
             overviewItem1Arrow.Order = 53725;
             overviewItem1Arrow.Kind = ResourceKeys.aqbx();
             ExpressionAttr overviewItem1ArrowExpr = new ExpressionAttr();
@@ -1528,7 +1529,7 @@ namespace Core
             IconDesigner overviewItem2Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem2Icon.IconName = ResourceKeys.aqyc();
             overviewItem2Icon.IconText = ResourceKeys.awcb();
-            overviewItem2Icon.acch = ResourceKeys.awcc();
+            overviewItem2Icon.MyBackgroundColor = ResourceKeys.awcc();
             overviewItem2Icon.Order = 53727;
             overviewItem2Icon.Caption = ResourceKeys.awgs();
             overviewItem2Icon.Kind = ResourceKeys.aqbx();
@@ -1548,7 +1549,7 @@ namespace Core
             IconDesigner overviewItem2Arrow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem2Arrow.IconName = ResourceKeys.aqyc();
             overviewItem2Arrow.IconText = ResourceKeys.awgv();
-            overviewItem2Arrow.acch = ResourceKeys.awgw();
+            overviewItem2Arrow.MyBackgroundColor = ResourceKeys.awgw();
             overviewItem2Arrow.Order = 53729;
             overviewItem2Arrow.Kind = ResourceKeys.aqbx();
             ExpressionAttr overviewItem2ArrowExpr = new ExpressionAttr();
@@ -1567,7 +1568,7 @@ namespace Core
             IconDesigner overviewItem3Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem3Icon.IconName = ResourceKeys.aqyc();
             overviewItem3Icon.IconText = ResourceKeys.awcp();
-            overviewItem3Icon.acch = ResourceKeys.awcq();
+            overviewItem3Icon.MyBackgroundColor = ResourceKeys.awcq();
             overviewItem3Icon.Order = 53731;
             overviewItem3Icon.Caption = ResourceKeys.awgs();
             overviewItem3Icon.Kind = ResourceKeys.aqbx();
@@ -1587,7 +1588,7 @@ namespace Core
             IconDesigner overviewItem3Arrow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem3Arrow.IconName = ResourceKeys.aqyc();
             overviewItem3Arrow.IconText = ResourceKeys.awgv();
-            overviewItem3Arrow.acch = ResourceKeys.awgw();
+            overviewItem3Arrow.MyBackgroundColor = ResourceKeys.awgw();
             overviewItem3Arrow.Order = 53733;
             overviewItem3Arrow.Kind = ResourceKeys.aqbx();
             ExpressionAttr overviewItem3ArrowExpr = new ExpressionAttr();
@@ -1606,7 +1607,7 @@ namespace Core
             IconDesigner overviewItem4Icon = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem4Icon.IconName = ResourceKeys.aqyc();
             overviewItem4Icon.IconText = ResourceKeys.awep();
-            overviewItem4Icon.acch = ResourceKeys.aweq();
+            overviewItem4Icon.MyBackgroundColor = ResourceKeys.aweq();
             overviewItem4Icon.Order = 53735;
             overviewItem4Icon.Caption = ResourceKeys.awgs();
             overviewItem4Icon.Kind = ResourceKeys.aqbx();
@@ -1626,7 +1627,7 @@ namespace Core
             IconDesigner overviewItem4Arrow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.iconDesigner) as IconDesigner;
             overviewItem4Arrow.IconName = ResourceKeys.aqyc();
             overviewItem4Arrow.IconText = ResourceKeys.awgv();
-            overviewItem4Arrow.acch = ResourceKeys.awgw();
+            overviewItem4Arrow.MyBackgroundColor = ResourceKeys.awgw();
             overviewItem4Arrow.Order = 53737;
             overviewItem4Arrow.Kind = ResourceKeys.aqbx();
             ExpressionAttr overviewItem4ArrowExpr = new ExpressionAttr();
@@ -1723,7 +1724,7 @@ namespace Core
             // The binding name ajay is the same key every ListSourceItem uses as Format and every
             // list binding uses as converter name.
             datalistAttr dataList = new datalistAttr();
-            dataList.SetBindingName(ResourceKeys.ajay());
+            dataList.BindingName = ResourceKeys.ajay();
             // Sources 1 to 5 share Key aipx, Path ajua and Scope ahxe, and differ only in Label.
             // Sources 6 to 15 use Path awhi and Scope akrd, which are the same keys as
             // pageOptions.Name and pageOptions.OwnerId below.
@@ -1902,7 +1903,7 @@ namespace Core
             overviewPanelCssRule.ScriptValues.Add(ResourceKeys.asow(), overviewPanelCssScripts);
             // The second argument awha is overviewPanel's ExpressionAttr Value, and the Order
             // passed is overviewPanel's.
-            overviewPanelCss.__n52971bcba71a75792dbd36ac(overviewPanelCssRule, ResourceKeys.awha(), ResourceKeys.awhv(), overviewPanel.Order);
+            overviewPanelCss.Initialize(overviewPanelCssRule, ResourceKeys.awha(), ResourceKeys.awhv(), overviewPanel.Order);
             dataList.PageCss.Add(overviewPanelCss);
 
             pageCssAttr overviewHeaderCss = new pageCssAttr();
@@ -1926,7 +1927,7 @@ namespace Core
             overviewHeaderCssScriptItems.Add(ResourceKeys.awhx(), ResourceKeys.awhy());
             overviewHeaderCssScripts.Add(ResourceKeys.awfk(), overviewHeaderCssScriptItems);
             overviewHeaderCssRule.ScriptValues.Add(ResourceKeys.asow(), overviewHeaderCssScripts);
-            overviewHeaderCss.__n52971bcba71a75792dbd36ac(overviewHeaderCssRule, ResourceKeys.awgr(), ResourceKeys.awhz(), overviewHeader.Order);
+            overviewHeaderCss.Initialize(overviewHeaderCssRule, ResourceKeys.awgr(), ResourceKeys.awhz(), overviewHeader.Order);
             dataList.PageCss.Add(overviewHeaderCss);
 
             pageCssAttr overviewTitleCss = new pageCssAttr();
@@ -1936,7 +1937,7 @@ namespace Core
             overviewTitleCssStyle.CssClass = ResourceKeys.auga();
             overviewTitleCssStyle.Alignment = ResourceKeys.awce();
             overviewTitleCssRule.FlowField = overviewTitleCssStyle;
-            overviewTitleCss.__n52971bcba71a75792dbd36ac(overviewTitleCssRule, ResourceKeys.awgp(), ResourceKeys.awia(), overviewTitle.Order);
+            overviewTitleCss.Initialize(overviewTitleCssRule, ResourceKeys.awgp(), ResourceKeys.awia(), overviewTitle.Order);
             dataList.PageCss.Add(overviewTitleCss);
 
             pageCssAttr overviewTitleRowCss = new pageCssAttr();
@@ -1949,7 +1950,7 @@ namespace Core
             overviewTitleRowCssMode.ModeValue = 2;
             overviewTitleRowCssMode.Icon = ResourceKeys.awce();
             overviewTitleRowCssRule.StateField = overviewTitleRowCssMode;
-            overviewTitleRowCss.__n52971bcba71a75792dbd36ac(overviewTitleRowCssRule, ResourceKeys.awgq(), ResourceKeys.awib(), overviewTitleRow.Order);
+            overviewTitleRowCss.Initialize(overviewTitleRowCssRule, ResourceKeys.awgq(), ResourceKeys.awib(), overviewTitleRow.Order);
             dataList.PageCss.Add(overviewTitleRowCss);
 
             pageCssAttr overviewIconCss = new pageCssAttr();
@@ -1962,7 +1963,7 @@ namespace Core
             overviewIconCssStyle.CssClass = ResourceKeys.auga();
             overviewIconCssRule.FlowField = overviewIconCssStyle;
             overviewIconCssRule.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-            overviewIconCss.__n52971bcba71a75792dbd36ac(overviewIconCssRule, ResourceKeys.awgn(), ResourceKeys.awid(), overviewIcon.Order);
+            overviewIconCss.Initialize(overviewIconCssRule, ResourceKeys.awgn(), ResourceKeys.awid(), overviewIcon.Order);
             dataList.PageCss.Add(overviewIconCss);
 
             pageCssAttr overviewBodyCss = new pageCssAttr();
@@ -1973,7 +1974,7 @@ namespace Core
             overviewBodyCssEnd.Bottom = 20d;
             overviewBodyCssEnd.Right = 10d;
             overviewBodyCssRule.EndField = overviewBodyCssEnd;
-            overviewBodyCss.__n52971bcba71a75792dbd36ac(overviewBodyCssRule, ResourceKeys.awgz(), ResourceKeys.awie(), overviewBody.Order);
+            overviewBodyCss.Initialize(overviewBodyCssRule, ResourceKeys.awgz(), ResourceKeys.awie(), overviewBody.Order);
             dataList.PageCss.Add(overviewBodyCss);
 
             pageCssAttr overviewItemCss = new pageCssAttr();
@@ -2004,13 +2005,13 @@ namespace Core
             overviewItemCssRule.StateField = overviewItemCssMode;
             // One entry serves all four overview items through their shared Value awgy, passing
             // item 1's Order (53722).
-            overviewItemCss.__n52971bcba71a75792dbd36ac(overviewItemCssRule, ResourceKeys.awgy(), ResourceKeys.awih(), overviewItem1.Order);
+            overviewItemCss.Initialize(overviewItemCssRule, ResourceKeys.awgy(), ResourceKeys.awih(), overviewItem1.Order);
             dataList.PageCss.Add(overviewItemCss);
 
             pageCssAttr overviewItemIconCss = new pageCssAttr();
             ComponentAttr overviewItemIconCssRule = new ComponentAttr();
             overviewItemIconCssRule.StringValues.Add(ResourceKeys.awii(), ResourceKeys.awhw());
-            overviewItemIconCss.__n52971bcba71a75792dbd36ac(overviewItemIconCssRule, ResourceKeys.awgt(), ResourceKeys.awij(), overviewItem1Icon.Order);
+            overviewItemIconCss.Initialize(overviewItemIconCssRule, ResourceKeys.awgt(), ResourceKeys.awij(), overviewItem1Icon.Order);
             dataList.PageCss.Add(overviewItemIconCss);
 
             pageCssAttr overviewItemTextCss = new pageCssAttr();
@@ -2022,7 +2023,7 @@ namespace Core
             overviewItemTextCssStyle.Index = 2;
             overviewItemTextCssStyle.CssClass = ResourceKeys.auga();
             overviewItemTextCssRule.FlowField = overviewItemTextCssStyle;
-            overviewItemTextCss.__n52971bcba71a75792dbd36ac(overviewItemTextCssRule, ResourceKeys.awgu(), ResourceKeys.awil(), overviewItem1Text.Order);
+            overviewItemTextCss.Initialize(overviewItemTextCssRule, ResourceKeys.awgu(), ResourceKeys.awil(), overviewItem1Text.Order);
             dataList.PageCss.Add(overviewItemTextCss);
 
             pageCssAttr overviewItemArrowCss = new pageCssAttr();
@@ -2032,7 +2033,7 @@ namespace Core
             overviewItemArrowCssStyle.CssClass = ResourceKeys.awim();
             overviewItemArrowCssRule.FlowField = overviewItemArrowCssStyle;
             overviewItemArrowCssRule.StringValues.Add(ResourceKeys.awii(), ResourceKeys.awin());
-            overviewItemArrowCss.__n52971bcba71a75792dbd36ac(overviewItemArrowCssRule, ResourceKeys.awgx(), ResourceKeys.awio(), overviewItem1Arrow.Order);
+            overviewItemArrowCss.Initialize(overviewItemArrowCssRule, ResourceKeys.awgx(), ResourceKeys.awio(), overviewItem1Arrow.Order);
             dataList.PageCss.Add(overviewItemArrowCss);
 
             pageCssAttr tablePanelCss = new pageCssAttr();
@@ -2059,7 +2060,7 @@ namespace Core
             // This entry is keyed by awfl, the Value the pie and radar panels share, and passes
             // only tablePanel.Order. Its second key, awie, is also used by the overview body,
             // attribute panel and attribute body entries.
-            tablePanelCss.__n52971bcba71a75792dbd36ac(tablePanelCssRule, ResourceKeys.awfl(), ResourceKeys.awie(), tablePanel.Order);
+            tablePanelCss.Initialize(tablePanelCssRule, ResourceKeys.awfl(), ResourceKeys.awie(), tablePanel.Order);
             dataList.PageCss.Add(tablePanelCss);
 
             pageCssAttr tableHeaderCss = new pageCssAttr();
@@ -2083,7 +2084,7 @@ namespace Core
             tableHeaderCssScriptItems.Add(ResourceKeys.awhx(), ResourceKeys.awhy());
             tableHeaderCssScripts.Add(ResourceKeys.awfk(), tableHeaderCssScriptItems);
             tableHeaderCssRule.ScriptValues.Add(ResourceKeys.asow(), tableHeaderCssScripts);
-            tableHeaderCss.__n52971bcba71a75792dbd36ac(tableHeaderCssRule, ResourceKeys.awew(), ResourceKeys.awhz(), tableHeader.Order);
+            tableHeaderCss.Initialize(tableHeaderCssRule, ResourceKeys.awew(), ResourceKeys.awhz(), tableHeader.Order);
             dataList.PageCss.Add(tableHeaderCss);
 
             pageCssAttr tableTitleCss = new pageCssAttr();
@@ -2097,7 +2098,7 @@ namespace Core
             tableTitleCssStyle.CssClass = ResourceKeys.auga();
             tableTitleCssStyle.Alignment = ResourceKeys.awce();
             tableTitleCssRule.FlowField = tableTitleCssStyle;
-            tableTitleCss.__n52971bcba71a75792dbd36ac(tableTitleCssRule, ResourceKeys.awev(), ResourceKeys.awia(), tableTitle.Order);
+            tableTitleCss.Initialize(tableTitleCssRule, ResourceKeys.awev(), ResourceKeys.awia(), tableTitle.Order);
             dataList.PageCss.Add(tableTitleCss);
 
             pageCssAttr statColumnCss = new pageCssAttr();
@@ -2133,7 +2134,7 @@ namespace Core
             statColumnCssRule.ScriptValues.Add(ResourceKeys.asow(), statColumnCssScripts);
             // One entry serves all four stat columns through their shared Value awds, passing
             // statColumn1.Order (53875).
-            statColumnCss.__n52971bcba71a75792dbd36ac(statColumnCssRule, ResourceKeys.awds(), ResourceKeys.awit(), statColumn1.Order);
+            statColumnCss.Initialize(statColumnCssRule, ResourceKeys.awds(), ResourceKeys.awit(), statColumn1.Order);
             dataList.PageCss.Add(statColumnCss);
 
             pageCssAttr statTitleCss = new pageCssAttr();
@@ -2146,7 +2147,7 @@ namespace Core
             statTitleCssStyle.Index = 2;
             statTitleCssStyle.CssClass = ResourceKeys.aufz();
             statTitleCssRule.FlowField = statTitleCssStyle;
-            statTitleCss.__n52971bcba71a75792dbd36ac(statTitleCssRule, ResourceKeys.awdf(), ResourceKeys.awiu(), stat1Title.Order);
+            statTitleCss.Initialize(statTitleCssRule, ResourceKeys.awdf(), ResourceKeys.awiu(), stat1Title.Order);
             dataList.PageCss.Add(statTitleCss);
 
             pageCssAttr statValueRowCss = new pageCssAttr();
@@ -2161,7 +2162,7 @@ namespace Core
             statValueRowCssMode.Tooltip = ResourceKeys.awdc();
             statValueRowCssMode.Icon = ResourceKeys.awce();
             statValueRowCssRule.StateField = statValueRowCssMode;
-            statValueRowCss.__n52971bcba71a75792dbd36ac(statValueRowCssRule, ResourceKeys.awdl(), ResourceKeys.awiv(), stat1ValueRow.Order);
+            statValueRowCss.Initialize(statValueRowCssRule, ResourceKeys.awdl(), ResourceKeys.awiv(), stat1ValueRow.Order);
             dataList.PageCss.Add(statValueRowCss);
 
             pageCssAttr statValueCss = new pageCssAttr();
@@ -2174,7 +2175,7 @@ namespace Core
             statValueCssStyle.Size = 24;
             statValueCssStyle.IsHighlighted = true;
             statValueCssRule.FlowField = statValueCssStyle;
-            statValueCss.__n52971bcba71a75792dbd36ac(statValueCssRule, ResourceKeys.awdh(), ResourceKeys.awiw(), stat1Value.Order);
+            statValueCss.Initialize(statValueCssRule, ResourceKeys.awdh(), ResourceKeys.awiw(), stat1Value.Order);
             dataList.PageCss.Add(statValueCss);
 
             pageCssAttr statIconCss = new pageCssAttr();
@@ -2200,7 +2201,7 @@ namespace Core
             statIconCssRule.StringValues.Add(ResourceKeys.awir(), ResourceKeys.awiz());
             statIconCssRule.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
             statIconCssRule.StringValues.Add(ResourceKeys.awii(), ResourceKeys.awja());
-            statIconCss.__n52971bcba71a75792dbd36ac(statIconCssRule, ResourceKeys.awdk(), ResourceKeys.awjb(), stat1Icon.Order);
+            statIconCss.Initialize(statIconCssRule, ResourceKeys.awdk(), ResourceKeys.awjb(), stat1Icon.Order);
             dataList.PageCss.Add(statIconCss);
 
             pageCssAttr statCompareRowCss = new pageCssAttr();
@@ -2210,7 +2211,7 @@ namespace Core
             statCompareRowCssEnd.Top = 20d;
             statCompareRowCssEnd.Right = 20d;
             statCompareRowCssRule.EndField = statCompareRowCssEnd;
-            statCompareRowCss.__n52971bcba71a75792dbd36ac(statCompareRowCssRule, ResourceKeys.awdr(), ResourceKeys.awjc(), stat1CompareRow.Order);
+            statCompareRowCss.Initialize(statCompareRowCssRule, ResourceKeys.awdr(), ResourceKeys.awjc(), stat1CompareRow.Order);
             dataList.PageCss.Add(statCompareRowCss);
 
             pageCssAttr statCompareLabelCss = new pageCssAttr();
@@ -2222,7 +2223,7 @@ namespace Core
             statCompareLabelCssStyle.Index = 2;
             statCompareLabelCssStyle.CssClass = ResourceKeys.aufz();
             statCompareLabelCssRule.FlowField = statCompareLabelCssStyle;
-            statCompareLabelCss.__n52971bcba71a75792dbd36ac(statCompareLabelCssRule, ResourceKeys.awdn(), ResourceKeys.awjd(), stat1CompareLabel.Order);
+            statCompareLabelCss.Initialize(statCompareLabelCssRule, ResourceKeys.awdn(), ResourceKeys.awjd(), stat1CompareLabel.Order);
             dataList.PageCss.Add(statCompareLabelCss);
 
             pageCssAttr statCompareValueCss = new pageCssAttr();
@@ -2233,7 +2234,7 @@ namespace Core
             StyleAttr statCompareValueCssStyle = new StyleAttr();
             statCompareValueCssStyle.Index = 2;
             statCompareValueCssRule.FlowField = statCompareValueCssStyle;
-            statCompareValueCss.__n52971bcba71a75792dbd36ac(statCompareValueCssRule, ResourceKeys.awdq(), ResourceKeys.awje(), stat1CompareValue.Order);
+            statCompareValueCss.Initialize(statCompareValueCssRule, ResourceKeys.awdq(), ResourceKeys.awje(), stat1CompareValue.Order);
             dataList.PageCss.Add(statCompareValueCss);
 
             pageCssAttr attributePanelCss = new pageCssAttr();
@@ -2265,7 +2266,7 @@ namespace Core
             attributePanelCssScriptItems.Add(ResourceKeys.awcx(), ResourceKeys.awhu());
             attributePanelCssScripts.Add(ResourceKeys.awfk(), attributePanelCssScriptItems);
             attributePanelCssRule.ScriptValues.Add(ResourceKeys.asow(), attributePanelCssScripts);
-            attributePanelCss.__n52971bcba71a75792dbd36ac(attributePanelCssRule, ResourceKeys.aweu(), ResourceKeys.awie(), attributePanel.Order);
+            attributePanelCss.Initialize(attributePanelCssRule, ResourceKeys.aweu(), ResourceKeys.awie(), attributePanel.Order);
             dataList.PageCss.Add(attributePanelCss);
 
             pageCssAttr attributeHeaderCss = new pageCssAttr();
@@ -2289,7 +2290,7 @@ namespace Core
             attributeHeaderCssScriptItems.Add(ResourceKeys.awhx(), ResourceKeys.awhy());
             attributeHeaderCssScripts.Add(ResourceKeys.awfk(), attributeHeaderCssScriptItems);
             attributeHeaderCssRule.ScriptValues.Add(ResourceKeys.asow(), attributeHeaderCssScripts);
-            attributeHeaderCss.__n52971bcba71a75792dbd36ac(attributeHeaderCssRule, ResourceKeys.aweh(), ResourceKeys.awhz(), attributeHeader.Order);
+            attributeHeaderCss.Initialize(attributeHeaderCssRule, ResourceKeys.aweh(), ResourceKeys.awhz(), attributeHeader.Order);
             dataList.PageCss.Add(attributeHeaderCss);
 
             pageCssAttr attributeTitleCss = new pageCssAttr();
@@ -2303,7 +2304,7 @@ namespace Core
             attributeTitleCssStyle.CssClass = ResourceKeys.auga();
             attributeTitleCssStyle.Alignment = ResourceKeys.awce();
             attributeTitleCssRule.FlowField = attributeTitleCssStyle;
-            attributeTitleCss.__n52971bcba71a75792dbd36ac(attributeTitleCssRule, ResourceKeys.aweg(), ResourceKeys.awia(), attributeTitle.Order);
+            attributeTitleCss.Initialize(attributeTitleCssRule, ResourceKeys.aweg(), ResourceKeys.awia(), attributeTitle.Order);
             dataList.PageCss.Add(attributeTitleCss);
 
             pageCssAttr attributeBodyCss = new pageCssAttr();
@@ -2314,7 +2315,7 @@ namespace Core
             attributeBodyCssEnd.Bottom = 20d;
             attributeBodyCssEnd.Right = 10d;
             attributeBodyCssRule.EndField = attributeBodyCssEnd;
-            attributeBodyCss.__n52971bcba71a75792dbd36ac(attributeBodyCssRule, ResourceKeys.awet(), ResourceKeys.awie(), attributeBody.Order);
+            attributeBodyCss.Initialize(attributeBodyCssRule, ResourceKeys.awet(), ResourceKeys.awie(), attributeBody.Order);
             dataList.PageCss.Add(attributeBodyCss);
 
             pageCssAttr attrItemCss = new pageCssAttr();
@@ -2332,7 +2333,7 @@ namespace Core
             attrItemCssMode.ModeValue = 2;
             attrItemCssMode.Icon = ResourceKeys.aqbo();
             attrItemCssRule.StateField = attrItemCssMode;
-            attrItemCss.__n52971bcba71a75792dbd36ac(attrItemCssRule, ResourceKeys.awel(), ResourceKeys.awjf(), attrItem1.Order);
+            attrItemCss.Initialize(attrItemCssRule, ResourceKeys.awel(), ResourceKeys.awjf(), attrItem1.Order);
             dataList.PageCss.Add(attrItemCss);
 
             pageCssAttr attrItemIconCss = new pageCssAttr();
@@ -2346,7 +2347,7 @@ namespace Core
             attrItemIconCssRule.FlowField = attrItemIconCssStyle;
             attrItemIconCssRule.StringValues.Add(ResourceKeys.awii(), ResourceKeys.awby());
             attrItemIconCssRule.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-            attrItemIconCss.__n52971bcba71a75792dbd36ac(attrItemIconCssRule, ResourceKeys.awei(), ResourceKeys.awjg(), attrItem1Icon.Order);
+            attrItemIconCss.Initialize(attrItemIconCssRule, ResourceKeys.awei(), ResourceKeys.awjg(), attrItem1Icon.Order);
             dataList.PageCss.Add(attrItemIconCss);
 
             pageCssAttr attrItemTextCss = new pageCssAttr();
@@ -2357,7 +2358,7 @@ namespace Core
             attrItemTextCssStyle.Alignment = ResourceKeys.awce();
             attrItemTextCssRule.FlowField = attrItemTextCssStyle;
             attrItemTextCssRule.StringValues.Add(ResourceKeys.awii(), ResourceKeys.awjh());
-            attrItemTextCss.__n52971bcba71a75792dbd36ac(attrItemTextCssRule, ResourceKeys.awek(), ResourceKeys.awji(), attrItem1Text.Order);
+            attrItemTextCss.Initialize(attrItemTextCssRule, ResourceKeys.awek(), ResourceKeys.awji(), attrItem1Text.Order);
             dataList.PageCss.Add(attrItemTextCss);
 
             pageCssAttr chartBodyCss = new pageCssAttr();
@@ -2382,7 +2383,7 @@ namespace Core
             // This entry is keyed by awfh, the Value shared by the table, pie and radar bodies.
             // Unlike every other entry here, it passes 0 instead of a node's Order, with ahpr as
             // its second key.
-            chartBodyCss.__n52971bcba71a75792dbd36ac(chartBodyCssRule, ResourceKeys.awfh(), ResourceKeys.ahpr(), 0);
+            chartBodyCss.Initialize(chartBodyCssRule, ResourceKeys.awfh(), ResourceKeys.ahpr(), 0);
             dataList.PageCss.Add(chartBodyCss);
 
             // DataList is assigned last. Until this line the model keeps its previous DataList

@@ -620,7 +620,7 @@ namespace Core
         {
             if (this.TargetType() == MenuTargetType.Report)
             {
-                if (this.ReportMain().GenerateType != GenerateTypeEnum.Default)
+                if (this.ReportMain().GenerateType != GenerateTypeEnum.Inherit)
                 {
                     return this.ReportMain().GenerateType;
                 }
@@ -630,7 +630,7 @@ namespace Core
 
             if (this.TargetType() == MenuTargetType.FreePage)
             {
-                if (this.FreePage().GenerateType == GenerateTypeEnum.Default)
+                if (this.FreePage().GenerateType == GenerateTypeEnum.Inherit)
                 {
 
 
@@ -656,7 +656,7 @@ namespace Core
                 }
             }
 
-            if (this.Form().GenerateType != GenerateTypeEnum.Default)
+            if (this.Form().GenerateType != GenerateTypeEnum.Inherit)
             {
                 return this.Form().GenerateType;
             }

@@ -323,7 +323,7 @@ namespace Core
             {
                 // Ifndef takes the complement within ALL. For conditions A and B the result is ALL
                 // without A and B, never bits outside ALL.
-                result = BackendDeviceType.ALL & (~result);
+                result = BackendDeviceType.All & (~result);
             }
             return result;
         }
@@ -339,7 +339,7 @@ namespace Core
             if (node.NodeType == QfPreCompileNodeType.Ifndef)
             {
                 // Same complement rule as for backend devices.
-                result = DeviceType.ALL & (~result);
+                result = DeviceType.All & (~result);
             }
             return result;
         }

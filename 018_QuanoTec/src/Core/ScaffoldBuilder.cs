@@ -149,7 +149,7 @@ namespace Core
             field.Alignment = AlignType.NA;
             field.IsEnabled3 = false;
             field.RowNo = rowNo;
-            field.paz(FieldMappingType.NA);
+            field.Type = FieldMappingType.NA;
             field.Alias = column.Alias;
             field.QuickSearch = quickSearch;
             field.IsEnabled = enabled;
@@ -217,7 +217,7 @@ namespace Core
                 // Columns marked NA are left out. Yes makes the field visible, and
                 // quick-searchable where quick search applies. Any other non-NA value adds the
                 // field hidden.
-                if (column.GetDefaultYesNo() != DefaultYesNo.NA)
+                if (column.GetDefaultYesNo() != DefaultYesNo.None)
                 {
                     selectColumns.Add(string.Concat(tableAlias, ResourceKeys.aige(), column.PhysicalColumnName));
                     bool isDefault = column.GetDefaultYesNo() == DefaultYesNo.Yes;
@@ -276,7 +276,7 @@ namespace Core
                         SysReportField textField = CreateReportField(table, column, report, fieldIndex++, isDefault, false, tableAlias, errMsg);
                         textField.Name = string.Concat(column.Name, ResourceKeys.ajto());
                         textField.QuickSearch = isDefault;
-                        textField.paz(FieldMappingType.PickList);
+                        textField.Type = FieldMappingType.PickList;
                         textField.GroupName = column.RefSno;
                     }
                     else if (column.DataType == DbCommonDataType.VARCHAR)
@@ -337,10 +337,10 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.FieldSets);
-            registry.agre();
-            registry.agrc(catalog.FieldSets);
-            registry.agrc(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            registry.SetItems(catalog.FieldSets);
+            registry.AddSearchImports();
+            registry.SetItems(catalog.FieldSets);
+            registry.AddType(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             IndexedValue startNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
             startNode.SetName(name);
             TextValueNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
@@ -361,16 +361,16 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.FieldSets);
-            registry.agre();
-            registry.agrc(catalog.FieldSets);
-            string startKey = registry.agrc(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            registry.SetItems(catalog.FieldSets);
+            registry.AddSearchImports();
+            registry.SetItems(catalog.FieldSets);
+            string startKey = registry.AddType(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string paramKey = registry.agrc(ResourceKeys.awrb(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string paramKey = registry.AddType(ResourceKeys.awrb(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rootNode.SetReference(paramKey);
             LinkElement linkElement = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             linkElement.Label2(ResourceKeys.awrc());
-            linkElement.LinkTarget2(registry.agrg());
+            linkElement.LinkTarget2(registry.GetSearchSupport());
             linkElement.Indent2(1);
             ChildExpressionNode childExpression = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             childExpression.SetLabel(ResourceKeys.awrd());
@@ -384,7 +384,7 @@ namespace Core
             if (createEntity.CardNo == ResourceKeys.alol())
             {
                 KeyedLookupNode superNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string superKey = registry.agrc(ResourceKeys.auhs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string superKey = registry.AddType(ResourceKeys.auhs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 superNode.SetReference(superKey);
                 PairStringNode superPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
                 superPair.FirstValue = ResourceKeys.aknq();
@@ -398,7 +398,7 @@ namespace Core
             else
             {
                 KeyedLookupNode listNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string listKey = registry.agrc(ResourceKeys.awrf(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string listKey = registry.AddType(ResourceKeys.awrf(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 listNode.SetReference(listKey);
                 string thisBinding;
                 LineEndWriter lastNode;
@@ -418,7 +418,7 @@ namespace Core
                 else
                 {
                     KeyedLookupNode queryNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                    string queryKey = registry.agrc(ResourceKeys.awrh(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    string queryKey = registry.AddType(ResourceKeys.awrh(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     queryNode.SetReference(queryKey);
                     PairStringNode queryPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
                     // For report-based pick lists, the query field is a root column in camel case.
@@ -454,7 +454,7 @@ namespace Core
                     ActionModels.FormBlock formBlock = FlowModelRegister.adzf(ResourceKeys.awrl(), registry) as ActionModels.FormBlock;
                     formBlock.Level(1);
                     TripleStringNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
-                    string rowKey = registry.agrc(ResourceKeys.awrm(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    string rowKey = registry.AddType(ResourceKeys.awrm(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     rowNode.ThirdValue = rowKey;
                     formBlock.Items().Add(rowNode);
                     scriptStep.Primary(formBlock);
@@ -479,7 +479,7 @@ namespace Core
                     tableNode.KeyNode(dictionarySpec);
                     blockStep.Child = tableNode;
                     KeyedLookupNode countNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                    string countKey = registry.agrc(ResourceKeys.akqu(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    string countKey = registry.AddType(ResourceKeys.akqu(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     countNode.SetReference(countKey);
                     ChildFlagNode countFlag = FlowModelRegister.adzf(ResourceKeys.awro(), registry) as ChildFlagNode;
                     countFlag.SetValue(rowKey);
@@ -524,7 +524,7 @@ namespace Core
                         // gives null when its SNO matches no column.
                         string columnName = CaseConverter.LowerFirstLetter(subForm.GetSuperSubForm().Column.Name);
                         KeyedLookupNode subNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                        string subKey = registry.agrc(string.Concat(ResourceKeys.awrp(), subForm.GetThisForm().Name), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                        string subKey = registry.AddType(string.Concat(ResourceKeys.awrp(), subForm.GetThisForm().Name), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                         subNode.SetReference(subKey);
                         string subBinding;
                         if (createEntity.IsTest)
@@ -558,10 +558,10 @@ namespace Core
                 if (createEntity.IsTest)
                 {
                     ReferenceElement testReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-                    testReference.agwp(ResourceKeys.awrq());
-                    testReference.ReferenceName2(registry.agrf());
-                    testReference.agwv(new List<NodeBase>());
-                    testReference.agwv(0);
+                    testReference.Label2(ResourceKeys.awrq());
+                    testReference.ReferenceName2(registry.GetSearchLibrary());
+                    testReference.Children(new List<NodeBase>());
+                    testReference.Indent2(0);
                     resultNode.Child = testReference;
                 }
             }
@@ -756,7 +756,7 @@ namespace Core
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = new TypeRegistry();
-            registry.agrc(catalog.FieldSets);
+            registry.SetItems(catalog.FieldSets);
             BranchExpressionNode branch = new BranchExpressionNode();
             branch.ApplyDefaults(registry);
             branch.SetRange(100, 130);
@@ -780,12 +780,12 @@ namespace Core
             Operand titleOperand = new Operand();
             titleOperand.Kind = ResourceKeys.alpw();
             titleOperand.Text = string.Concat(ResourceKeys.awsg(), title, ResourceKeys.awsh());
-            titleNode.SetFirstChild(Operand.BuildModel(titleOperand, registry));
-            branch.Child(titleNode);
+            titleNode.SetFirst(Operand.BuildModel(titleOperand, registry));
+            branch.Child = titleNode;
             ActionModels.FormBlock outerBlock = new ActionModels.FormBlock();
             outerBlock.ApplyDefaults(registry);
             outerBlock.SetRange(300, 30);
-            titleNode.SetSecondChild(outerBlock);
+            titleNode.SetSecond(outerBlock);
             AndroidWriting.ScriptStep scriptStep = new AndroidWriting.ScriptStep();
             scriptStep.ApplyDefaults(registry);
             scriptStep.SetRange(300, 230);
@@ -985,7 +985,7 @@ namespace Core
                     isReport = true;
                     if (createEntity.IsTest)
                     {
-                        ZmReturnMsg testResult = byb.aczg(dbSNO, createEntity, errMsg);
+                        ZmReturnMsg testResult = MetadataUpgradeTasks.BuildPackageScript(dbSNO, createEntity, errMsg);
                         if (testResult.IsStatusError())
                         {
                             return testResult;
@@ -1047,7 +1047,7 @@ namespace Core
                 window.TitleText = createEntity.DisplayName;
                 if (isReport)
                 {
-                    window.acry = ResourceKeys.awso();
+                    window.WindowType = ResourceKeys.awso();
                     if (createEntity.IsTest)
                     {
                         window.PageUrl = ResourceKeys.awsp();
@@ -1061,36 +1061,36 @@ namespace Core
                 }
                 else
                 {
-                    window.acry = ResourceKeys.awsq();
+                    window.WindowType = ResourceKeys.awsq();
                     window.PageUrl = createEntity.PicklistData.Name;
                 }
-                // alol and test runs take the wzn setting, and other window actions take wzo. Test
+                // alol and test runs take the none setting, and other window actions take always. Test
                 // runs also get fixed attributes and a fixed title.
                 if (createEntity.CardNo == ResourceKeys.alol())
                 {
-                    window.acsa.wzn();
+                    window.MaskBinding.SetNoneValue();
                 }
                 else if (createEntity.IsTest)
                 {
-                    window.acsa.wzn();
+                    window.MaskBinding.SetNoneValue();
                     window.ExtraAttributes = ResourceKeys.awsr();
                     window.TitleText = ResourceKeys.awss();
                 }
                 else
                 {
-                    window.acsa.wzo();
+                    window.MaskBinding.SetAlwaysValue();
                 }
-                // startName is both the acru member name and the name in the start script built
+                // startName is both the TitleMode value and the name in the start script built
                 // after the design update, so the operate's script refers to this window.
                 startName = string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awsu());
-                window.acru.__nabfbd10daf8965c8860b3582(startName);
-                window.acrs.__nabfbd10daf8965c8860b3582(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awcm()));
-                window.acrw.__nabfbd10daf8965c8860b3582(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awsv()));
+                window.TitleMode.SetCustomValue(startName);
+                window.BodyScript.SetScriptSource(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awcm()));
+                window.FooterScript.SetScriptSource(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awsv()));
                 operateFlow = BuildOperateFlow(createEntity);
                 // The operate flow is generated after the member names are set, and its script is
                 // stored in acrw.
-                window.acrw.xou = ColumnFlowFactory.GenerateScript(operateFlow, globalEntity);
-                window.acrx.__nabfbd10daf8965c8860b3582(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awsw()));
+                window.FooterScript.PostScript = ColumnFlowFactory.GenerateScript(operateFlow, globalEntity);
+                window.OpenScript.SetScriptSource(string.Concat(ResourceKeys.awst(), windowName, ResourceKeys.awsw()));
                 // The design update needs the finished window and package control. It changes
                 // thisForm only in memory.
                 result = UpdateFormDesign(dbSNO, thisForm, window, createEntity, hash, replaceExisting, isEdit, withPackage, formPackageFun, packageControl, errMsg);
@@ -1213,11 +1213,11 @@ namespace Core
                 }
                 else if (createEntity.GetPickListKey() == ResourceKeys.awri())
                 {
-                    // In test mode the built report is passed to byb.aczh instead of being stored
+                    // In test mode the built report is passed to MetadataUpgradeTasks.SavePackageScript instead of being stored
                     // through SysReportService.
                     if (createEntity.IsTest)
                     {
-                        ZmReturnMsg testResult = byb.aczh(dbSNO, createEntity, errMsg);
+                        ZmReturnMsg testResult = MetadataUpgradeTasks.SavePackageScript(dbSNO, createEntity, errMsg);
                         if (testResult.IsStatusError())
                         {
                             return testResult;
@@ -1540,9 +1540,9 @@ namespace Core
                 if (replaceExisting)
                 {
                     // In replace mode, a standalone window left by an earlier run without a
-                    // package is removed. It is matched by acru.xoo, because the window now sits
+                    // package is removed. It is matched by TitleMode.Value, because the window now sits
                     // inside the package.
-                    int windowIndex = IndexOfWindowDesigner(capturedModel.Children, window.acru.xoo);
+                    int windowIndex = IndexOfWindowDesigner(capturedModel.Children, window.TitleMode.Value);
                     if (windowIndex >= 0)
                     {
                         capturedModel.Children.RemoveAt(windowIndex);
@@ -1569,13 +1569,13 @@ namespace Core
             {
                 // Without a package the cleanup runs the other way. A package control named
                 // createEntity.Name is dropped, and the window replaces any window with the same
-                // acru.xoo or is appended.
+                // TitleMode.Value or is appended.
                 int packageIndex = IndexOfFunPackage(capturedModel.Children, createEntity.Name);
                 if (packageIndex >= 0)
                 {
                     capturedModel.Children.RemoveAt(packageIndex);
                 }
-                int windowIndex = IndexOfWindowDesigner(capturedModel.Children, window.acru.xoo);
+                int windowIndex = IndexOfWindowDesigner(capturedModel.Children, window.TitleMode.Value);
                 if (windowIndex >= 0)
                 {
                     capturedModel.Children[windowIndex] = window;
@@ -1612,7 +1612,7 @@ namespace Core
             for (int i = 0; i < models.Count; i++)
             {
                 BaseDesignModel model = models[i];
-                if (model is WindowDesigner designer && name == designer.acru.xoo)
+                if (model is WindowDesigner designer && name == designer.TitleMode.Value)
                 {
                     index = i;
                     break;
@@ -1668,9 +1668,9 @@ namespace Core
             method.ElseText = ResourceKeys.awun();
             method.Kind = ResourceKeys.aqbw();
             ScriptHelper.AppendStep(registry, method, ResourceKeys.akhd(), ResourceKeys.aipx(), ResourceKeys.awuo());
-            registry.agrd();
+            registry.AddBaseImports();
             KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string resultKey = registry.agrc(ResourceKeys.awuc(), ResourceKeys.aqon(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string resultKey = registry.AddType(ResourceKeys.awuc(), ResourceKeys.aqon(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rootNode.SetReference(resultKey);
             OutputWriter output = FlowModelRegister.adzf(ResourceKeys.awup(), registry) as OutputWriter;
             output.SetName(ResourceKeys.akle());
@@ -1735,11 +1735,11 @@ namespace Core
             thirdEntry.Value = thirdOperand;
             reference.Items.Add(thirdEntry);
             TripleStringNode sourceNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
-            string sourceKey = registry.agrc(ResourceKeys.awux(), thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string sourceKey = registry.AddType(ResourceKeys.awux(), thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sourceNode.ThirdValue = sourceKey;
             reference.SetChild(sourceNode);
             ReferenceNode targetNode = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string targetKey = registry.agrc(ResourceKeys.awuy(), otherTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string targetKey = registry.AddType(ResourceKeys.awuy(), otherTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             targetNode.SetReference(targetKey);
             LineEndWriter lastNode = targetNode;
             ChildWithValueNode resultNode;
@@ -1788,7 +1788,7 @@ namespace Core
             resultNode.SetValue(resultKey);
             saveLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             saveLink.Label2(ResourceKeys.awva());
-            saveLink.LinkTarget2(registry.agrh());
+            saveLink.LinkTarget2(registry.GetBaseLibrary());
             saveLink.Footer2(ResourceKeys.ahxj());
             saveLink.Indent2(2);
             targetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -1821,7 +1821,7 @@ namespace Core
             string columnName = subForm.Column.Name;
             string otherTableName = subForm.GetOtherTable().Name;
             KeyedLookupNode keyNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string keyName = registry.agrc(ResourceKeys.awvb() + otherTableName, ResourceKeys.apza() + otherTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string keyName = registry.AddType(ResourceKeys.awvb() + otherTableName, ResourceKeys.apza() + otherTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             keyNode.SetReference(keyName);
             PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
             keyPair.FirstValue = columnName;
@@ -1830,7 +1830,7 @@ namespace Core
             string superColumnName = subForm.GetSuperSubForm().Column.Name;
             string thisTableName = subForm.GetThisTable().Name;
             KeyedLookupNode listNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string listKey = registry.agrc(ResourceKeys.awvc() + thisTableName, ResourceKeys.apza() + thisTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string listKey = registry.AddType(ResourceKeys.awvc() + thisTableName, ResourceKeys.apza() + thisTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             listNode.SetReference(listKey);
             ValueElement newList = FlowModelRegister.adzf(ResourceKeys.awru(), registry) as ValueElement;
             newList.Label2(ResourceKeys.awvd() + thisTableName + ResourceKeys.aihj());
@@ -1840,13 +1840,13 @@ namespace Core
             newList.Key2(ResourceKeys.ajcv());
             listNode.SetExpression(newList);
             PairNode loopNode = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
-            string rowKey = registry.agrc(ResourceKeys.awve() + otherTableName, otherTableName, ResourceKeys.apys(), ResourceKeys.ahpr());
-            loopNode.ResolveBinding(rowKey);
+            string rowKey = registry.AddType(ResourceKeys.awve() + otherTableName, otherTableName, ResourceKeys.apys(), ResourceKeys.ahpr());
+            loopNode.BindingName = rowKey;
             NamedValueNode keyValue = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
             keyValue.SetValue(keyName);
             loopNode.SetChildNode(keyValue);
             ReferenceNode itemNode = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string itemKey = registry.agrc(ResourceKeys.awvf() + thisTableName, thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string itemKey = registry.AddType(ResourceKeys.awvf() + thisTableName, thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             itemNode.SetReference(itemKey);
             loopNode.SetExtraNode(itemNode);
             LineEndWriter lastNode = itemNode;
@@ -1881,12 +1881,12 @@ namespace Core
                 }
             }
             addItem = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            addItem.agwp(ResourceKeys.ajbf());
+            addItem.Label2(ResourceKeys.ajbf());
             addItem.ReferenceName2(listKey);
-            addItem.agwv(1);
+            addItem.Indent2(1);
             itemValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             itemValue.SetValue(itemKey);
-            addItem.agwx().Add(itemValue);
+            addItem.Children().Add(itemValue);
             lastNode.Child = addItem;
             listNode.Child = loopNode;
             keyNode.Child = listNode;
@@ -1911,14 +1911,14 @@ namespace Core
             string formName = form.Name;
             string lowerFormName = CaseConverter.LowerFirstLetter(formName);
             KeyedLookupNode rowsNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string rowsKey = registry.agrc(ResourceKeys.awtr() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string rowsKey = registry.AddType(ResourceKeys.awtr() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rowsNode.SetReference(rowsKey);
             Identifier2 bindingNode = FlowModelRegister.adzf(ResourceKeys.awrx(), registry) as Identifier2;
             bindingNode.SetName(binding);
             rowsNode.SetExpression(bindingNode);
             PairNode loopNode = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
-            string rowKey = registry.agrc(ResourceKeys.aqcm() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            loopNode.ResolveBinding(rowKey);
+            string rowKey = registry.AddType(ResourceKeys.aqcm() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            loopNode.BindingName = rowKey;
             NamedValueVariant parentValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             parentValue.SetValue(parentKey);
             loopNode.SetChildNode(parentValue);
@@ -1948,14 +1948,14 @@ namespace Core
                 SingleStringNode checkNode = FlowModelRegister.adzf(ResourceKeys.awtt(), registry) as SingleStringNode;
                 checkNode.SetValue(ResourceKeys.awvg());
                 KeyedLookupNode foundNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string foundKey = registry.agrc(ResourceKeys.awtv() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string foundKey = registry.AddType(ResourceKeys.awtv() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 foundNode.SetReference(foundKey);
                 TextValueNode falseValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
                 falseValue.ValueText(ResourceKeys.aibb());
                 foundNode.SetExpression(falseValue);
                 PairNode existLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
-                string existKey = registry.agrc(ResourceKeys.awtw() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-                existLoop.ResolveBinding(existKey);
+                string existKey = registry.AddType(ResourceKeys.awtw() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                existLoop.BindingName = existKey;
                 NamedValueVariant rowsValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 rowsValue.SetValue(rowsKey);
                 existLoop.SetChildNode(rowsValue);
@@ -1994,14 +1994,14 @@ namespace Core
             formBlock.SetId(ResourceKeys.awuc());
             formBlock.SetKind(ResourceKeys.awsf());
             lastNode.Child = formBlock;
-            entryKey = registry.agrc(ResourceKeys.anil() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            entryKey = registry.AddType(ResourceKeys.anil() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             entryReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            entryReference.agwp(formName + ResourceKeys.awvh());
-            entryReference.ReferenceName2(registry.agrf());
-            entryReference.agwv(1);
+            entryReference.Label2(formName + ResourceKeys.awvh());
+            entryReference.ReferenceName2(registry.GetSearchLibrary());
+            entryReference.Indent2(1);
             entryValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             entryValue.SetValue(entryKey);
-            entryReference.agwx().Add(entryValue);
+            entryReference.Children().Add(entryValue);
             entryList = FlowModelRegister.adzf(ResourceKeys.awue(), registry) as ListBlockAlternate;
             entryList.SetKey(entryKey);
             foreach (SysSetColumn column in columns)
@@ -2048,12 +2048,12 @@ namespace Core
             }
             entryList.SetCount(entryList.GetEntries().Count);
             addReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            addReference.agwp(lowerFormName + ResourceKeys.awvm());
-            addReference.ReferenceName2(registry.agrf());
-            addReference.agwv(1);
+            addReference.Label2(lowerFormName + ResourceKeys.awvm());
+            addReference.ReferenceName2(registry.GetSearchLibrary());
+            addReference.Indent2(1);
             addValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             addValue.SetValue(entryKey);
-            addReference.agwx().Add(addValue);
+            addReference.Children().Add(addValue);
             assignment = FlowModelRegister.adzf(ResourceKeys.awuk(), registry) as AssignmentStatement;
             assignment.SetKey(rowsKey);
             assignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;

@@ -10,7 +10,7 @@ namespace Core
         public static string AppendStep(App.Export.TypeRegistry registry, Nodes.MethodDef method, string first, string second, string third)
         {
             method.AddParameter(first, second, third);
-            return registry.agrc(first, second, Core2.ResourceKeys.ahpr(), third);
+            return registry.AddType(first, second, Core2.ResourceKeys.ahpr(), third);
         }
         /// <summary>
         /// Same as AppendStep, but also records two entries per call into recorded: first, then the
@@ -19,7 +19,7 @@ namespace Core
         public static string AppendRecordedStep(List<string> recorded, App.Export.TypeRegistry registry, Nodes.MethodDef method, string first, string second, string third)
         {
             method.AddParameter(first, second, third);
-            var result = registry.agrc(first, second, Core2.ResourceKeys.ahpr(), third);
+            var result = registry.AddType(first, second, Core2.ResourceKeys.ahpr(), third);
             recorded.Add(first);
             recorded.Add(result);
             return result;
@@ -45,7 +45,7 @@ namespace Core
         public static App.Export.TypeRegistry CreateFlow(Nodes.ItemCatalog catalog)
         {
             var registry = new App.Export.TypeRegistry();
-            registry.agrc(catalog.FieldSets);
+            registry.SetItems(catalog.FieldSets);
             return registry;
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace Core
                 var next = nodes[i];
                 // Each node links to the next. The last node gets no link, and the first node is
                 // the one returned.
-                unit.aezv(next);
+                unit.AttachChild(next);
                 unit = next;
             }
             return first;
@@ -127,11 +127,11 @@ namespace Core
             // JavaScript goes through agre. Every other language goes through agrd.
             if (language == DallaRen.LanguageType.JavaScript)
             {
-                registry.agre();
+                registry.AddSearchImports();
             }
             else
             {
-                registry.agrd();
+                registry.AddBaseImports();
             }
             var root = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             // The same root node type as AddBaseBean, but its value comes from axlk.
@@ -147,24 +147,24 @@ namespace Core
         {
             //设置条件
             var useWhere = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
-            useWhere.agwp(Core2.ResourceKeys.ajbf());
+            useWhere.Label2(Core2.ResourceKeys.ajbf());
             useWhere.ReferenceName2(referenceName);
-            useWhere.agwn(Core2.ResourceKeys.ajcs());
-            useWhere.agwv(2);
+            useWhere.Key2(Core2.ResourceKeys.ajcs());
+            useWhere.Indent2(2);
             var group1 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
             group1.SetLabel(Core2.ResourceKeys.aqjj());
             var use1 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             use1.SetText(labelText);
             group1.SetExpression(use1);
             // Group order matters here, because group1 is added before group2.
-            useWhere.agwx().Add(group1);
+            useWhere.Children().Add(group1);
 
             var group2 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
             group2.SetLabel(Core2.ResourceKeys.aqjk());
             var use2 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as AndroidWriting.NamedValueVariant;
-            use2.afkz(valueText);
+            use2.SetValue(valueText);
             group2.SetExpression(use2);
-            useWhere.agwx().Add(group2);
+            useWhere.Children().Add(group2);
             return useWhere;
         }
     }

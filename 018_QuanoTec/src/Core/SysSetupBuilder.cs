@@ -457,7 +457,7 @@ internal class SysSetupBuilder
         }
         else //数字型
         {
-            column.DataType = (GetInitConfig().KeyType == 1) ? DbCommonDataType.LONG : DbCommonDataType.INT;
+            column.DataType = (GetInitConfig().KeyType == 1) ? DbCommonDataType.BIGINT : DbCommonDataType.INT;
             sqlBuilder.AddColumn(column.PhysicalColumnName + ResourceKeys.aiym() + ((GetInitConfig().KeyType == 1) ? ResourceKeys.aizk() : ResourceKeys.ahwb()) + ResourceKeys.aiym() + (nullable ? ResourceKeys.ahpr() : ResourceKeys.axjz()) + ResourceKeys.axka());
         }
         return column;
@@ -520,7 +520,7 @@ internal class SysSetupBuilder
         }
         else //数字型
         {
-            column.DataType = (GetInitConfig().KeyType == 1) ? DbCommonDataType.LONG : DbCommonDataType.INT;
+            column.DataType = (GetInitConfig().KeyType == 1) ? DbCommonDataType.BIGINT : DbCommonDataType.INT;
             column.KeyType = 1;
             column.MinValue = 1;
             column.MaxValue = 1;
@@ -744,11 +744,11 @@ internal class SysSetupBuilder
         package.Arguments = ResourceKeys.ahpr();
         package.WorkingDirectory = ResourceKeys.ahpr();
         package.IconPath = ResourceKeys.ahpr();
-        package.Version3 = ResourceKeys.ahpr();
+        package.Version2 = ResourceKeys.ahpr();
         package.Publisher = ResourceKeys.ahpr();
 
         package.Priority = 0;
-        package.Flags3 = 0;
+        package.Flags2 = 0;
         package.Description = ResourceKeys.ahpr();
         package.Manufacturer = ResourceKeys.ahpr();
         package.Platform = ResourceKeys.ahpr();
@@ -1586,8 +1586,8 @@ internal class SysSetupBuilder
         ListPage page = ListPage.GetShared();
         page.Order = NextSequence();
         page.RouteName = form.Name;
-        page.Rule.xag.xbj = 2;
-        page.Rule.xag.xjz = ResourceKeys.aqbo();
+        page.Rule.StateField.ModeValue = 2;
+        page.Rule.StateField.Name = ResourceKeys.aqbo();
         page.Children.Add(layout);
 
         DataListModel document = new DataListModel();
@@ -1605,8 +1605,8 @@ internal class SysSetupBuilder
         ListPage page = ListPage.GetShared();
         page.Order = NextSequence();
         page.RouteName = form.Name;
-        page.Rule.xag.xbj = 2;
-        page.Rule.xag.xjz = ResourceKeys.aqbo();
+        page.Rule.StateField.ModeValue = 2;
+        page.Rule.StateField.Name = ResourceKeys.aqbo();
         page.Children.AddRange(flayouts);
 
         DataListModel document = new DataListModel();
@@ -1646,13 +1646,13 @@ internal class SysSetupBuilder
     {
         FitLayoutDesignModel layout = FitLayoutDesignModel.Current();
         layout.Order = NextSequence();
-        layout.Rule.xag.xbj = 2;
-        layout.Rule.xag.xjz = ResourceKeys.aqbk();
-        layout.Rule.xag.xka = ResourceKeys.aqbl();
+        layout.Rule.StateField.ModeValue = 2;
+        layout.Rule.StateField.Name = ResourceKeys.aqbk();
+        layout.Rule.StateField.Url = ResourceKeys.aqbl();
 
-        layout.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbm(), 2);
-        layout.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbn(), ResourceKeys.aqbo());
-        layout.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbp(), ResourceKeys.aqbq());
+        layout.Rule.SetScriptAttr(ResourceKeys.aqbm(), 2);
+        layout.Rule.SetScriptAttr(ResourceKeys.aqbn(), ResourceKeys.aqbo());
+        layout.Rule.SetScriptAttr(ResourceKeys.aqbp(), ResourceKeys.aqbq());
 
         return layout;
     }

@@ -4399,6 +4399,8 @@ namespace Core2
         public static string argt() => "argt";
         public static string argu() => "argu";
         public static string ArgumentClose() => "ArgumentClose";
+        public static string ArgumentListCountKey() => "ArgumentListCountKey";
+        public static string ArgumentListItemKey() => "ArgumentListItemKey";
         public static string ArgumentListNodeKey() => "ArgumentListNodeKey";
         public static string ArgumentsClassName() => "ArgumentsClassName";
         public static string ArgumentsColumn() => "ArgumentsColumn";
@@ -15847,7 +15849,11 @@ namespace Core2
         public static string bran() => "bran";
         public static string BranchBlockKey() => "BranchBlockKey";
         public static string BranchBodyKind() => "BranchBodyKind";
+        public static string BranchExpressionChildKey() => "BranchExpressionChildKey";
+        public static string BranchExpressionKindKey() => "BranchExpressionKindKey";
+        public static string BranchExpressionLabelKey() => "BranchExpressionLabelKey";
         public static string BranchExpressionNodeKey() => "BranchExpressionNodeKey";
+        public static string BranchExpressionThenKey() => "BranchExpressionThenKey";
         public static string BranchKind() => "BranchKind";
         public static string BranchValueNodeKey() => "BranchValueNodeKey";
         public static string brao() => "brao";
@@ -22608,6 +22614,8 @@ namespace Core2
         public static string ListMethodName() => "ListMethodName";
         public static string ListName() => "ListName";
         public static string ListNameField() => "ListNameField";
+        public static string ListNodeCountKey() => "ListNodeCountKey";
+        public static string ListNodeItemKey() => "ListNodeItemKey";
         public static string ListNodeKey() => "ListNodeKey";
         public static string ListNodeType() => "ListNodeType";
         public static string ListOpen() => "ListOpen";
@@ -23589,9 +23597,12 @@ namespace Core2
         public static string PrecisionKey() => "PrecisionKey";
         public static string Precondition() => "Precondition";
         public static string PrefixedExpressionNodeKey() => "PrefixedExpressionNodeKey";
+        public static string PrefixedExpressionPrefixKey() => "PrefixedExpressionPrefixKey";
+        public static string PrefixedExpressionValueKey() => "PrefixedExpressionValueKey";
         public static string PrefixField() => "PrefixField";
         public static string PrefixLabelKey() => "PrefixLabelKey";
         public static string PrefixNodeKey() => "PrefixNodeKey";
+        public static string PrefixNodeOperandKey() => "PrefixNodeOperandKey";
         public static string PrefixNodeType() => "PrefixNodeType";
         public static string PreviewUrlKey() => "PreviewUrlKey";
         public static string PriceKey() => "PriceKey";

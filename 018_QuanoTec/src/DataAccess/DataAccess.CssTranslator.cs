@@ -837,7 +837,7 @@ namespace DataAccess
                             {
                                 CommonTree ct = childItem as CommonTree;
                                 CommonTree stopTree = c.GetChild(c.ChildCount - 1) as CommonTree;
-                                string tempProStr1 = ct.Token.InputStream.Substring(ct.Token.StartIndex, stopTree.token.StopIndex + 1 - ct.Token.StartIndex);
+                                string tempProStr1 = ct.Token.InputStream.Substring(ct.Token.StartIndex, stopTree.Token.StopIndex + 1 - ct.Token.StartIndex);
                                 n.Add(tempProStr1);
                                 o.Add(tempProStr1);
                                 p.Add(tempProStr1);

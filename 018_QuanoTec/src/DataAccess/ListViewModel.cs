@@ -755,7 +755,7 @@ namespace DataAccess
                     }
                     if (!string.IsNullOrEmpty(style))
                     {
-                         dGrid.Binding.wzj(style);
+                         dGrid.Binding.LoadScript(style);
                     }
                     foreach (ControlProperties pColumn in this.Columns)
                     {
@@ -765,7 +765,7 @@ namespace DataAccess
                               dData.Order = createID.Invoke();
                               if (!string.IsNullOrEmpty(pColumn.Url))
                               {
-                                   dData.Binding.wzj(pColumn.Url);
+                                   dData.Binding.LoadScript(pColumn.Url);
                               }
                               if (!string.IsNullOrEmpty(pColumn.Group))
                               {

@@ -55,7 +55,7 @@ namespace DataAccess2
             // model defaults instead of failing on a missing column.
             if (dr.Table.Columns.Contains(ResourceKeys.ReportColumn()))
             {
-                ReportFormFieldModel.CreateModel(md, dr);
+                ReportFormFieldModel.Fill(md, dr);
                 // XslSetID holds the sort order and PrintFormat holds the sort expression.
                 // CurrentInsertPara writes them to the same two columns, so each pair must change
                 // together.
@@ -96,7 +96,7 @@ namespace DataAccess2
             db.AddParameter(ResourceKeys.PrintFormat(), obj.GetSortExpression());
             // Report field parameters come after the base columns, just as CurrentColumns appends
             // ReportFormFieldModel.CreateColumn last.
-            ReportFormFieldModel.InsertPara(db, obj);
+            ReportFormFieldModel.Fill(db, obj);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace DataAccess2
                     ResourceKeys.XslSetID(),
                     ResourceKeys.PrintFormat()
                 };
-                column.AddRange(ReportFormFieldModel.CreateColumn());
+                column.AddRange(ReportFormFieldModel.GetColumn());
                 return column.ToArray();
             }
         }

@@ -59,7 +59,7 @@ namespace DataAccess2
                 // Only the first item shapes the schema, because the loop breaks after one pass.
                 // An empty list keeps just the two list markers and gets no fields. The cast
                 // throws if the first item is not a ClassObject.
-                foreach (object item in (value as Containers.ListInstance).Items)
+                foreach (object item in (value as Containers.ListInstance).GetItems())
                 {
                     SerializeObject((DallaRen.Native.ClassObject)item, entry);
                     // SerializeObject sets the item marker to the object marker. This puts the

@@ -285,6 +285,22 @@ namespace DataAccess2
 			fileBaseName = name;
 		}
 
+		/// <summary>
+		/// Name of the generated output; generators whose output is named otherwise override it.
+		/// </summary>
+		internal virtual string GetOutputName()
+		{
+			return FileBaseName();
+		}
+
+		/// <summary>
+		/// Name of the template engine the generator writes for.
+		/// </summary>
+		internal virtual string GetEngineName()
+		{
+			return LanguageSet().Template.ToString();
+		}
+
 		#region 生成器 模块名称
 		/// <summary>
 		/// 生成的模块化目录

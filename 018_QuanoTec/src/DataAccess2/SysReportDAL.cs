@@ -66,7 +66,7 @@ namespace DataAccess2
             // not there makes the DataRow indexer throw ArgumentException.
             if (dr.Table.Columns.Contains(Core2.ResourceKeys.attn()))
             {
-                ReportFormFieldModel.paz(res, dr);
+                ReportFormFieldModel.Fill(res, dr);
             }
 
             return res;
@@ -115,7 +115,7 @@ namespace DataAccess2
 
             // Unlike the read path, the extra parameters from ReportFormFieldModel.paz are always
             // bound on insert. CurrentColumns appends its names through pej().
-            ReportFormFieldModel.paz(db, obj);
+            ReportFormFieldModel.Fill(db, obj);
         }
         #endregion
 
@@ -387,7 +387,7 @@ namespace DataAccess2
                 };
 
                 //添加报表参数的字段名
-                tempList.AddRange(ReportFormFieldModel.pej());
+                tempList.AddRange(ReportFormFieldModel.GetColumn());
 
                 return tempList.ToArray();
             }

@@ -463,10 +463,10 @@ namespace Models
             tool.WriteClassAttribute(new string[] { Core2.ResourceKeys.bpif() });
             tool.WriteIndent();
 
-            Core.BindingEntry opt = tt.__nabfbd10daf8965c8860b3582(group, Core2.ResourceKeys.aqcq());
-            tt.__nabfbd10daf8965c8860b3582(group, Core2.ResourceKeys.aqcr());
-            tt.__nabfbd10daf8965c8860b3582(group, Core2.ResourceKeys.aqco());
-            tt.__nabfbd10daf8965c8860b3582(group, Core2.ResourceKeys.bpig());
+            Core.BindingEntry opt = tt.FindBinding(group, Core2.ResourceKeys.aqcq());
+            tt.FindBinding(group, Core2.ResourceKeys.aqcr());
+            tt.FindBinding(group, Core2.ResourceKeys.aqco());
+            tt.FindBinding(group, Core2.ResourceKeys.bpig());
 
             // text1 is resolved once and the same value is written on every row. With no aqcq
             // binding it is ahpr.

@@ -125,7 +125,7 @@ namespace Models
         internal override void OnRenderAfter(HtmlPageWriter maker)
         {
             maker.CurrentWriter().WriteQuotedAttribute(ResourceKeys.boxa(), ResourceKeys.boxb(), true);
-            BindingEntry modelChartOption = maker.GetBinding(this, ResourceKeys.aqcl());
+            BindingEntry modelChartOption = maker.FindBinding(this, ResourceKeys.aqcl());
             // Fallback target used only in the script line below. Only a bound option path is also
             // written as an attribute.
             string str = ResourceKeys.boxc();
@@ -342,7 +342,7 @@ namespace Models
         /// </summary>
         protected virtual string GetShortName(HtmlPageWriter maker, BaseAttr attr)
         {
-            BindingEntry entry = maker.GetBinding(attr, ResourceKeys.awfx());
+            BindingEntry entry = maker.FindBinding(attr, ResourceKeys.awfx());
             if (entry != null)
             {
                 return entry.GetTargetName();
@@ -352,7 +352,7 @@ namespace Models
 
         protected virtual string GetFullName(HtmlPageWriter maker, BaseAttr attr)
         {
-            BindingEntry entry = maker.GetBinding(attr, ResourceKeys.awft());
+            BindingEntry entry = maker.FindBinding(attr, ResourceKeys.awft());
             if (entry != null)
             {
                 return entry.GetTargetName();

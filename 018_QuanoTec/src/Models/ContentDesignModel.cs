@@ -173,46 +173,46 @@ namespace Models
             // Each dimension of each part gets its own dictionary, filled by the sizing call and
             // then written under that part's name.
             Dictionary<string, double> outerWidths = new Dictionary<string, double>();
-            double outerWidth = writer.__nabfbd10daf8965c8860b3582(model.Kind127, width, outerWidths, geometry);
+            double outerWidth = writer.ComputeLabelWidth(model.Kind127, width, outerWidths, geometry);
             Dictionary<string, double> outerHeights = new Dictionary<string, double>();
-            double outerHeight = writer.__nabfbd10daf8965c8860b3582(model.Kind127, height, outerHeights, defaults);
-            writer.__nabfbd10daf8965c8860b3582(outerName, outerWidths, isManual);
-            writer.__nabfbd10daf8965c8860b3582(outerName, outerHeights);
+            double outerHeight = writer.ComputeLabelWidth(model.Kind127, height, outerHeights, defaults);
+            writer.AddSizeAttributes(outerName, outerWidths, isManual);
+            writer.AddHalfPxAttributes(outerName, outerHeights);
             string innerName = ResourceKeys.bpfy() + model.Order.ToString();
             Dictionary<string, double> innerWidths = new Dictionary<string, double>();
             // Inner sizes come from the outer result, not from the available size.
-            double innerWidth = writer.__nabfbd10daf8965c8860b3582(model, model.Kind127, outerWidth, innerWidths, geometry);
+            double innerWidth = writer.ComputeContentWidth(model, model.Kind127, outerWidth, innerWidths, geometry);
             Dictionary<string, double> innerHeights = new Dictionary<string, double>();
-            double innerHeight = writer.__nabfbd10daf8965c8860b3582(model, model.Kind127, outerHeight, innerHeights, defaults);
+            double innerHeight = writer.ComputeContentWidth(model, model.Kind127, outerHeight, innerHeights, defaults);
             // Applies to widths only; heights never take this step.
             if (isManual)
             {
-                writer.__nabfbd10daf8965c8860b3582(outerWidth, innerWidths);
+                writer.AdjustWidth(outerWidth, innerWidths);
             }
-            writer.__nabfbd10daf8965c8860b3582(innerName, innerWidths, isManual);
-            writer.__nabfbd10daf8965c8860b3582(innerName, innerHeights);
+            writer.AddSizeAttributes(innerName, innerWidths, isManual);
+            writer.AddHalfPxAttributes(innerName, innerHeights);
             string extraName = ResourceKeys.bpfz() + model.Order.ToString();
             // Only Kind127 of 2 writes this extra height set, derived from the outer height. No
             // width set is written for it.
             if (model.Kind127 == 2)
             {
                 Dictionary<string, double> extraHeights = new Dictionary<string, double>();
-                writer.__n52971bcba71a75792dbd36ac(model, model.Kind127, outerHeight, extraHeights, defaults);
-                writer.__nabfbd10daf8965c8860b3582(extraName, extraHeights);
+                writer.ComputeCompactWidth(model, model.Kind127, outerHeight, extraHeights, defaults);
+                writer.AddHalfPxAttributes(extraName, extraHeights);
             }
             string cellName = ResourceKeys.bpga() + model.Order.ToString();
             Dictionary<string, double> cellWidths = new Dictionary<string, double>();
             // innerWidths must hold the akek() entry after the inner sizing call. Indexing a
             // Dictionary with a missing key throws KeyNotFoundException.
-            writer.__nabfbd10daf8965c8860b3582(model, model.Kind127, innerWidth, innerWidths[ResourceKeys.akek()], cellWidths, geometry);
+            writer.ComputeContentSize(model, model.Kind127, innerWidth, innerWidths[ResourceKeys.akek()], cellWidths, geometry);
             Dictionary<string, double> cellHeights = new Dictionary<string, double>();
-            writer.__nabfbd10daf8965c8860b3582(model, model.Kind127, innerHeight, innerHeights[ResourceKeys.akek()], cellHeights, defaults);
+            writer.ComputeContentSize(model, model.Kind127, innerHeight, innerHeights[ResourceKeys.akek()], cellHeights, defaults);
             if (isManual)
             {
-                writer.__nabfbd10daf8965c8860b3582(innerWidth, cellWidths);
+                writer.AdjustWidth(innerWidth, cellWidths);
             }
-            writer.__nabfbd10daf8965c8860b3582(cellName, cellWidths, isManual);
-            writer.__nabfbd10daf8965c8860b3582(cellName, cellHeights);
+            writer.AddSizeAttributes(cellName, cellWidths, isManual);
+            writer.AddHalfPxAttributes(cellName, cellHeights);
             // Two header blocks nest: the outer has a fixed class, the inner a class ending in
             // Kind127. Both close at the end, inner first.
             output.WriteHeaderOpen();
@@ -226,13 +226,13 @@ namespace Models
                 output.WriteQuotedAttribute(ResourceKeys.bpgd(), geometry.Repeat.ToString(), true);
             }
             output.WriteIndent();
-            BindingEntry source = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcl());
-            BindingEntry codeBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqco());
-            BindingEntry textBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcq());
-            BindingEntry valueBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcr());
-            BindingEntry tagBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.bjvc());
-            BindingEntry keyBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqkg());
-            BindingEntry extraBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.bpge());
+            BindingEntry source = writer.FindBinding(model, ResourceKeys.aqcl());
+            BindingEntry codeBinding = writer.FindBinding(model, ResourceKeys.aqco());
+            BindingEntry textBinding = writer.FindBinding(model, ResourceKeys.aqcq());
+            BindingEntry valueBinding = writer.FindBinding(model, ResourceKeys.aqcr());
+            BindingEntry tagBinding = writer.FindBinding(model, ResourceKeys.bjvc());
+            BindingEntry keyBinding = writer.FindBinding(model, ResourceKeys.aqkg());
+            BindingEntry extraBinding = writer.FindBinding(model, ResourceKeys.bpge());
             // Counts rendered items. RenderMappedHashes takes it by ref.
             int index = 0;
             // A bound source with a non-empty path wins, and Items3 is used only without one. With
@@ -264,7 +264,7 @@ namespace Models
                     context.SetTarget(itemHash);
                     // index is passed both as a number and as text; e.g. the third item gives 2
                     // and "2".
-                    writer.__nabfbd10daf8965c8860b3582(context, model, dataName, index, index.ToString(), item.Code, item.Key, tooltip, item.Title, item.Tag, null, null, null);
+                    writer.RenderContent(context, model, dataName, index, index.ToString(), item.Code, item.Key, tooltip, item.Title, item.Tag, null, null, null);
                     index++;
                 }
             }

@@ -17,7 +17,7 @@ internal class DataListModel: CenterPartAttr
     {
         base.SaveBindingsJson(owner, options);
 
-        JsonHelper2.AddAttrAlways(op: options, this.DataList , owner , ResourceKeys.awjq());
+        JsonHelper2.AddAttrAlways(options, this.DataList , owner , ResourceKeys.awjq());
 
     }
     internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
@@ -25,7 +25,7 @@ internal class DataListModel: CenterPartAttr
         base.LoadBindingsJson(owner, options);
         // Uses the same awjq key as SaveToJson. The field initializer value is replaced by the
         // loaded one.
-        this.DataList = (datalistAttr)JsonHelper2.GetAttr<datalistAttr>(op: options, owner, ResourceKeys.awjq());
+        this.DataList = (datalistAttr)JsonHelper2.GetAttr<datalistAttr>(options, owner, ResourceKeys.awjq());
     }
 
 

@@ -52,8 +52,8 @@ internal class FileListControl : BaseModel
 	/// </summary>
 	internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
 	{
-		ApplyAttribute(ResourceKeys.avpz(), GetNameText(), c, e, AttributeValueQuote.DoubleQuote);
-		ApplyAttribute(ResourceKeys.akrf(), GetValueText2(), c, e, AttributeValueQuote.DoubleQuote);
+		WriteAttribute(ResourceKeys.avpz(), GetNameText(), c, e, AttributeValueQuote.DoubleQuote);
+		WriteAttribute(ResourceKeys.akrf(), GetValueText2(), c, e, AttributeValueQuote.DoubleQuote);
 		base.WriteBindAttributes(c, e);
 	}
 

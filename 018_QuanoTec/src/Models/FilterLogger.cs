@@ -142,16 +142,16 @@ namespace Models
 			String resetName = ResourceKeys.bpch() + model.Order.ToString();
 			String stateName = ResourceKeys.bpci() + model.Order.ToString();
 			String loadName = ResourceKeys.bpcj() + model.Order.ToString();
-			BindingEntry queryBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqee());
+			BindingEntry queryBinding = page.FindBinding(model, ResourceKeys.aqee());
 			// A binding counts only when it exists and has a non-empty path. A binding with an
 			// empty path is treated as absent.
 			Boolean hasQuery = queryBinding != null && !String.IsNullOrEmpty(queryBinding.GetPath());
-			BindingEntry actionBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqdn());
+			BindingEntry actionBinding = page.FindBinding(model, ResourceKeys.aqdn());
 			Boolean hasAction = actionBinding != null && !String.IsNullOrEmpty(actionBinding.GetPath());
 			Boolean hasFilters = model.FilterItems != null && model.FilterItems.Count > 0;
 			// ShowBlank alone is enough to render the filter panel, even with no filter items.
 			Boolean showFilterPanel = hasFilters || model.ShowBlank;
-			BindingEntry sortBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqeo());
+			BindingEntry sortBinding = page.FindBinding(model, ResourceKeys.aqeo());
 			// && binds before ||, so sorting counts as present when SortItems has entries or the
 			// sort binding has a path. An empty list with a bound path still gives true.
 			Boolean hasSort = model.SortItems != null && model.SortItems.Count > 0 || (sortBinding != null && !String.IsNullOrEmpty(sortBinding.GetPath()));
@@ -196,8 +196,8 @@ namespace Models
 					ui.WriteIndent();
 					ui.WriteString(ResourceKeys.bpcr());
 					ui.WriteFieldClose();
-					BindingEntry labelBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqeh());
-					BindingEntry valueBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqej());
+					BindingEntry labelBinding = page.FindBinding(model, ResourceKeys.aqeh());
+					BindingEntry valueBinding = page.FindBinding(model, ResourceKeys.aqej());
 					Int32 index = 0;
 					Boolean isFirst = true;
 					// The query hashes start from index 0 and are marked as the first entry.
@@ -441,10 +441,10 @@ namespace Models
 				}
 				else
 				{
-					BindingEntry sortNameBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqer());
-					BindingEntry sortTextBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqet());
-					BindingEntry sortValueBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqev());
-					BindingEntry sortOrderBinding = page.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqex());
+					BindingEntry sortNameBinding = page.FindBinding(model, ResourceKeys.aqer());
+					BindingEntry sortTextBinding = page.FindBinding(model, ResourceKeys.aqet());
+					BindingEntry sortValueBinding = page.FindBinding(model, ResourceKeys.aqev());
+					BindingEntry sortOrderBinding = page.FindBinding(model, ResourceKeys.aqex());
 					Int32 sortIndex = 0;
 					// Without a path on sortBinding this section exists only for the filter panel,
 					// and no sort entries are rendered.

@@ -406,7 +406,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 	/// <summary>
 	/// Intentionally does nothing: this writer keeps no state to clear.
 	/// </summary>
-	internal override void ResetState()
+	internal override void AfterOptionWritten()
 	{
 	}
 
@@ -416,7 +416,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		// asow.
 		if (string.IsNullOrEmpty(currentClass) || currentClass == ResourceKeys.akls() || currentClass == ResourceKeys.asow())
 		{
-			yqm().uac(action, selects);
+			AttrOutput.uac(action, selects);
 		}
 	}
 
@@ -425,11 +425,11 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		// The extra call runs before the base handler. The base handler runs for every action.
 		if (action == ResourceKeys.akls())
 		{
-			yqm().uav();
+			AttrOutput.uav();
 		}
 		else if (action == ResourceKeys.asow())
 		{
-			yqm().uat();
+			AttrOutput.uat();
 		}
 		base.ApplyAction(action);
 	}
@@ -438,11 +438,11 @@ internal class FitHtmlRenderer : HtmlPageWriter
 	{
 		if (action == ResourceKeys.akls())
 		{
-			yqm().uau();
+			AttrOutput.uau();
 		}
 		else if (action == ResourceKeys.asow())
 		{
-			yqm().uas();
+			AttrOutput.uas();
 		}
 		base.ApplyActionChild(action);
 	}

@@ -42,13 +42,13 @@ namespace Models
             this.Writer().WriteWinPhpHeader();
             this.Writer().WriteLine();
             this.Writer().WriteUsingDirectives(this.GetRootSubNamespace());
-            WriteContent();
+            WriteController();
             this.Writer().WriteNamespaceHeader(this.GetRootSubNamespace());
             this.Writer().Reset();
         }
         #endregion
         #region 成员方法
-        protected override void WriteContent()
+        protected override void WriteController()
         {
             ZmNameSpace appSource = CreateAppNamespace(ResourceKeys.bksy());
             ZmNameSpace subSource = CreateSubNamespace(ResourceKeys.bbii());
@@ -77,7 +77,7 @@ namespace Models
             this.Writer().WriteLine();
             // Base content is written after the extra lines and before the data methods, so
             // members from the base class sit between them.
-            base.WriteContent();
+            base.WriteController();
             WriteSetDataMethod();
             this.Writer().WriteLine();
             WriteGetDataMethod();

@@ -73,7 +73,7 @@ namespace Models
             string sizeName = ResourceKeys.bpgv() + model.Order.ToString();
             Dictionary<string, double> sizes = new Dictionary<string, double>();
             sizes.Add(ResourceKeys.akej(), height);
-            writer.__nabfbd10daf8965c8860b3582(sizeName, sizes);
+            writer.AddHalfPxAttributes(sizeName, sizes);
 
             string dataName = ResourceKeys.bjta() + model.Order.ToString();
 
@@ -82,10 +82,10 @@ namespace Models
             output.WriteIndent();
             string columnId = writer.PageData._colId;
 
-            BindingEntry source = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcl());
-            BindingEntry keyBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqkg());
-            BindingEntry textBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcq());
-            BindingEntry valueBinding = writer.__nabfbd10daf8965c8860b3582(model, ResourceKeys.aqcr());
+            BindingEntry source = writer.FindBinding(model, ResourceKeys.aqcl());
+            BindingEntry keyBinding = writer.FindBinding(model, ResourceKeys.aqkg());
+            BindingEntry textBinding = writer.FindBinding(model, ResourceKeys.aqcq());
+            BindingEntry valueBinding = writer.FindBinding(model, ResourceKeys.aqcr());
 
             int index = 0;
             // A bound source with a non-empty path wins; otherwise Children is walked.
@@ -97,13 +97,13 @@ namespace Models
             {
                 // Top-level children are fetched with String.Empty as the second argument, and
                 // each child's sub items are fetched by its Label.
-                foreach (NavItem item in writer.__nabfbd10daf8965c8860b3582(model.Children, String.Empty))
+                foreach (NavItem item in writer.FilterByCaption(model.Children, String.Empty))
                 {
                     // Items that are highlighted or have a non-empty Caption are skipped.
                     if (!(item.IsHighlighted || !String.IsNullOrEmpty(item.Caption)))
                     {
-                        IList subItems = writer.__nabfbd10daf8965c8860b3582(model.Children, item.Label);
-                        writer.__nabfbd10daf8965c8860b3582(model, source, keyBinding, textBinding, valueBinding, dataName, index, item.Label, item.Tooltip, item.Icon, item.Description, columnId, subItems, index.ToString(), false);
+                        IList subItems = writer.FilterByCaption(model.Children, item.Label);
+                        writer.RenderGroup(model, source, keyBinding, textBinding, valueBinding, dataName, index, item.Label, item.Tooltip, item.Icon, item.Description, columnId, subItems, index.ToString(), false);
                     }
                 }
             }

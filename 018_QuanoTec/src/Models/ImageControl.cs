@@ -25,7 +25,7 @@ internal class ImageControl : BaseModel
 
 	internal override string GetTargetTag()
 	{
-		if (GetTransContext().ylw())
+		if (GetTransContext().IsWeiXinHtml)
 		{
 			return ResourceKeys.ajvm();
 		}
@@ -43,25 +43,25 @@ internal class ImageControl : BaseModel
 		c.Set(ResourceKeys.akso(), ResourceKeys.bovy());
 	}
 
-	internal override void ApplyAttribute(string c, string e, UiTransWriter i, Dictionary<string, object> l, AttributeValueQuote n = AttributeValueQuote.DoubleQuote)
+	internal override void WriteAttribute(string c, string e, UiTransWriter i, Dictionary<string, object> l, AttributeValueQuote n = AttributeValueQuote.DoubleQuote)
 	{
 		// The name is compared trimmed and lower-cased, while the prefix test uses the trimmed
 		// value. A null name or value falls to the last branch.
-		if (GetTransContext().ylx() && c != null && c.Trim().ToLower() == ResourceKeys.ajxa() && e != null && e.Trim().StartsWith(ResourceKeys.bovz()))
+		if (GetTransContext().IsWebFramework && c != null && c.Trim().ToLower() == ResourceKeys.ajxa() && e != null && e.Trim().StartsWith(ResourceKeys.bovz()))
 		{
 			// Replace swaps every occurrence, not just the leading one. The result is written
 			// directly and never reaches base.ApplyAttribute.
 			e = e.Replace(ResourceKeys.bovz(), ResourceKeys.bowa());
-			__n0a846272232b2dd88c85db19(i);
-			wza(i, c, e, AttributeValueQuote.DoubleQuote);
+			WriteSpace(i);
+			WriteQuotedAttribute(i, c, e, AttributeValueQuote.DoubleQuote);
 		}
-		else if (GetTransContext().ylx() && c != null && c.Trim().ToLower() == ResourceKeys.bkij() && e != null && e == ResourceKeys.bkik())
+		else if (GetTransContext().IsWebFramework && c != null && c.Trim().ToLower() == ResourceKeys.bkij() && e != null && e == ResourceKeys.bkik())
 		{
-			base.ApplyAttribute(ResourceKeys.bowb(), ResourceKeys.bowc(), i, l, n);
+			base.WriteAttribute(ResourceKeys.bowb(), ResourceKeys.bowc(), i, l, n);
 		}
 		else
 		{
-			base.ApplyAttribute(c, e, i, l, n);
+			base.WriteAttribute(c, e, i, l, n);
 		}
 	}
 }

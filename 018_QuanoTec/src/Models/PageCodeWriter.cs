@@ -54,7 +54,7 @@ namespace Models
 		{
 			// Parses the same config text that WriteConfig just wrote verbatim. A top-level value
 			// that is not an object yields null here, and the loop below then fails.
-			JObject obj = JsonConvert.DeserializeObject(this.ProjectContext().tvh().cape) as JObject;
+			JObject obj = JsonConvert.DeserializeObject(this.ProjectContext().GetGlobalSettings().cape) as JObject;
 			SetConfigJson(obj);
 			// Properties other than the app JSON and home page are ignored.
 			foreach (var c in ConfigJson().Properties())
@@ -244,8 +244,8 @@ namespace Models
 				MenuTargetType menuTargetType = (MenuTargetType)Enum.Parse(typeof(MenuTargetType), dataRow[ResourceKeys.asii()].ToString(), true);
 				if (dataRow[ResourceKeys.asik()].ToString() != ResourceKeys.aizx())
 				{
-					string rowStringValue = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvp(), this.ProjectContext().tvh().DefaultAppCodeName);
-					string rowStringValue2 = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvq(), this.ProjectContext().tvh().DefaultCategoryCodeName);
+					string rowStringValue = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvp(), this.ProjectContext().GetGlobalSettings().DefaultAppCodeName);
+					string rowStringValue2 = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvq(), this.ProjectContext().GetGlobalSettings().DefaultCategoryCodeName);
 					string str = dataRow[ResourceKeys.apvr()].ToString();
 					string text = dataRow[ResourceKeys.apwi()].ToString();
 					string text2 = dataRow[ResourceKeys.ajwu()].ToString();
@@ -325,25 +325,25 @@ namespace Models
 		private void WriteConfig()
 		{
 			this.Writer().WriteString(ResourceKeys.bplf());
-			this.Writer().WriteString(this.ProjectContext().tvh().cape);
+			this.Writer().WriteString(this.ProjectContext().GetGlobalSettings().cape);
 			this.Writer().WriteString(ResourceKeys.aiyq());
 			this.Writer().WriteLine();
 
 			this.Writer().WriteString(ResourceKeys.bplg());
-			this.Writer().WriteString(ResourceKeys.bplh() + this.ProjectContext().tvh().Name + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bpli() + this.ProjectContext().tvh().caqa + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bplj() + this.ProjectContext().tvh().capz + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bplk() + this.ProjectContext().tvh().capy + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bpll() + this.ProjectContext().tvh().DefaultAppCodeName + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bplm() + this.ProjectContext().tvh().DefaultCategoryCodeName + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bpln() + this.ProjectContext().tvh().capp + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplh() + this.ProjectContext().GetGlobalSettings().Name + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bpli() + this.ProjectContext().GetGlobalSettings().caqa + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplj() + this.ProjectContext().GetGlobalSettings().capz + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplk() + this.ProjectContext().GetGlobalSettings().capy + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bpll() + this.ProjectContext().GetGlobalSettings().DefaultAppCodeName + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplm() + this.ProjectContext().GetGlobalSettings().DefaultCategoryCodeName + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bpln() + this.ProjectContext().GetGlobalSettings().capp + ResourceKeys.aiyr());
 			this.Writer().WriteString(ResourceKeys.akry());
 			this.Writer().WriteLine();
 
 			// 系统参数
 			this.Writer().WriteString(ResourceKeys.bplo());
 			bool isFirst = true;
-			foreach (SysSetting sysSetting in this.ProjectContext().tun)
+			foreach (SysSetting sysSetting in this.ProjectContext().SettingList)
 			{
 				// The separator is written before every setting except the first.
 				if (isFirst)
@@ -359,7 +359,7 @@ namespace Models
 				this.Writer().WriteString(ResourceKeys.bpli() + sysSetting.Title + ResourceKeys.aiyr());
 				this.Writer().WriteString(ResourceKeys.bplq() + (sysSetting.IgnoreName ? 1 : 0).ToString());
 
-				var lstSyscats = this.ProjectContext().tvm(sysSetting.SerialNo);
+				var lstSyscats = this.ProjectContext().ListCategoriesByAppNo(sysSetting.SerialNo);
 				List<string> lstcade = new List<string>();
 				foreach (var syscat in lstSyscats)
 				{
@@ -379,7 +379,7 @@ namespace Models
 			this.WritePackages();
 
 
-			var indexCode = SheetCodeGenerator.StripClassScript(this.ProjectContext().tvh().capl);
+			var indexCode = SheetCodeGenerator.StripClassScript(this.ProjectContext().GetGlobalSettings().capl);
 			bool isMulti = false;
 			// isMulti records whether indexCode already holds an entry containing aiyi. The aixa
 			// separator is placed only between such entries.
@@ -387,9 +387,9 @@ namespace Models
 			{
 				isMulti = true;
 			}
-			if (this.ProjectContext().tvh().FunsBySubType() != null && this.ProjectContext().tvh().FunsBySubType().ContainsKey(PackageSubFunType.ClientJsMethods))
+			if (this.ProjectContext().GetGlobalSettings().FunsBySubType != null && this.ProjectContext().GetGlobalSettings().FunsBySubType.ContainsKey(PackageSubFunType.ClientJsMethods))
 			{
-				var subFuns = this.ProjectContext().tvh().FunsBySubType()[PackageSubFunType.ClientJsMethods];
+				var subFuns = this.ProjectContext().GetGlobalSettings().FunsBySubType[PackageSubFunType.ClientJsMethods];
 				if (subFuns != null && subFuns.Count > 0)
 				{
 					foreach (var key in subFuns.Keys)
@@ -444,17 +444,17 @@ namespace Models
 
 			this.Writer().WriteLine();
 			StringBuilder curopen1 = new StringBuilder();
-			curopen1.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().tvh().qcn().ToString() + ResourceKeys.apgm());
-			curopen1.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().tvh().qco().ToString() + ResourceKeys.apgm());
+			curopen1.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().GetGlobalSettings().qcn().ToString() + ResourceKeys.apgm());
+			curopen1.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().GetGlobalSettings().qco().ToString() + ResourceKeys.apgm());
 			// An empty qcp value falls back to aizx.
-			curopen1.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().tvh().qcp()) ? ResourceKeys.aizz() : this.ProjectContext().tvh().qcp()));
+			curopen1.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().GetGlobalSettings().qcp()) ? ResourceKeys.aizz() : this.ProjectContext().GetGlobalSettings().qcp()));
 			this.Writer().WriteString(ResourceKeys.bpmi() + curopen1.ToString() + ResourceKeys.bpmj());
 
 			this.Writer().WriteLine();
-			this.Writer().WriteString(ResourceKeys.bpmk() + this.ProjectContext().tvs().Name + ResourceKeys.bpml() + this.ProjectContext().tvs().ThemeDefault + ResourceKeys.bpmm());
+			this.Writer().WriteString(ResourceKeys.bpmk() + this.ProjectContext().GetCurrentTheme().Name + ResourceKeys.bpml() + this.ProjectContext().GetCurrentTheme().ThemeDefault + ResourceKeys.bpmm());
 
 			// Written only when the template flag and request monitoring are both on.
-			if (this.ProjectContext().ttp && QuanoTec.Sys.Global.AppEnvironment.CurRequestMonitor)
+			if (this.ProjectContext().IsDebugMode && QuanoTec.Sys.Global.AppEnvironment.CurRequestMonitor)
 			{
 				this.Writer().WriteLine();
 				this.Writer().WriteString(ResourceKeys.bpmn());
@@ -577,9 +577,9 @@ namespace Models
 			this.Writer().WriteLine();
 			this.Writer().WriteString(ResourceKeys.bpnk());
 			bool isFirst = true;
-			foreach (var key1 in this.ProjectContext().tvn().vjf.Keys)
+			foreach (var key1 in this.ProjectContext().GetContextInfo().nodes.Keys)
 			{
-				PickListNode lANTextTableLocation = this.ProjectContext().tvn().vjf[key1];
+				PickListNode lANTextTableLocation = this.ProjectContext().GetContextInfo().nodes[key1];
 				// Root nodes are skipped. isFirst changes only for nodes that are written, so
 				// separators fall only between written entries.
 				if (!lANTextTableLocation.IsRoot)
@@ -605,13 +605,13 @@ namespace Models
 					// A missing setting or category leaves its segment as the ahpr text. The path
 					// starts with a separator followed by the joined parts.
 					string key4 = ResourceKeys.ahpr();
-					SysSetting sysSetting = this.ProjectContext().tvn(appCodeName);
+					SysSetting sysSetting = this.ProjectContext().FindSettingBySno(appCodeName);
 					if (sysSetting != null)
 					{
 						key4 = sysSetting.GetEffectiveName();
 					}
 					string key5 = ResourceKeys.ahpr();
-					SysCategory sysCategory = this.ProjectContext().tvl(catCodeName);
+					SysCategory sysCategory = this.ProjectContext().FindCategory(catCodeName);
 					if (sysCategory != null)
 					{
 						key5 = sysCategory.ResolvedName;
@@ -659,7 +659,7 @@ namespace Models
 					{
 						string text2 = ResourceKeys.ahpr();
 						// The parent name stays ahpr when no node matches the label text.
-						PickListNode ggt3 = this.ProjectContext().tvn().vjn(lANTextTableLocation.LabelText);
+						PickListNode ggt3 = this.ProjectContext().GetContextInfo().FindNode(lANTextTableLocation.LabelText);
 						if (ggt3 != null)
 						{
 							text2 = ggt3.Name;
@@ -709,7 +709,7 @@ namespace Models
 			{
 				ScriptPattern fieldsInfo = new ScriptPattern(dataRow);
 				fieldsInfo.Language = ScriptLanguage();
-				fieldsInfo.IsTemplate = ProjectContext().ttp;
+				fieldsInfo.IsTemplate = ProjectContext().IsDebugMode;
 				if (isFirst)
 				{
 					isFirst = false;
@@ -772,7 +772,7 @@ namespace Models
 		{
 			this.appJson = c;
 		}
-		override internal void SaveOutput(string c)
+		override internal void WriteFile(string c)
 		{
 			// The incoming argument is ignored and always replaced by the template output folder.
 			c = base.GetTemplateOutputFolder();
@@ -819,7 +819,7 @@ namespace Models
 		}
 		private void WriteImportFile()
 		{
-			var path = Path.Combine(this.LanguageSet().ttb(), ResourceKeys.bpop());
+			var path = Path.Combine(this.LanguageSet().CodeName, ResourceKeys.bpop());
 			StringBuilder builder = new StringBuilder();
 			builder.Append(ResourceKeys.bpoq() + string.Join(ResourceKeys.apis(), this.ImportLines()) + ResourceKeys.bpor());
 			var fileCont = builder.ToString();
@@ -827,7 +827,7 @@ namespace Models
 		}
 		private void WriteRouteFile()
 		{
-			var ttb = this.LanguageSet().ttb();
+			var ttb = this.LanguageSet().CodeName;
 			string path = ResourceKeys.ahpr();
 			string fileCont = ResourceKeys.ahpr();
 			if (this.UsesWeexRuntime())
@@ -878,7 +878,7 @@ namespace Models
 		{
 			StringBuilder sb_null = new StringBuilder();
 			{
-				foreach (SysMaster sysMaster in this.ProjectContext().tup)
+				foreach (SysMaster sysMaster in this.ProjectContext().MasterList)
 				{
 					// Only online-designed masters with a non-empty version produce routes. Both
 					// the app setting and the category must resolve, or the master is skipped.
@@ -894,8 +894,8 @@ namespace Models
 							SysFreeController sysFreeController;
 							if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(QuanoTec.Sys.Global.AppEnvironment.CultureTag, ctrModel, out sysFreeController, ref sb_null))
 							{
-								SysSetting sysSetting = this.ProjectContext().tvn(sysFreeController.AppNO);
-								SysCategory sysCategory = this.ProjectContext().tvl(sysFreeController.Category);
+								SysSetting sysSetting = this.ProjectContext().FindSettingBySno(sysFreeController.AppNO);
+								SysCategory sysCategory = this.ProjectContext().FindCategory(sysFreeController.Category);
 								if (sysSetting != null && sysCategory != null)
 								{
 									if (!string.IsNullOrEmpty(sysMaster.GetOwner()))
@@ -946,7 +946,7 @@ namespace Models
 		private string BuildWeexRoutes()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append(ResourceKeys.bppr() + this.ProjectContext().tvh().qct() + ResourceKeys.bpps() + this.JoinPageHash(this.HomePage()) + ResourceKeys.bppt() + this.OutputPath() + ResourceKeys.bppu());
+			stringBuilder.Append(ResourceKeys.bppr() + this.ProjectContext().GetGlobalSettings().qct() + ResourceKeys.bpps() + this.JoinPageHash(this.HomePage()) + ResourceKeys.bppt() + this.OutputPath() + ResourceKeys.bppu());
 			return stringBuilder.ToString();
 		}
 		private string BuildDefaultRoutes()
@@ -954,7 +954,7 @@ namespace Models
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(ResourceKeys.bppv());
 			stringBuilder.Append(string.Join(ResourceKeys.apis(), this.ImportLines()));
-			stringBuilder.Append(ResourceKeys.bppw() + this.ProjectContext().tvh().caqa + ResourceKeys.bppx() + this.OutputPath() + ResourceKeys.bppy());
+			stringBuilder.Append(ResourceKeys.bppw() + this.ProjectContext().GetGlobalSettings().caqa + ResourceKeys.bppx() + this.OutputPath() + ResourceKeys.bppy());
 			return stringBuilder.ToString();
 		}
 		internal List<string> ImportLines()

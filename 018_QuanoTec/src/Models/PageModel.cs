@@ -38,23 +38,23 @@ internal partial class PageModel : BaseDesignModel
     internal override void SaveBindingsJson(JObject owner,PreCompileWrapper options)
     {
         base.SaveBindingsJson(owner, options);
-        JsonHelper2.AddString(op:options, this.Content, owner, ResourceKeys.ajer());
-        JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Header, owner, ResourceKeys.bpab());
-        JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Footer, owner, ResourceKeys.bpjk());
-        JsonHelper2.AddAttrAlways(op: options, (BaseAttr)this.Layout3, owner, ResourceKeys.bpjl());
-        JsonHelper2.AddString(op:options, this.Heading, owner, ResourceKeys.bpjm());
-        JsonHelper2.AddString(op:options, this.Subtitle, owner, ResourceKeys.bpjn());
-        JsonHelper2.AddString(op: options, this.Link, owner, ResourceKeys.bpjo());
-        JsonHelper2.AddInt(op: options,this.Mode, owner,ResourceKeys.bjuy());     
-        JsonHelper2.AddInt(op: options, this.Total, owner, ResourceKeys.bkcm());
-        JsonHelper2.AddInt(op: options, this.Limit, owner, ResourceKeys.bpjp());
-        JsonHelper2.AddList(op:options,this.Items6, owner, ResourceKeys.bpac());
+        JsonHelper2.AddString(options, this.Content, owner, ResourceKeys.ajer());
+        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Header, owner, ResourceKeys.bpab());
+        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Footer, owner, ResourceKeys.bpjk());
+        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Layout3, owner, ResourceKeys.bpjl());
+        JsonHelper2.AddString(options, this.Heading, owner, ResourceKeys.bpjm());
+        JsonHelper2.AddString(options, this.Subtitle, owner, ResourceKeys.bpjn());
+        JsonHelper2.AddString(options, this.Link, owner, ResourceKeys.bpjo());
+        JsonHelper2.AddInt(options,this.Mode, owner,ResourceKeys.bjuy());     
+        JsonHelper2.AddInt(options, this.Total, owner, ResourceKeys.bkcm());
+        JsonHelper2.AddInt(options, this.Limit, owner, ResourceKeys.bpjp());
+        JsonHelper2.AddList(options,this.Items6, owner, ResourceKeys.bpac());
 
     }
 
-    internal override void WriteBody2(HtmlPageWriter pageWriter)
+    internal override void Accept(HtmlPageWriter pageWriter)
     {
-        pageWriter.WritePageModel(this);
+        pageWriter.GenNavigateGoal_GenHtml(this);
     }
 
     /// <summary>

@@ -14,17 +14,17 @@ partial class PageModel
     internal override void LoadBindingsJson(JObject owner,PreCompileWrapper options)
     {
         base.LoadBindingsJson(owner, options);
-        this.Content = JsonHelper2.GetString(op: options, owner, ResourceKeys.ajer());
-        this.Header = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpab());
-        this.Footer = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(op: options, owner, ResourceKeys.bpjk());
-        this.Layout3 = (LayoutAttr)JsonHelper2.GetAttr< LayoutAttr>(op: options, owner, ResourceKeys.bpjl());
-        this.Heading = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjm());
-        this.Subtitle = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjn());
-        this.Link = JsonHelper2.GetString(op: options, owner, ResourceKeys.bpjo());
-        this.Mode = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bjuy());
-        this.Total = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcm());
-        this.Limit = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bpjp());
-        this.Items6 = JsonHelper2.GetIntList(op: options, owner, ResourceKeys.bpac());
+        this.Content = JsonHelper2.GetString(options, owner, ResourceKeys.ajer());
+        this.Header = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpab());
+        this.Footer = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpjk());
+        this.Layout3 = (LayoutAttr)JsonHelper2.GetAttr< LayoutAttr>(options, owner, ResourceKeys.bpjl());
+        this.Heading = JsonHelper2.GetString(options, owner, ResourceKeys.bpjm());
+        this.Subtitle = JsonHelper2.GetString(options, owner, ResourceKeys.bpjn());
+        this.Link = JsonHelper2.GetString(options, owner, ResourceKeys.bpjo());
+        this.Mode = JsonHelper2.GetInt(options, owner, ResourceKeys.bjuy());
+        this.Total = JsonHelper2.GetInt(options, owner, ResourceKeys.bkcm());
+        this.Limit = JsonHelper2.GetInt(options, owner, ResourceKeys.bpjp());
+        this.Items6 = JsonHelper2.GetIntList(options, owner, ResourceKeys.bpac());
     }
 
 

@@ -42,7 +42,7 @@ internal class ProgressBar : BaseModel
     {
         // Only native targets register the tag as a component. Every target still gets the same
         // tag back.
-        if (GetTransContext().IsNativeTarget())
+        if (GetTransContext().IsNativeHtml)
         {
             RegisterComponent(ResourceKeys.avru());
         }
@@ -67,11 +67,11 @@ internal class ProgressBar : BaseModel
             // targets use the first name.
             if(GetTransContext().Language== LanguageType.WeiXinHtml|| GetTransContext().Language == LanguageType.UniAppHtml)
             {
-                WriteBoundAttribute(writer, ResourceKeys.bowf(),CaptionText, context);
+                WriteBoundAttribute(ResourceKeys.bowf(), CaptionText, writer, context);
             }
             else
             {
-                WriteBoundAttribute(writer, ResourceKeys.aizf(),CaptionText, context);
+                WriteBoundAttribute(ResourceKeys.aizf(), CaptionText, writer, context);
             }
         }
         // Vue targets always get a value binding. When ValueText is empty, a default is used
@@ -83,7 +83,7 @@ internal class ProgressBar : BaseModel
             {
                 text= ValueText;
             }
-            WriteBoundAttribute(writer, ResourceKeys.aiir(),text, context);
+            WriteBoundAttribute(ResourceKeys.aiir(), text, writer, context);
         }
         base.WriteBindAttributes(writer, context);
     }

@@ -38,7 +38,7 @@ internal class RawComment : BaseModel
         SetText(value);
     }
 
-    internal override void WriteContent(UiTransWriter writer, Dictionary<string,object> context)
+    internal override void WriteNode(UiTransWriter writer, Dictionary<string,object> context)
     {
         writer.WriteString(GetText());
     }

@@ -39,21 +39,21 @@ internal class RawText : BaseModel
         SetText(value);
     }
 
-    internal override void WriteContent(UiTransWriter writer, Dictionary<string,object> context)
+    internal override void WriteNode(UiTransWriter writer, Dictionary<string,object> context)
     {
-        if (GetTransContext().IsReactTarget())
+        if (GetTransContext().IsReactHtml)
         {
             // Only text holding either marker goes through JSX conversion. The rest is written
             // unchanged.
             if(GetText().Contains(ResourceKeys.aqcf())|| GetText().Contains(ResourceKeys.aqcg()))
             {
-                string txt= ConvertToJsx(GetText(), TrunsJsxType.InnerText);
+                string txt= new VueXcxToJsxParser() { ScopeVariableInfoDic = GetTransContext().ScopeVariables }.Trans(TrunsJsxType.InnerText, GetText(), GetTransContext().Lines);
                 writer.WriteString(txt);
             }else
             {
                 writer.WriteString(GetText());
             }
-        }else if (GetTransContext().IsMiniProgramTarget())
+        }else if (GetTransContext().IsWeiXinHtml)
         {
             writer.WriteString(ConvertFilters(GetText()));
         }

@@ -62,12 +62,12 @@ internal class RichText2 : BaseModel
         // The content binding is written only when a content attribute was read.
         if (!string.IsNullOrEmpty(contentValue))
         {
-            WriteBoundAttribute(writer, ResourceKeys.bowh(), contentValue, context);
+            WriteBoundAttribute(ResourceKeys.bowh(), contentValue, writer, context);
         }
         base.WriteBindAttributes(writer, context);
     }
 
-    internal override void WriteContent(UiTransWriter writer, Dictionary<string, object> context)
+    internal override void WriteNode(UiTransWriter writer, Dictionary<string,object> context)
     {
         // Raw mode is set only by ApplyAttribute5. In that mode the captured outer HTML replaces
         // normal node output.

@@ -52,8 +52,8 @@ internal class TextareaListControl : BaseModel
 	/// </summary>
 	internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
 	{
-		ApplyAttribute(ResourceKeys.avpz(), GetAreaName(), c, e, AttributeValueQuote.DoubleQuote);
-		ApplyAttribute(ResourceKeys.akrf(), GetAreaValue(), c, e, AttributeValueQuote.DoubleQuote);
+		WriteAttribute(ResourceKeys.avpz(), GetAreaName(), c, e, AttributeValueQuote.DoubleQuote);
+		WriteAttribute(ResourceKeys.akrf(), GetAreaValue(), c, e, AttributeValueQuote.DoubleQuote);
 		base.WriteBindAttributes(c, e);
 	}
 

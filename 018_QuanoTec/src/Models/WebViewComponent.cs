@@ -27,7 +27,7 @@ internal class WebViewComponent : BaseModel
 
     override internal string GetTargetTag()
     {
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
             return ResourceKeys.bjsg();//真实WebView
         }
@@ -49,7 +49,7 @@ internal class WebViewComponent : BaseModel
         // Checked first, so a name containing both keys is handled by this branch.
         if (ContainsAttributeName(name, ResourceKeys.ajxa()))
         {
-            if (GetTransContext().IsMiniProgram())
+            if (GetTransContext().IsWeiXinHtml)
             {
                 base.WriteAttribute(name.Replace(ResourceKeys.ajxa(), ResourceKeys.ajxu()), value, writer, data, quote);
                 return;
@@ -59,7 +59,7 @@ internal class WebViewComponent : BaseModel
         }
         if (ContainsAttributeName(name, ResourceKeys.ajxu()))
         {
-            if (GetTransContext().IsMiniProgram())
+            if (GetTransContext().IsWeiXinHtml)
             {
                 base.WriteAttribute(name, value, writer, data, quote);
                 return;

@@ -87,7 +87,7 @@ namespace Models
         /// items. SetWriter runs first so later IsHostedInPage checks return true. Every other case
         /// renders through the base.
         /// </summary>
-        internal override void WriteCode(HtmlPageWriter c)
+        internal override void RenderTo(HtmlPageWriter c)
         {
             var b = this;
             var i = c.CurrentWriter();

@@ -208,7 +208,7 @@ namespace ActionModels
         internal override void GenerateBody(LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             //生成解析的命名空间
-            writer.RegisterNameSpace(options.agsd(Core2.ResourceKeys.aslr()));
+            writer.RegisterNameSpace(options.CreateSecondaryNameSpace(Core2.ResourceKeys.aslr()));
             writer.WriteLine();
 
             writer.WriteTypedDeclaration(GetFieldName(), Core2.ResourceKeys.aslr());
@@ -224,7 +224,7 @@ namespace ActionModels
             }
             else
             {
-                writer.RegisterNameSpace(options.agsc(Core2.ResourceKeys.bkpo()));
+                writer.RegisterNameSpace(options.CreatePrimaryNameSpace(Core2.ResourceKeys.bkpo()));
                 writer.WriteQualifiedCall(Core2.ResourceKeys.bkxe(), [new(GetFieldDefault(), true)], Core2.ResourceKeys.bkpo(), true);
             }
 

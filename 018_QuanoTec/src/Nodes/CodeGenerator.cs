@@ -202,10 +202,10 @@ namespace Nodes
     internal virtual void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i) { }
 
     /// <summary>
-    /// The footer goes to the writer from i.agsc(), not to c. Then the body and the whole Child
+    /// The footer goes to the writer from i.GetWriter(), not to c. Then the body and the whole Child
     /// chain are written in order into c.
     /// </summary>
-    public virtual void GenerateCode(LanguageWriter c, ItemCatalog e, WriteOptions i) { this.GenerateFooter(i.agsc(), e, i); this.GenerateBody(c, e, i); if (this.Child != null) { this.Child.GenerateCode(c, e, i); } }
+    public virtual void GenerateCode(LanguageWriter c, ItemCatalog e, WriteOptions i) { this.GenerateFooter(i.GetWriter(), e, i); this.GenerateBody(c, e, i); if (this.Child != null) { this.Child.GenerateCode(c, e, i); } }
 
     public virtual void GenerateFooter(LanguageWriter c, ItemCatalog e, WriteOptions i) { }
 

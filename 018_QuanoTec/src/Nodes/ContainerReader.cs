@@ -108,7 +108,7 @@ internal class ContainerReader : App.Export.ModelBase2
             // declaration below is still written without it.
             if (!string.IsNullOrEmpty(this.schema) && !string.IsNullOrEmpty(this.table))
             {
-                writer.RegisterNameSpace(flowSetData.agsc(this.schema, this.table));
+                writer.RegisterNameSpace(flowSetData.CreateNameSpace(this.schema, this.table));
             }
         }
         
@@ -147,7 +147,7 @@ internal class ContainerReader : App.Export.ModelBase2
             // ApplyDefaults throws NullReferenceException.
             var key = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcxu()) as ActionModels.SingleKeyNode;
             key.ApplyDefaults(spec);
-            key.Key = spec.agrf(model.path);
+            key.Key = spec.GetOrAddVariable(model.path);
             return key;
         }
 
@@ -157,7 +157,7 @@ internal class ContainerReader : App.Export.ModelBase2
             set.ApplyDefaults(spec);
             // All four settings go into the third value. Path, table, schema and parameter are
             // passed in that order.
-            set.ThirdValue = spec.agrc(model.path, model.table, model.schema, model.parameter);
+            set.ThirdValue = spec.AddType(model.path, model.table, model.schema, model.parameter);
             return set;
         }
 
@@ -165,7 +165,7 @@ internal class ContainerReader : App.Export.ModelBase2
         {
             var gen = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcxr()) as ActionModels.KeyValueStringNode;
             gen.ApplyDefaults(spec);
-            gen.SecondValue = spec.agrf(model.path);
+            gen.SecondValue = spec.GetOrAddVariable(model.path);
             gen.FirstValue = model.column;
             return gen;
         }

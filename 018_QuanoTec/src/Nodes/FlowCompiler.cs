@@ -190,7 +190,7 @@ namespace Nodes
                 CompilationUnit unit = Binding.ScriptParser.__nabfbd10daf8965c8860b3582(source.ToString(), sourceName, true);
                 compiler.LoadUnit(unit);
             }
-            catch (ZmScriptException ze)
+            catch (DallaRen.DallaRenException ze)
             {
                 errors.Append(ze.Message + Core2.ResourceKeys.aksa() + (ze.Line - lineBaseLen) + Core2.ResourceKeys.aksb() + ze.Col);
                 return false;
@@ -213,7 +213,7 @@ namespace Nodes
                 //类定义：ClassDeclaration:Statement1 
                 if (typeDeclaration.StructPart != null)
                 {
-                    ProcessClassMembers(expression, typeDeclaration, typeDeclaration.StructPart.hsv());
+                    ProcessClassMembers(expression, typeDeclaration, typeDeclaration.StructPart.GetName());
 
                 }//枚举：EnumDeclaration
                 else if (typeDeclaration.EnumPart != null)
@@ -286,15 +286,15 @@ namespace Nodes
             // The test x == (x | F) holds when every bit of F is already set in x. The checks run
             // in order, so Public wins over Private and Protected when several bits are set. With
             // none set, the level stays at the ahwu default.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Public))
+            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Public))
             {
                 accessLevel = Core2.ResourceKeys.ahwu();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Private))
+            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Private))
             {
                 accessLevel = Core2.ResourceKeys.ahws();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Protected))
+            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Protected))
             {
                 accessLevel = Core2.ResourceKeys.ahwt();
             }
@@ -303,7 +303,7 @@ namespace Nodes
             //s3、函数作用域
             string memScope = Core2.ResourceKeys.akjy();
             // This is the same bit test; a member without the Static bit keeps akjy.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Static))
+            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Static))
             {
                 memScope = Core2.ResourceKeys.ahxe();
             }
@@ -313,11 +313,11 @@ namespace Nodes
             string memType = Core2.ResourceKeys.akjy();
             // Abstract is checked before Final, so a member flagged with both is recorded as aifz.
             // Without either flag the type stays akjy.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Abstract))
+            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Abstract))
             {
                 memType = Core2.ResourceKeys.aifz();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.MemAccess.Final))
+            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Sealed))
             {
                 memType = Core2.ResourceKeys.aifw();
             }
@@ -450,7 +450,7 @@ namespace Nodes
             {
                 ItemCatalog catalog = new ItemCatalog();
                 App.Export.TypeRegistry registry = new App.Export.TypeRegistry();
-                registry.agrc(catalog.FieldSets);
+                registry.SetItems(catalog.FieldSets);
 
                 //1、发送变量
                 this.FlowModel = registry;
@@ -458,15 +458,15 @@ namespace Nodes
                 //2、前置方法
                 foreach (ParamDef itemRVarInfo in method.parameters)
                 {
-                    registry.agrd(itemRVarInfo.Name, itemRVarInfo.TypeName
+                    registry.AddItem(itemRVarInfo.Name, itemRVarInfo.TypeName
                         , Core2.ResourceKeys.ahpr(), itemRVarInfo.Text);
                 }
 
                 //3、返回
-                registry.agrd(Core2.ResourceKeys.ahxj(), Core2.ResourceKeys.ahpr()
+                registry.AddItem(Core2.ResourceKeys.ahxj(), Core2.ResourceKeys.ahpr()
                             , Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
                 //4、后置方法 定义ActionTag变量方便流程的跳转；
-                registry.agrd(Core2.ResourceKeys.ajca(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+                registry.AddItem(Core2.ResourceKeys.ajca(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
 
                 // The block visitor leaves the chained body in CurrentValue. TakeCodeBlock returns
                 // null for an empty body, and the script is then stored as ahpr.
@@ -525,7 +525,7 @@ namespace Nodes
                     {
                         ActionModels.ChildWithValueNode flowElement = (ActionModels.ChildWithValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgr());
                         flowElement.ApplyDefaults(FlowModel);
-                        flowElement.SetValue(FlowModel.agrf((string)lValue));
+                        flowElement.SetValue(FlowModel.GetOrAddVariable((string)lValue));
                         flowElement.SetChild(ToNode(rValue));
                         CurrentValue = flowElement;
                         return;
@@ -541,7 +541,7 @@ namespace Nodes
                         flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
                         // Target is cast to string, so the property's owner must be a plain
                         // identifier, as in a.b = x.
-                        flowCmmPropertyValueIAssignActivity.Alias = FlowModel.agrf((string)propertyRef.Target);
+                        flowCmmPropertyValueIAssignActivity.Alias = FlowModel.GetOrAddVariable((string)propertyRef.Target);
                         flowCmmPropertyValueIAssignActivity.Name2 = propertyRef.Expression.GetName();
                         flowCmmPropertyValueIAssignActivity.Target = ToNode(rValue);
                         CurrentValue = flowCmmPropertyValueIAssignActivity;
@@ -725,7 +725,7 @@ namespace Nodes
                 //调整为常规的语法树设计：AST声明，AST赋值两段执行
                 statement.InitialisationStatement.Accept(this);
                 ActionModels.ReferenceNode flowActionObj = CurrentValue as ActionModels.ReferenceNode;
-                flowForeachlistItemStatementObj.ResolveBinding(flowActionObj.GetReference());
+                flowForeachlistItemStatementObj.BindingName = flowActionObj.GetReference();
             }
             else if (statement.InitialisationStatement is DallaRen.Expressions.Identifier)
             {
@@ -787,7 +787,7 @@ namespace Nodes
             {
                 statement.InitialisationStatement.Accept(this);
                 ActionModels.KeyedLookupNode flowActionObj = CurrentValue as ActionModels.KeyedLookupNode;
-                flowForStatementObj.ResolveBinding(flowActionObj.GetReference());
+                flowForStatementObj.BindingName = flowActionObj.GetReference();
                 flowForStatementObj.SetPrimaryChild(flowActionObj.GetExpression());
             }
             //发送循环判断条件
@@ -843,17 +843,17 @@ namespace Nodes
                 // FooterNode, passed up from the innermost if.
                 if (statement.GetElseBranch() is DallaRen.Expressions.IfStatement)
                 {
-                    ((DallaRen.Expressions.IfStatement)statement.GetElseBranch()).hwg = true;
+                    ((DallaRen.Expressions.IfStatement)statement.GetElseBranch()).IsIfElse = true;
                     statement.GetElseBranch().Accept(this);
 
                     PageGeneration.TableNode flowBranchTreeConValueObj = CurrentValue as PageGeneration.TableNode;
                     flowIfElseActivityObj.Keys().Add(flowBranchTreeConValueObj.KeyNode());
-                    flowIfElseActivityObj.Items.Add(flowBranchTreeConValueObj.ItemNode);
+                    flowIfElseActivityObj.Items().Add(flowBranchTreeConValueObj.ItemNode());
 
                     if (flowBranchTreeConValueObj.Keys().Count > 0)
                     {
                         flowIfElseActivityObj.Keys().AddRange(flowBranchTreeConValueObj.Keys());
-                        flowIfElseActivityObj.Items.AddRange(flowBranchTreeConValueObj.Items);
+                        flowIfElseActivityObj.Items().AddRange(flowBranchTreeConValueObj.Items());
                     }
                     // Count covers only the else-if conditions, not the first condition held in
                     // KeyNode.
@@ -930,7 +930,7 @@ namespace Nodes
             string variableName = statement.VariableName;
             // The variable is registered before its initializer is visited. The name returned by
             // agrc is kept next to the declared name, and the node stores both.
-            string registeredName = FlowModel.agrc(variableName, typeName, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
+            string registeredName = FlowModel.AddType(variableName, typeName, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
 
             if (statement.Initializer != null)
             {
@@ -946,7 +946,7 @@ namespace Nodes
                         PropertyReference propertyRef = (PropertyReference)CurrentValue;
                         ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre());
                         flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
-                        flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.agrf((string)propertyRef.Target);
+                        flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.GetOrAddVariable((string)propertyRef.Target);
                         flowCmmPropertyValueIAssignActivity.FirstValue = propertyRef.Expression.GetName();
                         initValue = flowCmmPropertyValueIAssignActivity;
                     }
@@ -978,7 +978,7 @@ namespace Nodes
                     flowCmmPropertyDefindActivity.SecondValue = typeName;
 
                     AndroidWriting.ReferenceElement referenceElement = initValue as AndroidWriting.ReferenceElement;
-                    referenceElement.agwv((CodeGen.Pages.NodeBase)flowCmmPropertyDefindActivity);
+                    referenceElement.SetTarget((CodeGen.Pages.NodeBase)flowCmmPropertyDefindActivity);
                     this.CurrentValue = referenceElement;
                 }
             }
@@ -1016,7 +1016,7 @@ namespace Nodes
                 {
                     ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij());
                     flowVariableExpression.ApplyDefaults(FlowModel);
-                    flowVariableExpression.SetValue(FlowModel.agrf((string)value));
+                    flowVariableExpression.SetValue(FlowModel.GetOrAddVariable((string)value));
                     return flowVariableExpression;
                 }
                 if (value is PropertyReference)
@@ -1024,7 +1024,7 @@ namespace Nodes
                     PropertyReference propertyRef = (PropertyReference)value;
                     ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre());
                     flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
-                    flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.agrf((string)propertyRef.Target);
+                    flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.GetOrAddVariable((string)propertyRef.Target);
                     flowCmmPropertyValueIAssignActivity.FirstValue = propertyRef.Expression.GetName();
                     return flowCmmPropertyValueIAssignActivity;
                 }
@@ -1040,7 +1040,7 @@ namespace Nodes
             {
                 ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij());
                 flowVariableExpression.ApplyDefaults(FlowModel);
-                flowVariableExpression.SetValue(FlowModel.agrf((string)CurrentValue));
+                flowVariableExpression.SetValue(FlowModel.GetOrAddVariable((string)CurrentValue));
                 return flowVariableExpression;
             }
             return CurrentValue as CodeNode;
@@ -1080,15 +1080,15 @@ namespace Nodes
         {
             AndroidWriting.TextElement MethodObj = (AndroidWriting.TextElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcwh());
             MethodObj.ApplyDefaults(FlowModel);
-            MethodObj.agwp(chainStatement.Label2);
-            MethodObj.agwt(chainStatement.Footer2);
+            MethodObj.Label2(chainStatement.Label2());
+            MethodObj.Footer2(chainStatement.Footer2());
             MethodObj.Text2(chainStatement.Value2());
 
-            MethodObj.agwv(new List<CodeGen.Pages.NodeBase>());
-            MethodObj.agwx().AddRange(chainStatement.Children);
+            MethodObj.Children(new List<CodeGen.Pages.NodeBase>());
+            MethodObj.Children().AddRange(chainStatement.Children());
             // The count is set after the children are copied, so it equals the number of call
             // arguments.
-            MethodObj.agwv(MethodObj.agwx().Count);
+            MethodObj.Indent2(MethodObj.Children().Count);
             return MethodObj;
         }
 
@@ -1096,12 +1096,12 @@ namespace Nodes
         {
             AndroidWriting.ReferenceElement MethodObj = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqif());
             MethodObj.ApplyDefaults(FlowModel);
-            MethodObj.agwp(chainStatement.Label2);
-            MethodObj.agwt(chainStatement.Footer2);
+            MethodObj.Label2(chainStatement.Label2());
+            MethodObj.Footer2(chainStatement.Footer2());
             MethodObj.ReferenceName2(chainStatement.LinkTarget2());
-            MethodObj.agwv(new List<CodeGen.Pages.NodeBase>());
-            MethodObj.agwx().AddRange(chainStatement.Children);
-            MethodObj.agwv(MethodObj.agwx().Count);
+            MethodObj.Children(new List<CodeGen.Pages.NodeBase>());
+            MethodObj.Children().AddRange(chainStatement.Children());
+            MethodObj.Indent2(MethodObj.Children().Count);
             return MethodObj;
         }
         #endregion
@@ -1185,10 +1185,10 @@ namespace Nodes
             ActionModels.ElementGroup jupMCMObj = null;
             // A name registered in this function's FlowModel produces a LinkElement that points at
             // the registered entry. Any other name is kept as raw text in a ValueElement.
-            if (FlowModel.agrc(csharpVarname) != null)
+            if (FlowModel.FindItem(csharpVarname) != null)
             {//针对具体的实例对象变量
                 jupMCMObj = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhp());
-                ((AndroidWriting.LinkElement)jupMCMObj).LinkTarget2(FlowModel.agre(csharpVarname));
+                ((AndroidWriting.LinkElement)jupMCMObj).LinkTarget2(FlowModel.MapName(csharpVarname));
             }
             else
             {//它是由通用类型对象构成的属性
@@ -1454,7 +1454,7 @@ namespace Nodes
             // Each numeric type gets a suffix key appended to its text: akfu for Single, beds for
             // Decimal and boai for Int64, while Double and Int32 use ahpr. Types not listed become
             // plain text objects.
-            switch (expression.Code3)
+            switch (expression.Code3())
             {
                 case TypeCode.Single:
                     //单精度浮点 float

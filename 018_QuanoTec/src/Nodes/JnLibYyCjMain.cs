@@ -203,8 +203,8 @@ namespace Nodes {
         internal virtual void GenerateCode (LanguageWriter c, ItemCatalog e, WriteOptions i) {
             // The second namespace is registered up front because the table branch's final call is
             // qualified with it.
-            c.RegisterNameSpace ( i.ResolveNameSpace ( ResourceKeys.ajbc () ) );
-            c.RegisterNameSpace ( i.RequireNameSpace ( ResourceKeys.bkpn () ) );
+            c.RegisterNameSpace ( i.CreatePrimaryNameSpace ( ResourceKeys.ajbc () ) );
+            c.RegisterNameSpace ( i.CreateTertiaryNameSpace ( ResourceKeys.bkpn () ) );
             string trim = ResourceKeys.aiyk ();
             // Built once and passed to every Header and Part item, and as the first argument of
             // the last call in the table branch.
@@ -220,10 +220,10 @@ namespace Nodes {
                 c.WriteLine ();
             }
             this.WriteBlock ( c, this.Prologue () );
-            // Nested and SkipWrap are set on the stored step itself, so the values remain on the
+            // UseAltName and SkipWrap are set on the stored step itself, so the values remain on the
             // model after generation.
             if (Modifier () != null) {
-                Modifier ().Nested = true;
+                Modifier ().UseAltName = true;
                 Modifier ().SkipWrap = false;
                 this.Modifier ().GenerateBody ( c, e, i );
             }
@@ -260,7 +260,7 @@ namespace Nodes {
                     c.WriteSemicolon ();
                     // This namespace is registered only in the table branch, just before the
                     // qualified call that uses it.
-                    c.RegisterNameSpace ( i.RequireNameSpace ( ResourceKeys.bkrt () ) );
+                    c.RegisterNameSpace ( i.CreateTertiaryNameSpace ( ResourceKeys.bkrt () ) );
                     c.WriteLine ();
                     c.WriteTypedDeclaration ( ResourceKeys.beno (), ResourceKeys.aipx () );
                     c.WriteTypeSeparator ();
@@ -304,7 +304,7 @@ namespace Nodes {
         /// </summary>
         private void WriteBlock (LanguageWriter c, Block e) {
             if (e != null) {
-                string entryCode = e.GetCode ();
+                string entryCode = e.GetContent ();
                 if (!string.IsNullOrEmpty ( entryCode )) {
                     c.WriteLine ();
                     c.WriteString ( entryCode );
@@ -602,7 +602,7 @@ namespace Nodes {
                     // A null options object skips the namespace registration but the wrapped
                     // source is still written.
                     if (l != null) {
-                        e.RegisterNameSpace ( l.RequireNameSpace ( ResourceKeys.auzn () ) );
+                        e.RegisterNameSpace ( l.CreateTertiaryNameSpace ( ResourceKeys.auzn () ) );
                     }
 
                     if (this.Operator () == ResourceKeys.ajbw ())

@@ -66,7 +66,7 @@ namespace Nodes
             // written without it.
             if (!isJavaScript && Kind == ResourceKeys.alqa() && !string.IsNullOrEmpty(ScopeName) && !string.IsNullOrEmpty(FunctionName))
             {
-                writer.RegisterNameSpace(options.agsc(ScopeName, FunctionName));
+                writer.RegisterNameSpace(options.CreateNameSpace(ScopeName, FunctionName));
             }
 
             // These three kinds write Text as is, with no wrapping or qualification.
@@ -131,7 +131,7 @@ namespace Nodes
                     writer.WriteString(ResourceKeys.boer());
                     return;
                 }
-                writer.RegisterNameSpace(options.agse(ResourceKeys.auzn()));
+                writer.RegisterNameSpace(options.CreateTertiaryNameSpace(ResourceKeys.auzn()));
                 writer.WriteQualifiedAccess(ResourceKeys.bmzy(), null, ResourceKeys.auzn(), false);
                 return;
             }
@@ -187,7 +187,7 @@ namespace Nodes
                 namedValue.ApplyDefaults(registry);
                 // Text goes through registry.agrf here and for the alqb and ajay kinds. The other
                 // kinds store Text unchanged.
-                namedValue.SetValue(registry.agrf(operand.Text));
+                namedValue.SetValue(registry.GetOrAddVariable(operand.Text));
                 return namedValue;
             }
             if (operand.Kind == ResourceKeys.alfj())
@@ -239,7 +239,7 @@ namespace Nodes
                 PairStringNode pair = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(registry);
                 pair.FirstValue = operand.Target;
-                pair.SecondValue = registry.agrf(operand.Text);
+                pair.SecondValue = registry.GetOrAddVariable(operand.Text);
                 return pair;
             }
             if (operand.Kind == ResourceKeys.ajay())
@@ -247,7 +247,7 @@ namespace Nodes
                 StringTripleNode triple = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqia()) as StringTripleNode;
                 triple.ApplyDefaults(registry);
                 triple.SetPayload(operand.Target);
-                triple.SetKey(registry.agrf(operand.Text));
+                triple.SetKey(registry.GetOrAddVariable(operand.Text));
                 triple.SetTitle(operand.FunctionName);
                 return triple;
             }

@@ -25,27 +25,27 @@ internal class SmallIconTextLayout : PageLayoutCalculator
 
         var contentHeight = GetContentHeight();
         var contentWidth = GetContentWidth();
-        var page = result.Page;
-        var cssAttributes = result.CssAttributes;
+        var page = result.Page();
+        var cssAttributes = result.CssAttributes();
         var columns = BuildColumns(false);
         var statusNames = GetStatusNames();
 
         var isSingle   = Caption() == ResourceKeys.ambk();
         var row = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.hflex) as HorizontalFlex;
-        var depth = Depth;
+        var depth = Depth();
         var innerDepth = depth + 2;
 
         if (isSingle)
         {
-            AddItem(row, 0, isSingle, Label, contentHeight, contentWidth, depth, page, cssAttributes, columns, statusNames);
+            AddItem(row, 0, isSingle, Label(), contentHeight, contentWidth, depth, page, cssAttributes, columns, statusNames);
             result.SetModel(row.Children[0]);
             return;
         }
         else
         {
             row.Order  = page.Order;
-            row.Rule.StateField.xbj = 2;
-            row.Rule.StateField.xjz = ResourceKeys.aqbk();
+            row.Rule.StateField.ModeValue = 2;
+            row.Rule.StateField.Name = ResourceKeys.aqbk();
             var layoutData = BuildLayoutData(row.Rule);
             if (layoutData == null)
             {
@@ -56,7 +56,7 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             var rowStyle = new Dictionary<string, object>();
             rowStyle.Add(ResourceKeys.aqbp(), ResourceKeys.aqbl());
             layoutData.Add(ResourceKeys.awee(), rowStyle);
-            var count   = Width;
+            var count   = Width();
 
             var itemHeight   = 0;
             var itemWidth   = 0;
@@ -65,7 +65,7 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             ComputeDimensions(contentHeight, contentWidth, innerDepth, flag, count, ref itemHeight, ref itemWidth);
             for (var itemIndex = 0; itemIndex < count; itemIndex++)
             {
-                AddItem(row, itemIndex, isSingle, Label,  itemHeight, itemWidth, depth, page, cssAttributes, columns, statusNames);
+                AddItem(row, itemIndex, isSingle, Label(),  itemHeight, itemWidth, depth, page, cssAttributes, columns, statusNames);
             }
 
             result.SetModel(row);
@@ -85,10 +85,10 @@ internal class SmallIconTextLayout : PageLayoutCalculator
 
         var titleText   = ResourceKeys.bnyj();
         
-        var columnTitle  = column.Title;
-        var columnKey = column.Key;
-        var columnUnit = column.Unit;
-        var columnFormat = column.Format;
+        var columnTitle  = column.Title();
+        var columnKey = column.Key();
+        var columnUnit = column.Unit();
+        var columnFormat = column.Format();
 
         var classPrefix  = ResourceKeys.bnyk();
         var cssPrefix  = ResourceKeys.bnyl();
@@ -108,24 +108,24 @@ internal class SmallIconTextLayout : PageLayoutCalculator
         {
             var itemAttr = new ComponentAttr();
             BuildCountReport(itemAttr, height, width);
-            itemAttr.EndField.xav      = depth;
-            itemAttr.EndField.xax      = depth;
-            itemAttr.EndField.xay    = depth;
-            itemAttr.EndField.xaw      = depth;
-            itemAttr.StateField.xbj  = 2;
-            itemAttr.StateField.xjz = ResourceKeys.aqbo();
+            itemAttr.EndField.Left      = depth;
+            itemAttr.EndField.Bottom      = depth;
+            itemAttr.EndField.Right    = depth;
+            itemAttr.EndField.Top      = depth;
+            itemAttr.StateField.ModeValue  = 2;
+            itemAttr.StateField.Name = ResourceKeys.aqbo();
             if (isFilled)
             {
-                itemAttr.StateField.xkc = ResourceKeys.awjj();
+                itemAttr.StateField.Tooltip = ResourceKeys.awjj();
             }
             else
             {
-                itemAttr.StateField.xkc = ResourceKeys.awce();
+                itemAttr.StateField.Tooltip = ResourceKeys.awce();
             }
 
             ApplyKindStyle(itemAttr);
 
-            var itemCss = pageCssAttr.__nabfbd10daf8965c8860b3582(itemAttr, itemClass, cssPrefix + ResourceKeys.bnxd(), item.Order);
+            var itemCss = pageCssAttr.Create(itemAttr, itemClass, cssPrefix + ResourceKeys.bnxd(), item.Order);
             cssAttributes.Add(itemCss);
         }
 
@@ -157,15 +157,15 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             {
                 // With the default 120, the rule size is "120" plus the unit suffix, and the
                 // script entries below carry 240.
-                var imageAttr = new ComponentAttr { ContentField = { xat = iconSize + ResourceKeys.ahra(), xau = iconSize + ResourceKeys.ahra() } };
+                var imageAttr = new ComponentAttr { ContentField = { Title = iconSize + ResourceKeys.ahra(), Subtitle = iconSize + ResourceKeys.ahra() } };
                 var imageSizes = new Dictionary<string, object>();
                 imageSizes.Add(ResourceKeys.awcx(),    (iconSize * 2) + ResourceKeys.ahra()); //宽度放大2倍。
                 imageSizes.Add(ResourceKeys.awhx(), (iconSize * 2) + ResourceKeys.ahra()); //高度放大2倍。
                 var imageScripts = new Dictionary<string, Dictionary<string, object>>();
                 imageScripts.Add(ResourceKeys.awfk(), imageSizes);
                 imageAttr.ScriptValues.Add(ResourceKeys.asow(), imageScripts);
-                imageAttr.EndField.xav = 15;
-                var imageCss = pageCssAttr.__nabfbd10daf8965c8860b3582(imageAttr, imageClass, cssPrefix + ResourceKeys.bnyp(), image.Order);
+                imageAttr.EndField.Left = 15;
+                var imageCss = pageCssAttr.Create(imageAttr, imageClass, cssPrefix + ResourceKeys.bnyp(), image.Order);
                 cssAttributes.Add(imageCss);
             }
             image.Items.Add(ExpressionAttr.CreateWithValue(imageClass));
@@ -179,17 +179,17 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             var iconClass   = classPrefix + ResourceKeys.bnyq() + page.Order;
             if (index == 0)
             {
-                var iconAttr = new ComponentAttr { FlowField = { xpt = 2 } };
-                iconAttr.FlowField.xqd(iconSize);
-                iconAttr.FlowField.xpu = ResourceKeys.auga();
-                iconAttr.EndField.xav = 15;
+                var iconAttr = new ComponentAttr { FlowField = { Index = 2 } };
+                iconAttr.FlowField.SetSizeQpx(iconSize);
+                iconAttr.FlowField.CssClass = ResourceKeys.auga();
+                iconAttr.EndField.Left = 15;
                 var iconOffsets = new Dictionary<string, object>();
                 // A numeric offset of twice the icon size, negated: 120 gives -240, 60 gives -120.
                 iconOffsets.Add(ResourceKeys.awii(), -1 * iconSize * 2);
                 var iconScripts = new Dictionary<string, Dictionary<string, object>>();
                 iconScripts.Add(ResourceKeys.awca(), iconOffsets);
                 iconAttr.ScriptValues.Add(ResourceKeys.asow(), iconScripts);
-                var iconCss = pageCssAttr.__nabfbd10daf8965c8860b3582
+                var iconCss = pageCssAttr.Create
                                     (iconAttr, 
                                      iconClass, 
                                      cssPrefix + ResourceKeys.bnyr(), 
@@ -210,11 +210,11 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             if (index == 0)
             {
                 var textAttr = new ComponentAttr();
-                textAttr.FlowField.xpt        = 2;
-                textAttr.FlowField.xpu = ResourceKeys.auga();
-                textAttr.FlowField.xqd(30);
-                textAttr.EndField.xav = 20;
-                var textCss = pageCssAttr.__nabfbd10daf8965c8860b3582(textAttr, textClass, cssPrefix + ResourceKeys.bnxg(), text.Order);
+                textAttr.FlowField.Index        = 2;
+                textAttr.FlowField.CssClass = ResourceKeys.auga();
+                textAttr.FlowField.SetSizeQpx(30);
+                textAttr.EndField.Left = 20;
+                var textCss = pageCssAttr.Create(textAttr, textClass, cssPrefix + ResourceKeys.bnxg(), text.Order);
                 cssAttributes.Add(textCss);
             }
             text.Items.Add(ExpressionAttr.CreateWithValue(textClass));
@@ -231,10 +231,10 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             if (index == 0)
             {
                 var titleAttr = new ComponentAttr();
-                titleAttr.FlowField.xpt        = 2;
-                titleAttr.FlowField.xpu = ResourceKeys.auga();
-                titleAttr.EndField.xav = 20;
-                var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleAttr, titleClass, cssPrefix + ResourceKeys.bnyu(), title.Order);
+                titleAttr.FlowField.Index        = 2;
+                titleAttr.FlowField.CssClass = ResourceKeys.auga();
+                titleAttr.EndField.Left = 20;
+                var titleCss = pageCssAttr.Create(titleAttr, titleClass, cssPrefix + ResourceKeys.bnyu(), title.Order);
                 cssAttributes.Add(titleCss);
             }
             title.Items.Add(ExpressionAttr.CreateWithValue(titleClass));

@@ -39,7 +39,7 @@ namespace PageGeneration
         {
             return Core2.ResourceKeys.bovk();
         }
-        internal override void WriteTemplateStart(UiTransWriter writer,
+        internal override void WriteTranslation(UiTransWriter writer,
         Core.ProcessContext context)
         {
             string uiName = context.Process().pathValue;
@@ -47,7 +47,7 @@ namespace PageGeneration
             // that WriteTemplateBody writes.
             writer.WriteStringLine(Core2.ResourceKeys.btgl() + uiName + Core2.ResourceKeys.btgm());
         }
-        internal override void WriteTemplateBody(UiTransWriter writer,
+        internal override void WriteTranslationBody(UiTransWriter writer,
         Core.ProcessContext context)
         {
             string uiName = context.Process().pathValue;

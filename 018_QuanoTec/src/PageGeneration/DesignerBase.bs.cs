@@ -19,7 +19,7 @@ namespace PageGeneration
 
         internal override string GetSourceTag() => Consts.brai();
 
-        internal override string __n648adff0da05c86c04b2700b() => Consts.aizf();
+        internal override string GetTargetTag() => Consts.aizf();
 
         /// <summary>
         /// 【重载】扩展标签全局属性附加
@@ -62,7 +62,7 @@ namespace PageGeneration
         /// </summary>
         /// <param name="sw">构建器</param>
         /// <param name="tagConf">标签解析数据</param>
-        internal override void WriteTemplateStart(UiTransWriter sw, Core.ProcessContext tagConf)
+        internal override void WriteTranslation(UiTransWriter sw, Core.ProcessContext tagConf)
         {
             sw.WriteStringLine(Consts.braj());
         }
@@ -72,7 +72,7 @@ namespace PageGeneration
         /// </summary>
         /// <param name="sw">构建器</param>
         /// <param name="tagConf">标签解析数据</param>
-        internal override void WriteTemplateBody(UiTransWriter sw, Core.ProcessContext tagConf)
+        internal override void WriteTranslationBody(UiTransWriter sw, Core.ProcessContext tagConf)
         {
             var refName = tagConf.Process().pathValue;
             // One body per control, named by the node path.

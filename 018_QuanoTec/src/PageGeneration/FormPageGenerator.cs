@@ -23,7 +23,7 @@ namespace PageGeneration
         ///得到所有配置的子表单模块的列表
         internal List<SysSetForm> RunnableForms;
         ///当前主模块的主单内容
-        internal SysSetForm GetMainForm => PageDefinition().CurrentForm;
+        internal SysSetForm GetMainForm => PageDefinition().CurrentForm();
         internal void InitializeLayout()
         {
             SetFileBaseName(SheetCodeGenerator.OpeningText);
@@ -43,7 +43,7 @@ namespace PageGeneration
             // placeholder stays in the output.
             string result = base.GetWriterContent();
             var cfg = PageDefinition().AppSetting;
-            if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition().Form.SearchFilter
+            if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition().Form().SearchFilter
                 && result.Contains(ResourceKeys.LinkSqlPlaceholder()))
             {
                 StringBuilder finalSql2 = new StringBuilder();
@@ -51,7 +51,7 @@ namespace PageGeneration
                 // Each menu target adds at most one line, and targets with other menuFun values
                 // add nothing. If no target matches, every placeholder is replaced by the header
                 // alone. Replace swaps every occurrence, not just the first.
-                LoadGenData.ForEachMenuTarget(PageDefinition().AppNumber, (queryTableName, queryTableAlias, menuFun, selStr, targetType, row) =>
+                LoadGenData.ForEachMenuTarget(PageDefinition().AppNumber(), (queryTableName, queryTableAlias, menuFun, selStr, targetType, row) =>
                 {
                     if (menuFun == 7)
                     {
@@ -91,9 +91,9 @@ namespace PageGeneration
                     {
                         foreach (var child in PageDefinition().children)
                         {
-                            if (child.Form.RunAt == 1) //取服务器端配置模块
+                            if (child.Form().RunAt == 1) //取服务器端配置模块
                             {
-                                RunnableForms.Add(child.Form);
+                                RunnableForms.Add(child.Form());
                             }
                             // Only two levels are walked: direct children and their children. A
                             // grandchild is tested on its own RunAt, whatever its parent's RunAt
@@ -102,9 +102,9 @@ namespace PageGeneration
                             {
                                 foreach (var grandChild in child.children)
                                 {
-                                    if (grandChild.Form.RunAt == 1) //取服务器端配置模块
+                                    if (grandChild.Form().RunAt == 1) //取服务器端配置模块
                                     {
-                                        RunnableForms.Add(grandChild.Form);
+                                        RunnableForms.Add(grandChild.Form());
                                     }
                                 }
                             }
@@ -119,8 +119,8 @@ namespace PageGeneration
             // ScriptSections is filled here first; WriteTailSections, WriteExtraVariables and
             // WriteEndHook read its ContentWriters, ScriptWriters and ResourceNames, so this must
             // run before any of them.
-            WriteFormFields(PageDefinition, null, ScriptSections, PageDefinition().Form, null, true);
-            WriteDocument(Writer);
+            WriteFormFields(PageDefinition(), null, ScriptSections, PageDefinition().Form(), null, true);
+            WriteDocument(Writer());
         }
         internal void WriteFormFields(PageViewModel model, PageViewModel parentModel, WriterBatch batch, SysSetForm form, SysSetSubForm subForm, bool isMain)
         {
@@ -129,8 +129,8 @@ namespace PageGeneration
             model.CurrentForm(form);
             var translator = new FormTranslationWriter();
             translator.FormModel = model;
-            translator.TranslationContext = ProjectContext;
-            translator.LanguageSet = LanguageSet;
+            translator.TranslationContext = ProjectContext();
+            translator.LanguageSet = LanguageSet();
             translator.CurrentForm = form;
             translator.ParentModel = parentModel;
             translator.WriteBaseScripts();
@@ -196,17 +196,17 @@ namespace PageGeneration
         {
             return BuildFormScripts(true, (f) => f.ReportTemplate, (f) => f.PrintTemplate);
         }
-        internal override string GetUpdateScript
+        internal override string WeexExtras()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnCancel, (f) => f.ListPageExtraFour); }
+            return BuildFormScripts(false, (f) => f.ExtraOnCancel, (f) => f.ListPageExtraFour);
         }
-        internal override string RequiredCheckScript
+        internal override string ComputedScript()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnExport, (f) => f.ListPageExtraFive); }
+            return BuildFormScripts(false, (f) => f.ExtraOnExport, (f) => f.ListPageExtraFive);
         }
-        internal override string BeforeSubmitScript
+        internal override string MethodsScript()
         {
-            get { return BuildFormScripts(false, (f) => f.ExtraOnImport, (f) => f.ListPageExtraFive); }
+            return BuildFormScripts(false, (f) => f.ExtraOnImport, (f) => f.ListPageExtraFive);
         }
         internal override string ComponentBlock()
         {
@@ -220,9 +220,9 @@ namespace PageGeneration
         {
             return BuildFormScripts(false, (f) => f.ExtraOnDelete, (f) => f.RowStyleRule);
         }
-        internal override string RowDoubleClickScript
+        internal override string SearchInitScript()
         {
-            get { return BuildFormScripts(false, (f) => f.GetChangeScript(), (f) => f.RowStyleRule); }
+            return BuildFormScripts(false, (f) => f.GetChangeScript(), (f) => f.RowStyleRule);
         }
         internal override string FilterItems()
         {
@@ -294,8 +294,8 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.SectionEnd());
             }
             string lvTemp = BuildFormScripts(true,
-                (f) => ProjectContext().GetPackageMethods(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
-                (f) => ProjectContext().GetPackageMethods(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
+                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
+                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
             WriteWrappedBlock(xi, lvTemp);
             //输出直接子表模块的扩展JS方法
             foreach (var form in GetRunnableForms)
@@ -304,7 +304,7 @@ namespace PageGeneration
                     WriteSubFormEditor(xi, form);
             }
             WriteBeforeSubmitMethod(xi);
-            if (PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0)
+            if (PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0)
                 WriteSummaryMethod(xi);
             WriteSaveMethod(xi);
             WriteAreaSaveMethod(xi);
@@ -313,10 +313,10 @@ namespace PageGeneration
             WriteLoadByIdMethod(xi);
             WriteRequiredCheckMethod(xi);
             WriteReloadMethod(xi);
-            WritePrintSets(xi, PageDefinition().PrintSets, ResourceKeys.PrintSetsName());
+            WritePrintSets(xi, PageDefinition().PrintSets(), ResourceKeys.PrintSetsName());
             // Each content writer is followed by its own separator line, the last one included.
             AppendWriters(ScriptSections.ContentWriters, xi, ',');
-            WriteChildCellClicks(xi, RootNode);
+            WriteChildCellClicks(xi, RootNode());
             WriteCutInScripts(xi);
         }
         void WriteCutInScripts(UiTransWriter bu)
@@ -338,7 +338,7 @@ namespace PageGeneration
                     ProjectContext().CollectCutInScripts(f.SerialNo, PackageSubFunType.ClientCutInScript, cutInSections, cutInNames, cutInLabels);
                     return ResourceKeys.LineIndent();
                 });
-            var backOutSQL = ProjectContext().BuildCutInScript(PackageSubFunType.ClientCutInScript, cutInSections);
+            var backOutSQL = ProjectContext().FormatScriptSections(PackageSubFunType.ClientCutInScript, cutInSections);
             WriteTextBlock(bu, backOutSQL);
         }
 
@@ -372,7 +372,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.DocCommentEnd());
             xi.WriteStringLine(ResourceKeys.SaveOkOrCancelSignature());
             xi.WriteStringLine(ResourceKeys.BodyOpen());
-            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveOkOrCancel);
+            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveOkOrCancel);
             xi.WriteStringLine(ResourceKeys.SaveOkOrCancelReturn());
             xi.WriteStringLine(ResourceKeys.BodyClose());
             xi.WriteStringLine(ResourceKeys.SectionEnd());
@@ -482,20 +482,20 @@ namespace PageGeneration
             // the check-data hook, post data with condition assignments, before-post hook, save
             // call, after-save hook. Moving a hook changes which generated lines its code runs
             // before.
-            WriteMethodScript(xi, PageDefinition().Form.OnPageBeforeSave);
+            WriteMethodScript(xi, PageDefinition().Form().OnPageBeforeSave);
             xi.WriteStringLine(ResourceKeys.BeforeSaveCallPrefix() + GetFormName + ResourceKeys.BeforeSaveCallSuffix());
             xi.WriteStringLine(ResourceKeys.SaveCheckStart());
-            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveCheckData);
+            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveCheckData);
             xi.WriteStringLine(ResourceKeys.SaveCheckEnd());
             xi.WriteStringLine(ResourceKeys.PostDataPrefix() + GetFormName + ResourceKeys.PostDataSuffix());
             foreach (var condition in PageDefinition().activeConditions)
             {
                 xi.WriteStringLine(ResourceKeys.ConditionAssignPrefix() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionAssignMiddle() + condition.GetColumnName() + ResourceKeys.ConditionAssignSuffix());
             }
-            WriteMethodScript(xi, PageDefinition().Form.OnPageSaveBeforePostData);
+            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveBeforePostData);
             xi.WriteStringLine(ResourceKeys.PostDataEnd());
             xi.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.SaveCallSuffix());
-            WriteMethodScript(xi, PageDefinition().Form.OnPageAfterSave);
+            WriteMethodScript(xi, PageDefinition().Form().OnPageAfterSave);
             xi.WriteStringLine(ResourceKeys.AfterSaveEnd());
             xi.WriteStringLine(ResourceKeys.SectionStart());
             xi.WriteStringLine(ResourceKeys.SaveResultLine());
@@ -515,7 +515,7 @@ namespace PageGeneration
             // GetDetailDepth selects the after-save behaviour. Depths 1, 5 and 9 wrap their action
             // in a message box callback, 2, 3 and 7 act directly, and any other value, zero
             // included, resets the form.
-            if (PageDefinition().Form.GetDetailDepth() == 1)
+            if (PageDefinition().Form().GetDetailDepth() == 1)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.GoBackLine());
@@ -523,15 +523,15 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.MessageBoxConfirmReturn());
                 xi.WriteStringLine(ResourceKeys.StatementEnd());
             }
-            else if (PageDefinition().Form.GetDetailDepth() == 2)
+            else if (PageDefinition().Form().GetDetailDepth() == 2)
             {
                 xi.WriteStringLine(ResourceKeys.GoBackLine());
             }
-            else if (PageDefinition().Form.GetDetailDepth() == 3)
+            else if (PageDefinition().Form().GetDetailDepth() == 3)
             {
                 xi.WriteStringLine(ResourceKeys.JumpToFormLine());
             }
-            else if (PageDefinition().Form.GetDetailDepth() == 5)
+            else if (PageDefinition().Form().GetDetailDepth() == 5)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.AskContinueLine());
@@ -539,11 +539,11 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.ResetFormLine());
                 xi.WriteStringLine(ResourceKeys.StatementEnd());
             }
-            else if (PageDefinition().Form.GetDetailDepth() == 7)
+            else if (PageDefinition().Form().GetDetailDepth() == 7)
             {
                 xi.WriteStringLine(ResourceKeys.BubbleSubmitLine());
             }
-            else if (PageDefinition().Form.GetDetailDepth() == 9)
+            else if (PageDefinition().Form().GetDetailDepth() == 9)
             {
                 xi.WriteStringLine(ResourceKeys.MessageBoxStart());
                 xi.WriteStringLine(ResourceKeys.AskContinueLine());
@@ -574,7 +574,7 @@ namespace PageGeneration
             {
                 xi.WriteStringLine(resourceName + ResourceKeys.SectionEnd());
             }
-            bool withFlow = PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            bool withFlow = PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
                 xi.WriteStringLine(ResourceKeys.FlowDataLine1());
@@ -621,9 +621,9 @@ namespace PageGeneration
             {
                 // With no flow defines, a fresh empty dictionary comes back on each read. Entries
                 // added to it are lost, and Count is zero, so every flow branch is off.
-                if (PageDefinition().FlowDefines != null)
+                if (PageDefinition().FlowDefines() != null)
                 {
-                    return PageDefinition().FlowDefines;
+                    return PageDefinition().FlowDefines();
                 }
                 return new Dictionary<string, SysFlowDefine>();
             }
@@ -643,7 +643,7 @@ namespace PageGeneration
             }
             xi.WriteStringLine(ResourceKeys.ImportLine1());
             xi.WriteStringLine(ResourceKeys.KeyDeclarationPrefix() + keyType + ResourceKeys.KeyDeclarationSuffix());
-            bool withFlow = PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0;
+            bool withFlow = PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
                 xi.WriteStringLine(ResourceKeys.FlowImportLine1());
@@ -658,8 +658,8 @@ namespace PageGeneration
             // runnable forms; PageLoadEnd follows the flow or no-flow load lines.
             WriteMethodScript(xi, GetMainForm.PageLoadStart);
             string onLoadScript = BuildFormScripts(false,
-                (f) => ProjectContext().GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
-                (f) => ProjectContext().GetOnLoadScript(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
+                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
+                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
             WriteRawScript(xi, onLoadScript);
             xi.WriteStringLine(ResourceKeys.LoadStartEnd());
             foreach (var condition in PageDefinition().activeConditions)
@@ -717,7 +717,7 @@ namespace PageGeneration
             xi.WriteStringLine(ResourceKeys.VariableLine10());
             // The script-mode line is added only for a positive mode; zero or negative adds
             // nothing.
-            if (PageDefinition().Form.GetScriptMode() > 0)
+            if (PageDefinition().Form().GetScriptMode() > 0)
             {
                 xi.WriteStringLine(ResourceKeys.ScriptModeLine());
             }
@@ -728,7 +728,7 @@ namespace PageGeneration
                 xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.TypeSeparator() + (condition.GetDataType() == DbCommonDataType.INT ? ResourceKeys.IntTypeName() : ResourceKeys.StringTypeName()) + ResourceKeys.SectionEnd());
             }
             xi.WriteStringLine(ResourceKeys.VariableConditionsEnd());
-            if (PageDefinition().Form.IsMultiSelect && GetFlowDefines.Count > 0)
+            if (PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0)
             {
                 xi.WriteStringLine(ResourceKeys.FlowVariableLine1());
                 xi.WriteStringLine(ResourceKeys.FlowVariableLine2());
@@ -750,11 +750,11 @@ namespace PageGeneration
             }
             base.WriteExtraVariables(xi);
         }
-        internal override void WriteDataScripts(UiTransWriter xi)
+        internal override void WriteClientJsData(UiTransWriter xi)
         {
             string lvStr = BuildFormScripts(true,
-                (f) => ProjectContext().GetPackageData(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
-                (f) => ProjectContext().GetPackageData(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
+                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
+                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
             // The data block, with its wrapping lines, is emitted only when some form yields
             // non-blank packaged data.
             if (!string.IsNullOrWhiteSpace(lvStr) && !string.IsNullOrWhiteSpace(lvStr.Trim()))

@@ -41,7 +41,7 @@ internal class MasterPageGenerator : PageGeneratorBase {
     }
 
     internal override ZmNameSpace GetRootSubNamespace() {
-        return ProjectContext().tvk().NewSelfNameSpace([RootNamespaceName()]);
+        return ProjectContext().GetNamespaceRule().NewSelfNameSpace([RootNamespaceName()]);
     }
 
     internal SysMaster GetMaster() {
@@ -84,7 +84,7 @@ internal class MasterSettingGenerator : SettingGeneratorBase {
     }
 
     internal override ZmNameSpace GetRootSubNamespace() {
-        return ProjectContext().tvk().NewSelfNameSpace([RootNamespaceName()]);
+        return ProjectContext().GetNamespaceRule().NewSelfNameSpace([RootNamespaceName()]);
     }
 }
 
@@ -101,8 +101,8 @@ internal class MenuPageGenerator : PageGeneratorBase {
     /// falls back to the base rule.
     /// </summary>
     internal override bool IsSubsetEnabled() {
-        if (PageDefinition().vas() == MenuTargetType.FreePage) {
-            return PageDefinition().vay().FreeType > 0;
+        if (PageDefinition().TargetType() == MenuTargetType.FreePage) {
+            return PageDefinition().FreePage().FreeType > 0;
         }
 
         return base.IsSubsetEnabled();
@@ -113,11 +113,11 @@ internal class MenuPageGenerator : PageGeneratorBase {
     /// vbs.
     /// </summary>
     internal override List<TemplateValues> GetColumns() {
-        if (PageDefinition().vas() == MenuTargetType.FreePage) {
-            return PageDefinition().vay().ptz();
+        if (PageDefinition().TargetType() == MenuTargetType.FreePage) {
+            return PageDefinition().FreePage().ptz();
         }
 
-        return PageDefinition().vbs();
+        return PageDefinition().RootNodes();
     }
 
     /// <summary>
@@ -152,7 +152,7 @@ internal class MenuPageGenerator : PageGeneratorBase {
         }
         else {
             // Non-subset pages pass uyl of the page definition ahead of the file base name.
-            Writer().WriteCallWithPrefix(ResourceKeys.btgj(), [new ParamInfo(PageDefinition().uyl(), true), new ParamInfo(FileBaseName(), true)], true);
+            Writer().WriteCallWithPrefix(ResourceKeys.btgj(), [new ParamInfo(PageDefinition().TargetName(), true), new ParamInfo(FileBaseName(), true)], true);
         }
 
         Writer().WriteLine();
@@ -181,8 +181,8 @@ internal class MenuSettingGenerator : SettingGeneratorBase {
     /// settings files of one menu page get different suffixes.
     /// </summary>
     internal override bool IsSubsetEnabled() {
-        if (PageDefinition().vas() == MenuTargetType.FreePage) {
-            return PageDefinition().vay().FreeType > 0;
+        if (PageDefinition().TargetType() == MenuTargetType.FreePage) {
+            return PageDefinition().FreePage().FreeType > 0;
         }
 
         return base.IsSubsetEnabled();

@@ -72,8 +72,8 @@ namespace PageGeneration
             base.OnRenderAfter(pnode);
             // This attribute always gets the fixed value that Caption7 starts with, whatever the
             // saved settings hold. The next line carries the current Caption7.
-            pnode.CurrentWriter().Attr(ResourceKeys.auhb(), ResourceKeys.augz(), true);
-            pnode.CurrentWriter().Attr(ResourceKeys.ahqd(), Caption7, true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.auhb(), ResourceKeys.augz(), true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.ahqd(), Caption7, true);
         }
         internal override List<string> GetClassList()
         {

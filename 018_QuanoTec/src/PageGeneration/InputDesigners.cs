@@ -51,7 +51,7 @@ namespace PageGeneration
             return Core2.ResourceKeys.anix();
         }
 
-        internal override void WriteTemplateStart(UiTransWriter writer,
+        internal override void WriteTranslation(UiTransWriter writer,
         Core.ProcessContext context)
         {
             // These two fixed lines always come before the named declaration.
@@ -65,7 +65,7 @@ namespace PageGeneration
             writer.WriteStringLine(Core2.ResourceKeys.apzj() + uiName + Core2.ResourceKeys.btgv());
             writer.WriteStringLine(Core2.ResourceKeys.ahoy());
         }
-        internal override void WriteTemplateBody(UiTransWriter writer,
+        internal override void WriteTranslationBody(UiTransWriter writer,
         Core.ProcessContext context)
         {
             string uiName = context.Process().pathValue;
@@ -414,18 +414,18 @@ namespace PageGeneration
             return base.GetTargetTag();
         }
 
-        internal override void WriteTemplateStart(UiTransWriter writer,
+        internal override void WriteTranslation(UiTransWriter writer,
         Core.ProcessContext context)
         {
             // This replaces the base start line entirely; base.WriteTemplateStart is not called.
             writer.WriteStringLine(Core2.ResourceKeys.btid());
         }
 
-        internal override void WriteTemplateBody(UiTransWriter writer,
+        internal override void WriteTranslationBody(UiTransWriter writer,
         Core.ProcessContext context)
         {
             // The body comes from ControlDesignModel: the bound path with the value key.
-            base.WriteTemplateBody(writer, context);
+            base.WriteTranslationBody(writer, context);
         }
 
         internal override void RenderNamedChild(HtmlPageWriter

@@ -53,12 +53,12 @@ namespace PageGeneration
             WriteButtonBar(c);
             //Write Basic Variables
             WriteBasicVariables(c);
-            WritePrintSets(c,PageDefinition().uxv(),ResourceKeys.ambl());
+            WritePrintSets(c,PageDefinition().PrintSets(),ResourceKeys.ambl());
             WriteOperationScripts(c);
             // vch() also gates the vck line in WriteComponentItems and the vck variable in
             // WriteExtraVariables. Keep the three conditions the same so this section and the
             // names it uses are written together.
-            if (PageDefinition().vch()) {
+            if (PageDefinition().IsSortConfigured()) {
                WriteSimpleSection(c);
             }
             WriteLoadDataFunction(c);
@@ -79,17 +79,17 @@ namespace PageGeneration
                 WriteGanttFunctions(c);
             }
              
-            if (PageDefinition().vcc())
+            if (PageDefinition().IsCategoryView())
             {
                 WriteChildFormFunctions(c);
             }
 
             // WriteExtraCode depends on both vca() and vcg(), while WriteWeiXinExtras depends on
             // vca() alone.
-            if (PageDefinition().vca())
+            if (PageDefinition().IsMainSubView())
             {
                 WriteReportGridFunctions(c);
-                if (PageDefinition().vcg()) {
+                if (PageDefinition().IsWindowReport()) {
                    WriteExtraCode(c);
                 }
                 WriteWeiXinExtras(c);
@@ -97,7 +97,7 @@ namespace PageGeneration
         }
         internal override void ApplyTranslations()
         {
-            RootNode().uyd().ovk(TranslationMap());
+            RootNode().SubDataSource().ovk(TranslationMap());
         }
 
         protected virtual void WriteExtraCode(QuanoTec.Sys.GenCode.UiTransWriter c) {
@@ -134,7 +134,7 @@ namespace PageGeneration
         /// </summary>
         public string GetFormTitle()
         {
-            if (PageDefinition().vcg())
+            if (PageDefinition().IsWindowReport())
             {
                 return ResourceKeys.bswj();
             }
@@ -192,13 +192,13 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.bswb());
             c.WriteStringLine(ResourceKeys.bswt() + GetFormTitle() + ResourceKeys.bswu());
 
-            if (PageDefinition().vca())
+            if (PageDefinition().IsMainSubView())
             {
                 // One entry per vcb() item, joined with ','. For example, two items A and B give
                 // "A,B" between bsww and auia. An empty vcb() still writes the line, with nothing
                 // between them.
                 var fieldList = new System.Collections.Generic.List<string>();
-                foreach (var ary in PageDefinition().vcb()) {
+                foreach (var ary in PageDefinition().AttachSourceMapping()) {
                    var colType = ary.GetStringValue(ResourceKeys.ajdy());
                    var colValue = ary.GetStringValue(ResourceKeys.aizf());
                    var colValue1 = CaseConverter.LowerFirstLetter(PageDefinition().uyb(colValue));
@@ -237,11 +237,11 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.aula());
             c.WriteStringLine(ResourceKeys.bsxg());
 
-            if (PageDefinition().vch())
+            if (PageDefinition().IsSortConfigured())
             {
                 // Same vch() condition as the WriteSimpleSection call and the vck variable in
                 // WriteExtraVariables.
-                c.WriteStringLine(ResourceKeys.bjjg() + PageDefinition().vck() +ResourceKeys.bsxh());
+                c.WriteStringLine(ResourceKeys.bjjg() + PageDefinition().PrefixedTargetName() +ResourceKeys.bsxh());
             }  
 
              
@@ -253,7 +253,7 @@ namespace PageGeneration
         protected virtual void WriteDirectiveBlock(QuanoTec.Sys.GenCode.UiTransWriter c) {
             c.WriteStringLine(ResourceKeys.bsxi());
             var showCol = new System.Collections.Generic.List<string>();
-            var relationList = LanguageSet().tsz<List<QuanoTec.Design.BaseModel>>(PageDefinition().uyl() + ResourceKeys.bsxj());
+            var relationList = LanguageSet().GetTempData<List<QuanoTec.Design.BaseModel>>(PageDefinition().TargetName() + ResourceKeys.bsxj());
             if (relationList != null && relationList.Count > 0)
             {
                 c.WriteStringLine(ResourceKeys.bsxk());
@@ -296,7 +296,7 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.bpuh());
             c.WriteStringLine(ResourceKeys.bsxt());
 
-            if (PageDefinition().vcf()) {
+            if (PageDefinition().IsSortable()) {
                var defaultDate=PageDefinition().vcs();
                c.WriteStringLine(ResourceKeys.bsxu()+defaultDate+ResourceKeys.aiyq());
             }
@@ -319,8 +319,8 @@ namespace PageGeneration
             var refColName = CaseConverter.LowerFirstLetter(GetRefColumnName());
             c.WriteStringLine(ResourceKeys.bsxi());
             var showCol = new List<string>();
-            if (PageDefinition().vas() == MenuTargetType.Report) {
-               foreach (var col in PageDefinition().vat().caye) {
+            if (PageDefinition().TargetType() == MenuTargetType.Report) {
+               foreach (var col in PageDefinition().ReportMain().caye) {
                   if (col.IsEnabled) {
                      var colName = CaseConverter.LowerFirstLetter(col.Name);
                      showCol.Add(ResourceKeys.aqcp()+ colName);
@@ -332,8 +332,8 @@ namespace PageGeneration
                   }
                }
             }else{
-               foreach (var sno in PageDefinition().uxs().Keys) {
-                    var col = PageDefinition().uxs()[sno];
+               foreach (var sno in PageDefinition().FormFieldMap().Keys) {
+                    var col = PageDefinition().FormFieldMap()[sno];
                     // Hidden fields and image, file and textarea fields are left out.
                     // WriteColumnFilterBlock and BuildFieldHashList use the same filter.
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
@@ -361,7 +361,7 @@ namespace PageGeneration
             }
 
             var showCol2 = new System.Collections.Generic.List<string>();
-            var relationList = LanguageSet().tsz<List<QuanoTec.Design.BaseModel>>(PageDefinition().uyl() + ResourceKeys.bsxj());
+            var relationList = LanguageSet().GetTempData<List<QuanoTec.Design.BaseModel>>(PageDefinition().TargetName() + ResourceKeys.bsxj());
             if (relationList != null && relationList.Count > 0) {
                 c.WriteStringLine(ResourceKeys.bsxk());
                 foreach (CommandButtonModel sheetRel in relationList)
@@ -399,7 +399,7 @@ namespace PageGeneration
         /// and writes only for a root node.
         /// </summary>
         protected virtual void WriteFilterBlock(QuanoTec.Sys.GenCode.UiTransWriter c) {
-            var plModel = ProjectContext().tvn().vjn(PageDefinition().vce());
+            var plModel = ProjectContext().GetContextInfo().FindNode(PageDefinition().RefPickList());
             var colAlias2 = plModel.Name();
             if (!plModel.IsRoot()) {
                 c.WriteStringLine(ResourceKeys.bsyc()+colAlias2+ResourceKeys.bsyd());
@@ -417,7 +417,7 @@ namespace PageGeneration
             var colName = CaseConverter.LowerFirstLetter(GetKeyColumnName(ref useJson));
             // Must be read before the wrap below. Report pages take rqw() of the report; form
             // pages take the RefColValue of uxu().
-            var refCol = PageDefinition().vas()== MenuTargetType.Report? PageDefinition().vat().rqw(): PageDefinition().uxu().RefColValue;
+            var refCol = PageDefinition().TargetType()== MenuTargetType.Report? PageDefinition().ReportMain().rqw(): PageDefinition().Form().RefColValue;
             var oRefColName = CaseConverter.LowerFirstLetter(GetRefColumnName());//显示字段
             // Key columns of type TEXT, VARCHAR or CHAR get refCol wrapped in aiyr on both sides.
             // Keys of any other type are written bare.
@@ -430,8 +430,8 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.bsyh());
 
             var showCol = new List<string>();
-            if (PageDefinition().vas() == MenuTargetType.Report) {
-               foreach (var col in PageDefinition().vat().caye) {
+            if (PageDefinition().TargetType() == MenuTargetType.Report) {
+               foreach (var col in PageDefinition().ReportMain().caye) {
                   if (col.IsEnabled) {
                      var colName333 = CaseConverter.LowerFirstLetter(col.Name);
                      showCol.Add(ResourceKeys.aqcp()+ colName333);
@@ -441,8 +441,8 @@ namespace PageGeneration
                   }
                }
             }else{
-               foreach (var sno in PageDefinition().uxs().Keys) {
-                    var col = PageDefinition().uxs()[sno];
+               foreach (var sno in PageDefinition().FormFieldMap().Keys) {
+                    var col = PageDefinition().FormFieldMap()[sno];
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
                        var label=RootNode().uxw(col.SerialNo);
                        showCol.Add(ResourceKeys.bsxw()+ label);
@@ -462,7 +462,7 @@ namespace PageGeneration
 
 
             var showCol2 = new System.Collections.Generic.List<string>();
-            var relationList = LanguageSet().tsz<List<QuanoTec.Design.BaseModel>>(PageDefinition().uyl() + ResourceKeys.bsxj());
+            var relationList = LanguageSet().GetTempData<List<QuanoTec.Design.BaseModel>>(PageDefinition().TargetName() + ResourceKeys.bsxj());
             if (relationList != null && relationList.Count > 0) {
                 c.WriteStringLine(ResourceKeys.bsxk());
                 foreach (CommandButtonModel sheetRel in relationList)
@@ -501,8 +501,8 @@ namespace PageGeneration
         /// </summary>
         private string GetKeyColumnName(ref bool c) {
 
-            if (PageDefinition().vas() == MenuTargetType.Report) {
-                var rf=QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().vat().caye, PageDefinition().vat().KeyColSno);
+            if (PageDefinition().TargetType() == MenuTargetType.Report) {
+                var rf=QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().KeyColSno);
                 if (rf.DataType== DbCommonDataType.TEXT || rf.DataType== DbCommonDataType.VARCHAR ||rf.DataType== DbCommonDataType.CHAR) {
                    c=true;
                 }
@@ -520,17 +520,17 @@ namespace PageGeneration
         /// GetRefColumnType uses the same split, so both always describe the same column.
         /// </summary>
         private string GetRefColumnName() {
-            if (PageDefinition().vas() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().vat().caye, PageDefinition().vat().rqv()).Name;
+            if (PageDefinition().TargetType() == MenuTargetType.Report) {
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().rqv()).Name;
             }else{
-                return PageDefinition().vbv().Name;
+                return PageDefinition().RefColumn().Name;
             }
         }
         private QuanoTec.Sys.Model.DbCommonDataType GetRefColumnType() {
-            if (PageDefinition().vas() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().vat().caye, PageDefinition().vat().rqv()).DataType;
+            if (PageDefinition().TargetType() == MenuTargetType.Report) {
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().rqv()).DataType;
             }else{
-                return PageDefinition().vbv().DataType;
+                return PageDefinition().RefColumn().DataType;
             }
         }
 
@@ -587,7 +587,7 @@ namespace PageGeneration
         /// IsCalendarView and IsGanttView follow the same pattern.
         /// </summary>
         public bool IsReportTreeView() {
-            return (PageDefinition().vas()==MenuTargetType.Form && PageDefinition().uxu().isReportTreeView) || (PageDefinition().vas()==MenuTargetType.Report && PageDefinition().vat().isReportTreeView);
+            return (PageDefinition().TargetType()==MenuTargetType.Form && PageDefinition().Form().isReportTreeView) || (PageDefinition().TargetType()==MenuTargetType.Report && PageDefinition().ReportMain().isReportTreeView);
         }
 
 
@@ -613,7 +613,7 @@ namespace PageGeneration
             // so it must be non-null whenever vca() is set. Disabled columns are included here,
             // while BuildReportFieldHashList skips them. Each entry must be a ColumnFieldModel, or
             // the cast throws InvalidCastException.
-            foreach (var col in PageDefinition().vcr())
+            foreach (var col in PageDefinition().AttachDataSourceFields())
             {
                 var label=ResourceKeys.bszk()+ ((ColumnFieldModel)col).CamelCaseName;
 
@@ -658,11 +658,11 @@ namespace PageGeneration
         }
         protected void WriteRecordIdHidden(QuanoTec.Sys.GenCode.UiTransWriter c, System.Collections.Generic.List<string> c3)
         {
-            if (PageDefinition().vcc())
+            if (PageDefinition().IsCategoryView())
             {
                 // Writes only for a root node, the opposite branch to WriteFilterBlock. c3 is not
                 // read.
-                var childList = PageDefinition().vbc().tvn().vjn(PageDefinition().vce());
+                var childList = PageDefinition().DataContext().GetContextInfo().FindNode(PageDefinition().RefPickList());
                 if (childList.IsRoot()) {
                    var colAlias = childList.Name();
                    c.WriteStringLine(ResourceKeys.bszr() + colAlias + ResourceKeys.aixa());
@@ -818,11 +818,11 @@ namespace PageGeneration
 
         public bool IsCalendarView()
         {
-           return (PageDefinition().vas()==MenuTargetType.Form && PageDefinition().uxu().IsCalendarView) || (PageDefinition().vas()==MenuTargetType.Report && PageDefinition().vat().IsCalendarView);
+           return (PageDefinition().TargetType()==MenuTargetType.Form && PageDefinition().Form().IsCalendarView) || (PageDefinition().TargetType()==MenuTargetType.Report && PageDefinition().ReportMain().IsCalendarView);
         }
         public bool IsGanttView()
         {
-            return (PageDefinition().vas()==MenuTargetType.Form && PageDefinition().uxu().IsGanttView) || (PageDefinition().vas()==MenuTargetType.Report && PageDefinition().vat().IsGanttView);
+            return (PageDefinition().TargetType()==MenuTargetType.Form && PageDefinition().Form().IsGanttView) || (PageDefinition().TargetType()==MenuTargetType.Report && PageDefinition().ReportMain().IsGanttView);
         }
 
         protected virtual void WriteCalendarHeader(QuanoTec.Sys.GenCode.UiTransWriter c) {
@@ -839,7 +839,7 @@ namespace PageGeneration
                 c.WriteStringLine(ResourceKeys.auia());
             }
 
-            if (PageDefinition().vcc())
+            if (PageDefinition().IsCategoryView())
             {
                 WriteFilterBlock(c);
             }
@@ -854,7 +854,7 @@ namespace PageGeneration
 
         internal override void WriteExtraVariables(QuanoTec.Sys.GenCode.UiTransWriter c)
         {
-            if (PageDefinition().vcc())
+            if (PageDefinition().IsCategoryView())
             {
                 c.WriteStringLine(ResourceKeys.btbe());
                 c.WriteStringLine(ResourceKeys.btbf());
@@ -874,7 +874,7 @@ namespace PageGeneration
                 c.WriteStringLine(ResourceKeys.btbj());
                 c.WriteStringLine(ResourceKeys.btbk());
             }
-            else if (PageDefinition().vcc())
+            else if (PageDefinition().IsCategoryView())
             {
                 var o1B_Child = PageDefinition().vcu();
                 var child = NameHelpers.ComposeBinding(GetListModel().Name, o1B_Child);
@@ -898,7 +898,7 @@ namespace PageGeneration
 
             }
 
-            if (PageDefinition().vca())
+            if (PageDefinition().IsMainSubView())
             { 
                 c.WriteStringLine(ResourceKeys.btbt());
                 var hashList = BuildReportFieldHashList();
@@ -908,7 +908,7 @@ namespace PageGeneration
             // Export and import operations each get the same kind of variable line. IsExport is
             // tested first, so an operation flagged for both counts as export, as in
             // WriteOperationScripts.
-            foreach (var op1 in PageDefinition().vbb()) {
+            foreach (var op1 in PageDefinition().Operates()) {
                if (op1.IsExport) {
                   c.WriteStringLine(ResourceKeys.aiym()+ op1.ShowName+ ResourceKeys.btbw());
                }
@@ -916,8 +916,8 @@ namespace PageGeneration
                    c.WriteStringLine(ResourceKeys.aiym()+ op1.ShowName+ ResourceKeys.btbw());
                }
             }
-            if (PageDefinition().vch()) {
-               c.WriteStringLine(ResourceKeys.aiym()+ PageDefinition().vck()+ResourceKeys.btbx());
+            if (PageDefinition().IsSortConfigured()) {
+               c.WriteStringLine(ResourceKeys.aiym()+ PageDefinition().PrefixedTargetName()+ResourceKeys.btbx());
             }
             // Only a script mode above zero adds bsui; zero and negative modes add nothing.
             if (GetListModel().GetScriptMode()>0) {
@@ -940,7 +940,7 @@ namespace PageGeneration
         private ZmHashList BuildReportFieldHashList()
         {
             var tagList = new ZmHashList();
-            var repColist=PageDefinition().vcr();
+            var repColist=PageDefinition().AttachDataSourceFields();
             if (repColist!=null) {
                foreach (var col in repColist) {
                   if (col.IsEnabled)
@@ -958,8 +958,8 @@ namespace PageGeneration
         protected ZmHashList BuildFieldHashList()
         {
             var hashList = new ZmHashList();
-            if (PageDefinition().vas()==MenuTargetType.Report) {
-               foreach (var col in PageDefinition().vat().caye) {
+            if (PageDefinition().TargetType()==MenuTargetType.Report) {
+               foreach (var col in PageDefinition().ReportMain().caye) {
                   if (col.IsEnabled)
                   {
                      var hash = SysReportField.FieldToBusinessHash(col);
@@ -968,8 +968,8 @@ namespace PageGeneration
                   }
                }
             }else{
-               foreach (var sno in PageDefinition().uxs().Keys) {
-                    var col = PageDefinition().uxs()[sno];
+               foreach (var sno in PageDefinition().FormFieldMap().Keys) {
+                    var col = PageDefinition().FormFieldMap()[sno];
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
                        var hash = SysSetFormField.BuildHash(col);
                        // ajsv is set to the label first, so the copy into ajdy on the next line
@@ -1045,7 +1045,7 @@ namespace PageGeneration
         /// </summary>
         private void WriteOperationScripts(QuanoTec.Sys.GenCode.UiTransWriter c)
         {
-            foreach (var o in PageDefinition().vbb()) {
+            foreach (var o in PageDefinition().Operates()) {
                var str=new StringBuilder();
                // Export and import write their own functions before the wrapper that refers to
                // them.
@@ -1060,7 +1060,7 @@ namespace PageGeneration
                   // Other operations qualify only at depth 0, with both CardNo and Icon2 set, and
                   // only for the default, List or Report page types.
                   if (o.Depth()==0 && !string.IsNullOrEmpty(o.CardNo) && !string.IsNullOrEmpty(o.Icon2)) {
-                     var txtJsCodeOfOp=SheetCodeGenerator.ConvertMethodScript(o.CardNo, LanguageSet().tsy());
+                     var txtJsCodeOfOp=SheetCodeGenerator.ConvertMethodScript(o.CardNo, LanguageSet().Language);
 
                      if (!string.IsNullOrEmpty(txtJsCodeOfOp)) {
                         str.AppendLine(txtJsCodeOfOp);
@@ -1358,7 +1358,7 @@ namespace PageGeneration
                 c.WriteStringLine(ResourceKeys.ahoy());
             }
    
-            if (PageDefinition().vcc()) {
+            if (PageDefinition().IsCategoryView()) {
                 var isOpen = PageDefinition().vcw();
                 var childFormData = PageDefinition().vcu();
                 var child = NameHelpers.ComposeBinding(GetListModel().Name, childFormData);
@@ -1420,7 +1420,7 @@ namespace PageGeneration
         /// </summary>
         protected void WriteDataAttributes(QuanoTec.Sys.GenCode.UiTransWriter c)
         {
-            var hash = PageDefinition().vbk();
+            var hash = PageDefinition().FieldTagMap();
             foreach (var key in hash.Keys)
             {
                 var topName = GetListModel().Name;
@@ -1434,7 +1434,7 @@ namespace PageGeneration
         /// ajsf plus value.
         /// </summary>
         protected void WriteDataAttributesScript(QuanoTec.Sys.GenCode.UiTransWriter c) {
-            var hash = PageDefinition().vbk();
+            var hash = PageDefinition().FieldTagMap();
             foreach (var key in hash.Keys) {
                 var topName = GetListModel().Name;
                 var value = hash[key];

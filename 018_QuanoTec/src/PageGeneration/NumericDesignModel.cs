@@ -37,7 +37,7 @@ namespace PageGeneration
             // This attribute goes out before the base attributes.
             if (Amount > 0)
             {
-                pnode.CurrentWriter().Attr(ResourceKeys.boum(), Amount.ToString(), true);
+                pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.boum(), Amount.ToString(), true);
             }
             base.OnRenderAfter(pnode);
         }

@@ -47,12 +47,12 @@ namespace PageGeneration
 
 		internal TemplateEngine GetTemplateEngine()
 		{
-            return this.LanguageSet().tsz();
+            return this.LanguageSet().Template;
         }
 
 		internal override PathSpaceTypeEnum PathSpaceType()
 		{
-            return this.PageDefinition().vaw().PathSpaceType;
+            return this.PageDefinition().FreeController().PathSpaceType;
         }
 
 		/// <summary>
@@ -117,17 +117,17 @@ namespace PageGeneration
             return this.ConvertClassScriptForLanguage(this.Page().RemarkText);
         }
 
-        internal override string GetKeywords()
+        internal override string WeexExtras()
         {
 			return this.ConvertMethodScriptForLanguage(this.Page().PageScript);
         }
 
-		internal override string __n401728c952091b2bbef2c1fe()
+		internal override string ComputedScript()
         {
 			return this.ConvertMethodScriptForLanguage(this.Page().PageHeader);
         }
 
-		internal override string __n4f8865abeddbfab37520d0c5()
+		internal override string MethodsScript()
         {
 			return this.ConvertMethodScriptForLanguage(this.Page().PageFooter);
         }
@@ -147,7 +147,7 @@ namespace PageGeneration
 			return this.ConvertMethodScriptForLanguage(this.Page().PageStyle);
         }
 
-		internal override string __n9302ba54172cedf06896cf1f()
+		internal override string SearchInitScript()
         {
 			return this.ConvertMethodScriptForLanguage(this.Page().GetImportTemplate());
         }
@@ -301,16 +301,16 @@ namespace PageGeneration
             // These blocks are appended after the base tail in a fixed order: class script, client
             // JS methods, sort fields, package text, then print sets.
             this.WriteClassScriptBlock(c, this.Page().DataSourcePath);
-            this.WriteWrappedBlock(c, this.ProjectContext().tvi(this.Page().SerialNo, PackageSubFunType.ClientJsMethods, c.Language));
+            this.WriteWrappedBlock(c, this.ProjectContext().BuildFunSourceText(this.Page().SerialNo, PackageSubFunType.ClientJsMethods, c.Language));
             this.WriteClassScriptBlock(c, this.Page().SortFields);
-            this.WriteTextBlock(c, this.ProjectContext().tvu(this.Page().SerialNo));
-            this.WritePrintSets(c, this.PageDefinition().uxv(), this.Page().Name + ResourceKeys.apvu());
+            this.WriteTextBlock(c, this.ProjectContext().BuildClientCutInScripts(this.Page().SerialNo));
+            this.WritePrintSets(c, this.PageDefinition().PrintSets(), this.Page().Name + ResourceKeys.apvu());
         }
 
 		internal override void WriteImportHook(UiTransWriter c)
 		{
             this.WriteMethodScript(c, this.Page().DataSourceName);
-            this.WriteRawScript(c, this.ProjectContext().tvj(this.Page().SerialNo, PackageSubFunType.ClientOnLoadScript, c.Language));
+            this.WriteRawScript(c, this.ProjectContext().BuildFunClientText(this.Page().SerialNo, PackageSubFunType.ClientOnLoadScript, c.Language));
             // The load hook is emitted only for ordinary pages (FreeType below 1) that have at
             // least one control. Component pages do their assignments in WriteTemplateStart
             // instead.
@@ -321,7 +321,7 @@ namespace PageGeneration
                 string str = this.GetPageTypeName();
                 // With NoController the type segment is emptied, but the separators on both sides
                 // of it are still written.
-                if (this.PageDefinition().vaw().PathSpaceType == PathSpaceTypeEnum.NoController)
+                if (this.PageDefinition().FreeController().PathSpaceType == PathSpaceTypeEnum.NoController)
                 {
                     str = ResourceKeys.ahpr();
                 }
@@ -341,7 +341,7 @@ namespace PageGeneration
             // React Native. The copy keeps every entry and inserts an extra one right after the
             // matching key. Its value is the same text with the key renamed inside it. If the base
             // map already holds the added key, Add throws ArgumentException.
-            if ((this.LanguageSet().tta() == TransType.Weex || this.LanguageSet().tta() == TransType.ReactNative) && this.Page() != null && this.Page().Name == ResourceKeys.arvj() && this.Page().GetControllerPath() == ResourceKeys.asil())
+            if ((this.LanguageSet().TargetType == TransType.Weex || this.LanguageSet().TargetType == TransType.ReactNative) && this.Page() != null && this.Page().Name == ResourceKeys.arvj() && this.Page().GetControllerPath() == ResourceKeys.asil())
             {
                 Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
                 foreach (string text in dictionary.Keys)
@@ -367,13 +367,13 @@ namespace PageGeneration
 		{
             this.SetFileBaseName(this.Page().Name);
             base.InitializeWriter();
-            if ((this.LanguageSet().ttc() || this.LanguageSet().tta() == TransType.WinVue || this.LanguageSet().tta() == TransType.MobiVue) && this.IsVueServer() && this.GenerateType() != GenerateTypeEnum.SinglePage)
+            if ((this.LanguageSet().IsWebBased || this.LanguageSet().TargetType == TransType.WinVue || this.LanguageSet().TargetType == TransType.MobiVue) && this.IsVueServer() && this.GenerateType() != GenerateTypeEnum.SinglePage)
             {
-                if (this.LanguageSet().ttc())
+                if (this.LanguageSet().IsWebBased)
                 {
                     this.WriteServerPage(this.Writer());
                 }
-                if ((this.Page().FreeType > 0 || this.GenerateType() == GenerateTypeEnum.MutiPageNoVue) && this.LanguageSet().tta() != TransType.WinVue && this.LanguageSet().tta() != TransType.MobiVue)
+                if ((this.Page().FreeType > 0 || this.GenerateType() == GenerateTypeEnum.MutiPageNoVue) && this.LanguageSet().TargetType != TransType.WinVue && this.LanguageSet().TargetType != TransType.MobiVue)
                 {
                     return;
                 }
@@ -407,7 +407,7 @@ namespace PageGeneration
 
 		internal SysFreePage Page()
 		{
-            return this.PageDefinition().vay();
+            return this.PageDefinition().FreePage();
         }
 
 		internal override void WriteFooter(UiTransWriter c)
@@ -415,16 +415,16 @@ namespace PageGeneration
             base.WriteFooter(c);
         }
 
-		internal override void __n537257adfe56263f50e0da3d(UiTransWriter c)
+		internal override void WriteScriptStart(UiTransWriter c)
 		{
             // Component pages on Vue-family targets emit a single line in place of the base
             // output.
-            if (this.IsComponentMode() && (this.LanguageSet().ttc() || this.LanguageSet().tta() == TransType.WinVue || this.LanguageSet().tta() == TransType.MobiVue))
+            if (this.IsComponentMode() && (this.LanguageSet().IsWebBased || this.LanguageSet().TargetType == TransType.WinVue || this.LanguageSet().TargetType == TransType.MobiVue))
             {
                 c.WriteStringLine(ResourceKeys.ahpr());
                 return;
             }
-            base.__n537257adfe56263f50e0da3d(c);
+            base.WriteScriptStart(c);
         }
 
 		internal override bool IsComponentMode()
@@ -437,12 +437,12 @@ namespace PageGeneration
             // All component pages share one fixed file under the ttb() directory.
             if (this.Page().FreeType > 0)
             {
-                return Path.Combine(this.LanguageSet().ttb(), ResourceKeys.auoz());
+                return Path.Combine(this.LanguageSet().CodeName, ResourceKeys.auoz());
             }
             return base.GetOutputFolder();
         }
 
-		internal override void __n537257adfe56263f50e0da3d()
+		internal override void SaveFile()
 		{
             // In this mode the generated text is stored as a translation keyed by page name and
             // serial number, and no file is saved.
@@ -454,7 +454,7 @@ namespace PageGeneration
             base.SaveFile();
         }
 
-		internal override ViewCodeTypeEnum __n31c1d5a7eead41686f680dc9()
+		internal override ViewCodeTypeEnum ViewCodeType()
 		{
             return this.Page().ViewCodeType;
         }

@@ -73,7 +73,7 @@ namespace PageGeneration
         {
             WriterContext engine = new WriterContext();
             engine.kna(false);//不缓存
-            bool useVue = ProjectContext().ttp;
+            bool useVue = ProjectContext().IsDebugMode;
             Quoter dump = new Quoter();
             dump.zod(useVue);
             engine.knb().kqg(ResourceKeys.anip(), dump);
@@ -224,7 +224,7 @@ namespace PageGeneration
         {
             // Runs only when ttp is off and the output is not SinglePage. Vue-separated and
             // single-page builds write no header or footer here.
-            if (!ProjectContext().ttp && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
+            if (!ProjectContext().IsDebugMode && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
             {
                 //不分离,或是分离总页面时
                 //构建Vue对象
@@ -247,7 +247,7 @@ namespace PageGeneration
 
         internal virtual void AddSubTemplate(string pageUrl, string pageDir, string pageId, string pageRouteName)
         {
-            LanguageSet().tsy(IsTreePage(), IsMultiRowPage(), pageUrl, pageDir, pageId, pageRouteName);
+            LanguageSet().RegisterPathEntry(IsTreePage(), IsMultiRowPage(), pageUrl, pageDir, pageId, pageRouteName);
             // Dictionary.Add throws on a duplicate route name. By then tsy has already run for
             // that page.
             SubTemplates.Add(pageRouteName, BuildTemplateName(pageUrl, pageDir, pageId, pageRouteName));
@@ -376,7 +376,7 @@ namespace PageGeneration
                 // Without a page definition, React HTML content is rendered as Vue HTML.
                 languageType = LanguageType.WebVueHtml;
             }
-            WriteModels(c, PageDefinition(), this, curWriter, languageType, ResolveTemplateEngine, LanguageSet().ttg());
+            WriteModels(c, PageDefinition(), this, curWriter, languageType, ResolveTemplateEngine, LanguageSet().ExtraValues);
         }
 
         internal void WriteModels(string c, PageViewModel e, CodeWriterBase i, OutPutWriter l, LanguageType n, TemplateEngine o, Dictionary<string, string> p)
@@ -455,21 +455,21 @@ namespace PageGeneration
             // language-set path, and everything else uses the base path.
             if (ResolveTemplateEngine != TemplateEngine.Vue && GenerateType() != QuanoTec.Sys.Model.GenerateTypeEnum.SinglePage)
             {
-                return LanguageSet().ttb();
+                return LanguageSet().CodeName;
             }
             return base.GetOutputFolder();
         }
 
         virtual internal ZmNameSpace DefaultNameSpace()
         {
-            return ProjectContext().tvk().NewSelfNameSpace(RootNamespaceName(), BaseNamespace(), SubNamespace());
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(RootNamespaceName(), BaseNamespace(), SubNamespace());
         }
         /// <summary>
         /// 相对项目根目录的全路径
         /// </summary>
         virtual internal ZmNameSpace FullNameSpace()
         {
-            return ProjectContext().tvk().NewSelfNameSpace(
+            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(
                    IsTreePage() ? ResourceKeys.ajsf() + AppName() + ResourceKeys.ajsf() : AppName(),
                    string.IsNullOrEmpty(BaseNamespace()) ? ResourceKeys.ajsf() + CategoryCodeOrDefault() + ResourceKeys.ajsf() : BaseNamespace(),
                    SubNamespace()
@@ -479,7 +479,7 @@ namespace PageGeneration
         /// <summary>
         /// 相对项目根目录的全路径,重载
         /// </summary>
-        internal override ZmNameSpace MultiPageNameSpace()
+        internal override ZmNameSpace GetRootSubNamespace()
         {
             if (PageDefinition() != null)
             {
@@ -495,7 +495,7 @@ namespace PageGeneration
                         {
                             headSpace = ResourceKeys.ahpr();
                         }
-                        return ProjectContext().tvk().NewSelfNameSpace(headSpace, viewSubDir, ResourceKeys.auqu(), PageDefinition().TargetName());
+                        return ProjectContext().GetNamespaceRule().NewSelfNameSpace(headSpace, viewSubDir, ResourceKeys.auqu(), PageDefinition().TargetName());
                     }
                     else if (ResolveTemplateEngine == TemplateEngine.TpPhp)
                     {
@@ -503,16 +503,16 @@ namespace PageGeneration
                         // Otherwise the order is root, ausv(), base.
                         if (string.IsNullOrEmpty(RootNamespaceName()) && !string.IsNullOrEmpty(BaseNamespace()))
                         {
-                            return ProjectContext().tvk().NewSelfNameSpace(ResourceKeys.aklv(), BaseNamespace(), ResourceKeys.ausv(), CaseConverter.NormalizeWithUnderscore(PageDefinition().TargetName()));
+                            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(ResourceKeys.aklv(), BaseNamespace(), ResourceKeys.ausv(), CaseConverter.NormalizeWithUnderscore(PageDefinition().TargetName()));
                         }
                         else
                         {
-                            return ProjectContext().tvk().NewSelfNameSpace(ResourceKeys.aklv(), RootNamespaceName(), ResourceKeys.ausv(), BaseNamespace(), CaseConverter.NormalizeWithUnderscore(PageDefinition().TargetName()));
+                            return ProjectContext().GetNamespaceRule().NewSelfNameSpace(ResourceKeys.aklv(), RootNamespaceName(), ResourceKeys.ausv(), BaseNamespace(), CaseConverter.NormalizeWithUnderscore(PageDefinition().TargetName()));
                         }
                     }
                     else if (ResolveTemplateEngine == TemplateEngine.JFMaker)
                     {
-                        return ProjectContext().tvk().NewSelfNameSpace(ResourceKeys.aufh(), ResourceKeys.aqtc(), RootNamespaceName(), BaseNamespace(), PageDefinition().TargetName());
+                        return ProjectContext().GetNamespaceRule().NewSelfNameSpace(ResourceKeys.aufh(), ResourceKeys.aqtc(), RootNamespaceName(), BaseNamespace(), PageDefinition().TargetName());
                     }
                     else
                     {
@@ -657,7 +657,7 @@ namespace PageGeneration
         private bool TryBuildAttachment(ref string attachHead, ref string attachBody)
         {
             string autoAttachPlaceHolder = ResourceKeys.awys();
-            if (!ProjectContext().ttp && !LanguageSet().ttc())
+            if (!ProjectContext().IsDebugMode && !LanguageSet().IsWebBased)
             {
                 SysMaster targetMenu = GetMasterConfig();
                 if (targetMenu != null)
@@ -672,7 +672,7 @@ namespace PageGeneration
                         // built CurrentOutput points at this attachment writer, not the one from
                         // RenderTemplate.
                         TemplateCodeWriter attachRender = CreateOutput();
-                        WriteModels(jsConvert, PageDefinition(), this, attachRender, ScriptLanguage(), ResolveTemplateEngine, LanguageSet().ttg());
+                        WriteModels(jsConvert, PageDefinition(), this, attachRender, ScriptLanguage(), ResolveTemplateEngine, LanguageSet().ExtraValues);
                         // Text before the placeholder becomes the head and the text after it
                         // becomes the body. If the placeholder is gone after rendering, the whole
                         // result is the head and attachBody keeps its initial value. If it appears
@@ -683,7 +683,7 @@ namespace PageGeneration
                         {
                             attachBody = bodyVale[1];
                         }
-                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ttg());
+                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ExtraValues);
                         return true;
                     }
                 }
@@ -712,7 +712,7 @@ namespace PageGeneration
             string autoAttachPlaceHolder = ResourceKeys.awys();
             // This uses the same preconditions as TryBuildAttachment: ttp and ttc both off, and a
             // master config present.
-            if (!ProjectContext().ttp && !LanguageSet().ttc())
+            if (!ProjectContext().IsDebugMode && !LanguageSet().IsWebBased)
             {
                 SysMaster targetMenu = GetMasterConfig();
                 if (targetMenu != null)
@@ -725,8 +725,8 @@ namespace PageGeneration
                         string jsConvert = PreCompiler.Preprocess(jsContent, ScriptLanguage());
                         //替换渲染的h5代码
                         c = PageBuilder.ReplacePlaceholder(jsConvert, c);
-                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ttg());
-                        if (LanguageSet().tta() == TransType.WinVue || LanguageSet().tta() == TransType.MobiVue)
+                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ExtraValues);
+                        if (LanguageSet().TargetType == TransType.WinVue || LanguageSet().TargetType == TransType.MobiVue)
                         {
                             // Only WinVue and MobiVue output is trimmed to the marked region.
                             int cs = c.IndexOf(ResourceKeys.btge());

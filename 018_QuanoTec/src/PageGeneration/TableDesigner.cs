@@ -428,9 +428,9 @@ namespace PageGeneration
 
         internal override void OnRenderAfter(HtmlPageWriter writer)
         {
-            writer.CurrentWriter().tzu(ResourceKeys.bsik(), DataSourceType, true);
-            writer.CurrentWriter().tzu(ResourceKeys.bsim(), BatchEditCells.ToString().ToLower(), true);
-            writer.CurrentWriter().tzu(ResourceKeys.bsin(), SelectObjectName, true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsik(), DataSourceType, true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsim(), BatchEditCells.ToString().ToLower(), true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsin(), SelectObjectName, true);
             base.OnRenderAfter(writer);
 
             GetTableKey();

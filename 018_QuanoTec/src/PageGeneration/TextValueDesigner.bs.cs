@@ -73,7 +73,7 @@ namespace PageGeneration
         /// </summary>
         /// <param name="sw">构建器</param>
         /// <param name="tagConf">标签解析数据</param>
-        internal override void WriteTemplateStart(UiTransWriter sw, Core.ProcessContext tagConf)
+        internal override void WriteTranslation(UiTransWriter sw, Core.ProcessContext tagConf)
         {
             // Two fixed lines; no per-instance data goes into the template start.
             sw.WriteStringLine(Consts.btgs());

@@ -84,7 +84,7 @@ namespace PageGeneration
         /// 【重载】标签转为UI渲染脚本代码
         /// </summary>
         /// <returns></returns>
-        internal override void WriteTemplateStart(UiTransWriter designer, Core.ProcessContext tagConf)
+        internal override void WriteTranslation(UiTransWriter designer, Core.ProcessContext tagConf)
         {
             designer.WriteStringLine(Consts.btij());
         }
@@ -95,7 +95,7 @@ namespace PageGeneration
         /// </summary>
         /// <param name="designer">构建器</param>
         /// <param name="tagConf">标签解析数据</param>
-        internal override void WriteTemplateBody(UiTransWriter designer, Core.ProcessContext tagConf)
+        internal override void WriteTranslationBody(UiTransWriter designer, Core.ProcessContext tagConf)
         {
             string pathvalue = tagConf.Process().pathValue;
             WriteTagBody(designer, pathvalue, Consts.axba());//UI脚本

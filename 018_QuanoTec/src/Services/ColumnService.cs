@@ -354,9 +354,9 @@ namespace Services
             SysSetTable xsmain = null;
             switch (column.PropType)
             {
-                case EntityPropType.PickList:
-                case EntityPropType.TreePickList:
-                case EntityPropType.FilterPickList:
+                case EntityPropType.NameValues:
+                case EntityPropType.RefNameValues:
+                case EntityPropType.ValueText:
                     {
                         SysPickList list = new SysPickList { SNO = column.RefSno };
                         SysPickList xlist;
@@ -413,7 +413,7 @@ namespace Services
                         }
                         break;
                     }
-                case EntityPropType.ComboBoxList:
+                case EntityPropType.Reference:
                 case EntityPropType.Inherit:
                 case EntityPropType.VirtualObject:
                     {

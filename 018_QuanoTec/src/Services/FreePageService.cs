@@ -844,12 +844,12 @@ namespace Services
             // placed after it.
             FitLayoutDesignModel listNode = FitLayoutDesignModel.Current();
             listNode.Order = GetCacheLimit();
-            listNode.Rule.xag.xbj = 2;
-            listNode.Rule.xag.xjz = ResourceKeys.aqbk();
-            listNode.Rule.xag.xka = ResourceKeys.aqbl();
-            listNode.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbm(), 2);
-            listNode.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbn(), ResourceKeys.aqbo());
-            listNode.Rule.__n52971bcba71a75792dbd36ac(ResourceKeys.aqbp(), ResourceKeys.aqbq());
+            listNode.Rule.StateField.ModeValue = 2;
+            listNode.Rule.StateField.Name = ResourceKeys.aqbk();
+            listNode.Rule.StateField.Url = ResourceKeys.aqbl();
+            listNode.Rule.SetScriptAttr(ResourceKeys.aqbm(), 2);
+            listNode.Rule.SetScriptAttr(ResourceKeys.aqbn(), ResourceKeys.aqbo());
+            listNode.Rule.SetScriptAttr(ResourceKeys.aqbp(), ResourceKeys.aqbq());
 
             //逐个控件生成显示项
             ModelHelper.FindInDesignTree(viewRoot, new List<BaseDesignModel>(), (node, path) =>
@@ -962,14 +962,14 @@ namespace Services
                         {
                             HorizontalFlex titleFlex = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
                             titleFlex.Order = GetCacheLimit();
-                            titleFlex.Rule.xae.xav = 10d;
-                            titleFlex.Rule.xae.xax = 10d;
+                            titleFlex.Rule.EndField.Left = 10d;
+                            titleFlex.Rule.EndField.Bottom = 10d;
                             childNodes.Add(titleFlex);
                             TextDesigner title = TextDesigner.Instance();
                             title.Order = GetCacheLimit();
                             title.Text = column.Alias;
-                            title.Rule.xae.__nabfbd10daf8965c8860b3582(10d);
-                            title.Rule.xae.xay = 20d;
+                            title.Rule.EndField.SetAllValues(10d);
+                            title.Rule.EndField.Right = 20d;
                             titleFlex.Children.Add(title);
                             SplitPanelModel editor = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.rich) as SplitPanelModel;
                             editor.Order = GetCacheLimit();
@@ -991,8 +991,8 @@ namespace Services
                             image.Caption = ResourceKeys.aqbz();
                             image.AddBinding(ResourceKeys.aqca(), childPageName + ResourceKeys.aige() + propName, AttributeValueQuote.DoubleQuote);
                             image.DefaultValue = ResourceKeys.ahpr();
-                            image.Rule.xaf.xat = ResourceKeys.aqcb();
-                            image.Rule.xaf.xau = ResourceKeys.aqcb();
+                            image.Rule.ContentField.Title = ResourceKeys.aqcb();
+                            image.Rule.ContentField.Subtitle = ResourceKeys.aqcb();
                             cell.Children.Add(image);
                         }
                         else
@@ -1171,9 +1171,9 @@ namespace Services
                 {
                     linkTarget = ResourceKeys.aqdd();
                 }
-                addLink.LinkAttribute.xnd = linkTarget;
-                addLink.LinkAttribute.xna = false;
-                addLink.LinkAttribute.xnc = ResourceKeys.apzy();
+                addLink.LinkAttribute.Tooltip = linkTarget;
+                addLink.LinkAttribute.IsActive = false;
+                addLink.LinkAttribute.Symbol = ResourceKeys.apzy();
                 addLink.ScriptSource = ResourceKeys.ahpr();
                 toolbar.Children.Add(addLink);
                 formFlex.Children.Add(toolbar);
@@ -1532,7 +1532,7 @@ namespace Services
                 designer.AddBinding(ResourceKeys.akmq(), ResourceKeys.akmq(), AttributeValueQuote.DoubleQuote);
                 designer.AddBinding(ResourceKeys.aqfy(), ResourceKeys.akmr(), AttributeValueQuote.DoubleQuote);
                 designer.AddBinding(ResourceKeys.aqfz(), ResourceKeys.aqdx(), AttributeValueQuote.DoubleQuote);
-                designer.acir = ResourceKeys.aqga();
+                designer.PageChangedScript = ResourceKeys.aqga();
             }
             AddWrapped(items, isMainPage, designer);
         }
@@ -1581,11 +1581,11 @@ namespace Services
             // first and agrd follows it at once, before any other variable is registered.
             ItemCatalog catalog = new ItemCatalog();
             App.Export.TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
-            string resultVar = registry.agrc(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
-            registry.agrd();
+            string resultVar = registry.AddType(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
+            registry.AddBaseImports();
 
             KeyedLookupNode startNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string requestVar = registry.agrc(ResourceKeys.aqgd(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string requestVar = registry.AddType(ResourceKeys.aqgd(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             startNode.SetReference(requestVar);
             ValueStatement requestValue = FlowModelRegister.adzf(ResourceKeys.aqgf(), registry) as ValueStatement;
             requestValue.SetMode(ResourceKeys.aqgg());
@@ -1609,16 +1609,16 @@ namespace Services
             }
 
             ReferenceNode listRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string listVar = registry.agrc(ResourceKeys.aqey(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string listVar = registry.AddType(ResourceKeys.aqey(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             listRef.SetReference(listVar);
             current.Child = listRef;
 
             ReferenceNode filterRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string filterVar = registry.agrc(ResourceKeys.aqgj(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string filterVar = registry.AddType(ResourceKeys.aqgj(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             filterRef.SetReference(filterVar);
 
             KeyedLookupNode indexNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string indexVar = registry.agrc(ResourceKeys.akeu(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string indexVar = registry.AddType(ResourceKeys.akeu(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             indexNode.SetReference(indexVar);
             NestedStatement indexValue = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
             indexValue.SetLabel(ResourceKeys.aqgl());
@@ -1629,7 +1629,7 @@ namespace Services
             filterRef.Child = indexNode;
 
             KeyedLookupNode sizeNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string sizeVar = registry.agrc(ResourceKeys.aqgm(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string sizeVar = registry.AddType(ResourceKeys.aqgm(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sizeNode.SetReference(sizeVar);
             LiteralBlock sizeValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
             sizeValue.SetValue(ResourceKeys.akfx());
@@ -1656,7 +1656,7 @@ namespace Services
             sizeCheck.ItemNode(resetIndex);
 
             KeyedLookupNode sortNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string sortVar = registry.agrc(ResourceKeys.aqgs(), ResourceKeys.aksv(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string sortVar = registry.AddType(ResourceKeys.aqgs(), ResourceKeys.aksv(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sortNode.SetReference(sortVar);
             TextValueNode sortValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
             sortValue.ValueText(ResourceKeys.aibb());
@@ -1666,7 +1666,7 @@ namespace Services
             // together.
             string routePrefix = BuildRoutePrefix(setting, cate, controller);
             KeyedLookupNode urlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string urlVar = registry.agrc(ResourceKeys.aqgu(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string urlVar = registry.AddType(ResourceKeys.aqgu(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             urlNode.SetReference(urlVar);
             TextValueNode2 urlText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             // For example, prefix P and page name "orders" give P + "orders" + the ajna text.
@@ -1674,7 +1674,7 @@ namespace Services
             urlNode.SetExpression(urlText);
 
             KeyedLookupNode argsNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string argsVar = registry.agrc(ResourceKeys.aqgv(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string argsVar = registry.AddType(ResourceKeys.aqgv(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             argsNode.SetReference(argsVar);
             ListNode argsList = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
             // Two items follow: urlVar and the aqgx text.
@@ -1688,7 +1688,7 @@ namespace Services
             argsNode.SetExpression(argsList);
 
             KeyedLookupNode whereNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string whereVar = registry.agrc(ResourceKeys.aqgy(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string whereVar = registry.AddType(ResourceKeys.aqgy(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             whereNode.SetReference(whereVar);
             TextValueNode2 whereText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             whereNode.SetExpression(whereText);
@@ -1696,10 +1696,10 @@ namespace Services
             FieldNode whereField = FlowModelRegister.adzf(ResourceKeys.aqgz(), registry) as FieldNode;
             whereField.SetFieldName(ResourceKeys.aqha());
             ReferenceNode paramRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string paramVar = registry.agrc(ResourceKeys.aqhb(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string paramVar = registry.AddType(ResourceKeys.aqhb(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             paramRef.SetReference(paramVar);
             ReferenceNode valueRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
-            string valueVar = registry.agrc(ResourceKeys.aqhc(), ResourceKeys.aqhd(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string valueVar = registry.AddType(ResourceKeys.aqhc(), ResourceKeys.aqhd(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             valueRef.SetReference(valueVar);
             whereField.Child = paramRef;
             paramRef.Child = valueRef;
@@ -1732,9 +1732,9 @@ namespace Services
             // hasGroup depends only on the filter type. groupCols collected for sorting are still
             // used in the order text when it is false.
             bool hasGroup = HasGroupFilter(filterType);
-            string groupVar = registry.agrc(ResourceKeys.aqep(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            string firstKeyVar = registry.agrc(ResourceKeys.aqhe(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            string secondKeyVar = registry.agrc(ResourceKeys.aqhf(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string groupVar = registry.AddType(ResourceKeys.aqep(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string firstKeyVar = registry.AddType(ResourceKeys.aqhe(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string secondKeyVar = registry.AddType(ResourceKeys.aqhf(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             string sortOrder = genData.GetStringValue(ResourceKeys.aqhg());
             // Only two sort orders reach the script. Any value other than aihp, including a
             // missing one, becomes aiho.
@@ -1786,7 +1786,7 @@ namespace Services
                 secondLoop.Child = firstLoop;
 
                 KeyedLookupNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string rowVar = registry.agrc(ResourceKeys.aqhl(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string rowVar = registry.AddType(ResourceKeys.aqhl(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 rowNode.SetReference(rowVar);
                 TextValueNode2 rowText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 rowNode.SetExpression(rowText);
@@ -1822,7 +1822,7 @@ namespace Services
             }
 
             KeyedLookupNode totalNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string totalVar = registry.agrc(ResourceKeys.aqhn(), ResourceKeys.ahwg(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string totalVar = registry.AddType(ResourceKeys.aqhn(), ResourceKeys.ahwg(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             totalNode.SetReference(totalVar);
             LiteralBlock totalValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
             totalValue.SetValue(ResourceKeys.aizx());
@@ -1830,7 +1830,7 @@ namespace Services
             tail.Child = totalNode;
 
             KeyedLookupNode sqlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string sqlVar = registry.agrc(ResourceKeys.aqho(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string sqlVar = registry.AddType(ResourceKeys.aqho(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sqlNode.SetReference(sqlVar);
             LinkElement sqlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             sqlLink.Label2(ResourceKeys.aqhq());
@@ -1842,7 +1842,7 @@ namespace Services
             sqlLink.Children().Add(sqlText);
             sqlNode.SetExpression(sqlLink);
 
-            string orderVar = registry.agrc(ResourceKeys.aqhr(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string orderVar = registry.AddType(ResourceKeys.aqhr(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             KeyedLookupNode orderNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             orderNode.SetReference(orderVar);
             // orderMode 2 means an order expression is used. Without grouping and without any
@@ -1887,7 +1887,7 @@ namespace Services
             }
 
             KeyedLookupNode countNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string countVar = registry.agrc(ResourceKeys.akmr(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string countVar = registry.AddType(ResourceKeys.akmr(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             countNode.SetReference(countVar);
             LiteralBlock countValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
             countValue.SetValue(ResourceKeys.akgv());
@@ -1937,7 +1937,7 @@ namespace Services
             query.SetSubtitle(ResourceKeys.alrh());
             AddQueryFields(curGlobal, query, false, listPageName, page, controller, setform, table, genData);
             TripleStringNode queryResult = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
-            string queryVar = registry.agrc(listPageName, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string queryVar = registry.AddType(listPageName, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             queryResult.ThirdValue = queryVar;
             query.SetChild(queryResult);
 
@@ -1949,8 +1949,8 @@ namespace Services
             {
                 //为每行生成详情链接
                 PairNode detailLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
-                string itemVar = registry.agrc(ResourceKeys.aqhy(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-                detailLoop.ResolveBinding(itemVar);
+                string itemVar = registry.AddType(ResourceKeys.aqhy(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                detailLoop.BindingName = itemVar;
                 NamedValueVariant loopSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 loopSource.SetValue(queryVar);
                 detailLoop.SetChildNode(loopSource);
@@ -1964,7 +1964,7 @@ namespace Services
                 string detailUrl = routePrefix + childName + ResourceKeys.ajsh();
                 string detailSuffix = ResourceKeys.ajna();
                 KeyedLookupNode linkNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string linkVar = registry.agrc(ResourceKeys.aqhz(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string linkVar = registry.AddType(ResourceKeys.aqhz(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 linkNode.SetReference(linkVar);
                 ListNode linkParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
                 // Both link forms have three parts: url text, the row's first root column value
@@ -2034,36 +2034,36 @@ namespace Services
             queryResultNode.Child = paramLoop;
 
             ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            finish.ReferenceName2(registry.agrh());
+            finish.ReferenceName2(registry.GetBaseLibrary());
             NamedValueVariant finishResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishResult.SetValue(resultVar);
-            finish.agwx().Add(finishResult);
+            finish.Children().Add(finishResult);
             NamedValueVariant finishTotal = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishTotal.SetValue(totalVar);
-            finish.agwx().Add(finishTotal);
+            finish.Children().Add(finishTotal);
             NamedValueVariant finishIndex = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishIndex.SetValue(indexVar);
-            finish.agwx().Add(finishIndex);
+            finish.Children().Add(finishIndex);
             NamedValueVariant finishCount = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishCount.SetValue(countVar);
-            finish.agwx().Add(finishCount);
+            finish.Children().Add(finishCount);
             // The main page adds six values in total: the four above plus argsVar and whereVar.
             // That matches the 6 given to agwv. Other pages add four values, matching 4.
             if (isMainPage)
             {
-                finish.agwp(ResourceKeys.aqig());
-                finish.agwv(6);
+                finish.Label2(ResourceKeys.aqig());
+                finish.Indent2(6);
                 NamedValueVariant finishArgs = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 finishArgs.SetValue(argsVar);
-                finish.agwx().Add(finishArgs);
+                finish.Children().Add(finishArgs);
                 NamedValueVariant finishWhere = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 finishWhere.SetValue(whereVar);
-                finish.agwx().Add(finishWhere);
+                finish.Children().Add(finishWhere);
             }
             else
             {
-                finish.agwp(ResourceKeys.aqih());
-                finish.agwv(4);
+                finish.Label2(ResourceKeys.aqih());
+                finish.Indent2(4);
             }
             paramLoop.Child = finish;
             // Only non-main pages end with an explicit return of resultVar. This mirrors the
@@ -2143,7 +2143,7 @@ namespace Services
             // bindings start directly at the value lookup.
             if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
             {
-                string pickVar = registry.agrc(binding.ColumnPath, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string pickVar = registry.AddType(binding.ColumnPath, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 // AliasName is set here and read further down as the match link target.
                 binding.AliasName = pickVar;
                 // Lookup bindings fetch the named pick list through a call into resultVar and read
@@ -2151,16 +2151,16 @@ namespace Services
                 if (binding.kind == BindingKind.Lookup)
                 {
                     ReferenceElement lookupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-                    lookupCall.agwp(ResourceKeys.aqik());
-                    lookupCall.ReferenceName2(registry.agrh());
+                    lookupCall.Label2(ResourceKeys.aqik());
+                    lookupCall.ReferenceName2(registry.GetBaseLibrary());
                     // Two values are added to agwx() below, the same figure given to agwv.
-                    lookupCall.agwv(2);
+                    lookupCall.Indent2(2);
                     NamedValueVariant lookupResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     lookupResult.SetValue(resultVar);
-                    lookupCall.agwx().Add(lookupResult);
+                    lookupCall.Children().Add(lookupResult);
                     TextValueNode2 lookupName = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     lookupName.SetText(binding.SourceName);
-                    lookupCall.agwx().Add(lookupName);
+                    lookupCall.Children().Add(lookupName);
                     firstNode = lookupCall;
                     KeyedLookupNode pickNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     pickNode.SetReference(pickVar);
@@ -2198,7 +2198,7 @@ namespace Services
                         if (column.PropType != EntityPropType.Virtual && column.PropType != EntityPropType.VirtualObject && column.PropType != EntityPropType.Collection && column.PropType != EntityPropType.Inherit)
                         {
                             ColumnType columnType = ColumnType.FromColumn(column);
-                            List<FieldConfig> fields = pickQuery.aghi;
+                            List<FieldConfig> fields = pickQuery.Rules;
                             FieldConfig field = new FieldConfig();
                             field.ControlType = ResourceKeys.amhy();
                             field.Role = ResourceKeys.akjy();
@@ -2239,13 +2239,13 @@ namespace Services
                 if (isMainPage)
                 {
                     PairNode optionLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
-                    string optionVar = registry.agrc(ResourceKeys.aqim(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-                    optionLoop.ResolveBinding(optionVar);
+                    string optionVar = registry.AddType(ResourceKeys.aqim(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    optionLoop.BindingName = optionVar;
                     NamedValueVariant optionSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     optionSource.SetValue(pickVar);
                     optionLoop.SetChildNode(optionSource);
                     KeyedLookupNode optionUrlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                    string optionUrlVar = registry.agrc(ResourceKeys.aqin(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    string optionUrlVar = registry.AddType(ResourceKeys.aqin(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     optionUrlNode.SetReference(optionUrlVar);
                     ListNode optionUrlParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
                     optionUrlParts.SetCount(4);
@@ -2280,7 +2280,7 @@ namespace Services
             }
 
             KeyedLookupNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string bindingVar = registry.agrc(binding.DisplayName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string bindingVar = registry.AddType(binding.DisplayName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             valueNode.SetReference(bindingVar);
             NestedStatement valueExpr = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
             valueExpr.SetLabel(ResourceKeys.aqhh());
@@ -2350,7 +2350,7 @@ namespace Services
             if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
             {
                 KeyedLookupNode matchNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string matchVar = registry.agrc(ResourceKeys.aqir(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string matchVar = registry.AddType(ResourceKeys.aqir(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchNode.SetReference(matchVar);
                 LinkElement matchLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
                 matchLink.Label2(ResourceKeys.aqis());
@@ -2366,7 +2366,7 @@ namespace Services
                 matchNode.SetExpression(matchLink);
 
                 KeyedLookupNode matchCountNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string matchCountVar = registry.agrc(ResourceKeys.aqit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string matchCountVar = registry.AddType(ResourceKeys.aqit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchCountNode.SetReference(matchCountVar);
                 StatementTerminator matchCountExpr = FlowModelRegister.adzf(ResourceKeys.aqiu(), registry) as StatementTerminator;
                 NamedValueVariant matchCountSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
@@ -2388,7 +2388,7 @@ namespace Services
                 matchCheck.KeyNode(matchCompare);
 
                 KeyedLookupNode matchItemNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string matchItemVar = registry.agrc(ResourceKeys.aqiv(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string matchItemVar = registry.AddType(ResourceKeys.aqiv(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchItemNode.SetReference(matchItemVar);
                 SimpleStatement matchItemExpr = FlowModelRegister.adzf(ResourceKeys.aqiw(), registry) as SimpleStatement;
                 matchItemExpr.SetValue(matchVar);
@@ -2398,7 +2398,7 @@ namespace Services
                 matchItemNode.SetExpression(matchItemExpr);
 
                 KeyedLookupNode nameNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string nameVar = registry.agrc(ResourceKeys.aqix(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string nameVar = registry.AddType(ResourceKeys.aqix(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 nameNode.SetReference(nameVar);
                 StringTripleNode nameExpr = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
                 nameExpr.SetTitle(ResourceKeys.aqib());
@@ -2414,10 +2414,10 @@ namespace Services
             }
 
             ReferenceElement paramCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            paramCall.agwp(ResourceKeys.ajbf());
+            paramCall.Label2(ResourceKeys.ajbf());
             paramCall.ReferenceName2(valueVar);
-            paramCall.agwn(ResourceKeys.ajcs());
-            paramCall.agwv(1);
+            paramCall.Key2(ResourceKeys.ajcs());
+            paramCall.Indent2(1);
             ListNode paramParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
             // Both parameter forms lead with aqhs and the physical column name. Pick bindings put
             // the column's GetSqlDot() text around the value; Plain bindings use the aqiy and aqiz
@@ -2448,7 +2448,7 @@ namespace Services
                 paramParts.GetItems().Add(paramTail);
                 paramParts.SetCount(3);
             }
-            paramCall.agwx().Add(paramParts);
+            paramCall.Children().Add(paramParts);
             // The parameter call follows the name lookup for pick bindings and the where append
             // for Plain bindings.
             if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
@@ -2476,11 +2476,11 @@ namespace Services
                 paramAssign.SetLeft(paramAssignField);
 
                 KeyedLookupNode removeUrlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-                string removeUrlVar = registry.agrc(ResourceKeys.aqja(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                string removeUrlVar = registry.AddType(ResourceKeys.aqja(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 removeUrlNode.SetReference(removeUrlVar);
                 LinkElement removeUrlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
                 removeUrlLink.Label2(ResourceKeys.aqjb());
-                removeUrlLink.LinkTarget2(registry.agrh());
+                removeUrlLink.LinkTarget2(registry.GetBaseLibrary());
                 removeUrlLink.Indent2(4);
                 NamedValueVariant removeUrlBase = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 removeUrlBase.SetValue(urlVar);
@@ -2497,23 +2497,23 @@ namespace Services
                 removeUrlNode.SetExpression(removeUrlLink);
 
                 ReferenceElement tagCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-                tagCall.agwp(ResourceKeys.aqjc());
-                tagCall.ReferenceName2(registry.agrh());
+                tagCall.Label2(ResourceKeys.aqjc());
+                tagCall.ReferenceName2(registry.GetBaseLibrary());
                 // Six values are added below (result, request, filter, key, caption list and url),
                 // the same figure given to agwv.
-                tagCall.agwv(6);
+                tagCall.Indent2(6);
                 NamedValueVariant tagResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagResult.SetValue(resultVar);
-                tagCall.agwx().Add(tagResult);
+                tagCall.Children().Add(tagResult);
                 NamedValueVariant tagRequest = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagRequest.SetValue(requestVar);
-                tagCall.agwx().Add(tagRequest);
+                tagCall.Children().Add(tagRequest);
                 NamedValueVariant tagFilter = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagFilter.SetValue(filterVar);
-                tagCall.agwx().Add(tagFilter);
+                tagCall.Children().Add(tagFilter);
                 TextValueNode2 tagKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 tagKey.SetText(binding.DisplayName);
-                tagCall.agwx().Add(tagKey);
+                tagCall.Children().Add(tagKey);
                 ListNode tagText = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
                 tagText.SetCount(2);
                 TextValueNode2 tagCaption = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
@@ -2523,7 +2523,7 @@ namespace Services
                 // Pick bindings show the matched name, while Plain bindings show the raw value.
                 if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
                 {
-                    string tagNameVar = registry.agrc(ResourceKeys.aqix(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+                    string tagNameVar = registry.AddType(ResourceKeys.aqix(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     tagValue.SetValue(tagNameVar);
                 }
                 else
@@ -2531,10 +2531,10 @@ namespace Services
                     tagValue.SetValue(bindingVar);
                 }
                 tagText.GetItems().Add(tagValue);
-                tagCall.agwx().Add(tagText);
+                tagCall.Children().Add(tagText);
                 NamedValueVariant tagUrl = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagUrl.SetValue(removeUrlVar);
-                tagCall.agwx().Add(tagUrl);
+                tagCall.Children().Add(tagUrl);
                 removeUrlNode.Child = tagCall;
                 paramAssign.Child = removeUrlNode;
                 paramCall.Child = paramAssign;
@@ -2546,36 +2546,36 @@ namespace Services
         {
             // Nine values are added below in a fixed order, the same figure given to agwv.
             ReferenceElement groupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            groupCall.agwp(ResourceKeys.aqjd());
-            groupCall.ReferenceName2(registry.agrh());
-            groupCall.agwv(9);
+            groupCall.Label2(ResourceKeys.aqjd());
+            groupCall.ReferenceName2(registry.GetBaseLibrary());
+            groupCall.Indent2(9);
             NamedValueVariant resultArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultArg.SetValue(resultVar);
-            groupCall.agwx().Add(resultArg);
+            groupCall.Children().Add(resultArg);
             NamedValueVariant requestArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             requestArg.SetValue(requestVar);
-            groupCall.agwx().Add(requestArg);
+            groupCall.Children().Add(requestArg);
             NamedValueVariant secondArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             secondArg.SetValue(secondKeyVar);
-            groupCall.agwx().Add(secondArg);
+            groupCall.Children().Add(secondArg);
             NamedValueVariant firstArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             firstArg.SetValue(firstKeyVar);
-            groupCall.agwx().Add(firstArg);
+            groupCall.Children().Add(firstArg);
             NamedValueVariant groupArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             groupArg.SetValue(groupVar);
-            groupCall.agwx().Add(groupArg);
+            groupCall.Children().Add(groupArg);
             TextValueNode2 columnArg = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             columnArg.SetText(columnName);
-            groupCall.agwx().Add(columnArg);
+            groupCall.Children().Add(columnArg);
             TextValueNode2 aliasArg = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             aliasArg.SetText(columnAlias);
-            groupCall.agwx().Add(aliasArg);
+            groupCall.Children().Add(aliasArg);
             NamedValueVariant urlArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             urlArg.SetValue(urlVar);
-            groupCall.agwx().Add(urlArg);
+            groupCall.Children().Add(urlArg);
             NamedValueVariant rowArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             rowArg.SetValue(rowVar);
-            groupCall.agwx().Add(rowArg);
+            groupCall.Children().Add(rowArg);
             return groupCall;
         }
 
@@ -2631,7 +2631,7 @@ namespace Services
             targetAppend.SetValue(targetVar);
             LinkElement joinLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             joinLink.Label2(ResourceKeys.aqjb());
-            joinLink.LinkTarget2(registry.agrh());
+            joinLink.LinkTarget2(registry.GetBaseLibrary());
             joinLink.Indent2(4);
             NamedValueVariant targetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             targetValue.SetValue(targetVar);
@@ -2660,15 +2660,15 @@ namespace Services
             // and, on non-main pages, the return.
             ItemCatalog catalog = new ItemCatalog();
             App.Export.TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
-            string resultVar = registry.agrc(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
-            registry.agrd();
+            string resultVar = registry.AddType(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
+            registry.AddBaseImports();
 
             KeyedLookupNode startNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string requestVar = registry.agrc(ResourceKeys.aqjg(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string requestVar = registry.AddType(ResourceKeys.aqjg(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             startNode.SetReference(requestVar);
             LinkElement requestLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             requestLink.Label2(ResourceKeys.aqgg());
-            requestLink.LinkTarget2(registry.agri());
+            requestLink.LinkTarget2(registry.GetBaseSupport());
             requestLink.Key2(ResourceKeys.ajcs());
             requestLink.Indent2(0);
             startNode.SetExpression(requestLink);
@@ -2687,7 +2687,7 @@ namespace Services
             }
 
             KeyedLookupNode idNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string idVar = registry.agrc(ResourceKeys.ajwg(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string idVar = registry.AddType(ResourceKeys.ajwg(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             idNode.SetReference(idVar);
             LinkElement idLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             idLink.Label2(ResourceKeys.aqhh());
@@ -2727,29 +2727,29 @@ namespace Services
             idCondition.Options = ColumnType.FromColumn(table.GetFirstRootColumn());
             conditions.Add(idCondition);
             TripleStringNode queryResult = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
-            string queryVar = registry.agrc(childPageName, ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string queryVar = registry.AddType(childPageName, ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             queryResult.ThirdValue = queryVar;
             query.SetChild(queryResult);
             current.Child = query;
 
             ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
-            finish.agwp(ResourceKeys.ajbf());
+            finish.Label2(ResourceKeys.ajbf());
             finish.ReferenceName2(resultVar);
-            finish.agwn(ResourceKeys.ajcs());
+            finish.Key2(ResourceKeys.ajcs());
             // Two named arguments follow: the page name and the query result.
-            finish.agwv(2);
+            finish.Indent2(2);
             ChildExpressionNode nameArg = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             nameArg.SetLabel(ResourceKeys.aqjj());
             TextValueNode2 nameText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
             nameText.SetText(childPageName);
             nameArg.SetExpression(nameText);
-            finish.agwx().Add(nameArg);
+            finish.Children().Add(nameArg);
             ChildExpressionNode valueArg = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             valueArg.SetLabel(ResourceKeys.aqjk());
             NamedValueVariant valueRef = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             valueRef.SetValue(queryVar);
             valueArg.SetExpression(valueRef);
-            finish.agwx().Add(valueArg);
+            finish.Children().Add(valueArg);
             query.Child = finish;
             if (!isMainPage)
             {
@@ -2785,11 +2785,11 @@ namespace Services
             // current is passed by ref and left on the check node, so the next statement follows
             // the session test.
             KeyedLookupNode sessionNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
-            string sessionVar = registry.agrc(ResourceKeys.aqjn(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            string sessionVar = registry.AddType(ResourceKeys.aqjn(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sessionNode.SetReference(sessionVar);
             LinkElement sessionLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
             sessionLink.Label2(ResourceKeys.aqjo());
-            sessionLink.LinkTarget2(registry.agrh());
+            sessionLink.LinkTarget2(registry.GetBaseLibrary());
             sessionLink.Key2(ResourceKeys.ajcs());
             sessionLink.Indent2(0);
             sessionNode.SetExpression(sessionLink);
@@ -2851,7 +2851,7 @@ namespace Services
                         controlType = ResourceKeys.amhz();
                         mediaName = column.PhysicalColumnName;
                     }
-                    List<FieldConfig> fields = query.aghi;
+                    List<FieldConfig> fields = query.Rules;
                     FieldConfig fieldConfig = new FieldConfig();
                     fieldConfig.ControlType = controlType;
                     fieldConfig.Role = ResourceKeys.akjy();

@@ -36,7 +36,7 @@ namespace Services
             // matched by ItemName and conditions by Code, both against the list's serial number.
             if (base.RemoveRecord(c, e, ref i))
             {
-                if (e.PickListType == PickListType.常量)
+                if (e.PickListType == PickListType.Static)
                 {
                     PickListConstService.DALInstance.DeleteByName(new SysPickListConst() { ItemName = e.SerialNo }, ref i);
                 }
@@ -85,7 +85,7 @@ namespace Services
                         }
                         // Constant items are saved only after the parent add has succeeded. Their
                         // save result does not affect the return value.
-                        if (el.PickListType == PickListType.常量)
+                        if (el.PickListType == PickListType.Static)
                         {
                             PickListConstService.Instance.SaveChildren(c, el, el.constItems, ref i);
                         }
@@ -96,7 +96,7 @@ namespace Services
                         {
                             return false;
                         }
-                        if (el.PickListType == PickListType.常量)
+                        if (el.PickListType == PickListType.Static)
                         {
                             PickListConstService.Instance.SaveChildren(c, el, el.constItems, ref i);
                         }

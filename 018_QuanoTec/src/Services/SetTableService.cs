@@ -304,7 +304,7 @@ namespace Services
                     else
                     {
                         oldTable.ColumnList = _cols;
-                        sucsess = QuanoTec.Framework.ETL.PhysicalFactory.AddPhysicalTable(oldTable, database, false, ref msg);
+                        sucsess = QuanoTec.Framework.ETL.PhysicalFactory.CreateTable(oldTable, database, false, ref msg);
                     }
                     return sucsess;
                 }

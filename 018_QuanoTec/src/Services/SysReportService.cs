@@ -770,7 +770,7 @@ namespace Services
             internal void ConfigureRenderer(ScriptParser parser, ScriptBinding binding)
             {
                 binding.Name = string.Concat(ReportModel.Name, ResourceKeys.apvz());
-                binding.Instances = ResourceKeys.bepm();
+                binding.Path = ResourceKeys.bepm();
                 binding.IsEnabled = false;
                 ScriptHost listObject = Annotations.ListConstructor.GetListFromSource(parser.GetGlobal(), ResultList);
                 QueryParametersObject queryObject = Constructors.ListConstructor.CreateFromGlobal(parser.GetGlobal(), QueryBinder);
@@ -778,7 +778,7 @@ namespace Services
                 PagerObject pagerObject = PagerConstructor.WrapPager(parser.GetGlobal(), Pager);
                 ParamListObject paramObject = SqlParamClass.Wrap(parser.GetGlobal(), SqlParams);
                 SorterListWrapper sorterObject = SorterListConstructor.CreateFromList(parser.GetGlobal(), Sorters);
-                binding.Name = new JsInstance[] { listObject, queryObject, conditionObject, paramObject, pagerObject, sorterObject };
+                binding.Members = new JsInstance[] { listObject, queryObject, conditionObject, paramObject, pagerObject, sorterObject };
             }
         }
     }

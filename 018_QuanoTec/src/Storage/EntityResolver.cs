@@ -174,6 +174,38 @@ namespace Storage
             }
         }
 
+        /// <summary>
+        /// The same lookup for a list of objects: each object's inputField member is resolved
+        /// through a hash row, and the result is written back to the object's member.
+        /// </summary>
+        internal void ResolveColumnValues<T>(List<T> list, String inputField, String outputField, String entField, Boolean keepInputField)
+        {
+            if (list == null)
+            {
+                return;
+            }
+            ZmHashList rows = new ZmHashList();
+            foreach (T item in list)
+            {
+                ZmHash row = new ZmHash();
+                string inValue = ReflectionAccessor.GetMemberString(item, inputField);
+                if (inValue != null)
+                {
+                    row.SetValue(inputField, inValue);
+                }
+                rows.Add(row);
+            }
+            ResolveColumnValues(rows, inputField, outputField, entField, keepInputField);
+            string target = keepInputField ? inputField : outputField;
+            for (int index = 0; index < list.Count; index++)
+            {
+                if (rows[index].ContainsKey(target))
+                {
+                    ReflectionAccessor.SetMember(list[index], target, rows[index].GetVal(target));
+                }
+            }
+        }
+
         public ZmHashList ListEntries()
         {
             ZmHashList mList = new ZmHashList();

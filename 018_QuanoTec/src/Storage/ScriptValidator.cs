@@ -241,7 +241,7 @@ namespace Storage
                             else
                             if (pve is ValueExpression)
                             {
-                                t = TypeCode2DbType(((ValueExpression)pve).Code3);
+                                t = TypeCode2DbType(((ValueExpression)pve).Code3());
                             }
                         }
                     }

@@ -17,8 +17,8 @@ namespace TalreLio
             base.hnc(zu);
             // Every object is constructed with the same global zu that it is registered on.
             zu.SetInstance(App.Caching.HashScriptClass.TypeName, new App.Caching.HashScriptClass(zu));
-            zu.SetInstance(Constructors.StringConstructor.jhx, new Constructors.StringConstructor(zu));
-            zu.SetInstance(Constructors.ByteArrayConstructor.jcw, new Constructors.ByteArrayConstructor(zu));
+            zu.SetInstance(Constructors.StringConstructor.ClassName, new Constructors.StringConstructor(zu));
+            zu.SetInstance(Constructors.ByteArrayConstructor.TypeName, new Constructors.ByteArrayConstructor(zu));
             zu.SetInstance(Constructors.JsonObjectConstructor.jho, new Constructors.JsonObjectConstructor(zu));
             zu.SetInstance(Constructors.XmlHelperConstructor.ClassName, new Constructors.XmlHelperConstructor(zu));
             zu.SetInstance(Constructors.HtmlScriptObject.jdi, new Constructors.HtmlScriptObject(zu));
@@ -26,13 +26,13 @@ namespace TalreLio
             zu.SetInstance(App.Caching.StringListClass.ClassName, new App.Caching.StringListClass(zu));
             zu.SetInstance(App.Caching.ObjectListClass.ClassName, new App.Caching.ObjectListClass(zu));
             zu.SetInstance(Constructors.HttpScriptConstructor.jgm, new Constructors.HttpScriptConstructor(zu));
-            zu.SetInstance(Constructors.MathConstructor2.jtq, new Constructors.MathConstructor2(zu));
+            zu.SetInstance(Constructors.MathConstructor2.ConstName, new Constructors.MathConstructor2(zu));
             zu.SetInstance(Constructors.ResultRecordConstructor.ClassName, new Constructors.ResultRecordConstructor(zu));
             zu.SetInstance(Constructors.MathConstructor.ClassName, new Constructors.MathConstructor(zu));
             zu.SetInstance(Constructors.CryptoConstructor.jrm, new Constructors.CryptoConstructor(zu));
             zu.SetInstance(Constructors.FileSystemConstructor.FunctionName, new Constructors.FileSystemConstructor(zu));
             zu.SetInstance(Constructors.ByteArrayConstructor2.ClassName, new Constructors.ByteArrayConstructor2(zu));
-            zu.SetInstance(Constructors.ObjectConstructor.jtv, new Constructors.ObjectConstructor(zu));
+            zu.SetInstance(Constructors.ObjectConstructor.ConstName, new Constructors.ObjectConstructor(zu));
         }
     }
 }

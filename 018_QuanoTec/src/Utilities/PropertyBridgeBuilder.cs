@@ -231,7 +231,7 @@ namespace Utilities
                 jsonDeclaration.Type = new MemType(ResourceKeys.ajaw());
                 jsonDeclaration.VariableName = jsonName;
                 MethodCall readCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String) });
-                MemberExpression readCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajax()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                MemberExpression readCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajax()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                 readCall.Callee = readCallee;
                 MemberExpression readExpression = new MemberExpression(readCall, readCallee);
                 jsonDeclaration.Initializer = readExpression;
@@ -245,7 +245,7 @@ namespace Utilities
                 MethodCall createCall = new MethodCall(new List<Expression>()) {
                     Generics = arg.MemTypes
                 };
-                MemberExpression createCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajba()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
+                MemberExpression createCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajba()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
                 createCall.Callee = createCallee;
                 MemberExpression createExpression = new MemberExpression(createCall, createCallee);
                 collectionDeclaration.Initializer = createExpression;
@@ -274,11 +274,11 @@ namespace Utilities
                 // The element is filled by calling the method being generated on the element
                 // itself. So the list's element type must provide a method of that name that takes
                 // a ResourceKeys.ajbc() entry.
-                MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
+                MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
                 ExpressionStatement fillStatement = new ExpressionStatement(new MemberExpression(fillCall, fillCallee));
                 loopBody.GetStatements().AddLast(fillStatement);
                 MethodCall addCall = new MethodCall(new List<Expression> { new ClassIdentifier(itemName) });
-                MemberExpression addCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbf()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(collectionName));
+                MemberExpression addCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbf()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(collectionName));
                 addCall.Callee = addCallee;
                 ExpressionStatement addStatement = new ExpressionStatement(new MemberExpression(addCall, addCallee));
                 loopBody.GetStatements().AddLast(addStatement);
@@ -309,7 +309,7 @@ namespace Utilities
                     // ResolveValue key rather than ResolveName, with a reader chosen from
                     // arg.Comment rather than the property type.
                     MethodCall containsCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String) });
-                    MemberExpression containsCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbg()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression containsCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbg()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     containsCall.Callee = containsCallee;
                     MemberExpression condition = new MemberExpression(containsCall, containsCallee);
                     ifStatement.SetCondition(condition);
@@ -318,13 +318,13 @@ namespace Utilities
                     entryDeclaration.Type = new MemType(ResourceKeys.ajbc());
                     entryDeclaration.VariableName = entryName;
                     MethodCall entryCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String) });
-                    MemberExpression entryCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbh()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression entryCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbh()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     entryCall.Callee = entryCallee;
                     MemberExpression entryExpression = new MemberExpression(entryCall, entryCallee);
                     entryDeclaration.Initializer = entryExpression;
                     thenBlock.GetStatements().AddLast(entryDeclaration);
                     MethodCall fillCall = new MethodCall(new List<Expression> { new ClassIdentifier(entryName) });
-                    MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { hzd = PropertyTypeEnum.MethodCall }, new Identifier(itemName));
+                    MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { PropertyType = PropertyTypeEnum.MethodCall }, new Identifier(itemName));
                     fillCall.Callee = fillCallee;
                     ExpressionStatement fillStatement = new ExpressionStatement(new MemberExpression(fillCall, fillCallee));
                     thenBlock.GetStatements().AddLast(fillStatement);
@@ -333,11 +333,11 @@ namespace Utilities
                     MethodCall valueCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveValue(alias), TypeCode.String) });
                     // The reader method name is built from three parts: ResourceKeys.ajbi(), the
                     // suffix from MapReaderSuffix and ResourceKeys.ajbj().
-                    MemberExpression valueCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbi() + this.MapReaderSuffix(arg.Comment) + ResourceKeys.ajbj()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression valueCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbi() + this.MapReaderSuffix(arg.Comment) + ResourceKeys.ajbj()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     valueCall.Callee = valueCallee;
                     MemberExpression valueExpression = new MemberExpression(valueCall, valueCallee);
                     AssignmentExpression valueAssignment = new AssignmentExpression();
-                    valueAssignment.SetTarget(new MemberExpression(new PropertyExpression(arg.GetTextValue()) { hzd = PropertyTypeEnum.PropertySet }, new Identifier(itemName)));
+                    valueAssignment.SetTarget(new MemberExpression(new PropertyExpression(arg.GetTextValue()) { PropertyType = PropertyTypeEnum.PropertySet }, new Identifier(itemName)));
                     valueAssignment.SetValue(valueExpression);
                     valueAssignment.SetOperator(AssignmentOperator.Assign);
                     elseBlock.GetStatements().AddLast(new ExpressionStatement(valueAssignment));
@@ -356,7 +356,7 @@ namespace Utilities
                     AssignmentExpression assignment = new AssignmentExpression();
                     assignment.SetTarget(new MemberExpression(new PropertyExpression(propertyDeclarationExpression.Name), new Identifier(ResourceKeys.ahxj())));
                     MethodCall readCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String) });
-                    MemberExpression readCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbi() + this.MapReaderSuffix(arg.Description) + ResourceKeys.ajbj()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression readCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbi() + this.MapReaderSuffix(arg.Description) + ResourceKeys.ajbj()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     readCall.Callee = readCallee;
                     MemberExpression readExpression = new MemberExpression(readCall, readCallee);
                     assignment.SetValue(readExpression);
@@ -444,7 +444,7 @@ namespace Utilities
                 blockStatement.GetStatements().AddLast(collectionDeclaration);
                 IfStatement ifStatement = new IfStatement();
                 MethodCall checkCall = new MethodCall(new List<Expression> { new Identifier(collectionName) });
-                MemberExpression checkCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbw()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
+                MemberExpression checkCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbw()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
                 checkCall.Callee = checkCallee;
                 MemberExpression condition = new MemberExpression(checkCall, checkCallee);
                 ifStatement.SetCondition(condition);
@@ -468,11 +468,11 @@ namespace Utilities
                 entryDeclaration.Initializer = entryCreation;
                 loopBody.GetStatements().AddLast(entryDeclaration);
                 MethodCall fillCall = new MethodCall(new List<Expression> { new ClassIdentifier(entryName) });
-                MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
+                MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
                 ExpressionStatement fillStatement = new ExpressionStatement(new MemberExpression(fillCall, fillCallee));
                 loopBody.GetStatements().AddLast(fillStatement);
                 MethodCall addCall = new MethodCall(new List<Expression> { new ClassIdentifier(entryName) });
-                MemberExpression addCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbf()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(jsonName));
+                MemberExpression addCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbf()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(jsonName));
                 addCall.Callee = addCallee;
                 ExpressionStatement addStatement = new ExpressionStatement(new MemberExpression(addCall, addCallee));
                 loopBody.GetStatements().AddLast(addStatement);
@@ -483,7 +483,7 @@ namespace Utilities
                 // The array is written after the if statement, so the key is always written. When
                 // the guard fails, the record gets the new, empty array created above.
                 MethodCall writeCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String), new ClassIdentifier(jsonName) });
-                MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                 writeCall.Callee = writeCallee;
                 ExpressionStatement writeStatement = new ExpressionStatement(new MemberExpression(writeCall, writeCallee));
                 blockStatement.GetStatements().AddLast(writeStatement);
@@ -503,7 +503,7 @@ namespace Utilities
                     blockStatement.GetStatements().AddLast(itemDeclaration);
                     IfStatement ifStatement = new IfStatement();
                     MethodCall checkCall = new MethodCall(new List<Expression> { new ClassIdentifier(itemName) });
-                    MemberExpression checkCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbw()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
+                    MemberExpression checkCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbw()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajbb()));
                     checkCall.Callee = checkCallee;
                     MemberExpression condition = new MemberExpression(checkCall, checkCallee);
                     ifStatement.SetCondition(condition);
@@ -516,13 +516,13 @@ namespace Utilities
                     entryDeclaration.Initializer = entryCreation;
                     thenBlock.GetStatements().AddLast(entryDeclaration);
                     MethodCall fillCall = new MethodCall(new List<Expression> { new ClassIdentifier(entryName) });
-                    MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
+                    MemberExpression fillCallee = new MemberExpression(new PropertyExpression(blockMethodName) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(itemName));
                     fillCall.Callee = fillCallee;
                     ExpressionStatement fillStatement = new ExpressionStatement(new MemberExpression(fillCall, fillCallee));
                     thenBlock.GetStatements().AddLast(fillStatement);
                     List<Expression> list = new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String), new ClassIdentifier(entryName) };
                     MethodCall writeCall = new MethodCall(list);
-                    MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     writeCall.Callee = writeCallee;
                     ExpressionStatement writeStatement = new ExpressionStatement(new MemberExpression(writeCall, writeCallee));
                     thenBlock.GetStatements().AddLast(writeStatement);
@@ -533,10 +533,10 @@ namespace Utilities
                         List<Expression> valueArguments = new List<Expression>();
                         ValueExpression item = new ValueExpression(arg.DefaultValue, TypeCode.String);
                         valueArguments.Add(item);
-                        MemberExpression textValue = new MemberExpression(new PropertyExpression(arg.GetTextValue()) { hzd = PropertyTypeEnum.PropertyGet }, new ClassIdentifier(itemName));
+                        MemberExpression textValue = new MemberExpression(new PropertyExpression(arg.GetTextValue()) { PropertyType = PropertyTypeEnum.PropertyGet }, new ClassIdentifier(itemName));
                         valueArguments.Add(textValue);
                         MethodCall valueCall = new MethodCall(valueArguments);
-                        MemberExpression valueCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                        MemberExpression valueCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                         valueCall.Callee = valueCallee;
                         ExpressionStatement valueStatement = new ExpressionStatement(new MemberExpression(valueCall, valueCallee));
                         thenBlock.GetStatements().AddLast(valueStatement);
@@ -550,7 +550,7 @@ namespace Utilities
                 {
                     MemberExpression propertyValue = new MemberExpression(new PropertyExpression(propertyDeclarationExpression.Name), new Identifier(ResourceKeys.ahxj()));
                     MethodCall writeCall = new MethodCall(new List<Expression> { new ValueExpression(arg.ResolveName(alias), TypeCode.String), propertyValue });
-                    MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { hzd = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
+                    MemberExpression writeCallee = new MemberExpression(new PropertyExpression(ResourceKeys.ajbx()) { PropertyType = PropertyTypeEnum.MethodCall }, new ClassIdentifier(ResourceKeys.ajay()));
                     writeCall.Callee = writeCallee;
                     ExpressionStatement writeStatement = new ExpressionStatement(new MemberExpression(writeCall, writeCallee));
                     blockStatement.GetStatements().AddLast(writeStatement);

@@ -366,15 +366,15 @@ namespace Utilities
             // and an unknown type gives undefined.
             string _type = type.ToLower();
             if (_type == ResourceKeys.KeyInt)
-                return global.IntClass.Create(0);
+                return global.IntClass.CreateInstance();
             if (_type == ResourceKeys.KeyLong || _type == ResourceKeys.KeyLongNet)
-                return global.LongClass.Create(0L);
+                return global.LongClass.CreateInstance();
             if (_type == ResourceKeys.KeyString)
                 return global.StringClass.Create();
             if (_type == ResourceKeys.KeyDate || _type == ResourceKeys.KeyDatetime)
                 return global.DateClass.Create();
             if (_type == ResourceKeys.KeyBool || _type == ResourceKeys.KeyBoolean)
-                return global.BooleanClass.Create();
+                return global.BooleanClass.CreateDefault();
             return JsUndefined.Instance;
         }
 
@@ -384,7 +384,7 @@ namespace Utilities
             // comes back unchanged.
             if(item is JsObject)
             {
-                return (item as JsObject).NativeValue;
+                return (item as JsObject).NativeValue();
             }
             return item;
         }

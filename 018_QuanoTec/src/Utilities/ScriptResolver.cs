@@ -87,7 +87,7 @@ namespace Utilities
                     this.Items.Add(include);
                 }
             }
-            foreach (string dpm in c.hti)
+            foreach (string dpm in c.Imports)
             {
                 ScriptItem cls = new ScriptItem();
                 if (TryResolve(cls, dpm, c.GetOwner()) == true)

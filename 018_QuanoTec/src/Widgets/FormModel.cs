@@ -158,15 +158,15 @@ namespace Widgets
             // UniApp targets.
             if (string.IsNullOrEmpty(this.action) == false)
             {
-                if (this.GetTransContext().ypx == DallaRen.LanguageType.WeiXinHtml ||
-                    this.GetTransContext().ypx == DallaRen.LanguageType.UniAppHtml)
+                if (this.GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml ||
+                    this.GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
-                    this.WriteAttribute(writer, ResourceKeys.bpib(), this.action, attrDict);
+                    this.WriteAttribute(ResourceKeys.bpib(), this.action, writer, attrDict);
                 }
                 else
                 {
                     // Other targets get the action under bsjq, plus a fixed object attribute.
-                    this.WriteAttribute(writer, ResourceKeys.bsjq(), this.action, attrDict);
+                    this.WriteAttribute(ResourceKeys.bsjq(), this.action, writer, attrDict);
                     this.WriteObjectAttribute(writer, ResourceKeys.bjnp(), ResourceKeys.bsjr(), attrDict);
                 }
             }
@@ -191,7 +191,7 @@ namespace Widgets
         /// </summary>
         internal override string GetTargetTag()
         {
-            if (this.GetTransContext().ylx())
+            if (this.GetTransContext().IsComponentHtml)
             {
                 return ResourceKeys.ajtx();
             }

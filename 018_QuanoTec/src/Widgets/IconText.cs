@@ -39,12 +39,12 @@ internal class IconText : ChildContainerModel
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		if (GetTransContext().ylw())
+		if (GetTransContext().IsReactHtml)
 		{
 			__nd4f85d36757c12f0c6dab577(ResourceKeys.ajxv());
 			return ResourceKeys.ajxv();
 		}
-		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
 			return ResourceKeys.ajuo();
 		}
@@ -57,7 +57,7 @@ internal class IconText : ChildContainerModel
 	/// </summary>
 	internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
 	{
-		if (GetTransContext().ylx())
+		if (GetTransContext().IsComponentHtml)
 		{
 			base.WriteEmptyHook(c, e);
 		}
@@ -67,11 +67,11 @@ internal class IconText : ChildContainerModel
 	{
 		// The class name is queued only when it is non-empty and the yly check holds. Null or
 		// empty adds nothing.
-		if (!string.IsNullOrEmpty(GetClassText()) && GetTransContext().yly())
+		if (!string.IsNullOrEmpty(GetClassText()) && GetTransContext().IsNativeHtml)
 		{
 			pendingNames.Add(GetClassText());
 		}
-		if (!string.IsNullOrEmpty(GetStyleText()) && GetTransContext().yly())
+		if (!string.IsNullOrEmpty(GetStyleText()) && GetTransContext().IsNativeHtml)
 		{
 			// This appends to the current value text on every call; nothing here resets it.
 			SetValueText(GetValueText() + ResourceKeys.aiym() + GetStyleText());

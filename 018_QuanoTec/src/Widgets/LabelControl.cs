@@ -46,11 +46,11 @@ namespace Widgets
         }
         internal override string GetTargetTag()
         {
-            if (GetTransContext().ypx == DallaRen.LanguageType.FitHtml)
+            if (GetTransContext().Language == DallaRen.LanguageType.FitHtml)
             {
                 return ResourceKeys.ajuo();
             }
-            else if (GetTransContext().ypx == DallaRen.LanguageType.WeiXinHtml || GetTransContext().ypx == DallaRen.LanguageType.UniAppHtml)
+            else if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
                 if (HasContent())
                 {
@@ -58,7 +58,7 @@ namespace Widgets
                 }
                 return ResourceKeys.ajuo();
             }
-            else if (GetTransContext().ylx())
+            else if (GetTransContext().IsComponentHtml)
             {
                 if (HasContent())
                 {

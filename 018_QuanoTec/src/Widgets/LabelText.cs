@@ -39,8 +39,8 @@ internal class LabelText : ChildContainerModel
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		LanguageType languageType = GetTransContext().ypx;
-		string result = ((!(GetTransContext().ylx() || languageType == LanguageType.UniAppHtml || languageType == LanguageType.WeiXinHtml)) ? base.GetTargetTag() : ResourceKeys.ajtx());
+		LanguageType languageType = GetTransContext().Language;
+		string result = ((!(GetTransContext().IsComponentHtml || languageType == LanguageType.UniAppHtml || languageType == LanguageType.WeiXinHtml)) ? base.GetTargetTag() : ResourceKeys.ajtx());
 		return result;
 	}
 

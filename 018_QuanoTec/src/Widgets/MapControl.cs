@@ -24,7 +24,7 @@ internal class MapControl : DataAccess.ChildContainerModel
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
 			return ResourceKeys.avtg();
 		}

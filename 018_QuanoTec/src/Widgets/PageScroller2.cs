@@ -32,12 +32,12 @@ internal class PageScroller2 : ChildContainerModel
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		if (GetTransContext().ylw())
+		if (GetTransContext().IsReactHtml)
 		{
 			__nd4f85d36757c12f0c6dab577(ResourceKeys.avsg());
 			return ResourceKeys.avsg();
 		}
-		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
 			return ResourceKeys.bsku();
 		}
@@ -61,11 +61,11 @@ internal class PageScroller2 : ChildContainerModel
 	/// </summary>
 	internal override void WriteClose(UiTransWriter c, Dictionary<string, object> e)
 	{
-		if (GetTransContext().ylx())
+		if (GetTransContext().IsComponentHtml)
 		{
 			base.WriteClose(c, e);
 		}
-		else if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		else if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
 			base.WriteClose(c, e);
 		}
@@ -77,11 +77,11 @@ internal class PageScroller2 : ChildContainerModel
 	/// </summary>
 	internal override void WriteElement(UiTransWriter c, Dictionary<string, object> e)
 	{
-		if (GetTransContext().ylx())
+		if (GetTransContext().IsComponentHtml)
 		{
 			base.WriteElement(c, e);
 		}
-		else if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		else if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
 			base.WriteElement(c, e);
 		}
@@ -97,9 +97,9 @@ internal class PageScroller2 : ChildContainerModel
 	/// </summary>
 	internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
 	{
-		if (GetTransContext().ypx == LanguageType.WeiXinHtml || GetTransContext().ypx == LanguageType.UniAppHtml)
+		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
 		{
-			ApplyAttribute(ResourceKeys.bskx(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bskx(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
 		}
 		base.WriteBindAttributes(c, e);
 	}

@@ -71,7 +71,7 @@ internal class RawOutput : ChildContainerModel
     /// Does not call the base reader. The outer-HTML flag must be set before this runs, because it
     /// is read only here.
     /// </summary>
-    internal override void ReadNode2(HtmlNode node, HtmlNodeProcessor processor)
+    internal override void ProcessNodeAttributes(HtmlNode node, HtmlNodeProcessor processor)
     {
         if (this.IsOuterHtml())
         {

@@ -25,7 +25,7 @@ internal abstract class ScrollbarBase : ChildContainerModel
 		// attributes.
 		if (ToJsonText() == LanguageType.WeexHtml || ToJsonText() == LanguageType.ReactNativeHtml)
 		{
-			ApplyAttribute(ResourceKeys.bsjy(), GetScrollClass(), c, e, AttributeValueQuote.DoubleQuote);
+			WriteAttribute(ResourceKeys.bsjy(), GetScrollClass(), c, e, AttributeValueQuote.DoubleQuote);
 		}
 		base.WriteBindAttributes(c, e);
 	}
@@ -33,7 +33,7 @@ internal abstract class ScrollbarBase : ChildContainerModel
 	internal override string GetTargetTag()
 	{
 		// When this context check holds, a fixed tag replaces the base tag.
-		if (GetTransContext().ylx())
+		if (GetTransContext().IsComponentHtml)
 		{
 			return ResourceKeys.avsh();
 		}

@@ -54,9 +54,9 @@ internal class SplitContainer : ChildContainerModel
 		LeftPanel.Children.Add(c);
 	}
 
-	internal override void ApplyNode(HtmlAgilityPack.HtmlNode c, HtmlNodeProcessor e)
+	internal override void ProcessNodeAttributes(HtmlAgilityPack.HtmlNode c, HtmlNodeProcessor e)
 	{
-		base.ApplyNode(c, e);
+		base.ProcessNodeAttributes(c, e);
 		// This runs after base processing, so e.options is appended after whatever the base added.
 		AddLeftModel(e.options, e.source);
 	}

@@ -51,10 +51,10 @@ internal class SplitContainer2 : ChildContainerModel
     /// <summary>
     /// Attaches the processor's models to the top pane before the base parse reads the node.
     /// </summary>
-    override internal void ApplyNode(HtmlNode node, HtmlNodeProcessor processor)
+    override internal void ProcessNodeAttributes(HtmlNode node, HtmlNodeProcessor processor)
     {
         AddPanelModels(processor.options, processor.source);
-        base.ParseNode(node, processor);
+        base.ProcessNodeAttributes(node, processor);
     }
 
     /// <summary>

@@ -99,11 +99,11 @@ internal class Swiper2 : ChildContainerModel
         }
         if (!string.IsNullOrEmpty(Description))
         {
-            WriteBoundAttribute(writer, ResourceKeys.bjlj(), Description, context);
+            WriteBoundAttribute(ResourceKeys.bjlj(), Description, writer, context);
         }
         if (!string.IsNullOrEmpty(Subtitle))
         {
-            WriteBoundAttribute(writer, ResourceKeys.bslh(), Subtitle, context);
+            WriteBoundAttribute(ResourceKeys.bslh(), Subtitle, writer, context);
         }
         if (!string.IsNullOrEmpty(Footer))
         {

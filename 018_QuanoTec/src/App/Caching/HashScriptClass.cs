@@ -44,7 +44,7 @@ namespace App.Caching {
         /// </summary>
         internal HashScriptClass(IGlobal rGlobal): base(rGlobal) {
             SetFunctionName(TypeName);
-            DefineProperty(JsFunction.PrototypeKey, rGlobal.ObjectClass.Prototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, rGlobal.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // IsEmpty is put on the constructor itself, not on the prototype, so scripts call it
             // with the record as an argument and not as a method of a record.
             DefineFunctionProperty(ResourceKeys.bksa(), rGlobal.FunctionClass.Create<JsDictionaryObject>(this.IsEmpty), new MemberNote() {
@@ -128,7 +128,7 @@ namespace App.Caching {
                 ],
                 ReturnNote = ResourceKeys.bzrl()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bzrm(), rGlobal.FunctionClass.Create<JsDictionaryObject>(this.CreateTypedValue), new MemberNote() {
+            prototype.DefineNamedProperty(ResourceKeys.bzrm(), rGlobal.FunctionClass.hfe<JsDictionaryObject>(this.CreateTypedValue), new MemberNote() {
                 Name = ResourceKeys.benf(),
                 Type = ResourceKeys.ajss(),
                 Note = ResourceKeys.bzrn(),
@@ -540,7 +540,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			object rv = d.GetHash().GetSerializableVal(key);
-			return Global.ObjectClass.WrapObject(rv);
+			return Global.ObjectClass.Wrap(rv);
         }
 		
 		#region 序列化
@@ -551,7 +551,7 @@ namespace App.Caching {
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
 			object rv = d.GetValue2(key);
-			return Global.ObjectClass.WrapObject(rv);
+			return Global.ObjectClass.Wrap(rv);
         }
 		
         /// <summary>
@@ -574,7 +574,7 @@ namespace App.Caching {
 			// Result must be read straight after Visit, because the next expression the visitor
 			// evaluates replaces it.
 			JsInstance ret = visitor.Result;
-			ret.SetCurValue(v);
+			ret.AssignValue(v);
             return ret;
         }
 		/// <summary>

@@ -487,21 +487,21 @@ namespace App.Caching
             // as that class, after registering its namespace.
             if (this.objectMode == ResourceKeys.awsf() && !string.IsNullOrEmpty(this.objectClass))
             {
-                c.RegisterNameSpace(i.GetNameSpace(this.GetKeyName(), this.objectClass));
+                c.RegisterNameSpace(i.CreateChildNameSpace(this.GetKeyName(), this.objectClass));
                 c.WriteTypedStatement(this.GetTitle(), this.objectClass, null, null);
             }
 
             // Registered unconditionally, ahead of any aqhd-typed list the builders may declare.
-            c.RegisterNameSpace(i.GetNameSpace(ResourceKeys.aqhd()));
+            c.RegisterNameSpace(i.CreatePrimaryNameSpace(ResourceKeys.aqhd()));
             // now is the suffix that keeps generated names unique. validField and objField keep
             // this first suffix for every block.
-            string now = i.NextName();
+            string now = i.NextCounterText();
 
             var validField = this.BuildValidField(c, e, i, now, ResourceKeys.bzox(), this.validMode, this.validOption, this.WriteInputMap);//增加字段有效性验证
             // isCheckItem stays true unless validMode matched one of the two list groups in
             // BuildValidField, which rename the returned entry. It only picks the generated call
             // name; the entries passed are the same either way.
-            bool isCheckItem = validField.EntryName == ResourceKeys.blfk();
+            bool isCheckItem = validField.EntryName() == ResourceKeys.blfk();
             var objField = this.BuildObjectField(c, e, i, now);//对象的强类型声明
             bool isVoidApi = true;
 
@@ -535,7 +535,7 @@ namespace App.Caching
             {
                 // A fresh suffix keeps this block's variables, including its map list, apart from
                 // those of the API block.
-                now = i.NextName();
+                now = i.NextCounterText();
                 var field = this.BuildValidField(c, e, i, now, ResourceKeys.bzpa(), this.parseMode, this.parseOption, this.WriteEntryMap);//JSON解析字段
                 // The JSON search uses num 2 and the DB search uses 0. The number is passed to
                 // bxmb and also appended to the name, so with now "5" the name ends in "52".
@@ -559,11 +559,11 @@ namespace App.Caching
                     param.Add(validField);
                     param.Add(field);
                 }
-                var tempField1 = new ItemEntry { EntryName = ResourceKeys.bxmo(), EntryType = ResourceKeys.ancq(), EntryLabel2 = ResourceKeys.aipx(), EntryHint2 = ResourceKeys.aijc() };
+                var tempField1 = NewEntry(ResourceKeys.bxmo(), ResourceKeys.ancq(), ResourceKeys.aipx(), ResourceKeys.aijc());
                 // targetKind and targetText are used as given for the operand's Kind and Text.
                 tempField1.Value = new Operand { Kind = this.targetKind, Text = this.targetText, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
                 param.Add(tempField1);
-                var tempField = new ItemEntry { EntryName = ResourceKeys.bxmq(), EntryType = ResourceKeys.bzpc(), EntryLabel2 = ResourceKeys.aksv(), EntryHint2 = ResourceKeys.aijc() };
+                var tempField = NewEntry(ResourceKeys.bxmq(), ResourceKeys.bzpc(), ResourceKeys.aksv(), ResourceKeys.aijc());
                 // bool.ToString() gives "True" or "False", and lowering it yields "true" or
                 // "false" to emit as a literal.
                 tempField.Value = new Operand { Kind = ResourceKeys.alpx(), Text = this.isCheckField.ToString().ToLower(), Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
@@ -577,7 +577,7 @@ namespace App.Caching
             }
             if (this.DefaultTitle == ResourceKeys.bcxi() || (this.DefaultTitle == ResourceKeys.bcxm() && this.isDbApi))
             {
-                now = i.NextName();
+                now = i.NextCounterText();
                 var dbField = this.BuildDbField(c, e, i, now);
                 var searchField = this.BuildSearchField(c, e, i, now, this.dbSearchMethod, 0, objField);
                 c.WriteLine();
@@ -588,11 +588,11 @@ namespace App.Caching
                 // field value, add flag, param value.
                 param.Add(dbField);
 
-                var tempField = new ItemEntry { EntryName = ResourceKeys.bzpd(), EntryType = ResourceKeys.bzpe(), EntryLabel2 = ResourceKeys.aipx(), EntryHint2 = ResourceKeys.aijc() };
+                var tempField = NewEntry(ResourceKeys.bzpd(), ResourceKeys.bzpe(), ResourceKeys.aipx(), ResourceKeys.aijc());
                 tempField.Value = new Operand { Kind = this.targetKind, Text = this.targetText, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
                 param.Add(tempField);
                 param.Add(searchField);
-                var tempField1 = new ItemEntry { EntryName = ResourceKeys.bvyg(), EntryType = ResourceKeys.bzpf(), EntryLabel2 = ResourceKeys.ahwb(), EntryHint2 = ResourceKeys.aijc() };
+                var tempField1 = NewEntry(ResourceKeys.bvyg(), ResourceKeys.bzpf(), ResourceKeys.ahwb(), ResourceKeys.aijc());
                 tempField1.Value = new Operand { Kind = ResourceKeys.alfj(), Text = ResourceKeys.aizx(), Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
                 param.Add(tempField1);
 
@@ -634,7 +634,7 @@ namespace App.Caching
                     now5 = ResourceKeys.ahpr();
                     add = false;
                 }
-                var tempField3 = new ItemEntry { EntryName = ResourceKeys.bzpj(), EntryType = ResourceKeys.bzpk(), EntryLabel2 = ResourceKeys.aksv(), EntryHint2 = ResourceKeys.aijc() };
+                var tempField3 = NewEntry(ResourceKeys.bzpj(), ResourceKeys.bzpk(), ResourceKeys.aksv(), ResourceKeys.aijc());
                 tempField3.Value = new Operand { Kind = ResourceKeys.alpx(), Text = add.ToString().ToLower(), Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
                 param.Add(tempField3);
                 this.AddItemWithType(param, ResourceKeys.bzpl(), ResourceKeys.bzpm(), now5, now4);
@@ -709,7 +709,7 @@ namespace App.Caching
             }
             // Every builder returns an entry whose Value.Text is the generated variable's name, so
             // the later call receives the variable, not its value.
-            ItemEntry bn = new ItemEntry { EntryName = backNow1, EntryType = ResourceKeys.ahpr(), EntryLabel2 = backNow2, EntryHint2 = ResourceKeys.aijc() };
+            ItemEntry bn = NewEntry(backNow1, ResourceKeys.ahpr(), backNow2, ResourceKeys.aijc());
             bn.Value = new Operand { Kind = ResourceKeys.alpx(), Text = now1, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
             return bn;
         }
@@ -729,7 +729,7 @@ namespace App.Caching
 
             c.WriteQualifiedCall(ResourceKeys.bxmb(), new ParamInfo[] { new ParamInfo(method, true), new ParamInfo(num.ToString()), new ParamInfo(objField.Value.Text) }, this.GetTitle(), true);
 
-            ItemEntry bn = new ItemEntry { EntryName = backNow1, EntryType = ResourceKeys.ahpr(), EntryLabel2 = backNow2, EntryHint2 = ResourceKeys.aijc() };
+            ItemEntry bn = NewEntry(backNow1, ResourceKeys.ahpr(), backNow2, ResourceKeys.aijc());
             bn.Value = new Operand { Kind = ResourceKeys.alpx(), Text = now1, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
             return bn;
         }
@@ -755,7 +755,7 @@ namespace App.Caching
             {
                 c.WriteTypedStatement(now1, backNow2, null, null);
             }
-            ItemEntry bn = new ItemEntry { EntryName = backNow1, EntryType = ResourceKeys.ahpr(), EntryLabel2 = backNow2, EntryHint2 = ResourceKeys.aijc() };
+            ItemEntry bn = NewEntry(backNow1, ResourceKeys.ahpr(), backNow2, ResourceKeys.aijc());
             bn.Value = new Operand { Kind = ResourceKeys.alpx(), Text = now1, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
             return bn;
         }
@@ -802,15 +802,15 @@ namespace App.Caching
             // Null or empty orthers leave just the bare declaration. Otherwise each item's
             // validValue initialises a bjuh+now variable, which is then passed to ajbf on the
             // object with bjuh as the first argument.
-            if (this.itemBlock != null && this.itemBlock.orthers != null && this.itemBlock.orthers.Count > 0)
+            if (this.itemBlock != null && this.itemBlock.entries != null && this.itemBlock.entries.Count > 0)
             {
-                foreach (ListItem item in this.itemBlock.orthers)
+                foreach (ListItem item in this.itemBlock.entries)
                 {
                     string orthers = String.Concat(ResourceKeys.bjuh(), now);
                     c.WriteLine();
                     c.WriteTypedDeclaration(orthers, ResourceKeys.ajaf());
                     c.WriteTypeSeparator();
-                    item.validValue.WriteCode(c, e, i);
+                    item.operand.WriteCode(c, e, i);
                     c.WriteSemicolon();
                     c.WriteLine();
                     c.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(ResourceKeys.bjuh(), true), new ParamInfo(orthers) }, now1, true);
@@ -819,7 +819,7 @@ namespace App.Caching
             }
 
 
-            ItemEntry bn = new ItemEntry { EntryName = backNow1, EntryType = ResourceKeys.ahpr(), EntryLabel2 = backNow2, EntryHint2 = ResourceKeys.aijc() };
+            ItemEntry bn = NewEntry(backNow1, ResourceKeys.ahpr(), backNow2, ResourceKeys.aijc());
             bn.Value = new Operand { Kind = ResourceKeys.alpx(), Text = now1, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
             return bn;
         }
@@ -926,9 +926,19 @@ namespace App.Caching
                 }
             }
 
-            var func = new ItemEntry { EntryName = backNow, EntryType = ResourceKeys.ahpr(), EntryLabel2 = backNow1, EntryHint2 = ResourceKeys.aijc() };
+            var func = NewEntry(backNow, ResourceKeys.ahpr(), backNow1, ResourceKeys.aijc());
             func.Value = new Operand { Kind = ResourceKeys.alpx(), Text = name, Target = ResourceKeys.ahpr(), ScopeName = ResourceKeys.ahpr(), FunctionName = ResourceKeys.ahpr() };
             return func;
+        }
+
+        private static ItemEntry NewEntry(string name, string type, string label, string hint)
+        {
+            var entry = new ItemEntry();
+            entry.EntryName(name);
+            entry.EntryType(type);
+            entry.EntryLabel2(label);
+            entry.EntryHint2(hint);
+            return entry;
         }
 
         private void WriteInputMap(LanguageWriter c, string now, string method)

@@ -252,7 +252,7 @@ namespace App.Caching
 
       // The parameter list is replaced by the list read from data, not merged into the existing
       // one.
-      Parameters = ReadList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor());
+      Parameters = ReadChildList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor());
     }
 
     /// <summary>从JSON初始化。</summary>
@@ -283,7 +283,7 @@ namespace App.Caching
 
       SetScale(c.GetIntValue(Core2.ResourceKeys.bogo()));
 
-      Parameters = ReadList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor());
+      Parameters = ReadChildList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor());
     }
 
     /// <summary>输出（拷贝值）。</summary>
@@ -317,7 +317,7 @@ namespace App.Caching
 
       c.SetValue(Core2.ResourceKeys.bznu(), GetAlias());
 
-      WriteList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor(), Parameters);
+      WriteChildList<Nodes.ParameterSpec>(c, Core2.ResourceKeys.bkor(), Parameters);
     }
 
     internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions writeOptions)
@@ -332,12 +332,12 @@ namespace App.Caching
 
         string nameSpace = GetKeyName().Replace(Core2.ResourceKeys.apys(), Core2.ResourceKeys.aufc());
         string aliasName = Core2.ResourceKeys.anvf() + GetAlias() + Core2.ResourceKeys.akkc();
-        writer.RegisterNameSpace(writeOptions.GetNameSpace(nameSpace, aliasName));
-        writer.RegisterNameSpace(writeOptions.GetNameSpace(GetKeyName(), GetAlias()));
+        writer.RegisterNameSpace(writeOptions.CreateChildNameSpace(nameSpace, aliasName));
+        writer.RegisterNameSpace(writeOptions.CreateChildNameSpace(GetKeyName(), GetAlias()));
 
         // The reference is recorded under the wrapped alias name, not the plain alias, so lookups
         // by title get the wrapped form.
-        writeOptions.AddReference(GetTitle(), aliasName);
+        writeOptions.AddFirstKindReference(GetTitle(), aliasName);
       }
 
       if(!string.IsNullOrEmpty(GetValueName()))
@@ -692,8 +692,8 @@ namespace Annotations
       {
         string nameSpace = GetKeyName().Replace(Core2.NativeStrings.apys(), Core2.NativeStrings.aufc());
         string aliasName = Core2.NativeStrings.anvf() + GetAlias() + Core2.NativeStrings.akkc();
-        writer.RegisterNameSpace(writeOptions.GetNameSpace(nameSpace, aliasName));
-        writer.RegisterNameSpace(writeOptions.GetNameSpace(GetKeyName(), GetAlias()));
+        writer.RegisterNameSpace(writeOptions.CreateChildNameSpace(nameSpace, aliasName));
+        writer.RegisterNameSpace(writeOptions.CreateChildNameSpace(GetKeyName(), GetAlias()));
         writer.WriteTypedStatement(GetTitle(), GetAlias(), null, null);
       }
       helper.RenderSeparated(GetTitle(), writer, catalog, writeOptions);
@@ -950,7 +950,7 @@ namespace App.Caching
 
         if(!string.IsNullOrEmpty(GetRemark()))
         {
-          writer.RegisterNameSpace(writeOptions.GetNameSpace(GetKeyName(), GetRemark()));
+          writer.RegisterNameSpace(writeOptions.CreateChildNameSpace(GetKeyName(), GetRemark()));
           writer.WriteTypedStatement(GetTitle(), GetRemark(), null, null);
         }
         helper.RenderItems(GetTitle(), writer, catalog, writeOptions);

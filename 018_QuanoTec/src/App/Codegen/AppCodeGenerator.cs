@@ -1008,7 +1008,7 @@ namespace App.Codegen
         /// Both pick-list methods walk this one dictionary. WritePickLists splits it, so each pick
         /// list appears in exactly one of the two.
         /// </summary>
-        internal Dictionary<string, PickListNode> PickLists() => ProjectContext().tvn().vjf;
+        internal Dictionary<string, PickListNode> PickLists() => ProjectContext().GetContextInfo().vjf;
 
         /// <summary>
         /// Writes one pick list. Every row becomes a call on the list variable. The current row

@@ -37,11 +37,11 @@ internal class BannerAttr : BaseAttr
     {
         // Keys must match SaveToJson. Extra is read under akso.
         base.LoadBindingsJson(owner, options);
-        this.Kind = JsonHelper2.GetString(op: options, owner, ResourceKeys.ahqd());
-        this.Title = JsonHelper2.GetString(op: options, owner, ResourceKeys.ajsv());
-        this.Mode = JsonHelper2.GetString(op: options, owner, ResourceKeys.anfy());
-        this.Value = JsonHelper2.GetString(op: options, owner, ResourceKeys.akni());
-        this.Code = JsonHelper2.GetString(op: options, owner, ResourceKeys.bkco());
-        this.Extra = JsonHelper2.GetString(op: options, owner, ResourceKeys.akso());
+        this.Kind = JsonHelper2.GetString(options, owner, ResourceKeys.ahqd());
+        this.Title = JsonHelper2.GetString(options, owner, ResourceKeys.ajsv());
+        this.Mode = JsonHelper2.GetString(options, owner, ResourceKeys.anfy());
+        this.Value = JsonHelper2.GetString(options, owner, ResourceKeys.akni());
+        this.Code = JsonHelper2.GetString(options, owner, ResourceKeys.bkco());
+        this.Extra = JsonHelper2.GetString(options, owner, ResourceKeys.akso());
     }
 }

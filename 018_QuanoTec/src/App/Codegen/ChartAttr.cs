@@ -45,17 +45,17 @@ internal class ChartAttr : BaseAttr
     {
         // Keys must match SaveToJson one for one.
         base.LoadBindingsJson(owner, options);
-        this.Weight = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqbm());
-        this.Size = JsonHelper2.GetInt(op: options, owner, ResourceKeys.axhj());
-        this.Offset = JsonHelper2.GetInt(op: options, owner, ResourceKeys.ajxt());
-        this.Spacing = JsonHelper2.GetInt(op: options, owner, ResourceKeys.ajvg());
-        this.Padding = JsonHelper2.GetInt(op: options, owner, ResourceKeys.awcz());
-        this.Gap = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqby());
+        this.Weight = JsonHelper2.GetInt(options, owner, ResourceKeys.aqbm());
+        this.Size = JsonHelper2.GetInt(options, owner, ResourceKeys.axhj());
+        this.Offset = JsonHelper2.GetInt(options, owner, ResourceKeys.ajxt());
+        this.Spacing = JsonHelper2.GetInt(options, owner, ResourceKeys.ajvg());
+        this.Padding = JsonHelper2.GetInt(options, owner, ResourceKeys.awcz());
+        this.Gap = JsonHelper2.GetInt(options, owner, ResourceKeys.aqby());
 
-        this.Name = JsonHelper2.GetString(op: options, owner, ResourceKeys.aqbx());
-        this.Category = JsonHelper2.GetString(op: options, owner, ResourceKeys.bjtf());
-        this.Description = JsonHelper2.GetString(op: options, owner, ResourceKeys.akfu());
-        this.Comment = JsonHelper2.GetString(op: options, owner, ResourceKeys.akei());
+        this.Name = JsonHelper2.GetString(options, owner, ResourceKeys.aqbx());
+        this.Category = JsonHelper2.GetString(options, owner, ResourceKeys.bjtf());
+        this.Description = JsonHelper2.GetString(options, owner, ResourceKeys.akfu());
+        this.Comment = JsonHelper2.GetString(options, owner, ResourceKeys.akei());
 
     }
 }

@@ -42,18 +42,18 @@ internal class FormatAttr : BaseAttr
     {
         // Each key must match SaveToJson exactly, field for field.
         base.LoadBindingsJson(owner, options);
-        this.Columns = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqbm());
-        this.Rows = JsonHelper2.GetInt(op: options, owner, ResourceKeys.awcx());
+        this.Columns = JsonHelper2.GetInt(options, owner, ResourceKeys.aqbm());
+        this.Rows = JsonHelper2.GetInt(options, owner, ResourceKeys.awcx());
 
-        this.Title = JsonHelper2.GetString(op: options, owner, ResourceKeys.aqbx());
+        this.Title = JsonHelper2.GetString(options, owner, ResourceKeys.aqbx());
 
-        this.Visible = JsonHelper2.GetBool(op: options, owner, ResourceKeys.apfj());
+        this.Visible = JsonHelper2.GetBool(options, owner, ResourceKeys.apfj());
 
-        this.Enabled = JsonHelper2.GetBool(op: options, owner, ResourceKeys.atwf());
+        this.Enabled = JsonHelper2.GetBool(options, owner, ResourceKeys.atwf());
 
-        this.Bordered = JsonHelper2.GetBool(op: options, owner, ResourceKeys.awcy());
+        this.Bordered = JsonHelper2.GetBool(options, owner, ResourceKeys.awcy());
 
-        this.Sortable = JsonHelper2.GetBool(op: options, owner, ResourceKeys.awcz());
+        this.Sortable = JsonHelper2.GetBool(options, owner, ResourceKeys.awcz());
 
 
     }

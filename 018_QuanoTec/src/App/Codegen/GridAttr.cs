@@ -45,17 +45,17 @@ internal class GridAttr : BaseAttr
     {
         // Every key here must match the one in SaveToJson.
         base.LoadBindingsJson(owner, options);
-        this.Alpha = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqbm());
-        this.Beta = JsonHelper2.GetInt(op: options, owner, ResourceKeys.axhj());
-        this.Gamma = JsonHelper2.GetInt(op:options,owner, ResourceKeys.ajxt());
-        this.Delta = JsonHelper2.GetInt(op:options,owner, ResourceKeys.ajvg());
-        this.Epsilon = JsonHelper2.GetInt(op: options, owner, ResourceKeys.awcz());
-        this.Zeta = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqby());
+        this.Alpha = JsonHelper2.GetInt(options, owner, ResourceKeys.aqbm());
+        this.Beta = JsonHelper2.GetInt(options, owner, ResourceKeys.axhj());
+        this.Gamma = JsonHelper2.GetInt(options,owner, ResourceKeys.ajxt());
+        this.Delta = JsonHelper2.GetInt(options,owner, ResourceKeys.ajvg());
+        this.Epsilon = JsonHelper2.GetInt(options, owner, ResourceKeys.awcz());
+        this.Zeta = JsonHelper2.GetInt(options, owner, ResourceKeys.aqby());
 
-        this.Tag = JsonHelper2.GetString(op: options, owner, ResourceKeys.aqbx());
-        this.Kind = JsonHelper2.GetString(op: options, owner, ResourceKeys.bjtf());
-        this.Mark = JsonHelper2.GetString(op: options, owner, ResourceKeys.akfu());
-        this.Stamp = JsonHelper2.GetString(op: options, owner, ResourceKeys.akei());
+        this.Tag = JsonHelper2.GetString(options, owner, ResourceKeys.aqbx());
+        this.Kind = JsonHelper2.GetString(options, owner, ResourceKeys.bjtf());
+        this.Mark = JsonHelper2.GetString(options, owner, ResourceKeys.akfu());
+        this.Stamp = JsonHelper2.GetString(options, owner, ResourceKeys.akei());
 
 
     }

@@ -48,17 +48,17 @@ internal class LayoutAttr : BaseAttr
         // Reads by key, so the field order differs from SaveToJson without harm. Border is read
         // last.
         base.LoadBindingsJson(owner, options);
-        this.Enabled = JsonHelper2.GetBool(op: options, owner, ResourceKeys.awhx());
-        this.Scale = JsonHelper2.GetDouble(op: options, owner, ResourceKeys.bkcf());
-        this.ScaleX = JsonHelper2.GetDouble(op: options, owner, ResourceKeys.bkcg());
-        this.ScaleY = JsonHelper2.GetDouble(op: options, owner, ResourceKeys.bkch());
-        this.Opacity = JsonHelper2.GetDouble(op: options, owner, ResourceKeys.bkci());
-        this.Count = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcj());
-        this.Start=  JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcl());
-        this.Step = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcm());
-        this.Limit = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bkcn());
+        this.Enabled = JsonHelper2.GetBool(options, owner, ResourceKeys.awhx());
+        this.Scale = JsonHelper2.GetDouble(options, owner, ResourceKeys.bkcf());
+        this.ScaleX = JsonHelper2.GetDouble(options, owner, ResourceKeys.bkcg());
+        this.ScaleY = JsonHelper2.GetDouble(options, owner, ResourceKeys.bkch());
+        this.Opacity = JsonHelper2.GetDouble(options, owner, ResourceKeys.bkci());
+        this.Count = JsonHelper2.GetInt(options, owner, ResourceKeys.bkcj());
+        this.Start=  JsonHelper2.GetInt(options, owner, ResourceKeys.bkcl());
+        this.Step = JsonHelper2.GetInt(options, owner, ResourceKeys.bkcm());
+        this.Limit = JsonHelper2.GetInt(options, owner, ResourceKeys.bkcn());
 
         // Border is replaced by whatever GetAttr returns for bkck.
-        this.Border = (MarginAttr)JsonHelper2.GetAttr< MarginAttr>(op: options, owner, ResourceKeys.bkck());
+        this.Border = (MarginAttr)JsonHelper2.GetAttr< MarginAttr>(options, owner, ResourceKeys.bkck());
     }
 }

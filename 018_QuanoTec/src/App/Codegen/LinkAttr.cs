@@ -29,12 +29,12 @@ internal class LinkAttr:BaseAttr
     internal override void LoadBindingsJson(JObject owner, PreCompileWrapper options)
     {
         base.LoadBindingsJson(owner, options);
-        this.Kind = JsonHelper2.GetString(op: options, owner, ResourceKeys.ahqd());
-        this.Title = JsonHelper2.GetString(op: options, owner, ResourceKeys.ajsv());
-        this.Mode = JsonHelper2.GetString(op: options, owner, ResourceKeys.anfy());
-        this.Value = JsonHelper2.GetString(op: options, owner, ResourceKeys.akni());
-        this.Code = JsonHelper2.GetString(op: options, owner, ResourceKeys.bkco());
-        this.Extra = JsonHelper2.GetString(op: options, owner, ResourceKeys.akso());
+        this.Kind = JsonHelper2.GetString(options, owner, ResourceKeys.ahqd());
+        this.Title = JsonHelper2.GetString(options, owner, ResourceKeys.ajsv());
+        this.Mode = JsonHelper2.GetString(options, owner, ResourceKeys.anfy());
+        this.Value = JsonHelper2.GetString(options, owner, ResourceKeys.akni());
+        this.Code = JsonHelper2.GetString(options, owner, ResourceKeys.bkco());
+        this.Extra = JsonHelper2.GetString(options, owner, ResourceKeys.akso());
     }
 
     /// <summary>

@@ -42,13 +42,13 @@ internal class MarginAttr : BaseAttr
         // Keys must match SaveToJson one for one; order does not matter, since each value is
         // looked up by key.
         base.LoadBindingsJson(owner, options);
-        this.Index = JsonHelper2.GetInt(op: options,owner, ResourceKeys.aqby());
-        this.Code = JsonHelper2.GetString(op: options, owner, ResourceKeys.akfu());
-        this.Version = JsonHelper2.GetInt(op: options,owner, ResourceKeys.awcx());
-        this.Revision = JsonHelper2.GetInt(op: options,owner, ResourceKeys.bedr());
-        this.Rank = JsonHelper2.GetInt(op: options, owner, ResourceKeys.axhj());
-        this.Path = JsonHelper2.GetString(op: options, owner, ResourceKeys.aqbx());
-        this.Flag = JsonHelper2.GetInt(op: options, owner, ResourceKeys.bjti());
+        this.Index = JsonHelper2.GetInt(options,owner, ResourceKeys.aqby());
+        this.Code = JsonHelper2.GetString(options, owner, ResourceKeys.akfu());
+        this.Version = JsonHelper2.GetInt(options,owner, ResourceKeys.awcx());
+        this.Revision = JsonHelper2.GetInt(options,owner, ResourceKeys.bedr());
+        this.Rank = JsonHelper2.GetInt(options, owner, ResourceKeys.axhj());
+        this.Path = JsonHelper2.GetString(options, owner, ResourceKeys.aqbx());
+        this.Flag = JsonHelper2.GetInt(options, owner, ResourceKeys.bjti());
 
     }
 }

@@ -43,16 +43,16 @@ internal class ReportAttr : BaseAttr
     {
         // Keys must match SaveToJson one for one.
         base.LoadBindingsJson(owner, options);
-        this.Width = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqbm());
-        this.Height = JsonHelper2.GetInt(op: options, owner, ResourceKeys.axhj());
-        this.Top = JsonHelper2.GetInt(op: options, owner, ResourceKeys.ajxt());
-        this.Left = JsonHelper2.GetInt(op: options, owner, ResourceKeys.ajvg());
-        this.Depth = JsonHelper2.GetInt(op: options, owner, ResourceKeys.awcz());
-        this.Order = JsonHelper2.GetInt(op: options, owner, ResourceKeys.aqby());
+        this.Width = JsonHelper2.GetInt(options, owner, ResourceKeys.aqbm());
+        this.Height = JsonHelper2.GetInt(options, owner, ResourceKeys.axhj());
+        this.Top = JsonHelper2.GetInt(options, owner, ResourceKeys.ajxt());
+        this.Left = JsonHelper2.GetInt(options, owner, ResourceKeys.ajvg());
+        this.Depth = JsonHelper2.GetInt(options, owner, ResourceKeys.awcz());
+        this.Order = JsonHelper2.GetInt(options, owner, ResourceKeys.aqby());
 
-        this.Caption = JsonHelper2.GetString(op: options, owner, ResourceKeys.aqbx());
-        this.Footer = JsonHelper2.GetString(op: options, owner, ResourceKeys.bjtf());
-        this.Header = JsonHelper2.GetString(op: options, owner, ResourceKeys.akfu());
-        this.Note = JsonHelper2.GetString(op: options, owner, ResourceKeys.akei());
+        this.Caption = JsonHelper2.GetString(options, owner, ResourceKeys.aqbx());
+        this.Footer = JsonHelper2.GetString(options, owner, ResourceKeys.bjtf());
+        this.Header = JsonHelper2.GetString(options, owner, ResourceKeys.akfu());
+        this.Note = JsonHelper2.GetString(options, owner, ResourceKeys.akei());
     }
 }

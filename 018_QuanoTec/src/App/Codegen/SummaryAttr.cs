@@ -40,11 +40,11 @@ internal class SummaryAttr :BaseAttr
     {
         // Each key here must stay identical to the one in SaveToJson.
         base.LoadBindingsJson(owner, options);
-        this.Level = JsonHelper2.GetInt(op: options,owner,ResourceKeys.aqbm());
-        this.Priority = JsonHelper2.GetInt(op: options,owner, ResourceKeys.aqby());
-        this.Label = JsonHelper2.GetString(op: options, owner,ResourceKeys.aqbx());
-        this.Hint= JsonHelper2.GetString(op: options, owner,ResourceKeys.bjtg());
-        this.Tooltip = JsonHelper2.GetString(op: options, owner,ResourceKeys.akfu());
+        this.Level = JsonHelper2.GetInt(options,owner,ResourceKeys.aqbm());
+        this.Priority = JsonHelper2.GetInt(options,owner, ResourceKeys.aqby());
+        this.Label = JsonHelper2.GetString(options, owner,ResourceKeys.aqbx());
+        this.Hint= JsonHelper2.GetString(options, owner,ResourceKeys.bjtg());
+        this.Tooltip = JsonHelper2.GetString(options, owner,ResourceKeys.akfu());
   
 
     }

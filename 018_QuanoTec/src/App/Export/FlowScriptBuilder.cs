@@ -954,7 +954,7 @@ namespace App.Export
                             node = FlowModelRegister._CreateShape(FlowKeys.bcwh());
                             node.LoadWithContext(data, this.registry);
                         }
-                        ((ActionModels.ElementGroup)node).ReadChildren(data, this.registry, children);
+                        ((FormElement)node).ReadChildren(data, this.registry, children);
                     }
                     if (followData != null)
                     {

@@ -1235,8 +1235,8 @@ namespace App.Export
                         ListPage listPage = ListPage.GetShared();
                         listPage.Order = newOrder();
                         listPage.RouteName = subPage.Name;
-                        listPage.Rule.xag.xbj = 2;
-                        listPage.Rule.xag.xjz = ResourceKeys.aqbo();
+                        listPage.Rule.StateField.ModeValue = 2;
+                        listPage.Rule.StateField.Url = ResourceKeys.aqbo();
                         listPage.IsDirty = true;
                         window.Children.Add(listPage);
                         tabs.Children.Add(tab);
@@ -1425,8 +1425,8 @@ namespace App.Export
             HorizontalFlex panel = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             panel.Order = newOrder();
             panel.Caption = ResourceKeys.bbbd();
-            panel.Rule.xag.xbj = 2;
-            panel.Rule.xag.xkb = ResourceKeys.bbbe();
+            panel.Rule.StateField.ModeValue = 2;
+            panel.Rule.StateField.Tooltip = ResourceKeys.bbbe();
 
             HorizontalFlex row = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
             row.Order = newOrder();

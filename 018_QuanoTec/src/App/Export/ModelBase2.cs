@@ -840,7 +840,7 @@ internal class FormElement : LineEndWriter
     private NodeBase target;
 
     /// <summary>
-    /// Default until OnLoad, LoadArguments or ApplyDefaults sets it. It decides how many argument
+    /// Default until OnLoad, ReadChildren or ApplyDefaults sets it. It decides how many argument
     /// nodes the tail load and save handle.
     /// </summary>
     private int argumentCount = 3;
@@ -848,49 +848,49 @@ internal class FormElement : LineEndWriter
     private System.Collections.Generic.List<NodeBase> arguments;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public string GetCaption()
+    public string Key2()
     {
         return this.caption;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetCaption(string c)
+    public void Key2(string c)
     {
         this.caption = c;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public string GetMethodName()
+    public string Label2()
     {
         return this.methodName;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetMethodName(string c)
+    public void Label2(string c)
     {
         this.methodName = c;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public string GetRemark()
+    public string Tooltip2()
     {
         return this.remark;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetRemark(string c)
+    public void Tooltip2(string c)
     {
         this.remark = c;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public string GetResultField()
+    public string Footer2()
     {
         return this.resultField;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetResultField(string c)
+    public void Footer2(string c)
     {
         this.resultField = c;
     }
@@ -908,25 +908,25 @@ internal class FormElement : LineEndWriter
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public int GetArgumentCount()
+    public int Indent2()
     {
         return this.argumentCount;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetArgumentCount(int c)
+    public void Indent2(int c)
     {
         this.argumentCount = c;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public System.Collections.Generic.List<NodeBase> GetArguments()
+    public System.Collections.Generic.List<NodeBase> Children()
     {
         return this.arguments;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetArguments(System.Collections.Generic.List<NodeBase> c)
+    public void Children(System.Collections.Generic.List<NodeBase> c)
     {
         this.arguments = c;
     }
@@ -938,14 +938,14 @@ internal class FormElement : LineEndWriter
         // therefore be set before this tail step runs, or the default of 3 is used.
         this.SetTarget(this.ReadNode(c,
             Core2.ResourceKeys.buku()));
-        this.SetArguments(this.ReadNodes(c, Core2.ResourceKeys.ahzf(), this.GetArgumentCount(), 1));
+        this.Children(this.ReadNodes(c, Core2.ResourceKeys.ahzf(), this.Indent2(), 1));
     }
 
     internal override void OnSaveTail(ISetData c)
     {
         base.OnSaveTail(c);
         this.WriteNode(c, Core2.ResourceKeys.buku(), this.GetTarget());
-        this.WriteChildren(c, Core2.ResourceKeys.ahzf(), this.GetArguments(), this.GetArgumentCount(), 1);
+        this.WriteChildren(c, Core2.ResourceKeys.ahzf(), this.Children(), this.Indent2(), 1);
     }
 
     internal virtual void WriteTarget(QuanoTec.Sys.GenCode.LanguageWriter c, NodeBase e, ItemCatalog i, WriteOptions l)
@@ -959,7 +959,7 @@ internal class FormElement : LineEndWriter
         }
     }
 
-    internal virtual void WriteResultField(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i, string l)
+    internal virtual void WriteLookupText(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i, string l)
     {
         // Writes the field description and an alternate separator only when the name is non-empty
         // and the catalogue finds it. Otherwise nothing is written and the call stands alone.
@@ -977,10 +977,10 @@ internal class FormElement : LineEndWriter
     internal override void LoadRange(IGetData c)
     {
         base.LoadRange(c);
-        this.SetResultField(c.GetStringValue(Core2.ResourceKeys.buky()));
-        this.SetCaption(c.GetStringValue(Core2.ResourceKeys.ahwr()));
-        this.SetMethodName(c.GetStringValue(Core2.ResourceKeys.bjvy()));
-        this.SetRemark(c.GetStringValue(Core2.ResourceKeys.bumg()));
+        this.Footer2(c.GetStringValue(Core2.ResourceKeys.buky()));
+        this.Key2(c.GetStringValue(Core2.ResourceKeys.ahwr()));
+        this.Label2(c.GetStringValue(Core2.ResourceKeys.bjvy()));
+        this.Tooltip2(c.GetStringValue(Core2.ResourceKeys.bumg()));
     }
 
     internal override void LoadWithContext(IGetData c, TypeRegistry e)
@@ -988,12 +988,12 @@ internal class FormElement : LineEndWriter
         base.LoadWithContext(c, e);
     }
 
-    internal virtual void LoadArguments(IGetData c, TypeRegistry e, System.Collections.Generic.Dictionary<string, NodeBase> i)
+    internal virtual void ReadChildren(IGetData c, TypeRegistry e, System.Collections.Generic.Dictionary<string, NodeBase> i)
     {
         // Rebuilds the argument list from scratch, one argument per stored entry, in entry order.
         this.SetTarget(ContainerReader.ahfi(c, e));
         var q = c.GetIGetDataListValue(Core2.ResourceKeys.ayad());
-        this.SetArguments(new System.Collections.Generic.List<NodeBase>());
+        this.Children(new System.Collections.Generic.List<NodeBase>());
         foreach (var n in q)
         {
             var o = new ItemEntry();
@@ -1018,48 +1018,48 @@ internal class FormElement : LineEndWriter
             {
                 p = o.agyj(n, e);
             }
-            this.GetArguments().Add(p);
+            this.Children().Add(p);
         }
         // The count follows the list actually built, so a later save writes the same number of
         // arguments.
-        this.SetArgumentCount(this.GetArguments().Count);
+        this.Indent2(this.Children().Count);
     }
 
     public override void OnLoad(IGetData c)
     {
         base.OnLoad(c);
-        this.SetCaption(c.GetStringValue(Core2.ResourceKeys.ahwr()));
-        this.SetRemark(c.GetStringValue(Core2.ResourceKeys.bumg()));
+        this.Key2(c.GetStringValue(Core2.ResourceKeys.ahwr()));
+        this.Tooltip2(c.GetStringValue(Core2.ResourceKeys.bumg()));
         // The argument count comes from blwr, and OnSave writes it back under the same key.
-        this.SetArgumentCount(c.GetIntValue(Core2.ResourceKeys.blwr()));
-        this.SetResultField(this.ReadString(c, Core2.ResourceKeys.buky()));
+        this.Indent2(c.GetIntValue(Core2.ResourceKeys.blwr()));
+        this.Footer2(this.ReadString(c, Core2.ResourceKeys.buky()));
     }
 
     internal override void OnLoadExtension(IGetData c)
     {
         base.OnLoadExtension(c);
-        this.SetMethodName(this.ReadString(c, Core2.ResourceKeys.bjvy()));
+        this.Label2(this.ReadString(c, Core2.ResourceKeys.bjvy()));
     }
 
     internal override void OnSaveExtension(ISetData c)
     {
         base.OnSaveExtension(c);
-        this.WriteString(c, Core2.ResourceKeys.bjvy(), this.GetMethodName());
+        this.WriteString(c, Core2.ResourceKeys.bjvy(), this.Label2());
     }
 
     internal override void OnSave(ISetData c)
     {
         base.OnSave(c);
-        c.SetValue(Core2.ResourceKeys.ahwr(), this.GetCaption());
-        c.SetValue(Core2.ResourceKeys.bumg(), this.GetRemark());
-        c.SetValueNotNull(Core2.ResourceKeys.blwr(), this.GetArgumentCount());
-        this.WriteString(c, Core2.ResourceKeys.buky(), this.GetResultField());
+        c.SetValue(Core2.ResourceKeys.ahwr(), this.Key2());
+        c.SetValue(Core2.ResourceKeys.bumg(), this.Tooltip2());
+        c.SetValueNotNull(Core2.ResourceKeys.blwr(), this.Indent2());
+        this.WriteString(c, Core2.ResourceKeys.buky(), this.Footer2());
     }
 
     public override void GenerateFooter(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
     {
         // Argument footers are written before this step's own footer, in argument order.
-        var l = this.GetArguments();
+        var l = this.Children();
         if (l != null && l.Count > 0)
         {
             foreach (var o in l)
@@ -1079,7 +1079,7 @@ internal class FormElement : LineEndWriter
         c.WriteLine();
         this.WriteTarget(c, this.GetTarget(), e,
             i);
-        this.WriteResultField(c, e, i, this.GetResultField());
+        this.WriteLookupText(c, e, i, this.Footer2());
         this.WriteCall(c, e, i);
         e.WriteNode(this, c, e, i);
         base.GenerateBody(c, e, i);
@@ -1087,7 +1087,7 @@ internal class FormElement : LineEndWriter
 
     internal void WriteArguments(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
     {
-        var l = this.GetArguments();
+        var l = this.Children();
         // The start and end markers are always written, so a null or empty list still yields an
         // empty argument list.
         c.WriteExtendsStart();
@@ -1144,7 +1144,7 @@ internal class FormElement : LineEndWriter
 
     internal virtual void WriteCall(QuanoTec.Sys.GenCode.LanguageWriter c, ItemCatalog e, WriteOptions i)
     {
-        c.WriteString(this.GetMethodName());
+        c.WriteString(this.Label2());
         this.WriteArguments(c, e, i);
         c.WriteSemicolon();
     }
@@ -1155,33 +1155,33 @@ internal class FormElement : LineEndWriter
     /// </summary>
     internal override void ApplyDefaults(TypeRegistry c)
     {
-        this.SetResultField(Core2.ResourceKeys.ahpr());
-        this.SetCaption(Core2.ResourceKeys.ahpr());
-        this.SetMethodName(Core2.ResourceKeys.akjy());
-        this.SetRemark(Core2.ResourceKeys.ahpr());
-        this.SetArguments(new System.Collections.Generic.List<NodeBase>());
-        this.SetArgumentCount(0);
+        this.Footer2(Core2.ResourceKeys.ahpr());
+        this.Key2(Core2.ResourceKeys.ahpr());
+        this.Label2(Core2.ResourceKeys.akjy());
+        this.Tooltip2(Core2.ResourceKeys.ahpr());
+        this.Children(new System.Collections.Generic.List<NodeBase>());
+        this.Indent2(0);
         base.ApplyDefaults(c);
     }
 
     /// <summary>
     /// Appends a value node. The argument count is not changed here.
     /// </summary>
-    internal virtual void AddValue(TypeRegistry c, string e)
+    internal virtual void AddReference(TypeRegistry c, string e)
     {
         var i = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), c) as NamedValueNode;
         i.SetValue(e);
-        this.GetArguments().Add(i);
+        this.Children().Add(i);
     }
 
     /// <summary>
-    /// Appends a text node. As with AddValue, the argument count is left unchanged.
+    /// Appends a text node. As with AddReference, the argument count is left unchanged.
     /// </summary>
-    internal virtual void AddText(TypeRegistry c, string e)
+    internal virtual void AddAction(TypeRegistry c, string e)
     {
         var i = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), c) as TextValueNode2;
         i.SetText(e);
-        this.GetArguments().Add(i);
+        this.Children().Add(i);
     }
 }
 }

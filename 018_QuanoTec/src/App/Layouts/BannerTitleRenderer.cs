@@ -147,21 +147,21 @@ namespace App.Layouts
                     BuildCountReport(divAttrs, wid, left);
                 }
                 // All four end values take the depth.
-                divAttrs.EndField.xav = offsetSpace;
-                divAttrs.EndField.xax = offsetSpace;
-                divAttrs.EndField.xay = offsetSpace;
-                divAttrs.EndField.xaw = offsetSpace;
+                divAttrs.EndField.Left = offsetSpace;
+                divAttrs.EndField.Bottom = offsetSpace;
+                divAttrs.EndField.Right = offsetSpace;
+                divAttrs.EndField.Top = offsetSpace;
                 ApplyKindStyle(divAttrs);
                 if (hasFrame)
                 {
-                    divAttrs.FlagField.__nabfbd10daf8965c8860b3582(ResourceKeys.awcw(), 1);
+                    divAttrs.FlagField.Configure(ResourceKeys.awcw(), 1);
                 }
                 if (hasHint)
                 {
                     // A hint adds spacing of 10 to the outer item's class.
-                    divAttrs.SpacingField.__n52971bcba71a75792dbd36ac(10);
+                    divAttrs.SpacingField.SetNegativeSize(10);
                 }
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(divAttrs, dataFlexSeq, colStartTag + ResourceKeys.bnxd(), vflex.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(divAttrs, dataFlexSeq, colStartTag + ResourceKeys.bnxd(), vflex.Order);
                 rootClasses.Add(css);
             }
             // Without start, each item's own rule carries its size, so items can differ from one
@@ -180,11 +180,11 @@ namespace App.Layouts
             if (cmdIdx == 0)
             {
                 ComponentAttr hAttrs = new ComponentAttr();
-                hAttrs.FlagField.yib = 2;
-                hAttrs.FlagField.yic = ResourceKeys.awcw();
-                hAttrs.FlagField.yid = 0;
-                hAttrs.FlagField.yie = 1;
-                hAttrs.FlagField.yih = true;
+                hAttrs.FlagField.Kind = 2;
+                hAttrs.FlagField.Text = ResourceKeys.awcw();
+                hAttrs.FlagField.Position = 0;
+                hAttrs.FlagField.Size = 1;
+                hAttrs.FlagField.IsRequired = true;
                 hAttrs.StateField.ModeValue = 2;     // 自动
                 hAttrs.StateField.Tooltip = ResourceKeys.awdc();
                 hAttrs.StateField.Icon = ResourceKeys.awce();
@@ -199,7 +199,7 @@ namespace App.Layouts
                 colorVars.Add(ResourceKeys.awhx(), ResourceKeys.bmqw());
                 varColors.Add(ResourceKeys.awfk(), colorVars);
                 hAttrs.ScriptValues.Add(ResourceKeys.avvy(), varColors);
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, colHeight, colStartTag + ResourceKeys.bmft(), cols.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, colHeight, colStartTag + ResourceKeys.bmft(), cols.Order);
                 rootClasses.Add(css);
             }
             cols.Items.Add(ExpressionAttr.CreateWithValue(colHeight));
@@ -223,10 +223,10 @@ namespace App.Layouts
                 // applied twice.
                 if (!hasImg)
                 {
-                    hAttrs.EndField.xay = 20;
-                    hAttrs.EndField.xaw = 20;
+                    hAttrs.EndField.Right = 20;
+                    hAttrs.EndField.Top = 20;
                 }
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, imgCls, colStartTag + ResourceKeys.bnxg(), img.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, imgCls, colStartTag + ResourceKeys.bnxg(), img.Order);
                 rootClasses.Add(css);
             }
             img.Items.Add(ExpressionAttr.CreateWithValue(imgCls));
@@ -239,11 +239,11 @@ namespace App.Layouts
                 if (cmdIdx == 0)
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
-                    hAttrs.EndField.xay = 20;
-                    hAttrs.EndField.xaw = 20;
+                    hAttrs.EndField.Right = 20;
+                    hAttrs.EndField.Top = 20;
                     hAttrs.StateField.ModeValue = 2;     // 自动
                     hAttrs.StateField.Icon = ResourceKeys.awce();
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, imgColCls, colStartTag + ResourceKeys.bnxi(), imgCols.Order);
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, imgColCls, colStartTag + ResourceKeys.bnxi(), imgCols.Order);
                     rootClasses.Add(css);
                 }
                 imgCols.Items.Add(ExpressionAttr.CreateWithValue(imgColCls));
@@ -253,10 +253,10 @@ namespace App.Layouts
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
                     hAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
-                    hAttrs.EndField.xaw = 3;
+                    hAttrs.EndField.Top = 3;
                     hAttrs.FlowField.Index = 2;
                     hAttrs.FlowField.CssClass = ResourceKeys.auga();
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, aCls, colStartTag + ResourceKeys.bnxk(), aCols.Order);
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, aCls, colStartTag + ResourceKeys.bnxk(), aCols.Order);
                     rootClasses.Add(css);
                 }
                 aCols.Items.Add(ExpressionAttr.CreateWithValue(aCls));
@@ -285,9 +285,9 @@ namespace App.Layouts
                     hAttrs.FlowField.Index = 2;
                     hAttrs.FlowField.Alignment = ResourceKeys.awce();
                     hAttrs.FlowField.CssClass = ResourceKeys.auga();
-                    hAttrs.EndField.xay = 20;
-                    hAttrs.EndField.xaw = 20;
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, titleTextCls, colStartTag + ResourceKeys.bnxm(), vTitle.Order);
+                    hAttrs.EndField.Right = 20;
+                    hAttrs.EndField.Top = 20;
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, titleTextCls, colStartTag + ResourceKeys.bnxm(), vTitle.Order);
                     rootClasses.Add(css);
                 }
                 vTitle.Items.Add(ExpressionAttr.CreateWithValue(titleTextCls));
@@ -303,9 +303,9 @@ namespace App.Layouts
                     hAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
                     hAttrs.FlowField.Index = 2;
                     hAttrs.FlowField.CssClass = ResourceKeys.auga();
-                    hAttrs.EndField.xay = 20;
-                    hAttrs.EndField.xaw = 20;
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, tCls, colStartTag + ResourceKeys.bnxo(), tCols.Order);
+                    hAttrs.EndField.Right = 20;
+                    hAttrs.EndField.Top = 20;
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, tCls, colStartTag + ResourceKeys.bnxo(), tCols.Order);
                     rootClasses.Add(css);
                 }
                 tCols.Items.Add(ExpressionAttr.CreateWithValue(tCls));
@@ -317,16 +317,16 @@ namespace App.Layouts
                 AnchorTextModel jsCmd = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.alinkDesigner) as AnchorTextModel; // [javascript:;]
                 jsCmd.Order = GetGlobalScale();
                 jsCmd.TextContent = ResourceKeys.bhuh();
-                jsCmd.LinkAttribute.xnd = ResourceKeys.bmie();
+                jsCmd.LinkAttribute.Tooltip = ResourceKeys.bmie();
                 var jsTextCls = cssInit + ResourceKeys.bnwj() + setting.Order.ToString();
                 if (cmdIdx == 0)
                 {
                     ComponentAttr hAttrs = new ComponentAttr();
                     hAttrs.FlowField.Index = 2;
                     hAttrs.FlowField.CssClass = ResourceKeys.auga();
-                    hAttrs.EndField.xay = 20;
-                    hAttrs.EndField.xaw = 20;
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(hAttrs, jsTextCls, colStartTag + ResourceKeys.bnxp(), jsCmd.Order);
+                    hAttrs.EndField.Right = 20;
+                    hAttrs.EndField.Top = 20;
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(hAttrs, jsTextCls, colStartTag + ResourceKeys.bnxp(), jsCmd.Order);
                     rootClasses.Add(css);
                 }
                 jsCmd.Items.Add(ExpressionAttr.CreateWithValue(jsTextCls));
@@ -349,11 +349,11 @@ namespace App.Layouts
             if (cmdIdx == 0)
             {
                 ComponentAttr rAttrs = new ComponentAttr();
-                rAttrs.EndField.xav = 20;
-                rAttrs.EndField.xax = 20;
-                rAttrs.EndField.xay = 10;
-                rAttrs.EndField.xaw = 10;
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(rAttrs, colSpanStr, colStartTag + ResourceKeys.bnxd(), col.Order);
+                rAttrs.EndField.Left = 20;
+                rAttrs.EndField.Bottom = 20;
+                rAttrs.EndField.Right = 10;
+                rAttrs.EndField.Top = 10;
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(rAttrs, colSpanStr, colStartTag + ResourceKeys.bnxd(), col.Order);
                 rootClasses.Add(css);
             }
             col.Items.Add(ExpressionAttr.CreateWithValue(colSpanStr));

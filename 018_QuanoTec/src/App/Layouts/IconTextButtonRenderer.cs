@@ -147,22 +147,22 @@ namespace App.Layouts {
                 if (cmdIdx == 0)
                 {
                     ComponentAttr pAttrs = new ComponentAttr();
-                    pAttrs.EndField.xav = 20;
-                    pAttrs.EndField.xay = 20;
-                    pAttrs.EndField.xaw = 20;
-                    pAttrs.EndField.xax = 20;
-                    pAttrs.ContentField.xat = ResourceKeys.awig();
+                    pAttrs.EndField.Left = 20;
+                    pAttrs.EndField.Right = 20;
+                    pAttrs.EndField.Top = 20;
+                    pAttrs.EndField.Bottom = 20;
+                    pAttrs.ContentField.Title = ResourceKeys.awig();
                     pAttrs.StateField.ModeValue = 2;      // 自动
                     pAttrs.StateField.Tooltip = ResourceKeys.awdc();
                     pAttrs.StateField.Icon = ResourceKeys.awce();
                     pAttrs.StateField.Url = ResourceKeys.aqbk();       // 使用Flex布局
-                    pAttrs.FlagField.yib = 2;
-                    pAttrs.FlagField.yic = ResourceKeys.awif();
-                    pAttrs.FlagField.yid = 0;
-                    pAttrs.FlagField.yie = 1;
-                    pAttrs.FlagField.yih = true;
-                    pAttrs.StartField.xax = 10;
-                    QuanoTec.Design.pageCssAttr parent = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(pAttrs, dataFlexSpan, ResourceKeys.awih(), parentDesigner.Order);
+                    pAttrs.FlagField.Kind = 2;
+                    pAttrs.FlagField.Text = ResourceKeys.awif();
+                    pAttrs.FlagField.Position = 0;
+                    pAttrs.FlagField.Size = 1;
+                    pAttrs.FlagField.IsRequired = true;
+                    pAttrs.StartField.Bottom = 10;
+                    QuanoTec.Design.pageCssAttr parent = QuanoTec.Design.pageCssAttr.Create(pAttrs, dataFlexSpan, ResourceKeys.awih(), parentDesigner.Order);
                     rootClasses.Add(parent);
                 }
                 parentDesigner.Items.Add(ExpressionAttr.CreateWithValue(dataFlexSpan));
@@ -184,7 +184,7 @@ namespace App.Layouts {
                     val.Add(ResourceKeys.awii(), 32);
                     prop.Add(ResourceKeys.awca(), val);
                     iAttrs.ScriptValues.Add(ResourceKeys.akls(), prop);
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, iCols, ResourceKeys.awij(), hasImgHtml.Order);
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(iAttrs, iCols, ResourceKeys.awij(), hasImgHtml.Order);
                     rootClasses.Add(css);
                 }
                 hasImgHtml.Items.Add(ExpressionAttr.CreateWithValue(iCols));
@@ -195,10 +195,10 @@ namespace App.Layouts {
                 if (cmdIdx == 0)
                 {
                     ComponentAttr iAttrs = new ComponentAttr();
-                    iAttrs.ContentField.xat = ResourceKeys.awik();
+                    iAttrs.ContentField.Title = ResourceKeys.awik();
                     iAttrs.FlowField.Index = 2;
                     iAttrs.FlowField.CssClass = ResourceKeys.auga();
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, imgCls, ResourceKeys.awil(), img.Order);
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(iAttrs, imgCls, ResourceKeys.awil(), img.Order);
                     rootClasses.Add(css);
                 }
                 img.Items.Add(ExpressionAttr.CreateWithValue(imgCls));
@@ -214,7 +214,7 @@ namespace App.Layouts {
                     iAttrs.FlowField.Index = 2;
                     iAttrs.FlowField.CssClass = ResourceKeys.awim();
                     iAttrs.FlowField.SetSizePx(25);
-                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, imgColsCls, ResourceKeys.awio(), imgCols.Order);
+                    QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(iAttrs, imgColsCls, ResourceKeys.awio(), imgCols.Order);
                     rootClasses.Add(css);
                 }
                 imgCols.Items.Add(ExpressionAttr.CreateWithValue(imgColsCls));
@@ -235,14 +235,14 @@ namespace App.Layouts {
             if (cmdIdx == 0)
             {
                 ComponentAttr vAttrs = new ComponentAttr();
-                vAttrs.ContentField.xat = ResourceKeys.awbv();
-                vAttrs.EndField.xav = 10;
-                vAttrs.EndField.xax = 10;
-                vAttrs.EndField.xay = 10;
-                vAttrs.EndField.xaw = 10;
+                vAttrs.ContentField.Title = ResourceKeys.awbv();
+                vAttrs.EndField.Left = 10;
+                vAttrs.EndField.Bottom = 10;
+                vAttrs.EndField.Right = 10;
+                vAttrs.EndField.Top = 10;
                 vAttrs.StateField.ModeValue = 2;     // 自动
                 vAttrs.StateField.Icon = ResourceKeys.aqbo();
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(vAttrs, titleCls, ResourceKeys.awjf(), vflex.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(vAttrs, titleCls, ResourceKeys.awjf(), vflex.Order);
                 rootClasses.Add(css);
             }
             vflex.Items.Add(ExpressionAttr.CreateWithValue(titleCls));
@@ -257,14 +257,14 @@ namespace App.Layouts {
                 iAttrs.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
                 iAttrs.FlowField.Index = 2;
                 iAttrs.FlowField.CssClass = ResourceKeys.bmrh();
-                iAttrs.StartField.xav = 15;
+                iAttrs.StartField.Left = 15;
                 // Same nested layout as in load mode, with the value 32.
                 Dictionary<string, Dictionary<string, object>> prop = new Dictionary<string, Dictionary<string, object>>();  // 设置列宽
                 Dictionary<string, object> val = new Dictionary<string, object>();
                 val.Add(ResourceKeys.awii(), 32);
                 prop.Add(ResourceKeys.awca(), val);
                 iAttrs.ScriptValues.Add(ResourceKeys.akls(), prop);
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, tCls, ResourceKeys.awjg(), tCols.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(iAttrs, tCls, ResourceKeys.awjg(), tCols.Order);
                 rootClasses.Add(css);
             }
             tCols.Items.Add(ExpressionAttr.CreateWithValue(tCls));
@@ -285,7 +285,7 @@ namespace App.Layouts {
                 val.Add(ResourceKeys.awii(), 14);
                 prop.Add(ResourceKeys.awca(), val);
                 iAttrs.ScriptValues.Add(ResourceKeys.akls(), prop);
-                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.__nabfbd10daf8965c8860b3582(iAttrs, textCls, ResourceKeys.awji(), text.Order);
+                QuanoTec.Design.pageCssAttr css = QuanoTec.Design.pageCssAttr.Create(iAttrs, textCls, ResourceKeys.awji(), text.Order);
                 rootClasses.Add(css);
             }
             text.Items.Add(ExpressionAttr.CreateWithValue(textCls));

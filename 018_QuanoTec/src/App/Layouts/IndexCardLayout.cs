@@ -26,20 +26,20 @@ internal class IndexCardLayout : PageLayoutCalculator
 
         var contentHeight = GetContentHeight();
         var contentWidth = GetContentWidth();
-        var page = result.Page;
-        var cssAttributes = result.CssAttributes;
+        var page = result.Page();
+        var cssAttributes = result.CssAttributes();
         var columns = BuildColumns(false);
 
         // In single mode the one card gets the full content size and becomes the result model
         // itself; the row is only a temporary parent and never takes the page's Order.
-        var isSingle = Caption == ResourceKeys.ambk();
+        var isSingle = Caption() == ResourceKeys.ambk();
         var row = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.hflex) as HorizontalFlex;
-        var depth = Depth;
+        var depth = Depth();
         var innerDepth = depth + 2;
 
         if (isSingle)
         {
-            AddCard(row, 0, isSingle, Label, contentHeight, contentWidth, depth, page, cssAttributes, columns);
+            AddCard(row, 0, isSingle, Label(), contentHeight, contentWidth, depth, page, cssAttributes, columns);
             result.SetModel(row.Children[0]);
             return;
         } 
@@ -64,11 +64,11 @@ internal class IndexCardLayout : PageLayoutCalculator
 
             // Width is the card count here. With zero cards the row stays empty and no card style
             // rules are added, because only index 0 emits them.
-            var count = Width;
+            var count = Width();
             var itemHeight = 0;
             var itemWidth = 0;
             // This branch passes depth, while the other passes innerDepth (depth + 2).
-            if (Fill == ResourceKeys.amlh())
+            if (Fill() == ResourceKeys.amlh())
             {
                 itemHeight = ComputeSize(contentHeight, depth, count, count);
                 itemWidth = ComputeSize(contentWidth, depth, 2, 2);
@@ -83,7 +83,7 @@ internal class IndexCardLayout : PageLayoutCalculator
             // style rule.
             for (var cardIndex = 0; cardIndex < count; cardIndex++)
             {
-                AddCard(row, cardIndex, isSingle, Label, itemHeight, itemWidth, depth, page, cssAttributes, columns);
+                AddCard(row, cardIndex, isSingle, Label(), itemHeight, itemWidth, depth, page, cssAttributes, columns);
             }
 
             result.SetModel(row);
@@ -112,19 +112,19 @@ internal class IndexCardLayout : PageLayoutCalculator
         {
             var cardAttr = new ComponentAttr();
             var report = BuildCountReport(cardAttr, height, width);
-            cardAttr.EndField.xav      = depth;
-            cardAttr.EndField.xax      = depth;
-            cardAttr.EndField.xay    = depth;
-            cardAttr.EndField.xaw      = depth;
-            cardAttr.FlagField.yib  = 2;
-            cardAttr.FlagField.yic = ResourceKeys.awcw();
-            cardAttr.FlagField.yid = 0;
-            cardAttr.FlagField.yie = 1;
-            cardAttr.FlagField.yif = true;
-            cardAttr.FlagField.yig = true;
-            cardAttr.FlagField.yii = true;
-            cardAttr.FlagField.yih = true;
-            cardAttr.SpacingField.__n52971bcba71a75792dbd36ac(6);
+            cardAttr.EndField.Left      = depth;
+            cardAttr.EndField.Bottom      = depth;
+            cardAttr.EndField.Right    = depth;
+            cardAttr.EndField.Top      = depth;
+            cardAttr.FlagField.Kind  = 2;
+            cardAttr.FlagField.Text = ResourceKeys.awcw();
+            cardAttr.FlagField.Position = 0;
+            cardAttr.FlagField.Size = 1;
+            cardAttr.FlagField.IsVisible = true;
+            cardAttr.FlagField.IsEditable = true;
+            cardAttr.FlagField.IsLocked = true;
+            cardAttr.FlagField.IsRequired = true;
+            cardAttr.SpacingField.SetNegativeSize(6);
             ApplyKindStyle(cardAttr); 
 
             // If BuildCountReport gave no dictionary, an empty one is registered under the script
@@ -135,12 +135,12 @@ internal class IndexCardLayout : PageLayoutCalculator
                 cardAttr.ScriptValues.Add(ResourceKeys.asow(), report);
             }
 
-            pageCssAttr cardCss = pageCssAttr.__nabfbd10daf8965c8860b3582(cardAttr, cardClass, ResourceKeys.awit(), card.Order);
+            pageCssAttr cardCss = pageCssAttr.Create(cardAttr, cardClass, ResourceKeys.awit(), card.Order);
             cssAttributes.Add(cardCss);
         }
         card.Items.Add(ExpressionAttr.CreateWithValue(cardClass));
 
-        var title = TextDesigner.Instance;
+        var title = TextDesigner.Instance();
         title.Order  = GetGlobalScale();
         // Cards are numbered from 1, so index 0 shows the suffix 1.
         title.Text = ResourceKeys.bmqd() + (index + 1);
@@ -151,11 +151,11 @@ internal class IndexCardLayout : PageLayoutCalculator
         if (index == 0)
         {
             var titleAttr         = new ComponentAttr();
-            titleAttr.EndField.xay  = 20;
-            titleAttr.EndField.xav = 20;
+            titleAttr.EndField.Right  = 20;
+            titleAttr.EndField.Left = 20;
             titleAttr.FlowField.Index = 2;
             titleAttr.FlowField.CssClass = ResourceKeys.aufz();
-            var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleAttr, titleClass, ResourceKeys.awiu(), title.Order);
+            var titleCss = pageCssAttr.Create(titleAttr, titleClass, ResourceKeys.awiu(), title.Order);
 
             cssAttributes.Add(titleCss);
         }
@@ -168,21 +168,21 @@ internal class IndexCardLayout : PageLayoutCalculator
         if (index == 0)
         {
             var valueRowAttr = new ComponentAttr();
-            valueRowAttr.EndField.xav = 20;
-            valueRowAttr.EndField.xay = 20;
-            valueRowAttr.EndField.xaw = 20;
+            valueRowAttr.EndField.Left = 20;
+            valueRowAttr.EndField.Right = 20;
+            valueRowAttr.EndField.Top = 20;
             valueRowAttr.StateField.ModeValue = 2;
             valueRowAttr.StateField.Tooltip = ResourceKeys.awdc();
             valueRowAttr.StateField.Icon = ResourceKeys.awce();
 
-            var valueRowCss = pageCssAttr.__nabfbd10daf8965c8860b3582(valueRowAttr, valueRowClass, ResourceKeys.awiv(), valueRow.Order);
+            var valueRowCss = pageCssAttr.Create(valueRowAttr, valueRowClass, ResourceKeys.awiv(), valueRow.Order);
 
             cssAttributes.Add(valueRowCss);
         }
         valueRow.Items.Add(ExpressionAttr.CreateWithValue(valueRowClass));
 
         {
-            var value = TextDesigner.Instance;
+            var value = TextDesigner.Instance();
             value.Order  = GetGlobalScale();
             // Sample value: a random number plus 1, scaled by 0.001. For example, 12345 becomes
             // 12346, shown as 12.346. ToString follows the current culture, so the decimal
@@ -192,12 +192,12 @@ internal class IndexCardLayout : PageLayoutCalculator
             if (index == 0)
             {
                 var valueAttr = new ComponentAttr();
-                valueAttr.EndField.xay     = 0;
+                valueAttr.EndField.Right     = 0;
                 valueAttr.FlowField.Index = 2;
                 valueAttr.FlowField.Size = 16;
-                valueAttr.FlowField.Margin = true;
+                valueAttr.FlowField.IsHighlighted = true;
                 valueAttr.FlowField.CssClass = ResourceKeys.aufz();
-                var valueCss       = pageCssAttr.__nabfbd10daf8965c8860b3582(valueAttr, valueClass, ResourceKeys.awiw(), value.Order);
+                var valueCss       = pageCssAttr.Create(valueAttr, valueClass, ResourceKeys.awiw(), value.Order);
                 cssAttributes.Add(valueCss);
             }
             value.Items.Add(ExpressionAttr.CreateWithValue(valueClass));
@@ -209,29 +209,29 @@ internal class IndexCardLayout : PageLayoutCalculator
             // Columns wrap by index. With 3 columns, index 4 uses column 1. An empty list throws
             // DivideByZeroException, because index < 0 is never true.
             var column = index < columns.Count ? columns[index] : columns[index % columns.Count];
-            var columnTitle   = column.Title;
-            var columnKey    = column.Key;
-            var columnUnit   = column.Unit;
-            var columnFormat = column.Format;
+            var columnTitle   = column.Title();
+            var columnKey    = column.Key();
+            var columnUnit   = column.Unit();
+            var columnFormat = column.Format();
             var icon = CreateIconModel(valueRow, ResourceKeys.ahpr(), ResourceKeys.ahpr(), columnTitle, columnUnit, columnKey, columnFormat);
             var iconClass   = ResourceKeys.bnyd() + page.Order;
             if (index == 0)
             {
-                var iconAttr = new ComponentAttr { ContentField = { xat = ResourceKeys.awhw(), xau = ResourceKeys.awhw() } };
-                iconAttr.SpacingField.__n52971bcba71a75792dbd36ac( 45);
+                var iconAttr = new ComponentAttr { ContentField = { Title = ResourceKeys.awhw(), Subtitle = ResourceKeys.awhw() } };
+                iconAttr.SpacingField.SetNegativeSize( 45);
                 iconAttr.StringValues.Add(ResourceKeys.awic(), ResourceKeys.awce());
                 iconAttr.FlowField.Index = 2;
                 iconAttr.FlowField.SetSizePx(36);
-                iconAttr.StartField.xav = 10;
-                iconAttr.StartField.xay = 10;
-                iconAttr.StartField.xax = 10;
-                iconAttr.StartField.xaw = 10;
-                iconAttr.TextField.yij = 2;
-                iconAttr.TextField.yil = ResourceKeys.awix();
+                iconAttr.StartField.Left = 10;
+                iconAttr.StartField.Right = 10;
+                iconAttr.StartField.Bottom = 10;
+                iconAttr.StartField.Top = 10;
+                iconAttr.TextField.Index = 2;
+                iconAttr.TextField.Label = ResourceKeys.awix();
                 iconAttr.FlowField.Index = 2;
                 iconAttr.FlowField.CssClass = ResourceKeys.asjf();
 
-                var iconCss = pageCssAttr.__nabfbd10daf8965c8860b3582(iconAttr, iconClass, ResourceKeys.awjb(), icon.Order); 
+                var iconCss = pageCssAttr.Create(iconAttr, iconClass, ResourceKeys.awjb(), icon.Order); 
 
                 cssAttributes.Add(iconCss);
             }
@@ -248,30 +248,30 @@ internal class IndexCardLayout : PageLayoutCalculator
             var footerClass   = ResourceKeys.bnye() + page.Order;
             if (index == 0)
             {
-                var footerCss = pageCssAttr.__nabfbd10daf8965c8860b3582
-                                    (new ComponentAttr { EndField = { xav = 20, xay = 20, xaw = 20, xax = 20 } }, 
+                var footerCss = pageCssAttr.Create
+                                    (new ComponentAttr { EndField = { Left = 20, Right = 20, Top = 20, Bottom = 20 } }, 
                                      footerClass, 
                                      ResourceKeys.awjc(), 
                                      footer.Order);
                 cssAttributes.Add(footerCss);
             }
             footer.Items.Add(ExpressionAttr.CreateWithValue( footerClass));
-            var footerLabel    = TextDesigner.Instance;
+            var footerLabel    = TextDesigner.Instance();
             footerLabel.Order  = GetGlobalScale();
             footerLabel.Text = ResourceKeys.awdm();
             var footerLabelClass   = ResourceKeys.bnyf() + page.Order;
             if (index == 0)
             {
                 var footerLabelAttr = new ComponentAttr();
-                footerLabelAttr.EndField.xay     = 5;
+                footerLabelAttr.EndField.Right     = 5;
                 footerLabelAttr.FlowField.Index = 2;
                 footerLabelAttr.FlowField.CssClass = ResourceKeys.aufz();
-                var footerLabelCss = pageCssAttr.__nabfbd10daf8965c8860b3582(footerLabelAttr, footerLabelClass, ResourceKeys.awjd(), footerLabel.Order);
+                var footerLabelCss = pageCssAttr.Create(footerLabelAttr, footerLabelClass, ResourceKeys.awjd(), footerLabel.Order);
                 cssAttributes.Add(footerLabelCss);
             }
             footerLabel.Items.Add(ExpressionAttr.CreateWithValue(footerLabelClass));
             footer.Children.Add(footerLabel);
-            var footerValue = TextDesigner.Instance;
+            var footerValue = TextDesigner.Instance();
             footerValue.Order  = GetGlobalScale();
             // Footer sample: a random number from NextRandom(10, 99) followed by a fixed suffix.
             footerValue.Text = RandomGenerator.NextRandom(10, 99) + ResourceKeys.ajul();
@@ -280,11 +280,11 @@ internal class IndexCardLayout : PageLayoutCalculator
             var footerValueClass    = ResourceKeys.bnyg() + page.Order;
             if (index == 0)
             {
-                var footerValueCss = pageCssAttr.__nabfbd10daf8965c8860b3582
+                var footerValueCss = pageCssAttr.Create
                                         (new ComponentAttr
                                          {
-                                             EndField = { xay = 1 }, 
-                                             FlowField = { xpt = 2 }
+                                             EndField = { Right = 1 }, 
+                                             FlowField = { Index = 2 }
                                          }, 
                                          footerValueClass, 
                                          ResourceKeys.awje(), 

@@ -24,19 +24,19 @@ internal class LayoutContainerBuilder : PageLayoutCalculator
 
         var contentHeight = GetContentHeight();
         var contentWidth = GetContentWidth();
-        var page = result.Page;
-        var cssAttributes = result.CssAttributes;
+        var page = result.Page();
+        var cssAttributes = result.CssAttributes();
 
-        var isSingle   = Caption == ResourceKeys.ambk();
+        var isSingle   = Caption() == ResourceKeys.ambk();
         var row = ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.hflex) as HorizontalFlex;
-        var depth   = Depth;
+        var depth   = Depth();
         // The margin passed to the size calculation is depth + 1 here, not + 2 as in the card
         // layouts.
         var innerDepth    = depth + 1;
 
         if (isSingle)
         {
-            AddCell(row, 0, Label, contentHeight, contentWidth, depth, true, page, cssAttributes);
+            AddCell(row, 0, Label(), contentHeight, contentWidth, depth, true, page, cssAttributes);
             // AddCell gave the cell a GetGlobalScale order; in single mode it is replaced with the
             // page's Order.
             row.Children[0].Order = page.Order;
@@ -74,7 +74,7 @@ internal class LayoutContainerBuilder : PageLayoutCalculator
                 //如果不支持布局变换，则要更新布局参数。
                 ComputeLayoutByStyle(cellIndex, contentHeight, contentWidth, innerDepth, ref cellCount, ref cellHeight, ref cellWidth, ref uniformLayout);
             }
-            AddCell(row, cellIndex, Label, cellHeight, cellWidth, depth, uniformLayout, page, cssAttributes);
+            AddCell(row, cellIndex, Label(), cellHeight, cellWidth, depth, uniformLayout, page, cssAttributes);
 
         }
         result.SetModel(row);
@@ -101,12 +101,12 @@ internal class LayoutContainerBuilder : PageLayoutCalculator
             {
                 BuildCountReport(cellAttr, height, width);
             }
-            cellAttr.EndField.xav      = depth;
-            cellAttr.EndField.xax      = depth;
-            cellAttr.EndField.xay    = depth;
-            cellAttr.EndField.xaw      = depth;
+            cellAttr.EndField.Left      = depth;
+            cellAttr.EndField.Bottom      = depth;
+            cellAttr.EndField.Right    = depth;
+            cellAttr.EndField.Top      = depth;
             ApplyKindStyle(cellAttr);
-            var cellCss  =           pageCssAttr.__nabfbd10daf8965c8860b3582
+            var cellCss  =           pageCssAttr.Create
                                 (cellAttr, cellClass , cssPrefix + ResourceKeys.bnxd(), cell.Order);
 
             cssAttributes.Add(cellCss);

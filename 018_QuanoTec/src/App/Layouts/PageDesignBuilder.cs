@@ -24,6 +24,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using TypeRegistry = App.Export.TypeRegistry;
+using FormBlock = App.Scripting.FormBlock;
 
 namespace App.Layouts
 {
@@ -136,7 +138,7 @@ namespace App.Layouts
 				{
 					throw new Exception(ResourceKeys.axfs());
 				}
-				IList<dataProcessAttr> processAttrs = dataList.DataList.xvb;
+				IList<dataProcessAttr> processAttrs = dataList.DataList.ProcessActions;
 				Dictionary<string, dataProcessAttr> dataProcessAttrs = new Dictionary<string, dataProcessAttr>();
 
 				foreach (dataProcessAttr item in processAttrs)
@@ -237,12 +239,12 @@ namespace App.Layouts
 					bodyGroup = DetailPage.GetShared();
 					bodyGroup.Order = PageBuilder.NextSequenceNo();
 					bodyGroup.RouteName = form2.Name;
-					bodyGroup.Rule.xag.xbj = 2;
-					bodyGroup.Rule.xag.xjz = ResourceKeys.aqbo();
+					bodyGroup.Rule.StateField.ModeValue = 2;
+					bodyGroup.Rule.StateField.Url = ResourceKeys.aqbo();
 					bodyProcessor.centerPart.Children.Add(bodyGroup);
 					AutoListDesignModel tableModelAction = AutoListDesignModel.GetInstance();
 					tableModelAction.Order = PageBuilder.NextSequenceNo();
-					tableModelAction.aceb = bodyGroup.RouteName;
+					tableModelAction.gridname = bodyGroup.RouteName;
 					bodyGroup.Children.Add(tableModelAction);
 					bodyGroup.Width = tableModelAction.Order;
 				}
@@ -270,8 +272,8 @@ namespace App.Layouts
 				}
 				columnsToAnalysis = table2.ColumnList;
 				TableDesigner listPage = (ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tableDesigner) as TableDesigner);
-				listPage.acla = true;
-				listPage.ackz = true;
+				listPage.SelectionFlag = true;
+				listPage.OptionFlag = true;
 				listPage.Kind = ResourceKeys.aqbx();
 				PageBuilder.BuildSearchForm(listPage, form.Name, form2, formFields, table2, columnsToAnalysis);
 				foreach (BaseDesignModel rowModel in listPage.Children)
@@ -282,20 +284,20 @@ namespace App.Layouts
 						foreach (BaseDesignModel cellModel in tableRow.Children)
 						{
 							TableCellDesigner cell = cellModel as TableCellDesigner;
-							// Cells whose acoh matches are left alone. Of the rest, only the three
-							// acoj values below are changed.
-							if (cell != null && cell.acoh != ResourceKeys.ajwr())
+							// Cells whose CellType matches are left alone. Of the rest, only the three
+							// ColumnName values below are changed.
+							if (cell != null && cell.CellType != ResourceKeys.ajwr())
 							{
-								if (cell.acoj == ResourceKeys.bntw() || cell.acoj == ResourceKeys.azuk() || cell.acoj == ResourceKeys.bntx())
+								if (cell.ColumnName == ResourceKeys.bntw() || cell.ColumnName == ResourceKeys.azuk() || cell.ColumnName == ResourceKeys.bntx())
 								{
-									if (cell.acoj == ResourceKeys.bntw())
+									if (cell.ColumnName == ResourceKeys.bntw())
 									{
 										foreach (BaseDesignModel child in cell.Children)
 										{
 											PickListDesigner pickList = child as PickListDesigner;
 											if (pickList != null)
 											{
-												pickList.VisibleBinding.__nabfbd10daf8965c8860b3582(ResourceKeys.bnty(), false);
+												pickList.VisibleBinding.SetBoolValue(ResourceKeys.bnty(), false);
 												string pathValue = NameHelpers.ComposeBinding(form2.Name, ResourceKeys.bbya());
 												BindingEntry binding = new BindingEntry();
 												binding.SetBindingName(ResourceKeys.axkk());
@@ -315,7 +317,7 @@ namespace App.Layouts
 										ControlDesignModel control = columnModel as ControlDesignModel;
 										if (control != null)
 										{
-											control.VisibleBinding.wzn();
+											control.VisibleBinding.SetNoneValue();
 										}
 									}
 								}

@@ -113,11 +113,11 @@ namespace App.Layouts {
                 var verticalId = idPrefix + ResourceKeys.bnwd() + page.Order;
                 if (index == 0) {
                     ComponentAttr verticalStyle = new ComponentAttr();
-                    verticalStyle.ContentField.xat = ResourceKeys.bnwe();
-                    verticalStyle.EndField.xav = 20;
-                    verticalStyle.EndField.xax = 20;
-                    verticalStyle.EndField.xay = 10;
-                    verticalStyle.EndField.xaw = 10;
+                    verticalStyle.ContentField.Title = ResourceKeys.bnwe();
+                    verticalStyle.EndField.Left = 20;
+                    verticalStyle.EndField.Bottom = 20;
+                    verticalStyle.EndField.Right = 10;
+                    verticalStyle.EndField.Top = 10;
                     verticalStyle.StringValues.Add(ResourceKeys.bnwf(), ResourceKeys.bnwg());
 
                     var background = new Dictionary<string, object>();
@@ -130,9 +130,9 @@ namespace App.Layouts {
 
                     verticalStyle.StateField.ModeValue = 2;
                     verticalStyle.StateField.Url = ResourceKeys.aqbo();
-                    verticalStyle.TextField.yij = 2;
-                    verticalStyle.TextField.yil = ResourceKeys.aktt();
-                    var verticalCss = pageCssAttr.__nabfbd10daf8965c8860b3582(verticalStyle, verticalId, classPrefix + ResourceKeys.bnwh(), vertical.Order);
+                    verticalStyle.TextField.Index = 2;
+                    verticalStyle.TextField.Label = ResourceKeys.aktt();
+                    var verticalCss = pageCssAttr.Create(verticalStyle, verticalId, classPrefix + ResourceKeys.bnwh(), vertical.Order);
                     cssAttributes.Add(verticalCss);
                 }
                 vertical.Items.Add(ExpressionAttr.CreateWithValue(verticalId));
@@ -141,7 +141,7 @@ namespace App.Layouts {
                 var heading = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.alinkDesigner) as AnchorTextModel;
                 heading.Order = GetGlobalScale();
                 heading.TextContent = ResourceKeys.bnwi();
-                heading.LinkAttribute.xnd = ResourceKeys.bmie();
+                heading.LinkAttribute.Tooltip = ResourceKeys.bmie();
                 // Same scheme as the column id: one heading id per page, shared by every column,
                 // with its style recorded only once.
                 var headingId = idPrefix + ResourceKeys.bnwj() + page.Order;
@@ -149,12 +149,12 @@ namespace App.Layouts {
                     ComponentAttr headingStyle = new ComponentAttr();
                     headingStyle.FlowField.Index = 2;
                     headingStyle.FlowField.CssClass = ResourceKeys.bnwk();
-                    headingStyle.EndField.xav = 20;
-                    headingStyle.EndField.xay = 20;
-                    headingStyle.EndField.xaw = 20;
-                    headingStyle.StartField.xay = 5;
-                    headingStyle.StartField.xaw = 5;
-                    var headingCss = pageCssAttr.__nabfbd10daf8965c8860b3582(headingStyle, headingId, classPrefix + ResourceKeys.bnwi(), heading.Order);
+                    headingStyle.EndField.Left = 20;
+                    headingStyle.EndField.Right = 20;
+                    headingStyle.EndField.Top = 20;
+                    headingStyle.StartField.Right = 5;
+                    headingStyle.StartField.Top = 5;
+                    var headingCss = pageCssAttr.Create(headingStyle, headingId, classPrefix + ResourceKeys.bnwi(), heading.Order);
                     cssAttributes.Add(headingCss);
                 }
                 heading.Items.Add(ExpressionAttr.CreateWithValue(headingId));
@@ -167,15 +167,15 @@ namespace App.Layouts {
                 var rowId = idPrefix + ResourceKeys.bnwl() + page.Order;
                 if (index == 0) {
                     ComponentAttr rowStyle = new ComponentAttr();
-                    rowStyle.EndField.xav = 20;
-                    rowStyle.EndField.xay = 20;
-                    rowStyle.EndField.xaw = 20;
-                    rowStyle.EndField.xax = 20;
+                    rowStyle.EndField.Left = 20;
+                    rowStyle.EndField.Right = 20;
+                    rowStyle.EndField.Top = 20;
+                    rowStyle.EndField.Bottom = 20;
                     rowStyle.StateField.ModeValue = 2;
                     rowStyle.StateField.Tooltip = ResourceKeys.awdc();
                     rowStyle.StateField.Icon = ResourceKeys.awce();
                     rowStyle.StateField.Url = ResourceKeys.aqbk();
-                    var rowCss = pageCssAttr.__nabfbd10daf8965c8860b3582(rowStyle, rowId, classPrefix + ResourceKeys.bnwm(), row.Order);
+                    var rowCss = pageCssAttr.Create(rowStyle, rowId, classPrefix + ResourceKeys.bnwm(), row.Order);
                     cssAttributes.Add(rowCss);
                 }
                 row.Items.Add(ExpressionAttr.CreateWithValue(rowId));
@@ -184,17 +184,17 @@ namespace App.Layouts {
                 var link = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.alinkDesigner) as AnchorTextModel;
                 link.Order = GetGlobalScale();
                 link.TextContent = ResourceKeys.bnwa();
-                link.LinkAttribute.xnd = ResourceKeys.bmie();
+                link.LinkAttribute.Tooltip = ResourceKeys.bmie();
                 // Shared link id; its rule is written only when index is 0.
                 var linkId = idPrefix + ResourceKeys.bnwn() + page.Order;
                 if (index == 0) {
                     ComponentAttr linkStyle = new ComponentAttr();
                     linkStyle.FlowField.Index = 2;
                     linkStyle.FlowField.CssClass = ResourceKeys.bnwo();
-                    linkStyle.StartField.xay = 10;
-                    linkStyle.StartField.xaw = 10;
-                    linkStyle.FlagField.__nabfbd10daf8965c8860b3582(ResourceKeys.bnwp(), 1);
-                    var linkCss = pageCssAttr.__nabfbd10daf8965c8860b3582(linkStyle, linkId, classPrefix + ResourceKeys.bnwq(), link.Order);
+                    linkStyle.StartField.Right = 10;
+                    linkStyle.StartField.Top = 10;
+                    linkStyle.FlagField.Configure(ResourceKeys.bnwp(), 1);
+                    var linkCss = pageCssAttr.Create(linkStyle, linkId, classPrefix + ResourceKeys.bnwq(), link.Order);
                     cssAttributes.Add(linkCss);
                 }
                 link.Items.Add(ExpressionAttr.CreateWithValue(linkId));
@@ -209,7 +209,7 @@ namespace App.Layouts {
                     ComponentAttr titleStyle = new ComponentAttr();
                     titleStyle.FlowField.Index = 2;
                     titleStyle.FlowField.CssClass = ResourceKeys.bnwo();
-                    var titleCss = pageCssAttr.__nabfbd10daf8965c8860b3582(titleStyle, titleId, classPrefix + ResourceKeys.bnws(), titleText.Order);
+                    var titleCss = pageCssAttr.Create(titleStyle, titleId, classPrefix + ResourceKeys.bnws(), titleText.Order);
                     cssAttributes.Add(titleCss);
                 }
                 titleText.Items.Add(ExpressionAttr.CreateWithValue(titleId));
@@ -237,7 +237,7 @@ namespace App.Layouts {
             root.Rule.StateField.Title = ResourceKeys.aqbq();
             root.Rule.StateField.Tooltip = ResourceKeys.awdc();
             root.Rule.StateField.Icon = ResourceKeys.awce();
-            root.Rule.StartField.__nabfbd10daf8965c8860b3582(20);
+            root.Rule.StartField.SetAllValues(20);
             var backgroundStyle = new Dictionary<string, object>();
             backgroundStyle.Add(ResourceKeys.aqbm(), 2);
             backgroundStyle.Add(ResourceKeys.aqbx(), ResourceKeys.augd());
@@ -291,14 +291,14 @@ namespace App.Layouts {
             var avatarStyles = new Dictionary<string, Dictionary<string, object>>();
             if (useIcon) {
                 var avatarIcon = CreateIconModel(leftPanel, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.bnwu(), ResourceKeys.bnwv(), ResourceKeys.bnww(), ResourceKeys.bnwx());
-                avatarIcon.Rule.ContentField.xat = ResourceKeys.awbv();
-                avatarIcon.Rule.ContentField.xau = ResourceKeys.awbv();
+                avatarIcon.Rule.ContentField.Title = ResourceKeys.awbv();
+                avatarIcon.Rule.ContentField.Subtitle = ResourceKeys.awbv();
                 avatarIcon.Rule.FlowField.Index = 2;
                 avatarIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
                 avatarIcon.Rule.FlowField.SetSizePx(80);
-                avatarIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(100);
+                avatarIcon.Rule.SpacingField.SetNegativeSize(100);
                 avatarIcon.Rule.StringValues.Add(ResourceKeys.awcf(), ResourceKeys.awct());
-                avatarIcon.Rule.StartField.__nabfbd10daf8965c8860b3582(18);
+                avatarIcon.Rule.StartField.SetAllValues(18);
                 avatarIcon.Caption = ResourceKeys.awcr();
                 avatarStyles = ApplyImageBackground(avatarIcon.Rule);
             } else {
@@ -306,10 +306,10 @@ namespace App.Layouts {
                 avatarImage.Order = GetGlobalScale();
                 avatarImage.Kind = ResourceKeys.aqbx();
                 avatarImage.DefaultValue = ResourceKeys.awbu();
-                avatarImage.Rule.ContentField.xat = ResourceKeys.awbv();
-                avatarImage.Rule.ContentField.xau = ResourceKeys.awbv();
+                avatarImage.Rule.ContentField.Title = ResourceKeys.awbv();
+                avatarImage.Rule.ContentField.Subtitle = ResourceKeys.awbv();
                 avatarImage.Rule.FlowField.Index = 2;
-                avatarImage.Rule.SpacingField.__n52971bcba71a75792dbd36ac(100);
+                avatarImage.Rule.SpacingField.SetNegativeSize(100);
                 leftPanel.Children.Add(avatarImage);
 
                 // The size and shadow entries below are added to this same map object after it is
@@ -331,15 +331,15 @@ namespace App.Layouts {
             /// 姓名+职务
             var infoColumn = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
             infoColumn.Order = GetGlobalScale();
-            infoColumn.Rule.EndField.xay = 20;
+            infoColumn.Rule.EndField.Right = 20;
             leftPanel.Children.Add(infoColumn);
 
             var nameText = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
             nameText.Order = GetGlobalScale();
             nameText.Text = ResourceKeys.awbx();
             nameText.ScriptSource = ResourceKeys.ahpr();
-            nameText.Rule.ContentField.xat = ResourceKeys.aqcb();
-            nameText.Rule.ContentField.xau = ResourceKeys.awby();
+            nameText.Rule.ContentField.Title = ResourceKeys.aqcb();
+            nameText.Rule.ContentField.Subtitle = ResourceKeys.awby();
             nameText.Rule.FlowField.Index = 2;
             nameText.Rule.FlowField.CssClass = ResourceKeys.augd();
             nameText.Rule.FlowField.SetSizePx(38);
@@ -364,21 +364,21 @@ namespace App.Layouts {
 
             /// 研究方向
             var tagIcon = CreateIconModel(tagRow, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awcb(), ResourceKeys.awcc(), ResourceKeys.azwv(), ResourceKeys.azww());
-            tagIcon.Rule.ContentField.xat = ResourceKeys.awcd();
-            tagIcon.Rule.ContentField.xau = ResourceKeys.awcd();
+            tagIcon.Rule.ContentField.Title = ResourceKeys.awcd();
+            tagIcon.Rule.ContentField.Subtitle = ResourceKeys.awcd();
             tagIcon.Rule.FlowField.Index = 2;
             tagIcon.Rule.FlowField.CssClass = ResourceKeys.augd();
             tagIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
             tagIcon.Rule.FlowField.SetSizePx(24);
-            tagIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(4);
+            tagIcon.Rule.SpacingField.SetNegativeSize(4);
             tagIcon.Rule.StringValues.Add(ResourceKeys.awcf(), ResourceKeys.awcg());
-            tagIcon.Rule.StartField.xav = 2;
-            tagIcon.Rule.EndField.xaw = 6;
+            tagIcon.Rule.StartField.Left = 2;
+            tagIcon.Rule.EndField.Top = 6;
             ApplyTagStyle(tagIcon.Rule);
 
             var titleText = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
             titleText.Order = GetGlobalScale();
-            titleText.Rule.ContentField.xau = ResourceKeys.awci();
+            titleText.Rule.ContentField.Subtitle = ResourceKeys.awci();
             titleText.Rule.FlowField.Index = 2;
             titleText.Rule.FlowField.CssClass = ResourceKeys.augd();
             titleText.Rule.FlowField.SetSizePx(28);
@@ -398,13 +398,13 @@ namespace App.Layouts {
 
             /// 简介
             var summaryIcon = CreateIconModel(rightPanel, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awcp(), ResourceKeys.awcq(), ResourceKeys.azwx(), ResourceKeys.azwy());
-            summaryIcon.Rule.ContentField.xat = ResourceKeys.awcu();
-            summaryIcon.Rule.ContentField.xau = ResourceKeys.awcu();
+            summaryIcon.Rule.ContentField.Title = ResourceKeys.awcu();
+            summaryIcon.Rule.ContentField.Subtitle = ResourceKeys.awcu();
             summaryIcon.Rule.FlowField.Index = 2;
             summaryIcon.Rule.FlowField.Alignment = ResourceKeys.awce();
             summaryIcon.Rule.FlowField.SetSizePx(40);
-            summaryIcon.Rule.SpacingField.__n52971bcba71a75792dbd36ac(70);
-            summaryIcon.Rule.StartField.xav = 18;
+            summaryIcon.Rule.SpacingField.SetNegativeSize(70);
+            summaryIcon.Rule.StartField.Left = 18;
             summaryIcon.Caption = ResourceKeys.awcr();
 
             // The returned map is the one stored under avvy, not the text map stored under asow.
@@ -466,8 +466,8 @@ namespace App.Layouts {
         /// a text map under asow. Only the first is returned.
         /// </summary>
         Dictionary<string, Dictionary<string, object>> ApplyImageBackground(ComponentAttr attr) {
-            attr.TextField.yij = 2;
-            attr.TextField.yil = ResourceKeys.awct();
+            attr.TextField.Index = 2;
+            attr.TextField.Label = ResourceKeys.awct();
 
             /// 图片背景
             var styles = new Dictionary<string, Dictionary<string, object>>();

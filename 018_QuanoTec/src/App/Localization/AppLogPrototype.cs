@@ -11,6 +11,7 @@ namespace App.Localization {
     using DataAccess2;
     using App.Caching;
     using Annotations;
+    using HashScriptClass = App.Caching.HashScriptClass;
 
     /// <summary>
     /// Script prototype for application-log objects. It provides the log writers, global table

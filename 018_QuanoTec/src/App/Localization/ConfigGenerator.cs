@@ -34,9 +34,9 @@ namespace App.Localization
             ZmHash serverPointConfig = new ZmHash();
             // Output keys are added on top of the ResourceRoot JSON when it is present; otherwise
             // they start from an empty hash.
-            if (!String.IsNullOrEmpty(ProjectContext().tvh().ResourceRoot))
+            if (!String.IsNullOrEmpty(ProjectContext().GetGlobalSettings().ResourceRoot))
             {
-                serverPointConfig = JsonHelper.JsonToHash(ProjectContext().tvh().ResourceRoot);
+                serverPointConfig = JsonHelper.JsonToHash(ProjectContext().GetGlobalSettings().ResourceRoot);
             }
             this.AddApiAccessRecord(serverPointConfig);
 
@@ -50,7 +50,7 @@ namespace App.Localization
                 this.AddConnectionString(serverPointConfig, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.DbType, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.ConnStr);
                 //返回配置文件
                 string jsonString = JsonConvert.SerializeObject(serverPointConfig, Formatting.Indented);
-                Writer().tzs(jsonString);
+                Writer().WriteStringLine(jsonString);
             }
             else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
             {
@@ -58,7 +58,7 @@ namespace App.Localization
                 this.AddDruidPlugin(bld, serverPointConfig, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.DbType
                                       , QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.Name, QuanoTec.Sys.Global.AppEnvironment.CurProject.MainBusUserName, QuanoTec.Sys.Global.AppEnvironment.CurProject.MainBusUserPwd);
                 AppendHashAsBlock(serverPointConfig, bld, 0, false);
-                Writer().tzs(bld.ToString());
+                Writer().WriteStringLine(bld.ToString());
             }
             else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
             {
@@ -66,17 +66,17 @@ namespace App.Localization
                 string content = JsonConvert.SerializeObject(serverPointConfig, Formatting.Indented);
                 // Mako assigns a plain variable with no trailing semicolon. Ejs and Ets export a
                 // constant that is closed with ";".
-                Writer().txh("");
+                Writer().WriteString("");
                 if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako)
                 {
-                    Writer().tzs("config_app_web =");
-                    Writer().tzs(content);
+                    Writer().WriteStringLine("config_app_web =");
+                    Writer().WriteStringLine(content);
                 }
                 else
                 {
-                    Writer().tzs("export const config_app_web =");
-                    Writer().tzs(content);
-                    Writer().tzs(";");
+                    Writer().WriteStringLine("export const config_app_web =");
+                    Writer().WriteStringLine(content);
+                    Writer().WriteStringLine(";");
                 }
 
             }
@@ -93,7 +93,7 @@ namespace App.Localization
 
                 var checkPluginPath = ReadCustomFile(new string[] { "Ts", "ApiLinkStaticConfig.ts" });
                 total_bld.Append(checkPluginPath);
-                Writer().tzs(total_bld.ToString());
+                Writer().WriteStringLine(total_bld.ToString());
             }
         }
         private void AddDatabaseConfig(ZmHash serverPointConfig, QuanoTec.Sys.Model.SysSetDatabase db)
@@ -104,7 +104,7 @@ namespace App.Localization
         }
         private void AddApiAccessRecord(ZmHash serverPointConfig)
         {
-            SysGlobal global = ProjectContext().tvh();
+            SysGlobal global = ProjectContext().GetGlobalSettings();
             ZmHash recordConfig = new ZmHash();
             // The access record is added only when an owner is set and is not the literal "None".
             // The attempts value is added only when it is positive.
@@ -250,7 +250,7 @@ namespace App.Localization
             //init函数
             ZmHash pluginConfig = new ZmHash();
             // The init method body is the app, category and "cs" segments joined with ".".
-            string initFunc = ProjectContext().tvk().NewSelfNameSpace(new string[] { DefaultAppCodeName(), DefaultCategoryCodeName(), "cs" }).JoinAll(".");
+            string initFunc = ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { DefaultAppCodeName(), DefaultCategoryCodeName(), "cs" }).JoinAll(".");
             pluginConfig.Add("initMethodBody", initFunc);
             serverPointConfig.Add("onInterceptorLoad", pluginConfig);
         }
@@ -464,15 +464,15 @@ namespace App.Localization
         {
             if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
-                return ProjectContext().tvk().NewSelfNameSpace(System.Array.Empty<string>());
+                return ProjectContext().GetNamespaceRule().NewSelfNameSpace(System.Array.Empty<string>());
             }
             if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.TpPhp)
             {
-                return ProjectContext().tvk().NewSelfNameSpace(new string[] { Core2.ResourceKeys.akqj() });
+                return ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { Core2.ResourceKeys.akqj() });
             }
             if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
             {
-                return ProjectContext().tvk().NewSelfNameSpace(new string[] { Core2.ResourceKeys.ajxa() });
+                return ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { Core2.ResourceKeys.ajxa() });
             }
             // The fallback namespace is built directly with a single segment, rather than through
             // the project context.

@@ -159,7 +159,7 @@ namespace App.Localization
         {
             FillResult(list, indexSqlHashList);
             list.Pager = pager;
-            list.nxi(sl);
+            list.Sorters = sl;
         }
         /// <summary>
         /// 提供给引擎的查询函数

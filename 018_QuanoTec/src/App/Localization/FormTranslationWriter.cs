@@ -27,7 +27,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
   /// </summary>
   internal bool IsSubForm => ParentModel != null;
 
-  internal override string FormName => CurrentForm.Name;
+  internal override string PageName => CurrentForm.Name;
 
   internal override DallaRen.LanguageType Language => LanguageSet.Language;
 
@@ -46,7 +46,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
   /// 将弹出打开的子表格SubForm的的属性写入翻译
   /// </summary>
   internal void AddColumnTranslations() {
-    foreach (Core.FormColumnField f in FormModel.KeyItems) {
+    foreach (Core.FormColumnField f in FormModel.KeyItems()) {
       if (f.Column != null && f.FormField == null) {
         //SubForm列
         AddTranslationEntry(f.Column.Name, null, null, f.Column, false, true);
@@ -128,7 +128,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
     writers.Add(new QuanoTec.Sys.GenCode.UiTransWriter(Core2.ResourceKeys.bjio() + e.Name + Core2.ResourceKeys.bjin()));
     writers.Add(new QuanoTec.Sys.GenCode.UiTransWriter(Core2.ResourceKeys.avsw() + e.Name + Core2.ResourceKeys.bjin()));
     writers.Add(new QuanoTec.Sys.GenCode.UiTransWriter(p + Core2.ResourceKeys.bjip()));
-    System.Collections.Generic.Dictionary<string, string> dictionary = i.FieldTagMap;
+    System.Collections.Generic.Dictionary<string, string> dictionary = i.FieldTagMap();
     foreach (string c2 in dictionary.Keys) {
       // One translation key is made for each field and tag pair in the sub-form's tag map.
       string text = Core.NameHelpers.ComposeBinding(e.Name, c2 + Core2.ResourceKeys.ajsf() + dictionary[c2]);
@@ -136,7 +136,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
     }
     System.Collections.Generic.Dictionary<string, string> dictionary2 = new System.Collections.Generic.Dictionary<string, string>();
     System.Collections.Generic.Dictionary<string, string> dictionary3 = new System.Collections.Generic.Dictionary<string, string>();
-    foreach (QuanoTec.Sys.Model.SysSetFormRelation sysSetFormRelation in i.FormRelations) {
+    foreach (QuanoTec.Sys.Model.SysSetFormRelation sysSetFormRelation in i.FormRelations()) {
       string key3 = Core.NameHelpers.ComposeBinding(CurrentForm.Name, sysSetFormRelation.MainCol.Name);
       // This also throws if two relations share a main column name.
       dictionary2.Add(key3, sysSetFormRelation.SubCol.CamelCaseName);
@@ -163,7 +163,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
   private bool WriteStatistics(Core.ScopeKind pra, QuanoTec.Sys.Model.SysSetSubForm e, QuanoTec.Sys.Model.SysSetForm i, Core.PageViewModel l, string n, string o, string p) {
     // Scopes not listed here write nothing and return false.
     if (pra == Core.ScopeKind.Declare || pra == Core.ScopeKind.Accumulate || pra == Core.ScopeKind.Bind || pra == Core.ScopeKind.Complete || pra == Core.ScopeKind.Exists) {
-      System.Collections.Generic.List<QuanoTec.Sys.Model.ReportFormFieldModel> list = l.ReportFormFields;
+      System.Collections.Generic.List<QuanoTec.Sys.Model.ReportFormFieldModel> list = l.ReportFormFields();
       if (pra == Core.ScopeKind.Exists) {
         // Exists only reports whether any summary fields exist. It writes nothing.
         return list.Count > 0;
@@ -186,8 +186,8 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
           if (current.GetSortOrder() > 0) {
             string key = current.GetSortExpression();
             if (FormModel.DisplayNameMap().ContainsKey(key)) {
-              string pb = FormModel.DisplayNameMap[key];
-              string text5 = Core.NameHelpers.ComposeBinding(FormModel.TargetName, pb);
+              string pb = FormModel.DisplayNameMap()[key];
+              string text5 = Core.NameHelpers.ComposeBinding(FormModel.TargetName(), pb);
               bodyWriter.WriteStringLine(Core2.ResourceKeys.bjjg() + text5 + Core2.ResourceKeys.aiyi() + text4 + Core2.ResourceKeys.bjjh());
             }
           }
@@ -234,7 +234,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
   /// <summary>
   /// Always writes one fixed line and ignores its arguments.
   /// </summary>
-  protected override void WriteSubFormNoData(string c, string e, string i, string l, DataAccess2.IPageEventNames n) {
+  protected override void WriteSaveAction(string c, string e, string i, string l, DataAccess2.IPageEventNames n) {
     bodyWriter.WriteStringLine(Core2.ResourceKeys.bjiw());
   }
   internal void Generate(Core.WriterBatch c) {
@@ -263,10 +263,10 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
     c.ResourceNames.AddRange(resourceNames);
   }
   private void WriteOperateHandlers(QuanoTec.Sys.GenCode.UiTransWriter c) {
-    foreach (QuanoTec.Sys.Model.SysOperate button in FormModel.Operates) {
+    foreach (QuanoTec.Sys.Model.SysOperate button in FormModel.Operates()) {
       // Query buttons are always included. A sub-form includes every button, and a top-level form
       // also includes Edit buttons.
-      if (button.PageType == QuanoTec.Sys.Model.OpPageType.Query || IsSubForm || (!IsSubForm && button.PageType == QuanoTec.Sys.Model.OpPageType.Edit)) {
+      if (button.PageType == QuanoTec.Sys.Model.OpPageType.List || IsSubForm || (!IsSubForm && button.PageType == QuanoTec.Sys.Model.OpPageType.Edit)) {
         // Only top-level buttons that have both a card number and an icon get a click handler.
         if (button.Depth == 0 && !string.IsNullOrEmpty(button.CardNo) && !string.IsNullOrEmpty(button.Icon2)) {
           c.WriteStringLine(Core2.ResourceKeys.aixa());

@@ -18,7 +18,7 @@ namespace App.Localization
         /// The opening text depends only on the target: WeiXinApp gets the ausv key, every other
         /// target gets ajxi.
         /// </summary>
-        internal override void WriteOpenTag2(UiTransWriter c)
+        internal override void WriteTagNameText(UiTransWriter c)
         {
             if (Target.TransType() == QuanoTec.Sys.Core.TransType.WeiXinApp)
             {
@@ -34,7 +34,7 @@ namespace App.Localization
         /// Each attribute name is prefixed with GetTagName() and the aiym separator before the raw
         /// write. In this base class the name is the ahpr key.
         /// </summary>
-        internal override void WriteAttribute2(HtmlAttribute c, string e, string i, UiTransWriter l, Dictionary<string, object> n)
+        internal override void WriteAttribute(HtmlAttribute c, string e, string i, UiTransWriter l, Dictionary<string, object> n)
         {
             i = GetTagName() + Core2.ResourceKeys.aiym() + i;
             base.WriteAttributeRaw(c, e, i, l, n);

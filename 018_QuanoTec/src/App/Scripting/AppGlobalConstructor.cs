@@ -836,7 +836,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
                 return c as DallaRen.Native.JsObject;
             }
             else if (c is JsArray) {
-                return ((JsArray)c).__n401728c952091b2bbef2c1fe();
+                return ((JsArray)c).GetElements();
             }
             return c.NativeValue();
         }

@@ -15,6 +15,8 @@ namespace App.Scripting
     [Serializable]
     internal partial class AudioTag : ContainerTag
     {
+        internal string attributeValue;
+
         internal AudioTag()
         {
             // The default value kept here is what WriteBindAttributes later writes as the value
@@ -34,7 +36,7 @@ namespace App.Scripting
         {
             // Each request for the target tag also registers it as required, so every output
             // target records the dependency.
-            RequireTag(ResourceKeys.AudioTag_TargetTag);
+            RegisterComponent(ResourceKeys.AudioTag_TargetTag);
             return ResourceKeys.AudioTag_TargetTag;
         }
 
@@ -43,7 +45,7 @@ namespace App.Scripting
             // Base bindings are written first, then a separator, then the value attribute in
             // double quotes.
             base.WriteBindAttributes(writer, data);
-            WriteSeparator(writer);
+            WriteSpace(writer);
             WriteAttribute(ResourceKeys.AudioTag_ValueAttribute, attributeValue, writer, data, AttributeValueQuote.DoubleQuote);
         }
     }

@@ -63,10 +63,10 @@ namespace App.Scripting
         
             // These attributes are written before the base attributes. The third one uses the same
             // key that height is saved under.
-            pnode.CurrentWriter().Attr(ResourceKeys.bzkj(), divname, true);
-            pnode.CurrentWriter().Attr(ResourceKeys.bzkm(), beforefun, true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bzkj(), divname, true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bzkm(), beforefun, true);
            
-            pnode.CurrentWriter().Attr(ResourceKeys.aknj(), height, true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.aknj(), height, true);
             base.OnRenderAfter(pnode);
         }
         internal override string GetTagName()

@@ -23,14 +23,14 @@ namespace App.Scripting
             SetValueText(Core2.ResourceKeys.ButtonListTitle());
         }
         /// <summary>
-        /// A MainList title bar records the main-title tag as the node tag and returns it. Every
+        /// A MainList title bar records the main-title tag as a used component and returns it. Every
         /// other type keeps the base tag.
         /// </summary>
         internal override string GetTargetTag()
         {
             if (GetTitleBarType() == QuanoTec.Sys.Core.GTitleBarType.MainList)
             {
-                SetNodeTag(Core2.ResourceKeys.ButtonListMainTitle());
+                RegisterComponent(Core2.ResourceKeys.ButtonListMainTitle());
                 return Core2.ResourceKeys.ButtonListMainTitle();
             }
 
@@ -40,7 +40,7 @@ namespace App.Scripting
         /// Children get the title-bar type before base.WriteNode runs, so they are written with the
         /// current value. Only OperateButtonModel children are changed.
         /// </summary>
-        internal override void WriteContent(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
+        internal override void WriteNode(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
             // 模板孩子
             foreach (QuanoTec.Design.BaseModel child in Children)
@@ -59,7 +59,7 @@ namespace App.Scripting
 
             // The style value is the effect prefix plus the enum name in lower case. For example,
             // MainList gives prefix + "mainlist".
-            WriteAttributeValue(Core2.ResourceKeys.ButtonListStyles(), Core2.ResourceKeys.ButtonListEffectPrefix() + GetTitleBarType().ToString().ToLower(), writer, data, HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
+            WriteAttribute(Core2.ResourceKeys.ButtonListStyles(), Core2.ResourceKeys.ButtonListEffectPrefix() + GetTitleBarType().ToString().ToLower(), writer, data, HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
         }
     }
 }

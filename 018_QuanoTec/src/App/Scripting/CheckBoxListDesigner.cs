@@ -74,11 +74,11 @@ namespace App.Scripting
             }
             base.OnRenderAfter(writer);
         }
-        internal override void WriteTemplateStart(UiTransWriter writer,
+        internal override void WriteTranslation(UiTransWriter writer,
          Core.ProcessContext context)
         {
             // Base template output comes first, and the lines below follow it.
-            base.WriteTemplateStart(writer, context);
+            base.WriteTranslation(writer, context);
 
             string uiName = context.Process().pathValue + Core2.ResourceKeys.bzmq();
             writer.WriteStringLine(Core2.ResourceKeys.aumx() + uiName + Core2.ResourceKeys.axdr());

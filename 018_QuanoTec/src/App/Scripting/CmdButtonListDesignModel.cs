@@ -63,12 +63,12 @@ namespace App.Scripting
             // Params are written only when non-empty.
             if (!string.IsNullOrEmpty( showValues))
             {
-                pnode.CurrentWriter().SetParam(ResourceKeys.bpvj(), showValues);
+                pnode.CurrentWriter().WriteIdValue(ResourceKeys.bpvj(), showValues);
                 
             }
             if (!string.IsNullOrEmpty(Footer))
             {
-                pnode.CurrentWriter().SetParam(ResourceKeys.bsma(), Footer);
+                pnode.CurrentWriter().WriteIdValue(ResourceKeys.bsma(), Footer);
                
             }
             // Output keys differ from the JSON keys. For example, VerticalBinding is saved under

@@ -153,12 +153,12 @@ namespace App.Scripting
         {
             if (HasSubOperates())
             {
-                SetTagName(ResourceKeys.DropdownTag());
+                RegisterComponent(ResourceKeys.DropdownTag());
                 return ResourceKeys.DropdownTag();
             }
             if (HasLabelText() || !NeedsMobileLayout())
             {
-                SetTagName(ResourceKeys.CmdButtonTag());
+                RegisterComponent(ResourceKeys.CmdButtonTag());
                 return ResourceKeys.CmdButtonTag();
             }
             if (GetTransContext() == null)
@@ -171,12 +171,12 @@ namespace App.Scripting
             }
             if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
             {
-                SetAlternateTag(ResourceKeys.MiniButtonTag());
+                AddModuleOutput(ResourceKeys.MiniButtonTag());
                 return ResourceKeys.MiniButtonTag();
             }
-            if (GetTransContext().IsMobileClient())
+            if (GetTransContext().IsNativeHtml)
             {
-                SetAlternateTag(ResourceKeys.MiniButtonTag());
+                AddModuleOutput(ResourceKeys.MiniButtonTag());
                 return ResourceKeys.MiniButtonTag();
             }
             return ResourceKeys.ButtonTag();
@@ -232,11 +232,11 @@ namespace App.Scripting
             // The sub-operate attribute is written only for dropdowns in a non-inline main list.
             if (HasSubOperates() && GetTitleBarType() == QuanoTec.Sys.Core.GTitleBarType.MainList && !GetInlineMode())
             {
-                WriteStaticAttribute(_writer, ResourceKeys.SubOperateAttrName(), ResourceKeys.SubOperateAttrValue(), userState);
+                WriteAttribute(ResourceKeys.SubOperateAttrName(), ResourceKeys.SubOperateAttrValue(), _writer, userState);
             }
         }
 
-        internal override void WriteControlBody(QuanoTec.Sys.GenCode.UiTransWriter _writer, Dictionary<string, object> userState)
+        internal override void WriteNode(QuanoTec.Sys.GenCode.UiTransWriter _writer, Dictionary<string, object> userState)
         {
             // Attributes are rebuilt right before the node is written, so the options reflect the
             // current state.
@@ -496,7 +496,7 @@ namespace App.Scripting
 
                 // The first dropdown lists its sub-operate names as the caption. One name is used
                 // as is, several are wrapped in array brackets, and none gives empty text.
-                if (HasSubOperates() && GetCommonOperate().Index() == 1)
+                if (HasSubOperates() && GetCommonOperate().Index == 1)
                 {
                     string paramStr = ResourceKeys.EmptyText();
                     if (subOperateNames.Count > 0)
@@ -576,7 +576,7 @@ namespace App.Scripting
                     control.ScriptSource = value.GetPath();
                     _varDao.eventProcesses.Add(QuanoTec.Design.eventProcessAttr.CreateFromName(control.ScriptSource));
                 }
-                else if (IsHtmlEvent(value.GetBindingName()))
+                else if (AddEventBinding(value.GetBindingName()))
                 {
                     htmlEvents.Add(value.GetPath());
                 }
@@ -597,7 +597,7 @@ namespace App.Scripting
             if (htmlEvents.Count > 0)
             {
                 string valueHtml = JoinEvents(htmlEvents.ToArray());
-                control.Binding.SetExpression(valueHtml);
+                control.Binding.LoadScript(valueHtml);
             }
 
             control.ExtraAttributes = string.Join(ResourceKeys.Separator(), expList);

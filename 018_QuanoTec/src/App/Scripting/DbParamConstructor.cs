@@ -109,7 +109,7 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getInOutType());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getInOutType());
         }
         /// <summary>
         /// Every accessor below casts thisObj with "as". When the receiver is not a
@@ -117,62 +117,62 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance SetInOutType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setInOutType(args[0].NativeValue().ToString());
+            (thisObj as SqlParamWrapper).GetParam().setInOutType(args[0].NativeValue().ToString());
             return this;
         }
         internal virtual JsInstance GetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getKeyType());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getKeyType());
         }
         internal virtual JsInstance SetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setKeyType(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setKeyType(args[0].hii());
             return this;
         }
         internal virtual JsInstance GetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getDataType());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getDataType());
         }
         internal virtual JsInstance SetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setDataType(args[0].NativeValue().ToString());
+            (thisObj as SqlParamWrapper).GetParam().setDataType(args[0].NativeValue().ToString());
             return this;
         }
         internal virtual JsInstance GetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // The value goes back to script through ObjectClass.hkg, whatever its native type.
-            return Global.ObjectClass.hkg((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamValue());
+            return Global.ObjectClass.hkg((thisObj as SqlParamWrapper).GetParam().getParamValue());
         }
         internal virtual JsInstance SetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setParamValue(args[0].NativeValue());
+            (thisObj as SqlParamWrapper).GetParam().setParamValue(args[0].NativeValue());
             return this;
         }
         internal virtual JsInstance GetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getParamName());
+            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getParamName());
         }
         internal virtual JsInstance SetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setParamName(args[0].NativeValue().ToString());
+            (thisObj as SqlParamWrapper).GetParam().setParamName(args[0].NativeValue().ToString());
             return this;
         }
         internal virtual JsInstance GetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getLenSize());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getLenSize());
         }
         internal virtual JsInstance SetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setLenSize(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setLenSize(args[0].hii());
             return this;
         }
         internal virtual JsInstance GetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().getPrecision());
+            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getPrecision());
         }
         internal virtual JsInstance SetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setPrecision(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setPrecision(args[0].hii());
             return this;
         }
         internal SqlParamWrapper CreateInstance()
@@ -204,18 +204,18 @@ namespace App.Scripting
         #endregion
         private JsInstance SetOutput(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setInOutTypeOut();
+            (thisObj as SqlParamWrapper).GetParam().setInOutTypeOut();
             return this;
         }
         private JsInstance SetInputOutput(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().setInOutTypeInOut();
+            (thisObj as SqlParamWrapper).GetParam().setInOutTypeInOut();
             return this;
         }
         private JsInstance IsOutput(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // The result is wrapped as a script boolean.
-            return Global.BooleanClass.gyn((thisObj as SqlParamWrapper).__n401728c952091b2bbef2c1fe().isInOutTypeOut());
+            return Global.BooleanClass.gyn((thisObj as SqlParamWrapper).GetParam().isInOutTypeOut());
         }
         #endregion
     }

@@ -159,15 +159,15 @@ namespace App.Scripting
 		{
 			if (!string.IsNullOrEmpty(HeaderText))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bvrx(), HeaderText);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bvrx(), HeaderText);
 			}
 			if (!string.IsNullOrEmpty(FooterText))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bvrv(), FooterText);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bvrv(), FooterText);
 			}
 			if (!string.IsNullOrEmpty(SubtitleText))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bvtj(), SubtitleText);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bvtj(), SubtitleText);
 			}
 			this.WriteBinding(writer, ResourceKeys.bznf(), VisibleFlag, ResourceKeys.ahvp());
 			// A bound value with a non-empty path wins over ValueKey. In that case the method
@@ -175,12 +175,12 @@ namespace App.Scripting
 			// base step are written only when there is no such binding.
 			if (GetValueBinding() != null && !string.IsNullOrEmpty(GetValueBinding().GetPath()))
 			{
-				writer.CurrentWriter().uca(ResourceKeys.bzng(), GetValueBinding().GetPath());
+				writer.CurrentWriter().WriteClassValue(ResourceKeys.bzng(), GetValueBinding().GetPath());
 				return;
 			}
 			if (!string.IsNullOrEmpty(ValueKey))
 			{
-				writer.CurrentWriter().tzu(ResourceKeys.bvry(), ValueKey, true);
+				writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bvry(), ValueKey, true);
 			}
 			base.OnRenderAfter(writer);
 		}
@@ -216,7 +216,7 @@ namespace CodeGen.Pages
 
 		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			SaveToJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, RowHeight, json, ResourceKeys.akes());
 			JsonHelper2.AddString(wrapper, SourceName, json, ResourceKeys.bjnp());
 			JsonHelper2.AddString(wrapper, ContentText, json, ResourceKeys.bepl());
@@ -224,7 +224,7 @@ namespace CodeGen.Pages
 
 		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			LoadFromJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			RowHeight = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
 			ContentText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bepl());
 			SourceName = JsonHelper2.GetString(wrapper, json, ResourceKeys.bjnp());
@@ -375,18 +375,18 @@ namespace App.Scripting
 		{
 			if (!string.IsNullOrEmpty(CellTitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bpvj(), CellTitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bpvj(), CellTitle);
 			}
 			if (!string.IsNullOrEmpty(CellSubtitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsma(), CellSubtitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsma(), CellSubtitle);
 			}
 			this.WriteBinding(writer, ResourceKeys.bznd(), ThirdCondition, ResourceKeys.ahvp());
 			this.WriteBinding(writer, ResourceKeys.bzne(), SecondCondition, ResourceKeys.ahvp());
 			this.WriteBinding(writer, ResourceKeys.bslx(), FirstCondition, ResourceKeys.ahvp());
 			// A binding named by ResourceKeys.aqcl() is looked up for this row, and the child is
 			// written only when one is found. This happens before the base render step.
-			BindingEntry binding = writer.__nabfbd10daf8965c8860b3582(this, ResourceKeys.aqcl());
+			BindingEntry binding = writer.FindBinding(this, ResourceKeys.aqcl());
 			if (binding != null)
 			{
 				this.WriteChild(writer, binding);
@@ -452,11 +452,11 @@ namespace App.Scripting
 		{
 			if (!string.IsNullOrEmpty(ItemTitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bpvj(), ItemTitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bpvj(), ItemTitle);
 			}
 			if (!string.IsNullOrEmpty(ItemSubtitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsma(), ItemSubtitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsma(), ItemSubtitle);
 			}
 			// Bindings are emitted third, second, first, the reverse of the JSON order. Changing
 			// the order changes the attribute order in the generated markup.
@@ -525,11 +525,11 @@ namespace App.Scripting
 		{
 			if (!string.IsNullOrEmpty(HeaderTitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bpvj(), HeaderTitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bpvj(), HeaderTitle);
 			}
 			if (!string.IsNullOrEmpty(HeaderSubtitle))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsma(), HeaderSubtitle);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsma(), HeaderSubtitle);
 			}
 			this.WriteBinding(writer, ResourceKeys.bznd(), ThirdCondition, ResourceKeys.ahvp());
 			this.WriteBinding(writer, ResourceKeys.bzne(), SecondCondition, ResourceKeys.ahvp());
@@ -607,7 +607,7 @@ namespace App.Scripting
 		internal override void OnWriteNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
 		{
 			base.OnWriteNamedChild(writer, name, binding);
-			writer.CurrentWriter().uca(name, binding.GetPath());
+			writer.CurrentWriter().WriteClassValue(name, binding.GetPath());
 		}
 
 		/// <summary>
@@ -618,18 +618,18 @@ namespace App.Scripting
 		{
 			if (!string.IsNullOrEmpty(ItemsSource))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsmr(), ItemsSource);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsmr(), ItemsSource);
 			}
 			this.WriteBinding(writer, ResourceKeys.bsmp(), CheckCondition, ResourceKeys.ahvp());
 			if (!string.IsNullOrEmpty(ChildrenKey))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsmq(), ChildrenKey);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsmq(), ChildrenKey);
 			}
-			writer.CurrentWriter().tzu(ResourceKeys.bsms(), IdKey, true);
-			writer.CurrentWriter().tzu(ResourceKeys.bsmt(), ParentKey, true);
+			writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsms(), IdKey, true);
+			writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsmt(), ParentKey, true);
 			if (!string.IsNullOrEmpty(LabelText))
 			{
-				writer.CurrentWriter().ucb(ResourceKeys.bsmu(), LabelText);
+				writer.CurrentWriter().WriteIdValue(ResourceKeys.bsmu(), LabelText);
 			}
 			base.OnRenderAfter(writer);
 		}
@@ -669,7 +669,7 @@ namespace CodeGen.Pages
 
 		internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			SaveToJson(json, wrapper);
+			base.SaveBindingsJson(json, wrapper);
 			JsonHelper2.AddInt(wrapper, PercentValue, json, ResourceKeys.akes());
 			JsonHelper2.AddInt(wrapper, BarHeight, json, ResourceKeys.aker());
 			JsonHelper2.AddString(wrapper, ContentText, json, ResourceKeys.bepl());
@@ -708,7 +708,7 @@ namespace CodeGen.Pages
 		/// Only the child name ResourceKeys.aizf() is kept as the value binding, and other names
 		/// are dropped.
 		/// </summary>
-		internal override void BindChild(HtmlPageWriter writer, string name, BindingEntry binding)
+		internal override void RenderNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
 		{
 			if (name == ResourceKeys.aizf())
 			{
@@ -726,13 +726,13 @@ namespace CodeGen.Pages
 			base.OnRenderAfter(writer);
 			if (GetValueBinding() != null && !string.IsNullOrEmpty(GetValueBinding().GetPath()))
 			{
-				writer.CurrentWriter().uca(ResourceKeys.aizf(), GetValueBinding().GetPath());
+				writer.CurrentWriter().WriteClassValue(ResourceKeys.aizf(), GetValueBinding().GetPath());
 			}
 		}
 
 		internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 		{
-			LoadFromJson(json, wrapper);
+			base.LoadBindingsJson(json, wrapper);
 			PercentValue = JsonHelper2.GetInt(wrapper, json, ResourceKeys.akes());
 			BarHeight = JsonHelper2.GetInt(wrapper, json, ResourceKeys.aker());
 			ContentText = JsonHelper2.GetString(wrapper, json, ResourceKeys.bepl());

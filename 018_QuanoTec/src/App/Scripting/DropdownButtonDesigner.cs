@@ -34,6 +34,7 @@ namespace App.Scripting
         /// </summary>
         internal int biWidth;
         internal int MaxWidth;
+        internal string biOnclick = ResourceKeys.Empty();
         /// <summary>
         /// 实例化一个设计对象并取得配置表格中所有属性
         /// </summary>
@@ -152,29 +153,29 @@ namespace App.Scripting
             // Button text is added only when non-empty.
             if (!string.IsNullOrEmpty(biText))
             {
-                writer.CurrentWriter().AddAttribute(ResourceKeys.Text(), biText, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.Text(), biText, true);
             }
 
-            writer.CurrentWriter().AddOptionalAttribute(ItemType, ResourceKeys.ItemType());
-            writer.CurrentWriter().AddOptionalAttribute(biFontName, ResourceKeys.FontName());
-            writer.CurrentWriter().AddOptionalAttribute(FontClass, ResourceKeys.FontClass());
-            writer.CurrentWriter().AddOptionalAttribute(FontUnicode, ResourceKeys.FontUnicode());
-            writer.CurrentWriter().AddOptionalAttribute(FontColor, ResourceKeys.FontColor());
-            writer.CurrentWriter().AddOptionalAttribute(DropdownType, ResourceKeys.DropdownLogo());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(ItemType, ResourceKeys.ItemType());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biFontName, ResourceKeys.FontName());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(FontClass, ResourceKeys.FontClass());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(FontUnicode, ResourceKeys.FontUnicode());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(FontColor, ResourceKeys.FontColor());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(DropdownType, ResourceKeys.DropdownLogo());
 
-            writer.CurrentWriter().AddOptionalAttribute(biDdclas, ResourceKeys.DropdownClass());
-            writer.CurrentWriter().AddOptionalAttribute(biBdclas, ResourceKeys.BorderClass());
-            writer.CurrentWriter().AddOptionalAttribute(biIdclas, ResourceKeys.IconClass());
-            writer.CurrentWriter().AddOptionalAttribute(biTdclas, ResourceKeys.TextClass());
-            writer.CurrentWriter().AddOptionalAttribute(biBgcolor, ResourceKeys.BackgroundColor());
-            writer.CurrentWriter().AddOptionalAttribute(biTcolor, ResourceKeys.TextColor());
-            writer.CurrentWriter().AddOptionalAttribute(biBdcolor, ResourceKeys.BorderColor());
-            writer.CurrentWriter().AddOptionalAttribute(biExtra, ResourceKeys.ExtraAttr());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biDdclas, ResourceKeys.DropdownClass());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biBdclas, ResourceKeys.BorderClass());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biIdclas, ResourceKeys.IconClass());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biTdclas, ResourceKeys.TextClass());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biBgcolor, ResourceKeys.BackgroundColor());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biTcolor, ResourceKeys.TextColor());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biBdcolor, ResourceKeys.BorderColor());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biExtra, ResourceKeys.ExtraAttr());
             WriteBinding(writer, ResourceKeys.DisabledAttr(), this.biDisabled, ResourceKeys.No());
-            writer.CurrentWriter().AddOptionalAttribute(biWtype, ResourceKeys.WidthType());
+            writer.CurrentWriter().WriteAttributeIfNotEmptySwapped(biWtype, ResourceKeys.WidthType());
             // Always written, even when 0.
-            writer.CurrentWriter().AddAttribute(biWidth, ResourceKeys.ButtonWidth());
-            writer.CurrentWriter().AddAttribute(MaxWidth, ResourceKeys.DropdownWidth());
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.ButtonWidth(), biWidth.ToString(), true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.DropdownWidth(), MaxWidth.ToString(), true);
         }
 
         /// <summary>

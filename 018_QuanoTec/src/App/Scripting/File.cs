@@ -15,6 +15,8 @@ namespace App.Scripting
     [Serializable]
     class FileTag : Containers.ContainerTag
     {
+        internal string defaultAttributeValue;
+
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetEmptyValue()
         {
@@ -41,7 +43,7 @@ namespace App.Scripting
         {
            
                 // Registered as a native tag rather than a component, on every target.
-                RegisterNativeTag(ResourceKeys.amiu());
+                AddModuleOutput(ResourceKeys.amiu());
                 return ResourceKeys.amiu();
             
         }
@@ -50,9 +52,9 @@ namespace App.Scripting
         {
             base.WriteBindAttributes(c, e);
 
-            WriteTargetTag(c);
+            WriteSpace(c);
             // Written after the base bindings and the target tag.
-            WriteAttributeValue(ResourceKeys.avpz(), defaultAttributeValue, c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.avpz(), defaultAttributeValue, c, e, AttributeValueQuote.DoubleQuote);
         }
     }
 }
@@ -121,7 +123,7 @@ namespace App.Scripting
         internal override string GetTargetTag()
         {
 
-            RegisterNativeTag(ResourceKeys.amit());
+            AddModuleOutput(ResourceKeys.amit());
             return ResourceKeys.amit();
 
         }

@@ -222,7 +222,7 @@ namespace App.Scripting
             // The value is converted with the same ToNativeValue as Add, so a later IndexOf or
             // Contains can find it.
             object obj2 = listObject.ToNativeValue(objArray[1]);
-            listObject.__n401728c952091b2bbef2c1fe()[index] = obj2;
+            listObject.GetItems()[index] = obj2;
             return this;
         }
         /// <summary>
@@ -233,7 +233,7 @@ namespace App.Scripting
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
-            int index = listObject.__n401728c952091b2bbef2c1fe().IndexOf(value);
+            int index = listObject.GetItems().IndexOf(value);
             return this.Global.NumberClass.hjs((double)index);
         }
         /// <summary>
@@ -244,7 +244,7 @@ namespace App.Scripting
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             int index = objArray[0].hii();
-            listObject.__n401728c952091b2bbef2c1fe().RemoveAt(index);
+            listObject.GetItems().RemoveAt(index);
             return this;
         }
         /// <summary>
@@ -256,7 +256,7 @@ namespace App.Scripting
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             int index = objArray[0].hii();
             object value = listObject.ToNativeValue(objArray[1]);
-            listObject.__n401728c952091b2bbef2c1fe().Insert(index, value);
+            listObject.GetItems().Insert(index, value);
             return this;
         }
         /// <summary>
@@ -290,7 +290,7 @@ namespace App.Scripting
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
-            listObject.__n401728c952091b2bbef2c1fe().Remove(value);
+            listObject.GetItems().Remove(value);
             return this;
         }
         internal virtual DallaRen.Native.JsInstance GetLength(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
@@ -308,19 +308,19 @@ namespace App.Scripting
             App.Wrappers.ListObject value = objArray[0] as App.Wrappers.ListObject;
             // Source items are appended as they are stored and are not passed through
             // ToNativeValue again.
-            listObject.AppendAll(value.__n401728c952091b2bbef2c1fe());
+            listObject.AppendAll(value.GetItems());
             return this;
         }
         private DallaRen.Native.JsInstance ContainsItem(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
-            bool value2 = listObject.__n401728c952091b2bbef2c1fe().Contains(value);
+            bool value2 = listObject.GetItems().Contains(value);
             return this.Global.BooleanClass.gyn(value2);
         }
         private DallaRen.Native.JsInstance ClearItems(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
-            (obj as App.Wrappers.ListObject).__n401728c952091b2bbef2c1fe().Clear();
+            (obj as App.Wrappers.ListObject).GetItems().Clear();
             return this;
         }
         /// <summary>
@@ -372,7 +372,7 @@ namespace App.Scripting
                 if (visitor.OutLanguage == DallaRen.LanguageType.WinCSharp || visitor.OutLanguage == DallaRen.LanguageType.WinPHP)
                 {
                     visitor.CurWriter.WriteString(Core2.ResourceKeys.ajzs());
-                    this.__nabfbd10daf8965c8860b3582(visitor, exps);
+                    this.ParseFunctionAgainParams(visitor, exps);
                     visitor.CurWriter.WriteString(Core2.ResourceKeys.apxo());
                     return;
                 }
@@ -389,7 +389,7 @@ namespace App.Scripting
                 // is emitted.
                 if (visitor.OutLanguage == DallaRen.LanguageType.WinCSharp)
                 {
-                    visitor.CurWriter.gne();
+                    visitor.CurWriter.WriteNameSeparator();
                     visitor.CurWriter.WriteString(Core2.ResourceKeys.bewn());
                     return;
                 }
@@ -447,9 +447,9 @@ namespace Containers
             this.SetItems(list);
         }
         [System.Runtime.CompilerServices.SpecialName]
-        internal virtual System.Collections.IList get_Items()
+        internal virtual System.Collections.IList Items
         {
-            return this.__n401728c952091b2bbef2c1fe();
+            get { return this.GetItems(); }
         }
         [System.Runtime.CompilerServices.SpecialName]
         internal virtual void SetItems(System.Collections.IList list)
@@ -494,9 +494,9 @@ namespace Containers
         public QuanoTec.Sys.Formula.ZmModelList<T> ToModelList<T>()
         {
             QuanoTec.Sys.Formula.ZmModelList<T> list = new QuanoTec.Sys.Formula.ZmModelList<T>();
-            if (this.get_Items() != null)
+            if (this.Items != null)
             {
-                foreach (object current in this.get_Items())
+                foreach (object current in this.Items)
                 {
                     list.Add((T)current);
                 }
@@ -515,7 +515,7 @@ namespace Containers
                 foreach (T current in list)
                 {
                     object item = current;
-                    this.get_Items().Add(item);
+                    this.Items.Add(item);
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace Containers
         }
         internal void RemoveItemAt(int index)
         {
-           this.get_Items().RemoveAt(index);
+           this.Items.RemoveAt(index);
         }
         /// <summary>
         /// The cast requires the store to implement IHashListJsonWriter; a store without it throws
@@ -543,9 +543,9 @@ namespace Containers
         /// </summary>
         public void toJsonList(com.jalvanix.ixritec.appcom.common.framework.ZmHashList hash)
         {
-            if (this.get_Items() != null)
+            if (this.Items != null)
             {
-                ((Storage.IHashListJsonWriter)(object)this.get_Items()).toJsonList(hash);
+                ((Storage.IHashListJsonWriter)(object)this.Items).toJsonList(hash);
             }
         }
         /// <summary>
@@ -553,9 +553,9 @@ namespace Containers
         /// </summary>
         public void toSchema(com.jalvanix.ixritec.appcom.common.framework.ZmHash hash)
         {
-            if (this.get_Items() != null)
+            if (this.Items != null)
             {
-                ((Storage.ISchemaWriter)(object)this.get_Items()).toSchema(hash);
+                ((Storage.ISchemaWriter)(object)this.Items).toSchema(hash);
             }
         }
     }
@@ -699,7 +699,7 @@ namespace DataAccess2
             if (obj is Containers.ListInstance)
             {
                 com.jalvanix.ixritec.appcom.common.framework.ZmHashList zmHashList = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
-                foreach (object obj2 in (obj as Containers.ListInstance).get_Items())
+                foreach (object obj2 in (obj as Containers.ListInstance).Items)
                 {
                     if (obj2 is DallaRen.Native.ClassObject)
                     {
@@ -749,9 +749,9 @@ namespace DataAccess2
             }
             // Checked before JsObject so that this source's own value wins over the generic
             // NativeValue.
-            if (obj is App.Literals.NativeValueSource)
+            if (obj is DallaRen.Native.JsString)
             {
-                return (obj as App.Literals.NativeValueSource).__n2c40b6fe0743c77103277e46();
+                return (obj as DallaRen.Native.JsString).ToString();
             }
             // The generic script-object case runs last, after every more specific script type.
             if (obj is DallaRen.Native.JsObject)

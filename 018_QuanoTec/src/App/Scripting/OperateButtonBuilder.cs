@@ -56,7 +56,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	{
 		if (IsMainListVisible())
 		{
-			SetTargetTag(global::Core2.ResourceKeys.MainListTag());
+			RegisterComponent(global::Core2.ResourceKeys.MainListTag());
 			return global::Core2.ResourceKeys.MainListTag();
 		}
 		return base.GetTargetTag();
@@ -66,7 +66,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	/// Only the first attribute group that matches is handled. A value that fails to parse as the
 	/// enum, ignoring case, leaves the field unchanged. Unmatched attributes go to the base reader.
 	/// </summary>
-	internal override void ParseAttribute(string c, string e, global::HtmlAgilityPack.AttributeValueQuote i, global::HtmlAgilityPack.HtmlNode l, global::Core.HtmlNodeProcessor n)
+	internal override void ApplyAttribute(string c, string e, global::HtmlAgilityPack.AttributeValueQuote i, global::HtmlAgilityPack.HtmlNode l, global::Core.HtmlNodeProcessor n)
 	{
 		string o = global::Core2.ResourceKeys.DefaultTitleBarText();
 		string p = global::Core2.ResourceKeys.DefaultOpTypeText();
@@ -97,7 +97,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 		}
 		else
 		{
-			base.ParseAttribute(c, e, i, l, n);
+			base.ApplyAttribute(c, e, i, l, n);
 		}
 	}
 
@@ -314,7 +314,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 				// When the print type setting is none, the header condition is wrapped in the
 				// print display markers; a set without a header then gets the mobile display
 				// condition instead.
-				bool flag = GetPageModel().DataContext().GetSettings().GetPrintType() == QuanoTec.Sys.Model.SysPrintType.none;
+				bool flag = GetPageModel().DataContext().GetGlobalSettings().GetPrintType() == QuanoTec.Sys.Model.SysPrintType.none;
 				if (!string.IsNullOrEmpty(item.Header))
 				{
 					string t = global::QuanoTec.Sys.Model.BoolConditionsInfo.GetLeadingPart(item.Header, true);
@@ -444,7 +444,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					sysOperate6 = item;
 				}
 			}
-			else if ((item.Override == QuanoTec.Sys.Model.OpOverideType.Default || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item.PageType == QuanoTec.Sys.Model.OpPageType.All || item.PageType == QuanoTec.Sys.Model.OpPageType.Edit))
+			else if ((item.Override == QuanoTec.Sys.Model.OpOverideType.Insert || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item.PageType == QuanoTec.Sys.Model.OpPageType.All || item.PageType == QuanoTec.Sys.Model.OpPageType.Edit))
 			{
 				AddSysOperate(GetPageModel(), e, item, i, QuanoTec.Sys.Model.OpType.Global);
 			}
@@ -566,7 +566,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 		bool flag3 = c.TargetType() == QuanoTec.Sys.Model.MenuTargetType.Form;
 		foreach (QuanoTec.Sys.Model.SysOperate item2 in c.Operates())
 		{
-			if (flag3 && item2.Name == global::Core2.ResourceKeys.DeleteOperateName() && item2.OpKind == QuanoTec.Sys.Model.OpType.Default)
+			if (flag3 && item2.Name == global::Core2.ResourceKeys.DeleteOperateName() && item2.OpKind == QuanoTec.Sys.Model.OpType.Global)
 			{
 				flag = false;
 				if (item2.Override == QuanoTec.Sys.Model.OpOverideType.Update)
@@ -579,7 +579,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					sysOperate = item2;
 				}
 			}
-			else if (flag3 && item2.Name == global::Core2.ResourceKeys.EditOperateName() && item2.OpKind == QuanoTec.Sys.Model.OpType.Default)
+			else if (flag3 && item2.Name == global::Core2.ResourceKeys.EditOperateName() && item2.OpKind == QuanoTec.Sys.Model.OpType.Global)
 			{
 				flag2 = false;
 				if (item2.Override == QuanoTec.Sys.Model.OpOverideType.Update)
@@ -591,7 +591,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					flag2 = true;
 				}
 			}
-			else if (n && (item2.Override == QuanoTec.Sys.Model.OpOverideType.Default || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item2.PageType == QuanoTec.Sys.Model.OpPageType.All || item2.PageType == QuanoTec.Sys.Model.OpPageType.List || item2.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item2.OpKind == QuanoTec.Sys.Model.OpType.InRow)
+			else if (n && (item2.Override == QuanoTec.Sys.Model.OpOverideType.Insert || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item2.PageType == QuanoTec.Sys.Model.OpPageType.All || item2.PageType == QuanoTec.Sys.Model.OpPageType.List || item2.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item2.OpKind == QuanoTec.Sys.Model.OpType.InRow)
 			{
 				AddSysOperate(c, e, item2, QuanoTec.Sys.Core.GTitleBarType.List, QuanoTec.Sys.Model.OpType.MutiSelect);
 			}
@@ -737,7 +737,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 						sysOperate = item3;
 					}
 				}
-				else if ((item3.Override == QuanoTec.Sys.Model.OpOverideType.Default || item3.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item3.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item3.PageType == QuanoTec.Sys.Model.OpPageType.All || item3.PageType == QuanoTec.Sys.Model.OpPageType.List || item3.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item3.OpKind == QuanoTec.Sys.Model.OpType.Default)
+				else if ((item3.Override == QuanoTec.Sys.Model.OpOverideType.Insert || item3.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item3.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item3.PageType == QuanoTec.Sys.Model.OpPageType.All || item3.PageType == QuanoTec.Sys.Model.OpPageType.List || item3.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item3.OpKind == QuanoTec.Sys.Model.OpType.Global)
 				{
 					AddSysOperate(GetPageModel(), e, item3, QuanoTec.Sys.Core.GTitleBarType.List, QuanoTec.Sys.Model.OpType.Global);
 				}
@@ -831,7 +831,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					sysOperate = item2;
 				}
 			}
-			else if ((item2.Override == QuanoTec.Sys.Model.OpOverideType.Default || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item2.PageType == QuanoTec.Sys.Model.OpPageType.All || item2.PageType == QuanoTec.Sys.Model.OpPageType.List || item2.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item2.OpKind == QuanoTec.Sys.Model.OpType.Default)
+			else if ((item2.Override == QuanoTec.Sys.Model.OpOverideType.Insert || item2.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item2.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item2.PageType == QuanoTec.Sys.Model.OpPageType.All || item2.PageType == QuanoTec.Sys.Model.OpPageType.List || item2.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item2.OpKind == QuanoTec.Sys.Model.OpType.Global)
 			{
 				AddSysOperate(GetPageModel(), c, item2, QuanoTec.Sys.Core.GTitleBarType.MainList, QuanoTec.Sys.Model.OpType.Global);
 			}
@@ -881,9 +881,9 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 		}
 	}
 
-	internal override void ParseNode(global::HtmlAgilityPack.HtmlNode c, global::Core.HtmlNodeProcessor e)
+	internal override void ApplyNodeAttributes(global::HtmlAgilityPack.HtmlNode c, global::Core.HtmlNodeProcessor e)
 	{
-		base.ApplyNode(c, e);
+		base.ApplyNodeAttributes(c, e);
 		BuildOperates(e.options, e.source);
 	}
 
@@ -968,7 +968,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 		}
 	}
 
-	internal override void RenderOperates(global::QuanoTec.Sys.GenCode.UiTransWriter c, System.Collections.Generic.Dictionary<string, object> e)
+	internal override void WriteNode(global::QuanoTec.Sys.GenCode.UiTransWriter c, System.Collections.Generic.Dictionary<string, object> e)
 	{
 		// Merging waits until render time so that sub-buttons added on any path can find their
 		// parent. It also overwrites the bar type set earlier on each button with this builder's
@@ -1041,7 +1041,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 	internal override void WriteBindAttributes(global::QuanoTec.Sys.GenCode.UiTransWriter c, System.Collections.Generic.Dictionary<string, object> e)
 	{
 		base.WriteBindAttributes(c, e);
-		WriteTextAttribute(global::Core2.ResourceKeys.TitleTypeAttr(), global::Core2.ResourceKeys.TitleTypePrefix() + TitleBarType.ToString().ToLower(), c, e, global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
+		WriteAttribute(global::Core2.ResourceKeys.TitleTypeAttr(), global::Core2.ResourceKeys.TitleTypePrefix() + TitleBarType.ToString().ToLower(), c, e, global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
 	}
 
 	/// <summary>
@@ -1101,7 +1101,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 					sysOperate3 = item;
 				}
 			}
-			else if ((item.Override == QuanoTec.Sys.Model.OpOverideType.Default || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item.PageType == QuanoTec.Sys.Model.OpPageType.All || item.PageType == QuanoTec.Sys.Model.OpPageType.List || item.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item.OpKind == QuanoTec.Sys.Model.OpType.InRow)
+			else if ((item.Override == QuanoTec.Sys.Model.OpOverideType.Insert || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.SameName || item.Override == QuanoTec.Sys.Model.OpOverideType.Inner) && (item.PageType == QuanoTec.Sys.Model.OpPageType.All || item.PageType == QuanoTec.Sys.Model.OpPageType.List || item.PageType == QuanoTec.Sys.Model.OpPageType.Report) && item.OpKind == QuanoTec.Sys.Model.OpType.InRow)
 			{
 				AddSysOperate(c, layout, item, QuanoTec.Sys.Core.GTitleBarType.List, QuanoTec.Sys.Model.OpType.InRow);
 			}

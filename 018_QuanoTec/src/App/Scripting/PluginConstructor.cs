@@ -109,7 +109,7 @@ namespace App.Scripting
 			// from the wrapper behind the script's this.
 			if (!c.IsStatic)
 			{
-				o = this.GetValueObject(e).GetValue();
+				o = this.GetValueObject(e).Value;
 			}
 			// Exceptions thrown inside the plugin method arrive wrapped in
 			// TargetInvocationException.

@@ -16,13 +16,13 @@ namespace App.Scripting
     /// </summary>
     internal class ReportFormWriter : Containers.ListPageBase
     {
-        internal override void RefreshLayout()
+        internal override void InitializeWriter()
         {
-            // Runs before base.RefreshLayout, so anything in the base refresh that reads the file
+            // Runs before base.InitializeWriter, so anything in the base refresh that reads the file
             // base name sees the report's current class name.
             SetFileBaseName(PageDefinition().ReportMain().GenCurClassName);
 
-            base.RefreshLayout();
+            base.InitializeWriter();
             OnLayoutRefreshed();
         }
 
@@ -71,12 +71,12 @@ namespace App.Scripting
                                 var pickList = new PickListTag();
                                 pickList.SetValueText(pickList.GetValueText() + ResourceKeys.bzlx());
                                 var pickListRemal = patternEditable.GroupName;
-                                pickList.SetBindingId(ProjectContext().tvn().vjo(pickListRemal));
-                                pickList.SetIsBound(ProjectContext().tvn().vjm(pickListRemal));
-                                // The value binding is left off when pcj is RemoveAndAddProp or
+                                pickList.SetBindingId(ProjectContext().GetContextInfo().vjo(pickListRemal));
+                                pickList.SetIsBound(ProjectContext().GetContextInfo().vjm(pickListRemal));
+                                // The value binding is left off when PropOverrideType is RemoveAndAddProp or
                                 // ReserveAndAddProp.
-                                if (patternEditable.pcj() != PropOverrideType.RemoveAndAddProp &&
-                                    patternEditable.pcj() != PropOverrideType.ReserveAndAddProp)
+                                if (patternEditable.PropOverrideType != PropOverrideType.RemoveAndAddProp &&
+                                    patternEditable.PropOverrideType != PropOverrideType.ReserveAndAddProp)
                                 {
                                     pickList.AddTwoWayBindingRaw(ResourceKeys.bowl(),
                                         ResourceKeys.aqcf() + id + DataAccess2.SheetCodeGenerator.LeadingText + ResourceKeys.aqcg());
@@ -199,9 +199,9 @@ namespace App.Scripting
                         // Pick-list lookups use the parameter's Tag, where column pick lists use
                         // GroupName.
                         var pickListRemal = fixParam.Tag;
-                        selutlst.SetBindingId(ProjectContext().tvn().vjo(pickListRemal));
-                        selutlst.SetIsBound(ProjectContext().tvn().vjm(pickListRemal));
-                        ((BaseAttr)selutlst).__n648adff0da05c86c04b2700b(id + ResourceKeys.awzr());
+                        selutlst.SetBindingId(ProjectContext().GetContextInfo().vjo(pickListRemal));
+                        selutlst.SetIsBound(ProjectContext().GetContextInfo().vjm(pickListRemal));
+                        selutlst.AddBinding(ResourceKeys.avxo(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         // Binds both aizf and bowl. The bowl path adds LeadingText before the
                         // closing part.
                         selutlst.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
@@ -250,14 +250,14 @@ namespace App.Scripting
                         Models.ComponentModel2 xv1 = new NumberInputTag();
                         xv1.SetValueText(xv1.GetValueText() + ResourceKeys.bzme());
                         xv1.SetStyleClass(id + ResourceKeys.bvjy());
-                        xv1.__n537257adfe56263f50e0da3d(id + ResourceKeys.bzma());
+                        xv1.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.bzma(), AttributeValueQuote.DoubleQuote);
                         xv1.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmb());
                         ApplyColumnTitle(xv1, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
 
                         Models.ComponentModel2 xv2 = new NumberInputTag();
                         xv2.SetValueText(xv2.GetValueText() + ResourceKeys.bzme());
                         xv2.SetStyleClass(id + ResourceKeys.bvjz());
-                        xv2.__n537257adfe56263f50e0da3d(id + ResourceKeys.bzmc());
+                        xv2.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.bzmc(), AttributeValueQuote.DoubleQuote);
                         xv2.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmd());
                         ApplyColumnTitle(xv2, tableName, relatedFieldName + ResourceKeys.bvjz(), (ColumnFieldModel)fixParam);
                         panel.AddPair(fixParam.Alias, (BaseModel)xv1, (BaseModel)xv2, clsName, fixParam.NotNull);
@@ -266,7 +266,7 @@ namespace App.Scripting
                     {
                         Models.ComponentModel2 xv = new NumberInputTag();
                         xv.SetValueText(xv.GetValueText() + ResourceKeys.bzme());
-                        xv.__n537257adfe56263f50e0da3d(id + ResourceKeys.awzr());
+                        xv.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
                         // A single value reuses the from-end suffix bvjy for its title key.
                         ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
@@ -283,7 +283,7 @@ namespace App.Scripting
                             xv.SetValueText(xv.GetValueText() + ResourceKeys.bzlz());
                         }
 
-                        xv.__n537257adfe56263f50e0da3d(id + ResourceKeys.awzr());
+                        xv.AddBinding(ResourceKeys.avxo(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
                         ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
                         panel.AddRow(fixParam.Alias, (BaseModel)xv, clsName, fixParam.NotNull);
@@ -292,7 +292,7 @@ namespace App.Scripting
                     {
                         Models.ComponentModel2 xv = new TextInputTag();
                         xv.SetValueText(xv.GetValueText() + ResourceKeys.bzmf());
-                        xv.__n537257adfe56263f50e0da3d(id + ResourceKeys.awzr());
+                        xv.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
                         ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
                         panel.AddRow(fixParam.Alias, (BaseModel)xv, clsName, fixParam.NotNull);
@@ -327,7 +327,7 @@ namespace App.Scripting
             return GetReport().Name;
         }
 
-        internal override bool HasParameters()
+        internal override bool IsSubsetEnabled()
         {
             // True for any report type whose underlying value is above zero. Zero, or a negative
             // value, counts as having no parameters.
@@ -341,9 +341,9 @@ namespace App.Scripting
 
         internal override string GetOutputFolder()
         {
-            // The subset folder is used only when the subset is enabled, ttc is false, and the
+            // The subset folder is used only when the subset is enabled, IsWebBased is false, and the
             // target is neither WinVue nor MobiVue. Every other case takes the base path.
-            if (IsSubsetEnabled() && !LanguageSet().ttc() && LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue)
+            if (IsSubsetEnabled() && !LanguageSet().IsWebBased && LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue)
             {
                 return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
             }
@@ -353,11 +353,11 @@ namespace App.Scripting
 
         /// <summary>
         /// Never saves for WinVue or MobiVue. Otherwise it saves unless the subset is enabled and
-        /// ttc is true.
+        /// IsWebBased is true.
         /// </summary>
         internal override void SaveFile()
         {
-            if (!IsSubsetEnabled() || !LanguageSet().ttc())
+            if (!IsSubsetEnabled() || !LanguageSet().IsWebBased)
             {
                 if (LanguageSet().tta() != TransType.WinVue &&
                     LanguageSet().tta() != TransType.MobiVue)

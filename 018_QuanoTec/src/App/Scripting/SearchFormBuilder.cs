@@ -15,22 +15,22 @@ namespace App.Scripting
     /// </summary>
     internal class SearchFormBuilder : ListPageBase
     {
-        internal override void RefreshLayout()
+        internal override void InitializeWriter()
         {
             SetFileBaseName(SheetCodeGenerator.ClosingText);
-            base.RefreshLayout();
+            base.InitializeWriter();
         }
 
-        protected override RootScrollerType RootScroller() => PageDefinition().Form.RootScrollerMode;
+        protected override RootScrollerType RootScroller() => PageDefinition().Form().RootScrollerMode;
 
         protected override void OnConfigureExtraArea(SearchPanel panel, PageViewModel page)
         {
             foreach (string key in page.FormFieldMap().Keys)
             {
-                SysSetFormField field = page.FormFieldMap[key];
+                SysSetFormField field = page.FormFieldMap()[key];
                 if (field.QuickSearch)
                 {
-                    string tableName = page.TableOrTargetName;
+                    string tableName = page.TableOrTargetName();
                     string displayName = page.GetDisplayName(field.SerialNo);
                     // filter combines the table or target name with the display name; it prefixes
                     // the style classes and feeds the pick-list binding.
@@ -115,12 +115,12 @@ namespace App.Scripting
                             string pickListSno = field.PickListSNO;
                             // Both the bound flag and the binding id are looked up by the field's
                             // PickListSNO.
-                            tag.SetIsBound(ProjectContext().tvn().vjo(pickListSno));
-                            tag.SetBindingId(ProjectContext().tvn().vjm(pickListSno));
+                            tag.SetIsBound(ProjectContext().GetContextInfo().vjo(pickListSno));
+                            tag.SetBindingId(ProjectContext().GetContextInfo().vjm(pickListSno));
                             // The bowl binding is skipped for the RemoveAndAddProp and
                             // ReserveAndAddProp override types. Its value is aqcf(), then filter,
                             // LeadingText and aqcg().
-                            if (field.pcj() != PropOverrideType.RemoveAndAddProp && field.pcj() != PropOverrideType.ReserveAndAddProp)
+                            if (field.PropOverrideType != PropOverrideType.RemoveAndAddProp && field.PropOverrideType != PropOverrideType.ReserveAndAddProp)
                             {
                                 tag.AddTwoWayBindingRaw(ResourceKeys.bowl(), string.Concat(ResourceKeys.aqcf(), filter, SheetCodeGenerator.LeadingText, ResourceKeys.aqcg()));
                             }

@@ -129,7 +129,7 @@ return Global.NumberClass.hjs((double)_this.GetIndex(key));
 		/// <summary>
 		/// Arguments are ignored, and each script construction yields a new empty map.
 		/// </summary>
-		internal override JsObject Construct19( JsInstance[] __args
+		internal override JsObject Construct( JsInstance[] __args
 						, MemType[] __memtypes, IZmScriptVisitor V)
 		{
 			return CreateInstance();

@@ -105,7 +105,7 @@ namespace App.Scripting{
 			return new ThreadObject(data, GetPrototype());
 		}
 
-		internal override JsObject Construct20( JsInstance[] __args
+		internal override JsObject Construct( JsInstance[] __args
 						, MemType[] __memtypes, IZmScriptVisitor V)
 		{
 			return CreateInstance();
@@ -164,7 +164,7 @@ namespace App.Scripting{
 				// the script.
 				ReturnMsgObject message = MessageClass.GetMessage( Owner.Global, current);
 				// The script callback receives the holder first, then the wrapped current message.
-				JsInstance result = Owner.__nabfbd10daf8965c8860b3582( Callback, new JsInstance[]{Holder , message});
+				JsInstance result = Owner.Call( Callback, new JsInstance[]{Holder , message});
 				if(result != null && result is ReturnMsgObject) {
 
 					return (result as ReturnMsgObject).ReturnMsg;

@@ -172,14 +172,14 @@ namespace App.Scripting
             {
                 if (GetPrimaryValue() != null && !string.IsNullOrEmpty(GetPrimaryValue().GetPath()))
                 {
-                    writer.CurrentWriter().SetAttribute(ResourceKeys.PrimaryBinding(), GetPrimaryValue().GetPath());
+                    writer.CurrentWriter().WriteClassValue(ResourceKeys.PrimaryBinding(), GetPrimaryValue().GetPath());
                     hintText = GetPrimaryValue().GetPath();
                 }
             }
             else if (!string.IsNullOrEmpty(HintAttr.Value))
             {
                 writer.RegisterVariable(HintAttr.Value, ResourceKeys.Label());
-                writer.CurrentWriter().SetAttribute(ResourceKeys.PrimaryBinding(), HintAttr.Value);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.PrimaryBinding(), HintAttr.Value);
                 hintText = HintAttr.Value;
             }
 
@@ -188,34 +188,34 @@ namespace App.Scripting
             {
                 if (GetSecondaryValue() != null && !string.IsNullOrEmpty(GetSecondaryValue().GetPath()))
                 {
-                    writer.CurrentWriter().SetAttribute(ResourceKeys.SecondaryBinding(), GetSecondaryValue().GetPath());
+                    writer.CurrentWriter().WriteClassValue(ResourceKeys.SecondaryBinding(), GetSecondaryValue().GetPath());
                     footerText = GetSecondaryValue().GetPath();
                 }
             }
             else if (!string.IsNullOrEmpty(FooterAttr.Value))
             {
                 writer.RegisterVariable(FooterAttr.Value, ResourceKeys.Label());
-                writer.CurrentWriter().SetAttribute(ResourceKeys.SecondaryBinding(), FooterAttr.Value);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.SecondaryBinding(), FooterAttr.Value);
                 footerText = FooterAttr.Value;
             }
 
             // The tip call carries all three names only when title, hint and footer are all
             // non-empty. If any one is empty, the empty tip call is written instead.
             InitScript.WriteScript(writer,
-                () => writer.TextOutput().WriteString(ResourceKeys.OpenText()),
+                () => writer.OuterOutput.WriteString(ResourceKeys.OpenText()),
                 () =>
                 {
                     if (!string.IsNullOrEmpty(titleText) && !string.IsNullOrEmpty(hintText) && !string.IsNullOrEmpty(footerText))
                     {
-                        writer.TextOutput().WriteString(ResourceKeys.TipCallOpen() + titleText + ResourceKeys.Comma() + hintText + ResourceKeys.Comma() + footerText + ResourceKeys.TipCallClose());
+                        writer.OuterOutput.WriteString(ResourceKeys.TipCallOpen() + titleText + ResourceKeys.Comma() + hintText + ResourceKeys.Comma() + footerText + ResourceKeys.TipCallClose());
                         return;
                     }
-                    writer.TextOutput().WriteString(ResourceKeys.EmptyTipCall());
+                    writer.OuterOutput.WriteString(ResourceKeys.EmptyTipCall());
                 },
                 () =>
                 {
-                    writer.TextOutput().WriteLine();
-                    writer.TextOutput().WriteString(ResourceKeys.TipScriptEnd());
+                    writer.OuterOutput.WriteLine();
+                    writer.OuterOutput.WriteString(ResourceKeys.TipScriptEnd());
                 },
                 null);
 
@@ -225,12 +225,12 @@ namespace App.Scripting
             {
                 if (!string.IsNullOrEmpty(DefaultText))
                 {
-                    writer.CurrentWriter().SetTextAttribute(ResourceKeys.BodyText(), DefaultText);
+                    writer.CurrentWriter().WriteIdValue(ResourceKeys.BodyText(), DefaultText);
                 }
             }
             else if (!string.IsNullOrEmpty(BodyAttr.ScriptText))
             {
-                writer.CurrentWriter().SetTextAttribute(ResourceKeys.BodyText(), BodyAttr.ScriptText);
+                writer.CurrentWriter().WriteIdValue(ResourceKeys.BodyText(), BodyAttr.ScriptText);
             }
 
             // Runs after the hint step whatever HintAttr's mode is. In the value mode the primary
@@ -238,13 +238,13 @@ namespace App.Scripting
             if (GetPrimaryValue() != null && !string.IsNullOrEmpty(GetPrimaryValue().GetPath()))
             {
                 string labelValue = GetPrimaryValue().GetPath();
-                writer.CurrentWriter().SetAttribute(ResourceKeys.PrimaryBinding(), labelValue);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.PrimaryBinding(), labelValue);
             }
 
             if (GetSecondaryValue() != null && !string.IsNullOrEmpty(GetSecondaryValue().GetPath()))
             {
                 string labelValue = GetSecondaryValue().GetPath();
-                writer.CurrentWriter().SetAttribute(ResourceKeys.SecondaryBinding(), labelValue);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.SecondaryBinding(), labelValue);
             }
         }
 
@@ -255,15 +255,15 @@ namespace App.Scripting
         private bool WriteScriptBlock(HtmlPageWriter writer, string key, ScriptAttr script, string text, string value)
         {
             return script.WriteScript(writer,
-                () => writer.TextOutput().WriteString(text),
+                () => writer.OuterOutput.WriteString(text),
                 () =>
                 {
                     if (!string.IsNullOrEmpty(key))
                     {
-                        writer.TextOutput().WriteString(ResourceKeys.CallOpen() + key + ResourceKeys.Colon() + value + ResourceKeys.CallClose());
+                        writer.OuterOutput.WriteString(ResourceKeys.CallOpen() + key + ResourceKeys.Colon() + value + ResourceKeys.CallClose());
                         return;
                     }
-                    writer.TextOutput().WriteString(ResourceKeys.EmptyTipCall());
+                    writer.OuterOutput.WriteString(ResourceKeys.EmptyTipCall());
                 },
                 null,
                 null);

@@ -48,7 +48,7 @@ namespace App.Scripting
             base.OnRenderAfter(writer);
             if (!string.IsNullOrEmpty(TooltipText))
             {
-                writer.CurrentWriter().WriteAttribute(ResourceKeys.TitleAttribute(), TooltipText, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.TitleAttribute(), TooltipText, true);
             }
         }
 

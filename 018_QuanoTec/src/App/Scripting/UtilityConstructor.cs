@@ -14,6 +14,8 @@ using Constructors;
 using App.Caching;
 using Annotations;
 using Utilities;
+using HashScriptClass = App.Caching.HashScriptClass;
+using ModelListConstructor = Annotations.ModelListConstructor;
 
 namespace App.Scripting
 {
@@ -37,6 +39,8 @@ namespace App.Scripting
 		/// ntj is set once, before any instance exists. The class note, the registered function
 		/// name and the lookup in CreateInstance all depend on it.
 		/// </summary>
+		private static string ntj;
+
 		static UtilityConstructor()
 		{
 			ntj = global::Core2.ResourceKeys.ajbb();
@@ -727,7 +731,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			int? i = ZmUtil.toNullableInt(arg);
-			return qh.__nabfbd10daf8965c8860b3582(Global, i);
+			return NullableIntConstructor.Create(Global, i);
 		}
 
 		private JsInstance ToIntValue(JsDictionaryObject c, JsInstance[] e)
@@ -751,7 +755,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			long? i = ZmUtil.toNullableLong(arg);
-			return qk.__nabfbd10daf8965c8860b3582(Global, i);
+			return NullableLongConstructor.Create(Global, i);
 		}
 
 		private JsInstance ToLongValue(JsDictionaryObject c, JsInstance[] e)
@@ -866,7 +870,7 @@ namespace App.Scripting
 			object left = e[0].NativeValue();
 			object right = e[1].NativeValue();
 			int result = 0;
-			if (e[0] as NativeValueSource != null && e[1] as NativeValueSource != null) 
+			if (e[0] as JsString != null && e[1] as JsString != null) 
 			{
 				// The left side is cast directly, so it must hold a string or null. The right side
 				// goes through Convert.ToString, which accepts any value.
@@ -879,8 +883,8 @@ namespace App.Scripting
 				// right side into 0, so a null right operand compares as 0.
 				result = ZmUtil.compareTo((decimal?)left, Convert.ToDecimal(right));
 			}
-			else if ((e[0] as qi != null || e[0] as qj != null) 
-					&& (e[1] as qi != null || e[1] as qj != null))
+			else if ((e[0] as JsValueLiteral<long?> != null || e[0] as JsValueLiteral<long> != null) 
+					&& (e[1] as JsValueLiteral<long?> != null || e[1] as JsValueLiteral<long> != null))
 			{
 				// As in the decimal branch, a null right side becomes 0 through Convert.ToInt64,
 				// while the left side must be a boxed long or null.
@@ -1012,7 +1016,7 @@ namespace App.Scripting
             return new ZmUtilObject(GetPrototype());
 		}
 
-		internal override DallaRen.Native.JsObject CreateEmptyObject(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
+		internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] c, DallaRen.Expressions.MemType[] e, DallaRen.Expressions.IZmScriptVisitor i)
 		{
 			// Creation arguments, type arguments and visitor are ignored; every new object is a
 			// bare root object.
@@ -1036,7 +1040,7 @@ namespace App.Scripting
 		/// a single string built from the first type argument, so nothing passed in e reaches the
 		/// generated code.
 		/// </summary>
-		internal override void TransformForOutput(DallaRen.Native.JsFunction c, DallaRen.OutBaseVisitor e, DallaRen.Native.JsInstance[] i, DallaRen.Expressions.MemType[] l)
+		internal override void EmitConstructorCall(DallaRen.Native.JsFunction c, DallaRen.OutBaseVisitor e, DallaRen.Native.JsInstance[] i, DallaRen.Expressions.MemType[] l)
 		{
 			string funcName = c.GetFunctionName();
 			// These keys must match the ones given to newName and newFullName in the constructor.
@@ -1150,7 +1154,7 @@ namespace App.Scripting
         {
             int val = e[0].hii();
             var fun = e[1] as JsFunction;
-            __nabfbd10daf8965c8860b3582(fun, new JsInstance[] { e[0] });
+            Call(fun, new JsInstance[] { e[0] });
             return Global.IntClass.PutDescriptor22222222(val);
         }
 	}

@@ -10,6 +10,8 @@ namespace App.Scripting
     [Serializable]
     internal class VideoTagStyle : ContainerTag
     {
+        internal string _elementFactory;
+
         internal VideoTagStyle()
         {
             _elementFactory = ResourceKeys.ModelEleFactory();
@@ -22,12 +24,12 @@ namespace App.Scripting
             return QuanoTec.Sys.Model.TagType.ctrvideo;
         }
         /// <summary>
-        /// Asking for the target tag also adds the style class, so calling this method has a side
+        /// Asking for the target tag also registers it as a used component, so calling this method has a side
         /// effect.
         /// </summary>
         internal override string GetTargetTag()
         {
-            AddStyleClass(ResourceKeys.ModelClassForStyleUse());
+            RegisterComponent(ResourceKeys.ModelClassForStyleUse());
             return ResourceKeys.ModelClassForStyleUse();
         }
         internal override void WriteBindAttributes(QuanoTec.Sys.GenCode.UiTransWriter code, Dictionary<string, object>? param)
@@ -35,8 +37,8 @@ namespace App.Scripting
             // Base attributes are written first, then ModelBefore, then the first child element
             // with double-quoted values; reordering these calls changes the markup order.
             base.WriteBindAttributes(code, param);
-            ModelBefore(code);
-            this.ModelFirstSubTag(ResourceKeys.ModelFirstSubTag(), _elementFactory, code, param, AttributeValueQuote.DoubleQuote);
+            WriteSpace(code);
+            this.WriteAttribute(ResourceKeys.ModelFirstSubTag(), _elementFactory, code, param, AttributeValueQuote.DoubleQuote);
         }
     }
 }

@@ -148,6 +148,8 @@ namespace App.Scripting
         /// className is set here before any instance exists, because both the ClassNote and the
         /// GetInstance lookup depend on it.
         /// </summary>
+        private static string className;
+
         static ConfigConstructor()
         {
             className = ResourceKeys.bkpo();
@@ -258,14 +260,14 @@ namespace Annotations
         {
             // The assigned value must be a PagerObject. Any other value makes the cast null and
             // throws.
-            c.Result.Pager((atts[0] as PagerObject).__n401728c952091b2bbef2c1fe());
+            c.Result.Pager = (atts[0] as PagerObject).Pager;
             // Setters return the constructor, not the host.
             return this;
         }
 
         private JsInstance GetPager(ScriptHost c)
         {
-            return PagerConstructor.WrapPager(Global, c.Result.Pager());
+            return PagerConstructor.WrapPager(Global, c.Result.Pager);
         }
 
         /// <summary>
@@ -306,6 +308,8 @@ namespace Annotations
             return (global.GetInstance(className) as ListConstructor).CreateListFrom(item);
         }
 
+        private static string className;
+
         static ListConstructor()
         {
             className = NativeStrings.bkuv();
@@ -313,27 +317,27 @@ namespace Annotations
 
         private JsInstance GetSorters(ScriptHost c)
         {
-            return SorterListConstructor.CreateFromList(Global, c.Result.Sorters());
+            return SorterListConstructor.CreateFromList(Global, c.Result.Sorters);
         }
 
         private JsInstance SetSorters(ScriptHost c, JsInstance[] atts)
         {
             // The assigned value must be a SorterListWrapper, or the cast yields null and
             // GetSorterList throws.
-            c.Result.nxi((atts[0] as SorterListWrapper).GetSorterList());
+            c.Result.Sorters = (atts[0] as SorterListWrapper).GetSorterList();
             return this;
         }
 
         private JsInstance GetModels(ScriptHost c)
         {
-            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)c.Result.Models());
+            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)c.Result.Models);
         }
 
         private JsInstance SetModels(ScriptHost c, JsInstance[] atts)
         {
             // The assigned value must be a ListInstance whose items are a ZmModelList<object>. Any
             // other item type makes the explicit cast throw an InvalidCastException.
-            c.Result.Models((QuanoTec.Sys.Formula.ZmModelList<object>)(atts[0] as ListInstance).get_Items());
+            c.Result.Models = (QuanoTec.Sys.Formula.ZmModelList<object>)(atts[0] as ListInstance).Items;
             return this;
         }
     }

@@ -37,7 +37,7 @@ namespace App.Wrappers
             // Under ylx() this also builds a text component holding the raw Source as a text
             // fallback for that target. Nothing is built without a Source.
             base.WriteEmptyHook(c, e);
-            if (GetTransContext().ylx() && !string.IsNullOrEmpty(Source))
+            if (GetTransContext().IsComponentHtml && !string.IsNullOrEmpty(Source))
             {
                 Widgets.TextComponent i = new Widgets.TextComponent();
                 i.SetValueText(Core2.ResourceKeys.bsht());
@@ -46,9 +46,9 @@ namespace App.Wrappers
             }
         }
 
-        internal override void RewriteSource(string c, string e, UiTransWriter i, Dictionary<string, object> l, HtmlAgilityPack.AttributeValueQuote n = HtmlAgilityPack.AttributeValueQuote.SingleQuote)
+        internal override void WriteAttribute(string c, string e, UiTransWriter i, Dictionary<string, object> l, HtmlAgilityPack.AttributeValueQuote n = HtmlAgilityPack.AttributeValueQuote.SingleQuote)
         {
-            if (GetTransContext().ylx() && c != null)
+            if (GetTransContext().IsComponentHtml && c != null)
             {
                 // Attribute names are compared trimmed and lower-cased, so case and surrounding
                 // spaces don't matter.
@@ -59,14 +59,14 @@ namespace App.Wrappers
                     if (e != null && e.Trim().StartsWith(Core2.ResourceKeys.bovz()))
                     {
                         e = e.Replace(Core2.ResourceKeys.bovz(), Core2.ResourceKeys.bowa());
-                        __n0a846272232b2dd88c85db19(i);
-                        wza(i, c, e, HtmlAgilityPack.AttributeValueQuote.SingleQuote);
+                        WriteSpace(i);
+                        WriteQuotedAttribute(i, c, e, HtmlAgilityPack.AttributeValueQuote.SingleQuote);
                         return;
                     }
                 }
             }
             // Every other attribute, and all output outside ylx(), keeps the caller's quote style.
-            base.RewriteSource(c, e, i, l, n);
+            base.WriteAttribute(c, e, i, l, n);
         }
 
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
@@ -76,35 +76,35 @@ namespace App.Wrappers
                 // Under ylx(), Playback collapses to one of two keys: the two listed values select
                 // the first, and any other value selects the fallback. Other targets get the raw
                 // value.
-                if (GetTransContext().ylx())
+                if (GetTransContext().IsComponentHtml)
                 {
-                    wza(c, Playback == Core2.ResourceKeys.ahxn() || Playback == Core2.ResourceKeys.anhe() ? Core2.ResourceKeys.bshu() : Core2.ResourceKeys.ahpr());
+                    WriteFlagAttribute(c, Playback == Core2.ResourceKeys.ahxn() || Playback == Core2.ResourceKeys.anhe() ? Core2.ResourceKeys.bshu() : Core2.ResourceKeys.ahpr());
                 }
                 else
                 {
-                    __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.bshu(), Playback, e);
+                    WriteBoundValue(c, Core2.ResourceKeys.bshu(), Playback, e);
                 }
             }
             if (!string.IsNullOrEmpty(Mode))
             {
-                if (GetTransContext().ylx())
+                if (GetTransContext().IsComponentHtml)
                 {
                     // The three listed Mode values are treated as one setting. Any other value
                     // maps to the alternative on both paths.
-                    wza(c, Mode == Core2.ResourceKeys.ahxn() || Mode == Core2.ResourceKeys.anhe() || Mode == Core2.ResourceKeys.auuo() ? Core2.ResourceKeys.auuo() : Core2.ResourceKeys.bshv());
+                    WriteFlagAttribute(c, Mode == Core2.ResourceKeys.ahxn() || Mode == Core2.ResourceKeys.anhe() || Mode == Core2.ResourceKeys.auuo() ? Core2.ResourceKeys.auuo() : Core2.ResourceKeys.bshv());
                 }
                 else
                 {
-                    __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.auuo(), Mode == Core2.ResourceKeys.ahxn() || Mode == Core2.ResourceKeys.anhe() || Mode == Core2.ResourceKeys.auuo() ? Core2.ResourceKeys.ahxn() : Core2.ResourceKeys.ahvp(), e);
+                    WriteBoundValue(c, Core2.ResourceKeys.auuo(), Mode == Core2.ResourceKeys.ahxn() || Mode == Core2.ResourceKeys.anhe() || Mode == Core2.ResourceKeys.auuo() ? Core2.ResourceKeys.ahxn() : Core2.ResourceKeys.ahvp(), e);
                 }
             }
             if (!string.IsNullOrEmpty(Source))
             {
-                __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.ajwu(), Source, e);
+                WriteBoundValue(c, Core2.ResourceKeys.ajwu(), Source, e);
             }
             if (!string.IsNullOrEmpty(Poster))
             {
-                __n21c067dc6baf8054608a6d16(c, Core2.ResourceKeys.bshw(), Poster, e);
+                WriteNonEmptyBoundValue(c, Core2.ResourceKeys.bshw(), Poster, e);
             }
             base.WriteBindAttributes(c, e);
         }

@@ -20,7 +20,7 @@ namespace App.Wrappers
         {
             this.SetFileBaseName(ResourceKeys.WebCssFileName);
             base.InitializeWriter();
-            this.WriteStyles(this.Writer, this.ProjectContext().CurrentApp.CssStyles);
+            this.WriteCss(this.Writer(), this.ProjectContext().CurrentApp.CssStyles);
         }
         /// <summary>
         /// The folder is created if missing, so saving into it does not fail on a fresh output
@@ -45,11 +45,11 @@ namespace App.Wrappers
         /// </summary>
         internal SysSetForm ResolveForm()
         {
-            if (this.PageDefinition().CurrentForm == null)
+            if (this.PageDefinition().CurrentForm() == null)
             {
-                return this.PageDefinition().Form;
+                return this.PageDefinition().Form();
             }
-            return this.PageDefinition().CurrentForm;
+            return this.PageDefinition().CurrentForm();
         }
         internal override void InitializeWriter()
         {
@@ -76,7 +76,7 @@ namespace App.Wrappers
                 builder.AppendLine(form.ListPageExtraEight);
                 builder.AppendLine(ResourceKeys.Empty());
             }
-            this.AppendStyles(page, builder, isMain ? OpPageType.MainForm : OpPageType.SubForm);
+            this.AppendOperateStyles(page, builder, isMain ? OpPageType.Edit : OpPageType.List);
             if (page.children != null && page.children.Count > 0)
             {
                 foreach (PageViewModel child in page.children)
@@ -85,11 +85,11 @@ namespace App.Wrappers
                     // its descendants.
                     if (child.Form().RunAt == 1)
                     {
-                        SysSetSubForm childSubForm = child.CurrentSubForm;
+                        SysSetSubForm childSubForm = child.CurrentSubForm();
                         // The child first gets rules with no page type, then the recursive call
                         // adds its sub-form rules.
-                        this.AppendStyles(child, builder);
-                        AppendFormStyles(child, page, builder, child.Form, childSubForm, false);
+                        this.AppendFieldStyles(child, builder);
+                        AppendFormStyles(child, page, builder, child.Form(), childSubForm, false);
                     }
                 }
             }
@@ -97,11 +97,11 @@ namespace App.Wrappers
         private void WriteFormStyles()
         {
             StringBuilder builder = new StringBuilder();
-            AppendFormStyles(this.PageDefinition, null, builder, this.PageDefinition().Form, null, true);
+            AppendFormStyles(this.PageDefinition(), null, builder, this.PageDefinition().Form(), null, true);
             // Must follow the walk: the root call has just set CurrentForm to PageDefinition.Form,
             // which ResolveForm then returns.
             string packageStyle = this.ProjectContext().GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.Css);
-            this.WriteStyles(this.Writer, new string[] { builder.ToString(), packageStyle });
+            this.WriteCss(this.Writer(), new string[] { builder.ToString(), packageStyle });
         }
     }
 
@@ -109,13 +109,13 @@ namespace App.Wrappers
     {
         internal override PathSpaceTypeEnum PathSpaceType()
             {
-                return this.PageDefinition().FreeController.PathSpaceType;
+                return this.PageDefinition().FreeController().PathSpaceType;
             }
         internal SysFreePage CurrentFreePage
         {
             get
             {
-                return this.PageDefinition().FreePage;
+                return this.PageDefinition().FreePage();
             }
         }
         internal override void InitializeWriter()
@@ -138,15 +138,15 @@ namespace App.Wrappers
         /// </summary>
         private void WriteFreePageStyles()
         {
-            if (this.CurrentFreePage.FreeType > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
+            if (this.CurrentFreePage.FreeType > 0 && this.ScriptLanguage() == LanguageType.WeiXinCss)
             {
                 this.Writer().WriteStringLine(ResourceKeys.Empty());
                 this.Writer().WriteStringLine(ResourceKeys.WeiXinCssImport);
             }
             string packageStyle = this.ProjectContext().GetPackageStyle(this.CurrentFreePage.SerialNo, PackageSubFunType.Css);
             StringBuilder builder = new StringBuilder();
-            this.AppendStyles(this.PageDefinition, builder, OpPageType.All);
-            this.WriteStyles(this.Writer, new string[] { this.CurrentFreePage.CustomStyle, builder.ToString(), packageStyle });
+            this.AppendOperateStyles(this.PageDefinition(), builder, OpPageType.All);
+            this.WriteCss(this.Writer(), new string[] { this.CurrentFreePage.CustomStyle, builder.ToString(), packageStyle });
         }
         /// <summary>
         /// Pages with FreeType above 0 are written under WorkPath's CustomDir instead of the normal
@@ -170,7 +170,7 @@ namespace App.Wrappers
         {
             if (this.CurrentFreePage.FreeType > 0)
             {
-                if (this.LanguageSet().IsWebVue || this.LanguageSet().TransType == TransType.WebReact || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
+                if (this.LanguageSet().TransType == TransType.WebVue || this.LanguageSet().TransType == TransType.WebReact || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
                 {
                     string key = this.CurrentFreePage.Name + ResourceKeys.NameSnoSeparator + this.CurrentFreePage.SerialNo;
                     if (this.LanguageSet().TransType == TransType.WinVue)
@@ -195,11 +195,11 @@ namespace App.Wrappers
     {
         internal SysSetForm ResolveForm()
         {
-            if (this.PageDefinition().CurrentForm == null)
+            if (this.PageDefinition().CurrentForm() == null)
             {
-                return this.PageDefinition().Form;
+                return this.PageDefinition().Form();
             }
-            return this.PageDefinition().CurrentForm;
+            return this.PageDefinition().CurrentForm();
         }
         internal override void InitializeWriter()
         {
@@ -217,9 +217,9 @@ namespace App.Wrappers
         {
             string packageStyle = this.ProjectContext().GetPackageStyle(ResolveForm().SerialNo, PackageSubFunType.ListCss);
             StringBuilder builder = new StringBuilder();
-            this.AppendStyles(this.PageDefinition, builder);
-            this.AppendStyles(this.PageDefinition, builder, OpPageType.List);
-            this.WriteStyles(this.Writer, new string[] { ResolveForm().ListPageExtraEight, packageStyle, builder.ToString() });
+            this.AppendFieldStyles(this.PageDefinition(), builder);
+            this.AppendOperateStyles(this.PageDefinition(), builder, OpPageType.List);
+            this.WriteCss(this.Writer(), new string[] { ResolveForm().ListPageExtraEight, packageStyle, builder.ToString() });
         }
     }
 
@@ -229,7 +229,7 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition().ReportMain;
+                return this.PageDefinition().ReportMain();
             }
         }
         internal override void InitializeWriter()
@@ -253,7 +253,7 @@ namespace App.Wrappers
         /// </summary>
         private void WriteReportStyles()
         {
-            if (this.ActiveReport.GetReportType() > 0 && this.ScriptLanguage == LanguageType.WeiXinCss)
+            if (this.ActiveReport.GetReportType() > 0 && this.ScriptLanguage() == LanguageType.WeiXinCss)
             {
                 this.Writer().WriteStringLine(ResourceKeys.Empty());
                 this.Writer().WriteStringLine(ResourceKeys.WeiXinCssImport);
@@ -269,14 +269,14 @@ namespace App.Wrappers
                 styles = styles + ResourceKeys.SelchildSpace + packageStyle;
             }
             StringBuilder builder = new StringBuilder();
-            AppendReportFields(this.PageDefinition, builder);
-            this.AppendStyles(this.PageDefinition, builder, OpPageType.All);
+            AppendReportFields(this.PageDefinition(), builder);
+            this.AppendOperateStyles(this.PageDefinition(), builder, OpPageType.All);
             string fieldStyles = builder.ToString();
             if (!string.IsNullOrWhiteSpace(fieldStyles))
             {
                 styles = styles + ResourceKeys.SelchildSpace + fieldStyles;
             }
-            this.WriteStyles(this.Writer, styles);
+            this.WriteCss(this.Writer(), styles);
         }
         /// <summary>
         /// Disabled report fields contribute no style.
@@ -287,7 +287,7 @@ namespace App.Wrappers
             {
                 if (field.IsEnabled)
                 {
-                    this.AppendFieldStyle(builder, page, field, page.ReportMain, field.Name, field.Alias);
+                    this.AppendFieldStyle(builder, page, field, page.ReportMain(), field.Name, field.Alias);
                 }
             }
         }
@@ -295,7 +295,7 @@ namespace App.Wrappers
         {
             get
             {
-                return this.PageDefinition().ReportMain;
+                return this.PageDefinition().ReportMain();
             }
         }
         internal override string GetOutputFolder()
@@ -314,7 +314,7 @@ namespace App.Wrappers
         {
             if (this.ActiveReport.GetReportType() > 0)
             {
-                if (this.LanguageSet().IsWebVue || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
+                if (this.LanguageSet().TransType == TransType.WebVue || this.LanguageSet().TransType == TransType.WinVue || this.LanguageSet().TransType == TransType.MobiVue)
                 {
                     string key = this.ActiveReport.Name + ResourceKeys.NameSnoSeparator + this.ActiveReport.SerialNo;
                     if (this.LanguageSet().TransType == TransType.WinVue)
@@ -356,7 +356,7 @@ namespace App.Wrappers
         {
             this.SetFileBaseName(this.CurrentTheme.Name);
             base.InitializeWriter();
-            this.WriteStyles(this.Writer, this.CurrentTheme.ThemeStyle);
+            this.WriteCss(this.Writer(), this.CurrentTheme.ThemeStyle);
         }
         /// <summary>
         /// Themes go in a ThemeDir subfolder of the CSS folder, created if missing.

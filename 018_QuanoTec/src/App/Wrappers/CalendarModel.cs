@@ -13,11 +13,11 @@ namespace App.Wrappers
         }
 
         /// <summary>
-        /// Records the calendar tag as the node tag on every call, then returns that same tag.
+        /// Records the calendar tag as a used component on every call, then returns that same tag.
         /// </summary>
         internal override string GetTargetTag()
         {
-            SetNodeTag(Core2.ResourceKeys.CalendarTag());
+            RegisterComponent(Core2.ResourceKeys.CalendarTag());
             return Core2.ResourceKeys.CalendarTag();
         }
     }

@@ -18,7 +18,7 @@ namespace App.Wrappers
         {
             if (GetTransContext().IsCardStyle() == true)
             {
-                SetPlatformTag(Core2.ResourceKeys.CheckboxGroupTag());
+                RegisterComponent(Core2.ResourceKeys.CheckboxGroupTag());
             }
 
             return Core2.ResourceKeys.CheckboxGroupTag();

@@ -13,11 +13,11 @@ namespace App.Wrappers
         }
 
         /// <summary>
-        /// Records the collapse-item tag as the node tag on every call and returns it.
+        /// Records the collapse-item tag as a used component on every call and returns it.
         /// </summary>
         internal override string GetTargetTag()
         {
-            SetNodeTag(Core2.ResourceKeys.CollapseItemTag());
+            RegisterComponent(Core2.ResourceKeys.CollapseItemTag());
             return Core2.ResourceKeys.CollapseItemTag();
         }
 

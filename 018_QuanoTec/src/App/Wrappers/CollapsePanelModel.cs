@@ -13,11 +13,11 @@ namespace App.Wrappers
         }
 
         /// <summary>
-        /// Records the collapse-panel tag as the node tag on every call and returns it.
+        /// Records the collapse-panel tag as a used component on every call and returns it.
         /// </summary>
         internal override string GetTargetTag()
         {
-            SetNodeTag(Core2.ResourceKeys.CollapsesTag());
+            RegisterComponent(Core2.ResourceKeys.CollapsesTag());
             return Core2.ResourceKeys.CollapsesTag();
         }
 

@@ -75,8 +75,8 @@ namespace App.Wrappers {
             }
         }
 
-        internal override void ParseDynamicNode(HtmlAgilityPack.HtmlNode c, Core.HtmlNodeProcessor e) {
-            base.ParseDynamicNode(c, e);
+        internal override void ProcessNodeAttributes(HtmlAgilityPack.HtmlNode c, Core.HtmlNodeProcessor e) {
+            base.ProcessNodeAttributes(c, e);
             // The base node is read first. The processor's options and source are then kept as the
             // table model and list config.
             this.SetModels(e.options, e.source);
@@ -107,7 +107,7 @@ namespace App.Wrappers {
             this.SetListConfig(e);
         }
 
-        internal override void WriteDynamicOutput(QuanoTec.Sys.GenCode.UiTransWriter c, Dictionary<string, object> e) {
+        internal override void WriteNode(QuanoTec.Sys.GenCode.UiTransWriter c, Dictionary<string, object> e) {
             // Defaults to writing without a wrapper. This applies when there is no table model,
             // the table is not editable, or the model's target name differs from TableType.
             bool i = true;
@@ -124,7 +124,7 @@ namespace App.Wrappers {
                     case QuanoTec.Sys.Model.ListViewTypeEnum.pcEditTableMobiTable: {
                         // The edit wrapper is applied only for PC targets or WinVueHtml output.
                         // Any other target writes nothing.
-                        if (this.GetTransContext().IsPcTarget() || this.GetTransContext().Language == DallaRen.LanguageType.WinVueHtml) {
+                        if (this.GetTransContext().IsWebFramework || this.GetTransContext().Language == DallaRen.LanguageType.WinVueHtml) {
                             i = true;
                             l = Core2.ResourceKeys.EditTableWrapper();
                             break;

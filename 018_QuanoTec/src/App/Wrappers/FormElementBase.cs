@@ -38,53 +38,53 @@ namespace App.Wrappers
             // 属性
             base.WriteBindAttributes(writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.ActionAttr(), Option07, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.ActionAttr(), Option07, writer, data);
 
             // Virtual hook. CommandButtonModel skips it for the plain button view.
             WriteElement2(writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.ButtonTypeAttr(), Option06, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.ButtonTypeAttr(), Option06, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.DisableStyleAttr(), Option08, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.DisableStyleAttr(), Option08, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.SizeTypeAttr(), Option09, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.SizeTypeAttr(), Option09, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.RowStyleAttr(), Option05, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.RowStyleAttr(), Option05, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.CellStyleAttr(), Option01, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.CellStyleAttr(), Option01, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.CellClassAttr(), Option02, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.CellClassAttr(), Option02, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.TitleStyleAttr(), Option03, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.TitleStyleAttr(), Option03, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.TitleClassAttr(), Option04, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.TitleClassAttr(), Option04, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.TableTypeAttr(), Option10, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.TableTypeAttr(), Option10, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.DataGridAttr(), Option11, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.DataGridAttr(), Option11, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.DataToolsAttr(), Option12, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.DataToolsAttr(), Option12, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.ValueRowAttr(), Option13, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.ValueRowAttr(), Option13, writer, data);
 
-            WriteOptionalAttribute(Core2.ResourceKeys.LeftIconAttr(), Option14, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.LeftIconAttr(), Option14, writer, data);
 
             // Icon reference, icon message and icon message reference are written only when
             // Option15 is one of the two icon-reference values. Otherwise Option16 and Option17
             // are not output, even if they were read.
             if (Option15 == Core2.ResourceKeys.IconRefOtherValue() || Option15 == Core2.ResourceKeys.IconRefSpecValue())
             {
-                WriteOptionalAttribute(Core2.ResourceKeys.IconRefAttr(), Option15, writer, data);
-                WriteOptionalAttribute(Core2.ResourceKeys.IconMessageAttr(), Option16, writer, data);
-                WriteOptionalAttribute(Core2.ResourceKeys.IconMessageRefAttr(), Option17, writer, data);
+                WriteBoundAttribute(Core2.ResourceKeys.IconRefAttr(), Option15, writer, data);
+                WriteBoundAttribute(Core2.ResourceKeys.IconMessageAttr(), Option16, writer, data);
+                WriteBoundAttribute(Core2.ResourceKeys.IconMessageRefAttr(), Option17, writer, data);
             }
 
-            WriteStringAttribute(writer, Core2.ResourceKeys.CloneAttr(), Option18, data);
+            WriteNonEmptyBoundValue(writer, Core2.ResourceKeys.CloneAttr(), Option18, data);
         }
 
         internal virtual void WriteElement2(QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            WriteStringAttribute(writer, Core2.ResourceKeys.LabelAttr(), InnerText, data);
+            WriteNonEmptyBoundValue(writer, Core2.ResourceKeys.LabelAttr(), InnerText, data);
         }
 
         #region 标签
@@ -244,7 +244,7 @@ namespace App.Wrappers
                 return;
             }
 
-            base.ReadAttribute(name, value, quote, node, processor);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
         #endregion
 

@@ -40,7 +40,7 @@ namespace App.Wrappers
             base.WriteBindAttributes(writer, data);
 
             // 头部区域
-            WriteOptionalAttribute(Core2.ResourceKeys.HeaderAttr(), Header, writer, data);
+            WriteBoundAttribute(Core2.ResourceKeys.HeaderAttr(), Header, writer, data);
 
             WriteLabel(writer, data);
 

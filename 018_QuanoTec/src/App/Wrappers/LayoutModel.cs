@@ -96,9 +96,9 @@ namespace App.Wrappers
             string name = ResourceKeys.bsit();
             // The option is keyed by avpz, the same attribute name that ReadAttribute stores into
             // cellType.
-            AddHashOption(list, name, ResourceKeys.avpz(), ResourceKeys.bsiu(), ResourceKeys.ahpr(), ResourceKeys.aipx(), ResourceKeys.ajdw());
+            AddBindingItem(list, name, ResourceKeys.avpz(), ResourceKeys.bsiu(), ResourceKeys.ahpr(), ResourceKeys.aipx(), ResourceKeys.ajdw());
         }
-        internal override void WriteUi(QuanoTec.Sys.GenCode.UiTransWriter writer, Dictionary<string, object> attrDict)
+        internal override void WriteNode(QuanoTec.Sys.GenCode.UiTransWriter writer, Dictionary<string, object> attrDict)
         {
             // The suffix is written into the model's own value text, not a copy, so every call
             // appends one more separator and cellType. An empty or default cellType leaves the
@@ -157,9 +157,9 @@ namespace App.Wrappers
             base.LoadBindingsJson(jo, errList);
         }
 
-        internal override void ApplyNode(HtmlNode node, HtmlNodeProcessor errList)
+        internal override void ApplyNodeAttributes(HtmlNode node, HtmlNodeProcessor errList)
         {
-            base.ApplyNode(node, errList);
+            base.ApplyNodeAttributes(node, errList);
         }
 
         internal override void SaveBindingsJson(JObject jo, PreCompileWrapper errList)
@@ -172,14 +172,13 @@ namespace App.Wrappers
 
         internal override void WriteBindAttributes(QuanoTec.Sys.GenCode.UiTransWriter writer, Dictionary<string, object> attrDict)
         {
-            // Only the WPF target gets this attribute. Column maps to bsiz and every other
+            // Only the WPF target gets this attribute. Vertical maps to bsiz and every other
             // direction maps to bsiy, and all of it is written before the base attributes.
             if (this.ToJsonText() == DallaRen.LanguageType.WinWPF)
             {
-                this.WriteQuotedAttribute(ResourceKeys.bsix(),
-                    this.direction == FlexDirection.Column ? ResourceKeys.bsiz() : ResourceKeys.bsiy(),
-                    writer,
-                    attrDict,
+                this.WriteQuotedAttribute(writer,
+                    ResourceKeys.bsix(),
+                    this.direction == FlexDirection.Vertical ? ResourceKeys.bsiz() : ResourceKeys.bsiy(),
                     AttributeValueQuote.DoubleQuote);
             }
             base.WriteBindAttributes(writer, attrDict);
@@ -271,25 +270,25 @@ namespace App.Wrappers
         {
             // Each call registers the class name as a side effect. The registered value is Suffix,
             // then ajsh, then Prefix, and a null Prefix is returned as null.
-            this.RegisterClassName(this.Prefix, this.Suffix + ResourceKeys.ajsh() + this.Prefix);
+            this.AddOutput(this.Prefix, this.Suffix + ResourceKeys.ajsh() + this.Prefix);
             return this.Prefix;
         }
 
         internal override void WriteBindAttributes(QuanoTec.Sys.GenCode.UiTransWriter writer, Dictionary<string, object> attrDict)
         {
             // 有些参数直接指向外部对象
-            this.WriteAttribute(writer, ResourceKeys.blcm(), ResourceKeys.bsjb(), attrDict);
+            this.WriteAttribute(ResourceKeys.blcm(), ResourceKeys.bsjb(), writer, attrDict);
             // These fixed name and value pairs are always written, in this order, before the base
             // attributes.
-            this.WriteAttribute(writer, ResourceKeys.bqck(), ResourceKeys.bsjc(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.blco(), ResourceKeys.bsjd(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.blcx(), ResourceKeys.bsje(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.bsjf(), ResourceKeys.bsjg(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.blei(), ResourceKeys.bsjh(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.bsji(), ResourceKeys.bsjj(), attrDict);
-            this.WriteAttribute(writer, ResourceKeys.blci(), ResourceKeys.bsjk(), attrDict);
+            this.WriteAttribute(ResourceKeys.bqck(), ResourceKeys.bsjc(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.blco(), ResourceKeys.bsjd(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.blcx(), ResourceKeys.bsje(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.bsjf(), ResourceKeys.bsjg(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.blei(), ResourceKeys.bsjh(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.bsji(), ResourceKeys.bsjj(), writer, attrDict);
+            this.WriteAttribute(ResourceKeys.blci(), ResourceKeys.bsjk(), writer, attrDict);
             // 有些参数需要生成成对象值
-            this.WriteObjectAttribute(writer, ResourceKeys.bsjl(), ResourceKeys.bsjm(), attrDict);
+            this.WriteBraceAttribute(ResourceKeys.bsjl(), ResourceKeys.bsjm(), writer, attrDict);
 
             base.WriteBindAttributes(writer, attrDict);
         }

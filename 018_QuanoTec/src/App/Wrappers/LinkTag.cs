@@ -28,7 +28,7 @@ namespace App.Wrappers
         internal override string GetTargetTag()
         {
             // This context check runs first, so when it holds it overrides the link type entirely.
-            if (GetTransContext().ylw())
+            if (GetTransContext().IsReactHtml)
             {
                 return Core2.ResourceKeys.ajxt();
             }
@@ -36,7 +36,7 @@ namespace App.Wrappers
             {
                 // Only URL-mode links vary by target. The two mini-program languages get their own
                 // tag.
-                if (GetTransContext().ypx == DallaRen.LanguageType.WeiXinHtml || GetTransContext().ypx == DallaRen.LanguageType.UniAppHtml)
+                if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml)
                 {
                     return Core2.ResourceKeys.ausv();
                 }
@@ -57,7 +57,7 @@ namespace App.Wrappers
         {
             base.AddDefaultBindings(c, e);
             string i = Core2.ResourceKeys.bshm();
-            wza(c, i, Core2.ResourceKeys.boui(), Core2.ResourceKeys.bsho(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bshp(), Core2.ResourceKeys.ajdw());
+            AddBindingItem(c, i, Core2.ResourceKeys.boui(), Core2.ResourceKeys.bsho(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bshp(), Core2.ResourceKeys.ajdw());
         }
 
         internal bool IsUrlMode()
@@ -82,26 +82,26 @@ namespace App.Wrappers
             if (!string.IsNullOrEmpty(Url))
             {
                 // Url is written back under one of its two accepted names, chosen by context.
-                if (GetTransContext().ylu())
+                if (GetTransContext().IsWeiXinHtml)
                 {
-                    __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.ajww(), Url, e);
+                    WriteBoundValue(c, Core2.ResourceKeys.ajww(), Url, e);
                 }
                 else
                 {
-                    __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.bshq(), Url, e);
+                    WriteBoundValue(c, Core2.ResourceKeys.bshq(), Url, e);
                 }
             }
             if (!string.IsNullOrEmpty(LinkType))
             {
-                __n52971bcba71a75792dbd36ac(c, Core2.ResourceKeys.boui(), LinkType, e);
+                WriteBoundValue(c, Core2.ResourceKeys.boui(), LinkType, e);
             }
             if (!string.IsNullOrEmpty(Target))
             {
-                wza(Core2.ResourceKeys.bjnp(), Target, HtmlAgilityPack.AttributeValueQuote.SingleQuote, c, e);
+                WriteAttribute(Core2.ResourceKeys.bjnp(), Target, c, e, HtmlAgilityPack.AttributeValueQuote.SingleQuote);
             }
-            else if (!GetTransContext().ylu())
+            else if (!GetTransContext().IsWeiXinHtml)
             {
-                wza(Core2.ResourceKeys.bjnp(), Core2.ResourceKeys.bshr(), HtmlAgilityPack.AttributeValueQuote.SingleQuote, c, e);
+                WriteAttribute(Core2.ResourceKeys.bjnp(), Core2.ResourceKeys.bshr(), c, e, HtmlAgilityPack.AttributeValueQuote.SingleQuote);
             }
             // This runs before the base write so the base sees the prefixed text. The prefix
             // follows IsUrlMode(), and an empty value text is replaced by a fallback key.

@@ -29,14 +29,14 @@ namespace App.Wrappers {
 
             // New Vue output returns its own tag and registers nothing. Every other target
             // registers the Lottie module before returning the plain tag.
-            if (GetTransContext().IsNewVue()) {
+            if (GetTransContext().IsComponentHtml) {
 
                 return Core2.ResourceKeys.LottieVueTag();
             }
 
             // The module is registered on each call of this path, so every lookup of the target
             // tag registers it again.
-            this.RegisterModule(Core2.ResourceKeys.LottieTag());
+            this.AddModuleOutput(Core2.ResourceKeys.LottieTag());
             //返回：模型的类型代号
             return Core2.ResourceKeys.LottieTag();
         }

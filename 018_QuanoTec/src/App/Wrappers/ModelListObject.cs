@@ -68,7 +68,7 @@ i.ToString();}}internal
 System
 .Collections.Generic.
 IEnumerable<ZmScript.Native.JsInstance
->__n648adff0da05c86c04b2700b()
+>EnumerateValues()
 {foreach
 (JsObject
 c in

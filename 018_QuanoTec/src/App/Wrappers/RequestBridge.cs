@@ -69,7 +69,7 @@ namespace App.Wrappers
         }
         internal void ProcessRequest(ZmActiveRequest c)
         {
-            Context().SetActiveRequest(c);
+            Context().StoreRequest(c);
         }
         internal virtual ZmHashList ReadHashList(string c)
         {
@@ -314,7 +314,7 @@ namespace App.Wrappers
         [System.Runtime.CompilerServices.SpecialName]
         internal ZmActiveRequest GetRequest()
         {
-            return Context().GetActiveRequest();
+            return Context().ReadRequest();
         }
         internal string GetQueryString(string c)
         {

@@ -39,7 +39,7 @@ namespace CodeGen.Pages
             // Base named-child output is written first. Then the binding path is set as an
             // attribute named after the field.
             base.OnWriteNamedChild(ptemp, name, pba);
-            ptemp.CurrentWriter().SetAttr(name, pba.GetPath());
+            ptemp.CurrentWriter().WriteAttribute(name, pba.GetPath());
             
         }
         internal override string GetTagName()

@@ -196,28 +196,28 @@ namespace CodeGen.Pages
             base.OnRenderAfter(pnode);
            
            
-            pnode.CurrentWriter().CssValue(showText, ResourceKeys.bepl());
-            pnode.CurrentWriter().CssValue(itype, ResourceKeys.bjwc());
-            pnode.CurrentWriter().CssValue(fontname, ResourceKeys.brak());
-            pnode.CurrentWriter().CssValue(fontclass, ResourceKeys.bral());
-            pnode.CurrentWriter().CssValue(fontunicode, ResourceKeys.bram());
-            pnode.CurrentWriter().CssValue(fontcolor, ResourceKeys.bran());
-            pnode.CurrentWriter().CssValue(ddtype, ResourceKeys.brax());
-            pnode.CurrentWriter().CssValue(effect, ResourceKeys.bpet());
-            pnode.CurrentWriter().CssValue(lclass, ResourceKeys.braz());
-            pnode.CurrentWriter().CssValue(rclass, ResourceKeys.badj());
-            pnode.CurrentWriter().CssValue(irclass, ResourceKeys.brba());
-            pnode.CurrentWriter().CssValue(itclass, ResourceKeys.brbc());
-            pnode.CurrentWriter().CssValue(bcolor, ResourceKeys.brbb());
-            pnode.CurrentWriter().CssValue(TextColor, ResourceKeys.brbf());
-            pnode.CurrentWriter().CssValue(dcolor, ResourceKeys.brbd());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(showText, ResourceKeys.bepl());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(itype, ResourceKeys.bjwc());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(fontname, ResourceKeys.brak());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(fontclass, ResourceKeys.bral());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(fontunicode, ResourceKeys.bram());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(fontcolor, ResourceKeys.bran());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(ddtype, ResourceKeys.brax());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(effect, ResourceKeys.bpet());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(lclass, ResourceKeys.braz());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(rclass, ResourceKeys.badj());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(irclass, ResourceKeys.brba());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(itclass, ResourceKeys.brbc());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(bcolor, ResourceKeys.brbb());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(TextColor, ResourceKeys.brbf());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(dcolor, ResourceKeys.brbd());
             // The disabled binding is written between the colour styles and the width settings.
             WriteBinding(pnode,ResourceKeys.bjmo(),disabled,ResourceKeys.ahvp());
-            pnode.CurrentWriter().CssValue(WidthType, ResourceKeys.brbe());
+            pnode.CurrentWriter().WriteAttributeIfNotEmptySwapped(WidthType, ResourceKeys.brbe());
             // The two integer widths go out as attributes through the overload that takes the
             // value first.
-            pnode.CurrentWriter().Attr(Width, ResourceKeys.braw());
-            pnode.CurrentWriter().Attr(mwidth, ResourceKeys.bray());
+            pnode.CurrentWriter().WriteIntAttribute(Width, ResourceKeys.braw());
+            pnode.CurrentWriter().WriteIntAttribute(mwidth, ResourceKeys.bray());
 
         }
         /// <summary>

@@ -23,13 +23,13 @@ namespace CodeGen.Pages
         public List<string> imports = new List<string>();
         internal Dictionary<string, string> replacements = new Dictionary<string, string>();
 
-        internal virtual TemplateEngine ResolveTemplateEngine => LanguageSet().tsz();
+        internal virtual TemplateEngine ResolveTemplateEngine => LanguageSet().Template;
 
         internal virtual void RenderModel(BaseModel model)
         {
             // Uses this writer's own language and engine; RenderTo is the variant where the caller
             // picks the language, engine, values and output.
-            CodeWriter result = BuildModelResult(model, ScriptLanguage, ResolveTemplateEngine, LanguageSet().ttg());
+            CodeWriter result = BuildModelResult(model, ScriptLanguage(), ResolveTemplateEngine, LanguageSet().ExtraValues);
             this.CollectImports(model, result);
             Writer().WriteString(result.CurrentWriter().ToString());
         }

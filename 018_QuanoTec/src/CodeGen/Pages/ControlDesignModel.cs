@@ -107,12 +107,12 @@ namespace CodeGen.Pages
             }
         }
 
-        internal override void WriteTemplateStart(UiTransWriter writer,
+        internal override void WriteTranslation(UiTransWriter writer,
         Core.ProcessContext context)
         {
             writer.WriteStringLine(Core2.ResourceKeys.braj());
         }
-        internal override void WriteTemplateBody(UiTransWriter writer,
+        internal override void WriteTranslationBody(UiTransWriter writer,
         Core.ProcessContext context)
         {
             WriteTagBody(writer, context.Process().pathValue, Core2.ResourceKeys.akni());

@@ -667,7 +667,7 @@ namespace CodeGen.Pages
                                                 {
                                                     if (adxSet.MemberType is AndroidWriting.LinkElement adxSetCmd)
                                                     {
-                                                        if (adxSetCmd.Label2 == Core2.ResourceKeys.blpo())
+                                                        if (adxSetCmd.Label2() == Core2.ResourceKeys.blpo())
                                                         {
                                                             var adz = adxSetCmd.Children;
                                                             adw = true;

@@ -19,7 +19,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
         builder.Reset();
         Nodes.ClassDef classDef = builder.Car;
-        QuanoTec.Sys.Model.SysGlobal sysGlobal = InitConfig.GetGlobal();
+        QuanoTec.Sys.Model.SysGlobal sysGlobal = InitConfig.GetSysGlobal();
         AppendFirstFlowNodes(classDef, sysGlobal);
         AppendSecondFlowNodes(classDef, sysGlobal);
         return builder.BuildScript(DallaRen.LanguageType.ZmScript);
@@ -70,7 +70,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         listNode.SetLabel(Core2.ResourceKeys.ObjectType());
         string listVariable = registry.AddType(Core2.ResourceKeys.ListName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         listNode.SetReference(listVariable);
-        PageGeneration.ListNode listItems = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ListNodeKey(), registry) as PageGeneration.ListNode;
+        Nodes.ListNode listItems = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ListNodeKey(), registry) as Nodes.ListNode;
         PageGeneration.TextValueNode2 emptyText = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TextValueNodeKey(), registry) as PageGeneration.TextValueNode2;
         emptyText.SetText(Core2.ResourceKeys.DefaultText());
         ActionModels.NamedValueNode inputValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
@@ -142,7 +142,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         catalog.Entries.Add(resultNode);
         // The global config is read again here rather than reusing one instance, as BuildFirstFlow
         // does.
-        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetGlobal(), DallaRen.LanguageType.ZmScript);
+        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetSysGlobal(), DallaRen.LanguageType.ZmScript);
     }
 
     /// <summary>
@@ -310,7 +310,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         pairNode.Child = resultReference;
         resultNode.Child = pairNode;
         catalog.Entries.Add(resultNode);
-        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetGlobal(), DallaRen.LanguageType.ZmScript);
+        return App.Export.ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetSysGlobal(), DallaRen.LanguageType.ZmScript);
     }
 
     /// <summary>

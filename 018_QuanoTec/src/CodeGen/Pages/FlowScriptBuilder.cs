@@ -26,7 +26,7 @@ namespace CodeGen.Pages
             var builder = new ScriptBuilder();
             builder.Reset();
             var classDef = builder.Car;
-            var global = InitConfig.aaiz();
+            var global = InitConfig.GetSysGlobal();
             // Each call adds one method to classDef through CreateMethod, and both share the same
             // global.
             AddBootstrapFlow(classDef, global);
@@ -157,7 +157,7 @@ namespace CodeGen.Pages
             // reach it through Child, SetExtraNode and SetExpression.
             catalog.Entries.Add(rootLookup);
 
-            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.aaiz(), DallaRen.LanguageType.ZmScript);
+            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetSysGlobal(), DallaRen.LanguageType.ZmScript);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace CodeGen.Pages
             rootLookup.Child = pair;
             catalog.Entries.Add(rootLookup);
 
-            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.aaiz(), DallaRen.LanguageType.ZmScript);
+            return ColumnFlowFactory.GenerateScriptForLanguage(catalog, InitConfig.GetSysGlobal(), DallaRen.LanguageType.ZmScript);
         }
 
         internal void AddBootstrapFlow(ClassDef classDef, SysGlobal global)
@@ -317,7 +317,7 @@ namespace CodeGen.Pages
             lookup.SetExpression(valueNode);
 
             // The context alias is inserted as it stands between two resource strings.
-            var textBlock = TextBlock.Create(registry, Core2.ResourceKeys.bkux() + Context.Alias() + Core2.ResourceKeys.bkuy());
+            var textBlock = TextBlock.Create(registry, Core2.ResourceKeys.bkux() + Context.Alias + Core2.ResourceKeys.bkuy());
 
             var step = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqii(), registry) as ContainerStep;
             step.SetName(Core2.ResourceKeys.alrh());

@@ -32,7 +32,7 @@ internal abstract class PageGeneratorBase : ReportBaseAdapter {
     /// </summary>
     internal override void InitializeWriter() {
         base.InitializeWriter();
-        SetSetting(ProjectContext().tvo(PageDefinition().uzg()));
+        SetSetting(ProjectContext().FindSettingByName(PageDefinition().AppName()));
         Writer().WriteWinPhpHeader();
         Writer().WriteLine();
         Writer().WriteUsingDirectives(this.GetRootSubNamespace());
@@ -121,7 +121,7 @@ internal abstract class PageGeneratorBase : ReportBaseAdapter {
     }
 
     internal TemplateEngine GetTemplateEngine() {
-        return LanguageSet().tsz();
+        return LanguageSet().Template;
     }
 
     internal virtual string GetFileSuffix() {
@@ -156,7 +156,7 @@ internal class SettingGeneratorBase : ReportBaseAdapter {
 
     internal override void InitializeWriter() {
         base.InitializeWriter();
-        SetSetting(ProjectContext().tvo(PageDefinition().uzg()));
+        SetSetting(ProjectContext().FindSettingByName(PageDefinition().AppName()));
         Writer().WriteWinPhpHeader();
         Writer().WriteLine();
         Writer().WriteUsingDirectives(this.GetRootSubNamespace());
@@ -173,7 +173,7 @@ internal class SettingGeneratorBase : ReportBaseAdapter {
     }
 
     internal TemplateEngine GetTemplateEngine() {
-        return LanguageSet().tsz();
+        return LanguageSet().Template;
     }
 
     internal virtual string GetFileSuffix() {

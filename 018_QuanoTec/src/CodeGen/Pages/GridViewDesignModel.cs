@@ -78,8 +78,8 @@ namespace CodeGen.Pages
             // non-empty.
             if(FieldBinding!=null && !string.IsNullOrEmpty( FieldBinding.GetPath()))
             {
-                ptemp.CurrentWriter().SetAttr(ResourceKeys.brbg(), FieldBinding.GetPath());
-                ptemp.CurrentWriter().SetAttr(ResourceKeys.akem(), ResourceKeys.aizx());
+                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brbg(), FieldBinding.GetPath());
+                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.akem(), ResourceKeys.aizx());
             }
             base.OnRenderAfter(ptemp);
         }

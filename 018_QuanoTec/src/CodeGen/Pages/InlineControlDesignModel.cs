@@ -74,7 +74,7 @@ namespace CodeGen.Pages
         /// 从json转到生成
         /// </summary>
         /// <param name="pnode"></param>
-        internal override void WriteBody(HtmlPageWriter pnode)
+        internal override void RenderTo(HtmlPageWriter pnode)
         {
             // The text is written straight into the current writer, with no tag or attribute
             // around it.

@@ -129,12 +129,12 @@ namespace CodeGen.Pages
           
             // Label and Mode become attributes, and the next four fields become styles. The
             // visibility binding comes next, and base output is written last.
-            pnode.CurrentWriter().Attr(ResourceKeys.brap(),Label,true);
-            pnode.CurrentWriter().Attr(ResourceKeys.bepl(), Mode, true);
-            pnode.CurrentWriter().Css(ResourceKeys.bnri(), imgname);
-            pnode.CurrentWriter().Css(ResourceKeys.braq(), Source);
-            pnode.CurrentWriter().Css(ResourceKeys.brar(), Format);
-            pnode.CurrentWriter().Css(ResourceKeys.bnrj(), linkids);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.brap(),Label,true);
+            pnode.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bepl(), Mode, true);
+            pnode.CurrentWriter().WriteAttributeIfNotEmpty(ResourceKeys.bnri(), imgname);
+            pnode.CurrentWriter().WriteAttributeIfNotEmpty(ResourceKeys.braq(), Source);
+            pnode.CurrentWriter().WriteAttributeIfNotEmpty(ResourceKeys.brar(), Format);
+            pnode.CurrentWriter().WriteAttributeIfNotEmpty(ResourceKeys.bnrj(), linkids);
             WriteBinding(pnode,ResourceKeys.bnrh(),show,ResourceKeys.ahvp());
             base.OnRenderAfter(pnode);
         }

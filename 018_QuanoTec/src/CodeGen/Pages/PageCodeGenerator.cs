@@ -14,6 +14,7 @@ using DataAccess2;
 using Core;
 using App.Export;
 using Nodes;
+using ScriptBuilder = App.Export.ScriptBuilder;
 
 namespace CodeGen.Pages
 {
@@ -44,11 +45,11 @@ namespace CodeGen.Pages
         {
             // Creates the map lazily and stores it on the language set. Every caller gets the same
             // instance and never null, so entries added through the returned dictionary persist.
-            if (LanguageSet().ttg() == null)
+            if (LanguageSet().ExtraValues == null)
             {
-                LanguageSet().tsy(new Dictionary<string, string>());
+                LanguageSet().ExtraValues = new Dictionary<string, string>();
             }
-            return LanguageSet().ttg();
+            return LanguageSet().ExtraValues;
         }
         /// <summary>
         /// 初始化页面键值对
@@ -652,7 +653,7 @@ namespace CodeGen.Pages
         {
             // Always false outside component mode. Inside it, true when ttc is set or the
             // translation type is WinVue or MobiVue.
-            return IsComponentMode() && (LanguageSet().ttc() || LanguageSet().tta() == TransType.WinVue || LanguageSet().tta() == TransType.MobiVue);
+            return IsComponentMode() && (LanguageSet().IsWebBased || LanguageSet().TargetType == TransType.WinVue || LanguageSet().TargetType == TransType.MobiVue);
         }
         /// <summary>
         /// 输出引用控件类(可重写以向任一文件添加控件类,内部分类型化添加控件类,请按需使用)
@@ -661,11 +662,11 @@ namespace CodeGen.Pages
         {
             // Entries go to one of three project tables by translation type: WinVue to NameTexts,
             // MobiVue to RemarkTexts, and every other type, WebVue included, to ErrorTexts.
-            if (LanguageSet().tta() == TransType.WinVue)
+            if (LanguageSet().TargetType == TransType.WinVue)
             {
                 ProjectContext().NameTexts.Add(component, reference);
             }
-            else if (LanguageSet().tta() == TransType.MobiVue)
+            else if (LanguageSet().TargetType == TransType.MobiVue)
             {
                 ProjectContext().RemarkTexts.Add(component, reference);
             }
@@ -971,7 +972,7 @@ namespace CodeGen.Pages
             // WinVue and MobiVue translation types.
             if (IsComponentMode())
             {
-                if (LanguageSet().tta() == TransType.WebVue || LanguageSet().tta() == TransType.WinVue || LanguageSet().tta() == TransType.MobiVue)
+                if (LanguageSet().TargetType == TransType.WebVue || LanguageSet().TargetType == TransType.WinVue || LanguageSet().TargetType == TransType.MobiVue)
                 {
                     WriteNamespaceDeclaration(c);//输Vue命名空间声明
                 }
@@ -1309,9 +1310,9 @@ namespace CodeGen.Pages
                 {
                     // The group list binding is added only when the group exists in the context
                     // and its node is a root.
-                    if (jscontrol.GetContextInfo().vjo(formfield.GroupName))
+                    if (jscontrol.GetContextInfo().IsNodeHidden(formfield.GroupName))
                     {
-                        PickListNode pickdata = jscontrol.GetContextInfo().vjn(formfield.GroupName); //数据
+                        PickListNode pickdata = jscontrol.GetContextInfo().FindNode(formfield.GroupName); //数据
                         if (pickdata != null && pickdata.IsRoot)
                         {
                             SetBinding(pageArgs, ResourceKeys.axbl() + pickdata.Sequence, pickdata.Filter + ResourceKeys.bpum());
@@ -1369,9 +1370,9 @@ namespace CodeGen.Pages
             {
                 ScriptBuilder managerDataParse = new ScriptBuilder();
                 managerDataParse.ParseScript(defaultValue);
-                if (managerDataParse.Car() != null && managerDataParse.Car().adxd != null && managerDataParse.Car().adxd.Count > 0)
+                if (managerDataParse.Car != null && managerDataParse.Car.adxd != null && managerDataParse.Car.adxd.Count > 0)
                 {
-                    foreach (MethodDef item in managerDataParse.Car().adxd)
+                    foreach (MethodDef item in managerDataParse.Car.adxd)
                     {
                         if (!string.IsNullOrEmpty(item.adwb()) && !string.IsNullOrEmpty(item.advy()))
                         {
@@ -1530,11 +1531,11 @@ namespace CodeGen.Pages
                     List<string> args1 = new List<string>();
                     // Each of the four dialog arguments is wrapped in aiyr on both sides, with
                     // ahpr used when the field value is empty. The four are then joined with aixa.
-                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.pbl()) ? ResourceKeys.ahpr() : formfieldModel.pbl()) + ResourceKeys.aiyr()); //窗体标题
-                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.pbm()) ? ResourceKeys.ahpr() : formfieldModel.pbm()) + ResourceKeys.aiyr()); //窗体宽度
-                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.pbn()) ? ResourceKeys.ahpr() : formfieldModel.pbn()) + ResourceKeys.aiyr()); //窗体高度
-                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.pbo()) ? ResourceKeys.ahpr() : formfieldModel.pbo()) + ResourceKeys.aiyr()); //弹出类型  
-                    string clickEvent = string.IsNullOrEmpty(formfieldModel.pbj()) ? ResourceKeys.ahpr() : formfieldModel.pbj(); //点击事件
+                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.PropOptions) ? ResourceKeys.ahpr() : formfieldModel.PropOptions) + ResourceKeys.aiyr()); //窗体标题
+                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.PropBindFormat) ? ResourceKeys.ahpr() : formfieldModel.PropBindFormat) + ResourceKeys.aiyr()); //窗体宽度
+                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.PropValueFormat) ? ResourceKeys.ahpr() : formfieldModel.PropValueFormat) + ResourceKeys.aiyr()); //窗体高度
+                    args1.Add(ResourceKeys.aiyr() + (string.IsNullOrEmpty(formfieldModel.PropAjaxBind) ? ResourceKeys.ahpr() : formfieldModel.PropAjaxBind) + ResourceKeys.aiyr()); //弹出类型  
+                    string clickEvent = string.IsNullOrEmpty(formfieldModel.PropValueEntity) ? ResourceKeys.ahpr() : formfieldModel.PropValueEntity; //点击事件
                     string args = string.Join(ResourceKeys.aixa(), args1.ToArray());
                     c.WriteStringLine(ResourceKeys.bpvx());
                     c.WriteStringLine(ResourceKeys.bpvy() + importArgName + ResourceKeys.auit());
@@ -1547,21 +1548,21 @@ namespace CodeGen.Pages
                     WriteMethodScript(c, formfieldModel.cakz);
                     // pbp picks the output form: 0, 1, 2 and 3 each have their own, and any other
                     // value writes the bpwl line.
-                    if (formfieldModel.pbp() == 0)//确认框输出
+                    if (formfieldModel.MinimumNumber == 0)//确认框输出
                     {
                         c.WriteStringLine(ResourceKeys.bpwf() + args + ResourceKeys.bpwg());
                     }
-                    else if (formfieldModel.pbp() == 1)//消息框输出
+                    else if (formfieldModel.MinimumNumber == 1)//消息框输出
                     {
                         c.WriteStringLine(ResourceKeys.bpwh() + args + ResourceKeys.bpwg());
                     }
-                    else if (formfieldModel.pbp() == 2)
+                    else if (formfieldModel.MinimumNumber == 2)
                     {
                         c.WriteStringLine(ResourceKeys.bpwi());
                         c.WriteStringLine(ResourceKeys.bpwj() + args + ResourceKeys.bpwg());
                         c.WriteStringLine(ResourceKeys.aujn());
                     }
-                    else if (formfieldModel.pbp() == 3)
+                    else if (formfieldModel.MinimumNumber == 3)
                     {
                         c.WriteStringLine(ResourceKeys.bpwk());
                         c.WriteStringLine(ResourceKeys.bpwj() + args + ResourceKeys.bpwg());

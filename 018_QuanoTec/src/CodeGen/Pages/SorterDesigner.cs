@@ -157,13 +157,13 @@ namespace CodeGen.Pages
                 sw.CurrentWriter().uca(ResourceKeys.aizf(), GetField().GetPath());
             }
             //写入指令绑定
-            sw.CurrentWriter().tzu(ResourceKeys.bepl(),SortType.ToString(),true);
+            sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bepl(),SortType.ToString(),true);
             //写入指令绑定
-            sw.CurrentWriter().tzu(ResourceKeys.ajdy(),enable.ToString(),true);
+            sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.ajdy(),enable.ToString(),true);
             //写入指令绑定
-            sw.CurrentWriter().tzu(ResourceKeys.brag(),styleSet.ToString(),true);
+            sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.brag(),styleSet.ToString(),true);
             //写入指令绑定
-            sw.CurrentWriter().tzu(ResourceKeys.braf(),style.ToString(),true);
+            sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.braf(),style.ToString(),true);
         }
 
         /// <summary>

@@ -288,7 +288,7 @@ namespace QuanoTec.Design
         {
 
 
-            pageWriter.yql(this);
+            pageWriter.NotifyChanged(this);
 
 
 
@@ -354,9 +354,9 @@ namespace QuanoTec.Design
             if (!string.IsNullOrEmpty(GetDescription()))
             {
 
-                pageWriter.yqm().WriteLine();
-                pageWriter.yqm().WriteString(GetDescription());
-                pageWriter.yqm().WriteLine();
+                pageWriter.InnerOutput.WriteLine();
+                pageWriter.InnerOutput.WriteString(GetDescription());
+                pageWriter.InnerOutput.WriteLine();
             }
         }
 

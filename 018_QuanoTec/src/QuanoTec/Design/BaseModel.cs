@@ -447,7 +447,7 @@ namespace QuanoTec.Design
 
         internal virtual void WriteLoopBody(UiTransWriter output, Dictionary<string, object> configData)
         {
-            HasBinding(output.NameGenerator.ucf(GetNodeTag()));
+            HasBinding(output.NameGenerator.GetUniqueNameFromOne(GetNodeTag()));
         }
 
         internal virtual void WriteClose(UiTransWriter output, Dictionary<string, object> configData)
@@ -1965,6 +1965,15 @@ namespace QuanoTec.Design
         }
 
         /// <summary>
+        /// 登记本模型用到的组件名，生成时按引用导入（同名只记一次）
+        /// </summary>
+        internal void RegisterComponent(string componentName)
+        {
+            string componentSerial = componentName;
+            GetTransContext().TryAddReference(componentName, ref componentSerial);
+        }
+
+        /// <summary>
         /// 添加一个全局变量
         /// </summary>
         /// <param name="varName"></param>
@@ -2036,7 +2045,7 @@ namespace QuanoTec.Design
         {
             // isEnabled must be set before the base call, because it decides later whether a
             // closing tag and a body are written.
-            isEnabled = node.TagLong;
+            isEnabled = node.Closed;
             base.ApplyNodeAttributes(node, processor);
         }
 

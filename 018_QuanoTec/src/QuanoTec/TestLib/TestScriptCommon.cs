@@ -403,7 +403,7 @@ namespace QuanoTec.TestLib
             // The entry script must produce a ClassObject. Any other result leaves test null, and
             // the next line throws.
             var test = QfTestUtil.RunScript(list, analyzeOption) as ClassObject;
-            var executionVisitor = test.GetClassConstructor().GetVisitor() as ExecutionVisitor;
+            var executionVisitor = test.GetClassConstructor().Visitor as ExecutionVisitor;
             var descriptor = test.GetClassConstructor().GetDescriptor("<property-name>");
             // Only an accessor descriptor is read, and the value it returns is discarded.
             if (descriptor is AccessorDescriptor)

@@ -67,7 +67,7 @@ namespace TalreLio.connector
                     String msg = "";
                     msg = msg + baiduBceConnectorConst.errorInfoPrefix + ":" + resultCode + ":" + requestId;
                     retMsg.MsgContent = msg;
-                    retMsg.MsgStatus = ZmReturnMsg.MsgStatus_ERROR;
+                    retMsg.MsgStatus = ZmReturnMsg.ErrorStatus;
                 }
             }
             return retMsg;

@@ -354,11 +354,11 @@ namespace QuanoTec.Sys.Core
             {
                 return DateTime.Now.ToString(ResourceKeys.ajzx());
             }
-            else if (dataType == DbCommonDataType.MAXCHAR)
+            else if (dataType == DbCommonDataType.TEXT)
             {
                 return text + index.ToString();
             }
-            else if (dataType == DbCommonDataType.CLOB)
+            else if (dataType == DbCommonDataType.LOB)
             {
                 return text + index.ToString();
             }
@@ -408,7 +408,7 @@ namespace QuanoTec.Sys.Core
 
         private string ResolveDisplayValue(PageViewModel model, string value, string pickListNo)
         {
-            PickListNode pl = model.DataContext().GetContextInfo().FindPickList(pickListNo);
+            PickListNode pl = model.DataContext().GetContextInfo().FindNode(pickListNo);
             if (pl != null)
             {
                 if (!pl.IsExpanded)

@@ -158,7 +158,7 @@ namespace QuanoTec.Sys.Core
                     this.RegisterControllerPage(genProject.GetProductName(), genProject, controllerCls, pageClsMobi, errorStr);
                 }
             }
-            if (genProject.UiType == GenUIType.ZMClient || genProject.UiType == GenUIType.Html || genProject.UiType == GenUIType.Css || genProject.UiType == GenUIType.Script)
+            if (genProject.UiType == GenUIType.ZmCode || genProject.UiType == GenUIType.Html || genProject.UiType == GenUIType.Css || genProject.UiType == GenUIType.Script)
             {
                 foreach (GenCodeUILanguageSet uiGenSet in genProject.GetUiLanguageSets())
                 {

@@ -21,6 +21,7 @@ using CodeGeneration;
 using DataAccess;
 using Models;
 using App.Wrappers;
+using static Core2.ResourceKeys;
 
 namespace QuanoTec.Sys.Core
 {
@@ -180,7 +181,7 @@ namespace QuanoTec.Sys.Core
             {
                 // With no page name, the app and category are dropped too, so all three filters
                 // use the empty-value conditions.
-                return QueryFiltered(Empty, Empty, pageName);
+                return QueryFiltered(Empty(), Empty(), pageName);
             }
             else if (!string.IsNullOrEmpty(appName))
             {
@@ -196,7 +197,7 @@ namespace QuanoTec.Sys.Core
                 }
                 else
                 {
-                    return QueryFiltered(categoryName, Empty, pageName);
+                    return QueryFiltered(categoryName, Empty(), pageName);
                 }
             }
         }
@@ -312,26 +313,26 @@ namespace QuanoTec.Sys.Core
         internal Dictionary<string, string> BuildAllPageMap(string version, GenUIType previewServerSide, StringBuilder sbLog)
         {
             bool isRePreview = true;
-            return LoadByType(version, isRePreview, LoadGenDataType.IsGenAll, previewServerSide, MenuTargetType.FreePage, Empty, Empty, Empty, Empty, sbLog);
+            return LoadByType(version, isRePreview, LoadGenDataType.IsGenAll, previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), Empty(), Empty(), sbLog);
         }
 
         internal Dictionary<string, string> BuildCommonCssMap(string version, GenUIType previewServerSide, StringBuilder sbLog)
         {
             bool isRePreview = true;
-            return LoadByType(version, isRePreview, LoadGenDataType.AppCommonCss, previewServerSide, MenuTargetType.FreePage, Empty, Empty, Empty, Empty, sbLog);
+            return LoadByType(version, isRePreview, LoadGenDataType.AppCommonCss, previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), Empty(), Empty(), sbLog);
         }
 
         internal Dictionary<string, string> BuildDefaultCssMap(string version, GenUIType previewServerSide, StringBuilder sbLog)
         {
             bool isRePreview = true;
-            return LoadByType(version, isRePreview, LoadGenDataType.AppDefaultCss, previewServerSide, MenuTargetType.FreePage, Empty, Empty, Empty, Empty, sbLog);
+            return LoadByType(version, isRePreview, LoadGenDataType.AppDefaultCss, previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), Empty(), Empty(), sbLog);
         }
 
         internal Dictionary<string, string> BuildThemeCssMap(string version, string ThemeName, GenUIType previewServerSide, StringBuilder sbLog)
         {
             bool isRePreview = true;
             // ThemeName is passed in the pageName slot of LoadByType.
-            return LoadByType(version, isRePreview, LoadGenDataType.AppThemeCss, previewServerSide, MenuTargetType.FreePage, Empty, Empty, ThemeName, Empty, sbLog);
+            return LoadByType(version, isRePreview, LoadGenDataType.AppThemeCss, previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), ThemeName, Empty(), sbLog);
         }
 
         /// <summary>
@@ -347,7 +348,7 @@ namespace QuanoTec.Sys.Core
             StringBuilder sbLog)
         {
             bool isRePreview = true;
-            return LoadByType(version, isRePreview, LoadGenDataType.GenAppCommonJs, previewServerSide, MenuTargetType.FreePage, Empty, Empty, Empty, Empty, sbLog);
+            return LoadByType(version, isRePreview, LoadGenDataType.GenAppCommonJs, previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), Empty(), Empty(), sbLog);
         }
 
         /// <summary>
@@ -370,8 +371,8 @@ namespace QuanoTec.Sys.Core
             // TargetName is passed in the pageName slot, and isCss picks the CSS or the JS load
             // type.
             return LoadByType(version, isRePreview,
-                isCss ? LoadGenDataType.GenDefineCss : LoadGenDataType.GenDefineJs,
-                previewServerSide, MenuTargetType.FreePage, Empty, Empty, TargetName, Empty, sbLog);
+                isCss ? LoadGenDataType.RawJs : LoadGenDataType.SingleJs,
+                previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), TargetName, Empty(), sbLog);
         }
 
         internal Dictionary<string, string> BuildOptionalGenDataMap(
@@ -383,8 +384,8 @@ namespace QuanoTec.Sys.Core
         {
             bool isRePreview = false;
             return LoadByType(version, isRePreview,
-                isCss ? LoadGenDataType.GenOptionalCss : LoadGenDataType.GenOptionalJs,
-                previewServerSide, MenuTargetType.FreePage, Empty, Empty, TargetName, Empty, sbLog);
+                isCss ? LoadGenDataType.RawCss : LoadGenDataType.SingleCss,
+                previewServerSide, MenuTargetType.FreePage, Empty(), Empty(), TargetName, Empty(), sbLog);
         }
 
         private string BuildScriptIncludes(SystemDataCache dataCache, Dictionary<string, string> pages)
@@ -686,7 +687,7 @@ namespace QuanoTec.Sys.Core
                     pageWriter.InitializeWriter();
                     pageWriter.Writer().WriteString(JoinPageValues(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.TitleTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.HelpTexts : dataCache.PromptTexts));
                     pageWriter.SetFileBaseName(_s_file_base_name);
-                    pageWriter.WriteFile(Path.Combine(pageWriter.GetTemplateOutputFolder(), _s_css_key));
+                    pageWriter.WriteFile(System.IO.Path.Combine(pageWriter.GetTemplateOutputFolder(), _s_css_key));
 
                     SheetCodeGenerator scriptWriter = new SheetCodeGenerator();
                     scriptWriter.SetPageDefinition(null);
@@ -702,7 +703,7 @@ namespace QuanoTec.Sys.Core
                     scriptWriter.InitializeWriter();
                     scriptWriter.Writer().WriteString(BuildScriptIncludes(dataCache, uiSet.TargetType == TransType.WinVue ? dataCache.NameTexts : uiSet.TargetType == TransType.MobiVue ? dataCache.RemarkTexts : dataCache.ErrorTexts));
                     scriptWriter.SetFileBaseName(_s_file_base_name);
-                    scriptWriter.WriteFile(Path.Combine(scriptWriter.GetTemplateOutputFolder(), _s_script_file));
+                    scriptWriter.WriteFile(System.IO.Path.Combine(scriptWriter.GetTemplateOutputFolder(), _s_script_file));
                 }
             }
         }
@@ -841,7 +842,7 @@ namespace QuanoTec.Sys.Core
                         // targets use a _s_css_key subfolder.
                         if (langSet.TargetType != TransType.WeiXinApp)
                         {
-                            folder = Path.Combine(folder, _s_css_key);
+                            folder = System.IO.Path.Combine(folder, _s_css_key);
                         }
                         cssWriter.WriteFile(folder);
                     }
@@ -991,7 +992,7 @@ namespace QuanoTec.Sys.Core
             dataCache.SetAppVersion(page.Name);
             PageViewModel model = BuildFreePage(version, dataCache, controller, listPage, ref sbLog);
             // FreePage is set only after building, so BuildFreePage sees just the page list.
-            model.FreePage = page;
+            model.FreePage(page);
             return model;
         }
     }

@@ -42,10 +42,10 @@ namespace QuanoTec.Sys.DAL
 			sysAppPackage.Arguments = DataConvert.ToString(dr[ResourceKeys.ArgumentsColumn()]);
 			sysAppPackage.WorkingDirectory = DataConvert.ToString(dr[ResourceKeys.WorkingDirectoryColumn()]);
 			sysAppPackage.IconPath = DataConvert.ToString(dr[ResourceKeys.IconPathColumn()]);
-			sysAppPackage.Version3(DataConvert.ToString(dr[ResourceKeys.VersionColumn()]));
+			sysAppPackage.Version2 = DataConvert.ToString(dr[ResourceKeys.VersionColumn()]);
 			sysAppPackage.Publisher = DataConvert.ToString(dr[ResourceKeys.PublisherColumn()]);
 			sysAppPackage.Priority = DataConvert.ToInt(dr[ResourceKeys.PriorityColumn()]);
-			sysAppPackage.Flags3(DataConvert.ToInt(dr[ResourceKeys.FlagsColumn()]));
+			sysAppPackage.Flags2 = DataConvert.ToInt(dr[ResourceKeys.FlagsColumn()]);
 			sysAppPackage.Description = DataConvert.ToString(dr[ResourceKeys.DescriptionColumn()]);
 			sysAppPackage.Manufacturer = DataConvert.ToString(dr[ResourceKeys.ManufacturerColumn()]);
 			sysAppPackage.Platform = DataConvert.ToString(dr[ResourceKeys.PlatformColumn()]);

@@ -1334,11 +1334,11 @@ namespace QuanoTec.Sys.Formula
             // Reset to false first; AddCompilationUnits sets it to true only when the first unit
             // is a required class.
             item.Set(ResourceKeys.boqq(), false);
-            if (jsInvoke != null && jsInvoke.GetUnitResult().Units.Count > 0)
+            if (jsInvoke != null && jsInvoke.GetUnitResult().Program.Count > 0)
             {
                 // The class list is built from the compiled script's global, not from a fresh
                 // parser's global.
-                AddCompilationUnits(GetAllClassMethodListByGlobal(jsInvoke.GetGlobal() as JsGlobal), jsInvoke.GetUnitResult().Units, item, requireClassMsg);
+                AddCompilationUnits(GetAllClassMethodListByGlobal(jsInvoke.GetGlobal() as JsGlobal), jsInvoke.GetUnitResult().Program, item, requireClassMsg);
             }
         }
         #endregion

@@ -63,7 +63,7 @@ namespace QuanoTec.Sys.Model
                     strlst.Add(qm + ItemConstant + qm);
                 }
             }
-            else if (this.ItemType == ColumnCalcItemType.Column)
+            else if (this.ItemType == ColumnCalcItemType.Field)
             {
                 if (usealias)
                 {

@@ -418,7 +418,7 @@ namespace QuanoTec.Sys.Model
             });
             SetIfNotNull(config.Height2, GetMinWidth(), isAnd, (val) =>
             {
-                config.Height3 = val;
+                config.Height2 = val;
             });
             SetIfNotNull(config.Sequence, GetMaxWidth(), isAnd, (val) =>
             {

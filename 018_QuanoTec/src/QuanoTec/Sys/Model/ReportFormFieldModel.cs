@@ -41,6 +41,9 @@ namespace QuanoTec.Sys.Model
 			get{ return this._type; }
 			set{ this._type = value; }
 		}
+		// 其他文件按 pba() / MappingType 读取 Type
+		internal FieldMappingType pba() => Type;
+		internal FieldMappingType MappingType => Type;
 
 		/// <summary>
 		/// Align and Alignment are separate values with separate keys. Only Align reaches the

@@ -607,7 +607,7 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.InputType == ParamInPutType.FormSearch || this.InputType == ParamInPutType.PageParamSearch;
+                return this.InputType == ParamInPutType.QuickSearch || this.InputType == ParamInPutType.PageParamSearch;
             }
         }
 

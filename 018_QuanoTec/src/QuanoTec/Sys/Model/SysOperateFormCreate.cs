@@ -553,7 +553,7 @@ namespace QuanoTec.Sys.Model
             List<SysSetColumn> Ruler = new List<SysSetColumn>();
             foreach (SysSetColumn column in GetColumns())
             {
-                if (column.GetFieldShowType() == FieldShowType.Editable)
+                if (column.GetFieldShowType() == FieldShowType.edit)
                 {
                     Ruler.Add(column);
                 }

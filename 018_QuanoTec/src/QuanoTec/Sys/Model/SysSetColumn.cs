@@ -870,6 +870,9 @@ namespace QuanoTec.Sys.Model
             return null;
         }
 
+        // 其他文件按 BuildSqlTypeText 取主键字段列表
+        internal static List<SysSetColumn> BuildSqlTypeText(List<SysSetColumn> c) => ListKeyColumns(c);
+
         /// <summary>
         /// 获取所有的主键标记字段列表
         /// </summary>

@@ -573,7 +573,7 @@ namespace QuanoTec.Sys.Model
 				// Only ForceAddPrefix and CutOffAdd prepend; every other type, ForceAddSuffix
 				// included, appends. With marker M, a colliding "Order" becomes "MOrder" or
 				// "OrderM".
-				if (viewNameType == DbViewNameType.ForceAddPrefix || viewNameType == DbViewNameType.CutOffAdd)
+				if (viewNameType == DbViewNameType.ForceAddPrefix || viewNameType == DbViewNameType.AddPrefix)
 				{
 					tableName = viewNameStr + tableName;
 				}

@@ -49,9 +49,9 @@ namespace QuanoTec.Sys.Model
             // a second time for the value returned.
             get
             {
-                if (!string.IsNullOrEmpty(pef()))
+                if (!string.IsNullOrEmpty(this.BindName))
                 {
-                    return pef();
+                    return this.BindName;
                 }
                 else
                 {

@@ -205,7 +205,7 @@ namespace QuanoTec.WebApp.Service
                     var jsonArray = value as ListInstance;
                     // Only the first item describes the list's shape. Items must be ClassObject or
                     // the cast throws, and an empty list gets no item description.
-                    foreach (ClassObject obj in jsonArray.Items) {
+                    foreach (ClassObject obj in jsonArray.GetItems()) {
                         OutToResponseRecord(obj, record);
 
                         record.Set(ResourceKeys.aitm(), ResourceKeys.aknq());
@@ -246,7 +246,7 @@ namespace QuanoTec.WebApp.Service
         /// full each time they occur.
         /// </summary>
         private void OutToResponseRecord(ClassObject ent, ZmHash resultDic) {
-            var className = ent.GetClassConstructor().grq().__nabfbd10daf8965c8860b3582() + ResourceKeys.aige() + ent.GetClassConstructor().grp().hsv();
+            var className = ent.GetClassConstructor().SourceUnit.GetNamespace() + ResourceKeys.aige() + ent.GetClassConstructor().Declaration.GetName();
             resultDic.Set(ResourceKeys.ahqd(), className);
             resultDic.Set(ResourceKeys.aitm(), ResourceKeys.akno());
             var descDic = new ZmHash();
@@ -255,15 +255,15 @@ namespace QuanoTec.WebApp.Service
         }
 
         private void OutPropertiesToRecord(ClassObject ent, ZmHash resultDic) {
-            var ctx = ent.GetClassConstructor().grv();
+            var ctx = ent.GetClassConstructor().CollectMetadata();
             // Required columns holding a class object are described recursively; other columns
             // carry their description text instead.
-            foreach (ColumnDefinition item in ctx.guj) {
+            foreach (ColumnDefinition item in ctx.Columns) {
                 if (item.IsRequired) {
                     var result = new ZmHash();
                     result.Add(ResourceKeys.aknn(), ResourceKeys.ajdw());
                     result.Add(ResourceKeys.ajsv(), item.ResolveName(false));
-                    var descriptor = ent.GetClassConstructor().GetDescriptor(item.Declaration.hyx());
+                    var descriptor = ent.GetClassConstructor().GetDescriptor(item.Declaration.Name);
                     if (descriptor is AccessorDescriptor) {
                         var cls = descriptor.ReadValue(ent) as ClassObject;
                         if (cls != null) {

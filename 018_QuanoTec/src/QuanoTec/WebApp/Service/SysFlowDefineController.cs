@@ -223,11 +223,11 @@ namespace QuanoTec.WebApp.Service
                     LanguageWriter writer = new LanguageWriter(languageType);
 
                     WriteOptions startCom = new WriteOptions(writer);
-                    startCom.Init(global);
-                    startCom.Init(nameSpace);
-                    startCom.CustomVariableList.Add(ResourceKeys.DoLoadSqlRunQuery(), 1);
-                    startCom.CustomVariableList.Add(ResourceKeys.FileDir(), modelGet.GetExtraInfo());
-                    startCom.CustomVariableList.Add(ResourceKeys.ExecutionActionTable(), modelGet.Title);
+                    startCom.SetSysGlobal(global);
+                    startCom.SetNameSpace(nameSpace);
+                    startCom.Extra.Add(ResourceKeys.DoLoadSqlRunQuery(), 1);
+                    startCom.Extra.Add(ResourceKeys.FileDir(), modelGet.GetExtraInfo());
+                    startCom.Extra.Add(ResourceKeys.ExecutionActionTable(), modelGet.Title);
 
                     writer.ParseImports(modelGet.Address);
 
@@ -288,13 +288,13 @@ namespace QuanoTec.WebApp.Service
                     LanguageWriter writer = new LanguageWriter(languageType);
                     //设置指定方法写入类
                     WriteOptions startCom = new WriteOptions(writer);
-                    startCom.Init(global);
-                    startCom.Init(nameSpace);
+                    startCom.SetSysGlobal(global);
+                    startCom.SetNameSpace(nameSpace);
                     writer.ParseImports(modelGet.Address);//写入现有代码
 
                     StatementGroup model = ScriptCodeGen.CreateFromJson<StatementGroup>(cusVar);
 
-                    model.BeginExistsTemplate(true);
+                    model.IsInline(true);
 
                     model.Emit(writer, null, startCom);
 
@@ -354,8 +354,8 @@ namespace QuanoTec.WebApp.Service
                 LanguageWriter writer = new LanguageWriter(languageType);
                 ///设置指定方法写入类
                 WriteOptions startCom = new WriteOptions(writer);
-                startCom.Init(global);
-                startCom.Init(nameSpace);
+                startCom.SetSysGlobal(global);
+                startCom.SetNameSpace(nameSpace);
 
                 //写入现有代码
                 SysSetConnector modelGet = new SysSetConnector();
@@ -417,8 +417,8 @@ namespace QuanoTec.WebApp.Service
 
                     LanguageWriter writer = new LanguageWriter(languageType);
                     JsonHashWriter initCom = new JsonHashWriter(writer);
-                    initCom.Init(global);
-                    initCom.Init(nameSpace);
+                    initCom.SetSysGlobal(global);
+                    initCom.SetNameSpace(nameSpace);
 
                     iDataSchema.FindEntry(flowDefine.SerialNo).Bind(iDataSchema, initCom);
 
@@ -605,13 +605,13 @@ namespace QuanoTec.WebApp.Service
 
                     LanguageWriter writer = new LanguageWriter(languageType);
                     WriteOptions initCom = new WriteOptions(writer);
-                    initCom.Init(global);
-                    initCom.Init(nameSpace);
+                    initCom.SetSysGlobal(global);
+                    initCom.SetNameSpace(nameSpace);
 
                     string css = ScriptCodeGen.WriteCode(iScriptData, writer, initCom);
                     modelJson.SetValue(ResourceKeys.MethodContent(), css);
                     modelJson.SetValue(ResourceKeys.ProcessRemark(), writer.BuildUsingBlock());
-                    modelJson.SetValue(ResourceKeys.CustomVariables(), initCom.GetCustomVariables());
+                    modelJson.SetValue(ResourceKeys.CustomVariables(), initCom.GetReferencesText());
                     string dbName = modelJson.GetStringValue(ResourceKeys.SourceName());
 
                     CheckScript(modelJson, scriptType, css, ResourceKeys.FlowAggregateRoot(), 2, dbName, errMsg);

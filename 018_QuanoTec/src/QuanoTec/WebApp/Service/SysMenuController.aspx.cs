@@ -188,7 +188,7 @@ public class SysMenuController : WebAppServiceBase
         var mod = new SysMenu();
         if (ModelFromPostData(mod, ref errMsg))
         {
-            if (BasicInstance<MenuService>.Instance.ChangeParentData(CurrentSession.GetCultureId(), mod, ref errMsg))
+            if (BasicInstance<MenuService>.Instance.UpdateMenu(CurrentSession.GetCultureId(), mod, ref errMsg))
             {
                 JSON.WriteResponse(Context, true);
                 return;

@@ -30,7 +30,7 @@ namespace QuanoTec.WebApp.Service
                 {
                     // Constant items are saved only after the pick list itself was added, and only
                     // for SelfDefine lists. The reply is success whatever SaveChildren returns.
-                    if(xq.PickListType == SysPickListType.SelfDefine)
+                    if(xq.PickListType == PickListType.Static)
                     {
                         QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(),xq,xq.constItems,ref ybb);
                     }
@@ -103,7 +103,7 @@ namespace QuanoTec.WebApp.Service
                 {
                     // For SelfDefine lists the constant items are attached before serializing.
                     // They are found by ItemName equal to the pick list id.
-                    if (dt.PickListType == SysPickListType.SelfDefine)
+                    if (dt.PickListType == PickListType.Static)
                     {
                         List<SysPickListConst> dt9 = null;
                         // If FindByCategory fails, the list is still returned without its items.
@@ -186,23 +186,23 @@ namespace QuanoTec.WebApp.Service
             // The lookup context is built for the ZmCode UI type under the app code page
             // namespace. The later setting and category lookups go through it.
             var dd = dataload.CreateContext(CurrentSession.GetRunEnv(), QuanoTec.Sys.GenCode.GenUIType.ZmCode, RelativePath, ybb);
-            var sl = dd.GetContextInfo().SysPickList(plno);
+            var sl = dd.GetContextInfo().FindNode(plno);
             var rs = new ZmHash();
             rs.Add(ZmStrNameSpace.XX, ZmStrNameSpace.KSQ);
             if (sl != null)
             {
-                if (!sl.IsRoot())
+                if (!sl.IsRoot)
                 {
                     // These defaults come from the list itself. Only the selected-row branch uses
                     // the values, and it overwrites all three first.
-                    var namespaceDot = sl.Category();
-                    var rname = sl.SqlText();
-                    var formid = sl.DisplayField();
-                    if (sl.HasSelectedRow())
+                    var namespaceDot = sl.Category;
+                    var rname = sl.SqlText;
+                    var formid = sl.DisplayField;
+                    if (sl.HasSelectedRow)
                     {
-                        namespaceDot = sl.SelectedValue();
-                        rname = sl.SelectedTitle();
-                        formid = sl.SelectedIcon();
+                        namespaceDot = sl.SelectedValue;
+                        rname = sl.SelectedTitle;
+                        formid = sl.SelectedIcon;
                         // mode and loadon keep Lc when no setting matches the selected value.
                         var mode = ZmPageNameSpaceBase.Lc;
                         var loadon = ZmPageNameSpaceBase.Lc;
@@ -278,7 +278,7 @@ namespace QuanoTec.WebApp.Service
             {
                 // As in addData, constant items are saved only after a successful update of a
                 // SelfDefine list. Their result does not change the reply.
-                if (xq.PickListType == SysPickListType.SelfDefine)
+                if (xq.PickListType == PickListType.Static)
                 {
                     QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(), xq, xq.constItems, ref ybb);
                 }

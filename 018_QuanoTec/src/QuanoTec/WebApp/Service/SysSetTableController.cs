@@ -13,7 +13,6 @@ using static com.jalvanix.ixritec.appcom.common.framework.HttpUtil;
 using com.jalvanix.ixritec.appcom.common.framework;
 using QuanoTec.Framework.ETL;
 using com.jalvanix.ixritec.appcom.common.util;
-using KeyValue = QuanoTec.Sys.Resources.KeyValue;
 using QuanoTec.Toolkit.Test;
 using Services;
 using Utilities;
@@ -834,7 +833,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                  .AddString(KeyValue.XSqlText, data.GetSqlText())
                  .AddString(KeyValue.XSqlFilter, data.GetSqlFilter())
                  .AddString(KeyValue.XSqlOrder, data.GetSqlOrder())
-                 .AddString(KeyValue.XTableVersion, data.GetVersion())
+                 .AddInt(KeyValue.XTableVersion, data.GetVersion())
                  .AddString(KeyValue.XConnectionName, data.GetConnectionName())
                  .AddString(KeyValue.XConnectionKey, data.GetConnectionKey())
                  .AddString(KeyValue.XConnectionUrl, data.GetConnectionUrl())
@@ -849,14 +848,14 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                  .AddString(KeyValue.XDetailHint, data.DetailHint)
                  .AddString(KeyValue.XHelpText, data.HelpText)
                  .AddString(KeyValue.XPackageNo, data.PackageNo)
-                 .AddString(KeyValue.XProviderType, data.GetProviderType())
+                 .AddInt(KeyValue.XProviderType, data.GetProviderType())
                  .AddBool(KeyValue.XIsLocked, data.IsEnabled)
                  .AddString(KeyValue.XRemark, data.Remark)
                  .AddString(KeyValue.OOutDbSNO, data.ExtraCode)
                  .AddString(KeyValue.OOutDbName, outdbname)
                  .AddInt(KeyValue.XRNO, data.RowNo)
-                 .AddDate(KeyValue.XIDT, data.CreatedTime)
-                 .AddDate(KeyValue.XEDT, data.EditTime)
+                 .AddNullableDate(KeyValue.XIDT, data.CreatedTime)
+                 .AddNullableDate(KeyValue.XEDT, data.EditTime)
                  .AddInt(KeyValue.XVersion, data.Version);
             List<QuanoTec.Util.Com.JSON> fieldlist = new List<QuanoTec.Util.Com.JSON>();
             foreach (SysSetColumn row in data.ColumnList)
@@ -891,7 +890,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                    .AddInt(KeyValue.ZDBDecimalPlaces, s)
                    .AddString(KeyValue.ZRemark, row.Remark)
                    .AddString(KeyValue.ZCategory, row.Category)
-                   .AddString(KeyValue.ZKeyType, row.KeyType)
+                   .AddInt(KeyValue.ZKeyType, row.KeyType)
                    .AddString(KeyValue.ZPropType, row.PropType.ToString())
                    .AddString(KeyValue.DevCol_IsShow, row.SupportNullCode.ToString())
                    .AddString(KeyValue.ZRefSno, row.RefSno);
@@ -1227,7 +1226,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                        .AddString(KeyValue.OOutDbSNO, item.ExtraCode)
                        .AddString(KeyValue.OOutDbName, dbname1)
                        .AddInt(KeyValue.XRNO, item.RowNo)
-                       .AddDate(KeyValue.XIDT, item.CreatedTime)
+                       .AddNullableDate(KeyValue.XIDT, item.CreatedTime)
                        .AddString(KeyValue.XSourceCode, item.SourceCode)
                        .AddString(KeyValue.XSourceName, item.SourceName)
                        .AddString(KeyValue.XListLabel, item.ListLabel)
@@ -1246,13 +1245,13 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                        .AddBool(KeyValue.XCanInsert, item.CanInsert())
                        .AddBool(KeyValue.XCanUpdate, item.CanUpdate())
                        .AddBool(KeyValue.XCanDelete, item.CanDelete())
-                       .AddString(KeyValue.XProviderType, item.GetProviderType())
+                       .AddInt(KeyValue.XProviderType, item.GetProviderType())
                        .AddString(KeyValue.XFormHint, item.FormHint)
                        .AddString(KeyValue.XDetailLabel, item.DetailLabel)
                        .AddString(KeyValue.XDetailTitle, item.DetailTitle)
                        .AddString(KeyValue.XDetailHint, item.DetailHint)
                        .AddString(KeyValue.XHelpText, item.HelpText)
-                       .AddDate(KeyValue.XEDT, item.EditTime)
+                       .AddNullableDate(KeyValue.XEDT, item.EditTime)
                        .AddInt(KeyValue.XVersion, item.Version);
 
                     List<QuanoTec.Util.Com.JSON> fieldlist = new List<QuanoTec.Util.Com.JSON>();

@@ -301,13 +301,13 @@ namespace QuanoTec.WebStart.Controllers
                     var vt = DetailPage.GetShared();
                     vt.Order = GetNextId();
                     vt.RouteName = formModel.Name;
-                    vt.Rule.xag.xbj = 2;
-                    vt.Rule.xag.xjz = ResourceKeys.aqbo();
+                    vt.Rule.StateField.ModeValue = 2;
+                    vt.Rule.StateField.Url = ResourceKeys.aqbo();
                     pda.info.centerPart.Children.Add(vt);
 
                     var ck = AutoListDesignModel.GetInstance();
                     ck.Order = GetNextId();
-                    ck.aceb = vt.RouteName;
+                    ck.gridname = vt.RouteName;
                     vt.Children.Add(ck);
                     // Width holds the child's Order, so it has to be set after ck.Order is
                     // assigned.
@@ -329,9 +329,9 @@ namespace QuanoTec.WebStart.Controllers
         private void ResetDesignIds(PageDataAttr pda)
         {
             pda.info.Order = GetSessionId();
-            pda.info.xwr.Order = GetSessionId();
+            pda.info.headerPart.Order = GetSessionId();
             pda.info.centerPart.Order = GetSessionId();
-            pda.info.xws.Order = GetSessionId();
+            pda.info.footerPart.Order = GetSessionId();
         }
 
         private ListPage BuildListPage(PageDataAttr pda, ZmHash formData, SysSetForm formModel, int intLevel, List<BaseDesignModel> parent)
@@ -483,13 +483,13 @@ namespace QuanoTec.WebStart.Controllers
                 sdp.Title = formModel.Name;
                 var vt = AutoListDesignModel.GetInstance();
                 vt.Order = GetNextId();
-                vt.aceb = sdp.Title;
+                vt.gridname = sdp.Title;
                 sdp.Children.Add(vt);
                 // Priority holds the child's Order, so it has to be set after vt.Order is
                 // assigned.
                 sdp.Priority = vt.Order;
-                sdp.Rule.xag.xbj = 2;
-                sdp.Rule.xag.xjz = ResourceKeys.aqbo();
+                sdp.Rule.StateField.ModeValue = 2;
+                sdp.Rule.StateField.Url = ResourceKeys.aqbo();
                 pda.info.centerPart.Children.Add(sdp);
 
             }
@@ -543,8 +543,8 @@ namespace QuanoTec.WebStart.Controllers
             RenderPreviewWriter(fm_upd, pda, req, false);
             var script = fm.CurrentWriter().ToString();
             ViewData[ResourceKeys.bruf()] = PreCompiler.Preprocess(script, DallaRen.LanguageType.WebVueHtml);
-            ViewData[ResourceKeys.brug()] = fm.yqm().ToString();
-            ViewData[ResourceKeys.bruh()] = fm.yqn().ToString();
+            ViewData[ResourceKeys.brug()] = fm.InnerOutput.ToString();
+            ViewData[ResourceKeys.bruh()] = fm.OuterOutput.ToString();
         }
 
         private void RenderPreviewWriter(HtmlPageWriter factory, PageDataAttr pda, ZmActiveRequest req, bool isSelect)

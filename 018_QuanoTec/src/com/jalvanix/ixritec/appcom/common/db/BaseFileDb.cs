@@ -37,5 +37,26 @@ namespace com.jalvanix.ixritec.appcom.common.db
         {
             return null;
         }
+
+        public virtual void DropCollection(FileDbDataBase fileDbDataBase, String collectionName)
+        {
+        }
+
+        public virtual void InsertOne(FileDbCollection collection, framework.ZmHash hash)
+        {
+        }
+
+        public virtual void UpdateByStringEqual(FileDbCollection collection, String key, String val, framework.ZmHash values)
+        {
+        }
+
+        public virtual void DeleteByStringEqual(FileDbCollection collection, String key, String val)
+        {
+        }
+
+        public virtual framework.ZmHashList FindByStringEqual(FileDbCollection collection, String key, String val)
+        {
+            return null;
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using QuanoTec.Util;
 using DbType = System.Data.DbType;

@@ -38,7 +38,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             if (this.__httpContext == null)
             {
-                this.__httpContext = QuanoTec.Util.Com.HttpContextStatic.GetCurrentItem(ResourceKeys.UrlRouteOperatorKey()) as DataAccess2.SystemDataCache;
+                this.__httpContext = HttpContextStatic.GetCurrentItem(ResourceKeys.UrlRouteOperatorKey()) as DataAccess2.SystemDataCache;
             }
 
             return this.__httpContext;

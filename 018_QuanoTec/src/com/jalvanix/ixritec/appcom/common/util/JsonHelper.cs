@@ -22,7 +22,7 @@ namespace com.jalvanix.ixritec.appcom.common.util
         /// </summary>
         public static void ClassObjectToJson(ZmHash hash, DallaRen.Native.ClassObject resultObj)
         {
-            DallaRen.ExecutionVisitor exec = resultObj.GetClassConstructor().metadata as DallaRen.ExecutionVisitor;
+            DallaRen.ExecutionVisitor exec = resultObj.GetClassConstructor().Visitor as DallaRen.ExecutionVisitor;
             DallaRen.Native.JsInstance __func = null;
             ((DallaRen.Native.JsDictionaryObject)resultObj.GetClassConstructor()).TryGetValue(ZmDictionaryFunctionNames.tojson, out __func);
             DallaRen.Native.JsFunction fun = __func as DallaRen.Native.JsFunction;
