@@ -27,13 +27,13 @@ internal class ConditionalNode : LineEndWriter
     private LineEndWriter parent;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public string Kind()
+    public string ConditionKind()
     {
         return this.kind;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void Kind(string value)
+    public void ConditionKind(string value)
     {
         this.kind = value;
     }
@@ -106,7 +106,7 @@ internal class ConditionalNode : LineEndWriter
     {
         base.LoadRange(data);
 
-        this.Kind(data.GetStringValue(ResourceKeys.akmj()));
+        this.ConditionKind(data.GetStringValue(ResourceKeys.akmj()));
         this.Source(data.GetStringValue(ResourceKeys.atmz()));
         this.SourceAlias(data.GetStringValue(ResourceKeys.bbon()));
         this.Target(data.GetStringValue(ResourceKeys.bdam()));
@@ -118,7 +118,7 @@ internal class ConditionalNode : LineEndWriter
     {
         base.OnLoad(data);
 
-        this.Kind(data.GetStringValue(ResourceKeys.akmj()));
+        this.ConditionKind(data.GetStringValue(ResourceKeys.akmj()));
         this.Source(data.GetStringValue(ResourceKeys.atmz()));
         this.SourceAlias(data.GetStringValue(ResourceKeys.bbon()));
         this.Target(data.GetStringValue(ResourceKeys.bdam()));
@@ -132,7 +132,7 @@ internal class ConditionalNode : LineEndWriter
     /// </summary>
     internal override void OnSaveExtension(ISetData data)
     {
-        data.SetValue(ResourceKeys.akmj(), this.Kind());
+        data.SetValue(ResourceKeys.akmj(), this.ConditionKind());
         data.SetValue(ResourceKeys.atmz(), this.Source());
         data.SetValue(ResourceKeys.bbon(), this.SourceAlias());
         data.SetValue(ResourceKeys.bdam(), this.Target());
@@ -149,7 +149,7 @@ internal class ConditionalNode : LineEndWriter
         writer.WriteLine();
         // The type-check form uses only Source, SourceAlias and Target. TargetAlias and Filter
         // matter only for the assignment form.
-        if (this.Kind() == ResourceKeys.aift())
+        if (this.ConditionKind() == ResourceKeys.aift())
         {
             writer.WriteTypeCheck(this.Source(), this.SourceAlias(), this.Target());
         }
@@ -162,9 +162,9 @@ internal class ConditionalNode : LineEndWriter
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string NodeKeyword()
+    internal override string Kind
     {
-        return ResourceKeys.bcvr();
+        get { return ResourceKeys.bcvr(); }
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -46,7 +46,7 @@ namespace AndroidWriting
         /// <summary>
         /// 【重写】上层渲染
         /// </summary>
-        internal  override void EmitItems(App.Codegen.HtmlPageWriter designer)
+        internal override void OnRenderBefore(App.Codegen.HtmlPageWriter designer)
         {
             var archildren = new List<IfElseItemDesigner>();
             // A child that is not a branch is not rendered. It writes a fixed fragment at once,

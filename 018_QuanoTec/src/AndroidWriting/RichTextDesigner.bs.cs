@@ -18,7 +18,7 @@ class RichTextDesigner : PageGeneration.PairValueDesignerBase
         /// Same source tag and Consts.aizf() value as TagDesignerBase and DesignerBase.
         /// </summary>
         internal override string GetSourceTag() => Consts.brai();
-        internal override string __n648adff0da05c86c04b2700b() => Consts.aizf();
+        internal override string GetTargetTag() => Consts.aizf();
 
 			#endregion
 

@@ -27,7 +27,7 @@ internal class ScriptBlock : NamedTwoValueNode
     /// Stores the value read through FunctionCallWriter.BuildCall in _, then opens an add-value
     /// call keyed by type.
     /// </summary>
-    internal override void WriteBlock(
+    internal override void EmitNamed(
         string s, string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         js.WriteLine();

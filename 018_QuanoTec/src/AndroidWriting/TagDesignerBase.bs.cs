@@ -25,7 +25,7 @@ namespace AndroidWriting
 
         internal override string GetSourceTag() => Consts.brai();
 
-        internal override string __n648adff0da05c86c04b2700b() => Consts.aizf();
+        internal override string GetTargetTag() => Consts.aizf();
 
         #region "标签基础属性附加"
 

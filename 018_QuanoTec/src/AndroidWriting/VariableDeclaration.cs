@@ -10,16 +10,16 @@ namespace AndroidWriting;
 internal class VariableDeclaration : ExpressionNode2
 {
     [System.Runtime.CompilerServices.SpecialName]
-    internal override string DeclarationKeyword()
+    internal override string Kind
     {
-        return "RecordCondition";
+        get { return "RecordCondition"; }
     }
 
     /// <summary>
     /// Writes _ = s, then the condition check and apply calls taken from ResourceKeys, each with s
     /// appended before its closing parenthesis.
     /// </summary>
-    internal override void WriteDeclaration(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void EmitText(string s, string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
     {
         js.WriteLine();
         js.WriteString("_=" + s + ";\r");

@@ -14,7 +14,7 @@ namespace Annotations
     /// <summary>
     /// 内置msg类。
     /// </summary>
-    internal class MessageClass : HashScriptClass
+    internal class MessageClass : App.Caching.HashScriptClass
     {
         /// <summary>
         /// This name is used for the function name, for the class note's name and type, and as the

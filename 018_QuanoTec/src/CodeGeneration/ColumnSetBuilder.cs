@@ -22,12 +22,12 @@ namespace CodeGeneration
         {
             SysSetColumn column = this.CreatePrimaryKeyColumn(table, this.ColumnRegistry, Core2.ResourceKeys.ajdu(), Core2.ResourceKeys.ajyg(), false);
             model.AmountColumn = column;
-            model.KeyColumn3(this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.akez(), Core2.ResourceKeys.ajyh(), 200, false));
+            model.KeyColumn2 = this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.akez(), Core2.ResourceKeys.ajyh(), 200, false);
             this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blga(), Core2.ResourceKeys.blkb(), 200, false);
             this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blgo(), Core2.ResourceKeys.blkc(), 200, false);
             this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blkd(), Core2.ResourceKeys.blke(), 200, false);
             model.SerialColumn = this.CreateKeyColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blkf(), Core2.ResourceKeys.blkg(), false, false);
-            model.NameColumn3(this.CreateIntColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blkh(), Core2.ResourceKeys.blki(), false));
+            model.NameColumn2 = this.CreateIntColumn(table, this.ColumnRegistry, Core2.ResourceKeys.blkh(), Core2.ResourceKeys.blki(), false);
             // Length 0x800 is 2048.
             this.CreateVarcharColumn(table, this.ColumnRegistry, Core2.ResourceKeys.atls(), Core2.ResourceKeys.avjv(), 0x800, true);
             base.CreateDateTimeColumn(table, this.ColumnRegistry, Core2.ResourceKeys.awvx(), Core2.ResourceKeys.bhnf(), false);
@@ -36,7 +36,7 @@ namespace CodeGeneration
             // itself. Both of its flags are true, unlike the key column above.
             if (!model.IsActive)
             {
-                model.CodeColumn3(this.CreateKeyColumn(table, this.ColumnRegistry, model.Name, Core2.ResourceKeys.axkb(), true, true));
+                model.CodeColumn2 = this.CreateKeyColumn(table, this.ColumnRegistry, model.Name, Core2.ResourceKeys.axkb(), true, true);
             }
         }
     }

@@ -195,7 +195,7 @@ namespace CodeGeneration
                 // pairKey is declared through the pair node rather than a keyed block. Both
                 // itemsLink and valueLink read it.
                 var pairKey = flow.AddType(ResourceKeys.bccq(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-                pairNode.ResolveBinding(pairKey);
+                pairNode.BindingName = pairKey;
                 var pairValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), flow) as NamedValueNode;
                 pairValue.SetValue(objectKey);
                 pairNode.SetChildNode(pairValue);

@@ -1158,7 +1158,7 @@ namespace CodeGeneration {
             CompositeNode branch = FlowModelRegister._CreateShape(ResourceKeys.bcyc()) as CompositeNode;
             branch.ApplyDefaults(registry);
             string branchRef = registry.AddType(ResourceKeys.bedr(), ResourceKeys.ahwg(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            branch.ResolveBinding(branchRef);
+            branch.BindingName = branchRef;
             NamedValueNode branchFirst = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             branchFirst.ApplyDefaults(registry);
             branchFirst.SetValue(groupRef);

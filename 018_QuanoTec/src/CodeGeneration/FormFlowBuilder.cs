@@ -431,7 +431,7 @@ namespace CodeGeneration
             // pairRef is the binding that the name and value links and both pair references
             // resolve against.
             string pairRef=registry.AddType(ResourceKeys.ajua(),ResourceKeys.ajbc(),ResourceKeys.ahpr(),ResourceKeys.ahpr());
-            pair.ResolveBinding(pairRef);
+            pair.BindingName = pairRef;
             NamedValueNode pairValue=FlowModelRegister._CreateShape(ResourceKeys.aqij(),registry) as NamedValueNode;
             pairValue.SetValue(rowRef);
             pair.SetChildNode(pairValue);

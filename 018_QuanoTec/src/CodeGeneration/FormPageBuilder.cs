@@ -66,7 +66,7 @@ namespace CodeGeneration
                 entityDisplay = ResourceKeys.Blank();
             }
             //创建实体
-            SysSetTable infotable = this.CreateTableSetAndColumn(model, entityTable + ResourceKeys.InfoTableSuffix(), message);
+            SysSetTable infotable = this.CreateTable(model, entityTable + ResourceKeys.InfoTableSuffix(), message);
             infotable.Alias = entityDisplay + ResourceKeys.InfoAliasSuffix();
             model.OwnerTable = infotable;
             configStore.SetTable(infotable);
@@ -98,7 +98,7 @@ namespace CodeGeneration
                 configStore.SetValue(primaryColumn.Name, newKey);
                 configStore.SetValue((object)newKey);
             }
-            model.OwnerColumn3 = primaryColumn;
+            model.OwnerColumn2 = primaryColumn;
             // Each tableIndex++ gives a form field the next slot, so the order of the calls below
             // fixes the field order.
             int tableIndex = 0;
@@ -144,7 +144,7 @@ namespace CodeGeneration
             // visibility, the script button event, the per-kind cells and both flows all use it.
             TypeKey = typeProcess.pathValue;
 
-            this.CreateFormLabelAndUIInput(model, setForm, setTable, configStore, ResourceKeys.ValueColumn(), ResourceKeys.ValueCaption(), true, false, false, tableIndex++, layout, dataList, false, message);
+            this.AddFormRichEditorField(model, setForm, setTable, configStore, ResourceKeys.ValueColumn(), ResourceKeys.ValueCaption(), true, false, false, tableIndex++, layout, dataList, false, message);
             // The cast throws unless the init config is a GlobalInitConfig.
             configStore.SetValue(ResourceKeys.ValueColumn(), ResourceKeys.ValueDefaultStart() + ((GlobalInitConfig)GetInitConfig()).DefaultPath + ResourceKeys.ValueDefaultEnd());
             dataProcessAttr valueProcess = GetLastDataProcessAttr(dataList);

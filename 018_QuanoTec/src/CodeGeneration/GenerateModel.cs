@@ -80,14 +80,14 @@ namespace CodeGeneration
         /// ParentCategory where these use Category, so the two categories can place generated code
         /// in different namespaces.
         /// </summary>
-        internal string FullNamespace => ZmNameSpace.JoinNotEmpty(ResourceKeys.aige(), new string[] { Setting.tek, Category.ResolvedName });
-        internal string FullNamespaceAlternate => ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { Setting.tek, Category.ResolvedName });
+        internal string FullNamespace => ZmNameSpace.JoinNotEmpty(ResourceKeys.aige(), new string[] { Setting.GetEffectiveName(), Category.ResolvedName });
+        internal string FullNamespaceAlternate => ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { Setting.GetEffectiveName(), Category.ResolvedName });
         /// <summary>业务命名空间</summary>
-        internal string GetTypeName => Setting.tek;
+        internal string GetTypeName => Setting.GetEffectiveName();
         /// <summary>业务命名空间，控制器</summary>
-        internal string FullNamespaceDetail => ZmNameSpace.JoinNotEmpty(ResourceKeys.aige(), new string[] { Setting.tek, ParentCategory.ResolvedName });
+        internal string FullNamespaceDetail => ZmNameSpace.JoinNotEmpty(ResourceKeys.aige(), new string[] { Setting.GetEffectiveName(), ParentCategory.ResolvedName });
         /// <summary>业务命名空间，服务端</summary>
-        internal string FullNamespaceDetailAlternate => ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { Setting.tek, ParentCategory.ResolvedName });
+        internal string FullNamespaceDetailAlternate => ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { Setting.GetEffectiveName(), ParentCategory.ResolvedName });
         /// <summary>业务命名空间，C#客户端</summary>
         internal string FullNamespaceWithPackage => ZmNameSpace.JoinNotEmpty(ResourceKeys.aige(), new string[] { GetTypeName, ResourceKeys.bmue() });
 

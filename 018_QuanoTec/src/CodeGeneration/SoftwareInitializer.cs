@@ -288,9 +288,9 @@ namespace CodeGeneration
             model.Menu = rootMenu;
             if (model.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
             {
-                TableSetupBuilder2 sysSetBuilder = new TableSetupBuilder2();
+                TableSetupBuilder sysSetBuilder = new TableSetupBuilder();
                 sysSetBuilder.SetInitConfig(GetInitConfig());
-                sysSetBuilder.BuildSysSet(model, sb);
+                sysSetBuilder.Generate(model, sb);
                 model.Setting.HasUser = true;
                 if (model.IsHidden && !model.IsActive && GetInitConfig().InitSteps.Count > 1)
                 {
@@ -541,18 +541,18 @@ namespace CodeGeneration
                     { ResourceKeys.akfy(), ResourceKeys.bhpi() },
                     { ResourceKeys.akfz(), ResourceKeys.bier() }
                     };
-            model.PickList3(pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.blxu(), ResourceKeys.blxv(), aHash, sb));
+            model.PickList2 = pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.blxu(), ResourceKeys.blxv(), aHash, sb);
             aHash = new Dictionary<string, string>() {
                     { ResourceKeys.amhy(), ResourceKeys.blxw() },
                     { ResourceKeys.bbku(), ResourceKeys.blxx() }
                     };
-            model.LookupList3(pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.bbzu(), ResourceKeys.blxy(), aHash, sb));
+            model.LookupList2 = pickListBuilder.CreateStaticPickList(model, model.Alias + ResourceKeys.bbzu(), ResourceKeys.blxy(), aHash, sb);
             model.Setting.SetOrigin(model.LookupList2.SerialNo);
             ReportPageBuilder reportPageBuilder = new ReportPageBuilder();
             reportPageBuilder.SetInitConfig(GetInitConfig());
             reportPageBuilder.BuildReports(model, sb);
             QuanoTec.Sys.Model.SysSetColumn ownerColumn = model.OwnerColumn;
-            model.SortColumn3(columnSetBuilder.CreateCollectionColumn(model, model.ViewTable, ResourceKeys.ayew(), model.ExtensionTable.Alias, model.ExtensionTable, ownerColumn));
+            model.SortColumn2 = columnSetBuilder.CreateCollectionColumn(model, model.ViewTable, ResourceKeys.ayew(), model.ExtensionTable.Alias, model.ExtensionTable, ownerColumn);
             model.Setting.SetNotes(model.SortColumn2.SerialNo);
             ControllerGenerator controllerGenerator = new ControllerGenerator();
             controllerGenerator.SetInitConfig(GetInitConfig());

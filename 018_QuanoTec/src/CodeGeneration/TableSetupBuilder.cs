@@ -153,7 +153,7 @@ namespace CodeGeneration
 			CreateFormDesign(form, attr, log, designs.ToArray());
 			// Each pick list gets its own flow pass. The first applies flows for ImportPickList,
 			// the second publishes flows for ImportLookup.
-			FlowScriptBuilder flowBuilder = new FlowScriptBuilder();
+			CodeGen.Pages.FlowScriptBuilder flowBuilder = new CodeGen.Pages.FlowScriptBuilder();
 			flowBuilder.Assign(model.ImportPickList, GetInitConfig(), model, table, form, log);
 			flowBuilder.ApplyFlows();
 			FlowExporter flowExporter = new FlowExporter();
@@ -445,7 +445,7 @@ namespace CodeGeneration
 			CompositeNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.bcyc()) as CompositeNode;
 			loopNode.ApplyDefaults(registry);
 			string itemName = registry.AddType(ResourceKeys.bedr(), ResourceKeys.ahxq(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-			loopNode.ResolveBinding(itemName);
+			loopNode.BindingName = itemName;
 			loopNode.SetPrimaryChild((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
 			PairStringNode rangeNode = FlowModelRegister._CreateShape(ResourceKeys.awre()) as PairStringNode;
 			rangeNode.ApplyDefaults(registry);

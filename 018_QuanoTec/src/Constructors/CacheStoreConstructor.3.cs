@@ -455,7 +455,7 @@ namespace Constructors
             SorterListWrapper sorters = args[4] as SorterListWrapper;
             // All five arguments are required and must be these exact wrapper types. Any mismatch
             // becomes null through 'as' and throws at its getter, before the search runs.
-            ZmHashList result = access.SearchEntityList2(table.GetTable(), joins.TableList, conditions.ConditionList, pager.GetPager(), sorters.GetSorterList());
+            ZmHashList result = access.SearchEntityList2(table.Table, joins.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return HashListClass.WrapListIn(Global, result);
         }
 

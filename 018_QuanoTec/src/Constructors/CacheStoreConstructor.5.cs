@@ -414,7 +414,7 @@ namespace Constructors {
         ConditionListObject conditions = args[2] as ConditionListObject;
         PagerObject pager = args[3] as PagerObject;
         SorterListWrapper sorters = args[4] as SorterListWrapper;
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSearchEntityList(table.GetTable(), tables.TableList, conditions.ConditionList, pager.GetPager(), sorters.GetSorterList());
+        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSearchEntityList(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
         return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>

@@ -884,7 +884,7 @@ namespace Constructors {
                         // 条件语句组装
                         string where = FormatSqlValue(args[0]);
                         if (where != null) {
-                                ZmHash hash = db.SelectHashWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), new string[] { Core2.ResourceKeys.bynq() });
+                                ZmHash hash = db.SelectHashWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym(), new string[] { Core2.ResourceKeys.bynq() });
                                 ExecutionVisitor context = classXml.GetVisitor() as ExecutionVisitor;
                                 JsInstance jsHash = App.Caching.HashScriptClass.WrapHash(context.Global, hash);
                                 Call(context, classObj, Core2.ResourceKeys.ajat(), new JsInstance[] { jsHash });
@@ -895,7 +895,7 @@ namespace Constructors {
                 }
                 
                 private string FormatSqlValue(JsInstance obj) {
-                        if (obj is App.Literals.NativeValueSource) {
+                        if (obj is DallaRen.Native.JsString) {
                                 return Core2.ResourceKeys.aiyr() + EscapeSqlText(obj.him()) + Core2.ResourceKeys.aiyr();
                         } else if (obj.NativeValue() != null) {
                                 return obj.NativeValue().ToString();
@@ -973,7 +973,7 @@ namespace Constructors {
                         Containers.ListInstance oldList = args[4] as Containers.ListInstance;
                         Utilities.TableDefinition classDef = CreateModel(o).GetClassConstructor().CollectMetadata();
                         List<string> keys = new List<string>();
-                        keys.Add(classDef.KeyColumn.Declaration().hyx());     // 比较用主键都应作为匹配字段
+                        keys.Add(classDef.KeyColumn.Declaration.Name);     // 比较用主键都应作为匹配字段
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         
                         SplitByKeys(findList, classList, newList, spList, keys);
@@ -1153,8 +1153,8 @@ namespace Constructors {
                                 db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result.nxi(pageModel.Pager);
-                        returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
+                        returnModel.Result.Pager = pageModel.Pager;
+                        returnModel.Result.Pager.RecordCount = db.SelectCount(classDef.Name, where);
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
                         string orderByField = db.BuilderSorterList(sorterList, Core2.ResourceKeys.ahpr());
@@ -1166,11 +1166,11 @@ namespace Constructors {
                         ZmHashList hashList = new ZmHashList();
                         if (!ZmHash.IsNullOrEmpty(searchHash.GetHash())) {
                                 hashList = db.SearchListParamsCore(pageModel.Pager, classDef.Name, where, orderByField, Core2.ResourceKeys.ahpr(), new TalreViaParamList(), searchHash.GetHash(), new string[] { Core2.ResourceKeys.ajsi() });
-                                returnModel.Result.nxk(searchHash.GetHash());
-                        } else if (pageModel.Pager.irn() <= 0) {
+                                returnModel.Result.Hash = searchHash.GetHash();
+                        } else if (pageModel.Pager.PageSize <= 0) {
                                 hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.iro(), pageModel.Pager.irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.PageNumber, pageModel.Pager.PageSize, classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);
@@ -1183,8 +1183,8 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
 
-                        returnModel.Result.nxi(list);
-                        returnModel.Result.nxi(sorterList);
+                        returnModel.Result.Models = list;
+                        returnModel.Result.Sorters = sorterList;
                         return this;
                 }
 
@@ -1209,8 +1209,8 @@ namespace Constructors {
                                 db.BuilderQueryConditionList(parameterList.ConditionList, sb);
                                 where = sb.ToString();
                         }
-                        returnModel.Result.nxi(pageModel.Pager);
-                        returnModel.Result.nxi().irp(db.SelectCount(classDef.Name, where));
+                        returnModel.Result.Pager = pageModel.Pager;
+                        returnModel.Result.Pager.RecordCount = db.SelectCount(classDef.Name, where);
                         ZmSorterList sorterList = sortList != null ? sortList.GetSorterList() : null;
                         // 排序字段
                         string orderByField = db.BuilderSorterList(sorterList, Core2.ResourceKeys.ahpr());
@@ -1220,10 +1220,10 @@ namespace Constructors {
                                 orderByField = Core2.ResourceKeys.bynm();
                         }
                         ZmHashList hashList = null;
-                        if (pageModel.Pager.irn() <= 0) {
+                        if (pageModel.Pager.PageSize <= 0) {
                                 hashList = db.SelectHashList(classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         } else {
-                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.iro(), pageModel.Pager.irn(), classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
+                                hashList = db.SelectPageNoSizeHashList(pageModel.Pager.PageNumber, pageModel.Pager.PageSize, classDef.Name, where, orderByField, new string[] { Core2.ResourceKeys.ajsi() });
                         }
 
                         NewExpression newExp = new NewExpression(classType);
@@ -1236,8 +1236,8 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
 
-                        returnModel.Result.nxi(list);
-                        returnModel.Result.nxi(sorterList);
+                        returnModel.Result.Models = list;
+                        returnModel.Result.Sorters = sorterList;
                         return this;
                 }
 
@@ -1303,9 +1303,9 @@ namespace Constructors {
                         }
                         if (classDef.KeyColumn.GetKeyType() == 1) {
                                 // 如果是自增的
-                                JsFunction function = (model.GetClassConstructor().GetDescriptor(classDef.KeyColumn.Declaration().hyx()) as Binding.AccessorDescriptor).GetSetter();
+                                JsFunction function = (model.GetClassConstructor().GetDescriptor(classDef.KeyColumn.Declaration.Name) as Binding.AccessorDescriptor).GetSetter();
                                 JsInstance newIdJs = null;
-                                if (classDef.KeyColumn.Description() == Core2.ResourceKeys.ahwg() || classDef.KeyColumn.Description() == Core2.ResourceKeys.aizk()) {
+                                if (classDef.KeyColumn.Description == Core2.ResourceKeys.ahwg() || classDef.KeyColumn.Description == Core2.ResourceKeys.aizk()) {
                                         newIdJs = context.Global.LongClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt64(newId));
                                 } else {
                                         newIdJs = context.Global.IntClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt32(newId));
@@ -1480,7 +1480,7 @@ namespace Constructors {
                         Containers.ListInstance arrayModel = args[0] as Containers.ListInstance;
                         Bindings.ScriptDataAccess targetModel = args[1] as Bindings.ScriptDataAccess;
                         Containers.ReturnMsgObject ctxModel = args[2] as Containers.ReturnMsgObject;
-                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration().hyx();
+                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration.Name;
                         if (arrayModel != null && arrayModel.Items != null && arrayModel.Items.Count > 0) {
                                 foreach(ClassObject o in arrayModel.Items) {
                                         object objKey = o.GetValue(key);
@@ -1493,7 +1493,7 @@ namespace Constructors {
 
                 internal JsInstance DeleteLinkedRecords(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray xml = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration().hyx();
+                        string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration.Name;
                         Containers.ListInstance obj_Array = (args[0]) as Containers.ListInstance;
                         if (obj_Array != null && obj_Array.Items != null && obj_Array.Items.Count > 0) {
                                 foreach (ClassObject o in obj_Array.Items) {
@@ -1512,9 +1512,9 @@ namespace Constructors {
                         Utilities.TableDefinition classDef = classObj.GetClassConstructor().CollectMetadata();
                         int count = 0;
                         if (curNoLock) {
-                                count = db.CurDeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                                count = db.CurDeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         } else {
-                                count = db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName() + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
+                                count = db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         }
                         return Global.BooleanClass.gyn(count > 0);
                 }

@@ -217,7 +217,7 @@ namespace Constructors {
             HashListObject list = args[1] as HashListObject;
             PagerObject pager = args[2] as PagerObject;
             SorterListWrapper sorters = args[3] as SorterListWrapper;
-            _this.GetDataService().FillResultPaged(host.Result, list.HashList, pager.Pager, sorters.GetSorterList());
+            _this.GetDataService().FillResultPaged(host.Result, list.HashList(), pager.Pager, sorters.GetSorterList());
             return this;
         }
 
@@ -226,7 +226,7 @@ namespace Constructors {
             var _this = GetScriptObject(jd);
             ScriptHost host = args[0] as ScriptHost;
             HashListObject list = args[1] as HashListObject;
-            _this.GetDataService().FillResult(host.Result, list.HashList);
+            _this.GetDataService().FillResult(host.Result, list.HashList());
             return this;
         }
 

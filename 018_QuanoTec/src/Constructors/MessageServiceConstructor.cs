@@ -141,7 +141,7 @@ namespace Constructors
             string mobileNo = argsObjs[0].him();
             StringListObject javaVars = argsObjs[1] as StringListObject;
             HashObject jsTxtHash = argsObjs[2] as HashObject;
-            genDataHelperObj.Service.SendSms(mobileNo, javaVars.StringList, jsTxtHash.GetHash());
+            genDataHelperObj.Service.SendSms(mobileNo, javaVars.StringList(), jsTxtHash.GetHash());
             return this;
         }
 
@@ -168,7 +168,7 @@ namespace Constructors
             ZmHashList attLst = null;
             if (javaAtts != null)
             {
-                attLst = javaAtts.HashList;
+                attLst = javaAtts.HashList();
             }
 
             ZmReturnMsg result = genDataHelperObj.Service.SendEmail(mailHash.GetHash(), paraHash, msgCode, isBuildHtml, ccStr, attLst);

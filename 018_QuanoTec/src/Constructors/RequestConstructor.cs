@@ -1150,7 +1150,7 @@ namespace Constructors
             var l = e[1] as HashListObject;
             var n = e[2] as PagerObject;
             var o = e[3] as HashObject;
-            p.RespondWithSearch(i.GetHash(), l.HashList(), n.GetPager(), o.GetHash());
+            p.RespondWithSearch(i.GetHash(), l.HashList(), n.Pager, o.GetHash());
             return this;
         }
 

@@ -239,7 +239,7 @@ namespace Bindings {
             // Both branches return NativeValue(), so the result is the native value, or null when
             // there is none. A null instance fails the type test and then throws on the second
             // check.
-            if (instance is App.Literals.NativeValueSource) {
+            if (instance is DallaRen.Native.JsString) {
                 return instance.NativeValue();
             } 
             else if (instance.NativeValue() != null) {
@@ -328,13 +328,13 @@ namespace Bindings {
             this.Request = request;
         }
 
-        public override void SetCurValue(object val) {
+        public override void setValue(object val) {
             // The as-cast means a value that is not a ZmActiveRequest, including null, leaves
             // Request null. After that, every method below that goes through Request throws.
             this.Request = val as ZmActiveRequest;
         }
 
-        public override object getCurValue() {
+        internal override object NativeValue() {
             return this.Request;
         }
 

@@ -381,46 +381,46 @@ namespace Containers
                 // Each style step passes the current Icon, Title and so on into CssTranslator.tnl.
                 // A value set before this call, such as a pick list's Icon, is handed to these
                 // calls.
-                v.Icon = CssTranslator.tnl(v.Icon, ResourceKeys.bvhh());
+                v.Icon = CssTranslator.JoinPrefix(v.Icon, ResourceKeys.bvhh());
             }
             if (!string.IsNullOrEmpty(l.PropVsBind))
             {
-                v.Title = CssTranslator.tnl(v.Title, l.PropVsBind);
+                v.Title = CssTranslator.JoinPrefix(v.Title, l.PropVsBind);
             }
             if (!string.IsNullOrEmpty(l.PropVsTitle))
             {
-                v.Footer = CssTranslator.tnl(v.Footer, l.PropVsTitle);
+                v.Footer = CssTranslator.JoinPrefix(v.Footer, l.PropVsTitle);
             }
             if (!string.IsNullOrEmpty(l.PropTitle))
             {
-                v.Subtitle = CssTranslator.tnl(v.Subtitle, l.PropTitle);
+                v.Subtitle = CssTranslator.JoinPrefix(v.Subtitle, l.PropTitle);
             }
             if (!string.IsNullOrEmpty(l.PropValue))
             {
-                v.Icon = CssTranslator.tnl(v.Icon, l.PropValue);
+                v.Icon = CssTranslator.JoinPrefix(v.Icon, l.PropValue);
             }
             if (!string.IsNullOrEmpty(l.PropSearchRequestEntity))
             {
-                v.Group = CssTranslator.tnl(v.Group, l.PropSearchRequestEntity);
+                v.Group = CssTranslator.JoinPrefix(v.Group, l.PropSearchRequestEntity);
             }
             if (!string.IsNullOrEmpty(l.PropSearchRequestEntityTypeName))
             {
-                v.Path = CssTranslator.tnl(v.Path, l.PropSearchRequestEntityTypeName);
+                v.Path = CssTranslator.JoinPrefix(v.Path, l.PropSearchRequestEntityTypeName);
             }
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzx(), value => v.Icon = CssTranslator.tnl(v.Icon, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzx(), value => v.Icon = CssTranslator.JoinPrefix(v.Icon, value),
                 ResourceKeys.aqza(), l.cakx,
                 ResourceKeys.awzt(), l.caky);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzy(), value => v.Subtitle = CssTranslator.tnl(v.Subtitle, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzy(), value => v.Subtitle = CssTranslator.JoinPrefix(v.Subtitle, value),
                 ResourceKeys.aqza(), l.PropClickFunSearchValue,
                 ResourceKeys.awzt(), l.PropSearchValue);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzz(), value => v.Path = CssTranslator.tnl(v.Path, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzz(), value => v.Path = CssTranslator.JoinPrefix(v.Path, value),
                 ResourceKeys.aqza(), l.PropSearchValueFormat,
                 ResourceKeys.awzt(), l.PropSearchOptions);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzs(), value => v.Footer = CssTranslator.tnl(v.Footer, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzs(), value => v.Footer = CssTranslator.JoinPrefix(v.Footer, value),
                 ResourceKeys.awzt(), l.PropSearchBindFormat);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzu(), value => v.Title = CssTranslator.tnl(v.Title, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzu(), value => v.Title = CssTranslator.JoinPrefix(v.Title, value),
                 ResourceKeys.awzt(), l.PropSearchName);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzv(), value => v.Group = CssTranslator.tnl(v.Group, value),
+            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzv(), value => v.Group = CssTranslator.JoinPrefix(v.Group, value),
                 ResourceKeys.awzt(), l.PropSearchAjaxBind);
             v.HorizontalAlign = l.PropSearchAlign;
             v.VerticalAlign = l.Align;
@@ -453,9 +453,9 @@ namespace Containers
             // A link is built only when the paired name/value arguments produce a non-empty
             // result. The link itself uses only the list name plus column and the link kind l, not
             // the pair values.
-            if (!string.IsNullOrEmpty(CssTranslator.tnl(nameValues)))
+            if (!string.IsNullOrEmpty(CssTranslator.BuildStyleBody(nameValues)))
             {
-                var h = CssTranslator.tnl(ResourceKeys.aqyj(), c.Name + i, l);
+                var h = CssTranslator.BuildSelector(ResourceKeys.aqyj(), c.Name + i, l);
                 n.Invoke(h);
             }
         }

@@ -43,7 +43,7 @@ namespace Containers
             // 子节点事件优先，覆盖生命周期事件
             if (hasValueBinding == false && string.IsNullOrEmpty(GetCaption()) == false)
             {
-                WriteEventAttribute(Core2.ResourceKeys.ButtonClickEvent(), GetCaption(), HtmlAgilityPack.AttributeValueQuote.DoubleQuote, writer, data);
+                WriteValueBinding(Core2.ResourceKeys.ButtonClickEvent(), GetCaption(), HtmlAgilityPack.AttributeValueQuote.DoubleQuote, writer, data);
             }
         }
         #endregion
@@ -84,7 +84,7 @@ namespace Containers
         /// </summary>
         internal override void WriteBinding(Core.BindingEntry binding, QuanoTec.Sys.GenCode.UiTransWriter writer, System.Collections.Generic.Dictionary<string, object> data)
         {
-            if (IsValueBinding(binding.GetBindingName()))
+            if (LoadFromJsonText(binding.GetBindingName()))
             {
                 // 父节点处理
                 hasValueBinding = true;
@@ -95,7 +95,7 @@ namespace Containers
                 {
                     path = path + Core2.ResourceKeys.DotSeparator() + GetCaption();
                 }
-                WriteEventAttribute(binding.GetBindingName(), path, HtmlAgilityPack.AttributeValueQuote.DoubleQuote, writer, data);
+                WriteValueBinding(binding.GetBindingName(), path, HtmlAgilityPack.AttributeValueQuote.DoubleQuote, writer, data);
 
             }
             else if (IsLoadingBinding(binding.GetBindingName()) == true)

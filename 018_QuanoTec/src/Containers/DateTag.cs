@@ -83,10 +83,10 @@ namespace Containers
 
             base.WriteBindAttributes(c, e);
 
-            WriteTargetTag(c);
-            WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttributeValue(ResourceKeys.bkij(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttributeValue(ResourceKeys.aiqz(), ResourceKeys.ajzx(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteSpace(c);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.bkij(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.aiqz(), ResourceKeys.ajzx(), c, e, AttributeValueQuote.DoubleQuote);
             // isEnabled is set only once bind attributes are written. The constructor leaves it at
             // its default.
             isEnabled = true;

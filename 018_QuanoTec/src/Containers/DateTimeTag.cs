@@ -56,12 +56,12 @@ namespace Containers
 
             base.WriteBindAttributes(c, e);
 
-            WriteTargetTag(c);
+            WriteSpace(c);
             // Same three attribute names as DateTag. Here the first two share one value key and
             // the third uses another.
-            WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.aizm(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttributeValue(ResourceKeys.bkij(), ResourceKeys.aizm(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttributeValue(ResourceKeys.aiqz(), ResourceKeys.ajzq(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aizm(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.bkij(), ResourceKeys.aizm(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.aiqz(), ResourceKeys.ajzq(), c, e, AttributeValueQuote.DoubleQuote);
         
         }
         internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)

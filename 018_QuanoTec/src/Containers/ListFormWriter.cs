@@ -231,16 +231,16 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
                 // below, which writes a third element on the plain binding.
                 if (sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.ctrdate || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.ctrdatetime || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.inputnumber)
                 {
-                    WriteInputFieldElement(writer, sysSetFormField, column, binding + Core2.ResourceKeys.bvjy(), startOrEnd: true, onlyFor4ZJ: false);
-                    WriteInputFieldElement(writer, sysSetFormField, column, binding + Core2.ResourceKeys.bvjz(), startOrEnd: true, onlyFor4ZJ: true);
+                    WriteInputFieldElement(writer, sysSetFormField, column, binding + Core2.ResourceKeys.bvjy(), true, false);
+                    WriteInputFieldElement(writer, sysSetFormField, column, binding + Core2.ResourceKeys.bvjz(), true, true);
                 }
                 if (sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.picklist || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.radiolist || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.checkboxlist)
                 {
-                    WriteFieldElement(writer, sysSetFormField, column, binding, startOrEnd: false, onlyFor4ZJ: false);
+                    WriteFieldElement(writer, sysSetFormField, column, binding, false, false);
                 }
                 else
                 {
-                    WriteInputFieldElement(writer, sysSetFormField, column, binding, startOrEnd: false, onlyFor4ZJ: false);
+                    WriteInputFieldElement(writer, sysSetFormField, column, binding, false, false);
                 }
             }
             // Runs for every field in the map, not only the quick-search ones.
@@ -282,16 +282,16 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
             // whatever its tag type.
             if (sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.ctrdate || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.ctrdatetime || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.inputnumber)
             {
-                WriteWrappedField(writer, binding + Core2.ResourceKeys.bvjy(), alias, inSqlData: false, dataType, length, precision, scale);
-                WriteWrappedField(writer, binding + Core2.ResourceKeys.bvjz(), alias + Core2.ResourceKeys.btdz(), inSqlData: false, dataType, length, precision, scale);
+                WriteWrappedField(writer, binding + Core2.ResourceKeys.bvjy(), alias, false, dataType, length, precision, scale);
+                WriteWrappedField(writer, binding + Core2.ResourceKeys.bvjz(), alias + Core2.ResourceKeys.btdz(), false, dataType, length, precision, scale);
             }
             if (sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.picklist || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.radiolist || sysSetFormField.TagType == QuanoTec.Sys.Model.TagType.checkboxlist)
             {
-                WriteWrappedField(writer, binding, alias, inSqlData: false, dataType, length, precision, scale);
+                WriteWrappedField(writer, binding, alias, false, dataType, length, precision, scale);
             }
             else
             {
-                WriteWrappedField(writer, binding, alias, inSqlData: false, dataType, length, precision, scale);
+                WriteWrappedField(writer, binding, alias, false, dataType, length, precision, scale);
             }
         }
     }

@@ -67,12 +67,12 @@ internal class MiniProgramButton : App.Wrappers.InputModelBase
     /// </summary>
     override internal void WriteMeta(UiTransWriter writer, Dictionary<string, object> data)
     {
-        WriteAttributeIfSet(writer, ResourceKeys.ahqd(), Style, data);
-        WriteAttributeIfSet(writer, ResourceKeys.bpes(), Icon, data);
+        WriteNonEmptyBoundValue(writer, ResourceKeys.ahqd(), Style, data);
+        WriteNonEmptyBoundValue(writer, ResourceKeys.bpes(), Icon, data);
     }
 
     override internal void WriteExtra(UiTransWriter writer, Dictionary<string, object> data)
     {
-        WriteAttributeIfSet(writer, ResourceKeys.akoh(), Hint, data);
+        WriteNonEmptyBoundValue(writer, ResourceKeys.akoh(), Hint, data);
     }
 }

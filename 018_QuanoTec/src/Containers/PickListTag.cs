@@ -60,7 +60,7 @@ namespace Containers
             {
                 
                 // This extra attribute belongs only to the bound, native-tag form.
-                WriteAttributeValue(ResourceKeys.bkij(), ResourceKeys.blvt(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.bkij(), ResourceKeys.blvt(), c, e, AttributeValueQuote.DoubleQuote);
             }
             // Enabled on every call, bound or not.
             isEnabled = true;

@@ -30,7 +30,7 @@ namespace Containers
 
         internal SysReportMain GetReport()
         {
-            return PageDefinition().Main;
+            return PageDefinition().ReportMain();
         }
 
         internal override ListModelBase GetListModel()
@@ -77,7 +77,7 @@ namespace Containers
                 UiTransWriter tmp = new UiTransWriter(writter.Language);
                 string sConditionVar;
 
-                foreach (SysSetCondition cond in PageDefinition().SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().activeConditions)
                 {
                     // Declares one window parameter per set condition under its lowercased name.
                     // INT and BIGINT get the number opener and default, and every other type gets
@@ -143,7 +143,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.TbodyOn);
             if (GetReport().GetReportType() != ReportTypeEnum.Window)
             {
-                foreach (SysSetCondition cond in PageDefinition().SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().activeConditions)
                 {
                     // Non-window reports declare each condition under its name as written. Here
                     // only INT takes the number default, and BIGINT gets the text default.
@@ -155,7 +155,7 @@ namespace Containers
 
             WriteFixParamVariables(writter);
 
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 if (field.QuickSearch)
                 {
@@ -216,7 +216,7 @@ namespace Containers
             }
             if (IsPivotReport)
             {
-                SysReportMain reportMain = PageDefinition().Main;
+                SysReportMain reportMain = PageDefinition().ReportMain();
                 // Pivot state is written as one init line: comma-style name lists for rows,
                 // columns and dimensions, then the metric and dimension option hashes as JSON.
                 string rowListStr = SysReportField.JoinNames(SysReportField.ColumnNamesOf(reportMain.ReportFields, reportMain.RowList));
@@ -232,7 +232,7 @@ namespace Containers
             }
             else if (IsCustomListReport)
             {
-                SysReportMain reportMain = PageDefinition().Main;
+                SysReportMain reportMain = PageDefinition().ReportMain();
                 List<string> metrcList = reportMain.AllMetrics;
                 ZmHashList optMetricHL = SysReportField.BusinessHashesOf(reportMain.ReportFields, metrcList);
                 ZmHashList dimensionHL = new ZmHashList();
@@ -257,13 +257,13 @@ namespace Containers
             base.WriteExtraVariables(writter);
         }
 
-        public bool IsPivotReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().Main.isReportPivot;
+        public bool IsPivotReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().ReportMain().isReportPivot;
 
         /// <summary>
         /// IsPivotReport is tested before this in every branch, so a report that matches both is
         /// handled as a pivot only.
         /// </summary>
-        public bool IsCustomListReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().Main.ViewCode == 25;
+        public bool IsCustomListReport => PageDefinition().TargetType() == MenuTargetType.Report && PageDefinition().ReportMain().ViewCode == 25;
 
         internal override void WriteTemplateStart(UiTransWriter writter)
         {
@@ -320,7 +320,7 @@ namespace Containers
             {
                 writter.WriteStringLine(ResourceKeys.PickSetInitCodeDef);
                 List<string> argList = new List<string>();
-                foreach (SysSetCondition cond in PageDefinition().SetConditions)
+                foreach (SysSetCondition cond in PageDefinition().activeConditions)
                 {
                     argList.Add(ResourceKeys.HtmlBind + cond.GetColumnName() + ResourceKeys.CompeVuePara + cond.GetColumnName() + ResourceKeys.CompeVueConDef);
                 }
@@ -356,7 +356,7 @@ namespace Containers
             WriteQuickSearchBar(writter);
             WriteContainerMethod(writter);
             WriteFixParamFieldDefinitions(writter);
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 if (field.QuickSearch)
                 {
@@ -381,7 +381,7 @@ namespace Containers
                     }
                 }
                 // Runs for every report field, not only quick-search ones.
-                WriteCellClick(writter, RootNode().Main.Name, field, field.Name, field.Alias, ResourceKeys.VueValueName);
+                WriteCellClick(writter, RootNode().ReportMain().Name, field, field.Name, field.Alias, ResourceKeys.VueValueName);
             }
             if (IsPivotReport)
             {
@@ -499,7 +499,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.CurlOpen);
             writter.WriteStringLine(ResourceKeys.QuickSearchBarStart);
             WriteGeneratedNote(writter);
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 if (field.QuickSearch)
                 {
@@ -561,7 +561,7 @@ namespace Containers
         {
             base.WriteInitialization(writter);
             writter.WriteStringLine(ResourceKeys.InitializationStart);
-            foreach (SysSetCondition cond in PageDefinition().SetConditions)
+            foreach (SysSetCondition cond in PageDefinition().activeConditions)
             {
                 if (GetReport().GetReportType() == ReportTypeEnum.Window)
                 {
@@ -627,7 +627,7 @@ namespace Containers
             // quick-search fields, and the finished list goes to WriteRecordIdHidden.
             List<string> pickListNames = new List<string>();
             AddFixParamPickLists(pickListNames, writter);
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 if (field.QuickSearch)
                 {
@@ -675,7 +675,7 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.FilterRowReportCheck);
             writter.WriteStringLine(ResourceKeys.FilterRowFieldsHead);
             writter.WriteStringLine(ResourceKeys.FilterRowFieldsStart);
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 string valueExpr = ResourceKeys.RowFieldPrefix + field.CamelCaseName;
                 string textExpr = ResourceKeys.RowFieldPrefix + field.CamelCaseName + SheetCodeGenerator.LeadingText;
@@ -715,7 +715,7 @@ namespace Containers
         /// </summary>
         internal override void InitializeWriter()
         {
-            SetFileBaseName(PageDefinition().Main.GenCurClassName);
+            SetFileBaseName(PageDefinition().ReportMain().GenCurClassName);
             base.InitializeWriter();
             WriteOutput();
         }
@@ -800,7 +800,7 @@ namespace Containers
                     }
                 }
             }
-            foreach (SysReportField field in RootNode().Main.ReportFields)
+            foreach (SysReportField field in RootNode().ReportMain().ReportFields)
             {
                 if (field.QuickSearch)
                 {

@@ -46,9 +46,9 @@ namespace Containers
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {
             base.WriteBindAttributes(c, e);
-            WriteTargetTag(c);
+            WriteSpace(c);
             // Always written, even if a binding for the same key exists, unlike TextInputTag.
-            WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.aiic(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiic(), c, e, AttributeValueQuote.DoubleQuote);
 
         }
     }
@@ -90,10 +90,10 @@ namespace Containers
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {
             base.WriteBindAttributes(c, e);
-            WriteTargetTag(c);
-            WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.akju(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteSpace(c);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.akju(), c, e, AttributeValueQuote.DoubleQuote);
             // The value key of the previous attribute is reused here as an attribute name.
-            WriteAttributeValue(ResourceKeys.akju(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.akju(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
 
         }
     }

@@ -48,12 +48,12 @@ namespace Containers
         internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
         {
             base.WriteBindAttributes(c, e);
-            WriteTargetTag(c);
+            WriteSpace(c);
             // The default is written only when no binding for this key exists, so a bound value is
             // not emitted twice. The number and password inputs write theirs unconditionally.
             if (!HasBinding(ResourceKeys.ahqd()))
             {
-                WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.ajtx(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.ajtx(), c, e, AttributeValueQuote.DoubleQuote);
             }
 
         }

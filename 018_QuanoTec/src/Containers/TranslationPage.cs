@@ -19,7 +19,7 @@ namespace Containers
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.bannerTitle);
             this.SetLayoutHorizontal(new Models.StyleConfig());
-            this.SetLayoutVertical(new Models.LayoutConfig());
+            this.SetLayoutVertical(new Models.ModelDefaults());
         }
 
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject json, Core.PreCompileWrapper wrapper)

@@ -139,7 +139,7 @@ namespace Models
             // The same ToJsonText value goes into both the attribute and the script. Both come
             // from Order, so they always match.
             maker.CurrentWriter().WriteQuotedAttribute(ResourceKeys.boxe(), ToJsonText(), true);
-            UiTransWriter uiTransWriter = maker.GetUiTransWriter();
+            UiTransWriter uiTransWriter = maker.CurrentWriter();
             // Separates this chart's script from text already in the writer.
             uiTransWriter.WriteCommaIfNotEmpty();
             uiTransWriter.WriteLine();

@@ -79,7 +79,7 @@ namespace Models
         }
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> context)
         {
-            __n0a846272232b2dd88c85db19(writer);
+            WriteSpace(writer);
             if (!string.IsNullOrEmpty(dataBinding))
             {
                 AddTwoWayBinding(ResourceKeys.bjmo(), dataBinding);

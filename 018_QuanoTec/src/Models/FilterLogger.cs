@@ -156,7 +156,7 @@ namespace Models
 			// sort binding has a path. An empty list with a bound path still gives true.
 			Boolean hasSort = model.SortItems != null && model.SortItems.Count > 0 || (sortBinding != null && !String.IsNullOrEmpty(sortBinding.GetPath()));
 			// stateName is registered before the script entries below that refer to it.
-			page.yql(stateName, ResourceKeys.ahvp());
+			page.AddAttr(stateName, ResourceKeys.ahvp());
 			// Each entry gets a leading comma only when the target already holds text, so the
 			// first entry in an empty target gets none.
 			page.OuterOutput.WriteCommaIfNotEmpty();

@@ -94,7 +94,7 @@ namespace Models
 			value += ResourceKeys.bpay() + model.Formula.Replace(ResourceKeys.ahyd(), ResourceKeys.bpaz()) + ResourceKeys.apgm();
 			value += ResourceKeys.bpba();
 			value += ResourceKeys.bpbb();
-			page.yql(ResourceKeys.bpbc() + model.Order.ToString(), value);
+			page.AddAttr(ResourceKeys.bpbc() + model.Order.ToString(), value);
 			ui.WriteHeaderClose();
 			page.InnerOutput.WriteLine();
 			page.InnerOutput.WriteString(ResourceKeys.bpbd() + model.Order.ToString() + ResourceKeys.bpbe() + model.Order.ToString() + ResourceKeys.bpbf() + model.Box.Width + ResourceKeys.bpbg() + model.Box.Height + ResourceKeys.bpbh() + model.Formula.Replace(ResourceKeys.ahyd(), ResourceKeys.bpaz()) + ResourceKeys.bpbi());

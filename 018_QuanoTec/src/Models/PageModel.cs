@@ -65,7 +65,7 @@ internal partial class PageModel : BaseDesignModel
     {
         List<string> classes = base.GetClassList();
         string styleName = ResourceKeys.bpjq();
-        GetWriter().RegisterAttrStyle(styleName, this);
+        GetWriter().ApplySizeAttributes(styleName, this);
         classes.Add(ResourceKeys.bpjr() + styleName);
         return classes;
     }
@@ -83,11 +83,11 @@ internal partial class PageModel : BaseDesignModel
         LayoutAttr layout = this.Layout3;
 
         pageWriter.BeginStyleBlock();
-        pageWriter.AddStyleRule(ResourceKeys.bpjs(), new string[] { ResourceKeys.akek(), layout.Step.ToString() + ResourceKeys.ahqn() });
+        pageWriter.AddAttr(ResourceKeys.bpjs(), new string[] { ResourceKeys.akek(), layout.Step.ToString() + ResourceKeys.ahqn() });
         // The 1d factors force floating-point division, so the ratio is not truncated. With Limit
         // 60, Step 100 and Total 200 the value is 60 * 100 / 200 = 30; with Limit 1, Step 1 and
         // Total 3 it is 0.333… rather than 0.
-        pageWriter.AddStyleRule(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), (1d * this.Limit * layout.Step / (1d * this.Total)).ToString() + ResourceKeys.ahqn() });
+        pageWriter.AddAttr(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), (1d * this.Limit * layout.Step / (1d * this.Total)).ToString() + ResourceKeys.ahqn() });
         pageWriter.EndStyleBlock();
 
         // This is 30 scaled by Limit / Total, then passed through ScaleLength. For example, Limit
@@ -98,17 +98,17 @@ internal partial class PageModel : BaseDesignModel
 
         pageWriter.BeginMediaBlock();
         // Both rules in the first media block get the same scaled height.
-        pageWriter.AddStyleRule(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
-        pageWriter.AddStyleRule(ResourceKeys.bpju(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
+        pageWriter.AddAttr(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
+        pageWriter.AddAttr(ResourceKeys.bpju(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
         pageWriter.EndMediaBlock();
 
         pageWriter.BeginSecondMediaBlock();
         // The second media block uses the full base height, not the ratio.
-        pageWriter.AddStyleRule(ResourceKeys.bpju(), new string[] { ResourceKeys.akek(), baseHeight.ToString() + ResourceKeys.ahra() });
+        pageWriter.AddAttr(ResourceKeys.bpju(), new string[] { ResourceKeys.akek(), baseHeight.ToString() + ResourceKeys.ahra() });
         pageWriter.EndSecondMediaBlock();
 
         string styleName = ResourceKeys.bpjq();
-        pageWriter.RegisterAttrStyle(styleName, this);
+        pageWriter.ApplySizeAttributes(styleName, this);
 
         writer.WriteHeaderOpen();
         writer.WriteStyleAttribute(ResourceKeys.bpjv() + styleName);
@@ -150,7 +150,7 @@ internal partial class PageModel : BaseDesignModel
         writer.WriteClassAttribute(new string[] { ResourceKeys.bpka() });
         writer.WriteIndent();
         writer.WriteRowOpen();
-        GetWriter().WriteLabelAttributes(model.Header);
+        GetWriter().RenderLabel(model.Header);
         writer.WriteIndent();
         writer.WriteString(model.Content);
         writer.WriteRowClose();
@@ -171,7 +171,7 @@ internal partial class PageModel : BaseDesignModel
         writer.WriteClassAttribute(new string[] { ResourceKeys.bpkb() });
         writer.WriteIndent();
         writer.WriteRowWithClass();
-        GetWriter().WriteLabelAttributes(model.Footer);
+        GetWriter().RenderLabel(model.Footer);
         writer.WriteIndent();
         writer.WriteLabelOpen();
         writer.WriteQuotedAttribute(ResourceKeys.bkij(), ResourceKeys.bkik(), true);

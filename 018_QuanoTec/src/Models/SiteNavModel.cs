@@ -226,7 +226,7 @@ namespace Models
         /// </summary>
         internal override void RenderTo(App.Codegen.HtmlPageWriter c)
         {
-            c.WriteSiteNav(this);
+            c.RenderSiteNav(this);
         }
     }
 }

@@ -105,7 +105,7 @@ internal class DictionaryTypeSpec : CodeGen.Pages.NodeBase
         {
             var tmpValue = ResourceKeys.ajbb();
             // The namespace is registered before the text that refers to it is written.
-            writer.RegisterNameSpace(options.GetNameSpace(ResourceKeys.ajbb()));
+            writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajbb()));
             writer.WriteString(tmpValue + ResourceKeys.bttp() + modeStr + ResourceKeys.aixa() + arg1Str + ResourceKeys.aixb() + ResolveOperator(nameStr) + ResourceKeys.aizx());
             return;
         }

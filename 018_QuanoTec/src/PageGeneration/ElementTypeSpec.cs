@@ -64,7 +64,7 @@ internal class ElementTypeSpec : CodeGen.Pages.NodeBase
         if (writer.IsTypedLanguage)
         {
             // A namespace is registered only for typed targets.
-            writer.RegisterNameSpace(options.GetNameSpace(ResourceKeys.ajbb()));
+            writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajbb()));
             writer.WriteString(ResourceKeys.btty() + arg0NoTypeStr + ResourceKeys.aixb());
             return;
         }

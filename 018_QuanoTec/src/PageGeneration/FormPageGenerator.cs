@@ -137,7 +137,7 @@ namespace PageGeneration
             translator.AddColumnTranslations();
             foreach (var key in model.FormFieldMap().Keys)
             {
-                var field = model.FormFieldMap[key];
+                var field = model.FormFieldMap()[key];
                 var displayName = model.GetDisplayName(field.SerialNo);
                 translator.AddFieldTranslation(null, field, displayName);
             }
@@ -173,7 +173,7 @@ namespace PageGeneration
                     {
                         foreach (var key in childModel.FormFieldMap().Keys)
                         {
-                            var field = childModel.FormFieldMap[key];
+                            var field = childModel.FormFieldMap()[key];
                             var displayName = childModel.GetDisplayName(field.SerialNo);
                             var binding = NameHelpers.ComposeBinding(parentModel.Form().Name, childModel.Form().Name);
                             // The cast requires every field of a runnable child to be a

@@ -400,8 +400,8 @@ namespace PageGeneration
         /// </summary>
         protected virtual void WriteFilterBlock(QuanoTec.Sys.GenCode.UiTransWriter c) {
             var plModel = ProjectContext().GetContextInfo().FindNode(PageDefinition().RefPickList());
-            var colAlias2 = plModel.Name();
-            if (!plModel.IsRoot()) {
+            var colAlias2 = plModel.Name;
+            if (!plModel.IsRoot) {
                 c.WriteStringLine(ResourceKeys.bsyc()+colAlias2+ResourceKeys.bsyd());
             }            
         }
@@ -663,8 +663,8 @@ namespace PageGeneration
                 // Writes only for a root node, the opposite branch to WriteFilterBlock. c3 is not
                 // read.
                 var childList = PageDefinition().DataContext().GetContextInfo().FindNode(PageDefinition().RefPickList());
-                if (childList.IsRoot()) {
-                   var colAlias = childList.Name();
+                if (childList.IsRoot) {
+                   var colAlias = childList.Name;
                    c.WriteStringLine(ResourceKeys.bszr() + colAlias + ResourceKeys.aixa());
                 }
                    
@@ -1059,7 +1059,7 @@ namespace PageGeneration
                }else if (o.PageType==default(QuanoTec.Sys.Model.OpPageType) || o.PageType==QuanoTec.Sys.Model.OpPageType.List || o.PageType==QuanoTec.Sys.Model.OpPageType.Report) {
                   // Other operations qualify only at depth 0, with both CardNo and Icon2 set, and
                   // only for the default, List or Report page types.
-                  if (o.Depth()==0 && !string.IsNullOrEmpty(o.CardNo) && !string.IsNullOrEmpty(o.Icon2)) {
+                  if (o.Depth==0 && !string.IsNullOrEmpty(o.CardNo) && !string.IsNullOrEmpty(o.Icon2)) {
                      var txtJsCodeOfOp=SheetCodeGenerator.ConvertMethodScript(o.CardNo, LanguageSet().Language);
 
                      if (!string.IsNullOrEmpty(txtJsCodeOfOp)) {

@@ -117,7 +117,7 @@ internal class QualifiedNameSpec : CodeGen.Pages.NodeBase
         // fall through to the checks below.
         if (writer.IsTypedLanguage && (ttt || ltt))
         {
-            writer.RegisterNameSpace(options.GetNameSpace(ResourceKeys.banx()));
+            writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.banx()));
             var webPkg = ResourceKeys.banx();
             // ltt is tested first, so it wins if both flags hold.
             if (ltt)
@@ -140,7 +140,7 @@ internal class QualifiedNameSpec : CodeGen.Pages.NodeBase
             var prefix = ResourceKeys.badl();
             if (writer.IsTypedLanguage)
             {
-                writer.RegisterNameSpace(options.GetNameSpace(ResourceKeys.banx()));
+                writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.banx()));
                 prefix = ResourceKeys.banx();
             }
 

@@ -455,11 +455,11 @@ namespace PageGeneration
             // the style, EditCellField the script, AllFields the select name, DescriptionField the
             // change name and StateField the edit name.
             if (KeyField.IsFirstMode()) { if (KeyBinding != null) eventOnLoad = KeyBinding.GetPath(); }
-            else { eventOnLoad = KeyField.Value; writer.yql(KeyField.Value, SelectionFlag.ToString().ToLower()); }
+            else { eventOnLoad = KeyField.Value; writer.AddAttr(KeyField.Value, SelectionFlag.ToString().ToLower()); }
 
             string styleVar = ResourceKeys.btjy() + GetTableKey();
             if (WidthBinding.IsFirstMode()) { if (StyleBinding != null) styleVar = StyleBinding.GetPath(); }
-            else { styleVar = WidthBinding.Value; writer.AttrOutput(WidthBinding.Value, ResourceKeys.ahpr()); }
+            else { styleVar = WidthBinding.Value; writer.AddAttrInline(WidthBinding.Value, ResourceKeys.ahpr()); }
             // The style and script names are stored here so the save script below and later
             // GetStyleName and GetScriptName calls see them. Before OnRenderAfter has run, both
             // are null.
@@ -467,17 +467,17 @@ namespace PageGeneration
 
             string scriptVar = ResourceKeys.btjz() + GetTableKey();
             if (EditCellField.IsFirstMode()) { if (ScriptBinding != null) scriptVar = ScriptBinding.GetPath(); }
-            else { scriptVar = EditCellField.Value; writer.AttrOutput(EditCellField.Value, ResourceKeys.aiho()); }
+            else { scriptVar = EditCellField.Value; writer.AddAttrInline(EditCellField.Value, ResourceKeys.aiho()); }
             SetScriptName(scriptVar);
 
             if (AllFields.IsFirstMode()) { if (SelectBinding != null) eventOnSelect = SelectBinding.GetPath(); }
-            else { eventOnSelect = AllFields.Value; writer.yql(AllFields.Value, ResourceKeys.ahvp()); }
+            else { eventOnSelect = AllFields.Value; writer.AddAttr(AllFields.Value, ResourceKeys.ahvp()); }
 
             if (DescriptionField.IsFirstMode()) { if (StartBinding != null) eventOnChange = StartBinding.GetPath(); }
-            else { eventOnChange = DescriptionField.Value; writer.yql(DescriptionField.Value, ResourceKeys.auig()); }
+            else { eventOnChange = DescriptionField.Value; writer.AddAttr(DescriptionField.Value, ResourceKeys.auig()); }
 
             if (StateField.IsFirstMode()) { if (EndBinding != null) eventOnEdit = EndBinding.GetPath(); }
-            else { eventOnEdit = StateField.Value; writer.yql(StateField.Value, ResourceKeys.akan()); }
+            else { eventOnEdit = StateField.Value; writer.AddAttr(StateField.Value, ResourceKeys.akan()); }
 
             writer.OuterOutput.gmw();
             writer.OuterOutput.WriteLine();

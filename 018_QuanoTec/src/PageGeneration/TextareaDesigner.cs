@@ -44,8 +44,8 @@ namespace PageGeneration
         internal override void OnRenderAfter(HtmlPageWriter writer)
         {
             base.OnRenderAfter(writer);
-            writer.CurrentWriter().WriteAttribute(ResourceKeys.Cols(), Width.ToString(), true);
-            writer.CurrentWriter().WriteAttribute(ResourceKeys.Rows(), Height.ToString(), true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.Cols(), Width.ToString(), true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.Rows(), Height.ToString(), true);
         }
         internal override string GetTagName()
         {

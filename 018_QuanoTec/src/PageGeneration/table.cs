@@ -294,7 +294,7 @@ namespace PageGeneration
             base.OnRenderAfter(writer);
             if (Column != null)
             {
-                writer.CurrentWriter().WriteAttribute(ResourceKeys.CellKeyAttribute(), Table.GetCellKeyPrefix() + Column.Tooltip, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.CellKeyAttribute(), Table.GetCellKeyPrefix() + Column.Tooltip, true);
             }
             if (CellType == ResourceKeys.DataType())
             {
@@ -729,7 +729,7 @@ namespace PageGeneration
         {
             base.OnRenderAfter(writer);
             // Written even when RowType is empty.
-            writer.CurrentWriter().WriteAttribute(ResourceKeys.RowTypeAttribute(), RowType, true);
+            writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.RowTypeAttribute(), RowType, true);
             if (Table.IsSelectMode() && Table.RowClick.HasValue())
             {
                 writer.CurrentWriter().WriteEvent(ResourceKeys.ClickEvent(), Table.RowClick.Value);

@@ -54,7 +54,7 @@ namespace Widgets
         /// <summary>
         /// Every attribute that is read is turned into a binding with the given quote style.
         /// </summary>
-        internal override BindingEntry ReadAttribute(string name, string value, AttributeValueQuote quote = AttributeValueQuote.DoubleQuote)
+        internal override BindingEntry AddBinding(string name, string value, AttributeValueQuote quote = AttributeValueQuote.DoubleQuote)
         {
             return base.AddBinding(name, value, quote);
         }

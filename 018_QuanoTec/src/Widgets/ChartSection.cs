@@ -117,12 +117,12 @@ namespace Widgets
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsoj() });
                     output.WriteIndent();
-                    GetWriter().AttrOutput(Core2.ResourceKeys.bkiy());
+                    GetWriter().AttrOutput = Core2.ResourceKeys.bkiy();
                     output.WriteHeaderClose();
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsok() });
                     output.WriteIndent();
-                    GetWriter().AttrOutput(Core2.ResourceKeys.bcmw());
+                    GetWriter().AttrOutput = Core2.ResourceKeys.bcmw();
                     output.WriteHeaderClose();
                 }
             }

@@ -29,7 +29,7 @@ internal class DialogBox : ChildContainerModel
 		SetValueText(ResourceKeys.bsjt());
 	}
 
-	internal override void EmitAttributes(UiTransWriter c, Dictionary<string, object> e)
+	internal override void WriteNode(UiTransWriter c, Dictionary<string, object> e)
 	{
 		// The bindings are added before base.WriteNode so that the node it writes already includes
 		// them.

@@ -73,7 +73,7 @@ namespace Widgets
         /// An existing writer is kept, so the first writer set stays in use for later calls. Only a
         /// model with no writer takes c.
         /// </summary>
-        internal override void WriteCode(HtmlPageWriter c)
+        internal override void RenderTo(HtmlPageWriter c)
         {
             if (GetWriter() == null)
             {

@@ -184,7 +184,7 @@ namespace Widgets
         /// </summary>
         /// <param name="writer"></param>
         /// <param name="context"></param>
-        internal override void __nabfbd10daf8965c8860b3582(UiTransWriter writer, Dictionary<string, object> context)
+        internal override void WriteNode(UiTransWriter writer, Dictionary<string, object> context)
         {
             if (HasValueBinding() || HasSourceUrl())
             {

@@ -38,7 +38,7 @@ internal class PageComponent : ChildContainerModel
     /// Only native-app targets write anything here. The script type is switched before WriteNode so
     /// the node is written as that type.
     /// </summary>
-    override internal void WritePageBody(UiTransWriter writer
+    override internal void WriteNode(UiTransWriter writer
         , Dictionary<string, object> data)
     {
         if (GetTransContext().IsNativeApp())

@@ -83,7 +83,7 @@ internal class RawOutput : ChildContainerModel
         }
     }
 
-    internal override void WriteContent(UiTransWriter writer, Dictionary<string,object> context)
+    internal override void WriteEmptyHook(UiTransWriter writer, Dictionary<string,object> context)
     {
         writer.WriteString(this.GetContent());
     }

@@ -1,5 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Core;
+using Consts = Core2.ResourceKeys;
 using QuanoTec.Design;
 using Containers;
 

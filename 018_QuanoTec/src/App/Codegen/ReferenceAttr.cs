@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using QuanoTec.Design;
 using Core;
+using Consts = Core2.ResourceKeys;
 using Models;
 
 namespace App.Codegen

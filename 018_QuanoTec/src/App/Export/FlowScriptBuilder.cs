@@ -1157,14 +1157,14 @@ namespace App.Export
             {
                 NamedValueNode named = FlowModelRegister._CreateShape(FlowKeys.aqij()) as NamedValueNode;
                 named.ApplyDefaults(types);
-                named.SetValue(types.agrf(reader.ahfj()));
+                named.SetValue(types.GetSearchLibrary(reader.ahfj()));
                 return named;
             }
             else if (reader.ahfh() == FlowKeys.alqb())
             {
                 PairStringNode pair = FlowModelRegister._CreateShape(FlowKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(types);
-                pair.SecondValue = types.agrf(reader.ahfj());
+                pair.SecondValue = types.GetSearchLibrary(reader.ahfj());
                 pair.FirstValue = reader.ahfk();
                 return pair;
             }

@@ -74,13 +74,13 @@ namespace App.Literals
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ClassName()
+        internal override string GetClassName()
         {
             return Core2.ResourceKeys.aksw();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string TypeTag()
+        internal override string GetTypeName()
         {
             return Core2.ResourceKeys.aiic();
         }
@@ -117,7 +117,7 @@ namespace App.Literals
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string ClassName()
+        internal override string GetClassName()
         {
             // Reports the same class name and type tag as JsNumberLiteral, so it is treated as a
             // number.
@@ -125,7 +125,7 @@ namespace App.Literals
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal override string TypeTag()
+        internal override string GetTypeName()
         {
             return Core2.ResourceKeys.aiic();
         }

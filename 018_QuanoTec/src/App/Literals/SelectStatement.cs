@@ -284,7 +284,7 @@ namespace App.Literals
             return (_children[0] as CodeGen.Pages.ColumnList).ToString();
         }
 
-        internal override int ColumnCount()
+        internal override int GetOrdinal()
         {
             CodeGen.Pages.ColumnList r = null;
             #region 判2

@@ -41,7 +41,7 @@ namespace App.Literals
         /// Only the first child is consulted. The result is false when there are no children or the
         /// first is not a SelectStatement.
         /// </summary>
-        internal override bool MatchFirstChild(string columnName, bool appendNewRow)
+        internal override bool HasTable(string columnName, bool appendNewRow)
         {
             if (_children == null || _children.Count <= 0)
             {
@@ -58,7 +58,7 @@ namespace App.Literals
         /// <summary>
         /// Same rule as MatchFirstChild, but asks the select for a column instead of a table.
         /// </summary>
-        internal override bool MatchFirstChildAlternate(string columnName, bool appendNewRow)
+        internal override bool HasColumn(string columnName, bool appendNewRow)
         {
             if (_children == null || _children.Count <= 0)
             {

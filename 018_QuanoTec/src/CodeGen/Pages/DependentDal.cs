@@ -142,17 +142,17 @@ namespace CodeGen.Pages
                         // type from the looked-up row. The others use fixed type keys.
                         Nodes.MethodDef by = bs.AddMethod();
                         by.Name = Core2.ResourceKeys.bmig();
-                        by.ReturnType = Core2.ResourceKeys.aqon();
+                        by.TypeName = Core2.ResourceKeys.aqon();
                         by.Modifier = Core2.ResourceKeys.ahpr();
-                        by.Description = Core2.ResourceKeys.bnia();
+                        by.Condition = Core2.ResourceKeys.bnia();
 
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.aycp(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnib(), TypeName = Core2.ResourceKeys.aipx() });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akju(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnic(), TypeName = Core2.ResourceKeys.aipx() });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnid(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnie(), TypeName = Core2.ResourceKeys.aksv() });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnfa(), TypeName = x });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnaz(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnig(), TypeName = Core2.ResourceKeys.aipx() });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bmzo(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnih(), TypeName = Core2.ResourceKeys.aipx() });
-                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akjz(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnii(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.aycp(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnib(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akju(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnic(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnid(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnie(), TypeName = Core2.ResourceKeys.aksv() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnfa(), TypeName = x });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnaz(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnig(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bmzo(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnih(), TypeName = Core2.ResourceKeys.aipx() });
+                        by.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.akjz(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnii(), TypeName = Core2.ResourceKeys.aipx() });
 
                         DallaRen.LanguageType da = DallaRen.LanguageType.ZmScript;
                         string db = Core2.ResourceKeys.ahpr();
@@ -167,7 +167,7 @@ namespace CodeGen.Pages
                         }
 
                         dr += Core2.ResourceKeys.bqtd();
-                        by.Script = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(dr, db, Core2.ResourceKeys.ahpr(), @do, Core2.ResourceKeys.ahpr());
+                        by.Body = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(dr, db, Core2.ResourceKeys.ahpr(), @do, Core2.ResourceKeys.ahpr());
 
                         // The field method is added to bs before the build, so both new methods
                         // appear in the one rebuilt script.
@@ -194,11 +194,11 @@ namespace CodeGen.Pages
         {
             Nodes.MethodDef n = e.AddMethod();
             n.Name = Core2.ResourceKeys.bney();
-            n.ReturnType = Core2.ResourceKeys.ahxr();
+            n.TypeName = Core2.ResourceKeys.ahxr();
             n.Modifier = Core2.ResourceKeys.ahpr();
-            n.Description = Core2.ResourceKeys.bnez();
+            n.Condition = Core2.ResourceKeys.bnez();
 
-            n.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bnfa(), TypeName = i });
+            n.parameters.Add(new Nodes.ParamDef() { Name = Core2.ResourceKeys.bnbf(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bnfa(), TypeName = i });
 
             string o = Core2.ResourceKeys.ahpr();
             string p = Core2.ResourceKeys.ahpr();
@@ -235,7 +235,7 @@ namespace CodeGen.Pages
             }
             // With no qualifying columns, s is empty and the method gets an empty body.
             string s = q.ToString();
-            n.Script = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(s, o, Core2.ResourceKeys.ahpr(), p, Core2.ResourceKeys.ahpr());
+            n.Body = DataAccess2.SheetCodeGenerator.JoinTypedMethodScript(s, o, Core2.ResourceKeys.ahpr(), p, Core2.ResourceKeys.ahpr());
         }
     }
 
@@ -520,7 +520,7 @@ namespace CodeGen.Pages
             if (i == null)
             {
                 // This saves the whole set from BuildGlobalPickLists, not just the missing list.
-                CodeGeneration.SoftwareInitializer.SavePickList(CodeGeneration.SoftwareInitializer.BuildGlobalPickLists(e), e);
+                CodeGeneration.SoftwareInitializer.SavePickLists(CodeGeneration.SoftwareInitializer.BuildGlobalPickLists(e), e);
             }
         }
 
@@ -629,8 +629,8 @@ namespace CodeGen.Pages
                         if (au == Core2.ResourceKeys.blpo() || au == Core2.ResourceKeys.blrb() || au == Core2.ResourceKeys.blon() || au == Core2.ResourceKeys.blpv())
                         {
                             var av = aw.parameters;
-                            Nodes.ParamDef at6 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blou(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.bqyi(), TypeName = Core2.ResourceKeys.aksv() },
-                            at7 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blos(), Direction = Core2.ResourceKeys.amhy(), Description = Core2.ResourceKeys.blot(), TypeName = Core2.ResourceKeys.aksv() };
+                            Nodes.ParamDef at6 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blou(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bqyi(), TypeName = Core2.ResourceKeys.aksv() },
+                            at7 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blos(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.blot(), TypeName = Core2.ResourceKeys.aksv() };
 
                             if (au == Core2.ResourceKeys.blpv())
                             {
@@ -642,7 +642,7 @@ namespace CodeGen.Pages
                                 av.Insert(av.Count - 2, at7);
                                 av.Insert(av.Count - 2, at6);
 
-                                var adq = aw.Script;
+                                var adq = aw.Body;
                                 // The Contains check makes Split return at least two parts, so
                                 // ads[1] exists. Scripts without the separator keep their text and
                                 // only gain the two parameters.
@@ -705,7 +705,7 @@ namespace CodeGen.Pages
                                             // The second part of the old split (adsScript) is
                                             // carried over unchanged. The rendered code, the model
                                             // JSON and aef replace the rest.
-                                            aw.Script = DataAccess2.SheetCodeGenerator.JoinMethodScript(adu, adsScript, adt.ToJson(), aef, Core2.ResourceKeys.ahpr());
+                                            aw.Body = DataAccess2.SheetCodeGenerator.JoinMethodScript(adu, adsScript, adt.ToJson(), aef, Core2.ResourceKeys.ahpr());
                                         }
                                     }
                                 }

@@ -83,7 +83,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // The binding is elementVariable, which the entry link and the table's item step read
         // below. The child node is the result variable; BuildThirdFlow uses its first column here
         // instead.
-        pairNode.ResolveBinding(elementVariable);
+        pairNode.BindingName = elementVariable;
         ActionModels.NamedValueNode resultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         resultValue.SetValue(resultVariable);
         pairNode.SetChildNode(resultValue);
@@ -175,7 +175,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         resultNode.SetExpression(selfLink);
         AndroidWriting.PairNode pairNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.PairNodeKey(), registry) as AndroidWriting.PairNode;
         string rowVariable = registry.AddType(Core2.ResourceKeys.RowName(), Core2.ResourceKeys.RowType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
-        pairNode.ResolveBinding(rowVariable);
+        pairNode.BindingName = rowVariable;
         ActionModels.NamedValueNode firstColumnValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
         firstColumnValue.SetValue(firstColumnVariable);
         // The first column enters only here, as the pair node's child. It is not among the
@@ -334,7 +334,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // The block text is TextPrefix() + Context().GetName() + TextSuffix() with nothing
         // inserted between them. For a context named Orders, that is TextPrefix() + "Orders" +
         // TextSuffix(). An empty name leaves prefix and suffix joined directly.
-        ActionModels.TextBlock textBlock = ActionModels.TextBlock.Create(registry, Core2.ResourceKeys.TextPrefix() + Context.GetName() + Core2.ResourceKeys.TextSuffix());
+        ActionModels.TextBlock textBlock = ActionModels.TextBlock.Create(registry, Core2.ResourceKeys.TextPrefix() + Context.Name + Core2.ResourceKeys.TextSuffix());
         ActionModels.ContainerStep returnStep = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ContainerStepKey(), registry) as ActionModels.ContainerStep;
         returnStep.SetName(Core2.ResourceKeys.StepName());
         ActionModels.NamedValueNode resultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;

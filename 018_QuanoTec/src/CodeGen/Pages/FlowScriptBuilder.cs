@@ -95,7 +95,7 @@ namespace CodeGen.Pages
             var pairKey = registry.AddType(Core2.ResourceKeys.ajay(), Core2.ResourceKeys.ajbc(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
             // pairKey is bound here and later used both as the link target of childLink and as the
             // body of the table's step.
-            pair.ResolveBinding(pairKey);
+            pair.BindingName = pairKey;
             var pairValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             pairValue.SetValue(rootKey);
             pair.SetChildNode(pairValue);
@@ -191,7 +191,7 @@ namespace CodeGen.Pages
             // of the reference at the end.
             var pair = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhx(), registry) as PairNode;
             var pairKey = registry.AddType(Core2.ResourceKeys.alpa(), Core2.ResourceKeys.banl(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr());
-            pair.ResolveBinding(pairKey);
+            pair.BindingName = pairKey;
             var pairValue = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as NamedValueNode;
             pairValue.SetValue(firstKey);
             pair.SetChildNode(pairValue);

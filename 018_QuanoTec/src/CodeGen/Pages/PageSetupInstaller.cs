@@ -41,7 +41,7 @@ namespace CodeGen.Pages
         /// </summary>
         private void UpdateThemes(InstallContext context)
         {
-            using (Dictionary<string, string>.KeyCollection.Enumerator enumerator = SysInitData.SysSetThemeDic.Keys.GetEnumerator())
+            using (var enumerator = SysInitData.SysSetThemeDic.Keys.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -59,7 +59,7 @@ namespace CodeGen.Pages
         /// </summary>
         private void UpdateFreePages(InstallContext context)
         {
-            using (Dictionary<string, string>.KeyCollection.Enumerator enumerator = SysInitData.SysFreePageDic.Keys.GetEnumerator())
+            using (var enumerator = SysInitData.SysFreePageDic.Keys.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
