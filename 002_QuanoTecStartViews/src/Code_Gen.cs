@@ -74,7 +74,7 @@ BeginWriteAttribute("ckattr", " ckattr=\"", 12450, "\"", 12571, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 12459, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.CSharp), 12459, 112, false);
+WriteAttributeValue("", 12459, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.WinCSharp), 12459, 112, false);
 
 #line default
 #line hidden
@@ -89,7 +89,7 @@ BeginWriteAttribute("name", " name=\"", 12586, "\"", 12627, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 12593, (int)QuanoTec.Sys.Global.LanguagePathType.CSharp, 12593, 34, false);
+WriteAttributeValue("", 12593, (int)QuanoTec.Sys.Global.LanguagePathType.WinCSharp, 12593, 34, false);
 
 #line default
 #line hidden
@@ -106,7 +106,7 @@ WriteAttributeValue("", 12733, "doZipCode(", 12733, 10, true);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 12743, (int)QuanoTec.Sys.Global.LanguagePathType.CSharp, 12743, 34, false);
+WriteAttributeValue("", 12743, (int)QuanoTec.Sys.Global.LanguagePathType.WinCSharp, 12743, 34, false);
 
 #line default
 #line hidden
@@ -122,7 +122,7 @@ BeginWriteAttribute("ckattr", " ckattr=\"", 12948, "\"", 13067, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 12957, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.Java), 12957, 110, false);
+WriteAttributeValue("", 12957, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.WinJava), 12957, 110, false);
 
 #line default
 #line hidden
@@ -135,7 +135,7 @@ BeginWriteAttribute("name", " name=\"", 13080, "\"", 13119, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 13087, (int)QuanoTec.Sys.Global.LanguagePathType.Java, 13087, 32, false);
+WriteAttributeValue("", 13087, (int)QuanoTec.Sys.Global.LanguagePathType.WinJava, 13087, 32, false);
 
 #line default
 #line hidden
@@ -150,7 +150,7 @@ WriteAttributeValue("", 13227, "doZipCode(", 13227, 10, true);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 13237, (int)QuanoTec.Sys.Global.LanguagePathType.Java, 13237, 32, false);
+WriteAttributeValue("", 13237, (int)QuanoTec.Sys.Global.LanguagePathType.WinJava, 13237, 32, false);
 
 #line default
 #line hidden
@@ -166,7 +166,7 @@ BeginWriteAttribute("ckattr", " ckattr=\"", 13462, "\"", 13580, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 13471, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.PHP), 13471, 109, false);
+WriteAttributeValue("", 13471, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, QuanoTec.Sys.Global.LanguagePathType.WinPHP), 13471, 109, false);
 
 #line default
 #line hidden
@@ -179,7 +179,7 @@ BeginWriteAttribute("name", " name=\"", 13592, "\"", 13630, 1);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 13599, (int)QuanoTec.Sys.Global.LanguagePathType.PHP, 13599, 31, false);
+WriteAttributeValue("", 13599, (int)QuanoTec.Sys.Global.LanguagePathType.WinPHP, 13599, 31, false);
 
 #line default
 #line hidden
@@ -194,7 +194,7 @@ WriteAttributeValue("", 13738, "doZipCode(", 13738, 10, true);
 
 #nullable restore
 #line 1 "Control/Start/Root/Views/Code_Gen.cshtml"
-WriteAttributeValue("", 13748, (int)QuanoTec.Sys.Global.LanguagePathType.PHP, 13748, 31, false);
+WriteAttributeValue("", 13748, (int)QuanoTec.Sys.Global.LanguagePathType.WinPHP, 13748, 31, false);
 
 #line default
 #line hidden

@@ -156,7 +156,7 @@ WriteAttributeValue("", 2995, item.Name, 2995, 14, false);
                                     // Acv marks a table. Only tables get the design and data
                                     // links, and the type column below shows the table label for
                                     // Acv and the view label otherwise.
-                                    if (item.Acv)
+                                    if (item.IsEnabled)
                                     {
             WriteLiteral(@"                                        <span>|</span>
                                         <a href=""javascript:void(0)"" onclick=""doDbManageTable(this)"">
@@ -171,7 +171,7 @@ WriteAttributeValue("", 2995, item.Name, 2995, 14, false);
             WriteLiteral("                                </td>\r\n                                <td>\r\n                                    ");
                                Write(item.Name);
             WriteLiteral("\r\n                                </td>\r\n                                <td>\r\n                                    ");
-                               Write(item.Acv ? "表" : "视图");
+                               Write(item.IsEnabled ? "表" : "视图");
             WriteLiteral("\r\n                                </td>\r\n                            </tr>\r\n");
                     }
                 }

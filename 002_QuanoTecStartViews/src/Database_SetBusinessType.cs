@@ -179,7 +179,7 @@ Write(item.CanNull);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 Write(item.DataType);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-Write(item.Acv);
+Write(item.IsEnabled);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 Write(item.EDT);
 WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

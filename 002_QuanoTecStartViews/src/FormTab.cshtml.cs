@@ -152,7 +152,7 @@ WriteLiteral("\r\n                            </a>\r\n\t\t\t</td> \r\n <td>\r\n\
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.URL);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-           Write(item.RNO);
+           Write(item.RowNo);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.Remark);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");

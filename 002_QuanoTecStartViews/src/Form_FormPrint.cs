@@ -135,7 +135,7 @@ WriteLiteral(@"	methods: {
                 // A row without a loaded PrintPage shows an empty cell instead of failing.
                 Write(@in.PrintPage!=null?@in.PrintPage.Name:"");
                 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-                Write(@in.RNO);
+                Write(@in.RowNo);
                 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
                 Write(@in.Remark);
                 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");

@@ -164,7 +164,7 @@ WriteLiteral(@"	methods: {
                 // A null Form leaves the cell under the _Sub_Form header blank.
                 Write(@in.Form!=null?@in.Form.Name:"");
                 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-                Write(@in.RNO);
+                Write(@in.RowNo);
                 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
                 Write(@in.EDT);
                 WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

@@ -264,7 +264,7 @@ ManageVue({
                     {
                         // Design appears only for the FREE design type. Run is offered for every
                         // non-component row whatever its design type.
-                        if (row.DesignType == QuanoTec.Sys.Model.DesignTypeEnum.FREE)
+                        if (row.DesignType == QuanoTec.Sys.Model.DesignTypeEnum.OnLine)
                         {
                             WriteLiteral(@"                                                    <span>|</span>  <a href=""javascript:void(0)"" onclick=""doDesign(this)"">
                                                         设计

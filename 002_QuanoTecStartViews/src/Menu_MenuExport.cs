@@ -150,7 +150,7 @@ Write(Html.ElSelect("id_appno",(string[,])ViewData["PlAllSysSettingList"],"appno
 #line 82 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuExport.cshtml"
 // A numeric select bound to exportLevel. Its choices come from PickListUtil.MeunExportLevelType,
 // and the starting value is 0.
-Write(Html.ElNumSelect("id_exportLevel",PickListUtil.MeunExportLevelType, data:"exportLevel"));
+Write(Html.ElNumSelect("id_exportLevel",PickListUtil.MeunExportLevelType, model:"exportLevel"));
 
 #line default
 #line hidden

@@ -274,7 +274,7 @@ Write(Html.ElNumSelect("id_level",PickListUtil.MenuCostPriceLevel,"level","","me
 #line 245 "D:\Diancai\StartAsp.NetCore\Views\Menu\MenuPrice.cshtml"
 // A numeric select bound to exportType, with choices from PickListUtil.MenuCostPriceBillType. The
 // value is posted as is with the table.
-Write(Html.ElNumSelect("id_exportType",PickListUtil.MenuCostPriceBillType, data:"exportType"));
+Write(Html.ElNumSelect("id_exportType",PickListUtil.MenuCostPriceBillType, model:"exportType"));
 
 #line default
 #line hidden

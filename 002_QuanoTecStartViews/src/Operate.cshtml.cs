@@ -141,7 +141,7 @@ WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 
-           Write(data.RNO);
+           Write(data.RowNo);
 
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 

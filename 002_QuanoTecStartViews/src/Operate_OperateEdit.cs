@@ -892,7 +892,7 @@ if(obj[""ParentSNO""]){
             ");
 
 
-            Write(Html.ElSelect("id_OperateType", QuanoTec.Util.PickListUtil.OperateType, "formData.OperateType", null, null, initData: false, attr: " :disabled='isOverideUpdateOrRemove' "));
+            Write(Html.ElSelect("id_OperateType", QuanoTec.Util.PickListUtil.OperateType, "formData.OperateType", null, null, attrValues: " :disabled='isOverideUpdateOrRemove' "));
 
                  WriteLiteral(@"
 					

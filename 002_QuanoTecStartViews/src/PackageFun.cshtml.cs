@@ -82,7 +82,7 @@ Write(item.Name);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 Write(item.Remark);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-Write(item.RNO);
+Write(item.RowNo);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 Write(item.EDT);
 WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

@@ -63,7 +63,7 @@ Write(Lang.GetString(CultureTag, "_Edit"));
 WriteLiteral("</a>\r\n\r\n");
  // Only SerialCondition entries get the filter-condition link. It opens SetCondition with
  // ptype=picklist and the row id as pid.
- if(@element.PickListType==PickListType.SerialCondition){ 
+ if(@element.PickListType==PickListType.Table){ 
 WriteLiteral("                                            <span>|</span><a href=\"javascript:void(0)\" onclick=\"doConditionEdit(this)\">过滤条件</a>\r\n");
  } 
 WriteLiteral("                            | <a href=\"javascript:void(0)\" onclick=\"doDelete(this)\">\r\n                                ");

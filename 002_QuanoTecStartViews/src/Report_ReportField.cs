@@ -281,7 +281,7 @@ WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
             
             #line 196 "..\..\ZhuMa\QuanoTec.StartViews\Manage\Report_ReportField.cshtml"
            // Flags are printed as the literal words true and false, not as localized text.
-           Write(f.Acv ? "true" : "false");
+           Write(f.IsEnabled ? "true" : "false");
 
             
             #line default

@@ -131,7 +131,7 @@ return;
                     // dereference.
                     Write(dataItem.Field != null ? dataItem.Field.Name : "");
                     WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-                    Write(dataItem.RNO);
+                    Write(dataItem.RowNo);
                     WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
                     Write(dataItem.EDT);
                     WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

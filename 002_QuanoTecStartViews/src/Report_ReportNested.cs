@@ -133,7 +133,7 @@ return;
                     // dereference.
                     Write(dataItem.NestedReport != null ? dataItem.NestedReport.Name : "");
                     WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-                    Write(dataItem.RNO);
+                    Write(dataItem.RowNo);
                     WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
                     Write(dataItem.EDT);
                     WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

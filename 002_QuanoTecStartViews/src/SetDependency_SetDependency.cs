@@ -166,7 +166,7 @@ WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 
-           Write(model.RNO);
+           Write(model.RowNo);
 
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 

@@ -190,7 +190,7 @@ Write(data.Title);
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 
 
-Write(data.Acv?"On":"Off");
+Write(data.IsEnabled?"On":"Off");
 
 WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 

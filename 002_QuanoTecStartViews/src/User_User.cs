@@ -142,7 +142,7 @@ WriteLiteral("\r\n <td>\r\n\t\t\t\t");
            Write(data.IsSuper);
 WriteLiteral("\r\n\t\t\t</td> ");
 WriteLiteral("\r\n <td>\r\n\t\t\t\t");
-           Write(data.Acv);
+           Write(data.IsEnabled);
 WriteLiteral("\r\n\t\t\t</td> ");
 WriteLiteral("\r\n <td>\r\n\t\t\t\t");
            Write(data.Remark);

@@ -455,6 +455,28 @@ public partial class ZmScriptParser : Parser {
         var result = ParseCompilationUnit2();
         return result.value;
     }
+    /// <summary>
+    /// Whole script as top-level statements, one after another up to the end of input.
+    /// </summary>
+    internal Program ParseProgram()
+    {
+        Program program = new Program();
+        while (input.LA(1) != EOF)
+        {
+            int index = input.Index;
+            Statement statement = ParseStatement().BodyStatement;
+            if (statement != null)
+            {
+                program.GetStatements().AddLast(statement);
+            }
+            // A statement that failed without consuming input is skipped, so the loop always ends.
+            if (input.Index == index)
+            {
+                input.Consume();
+            }
+        }
+        return program;
+    }
 
     private void SetStatementLocation(Statement stmt, IToken start, IToken stop)
     {

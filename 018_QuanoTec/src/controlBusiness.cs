@@ -243,7 +243,7 @@ public class controlBusiness
     {
         if (model is ChartModel)
         {
-            ((ChartModel)model).InitDefaults();
+            ((ChartModel)model).InitSeries();
         }
         else if (model is LabelDesignModel)
         {
@@ -275,10 +275,10 @@ public class controlBusiness
         model.Formula = "H5 扩展组件";
         model.Caption3 = "https://www.baidu.com";
         model.Note = "iFrame弹窗名称";
-        model.Box.Longitude = 121.62339500000000;
-        model.Box.Latitude = 31.19911800000000;
-        model.Box.Zoom = 17.0;
-        ((OffsetSettings)model.Layout.Style).OffsetY = 0.27778000000000;
+        model.Box.Width = 121.62339500000000;
+        model.Box.Height = 31.19911800000000;
+        model.Box.FontSize = 17.0;
+        ((OffsetSettings)model.Layout.Primary).OffsetY = 0.27778000000000;
 
     }
 
@@ -469,8 +469,8 @@ public class controlBusiness
         PreCompileWrapper wrapper = new PreCompileWrapper();
         JObject obj = new JObject();
         style.SaveBindingsJson(obj, wrapper);
-        c.Layout.Style = style;
-        c.Layout.StyleAttr.LoadBindingsJson(obj, wrapper);
+        c.Layout.Primary = style;
+        c.Layout.Secondary.LoadBindingsJson(obj, wrapper);
     }
 
 

@@ -225,7 +225,7 @@ namespace CPF.Controls
         DataGridColumnCollection columns;
 
         public DataGridColumnCollection Columns => columns ??= new DataGridColumnCollection(this);
-        public int AlternationCount { get => GetValue<int>(); set => SetValue(value); }
+        public uint AlternationCount { get => GetValue<uint>(); set => SetValue(value); }
     }
 
     public class DataGridCell : Control

@@ -85,6 +85,7 @@ using QuanoTec.Toolkit;
 #nullable restore
 #line 2 "C:\Source\Models\QuanoTec.Models.Web\WebStart\Views\Database\_ViewImports.cshtml"
 using QuanoTec.WebToolkit;
+using QuanoTec.WebStart.Helpers;
 
 #line default
 #line hidden

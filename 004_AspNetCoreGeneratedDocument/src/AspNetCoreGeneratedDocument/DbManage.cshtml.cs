@@ -80,13 +80,13 @@ WriteLiteral(">\r\n\r\n                                <td>\r\n                 
 Write(QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_View"));
 WriteLiteral("\r\n                                    </a>\r\n");
 // Acv marks a table. Views get only the view link, matching the type column written below.
-if(item.Acv){
+if(item.IsEnabled){
 WriteLiteral("                                        <span>|</span>\r\n                                        <a href=\"javascript:void(0)\" onclick=\"doDbManageTable(this)\">\r\n                                            表设计\r\n                                        </a>\r\n                                        <span>|</span>\r\n                                        <a href=\"javascript:void(0)\" onclick=\"doDbManageData(this)\">\r\n                                            表数据\r\n                                        </a>\r\n");
 }
 WriteLiteral("                                </td>\r\n                                <td>\r\n                                    ");
 Write(item.Name);
 WriteLiteral("\r\n                                </td>\r\n                                <td>\r\n                                    ");
-Write(item.Acv?"表":"视图");
+Write(item.IsEnabled?"表":"视图");
 WriteLiteral("\r\n                                </td>\r\n                            </tr>\r\n");
 }
 }else{

@@ -216,7 +216,7 @@ WriteLiteral(@"
 				");
 #nullable restore
 #line (130,5)-(130,18) "C:\wwwroot\QuanoTecBigDataLib.2024-12-01.01\QuanoTecBigDataLib\Engine\quanotec.demo\QuanoTec.WebStart\Views\Form\FormPrint.cshtml"
-Write(item.RNO);
+Write(item.RowNo);
 
 #line default
 #line hidden

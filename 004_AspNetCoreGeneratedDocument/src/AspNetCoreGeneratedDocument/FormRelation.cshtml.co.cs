@@ -324,7 +324,7 @@ WriteLiteral(@"
 				");
 #nullable restore
 #line (177,5)-(177,18) "C:\wwwroot\QuanoTecBigDataLib.2024-12-01.01\QuanoTecBigDataLib\Engine\quanotec.demo\QuanoTec.WebStart\Views\Form\FormRelation.cshtml"
-Write(item.RNO);
+Write(item.RowNo);
 
 #line default
 #line hidden

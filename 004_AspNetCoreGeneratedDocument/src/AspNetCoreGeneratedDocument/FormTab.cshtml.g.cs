@@ -86,7 +86,7 @@ namespace AspNetCoreGeneratedDocument
            Write(item.URL);
 
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-           Write(item.RNO);
+           Write(item.RowNo);
 
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.Remark);

@@ -215,7 +215,7 @@ WriteAttributeValue("", 4986, model.SNO, 4986, 13, false);
 #nullable restore
 #line 240 "Views/FreePage/FreePage.cshtml"
                                      // Design is offered only when DesignType is Direct.
-                                     if (model.DesignType == QuanoTec.Sys.Model.DesignTypeEnum.Direct)
+                                     if (model.DesignType == QuanoTec.Sys.Model.DesignTypeEnum.OnLine)
                                     {
 
 #line default

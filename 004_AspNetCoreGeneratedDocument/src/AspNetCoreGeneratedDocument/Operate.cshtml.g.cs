@@ -200,7 +200,7 @@ WriteAttributeValue("", 4245, item.SNO, 4245, 13, false);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
 #line (277,8)-(277,18) "D:\test\quanotec_srcfw_certif20dec\QuanoTec.Web.Start\Views\Operate\Operate.cshtml"
-       Write(item.RNO);
+       Write(item.RowNo);
 
 #line default
 #line hidden

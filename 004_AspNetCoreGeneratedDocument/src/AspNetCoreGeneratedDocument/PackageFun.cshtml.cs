@@ -267,7 +267,7 @@ WriteAttributeValue("", 3715, item.SNO, 3715, 13, false);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
 #line 135 "F:\CodeLib\aspnetcoremvc\AspNetCoreMvc.v6\Ch15_Mvc\WELDETRA.WebStart\Views\PackageFun\PackageFun.cshtml"
-           Write(item.RNO);
+           Write(item.RowNo);
 
 #line default
 #line hidden

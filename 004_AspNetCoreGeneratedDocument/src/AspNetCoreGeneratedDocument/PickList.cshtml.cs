@@ -362,7 +362,7 @@ WriteAttributeValue("", 3591, record.SNO, 3591, 13, false);
 #line 148 "/Users/devuser/QuanoTec/QuanoTecScm/QuanoTec.WebStart/Views/PickList/PickList.cshtml"
                              // Only 普通 lists get the filter-condition link. The separator span
                              // sits inside the branch, so other types show no extra bar.
-                             if (record.PickListType == PickListType.普通)
+                             if (record.PickListType == PickListType.Table)
                             {
 
 #line default

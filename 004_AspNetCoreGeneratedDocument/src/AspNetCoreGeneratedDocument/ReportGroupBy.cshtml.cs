@@ -103,7 +103,7 @@ WriteAttributeValue("", 2933, item.SNO, 2933, 13, false);
             WriteLiteral("\r\n                            </a>\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.Field);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-           Write(item.RNO);
+           Write(item.RowNo);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.EDT);
             WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

@@ -104,7 +104,7 @@ WriteAttributeValue("", 3013, item.SNO, 3013, 13, false);
             WriteLiteral("\r\n                            </a>\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.NestedReport);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
-           Write(item.RNO);
+           Write(item.RowNo);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
            Write(item.EDT);
             WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");

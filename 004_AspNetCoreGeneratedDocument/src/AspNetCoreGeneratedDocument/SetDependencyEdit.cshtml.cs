@@ -405,7 +405,7 @@ WriteAttributeValue("", 11950, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,
     ");
 #nullable restore
 #line 526 "D:\QuanoTec2024\zmtool\WebStart\Views\SetDependency\SetDependencyEdit.cshtml"
-Write(Html.ElSelect("id_SourceType",(string[,])ViewData["valueSourceType"], "formData.SourceType",valueChanged:"valueSourceTypeChanged"));
+Write(Html.ElSelect("id_SourceType",(string[,])ViewData["valueSourceType"], "formData.SourceType",onchange:"valueSourceTypeChanged"));
 
 #line default
 #line hidden

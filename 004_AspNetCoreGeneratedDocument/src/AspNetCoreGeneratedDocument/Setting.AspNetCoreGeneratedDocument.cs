@@ -219,7 +219,7 @@ WriteAttributeValue("", 2939, item.SNO, 2939, 13, false);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
 #line 115 "S:\05Acc\个人车辆管理\WebStart\Views\Setting\Setting.cshtml"
-           Write(item.Acv?"On":"Off");
+           Write(item.IsEnabled?"On":"Off");
 
 #line default
 #line hidden

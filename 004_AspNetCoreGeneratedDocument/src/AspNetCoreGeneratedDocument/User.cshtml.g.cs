@@ -195,7 +195,7 @@ WriteAttributeValue("", 3215, m.SNO, 3215, 13, false);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
 #line 134 "/User/User.cshtml"
-           Write(m.Acv);
+           Write(m.IsEnabled);
 
 #line default
 #line hidden

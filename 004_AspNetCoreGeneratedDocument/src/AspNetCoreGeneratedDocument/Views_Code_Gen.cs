@@ -494,7 +494,7 @@ using QuanoTec.WebToolkit;
 #line 275 "/Users/QuanoTec/Documents/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
 // The initial tick comes from the saved languagePathType. mounted applies it only when this writes
 // exactly "true".
-WriteAttributeValue("", 12459, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.CSharp), 12459, 112, false);
+WriteAttributeValue("", 12459, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.WinCSharp), 12459, 112, false);
 
 #line default
 #line hidden
@@ -505,7 +505,7 @@ WriteAttributeValue("", 12459, QuanoTec.WebStart.Controllers.CodeController.GetL
 #nullable restore
 #line 275 "/Users/QuanoTec/Documents/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
 // This integer is the amount the box adds to genType when ticked.
-WriteAttributeValue("", 12593, (int)(LanguagePathType.CSharp), 12593, 34, false);
+WriteAttributeValue("", 12593, (int)(LanguagePathType.WinCSharp), 12593, 34, false);
 
 #line default
 #line hidden
@@ -518,7 +518,7 @@ WriteAttributeValue("", 12593, (int)(LanguagePathType.CSharp), 12593, 34, false)
 #line 275 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
 // Zip buttons pass the same integer as ztype and queue a zip task for that language alone,
 // whatever the checkboxes show.
-WriteAttributeValue("", 12743, (int)(LanguagePathType.CSharp), 12743, 34, false);
+WriteAttributeValue("", 12743, (int)(LanguagePathType.WinCSharp), 12743, 34, false);
 
 #line default
 #line hidden
@@ -529,7 +529,7 @@ WriteAttributeValue("", 12743, (int)(LanguagePathType.CSharp), 12743, 34, false)
             BeginWriteAttribute("ckattr", " ckattr=\"", 12948, "\"", 13067, 1);
 #nullable restore
 #line 276 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 12957, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.Java), 12957, 110, false);
+WriteAttributeValue("", 12957, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.WinJava), 12957, 110, false);
 
 #line default
 #line hidden
@@ -539,7 +539,7 @@ WriteAttributeValue("", 12957, QuanoTec.WebStart.Controllers.CodeController.GetL
             BeginWriteAttribute("name", " name=\"", 13080, "\"", 13119, 1);
 #nullable restore
 #line 276 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 13087, (int)(LanguagePathType.Java), 13087, 32, false);
+WriteAttributeValue("", 13087, (int)(LanguagePathType.WinJava), 13087, 32, false);
 
 #line default
 #line hidden
@@ -550,7 +550,7 @@ WriteAttributeValue("", 13087, (int)(LanguagePathType.Java), 13087, 32, false);
             WriteAttributeValue("", 13227, "doZipCode(", 13227, 10, true);
 #nullable restore
 #line 276 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 13237, (int)(LanguagePathType.Java), 13237, 32, false);
+WriteAttributeValue("", 13237, (int)(LanguagePathType.WinJava), 13237, 32, false);
 
 #line default
 #line hidden
@@ -561,7 +561,7 @@ WriteAttributeValue("", 13237, (int)(LanguagePathType.Java), 13237, 32, false);
             BeginWriteAttribute("ckattr", " ckattr=\"", 13462, "\"", 13580, 1);
 #nullable restore
 #line 278 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 13471, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.PHP), 13471, 109, false);
+WriteAttributeValue("", 13471, QuanoTec.WebStart.Controllers.CodeController.GetLanguagePathTypeCheck(languagePathType, LanguagePathType.WinPHP), 13471, 109, false);
 
 #line default
 #line hidden
@@ -571,7 +571,7 @@ WriteAttributeValue("", 13471, QuanoTec.WebStart.Controllers.CodeController.GetL
             BeginWriteAttribute("name", " name=\"", 13592, "\"", 13630, 1);
 #nullable restore
 #line 278 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 13599, (int)(LanguagePathType.PHP), 13599, 31, false);
+WriteAttributeValue("", 13599, (int)(LanguagePathType.WinPHP), 13599, 31, false);
 
 #line default
 #line hidden
@@ -582,7 +582,7 @@ WriteAttributeValue("", 13599, (int)(LanguagePathType.PHP), 13599, 31, false);
             WriteAttributeValue("", 13738, "doZipCode(", 13738, 10, true);
 #nullable restore
 #line 278 "/Users/QuanoTecWorkSpace/QuanoTecWeb/QuanoTecWebStart/Views/Code/Gen.cshtml"
-WriteAttributeValue("", 13748, (int)(LanguagePathType.PHP), 13748, 31, false);
+WriteAttributeValue("", 13748, (int)(LanguagePathType.WinPHP), 13748, 31, false);
 
 #line default
 #line hidden

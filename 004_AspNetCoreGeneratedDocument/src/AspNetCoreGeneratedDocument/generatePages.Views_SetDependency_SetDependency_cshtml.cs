@@ -387,7 +387,7 @@ WriteAttributeValue("", 4081, item.SNO, 4081, 13, false);
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
 #line 172 "D:\MyProject\QuanoTec_VUE_New\ZalriZo\Views\SetDependency\SetDependency.cshtml"
-           Write(item.RNO);
+           Write(item.RowNo);
 
 #line default
 #line hidden

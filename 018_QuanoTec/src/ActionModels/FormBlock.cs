@@ -109,7 +109,7 @@ internal class FormBlock:CodeGen.Pages.NodeBase
 	// Each entry in the stored rows list becomes a new TripleStringNode in Items, not a ValueRow.
 	// The rows field stays empty. Four stored rows give four items and Level 4. The type key must
 	// map to TripleStringNode, or the cast yields null and ApplyDefaults throws.
-	base.LoadWithContext(c,e);System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.IGetData> p=c.GetIGetDataListValue (Core2.ResourceKeys.RowsKey());rows=new System.Collections.Generic.List<Nodes.ValueRow>();Items (new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());foreach (com.jalvanix.ixritec.appcom.common.framework.IGetData l in p ){TripleStringNode n= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;n.ApplyDefaults(e);Nodes.ContainerReader o=new Nodes.ContainerReader();o.ReadFields(l);n.ThirdValue = e.Compose(o.Kind(),o.Text(),o.Scope(),o.Format());Items().Add(n);}Level (Items().Count);
+	base.LoadWithContext(c,e);System.Collections.Generic.List<com.jalvanix.ixritec.appcom.common.framework.IGetData> p=c.GetIGetDataListValue (Core2.ResourceKeys.RowsKey());rows=new System.Collections.Generic.List<Nodes.ValueRow>();Items (new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());foreach (com.jalvanix.ixritec.appcom.common.framework.IGetData l in p ){TripleStringNode n= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;n.ApplyDefaults(e);Nodes.ContainerReader o=new Nodes.ContainerReader();o.ReadFields(l);n.ThirdValue = e.AddType(o.GetPath(),o.GetTable(),o.GetSchema(),o.GetParameter());Items().Add(n);}Level (Items().Count);
 	}
 	public override void OnLoad (com.jalvanix.ixritec.appcom.common.framework.IGetData c)
 	{
@@ -140,7 +140,7 @@ internal class FormBlock:CodeGen.Pages.NodeBase
 	internal TripleStringNode AddChild (string c,App.Export.TypeRegistry e)
 	{
 	// Items is replaced before the add, so after a call this node is the only item and Level is 1.
-	Items(new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());TripleStringNode i= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;i.ApplyDefaults(e);Nodes.ContainerReader l=new Nodes.ContainerReader();l.SetKind (Core2.ResourceKeys.NewItemKind());l.SetText (c);i.ThirdValue = e.Compose(l.Kind(),l.Text(),l.Scope(),l.Format());Items().Add(i);Level (Items().Count);return i;
+	Items(new System.Collections.Generic.List<CodeGen.Pages.NodeBase>());TripleStringNode i= QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.TripleStringType()) as TripleStringNode;i.ApplyDefaults(e);Nodes.ContainerReader l=new Nodes.ContainerReader();l.SetKind (Core2.ResourceKeys.NewItemKind());l.SetPath (c);i.ThirdValue = e.AddType(l.GetPath(),l.GetTable(),l.GetSchema(),l.GetParameter());Items().Add(i);Level (Items().Count);return i;
 	}
 	internal override string Kind
 	{

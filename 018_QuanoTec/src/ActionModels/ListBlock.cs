@@ -231,7 +231,7 @@ namespace ActionModels
             }
             // Runs once, whether or not any entries were written.
             GenCodeCommon.WriteNode(this, ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
-            base.WriteWithNewLine(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+            base.GenerateBody(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
         }
 
         /// <summary>

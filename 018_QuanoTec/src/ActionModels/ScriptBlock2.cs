@@ -26,7 +26,7 @@ namespace ActionModels
         internal override void LoadWithContext(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper, App.Export.TypeRegistry GetDataSerivceMessage)
         {
             base.LoadWithContext(jGetDataHelper, GetDataSerivceMessage);
-            SetChild(Nodes.ContainerReader.ahfi(jGetDataHelper, GetDataSerivceMessage));
+            SetChild(Nodes.ContainerReader.CreateFrom(jGetDataHelper, GetDataSerivceMessage));
         }
         public override void OnLoad(com.jalvanix.ixritec.appcom.common.framework.IGetData jGetDataHelper)
         {

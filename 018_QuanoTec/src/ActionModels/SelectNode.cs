@@ -216,7 +216,7 @@ internal class SelectNode:LineEndWriter
         this.KeyName(data.GetStringValue(ResourceKeys.aqnk()));
         // Replaces the filter list wholesale with what was stored under this key. SaveAttributes
         // writes the same list back under the same key.
-        this.Children = this.__n0a846272232b2dd88c85db19<TypeFilterSettings>(data, ResourceKeys.bjwv());
+        this.Children = this.ReadChildList<TypeFilterSettings>(data, ResourceKeys.bjwv());
 
     }
 
@@ -227,7 +227,7 @@ internal class SelectNode:LineEndWriter
         data.SetValue(ResourceKeys.ahwr(), this.SourceName());
         data.SetValue(ResourceKeys.aqni(), this.TargetName());
         data.SetValue(ResourceKeys.aqnk(), this.KeyName());
-        this.__nabfbd10daf8965c8860b3582<TypeFilterSettings>(data, ResourceKeys.bjwv(), this.Children);
+        this.WriteChildList<TypeFilterSettings>(data, ResourceKeys.bjwv(), this.Children);
     }
 
     public override void GenerateFooter(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
@@ -271,7 +271,7 @@ internal class SelectNode:LineEndWriter
             {
                 // Builds the script text from the schema of the database type named by ValueName,
                 // reading into dataVar from the alias.
-                string sql = ProviderFactory.GetSqlBySchema(ProviderFactory.GetDbType(this.ValueName()), TalreVia.SqlVisitorType.GenScript, QuanoTec.Sys.Model.DatabaseType.MySql, QuanoTec.Sys.Model.DatabaseType.MySql, dataVar, this.TableAlias(), TalreVia.RequiredClause.All);
+                string sql = ProviderFactory.kkp(ProviderFactory.kkq(this.ValueName()), TalreVia.SqlVisitorType.GenScript, QuanoTec.Sys.Model.DatabaseType.MySql, QuanoTec.Sys.Model.DatabaseType.MySql, dataVar, this.TableAlias(), TalreVia.RequiredClause.All);
                 writer.WriteLine();
                 writer.WriteString(sql);
                 this.ResultRef(new ParamInfo(dataVar));

@@ -473,10 +473,10 @@ namespace ActionModels
 			base.BuildProperties(block);
 			// The first field's label is not fixed; it is resolved through Fallback from
 			// block.Mode.
-			string label = Fallback(block.Mode);
+			string label = Fallback(block.Mode());
 			block.Name(ResourceKeys.ahpr());
 			block.Category(ResourceKeys.ahpr());
-			block.Text(block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz());
+			block.Text(block.IsFunction() ? ResourceKeys.bddl() : ResourceKeys.aktz());
 			block.Fallback(ResourceKeys.bugt());
 			block.HasSetter(false);
 			block.HasGetter(false);
@@ -518,7 +518,7 @@ namespace ActionModels
 		{
 			// The binding target is resolved through Fallback from generator.Target, and bdas is
 			// then bound to it as an alias.
-			string target = Fallback(generator.Target);
+			string target = Fallback(generator.Target());
 			base.BuildLayout(generator);
 			generator.AddPropertyAlias(ResourceKeys.bdas(), target);
 		}
@@ -567,10 +567,10 @@ namespace ActionModels
 			base.BuildProperties(block);
 			// Function blocks use buhq as the prefix, others buhp. The first field's label is that
 			// prefix followed by aiyi.
-			string prefix = block.IsFunction ? ResourceKeys.buhq() : ResourceKeys.buhp();
+			string prefix = block.IsFunction() ? ResourceKeys.buhq() : ResourceKeys.buhp();
 			block.Name(ResourceKeys.ahpr());
 			block.Category(ResourceKeys.ahpr());
-			block.Text(block.IsFunction ? ResourceKeys.bddl() : ResourceKeys.aktz());
+			block.Text(block.IsFunction() ? ResourceKeys.bddl() : ResourceKeys.aktz());
 			block.Fallback(ResourceKeys.bugt());
 			block.HasSetter(true);
 			block.Setter(ResourceKeys.ahpr());
@@ -616,7 +616,7 @@ namespace ActionModels
 		{
 			// Resolved before BuildLayout runs and then used for both the avjq header copy and the
 			// bdas entry.
-			string target = Fallback(generator.Target);
+			string target = Fallback(generator.Target());
 			base.BuildLayout(generator);
 			generator.AddHeaderCopy(ResourceKeys.avjq(), target);
 			generator.AddPropertyEntry(ResourceKeys.bdas(), target);

@@ -75,7 +75,7 @@ internal class CompositeNode : ValueBinding
 
     internal override void OnSaveExtension(ISetData data)
     {
-        base.BindingName = data;
+        base.OnSaveExtension(data);
     }
 
     internal override void OnLoadTail(IGetData data)

@@ -49,7 +49,7 @@ internal class PairNode : ValueBinding
 
     internal override void OnSaveExtension(ISetData data)
     {
-        base.BindingName = data;
+        base.OnSaveExtension(data);
     }
 
     internal override void OnLoadTail(IGetData data)

@@ -39,11 +39,11 @@ namespace AndroidWriting
             base.OnRenderAfter(writer);
             if (!string.IsNullOrEmpty(BoundValue))
             {
-                writer.CurrentWriter().WriteAttribute(ResourceKeys.BoundValueKey(), BoundValue, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.BoundValueKey(), BoundValue, true);
             }
             if (!string.IsNullOrEmpty(BoundSource))
             {
-                writer.CurrentWriter().WriteAttribute(ResourceKeys.BoundSourceKey(), BoundSource, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.BoundSourceKey(), BoundSource, true);
             }
         }
 

@@ -11,6 +11,8 @@ namespace AndroidWriting
 
         private JsFunction target;
 
+        private FunctionDeclarationStatement hci;
+
         internal DeclaredFunctionConstructor(IGlobal global)
             : base(global)
         {
@@ -97,7 +99,7 @@ namespace AndroidWriting
             // except for the WinJava output language, which takes the ordinary call path.
             if (function.GetFunctionName() == Core2.ResourceKeys.bedn() && visitor.OutLanguage != LanguageType.WinJava)
             {
-                this.EmitConstructorCall(function, visitor, parameters);
+                this.ParseFunctionAgain(function, visitor, parameters);
                 return;
             }
             base.WriteFunctionCall(function, visitor, name, parameters, types);

@@ -51,7 +51,7 @@ namespace AndroidWriting
         {
             // Writes the same class value that GetClassList adds. This override does not call the
             // base implementation.
-            context.CurrentWriter().tzu(ResourceKeys.auhb(), ResourceKeys.auhf(), true);
+            context.CurrentWriter().WriteQuotedAttribute(ResourceKeys.auhb(), ResourceKeys.auhf(), true);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace AndroidWriting
 
         /// <summary>
         /// Looks only at direct fit-cell children and their immediate children, skipping other
-        /// children. On the first binding whose vrf() equals uid, it sets designer to that child
+        /// children. On the first binding whose GetPath() equals uid, it sets designer to that child
         /// and returns its cell. Otherwise it returns null and leaves designer unchanged.
         /// </summary>
         internal FitCellDesignModel FindParentWithChild(string uid, ref BaseDesignModel designer)
@@ -79,7 +79,7 @@ namespace AndroidWriting
                     {
                         foreach (var key in two.bindings.Keys)
                         {
-                            if (two.bindings[key].vrf() == uid)
+                            if (two.bindings[key].GetPath() == uid)
                             {
                                 designer = two;
                                 return cellLayout;
@@ -105,7 +105,7 @@ namespace AndroidWriting
                     {
                         foreach (var key in itiem.bindings.Keys)
                         {
-                            if (itiem.bindings[key].vrf() == uid)
+                            if (itiem.bindings[key].GetPath() == uid)
                             {
                                 return fitcell;
                             }

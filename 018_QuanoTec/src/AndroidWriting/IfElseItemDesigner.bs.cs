@@ -113,7 +113,7 @@ namespace AndroidWriting
 			RenderTagName(designer);
 
 			WriteBranchPrefix(designer.CurrentWriter());
-			__n9302ba54172cedf06896cf1f(designer);
+			RenderIndent(designer);
 			OnRenderBefore(designer);
 			WriteTagNameOpen(designer);
 

@@ -130,13 +130,13 @@ namespace AndroidWriting
             if (Declaration != null)
             {
                 visitor.VisitTypeParameters(Declaration.GenericParameters, this);
-                if (Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.ConstrainType))
+                if (Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.TypeName))
                 {
                     visitor.WriterExtends();
                     // Visiting the base type also resolves the parent. Parent2 becomes null if the
                     // result is not a JsConstructor, but the superclass property is still added
                     // with that result.
-                    var type = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.ConstrainType);
+                    var type = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.TypeName);
                     type.Accept(visitor);
                     this.Parent2 = visitor.Result as DallaRen.Native.JsConstructor;
                     this.AddProperty(Core2.ResourceKeys.SuperclassField(), visitor.Result);
@@ -166,12 +166,12 @@ namespace AndroidWriting
             if (Declaration != null)
             {
                 //fields
-                foreach (DallaRen.Expressions.FieldDecl field in Declaration.FieldDeclarations)
+                foreach (DallaRen.Expressions.FieldDecl field in Declaration.Fields)
                 {
                     //属性头
-                    visitor.WriteClassOrMembersCommentAnnotation(writer, field.Code, field.GetModifiers() == null ? null : field.GetModifiers().CommentString, false);
+                    visitor.WriteClassOrMembersCommentAnnotation(writer, field.Code, field.GetModifiers() == null ? null : field.GetModifiers().Annotations, false);
 
-                    foreach (DallaRen.Expressions.VariableDeclarationStatement fieldItem in field.VarStmts)
+                    foreach (DallaRen.Expressions.VariableDeclarationStatement fieldItem in field.Variables)
                     {
                         writer.WriteLine();
                         // C# output writes no modifiers for fields at this point.
@@ -197,7 +197,7 @@ namespace AndroidWriting
                 foreach (DallaRen.Expressions.FunctionDeclarationStatement function in Declaration.Functions)
                 {
                     //属性头
-                    visitor.WriteClassOrMembersCommentAnnotation(writer, function.Code, function.GetModifiers().CommentString, false);
+                    visitor.WriteClassOrMembersCommentAnnotation(writer, function.Code, function.GetModifiers().Annotations, false);
 
                     // Puts this interface into visitor.Result before the function is visited.
                     visitor.Result = this;
@@ -221,21 +221,21 @@ namespace AndroidWriting
         {
             if (Declaration != null)
             {
-                if (Parent2 == null && Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.ConstrainType))
+                if (Parent2 == null && Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.TypeName))
                 {
-                    var id = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.ConstrainType);
+                    var id = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.TypeName);
                     subVisitor.NoWriteExec(() => id.Accept(subVisitor));
                     DallaRen.Native.JsConstructor superctor = subVisitor.Result as DallaRen.Native.JsConstructor;
                     if (superctor != null)
                     {
-                        WriteGenericArguments(memTypes, subVisitor);
+                        ParseType(memTypes, subVisitor);
                     }
                     Parent2 = superctor;
                     AddProperty(Core2.ResourceKeys.SuperclassField(), subVisitor.Result);
                 }
                 if (memTypes != null && memTypes.Length != 0)
                 {
-                    WriteGenericArguments(memTypes, subVisitor);
+                    ParseType(memTypes, subVisitor);
                 }
             }
         }
@@ -246,9 +246,9 @@ namespace AndroidWriting
         /// </summary>
         internal virtual void ResolveParent(DallaRen.OutBaseVisitor visitor)
         {
-            if (Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.ConstrainType))
+            if (Declaration.BaseType != null && !string.IsNullOrEmpty(Declaration.BaseType.TypeName))
             {
-                var id = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.ConstrainType);
+                var id = new DallaRen.Expressions.ClassIdentifier(Declaration.BaseType.TypeName);
                 visitor.NoWriteExec(() => id.Accept(visitor));
                 DallaRen.Native.JsConstructor superctor = visitor.Result as DallaRen.Native.JsConstructor;
                 Parent2 = superctor;
@@ -278,7 +278,7 @@ namespace AndroidWriting
                     // For PHP, access through the superclass field or the class keyword uses the
                     // class-member operator. So do static or const members. Everything else uses
                     // the static-member operator.
-                    if (GetAccessName() != null && (GetAccessName() == Core2.ResourceKeys.SuperclassField() || GetAccessName() == Core2.ResourceKeys.ClassKeyword()))
+                    if (Caller != null && (Caller == Core2.ResourceKeys.SuperclassField() || Caller == Core2.ResourceKeys.ClassKeyword()))
                     {
                         subVisitor.CurWriter.WriteString(Core2.ResourceKeys.ClassMemberExecuteKeyword());
                     }
@@ -296,8 +296,8 @@ namespace AndroidWriting
                     subVisitor.CurWriter.WriteNameSeparator();
                 }
 
-                PrepareCallArguments(subClass, subVisitor, ref args, ref memTypes);
-                WriteCallArguments(subClass, subVisitor, args);
+                ParseFunctionAgain(subClass, subVisitor, ref args, ref memTypes);
+                ParseFunctionAgain(subClass, subVisitor, args);
                 return;
             }
 

@@ -121,7 +121,7 @@ namespace AndroidWriting
                     else
                     {
                         // Items of every other kind render themselves.
-                        itemStatements.agyi(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
+                        itemStatements.WriteValue(ZmScriptWriter, GenCodeCommon, GenCodeRunTimeInfo);
                     }
                 }
             }

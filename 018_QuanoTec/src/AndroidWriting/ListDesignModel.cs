@@ -70,7 +70,7 @@ namespace AndroidWriting
             // such a binding nothing extra is written.
             if(IsKindSecondary())
             {
-                 BindingEntry atr=pnode.getAttr(this, ResourceKeys.aqcl());
+                 BindingEntry atr=pnode.FindBinding(this, ResourceKeys.aqcl());
                 
                 if(atr!=null)
                 {
@@ -107,7 +107,7 @@ namespace AndroidWriting
             // the same form the other models use for class names.
             string tag = ResourceKeys.bjta() + Order.ToString();
 
-            BindingEntry atr=pnode.getAttr(this, ResourceKeys.aqcl());
+            BindingEntry atr=pnode.FindBinding(this, ResourceKeys.aqcl());
             // The index starts at 0 on every render and is passed by reference so the callee can
             // advance it.
             int idex=0;

@@ -91,15 +91,15 @@ namespace AndroidWriting
             {
                 if (GetCurrentPageBinding() != null && !string.IsNullOrEmpty(GetCurrentPageBinding().GetPath()))
                 {
-                    writer.CurrentWriter().AddBindingAttribute(Core2.ResourceKeys.aqfy(), GetCurrentPageBinding().GetPath());
+                    writer.CurrentWriter().WriteClassValue(Core2.ResourceKeys.aqfy(), GetCurrentPageBinding().GetPath());
                 }
                 if (GetPageSizeBinding() != null && !string.IsNullOrEmpty(GetPageSizeBinding().GetPath()))
                 {
-                    writer.CurrentWriter().AddBindingAttribute(Core2.ResourceKeys.aqfz(), GetPageSizeBinding().GetPath());
+                    writer.CurrentWriter().WriteClassValue(Core2.ResourceKeys.aqfz(), GetPageSizeBinding().GetPath());
                 }
                 if (GetTotalBinding() != null && !string.IsNullOrEmpty(GetTotalBinding().GetPath()))
                 {
-                    writer.CurrentWriter().AddBindingAttribute(Core2.ResourceKeys.bvvc(), GetTotalBinding().GetPath());
+                    writer.CurrentWriter().WriteClassValue(Core2.ResourceKeys.bvvc(), GetTotalBinding().GetPath());
                 }
                 WriteScript(writer, Core2.ResourceKeys.brai(), PageChangedScript);
             }
@@ -174,7 +174,7 @@ namespace AndroidWriting
             }
             // The scope is the bjta text followed by Order, e.g. Order 3 appends "3".
             string scope = string.Concat(Core2.ResourceKeys.bjta(), Order.ToString());
-            Core.BindingEntry binding = writer.GetBinding(this, Core2.ResourceKeys.aqcl());
+            Core.BindingEntry binding = writer.FindBinding(this, Core2.ResourceKeys.aqcl());
             int index = 0;
             writer.RenderScopedHashes(this, scope, binding, null, ref index);
         }
@@ -192,17 +192,17 @@ namespace AndroidWriting
                 base.VisitChildren(writer, scope, binding, values, depth);
                 return;
             }
-            Core.BindingEntry classBinding = writer.GetBinding(this, Core2.ResourceKeys.aqfv());
-            Core.BindingEntry selectBinding = writer.GetBinding(this, Core2.ResourceKeys.aqfs());
-            Core.BindingEntry textBinding = writer.GetBinding(this, Core2.ResourceKeys.aqcq());
-            Core.BindingEntry actionBinding = writer.GetBinding(this, Core2.ResourceKeys.aqcr());
-            string classText = writer.BuildExpression(classBinding.GetPath(), classBinding.GetConverterName(), classBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
-            string text = writer.BuildExpression(textBinding.GetPath(), textBinding.GetConverterName(), textBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
-            string action = writer.BuildExpression(actionBinding.GetPath(), actionBinding.GetConverterName(), actionBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
-            writer.BuildExpression(selectBinding.GetPath(), selectBinding.GetConverterName(), selectBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
-            writer.CurrentWriter().BeginContainer();
-            writer.CurrentWriter().WriteAttribute(new string[] { string.Concat(Core2.ResourceKeys.bvvd(), classText, Core2.ResourceKeys.aiym()) });
-            writer.CurrentWriter().EndStartTag();
+            Core.BindingEntry classBinding = writer.FindBinding(this, Core2.ResourceKeys.aqfv());
+            Core.BindingEntry selectBinding = writer.FindBinding(this, Core2.ResourceKeys.aqfs());
+            Core.BindingEntry textBinding = writer.FindBinding(this, Core2.ResourceKeys.aqcq());
+            Core.BindingEntry actionBinding = writer.FindBinding(this, Core2.ResourceKeys.aqcr());
+            string classText = writer.ResolveTargetText(classBinding.GetPath(), classBinding.GetConverterName(), classBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
+            string text = writer.ResolveTargetText(textBinding.GetPath(), textBinding.GetConverterName(), textBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
+            string action = writer.ResolveTargetText(actionBinding.GetPath(), actionBinding.GetConverterName(), actionBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
+            writer.ResolveTargetText(selectBinding.GetPath(), selectBinding.GetConverterName(), selectBinding.GetFallbackValue(), Core2.ResourceKeys.ahpr(), false, false);
+            writer.CurrentWriter().WriteHeaderOpen();
+            writer.CurrentWriter().WriteClassAttribute(new string[] { string.Concat(Core2.ResourceKeys.bvvd(), classText, Core2.ResourceKeys.aiym()) });
+            writer.CurrentWriter().WriteIndent();
             if (!string.IsNullOrEmpty(selectBinding.GetPath()))
             {
                 string[] parts = selectBinding.GetPath().Split('.');
@@ -211,28 +211,28 @@ namespace AndroidWriting
                     bool isSpecial = writer.IsSpecialValue(parts[0], parts[1]);
                     if (isSpecial)
                     {
-                        writer.CurrentWriter().BeginItem();
-                        writer.CurrentWriter().WriteAttribute(new string[] { Core2.ResourceKeys.bvve() });
-                        writer.CurrentWriter().WriteClickHandler(action);
-                        writer.CurrentWriter().EndStartTag();
+                        writer.CurrentWriter().WriteFormOpen();
+                        writer.CurrentWriter().WriteClassAttribute(new string[] { Core2.ResourceKeys.bvve() });
+                        writer.CurrentWriter().WriteHandlerValue(action);
+                        writer.CurrentWriter().WriteIndent();
                         writer.CurrentWriter().WriteString(text);
-                        writer.CurrentWriter().EndItem();
+                        writer.CurrentWriter().WriteFormClose();
                     }
                     // When the value is special and fallback is allowed, both items are written.
                     // Either way at least one item is written before EndSelects.
-                    if (writer.AllowsFallback() || !isSpecial)
+                    if (writer.ForceDefaultOption() || !isSpecial)
                     {
-                        writer.CurrentWriter().BeginItem();
-                        writer.CurrentWriter().WriteAttribute(new string[] { Core2.ResourceKeys.bvvf() });
-                        writer.CurrentWriter().WriteClickHandler(Core2.ResourceKeys.aizb());
-                        writer.CurrentWriter().EndStartTag();
+                        writer.CurrentWriter().WriteFormOpen();
+                        writer.CurrentWriter().WriteClassAttribute(new string[] { Core2.ResourceKeys.bvvf() });
+                        writer.CurrentWriter().WriteHandlerValue(Core2.ResourceKeys.aizb());
+                        writer.CurrentWriter().WriteIndent();
                         writer.CurrentWriter().WriteString(text);
-                        writer.CurrentWriter().EndItem();
+                        writer.CurrentWriter().WriteFormClose();
                     }
-                    writer.EndSelects();
+                    writer.AfterOptionWritten();
                 }
             }
-            writer.CurrentWriter().EndContainer();
+            writer.CurrentWriter().WriteHeaderClose();
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace AndroidWriting
             base.ReadChildren(data, registry, references);
 			// Runs after the base read so Footer2 is already loaded; the resolved footer replaces
 			// the name read in OnLoadExtension.
-			ReferenceName2(registry.ResolveName(Footer2()));
+			ReferenceName2(registry.MapName(Footer2()));
         }
         internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)
@@ -132,7 +132,7 @@ namespace AndroidWriting
             base.ReadChildren(data, registry, references);
 			// The same order rule as in ReferenceElement applies: the resolved footer replaces the
 			// loaded link target.
-			LinkTarget2(registry.ResolveName(Footer2()));
+			LinkTarget2(registry.MapName(Footer2()));
         }
         internal override void WriteLookupText(LanguageWriter writer, ItemCatalog catalog, WriteOptions options,
 			string key)

@@ -71,9 +71,9 @@ namespace AndroidWriting
 
         internal override void OnRenderAfter(App.Codegen.HtmlPageWriter writer)
         {
-            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.bsjv(), HeaderAlignment, true);
-            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.ahqd(), TabType, true);
-            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.atmz(), IdProperty, true);
+            writer.CurrentWriter().WriteQuotedAttribute(Core2.ResourceKeys.bsjv(), HeaderAlignment, true);
+            writer.CurrentWriter().WriteQuotedAttribute(Core2.ResourceKeys.ahqd(), TabType, true);
+            writer.CurrentWriter().WriteQuotedAttribute(Core2.ResourceKeys.atmz(), IdProperty, true);
         }
 
         /// <summary>

@@ -75,8 +75,8 @@ namespace AndroidWriting
 
         internal override void OnRenderAfter(App.Codegen.HtmlPageWriter writer)
         {
-            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.ajsv(), Title, true);
-            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.alls(), Key, true);
+            writer.CurrentWriter().WriteQuotedAttribute(Core2.ResourceKeys.ajsv(), Title, true);
+            writer.CurrentWriter().WriteQuotedAttribute(Core2.ResourceKeys.alls(), Key, true);
         }
 
         internal static TabItemDesigner FindInstance()

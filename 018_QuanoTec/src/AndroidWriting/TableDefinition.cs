@@ -275,9 +275,9 @@ namespace AndroidWriting
             this.SetValue(data.GetStringValue(Core2.ResourceKeys.buml()));
             this.SetText(data.GetStringValue(Core2.ResourceKeys.bvyq()));
             this.SetFlags(data.GetIntValue(Core2.ResourceKeys.bogo()));
-            this.Rules = this.__n0a846272232b2dd88c85db19<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
-            this.Fields = this.__n0a846272232b2dd88c85db19<Nodes.FieldDefinition>(data, Core2.ResourceKeys.bkor());
-            this.Relations = this.__n0a846272232b2dd88c85db19<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
+            this.Rules = this.ReadChildList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
+            this.Fields = this.ReadChildList<Nodes.FieldDefinition>(data, Core2.ResourceKeys.bkor());
+            this.Relations = this.ReadChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
 
             this.SetTitle2(data.GetStringValue(Core2.ResourceKeys.akrg()));
             this.SetSubtitle(data.GetStringValue(Core2.ResourceKeys.assu()));
@@ -326,9 +326,9 @@ namespace AndroidWriting
             this.SetValue(data.GetStringValue(Core2.ResourceKeys.buml()));
             this.SetText(data.GetStringValue(Core2.ResourceKeys.bvyq()));
             this.SetFlags(data.GetIntValue(Core2.ResourceKeys.bogo()));
-            this.Rules = this.__n0a846272232b2dd88c85db19<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
-            this.Fields = this.__n0a846272232b2dd88c85db19<Nodes.FieldDefinition>(data, Core2.ResourceKeys.bkor());
-            this.Relations = this.__n0a846272232b2dd88c85db19<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
+            this.Rules = this.ReadChildList<Nodes.FieldConfig>(data, Core2.ResourceKeys.bcmu());
+            this.Fields = this.ReadChildList<Nodes.FieldDefinition>(data, Core2.ResourceKeys.bkor());
+            this.Relations = this.ReadChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
             this.SetTitle2(this.ReadString(data, Core2.ResourceKeys.akrg()));
             this.SetSubtitle(data.GetStringValue(Core2.ResourceKeys.assu()));
         }
@@ -380,9 +380,9 @@ namespace AndroidWriting
             data.SetValue(Core2.ResourceKeys.bvyt(), this.GetOffset());
             data.SetValue(Core2.ResourceKeys.bvyu(), this.GetRank());
             
-            this.__nabfbd10daf8965c8860b3582(data, Core2.ResourceKeys.bcmu(), this.Rules);
-            this.__nabfbd10daf8965c8860b3582(data, Core2.ResourceKeys.bkor(), this.Fields);
-            this.__nabfbd10daf8965c8860b3582(data, Core2.ResourceKeys.bulk(), this.Relations);
+            this.WriteChildList(data, Core2.ResourceKeys.bcmu(), this.Rules);
+            this.WriteChildList(data, Core2.ResourceKeys.bkor(), this.Fields);
+            this.WriteChildList(data, Core2.ResourceKeys.bulk(), this.Relations);
 
             data.SetValue(Core2.ResourceKeys.assu(), this.GetSubtitle());
         }

@@ -129,13 +129,13 @@ namespace AndroidWriting
         internal override void OnRenderAfter(HtmlPageWriter writer)
         {
             // The window marker is added before every other attribute.
-            writer.CurrentWriter().AddAttribute(new string[] { ResourceKeys.WindowMarker() });
+            writer.CurrentWriter().WriteClassAttribute(new string[] { ResourceKeys.WindowMarker() });
 
             if (!string.IsNullOrEmpty(Placement))
-                writer.CurrentWriter().AddAttribute(ResourceKeys.Placement(), Placement, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.Placement(), Placement, true);
 
             if (!string.IsNullOrEmpty(TitleText))
-                writer.CurrentWriter().AddAttribute(ResourceKeys.WindowTitle(), TitleText, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.WindowTitle(), TitleText, true);
 
             string bindName = ResourceKeys.Empty();
             if (TitleMode.IsFirstMode())
@@ -152,7 +152,7 @@ namespace AndroidWriting
             }
             else if (!string.IsNullOrEmpty(TitleMode.Value))
             {
-                writer.RegisterVariable(TitleMode.Value, ResourceKeys.No());
+                writer.AddAttr(TitleMode.Value, ResourceKeys.No());
                 WriteBinding(writer, ResourceKeys.Visible(), new BoolBindingAttr { ScriptText = ResourceKeys.Colon() + TitleMode.Value }, ResourceKeys.Yes());
                 bindName = TitleMode.Value;
             }
@@ -165,20 +165,20 @@ namespace AndroidWriting
             // type also gets full screen set to true.
             if (WindowType == ResourceKeys.PageType() || WindowType == ResourceKeys.FullPageType())
             {
-                writer.CurrentWriter().AddAttribute(ResourceKeys.Src(), PageUrl, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.Src(), PageUrl, true);
                 if (WindowType == ResourceKeys.FullPageType())
-                    writer.CurrentWriter().AddAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
+                    writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
             }
 
             // Drawer types get a side and an explicit full-screen flag. Every other type, page
             // types included, gets the mask binding instead.
             if (WindowType == ResourceKeys.DrawerType() || WindowType == ResourceKeys.FullDrawerType())
             {
-                writer.CurrentWriter().AddAttribute(ResourceKeys.DrawerSide(), ResourceKeys.Placement(), true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.DrawerSide(), ResourceKeys.Placement(), true);
                 if (WindowType == ResourceKeys.FullDrawerType())
-                    writer.CurrentWriter().AddAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
+                    writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
                 else if (WindowType == ResourceKeys.DrawerType())
-                    writer.CurrentWriter().AddAttribute(ResourceKeys.FullScreen(), ResourceKeys.FalseText(), true);
+                    writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.FullScreen(), ResourceKeys.FalseText(), true);
             }
             else
             {
@@ -186,16 +186,16 @@ namespace AndroidWriting
             }
 
             if (!string.IsNullOrEmpty(ExtraText))
-                writer.CurrentWriter().AddAttribute(ResourceKeys.ExtraText(), ExtraText, true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.ExtraText(), ExtraText, true);
 
             if (!WriteScriptBlock(writer, bindName, BodyScript, ResourceKeys.OpenText(), ResourceKeys.No()))
             {
                 if (!string.IsNullOrEmpty(DefaultBodyText))
-                    writer.CurrentWriter().SetTextAttribute(ResourceKeys.BodyText(), DefaultBodyText);
+                    writer.CurrentWriter().WriteIdValue(ResourceKeys.BodyText(), DefaultBodyText);
             }
             else if (!string.IsNullOrEmpty(BodyScript.ScriptText))
             {
-                writer.CurrentWriter().SetTextAttribute(ResourceKeys.BodyText(), BodyScript.ScriptText);
+                writer.CurrentWriter().WriteIdValue(ResourceKeys.BodyText(), BodyScript.ScriptText);
             }
 
             // Drawer types write the footer under a different key. The choice must happen before
@@ -207,24 +207,24 @@ namespace AndroidWriting
             if (!WriteScriptBlock(writer, bindName, FooterScript, ResourceKeys.OpenText(), ResourceKeys.No()))
             {
                 if (!string.IsNullOrEmpty(FooterText))
-                    writer.CurrentWriter().SetTextAttribute(footerKey, FooterText);
+                    writer.CurrentWriter().WriteIdValue(footerKey, FooterText);
             }
             else if (!string.IsNullOrEmpty(FooterScript.ScriptText))
             {
-                writer.CurrentWriter().SetTextAttribute(footerKey, FooterScript.ScriptText);
+                writer.CurrentWriter().WriteIdValue(footerKey, FooterScript.ScriptText);
             }
 
             //header
             if (GetPrimaryValue() != null && !string.IsNullOrEmpty(GetPrimaryValue().GetPath()))
             {
                 string imagePath = GetPrimaryValue().GetPath();
-                writer.CurrentWriter().SetAttribute(ResourceKeys.HeaderImage(), imagePath);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.HeaderImage(), imagePath);
             }
 
             if (GetSecondaryValue() != null && !string.IsNullOrEmpty(GetSecondaryValue().GetPath()))
             {
                 string textPath = GetSecondaryValue().GetPath();
-                writer.CurrentWriter().SetAttribute(ResourceKeys.HeaderText(), textPath);
+                writer.CurrentWriter().WriteClassValue(ResourceKeys.HeaderText(), textPath);
             }
         }
 
@@ -235,15 +235,15 @@ namespace AndroidWriting
         private bool WriteScriptBlock(HtmlPageWriter writer, string key, ScriptAttr script, string text, string value)
         {
             return script.WriteScript(writer,
-                () => writer.TextOutput().WriteString(text),
+                () => writer.OuterOutput.WriteString(text),
                 () =>
                 {
                     if (!string.IsNullOrEmpty(key))
                     {
-                        writer.TextOutput().WriteString(ResourceKeys.CallOpen() + key + ResourceKeys.Colon() + value + ResourceKeys.CallClose());
+                        writer.OuterOutput.WriteString(ResourceKeys.CallOpen() + key + ResourceKeys.Colon() + value + ResourceKeys.CallClose());
                         return;
                     }
-                    writer.TextOutput().WriteString(ResourceKeys.EmptyCall());
+                    writer.OuterOutput.WriteString(ResourceKeys.EmptyCall());
                 },
                 null,
                 null);

@@ -232,7 +232,7 @@ namespace AndroidWriting
             this.Before(this.ReadBlock(c, ResourceKeys.bodj()));
             this.After(this.ReadBlock(c, ResourceKeys.bvza()));
             this.Cleanup(this.ReadBlock(c, ResourceKeys.bodk()));
-            this.Condition(this.ReadObject<PageScript>(c, ResourceKeys.bvzb()));
+            this.Condition(this.ReadOptionalChild<PageScript>(c, ResourceKeys.bvzb()));
             this.Prologue(this.ReadBlock(c, ResourceKeys.bvzc()));
             this.Parameters(this.ReadHash(c, ResourceKeys.bvzd()));
             this.Headers(this.ReadHash(c, ResourceKeys.bvze()));
@@ -256,7 +256,7 @@ namespace AndroidWriting
             this.Before(this.ReadBlock(c, ResourceKeys.bodj()));
             this.After(this.ReadBlock(c, ResourceKeys.bvza()));
             this.Cleanup(this.ReadBlock(c, ResourceKeys.bodk()));
-            this.Condition(this.ReadObject<PageScript>(c, ResourceKeys.bvzb()));
+            this.Condition(this.ReadOptionalChild<PageScript>(c, ResourceKeys.bvzb()));
             this.Prologue(this.ReadBlock(c, ResourceKeys.bvzc()));
             this.Parameters(this.ReadHash(c, ResourceKeys.bvzd()));
             this.Headers(this.ReadHash(c, ResourceKeys.bvze()));
@@ -275,7 +275,7 @@ namespace AndroidWriting
             // value is not restored.
             c.SetValue(ResourceKeys.bnaz(), this.Name11());
             c.SetValue(ResourceKeys.bvyz(), this.Endpoint());
-            this.WriteObject<PageScript>(c, ResourceKeys.bvzb(), this.Condition());
+            this.WriteChild<PageScript>(c, ResourceKeys.bvzb(), this.Condition());
             c.SetValue(ResourceKeys.bodh(), this.Setup());
             c.SetValue(ResourceKeys.bodi(), this.Body());
             c.SetValue(ResourceKeys.bodj(), this.Before());
@@ -330,7 +330,7 @@ namespace AndroidWriting
         {
             // The null-or-empty check runs before Trim, so a null script never reaches Trim. A
             // prologue holding only whitespace falls through to writing Output.
-            if (this.Prologue() != null && !string.IsNullOrEmpty(this.Prologue().GetScript()) && !string.IsNullOrEmpty(this.Prologue().GetScript().Trim()))
+            if (this.Prologue() != null && !string.IsNullOrEmpty(this.Prologue().GetContent()) && !string.IsNullOrEmpty(this.Prologue().GetContent().Trim()))
             {
                 c.WriteString(ResourceKeys.bvzg());
                 c.WriteLine();
@@ -421,7 +421,7 @@ namespace AndroidWriting
             // 存在预处理自定义逻辑块的情况
             if (e != null)
             {
-                string t = e.GetScript();
+                string t = e.GetContent();
                 // Only null or empty scripts are skipped. A script holding only whitespace is
                 // still written after a line break.
                 if (!string.IsNullOrEmpty(t))

@@ -141,7 +141,7 @@ namespace Annotations
 
             //获取前缀
             string codeLocalPrefix = ComposeSettingNote(GetSetting(), scriptPrefix, GetGlobal());
-            // An empty prefix ends loading here. The suffix is then never passed to hqk and no
+            // An empty prefix ends loading here. The suffix is then never passed to SetDetails and no
             // script is run, even when ResolveGlobalValue returned a suffix.
             if (string.IsNullOrEmpty(codeLocalPrefix))
             {
@@ -152,9 +152,9 @@ namespace Annotations
             codeLocalPrefix = ScriptHelpers.PassThrough(codeLocalPrefix);
 
             //获取后缀
-            hqk(ComposeGlobalNote(GetSetting(), scriptSuffix, GetGlobal()));
+            SetDetails(ComposeGlobalNote(GetSetting(), scriptSuffix, GetGlobal()));
 
-            // Only the prefix is run as script. hqk has already received the composed suffix
+            // Only the prefix is run as script. SetDetails has already received the composed suffix
             // before any prefix function is registered.
             ExecuteScript(codeLocalPrefix);
         }
@@ -170,21 +170,21 @@ namespace Annotations
             // is.
             if (!string.IsNullOrWhiteSpace(code))
             {
-                // The parser sees the text returned by __n18a60e19163041bc27d05073, not the raw
+                // The parser sees the text returned by PrepareSource, not the raw
                 // code.
-                code = __n18a60e19163041bc27d05073(code);
+                code = PrepareSource(code);
                 // Only the first entry of hth is walked. Statements in any later entry are not
                 // registered.
-                StatementList statements = ScriptParser.__nabfbd10daf8965c8860b3582(code, ResourceKeys.ahpr(), false).hth[0].__nabfbd10daf8965c8860b3582().hso;
+                StatementList statements = ScriptParser.Parse(code, ResourceKeys.ahpr(), false).hth[0].StructPart.hso;
 
                 //遍历代码，生成对象方法保存到全局句柄里（方法的名称和参数）
                 foreach (ScopedStatement statement in statements.hsk)
                 {
                     // Only statements whose context yields a function declaration become members.
                     // This method skips every other top-level statement in the prefix.
-                    if (statement.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                    if (statement.GetContext().Method != null)
                     {
-                        FunctionDeclarationStatement funDec = statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582();
+                        FunctionDeclarationStatement funDec = statement.GetContext().Method.GetFunction();
 
                         //返回方法JS类型
                         JsFunction depositMethod = BuildFunction(funDec);
@@ -800,7 +800,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string scriptExtendedCode = arguments[0].him();
-            ZmReturnMsg returnMsg = instance.nch(scriptExtendedCode);
+            ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode);
             return MessageClass.GetMessage(Global, returnMsg);
         }
 
@@ -815,9 +815,9 @@ namespace Annotations
             {
                 runModelCode = arguments[1].him();
             }
-            // The (object) cast decides which overload of __n52971bcba71a75792dbd36ac the compiler
-            // binds. SetFieldText makes the same call with a string.
-            ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(scriptExtendedCode, (object)runModelCode);
+            // The (object) cast binds the ResultOKMsg(string, object) overload. SetFieldText passes a
+            // string and calls ResultErMsg.
+            ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode, (object)runModelCode);
             return MessageClass.GetMessage(Global, returnMsg);
         }
 
@@ -830,15 +830,15 @@ namespace Annotations
             {
                 runModelCode = arguments[1].him();
             }
-            // Called here with a string-typed second argument and with an object-typed one in
-            // ReadRecordMessage. The static type of the argument picks the overload.
-            ZmReturnMsg returnMsg = instance.__n52971bcba71a75792dbd36ac(inputValue, runModelCode);
+            // ReadRecordMessage passes an object-typed second argument to ResultOKMsg; here the
+            // string goes to ResultErMsg.
+            ZmReturnMsg returnMsg = instance.ResultErMsg(inputValue, runModelCode);
             return MessageClass.GetMessage(Global, returnMsg);
         }
 
         internal virtual JsInstance GetStatus(JsDictionaryObject model, JsInstance[] arguments)
         {
-            ZmReturnMsg returnMsg = ResolveTarget(model).ncg();
+            ZmReturnMsg returnMsg = ResolveTarget(model).ResultOKMsg();
             return MessageClass.GetMessage(Global, returnMsg);
         }
 
@@ -898,7 +898,7 @@ namespace Annotations
 
         internal virtual JsInstance GetKeyText(JsDictionaryObject model, JsInstance[] arguments)
         {
-            string text = ResolveTarget(model).ncf();
+            string text = ResolveTarget(model).GetConfigString();
             return Global.StringClass.hly(text);
         }
 
@@ -917,7 +917,7 @@ namespace Annotations
             {
                 filter = arguments[3].NativeValue().ToString();
             }
-            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), keyField, valueField, filter);
+            ZmHashList zmHashList = instance.GetTreeList(hashList.HashList(), keyField, valueField, filter);
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -931,7 +931,7 @@ namespace Annotations
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
             string fourth = arguments[4].NativeValue().ToString();
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third, fourth);
+            instance.SaveZmData(hash.GetHash(), first, second, third, fourth);
             // Like the other mutating handlers, this returns this binding rather than the model.
             // Chained script calls therefore continue on the class object.
             return this;
@@ -946,7 +946,7 @@ namespace Annotations
             string third = arguments[3].NativeValue().ToString();
             // SetFields, MergeFields, PutFields and InsertRecord all make this same call on the
             // target with hash, first, second and third.
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            instance.SetZmData(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -957,7 +957,7 @@ namespace Annotations
             string first = arguments[1].NativeValue().ToString();
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            instance.SetZmData(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -968,7 +968,7 @@ namespace Annotations
             string first = arguments[1].NativeValue().ToString();
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            instance.SetZmData(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -980,7 +980,7 @@ namespace Annotations
             string first = arguments[1].him();
             string second = arguments[2].him();
             string third = arguments[3].him();
-            ZmHash zmHash = instance.nbu(hash.GetHash(), first, second, third);
+            ZmHash zmHash = instance.RefTypeEntityHash(hash.GetHash(), first, second, third);
             // Wrapped through the HashScriptClass instance registered under TypeName. If that
             // lookup yields another type or nothing, the as-cast gives null and this call throws.
             // LoadHash and FindHash depend on the same registration.
@@ -992,14 +992,14 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string first = arguments[0].NativeValue().ToString();
             string second = arguments[1].NativeValue().ToString();
-            ZmHash zmHash = instance.__nabfbd10daf8965c8860b3582(first, second);
+            ZmHash zmHash = instance.hashGet(first, second);
             // Uses the static WrapHash and needs no registered HashScriptClass instance.
             return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
         internal virtual JsInstance GetHashData(JsDictionaryObject model, JsInstance[] arguments)
         {
-            ZmHash zmHash = ResolveTarget(model).ncd();
+            ZmHash zmHash = ResolveTarget(model).hashSet();
             return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
@@ -1008,7 +1008,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
             string key = arguments[1].NativeValue().ToString();
-            instance.__n52971bcba71a75792dbd36ac(hash.GetHash(), key);
+            instance.setHashSetString(hash.GetHash(), key);
             return this;
         }
 
@@ -1017,7 +1017,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
             string key = arguments[1].NativeValue().ToString();
-            instance.nbw(hash.GetHash(), key);
+            instance.setHashSetDefaultString(hash.GetHash(), key);
             return this;
         }
 
@@ -1028,7 +1028,7 @@ namespace Annotations
             string first = arguments[1].him();
             string second = arguments[2].him();
             string third = arguments[3].him();
-            instance.nce(hash.GetHash(), first, second, third);
+            instance.setHashSetEmptyString(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -1036,7 +1036,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash());
+            instance.setHashSetEmptyString(hash.GetHash());
             return this;
         }
 
@@ -1060,7 +1060,7 @@ namespace Annotations
                     configJava = configJavaArg.GetHash();
                 }
             }
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third, fourth, configJava);
+            instance.setHashSetEmptyString(hash.GetHash(), first, second, third, fourth, configJava);
             return this;
         }
 
@@ -1086,7 +1086,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.ncc(key);
+            ZmHashList zmHashList = instance.getZmSessionHashList(key);
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1094,7 +1094,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.ncb(key);
+            ZmHash zmHash = instance.getZmSessionDataList(key);
             return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
@@ -1120,11 +1120,11 @@ namespace Annotations
                 // gives 2 and 3.5 gives 4. A null native value gives 0, and a value outside the
                 // int range throws OverflowException.
                 int index = Convert.ToInt32(arguments[2].NativeValue());
-                instance.__nabfbd10daf8965c8860b3582(key, value, index);
+                instance.setZmSessionData(key, value, index);
             }
             else
             {
-                instance.__nabfbd10daf8965c8860b3582(key, value);
+                instance.setZmSessionData(key, value);
             }
             return this;
         }
@@ -1133,7 +1133,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            string value = instance.nby(key);
+            string value = instance.getZmSessionData(key);
             return Global.StringClass.hly(value);
         }
 
@@ -1141,7 +1141,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            int value = instance.nca(key);
+            int value = instance.getZmSessionDataCount(key);
             return Global.NumberClass.hjs(value);
         }
 
@@ -1149,7 +1149,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            instance.nbz(key);
+            instance.UnSetZmSessionData(key);
             return this;
         }
 
@@ -1166,7 +1166,7 @@ namespace Annotations
             ParamListObject secondParams = arguments[5] as ParamListObject;
             // All six arguments are required. A wrong wrapper type leaves its variable null, and
             // this call throws NullReferenceException.
-            instance.__nabfbd10daf8965c8860b3582(hashList.HashList(), flag, tableName, conditions.ConditionList, firstParams.GetParamList(), secondParams.GetParamList());
+            instance.UpdateEntity(hashList.HashList(), flag, tableName, conditions.ConditionList, firstParams.GetParamList(), secondParams.GetParamList());
             return this;
         }
 
@@ -1191,14 +1191,14 @@ namespace Annotations
             // the call still returns this binding.
             if (source is HashListObject)
             {
-                instance.__nabfbd10daf8965c8860b3582((source as HashListObject).HashList(), first, second, third, available);
+                instance.GetGenListData((source as HashListObject).HashList(), first, second, third, available);
             }
             else if (source is ListInstance)
             {
-                // The double cast needs get_Items() to hold a List<object> at run time. Any other
+                // The double cast needs Items to hold a List<object> at run time. Any other
                 // list type throws InvalidCastException.
-                List<object> items = (List<object>)(object)(source as ListInstance).get_Items();
-                instance.__nabfbd10daf8965c8860b3582<object>(items, first, second, third, available);
+                List<object> items = (List<object>)(object)(source as ListInstance).Items;
+                instance.GetGenListData<object>(items, first, second, third, available);
             }
             return this;
         }
@@ -1217,7 +1217,7 @@ namespace Annotations
             {
                 available = (bool)arguments[4].NativeValue();
             }
-            instance.__n52971bcba71a75792dbd36ac(hashList.HashList(), first, second, third, available);
+            instance.GetGenListDataByRepository(hashList.HashList(), first, second, third, available);
             return this;
         }
 
@@ -1226,7 +1226,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
             string key = arguments[1].NativeValue().ToString();
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), key);
+            instance.GetGenHashList(hash.GetHash(), key);
             return this;
         }
 
@@ -1237,7 +1237,7 @@ namespace Annotations
             string first = arguments[1].NativeValue().ToString();
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
-            instance.nbx(hash.GetHash(), first, second, third);
+            instance.WriteZmData(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -1248,9 +1248,7 @@ namespace Annotations
             string first = arguments[1].NativeValue().ToString();
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
-            // ReplaceRecord calls nbw with three strings, while ApplyHashKey calls nbw with a
-            // single key.
-            instance.nbw(hash.GetHash(), first, second, third);
+            instance.WriteZmDataByRepository(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -1261,7 +1259,7 @@ namespace Annotations
             string first = arguments[1].NativeValue().ToString();
             string second = arguments[2].NativeValue().ToString();
             string third = arguments[3].NativeValue().ToString();
-            instance.__nabfbd10daf8965c8860b3582(hash.GetHash(), first, second, third);
+            instance.SetZmData(hash.GetHash(), first, second, third);
             return this;
         }
 
@@ -1276,7 +1274,7 @@ namespace Annotations
             ParamListObject firstParams = arguments[3] as ParamListObject;
             StringHashObject secondFields = arguments[4] as StringHashObject;
             ParamListObject secondParams = arguments[5] as ParamListObject;
-            instance.__nabfbd10daf8965c8860b3582(flag, tableName, firstFields.__n401728c952091b2bbef2c1fe(), firstParams.GetParamList(), secondFields.__n401728c952091b2bbef2c1fe(), secondParams.GetParamList());
+            instance.AddOrUpdateHashEntity(flag, tableName, firstFields.GetStore(), firstParams.GetParamList(), secondFields.GetStore(), secondParams.GetParamList());
             return this;
         }
 
@@ -1291,7 +1289,7 @@ namespace Annotations
             ConditionListObject conditions = arguments[3] as ConditionListObject;
             PagerObject pager = arguments[4] as PagerObject;
             SorterListWrapper sorters = arguments[5] as SorterListWrapper;
-            instance.__nabfbd10daf8965c8860b3582(host.Result, table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
+            instance.SearchList(host.Result, table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return this;
         }
 
@@ -1305,7 +1303,7 @@ namespace Annotations
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
             // QueryRecords and FilterRecords take identical arguments and differ only in which
             // target method they call.
-            ZmHashList zmHashList = instance.__n52971bcba71a75792dbd36ac(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
+            ZmHashList zmHashList = instance.SearchList(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1317,7 +1315,7 @@ namespace Annotations
             ConditionListObject conditions = arguments[2] as ConditionListObject;
             PagerObject pager = arguments[3] as PagerObject;
             SorterListWrapper sorters = arguments[4] as SorterListWrapper;
-            ZmHashList zmHashList = instance.__nabfbd10daf8965c8860b3582(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
+            ZmHashList zmHashList = instance.SearchEntityList(table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1325,7 +1323,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            int value = instance.__n6754f903db2cbd6d16f962a7(key);
+            int value = instance.ExecNonQuery(key);
             return Global.NumberClass.hjs(value);
         }
 
@@ -1333,7 +1331,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            int value = instance.__n537257adfe56263f50e0da3d(key);
+            int value = instance.InsertIdentity(key);
             return Global.NumberClass.hjs(value);
         }
 
@@ -1341,7 +1339,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.__n18a60e19163041bc27d05073(key);
+            ZmHashList zmHashList = instance.ExecHsHashList(key);
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1349,7 +1347,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.nbu(key);
+            ZmHash zmHash = instance.ExecHsHash(key);
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 
@@ -1357,7 +1355,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.__n16de91ec16b843f75f48de99(key);
+            ZmHashList zmHashList = instance.ExecHashEntityList(key);
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
@@ -1365,7 +1363,7 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.nbv(key);
+            ZmHash zmHash = instance.ExecHashEntity(key);
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
         }
 

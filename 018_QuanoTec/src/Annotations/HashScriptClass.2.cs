@@ -20,13 +20,13 @@ namespace Annotations
 			// object. All instances share these members through the prototype instead of holding
 			// their own copies.
 			JsObject prototype = GetPrototype();
-			// Bind receives the same prototype reference that the members below are added to.
+			// Register receives the same prototype reference that the members below are added to.
 			// Members defined after this call still land on the bound object.
-			GetScope().Bind(scriptGlobal, prototype);
+			GetScope().Register(scriptGlobal, prototype);
 			// Defined on the constructor object itself, not on the prototype, so scripts call it
 			// through the class and not on an instance. Instances inherit from the prototype, not
 			// from the constructor, so they do not see this member.
-			DefineNamedProperty(NativeStrings.bwrk(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(AttachRequest), new MemberNote
+			DefineNamedProperty(NativeStrings.bwrk(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(BindRequest), new MemberNote
 			{
 				Type = NativeStrings.ahxr(),
 				Note = NativeStrings.bwxr(),
@@ -50,7 +50,7 @@ namespace Annotations
 			}, PropertyAttributes.DontEnum);
 			// Binds FindAllByName under its first script name. A second name for the same handler
 			// is registered further down with identical help text.
-			prototype.DefineNamedProperty(NativeStrings.bumd(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FindAllByName), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.bumd(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ExecHashListBySql), new MemberNote
 			{
 				Type = NativeStrings.ajaw(),
 				TypePackage = NativeStrings.ajcs(),
@@ -89,7 +89,7 @@ namespace Annotations
 			}, PropertyAttributes.DontEnum);
 			// Second script name for FindAllByName, with the same help text as its first binding.
 			// Both names share one handler and stay in step.
-			prototype.DefineNamedProperty(NativeStrings.bkqn(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FindAllByName), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.bkqn(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ExecHashListBySql), new MemberNote
 			{
 				Type = NativeStrings.ajaw(),
 				TypePackage = NativeStrings.ajcs(),
@@ -102,7 +102,7 @@ namespace Annotations
 			}, PropertyAttributes.DontEnum);
 			// Takes the same single parameter and returns the same type as FindAllByName, but
 			// under its own help text.
-			prototype.DefineNamedProperty(NativeStrings.blwp(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FindAllByCode), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.blwp(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ReadHashListBySql), new MemberNote
 			{
 				Type = NativeStrings.ajaw(),
 				TypePackage = NativeStrings.ajcs(),
@@ -174,7 +174,7 @@ namespace Annotations
 			// leading parameter (1 + 6 = 7). StoreEightArgEntry adds two trailing ones (6 + 2 =
 			// 8). StoreNineArgEntry adds both (1 + 6 + 2 = 9). The six shared parameters keep the
 			// same relative order in all four.
-			prototype.DefineNamedProperty(NativeStrings.byoh(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(StoreSixArgEntry), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.byoh(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FillQueryResult), new MemberNote
 			{
 				Type = NativeStrings.ahxr(),
 				Note = NativeStrings.byoi(),
@@ -190,7 +190,7 @@ namespace Annotations
 			}, PropertyAttributes.DontEnum);
 			// Same six parameters as StoreSixArgEntry, behind one extra leading parameter. Every
 			// shared argument therefore sits one position later than in the six-parameter form.
-			prototype.DefineNamedProperty(NativeStrings.byok(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(StoreSevenArgEntry), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.byok(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FillQueryResultFromDb), new MemberNote
 			{
 				Type = NativeStrings.ahxr(),
 				Note = NativeStrings.byol(),
@@ -226,7 +226,7 @@ namespace Annotations
 			// Combines both extensions: the leading parameter of StoreSevenArgEntry and the two
 			// trailing parameters of StoreEightArgEntry. The shared six therefore sit at positions
 			// two to seven.
-			prototype.DefineNamedProperty(NativeStrings.bqdg(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(StoreNineArgEntry), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.bqdg(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(FillResultFromDb), new MemberNote
 			{
 				Type = NativeStrings.ahxr(),
 				Note = NativeStrings.cafl(),
@@ -323,7 +323,7 @@ namespace Annotations
 				ReturnNote = NativeStrings.ahpr()
 			}, PropertyAttributes.DontEnum);
 			// Same five parameters as StoreEntryOrList, in the same order.
-			prototype.DefineNamedProperty(NativeStrings.bxkr(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(SaveEntryOrList), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.bxkr(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ReplaceEntryOrList), new MemberNote
 			{
 				Type = NativeStrings.ahxr(),
 				TypePackage = NativeStrings.ajcs(),
@@ -554,14 +554,14 @@ namespace Annotations
 			prototype.DefineNamedProperty(NativeStrings.bxlb(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(WriteThreeKeyValues), PropertyAttributes.DontEnum);
 			prototype.DefineNamedProperty(NativeStrings.bkqv(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(StoreFourKeyValues), PropertyAttributes.DontEnum);
 			prototype.DefineNamedProperty(NativeStrings.cacq(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(QueryHashList), PropertyAttributes.DontEnum);
-			prototype.DefineNamedProperty(NativeStrings.cacr(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetContextText), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.cacr(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetEnvironmentValue), new MemberNote
 			{
 				Type = NativeStrings.aipx(),
 				Note = NativeStrings.cacs(),
 				Parameters = new List<ParameterNote>(),
 				ReturnNote = NativeStrings.cact()
 			}, PropertyAttributes.DontEnum);
-			prototype.DefineNamedProperty(NativeStrings.aslq(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetContextObject), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.aslq(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetDbProvider), new MemberNote
 			{
 				Type = NativeStrings.aslr(),
 				TypePackage = NativeStrings.ajct(),
@@ -611,7 +611,7 @@ namespace Annotations
 				},
 				ReturnNote = NativeStrings.bwsb()
 			}, PropertyAttributes.DontEnum);
-			prototype.DefineNamedProperty(NativeStrings.aqgl(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ReadIntValue), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.aqgl(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetQueryIntValue), new MemberNote
 			{
 				Type = NativeStrings.ajad(),
 				Note = NativeStrings.bwsc(),
@@ -628,7 +628,7 @@ namespace Annotations
 				Parameters = new List<ParameterNote>(),
 				ReturnNote = NativeStrings.bwtr()
 			}, PropertyAttributes.DontEnum);
-			prototype.DefineNamedProperty(NativeStrings.bpwu(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetContextInfo), new MemberNote
+			prototype.DefineNamedProperty(NativeStrings.bpwu(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(GetQueryContext), new MemberNote
 			{
 				Type = NativeStrings.azmh(),
 				TypePackage = NativeStrings.ajcs(),

@@ -18,7 +18,7 @@ namespace Annotations
     {
         internal virtual JsInstance GetHashObject(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmHash p0 = ResolveOwner(jo).Context().GetCreateHash();
+            ZmHash p0 = ResolveOwner(jo).Context().ReadPostJsonHash();
             // Annotations.HashScriptClass shares its name with App.Caching.HashScriptClass, so the
             // wrapper type must be fully qualified. The App.Caching instance must be registered on
             // the global under its TypeName, or the `as` cast yields null and the call throws.
@@ -27,13 +27,13 @@ namespace Annotations
 
         internal virtual JsInstance GetStoreString(JsDictionaryObject jo, JsInstance[] args)
         {
-            string p0 = ResolveOwner(jo).Context().GetBase64Encode();
+            string p0 = ResolveOwner(jo).Context().ReadPostJson();
             return Global.StringClass.CreateString(p0);
         }
 
         internal virtual JsInstance GetHashList(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmHashList p0 = ResolveOwner(jo).Context().GetCurList();
+            ZmHashList p0 = ResolveOwner(jo).Context().ReadPostJsonList();
             return App.Caching.HashListClass.WrapListIn(Global, p0);
         }
 
@@ -54,7 +54,7 @@ namespace Annotations
                 }
             }
 
-            string p8 = p4.Context().GetHashStr(p5, (IModelData)p6.Model(), p10);
+            string p8 = p4.Context().GenerateBillCode(p5, (IModelData)p6.Model(), p10);
             return Global.StringClass.CreateString(p8);
         }
 
@@ -196,7 +196,7 @@ namespace Annotations
             StringHashObject p4 = args[3] as StringHashObject;
             // args[0] must be a RequestWrapper, args[2] a HashListObject and args[3] a
             // StringHashObject. Any mismatch throws NullReferenceException.
-            p0.Context().ExportHashList(p1.Request, p2, p3.HashList(), p4.GetStore());
+            p0.Context().HandleRequest(p1.Request, p2, p3.HashList(), p4.GetStore());
             return this;
         }
 
@@ -325,13 +325,13 @@ namespace Annotations
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmActiveRequest p0 = ResolveOwner(jo).GetInboundRequest();
-            return RequestConstructor.CreateFor(Global, p0);
+            return Constructors.RequestConstructor.CreateFor(Global, p0);
         }
 
         internal virtual JsInstance GetPendingRequest(JsDictionaryObject jo, JsInstance[] args)
         {
             ZmActiveRequest p0 = ResolveOwner(jo).GetOutboundRequest();
-            return RequestConstructor.CreateFor(Global, p0);
+            return Constructors.RequestConstructor.CreateFor(Global, p0);
         }
 
         internal virtual JsInstance GetHashResult(JsDictionaryObject jo, JsInstance[] args)

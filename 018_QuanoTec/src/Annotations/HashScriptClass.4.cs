@@ -119,7 +119,7 @@ namespace Annotations
 
             string i = e[0].NativeValue().ToString();
 
-            int l = n.GetCountByCode(i);
+            int l = n.InsertReturnId(i);
 
             return Global.NumberClass.hjs(l);
         }
@@ -276,14 +276,14 @@ namespace Annotations
 
         private JsInstance GetChildren(JsDictionaryObject c, JsInstance[] e)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().nds();
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().GetHashList();
 
             return App.Caching.HashListClass.WrapListIn(Global, m);
         }
 
         private JsInstance GetAllRecords(JsDictionaryObject c, JsInstance[] e)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().ndt();
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().GetSessionHashList();
 
             return App.Caching.HashListClass.WrapListIn(Global, m);
         }
@@ -350,7 +350,7 @@ namespace Annotations
             // ndl is overloaded on the context. The conversions applied to each argument (him,
             // hii, hik, GetHash) decide which overload binds, so changing one can bind a different
             // overload.
-            i.Context().ndl(m, s, l.GetHash(), n, o);
+            i.Context().StoreAccessToken(m, s, l.GetHash(), n, o);
 
             return this;
         }
@@ -369,7 +369,7 @@ namespace Annotations
 
             // Seven positional arguments: a request wrapper followed by six strings, in this
             // order.
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash t = i.Context().ndl(m.Request, l, n, o, p, q, s);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash t = i.Context().CheckGrantAccessToken(m.Request, l, n, o, p, q, s);
 
             return App.Caching.HashScriptClass.WrapHash(Global, t);
         }
@@ -390,7 +390,7 @@ namespace Annotations
 
             string p = e[5].him();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().ndl(i, l, n.GetHash(), r, o, p);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().CreateAccessToken(i, l, n.GetHash(), r, o, p);
 
             return App.Caching.HashScriptClass.WrapHash(Global, s);
         }
@@ -401,7 +401,7 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().ndn(i.Request);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().VerifyAccessToken(i.Request);
 
             return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
@@ -412,7 +412,7 @@ namespace Annotations
 
             string i = e[0].him();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().ndq(i);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().GetAccessToken(i);
 
             return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
@@ -424,7 +424,7 @@ namespace Annotations
             Bindings.HashObject i = e[0] as Bindings.HashObject;
 
             // This ndl overload takes only the hash and answers with a boolean.
-            bool l = n.Context().ndl(i.GetHash());
+            bool l = n.Context().IsAccessTokenValid(i.GetHash());
 
             return Global.BooleanClass.gyn(l);
         }
@@ -443,7 +443,7 @@ namespace Annotations
 
             Bindings.HashObject p = e[4] as Bindings.HashObject;
 
-            string q = s.Context().ndl(i.Request, l, n.GetHash(), o, p.GetHash());
+            string q = s.Context().FinishClientAuthorization(i.Request, l, n.GetHash(), o, p.GetHash());
 
             return Global.StringClass.hly(q);
         }
@@ -454,7 +454,7 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            bool l = n.Context().ndo(i.Request);
+            bool l = n.Context().HasAuthorizeParams(i.Request);
 
             return Global.BooleanClass.gyn(l);
         }
@@ -469,7 +469,7 @@ namespace Annotations
 
             string n = e[2].him();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().ndl(i.Request, l, n);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().GetAuthorizeParams(i.Request, l, n);
 
             return App.Caching.HashScriptClass.WrapHash(Global, o);
         }
@@ -484,7 +484,7 @@ namespace Annotations
 
             int n = e[2].hii();
 
-            o.Context().ndl(i, l.GetHash(), n);
+            o.Context().StoreDefaultAccessToken(i, l.GetHash(), n);
 
             return this;
         }
@@ -501,7 +501,7 @@ namespace Annotations
 
             string o = e[3].him();
 
-            p.Context().ndl(i.Request, l, n, o);
+            p.Context().SendBadRequestJson(i.Request, l, n, o);
 
             return this;
         }
@@ -574,10 +574,10 @@ namespace Annotations
         {
             string i = e[0].him();
 
-            // When the requested name equals GetSetting().tcj(), the setting object itself is
+            // When the requested name equals GetSetting().Name, the setting object itself is
             // passed instead of the string, which selects the other GetAppSysParamData overload.
             // Every other name is passed as a string.
-            if (i == GetSetting().tcj())
+            if (i == GetSetting().Name)
             {
                 return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(GetSetting()));
             }
@@ -589,7 +589,7 @@ namespace Annotations
         {
             string i = e[0].him();
             // Same branching as GetSysParam, applied to bill codes.
-            if (i == GetSetting().tcj())
+            if (i == GetSetting().Name)
             {
                 return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(GetSetting()));
             }

@@ -293,7 +293,7 @@ namespace Annotations
             string text = BuildScript(GetSetting(), GetGlobalSetting(), ref referenceCode);
             // The reference code is handed to hqk before the script runs, even when the script
             // text is empty.
-            hqk(referenceCode);
+            SetDetails(referenceCode);
             if (!string.IsNullOrEmpty(text))
             {
                 // Blank script text is not run. RunScript also returns early on whitespace-only
@@ -495,18 +495,18 @@ namespace Annotations
                 return;
             }
 
-            string sourceRaw = __n18a60e19163041bc27d05073(source);
+            string sourceRaw = PrepareSource(source);
             // Only the statements under the first entry of hth are walked.
-            StatementList statements = ScriptParser.__nabfbd10daf8965c8860b3582(sourceRaw, ResourceKeys.ahpr(), false).hth[0].__nabfbd10daf8965c8860b3582().hso;
-            _ = gza().Visitor;
+            StatementList statements = ScriptParser.Parse(sourceRaw, ResourceKeys.ahpr(), false).hth[0].StructPart.hso;
+            _ = Global.Visitor;
             foreach (ScopedStatement item2 in statements.hsk)
             {
                 // Only statements whose context yields a function declaration are registered. All
                 // other top-level statements are skipped here and are not run.
-                if (item2.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                if (item2.GetContext().Method != null)
                 {
-                    FunctionDeclarationStatement functionDeclarationStatement = item2.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582();
-                    JsFunction jsFunction = gro(functionDeclarationStatement);
+                    FunctionDeclarationStatement functionDeclarationStatement = item2.GetContext().Method.GetFunction();
+                    JsFunction jsFunction = BuildFunction(functionDeclarationStatement);
                     // Each declared function becomes a non-enumerable prototype property under its
                     // declared name.
                     GetPrototype().DefineNamedProperty(functionDeclarationStatement.Name, jsFunction, PropertyAttributes.DontEnum);

@@ -21,7 +21,7 @@ namespace Annotations
         /// key GetMessage looks up in the global. Changing the resource value changes all four
         /// together.
         /// </summary>
-        private static readonly string ClassName = ResourceKeys.CoreClassName_Msg;
+        internal static readonly string ClassName = ResourceKeys.CoreClassName_Msg;
 
         /// <summary>
         /// The designer help note for the message class. Name and Type are both the class name, and

@@ -72,7 +72,7 @@ namespace Annotations
             // Throws if no argument is passed or the native value is not a boxed int.
             int pageNumber = (int)arguments[0].NativeValue();
             pagerObject.Pager
-                .SetPageNumber(pageNumber);
+                .PageNumber = pageNumber;
             return this;
         }
 
@@ -129,7 +129,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance SetPageNumber(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .SetPageNumber(arguments[0].hii());
+                .PageNumber = arguments[0].hii();
             return this;
         }
 
@@ -143,7 +143,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance SetRecordCount(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .SetRecordCount(arguments[0].hii());
+                .RecordCount = arguments[0].hii();
             return this;
         }
 
@@ -157,7 +157,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance SetPageSize(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .SetPageSize(arguments[0].hii());
+                .PageSize = arguments[0].hii();
             return this;
         }
     }

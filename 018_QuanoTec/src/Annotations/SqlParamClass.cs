@@ -40,7 +40,7 @@ namespace Annotations
             SetFunctionName(TypeName);
 
             // Scripts can neither reassign, enumerate nor delete the prototype link.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.GetPrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>
@@ -867,7 +867,7 @@ namespace Annotations
 
             Object paramValue = paramList.GetParamList().GetParamValue(paramName);
 
-            return Global.ObjectClass.ConvertInstance(paramValue);
+            return Global.ObjectClass.Wrap(paramValue);
         }
 
         /// <summary>
@@ -882,7 +882,7 @@ namespace Annotations
 
             Boolean hasParam = paramList.GetParamList().HasParam(paramName);
 
-            return Global.BooleanClass.ConvertBoolean(hasParam);
+            return Global.BooleanClass.CreateBoolean(hasParam);
         }
 
         /// <summary>

@@ -133,16 +133,16 @@ namespace Annotations
                 // Only the first block of the parse result is read, so the whole configured source
                 // must parse as one top-level block. Functions nested inside other statements are
                 // not exported.
-                StatementList statements = ScriptParser.ParseCode(codeAdd, ResourceKeys.ahpr(), false).Blocks[0].AsBlock().Statements;
+                StatementList statements = ScriptParser.Parse(codeAdd, ResourceKeys.ahpr(), false).TypeDeclarations[0].StructPart.ClassBody;
 
                 //获取所有的顶层函数并加入原型
                 foreach (ScopedStatement item2 in statements.Items)
                 {
                     // Statements that are not function declarations, such as top-level variables
                     // or expressions, are skipped here and never become members.
-                    if (item2.GetContext().GetFunctionDefine() != null)
+                    if (item2.GetContext().Method != null)
                     {
-                        FunctionDeclarationStatement funState = item2.GetContext().GetFunctionDefine().AsFunctionDeclarationStatement();
+                        FunctionDeclarationStatement funState = item2.GetContext().Method.GetFunction();
                         JsFunction newFun = BuildFunction(funState);
                         // DontEnum keeps these functions out of property enumeration on instances.
                         // If the template and the scope both declare the same name, the scope
@@ -355,7 +355,7 @@ namespace Annotations
             // another type become null through the as-casts.
             ModelScriptObject model = paras[0] as ModelScriptObject;
             ReturnMsgObject returnMsg = paras[1] as ReturnMsgObject;
-            host.GetHostContext().SetValue(model.Model, returnMsg.ReturnMsg);
+            host.GetHostContext().OnResult(model.Model(), returnMsg.ReturnMsg);
             // Returns the snippet class object rather than jso, so chained calls run on the class
             // object and not on the instance they started from.
             return this;
@@ -374,7 +374,7 @@ namespace Annotations
             }
             ModelScriptObject model = paras[0] as ModelScriptObject;
             ReturnMsgObject returnMsg = paras[1] as ReturnMsgObject;
-            host.GetHostContext().RemoveValue(model.Model, returnMsg.ReturnMsg);
+            host.GetHostContext().PrepareParams(model.Model(), returnMsg.ReturnMsg);
             return this;
         }
 
@@ -408,7 +408,7 @@ namespace Annotations
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jso, JsInstance[] paras)
         {
             ZmActiveRequest request = (jso as HostObjectProxy).CreateActiveRequest();
-            return RequestConstructor.CreateFor(Global, request);
+            return Constructors.RequestConstructor.CreateFor(Global, request);
         }
 
         internal virtual JsInstance GetHash(JsDictionaryObject jso, JsInstance[] paras)
@@ -575,7 +575,7 @@ namespace Annotations
             ConditionListObject conditions = paras[3] as ConditionListObject;
             ParamListObject firstParams = paras[4] as ParamListObject;
             ParamListObject secondParams = paras[5] as ParamListObject;
-            host.UpdateHashList(hashList.HashList, flag, sql, conditions.ConditionList, firstParams.GetParamList(), secondParams.GetParamList());
+            host.UpdateHashList(hashList.HashList(), flag, sql, conditions.ConditionList, firstParams.GetParamList(), secondParams.GetParamList());
             return this;
         }
 
@@ -593,7 +593,7 @@ namespace Annotations
             {
                 flag = (bool)paras[4].NativeValue();
             }
-            host.WriteHashListFields(hashList.HashList, first, second, third, flag);
+            host.WriteHashListFields(hashList.HashList(), first, second, third, flag);
             return this;
         }
 
@@ -611,7 +611,7 @@ namespace Annotations
             {
                 flag = (bool)paras[4].NativeValue();
             }
-            host.MergeHashListFields(hashList.HashList, first, second, third, flag);
+            host.MergeHashListFields(hashList.HashList(), first, second, third, flag);
             return this;
         }
 

@@ -56,6 +56,9 @@ namespace Binding
 
         internal IGlobal glf() { return GetGlobal(); }
 
+        /// <summary>The output visitor; its OutPutWriter holds the generated text.</summary>
+        internal OutBaseVisitor gku { get { return visitor; } }
+
         /// <summary>Context of the parsed units (the resolver that collected them).</summary>
         internal ScriptResolver GetUnitResult()
         {

@@ -104,6 +104,43 @@ namespace Binding
         }
     }
 
+    /// <summary>
+    /// Registered for token type 9, the type AliasNameNode.IsIdentifierToken recognises.
+    /// </summary>
+    internal class AliasNameFactory : IExpressionBuilder
+    {
+        public Expression BuildExpression(Antlr.Runtime.IToken token)
+        {
+            return new Nodes.AliasNameNode(token);
+        }
+    }
+    internal class ColumnFactory : IExpressionBuilder
+    {
+        public Expression BuildExpression(Antlr.Runtime.IToken token)
+        {
+            return new TalreVia.Expressions.Column(token);
+        }
+    }
+    /// <summary>
+    /// Registered for token type 10, the number BetweenOperator.BetweenTokenType gives.
+    /// </summary>
+    internal class ExpressionNodeFactory : IExpressionBuilder
+    {
+        public Expression BuildExpression(Antlr.Runtime.IToken token)
+        {
+            return new Nodes.BetweenOperator(token);
+        }
+    }
+    /// <summary>
+    /// Registered for token type 5, the number BinaryOperatorNode.BinaryTokenType gives.
+    /// </summary>
+    internal class BinaryNodeFactory : IExpressionBuilder
+    {
+        public Expression BuildExpression(Antlr.Runtime.IToken token)
+        {
+            return new CodeGen.Pages.BinaryOperatorNode(token);
+        }
+    }
     internal class KeywordsFactory : IExpressionBuilder
     {
         public Expression BuildExpression(Antlr.Runtime.IToken token)

@@ -97,6 +97,28 @@ namespace Binding
             return Parse(code, sourceName, throwOnError);
         }
 
+        /// <summary>
+        /// Checks script text as ScriptValidator.ParserJs does for JavaScript: empty text or text
+        /// equal to the original passes; a parse error is appended to log after the source name.
+        /// </summary>
+        internal static bool __nabfbd10daf8965c8860b3582(string code, string sourceName, int blockType, string original, System.Text.StringBuilder log)
+        {
+            if (string.IsNullOrEmpty(code) || code == original)
+            {
+                return true;
+            }
+            try
+            {
+                Parse(code, sourceName, true);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                log.Append(sourceName + " :" + ex.Message);
+                return false;
+            }
+        }
+
         /// <summary>Parses each text; parser errors throw.</summary>
         internal static List<CompilationUnit> Parse(string[] codes)
         {
@@ -104,6 +126,17 @@ namespace Binding
             foreach (string code in codes)
             {
                 units.Add(Parse(code, null, true));
+            }
+            return units;
+        }
+
+        /// <summary>Reads and parses each script file; parser errors throw.</summary>
+        internal static List<CompilationUnit> PreCompileFiles(string[] files)
+        {
+            var units = new List<CompilationUnit>();
+            foreach (string file in files)
+            {
+                units.Add(Parse(ScriptHelpers.ReadFileText(file), file, true));
             }
             return units;
         }

@@ -111,7 +111,7 @@ namespace CodeGeneration
                     appTableId.TaSNO = ResourceKeys.AccountSetField();
                     this.RegisterFormDesign(f1, layout, t, column.Name, ResourceKeys.AccountSetField(), ResourceKeys.PickListControl(), column.RefSno, column, defaultDataList, appTableId.SNO);
                     // Only this model's own account-set column gets the design binding.
-                    GetDesignContext(layout).Binding.Set(ResourceKeys.BindingKey(), ResourceKeys.BindingValue(), true);
+                    GetDesignContext(layout).Binding.SetBindingValue(ResourceKeys.BindingKey(), ResourceKeys.BindingValue(), true);
                 }
                 else if (columnName == newTableKey)
                 {
@@ -156,10 +156,10 @@ namespace CodeGeneration
         {
             TypeRegistry registry = new TypeRegistry();
             ItemCatalog catalog = new ItemCatalog();
-            registry.Register(catalog.Scope);
+            registry.SetItems(catalog.FieldSets);
             // The catalog scope is registered and the registry initialized before the table
             // variable is registered against it.
-            registry.Initialize();
+            registry.AddBaseImports();
             string tableVariable = registry.AddType(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
             TableNode first = null;
             TableNode last = null;
@@ -244,8 +244,8 @@ namespace CodeGeneration
         {
             TypeRegistry registry = new TypeRegistry();
             ItemCatalog catalog = new ItemCatalog();
-            registry.Register(catalog.Scope);
-            registry.Initialize();
+            registry.SetItems(catalog.FieldSets);
+            registry.AddBaseImports();
             string tableVariable = registry.AddType(ResourceKeys.TableVariable(), t.Name, ResourceKeys.Empty(), ResourceKeys.Empty());
             ReferenceNode2 head = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeType(), registry) as ReferenceNode2;
             head.Name2 = currentKey;
@@ -323,7 +323,7 @@ namespace CodeGeneration
                     string accountPickPathName = GetLastDataProcessAttr(defaultDataList).pathValue;
                     if (isSingle)
                     {
-                        GetDesignContext(layout).Binding.Set(ResourceKeys.BindingKey(), ResourceKeys.BindingValue(), true);
+                        GetDesignContext(layout).Binding.SetBindingValue(ResourceKeys.BindingKey(), ResourceKeys.BindingValue(), true);
                     }
                     bool hasPickList = false;
                     string pickListPathName = ResourceKeys.Empty();
@@ -336,7 +336,7 @@ namespace CodeGeneration
                         pickListPathName = GetLastDataProcessAttr(defaultDataList).pathValue;
                         if (!isSingle)
                         {
-                            GetDesignContext(layout).Binding.Set(accountPickPathName, ResourceKeys.LiteralValue());
+                            GetDesignContext(layout).Binding.SetBinding(accountPickPathName, ResourceKeys.LiteralValue());
                         }
                         AccountKeyRow.AddParameter(step.Name);
                         this.CreateNullFormField(c, t, f1, rowIndex++, sb);
@@ -356,7 +356,7 @@ namespace CodeGeneration
                     FitCellDesignModel cell = GetDesignContext(layout);
                     if (!isSingle)
                     {
-                        cell.Binding.Set(accountPickPathName, ResourceKeys.LiteralValue());
+                        cell.Binding.SetBinding(accountPickPathName, ResourceKeys.LiteralValue());
                     }
                     if (hasPickList && step.SummaryPickList != null)
                     {
@@ -368,9 +368,9 @@ namespace CodeGeneration
                     this.CreateNullFormField(c, t, f1, rowIndex++, sb);
                     // Each step's settings point at the SNOs of the key and value columns created
                     // in this iteration.
-                    step.Setting.SetLinkMode(1);
-                    step.Setting.SetNameColumn(keyColumn.SNO);
-                    step.Setting.SetValueColumn(valueColumn.SNO);
+                    step.Setting.SetWeight(1);
+                    step.Setting.SetZone(keyColumn.SNO);
+                    step.Setting.SetRegion(valueColumn.SNO);
                 }
                 // Both scripts are built after the loop, because the current key is known only
                 // once every step has been visited.

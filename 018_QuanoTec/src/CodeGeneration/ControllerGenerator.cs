@@ -16,15 +16,15 @@ namespace CodeGeneration
             controller.Alias=model.QualifyName(ResourceKeys.bmaz());
             controller.Category=model.Category.SerialNo;
             StringBuilder sb=new StringBuilder();
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmba());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbb());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbc());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.blnc());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbd());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().ProjectNamespace() + ResourceKeys.bmbe());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().CoreNamespace() + ResourceKeys.bmbf());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().CommonNamespace() + ResourceKeys.bmbg());
-            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().RootNamespace() + ResourceKeys.aige() + model.FullNamespaceWithPackage + ResourceKeys.bmbh());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.bmba());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.bmbb());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.bmbc());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.blnc());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.bmbd());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildLogKey() + ResourceKeys.bmbe());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildCacheKey() + ResourceKeys.bmbf());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildTempKey() + ResourceKeys.bmbg());
+            sb.AppendLine(ResourceKeys.aufj()+GetInitConfig().BuildFullKey() + ResourceKeys.aige() + model.FullNamespaceWithPackage + ResourceKeys.bmbh());
             controller.SetHeaderScript(sb.ToString());
             sb=new StringBuilder();
             sb.Append(ResourceKeys.bmbi()+model.Alias+ ResourceKeys.bmbj()+model.GetIdType+ ResourceKeys.bmbk()+model.GetSeqType+ ResourceKeys.axwn()+this.BuildKeyName(model.CamelCaseAlias+ResourceKeys.aqqu())+ ResourceKeys.bmbl());
@@ -70,7 +70,7 @@ namespace CodeGeneration
         {
             SysFreePage page=this.CreateFreePage( model,controller,model.LowerAlias + ResourceKeys.bmcj(),message);
 
-            model.Setting.AddPageNo(page.SerialNo);
+            model.Setting.SetRoute(page.SerialNo);
             model.DetailPage = page;
             string sortName=CaseConverter.LowerFirstLetter(model.SortColumn2.Name);
             page.Alias=model.QualifyName(ResourceKeys.bmck());
@@ -100,7 +100,7 @@ namespace CodeGeneration
             page.QueryConditions=ResourceKeys.bmcy();
             page.SortFields=ResourceKeys.ahpr();
             page.DataSourcePath=ResourceKeys.bmcz()+model.LookupList2.Name + ResourceKeys.bmda();
-            page.DataSourceName=ResourceKeys.bmdb() + model.GetTypeName+ ResourceKeys.azcv()+model.Category.GetCode()+ResourceKeys.azcv()+controller.Name+ ResourceKeys.bmdc();
+            page.DataSourceName=ResourceKeys.bmdb() + model.GetTypeName+ ResourceKeys.azcv()+model.Category.ResolvedName+ResourceKeys.azcv()+controller.Name+ ResourceKeys.bmdc();
             page.BindingName=ResourceKeys.ahpr();
             page.CustomStyle=ResourceKeys.bmdd();
             page.FreeType=0;

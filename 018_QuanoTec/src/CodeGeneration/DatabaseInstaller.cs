@@ -67,9 +67,9 @@ namespace CodeGeneration
                 Dictionary<string, string> replacements=new Dictionary<string, string>();
                 // Replacements apply only when aajg() is above zero. Otherwise the scripts run
                 // with an empty dictionary, unchanged.
-                if (GetInitConfig().aajg() > 0)
+                if (GetInitConfig().GetProfileIndex() > 0)
                 {
-                    replacements = GetInitConfig().aamo();
+                    replacements = GetInitConfig().LoadGenerationData();
                 }
                 RunSetupScripts(GetDbScriptPath(), GetAppDatabase(), replacements, log);
                 this.PrepareDatabase(GetAppDatabase(), log);

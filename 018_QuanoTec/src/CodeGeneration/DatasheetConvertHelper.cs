@@ -81,7 +81,7 @@ namespace CodeGeneration
             // columns.
             foreach (FreePageService.ColumnBinding binding in Steps)
             {
-                if (binding.kind == FreePageService.BindingKind.Field || binding.kind == FreePageService.BindingKind.Lookup)
+                if (binding.kind == FreePageService.BindingKind.Joined || binding.kind == FreePageService.BindingKind.Lookup)
                 {
                     BuildColumnScript(classDef, global, binding);
                 }
@@ -103,7 +103,7 @@ namespace CodeGeneration
         private void ConfigureReference(TypeRegistry registry, ReferenceElement element, string argumentName)
         {
             element.Label2(ResourceKeys.LoadMethodName());
-            element.ReferenceName2(registry.GetCurrentName());
+            element.ReferenceName2(registry.GetSearchLibrary());
             element.Indent2(1);
             TextValueNode2 argument = FlowModelRegister._CreateShape(ResourceKeys.TextValueNodeKey(), registry) as TextValueNode2;
             argument.SetText(argumentName);
@@ -118,7 +118,7 @@ namespace CodeGeneration
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.LoadMethodName(), ResourceKeys.EmptyText(), ResourceKeys.LoadMethodArgs());
             ScriptHelper.AppendStep(registry, method, ResourceKeys.StartStepName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
-            registry.BeginScope();
+            registry.AddSearchImports();
             ScriptStep procedure = FlowModelRegister._CreateShape(ResourceKeys.ScriptStepKey(), registry) as ScriptStep;
             procedure.SetKind(0);
             procedure.SetMode(0);
@@ -219,7 +219,7 @@ namespace CodeGeneration
 
             foreach (FreePageService.ColumnBinding binding in Steps)
             {
-                if (binding.kind == FreePageService.BindingKind.Field || binding.kind == FreePageService.BindingKind.Lookup)
+                if (binding.kind == FreePageService.BindingKind.Joined || binding.kind == FreePageService.BindingKind.Lookup)
                 {
                     string columnPath = binding.ColumnPath;
                     KeyedLookupNode columnLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
@@ -268,13 +268,13 @@ namespace CodeGeneration
             // AppendStep returns the event argument name, and the link below reads the data out of
             // that argument.
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
-            registry.BeginScope();
+            registry.AddSearchImports();
             KeyedLookupNode dataLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string dataVariable = registry.AddType(ResourceKeys.DataVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             dataLookup.SetReference(dataVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2(ResourceKeys.LinkTypeName());
-            link.LinkTarget2(registry.GetLinkTarget());
+            link.LinkTarget2(registry.GetSearchSupport());
             link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
@@ -304,13 +304,13 @@ namespace CodeGeneration
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.ListMethodName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
-            registry.BeginScope();
+            registry.AddSearchImports();
             KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string requestVariable = registry.AddType(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2(ResourceKeys.LinkTypeName());
-            link.LinkTarget2(registry.GetLinkTarget());
+            link.LinkTarget2(registry.GetSearchSupport());
             link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
@@ -347,13 +347,13 @@ namespace CodeGeneration
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.ColumnMethodName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             string eventArg = ScriptHelper.AppendStep(registry, method, ResourceKeys.EventArgName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
-            registry.BeginScope();
+            registry.AddSearchImports();
             KeyedLookupNode requestLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string requestVariable = registry.AddType(ResourceKeys.RequestVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             requestLookup.SetReference(requestVariable);
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkElementKey(), registry) as LinkElement;
             link.Label2(ResourceKeys.LinkTypeName());
-            link.LinkTarget2(registry.GetLinkTarget());
+            link.LinkTarget2(registry.GetSearchSupport());
             link.Indent2(1);
             NamedValueVariant argValue = FlowModelRegister._CreateShape(ResourceKeys.NamedValueVariantKey(), registry) as NamedValueVariant;
             argValue.SetValue(eventArg);
@@ -388,7 +388,7 @@ namespace CodeGeneration
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
-            registry.BeginScope();
+            registry.AddSearchImports();
             ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceElementKey(), registry) as ReferenceElement;
             ConfigureReference(registry, reference, ResourceKeys.ReferenceName());
             catalog.Entries.Add(reference);
@@ -404,7 +404,7 @@ namespace CodeGeneration
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
-            registry.BeginScope();
+            registry.AddSearchImports();
             string headerVariable = registry.AddType(ResourceKeys.HeaderVariableName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());
             KeyedLookupNode headerLookup = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupNodeKey(), registry) as KeyedLookupNode;
             string headerResult = registry.AddType(ResourceKeys.HeaderResultName(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText(), ResourceKeys.EmptyText());

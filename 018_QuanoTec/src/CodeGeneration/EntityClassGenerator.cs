@@ -67,12 +67,12 @@ namespace CodeGeneration
             // example, CustomerDao becomes customerDao.
             this.Writer().WriteSimpleAttribute(a.ResourceKeys.akkc(), [a.ResourceKeys.aizf(), Utilities.CaseConverter.LowerFirstLetter(this.FileBaseName())]);
             this.Writer().WriteLine();
-            this.Writer().WriteSimpleAttribute(a.ResourceKeys.auzw(), [a.ResourceKeys.aizf(), this.GetEntityNamespace().JoinAll(a.ResourceKeys.aige())]);
+            this.Writer().WriteSimpleAttribute(a.ResourceKeys.auzw(), [a.ResourceKeys.aizf(), this.GetListNamespace().JoinAll(a.ResourceKeys.aige())]);
             this.Writer().WriteLine();
             this.Writer().RegisterNameSpace(jNameSpace);
             this.Writer().RegisterNameSpace(this.GetExportNamespace());
             this.Writer().RegisterNameSpace(this.GetDetailNamespace());
-            this.Writer().RegisterNameSpace(this.GetEntityNamespace());
+            this.Writer().RegisterNameSpace(this.GetListNamespace());
             this.Writer().WriteTypeHeader(this.GetDtoName(), a.ResourceKeys.auzx() + this.GetInterfaceName() + a.ResourceKeys.aixa() + this.GetPageTypeName() + a.ResourceKeys.aihj(), [this.GetPrefixedDtoName()]);
             this.Writer().WriteClosingToken();
             this.Writer().WriteLine();
@@ -236,7 +236,7 @@ namespace CodeGeneration
                 {
                     // For the ahvg action, each item is passed by its detail path rather than
                     // itself. The loop variable was already declared under the plain name above.
-                    jItemVar = jItemVar + a.ResourceKeys.aige() + this.PageDefinition().GetDetailPath();
+                    jItemVar = jItemVar + a.ResourceKeys.aige() + this.PageDefinition().Table().PrimaryKeyColumn.Name;
                 }
                 if (jWithTrans)
                 {
@@ -943,7 +943,7 @@ namespace CodeGeneration
                         this.Writer().WriteSemicolon();
                         // The parent key comes from the page definition's main table, not from
                         // GetSetTable.
-                        var jPkCol = this.PageDefinition().GetMainTable().PrimaryKeyColumn;
+                        var jPkCol = this.PageDefinition().Table().PrimaryKeyColumn;
                         var jPkVar = this.Writer().GetVariable(a.ResourceKeys.beds() + jCol.Table.Name + jPkCol.Name);
                         this.Writer().WriteLine();
                         this.Writer().WriteTypedDeclaration(jPkVar, a.ResourceKeys.awut());
@@ -1066,7 +1066,7 @@ namespace CodeGeneration
                         this.Writer().WriteAssignmentOperator();
                         // Stored children are fetched where the child's foreign-key field equals
                         // the parent's primary key. This is written after the base save above.
-                        this.Writer().WriteQualifiedCall(a.ResourceKeys.bkxt(), [new DataAccess2.ParamInfo(jCol.KeyColumn.Name, true), new DataAccess2.ParamInfo(jVar + a.ResourceKeys.aige() + this.PageDefinition().GetMainTable().PrimaryKeyColumn.Name)], this.Writer().QualifyName(jCacheName), true);
+                        this.Writer().WriteQualifiedCall(a.ResourceKeys.bkxt(), [new DataAccess2.ParamInfo(jCol.KeyColumn.Name, true), new DataAccess2.ParamInfo(jVar + a.ResourceKeys.aige() + this.PageDefinition().Table().PrimaryKeyColumn.Name)], this.Writer().QualifyName(jCacheName), true);
                         var jAddVar = this.Writer().GetVariable(a.ResourceKeys.bkxu() + jCol.NameText);
                         this.Writer().WriteLine();
                         this.Writer().WriteTypedDeclaration(jAddVar, this.Writer().FormatWithGenerics(a.ResourceKeys.bkui(), [jCol.Table.Name]));
@@ -1355,7 +1355,7 @@ namespace CodeGeneration
                         // mapping copies and the list call.
                         this.Writer().WriteKeyValue(jChildVar, jCol.KeyColumn.Name);
                         this.Writer().WriteAssignmentOperator();
-                        this.Writer().WriteKeyValue(jVar, this.PageDefinition().GetMainTable().PrimaryKeyColumn.Name);
+                        this.Writer().WriteKeyValue(jVar, this.PageDefinition().Table().PrimaryKeyColumn.Name);
                         this.Writer().WriteSemicolon();
 
                         //自定义的属性值与字符值的映射关系，代码赋值

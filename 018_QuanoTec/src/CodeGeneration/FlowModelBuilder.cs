@@ -52,7 +52,7 @@ namespace CodeGeneration
             Nodes.ItemCatalog catalog=new Nodes.ItemCatalog();
             App.Export.TypeRegistry registry= CreateFlow(catalog);
             Nodes.MethodDef method= classDef.CreateMethod(ResourceKeys.bmah(), ResourceKeys.ajbc(), ResourceKeys.bmai());
-            method.adwa(ResourceKeys.aqbw());
+            method.Kind = ResourceKeys.aqbw();
             registry.AddBaseImports();
             ActionModels.KeyedLookupNode lookupNode= FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
             lookupNode.SetKey(ResourceKeys.ajay());

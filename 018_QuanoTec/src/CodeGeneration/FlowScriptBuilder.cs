@@ -229,7 +229,7 @@ namespace CodeGeneration
                 checkSpec.ValueType = checkLiteral;
                 checkTable.KeyNode(checkSpec);
                 var assignElement = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                assignElement.Kind = ResourceKeys.ajbf();
+                assignElement.Label2(ResourceKeys.ajbf());
                 assignElement.ReferenceName2(serviceParam);
                 assignElement.Indent2(2);
                 assignElement.Footer2(ResourceKeys.blns());
@@ -259,7 +259,7 @@ namespace CodeGeneration
                 valueElement.Children().Add(valueLink);
                 innerTable.KeyNode(valueElement);
                 var trueAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                trueAssign.Kind = ResourceKeys.ajbf();
+                trueAssign.Label2(ResourceKeys.ajbf());
                 trueAssign.ReferenceName2(serviceParam);
                 trueAssign.Indent2(2);
                 trueAssign.Footer2(ResourceKeys.blns());
@@ -271,7 +271,7 @@ namespace CodeGeneration
                 trueAssign.Children().Add(trueAssignText);
                 innerTable.ItemNode(trueAssign);
                 var falseAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                falseAssign.Kind = ResourceKeys.ajbf();
+                falseAssign.Label2(ResourceKeys.ajbf());
                 falseAssign.ReferenceName2(serviceParam);
                 falseAssign.Indent2(2);
                 falseAssign.Footer2(ResourceKeys.blns());
@@ -309,7 +309,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.bloe(), ResourceKeys.aizj(), ResourceKeys.blof());
-            method.SetCategory(ResourceKeys.blog());
+            method.Kind = ResourceKeys.blog();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             // The first parameter is needed only by the chain, so its returned name is not kept.
             // Recording every parameter lets the chain reassign all of them in declaration order.
@@ -363,7 +363,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blon(), ResourceKeys.aizj(), ResourceKeys.bloo());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             // These parameters use AppendStep, so nothing is recorded and the chain pairs are
             // written out at the end.
             var serviceParam = AppendStep(flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
@@ -395,7 +395,7 @@ namespace CodeGeneration
             entryValue.Value = ResourceKeys.ajbp();
             entryBlock.SetExpression(entryValue);
             var entryAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            entryAssign.Kind = ResourceKeys.blox();
+            entryAssign.Label2(ResourceKeys.blox());
             entryAssign.ReferenceName2(valueParam);
             entryAssign.Indent2(2);
             entryAssign.Footer2(ResourceKeys.ajay());
@@ -422,7 +422,7 @@ namespace CodeGeneration
             defaultLink.Children().Add(defaultText);
             defaultTable.KeyNode(defaultLink);
             var defaultAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            defaultAssign.Kind = ResourceKeys.blox();
+            defaultAssign.Label2(ResourceKeys.blox());
             defaultAssign.ReferenceName2(valueParam);
             defaultAssign.Indent2(2);
             defaultAssign.Footer2(ResourceKeys.ajay());
@@ -483,7 +483,7 @@ namespace CodeGeneration
                 activeIdLink.Children().Add(activeIdValue);
                 activeIdBlock.SetExpression(activeIdLink);
                 var activeAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                activeAssign.Kind = ResourceKeys.blox();
+                activeAssign.Label2(ResourceKeys.blox());
                 activeAssign.ReferenceName2(valueParam);
                 activeAssign.Indent2(2);
                 activeAssign.Footer2(ResourceKeys.ajay());
@@ -610,7 +610,7 @@ namespace CodeGeneration
                 firstLink.Children().Add(firstText);
                 firstTable.KeyNode(firstLink);
                 var firstAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                firstAssign.Kind = ResourceKeys.blox();
+                firstAssign.Label2(ResourceKeys.blox());
                 firstAssign.ReferenceName2(valueParam);
                 firstAssign.Indent2(2);
                 firstAssign.Footer2(ResourceKeys.ajay());
@@ -633,7 +633,7 @@ namespace CodeGeneration
                 secondLink.Children().Add(secondText);
                 secondTable.KeyNode(secondLink);
                 var secondAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                secondAssign.Kind = ResourceKeys.blox();
+                secondAssign.Label2(ResourceKeys.blox());
                 secondAssign.ReferenceName2(valueParam);
                 secondAssign.Indent2(2);
                 secondAssign.Footer2(ResourceKeys.ajay());
@@ -661,7 +661,7 @@ namespace CodeGeneration
                 thirdLink.Children().Add(thirdText);
                 thirdTable.KeyNode(thirdLink);
                 var thirdAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                thirdAssign.Kind = ResourceKeys.blox();
+                thirdAssign.Label2(ResourceKeys.blox());
                 thirdAssign.ReferenceName2(valueParam);
                 thirdAssign.Indent2(2);
                 thirdAssign.Footer2(ResourceKeys.ajay());
@@ -684,7 +684,7 @@ namespace CodeGeneration
                 fourthLink.Children().Add(fourthText);
                 fourthTable.KeyNode(fourthLink);
                 var fourthAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                fourthAssign.Kind = ResourceKeys.blox();
+                fourthAssign.Label2(ResourceKeys.blox());
                 fourthAssign.ReferenceName2(valueParam);
                 fourthAssign.Indent2(2);
                 fourthAssign.Footer2(ResourceKeys.ajay());
@@ -742,7 +742,7 @@ namespace CodeGeneration
                 resultArgs.Children().Add(resultValue);
                 resultBlock.SetExpression(resultArgs);
                 var resultAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                resultAssign.Kind = ResourceKeys.blox();
+                resultAssign.Label2(ResourceKeys.blox());
                 resultAssign.ReferenceName2(valueParam);
                 resultAssign.Indent2(2);
                 resultAssign.Footer2(ResourceKeys.ajay());
@@ -810,7 +810,7 @@ namespace CodeGeneration
                 for (int i = 0; i < keyValues.Length - 1; i += 2)
                 {
                     var addChildBlock_ParameterList = FlowModelRegister._CreateShape(ResourceKeys.aqif(), methodContext) as ReferenceElement;
-                    addChildBlock_ParameterList.Kind = ResourceKeys.ajbf();
+                    addChildBlock_ParameterList.Label2(ResourceKeys.ajbf());
                     addChildBlock_ParameterList.ReferenceName2(vsID);
                     addChildBlock_ParameterList.Indent2(2);
                     addChildBlock_ParameterList.Footer2(ResourceKeys.blpg());
@@ -837,7 +837,7 @@ namespace CodeGeneration
                 returnStep.SetName(ResourceKeys.alrh());
                 var invokeLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), methodContext) as LinkElement;
                 invokeLink.Label2(ResourceKeys.blph());
-                invokeLink.LinkTarget2(methodContext.NextTarget());
+                invokeLink.LinkTarget2(methodContext.GetBaseLibrary());
                 invokeLink.Indent2(2);
                 invokeLink.Footer2(ResourceKeys.ahxj());
                 invokeLink.AddAction(methodContext, methodName);
@@ -849,8 +849,8 @@ namespace CodeGeneration
             else
             {
                 var invokeElement = FlowModelRegister._CreateShape(ResourceKeys.aqif(), methodContext) as ReferenceElement;
-                invokeElement.Kind = ResourceKeys.blph();
-                invokeElement.ReferenceName2(methodContext.NextTarget());
+                invokeElement.Label2(ResourceKeys.blph());
+                invokeElement.ReferenceName2(methodContext.GetBaseLibrary());
                 invokeElement.Indent2(2);
                 invokeElement.Footer2(ResourceKeys.ahxj());
                 invokeElement.AddAction(methodContext, methodName);
@@ -865,7 +865,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blpi(), ResourceKeys.aizj(), ResourceKeys.blpj());
-            method.SetCategory(ResourceKeys.blog());
+            method.Kind = ResourceKeys.blog();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.akhd(), ResourceKeys.awut(), ResourceKeys.blpk());
             var serviceParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
@@ -913,7 +913,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blpm(), ResourceKeys.aizj(), ResourceKeys.blpn());
-            method.SetCategory(ResourceKeys.blog());
+            method.Kind = ResourceKeys.blog();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             var serviceParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
             var listParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blnv(), ResourceKeys.aipx(), ResourceKeys.blnw());
@@ -961,7 +961,7 @@ namespace CodeGeneration
             var flow = CreateFlow(catalog);
             // BuildRemoveFlow reuses this method-name key as the label of its first call.
             var method = classDef.CreateMethod(ResourceKeys.blpo(), ResourceKeys.aizj(), ResourceKeys.blpp());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bepm(), ResourceKeys.azmh(), ResourceKeys.bloh());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
@@ -1014,7 +1014,7 @@ namespace CodeGeneration
                 idBlock.SetExpression(idLink);
                 modelTable.ItemNode(idBlock);
                 var sqlAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-                sqlAssign.Kind = ResourceKeys.ajbf();
+                sqlAssign.Label2(ResourceKeys.ajbf());
                 sqlAssign.ReferenceName2(validParameterDefinition_sql);
                 // ArgumentCount matches the four Arguments().Add calls below. Adding or dropping
                 // an argument means changing it too.
@@ -1053,7 +1053,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blpv(), ResourceKeys.aizj(), ResourceKeys.blpw());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             // This method builds no chain, so its parameters are taken with AppendStep and not
             // recorded.
             var validParameterDefinition_service = AppendStep(flow, method, ResourceKeys.bepm(), ResourceKeys.azmh(), ResourceKeys.bloh());
@@ -1142,7 +1142,7 @@ namespace CodeGeneration
             var flow = CreateFlow(catalog);
             // BuildRemoveFlow reuses this method-name key as the label of its log step.
             var method = classDef.CreateMethod(ResourceKeys.blqa(), ResourceKeys.aizj(), ResourceKeys.blqt());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             var dateTimeParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blpx(), ResourceKeys.ahwb(), ResourceKeys.blpy());
             var loggerParam = AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.akmk(), ResourceKeys.aizl(), ResourceKeys.blpz());
@@ -1260,7 +1260,7 @@ namespace CodeGeneration
             // Appends to sql with the logger, a separator, the value and aibb. ArgumentCount(4)
             // matches these four.
             var firstAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            firstAssign.Kind = ResourceKeys.ajbf();
+            firstAssign.Label2(ResourceKeys.ajbf());
             firstAssign.ReferenceName2(validParameterDefinition_sql);
             firstAssign.Indent2(4);
             firstAssign.Footer2(ResourceKeys.blpr());
@@ -1338,7 +1338,7 @@ namespace CodeGeneration
             secondMember.MemberType = secondValueElement;
             secondCheck.KeyNode(secondMember);
             var secondAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            secondAssign.Kind = ResourceKeys.ajbf();
+            secondAssign.Label2(ResourceKeys.ajbf());
             secondAssign.ReferenceName2(validParameterDefinition_sql);
             secondAssign.Indent2(4);
             secondAssign.Footer2(ResourceKeys.blpr());
@@ -1386,7 +1386,7 @@ namespace CodeGeneration
             thirdMember.MemberType = thirdValueElement;
             thirdCheck.KeyNode(thirdMember);
             var thirdAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            thirdAssign.Kind = ResourceKeys.ajbf();
+            thirdAssign.Label2(ResourceKeys.ajbf());
             thirdAssign.ReferenceName2(validParameterDefinition_sql);
             thirdAssign.Indent2(4);
             thirdAssign.Footer2(ResourceKeys.blpr());
@@ -1434,7 +1434,7 @@ namespace CodeGeneration
             fourthMember.MemberType = fourthValueElement;
             fourthCheck.KeyNode(fourthMember);
             var fourthAssign = FlowModelRegister._CreateShape(ResourceKeys.aqif(), flow) as ReferenceElement;
-            fourthAssign.Kind = ResourceKeys.ajbf();
+            fourthAssign.Label2(ResourceKeys.ajbf());
             fourthAssign.ReferenceName2(validParameterDefinition_sql);
             fourthAssign.Indent2(4);
             fourthAssign.Footer2(ResourceKeys.blpr());
@@ -1471,7 +1471,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blrb(), ResourceKeys.aizj(), ResourceKeys.blrc());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bepm(), ResourceKeys.azmh(), ResourceKeys.bloh());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.bbnl(), ResourceKeys.blrd(), ResourceKeys.blre());
@@ -1492,7 +1492,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blrg(), ResourceKeys.aizj(), ResourceKeys.blrh());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
             // The chain assigns parameters in the order they are recorded. Search and Detail
@@ -1513,7 +1513,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blrl(), ResourceKeys.aizj(), ResourceKeys.blrm());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.awsx(), ResourceKeys.aizj(), ResourceKeys.blri());
@@ -1531,7 +1531,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blrp(), ResourceKeys.aizj(), ResourceKeys.blrq());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.awsx(), ResourceKeys.aizj(), ResourceKeys.blri());
@@ -1546,7 +1546,7 @@ namespace CodeGeneration
             var catalog = new ItemCatalog();
             var flow = CreateFlow(catalog);
             var method = classDef.CreateMethod(ResourceKeys.blrr(), ResourceKeys.aizj(), ResourceKeys.blrs());
-            method.SetCategory(ResourceKeys.blop());
+            method.Kind = ResourceKeys.blop();
             List<string> queue_ServiceHandMappingActived = new List<string>();
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.anik(), ResourceKeys.aqon(), ResourceKeys.bloi());
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.awsx(), ResourceKeys.aizj(), ResourceKeys.blri());
@@ -1567,7 +1567,7 @@ namespace CodeGeneration
             // those callers build their id steps.
             var method = classDef.CreateMethod(ResourceKeys.ajbi() + ReadFlowContext().Name
                 , ReadFlowContext().GetIdType, ResourceKeys.blrt());
-            method.SetCategory(ResourceKeys.blru());
+            method.Kind = ResourceKeys.blru();
             // The single parameter has type aqge, the type of the record value the callers pass
             // in.
             var validParameterDefinition_paramList = AppendStep(flow, method, ResourceKeys.bcuy()

@@ -278,7 +278,7 @@ namespace CodeGeneration
             var text10 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             // The text is Context().aaab() followed by a resource string, so it varies with the
             // context while the suffix stays fixed.
-            text10.SetText(Context.aaab() + ResourceKeys.bnir());
+            text10.SetText(Context.LowerAlias + ResourceKeys.bnir());
             link3.Children().Add(text10);
             var named5 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             // lookupName6 is declared by lookup6, an ancestor of lookup8 in table1's item subtree.
@@ -375,9 +375,9 @@ namespace CodeGeneration
             var lookup9 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as ActionModels.KeyedLookupNode;
             // The key is built twice, here and in the agrc call. Both must produce the same
             // string, or the node's key and the registered key differ.
-            lookup9.SetKey(Context.aaab() + ResourceKeys.bnit());
+            lookup9.SetKey(Context.LowerAlias + ResourceKeys.bnit());
             lookup9.SetLabel(ResourceKeys.ahwb());
-            var lookupName9 = registry.AddType(Context.aaab() + ResourceKeys.bnit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+            var lookupName9 = registry.AddType(Context.LowerAlias + ResourceKeys.bnit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             lookup9.SetReference(lookupName9);
             var pair3 = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as ActionModels.PairStringNode;
             pair3.FirstValue = ResourceKeys.axkd();

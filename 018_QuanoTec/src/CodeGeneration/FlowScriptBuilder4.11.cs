@@ -138,7 +138,7 @@ namespace CodeGeneration
             // create_case_public1_network sits directly under vm_inst_network_test. Otherwise
             // create_public2_network is placed between them. Either way
             // create_case_public1_network gets exactly one parent.
-            if (!String.IsNullOrEmpty(this.Context.zyp()))
+            if (!String.IsNullOrEmpty(this.Context.Prefix))
             {
                 AndroidWriting.ReferenceElement create_public2_network = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), def);
                 create_public2_network.Label2(Core2.ResourceKeys.ajbf());
@@ -149,7 +149,7 @@ namespace CodeGeneration
                 PageGeneration.TextValueNode2 create_node_vm_bak_data_interface = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), def);
                 // zym() is read separately here and for the guest case below, once for each text
                 // node.
-                create_node_vm_bak_data_interface.SetText(this.Context.zym());
+                create_node_vm_bak_data_interface.SetText(this.Context.Prefix);
                 create_public2_network.Children().Add(create_node_vm_bak_data_interface);
 
                 AndroidWriting.LinkElement public2_network_guest_case = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp(), def);
@@ -162,7 +162,7 @@ namespace CodeGeneration
                 public2_network_guest_case.Footer2(Core2.ResourceKeys.bmni());
 
                 PageGeneration.TextValueNode2 create_node_vm_bak_data_interface1 = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), def);
-                create_node_vm_bak_data_interface1.SetText(this.Context.zym());
+                create_node_vm_bak_data_interface1.SetText(this.Context.Prefix);
                 public2_network_guest_case.Children().Add(create_node_vm_bak_data_interface1);
 
                 create_public2_network.Children().Add(public2_network_guest_case);
@@ -203,7 +203,7 @@ namespace CodeGeneration
 
             Nodes.MethodDef root = classDef.CreateMethod(Core2.ResourceKeys.bmjo(), Core2.ResourceKeys.ahxr(), Core2.ResourceKeys.bnjv());
             // Of the two methods, only this one gives root an extra value through adwa.
-            root.adwa(Core2.ResourceKeys.aqbw());
+            root.Kind = Core2.ResourceKeys.aqbw();
 
 
             def.AddBaseImports();

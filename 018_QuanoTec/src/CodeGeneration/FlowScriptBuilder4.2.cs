@@ -102,16 +102,16 @@ namespace CodeGeneration
                 BuildPaymentFlow2(classDef, global);
                 BuildMainFlow(classDef, global);
                 BuildSecondaryFlow(classDef, global);
-                BuildPrimaryFlow(classDef, global);
-                BuildFlowWithFallback(classDef, global);
+                BuildRecordFlow(classDef, global);
+                BuildSummaryFlow(classDef, global);
                 BuildMainFlow2(classDef, global);
                 BuildPrimaryFlow5(classDef, global);
                 BuildSecondaryFlow5(classDef, global);
-                BuildTwoBranchFlow(classDef, global);
-                BuildSingleBranchFlow(classDef, global);
-                BuildWaitStepFlow(classDef, global);
-                BuildDecisionBranchFlow(classDef, global);
-                BuildConditionalFlow(classDef, global);
+                BuildScriptFlow(classDef, global);
+                BuildFirstFlow(classDef, global);
+                BuildSecondFlow(classDef, global);
+                BuildThirdFlow(classDef, global);
+                BuildScriptFlow2(classDef, global);
             }
             // BuildMinimalFlow runs outside the IsVisible branch because the method from
             // BuildInitFlow always calls the method it creates (both use the blwz key). A hidden
@@ -132,7 +132,7 @@ namespace CodeGeneration
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.bnbi(), ResourceKeys.ahxr(), ResourceKeys.bnbj());
-            method.SetDescription(ResourceKeys.ahws());
+            method.Access = ResourceKeys.ahws();
             // AppendStep returns the step's name. firstStep and secondStep are kept because later
             // links and calls target those steps by that name.
             string firstStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.aqjg(), ResourceKeys.aqge(), ResourceKeys.bnbk());

@@ -31,7 +31,7 @@ namespace CodeGeneration
             // reference. Parameters are appended before registry.Reset(), and every variable is
             // registered after it.
             string inputStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.StepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
-            registry.Reset();
+            registry.AddBaseImports();
 
             // Every node comes from GetOrCreateModel followed by an `as` cast. If a model key is
             // paired with the wrong node type, the cast yields null, and the next setter throws a
@@ -186,7 +186,7 @@ namespace CodeGeneration
             // appear on the generated method.
             string keyStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.SecondStepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             string valueStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.ThirdStepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
-            registry.Reset();
+            registry.AddBaseImports();
 
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
@@ -197,7 +197,7 @@ namespace CodeGeneration
             // This label uses the same PrimaryMethodName key as the method BuildPrimaryFlow2
             // creates. Its target is the registry's context name, not a registered variable.
             create.Label2(ResourceKeys.PrimaryMethodName());
-            create.LinkTarget2(registry.GetContextName());
+            create.LinkTarget2(registry.GetBaseSupport());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
             var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
@@ -227,7 +227,7 @@ namespace CodeGeneration
             item.SetReference(itemRef);
             var pairCall = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             pairCall.Label2(ResourceKeys.PairLinkLabel());
-            pairCall.LinkTarget2(registry.GetContextName());
+            pairCall.LinkTarget2(registry.GetBaseSupport());
             pairCall.Indent2(2);
             pairCall.Footer2(ResourceKeys.DefaultFooter());
             var keyArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
@@ -290,7 +290,7 @@ namespace CodeGeneration
             MethodDef method = classDef.CreateMethod(ResourceKeys.TertiaryMethodName(), ResourceKeys.TertiaryReturnType(), ResourceKeys.NoValue());
             string inputStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.StepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             string extraStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.ExtraStepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
-            registry.Reset();
+            registry.AddBaseImports();
 
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
@@ -299,7 +299,7 @@ namespace CodeGeneration
             result.SetReference(resultRef);
             var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
-            create.LinkTarget2(registry.GetContextName());
+            create.LinkTarget2(registry.GetBaseSupport());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
             var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;
@@ -368,7 +368,7 @@ namespace CodeGeneration
             TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
             MethodDef method = classDef.CreateMethod(ResourceKeys.SimpleMethodName(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
             string inputStep = ScriptHelper.AppendStep(registry, method, ResourceKeys.StepInput(), ResourceKeys.ParameterType(), ResourceKeys.NoValue());
-            registry.Reset();
+            registry.AddBaseImports();
 
             var result = FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupModel(), registry) as KeyedLookupNode;
             result.SetKey(ResourceKeys.ResultKey());
@@ -377,7 +377,7 @@ namespace CodeGeneration
             result.SetReference(resultRef);
             var create = FlowModelRegister._CreateShape(ResourceKeys.LinkElementModel(), registry) as LinkElement;
             create.Label2(ResourceKeys.PrimaryMethodName());
-            create.LinkTarget2(registry.GetContextName());
+            create.LinkTarget2(registry.GetBaseSupport());
             create.Indent2(1);
             create.Footer2(ResourceKeys.DefaultFooter());
             var inputArg = FlowModelRegister._CreateShape(ResourceKeys.NamedValueModel(), registry) as NamedValueNode;

@@ -22,7 +22,7 @@ namespace CodeGeneration
 Nodes.ItemCatalog catalog=new Nodes.ItemCatalog();
 App.Export.TypeRegistry registry=Core.ScriptHelper.CreateFlow(catalog);
 Nodes.MethodDef method=classDef.CreateMethod(Core2.ResourceKeys.blyv(),Core2.ResourceKeys.ahxr(),Core2.ResourceKeys.bncy());
-method.adwa(Core2.ResourceKeys.aqbw());
+method.Kind = Core2.ResourceKeys.aqbw();
 registry.AddBaseImports();
 //成功提示
 ActionModels.KeyedLookupNode successNode=QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(),registry) as ActionModels.KeyedLookupNode;
@@ -107,7 +107,7 @@ Core.ScriptHelper.EmitStep(method,catalog,successNode,registry,global,DallaRen.L
 Nodes.ItemCatalog catalog=new Nodes.ItemCatalog();
 App.Export.TypeRegistry registry=Core.ScriptHelper.CreateFlow(catalog);
 Nodes.MethodDef method=classDef.CreateMethod(Core2.ResourceKeys.bnap(),Core2.ResourceKeys.ahxr(),Core2.ResourceKeys.bndc());
-method.adwg(Core2.ResourceKeys.ahws());
+method.Access = Core2.ResourceKeys.ahws();
 // Both steps are appended before registry.AddBaseImports(), and their returned names are reused below as
 // values in the state references.
 string firstStep=Core.ScriptHelper.AppendStep(registry,method,Core2.ResourceKeys.bmni(),Core2.ResourceKeys.ajbc(),Core2.ResourceKeys.bndd());

@@ -18,11 +18,11 @@ namespace CodeGeneration
             var catalog = new Nodes.ItemCatalog();
             var registry = Core.ScriptHelper.CreateFlow(catalog);
             var method = classDef.CreateMethod(Core2.ResourceKeys.PaymentMethodName(), Core2.ResourceKeys.MethodCategory(), Core2.ResourceKeys.PaymentMethodTitle());
-            method.SetModifier(Core2.ResourceKeys.MethodModifier());
+            method.Modifier = Core2.ResourceKeys.MethodModifier();
             // Reset runs after CreateMethod and before the first DeclareVariable, so every
             // variable in this method is declared after it. Moving it below a declaration would
             // run it after that variable already exists.
-            registry.Reset();
+            registry.AddBaseImports();
             // Every node comes from CreateModel with a type key and is then cast. The key must
             // produce the cast type, or the cast throws InvalidCastException at run time. If
             // CreateModel returns null, the failure moves to the next member call instead.
@@ -36,10 +36,10 @@ namespace CodeGeneration
             rootNode.SetReference(rootVar);
             var startLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             startLink.Label2(Core2.ResourceKeys.StartCaption());
-            // This is the only link aimed at registry.GetRootTarget(), and its footer is
+            // This is the only link aimed at registry.GetBaseLibrary(), and its footer is
             // StartFooter. Every link aimed at a declared variable uses that variable's key as its
             // footer: RootKey for rootVar, ContextKey for contextVar, ParamsKey for paramsVar.
-            startLink.LinkTarget2(registry.GetRootTarget());
+            startLink.LinkTarget2(registry.GetBaseLibrary());
             startLink.Indent2(0);
             startLink.Footer2(Core2.ResourceKeys.StartFooter());
             rootNode.SetExpression(startLink);
@@ -160,10 +160,10 @@ namespace CodeGeneration
             totalNode.SetExpression(totalLink);
             var callReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
             callReference.Label2(Core2.ResourceKeys.CallCaption());
-            // This call is aimed at registry.GetContextTarget() rather than at a declared
+            // This call is aimed at registry.GetBaseSupport() rather than at a declared
             // variable, with CallFooter as its tail. The refund flow pairs the same target with
             // the same tail in two places.
-            callReference.ReferenceName2(registry.GetContextTarget());
+            callReference.ReferenceName2(registry.GetBaseSupport());
             callReference.Indent2(1);
             callReference.Footer2(Core2.ResourceKeys.CallFooter());
             var callArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);
@@ -475,8 +475,8 @@ namespace CodeGeneration
             var catalog = new Nodes.ItemCatalog();
             var registry = Core.ScriptHelper.CreateFlow(catalog);
             var method = classDef.CreateMethod(Core2.ResourceKeys.RefundMethodName(), Core2.ResourceKeys.MethodCategory(), Core2.ResourceKeys.RefundMethodTitle());
-            method.SetModifier(Core2.ResourceKeys.MethodModifier());
-            registry.Reset();
+            method.Modifier = Core2.ResourceKeys.MethodModifier();
+            registry.AddBaseImports();
             var rootNode = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LookupNodeType(), registry);
             rootNode.SetKey(Core2.ResourceKeys.RootKey());
             rootNode.SetLabel(Core2.ResourceKeys.RootLabel());
@@ -484,7 +484,7 @@ namespace CodeGeneration
             rootNode.SetReference(rootVar);
             var startLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             startLink.Label2(Core2.ResourceKeys.StartCaption());
-            startLink.LinkTarget2(registry.GetRootTarget());
+            startLink.LinkTarget2(registry.GetBaseLibrary());
             startLink.Indent2(0);
             startLink.Footer2(Core2.ResourceKeys.StartFooter());
             rootNode.SetExpression(startLink);
@@ -510,7 +510,7 @@ namespace CodeGeneration
             refundNode.SetReference(refundVar);
             var refundLink = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkNodeType(), registry);
             refundLink.Label2(Core2.ResourceKeys.RefundCaption());
-            refundLink.LinkTarget2(registry.GetContextTarget());
+            refundLink.LinkTarget2(registry.GetBaseSupport());
             refundLink.Indent2(1);
             refundLink.Footer2(Core2.ResourceKeys.CallFooter());
             // The only child of refundLink is built by CreateEndNode from itemVar, so itemVar has
@@ -549,7 +549,7 @@ namespace CodeGeneration
             resultNode.SetExpression(resultValue);
             var callReference = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceNodeType(), registry);
             callReference.Label2(Core2.ResourceKeys.RefundCallCaption());
-            callReference.ReferenceName2(registry.GetContextTarget());
+            callReference.ReferenceName2(registry.GetBaseSupport());
             callReference.Indent2(2);
             callReference.Footer2(Core2.ResourceKeys.CallFooter());
             var refundArgument = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeType(), registry);

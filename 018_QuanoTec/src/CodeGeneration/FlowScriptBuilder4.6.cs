@@ -26,7 +26,7 @@ internal void BuildPaymentFlow2(ClassDef classDef, SysGlobal global)
 ItemCatalog catalog = new ItemCatalog();
 TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 MethodDef method = classDef.CreateMethod(ResourceKeys.bneo(), ResourceKeys.ajbc(), ResourceKeys.bnep());
-method.adwa(ResourceKeys.aqbw());
+method.Kind = ResourceKeys.aqbw();
 // All three builders call this at the same point: after the method and any appended step exist,
 // and before the first node is created.
 registry.AddBaseImports();
@@ -287,7 +287,7 @@ ScriptHelper.EmitStep(method, catalog, rootLookup, registry, global, LanguageTyp
 
 private void ReserveHandler(ClassDef classDef, SysGlobal global)
 {
-_ = aare;
+_ = Enabled;
 }
 
 /// <summary>
@@ -301,7 +301,7 @@ TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 MethodDef method = classDef.CreateMethod(ResourceKeys.bney(), ResourceKeys.ahxr(), ResourceKeys.bnez());
 // The step name comes from the configuration returned by InitConfig(). The returned reference
 // becomes the Alias of every field below.
-string stepRef = ScriptHelper.AppendStep(registry, method, ResourceKeys.bnbf(), InitConfig.aanc().zyx().Name, ResourceKeys.bnfa());
+string stepRef = ScriptHelper.AppendStep(registry, method, ResourceKeys.bnbf(), InitConfig.FindPrimaryStep().Setting.Name, ResourceKeys.bnfa());
 // As in BuildSummaryFlow, this follows AppendStep, so the step is already recorded in the
 // registry.
 registry.AddBaseImports();
@@ -450,8 +450,8 @@ internal void BuildSummaryFlow(ClassDef classDef, SysGlobal global)
 ItemCatalog catalog = new ItemCatalog();
 TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 MethodDef method = classDef.CreateMethod(ResourceKeys.axxn(), ResourceKeys.ajbc(), ResourceKeys.bnfc());
-method.adwg(ResourceKeys.ahws());
-method.adwc(ResourceKeys.bnfd());
+method.Access = ResourceKeys.ahws();
+method.Modifier = ResourceKeys.bnfd();
 // This stepRef is used once, as the second argument of keyCall.
 string stepRef = ScriptHelper.AppendStep(registry, method, ResourceKeys.ajwg(), ResourceKeys.aizl(), ResourceKeys.bnfe());
 registry.AddBaseImports();

@@ -15,15 +15,15 @@ namespace CodeGeneration
             App.Export.TypeRegistry completeContext = CreateFlow(context);
             Nodes.MethodDef doScriptCallingorBuilder =
                 builder.CreateMethod(Core2.ResourceKeys.FirstFlowMethod(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.FirstFlowSignature());
-            doScriptCallingorBuilder.SetReturnKind(Core2.ResourceKeys.ReturnKind());
-            doScriptCallingorBuilder.SetSummary(Core2.ResourceKeys.FlowSummary());
+            doScriptCallingorBuilder.Kind = Core2.ResourceKeys.ReturnKind();
+            doScriptCallingorBuilder.ElseText = Core2.ResourceKeys.FlowSummary();
             // AppendStep adds an input step to the method and returns its variable name. The tree
             // reaches the step only through that returned name.
             string gqlCallingVariableName = AppendStep
                 (completeContext, doScriptCallingorBuilder, Core2.ResourceKeys.FirstStepName(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.FirstStepValue());
             // Every input step is appended before this call, and every variable of the flow body
             // is declared after it. Keep new steps above and new body variables below.
-            completeContext.OpenScope();
+            completeContext.AddBaseImports();
             // Create returns the node for the kind key it is given, and this cast must name the
             // type that kind produces. A mismatched pair fails with InvalidCastException at run
             // time. Every Create call below follows this pairing.
@@ -39,7 +39,7 @@ namespace CodeGeneration
             // NextVariableName is read after the status variable is declared and before the
             // counter variable is. Moving this call past another DeclareVariable can change the
             // name it returns, and with it the target of this link.
-            ifType.LinkTarget2(completeContext.NextVariableName());
+            ifType.LinkTarget2(completeContext.GetBaseSupport());
             ifType.Indent2(0);
             ifType.Footer2(Core2.ResourceKeys.DefaultFooter());
             resultType_2.SetExpression(ifType);
@@ -124,15 +124,15 @@ namespace CodeGeneration
             App.Export.TypeRegistry completeContext = CreateFlow(context);
             Nodes.MethodDef doScriptCallingorBuilder =
                 builder.CreateMethod(Core2.ResourceKeys.SecondFlowMethod(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.SecondFlowSignature());
-            doScriptCallingorBuilder.SetReturnKind(Core2.ResourceKeys.ReturnKind());
-            doScriptCallingorBuilder.SetSummary(Core2.ResourceKeys.FlowSummary());
+            doScriptCallingorBuilder.Kind = Core2.ResourceKeys.ReturnKind();
+            doScriptCallingorBuilder.ElseText = Core2.ResourceKeys.FlowSummary();
             string gqlCallingVariableName = AppendStep
                 (completeContext, doScriptCallingorBuilder, Core2.ResourceKeys.FirstStepName(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.FirstStepValue());
             // The second input step is appended after the first, and the method declares its steps
             // in this order.
             string gqlCallingVariableName_2 = AppendStep
                 (completeContext, doScriptCallingorBuilder, Core2.ResourceKeys.SecondStepName(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.SecondStepValue());
-            completeContext.OpenScope();
+            completeContext.AddBaseImports();
             ActionModels.KeyedLookupNode resultType_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2.SetKey(Core2.ResourceKeys.StatusKey());
             resultType_2.SetLabel(Core2.ResourceKeys.StatusLabel());
@@ -140,7 +140,7 @@ namespace CodeGeneration
             resultType_2.SetReference(variableName);
             AndroidWriting.LinkElement ifType = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType.Label2(Core2.ResourceKeys.StatusLinkLabel());
-            ifType.LinkTarget2(completeContext.NextVariableName());
+            ifType.LinkTarget2(completeContext.GetBaseSupport());
             ifType.Indent2(0);
             ifType.Footer2(Core2.ResourceKeys.DefaultFooter());
             resultType_2.SetExpression(ifType);
@@ -175,7 +175,7 @@ namespace CodeGeneration
             // The same ordering rule applies here. The name is read after the count variable is
             // declared and before the result variable, so this line has to keep its place among
             // the DeclareVariable calls.
-            ifType_2_v1.LinkTarget2(completeContext.NextVariableName());
+            ifType_2_v1.LinkTarget2(completeContext.GetBaseSupport());
             ifType_2_v1.Indent2(1);
             ifType_2_v1.Footer2(Core2.ResourceKeys.DefaultFooter());
             ActionModels.NamedValueNode variable_OR_Parameter_v1 = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueKind(), completeContext);
@@ -248,16 +248,16 @@ namespace CodeGeneration
             App.Export.TypeRegistry completeContext = CreateFlow(context);
             Nodes.MethodDef doScriptCallingorBuilder =
                 builder.CreateMethod(Core2.ResourceKeys.ThirdFlowMethod(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.ThirdFlowSignature());
-            doScriptCallingorBuilder.SetReturnKind(Core2.ResourceKeys.ReturnKind());
+            doScriptCallingorBuilder.Kind = Core2.ResourceKeys.ReturnKind();
             // Only this flow replaces the shared FlowSummary with a summary of its own.
-            doScriptCallingorBuilder.SetSummary(Core2.ResourceKeys.ThirdFlowSummary());
+            doScriptCallingorBuilder.ElseText = Core2.ResourceKeys.ThirdFlowSummary();
             string gqlCallingVariableName = AppendStep
                 (completeContext, doScriptCallingorBuilder, Core2.ResourceKeys.ThirdFlowFirstStepName(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.ThirdFlowFirstStepValue());
             // Both input steps here come from third-flow resource keys, and neither uses the first
             // or second flow's step keys.
             string gqlCallingVariableName_2 = AppendStep
                 (completeContext, doScriptCallingorBuilder, Core2.ResourceKeys.ThirdFlowSecondStepName(), Core2.ResourceKeys.StepValueType(), Core2.ResourceKeys.ThirdFlowSecondStepValue());
-            completeContext.OpenScope();
+            completeContext.AddBaseImports();
             ActionModels.KeyedLookupNode resultType_2 = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupKind(), completeContext);
             resultType_2.SetKey(Core2.ResourceKeys.StatusKey());
             resultType_2.SetLabel(Core2.ResourceKeys.StatusLabel());
@@ -265,7 +265,7 @@ namespace CodeGeneration
             resultType_2.SetReference(variableName);
             AndroidWriting.LinkElement ifType = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkKind(), completeContext);
             ifType.Label2(Core2.ResourceKeys.StatusLinkLabel());
-            ifType.LinkTarget2(completeContext.NextVariableName());
+            ifType.LinkTarget2(completeContext.GetBaseSupport());
             ifType.Indent2(0);
             ifType.Footer2(Core2.ResourceKeys.DefaultFooter());
             resultType_2.SetExpression(ifType);

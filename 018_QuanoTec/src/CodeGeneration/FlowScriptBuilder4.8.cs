@@ -47,7 +47,7 @@ namespace CodeGeneration {
             // Runs after all three AppendStep calls and before any flow node is created. The names
             // those calls returned are what later nodes refer to through SetValue, LinkTarget2 and
             // ReferenceName2.
-            module.SaveComponents();   //保存组件
+            module.AddBaseImports();   //保存组件
 
             //'**************************工作流模型******************** 
             KeyedLookupNode _workflowModel = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), module) as KeyedLookupNode;
@@ -71,7 +71,7 @@ namespace CodeGeneration {
             _onValueEvent.Label2(ResourceKeys.bcva());
             // The target is the module itself, with footer ajca. _onValueEvent_67 uses the same
             // pair.
-            _onValueEvent.LinkTarget2(module.GetName());
+            _onValueEvent.LinkTarget2(module.GetBaseSupport());
             _onValueEvent.Indent2(1);   
             _onValueEvent.Footer2(ResourceKeys.ajca());
             NamedValueNode _propertyOperationChild_3 = FlowModelRegister._CreateShape(ResourceKeys.aqij(), module) as NamedValueNode;
@@ -368,7 +368,7 @@ namespace CodeGeneration {
 
             LinkElement _onValueEvent_67 = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), module) as LinkElement;
             _onValueEvent_67.Label2(ResourceKeys.aslq());
-            _onValueEvent_67.LinkTarget2(module.GetName());
+            _onValueEvent_67.LinkTarget2(module.GetBaseSupport());
             _onValueEvent_67.Indent2(0);
             _onValueEvent_67.Footer2(ResourceKeys.ajca());
             _workflowModel_66.SetExpression(_onValueEvent_67);
@@ -570,14 +570,14 @@ namespace CodeGeneration {
             _dataTable_94.Label2(ResourceKeys.ayda());
             // The report window call refers to the module's owner rather than to one of the flows
             // or components registered in this method.
-            _dataTable_94.ReferenceName2(module.GetOwnerName());
+            _dataTable_94.ReferenceName2(module.GetBaseLibrary());
             // ArgCount2 equals the number of Arguments2 entries that follow, four here. Every
             // ReferenceElement in this method keeps that pairing: two for _dataTable_4,
             // _dataTable_35, _dataTable_59 and _dataTable_2, and three for _dataTable_68 and
             // _dataTable_83. An argument added without raising the count leaves the two out of
             // step.
             _dataTable_94.Indent2(4);
-            // TargetKey2 travels with the reference it belongs to. module.GetOwnerName() goes with
+            // TargetKey2 travels with the reference it belongs to. module.GetBaseLibrary() goes with
             // ahxj, _SystemSelect goes with ajay (the first key given to AppendStep for that
             // component), and _workflowName_7 goes with ayad (the key that flow was registered
             // under).

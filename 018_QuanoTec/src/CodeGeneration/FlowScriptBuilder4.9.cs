@@ -35,7 +35,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		var nsp = classDef.CreateMethod(ResourceKeys.MethodName(), ResourceKeys.MethodReturnType(), ResourceKeys.MethodParameters());
 		
 		// 添加命名空间
-		nsp.AddNamespace(ResourceKeys.ScriptNamespace());
+		nsp.Prefix = ResourceKeys.ScriptNamespace();
 		
 		// te1 is the expression for the helper variable. Every helper call and helper-member
 		// calculation below links to it through ReferenceName2 or LinkTarget2. Renaming the helper
@@ -44,7 +44,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// All nodes below are created against flow after this scope is opened, so their temp names
 		// and expressions belong to it.
-		flow.OpenScope();
+		flow.AddBaseImports();
 		
 		// 创建日志变量声明
 		var logDecl = (KeyedLookupNode)FlowModelRegister._CreateShape(ResourceKeys.VariableStatementKind(), flow);  //创建一个变量语句节点
@@ -64,7 +64,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		stc.Label2(ResourceKeys.StaticCalcLabel());
 		// Static and concatenation calculations take a fresh temp name from flow. Calculations
 		// that call into the helper or a variable link to an existing expression instead.
-		stc.LinkTarget2(flow.NewTempName());
+		stc.LinkTarget2(flow.GetBaseSupport());
 		stc.Indent2(0);
 		stc.Footer2(ResourceKeys.DefaultFooter());
 		
@@ -205,7 +205,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var c2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		c2.Label2(ResourceKeys.ConcatLabel());
-		c2.LinkTarget2(flow.NewTempName());
+		c2.LinkTarget2(flow.GetBaseSupport());
 		c2.Indent2(1); // 语法计算
 		c2.Footer2(ResourceKeys.DefaultFooter());
 		
@@ -503,7 +503,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var e2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		e2.Label2(ResourceKeys.ConcatLabel());
-		e2.LinkTarget2(flow.NewTempName());
+		e2.LinkTarget2(flow.GetBaseSupport());
 		e2.Indent2(1); // 语法计算
 		e2.Footer2(ResourceKeys.DefaultFooter());
 		
@@ -586,7 +586,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var msg2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);// 创建一个字符演算节点
 		msg2.Label2(ResourceKeys.ConcatLabel());
-		msg2.LinkTarget2(flow.NewTempName());
+		msg2.LinkTarget2(flow.GetBaseSupport());
 		msg2.Indent2(1); // 语法计算
 		msg2.Footer2(ResourceKeys.DefaultFooter());
 		

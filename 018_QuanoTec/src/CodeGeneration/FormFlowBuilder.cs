@@ -56,7 +56,7 @@ namespace CodeGeneration
             TypeRegistry registry=CreateFlow(catalog);
             // In every builder here, BuildAccess runs on a fresh registry before any BuildView
             // call on it.
-            registry.BuildAccess();
+            registry.AddBaseImports();
             string tableRef=registry.AddType(ResourceKeys.ajua(),GetTable().Name,ResourceKeys.ahpr(),ResourceKeys.ahpr());
             ReferenceNode2 reference=FlowModelRegister._CreateShape(ResourceKeys.awuz(),registry) as ReferenceNode2;
             reference.Name2 = ResourceKeys.bjel();
@@ -101,7 +101,7 @@ namespace CodeGeneration
             // The step reference is taken before BuildAccess and is later passed as the
             // reference's second argument.
             string stepRef=AppendStep(registry,method,ResourceKeys.bkoq(),ResourceKeys.aipx(),ResourceKeys.bltf());
-            registry.BuildAccess();
+            registry.AddBaseImports();
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());
             contextLookup.SetLabel(ResourceKeys.aqon());
@@ -189,7 +189,7 @@ namespace CodeGeneration
             // Unlike BuildTableFlow, this step is appended with ahpr as its third key rather than
             // bltf.
             string stepRef=AppendStep(registry,method,ResourceKeys.blwf(),ResourceKeys.aipx(),ResourceKeys.ahpr());
-            registry.BuildAccess();
+            registry.AddBaseImports();
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());
             contextLookup.SetLabel(ResourceKeys.aqon());
@@ -323,7 +323,7 @@ namespace CodeGeneration
             TypeRegistry registry=CreateFlow(catalog);
             MethodDef method=classDef.CreateMethod(ResourceKeys.blwj(),ResourceKeys.aqon(),ResourceKeys.blwk());
             method.Kind = ResourceKeys.aqbw();
-            registry.BuildAccess();
+            registry.AddBaseImports();
             KeyedLookupNode contextLookup=FlowModelRegister._CreateShape(ResourceKeys.aqgc(),registry) as KeyedLookupNode;
             contextLookup.SetKey(ResourceKeys.awuc());
             contextLookup.SetLabel(ResourceKeys.aqon());
@@ -368,7 +368,7 @@ namespace CodeGeneration
             ownerLookup.SetKey(ResourceKeys.aqha());
             ownerLookup.SetLabel(ResourceKeys.aslr());
             // This BuildView call takes three arguments, one fewer than the others.
-            string ownerRef=registry.BuildView(ResourceKeys.aqha(),ResourceKeys.aslr(),ResourceKeys.ahpr());
+            string ownerRef=registry.AddType(ResourceKeys.aqha(),ResourceKeys.aslr(),ResourceKeys.ahpr());
             ownerLookup.SetReference(ownerRef);
             LinkElement ownerLink=FlowModelRegister._CreateShape(ResourceKeys.aqhp(),registry) as LinkElement;
             ownerLink.Label2(ResourceKeys.aslq());

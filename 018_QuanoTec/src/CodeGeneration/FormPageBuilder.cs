@@ -129,14 +129,14 @@ namespace CodeGeneration
             configStore.SetValue(ResourceKeys.NameColumn(), ResourceKeys.NameDefault());
             // This sits straight after the name field so the condition applies to it. The field
             // shows only while the edit flag is true.
-            GetFormDesignFromLayout(layout).VisibleBinding.AddCondition(ResourceKeys.EditFlag(), true);
+            GetFormDesignFromLayout(layout).VisibleBinding.SetBoolValue(ResourceKeys.EditFlag(), true);
             this.AddFormColumnField(model, setForm, setTable, configStore, ResourceKeys.OrderColumn(), ResourceKeys.OrderCaption(), 100, false, true, true, tableIndex++, layout, dataList, message);
             configStore.SetValue(ResourceKeys.OrderColumn(), ResourceKeys.OrderDefault());
             this.CreateSizedColumnWithFormField(model, setForm, setTable, configStore, ResourceKeys.ParamTypeColumn(), ResourceKeys.ParamTypeCaption(), GetInitConfig().SysParamTypePick.SerialNo, 100, false, false, true, tableIndex++, layout, false, dataList, message);
             // New records default to the rich-text type, the only type for which the value field
             // is visible.
             configStore.SetValue(ResourceKeys.ParamTypeColumn(), ResourceKeys.RichTextKind());
-            GetFormDesignFromLayout(layout).VisibleBinding.AddCondition(ResourceKeys.EditFlag(), true);
+            GetFormDesignFromLayout(layout).VisibleBinding.SetBoolValue(ResourceKeys.EditFlag(), true);
 
             dataProcessAttr typeProcess = this.GetLastDataProcessAttr(dataList);
             // TypeKey is read straight after the parameter type field, because
@@ -151,13 +151,13 @@ namespace CodeGeneration
             ValueKey = valueProcess.pathValue;
             // The value field shows only for the rich-text type. Every other kind edits its own
             // field, and the flows copy between that field and this column.
-            GetDesignContext(layout).Binding.AddValueCondition(TypeKey, ResourceKeys.RichTextKind());
-            string category = model.Category.GetFullName();
+            GetDesignContext(layout).Binding.SetBinding(TypeKey, ResourceKeys.RichTextKind());
+            string category = model.Category.ResolvedName;
             string typeName = model.GetTypeName;
 
             AddFormTextButtonField(model, setForm, setTable, configStore, ResourceKeys.ScriptColumn(), ResourceKeys.ScriptCaption(), 300, true, false, false, tableIndex++, layout, dataList, false, message);
             FitCellDesignModel scriptCell = GetDesignContext(layout);
-            scriptCell.Binding.SetExpression(ResourceKeys.ScriptBindStart() + TypeKey + ResourceKeys.ScriptBindMiddle() + TypeKey + ResourceKeys.ScriptBindEnd());
+            scriptCell.Binding.LoadScript(ResourceKeys.ScriptBindStart() + TypeKey + ResourceKeys.ScriptBindMiddle() + TypeKey + ResourceKeys.ScriptBindEnd());
             dataProcessAttr scriptProcess = GetLastDataProcessAttr(dataList);
             ParentKey = scriptProcess.pathValue;
             TextButtonDesigner scriptButton = GetFormDesignFromContext(scriptCell) as TextButtonDesigner;
@@ -219,7 +219,7 @@ namespace CodeGeneration
             FitCellDesignModel returnCell = GetDesignContext(layout);
             // The return field shows only while the edit flag is false, the opposite of the name
             // and type fields.
-            returnCell.Binding.AddCondition(ResourceKeys.EditFlag(), false);
+            returnCell.Binding.SetBoolValue(ResourceKeys.EditFlag(), false);
             TextButtonDesigner returnButton = GetFormDesignFromContext(returnCell) as TextButtonDesigner;
             returnButton.Tooltip = ResourceKeys.ReturnButtonFunction();
             List<eventProcessAttr> returnEvents = dataList.EventProcesses;
@@ -263,16 +263,16 @@ namespace CodeGeneration
             WindowDesigner window = WindowDesigner.GetWindowDesigner();
             window.Order = NextSequence();
             window.TitleText = ResourceKeys.WindowTitle();
-            window.HintText = ResourceKeys.WindowHint();
+            window.DefaultBodyText = ResourceKeys.WindowHint();
             window.AddListBinding(ResourceKeys.WindowListName(), ResourceKeys.ItemIdProperty(), ResourceKeys.ListDataKey(), ResourceKeys.ListTextKey(), ResourceKeys.ListValueKey());
             window.AddBinding(ResourceKeys.ReturnBindingName(), ReturnKey, AttributeValueQuote.DoubleQuote);
-            window.LoadAction.SetScript(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.LoadEventEnd());
-            window.ShowAction.SetScript(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.ShowEventEnd());
-            window.OkAction.SetScript(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.OkEventEnd());
+            window.OpenScript.SetScriptSource(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.LoadEventEnd());
+            window.BodyScript.SetScriptSource(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.ShowEventEnd());
+            window.FooterScript.SetScriptSource(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.OkEventEnd());
             // The OK action is guarded by a condition on the return and parent paths, so both keys
             // must already be set.
-            window.OkAction.Condition = ResourceKeys.OkConditionStart() + ReturnKey + ResourceKeys.OkConditionMiddle() + ParentKey + ResourceKeys.OkConditionEnd();
-            window.CloseAction.SetScript(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.CloseEventEnd());
+            window.FooterScript.PreScript = ResourceKeys.OkConditionStart() + ReturnKey + ResourceKeys.OkConditionMiddle() + ParentKey + ResourceKeys.OkConditionEnd();
+            window.TitleMode.SetCustomValue(ResourceKeys.WindowEventStart() + infoSuffix + ResourceKeys.CloseEventEnd());
             flex.Children.Add(window);
             designs.Add(flex);
             // The fit layout goes first and the flex holding the window goes second.
@@ -303,7 +303,7 @@ namespace CodeGeneration
         private void InitLoadFlow(ItemCatalog catalog, TypeRegistry registry, KeyedLookupNode valueLookup, KeyedLookupNode typeLookup, TableNode table)
         {
             // The registry is cleared before the root key, value and type variables are declared.
-            registry.Clear();
+            registry.AddBaseImports();
             TableNode root = FlowModelRegister._CreateShape(ResourceKeys.TableNodeKind(), registry) as TableNode;
             root.Count(0);
             root.IsEnabled(false);
@@ -369,7 +369,7 @@ namespace CodeGeneration
             {
                 ReferenceElement reference = FlowModelRegister._CreateShape(ResourceKeys.ReferenceNodeKind(), registry) as ReferenceElement;
                 reference.Label2(ResourceKeys.ReferenceLabel());
-                reference.ReferenceName2(registry.NewReferenceName());
+                reference.ReferenceName2(registry.GetBaseLibrary());
                 reference.Indent2(1);
                 Identifier2 parentId = FlowModelRegister._CreateShape(ResourceKeys.IdentifierNodeKind(), registry) as Identifier2;
                 parentId.SetName(ParentKey);
@@ -390,7 +390,7 @@ namespace CodeGeneration
 
         private void InitSaveCheckFlow(ItemCatalog catalog, TypeRegistry registry, KeyedLookupNode typeLookup, TableNode table)
         {
-            registry.Clear();
+            registry.AddBaseImports();
             // Only the type variable is declared here. Each kind declares its own field variable
             // in AddSaveCheckFlowItem.
             string typeRef = registry.AddType(ResourceKeys.TypeVariableName(), ResourceKeys.Blank(), ResourceKeys.Blank(), ResourceKeys.Blank());
@@ -431,7 +431,7 @@ namespace CodeGeneration
             MemberTypeSpec memberSpec = FlowModelRegister._CreateShape(ResourceKeys.MemberNodeKind(), registry) as MemberTypeSpec;
             LinkElement link = FlowModelRegister._CreateShape(ResourceKeys.LinkNodeKind(), registry) as LinkElement;
             link.Label2(ResourceKeys.LinkLabel());
-            link.LinkTarget2(registry.NewLinkName());
+            link.LinkTarget2(registry.GetBaseSupport());
             link.Indent2(7);
             NamedValueVariant fieldRefNode = FlowModelRegister._CreateShape(ResourceKeys.NamedValueKind(), registry) as NamedValueVariant;
             fieldRefNode.SetValue(fieldRef);
@@ -583,7 +583,7 @@ namespace CodeGeneration
                     cell.Order = nextOrder();
                     LabelDesignModel label = LabelDesignModel.GetInstance();
                     label.Order = nextOrder();
-                    label.TextBinding.SetExpression(ResourceKeys.LabelBindExpression());
+                    label.Binding.LoadScript(ResourceKeys.LabelBindExpression());
                     label.Caption = ResourceKeys.LabelCaption();
                     CustomControl control = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.cusControl.ToString()) as CustomControl;
                     control.Order = nextOrder();
@@ -617,7 +617,7 @@ namespace CodeGeneration
                     cell.Children.Add(control);
                     layout.Children.Add(cell);
                     // The cell is shown only while the parameter type equals this kind.
-                    cell.Binding.AddValueCondition(typePath, kind);
+                    cell.Binding.SetBinding(typePath, kind);
                 }
                 else
                 {
@@ -627,7 +627,7 @@ namespace CodeGeneration
                     // and select keep the composed path.
                     fieldPath = GetLastDataProcessAttr(dataList).pathValue;
                     FitCellDesignModel cell = GetDesignContext(layout);
-                    cell.Binding.AddValueCondition(typePath, kind);
+                    cell.Binding.SetBinding(typePath, kind);
                     GetFormDesignFromContext(cell);
                 }
                 // Every non-rich-text kind uses up one table index.

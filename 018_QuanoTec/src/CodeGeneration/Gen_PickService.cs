@@ -536,7 +536,7 @@ namespace CodeGeneration
             Writer().WriteLine();
             if (ScriptKind == Core2.ResourceKeys.asmg())
             {
-                string menuScript = ProjectContext().GetGlobalSettings().capb;
+                string menuScript = ProjectContext().GetGlobalSettings().GetCaption();
                 if (string.IsNullOrEmpty(menuScript))
                 {
                     menuScript = QuanoTec.Sys.Global.SysInitData.OnSysMenuChangedScript;
@@ -545,7 +545,7 @@ namespace CodeGeneration
             }
             else if (ScriptKind == Core2.ResourceKeys.asmh())
             {
-                string functionScript = ProjectContext().GetGlobalSettings().capc;
+                string functionScript = ProjectContext().GetGlobalSettings().GetSubtitle();
                 if (string.IsNullOrEmpty(functionScript))
                 {
                     functionScript = QuanoTec.Sys.Global.SysInitData.OnSysFunctionChangedScript;

@@ -28,7 +28,7 @@ namespace CodeGeneration
             model.JoinTable = table;
 
             // 消息表主键标记
-            model.Setting.tdr(table.SerialNo);
+            model.Setting.SetReason(table.SerialNo);
 
             // 一次性编辑参数
             this.reportColumns.SetTable(table);

@@ -103,7 +103,7 @@ namespace CodeGeneration
 
             // CardNo joins the type name, the parent category and the directory, with the same
             // separator key between the parts.
-            operate.CardNo = $"{Core2.ResourceKeys.blsx()}{model.GetTypeName}{Core2.ResourceKeys.apns()}{model.ParentCategory.__nabfbd10daf8965c8860b3582()}{Core2.ResourceKeys.apns()}{model.ResolveDirectory}{Core2.ResourceKeys.blsy()}";
+            operate.CardNo = $"{Core2.ResourceKeys.blsx()}{model.GetTypeName}{Core2.ResourceKeys.apns()}{model.ParentCategory.ResolvedName}{Core2.ResourceKeys.apns()}{model.ResolveDirectory}{Core2.ResourceKeys.blsy()}";
             // The index is fixed at 1 for this operate.
             operate.Index = 1;
 

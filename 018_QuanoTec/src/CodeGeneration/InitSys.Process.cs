@@ -107,7 +107,7 @@ namespace CodeGeneration
             step.SetAlias(Core2.ResourceKeys.akjy());
             step.SetBody(Core2.ResourceKeys.bltd());
 
-            string categoryName = this.Context.Category.__nabfbd10daf8965c8860b3582();
+            string categoryName = this.Context.Category.ResolvedName;
             string typeName = this.Context.GetTypeName;
             // The signature is the type name, the category and the form name, joined by one
             // separator key.

@@ -34,7 +34,7 @@ namespace CodeGeneration
             form.SearchFilter = table.SerialNo;
 
             // 修改启动方式为对话框
-            form.RunAt = RunAt.Dialog;
+            form.RunAt = RunAtEnum.Dialog;
 
             // The form is kept on the model as DetailForm after its run mode is set.
             model.DetailForm = form;
@@ -66,7 +66,7 @@ namespace CodeGeneration
             // 登录账户编号
             model.KeyColumn = this.CreateOptionalColumnWithFormField(model, form, table, detailColumns, Core2.ResourceKeys.aqqu(), Core2.ResourceKeys.aluj(), model.LookupList.SerialNo, true, false, true, index++, design, true, listAttr, output, false, true);
             // The setting reads model.KeyColumn, so the assignment above must come first.
-            model.Setting.tdo(model.KeyColumn.SerialNo);
+            model.Setting.SetHint(model.KeyColumn.SerialNo);
 
             // 主键
             this.AddFormColumnOnly(model, form, table, detailColumns, keyColumn, index++, design, listAttr, output);

@@ -217,7 +217,7 @@ namespace CodeGeneration
             // Icon, icon class and icon style are all chosen by the same UsesFontAwesome test.
             AppendPageLines(swForm, c.GetShortPrefix, ResourceKeys.PortalPageTitle(), ResourceKeys.PortalPagePath(), this.UsesFontAwesome ? ResourceKeys.FontAwesomeIcon() : ResourceKeys.DefaultIcon(), !this.UsesFontAwesome ? ResourceKeys.DefaultIconClass() : ResourceKeys.FontAwesomeIconClass(), !this.UsesFontAwesome ? ResourceKeys.DefaultIconStyle() : ResourceKeys.FontAwesomeIconStyle(), 0, false);
             swForm.AppendLine(ResourceKeys.就近原则());
-            AppendFreePageLines(swForm, c.GetTypeName, c.ParentCategory.GetDisplayName(), c.ResolveDirectory, ResourceKeys.PageIcon(), ZmNameSpace.JoinNotEmpty(ResourceKeys.PageCss(), new string[] { c.Alias, c.ParentCategory.Name, c.ResolveDirectory }), ResourceKeys.FreePageKind());
+            AppendFreePageLines(swForm, c.GetTypeName, c.ParentCategory.ResolvedName, c.ResolveDirectory, ResourceKeys.PageIcon(), ZmNameSpace.JoinNotEmpty(ResourceKeys.PageCss(), new string[] { c.Alias, c.ParentCategory.Name, c.ResolveDirectory }), ResourceKeys.FreePageKind());
             swForm.AppendLine(ResourceKeys.BlockEnd());
             swForm.AppendLine(ResourceKeys.PortalFooter());
             swForm.AppendLine(ResourceKeys.BlockEnd());

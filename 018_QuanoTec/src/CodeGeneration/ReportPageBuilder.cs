@@ -26,7 +26,7 @@ namespace CodeGeneration
         internal void BuildReports(GenerateModel c, StringBuilder e)
         {
             //加载基础数据表，第一个参数表示领域逻辑数据的实例，第二个参数表示数据表的名称，第三个参数表示累计日志
-            SysSetTable table = zse(c, c.TitleCaseAlias + ResourceKeys.blkk(), e);
+            SysSetTable table = CreateTable(c, c.TitleCaseAlias + ResourceKeys.blkk(), e);
 
             //设置一些属性。
             table.Alias = c.QualifyName(ResourceKeys.blkl());
@@ -306,7 +306,7 @@ namespace CodeGeneration
 
             //前端html代码设置
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(ResourceKeys.aufj() + GetInitConfig().aajb() + ResourceKeys.blnc());
+            sb.AppendLine(ResourceKeys.aufj() + GetInitConfig().BuildLogKey() + ResourceKeys.blnc());
             // Both lists get equal markup. Each ToString call builds its own string from sb.
             l.ReportGroup = sb.ToString();
             i.ReportGroup = sb.ToString();

@@ -36,12 +36,12 @@ namespace CodeGeneration
             // Needs LookupList to exist before this call. The resulting column's SerialNo is also
             // stored as the setting's reference column.
             model.SortColumn = this.CreateOptionalColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.aqqu(), Core2.ResourceKeys.aluj(), model.LookupList.SerialNo, true, false, true, num++, rxNice, true, attr, log, false, true);
-            model.Setting.SetRefColumnNo(model.SortColumn.SerialNo);
+            model.Setting.SetSender(model.SortColumn.SerialNo);
             base.AddFormColumnOnly(model, form, table, this.TaskRegistry, column, num++, rxNice, attr, log);
             // The column's SerialNo is stored in the setting right below, so these two lines must
             // stay together.
             model.StatusColumn = this.CreateColumnWithFormField(model, form, table, this.TaskRegistry, Core2.ResourceKeys.bljx(), Core2.ResourceKeys.bljy(), Core2.ResourceKeys.bbgt(), false, false, true, num++, rxNice, false, attr, log, true);
-            model.Setting.StatusColumnNo = model.StatusColumn.SerialNo;
+            model.Setting.Tag = model.StatusColumn.SerialNo;
             this.CreateNullFormField(model, table, form, num++, log);
             base.CreateNullSubFormField(model, table, form, num++, log);
             // The name column is a key column with no form field of its own. AddFormKeyColumn

@@ -104,7 +104,7 @@ namespace CodeGeneration
             AppendStep(registry, method, ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.blxc());
             // Complete runs after both steps are appended and before the registry is passed to
             // CreateModel.
-            registry.Complete();
+            registry.AddBaseImports();
 
             // CreateModel must return a SingleStringNode for this key. Otherwise the cast gives
             // null and SetValue throws a NullReferenceException.

@@ -169,7 +169,7 @@ namespace CodeGeneration
                 accountInitializer.InitAccount(model, sb, false);
                 model.menuList.Add(menuBuilder.CreateFormMenu(model, sb, model.SummaryForm, sort++, menu.SerialNo, model.PageTitle, GetDefaultIcon(), GetNoneIconType()));
             }
-            PageCodeGenerator codeGenerator = new PageCodeGenerator();
+            PageControllerBuilder codeGenerator = new PageControllerBuilder();
             codeGenerator.SetInitConfig(GetInitConfig());
             codeGenerator.BuildControllerCode(model, sb);
             if (model.IsIndexed)
@@ -834,7 +834,7 @@ namespace CodeGeneration
             IProvider provider = ProviderFactory.CreateProvider(GetAppDatabase());
             provider.ConnectionString = GetAppDatabase().ConnStr;
             int num = 0;
-            foreach (var item in items.ParamNames)
+            foreach (var item in items.Parameters)
             {
                 provider.AddParameter(item, aN[num]);
                 num++;
@@ -1211,7 +1211,7 @@ namespace CodeGeneration
 
                 var oCurrentPage = new MasterModel();
                 oCurrentPage.Header.outputText = ResourceKeys.awxa();
-                oCurrentPage.Header.Mode = 1;
+                oCurrentPage.Header.headerIndex = 1;
                 var oHeaderRow = new HorizontalFlex();
                 oHeaderRow.Order = NextSequence();
                 oHeaderRow.Caption = ResourceKeys.blyk();
@@ -1319,7 +1319,7 @@ namespace CodeGeneration
             var fdBackSetColumnsAuth = this.GetInitConfig().FindPrimaryStep();
             string fsColKeyName = fdBackSetColumnsAuth.ResolveDirectory;
             var fdAuthSetColumns = this.GetInitConfig().FindSecondaryStep();
-            fdAuthSetColumns.ResolveDirectory;
+            _ = fdAuthSetColumns.ResolveDirectory;
             var fdAuthLogin = fdBackSetColumnsAuth;
             if (this.GetInitConfig().InitSteps.Count > 1 && fdBackSetColumnsAuth.userFunType == QuanoTec.Tools.SoftInit.UserFunType.Empty && fdAuthSetColumns.userFunType != QuanoTec.Tools.SoftInit.UserFunType.Empty)
             {

@@ -99,7 +99,7 @@ namespace CodeGeneration
 			// The secondary column defaults to 1.
 			this.EntityBuilder.SetValue(ResourceKeys.bmws(), 1);
 			FitCellDesignModel secondCell = base.GetDesignContext(layout);
-			base.GetFormDesignFromContext(secondCell).Layout.Clear();
+			base.GetFormDesignFromContext(secondCell).Layout.bindings.Clear();
 			_ = base.GetLastDataProcessAttr(attr).pathValue;
 			TabControlDesigner tabControl = TabControlDesigner.FindInstance();
 			tabControl.Order = NextSequence();
@@ -173,8 +173,8 @@ namespace CodeGeneration
 		{
 			TypeRegistry registry = new TypeRegistry();
 			ItemCatalog catalog = new ItemCatalog();
-			registry.Attach(catalog.Variables);
-			registry.StartSession();
+			registry.SetItems(catalog.FieldSets);
+			registry.AddBaseImports();
 			string valueName = registry.AddType(ResourceKeys.bmww(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			string tableName = registry.AddType(ResourceKeys.ajua(), table.Name, ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
@@ -211,8 +211,8 @@ namespace CodeGeneration
 		{
 			TypeRegistry registry = new TypeRegistry();
 			ItemCatalog catalog = new ItemCatalog();
-			registry.Attach(catalog.Variables);
-			registry.StartScope();
+			registry.SetItems(catalog.FieldSets);
+			registry.AddSearchImports();
 			string resultName = registry.AddType(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			IndexedValue target = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			IndexedValue secondTarget = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
@@ -223,7 +223,7 @@ namespace CodeGeneration
 			{
 				string binding = NameHelpers.ComposeBinding(form.Name, PrimaryColumn.Name);
 				target.SetName(binding);
-				TextFieldSet field = registry.DeclareField(ResourceKeys.akni(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+				TextFieldSet field = registry.AddItem(ResourceKeys.akni(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 				field.SetTarget(ResourceKeys.aija());
 				ChildFlagNode flagNode = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
 				flagNode.SetValue(field.GetName());
@@ -260,7 +260,7 @@ namespace CodeGeneration
 			else
 			{
 				target.SetName(process.pathValue);
-				TextFieldSet field = registry.DeclareField(ResourceKeys.anil(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
+				TextFieldSet field = registry.AddItem(ResourceKeys.anil(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 				field.SetTarget(ResourceKeys.aija());
 				ChildFlagNode flagNode = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
 				flagNode.SetValue(field.GetName());
@@ -346,24 +346,24 @@ namespace CodeGeneration
 			string path = base.GetLastDataProcessAttr(attr).pathValue;
 			CreateColumnWithFormField(model, form, table, builder, ResourceKeys.bmxc() + tabKey, ResourceKeys.bmxd(), ResourceKeys.bmxe(), true, false, true, order++, layout, false, attr, log, true);
 			FitCellDesignModel cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akfy());
+			cell.Binding.SetBinding(path, ResourceKeys.akfy());
 			builder.SetValue(ResourceKeys.bmxc() + tabKey, sizeValue);
 			CreateNullFormField(model, table, form, order++, log);
 			CreateColumnWithFormField(model, form, table, builder, ResourceKeys.bmxf() + tabKey, ResourceKeys.bmxg(), ResourceKeys.bmxh(), true, false, true, order++, layout, false, attr, log, true);
 			cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akgx());
+			cell.Binding.SetBinding(path, ResourceKeys.akgx());
 			builder.SetValue(ResourceKeys.bmxf() + tabKey, minValue);
 			CreateNullFormField(model, table, form, order++, log);
 			CreateColumnWithFormField(model, form, table, builder, ResourceKeys.bmxi() + tabKey, ResourceKeys.bmxj(), ResourceKeys.bmxk(), true, false, true, order++, layout, false, attr, log, true);
 			cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akgw());
+			cell.Binding.SetBinding(path, ResourceKeys.akgw());
 			builder.SetValue(ResourceKeys.bmxi() + tabKey, minValue);
 			CreateNullFormField(model, table, form, order++, log);
 			// Tab lookup fields draw from ImportLookup, while the top lookup column draws from
 			// ImportPickList. Both pick lists must exist before this runs.
 			CreateSizedColumnWithFormField(model, form, table, builder, ResourceKeys.bmxl() + tabKey, ResourceKeys.bmxm(), model.ImportLookup.SerialNo, 100, true, false, true, order++, layout, true, attr, log);
 			cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akgv());
+			cell.Binding.SetBinding(path, ResourceKeys.akgv());
 			// The extra attributes embed form.Name between two fixed fragments, so they follow the
 			// form's name.
 			base.GetFormDesignFromContext(cell).ExtraAttributes = ResourceKeys.bmxn() + form.Name + ResourceKeys.bmxo();
@@ -371,14 +371,14 @@ namespace CodeGeneration
 			CreateNullFormField(model, table, form, order++, log);
 			CreateColumnWithFormField(model, form, table, builder, ResourceKeys.bmxp() + tabKey, ResourceKeys.bmxq(), ResourceKeys.bmxr(), true, false, true, order++, layout, false, attr, log, true);
 			cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akgw());
+			cell.Binding.SetBinding(path, ResourceKeys.akgw());
 			builder.SetValue(ResourceKeys.bmxp() + tabKey, extraValue);
 			CreateNullFormField(model, table, form, order++, log);
 			// This field is not displayed, but it still takes an order number and binds to the
 			// kind path.
 			AddFormFieldNoDisplay(model, form, table, builder, ResourceKeys.bmxs() + tabKey, ResourceKeys.bmxt(), 50, true, false, false, order++, layout, attr, log);
 			cell = base.GetDesignContext(layout);
-			cell.Binding.Add(path, ResourceKeys.akga());
+			cell.Binding.SetBinding(path, ResourceKeys.akga());
 			builder.SetValue(ResourceKeys.bmxs() + tabKey, textValue);
 			CreateNullFormField(model, table, form, order++, log);
 		}
@@ -404,14 +404,14 @@ namespace CodeGeneration
 			ItemCatalog catalog = new ItemCatalog();
 			TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 			MethodDef method = classDef.CreateMethod(ResourceKeys.bmwy(), ResourceKeys.ahxr(), ResourceKeys.bcse());
-			registry.StartScope();
+			registry.AddSearchImports();
 			KeyedLookupNode rootLookup = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
 			rootLookup.SetKey(ResourceKeys.bdbs());
 			rootLookup.SetLabel(ResourceKeys.ahpr());
 			string rootName = registry.AddType(ResourceKeys.bdbs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			rootLookup.SetReference(rootName);
 			NamedValueNode tempNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
-			tempNode.SetValue(registry.NewTempName());
+			tempNode.SetValue(registry.GetSearchSupport());
 			rootLookup.SetExpression(tempNode);
 			string primaryBinding = NameHelpers.ComposeBinding(form.Name, PrimaryColumn.Name);
 			string targetName = ResourceKeys.bmxu();

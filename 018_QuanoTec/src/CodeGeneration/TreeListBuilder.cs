@@ -35,15 +35,15 @@ namespace CodeGeneration
             // Must follow the akez field, because FindColumnByName looks up that column. The pick
             // list pairs the key column with akez.
             model.TypeList = pickListBuilder.CreateColumnPickList(model, model.ReferenceTable, model.CreatedColumn, this.FindColumnByName(model.ReferenceTable, Core2.ResourceKeys.akez()), log);
-            model.Setting.SetPickListNo(model.TypeList.SerialNo);
+            model.Setting.SetOwner(model.TypeList.SerialNo);
             base.AddFormColumnField(model, form, table, this.TreeRegistry, Core2.ResourceKeys.axrr(), Core2.ResourceKeys.bljr(), 100, true, true, true, num++, rxNice, attr, log);
             // The parent column is bound to this table's own pick list, which makes the list
             // self-referencing. It must therefore come after TypeList is set.
             model.UpdatedColumn = this.CreateOptionalColumnWithFormField(model, form, table, this.TreeRegistry, Core2.ResourceKeys.bljs(), Core2.ResourceKeys.bljt(), model.TypeList.SerialNo, true, false, true, num++, rxNice, true, attr, log, false, true);
-            model.TypeList.IsTree = true;
+            model.TypeList.IsCategoryEnabled = true;
             // The pick list is flagged as a tree, with the parent column just created as its
             // parent link.
-            model.TypeList.ParentColumnNo = model.UpdatedColumn.SerialNo;
+            model.TypeList.SetParentField(model.UpdatedColumn.SerialNo);
             this.CreateColumnWithFormField(model, form, table, this.TreeRegistry, Core2.ResourceKeys.blju(), Core2.ResourceKeys.blix(), Core2.ResourceKeys.bbgt(), true, false, true, num++, rxNice, false, attr, log, true);
             base.AddFormSelectField(model, form, table, this.TreeRegistry, Core2.ResourceKeys.amtg(), Core2.ResourceKeys.avjv(), 0x400, true, false, false, num++, rxNice, attr, log);
             this.AddFormColumnOnly(model, form, table, this.TreeRegistry, column, num++, rxNice, attr, log);

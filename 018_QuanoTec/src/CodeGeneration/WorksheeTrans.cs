@@ -422,7 +422,7 @@ namespace CodeGeneration
             QuanoTec.Sys.Model.SysGlobal sysGlobal = ProjectContext().GetGlobalSettings();
             string functionName = Core2.ResourceKeys.ahpr();
             // functionName starts as ahpr and is passed by ref, so BuildScript may replace it. The
-            // value left after the call is what recorder.hqk receives.
+            // value left after the call is what recorder.SetDetails receives.
             string commonCode = Annotations.HashScriptClass.BuildScript(GetSetting(), sysGlobal, ref functionName);
             // A blank script writes nothing here and creates no output folders. The class still
             // gets its other members.
@@ -442,18 +442,18 @@ namespace CodeGeneration
                 tool.gkx = true;
                 // The recorder is taken from tool.glf() only after the permission and glm calls.
                 Annotations.HashScriptClass recorder = Annotations.HashScriptClass.FromGlobal(tool.glf());
-                recorder.hqk(functionName);
+                recorder.SetDetails(functionName);
                 // The recorder is handed to the tool before the compile call. Its namespaces and
                 // text are read only after that call returns.
                 tool.__nabfbd10daf8965c8860b3582(recorder);
                 string outputDirectory = GetOutputDirectory();
                 var refAssemblies = new System.Collections.Generic.Dictionary<string, string>();
-                tool.__nabfbd10daf8965c8860b3582(commonCode, outputDirectory, refAssemblies);
+                tool.Compile(Binding.ScriptParser.Parse(commonCode, Core2.ResourceKeys.ahpr(), true), true, outputDirectory, refAssemblies);
                 // The compiled output's namespaces are registered before its text is written, in
                 // the same order as the other writers.
-                Writer().RegisterNameSpaces(recorder.hql());
+                Writer().RegisterNameSpaces(recorder.GetImports());
                 Writer().WriteLine();
-                Writer().WriteString(recorder.grw());
+                Writer().WriteString(recorder.CompiledTextValue);
                 Writer().WriteLine();
             } else {
                 Writer().WriteString(commonCode);
@@ -624,15 +624,15 @@ namespace CodeGeneration
                 Annotations.SysSettingSnippet recorder = Annotations.SysSettingSnippet.FromGlobal(tool.glf());
                 // The details text goes to the recorder, while functionName is what gets compiled
                 // or written as is.
-                recorder.hqk(testcode);
+                recorder.SetDetails(testcode);
                 tool.__nabfbd10daf8965c8860b3582(recorder);
                 string outputDirectory = GetOutputDirectory();
                 var refAssemblies = new System.Collections.Generic.Dictionary<string, string>();
-                tool.__nabfbd10daf8965c8860b3582(functionName, outputDirectory, refAssemblies);
+                tool.Compile(Binding.ScriptParser.Parse(functionName, Core2.ResourceKeys.ahpr(), true), true, outputDirectory, refAssemblies);
 
-                Writer().RegisterNameSpaces(recorder.hql());
+                Writer().RegisterNameSpaces(recorder.GetImports());
                 Writer().WriteLine();
-                Writer().WriteString(recorder.grw());
+                Writer().WriteString(recorder.CompiledTextValue);
                 Writer().WriteLine();
             } else {
                 Writer().WriteString(functionName);
@@ -941,12 +941,12 @@ namespace CodeGeneration
                 var tool = new Binding.CompiledScript(ScriptLanguage());
                 tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).glm();
                 Annotations.HashClassBinding recorder2 = Annotations.HashClassBinding.GetInstance5(tool.glf());
-                recorder2.hqk(failCode);
+                recorder2.SetDetails(failCode);
 
                 string outputDirectory = GetOutputDirectory();
                 var refAssemblies = new System.Collections.Generic.Dictionary<string, string>();
                 //处理引用。
-                passCode = recorder2.__n18a60e19163041bc27d05073(passCode);
+                passCode = recorder2.PrepareSource(passCode);
                 System.Collections.Generic.List<string> refCode = new System.Collections.Generic.List<string>();
                 refCode.Add(passCode);
                 // passCode goes in as a one-element array.
@@ -959,10 +959,10 @@ namespace CodeGeneration
                 // The compile input is tool.GetContext().gjf, not passCode. passCode reaches the
                 // tool only through AttachScriptCallbacks. refAssemblies is new and empty on every
                 // call.
-                tool.__nabfbd10daf8965c8860b3582(tool.GetContext().gjf, true, outputDirectory, refAssemblies);
-                Writer().RegisterNameSpaces(recorder2.hql());
+                tool.GenerateCodeFiles(tool.GetContext().Program, true, outputDirectory, refAssemblies);
+                Writer().RegisterNameSpaces(recorder2.GetImports());
                 Writer().WriteLine();
-                Writer().WriteString(recorder2.grw());
+                Writer().WriteString(recorder2.CompiledTextValue);
                 Writer().WriteLine();
             } else {
                 // A ZmScript target gets passCode unprocessed. failCode and its import lines are

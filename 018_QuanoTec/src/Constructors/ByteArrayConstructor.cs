@@ -163,9 +163,9 @@ namespace Constructors
         {
             byte[] a = ByteArray(arguments[0]);
             if (arguments.Length > 2)
-                return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.SubArray(a, arguments[1].ToNumber(), arguments[2].ToNumber()));
+                return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.SubArray(a, (int)arguments[1].ToNumber(), (int)arguments[2].ToNumber()));
             else
-                return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.SubArray(a, arguments[1].ToNumber(), -1));
+                return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.SubArray(a, (int)arguments[1].ToNumber(), -1));
         }
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace Constructors
                    },
                 ReturnNote = NoteStrings.bxrt()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(NoteStrings.bmee(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetItemCount), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bmee(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(InsertIdentity), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ajad(),
                 Note = NoteStrings.bxru(),
@@ -196,7 +196,7 @@ namespace Constructors
             // There are five arguments, documented in the order bkpr, bkps, blpr, blps, blpt.
             // GetHashListWithRecord repeats this parameter list exactly and differs only in Note
             // and ReturnNote. A change to one list usually belongs in the other.
-            prototype.DefineNamedProperty(NoteStrings.bkpv(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(QueryRecordList), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bkpv(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SearchList), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ajaw(),
                 TypePackage = NoteStrings.ajcs(),
@@ -484,7 +484,7 @@ namespace Constructors
             // The single bcmu argument here is typed bxsv with note bxsw. Every other bcmu entry
             // in this method is typed aipx with note bxsk. Do not fold this one into a shared bcmu
             // definition when factoring out repeated parameter notes.
-            prototype.DefineNamedProperty(NoteStrings.aiud(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetStringFromArgs), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.aiud(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(Concat), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.aipx(),
                 Note = NoteStrings.bxsu(),
@@ -570,7 +570,7 @@ namespace Constructors
             // This is the Int variant of FetchHash with five arguments. amhl (type ajad, note
             // bxtg) sits ahead of the four FetchHash arguments, and the return Type and ReturnNote
             // bxrl are unchanged.
-            prototype.DefineNamedProperty(NoteStrings.bnku(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(FetchHashWithInt), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bnku(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(FetchTopHash), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ajbc(),
                 TypePackage = NoteStrings.ajcs(),
@@ -796,7 +796,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // amhl is prepended to FindMany's four arguments, giving five, and ReturnNote bxts is
             // shared with FindMany.
-            prototype.DefineNamedProperty(NoteStrings.bxtt(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(FindManyWithInt), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxtt(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SelectTop), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),
@@ -981,7 +981,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // This returns aipx, so no TypePackage is set, and it takes the three-argument list.
             // GetStringFiltered and GetStringRanged share its ReturnNote bxuf.
-            prototype.DefineNamedProperty(NoteStrings.bxud(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetStringByKeys), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxud(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetString), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.aipx(),
                 Note = NoteStrings.bxue(),
@@ -1116,7 +1116,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // There are three arguments whose names appear nowhere else in this method. bxuu is
             // the only argument typed bxuv, and it carries no TypePackage.
-            prototype.DefineNamedProperty(NoteStrings.bxuo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetStringWithOptions), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxuo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(CaseWhen), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.aipx(),
                 Note = NoteStrings.bxup(),
@@ -1147,7 +1147,7 @@ namespace Constructors
             // This is the paged form. bxva and auhi, both ajad, come before the four FetchHash
             // arguments, six in total. GetHashListWithIntAndKeysB repeats this list exactly. The
             // Alt and WithArgs forms further down add anfw before bcmu, which makes seven.
-            prototype.DefineNamedProperty(NoteStrings.bxuy(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetPagedHashList), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxuy(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SelectPage), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),
@@ -1201,7 +1201,7 @@ namespace Constructors
             // This is the ranged form. bwfo and aihz precede the four base arguments.
             // GetHashListWithIntAndKeys repeats this list with a different ReturnNote.
             // GetHashListWithTwoIntKeys and GetRangedHashListWithArgs add anfw.
-            prototype.DefineNamedProperty(NoteStrings.bxvd(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetRangedHashList), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxvd(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SelectRange), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),
@@ -1398,7 +1398,7 @@ namespace Constructors
             // This is the first write function. The return Type is ahxr and no ReturnNote is set,
             // so it stays at MemberNote's default. Here anga is explained by bxvq; the other write
             // functions use alil.
-            prototype.DefineNamedProperty(NoteStrings.bkyo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SaveRecords), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bkyo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(InsertRecord), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ahxr(),
                 Note = NoteStrings.bxvp(),
@@ -1667,7 +1667,7 @@ namespace Constructors
                 ReturnNote = NoteStrings.bxwu()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // This takes the anga/anfw pair and returns awut with Note bxww and ReturnNote bxwx.
-            prototype.DefineNamedProperty(NoteStrings.bxwv(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetObjectWithParams), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxwv(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetIdentityByKey), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.awut(),
                 Note = NoteStrings.bxww(),
@@ -1717,7 +1717,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // GetObjectWithParams, GetObjectByKey, GetValueByKey and GetIntByKey all take the same
             // anga/anfw pair. They differ only in return type (awut, ahwg, ahwb) and notes.
-            prototype.DefineNamedProperty(NoteStrings.axxf(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetValueByKey), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.axxf(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetLongByKey), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ahwg(),
                 Note = NoteStrings.bxwz(),
@@ -2158,7 +2158,7 @@ namespace Constructors
                 ReturnNote = NoteStrings.bxtl()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // This has six arguments, with amhl leading and anfw before bcmu, and ReturnNote bxtl.
-            prototype.DefineNamedProperty(NoteStrings.bxye(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashWithIntThreeKeys), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxye(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashWithIntKeysNamed), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ajbc(),
                 TypePackage = NoteStrings.ajcs(),
@@ -2288,7 +2288,7 @@ namespace Constructors
                 ReturnNote = NoteStrings.bxts()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // This is the six-argument form: amhl, the four base arguments, and anfw before bcmu.
-            prototype.DefineNamedProperty(NoteStrings.bxyj(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashListWithIntThreeKeys), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxyj(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashListWithIntKeys), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),
@@ -2619,7 +2619,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // The seven arguments match the Alt entry above; the ReturnNote is bxvh, as in
             // GetHashListWithIntAndKeysB.
-            prototype.DefineNamedProperty(NoteStrings.bxyw(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetPagedHashListWithArgs), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxyw(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeysAltNamed), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),
@@ -2674,7 +2674,7 @@ namespace Constructors
                 ReturnNote = NoteStrings.bxvh()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // The seven arguments match GetHashListWithTwoIntKeys, with ReturnNote bxvh.
-            prototype.DefineNamedProperty(NoteStrings.bxyy(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetRangedHashListWithArgs), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxyy(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeysNamed), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.bxtq(),
                 TypePackage = NoteStrings.ajcs(),

@@ -11,7 +11,6 @@ namespace Constructors
 	using App.Wrappers;
 	using DataAccess;
 	using ResourceKeys = Core2.ResourceKeys;
-	using ModelListConstructor = Annotations.ModelListConstructor;
 
 	internal class ConnectorConstructor : JsConstructor
 	{
@@ -271,13 +270,13 @@ namespace Constructors
 		internal virtual JsInstance GetNewList(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
 		}
 
 		internal virtual JsInstance GetNewCollection(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
 		}
 
 		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject c, JsInstance[] e)

@@ -6,6 +6,7 @@ namespace Constructors
 	using Bindings;
 	using com.jalvanix.ixritec.appcom.common.util;
 	internal partial class  CryptoConstructor:JsConstructor{ 
+	internal static string jrm;
 	internal override ClassNote GetClassNote(){
 			var c =  new ClassNote{ Name =jrm ,Type =jrm };
 			c.SetTypePackageUtil();

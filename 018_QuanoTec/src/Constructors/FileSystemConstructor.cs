@@ -52,7 +52,7 @@ namespace Constructors
             // 公共属性
             DefineFunctionProperty(Core2.ResourceKeys.bxgl(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgm(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxgn(), Note = Core2.ResourceKeys.bxgo(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgp() }, PropertyAttributes.DontEnum);
             DefineFunctionProperty(Core2.ResourceKeys.bxgq(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetWebRootPath), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgr(), Parameters = new List<ParameterNote>() { }, ReturnNote = Core2.ResourceKeys.bxgs() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgt(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(juy), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxgu(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.aiip(), Note = Core2.ResourceKeys.bxgw(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgt(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(CreateFileWithLength), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxgu(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.aiip(), Note = Core2.ResourceKeys.bxgw(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
             DefineFunctionProperty(Core2.ResourceKeys.bxgy(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(ReadBytesFromFile), new MemberNote { Type = Core2.ResourceKeys.ajbn(), Note = Core2.ResourceKeys.bxgz(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.auhi(), Note = Core2.ResourceKeys.bhsk(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxha() }, PropertyAttributes.DontEnum);
             DefineFunctionProperty(Core2.ResourceKeys.bxhb(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(WriteBytesToFile), new MemberNote { Type = Core2.ResourceKeys.aqon(), Note = Core2.ResourceKeys.bxhc(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.bwpu(), Note = Core2.ResourceKeys.bxhd(), Type = Core2.ResourceKeys.ajbn() } }, ReturnNote = Core2.ResourceKeys.bxhe() }, PropertyAttributes.DontEnum);
             DefineFunctionProperty(Core2.ResourceKeys.bxhf(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(RenameFile), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxhg(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhh(), Note = Core2.ResourceKeys.bxhi(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bxhj(), Note = Core2.ResourceKeys.bxhk(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
@@ -217,7 +217,7 @@ namespace Constructors
             JsObject prototype = GetPrototype();
             // 方法
             prototype.DefineNamedProperty(Core2.ResourceKeys.beur(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(CloseHandle), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhs(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(__n9302ba54172cedf06896cf1f), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhs(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(WriteLineToHandle), PropertyAttributes.DontEnum);
             prototype.DefineNamedProperty(Core2.ResourceKeys.bxht(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(ReadLineFromHandle), PropertyAttributes.DontEnum);
             prototype.DefineNamedProperty(Core2.ResourceKeys.bxhu(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(ReadBytes), PropertyAttributes.DontEnum);
             prototype.DefineNamedProperty(Core2.ResourceKeys.bxhv(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(WriteBytesToHandle), PropertyAttributes.DontEnum);
@@ -241,6 +241,12 @@ namespace Constructors
             // and GetBytes then throws NullReferenceException.
             ByteArrayObject jsBytes = _args[0] as ByteArrayObject;
             jsZmFile.GetFile().WriteBytes(jsBytes.GetBytes());
+            return this;
+        }
+        // 写入一行文本
+        internal virtual JsInstance WriteLineToHandle(JsDictionaryObject _this, JsInstance[] _args)
+        {
+            (_this as FileObject).GetFile().WriteLine(_args[0].NativeValue().ToString());
             return this;
         }
         // 读取一行文本
@@ -287,6 +293,14 @@ namespace Constructors
             // object under that key makes the cast null, and the call throws
             // NullReferenceException.
             return (g.GetInstance(FunctionName) as FileSystemConstructor).PutDescriptor22222222(zmFile);
+        }
+        // 创建指定长度的文件
+        JsInstance CreateFileWithLength(JsDictionaryObject _this, JsInstance[] _args)
+        {
+            string strFilePath = _args[0].him();
+            long len = _args[1].hij();
+            bool blnResult = ZmFile.CreateFileWithLength(strFilePath, len);
+            return Global.BooleanClass.gyn(blnResult);
         }
         // 读取指定位置字节
         JsInstance ReadBytesFromFile(JsDictionaryObject _this, JsInstance[] _args)

@@ -277,7 +277,7 @@ namespace Constructors
 
             // The prototype link is fixed as ReadOnly, DontEnum and DontDelete, so scripts cannot
             // replace or remove the prototype shared by every object CreateHtmlDocument builds.
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)global.ObjectClass.GetPrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, (JsInstance)global.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>

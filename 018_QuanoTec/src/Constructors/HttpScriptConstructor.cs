@@ -12,7 +12,7 @@ namespace Constructors
 {
     internal class HttpScriptConstructor : DallaRen.Native.JsConstructor
     {
-        private static readonly string ClassName;
+        internal static readonly string ClassName;
 
         /// <summary>
         /// Describes this class to the script environment using the same ClassName as the
@@ -297,7 +297,7 @@ namespace Constructors
             com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestAsync(arg_0, arg_1, arg_2.GetHash(), arg_3.GetHash(), arg_4.GetHash(), arg_5.GetHash(), arg_6.ReturnMsg, delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
             {
                 Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global, param1);
-                DallaRen.Native.JsInstance callbackResult = __nabfbd10daf8965c8860b3582(callback_0, new DallaRen.Native.JsInstance[] { arg_6, param1_0 });
+                DallaRen.Native.JsInstance callbackResult = Call(callback_0, new DallaRen.Native.JsInstance[] { arg_6, param1_0 });
                 // The script callback must return a message object. Any other value, including
                 // null or undefined, becomes an error message built from a resource key, so the
                 // native side always gets a ZmReturnMsg back.
@@ -322,7 +322,7 @@ namespace Constructors
             com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg __result = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfigAsync(arg_0.GetHash(), arg_1.ReturnMsg, delegate (com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param0, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg param1)
             {
                 Containers.ReturnMsgObject param1_0 = Annotations.MessageClass.GetMessage(Global, param1);
-                DallaRen.Native.JsInstance callbackResult = __nabfbd10daf8965c8860b3582(callback_0, new DallaRen.Native.JsInstance[] { arg_1, param1_0 });
+                DallaRen.Native.JsInstance callbackResult = Call(callback_0, new DallaRen.Native.JsInstance[] { arg_1, param1_0 });
                 // A callback result that is not a message object becomes the same resource-keyed
                 // error message as in SendRequestAsync.
                 if (callbackResult != null && callbackResult is Containers.ReturnMsgObject)

@@ -18,7 +18,7 @@ namespace Constructors
         /// Used both as the script-visible function name and as the key GetMathObject looks up.
         /// Both uses must keep reading this one field so they cannot drift apart.
         /// </summary>
-        private static string ClassName = NoteStrings.MathClassName();
+        internal static string ClassName = NoteStrings.MathClassName();
 
         internal override ClassNote GetClassNote()
         {

@@ -119,7 +119,7 @@ namespace Constructors
             }
             else if (memberName == Core2.ResourceKeys.bedn())
             {
-                this.EmitConstructorCall(member, visitor, paras);
+                this.EmitConstructorCall(member, visitor, paras, pt);
             }
             else
             {

@@ -27,7 +27,7 @@ class ObjectConstructor : JsConstructor {
     /// </summary>
     internal JsInstance ListKeys(JsDictionaryObject self, JsInstance[] args) {
         ByteArrayObject bytes = (ByteArrayObject)args[0];
-        return Global.ObjectClass.CreateInstance(bytes.GetBytes()[0]);
+        return Global.ObjectClass.Wrap(bytes.GetBytes()[0]);
     }
     /// <summary>
     /// The count is whatever ArrayHelper.GetLength reports for the raw bytes. A non-ByteArrayObject

@@ -715,7 +715,7 @@ namespace Constructors
 			{
 				// The cast goes through object so the compiler accepts it. At run time it succeeds
 				// only if the items really are a List<object>.
-				List<object> objs = (List<object>)(object)listInstance.get_Items();
+				List<object> objs = (List<object>)(object)listInstance.Items;
 				ext.GetWrapped().FillList<object>(objs, key,note,noteNo,noteIgn);
 			}
 			return this;
@@ -741,7 +741,7 @@ namespace Constructors
 				ext.GetWrapped().FillRecords<ZmHash>(hashes, key, note, noteNo, noteIgn);
 			}else if (mem1 is ListInstance listInstance)
 			{
-				List<object> objs = (List<object>)(object)listInstance.get_Items();
+				List<object> objs = (List<object>)(object)listInstance.Items;
 				ext.GetWrapped().FillRecords<object>(objs, key,note,noteNo,noteIgn);
 			}
 			return this;

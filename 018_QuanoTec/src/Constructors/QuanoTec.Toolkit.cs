@@ -423,7 +423,7 @@ namespace Constructors
             // SearchListSql2 against this one.
             target.DefineNamedProperty(
                 a.NoteStrings.bych(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n108bedd1418397e104cd96b1),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchEntityListSql),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -649,7 +649,7 @@ namespace Constructors
             // GetHashWithTwoKeys is this list with anfw inserted before bcmu.
             target.DefineNamedProperty(
                 a.NoteStrings.bycp(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n27601003c7fcab5f975e5b9f),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashWhere),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -689,7 +689,7 @@ namespace Constructors
             // sibling without bxsh. GetHashWithThreeKeys mirrors it with anfw added.
             target.DefineNamedProperty(
                 a.NoteStrings.bycr(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__nabe0a8fd4176d4943d32edcc),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -913,7 +913,7 @@ namespace Constructors
             // SelectHashList. GetHashListWithTwoKeys is its anfw counterpart.
             target.DefineNamedProperty(
                 a.NoteStrings.bydb(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n229311cfade478753f71363b),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashListWhere),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -950,7 +950,7 @@ namespace Constructors
             // it with anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bydd(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n8c7a20cf16eacd9338d7e164),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityListArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1248,7 +1248,7 @@ namespace Constructors
             // This is the bwfo/aihz version of the bydn entry, with the same ReturnNote bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.bydp(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__ndda085c7065d3719b77f7f3a),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityListByArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1399,7 +1399,7 @@ namespace Constructors
             // alone.
             target.DefineNamedProperty(
                 a.NoteStrings.bydx(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__nc30ea7ceef42cbb337bd9a86),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(UpdateByParamsAndKey),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1437,7 +1437,7 @@ namespace Constructors
             // differ. Changing byea rewrites both descriptions. blpr here is noted bwta, not amnd.
             target.DefineNamedProperty(
                 a.NoteStrings.bydz(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__nd0d72d7c8ecbacef9bdede5c),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(UpdateByConditions),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1540,7 +1540,7 @@ namespace Constructors
             // This awut entry takes only anga and anfw, with Note byeg and ReturnNote bxwx.
             target.DefineNamedProperty(
                 a.NoteStrings.byef(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__nadc9ba81c8002447c9d37f2c),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertByParamList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -1570,7 +1570,7 @@ namespace Constructors
             // Editing byee so it mentions bxws would misdescribe this entry.
             target.DefineNamedProperty(
                 a.NoteStrings.byeh(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n6fc7a321fbc5ddda24ff0fc4),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertIdentityByParamList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -2093,7 +2093,7 @@ namespace Constructors
             // SelectTopHashEntityArray, with ReturnNote bxtl.
             target.DefineNamedProperty(
                 a.NoteStrings.byfg(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n537257adfe56263f50e0da3d),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityWithParams),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2241,7 +2241,7 @@ namespace Constructors
             // GetHashListWithThreeKeys, returning bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfm(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n648adff0da05c86c04b2700b),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashList2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2614,7 +2614,7 @@ namespace Constructors
             // This entry mirrors the bydn entry, with bxva/auhi paging plus anfw, returning bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.byga(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n4f8865abeddbfab37520d0c5),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectPageNoSizeHashEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2676,7 +2676,7 @@ namespace Constructors
             // This entry mirrors the bydp entry, with bwfo/aihz paging plus anfw, returning bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.bygc(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(__n401728c952091b2bbef2c1fe),
+                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),

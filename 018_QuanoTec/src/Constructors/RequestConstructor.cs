@@ -1051,7 +1051,7 @@ namespace Constructors
 
         internal virtual JsInstance GetQueryConditions(JsDictionaryObject c, JsInstance[] e)
         {
-            ZmQueryConditionList i = (c as RequestWrapper).GetConditionList();
+            ZmQueryConditionList i = (c as RequestWrapper).GetConditions2();
             return ConditionListClass.WrapConditionList(Global, i);
         }
 
@@ -1111,7 +1111,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance ToScriptHashList(JsDictionaryObject c, JsInstance[] e)
         {
-            ZmHashList i = (c as RequestWrapper).GetPostHashList();
+            ZmHashList i = (c as RequestWrapper).GetPostHashList2();
             return HashListClass.WrapListIn(Global, i);
         }
 
@@ -1252,14 +1252,14 @@ namespace Constructors
             var functionInterface = new QuanoTec.Toolkit.TalreLio.common.framework.CommonInterfaceFunction((returnMsg, currentMsg) =>
             {
                 // Call the JavaScript function with the provided parameters
-                var discardedResult = InvokeFunction(e[1] as DallaRen.Native.JsFunction, new DallaRen.Native.JsInstance[] {
+                var discardedResult = Call(e[1] as DallaRen.Native.JsFunction, new DallaRen.Native.JsInstance[] {
                     i,
                     MessageClass.GetMessage(Global, currentMsg)
                 });
 
                 // If the result is a return message object, get the value
                 if (discardedResult != null && discardedResult is ReturnMsgObject)
-                    return (discardedResult as ReturnMsgObject).ReturnMsg();
+                    return (discardedResult as ReturnMsgObject).ReturnMsg;
 
                 // Any callback result that is not a ReturnMsgObject becomes an error message built
                 // from CallbackFailedMessage. That includes null, undefined and plain values, so a

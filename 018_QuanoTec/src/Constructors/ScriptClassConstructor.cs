@@ -64,7 +64,7 @@ namespace Constructors
             objInstancePrototype.PutDescriptor22222222(varDescriptor);
             // Every member is DontEnum, so enumerating an instance lists none of them.
             objinstancePrototype.DefineNamedProperty("GetValue",
-               ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetStringValue),
+               globalObject.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
                new MemberNote
                {
                    Type = "String",
@@ -75,7 +75,7 @@ namespace Constructors
                }, PropertyAttributes.DontEnum);
             // Needs two arguments, both converted to strings with him().
             objinstancePrototype.DefineNamedProperty("SetValue",
-               ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(WriteValue),
+               globalObject.FunctionClass.hfe<JsDictionaryObject>(WriteValue),
                new MemberNote
                {
                    Type = "VOID",
@@ -87,7 +87,7 @@ namespace Constructors
 
                }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.asly(),
-               ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(InvokeLog),
+               globalObject.FunctionClass.hfe<JsDictionaryObject>(InvokeLog),
                new MemberNote
                {
                    Type = "VOID",
@@ -97,7 +97,7 @@ namespace Constructors
                }, PropertyAttributes.DontEnum);
             // Wraps the secondary provider, not the one GetCurDb returns.
             objinstancePrototype.DefineNamedProperty("PlatDBObj",
-             ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetPlatDb),
+             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetPlatDb),
              new MemberNote
              {
                  Type = ResourceKeys.aslr(),
@@ -110,7 +110,7 @@ namespace Constructors
             // These four members each wrap a different hash, in order: request, global, session
             // and the private store.
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byhz(),
-             ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetRequestHashObject),
+             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetRequestHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -121,7 +121,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byic(),
-             ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetGlobalHashObject),
+             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetGlobalHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -132,7 +132,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byif(),
-             ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetSessionHashObject),
+             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetSessionHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -143,7 +143,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byig(),
-           ((FunctionClass)globalObject.FunctionClass).DefineProxyFunction<JsDictionaryObject>(GetStoreHashObject),
+           globalObject.FunctionClass.hfe<JsDictionaryObject>(GetStoreHashObject),
            new MemberNote
            {
                Type = ResourceKeys.ajbc(),

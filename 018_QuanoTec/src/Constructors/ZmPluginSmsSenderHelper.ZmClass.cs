@@ -13,6 +13,7 @@ namespace Constructors
 {
     partial class SmsConstructor : JsConstructor
     {
+        internal static string ClassName;
 
         /// <summary>
         /// Describes the class for script authors. It reads the static type field, which the static
@@ -21,7 +22,7 @@ namespace Constructors
         internal override ClassNote GetClassNote()
         {
 
-            ClassNote cc = new ClassNote { Name = type, Type = type };
+            ClassNote cc = new ClassNote { Name = ClassName, Type = ClassName };
             cc.SetTypePackageUtil();
             cc.Note = Core2.ResourceKeys.byos();
             return cc;
@@ -37,7 +38,7 @@ namespace Constructors
         {
 
 
-            SetFunctionName(type);
+            SetFunctionName(ClassName);
 
             // DontEnum keeps these functions out of enumeration of the constructor's properties.
             // This entry lists eight parameters, matching the eight reads in SendSingleParamSms.
@@ -189,7 +190,7 @@ namespace Constructors
         /// </summary>
         internal static SmsSenderObject GetSender(IGlobal ca, SmsSenderHelper d)
         {
-            return (ca.GetInstance(type) as SmsConstructor).CreateSenderFromHelper(d);
+            return (ca.GetInstance(ClassName) as SmsConstructor).CreateSenderFromHelper(d);
         }
 
 
@@ -201,7 +202,7 @@ namespace Constructors
         {
 
 
-            type = Core2.ResourceKeys.bnee();
+            ClassName = Core2.ResourceKeys.bnee();
 
         }
 

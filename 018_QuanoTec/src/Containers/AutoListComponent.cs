@@ -371,7 +371,7 @@ namespace Containers
             v.Labels = l.BuildOverrideProps();
             if (l.HasCellClick)
             {
-                v.Key = l.paz(n.Name, o);
+                v.Key = l.KeyColumnName(n.Name, o);
                 ControlProperties.AddIfMissing(v.Labels, ResourceKeys.ajxk(), ResourceKeys.awzn());
                 string y = q.CamelCaseName();
                 ControlProperties.AddIfMissing(v.Labels, ResourceKeys.bsxm(), ResourceKeys.btlr() + y + ResourceKeys.aqcg());
@@ -408,8 +408,8 @@ namespace Containers
                 v.Path = CssTranslator.JoinPrefix(v.Path, l.PropSearchRequestEntityTypeName);
             }
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzx(), value => v.Icon = CssTranslator.JoinPrefix(v.Icon, value),
-                ResourceKeys.aqza(), l.cakx,
-                ResourceKeys.awzt(), l.caky);
+                ResourceKeys.aqza(), l.PropClickFunTitle,
+                ResourceKeys.awzt(), l.PropClickFunCellValue);
             AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzy(), value => v.Subtitle = CssTranslator.JoinPrefix(v.Subtitle, value),
                 ResourceKeys.aqza(), l.PropClickFunSearchValue,
                 ResourceKeys.awzt(), l.PropSearchValue);
@@ -1107,7 +1107,7 @@ namespace Containers
                     o.ShowBorder = IsFieldListMode;
                     // Pages with index > 0 get a window title bar, and top-level pages get the
                     // main-list bar.
-                    BuildModel(o, MenuItem, MenuItem.Form, MenuItem.FormFieldMap, (MenuItem.index > 0 ? GTitleBarType.Window : GTitleBarType.MainList));
+                    BuildModel(o, MenuItem, MenuItem.Form(), MenuItem.FormFieldMap(), (MenuItem.index > 0 ? GTitleBarType.List : GTitleBarType.MainList));
                     this.Children.Add(o);
                 }
             }

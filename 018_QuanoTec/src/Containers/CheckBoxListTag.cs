@@ -35,7 +35,7 @@ namespace Containers
         internal override string GetTargetTag()
         {
             // Unlike the other tags, this one registers an import rather than a required tag.
-            RequireImport(ResourceKeys.CheckBoxListTag_TargetTag);
+            AddImportOutput(ResourceKeys.CheckBoxListTag_TargetTag);
             return ResourceKeys.CheckBoxListTag_TargetTag;
         }
 

@@ -26,7 +26,7 @@ namespace Containers
         }
         internal override string GetTargetTag()
         {
-            SetNodeTag(Core2.ResourceKeys.CmdButtonTag());
+            RegisterComponent(Core2.ResourceKeys.CmdButtonTag());
             return Core2.ResourceKeys.CmdButtonTag();
         }
 
@@ -139,7 +139,7 @@ namespace Containers
         {
             if (this.GetTargetTag() != Core2.ResourceKeys.NormalButtonView())
             {
-                if (IsAttributeMatch(name, Core2.ResourceKeys.FrameUpdateLoading()))
+                if (IsBindKey(name, Core2.ResourceKeys.FrameUpdateLoading()))
                 {
                     if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml)
                     {
@@ -147,7 +147,7 @@ namespace Containers
                     }
                     else
                     {
-                        name = GetTransContext().GetMethodPrefix() + Core2.ResourceKeys.UpdateHandleMethod();
+                        name = GetTransContext().GetRootElement() + Core2.ResourceKeys.UpdateHandleMethod();
                     }
                 }
             }

@@ -165,13 +165,13 @@ namespace Containers
                 if (GetSecondaryBinding() != null && !string.IsNullOrEmpty(GetSecondaryBinding().GetPath()))
                 {
                     string temdp = GetSecondaryBinding().GetPath();
-                    sw.CurrentWriter().uca(ResourceKeys.ajer(), temdp);
+                    sw.CurrentWriter().WriteClassValue(ResourceKeys.ajer(), temdp);
                 }
             }
             else if (GetPrimaryBinding() != null && !string.IsNullOrEmpty(GetPrimaryBinding().GetPath()))
             {
                 string eddt = GetPrimaryBinding().GetPath();
-                sw.CurrentWriter().uca(ResourceKeys.ajxa(), eddt);
+                sw.CurrentWriter().WriteClassValue(ResourceKeys.ajxa(), eddt);
             }
             else if (!string.IsNullOrEmpty(DefaultSource))
             {
@@ -188,12 +188,12 @@ namespace Containers
             // is non-empty.
             if (SourceBinding.WriteScript(sw, () => { sw.OuterOutput.WriteString(ResourceKeys.ahpr()); }, () => { sw.OuterOutput.WriteString(ResourceKeys.bzml()); }, null, null) && !string.IsNullOrEmpty(SourceBinding.ScriptText))
             {
-                sw.CurrentWriter().ucb(ResourceKeys.bvul(), SourceBinding.ScriptText);
+                sw.CurrentWriter().WriteIdValue(ResourceKeys.bvul(), SourceBinding.ScriptText);
             }
             // The fallback script is handled the same way and always after the source script.
             if (FallbackBinding.WriteScript(sw, () => { sw.OuterOutput.WriteString(ResourceKeys.awqz()); }, () => { sw.OuterOutput.WriteString(ResourceKeys.bzmm()); }, null, null) && !string.IsNullOrEmpty(FallbackBinding.ScriptText))
             {
-                sw.CurrentWriter().ucb(ResourceKeys.bvum(), FallbackBinding.ScriptText);
+                sw.CurrentWriter().WriteIdValue(ResourceKeys.bvum(), FallbackBinding.ScriptText);
             }
         }
 

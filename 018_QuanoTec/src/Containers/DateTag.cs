@@ -46,7 +46,7 @@ namespace Containers
             {
                 return ResourceKeys.bvii();
             }
-            else if (GetTransContext().IsWebTarget() || GetTransContext().IsAppTarget())
+            else if (GetTransContext().IsWebFramework || GetTransContext().IsNativeHtml)
             {
                 // Web and app targets register the component before returning its name. Any other
                 // target gets a plain tag with nothing registered.

@@ -27,7 +27,7 @@ internal class DropdownButton : App.Wrappers.FormElementBase
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterLibraryComponent(ResourceKeys.arsa());
+        RegisterComponent(ResourceKeys.arsa());
         return ResourceKeys.arsa();
     }
 }

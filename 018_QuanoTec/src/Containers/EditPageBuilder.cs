@@ -72,7 +72,7 @@ namespace Containers
             if (!LoadFormLayout(modifyControl, form, page))
             {
                 OperateButtonBuilder operates = new OperateButtonBuilder();
-                operates.TitleBarType = isMainPage ? GTitleBarType.Edit : GTitleBarType.SubEdit;
+                operates.TitleBarType = isMainPage ? GTitleBarType.MainEdit : GTitleBarType.Edit;
                 operates.OperatePageType = OpPageType.Edit;
                 operates.OperateType = OpType.Edit;
                 operates.BuildOperates(page, this);
@@ -162,12 +162,12 @@ namespace Containers
                             listModels.Add(listOperates);
                             // ViewCode 3 or lower gets an auto list, unless the layout models
                             // already hold one.
-                            if (((ListModelBase)child.Form).ViewCode <= 3)
+                            if (((ListModelBase)child.Form()).ViewCode <= 3)
                             {
                                 if (HtmlModelParser.FindModelByKey(layoutModels, ModelTagStyle.AutoList.ToString()) == null)
                                 {
                                     AutoListComponent autoList = new AutoListComponent();
-                                    autoList.ufk(child, this);
+                                    autoList.Build(child, this);
                                     listModels.Add(autoList);
                                     autoList.CollectChildren(listModels);
                                 }
@@ -269,7 +269,7 @@ namespace Containers
         {
             if (model.bindings.ContainsKey(ResourceKeys.bviw()))
             {
-                return model.bindings[ResourceKeys.bviw()].vrf();
+                return model.bindings[ResourceKeys.bviw()].GetTargetName();
             }
             return ResourceKeys.ahpr();
         }

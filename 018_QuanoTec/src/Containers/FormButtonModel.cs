@@ -22,9 +22,9 @@ namespace Containers
         /// </summary>
         internal override string GetTargetTag()
         {
-            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsCardStyle() == true)
+            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsComponentHtml == true)
             {
-                SetPlatformTag(Core2.ResourceKeys.ButtonElementTag());
+                RegisterComponent(Core2.ResourceKeys.ButtonElementTag());
                 return Core2.ResourceKeys.ButtonElementTag();
             }
 

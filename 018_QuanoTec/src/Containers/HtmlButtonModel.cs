@@ -23,9 +23,9 @@ namespace Containers
         {
             // WeiXinHtml, UniAppHtml and card style use the button element and record it as the
             // platform tag. All other targets use the plain button view.
-            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsCardStyle() == true)
+            if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml || GetTransContext().Language == DallaRen.LanguageType.UniAppHtml || GetTransContext().IsComponentHtml == true)
             {
-                SetPlatformTag(Core2.ResourceKeys.ButtonElementTag());
+                RegisterComponent(Core2.ResourceKeys.ButtonElementTag());
                 return Core2.ResourceKeys.ButtonElementTag();
             }
 
@@ -84,7 +84,7 @@ namespace Containers
         {
             if (string.IsNullOrEmpty(ClickHandler) == false)
             {
-                if (GetTransContext().IsEffectMode())
+                if (GetTransContext().IsReactHtml)
                 {
                     SetValueText(Core2.ResourceKeys.ThisIdGroupPrefix() + GetValueText());
                     string effectLabel = App.Scripting.OperateButtonModel.ResolveEffectLabel(ClickHandler);
@@ -103,9 +103,9 @@ namespace Containers
         {
             if (string.IsNullOrEmpty(ClickHandler) == false)
             {
-                if (GetTransContext().IsEffectMode() == false)
+                if (GetTransContext().IsReactHtml == false)
                 {
-                    WriteOptionalAttribute(Core2.ResourceKeys.ActionAttr(), ClickHandler, writer, data);
+                    WriteNonEmptyAttribute(Core2.ResourceKeys.ActionAttr(), ClickHandler, writer, data);
                 }
             }
 

@@ -589,11 +589,11 @@ internal class ListFormWriter : PageGeneration.ListPageWriter
         // gantt. A page of none of these types writes no extra block.
         if (IsReportTreeView())
         {
-            WriteTreeViewBlock(writer);
+            WriteColumnFilterBlock(writer);
         }
         else if (IsCalendarView())
         {
-            WriteChangeHandlerBlock(writer);
+            WriteCalendarDirectiveBlock(writer);
         }
         else if (IsGanttView())
         {

@@ -140,7 +140,7 @@ namespace Containers
                     dialog.AddBinding(ResourceKeys.aqfy(), ResourceKeys.bskq(), AttributeValueQuote.DoubleQuote);
                     dialog.AddBinding(ResourceKeys.akmq(), ResourceKeys.bskr(), AttributeValueQuote.DoubleQuote);
                     dialog.AddBinding(ResourceKeys.aqfz(), ResourceKeys.bsks(), AttributeValueQuote.DoubleQuote);
-                    dialog.SetClassName(ResourceKeys.aqga());
+                    dialog.SetValueText(ResourceKeys.aqga());
                     html.Children.Add(dialog);
                 }
 
@@ -222,8 +222,8 @@ namespace Containers
                 {
                     var listView = new AutoListComponent();
                     // The list takes the layout width only in category view.
-                    listView.LayoutWidth = PageDefinition().IsCategoryView() ? WidthType.True : WidthType.False;
-                    listView.BuildTreeGridView(PageDefinition(), this);
+                    listView.LayoutWidth = PageDefinition().IsCategoryView() ? WidthType.ThreeQuarters : WidthType.Full;
+                    listView.Build(PageDefinition(), this);
                     // The list view is added to models before CollectChildren is handed the same
                     // list.
                     models.Add(listView);
@@ -235,7 +235,7 @@ namespace Containers
                         cPageBar.AddBinding(ResourceKeys.aqfy(), ResourceKeys.bskq(), AttributeValueQuote.DoubleQuote);
                         cPageBar.AddBinding(ResourceKeys.akmq(), ResourceKeys.bskr(), AttributeValueQuote.DoubleQuote);
                         cPageBar.AddBinding(ResourceKeys.aqfz(), ResourceKeys.bsks(), AttributeValueQuote.DoubleQuote);
-                        cPageBar.SetClassName(ResourceKeys.aqga());
+                        cPageBar.SetValueText(ResourceKeys.aqga());
                         models.Add(cPageBar);
                     }
                 }
@@ -352,7 +352,7 @@ namespace Containers
             {
                 // Whether the pick list is a root decides between a bound picker, which also gets
                 // a binding name, and an unbound one.
-                pickList = ProjectContext().PickLists().Find(PageDefinition().RefPickList());
+                pickList = ProjectContext().GetContextInfo().FindNode(PageDefinition().RefPickList());
                 var outer = new HorizontalLayout();
                 outer.SetValueText(ResourceKeys.bvsj());
                 var inner = new HorizontalLayout();
@@ -486,7 +486,7 @@ namespace Containers
                 searchBar.AddBinding(ResourceKeys.bvtg(), ResourceKeys.bout(), AttributeValueQuote.DoubleQuote);
                 return;
             }
-            if (operates.Children.Count == 1 && (operates.Children[0] as OperateButtonModel).GetButtonSpec() == SysDefaultOperate.CreateDefaultDetail().GetSpec())
+            if (operates.Children.Count == 1 && (operates.Children[0] as OperateButtonModel).GetButtonSpec() == SysDefaultOperate.CreateDefaultDetail().GetDescription())
             {
                 searchBar.AddBinding(ResourceKeys.bvth(), ResourceKeys.bvti(), AttributeValueQuote.DoubleQuote);
                 if (!string.IsNullOrEmpty((operates.Children[0] as CommandButtonModel).GetCaption()))
@@ -519,18 +519,18 @@ namespace Containers
         protected BaseModel CreateFieldModel(string modelPath, string FieldPrefix, string extraDesignMapping, ReportFormFieldModel field, string propName, bool isSearch, bool isExtraField, Func<BaseModel> objectCreate)
         {
             BaseModel formItem = null;
-            if (field.GetSearchMappingType() == CommonFieldSearchMappingType.CusControl && !string.IsNullOrEmpty(field.GetControlName()))
+            if (field.PropClickFunSearchMappingType == CommonFieldSearchMappingType.CusControl && !string.IsNullOrEmpty(field.PropSearchFieldId))
             {
                 // The lower-cased control name is passed alongside the name as given.
-                formItem = ModelRegistry.ResolveModel(field.GetControlName().ToLower(), field.GetControlName());
+                formItem = ModelRegistry.ResolveModel(field.PropSearchFieldId.ToLower(), field.PropSearchFieldId);
             }
             if (formItem == null)
             {
                 formItem = objectCreate();
             }
-            if (!string.IsNullOrEmpty(field.GetCssClass()))
+            if (!string.IsNullOrEmpty(field.PropSearchRequestEntityTypeName))
             {
-                formItem.AppendValueText(field.GetCssClass());
+                formItem.AppendValueText(field.PropSearchRequestEntityTypeName);
             }
 
             string path = modelPath;
@@ -549,7 +549,7 @@ namespace Containers
             }
 
             // RemoveAndAddProp skips both the value binding and the two-way binding.
-            if (field.GetPropOverrideType() != PropOverrideType.RemoveAndAddProp)
+            if (field.PropSearchOverrideType != PropOverrideType.RemoveAndAddProp)
             {
                 formItem.AppendBinding(propName, path + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                 formItem.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + path + ResourceKeys.aqcg());
@@ -557,16 +557,16 @@ namespace Containers
 
             // The column title is set only when the override type is neither RemoveAndAddProp nor
             // ReserveAndAddProp, and only for ComponentModel2 models.
-            if (field.GetPropOverrideType() != PropOverrideType.RemoveAndAddProp && field.GetPropOverrideType() != PropOverrideType.ReserveAndAddProp && formItem is ComponentModel2)
+            if (field.PropSearchOverrideType != PropOverrideType.RemoveAndAddProp && field.PropSearchOverrideType != PropOverrideType.ReserveAndAddProp && formItem is ComponentModel2)
             {
                 ApplyColumnTitle((ComponentModel2)formItem, FieldPrefix, path, (ColumnFieldModel)field);
             }
 
             string conditions = ResourceKeys.ahpr();
-            if (!string.IsNullOrEmpty(field.GetConditionText()))
+            if (!string.IsNullOrEmpty(field.PropSearchRequestEntity))
             {
                 // Only the leading part of the condition text is bound.
-                conditions = BoolConditionsInfo.GetLeadingPart(field.GetConditionText(), false);
+                conditions = BoolConditionsInfo.GetLeadingPart(field.PropSearchRequestEntity, false);
                 formItem.AddTwoWayBinding(ResourceKeys.bjmo(), conditions);
             }
 

@@ -55,9 +55,9 @@ internal class MiniProgramButton : App.Wrappers.InputModelBase
         }
         if (GetTransContext().Language == LanguageType.ReactNativeHtml)
         {
-            return ResolveTagName(ResourceKeys.bvie());
+            return AddModuleOutput(ResourceKeys.bvie());
         }
-        RegisterLibraryComponent(ResourceKeys.asco());
+        RegisterComponent(ResourceKeys.asco());
         return ResourceKeys.asco();
     }
 

@@ -37,7 +37,7 @@ namespace Containers
         internal virtual TalreViaParamList GetParamList()
         {
             // Returns null when the stored items are not a TalreViaParamList.
-            return this.__n401728c952091b2bbef2c1fe() as TalreViaParamList;
+            return this.GetItems() as TalreViaParamList;
         }
         internal virtual void SetParamList(TalreViaParamList inner)
         {
@@ -56,7 +56,7 @@ namespace Containers
             // through the base conversion.
             if (outterOrInnerOrProto is SqlParamWrapper wrapper)
             {
-                return wrapper.__n401728c952091b2bbef2c1fe();
+                return wrapper.GetParam();
             }
             return base.ToNativeValue(outterOrInnerOrProto);
         }

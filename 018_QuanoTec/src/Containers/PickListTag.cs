@@ -49,7 +49,7 @@ namespace Containers
             // Bound lists emit a native tag; unbound ones emit a registered component.
             // WriteBindAttributes checks GetIsBound again, so both calls must see the same state.
             if (GetIsBound())
-            { RegisterNativeTag(ResourceKeys.avde()); return ResourceKeys.avde(); }
+            { AddUseOutput(ResourceKeys.avde()); return ResourceKeys.avde(); }
             else { RegisterComponent(ResourceKeys.arxp()); return ResourceKeys.arxp(); }
         }
 

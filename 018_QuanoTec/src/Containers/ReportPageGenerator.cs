@@ -111,12 +111,12 @@ namespace Containers
             string valueName = ResourceKeys.VueValueName;
             // UseResize both swaps the value name used in the resize call and adds the extra
             // resize line after it.
-            if (PageDefinition().UseResize)
+            if (PageDefinition().IsWindowReport())
             {
                 valueName = ResourceKeys.ResizeValueName;
             }
             writter.WriteStringLine(ResourceKeys.WindowResizeStart + valueName + ResourceKeys.WindowResizeEnd);
-            if (PageDefinition().UseResize)
+            if (PageDefinition().IsWindowReport())
             {
                 writter.WriteStringLine(ResourceKeys.WindowResizeExtra);
             }
@@ -160,7 +160,7 @@ namespace Containers
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     // The pick-list check comes first, so a pick-list field is never treated as a
                     // range even when its data type is numeric or a date. It gets a value variable
                     // and a companion text variable suffixed with LeadingText. The filter block
@@ -170,10 +170,10 @@ namespace Containers
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + ResourceKeys.VueSearchQuotInitial);
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + SheetCodeGenerator.LeadingText + ResourceKeys.VueSearchQuotInitial);
                         string picklistClass = field.GroupName;
-                        if (ProjectContext().PickListJson.IsInPickListJson(picklistClass))
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(picklistClass))
                         {
                             string pickListClassName =
-                                ProjectContext().PickListJson.GetNameFromPickListClass(picklistClass);
+                                ProjectContext().GetContextInfo().GetTitle(picklistClass);
                             if (!_pickListClassNameArr.Contains(pickListClassName))
                             {
                                 writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName +
@@ -361,7 +361,7 @@ namespace Containers
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     if (field.MappingType == FieldMappingType.PickList ||
                              field.MappingType == FieldMappingType.PickListAndPopUpLink)
                     {
@@ -504,7 +504,7 @@ namespace Containers
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     // Only non-pick-list fields get range items. Dates and numbers use different
                     // range endings, and everything else becomes a single text or pick-list item.
                     bool isPickList = field.MappingType == FieldMappingType.PickList || field.MappingType == FieldMappingType.PickListAndPopUpLink;
@@ -610,11 +610,11 @@ namespace Containers
             writter.WriteStringLine(ResourceKeys.ComponentsList);
             if (IsReportTreeView())
             {
-                WriteTreeView(writter);
+                WriteColumnFilterBlock(writter);
             }
             else if (IsCalendarView())
             {
-                WriteCalendarView(writter);
+                WriteCalendarDirectiveBlock(writter);
             }
             else if (IsGanttView())
             {
@@ -635,8 +635,8 @@ namespace Containers
                     {
                         // The name is looked up before the membership test but is only used when
                         // the class is in the pick-list JSON.
-                        string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(field.GroupName);
-                        if (ProjectContext().PickListJson.IsInPickListJson(field.GroupName) && !pickListNames.Contains(pickListClassName))
+                        string pickListClassName = ProjectContext().GetContextInfo().GetTitle(field.GroupName);
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(field.GroupName) && !pickListNames.Contains(pickListClassName))
                         {
                             pickListNames.Add(pickListClassName);
                             writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListLoadMid + pickListClassName + ResourceKeys.CurlClose);
@@ -778,7 +778,7 @@ namespace Containers
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     int size = 0;
                     int precision = 0;
                     int scale = 0;
@@ -805,7 +805,7 @@ namespace Containers
                 if (field.QuickSearch)
                 {
                     string varName = field.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     int size = 0;
                     int precision = 0;
                     int scale = 0;
@@ -839,15 +839,15 @@ namespace Containers
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + ResourceKeys.ValueSeparator + GetFixParamInitialValue(param, false) + ResourceKeys.CurlClose);
                         writter.WriteStringLine(ResourceKeys.HtmlBind + wrkName + SheetCodeGenerator.LeadingText + ResourceKeys.ValueSeparator + GetFixParamInitialValue(param, true) + ResourceKeys.CurlClose);
                         string picklistClass = param.Tag;
-                        if (ProjectContext().PickListJson.IsInPickListJson(picklistClass))
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(picklistClass))
                         {
-                            string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(picklistClass);
+                            string pickListClassName = ProjectContext().GetContextInfo().GetTitle(picklistClass);
                             if (!_pickListClassNameArr.Contains(pickListClassName))
                             {
                                 writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListExtraInit1);
@@ -908,7 +908,7 @@ namespace Containers
             if (RootNode().FixParams().Count > 0)
             {
                 List<string> dateValues = new List<string>();
-                string nameFieldMapping = RootNode().NameFieldMapping;
+                string nameFieldMapping = GetListModel().Name;
                 foreach (SysFixParam param in RootNode().FixParams())
                 {
                     if (param.QuickSearch)
@@ -934,7 +934,7 @@ namespace Containers
                         {
                             // Unlike the declaration and mount code, this line is written without
                             // checking IsInPickListJson.
-                            string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(param.Tag);
+                            string pickListClassName = ProjectContext().GetContextInfo().GetTitle(param.Tag);
                             writter.WriteStringLine(ResourceKeys.PickListDefaultStart + pickListClassName + ResourceKeys.PartSeparator + param.DefaultValue + ResourceKeys.PickListDefaultMid + wrkName + ResourceKeys.PickListDefaultText + wrkName + ResourceKeys.PickListDefaultEnd);
                         }
                     }
@@ -1013,7 +1013,7 @@ namespace Containers
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
                         WriteColumnFieldDefinition(writter, param, param.NotNull, wrkName, false, false);
@@ -1045,7 +1045,7 @@ namespace Containers
                 if (param.QuickSearch)
                 {
                     string varName = param.Name;
-                    string wrkName = NameHelpers.ComposeBinding(RootNode().NameFieldMapping, varName);
+                    string wrkName = NameHelpers.ComposeBinding(GetListModel().Name, varName);
                     if (param.IsRange())
                     {
                         string startName = wrkName + ResourceKeys.RangeStartSuffix;
@@ -1104,8 +1104,8 @@ namespace Containers
                 {
                     if (param.FixType == FixParamType.PickListNum || param.FixType == FixParamType.PickListStr)
                     {
-                        string pickListClassName = ProjectContext().PickListJson.GetNameFromPickListClass(param.Tag);
-                        if (ProjectContext().PickListJson.IsInPickListJson(param.Tag) && !pickListNames.Contains(pickListClassName))
+                        string pickListClassName = ProjectContext().GetContextInfo().GetTitle(param.Tag);
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(param.Tag) && !pickListNames.Contains(pickListClassName))
                         {
                             pickListNames.Add(pickListClassName);
                             writter.WriteStringLine(ResourceKeys.PickListExtraInit + pickListClassName + ResourceKeys.PickListLoadMid + pickListClassName + ResourceKeys.CurlClose);

@@ -128,7 +128,7 @@ namespace Containers
 			}
 			// The same Pager and Sorter instances passed in are attached, not copies.
 			rarrayList.Pager = Pager;
-			rarrayList.Sorter = Sorter;
+			rarrayList.Sorters = Sorter;
 		}
 
 		internal void AddOrUpdateHashEntity(bool isadd,string DbTable, ZmStr2StrHash dicInsert,TalreViaParamList sqlParamInsert ,ZmStr2StrHash dicWhere,TalreViaParamList sqlparamWhere)

@@ -51,7 +51,7 @@ namespace Containers
             WriteSpace(c);
             // The default is written only when no binding for this key exists, so a bound value is
             // not emitted twice. The number and password inputs write theirs unconditionally.
-            if (!HasBinding(ResourceKeys.ahqd()))
+            if (!((BaseAttr)this).HasBinding(ResourceKeys.ahqd()))
             {
                 WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.ajtx(), c, e, AttributeValueQuote.DoubleQuote);
             }

@@ -25,7 +25,7 @@ internal class TipWindow : Widgets.PopupBase
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterLibraryComponent(ResourceKeys.asao());
+        RegisterComponent(ResourceKeys.asao());
         return ResourceKeys.asao();
     }
 }

@@ -25,7 +25,7 @@ internal class TooltipComponent : Widgets.PopupBase
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterLibraryComponent(ResourceKeys.asax());
+        RegisterComponent(ResourceKeys.asax());
         return ResourceKeys.asax();
     }
 }

@@ -62,7 +62,7 @@ namespace Containers
             // markup stays balanced.
             if (page.Children != null && page.Children.Count > 0)
             {
-                writer.__nabfbd10daf8965c8860b3582(page.Children);
+                writer.LinkList_GenHtm(page.Children);
             }
             output.WriteHeaderClose();
         }

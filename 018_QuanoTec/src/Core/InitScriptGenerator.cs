@@ -954,7 +954,7 @@ namespace Core
                     if (userFunInfo.SecondaryColumn != null && userFunInfo.SourceTable != null && userFunInfo.KeyColumn != null && userFunInfo.BridgeTable != null)
                     {
                         codeBuilder.Append(ResourceKeys.aycm() + userFunInfo.Table.LowerCamelName + ResourceKeys.aycn()
-                            + PageCodeGenerator.BuildColumnDefinition(ResourceKeys.ayad(), ResourceKeys.ayco(), userFunInfo.Column, ResourceKeys.aycp())
+                            + PageControllerBuilder.BuildColumnDefinition(ResourceKeys.ayad(), ResourceKeys.ayco(), userFunInfo.Column, ResourceKeys.aycp())
                             + ResourceKeys.aycq() + userFunInfo.BridgeTable.PhysicalTableName
                             + ResourceKeys.aycr() + userFunInfo.DetailTable.PhysicalTableName
                             + ResourceKeys.aycs() + userFunInfo.LabelColumn.PhysicalColumnName

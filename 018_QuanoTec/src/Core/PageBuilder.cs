@@ -880,8 +880,12 @@ namespace Core
             return SaveFormTableColumns(cultureTag, target, form, log);
         }
 
-        internal static ZmReturnMsg CreateOperateRecord(string cultureTag, SysOperate operate, SysSetForm ownerForm, SysSetForm targetForm, SysSetTable table, SysSetColumn keyColumn, SysSetColumn nameColumn, StringBuilder log)
+        internal static ZmReturnMsg CreateOperateRecord(string cultureTag, SysOperateCreate create, SysSetForm ownerForm, SysSetForm targetForm, SysSetTable table, SysSetColumn keyColumn, SysSetColumn nameColumn, StringBuilder log)
         {
+            ZmHash hash = new ZmHash();
+            create.WriteData(hash);
+            SysOperate operate = new SysOperate();
+            operate.ReadData(hash);
             if (string.IsNullOrEmpty(operate.SerialNo))
             {
                 operate.SerialNo = AppEnvironment.NewGuidString();

@@ -781,7 +781,7 @@ namespace Core
             titleOperand.Kind = ResourceKeys.alpw();
             titleOperand.Text = string.Concat(ResourceKeys.awsg(), title, ResourceKeys.awsh());
             titleNode.SetFirst(Operand.BuildModel(titleOperand, registry));
-            branch.Child(titleNode);
+            branch.Child = titleNode;
             ActionModels.FormBlock outerBlock = new ActionModels.FormBlock();
             outerBlock.ApplyDefaults(registry);
             outerBlock.SetRange(300, 30);

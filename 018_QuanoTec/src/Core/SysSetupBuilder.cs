@@ -72,7 +72,7 @@ internal class SysSetupBuilder
             {
                 return config.ProjectPackagePath;
             }
-            return Path.Combine(AppEnvironment.ExportPathOverride, ResourceKeys.aqsp(), config.GetProjectTemplate().odv(), config.GetProjectTemplate().odz(), config.GetProjectTemplate().ody());
+            return Path.Combine(AppEnvironment.ExportPathOverride, ResourceKeys.aqsp(), config.GetProjectTemplate().GetAlias(), config.GetProjectTemplate().GetLanguage(), config.GetProjectTemplate().GetUrl());
         }
         return AppEnvironment.ExportPathOverride;
     }

@@ -48,6 +48,20 @@ namespace DallaRen
         ReactNativeHtml,
         ReactNativeCss,
         FitHtml,
-        FitCss
+        FitCss,
+
+        /// <summary>
+        /// No language chosen (the "无" entry of the back-end list). Declared before the aliases
+        /// below so it takes the next value after FitCss.
+        /// </summary>
+        None,
+
+        // Other names the callers use for the back-end languages (same values).
+        CSharp = WinCSharp,
+        Java = WinJava,
+        Php = WinPHP,
+        PHP = WinPHP,
+        NodeJs = NodeJavaScript,
+        NodeTs = NodeTypeScript
     }
 }

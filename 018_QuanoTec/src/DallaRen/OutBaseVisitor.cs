@@ -1551,7 +1551,7 @@ namespace DallaRen
                     interfaceObj.SetScope(nowSope);
                     interfaceObj.InitializeInterface();
                     (interfaceObj as JsConstructor).Initialize(Global);
-                    interfaceObj.WriteScriptMetadata(this);
+                    interfaceObj.ResolveParent(this);
 
                     nowSope.AddProperty(interfaceObj.GetFunctionName(), interfaceObj);
                 }

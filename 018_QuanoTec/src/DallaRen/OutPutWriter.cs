@@ -165,6 +165,24 @@ namespace DallaRen
             WriteString(value);
         }
 
+        internal void OutCallStart()
+        {
+            WriteString(Core2.ResourceKeys.OpenParen());
+        }
+
+        internal void OutCallEnd()
+        {
+            WriteString(Core2.ResourceKeys.CloseParen());
+        }
+
+        /// <summary>
+        /// The dot after a caller already written, before the member name.
+        /// </summary>
+        internal void OutCallerDot()
+        {
+            WriteString(Core2.ResourceKeys.DotText());
+        }
+
         internal void WriteOpenBrace()
         {
             WriteString(Core2.ResourceKeys.OpenBraceText());

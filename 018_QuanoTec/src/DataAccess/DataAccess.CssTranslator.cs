@@ -93,6 +93,17 @@ namespace DataAccess
         }
 
         /// <summary>
+        /// Writes the style sheet stored at url through WriteCss; a missing file writes nothing.
+        /// </summary>
+        internal void TranslateStyles(UiTransWriter c, string url)
+        {
+            if (!string.IsNullOrEmpty(url) && System.IO.File.Exists(url))
+            {
+                WriteCss(c, System.IO.File.ReadAllText(url));
+            }
+        }
+
+        /// <summary>
         /// codeStr转换为scc参数化代码再生成代码
         /// </summary>
         /// <param name="c"></param>
@@ -1599,38 +1610,38 @@ namespace DataAccess
             AppendColumnRule(l, n, ResourceKeys.awzx(), c, new string[]
             {
                 ResourceKeys.aqza(),
-                i.cakx,
+                i.PropClickFunTitle,
                 ResourceKeys.awzt(),
-                i.caky
+                i.PropClickFunCellValue
             });
             AppendColumnRule(l, n, ResourceKeys.awzy(), c, new string[]
             {
                 ResourceKeys.aqza(),
-                i.pdo(),
+                i.PropClickFunSearchValue,
                 ResourceKeys.awzt(),
-                i.pdq()
+                i.PropSearchValue
             });
             AppendColumnRule(l, n, ResourceKeys.awzz(), c, new string[]
             {
                 ResourceKeys.aqza(),
-                i.pds(),
+                i.PropSearchValueFormat,
                 ResourceKeys.awzt(),
-                i.pdu()
+                i.PropSearchOptions
             });
             AppendColumnRule(l, n, ResourceKeys.awzs(), c, new string[]
             {
                 ResourceKeys.awzt(),
-                i.pdr()
+                i.PropSearchBindFormat
             });
             AppendColumnRule(l, n, ResourceKeys.awzu(), c, new string[]
             {
                 ResourceKeys.awzt(),
-                i.pdp()
+                i.PropSearchName
             });
             AppendColumnRule(l, n, ResourceKeys.awzv(), c, new string[]
             {
                 ResourceKeys.awzt(),
-                i.pdt()
+                i.PropSearchAjaxBind
             });
         }
         protected void AppendColumnRule(ListModelBase c, string e, string i, StringBuilder l, params string[] nameValues)

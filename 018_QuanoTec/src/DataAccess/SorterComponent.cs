@@ -28,7 +28,7 @@ namespace DataAccess {
         internal override string GetTargetTag() {
             // Only new Vue output registers the sorter component. The returned tag is the same for
             // every target.
-            if (GetTransContext().IsNewVue()) {
+            if (GetTransContext().IsComponentHtml) {
                 //新版vue侧
                 this.RegisterComponent(Core2.ResourceKeys.SorterTag());
             }

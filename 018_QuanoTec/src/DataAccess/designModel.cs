@@ -47,7 +47,7 @@ namespace DataAccess
         #region 创建函数
         internal override void OnRenderBefore(App.Codegen.HtmlPageWriter writer)
         {
-            writer.RenderModels(Children);
+            writer.LinkList_GenHtm(Children);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace DataAccess
         /// </summary>
         internal virtual void VisitChildren(App.Codegen.HtmlPageWriter writer, string name, Core.BindingEntry binding, System.Collections.Generic.Dictionary<string, object> data, int depth)
         {
-            writer.RenderModels(Children);
+            writer.LinkList_GenHtm(Children);
         }
 
         #endregion

@@ -23,5 +23,6 @@ namespace DataAccess2
         internal static string OwnerField = OBF.F("p_e_q_m");
         internal static string RemarkField = OBF.F("p_r_s_m");
         internal static string LastExecTime = Core2.ResourceKeys.LastRunTime();
+        internal static string SortNumber = Core2.ResourceKeys.SortNumber();
     }
 }

@@ -157,14 +157,14 @@ namespace DataAccess2
         /// </summary>
         internal static string BuildObjectKey(DallaRen.Native.ClassObject source)
         {
-            return string.Concat(source.GetClassConstructor().grq().__nabfbd10daf8965c8860b3582(), Core2.ResourceKeys.aige(),
-                source.GetClassConstructor().grp().hsv());
+            return string.Concat(source.GetClassConstructor().SourceUnit.GetNamespace(), Core2.ResourceKeys.aige(),
+                source.GetClassConstructor().Declaration.GetName());
         }
 
         internal static void SerializeFields(DallaRen.Native.ClassObject source,
             com.jalvanix.ixritec.appcom.common.framework.ZmHash target)
         {
-            foreach (Utilities.ColumnDefinition column in source.GetClassConstructor().grv().guj)
+            foreach (Utilities.ColumnDefinition column in source.GetClassConstructor().CollectMetadata().Columns)
             {
                 // Columns where IsRequired() is true are nested. They get a full object
                 // description when their accessor holds a ClassObject. Other columns carry their
@@ -176,7 +176,7 @@ namespace DataAccess2
                     field.Add(Core2.ResourceKeys.aknn(), Core2.ResourceKeys.ajdw());
                     field.Add(Core2.ResourceKeys.ajsv(), column.ResolveName(false));
                     DallaRen.Native.Descriptor descriptor = source.GetClassConstructor()
-                        .GetDescriptor(column.Declaration.hyx());
+                        .GetDescriptor(column.Declaration.Name);
                     // Only accessor descriptors are read. A null or non-object value leaves the
                     // field with just kind and name.
                     if (descriptor is Binding.AccessorDescriptor)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using QuanoTec.Util.Com;
+using QuanoTec.Util;
 
 namespace DataAccess2
 {

@@ -74,7 +74,7 @@ namespace DataAccess2
             }
             if (dr.Table.Columns.Contains(Core2.ResourceKeys.atnw()))
             {
-                SysCommonOperate.php(newObj, dr);
+                SysCommonOperate.FillFromRow(newObj, dr);
             }
             return newObj;
         }

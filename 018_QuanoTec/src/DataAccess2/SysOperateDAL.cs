@@ -103,7 +103,7 @@ namespace DataAccess2
             // present. A narrower select still yields a model, with those fields left unset.
             if(dr.Table.Columns.Contains(Core2.ResourceKeys.atnw()))
             {
-				SysCommonOperate.php(obj,dr);
+				SysCommonOperate.FillFromRow(obj,dr);
             }
             return obj;
         }

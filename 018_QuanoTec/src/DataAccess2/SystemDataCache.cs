@@ -64,6 +64,13 @@ namespace DataAccess2
         public System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<PackageSubFunType, System.Collections.Generic.Dictionary<string, SysPackageFun>>> PackageFunsByKey = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<PackageSubFunType, System.Collections.Generic.Dictionary<string, SysPackageFun>>>();
         internal System.Collections.Generic.Dictionary<string, string> ErrorMessages = new System.Collections.Generic.Dictionary<string, string>();
         internal System.Collections.Generic.Dictionary<string, string> WarningMessages = new System.Collections.Generic.Dictionary<string, string>();
+        /// <summary>
+        /// Custom stylesheet text of free pages, forms and reports, by name and serial number, for
+        /// WinVue, MobiVue and the other web targets.
+        /// </summary>
+        internal System.Collections.Generic.Dictionary<string, string> WinVueCustomCss = new System.Collections.Generic.Dictionary<string, string>();
+        internal System.Collections.Generic.Dictionary<string, string> MobiVueCustomCss = new System.Collections.Generic.Dictionary<string, string>();
+        internal System.Collections.Generic.Dictionary<string, string> WebCustomCss = new System.Collections.Generic.Dictionary<string, string>();
         private QuanoTec.Sys.Model.GlobalDefaultOperateConfig defaultOperateConfig;
         public QuanoTec.Sys.Model.DefaultOperateDetail PrimaryOperate;
         public QuanoTec.Sys.Model.DefaultOperateDetail ListOperate;
@@ -262,6 +269,23 @@ namespace DataAccess2
                 return builder.ToString();
             }
             return ResourceKeys.DefaultText();
+        }
+
+        /// <summary>
+        /// The style text of the package functions of this type, one function per line; empty when
+        /// there are none.
+        /// </summary>
+        internal string GetPackageStyle(string SNO, PackageSubFunType type)
+        {
+            List<string> list = new List<string>();
+            foreach (SysPackageFun fun in this.GetPackageFuns(SNO, type).Values)
+            {
+                if (!string.IsNullOrEmpty(fun.Category))
+                {
+                    list.Add(fun.Category);
+                }
+            }
+            return string.Join(System.Environment.NewLine, list.ToArray());
         }
 
         internal string BuildFunCodeText(string SNO, PackageSubFunType type, DallaRen.LanguageType language)

@@ -67,15 +67,15 @@ namespace Models
             string str15 = Core2.ResourceKeys.bphc() + this.Order.ToString();
             // All size rules depend on the first measured value being positive. A zero or negative
             // width skips them.
-            bool a9 = a5.__n401728c952091b2bbef2c1fe() > 0;
+            bool a9 = a5.GetRatioFactor() > 0;
 
             if (a9)
             {
-                pageWriter.__n21c067dc6baf8054608a6d16(str15, Core2.ResourceKeys.akej(), a5.__n401728c952091b2bbef2c1fe()); ;
-                pageWriter.__n52971bcba71a75792dbd36ac(str15, Core2.ResourceKeys.akej(), a5.__n4f8865abeddbfab37520d0c5());
+                pageWriter.AddHalfPxAttribute(str15, Core2.ResourceKeys.akej(), a5.GetRatioFactor()); ;
+                pageWriter.AddDoublePxAttribute(str15, Core2.ResourceKeys.akej(), a5.GetScaleFactor());
             }
-            double w5 = a5.__n401728c952091b2bbef2c1fe();
-            double w10 = a5.__n4f8865abeddbfab37520d0c5();
+            double w5 = a5.GetRatioFactor();
+            double w10 = a5.GetScaleFactor();
 
             // Percent is read as a percentage of the measured size. Example: LeftSize 30 with w5 =
             // 400 gives ab5 = 120; RightSize 25 with w10 = 200 gives ac5 = 50, so af5 = 150.
@@ -94,8 +94,8 @@ namespace Models
                 if (!v)
                 {
                     // Sizes under 0.01, including a 0 percent, produce no rule.
-                    if (ab5 >= 0.01) pageWriter.__n21c067dc6baf8054608a6d16(str9, Core2.ResourceKeys.akej(), ab5);
-                    if (ac5 >= 0.01) pageWriter.__n52971bcba71a75792dbd36ac(str9, Core2.ResourceKeys.akej(), ac5);
+                    if (ab5 >= 0.01) pageWriter.AddHalfPxAttribute(str9, Core2.ResourceKeys.akej(), ab5);
+                    if (ac5 >= 0.01) pageWriter.AddDoublePxAttribute(str9, Core2.ResourceKeys.akej(), ac5);
                 }
                 else
                 {
@@ -105,16 +105,16 @@ namespace Models
                 }
 
                 string str13 = Core2.ResourceKeys.bphe() + this.Order.ToString();
-                pageWriter.__n18a60e19163041bc27d05073();
+                pageWriter.BeginDoublePxScope();
                 // The str13 rule takes the remaining size af5, and the str9 rule takes ac5.
                 pageWriter.ApplySelects(str13, new string[] { Core2.ResourceKeys.akej(), pageWriter.FormatDoublePx(af5) });
                 pageWriter.ApplySelects(str9, new string[] { Core2.ResourceKeys.akek(), pageWriter.FormatDoublePx(ac5) });
-                pageWriter.__nc5cb5352b02412a2fb74f71c();
+                pageWriter.EndDoublePxScope();
                 pageWriter.ApplyActionChild(Core2.ResourceKeys.aspa());
                 pageWriter.ApplySelects(str13, new string[] { Core2.ResourceKeys.bphf(), Core2.ResourceKeys.bphg() });
                 pageWriter.ApplyAction(Core2.ResourceKeys.aspa());
             }
-            str2 = pageWriter.__nabfbd10daf8965c8860b3582(a5, Core2.ResourceKeys.aqca(), a5.Binding2.Value);
+            str2 = pageWriter.ResolveModelBinding(a5, Core2.ResourceKeys.aqca(), a5.Binding2.Value);
             // The label header is written only when the layout kind is not 2.
             if (!v)
             {
@@ -161,7 +161,7 @@ namespace Models
             }
             else
             {
-                str4 = pageWriter.__nabfbd10daf8965c8860b3582(a5.Template, (Core.LookupContext)null);
+                str4 = pageWriter.ExpandBindings(a5.Template, (Core.LookupContext)null);
             }
             // The content is written twice, once in the asor variant and once in the other
             // variant. Each variant is closed by WriteEmptyVariantDeclaration before the next one

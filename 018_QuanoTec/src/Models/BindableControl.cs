@@ -71,7 +71,7 @@ namespace Models
         /// </summary>
         internal bool HasSource()
         {
-            return !string.IsNullOrEmpty(GetWriter().__nabfbd10daf8965c8860b3582(this, ResourceKeys.awbw(), Source.Tooltip));
+            return !string.IsNullOrEmpty(GetWriter().ResolveModelBinding(this, ResourceKeys.awbw(), Source.Tooltip));
         }
         private BindingEntry GetSourceBinding()
         {
@@ -150,7 +150,7 @@ namespace Models
             }
             else
             {
-                var l = c.__nabfbd10daf8965c8860b3582(this, ResourceKeys.awbw(), Source.Tooltip);
+                var l = c.ResolveModelBinding(this, ResourceKeys.awbw(), Source.Tooltip);
                 if (!string.IsNullOrEmpty(l))
                 {
                     i.WriteQuotedAttribute(ResourceKeys.boui(), ResourceKeys.akfx(), true);
@@ -160,7 +160,7 @@ namespace Models
                 }
 
                 i.WriteQuotedAttribute(ResourceKeys.bkij(), ResourceKeys.bkik(), true);
-                var m = c.__nabfbd10daf8965c8860b3582(b, ResourceKeys.aqca(), b.DefaultValue);
+                var m = c.ResolveModelBinding(b, ResourceKeys.aqca(), b.DefaultValue);
                 i.WriteQuotedAttribute(ResourceKeys.ajxa(), m, true);
                 i.WriteQuotedAttribute(ResourceKeys.bkku(), ValueText, true);
             }
@@ -197,12 +197,12 @@ namespace Models
             }
             else
             {
-                if (!string.IsNullOrEmpty(c.__nabfbd10daf8965c8860b3582(b, ResourceKeys.awbw(), b.Source.Tooltip)))
+                if (!string.IsNullOrEmpty(c.ResolveModelBinding(b, ResourceKeys.awbw(), b.Source.Tooltip)))
                 {
                     i.WriteLabelOpen();
                     i.WriteClassAttribute(new string[] { ResourceKeys.bpfk() });
                     i.WriteQuotedAttribute(ResourceKeys.bkij(), ResourceKeys.bkik(), true);
-                    var k = c.__nabfbd10daf8965c8860b3582(b, ResourceKeys.aqca(), b.DefaultValue);
+                    var k = c.ResolveModelBinding(b, ResourceKeys.aqca(), b.DefaultValue);
                     i.WriteQuotedAttribute(ResourceKeys.ajxa(), k, true);
                     i.WriteQuotedAttribute(ResourceKeys.bkku(), ValueText, true);
                     i.WriteIndent();

@@ -93,7 +93,7 @@ namespace Models
                     Core.BindingEntry entry = new Core.BindingEntry();
                     entry.SetBindingName(ResourceKeys.bowl());
                     entry.SetPath(ResourceKeys.aqcf() + templateExpression + DataAccess2.SheetCodeGenerator.LeadingText + ResourceKeys.aqcg());
-                    self.wza(entry, writer, context);
+                    self.WriteBinding(entry, writer, context);
                 }
             }
             base.WriteBindAttributes(writer, context);

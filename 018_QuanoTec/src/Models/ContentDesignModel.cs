@@ -164,8 +164,8 @@ namespace Models
             GeometrySettings geometry = model.GetLayoutHorizontal() as GeometrySettings;
             ModelDefaults defaults = model.GetLayoutVertical() as ModelDefaults;
             // Only 98% of the available size is used; e.g. 500 gives 490.
-            double width = model.__n401728c952091b2bbef2c1fe() * 0.98;
-            double height = model.__n4f8865abeddbfab37520d0c5() * 0.98;
+            double width = model.GetRatioFactor() * 0.98;
+            double height = model.GetScaleFactor() * 0.98;
             // Only LayoutMode 2 sets isManual. That flag adds the width-only steps below and is
             // passed to every width write.
             bool isManual = model.LayoutMode == 2;
@@ -273,7 +273,7 @@ namespace Models
             // Only Kind127 of 1 runs this extra writer step, between the two header closes.
             if (model.Kind127 == 1)
             {
-                writer.__nda3beb90bb7fce2021ef5f4b();
+                writer.WriteDefaultRows();
             }
             output.WriteHeaderClose();
         }

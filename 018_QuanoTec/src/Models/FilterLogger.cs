@@ -130,9 +130,9 @@ namespace Models
 			// end in "2", so two panels on one page need different Order values to keep their
 			// names apart.
 			String scopeId = ResourceKeys.bjta() + model.Order.ToString();
-			page.__n537257adfe56263f50e0da3d();
-			page.__n52971bcba71a75792dbd36ac(scopeId + ResourceKeys.bpce(), new[] { ResourceKeys.akej(), ResourceKeys.bpcf() });
-			page.__n6754f903db2cbd6d16f962a7();
+			page.BeginDefaultScope();
+			page.ApplySelects(scopeId + ResourceKeys.bpce(), new[] { ResourceKeys.akej(), ResourceKeys.bpcf() });
+			page.EndDefaultScope();
 			ui.WriteHeaderOpen();
 			// This class key is the same one GetClassList reports for the model. Change both
 			// together.
@@ -450,7 +450,7 @@ namespace Models
 					// and no sort entries are rendered.
 					if (sortBinding != null && !String.IsNullOrEmpty(sortBinding.GetPath()))
 					{
-						page.__nabfbd10daf8965c8860b3582(model, scopeId, sortBinding, sortNameBinding, sortTextBinding, sortValueBinding, sortOrderBinding, ref sortIndex);
+						page.RenderConditionHashes(model, scopeId, sortBinding, sortNameBinding, sortTextBinding, sortValueBinding, sortOrderBinding, ref sortIndex);
 					}
 				}
 				if (showFilterPanel)

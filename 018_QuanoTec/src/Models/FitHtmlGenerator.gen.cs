@@ -33,7 +33,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <param name="uidata"></param>
     internal void LoadJsonHash(string uidata){
         // Turns the uidata JSON text into a hash before writing it. Parsing is left to JsonHelper.
-        act_uidataout(JsonHelper.JsonToHash(uidata));
+        Hash = JsonHelper.JsonToHash(uidata);
     }
 
     /// <summary>
@@ -204,7 +204,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         // The Block variants build this filter expression with juststr true. The Plain variants
         // pass false.
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), true, false);
-        act_syncdata(lifeclass,spname,kpblock,kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        RenderNavItem(lifeclass,spname,kpblock,kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -230,7 +230,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        act_syncdatalist(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        RenderNavItemChild(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -254,7 +254,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        act_syncdata1(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        RenderNavItemLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         // Unlike the list and record blocks, no blank line is written before the loop closes.
@@ -276,7 +276,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        act_syncdata(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        RenderGroup(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -296,7 +296,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        act_syncdatalist(lifeclass, spname, advstr, kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        RenderGroupChild(lifeclass, spname, advstr, kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -316,7 +316,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        act_syncdata1(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        RenderGroupLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteForeachEnd();
@@ -334,7 +334,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        act_synvar2(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        RenderChartBody(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -346,7 +346,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        act_synvar(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        RenderChartField(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -358,7 +358,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        act_synvar1(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        RenderChartHeader(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -375,7 +375,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var td = ResolveTargetText(ResourceKeys.cnsyncdatatimeout(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var rc = ResolveTargetText(ResourceKeys.cnsyncdatareconn(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var seq = ResolveTargetText(ResourceKeys.cnsyncdataseqflag(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
-        act_synadv(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
+        RenderChartImage(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -388,7 +388,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // This overload takes no pageknow value, unlike the chart variant.
-        act_synadv(lifeclass, key, sclk, cgsp, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
+        RenderConditionValue(lifeclass, key, sclk, cgsp, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -399,7 +399,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        act_closesyncdata(lifeclass, sclk, cgsp, cfpblock, cfpos);
+        RenderConditionPanel(lifeclass, sclk, cgsp, cfpblock, cfpos);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -419,7 +419,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
 
         // Besides the resolved expressions, the raw item name and the target names of the null and
         // word bindings are passed on.
-        act_announce(lifeclass, key, sclk, cgsp, pb, n, w, cv, CurrentWriter().BuildOpenedValue(spname.GetItemName()), spname.GetItemName(), nullpos.GetTargetName(), wordpos.GetTargetName());
+        RenderConditionFilter(lifeclass, key, sclk, cgsp, pb, n, w, cv, CurrentWriter().BuildOpenedValue(spname.GetItemName()), spname.GetItemName(), nullpos.GetTargetName(), wordpos.GetTargetName());
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -433,7 +433,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
         string cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // The first argument is always null here.
-        act_subpage(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), cgsp, pb, w, n, cv, spname, extpos, subpos);
+        RenderContent(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), cgsp, pb, w, n, cv, spname, extpos, subpos);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -501,7 +501,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         }
 
         // The select goes to ClassWriter, not to the current writer on the stack.
-        ClassWriter().WritePrefixedSelect(reffrom + exp, selects);
+        AttrOutput.WritePrefixedSelect(reffrom + exp, selects);
     }
 
     internal override bool IsValueEqual(string projname, string fname, string elementname)

@@ -29,8 +29,8 @@ internal class FitHtmlRenderer : HtmlPageWriter
 
 	internal void RenderFromJson(string json)
 	{
-		// Parses the JSON into a hash and hands it to the overload that takes a hash.
-		__nabfbd10daf8965c8860b3582(JsonHelper.JsonToHash(json));
+		// Parses the JSON into a hash and makes it the shared store that Hash() returns.
+		Hash = JsonHelper.JsonToHash(json);
 	}
 
 	/// <summary>
@@ -48,7 +48,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
 			// Arguments are positional: the second binding's value goes before the first, and the
 			// first is passed twice. The index goes in both as a number and as text.
-			__nabfbd10daf8965c8860b3582(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+			RenderNavItem(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
 			index++;
 		}
 	}
@@ -66,7 +66,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text = ReadBoundValue(item, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
 			string text2 = ReadBoundValue(item, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string stringValue = item.GetStringValue(binding.GetFilterValue());
-			__n52971bcba71a75792dbd36ac(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+			RenderNavItemChild(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
 			index++;
 		}
 	}
@@ -83,7 +83,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text = ReadBoundValue(item, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
 			string text2 = ReadBoundValue(item, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string stringValue = item.GetStringValue(binding.GetFilterValue());
-			__n21c067dc6baf8054608a6d16(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+			RenderNavItemLeaf(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
 			index++;
 		}
 	}
@@ -96,7 +96,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text = ReadBoundValue(hash, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__nabfbd10daf8965c8860b3582(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+			RenderGroup(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
 			index++;
 		}
 	}
@@ -113,7 +113,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
             string text = ReadBoundValue(item, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
             string text2 = ReadBoundValue(item, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
             string stringValue = item.GetStringValue(binding.GetFilterValue());
-            __n52971bcba71a75792dbd36ac(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+            RenderGroupChild(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
             index++;
         }
     }
@@ -130,7 +130,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
             string text = ReadBoundValue(item, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
             string text2 = ReadBoundValue(item, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
             string stringValue = item.GetStringValue(binding.GetFilterValue());
-            __n21c067dc6baf8054608a6d16(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString());
+            RenderGroupLeaf(model, binding, childBinding, firstBinding, secondBinding, scope, index, stringValue, text2, text, text, suffix, hashListValue, index.ToString(), false);
             index++;
         }
     }
@@ -142,7 +142,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text = ReadBoundValue(hash, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__nabfbd10daf8965c8860b3582(model, index, stringValue, text, text2);
+			RenderConditionPanel(model, index, stringValue, text, text2);
 			index++;
 		}
 	}
@@ -164,7 +164,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			context.SetTarget(hash);
 			// The third value is passed before the second and the fourth comes last. The callee
 			// depends on this order.
-			renderer.__nabfbd10daf8965c8860b3582(context, model, scope, index, index.ToString(), stringValue, text, text3, text2, text4, binding, fifthBinding, sixthBinding);
+			renderer.RenderContent(context, model, scope, index, index.ToString(), stringValue, text, text3, text2, text4, binding, fifthBinding, sixthBinding);
 			index++;
 		}
 	}
@@ -199,7 +199,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text4 = ReadPathValue(hash, ResourceKeys.aqcm(), ResourceKeys.bpkd(), ResourceKeys.ahpr());
 			string text5 = ReadPathValue(hash, ResourceKeys.aqcm(), ResourceKeys.bpke(), ResourceKeys.ahpr());
 			string text6 = ReadPathValue(hash, ResourceKeys.aqcm(), ResourceKeys.bpkf(), ResourceKeys.ahpr());
-			__nabfbd10daf8965c8860b3582(section, scope, index, stringValue, text, text3, text2, index.ToString(), text4, text5, text6, flag);
+			RenderChartImage(section, scope, index, stringValue, text, text3, text2, index.ToString(), text4, text5, text6, flag);
 			index++;
 		}
 	}
@@ -211,7 +211,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text = ReadBoundValue(hash, binding.GetItemName(), firstBinding, ResourceKeys.ahpr());
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__nabfbd10daf8965c8860b3582(model, scope, index, stringValue, text, text2, index.ToString(), flag);
+			RenderConditionValue(model, scope, index, stringValue, text, text2, index.ToString(), flag);
 			index++;
 		}
 	}
@@ -224,7 +224,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string text3 = ReadBoundValue(hash, binding.GetItemName(), thirdBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__n21c067dc6baf8054608a6d16(section, scope, index, stringValue, text, text3, text2, index.ToString());
+			RenderChartHeader(section, scope, index, stringValue, text, text3, text2, index.ToString());
 			index++;
 		}
 	}
@@ -237,7 +237,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string text3 = ReadBoundValue(hash, binding.GetItemName(), thirdBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__nabfbd10daf8965c8860b3582(section, scope, index, stringValue, text, text3, text2, index.ToString());
+			RenderChartBody(section, scope, index, stringValue, text, text3, text2, index.ToString());
 			index++;
 		}
 	}
@@ -250,7 +250,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 			string text2 = ReadBoundValue(hash, binding.GetItemName(), secondBinding, ResourceKeys.ahpr());
 			string text3 = ReadBoundValue(hash, binding.GetItemName(), thirdBinding, ResourceKeys.ahpr());
 			string stringValue = hash.GetStringValue(binding.GetFilterValue());
-			__n52971bcba71a75792dbd36ac(section, scope, index, stringValue, text, text3, text2, index.ToString());
+			RenderChartField(section, scope, index, stringValue, text, text3, text2, index.ToString());
 			index++;
 		}
 	}
@@ -416,7 +416,7 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		// asow.
 		if (string.IsNullOrEmpty(currentClass) || currentClass == ResourceKeys.akls() || currentClass == ResourceKeys.asow())
 		{
-			AttrOutput.uac(action, selects);
+			AttrOutput.WritePrefixedSelect(action, selects);
 		}
 	}
 
@@ -425,11 +425,11 @@ internal class FitHtmlRenderer : HtmlPageWriter
 		// The extra call runs before the base handler. The base handler runs for every action.
 		if (action == ResourceKeys.akls())
 		{
-			AttrOutput.uav();
+			AttrOutput.WriteStyleClose();
 		}
 		else if (action == ResourceKeys.asow())
 		{
-			AttrOutput.uat();
+			AttrOutput.WriteScriptClose();
 		}
 		base.ApplyAction(action);
 	}
@@ -438,11 +438,11 @@ internal class FitHtmlRenderer : HtmlPageWriter
 	{
 		if (action == ResourceKeys.akls())
 		{
-			AttrOutput.uau();
+			AttrOutput.WriteStyleOpen();
 		}
 		else if (action == ResourceKeys.asow())
 		{
-			AttrOutput.uas();
+			AttrOutput.WriteScriptOpen();
 		}
 		base.ApplyActionChild(action);
 	}

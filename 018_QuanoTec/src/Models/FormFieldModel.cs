@@ -85,9 +85,9 @@ namespace Models
             genCodeWriter.WriteIndent();
             // name comes from ResolveBinding and path from source, each resolved through the
             // writer under its designer label.
-            string name = objEt.ResolveValue(dataProce, "模块名称", dataProce.ResolveBinding());
-            string path = objEt.ResolveValue(dataProce, "表名称", dataProce.source);
-            objEt.ResolveValue(dataProce, "数据加工处理", dataProce.outputText);
+            string name = objEt.ResolveModelBinding(dataProce, "模块名称", dataProce.ResolveBinding());
+            string path = objEt.ResolveModelBinding(dataProce, "表名称", dataProce.source);
+            objEt.ResolveModelBinding(dataProce, "数据加工处理", dataProce.outputText);
             genCodeWriter.WriteVariantDeclaration(new string[] { "" });
 
             if (kind == 0)

@@ -68,7 +68,7 @@ namespace Models
 
             // Uses the full height, unlike ContentDesignModel's 98%. Only a height entry is
             // written for this model.
-            double height = model.__n4f8865abeddbfab37520d0c5();
+            double height = model.GetScaleFactor();
 
             string sizeName = ResourceKeys.bpgv() + model.Order.ToString();
             Dictionary<string, double> sizes = new Dictionary<string, double>();

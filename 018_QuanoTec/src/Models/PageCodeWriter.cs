@@ -54,7 +54,7 @@ namespace Models
 		{
 			// Parses the same config text that WriteConfig just wrote verbatim. A top-level value
 			// that is not an object yields null here, and the loop below then fails.
-			JObject obj = JsonConvert.DeserializeObject(this.ProjectContext().GetGlobalSettings().cape) as JObject;
+			JObject obj = JsonConvert.DeserializeObject(this.ProjectContext().GetGlobalSettings().ListPageConfigsJson) as JObject;
 			SetConfigJson(obj);
 			// Properties other than the app JSON and home page are ignored.
 			foreach (var c in ConfigJson().Properties())
@@ -325,7 +325,7 @@ namespace Models
 		private void WriteConfig()
 		{
 			this.Writer().WriteString(ResourceKeys.bplf());
-			this.Writer().WriteString(this.ProjectContext().GetGlobalSettings().cape);
+			this.Writer().WriteString(this.ProjectContext().GetGlobalSettings().ListPageConfigsJson);
 			this.Writer().WriteString(ResourceKeys.aiyq());
 			this.Writer().WriteLine();
 
@@ -731,7 +731,7 @@ namespace Models
 				this.Writer().WriteString(ResourceKeys.bpoj() + fieldsInfo.Name + ResourceKeys.aiyr());
 				this.Writer().WriteString(ResourceKeys.bpok() + ((fieldsInfo.Status == 1) ? ResourceKeys.ahxn() : ResourceKeys.ahvp()));
 				
-				this.Writer().WriteString(ResourceKeys.bpol() + fieldsInfo.Order().ToString());
+				this.Writer().WriteString(ResourceKeys.bpol() + fieldsInfo.Order.ToString());
 				this.Writer().WriteString(ResourceKeys.bpom() + ((string.IsNullOrEmpty(fieldsInfo.Body) ? ResourceKeys.ahvp() : ResourceKeys.ahxn())));
 				// The JSON and rendered page are written only for pages with a body, matching the
 				// flag written above.

@@ -82,30 +82,30 @@ internal partial class PageModel : BaseDesignModel
         this.SetRatioFactor(0.25);
         LayoutAttr layout = this.Layout3;
 
-        pageWriter.BeginStyleBlock();
+        pageWriter.BeginDefaultScope();
         pageWriter.AddAttr(ResourceKeys.bpjs(), new string[] { ResourceKeys.akek(), layout.Step.ToString() + ResourceKeys.ahqn() });
         // The 1d factors force floating-point division, so the ratio is not truncated. With Limit
         // 60, Step 100 and Total 200 the value is 60 * 100 / 200 = 30; with Limit 1, Step 1 and
         // Total 3 it is 0.333… rather than 0.
         pageWriter.AddAttr(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), (1d * this.Limit * layout.Step / (1d * this.Total)).ToString() + ResourceKeys.ahqn() });
-        pageWriter.EndStyleBlock();
+        pageWriter.EndDefaultScope();
 
         // This is 30 scaled by Limit / Total, then passed through ScaleLength. For example, Limit
         // 60 and Total 200 give 9 before scaling. baseHeight is the same length with Limit equal
         // to Total.
-        double scaledHeight = pageWriter.ScaleLength(1d * this.Limit * 30d / (1d * this.Total));
-        double baseHeight = pageWriter.ScaleLength(30d);
+        double scaledHeight = pageWriter.ToRpxFromWidth(1d * this.Limit * 30d / (1d * this.Total));
+        double baseHeight = pageWriter.ToRpxFromWidth(30d);
 
-        pageWriter.BeginMediaBlock();
+        pageWriter.BeginHalfPxScope();
         // Both rules in the first media block get the same scaled height.
         pageWriter.AddAttr(ResourceKeys.bpjt(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
         pageWriter.AddAttr(ResourceKeys.bpju(), new string[] { ResourceKeys.akej(), scaledHeight.ToString() + ResourceKeys.ahra() });
-        pageWriter.EndMediaBlock();
+        pageWriter.EndHalfPxScope();
 
-        pageWriter.BeginSecondMediaBlock();
+        pageWriter.BeginDoublePxScope();
         // The second media block uses the full base height, not the ratio.
         pageWriter.AddAttr(ResourceKeys.bpju(), new string[] { ResourceKeys.akek(), baseHeight.ToString() + ResourceKeys.ahra() });
-        pageWriter.EndSecondMediaBlock();
+        pageWriter.EndDoublePxScope();
 
         string styleName = ResourceKeys.bpjq();
         pageWriter.ApplySizeAttributes(styleName, this);

@@ -76,7 +76,7 @@ internal class ProgressBar : BaseModel
         }
         // Vue targets always get a value binding. When ValueText is empty, a default is used
         // instead.
-        if (GetTransContext().IsVueTarget())
+        if (GetTransContext().IsComponentHtml)
         {
             string text = ResourceKeys.bngi();
             if (!string.IsNullOrEmpty(ValueText))

@@ -49,7 +49,7 @@ internal class RichText2 : BaseModel
         base.AddDefaultBindings(hashList,hash);
         string val = ResourceKeys.bowg();
         // Exposes a single designer property, the content binding.
-        AddHashListItem(hashList, val,ResourceKeys.bowh(),ResourceKeys.bowi(),ResourceKeys.ahpr(),ResourceKeys.aipx(),ResourceKeys.ajdw());
+        AddBindingItem(hashList, val,ResourceKeys.bowh(),ResourceKeys.bowi(),ResourceKeys.ahpr(),ResourceKeys.aipx(),ResourceKeys.ajdw());
     }
 
     internal override void WriteEmptyHook(UiTransWriter writer, Dictionary<string,object> context)

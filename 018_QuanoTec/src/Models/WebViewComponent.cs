@@ -47,7 +47,7 @@ internal class WebViewComponent : BaseModel
     internal override void WriteAttribute(string name, string value, UiTransWriter writer, Dictionary<string, object> data, AttributeValueQuote quote = AttributeValueQuote.SingleQuote)
     {
         // Checked first, so a name containing both keys is handled by this branch.
-        if (ContainsAttributeName(name, ResourceKeys.ajxa()))
+        if (IsBindKey(name, ResourceKeys.ajxa()))
         {
             if (GetTransContext().IsWeiXinHtml)
             {
@@ -57,7 +57,7 @@ internal class WebViewComponent : BaseModel
             base.WriteAttribute(name, value, writer, data, quote);
             return;
         }
-        if (ContainsAttributeName(name, ResourceKeys.ajxu()))
+        if (IsBindKey(name, ResourceKeys.ajxu()))
         {
             if (GetTransContext().IsWeiXinHtml)
             {

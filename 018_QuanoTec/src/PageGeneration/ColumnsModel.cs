@@ -65,7 +65,7 @@ namespace PageGeneration
         internal override void Accept(App.Codegen.HtmlPageWriter writer)
         {
             SetWriter(writer);
-            writer.Visit(this);
+            writer.RenderColumn(this);
         }
 
         internal override void ReadChildren(JObject json, Core.PreCompileWrapper wrapper)
@@ -235,8 +235,8 @@ namespace PageGeneration
             // Only Kind128 of 3 reserves the writer's default scale out of the width.
             double scale = GetRows().Kind128 == 3 ? writer.DefaultScale : 0.0;
 
-            double horizontal = GetRows().Rule.Left() + GetRows().Rule.Right();
-            double vertical = GetRows().Rule.Top() + GetRows().Rule.Bottom();
+            double horizontal = GetRows().Rule.EndField.Left + GetRows().Rule.EndField.Right;
+            double vertical = GetRows().Rule.EndField.Top + GetRows().Rule.EndField.Bottom;
             // Row margins are taken off here. With scale 0 and horizontal margins converting to
             // 0.1, a width of 0.333 becomes 0.333 × 0.9 ≈ 0.3. Horizontal margins go through the
             // half-pixel conversion and vertical ones through the plain one.
@@ -247,8 +247,8 @@ namespace PageGeneration
             // children render.
             self.SetRatioFactor(width);
             self.SetScaleFactor(height);
-            writer.RenderModelList(Children, this);
-            writer.BeginWidthRule();
+            writer.RenderColumnChildren(Children, this);
+            writer.BeginHalfPxScope();
             // Kind128 above 0 writes the width in half-pixel form, and 0 or below writes it as a
             // plain number. Height always uses the double-pixel form.
             if (GetRows().Kind128 > 0)
@@ -257,20 +257,20 @@ namespace PageGeneration
             }
             else
             {
-                writer.ApplySelects(selector, new string[] { Core2.ResourceKeys.akej(), writer.FormatPlain(width) });
+                writer.ApplySelects(selector, new string[] { Core2.ResourceKeys.akej(), writer.FormatLength(width) });
             }
 
-            writer.EndWidthRule();
-            writer.BeginHeightRule();
+            writer.EndHalfPxScope();
+            writer.BeginDoublePxScope();
             writer.ApplySelects(selector, new string[] { Core2.ResourceKeys.akej(), writer.FormatDoublePx(height) });
-            writer.EndHeightRule();
+            writer.EndDoublePxScope();
         }
 
         internal override void OnRenderAfter(App.Codegen.HtmlPageWriter writer)
         {
             base.OnRenderAfter(writer);
             // The column Index is added as an attribute after the base has done its own work.
-            writer.CurrentWriter().AddAttribute(Core2.ResourceKeys.boup(), Index.ToString());
+            writer.CurrentWriter().WriteAttribute(Core2.ResourceKeys.boup(), Index.ToString());
 
         }
         #endregion

@@ -95,7 +95,7 @@ namespace PageGeneration
             {
                 if (lwr.IsTypedLanguage)
                 {
-                    lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ConditionTypeKey));
+                    lwr.RegisterNameSpace(targetInfo.CreatePrimaryNameSpace(ResourceKeys.ConditionTypeKey));
                     // The typed branch checks Con8 and then Con6. Con4, the default option, and
                     // unknown modes take Con12.
                     if (mode == ResourceKeys.ConditionalValueNodeCon8)

@@ -42,7 +42,7 @@ namespace PageGeneration
             // placeholder. In every other case the writer content is returned unchanged, and any
             // placeholder stays in the output.
             string result = base.GetWriterContent();
-            var cfg = PageDefinition().AppSetting;
+            var cfg = PageDefinition().AppSetting();
             if (cfg != null && cfg.GetQuota() > 0 && cfg.GetAnchor() == PageDefinition().Form().SearchFilter
                 && result.Contains(ResourceKeys.LinkSqlPlaceholder()))
             {
@@ -147,14 +147,14 @@ namespace PageGeneration
                 {
                     if (child.Form().RunAt == 1) //取服务器端配置模块
                     {
-                        var childSubForm = child.CurrentSubForm;
-                        translator.AddSubFormTranslations(childSubForm, child.Form, child);
+                        var childSubForm = child.CurrentSubForm();
+                        translator.AddSubFormTranslations(childSubForm, child.Form(), child);
                         // Translation maps are applied to the child's data sources before the
                         // recursive call, so the child's own translator sees translated sources.
-                        child.MainDataSource().ApplyTranslationMap(TranslationMap);
-                        child.SubDataSource().ApplyTranslationMap(TranslationMap);
+                        child.MainDataSource().MergeDefaults(TranslationMap());
+                        child.SubDataSource().MergeDefaults(TranslationMap());
                         //单身子表递归处理
-                        WriteFormFields(child, model, ScriptSections, child.Form, childSubForm, false);
+                        WriteFormFields(child, model, ScriptSections, child.Form(), childSubForm, false);
                     }
                 }
             }

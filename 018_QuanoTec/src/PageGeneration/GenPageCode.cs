@@ -114,7 +114,7 @@ internal class MenuPageGenerator : PageGeneratorBase {
     /// </summary>
     internal override List<TemplateValues> GetColumns() {
         if (PageDefinition().TargetType() == MenuTargetType.FreePage) {
-            return PageDefinition().FreePage().ptz();
+            return PageDefinition().FreePage().GetPageControls();
         }
 
         return PageDefinition().RootNodes();

@@ -125,7 +125,7 @@ namespace PageGeneration
             {
                 if (lwr.IsTypedLanguage)
                 {
-                    lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ConditionTypeKey));
+                    lwr.RegisterNameSpace(targetInfo.CreatePrimaryNameSpace(ResourceKeys.ConditionTypeKey));
                     if (mode == ResourceKeys.IndexedMappingNodeCon16)
                     {
                         lwr.WriteString($"{ResourceKeys.IndexedMappingNodeCon18}{primary}{ResourceKeys.EndBrackets}");

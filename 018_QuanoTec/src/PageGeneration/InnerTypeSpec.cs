@@ -69,7 +69,7 @@ internal class InnerTypeSpec : CodeGen.Pages.NodeBase
         {
             // Unlike the sibling nodes, this branch registers its namespace through
             // GetClassNameSpace.
-            writer.RegisterNameSpace(options.GetClassNameSpace(ResourceKeys.ajbb()));
+            writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.ajbb()));
             writer.WriteString(ResourceKeys.btts() + arg0NoTypeStr + ResourceKeys.aixb());
             return;
         }

@@ -97,7 +97,7 @@ namespace PageGeneration
             if (lwr.IsTypedLanguage)
             {
                 // Only the typed branch registers a namespace. Untyped output adds no import.
-                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.TypeStrName));
+                lwr.RegisterNameSpace(targetInfo.CreatePrimaryNameSpace(ResourceKeys.TypeStrName));
                 lwr.WriteString($"{ResourceKeys.LinkedPairNodeCon8}{first}{ResourceKeys.Emumberic}{second}{ResourceKeys.EndBrackets}");
                 return;
             }

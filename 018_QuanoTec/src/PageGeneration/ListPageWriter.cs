@@ -97,7 +97,7 @@ namespace PageGeneration
         }
         internal override void ApplyTranslations()
         {
-            RootNode().SubDataSource().ovk(TranslationMap());
+            RootNode().SubDataSource().MergeDefaults(TranslationMap());
         }
 
         protected virtual void WriteExtraCode(QuanoTec.Sys.GenCode.UiTransWriter c) {
@@ -201,7 +201,7 @@ namespace PageGeneration
                 foreach (var ary in PageDefinition().AttachSourceMapping()) {
                    var colType = ary.GetStringValue(ResourceKeys.ajdy());
                    var colValue = ary.GetStringValue(ResourceKeys.aizf());
-                   var colValue1 = CaseConverter.LowerFirstLetter(PageDefinition().uyb(colValue));
+                   var colValue1 = CaseConverter.LowerFirstLetter(PageDefinition().FieldDisplayName(colValue));
                    fieldList.Add(ResourceKeys.aiym() + colType + ResourceKeys.bswv()+ colValue1);
                 }
                 c.WriteStringLine(ResourceKeys.bsww() + string.Join(',', fieldList)+ ResourceKeys.auia());
@@ -297,7 +297,7 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.bsxt());
 
             if (PageDefinition().IsSortable()) {
-               var defaultDate=PageDefinition().vcs();
+               var defaultDate=PageDefinition().AttachSourceKey();
                c.WriteStringLine(ResourceKeys.bsxu()+defaultDate+ResourceKeys.aiyq());
             }
             c.WriteStringLine(ResourceKeys.bsxv());
@@ -337,7 +337,7 @@ namespace PageGeneration
                     // Hidden fields and image, file and textarea fields are left out.
                     // WriteColumnFilterBlock and BuildFieldHashList use the same filter.
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
-                       var label=RootNode().uxw(col.SerialNo);
+                       var label=RootNode().FieldDisplayName(col.SerialNo);
                        showCol.Add(ResourceKeys.bsxw()+ label);
                        if (showCol.Count>=3) {
                           break;
@@ -417,7 +417,7 @@ namespace PageGeneration
             var colName = CaseConverter.LowerFirstLetter(GetKeyColumnName(ref useJson));
             // Must be read before the wrap below. Report pages take rqw() of the report; form
             // pages take the RefColValue of uxu().
-            var refCol = PageDefinition().TargetType()== MenuTargetType.Report? PageDefinition().ReportMain().rqw(): PageDefinition().Form().RefColValue;
+            var refCol = PageDefinition().TargetType()== MenuTargetType.Report? PageDefinition().ReportMain().GetSubTitleText(): PageDefinition().Form().RefColValue;
             var oRefColName = CaseConverter.LowerFirstLetter(GetRefColumnName());//显示字段
             // Key columns of type TEXT, VARCHAR or CHAR get refCol wrapped in aiyr on both sides.
             // Keys of any other type are written bare.
@@ -444,7 +444,7 @@ namespace PageGeneration
                foreach (var sno in PageDefinition().FormFieldMap().Keys) {
                     var col = PageDefinition().FormFieldMap()[sno];
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
-                       var label=RootNode().uxw(col.SerialNo);
+                       var label=RootNode().FieldDisplayName(col.SerialNo);
                        showCol.Add(ResourceKeys.bsxw()+ label);
                        if (showCol.Count>=3) {
                           break;
@@ -521,14 +521,14 @@ namespace PageGeneration
         /// </summary>
         private string GetRefColumnName() {
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().rqv()).Name;
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().GetTitleText()).Name;
             }else{
                 return PageDefinition().RefColumn().Name;
             }
         }
         private QuanoTec.Sys.Model.DbCommonDataType GetRefColumnType() {
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().rqv()).DataType;
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().GetTitleText()).DataType;
             }else{
                 return PageDefinition().RefColumn().DataType;
             }
@@ -707,7 +707,7 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.btac());
             c.WriteStringLine(ResourceKeys.btad());
 
-            var childFormData = PageDefinition().vcu();
+            var childFormData = PageDefinition().RefFieldName();
             // WriteExtraVariables and WriteInitialization build the same list-name and vcu()
             // binding. All three must compose it the same way so the generated names match.
             var showName = NameHelpers.ComposeBinding(GetListModel().Name, childFormData);
@@ -876,7 +876,7 @@ namespace PageGeneration
             }
             else if (PageDefinition().IsCategoryView())
             {
-                var o1B_Child = PageDefinition().vcu();
+                var o1B_Child = PageDefinition().RefFieldName();
                 var child = NameHelpers.ComposeBinding(GetListModel().Name, o1B_Child);
                 c.WriteStringLine(child + ResourceKeys.btbl());
             } else if (IsCalendarView())
@@ -974,7 +974,7 @@ namespace PageGeneration
                        var hash = SysSetFormField.BuildHash(col);
                        // ajsv is set to the label first, so the copy into ajdy on the next line
                        // takes the label rather than the value BuildHash put there.
-                       hash.Set(ResourceKeys.ajsv(), RootNode().uxw(col.SerialNo));
+                       hash.Set(ResourceKeys.ajsv(), RootNode().FieldDisplayName(col.SerialNo));
                        hash.Set(ResourceKeys.ajdy(), hash.GetStringValue(ResourceKeys.ajsv()));
                        hashList.Add(hash);
                     }
@@ -1359,8 +1359,8 @@ namespace PageGeneration
             }
    
             if (PageDefinition().IsCategoryView()) {
-                var isOpen = PageDefinition().vcw();
-                var childFormData = PageDefinition().vcu();
+                var isOpen = PageDefinition().IsRefFieldFlagged();
+                var childFormData = PageDefinition().RefFieldName();
                 var child = NameHelpers.ComposeBinding(GetListModel().Name, childFormData);
 
                 c.WriteStringLine(ResourceKeys.bteq() + child + ResourceKeys.btex());
@@ -1392,7 +1392,7 @@ namespace PageGeneration
 
 
         internal virtual void WriteGeneratedNote(QuanoTec.Sys.GenCode.UiTransWriter c) {
-            var tit = RootNode().vbi();
+            var tit = RootNode().GlobalSearchDisplayNames();
 
             c.WriteStringLine(ResourceKeys.btfc());
             c.WriteStringLine(ResourceKeys.btfd() + tit + ResourceKeys.btfe());

@@ -101,7 +101,7 @@ namespace PageGeneration
             string prefix = ResourceKeys.UntypedPrefix;
             if (lwr.IsTypedLanguage)
             {
-                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName()));
+                lwr.RegisterNameSpace(targetInfo.CreatePrimaryNameSpace(ResourceKeys.ResultTypeName()));
                 prefix = ResourceKeys.ResultTypeName();
             }
 

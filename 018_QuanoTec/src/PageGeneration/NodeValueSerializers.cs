@@ -121,7 +121,7 @@ namespace PageGeneration
 }
 namespace ActionModels
 {
-    internal class TripleChildNode : NodeBase
+    internal class TripleChildNode : LineEndWriter
     {
         private NodeBase first;
         private NodeBase second;

@@ -390,10 +390,10 @@ namespace PageGeneration
 		{
             // The default namespace is kept only when no page definition is present. A null
             // CustomTemplate falls back to the default resource text.
-            string text = this.GetRootSubNamespace().tyw(ResourceKeys.aige());
+            string text = this.GetRootSubNamespace().JoinAll(ResourceKeys.aige());
             if (this.PageDefinition() != null)
             {
-                text = this.GetRootSubNamespace().tyv(this.FileBaseName());
+                text = this.GetRootSubNamespace().JoinWithSeparator(this.FileBaseName());
             }
             c.WriteStringLine(ResourceKeys.ahpr());
             c.WriteStringLine(ResourceKeys.bsvv() + text + ResourceKeys.bsvw() + ((this.Page().CustomTemplate == null) ? ResourceKeys.ahpr() : this.Page().CustomTemplate) + ResourceKeys.auia());

@@ -75,7 +75,7 @@ namespace PageGeneration
             engine.kna(false);//不缓存
             bool useVue = ProjectContext().IsDebugMode;
             Quoter dump = new Quoter();
-            dump.zod(useVue);
+            dump.IsEnabled = useVue;
             engine.knb().kqg(ResourceKeys.anip(), dump);
             engine.knb().kqg(ResourceKeys.benl(), new VariadicInvoker(this.Identity));
             engine.knb().kqg(ResourceKeys.benn(), new VariadicInvoker(this.HtmlEncodeValue));

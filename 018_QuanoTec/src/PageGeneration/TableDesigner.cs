@@ -16,9 +16,9 @@ namespace PageGeneration
     /// </summary>
     internal class TableDesigner : ContainerModel2
     {
-        internal const string ModeCommon = "common";
+        internal string ModeCommon = "common";
 
-        internal const string ModeBind = "bind";
+        internal string ModeBind = "bind";
 
         internal const string ModeEditRow = "editrow";
 
@@ -380,14 +380,14 @@ namespace PageGeneration
         /// </summary>
         internal virtual void WriteWidthPair(HtmlPageWriter writer, string varName, double oWidth, double oHeight)
         {
-            writer.__n537257adfe56263f50e0da3d();
+            writer.BeginHalfPxScope();
             writer.ApplySelects(varName, new string[] { ResourceKeys.akej(), oWidth + ResourceKeys.ahra() });
             writer.ApplySelects(varName + ResourceKeys.btjq(), new string[] { ResourceKeys.akej(), (oWidth - 2) + ResourceKeys.ahra() });
-            writer.__n6754f903db2cbd6d16f962a7();
-            writer.__n194566d294e6ca30b37d3a55();
+            writer.EndHalfPxScope();
+            writer.BeginDoublePxScope();
             writer.ApplySelects(varName, new string[] { ResourceKeys.akej(), oHeight + ResourceKeys.ahra() });
             writer.ApplySelects(varName + ResourceKeys.btjq(), new string[] { ResourceKeys.akej(), (oHeight - 2) + ResourceKeys.ahra() });
-            writer.__n648adff0da05c86c04b2700b();
+            writer.EndDoublePxScope();
         }
 
         /// <summary>
@@ -395,12 +395,12 @@ namespace PageGeneration
         /// </summary>
         private void WriteSizePair(HtmlPageWriter writer, string varName, string pm, double oWidth, double oHeight)
         {
-            writer.__n537257adfe56263f50e0da3d();
+            writer.BeginHalfPxScope();
             writer.ApplySelects(varName, new string[] { ResourceKeys.akej(), oWidth + ResourceKeys.ahra() });
-            writer.__n6754f903db2cbd6d16f962a7();
-            writer.__n194566d294e6ca30b37d3a55();
+            writer.EndHalfPxScope();
+            writer.BeginDoublePxScope();
             writer.ApplySelects(varName, new string[] { ResourceKeys.akej(), oHeight + ResourceKeys.ahra() });
-            writer.__n648adff0da05c86c04b2700b();
+            writer.EndDoublePxScope();
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace PageGeneration
             if (StateField.IsFirstMode()) { if (EndBinding != null) eventOnEdit = EndBinding.GetPath(); }
             else { eventOnEdit = StateField.Value; writer.AddAttr(StateField.Value, ResourceKeys.akan()); }
 
-            writer.OuterOutput.gmw();
+            writer.OuterOutput.WriteCommaIfNotEmpty();
             writer.OuterOutput.WriteLine();
 
             writer.OuterOutput.WriteString(tableVar);
@@ -646,8 +646,8 @@ namespace PageGeneration
                     // This branch needs BindType awyy, a first row whose acou is amcn and a second
                     // row whose acou is ajxh. If any of these fail, it falls through to the later
                     // branches.
-                    if (BindType == ResourceKeys.awyy() && firstItem != null && firstItem.acou == ResourceKeys.amcn()
-                        && secondItem != null && secondItem.acou == ResourceKeys.ajxh()
+                    if (BindType == ResourceKeys.awyy() && firstItem != null && firstItem.RowType == ResourceKeys.amcn()
+                        && secondItem != null && secondItem.RowType == ResourceKeys.ajxh()
                         )
                     {
                         // The header row has already been rendered at this point, so returning
@@ -675,7 +675,7 @@ namespace PageGeneration
                         firstItem.ExtraAttributes = firstItem.ExtraAttributes + ResourceKeys.btkq() + tableName + ResourceKeys.azgj();
                         firstItem.RenderTo(writer);
                     }
-                    else if (!IsSelectMode() && firstItem != null && firstItem.acou == ResourceKeys.ajxh())
+                    else if (!IsSelectMode() && firstItem != null && firstItem.RowType == ResourceKeys.ajxh())
                     {
                         if (IsKindSecondary())
                         {
@@ -702,7 +702,7 @@ namespace PageGeneration
                         WriteMessage(writer, ResourceKeys.btks());
                     }
 
-                    if (lastItem.acou == ResourceKeys.awzl()) lastItem.RenderTo(writer);
+                    if (lastItem.RowType == ResourceKeys.awzl()) lastItem.RenderTo(writer);
                 }
             }
             else { base.OnRenderBefore(writer); }

@@ -105,7 +105,7 @@ namespace PageGeneration
             // Untyped output uses UntypedPrefix.
             if (lwr.IsTypedLanguage)
             {
-                lwr.RegisterNameSpace(targetInfo.GetAtt(ResourceKeys.ResultTypeName()));
+                lwr.RegisterNameSpace(targetInfo.CreatePrimaryNameSpace(ResourceKeys.ResultTypeName()));
                 prefix = ResourceKeys.ResultTypeName();
             }
 

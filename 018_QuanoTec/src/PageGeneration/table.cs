@@ -206,7 +206,7 @@ namespace PageGeneration
                 // HelpText for headers, FooterAlign for footers and DefaultValue for data cells.
                 if (CellType == ResourceKeys.GroupType())
                 {
-                    AddAlignClass(listProp, Column.GroupAlign);
+                    AddAlignClass(listProp, Column.ExtraValue);
                 }
                 else if (CellType == ResourceKeys.HeaderType())
                 {
@@ -214,7 +214,7 @@ namespace PageGeneration
                 }
                 else if (CellType == ResourceKeys.FooterType())
                 {
-                    AddAlignClass(listProp, Column.FooterAlign);
+                    AddAlignClass(listProp, Column.AlternateValue);
                 }
                 else
                 {
@@ -271,14 +271,14 @@ namespace PageGeneration
             {
                 // Editable and inline modes both mark non-header, non-footer cells as editable.
                 // Only inline mode also adds the column attribute carrying ColumnName.
-                if (Table.Mode == ResourceKeys.ModeEditable() || Table.Mode == ResourceKeys.ModeInline())
+                if (Table.BindType == ResourceKeys.ModeEditable() || Table.BindType == ResourceKeys.ModeInline())
                 {
                     if (!CanRenderKey(ResourceKeys.EditKey()))
                     {
                         ExtraAttributes += ResourceKeys.EditAttribute();
                     }
                 }
-                if (Table.Mode == ResourceKeys.ModeInline() && !CanRenderKey(ResourceKeys.ColumnKeyName()))
+                if (Table.BindType == ResourceKeys.ModeInline() && !CanRenderKey(ResourceKeys.ColumnKeyName()))
                 {
                     ExtraAttributes = string.Concat(ExtraAttributes, ResourceKeys.ColumnAttributePrefix(), ColumnName, ResourceKeys.AttributeQuoteEnd());
                 }
@@ -300,9 +300,9 @@ namespace PageGeneration
             {
                 if (Column.Category == ResourceKeys.CategorySelect() || Column.Category == ResourceKeys.CategoryCheck())
                 {
-                    if (Table.IsSelectMode() && Table.CellClick.HasValue())
+                    if (Table.IsSelectMode() && Table.CellSelectedScript.IsScriptMode())
                     {
-                        writer.CurrentWriter().WriteEvent(ResourceKeys.ClickEvent(), Table.CellClick.Value);
+                        writer.CurrentWriter().WriteIdValue(ResourceKeys.ClickEvent(), ResourceKeys.bvvq() + Table.GetTableKey() + ResourceKeys.bvvu());
                     }
                 }
             }
@@ -346,13 +346,13 @@ namespace PageGeneration
                 {
                     // A sortable table with an IsRequired column renders a sorter and returns, so
                     // no help icon or tooltip is produced.
-                    if (Table.Sortable && Column.IsRequired)
+                    if (Table.OptionFlag && Column.IsRequired)
                     {
                         RenderSorter(writer, Column);
                         return;
                     }
-                    bool showHelp = Column.ShowHelp.HasTrueOrBinding;
-                    bool hasTooltip = !string.IsNullOrEmpty(Column.TooltipText);
+                    bool showHelp = Column.EnabledCondition.HasTrueOrBinding;
+                    bool hasTooltip = !string.IsNullOrEmpty(Column.OptionsText);
                     if (showHelp | hasTooltip)
                     {
                         // The tooltip opens before the flex container and closes after it. The
@@ -361,9 +361,9 @@ namespace PageGeneration
                         if (hasTooltip)
                         {
                             tooltip = new TooltipDesigner();
-                            tooltip.TooltipText = Column.TooltipText;
+                            tooltip.TooltipText = Column.OptionsText;
                             tooltip.SetWriter(GetWriter());
-                            tooltip.RenderStart(writer);
+                            tooltip.RenderStartTag(writer);
                         }
                         HorizontalFlex flex = new HorizontalFlex();
                         flex.AppendCaption(ResourceKeys.HelpFlexStyle());
@@ -377,21 +377,21 @@ namespace PageGeneration
                         // text inside it is rendered plain.
                         flex.Caption = flex.Caption + ResourceKeys.CellClassPrefix() + CellType + ResourceKeys.Space() + classes;
                         flex.SetWriter(GetWriter());
-                        flex.RenderStart(writer);
+                        flex.RenderStartTag(writer);
                         if (showHelp)
                         {
                             TextDesigner helpIcon = new TextDesigner();
                             // A literal true shows the icon always. Any other expression except
                             // the null text becomes a display binding.
-                            if (Column.ShowHelp.Expression != ResourceKeys.NullText() && Column.ShowHelp.Expression != ResourceKeys.TrueText())
+                            if (Column.EnabledCondition.ScriptText != ResourceKeys.NullText() && Column.EnabledCondition.ScriptText != ResourceKeys.TrueText())
                             {
-                                helpIcon.AddDisplayBinding(Column.ShowHelp.Expression);
+                                helpIcon.AddDisplayBinding(Column.EnabledCondition.ScriptText);
                             }
                             helpIcon.AppendCaption(ResourceKeys.HelpIconStyle());
                             helpIcon.Text = ResourceKeys.HelpIconText();
                             helpIcon.RenderTo(writer);
                         }
-                        RenderText(writer, Column.Caption, false, true, Column.HeaderClass);
+                        RenderText(writer, Column.Caption, false, true, Column.CustomStyle);
                         if (hasTooltip)
                         {
                             TextDesigner tooltipIcon = new TextDesigner();
@@ -439,11 +439,11 @@ namespace PageGeneration
                 // Only inline, read-only check columns are handled here. Each child is rebound to
                 // a range expression keyed by ColumnName and receives the edit and column
                 // attributes, as the cell does in RenderTo.
-                if (Table.Mode == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
+                if (Table.BindType == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
                 {
                     foreach (BaseDesignModel child in Children)
                     {
-                        child.Binding.SetExpression(Table.GetStartText() + ResourceKeys.RangeSeparator() + Table.GetEndText() + ResourceKeys.RangeKeyOpen() + ColumnName + ResourceKeys.RangeKeyClose());
+                        child.Binding.wzj(Table.GetStartText() + ResourceKeys.RangeSeparator() + Table.GetEndText() + ResourceKeys.RangeKeyOpen() + ColumnName + ResourceKeys.RangeKeyClose());
                         if (!child.CanRenderKey(ResourceKeys.EditKey()))
                         {
                             child.ExtraAttributes = child.ExtraAttributes + ResourceKeys.EditAttribute();
@@ -457,7 +457,7 @@ namespace PageGeneration
                 base.OnRenderBefore(writer);
                 // This runs after base.OnRenderBefore, so the hidden value text follows the
                 // children in the markup.
-                if (Table.Mode == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
+                if (Table.BindType == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
                 {
                     RenderText(writer, ResourceKeys.ValueExpressionPrefix() + Column.Tooltip + ResourceKeys.ExpressionClose(), true, false, ResourceKeys.Empty());
                 }
@@ -521,9 +521,9 @@ namespace PageGeneration
             }
             sorter.Caption = sorter.Caption + ResourceKeys.Space() + Table.GetLineStyle() + ResourceKeys.SorterClassPrefix() + CellType + ResourceKeys.Space() + classes;
             sorter.SortType = attributes.Caption;
-            sorter.FieldName = attributes.Name;
-            sorter.StyleExpression = ResourceKeys.ExpressionOpen() + Table.GetStyleName() + ResourceKeys.ExpressionClose();
-            sorter.ScriptExpression = ResourceKeys.ExpressionOpen() + Table.GetScriptName() + ResourceKeys.ExpressionClose();
+            sorter.enable = attributes.Name;
+            sorter.style = ResourceKeys.ExpressionOpen() + Table.GetStyleName() + ResourceKeys.ExpressionClose();
+            sorter.styleSet = ResourceKeys.ExpressionOpen() + Table.GetScriptName() + ResourceKeys.ExpressionClose();
             sorter.ExtraAttributes = ResourceKeys.SorterAttributePrefix() + Table.GetCaption() + ResourceKeys.AttributeQuoteEnd();
             sorter.RenderTo(writer);
         }
@@ -730,9 +730,9 @@ namespace PageGeneration
             base.OnRenderAfter(writer);
             // Written even when RowType is empty.
             writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.RowTypeAttribute(), RowType, true);
-            if (Table.IsSelectMode() && Table.RowClick.HasValue())
+            if (Table.IsSelectMode() && Table.RowSelectedScript.IsScriptMode())
             {
-                writer.CurrentWriter().WriteEvent(ResourceKeys.ClickEvent(), Table.RowClick.Value);
+                writer.CurrentWriter().WriteIdValue(ResourceKeys.ClickEvent(), ResourceKeys.bvvq() + Table.GetTableKey() + ResourceKeys.bvvt());
             }
         }
         internal static TableRowDesigner Instance()

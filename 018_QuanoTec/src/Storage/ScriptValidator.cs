@@ -7,6 +7,8 @@ using DallaRen;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
 using QuanoTec.Sys.Global;
+using ZmScriptException = DallaRen.DallaRenException;
+using ZmJsParser = global::ZmScriptParser;
 
 namespace Storage
 {

@@ -19,13 +19,13 @@ namespace TalreLio
             zu.SetInstance(App.Caching.HashScriptClass.TypeName, new App.Caching.HashScriptClass(zu));
             zu.SetInstance(Constructors.StringConstructor.ClassName, new Constructors.StringConstructor(zu));
             zu.SetInstance(Constructors.ByteArrayConstructor.TypeName, new Constructors.ByteArrayConstructor(zu));
-            zu.SetInstance(Constructors.JsonObjectConstructor.jho, new Constructors.JsonObjectConstructor(zu));
+            zu.SetInstance(Constructors.JsonObjectConstructor.ClassName, new Constructors.JsonObjectConstructor(zu));
             zu.SetInstance(Constructors.XmlHelperConstructor.ClassName, new Constructors.XmlHelperConstructor(zu));
-            zu.SetInstance(Constructors.HtmlScriptObject.jdi, new Constructors.HtmlScriptObject(zu));
+            zu.SetInstance(Constructors.HtmlScriptObject.ClassName, new Constructors.HtmlScriptObject(zu));
             zu.SetInstance(App.Caching.HashListClass.ClassName, new App.Caching.HashListClass(zu));
             zu.SetInstance(App.Caching.StringListClass.ClassName, new App.Caching.StringListClass(zu));
             zu.SetInstance(App.Caching.ObjectListClass.ClassName, new App.Caching.ObjectListClass(zu));
-            zu.SetInstance(Constructors.HttpScriptConstructor.jgm, new Constructors.HttpScriptConstructor(zu));
+            zu.SetInstance(Constructors.HttpScriptConstructor.ClassName, new Constructors.HttpScriptConstructor(zu));
             zu.SetInstance(Constructors.MathConstructor2.ConstName, new Constructors.MathConstructor2(zu));
             zu.SetInstance(Constructors.ResultRecordConstructor.ClassName, new Constructors.ResultRecordConstructor(zu));
             zu.SetInstance(Constructors.MathConstructor.ClassName, new Constructors.MathConstructor(zu));

@@ -19,5 +19,9 @@ namespace TalreVia
         void Column(string table, string name, bool iAmSure);
         void Column(IList<string> tables, string name);
         void ColumnOriginal(string table, string name, bool iAmSure);
+        /// <summary>
+        /// 需要输出的子句
+        /// </summary>
+        RequiredClause ClauseFlag { get; }
     }
 }

@@ -20,6 +20,10 @@ namespace Utilities
         internal string Name { get { return name; } set { name = value; } }
         internal string Content { get { return content; } set { content = value; } }
         /// <summary>
+        /// 脚本文件路径
+        /// </summary>
+        internal string FilePath { get; set; }
+        /// <summary>
         /// 文件类 类型
         /// </summary>
         internal ScriptDataType DataType = ScriptDataType.File;

@@ -15,6 +15,9 @@ namespace Widgets
     [Serializable]
     internal partial class ButtonTag : ComponentModel2
     {
+        private string buttonType;
+        private string buttonText;
+        private string eventHandler;
         public ButtonTag()
         {
             buttonType = ResourceKeys.ButtonTag_DefaultType;
@@ -66,17 +69,17 @@ namespace Widgets
         /// </summary>
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> data)
         {
-            WriteSeparator(writer);
-            if (GetTransContext().IsAppMode())
+            WriteSpace(writer);
+            if (GetTransContext().IsNativeHtml)
             {
                 WriteAttribute(ResourceKeys.AttributeName_Type, buttonType, writer, data, AttributeValueQuote.DoubleQuote);
-                WriteSeparator(writer);
+                WriteSpace(writer);
                 WriteAttribute(ResourceKeys.ButtonTag_TextAttribute, buttonText, writer, data, AttributeValueQuote.DoubleQuote);
             }
-            else if (GetTransContext().IsMiniMode())
+            else if (GetTransContext().IsWeiXinHtml)
             {
                 WriteAttribute(ResourceKeys.ButtonTag_TitleAttribute, buttonText, writer, data, AttributeValueQuote.DoubleQuote);
-                WriteSeparator(writer);
+                WriteSpace(writer);
             }
             else if (buttonType != ResourceKeys.ButtonTag_DefaultType)
             {
@@ -88,7 +91,7 @@ namespace Widgets
             }
             // Set before the base write so the base sees it. It is false in app mode and true
             // everywhere else.
-            isEnabled = !GetTransContext().IsAppMode();
+            isEnabled = !GetTransContext().IsNativeHtml;
             base.WriteBindAttributes(writer, data);
         }
 
@@ -96,7 +99,7 @@ namespace Widgets
         {
             // In app mode the text is already written as an attribute, so it is not repeated as
             // element content.
-            if (!GetTransContext().IsAppMode() && GetTransContext().WritesContent())
+            if (!GetTransContext().IsNativeHtml && GetTransContext().IsNotNativeHtml)
             {
                 writer.WriteString(buttonText);
             }
@@ -112,7 +115,7 @@ namespace Widgets
         /// </summary>
         internal override string GetTargetTag()
         {
-            if (GetTransContext().IsAppMode())
+            if (GetTransContext().IsNativeHtml)
             {
                 return ResourceKeys.TargetTag_App;
             }

@@ -29,7 +29,7 @@ internal class ChartComponent : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterComponent(ResourceKeys.avdy());
+        AddUseOutput(ResourceKeys.avdy());
         return ResourceKeys.avdy();
     }
 

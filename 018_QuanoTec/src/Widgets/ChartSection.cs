@@ -43,11 +43,11 @@ namespace Widgets
             // Names end with Order so several sections on one page do not clash; for example,
             // Order 2 gives the prefix followed by "2".
             string itemPrefix = Core2.ResourceKeys.bjta() + section.Order.ToString();
-            string sourceName = GetWriter().__n21c067dc6baf8054608a6d16(section.Kind127);
-            Core.BindingEntry headEntry = GetWriter().__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
-            Core.BindingEntry bodyEntry = GetWriter().__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
-            Core.BindingEntry markEntry = GetWriter().__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
-            Core.BindingEntry extraEntry = GetWriter().__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
+            string sourceName = GetWriter().GetKindClass(section.Kind127);
+            Core.BindingEntry headEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
+            Core.BindingEntry bodyEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
+            Core.BindingEntry markEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
+            Core.BindingEntry extraEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
             output.WriteHeaderOpen();
             output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsof() });
             output.WriteIndent();
@@ -92,7 +92,7 @@ namespace Widgets
                 foreach (App.Codegen.ItemAttr item in items)
                 {
                     string indexText = indices[index].ToString();
-                    GetWriter().__nabfbd10daf8965c8860b3582(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), indexText, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), runtime);
+                    GetWriter().RenderChartImage(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), indexText, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), runtime);
                     index++;
                 }
             }
@@ -110,19 +110,19 @@ namespace Widgets
             {
                 if (section.Kind127 == 1)
                 {
-                    GetWriter().__nda3beb90bb7fce2021ef5f4b();
+                    GetWriter().WriteDefaultRows();
                 }
                 else if (section.Kind127 == 3)
                 {
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsoj() });
                     output.WriteIndent();
-                    GetWriter().AttrOutput = Core2.ResourceKeys.bkiy();
+                    GetWriter().WriteRow(Core2.ResourceKeys.bkiy());
                     output.WriteHeaderClose();
                     output.WriteHeaderOpen();
                     output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsok() });
                     output.WriteIndent();
-                    GetWriter().AttrOutput = Core2.ResourceKeys.bcmw();
+                    GetWriter().WriteRow(Core2.ResourceKeys.bcmw());
                     output.WriteHeaderClose();
                 }
             }
@@ -144,8 +144,8 @@ namespace Widgets
             // WriteTitle dereference it without a null check.
             Models.GeometrySettings geometry = section.GetLayoutHorizontal() as Models.GeometrySettings;
             Models.ModelDefaults defaults = section.GetLayoutVertical() as Models.ModelDefaults;
-            double primarySize = ((QuanoTec.Design.BaseAttr)section).__n401728c952091b2bbef2c1fe() * 1.0;
-            double secondarySize = ((QuanoTec.Design.BaseAttr)section).__n4f8865abeddbfab37520d0c5() * 1.0;
+            double primarySize = ((QuanoTec.Design.BaseAttr)section).GetEffectiveRatio() * 1.0;
+            double secondarySize = ((QuanoTec.Design.BaseAttr)section).GetEffectiveScale() * 1.0;
             string styleName = Core2.ResourceKeys.bsol() + section.Order.ToString();
             Dictionary<string, double> primaryValues = new Dictionary<string, double>();
             // Primary values use geometry as both source and ratio. Secondary values use the
@@ -157,15 +157,15 @@ namespace Widgets
             // values always go through the same call.
             if (this.LayoutMode == 2)
             {
-                writer.__n21c067dc6baf8054608a6d16(styleName, primaryValues);
+                writer.AddMixedSizeAttributes(styleName, primaryValues);
             }
             else
             {
-                writer.__n52971bcba71a75792dbd36ac(styleName, primaryValues);
+                writer.AddHalfPxAttributes(styleName, primaryValues);
             }
-            writer.__nabfbd10daf8965c8860b3582(styleName, secondaryValues);
+            writer.AddDoublePxAttributes(styleName, secondaryValues);
             string selectName = Core2.ResourceKeys.bsom() + section.Order.ToString();
-            writer.__n537257adfe56263f50e0da3d();
+            writer.BeginHalfPxScope();
             // The same select name gets two rules: the primary third-size value first, then the
             // secondary one after the child action. The indexer never misses, because both
             // ComputeValues overloads always add that key.
@@ -174,7 +174,7 @@ namespace Widgets
                 Core2.ResourceKeys.bkfv(),
                 writer.FormatHalfPx(primaryValues[Core2.ResourceKeys.akek()])
             });
-            writer.__n6754f903db2cbd6d16f962a7();
+            writer.EndHalfPxScope();
             writer.ApplyActionChild(Core2.ResourceKeys.asom());
             writer.ApplySelects(selectName, new string[]
             {
@@ -182,10 +182,10 @@ namespace Widgets
                 writer.FormatDoublePx(secondaryValues[Core2.ResourceKeys.akek()])
             });
             writer.ApplyAction(Core2.ResourceKeys.asom());
-            Core.BindingEntry headEntry = writer.__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
-            Core.BindingEntry bodyEntry = writer.__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
-            Core.BindingEntry markEntry = writer.__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
-            Core.BindingEntry extraEntry = writer.__nabfbd10daf8965c8860b3582((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
+            Core.BindingEntry headEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
+            Core.BindingEntry bodyEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
+            Core.BindingEntry markEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
+            Core.BindingEntry extraEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
             // Runtime markup is written inside this declaration. The design view follows after the
             // empty declaration and the variant attribute.
             output.WriteVariantDeclaration(new string[] { Core2.ResourceKeys.asor() });
@@ -205,7 +205,7 @@ namespace Widgets
                 {
                     foreach (App.Codegen.ItemAttr item in section.Items3)
                     {
-                        writer.__n52971bcba71a75792dbd36ac(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
+                        writer.RenderChartField(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
                         index++;
                     }
                 }
@@ -228,7 +228,7 @@ namespace Widgets
                 {
                     foreach (App.Codegen.ItemAttr item in section.Items3)
                     {
-                        writer.__nabfbd10daf8965c8860b3582(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
+                        writer.RenderChartBody(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
                         index++;
                     }
                 }
@@ -245,13 +245,13 @@ namespace Widgets
                 int index = 0;
                 if (headEntry != null && !string.IsNullOrEmpty(headEntry.GetPath()))
                 {
-                    writer.__n21c067dc6baf8054608a6d16(section, itemPrefix, headEntry, bodyEntry, markEntry, extraEntry, ref index);
+                    writer.RenderChartHeaderHashes(section, itemPrefix, headEntry, bodyEntry, markEntry, extraEntry, ref index);
                 }
                 else
                 {
                     foreach (App.Codegen.ItemAttr item in section.Items3)
                     {
-                        writer.__n21c067dc6baf8054608a6d16(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
+                        writer.RenderChartHeader(section, itemPrefix, index, item.Code, item.Key, Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.ahpr(), index.ToString());
                         index++;
                     }
                 }
@@ -324,7 +324,7 @@ namespace Widgets
             string firstFlag = geometry.Count == 0 ? Core2.ResourceKeys.ahxn() : Core2.ResourceKeys.ahvp();
             string secondFlag = geometry.Count == 2 ? Core2.ResourceKeys.ahvp() : Core2.ResourceKeys.ahxn();
             string ratio = geometry.Ratio.ToString();
-            string extra = geometry.xml.ToString();
+            string extra = geometry.Extent.ToString();
             // The line break comes first, so the script starts on its own line.
             writer.InnerOutput.WriteLine();
             writer.InnerOutput.WriteString(Core2.ResourceKeys.bsoq() + model.Order.ToString() + Core2.ResourceKeys.bsor() + firstFlag + Core2.ResourceKeys.bsos() + secondFlag + Core2.ResourceKeys.bsot() + ratio + Core2.ResourceKeys.bsou() + extra + Core2.ResourceKeys.bsov() + model.Kind127.ToString() + Core2.ResourceKeys.auia());
@@ -335,7 +335,7 @@ namespace Widgets
         /// </summary>
         protected override void AddLines(List<string> lines)
         {
-            string kindName = GetWriter().__n21c067dc6baf8054608a6d16(Kind127);
+            string kindName = GetWriter().GetKindClass(Kind127);
             lines.Add(Core2.ResourceKeys.bsow() + kindName);
         }
     }

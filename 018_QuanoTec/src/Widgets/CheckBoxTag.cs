@@ -16,6 +16,7 @@ namespace Widgets
     [Serializable]
     internal partial class CheckBoxTag : ComponentModel2
     {
+        private bool isChecked;
         internal CheckBoxTag()
         {
             SetTagStyle(ModelTagStyle.CheckBox);
@@ -48,7 +49,7 @@ namespace Widgets
         /// </summary>
         internal override string GetTargetTag()
         {
-            if (GetTransContext().IsAppMode())
+            if (GetTransContext().IsNativeHtml)
             {
                 if (IsChecked())
                 {
@@ -56,9 +57,9 @@ namespace Widgets
                 }
                 return ResourceKeys.CheckBoxTag_TargetTag;
             }
-            if (GetTransContext().IsMiniMode())
+            if (GetTransContext().IsWeiXinHtml)
             {
-                RequireTag(ResourceKeys.CheckBoxTag_TargetTag);
+                AddUseOutput(ResourceKeys.CheckBoxTag_TargetTag);
             }
             return ResourceKeys.CheckBoxTag_TargetTag;
         }
@@ -81,7 +82,7 @@ namespace Widgets
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> data)
         {
             base.WriteBindAttributes(writer, data);
-            WriteSeparator(writer);
+            WriteSpace(writer);
             WriteAttribute(ResourceKeys.AttributeName_Type, ResourceKeys.CheckBoxTag_TargetTag, writer, data, AttributeValueQuote.DoubleQuote);
             // isEnabled is false only when the target is the app tag, which means app mode with
             // the box checked. It is set after the attributes have been written.

@@ -80,8 +80,8 @@ namespace Widgets
             {
                 SetRequired(true);
                 string source = value;
-                SetBindingId(processor.GetSourceData().tvn().vjo(source));
-                SetIsBound(processor.GetSourceData().tvn().vjm(source));
+                SetBindingId(processor.GetSourceData().GetContextInfo().GetTitle(source));
+                SetIsBound(processor.GetSourceData().GetContextInfo().IsNodeHidden(source));
                 return;
             }
             if (name == ResourceKeys.bowl() || name == ResourceKeys.blvr())
@@ -104,11 +104,11 @@ namespace Widgets
             base.WriteBindAttributes(writer, context);
             if (!string.IsNullOrEmpty(GetBindingId()))
             {
-                wza(ResourceKeys.bkoq(), GetBindingId(), writer, context, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.bkoq(), GetBindingId(), writer, context, AttributeValueQuote.DoubleQuote);
             }
             if (!hasCustomScript)
             {
-                wza(ResourceKeys.blvv(), ResourceKeys.akni(), writer, context, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.blvv(), ResourceKeys.akni(), writer, context, AttributeValueQuote.DoubleQuote);
             }
             if (GetIsBound())
             {
@@ -118,7 +118,7 @@ namespace Widgets
                     Core.BindingEntry entry = new Core.BindingEntry();
                     entry.SetBindingName(ResourceKeys.bsne());
                     entry.SetPath(string.IsNullOrEmpty(GetBindingName()) ? ResourceKeys.bsnf() + GetBindingId() + ResourceKeys.aqcg() : ResourceKeys.aqcf() + GetBindingName() + ResourceKeys.aqcg());
-                    self.wza(entry, writer, context);
+                    self.WriteBinding(entry, writer, context);
                 }
             }
             isEnabled = true;
@@ -144,7 +144,7 @@ namespace Widgets
             base.WriteBindAttributes(writer, context);
             if (!string.IsNullOrEmpty(GetTextContent()))
             {
-                wza(ResourceKeys.aqfc(), GetTextContent(), writer, context, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.aqfc(), GetTextContent(), writer, context, AttributeValueQuote.DoubleQuote);
             }
             isEnabled = false;
         }

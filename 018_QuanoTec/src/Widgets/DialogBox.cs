@@ -19,7 +19,7 @@ internal class DialogBox : ChildContainerModel
 
 	internal override string GetTargetTag()
 	{
-		__nd4f85d36757c12f0c6dab577(ResourceKeys.avdp());
+		AddModuleOutput(ResourceKeys.avdp());
 		return ResourceKeys.avdp();
 	}
 

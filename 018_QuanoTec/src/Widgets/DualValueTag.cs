@@ -36,10 +36,10 @@ namespace Widgets
         internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> context)
         {
             base.WriteBindAttributes(writer, context);
-            __n0a846272232b2dd88c85db19(writer);
-            wza(ResourceKeys.bsnn(), primaryValue, writer, context, AttributeValueQuote.DoubleQuote);
-            __n0a846272232b2dd88c85db19(writer);
-            wza(ResourceKeys.akrf(), secondaryValue, writer, context, AttributeValueQuote.DoubleQuote);
+            WriteSpace(writer);
+            WriteAttribute(ResourceKeys.bsnn(), primaryValue, writer, context, AttributeValueQuote.DoubleQuote);
+            WriteSpace(writer);
+            WriteAttribute(ResourceKeys.akrf(), secondaryValue, writer, context, AttributeValueQuote.DoubleQuote);
         }
     }
 }

@@ -112,7 +112,7 @@ namespace Widgets
         internal override string GetTargetTag()
         {
             // The class name is set on every call, and the same constant is returned.
-            this.SetClassName(ResourceKeys.aruc());
+            this.SetValueText(ResourceKeys.aruc());
             return ResourceKeys.aruc();
         }
 
@@ -167,7 +167,7 @@ namespace Widgets
                 {
                     // Other targets get the action under bsjq, plus a fixed object attribute.
                     this.WriteAttribute(ResourceKeys.bsjq(), this.action, writer, attrDict);
-                    this.WriteObjectAttribute(writer, ResourceKeys.bjnp(), ResourceKeys.bsjr(), attrDict);
+                    this.WriteBraceAttribute(ResourceKeys.bjnp(), ResourceKeys.bsjr(), writer, attrDict);
                 }
             }
             base.WriteBindAttributes(writer, attrDict);

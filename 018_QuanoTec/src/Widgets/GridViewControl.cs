@@ -23,7 +23,7 @@ internal class GridViewControl : ChildContainerModel
 
 	internal override string GetTargetTag()
 	{
-		__nbda050585a00f0f6cb502350(ResourceKeys.aruz());
+		AddUseOutput(ResourceKeys.aruz());
 		return ResourceKeys.aruz();
 	}
 }

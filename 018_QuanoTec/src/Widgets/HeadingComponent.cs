@@ -34,7 +34,7 @@ internal class HeadingComponent : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        if (GetTransContext().IsMiniProgram())
+        if (GetTransContext().IsWeiXinHtml)
         {
             return ResourceKeys.ajtx();
         }

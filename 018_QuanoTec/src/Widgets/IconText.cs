@@ -41,7 +41,7 @@ internal class IconText : ChildContainerModel
 	{
 		if (GetTransContext().IsReactHtml)
 		{
-			__nd4f85d36757c12f0c6dab577(ResourceKeys.ajxv());
+			AddModuleOutput(ResourceKeys.ajxv());
 			return ResourceKeys.ajxv();
 		}
 		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
@@ -82,7 +82,7 @@ internal class IconText : ChildContainerModel
 			// GetTargetTag branch. Otherwise it becomes an event binding.
 			if (GetTargetTag() == ResourceKeys.ajxv())
 			{
-				__n21c067dc6baf8054608a6d16(c, ResourceKeys.bsjz(), GetContentText(), e);
+				WriteBoundValue(c, ResourceKeys.bsjz(), GetContentText(), e);
 			}
 			else
 			{
@@ -160,6 +160,6 @@ internal class IconText : ChildContainerModel
 	{
 		base.AddDefaultBindings(c, e);
 		string text = ResourceKeys.anev();
-		wza(c, text, ResourceKeys.bpee(), ResourceKeys.bske(), ResourceKeys.ahpr(), ResourceKeys.aipx(), ResourceKeys.ajdw());
+		AddBindingItem(c, text, ResourceKeys.bpee(), ResourceKeys.bske(), ResourceKeys.ahpr(), ResourceKeys.aipx(), ResourceKeys.ajdw());
 	}
 }

@@ -16,7 +16,7 @@ internal class ImportExcel : ChildContainerModel
 	/// </summary>
 	internal override string GetTargetTag()
 	{
-		__nbda050585a00f0f6cb502350(ResourceKeys.arvt());
+		AddUseOutput(ResourceKeys.arvt());
 		return ResourceKeys.arvt();
 	}
 }

@@ -33,21 +33,21 @@ internal class ListCell : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
-            RegisterComponent(ResourceKeys.avdj());
+            AddUseOutput(ResourceKeys.avdj());
             return ResourceKeys.avdj();
         }
         if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
         {
-            RegisterComponent(ResourceKeys.avdj());
+            AddUseOutput(ResourceKeys.avdj());
             return ResourceKeys.avdj();
         }
-        if (GetTransContext().IsMiniProgram())
+        if (GetTransContext().IsWeiXinHtml)
         {
             return ResourceKeys.ajxi();
         }
-        RegisterComponent(ResourceKeys.avdj());
+        AddUseOutput(ResourceKeys.avdj());
         return ResourceKeys.avdj();
     }
 

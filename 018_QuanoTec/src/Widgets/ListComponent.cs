@@ -37,21 +37,21 @@ internal class ListComponent : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
-            RegisterComponent(ResourceKeys.avdv());
+            AddUseOutput(ResourceKeys.avdv());
             return ResourceKeys.avdv();
         }
         if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
         {
-            RegisterComponent(ResourceKeys.avdv());
+            AddUseOutput(ResourceKeys.avdv());
             return ResourceKeys.avdv();
         }
-        if (GetTransContext().IsMiniProgram())
+        if (GetTransContext().IsWeiXinHtml)
         {
             return ResourceKeys.bsku();
         }
-        RegisterComponent(ResourceKeys.avdv());
+        AddUseOutput(ResourceKeys.avdv());
         return ResourceKeys.avdv();
     }
 
@@ -66,11 +66,11 @@ internal class ListComponent : ChildContainerModel
     /// </summary>
     internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string, object> data)
     {
-        if (!string.IsNullOrEmpty(GetDataKey()) && GetTransContext().SupportsRefBinding())
+        if (!string.IsNullOrEmpty(GetDataKey()) && GetTransContext().IsNativeHtml)
         {
             pendingNames.Add(GetDataKey());
         }
-        if (!string.IsNullOrEmpty(GetDataValue()) && GetTransContext().SupportsRefBinding())
+        if (!string.IsNullOrEmpty(GetDataValue()) && GetTransContext().IsNativeHtml)
         {
             SetValueText(GetValueText() + ResourceKeys.aiym() + GetDataValue());
         }
@@ -87,7 +87,7 @@ internal class ListComponent : ChildContainerModel
         , Dictionary<string, object> data)
     {
         BindingEntry last = entry;
-        if (GetTransContext().IsMiniProgram())
+        if (GetTransContext().IsWeiXinHtml)
         {
             if (entry.EndsWithPath(ResourceKeys.bslx()))
             {

@@ -30,17 +30,17 @@ internal class ListHeader : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
-            RegisterComponent(ResourceKeys.avcz());
+            AddUseOutput(ResourceKeys.avcz());
             return ResourceKeys.avcz();
         }
         if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
         {
-            RegisterComponent(ResourceKeys.avcz());
+            AddUseOutput(ResourceKeys.avcz());
             return ResourceKeys.avcz();
         }
-        if (GetTransContext().IsMiniProgram())
+        if (GetTransContext().IsWeiXinHtml)
         {
             return ResourceKeys.bsmc();
         }

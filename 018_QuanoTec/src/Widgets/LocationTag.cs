@@ -41,7 +41,7 @@ namespace Widgets
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetTargetTag()
         {
-            RegisterComponent(ResourceKeys.arqk());
+            AddUseOutput(ResourceKeys.arqk());
             return ResourceKeys.arqk();
         }
         

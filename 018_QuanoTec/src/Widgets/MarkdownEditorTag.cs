@@ -39,7 +39,7 @@ namespace Widgets
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetTargetTag()
         {
-            RegisterComponent(ResourceKeys.arwu());
+            AddUseOutput(ResourceKeys.arwu());
             return ResourceKeys.arwu();
         }
         internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)

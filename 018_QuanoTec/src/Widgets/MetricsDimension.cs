@@ -16,7 +16,7 @@ internal class MetricsDimension : ChildContainerModel
 
 	internal override string GetTargetTag()
 	{
-		__nbda050585a00f0f6cb502350(ResourceKeys.arxf());
+		AddUseOutput(ResourceKeys.arxf());
 		return ResourceKeys.arxf();
 	}
 }

@@ -70,7 +70,7 @@ internal class OperateBar : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterLibraryComponent(ResourceKeys.ascw());
+        AddBottomUseOutput(ResourceKeys.ascw());
         return ResourceKeys.ascw();
     }
 

@@ -30,7 +30,7 @@ internal class PageComponent : ChildContainerModel
     /// </summary>
     override internal string GetTargetTag()
     {
-        RegisterComponent(ResourceKeys.avdt());
+        AddUseOutput(ResourceKeys.avdt());
         return ResourceKeys.avdt();
     }
 
@@ -41,7 +41,7 @@ internal class PageComponent : ChildContainerModel
     override internal void WriteNode(UiTransWriter writer
         , Dictionary<string, object> data)
     {
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
             SetScriptType(ResourceKeys.bout());//切换到脚本类型
             base.WriteNode(writer, data);

@@ -34,7 +34,7 @@ internal class PageScroller2 : ChildContainerModel
 	{
 		if (GetTransContext().IsReactHtml)
 		{
-			__nd4f85d36757c12f0c6dab577(ResourceKeys.avsg());
+			AddModuleOutput(ResourceKeys.avsg());
 			return ResourceKeys.avsg();
 		}
 		if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)

@@ -25,7 +25,7 @@ namespace Widgets
 
         internal override string GetTargetTag()
         {
-            __nd4f85d36757c12f0c6dab577(Core2.ResourceKeys.avdp());
+            AddModuleOutput(Core2.ResourceKeys.avdp());
             return Core2.ResourceKeys.avdp();
         }
 

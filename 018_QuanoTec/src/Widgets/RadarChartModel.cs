@@ -69,7 +69,7 @@ return this.seriesCaption;
 
 protected virtual string ResolveTitle(HtmlPageWriter tw, BaseAttr tu)
 {
-BindingEntry n= tw.GetBinding(tu, Core2.ResourceKeys.RadarTitleBinding());
+BindingEntry n= tw.FindBinding(tu, Core2.ResourceKeys.RadarTitleBinding());
 // Returns null when no binding exists. The header concatenation then writes nothing for the title,
 // since C# treats a null string as empty with +.
 return n?.GetTargetName();

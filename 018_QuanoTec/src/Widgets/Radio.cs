@@ -13,6 +13,7 @@ namespace Widgets
     [Serializable]
     partial class RadioTag : ComponentModel2
     {
+        private bool isChecked;
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetEmptyValue()
         {
@@ -52,7 +53,7 @@ namespace Widgets
         {
             // On web targets, a checked radio returns a different tag from an unchecked one, and
             // neither is registered.
-            if (GetTransContext().IsWebTarget())
+            if (GetTransContext().IsWebFramework)
             {
                 if (IsChecked())
                 {
@@ -60,11 +61,11 @@ namespace Widgets
                 }
                 return ResourceKeys.avrm();
             }
-            else if (GetTransContext().IsAppTarget())
+            else if (GetTransContext().IsNativeHtml)
             {
                 // Only app targets register the native tag. The return below serves app targets
                 // and every other non-web target alike.
-                RegisterNativeTag(ResourceKeys.avrm());
+                AddModuleOutput(ResourceKeys.avrm());
             }
 
             return ResourceKeys.avrm();
@@ -87,10 +88,10 @@ namespace Widgets
         {
             base.WriteBindAttributes(c, e);
 
-            WriteTargetTag(c);
+            WriteSpace(c);
             // Always this fixed value; any incoming attribute of the same key was skipped in
             // WriteNode.
-            WriteAttributeValue(ResourceKeys.ahqd(), ResourceKeys.avrm(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.avrm(), c, e, AttributeValueQuote.DoubleQuote);
 
             // Unlike the other controls here, a radio leaves isEnabled false after binding.
             isEnabled = false;
@@ -129,7 +130,7 @@ namespace Containers
         internal override string GetTargetTag()
         {
             
-            RegisterComponent(ResourceKeys.aryk());
+            AddUseOutput(ResourceKeys.aryk());
             return ResourceKeys.aryk();
         }
         internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
@@ -147,7 +148,7 @@ namespace Containers
             // Written only for required lists. Its value depends on whether the list is bound.
             if (IsRequired())
             {
-                WriteAttributeValue(ResourceKeys.bvig(), GetIsBound() ? ResourceKeys.ahvp() : ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.bvig(), GetIsBound() ? ResourceKeys.ahvp() : ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
             }
         }
     }

@@ -33,9 +33,9 @@ internal class RadioGroup2 : ChildContainerModel
     {
         // The component is registered only on native targets. Other targets get the same tag
         // unregistered.
-        if(GetTransContext().IsNativeTarget())
+        if(GetTransContext().IsNativeHtml)
         {
-            RegisterComponent(ResourceKeys.avry());
+            AddUseOutput(ResourceKeys.avry());
         }
         return ResourceKeys.avry();
     }

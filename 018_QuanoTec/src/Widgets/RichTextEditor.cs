@@ -14,6 +14,7 @@ namespace Widgets
     [Serializable]
     partial class RichEditorTag : ComponentModel2
     {
+        private bool isEditorSet;
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetEmptyValue()
         {
@@ -39,12 +40,12 @@ namespace Widgets
             // native tag is chosen.
             if (isEditorSet)
             {
-                RegisterComponent(ResourceKeys.asby());
+                AddUseOutput(ResourceKeys.asby());
                 return ResourceKeys.asby();
             }
             else
             {
-                RegisterNativeTag(ResourceKeys.amiy());
+                AddModuleOutput(ResourceKeys.amiy());
                 return ResourceKeys.amiy();
             }
         }
@@ -66,10 +67,10 @@ namespace Widgets
             base.WriteBindAttributes(c, e);
 
             // Omitted entirely when the custom value is null or empty.
-            if (!string.IsNullOrEmpty(GetCustomValue()))
+            if (!string.IsNullOrEmpty(GetTextContent()))
             {
 
-                WriteAttributeValue(ResourceKeys.aqfc(), GetCustomValue(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.aqfc(), GetTextContent(), c, e, AttributeValueQuote.DoubleQuote);
             }
         }
     }

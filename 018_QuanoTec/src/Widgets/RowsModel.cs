@@ -75,7 +75,7 @@ namespace Widgets
             // The writer is stored before the visit so that GetClassList can reach it through
             // GetWriter.
             SetWriter(writer);
-            writer.Visit(this);
+            writer.RenderRows(this);
         }
 
         [SpecialName]
@@ -134,7 +134,7 @@ namespace Widgets
 
         internal override void OnRenderBefore(App.Codegen.HtmlPageWriter writer)
         {
-            writer.RenderModelList(Children, this);
+            writer.RenderColumns(Children, this);
         }
 
         #region static to data

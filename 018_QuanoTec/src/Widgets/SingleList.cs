@@ -16,7 +16,7 @@ internal class SingleList : ChildContainerModel
     internal override string GetTargetTag()
     {
         // Registers the tag on every call, for all targets, before returning it.
-        RegisterTag(ResourceKeys.aryt());
+        AddUseOutput(ResourceKeys.aryt());
         return ResourceKeys.aryt();
     }
 }

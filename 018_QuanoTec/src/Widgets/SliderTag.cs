@@ -42,9 +42,9 @@ namespace Widgets
             // targets get a plain tag with nothing registered.
             if (
 
-                GetTransContext().IsAppTarget())
+                GetTransContext().IsNativeHtml)
             {
-                RegisterComponent(ResourceKeys.arzb());
+                AddUseOutput(ResourceKeys.arzb());
                 return ResourceKeys.arzb();
             }
             return ResourceKeys.avrr();

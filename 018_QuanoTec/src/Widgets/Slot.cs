@@ -41,7 +41,7 @@ internal class Slot : ChildContainerModel
 
     internal override void WriteEmptyHook(UiTransWriter writer, Dictionary<string,object> context)
     {
-        if (GetTransContext().IsReactTarget())
+        if (GetTransContext().IsReactHtml)
         {
             // React targets write an extra string ahead of the base empty-hook output.
             writer.WriteString(ResourceKeys.bslc());

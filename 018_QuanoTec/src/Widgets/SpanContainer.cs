@@ -24,7 +24,7 @@ internal class SpanContainer : ChildContainerModel
     internal override string GetTargetTag()
     {
         // Native targets get one tag and all others another. Nothing is registered.
-        if(GetTransContext().IsNativeTarget())
+        if(GetTransContext().IsNativeHtml)
         {
             return ResourceKeys.ajtx();
         }

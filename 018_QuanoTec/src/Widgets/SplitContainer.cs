@@ -58,7 +58,7 @@ internal class SplitContainer : ChildContainerModel
 	{
 		base.ProcessNodeAttributes(c, e);
 		// This runs after base processing, so e.options is appended after whatever the base added.
-		AddLeftModel(e.options, e.source);
+		LoadLayout(e.options, e.source);
 	}
 
 	internal Core.PageViewModel GetPrimaryInfo()
@@ -89,7 +89,7 @@ internal class SplitContainer : ChildContainerModel
 	{
 		SetPrimaryInfo(c);
 		SetSecondaryInfo(e);
-		Core.PickListNode pickList = GetPrimaryInfo().DataContext().tvn().vjn(GetPrimaryInfo().RefPickList());
+		Core.PickListNode pickList = GetPrimaryInfo().DataContext().GetContextInfo().FindNode(GetPrimaryInfo().RefPickList());
 		// Tree and self-tree pick lists get a tree widget. Any other pick list gets a single list
 		// with six bindings.
 		if (pickList.IsTreeView || pickList.IsSelfTree)
@@ -117,7 +117,7 @@ internal class SplitContainer : ChildContainerModel
 		// The auto list takes three quarters of the width and is filled from the page model and
 		// writer.
 		autoList.LayoutWidth = WidthType.ThreeQuarters;
-		autoList.ufk(GetPrimaryInfo(), e);
+		autoList.Build(GetPrimaryInfo(), e);
 		RightPanel.Children.Add(autoList);
 		// The auto list is already in RightPanel.Children when that same list is passed here.
 		autoList.CollectChildren(RightPanel.Children);
@@ -125,7 +125,7 @@ internal class SplitContainer : ChildContainerModel
 		page.AddBinding(ResourceKeys.aqfy(), ResourceKeys.bskq(), AttributeValueQuote.DoubleQuote);
 		page.AddBinding(ResourceKeys.akmq(), ResourceKeys.bskr(), AttributeValueQuote.DoubleQuote);
 		page.AddBinding(ResourceKeys.aqfz(), ResourceKeys.bsks(), AttributeValueQuote.DoubleQuote);
-		((BaseAttr)page).__n648adff0da05c86c04b2700b(ResourceKeys.aqga());
+		((BaseAttr)page).SetValueText(ResourceKeys.aqga());
 		// The pager is added last, so it follows the auto list in the right panel.
 		RightPanel.Children.Add(page);
 	}

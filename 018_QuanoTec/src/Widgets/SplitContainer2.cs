@@ -53,7 +53,7 @@ internal class SplitContainer2 : ChildContainerModel
     /// </summary>
     override internal void ProcessNodeAttributes(HtmlNode node, HtmlNodeProcessor processor)
     {
-        AddPanelModels(processor.options, processor.source);
+        AddSplitModels(processor.options, processor.source);
         base.ProcessNodeAttributes(node, processor);
     }
 
@@ -65,14 +65,14 @@ internal class SplitContainer2 : ChildContainerModel
     {
         Containers.AutoListComponent top = new Containers.AutoListComponent();//上边
         top.LayoutWidth = WidthType.Full;//上边盒子充满父控件
-        top.BuildFrom(page, writer);//生成自身
+        top.Build(page, writer);//生成自身
         topPane.Children.Add(top);//添加到上边
         top.CollectChildren(topPane.Children);//为生成的自身上边再生成子标签
 
         Containers.AutoListComponent bottom = new Containers.AutoListComponent();//下边
         bottom.IsFieldListMode = true;
         bottom.LayoutWidth = WidthType.Full;
-        bottom.BuildFrom(page, writer);
+        bottom.Build(page, writer);
         bottomPane.Children.Add(bottom);//添加到下边
         bottom.CollectChildren(bottomPane.Children);
     }

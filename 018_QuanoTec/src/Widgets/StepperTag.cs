@@ -39,7 +39,7 @@ namespace Widgets
         internal override string GetTargetTag()
         {
             // Registered on every target, whereas SliderTag registers it only for app targets.
-            RegisterComponent(ResourceKeys.arzb());
+            AddUseOutput(ResourceKeys.arzb());
             return ResourceKeys.arzb();
         }
         internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)

@@ -61,7 +61,7 @@ internal class Swiper2 : ChildContainerModel
         {
             return ResourceKeys.avsj();
         }
-        if (GetTransContext().IsNativeTarget())
+        if (GetTransContext().IsNativeHtml)
         {
             return ResourceKeys.avrr();
         }
@@ -73,7 +73,7 @@ internal class Swiper2 : ChildContainerModel
         // The base output is written first. The title model built below only exists on native
         // targets with a non-empty Title.
         base.WriteEmptyHook(writer,context);
-        if (GetTransContext().IsNativeTarget())
+        if (GetTransContext().IsNativeHtml)
         {
             if (!string.IsNullOrEmpty(Title))
             {
@@ -91,11 +91,11 @@ internal class Swiper2 : ChildContainerModel
         {
             // Caption and Title accept two names on read. Their second name is handed to
             // WriteMappedAttribute together with the WebHtml target.
-            WriteMappedAttribute(writer, ResourceKeys.bshu(), Caption, context, ResourceKeys.bshx(), LanguageType.WebHtml);
+            WriteLanguageAttribute(writer, ResourceKeys.bshu(), Caption, context, ResourceKeys.bshx(), LanguageType.WebHtml);
         }
         if (!string.IsNullOrEmpty(Title))
         {
-            WriteMappedAttribute(writer, ResourceKeys.bslf(), Title, context, ResourceKeys.bslg(), LanguageType.WebHtml);
+            WriteLanguageAttribute(writer, ResourceKeys.bslf(), Title, context, ResourceKeys.bslg(), LanguageType.WebHtml);
         }
         if (!string.IsNullOrEmpty(Description))
         {
@@ -109,7 +109,7 @@ internal class Swiper2 : ChildContainerModel
         {
             // Footer is written raw rather than as a binding. It is also read through
             // TryMatchAttribute instead of TryMatchAttributeValue.
-            WriteRawAttribute(writer, ResourceKeys.apgx(), Footer, context);
+            WriteAttribute(ResourceKeys.apgx(), Footer, writer, context);
         }
         base.WriteBindAttributes(writer,context);
     }
@@ -120,11 +120,11 @@ internal class Swiper2 : ChildContainerModel
         string val = ResourceKeys.bsld();
         // Designer properties appear in this order: title, subtitle, description, caption, footer.
         // The footer entry passes fewer arguments than the rest.
-        AddHashListItem(hashList, val,ResourceKeys.bslf(), ResourceKeys.bsli(), ResourceKeys.ahpr(), ResourceKeys.aizj(), ResourceKeys.ajdw());
-        AddHashListItem(hashList, val, ResourceKeys.bslh(), ResourceKeys.bslj(), ResourceKeys.ahpr(), ResourceKeys.aksw(), ResourceKeys.ajdw());
-        AddHashListItem(hashList, val, ResourceKeys.bjlj(), ResourceKeys.bslk(), ResourceKeys.ahpr(), ResourceKeys.bslk(), ResourceKeys.ajdw());
-        AddHashListItem(hashList, val, ResourceKeys.bshu(), ResourceKeys.bsll(), ResourceKeys.ahpr(), ResourceKeys.aizj(), ResourceKeys.ajdw());
-        AddHashListItem(hashList, val, ResourceKeys.apgx(), ResourceKeys.bslm(), ResourceKeys.ahpr());
+        AddBindingItem(hashList, val,ResourceKeys.bslf(), ResourceKeys.bsli(), ResourceKeys.ahpr(), ResourceKeys.aizj(), ResourceKeys.ajdw());
+        AddBindingItem(hashList, val, ResourceKeys.bslh(), ResourceKeys.bslj(), ResourceKeys.ahpr(), ResourceKeys.aksw(), ResourceKeys.ajdw());
+        AddBindingItem(hashList, val, ResourceKeys.bjlj(), ResourceKeys.bslk(), ResourceKeys.ahpr(), ResourceKeys.bslk(), ResourceKeys.ajdw());
+        AddBindingItem(hashList, val, ResourceKeys.bshu(), ResourceKeys.bsll(), ResourceKeys.ahpr(), ResourceKeys.aizj(), ResourceKeys.ajdw());
+        AddBindingItem(hashList, val, ResourceKeys.apgx(), ResourceKeys.bslm(), ResourceKeys.ahpr());
     }
 
     private string interval;

@@ -37,7 +37,7 @@ internal class SwiperItem2 : ChildContainerModel
     {
         // Mini-program targets get a dedicated item tag. All other targets use the plain container
         // tag.
-        if (GetTransContext().IsMiniProgramTarget())
+        if (GetTransContext().IsWeiXinHtml)
         {
             return ResourceKeys.avsn();
         }

@@ -30,7 +30,7 @@ internal class Switch2 : ChildContainerModel
     [SpecialName]
     internal override string GetTargetTag()
     {
-        if (GetTransContext().IsVueTarget())
+        if (GetTransContext().IsComponentHtml)
         {
             return ResourceKeys.ajvv();
         }
@@ -39,7 +39,7 @@ internal class Switch2 : ChildContainerModel
 
     internal override void WriteBindAttributes(UiTransWriter writer, Dictionary<string,object> context)
     {
-        if (GetTransContext().IsVueTarget())
+        if (GetTransContext().IsComponentHtml)
         {
             // On Vue an extra binding is added and isEnabled is cleared before the base writes.
             // Other targets set it back to true, so each write resets the flag.

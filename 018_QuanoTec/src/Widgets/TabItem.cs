@@ -31,7 +31,7 @@ internal class TabItem : ChildContainerModel
     internal override string GetTargetTag()
     {
         // Registers the tag on every call, for all targets.
-        RegisterTag(ResourceKeys.arzl());
+        AddUseOutput(ResourceKeys.arzl());
         return ResourceKeys.arzl();
     }
 

@@ -33,7 +33,7 @@ internal class Tabs : ChildContainerModel
     internal override string GetTargetTag()
     {
         // Registers the tag on every call, for all targets.
-        RegisterTag(ResourceKeys.aqed());
+        AddUseOutput(ResourceKeys.aqed());
         return ResourceKeys.aqed();
     }
 

@@ -29,7 +29,7 @@ internal class TemplateBlock2 : ChildContainerModel
     {
         // Only WeiXin gets a different tag. The Vue and UniApp branches return the same tag as the
         // default.
-        if (GetTransContext().IsVueTarget())
+        if (GetTransContext().IsComponentHtml)
         {
             return ResourceKeys.avse();
         }

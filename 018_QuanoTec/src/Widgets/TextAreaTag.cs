@@ -14,6 +14,7 @@ namespace Widgets
     [Serializable]
     partial class TextAreaTag: ComponentModel2
     {
+        private bool isAreaSet;
         [System.Runtime.CompilerServices.SpecialName]
         internal override string GetEmptyValue()
         {
@@ -39,7 +40,7 @@ namespace Widgets
             // and nothing is registered.
             if (isAreaSet)
             {
-                RegisterComponent(ResourceKeys.asci());
+                AddUseOutput(ResourceKeys.asci());
                 return ResourceKeys.asci();
             }
             return ResourceKeys.amix();
@@ -58,10 +59,10 @@ namespace Widgets
         {
             base.WriteBindAttributes(c, e);
             // Skipped when the custom value is null or empty.
-            if (!string.IsNullOrEmpty(GetCustomValue()))
+            if (!string.IsNullOrEmpty(GetTextContent()))
             {
 
-                WriteAttributeValue(ResourceKeys.aqfc(), GetCustomValue(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.aqfc(), GetTextContent(), c, e, AttributeValueQuote.DoubleQuote);
             }
 
             

@@ -37,9 +37,9 @@ internal class TextComponent : ChildContainerModel
         {
             return ResourceKeys.ajuo();
         }
-        if (GetTransContext().IsNativeApp())
+        if (GetTransContext().IsNativeHtml)
         {
-            RegisterComponent(ResourceKeys.ajxv());
+            AddUseOutput(ResourceKeys.ajxv());
             return ResourceKeys.ajxv();
         }
         if (GetTransContext().Language == LanguageType.WeiXinHtml || GetTransContext().Language == LanguageType.UniAppHtml)
@@ -58,9 +58,9 @@ internal class TextComponent : ChildContainerModel
         string attributeName = name;
         // On native-app targets, the attribute matched by this key is renamed with the platform
         // prefix. Every other name, and every other target, keeps the name as given.
-        if (GetTransContext().IsNativeApp() && IsAttributeName(name, ResourceKeys.bjnp()))
+        if (GetTransContext().IsNativeHtml && IsBindKey(name, ResourceKeys.bjnp()))
         {
-            attributeName = GetTransContext().GetPlatformPrefix() + ResourceKeys.bsjz();
+            attributeName = GetTransContext().GetRootElement() + ResourceKeys.bsjz();
         }
         base.WriteAttribute(attributeName, value, writer, data, quote);
     }

@@ -39,7 +39,7 @@ namespace Widgets
 
         internal override string GetTargetTag()
         {
-            __nbda050585a00f0f6cb502350(Core2.ResourceKeys.asdc());
+            AddUseOutput(Core2.ResourceKeys.asdc());
             return Core2.ResourceKeys.asdc();
         }
 
@@ -106,7 +106,7 @@ namespace Widgets
 
                 // Every call appends another wrapper to Children.
                 Children.Add(images);
-                __n2c40b6fe0743c77103277e46(localFile, ContentPath);
+                AddOutput(localFile, ContentPath);
             }
 
             base.WriteEmptyHook(c, e);
@@ -145,7 +145,7 @@ namespace Widgets
                 string localFile = GetFileName(ContentPath);
                 AddBinding(Core2.ResourceKeys.bsnb(), localFile, AttributeValueQuote.DoubleQuote);
 
-                __n2c40b6fe0743c77103277e46(localFile, ContentPath);
+                AddOutput(localFile, ContentPath);
             }
             base.WriteBindAttributes(c, e);
         }

@@ -48,7 +48,7 @@ internal class VideoComponent : ChildContainerModel
     {
         base.WriteEmptyHook(writer, data);
 
-        if (GetTransContext().IsMiniProgram() && !string.IsNullOrEmpty(textValue))
+        if (GetTransContext().IsWeiXinHtml && !string.IsNullOrEmpty(textValue))
         {
             TextComponent text = new TextComponent();
             text.SetValueText(ResourceKeys.bslw());
@@ -66,15 +66,15 @@ internal class VideoComponent : ChildContainerModel
         // Applies only to mini-program targets and the two names matched after trimming and
         // lower-casing. A value starting with the prefix key has every occurrence replaced and is
         // written raw in single quotes, skipping WriteAttributeCore and the caller's quote.
-        if (GetTransContext().IsMiniProgram() && name != null)
+        if (GetTransContext().IsWeiXinHtml && name != null)
         {
             if (name.Trim().ToLower() == ResourceKeys.ajxa() || name.Trim().ToLower() == ResourceKeys.bozo())
             {
                 if (value != null && value.Trim().StartsWith(ResourceKeys.bovz()))
                 {
                     value = value.Replace(ResourceKeys.bovz(), ResourceKeys.bowa());
-                    BeginAttribute(writer);
-                    WriteRawAttribute(writer, name, value, AttributeValueQuote.SingleQuote);
+                    WriteSpace(writer);
+                    WriteQuotedAttribute(writer, name, value, AttributeValueQuote.SingleQuote);
                     return;
                 }
             }
@@ -87,40 +87,40 @@ internal class VideoComponent : ChildContainerModel
     {
         if (!string.IsNullOrEmpty(actionKind))
         {
-            if (GetTransContext().IsMiniProgram())
+            if (GetTransContext().IsWeiXinHtml)
             {
                 // Mini-program targets write a bare attribute whose name depends on the value:
                 // either of the two matching kinds selects one name, anything else the other.
                 // Other targets write the kind itself as a value.
-                WriteBareAttribute(writer, actionKind == ResourceKeys.ahxn() || actionKind == ResourceKeys.anhe() ? ResourceKeys.bshu() : ResourceKeys.ahpr());
+                WriteFlagAttribute(writer, actionKind == ResourceKeys.ahxn() || actionKind == ResourceKeys.anhe() ? ResourceKeys.bshu() : ResourceKeys.ahpr());
             }
             else
             {
-                WriteValueAttribute(writer, ResourceKeys.bshu(), actionKind, data);
+                WriteBoundValue(writer, ResourceKeys.bshu(), actionKind, data);
             }
         }
         if (!string.IsNullOrEmpty(markerKind))
         {
-            if (GetTransContext().IsMiniProgram())
+            if (GetTransContext().IsWeiXinHtml)
             {
                 // Here three kinds map to one name and any other value to the second. Other
                 // targets collapse the same three kinds into a single value.
-                WriteBareAttribute(writer, markerKind == ResourceKeys.ahxn() || markerKind == ResourceKeys.anhe() || markerKind == ResourceKeys.auuo() ? ResourceKeys.auuo() : ResourceKeys.bshv());
+                WriteFlagAttribute(writer, markerKind == ResourceKeys.ahxn() || markerKind == ResourceKeys.anhe() || markerKind == ResourceKeys.auuo() ? ResourceKeys.auuo() : ResourceKeys.bshv());
             }
             else
             {
-                WriteValueAttribute(writer, ResourceKeys.auuo(), markerKind == ResourceKeys.ahxn() || markerKind == ResourceKeys.anhe() || markerKind == ResourceKeys.auuo() ? ResourceKeys.ahxn() : ResourceKeys.ahvp(), data);
+                WriteBoundValue(writer, ResourceKeys.auuo(), markerKind == ResourceKeys.ahxn() || markerKind == ResourceKeys.anhe() || markerKind == ResourceKeys.auuo() ? ResourceKeys.ahxn() : ResourceKeys.ahvp(), data);
             }
         }
         if (!string.IsNullOrEmpty(textValue))
         {
-            WriteValueAttribute(writer, ResourceKeys.ajwu(), textValue, data);
+            WriteBoundValue(writer, ResourceKeys.ajwu(), textValue, data);
         }
         if (!string.IsNullOrEmpty(placeholder))
         {
             // Unlike the fields above, the placeholder is written as a static attribute, not a
             // bound value.
-            WriteStaticAttribute(writer, ResourceKeys.bshw(), placeholder, data);
+            WriteAttribute(ResourceKeys.bshw(), placeholder, writer, data);
         }
 
         // The base bindings are written after this widget's own attributes.

@@ -1102,6 +1102,22 @@ namespace App.Export
       items = c;
     }
 
+    /// <summary>
+    /// Starts a new numbering: the three counters go back to 1.
+    /// </summary>
+    internal void GenId()
+    {
+      indexOne = 1;
+      indexTwo = 1;
+      indexThree = 1;
+    }
+
+    /// <summary>The variable name of the entry added last.</summary>
+    internal string GetLastVariable()
+    {
+      return GetItems()[GetItems().Count - 1].GetName();
+    }
+
     /// <summary>增加整包简化名称映射表。</summary>
     internal string AddType(string typeName, string package, string source)
     {

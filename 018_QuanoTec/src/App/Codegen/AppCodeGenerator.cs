@@ -38,7 +38,7 @@ namespace App.Codegen
         {
             // Steps run in a fixed order: the header and using directives come first, then the
             // class body, then the namespace header, and Reset comes last.
-            InitializeWriter();
+            base.InitializeWriter();
             // The file base name is also the generated class name and the constructor name. On the
             // Java target it is reused, with its first letter lowered, as an attribute value.
             SetFileBaseName(ResourceKeys.bklw());
@@ -199,7 +199,7 @@ namespace App.Codegen
                         // non-null here.
                         list.AddRange(pluginNote.ClassInfo.TypePackage.Split(ResourceKeys.aige()));
                         list.Add(pluginNote.ClassInfo.Name);
-                        Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(list.ToArray()));
+                        Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(list.ToArray()));
                         Writer().WriteLine();
                         Writer().WriteString(ResourceKeys.bkmn());
                         Writer().WriteQualifiedAccess(ResourceKeys.bkmo(), new ParamInfo[] { new ParamInfo(varZm) }, pluginNote.ClassInfo.Name, true);
@@ -268,7 +268,7 @@ namespace App.Codegen
                         var list = new List<string>();
                         list.AddRange(pluginNote.ClassInfo.TypePackage.Split(ResourceKeys.aige()));
                         list.Add(pluginNote.ClassInfo.Name);
-                        Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(list.ToArray()));
+                        Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(list.ToArray()));
                         Writer().WriteLine();
                         Writer().WriteString(ResourceKeys.bkmn());
                         Writer().WriteQualifiedAccess(ResourceKeys.bkmo(), new ParamInfo[] { new ParamInfo(varZm) }, pluginNote.ClassInfo.Name, true);
@@ -334,7 +334,7 @@ namespace App.Codegen
                         var list = new List<string>();
                         list.AddRange(pluginNote.ClassInfo.TypePackage.Split(ResourceKeys.aige()));
                         list.Add(pluginNote.ClassInfo.Name);
-                        Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(list.ToArray()));
+                        Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(list.ToArray()));
                         Writer().WriteLine();
                         Writer().WriteString(ResourceKeys.bkmn());
                         Writer().WriteQualifiedAccess(ResourceKeys.bkmo(), new ParamInfo[] { new ParamInfo(varZm) }, pluginNote.ClassInfo.Name, true);
@@ -408,7 +408,7 @@ namespace App.Codegen
                         var list = new List<string>();
                         list.AddRange(pluginNote.ClassInfo.TypePackage.Split(ResourceKeys.aige()));
                         list.Add(pluginNote.ClassInfo.Name);
-                        Writer().RegisterNameSpace(ProjectContext().tvk().NewSelfNameSpace(list.ToArray()));
+                        Writer().RegisterNameSpace(ProjectContext().GetNamespaceRule().NewSelfNameSpace(list.ToArray()));
                         Writer().WriteLine();
                         Writer().WriteString(ResourceKeys.bkmn());
                         // Unlike the other plugin methods, this one forwards app, message type,
@@ -444,7 +444,7 @@ namespace App.Codegen
         /// This single check decides whether a plugin gets a branch and a namespace import in every
         /// plugin method above.
         /// </summary>
-        private bool IsPluginEnabled(string pluginName) => ProjectContext().tvh().qbp(pluginName);
+        private bool IsPluginEnabled(string pluginName) => ProjectContext().GetGlobalSettings().qbp(pluginName);
 
         /// <summary>
         /// Returns an ajaw collection holding one ajbc entry per app package, in list order. A null
@@ -1008,7 +1008,7 @@ namespace App.Codegen
         /// Both pick-list methods walk this one dictionary. WritePickLists splits it, so each pick
         /// list appears in exactly one of the two.
         /// </summary>
-        internal Dictionary<string, PickListNode> PickLists() => ProjectContext().GetContextInfo().vjf;
+        internal Dictionary<string, PickListNode> PickLists() => ProjectContext().GetContextInfo().nodes;
 
         /// <summary>
         /// Writes one pick list. Every row becomes a call on the list variable. The current row

@@ -33,6 +33,11 @@ namespace App.Codegen
         public List<string> Lines = new List<string>();
         public List<string> ReferencedNames = new List<string>();
 
+        /// <summary>
+        /// 当前输出类型（如脚本类型），空为默认输出；子模型继承，最后一个子模型后重置
+        /// </summary>
+        internal string OutputMode = string.Empty;
+
         internal CodeWriter()
         {
             // Defaults to WeiXinHtml until a caller sets Language.
@@ -98,6 +103,14 @@ namespace App.Codegen
                 return CodeSpaceUtil.Fd1286Key_render;
             }
             return CodeSpaceUtil.Fd1286Key_V_5;
+        }
+
+        /// <summary>
+        /// Writes go to CurrentWriter, so output is possible only while a writer is on the stack.
+        /// </summary>
+        internal bool CanWrite()
+        {
+            return WriterStack.Count > 0;
         }
 
         internal bool IsWinform

@@ -195,8 +195,8 @@ namespace App.Codegen
                     }
                     else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().GetContextInfo().vjm(field.FormField.PickListSNO);
-                        if (ProjectContext().GetContextInfo().vjo(field.FormField.PickListSNO))
+                        controlType = ProjectContext().GetContextInfo().GetTitle(field.FormField.PickListSNO);
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }
@@ -270,9 +270,9 @@ namespace App.Codegen
                     }
                     else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().GetContextInfo().vjm(field.FormField.PickListSNO);
+                        controlType = ProjectContext().GetContextInfo().GetTitle(field.FormField.PickListSNO);
                         prefix = ResourceKeys.bkql();
-                        if (ProjectContext().GetContextInfo().vjo(field.FormField.PickListSNO))
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }
@@ -320,9 +320,9 @@ namespace App.Codegen
                     }
                     else if (field.IsPicklist)
                     {
-                        controlType = ProjectContext().GetContextInfo().vjm(field.FormField.PickListSNO);
+                        controlType = ProjectContext().GetContextInfo().GetTitle(field.FormField.PickListSNO);
                         prefix = ResourceKeys.bkql();
-                        if (ProjectContext().GetContextInfo().vjo(field.FormField.PickListSNO))
+                        if (ProjectContext().GetContextInfo().IsNodeHidden(field.FormField.PickListSNO))
                         {
                             prefix = ResourceKeys.bkqk();
                         }

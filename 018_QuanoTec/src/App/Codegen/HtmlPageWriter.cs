@@ -341,7 +341,7 @@ namespace App.Codegen
         private void RenderNavTable(SiteNavModel nav, bool compact, bool asTemplate = false)
         {
             string cssClass = ResourceKeys.bkdx();
-            string navId = nav.Settings.Id.ToString();
+            string navId = nav.Settings.Mode.ToString();
             if (asTemplate)
             {
                 RecordOutput(ResourceKeys.auow(), ResourceKeys.amhy(), ResourceKeys.asil(), ResourceKeys.artk());
@@ -505,7 +505,7 @@ namespace App.Codegen
         internal void RenderNavItem(SiteNavModel nav, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string titleClass = ResourceKeys.bkes();
-            string navId = nav.Settings.Id.ToString();
+            string navId = nav.Settings.Mode.ToString();
             // In template mode source must be non-null, because its item name is read here.
             this.WriteNavHeader(index, asTemplate, ResourceKeys.bket(), asTemplate ? source.GetItemName() : ResourceKeys.ahpr());
             bool hasChildren = children.Count > 0;
@@ -571,7 +571,7 @@ namespace App.Codegen
         internal void RenderNavItemChild(SiteNavModel nav, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string titleClass = ResourceKeys.bkes();
-            string navId = nav.Settings.Id.ToString();
+            string navId = nav.Settings.Mode.ToString();
             string activeClass = ResourceKeys.ahpr();
             if (name == selectedId)
             {
@@ -656,7 +656,7 @@ namespace App.Codegen
         internal void RenderNavItemLeaf(SiteNavModel nav, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string cssClass, int index, string name, string tooltip, string icon, string text, string selectedId, IList children, string indexText, bool asTemplate)
         {
             string titleClass = ResourceKeys.bkes();
-            string navId = nav.Settings.Id.ToString();
+            string navId = nav.Settings.Mode.ToString();
             string activeClass = ResourceKeys.ahpr();
             if (name == selectedId)
             {
@@ -1508,15 +1508,15 @@ namespace App.Codegen
         internal virtual void ApplySizeAttributes(string key, BaseAttr attr)
         {
             BeginHalfPxScope();
-            if (attr.GetWidthRatio() > 0.01)
+            if (attr.GetRatioFactor() > 0.01)
             {
-                this.ApplySelects(key, new string[] { ResourceKeys.akej(), this.FormatHalfPx(attr.GetWidthRatio()) });
+                this.ApplySelects(key, new string[] { ResourceKeys.akej(), this.FormatHalfPx(attr.GetRatioFactor()) });
             }
             EndHalfPxScope();
             BeginDoublePxScope();
-            if (attr.GetFixedWidthRatio() > 0.01)
+            if (attr.GetScaleFactor() > 0.01)
             {
-                this.ApplySelects(key, new string[] { ResourceKeys.akej(), FormatDoublePx(attr.GetFixedWidthRatio()) });
+                this.ApplySelects(key, new string[] { ResourceKeys.akej(), FormatDoublePx(attr.GetScaleFactor()) });
             }
             EndDoublePxScope();
         }
@@ -1640,6 +1640,15 @@ namespace App.Codegen
         {
             get { return pageData; }
             set { pageData = value; }
+        }
+
+        /// <summary>
+        /// True when the page data's outer column count is one of the twelve grid widths.
+        /// </summary>
+        internal bool IsGridColumn()
+        {
+            int count;
+            return PageData != null && int.TryParse(PageData._colId, out count) && ColumnWidthRatios.ContainsKey(count);
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace App.Codegen
         internal override void InitializeWriter()
         {
             base.InitializeWriter();
-            SetSetting(ProjectContext().tvo(AppName()));
+            SetSetting(ProjectContext().FindSettingByName(AppName()));
             SetFileBaseName(string.Concat(Setting().Name, ResourceKeys.bkot()));
             Writer().WriteWinPhpHeader();
             Writer().WriteLine();

@@ -129,7 +129,7 @@ namespace App.Codegen
             }
             if (outRefLs.Count > 0)
             {
-                pageWriter.__n52971bcba71a75792dbd36ac(ssName, outRefLs.ToArray());
+                pageWriter.AddAttr(ssName, outRefLs.ToArray());
                 return true;
             }
             return false;

@@ -55,36 +55,36 @@ namespace App.Export
             if (!isFile)
             {
                 sb.AppendLine(ResourceKeys.ahpr());
-                sb.AppendLine(ResourceKeys.bdat() + getFnDesc(_SysUIInfo_Txt.advy()) + ResourceKeys.bdau());
+                sb.AppendLine(ResourceKeys.bdat() + getFnDesc(_SysUIInfo_Txt.Name) + ResourceKeys.bdau());
                 sb.AppendLine(ResourceKeys.bdav());
             }
             sb.AppendLine(ResourceKeys.bdaw());
             sb.AppendLine(ResourceKeys.bdax());
             if (!isFile)
             {
-                sb.AppendLine(ResourceKeys.bday() + _SysUIInfo_Txt.advy() + ResourceKeys.azcv() + _SysUIInfo_Txt.advz() + ResourceKeys.awkt() + _SysUIInfo_Txt.adwb() + ResourceKeys.awkn());
+                sb.AppendLine(ResourceKeys.bday() + _SysUIInfo_Txt.Name + ResourceKeys.azcv() + _SysUIInfo_Txt.TypeName + ResourceKeys.awkt() + _SysUIInfo_Txt.Condition + ResourceKeys.awkn());
                 // Each optional line is written only when the value is non-empty and differs from
                 // its default key.
-                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.adwa()) && _SysUIInfo_Txt.adwa() != ResourceKeys.amhy())
+                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.Kind) && _SysUIInfo_Txt.Kind != ResourceKeys.amhy())
                 {
-                    sb.AppendLine(ResourceKeys.bdaz() + _SysUIInfo_Txt.adwa() + ResourceKeys.apjl());
+                    sb.AppendLine(ResourceKeys.bdaz() + _SysUIInfo_Txt.Kind + ResourceKeys.apjl());
                 }
-                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.adwg()) && _SysUIInfo_Txt.adwg() != ResourceKeys.ahwu())
+                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.Access) && _SysUIInfo_Txt.Access != ResourceKeys.ahwu())
                 {
-                    sb.AppendLine(ResourceKeys.bdba() + _SysUIInfo_Txt.adwg() + ResourceKeys.apjl());
+                    sb.AppendLine(ResourceKeys.bdba() + _SysUIInfo_Txt.Access + ResourceKeys.apjl());
                 }
-                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.adwi()) && _SysUIInfo_Txt.adwi() != ResourceKeys.akjy())
+                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.ExtraModifier) && _SysUIInfo_Txt.ExtraModifier != ResourceKeys.akjy())
                 {
-                    sb.AppendLine(ResourceKeys.bdbb() + _SysUIInfo_Txt.adwi() + ResourceKeys.apjl());
+                    sb.AppendLine(ResourceKeys.bdbb() + _SysUIInfo_Txt.ExtraModifier + ResourceKeys.apjl());
                 }
-                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.adwc()))
+                if (!string.IsNullOrEmpty(_SysUIInfo_Txt.ElseText))
                 {
-                    sb.AppendLine(ResourceKeys.bdbc() + _SysUIInfo_Txt.adwc() + ResourceKeys.apjl());
+                    sb.AppendLine(ResourceKeys.bdbc() + _SysUIInfo_Txt.ElseText + ResourceKeys.apjl());
                 }
                 // One line per parameter, in list order.
                 foreach (var _m in _SysUIInfo_Txt.parameters)
                 {
-                    sb.AppendLine(ResourceKeys.bdbd() + _m.adwp() + ResourceKeys.bdbe() + _m.adwp() + ResourceKeys.azcv() + _m.adwq() + ResourceKeys.azcv() + _m.adws() + ResourceKeys.awkn());
+                    sb.AppendLine(ResourceKeys.bdbd() + _m.Name + ResourceKeys.bdbe() + _m.Name + ResourceKeys.azcv() + _m.TypeName + ResourceKeys.azcv() + _m.Text + ResourceKeys.awkn());
                 }
 
             }
@@ -421,7 +421,7 @@ namespace App.Export
         private Nodes.TextFieldSet getPropDesByName(string _v)
         {
             // The first description whose name matches exactly wins; null when none does.
-            foreach (Nodes.TextFieldSet _vpdd in _UIJsonObj.agyp)
+            foreach (Nodes.TextFieldSet _vpdd in _UIJsonObj.FieldSets)
             {
                 if (_vpdd.GetName() == _v)
                 {
@@ -557,7 +557,7 @@ namespace App.Export
                     // must hold the UI JSON.
                     Nodes.ClassDef _methods = Nodes.FlowCompiler.CompileScript(_pkgName, fns, content, 2);//段落解析
                     CodeBuilder _uIDefineCodeGenMode = new CodeBuilder();
-                    Nodes.ItemCatalog _json = ScriptCodeGen.ParseModel(_methods.Methods[0].adwf());
+                    Nodes.ItemCatalog _json = ScriptCodeGen.ParseModel(_methods.Methods[0].Body);
                     string _uiCode = _uIDefineCodeGenMode.RenderScript(_json, null, curEntry, QuanoTec.Sys.Global.AppEnvironment.CurGlobal, true);
                     sb.Append(_uiCode);
                 }
@@ -592,9 +592,9 @@ namespace App.Export
             // out of both the header and the body.
             foreach (var _m in _methods.Methods)
             {
-                if (!string.IsNullOrEmpty(_m.adwf()))
+                if (!string.IsNullOrEmpty(_m.Body))
                 {
-                    var _crs = _m.adwf().Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript, StringSplitOptions.None);
+                    var _crs = _m.Body.Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript, StringSplitOptions.None);
                     // Same marker rule as ConvertScript: a third segment equal to aqnj() makes the
                     // fourth segment the JSON.
                     if (_crs.Length > 3 && _crs[2] == ResourceKeys.aqnj())
@@ -603,17 +603,17 @@ namespace App.Export
                         CodeBuilder _uIDefineCodeGenMode = new CodeBuilder();
                         var _uiCode = _uIDefineCodeGenMode.RenderScript(_json, _m, curEntry, QuanoTec.Sys.Global.AppEnvironment.CurGlobal, false);
                         methodsScriptCode.AppendLine(_uiCode);
-                        methodsInfo.AppendLine(getFnDesc(_m.advy()) + ResourceKeys.bdce());
+                        methodsInfo.AppendLine(getFnDesc(_m.Name) + ResourceKeys.bdce());
                     } else if (curEntry == DallaRen.LanguageType.ZmScript)
                     {//只有脚本窗口才是这种形式
                         // Script only: segment 0 is compiled in mode 2. Its first method's adwf()
                         // must split into at least four segments, or the indexing throws.
                         var _createUI_fn = Nodes.FlowCompiler.CompileScript(_pkgName, fns, _crs[0], 2);
                         CodeBuilder _uIDefineCodeGenMode = new CodeBuilder();
-                        var _json = ScriptCodeGen.ParseModel(_createUI_fn.Methods[0].adwf().Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript, StringSplitOptions.None)[3]);
+                        var _json = ScriptCodeGen.ParseModel(_createUI_fn.Methods[0].Body.Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript, StringSplitOptions.None)[3]);
                         var _uiCode = _uIDefineCodeGenMode.RenderScript(_json, _m, curEntry, QuanoTec.Sys.Global.AppEnvironment.CurGlobal, false);
                         methodsScriptCode.AppendLine(_uiCode);
-                        methodsInfo.AppendLine(getFnDesc(_m.advy()) + ResourceKeys.bdce());
+                        methodsInfo.AppendLine(getFnDesc(_m.Name) + ResourceKeys.bdce());
                     }
                 }
             }
@@ -625,13 +625,13 @@ namespace App.Export
                 {
                     // Properties with an empty adwe() use bdcg() with adwf(). Others use bdci()
                     // with adwe().
-                    if (string.IsNullOrEmpty(_m.adwe()))
+                    if (string.IsNullOrEmpty(_m.BodyKind))
                     {
-                        sb100.AppendLine(ResourceKeys.bdcg() + _m.advy() + ResourceKeys.bdch() + _m.adwb() + ResourceKeys.azcv() + _m.adwf() + ResourceKeys.awkn());
+                        sb100.AppendLine(ResourceKeys.bdcg() + _m.Name + ResourceKeys.bdch() + _m.Condition + ResourceKeys.azcv() + _m.Body + ResourceKeys.awkn());
                     }
                     else
                     {
-                        sb100.AppendLine(ResourceKeys.bdci() + _m.advy() + ResourceKeys.bdch() + _m.adwb() + ResourceKeys.azcv() + _m.adwe() + ResourceKeys.awkn());
+                        sb100.AppendLine(ResourceKeys.bdci() + _m.Name + ResourceKeys.bdch() + _m.Condition + ResourceKeys.azcv() + _m.BodyKind + ResourceKeys.awkn());
                     }
                 }
                 scriptStr.Append(sb100);

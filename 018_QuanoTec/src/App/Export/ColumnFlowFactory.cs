@@ -32,7 +32,7 @@ namespace App.Export
             TypeRegistry flow = new TypeRegistry();
             // Binds the registry to this catalog's variable list before any AddVariable call
             // below.
-            flow.SetApiDesignVar(design.Variables);
+            flow.SetItems(design.FieldSets);
             flow.GenId();
             string logicMain = flow.AddType(logicMainName, ResourceKeys.TypeObject(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
             string logicColumnMain = flow.AddType(columnMainName, ResourceKeys.TypeColumn(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
@@ -71,7 +71,7 @@ namespace App.Export
                 {
                     // AppendTestSteps returns the new tail, and the test-time lookup hangs off
                     // that tail rather than off valueDetail.
-                    detailLast = TestFlowBuilder.AppendTestSteps(opCreate, detailLast, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
+                    detailLast = MetadataUpgradeTasks.BuildDetailFlow(opCreate, detailLast, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
                     KeyedLookupNode testTime = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.KeyedLookupKind(), flow) as KeyedLookupNode;
                     testTime.SetKey(ResourceKeys.TestTimeVariable());
                     testTime.SetLabel(ResourceKeys.NowTypeName());
@@ -152,7 +152,7 @@ namespace App.Export
 
                     // Decides whether extra test steps go between the table node and the second
                     // object inside the then-block.
-                    bool hasTestSteps = TestFlowBuilder.HasTestSteps(opCreate);
+                    bool hasTestSteps = MetadataUpgradeTasks.HasKeyLink(opCreate);
                     string resultVar = flow.AddType(ResourceKeys.ResultVariable(), ResourceKeys.ResultType(), ResourceKeys.ValueEmptyConstant(), ResourceKeys.ValueEmptyConstant());
                     BranchBlock branch = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow) as BranchBlock;
                     branch.ApplyDefaults(flow);
@@ -169,7 +169,7 @@ namespace App.Export
                     {
                         // InsertTestSteps returns the new tail. second is chained after it, or
                         // directly after the table node when there are no test steps.
-                        afterTable = TestFlowBuilder.InsertTestSteps(opCreate, startCalAreaMain, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
+                        afterTable = MetadataUpgradeTasks.BuildMainFlow(opCreate, startCalAreaMain, design, flow, logicDetailSql, logicMain, logicMainSql, logicColumnMain);
                     }
                     ObjectCreateNode second = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ObjectCreateKind(), flow) as ObjectCreateNode;
                     second.SetName(ResourceKeys.SecondObjectName());
@@ -289,15 +289,15 @@ namespace App.Export
         {
             ItemCatalog design = new ItemCatalog();
             TypeRegistry flow = new TypeRegistry();
-            flow.SetApiDesignVar(design.Variables);
+            flow.SetItems(design.FieldSets);
 
             BranchExpressionNode startV1 = new BranchExpressionNode();
             startV1.ApplyDefaults(flow);
             startV1.SetRange(100, 130);
 
             ContainerReader startDataSql = new ContainerReader();
-            startDataSql.Kind(ResourceKeys.ReaderKind());
-            startDataSql.Text(ResourceKeys.LogicMainName());
+            startDataSql.SetKind(ResourceKeys.ReaderKind());
+            startDataSql.SetPath(ResourceKeys.LogicMainName());
             startV1.SetChildNode(ContainerReader.BuildModel(startDataSql, flow));
 
             // JSON mode only relabels the root. Otherwise the root's kind changes and its
@@ -320,13 +320,13 @@ namespace App.Export
             // The request name is RequestPrefix + database + RequestSuffix; an empty database
             // leaves just prefix and suffix joined.
             requestName.Text = string.Concat(ResourceKeys.RequestPrefix(), database, ResourceKeys.RequestSuffix());
-            request.SetFirstChild(Operand.BuildModel(requestName, flow));
+            request.SetFirst(Operand.BuildModel(requestName, flow));
             startV1.Child = request;
 
             ActionModels.FormBlock form = new ActionModels.FormBlock();
             form.ApplyDefaults(flow);
             form.SetRange(300, 30);
-            request.SetSecondChild(form);
+            request.SetSecond(form);
 
             AndroidWriting.ScriptStep script = new AndroidWriting.ScriptStep();
             script.ApplyDefaults(flow);

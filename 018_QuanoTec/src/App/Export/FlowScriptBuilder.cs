@@ -25,6 +25,8 @@ using QuanoTec.Sys.Model;
 using System.Data;
 using System.Text;
 using Core2;
+using ScriptStep = AndroidWriting.ScriptStep;
+using CompositeNode = AndroidWriting.CompositeNode;
 
 namespace App.Export
 {
@@ -218,18 +220,18 @@ namespace App.Export
                 }
                 else if (item is WindowDesigner designer)
                 {
-                    this.ConvertScriptAttr(designer.acrx, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(designer.acrs, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(designer.acrw, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(designer.OpenScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(designer.BodyScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(designer.FooterScript, scriptKey, ref changed, log);
                 }
                 else if (item is TableDesigner tableDesigner)
                 {
-                    this.ConvertScriptAttr(tableDesigner.aclt, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(tableDesigner.aclu, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(tableDesigner.aclv, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(tableDesigner.aclw, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(tableDesigner.aclx, scriptKey, ref changed, log);
-                    this.ConvertScriptAttr(tableDesigner.acme, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.DataChangedScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.InitScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.RowSelectedScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.CellSelectedScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.EditEndScript, scriptKey, ref changed, log);
+                    this.ConvertScriptAttr(tableDesigner.SaveClickScript, scriptKey, ref changed, log);
                 }
                 return false;
             });
@@ -468,17 +470,17 @@ namespace App.Export
             {
                 ScriptBuilder builder = new ScriptBuilder();
                 builder.ParseScript(script);
-                foreach (MethodDef method in builder.Car.adxb)
+                foreach (MethodDef method in builder.Car.Methods)
                 {
-                    if (!string.IsNullOrEmpty(method.adwf()))
+                    if (!string.IsNullOrEmpty(method.Body))
                     {
-                        if (method.adwf().Contains(AppEnvironment.SplitMethodScript))
+                        if (method.Body.Contains(AppEnvironment.SplitMethodScript))
                         {
                             string converted = FlowKeys.ahpr();
-                            if (ConvertMethodScript(method.adwf(), language, scriptKey, ref converted, log))
+                            if (ConvertMethodScript(method.Body, language, scriptKey, ref converted, log))
                             {
                                 changed = true;
-                                method.adwf(converted);
+                                method.Body = converted;
                             }
                         }
                     }
@@ -543,7 +545,7 @@ namespace App.Export
                     string code = ScriptCodeGen.RenderModel(catalog, AppEnvironment.CurGlobal, language, ref field, ref extra);
                     if (language == DallaRen.LanguageType.JavaScript)
                     {
-                        if (!ScriptValidator.jan(code, FlowKeys.ahpr(), 2, scriptKey, log))
+                        if (!ScriptValidator.ParserJs(code, FlowKeys.ahpr(), 2, scriptKey, log))
                         {
                             return false;
                         }
@@ -762,7 +764,7 @@ namespace App.Export
             return new ItemCatalog()
             {
                 Entries = { root },
-                agyp = this.registry.GetItems()
+                FieldSets = this.registry.GetItems()
             };
         }
 
@@ -856,7 +858,7 @@ namespace App.Export
                         targets.Add(targetNode);
                     }
                     SectionNode section = ((SectionNode)node);
-                    List<StatementGroup> groups = section.ahep;
+                    List<StatementGroup> groups = section.Groups;
                     // groups must hold at least one entry. targets must reach every index read
                     // before the loop stops, or NodeAt throws ArgumentOutOfRangeException.
                     NodeBase firstCondition = this.BuildGroupExpression(groups[0]);
@@ -928,7 +930,7 @@ namespace App.Export
                                 }
                                 else if (kind == FlowKeys.bcwa())
                                 {
-                                    ((TripleChildNode)node).SetSecondChild(child);
+                                    ((TripleChildNode)node).SetSecond(child);
                                 }
                             }
                             else if (key == FlowKeys.bdak())
@@ -939,7 +941,7 @@ namespace App.Export
                                 }
                                 else if (kind == FlowKeys.bcwa())
                                 {
-                                    ((TripleChildNode)node).SetThirdChild(child);
+                                    ((TripleChildNode)node).SetThird(child);
                                 }
                             }
                         }
@@ -994,7 +996,7 @@ namespace App.Export
                 {
                     PairNode pair = FlowModelRegister._CreateShape(FlowKeys.aqhx()) as PairNode;
                     pair.ApplyDefaults(this.registry);
-                    pair.ResolveBinding(binding);
+                    pair.BindingName = binding;
                     pair.SetChildNode(labelNode);
                     pair.SetExtraNode(body);
                     node = pair;
@@ -1003,7 +1005,7 @@ namespace App.Export
                 {
                     CompositeNode composite = FlowModelRegister._CreateShape(FlowKeys.bcyc()) as CompositeNode;
                     composite.ApplyDefaults(this.registry);
-                    composite.ResolveBinding(binding);
+                    composite.BindingName = binding;
                     composite.SetPrimaryChild(labelNode);
                     if (valueText.Contains(FlowKeys.aiwx()))
                     {
@@ -1088,7 +1090,7 @@ namespace App.Export
 
         public static NodeBase BuildItemExpression(Invocation item, TypeRegistry types)
         {
-            NodeBase target = BuildOperandExpression(item.aheg, types);
+            NodeBase target = BuildOperandExpression(item.Source, types);
             // asmp returns the operand unwrapped. asmo, bdao and ajbw each wrap it in a
             // single-target spec.
             if (item.Operator() == FlowKeys.asmp())
@@ -1153,19 +1155,19 @@ namespace App.Export
         public static NodeBase BuildOperandExpression(ContainerReader reader, TypeRegistry types)
         {
             // Only operand kinds alpx and alqb are built, and any other kind gives null.
-            if (reader.ahfh() == FlowKeys.alpx())
+            if (reader.GetKind() == FlowKeys.alpx())
             {
                 NamedValueNode named = FlowModelRegister._CreateShape(FlowKeys.aqij()) as NamedValueNode;
                 named.ApplyDefaults(types);
-                named.SetValue(types.GetSearchLibrary(reader.ahfj()));
+                named.SetValue(types.GetOrAddVariable(reader.GetPath()));
                 return named;
             }
-            else if (reader.ahfh() == FlowKeys.alqb())
+            else if (reader.GetKind() == FlowKeys.alqb())
             {
                 PairStringNode pair = FlowModelRegister._CreateShape(FlowKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(types);
-                pair.SecondValue = types.GetSearchLibrary(reader.ahfj());
-                pair.FirstValue = reader.ahfk();
+                pair.SecondValue = types.GetOrAddVariable(reader.GetPath());
+                pair.FirstValue = reader.GetColumn();
                 return pair;
             }
             return null;

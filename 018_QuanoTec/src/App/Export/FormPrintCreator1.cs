@@ -165,10 +165,10 @@ namespace App.Export {
         private void AddTitle(string title, App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context){
             CodeGen.Pages.PrintModel label=CodeGen.Pages.PrintModel.Resolve();
             label.SetupForPrint(context);
-            label.abnk.abje(12);
-            label.abnk.abjf(12);
-            label.abnk.abjf(true);
-            label.abnk.abjf(Core2.ResourceKeys.awce());
+            label.tableCell.Order = 12;
+            label.tableCell.FontSize = 12;
+            label.tableCell.Bold = true;
+            label.tableCell.Caption = Core2.ResourceKeys.awce();
             // Centres a 100-wide title: half the page width minus 50, e.g. 210 / 2 - 50 = 55. It
             // is never placed left of MarginLeft + 1.
             int left=context.GetDocument().Rows()/2-50;
@@ -203,7 +203,7 @@ namespace App.Export {
             }
             // The height follows the label's font size in points, converted to millimetres with a
             // border.
-            label.SetBounds((double) left,(double) top,38.0,(double) context.ptToMmWithBorder(label.abnk.abjh()));
+            label.SetBounds((double) left,(double) top,38.0,(double) context.ptToMmWithBorder(label.tableCell.Order));
             section.Children.Add((App.Layouts.ElementBase) label);
         }
         private bool BuildFormTemplate(App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context) {
@@ -529,14 +529,14 @@ namespace QuanoTec.Print {
         private void RegisterDefaults() {
             // Each factory delegate is created on first use and cached in a static field, and
             // later registrations reuse it.
-            AddEntry(App.Export.KeyTable.abky,PrintModelRegister.ModelFactoryCache.textElementFactory ?? (PrintModelRegister.ModelFactoryCache.textElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateTextElement)));
+            AddEntry(App.Export.KeyTable.FirstKey,PrintModelRegister.ModelFactoryCache.textElementFactory ?? (PrintModelRegister.ModelFactoryCache.textElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateTextElement)));
             AddEntry(App.Export.KeyTable.SecondKey,PrintModelRegister.ModelFactoryCache.lineElementFactory ?? (PrintModelRegister.ModelFactoryCache.lineElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateLineElement)));
-            AddEntry(App.Export.KeyTable.abla,PrintModelRegister.ModelFactoryCache.imageElementFactory ?? (PrintModelRegister.ModelFactoryCache.imageElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateImageElement)));
-            AddEntry(App.Export.KeyTable.ablb,PrintModelRegister.ModelFactoryCache.barcodeElementFactory ?? (PrintModelRegister.ModelFactoryCache.barcodeElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateBarcodeElement)));
-            AddEntry(App.Export.KeyTable.ablc,PrintModelRegister.ModelFactoryCache.frameElementFactory ?? (PrintModelRegister.ModelFactoryCache.frameElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateFrameElement)));
-            AddEntry(App.Export.KeyTable.abld,PrintModelRegister.ModelFactoryCache.checkElementFactory ?? (PrintModelRegister.ModelFactoryCache.checkElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateCheckElement)));
-            AddEntry(App.Export.KeyTable.able,PrintModelRegister.ModelFactoryCache.signElementFactory ?? (PrintModelRegister.ModelFactoryCache.signElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateSignElement)));
-            AddEntry(App.Export.KeyTable.ablf,PrintModelRegister.ModelFactoryCache.tableElementFactory ?? (PrintModelRegister.ModelFactoryCache.tableElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateTableElement)));
+            AddEntry(App.Export.KeyTable.ThirdKey,PrintModelRegister.ModelFactoryCache.imageElementFactory ?? (PrintModelRegister.ModelFactoryCache.imageElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateImageElement)));
+            AddEntry(App.Export.KeyTable.FourthKey,PrintModelRegister.ModelFactoryCache.barcodeElementFactory ?? (PrintModelRegister.ModelFactoryCache.barcodeElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateBarcodeElement)));
+            AddEntry(App.Export.KeyTable.FifthKey,PrintModelRegister.ModelFactoryCache.frameElementFactory ?? (PrintModelRegister.ModelFactoryCache.frameElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateFrameElement)));
+            AddEntry(App.Export.KeyTable.SixthKey,PrintModelRegister.ModelFactoryCache.checkElementFactory ?? (PrintModelRegister.ModelFactoryCache.checkElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateCheckElement)));
+            AddEntry(App.Export.KeyTable.SeventhKey,PrintModelRegister.ModelFactoryCache.signElementFactory ?? (PrintModelRegister.ModelFactoryCache.signElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateSignElement)));
+            AddEntry(App.Export.KeyTable.PrintJobSettingsKey,PrintModelRegister.ModelFactoryCache.tableElementFactory ?? (PrintModelRegister.ModelFactoryCache.tableElementFactory=new App.Export.PayloadConverter(PrintModelRegister.ModelFactoryCache.shared.CreateTableElement)));
             // Set only after all eight defaults are added. If an add throws, the flag stays false,
             // and a retry meets the keys already added.
             initialized=true;

@@ -45,7 +45,7 @@ namespace App.Export
         {
             if (node is ActionModels.ConditionGroup)
             {
-                ((ActionModels.ConditionGroup)node).AddToContext(this);
+                ((ActionModels.ConditionGroup)node).Collect(this);
             }
             else if (node is ActionModels.ValuePair)
             {

@@ -32,6 +32,8 @@ using QuanoTec.Util.Com;
 using ColumnCore = QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>;
 using OperateCore = QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysOperate, Services.OperateService, DataAccess2.SysOperateDAL>;
 using PackageFunCore = QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysPackageFun, Services.PackageFunService, DataAccess2.SysPackageFunDAL>;
+using ListNode = Nodes.ListNode;
+using NodeBase = CodeGen.Pages.NodeBase;
 
 namespace App.Export
 {
@@ -1252,7 +1254,7 @@ namespace App.Export
         /// </summary>
         private static Dictionary<string, dataProcessAttr> CollectDataPaths(SysSetForm form, DataListModel model, StringBuilder log)
         {
-            List<dataProcessAttr> attrs = model.DataList.xvb;
+            List<dataProcessAttr> attrs = model.DataList.ProcessActions;
             Dictionary<string, dataProcessAttr> paths = new Dictionary<string, dataProcessAttr>();
             foreach (dataProcessAttr attr in attrs)
             {
@@ -2817,7 +2819,7 @@ namespace App.Export
                 FromClauseNode fromClause = DumpStatement(statement, log);
                 MainFrom = fromClause;
                 bool first = true;
-                foreach (TalreVia.Expressions.Table table in fromClause.TableList)
+                foreach (TalreVia.Expressions.Table table in fromClause.TableList())
                 {
                     if (first)
                     {
@@ -2841,7 +2843,7 @@ namespace App.Export
                 FromClauseNode fromClause = DumpStatement(statement, log);
                 DetailFrom = fromClause;
                 bool first = true;
-                foreach (TalreVia.Expressions.Table table in fromClause.TableList)
+                foreach (TalreVia.Expressions.Table table in fromClause.TableList())
                 {
                     if (first)
                     {

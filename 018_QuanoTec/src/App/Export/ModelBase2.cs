@@ -294,6 +294,14 @@ internal class WriteOptions
         return this.scopeFlags.Pop();
     }
 
+    /// <summary>
+    /// Blocks are written unless the innermost pushed flag turns them off.
+    /// </summary>
+    public bool ShowBlocks()
+    {
+        return this.scopeFlags.Count == 0 || this.scopeFlags.Peek();
+    }
+
     [System.Runtime.CompilerServices.SpecialName]
     public QuanoTec.Sys.GenCode.ZmNameSpace GetNameSpace()
     {
@@ -991,7 +999,7 @@ internal class FormElement : LineEndWriter
     internal virtual void ReadChildren(IGetData c, TypeRegistry e, System.Collections.Generic.Dictionary<string, NodeBase> i)
     {
         // Rebuilds the argument list from scratch, one argument per stored entry, in entry order.
-        this.SetTarget(ContainerReader.ahfi(c, e));
+        this.SetTarget(ContainerReader.CreateFrom(c, e));
         var q = c.GetIGetDataListValue(Core2.ResourceKeys.ayad());
         this.Children(new System.Collections.Generic.List<NodeBase>());
         foreach (var n in q)
@@ -1016,7 +1024,7 @@ internal class FormElement : LineEndWriter
             }
             else
             {
-                p = o.agyj(n, e);
+                p = o.CreateNode(n, e);
             }
             this.Children().Add(p);
         }

@@ -124,7 +124,7 @@ namespace App.Export
 				allTables = allTables
 			};
 			context.StyleInfoMap(colDic);
-			context.TemplateInfoMap(tabDic);
+			context.StyleInfoMap(tabDic);
 			// Must run after StyleInfoMap and TemplateInfoMap are assigned, because
 			// ApplyFieldOverrides and the template lookup read them.
 			AppendMissingTables(context);
@@ -341,16 +341,16 @@ namespace App.Export
 		{
 			if (context.TemplateInfoMap().ContainsKey(key))
             {
-				table.Alias = context.TemplateInfoMap[key].TableName;
-				table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.TemplateInfoMap[key].ColumnName));
+				table.Alias = context.TemplateInfoMap()[key].TableName;
+				table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.TemplateInfoMap()[key].ColumnName));
 			}
 
 			foreach (var item in table.ColumnList)
 			{
 				if (context.StyleInfoMap().ContainsKey(item.ColumnDbName))
 				{
-					item.Alias = context.StyleInfoMap[item.ColumnDbName].Caption;
-					item.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.StyleInfoMap[item.ColumnDbName].Description));
+					item.Alias = context.StyleInfoMap()[item.ColumnDbName].Caption;
+					item.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(context.StyleInfoMap()[item.ColumnDbName].Description));
 				}
 
 				// Exact, case-sensitive matches on ColumnDbName. These run after the mapping
@@ -602,7 +602,7 @@ namespace App.Export
 			{
 				if (context.StyleInfoMap().ContainsKey(column.ColumnDbName) && !column.IsDirty)
 				{
-					FieldDefinition field = context.StyleInfoMap[column.ColumnDbName];
+					FieldDefinition field = context.StyleInfoMap()[column.ColumnDbName];
 					if (column.KeyType > 0)
 					{
 						column.tagType = TagType.vdata;
@@ -621,8 +621,8 @@ namespace App.Export
 								column.tagType = TagType.picklist;
 								column.Remark = Core2.ResourceKeys.ahpr();
 								column.PropType = EntityPropType.RefNameValues;
-								column.RefSno = context.StyleInfoMap[column.ColumnDbName].Formula;
-								OaFormImporter.ResolvePicklistColumn(context, column, context.StyleInfoMap[column.ColumnDbName].Unit, context.StyleInfoMap[column.ColumnDbName].Remark);
+								column.RefSno = context.StyleInfoMap()[column.ColumnDbName].Formula;
+								OaFormImporter.ResolvePicklistColumn(context, column, context.StyleInfoMap()[column.ColumnDbName].Unit, context.StyleInfoMap()[column.ColumnDbName].Remark);
 							}
 							else
 							{
@@ -673,7 +673,7 @@ namespace App.Export
 					SysSetTable newTable = context.tableDics[key];
 					// Every loaded OA table needs a mapping row here. The indexer throws
 					// KeyNotFoundException otherwise.
-					TableDefinition field = context.TemplateInfoMap[key];
+					TableDefinition field = context.TemplateInfoMap()[key];
 					// A table whose mapping has an empty DataType is skipped and not added at all.
 					if (!string.IsNullOrEmpty(field.DataType))
                     {

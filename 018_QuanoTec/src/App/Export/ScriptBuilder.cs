@@ -151,7 +151,7 @@ namespace App.Export
 						this.DataJson = parts[3];
 						ZmHash data = JsonHelper.JsonToHash(this.DataJson);
 						this.Car = new ClassDef();
-						this.Car.ReadData(data);
+						this.Car.ReadFields(data);
 						this.Prefix = ResourceKeys.ahpr();
 						if (parts.Length > 4)
 						{
@@ -194,7 +194,7 @@ namespace App.Export
 				// AppendMembers receives them.
 				ClassDef.AddLines(lines, this.Params);
 				List<string> items = new List<string>();
-				ClassDef.AddItems(items, this.Prefix);
+				ClassDef.AddSplitRows(items, this.Prefix);
 				string kind = this.GetScriptKind(language);
 				this.Car.AppendMembers(kind, ResourceKeys.akqh(), members, lines, items);
 				if (language == LanguageType.ZmScript)
@@ -242,7 +242,7 @@ namespace App.Export
 				ClassDef.AddLines(lines, this.Params);
 				string kind = GetScriptKind(language);
 				List<string> items = new List<string>();
-				ClassDef.AddItems(items, this.Prefix);
+				ClassDef.AddSplitRows(items, this.Prefix);
 				classDef.AppendMembers(kind, ResourceKeys.akqh(), members, lines, items);
 				this.Code = string.Join(ResourceKeys.aiym() + separator + ResourceKeys.aiym(), members);
 				this.Params = string.Join(separator, lines);
@@ -291,18 +291,18 @@ namespace App.Export
 			TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 			MethodDef method = classDef.CreateMethod(ResourceKeys.bcsd(), ResourceKeys.aipx(), ResourceKeys.bcse());
 			string stepName = ScriptHelper.AppendStep(registry, method, ResourceKeys.bcsf(), ResourceKeys.aipx(), ResourceKeys.bcsg());
-			method.SetDescription(ResourceKeys.bcsh());
+			method.ElseText = ResourceKeys.bcsh();
 			string owner = ResourceKeys.aipx();
 			// JavaScript uses ahpr() as owner instead of aipx(). The owner becomes both the lookup
 			// label and the variable's owner.
 			if (language == LanguageType.JavaScript)
 			{
-				registry.UseJavaScript();
+				registry.AddSearchImports();
 				owner = ResourceKeys.ahpr();
 			}
 			else
 			{
-				registry.UseZmScript();
+				registry.AddBaseImports();
 			}
 			
 

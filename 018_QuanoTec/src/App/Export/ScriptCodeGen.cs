@@ -266,7 +266,7 @@ namespace App.Export
             _dialogContent.segments.Add(_curglobal.Name);
             WriteOptions _frameData = new WriteOptions(lw);
             _frameData.SetSysGlobal(_curglobal);//添加global当前控制对象的引用实例
-            _frameData.agsc(_dialogContent);//添加namepace当前控制对象的引用实例
+            _frameData.SetNameSpace(_dialogContent);//添加namepace当前控制对象的引用实例
             return _frameData;
         }
         #endregion

@@ -585,7 +585,7 @@ namespace App.Export
             if (baseCrt is PickListDesigner)
             {
                 //下拉选择框
-                (baseCrt as PickListDesigner).acaq = tag;
+                (baseCrt as PickListDesigner).DictionaryValue = tag;
             }
             // The bound value is composed from ind and propName and written with single quotes.
             var tagValue = NameHelpers.ComposeBinding(ind, propName);
@@ -621,7 +621,7 @@ namespace App.Export
             {
                 empty = ResourceKeys.ahxn();
             }
-            label.acdl.wzj(empty);
+            label.show.wzj(empty);
             label.Caption = ResourceKeys.ahpn();
             //创建控件
             var ultraControl = CreateNamedControl(ind, dt, tag, propName, getIndicatorIndex);
@@ -680,7 +680,7 @@ namespace App.Export
                         if (isSearch)
                         {
                             //如果有选项值的名称，并且是搜索类型
-                            label.acdl.wzj(propsLen == 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr());
+                            label.show.wzj(propsLen == 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr());
                         }
                     }
                 }
@@ -777,7 +777,7 @@ namespace App.Export
             {
                 if (dynamic)
                 {
-                    dom.Binding.__nabfbd10daf8965c8860b3582(visibleType, customControls, isAdv);
+                    dom.Binding.SetBindingValue(visibleType, customControls, isAdv);
                 }
                 else
                 {
@@ -874,13 +874,13 @@ namespace App.Export
             if (flag2)
             {
 
-                h5Ctr.VisibleBinding.__nabfbd10daf8965c8860b3582(customControls, flag, customControls2, addCustomValue, addReExpression, not);
+                h5Ctr.VisibleBinding.SetTwoBindings(customControls, flag, customControls2, addCustomValue, addReExpression, not);
 
             }
             else if (hasExpression)
             {
 
-                h5Ctr.VisibleBinding.__nabfbd10daf8965c8860b3582(customControls, customControls2, addCustomValue);
+                h5Ctr.VisibleBinding.SetBindingValue(customControls, customControls2, addCustomValue);
 
             }
             else
@@ -990,7 +990,7 @@ namespace CodeGen.Pages
         internal override void OnRenderAfter(HtmlPageWriter jw)
         {
             // The link attribute is written before the base after-render step runs.
-            jw.__nabfbd10daf8965c8860b3582(LinkAttribute);
+            jw.RenderLabel(LinkAttribute);
             base.OnRenderAfter(jw);
         }
 

@@ -432,7 +432,7 @@ internal class ReportSection : NodeBase
            public System.Collections.Generic.List<ElementBase> Children = new System.Collections.Generic.List<ElementBase>();
         }
 }
-namespace App.Export
+namespace App.Layouts
 {
 /// <summary>
 /// Base for nodes that are read, written and set up as a whole. Unlike the element classes,
@@ -452,6 +452,9 @@ internal class NodeBase
            {
         }
         }
+}
+namespace App.Export
+{
 
 /// <summary>
 /// The static constructor fills every key once, before the first access to any member, so no field

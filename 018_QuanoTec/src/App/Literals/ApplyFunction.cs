@@ -43,13 +43,13 @@ namespace App.Literals
                 DallaRen.Native.JsObject obj = args[1] as DallaRen.Native.JsObject;
                 if (obj == null)
                 {
-                    throw new DallaRen.Native.JsException(visitor.Global.TypeErrorClass.CreateInstance(Core2.ResourceKeys.FunctionExecError()));
+                    throw new DallaRen.Native.JsException(visitor.Global.TypeErrorClass.CreateError(Core2.ResourceKeys.FunctionExecError()));
                 }
 
                 // Copies indices 0 to Count-1 by string key. Example: Count 3 reads "0", "1" and
                 // "2".
-                function_args = new DallaRen.Native.JsInstance[obj.Count];
-                for (int i = 0; i < obj.Count; i++)
+                function_args = new DallaRen.Native.JsInstance[obj.Count()];
+                for (int i = 0; i < obj.Count(); i++)
                 {
                     function_args[i] = obj.GetProperty(i.ToString());
                 }

@@ -18,7 +18,7 @@ internal class IPhoneWriter : CSharpStyleVisitor
     /// </summary>
     public override void WriteDefaultUsingData()
     {
-        WriteUsingData(__a);
-        WriteUsingData(__b);
+        WriteUsingData(Core2.ResourceKeys.__a);
+        WriteUsingData(Core2.ResourceKeys.__b);
     }
 }

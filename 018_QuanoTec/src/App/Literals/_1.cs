@@ -57,9 +57,9 @@ namespace App.Literals
                 {
                     oa[i] = args[i];
                 }
-                else if (GetParameterInfos()[i].ParameterType.IsInstanceOfType(args[i].NativeValue))
+                else if (GetParameterInfos()[i].ParameterType.IsInstanceOfType(args[i].NativeValue()))
                 {
-                    oa[i] = args[i].NativeValue;
+                    oa[i] = args[i].NativeValue();
                 }
                 else
                 {
@@ -221,7 +221,7 @@ namespace App.Literals
                 // -1 means no declared length, so the base count is reported.
                 if (this.length == -1)
                 {
-                    return base.Count;
+                    return base.Count();
                 }
                 return this.length;
             }

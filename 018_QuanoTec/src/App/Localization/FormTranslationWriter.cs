@@ -63,13 +63,13 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
     // Leading entries and entries without a form field never register option lists.
     if (!n && i != null) {
       if (i.TagType == QuanoTec.Sys.Model.TagType.picklist || i.TagType == QuanoTec.Sys.Model.TagType.radiolist || i.TagType == QuanoTec.Sys.Model.TagType.checkboxlist) {
-        string s = TranslationContext.GetContextInfo().vjm(i.PickListSNO);
+        string s = TranslationContext.GetContextInfo().GetTitle(i.PickListSNO);
         string p = Core2.ResourceKeys.axbl() + s;
         // Each option list is registered once per writer, even when several fields share the same
         // list.
         if (!pickListNames.Contains(s)) {
           writers.Add(new QuanoTec.Sys.GenCode.UiTransWriter(p + Core2.ResourceKeys.bbpt()));
-          if (TranslationContext.GetContextInfo().vjo(i.PickListSNO)) {
+          if (TranslationContext.GetContextInfo().IsNodeHidden(i.PickListSNO)) {
             string v = p + Core2.ResourceKeys.bjja() + s;
             // The extra resource name is added only when the context reports it for this list, and
             // never twice.
@@ -183,8 +183,8 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
           bodyWriter.WriteStringLine(Core2.ResourceKeys.bjjg() + text3 + Core2.ResourceKeys.aiyi() + text4 + Core2.ResourceKeys.bjjh());
           // A summary with a sort order is also bound to the parent form's field, but only when
           // its sort expression is in the display-name map.
-          if (current.GetSortOrder() > 0) {
-            string key = current.GetSortExpression();
+          if (current is QuanoTec.Sys.Model.SysSetFormField formField && formField.GetSortOrder() > 0) {
+            string key = formField.GetSortExpression();
             if (FormModel.DisplayNameMap().ContainsKey(key)) {
               string pb = FormModel.DisplayNameMap()[key];
               string text5 = Core.NameHelpers.ComposeBinding(FormModel.TargetName(), pb);

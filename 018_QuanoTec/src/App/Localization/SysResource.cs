@@ -3,7 +3,7 @@ namespace App.Localization;
 /// <summary>资源模型</summary>
 [System.Serializable]
 [System.Xml.Serialization.XmlRoot("SysResource")]
-internal class SysResource : QuanoTec.Sys.Model.BasicModelBase
+internal partial class SysResource : QuanoTec.Sys.Model.BasicModelBase
 {
     /// <summary>资源文件类型</summary>
     private QuanoTec.Sys.Model.ResourceFileType resourceType;

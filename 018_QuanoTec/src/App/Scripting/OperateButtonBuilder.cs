@@ -1185,7 +1185,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 						// parent row's keys.
 						button5.AddBinding(global::Core2.ResourceKeys.ParameterAttrPrefix() + item3.MainCol.Name.ToLower(), global::Core2.ResourceKeys.BindingOpen() + item3.MainCol.CamelCaseName + global::Core2.ResourceKeys.BindingClose(), global::HtmlAgilityPack.AttributeValueQuote.DoubleQuote);
 					}
-					QuanoTec.Sys.Model.OperateConditionsInfo operateConditionsInfo4 = QuanoTec.Sys.Model.OperateConditionsInfo.Parse(item2.CurrentSubForm().GetSubFormOperateSetting(), 1, global::Core2.ResourceKeys.DefaultConditionKey());
+					QuanoTec.Sys.Model.OperateConditionsInfo operateConditionsInfo4 = QuanoTec.Sys.Model.OperateConditionsInfo.Parse(item2.CurrentSubForm().GetChangeNote(), 1, global::Core2.ResourceKeys.DefaultConditionKey());
 					if (operateConditionsInfo4.OperateType == 1 || operateConditionsInfo4.OperateType == 3)
 					{
 						// Passing 0 when the page is not selectable suppresses the note on the

@@ -47,17 +47,17 @@ namespace App.Scripting
                     var tableName = viewModel.TableOrTargetName();
                     var id = Core.NameHelpers.ComposeBinding(tableName, relatedFieldName);
                     var clsName = ResourceKeys.ahpr();
-                    // A non-empty pce replaces the default class; null or empty keeps ahpr.
-                    if (!string.IsNullOrEmpty(patternEditable.pce()))
+                    // A non-empty PropHiddenView replaces the default class; null or empty keeps ahpr.
+                    if (!string.IsNullOrEmpty(patternEditable.PropHiddenView))
                     {
-                        clsName = BoolConditionsInfo.GetLeadingPart(patternEditable.pce(), true);
+                        clsName = BoolConditionsInfo.GetLeadingPart(patternEditable.PropHiddenView, true);
                     }
 
                     var alias = patternEditable.Alias;
-                    // A non-empty pcg replaces the column alias as the row label.
-                    if (!string.IsNullOrEmpty(patternEditable.pcg()))
+                    // A non-empty DisplayName replaces the column alias as the row label.
+                    if (!string.IsNullOrEmpty(patternEditable.DisplayName))
                     {
-                        alias = patternEditable.pcg();
+                        alias = patternEditable.DisplayName;
                     }
 
                     // The pick-list test comes before the data-type tests, so a pick-list column
@@ -71,8 +71,8 @@ namespace App.Scripting
                                 var pickList = new PickListTag();
                                 pickList.SetValueText(pickList.GetValueText() + ResourceKeys.bzlx());
                                 var pickListRemal = patternEditable.GroupName;
-                                pickList.SetBindingId(ProjectContext().GetContextInfo().vjo(pickListRemal));
-                                pickList.SetIsBound(ProjectContext().GetContextInfo().vjm(pickListRemal));
+                                pickList.SetIsBound(ProjectContext().GetContextInfo().IsNodeHidden(pickListRemal));
+                                pickList.SetBindingId(ProjectContext().GetContextInfo().GetTitle(pickListRemal));
                                 // The value binding is left off when PropOverrideType is RemoveAndAddProp or
                                 // ReserveAndAddProp.
                                 if (patternEditable.PropOverrideType != PropOverrideType.RemoveAndAddProp &&
@@ -199,8 +199,8 @@ namespace App.Scripting
                         // Pick-list lookups use the parameter's Tag, where column pick lists use
                         // GroupName.
                         var pickListRemal = fixParam.Tag;
-                        selutlst.SetBindingId(ProjectContext().GetContextInfo().vjo(pickListRemal));
-                        selutlst.SetIsBound(ProjectContext().GetContextInfo().vjm(pickListRemal));
+                        selutlst.SetIsBound(ProjectContext().GetContextInfo().IsNodeHidden(pickListRemal));
+                        selutlst.SetBindingId(ProjectContext().GetContextInfo().GetTitle(pickListRemal));
                         selutlst.AddBinding(ResourceKeys.avxo(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         // Binds both aizf and bowl. The bowl path adds LeadingText before the
                         // closing part.

@@ -36,11 +36,11 @@ namespace App.Scripting
                     // the style classes and feeds the pick-list binding.
                     string filter = NameHelpers.ComposeBinding(tableName, displayName);
                     string condition = ResourceKeys.ahpr();
-                    if (!string.IsNullOrEmpty(field.pce()))
+                    if (!string.IsNullOrEmpty(field.PropHiddenView))
                     {
-                        // Without pce() the condition stays the ahpr() text; otherwise only the
-                        // leading part of pce() is used.
-                        condition = BoolConditionsInfo.GetLeadingPart(field.pce(), true);
+                        // Without PropHiddenView the condition stays the ahpr() text; otherwise only the
+                        // leading part of PropHiddenView is used.
+                        condition = BoolConditionsInfo.GetLeadingPart(field.PropHiddenView, true);
                     }
 
                     if (field.TagType == TagType.inputnumber)
@@ -115,8 +115,8 @@ namespace App.Scripting
                             string pickListSno = field.PickListSNO;
                             // Both the bound flag and the binding id are looked up by the field's
                             // PickListSNO.
-                            tag.SetIsBound(ProjectContext().GetContextInfo().vjo(pickListSno));
-                            tag.SetBindingId(ProjectContext().GetContextInfo().vjm(pickListSno));
+                            tag.SetIsBound(ProjectContext().GetContextInfo().IsNodeHidden(pickListSno));
+                            tag.SetBindingId(ProjectContext().GetContextInfo().GetTitle(pickListSno));
                             // The bowl binding is skipped for the RemoveAndAddProp and
                             // ReserveAndAddProp override types. Its value is aqcf(), then filter,
                             // LeadingText and aqcg().

@@ -25,7 +25,7 @@ namespace App.Scripting
 		/// This is the script-visible class name and also the key CreateWithSocket uses to find
 		/// this constructor in the global scope. Renaming it changes both.
 		/// </summary>
-		private static readonly string ClassName = "TcpUtil";
+		internal static readonly string ClassName = "TcpUtil";
 
 		#region New
 		internal override DallaRen.Native.ClassNote GetClassNote() {

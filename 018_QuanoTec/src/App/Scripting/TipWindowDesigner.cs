@@ -160,7 +160,7 @@ namespace App.Scripting
             }
             else if (!string.IsNullOrEmpty(TitleAttr.Value))
             {
-                writer.RegisterVariable(TitleAttr.Value, ResourceKeys.No());
+                writer.AddAttr(TitleAttr.Value, ResourceKeys.No());
                 // The colon prefix gives the value the same form as a script binding, so
                 // WriteBinding gets the shape it receives in first mode.
                 WriteBinding(writer, ResourceKeys.Visible(), new BoolBindingAttr { ScriptText = ResourceKeys.Colon() + TitleAttr.Value }, ResourceKeys.Yes());
@@ -178,7 +178,7 @@ namespace App.Scripting
             }
             else if (!string.IsNullOrEmpty(HintAttr.Value))
             {
-                writer.RegisterVariable(HintAttr.Value, ResourceKeys.Label());
+                writer.AddAttr(HintAttr.Value, ResourceKeys.Label());
                 writer.CurrentWriter().WriteClassValue(ResourceKeys.PrimaryBinding(), HintAttr.Value);
                 hintText = HintAttr.Value;
             }
@@ -194,7 +194,7 @@ namespace App.Scripting
             }
             else if (!string.IsNullOrEmpty(FooterAttr.Value))
             {
-                writer.RegisterVariable(FooterAttr.Value, ResourceKeys.Label());
+                writer.AddAttr(FooterAttr.Value, ResourceKeys.Label());
                 writer.CurrentWriter().WriteClassValue(ResourceKeys.SecondaryBinding(), FooterAttr.Value);
                 footerText = FooterAttr.Value;
             }

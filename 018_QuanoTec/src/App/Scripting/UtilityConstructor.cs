@@ -39,7 +39,7 @@ namespace App.Scripting
 		/// ntj is set once, before any instance exists. The class note, the registered function
 		/// name and the lookup in CreateInstance all depend on it.
 		/// </summary>
-		private static string ntj;
+		internal static string ntj;
 
 		static UtilityConstructor()
 		{

@@ -21,7 +21,7 @@ namespace App.Scripting
 		/// This is the script-visible class name and the key CreateWithValidator looks up. Renaming
 		/// it breaks that lookup as well as scripts that use the name.
 		/// </summary>
-		private static readonly string ClassName = "ValidUtil";
+		internal static readonly string ClassName = "ValidUtil";
 
 		#region New
 		internal override DallaRen.Native.ClassNote GetClassNote()

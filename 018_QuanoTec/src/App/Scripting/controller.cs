@@ -106,6 +106,11 @@ namespace App.Scripting
             GetPrototype().DefineNamedProperty(ResourceKeys.ajbf(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetDefaultValue), PropertyAttributes.DontEnum);
         }
 
+        internal JsInstance GetDefaultValue(JsDictionaryObject c, JsInstance[] e)
+        {
+            return Global.StringClass.hly(ConfigObject.LookupConfig(e[0].ToString()));
+        }
+
         /// <summary>
         /// This backs the function registered first in the constructor, which returns a setting's
         /// text.
@@ -148,7 +153,7 @@ namespace App.Scripting
         /// className is set here before any instance exists, because both the ClassNote and the
         /// GetInstance lookup depend on it.
         /// </summary>
-        private static string className;
+        internal static string className;
 
         static ConfigConstructor()
         {
@@ -308,7 +313,7 @@ namespace Annotations
             return (global.GetInstance(className) as ListConstructor).CreateListFrom(item);
         }
 
-        private static string className;
+        internal static string className;
 
         static ListConstructor()
         {

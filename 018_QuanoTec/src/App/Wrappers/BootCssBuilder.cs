@@ -20,7 +20,7 @@ namespace App.Wrappers
         {
             this.SetFileBaseName(ResourceKeys.WebCssFileName);
             base.InitializeWriter();
-            this.WriteCss(this.Writer(), this.ProjectContext().CurrentApp.CssStyles);
+            this.WriteCss(this.Writer(), this.ProjectContext().GetGlobalSettings().AppStyle);
         }
         /// <summary>
         /// The folder is created if missing, so saving into it does not fail on a fresh output

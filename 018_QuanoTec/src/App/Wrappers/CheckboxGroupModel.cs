@@ -16,7 +16,7 @@ namespace App.Wrappers
         /// </summary>
         internal override string GetTargetTag()
         {
-            if (GetTransContext().IsCardStyle() == true)
+            if (GetTransContext().IsComponentHtml == true)
             {
                 RegisterComponent(Core2.ResourceKeys.CheckboxGroupTag());
             }

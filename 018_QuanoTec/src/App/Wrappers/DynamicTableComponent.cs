@@ -51,6 +51,9 @@ namespace App.Wrappers {
         internal override string GetTargetTag() {
             // Any non-default TableName falls back to the base tag. TableName itself is never
             // returned here.
+            if (!String.IsNullOrEmpty(this.wrapperTag)) {
+                return this.wrapperTag;
+            }
             if (this.IsDefaultTable()) {
                 //返回：模型的类型代号
                 return Core2.ResourceKeys.DefaultTableTag();
@@ -100,6 +103,15 @@ namespace App.Wrappers {
         [System.Runtime.CompilerServices.SpecialName]
         internal void SetListConfig(CodeGen.Pages.CodeWriterBase c) {
             this.listConfig = c;
+        }
+
+        /// <summary>
+        /// 包装标签：WriteNode 选定后，GetTargetTag 返回它。
+        /// </summary>
+        private string wrapperTag = Core2.ResourceKeys.EmptyText();
+
+        internal void SetWrapperTag(string c) {
+            this.wrapperTag = c;
         }
 
         internal void SetModels(Core.PageViewModel c, CodeGen.Pages.CodeWriterBase e) {

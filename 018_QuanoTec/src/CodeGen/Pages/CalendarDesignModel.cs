@@ -65,11 +65,11 @@ namespace CodeGen.Pages
             // no param.
             if (!string.IsNullOrEmpty(showYpage))
             {
-                ptemp.CurrentWriter().SetParam(ResourceKeys.brau(), showYpage);
+                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brau(), showYpage);
             }
             if (!string.IsNullOrEmpty(showWpage))
             {
-                ptemp.CurrentWriter().SetParam(ResourceKeys.brav(), showWpage);
+                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brav(), showWpage);
             }
             base.OnRenderAfter(ptemp);
         }

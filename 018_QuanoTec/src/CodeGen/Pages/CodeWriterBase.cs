@@ -106,7 +106,7 @@ namespace CodeGen.Pages
             CodeWriter result = CreateResult(language, engine, values);
             // The model gets the result before wza writes into its CurrentWriter and Values.
             model.ApplyContext(result);
-            model.wza(result.CurrentWriter, result.Values, true);
+            model.WriteWrapPrefix(result.CurrentWriter(), result.Values, true);
             return result;
         }
 

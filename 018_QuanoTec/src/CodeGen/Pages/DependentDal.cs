@@ -103,7 +103,7 @@ namespace CodeGen.Pages
                 string q = p.ControllerKey;
                 // Only controllers with this application's serial number and a non-empty script
                 // containing bqsw are rewritten. All others are left unchanged.
-                if (p.SerialNo == c.Global.AppSerialNo && !string.IsNullOrEmpty(q) && q.Contains(Core2.ResourceKeys.bqsw()))
+                if (p.SerialNo == c.Global.SerialNo && !string.IsNullOrEmpty(q) && q.Contains(Core2.ResourceKeys.bqsw()))
                 {
                     // The query text uses nothing from p, so every matching controller reads the
                     // same first row.
@@ -657,30 +657,30 @@ namespace CodeGen.Pages
                                     {
                                         var adt = App.Export.ScriptCodeGen.ParseModel(ads[3]);
                                         App.Export.TypeRegistry adv = new App.Export.TypeRegistry();
-                                        adv.Register(adt.Definitions);
+                                        adv.SetItems(adt.FieldSets);
                                         bool adw = false;
                                         foreach (Nodes.CodeNode ady in adt.Entries)
                                         {
                                             if (ady is PageGeneration.TableNode adx)
                                             {
-                                                if (adx.KeyNode is PageGeneration.MemberTypeSpec adxSet)
+                                                if (adx.KeyNode() is PageGeneration.MemberTypeSpec adxSet)
                                                 {
                                                     if (adxSet.MemberType is AndroidWriting.LinkElement adxSetCmd)
                                                     {
                                                         if (adxSetCmd.Label2() == Core2.ResourceKeys.blpo())
                                                         {
-                                                            var adz = adxSetCmd.Children;
+                                                            var adz = adxSetCmd.Children();
                                                             adw = true;
 
                                                             // Each entry is registered in adv before its node is
                                                             // created from the returned value. blos is added
                                                             // before blou, matching the parameter order inserted
                                                             // above.
-                                                            var aea = adv.Register(Core2.ResourceKeys.blos(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.blot());
+                                                            var aea = adv.AddType(Core2.ResourceKeys.blos(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.blot());
                                                             var aeb = ActionModels.NamedValueNode.Create(adv, aea);
                                                             adz.Add(aeb);
 
-                                                            var aec = adv.Register(Core2.ResourceKeys.blou(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bqyi());
+                                                            var aec = adv.AddType(Core2.ResourceKeys.blou(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bqyi());
                                                             var aed = ActionModels.NamedValueNode.Create(adv, aec);
                                                             adz.Add(aed);
                                                             // Only the first link element labelled blpo gets the

@@ -30,9 +30,9 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
     /// finishes before its setter runs. If a later build throws, the scripts already set stay set.
     /// </summary>
     internal void PublishFlows() {
-        PickList.SetFirstScript(BuildFirstFlow());
-        PickList.SetSecondScript(BuildSecondFlow());
-        PickList.SetThirdScript(BuildThirdFlow());
+        PickList.SetTextField(BuildFirstFlow());
+        PickList.SetKeyField(BuildSecondFlow());
+        PickList.SetExtraField(BuildThirdFlow());
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // It is also the only one declared before EndDeclarations. Every other variable is
         // declared afterwards, next to the node that refers to it.
         string inputVariable = registry.AddType(Core2.ResourceKeys.InputName(), Core2.ResourceKeys.InputType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.InputDefault());
-        registry.EndDeclarations();
+        registry.AddBaseImports();
         // Every Create result is cast with as. If a key yields another type, the variable is null
         // and the next setter throws NullReferenceException, not InvalidCastException. The same
         // holds for every Create call in this class.
@@ -61,7 +61,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         // MainMethodName is the same key AppendFirstFlowNodes uses to create its method. Renaming
         // that key changes both the generated method and this link.
         selfLink.Label2(Core2.ResourceKeys.MainMethodName());
-        selfLink.LinkTarget2(registry.GetSelfReference());
+        selfLink.LinkTarget2(registry.GetBaseLibrary());
         selfLink.Indent2(0);
         selfLink.Footer2(Core2.ResourceKeys.SelfFooter());
         resultNode.SetExpression(selfLink);
@@ -161,7 +161,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         string secondColumnVariable = registry.AddType(Core2.ResourceKeys.SecondColumnName(), Core2.ResourceKeys.SecondColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         string thirdColumnVariable = registry.AddType(Core2.ResourceKeys.ThirdColumnName(), Core2.ResourceKeys.ThirdColumnType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.DefaultText());
         registry.AddType(Core2.ResourceKeys.ExtraName(), Core2.ResourceKeys.ElementType(), Core2.ResourceKeys.DefaultText(), Core2.ResourceKeys.ExtraDefault());
-        registry.EndDeclarations();
+        registry.AddBaseImports();
         ActionModels.KeyedLookupNode resultNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         resultNode.SetKey(Core2.ResourceKeys.ResultName());
         resultNode.SetLabel(Core2.ResourceKeys.ResultType());
@@ -169,7 +169,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         resultNode.SetReference(resultVariable);
         AndroidWriting.LinkElement selfLink = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.LinkElementKey(), registry) as AndroidWriting.LinkElement;
         selfLink.Label2(Core2.ResourceKeys.MainMethodName());
-        selfLink.LinkTarget2(registry.GetSelfReference());
+        selfLink.LinkTarget2(registry.GetBaseLibrary());
         selfLink.Indent2(0);
         selfLink.Footer2(Core2.ResourceKeys.SelfFooter());
         resultNode.SetExpression(selfLink);
@@ -287,11 +287,11 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         table.Items().Add(valueEntryNode);
         rowEntryNode.Child = table;
         pairNode.SetExtraNode(rowEntryNode);
-        // The call target comes from registry.GetResultReference(), not from a declared variable.
+        // The call target comes from registry.GetBaseSupport(), not from a declared variable.
         // Its indent is 4.
         AndroidWriting.ReferenceElement resultReference = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ReferenceElementKey(), registry) as AndroidWriting.ReferenceElement;
         resultReference.Label2(Core2.ResourceKeys.ResultLabel());
-        resultReference.ReferenceName2(registry.GetResultReference());
+        resultReference.ReferenceName2(registry.GetBaseSupport());
         resultReference.Indent2(4);
         resultReference.Footer2(Core2.ResourceKeys.ResultFooter());
         ActionModels.NamedValueNode sourceValue = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.NamedValueNodeKey(), registry) as ActionModels.NamedValueNode;
@@ -322,7 +322,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         Nodes.ItemCatalog catalog = new Nodes.ItemCatalog();
         App.Export.TypeRegistry registry = Core.ScriptHelper.CreateFlow(catalog);
         Nodes.MethodDef method = classDef.CreateMethod(Core2.ResourceKeys.MainMethodName(), Core2.ResourceKeys.ResultType(), Core2.ResourceKeys.MainMethodParameters());
-        registry.EndDeclarations();
+        registry.AddBaseImports();
         ActionModels.KeyedLookupNode resultNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         resultNode.SetKey(Core2.ResourceKeys.ResultName());
         resultNode.SetLabel(Core2.ResourceKeys.ResultType());
@@ -360,7 +360,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
         string firstFieldVariable = Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.FirstFieldName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText());
         string secondFieldVariable = Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.SecondFieldName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText());
         string thirdFieldVariable = Core.ScriptHelper.AppendStep(registry, method, Core2.ResourceKeys.ThirdFieldName(), Core2.ResourceKeys.ObjectType(), Core2.ResourceKeys.DefaultText());
-        registry.EndDeclarations();
+        registry.AddBaseImports();
         ActionModels.KeyedLookupNode elementNode = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.KeyedLookupNodeKey(), registry) as ActionModels.KeyedLookupNode;
         elementNode.SetKey(Core2.ResourceKeys.ElementName());
         elementNode.SetLabel(Core2.ResourceKeys.ElementType());

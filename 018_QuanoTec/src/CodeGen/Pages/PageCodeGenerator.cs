@@ -58,7 +58,7 @@ namespace CodeGen.Pages
         {
             // WriteDocument calls this first so the main data source holds the map before any
             // section is written.
-            RootNode().MainDataSource().ovk(TranslationMap());
+            RootNode().MainDataSource().MergeDefaults(TranslationMap());
         }
         /// <summary>
         /// 输出模版组装代码
@@ -1276,7 +1276,7 @@ namespace CodeGen.Pages
             else if (secType == MenuTargetType.Report) //报表
             {
                 // reportJsData is used only on this branch, for pick-list lookups.
-                AddDefaultParams(secEntity.ReportMain().caxk, myarg);
+                AddDefaultParams(secEntity.ReportMain().ParamList, myarg);
                 foreach (SysReportField item in secEntity.ReportMain().caye)
                 {
                     AddReportFieldBindings(reportJsData, secEntity.TargetName(), secEntity.ReportMain().Alias, item, myarg);
@@ -1284,7 +1284,7 @@ namespace CodeGen.Pages
             }
             else if (secType == MenuTargetType.FreePage) //自由页面
             {
-                AddDefaultParams(secEntity.FreePage().caoe, myarg);
+                AddDefaultParams(secEntity.FreePage().ParamJson, myarg);
             }
             // Only external parameters in setArg whose name matches a collected key receive a
             // value.
@@ -1370,13 +1370,13 @@ namespace CodeGen.Pages
             {
                 ScriptBuilder managerDataParse = new ScriptBuilder();
                 managerDataParse.ParseScript(defaultValue);
-                if (managerDataParse.Car != null && managerDataParse.Car.adxd != null && managerDataParse.Car.adxd.Count > 0)
+                if (managerDataParse.Car != null && managerDataParse.Car.Properties != null && managerDataParse.Car.Properties.Count > 0)
                 {
-                    foreach (MethodDef item in managerDataParse.Car.adxd)
+                    foreach (MethodDef item in managerDataParse.Car.Properties)
                     {
-                        if (!string.IsNullOrEmpty(item.adwb()) && !string.IsNullOrEmpty(item.advy()))
+                        if (!string.IsNullOrEmpty(item.Condition) && !string.IsNullOrEmpty(item.Name))
                         {
-                            myarg[item.advy()] = item.adwb();
+                            myarg[item.Name] = item.Condition;
                         }
                     }
                 }
@@ -1414,7 +1414,7 @@ namespace CodeGen.Pages
                 // mapping key.
                 if (column.PropType == EntityPropType.NameValues && !string.IsNullOrEmpty(column.RefSno))
                 {
-                    if (column.PickList != null && column.PickList.PickListType == PickListDataType.General)
+                    if (column.PickList != null && column.PickList.PickListType == PickListType.Static)
                     {
                         SetBinding(pageArgs, ResourceKeys.axbl() + column.PickList.Name, column.PickList.Alias + ResourceKeys.bpum());
                     }
@@ -1520,7 +1520,7 @@ namespace CodeGen.Pages
             // Writes nothing unless the field has a cell click function.
             if (formfieldModel.HasCellClickFunction)
             {
-                string funcComponentName = formfieldModel.paz(pageFrameCode, templateCode);
+                string funcComponentName = formfieldModel.KeyColumnName(pageFrameCode, templateCode);
                 c.WriteStringLine(ResourceKeys.aukw());
                 c.WriteStringLine(ResourceKeys.bpvv() + currentArgName); //###函数定义开始###
                 c.WriteStringLine(ResourceKeys.auky());
@@ -1545,7 +1545,7 @@ namespace CodeGen.Pages
                     c.WriteStringLine(ResourceKeys.bpwd());
                     c.WriteStringLine(ResourceKeys.bpwe());
                     //值对象传参：示例 dataFrameNew.baseData = {entRowVersion:newvalue};					
-                    WriteMethodScript(c, formfieldModel.cakz);
+                    WriteMethodScript(c, formfieldModel.PropSearchValue);
                     // pbp picks the output form: 0, 1, 2 and 3 each have their own, and any other
                     // value writes the bpwl line.
                     if (formfieldModel.MinimumNumber == 0)//确认框输出
@@ -1576,7 +1576,7 @@ namespace CodeGen.Pages
                 else //输出值列表值,用于客户端排序和查询
                 {
                     // Fields without a popup link write only the cakw script.
-                    WriteMethodScript(c, formfieldModel.cakw);
+                    WriteMethodScript(c, formfieldModel.PropClickFunCellValue);
                 }
                 c.WriteStringLine(ResourceKeys.aujn()); //###函数定义结束###
                 c.WriteStringLine(ResourceKeys.aixa());

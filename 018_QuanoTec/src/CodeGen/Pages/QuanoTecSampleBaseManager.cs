@@ -146,7 +146,7 @@ namespace CodeGen.Pages
             this.Header(data.GetStringValue(ResourceKeys.azvg()));
             this.Subtitle(data.GetStringValue(ResourceKeys.azuq()));
             this.Footer(data.GetStringValue(ResourceKeys.azur()));
-            this.tableCell.__nabfbd10daf8965c8860b3582(data);
+            this.tableCell.ReadFrom(data);
         }
 
 
@@ -165,7 +165,7 @@ namespace CodeGen.Pages
             data.SetValue(ResourceKeys.azvi(), this.Enabled());
 
             // Here the order is reversed: own values first, then tableCell, then the base fields.
-            this.tableCell.__nabfbd10daf8965c8860b3582(data);
+            this.tableCell.WriteTo(data);
             base.WriteTo(data);
         }
 
@@ -175,7 +175,7 @@ namespace CodeGen.Pages
         {
             // Base fields and tableCell are reset before the model's own defaults are applied.
             base.SetupForPrint(context);
-            this.tableCell.__nabfbd10daf8965c8860b3582(context);
+            this.tableCell.SetupForPrint(context);
 
             //初始化模型数据
             this.Enabled(false);
@@ -194,7 +194,7 @@ namespace CodeGen.Pages
         public static PrintModel Resolve()
         {
             // The `as` cast returns null if the registry makes an element of another type.
-            return PrintModelRegister.instance.CreateElement(KeyTable.abky) as PrintModel;
+            return PrintModelRegister.instance.CreateElement(KeyTable.FirstKey) as PrintModel;
         }
 
         #endregion
@@ -376,8 +376,8 @@ namespace App.Export
             // The context changes only when Kind equals azwa. Otherwise it is left untouched.
             if (IsDefaultKind())
             {
-                context.TextField.yij = 2;
-                context.TextField.yil = ResourceKeys.augd();
+                context.TextField.Index = 2;
+                context.TextField.Label = ResourceKeys.augd();
             }
         }
 
@@ -385,14 +385,14 @@ namespace App.Export
         {
             // These two EndField values are set on every call, before Offset is checked, including
             // the Offset 2 branch that returns null.
-            context.EndField.xav = 10;
-            context.EndField.xax = 10;
+            context.EndField.Left = 10;
+            context.EndField.Bottom = 10;
             // Offset 1 sizes StartField. Offset 2 changes nothing more. Any other value, including
             // the default 0, sizes EndField.
             if (this.Offset() == 1)
             {
-                context.StartField.xay = this.Height();
-                context.StartField.xaw = this.Height();
+                context.StartField.Right = this.Height();
+                context.StartField.Top = this.Height();
                 // When Height equals Spacing, the fields above stay set but no script values are
                 // added, and null is returned.
                 if (this.Height() == this.Spacing())
@@ -414,8 +414,8 @@ namespace App.Export
                 return null;
             }
             else {
-                context.EndField.xay = this.Height();
-                context.EndField.xaw = this.Height();
+                context.EndField.Right = this.Height();
+                context.EndField.Top = this.Height();
                 if (this.Height() == this.Spacing())
                 {
                     return null;
@@ -512,7 +512,7 @@ namespace App.Export
             // from the alt set or all three from the normal set.
             text_show1.IconName = (QuanoTec.Sys.Global.AppEnvironment.IsGlobalCacheDisabled()) ? ResourceKeys.aqyd() : ResourceKeys.aqyc();
             text_show1.IconText = (QuanoTec.Sys.Global.AppEnvironment.IsGlobalCacheDisabled()) ? altText : text;
-            text_show1.acch = (QuanoTec.Sys.Global.AppEnvironment.IsGlobalCacheDisabled()) ? altValue : value;
+            text_show1.MyBackgroundColor = (QuanoTec.Sys.Global.AppEnvironment.IsGlobalCacheDisabled()) ? altValue : value;
             // A null or empty script leaves ScriptSource at whatever the new designer already
             // holds.
             if (!string.IsNullOrEmpty(script))
@@ -803,17 +803,17 @@ namespace App.Export
             // branch wins and uses the ahrb suffix.
             if (printHeight == 2 * itemH1)
             {
-                context.ContentField.xat = itemH1.ToString() + ResourceKeys.ahrb();
+                context.ContentField.Title = itemH1.ToString() + ResourceKeys.ahrb();
                 return null;
             }
             else if (printHeight == itemH1)
             {
-                context.ContentField.xat = itemH1.ToString() + ResourceKeys.ahra();
+                context.ContentField.Title = itemH1.ToString() + ResourceKeys.ahra();
                 return null;
             }
             // Only an uneven height reaches here. It writes the full height and stores itemH1 in
             // the script values, and Add throws if asow is already present.
-            context.ContentField.xat = printHeight.ToString() + ResourceKeys.ahra();
+            context.ContentField.Title = printHeight.ToString() + ResourceKeys.ahra();
             Dictionary<string, object> ps = new Dictionary<string, object>();
             ps.Add(ResourceKeys.awcx(), itemH1.ToString() + ResourceKeys.ahra());
             Dictionary<string, Dictionary<string, object>> paramSetting = new Dictionary<string, Dictionary<string, object>>();

@@ -328,7 +328,7 @@ namespace CodeGen.Pages
                 childk.DeepCopy(sys_table_detail_status);
                 // The SNO is built only after this name is formatted, so the key uses the final
                 // name rather than the raw resource key.
-                sys_table_detail_status.Name = dbLocal.Global.FormatColumnName(ResourceKeys.DeleteStatus(), false);
+                sys_table_detail_status.Name = dbLocal.Database.ToColumnName(ResourceKeys.DeleteStatus());
                 sys_table_detail_status.Alias = ResourceKeys.DeleteStatusName();
                 sys_table_detail_status.RefSno = text;
                 sys_table_detail_status.SetExtraText(ResourceKeys.ListDisplayType());

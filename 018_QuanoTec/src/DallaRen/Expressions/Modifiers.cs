@@ -51,6 +51,7 @@ namespace DallaRen.Expressions
         internal ModifyFlags flags { get { return hya; } set { hya = value; } }
         internal ModifyFlags ModifierFlags { get { return hya; } set { hya = value; } }
         internal ModifyFlags Modify { get { return hya; } set { hya = value; } }
+        internal ModifyFlags Flags { get { return hya; } set { hya = value; } }
 
         internal override void CopyTo(Statement dest)
         {

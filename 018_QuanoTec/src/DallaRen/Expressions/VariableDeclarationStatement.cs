@@ -36,5 +36,11 @@ namespace DallaRen.Expressions
         internal void SetDeclaredType(MemType value) { Type = value; }
         internal void SetType(MemType value) { Type = value; }
         internal void ibo(MemType value) { Type = value; }
+
+        /// <summary>
+        /// A declaration without a value: it only names the variable and its type.
+        /// </summary>
+        internal bool IsDeclareOnly { get { return Initializer == null; } }
+        internal bool IsPrototype { get { return IsDeclareOnly; } }
     }
 }

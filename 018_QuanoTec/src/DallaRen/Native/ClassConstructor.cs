@@ -1057,12 +1057,12 @@ namespace DallaRen.Native
             }
             if (ThisCall || InCall || Have || ProtoHave || ParentObject == null)
             {
-                // For PHP, the public modifier is written when the return type is Proto or
+                // For PHP, the public modifier is written when the caller is Proto or
                 // ThisType, or when the function is static or const; otherwise the function
                 // keyword is written.
                 if (OutBaseVisitor.OutLanguage == LanguageType.WinPHP)
                 {
-                    if (ReturnType != null && (ReturnType == ResourceKeys.Proto() || ReturnType == ResourceKeys.ThisType()))
+                    if (Caller != null && (Caller == ResourceKeys.Proto() || Caller == ResourceKeys.ThisType()))
                     {
                         OutBaseVisitor.CurWriter.WriteString(ResourceKeys.PublicModifier());
                     }

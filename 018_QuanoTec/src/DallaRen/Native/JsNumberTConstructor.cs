@@ -177,6 +177,16 @@ namespace DallaRen.Native
 
 
         /// <summary>
+        /// Writes the arguments as a call list in brackets, after the token written before it.
+        /// </summary>
+        private void WriteOutArgsString(OutBaseVisitor visitor, JsInstance[] args)
+        {
+            visitor.CurWriter.OutCallStart();
+            ParseFunctionAgainParams(visitor, args);
+            visitor.CurWriter.OutCallEnd();
+        }
+
+        /// <summary>
         /// For the four arithmetic methods, writes a target-language token followed by the
         /// arguments. Any other name, or a language rejected by IsLanguageFunc, uses the base
         /// writer.

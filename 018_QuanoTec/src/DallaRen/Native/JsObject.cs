@@ -138,7 +138,7 @@ namespace DallaRen.Native
                     return (bool)NativeValue();
 				case TypeCode.Char:
 				case TypeCode.String:
-                    return NativeValueSource.StringToBoolean((string)NativeValue());
+                    return JsString.StringToBoolean((string)NativeValue());
 				case TypeCode.DateTime:
                     return JsNumberLiteral.IsTruthyNumber(JsDate.ToJsTime((DateTime)NativeValue()));
 				case TypeCode.SByte:
@@ -176,7 +176,7 @@ namespace DallaRen.Native
                     return JsBoolean.BooleanToNumber((bool)NativeValue());
                 case TypeCode.Char:
                 case TypeCode.String:
-                    return NativeValueSource.StringToNumber((string)NativeValue());
+                    return JsString.StringToNumber((string)NativeValue());
                 case TypeCode.DateTime:
                     return JsDate.ToJsTime((DateTime)NativeValue());
                 default:

@@ -21,7 +21,12 @@ namespace DallaRen.Native
 
         internal override bool IsTruthy()
         {
-            return ToString().Length > 0;
+            return StringToBoolean(ToString());
+        }
+
+        internal static bool StringToBoolean(string value)
+        {
+            return value.Length > 0;
         }
 
         internal override bool ToBoolean()
@@ -31,7 +36,12 @@ namespace DallaRen.Native
 
         internal override double ToNumber()
         {
-            string text = ToString().Trim();
+            return StringToNumber(ToString());
+        }
+
+        internal static double StringToNumber(string value)
+        {
+            string text = value.Trim();
             if (text.Length == 0)
             {
                 return 0;

@@ -13,5 +13,6 @@ namespace DallaRen.Native
         public string ReturnNote { get; set; }
         public bool IsStatic { get; set; }
         public string Sample { get; set; }
+        public QuanoTec.Sys.Formula.MemberNoteType NoteType { get; set; }
     }
 }

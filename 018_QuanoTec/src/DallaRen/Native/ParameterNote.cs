@@ -8,5 +8,6 @@ namespace DallaRen.Native
     [Serializable]
     public class ParameterNote : BaseNote
     {
+        public string DefaultValue { get; set; }
     }
 }

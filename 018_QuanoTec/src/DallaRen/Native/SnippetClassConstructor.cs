@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DallaRen.Expressions;
 
 namespace DallaRen.Native
 {
@@ -16,6 +17,14 @@ namespace DallaRen.Native
         {
         }
 
+        /// <summary>片段的实例为 SnippetObject。</summary>
+        internal override JsObject Construct(JsInstance[] args, MemType[] BasicType, IZmScriptVisitor ZmScriptVisitor)
+        {
+            Utilities.SnippetObject obj = new Utilities.SnippetObject(this, GetPrototype());
+            obj.Construct(args, BasicType, ZmScriptVisitor);
+            return obj;
+        }
+
         internal List<string> GetImports()
         {
             return imports;
@@ -24,6 +33,29 @@ namespace DallaRen.Native
         internal void SetImports(List<string> value)
         {
             imports = value ?? new List<string>();
+        }
+
+        private string details = string.Empty;
+
+        /// <summary>片段的引用代码（包名、前后缀脚本），解析前放在源代码之前。</summary>
+        internal string GetDetails()
+        {
+            return details;
+        }
+
+        internal void SetDetails(string value)
+        {
+            details = value ?? string.Empty;
+        }
+
+        /// <summary>处理引用：把引用代码放在源代码之前，解析器由此读到片段引用的声明。</summary>
+        internal string PrepareSource(string code)
+        {
+            if (string.IsNullOrEmpty(details))
+            {
+                return code;
+            }
+            return details + Environment.NewLine + code;
         }
     }
 }

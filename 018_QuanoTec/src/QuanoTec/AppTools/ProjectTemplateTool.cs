@@ -1,6 +1,7 @@
 using QuanoTec.Sys.Model;
 using QuanoTec.Sys.Service;
 using App.Export;
+using DataAccess2;
 
 namespace QuanoTec.AppTools
 {

@@ -1965,6 +1965,32 @@ namespace QuanoTec.Design
         }
 
         /// <summary>
+        /// 切换输出类型：后续写出（含子模型）按该类型输出
+        /// </summary>
+        internal void SetScriptType(string scriptType)
+        {
+            GetTransContext().OutputMode = scriptType;
+        }
+
+        /// <summary>
+        /// The model has no context yet when it first inherits, so the context comes with the
+        /// call; the output type is then kept.
+        /// </summary>
+        internal void SetOutputMode(UiTransWriter writer, string mode, CodeWriter context)
+        {
+            SetTransContext(context);
+            SetOutputMode(writer, mode, true);
+        }
+
+        /// <summary>
+        /// true keeps the given output type; false resets it to the default (empty) output.
+        /// </summary>
+        internal void SetOutputMode(UiTransWriter writer, string mode, bool inherit)
+        {
+            GetTransContext().OutputMode = inherit ? mode : string.Empty;
+        }
+
+        /// <summary>
         /// 登记本模型用到的组件名，生成时按引用导入（同名只记一次）
         /// </summary>
         internal void RegisterComponent(string componentName)

@@ -25,6 +25,14 @@ namespace QuanoTec.Design
         internal string ExtraConfig = string.Empty;
 
         /// <summary>
+        /// Sets the raw script (ScriptText) the binding writes.
+        /// </summary>
+        internal void wzj(string script)
+        {
+            ScriptText = script;
+        }
+
+        /// <summary>
         /// ScriptText is stored under "Value" and ExtraConfig under "Scope". DeserializeFrom reads
         /// the same keys, so rename both together.
         /// </summary>

@@ -45,7 +45,7 @@ namespace QuanoTec.TestLib
         {
             var script = new ScriptParser();
             script.AddPermission(new UIPermission(PermissionState.Unrestricted));
-            script.LoadInternalEnv();
+            script.EndConfigure();
             LoadScriptFile(script, list);
             return script.Execute(script.GetContext().Program, true, option);
         }
@@ -104,7 +104,7 @@ namespace QuanoTec.TestLib
             // An empty list throws here because there is no last file.
             mainItem.FilePath = list[list.Length - 1];
             mainItem.Name = preCompileds[preCompileds.Count - 1].GetQualifiedName();
-            ScriptParser.LoadItem(mainItem, script.GetContext(), true);
+            ScriptParser.Complete(mainItem, script.GetContext(), true);
         }
 
         /// <summary>

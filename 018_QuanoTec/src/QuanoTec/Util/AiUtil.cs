@@ -551,7 +551,7 @@ namespace QuanoTec.Util
             }
             else if(StringUtil.Equal(aitype, modeltype_selfModel))
             {
-                return TalreLio.connector.selfModelConnector.const_self_modelcmd_01;
+                return Core2.ResourceKeys.mg_default_cur_model;
             }
             else {
                 return modelname_default;

@@ -26,6 +26,7 @@ namespace QuanoTec.Util
     {
         private readonly DownloadInfo info;
         private CancellationTokenSource cancel;
+        private Task running;
 
         public event Action<long, long> OnDownload;
         public event Action OnStart;
@@ -52,12 +53,23 @@ namespace QuanoTec.Util
                 info.TaskInfoList.Add(new TaskInfo { downloadUrl = url, filePath = Path.Combine(info.saveDir ?? string.Empty, name) });
             }
             OnStart?.Invoke();
-            Task.Run(() => Run(token));
+            running = Task.Run(() => Run(token));
         }
 
         public void Stop()
         {
             cancel?.Cancel();
+        }
+
+        /// <summary>
+        /// Stops the current download, waits until it has let go of its files, and starts it again
+        /// from the beginning.
+        /// </summary>
+        public void ReStart()
+        {
+            Stop();
+            running?.Wait();
+            Start();
         }
 
         private async Task Run(CancellationToken token)

@@ -176,7 +176,7 @@ namespace QuanoTec.Framework.ETL
 
                     if (oldNullCode == 0 && columnNew.SupportNullCode == 1)
                     {
-                        string typeString = DataTypeMapper.ToDatabaseTypeName(columnPhy.ColumnDbType, database.DbType);
+                        string typeString = SqlScriptBuilder.GetNativeTypeName(columnPhy.ColumnDbType, columnPhy.Length, columnPhy.Precision, columnPhy.Scale, database.DbType);
 
                         sql = ResourceKeys.apoj() + tablePhyName + ResourceKeys.apok() + columnPhy.PhysicalColumnName + ResourceKeys.ahyg() + typeString;
                         if (!SqlExec(database, sql, tablePhyName, sbrMsg)) { return false; }
@@ -385,7 +385,7 @@ namespace QuanoTec.Framework.ETL
                         {
                             if (oldNullCode == 0 && oldColumn.SupportNullCode == 1)
                             {
-                                string dbType = DataTypeMapper.ToDatabaseTypeName(column.ColumnDbType, database.DbType);
+                                string dbType = SqlScriptBuilder.GetNativeTypeName(column.ColumnDbType, column.Length, column.Precision, column.Scale, database.DbType);
 
                                 sql = ResourceKeys.apoj() + tablePhyName + ResourceKeys.apok() + column.PhysicalColumnName + ResourceKeys.ahyg() + dbType;
                                 sql += ResourceKeys.aknd() + column.PhysicalColumnName + ResourceKeys.apou();
@@ -469,7 +469,7 @@ namespace QuanoTec.Framework.ETL
             // column.SupportNullCode is left at 1.
             if (oldValueHolder == 0)
             {
-                string dbType = DataTypeMapper.ToDatabaseTypeName(column.ColumnDbType, database.DbType);
+                string dbType = SqlScriptBuilder.GetNativeTypeName(column.ColumnDbType, column.Length, column.Precision, column.Scale, database.DbType);
                 sql = ResourceKeys.apoj() + tablePhyName + ResourceKeys.apok() + column.PhysicalColumnName + ResourceKeys.ahyg() + dbType;
                 if (!SqlExec(database, sql, tablePhyName, sbrMsg))
                 {
@@ -570,7 +570,7 @@ namespace QuanoTec.Framework.ETL
                 }
                 else if (column.GetNotNullable())
                 {
-                    string dbType = DataTypeMapper.ToDatabaseTypeName(column.ColumnDbType, database.DbType);
+                    string dbType = SqlScriptBuilder.GetNativeTypeName(column.ColumnDbType, column.Length, column.Precision, column.Scale, database.DbType);
                     lstTarget.Add(column.PhysicalColumnName);
                     lstSource.Add(ResourceKeys.aiym() + dbType + ResourceKeys.aknl() + column.PhysicalColumnName);
                 }

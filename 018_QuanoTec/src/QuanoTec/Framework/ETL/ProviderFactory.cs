@@ -8,7 +8,7 @@ namespace QuanoTec.Framework.ETL
     /// <summary>
     /// 按数据库类型创建数据访问对象：SQLite、MySql，其余类型按 SQL Server。
     /// </summary>
-    public static class ProviderFactory
+    public static partial class ProviderFactory
     {
         /// <summary>
         /// 用数据库配置的连接串创建一个新的 IProvider（每次调用都是新的连接对象）

@@ -70,7 +70,7 @@ namespace QuanoTec.Sys.Core
             /// <returns></returns>
             public ZmHash getSelectKeyValues(string plName)
             {
-                return (ZmHash)GetStore().GetListRepository().iul[plName];
+                return (ZmHash)GetStore().GetListRepository().Tables[plName];
             }
             /// <summary>
             /// 执行自定义查询方法，并返回数据列表

@@ -93,13 +93,13 @@ namespace QuanoTec.Sys.Core
             // function list; other statements are skipped.
             foreach (ScopedStatement statement in member.hso.hsk)
             {
-                if (statement.GetContext() != null && statement.GetContext().__nabfbd10daf8965c8860b3582() != null)
+                if (statement.GetContext() != null && statement.GetContext().Method != null)
                 {
-                    FunctionDeclarationStatement function = statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582();
+                    FunctionDeclarationStatement function = statement.GetContext().Method.GetFunction();
                     ZmHash functionInfo = new ZmHash();
                     functionInfo.Add(ResourceKeys.ajsv(), function.Name);
                     FrameRegister.AddFunctionInfo(functionInfo, function);
-                    string functionRemark = ScriptHelpers.ResolveNameFromAnnotations(statement.GetContext().Code, statement.GetContext().__nabfbd10daf8965c8860b3582().__nabfbd10daf8965c8860b3582().GetModifiers().Annotations());
+                    string functionRemark = ScriptHelpers.ResolveNameFromAnnotations(statement.GetContext().Code, statement.GetContext().Method.GetFunction().GetModifiers().Annotations);
                     functionInfo.Set(ResourceKeys.akso(), functionRemark);
                     functions.Add(functionInfo);
                 }

@@ -443,7 +443,7 @@ namespace QuanoTec.Sys.Core
                             string sourceCol = CaseConverter.NormalizeWithUnderscore(pl.Remark);
                             string displayCol = CaseConverter.NormalizeWithUnderscore(pl.ExtraInfo);
 
-                            if (pl.DynamicType == PickListSource.TABLE)
+                            if (pl.DynamicType == PickListDynamicType.Table)
                             {
                                 // Only the first 10 rows are loaded, so an id outside them cannot
                                 // be matched below and falls back to a randomly picked display
@@ -638,7 +638,7 @@ namespace QuanoTec.Sys.Core
                             // This runs for both database and made-up values. A stored id becomes
                             // its display text, and an unknown id becomes a random entry of the
                             // list.
-                            value = ResolveDisplayValue(model, value, pk.PickListNo);
+                            value = ResolveDisplayValue(model, value, pk.MyRootCode);
                         }
                     }
                 }

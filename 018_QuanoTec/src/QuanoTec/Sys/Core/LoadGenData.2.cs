@@ -26,7 +26,7 @@ namespace QuanoTec.Sys.Core
 
             // The replacement map is built once, before any language set is looked at. All three
             // back-end branches share it, whether or not any set matches.
-            Dictionary<string, string> replacements = BuildTemplateReplacements(AppEnvironment.CsharpTemplate(), AppEnvironment.VueTemplate().odv(), AppEnvironment.VueTemplate().odz(), AppEnvironment.VueTemplate().ody(), AppEnvironment.VueTemplate().oee());
+            Dictionary<string, string> replacements = BuildTemplateReplacements(AppEnvironment.CsharpTemplate(), AppEnvironment.VueTemplate().GetAlias(), AppEnvironment.VueTemplate().GetLanguage(), AppEnvironment.VueTemplate().GetIconPath(), AppEnvironment.VueTemplate().GetUrl());
             // Each language set is handled on its own, and a set whose Language matches no branch
             // is skipped without any output. The export folders depend only on ExportPathOverride
             // and fixed keys, not on the set. Two sets of the same type therefore write to the

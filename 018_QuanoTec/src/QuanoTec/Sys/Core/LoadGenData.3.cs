@@ -712,7 +712,7 @@ namespace QuanoTec.Sys.Core
 				List<BaseModel> source = new List<BaseModel>();
 				BaseModel target = AutoListComponent.BuildSearchModel(page, source, page.FormFieldMap());
 				Dictionary<string, string> dictionary = new Dictionary<string, string>();
-				html = CodeWriterBase.BuildModelResult(target, DallaRen.LanguageType.WebVueHtml, TemplateEngine.Vue, dictionary).ypz().ToString();
+				html = CodeWriterBase.BuildModelResult(target, DallaRen.LanguageType.WebVueHtml, TemplateEngine.Vue, dictionary).CurrentWriter().ToString();
 				return true;
 			}
 			return false;
@@ -809,7 +809,7 @@ namespace QuanoTec.Sys.Core
 			// Each section gets a fresh writer so the middle and extra outputs do not contain the
 			// tail text or each other.
 			uiTransWriter = new UiTransWriter(generator.ScriptLanguage());
-			generator.__n41791ae7a8d2435c2ea8e34f(uiTransWriter);
+			generator.WriteCoreSections(uiTransWriter);
 			middleCode = uiTransWriter.ToString();
 			uiTransWriter = new UiTransWriter(generator.ScriptLanguage());
 			generator.WriteExtraVariables(uiTransWriter);

@@ -523,7 +523,7 @@ namespace QuanoTec.Sys.Core
                 }
                 AttachScriptCallbacks(rzmdc, codelist.ToArray(), runImp);
 
-                rzmdc.Compile(rzmdc.GetContext().CurrentUnit, true, GenCodeDataSql, dctFile);
+                rzmdc.GenerateCodeFiles(rzmdc.GetContext().Program, true, GenCodeDataSql, dctFile);
             }
             return rzmdc;
         }

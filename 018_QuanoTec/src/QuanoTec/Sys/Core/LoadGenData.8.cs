@@ -741,7 +741,7 @@ namespace QuanoTec.Sys.Core
                 buffer.Output.AppendLine(_Empty);
                 buffer.Output.AppendLine(dataCache.GetGlobalSettings().AppStyle);
             }
-            string contextCss = dataCache.GetContextInfo().vjr();
+            string contextCss = dataCache.GetContextInfo().Template;
             if (!string.IsNullOrEmpty(contextCss))
             {
                 buffer.Output.AppendLine(_Empty);
@@ -793,7 +793,7 @@ namespace QuanoTec.Sys.Core
                     {
                         StringBuilder sbBlocks = new StringBuilder();
                         CodeGenerator.AppendLanguageBlocks(langSet.Language, false, false, sbBlocks, langSet.TargetType, dataCache.GetThemeName());
-                        cssWriter.Writer().gmk(sbBlocks);
+                        cssWriter.Writer().WriteBuilder(sbBlocks);
                     }
                     else if (langSet.TargetType == TransType.Weex || langSet.TargetType == TransType.ReactNative)
                     {
@@ -814,13 +814,13 @@ namespace QuanoTec.Sys.Core
                                 sbEntries.AppendLine(_s_entry_close);
                             }
                         }
-                        cssWriter.Writer().gmk(sbEntries);
+                        cssWriter.Writer().WriteBuilder(sbEntries);
                     }
                     if (globalCss == null)
                     {
                         globalCss = BuildGlobalCss(dataCache);
                     }
-                    cssWriter.tnl(cssWriter.Writer, globalCss);
+                    cssWriter.WriteCss(cssWriter.Writer(), globalCss);
                     cssWriter.SetFileBaseName(_s_language_file_name);
                     // In debug mode the file is saved into the project instead of being written to
                     // the output folder. For UniApp this leaves cssText empty, so its script file
@@ -863,7 +863,7 @@ namespace QuanoTec.Sys.Core
                     pageWriter.SetBaseNamespace(pageWriter.DefaultCategoryCodeName());
                     pageWriter.SetSubNamespace(pageWriter.ConfiguredAppName());
                     pageWriter.skipLevels = 3;
-                    pageWriter.yup(cssText);
+                    pageWriter.SetAppConfigText(cssText);
                     pageWriter.SetFileBaseName(_s_language_file_name);
                     pageWriter.InitializeWriter();
                     pageWriter.SaveFile();

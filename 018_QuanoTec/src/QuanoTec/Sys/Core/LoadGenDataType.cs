@@ -172,5 +172,32 @@ namespace QuanoTec.Sys.Core
         /// CopyWebJsCss is 50, the highest value. The trailing comma is legal C#.
         /// </summary>
         CopyWebJsCss,
+
+        /// <summary>
+        /// The page currently selected, before it is narrowed to OnlyCurSelectForm,
+        /// OnlyCurSelectFreePage or OnlyCurSelectFreeReport by its key_type (51). Declared before
+        /// the aliases below so it takes the next value after CopyWebJsCss.
+        /// </summary>
+        OnlyCurSelect,
+
+        // Other names the callers use for the same kinds (same values).
+        All = IsGenAll,
+        AllComponts = GenAllCompontents,
+        ThemeCss = AppThemeCss,
+        AppCommonJs = GenAppCommonJs,
+        OnlyCurEntityMapperService = EntityMapperService,
+        OnlyCurSelectForm = Form,
+        FormToTable = Form,
+        OnlyCurSelectFreePage = FreePage,
+        OnlyCurSelectFreeReport = Report,
+        WebStartUp = StartUp,
+        MobiConfigCommon = WinConfigCommon,
+        JsListen = RunTimeScript,
+        DoDbBackUp = DbBackUp,
+        OnlyRelease = CopyToTemplate,
+        AllWorkFlow = AllWorkFlows,
+        OnlyCurSelectWorkFlow = WorkFlow,
+        WebAppZmrun = InitWebApp,
+        Electron = InitElectron,
     }
 }

@@ -48,4 +48,12 @@ namespace QuanoTec.Sys.DAL
         public static readonly string _SetTableName = "_SetTableName";
         public static readonly string UserTable = "UserTable";
     }
+
+    public static partial class ScDataBaseInfo
+    {
+        public static partial class Columns
+        {
+            public static readonly string RecordId = "RecordId";
+        }
+    }
 }

@@ -480,6 +480,11 @@ namespace QuanoTec.Sys.DAL
             };
             }
         }
+        /// <summary>
+        /// 全局设置表名，以及以一个条件结尾的查询（后面可以直接接 and 条件）
+        /// </summary>
+        private const string SYS_GLOBAL = "SYS_GLOBAL";
+        private const string SELECT_SQL = "SELECT * FROM " + SYS_GLOBAL + " WHERE 1=1";
         protected override string TableName { get { return SYS_GLOBAL; } }
         /// <summary>
         /// Restricts every listing built on it to rows with IsDeleted=0.

@@ -449,12 +449,12 @@ namespace QuanoTec.Sys.Formula
                         // Operator. Otherwise it is found by function name.
                         if (next == null)
                         {
-                            func = ScriptHelpers.FindFunctionByAnnotation(jsObj.GetClassConstructor().grp(), c.Operator);
+                            func = ScriptHelpers.FindFunctionByAnnotation(jsObj.GetClassConstructor().Declaration, c.Operator);
 
                         }
                         else
                         {
-                            func = ScriptHelpers.FindFunctionByName(jsObj.GetClassConstructor().grp(), c.Operator);
+                            func = ScriptHelpers.FindFunctionByName(jsObj.GetClassConstructor().Declaration, c.Operator);
 
                         }
 
@@ -600,7 +600,7 @@ namespace QuanoTec.Sys.Formula
             // A VariableStoreObject result is unwrapped before being stored for the HTML step.
             if (context1 is VariableStoreObject)
             {
-                htmlContext = (context1 as VariableStoreObject).Store.jph();
+                htmlContext = (context1 as VariableStoreObject).Store.Value;
             }
 
             HttpContextStatic.SetCurrentItem(ResourceKeys.ajbz(), htmlContext);

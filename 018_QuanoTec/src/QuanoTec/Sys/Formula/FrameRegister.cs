@@ -130,7 +130,7 @@ namespace QuanoTec.Sys.Formula
             App.Scripting.ListConstructor listConstructor = new App.Scripting.ListConstructor(global);
             global.SetInstance(App.Scripting.ListConstructor.ListClassName, listConstructor);
             global.SetInstance(ResourceKeys.bbih(), listConstructor);
-            global.SetInstance(DbModelConstructor.ClassName, new DbModelConstructor(global));
+            global.SetInstance(DbModelConstructor.ModelTypeName, new DbModelConstructor(global));
             global.SetInstance(AppGlobalConstructor.ConstructorName, new AppGlobalConstructor(global));
             global.SetInstance(RequestTokenConstructor.ClassName, new RequestTokenConstructor(global));
             // As above, one instance is registered under two names.
@@ -144,7 +144,7 @@ namespace QuanoTec.Sys.Formula
             global.SetInstance(VariableStoreConstructor.TypeName, new VariableStoreConstructor(global));
             global.SetInstance(HolderConstructor.HolderTypeName, new HolderConstructor(global));
             global.SetInstance(Annotations.ListConstructor.className, new Annotations.ListConstructor(global));
-            global.SetInstance(UtilityConstructor.ClassName, new UtilityConstructor(global));
+            global.SetInstance(UtilityConstructor.ntj, new UtilityConstructor(global));
             global.SetInstance(ValidationConstructor.ClassName, new ValidationConstructor(global));
             global.SetInstance(SocketConstructor.ClassName, new SocketConstructor(global));
             global.SetInstance(ExcelJsConstructor.ClassName, new ExcelJsConstructor(global));
@@ -194,7 +194,7 @@ namespace QuanoTec.Sys.Formula
             // Built from a fresh parser's run-model global; GetAllClassMethodListByGlobal needs a
             // non-null JsGlobal.
             ScriptParser m = new ScriptParser();
-            return GetAllClassMethodListByGlobal(m.GetRunModelGlobal() as JsGlobal);
+            return GetAllClassMethodListByGlobal(m.GetGlobal() as JsGlobal);
         }
         /// <summary>
         /// 获取本配置的所有类名的信息
@@ -1147,7 +1147,7 @@ namespace QuanoTec.Sys.Formula
             {
                 methodIndex++;
                 bool isHead = methodIndex == 0;
-                if (item.Body.Count > 0)
+                if (item.TypeDeclarations.Count > 0)
                 {
                     MemberDeclaration firstClassNote = ScriptHelpers.FindScriptUnit(item);
                     if (firstClassNote != null)
@@ -1160,7 +1160,7 @@ namespace QuanoTec.Sys.Formula
                         if (isHead && requireClassMsg.ContainsKey(key))
                         {
                             disasJson.Set(ResourceKeys.boqo(), firstClassNote.GetName());
-                            disasJson.Set(ResourceKeys.boqp(), firstClassNote.GetMemType().FormatCode);
+                            disasJson.Set(ResourceKeys.boqp(), firstClassNote.GetMemType().ToString());
                             // jsonIds is stored by reference, so the member lists edited for later
                             // units are also visible through disasJson.
                             disasJson.Set(ResourceKeys.booz(), jsonIds);
@@ -1255,7 +1255,7 @@ namespace QuanoTec.Sys.Formula
         /// </summary>
         internal static void AddFunctionInfo(ZmHash item, FunctionDeclarationStatement fn)
         {
-            item.Set(ResourceKeys.aksl(), fn.GetReturnType().FormatCode);
+            item.Set(ResourceKeys.aksl(), fn.GetReturnType().ToString());
             item.Set(ResourceKeys.aksm(), ResourceKeys.ahpr());
             item.Set(ResourceKeys.aksn(), ResourceKeys.ahpr());
             item.Set(ResourceKeys.akso(), ResourceKeys.ahpr());
@@ -1266,7 +1266,7 @@ namespace QuanoTec.Sys.Formula
             {
                 var para = new ZmHash();
                 para.Add(ResourceKeys.ajsv(), item1.GetName());
-                para.Add(ResourceKeys.akss(), item1.GetParameterType().FormatCode);
+                para.Add(ResourceKeys.akss(), item1.GetParameterType().ToString());
                 para.Add(ResourceKeys.akst(), ResourceKeys.ahpr());
                 para.Add(ResourceKeys.akso(), ResourceKeys.ahpr());
                 parameters.Add(para);

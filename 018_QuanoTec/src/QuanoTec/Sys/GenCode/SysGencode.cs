@@ -12,6 +12,9 @@ namespace QuanoTec.Sys.GenCode
         internal QuanoTec.Sys.Core.TransType TargetType { get; set; }
         internal string CodeName { get; set; }
         internal Dictionary<string, string> ExtraValues { get; set; }
+        // 样式变量（名称 -> 值，逐条写成样式条目）与生成文件的工作目录
+        internal Dictionary<string, string> StyleVariables { get; set; } = new Dictionary<string, string>();
+        internal string WorkPath { get; set; }
         // 其他文件按下列名称读取上面的模板、平台与代码名
         internal ZmTemplate.TemplateEngine tsz() => Template;
         internal QuanoTec.Sys.Core.TransType tta() => TargetType;

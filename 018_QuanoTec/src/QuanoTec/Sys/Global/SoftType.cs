@@ -9,6 +9,8 @@ namespace QuanoTec.Sys.Global
 
         NetWork,
 
-        Platform
+        Platform,
+
+        SaaSMES
     }
 }

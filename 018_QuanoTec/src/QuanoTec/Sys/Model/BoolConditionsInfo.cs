@@ -129,11 +129,11 @@ namespace QuanoTec.Sys.Model
             // also goes into the design group below.
             ScriptString = (hide ? ResourceKeys.EmptyText() : ResourceKeys.ConditionPrefix) + json;
             var section = new StatementGroup();
-            section.SetSerialNo(SNO.NEW);
-            section.SetIndex(0);
-            section.SetName(ResourceKeys.EmptyText());
-            section.Text = ResourceKeys.BoolConditionText;
-            section.SetLevel(0);
+            section.Separator(SNO.NEW);
+            section.Kind(0);
+            section.Caption(ResourceKeys.EmptyText());
+            section.Text(ResourceKeys.BoolConditionText);
+            section.Mode(0);
 
             // hide picks the invocation target, so the design data records which kind of condition
             // this is.
@@ -145,15 +145,15 @@ namespace QuanoTec.Sys.Model
         Invocation GetConditionInfo(string json, bool hide)
         {
             var bt = new Invocation();
-            bt.Target = hide ? ResourceKeys.HiddenConditionTarget : ResourceKeys.ShownConditionTarget;
+            bt.Target(hide ? ResourceKeys.HiddenConditionTarget : ResourceKeys.ShownConditionTarget);
             var tester = new ContainerReader();
             tester.SetKind(ResourceKeys.ConditionReaderKind);
-            tester.SetContent(json);
-            tester.SetPrefix(ResourceKeys.EmptyText());
-            tester.SetSuffix(ResourceKeys.EmptyText());
-            tester.SetFilter(ResourceKeys.EmptyText());
-            tester.SetFormat(ResourceKeys.EmptyText());
-            bt.Reader = tester;
+            tester.SetPath(json);
+            tester.SetColumn(ResourceKeys.EmptyText());
+            tester.SetTable(ResourceKeys.EmptyText());
+            tester.SetSchema(ResourceKeys.EmptyText());
+            tester.SetParameter(ResourceKeys.EmptyText());
+            bt.Source = tester;
 
             bt.ArgumentSegments = new Operand();
 

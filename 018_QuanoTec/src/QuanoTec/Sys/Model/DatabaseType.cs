@@ -36,6 +36,14 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// SQLite
         /// </summary>
-        SQLite = 6
+        SQLite = 6,
+
+        // Other names the callers use for the same database kinds (same stored values).
+        SQLSERVER = SqlServer,
+        MsSql = SqlServer,
+        MYSQL = MySql,
+        SQLITE = SQLite,
+        MDB_Sqlite = SQLite,
+        SqliteOri = SQLite
     }
 }

@@ -46,8 +46,11 @@ namespace QuanoTec.Sys.Model
 
         DECIMAL,
 
-        TIMESTAMP
+        TIMESTAMP,
 
+        // Other names the callers use for DATE and DATETIME (same values).
+        DbDate = DATE,
+        DbDateTime = DATETIME
 
     }
 }

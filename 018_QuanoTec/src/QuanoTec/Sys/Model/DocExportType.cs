@@ -45,6 +45,8 @@ namespace QuanoTec.Sys.Model
         /// </summary>
         SoftEnvironment = 7,
 
+        System = 8,
+
         
         /// <summary>
         /// SimpleDoc is 30, so 8 to 29 are free after SoftEnvironment (7).

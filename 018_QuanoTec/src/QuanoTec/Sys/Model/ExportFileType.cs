@@ -12,6 +12,11 @@ namespace QuanoTec.Sys.Model
         Md,
         Json,
         Mind,
-        Excel
+        Excel,
+
+        // Lower-case names the callers use for the same types.
+        word = Word,
+        md = Md,
+        json = Json
     }
 }

@@ -13,6 +13,11 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// 软件开发人员创建的数据
         /// </summary>
-        UserCreate
+        UserCreate,
+
+        /// <summary>
+        /// Another name the callers use for UserCreate.
+        /// </summary>
+        Create = UserCreate
     }
 }

@@ -16,6 +16,7 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// 自定义页面模板
         /// </summary>
-        Custom
+        Custom,
+        Portal
     }
 }

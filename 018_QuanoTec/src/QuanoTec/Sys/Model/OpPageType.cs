@@ -17,5 +17,17 @@ namespace QuanoTec.Sys.Model
         Report = 3,
 
         FreePage=4,
+
+        Add = 5,
+
+        Window = 6,
+
+        ReportList = 7,
+
+        FormList = 8,
+
+        ReportRow = 9,
+
+        BrowseRow = 10,
     }
 }

@@ -34,6 +34,7 @@ namespace QuanoTec.Sys.Model
         /// 虚拟操作
         /// </summary>
         Virtual = 5,
+        Normal = 6,
 
         /// <summary>
         /// 子表操作 11 12 13 14 15 16

@@ -82,6 +82,8 @@ namespace QuanoTec.Sys.Model
 
         ServerCutInStartScript,
 
-        ServerCutInEndScript
+        ServerCutInEndScript,
+        FormPicker,
+        SubFormPicker
     }
 }

@@ -23,6 +23,12 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// 9 最小
         /// </summary>
-        Leaf = 9
+        Leaf = 9,
+
+        // Other names the callers use for the same levels (same stored values).
+        levelRoot = Root,
+        levelCommon = Common,
+        levelMain = Only,
+        levelLeaf = Leaf
     }
 }

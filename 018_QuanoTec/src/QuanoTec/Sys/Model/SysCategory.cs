@@ -13,6 +13,8 @@ namespace QuanoTec.Sys.Model
     public class SysCategory : PackageRemarkModelBase
     {
         private string _Alias;
+        // 菜单分类的固定值；与隐藏的字符串一样，取值是自身的名字
+        internal static readonly string YimsMenuRname = "YimsMenuRname";
 
         /// <summary>
         /// 是否忽略名称的写入

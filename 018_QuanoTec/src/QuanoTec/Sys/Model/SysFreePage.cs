@@ -19,6 +19,8 @@ namespace QuanoTec.Sys.Model
     public class SysFreePage : PageModelBase
     {
         internal const string ModelName = "自由页面";
+        // 三栏页面的类型条件；与隐藏的字符串一样，取值是自身的名字
+        internal static readonly string Free3ColumnType = "Free3ColumnType";
         private int _SortIndex;
         private string _PageCode2;
         private SysMaster _MasterPage;

@@ -83,6 +83,40 @@ namespace QuanoTec.Sys.Model
             get { return JsonHelper.JsonToHash(ListPageConfigsJson); }
         }
 
+        private string _extraCssJson;
+        private readonly List<string> _genPluginNames = new List<string>();
+
+        /// <summary>
+        /// 附加样式列表（JSON 数组，每项的样式键是一段 CSS）；未设置时为 null
+        /// </summary>
+        public string qak() { return _extraCssJson; }
+
+        /// <summary>
+        /// 名为 pluginName 的插件是否生成代码（在生成插件名单中）
+        /// </summary>
+        public bool qbp(string pluginName) { return _genPluginNames.Contains(pluginName); }
+
+        // 以下由页面代码（PageCodeWriter、GenProjectCoreConsoleStart）按原名读取，写入应用配置；未设置时为 null 或 0。
+        /// <summary>应用标题（配置与默认路由中写出）</summary>
+        public string caqa { get; set; }
+        /// <summary>应用配置中紧随标题写出的两项与默认分类名之后的一项</summary>
+        public string capz { get; set; }
+        public string capy { get; set; }
+        public string capp { get; set; }
+        /// <summary>入口脚本代码（其中的类脚本被剥离后与客户端 JS 方法合并）</summary>
+        public string capl { get; set; }
+        private int _openFirst;
+        private int _openSecond;
+        private string _openThird;
+        private string _weexRoot;
+        /// <summary>打开设置的前两个数值，原样写入配置</summary>
+        public int qcn() { return _openFirst; }
+        public int qco() { return _openSecond; }
+        /// <summary>打开设置的第三项；为空时调用方写默认值</summary>
+        public string qcp() { return _openThird; }
+        /// <summary>Weex 路由的根前缀</summary>
+        public string qct() { return _weexRoot; }
+
         private string _caption;
         public string GetCaption() { return _caption; }
         public void SetCaption(string value) { _caption = value; }

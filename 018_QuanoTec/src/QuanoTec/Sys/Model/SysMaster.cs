@@ -751,6 +751,14 @@ namespace QuanoTec.Sys.Model
         internal DesignTypeEnum GetDesignType() { return __fx__designType; }
         internal void SetDesignType(DesignTypeEnum value) { __fx__designType = value; }
 
+        /// <summary>
+        /// 数据来源类型：母版页指定了视图路径(ViewPath)时为视图，否则为数据表。
+        /// </summary>
+        internal SourceKind GetSourceKind()
+        {
+            return string.IsNullOrEmpty(ViewPath) ? SourceKind.Table : SourceKind.View;
+        }
+
         public bool IsOnLineDesignType
         {
             // Only DesignTypeEnum.OnLine counts. A design type that was never read keeps the

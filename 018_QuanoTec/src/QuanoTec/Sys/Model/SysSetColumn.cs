@@ -72,6 +72,14 @@ namespace QuanoTec.Sys.Model
         private int ccvt7;
         private int ccvt8;
         internal const string FieldSeparator = "~-~";
+        // 公共字段的固定类型条件（全局ID、登录用户）；与隐藏的字符串一样，取值是自身的名字
+        internal static readonly string GlobalID = "GlobalID";
+        internal static readonly string UserBaseSNO = "UserBaseSNO";
+
+        // 长度、精度、小数位的简写
+        internal int L => Length;
+        internal int P => Precision;
+        internal int S => Scale;
         #endregion
 
         /// <summary>

@@ -19,6 +19,8 @@ namespace QuanoTec.Sys.Model
     public class SysSetConnector : PackageRemarkModelBase
     {
         #region ==属性==
+        // 端口系统数据库类型的条件；与隐藏的字符串一样，取值是自身的名字
+        internal static readonly string PortSystemDBType = "PortSystemDBType";
         private string _code;
 
         /// <summary>

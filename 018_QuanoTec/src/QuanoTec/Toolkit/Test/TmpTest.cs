@@ -1615,8 +1615,8 @@ namespace QuanoTec.Toolkit.Test
         private static void ParseTextDesigner()
         {
             TextDesigner designer = new TextDesigner();
-            designer.Rule.xaf.xat = ResourceKeys.bcne();
-            PageBuilder.ParseAndFindPage(ResourceKeys.bcnf(), designer.Rule);
+            designer.Rule.ContentField.Title = ResourceKeys.bcne();
+            PageBuilder.ParseAndFindPage(ResourceKeys.bcnf(), new global::Models.DataListModel());
         }
 
         public static string Testaddsubform()

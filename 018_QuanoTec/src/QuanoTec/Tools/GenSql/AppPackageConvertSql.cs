@@ -284,9 +284,9 @@ namespace QuanoTec.Tools.GenSql
         /// </summary>
         private void getTables_Views_Run(List<string> al_run_table, List<string> al_run_view)
         {
-            foreach (var item in TableLogics.Keys)
+            foreach (var item in DictView.Keys)
             {
-                QuanoTec.Sys.Model.SysSetTable sysSetTable = TableLogics[item];
+                QuanoTec.Sys.Model.SysSetTable sysSetTable = DictView[item];
                 if (sysSetTable.EntityType == QuanoTec.Sys.Model.EntityTableType.View
                     || sysSetTable.EntityType == QuanoTec.Sys.Model.EntityTableType.CustomView)
                 {

@@ -13,6 +13,7 @@ using QuanoTec.Sys.Service;
 using QuanoTec.Sys.Global;
 using Core;
 using Utilities;
+using Logger = QuanoTec.Util.Com.Logger;
 
 namespace QuanoTec.WebApp.PortalBase
 {

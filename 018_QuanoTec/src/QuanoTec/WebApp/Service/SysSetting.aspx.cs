@@ -290,7 +290,7 @@ namespace QuanoTec.WebApp.Service
                 foreach (SysSetting s in syssettings)
                 {
                     // The loop does not break, so the last setting with Level Message is used.
-                    if (s.Level == SysType.Message)
+                    if (s.Level == ProjectLevelType.Only)
                     {
                         message = s;
                     }

@@ -117,7 +117,7 @@ namespace QuanoTec.WebStart.Controllers
                 Model.litICPCode = ResourceKeys.DefaultValue();
             }
 
-            if (AppEnvironment.CurSoftType == AppSoftType.SaaSMES)
+            if (AppEnvironment.CurSoftType == SoftType.SaaSMES)
             {
                 Model.LoginUserId = AppEnvironment.DefaultTemplateName();
                 Model.LoginPassword = AppEnvironment.DefaultTemplateFolder();

@@ -97,7 +97,7 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetColumn> fixedColList;
             // The cast selects the base-class FetchRecord that filters by fixed-column type, here
             // the global ID.
-            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession,SysSetColumn.GlobalID,out fixedColList, ref sbErr))
+            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(),SysSetColumn.GlobalID,out fixedColList, ref sbErr))
             {
                 // Labels read "TableAlias_ColumnAlias". A column whose table is not in tableList
                 // gets a label starting with "_".
@@ -107,7 +107,7 @@ namespace QuanoTec.WebStart.Controllers
 
             //取公共字段配置的列表，固定类型是登录用户
             List<SysSetColumn> fixedColList2;
-            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession, SysSetColumn.UserBaseSNO, out fixedColList2, ref sbErr))
+            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), SysSetColumn.UserBaseSNO, out fixedColList2, ref sbErr))
             {
                 ViewData["fixedColList2"] = PickListUtil.BuildPickListArray<SysSetColumn>(fixedColList2, c => c.SNO,
                 c => getTableText(tableList, c.TableSNO) + '_' + c.Alias);
@@ -150,13 +150,13 @@ namespace QuanoTec.WebStart.Controllers
             List<SysFreePage> pageList;
             // Appending "" turns the type constant into a string, which selects the overload that
             // filters pages by type.
-            if (((BasicCoreBase<SysFreePage, FreePageService, SysFreePageDAL>)BasicInstance<FreePageService>.Instance).FetchRecord(CurrentSession, SysFreePage.Free3ColumnType + "", out pageList, ref sbErr))
+            if (((BasicCoreBase<SysFreePage, FreePageService, SysFreePageDAL>)BasicInstance<FreePageService>.Instance).FetchRecord(CurrentSession.GetCultureId(), SysFreePage.Free3ColumnType + "", out pageList, ref sbErr))
             {
                 ViewData["pageList"] = PickListUtil.BuildPickListArray<SysFreePage>(pageList, c => c.SNO, c => c.Name + '_' + c.Alias);
             }
 
             List<SysSetConnector> dsList;
-            if (BasicInstance<ConnectorService>.Instance.FetchRecord(CurrentSession,SysSetConnector.PortSystemDBType+"", out dsList, ref sbErr))
+            if (BasicInstance<ConnectorService>.Instance.FetchRecord(CurrentSession.GetCultureId(),SysSetConnector.PortSystemDBType+"", out dsList, ref sbErr))
             {
                 ViewData["connList"] = PickListUtil.BuildPickListArray<SysSetConnector>(dsList, c => c.SNO, c => c.Name + '_' + c.Alias);
             }

@@ -57,6 +57,41 @@ namespace com.jalvanix.ixritec.appcom.common.framework {
             return file;
         }
 
+        /// <summary>
+        /// Reads up to len bytes from a file opened by OpenBytesRead; fewer at the end of the file.
+        /// </summary>
+        public byte[] ReadBytes(int len) {
+            return ((BinaryReader)_fileHandle).ReadBytes(len);
+        }
+
+        /// <summary>
+        /// Writes the bytes to a file opened by OpenBytesWrite.
+        /// </summary>
+        public void WriteBytes(byte[] bytes) {
+            ((BinaryWriter)_fileHandle).Write(bytes);
+        }
+
+        /// <summary>
+        /// Reads the next line of a file opened by OpenTextRead; null at the end of the file.
+        /// </summary>
+        public string ReadLine() {
+            return ((StreamReader)_fileHandle).ReadLine();
+        }
+
+        /// <summary>
+        /// Writes the text and a line break to a file opened by OpenTextWrite.
+        /// </summary>
+        public void WriteLine(string text) {
+            ((StreamWriter)_fileHandle).WriteLine(text);
+        }
+
+        /// <summary>
+        /// Closes the file (written data is flushed).
+        /// </summary>
+        public void Close() {
+            ((IDisposable)_fileHandle).Dispose();
+        }
+
         public static string GetSeparator() {
             return Path.DirectorySeparatorChar.ToString();
         }

@@ -17,6 +17,10 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         /// </summary>
         internal int RecordCount { get; set; }
 
+        internal void SetPageSize(int value) { PageSize = value; }
+        internal void SetPageNumber(int value) { PageNumber = value; }
+        internal void SetRecordCount(int value) { RecordCount = value; }
+
         /// <summary>
         ///  分页构造函数
         /// </summary>

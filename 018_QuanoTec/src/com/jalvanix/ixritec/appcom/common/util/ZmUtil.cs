@@ -9,7 +9,7 @@ namespace com.jalvanix.ixritec.appcom.common.util
     /// 通用工具类: value conversion, date bounds, unix time (milliseconds, as DateTimeUtil) and
     /// process running. Null, DBNull and empty text convert to 0 (or null for the nullable forms).
     /// </summary>
-    public class ZmUtil
+    public partial class ZmUtil
     {
         private static bool IsEmpty(object val)
         {
