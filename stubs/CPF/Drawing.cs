@@ -16,7 +16,7 @@ namespace CPF.Drawing
 
         public Color(byte r, byte g, byte b, byte a = 255) { R = r; G = g; B = b; A = a; }
 
-        /// <summary>Parses "#RRGGBB" or "#RRGGBBAA".</summary>
+        /// <summary>Parses "#RGB", "#RRGGBB" or "#RRGGBBAA".</summary>
         public static Color Parse(string s)
         {
             s = s.Trim();
@@ -27,6 +27,7 @@ namespace CPF.Drawing
                 return n.Length >= 4 ? new Color(B(0), B(1), B(2), B(3)) : new Color(B(0), B(1), B(2));
             }
             s = s.TrimStart('#');
+            if (s.Length == 3) s = string.Concat(s[0], s[0], s[1], s[1], s[2], s[2]);
             byte H(int i) => byte.Parse(s.Substring(i, 2), NumberStyles.HexNumber);
             return s.Length >= 8 ? new Color(H(0), H(2), H(4), H(6)) : new Color(H(0), H(2), H(4));
         }

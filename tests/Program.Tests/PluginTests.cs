@@ -25,6 +25,7 @@ namespace Program.Tests
     /// The plug-ins reached the way the program reaches them: services from
     /// PluginStartup.ConfigureServices, then the core's helpers.
     /// </summary>
+    [Collection("SettingsFile")] // the programs' starts set the same static services
     public class PluginTests
     {
         static PluginTests()

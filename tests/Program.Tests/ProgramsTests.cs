@@ -10,6 +10,9 @@ using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using Xunit;
 
+// The programs under test write to the console and to process-wide statics, so test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Program.Tests
 {
     /// <summary>
@@ -140,6 +143,9 @@ namespace Program.Tests
         static Run Torranex(params string[] args)
         {
             MethodInfo main = Assembly.Load("torranex").GetType("torranex.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            // each run starts as a fresh process would: Main registers the designer models anew
+            Core.ModelRegistry2.Instance = (Core.ModelRegistry2)Activator.CreateInstance(typeof(Core.ModelRegistry2), true);
+            Core.ModelRegistry.Instance = (Core.ModelRegistry)Activator.CreateInstance(typeof(Core.ModelRegistry), true);
             return Capture(() => main.Invoke(null, new object[] { args }));
         }
 

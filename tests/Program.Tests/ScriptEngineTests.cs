@@ -15,8 +15,16 @@ namespace Program.Tests
     /// configure a ScriptParser, parse the script text into a compilation unit, then call the
     /// function a ScriptBinding names with the binding's members as arguments.
     /// </summary>
+    [Collection("SettingsFile")] // the programs' starts set the frame register the engine reads
     public class ScriptEngineTests
     {
+        public ScriptEngineTests()
+        {
+            // the engine bare, as before any program start: a started frame register adds its
+            // server script class, whose script text is made of hidden keys in this build
+            LibRegister.Current = null;
+        }
+
         const string Calc =
             "class Calc {\n" +
             "  static int add(int a, int b) { int c = a * 2; if (c > b) { return c - b; } else { return b + 1; } }\n" +

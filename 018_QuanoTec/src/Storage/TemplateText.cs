@@ -214,9 +214,14 @@ namespace Storage
             {
                 return null;
             }
+            // A single value, bare or in parentheses, stands alone.
             if (items.Count == 1)
             {
                 return items[0];
+            }
+            if (items.Count == 3 && items[0] is TextNode2 && items[2] is TextNode2)
+            {
+                return items[1];
             }
             ListNode list = new ListNode();
             foreach (Tag item in items)

@@ -1432,7 +1432,7 @@ namespace QuanoTec.Sys.Global
         /// <summary>
         /// Builds a semicolon-joined connection string. SQLite gets neither database name nor user,
         /// but does get the password when one is given. For example, SQLite with source "a.db" and
-        /// no password gives "Data Source=a.db;Integrated Security=True;Connection Timeout=60".
+        /// no password gives "Data Source=a.db;Default Timeout=60".
         /// MySQL adds MySqlExtraOption, and every other type adds "Integrated Security=False" plus
         /// OtherExtraOption; empty options are left out.
         /// </summary>
@@ -1451,8 +1451,8 @@ namespace QuanoTec.Sys.Global
                 connStrList.Add(string.Format("pwd={0}", cfgUserPwd));
             if (cfgDbType == DatabaseType.SQLite)
             {
-                connStrList.Add(string.Format("Integrated Security=True"));
-                connStrList.Add(string.Format("Connection Timeout=60"));
+                // Microsoft.Data.Sqlite refuses "Integrated Security" and names the timeout "Default Timeout"
+                connStrList.Add(string.Format("Default Timeout=60"));
             }
             else if (cfgDbType == DatabaseType.MySql)
             {

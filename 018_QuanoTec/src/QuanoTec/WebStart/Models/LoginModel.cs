@@ -20,6 +20,7 @@ namespace QuanoTec.WebStart.Models
         public string slLang { get; set; }
         public string litCountPluginCode { get; set; }
         public string litICPCode { get; set; }
+        public string litOTP { get; set; }
         public string OneTimePassword { get; set; }
         public string LoginUserId { get; set; }
         public string LoginPassword { get; set; }
