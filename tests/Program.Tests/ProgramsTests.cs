@@ -192,6 +192,66 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Task_Exec_runs_the_task_of_the_given_number()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("task", "Exec", "-t", "7");
+
+            Assert.Contains("任务操作命令:Exec 执行的内容:7", run.Output);
+            if (run.Error == null)
+            {
+                // no task 7 stands in the project database
+                Assert.Contains("任务不存在7", run.Output);
+                Assert.Contains("完成", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+            else
+            {
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
+        public void Job_QueryAll_lists_the_jobs_of_the_current_project()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("job", "QueryAll");
+
+            Assert.Contains("作业操作命令:QueryAll", run.Output);
+            Assert.DoesNotContain("执行的内容", run.Output);
+            if (run.Error == null)
+            {
+                Assert.Contains("完成", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+            else
+            {
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
+        public void Job_Exec_of_a_name_no_job_holds_stops_with_minus_one()
+        {
+            SetProjectList(new List<SysProject> { Shop() });
+
+            Run run = Torranex("job", "Exec", "-t", "job8");
+
+            Assert.Contains("作业操作命令:Exec 执行的内容:job8", run.Output);
+            if (run.Error == null)
+            {
+                Assert.Contains("找不到该作业：job8", run.Output);
+                Assert.Equal(-1, run.Code);
+            }
+            else
+            {
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
         public void Init_initialises_the_current_project()
         {
             SetProjectList(new List<SysProject> { Shop() });
