@@ -166,9 +166,11 @@ namespace CPF
 
         internal Bindings(CpfObject owner) { this.owner = owner; }
 
+        /// <summary>With no mode given, a selector's index, a check box's state and a text box's text bind both ways, as in CPF.</summary>
         public Binding Add(string propertyName, string sourcePropertyName)
         {
-            return Add(propertyName, sourcePropertyName, (object)null, BindingMode.OneWay);
+            bool twoWay = propertyName == "SelectedIndex" || propertyName == "IsChecked" || (propertyName == "Text" && owner is CPF.Controls.TextBox);
+            return Add(propertyName, sourcePropertyName, (object)null, twoWay ? BindingMode.TwoWay : BindingMode.OneWay);
         }
 
         public Binding Add(string propertyName, string sourcePropertyName, BindingMode bindingMode)

@@ -226,6 +226,24 @@ namespace CPF.Controls
 
         public DataGridColumnCollection Columns => columns ??= new DataGridColumnCollection(this);
         public uint AlternationCount { get => GetValue<uint>(); set => SetValue(value); }
+
+        /// <summary>New items give one cell per row and template column, the row as its DataContext.</summary>
+        protected override void OnPropertyChanged(string propertyName, object oldValue, object newValue, PropertyMetadataAttribute propertyMetadata)
+        {
+            base.OnPropertyChanged(propertyName, oldValue, newValue, propertyMetadata);
+            if (propertyName != nameof(Items)) return;
+            Children.Clear();
+            if (newValue is not IEnumerable rows) return;
+            foreach (var row in rows)
+                foreach (var column in Columns.OfType<DataGridTemplateColumn>().Where(c => c.CellTemplate != null))
+                {
+                    var cell = new DataGridCell { Column = column, DataContext = row };
+                    var template = (DataGridCellTemplate)Activator.CreateInstance(column.CellTemplate, true);
+                    template.Cell = cell;
+                    cell.Children.Add(template);
+                    Children.Add(cell);
+                }
+        }
     }
 
     public class DataGridCell : Control

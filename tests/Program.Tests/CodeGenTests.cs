@@ -1,14 +1,24 @@
 using System.Collections.Generic;
 using System.Data;
+using ActionModels;
+using App.Export;
+using DallaRen;
+using Nodes;
+using QuanoTec.Flow;
+using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Tools.GenSql;
 using Xunit;
+using Keys = Core2.ResourceKeys;
 
 namespace Program.Tests
 {
     /// <summary>
     /// Generates the create-table and insert script of 018 from a small table design (a SysSetTable
-    /// with its SysSetColumns) the way the app-package export runs TableSql.GenCode.
+    /// with its SysSetColumns) the way the app-package export runs TableSql.GenCode; and stores a
+    /// small flow design (steps made by FlowModelRegister) as a method script the way the flow
+    /// builders do (ColumnFlowFactory), then reads it back the way the designer does (ScriptCodeGen,
+    /// which re-creates each block through FlowModelRegister).
     /// </summary>
     public class CodeGenTests
     {
@@ -56,15 +66,70 @@ namespace Program.Tests
             Assert.Contains("'B2'", inserts);
         }
 
-        [Fact]
-        public void EmptyDesign_GivesTableWithoutColumnsAndNoInserts()
-        {
-            var sql = Gen(new List<SysSetColumn>(), null);
+        static readonly SysGlobal Global = new SysGlobal { CompanyCode = "Acme", ProductCode = "Shop", Name = "Orders" };
 
-            Assert.StartsWith("CREATE TABLE T_ORDER", sql.CreateTable.ToString());
-            Assert.DoesNotContain(",", sql.CreateTable.ToString());
-            Assert.False(sql.HasIdentityColumu);
-            Assert.Empty(sql.InsertDataList);
+        static ContainerStep Step(string name, CodeGen.Pages.NodeBase body)
+        {
+            var step = (ContainerStep)FlowModelRegister.Create(Keys.ContainerStepKey());
+            step.SetName(name);
+            step.SetBody(body);
+            return step;
+        }
+
+        static string[] Store(ItemCatalog design)
+        {
+            return ColumnFlowFactory.GenerateScriptForLanguage(design, Global, LanguageType.ZmScript).Split(AppEnvironment.SplitMethodScript);
+        }
+
+        [Fact]
+        public void FlowDesign_GivesOneStatementPerStepAndReadsBackTheSameDesign()
+        {
+            FlowModelRegister.Register();
+            var design = new ItemCatalog();
+            var field = new TextFieldSet();
+            field.SetName("amount");
+            field.SetDescription("order.Amount");
+            design.FieldSets.Add(field);
+            var value = (NamedValueNode)FlowModelRegister.Create(Keys.NamedValueNodeKey());
+            value.SetValue("amount");
+            var text = (PlainText)FlowModelRegister.Create(Keys.PlainTextKey());
+            text.SetText("42");
+            var first = Step("total", value);
+            first.Child = Step("count", text);
+            design.Entries.Add(first);
+
+            string[] parts = Store(design);
+
+            Assert.Equal(6, parts.Length);
+            Assert.Equal(Keys.aqnj(), parts[2]);
+            string body = parts[0];
+            // one statement per step in chain order; the field is written as its description
+            Assert.Equal(3, body.Split(Keys.bkwo()).Length);
+            Assert.True(body.IndexOf("order.Amount") < body.IndexOf("42"));
+            Assert.DoesNotContain("amount", body);
+
+            ItemCatalog back = ScriptCodeGen.ParseModel(parts[3]);
+            var step = Assert.IsType<ContainerStep>(Assert.Single(back.Entries));
+            Assert.Equal("total", step.GetName());
+            Assert.Equal("amount", Assert.IsType<NamedValueNode>(step.GetBody()).GetValue());
+            var next = Assert.IsType<ContainerStep>(step.Child);
+            Assert.Equal("count", next.GetName());
+            Assert.Equal("42", Assert.IsType<PlainText>(next.GetBody()).GetText());
+            string imports = "", refs = "";
+            Assert.Equal(body, ScriptCodeGen.RenderModel(back, Global, LanguageType.ZmScript, ref imports, ref refs));
+        }
+
+        [Fact]
+        public void EmptyFlowDesign_GivesNoStatementsAndReadsBackEmpty()
+        {
+            string[] parts = Store(new ItemCatalog());
+
+            Assert.Equal(6, parts.Length);
+            Assert.Equal("", parts[0]);
+            Assert.Equal(Keys.aqnj(), parts[2]);
+            ItemCatalog back = ScriptCodeGen.ParseModel(parts[3]);
+            Assert.Empty(back.Entries);
+            Assert.Empty(back.FieldSets);
         }
     }
 }

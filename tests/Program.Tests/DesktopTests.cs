@@ -1,17 +1,244 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using CPF;
+using CPF.Controls;
+using CPF.Platform;
 using com.jalvanix.ixritec.cpfcef;
+using Microsoft.Data.Sqlite;
 using QuanoTec.AppTools;
 using QuanoTec.FormLib;
+using QuanoTec.Sys.Global;
+using QuanoTec.Sys.Model;
+using QuanoTec.Util;
 using Xunit;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace Program.Tests
 {
     /// <summary>
-    /// The desktop designer (QuanoTec.FormLib) through the models its windows bind, and the
-    /// printer helper the print windows call.
+    /// The desktop designer (QuanoTec.FormLib): MainWin with its seven tabs on the CPF stand-in,
+    /// and each job from its button to the model code, as far as the hidden strings let it. The
+    /// SQL the core builds is made of hidden keys, so a job that reaches the project database
+    /// ends there with the database's refusal; the tests check what is computed before that.
     /// </summary>
-    public class DesktopTests
+    [Collection("SettingsFile")]
+    public class DesktopTests : IDisposable
     {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "desktop-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly StringWriter output = new StringWriter();
+        private readonly TextWriter stdout = Console.Out;
+
+        public DesktopTests()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
+  ""AppSettingsKey"": {
+    ""ProjectDbType"": ""SQLite"",
+    ""ProjectDbConnection"": ""Data Source=" + Path.Combine(dir, "platform.db").Replace("\\", "/") + @""",
+    ""CurPlatformDbType"": ""SQLite"",
+    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
+    ""PlatformId"": ""1"",
+    ""CurLocalIp"": ""127.0.0.1"",
+    ""CurProjectId"": ""0""
+  }
+}");
+            Config.Init();
+            EV.CurProject = null;
+            // message boxes write their text to the console
+            Console.SetOut(output);
+        }
+
+        public void Dispose()
+        {
+            Console.SetOut(stdout);
+            File.Delete(AppsettingsUtil.AppsettingsPath);
+            SetProjectList(null);
+            EV.CurProject = null;
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        static void SetProjectList(List<SysProject> list)
+        {
+            typeof(EV).GetField("_projectList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, list);
+        }
+
+        /// <summary>
+        /// MainWin.NewWin's model as far as Init gets: Init first reads the project-state pick
+        /// list, whose name is a hidden key, so the lists it fills from the pick lists and the
+        /// project database stay empty and nothing is selected in them (a selection would run
+        /// the project or task list query again while the window is built).
+        /// </summary>
+        static MainModel NewModel()
+        {
+            var model = new MainModel();
+            Assert.Throws<KeyNotFoundException>(() => model.Init());
+            model.GenCodeInit();
+            model.ProjectStateSelectIndex = -1;
+            model.tabMainSelectedIndex = -1;
+            return model;
+        }
+
+        static MainWin Open(MainModel model)
+        {
+            var win = new MainWin { DataContext = model, CommandContext = model };
+            Application.Run(win);
+            return win;
+        }
+
+        static List<TabItem> Tabs(MainWin win)
+        {
+            return win.FindPresenterByName<TabControl>("mainTabControl").Items.Cast<TabItem>().ToList();
+        }
+
+        static void Click(UIElement root, string text)
+        {
+            var button = root.Find<Button>().First(b => (b.Content as string) == text);
+            var e = new RoutedEventArgs(button);
+            button.RaiseEvent(ref e, "Click");
+        }
+
+        /// <summary>Clicks and gives what the command threw (unwrapped), or null.</summary>
+        static Exception ClickFails(UIElement root, string text)
+        {
+            Exception ex = Record.Exception(() => Click(root, text));
+            while (ex is TargetInvocationException && ex.InnerException != null) ex = ex.InnerException;
+            return ex;
+        }
+
+        SysProject Project(int id)
+        {
+            return new SysProject
+            {
+                ProjectId = id, Name = "shop" + id, Title = "商店", FirstSpace = "zz", ProductSpace = "desk",
+                CfgDbType = DatabaseType.SQLite, CfgDataSource = Path.Combine(dir, "cfg.db"),
+            };
+        }
+
+        static ProjectModel Row(SysProject p)
+        {
+            return new ProjectModel { ProjectId = p.ProjectId, Name = p.Name, SProject = p };
+        }
+
+        /// <summary>
+        /// QuanoTec.FormStart starts as the README says (registrations, Config.Init from the
+        /// settings file, the platforms, the plug-in services) and then asks the project
+        /// database for the project version, to choose between the upgrade window and MainWin;
+        /// that query is made of hidden keys, so the start ends there.
+        /// </summary>
+        [Fact]
+        public void FormStartStopsAtTheProjectVersionQuery()
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+            {
+                WorkingDirectory = AppContext.BaseDirectory,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false,
+            };
+            psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "QuanoTec.FormStart.dll"));
+            psi.Environment.Remove("DISPLAY");
+            psi.Environment.Remove("WAYLAND_DISPLAY");
+            using var process = System.Diagnostics.Process.Start(psi);
+            var stdoutText = process.StandardOutput.ReadToEndAsync();
+            string error = process.StandardError.ReadToEnd();
+            if (!process.WaitForExit(60000))
+            {
+                process.Kill(true);
+                Assert.Fail("QuanoTec.FormStart did not end");
+            }
+
+            Assert.NotEqual(0, process.ExitCode);
+            Assert.Contains("SqliteException", error);
+            Assert.Contains("CheckProjectIsNeedUpgrade", error);
+            Assert.DoesNotContain("FileNotFoundException", error);
+        }
+
+        [Fact]
+        public void MainWinBuildsItsSevenTabsAndEnds()
+        {
+            MainWin win = Open(NewModel());
+
+            Assert.Equal(new[] { typeof(HomeControl), typeof(WinProject), typeof(GenCodeControl), typeof(GenDocControl),
+                typeof(FormTask), typeof(PracticalToolControl), typeof(AboutControl) },
+                Tabs(win).Select(t => t.Content.GetType()));
+            // with no display Application.Run returns once the window and each tab are built
+            Assert.True(win.IsInitialized);
+            Assert.All(Tabs(win), t => Assert.True(((UIElement)t.Content).IsInitialized));
+        }
+
+        /// <summary>
+        /// 创建: the button first checks the licence's project allowance; this machine has no
+        /// licence, so creating stops there (CurLicense() is null) and the list is left as it was.
+        /// </summary>
+        [Fact]
+        public void CreateButtonStopsAtTheLicenceAllowance()
+        {
+            var model = NewModel();
+            MainWin win = Open(model);
+
+            Assert.IsType<NullReferenceException>(ClickFails(Tabs(win)[1], "创建"));
+            Assert.Null(model.ProjectList);
+        }
+
+        /// <summary>
+        /// The create dialog as the 创建 button fills it: defaults from ProjectTool, Add status;
+        /// saving without a name is refused and the dialog gives no result.
+        /// </summary>
+        [Fact]
+        public void CreateDialogRefusesAProjectWithoutName()
+        {
+            var nav = new ProjectModel { SProject = new SysProject() };
+            nav.InsertDefault(nav.SProject);
+            nav.Formstatus = FormStatus.Add;
+            var form = new FormProjectEdit { DataContext = nav, CommandContext = nav };
+            form.ShowDialogSync();
+
+            Click(form, "保存");
+
+            Assert.False(string.IsNullOrEmpty(nav.SProject.DomainDesign));
+            Assert.Contains("项目名称不能为空！", output.ToString());
+            Assert.Null(form.DialogResult);
+        }
+
+        /// <summary>
+        /// 保存 in the create dialog, filled as a user fills it, copies the form into the new
+        /// project (a SQLite database named after it) and then asks the project database
+        /// whether the name is taken.
+        /// </summary>
+        [Fact]
+        public void CreateDialogSaveCopiesTheFormIntoTheProject()
+        {
+            var nav = new ProjectModel { SProject = new SysProject(), Formstatus = FormStatus.Add };
+            nav.InsertDefault(nav.SProject);
+            nav.ProjectTemplateList = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
+            var terminal = new RolePointModel();
+            terminal.InsertDefault(0);
+            terminal.RolePoint.setLevelType(5);
+            terminal.Load();
+            nav.RolePointList = new Collection<RolePointModel> { terminal };
+            nav.FirstSpace = "zz";
+            nav.ProductSpace = "desk";
+            nav.Name = "shop";
+            nav.Title = "商店";
+            nav.setDefaultDbSqlite();
+            var form = new FormProjectEdit { DataContext = nav, CommandContext = nav };
+            form.ShowDialogSync();
+
+            Exception ex = ClickFails(form, "保存");
+
+            Assert.IsType<SqliteException>(ex);
+            Assert.Equal("shop", nav.SProject.Name);
+            Assert.Equal("zz", nav.SProject.FirstSpace);
+            Assert.Equal(DatabaseType.SQLite, nav.SProject.MainBusDbType);
+            Assert.Equal("shop.db", nav.SProject.MainBusDataSource);
+            Assert.Equal("shop", nav.SProject.MainBusDbName);
+            Assert.Null(form.DialogResult);
+        }
+
         /// <summary>
         /// 新建项目: MainWin opens the project editor with FormStatus.Add, and the model's create
         /// path (ProjectModel checks FormStatus.New) ties the database name and SQLite file to
@@ -42,6 +269,193 @@ namespace Program.Tests
 
             Assert.Equal("shop_old", model.MainBusDbName);
             Assert.Equal("shop.db", model.busDataSource);
+        }
+
+        /// <summary>编辑 in a project row re-reads that row's project (by its id) from the database.</summary>
+        [Fact]
+        public void EditButtonRereadsTheRowsProject()
+        {
+            var model = NewModel();
+            model.ProjectList = new Collection<ProjectModel> { Row(Project(4711)) };
+            MainWin win = Open(model);
+
+            Exception ex = ClickFails(Tabs(win)[1], "编辑");
+
+            Assert.IsType<SqliteException>(ex);
+            Assert.Contains("4711", ex.Message);
+        }
+
+        /// <summary>删除 is confirmed, and the only project of the platform is never deleted.</summary>
+        [Fact]
+        public void DeleteButtonKeepsTheOnlyProject()
+        {
+            var model = NewModel();
+            SysProject only = Project(4711);
+            SetProjectList(new List<SysProject> { only });
+            model.ProjectList = new Collection<ProjectModel> { Row(only) };
+            MainWin win = Open(model);
+
+            Assert.Null(ClickFails(Tabs(win)[1], "删除"));
+
+            Assert.Contains("唯一的项目不能删除！", output.ToString());
+            Assert.Single(EV.ProjectList);
+        }
+
+        /// <summary>With two projects, 删除 deletes the row's project by its id in the database.</summary>
+        [Fact]
+        public void DeleteButtonDeletesTheRowsProject()
+        {
+            var model = NewModel();
+            SysProject first = Project(4711), second = Project(4712);
+            SetProjectList(new List<SysProject> { first, second });
+            model.ProjectList = new Collection<ProjectModel> { Row(first) };
+            MainWin win = Open(model);
+
+            Exception ex = ClickFails(Tabs(win)[1], "删除");
+
+            Assert.IsType<SqliteException>(ex);
+            Assert.Contains("4711", ex.Message);
+            Assert.Equal(2, EV.ProjectList.Count);
+        }
+
+        /// <summary>
+        /// A generation button (CommonCss: LoadGenDataType.AppCommonCss) first saves the settings
+        /// shown in the tab to the project's config file, then runs the generator, which opens
+        /// the project's configuration database (empty here); the failure ends in a message.
+        /// </summary>
+        [Fact]
+        public void GenerateButtonSavesTheShownSettingsThenGenerates()
+        {
+            var model = NewModel();
+            SysProject p = Project(4713);
+            EV.CurProject = p;
+            model.CurProject = p;
+            model.cb_funkeySelectedIndex = -1;
+            model.cbWebReactChecked = true;
+            MainWin win = Open(model);
+            string file = ProjectConfig.GetConfigfileFullPath(p);
+            try
+            {
+                Assert.Null(ClickFails(Tabs(win)[2], "CommonCss"));
+
+                var saved = new ProjectConfig().readconfigfileHash();
+                Assert.Equal((int)LanguagePathType.WebReactGenCodePath1, saved.GetIntValue("LanguagePathType"));
+                Assert.Equal(-1, saved.GetIntValue("FunKeyIndex"));
+                // the generator reads the project's configuration database (empty here) first
+                Assert.Contains("SYS_GLOBAL", output.ToString());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+            /// <summary>
+        /// 导出md: the doc tab's choices (after GenDocLoad) go to the export, which opens the
+        /// current project's configuration database and reads its global settings first; the
+        /// database made here is empty, so the export ends there.
+        /// </summary>
+        [Fact]
+        public void ExportDocsButtonOpensTheProjectsConfigDatabase()
+        {
+            var model = NewModel();
+            SysProject p = Project(4714);
+            EV.CurProject = p;
+            model.CurProject = p;
+            model.GenDocLoad();
+            model.defaultExportDocsPathText = dir;
+            MainWin win = Open(model);
+
+            Exception ex = ClickFails(Tabs(win)[3], "导出md");
+
+            Assert.IsType<SqliteException>(ex);
+            Assert.Contains("SYS_GLOBAL", ex.Message);
+            Assert.True(File.Exists(p.CfgDataSource));
+        }
+
+        MainModel TaskModel(int id)
+        {
+            var model = NewModel();
+            var task = new SysTask();
+            task.setTaskId(id);
+            task.setTaskType(5);
+            task.SetName("job1");
+            model.TaskList = new Collection<SysTaskModel> { new SysTaskModel { TaskId = id, Name = "job1", sysTask = task } };
+            return model;
+        }
+
+        /// <summary>
+        /// 执行 in a task row runs the task with MainWin's log writer; a type with no handler
+        /// fails, and the failure is stored on the task in the database.
+        /// </summary>
+        [Fact]
+        public void RunTaskButtonLogsAndStoresTheResult()
+        {
+            MainModel model = TaskModel(4715);
+            MainWin win = Open(model);
+
+            Exception ex = ClickFails(Tabs(win)[4], "执行");
+
+            Assert.Equal("任务开始准备执行job1", model.LogText);
+            Assert.IsType<SqliteException>(ex);
+            Assert.Contains("任务执行失败", ex.Message);
+            Assert.Contains("4715", ex.Message);
+        }
+
+        /// <summary>删除 in a task row deletes that task by its id.</summary>
+        [Fact]
+        public void DeleteTaskButtonDeletesTheRowsTask()
+        {
+            MainModel model = TaskModel(4716);
+            MainWin win = Open(model);
+
+            Exception ex = ClickFails(Tabs(win)[4], "删除");
+
+            Assert.IsType<SqliteException>(ex);
+            Assert.Contains("4716", ex.Message);
+            Assert.DoesNotContain("删除成功！", output.ToString());
+        }
+
+        /// <summary>Choosing a state in the task tab lists the tasks of that state from the database.</summary>
+        [Fact]
+        public void TaskStateChoiceListsTheTasks()
+        {
+            MainModel model = TaskModel(4717);
+            model.TaskStateList = new List<int> { 1000 };
+            model.TaskStateDisplayList = new List<string> { "全部" };
+            MainWin win = Open(model);
+            var states = Tabs(win)[4].Find<ComboBox>().Single();
+
+            Exception ex = Record.Exception(() => states.SelectedIndex = 0);
+
+            Assert.IsType<SqliteException>(ex?.InnerException ?? ex);
+            Assert.Equal(0, model.tabMainSelectedIndex);
+            Assert.Single(model.TaskList);
+        }
+
+        /// <summary>
+        /// 本地配置 opens the local settings window; 保存 there writes the settings into the
+        /// settings file, where the next start reads them.
+        /// </summary>
+        [Fact]
+        public void LocalSettingsAreSavedToTheSettingsFile()
+        {
+            MainWin win = Open(NewModel());
+            Assert.Null(ClickFails(Tabs(win)[6], "本地配置"));
+
+            LocalConfigEdit edit = LocalConfigEdit.NewWin();
+            var local = (LocalConfigModel)edit.DataContext;
+            edit.ShowDialogSync(win);
+            local.AiTypeSelectIndex = 2;
+            local.AiReleaseSelectIndex = 1;
+            local.DefaultPathJava = Path.Combine(dir, "java");
+            Click(edit, "保存");
+
+            Assert.Same(local, edit.DialogResult);
+            Config.Init();
+            SysLocalConfig saved = Config.LoadLocalConfig();
+            Assert.Equal("baiduBce", saved.AiType);
+            Assert.Equal("True", saved.AiRelease);
+            Assert.Equal(Path.Combine(dir, "java"), saved.DefaultPathJava);
         }
 
         /// <summary>

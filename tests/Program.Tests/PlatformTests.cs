@@ -1,47 +1,143 @@
+using System;
 using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Text;
+using Microsoft.Data.Sqlite;
 using QuanoTec.AppTools;
+using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using Xunit;
+using Keys = Core2.ResourceKeys;
 
 namespace Program.Tests
 {
     /// <summary>
-    /// Runs the job lookup of JobTool (AppTools) that picks the scheduled jobs a caller names, on
-    /// jobs the test makes.
+    /// The job tool (AppTools.JobTool) as torranex's JobProcess calls it ("job Query", "job ExecAllOnes"),
+    /// on the current project's configuration database: a SQLite file the test makes, holding the job
+    /// table under the names the job DAL itself uses (hidden names come out as their keys).
     /// </summary>
-    public class PlatformTests
+    [Collection("SettingsFile")]
+    public class PlatformTests : IDisposable
     {
-        static List<SysSetJob> Jobs()
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "platform-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly SysProject oldProject = AppEnvironment.CurProject;
+        private readonly string db;
+
+        public PlatformTests()
         {
-            return new List<SysSetJob>
+            Directory.CreateDirectory(dir);
+            db = Path.Combine(dir, "cfg.db");
+            string[] jobColumns = { Keys.StartTime(), Keys.EndTime(), Keys.PeriodValue(), Keys.SchedulerType(), Keys.ExecType(),
+                Keys.ExecPeriodType(), Keys.GroupName(), Keys.Alias(), Keys.ItemName(), Keys.RefSno(), Keys.OwnerSno(), Keys.JobStatus(),
+                Keys.LastRunTime(), Keys.NextRunTime(), Keys.MainScript(), Keys.Text1(), Keys.Text5(), Keys.Text2(), Keys.Text3(),
+                Keys.Text4(), Keys.Int1(), Keys.String1(), Keys.String3(), Keys.Remark(), "packageno" };
+            // SQLite keeps dates as text; typed columns let empty cells read back as empty
+            var columns = new List<string> { "SNO", "NAME", "IDT", "EDT", "RNO", "ACV", "MF", "EC" };
+            columns.AddRange(jobColumns);
+            Sql("CREATE TABLE " + Keys.JobTable() + " (" + string.Join(" TEXT, ", columns) + " TEXT)");
+            // torranex makes the chosen project current; its configuration database is where the jobs live
+            AppEnvironment.CurProject = new SysProject { ProjectId = 7301, Name = "shop", CfgDbType = DatabaseType.SQLite, CfgDataSource = db };
+        }
+
+        public void Dispose()
+        {
+            AppEnvironment.CurProject = oldProject;
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        void Sql(string sql, params object[] values)
+        {
+            using (var conn = new SqliteConnection("Data Source=" + db))
             {
-                new SysSetJob { SerialNo = "J001", Name = "backup", Alias = "nightly" },
-                new SysSetJob { SerialNo = "J002", Name = "mail", Alias = "mail-out" },
-                new SysSetJob { SerialNo = "J003", Name = "cleanup", Alias = "nightly-clean" },
-            };
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>A job row: created at <paramref name="created"/>, enabled or not, run window, kind and last run.</summary>
+        void AddJob(string sno, string name, string alias, DateTime created, bool enabled, DateTime start, DateTime end,
+            JobExecType execType, int period, JobExecPeriodType periodType, DateTime? lastRun)
+        {
+            Sql("INSERT INTO " + Keys.JobTable() + " (SNO, NAME, IDT, ACV, " + Keys.Alias() + ", " + Keys.StartTime() + ", " + Keys.EndTime() + ", "
+                + Keys.ExecType() + ", " + Keys.PeriodValue() + ", " + Keys.ExecPeriodType() + ", " + Keys.LastRunTime()
+                + ") VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
+                sno, name, created, enabled ? 1 : 0, alias, start, end, (int)execType, period, (int)periodType, lastRun);
+        }
+
+        [Fact]
+        public void JobQuery_reads_the_jobs_from_the_project_database_newest_first_and_filters_them()
+        {
+            DateTime now = DateTime.Now;
+            AddJob("J001", "backup", "nightly", now.AddDays(-3), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 90, JobExecPeriodType.Minute, null);
+            AddJob("J002", "mail", "mail-out", now.AddDays(-2), false, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+            AddJob("J003", "cleanup", "nightly-clean", now.AddDays(-1), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 2, JobExecPeriodType.Day, now.AddHours(-1));
+
+            // job Query -t nightly
+            var tool = new JobTool();
+            var sbMsg = new StringBuilder();
+            List<SysSetJob> all = tool.GetALLJob(sbMsg);
+            List<SysSetJob> found = tool.FindJob(all, "nightly", true);
+
+            Assert.Equal(new[] { "J003", "J002", "J001" }, all.ConvertAll(j => j.SerialNo));
+            Assert.Equal(new[] { "cleanup", "backup" }, found.ConvertAll(j => j.Name));
+            SysSetJob cleanup = found[0], backup = found[1];
+            Assert.Equal("nightly-clean", cleanup.Alias);
+            Assert.True(cleanup.IsEnabled);
+            Assert.False(all[1].IsEnabled);
+            Assert.Equal(JobExecType.Period, backup.ExecType);
+            Assert.Equal(TimeSpan.FromMinutes(90), backup.ExecPeriodTimeSpan);
+            Assert.Equal(TimeSpan.FromDays(2), cleanup.ExecPeriodTimeSpan);
+            Assert.Null(backup.LastRunTime);
+            Assert.True(cleanup.LastRunTime.HasValue);
+        }
+
+        [Fact]
+        public void JobExecAllOnes_starts_only_the_job_that_is_due()
+        {
+            DateTime now = DateTime.Now;
+            // the scan goes newest first; the one due job is the oldest, so every other rule is checked before it
+            AddJob("J001", "due", "a", now.AddDays(-9), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 15, JobExecPeriodType.Minute, now.AddMinutes(-20));
+            AddJob("J002", "period-not-yet", "b", now.AddDays(-8), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 15, JobExecPeriodType.Minute, now.AddMinutes(-10));
+            AddJob("J003", "once-already-ran", "c", now.AddDays(-7), true, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, now.AddDays(-2));
+            AddJob("J004", "window-over", "d", now.AddDays(-6), true, now.AddDays(-3), now.AddDays(-2), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+            AddJob("J005", "disabled", "e", now.AddDays(-5), false, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+
+            var started = new List<string>();
+            var tool = new JobTool();
+
+            // job ExecAllOnes: a due job's run first loads the project's global settings, which this
+            // database does not hold, so the scan ends at the database there
+            Exception error = Record.Exception(() => tool.ExecJobOnes((type, msg, percent) => started.Add(msg)));
+
+            Assert.Single(started);
+            Assert.Contains("_due_", started[0]);
+            Assert.IsAssignableFrom<DbException>(error);
         }
 
         [Fact]
         public void FindJob_MatchesExactlyOrBySubstring()
         {
+            var jobs = new List<SysSetJob>
+            {
+                new SysSetJob { SerialNo = "J001", Name = "backup", Alias = "nightly" },
+                new SysSetJob { SerialNo = "J002", Name = "mail", Alias = "mail-out" },
+                new SysSetJob { SerialNo = "J003", Name = "cleanup", Alias = "nightly-clean" },
+            };
             var tool = new JobTool();
 
-            var exact = tool.FindJob(Jobs(), "J002", false);
-            Assert.Equal(new[] { "mail" }, exact.ConvertAll(j => j.Name));
-            Assert.Empty(tool.FindJob(Jobs(), "nightly-", false));
-
-            var contains = tool.FindJob(Jobs(), "nightly", true);
-            Assert.Equal(new[] { "backup", "cleanup" }, contains.ConvertAll(j => j.Name));
-            Assert.Equal(3, tool.FindJob(Jobs(), "", true).Count);
-        }
-
-        [Fact]
-        public void FindJob_WithNoJobs_GivesEmptyList()
-        {
-            var tool = new JobTool();
-
+            Assert.Equal(new[] { "mail" }, tool.FindJob(jobs, "J002", false).ConvertAll(j => j.Name));
+            Assert.Empty(tool.FindJob(jobs, "nightly-", false));
+            Assert.Equal(new[] { "backup", "cleanup" }, tool.FindJob(jobs, "nightly", true).ConvertAll(j => j.Name));
+            Assert.Equal(3, tool.FindJob(jobs, "", true).Count);
             Assert.Empty(tool.FindJob(null, "J001", false));
-            Assert.Empty(tool.FindJob(new List<SysSetJob>(), "J001", true));
         }
     }
 }

@@ -16,8 +16,9 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>
-    /// The command-line tool (torranex) through Program.Main and its verb mapping, and the inner
-    /// tool (QuanoTec.InnerTool) through its main window's buttons and model. Both programs keep
+    /// The command-line tool (torranex) through Program.Main and its verb mapping, the task service
+    /// (ZmTaskService) through Program.Main and its host, and the inner
+    /// tool (QuanoTec.InnerTool) through its main window's buttons and model. torranex and the inner tool keep
     /// their classes internal, so they are reached by name. Each job runs as far as the hidden
     /// strings let it: the SQL the core builds is made of hidden keys, so a job that reaches a
     /// database ends there with the database's refusal.
@@ -284,6 +285,29 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Gen_Form_saves_the_language_sets_under_the_project_folder_then_loads_the_data()
+        {
+            SysProject shop = Shop();
+            SetProjectList(new List<SysProject> { shop });
+
+            Run run = Torranex("gen", "Form", "-f", "key");
+
+            Assert.Contains(" 功能代码:key", run.Output);
+            // the default languages (C# with a web Vue front end) are generated under the project folder named in the settings
+            Assert.Equal(Path.Combine(dir, "demo", "app", "shop.Web"), AppEnvironment.GetGenCodePath(LanguagePathType.WebVue, shop, LanguagePathType.WinCSharp));
+            if (run.Error == null)
+            {
+                Assert.Contains("完成", run.Output);
+                Assert.Equal(1, run.Code);
+            }
+            else
+            {
+                // past the language sets, the data load reads the global settings by a hidden query
+                Assert.True(run.EndedAtDatabase, run.Error.ToString());
+            }
+        }
+
+        [Fact]
         public void An_unknown_verb_is_a_parse_error_with_exit_code_1()
         {
             SetProjectList(new List<SysProject>());
@@ -293,6 +317,66 @@ namespace Program.Tests
             Assert.Null(run.Error);
             Assert.Equal(1, run.Code);
             Assert.Contains("没有项目可以操作", run.Output);
+        }
+
+        // ---- task service (007) ----
+
+        [Fact]
+        public void Task_service_runs_a_pass_of_the_pending_tasks_and_stops_when_the_host_is_told_to_stop()
+        {
+            string logs = Path.Combine(dir, "logs");
+            Directory.CreateDirectory(logs);
+            string oldLogPath = com.jalvanix.ixritec.appcom.common.util.LogHelper.LogPath;
+            var oldProvider = com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.ContextserviceProvider;
+            com.jalvanix.ixritec.appcom.common.util.LogHelper.LogPath = logs;
+            SetProjectList(new List<SysProject> { Shop() });
+            Core.ModelRegistry2.Instance = (Core.ModelRegistry2)Activator.CreateInstance(typeof(Core.ModelRegistry2), true);
+            Core.ModelRegistry.Instance = (Core.ModelRegistry)Activator.CreateInstance(typeof(Core.ModelRegistry), true);
+            string log = Path.Combine(logs, "Logs", DateTime.Today.ToString("yyyyMMdd"), DateTime.Today.ToString("yyyyMMdd") + ".ZmTaskService.txt");
+            Func<string> logText = () => File.Exists(log) ? File.ReadAllText(log) : "";
+            Exception error = null;
+            // the host's own setting keeps the wait for a busy worker at stop short
+            var main = new System.Threading.Thread(() =>
+            {
+                try { global::ZmTaskService.Program.Main(new[] { "--shutdownTimeoutSeconds=1" }); }
+                catch (Exception ex) { error = ex; }
+            });
+            try
+            {
+                main.Start();
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!(logText().Contains("任务服务结束执行100条") || logText().Contains("Exception")) && watch.ElapsedMilliseconds < 10000 && main.IsAlive)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Null(error);
+                Assert.True(main.IsAlive, "the service ended by itself");
+                // Ctrl+C reaches the host as a stop request on its lifetime
+                var lifetime = (Microsoft.Extensions.Hosting.IHostApplicationLifetime)com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.GetService(typeof(Microsoft.Extensions.Hosting.IHostApplicationLifetime));
+                lifetime.StopApplication();
+                Assert.True(main.Join(5000), "the service did not stop");
+                Assert.Null(error);
+
+                string text = logText();
+                int created = text.IndexOf("Worker create at:");
+                int started = text.IndexOf("任务服务开始");
+                int running = text.IndexOf("Worker running at:");
+                int pass = text.IndexOf("任务服务开始执行100条");
+                Assert.True(created >= 0 && created < started && started < running && running < pass, text);
+                if (!text.Contains("任务服务结束执行100条"))
+                {
+                    // the pending tasks are read by a query made of hidden keys: the pass ends at the
+                    // database's refusal, written to the service's log
+                    Assert.Contains("SqliteException", text);
+                    Assert.Contains("TaskTool.ExecAll", text);
+                }
+            }
+            finally
+            {
+                main.Join(5000);
+                com.jalvanix.ixritec.appcom.common.util.LogHelper.LogPath = oldLogPath;
+                com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.Configure(oldProvider);
+            }
         }
 
         // ---- inner tool (006) ----

@@ -88,44 +88,70 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void CloudPrintServerQueuesSavesAndReportsPrintRequest()
+        public void CloudPrintMainServesPrintRequestsWithTokenFromItsSettings()
         {
-            var app = CloudPrintApp.CreateCefApp();
             int port = FreePort();
-            app.CurPrintSettings = new PrintSettings { ListeningHost = "127.0.0.1", ListeningPort = port, ConnectionTocken = "test-token", DefaultPrinter = "" };
-            app.RunApp(app.BeginApp());
+            string settingsPath = PrintSettings.GetSettingsConfigPath();
+            string oldSettings = File.Exists(settingsPath) ? File.ReadAllText(settingsPath) : null;
+            string oldDisplay = Environment.GetEnvironmentVariable("DISPLAY");
+            // the settings the print settings window saves: Main reads host, port and token from them
+            new PrintSettings { ListeningHost = "127.0.0.1", ListeningPort = port, ConnectionTocken = "shells-token", DefaultPrinter = "shells-test-printer" }.SaveSettingsConfig();
+            // with a display set, the CPF stand-in's Application.Run waits until the main window closes
+            Environment.SetEnvironmentVariable("DISPLAY", ":shells");
+            Exception mainError = null;
+            var main = new Thread(() =>
+            {
+                try { typeof(CloudPrintApp).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); }
+                catch (Exception e) { mainError = e; }
+            });
+            main.Start();
             try
             {
-                Thread.Sleep(500);
-                var wrong = Send(port, new { type = "text", id = "1", tocken = "wrong", data = "hello" });
-                Assert.Equal("error", wrong.GetProperty("status").GetString());
-                Assert.True(string.IsNullOrEmpty(wrong.GetProperty("cid").GetString()));
-
-                var added = Send(port, new { type = "text", id = "2", tocken = "test-token", title = "t", data = "hello printer" });
+                // Main starts the server on a thread of its own
+                for (int i = 0; i < 100; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", port)) break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                var added = Send(port, new { type = "text", id = "1", tocken = "shells-token", title = "t", data = "hello printer" });
                 Assert.Equal("ok", added.GetProperty("status").GetString());
                 string cid = added.GetProperty("cid").GetString();
                 Assert.StartsWith("TextPrint", cid);
 
-                // the task is saved to the day folder of its date
+                // the default token no longer opens the server once the settings name another
+                var wrong = Send(port, new { type = "text", id = "2", tocken = "CloudPrintConnectionTocken", data = "hello" });
+                Assert.Equal("error", wrong.GetProperty("status").GetString());
+                Assert.True(string.IsNullOrEmpty(wrong.GetProperty("cid").GetString()));
+                var denied = Send(port, new { type = "query", id = "3", tocken = "wrong", data = cid });
+                Assert.Equal("error", denied.GetProperty("status").GetString());
+
+                // the task leaves the wait queue and is saved to the day folder of its date
                 string day = DateTime.Now.ToString("yyyyMMdd");
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cloudPrintDatas", "datas", day.Substring(0, 4), day.Substring(4, 2), day.Substring(6), cid + ".json");
-                for (int i = 0; i < 100 && !File.Exists(file); i++)
+                for (int i = 0; i < 100 && !(File.Exists(file) && CloudPrintApp.Instance.PrintWaitTaskQueue.IsEmpty); i++)
                 {
                     Thread.Sleep(100);
                 }
                 Assert.True(File.Exists(file));
                 Assert.Contains("hello printer", File.ReadAllText(file));
 
-                var status = Send(port, new { type = "query", id = "3", tocken = "test-token", data = cid });
+                // the status of a task no longer queued is read back from its file
+                var status = Send(port, new { type = "query", id = "4", tocken = "shells-token", data = cid });
                 Assert.Equal("init", status.GetProperty("status").GetString());
-
-                var denied = Send(port, new { type = "query", id = "4", tocken = "wrong", data = cid });
-                Assert.Equal("error", denied.GetProperty("status").GetString());
             }
             finally
             {
-                app.EndApp();
+                // closing the main window lets Main end the app (threads and server stop)
+                for (int i = 0; i < 100 && main.IsAlive; i++)
+                {
+                    CPF.Platform.Application.Exit();
+                    main.Join(100);
+                }
+                Environment.SetEnvironmentVariable("DISPLAY", oldDisplay);
+                if (oldSettings == null) File.Delete(settingsPath); else File.WriteAllText(settingsPath, oldSettings);
             }
+            Assert.False(main.IsAlive);
+            Assert.Null(mainError);
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -16,15 +19,22 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using QuanoTec.WebStart;
 using Xunit;
+using Keys = Core2.ResourceKeys;
 
 namespace Program.Tests
 {
     /// <summary>
-    /// The web designer (004): the host Program.Main builds on Startup, run on 127.0.0.1 at a free port.
+    /// The web designer (004): the host Program.Main builds on Startup, run on 127.0.0.1 at a free port and
+    /// asked over HTTP. The pipeline looks the project up by the request's domain (hidden SQL) in the static
+    /// branch for /static/, /store/, /js/, /css/ and font paths, in the design-page condition for every path
+    /// that is neither a .aspx page, a global page nor an ajax request, and in the design-page handler for
+    /// every page but the global /edit/ ones; those requests end in the lookup's exception (500).
     /// </summary>
     [Collection("SettingsFile")]
     public class WebTests : IDisposable
     {
+        private readonly string webRoot = Path.Combine(Path.GetTempPath(), "webtests_" + Guid.NewGuid().ToString("N"));
+
         /// <summary>
         /// The host's Startup points the core's static service helper at the host's services, which are
         /// gone once the host stops: point it back at the plug-in services, as the other starts do, and
@@ -38,75 +48,82 @@ namespace Program.Tests
             com.jalvanix.ixritec.pluginImpl.PluginStartup.ConfigureServices(services);
             com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.Configure(
                 new com.jalvanix.ixritec.appcom.common.framework.LocalContextServiceProvider(services.BuildServiceProvider()));
-        }
-
-        private static async Task<IHost> StartAsync()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var url = "http://127.0.0.1:" + port;
-            // As Program.Main does; --urls gives the address as the README says.
-            var host = Host.CreateDefaultBuilder(new[] { "--urls", url, "--contentRoot", AppContext.BaseDirectory })
-                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
-                .Build();
-            await host.StartAsync();
-            return host;
+            Directory.Delete(webRoot, true);
         }
 
         /// <summary>
-        /// Renders a compiled view the way the design-page branch does (WebMyTestHandler: a ViewResult named
-        /// "/Views/{controller}/{action}.cshtml" run through the host's MVC view engine). The HTTP request itself
-        /// cannot get that far here: every design route first looks the project up by domain (hidden SQL).
+        /// Renders a compiled view the way the design-page branch does (LannoMexRequest.ResponseDesignViewResult:
+        /// a ViewResult named "/Views/{controller}/{action}.cshtml" run through the host's MVC view engine); over
+        /// HTTP every design route stops at the project lookup first.
         /// </summary>
-        private static async Task<(bool found, string html)> RenderAsync(IHost host, string viewPath, ViewDataDictionary viewData)
+        private static async Task<string> RenderAsync(IHost host, string viewPath, ViewDataDictionary viewData)
         {
             using var scope = host.Services.CreateScope();
             var http = new DefaultHttpContext { RequestServices = scope.ServiceProvider };
-            var actionContext = new ActionContext(http, new RouteData(), new ActionDescriptor());
-            var engine = scope.ServiceProvider.GetRequiredService<ICompositeViewEngine>();
-            var result = engine.GetView(null, viewPath, true);
-            if (!result.Success)
-            {
-                return (false, null);
-            }
+            var result = scope.ServiceProvider.GetRequiredService<ICompositeViewEngine>().GetView(null, viewPath, true);
+            Assert.True(result.Success);
             using var writer = new StringWriter();
             var tempData = new TempDataDictionary(http, scope.ServiceProvider.GetRequiredService<ITempDataProvider>());
-            var viewContext = new ViewContext(actionContext, result.View, viewData, tempData, writer, new HtmlHelperOptions());
+            var viewContext = new ViewContext(new ActionContext(http, new RouteData(), new ActionDescriptor()), result.View, viewData, tempData, writer, new HtmlHelperOptions());
             await result.View.RenderAsync(viewContext);
-            return (true, writer.ToString());
+            return writer.ToString();
         }
 
         [Fact]
-        public async Task CompiledViewIsRenderedByItsIdentifier()
+        public async Task DesignerAnswersOverHttp()
         {
-            using (var host = await StartAsync())
-            {
-                // What ConfigTimeController.ReName("add", "1") puts in ViewData for /Views/ConfigTime/ReName.cshtml.
-                var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
-                viewData["edtype"] = "add";
-                viewData["id"] = "1";
-                viewData["dataItemListJson"] = "[]";
-                var (found, html) = await RenderAsync(host, "/Views/ConfigTime/ReName.cshtml", viewData);
-                Assert.True(found);
-                Assert.Contains("typeKey: \"SysConfigTime\"", html);
-                Assert.Contains("edtype: \"add\"", html);
-                await host.StopAsync();
-            }
-        }
+            Directory.CreateDirectory(Path.Combine(webRoot, "Scripts"));
+            File.WriteAllText(Path.Combine(webRoot, "Scripts", "zmutil.js"), "var zm = 1;");
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            // As Program.Main does; --urls gives the address as the README says. Development turns on Startup's
+            // exception page, so a failed request carries its stack.
+            using var host = Host.CreateDefaultBuilder(new[] { "--urls", url, "--contentRoot", AppContext.BaseDirectory, "--webroot", webRoot, "--environment", "Development" })
+                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
+                .Build();
+            await host.StartAsync();
+            using var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(url) };
 
-        [Fact]
-        public async Task UnknownViewIsNotFound()
-        {
-            using (var host = await StartAsync())
+            // Before any lookup: a wwwroot file outside the project's static folders.
+            var file = await client.GetAsync("/Scripts/zmutil.js");
+            Assert.Equal(HttpStatusCode.OK, file.StatusCode);
+            Assert.Equal("var zm = 1;", await file.Content.ReadAsStringAsync());
+
+            // An ajax request skips the rewrite rule's lookup: "/" reaches its endpoint, "/ws" its middleware.
+            var ajax = "?isajax=" + Keys.akfx();
+            var root = await client.GetAsync("/" + ajax);
+            Assert.Equal(HttpStatusCode.Redirect, root.StatusCode);
+            Assert.Equal("/Login.aspx", root.Headers.Location.OriginalString);
+            using (var socket = new ClientWebSocket())
             {
-                var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
-                var (found, html) = await RenderAsync(host, "/Views/ConfigTime/NoSuchPage.cshtml", viewData);
-                Assert.False(found);
-                Assert.Null(html);
-                await host.StopAsync();
+                await socket.ConnectAsync(new Uri("ws" + url.Substring(4) + "/ws" + ajax), CancellationToken.None);
+                Assert.Equal(WebSocketState.Open, socket.State);
             }
+
+            // An unknown page: /edit/ pages are global, so the design-page branch goes straight to its routes.
+            Assert.Equal(HttpStatusCode.BadRequest, (await client.GetAsync("/edit/NoSuchPage.aspx")).StatusCode);
+
+            // The rest need the project lookup, where the hidden SQL throws; the code has no catch for it.
+            foreach (var (path, step) in new[] { ("/", "webControllerContitions"), ("/js/util.js", "StaticFilesContitions"), ("/ConfigTime/ReName.aspx", "webControllerProcessApi") })
+            {
+                var failed = await client.GetAsync(path);
+                Assert.Equal(HttpStatusCode.InternalServerError, failed.StatusCode);
+                var stack = await failed.Content.ReadAsStringAsync();
+                Assert.Contains("SetCurProjectByDomain", stack);
+                Assert.Contains("Startup." + step, stack);
+            }
+
+            // What ConfigTimeController.ReName("add", "1") puts in ViewData for /Views/ConfigTime/ReName.cshtml.
+            var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
+            viewData["edtype"] = "add";
+            viewData["id"] = "1";
+            viewData["dataItemListJson"] = "[]";
+            var html = await RenderAsync(host, "/Views/ConfigTime/ReName.cshtml", viewData);
+            Assert.Contains("typeKey: \"SysConfigTime\"", html);
+            Assert.Contains("edtype: \"add\"", html);
+            await host.StopAsync();
         }
     }
 }

@@ -101,7 +101,8 @@ namespace Nodes
             Entries = new System.Collections.Generic.List<CodeNode>();
             foreach (var item in items)
             {
-                string type = item.GetStringValue(ResourceKeys.TypeField());
+                // CodeNode.WriteFields stores the type (its Title) under ahqd, as ReadModel reads it.
+                string type = item.GetStringValue(ResourceKeys.ahqd());
                 // Entries of the skip type are dropped on load, so they are never written back.
                 if (type == ResourceKeys.SkipType())
                     continue;

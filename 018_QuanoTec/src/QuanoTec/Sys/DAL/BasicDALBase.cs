@@ -309,9 +309,8 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(order))
         {
-            // The order text is appended as given after one space, so it must carry its own
-            // keywords.
-            sbrSql.Append(" ");
+            // The order text is the column list only (BASE_ORDER_BY, a column name).
+            sbrSql.Append(" ORDER BY ");
             sbrSql.Append(order);
         }
         if (top > 0)
@@ -669,7 +668,7 @@ public abstract class BasicDALBase<T>
     
     public virtual bool SelectList(bool isAll, out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(true, null, "SNO=:SNO", out outList, ref sbrMsg);
+        return SelectList(isAll, null, null, out outList, ref sbrMsg);
     }
     
     public virtual bool SelectListByWheres(string wheres, out List<T> outList, ref StringBuilder sbrMsg)
