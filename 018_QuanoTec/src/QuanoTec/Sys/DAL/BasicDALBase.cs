@@ -694,9 +694,10 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(wheres))
         {
-            if (!strWhere.Contains(" WHERE "))
+            // BaseSelect writes the WHERE itself; conditions are joined by " and ".
+            if (strWhere.Length > 0)
             {
-                strWhere = " WHERE ";
+                strWhere = strWhere + " and ";
             }
             strWhere = strWhere + wheres;
         }
@@ -708,9 +709,9 @@ public abstract class BasicDALBase<T>
             foreach (string key in parms.Keys)
             {
                 string val = " and ";
-                if (!strWhere.Contains(" WHERE "))
+                if (strWhere.Length == 0)
                 {
-                    val = " WHERE ";
+                    val = " ";
                 }
                 val = val + key + "=:"+ key + " ";
                 strWhere = strWhere + val;
@@ -768,7 +769,7 @@ public abstract class BasicDALBase<T>
     public virtual bool SelectListByRawFields(Dictionary<string, object> keyValues,
         out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(true, keyValues, "SNO=:SNO", out outList, ref sbrMsg);
+        return SelectList(true, keyValues, null, out outList, ref sbrMsg);
     }
     
     public virtual bool Update(T obj, ref StringBuilder sbrMsg)
