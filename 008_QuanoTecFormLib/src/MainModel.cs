@@ -62,15 +62,15 @@ namespace QuanoTec.FormLib
                 {
                     if (keyType == "Form")
                     {
-                        loadtype = LoadGenDataType.OnlyCurSelectForm;
+                        loadtype = LoadGenDataType.Form;
                     }
                     else if (keyType == "FreePage")
                     {
-                        loadtype = LoadGenDataType.OnlyCurSelectFreePage;
+                        loadtype = LoadGenDataType.FreePage;
                     }
                     else
                     {
-                        loadtype = LoadGenDataType.OnlyCurSelectFreeReport;
+                        loadtype = LoadGenDataType.Report;
                     }
                 }
             }
@@ -81,7 +81,7 @@ namespace QuanoTec.FormLib
             loadtype == LoadGenDataType.FrameDao ||
             loadtype == LoadGenDataType.AppUtil ||
             loadtype == LoadGenDataType.SynAddressBook ||
-            loadtype == LoadGenDataType.All)
+            loadtype == LoadGenDataType.IsGenAll)
             {
                 // These types take the app name as key, replacing any page sno read above.
                 if (!SelectApps(ref key))
@@ -98,7 +98,7 @@ namespace QuanoTec.FormLib
             }
 
             // These types always run with an empty key, whatever is selected.
-            if (loadtype == LoadGenDataType.ThemeCss || loadtype == LoadGenDataType.AllComponts)
+            if (loadtype == LoadGenDataType.AppThemeCss || loadtype == LoadGenDataType.GenAllCompontents)
             {
                 key = "";
             }
@@ -209,7 +209,7 @@ namespace QuanoTec.FormLib
 
         private void button1_Click(object sender)
         {
-            LoadGenType(LoadGenDataType.ThemeCss, "ThemeCss");
+            LoadGenType(LoadGenDataType.AppThemeCss, "ThemeCss");
 
         }
 
@@ -225,7 +225,7 @@ namespace QuanoTec.FormLib
         private void btn_GenAll_Click(Control ctr)
         {
             Window win = ctr.Root as Window;
-            GenCodeCoreTask(win, LoadGenDataType.All, "", "全部生成");
+            GenCodeCoreTask(win, LoadGenDataType.IsGenAll, "", "全部生成");
         }
 
         private void btn_GenCode_Click(object sender)
@@ -244,7 +244,7 @@ namespace QuanoTec.FormLib
             }
             var wfkey = wfTable.Rows[selectCbIndex]["sno"].ToString();
 
-            GenCodeCore(LoadGenDataType.OnlyCurSelectWorkFlow, wfkey, "WorkFlow");
+            GenCodeCore(LoadGenDataType.WorkFlow, wfkey, "WorkFlow");
 
         }
         private void btn_FrameController_Click(object sender)
@@ -299,7 +299,7 @@ namespace QuanoTec.FormLib
         }
         internal void btn_AllWorkFlows_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.AllWorkFlow, "", "AllWorkFlows");
+            GenCodeCore(LoadGenDataType.AllWorkFlows, "", "AllWorkFlows");
         }
         internal void btn_CustomClass_Click(object sender)
         {
@@ -594,7 +594,7 @@ namespace QuanoTec.FormLib
 
         private void btn_GenAppCommonJs_Click(object sender)
         {
-            LoadGenType(LoadGenDataType.AppCommonJs, "GenAppCommonJs");
+            LoadGenType(LoadGenDataType.GenAppCommonJs, "GenAppCommonJs");
         }
 
         private void btn_AppUtil_Click(object sender)
@@ -683,7 +683,7 @@ namespace QuanoTec.FormLib
         {
             get
             {
-                return GetGenCodePath(LanguagePathType.WebGenCodePath1);
+                return GetGenCodePath(LanguagePathType.WebVue);
             }
         }
         [ComputedAttribute(nameof(code_LanguageTypeSelectedIndex), nameof(txtPathWeiXinAppText), nameof(cbCSharpChecked), nameof(cbJavaChecked), nameof(cb_PhpChecked), nameof(cbPythonChecked), nameof(cbNodeTsChecked), nameof(cbNodeJsChecked))]
@@ -691,7 +691,7 @@ namespace QuanoTec.FormLib
         {
             get
             {
-                return GetGenCodePath(LanguagePathType.WebReactGenCodePath1);
+                return GetGenCodePath(LanguagePathType.WebReact);
             }
         }
 
@@ -707,25 +707,25 @@ namespace QuanoTec.FormLib
             var languageType = code_LanguageTypeList[code_LanguageTypeSelectedIndex];
             if (languageType == LanguageType.Php)
             {
-                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.PHPGenCodePath1);
+                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.WinPHP);
             }
             else if (languageType == LanguageType.Java)
             {
-                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.AndroidGenCodePath1);
+                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.WinJava);
             }
             else if (languageType == LanguageType.Python)
             {
-                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.PythonGenCodePath);
+                return EV.GetGenCodePath(webVue, CurProject, LanguagePathType.Python);
             }
             else if (languageType == LanguageType.NodeTs)
             {
-                return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.NodeTsGenCodePath);
+                return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.NodeTs);
             }
             else if (languageType == LanguageType.NodeJs)
             {
-                return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.NodeJsGenCodePath);
+                return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.NodeJs);
             }
-            return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.WinGenCodePath1);
+            return  EV.GetGenCodePath(webVue, CurProject, LanguagePathType.WinCSharp);
         }
 
        
@@ -795,21 +795,21 @@ namespace QuanoTec.FormLib
             // Applied in this order, so when several back-end bits are stored, the last matching
             // call wins (Php over Java over C#, and so on). If none of the bits is set, the
             // selected index keeps its previous value.
-            SetLanguagePathTypeSelect(LanguageType.Python, 0 != (LanguagePathType & LanguagePathType.PythonGenCodePath));
-            SetLanguagePathTypeSelect(LanguageType.NodeTs, 0 != (LanguagePathType & LanguagePathType.NodeTsGenCodePath));
-            SetLanguagePathTypeSelect(LanguageType.NodeJs, 0 != (LanguagePathType & LanguagePathType.NodeJsGenCodePath));
-            SetLanguagePathTypeSelect(LanguageType.CSharp, 0 != (LanguagePathType & LanguagePathType.WinGenCodePath1));
-            SetLanguagePathTypeSelect(LanguageType.Java, 0 != (LanguagePathType & LanguagePathType.AndroidGenCodePath1));
-            SetLanguagePathTypeSelect(LanguageType.Php, 0 != (LanguagePathType & LanguagePathType.PHPGenCodePath1));
+            SetLanguagePathTypeSelect(LanguageType.Python, 0 != (LanguagePathType & LanguagePathType.Python));
+            SetLanguagePathTypeSelect(LanguageType.NodeTs, 0 != (LanguagePathType & LanguagePathType.NodeTs));
+            SetLanguagePathTypeSelect(LanguageType.NodeJs, 0 != (LanguagePathType & LanguagePathType.NodeJs));
+            SetLanguagePathTypeSelect(LanguageType.CSharp, 0 != (LanguagePathType & LanguagePathType.WinCSharp));
+            SetLanguagePathTypeSelect(LanguageType.Java, 0 != (LanguagePathType & LanguagePathType.WinJava));
+            SetLanguagePathTypeSelect(LanguageType.Php, 0 != (LanguagePathType & LanguagePathType.WinPHP));
 
-            cbWebVueChecked = 0 != (LanguagePathType & LanguagePathType.WebGenCodePath1);
-            cbWebReactChecked = 0 != (LanguagePathType & LanguagePathType.WebReactGenCodePath1);
-            cbWeiXinAppChecked = 0 != (LanguagePathType & LanguagePathType.WeiXinAppGenCodePath);
-            cbWeexChecked = 0 != (LanguagePathType & LanguagePathType.WeexGenCodePath);
-            cbReactNativeChecked = 0 != (LanguagePathType & LanguagePathType.ReactNativeGenCodePath);
-            cbUniAppChecked = 0 != (LanguagePathType & LanguagePathType.UniAppGenCodePath);
-            cbWinVueChecked = 0 != (LanguagePathType & LanguagePathType.WinVueGenCodePath);
-            cbMobiVueChecked = 0 != (LanguagePathType & LanguagePathType.MobiVueGenCodePath);
+            cbWebVueChecked = 0 != (LanguagePathType & LanguagePathType.WebVue);
+            cbWebReactChecked = 0 != (LanguagePathType & LanguagePathType.WebReact);
+            cbWeiXinAppChecked = 0 != (LanguagePathType & LanguagePathType.WeiXinApp);
+            cbWeexChecked = 0 != (LanguagePathType & LanguagePathType.Weex);
+            cbReactNativeChecked = 0 != (LanguagePathType & LanguagePathType.ReactNative);
+            cbUniAppChecked = 0 != (LanguagePathType & LanguagePathType.UniApp);
+            cbWinVueChecked = 0 != (LanguagePathType & LanguagePathType.WinVue);
+            cbMobiVueChecked = 0 != (LanguagePathType & LanguagePathType.MobiVue);
 
 
             txt_FirstSpaceText = CurProject.FirstSpace;
@@ -821,18 +821,18 @@ namespace QuanoTec.FormLib
             txt_ProdSpaceEnabled = false;
             txt_projNameEnabled = false;
             LanguagePathEnabled = false;
-            txtPathJavaText = LoadTextBox(LanguagePathType.AndroidGenCodePath1);
-            txtPathPythonText = LoadTextBox(LanguagePathType.PythonGenCodePath);
-            txtPathNodeJsText = LoadTextBox(LanguagePathType.NodeJsGenCodePath);
-            txtPathNodeTsText = LoadTextBox(LanguagePathType.NodeTsGenCodePath);
-            txtPathPhpText = LoadTextBox(LanguagePathType.PHPGenCodePath1);
-            txtPathSharpText = LoadTextBox(LanguagePathType.WinGenCodePath1);
-            txtPathAppText = LoadTextBox(LanguagePathType.WeexGenCodePath);
-            txtPathRnText = LoadTextBox(LanguagePathType.ReactNativeGenCodePath);
-            txtPathUniAppText = LoadTextBox(LanguagePathType.UniAppGenCodePath);
-            txt_PathWinVueText = LoadTextBox(LanguagePathType.WinVueGenCodePath);
-            txt_PathMobiVueText = LoadTextBox(LanguagePathType.MobiVueGenCodePath);
-            txtPathWeiXinAppText = LoadTextBox(LanguagePathType.WeiXinAppGenCodePath);
+            txtPathJavaText = LoadTextBox(LanguagePathType.WinJava);
+            txtPathPythonText = LoadTextBox(LanguagePathType.Python);
+            txtPathNodeJsText = LoadTextBox(LanguagePathType.NodeJs);
+            txtPathNodeTsText = LoadTextBox(LanguagePathType.NodeTs);
+            txtPathPhpText = LoadTextBox(LanguagePathType.WinPHP);
+            txtPathSharpText = LoadTextBox(LanguagePathType.WinCSharp);
+            txtPathAppText = LoadTextBox(LanguagePathType.Weex);
+            txtPathRnText = LoadTextBox(LanguagePathType.ReactNative);
+            txtPathUniAppText = LoadTextBox(LanguagePathType.UniApp);
+            txt_PathWinVueText = LoadTextBox(LanguagePathType.WinVue);
+            txt_PathMobiVueText = LoadTextBox(LanguagePathType.MobiVue);
+            txtPathWeiXinAppText = LoadTextBox(LanguagePathType.WeiXinApp);
 
             // Saved selections are clamped against lists that GenCodeLoad filled before calling
             // LoadGen.
@@ -948,7 +948,7 @@ namespace QuanoTec.FormLib
         {
             // Starts from Mobi2GenCodePath rather than zero; the XOR further down removes it again
             // before the value is saved.
-            LanguagePathType LanguagePathType = LanguagePathType.Mobi2GenCodePath;
+            LanguagePathType LanguagePathType = LanguagePathType.Lag2;
             // Index 0 is the "无" entry, so no back-end bit is set when no back-end is chosen. The
             // web Vue flag sits inside this branch as well: with no back-end it is not saved even
             // when its box is checked. The flags from WebReactGenCodePath1 onward are saved either
@@ -958,24 +958,24 @@ namespace QuanoTec.FormLib
                 var languageType = code_LanguageTypeList[code_LanguageTypeSelectedIndex];
                 // Only one of the six language tests can be true, so at most one back-end bit is
                 // saved.
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.WinGenCodePath1, languageType == LanguageType.CSharp);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.AndroidGenCodePath1, languageType == LanguageType.Java);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.PythonGenCodePath, languageType == LanguageType.Python);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.NodeTsGenCodePath, languageType == LanguageType.NodeTs);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.NodeJsGenCodePath, languageType == LanguageType.NodeJs);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.PHPGenCodePath1, languageType == LanguageType.Php);
-                SaveCheckBox(ref LanguagePathType, LanguagePathType.WebGenCodePath1, cbWebVueChecked);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.WinCSharp, languageType == LanguageType.CSharp);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.WinJava, languageType == LanguageType.Java);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.Python, languageType == LanguageType.Python);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.NodeTs, languageType == LanguageType.NodeTs);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.NodeJs, languageType == LanguageType.NodeJs);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.WinPHP, languageType == LanguageType.Php);
+                SaveCheckBox(ref LanguagePathType, LanguagePathType.WebVue, cbWebVueChecked);
             }
 
 
 
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.WebReactGenCodePath1, cbWebReactChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.WeiXinAppGenCodePath, cbWeiXinAppChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.WeexGenCodePath, cbWeexChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.ReactNativeGenCodePath, cbReactNativeChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.UniAppGenCodePath, cbUniAppChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.WinVueGenCodePath, cbWinVueChecked);
-            SaveCheckBox(ref LanguagePathType, LanguagePathType.MobiVueGenCodePath, cbMobiVueChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.WebReact, cbWebReactChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.WeiXinApp, cbWeiXinAppChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.Weex, cbWeexChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.ReactNative, cbReactNativeChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.UniApp, cbUniAppChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.WinVue, cbWinVueChecked);
+            SaveCheckBox(ref LanguagePathType, LanguagePathType.MobiVue, cbMobiVueChecked);
 
 
 
@@ -983,7 +983,7 @@ namespace QuanoTec.FormLib
             // seed is still present here and the XOR always takes it out. The stored value
             // therefore never carries Mobi2GenCodePath's bits. Example: seed plus WinGenCodePath1
             // and WebReactGenCodePath1 is stored as just those two flags.
-            LanguagePathType = (LanguagePathType)((int)(LanguagePathType) ^ (int)(LanguagePathType.Mobi2GenCodePath));
+            LanguagePathType = (LanguagePathType)((int)(LanguagePathType) ^ (int)(LanguagePathType.Lag2));
             string key_LanguagePathType = "LanguagePathType";
             hash.Set(key_LanguagePathType, (int)LanguagePathType);
 
@@ -1012,19 +1012,19 @@ namespace QuanoTec.FormLib
         private void btn_GenAllComponts_Click(Control ctr)
         {
             Window win = ctr.Root as Window;
-            GenCodeCoreTask(win, LoadGenDataType.AllComponts, "", "所有组件");
+            GenCodeCoreTask(win, LoadGenDataType.GenAllCompontents, "", "所有组件");
 
 
         }
 
         private void btn_RunTimeScript_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.JsListen, "OnSysFunctionChanged", "RunTimeScript");
+            GenCodeCore(LoadGenDataType.RunTimeScript, "OnSysFunctionChanged", "RunTimeScript");
         }
 
         private void btn_DoDbBackUp_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.DoDbBackUp, "", "DbBackUp");
+            GenCodeCore(LoadGenDataType.DbBackUp, "", "DbBackUp");
 
         }
 
@@ -1034,11 +1034,11 @@ namespace QuanoTec.FormLib
         }
         private void btn_WebApp_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.WebAppZmrun, "", "InitWebApp");
+            GenCodeCore(LoadGenDataType.InitWebApp, "", "InitWebApp");
         }
         private void btn_Electron_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.Electron, "", "InitElectron");
+            GenCodeCore(LoadGenDataType.InitElectron, "", "InitElectron");
         }
         private void btn_MobiNetWin_Click(object sender)
         {
@@ -1183,7 +1183,7 @@ namespace QuanoTec.FormLib
                 // A -1 or out-of-range index makes Rows throw; the catch below turns that into a
                 // message.
                 DataRow curRow = allTables.Rows[cb_TablesSelectedIndex];
-                GenCodeCore(LoadGenDataType.OnlyCurEntityMapperService, curRow["Sno"].ToString(), "EntityMapperService");
+                GenCodeCore(LoadGenDataType.EntityMapperService, curRow["Sno"].ToString(), "EntityMapperService");
             }
             catch (JsException ex)
             {
@@ -1202,12 +1202,12 @@ namespace QuanoTec.FormLib
 
         private void btn_StartUp_Click(object sender)
         {
-            LoadGenType(LoadGenDataType.WebStartUp, "StartUp");
+            LoadGenType(LoadGenDataType.StartUp, "StartUp");
         }
 
         private void btn_WinConfigCommon_Click(object sender)
         {
-            LoadGenType(LoadGenDataType.MobiConfigCommon, "WinConfigCommon");
+            LoadGenType(LoadGenDataType.WinConfigCommon, "WinConfigCommon");
         }
 
 

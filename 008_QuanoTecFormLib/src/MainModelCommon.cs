@@ -933,7 +933,7 @@ namespace QuanoTec.FormLib
 
         internal void btn_CopyToTemplate_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.OnlyRelease,"CopyToTemplate", "CopyToTemplate");
+            GenCodeCore(LoadGenDataType.CopyToTemplate,"CopyToTemplate", "CopyToTemplate");
         }
         internal void btn_AllProjectVersion_Click(object sender)
         {
@@ -1631,7 +1631,7 @@ namespace QuanoTec.FormLib
            TaskTool taskTool=new TaskTool();
             StringBuilder sb=new StringBuilder();
             taskTool.AddInitTask("5", true, true,sb);
-            taskTool.AddGenTask(LoadGenDataType.FormToTable, "62f7ba1e9407422f85bd6f94a26850a3", true, EV.CurProjectId,sb);
+            taskTool.AddGenTask(LoadGenDataType.Form, "62f7ba1e9407422f85bd6f94a26850a3", true, EV.CurProjectId,sb);
 
             if(taskTool.AddInitTask("5", true, false, sb) == true)
             {

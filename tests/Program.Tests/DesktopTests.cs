@@ -339,7 +339,7 @@ namespace Program.Tests
                 Assert.Null(ClickFails(Tabs(win)[2], "CommonCss"));
 
                 var saved = new ProjectConfig().readconfigfileHash();
-                Assert.Equal((int)LanguagePathType.WebReactGenCodePath1, saved.GetIntValue("LanguagePathType"));
+                Assert.Equal((int)LanguagePathType.WebReact, saved.GetIntValue("LanguagePathType"));
                 Assert.Equal(-1, saved.GetIntValue("FunKeyIndex"));
                 // the generator reads the project's configuration database (empty here) first
                 Assert.Contains("SYS_GLOBAL", output.ToString());

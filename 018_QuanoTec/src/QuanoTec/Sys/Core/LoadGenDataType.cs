@@ -174,30 +174,9 @@ namespace QuanoTec.Sys.Core
         CopyWebJsCss,
 
         /// <summary>
-        /// The page currently selected, before it is narrowed to OnlyCurSelectForm,
-        /// OnlyCurSelectFreePage or OnlyCurSelectFreeReport by its key_type (51). Declared before
-        /// the aliases below so it takes the next value after CopyWebJsCss.
+        /// The page currently selected, before it is narrowed to Form, FreePage or Report by its
+        /// key_type (51).
         /// </summary>
         OnlyCurSelect,
-
-        // Other names the callers use for the same kinds (same values).
-        All = IsGenAll,
-        AllComponts = GenAllCompontents,
-        ThemeCss = AppThemeCss,
-        AppCommonJs = GenAppCommonJs,
-        OnlyCurEntityMapperService = EntityMapperService,
-        OnlyCurSelectForm = Form,
-        FormToTable = Form,
-        OnlyCurSelectFreePage = FreePage,
-        OnlyCurSelectFreeReport = Report,
-        WebStartUp = StartUp,
-        MobiConfigCommon = WinConfigCommon,
-        JsListen = RunTimeScript,
-        DoDbBackUp = DbBackUp,
-        OnlyRelease = CopyToTemplate,
-        AllWorkFlow = AllWorkFlows,
-        OnlyCurSelectWorkFlow = WorkFlow,
-        WebAppZmrun = InitWebApp,
-        Electron = InitElectron,
     }
 }

@@ -40,23 +40,7 @@ namespace QuanoTec.Sys.Global
 
         ReactNative = 0x2000,
         
-        WebReact = 0x4000,
+        WebReact = 0x4000
 
-        // The *GenCodePath names the callers use for the same bits (same stored values).
-        WinGenCodePath1 = WinCSharp,
-        AndroidGenCodePath1 = WinJava,
-        PHPGenCodePath1 = WinPHP,
-        MobiVueGenCodePath = MobiVue,
-        Mobi2GenCodePath = Lag2,
-        WinVueGenCodePath = WinVue,
-        WebGenCodePath1 = WebVue,
-        WeiXinAppGenCodePath = WeiXinApp,
-        UniAppGenCodePath = UniApp,
-        WeexGenCodePath = Weex,
-        PythonGenCodePath = Python,
-        NodeTsGenCodePath = NodeTs,
-        NodeJsGenCodePath = NodeJs,
-        ReactNativeGenCodePath = ReactNative,
-        WebReactGenCodePath1 = WebReact
     }
 }
