@@ -162,7 +162,7 @@ internal class AppInfoGenerator : SheetCodeGenerator {
         Writer().WriteLine();
         Writer().WriteClosingToken();
         Writer().WriteLine();
-        Writer().WriteString(ResourceKeys.blbw() + ProjectContext().GetGlobalSettings().GetAlpha() + ResourceKeys.apjl());
+        Writer().WriteString(ResourceKeys.blbw() + ProjectContext().GetGlobalSettings().ModuleCode + ResourceKeys.apjl());
         Writer().WriteLine();
         Writer().WriteString(ResourceKeys.blbx() + ProjectContext().GetGlobalSettings().Manufacturer + ResourceKeys.apjl());
         Writer().WriteLine();

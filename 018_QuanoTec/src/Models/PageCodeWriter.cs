@@ -331,9 +331,9 @@ namespace Models
 
 			this.Writer().WriteString(ResourceKeys.bplg());
 			this.Writer().WriteString(ResourceKeys.bplh() + this.ProjectContext().GetGlobalSettings().Name + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bpli() + this.ProjectContext().GetGlobalSettings().caqa + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bplj() + this.ProjectContext().GetGlobalSettings().capz + ResourceKeys.aiyr());
-			this.Writer().WriteString(ResourceKeys.bplk() + this.ProjectContext().GetGlobalSettings().capy + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bpli() + this.ProjectContext().GetGlobalSettings().ModuleCode + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplj() + this.ProjectContext().GetGlobalSettings().CompanyCode + ResourceKeys.aiyr());
+			this.Writer().WriteString(ResourceKeys.bplk() + this.ProjectContext().GetGlobalSettings().ProductCode + ResourceKeys.aiyr());
 			this.Writer().WriteString(ResourceKeys.bpll() + this.ProjectContext().GetGlobalSettings().DefaultAppCodeName + ResourceKeys.aiyr());
 			this.Writer().WriteString(ResourceKeys.bplm() + this.ProjectContext().GetGlobalSettings().DefaultCategoryCodeName + ResourceKeys.aiyr());
 			this.Writer().WriteString(ResourceKeys.bpln() + this.ProjectContext().GetGlobalSettings().capp + ResourceKeys.aiyr());
@@ -954,7 +954,7 @@ namespace Models
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(ResourceKeys.bppv());
 			stringBuilder.Append(string.Join(ResourceKeys.apis(), this.ImportLines()));
-			stringBuilder.Append(ResourceKeys.bppw() + this.ProjectContext().GetGlobalSettings().caqa + ResourceKeys.bppx() + this.OutputPath() + ResourceKeys.bppy());
+			stringBuilder.Append(ResourceKeys.bppw() + this.ProjectContext().GetGlobalSettings().ModuleCode + ResourceKeys.bppx() + this.OutputPath() + ResourceKeys.bppy());
 			return stringBuilder.ToString();
 		}
 		internal List<string> ImportLines()

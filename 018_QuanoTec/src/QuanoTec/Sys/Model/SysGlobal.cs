@@ -96,12 +96,8 @@ namespace QuanoTec.Sys.Model
         /// </summary>
         public bool qbp(string pluginName) { return _genPluginNames.Contains(pluginName); }
 
-        // 以下由页面代码（PageCodeWriter、GenProjectCoreConsoleStart）按原名读取，写入应用配置；未设置时为 null 或 0。
-        /// <summary>应用标题（配置与默认路由中写出）</summary>
-        public string caqa { get; set; }
-        /// <summary>应用配置中紧随标题写出的两项与默认分类名之后的一项</summary>
-        public string capz { get; set; }
-        public string capy { get; set; }
+        // 以下由页面代码（PageCodeWriter）按原名读取，写入应用配置；未设置时为 null 或 0。
+        /// <summary>应用配置中默认分类名之后的一项</summary>
         public string capp { get; set; }
         /// <summary>入口脚本代码（其中的类脚本被剥离后与客户端 JS 方法合并）</summary>
         public string capl { get; set; }
