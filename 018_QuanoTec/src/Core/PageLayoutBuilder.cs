@@ -1050,8 +1050,8 @@ namespace Core
             dataTableRow.Order = 55665;
             dataTableRow.Kind = ResourceKeys.aqbx();
             table.Children.Add(dataTableRow);
-            table.ModeCommon = ResourceKeys.ajxi();
-            table.ModeBind = ResourceKeys.awfc();
+            table.ackt = ResourceKeys.ajxi();
+            table.acku = ResourceKeys.awfc();
             // Only the first column sets Width (235), and only the third is IsReadOnly. The third
             // column is the one whose data cell holds the conditional text.
             ControlAttributes tableColumn1 = new ControlAttributes();

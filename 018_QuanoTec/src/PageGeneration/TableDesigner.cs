@@ -16,13 +16,22 @@ namespace PageGeneration
     /// </summary>
     internal class TableDesigner : ContainerModel2
     {
-        internal string ModeCommon = "common";
+        internal const string ModeCommon = "common";
 
-        internal string ModeBind = "bind";
+        internal const string ModeBind = "bind";
 
         internal const string ModeEditRow = "editrow";
 
         internal const string ModeEditCell = "editcell";
+
+        /// <summary>
+        /// Set by the page builders (a data-bound table's two texts, a list page's flag); nothing here reads them.
+        /// </summary>
+        internal string ackt;
+
+        internal string acku;
+
+        internal bool ackz;
 
         /// <summary>
         /// 允许在流程中展示

@@ -273,7 +273,7 @@ namespace App.Layouts
 				columnsToAnalysis = table2.ColumnList;
 				TableDesigner listPage = (ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.tableDesigner) as TableDesigner);
 				listPage.AllowInFlow = true;
-				listPage.OptionFlag = true;
+				listPage.ackz = true;
 				listPage.Kind = ResourceKeys.aqbx();
 				PageBuilder.BuildSearchForm(listPage, form.Name, form2, formFields, table2, columnsToAnalysis);
 				foreach (BaseDesignModel rowModel in listPage.Children)
