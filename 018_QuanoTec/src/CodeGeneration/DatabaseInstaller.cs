@@ -67,7 +67,7 @@ namespace CodeGeneration
                 Dictionary<string, string> replacements=new Dictionary<string, string>();
                 // Replacements apply only when aajg() is above zero. Otherwise the scripts run
                 // with an empty dictionary, unchanged.
-                if (GetInitConfig().GetProfileIndex() > 0)
+                if (GetInitConfig().GetSortOrder() > 0)
                 {
                     replacements = GetInitConfig().LoadGenerationData();
                 }

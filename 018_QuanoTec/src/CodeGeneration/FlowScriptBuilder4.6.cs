@@ -451,7 +451,7 @@ ItemCatalog catalog = new ItemCatalog();
 TypeRegistry registry = ScriptHelper.CreateFlow(catalog);
 MethodDef method = classDef.CreateMethod(ResourceKeys.axxn(), ResourceKeys.ajbc(), ResourceKeys.bnfc());
 method.Access = ResourceKeys.ahws();
-method.Modifier = ResourceKeys.bnfd();
+method.ElseText = ResourceKeys.bnfd();
 // This stepRef is used once, as the second argument of keyCall.
 string stepRef = ScriptHelper.AppendStep(registry, method, ResourceKeys.ajwg(), ResourceKeys.aizl(), ResourceKeys.bnfe());
 registry.AddBaseImports();

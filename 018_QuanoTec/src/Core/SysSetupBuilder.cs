@@ -72,7 +72,7 @@ internal class SysSetupBuilder
             {
                 return config.ProjectPackagePath;
             }
-            return Path.Combine(AppEnvironment.ExportPathOverride, ResourceKeys.aqsp(), config.GetProjectTemplate().GetAlias(), config.GetProjectTemplate().GetLanguage(), config.GetProjectTemplate().GetUrl());
+            return Path.Combine(AppEnvironment.ExportPathOverride, ResourceKeys.aqsp(), config.GetProjectTemplate().GetAlias(), config.GetProjectTemplate().GetLanguage(), config.GetProjectTemplate().GetIconPath());
         }
         return AppEnvironment.ExportPathOverride;
     }

@@ -85,7 +85,7 @@ namespace DataAccess
           /// </summary>
           internal bool IsMobileEnabled
           {
-               get { return this.GetTransContext().Language == DallaRen.LanguageType.MobiVueHtml; }
+               get { return this.GetTransContext().IsReactHtml; }
           }
 
 

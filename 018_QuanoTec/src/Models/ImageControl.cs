@@ -25,7 +25,7 @@ internal class ImageControl : BaseModel
 
 	internal override string GetTargetTag()
 	{
-		if (GetTransContext().IsWeiXinHtml)
+		if (GetTransContext().IsReactHtml)
 		{
 			return ResourceKeys.ajvm();
 		}
@@ -47,7 +47,7 @@ internal class ImageControl : BaseModel
 	{
 		// The name is compared trimmed and lower-cased, while the prefix test uses the trimmed
 		// value. A null name or value falls to the last branch.
-		if (GetTransContext().IsWebFramework && c != null && c.Trim().ToLower() == ResourceKeys.ajxa() && e != null && e.Trim().StartsWith(ResourceKeys.bovz()))
+		if (GetTransContext().IsComponentHtml && c != null && c.Trim().ToLower() == ResourceKeys.ajxa() && e != null && e.Trim().StartsWith(ResourceKeys.bovz()))
 		{
 			// Replace swaps every occurrence, not just the leading one. The result is written
 			// directly and never reaches base.ApplyAttribute.
@@ -55,7 +55,7 @@ internal class ImageControl : BaseModel
 			WriteSpace(i);
 			WriteQuotedAttribute(i, c, e, AttributeValueQuote.DoubleQuote);
 		}
-		else if (GetTransContext().IsWebFramework && c != null && c.Trim().ToLower() == ResourceKeys.bkij() && e != null && e == ResourceKeys.bkik())
+		else if (GetTransContext().IsComponentHtml && c != null && c.Trim().ToLower() == ResourceKeys.bkij() && e != null && e == ResourceKeys.bkik())
 		{
 			base.WriteAttribute(ResourceKeys.bowb(), ResourceKeys.bowc(), i, l, n);
 		}

@@ -337,7 +337,7 @@ namespace PageGeneration
                     // Hidden fields and image, file and textarea fields are left out.
                     // WriteColumnFilterBlock and BuildFieldHashList use the same filter.
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
-                       var label=RootNode().FieldDisplayName(col.SerialNo);
+                       var label=RootNode().GetDisplayName(col.SerialNo);
                        showCol.Add(ResourceKeys.bsxw()+ label);
                        if (showCol.Count>=3) {
                           break;
@@ -444,7 +444,7 @@ namespace PageGeneration
                foreach (var sno in PageDefinition().FormFieldMap().Keys) {
                     var col = PageDefinition().FormFieldMap()[sno];
                     if (col.Display && col.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && col.TagType!=QuanoTec.Sys.Model.TagType.ctrfile &&col.TagType!=QuanoTec.Sys.Model.TagType.textarea) {
-                       var label=RootNode().FieldDisplayName(col.SerialNo);
+                       var label=RootNode().GetDisplayName(col.SerialNo);
                        showCol.Add(ResourceKeys.bsxw()+ label);
                        if (showCol.Count>=3) {
                           break;
@@ -974,7 +974,7 @@ namespace PageGeneration
                        var hash = SysSetFormField.BuildHash(col);
                        // ajsv is set to the label first, so the copy into ajdy on the next line
                        // takes the label rather than the value BuildHash put there.
-                       hash.Set(ResourceKeys.ajsv(), RootNode().FieldDisplayName(col.SerialNo));
+                       hash.Set(ResourceKeys.ajsv(), RootNode().GetDisplayName(col.SerialNo));
                        hash.Set(ResourceKeys.ajdy(), hash.GetStringValue(ResourceKeys.ajsv()));
                        hashList.Add(hash);
                     }

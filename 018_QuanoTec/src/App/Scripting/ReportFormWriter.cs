@@ -47,17 +47,17 @@ namespace App.Scripting
                     var tableName = viewModel.TableOrTargetName();
                     var id = Core.NameHelpers.ComposeBinding(tableName, relatedFieldName);
                     var clsName = ResourceKeys.ahpr();
-                    // A non-empty PropHiddenView replaces the default class; null or empty keeps ahpr.
-                    if (!string.IsNullOrEmpty(patternEditable.PropHiddenView))
+                    // A non-empty PropValue2Column replaces the default class; null or empty keeps ahpr.
+                    if (!string.IsNullOrEmpty(patternEditable.PropValue2Column))
                     {
-                        clsName = BoolConditionsInfo.GetLeadingPart(patternEditable.PropHiddenView, true);
+                        clsName = BoolConditionsInfo.GetLeadingPart(patternEditable.PropValue2Column, true);
                     }
 
                     var alias = patternEditable.Alias;
-                    // A non-empty DisplayName replaces the column alias as the row label.
-                    if (!string.IsNullOrEmpty(patternEditable.DisplayName))
+                    // A non-empty PropValue4Column replaces the column alias as the row label.
+                    if (!string.IsNullOrEmpty(patternEditable.PropValue4Column))
                     {
-                        alias = patternEditable.DisplayName;
+                        alias = patternEditable.PropValue4Column;
                     }
 
                     // The pick-list test comes before the data-type tests, so a pick-list column
@@ -73,10 +73,10 @@ namespace App.Scripting
                                 var pickListRemal = patternEditable.GroupName;
                                 pickList.SetIsBound(ProjectContext().GetContextInfo().IsNodeHidden(pickListRemal));
                                 pickList.SetBindingId(ProjectContext().GetContextInfo().GetTitle(pickListRemal));
-                                // The value binding is left off when PropOverrideType is RemoveAndAddProp or
+                                // The value binding is left off when PropSearchOverrideType is RemoveAndAddProp or
                                 // ReserveAndAddProp.
-                                if (patternEditable.PropOverrideType != PropOverrideType.RemoveAndAddProp &&
-                                    patternEditable.PropOverrideType != PropOverrideType.ReserveAndAddProp)
+                                if (patternEditable.PropSearchOverrideType != PropOverrideType.RemoveAndAddProp &&
+                                    patternEditable.PropSearchOverrideType != PropOverrideType.ReserveAndAddProp)
                                 {
                                     pickList.AddTwoWayBindingRaw(ResourceKeys.bowl(),
                                         ResourceKeys.aqcf() + id + DataAccess2.SheetCodeGenerator.LeadingText + ResourceKeys.aqcg());

@@ -36,11 +36,11 @@ namespace App.Scripting
                     // the style classes and feeds the pick-list binding.
                     string filter = NameHelpers.ComposeBinding(tableName, displayName);
                     string condition = ResourceKeys.ahpr();
-                    if (!string.IsNullOrEmpty(field.PropHiddenView))
+                    if (!string.IsNullOrEmpty(field.PropValue2Column))
                     {
-                        // Without PropHiddenView the condition stays the ahpr() text; otherwise only the
-                        // leading part of PropHiddenView is used.
-                        condition = BoolConditionsInfo.GetLeadingPart(field.PropHiddenView, true);
+                        // Without PropValue2Column the condition stays the ahpr() text; otherwise only the
+                        // leading part of PropValue2Column is used.
+                        condition = BoolConditionsInfo.GetLeadingPart(field.PropValue2Column, true);
                     }
 
                     if (field.TagType == TagType.inputnumber)
@@ -120,7 +120,7 @@ namespace App.Scripting
                             // The bowl binding is skipped for the RemoveAndAddProp and
                             // ReserveAndAddProp override types. Its value is aqcf(), then filter,
                             // LeadingText and aqcg().
-                            if (field.PropOverrideType != PropOverrideType.RemoveAndAddProp && field.PropOverrideType != PropOverrideType.ReserveAndAddProp)
+                            if (field.PropSearchOverrideType != PropOverrideType.RemoveAndAddProp && field.PropSearchOverrideType != PropOverrideType.ReserveAndAddProp)
                             {
                                 tag.AddTwoWayBindingRaw(ResourceKeys.bowl(), string.Concat(ResourceKeys.aqcf(), filter, SheetCodeGenerator.LeadingText, ResourceKeys.aqcg()));
                             }

@@ -154,7 +154,7 @@ namespace CodeGen.Pages
             {
                 // The data-source path is written only when a binding exists and its path is
                 // non-empty.
-                sw.CurrentWriter().WriteAttribute(ResourceKeys.aizf(), GetField().GetPath());
+                sw.CurrentWriter().WriteClassValue(ResourceKeys.aizf(), GetField().GetPath());
             }
             //写入指令绑定
             sw.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bepl(),SortType.ToString(),true);

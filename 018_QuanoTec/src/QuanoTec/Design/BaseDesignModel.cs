@@ -354,9 +354,9 @@ namespace QuanoTec.Design
             if (!string.IsNullOrEmpty(GetDescription()))
             {
 
-                pageWriter.InnerOutput.WriteLine();
-                pageWriter.InnerOutput.WriteString(GetDescription());
-                pageWriter.InnerOutput.WriteLine();
+                pageWriter.AttrOutput.WriteLine();
+                pageWriter.AttrOutput.WriteString(GetDescription());
+                pageWriter.AttrOutput.WriteLine();
             }
         }
 

@@ -25,11 +25,11 @@ namespace QuanoTec.Design
         internal string ExtraConfig = string.Empty;
 
         /// <summary>
-        /// Sets the raw script (ScriptText) the binding writes.
+        /// LoadScript under the name its callers use (the only internal instance method here taking one string).
         /// </summary>
         internal void wzj(string script)
         {
-            ScriptText = script;
+            LoadScript(script);
         }
 
         /// <summary>

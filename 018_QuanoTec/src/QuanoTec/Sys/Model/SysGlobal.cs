@@ -90,6 +90,7 @@ namespace QuanoTec.Sys.Model
         /// 附加样式列表（JSON 数组，每项的样式键是一段 CSS）；未设置时为 null
         /// </summary>
         public string qak() { return _extraCssJson; }
+        public void qad(string value) { _extraCssJson = value; }
 
         /// <summary>
         /// 名为 pluginName 的插件是否生成代码（在生成插件名单中）

@@ -543,8 +543,8 @@ namespace QuanoTec.WebStart.Controllers
             RenderPreviewWriter(fm_upd, pda, req, false);
             var script = fm.CurrentWriter().ToString();
             ViewData[ResourceKeys.bruf()] = PreCompiler.Preprocess(script, DallaRen.LanguageType.WebVueHtml);
-            ViewData[ResourceKeys.brug()] = fm.InnerOutput.ToString();
-            ViewData[ResourceKeys.bruh()] = fm.OuterOutput.ToString();
+            ViewData[ResourceKeys.brug()] = fm.AttrOutput.ToString();
+            ViewData[ResourceKeys.bruh()] = fm.InnerOutput.ToString();
         }
 
         private void RenderPreviewWriter(HtmlPageWriter factory, PageDataAttr pda, ZmActiveRequest req, bool isSelect)
