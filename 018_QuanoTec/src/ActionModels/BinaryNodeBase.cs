@@ -897,7 +897,7 @@ namespace App.Caching
                 {
                     // The namespace is registered before the typed statement that depends on it is
                     // written, and only when a value is present.
-                    writer.RegisterNameSpace(options.CreateChildNameSpace(this.GetKeyName(), this.GetValue()));
+                    writer.RegisterNameSpace(options.CreateNameSpace(this.GetKeyName(), this.GetValue()));
                     writer.WriteTypedStatement(this.GetTitle(), this.GetValue(), null, null);
                 }
                 // Nested items are rendered for this kind even when the value is empty and no

@@ -112,7 +112,7 @@ internal class PairNode : ValueBinding
             // A namespace is registered only when the binding has a non-empty category.
             if (!string.IsNullOrEmpty(fields.GetCategory()))
             {
-                writer.RegisterNameSpace(options.CreateChildNameSpace(fields.GetCategory(), typeName));
+                writer.RegisterNameSpace(options.CreateNameSpace(fields.GetCategory(), typeName));
             }
         }
 

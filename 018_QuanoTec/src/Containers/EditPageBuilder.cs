@@ -269,7 +269,7 @@ namespace Containers
         {
             if (model.bindings.ContainsKey(ResourceKeys.bviw()))
             {
-                return model.bindings[ResourceKeys.bviw()].GetTargetName();
+                return model.bindings[ResourceKeys.bviw()].GetPath();
             }
             return ResourceKeys.ahpr();
         }

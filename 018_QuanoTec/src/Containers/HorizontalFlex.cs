@@ -12,7 +12,7 @@ namespace Containers
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.hflex);
             Rule.StateField.ModeValue = 2;
-            Rule.StateField.Name = ResourceKeys.aqbk();
+            Rule.StateField.Url = ResourceKeys.aqbk();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Containers
         {
             this.SetTagStyle(QuanoTec.Design.ModelTagStyle.vflex);
             Rule.StateField.ModeValue = 2;
-            Rule.StateField.Name = ResourceKeys.aqbo();
+            Rule.StateField.Url = ResourceKeys.aqbo();
         }
     }
 }

@@ -1587,7 +1587,7 @@ internal class SysSetupBuilder
         page.Order = NextSequence();
         page.RouteName = form.Name;
         page.Rule.StateField.ModeValue = 2;
-        page.Rule.StateField.Name = ResourceKeys.aqbo();
+        page.Rule.StateField.Url = ResourceKeys.aqbo();
         page.Children.Add(layout);
 
         DataListModel document = new DataListModel();
@@ -1606,7 +1606,7 @@ internal class SysSetupBuilder
         page.Order = NextSequence();
         page.RouteName = form.Name;
         page.Rule.StateField.ModeValue = 2;
-        page.Rule.StateField.Name = ResourceKeys.aqbo();
+        page.Rule.StateField.Url = ResourceKeys.aqbo();
         page.Children.AddRange(flayouts);
 
         DataListModel document = new DataListModel();
@@ -1647,8 +1647,8 @@ internal class SysSetupBuilder
         FitLayoutDesignModel layout = FitLayoutDesignModel.Current();
         layout.Order = NextSequence();
         layout.Rule.StateField.ModeValue = 2;
-        layout.Rule.StateField.Name = ResourceKeys.aqbk();
-        layout.Rule.StateField.Url = ResourceKeys.aqbl();
+        layout.Rule.StateField.Url = ResourceKeys.aqbk();
+        layout.Rule.StateField.Title = ResourceKeys.aqbl();
 
         layout.Rule.SetScriptAttr(ResourceKeys.aqbm(), 2);
         layout.Rule.SetScriptAttr(ResourceKeys.aqbn(), ResourceKeys.aqbo());

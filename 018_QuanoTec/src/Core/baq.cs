@@ -174,7 +174,7 @@ namespace Core
         }
         private void AssignVariableName(UiTransWriter _writer, Dictionary<string, object> vars)
         {
-            VariableName = _writer.NameGenerator.GetUniqueName(KindName);
+            VariableName = _writer.NameGenerator.GetUniqueNameFromOne(KindName);
         }
         private void AssignKindName(UiTransWriter _writer, Dictionary<string, object> vars)
         {

@@ -45,7 +45,7 @@ internal class SmallIconTextLayout : PageLayoutCalculator
         {
             row.Order  = page.Order;
             row.Rule.StateField.ModeValue = 2;
-            row.Rule.StateField.Name = ResourceKeys.aqbk();
+            row.Rule.StateField.Url = ResourceKeys.aqbk();
             var layoutData = BuildLayoutData(row.Rule);
             if (layoutData == null)
             {
@@ -113,14 +113,14 @@ internal class SmallIconTextLayout : PageLayoutCalculator
             itemAttr.EndField.Right    = depth;
             itemAttr.EndField.Top      = depth;
             itemAttr.StateField.ModeValue  = 2;
-            itemAttr.StateField.Name = ResourceKeys.aqbo();
+            itemAttr.StateField.Url = ResourceKeys.aqbo();
             if (isFilled)
             {
-                itemAttr.StateField.Tooltip = ResourceKeys.awjj();
+                itemAttr.StateField.Icon = ResourceKeys.awjj();
             }
             else
             {
-                itemAttr.StateField.Tooltip = ResourceKeys.awce();
+                itemAttr.StateField.Icon = ResourceKeys.awce();
             }
 
             ApplyKindStyle(itemAttr);

@@ -845,8 +845,8 @@ namespace Services
             FitLayoutDesignModel listNode = FitLayoutDesignModel.Current();
             listNode.Order = GetCacheLimit();
             listNode.Rule.StateField.ModeValue = 2;
-            listNode.Rule.StateField.Name = ResourceKeys.aqbk();
-            listNode.Rule.StateField.Url = ResourceKeys.aqbl();
+            listNode.Rule.StateField.Url = ResourceKeys.aqbk();
+            listNode.Rule.StateField.Title = ResourceKeys.aqbl();
             listNode.Rule.SetScriptAttr(ResourceKeys.aqbm(), 2);
             listNode.Rule.SetScriptAttr(ResourceKeys.aqbn(), ResourceKeys.aqbo());
             listNode.Rule.SetScriptAttr(ResourceKeys.aqbp(), ResourceKeys.aqbq());

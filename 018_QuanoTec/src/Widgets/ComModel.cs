@@ -80,8 +80,8 @@ namespace Widgets
             {
                 SetRequired(true);
                 string source = value;
-                SetBindingId(processor.GetSourceData().GetContextInfo().GetTitle(source));
                 SetIsBound(processor.GetSourceData().GetContextInfo().IsNodeHidden(source));
+                SetBindingId(processor.GetSourceData().GetContextInfo().GetTitle(source));
                 return;
             }
             if (name == ResourceKeys.bowl() || name == ResourceKeys.blvr())
