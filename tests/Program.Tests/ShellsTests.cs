@@ -2,7 +2,9 @@ extern alias cloudprint;
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
@@ -10,13 +12,23 @@ using System.Threading;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.cpf.webview;
 using com.jalvanix.ixritec.appcom.winapp.resource;
+using com.jalvanix.ixritec.cpfcef;
+using com.jalvanix.ixritec.plugin.drawing;
+using com.jalvanix.ixritec.pluginImpl.drawing;
+using DallaRen.Native;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
+using QuanoTec.Sys.Formula;
+using QuanoTec.Sys.Model;
+using QuanoTec.Util;
+using QuanoTec.ZmTemplate.Configuration;
 using QuanoTec.WebApp.Service;
 using QuanoTec.WebStart.Controllers;
 using Xunit;
 using CloudPrintApp = cloudprint::com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp;
 using PrintSettings = cloudprint::QuanoTec.CloudPrint.Print.PrintSettings;
 using SocketUtil = cloudprint::QuanoTec.CloudPrint.Print.SocketUtil;
+using EV = QuanoTec.Sys.Global.AppEnvironment;
 
 namespace Program.Tests
 {
@@ -34,6 +46,7 @@ namespace Program.Tests
     /// The browser shells: the in-process scheme handler answering the browser, and the print
     /// client's websocket server.
     /// </summary>
+    [Collection("SettingsFile")]
     public class ShellsTests
     {
         static ShellsTests()
@@ -152,6 +165,148 @@ namespace Program.Tests
             }
             Assert.False(main.IsAlive);
             Assert.Null(mainError);
+        }
+    }
+
+    /// <summary>
+    /// The shells started from their Main: the WebView app (011) from the config file beside the
+    /// program, and the design and run browsers (017, 019) from the settings file, as far as the
+    /// hidden strings let them (their project-list query is made of hidden keys).
+    /// </summary>
+    [Collection("SettingsFile")]
+    public class ShellsStartTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "shells-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string webViewConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, WebViewRunTime.ConfigFileName);
+        private readonly string oldWebViewConfig;
+        private readonly string oldSettings;
+        private readonly string oldDisplay = Environment.GetEnvironmentVariable("DISPLAY");
+        private readonly string oldWayland = Environment.GetEnvironmentVariable("WAYLAND_DISPLAY");
+        private readonly WebViewRunTime oldRunTime = WebViewRunTime.Current;
+        private readonly IContextServiceProvider oldProvider = HttpContextStatic.ContextserviceProvider;
+        private readonly LibRegister oldRegister = LibRegister.Current;
+        private readonly SysSetDatabase oldProjectDb = EV.ProjectDb;
+        private readonly int oldPlatformId = EV.PlatformId;
+        private readonly string oldProjectPath = EV.ProjectPath;
+        private readonly bool oldIsWeb = EV.IsWeb;
+        private readonly bool oldIsMutiProject = EV.IsMutiProject;
+        private readonly Core.ModelRegistry2 oldModels2 = Core.ModelRegistry2.Instance;
+        private readonly Core.ModelRegistry oldModels = Core.ModelRegistry.Instance;
+
+        public ShellsStartTests()
+        {
+            Directory.CreateDirectory(dir);
+            oldWebViewConfig = File.Exists(webViewConfig) ? File.ReadAllText(webViewConfig) : null;
+            oldSettings = File.Exists(AppsettingsUtil.AppsettingsPath) ? File.ReadAllText(AppsettingsUtil.AppsettingsPath) : null;
+            // no display: Application.Run returns once the window is built
+            Environment.SetEnvironmentVariable("DISPLAY", null);
+            Environment.SetEnvironmentVariable("WAYLAND_DISPLAY", null);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("DISPLAY", oldDisplay);
+            Environment.SetEnvironmentVariable("WAYLAND_DISPLAY", oldWayland);
+            if (oldWebViewConfig == null) File.Delete(webViewConfig); else File.WriteAllText(webViewConfig, oldWebViewConfig);
+            if (oldSettings == null) File.Delete(AppsettingsUtil.AppsettingsPath); else File.WriteAllText(AppsettingsUtil.AppsettingsPath, oldSettings);
+            WebViewRunTime.Current = oldRunTime;
+            HttpContextStatic.Configure(oldProvider);
+            LibRegister.Current = oldRegister;
+            EV.ProjectDb = oldProjectDb;
+            EV.PlatformId = oldPlatformId;
+            EV.ProjectPath = oldProjectPath;
+            EV.IsWeb = oldIsWeb;
+            EV.IsMutiProject = oldIsMutiProject;
+            Core.ModelRegistry2.Instance = oldModels2;
+            Core.ModelRegistry.Instance = oldModels;
+            typeof(EV).GetField("_projectList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        static void RunMain(string assemblyName, params string[] args)
+        {
+            Assembly.Load(assemblyName).EntryPoint.Invoke(null, new object[] { args });
+        }
+
+        [Fact]
+        public void WebViewAppStartsFromItsConfigFileAndEnds()
+        {
+            File.WriteAllText(webViewConfig, @"{
+  ""StartUrl"": ""http://127.0.0.1:5123/home"",
+  ""Title"": ""shells app"",
+  ""FormWidth"": 1024,
+  ""CanResize"": false,
+  ""QuickLinkMenus"": { ""docs"": ""http://127.0.0.1:5123/docs"", ""help"": ""http://127.0.0.1:5123/help"" }
+}");
+
+            RunMain("QuanoTec.WebViewApp", "-shells");
+
+            WebViewRunTime app = WebViewRunTime.Current;
+            Assert.NotSame(oldRunTime, app);
+            Assert.Equal("http://127.0.0.1:5123/home", app.StartUrl);
+            Assert.Equal("shells app", app.Title);
+            Assert.Equal(1024f, app.FormWidth);
+            Assert.False(app.CanResize);
+            Assert.Equal(new[] { "docs:http://127.0.0.1:5123/docs", "help:http://127.0.0.1:5123/help" },
+                app.QuickLinkMenus.Select(m => m.Item1 + ":" + m.Item2));
+            // what the config leaves out keeps its default; the images come from the resource assembly
+            Assert.Equal(800f, app.FormHeight);
+            Assert.Equal("res://" + WebViewRunTime.ResourceAssemblyName + "/loading.gif", app.LoadingImage);
+            // no WebView2 off Windows: the CEF path; the app got its arguments and ended after the window closed
+            Assert.False(app.isWebView2);
+            Assert.Equal(new[] { "-shells" }, app.Args);
+            Assert.Null(app.CefApp);
+        }
+
+        [Theory]
+        [InlineData("QuanoTec.DesignBrowserApp")]
+        [InlineData("QuanoTec.RunBrowserApp")]
+        public void BrowserAppStartsUpToTheProjectListQuery(string assemblyName)
+        {
+            string db = Path.Combine(dir, "platform.db");
+            using (var conn = new SqliteConnection("Data Source=" + db))
+            {
+                conn.Open();
+            }
+            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
+  ""AppSettingsKey"": {
+    ""ProjectDbType"": ""SQLite"",
+    ""ProjectDbConnection"": ""Data Source=" + db.Replace("\\", "/") + @""",
+    ""CurPlatformDbType"": ""SQLite"",
+    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
+    ""PlatformId"": ""7"",
+    ""CurLocalIp"": ""127.0.0.1"",
+    ""CurProjectId"": ""0""
+  }
+}");
+            EV.IsWeb = true;
+            EV.IsMutiProject = true;
+            var oldCache = EngineConfig.Cache;
+            // as in a fresh process, Main registers the designer models anew
+            Core.ModelRegistry2.Instance = (Core.ModelRegistry2)Activator.CreateInstance(typeof(Core.ModelRegistry2), true);
+            Core.ModelRegistry.Instance = (Core.ModelRegistry)Activator.CreateInstance(typeof(Core.ModelRegistry), true);
+
+            var ex = Assert.Throws<TargetInvocationException>(() => RunMain(assemblyName));
+
+            // with no stored project id, the start asks the project database for the project list
+            Assert.IsType<SqliteException>(ex.InnerException);
+            Assert.Contains("FindProjects", ex.InnerException.StackTrace);
+            Assert.Contains("StartApp", ex.InnerException.StackTrace);
+            // what the start set before: engines and registers, the settings, the services, the desktop mode
+            Assert.NotSame(oldCache, EngineConfig.Cache);
+            Assert.IsType<FrameRegister>(LibRegister.Current);
+            Assert.NotSame(oldRegister, LibRegister.Current);
+            Assert.NotEmpty(Core.ModelRegistry2.Instance.Entries);
+            Assert.Equal(Path.GetFullPath(db), EV.ProjectDb.DbDataSource);
+            Assert.Equal(DatabaseType.SQLite, EV.ProjectDb.DbType);
+            Assert.Equal(7, EV.PlatformId);
+            Assert.Equal(Path.GetFullPath(dir), EV.ProjectPath);
+            Assert.IsType<SkiaSharpDrawing>(HttpContextStatic.GetService(typeof(IDrawing)));
+            Assert.False(EV.IsWeb);
+            Assert.False(EV.IsMutiProject);
+            // the run flag (017 false, 019 true) is first read after this query, so both stop alike
+            Assert.Null(com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp.Instance);
         }
     }
 }
