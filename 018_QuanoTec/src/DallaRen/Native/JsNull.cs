@@ -6,36 +6,12 @@ namespace DallaRen.Native
     /// 脚本的 null，单例。
     /// </summary>
     [Serializable]
-    public sealed class JsNull : JsObject
+    public sealed class JsNull : JsEmptyValue
     {
         internal static readonly JsNull Instance = new JsNull();
 
         private JsNull()
         {
-        }
-
-        internal override bool IsEmpty()
-        {
-            return true;
-        }
-
-        internal override object NativeValue()
-        {
-            return null;
-        }
-
-        internal override void AssignValue(object value)
-        {
-        }
-
-        internal override bool IsTruthy()
-        {
-            return false;
-        }
-
-        internal override bool ToBoolean()
-        {
-            return false;
         }
 
         internal override double ToNumber()
