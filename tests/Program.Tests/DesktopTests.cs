@@ -34,17 +34,7 @@ namespace Program.Tests
         public DesktopTests()
         {
             Directory.CreateDirectory(dir);
-            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
-  ""AppSettingsKey"": {
-    ""ProjectDbType"": ""SQLite"",
-    ""ProjectDbConnection"": ""Data Source=" + Path.Combine(dir, "platform.db").Replace("\\", "/") + @""",
-    ""CurPlatformDbType"": ""SQLite"",
-    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
-    ""PlatformId"": ""1"",
-    ""CurLocalIp"": ""127.0.0.1"",
-    ""CurProjectId"": ""0""
-  }
-}");
+            ProjectSettings.Write(Path.Combine(dir, "platform.db"), dir);
             Config.Init();
             EV.CurProject = null;
             // message boxes write their text to the console

@@ -33,17 +33,7 @@ namespace Program.Tests
             Directory.CreateDirectory(dir);
             // the project database made for the run, named in the settings file the start reads
             string projectDb = MakeDb("platform.db");
-            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
-  ""AppSettingsKey"": {
-    ""ProjectDbType"": ""SQLite"",
-    ""ProjectDbConnection"": ""Data Source=" + projectDb.Replace("\\", "/") + @""",
-    ""CurPlatformDbType"": ""SQLite"",
-    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
-    ""PlatformId"": ""1"",
-    ""CurLocalIp"": ""127.0.0.1"",
-    ""CurProjectId"": ""0""
-  }
-}");
+            ProjectSettings.Write(projectDb, dir);
             AppEnvironment.CurProject = null;
         }
 

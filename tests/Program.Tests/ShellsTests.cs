@@ -269,17 +269,7 @@ namespace Program.Tests
             {
                 conn.Open();
             }
-            File.WriteAllText(AppsettingsUtil.AppsettingsPath, @"{
-  ""AppSettingsKey"": {
-    ""ProjectDbType"": ""SQLite"",
-    ""ProjectDbConnection"": ""Data Source=" + db.Replace("\\", "/") + @""",
-    ""CurPlatformDbType"": ""SQLite"",
-    ""ProjectPath"": """ + dir.Replace("\\", "/") + @""",
-    ""PlatformId"": ""7"",
-    ""CurLocalIp"": ""127.0.0.1"",
-    ""CurProjectId"": ""0""
-  }
-}");
+            ProjectSettings.Write(db, dir, 7);
             EV.IsWeb = true;
             EV.IsMutiProject = true;
             var oldCache = EngineConfig.Cache;
