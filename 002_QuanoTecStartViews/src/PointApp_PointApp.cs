@@ -17,23 +17,17 @@ namespace QuanoTec.StartViews
         public override async Task ExecuteAsync()
         {
 #nullable restore
-#line 4 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
             ViewData["Title"] = "终端应用";
             ViewData["MenuKey"] = "PointApp";
             Layout = "../Shared/_Manage.cshtml";
             var culture = ViewData["CultureTag"] as string;
 
-#line default
-#line hidden
 #nullable disable
 #nullable restore
-#line 8 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
   
     var listData = ViewData["listData"] as List<SysPointApp>;
     var sbrMsg = ViewData["sbrMsg"] as string;
 
-#line default
-#line hidden
 #nullable disable
             DefineSection("Scripts", async() => {
                 WriteLiteral("\r\n    <style type=\"text/css\">\r\n\r\n\r\n    </style>\r\n    <script type=\"text/javascript\">\r\n        var typeKey=\"SysPointApp\";\r\n\r\n\r\n        function getCurId(obj) {\r\n            return $(obj).parent().parent().attr('sno');\r\n        };\r\n        function doEdit(billId,edtype){\r\n            location.href=\"PointAppEdit.aspx?edtype=\"+edtype+\"&id=\"+billId;\r\n        }\r\n        function doAdd(){\r\n\r\n doEdit(\"\",\"add\");\r\n\r\n           \r\n        }\r\n          function doView(obj){\r\n              var billId=getCurId(obj);\r\n            doEdit(billId,\"detail\");\r\n        }\r\n          function doUpdate(obj){\r\n              var billId=getCurId(obj);\r\n            doEdit(billId,\"update\");\r\n        }\r\n          function doDelete(obj){\r\n              zmutil.confirm(\"确定要删除当前数据吗？\",function(){\r\n               var billId=getCurId(obj);\r\n               zmutil.deleteData(typeKey,billId,function(obj){\r\n                   location.reload();\r\n               });\r\n              });\r\n          }\r\nManageVue({\r\n  data() {\r\n    return {\r\n\t\t\t\r\n    }\r\n\r\n ");
@@ -48,123 +42,81 @@ namespace QuanoTec.StartViews
                         <el-button type=""primary"" class=""do-add"" onclick=""doAdd()"">
                         ");
 #nullable restore
-#line 24 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
                     Write(Lang.GetString(culture, "_Add_New"));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n                        </el-button>\r\n                   </el-button-group>\r\n  </el-col>\r\n</el-row>\r\n<div class=\"row wrapper wrapper-content\">  \r\n    <div  class=\"ibox-content form-horizontal\">\r\n    <div class=\"table-responsive\">\r\n    <table  class=\"table table-bordered table-hover\" border=\"0\" cellpadding=\"2\" cellspacing=\"1\">\r\n  <tr>\r\n           \r\n <td style=\"width:20% \">\r\n\t\t\t\t");
 #nullable restore
-#line 44 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(Lang.GetString(culture, "_Operate"));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td style=\"width:20% \">\r\n\t\t\t\t");
 #nullable restore
-#line 47 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(Lang.GetString(culture, "_Name"));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td style=\"width:20% \">\r\n\t\t\t\t");
 #nullable restore
-#line 50 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(Lang.GetString(culture, "_Alias"));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td style=\"width:15% \">\r\n\t\t\t\t");
 #nullable restore
-#line 53 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(Lang.GetString(culture, "_Update_Time"));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n\r\n        </tr>\r\n");
 #nullable restore
-#line 57 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
         if (listData != null)
         {
             foreach (var item in listData)
             {
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("                    <tr");
             BeginWriteAttribute("sno", " sno=\'", 2851, "\'", 2870, 1);
 #nullable restore
-#line 60 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
 WriteAttributeValue("", 2857, item.SNO, 2857, 13, false);
 
-#line default
-#line hidden
 #nullable disable
             EndWriteAttribute();
             WriteLiteral(">\r\n                       \r\n <td>\r\n\t\t\t\t");
 #nullable restore
-#line 63 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(Html.Raw(PointAppController.PointAppGetOperate(culture,item)));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
-#line 66 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(item.Name);
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
-#line 69 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(HttpUtility.HtmlEncode(item.Alias));
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n <td>\r\n\t\t\t\t");
 #nullable restore
-#line 72 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
            Write(item.EDT);
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n\t\t\t</td> \r\n\r\n                    </tr>\r\n");
 #nullable restore
-#line 76 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
             }
         }
         else
         {
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("                <tr>\r\n                    <td colspan=\"20\">\r\n                        ");
 #nullable restore
-#line 81 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
                    Write(sbrMsg);
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral("\r\n                    </td>\r\n                </tr>\r\n");
 #nullable restore
-#line 84 "D:\Develop\project\dotnet\QuanoTec.WebStart\Views\PointApp\PointApp.cshtml"
         }
 
-#line default
-#line hidden
 #nullable disable
             WriteLiteral(@"
 </table>

@@ -60,8 +60,9 @@ namespace QuanoTec.UpgradeTool
 
         private void genFileUpdateConfig(Window win)
         {
+            string rootDir = "D:\\Project\\upftp";
             // 目录由设置给出：环境变量 QUANOTEC_UPGRADE_ROOT，未设置时为原目录
-            string rootDir = System.Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_ROOT") ?? "D:\\Project\\upftp";
+            rootDir = System.Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_ROOT") ?? rootDir;
             FileUpdateConfig fileUpdateConfig = new FileUpdateConfig();
             fileUpdateConfig.DirPath = Path.Combine(rootDir, "all");
 
