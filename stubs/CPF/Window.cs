@@ -1,7 +1,7 @@
 // Stand-in for the CPF UI framework's windows and message boxes (CPF.Controls.Window, MessageBox):
 // a window is built (InitializeComponent, OnInitialized) when shown and waits for Close only
-// where a display is set; a message box writes its text to the console and answers as a user who
-// accepts. Nothing is drawn.
+// where a display is set; a message box writes its text to the console and answers "cancelled"
+// (a closed box) unless a test sets another answer. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -93,11 +93,14 @@ namespace CPF.Controls
             return Task.FromResult(ShowSync(message, title, window));
         }
 
-        /// <summary>Writes the message; the answer is that of a user who accepts (true).</summary>
+        /// <summary>What ShowSync answers: null, a box closed (cancelled), unless a test sets another answer.</summary>
+        public static object Answer;
+
+        /// <summary>Writes the message and gives Answer.</summary>
         public static object ShowSync(string message, string title = null, Window window = null)
         {
             Console.WriteLine(string.IsNullOrEmpty(title) ? message : title + ": " + message);
-            return true;
+            return Answer;
         }
     }
 }

@@ -44,6 +44,7 @@ namespace Program.Tests
         public void Dispose()
         {
             Console.SetOut(stdout);
+            MessageBox.Answer = null;
             File.Delete(AppsettingsUtil.AppsettingsPath);
             SetProjectList(null);
             EV.CurProject = null;
@@ -275,7 +276,22 @@ namespace Program.Tests
             Assert.Contains("4711", ex.Message);
         }
 
-        /// <summary>删除 is confirmed, and the only project of the platform is never deleted.</summary>
+        /// <summary>删除 asks first; with no display its question is cancelled and nothing is deleted.</summary>
+        [Fact]
+        public void DeleteButtonIsCancelledAtItsQuestion()
+        {
+            var model = NewModel();
+            SetProjectList(new List<SysProject> { Project(4711), Project(4712) });
+            model.ProjectList = new Collection<ProjectModel> { Row(EV.ProjectList[0]) };
+            MainWin win = Open(model);
+
+            Assert.Null(ClickFails(Tabs(win)[1], "删除"));
+
+            Assert.Contains("确定要删除项目吗", output.ToString());
+            Assert.Equal(2, EV.ProjectList.Count);
+        }
+
+        /// <summary>删除 confirmed: the only project of the platform is never deleted.</summary>
         [Fact]
         public void DeleteButtonKeepsTheOnlyProject()
         {
@@ -284,6 +300,7 @@ namespace Program.Tests
             SetProjectList(new List<SysProject> { only });
             model.ProjectList = new Collection<ProjectModel> { Row(only) };
             MainWin win = Open(model);
+            MessageBox.Answer = true;
 
             Assert.Null(ClickFails(Tabs(win)[1], "删除"));
 
@@ -291,7 +308,7 @@ namespace Program.Tests
             Assert.Single(EV.ProjectList);
         }
 
-        /// <summary>With two projects, 删除 deletes the row's project by its id in the database.</summary>
+        /// <summary>With two projects, 删除 confirmed deletes the row's project by its id in the database.</summary>
         [Fact]
         public void DeleteButtonDeletesTheRowsProject()
         {
@@ -300,6 +317,7 @@ namespace Program.Tests
             SetProjectList(new List<SysProject> { first, second });
             model.ProjectList = new Collection<ProjectModel> { Row(first) };
             MainWin win = Open(model);
+            MessageBox.Answer = true;
 
             Exception ex = ClickFails(Tabs(win)[1], "删除");
 
@@ -311,7 +329,8 @@ namespace Program.Tests
         /// <summary>
         /// A generation button (CommonCss: LoadGenDataType.AppCommonCss) first saves the settings
         /// shown in the tab to the project's config file, then runs the generator, which opens
-        /// the project's configuration database (empty here); the failure ends in a message.
+        /// the project's configuration database; its list query stops at the two WHEREs its
+        /// given condition gets, and the failure ends in a message.
         /// </summary>
         [Fact]
         public void GenerateButtonSavesTheShownSettingsThenGenerates()
@@ -331,8 +350,7 @@ namespace Program.Tests
                 var saved = new ProjectConfig().readconfigfileHash();
                 Assert.Equal((int)LanguagePathType.WebReact, saved.GetIntValue("LanguagePathType"));
                 Assert.Equal(-1, saved.GetIntValue("FunKeyIndex"));
-                // the generator reads the project's configuration database (empty here) first
-                Assert.Contains("SYS_GLOBAL", output.ToString());
+                Assert.Contains("near \"WHERE\"", output.ToString());
             }
             finally
             {
@@ -341,8 +359,8 @@ namespace Program.Tests
         }
             /// <summary>
         /// 导出md: the doc tab's choices (after GenDocLoad) go to the export, which opens the
-        /// current project's configuration database and reads its global settings first; the
-        /// database made here is empty, so the export ends there.
+        /// current project's configuration database and reads its global settings first; that
+        /// list query stops at the two WHEREs its given condition gets, so the export ends there.
         /// </summary>
         [Fact]
         public void ExportDocsButtonOpensTheProjectsConfigDatabase()
@@ -358,7 +376,7 @@ namespace Program.Tests
             Exception ex = ClickFails(Tabs(win)[3], "导出md");
 
             Assert.IsType<SqliteException>(ex);
-            Assert.Contains("SYS_GLOBAL", ex.Message);
+            Assert.Contains("near \"WHERE\"", ex.Message);
             Assert.True(File.Exists(p.CfgDataSource));
         }
 

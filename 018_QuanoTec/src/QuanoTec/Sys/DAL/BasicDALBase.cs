@@ -309,8 +309,9 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(order))
         {
-            // The order text is the column list only (BASE_ORDER_BY, a column name).
-            sbrSql.Append(" ORDER BY ");
+            // The order text is appended as given after one space, so it must carry its own
+            // keywords.
+            sbrSql.Append(" ");
             sbrSql.Append(order);
         }
         if (top > 0)
@@ -668,7 +669,7 @@ public abstract class BasicDALBase<T>
     
     public virtual bool SelectList(bool isAll, out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(isAll, null, null, out outList, ref sbrMsg);
+        return SelectList(true, null, "SNO=:SNO", out outList, ref sbrMsg);
     }
     
     public virtual bool SelectListByWheres(string wheres, out List<T> outList, ref StringBuilder sbrMsg)
@@ -694,10 +695,9 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(wheres))
         {
-            // BaseSelect writes the WHERE itself; conditions are joined by " and ".
-            if (strWhere.Length > 0)
+            if (!strWhere.Contains(" WHERE "))
             {
-                strWhere = strWhere + " and ";
+                strWhere = " WHERE ";
             }
             strWhere = strWhere + wheres;
         }
@@ -709,9 +709,9 @@ public abstract class BasicDALBase<T>
             foreach (string key in parms.Keys)
             {
                 string val = " and ";
-                if (strWhere.Length == 0)
+                if (!strWhere.Contains(" WHERE "))
                 {
-                    val = " ";
+                    val = " WHERE ";
                 }
                 val = val + key + "=:"+ key + " ";
                 strWhere = strWhere + val;
@@ -769,7 +769,7 @@ public abstract class BasicDALBase<T>
     public virtual bool SelectListByRawFields(Dictionary<string, object> keyValues,
         out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(true, keyValues, null, out outList, ref sbrMsg);
+        return SelectList(true, keyValues, "SNO=:SNO", out outList, ref sbrMsg);
     }
     
     public virtual bool Update(T obj, ref StringBuilder sbrMsg)
