@@ -21,7 +21,7 @@ namespace QuanoTec.UpgradeTool
             // Picks the platform by OS; every platform draws through Skia.
             Application.Initialize
                 (
-                    (OperatingSystemType.Windows, new WindowsPlatform(false), new SkiaDrawingFactory()),
+                    (OperatingSystemType.WinNT, new WindowsPlatform(false), new SkiaDrawingFactory()),
                     (OperatingSystemType.OSX, new MacPlatform(), new SkiaDrawingFactory()),
                     (OperatingSystemType.Linux, new LinuxPlatform(), new SkiaDrawingFactory())
                 );

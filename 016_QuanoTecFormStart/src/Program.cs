@@ -28,7 +28,7 @@ namespace QuanoTec.FormStart
             QuanoTec.Print.PrintModelRegister.Register();
             Config.Init();
             // Each operating system gets its own platform, and all three draw with Skia.
-            Application.Initialize((OperatingSystemType.Windows, new WindowsPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.OSX, new MacPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Linux, new CPF.Linux.LinuxPlatform(), new SkiaDrawingFactory()));
+            Application.Initialize((OperatingSystemType.Windows, new WindowsPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Mac, new MacPlatform(), new SkiaDrawingFactory()), (OperatingSystemType.Linux, new CPF.Linux.LinuxPlatform(), new SkiaDrawingFactory()));
 
             var services = new Microsoft.Extensions.DependencyInjection.ServiceCollection();
             ConfigureServices(services);

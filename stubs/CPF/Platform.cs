@@ -12,7 +12,9 @@ namespace CPF.Platform
     public enum OperatingSystemType
     {
         Windows,
+        WinNT,
         OSX,
+        Mac,
         Linux,
     }
 
