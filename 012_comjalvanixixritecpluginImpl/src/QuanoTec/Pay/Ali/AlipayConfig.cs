@@ -1,9 +1,6 @@
+// Stand-in for the Alipay provider's settings (QuanoTec.Pay.Ali.AlipayConfig): the entries ZmOnlinePay fills.
 namespace QuanoTec.Pay.Ali
 {
-    /// <summary>
-    /// 支付宝配置: Partner is the app id, Key the merchant's RSA private key and AlipayPublicKey the
-    /// key the provider's answers are verified with (both Base64, without PEM lines).
-    /// </summary>
     public class AlipayConfig
     {
         public string Partner { set; get; }

@@ -1,9 +1,6 @@
+// Stand-in for the WeChat Pay provider's settings (QuanoTec.Pay.Weixin.WeixinpayConfig): the entries ZmOnlinePay fills.
 namespace QuanoTec.Pay.Weixin
 {
-    /// <summary>
-    /// 微信支付配置: Partner is the merchant id and Key the merchant's signing key; AppId/AppSecurity
-    /// belong to the official account, XcxAppId/XcxAppSecurity to the mini program.
-    /// </summary>
     public class WeixinpayConfig
     {
         public string Partner { set; get; }
