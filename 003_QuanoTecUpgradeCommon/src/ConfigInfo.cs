@@ -10,7 +10,7 @@ using System.Text.Json;
 
 namespace QuanoTec.UpgradeCommon
 {
-    public partial class ConfigInfo
+    public class ConfigInfo
     {
 
         public static readonly string VersionFileName = "QuanoTec.Toolkit.dll";

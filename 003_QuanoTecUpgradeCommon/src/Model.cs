@@ -15,11 +15,6 @@ namespace QuanoTec.UpgradeCommon;
 public enum LogType
 {
     /// <summary>
-    ///     普通信息
-    /// </summary>
-    Normal = 0,
-
-    /// <summary>
     ///     操作
     /// </summary>
     UserOperation = 0x10,
@@ -49,43 +44,6 @@ public enum LogType
 public delegate void DelLogWriter(LogType logType, string Msg, int percent);
 
 
-// ConfigInfo.cs holds the rest of this class; the members this copy repeated there (file names,
-// version reading, run files, LoadJson, closing and running applications) are kept there only.
-public partial class ConfigInfo
-{
-    public static string GetRunFilePath(string path, string name)
-    {
-        var runName = name.Replace("\\", "__^__");
-        return Path.Combine(path, runName.Substring(0, Math.Min(150, runName.Length)) + ".txt");
-    }
-
-    /// <summary>
-    /// 当前系统使用的资源文件
-    /// </summary>
-    public string CurFileRes { get; set; }
-
-    //文件 名称  进程名称
-    /// <summary>
-    /// 关闭进程的配置
-    /// </summary>
-    public Dictionary<string, string> CloseApplications { get; set; }
-
-    /// <summary>
-    /// 更新完以后执行相关命令
-    /// </summary>
-    public Dictionary<string, string> EndExecuteCmds { get; set; }
-
-    public string CurrentFuncCode { get; set; }
-
-    public void LoadConfg(ConfigInfo Info)
-    {
-        CurFileRes = Info.CurFileRes;
-        Version = Info.Version;
-        CloseApplications = Info.CloseApplications;
-        IgnoreItems = Info.IgnoreItems;
-        EndExecuteCmds = Info.EndExecuteCmds;
-    }
-}
 
 
 public partial class FileUpdateConfig

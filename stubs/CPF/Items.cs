@@ -62,8 +62,6 @@ namespace CPF.Controls
 
     public class CheckBox : ContentControl
     {
-        public static readonly PropertyKey CheckedEvent = new PropertyKey(nameof(Checked));
-
         public bool? IsChecked
         {
             get => GetValue<bool?>();

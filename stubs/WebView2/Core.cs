@@ -31,8 +31,6 @@ namespace Microsoft.Web.WebView2.Core
             throw new WebView2RuntimeNotFoundException();
         }
 
-        public string BrowserVersionString => GetAvailableBrowserVersionString();
-
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, object options = null)
         {
             return Task.FromResult(new CoreWebView2Environment());
@@ -73,7 +71,6 @@ namespace Microsoft.Web.WebView2.Core
     public class CoreWebView2Settings
     {
         public string UserAgent { get; set; }
-        public bool AreDevToolsEnabled { get; set; } = true;
     }
 
     public class CoreWebView2

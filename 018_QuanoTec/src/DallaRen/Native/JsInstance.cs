@@ -228,11 +228,6 @@ namespace DallaRen.Native
             return attributes;
         }
 
-        internal void SetAttributes(PropertyAttributes value)
-        {
-            attributes = value;
-        }
-
         #region 声明信息
         /// <summary>声明本值的变量名</summary>
         private string declaredName;

@@ -36,11 +36,6 @@ namespace DallaRen.Native
             this.bag = bag;
         }
 
-        internal JsScope GetOuterScope()
-        {
-            return outerScope;
-        }
-
         /// <summary>最外层（全局）作用域</summary>
         internal JsScope GetRootScope()
         {

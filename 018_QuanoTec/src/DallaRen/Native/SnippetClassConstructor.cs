@@ -35,13 +35,8 @@ namespace DallaRen.Native
             imports = value ?? new List<string>();
         }
 
-        private string details = string.Empty;
-
         /// <summary>片段的引用代码（包名、前后缀脚本），解析前放在源代码之前。</summary>
-        internal string GetDetails()
-        {
-            return details;
-        }
+        private string details = string.Empty;
 
         internal void SetDetails(string value)
         {

@@ -23,11 +23,6 @@ namespace com.jalvanix.ixritec.appcom.winapp.resource
 
         public ZmSchemeConfiguration Configuration { get; }
 
-        public Task<ZmResourceResponse> GetResourceResponseAsync(ZmResourceRequest request)
-        {
-            return GetResourceResponseStaticAsync(request);
-        }
-
         /// <summary>
         /// 在线程池的一个线程上处理整个请求（请求的上下文数据按线程保存）
         /// </summary>
