@@ -108,7 +108,7 @@ namespace Program.Tests
             string oldSettings = File.Exists(settingsPath) ? File.ReadAllText(settingsPath) : null;
             string oldDisplay = Environment.GetEnvironmentVariable("DISPLAY");
             // the settings the print settings window saves: Main reads host, port and token from them
-            new PrintSettings { ListeningHost = "127.0.0.1", ListeningPort = port, ConnectionTocken = "shells-token", DefaultPrinter = "shells-test-printer" }.SaveSettingsConfig();
+            new PrintSettings { ListeningHost = "127.0.0.1", ListeningPort = port, ConnectionTocken = "shells-token", DefaultPrinter = "QuanoTecPDF" }.SaveSettingsConfig();
             // with a display set, the CPF stand-in's Application.Run waits until the main window closes
             Environment.SetEnvironmentVariable("DISPLAY", ":shells");
             Exception mainError = null;
@@ -126,6 +126,11 @@ namespace Program.Tests
                     try { using (new TcpClient("127.0.0.1", port)) break; }
                     catch (SocketException) { Thread.Sleep(100); }
                 }
+                // the start page of the print client's scheme, filled with the settings it runs with
+                string index = Text(Ask("http://cloudprint.local/index.html"));
+                Assert.Contains("QuanoTecPDF", index);
+                Assert.Contains("ws://127.0.0.1:" + port, index);
+
                 var added = Send(port, new { type = "text", id = "1", tocken = "shells-token", title = "t", data = "hello printer" });
                 Assert.Equal("ok", added.GetProperty("status").GetString());
                 string cid = added.GetProperty("cid").GetString();
@@ -148,9 +153,26 @@ namespace Program.Tests
                 Assert.True(File.Exists(file));
                 Assert.Contains("hello printer", File.ReadAllText(file));
 
-                // the status of a task no longer queued is read back from its file
-                var status = Send(port, new { type = "query", id = "4", tocken = "shells-token", data = cid });
-                Assert.Equal("init", status.GetProperty("status").GetString());
+                // the task prints through the CUPS queue (.ci/services): the status read back from its file turns
+                // to success and cups-pdf writes the PDF, named after the task, under ~/PDF (Out in cups-pdf.conf)
+                string status = null, pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+                for (int i = 0; i < 100 && !(status == "success" && Directory.Exists(pdfDir) && Directory.GetFiles(pdfDir, cid + "*.pdf").Length > 0); i++)
+                {
+                    Thread.Sleep(100);
+                    status = Send(port, new { type = "query", id = "4", tocken = "shells-token", data = cid }).GetProperty("status").GetString();
+                }
+                Assert.Equal("success", status);
+                Assert.Single(Directory.GetFiles(pdfDir, cid + "*.pdf"));
+
+                // an image is saved under the extension of its request's title
+                string png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==";
+                string image = Send(port, new { type = "imagebase64", id = "5", tocken = "shells-token", title = "scan.jpg", data = png }).GetProperty("cid").GetString();
+                string imageFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cloudPrintDatas", "files", day.Substring(0, 4), day.Substring(4, 2), day.Substring(6), image + ".jpg");
+                for (int i = 0; i < 100 && !File.Exists(imageFile); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.True(File.Exists(imageFile));
             }
             finally
             {

@@ -340,6 +340,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             {
                 printTask.printData = messageData.data;
                 printTask.printConfig = messageData.config;
+                printTask.userTitle = messageData.title;
                 printTask.initDataByType();
                 printTask.requestMessageData = messageData;
                 printTask.webSocket = webSocket;
