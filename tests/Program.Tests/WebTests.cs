@@ -17,6 +17,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using QuanoTec.Sys.Model;
 using QuanoTec.WebStart;
 using Xunit;
 using Keys = Core2.ResourceKeys;
@@ -124,6 +125,53 @@ namespace Program.Tests
             Assert.Contains("typeKey: \"SysConfigTime\"", html);
             Assert.Contains("edtype: \"add\"", html);
             await host.StopAsync();
+        }
+
+        /// <summary>
+        /// The loose views, compiled at the path their controller asks for (BPMManager has no controller: its
+        /// folder's path), render through the host's view engine with a list row or ViewData value of our own.
+        /// </summary>
+        [Theory]
+        [InlineData("/Views/SetConnector/SetConnector.cshtml", typeof(SysSetConnector), "row one")]
+        [InlineData("/Views/Database/SetBusinessType.cshtml", typeof(SysSetBusinessType), "row one")]
+        [InlineData("/Views/ConfigTime/Category.cshtml", typeof(SysCategory), "row one")]
+        [InlineData("/Views/Database/Table.cshtml", typeof(SysSetTable), "row one")]
+        [InlineData("/Views/SetJob/SetJob.cshtml", typeof(SysSetJob), "row one")]
+        [InlineData("/Views/Print/Print.cshtml", typeof(SysPrintSet), "row one")]
+        [InlineData("/Views/Code/TaskList.cshtml", null, "no rows")]
+        [InlineData("/Views/Operate/OperateConfigEdit.cshtml", null, "/css/pk1.css")]
+        [InlineData("/Views/Database/MutiDbSqlEdit.cshtml", null, "var field = 'f1'")]
+        [InlineData("/Views/Database/TableBatchAdd.cshtml", null, "批量创建表")]
+        [InlineData("/Views/Database/TableBatchAddTables.cshtml", null, "批量创建选择表")]
+        [InlineData("/Views/Report/ReportFieldEdit.cshtml", null, "报表字段")]
+        [InlineData("/Views/Portal/AboutInfo.cshtml", null, "licensee one")]
+        [InlineData("/Views/BPMManager/OnlineDesign.cshtml", null, "fixFlowCreateNode")]
+        [InlineData("/Views/BPMManager/ParamsEditorConfig.cshtml", null, "parammeterEditorConfig")]
+        [InlineData("/Views/Shared/FixFlowEditor.cshtml", null, "fixFlowCreateNode")]
+        [InlineData("/Views/Shared/JsonVisualEditor.cshtml", null, "createJsonVisualEditor")]
+        public async Task LooseViewsRenderAtTheirPaths(string viewPath, Type row, string expected)
+        {
+            Directory.CreateDirectory(webRoot);
+            using var host = Host.CreateDefaultBuilder(new[] { "--contentRoot", AppContext.BaseDirectory, "--webroot", webRoot })
+                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
+                .Build();
+            var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
+            viewData["sbrMsg"] = "no rows";
+            viewData["field"] = "f1";
+            viewData["pathNames"] = new System.Collections.Generic.List<string> { "pk1" };
+            viewData["LicensedTo"] = "licensee one";
+            if (row != null)
+            {
+                var list = (System.Collections.IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(row));
+                var item = (BasicModelBase)Activator.CreateInstance(row);
+                item.SNO = "r1";
+                item.Name = "row one";
+                list.Add(item);
+                viewData["listData"] = list;
+            }
+            var html = await RenderAsync(host, viewPath, viewData);
+            Assert.Contains(expected, html);
+            Assert.DoesNotContain("<partial", html);
         }
     }
 }
