@@ -56,7 +56,7 @@ namespace QuanoTec.WebStart.Controllers
             StringBuilder msg = new StringBuilder();
             List<string> coList = new List<string>();
             LoadGenData.AddDefaultEntries(coList);
-            ViewData["codeData"] = coList;
+            ViewData["pathNames"] = coList;
             return View();
         }
 
