@@ -471,5 +471,46 @@ namespace Program.Tests
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// 启动客户端 opens the client on the current project: its address list holds the design
+        /// and run home pages from the config-time home data. The global settings come from the
+        /// cache, as their query is made of hidden keys; the theme query after the list ends there.
+        /// </summary>
+        [Fact]
+        public void StartClientListsBothHomePages()
+        {
+            var model = NewModel();
+            SysProject p = Project(4718);
+            p.DomainDesign = "127.0.0.1:5101";
+            p.DomainRun = "127.0.0.1:5102";
+            EV.CurProject = p;
+            model.CurProject = p;
+            var global = new SysGlobal();
+            EV.CurGlobal = global;
+            GlobalCacheDataUtil.IsCacheData = true;
+            var cache = (GlobalCacheData)typeof(GlobalCacheDataUtil).GetMethod("FetchGlobalCacheData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            cache.Globals.Add(global);
+            var oldRunTime = WebViewRunTime.Current;
+            MainWin win = Open(model);
+            try
+            {
+                Assert.IsType<SqliteException>(ClickFails(Tabs(win)[0], "启动客户端"));
+
+                var app = com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp.Instance;
+                Assert.StartsWith("http://127.0.0.1:5101", app.HomeDesign);
+                Assert.StartsWith("http://127.0.0.1:5102", app.HomeRun);
+                Assert.Equal("设计端首页", app.DefaultAddUrlList[app.HomeDesign]);
+                Assert.Equal("运行端首页", app.DefaultAddUrlList[app.HomeRun]);
+            }
+            finally
+            {
+                com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp.Instance = null;
+                WebViewRunTime.Current = oldRunTime;
+                GlobalCacheDataUtil.ClearAllCache();
+                GlobalCacheDataUtil.IsCacheData = false;
+                EV.CurGlobal = null;
+            }
+        }
     }
 }

@@ -143,9 +143,9 @@ namespace QuanoTec.WebStart.Controllers
                 Protocol = "https://";
             }
             //launch
-            retHash.Add("LaunchNameSpace", Protocol + curProject.DomainDesign + webnameSpace);
+            retHash.Add("DomainDesign", Protocol + curProject.DomainDesign + webnameSpace);
             //web
-            retHash.Add("WebNameSpace", Protocol + curProject.DomainRun + DesignDomainOrCode);
+            retHash.Add("DomainRun", Protocol + curProject.DomainRun + DesignDomainOrCode);
             return retHash;
         }
         /// <summary>
