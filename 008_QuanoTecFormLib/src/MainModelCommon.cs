@@ -346,7 +346,7 @@ namespace QuanoTec.FormLib
             }
             else
             {
-                Process.Start(url);
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
             }
         }
 
