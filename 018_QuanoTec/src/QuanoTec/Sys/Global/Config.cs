@@ -13,7 +13,7 @@ namespace QuanoTec.Sys.Global
 {
     /// <summary>
     /// 本机设置：读写 AppsettingsUtil 所用的设置文件（设置节里的值都是字符串）。
-    /// Init 在每个程序启动时调用，填写 AppEnvironment 的 ProjectDb、ProjectPath（及各语言代码生成目录）、LocalConfig、
+    /// Init 在每个程序启动时调用，填写 AppEnvironment 的 ProjectDb、ProjectPath（及各语言代码生成目录、模板导出目录）、LocalConfig、
     /// CurLocalIp、PlatformId 及默认配置库。
     /// </summary>
     public static class Config
@@ -108,8 +108,9 @@ namespace QuanoTec.Sys.Global
 
             string projectPath = GetValue(settings, KeyProjectPath);
             AppEnvironment.ProjectPath = string.IsNullOrEmpty(projectPath) ? AppEnvironment.AppDomainPath : Path.GetFullPath(projectPath, AppEnvironment.AppDomainPath);
-            // 各语言的代码生成目录都在项目目录下（C# 为 ProjectPath/FirstSpace/ProductSpace/Name，与项目目录相同）
-            AppEnvironment.CsharpBasePath = AppEnvironment.JavaBasePath = AppEnvironment.PhpBasePath = AppEnvironment.WeiXinBasePath = AppEnvironment.WeexBasePath = AppEnvironment.ReactNativeBasePath = AppEnvironment.UniAppBasePath = AppEnvironment.WinVueBasePath
+            // 各语言的代码生成目录都在项目目录下（C# 为 ProjectPath/FirstSpace/ProductSpace/Name，与项目目录相同）；
+            // 模板导出目录（tables、code 等模板目录）也是项目目录
+            AppEnvironment.ExportPathOverride = AppEnvironment.CsharpBasePath = AppEnvironment.JavaBasePath = AppEnvironment.PhpBasePath = AppEnvironment.WeiXinBasePath = AppEnvironment.WeexBasePath = AppEnvironment.ReactNativeBasePath = AppEnvironment.UniAppBasePath = AppEnvironment.WinVueBasePath
                 = AppEnvironment.PythonBasePath = AppEnvironment.NodeJsBasePath = AppEnvironment.NodeTsBasePath = AppEnvironment.WebVueBasePath = AppEnvironment.WebReactBasePath = AppEnvironment.MobiVueBasePath = AppEnvironment.ProjectPath;
 
             int platformId;
