@@ -263,5 +263,26 @@ namespace Program.Tests
             ali.Request.QueryString = new QueryString("?out_trade_no=T1003&trade_status=TRADE_SUCCESS");
             Assert.False(pay.notifyCheck(new WebRequest(ali), "1", false, new ZmHash(), new ZmHash()));
         }
+
+        /// <summary>
+        /// A mind map whose tree is given under its own key names draws its root and branches,
+        /// and the Chinese labels draw as glyphs in the font the map names: two roots of the same
+        /// length draw apart, where missing glyphs would draw as the same empty boxes.
+        /// </summary>
+        [Fact]
+        public void MindMapUnderOtherKeysDrawsChineseLabels()
+        {
+            SKBitmap Draw(string root) => SKBitmap.Decode(new ActionRoutes.ProjectConfigExporter().RenderMindMap(
+                new ZmHash { { "name", root }, { "items", new ZmHashList {
+                    new ZmHash { { "name", "需求" }, { "items", new ZmHashList() } },
+                    new ZmHash { { "name", "设计" }, { "items", new ZmHashList() } } } } },
+                new ZmHash { { "fontColor", "#000000" }, { "lineColor", "#336699" }, { "nodeBackColor", "#336699" }, { "backFontColor", "#ffffff" } },
+                "name", "items"));
+
+            using SKBitmap one = Draw("思维导图"), two = Draw("项目计划");
+            Assert.Equal(one.Width, two.Width);
+            Assert.Equal(one.Height, two.Height);
+            Assert.NotEqual(one.Pixels, two.Pixels);
+        }
     }
 }

@@ -261,10 +261,8 @@ namespace com.jalvanix.ixritec.pluginImpl.drawing
         /// <returns></returns>
         private ZmHash CopyAndCalcWidthHeight(ZmHash orghash, string labelName, string childName, ref int allWidth, ref int allHeight)
         {
-            // The root label and its children are read with the fixed keys, while deeper levels
-            // use labelName and childName.
-            string mindText = orghash.GetStringValue(label);
-            ZmHashList subHashList = orghash.GetHashListValue(child);
+            string mindText = orghash.GetStringValue(labelName);
+            ZmHashList subHashList = orghash.GetHashListValue(childName);
             ZmHash resHash = new ZmHash();
 
             //跟节点的高度+间隔高度
