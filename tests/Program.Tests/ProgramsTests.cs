@@ -507,5 +507,41 @@ namespace Program.Tests
                 if (Directory.Exists(docs)) Directory.Delete(docs, true);
             }
         }
+
+        /// <summary>
+        /// 图片转ico turns the PNG at the path it names (a file name here, off Windows) into a
+        /// 128-wide icon that keeps the aspect: one 32-bit entry whose PNG starts at byte 22.
+        /// </summary>
+        [Fact]
+        public void IcoButtonWritesAnIconFromThePng()
+        {
+            string png = Path.GetFullPath(@"C:\Users\demo\Desktop\images\logo2-04-128.png");
+            string ico = Path.GetFullPath(@"C:\Users\demo\Desktop\logo2-04-128.ico");
+            try
+            {
+                using (var bitmap = new SkiaSharp.SKBitmap(200, 100))
+                {
+                    bitmap.Erase(SkiaSharp.SKColors.OrangeRed);
+                    File.WriteAllBytes(png, bitmap.Encode(SkiaSharp.SKEncodedImageFormat.Png, 100).ToArray());
+                }
+
+                Run run = Click(NewMainWindow(), "图片转ico");
+
+                Assert.Null(run.Error);
+                Assert.Contains("完成", run.Output);
+                byte[] icon = File.ReadAllBytes(ico);
+                Assert.Equal(new byte[] { 0, 0, 1, 0, 1, 0, 128, 64 }, icon.Take(8));
+                Assert.Equal(32, BitConverter.ToInt16(icon, 12));
+                Assert.Equal(icon.Length - 22, BitConverter.ToInt32(icon, 14));
+                Assert.Equal(22, BitConverter.ToInt32(icon, 18));
+                using var image = SkiaSharp.SKBitmap.Decode(icon.Skip(22).ToArray());
+                Assert.Equal((128, 64), (image.Width, image.Height));
+            }
+            finally
+            {
+                File.Delete(png);
+                File.Delete(ico);
+            }
+        }
     }
 }
