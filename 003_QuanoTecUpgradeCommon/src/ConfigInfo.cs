@@ -85,11 +85,6 @@ namespace QuanoTec.UpgradeCommon
 
         public static string GetFileVersion(string fullFileName)
         {
-            // 版本文件不存在时版本为空（如新的安装目录），需要全部更新
-            if (!File.Exists(fullFileName))
-            {
-                return "";
-            }
             return FileVersionInfo.GetVersionInfo(fullFileName).FileVersion;//版本号
         }
 
@@ -152,7 +147,7 @@ namespace QuanoTec.UpgradeCommon
         {
             get
             {
-                return AppDomain.CurrentDomain.FriendlyName + ".exe";
+                return AppDomain.CurrentDomain.FriendlyName + (IsWindows ? ".exe" : "");
             }
         }
 

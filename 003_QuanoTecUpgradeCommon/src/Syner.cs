@@ -237,7 +237,7 @@ public class Syner
 
 
         string myProName = ConfigInfo.CurrentProcessName;
-        string myDllName = ConfigInfo.CurrentProcessName.Replace(".exe", ".dll");
+        string myDllName = AppDomain.CurrentDomain.FriendlyName + ".dll";
         bool hasUpgradeSelf = false;
         bool hasUpgradeUpgradeCommonSelf = false;
         if (AddOrUpdateList != null && AddOrUpdateList.Count > 0)
@@ -326,6 +326,8 @@ public class Syner
             fi2.Directory.Create();
         }
 
+        // 下载的文件没有可执行位：取被替换文件的权限（如启动程序）
+        if (!ConfigInfo.IsWindows && fi2.Exists) File.SetUnixFileMode(fullPath_tmp, fi2.UnixFileMode);
         File.Copy(fullPath_tmp, fullPath, true);
         return true;
     }
@@ -423,7 +425,7 @@ public class Syner
             }
 
 
-            UpgradeRefSelf(syerName.Replace(".exe", ".dll"));
+            UpgradeRefSelf(AppDomain.CurrentDomain.FriendlyName + ".dll");
             LogHelper.Write("更新自己（dll）完成");
 
             if (File.Exists(selfNewPathDelete))
@@ -431,6 +433,8 @@ public class Syner
                 File.Delete(selfNewPathDelete);
             }
 
+            // 新的启动程序取原文件的权限（可执行位）
+            if (!ConfigInfo.IsWindows) File.SetUnixFileMode(selfNewPath, File.GetUnixFileMode(selfPath));
             File.Move(selfPath, selfNewPathDelete);
             File.Move(selfNewPath, selfPath);
             LogHelper.Write("更新自己完成");

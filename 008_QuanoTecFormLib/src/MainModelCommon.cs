@@ -367,7 +367,7 @@ namespace QuanoTec.FormLib
 
 
             // The executable is expected beside this program.
-            Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, processName + ".exe"));
+            Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, processName + (EV.IsWindows ? ".exe" : "")));
 
         }
 
@@ -633,7 +633,7 @@ namespace QuanoTec.FormLib
                         {
                             processName = "QuanoTec.UpgradeWinNative";
                         }
-                        Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, processName + ".exe"));
+                        Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, processName + (EV.IsWindows ? ".exe" : "")));
                         // Exits right after starting the updater.
                         CPF.Platform.Application.Exit();
 

@@ -31,8 +31,8 @@ namespace QuanoTec.UpgradeWin
                 syner.IsCancel = true;
             });
 
-            // Runs on the worker thread. On failure the error is logged and the log opened in
-            // Notepad before the message box appears.
+            // Runs on the worker thread. On failure the error is logged and, on Windows, the log
+            // opened in Notepad before the message box appears.
             sm.DelTaskshowProcess = new DelTaskShowProcess((logWriter) =>
             {
                 try
@@ -42,13 +42,13 @@ namespace QuanoTec.UpgradeWin
                     var exeName = "QuanoTec.FormStart";
                     // The main application starts only after the jobs succeed and the message is
                     // closed; its executable must sit next to this one.
-                    System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName + ".exe"));
+                    System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName + (ConfigInfo.IsWindows ? ".exe" : "")));
                 }
                 catch (Exception ex)
                 {
                     LogHelper.Write($"更新升级程序失败:{ex.Message}\r\n{ex.StackTrace}");
                     var fn = LogHelper.GetLogFileFullName();
-                    System.Diagnostics.Process.Start("NOTEPAD.exe", fn);
+                    if (ConfigInfo.IsWindows) System.Diagnostics.Process.Start("NOTEPAD.exe", fn);
                     MessageBox.ShowSync($"更新失败，请检查更新日志！{ex.Message}");
                 }
                 // Reached after success or failure, so the window always closes.

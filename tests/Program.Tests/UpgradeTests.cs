@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using QuanoTec.UpgradeCommon;
 using Xunit;
@@ -28,10 +29,10 @@ namespace Program.Tests
             Directory.CreateDirectory(servedDir);
             ftpUrl = "ftp://127.0.0.1/upgrade/" + id + "/";
 
-            // the console's own build output, copied so that its BaseDirectory is a folder of our own
+            // the console's own build output with its launcher, copied so that its BaseDirectory is a folder of our own
             appDir = Path.Combine(Path.GetTempPath(), "upgrade_app_" + id);
             Directory.CreateDirectory(appDir);
-            foreach (string name in new[] { "QuanoTec.UpgradeConsole.dll", "QuanoTec.UpgradeCommon.dll" })
+            foreach (string name in new[] { "QuanoTec.UpgradeConsole", "QuanoTec.UpgradeConsole.dll", "QuanoTec.UpgradeCommon.dll", "QuanoTec.Toolkit.dll" })
             {
                 File.Copy(Path.Combine(AppContext.BaseDirectory, name), Path.Combine(appDir, name));
             }
@@ -48,7 +49,7 @@ namespace Program.Tests
 
         (int code, string stdout, string stderr) RunConsole()
         {
-            var psi = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+            var psi = new ProcessStartInfo(Path.Combine(appDir, "QuanoTec.UpgradeConsole"))
             {
                 WorkingDirectory = appDir,
                 RedirectStandardOutput = true,
@@ -56,7 +57,6 @@ namespace Program.Tests
                 StandardOutputEncoding = Encoding.UTF8,
                 UseShellExecute = false,
             };
-            psi.ArgumentList.Add(Path.Combine(appDir, "QuanoTec.UpgradeConsole.dll"));
             psi.Environment["QUANOTEC_UPGRADE_FTP"] = ftpUrl;
             using var p = Process.Start(psi);
             var err = p.StandardError.ReadToEndAsync();
@@ -73,15 +73,24 @@ namespace Program.Tests
         public void Console_DownloadsAndAppliesChangedFile()
         {
             // the server's lists, made the way the upgrade tool (005) makes them: the local folder's
-            // hash list with app.txt changed, and an update.json with a newer version
+            // hash list with app.txt and the running console (launcher and dll) changed, and an
+            // update.json with a newer version
             var local = new FileUpdateConfig { DirPath = appDir }.GenFileHashDic();
-            local["app.txt"] = "991231235959";
+            string[] self = { "QuanoTec.UpgradeConsole", "QuanoTec.UpgradeConsole.dll" };
+            foreach (string name in self.Append("app.txt"))
+            {
+                local[name] = "991231235959";
+            }
             foreach (string dir in new[] { "all", "x64" })
             {
                 var served = new FileUpdateConfig { DirPath = Path.Combine(servedDir, dir) };
                 Directory.CreateDirectory(served.DirPath);
                 served.SaveJson(local);
                 File.WriteAllText(Path.Combine(served.DirPath, "app.txt"), "new");
+                foreach (string name in self)
+                {
+                    File.Copy(Path.Combine(appDir, name), Path.Combine(served.DirPath, name));
+                }
             }
             new ConfigInfo { Version = "2.0.0.1" }.SaveJson(servedDir);
 
@@ -95,6 +104,9 @@ namespace Program.Tests
             Assert.Contains("复制文件 成功 app.txt", stdout);
             Assert.Contains("更新完成 更新进度:100%", stdout);
             Assert.Contains("更新程序完成了......", stdout);
+            // the running launcher is moved aside, not copied over, and the new one stays executable
+            Assert.Contains("更新自己完成", File.ReadAllText(LogFile()));
+            Assert.True(File.GetUnixFileMode(Path.Combine(appDir, "QuanoTec.UpgradeConsole")).HasFlag(UnixFileMode.UserExecute));
             // files the server lists unchanged stay
             Assert.True(File.Exists(Path.Combine(appDir, "QuanoTec.UpgradeCommon.dll")));
         }

@@ -32,7 +32,7 @@ namespace Program.Tests
             Directory.CreateDirectory(appDir);
             try
             {
-                foreach (string name in new[] { "QuanoTec.UpgradeWin.dll", "QuanoTec.UpgradeCommon.dll", "CPF.dll" })
+                foreach (string name in new[] { "QuanoTec.UpgradeWin.dll", "QuanoTec.UpgradeCommon.dll", "CPF.dll", "QuanoTec.Toolkit.dll" })
                 {
                     File.Copy(Path.Combine(AppContext.BaseDirectory, name), Path.Combine(appDir, name));
                 }
@@ -40,7 +40,7 @@ namespace Program.Tests
                     "{\"runtimeOptions\":{\"tfm\":\"net10.0\",\"rollForward\":\"LatestMajor\",\"framework\":{\"name\":\"Microsoft.NETCore.App\",\"version\":\"10.0.0\"}}}");
                 File.WriteAllText(Path.Combine(appDir, "app.txt"), "old");
                 // the main application 013 starts after a successful upgrade
-                string formStart = Path.Combine(appDir, "QuanoTec.FormStart.exe");
+                string formStart = Path.Combine(appDir, "QuanoTec.FormStart");
                 File.WriteAllText(formStart, "#!/bin/sh\necho started > \"$(dirname \"$0\")/formstart.txt\"\n");
                 File.SetUnixFileMode(formStart, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
 
@@ -106,6 +106,7 @@ namespace Program.Tests
             File.WriteAllText(Path.Combine(root, "all", "a.txt"), "a");
             File.WriteAllText(Path.Combine(root, "all", "sub", "b.txt"), "b");
             File.WriteAllText(Path.Combine(root, "x64", "c.txt"), "c");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, ConfigInfo.VersionFileName), Path.Combine(root, "x64", ConfigInfo.VersionFileName));
             string before = Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_ROOT");
             Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_ROOT", root);
             try
@@ -121,11 +122,11 @@ namespace Program.Tests
                 Assert.Contains("a.txt", all.Keys);
                 Assert.Contains("sub", all.Keys);
                 var x64 = new FileUpdateConfig { DirPath = Path.Combine(root, "x64") }.LoadJson();
-                Assert.Equal(new[] { "c.txt" }, x64.Keys.ToArray());
+                Assert.Equal(new[] { ConfigInfo.VersionFileName, "c.txt" }, x64.Keys.OrderBy(k => k, StringComparer.Ordinal));
                 var info = new ConfigInfo();
                 info.Load(Path.Combine(root, ConfigInfo.ConfigFileName));
-                // no version file in x64: the version is empty, so every client updates
-                Assert.Equal("", info.Version);
+                // the core's file version, read from x64's version file
+                Assert.Equal(typeof(QuanoTec.Upgrade.UpgradeUtil).Assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version, info.Version);
             }
             finally
             {
