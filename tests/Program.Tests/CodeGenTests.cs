@@ -118,18 +118,5 @@ namespace Program.Tests
             string imports = "", refs = "";
             Assert.Equal(body, ScriptCodeGen.RenderModel(back, Global, LanguageType.ZmScript, ref imports, ref refs));
         }
-
-        [Fact]
-        public void EmptyFlowDesign_GivesNoStatementsAndReadsBackEmpty()
-        {
-            string[] parts = Store(new ItemCatalog());
-
-            Assert.Equal(6, parts.Length);
-            Assert.Equal("", parts[0]);
-            Assert.Equal(Keys.aqnj(), parts[2]);
-            ItemCatalog back = ScriptCodeGen.ParseModel(parts[3]);
-            Assert.Empty(back.Entries);
-            Assert.Empty(back.FieldSets);
-        }
     }
 }

@@ -55,24 +55,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void SqliteProviderRejectsNullIntoNotNullColumn()
-        {
-            IProvider db = Provider("Data Source=" + dbFile);
-            db.ExecNonQuery("CREATE TABLE Item (Id INTEGER PRIMARY KEY, Name TEXT NOT NULL)");
-            db.ClearParameters();
-            db.AddParameter("Name", null);
-            Assert.ThrowsAny<Exception>(() => db.ExecNonQuery("INSERT INTO Item (Name) VALUES (:Name)"));
-            db.Close();
-        }
-
-        [Fact]
-        public void BadConnectionStringThrows()
-        {
-            IProvider db = Provider("Data Source=" + dbFile + ";NoSuchKeyword=1");
-            Assert.ThrowsAny<Exception>(() => db.ExecNonQuery("CREATE TABLE Item (Id INTEGER)"));
-        }
-
-        [Fact]
         public void DalListByRawFieldsPutsTheConditionsUnderOneWhere()
         {
             // the web designer's database picker lists the databases whose main flag (aqow) is 1

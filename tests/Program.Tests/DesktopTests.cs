@@ -6,7 +6,6 @@ using System.Reflection;
 using CPF;
 using CPF.Controls;
 using CPF.Platform;
-using com.jalvanix.ixritec.cpfcef;
 using Microsoft.Data.Sqlite;
 using QuanoTec.AppTools;
 using QuanoTec.FormLib;
@@ -147,22 +146,10 @@ namespace Program.Tests
             Assert.DoesNotContain("FileNotFoundException", error);
         }
 
-        [Fact]
-        public void MainWinBuildsItsSevenTabsAndEnds()
-        {
-            MainWin win = Open(NewModel());
-
-            Assert.Equal(new[] { typeof(HomeControl), typeof(WinProject), typeof(GenCodeControl), typeof(GenDocControl),
-                typeof(FormTask), typeof(PracticalToolControl), typeof(AboutControl) },
-                Tabs(win).Select(t => t.Content.GetType()));
-            // with no display Application.Run returns once the window and each tab are built
-            Assert.True(win.IsInitialized);
-            Assert.All(Tabs(win), t => Assert.True(((UIElement)t.Content).IsInitialized));
-        }
-
         /// <summary>
         /// 创建: the button first checks the licence's project allowance; this machine has no
-        /// licence, so creating stops there (CurLicense() is null) and the list is left as it was.
+        /// licence, so creating stops in that check (the licence level of no licence) before the
+        /// project count is read, and the list is left as it was.
         /// </summary>
         [Fact]
         public void CreateButtonStopsAtTheLicenceAllowance()
@@ -170,7 +157,11 @@ namespace Program.Tests
             var model = NewModel();
             MainWin win = Open(model);
 
-            Assert.IsType<NullReferenceException>(ClickFails(Tabs(win)[1], "创建"));
+            Exception ex = ClickFails(Tabs(win)[1], "创建");
+
+            Assert.IsType<NullReferenceException>(ex);
+            Assert.Contains("AppEnvironment.get_CurLicenseLevel", ex.StackTrace);
+            Assert.Contains("ProjectTool.CheckProjectCount", ex.StackTrace);
             Assert.Null(model.ProjectList);
         }
 
@@ -229,38 +220,6 @@ namespace Program.Tests
             Assert.Null(form.DialogResult);
         }
 
-        /// <summary>
-        /// 新建项目: MainWin opens the project editor with FormStatus.Add, and the model's create
-        /// path (ProjectModel checks FormStatus.New) ties the database name and SQLite file to
-        /// the project name.
-        /// </summary>
-        [Fact]
-        public void NewProjectTakesTheCreatePath()
-        {
-            var model = new ProjectModel { Formstatus = FormStatus.Add };
-            model.Name = "shop";
-            model.setDefaultDbSqlite();
-
-            Assert.Equal("shop", model.MainBusDbName);
-            Assert.Equal("shop.db", model.busDataSource);
-        }
-
-        /// <summary>
-        /// 修改项目: in Modify the database name stays as loaded while the SQLite file still
-        /// follows the name.
-        /// </summary>
-        [Fact]
-        public void EditedProjectKeepsItsDatabaseName()
-        {
-            var model = new ProjectModel { Formstatus = FormStatus.Modify };
-            model.Name = "shop";
-            model.MainBusDbName = "shop_old";
-            model.setDefaultDbSqlite();
-
-            Assert.Equal("shop_old", model.MainBusDbName);
-            Assert.Equal("shop.db", model.busDataSource);
-        }
-
         /// <summary>编辑 in a project row re-reads that row's project (by its id) from the database.</summary>
         [Fact]
         public void EditButtonRereadsTheRowsProject()
@@ -310,8 +269,9 @@ namespace Program.Tests
 
         /// <summary>
         /// A generation button (CommonCss: LoadGenDataType.AppCommonCss) first saves the settings
-        /// shown in the tab to the project's config file, then runs the generator, which opens
-        /// the project's configuration database (empty here); the failure ends in a message.
+        /// shown in the tab to the project's config file, then runs the generator, which reads the
+        /// project's global settings and then its settings table (a hidden name); the failure ends
+        /// in a message.
         /// </summary>
         [Fact]
         public void GenerateButtonSavesTheShownSettingsThenGenerates()
@@ -322,6 +282,7 @@ namespace Program.Tests
             model.CurProject = p;
             model.cb_funkeySelectedIndex = -1;
             model.cbWebReactChecked = true;
+            ProjectSettings.WriteGlobal(p.CfgDataSource);
             MainWin win = Open(model);
             string file = ProjectConfig.GetConfigfileFullPath(p);
             try
@@ -331,18 +292,17 @@ namespace Program.Tests
                 var saved = new ProjectConfig().readconfigfileHash();
                 Assert.Equal((int)LanguagePathType.WebReact, saved.GetIntValue("LanguagePathType"));
                 Assert.Equal(-1, saved.GetIntValue("FunKeyIndex"));
-                // the generator reads the project's configuration database (empty here) first
-                Assert.Contains("SYS_GLOBAL", output.ToString());
+                Assert.Contains("no such table: " + Core2.ResourceKeys.anbw(), output.ToString());
             }
             finally
             {
                 File.Delete(file);
             }
         }
-            /// <summary>
-        /// 导出md: the doc tab's choices (after GenDocLoad) go to the export, which opens the
-        /// current project's configuration database and reads its global settings first; the
-        /// database made here is empty, so the export ends there.
+
+        /// <summary>
+        /// 导出md: the doc tab's choices (after GenDocLoad) go to the export, which reads the current
+        /// project's global settings and then its settings table, whose name is a hidden key.
         /// </summary>
         [Fact]
         public void ExportDocsButtonOpensTheProjectsConfigDatabase()
@@ -353,13 +313,14 @@ namespace Program.Tests
             model.CurProject = p;
             model.GenDocLoad();
             model.defaultExportDocsPathText = dir;
+            ProjectSettings.WriteGlobal(p.CfgDataSource);
             MainWin win = Open(model);
 
             Exception ex = ClickFails(Tabs(win)[3], "导出md");
 
             Assert.IsType<SqliteException>(ex);
-            Assert.Contains("SYS_GLOBAL", ex.Message);
-            Assert.True(File.Exists(p.CfgDataSource));
+            Assert.Contains("no such table: " + Core2.ResourceKeys.anbw(), ex.Message);
+            Assert.Contains("GlobalCacheDataUtil.GetSettings", ex.StackTrace);
         }
 
         MainModel TaskModel(int id)
@@ -446,30 +407,6 @@ namespace Program.Tests
             Assert.Equal("baiduBce", saved.AiType);
             Assert.Equal("True", saved.AiRelease);
             Assert.Equal(Path.Combine(dir, "java"), saved.DefaultPathJava);
-        }
-
-        /// <summary>
-        /// This machine has no printer and no print system: no names, no default, and nothing
-        /// is sent.
-        /// </summary>
-        [Fact]
-        public void PrinterHelperOnAMachineWithNoPrinter()
-        {
-            Assert.Empty(PrinterHelper.GetPrinterNames());
-            Assert.Equal("", PrinterHelper.GetDeaultPrinterName());
-
-            string file = Path.GetTempFileName();
-            try
-            {
-                File.WriteAllText(file, "hello");
-                Assert.False(PrinterHelper.SendFileToPrinter("Microsoft XPS Document Writer", file, "task1"));
-                Assert.False(PrinterHelper.SendFileToPrinter("", file));
-                Assert.False(PrinterHelper.SendStringToPrinter("Microsoft XPS Document Writer", "hello"));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
     }
 }

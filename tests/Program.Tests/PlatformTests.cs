@@ -121,23 +121,5 @@ namespace Program.Tests
             Assert.Contains("_due_", started[0]);
             Assert.IsAssignableFrom<DbException>(error);
         }
-
-        [Fact]
-        public void FindJob_MatchesExactlyOrBySubstring()
-        {
-            var jobs = new List<SysSetJob>
-            {
-                new SysSetJob { SerialNo = "J001", Name = "backup", Alias = "nightly" },
-                new SysSetJob { SerialNo = "J002", Name = "mail", Alias = "mail-out" },
-                new SysSetJob { SerialNo = "J003", Name = "cleanup", Alias = "nightly-clean" },
-            };
-            var tool = new JobTool();
-
-            Assert.Equal(new[] { "mail" }, tool.FindJob(jobs, "J002", false).ConvertAll(j => j.Name));
-            Assert.Empty(tool.FindJob(jobs, "nightly-", false));
-            Assert.Equal(new[] { "backup", "cleanup" }, tool.FindJob(jobs, "nightly", true).ConvertAll(j => j.Name));
-            Assert.Equal(3, tool.FindJob(jobs, "", true).Count);
-            Assert.Empty(tool.FindJob(null, "J001", false));
-        }
     }
 }

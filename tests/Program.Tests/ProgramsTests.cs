@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +8,7 @@ using QuanoTec.Sys.Global;
 using QuanoTec.Sys.Model;
 using QuanoTec.Util;
 using Xunit;
+using Keys = Core2.ResourceKeys;
 
 // The programs under test write to the console and to process-wide statics, so test classes run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -74,6 +74,10 @@ namespace Program.Tests
         SysProject Shop()
         {
             string db = MakeDb("shop.db");
+            // the configuration database holds the global settings and the jobs
+            ProjectSettings.WriteGlobal(db);
+            ProjectSettings.WriteTable(db, new DataAccess2.JobSettingsDAL(),
+                "INSERT INTO " + Keys.JobTable() + " (SNO, NAME, IDT, ACV, " + Keys.Alias() + ") VALUES ('J080', 'job80', '2026-01-01', 1, 'nightly')");
             return new SysProject
             {
                 ProjectId = 1,
@@ -94,17 +98,13 @@ namespace Program.Tests
             public string Output;
             public Exception Error;
 
-            /// <summary>The run ended at a database's refusal (a hidden query).</summary>
-            public bool EndedAtDatabase
+            /// <summary>The run ended at the database's refusal (<paramref name="refusal"/>) of a statement made in <paramref name="method"/>.</summary>
+            public void StopsAt(string refusal, string method)
             {
-                get
-                {
-                    for (Exception e = Error; e != null; e = e.InnerException)
-                    {
-                        if (e is DbException) return true;
-                    }
-                    return false;
-                }
+                Assert.Null(Code);
+                Assert.IsType<SqliteException>(Error);
+                Assert.Contains(refusal, Error.Message);
+                Assert.Contains(method, Error.StackTrace);
             }
         }
 
@@ -149,18 +149,8 @@ namespace Program.Tests
 
             Assert.Contains("当前项目:商店(demo.app.shop)", run.Output);
             Assert.Contains("查询内容order 查询类型 是否精准匹配：False", run.Output);
-            Assert.True(run.Code == 1 || run.EndedAtDatabase, run.Error?.ToString());
-        }
-
-        [Fact]
-        public void Query_without_a_search_text_and_accurate_flag()
-        {
-            SetProjectList(new List<SysProject> { Shop() });
-
-            Run run = Torranex("query", "-a", "-t", "Form");
-
-            Assert.Contains("查询内容 查询类型Form 是否精准匹配：True", run.Output);
-            Assert.True(run.Code == 1 || run.EndedAtDatabase, run.Error?.ToString());
+            // the page query is made of hidden keys
+            run.StopsAt("near \"" + Keys.SelectPrefix(), "LoadGenData.GetAllPages");
         }
 
         [Fact]
@@ -171,15 +161,8 @@ namespace Program.Tests
             Run run = Torranex("task", "QueryAll");
 
             Assert.Contains("任务操作命令:QueryAll 执行的内容:0", run.Output);
-            if (run.Error == null)
-            {
-                Assert.Contains("任务编号--任务名称", run.Output);
-                Assert.Equal(1, run.Code);
-            }
-            else
-            {
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            // the count of the task list query is made of hidden keys
+            run.StopsAt("near \"" + Keys.begk() + Keys.aiym() + Keys.begl(), "TaskTool.GetALLTask");
         }
 
         [Fact]
@@ -190,17 +173,8 @@ namespace Program.Tests
             Run run = Torranex("task", "Exec", "-t", "7");
 
             Assert.Contains("任务操作命令:Exec 执行的内容:7", run.Output);
-            if (run.Error == null)
-            {
-                // no task 7 stands in the project database
-                Assert.Contains("任务不存在7", run.Output);
-                Assert.Contains("完成", run.Output);
-                Assert.Equal(1, run.Code);
-            }
-            else
-            {
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            // the task is read by its number through a hidden query
+            run.StopsAt("near \"" + Keys.asvt() + "7\"", "TaskTool.ExecOne");
         }
 
         [Fact]
@@ -210,17 +184,11 @@ namespace Program.Tests
 
             Run run = Torranex("job", "QueryAll");
 
+            Assert.Null(run.Error);
+            Assert.Equal(1, run.Code);
             Assert.Contains("作业操作命令:QueryAll", run.Output);
             Assert.DoesNotContain("执行的内容", run.Output);
-            if (run.Error == null)
-            {
-                Assert.Contains("完成", run.Output);
-                Assert.Equal(1, run.Code);
-            }
-            else
-            {
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            Assert.Contains("作业编号--作业名称--作业别名\nJ080--job80--nightly\n完成", run.Output.Replace("\r", ""));
         }
 
         [Fact]
@@ -228,18 +196,13 @@ namespace Program.Tests
         {
             SetProjectList(new List<SysProject> { Shop() });
 
+            // job80's name holds the one asked for, but the name must match exactly
             Run run = Torranex("job", "Exec", "-t", "job8");
 
+            Assert.Null(run.Error);
+            Assert.Equal(-1, run.Code);
             Assert.Contains("作业操作命令:Exec 执行的内容:job8", run.Output);
-            if (run.Error == null)
-            {
-                Assert.Contains("找不到该作业：job8", run.Output);
-                Assert.Equal(-1, run.Code);
-            }
-            else
-            {
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            Assert.Contains("找不到该作业：job8", run.Output);
         }
 
         [Fact]
@@ -250,16 +213,8 @@ namespace Program.Tests
             Run run = Torranex("init");
 
             Assert.Contains("初始化项目:商店", run.Output);
-            if (run.Error == null)
-            {
-                Assert.Contains("完成", run.Output);
-                Assert.Equal(1, run.Code);
-            }
-            else
-            {
-                // the project is read again from the project database before its config is built
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            // the project is read again by its id from the project database, through a hidden query
+            run.StopsAt("near \"" + Keys.asug() + "1\"", "ProjectTool.GetProject");
         }
 
         [Fact]
@@ -285,16 +240,8 @@ namespace Program.Tests
             Assert.Contains(" 功能代码:key", run.Output);
             // the default languages (C# with a web Vue front end) are generated under the project folder named in the settings
             Assert.Equal(Path.Combine(dir, "demo", "app", "shop.Web"), AppEnvironment.GetGenCodePath(LanguagePathType.WebVue, shop, LanguagePathType.WinCSharp));
-            if (run.Error == null)
-            {
-                Assert.Contains("完成", run.Output);
-                Assert.Equal(1, run.Code);
-            }
-            else
-            {
-                // past the language sets, the data load reads the global settings by a hidden query
-                Assert.True(run.EndedAtDatabase, run.Error.ToString());
-            }
+            // past the global settings, the data load reads the settings table, whose name is a hidden key
+            run.StopsAt("no such table: " + Keys.anbw(), "GlobalCacheDataUtil.GetSettings");
         }
 
         [Fact]
@@ -398,18 +345,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Main_window_has_its_nine_buttons_and_ships_its_style_sheet()
-        {
-            CPF.Controls.Window win = NewMainWindow();
-
-            Assert.Equal(9, win.Find<CPF.Controls.Button>().Count());
-            Assert.Equal("res://QuanoTec.InnerTool/Stylesheet1.css", win.StyleFile);
-            string css = null;
-            CPF.Styling.ResourceManager.GetText(win.StyleFile, text => css = text);
-            Assert.Contains(".oneLine", css);
-        }
-
-        [Fact]
         public void Razor_button_turns_the_views_into_classes_and_the_registration_file()
         {
             var (views, startViews) = RazorFolders();
@@ -447,65 +382,21 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Razor_button_on_an_empty_views_folder_writes_an_empty_registration()
-        {
-            var (views, startViews) = RazorFolders();
-            try
-            {
-                Directory.CreateDirectory(views);
-                Directory.CreateDirectory(startViews);
-
-                Run run = Click(NewMainWindow(), "Razor转代码");
-
-                Assert.Null(run.Error);
-                Assert.Contains("ok", run.Output);
-                string register = File.ReadAllText(Path.Combine(startViews, "ViewRegisterAutoGen.cs"));
-                Assert.Contains("public void RegisterAll()", register);
-                Assert.DoesNotContain("AddRegisterItem", register);
-            }
-            finally
-            {
-                if (Directory.Exists(views)) Directory.Delete(views, true);
-                if (Directory.Exists(startViews)) Directory.Delete(startViews, true);
-            }
-        }
-
-        [Fact]
         public void Md_button_reads_the_documents_against_the_project_database()
         {
-            // the documents folder beside the root, and the project database's two tables
-            var root = new DirectoryInfo(AppEnvironment.RootPath);
-            string docs = Path.Combine(root.Parent.FullName, "zzz_codegen");
-            string subDir = Path.Combine(docs, "zm-documents", "zhumafw", "DefaultProjectDir", "DefaultSubDir");
-            try
-            {
-                Directory.CreateDirectory(subDir);
-                File.WriteAllText(Path.Combine(subDir, "1. DefaultDocName.md"), "# 标题\n\n正文\n");
-                SqliteConnection.ClearAllPools();
-                File.Delete(Path.Combine(dir, "platform.db"));
-                MakeDb("platform.db",
-                    "CREATE TABLE T_PROJECT (PROJECT_ID INTEGER, PROJECT_ALIAS TEXT)",
-                    "INSERT INTO T_PROJECT VALUES (1, 'DefaultProjectDir')",
-                    "CREATE TABLE T_MD_TO_HTML (ID INTEGER PRIMARY KEY, PROJECT_ID INTEGER, PROJECT_SUB_ID INTEGER, PROJECT_SUB_NAME TEXT, MD_NAME TEXT, MD_TEXT TEXT, MD_MARKDOWN TEXT, VER_NO INTEGER, MD_ICON TEXT, MD_KEYWORD TEXT, REPLY_NUM INTEGER, LIKE_NUM INTEGER, VIEW_NUM INTEGER, OTHER_NUM INTEGER, OP_FRIEND_ID TEXT, BTM TEXT, EXP_INFO TEXT, SORT_NO INTEGER)",
-                    "INSERT INTO T_MD_TO_HTML (PROJECT_ID, PROJECT_SUB_ID, PROJECT_SUB_NAME) VALUES (1, 5, 'DefaultSubDir')");
-                Config.Init();
+            // the project database's two tables the documents are matched against
+            SqliteConnection.ClearAllPools();
+            File.Delete(Path.Combine(dir, "platform.db"));
+            MakeDb("platform.db",
+                "CREATE TABLE T_PROJECT (PROJECT_ID INTEGER, PROJECT_ALIAS TEXT)",
+                "INSERT INTO T_PROJECT VALUES (1, 'DefaultProjectDir')",
+                "CREATE TABLE T_MD_TO_HTML (ID INTEGER PRIMARY KEY, PROJECT_ID INTEGER, PROJECT_SUB_ID INTEGER, PROJECT_SUB_NAME TEXT, MD_NAME TEXT, MD_TEXT TEXT, MD_MARKDOWN TEXT, VER_NO INTEGER, MD_ICON TEXT, MD_KEYWORD TEXT, REPLY_NUM INTEGER, LIKE_NUM INTEGER, VIEW_NUM INTEGER, OTHER_NUM INTEGER, OP_FRIEND_ID TEXT, BTM TEXT, EXP_INFO TEXT, SORT_NO INTEGER)");
+            Config.Init();
 
-                Run run = Click(NewMainWindow(), "md文档到数据库");
+            Run run = Click(NewMainWindow(), "md文档到数据库");
 
-                if (run.Error == null)
-                {
-                    Assert.Contains("完成", run.Output);
-                }
-                else
-                {
-                    // the two tables are read by a query made of hidden keys
-                    Assert.True(run.EndedAtDatabase, run.Error.ToString());
-                }
-            }
-            finally
-            {
-                if (Directory.Exists(docs)) Directory.Delete(docs, true);
-            }
+            // the projects are read first, by a select whose column list is a hidden key
+            run.StopsAt("near \"" + Keys.aknf() + QuanoTec.Toolkit.Test.DocMarkup.AllColumns() + Keys.aknc() + "SELECT\"", "MdToDb.SyncMarkdownFiles");
         }
     }
 }

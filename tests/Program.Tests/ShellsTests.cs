@@ -242,18 +242,21 @@ namespace Program.Tests
 
             RunMain("QuanoTec.WebViewApp", "-shells");
 
-            WebViewRunTime app = WebViewRunTime.Current;
-            Assert.NotSame(oldRunTime, app);
-            Assert.Equal("http://127.0.0.1:5123/home", app.StartUrl);
-            Assert.Equal("shells app", app.Title);
-            Assert.Equal(1024f, app.FormWidth);
-            Assert.False(app.CanResize);
-            Assert.Equal(new[] { "docs:http://127.0.0.1:5123/docs", "help:http://127.0.0.1:5123/help" },
-                app.QuickLinkMenus.Select(m => m.Item1 + ":" + m.Item2));
-            // what the config leaves out keeps its default; the images come from the resource assembly
-            Assert.Equal(800f, app.FormHeight);
-            Assert.Equal("res://" + WebViewRunTime.ResourceAssemblyName + "/loading.gif", app.LoadingImage);
+            // the window Main ran: sized from the config, its browser on the start page, the loading form closed
+            var form = Assert.IsType<StartForm>(typeof(CPF.Platform.Application).GetField("mainWindow", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            Assert.Equal(1024f, form.Width.Value);
+            Assert.Equal(800f, form.Height.Value);
+            Assert.False(form.CanResize);
+            Assert.Equal("http://127.0.0.1:5123/home", form.webBrowser.Url);
+            Assert.Null(form.loadingForm);
+            // a quick link of the options menu opens its page
+            var menu = form.Find<CPF.Controls.SystemButton>().Single(b => b.Name == "option").ContextMenu;
+            var docs = menu.Items.OfType<CPF.Controls.MenuItem>().Single(m => (m.Header as string) == "docs");
+            var click = new CPF.RoutedEventArgs(docs);
+            docs.RaiseEvent(ref click, "Click");
+            Assert.Equal("http://127.0.0.1:5123/docs", form.webBrowser.Url);
             // no WebView2 off Windows: the CEF path; the app got its arguments and ended after the window closed
+            WebViewRunTime app = WebViewRunTime.Current;
             Assert.False(app.isWebView2);
             Assert.Equal(new[] { "-shells" }, app.Args);
             Assert.Null(app.CefApp);

@@ -102,7 +102,11 @@ namespace Program.Tests
                 Assert.Equal(WebSocketState.Open, socket.State);
             }
 
-            // An unknown page: /edit/ pages are global, so the design-page branch goes straight to its routes.
+            // /edit/ pages are global, so the design-page branch goes straight to its routes: a known page answers, an unknown one is refused.
+            QuanoTec.WebApp.Service.ZmDataServiceProviderBase.Current.ImportDataServiceAssembly(typeof(ShellsTestController).Assembly);
+            var page = await client.GetAsync("/edit/ShellsTest.aspx?name=web1");
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("design web1", await page.Content.ReadAsStringAsync());
             Assert.Equal(HttpStatusCode.BadRequest, (await client.GetAsync("/edit/NoSuchPage.aspx")).StatusCode);
 
             // The rest need the project lookup, where the hidden SQL throws; the code has no catch for it.
