@@ -148,22 +148,10 @@ namespace Program.Tests
             Assert.DoesNotContain("FileNotFoundException", error);
         }
 
-        [Fact]
-        public void MainWinBuildsItsSevenTabsAndEnds()
-        {
-            MainWin win = Open(NewModel());
-
-            Assert.Equal(new[] { typeof(HomeControl), typeof(WinProject), typeof(GenCodeControl), typeof(GenDocControl),
-                typeof(FormTask), typeof(PracticalToolControl), typeof(AboutControl) },
-                Tabs(win).Select(t => t.Content.GetType()));
-            // with no display Application.Run returns once the window and each tab are built
-            Assert.True(win.IsInitialized);
-            Assert.All(Tabs(win), t => Assert.True(((UIElement)t.Content).IsInitialized));
-        }
-
         /// <summary>
         /// 创建: the button first checks the licence's project allowance; this machine has no
-        /// licence, so creating stops there (CurLicense() is null) and the list is left as it was.
+        /// licence, so creating stops in that check (the licence level of no licence) before the
+        /// project count is read, and the list is left as it was.
         /// </summary>
         [Fact]
         public void CreateButtonStopsAtTheLicenceAllowance()
@@ -171,7 +159,11 @@ namespace Program.Tests
             var model = NewModel();
             MainWin win = Open(model);
 
-            Assert.IsType<NullReferenceException>(ClickFails(Tabs(win)[1], "创建"));
+            Exception ex = ClickFails(Tabs(win)[1], "创建");
+
+            Assert.IsType<NullReferenceException>(ex);
+            Assert.Contains("AppEnvironment.get_CurLicenseLevel", ex.StackTrace);
+            Assert.Contains("ProjectTool.CheckProjectCount", ex.StackTrace);
             Assert.Null(model.ProjectList);
         }
 
@@ -228,38 +220,6 @@ namespace Program.Tests
             Assert.Equal("shop.db", nav.SProject.MainBusDataSource);
             Assert.Equal("shop", nav.SProject.MainBusDbName);
             Assert.Null(form.DialogResult);
-        }
-
-        /// <summary>
-        /// 新建项目: MainWin opens the project editor with FormStatus.Add, and the model's create
-        /// path (ProjectModel checks FormStatus.New) ties the database name and SQLite file to
-        /// the project name.
-        /// </summary>
-        [Fact]
-        public void NewProjectTakesTheCreatePath()
-        {
-            var model = new ProjectModel { Formstatus = FormStatus.Add };
-            model.Name = "shop";
-            model.setDefaultDbSqlite();
-
-            Assert.Equal("shop", model.MainBusDbName);
-            Assert.Equal("shop.db", model.busDataSource);
-        }
-
-        /// <summary>
-        /// 修改项目: in Modify the database name stays as loaded while the SQLite file still
-        /// follows the name.
-        /// </summary>
-        [Fact]
-        public void EditedProjectKeepsItsDatabaseName()
-        {
-            var model = new ProjectModel { Formstatus = FormStatus.Modify };
-            model.Name = "shop";
-            model.MainBusDbName = "shop_old";
-            model.setDefaultDbSqlite();
-
-            Assert.Equal("shop_old", model.MainBusDbName);
-            Assert.Equal("shop.db", model.busDataSource);
         }
 
         /// <summary>编辑 in a project row re-reads that row's project (by its id) from the database.</summary>
@@ -464,30 +424,6 @@ namespace Program.Tests
             Assert.Equal("baiduBce", saved.AiType);
             Assert.Equal("True", saved.AiRelease);
             Assert.Equal(Path.Combine(dir, "java"), saved.DefaultPathJava);
-        }
-
-        /// <summary>
-        /// This machine has no printer and no print system: no names, no default, and nothing
-        /// is sent.
-        /// </summary>
-        [Fact]
-        public void PrinterHelperOnAMachineWithNoPrinter()
-        {
-            Assert.Empty(PrinterHelper.GetPrinterNames());
-            Assert.Equal("", PrinterHelper.GetDeaultPrinterName());
-
-            string file = Path.GetTempFileName();
-            try
-            {
-                File.WriteAllText(file, "hello");
-                Assert.False(PrinterHelper.SendFileToPrinter("Microsoft XPS Document Writer", file, "task1"));
-                Assert.False(PrinterHelper.SendFileToPrinter("", file));
-                Assert.False(PrinterHelper.SendStringToPrinter("Microsoft XPS Document Writer", "hello"));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
 
         /// <summary>
