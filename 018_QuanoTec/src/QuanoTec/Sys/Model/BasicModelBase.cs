@@ -76,12 +76,6 @@ namespace QuanoTec.Sys.Model
         [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
         public DateTime? EDT { get { return EditTime; } set { EditTime = value; } }
 
-        /// <summary>
-        /// 是否可用 (the short column name, Acv, for IsEnabled)
-        /// </summary>
-        [System.Xml.Serialization.XmlIgnore, Newtonsoft.Json.JsonIgnore]
-        public bool Acv { get { return IsEnabled; } set { IsEnabled = value; } }
-
         private string _Name;
         /// <summary>
         /// 名称
