@@ -17,7 +17,7 @@ namespace QuanoTec.UpgradeWin
         {
             Application.Initialize(
                 (OperatingSystemType.Windows, new CPF.Windows.WindowsPlatform(false), new CPF.Skia.SkiaDrawingFactory()),
-                (OperatingSystemType.OSX, new MacPlatform(), new CPF.Skia.SkiaDrawingFactory()),
+                (OperatingSystemType.macOS, new MacPlatform(), new CPF.Skia.SkiaDrawingFactory()),
                 (OperatingSystemType.Linux, new LinuxPlatform(), new CPF.Skia.SkiaDrawingFactory()));
 
             var syner = Syner.CreateDefaultSyner();

@@ -15,6 +15,7 @@ namespace CPF.Platform
         WinNT,
         OSX,
         Mac,
+        macOS,
         Linux,
     }
 

@@ -293,13 +293,10 @@ namespace Program.Tests
                 int running = text.IndexOf("Worker running at:");
                 int pass = text.IndexOf("任务服务开始执行100条");
                 Assert.True(created >= 0 && created < started && started < running && running < pass, text);
-                if (!text.Contains("任务服务结束执行100条"))
-                {
-                    // the pending tasks are read by a query made of hidden keys: the pass ends at the
-                    // database's refusal, written to the service's log
-                    Assert.Contains("SqliteException", text);
-                    Assert.Contains("TaskTool.ExecAll", text);
-                }
+                // the pending tasks are read by a count made of hidden keys: the pass ends at the
+                // database's refusal, written to the service's log
+                Assert.Contains("near \"" + Keys.begk() + Keys.aiym() + Keys.begl() + "\"", text);
+                Assert.Contains("TaskTool.ExecAll", text);
             }
             finally
             {

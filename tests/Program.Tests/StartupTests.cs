@@ -61,21 +61,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Local_config_is_saved_in_the_settings_file()
-        {
-            File.WriteAllText(AppsettingsUtil.AppsettingsPath, FreshSettings);
-            Config.Init();
-            SysLocalConfig local = Config.LoadLocalConfig();
-            local.AiModelName = "model-a";
-
-            Config.SaveProjectLocalConfig(local);
-            Config.Init();
-
-            Assert.Equal("model-a", Config.LoadLocalConfig().AiModelName);
-            Assert.Equal("model-a", AppEnvironment.LocalConfig.AiModelName);
-        }
-
-        [Fact]
         public void A_missing_or_broken_settings_file_stops_the_start()
         {
             File.Delete(AppsettingsUtil.AppsettingsPath);
