@@ -100,6 +100,15 @@ namespace Program.Tests
             return JsonDocument.Parse(result.MsgContent).RootElement;
         }
 
+        /// <summary>Polls every 100 ms, for up to 10 s, until <paramref name="done"/> holds.</summary>
+        static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Thread.Sleep(100);
+            }
+        }
+
         [Fact]
         public void CloudPrintMainServesPrintRequestsWithTokenFromItsSettings()
         {
@@ -145,33 +154,25 @@ namespace Program.Tests
 
                 // the task leaves the wait queue and is saved to the day folder of its date
                 string day = DateTime.Now.ToString("yyyyMMdd");
-                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cloudPrintDatas", "datas", day.Substring(0, 4), day.Substring(4, 2), day.Substring(6), cid + ".json");
-                for (int i = 0; i < 100 && !(File.Exists(file) && CloudPrintApp.Instance.PrintWaitTaskQueue.IsEmpty); i++)
-                {
-                    Thread.Sleep(100);
-                }
+                string DayFile(string kind, string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cloudPrintDatas", kind, day.Substring(0, 4), day.Substring(4, 2), day.Substring(6), name);
+                string file = DayFile("datas", cid + ".json");
+                WaitFor(() => File.Exists(file) && CloudPrintApp.Instance.PrintWaitTaskQueue.IsEmpty);
                 Assert.True(File.Exists(file));
                 Assert.Contains("hello printer", File.ReadAllText(file));
 
                 // the task prints through the CUPS queue (.ci/services): the status read back from its file turns
                 // to success and cups-pdf writes the PDF, named after the task, under ~/PDF (Out in cups-pdf.conf)
                 string status = null, pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-                for (int i = 0; i < 100 && !(status == "success" && Directory.Exists(pdfDir) && Directory.GetFiles(pdfDir, cid + "*.pdf").Length > 0); i++)
-                {
-                    Thread.Sleep(100);
-                    status = Send(port, new { type = "query", id = "4", tocken = "shells-token", data = cid }).GetProperty("status").GetString();
-                }
+                WaitFor(() => (status = Send(port, new { type = "query", id = "4", tocken = "shells-token", data = cid }).GetProperty("status").GetString()) == "success"
+                    && Directory.Exists(pdfDir) && Directory.GetFiles(pdfDir, cid + "*.pdf").Length > 0);
                 Assert.Equal("success", status);
                 Assert.Single(Directory.GetFiles(pdfDir, cid + "*.pdf"));
 
                 // an image is saved under the extension of its request's title
                 string png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==";
                 string image = Send(port, new { type = "imagebase64", id = "5", tocken = "shells-token", title = "scan.jpg", data = png }).GetProperty("cid").GetString();
-                string imageFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cloudPrintDatas", "files", day.Substring(0, 4), day.Substring(4, 2), day.Substring(6), image + ".jpg");
-                for (int i = 0; i < 100 && !File.Exists(imageFile); i++)
-                {
-                    Thread.Sleep(100);
-                }
+                string imageFile = DayFile("files", image + ".jpg");
+                WaitFor(() => File.Exists(imageFile));
                 Assert.True(File.Exists(imageFile));
             }
             finally
