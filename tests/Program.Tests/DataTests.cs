@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Framework.ADO;
@@ -54,15 +55,29 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void DalListByRawFieldsStopsAtItsSecondWhere()
+        public void DalListByRawFieldsPutsTheConditionsUnderOneWhere()
         {
-            // the web designer's database picker lists the databases whose main flag (aqow) is 1; the
-            // query's given condition brings its own " WHERE " and BaseSelect writes one before it
+            // the web designer's database picker lists the databases whose main flag (aqow) is 1
             var dal = new SysSetDatabaseDal { Current_DB = new SysSetDatabase { DbType = DatabaseType.SQLite, ConnStrOld = "Data Source=" + dbFile } };
+            // the table holds the base columns and the ones the DAL itself selects (hidden names come out as their keys)
+            var columns = new List<string> { "SNO", "NAME", "IDT", "EDT", "RNO", "ACV", "MF", "EC" };
+            columns.AddRange((string[])typeof(SysSetDatabaseDal).GetProperty("CurrentColumns", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dal));
+            IProvider db = Provider("Data Source=" + dbFile);
+            db.ExecNonQuery("CREATE TABLE " + Keys.anbz() + " (" + string.Join(" TEXT, ", columns) + " TEXT)");
+            foreach (var row in new[] { ("D1", "2026-01-01", 1), ("D2", "2026-02-01", 0), ("D3", "2026-03-01", 1) })
+            {
+                db.ClearParameters();
+                db.AddParameter("SNO", row.Item1);
+                db.AddParameter("IDT", row.Item2);
+                db.AddParameter("MAIN", row.Item3);
+                db.ExecNonQuery("INSERT INTO " + Keys.anbz() + " (SNO, IDT, " + Keys.aqow() + ") VALUES (:SNO, :IDT, :MAIN)");
+            }
+            db.Close();
+
             var sbrMsg = new StringBuilder();
 
-            var error = Assert.Throws<Microsoft.Data.Sqlite.SqliteException>(() => dal.SelectListByRawFields(new Dictionary<string, object> { { Keys.aqow(), 1 } }, out List<SysSetDatabase> found, ref sbrMsg));
-            Assert.Contains("near \"WHERE\"", error.Message);
+            Assert.True(dal.SelectListByRawFields(new Dictionary<string, object> { { Keys.aqow(), 1 } }, out List<SysSetDatabase> found, ref sbrMsg));
+            Assert.Equal(new[] { "D3", "D1" }, found.ConvertAll(d => d.SerialNo));
         }
 
         public void Dispose()

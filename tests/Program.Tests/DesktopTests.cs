@@ -289,8 +289,7 @@ namespace Program.Tests
         /// <summary>
         /// A generation button (CommonCss: LoadGenDataType.AppCommonCss) first saves the settings
         /// shown in the tab to the project's config file, then runs the generator, which opens
-        /// the project's configuration database; its list query stops at the two WHEREs its
-        /// given condition gets, and the failure ends in a message.
+        /// the project's configuration database (empty here); the failure ends in a message.
         /// </summary>
         [Fact]
         public void GenerateButtonSavesTheShownSettingsThenGenerates()
@@ -310,7 +309,8 @@ namespace Program.Tests
                 var saved = new ProjectConfig().readconfigfileHash();
                 Assert.Equal((int)LanguagePathType.WebReact, saved.GetIntValue("LanguagePathType"));
                 Assert.Equal(-1, saved.GetIntValue("FunKeyIndex"));
-                Assert.Contains("near \"WHERE\"", output.ToString());
+                // the generator reads the project's configuration database (empty here) first
+                Assert.Contains("SYS_GLOBAL", output.ToString());
             }
             finally
             {
@@ -319,8 +319,8 @@ namespace Program.Tests
         }
             /// <summary>
         /// 导出md: the doc tab's choices (after GenDocLoad) go to the export, which opens the
-        /// current project's configuration database and reads its global settings first; that
-        /// list query stops at the two WHEREs its given condition gets, so the export ends there.
+        /// current project's configuration database and reads its global settings first; the
+        /// database made here is empty, so the export ends there.
         /// </summary>
         [Fact]
         public void ExportDocsButtonOpensTheProjectsConfigDatabase()
@@ -336,7 +336,7 @@ namespace Program.Tests
             Exception ex = ClickFails(Tabs(win)[3], "导出md");
 
             Assert.IsType<SqliteException>(ex);
-            Assert.Contains("near \"WHERE\"", ex.Message);
+            Assert.Contains("SYS_GLOBAL", ex.Message);
             Assert.True(File.Exists(p.CfgDataSource));
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.IO;
+using System.Text;
 using Microsoft.Data.Sqlite;
 using QuanoTec.AppTools;
 using QuanoTec.Sys.Global;
@@ -71,18 +73,53 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void JobExecAllOnes_stops_at_the_job_list_query_before_any_job_starts()
+        public void JobQuery_reads_the_jobs_from_the_project_database_newest_first_and_filters_them()
         {
             DateTime now = DateTime.Now;
-            AddJob("J001", "due", "a", now.AddDays(-9), true, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+            AddJob("J001", "backup", "nightly", now.AddDays(-3), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 90, JobExecPeriodType.Minute, null);
+            AddJob("J002", "mail", "mail-out", now.AddDays(-2), false, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+            AddJob("J003", "cleanup", "nightly-clean", now.AddDays(-1), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 2, JobExecPeriodType.Day, now.AddHours(-1));
+
+            // job Query -t nightly
+            var tool = new JobTool();
+            var sbMsg = new StringBuilder();
+            List<SysSetJob> all = tool.GetALLJob(sbMsg);
+            List<SysSetJob> found = tool.FindJob(all, "nightly", true);
+
+            Assert.Equal(new[] { "J003", "J002", "J001" }, all.ConvertAll(j => j.SerialNo));
+            Assert.Equal(new[] { "cleanup", "backup" }, found.ConvertAll(j => j.Name));
+            SysSetJob cleanup = found[0], backup = found[1];
+            Assert.Equal("nightly-clean", cleanup.Alias);
+            Assert.True(cleanup.IsEnabled);
+            Assert.False(all[1].IsEnabled);
+            Assert.Equal(JobExecType.Period, backup.ExecType);
+            Assert.Equal(TimeSpan.FromMinutes(90), backup.ExecPeriodTimeSpan);
+            Assert.Equal(TimeSpan.FromDays(2), cleanup.ExecPeriodTimeSpan);
+            Assert.Null(backup.LastRunTime);
+            Assert.True(cleanup.LastRunTime.HasValue);
+        }
+
+        [Fact]
+        public void JobExecAllOnes_starts_only_the_job_that_is_due()
+        {
+            DateTime now = DateTime.Now;
+            // the scan goes newest first; the one due job is the oldest, so every other rule is checked before it
+            AddJob("J001", "due", "a", now.AddDays(-9), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 15, JobExecPeriodType.Minute, now.AddMinutes(-20));
+            AddJob("J002", "period-not-yet", "b", now.AddDays(-8), true, now.AddDays(-1), now.AddDays(1), JobExecType.Period, 15, JobExecPeriodType.Minute, now.AddMinutes(-10));
+            AddJob("J003", "once-already-ran", "c", now.AddDays(-7), true, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, now.AddDays(-2));
+            AddJob("J004", "window-over", "d", now.AddDays(-6), true, now.AddDays(-3), now.AddDays(-2), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+            AddJob("J005", "disabled", "e", now.AddDays(-5), false, now.AddDays(-1), now.AddDays(1), JobExecType.Ones, 0, JobExecPeriodType.Second, null);
+
             var started = new List<string>();
+            var tool = new JobTool();
 
-            // job ExecAllOnes reads the jobs as job Query does (GetALLJob); that list query's given
-            // condition brings its own " WHERE " after the one BaseSelect writes, so the scan ends there
-            Exception error = Record.Exception(() => new JobTool().ExecJobOnes((type, msg, percent) => started.Add(msg)));
+            // job ExecAllOnes: a due job's run first loads the project's global settings, which this
+            // database does not hold, so the scan ends at the database there
+            Exception error = Record.Exception(() => tool.ExecJobOnes((type, msg, percent) => started.Add(msg)));
 
-            Assert.Empty(started);
-            Assert.Contains("near \"WHERE\"", Assert.IsType<SqliteException>(error).Message);
+            Assert.Single(started);
+            Assert.Contains("_due_", started[0]);
+            Assert.IsAssignableFrom<DbException>(error);
         }
     }
 }

@@ -74,6 +74,10 @@ namespace Program.Tests
         SysProject Shop()
         {
             string db = MakeDb("shop.db");
+            // the configuration database holds the global settings and the jobs
+            ProjectSettings.WriteGlobal(db);
+            ProjectSettings.WriteTable(db, new DataAccess2.JobSettingsDAL(),
+                "INSERT INTO " + Keys.JobTable() + " (SNO, NAME, IDT, ACV, " + Keys.Alias() + ") VALUES ('J080', 'job80', '2026-01-01', 1, 'nightly')");
             return new SysProject
             {
                 ProjectId = 1,
@@ -174,28 +178,31 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Job_QueryAll_reads_the_jobs_of_the_current_project()
+        public void Job_QueryAll_lists_the_jobs_of_the_current_project()
         {
             SetProjectList(new List<SysProject> { Shop() });
 
             Run run = Torranex("job", "QueryAll");
 
+            Assert.Null(run.Error);
+            Assert.Equal(1, run.Code);
             Assert.Contains("作业操作命令:QueryAll", run.Output);
             Assert.DoesNotContain("执行的内容", run.Output);
-            // the job list query gets a second WHERE before its given condition, as BasicDALBase writes it
-            run.StopsAt("near \"WHERE\"", "JobTool.GetALLJob");
+            Assert.Contains("作业编号--作业名称--作业别名\nJ080--job80--nightly\n完成", run.Output.Replace("\r", ""));
         }
 
         [Fact]
-        public void Job_Exec_lists_the_jobs_before_it_looks_for_the_name()
+        public void Job_Exec_of_a_name_no_job_holds_stops_with_minus_one()
         {
             SetProjectList(new List<SysProject> { Shop() });
 
+            // job80's name holds the one asked for, but the name must match exactly
             Run run = Torranex("job", "Exec", "-t", "job8");
 
+            Assert.Null(run.Error);
+            Assert.Equal(-1, run.Code);
             Assert.Contains("作业操作命令:Exec 执行的内容:job8", run.Output);
-            // the jobs are listed first, by the query that stops at its second WHERE
-            run.StopsAt("near \"WHERE\"", "JobTool.GetALLJob");
+            Assert.Contains("找不到该作业：job8", run.Output);
         }
 
         [Fact]
@@ -233,8 +240,8 @@ namespace Program.Tests
             Assert.Contains(" 功能代码:key", run.Output);
             // the default languages (C# with a web Vue front end) are generated under the project folder named in the settings
             Assert.Equal(Path.Combine(dir, "demo", "app", "shop.Web"), AppEnvironment.GetGenCodePath(LanguagePathType.WebVue, shop, LanguagePathType.WinCSharp));
-            // the global settings' list query stops at its second WHERE
-            run.StopsAt("near \"WHERE\"", "GlobalCacheDataUtil.");
+            // past the global settings, the data load reads the settings table, whose name is a hidden key
+            run.StopsAt("no such table: " + Keys.anbw(), "GlobalCacheDataUtil.GetSettings");
         }
 
         [Fact]

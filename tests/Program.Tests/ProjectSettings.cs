@@ -1,4 +1,7 @@
 using System.IO;
+using System.Reflection;
+using Microsoft.Data.Sqlite;
+using QuanoTec.Sys.DAL;
 using QuanoTec.Util;
 
 namespace Program.Tests
@@ -22,6 +25,27 @@ namespace Program.Tests
     ""CurProjectId"": ""0""
   }
 }");
+        }
+
+        /// <summary>
+        /// A DAL's table in a SQLite database: the base columns and the ones the DAL selects (hidden names come
+        /// out as their keys), then the given statements.
+        /// </summary>
+        internal static void WriteTable(string db, object dal, params string[] sql)
+        {
+            string Get(string name) => (string)dal.GetType().GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dal);
+            string[] columns = ("SNO, NAME, IDT, EDT, RNO, ACV, MF, EC" + Get("CurrentSelectColumns")).Split(", ");
+            using var conn = new SqliteConnection("Data Source=" + db);
+            conn.Open();
+            var cmd = conn.CreateCommand();
+            cmd.CommandText = "CREATE TABLE " + Get("TableName") + " (" + string.Join(" TEXT, ", columns) + " TEXT);" + string.Join(";", sql);
+            cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>The global settings (SYS_GLOBAL) and their one row, which the generators read first.</summary>
+        internal static void WriteGlobal(string db)
+        {
+            WriteTable(db, new SysGlobalDal(), "INSERT INTO SYS_GLOBAL (SNO) VALUES ('G1')");
         }
     }
 }

@@ -309,9 +309,7 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(order))
         {
-            // The order text is appended as given after one space, so it must carry its own
-            // keywords.
-            sbrSql.Append(" ");
+            sbrSql.Append(" ORDER BY ");
             sbrSql.Append(order);
         }
         if (top > 0)
@@ -669,7 +667,7 @@ public abstract class BasicDALBase<T>
     
     public virtual bool SelectList(bool isAll, out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(true, null, "SNO=:SNO", out outList, ref sbrMsg);
+        return SelectList(true, null, null, out outList, ref sbrMsg);
     }
     
     public virtual bool SelectListByWheres(string wheres, out List<T> outList, ref StringBuilder sbrMsg)
@@ -695,9 +693,9 @@ public abstract class BasicDALBase<T>
         }
         if (!string.IsNullOrEmpty(wheres))
         {
-            if (!strWhere.Contains(" WHERE "))
+            if (strWhere.Length > 0)
             {
-                strWhere = " WHERE ";
+                strWhere = strWhere + " and ";
             }
             strWhere = strWhere + wheres;
         }
@@ -709,9 +707,9 @@ public abstract class BasicDALBase<T>
             foreach (string key in parms.Keys)
             {
                 string val = " and ";
-                if (!strWhere.Contains(" WHERE "))
+                if (strWhere.Length == 0)
                 {
-                    val = " WHERE ";
+                    val = " ";
                 }
                 val = val + key + "=:"+ key + " ";
                 strWhere = strWhere + val;
@@ -769,7 +767,7 @@ public abstract class BasicDALBase<T>
     public virtual bool SelectListByRawFields(Dictionary<string, object> keyValues,
         out List<T> outList, ref StringBuilder sbrMsg)
     {
-        return SelectList(true, keyValues, "SNO=:SNO", out outList, ref sbrMsg);
+        return SelectList(true, keyValues, null, out outList, ref sbrMsg);
     }
     
     public virtual bool Update(T obj, ref StringBuilder sbrMsg)
