@@ -427,6 +427,42 @@ namespace Program.Tests
         }
 
         /// <summary>
+        /// 检查更新 compares the core's file version with the version in the note.txt that
+        /// QUANOTEC_UPGRADE_NOTE names (on the FTP server of .ci/services): a newer one is asked
+        /// about with both versions; answered yes, QuanoTec.UpgradeWin of the program's folder
+        /// starts and reads update.json from QUANOTEC_UPGRADE_FTP (none there, so it ends).
+        /// </summary>
+        [Fact]
+        public void CheckUpdateAsksThenStartsTheUpgradeWindow()
+        {
+            string id = Guid.NewGuid().ToString("N"), served = Path.Combine("/srv/ftp/quanotec/upgrade", id);
+            Directory.CreateDirectory(served);
+            File.WriteAllText(Path.Combine(served, "note.txt"), "{\"version\":\"99.0.0.1\"}");
+            Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE", "ftp://127.0.0.1/upgrade/" + id + "/note.txt");
+            Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_FTP", "ftp://127.0.0.1/upgrade/" + id + "/");
+            MainWin win = Open(NewModel());
+            MessageBox.Answer = true;
+            try
+            {
+                Assert.Null(ClickFails(Tabs(win)[6], "检查更新"));
+
+                string version = typeof(QuanoTec.Upgrade.UpgradeUtil).Assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version;
+                Assert.Contains("当前版本是:" + version + ",最新版本是:99.0.0.1", output.ToString());
+                string logs = Path.Combine(AppContext.BaseDirectory, "logs");
+                Func<bool> started = () => Directory.Exists(logs) && Directory.GetFiles(logs, "*(upgrade).txt", SearchOption.AllDirectories)
+                    .Any(f => File.ReadAllText(f).Contains("upgrade/" + id + "/update.json"));
+                for (int i = 0; i < 300 && !started(); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(started(), "QuanoTec.UpgradeWin was not started");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE", null);
+                Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_FTP", null);
+                Directory.Delete(served, true);
+            }
+        }
+
+        /// <summary>
         /// 启动客户端 opens the client on the current project: its address list holds the design
         /// and run home pages from the config-time home data. The global settings come from the
         /// cache, as their query is made of hidden keys; the theme query after the list ends there.

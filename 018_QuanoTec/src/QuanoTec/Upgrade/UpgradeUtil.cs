@@ -15,10 +15,10 @@ namespace QuanoTec.Upgrade
 
     public class UpgradeUtil
     {
-        public static readonly string VersionFileName = "IxriTec.dll";
+        public static readonly string VersionFileName = "QuanoTec.Toolkit.dll";
 
         /// <summary>
-        /// Reads the file version of IxriTec.dll in the application domain path.
+        /// Reads the file version of the core, QuanoTec.Toolkit.dll, in the application domain path.
         /// FileVersionInfo.GetVersionInfo throws FileNotFoundException when the file is not there.
         /// </summary>
         public static string GetFileVersion()
@@ -30,8 +30,9 @@ namespace QuanoTec.Upgrade
 
         public static string GetNewestVersion()
         {
-            var downUrl = "http://download.example/Framework/QianFan/note.txt";
-            var newestVersion = JsonHelper.JsonToHash(HttpRequestUtil.HttpGetString(downUrl))
+            // note.txt 的地址由设置给出：环境变量 QUANOTEC_UPGRADE_NOTE（http:// 或 ftp://），未设置时为下面的地址
+            var downUrl = System.Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE") ?? "http://download.example/Framework/QianFan/note.txt";
+            var newestVersion = JsonHelper.JsonToHash(new System.Net.WebClient().DownloadString(downUrl))
                         .GetStringValue("version");
             return newestVersion;
         }
