@@ -428,17 +428,16 @@ namespace Program.Tests
 
         /// <summary>
         /// 检查更新 compares the core's file version with the version in the note.txt that
-        /// QUANOTEC_UPGRADE_NOTE names (on the FTP server of .ci/services): a newer one is asked
-        /// about with both versions; answered yes, QuanoTec.UpgradeWin of the program's folder
-        /// starts and reads update.json from QUANOTEC_UPGRADE_FTP (none there, so it ends).
+        /// QUANOTEC_UPGRADE_NOTE names (a local endpoint): a newer one is asked about with both
+        /// versions; answered yes, QuanoTec.UpgradeWin of the program's folder starts and reads
+        /// update.json from QUANOTEC_UPGRADE_FTP (none there, so it ends).
         /// </summary>
         [Fact]
         public void CheckUpdateAsksThenStartsTheUpgradeWindow()
         {
-            string id = Guid.NewGuid().ToString("N"), served = Path.Combine("/srv/ftp/quanotec/upgrade", id);
-            Directory.CreateDirectory(served);
-            File.WriteAllText(Path.Combine(served, "note.txt"), "{\"version\":\"99.0.0.1\"}");
-            Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE", "ftp://127.0.0.1/upgrade/" + id + "/note.txt");
+            string id = Guid.NewGuid().ToString("N");
+            using var note = new PluginTests.RecordingEndpoint(System.Net.HttpStatusCode.OK, "{\"version\":\"99.0.0.1\"}");
+            Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE", note.Url + "note.txt");
             Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_FTP", "ftp://127.0.0.1/upgrade/" + id + "/");
             MainWin win = Open(NewModel());
             MessageBox.Answer = true;
@@ -458,7 +457,6 @@ namespace Program.Tests
             {
                 Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE", null);
                 Environment.SetEnvironmentVariable("QUANOTEC_UPGRADE_FTP", null);
-                Directory.Delete(served, true);
             }
         }
 

@@ -141,7 +141,7 @@ namespace Program.Tests
         }
 
         /// <summary>A local endpoint that records each request and answers with the given status and body.</summary>
-        private sealed class RecordingEndpoint : IDisposable
+        internal sealed class RecordingEndpoint : IDisposable
         {
             private readonly HttpListener listener = new HttpListener();
             public readonly List<string> Requests = new List<string>();

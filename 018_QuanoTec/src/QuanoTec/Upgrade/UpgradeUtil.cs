@@ -30,9 +30,9 @@ namespace QuanoTec.Upgrade
 
         public static string GetNewestVersion()
         {
-            // note.txt 的地址由设置给出：环境变量 QUANOTEC_UPGRADE_NOTE（http:// 或 ftp://），未设置时为下面的地址
+            // note.txt 的地址由设置给出：环境变量 QUANOTEC_UPGRADE_NOTE，未设置时为下面的地址
             var downUrl = System.Environment.GetEnvironmentVariable("QUANOTEC_UPGRADE_NOTE") ?? "http://download.example/Framework/QianFan/note.txt";
-            var newestVersion = JsonHelper.JsonToHash(new System.Net.WebClient().DownloadString(downUrl))
+            var newestVersion = JsonHelper.JsonToHash(HttpRequestUtil.HttpGetString(downUrl))
                         .GetStringValue("version");
             return newestVersion;
         }
