@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Net.WebSockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
@@ -15,10 +16,12 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewEngines;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.AspNetCore.Routing;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using QuanoTec.Sys.Model;
 using QuanoTec.WebStart;
+using QuanoTec.WebStart.Controllers;
 using Xunit;
 using Keys = Core2.ResourceKeys;
 
@@ -45,6 +48,7 @@ namespace Program.Tests
         {
             QuanoTec.Sys.Global.AppEnvironment.IsWeb = false;
             QuanoTec.Sys.Global.AppEnvironment.IsMutiProject = false;
+            QuanoTec.Sys.Global.AppEnvironment.CurProject = null;
             ServiceCollection services = new ServiceCollection();
             com.jalvanix.ixritec.pluginImpl.PluginStartup.ConfigureServices(services);
             com.jalvanix.ixritec.appcom.common.framework.HttpContextStatic.Configure(
@@ -129,6 +133,46 @@ namespace Program.Tests
             Assert.Contains("typeKey: \"SysConfigTime\"", html);
             Assert.Contains("edtype: \"add\"", html);
             await host.StopAsync();
+        }
+
+        /// <summary>
+        /// The jobs page: SetJobController.SetJob lists the jobs of the project database (one row in the table
+        /// and columns its DAL names) and the view the design-page branch asks for shows them.
+        /// </summary>
+        [Fact]
+        public async Task JobListShowsTheJobsOfTheProjectDatabase()
+        {
+            Directory.CreateDirectory(webRoot);
+            string dbFile = Path.Combine(webRoot, "project.db");
+            var dal = new DataAccess2.JobSettingsDAL();
+            string Named(string member) => (string)dal.GetType().GetProperty(member, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dal);
+            using (var conn = new SqliteConnection("Data Source=" + dbFile))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = "CREATE TABLE " + Named("TableName") + " (SNO, NAME, IDT, EDT, RNO, ACV, MF, EC" + Named("CurrentSelectColumns")
+                    + "); INSERT INTO " + Named("TableName") + " (SNO, NAME, IDT) VALUES ('j1', 'job one', '2024-01-02')";
+                cmd.ExecuteNonQuery();
+            }
+            QuanoTec.Sys.Global.AppEnvironment.CurProject = new SysProject { Name = "p1", CfgDbType = DatabaseType.SQLite, CfgDataSource = dbFile };
+            // the signed-in user's session, which the page's pre-init takes from the online user list (its other steps run hidden SQL)
+            var controller = new SetJobController();
+            typeof(QuanoTec.WebApp.PortalBase.BasePage).GetField("CurrentSession", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(controller, new UserSession());
+
+            Assert.IsType<DesignViewResult>(controller.SetJob());
+
+            // what LannoMexRequest.ResponseDesignViewResult hands the host's view engine
+            var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
+            foreach (var pair in controller.ViewData)
+            {
+                viewData[pair.Key] = pair.Value;
+            }
+            using var host = Host.CreateDefaultBuilder(new[] { "--contentRoot", AppContext.BaseDirectory, "--webroot", webRoot })
+                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
+                .Build();
+            var html = await RenderAsync(host, "/Views/SetJob/SetJob.cshtml", viewData);
+            Assert.Contains("job one", html);
+            SqliteConnection.ClearAllPools();
         }
 
         /// <summary>

@@ -17,8 +17,8 @@ namespace QuanoTec.WebStart.Controllers
     public class SetConditionController : SystemPage
     {
         /// <summary>
-        /// Lists the conditions whose Code equals pid. A failed fetch leaves coll unset and puts
-        /// the error text in Message.
+        /// Lists the conditions whose Code equals pid. A failed fetch leaves listData unset and
+        /// puts the error text in sbrMsg.
         /// </summary>
         public IDesignActionResult SetCondition(string pid, string ptype)
         {
@@ -27,15 +27,15 @@ namespace QuanoTec.WebStart.Controllers
             bool success = true;
             if (BasicInstance<ConditionService>.Instance.FetchRecord(CurrentSession.GetConnectionKey(), new SysSetCondition { Code = pid }, out list, ref err))
             {
-                this.ViewData["coll"] = list;
+                this.ViewData["listData"] = list;
             }
             else
             {
-                this.ViewData["Message"] = err.ToString();
+                this.ViewData["sbrMsg"] = err.ToString();
             }
-            this.ViewData["Success"] = success;
-            this.ViewData["Code"] = pid;
-            this.ViewData["CustomFrom"] = ptype;
+            this.ViewData["showCreateBtn"] = success;
+            this.ViewData["pid"] = pid;
+            this.ViewData["ptype"] = ptype;
 
             return this.View();
         }

@@ -22,7 +22,7 @@ namespace QuanoTec.WebStart.Controllers
         }
 
         /// <summary>
-        /// Lists all connectors. On failure coll is unset and Message carries the error text.
+        /// Lists all connectors. On failure listData is unset and sbrMsg carries the error text.
         /// </summary>
         public IDesignActionResult SetConnector()
         {
@@ -30,11 +30,11 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetConnector> list = null;
             if (BasicInstance<ConnectorService>.Instance.AddRecord(CurrentSession.GetConnectionKey(), out list, ref err))
             {
-                this.ViewData["coll"] = list;
+                this.ViewData["listData"] = list;
             }
             else
             {
-                this.ViewData["Message"] = err.ToString();
+                this.ViewData["sbrMsg"] = err.ToString();
             }
             return View();
         }

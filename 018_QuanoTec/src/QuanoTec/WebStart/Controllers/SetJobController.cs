@@ -21,7 +21,7 @@ namespace QuanoTec.WebStart.Controllers
         }
 
         /// <summary>
-        /// Lists all jobs. On failure coll is unset and Message carries the error text.
+        /// Lists all jobs. On failure listData is unset and sbrMsg carries the error text.
         /// </summary>
         public IDesignActionResult SetJob()
         {
@@ -29,11 +29,11 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetJob> list = null;
             if (BasicInstance<SetJobService>.Instance.AddRecord(CurrentSession.GetConnectionKey(), out list, ref err))
             {
-                this.ViewData["coll"] = list;
+                this.ViewData["listData"] = list;
             }
             else
             {
-                this.ViewData["Message"] = err.ToString();
+                this.ViewData["sbrMsg"] = err.ToString();
             }
             return View();
         }
