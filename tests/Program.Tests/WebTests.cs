@@ -144,16 +144,7 @@ namespace Program.Tests
         {
             Directory.CreateDirectory(webRoot);
             string dbFile = Path.Combine(webRoot, "project.db");
-            var dal = new DataAccess2.JobSettingsDAL();
-            string Named(string member) => (string)dal.GetType().GetProperty(member, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dal);
-            using (var conn = new SqliteConnection("Data Source=" + dbFile))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = "CREATE TABLE " + Named("TableName") + " (SNO, NAME, IDT, EDT, RNO, ACV, MF, EC" + Named("CurrentSelectColumns")
-                    + "); INSERT INTO " + Named("TableName") + " (SNO, NAME, IDT) VALUES ('j1', 'job one', '2024-01-02')";
-                cmd.ExecuteNonQuery();
-            }
+            ProjectSettings.WriteTable(dbFile, new DataAccess2.JobSettingsDAL(), "INSERT INTO " + Keys.JobTable() + " (SNO, NAME, IDT) VALUES ('j1', 'job one', '2024-01-02')");
             QuanoTec.Sys.Global.AppEnvironment.CurProject = new SysProject { Name = "p1", CfgDbType = DatabaseType.SQLite, CfgDataSource = dbFile };
             // the signed-in user's session, which the page's pre-init takes from the online user list (its other steps run hidden SQL)
             var controller = new SetJobController();
