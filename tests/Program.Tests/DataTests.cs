@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using QuanoTec.Sys.DAL;
 using QuanoTec.Framework.ADO;
@@ -59,20 +58,8 @@ namespace Program.Tests
         {
             // the web designer's database picker lists the databases whose main flag (aqow) is 1
             var dal = new SysSetDatabaseDal { Current_DB = new SysSetDatabase { DbType = DatabaseType.SQLite, ConnStrOld = "Data Source=" + dbFile } };
-            // the table holds the base columns and the ones the DAL itself selects (hidden names come out as their keys)
-            var columns = new List<string> { "SNO", "NAME", "IDT", "EDT", "RNO", "ACV", "MF", "EC" };
-            columns.AddRange((string[])typeof(SysSetDatabaseDal).GetProperty("CurrentColumns", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dal));
-            IProvider db = Provider("Data Source=" + dbFile);
-            db.ExecNonQuery("CREATE TABLE " + Keys.anbz() + " (" + string.Join(" TEXT, ", columns) + " TEXT)");
-            foreach (var row in new[] { ("D1", "2026-01-01", 1), ("D2", "2026-02-01", 0), ("D3", "2026-03-01", 1) })
-            {
-                db.ClearParameters();
-                db.AddParameter("SNO", row.Item1);
-                db.AddParameter("IDT", row.Item2);
-                db.AddParameter("MAIN", row.Item3);
-                db.ExecNonQuery("INSERT INTO " + Keys.anbz() + " (SNO, IDT, " + Keys.aqow() + ") VALUES (:SNO, :IDT, :MAIN)");
-            }
-            db.Close();
+            ProjectSettings.WriteTable(dbFile, dal, "INSERT INTO " + Keys.anbz() + " (SNO, IDT, " + Keys.aqow()
+                + ") VALUES ('D1', '2026-01-01', 1), ('D2', '2026-02-01', 0), ('D3', '2026-03-01', 1)");
 
             var sbrMsg = new StringBuilder();
 

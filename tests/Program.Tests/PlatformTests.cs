@@ -28,14 +28,8 @@ namespace Program.Tests
         {
             Directory.CreateDirectory(dir);
             db = Path.Combine(dir, "cfg.db");
-            string[] jobColumns = { Keys.StartTime(), Keys.EndTime(), Keys.PeriodValue(), Keys.SchedulerType(), Keys.ExecType(),
-                Keys.ExecPeriodType(), Keys.GroupName(), Keys.Alias(), Keys.ItemName(), Keys.RefSno(), Keys.OwnerSno(), Keys.JobStatus(),
-                Keys.LastRunTime(), Keys.NextRunTime(), Keys.MainScript(), Keys.Text1(), Keys.Text5(), Keys.Text2(), Keys.Text3(),
-                Keys.Text4(), Keys.Int1(), Keys.String1(), Keys.String3(), Keys.Remark(), "packageno" };
-            // SQLite keeps dates as text; typed columns let empty cells read back as empty
-            var columns = new List<string> { "SNO", "NAME", "IDT", "EDT", "RNO", "ACV", "MF", "EC" };
-            columns.AddRange(jobColumns);
-            Sql("CREATE TABLE " + Keys.JobTable() + " (" + string.Join(" TEXT, ", columns) + " TEXT)");
+            // the job table under the names the job DAL selects; SQLite keeps dates as text
+            ProjectSettings.WriteTable(db, new DataAccess2.JobSettingsDAL());
             // torranex makes the chosen project current; its configuration database is where the jobs live
             AppEnvironment.CurProject = new SysProject { ProjectId = 7301, Name = "shop", CfgDbType = DatabaseType.SQLite, CfgDataSource = db };
         }
