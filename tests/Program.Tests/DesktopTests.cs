@@ -461,6 +461,43 @@ namespace Program.Tests
         }
 
         /// <summary>
+        /// 实用工具 → 导出打包 → 保存并导出 with the default green package: the program's folder is
+        /// copied into an export folder and zipped into its output folder, named by the global
+        /// settings (the zip's file filter is a hidden key, so it holds no files here); the task
+        /// window's log goes to the console. explorer.exe, which then opens the folder, is Windows' own.
+        /// </summary>
+        [Fact]
+        public void ExportGreenPackageZipsTheExportFolder()
+        {
+            SysProject p = Project(4719);
+            EV.CurProject = p;
+            EV.CurGlobal = new SysGlobal { Name = "green" + p.ProjectId };
+            Directory.CreateDirectory(EV.CurProjectStaticStoreParentPath);
+            MainWin win = Open(NewModel());
+            Assert.Null(ClickFails(Tabs(win)[5], "导出打包"));
+            var export = QuanoTec.FormLib.CommonTools.FormExportSetup.NewWin();
+            export.ShowDialog(null);
+            string[] zips = new string[0];
+            try
+            {
+                Assert.Null(ClickFails(export, "保存并导出"));
+
+                for (int i = 0; i < 600 && !output.ToString().Contains("导出安装打包"); i++) System.Threading.Thread.Sleep(100);
+                Assert.Contains("执行发布完毕", output.ToString());
+                Assert.Contains("explorer.exe", output.ToString());
+                zips = Directory.GetFiles(AppContext.BaseDirectory, EV.CurGlobal.Name + "*", SearchOption.AllDirectories);
+                System.IO.Compression.ZipFile.OpenRead(Assert.Single(zips)).Dispose();
+            }
+            finally
+            {
+                EV.CurGlobal = null;
+                File.Delete(ProjectConfig.GetConfigPackageFileFullPath(p));
+                // the zip's folder stands beside the export folder, in the project's export folder
+                foreach (string z in zips) Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(z)), true);
+            }
+        }
+
+        /// <summary>
         /// 启动客户端 opens the client on the current project: its address list holds the design
         /// and run home pages from the config-time home data. The global settings come from the
         /// cache, as their query is made of hidden keys; the theme query after the list ends there.

@@ -876,7 +876,7 @@ namespace QuanoTec.AppTools
                 Directory.CreateDirectory(exportConfig.ExportOutputPath);
             }
 
-            if (exportConfig.PackageType == ExportSetupPackageType.PackageVersion)
+            if (exportConfig.PackageType == ExportSetupPackageType.ThirdParty)
             {
                 return PrvWriteWxsFileAndMakeMsi(cultureTag, exportConfig, log, curGlobal, sbrMsg);
             }
