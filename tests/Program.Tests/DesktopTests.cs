@@ -450,7 +450,7 @@ namespace Program.Tests
                 string logs = Path.Combine(AppContext.BaseDirectory, "logs");
                 Func<bool> started = () => Directory.Exists(logs) && Directory.GetFiles(logs, "*(upgrade).txt", SearchOption.AllDirectories)
                     .Any(f => File.ReadAllText(f).Contains("upgrade/" + id + "/update.json"));
-                for (int i = 0; i < 300 && !started(); i++) System.Threading.Thread.Sleep(100);
+                ShellsTests.WaitFor(started, 30);
                 Assert.True(started(), "QuanoTec.UpgradeWin was not started");
             }
             finally
@@ -482,7 +482,7 @@ namespace Program.Tests
             {
                 Assert.Null(ClickFails(export, "保存并导出"));
 
-                for (int i = 0; i < 600 && !output.ToString().Contains("导出安装打包"); i++) System.Threading.Thread.Sleep(100);
+                ShellsTests.WaitFor(() => output.ToString().Contains("导出安装打包"), 60);
                 Assert.Contains("执行发布完毕", output.ToString());
                 Assert.Contains("explorer.exe", output.ToString());
                 zips = Directory.GetFiles(AppContext.BaseDirectory, EV.CurGlobal.Name + "*", SearchOption.AllDirectories);

@@ -100,10 +100,10 @@ namespace Program.Tests
             return JsonDocument.Parse(result.MsgContent).RootElement;
         }
 
-        /// <summary>Polls every 100 ms, for up to 10 s, until <paramref name="done"/> holds.</summary>
-        static void WaitFor(Func<bool> done)
+        /// <summary>Polls every 100 ms, for up to <paramref name="seconds"/> (10 s), until <paramref name="done"/> holds.</summary>
+        internal static void WaitFor(Func<bool> done, int seconds = 10)
         {
-            for (int i = 0; i < 100 && !done(); i++)
+            for (int i = 0; i < seconds * 10 && !done(); i++)
             {
                 Thread.Sleep(100);
             }
