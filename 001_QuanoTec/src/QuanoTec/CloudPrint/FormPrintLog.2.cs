@@ -288,15 +288,15 @@ namespace QuanoTec.CloudPrint
         }
 
         /// <summary>
-        /// Type filtering only separates HtmlPrint from ConfigPrint. Any other printType value,
-        /// including 1000, keeps items of every type.
+        /// Type filtering keeps only items of the given printType. The value 1000 keeps items of
+        /// every type.
         /// </summary>
         private List<PrintTaskIndex> FilterByTypeStatus(List<PrintTaskIndex> indexList,int printType, int printStatus)
         {
             List<PrintTaskIndex> result = new List<PrintTaskIndex>();
             foreach (var item in indexList)
             {
-                if (printType == (int)PrintTaskType.HtmlPrint && item.printType == PrintTaskType.ConfigPrint)
+                if (printType < 1000 && item.printType != (PrintTaskType)printType)
                 {
                     continue;
                 }
