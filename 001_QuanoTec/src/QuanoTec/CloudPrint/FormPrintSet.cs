@@ -257,7 +257,10 @@ namespace QuanoTec.CloudPrint
             //配置修改
             ZmCefApp.Instance.CurPrintSettings.ListeningHost = listeningHost;
             ZmCefApp.Instance.CurPrintSettings.ListeningPort = nPort;
-            ZmCefApp.Instance.CurPrintSettings.DefaultPrinter = PrintSetTypeItemList[PrintSetTypeSelectIndex];
+            if (PrintSetTypeSelectIndex >= 0 && PrintSetTypeSelectIndex < PrintSetTypeItemList.Count)
+            {
+                ZmCefApp.Instance.CurPrintSettings.DefaultPrinter = PrintSetTypeItemList[PrintSetTypeSelectIndex];
+            }
             ZmCefApp.Instance.CurPrintSettings.ConnectionTocken = connectionTocken;
             CurPrintSettings.SaveSettingsConfig();
             // Host, port and key changes take effect only after the program restarts.
