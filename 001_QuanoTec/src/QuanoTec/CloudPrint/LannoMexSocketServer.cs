@@ -102,6 +102,10 @@ class LannoMexSocketServer
                 if (listener.IsListening)
                 {
                     var httpContext = await listener.GetContextAsync();
+                    _ = Task.Run(async () =>
+                    {
+                    try
+                    {
                     if (httpContext.Request.IsWebSocketRequest)
                     {
                         LogMessageLine($"接收到客户端连接");
@@ -159,6 +163,12 @@ class LannoMexSocketServer
                         } //  while (webSocket.State == WebSocketState.Open)
                         LogMessageLine($"客户端连接断开");
                     }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogMessageLine($"websocket服务发生了异常... :" + ex.Message);
+                    }
+                    });
                 }
                 else
                 {
