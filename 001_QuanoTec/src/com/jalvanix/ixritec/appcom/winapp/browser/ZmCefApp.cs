@@ -363,7 +363,14 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             // 将字符串转成字节数组
             byte[] bytes1 = System.Text.Encoding.UTF8.GetBytes(responseStr);
             // 发送消息            
-            await webSocket.SendAsync(new ArraySegment<byte>(bytes1), WebSocketMessageType.Text, true, CancellationToken.None);
+            try
+            {
+                await webSocket.SendAsync(new ArraySegment<byte>(bytes1), WebSocketMessageType.Text, true, CancellationToken.None);
+            }
+            catch (Exception ex)
+            {
+                LogWrite("webSocket返回消息发送失败：" + ex.Message);
+            }
         }
 
         internal void QueryWebSocketPrintTask(PrintRequestMessageData messageData, PrintResponseMessageData printResponse, WebSocket webSocket)
@@ -653,6 +660,19 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                             
                                 PrintCore(filePath, true);
                         }
+                        else
+                        {
+                            var failMsg = CurPrintTask.taskId + " 生成PDF失败" + msg;
+                            LogWrite(failMsg);
+                            CurPrintTask.printStatus = PrintTaskStatus.Error;
+                            CurPrintTask.printMessage = failMsg;
+                            PrintTaskChanged(CurPrintTask);
+                            ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                            Dispatcher.MainThread.Invoke(() =>
+                            {
+                                MainThreadExecSinglePrintTaskOk();
+                            });
+                        }
                     };
                     webView.PrintToPdf(filePath, settings);
                 }
@@ -737,6 +757,22 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                 ResponseWebSocketMessage(CurPrintTask, "success", "打印成功");
 
             }
+            else
+            {
+                var failMsg = CurPrintTask.taskId + "文件发送至打印队列失败！";
+                LogWrite(failMsg);
+                CurPrintTask.printMessage = failMsg;
+                CurPrintTask.printStatus = PrintTaskStatus.Error;
+                PrintTaskChanged(CurPrintTask);
+                ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                if (isWebViewPrint)
+                {
+                    Dispatcher.MainThread.Invoke(() =>
+                    {
+                        MainThreadExecSinglePrintTaskOk();
+                    });
+                }
+            }
 
         }
 
@@ -747,7 +783,14 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                 var requestMessageData = printTask.requestMessageData;
                 string resultMsg = JsonHelper.ObjectToJson(new PrintResponseMessageData() { id = requestMessageData.id, type = requestMessageData.type, status = status, msg = exmsg });
                 byte[] bytes1 = System.Text.Encoding.UTF8.GetBytes(resultMsg);
-                await printTask.webSocket.SendAsync(new ArraySegment<byte>(bytes1), WebSocketMessageType.Text, true, CancellationToken.None);
+                try
+                {
+                    await printTask.webSocket.SendAsync(new ArraySegment<byte>(bytes1), WebSocketMessageType.Text, true, CancellationToken.None);
+                }
+                catch (Exception ex)
+                {
+                    LogWrite("webSocket返回消息发送失败：" + ex.Message);
+                }
             }
         }
         #endregion
@@ -855,15 +898,36 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                     string printData = CurPrintTask.printData;
                     StringBuilder stringBuilder = new StringBuilder();
                     QuanoTec.CloudPrint.Print.PrintConfigData printConfigData = new QuanoTec.CloudPrint.Print.PrintConfigData();
-                    if (CurPrintTask.printType == PrintTaskType.CombinePrint)
+                    try
                     {
+                        if (CurPrintTask.printType == PrintTaskType.CombinePrint)
+                        {
 
-                        printConfigData = JsonHelper.JsonToObject<List<CombinePrintConfigData>>(printData)[0].printConfig;
+                            printConfigData = JsonHelper.JsonToObject<List<CombinePrintConfigData>>(printData)[0].printConfig;
+                        }
+                        else
+                        {
+
+                            printConfigData = JsonHelper.JsonToObject<QuanoTec.CloudPrint.Print.PrintConfigData>(printConfig);
+                        }
                     }
-                    else
+                    catch (Exception)
                     {
-
-                        printConfigData = JsonHelper.JsonToObject<QuanoTec.CloudPrint.Print.PrintConfigData>(printConfig);
+                        printConfigData = null;
+                    }
+                    if (printConfigData == null)
+                    {
+                        var failMsg = CurPrintTask.taskId + "打印配置数据不正确";
+                        LogWrite(failMsg);
+                        CurPrintTask.printMessage = failMsg;
+                        CurPrintTask.printStatus = PrintTaskStatus.Error;
+                        PrintTaskChanged(CurPrintTask);
+                        ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                        new Thread(() =>
+                        {
+                            ClearCurPrintTask();
+                        }).Start();
+                        return baseHtml.Replace(tplHead, errorBody);
                     }
 
                     string paperSize = "";
