@@ -79,6 +79,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.resource
         }
         public void Dispose()
         {
+            Dispose(true);
             GC.SuppressFinalize(this);
         }
     }
