@@ -303,8 +303,8 @@ WriteLiteral(@"ole.log(str);
                 if (!str) { 
                     that.formData.params = {};");
 // checkSave stops at the first failure and shows its message. With ajaxType 'custom', only
-// ajaxScript is required. Every other type needs a controller, plus a name and an action that pass
-// checkIsKey and are not flagged by checkIsKeyWordToUnderScore.
+// ajaxScript is required. Every other type needs a name and an action that pass checkIsKey and are
+// not flagged by checkIsKeyWordToUnderScore, and all but 'netthrough' also need a controller.
 WriteLiteral(@"
                 }
                 var arr =str.split(""&"");
@@ -341,7 +341,7 @@ WriteLiteral(@"     else if (zmutil.checkIsKeyWordToUnderScore(that.formData.nam
                     return false;
                 }
 
-                if (that.formData.controller == """") {
+                if (that.formData.ajaxType != ""netthrough"" && that.formData.controller == """") {
                     that.$message(""控制器没有选择！"");
                     return false;
                 }
@@ -517,7 +517,7 @@ WriteLiteral(@"cript-edit zm-form-script-control '></flow-js-editor>
         <data-source-editor v-if=""formData.ajaxType=='netthrough'"" ref=""refDataSourceEditor"" id='id_Dt'
                             :netid=""formData.netMethodId""  :mtype=""formData.mtype""
         :default-params=""formData.params"" :funname=""formData.action""
-                            v-model=""dataSourceScript""  v-bind::typekey=""typeKey""  
+                            v-model=""dataSourceScript""  v-bind:typekey=""typeKey""  
                             subkey=""ajaxDataSource"" :nspace=""globalNameSpace"" class='script-edit zm-form-script-control ajax-data-source-editor'></data-source-editor>
 
         <el-form-item  class=""form-group""  label=""数据转换类型""  prop=""convertType"">

@@ -486,7 +486,7 @@ mounted(){
                 // Save rules. With ajaxType "custom", only ajaxScript must be non-empty, and name,
                 // controller and action are not checked. Otherwise name and action must each be
                 // non-empty, pass zmutil.checkIsKey and not be a reserved keyword, and controller
-                // must be non-empty. When refreshOrLevel is 1, second must pass checkIsInt and
+                // must be non-empty unless ajaxType is "netthrough". When refreshOrLevel is 1, second must pass checkIsInt and
                 // 1*second must be above 0, so "0" or "-5" is refused. The first failing rule
                 // shows its message and stops the check.
                 WriteLiteral(@"     else if (zmutil.checkIsKeyWordToUnderScore(that.formData.name)) {
@@ -494,7 +494,7 @@ mounted(){
                     return false;
                 }
 
-                if (that.formData.controller == """") {
+                if (that.formData.ajaxType != ""netthrough"" && that.formData.controller == """") {
                     that.$message(""控制器没有选择！"");
                     return false;
                 }
@@ -612,7 +612,7 @@ mounted(){
             // The ref name must stay refDataSourceEditor because saveIsOkInner reaches the editor
             // through $refs by that name. Because of v-if, the ref exists only while ajaxType is
             // "netthrough", which is the only branch that uses it.
-            WriteLiteral("cript-edit zm-form-script-control \'></flow-js-editor>\r\n</el-form-item>\r\n\r\n\r\n        <data-source-editor v-if=\"formData.ajaxType==\'netthrough\'\" ref=\"refDataSourceEditor\" id=\'id_Dt\'\r\n                            :netid=\"formData.netMethodId\"  :mtype=\"formData.mtype\"\r\n        :default-params=\"formData.params\" :funname=\"formData.action\"\r\n                            v-model=\"dataSourceScript\"  v-bind::typekey=\"typeKey\"  \r\n                            subkey=\"ajaxDataSource\" :nspace=\"globalNameSpace\" class=\'script-edit zm-form-script-control ajax-data-source-editor\'></data-source-editor>\r\n\r\n        <el-form-item  class=\"form-group\"  label=\"数据转换类型\"  prop=\"convertType\">\r\n            <el-select size=\"mini\" v-model=\'formData.convertType\' class=\"zm-form-select-control\">\r\n       <el-option v-for=\"item in convertTypeData\" :value=\"item.key\" :key=\"item.key\" :label=\"item.label\"></el-option>\r\n  </el-select>\t\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.convertType==\'custom\'||formData.convertType==\'all\'\"");
+            WriteLiteral("cript-edit zm-form-script-control \'></flow-js-editor>\r\n</el-form-item>\r\n\r\n\r\n        <data-source-editor v-if=\"formData.ajaxType==\'netthrough\'\" ref=\"refDataSourceEditor\" id=\'id_Dt\'\r\n                            :netid=\"formData.netMethodId\"  :mtype=\"formData.mtype\"\r\n        :default-params=\"formData.params\" :funname=\"formData.action\"\r\n                            v-model=\"dataSourceScript\"  v-bind:typekey=\"typeKey\"  \r\n                            subkey=\"ajaxDataSource\" :nspace=\"globalNameSpace\" class=\'script-edit zm-form-script-control ajax-data-source-editor\'></data-source-editor>\r\n\r\n        <el-form-item  class=\"form-group\"  label=\"数据转换类型\"  prop=\"convertType\">\r\n            <el-select size=\"mini\" v-model=\'formData.convertType\' class=\"zm-form-select-control\">\r\n       <el-option v-for=\"item in convertTypeData\" :value=\"item.key\" :key=\"item.key\" :label=\"item.label\"></el-option>\r\n  </el-select>\t\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.convertType==\'custom\'||formData.convertType==\'all\'\"");
             WriteLiteral("  label=\"数据转换\"  prop=\"convertScript\">\r\n     <flow-js-editor sname=\"数据转换\" id=\'id_convertScript\' v-model=\"formData.convertScript\" :typekey=\"typeKey\" subkey=\"convertScript\" class=\'script-edit zm-form-script-control \'></flow-js-editor>\r\n</el-form-item>\r\n\r\n        <el-form-item class=\"form-group\" label=\"是否回调\" prop=\"hasCallback\">\r\n            ");
             // hasCallback uses the same numeric yes/no list, and only the value 1 shows the
             // callback name input.
