@@ -358,6 +358,7 @@ WriteLiteral(@"                        package_noList.push(depend.package_no);
                             pkg.nameFillColor = color;
                             for (var package_no of package_noList) {
                                 var packageItem = findPackageByNo(dataList,package_no);
+                                if (!packageItem) { continue; }
                                 if (!packageItem.refDependencySnoList) {
                                     packageItem.refDependencySnoList = [pkg.SNO];
                                 }

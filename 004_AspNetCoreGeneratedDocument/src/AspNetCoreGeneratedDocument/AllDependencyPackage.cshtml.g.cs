@@ -210,6 +210,7 @@ namespace AspNetCoreGeneratedDocument
                             pkg.nameFillColor = color;
                             for (var package_no of package_noList) {
                                 var packageItem = findPackageByNo(dataList,package_no);
+                                if (!packageItem) { continue; }
                                 if (!packageItem.refDependencySnoList) {
                                     packageItem.refDependencySnoList = [pkg.SNO];
                                 }
