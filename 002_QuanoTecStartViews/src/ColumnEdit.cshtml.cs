@@ -543,6 +543,7 @@ formRules:{
                             case 'RefNameValues':
                                 data.RefNo = data.RefNo_picklist;
                                 break;
+                            case 'Inherit':
                             case 'VirtualObject':
                             case 'Collection':
                                     data.RefNo = data.RefNo_entity;
@@ -686,7 +687,9 @@ if(obj[""TableSNO""]){
                     var that = this;
                     console.log(e.target.value);
                     console.log(that.formData.RefNo_entity);
-                    that.RefNoEntityChanged(e.target.value, that.formData.RefPropNo);
+                    if (that.isCollection) {
+                        that.RefNoEntityChanged(that.formData.RefNo_entity, that.formData.RefPropNo);
+                    }
                 },
             RefNoEntitySelectChanged: function(val) { 
                  var that = this;
