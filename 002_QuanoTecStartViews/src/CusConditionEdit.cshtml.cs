@@ -503,7 +503,7 @@ mounted(){
                     }
                             if (item.comparison != ""isNull"" && item.comparison != ""isNotNull"" && item.comparison != ""isTrue"" && item.comparison != ""isNotTrue"") {
 
-                        if (!item.rval) {
+                        if (!item.rval && item.rtype != ""booltrue"" && item.rtype != ""boolfalse"") {
                             that.$message(""右值不能为空 行:"" + (index + 1));
                             return false;
                         }

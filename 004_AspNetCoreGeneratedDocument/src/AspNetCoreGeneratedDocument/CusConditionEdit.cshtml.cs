@@ -526,7 +526,7 @@ mounted(){
                     ");
                 // Every row needs a left name, and a varProp row also needs its property. The
                 // right value and right property are checked only when the comparison is not one
-                // of the four unary ones. ctype 9 (否则) passes with no checks at all. The name is
+                // of the four unary ones, and the right value not for a boolean constant. ctype 9 (否则) passes with no checks at all. The name is
                 // required only outside condition mode.
                 WriteLiteral(@"if (!item.lname) {
                         that.$message(""左值不能为空 行:"" + (index + 1));
@@ -538,7 +538,7 @@ mounted(){
                     }
                             if (item.comparison != ""isNull"" && item.comparison != ""isNotNull"" && item.comparison != ""isTrue"" && item.comparison != ""isNotTrue"") {
 
-                        if (!item.rval) {
+                        if (!item.rval && item.rtype != ""booltrue"" && item.rtype != ""boolfalse"") {
                             that.$message(""右值不能为空 行:"" + (index + 1));
                             return false;
                         }
