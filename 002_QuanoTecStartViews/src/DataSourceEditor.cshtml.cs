@@ -204,6 +204,9 @@ WriteLiteral(@"j"");
                         }
                     }
                 }
+                if (iscreate && that.propItem.netid && that.propItem.netid != netid) {
+                    that.propItem = { name: """", type: """", netid: """", mtype: ""common"", note: """", annotation: """", parameters: [], content: """", tpublic: ""public"", tstatic: ""none"", toverride: ""none"" };
+                }
                     console.log(iscreate);
                     console.log(that.propItem);
                     if (!that.propItem.netid) {
@@ -253,6 +256,7 @@ WriteLiteral(@"       if (!that.$refs.refClassFormItemEditor.checkData()) {
                     //添加
                 if (that.editIndex<0) {
                         clsobj.info.methods.push(that.propItem);
+                        that.editIndex = clsobj.info.methods.length - 1;
                 }
                     var resultObj = zmutil.configToScriptCore(""script"", clsobj.info, ""method"")
                     clsobj.scriptStr = resultObj.script;
