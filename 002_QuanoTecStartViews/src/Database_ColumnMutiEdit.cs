@@ -606,7 +606,7 @@ WriteLiteral(@"at.curFunPageInfo = window.parent._curFunPageInfo;
                     var that = this;
                     var modifyItem = null;
                     if (!isCreate) {
-                        modifyItem = that.funPagePicklist[dataindex];
+                        modifyItem = dataindex >= 0 ? that.funPagePicklist[dataindex] : plDlgData.indata;
                     }
                     for (var plitem of that.plAllPickLists) {
                         if ((!isCreate) && modifyItem.SNO == plitem.value) {
@@ -1883,11 +1883,11 @@ WriteLiteral(@"       tableData.AppNO = that.AppNO;
                         var t = """";
                         if (that.stype == ""append"" || that.stype == ""copy"") {
                             if (callback) {
-                                t = ""cmd=designappendtableform&FormSNO="" + that.fid + ""&json="" + str;
+                                t = ""cmd=designappendtableform&FormSNO="" + that.fid + ""&json="" + encodeURIComponent(str);
                                 var curFunPageInfo = that.curFunPageInfo;
                                 //传递整个表单有时候json嵌套会报错
                                 //t = t + ""&formjson="" + JSON.stringify(curFunPageInfo.maindata);
-                                t = t + ""&formjson="" + JSON.stringify({
+                                t = t + ""&formjson="" + encodeURIComponent(JSON.stringify({
                 ");
 
 // Only the SNO and Name of the parent's main data go out as formjson, as the existing comment
@@ -1895,15 +1895,15 @@ WriteLiteral(@"       tableData.AppNO = that.AppNO;
 // mounted copied into curFunPageInfo.
 WriteLiteral(@"                    SNO: curFunPageInfo.maindata.SNO,
                                     Name: curFunPageInfo.maindata.Name
-                                });
-                                t = t + ""&tablejson="" + JSON.stringify(curFunPageInfo.JoinTable);
+                                }));
+                                t = t + ""&tablejson="" + encodeURIComponent(JSON.stringify(curFunPageInfo.JoinTable));
                             }
                             else {
-                                t = ""cmd=appendtableform&FormSNO="" + that.fid + ""&json="" + str;
+                                t = ""cmd=appendtableform&FormSNO="" + that.fid + ""&json="" + encodeURIComponent(str);
                             }
                         }
                         else {
-                            t = ""cmd=createtableform&FormAppNO="" + that.FormAppNO + ""&FormCategory="" + that.FormCategory + ""&MasterNO="" + that.MasterNO + ""&AddMenuType="" + that.AddMenuType + ""&AddMenuParent="" + that.AddMenuParent + ""&json="" + str;
+                            t = ""cmd=createtableform&FormAppNO="" + that.FormAppNO + ""&FormCategory="" + that.FormCategory + ""&MasterNO="" + that.MasterNO + ""&AddMenuType="" + that.AddMenuType + ""&AddMenuParent="" + that.AddMenuParent + ""&json="" + encodeURIComponent(str);
                         }
                         that.showAppKeyMsgTip(showAppKeyTip, function () {
                             $.ajax({
@@ -2059,8 +2059,8 @@ WriteLiteral(@" {
 WriteLiteral(@"
                     var importType = ""importJson"";
                     zmutil.postRawText(""CodeTask"", importType, {
-                        id: that.billId,
-                        edtype: that.edtype,
+                        id: that.fid,
+                        edtype: that.type,
                         stype: that.stype,
                         jsontype: that.jsonImportDataType
                     }, ""json"", jsonImportContent, function (res) {
