@@ -145,6 +145,8 @@ ManageVue({
 
                                 that.columnList = columnList;
                                 that.columnListOrigin = columnListOrigin;
+                                window.columnList = { value: that.columnList };
+                                window.columnListOrigin = that.columnListOrigin;
                             });
 			
 
@@ -154,6 +156,8 @@ ManageVue({
 
 
 		methods: {
+                    modifyColumnName, modifyColumnType, modifyColumnComment,
+                    addCol, cancelAdd, doColAdd, delCol
     
   }
 });
@@ -202,6 +206,7 @@ ManageVue({
                 for (let i = index + 1; i < columnList.value.length; i++) {
                     columnList.value[i].idx += 1;
                 }
+                columnListOrigin.splice(index + 1, 0, {});
                 columnList.value.splice(index + 1, 0, { isNew: true, columnName: """", columnType: """", isNullable: ""YES"", columnComment: """", after: columnList.value[index].columnName });
             }
         }
@@ -222,6 +227,7 @@ ManageVue({
 
             // 3. 删除该元素
             columnList.value.splice(index, 1);
+            columnListOrigin.splice(index, 1);
         }
 
         function doColAdd(column) {
