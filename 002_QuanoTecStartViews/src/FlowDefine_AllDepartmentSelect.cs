@@ -180,7 +180,7 @@ WriteLiteral(@"ta.length > 0) {
                             that.allSelectDeptData.forEach(row => {
                                 keylist.push(row.value);
                             });
-                            this.$refs.depttree.setCheckedKeys(keylist);
+                            that.$refs.depttree.setCheckedKeys(keylist);
                         }
                     });
                 },
