@@ -159,7 +159,7 @@ WriteLiteral(@"                     var departmentList = obj.departmentList;
                 },
                 checkSave: function () {
                     var that = this;
-                    if (!that.selectedData) {
+                    if (!that.selectedData || that.selectedData.length == 0) {
                         that.$message(""至少选择一条数据！"");
           ");
 // selectedData mirrors the table through selection-change, so the rows returned are exactly those
