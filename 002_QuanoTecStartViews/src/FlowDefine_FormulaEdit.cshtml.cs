@@ -524,7 +524,7 @@ mounted(){
                     var that = this;
                     const currentKeyNode = that.currentKeyNode
                     // 目录情况
-                    if (o.formula) {
+                    if (o.formula || o.children) {
                         if (currentKeyNode && currentKeyNode.code) {
                             that.currentKeyNode = {}
                         }

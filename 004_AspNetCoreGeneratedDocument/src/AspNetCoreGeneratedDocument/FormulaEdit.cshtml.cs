@@ -514,10 +514,10 @@ mounted(){
                     var that = this;
                     const currentKeyNode = that.currentKeyNode
                     // 目录情况
-                    if (o.formula) {
+                    if (o.formula || o.children) {
                         if (currentKeyNode && currentKeyNode.code) {
  ");
-                // Entries flagged with formula are treated as folders: clicking one clears the
+                // Entries with children or formula are treated as folders: clicking one clears the
                 // highlighted key and inserts nothing. Hovering a function shows its description,
                 // and leaving the tree switches the panel back to the last clicked function.
                 WriteLiteral(@"                           that.currentKeyNode = {}
