@@ -266,10 +266,10 @@ DefineSection("Scripts", async() => {
                             if (AddMenuType == ""2"") {
                                 AddMenuParent = that.formData.AddMenuParentSno;
                             }
-                            var paramStrs = ""AppNO="" + that.formData.AppNO + ""&Category="" + that.formData.Category + ""&DbSNO="" + that.formData.DbSNO +
-                            ""&FormAppNO="" + that.formData.FormAppNO + ""&FormCategory="" + that.formData.FormCategory + ""&MasterNO="" + that.formData.MasterNO +
-                            ""&AddMenuType="" + AddMenuType + ""&AddMenuParent="" + AddMenuParent + ""&PackageNo="" + that.formData.PackageNo +
-                            ""&Name="" + that.formData.Name + ""&Alias="" + that.formData.Alias + ""&type=form"";
+                            var paramStrs = ""AppNO="" + encodeURIComponent(that.formData.AppNO) + ""&Category="" + encodeURIComponent(that.formData.Category) + ""&DbSNO="" + encodeURIComponent(that.formData.DbSNO) +
+                            ""&FormAppNO="" + encodeURIComponent(that.formData.FormAppNO) + ""&FormCategory="" + encodeURIComponent(that.formData.FormCategory) + ""&MasterNO="" + encodeURIComponent(that.formData.MasterNO) +
+                            ""&AddMenuType="" + encodeURIComponent(AddMenuType) + ""&AddMenuParent="" + encodeURIComponent(AddMenuParent) + ""&PackageNo="" + encodeURIComponent(that.formData.PackageNo) +
+                            ""&Name="" + encodeURIComponent(that.formData.Name) + ""&Alias="" + encodeURIComponent(that.formData.Alias) + ""&type=form"";
                             if (that.formData.CreateType == ""CreateBoth"") {
                                 location.href = ""ColumnMutiEdit.aspx?"" + paramStrs;
                             }
