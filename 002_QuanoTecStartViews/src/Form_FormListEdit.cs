@@ -244,7 +244,7 @@ WriteLiteral(@" 不能为空' }]
                         else {
                             that.swapFieldItems(index, i, false);
                             var deleteArray = that.fieldList.splice(index, 1);
-                            that.fieldList.splice(i, 0, deleteArray[0]);
+                            that.fieldList.splice(index < i ? i - 1 : i, 0, deleteArray[0]);
                             that.afterSwapFieldItems(index, i);
                         }
                     }
