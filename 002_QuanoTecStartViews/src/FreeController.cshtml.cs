@@ -161,6 +161,7 @@ this.WriteLiteral("                    <tr");
 // This is the value getCurId returns for the row's actions.
 BeginWriteAttribute("sno", " sno='", 3706, "'", 3725, 1);
 
+            this.WriteLiteral(" sno='");
             this.Write(item.SNO);
 
 EndWriteAttribute();
