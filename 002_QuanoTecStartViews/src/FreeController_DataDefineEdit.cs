@@ -687,7 +687,7 @@ mounted(){
                 },
                 refreshJoinTables: function () {
                     var that = this;
-                    for (var row of that.formData.jtables) {
+                    for (let row of that.formData.jtables) {
                         if (row.name) {
                             that.getDatatabledata(""table"", row.name, that.formData.typepre, function (rdata) {
                                 console.log(rdata);
@@ -806,7 +806,8 @@ mounted(){
 				// column's name already exists, the column is dropped, so existing items keep
 				// their order and any hand edits. When the name exists and the branch below
 				// applies, the row alias is appended until the name is free. For example, "id"
-				// with alias "o" becomes "ido", then "idoo" if that is taken too.
+				// with alias "o" becomes "ido", then "idoo" if that is taken too. A name that
+				// this join row added on an earlier refresh is not added again.
 				WriteLiteral(@"      });
             }
         },
@@ -828,16 +829,18 @@ mounted(){
                             for (var col of colums) {
                                 var existName = that.findformDataItemByName(col.name);
                                 if (existName) {
-                                    if (isJoinTable && existName.pytablename != row");
+                                    if (isJoinTable && rowData.alias && existName.pytablename != row");
 
-				WriteLiteral(@"Data.pyname) {
+				WriteLiteral(@"Data.name) {
                                         //重新名称
-                                        while (existName) {
+                                        while (existName && existName.pytablename != rowData.name) {
                                             col.name = col.name + rowData.alias;
                                             existName = that.findformDataItemByName(col.name);
                                         }
-                                        col.fullname = zmutil.dataFieldNameGen(objname, col.name);
-                                        that.formData.items.push(col);
+                                        if (!existName) {
+                                            col.fullname = zmutil.dataFieldNameGen(objname, col.name);
+                                            that.formData.items.push(col);
+                                        }
                                     }
                                 }
                                 else {
