@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Security.Cryptography;
+using System.Text.Encodings.Web;
 using Microsoft.AspNetCore.Http;
 using Razor.Templating.Core;
 using QuanoTec.Util;
@@ -50,7 +51,7 @@ WriteLiteral(";\r\n        var isCreate=");
 WriteLiteral(";\r\n        var nameEdit=\"");
 
 
-                    Write(ViewData["name"]);
+                    WriteLiteral(JavaScriptEncoder.Default.Encode(Convert.ToString(ViewData["name"], CultureInfo.InvariantCulture) ?? ""));
 
 
 WriteLiteral("\";\r\n        var refreshOrLevel=");

@@ -160,7 +160,7 @@ __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.ViewData = (global::Micro
             WriteLiteral(";\r\n        var nameEdit=\"");
 #nullable restore
 #line (27,23)-(27,32) "/Views/FreeController/StaticDataSourceEdit.cshtml"
-                Write(ViewData["name"]);
+                Write(global::System.Text.Encodings.Web.JavaScriptEncoder.Default.Encode(Convert.ToString(ViewData["name"])));
 
 #line default
 #line hidden
