@@ -162,7 +162,7 @@ WriteLiteral("\";\r\n        var defaultPid=\"00000000000000000000000000000000\"
 "        });\r\n},\r\nmethods: {\r\n        handleNodeClick(data) {\r\n                        var th" +
 "at = this;\r\n                        console.log(data);\r\n                   curMenu[\"SNO\"]=dat" +
 "a.id;\r\n                  curMenu[\"Name\"]=data.label;\r\n                  console.log(curMenu);\r" +
-"\n                  $(\".cur-select-value\").html(curMenu[\"Name\"]);\r\n        }\r\n  }\r\n});\r\n    <" +
+"\n                  $(\".cur-select-value\").text(curMenu[\"Name\"]);\r\n        }\r\n  }\r\n});\r\n    <" +
 "/script>\r\n");
 
             }
