@@ -944,7 +944,7 @@ WriteLiteral(@"""  prop=""Remark"">
 
 
 <el-form-item class=""form-group""      label=""类扩展""  prop=""ScriptString"">
-                    <class-script-editor id='id_ScriptString' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.ScriptString"" v-bind::typekey=""typeKey"" subkey=""ScriptString"" class='script-edit zm-form-script-control '></class-script-editor>
+                    <class-script-editor id='id_ScriptString' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.ScriptString"" v-bind:typekey=""typeKey"" subkey=""ScriptString"" class='script-edit zm-form-script-control '></class-script-editor>
 </el-form-item> 
     <el-form-item class=""form-group""      label=""命名空间/包引入""  prop=""NamePackage"">
                     <name-package-editor id='id_NamePackage' v-model=""formData.NamePackage"" class='script-edit zm-form-script-control ' field=""fieldNamePackage""></name-package-editor>

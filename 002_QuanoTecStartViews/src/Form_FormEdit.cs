@@ -531,7 +531,7 @@ WriteLiteral("g\"  v-if=\"isNotAdd\"  label=\"配置\">\r\n<el-form-item class=\
 "                    <el-form-item class=\"form-group\" label=\"类扩展\" ");
 WriteLiteral("prop=\"DealRequest\">\r\n                            <class-script-editor id=\'id_DealRequest" +
 "\' v-bind:has-methods=\"true\" page-type=\"controller\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\"" +
-" v-model=\"formData.DealRequest\" v-bind::typekey=\"typeKey\" subkey=\"DealRequest\" class=\'script-edit z" +
+" v-model=\"formData.DealRequest\" v-bind:typekey=\"typeKey\" subkey=\"DealRequest\" class=\'script-edit z" +
 "m-form-script-control \'></class-script-editor>\r\n                        </el-form-item>\r\n      " +
 "                  <el-form-item class=\"form-group\" label=\"命名空间/包引入\" prop=\"NamePackage\">\r\n            " +
 "                <name-package-editor id=\'id_NamePackage\' v-model=\"formData.NamePackage\" class=\'sc" +
@@ -571,7 +571,7 @@ WriteLiteral("\r\n</el-tab-pane>\r\n            <el-tab-pane name=\"id_package_f
 "pfcfg=\"packageFunConfig\"\r\n                                        parenttype=\"form\" v-bind:parentid=" +
 "\"billId\"\r\n                                        v-bind:has-methods=\"true\" v-bind:has-fields=\"tr" +
 "ue\"\r\n                                        v-bind:has-props=\"true\" page-type=\"controller\"\r\n        " +
-"                                v-bind::typekey=\"typeKey\" subkey=\"PackageFun\"\r\n                " +
+"                                v-bind:typekey=\"typeKey\" subkey=\"PackageFun\"\r\n                " +
 "                        class=\'script-edit zm-form-script-control \'></package-fun-editor>\r\n\r\n        " +
 "        </el-form-item>\r\n\r\n\r\n            </el-tab-pane>\r\n\r\n\r\n</el-tabs>\r\n\r\n\r\n    </el-form>\r\n  " +
 "  \r\n    </div>\r\n\r\n <el-row  v-if=\"!isInIframe\">\r\n  <el-col :span=\"24\">\r\n      <el-button-group class" +

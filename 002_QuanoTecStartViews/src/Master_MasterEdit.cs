@@ -1546,7 +1546,7 @@ WriteAttributeValue("", 32192, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,
 "         parenttype=\"master\" v-bind:parentid=\"billId\"\r\n                                    " +
 "    v-bind:has-methods=\"true\" v-bind:has-fields=\"true\"\r\n                                " +
 "        v-bind:has-props=\"true\" page-type=\"controller\"\r\n                                   " +
-"     v-bind::typekey=\"typeKey\" subkey=\"PackageFun\"\r\n                                        c" +
+"     v-bind:typekey=\"typeKey\" subkey=\"PackageFun\"\r\n                                        c" +
 "lass=\'script-edit zm-form-script-control \'></package-fun-editor>\r\n\r\n                </e" +
 "l-form-item>\r\n\r\n\r\n            </el-tab-pane>\r\n\r\n</el-tabs>\r\n\r\n    </el-form>\r\n    \r\n   " +
 " </div>\r\n\r\n <el-row>\r\n  <el-col :span=\"24\">\r\n      <el-button-group class=\"zm-button-lis" +

@@ -379,7 +379,7 @@ namespace QuanoTec.StartViews
                 + "                                        parenttype=\"menu\" v-bind:parentid=\"billId\"\r\n"
                 + "                                    v-bind:has-methods=\"true\" v-bind:has-fields=\"true\"\r\n"
                 + "                                    v-bind:has-props=\"true\" page-type=\"controller\"\r\n"
-                + "                                    v-bind::typekey=\"typeKey\" subkey=\"PackageFun\"\r\n"
+                + "                                    v-bind:typekey=\"typeKey\" subkey=\"PackageFun\"\r\n"
                 + "                                    class='script-edit zm-form-script-control '></package-fun-editor>\r\n\r\n"
                 + "            </el-form-item>\r\n\r\n\r\n        </el-tab-pane>\r\n\r\n        </el-tabs>\r\n    </el-form>\r\n    \r\n    </div>\r\n\r\n");
         }

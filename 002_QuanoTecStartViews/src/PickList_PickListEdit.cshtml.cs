@@ -1074,7 +1074,7 @@ formRules:{
         </el-form-item>
 
         <el-form-item class="form-group" v-show="isTypeTable&&isCustomScript" label="类扩展" prop="ControllerScript">
-            <class-script-editor id='id_ControllerScript' v-bind:has-methods="true" v-bind:has-fields="true" v-bind:has-props="true" page-type="picklist" v-model="formData.ControllerScript" v-bind::typekey="typeKey" subkey="ControllerScript" class='script-edit zm-form-script-control '></class-script-editor>
+            <class-script-editor id='id_ControllerScript' v-bind:has-methods="true" v-bind:has-fields="true" v-bind:has-props="true" page-type="picklist" v-model="formData.ControllerScript" v-bind:typekey="typeKey" subkey="ControllerScript" class='script-edit zm-form-script-control '></class-script-editor>
         </el-form-item>
 
 

@@ -1225,7 +1225,7 @@ WriteLiteral(@"""  prop=""Remark"">
             </el-tab-pane>
 <el-tab-pane  name=""id_tbcontroller"" label=""控制器脚本"">
 <el-form-item class=""form-group""     label-width=""0""  prop=""ControllerScript"">
-                    <class-script-editor id='id_GlobalVariables' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.ControllerScript"" v-bind::typekey=""typeKey"" subkey=""ControllerScript"" class='script-edit zm-form-script-control '></class-script-editor>
+                    <class-script-editor id='id_GlobalVariables' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.ControllerScript"" v-bind:typekey=""typeKey"" subkey=""ControllerScript"" class='script-edit zm-form-script-control '></class-script-editor>
 </el-form-item>
 
 <el-form-item class=""form-group""      label=""命名空间/包""  prop=""NamePackage"">
@@ -1251,7 +1251,7 @@ WriteLiteral("</el-tab-pane>\r\n<el-tab-pane  name=\"id_tbflow\"   label=\"工�
 "rm-item class=\"form-group\" v-show=\"formData.HasFlow\"      label-width=\"0\"  prop=\"F" +
 "lowScript\">\r\n                    <class-script-editor id=\'id_FlowScript\' v-bi" +
 "nd:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" v-model=" +
-"\"formData.FlowScript\" v-bind::typekey=\"typeKey\" subkey=\"FlowScript\" class=\'script" +
+"\"formData.FlowScript\" v-bind:typekey=\"typeKey\" subkey=\"FlowScript\" class=\'script" +
 "-edit zm-form-script-control \'></class-script-editor>\r\n</el-form-item>\r\n\r\n<el-" +
 "form-item class=\"form-group\"  v-show=\"formData.HasFlow\"      label=\"命名空间/包\"  pro" +
 "p=\"FlowPackage\">\r\n\r\n<script-editor   id=\'id_ClientStart\'  v-model=\"formData.Fl" +
@@ -1695,7 +1695,7 @@ WriteLiteral("\t<el-button type=\"primary\" v-if=\"notSupportFieldShow&&!(formDa
 WriteLiteral(@"
                         </el-form-item>
                         <el-form-item class=""form-group"" v-show=""formData.HasSynAddressBook"" label=""自定义"" prop=""SynAddressBookScript"">
-                            <class-script-editor id='id_SynAddressBookScript' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.SynAddressBookScript"" v-bind::typekey=""typeKey"" subkey=""SynAddressBookScript"" class='script-edit zm-form-script-control '></class-script-editor>
+                            <class-script-editor id='id_SynAddressBookScript' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.SynAddressBookScript"" v-bind:typekey=""typeKey"" subkey=""SynAddressBookScript"" class='script-edit zm-form-script-control '></class-script-editor>
                         </el-form-item>
                     </div>
                 </el-card>
@@ -1714,7 +1714,7 @@ WriteLiteral(@"           <el-tab-pane name=""id_package_fun"" label=""功能扩
                                         parenttype=""settingData"" v-bind:parentid=""billId""
                                         v-bind:has-methods=""true"" v-bind:has-fields=""true""
                                         v-bind:has-props=""true"" page-type=""controller""
-                                        v-bind::typekey=""typeKey"" subkey=""PackageFun""
+                                        v-bind:typekey=""typeKey"" subkey=""PackageFun""
                                         class='script-edit zm-form-script-control '></package-fun-editor>
 
                 </el-form-item>

@@ -1179,7 +1179,7 @@ WriteLiteral(@"  prop=""Remark"">
 <el-tab-pane  name=""id_script"" label=""后台脚本"">
 
 <el-form-item class=""form-group""      label=""控制器脚本""  prop=""CommonDaoScript"">
-                    <class-script-editor id='id_CommonDaoScript' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.CommonDaoScript"" v-bind::typekey=""typeKey"" subkey=""CommonDaoScript"" class='script-edit zm-form-script-control '></class-script-editor>
+                    <class-script-editor id='id_CommonDaoScript' v-bind:has-methods=""true"" v-bind:has-fields=""true"" v-bind:has-props=""true"" v-model=""formData.CommonDaoScript"" v-bind:typekey=""typeKey"" subkey=""CommonDaoScript"" class='script-edit zm-form-script-control '></class-script-editor>
 </el-form-item>
 <el-form-item class=""form-group""      label=""命名空间/包""  prop=""NamePackage"">
 
@@ -1853,7 +1853,7 @@ WriteLiteral(@"            width=""140"">
 
 WriteLiteral(@"s"" label=""AppJs"">
 <el-form-item class=""form-group""     label-width=""0""  prop=""AppScript"">
-                    <class-js-editor id='id_AppScript' v-model=""formData.AppScript"" v-bind:has-methods=""true"" v-bind:hide-tab=""true"" v-bind::typekey=""typeKey"" subkey=""appScript"" class='script-edit zm-form-script-control '></class-js-editor>
+                    <class-js-editor id='id_AppScript' v-model=""formData.AppScript"" v-bind:has-methods=""true"" v-bind:hide-tab=""true"" v-bind:typekey=""typeKey"" subkey=""appScript"" class='script-edit zm-form-script-control '></class-js-editor>
 </el-form-item>
 </el-tab-pane>
 
@@ -2003,7 +2003,7 @@ WriteLiteral(@" class=""btn btn-info form-in-btn"" v-on:click=""doFunctionRunTim
                                         parenttype=""globalData"" v-bind:parentid=""billId""
                                         v-bind:has-methods=""true"" v-bind:has-fields=""true""
                                         v-bind:has-props=""true"" page-type=""controller""
-                                        v-bind::typekey=""typeKey"" subkey=""PackageFun""
+                                        v-bind:typekey=""typeKey"" subkey=""PackageFun""
                                         class='script-edit zm-form-script-control '></package-fun-editor>
 
                 </el-form-item>
