@@ -117,9 +117,9 @@ ManageVue({
                   label: 'label'
                 },
                             rootp:"""));
-// rootp is written between JavaScript double quotes, so it reaches the client as a string field of
-// the Vue data.
-Write(_rootp_);
+// rootp is JavaScript-encoded between JavaScript double quotes, so it reaches the client as a
+// string field of the Vue data.
+await WriteAsync(System.Text.Encodings.Web.JavaScriptEncoder.Default.Encode(_rootp_ ?? ""));
 await WriteAsync((@""",
                              defaultp:"""));
 Write(_defaultp_);
@@ -304,6 +304,7 @@ await WriteAsync((@""",
                                 const language = modeMap[ext.toLowerCase()] || 'javascript';
                                         console.log(language);
                                 require(['vs/editor/editor.main'], function () {
+                                    if(tab.editor){ return; }
                                     //得到支持的语言
                                     var modesIds = monaco.languages.getLanguages().map(function (lang) { return lang.id }).sort();
                                     //创建编辑器
@@ -404,6 +405,10 @@ await WriteAsync((@""",
                                                                content: ''
                                                             }
                                                                                  console.log(addtab);
+                                                            if(that.editableTabs.some(function(t){ return t.name===addtab.name; })){
+                                                                that.editableTabsValue=addtab.name;
+                                                                return;
+                                                            }
                                                             that.editableTabs.push(addtab);
                                                             that.editableTabsValue=addtab.name;
                                                             that.$nextTick(function(){
@@ -419,6 +424,10 @@ await WriteAsync((@""",
                                                        name: 'public__config___json',
                                                        path:""public/config.json"",
                                                        content: ''
+                                                    }
+                                                    if(that.editableTabs.some(function(t){ return t.name===addtab.name; })){
+                                                        that.editableTabsValue=addtab.name;
+                                                        return;
                                                     }
                                                     that.editableTabs.push(addtab);
                                                     that.editableTabsValue=addtab.name;
