@@ -864,7 +864,7 @@ namespace QuanoTec.StartViews
         tabCanNotMoveDown() {
             var that = this;
             return function(row, index) {
-                var curLen = that.fixParamList.length;
+                var curLen = that.fixParamListCalc.length;
                 return (curLen - 1) == index;
             };
         },
@@ -1238,7 +1238,7 @@ namespace QuanoTec.StartViews
                         else {
                             that.swapFieldItems(index, i, false);
                             var deleteArray = that.fieldList.splice(index, 1);
-                            that.fieldList.splice(i, 0, deleteArray[0]);
+                            that.fieldList.splice(index < i ? i - 1 : i, 0, deleteArray[0]);
                             that.afterSwapFieldItems(index, i);
                         }
                     }
@@ -1490,17 +1490,21 @@ namespace QuanoTec.StartViews
                 },
         doItemUp: function(row, index) {
             var that = this;
-            that.swapItems(index,index - 1,true);
-            var deleteArray = that.fixParamList.splice(index, 1);
-            that.fixParamList.splice(index - 1, 0, deleteArray[0]);
-            that.afterSwapItems(index,index - 1);
+            var indexOne = that.fixParamList.indexOf(row);
+            var indexTwo = that.fixParamList.indexOf(that.fixParamListCalc[index - 1]);
+            that.swapItems(indexOne,indexTwo,true);
+            var deleteArray = that.fixParamList.splice(indexOne, 1, that.fixParamList[indexTwo]);
+            that.fixParamList.splice(indexTwo, 1, deleteArray[0]);
+            that.afterSwapItems(indexOne,indexTwo);
         },
         doItemDown: function(row, index) {
             var that = this;
-            that.swapItems(index,index +  1,true);
-            var deleteArray = that.fixParamList.splice(index, 1);
-            that.fixParamList.splice(index + 1, 0, deleteArray[0]);
-            that.afterSwapItems(index,index + 1);
+            var indexOne = that.fixParamList.indexOf(row);
+            var indexTwo = that.fixParamList.indexOf(that.fixParamListCalc[index + 1]);
+            that.swapItems(indexOne,indexTwo,true);
+            var deleteArray = that.fixParamList.splice(indexOne, 1, that.fixParamList[indexTwo]);
+            that.fixParamList.splice(indexTwo, 1, deleteArray[0]);
+            that.afterSwapItems(indexOne,indexTwo);
         },
         afterSwapItems: function(indexOne, indexTwo) { 
          var that = this;
@@ -2898,7 +2902,7 @@ namespace QuanoTec.StartViews
             <el-tab-pane name="id_event" v-if="isNotAdd" label="后台流程">
                 <fix-flow-editor :value="listNodeConfig"></fix-flow-editor>
                 <el-form-item class="form-group" label="类扩展" prop="DealRequest">
-                    <class-script-editor id='id_DealRequest' v-bind:has-methods="true" v-bind:has-fields="true" v-bind:has-props="true" page-type="controller" v-model="formData.DealRequest" v-bind::typekey="typeKey" subkey="DealRequest" class='script-edit zm-form-script-control '></class-script-editor>
+                    <class-script-editor id='id_DealRequest' v-bind:has-methods="true" v-bind:has-fields="true" v-bind:has-props="true" page-type="controller" v-model="formData.DealRequest" v-bind:typekey="typeKey" subkey="DealRequest" class='script-edit zm-form-script-control '></class-script-editor>
                 </el-form-item>
                 <el-form-item class="form-group" v-if="notSupportFieldShow" label="OnRenderCr" prop="OnRenderCr">
                     <script-editor id='id_OnRenderCr' v-model="formData.OnRenderCr" class='script-edit zm-form-script-control '></script-editor>
@@ -2971,7 +2975,7 @@ namespace QuanoTec.StartViews
                                         parenttype="report" v-bind:parentid="billId"
                     v-bind:has-methods="true" v-bind:has-fields="true"
                     v-bind:has-props="true" page-type="controller"
-                                        v-bind::typekey="typeKey" subkey="PackageFun"
+                                        v-bind:typekey="typeKey" subkey="PackageFun"
                     class='script-edit zm-form-script-control '></package-fun-editor>
 
                 </el-form-item>
