@@ -28,7 +28,7 @@ var bcanAi = QuanoTec.Sys.Global.AppEnvironment.CanGenImgAndVedio.ToString().ToL
             // popupID is written raw as a JavaScript expression. isInIframe treats the page as
             // embedded only when 1*popupID is above 0, so a missing or non-numeric value means
             // standalone.
-            Write(ViewData["popupID"]);
+            Write(ViewData["popupID"] ?? "null");
 
         WriteLiteral(";\r\n        var PathName=\"");
 
@@ -823,7 +823,7 @@ methods: {
                 return;
             }
                var  isJson = fileType.indexOf('json') != -1;
-               var isTxt = fileType.indexOf('txt') != -1;
+               var isTxt = fileType.indexOf('text/plain') != -1;
                 if (!isImage && !isVideo && !isJson && !isTxt) {
                 that.$message('请选择图片,视频或相关静态文件!', '提示', {
                     type: 'error'

@@ -29,8 +29,8 @@ namespace AspNetCoreGeneratedDocument
             // popupID is written unquoted into script, so it has to be numeric. isInIframe treats
             // any value above zero as running inside a popup frame. That value makes mounted hide
             // the frame and call frameReady, and it is the id that saveIsOk hands back through
-            // frameReturnData.
-            Write(ViewData["popupID"]);
+            // frameReturnData. A missing popupID is written as null, a standalone page.
+            Write(ViewData["popupID"] ?? "null");
             WriteLiteral(";\r\n        var PathName=\"");
 #nullable restore
 #line 9 "E:\VS2022项目\test\QuanoTec.WebStart\Views\Shared\ResourceScripts.cshtml"
@@ -653,7 +653,7 @@ methods: {
             WriteLiteral(@"              return;
             }
                var  isJson = fileType.indexOf('json') != -1;
-               var isTxt = fileType.indexOf('txt') != -1;
+               var isTxt = fileType.indexOf('text/plain') != -1;
                 if (!isImage && !isVideo && !isJson && !isTxt) {
                 that.$message('请选择图片,视频或相关静态文件!', '提示', {
                     type: 'error'
