@@ -715,7 +715,7 @@ WriteLiteral("  prop=\"Remark\">\r\n\r\n<el-input v-model=\"formData.Remark\"  i
 "             <class-script-editor id=\'id_AuthScript\' ref=\'refAuthScript\' v-model=\"fo" +
 "rmData.AuthScript\" method-type=\"httpAuth\" v-bind:ext-data=\"formData\" v-bind:has-met" +
 "hods=\"true\" v-bind:has-fields=\"false\" v-bind:has-props" +
-"=\"false\" v-bind:full-class=\"false\" v-bind::typekey=\"typeKey\" subkey=\"Auth" +
+"=\"false\" v-bind:full-class=\"false\" v-bind:typekey=\"typeKey\" subkey=\"Auth" +
 "Script\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n");
 
 // The bulk replace row is rendered only when the environment reports debug mode.
