@@ -137,11 +137,11 @@ ManageVue(PackageCommon({
                     WriteLiteral("\t\t\t\t\tRemark:[{ trigger: \'blur\', max:500, message:\'");
                     Write(Lang.GetString(CultureTag, "_Remark"));
 
-                    WriteLiteral(" 长度不能大于250\' }]},\r\n");
+                    WriteLiteral(" 长度不能大于250\' }],\r\n");
                     WriteLiteral("                    Alias:[{ required: true, trigger: \'blur\', message:\'别名(标题)不能为空\' },{ trigger: \'blur\', max:25, message:\'");
                     Write(Lang.GetString(CultureTag, "_Alias"));
 
-                    WriteLiteral(@" 长度不能大于25' }],
+                    WriteLiteral(@" 长度不能大于25' }]},
                      activeTabName :""");
                     // Selects the tab to open, by pane name. "id_job" exists only outside add
                     // mode, because its pane is v-if="isNotAdd".
@@ -408,7 +408,7 @@ checkName:function(name,start,end){
                 // exists only then, which is why doSave calls checkAndSaveData only when isNotAdd.
                 // In add mode the ref would be undefined.
                 WriteLiteral("  prop=\"Remark\">\r\n\r\n<el-input v-model=\"formData.Remark\"  id=\"id_Remark\" type=\"textarea\" :rows=\"5\"  class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item>\r\n\r\n\r\n</el-tab-pane>\r\n\r\n            <el-tab-pane v-if=\"isNotAdd\" name=\"id_job\" label=\"作业\">\r\n\r\n                <el-form-item class=\"form-group\" label=\"动作\" prop=\"MainScript\">\r\n                    <flow-script-editor sname=\"作业动作\" id=\'id_MainScript\' v-model=\"formData.MainScript\" v-bind:typekey=\"typeKey\" subkey=\"MainScript\" class=\'script-edit zm-form-script-control \'></flow-script-editor>\r\n                </el-form-item>\r\n ");
-                WriteLiteral("<el-form-item class=\"form-group\"     label-width=\"0\"  prop=\"RefSno\">\r\n                    <class-script-editor id=\'id_RefSno\' ref=\'refSnoScript\' v-model=\"formData.RefSno\" v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" v-bind:full-class=\"false\" v-bind::typekey=\"typeKey\" subkey=\"RefSno\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n</el-form-item>\r\n\r\n");
+                WriteLiteral("<el-form-item class=\"form-group\"     label-width=\"0\"  prop=\"RefSno\">\r\n                    <class-script-editor id=\'id_RefSno\' ref=\'refSnoScript\' v-model=\"formData.RefSno\" v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" v-bind:full-class=\"false\" v-bind:typekey=\"typeKey\" subkey=\"RefSno\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n</el-form-item>\r\n\r\n");
                 WriteLiteral("                <el-form-item class=\"form-group\" label=\"命名空间/包\" prop=\"NamePackage\">\r\n\r\n                    <name-package-editor id=\'id_NamePackage\' v-model=\"formData.NamePackage\" field=\"fieldNamePackage\"></name-package-editor>\r\n\r\n                </el-form-item>\r\n");
                 // The native code editor is rendered only when SupportNativeScript allows it for
                 // this ViewData. Otherwise NativeScript keeps whatever value the record already
