@@ -50,7 +50,7 @@ function createPageConfigEditor(scriptType) {
             },
             level: {
                 type: Number,
-                value: 2
+                default: 2
             }
         },
         data: function() {
@@ -171,8 +171,12 @@ function createPageConfigEditor(scriptType) {
             loadData: function(val) {
                 var that = this;
                 if (val && val.indexOf('}') > 0) {
-                    var valJsonString = val.replace(/(\w+)\s*:/g, '"$1":');
-                    that.fullData= JSON.parse(valJsonString);
+                    try {
+                        that.fullData = JSON.parse(val);
+                    } catch (ex) {
+                        var valJsonString = val.replace(/(\w+)\s*:/g, '"$1":');
+                        that.fullData= JSON.parse(valJsonString);
+                    }
                     if (that.fullData.usingComponents) {
                         var ary = [];
                         for (var key in that.fullData.usingComponents) {
@@ -348,6 +352,7 @@ function createPageConfigEditor(scriptType) {
             onLineControllerChanged: function(e) { 
                 var that = this;
                 console.log(e);
+                that.saveData();
             }
         },
          computed: {
@@ -390,10 +395,10 @@ function createPageConfigEditor(scriptType) {
     </el-select>\
 </el-form-item>\
 <el-form-item class="form-group"    label="顶部名"  prop="TopControlName">\
-<el-input v-model="fullData.TopControlName"  id="id_TopControlName" type="text" class="zm-form-input-control"/>\
+<el-input v-model="fullData.TopControlName"  id="id_TopControlName" type="text" class="zm-form-input-control"  v-on:change="onLineControllerChanged"/>\
 </el-form-item>\
 <el-form-item class="form-group"    label="底部名"  prop="BottomControlName">\
-<el-input v-model="fullData.BottomControlName"  id="id_BottomControlName" type="text" class="zm-form-input-control"/>\
+<el-input v-model="fullData.BottomControlName"  id="id_BottomControlName" type="text" class="zm-form-input-control"  v-on:change="onLineControllerChanged"/>\
 </el-form-item>\
   </div>\
 </el-card>\
@@ -467,7 +472,7 @@ function createPageConfigEditor(scriptType) {
                                          </tr>\
                         </table>\
     <el-form-item class="form-group"    label="数据源类型"  prop="ModelClassType">\
-        <el-input v-model="fullData.ModelClassType"  id="id_ModelClassType" type="text" class="zm-form-input-control"/>\
+        <el-input v-model="fullData.ModelClassType"  id="id_ModelClassType" type="text" class="zm-form-input-control"  v-on:change="onLineControllerChanged"/>\
     </el-form-item>\
 </el-card>\
 </div>\
