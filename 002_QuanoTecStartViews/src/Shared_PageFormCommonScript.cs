@@ -44,7 +44,7 @@ namespace QuanoTec.StartViews
                     list= that.menuSubInfo;
             }
             else{
-                var curApp = (that.typeKey == "fastbill") ? that.formAppNO : that.formData.AppNO;
+                var curApp = (that.typeKey == "fastbill" || (that.typeKey == "SysSetForm")) ? that.formAppNO : that.formData.AppNO;
                 for (var i in that.menuInfo) {
                 var info = that.menuInfo[i];
                     if (info.AppNO == curApp) {
