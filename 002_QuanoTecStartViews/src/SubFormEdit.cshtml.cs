@@ -68,7 +68,7 @@ string pid=ViewData["pid"] as string;
                     popupID: ");
                 // Written as a bare JavaScript expression, so popupID must render as a number
                 // here.
-                Write(ViewData["popupID"]);
+                Write(by);
                 WriteLiteral(@",
                     index: ");
                 // Also written bare. In add mode the record number starts at 1 + index, so index 2
@@ -496,7 +496,7 @@ formRules:{
                                     var mfjson = encodeURIComponent(JSON.stringify(window.parent._parentFormEditData));
                                     var mtjson = encodeURIComponent(JSON.stringify(window.parent._parentTableEditData));
                                     var str = encodeURIComponent(JSON.stringify(data));
-                                    var t = ""cmd=createsubform&fn="" + that.formName + ""&fa="" + that.formAlias + ""&fsrcn="" + that.formSubRefColName + ""&json="" + str + ""&mfjson="" + mfjson + ""&mtjson="" + mtjson;
+                                    var t = ""cmd=createsubform&fn="" + that.formName + ""&fa="" + encodeURIComponent(that.formAlias) + ""&fsrcn="" + that.formSubRefColName + ""&json="" + str + ""&mfjson="" + mfjson + ""&mtjson="" + mtjson;
                                     $.ajax({
                                         type: ""post"",
                                         url: ""/dsn/page_op.aspx"",
