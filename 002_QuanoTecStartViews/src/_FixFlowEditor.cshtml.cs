@@ -196,7 +196,7 @@ WriteLiteral(@"ranch-wrap"">\
 // This literal continues the branch column markup. A column's own childNode is rendered
 // recursively under it through v-model.
 WriteLiteral(@"ass=""content"">\
-													<span class=""placeholder"">>{{ toText(nodeConfig, index) }}</span>\
+													<span class=""placeholder"">{{ toText(item) }}</span>\
 											</div>\
 											<div class=""sort-right"" v-if=""index!=nodeConfig.conditionNodes.length-1"" >\
 												<el-icon><el-icon-arrow-right /></el-icon>\
@@ -338,6 +338,9 @@ WriteLiteral(@"-btn"">\
 				value(val) {
 					this.nodeConfig = val
 				}
+			},
+			mounted() {
+				this.nodeConfig = this.value
 			},
 			template: '\
 					<div class=""fix-flow-editor"">\
