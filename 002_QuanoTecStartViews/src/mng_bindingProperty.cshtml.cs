@@ -220,6 +220,7 @@ using System.Web;
         watch: {
             modelmain: function () {
                 this.setPageChange()
+                this.modelsub = """";
  ");
             // With isClear set, only ProperyName and isClear are sent back. All other fields are
             // ignored even though they keep their values.
@@ -423,14 +424,14 @@ using System.Web;
                 {
                     mm=pa");
             // If the parent path starts with the grand loop item, sub data is read from the first
-            // row of the grand data. For example, "row.items" reads grandsdata[0]["items"]. That
-            // data must be a non-empty array.
+            // row of the grand data. For example, "row.items" reads grandsdata[0]["items"]. An
+            // empty grand array gives no sub data.
             WriteLiteral(@"geData.parentPathValue;
                     if(that.hasgrand()){
                         var grandsdata=modeldata[pageData.grandPathValue];
                         var plist=mm.split('.');
                         if(plist[0]==pageData.grandForItem){
-                            sdata=grandsdata[0][plist[1]];
+                            sdata=(grandsdata&&grandsdata[0])?grandsdata[0][plist[1]]:[];
                         }
                         else
                         {
