@@ -324,6 +324,11 @@ WriteLiteral(@"report""){
                 if (that.inputpage == 1) {
                     if (curPageData&&curPageData.length > 0){
                         var Obj = curPageData[0];
+                        curPageData.forEach(function(item){
+                            if(item.key==curPage){
+                                Obj=item;
+                            }
+                        });
                         var buf = {};
                         for (var k in Obj) {
                             buf[k] = Obj[k];
