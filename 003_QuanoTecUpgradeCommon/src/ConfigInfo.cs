@@ -58,9 +58,9 @@ namespace QuanoTec.UpgradeCommon
                 if (key == "ignoreitems")
                 {
                     LoadNodes(value as Dictionary<string, object>, IgnoreItems);
-                    IgnoreItems.Add("Upgrade", "Upgrade.exe");
-                    IgnoreItems.Add("Upgrade.vshost", "Upgrade.vshost.exe");
-                    IgnoreItems.Add("Upgrade.exe.lnk", "Upgrade.exe.lnk");
+                    IgnoreItems["Upgrade"] = "Upgrade.exe";
+                    IgnoreItems["Upgrade.vshost"] = "Upgrade.vshost.exe";
+                    IgnoreItems["Upgrade.exe.lnk"] = "Upgrade.exe.lnk";
                 }
                 else if (key == "runcmds")
                 {
@@ -94,7 +94,7 @@ namespace QuanoTec.UpgradeCommon
             {
                 foreach (string key in val.Keys)
                 {
-                    fillList.Add(key, Convert.ToString(val[key]));
+                    fillList[key] = Convert.ToString(val[key]);
                 }
             }
         }
