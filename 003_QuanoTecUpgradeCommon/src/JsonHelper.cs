@@ -55,6 +55,10 @@ namespace QuanoTec.UpgradeCommon
         {
             foreach (JsonElement jitem in list)
             {
+                if (jitem.ValueKind != JsonValueKind.Object)
+                {
+                    continue;
+                }
                 Dictionary<string, object> hash = new Dictionary<string, object>();
                 DicToHash(jitem.EnumerateObject(), hash);
 
