@@ -196,8 +196,8 @@ public class LogHelper
 
             Path += "\\" + FileNameStr();
             var nFile = new FileStream(Path, FileMode.Append, FileAccess.Write);
-            var t = new StreamWriter(nFile, Encoding.Unicode);
-            t.WriteLine("日志");
+            var t = new StreamWriter(nFile, new UTF8Encoding(false));
+            t.Write(string.Empty);
             t.Flush();
             t.Close();
             nFile.Close();
