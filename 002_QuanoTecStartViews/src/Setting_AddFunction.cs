@@ -415,9 +415,9 @@ formRules:{
                  });
                 }
                 else { 
-              location.href=""FlowFunConfig.aspx?AppNO=""+that.formData.AppNO+""&Category=""+that.formData.Category+""&DbSNO=""+that.formData.DbSNO+
-              ""&FormAppNO=""+that.formData.FormAppNO+""&FormCategory=""+that.formData.FormCategory+""&MasterNO=""+that.formData.MasterNO+
-              ""&Name=""+that.formData.Name+""&Alias=""+that.formData.Alias+""&type=form"";
+              location.href=""FlowFunConfig.aspx?AppNO=""+encodeURIComponent(that.formData.AppNO)+""&Category=""+encodeURIComponent(that.formData.Category)+""&DbSNO=""+encodeURIComponent(that.formData.DbSNO)+
+              ""&FormAppNO=""+encodeURIComponent(that.formData.FormAppNO)+""&FormCategory=""+encodeURIComponent(that.formData.FormCategory)+""&MasterNO=""+encodeURIComponent(that.formData.MasterNO)+
+              ""&Name=""+encodeURIComponent(that.formData.Name)+""&Alias=""+encodeURIComponent(that.formData.Alias)+""&type=form"";
                 }
 			        }else {
 				          zmutil.validatorShowError(that,errorRules);

@@ -445,12 +445,12 @@ namespace AspNetCoreGeneratedDocument
                  });
                 }
                 else { 
-              location.href=""FlowFunConfig.aspx?AppNO=""+that.formData.A");
+              location.href=""FlowFunConfig.aspx?AppNO=""+encodeURIComponent(that.formData.A");
                 // The query string carries the form's current values and ends with type=form. Its
                 // keys follow the formData field names.
-                WriteLiteral(@"ppNO+""&Category=""+that.formData.Category+""&DbSNO=""+that.formData.DbSNO+
-              ""&FormAppNO=""+that.formData.FormAppNO+""&FormCategory=""+that.formData.FormCategory+""&MasterNO=""+that.formData.MasterNO+
-              ""&Name=""+that.formData.Name+""&Alias=""+that.formData.Alias+""&type=form"";
+                WriteLiteral(@"ppNO)+""&Category=""+encodeURIComponent(that.formData.Category)+""&DbSNO=""+encodeURIComponent(that.formData.DbSNO)+
+              ""&FormAppNO=""+encodeURIComponent(that.formData.FormAppNO)+""&FormCategory=""+encodeURIComponent(that.formData.FormCategory)+""&MasterNO=""+encodeURIComponent(that.formData.MasterNO)+
+              ""&Name=""+encodeURIComponent(that.formData.Name)+""&Alias=""+encodeURIComponent(that.formData.Alias)+""&type=form"";
                 }
 			        }else {
 				          zmutil.validatorShowError(that,errorRules);
