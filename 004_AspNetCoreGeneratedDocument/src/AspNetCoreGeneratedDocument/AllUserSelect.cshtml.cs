@@ -195,8 +195,16 @@ mounted(){
                 },
                 checkAllUser: function () {
                     var that = this;
+                    if (that.isUsersAll) {
                     this.$refs.");
             WriteLiteral(@"userTable.toggleAllSelection();
+                    } else {
+                        that.userList.forEach(row => {
+                            if (that.filterUserIdList.indexOf(row.value) >= 0) {
+                                that.$refs.userTable.toggleRowSelection(row, true);
+                            }
+                        });
+                    }
                     
                 },
                 selectAllDept: function () {
