@@ -130,8 +130,8 @@ ManageVue({
             WriteLiteral("                    label: \'二级 3-1\',\r\n                    children: [{\r\n                      label: \'三级 3-1-1\'\r\n                    }]\r\n                  }, {\r\n                    label: \'二级 3-2\',\r\n                    children: [{\r\n                      label: \'三级 3-2-1\'\r\n                    }]\r\n                  }]\r\n                }],\r\n                defaultProps: {\r\n                  children: \'children\',\r\n                  label: \'label\'\r\n                },\r\n                            rootp:\"");
 #nullable restore
 #line (155,38)-(155,44) "/Views/ConfigTime/RemoteCodeEditor.cshtml"
-// rootp and defaultp are HTML-encoded by Write before landing inside these JavaScript strings.
-Write(rootp);
+// rootp is JavaScript-encoded before landing inside its JavaScript string; defaultp is HTML-encoded by Write.
+Write(Html.Raw(global::System.Text.Encodings.Web.JavaScriptEncoder.Default.Encode(rootp ?? "")));
 
 #line default
 #line hidden
@@ -354,6 +354,7 @@ Write(defaultp);
             WriteLiteral(@"                      //得到支持的语言
                                     var modesIds = monaco.languages.getLanguages().map(function (lang) { return lang.id }).sort();
                                     //创建编辑器
+                                    if(tab.editor){ tab.editor.dispose(); }
                                             var editor = monaco.editor.create(dom, {
                                         //内容
                                          value:content,
@@ -447,10 +448,10 @@ Write(defaultp);
                                     // var editableTabs=that.editableTabs;
                             ");
             // el-menu passes the index as a string, and e==1 compares loosely, so selecting "1"
-            // calls initAllScript again, which runs monaco.editor.create for every open tab.
+            // calls initAllScript again, which disposes each open tab's editor and creates it anew.
             // treeFileDicsClick opens a tab only for nodes whose type is "file", using the node id
-            // as the path. The push and selection happen first, and initSingleScript waits for
-            // $nextTick so that the new pane exists.
+            // as the path. A tab already open is only selected; a new one is pushed and selected first,
+            // and initSingleScript waits for $nextTick so that the new pane exists.
             WriteLiteral(@"        // for(var tab of editableTabs){
                                     //     that.initSingleScript(tab);
                                     // }
@@ -472,10 +473,11 @@ Write(defaultp);
             // The label '三级 1-1-1' is in the initial tree data. Clicking that node opens
             // public/config.json, whose text comes from the ".json" branch of getFileContent.
             WriteLiteral(@"             console.log(addtab);
-                                                            that.editableTabs.push(addtab);
+                                                            var opened=that.editableTabs.some(function(t){ return t.name==addtab.name; });
+                                                            if(!opened){ that.editableTabs.push(addtab); }
                                                             that.editableTabsValue=addtab.name;
                                                             that.$nextTick(function(){
-                                                                         that.initSingleScript(addtab);
+                                                                         if(!opened){ that.initSingleScript(addtab); }
 
                                                          });
                                 
@@ -489,10 +491,11 @@ Write(defaultp);
                 ");
             WriteLiteral(@"                                       content: ''
                                                     }
-                                                    that.editableTabs.push(addtab);
+                                                    var opened=that.editableTabs.some(function(t){ return t.name==addtab.name; });
+                                                    if(!opened){ that.editableTabs.push(addtab); }
                                                     that.editableTabsValue=addtab.name;
                                                     that.$nextTick(function(){
-                                                                 that.initSingleScript(addtab);
+                                                                 if(!opened){ that.initSingleScript(addtab); }
                                                             
                                                  });
                        
