@@ -1143,7 +1143,7 @@ __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.ViewData = (global::Micro
         tabCanNotMoveDown() {
             var that = this;
             return function(row, index) {
-                var curLen = that.fixParamList.length;
+                var curLen = that.fixParamListCalc.length;
                 return (curLen - 1) == index;
             };
         },
@@ -1541,7 +1541,7 @@ __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.ViewData = (global::Micro
                         else {
                             that.swapFieldItems(index, i, false);
                             var deleteArray = that.fieldList.splice(index, 1);
-                            that.fieldList.splice(i, 0, deleteArray[0]);
+                            that.fieldList.splice(index < i ? i - 1 : i, 0, deleteArray[0]);
                             that.afterSwapFieldItems(index, i);
                         }
                     }
@@ -1804,17 +1804,21 @@ __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.ViewData = (global::Micro
                 },
         doItemUp: function(row, index) {
             var that = this;
-            that.swapItems(index,index - 1,true);
-            var deleteArray = that.fixParamList.splice(index, 1);
-            that.fixParamList.splice(index - 1, 0, deleteArray[0]);
-            that.afterSwapItems(index,index - 1);
+            var orgIndex = that.fixParamList.indexOf(row);
+            var otherIndex = that.fixParamList.indexOf(that.fixParamListCalc[index - 1]);
+            that.swapItems(orgIndex,otherIndex,true);
+            var deleteArray = that.fixParamList.splice(orgIndex, 1, that.fixParamList[otherIndex]);
+            that.fixParamList.splice(otherIndex, 1, deleteArray[0]);
+            that.afterSwapItems(orgIndex,otherIndex);
         },
         doItemDown: function(row, index) {
             var that = this;
-            that.swapItems(index,index +  1,true);
-            var deleteArray = that.fixParamList.splice(index, 1);
-            that.fixParamList.splice(index + 1, 0, deleteArray[0]);
-            that.afterSwapItems(index,index + 1);
+            var orgIndex = that.fixParamList.indexOf(row);
+            var otherIndex = that.fixParamList.indexOf(that.fixParamListCalc[index + 1]);
+            that.swapItems(orgIndex,otherIndex,true);
+            var deleteArray = that.fixParamList.splice(orgIndex, 1, that.fixParamList[otherIndex]);
+            that.fixParamList.splice(otherIndex, 1, deleteArray[0]);
+            that.afterSwapItems(orgIndex,otherIndex);
         },
         afterSwapItems: function(indexOne, indexTwo) { 
          var that = this;
@@ -3423,7 +3427,7 @@ WriteAttributeValue("", 103519, Lang.GetString(CultureTag, "_Sql_Parameter"), 10
             </el-tab-pane>
 <el-tab-pane  name=""id_s");
                 WriteLiteral("type\" v-if=\"isNotAdd\"  label=\"样式\">\r\n<el-form-item class=\"form-group\"      label-width=\"0\"  prop=\"ListPageStyles\">\r\n\r\n<css-editor id='id_ListPageStyles'  v-model=\"formData.ListPageStyles\"  class='script-edit zm-form-script-control script-edit-big'></css-editor>\r\n</el-form-item> \r\n\r\n</el-tab-pane>\r\n\r\n\r\n\r\n<el-tab-pane  name=\"id_config\" v-if=\"isNotAdd\"  label=\"配置\">\r\n<el-form-item class=\"form-group\"      label-width=\"0\"  prop=\"ListPageConfigs\">\r\n    <page-config-editor id='pageConfig' ref=\"pageConfig\"  v-model=\"formData.ListPageConfigs\" :level=\"4\" :hascontroller=\"false\"  :hastemplatevalues=\"false\"     v-on:selectcomponent=\"configSelectComponent\"  class='script-edit zm-form-script-control script-edit-big'></page-config-editor>\r\n</el-form-item> \r\n\r\n\r\n</el-tab-pane>\r\n\r\n\r\n\r\n\r\n            <el-tab-pane name=\"id_event\" v-if=\"isNotAdd\" label=\"后台流程\">\r\n                <fix-flow-editor :value=\"listNodeConfig\"></fix-flow-editor>\r\n                <el-form-item class=\"form-group\" label=\"类扩展\" prop=\"DealRequest\">\r\n               ");
-                WriteLiteral("     <class-script-editor id='id_DealRequest' v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" page-type=\"controller\" v-model=\"formData.DealRequest\" v-bind::typekey=\"typeKey\" subkey=\"DealRequest\" class='script-edit zm-form-script-control '></class-script-editor>\r\n                </el-form-item>\r\n                <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"OnRenderCr\" prop=\"OnRenderCr\">\r\n                    <script-editor id='id_OnRenderCr' v-model=\"formData.OnRenderCr\" class='script-edit zm-form-script-control '></script-editor>\r\n                </el-form-item>\r\n                <el-form-item class=\"form-group\" label=\"命名空间/包\" prop=\"NamePackage\">\r\n                    <name-package-editor id='id_NamePackage' v-model=\"formData.NamePackage\" field=\"fieldNamePackage\"></name-package-editor>\r\n                </el-form-item>\r\n\r\n               \r\n");
+                WriteLiteral("     <class-script-editor id='id_DealRequest' v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" page-type=\"controller\" v-model=\"formData.DealRequest\" v-bind:typekey=\"typeKey\" subkey=\"DealRequest\" class='script-edit zm-form-script-control '></class-script-editor>\r\n                </el-form-item>\r\n                <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"OnRenderCr\" prop=\"OnRenderCr\">\r\n                    <script-editor id='id_OnRenderCr' v-model=\"formData.OnRenderCr\" class='script-edit zm-form-script-control '></script-editor>\r\n                </el-form-item>\r\n                <el-form-item class=\"form-group\" label=\"命名空间/包\" prop=\"NamePackage\">\r\n                    <name-package-editor id='id_NamePackage' v-model=\"formData.NamePackage\" field=\"fieldNamePackage\"></name-package-editor>\r\n                </el-form-item>\r\n\r\n               \r\n");
 #nullable restore
 #line 2350 "/QuanoTec.WebStart/Views/Report/ReportEdit.cshtml"
                  if (Html.SupportNativeScript(ViewData))
@@ -3511,7 +3515,7 @@ __Microsoft_AspNetCore_Mvc_TagHelpers_PartialTagHelper.ViewData = (global::Micro
                     v-bind:has-methods=""true"" v-bind:has-fields=""true""
                     v-bind:has-pr");
                 WriteLiteral(@"ops=""true"" page-type=""controller""
-                                        v-bind::typekey=""typeKey"" subkey=""PackageFun""
+                                        v-bind:typekey=""typeKey"" subkey=""PackageFun""
                     class='script-edit zm-form-script-control '></package-fun-editor>
 
                 </el-form-item>
