@@ -163,10 +163,10 @@ formRules:{
 					LastRunTime:[{ trigger: 'blur', max:1000, message:'LastRunTime 长度不能大于1000' }],
 					Remark:[{ trigger: 'blur', max:500, message:'");
                                                             Write(QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_Remark"));
-                WriteLiteral(@" 长度不能大于250' }]},
+                WriteLiteral(@" 长度不能大于250' }],
                     Alias:[{ required: true, trigger: 'blur', message:'别名(标题)不能为空' },{ trigger: 'blur', max:25, message:'");
                                                             Write(QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_Alias"));
-                WriteLiteral(@" 长度不能大于25' }],
+                WriteLiteral(@" 长度不能大于25' }]},
                      activeTabName :""");
                                // This sets the tab that opens first. After creating a job, the
                                // redirect passes tab=id_job so the new job tab is shown.
@@ -470,7 +470,7 @@ Write(QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_RNO"));
 Write(QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_Remark"));
                 // The job tab exists only when editing. doSave calls refSnoScript only when
                 // isNotAdd, because that ref is absent while adding.
-                WriteLiteral("\"  prop=\"Remark\">\r\n\r\n<el-input v-model=\"formData.Remark\"  id=\"id_Remark\" type=\"textarea\" :rows=\"5\"  class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item>\r\n\r\n\r\n</el-tab-pane>\r\n\r\n            <el-tab-pane v-if=\"isNotAdd\" name=\"id_job\" label=\"作业\">\r\n\r\n                <el-form-item class=\"form-group\" label=\"动作\" prop=\"MainScript\">\r\n                    <flow-script-editor sname=\"作业动作\" id=\'id_MainScript\' v-model=\"formData.MainScript\" v-bind:typekey=\"typeKey\" subkey=\"MainScript\" class=\'script-edit zm-form-script-control \'></flow-script-editor>\r\n                </el-form-item>\r\n <el-form-item class=\"form-group\"     label-width=\"0\"  prop=\"RefSno\">\r\n                    <class-script-editor id=\'id_RefSno\' ref=\'refSnoScript\' v-model=\"formData.RefSno\" v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" v-bind:full-class=\"false\" v-bind::typekey=\"typeKey\" subkey=\"RefSno\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n</el-form-item>\r\n\r" +
+                WriteLiteral("\"  prop=\"Remark\">\r\n\r\n<el-input v-model=\"formData.Remark\"  id=\"id_Remark\" type=\"textarea\" :rows=\"5\"  class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item>\r\n\r\n\r\n</el-tab-pane>\r\n\r\n            <el-tab-pane v-if=\"isNotAdd\" name=\"id_job\" label=\"作业\">\r\n\r\n                <el-form-item class=\"form-group\" label=\"动作\" prop=\"MainScript\">\r\n                    <flow-script-editor sname=\"作业动作\" id=\'id_MainScript\' v-model=\"formData.MainScript\" v-bind:typekey=\"typeKey\" subkey=\"MainScript\" class=\'script-edit zm-form-script-control \'></flow-script-editor>\r\n                </el-form-item>\r\n <el-form-item class=\"form-group\"     label-width=\"0\"  prop=\"RefSno\">\r\n                    <class-script-editor id=\'id_RefSno\' ref=\'refSnoScript\' v-model=\"formData.RefSno\" v-bind:has-methods=\"true\" v-bind:has-fields=\"true\" v-bind:has-props=\"true\" v-bind:full-class=\"false\" v-bind:typekey=\"typeKey\" subkey=\"RefSno\" class=\'script-edit zm-form-script-control \'></class-script-editor>\r\n</el-form-item>\r\n\r" +
 "\n                <el-form-item class=\"form-group\" label=\"命名空间/包\" prop=\"NamePackage\">\r\n\r\n                    <name-package-editor id=\'id_NamePackage\' v-model=\"formData.NamePackage\" field=\"fieldNamePackage\"></name-package-editor>\r\n\r\n                </el-form-item>\r\n");
                 // The native code editor is rendered only when SupportNativeScript allows it.
                 // NativeScript still starts as an empty string on add and is saved with the rest
