@@ -238,13 +238,13 @@ ManageVue({
                 sql += "" not null ""
             }
             sql += "" comment '"" + column.columnComment + ""' after "" + column.after;
-            execSql(sql, () => loadData({ props: { name: 'columns' } }))
+            execSql(sql, () => location.reload())
         }
 
         function delCol(seq) {
             const sql = ""alter table "" + tablename+ "" drop "" + columnListOrigin[seq].columnName;
-            execSql(sql, () => loadData({ props: { name: 'columns' } ");
-                WriteLiteral(@"}))
+            execSql(sql, () => location.reload() ");
+                WriteLiteral(@")
         }
 
         function execSql(sql, succ) {

@@ -213,6 +213,13 @@ ManageVue({
 
 
 		methods: {
+    modifyColumnName: modifyColumnName,
+    modifyColumnType: modifyColumnType,
+    modifyColumnComment: modifyColumnComment,
+    addCol: addCol,
+    cancelAdd: cancelAdd,
+    doColAdd: doColAdd,
+    delCol: delCol
     
   }
 });
@@ -230,44 +237,48 @@ ManageVue({
         }
 
         function modifyColumnName(seq, newName) {
+            const columnListOrigin = this.columnListOrigin;
             const sql = ""alter table "" + tablename+ "" change "" + columnListOrigin[seq].columnName + "" "" + newName + "" "" + columnListOri");
                 WriteLiteral(@"gin[seq].columnType + "" DEFAULT "" + columnListOrigin[seq].columnDefault + "" comment '"" + columnListOrigin[seq].columnComment + ""'"";
             execSql(sql, () => {
                 columnListOrigin[seq].columnName = newName
-                columnList.value[seq].onColumnNameEdit = false
+                this.columnList[seq].onColumnNameEdit = false
             })
         }
 
         function modifyColumnType(seq, newType) {
+            const columnListOrigin = this.columnListOrigin;
             const sql = ""alter table "" + tablename+ "" modify "" + columnListOrigin[seq].columnName + "" "" + newType + "" DEFAULT "" + columnListOrigin[seq].columnDefault + "" comment '"" + columnListOrigin[seq].columnComment + ""'"";
             execSql(sql, () => {
                 columnListOrigin[seq].columnType = newType
-                columnList.value[seq].onColumnTypeEdit = false
+                this.columnList[seq].onColumnTypeEdit = false
             })
         }
 
         function modifyColumnComment(seq, newComment) {
+            const columnListOrigin = this.columnListOrigin;
             const sql = ""alter table "" + tablename+ "" modify "" + columnListOrigin[seq].columnName + "" "" + columnListOrigin[se");
                 WriteLiteral(@"q].columnType + "" DEFAULT "" + columnListOrigin[seq].columnDefault + "" comment '"" + newComment + ""'"";
             execSql(sql, () => {
                 columnListOrigin[seq].columnComment = newComment
-                columnList.value[seq].onColumnCommentEdit = false
+                this.columnList[seq].onColumnCommentEdit = false
             })
         }
 
         function addCol(targetIdx) {
-            const index = columnList.value.findIndex(item => item.idx === targetIdx);
+            const index = this.columnList.findIndex(item => item.idx === targetIdx);
             if (index !== -1) {
-                for (let i = index + 1; i < columnList.value.length; i++) {
-                    columnList.value[i].idx += 1;
+                for (let i = index + 1; i < this.columnList.length; i++) {
+                    this.columnList[i].idx += 1;
                 }
-                columnList.value.splice(index + 1, 0, { isNew: true, columnName: """", columnType: """", isNullable: ""YES"", columnComment: """", after: columnList.value[index].columnName });
+                this.columnList.splice(index + 1, 0, { isNew: true, columnName: """", columnType: """", isNullable: ""YES"", columnComment: """", after: this.columnList[index].columnName });
+                this.columnListOrigin.splice(index + 1, 0, {});
             }
         }
 
         function cancelAdd(targetIdx) {
             // 1. 找到要删除元素的索引
-            const index = columnList.value.findIndex(item => item.idx === targetIdx);
+            const index = this.columnList.findIndex(item => item.idx === targetIdx);
             if (index === -1) {
                 ");
                 WriteLiteral(@"console.warn(`未找到 idx 为 ${targetIdx} 的元素`);
@@ -275,12 +286,13 @@ ManageVue({
             }
 
             // 2. 先将其后所有元素的 idx 减 1
-            for (let i = index + 1; i < columnList.value.length; i++) {
-                columnList.value[i].idx -= 1;
+            for (let i = index + 1; i < this.columnList.length; i++) {
+                this.columnList[i].idx -= 1;
             }
 
             // 3. 删除该元素
-            columnList.value.splice(index, 1);
+            this.columnList.splice(index, 1);
+            this.columnListOrigin.splice(index, 1);
         }
 
         function doColAdd(column) {
@@ -291,13 +303,13 @@ ManageVue({
                 sql += "" not null ""
             }
             sql += "" comment '"" + column.columnComment + ""' after "" + column.after;
-            execSql(sql, () => loadData({ props: { name: 'columns' } }))
+            execSql(sql, () => location.reload())
         }
 
         function delCol(seq) {
-            const sql = ""alter table "" + tablename+ "" drop "" + columnListOrigin[seq].columnName;
-            execSql(sql, () => loadData({ props: { name: 'columns' } ");
-                WriteLiteral(@"}))
+            const sql = ""alter table "" + tablename+ "" drop "" + this.columnListOrigin[seq].columnName;
+            execSql(sql, () => location.reload() ");
+                WriteLiteral(@")
         }
 
         function execSql(sql, succ) {
