@@ -352,16 +352,16 @@ string DefaultMasterNo = ViewData["DefaultMasterNo"] as string;
                             if (AddMenuType == ""2"") {
                                 AddMenuParent = that.formData.AddMenuParentSno;
                             }
-                            var paramStrs = ""AppNO="" + that.formData.AppNO + ""&Category="" + that.formData.Category + ""&DbSNO="" + that.formData.DbSNO +
-                            ""&FormAppNO="" + that.formData.FormAppNO + ""&FormCategory="" + that.formData.FormCategory + ""&MasterNO="" + that.formData.MasterNO +
-                            ""&AddMenuType="" + AddMenuType + ""&AddMenuParent="" + AddMenuParent + ""&PackageNo="" + that.formData.PackageNo +
+                            var paramStrs = ""AppNO="" + encodeURIComponent(that.formData.AppNO) + ""&Category="" + encodeURIComponent(that.formData.Category) + ""&DbSNO="" + encodeURIComponent(that.formData.DbSNO) +
+                            ""&FormAppNO="" + encodeURIComponent(that.formData.FormAppNO) + ""&FormCategory="" + encodeURIComponent(that.formData.FormCategory) + ""&MasterNO="" + encodeURIComponent(that.formData.MasterNO) +
+                            ""&AddMenuType="" + encodeURIComponent(AddMenuType) + ""&AddMenuParent="" + encodeURIComponent(AddMenuParent) + ""&PackageNo="" + encodeURIComponent(that.formData.PackageNo) +
      ");
                 // AddMenuType is turned into a string with "" + first, so a numeric 2 and a string
                 // "2" both select the parent sno instead of the parent text. CreateBoth goes to
                 // the column editor with paramStrs. VisualCreateBoth asks the server first and
                 // then follows the visualEditUrl it returns. Any other CreateType does nothing
                 // here.
-                WriteLiteral(@"                       ""&Name="" + that.formData.Name + ""&Alias="" + that.formData.Alias + ""&type=form"";
+                WriteLiteral(@"                       ""&Name="" + encodeURIComponent(that.formData.Name) + ""&Alias="" + encodeURIComponent(that.formData.Alias) + ""&type=form"";
                             if (that.formData.CreateType == ""CreateBoth"") {
                                 location.href = ""ColumnMutiEdit.aspx?"" + paramStrs;
                             }
