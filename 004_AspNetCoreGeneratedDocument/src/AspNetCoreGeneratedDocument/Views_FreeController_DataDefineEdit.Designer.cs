@@ -499,7 +499,7 @@ namespace AspNetCoreGeneratedDocument
                 },
                 refreshJoinTables: function () {
                     var that = this;
-                    for (var row of that.formData.jtables) {
+                    for (let row of that.formData.jtables) {
                         if (row.name) {
                             that.getDatatabledata(""table"", row.name, that.formData.typepre, function (rdata) {
                                 console.log(rdata);
@@ -614,8 +614,8 @@ namespace AspNetCoreGeneratedDocument
                             for (var col of colums) {
                                 var existName = that.findformDataItemByName(col.name);
                                 if (existName) {
-                                    if (isJoinTable && existName.pytablename != row" +
-                    @"Data.pyname) {
+                                    if (isJoinTable && rowData.alias && existName.pytablename != row" +
+                    @"Data.name) {
                                         //重新名称
                                         while (existName) {
                                             col.name = col.name + rowData.alias;
