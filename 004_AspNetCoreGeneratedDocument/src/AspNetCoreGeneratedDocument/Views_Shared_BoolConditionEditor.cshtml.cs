@@ -425,13 +425,16 @@ function createBoolConditionEditor(scriptType) {
                 }
             },
             watch: {
-                value: function (newVal) {
-                    var that = this;
-                    if (newVal == that.curValue) {
-                        return;
-                    }
-                    that.curValue = newVal;
-                    that.loadData(newVal);
+                value: {
+                    handler: function (newVal) {
+                        var that = this;
+                        if (newVal == that.curValue) {
+                            return;
+                        }
+                        that.curValue = newVal;
+                        that.loadData(newVal);
+                    },
+                    immediate: true
                 }
             },
             mounted: function () {
