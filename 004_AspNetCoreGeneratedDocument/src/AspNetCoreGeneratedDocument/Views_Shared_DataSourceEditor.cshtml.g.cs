@@ -214,6 +214,9 @@ function createDataSourceEditor() {
                         }
                     }
                 }
+                    if (iscreate && that.propItem.netid && that.propItem.netid != netid) {
+                        that.propItem = { name: """", type: """", netid: """", mtype: ""common"", note: """", annotation: """", parameters: [], content: """", tpublic: ""public"", tstatic: ""none"", toverride: ""none"" };
+                    }
                     console.log(iscreate);
                     console.log(that.propItem);
                     if (!that.propItem.netid) {
@@ -259,6 +262,7 @@ function createDataSourceEditor() {
                     //添加
                 if (that.editIndex<0) {
                         clsobj.info.methods.push(that.propItem);
+                        that.editIndex = clsobj.info.methods.length - 1;
                 }
                     var resultObj = zmutil.configToScriptCore(""script"", clsobj.info, ""method"")
                     clsobj.scriptStr = resultObj.script;
