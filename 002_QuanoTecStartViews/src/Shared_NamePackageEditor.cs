@@ -194,6 +194,7 @@ function createNamePackageEditor(scriptType) {
                                 listNamePackages.push(item);
                             }
                             that.listNamePackages = listNamePackages;
+                            that.componentChanged();
                         }
                     });
                 },

@@ -210,6 +210,7 @@ function createNamePackageEditor(scriptType) {
                                 listNamePackages.push(item);
                             }
                             that.listNamePackages = listNamePackages;
+                            that.componentChanged();
                         }
                     });
                 },
