@@ -232,7 +232,7 @@ using QuanoTec.WebToolkit;
                         row[""icontype""] = ""img"";
                         row[""icon""] = templateCfg[""icon""];
                     }
-                    else if (templateCfg[""icontype""] == ""font"") {
+                    else if (!templateCfg[""icontype""] || templateCfg[""icontype""] == ""font"") {
                         row[""icontype""] = ""font"";
                         row[""fontname""] = templateCfg[""fontname""];
                         row[""iconfont""] = templateCfg[""iconfont""]");
