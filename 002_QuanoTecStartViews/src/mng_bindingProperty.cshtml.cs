@@ -299,15 +299,15 @@ using System.Web;
                         var propInfo = curSchemadata[modelmainAfterItem];
                         var grandPropType=""""
                         var grandClassType = """"
-                        if (that.hasgrand()) {
+                        if (that.hasgrand() && pageData.parentForItem == this.modelmain) {
                             var grandPathValue = pageData.grandPathValue;
                             var grandForItem = pageData.grandForItem;
                             var grandPropInfo = curSchemadata[grandPathValue];
                             var parentPathValue = pageData.parentPathValue;
                             var propKey = parentPathValue.replace(grandForItem+""."", """");
                             ");
-            // When a grand loop is present, the main schema entry is replaced by a child prop of
-            // the grand schema. The key is the parent path with the grand item prefix removed:
+            // When the parent loop item is selected inside a grand loop, the main schema entry is replaced
+            // by a child prop of the grand schema, keyed by the parent path without the grand item prefix:
             // grandForItem "row" and parentPathValue "row.items" give propKey "items".
             WriteLiteral(@"propInfo = grandPropInfo[""props""][propKey];
                         }

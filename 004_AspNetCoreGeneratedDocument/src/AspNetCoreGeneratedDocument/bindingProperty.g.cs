@@ -96,7 +96,7 @@ WriteLiteral(@":label=""item.label""></el-option>
 //         if (isInSourceType(sdata.SourceType)) {
 //              schemadata[key]=sdata;
 //              modeldata[key]=window.parent.Root._store.getters.getModelDa");
-WriteLiteral("ta(key);\r\n//         }\r\n//    }\r\n//     console.log(modeldata);\r\n\r\n\r\n\r\n    var dataAndSchema=window.parent.Root.getScopeAndModelSchema(pageData.controlId,pageData.SourceType);\r\n    console.log(dataAndSchema);\r\n    var modeldata = dataAndSchema.data;\r\n     var schemadata =dataAndSchema.schema;\r\n    var notedata = dataAndSchema.note;\r\n    console.log(notedata);\r\n    pageData.isClear=false;\r\n    pageData.ModeData = [{\r\n        key:\"None\",label:\"默认\"\r\n    },{\r\n        key:\"OneWay\",label:\"单向绑定\"\r\n    },{\r\n        key:\"TwoWay\",label:\"双向绑定\"\r\n    }];\r\n\r\n    pageData.InputTypeOptionData= [{\r\n        key:\"None\",label:\"默认\"\r\n    },{\r\n        key:\"Custom\",label:\"自定义\"\r\n    }];\r\n   var vueApp = new Vue({\r\n        el: \"#app\",\r\n        data: pageData,\r\n        watch: {\r\n            modelmain: function () {\r\n                this.setPageChange()\r\n            },\r\n            modelsub: function (e) {\r\n                 this.setPageChange()\r\n            }\r\n        },\r\n        methods: {\r\n            ");
+WriteLiteral("ta(key);\r\n//         }\r\n//    }\r\n//     console.log(modeldata);\r\n\r\n\r\n\r\n    var dataAndSchema=window.parent.Root.getScopeAndModelSchema(pageData.controlId,pageData.SourceType);\r\n    console.log(dataAndSchema);\r\n    var modeldata = dataAndSchema.data;\r\n     var schemadata =dataAndSchema.schema;\r\n    var notedata = dataAndSchema.note;\r\n    console.log(notedata);\r\n    pageData.isClear=false;\r\n    pageData.ModeData = [{\r\n        key:\"None\",label:\"默认\"\r\n    },{\r\n        key:\"OneWay\",label:\"单向绑定\"\r\n    },{\r\n        key:\"TwoWay\",label:\"双向绑定\"\r\n    }];\r\n\r\n    pageData.InputTypeOptionData= [{\r\n        key:\"None\",label:\"默认\"\r\n    },{\r\n        key:\"Custom\",label:\"自定义\"\r\n    }];\r\n   var vueApp = new Vue({\r\n        el: \"#app\",\r\n        data: pageData,\r\n        watch: {\r\n            modelmain: function () {\r\n                this.setPageChange()\r\n                this.modelsub = \"\";\r\n            },\r\n            modelsub: function (e) {\r\n                 this.setPageChange()\r\n            }\r\n        },\r\n        methods: {\r\n            ");
 WriteLiteral(@"setPageChange: function (e) {
                 this.pageDataChanged = true;
             },
@@ -161,7 +161,7 @@ WriteLiteral(@"
                         var propInfo = curSchemadata[modelmainAfterItem];
                         var grandPropType=""""
                         var grandClassType = """"
-                        if (that.hasgrand()) {
+                        if (that.hasgrand() && pageData.parentForItem == this.modelmain) {
                             var grandPathValue = pageData.grandPathValue;
                             var grandForItem = pageData.grandForItem;
                             var grandPropInfo = curSchemadata[grandPathValue];
@@ -283,7 +283,7 @@ WriteLiteral(@"&&pageData.parentPathValue!=""""&&mm==pageData.parentForItem)
                         var grandsdata=modeldata[pageData.grandPathValue];
                         var plist=mm.split('.');
                         if(plist[0]==pageData.grandForItem){
-                            sdata=grandsdata[0][plist[1]];
+                            sdata=(grandsdata&&grandsdata[0])?grandsdata[0][plist[1]]:[];
                         }
                         else
                         {
