@@ -452,7 +452,7 @@ Write(Html.ElSelect("id_getDataType",  QuanoTec.Util.PickListUtil.dataProcessGet
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.getDataType=\'custom\'\"  label=\"获取数据脚本\"  prop=\"getDataScript\">\r\n                    <flow-js-editor sname=\"获取数据脚本\" id=\'id_getDataScript\' v-model=\"formData.getDataScript\" class=\'script-edit zm-form-script-control \' v-bind:parameters=\"parametersList(\'getDataScript\')\" v-bind:typekey=\"typeKey\" subkey=\"getDataScript\"></flow-js-editor>\r\n</el-form-item> \r\n<el-form-item  class=\"form-group\"  label=\"设置数据类型\"  prop=\"setDataType\">\r\n");
+                WriteLiteral("\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.getDataType==\'custom\'\"  label=\"获取数据脚本\"  prop=\"getDataScript\">\r\n                    <flow-js-editor sname=\"获取数据脚本\" id=\'id_getDataScript\' v-model=\"formData.getDataScript\" class=\'script-edit zm-form-script-control \' v-bind:parameters=\"parametersList(\'getDataScript\')\" v-bind:typekey=\"typeKey\" subkey=\"getDataScript\"></flow-js-editor>\r\n</el-form-item> \r\n<el-form-item  class=\"form-group\"  label=\"设置数据类型\"  prop=\"setDataType\">\r\n");
 #nullable restore
 #line 563 "/Views/FreeController/dataProcessEdit.cshtml"
 Write(Html.ElSelect("id_setDataType",  QuanoTec.Util.PickListUtil.dataProcessGetDataType,"formData.setDataType",null,null,false,""));
@@ -460,7 +460,7 @@ Write(Html.ElSelect("id_setDataType",  QuanoTec.Util.PickListUtil.dataProcessGet
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.setDataType=\'custom\'\"  label=\"设置数据脚本\"  prop=\"setDataScript\">\r\n                    <flow-js-editor sname=\"设置数据脚本\" id=\'id_setDataScript\' v-model=\"formData.setDataScript\" class=\'script-edit zm-form-script-control \' v-bind:parameters=\"parametersList(\'setDataScript\')\" v-bind:typekey=\"typeKey\" subkey=\"setDataScript\"></flow-js-editor>\r\n</el-form-item> \r\n</el-tab-pane>\r\n<el-tab-pane  name=\"id_check\"  label=\"校验\">\r\n     <el-form-item  class=\"form-group\"  label=\"校验类型\"  prop=\"checkValueType\">\r\n         ");
+                WriteLiteral("\t\t\t\r\n</el-form-item>\r\n<el-form-item  class=\"form-group\" v-if=\"formData.setDataType==\'custom\'\"  label=\"设置数据脚本\"  prop=\"setDataScript\">\r\n                    <flow-js-editor sname=\"设置数据脚本\" id=\'id_setDataScript\' v-model=\"formData.setDataScript\" class=\'script-edit zm-form-script-control \' v-bind:parameters=\"parametersList(\'setDataScript\')\" v-bind:typekey=\"typeKey\" subkey=\"setDataScript\"></flow-js-editor>\r\n</el-form-item> \r\n</el-tab-pane>\r\n<el-tab-pane  name=\"id_check\"  label=\"校验\">\r\n     <el-form-item  class=\"form-group\"  label=\"校验类型\"  prop=\"checkValueType\">\r\n         ");
 #nullable restore
 #line 573 "/Views/FreeController/dataProcessEdit.cshtml"
     // checkValueType decides how the check script runs; the function name input is hidden for
