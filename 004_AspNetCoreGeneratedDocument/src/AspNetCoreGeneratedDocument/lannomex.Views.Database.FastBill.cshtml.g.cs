@@ -328,7 +328,7 @@ namespace AspNetCoreGeneratedDocument
                 fields.push(field);
             }
   ");
-            WriteLiteral("          form.fields=fields;\r\n            var str=JSON.stringify(form);\r\n            var t = \"cmd=fastbill&sno=");
+            WriteLiteral("          form.fields=fields;\r\n            var str=encodeURIComponent(JSON.stringify(form));\r\n            var t = \"cmd=fastbill&sno=");
 #nullable restore
             Write(global::System.Text.Encodings.Web.JavaScriptEncoder.Default.Encode(Convert.ToString(ViewData["sno"])));
 #line default
