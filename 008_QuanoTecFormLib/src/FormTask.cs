@@ -66,7 +66,7 @@ namespace QuanoTec.FormLib
 
                             new CPF.Controls.ComboBox
                             {
-                                Commands={{"SelectionChanged","tabMain_SelectedIndexChanged",null,CommandParameter.EventArgs,CommandParameter.EventSender } },
+                                Commands={{"SelectionChanged","tabMain_SelectedIndexChanged",null,CommandParameter.EventSender,CommandParameter.EventArgs } },
                                 Height=29,Width=158,MarginLeft=67,
                                 Bindings={{"Items","TaskStateDisplayList"},{"SelectedIndex","tabMainSelectedIndex"}
                                 }

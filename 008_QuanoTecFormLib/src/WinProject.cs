@@ -102,8 +102,8 @@ namespace QuanoTec.FormLib
 									"SelectionChanged",
 									"ProjectState_SelectedIndexChanged",
 									null,
-									CommandParameter.EventArgs,
-									CommandParameter.EventSender
+									CommandParameter.EventSender,
+									CommandParameter.EventArgs
 								} },
 								Height = 29,
 								Width = 158,

@@ -97,8 +97,8 @@ namespace QuanoTec.FormLib.CommonTools
                 "SelectionChanged",
                 "tabMain_SelectedIndexChanged",
                 (System.Func<UIElement, UIElement>) null,
-                CommandParameter.EventArgs,
-                CommandParameter.EventSender
+                CommandParameter.EventSender,
+                CommandParameter.EventArgs
               }
             },
             Height = (FloatField) 29,

@@ -35,7 +35,7 @@ new DataGridTemplateColumn{Header="操作",Binding=new DataGridBinding(nameof(Sy
 },Classes="widget"},
 				new Panel{Width=460,MarginRight=20,MarginTop=8,Height=38,Classes="oneLine",IsGroup=true,Children={
 				new TextBlock{Classes="label",Text="数据库比较类型：",MarginLeft=7},
-				new ComboBox{Height=29,MarginLeft=67,Width=158,Bindings={{"Items",nameof(FormDBCompareModel.CompareTypeDisplayList)},{"SelectedIndex",nameof(FormDBCompareModel.tabMainSelectedIndex)}},Commands={{"SelectionChanged",nameof(FormDBCompareModel.tabMain_SelectedIndexChanged),CommandParameter.EventArgs,CommandParameter.EventSender}}},
+				new ComboBox{Height=29,MarginLeft=67,Width=158,Bindings={{"Items",nameof(FormDBCompareModel.CompareTypeDisplayList)},{"SelectedIndex",nameof(FormDBCompareModel.tabMainSelectedIndex)}},Commands={{"SelectionChanged",nameof(FormDBCompareModel.tabMain_SelectedIndexChanged),CommandParameter.EventSender,CommandParameter.EventArgs}}},
 				new Button{Content="批量比较",Commands={{"Click","btn_MutiCompare_Click",this}},MarginLeft=350,Height=34,Width=89}
 				}}
 				}},new UIElement[] {}) );
