@@ -401,21 +401,25 @@ namespace QuanoTec.FormLib.CommonTools
 
             string funParamString = "." + funName + "(" + string.Join(",", funParamList) + ");";
 
-            string retTypeString = retType + " ret";
+            string retTypeString = retType == "void" ? "" : retType + " ret=";
             // Example: with ClassName "DateTimeUtil" and "public int GetCount()", this emits "int
             // ret=table.CurData.GetCount();" after casting target to DateTimeUtilObject.
             if (isStatic)
             {
-                sbfun.AppendLine(retTypeString + "=" + className + funParamString);
+                sbfun.AppendLine(retTypeString + className + funParamString);
             }
             else
             {
                 sbfun.AppendLine(className + "Object table=target as " + className + "Object;");
-                sbfun.AppendLine(retTypeString + "=table.CurData" + funParamString);
+                sbfun.AppendLine(retTypeString + "table.CurData" + funParamString);
             }
             // Only int and string returns are wrapped through this.Global.<Type>Class. Every other
             // type goes through <Type>Constructor.NewObject.
-            if (isInnerData)
+            if (retType == "void")
+            {
+                sbfun.AppendLine(@"return null;");
+            }
+            else if (isInnerData)
             {
                 sbfun.AppendLine(@"return this.Global." + this.GetGlobalClassName(retInnerType) + @"Class.New(ret);");
             }
@@ -528,6 +532,10 @@ namespace QuanoTec.FormLib.CommonTools
                     fundef = fundef.Replace("static ", "");
                 }
                 string[] funDefParts = fundef.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (funDefParts.Length < 2)
+                {
+                    return false;
+                }
                 // At least two words must remain before "(": the return type, then the name.
                 funName = funDefParts[funDefParts.Length - 1];
                 retType = funDefParts[funDefParts.Length - 2];
