@@ -220,6 +220,7 @@ new DataGridTemplateColumn{Header="操作",Binding=new DataGridBinding(nameof(Sy
 				{
 					sbMsg.Append(ex.ToString());
 					MessageBox.Show(sbMsg.ToString());
+					taskShowForm.closeWin(win);
 				}
 			};
 			taskShowForm.ShowDialogSync(win);
