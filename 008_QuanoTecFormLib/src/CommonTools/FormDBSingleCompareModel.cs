@@ -50,7 +50,10 @@ class FormDBSingleCompareModel : CpfObject
         List<SysSetColumn> colNotSamelist = new List<SysSetColumn>();
         // Fills the four lists. The codes 0 to 3 below mean same, differing, source-only and
         // destination-only. The order of these calls is the grid's row order.
-        DoDbSingleCompare(srcDatabase, dstDatabase, dBCompareModel.Name,onlyInSrclist, onlyInDstlist, colSamelist, colNotSamelist,sbrWrong);
+        if (!DoDbSingleCompare(srcDatabase, dstDatabase, dBCompareModel.Name,onlyInSrclist, onlyInDstlist, colSamelist, colNotSamelist,sbrWrong))
+        {
+            MessageBox.Show(sbrWrong.ToString());
+        }
         allDBSingleCompareList = new Collection<SysDBSingleCompareModel>();
         AddToAllCompareList(colSamelist, 0);
         AddToAllCompareList(colNotSamelist, 1); 
@@ -74,7 +77,10 @@ class FormDBSingleCompareModel : CpfObject
         List<SysSetColumn> onlyInDstlist = new List<SysSetColumn>();
         List<SysSetColumn> colSamelist = new List<SysSetColumn>();
         List<SysSetColumn> colNotSamelist = new List<SysSetColumn>();
-        DoDbSingleCompare(srcDatabase, dstDatabase, itemName, onlyInSrclist, onlyInDstlist, colSamelist, colNotSamelist, sbrMsg);
+        if (!DoDbSingleCompare(srcDatabase, dstDatabase, itemName, onlyInSrclist, onlyInDstlist, colSamelist, colNotSamelist, sbrMsg))
+        {
+            return false;
+        }
         // Returns true only when all three difference lists are empty; matching columns never
         // affect the result. Messages accumulate in sbrMsg.
         if (onlyInSrclist.Count > 0)
@@ -92,11 +98,15 @@ class FormDBSingleCompareModel : CpfObject
         return true;
     }
 
-    public static void DoDbSingleCompare(SysSetDatabase srcDatabase, SysSetDatabase dstDatabase, string itemName, List<SysSetColumn> onlyInSrclist, List<SysSetColumn> onlyInDstlist, List<SysSetColumn> colSamelist, List<SysSetColumn> colNotSamelist, StringBuilder sbrMsg)
+    public static bool DoDbSingleCompare(SysSetDatabase srcDatabase, SysSetDatabase dstDatabase, string itemName, List<SysSetColumn> onlyInSrclist, List<SysSetColumn> onlyInDstlist, List<SysSetColumn> colSamelist, List<SysSetColumn> colNotSamelist, StringBuilder sbrMsg)
     {
 
         SysSetTable srcSetTable = FillTableBySchema(srcDatabase, itemName, sbrMsg);
         SysSetTable dstSetTable = FillTableBySchema(dstDatabase, itemName, sbrMsg);
+        if (srcSetTable == null || dstSetTable == null)
+        {
+            return false;
+        }
 
 
 
@@ -137,6 +147,7 @@ class FormDBSingleCompareModel : CpfObject
                 onlyInDstlist.Add(col);
             }
         }
+        return true;
     }
 
     private static SysSetTable FillTableBySchema(SysSetDatabase database, String pyTablename, StringBuilder sbrMsg)
