@@ -380,10 +380,25 @@ namespace QuanoTec.FormLib.CommonTools
             // These indexes come straight from the combo boxes; each category and master index is
             // relative to its app's filtered list.
             SysSetting tableApp = AllSysSettingList[this.TableAppSelectIndex];
+            if (this.TableCategorySelectIndex < 0 || this.TableCategorySelectIndex >= SysCategoryByApp(this.AllSysCategoryList, tableApp.SNO).Count)
+            {
+                MessageBox.Show("没有可用的分类", window: null);
+                return;
+            }
             SysCategory tableCategory = getSysCategoryByIndex(this.AllSysCategoryList, tableApp.SNO, this.TableCategorySelectIndex);
             SysSetting formApp = AllSysSettingList[this.FormAppSelectIndex];
+            if (this.FormCategorySelectIndex < 0 || this.FormCategorySelectIndex >= SysCategoryByApp(this.AllSysCategoryList, formApp.SNO).Count)
+            {
+                MessageBox.Show("没有可用的分类", window: null);
+                return;
+            }
             SysCategory fromCategory = getSysCategoryByIndex(this.AllSysCategoryList, formApp.SNO, this.FormCategorySelectIndex);
 
+            if (this.MasterSelectedIndex < 0 || this.MasterSelectedIndex >= SysMasterToListString(this.AllSysMasterList, formApp.SNO).Count)
+            {
+                MessageBox.Show("没有可用的母版", window: null);
+                return;
+            }
             SysMaster formMaster = getSysMasterByIndex(this.AllSysMasterList, formApp.SNO, this.MasterSelectedIndex);
 
             SysSetDatabase targetDatabase = null;
