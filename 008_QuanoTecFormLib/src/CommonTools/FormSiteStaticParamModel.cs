@@ -239,7 +239,7 @@ namespace QuanoTec.FormLib.CommonTools
         private int FindColumnIndexByName(List<SysSetColumn> columnList, string colName)//找某个字段的INDEX
         {
             int index = 0;
-            foreach (SysSetColumn col in columnList)
+            foreach (SysSetColumn col in columnList ?? new List<SysSetColumn>())
             {
                 if (col.PhysicalColumnName == colName)
                 {
@@ -255,7 +255,7 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         private string GetColumnNameByIndex(List<SysSetColumn> columnList, int index)
         {
-            if (columnList.Count > 0 && index >= 0 && columnList.Count > index)
+            if (columnList != null && columnList.Count > 0 && index >= 0 && columnList.Count > index)
             {
                 return columnList[index].PhysicalColumnName;
             }
@@ -516,7 +516,7 @@ namespace QuanoTec.FormLib.CommonTools
             if (GenSelectedDate.HasValue)
             {
                 string sdate = GenSelectedDate.Value.ToString("yyyy-MM-dd");
-                saveParamItem.SetValue("GenTypeDate", GenSelectedDate);
+                saveParamItem.SetValue("GenTypeDate", sdate);
             }
 
             saveParamItem.SetValue("notes", Note);
