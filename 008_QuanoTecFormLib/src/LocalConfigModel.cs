@@ -352,6 +352,8 @@ internal class LocalConfigModel : CpfObject
         DefaultPathApp = localConfig.DefaultPathApp;
         DefaultPathRn = localConfig.DefaultPathRn;
         DefaultPathWebApp = localConfig.DefaultPathWebApp;
+        DefaultPathElectron = localConfig.DefaultPathElectron;
+        DefaultPathUniApp = localConfig.DefaultPathUniApp;
     }
 
     //保存本地化配置文件
@@ -372,6 +374,8 @@ internal class LocalConfigModel : CpfObject
         localConfig.DefaultPathApp = DefaultPathApp;
         localConfig.DefaultPathRn = DefaultPathRn;
         localConfig.DefaultPathWebApp = DefaultPathWebApp;
+        localConfig.DefaultPathElectron = DefaultPathElectron;
+        localConfig.DefaultPathUniApp = DefaultPathUniApp;
     }
     /// <summary>
     /// 生产模式-选中某个元素
