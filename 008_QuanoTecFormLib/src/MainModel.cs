@@ -303,7 +303,7 @@ namespace QuanoTec.FormLib
         }
         internal void btn_CustomClass_Click(object sender)
         {
-            GenCodeCore(LoadGenDataType.CustomCss, "", "AllWorkFlows");
+            GenCodeCore(LoadGenDataType.CustomCss, "", "CustomCss");
         }
 
         internal bool CanGenCode { get; set; }
