@@ -90,7 +90,7 @@ namespace QuanoTec.FormLib
         }
 
 
-        [Computed(nameof(PackageType))]
+        [Computed(nameof(PackageType), nameof(IconType))]
         internal Visibility AppPluginExecBtnVisibility
         {
             get
