@@ -326,6 +326,7 @@ namespace QuanoTec.FormLib.Tests
                         table.FunName = hash.GetStringValue(key);
                         break;
                     case "Notes":
+                    case "备注":
                         table.Notes = hash.GetStringValue(key);
                         break;
                 }
