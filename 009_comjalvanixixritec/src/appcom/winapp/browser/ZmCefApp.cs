@@ -158,8 +158,8 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             Dictionary<string, string> dict = new Dictionary<string, string>();
 
             string urlStr = GetDesignSchemeUrl();
-            // Dictionary.Add throws on a duplicate key. If DomainDesign equals DomainRun, or
-            // either equals one of these page addresses, LoadData stops with an ArgumentException.
+            // Dictionary.Add throws on a duplicate key. If DomainDesign equals one of these page
+            // addresses, LoadData stops with an ArgumentException.
             dict.Add($"{urlStr}/ConfigTime/Default.aspx", "默认首页");
             dict.Add($"{urlStr}/ConfigTime/Form.aspx", "设计表单页");
             dict.Add($"{urlStr}/ConfigTime/Table.aspx", "设计表实体页");
@@ -167,7 +167,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             string design = configdata.GetStringValue("DomainDesign");
             string run = configdata.GetStringValue("DomainRun");
             dict.Add(design, "设计端首页");
-            dict.Add(run, "运行端首页");
+            if (!dict.ContainsKey(run)) dict.Add(run, "运行端首页");
             HomeDesign = design;
             HomeRun = run;
             DefaultAddUrlList = dict; //url和地址栏显示的地址
