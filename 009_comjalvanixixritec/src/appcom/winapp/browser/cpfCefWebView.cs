@@ -65,13 +65,13 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             {
                 cc.Expires = DateTime.Now.AddSeconds(second);
             }
-            cm.SetCookie("http://" + domain, cc, null);
+            cm.SetCookie("http://" + (domain.Length > 0 ? domain.TrimStart('.') : this.Uri.Host), cc, null);
         }
         public override void ExpireCookie(string cookieName)
         {
             CefCookieManager cm = CefRequestContext.GetGlobalContext().GetCookieManager(null);
-            // With a null URL, deletion is not limited to one host.
-            cm.DeleteCookies(null, cookieName, null);
+            // Deletion is limited to cookies that apply to this request's URI.
+            cm.DeleteCookies(this.Uri.OriginalString, cookieName, null);
         }
 
         public override string GetCookie(string cookieName)
