@@ -80,7 +80,7 @@ namespace com.jalvanix.ixritec.cpfcef
                     }
 
                     // A body is read only for POST. Any other method passes a null bodyData.
-                    if (newMethod == "POST")
+                    if (newMethod == "POST" && request.Content != null)
                     {
 
                         var requestContent = request.Content;
@@ -128,7 +128,15 @@ namespace com.jalvanix.ixritec.cpfcef
 
         private async void CoreWebView2_WebMessageReceived(object sender, CoreWebView2WebMessageReceivedEventArgs e)
         {
-            string webMessage = e.TryGetWebMessageAsString();
+            string webMessage;
+            try
+            {
+                webMessage = e.TryGetWebMessageAsString();
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             // Empty messages get no reply.
             if (String.IsNullOrEmpty(webMessage)) { 
                 return;
