@@ -140,6 +140,25 @@ namespace com.jalvanix.ixritec.cpfcef
                         }
                     }
                     break;
+                case CollectionChangedAction.Clear:
+                    if (headerPanel)
+                    {
+                        foreach (var tab in headerPanel.Children.OfType<MutiTabItem>().ToList())
+                        {
+                            headerPanel.Children.Remove(tab);
+                            if (tab.ContentElement != null)
+                            {
+                                contentPanel.Children.Remove(tab.ContentElement);
+                            }
+                            tab.MouseDown -= Item_MouseDown;
+                            tab.PropertyChanged -= TabItem_PropertyChanged;
+                        }
+                        if (SelectedIndex >= items.Count)
+                        {
+                            SelectedIndex = items.Count - 1;
+                        }
+                    }
+                    break;
             }
 
             // Echoes internal changes back to the collection given to Items; isUpdateOld is set
@@ -332,7 +351,7 @@ namespace com.jalvanix.ixritec.cpfcef
                 {
                     old.CollectionChanged -= Value_CollectionChanged;
                 }
-                old = value;
+                old = null;
                 // Assigning null empties the tabs and leaves no outside collection to mirror.
                 if (value == null)
                 {
@@ -342,6 +361,7 @@ namespace com.jalvanix.ixritec.cpfcef
                 {
                     items.Clear();
                     items.AddRange(value);
+                    old = value;
                     value.CollectionChanged += Value_CollectionChanged;
                 }
             }
