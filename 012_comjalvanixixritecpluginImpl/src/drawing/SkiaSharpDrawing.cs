@@ -23,7 +23,7 @@ namespace com.jalvanix.ixritec.pluginImpl.drawing
                 new QrCode(content, new Vector2Slim(256, 256), SkiaSharp.SKEncodedImageFormat.Png)
                 .GenerateImage(ms, true, ECCLevel.L);
 
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
 
         }
@@ -104,7 +104,7 @@ namespace com.jalvanix.ixritec.pluginImpl.drawing
             // 创建一个新的调整大小的图像
             using (var resizedBitmap = originalBitmap.Resize(new SkiaSharp.SKImageInfo(width, height), SkiaSharp.SKFilterQuality.Medium))
             using (var image = SkiaSharp.SKImage.FromBitmap(resizedBitmap))
-            using (var imageStream = System.IO.File.OpenWrite(thumbnailPath))
+            using (var imageStream = System.IO.File.Create(thumbnailPath))
             {
                 // 编码为 PNG 格式
                 image.Encode(SkiaSharp.SKEncodedImageFormat.Png, 75).SaveTo(imageStream);
