@@ -464,11 +464,12 @@ public class NPOIExcel : IExcel
                 else
                     SetCellValueByDataType(cell, GetColDataType(configs, key), key, item); // 按数据类型设置单元格的值
 
-                // A fresh style and font is made for every cell. It is attached only when at least
-                // one property applied, so cells with no configured style keep the workbook
-                // default.
-                var cellStyle = workbook.CreateCellStyle();
-                var cellFont = workbook.CreateFont();
+                // A fresh style and font is made for every cell that has any style configured. It is
+                // attached only when at least one property applied, so cells with no configured
+                // style keep the workbook default.
+                var hasCellStyle = HasAnyCellStyle(configs, isFirstRow, index, key);
+                var cellStyle = hasCellStyle ? workbook.CreateCellStyle() : workbook.GetCellStyleAt(0);
+                var cellFont = hasCellStyle ? workbook.CreateFont() : workbook.GetFontAt(0);
                 var isFontStyle = false;
                 var isCellStyle = false;
                 // 字体颜色
@@ -604,6 +605,20 @@ public class NPOIExcel : IExcel
         return result;
     }
 
+    // 是否配置了任何单元格样式
+    private bool HasAnyCellStyle(ZmHash configs, bool isHead, int rowIndex, string colKey)
+    {
+        foreach (var propKey in new[]
+                 {
+                     fontColor, foregroundColor, verticalAlignment, horizontalAlignment, borderLeft, borderRight,
+                     borderTop, borderBottom
+                 })
+            if (!string.IsNullOrEmpty(GetCellStringStyleByKey(configs, isHead, rowIndex, colKey, propKey)))
+                return true;
+        return GetCellBoolStyleByKey(configs, isHead, rowIndex, colKey, fontWeight) ||
+               GetCellIntStyleByKey(configs, isHead, rowIndex, colKey, fontSize) > 0;
+    }
+
     // 按数据类型设置值
     private void SetCellValueByDataType(ICell cell, string dataType, string key, ZmHash hash)
     {
@@ -629,13 +644,14 @@ public class NPOIExcel : IExcel
     private void SetFontColor(IWorkbook workbook, ICellStyle cellStyle, IFont font, string colorStr)
     {
         var rgb = ColorStringToBytes(colorStr);
-        // HSSF cells refer to colours by palette index, so the RGB is written into the custom
-        // palette and the index found for it is stored in the font.
+        // HSSF cells refer to colours by palette index, so the index of the RGB in the custom
+        // palette, or of its nearest palette colour, is stored in the font.
         if (workbook is HSSFWorkbook hssfWorkbook)
         {
             var palette = hssfWorkbook.GetCustomPalette();
             palette.SetColorAtIndex(0, rgb[0], rgb[1], rgb[2]);
-            var color = palette.FindColor(rgb[0], rgb[1], rgb[2]); //得到HSSFColor对象
+            var color = palette.FindColor(rgb[0], rgb[1], rgb[2]) ??
+                        palette.FindSimilarColor(rgb[0], rgb[1], rgb[2]); //得到HSSFColor对象
             font.Color = color.Indexed;
         }
         else
@@ -658,7 +674,8 @@ public class NPOIExcel : IExcel
             cellStyle.FillPattern = FillPattern.SolidForeground; // 设置单元格背景颜色（必须设置单元格底色属性）
             var palette = hssfWorkbook.GetCustomPalette();
             palette.SetColorAtIndex(0, rgb[0], rgb[1], rgb[2]);
-            var color = palette.FindColor(rgb[0], rgb[1], rgb[2]); //得到HSSFColor对象
+            var color = palette.FindColor(rgb[0], rgb[1], rgb[2]) ??
+                        palette.FindSimilarColor(rgb[0], rgb[1], rgb[2]); //得到HSSFColor对象
             cellStyle.FillForegroundColor = color.Indexed;
         }
         else
