@@ -130,12 +130,19 @@ namespace com.jalvanix.ixritec.pluginImpl.word
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(path);
             ZmHash parentHash = new ZmHash();
+            parentHash.Add("text", "示例crm客户资源管理系统");
+            parentHash.Add("code", "crm");
+            ZmHashList rootChilds = new ZmHashList();
             foreach (XmlNode childNode in xmlDoc.DocumentElement.ChildNodes)
             {
-                parentHash.Add("text", "示例crm客户资源管理系统");
-                parentHash.Add("code", "crm");
-                ProcessSubNode(parentHash, childNode.ChildNodes, 1);
+                ZmHash groupHash = new ZmHash();
+                ProcessSubNode(groupHash, childNode.ChildNodes, 1);
+                foreach (ZmHash groupChild in groupHash.GetHashListValue("childs"))
+                {
+                    rootChilds.Add(groupChild);
+                }
             }
+            parentHash.Add("childs", rootChilds);
 
 
 
@@ -271,7 +278,7 @@ namespace com.jalvanix.ixritec.pluginImpl.word
             temptitleRPr.AddNewSz().val = ((ulong)40);
             temptitleRPr.AddNewSzCs().val = ((ulong)40);
 
-            titleRun.GetCTR().AddNewRPr().AddNewB().val = (true);
+            temptitleRPr.AddNewB().val = (true);
             titleRun.SetText("设计方案"+ "1086000");
 
 
@@ -668,7 +675,7 @@ namespace com.jalvanix.ixritec.pluginImpl.word
                 int fontSizeByLevel = GetFontSizeByLevel(iLevel);
                 temptitleRPr.AddNewSz().val = ((ulong)fontSizeByLevel);
                 temptitleRPr.AddNewSzCs().val = ((ulong)fontSizeByLevel);
-                r2.GetCTR().AddNewRPr().AddNewB().val = true;
+                temptitleRPr.AddNewB().val = true;
 
             }
 
