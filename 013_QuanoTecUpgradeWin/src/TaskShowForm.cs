@@ -202,19 +202,20 @@ namespace QuanoTec.UpgradeWin
         }
 
         /// <summary>
-        /// Called from the worker thread. Only the slider update goes through the main thread; each
+        /// Called from the worker thread. The slider and text updates go through the main thread; each
         /// call appends the message and writes the whole accumulated text to the log.
         /// </summary>
         private void FromLogWriter(LogType logType,string Msg,int percent)
         {
+            sb.AppendLine(Msg);
+            string text = sb.ToString();
             Dispatcher.MainThread.Invoke(() =>
             {
                 // Expected within 0 to 100, the slider's range.
                 SliderValue = percent;
+                MsgText = text;
             });
-            sb.AppendLine(Msg);
-            MsgText= sb.ToString();
-            LogHelper.Write(MsgText);
+            LogHelper.Write(text);
         }
     }
 
