@@ -34,7 +34,7 @@ namespace QuanoTec.UpgradeConsole
                 return 1;
             }
 
-            return 1;
+            return 0;
         }
 
         /// <summary>
