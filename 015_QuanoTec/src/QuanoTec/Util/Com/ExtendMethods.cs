@@ -18,7 +18,7 @@ namespace QuanoTec.Util.Com
             // Null or empty text writes nothing.
             if (!string.IsNullOrEmpty(text))
             {
-                response.WriteAsync(text);
+                response.WriteAsync(text).GetAwaiter().GetResult();
             }
         }
 
