@@ -60,6 +60,7 @@ namespace QuanoTec.WebStart.Common
         private async Task Handle(ZmHash connectSession, WebSocket webSocket, HttpContext context)
         {
             WebSocketBase.AddConnectSession(connectSession);
+            try {
             _logger.LogInformation("Websocket client added.");
             if (Global.AppEnvironment.SetCurProjectByDomain(LannoMexRequest.CreateByHttpContext(context))) {
                 string globalId = "zh-CN";
@@ -73,6 +74,7 @@ namespace QuanoTec.WebStart.Common
                 }
                 byte[]? buffer = null;
                 WebSocketReceiveResult? result = null;
+                List<byte> msgBytes = new List<byte>();
                 do {
                     buffer = new byte[1024];
                     var segment = new ArraySegment<byte>(buffer);
@@ -80,9 +82,13 @@ namespace QuanoTec.WebStart.Common
 
                     if (result.MessageType == WebSocketMessageType.Text) {
                         if (result.CloseStatus == null) {
-                            // 处理接收到的文本消息
-                            string message = Encoding.UTF8.GetString(buffer, 0, result.Count);
-                            QuanoTec.Sys.Formula.FormularForm.CallWebSocketFunction(_dictJSName, dataWebSocket, "onTextMessage", connectSession, message);
+                            msgBytes.AddRange(new ArraySegment<byte>(buffer, 0, result.Count));
+                            if (result.EndOfMessage) {
+                                // 处理接收到的文本消息
+                                string message = Encoding.UTF8.GetString(msgBytes.ToArray());
+                                msgBytes.Clear();
+                                QuanoTec.Sys.Formula.FormularForm.CallWebSocketFunction(_dictJSName, dataWebSocket, "onTextMessage", connectSession, message);
+                            }
                         }
                     }
                     buffer = null;
@@ -90,7 +96,9 @@ namespace QuanoTec.WebStart.Common
                 dataWebSocket = null;
                 _dictJSName = null;
             }
+            } finally {
             WebSocketBase.RemoveConnectSession(connectSession);
+            }
             _logger.LogInformation("Websocket client closed.");
         }
     }
