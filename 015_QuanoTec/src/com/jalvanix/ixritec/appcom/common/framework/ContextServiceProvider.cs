@@ -52,7 +52,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 		{
 			return GetServiceProvider().GetServices(t);
 		}
-		System.Threading.ThreadLocal<IServiceProvider> threadLocalServiceProvider;
+		System.Threading.ThreadLocal<IServiceProvider> threadLocalServiceProvider = new System.Threading.ThreadLocal<IServiceProvider>();
 
 		/// <summary>
 		/// The lookup order is the scope's provider held in the thread-local, then the request
@@ -89,9 +89,8 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
 		private IServiceScope ProcessServiceScope(IServiceScope serviceScope)
 		{
-			// A new ThreadLocal replaces any earlier one, so the scope's provider is seen only on
+			// The scope's provider is stored in the shared ThreadLocal, so it is seen only on
 			// the thread that called CreateScope.
-			threadLocalServiceProvider = new System.Threading.ThreadLocal<IServiceProvider>();
 			threadLocalServiceProvider.Value = serviceScope.ServiceProvider;
 			return serviceScope;
 		}
@@ -105,7 +104,6 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 			{
 				threadLocalServiceProvider.Value = null;
 			}
-			threadLocalServiceProvider = null;
 		}
 	}
 }
