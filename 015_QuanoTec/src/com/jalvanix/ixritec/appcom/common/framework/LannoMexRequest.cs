@@ -87,7 +87,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
         public override void ResponseWriteBytes(byte[] bytes, int start, int length)
         {
-            Response.Body.WriteAsync(bytes, start, length);
+            Response.Body.WriteAsync(bytes, start, length).Wait();
         }
 
         public override string getRequestPathAndQuery()
@@ -259,7 +259,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         }
         public override string QueryHeaderString(string key)
         {
-            return (string)Response.Headers[key];
+            return (string)Request.Headers[key];
         }
 
         /// <summary>
