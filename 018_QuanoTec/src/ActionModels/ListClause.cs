@@ -118,9 +118,10 @@ namespace ActionModels
         internal override void BuildAttributes(App.Export.ModelResolver resolver)
         {
             base.BuildAttributes(resolver);
-            // Resets the entry limit to 0. Saving afterwards stores 0, and a later OnLoadTail
-            // without OnLoad would read 0 entries.
-            this.SetMaxEntries(0);
+            // Resets the entry limit to 0 only when there are no entries, so existing entries
+            // are still saved and read back.
+            if (this.GetEntries() == null || this.GetEntries().Count == 0)
+                this.SetMaxEntries(0);
             resolver.resolved = true;
         }
         internal override string DefaultTitle
