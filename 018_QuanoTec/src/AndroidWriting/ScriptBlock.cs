@@ -45,6 +45,6 @@ internal class ScriptBlock : NamedTwoValueNode
             js.WriteString("数据处理.记录添加条件(\"" + type + "\", _");
         }
 
-        js.WriteString("_);");
+        js.WriteString(");");
     }
 }
