@@ -279,7 +279,7 @@ namespace AndroidWriting
             this.Fields = this.ReadChildList<Nodes.FieldDefinition>(data, Core2.ResourceKeys.bkor());
             this.Relations = this.ReadChildList<Nodes.RelationConfig>(data, Core2.ResourceKeys.bulk());
 
-            this.SetTitle2(data.GetStringValue(Core2.ResourceKeys.akrg()));
+            this.SetTitle2(this.ReadString(data, Core2.ResourceKeys.akrg()));
             this.SetSubtitle(data.GetStringValue(Core2.ResourceKeys.assu()));
         }
 
