@@ -800,13 +800,13 @@ namespace App.Caching
             c.WriteLine();
             c.WriteTypedStatement(now1, backNow2, null, null);
             // Null or empty orthers leave just the bare declaration. Otherwise each item's
-            // validValue initialises a bjuh+now variable, which is then passed to ajbf on the
+            // validValue initialises its own bjuh+now variable, which is then passed to ajbf on the
             // object with bjuh as the first argument.
             if (this.itemBlock != null && this.itemBlock.entries != null && this.itemBlock.entries.Count > 0)
             {
                 foreach (ListItem item in this.itemBlock.entries)
                 {
-                    string orthers = String.Concat(ResourceKeys.bjuh(), now);
+                    string orthers = i.GetUniqueName(String.Concat(ResourceKeys.bjuh(), now));
                     c.WriteLine();
                     c.WriteTypedDeclaration(orthers, ResourceKeys.ajaf());
                     c.WriteTypeSeparator();
@@ -905,9 +905,10 @@ namespace App.Caching
             }
             else if (mode == ResourceKeys.bzpt() || mode == ResourceKeys.bzpu() || mode == ResourceKeys.bzqa() || mode == ResourceKeys.bzqb())
             {
-                // This group renames the entry to bxmz of type aqhd and returns option itself.
+                // This group renames the entry to bxmz of type aqhd. Only bzpt and bzqa build a
+                // new variable; bzpu and bzqb return option itself.
                 name = option; backNow = ResourceKeys.bxmz(); backNow1 = ResourceKeys.aqhd();
-                if (mode == ResourceKeys.bzpw() || mode == ResourceKeys.bzpy())
+                if (mode == ResourceKeys.bzpt() || mode == ResourceKeys.bzqa())
                 {
                     name = method + ResourceKeys.bzqc() + now; c.WriteLine(); c.WriteTypedStatement(name, backNow1, null, null);
                     if (!String.IsNullOrEmpty(option))
