@@ -1258,7 +1258,7 @@ namespace App.Codegen
             this.ApplyRatioSide(scriptKey, key, ratio, ratio.IsVisible, position, size, text, values, ResourceKeys.apfj(), ResourceKeys.amhl());
             this.ApplyRatioSide(scriptKey, key, ratio, ratio.IsRequired, position, size, text, values, ResourceKeys.awcy(), ResourceKeys.bjlu());
             this.ApplyRatioSide(scriptKey, key, ratio, ratio.IsLocked, position, size, text, values, ResourceKeys.atwf(), ResourceKeys.aiio());
-            this.ApplyRatioSide(scriptKey, key, ratio, ratio.IsEditable, position, size, text, values, ResourceKeys.apfj(), ResourceKeys.aijb());
+            this.ApplyRatioSide(scriptKey, key, ratio, ratio.IsEditable, position, size, text, values, ResourceKeys.awcz(), ResourceKeys.aijb());
         }
 
         /// <summary>
