@@ -21,6 +21,7 @@ internal class LinkAttr:BaseAttr
         JsonHelper2.AddString(options, this.Mode, owner, ResourceKeys.anfy());
         JsonHelper2.AddString(options, this.Value, owner, ResourceKeys.akni());
         JsonHelper2.AddString(options, this.Code, owner, ResourceKeys.bkco());
+        JsonHelper2.AddString(options, this.Extra, owner, ResourceKeys.akso());
     }
 
     /// <summary>
