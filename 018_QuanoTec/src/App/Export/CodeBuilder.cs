@@ -381,7 +381,7 @@ namespace App.Export
                 return;
             }
             //{lstn: o.onClick}情况
-            if (lstn)
+            if (lstn && _PropDes != null)
             {
                 // Writes two lines: a declaration built from the description's text and title,
                 // then the assignment that refers to it.
