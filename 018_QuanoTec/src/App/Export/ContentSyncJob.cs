@@ -441,9 +441,12 @@ namespace App.Export
                         throw new Exception(ResourceKeys.ajyd());
                     }
                     string za = q.GetStringValue(ResourceKeys.ajxu());
-                    // Writes the record's ajxu value into a file at the local path derived from
-                    // that value.
-                    WriteTextFile(BuildLocalPath(za, ResourceKeys.bbkk(), ResourceKeys.ahpr()), za);
+                    // Writes the record's ajxu value, when present, into a file at the local path
+                    // derived from that value.
+                    if (!string.IsNullOrEmpty(za))
+                    {
+                        WriteTextFile(BuildLocalPath(za, ResourceKeys.bbkk(), ResourceKeys.ahpr()), za);
+                    }
                 }
             }
         }
