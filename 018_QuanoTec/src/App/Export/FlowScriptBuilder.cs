@@ -808,6 +808,10 @@ namespace App.Export
 
         private CodeNode BuildNode(IGetData data)
         {
+            if (data == null)
+            {
+                return null;
+            }
             string kind = data.GetStringValue(FlowKeys.awkf());
             // Reference nodes stand for their single successor and are replaced by it.
             if (kind == FlowKeys.aifp())
