@@ -6,15 +6,17 @@ namespace App.Export {
             System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetFormField> fieldList=new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetFormField>();
             // On success, fields holds the form fields keyed by name. They are kept as the pick
             // list that later drives the table columns.
-            if(!QuanoTec.Sys.Service.BasicInstance<Core.FormFieldReader>.Instance.TryGetFormFields(form.SerialNo,out fields,out fieldList,true,ref errors) && fields.Count>0) {
+            if(!QuanoTec.Sys.Service.BasicInstance<Core.FormFieldReader>.Instance.TryGetFormFields(form.SerialNo,out fields,out fieldList,true,ref errors)) {
                 return false;
             }
             content.PickList=fields;
             QuanoTec.Sys.Model.SysSetTable mainTable=null;
-            // The main table is keyed by the form's SearchFilter. When it is not found, MainTable
-            // stays unset, even though table building reads its ColumnList.
+            // The main table is keyed by the form's SearchFilter. When it is not found, loading
+            // fails, since table building reads its ColumnList.
             if(QuanoTec.Sys.Service.BasicInstance<Services.SetTableService>.Instance.FetchRecord(culture,new QuanoTec.Sys.Model.SysSetTable() { SerialNo=form.SearchFilter },out mainTable,ref errors)) {
                 content.MainTable=mainTable;
+            } else {
+                return false;
             }
             QuanoTec.Sys.Model.SysSetSubForm subFormQuery=new QuanoTec.Sys.Model.SysSetSubForm() { SubFormCode=form.SerialNo };
             System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetSubForm> subForms=null;
@@ -24,13 +26,14 @@ namespace App.Export {
                     formQuery.SerialNo=subForm.SubFormSNO;
                     QuanoTec.Sys.Model.SysSetForm subFormModel;
                     // Only sub-forms whose form record has RunAt 1 get content. Each is loaded
-                    // recursively with its own fields, main table and sub-forms. The recursive
-                    // result is not checked.
+                    // recursively with its own fields, main table and sub-forms. A sub-form whose
+                    // data fails to load is left out.
                     if(QuanoTec.Sys.Service.BasicInstance<Services.SetFormService>.Instance.FetchRecord(culture,formQuery,out subFormModel,ref errors) && subFormModel.RunAt==1) {
                         QuanoTec.Print.GenPrintViewContent subContent=new QuanoTec.Print.GenPrintViewContent();
                         subContent.setSubForm=subForm;
-                        this.LoadFormData(culture,subContent,subFormModel,errors);
-                        content.SubCodeContentList.Add(subContent);
+                        if(this.LoadFormData(culture,subContent,subFormModel,errors)) {
+                            content.SubCodeContentList.Add(subContent);
+                        }
                     }
                 }
             }
