@@ -73,14 +73,19 @@ namespace App.Export
             }
 
 
-            sbuilder.AppendLine(httpRsp.StatusCode.ToString());
-            sbuilder.AppendLine(httpRsp.Method);
-            sbuilder.AppendLine(httpRsp.Headers.ToString());
+            using (httpRsp)
+            {
+                sbuilder.AppendLine(httpRsp.StatusCode.ToString());
+                sbuilder.AppendLine(httpRsp.Method);
+                sbuilder.AppendLine(httpRsp.Headers.ToString());
 
 
-            StreamReader reader = new StreamReader(httpRsp.GetResponseStream(), Encoding.GetEncoding("utf-8"));
-            sbuilder.AppendLine(reader.ReadToEnd());
-            sbuilder.AppendLine("FINISH");
+                using (StreamReader reader = new StreamReader(httpRsp.GetResponseStream(), Encoding.GetEncoding("utf-8")))
+                {
+                    sbuilder.AppendLine(reader.ReadToEnd());
+                }
+                sbuilder.AppendLine("FINISH");
+            }
         }
 
         /// <summary>
