@@ -1641,11 +1641,11 @@ namespace App.Export
             {
                 // Each relation goes into two groups: as main under its main table's name, and as
                 // alias under its alias table's name.
-                if (groups.ContainsKey(relation.MainTable.Name))
+                if (relation.MainTable != null && groups.ContainsKey(relation.MainTable.Name))
                 {
                     groups[relation.MainTable.Name].Add(relation, true);
                 }
-                else
+                else if (relation.MainTable != null)
                 {
                     RelationGroup group = new RelationGroup();
                     group.Add(relation, true);
@@ -1847,7 +1847,7 @@ namespace App.Export
 
                     foreach (RelationMapping relation in relations)
                     {
-                        SysSetTable subTable = first.AliasSubTable;
+                        SysSetTable subTable = relation.AliasSubTable;
                         string lookupKey = ResourceKeys.bbee() + subTable.Name;
                         // Keys already emitted are skipped, so each sub table gets a single lookup
                         // chain even when several relations share it.
@@ -1873,7 +1873,7 @@ namespace App.Export
                         link.Children().Add(tableText);
                         ListNode list = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                         TextValueNode2 fieldText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
-                        fieldText.SetText(ResourceKeys.aiym() + first.TargetField + ResourceKeys.akne());
+                        fieldText.SetText(ResourceKeys.aiym() + relation.TargetField + ResourceKeys.akne());
                         NamedValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                         valueNode.SetValue(tableValue);
                         TextValueNode2 closeText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
@@ -1915,7 +1915,7 @@ namespace App.Export
                         OutputWriter output = FlowModelRegister._CreateShape(ResourceKeys.awup(), registry) as OutputWriter;
                         output.SetName(ResourceKeys.aklf());
                         TextValueNode2 message = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
-                        message.SetText(ResourceKeys.bbeg() + first.AliasTable.Alias + ResourceKeys.bbeh());
+                        message.SetText(ResourceKeys.bbeg() + relation.AliasTable.Alias + ResourceKeys.bbeh());
                         output.SetChild(message);
                         step.SetBody(output);
                         loop.ItemNode(step);
@@ -2764,7 +2764,7 @@ namespace App.Export
                         // and detail form, the last one in the list is kept.
                         foreach (SysSetSubForm subForm in subForms)
                         {
-                            if (subForm.SubFormCode == MainForm.SNO && subForm.SubFormSNO == DetailForm.SNO)
+                            if (MainForm != null && subForm.SubFormCode == MainForm.SNO && subForm.SubFormSNO == DetailForm.SNO)
                             {
                                 DetailSubFormLink = subForm;
                             }
