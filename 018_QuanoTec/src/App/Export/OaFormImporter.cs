@@ -385,14 +385,18 @@ namespace App.Export
 
         private static void FetchfomrInTable(TestImportOaContext context)
         {
-            foreach (var key in context.tableDics.Keys)
+            foreach (var key in context.tableDics.Keys.ToList())
             {
                 if (!DocDataContent.Current.formTable.ContainsKey(key))
                 {
                     //增加到管理表中
                     var tableColInfo = context.tableDics[key];
-                    // Assumes every loaded table has an entry in the template map. Tables whose
-                    // entry has no DataType are left out of the form set.
+                    // Tables with no entry in the template map, or whose entry has no DataType,
+                    // are left out of the form set.
+                    if (!context.TemplateInfoMap().ContainsKey(key))
+                    {
+                        continue;
+                    }
                     var aliasInfo = context.TemplateInfoMap()[key];
                     if (string.IsNullOrEmpty(aliasInfo.DataType))
                     {
