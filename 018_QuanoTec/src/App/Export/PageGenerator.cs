@@ -175,6 +175,7 @@ namespace App.Export
                 // the marker split, the scoped check and the LESS step.
                 if (pageType == FlowKeys.Search())
                 {
+                    isSearchPage = true;
                     var filterControls = d.GetStringValue(FlowKeys.xFilterControls());
                     ApplyStyle(d.GetStringValue(FlowKeys.xFilterButtons()), o, pageType);
                     ProcessTemplate(content, name, o, pageType);
