@@ -198,7 +198,7 @@ namespace App.Export
             pokes.AddRange(new List<string>() { FlowKeys.bats(), FlowKeys.batt(), FlowKeys.batu(), FlowKeys.batv(), FlowKeys.batw(), FlowKeys.batx(), FlowKeys.baty() });
             // The array order is the order in which RunPackages imports the packages.
             string[] arrPokes = pokes.ToArray();
-            OperateProject(pokeLocation, projectName, projectTitle, opPackageName, projectPort, ProjectBootstrap.InstallMode.Standard, delLogWriter, logContext.logBuilder, testProjkectPackages, testAppPackages,
+            OperateProject(pokeLocation, projectName, opPackageName, projectTitle, projectPort, ProjectBootstrap.InstallMode.Standard, delLogWriter, logContext.logBuilder, testProjkectPackages, testAppPackages,
                  arrPokes);
             int testLength = logContext.logBuilder.ToString().Length;
         }
