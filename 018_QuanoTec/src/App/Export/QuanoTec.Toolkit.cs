@@ -355,7 +355,7 @@ namespace App.Export
                 if (allRefFieldHash[field] >= 9)
                 {
                     allInterestingFields.Add(field);
-                    foreach (var filePath in allFileFieldlist[field])
+                    foreach (var filePath in allFileFieldlist.Where(kv => kv.Value.Contains(field)).Select(kv => kv.Key))
                     {
                         if (!allInterestingFiles.Contains(filePath))
                         {
