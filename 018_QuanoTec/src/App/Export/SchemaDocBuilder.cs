@@ -503,6 +503,8 @@ namespace App.Export
           TableDefinition tableDefinition = functionInfo[key];
           string tableName = key;
           SysSetTable table = SchemaDocBuilder.GetOrLoadTable(argsInfo, tableName);
+          if (table == null)
+            continue;
           SchemaDocBuilder.ApplyColumnAliases(argsInfo, tableName, table);
           SchemaDocBuilder.NormalizePrimaryKey(argsInfo, table);
           SchemaDocBuilder.ApplyFieldDefinitions(argsInfo, tableName, table, false);
@@ -527,6 +529,8 @@ namespace App.Export
       string str1 = SchemaDocBuilder.NormalizeFormName(DbUtil.GetRowStringValue(row, Core2.FlowKeys.FormNameColumn()));
       string rowStringValue = DbUtil.GetRowStringValue(row, Core2.FlowKeys.MainTableColumn());
       SysSetTable table = SchemaDocBuilder.GetOrLoadTable(argsInfo, rowStringValue);
+      if (table == null)
+        return;
       SchemaDocBuilder.ApplyColumnAliases(argsInfo, rowStringValue, table);
       table.Alias = str1;
       SchemaDocBuilder.ApplyFormLayout(argsInfo, tableChinese, table);
@@ -936,7 +940,7 @@ namespace App.Export
       string tableCode,
       SysSetTable table)
     {
-      if (argsInfo.TableDefinitions.ContainsKey(tableCode))
+      if (argsInfo != null && argsInfo.TableDefinitions.ContainsKey(tableCode))
       {
         table.Alias = argsInfo.TableDefinitions[tableCode].TableName;
         table.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(argsInfo.TableDefinitions[tableCode].ColumnName));
@@ -945,7 +949,7 @@ namespace App.Export
       }
       foreach (SysSetColumn column in table.ColumnList)
       {
-        if (argsInfo.FieldDefinitions.ContainsKey(column.ColumnDbName))
+        if (argsInfo != null && argsInfo.FieldDefinitions.ContainsKey(column.ColumnDbName))
         {
           column.Alias = argsInfo.FieldDefinitions[column.ColumnDbName].Caption;
           column.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(argsInfo.FieldDefinitions[column.ColumnDbName].Description));
@@ -1038,7 +1042,7 @@ namespace App.Export
     /// <summary>
     /// Clears every existing key flag and turns an IdFieldCode column into a plain VARCHAR(50)
     /// column named LegacyIdField. It then appends a new hidden key column. The demoted column
-    /// keeps its ColumnDbName; only Name changes.
+    /// gets LegacyIdField as both ColumnDbName and Name.
     /// </summary>
     private static void AddGeneratedPrimaryKey(
       SchemaBuilder argsInfo,
@@ -1053,7 +1057,7 @@ namespace App.Export
       {
         refPKColumn.KeyType = 0;
         refPKColumn.Name = Core2.FlowKeys.LegacyIdField();
-        refPKColumn.Name = Core2.FlowKeys.LegacyIdField();
+        refPKColumn.ColumnDbName = Core2.FlowKeys.LegacyIdField();
         refPKColumn.DataType = DbCommonDataType.VARCHAR;
         refPKColumn.Length = 50;
       }
