@@ -156,7 +156,7 @@ namespace App.Export
                 {
                     // Replace removes every occurrence of the extension text, not only the suffix.
                     // With extension ".b", "a.b.b" becomes "a".
-                    var fileName = file.Name.Replace(file.Extension, Core2.ResourceKeys.ahpr()).Trim();
+                    var fileName = (file.Extension.Length == 0 ? file.Name : file.Name.Replace(file.Extension, Core2.ResourceKeys.ahpr())).Trim();
                     if (scripts.ContainsKey(fileName))
                     {
                         var tags2 = scripts[fileName];
@@ -178,6 +178,7 @@ namespace App.Export
                             + Core2.ResourceKeys.baip()
                             + tags_2
                             + Core2.ResourceKeys.bdex();
+                        System.IO.File.WriteAllText(file.FullName, headStr, System.Text.Encoding.UTF8);
                     }
                 }
             }
