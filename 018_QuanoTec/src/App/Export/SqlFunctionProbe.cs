@@ -193,6 +193,7 @@ namespace App.Export
         {
             string expression = tem.SqlCeil(ResourceKeys.bcih());
             string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, nameof(AddCeilCheck));
         }
 
         /// <summary>
@@ -202,6 +203,7 @@ namespace App.Export
         {
             string expression = tem.SqlCeil(ResourceKeys.bcii());
             string sql = ResourceKeys.aivr() + expression;
+            AddResult(tem, hz, sql, nameof(AddCeilOffsetCheck));
         }
 
         /// <summary>
@@ -371,7 +373,7 @@ namespace App.Export
         {
             string expression = tem.SqlStrftime(ResourceKeys.bciw(), ResourceKeys.bcix());
             string sql = ResourceKeys.aivr() + expression;
-
+            AddResult(tem, hz, sql, nameof(AddStrftimeCheck));
         }
 
         /// <summary>
