@@ -26,7 +26,7 @@ namespace App.Export
 		{
 			ZmHashList sheets = new ZmHashList();
 			Dictionary<string, SysSetTable> physicalTables = new Dictionary<string, SysSetTable>();
-			Dictionary<string, SysSetTable> formTables = new Dictionary<string, SysSetTable>();
+			Dictionary<string, SysSetTable> formTables = DocDataContent.Current.formTable;
 			Dictionary<string, SysSetTable> picklistTables = new Dictionary<string, SysSetTable>();
 			// Must run before any sheet is built. It fills missing picklist names and aliases,
 			// pushes aliases into referencing columns, and drops some static picklists from
