@@ -74,6 +74,7 @@ namespace App.Layouts
             // bsc is the slot count. The call fills it, the size values and start.
             int bsc = 0, wid = 0, left = 0;
             bool start = true;
+            bool sharedStart = true;
             // If bsc comes back 0, the root stays empty and is still set as the model.
             ComputeLayoutByStyle(0, spans, visible, colWidth, ref bsc, ref wid, ref left, ref start);
             // The bound is read on every pass, and the recompute below can change bsc by ref.
@@ -85,7 +86,11 @@ namespace App.Layouts
                 {
                     ComputeLayoutByStyle(i, spans, visible, colWidth, ref bsc, ref wid, ref left, ref start);
                 }
-                CreateCommandModel(root, i, loadCmds, Label(), wid, left, offsetSpace, start, setting, rootClasses, cmds);
+                if (i == 0)
+                {
+                    sharedStart = start;
+                }
+                CreateCommandModel(root, i, loadCmds, Label(), wid, left, offsetSpace, start && sharedStart, setting, rootClasses, cmds);
             }
             curCmd.SetModel(root);
         }
