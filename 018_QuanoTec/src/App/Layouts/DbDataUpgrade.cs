@@ -436,7 +436,7 @@ namespace App.Layouts
         {
             var dt_oldSql = this.QueryAllTables(context.Database);
 
-            if (dt_oldSql.Rows.Count > 1)
+            if (dt_oldSql.Rows.Count > 0)
             {
                 foreach (DataRow dataRow in dt_oldSql.Rows)
                 {
