@@ -36,7 +36,9 @@ namespace App.Layouts {
                 BuildColumn(root, 0, isSingle, Label(), contentHeight, contentWidth, depth, page, cssAttributes, columns);
                 // The returned column takes the page's order, the same value BuildColumn already
                 // gave it for index 0 when isSingle is set.
-                root.Children[0].Order = page.Order;
+                if (root.Children.Any()) {
+                    root.Children[0].Order = page.Order;
+                }
                 result.SetModel(root.Children.FirstOrDefault());
                 return;
             }
