@@ -21,7 +21,7 @@ namespace App.Literals
 
 		public override Expression DupNode()
 		{
-			return new LiteralNode(base.Token);
+			return new LiteralNode(base.Token, this.ToString());
 		}
 
 		public override void VisitSql(ISqlVisitor visitor)
