@@ -46,9 +46,9 @@ namespace App.Literals
         internal override JsInstance Execute(IZmScriptVisitor v, JsDictionaryObject o, JsInstance[] args)
         {
             // The array is sized by the delegate's parameters, not by args. Missing trailing
-            // arguments stay null, and more args than parameters throws IndexOutOfRangeException.
+            // arguments stay null, and args beyond the parameters are ignored.
             object[] oa = new object[GetDelegate().Method.GetParameters().Length];
-            for (int i = 0; i < args.Length; i++)
+            for (int i = 0; i < Math.Min(args.Length, oa.Length); i++)
             {
                 // Conversion order: pass the script value itself if the parameter accepts it, else
                 // its NativeValue if that already fits, else let the marshaller convert it.
