@@ -394,9 +394,8 @@ namespace App.Scripting
                 SetButtonSpec(QuanoTec.Sys.Model.SysDefaultOperate.CreateSecondaryDetail().GetDescription());
             }
 
-            // A spec containing '|' must have at least four parts, or indexing throws
-            // IndexOutOfRangeException. The icon type falls back to the default when there is no
-            // common operate or the icon value is unmatched.
+            // Missing parts of a spec containing '|' are read as empty text. The icon type falls
+            // back to the default when there is no common operate or the icon value is unmatched.
             if (!string.IsNullOrEmpty(GetButtonSpec()) && GetButtonSpec().Contains('|'))
             {
                 string iconValue = ResourceKeys.IconTypeDefault();
@@ -418,7 +417,7 @@ namespace App.Scripting
                 Option05 = iconValue;
                 if (iconValue != ResourceKeys.IconTypeNone())
                 {
-                    string[] vals = GetButtonSpec().Split('|');
+                    string[] vals = GetButtonSpec().Split('|').Concat(Enumerable.Repeat(string.Empty, 4)).ToArray();
                     Option01 = vals[0];
                     Option02 = vals[1];
                     Option03 = vals[2];
