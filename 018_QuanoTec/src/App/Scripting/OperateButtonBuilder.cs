@@ -175,7 +175,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 
 	private void ApplyDefaultDetailsWithOperate(global::Core.PageViewModel c, QuanoTec.Sys.Model.SysOperate e, OperateButtonModel i, QuanoTec.Sys.Model.DefaultOperateDetail l, QuanoTec.Sys.Model.DefaultOperateDetail n, QuanoTec.Sys.Core.GTitleBarType o, QuanoTec.Sys.Model.OpType p, int q = 1)
 	{
-		ApplyDefaultDetails(c, i, l, n, o, p, l.Name, false, null, q);
+		ApplyDefaultDetails(c, i, l, n, o, p, l.Name, false, e, q);
 		ApplySysOperate(e, i);
 	}
 
@@ -1129,7 +1129,7 @@ internal class OperateButtonBuilder : global::Containers.HorizontalLayout
 			QuanoTec.Sys.Model.OperateConditionsInfo operateConditionsInfo2 = QuanoTec.Sys.Model.OperateConditionsInfo.Parse(c.Form().GetDetailClass(), 0, global::Core2.ResourceKeys.DefaultConditionKey());
 			if (operateConditionsInfo2.OperateType == 1 || operateConditionsInfo2.OperateType == 3)
 			{
-				OperateButtonModel button2 = new OperateButtonModel(global::Core2.ResourceKeys.ViewButtonAlias(), (e == QuanoTec.Sys.Core.GTitleBarType.MainList) ? global::Core2.ResourceKeys.MainRowViewButtonName() : (c.TargetName() + global::Core2.ResourceKeys.DeleteOperateName()), c.DefaultDeleteOperate());
+				OperateButtonModel button2 = new OperateButtonModel(global::Core2.ResourceKeys.ViewButtonAlias(), (e == QuanoTec.Sys.Core.GTitleBarType.MainList) ? global::Core2.ResourceKeys.MainRowViewButtonName() : (c.TargetName() + global::Core2.ResourceKeys.ViewOperateName()), c.DefaultViewOperate());
 				if (sysOperate3 != null)
 				{
 					ApplySysOperateElement(c, sysOperate3, button2, global::Core2.ResourceKeys.CallSuffix(), e, i, 0);
