@@ -196,7 +196,7 @@ namespace App.Wrappers
 		}
 		internal virtual void OnResult(string id, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg message)
 		{
-			ExecuteCommand(Core2.ResourceKeys.aswd() + GetTableName() + Core2.ResourceKeys.aknd() + GetIdColumn() + Core2.ResourceKeys.ahyg() + id);
+			ExecuteCommand(Core2.ResourceKeys.aswd() + GetTableName() + Core2.ResourceKeys.aknd() + GetIdColumn() + Core2.ResourceKeys.ahyg() + long.Parse(id).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		internal virtual void OnResult(T0 model, com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg message)
 		{
@@ -315,7 +315,7 @@ namespace DataAccess2
 		}
 		internal override com.jalvanix.ixritec.appcom.common.framework.ZmHash LoadHash(bool forUpdate, string id)
 		{
-			com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = ExecHsHash(Core2.ResourceKeys.asrc() + id);
+			com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = ExecHsHash(Core2.ResourceKeys.asrc() + long.Parse(id).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			GetDbProvider().HashToEntityName(hash);
 			InsertHash(hash, Core2.ResourceKeys.asrd(), Core2.ResourceKeys.asre(), Core2.ResourceKeys.asrf());
 			SaveHash(hash, Core2.ResourceKeys.asrg(), Core2.ResourceKeys.asrh(), Core2.ResourceKeys.asri());
