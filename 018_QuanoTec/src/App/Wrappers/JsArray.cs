@@ -95,10 +95,10 @@ namespace App.Wrappers
         internal override JsInstance GetProperty(string c)
         {
             int e;
-            // Any key text that int.TryParse reads as an integer is treated as an element index;
-            // every other key goes to the named properties.
+            // Any key text that int.TryParse reads as a non-negative integer is treated as an
+            // element index; every other key goes to the named properties.
             if (int.TryParse(c, out
-                             e))
+                             e) && e >= 0)
             {
                 return
                     this.GetChildAt(e);
@@ -112,7 +112,7 @@ namespace App.Wrappers
         {
             int i;
             if (int.TryParse(c, out
-                             i))
+                             i) && i >= 0)
             {
                 this.SetChildAt(i, e);
                 return;
@@ -131,6 +131,10 @@ namespace App.Wrappers
                     e as
                     JsObject;
             }
+            while (this.GetElements().Count <= c)
+            {
+                this.GetElements().Add((JsObject)null);
+            }
             this.GetElements()[c] =
                 i;
         }
@@ -138,6 +142,10 @@ namespace App.Wrappers
         internal JsObject GetChildAt(int c)
         {
             // Elements that are not JsObjects read back as null.
+            if (c >= this.GetElements().Count)
+            {
+                return null;
+            }
             return this.GetElements()[c] as
                    JsObject;
         }
