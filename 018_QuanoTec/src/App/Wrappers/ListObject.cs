@@ -79,8 +79,8 @@ namespace App.Wrappers
 		internal override JsInstance GetProperty(string name)
 		{
 			int index;
-			// Strings such as "-1" also parse here and reach the list indexer.
-			if (int.TryParse(name, out index))
+			// Strings such as "-1" also parse here, but only indexes within the list reach the list indexer.
+			if (int.TryParse(name, out index) && index >= 0 && index < GetItems().Count)
 			{
 				return GetItem(index);
 			}

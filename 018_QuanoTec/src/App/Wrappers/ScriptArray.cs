@@ -76,9 +76,8 @@ internal class ScriptArray : JsObject
 	internal override JsInstance GetProperty(string name)
 	{
 		int index;
-		// Any string that int.TryParse accepts goes to the list, negative numbers included. An
-		// index outside 0 to Count-1 throws ArgumentOutOfRangeException.
-		if (int.TryParse(name, out index))
+		// Strings such as "-1" also parse here, but only indexes within the list reach the list indexer.
+		if (int.TryParse(name, out index) && index >= 0 && index < GetItems().Count)
 		{
 			return GetAt(index);
 		}
