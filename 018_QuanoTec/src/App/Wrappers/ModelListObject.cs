@@ -83,11 +83,11 @@ JsInstance GetProperty(string
 hed)
 {int
 i;if(int.TryParse
-(hed,out i))
+(hed,out i)&&i>=0&&i<GetModelList().Count)
 {return
 GetItem(i);}
-// int.TryParse also accepts a sign and surrounding spaces, so "-1" reaches GetItem and throws
-// ArgumentOutOfRangeException. The JsInstance path checks for negative values first.
+// int.TryParse also accepts a sign and surrounding spaces, so the parsed index is checked against
+// the list bounds before GetItem. The JsInstance path checks for negative values first.
 return base
 .GetProperty(hed);}[SpecialName]
 internal
