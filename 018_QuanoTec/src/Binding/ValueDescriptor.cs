@@ -21,8 +21,8 @@ namespace Binding
         }
 
         /// <summary>
-        /// Configurability is set first by the chained constructor. WriteValue would throw if it
-        /// were false.
+        /// Writability and configurability are set first by the chained constructor. WriteValue
+        /// would throw if either were false.
         /// </summary>
         internal ValueDescriptor(JsDictionaryObject owner, string name, JsInstance value) : this(owner, name)
         {
@@ -36,8 +36,8 @@ namespace Binding
 
         internal override Descriptor Copy()
         {
-            // The value is written while the new copy is still configurable. The flags are copied
-            // only afterwards, so copying a non-configurable descriptor does not throw.
+            // The value is written while the new copy is still writable and configurable. The
+            // flags are copied only afterwards, so copying a read-only descriptor does not throw.
             ValueDescriptor copy = new ValueDescriptor(GetOwner(), GetName(), value);
             copy.SetEnumerable(GetEnumerable());
             copy.SetWritable(GetWritable());
@@ -54,11 +54,12 @@ namespace Binding
         }
 
         /// <summary>
-        /// Writes throw when the descriptor is not configurable, whatever the writable flag says.
+        /// Writes throw when the descriptor is not writable or not configurable; DefineProperty
+        /// marks ReadOnly through the configurable flag alone.
         /// </summary>
         internal override void WriteValue(JsDictionaryObject that, JsInstance value)
         {
-            if (!GetConfigurable())
+            if (!GetWritable() || !GetConfigurable())
             {
                 throw new DallaRen.DallaRenException(ResourceKeys.beex());
             }
