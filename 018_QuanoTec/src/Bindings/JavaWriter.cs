@@ -147,8 +147,8 @@ class JavaWriter : OutBaseVisitor
             var writer = OutPutWriter;
             writer.WriteNewLine();
             writer.WriteString("public");
-            writer.WriteNewLine();
-            writer.WriteString("public delegate " + statement.Name);
+            writer.WriteWhiteSpace();
+            writer.WriteString("delegate " + statement.Name);
             writer.WriteNewLine();
             // The delegate is written from a renamed copy, so the original statement keeps its
             // name and declaration type.
