@@ -97,7 +97,12 @@ namespace Bindings
 		
 		internal JsInstance GetElement(int index)
 		{
-			byte b = this.GetBytes()[index];
+			byte[] buffer = this.GetBytes();
+			if (index < 0 || index >= buffer.Length)
+			{
+				return base.GetProperty(index.ToString());
+			}
+			byte b = buffer[index];
 			return this.GetGlobal().ObjectClass.Wrap(b);
 		}
 		
