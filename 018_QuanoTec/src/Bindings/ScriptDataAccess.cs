@@ -358,7 +358,7 @@ namespace Bindings
         /// </summary>
         internal virtual string? SqlSelectRange(int start, int limit, string fields, string from, string where, params string[] fromArgs)
         {
-            return SqlSelectRange(start, limit, fields, from, where, fromArgs);
+            return GetProvider().SqlSelectStartLimit(start, limit, fields, from, where, fromArgs);
         }
 
         /// <summary>
