@@ -199,7 +199,7 @@ namespace CodeGen.Pages
                     SysSetColumn mainCol = SysSetColumn.FindColumnByName(listColumn, strColumnNameOld);
                     // Recorded even when no column has this exact name. In that case RenameColumn
                     // gets null and does nothing.
-                    dictNameReplace.Add(strColumnNameOld, strColumnNameNew);
+                    dictNameReplace[strColumnNameOld] = strColumnNameNew;
                     RenameColumn(app_ver, mainCol, strColumnNameOld, strColumnNameNew, listRenameColSetNew, listRenameColSetOld, listColNameAdded, ref sbReason);
                 }
 
@@ -222,7 +222,7 @@ namespace CodeGen.Pages
                                     string strColumnNameNew = dictSameColumn[strColumnNameOld];
                                     string columnNameNew = col.Name.Replace(strColumnNameOld, strColumnNameNew);
 
-                                    dictNameReplace.Add(col.Name, columnNameNew);
+                                    dictNameReplace[col.Name] = columnNameNew;
                                     RenameColumn(app_ver, col, strColumnNameOld, columnNameNew, listRenameColSetNew, listRenameColSetOld, listColNameAdded, ref sbReason);
                                 }
                             }
@@ -244,7 +244,7 @@ namespace CodeGen.Pages
                                     string strColumnNameNew = dictColDtl[strColumnNameOld];
                                     string columnNameNew = col.Name.Replace(strColumnNameOld, strColumnNameNew);
 
-                                    dictNameReplace.Add(col.Name, columnNameNew);
+                                    dictNameReplace[col.Name] = columnNameNew;
                                     RenameColumn(app_ver, col, strColumnNameOld, columnNameNew, listRenameColSetNew, listRenameColSetOld, listColNameAdded, ref sbReason);
                                 }
                             }
