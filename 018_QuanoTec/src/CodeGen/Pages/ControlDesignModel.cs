@@ -39,6 +39,8 @@ namespace CodeGen.Pages
             Caption5 = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.bowm());
             VisibleBinding = BoolBindingAttr.ReadFrom(wrapper, json, Core2.ResourceKeys.bown());
             Hint = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.apls());
+            Tag = Core.JsonHelper2.GetString(wrapper, json, Core2.ResourceKeys.brah());
+            IsEnabled = Core.JsonHelper2.GetBool(wrapper, json, Core2.ResourceKeys.bjwh());
         }
         /// <summary>
         /// Filled through SetNamedBinding. It stays null until a binding with the matching path key
