@@ -144,9 +144,17 @@ namespace Bindings
         int _count = 0;
 
         internal ConvertFirstArgFunction(Expression token)
-            : base(token.Token)
+            : base(new CommonToken(token.Token))
         {
-            Token.Text = string.Empty;
+            ConvertFirstArgFunction source = token as ConvertFirstArgFunction;
+            if (source != null)
+            {
+                _count = source._count;
+            }
+            else
+            {
+                Token.Text = string.Empty;
+            }
         }
 
         internal ConvertFirstArgFunction(IToken token)
