@@ -58,9 +58,13 @@ namespace CodeGen.Pages
         {
             var settingDal = new QuanoTec.Sys.DAL.SysSettingDal();
             List<SysSetting> settings = null;
-            // The result of SelectList is not checked. settings must come back non-null with at
-            // least one row, or the indexing below throws.
+            // The result of SelectList is not checked. When settings comes back null or without
+            // rows, nothing is initialised.
             settingDal.SelectList(out settings, ref log);
+            if (settings == null || settings.Count == 0)
+            {
+                return;
+            }
             // The first row is the fallback when no row has level Only or Leaf.
             SysSetting setting = settings[0];
             // There is no break, so the last Only or Leaf row wins when several match.
