@@ -84,19 +84,10 @@ namespace CodeGen.Pages
         {
             // An empty text writes no attribute at all.
             if(!string.IsNullOrEmpty(IconText)) sw.CurrentWriter().WriteQuotedAttribute(Consts.bpee(), IconText, true);
+            // A non-empty background colour is written as a background style.
+            if (!string.IsNullOrEmpty(MyBackgroundColor)) sw.CurrentWriter().WriteQuotedAttribute(Core.HtmlNames.Style, Core.CssNames.BackgroundColor + ":" + MyBackgroundColor, true);
             
             base.OnRenderAfter(sw);
-        }
-
-        /// <summary>
-        /// 【重载】渲染前写入内容
-        /// </summary>
-        /// <returns></returns>
-        internal override void OnRenderBefore(App.Codegen.HtmlPageWriter sw)
-        {
-            // The background colour goes straight into the output as raw text; this override
-            // writes nothing else.
-            sw.CurrentWriter().WriteString(MyBackgroundColor);
         }
 
         /// <summary>
