@@ -1221,8 +1221,6 @@ namespace CodeGen.Pages
                             base.WriteBodyCodeLegacy(c, item.Footer);
                             c.WriteStringLine(ResourceKeys.ahpr());
                             c.WriteStringLine(ResourceKeys.bpub());
-                            c.WriteStringLine(ResourceKeys.ahpr());
-                            c.WriteStringLine(ResourceKeys.bpuh());//输出变量newRow,供后续使用
                         }
                         c.WriteStringLine(ResourceKeys.bpuh());//输出变量newRow,供后续使用
                         c.WriteStringLine(ResourceKeys.aujn()); //###定义变量结束###
