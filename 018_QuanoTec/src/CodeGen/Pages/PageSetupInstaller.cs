@@ -112,6 +112,10 @@ namespace CodeGen.Pages
         /// </summary>
         private void SetConnectionNode(com.jalvanix.ixritec.appcom.common.framework.ZmHash hashtable, com.jalvanix.ixritec.appcom.common.framework.ZmHash Parameter, string node, string newValue)
         {
+            if (Parameter == null)
+            {
+                return;
+            }
             com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
             hash.Add(ResourceKeys.apfn(), Parameter.GetStringValue(ResourceKeys.apfn()));
             hash.Add(ResourceKeys.apfm(), Parameter.GetStringValue(ResourceKeys.apfm()));
