@@ -358,17 +358,25 @@ namespace CodeGen.Pages
                     table.DeepCopy(dtable);
                     dtable.ColumnList = allCols2;
                     // Only the first sub-form of the linked table receives the two columns. A save
-                    // failure is logged, and the data copy below still runs.
+                    // failure is logged, the data copy and link update are skipped for this
+                    // setting, and its key source columns are kept.
+                    bool saved = true;
                     if (formDesc.Count > 0)
                     {
                         try
                         {
-                            PageBuilder.SaveFormTableColumns(cultureTag, dtable, formDesc[0], stringBuilder).IsStatusOk();
+                            saved = PageBuilder.SaveFormTableColumns(cultureTag, dtable, formDesc[0], stringBuilder).IsStatusOk();
                         }
                         catch (Exception e)
                         {
+                            saved = false;
                             stringBuilder.Append(e.Message);
                         }
+                    }
+                    if (!saved)
+                    {
+                        allCols.RemoveAll(col => col == fk || col == childk);
+                        continue;
                     }
                     // The WHERE key is the linked table's first SQL-typed column.
                     SysSetColumn firstcol = SysSetColumn.BuildSqlTypeText(table.ColumnList)[0];
