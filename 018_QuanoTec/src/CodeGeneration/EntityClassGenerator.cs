@@ -13,6 +13,7 @@ namespace CodeGeneration
         internal override void InitializeWriter()
         {
             base.InitializeWriter();
+            this.GeneratedNames.Clear();
             // The file base name has to be set before the class body, which reads it back for an
             // attribute value.
             this.SetFileBaseName(this.GetDtoName());
@@ -582,12 +583,15 @@ namespace CodeGeneration
                             this.Writer().WriteKeyValue(jVar3, jCol.KeyColumn.Name);
                             this.Writer().WriteSemicolon();
 
-                            this.Writer().WriteLine();
-                            this.Writer().WriteTypedDeclaration(jVar2, jKeyStr);
-                            this.Writer().WriteAssignmentOperator();
-                            this.Writer().WriteBlockTerminators();
-                            this.Writer().WriteString(jCacheName);
-                            this.Writer().WriteSemicolon();
+                            if (!jIsMainCacheST)
+                            {
+                                this.Writer().WriteLine();
+                                this.Writer().WriteTypedDeclaration(jVar2, jKeyStr);
+                                this.Writer().WriteAssignmentOperator();
+                                this.Writer().WriteBlockTerminators();
+                                this.Writer().WriteString(jCacheName);
+                                this.Writer().WriteSemicolon();
+                            }
 
                             this.Writer().WriteLine();
                             this.Writer().WriteKeyValue(jVar, jCol.RawName + DataAccess2.SheetCodeGenerator.TrailingText);
@@ -1547,11 +1551,11 @@ namespace CodeGeneration
         /// </summary>
         private void WriteFillListMethod()
         {
-            this.Writer().WriteMethodEnd(a.ResourceKeys.bkyx(), [new DataAccess2.FunctionDef(a.ResourceKeys.bbnl(), a.ResourceKeys.bkvw() + this.GetPageTypeName() + a.ResourceKeys.aihj(), a.ResourceKeys.bkyy()), new DataAccess2.FunctionDef(a.ResourceKeys.bkor(), a.ResourceKeys.bank(), a.ResourceKeys.bkyz()), new DataAccess2.FunctionDef(a.ResourceKeys.bkpp(), a.ResourceKeys.bann(), a.ResourceKeys.bkza()), new DataAccess2.FunctionDef(a.ResourceKeys.bepk(), a.ResourceKeys.banq(), a.ResourceKeys.bkzb()), new DataAccess2.FunctionDef(a.ResourceKeys.bkzc(), a.ResourceKeys.ajbc(), a.ResourceKeys.bkzd())], a.ResourceKeys.ahxr(), a.ResourceKeys.bkpq(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, null);
             if (this.HasCustomFunction(a.ResourceKeys.bkyx()))
             {
                 return;
             }
+            this.Writer().WriteMethodEnd(a.ResourceKeys.bkyx(), [new DataAccess2.FunctionDef(a.ResourceKeys.bbnl(), a.ResourceKeys.bkvw() + this.GetPageTypeName() + a.ResourceKeys.aihj(), a.ResourceKeys.bkyy()), new DataAccess2.FunctionDef(a.ResourceKeys.bkor(), a.ResourceKeys.bank(), a.ResourceKeys.bkyz()), new DataAccess2.FunctionDef(a.ResourceKeys.bkpp(), a.ResourceKeys.bann(), a.ResourceKeys.bkza()), new DataAccess2.FunctionDef(a.ResourceKeys.bepk(), a.ResourceKeys.banq(), a.ResourceKeys.bkzb()), new DataAccess2.FunctionDef(a.ResourceKeys.bkzc(), a.ResourceKeys.ajbc(), a.ResourceKeys.bkzd())], a.ResourceKeys.ahxr(), a.ResourceKeys.bkpq(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, null);
             string jFilterVar = this.Writer().GetVariable(a.ResourceKeys.bkpp());
             var jFilterNameSpace = this.CreateAppNamespace(a.ResourceKeys.bann());
             this.Writer().RegisterNameSpace(jFilterNameSpace);
@@ -1604,6 +1608,10 @@ namespace CodeGeneration
             {
                 jMethodName = a.ResourceKeys.bkys();
             }
+            if (this.HasCustomFunction(jMethodName))
+            {
+                return;
+            }
             string jTransVar = this.Writer().GetVariable(a.ResourceKeys.bkwd());
             if (jWithTrans)
             {
@@ -1612,10 +1620,6 @@ namespace CodeGeneration
             else
             {
                 this.Writer().WriteMethodEnd(jMethodName, [new DataAccess2.FunctionDef(a.ResourceKeys.bkzg(), a.ResourceKeys.aipx(), a.ResourceKeys.bkzh()), new DataAccess2.FunctionDef(a.ResourceKeys.akni(), a.ResourceKeys.awut(), a.ResourceKeys.bkzi()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.ahxr(), a.ResourceKeys.bkzk(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, null);
-            }
-            if (this.HasCustomFunction(jMethodName))
-            {
-                return;
             }
             string jFieldVar = this.Writer().GetVariable(a.ResourceKeys.bkzg());
             string jValueVar = this.Writer().GetVariable(a.ResourceKeys.akni());
@@ -1663,12 +1667,12 @@ namespace CodeGeneration
         private void WriteFindByFieldMethod()
         {
             string jListType = a.ResourceKeys.apza() + this.GetPageTypeName() + a.ResourceKeys.aihj();
-            this.Writer().WriteMethodEnd(a.ResourceKeys.bkxm(), [new DataAccess2.FunctionDef(a.ResourceKeys.bkzg(), a.ResourceKeys.aipx(), a.ResourceKeys.bkzm()), new DataAccess2.FunctionDef(a.ResourceKeys.akni(), a.ResourceKeys.awut(), a.ResourceKeys.bkzi()), new DataAccess2.FunctionDef(a.ResourceKeys.bkxj(), a.ResourceKeys.banq(), a.ResourceKeys.bkzb()), new DataAccess2.FunctionDef(a.ResourceKeys.awuu(), a.ResourceKeys.aizj(), a.ResourceKeys.bkzn()), new DataAccess2.FunctionDef(a.ResourceKeys.awuw(), a.ResourceKeys.aizj(), a.ResourceKeys.bkzo())], jListType, a.ResourceKeys.bkzp(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkwu());
             this.Writer().RegisterNameSpace(this.CreateAppNamespace(a.ResourceKeys.banq()));
             if (this.HasCustomFunction(a.ResourceKeys.bkxm()))
             {
                 return;
             }
+            this.Writer().WriteMethodEnd(a.ResourceKeys.bkxm(), [new DataAccess2.FunctionDef(a.ResourceKeys.bkzg(), a.ResourceKeys.aipx(), a.ResourceKeys.bkzm()), new DataAccess2.FunctionDef(a.ResourceKeys.akni(), a.ResourceKeys.awut(), a.ResourceKeys.bkzi()), new DataAccess2.FunctionDef(a.ResourceKeys.bkxj(), a.ResourceKeys.banq(), a.ResourceKeys.bkzb()), new DataAccess2.FunctionDef(a.ResourceKeys.awuu(), a.ResourceKeys.aizj(), a.ResourceKeys.bkzn()), new DataAccess2.FunctionDef(a.ResourceKeys.awuw(), a.ResourceKeys.aizj(), a.ResourceKeys.bkzo())], jListType, a.ResourceKeys.bkzp(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkwu());
             string jFieldVar = this.Writer().GetVariable(a.ResourceKeys.bkzg());
             string jValueVar = this.Writer().GetVariable(a.ResourceKeys.akni());
             string jOrderVar = this.Writer().GetVariable(a.ResourceKeys.bkxj());
@@ -1743,8 +1747,8 @@ namespace CodeGeneration
 
         /// <summary>
         /// Maps each cache type name to its field name and is filled only by
-        /// WriteReferenceCacheFields. Generate does not clear it, so entries last for the
-        /// generator's lifetime.
+        /// WriteReferenceCacheFields. InitializeWriter clears it at the start of each run, so
+        /// entries last for one run.
         /// </summary>
         internal System.Collections.Generic.Dictionary<string, string> GeneratedNames = new System.Collections.Generic.Dictionary<string, string>();
     }
