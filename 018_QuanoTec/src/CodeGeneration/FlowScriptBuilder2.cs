@@ -1260,6 +1260,7 @@ namespace CodeGeneration {
             ListNode countCallList2 = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
             TextValueNode2 countCallList2Text = FlowModelRegister._CreateShape(ResourceKeys.ajtx()) as TextValueNode2;
             countCallList2Text.ApplyDefaults(registry);
+            countCallList2Text.SetText(ResourceKeys.bmtp());
             NamedValueNode countCallList2Value = FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
             countCallList2Value.ApplyDefaults(registry);
             countCallList2Value.SetValue(branchRef);
