@@ -180,7 +180,7 @@ namespace CodeGeneration {
             _onValueEvent_24.Label2(ResourceKeys.beng());
             _onValueEvent_24.LinkTarget2(_workflowName_20);
             _onValueEvent_24.Indent2(1);
-            _onValueEvent_24.Footer2(ResourceKeys.ayco());
+            _onValueEvent_24.Footer2(ResourceKeys.bngc());
             TextValueNode2 addRecord_24_25 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), module) as TextValueNode2;
             addRecord_24_25.SetText(ResourceKeys.awhh());
             _onValueEvent_24.Children().Add(addRecord_24_25);
@@ -213,7 +213,7 @@ namespace CodeGeneration {
             _onValueEvent_33.Label2(ResourceKeys.beng());
             _onValueEvent_33.LinkTarget2(_workflowName_20);
             _onValueEvent_33.Indent2(1);
-            _onValueEvent_33.Footer2(ResourceKeys.ayco());
+            _onValueEvent_33.Footer2(ResourceKeys.bngc());
             TextValueNode2 addRecord_33_34 = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), module) as TextValueNode2;
             addRecord_33_34.SetText(ResourceKeys.ajwg());
             _onValueEvent_33.Children().Add(addRecord_33_34);
