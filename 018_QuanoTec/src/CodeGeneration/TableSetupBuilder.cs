@@ -139,7 +139,7 @@ namespace CodeGeneration
 			// Only selectProcess gets this list script type. lookupProcess keeps the
 			// afterSetDataScript set just above.
 			selectProcess.listScriptType = ResourceKeys.almi();
-			selectProcess.loadScript = BuildDataScript(lookupProcess, ResourceKeys.amtg(), model, table, form, log);
+			selectProcess.loadScript = BuildDataScript(selectProcess, ResourceKeys.amtg(), model, table, form, log);
 			CreateNullFormField(model, table, form, order++, log);
 			AddFormKeyColumn(model, table, this.EntityBuilder, form, log);
 			AddFormColumnOnly(model, form, table, this.EntityBuilder, idColumn, order++, layout, attr, log);
