@@ -219,8 +219,16 @@ namespace CodeGeneration
                 }
                 string value = QuanoTec.Util.Com.DbUtil.GetRowStringValue(dataRow, Core2.ResourceKeys.bksr());
                 Writer().WriteLine();
-                // Link rows always take WriteTryClose, whatever isOnce holds.
-                Writer().WriteTryClose();
+                // Link rows take WriteCommentLine only if no branch has been opened yet.
+                if (isOnce)
+                {
+                    isOnce = false;
+                    Writer().WriteCommentLine();
+                }
+                else
+                {
+                    Writer().WriteTryClose();
+                }
                 Writer().WriteString(Core2.ResourceKeys.bksw() + this.ProjectContext().GetNamespaceRule().JoinWithSeparator(value) + Core2.ResourceKeys.aixb());
                 Writer().WriteSemicolonBreak();
                 Writer().WriteLine();
