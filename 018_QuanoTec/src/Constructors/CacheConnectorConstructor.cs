@@ -95,8 +95,8 @@ namespace Constructors {
         }
 
         /// <summary>
-        /// Stores p[1]'s hash under key p[0] with expiry p[2]. Returns this constructor object, not
-        /// the connector.
+        /// Stores p[1]'s hash under key p[0] with expiry p[2]. Returns the object the function was
+        /// called on, so further connector calls can be chained.
         /// </summary>
         internal JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] p) {
             ConnectorObject that = GetConnectorObject(c);
@@ -106,7 +106,7 @@ namespace Constructors {
             HashObject value = p[1] as HashObject;
             int expire = p[2].AsInt32();
             that.GetConnector().SetCacheSelfKey(key, value.GetHash(), expire);
-            return this;
+            return c;
         }
 
         /// <summary>
