@@ -1070,9 +1070,9 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// </summary>
 	internal override void Initialize(IGlobal global)
 	{
-		GetPrototype();
+		var prototype = GetPrototype();
 		// Defined with DontEnum, like the static functions.
-		DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.hfe<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
+		prototype.DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.hfe<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
 	}
 	/// <summary>
 	/// Binds a request to the instance the script called this on. The target must be an
