@@ -118,7 +118,7 @@ namespace Constructors
         /// </summary>
         private DallaRen.Native.JsInstance GetAllDbCollectionNames(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
-            App.Wrappers.FileDbDataBaseObject o = sender as App.Wrappers.FileDbDataBaseObject;
+            App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
             com.jalvanix.ixritec.appcom.common.framework.ZmStringList t = o.GetDataBase().GetAllDbCollectionNames();
             return App.Caching.StringListClass.WrapListIn(this.Global, t);
         }
