@@ -174,7 +174,7 @@ namespace Constructors
             {
                 attachments_list = attachments.HashList();
             }
-            var result = com.jalvanix.ixritec.appcom.common.framework.EMailUtil.SendMail(to, type, flag, fromName, subject, body, attachment_0.GetHash(), attachment_dictionary, sender, cc, CC, attachments_list);
+            var result = com.jalvanix.ixritec.appcom.common.framework.EMailUtil.SendMail(to, type, flag, fromName, subject, body, attachment_0 != null ? attachment_0.GetHash() : null, attachment_dictionary, sender, cc, CC, attachments_list);
             // The result from EMailUtil is turned into a script message object for the caller.
             return Annotations.MessageClass.GetMessage(this.Global, result);
         }
