@@ -201,7 +201,7 @@ namespace Constructors
 
         private DallaRen.Native.JsInstance GetHasGetMessageOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
-            bool value = (Parm as Bindings.MessageQueueObject).GetMessageQueue().getHasGetMessageOk();
+            bool value = ResolveQueueObject(Parm).GetMessageQueue().getHasGetMessageOk();
             return this.Global.BooleanClass.gyn(value);
         }
 
