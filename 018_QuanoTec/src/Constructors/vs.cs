@@ -189,8 +189,8 @@ namespace Constructors {
                 // The Java output also resets requestParams, which the C# and default outputs
                 // never touch.
                 visitor.WriteUsingData(@"System.Collections.Specialized.NameValueCollection");
-                visitor.OutPutWriter.WriteString(@"(ZmScript.Native.IGlobal a) : super(a) "
-+ "{ setHttpContext(null); requestParams = null; }");
+                visitor.OutPutWriter.WriteString(@"(ZmScript.Native.IGlobal a) "
++ "{ super(a); setHttpContext(null); requestParams = null; }");
             }
             else {
                 // Any language other than C# and Java gets the C#-style base(a) body.
