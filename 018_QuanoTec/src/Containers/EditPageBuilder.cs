@@ -303,7 +303,7 @@ namespace Containers
                 HtmlDocument document = new HtmlDocument();
                 document.LoadHtml(html);
                 modifyControl.RenderModifyControl(document.DocumentNode, page, this);
-                FormEdit2 formEdit = HtmlModelParser.FindModelByKey(modifyControl.Children, ModelTagStyle.FormList.ToString()) as FormEdit2;
+                FormEdit2 formEdit = HtmlModelParser.FindModelByKey(modifyControl.Children, ModelTagStyle.FormEdit.ToString()) as FormEdit2;
                 if (formEdit != null)
                 {
                     return formEdit.editable;
