@@ -26,6 +26,7 @@ namespace Containers
         {
             base.LoadBindingsJson(c, e);
             IsEnabled = JsonHelper2.GetBool(e, c, ResourceKeys.almi());
+            IsTemplate = JsonHelper2.GetBool(e, c, ResourceKeys.bvit());
             RouteName = JsonHelper2.GetString(e, c, ResourceKeys.aknj());
             IsDirty = JsonHelper2.GetBool(e, c, ResourceKeys.bviu());
         }
