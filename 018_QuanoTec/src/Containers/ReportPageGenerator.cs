@@ -185,6 +185,8 @@ namespace Containers
                     }
                     else if (field.DataType == DbCommonDataType.INT ||
                              field.DataType == DbCommonDataType.NUMERIC ||
+                             field.DataType == DbCommonDataType.BIGINT ||
+                             field.DataType == DbCommonDataType.DECIMAL ||
                              field.DataType == DbCommonDataType.DATE ||
                              field.DataType == DbCommonDataType.DATETIME)
                     {
@@ -369,6 +371,8 @@ namespace Containers
                     }
                     else if (field.DataType == DbCommonDataType.INT ||
                              field.DataType == DbCommonDataType.NUMERIC ||
+                             field.DataType == DbCommonDataType.BIGINT ||
+                             field.DataType == DbCommonDataType.DECIMAL ||
                              field.DataType == DbCommonDataType.DATE ||
                              field.DataType == DbCommonDataType.DATETIME)
                     {
@@ -818,6 +822,8 @@ namespace Containers
                     }
                     else if (field.DataType == DbCommonDataType.INT ||
                              field.DataType == DbCommonDataType.NUMERIC ||
+                             field.DataType == DbCommonDataType.BIGINT ||
+                             field.DataType == DbCommonDataType.DECIMAL ||
                              field.DataType == DbCommonDataType.DATE ||
                              field.DataType == DbCommonDataType.DATETIME)
                     {
