@@ -24,7 +24,7 @@ internal class VerticalLayout : App.Wrappers.FlexLayout
         : base()
     {
         SetTagStyle(ModelTagStyle.VLayout);
-        direction = FlexDirection.Horizontal;
+        direction = FlexDirection.Vertical;
         SetValueText(ResourceKeys.bvid());
     }
 }
