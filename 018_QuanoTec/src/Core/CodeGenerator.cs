@@ -894,7 +894,7 @@ namespace Core
               child.Table(sysSetTable);
               child.AddConditions(operates);
               child.AddConditions(fields);
-              child.AddConditions(sysSetTable.ColumnList);
+              child.AddConditions(sysSetTable != null ? sysSetTable.ColumnList : new List<SysSetColumn>());
               child.CustomTitle(page.CustomTitle());
               child.TransType(page.TransType());
               child.ScriptBuilder(errors);
