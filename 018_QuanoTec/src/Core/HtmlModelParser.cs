@@ -491,9 +491,9 @@ internal class HtmlModelParser {
             case TagType.radiolist:
                 return new RadioListTag();
             case TagType.slider:
-                return new RadioListTag();
+                return new SliderTag();
             case TagType.stepper:
-                return new RadioListTag();
+                return new StepperTag();
             default:
                 return control;
         }
