@@ -196,7 +196,7 @@ namespace Core
 			{
 				foreach (string name in map.Keys)
 				{
-					JToken token = JToken.FromObject(map[name]);
+					JToken token = map[name] == null ? JValue.CreateNull() : JToken.FromObject(map[name]);
 					mapJson.Add(name, token);
 				}
 			}
