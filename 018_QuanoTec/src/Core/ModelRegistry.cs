@@ -893,11 +893,11 @@ namespace Core
             {
                 return null;
             }
-            var val = Instance.GetModel(Instance.gotos_group, style, tag);
+            var val = Instance.GetModel(Instance.n_group, style, tag);
             if (val == null)
             {
-                // Same lookup as ResolveOrDefault, but a miss yields a new TextInputTag instead of
-                // a ChildContainerModel. Reserved styles still return null.
+                // Like ResolveOrDefault but looks in n_group, and a miss yields a new TextInputTag
+                // instead of a ChildContainerModel. Reserved styles still return null.
                 return new TextInputTag();
             }
             return val;
