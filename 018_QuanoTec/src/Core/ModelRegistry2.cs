@@ -45,7 +45,10 @@ namespace Core
                     }
                 }
             }
-            Add(outputText, tagStyle, factory);
+            lock (syncRoot)
+            {
+                Add(outputText, tagStyle, factory);
+            }
         }
 
         private void Add(string outputText, string tagStyle, DesignModelFactory factory)
@@ -151,7 +154,10 @@ namespace Core
         internal NamedItem FindEntry(string tagStyle)
         {
             // A null tagStyle makes ContainsKey throw ArgumentNullException.
-            return Entries.ContainsKey(tagStyle) ? Entries[tagStyle] : null;
+            lock (syncRoot)
+            {
+                return Entries.ContainsKey(tagStyle) ? Entries[tagStyle] : null;
+            }
         }
         /// <summary>
         /// The constructor is private, so this is the only instance.
