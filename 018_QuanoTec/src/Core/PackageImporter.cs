@@ -319,7 +319,7 @@ namespace Core
                             replacedIds.Add(existingId);
                         }
                     }
-                    if (mode == Core2.ResourceKeys.ModeReplaceByCode())
+                    else if (mode == Core2.ResourceKeys.ModeReplaceByCode())
                     {
                         if (tableName == Core2.ResourceKeys.MainTable05())
                         {
