@@ -497,6 +497,38 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>The same address for design and run (the domain check accepts it) lists one home page.</summary>
+        [Fact]
+        public void ClientWithOneAddressForDesignAndRunListsOneHomePage()
+        {
+            SysProject p = Project(4720);
+            p.DomainDesign = p.DomainRun = "127.0.0.1:5103";
+            EV.CurProject = p;
+            var global = new SysGlobal();
+            EV.CurGlobal = global;
+            GlobalCacheDataUtil.IsCacheData = true;
+            var cache = (GlobalCacheData)typeof(GlobalCacheDataUtil).GetMethod("FetchGlobalCacheData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            cache.Globals.Add(global);
+            var app = com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp.CreateCefApp();
+            app.CurProject = p;
+            try
+            {
+                // LoadData, as RunApp calls it once the domain check passed
+                Exception ex = Record.Exception(() => app.GetType().GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, new object[] { app }));
+                Assert.IsType<SqliteException>(ex.InnerException);
+
+                Assert.Equal(app.HomeDesign, app.HomeRun);
+                Assert.Equal("设计端首页", app.DefaultAddUrlList[app.HomeRun]);
+            }
+            finally
+            {
+                com.jalvanix.ixritec.appcom.winapp.browser.ZmCefApp.Instance = null;
+                GlobalCacheDataUtil.ClearAllCache();
+                GlobalCacheDataUtil.IsCacheData = false;
+                EV.CurGlobal = null;
+            }
+        }
+
         /// <summary>
         /// 启动客户端 opens the client on the current project: its address list holds the design
         /// and run home pages from the config-time home data. The global settings come from the

@@ -110,6 +110,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ExcelExportedToXlsWithMoreCellsThanStyles()
+        {
+            string path = TempPath("orders.xls");
+            ZmHash heads = new ZmHash { { "name", "Name" }, { "qty", "Qty" } };
+            ZmHashList body = new ZmHashList();
+            for (int i = 0; i < 2100; i++) body.Add(new ZmHash { { "name", "Pen" + i }, { "qty", i } });
+
+            Assert.True(ExcelUtil.ExportSingleSheetHeadBodyToExcelFile(heads, body, "Orders", new ZmHash(), path).IsStatusOk());
+            ZmReturnMsg imported = ExcelUtil.ImportFromExcelFile(path);
+
+            Assert.True(imported.IsStatusOk());
+            Assert.Equal(2101, imported.GetHashListValue("sheetList")[0].GetHashListValue("content").Count);
+        }
+
+        [Fact]
         public void ExcelImportOfABadFileIsAnError()
         {
             string path = TempPath("broken.xlsx");

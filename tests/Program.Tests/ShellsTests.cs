@@ -110,6 +110,37 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void CloudPrintServerAnswersASecondClientWhileTheFirstStaysConnected()
+        {
+            int port = FreePort();
+            var oldRunTime = WebViewRunTime.Current;
+            var app = CloudPrintApp.CreateCefApp();
+            app.CurPrintSettings = new PrintSettings { ListeningHost = "127.0.0.1", ListeningPort = port, ConnectionTocken = "shells-token" };
+            Type serverType = typeof(CloudPrintApp).Assembly.GetType("QuanoTec.CloudPrint.LannoMexSocketServer");
+            object server = serverType.GetField("Current", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            serverType.GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(server, null);
+            using var first = new System.Net.WebSockets.ClientWebSocket();
+            try
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", port)) break; }
+                    catch (SocketException) { Thread.Sleep(100); }
+                }
+                first.ConnectAsync(new Uri("ws://127.0.0.1:" + port), CancellationToken.None).Wait();
+
+                var second = System.Threading.Tasks.Task.Run(() => Send(port, new { type = "query", id = "1", tocken = "wrong", data = "x" }));
+                Assert.True(second.Wait(10000), "no answer to a second client while the first is connected");
+                Assert.Equal("error", second.Result.GetProperty("status").GetString());
+            }
+            finally
+            {
+                serverType.GetMethod("StopService", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(server, null);
+                WebViewRunTime.Current = oldRunTime;
+            }
+        }
+
+        [Fact]
         public void CloudPrintMainServesPrintRequestsWithTokenFromItsSettings()
         {
             int port = FreePort();

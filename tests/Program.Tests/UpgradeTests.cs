@@ -96,7 +96,7 @@ namespace Program.Tests
 
             var (code, stdout, stderr) = RunConsole();
 
-            Assert.True(code == 1, "exit " + code + "\n" + stdout + stderr); // Main returns 1 after the jobs too
+            Assert.True(code == 0, "exit " + code + "\n" + stdout + stderr);
             Assert.Equal("new", File.ReadAllText(Path.Combine(appDir, "app.txt")));
             Assert.Equal("new", File.ReadAllText(Path.Combine(appDir, Syner.TmpUpgradePathName, "app.txt")));
             Assert.Contains("更新文件下载中... 更新进度:5%", stdout);
@@ -109,6 +109,20 @@ namespace Program.Tests
             Assert.True(File.GetUnixFileMode(Path.Combine(appDir, "QuanoTec.UpgradeConsole")).HasFlag(UnixFileMode.UserExecute));
             // files the server lists unchanged stay
             Assert.True(File.Exists(Path.Combine(appDir, "QuanoTec.UpgradeCommon.dll")));
+        }
+
+        [Fact]
+        public void Config_SavedAfterLoad_LoadsAgain()
+        {
+            var first = new ConfigInfo();
+            first.LoadJson("{\"version\":\"2.0.0.1\",\"ignoreitems\":{}}");
+            first.SaveJson(servedDir);
+
+            var again = new ConfigInfo();
+            again.Load(Path.Combine(servedDir, ConfigInfo.ConfigFileName));
+
+            Assert.Equal("2.0.0.1", again.Version);
+            Assert.Equal("Upgrade.exe", again.IgnoreItems["Upgrade"]);
         }
 
         [Fact]
