@@ -136,6 +136,38 @@ namespace Program.Tests
         }
 
         /// <summary>
+        /// The services of the web program (the ContextServiceProvider Startup makes): a scope opened on one
+        /// thread stays the one that thread resolves from while another thread opens its own.
+        /// </summary>
+        [Fact]
+        public void EachThreadResolvesFromTheScopeItOpened()
+        {
+            Directory.CreateDirectory(webRoot);
+            var services = new ServiceCollection();
+            services.AddScoped(_ => new System.Text.StringBuilder());
+            var provider = new com.jalvanix.ixritec.appcom.common.framework.ContextServiceProvider(services.BuildServiceProvider(), AppContext.BaseDirectory, webRoot);
+            using var first = provider.CreateScope();
+            IServiceScope second = null;
+            var other = new Thread(() => second = provider.CreateScope());
+            other.Start();
+            other.Join();
+            using (second)
+            {
+                Assert.Same(first.ServiceProvider.GetService(typeof(System.Text.StringBuilder)), provider.GetService(typeof(System.Text.StringBuilder)));
+            }
+        }
+
+        /// <summary>A header the client sent, as the web program's request reads it.</summary>
+        [Fact]
+        public void RequestHeaderIsReadFromTheRequest()
+        {
+            Directory.CreateDirectory(webRoot);
+            var context = new DefaultHttpContext();
+            context.Request.Headers["Authorization"] = "Bearer t1";
+            Assert.Equal("Bearer t1", com.jalvanix.ixritec.appcom.common.framework.LannoMexRequest.CreateByHttpContext(context).QueryHeaderString("Authorization"));
+        }
+
+        /// <summary>
         /// The jobs page: SetJobController.SetJob lists the jobs of the project database (one row in the table
         /// and columns its DAL names) and the view the design-page branch asks for shows them.
         /// </summary>
