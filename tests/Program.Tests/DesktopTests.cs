@@ -427,6 +427,29 @@ namespace Program.Tests
         }
 
         /// <summary>
+        /// The Electron and UniApp folders chosen in the local settings window are saved with the
+        /// others, and the window shows them again when it opens next.
+        /// </summary>
+        [Fact]
+        public void LocalSettingsKeepTheElectronAndUniAppFolders()
+        {
+            LocalConfigEdit edit = LocalConfigEdit.NewWin();
+            var local = (LocalConfigModel)edit.DataContext;
+            edit.ShowDialogSync();
+            local.DefaultPathElectron = Path.Combine(dir, "electron");
+            local.DefaultPathUniApp = Path.Combine(dir, "uniapp");
+            Click(edit, "保存");
+
+            Config.Init();
+            SysLocalConfig saved = Config.LoadLocalConfig();
+            Assert.Equal(Path.Combine(dir, "electron"), saved.DefaultPathElectron);
+            Assert.Equal(Path.Combine(dir, "uniapp"), saved.DefaultPathUniApp);
+            var reopened = (LocalConfigModel)LocalConfigEdit.NewWin().DataContext;
+            Assert.Equal(Path.Combine(dir, "electron"), reopened.DefaultPathElectron);
+            Assert.Equal(Path.Combine(dir, "uniapp"), reopened.DefaultPathUniApp);
+        }
+
+        /// <summary>
         /// 检查更新 compares the core's file version with the version in the note.txt that
         /// QUANOTEC_UPGRADE_NOTE names (a local endpoint): a newer one is asked about with both
         /// versions; answered yes, QuanoTec.UpgradeWin of the program's folder starts and reads
@@ -527,6 +550,35 @@ namespace Program.Tests
                 GlobalCacheDataUtil.IsCacheData = false;
                 EV.CurGlobal = null;
             }
+        }
+
+        /// <summary>
+        /// 导入功能 with an app that has no categories: choosing it leaves no category to pick,
+        /// and 导入 says so instead of failing.
+        /// </summary>
+        [Fact]
+        public void ImportFunctionRefusesAnAppWithoutCategories()
+        {
+            EV.CurProject = Project(4720);
+            string file = Path.Combine(dir, "functions.xlsx");
+            File.WriteAllText(file, "");
+            var app = new SysSetting { SNO = "app1", Name = "app1" };
+            var model = new QuanoTec.FormLib.CommonTools.FormImportFunctionModel
+            {
+                AllSysSettingList = new List<SysSetting> { app },
+                AllSysSettingStringList = new List<string> { "app1" },
+                AllSysCategoryList = new List<SysCategory>(),
+                AllSysMasterList = new List<SysMaster>(),
+                txt_importFile = file,
+            };
+            model.cb_TableAppSelect_SelectedIndexChanged(null, null);
+            model.cb_FormAppSelect_SelectedIndexChanged(null, null);
+            var form = new QuanoTec.FormLib.CommonTools.FormImportFunction { DataContext = model, CommandContext = model };
+            form.ShowDialogSync();
+
+            Assert.Null(ClickFails(form, "导入"));
+
+            Assert.Contains("没有可用的分类", output.ToString());
         }
 
         /// <summary>
