@@ -74,6 +74,17 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AppArrayTakesAnElementSetAtItsEnd()
+        {
+            IGlobal global = new ScriptParser().GetGlobal();
+            var list = new App.Wrappers.JsArray(global.ObjectClass.CreateObject());
+            JsObject row = global.ObjectClass.CreateObject();
+            list.SetProperty("0", row);
+            Assert.Same(row, list.GetProperty("0"));
+            Assert.Null(list.GetProperty("1"));
+        }
+
+        [Fact]
         public void SyntaxErrorShowsTheParserError()
         {
             var error = Assert.Throws<DallaRenException>(() => ScriptParser.Parse("class Bad { static int f( { }", "bad", true));
