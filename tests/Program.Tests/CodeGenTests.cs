@@ -66,6 +66,25 @@ namespace Program.Tests
             Assert.Contains("'B2'", inserts);
         }
 
+        [Fact]
+        public void ComponentVariables_WithANullValue_AreSavedAndReadBack()
+        {
+            var attr = new Attributes.ComponentAttr();
+            attr.ScriptValues["default"] = new Dictionary<string, Dictionary<string, object>>
+            {
+                ["order"] = new Dictionary<string, object> { ["amount"] = null, ["count"] = 2 },
+            };
+            var saved = new Newtonsoft.Json.Linq.JObject();
+            attr.SaveBindingsJson(saved, new Core.PreCompileWrapper());
+
+            var back = new Attributes.ComponentAttr();
+            back.LoadBindingsJson(saved, new Core.PreCompileWrapper());
+            Dictionary<string, object> order = back.ScriptValues["default"]["order"];
+            Assert.True(order.ContainsKey("amount"));
+            Assert.Null(order["amount"]);
+            Assert.Equal(2, order["count"]);
+        }
+
         static readonly SysGlobal Global = new SysGlobal { CompanyCode = "Acme", ProductCode = "Shop", Name = "Orders" };
 
         static ContainerStep Step(string name, CodeGen.Pages.NodeBase body)
