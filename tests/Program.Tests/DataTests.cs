@@ -54,6 +54,16 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ScriptDataAccessPageQueryComesFromTheProvider()
+        {
+            // scripts reach SqlSelectPage, which hands the row range on to the provider's SQL
+            var db = ProviderFactory.kkp(DatabaseType.SQLite);
+            var access = new Bindings.ScriptDataAccess(db, new DallaRen.Native.JsObject());
+            Assert.Equal(db.SqlSelectPageNoSize(3, 20, "Item", "Amount > 1", "Id", "Name"),
+                access.SqlSelectPage(3, 20, "Item", "Amount > 1", "Id", "Name"));
+        }
+
+        [Fact]
         public void DalListByRawFieldsPutsTheConditionsUnderOneWhere()
         {
             // the web designer's database picker lists the databases whose main flag (aqow) is 1
