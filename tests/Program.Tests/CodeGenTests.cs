@@ -101,6 +101,23 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void RecordSetBlock_AddsTheStoredValueToTheRecord()
+        {
+            FlowModelRegister.Register();
+            var block = (AndroidWriting.ScriptBlock)FlowModelRegister.Create(Keys.AndroidScriptBlockKey());
+            block.SetName("price");
+            block.SetSuffix("Amount");
+            var text = (PlainText)FlowModelRegister.Create(Keys.PlainTextKey());
+            text.SetText("42");
+            block.SetChild(text);
+            var design = new ItemCatalog();
+            design.Entries.Add(block);
+
+            // the value is stored in _ and then handed on as the call's last argument
+            Assert.Contains("记录添加条件(\"Amount\", _);", Store(design)[0]);
+        }
+
+        [Fact]
         public void FlowDesign_GivesOneStatementPerStepAndReadsBackTheSameDesign()
         {
             FlowModelRegister.Register();
