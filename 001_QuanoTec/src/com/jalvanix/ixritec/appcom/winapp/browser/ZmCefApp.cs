@@ -532,12 +532,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                 catch (Exception ex)
                 {
 
-                    var misg = CurPrintTask.taskId + "打印过程中发生了错误" + ex.Message;
-                    LogWrite(misg);
-                    CurPrintTask.printMessage = misg;
-                    CurPrintTask.printStatus = PrintTaskStatus.Error;
-                    PrintTaskChanged(CurPrintTask);
-                    ResponseWebSocketMessage(CurPrintTask, "error", CurPrintTask.printMessage);
+                    FailCurPrintTask(CurPrintTask.taskId + "打印过程中发生了错误" + ex.Message);
                 }
                 finally
                 {
@@ -662,12 +657,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                         }
                         else
                         {
-                            var failMsg = CurPrintTask.taskId + " 生成PDF失败" + msg;
-                            LogWrite(failMsg);
-                            CurPrintTask.printStatus = PrintTaskStatus.Error;
-                            CurPrintTask.printMessage = failMsg;
-                            PrintTaskChanged(CurPrintTask);
-                            ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                            FailCurPrintTask(CurPrintTask.taskId + " 生成PDF失败" + msg);
                             Dispatcher.MainThread.Invoke(() =>
                             {
                                 MainThreadExecSinglePrintTaskOk();
@@ -678,12 +668,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                 }
                 catch (Exception ex)
                 {
-                    var misg = CurPrintTask.taskId + " 执行出错了" + ex.Message;
-                    LogWrite(misg);
-                    CurPrintTask.printStatus = PrintTaskStatus.Error;
-                    CurPrintTask.printMessage = misg;
-                    PrintTaskChanged(CurPrintTask);
-                    ResponseWebSocketMessage(CurPrintTask, "error", misg);
+                    FailCurPrintTask(CurPrintTask.taskId + " 执行出错了" + ex.Message);
                 }
 
                 var misg2 = CurPrintTask.taskId + " 已经添加到打印队列" + cfg;
@@ -759,12 +744,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             }
             else
             {
-                var failMsg = CurPrintTask.taskId + "文件发送至打印队列失败！";
-                LogWrite(failMsg);
-                CurPrintTask.printMessage = failMsg;
-                CurPrintTask.printStatus = PrintTaskStatus.Error;
-                PrintTaskChanged(CurPrintTask);
-                ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                FailCurPrintTask(CurPrintTask.taskId + "文件发送至打印队列失败！");
                 if (isWebViewPrint)
                 {
                     Dispatcher.MainThread.Invoke(() =>
@@ -776,22 +756,26 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
 
         }
 
-        private async void ResponseWebSocketMessage(PrintTask printTask, string status, string exmsg)
+        private void ResponseWebSocketMessage(PrintTask printTask, string status, string exmsg)
         {
             if (printTask.webSocket != null && printTask.webSocket.State == WebSocketState.Open && printTask.requestMessageData != null)
             {
                 var requestMessageData = printTask.requestMessageData;
-                string resultMsg = JsonHelper.ObjectToJson(new PrintResponseMessageData() { id = requestMessageData.id, type = requestMessageData.type, status = status, msg = exmsg });
-                byte[] bytes1 = System.Text.Encoding.UTF8.GetBytes(resultMsg);
-                try
-                {
-                    await printTask.webSocket.SendAsync(new ArraySegment<byte>(bytes1), WebSocketMessageType.Text, true, CancellationToken.None);
-                }
-                catch (Exception ex)
-                {
-                    LogWrite("webSocket返回消息发送失败：" + ex.Message);
-                }
+                webSocketPrintResponse(new PrintResponseMessageData() { id = requestMessageData.id, type = requestMessageData.type, status = status, msg = exmsg }, printTask.webSocket);
             }
+        }
+
+        /// <summary>
+        /// Marks the current task as failed with msg: logs it, stores it on the task, reports the
+        /// change and answers the task's client with an error.
+        /// </summary>
+        private void FailCurPrintTask(string msg)
+        {
+            LogWrite(msg);
+            CurPrintTask.printMessage = msg;
+            CurPrintTask.printStatus = PrintTaskStatus.Error;
+            PrintTaskChanged(CurPrintTask);
+            ResponseWebSocketMessage(CurPrintTask, "error", msg);
         }
         #endregion
         #endregion
@@ -917,12 +901,7 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
                     }
                     if (printConfigData == null)
                     {
-                        var failMsg = CurPrintTask.taskId + "打印配置数据不正确";
-                        LogWrite(failMsg);
-                        CurPrintTask.printMessage = failMsg;
-                        CurPrintTask.printStatus = PrintTaskStatus.Error;
-                        PrintTaskChanged(CurPrintTask);
-                        ResponseWebSocketMessage(CurPrintTask, "error", failMsg);
+                        FailCurPrintTask(CurPrintTask.taskId + "打印配置数据不正确");
                         new Thread(() =>
                         {
                             ClearCurPrintTask();
