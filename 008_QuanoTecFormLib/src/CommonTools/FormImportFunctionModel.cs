@@ -185,7 +185,7 @@ namespace QuanoTec.FormLib.CommonTools
         }
         /// <summary>
         /// Same filtered-position rule as the category lookup; a master index of -1 from
-        /// GetSysMasterIndexBySno makes this throw.
+        /// GetSysMasterIndexBySno gives null.
         /// </summary>
         private SysMaster getSysMasterByIndex(List<SysMaster> allSysMasterList, string appNO, int index)
         {
@@ -197,12 +197,12 @@ namespace QuanoTec.FormLib.CommonTools
                     tmpCategoryList.Add(tmpItem);
                 }
             }
-            return tmpCategoryList[index];
+            return index >= 0 && index < tmpCategoryList.Count ? tmpCategoryList[index] : null;
         }
 
         /// <summary>
         /// The index is a position within this app's filtered categories, not within
-        /// AllSysCategoryList; -1 or a value past the end throws ArgumentOutOfRangeException.
+        /// AllSysCategoryList; -1 or a value past the end gives null.
         /// </summary>
         private SysCategory getSysCategoryByIndex(List<SysCategory> allSysCategoryList, string appNO, int index)
         {
@@ -214,7 +214,7 @@ namespace QuanoTec.FormLib.CommonTools
                     tmpCategoryList.Add(tmpItem);
                 }
             }
-            return tmpCategoryList[index];
+            return index >= 0 && index < tmpCategoryList.Count ? tmpCategoryList[index] : null;
         }
         /// <summary>
         /// Returns the position among this app's categories only, matching the order of
@@ -380,26 +380,26 @@ namespace QuanoTec.FormLib.CommonTools
             // These indexes come straight from the combo boxes; each category and master index is
             // relative to its app's filtered list.
             SysSetting tableApp = AllSysSettingList[this.TableAppSelectIndex];
-            if (this.TableCategorySelectIndex < 0 || this.TableCategorySelectIndex >= SysCategoryByApp(this.AllSysCategoryList, tableApp.SNO).Count)
-            {
-                MessageBox.Show("没有可用的分类", window: null);
-                return;
-            }
             SysCategory tableCategory = getSysCategoryByIndex(this.AllSysCategoryList, tableApp.SNO, this.TableCategorySelectIndex);
-            SysSetting formApp = AllSysSettingList[this.FormAppSelectIndex];
-            if (this.FormCategorySelectIndex < 0 || this.FormCategorySelectIndex >= SysCategoryByApp(this.AllSysCategoryList, formApp.SNO).Count)
+            if (tableCategory == null)
             {
                 MessageBox.Show("没有可用的分类", window: null);
                 return;
             }
+            SysSetting formApp = AllSysSettingList[this.FormAppSelectIndex];
             SysCategory fromCategory = getSysCategoryByIndex(this.AllSysCategoryList, formApp.SNO, this.FormCategorySelectIndex);
+            if (fromCategory == null)
+            {
+                MessageBox.Show("没有可用的分类", window: null);
+                return;
+            }
 
-            if (this.MasterSelectedIndex < 0 || this.MasterSelectedIndex >= SysMasterToListString(this.AllSysMasterList, formApp.SNO).Count)
+            SysMaster formMaster = getSysMasterByIndex(this.AllSysMasterList, formApp.SNO, this.MasterSelectedIndex);
+            if (formMaster == null)
             {
                 MessageBox.Show("没有可用的母版", window: null);
                 return;
             }
-            SysMaster formMaster = getSysMasterByIndex(this.AllSysMasterList, formApp.SNO, this.MasterSelectedIndex);
 
             SysSetDatabase targetDatabase = null;
             SysSetDatabaseDal sysSetDatabaseDal = new SysSetDatabaseDal();
