@@ -109,6 +109,13 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>Whether a server accepts connections on 127.0.0.1:<paramref name="port"/>.</summary>
+        static bool Listening(int port)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
+        }
+
         [Fact]
         public void CloudPrintServerAnswersASecondClientWhileTheFirstStaysConnected()
         {
@@ -122,11 +129,7 @@ namespace Program.Tests
             using var first = new System.Net.WebSockets.ClientWebSocket();
             try
             {
-                for (int i = 0; i < 100; i++)
-                {
-                    try { using (new TcpClient("127.0.0.1", port)) break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
+                WaitFor(() => Listening(port));
                 first.ConnectAsync(new Uri("ws://127.0.0.1:" + port), CancellationToken.None).Wait();
 
                 var second = System.Threading.Tasks.Task.Run(() => Send(port, new { type = "query", id = "1", tocken = "wrong", data = "x" }));
@@ -161,11 +164,7 @@ namespace Program.Tests
             try
             {
                 // Main starts the server on a thread of its own
-                for (int i = 0; i < 100; i++)
-                {
-                    try { using (new TcpClient("127.0.0.1", port)) break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
+                WaitFor(() => Listening(port));
                 // the start page of the print client's scheme, filled with the settings it runs with
                 string index = Text(Ask("http://cloudprint.local/index.html"));
                 Assert.Contains("QuanoTecPDF", index);
