@@ -617,12 +617,14 @@ namespace AspNetCoreGeneratedDocument
                                     if (isJoinTable && rowData.alias && existName.pytablename != row" +
                     @"Data.name) {
                                         //重新名称
-                                        while (existName) {
+                                        while (existName && existName.pytablename != rowData.name) {
                                             col.name = col.name + rowData.alias;
                                             existName = that.findformDataItemByName(col.name);
                                         }
-                                        col.fullname = zmutil.dataFieldNameGen(objname, col.name);
-                                        that.formData.items.push(col);
+                                        if (!existName) {
+                                            col.fullname = zmutil.dataFieldNameGen(objname, col.name);
+                                            that.formData.items.push(col);
+                                        }
                                     }
                                 }
                                 else {
