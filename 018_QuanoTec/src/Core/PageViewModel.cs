@@ -1281,7 +1281,10 @@ namespace Core
                     }
                 }
 
-                displayNameMap.Add(this.Form().SerialNo, TargetName());
+                if (this.Form() != null)
+                {
+                    displayNameMap.Add(this.Form().SerialNo, TargetName());
+                }
 
                 //可以不要，但是有了不碍事。
                 foreach (SysSetFormField p in this.DataFormFields())
