@@ -91,6 +91,7 @@ namespace Core
             jsxbuilder.AppendLine("XcxProp=> {{id}}-{{attachmentTypeName}} - {{ getIn(uploadAttachmentModel, 'userId') ? ('LS' + '-' + getIn(uploadAttachmentModel, 'userName')) : 'TJ' }}");
 
             var seg = jsxbuilder.ToString().Length;
+            Console.WriteLine(jsxbuilder.ToString());
         }
     }
 }
