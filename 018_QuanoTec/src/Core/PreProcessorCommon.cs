@@ -434,7 +434,8 @@ namespace Core
             var keyAndTexts = this.m_text.Split(new[] { RetainTag }, StringSplitOptions.RemoveEmptyEntries);
             if (keyAndTexts.Length < 2)
             {
-                // With a single piece Nodes stays empty, so Render returns an empty string.
+                // With a single piece the whole text is kept as one text node.
+                AddTextNode(this.m_text, false, false);
                 return;
             }
 
@@ -589,7 +590,7 @@ namespace Core
                         ParseNotes();
                         break;
                 }
-            } while (m_index < this.m_text.Length);
+            } while (m_index < this.m_text.Length - 1);
         }
 
         #region Notes
