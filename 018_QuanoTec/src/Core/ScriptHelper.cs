@@ -136,7 +136,10 @@ namespace Core
             var root = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             // The same root node type as AddBaseBean, but its value comes from axlk.
             root.SetValue(Core2.ResourceKeys.axlk()); //初始化组装
-            EmitStep(method, catalog, root, registry, sysGlobal, language);
+            if (method != null)
+            {
+                EmitStep(method, catalog, root, registry, sysGlobal, language);
+            }
         }
 
         /// <summary>
