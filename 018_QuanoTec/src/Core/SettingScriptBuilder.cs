@@ -172,8 +172,8 @@ namespace Core
             sbResult.AppendLine(Core2.ResourceKeys.axnl());
             if (exsitField)
             {
-                sbResult.AppendLine(Core2.ResourceKeys.axnf() + pt1f1.PhysicalColumnName + Core2.ResourceKeys.ahyg() + pt2f4.GetSqlDot() + Core2.ResourceKeys.axng() +
-                    pt2f4.GetSqlDot() + Core2.ResourceKeys.axnh() + pt1.PhysicalTableName + Core2.ResourceKeys.axnm() + ((ColumnFieldModel)pt1f2).CamelCaseName + Core2.ResourceKeys.axnj());
+                sbResult.AppendLine(Core2.ResourceKeys.axnf() + pt1f1.PhysicalColumnName + Core2.ResourceKeys.ahyg() + pt1f1.GetSqlDot() + Core2.ResourceKeys.axng() +
+                    pt1f1.GetSqlDot() + Core2.ResourceKeys.axnh() + pt1.PhysicalTableName + Core2.ResourceKeys.axnm() + ((ColumnFieldModel)pt1f2).CamelCaseName + Core2.ResourceKeys.axnj());
             }
             else
             {
