@@ -50,7 +50,7 @@ namespace DallaRen
             {
                 var ece = innerException as Antlr.Runtime.RecognitionException;
                 Line = ece.Line;
-                Col = ece.Character;
+                Col = ece.CharPositionInLine;
             }
         }
     }
