@@ -55,8 +55,8 @@ namespace DallaRen.Native
         /// <summary>
         /// Steps run in a set order: base object, then type-argument bindings, then fields and
         /// auto-property slots, then the matching constructor, so the constructor body can see
-        /// everything before it. After running a constructor it returns early, so isInitialized is
-        /// set only on the path where no constructor runs.
+        /// everything before it. After running a constructor it sets isInitialized and returns
+        /// early.
         /// </summary>
         internal virtual JsObject Construct(JsInstance[] args, MemType[] genericArgs, IZmScriptVisitor v)
         {
@@ -126,6 +126,7 @@ namespace DallaRen.Native
                         if (vis != null && fun != null)
                         {
                             vis.ExecuteFunction(fun, this, args, genericArgs);
+                            this.isInitialized = true;
                             return this;
                         }
                     }
