@@ -136,9 +136,9 @@ namespace DallaRen.Native
                 throw new JsException(global.TypeErrorClass.CreateError(Core2.ResourceKeys.ajag()));
             }
             JsObject obj = (JsObject)js_desc;
-            // If the aizf or ajah key is present, the ahyn and ahym keys are rejected with a
+            // If the aizf or ajak key is present, the ahyn and ahym keys are rejected with a
             // TypeError before anything is built.
-            if (obj.PutDescriptor22222222(Core2.ResourceKeys.aizf()) || obj.PutDescriptor22222222(Core2.ResourceKeys.ajah()))
+            if (obj.PutDescriptor22222222(Core2.ResourceKeys.aizf()) || obj.PutDescriptor22222222(Core2.ResourceKeys.ajak()))
             {
                 if (obj.PutDescriptor22222222(Core2.ResourceKeys.ahyn()) || obj.PutDescriptor22222222(Core2.ResourceKeys.ahym()))
                 {
