@@ -561,7 +561,9 @@ namespace DallaRen.Native
             }
             if (instance.IsOwnProperty(parameters[0].ToString()) == false)
             {
-                return LookupGetter(instance.Prototype, parameters);
+                var p = instance.Prototype;
+                if (p == null || p == JsUndefined.Instance || p == JsPlaceholderObject.Shared) { return JsUndefined.Instance; }
+                return LookupGetter(p, parameters);
             }
             var value = instance.properties.Get(parameters[0].ToString()) as AccessorDescriptor;
             if (value == null) { return JsUndefined.Instance; }
@@ -585,7 +587,9 @@ namespace DallaRen.Native
             }
             if (instance.IsOwnProperty(parameters[0].ToString()) == false)
             {
-                return LookupSetter(instance.Prototype, parameters);
+                var p = instance.Prototype;
+                if (p == null || p == JsUndefined.Instance || p == JsPlaceholderObject.Shared) { return JsUndefined.Instance; }
+                return LookupSetter(p, parameters);
             }
             var value = instance.properties.Get(parameters[0].ToString()) as AccessorDescriptor;
             if (value == null) { return JsUndefined.Instance; }
