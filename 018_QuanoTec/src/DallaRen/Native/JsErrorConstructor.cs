@@ -190,12 +190,12 @@ public class JsErrorConstructor : JsConstructor {
         global::DallaRen.Expressions.MemType[] types,
         global::DallaRen.Expressions.IZmScriptVisitor visitor
     ) {
-        // Always goes through the global ErrorClass. Null or empty arguments give an empty
-        // message; otherwise only the first argument is used.
+        // Goes through this constructor so the error gets its name. Null or empty arguments give
+        // an empty message; otherwise only the first argument is used.
         return
         ((arguments == null) || (0 == arguments.Length)) ?
-        visitor.Global.ErrorClass.CreateEmptyError()
-        : (visitor.Global.ErrorClass.CreateError(arguments[0].ToString()));
+        this.CreateEmptyError()
+        : (this.CreateError(arguments[0].ToString()));
     }
 
     // 把JS函数对象表示的语句转为外部代码
