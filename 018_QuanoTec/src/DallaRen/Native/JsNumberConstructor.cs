@@ -256,7 +256,8 @@ namespace DallaRen.Native
                 throw new JsException(base.Global.RangeErrorClass.heb(Core2.ResourceKeys.bwce()));
             }
             // This first rendering only serves to count the characters before the '.' or 'e'.
-            string text = c.ToNumber().ToString(Core2.ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
+            double abs = Math.Abs(c.ToNumber());
+            string text = abs.ToString(Core2.ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
             int num2 = text.IndexOfAny(new char[]
 			{
 				'.',
@@ -265,6 +266,7 @@ namespace DallaRen.Native
             // For "123.456", '.' is at index 3. A precision of 5 gives 2 fraction digits,
             // "123.46". A precision of 2 gives -1, clamped to 1, "123.5".
             num2 = ((num2 != -1) ? num2 : text.Length);
+            if (abs != 0 && abs < 1) num2 = (int)Math.Floor(Math.Log10(abs)) + 1;
             num -= num2;
             num = ((num < 1) ? 1 : num);
             return base.Global.StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));

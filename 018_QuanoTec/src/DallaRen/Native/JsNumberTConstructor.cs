@@ -350,7 +350,7 @@ namespace DallaRen.Native
             // radix 16 writes F, then F, and lowercasing gives "ff".
             for (index = 0; index <= 64; index++)
             {
-                if (dvalue == 0) break;
+                if (dvalue == 0 && index > 0) break;
                 valueType[valueType.Length - index - 1] = _chars[dvalue % radix];
                 dvalue = dvalue / radix;
             }
@@ -417,11 +417,13 @@ namespace DallaRen.Native
             var digit = 0;
             if (args.Length != 0) digit = Convert.ToInt32(args[0].ToNumber());
             if (digit < 1 || digit > 21) { throw new JsException(Global.RangeErrorClass.CreateError(ResourceKeys.bwce())); }
-            var str = instance.ToNumber().ToString(ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
+            var abs = Math.Abs(instance.ToNumber());
+            var str = abs.ToString(ResourceKeys.bwcf(), CultureInfo.InvariantCulture);
             // Counts the characters before the first '.' or 'e'. If the first formatting gives
             // "123.456", that count is 3, and precision 5 leaves 2 decimals.
             var index = str.IndexOfAny(new[] { '.', 'e' });
             index = (index == -1) ? str.Length : index;
+            if (abs != 0 && abs < 1) index = (int)Math.Floor(Math.Log10(abs)) + 1;
             digit = digit - index;
             // At least one decimal is always kept, so precision 2 on 123.456 still yields one
             // decimal.
