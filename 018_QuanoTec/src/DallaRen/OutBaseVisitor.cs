@@ -3683,7 +3683,7 @@ namespace DallaRen
         }
 
         /// <summary>
-        /// Only the chosen branch is visited, so only its text follows the condition's.
+        /// Both branches are visited, and their text follows the condition's.
         /// </summary>
         public void Visit(TernaryExpression expression)
         {
@@ -3693,14 +3693,10 @@ namespace DallaRen
             Result = null;
 
             EnsureIdentifierIsDefined(b);
-            if (b.IsTruthy())
-            {
-                expression.WhenTrue.Accept(this);
-            }
-            else
-            {
-                expression.WhenFalse.Accept(this);
-            }
+            CurWriter.WriteString(ResourceKeys.QuestionMark());
+            expression.WhenTrue.Accept(this);
+            CurWriter.WriteString(ResourceKeys.Colon());
+            expression.WhenFalse.Accept(this);
         }
 
         public void Visit(ThrowStatement statement)
