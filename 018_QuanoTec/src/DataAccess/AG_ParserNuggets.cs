@@ -583,8 +583,13 @@ namespace Bindings
         internal override object Evaluate(DataNode c)
         {
             object value = Target.Evaluate(c);
-            Exec(value, c, null);
-            return base.SerializeToString(c);
+            using (System.IO.StringWriter w = new System.IO.StringWriter())
+            {
+                Exec(value, c, w);
+                string s = w.ToString();
+                object r = base.SerializeToString(c);
+                return s.Length == 0 ? r : s + r;
+            }
         }
 
         internal override void Render(DataNode c, System.IO.TextWriter e)
@@ -696,8 +701,13 @@ namespace Bindings
 
         internal override object Evaluate(DataNode c)
         {
-            Exec(target, c, null);
-            return base.SerializeToString(c);
+            using (System.IO.StringWriter w = new System.IO.StringWriter())
+            {
+                Exec(target, c, w);
+                string s = w.ToString();
+                object r = base.SerializeToString(c);
+                return s.Length == 0 ? r : s + r;
+            }
         }
 
         internal override void Render(DataNode c, System.IO.TextWriter e)
@@ -714,7 +724,7 @@ namespace Bindings
             {
                 name = tag.Evaluate(c).ToString().Trim();
             }
-            if (c.knd() != null)
+            if (c.kne() != null)
             {
                 string str = c.kne()(c, name);
                 e.Write(str);
