@@ -404,7 +404,7 @@ namespace DataAccess
         /// The text before the first opening marker stays in the template. Every later piece is
         /// split at the closing marker: the part before it goes to sb and the part after it goes
         /// back into the template. For example, "xAyBz" with markers A and B leaves "xz" and
-        /// appends "y" to sb. Every opening marker must be followed by a closing marker.
+        /// appends "y" to sb. A piece without a closing marker goes wholly to sb.
         /// </summary>
         internal static string ExtractBetween(string str, StringBuilder sb, string first, string last)
         {
@@ -415,7 +415,10 @@ namespace DataAccess
             {
                 string[] arrLoop = arr[i].Split(last, StringSplitOptions.None);
                 sb.Append(arrLoop[0]);
-                templateSb.Append(arrLoop[1]);
+                if (arrLoop.Length > 1)
+                {
+                    templateSb.Append(arrLoop[1]);
+                }
             }
 
             return templateSb.ToString();
@@ -1374,12 +1377,19 @@ namespace DataAccess
             }
         }
         /// <summary>
-        /// Two, three or four values map in order onto the aktg, akth, akti and aktj suffixes, and
-        /// values beyond four are ignored.
+        /// One value fills all four suffixes. Two, three or four values map in order onto the aktg,
+        /// akth, akti and aktj suffixes, and values beyond four are ignored.
         /// </summary>
         private void SetCornerValues(string c, List<object> e, Dictionary<string, object> i)
         {
-            if (e.Count == 2)
+            if (e.Count == 1)
+            {
+                SetStyleValue(i, c + ResourceKeys.aktg(), e[0]);
+                SetStyleValue(i, c + ResourceKeys.akth(), e[0]);
+                SetStyleValue(i, c + ResourceKeys.akti(), e[0]);
+                SetStyleValue(i, c + ResourceKeys.aktj(), e[0]);
+            }
+            else if (e.Count == 2)
             {
                 SetStyleValue(i, c + ResourceKeys.aktg(), e[0]);
                 SetStyleValue(i, c + ResourceKeys.akth(), e[1]);
