@@ -259,7 +259,7 @@ namespace DataAccess2
             o = new List<SysSetFormField>();
             StringBuilder sbSql;
 
-            IProvider db = BaseSelect(CurrentSelectColumns, ResourceKeys.SelectByFormSNOAndIsViewModel(), BASE_ORDER_BY, out sbSql, ref e);
+            IProvider db = BaseSelect(CurrentSelectColumns, ResourceKeys.SelectByFormSNO() + " and " + ResourceKeys.GlobalSearch() + "=:" + ResourceKeys.GlobalSearch(), BASE_ORDER_BY, out sbSql, ref e);
             db.AddParameter(ResourceKeys.FormSNO(), c.FormSNO);
             // The GlobalSearch flag is bound as the integer form of true, which is the same
             // conversion used when fields are inserted.
