@@ -97,9 +97,10 @@ namespace DataAccess2
         internal bool DeletePrintPagesByPrintName(SysSetFormPrintPage c, ref StringBuilder e)
         {
             StringBuilder sbSql;
-            // Only the PrintPageSNO parameter is bound, taken from PrintPageCode. c.FormSno is not
-            // added here.
+            // The PrintPageSNO parameter is bound from PrintPageCode, and the FormSNO parameter
+            // from c.FormSno.
             IProvider db = BaseDelete(c, ResourceKeys.DeleteByFormSNOAndPrintPageSNO(), out sbSql, ref e);
+            db.AddParameter(ResourceKeys.FormSNO(), c.FormSno);
             db.AddParameter(ResourceKeys.PrintPageSNO(), c.PrintPageCode);
             try
             {
