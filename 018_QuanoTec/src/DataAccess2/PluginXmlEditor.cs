@@ -45,9 +45,7 @@ namespace DataAccess2
             if (c != null && c.Count > 0)
             {
                 document.Load(e);
-                // The root is FirstChild, so the manifest element has to be the document's first
-                // node.
-                XmlNode root = document.FirstChild;
+                XmlNode root = document.DocumentElement;
                 List<XmlNode> deleteGroup = new List<XmlNode>();
                 foreach (XmlNode item in root.ChildNodes)
                 {
@@ -130,7 +128,7 @@ namespace DataAccess2
             List<string> dataCopys = new List<string>();
             XmlDocument document = new XmlDocument();
             document.Load(i);
-            foreach (XmlNode node in document.FirstChild.ChildNodes)
+            foreach (XmlNode node in document.DocumentElement.ChildNodes)
             {
                 if (node.Name == Core2.ResourceKeys.auge())
                 {
