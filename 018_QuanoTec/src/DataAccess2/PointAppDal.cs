@@ -279,7 +279,7 @@ namespace DataAccess2
             string whereText = string.Empty;
             if (!string.IsNullOrEmpty(filter))
             {
-                if (!whereText.Contains(Core2.ResourceKeys.aijm()))
+                if (!filter.Contains(Core2.ResourceKeys.aijm()))
                 {
                     whereText = Core2.ResourceKeys.aswr();
                 }
