@@ -61,9 +61,9 @@ namespace DataAccess2
             {
                 for (int i = 0; i < fieldOrders.Length; i += 2)
                 {
-                    if (Sorters.Count > i)
+                    if (Sorters.Count > i / 2)
                     {
-                        list.Add(Sorters[i]);
+                        list.Add(Sorters[i / 2]);
                     }
                     else
                     {
