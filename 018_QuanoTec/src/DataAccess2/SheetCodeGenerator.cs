@@ -397,7 +397,7 @@ namespace DataAccess2
 		{
 			if (!string.IsNullOrEmpty(categoryName))
 			{
-				return appName; //引用上一级
+				return categoryName; //显式设置的分类名
 			}
 			else if (PageDefinition() != null)
 			{
