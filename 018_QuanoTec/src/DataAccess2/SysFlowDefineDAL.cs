@@ -243,7 +243,7 @@ namespace DataAccess2
             string strWhere = string.Empty;
             if (!string.IsNullOrEmpty(Where))
             {
-                if (!strWhere.Contains(Core2.ResourceKeys.aijm()))
+                if (!Where.Contains(Core2.ResourceKeys.aijm()))
                 {
                     strWhere = Core2.ResourceKeys.aswr();
                 }
