@@ -43,7 +43,7 @@ namespace DataAccess2
             menu.Tag        = DataConvert.ToString(dr[ResourceKeys.atlp()]);
             menu.Target     = DataConvert.ToString(dr[ResourceKeys.atlq()]);
             menu.Path       = DataConvert.ToString(dr[ResourceKeys.atlr()]);
-            menu.Remark     = DataConvert.ToString(dr[ResourceKeys.atls()]);
+            menu.Remark     = DataConvert.ToString(dr[ResourceKeys.asqy()]);
 
             // The shared base columns are filled after the menu fields, from the same row.
             return PackageRemarkModelBase.FillFromRow(menu, dr);
