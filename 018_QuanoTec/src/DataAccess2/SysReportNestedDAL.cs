@@ -91,12 +91,11 @@ namespace DataAccess2
                 foreach (DataRow dr in db.ExecDataSet(l_sql.ToString()).Tables[0].Rows)
                 {
                     SysReportNested l_CurrModel = this.CreateModel(dr);
-                    // The key comes from the source column, the same column the filter binds.
-                    // Every returned row therefore shares one key, and only the first row in
-                    // BASE_ORDER_BY order is kept.
-                    if (!p_Result.ContainsKey(l_CurrModel.ReportCode))
+                    // The key comes from the target column, so each linked target is kept once;
+                    // for a repeated target only the first row in BASE_ORDER_BY order is kept.
+                    if (!p_Result.ContainsKey(l_CurrModel.ReportName))
                     {
-                        p_Result.Add(l_CurrModel.ReportCode, l_CurrModel);
+                        p_Result.Add(l_CurrModel.ReportName, l_CurrModel);
                     }
                 }
                 return true;
