@@ -591,7 +591,7 @@ namespace DataAccess2
             string updateColumns = ExtraSetClause();
             if (isPageTypeChange)
             {
-                updateColumns += ",DataType" ;
+                updateColumns += ResourceKeys.aixa() + "PageGenerateSqlColumns" + ResourceKeys.aswp() + "PageGenerateSqlColumns";
             }
             IProvider db = BaseUpdate(updateColumns,
                 "SNO", out sbrUpdate, ref sbrMsg);
