@@ -381,7 +381,7 @@ namespace Models
 
             aa5.WriteHeaderOpen();
             aa5.WriteClassAttribute(new string[] { Core2.ResourceKeys.bphu() });
-            aa5.WriteStyleAttribute(this.Order.ToString());
+            aa5.WriteStyleAttribute(str12);
             aa5.WriteIndent();
 
             aa5.WriteHeaderOpen();
