@@ -372,7 +372,6 @@ namespace Models
 					ui.WriteFieldClose();
 					ui.WriteHeaderClose();
 					ui.WriteHeaderClose();
-					ui.WriteHeaderClose();
 				}
 				ui.WriteHeaderClose();
 				ui.WriteHeaderOpen();
