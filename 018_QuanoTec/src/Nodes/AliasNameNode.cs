@@ -59,7 +59,10 @@ namespace Nodes
 
 		public override Expression DupNode()
 		{
-			return new ColumnNameNode(base.Token);
+			AliasNameNode copy = new AliasNameNode(base.Token);
+			copy.asKeyword = this.asKeyword;
+			copy.aliasName = this.aliasName;
+			return copy;
 		}
 
 		public override string ToString()
