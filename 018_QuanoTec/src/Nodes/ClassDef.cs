@@ -462,7 +462,7 @@ internal class ClassDef : ModelBase2
 			text4 += text5;
 			text4 += text;
 			text4 += ResourceKeys.strMethodRule2();
-			if (revision == ResourceKeys.revisionLib())
+			if (!isCs && revision == ResourceKeys.revisionLib())
 			{
 				text4 += ResourceKeys.strMethodPars2();
 			}
