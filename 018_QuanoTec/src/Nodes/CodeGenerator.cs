@@ -258,7 +258,7 @@ namespace PageGeneration
     /// </summary>
     private int count = 3;
 
-    private List<NodeBase> items;
+    private List<NodeBase> items = new List<NodeBase>();
 
     public int Count { get { return this.count; } set { this.count = value; } }
 
@@ -315,8 +315,7 @@ namespace PageGeneration
     {
       base.GenerateBody(c, e, i);
       List<string> l = new List<string>();
-      // Items must be non-null here. A null entry renders as the aizw placeholder rather than
-      // being skipped.
+      // A null entry renders as the aizw placeholder rather than being skipped.
       foreach (NodeBase o in this.Items)
       {
         string p = this.RenderAlternate(o, c, e, i);
