@@ -355,10 +355,13 @@ namespace Nodes
                             string lookupTable = CaseConverter.NormalizeWithUnderscore(DbUtil.GetRowStringValue(row, ResourceKeys.aqlq()));
                             string keyColumn = CaseConverter.NormalizeWithUnderscore(DbUtil.GetRowStringValue(row, ResourceKeys.aqyt()));
                             string textColumn = CaseConverter.NormalizeWithUnderscore(DbUtil.GetRowStringValue(row, ResourceKeys.aqyu()));
-                            // Dictionary.Add throws on a duplicate key, so two lookup fields on
-                            // one table fail here. The new alias is also seen by later fields and
-                            // relations that read tableAliases.
-                            tableAliases.Add(lookupTable, lookupAlias);
+                            // Only the first alias for a table is recorded; later lookups to the
+                            // same table still join under their own alias. The new alias is also
+                            // seen by later fields and relations that read tableAliases.
+                            if (!tableAliases.ContainsKey(lookupTable))
+                            {
+                                tableAliases.Add(lookupTable, lookupAlias);
+                            }
                             // The join matches the source column to the lookup key column, and the
                             // select shows the lookup text column instead.
                             joinList.Add(ResourceKeys.awqv() + lookupTable + ResourceKeys.aiym() + lookupAlias + ResourceKeys.begb() + columnName + ResourceKeys.ahyg() + lookupAlias + ResourceKeys.aige() + keyColumn + ResourceKeys.aiym());
