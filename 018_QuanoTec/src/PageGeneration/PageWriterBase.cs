@@ -408,7 +408,7 @@ namespace PageGeneration
             // are always written as a pair.
             if (ResolveTemplateEngine != TemplateEngine.Vue && GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage)
             {
-                if (!IsSubsetEnabled())
+                if (!IsSubsetEnabled() && PageDefinition() != null)
                 {
                     if (this.ScriptLanguage() == LanguageType.WebReactHtml)
                     {
@@ -428,11 +428,10 @@ namespace PageGeneration
             {
                 if (GenerateType() == QuanoTec.Sys.Model.GenerateTypeEnum.MutiPage)
                 {
-                    if (!IsSubsetEnabled())
+                    if (!IsSubsetEnabled() && PageDefinition() != null)
                     {
                         Writer().WriteLine();
-                        // PageDefinition() must be non-null when this branch runs, since
-                        // TargetName is read from it.
+                        // PageDefinition() is checked above, since TargetName is read from it.
                         string jsShortQueryMark = this.CreateNamespace(RootNamespaceName(), BaseNamespace(), PageDefinition().TargetName(), FileBaseName()).JoinAll(ResourceKeys.akgy());
                         string bodyPrefix = ResourceKeys.btfs();
                         // For example, with mark M this is M + btft() + M. React HTML also appends
