@@ -441,12 +441,12 @@ namespace PageGeneration
             writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsim(), BatchEditCells.ToString().ToLower(), true);
             writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.bsin(), SelectObjectName, true);
             base.OnRenderAfter(writer);
+            if (TableBinding == null) { return; }
 
             GetTableKey();
 
             string tableVar = ResourceKeys.btjw() + GetTableKey();
-            // TableBinding is read without a null check, so SetReference must have supplied it
-            // before rendering.
+            // TableBinding is known to be set here, because the method returns above when it is null.
             string tableName = TableBinding.GetPath();
             string eventOnSelect = ResourceKeys.awzd() + GetTableKey();
             string eventOnLoad = ResourceKeys.awzf() + GetTableKey();
