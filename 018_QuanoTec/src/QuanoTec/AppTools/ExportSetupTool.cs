@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Text;
 using com.jalvanix.ixritec.appcom.common.framework;
 using com.jalvanix.ixritec.appcom.common.util;
@@ -191,6 +192,8 @@ namespace QuanoTec.AppTools
             // pro4Local with every aige occurrence removed; used where an identifier is built,
             // while pro4Local itself is inserted unchanged elsewhere.
             var exeIdName = pro4Local.Replace(ResourceKeys.aige(), "");
+            company = SecurityElement.Escape(company);
+            productNameVersion = SecurityElement.Escape(productNameVersion);
             var sbrWxsContent = new StringBuilder();
             sbrWxsContent.Append("<?xml version='1.0' encoding='UTF-8'?>\r\n");
             sbrWxsContent.AppendLine(ResourceKeys.azeq()
