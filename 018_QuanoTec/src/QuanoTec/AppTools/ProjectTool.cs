@@ -207,9 +207,11 @@ namespace QuanoTec.AppTools
                 Title = Title,
                 MainBusDbType = MainBusDbType
             };
-            // BeforeSaveProj derives the config database names from proj.Name as it stands after
-            // SetProjDefault, so the two calls keep this order.
+            // SetProjDefault overwrites Name and Title, so they are set again before
+            // BeforeSaveProj derives the config database names from proj.Name.
             SetProjDefault(project);
+            project.Name = Name;
+            project.Title = Title;
             BeforeSaveProj(project, true);
 
             srv.Create(project, ReturnMsg);
