@@ -369,6 +369,7 @@ namespace QuanoTec.AppTools
             if (!DeleteDb(config, sbrMsg))
             {
                 log.Invoke(LogType.SystemInformation, "还原修改项目初始化数据时发生错误，系统将无法启动：- " + config.GetTemplateName(), 10);
+                AppEnvironment.CurProject = projCur;
                 return false;
             }
 
@@ -416,6 +417,7 @@ namespace QuanoTec.AppTools
             if (!BuildPackageFile(config,sbrMsg))
             {
                 log.Invoke(LogType.SystemInformation, "解析卡片文件包 - " + config.GetTemplateName(), 10);
+                AppEnvironment.CurProject = projCur;
                 return false;
             }
             //第二步
@@ -423,6 +425,7 @@ namespace QuanoTec.AppTools
             if (!CreateDb(config, sbrMsg))
             {
                 log.Invoke(LogType.SystemInformation, "导入到数据中心 - " + config.GetTemplateName(), 10);
+                AppEnvironment.CurProject = projCur;
                 return false;
             }
 
