@@ -591,7 +591,7 @@ namespace QuanoTec.Design
                             if (transtyle.StartsWith(ResourceKeys.aiyn()) && transtyle.EndsWith(ResourceKeys.ahoy()))
                             {
                                 var vstyots = new List<string>();
-                                foreach (string ctr in transtyle.Split(','))
+                                foreach (string ctr in transtyle.Substring(ResourceKeys.aiyn().Length, transtyle.Length - ResourceKeys.aiyn().Length - ResourceKeys.ahoy().Length).Split(','))
                                 {
                                     var icc = ctr.IndexOf(':');
                                     if (icc > 0)
