@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using QuanoTec.Sys.Model;
 using com.jalvanix.ixritec.appcom.common.framework;
 using DallaRen;
@@ -231,13 +232,13 @@ namespace QuanoTec.Design
                     if (aObject.ToString() == bObject.ToString()) return;
 
                 writer.WriteLine();
-                writer.WriteString($"{clsCodeHead}{ResourceKeys.Assign()}{aObject?.ToString()}{ResourceKeys.EndLineBreak()}");
+                writer.WriteString($"{clsCodeHead}{ResourceKeys.Assign()}{FormatNumber(aObject)}{ResourceKeys.EndLineBreak()}");
             }
             else if (type == typeof(int) || type == typeof(long) || type == typeof(float) || type == typeof(double) || type == typeof(decimal))
             {
                 if (aObject.ToString() == bObject.ToString()) return;
                 writer.WriteLine();
-                writer.WriteString($"{clsCodeHead}{ResourceKeys.Assign()}{aObject?.ToString()}{ResourceKeys.EndLineBreak()}");
+                writer.WriteString($"{clsCodeHead}{ResourceKeys.Assign()}{FormatNumber(aObject)}{ResourceKeys.EndLineBreak()}");
             }
             else if (type == typeof(ZmHash))
             {
@@ -276,7 +277,7 @@ namespace QuanoTec.Design
                     {
                         if (sub is string)
                         {
-                            writer.WriteString(clsCodeHead + ResourceKeys.AddStringStart() + sub?.ToString() + ResourceKeys.AddStringEnd());
+                            writer.WriteString(clsCodeHead + ResourceKeys.AddStringStart() + EscapeLiteral(sub?.ToString()) + ResourceKeys.AddStringEnd());
                         }
                         else if (sub is int)
                         {
@@ -309,12 +310,12 @@ namespace QuanoTec.Design
                             var ky = Ykey.ToString();
                             // String keys are wrapped with StringWrapper. Other keys are written
                             // as their ToString text.
-                            var iDictionaryKey = (Ykey is string) ? (ResourceKeys.StringWrapper() + ky + ResourceKeys.StringWrapper()) : ky;
+                            var iDictionaryKey = (Ykey is string) ? (ResourceKeys.StringWrapper() + EscapeLiteral(ky) + ResourceKeys.StringWrapper()) : ky;
 
                             if (Yvalue is string)
                             {
                                 writer.WriteLine();
-                                writer.WriteString(clsCodeHead + ResourceKeys.AddStart() + iDictionaryKey + ResourceKeys.StringValueSeparator() + Yvalue?.ToString() + ResourceKeys.AddStringEnd());
+                                writer.WriteString(clsCodeHead + ResourceKeys.AddStart() + iDictionaryKey + ResourceKeys.StringValueSeparator() + EscapeLiteral(Yvalue?.ToString()) + ResourceKeys.AddStringEnd());
                             }
                             else if (Yvalue is int)
                             {
@@ -356,7 +357,7 @@ namespace QuanoTec.Design
                                     foreach (var skey in stringStringDictionary.Keys)
                                     {
                                         writer.WriteLine();
-                                        writer.WriteString(subVariableName + ResourceKeys.AddStringStart() + skey + ResourceKeys.ExtendDataSeparator() + stringStringDictionary[skey] + ResourceKeys.AddStringEnd());
+                                        writer.WriteString(subVariableName + ResourceKeys.AddStringStart() + EscapeLiteral(skey) + ResourceKeys.ExtendDataSeparator() + EscapeLiteral(stringStringDictionary[skey]) + ResourceKeys.AddStringEnd());
                                     }
                                     writer.WriteLine();
                                     writer.WriteString(clsCodeHead + ResourceKeys.AddStart() + iDictionaryKey + ResourceKeys.Comma() + subVariableName + ResourceKeys.CallEnd());
@@ -431,6 +432,18 @@ namespace QuanoTec.Design
         static string FormatString(string s)
         {
             return ResourceKeys.StringWrapper() + s + ResourceKeys.StringWrapper();
+        }
+        private static string EscapeLiteral(string s)
+        {
+            if (s == null) return s;
+            return s.Replace("\\", "\\\\").Replace("\"", "\\\"");
+        }
+        private static string FormatNumber(object value)
+        {
+            var text = ((IFormattable)value).ToString((value is float || value is double) ? "R" : null, CultureInfo.InvariantCulture);
+            if (value is float) return text + "f";
+            if (value is decimal) return text + "m";
+            return text;
         }
         private static string GetFreeTrim(string seeType)
         {
