@@ -675,11 +675,15 @@ public class ExcelImportExportUtil
                 string formSno = returnMsg.GetStringValue(ResourceKeys.alko());
                 if (mainRelationTableList.Contains(formTable))
                 {
-                    // IndexOf returns the first matching position. When one table appears in
-                    // several relations, only the first of those sub forms receives this form
-                    // number.
-                    int mainIndex = mainRelationTableList.IndexOf(formTable);
-                    subFormList[mainIndex].SubFormCode = formSno;
+                    // When one table appears in several relations, every one of those sub forms
+                    // receives this form number.
+                    for (int mainIndex = 0; mainIndex < mainRelationTableList.Count; mainIndex++)
+                    {
+                        if (mainRelationTableList[mainIndex] == formTable)
+                        {
+                            subFormList[mainIndex].SubFormCode = formSno;
+                        }
+                    }
                 }
                 if (subRelationTableList.Contains(formTable))
                 {
@@ -1866,9 +1870,9 @@ public class ExcelImportExportUtil
         return dataList;
     }
     /// <summary>
-    /// Makes one column per non-empty header caption. propValueUnique is indexed directly, so each
-    /// such header key must have appeared in a data row, else KeyNotFoundException is thrown. A key
-    /// in emptyProps marks the column nullable.
+    /// Makes one column per non-empty header caption. propValueUnique is indexed directly, so the
+    /// caller gives every header key an entry, empty when no data row holds it. A key in
+    /// emptyProps marks the column nullable.
     /// </summary>
     private static void ConvertColumn(SysSetTable table, string showName, List<ZmHash> sheetHashList, ZmHash headerHash, Dictionary<string, List<string>> propValueUnique, Dictionary<string, bool> emptyProps)
     {
@@ -1967,6 +1971,10 @@ public class ExcelImportExportUtil
                     ZmHash headerHash = sheetData.GetItemAt(0);
                     Dictionary<string, List<string>> columnValues = new Dictionary<string, List<string>>();
                     Dictionary<string, bool> emptyColumns = new Dictionary<string, bool>();
+                    foreach (string headerKey in headerHash.Keys)
+                    {
+                        columnValues[headerKey] = new List<string>();
+                    }
                     // The callback only collects and always returns true, so every data row is
                     // kept in lineList.
                     List<ZmHash> lineList = ReadSheetData<ZmHash>(sheetData, (entity, hash, field, key) =>
