@@ -184,6 +184,8 @@ namespace QuanoTec.Design
 
             }
 
+            usedNames.Add(name);
+
             column.Name = Utilities.CaseConverter.UpperFirstLetter(name);
 
             var alias = column.Name;
@@ -357,7 +359,7 @@ namespace QuanoTec.Design
 
                     var text = Core2.ResourceKeys.ahpr();
 
-                    if (valueType.IsPrimitive)
+                    if (valueType.IsPrimitive || valueType == typeof(string))
 
                     {
 
