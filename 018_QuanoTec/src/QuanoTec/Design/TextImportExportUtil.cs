@@ -312,7 +312,11 @@ namespace QuanoTec.Design
             string[] lines = textTable.Split(new char[] { '\r', '\n' });
             //第二个参数没用
             SysSetTable sysSetTable = new SysSetTable() { PagePickList = new List<SysPickList>() };
-            ConvertTextRowsToZmTable(sysSetTable, lines);
+            ZmReturnMsg convertMsg = ConvertTextRowsToZmTable(sysSetTable, lines);
+            if (convertMsg.IsStatusError())
+            {
+                return convertMsg;
+            }
 
             //此时 sysSetTable已经将文本（文本可能是excel 文本csv文件的内容）组装好了
 
