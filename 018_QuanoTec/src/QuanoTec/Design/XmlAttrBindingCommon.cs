@@ -91,8 +91,8 @@ namespace QuanoTec.Design
 
         /// <summary>
         /// Always returns a new instance, never null, even when the key is missing or holds another
-        /// token type. A string value goes through ApplyScript. An object value is passed only to
-        /// LoadBindingsJson, so ScriptText, DesignConfig and ExtraConfig keep their defaults.
+        /// token type. A string value goes through ApplyScript. An object value is passed to
+        /// LoadBindingsJson, which restores ScriptText, DesignConfig and ExtraConfig.
         /// </summary>
         internal static BoolBindingAttr ReadFrom(PreCompileWrapper wrapper, global::Newtonsoft.Json.Linq.JObject jobject, string key)
         {
@@ -717,17 +717,17 @@ namespace Attributes
         }
 
         /// <summary>
-        /// GetAttr can yield null for a missing key. The five fields below are replaced with
+        /// GetAttr can yield null for a missing key. The attribute fields below are replaced with
         /// defaults in that case, because HasAnyChange dereferences them. JObject reads by key, so
         /// the read order need not match the write order.
         /// </summary>
         internal override void LoadBindingsJson(global::Newtonsoft.Json.Linq.JObject jobj_r, PreCompileWrapper host_r)
         {
             base.LoadBindingsJson(jobj_r, host_r);
-            TextField = JsonHelper2.GetAttr<AmountAttr>(host_r, jobj_r, "VerticalBar");
-            FlagField = JsonHelper2.GetAttr<RatioAttr>(host_r, jobj_r, "HorizontalBar");
-            StartField = JsonHelper2.GetAttr<StartSidesAttr>(host_r, jobj_r, "CornerRadius");
-            EndField = JsonHelper2.GetAttr<EndSidesAttr>(host_r, jobj_r, "Padding");
+            TextField = JsonHelper2.GetAttr<AmountAttr>(host_r, jobj_r, "VerticalBar") ?? new AmountAttr();
+            FlagField = JsonHelper2.GetAttr<RatioAttr>(host_r, jobj_r, "HorizontalBar") ?? new RatioAttr();
+            StartField = JsonHelper2.GetAttr<StartSidesAttr>(host_r, jobj_r, "CornerRadius") ?? new StartSidesAttr();
+            EndField = JsonHelper2.GetAttr<EndSidesAttr>(host_r, jobj_r, "Padding") ?? new EndSidesAttr();
             FlowField = JsonHelper2.GetAttr<StyleAttr>(host_r, jobj_r, "RollBar");
             if (FlowField == null)
             {
