@@ -179,6 +179,7 @@ namespace QuanoTec.Framework.ETL
                         string typeString = SqlScriptBuilder.GetNativeTypeName(columnPhy.ColumnDbType, columnPhy.Length, columnPhy.Precision, columnPhy.Scale, database.DbType);
 
                         sql = ResourceKeys.apoj() + tablePhyName + ResourceKeys.apok() + columnPhy.PhysicalColumnName + ResourceKeys.ahyg() + typeString;
+                        sql += ResourceKeys.aknd() + columnPhy.PhysicalColumnName + ResourceKeys.apou();
                         if (!SqlExec(database, sql, tablePhyName, sbrMsg)) { return false; }
 
                         columnPhy.SupportNullCode = 0;
