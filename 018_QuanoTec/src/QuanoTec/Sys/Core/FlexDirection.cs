@@ -4,6 +4,6 @@ namespace QuanoTec.Sys.Core
     {
         Horizontal,
         
-        Vertical = 0
+        Vertical
     }
 }
