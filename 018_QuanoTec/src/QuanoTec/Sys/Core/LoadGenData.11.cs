@@ -47,7 +47,7 @@ public partial class LoadGenData {
 						sdbTable.SetChildName(DbUtil.GetRowStringValue(metaRow, ResourceKeys.ajsv()));
 						sdbTable.SetGroupName(DbUtil.GetRowStringValue(metaRow, ResourceKeys.apls()));
 						sdbTable.BuildFullNames();
-						respTableDic.Add(sdbTable.GetFullKey(), sdbTable);	
+						respTableDic.TryAdd(sdbTable.GetFullKey(), sdbTable);
 					}
 				}
 			}
