@@ -741,6 +741,10 @@ namespace QuanoTec.Sys.Core
 		internal static PageViewModel RenderScriptModel(string key, LoadGenDataType dataType, GenUIType uiType, string pageNo, bool isForm, ref string extraCode, ref string tailCode, ref string middleCode, StringBuilder log)
 		{
 			PageViewModel page = new LoadGenData().GenerateByType(key, dataType, GenUIType.Script, pageNo, log);
+			if (page == null)
+			{
+				return null;
+			}
 			PageCodeGenerator generator = null;
 			// Report and FreePage take precedence over isForm, so isForm only matters for other
 			// data types.
