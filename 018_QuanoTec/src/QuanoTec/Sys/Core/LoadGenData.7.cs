@@ -561,7 +561,7 @@ namespace QuanoTec.Sys.Core
 
         private static DataTable SelectTableRows(string tableName, string selectColumn, string contentWhereString, string Order)
         {
-            return LoadGenData.SelectSql(ResourceKeys.RowSelectPrefix() + tableName + ResourceKeys.RowSelectJoin() + selectColumn + ResourceKeys.ClauseJoin() + Order + ResourceKeys.RowSelectSuffix(), AppEnvironment.PRIMARY_DB);
+            return LoadGenData.SelectSql(ResourceKeys.RowSelectPrefix() + tableName + ResourceKeys.RowSelectJoin() + selectColumn + ResourceKeys.ClauseJoin() + contentWhereString + Order + ResourceKeys.RowSelectSuffix(), AppEnvironment.PRIMARY_DB);
         }
 
 
