@@ -163,7 +163,7 @@ namespace QuanoTec.Sys.Core
             // matching Sql_where_E34C62CE is returned.
             if (!string.IsNullOrEmpty(appName))
             {
-                sql += Sql_cond_and + EscapeSqlText(appName);
+                sql += Sql_cond_and + EscapeSqlText(appName) + Sql_end_A9B37F25;
             }
             return provider.ExecDataSet(sql).Tables[0];
         }
