@@ -299,7 +299,7 @@ namespace QuanoTec.Sys.Core
                 }
                 // The table loaded from SearchFilter supplies both the table and its column list
                 // to the form model.
-                PageViewModel mnuInfo = CodeGenerator.BuildTargetModel(dbServerNO, tmpDataCenter, MenuTargetType.Form, null, resultSysSetForm, hashFormPropertyList, lstPropertyListEx, lstGUiOperate, lstGUiScript, lstGUiCondition, tblModel, tblModel.ColumnList, null, null, ref sbError);
+                PageViewModel mnuInfo = CodeGenerator.BuildTargetModel(dbServerNO, tmpDataCenter, MenuTargetType.Form, null, resultSysSetForm, hashFormPropertyList, lstPropertyListEx, lstGUiOperate, lstGUiScript, lstGUiCondition, tblModel, tblModel?.ColumnList, null, null, ref sbError);
                 mnuInfo.AddConditions(this.LoadPrintSets(dbServerNO, resultSysSetForm.SNO, Core2.ResourceKeys.ajvc(), sbError));
                 // The index marks a RunAt 1 form that has relations; BuildFormWithOptions reads
                 // it.
