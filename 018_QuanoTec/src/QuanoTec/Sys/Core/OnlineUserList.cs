@@ -131,8 +131,11 @@ namespace QuanoTec.Sys.Core
                             if (value.ProjectId == projectId)
                             {
                                 list.Add(current.Key);
-                                string uMessage = ResourceKeys.avvb();
-                                Logger.Instance.Enqueue(uMessage, LogType.UserSecurity, value.RemoteIP, LogEventCode.EventCodeInternal13, value.CurrentUser.UserID, value.CurrentUser.SerialNo, projectId, false);
+                                if (value.CurrentUser != null)
+                                {
+                                    string uMessage = ResourceKeys.avvb();
+                                    Logger.Instance.Enqueue(uMessage, LogType.UserSecurity, value.RemoteIP, LogEventCode.EventCodeInternal13, value.CurrentUser.UserID, value.CurrentUser.SerialNo, projectId, false);
+                                }
                             }
                         }
                         foreach (string current2 in list)
