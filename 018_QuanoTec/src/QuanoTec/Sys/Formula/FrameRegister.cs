@@ -1017,7 +1017,7 @@ namespace QuanoTec.Sys.Formula
             }
 
             string osMsg = dataCopy.GetStringValue(ResourceKeys.boqc());
-            if (!string.IsNullOrEmpty(osMsg) && RuntimeInformation.OSDescription.ToLower().Contains(osMsg))
+            if (!string.IsNullOrEmpty(osMsg) && !RuntimeInformation.OSDescription.ToLower().Contains(osMsg))
             {
                 return;
             }
