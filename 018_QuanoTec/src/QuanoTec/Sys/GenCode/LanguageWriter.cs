@@ -107,11 +107,11 @@ namespace QuanoTec.Sys.GenCode
             }
             if (interfaces != null && interfaces.Count() > 0)
             {
-                // C# continues the base list with aixa. The other languages open a separate
-                // interface clause with spaces around ahvy.
+                // C# continues the base list with aixa, or opens it with aiyi when there is no base
+                // type. The other languages open a separate interface clause with spaces around ahvy.
                 if (this.Language == LanguageType.WinCSharp)
                 {
-                    this.body.Append(ResourceKeys.aixa());
+                    this.body.Append(string.IsNullOrEmpty(super) ? ResourceKeys.aiyi() : ResourceKeys.aixa());
                 }
                 else
                 {
