@@ -1445,8 +1445,8 @@ namespace QuanoTec.Sys.Global
                     var item = cacheData.NestedPairsByKey[gentity.SerialNo];
                     err_msg = item.Item1;
                     // Returns the stored dictionary itself. Changes a caller makes to it are seen
-                    // by every later caller until ClearSettingTextCaches is not involved; it stays
-                    // until the whole project cache is replaced.
+                    // by every later caller until ClearSettingTextCaches runs or the whole project
+                    // cache is replaced.
                     return item.Item2;
                 }
                 else
@@ -1677,7 +1677,7 @@ namespace QuanoTec.Sys.Global
         }
 
         /// <summary>
-        /// The three maps are all keyed by SerialNo and are cleared together here. Each map's count
+        /// The four maps are all keyed by SerialNo and are cleared together here. Each map's count
         /// is checked again inside the lock before it is cleared.
         /// </summary>
         internal static void ClearSettingTextCaches()
@@ -1712,6 +1712,16 @@ namespace QuanoTec.Sys.Global
                         if (cacheData.PairsByCode.Count > 0)
                         {
                             cacheData.PairsByCode.Clear();
+                        }
+                    }
+                }
+                if (cacheData.NestedPairsByKey.Count > 0)
+                {
+                    lock (lockThis)
+                    {
+                        if (cacheData.NestedPairsByKey.Count > 0)
+                        {
+                            cacheData.NestedPairsByKey.Clear();
                         }
                     }
                 }
