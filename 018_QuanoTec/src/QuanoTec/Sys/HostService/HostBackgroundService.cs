@@ -17,6 +17,8 @@ namespace QuanoTec.Sys.HostService
 	{
 		private DelLogWriter _DelLogWrite2;
 
+		private CancellationToken _stoppingToken;
+
 		private void Log(string msg)
 		{
 			Console.WriteLine(msg);
@@ -35,6 +37,7 @@ namespace QuanoTec.Sys.HostService
 		protected override async Task ExecuteAsync(CancellationToken stoppingToken)
 		{
 			Log("开启主自动化服务！");
+			_stoppingToken = stoppingToken;
 
 			while (!stoppingToken.IsCancellationRequested)
 			{
@@ -48,8 +51,9 @@ namespace QuanoTec.Sys.HostService
 		}
 		private void RunSocketBack()
 		{
-			// This sleep blocks the thread and ignores stoppingToken.
-			Thread.Sleep(30000);
+			// This wait blocks the thread but ends early when stoppingToken is cancelled.
+			if (_stoppingToken.WaitHandle.WaitOne(30000))
+				return;
 			// The flag is read on every cycle, so changing it takes effect on the next heartbeat.
 			if (!AppEnvironment.ExecBackgroundJob)
 				return;
