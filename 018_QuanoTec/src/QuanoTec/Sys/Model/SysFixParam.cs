@@ -1048,14 +1048,14 @@ namespace QuanoTec.Sys.Model
         }
 
         /// <summary>
-        /// The end side reads ValueText, stored as ConstParamBeg; the begin side reads
+        /// The end side reads ValueCode, stored as ConstParamEnd; the begin side reads
         /// DefaultValue, stored as ParamGetFromField.
         /// </summary>
         internal string GetRawValue(bool c)
         {
             if (c)
             {
-                return this.ValueText;
+                return this.ValueCode;
             }
             else
             {
