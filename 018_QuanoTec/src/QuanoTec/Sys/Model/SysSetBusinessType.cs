@@ -143,7 +143,7 @@ public class SysSetBusinessType : PackageRemarkModelBase
         j.SetValue(global::Core2.ResourceKeys.atwo(), this.IsEnabled5);
         // Enums go through the base helper. The other values, including the ints, use SetValue
         // directly.
-        base.WriteEnum(j, global::Core2.ResourceKeys.baeo(), this.DataType);
+        base.WriteEnum(j, global::Core2.ResourceKeys.aimt(), this.DataType);
         j.SetValue(global::Core2.ResourceKeys.boai(), this.Length);
         j.SetValue(global::Core2.ResourceKeys.ajst(), this.Precision);
         j.SetValue(global::Core2.ResourceKeys.brkh(), this.Scale);
