@@ -1895,7 +1895,7 @@ namespace QuanoTec.Sys.Model
             // The order matters. Property-type matches are tested before key types, and key types
             // before column types, so a key column of any database type gets amiw. Both sides are
             // compared as enum names against the resource texts.
-            if (propType == ResourceKeys.amel() || propType == ResourceKeys.bsgb() || propType == ResourceKeys.amem())
+            if (propType == ResourceKeys.bsgb() || propType == ResourceKeys.amem())
             {
                 xtype = ResourceKeys.alho();
             }
@@ -1942,7 +1942,7 @@ namespace QuanoTec.Sys.Model
 
             // Uses the same branch order as GetEditorKindName, so the two methods agree on which
             // input wins.
-            if (propType == ResourceKeys.amel() || propType == ResourceKeys.bsgb() || propType == ResourceKeys.amem())
+            if (propType == ResourceKeys.bsgb() || propType == ResourceKeys.amem())
             {
                 returnType = TagType.picklist;
             }
