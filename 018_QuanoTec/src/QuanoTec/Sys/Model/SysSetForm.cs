@@ -1917,6 +1917,7 @@ namespace QuanoTec.Sys.Model
             // ExportExcel has no field of its own. It is one bit of base.Flags, so this read
             // changes only that bit and leaves the other flag bits from the base data as they are.
             this.SetExportExcel(c.GetBoolValue(ResourceKeys.JqGridUseExportCut()));
+            this.IsTreeView = c.GetBoolValue(ResourceKeys.JqFormIsTreeView());
             this.IsMultiSelect = c.GetBoolValue(ResourceKeys.JqGridShowNotice());
             this.AutoRowCellEdit = c.GetBoolValue(ResourceKeys.JqGridAutoRowCellEdit());
             this.UseMutiSelectOperates = c.GetBoolValue(ResourceKeys.JqGridMutiSelect());
