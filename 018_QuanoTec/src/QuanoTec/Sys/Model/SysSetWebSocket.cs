@@ -382,7 +382,7 @@ namespace QuanoTec.Sys.Model
             d.SetValue(PropConst.CONST_LOGINSCRIPTVALUES, CloseScript);
             d.SetValue(PropConst.CONST_MESSAGESCRIPT, this.MessageScript);
             d.SetValue(PropConst.CONST_MESSAGESCRIPTVALUES, this.ErrorScript);
-            d.SetValue(PropConst.CONST_WSENABLED, this.WebSocketStatus);
+            this.WriteEnum(d, PropConst.CONST_WSENABLED, this.WebSocketStatus);
             d.SetValue(PropConst.CONST_SOCKETSERVER, this.ExtraInfo);
             d.SetValue(ResourceKeys.bqlv(), this.ExtraParams);
             d.SetValue(PropConst.CONST_ALIAS, this.Alias);
