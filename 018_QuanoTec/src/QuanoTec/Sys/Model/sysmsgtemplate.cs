@@ -135,16 +135,16 @@ namespace QuanoTec.Sys.Model
         }
 
         /// <summary>
-        /// Builds the hash from the recipients text. Null or empty text returns a new empty ZmHash
+        /// Builds the hash from the parameter JSON text. Null or empty text returns a new empty ZmHash
         /// without calling JsonToHash. Any other text goes to JsonToHash, so malformed JSON is
         /// handled however that helper handles it.
         /// </summary>
         internal ZmHash GetParameterHash()
         {
             ZmHash r = new ZmHash();
-            if (!string.IsNullOrEmpty(GetRecipients()))
+            if (!string.IsNullOrEmpty(GetParamsJson()))
             {
-                return JsonHelper.JsonToHash(GetRecipients());
+                return JsonHelper.JsonToHash(GetParamsJson());
             }
             return r;
         }
