@@ -28,29 +28,35 @@ public class CultureInfo
         set => _timestamp = value;
     }
     [XmlAttribute]
-    internal string Name
+    public string Name
     {
         get => _name;
         set => _name = value;
     }
 
     [XmlAttribute]
-    internal string Description
+    public string Description
     {
         get => _description;
         set => _description = value;
     }
     [XmlAttribute]
-    internal string Code
+    public string Code
     {
         get => _code;
         set => _code = value;
     }
     [XmlAttribute]
-    internal string Alias
+    public string Alias
     {
         get => _alias;
         set => _alias = value;
+    }
+    [XmlAttribute("Timestamp")]
+    public string TimestampValue
+    {
+        get => _timestamp.HasValue ? XmlConvert.ToString(_timestamp.Value, XmlDateTimeSerializationMode.RoundtripKind) : null;
+        set => _timestamp = string.IsNullOrEmpty(value) ? (DateTime?)null : XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
     }
     /// <summary>
     /// Excluded from the XML, so translations are not saved or loaded with the pack and must be
