@@ -77,6 +77,7 @@ namespace QuanoTec.Test
                 return item;
             };
             
+            processor.Process();
             return true;
         }
     }
