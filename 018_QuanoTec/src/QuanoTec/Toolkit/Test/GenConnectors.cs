@@ -108,7 +108,7 @@ namespace QuanoTec.Toolkit.Test
             genSqlStringAppend(sb, key, "TgtDataInst", connect.Address);
             genSqlStringAppend(sb, key, "XmlExpress", connect.GetExtraInfo());
             genSqlStringAppend(sb, key, "StrExpress", connect.GetRetryCount());
-            genSqlStringAppend(sb, key, "ScriptType", connect.ScriptType.ToString(), " = ");
+            genSqlStringAppend(sb, key, "ScriptType", connect.ScriptType.ToString());
             genSqlStringAppend(sb, key, "ScriptFlow", connect.UserName);
             genSqlStringAppend(sb, key, "DisplayName", connect.Host);
             genSqlStringAppend(sb, key, "TableName", connect.Extension);
