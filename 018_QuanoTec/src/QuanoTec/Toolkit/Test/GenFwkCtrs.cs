@@ -178,7 +178,7 @@ namespace QuanoTec.Toolkit.Test
             {
                 return "@\"" + value + "\"";
             }
-            return "\"" + value + "\"";
+            return "\"" + value.Replace("\\", "\\\\").Replace("\r", "\\r") + "\"";
         }
         /// <summary>
         /// Ticks keep the exact instant. 1 tick is 100 ns, so 10,000,000 ticks is one second past
