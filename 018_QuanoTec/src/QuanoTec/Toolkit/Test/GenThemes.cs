@@ -156,7 +156,7 @@ namespace QuanoTec.Toolkit.Test
             return value ? "true" : "false";
         }
         /// <summary>
-        /// A quote or newline switches to a verbatim literal. Quotes are doubled, so say "hi"
+        /// A quote, newline or backslash switches to a verbatim literal. Quotes are doubled, so say "hi"
         /// becomes @"say ""hi""".
         /// </summary>
         private string __ss(string value)
@@ -169,7 +169,7 @@ namespace QuanoTec.Toolkit.Test
             {
                 return "@\"" + value.Replace("\"", "\"\"") + "\"";
             }
-            if (value.Contains('\n'))
+            if (value.Contains('\n') || value.Contains('\\'))
             {
                 return "@\"" + value + "\"";
             }
