@@ -200,7 +200,7 @@ namespace QuanoTec.Toolkit.Test
                     sb.AppendLine(Core2.ResourceKeys.balr());
                     for (int i = 2; i < Lines.Count; i++)
                     {
-                        Start(sb, Lines[i], true);
+                        Start(sb, Lines[i], false);
                     }
                     sb.AppendLine(Core2.ResourceKeys.bals());
                 }
