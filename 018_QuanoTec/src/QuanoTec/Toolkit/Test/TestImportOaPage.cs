@@ -664,13 +664,14 @@ namespace QuanoTec.Toolkit.Test
             int lineNo = 0;
             foreach (var line in strs)
             {
-                if (lineNo == line.Length - 1)
+                if (lineNo == strs.Length - 1)
                 {
                     break;
                 }
                 TestImportOaTableTr tr = new TestImportOaTableTr();
                 tr.SplitCells(ctx, item, line);
                 item.trs.Add(tr);
+                lineNo++;
 
             }
         }
