@@ -26,7 +26,7 @@ namespace QuanoTec.Toolkit.Test
             int ii = 0;
             foreach (var tdstr in tdAr)//循环tr单元
             {
-                if (ii == tdstr.Length - 1)
+                if (ii == tdAr.Length - 1)
                 {
                     break;
                 }
@@ -35,6 +35,7 @@ namespace QuanoTec.Toolkit.Test
                 // already added.
                 td.ParseTag(dcs, ds, this, tdstr);
                 tds.Add(td);
+                ii++;
             }
         
 
