@@ -327,7 +327,7 @@ namespace QuanoTec.Toolkit.Test
                         message_tool_item.Add(ResourceKeys.ahqd(), ResourceKeys.ahvu());
                         ZmHash message_tool_item_func = new ZmHash();
                         message_tool_item_func.Add(ResourceKeys.ajsv(), func_name);
-                        message_tool_item_func.Add(ResourceKeys.alfh(), ResourceKeys.alfh());
+                        message_tool_item_func.Add(ResourceKeys.alfh(), func_ret);
                         message_tool_item.Add(ResourceKeys.ahvu(), message_tool_item_func);
                         messages_tool.Add(message_tool_item);
 
@@ -520,7 +520,7 @@ namespace QuanoTec.Toolkit.Test
                         message_tool_item.Add(ResourceKeys.ahqd(), ResourceKeys.ahvu());
                         ZmHash message_tool_item_func = new ZmHash();
                         message_tool_item_func.Add(ResourceKeys.ajsv(), func_name);
-                        message_tool_item_func.Add(ResourceKeys.alfh(), ResourceKeys.alfh());
+                        message_tool_item_func.Add(ResourceKeys.alfh(), mf.GetStringValue(ResourceKeys.alfh()));
                         message_tool_item.Add(ResourceKeys.ahvu(), message_tool_item_func);
                         messages_tool.Add(message_tool_item);
                         messages_ret.Add(func_info);
