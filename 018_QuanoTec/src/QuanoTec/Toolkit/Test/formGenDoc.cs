@@ -416,7 +416,7 @@ namespace QuanoTec.Toolkit.Test
                 }
 
                 //获取分类名
-                string catanameCode = GetCataGroup(cbd.Name, cids).GetCode();
+                string catanameCode = GetCataGroup(cbd.Name, cids)?.GetCode();
 
                 //读取类信息
                 string pageName = cbd.Parent.Invoke(classExmaple).GetType().BaseType.FullName.ToString();
