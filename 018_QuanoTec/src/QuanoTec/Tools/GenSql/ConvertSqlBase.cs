@@ -263,7 +263,7 @@ namespace QuanoTec.Tools.GenSql
                 string line = (string)dataRow[0];
                 if (line.Trim().StartsWith("CREATE"))
                 {
-                    line = "/" + line + "*/";
+                    line = "/*" + line + "*/";
                 }
                 sbrSql.AppendLine(line);
             }
