@@ -55,10 +55,15 @@ namespace QuanoTec.Tools.SoftInit
             {
                 zipInputStream = new ZipInputStream(File.OpenRead(zipFilePath));
                 zipInputStream.Password = password;
+                string rootPath = Path.GetFullPath(dirpath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 while ((theEntry = zipInputStream.GetNextEntry()) != null)
                 {
                     string directoryName = Path.GetDirectoryName(theEntry.Name);
-                    string name = Path.Combine(dirpath, directoryName);
+                    string name = Path.GetFullPath(Path.Combine(rootPath, directoryName));
+                    if (!(name + Path.DirectorySeparatorChar).StartsWith(rootPath, StringComparison.Ordinal))
+                    {
+                        throw new InvalidDataException("Invalid entry path: " + theEntry.Name);
+                    }
                     if (!Directory.Exists(name))
                     {
                         Directory.CreateDirectory(name);
