@@ -39,7 +39,7 @@ namespace QuanoTec.Tools.Utils
                     }
                     if (!File.Exists(path))
                     {
-                        return;
+                        continue;
                     }
                     string text = Core2.ResourceKeys.ahpr();
                     if (readFile != null)
