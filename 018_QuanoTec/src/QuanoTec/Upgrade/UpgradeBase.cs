@@ -326,7 +326,7 @@ namespace QuanoTec.Upgrade
         /// With only add columns, the table schema is never read. On SQLite the table is rebuilt:
         /// dropped columns are removed, altered columns replace their match by name, and added
         /// columns go last. On other databases, adds and alters are applied in one call and then
-        /// drops. When drops are present, only the drop result is returned.
+        /// drops. The result is true only when every applied step succeeds.
         /// </summary>
         internal virtual bool SyncTableFull(string tableName, System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> addColumns, System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> alterColumns, System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> dropColumns, QuanoTec.Sys.Model.SysSetDatabase database, System.Text.StringBuilder log)
         {
@@ -395,7 +395,7 @@ namespace QuanoTec.Upgrade
             }
             if (hasDropSqlList)
             {
-                result = PhysicalFactory.ExecColumnStatements(dropColumns, physicalTable.PhysicalTableName, database, log);
+                result = PhysicalFactory.ExecColumnStatements(dropColumns, physicalTable.PhysicalTableName, database, log) && result;
             }
             return result;
         }
