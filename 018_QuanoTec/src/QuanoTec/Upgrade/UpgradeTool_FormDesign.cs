@@ -112,9 +112,17 @@ namespace QuanoTec.Upgrade
             if (BasicInstance<SetFormService>.Instance.FetchRecord(projectCultureTag, dbKey, out dbForm, ref sbrMsg))
             {
                 var context = new UpgradeToolContext();
+                context.BeforeMaxControlId = AppEnvironment.CurGlobal.SchemaVersion;
+                context.MaxControlId = AppEnvironment.CurGlobal.SchemaVersion;
                 if (dbForm.DesignType == DesignTypeEnum.OnLine)
                 {
                     this.UpgradeForm(projectCultureTag, dbForm, context, true, sbrMsg);
+                    if (context.MaxControlId > context.BeforeMaxControlId)
+                    {
+                        var g = new SysGlobalDal();
+                        g.SaveMaxId(context.MaxControlId, ref sbrMsg);
+                        AppEnvironment.CurGlobal.SchemaVersion = context.MaxControlId;
+                    }
                     
                     sbrMsg.Append(@"表单设计升级完成");
                 }
