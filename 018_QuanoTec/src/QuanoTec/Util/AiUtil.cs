@@ -1242,8 +1242,15 @@ namespace QuanoTec.Util
                 string sysmodule = form.ListName;
                 GenerateTypeEnum generatetype = form.GenerateType;
                 SysSetDatabase db = null;
-                BasicInstance<DatabaseService>.Instance.FetchRecord(culturename, new SysSetDatabase() { SerialNo = table.DbSNO }, out db, ref strBuilder);
-                GenerateFormsCore(culturename,initContent, db, appno, category, sysmodule, generatetype, table.SourceCode, table.SourceName, GetDefaultSoftName(), GetDefaultIconType(), strBuilder);
+                if (!BasicInstance<DatabaseService>.Instance.FetchRecord(culturename, new SysSetDatabase() { SerialNo = table.DbSNO }, out db, ref strBuilder))
+                {
+                    throw new Exception(strBuilder.ToString());
+                }
+                var genResult = GenerateFormsCore(culturename,initContent, db, appno, category, sysmodule, generatetype, table.SourceCode, table.SourceName, GetDefaultSoftName(), GetDefaultIconType(), strBuilder);
+                if (genResult.IsStatusError())
+                {
+                    throw new Exception(genResult.MsgContent);
+                }
             }
         }
 
