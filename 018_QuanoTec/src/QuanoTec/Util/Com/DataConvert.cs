@@ -378,8 +378,8 @@ namespace QuanoTec.Util.Com
         public static string ToRMB(decimal diData, int iPrecision = 2, string strStartMark = "", bool isTraditionalChinese = false)
         {
             string strNumberUnit = isTraditionalChinese ? "零壹贰叁肆伍陆柒捌玖" : "零壹贰叁肆伍陆柒捌玖";
-            string strPostion = isTraditionalChinese ? "拾佰仟萬拾佰仟億拾佰仟兆" : "拾佰仟萬拾佰仟亿拾佰仟万";
-            string strFlag = "*********@@32123121";
+            string strPostion = isTraditionalChinese ? "仟佰拾億仟佰拾萬仟佰拾元角分厘" : "仟佰拾亿仟佰拾万仟佰拾元角分厘";
+            string strFlag = "321*321*321*123";
             int iSrcPrecision = 3;
             // Precision is clamped to 0..3. A lower precision trims that many characters from the
             // end of both tables.
