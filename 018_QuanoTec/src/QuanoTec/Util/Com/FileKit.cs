@@ -390,6 +390,8 @@ namespace QuanoTec.Util.Com
         {
             // The fill runs whenever the table is empty. Once it holds entries, later calls return
             // it unchanged.
+            lock (NavEXT)
+            {
             if (NavEXT.GetCount() == 0)
             {
                 // Each entry maps an extension key to a media-type key. Many extensions share one
@@ -594,6 +596,7 @@ namespace QuanoTec.Util.Com
                 NavEXT.Add(Core2.ResourceKeys.anhm(), Core2.ResourceKeys.ajjb());
                 // anho is another media type that only the extension table produces.
                 NavEXT.Add(Core2.ResourceKeys.anhn(), Core2.ResourceKeys.anho());
+            }
             }
             return NavEXT;
         }
