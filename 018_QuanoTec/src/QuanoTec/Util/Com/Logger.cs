@@ -188,9 +188,8 @@ namespace QuanoTec.Util.Com
                         // one commit per insert.
                         SqliteTransaction sqlTrans = sqlConn.BeginTransaction();
 
-                        while (queue.Count > 0)
+                        foreach (LogEntry model in queue)
                         {
-                            LogEntry model = (LogEntry)queue.Dequeue();
                             if (model == null)
                             {
                                 throw new ArgumentNullException(Core2.ResourceKeys.anis());
