@@ -283,7 +283,7 @@ public static class PickListUtil
     /// 子表创建类型
     public static string[,] Sys_SubFormCreateType = new string[,] { { "descSubFormCreateTypeIneffective".Translate(), "descSubFormCreateTypeValid".Translate() }, { "descSubFormCreateTypeIneffectiveDes".Translate(), "descSubFormCreateTypeValidDes".Translate() } };
     /// 是否类型
-    public static string[,] Sys_YesNo = new string[,] { { "descFalse".Translate(), "descTrue".Translate() }, { "descTrueDes".Translate(), "descFalseDes".Translate() } };
+    public static string[,] Sys_YesNo = new string[,] { { "descTrue".Translate(), "descFalse".Translate() }, { "descTrueDes".Translate(), "descFalseDes".Translate() } };
     /// PC模板宽度类型
     public static string[,] Sys_PcTplWidthType = new string[,] { { "descTrue".Translate(), "descFalse".Translate(), "descAutoWidth".Translate() }, { "descAutoWidthNb".Translate(), "descAutoWidthNbNotFull".Translate(), "descAutoWidthNbAutoFull".Translate() } };
     /// PC模板全宽类型
