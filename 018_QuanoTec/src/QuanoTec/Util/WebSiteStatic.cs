@@ -89,7 +89,15 @@ namespace QuanoTec.Util
                 visitedUrls.Add(url);
                 Thread.Sleep(crawlDelay); // 延迟，防止过度请求服务器
 
-                string htmlContent = GetHtmlContent(url);
+                string htmlContent;
+                try
+                {
+                    htmlContent = GetHtmlContent(url);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 string title = ExtractTitle(htmlContent);
                 string description = ExtractDescription(htmlContent);
 
@@ -101,7 +109,7 @@ namespace QuanoTec.Util
                 // 提取href链接
                 foreach (Match linkMatch in Regex.Matches(htmlContent, StaticVars.href))
                 {
-                    string link = linkMatch.Groups[1].Value;
+                    string link = new Uri(baseUri, linkMatch.Groups[1].Value).ToString();
                     if (!visitedUrls.Contains(link))
                     {
                         toVisitUrls.Enqueue(link);
