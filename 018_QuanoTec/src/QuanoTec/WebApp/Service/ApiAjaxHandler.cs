@@ -127,7 +127,7 @@ namespace QuanoTec.WebApp.Service
                         return;
                     }
 
-                    OutResultToResponse(request, returnResult, needInvokeLog);
+                    OutResultToResponse(request, returnResult, isRpc);
                 }
             }
         }
