@@ -66,6 +66,7 @@ public class SysAUXIconController : WebAppServiceBase
 
 					subDirSb.Append("{\"path\":\"");
 					subDirSb.Append(relavatePath);
+					subDirSb.Append(AppCFCenter.FilePath.Slash);
 					subDirSb.Append(subDirs[i].Name);
 					subDirSb.Append(AppCFCenter.FilePath.Slash);
 					subDirSb.Append(files[j].Name);
