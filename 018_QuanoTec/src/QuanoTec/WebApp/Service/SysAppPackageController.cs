@@ -303,7 +303,7 @@ public class SysAppPackageController : WebAppServiceBase
 				}
 
 				sb.Append(BasicMessageSchema.Quotes);
-				sb.Append(showName.Replace(BasicMessageSchema.Quotes, BasicMessageSchema.Quotes));
+				sb.Append(showName.Replace(BasicMessageSchema.Quotes, "\\" + BasicMessageSchema.Quotes));
 				sb.Append(BasicMessageSchema.Quotes);
 
 				value.Append(BasicMessageSchema.Quotes);

@@ -169,7 +169,7 @@ public class SysCategoryController : WebAppServiceBase
 				}
 
 				sb.Append(BasicMessageSchema.Quotes);
-				sb.Append(showName.Replace(BasicMessageSchema.Quotes, BasicMessageSchema.Quotes));
+				sb.Append(showName.Replace(BasicMessageSchema.Quotes, "\\" + BasicMessageSchema.Quotes));
 				sb.Append(BasicMessageSchema.Quotes);
 
 				value.Append(BasicMessageSchema.Quotes);
