@@ -113,7 +113,6 @@ namespace QuanoTec.WebApp.Service
             {
                 JSON.WriteResponseWithMessage(Context, false, dt.MsgContent);
             }
-            JSON.WriteResponseWithBuilder(Context, false, ybb);
         }
 
         public void getData(string id)
