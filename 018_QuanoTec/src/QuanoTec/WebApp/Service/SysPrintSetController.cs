@@ -162,6 +162,8 @@ namespace QuanoTec.WebApp.Service
                     + sb_name.ToString() + ResourceKeys.ListClose(), false);
                 QuanoTec.Util.Com.JSON.WriteResponseJson(this.Context, true, msg.ToString(), jsonResult, string.Empty);
             }
+            else
+                QuanoTec.Util.Com.JSON.WriteResponseWithBuilder(this.Context, false, msg);
         }
 
         public void getDataName()
