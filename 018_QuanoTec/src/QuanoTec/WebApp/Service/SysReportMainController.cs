@@ -281,6 +281,7 @@ namespace QuanoTec.WebApp.Service
                 JSON js = new JSON().AddStringFlag(ResourceKeys.aknq(), ResourceKeys.ajzs() + json3 + ResourceKeys.aixa() + json2 + ResourceKeys.apxo(), false);
                 JSON.WriteResponseJson(Context, true, b.ToString(), js, string.Empty); return;
             }
+            JSON.WriteResponseWithBuilder(Context, false, b);
         }
         /// <summary>
         /// 取得统计报表主表名称
@@ -316,7 +317,9 @@ namespace QuanoTec.WebApp.Service
                 string msg = ResourceKeys.ahpr();
                 LoadGenData fld = new LoadGenData();
                 if (!fld.TryRenderHtml(CurrentSession.GetDbKey(), LoadGenDataType.Report, cm.SerialNo, ref msg, b))
-                    return;
+                {
+                    JSON.WriteResponseWithBuilder(Context, false, b); return;
+                }
                 JSON js = new JSON().AddString(ResourceKeys.akms(), cm.SerialNo).AddString(ResourceKeys.akez(), cm.Name).AddString((ResourceKeys.brjg()), msg);
                 JSON.WriteResponseWithData(Context, true, js); return;
             }
