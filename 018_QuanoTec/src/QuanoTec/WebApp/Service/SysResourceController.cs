@@ -210,7 +210,10 @@ namespace QuanoTec.WebApp.Service
             if (!string.IsNullOrEmpty(id))
             {
                 //查看文件详情
-                SysResource file = null;
+                SysResource file = new SysResource();
+                int sepIndex = id.LastIndexOfAny(new char[] { '\\', '/' });
+                file.Name = sepIndex < 0 ? id : id.Substring(sepIndex + 1);
+                file.ResourceName = sepIndex < 0 ? "" : id.Substring(0, sepIndex);
                 JSON temp = new JSON().AddString(SysResource.Fields.Name, file.Name).AddString(SysResource.Fields.ResourceName, file.ResourceName);
                 JSON.WriteResponseWithData(Context, true, temp);
                 return;
