@@ -108,7 +108,7 @@ namespace QuanoTec.WebApp.Service
                         name = name + ResourceKeys.AliasOpen() + item.Alias + ResourceKeys.AliasClose();
                     }
                     sb_name.Append(ResourceKeys.Quote());
-                    sb_name.Append(name.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sb_name.Append(name.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sb_name.Append(ResourceKeys.Quote());
                     sb_value.Append(ResourceKeys.Quote());
                     sb_value.Append(item.SerialNo.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));

@@ -152,13 +152,13 @@ namespace QuanoTec.WebApp.Service
                     flag = false;
                     var name = item.Name;
                     sb_name.Append(ResourceKeys.Quote());
-                    sb_name.Append(name.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sb_name.Append(name.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sb_name.Append(ResourceKeys.Quote());
                     sb_value.Append(ResourceKeys.Quote());
                     sb_value.Append(item.SerialNo.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
                     sb_value.Append(ResourceKeys.Quote());
                     sb_desc.Append(ResourceKeys.Quote());
-                    sb_desc.Append(item.ChartSubtitle.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sb_desc.Append(item.ChartSubtitle.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sb_desc.Append(ResourceKeys.Quote());
                 }
                 sb_name.Append(ResourceKeys.ListClose());

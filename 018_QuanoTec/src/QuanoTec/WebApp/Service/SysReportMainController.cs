@@ -268,7 +268,7 @@ namespace QuanoTec.WebApp.Service
                     }
 
                     json2.Append(ResourceKeys.aiyr());
-                    json2.Append(n.Replace(ResourceKeys.aiyr(), ResourceKeys.aiyr()));
+                    json2.Append(n.Replace(ResourceKeys.aiyr(), "\\" + ResourceKeys.aiyr()));
                     json2.Append(ResourceKeys.aiyr());
                     json3.Append(ResourceKeys.aiyr());
                     json3.Append(cm.SerialNo.Replace(ResourceKeys.aiyr(), ResourceKeys.aiyr()));

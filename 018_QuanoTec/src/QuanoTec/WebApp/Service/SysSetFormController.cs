@@ -182,10 +182,10 @@ namespace QuanoTec.WebApp.Service
                     isFirst = false;
                     string name = wr.Name;
                     sbWare.Append(ResourceKeys.Quote());
-                    sbWare.Append(name.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sbWare.Append(name.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sbWare.Append(ResourceKeys.Quote());
                     sbWareCode.Append(ResourceKeys.Quote());
-                    sbWareCode.Append(wr.SerialNo.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sbWareCode.Append(wr.SerialNo.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sbWareCode.Append(ResourceKeys.Quote());
                 }
                 sbWare.Append(ResourceKeys.ArrayClose());
@@ -196,6 +196,10 @@ namespace QuanoTec.WebApp.Service
                 var controlJson = new JSON().AddStringFlag(ResourceKeys.ControlDataKey(),
                    ResourceKeys.ArrayOpen() + sbWareCode + ResourceKeys.Comma() + sbWare + ResourceKeys.ArrayClose(), false);
                 JSON.WriteResponseJson(Context, true, strMsg.ToString(), controlJson, string.Empty);
+            }
+            else
+            {
+                JSON.WriteResponseWithBuilder(Context, false, strMsg);
             }
 
         }
@@ -274,13 +278,16 @@ namespace QuanoTec.WebApp.Service
                     }
                 }
                 string html = ResourceKeys.EmptyText();
-                // html starts as EmptyText and is passed by ref for TryRenderHtml to fill. A reply
-                // is written only when it returns true.
+                // html starts as EmptyText and is passed by ref for TryRenderHtml to fill.
                 if (new QuanoTec.Sys.Core.LoadGenData().TryRenderHtml(CurrentSession.GetSessionKey(), LoadGenDataType.Form, returnModel.SerialNo, ref html, strMsg))
                 {
                     var sc = new JSON().AddString(ResourceKeys.SnoKey(), returnModel.SerialNo)
                         .AddString(ResourceKeys.NameKey(), returnModel.Name).AddString(ResourceKeys.HtmlContentKey(), html);
                     JSON.WriteResponseWithData(Context, true, sc);
+                }
+                else
+                {
+                    JSON.WriteResponseWithBuilder(Context, false, strMsg);
                 }
 
 
@@ -334,10 +341,10 @@ namespace QuanoTec.WebApp.Service
                         name = name + ResourceKeys.AliasOpen() + wr.Alias + ResourceKeys.AliasClose();
                     }
                     sbWare.Append(ResourceKeys.Quote());
-                    sbWare.Append(name.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sbWare.Append(name.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sbWare.Append(ResourceKeys.Quote());
                     sbWareCode.Append(ResourceKeys.Quote());
-                    sbWareCode.Append(wr.SerialNo.Replace(ResourceKeys.Quote(), ResourceKeys.Quote()));
+                    sbWareCode.Append(wr.SerialNo.Replace(ResourceKeys.Quote(), "\\" + ResourceKeys.Quote()));
                     sbWareCode.Append(ResourceKeys.Quote());
                 }
                 sbWare.Append(ResourceKeys.ArrayClose());
@@ -348,6 +355,10 @@ namespace QuanoTec.WebApp.Service
                    ResourceKeys.ArrayOpen() + sbWareCode + ResourceKeys.Comma() + sbWare + ResourceKeys.ArrayClose(), false);
                 JSON.WriteResponseJson(Context, true, strMsg.ToString(), controlJson, string.Empty);
 
+            }
+            else
+            {
+                JSON.WriteResponseWithBuilder(Context, false, strMsg);
             }
 
 
