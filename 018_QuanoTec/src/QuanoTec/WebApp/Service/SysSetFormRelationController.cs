@@ -119,12 +119,12 @@ namespace QuanoTec.WebApp.Service
                         tption = tption + ResourceKeys.jsonFldKVJo() + obj.Remark + ResourceKeys.jsonFldKVJoE();
                     }
                     str.Append(ResourceKeys.jsonFldV());
-                    str.Append(tption.Replace(ResourceKeys.jsonFldV(), ResourceKeys.jsonFldV()));
+                    str.Append(tption.Replace("\\", "\\\\").Replace(ResourceKeys.jsonFldV(), "\\" + ResourceKeys.jsonFldV()));
                     str.Append(ResourceKeys.jsonFldV());
                     values.Append(ResourceKeys.jsonFldV());
                     // Replace is called on ExtraKey, so every returned relation needs a non-null
                     // ExtraKey.
-                    values.Append(obj.ExtraKey.Replace(ResourceKeys.jsonFldV(), ResourceKeys.jsonFldV()));
+                    values.Append(obj.ExtraKey.Replace("\\", "\\\\").Replace(ResourceKeys.jsonFldV(), "\\" + ResourceKeys.jsonFldV()));
                     values.Append(ResourceKeys.jsonFldV());
                 }
                 str.Append(ResourceKeys.jsonendt());
