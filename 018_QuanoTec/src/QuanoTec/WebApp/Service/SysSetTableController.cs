@@ -598,7 +598,7 @@ SELECT distinct(a.SNO),a.Name,a.Remark,a.PackageNo
 FROM Sys_Menu a
 INNER JOIN Sys_SetFormMap b
 on a.SNO = b.MenuSNO
-WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOList.Select(EscapeSqlValue))}) ";
+WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOList.Select(s => "'" + EscapeSqlValue(s) + "'"))}) ";
                 BasicInstance<MenuService>.Instance.FetchRecord(CurrentSession.GetSessionTag(), sql4, out list3, ref errMsg);
                 
                 if (list3 != null && list3.Count > 0)
@@ -1328,6 +1328,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
                     QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
                     return;
                 }
+                QuanoTec.Util.Com.JSON.WriteResponseWithBuilder(Context, false, errMsg);
             }
             else
             {
