@@ -67,6 +67,7 @@ namespace QuanoTec.WebApp.Service
 			{
 				//用户不能修改系统类型的数据
 				model.IsSystem = false;
+				model.SerialNo = AppEnvironment.NewGuidString();
 				var validate = CssParserHelper.TryProcessCss(model.ThemeStyle, sbDebugInfo);
 				if (validate && BasicInstance<ThemeService>.Instance.AddRecord(CurrentSession.GetSessionContext(), model, ref sbDebugInfo))
 				{
