@@ -193,6 +193,7 @@ namespace QuanoTec.WebApp.Service
                     Util.Com.JSON.WriteResponseWithBuilder(Context, false, sbrMsg);
                     return;
                 }
+                SessionHelper.SetSessionValue(Context.Session, ResourceKeys.VerificationCode(), string.Empty);
             }
 
             var remote_ip = Request.GetCurrentUserIp();
