@@ -168,7 +168,10 @@ namespace QuanoTec.WebApp.Service
                 // in strMsg go out with it.
                 JSON listJson = new JSON().AddStringFlag(ResourceKeys.GlobalListKey(), ResourceKeys.FIRST_ITEM() + idValueCollections + ResourceKeys.ITEM_SEPRATER() + textValueCollections + ResourceKeys.LAST_ITEM(), false);
                 JSON.WriteResponseJson(Context, true, strMsg.ToString(), listJson, string.Empty);
+                return;
             }
+
+            JSON.WriteResponseWithBuilder(Context, false, strMsg);
         }
 
         public void getRootApp()
