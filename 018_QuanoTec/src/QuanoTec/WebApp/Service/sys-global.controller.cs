@@ -154,7 +154,7 @@ namespace QuanoTec.WebApp.Service
                     // Each text is enclosed in VALUE_INDI on both sides, so a two-record list
                     // reads VALUE_INDI text1 VALUE_INDI ITEM_SEPRATER VALUE_INDI text2 VALUE_INDI.
                     textValueCollections.Append(ResourceKeys.VALUE_INDI());
-                    textValueCollections.Append(textValue.Replace(ResourceKeys.VALUE_INDI(), ResourceKeys.VALUE_INDI()));
+                    textValueCollections.Append(textValue.Replace(ResourceKeys.VALUE_INDI(), "\\" + ResourceKeys.VALUE_INDI()));
                     textValueCollections.Append(ResourceKeys.VALUE_INDI());
 
                     idValueCollections.Append(ResourceKeys.VALUE_INDI());

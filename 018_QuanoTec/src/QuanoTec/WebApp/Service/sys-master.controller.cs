@@ -174,11 +174,11 @@ namespace QuanoTec.WebApp.Service
                     }
 
                     textValueCollections.Append(ResourceKeys.VALUE_INDI());
-                    textValueCollections.Append(textValue.Replace(ResourceKeys.VALUE_INDI(), ResourceKeys.VALUE_INDI()));
+                    textValueCollections.Append(textValue.Replace(ResourceKeys.VALUE_INDI(), "\\" + ResourceKeys.VALUE_INDI()));
                     textValueCollections.Append(ResourceKeys.VALUE_INDI());
 
                     idValueCollections.Append(ResourceKeys.VALUE_INDI());
-                    idValueCollections.Append(info.SNO.Replace(ResourceKeys.VALUE_INDI(), ResourceKeys.VALUE_INDI()));
+                    idValueCollections.Append(info.SNO.Replace(ResourceKeys.VALUE_INDI(), "\\" + ResourceKeys.VALUE_INDI()));
                     idValueCollections.Append(ResourceKeys.VALUE_INDI());
 
                     first = true;
