@@ -262,7 +262,7 @@ namespace QuanoTec.WebStart.Controllers
 
             // Emits an escaped JSON fragment under the #DataValue# marker, with Action 1 and the
             // VarName and VarValue arrays.
-            return "#DataValue#\": \"{\\\"Action\\\":1,\\\"VarName\\\":[\\\"" + string.Join("\\\",\\\"", sVar) + "\\\"],\\\"VarValue\\\":[" + string.Join("\\\",\\\"", sVal) + "]}\"";
+            return "#DataValue#\": \"{\\\"Action\\\":1,\\\"VarName\\\":[\\\"" + string.Join("\\\",\\\"", sVar) + "\\\"],\\\"VarValue\\\":[\\\"" + string.Join("\\\",\\\"", sVal) + "\\\"]}\"";
         }
 
         /// <summary>
