@@ -955,8 +955,14 @@ namespace QuanoTec.WebStart.Controllers
                 savedForm.ViewHtml = mainroot.ToJsonText();
             }
             // Update and SaveForm run in both branches, after the view text has been set.
-            BasicInstance<SetFormService>.Instance.UpdateRecord(CurrDbSno, savedForm, ref tMess);
-            BasicInstance<SetFormService>.Instance.SaveForm(CurrDbSno, savedForm, isEdit, ref tMess);
+            if (!BasicInstance<SetFormService>.Instance.UpdateRecord(CurrDbSno, savedForm, ref tMess))
+            {
+                throw new Exception(tMess.ToString());
+            }
+            if (!BasicInstance<SetFormService>.Instance.SaveForm(CurrDbSno, savedForm, isEdit, ref tMess))
+            {
+                throw new Exception(tMess.ToString());
+            }
         }
 
         /// <summary>
@@ -1221,7 +1227,10 @@ namespace QuanoTec.WebStart.Controllers
             // The page's table and fields are handled after its sub-form, operations and
             // relations.
             UpdateRelateFormpages(CurrDbSno, pageset, page3, pageModel, ref tMess);
-            CreateOrModify(CurrDbSno, page3, pageModel, ref tMess);
+            if (page3 != null)
+            {
+                CreateOrModify(CurrDbSno, page3, pageModel, ref tMess);
+            }
         }
 
         private static ZmHash UpdateUtilAndHelper(ZmHash ajhash, string pageName)
