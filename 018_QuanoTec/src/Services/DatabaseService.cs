@@ -186,7 +186,7 @@ internal class DatabaseService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys
             {
                 if (item.SerialNo == dbEntity.SerialNo)
                 {
-                    dataNewOld = dbEntity;
+                    dataNewOld = item;
                 }
             }
             QuanoTec.Sys.Model.SysSetDatabase dataEntity;
