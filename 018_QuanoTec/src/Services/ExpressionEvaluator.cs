@@ -214,9 +214,16 @@ namespace Services
 
             if (pos < i)
             {
-                // The last number is parsed as double even without a '.'. So "2+3" yields 2 (int)
-                // and 3.0 (double), and the sum widens to double 5.
-                list.Add(double.Parse(c.Substring(pos, i - pos)));
+                // The last number follows the same rule: text without '.' becomes int, otherwise
+                // double.
+                if (c.Substring(pos, i - pos).IndexOf('.') == -1)
+                {
+                    list.Add(int.Parse(c.Substring(pos, i - pos)));
+                }
+                else
+                {
+                    list.Add(double.Parse(c.Substring(pos, i - pos)));
+                }
             }
 
             return ReorderTokens(list.ToArray());
@@ -285,11 +292,11 @@ namespace Services
                         }
                         else
                         {
-                            // Only the single top operator moves to output for each incoming
-                            // operator of equal or lower rank. A '(' on top is kept so the
+                            // Stacked operators of equal or higher rank move to output for each
+                            // incoming operator. A '(' on top is kept so the
                             // matching ')' can still stop at it, and the new operator is stacked
                             // above it.
-                            if (peek.ToString() != "(")
+                            while (stack1.Count > 0 && stack1.Peek().ToString() != "(" && ExpressionEvaluator.GetPriority(cou.ToString()) <= ExpressionEvaluator.GetPriority(stack1.Peek().ToString()))
                             {
                                 stack.Push(stack1.Pop());
                             }
@@ -400,6 +407,12 @@ namespace Services
                     case "System.Single":
                         return ExpressionEvaluator.ApplyFloatOperator(System.Convert.ToSingle(c.ToString()), System.Convert.ToSingle(e.ToString()), i);
                     case "System.Decimal":
+                        return ExpressionEvaluator.ApplyDecimalOperator(System.Convert.ToDecimal(c.ToString()), System.Convert.ToDecimal(e.ToString()), i);
+                    case "System.UInt16":
+                        return ExpressionEvaluator.ApplyInt32Operator(System.Convert.ToInt32(c.ToString()), System.Convert.ToInt32(e.ToString()), i);
+                    case "System.UInt32":
+                        return ExpressionEvaluator.ApplyInt64Operator(System.Convert.ToInt64(c.ToString()), System.Convert.ToInt64(e.ToString()), i);
+                    case "System.UInt64":
                         return ExpressionEvaluator.ApplyDecimalOperator(System.Convert.ToDecimal(c.ToString()), System.Convert.ToDecimal(e.ToString()), i);
                 }
                 return null;
