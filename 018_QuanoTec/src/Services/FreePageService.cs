@@ -729,8 +729,10 @@ namespace Services
                 rm.OtherData = genPageItem.SerialNo;
                 if (saveToDb)
                 {
-                    new SysFreePageDAL().Add(genPageItem, ref tErrBulider);
-                    new SysFreePageDAL().Update7(genPageItem, ref tErrBulider);
+                    if (!new SysFreePageDAL().Add(genPageItem, ref tErrBulider) || !new SysFreePageDAL().Update7(genPageItem, ref tErrBulider))
+                    {
+                        return ZmReturnMsg.ErrorMsg(ResourceKeys.aqbg() + tErrBulider.ToString());
+                    }
                 }
             }
 
@@ -739,8 +741,10 @@ namespace Services
                 rm.OtherData = childPageItem.SerialNo;
                 if (saveToDb)
                 {
-                    new SysFreePageDAL().Add(childPageItem, ref tErrBulider);
-                    new SysFreePageDAL().Update7(childPageItem, ref tErrBulider);
+                    if (!new SysFreePageDAL().Add(childPageItem, ref tErrBulider) || !new SysFreePageDAL().Update7(childPageItem, ref tErrBulider))
+                    {
+                        return ZmReturnMsg.ErrorMsg(ResourceKeys.aqbg() + tErrBulider.ToString());
+                    }
                 }
             }
 
@@ -1083,6 +1087,7 @@ namespace Services
 
             List<BaseDesignModel> items = new List<BaseDesignModel>();
             BaseDesignModel searchWidget = null;
+            ButtonEventHolder formButtonEvents = null;
 
             //简单查询
             if (genData.GetStringValue(ResourceKeys.aqan()) == ResourceKeys.ahpg())
@@ -1154,7 +1159,7 @@ namespace Services
                 {
                     return ZmReturnMsg.ErrorMsg(ResourceKeys.aqcy() + strBulider.ToString());
                 }
-                childlistPage.DataList.EventProcesses.AddRange(buttonEvents.eventProcesses);
+                formButtonEvents = buttonEvents;
 
                 HorizontalFlex toolbar = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
                 toolbar.Caption = ResourceKeys.aqcz();
@@ -1332,6 +1337,10 @@ namespace Services
             // InitDataList replaces DataList, so every list source from the filter area onward is
             // added after it.
             InitDataList(childlistPage, controller, page, strBulider);
+            if (formButtonEvents != null)
+            {
+                childlistPage.DataList.EventProcesses.AddRange(formButtonEvents.eventProcesses);
+            }
             // The filter controls land in freeChildlistItems ahead of the search widget and form
             // items.
             AddFilterControls(connectionName, filterType, fichcolms, childlistPage, page, controller, setform, table, genData, curGlobal, setting, cate, freeChildlistItems, isMainPage, ref strBulider);
