@@ -327,9 +327,9 @@ internal class MenuService : BasicCoreBase<SysMenu, MenuService, SysMenuDal>
 				MenuService.FilterVisibleMenus(session, menus, out visible, ref errors);
 			}
 			MenuService.ResolveChildren(level, root, includeAll, visible);
-			// The unfiltered list is passed here. Menus removed by the culture filter or dropped
-			// as empty folders are therefore appended at root level as well.
-			this.AppendOrphanMenus(root, menus);
+			// The filtered list is passed here. Menus dropped as empty folders are therefore
+			// appended at root level as well.
+			this.AppendOrphanMenus(root, visible);
 		}
 		else
 		{
