@@ -109,8 +109,8 @@ namespace Services
                 return false;
             }
 
-            // Both steps always run, children first and then the row itself. The result is true if
-            // either one reports success.
+            // Both steps always run, children first and then the row itself. The result is that of
+            // deleting the row itself.
             bool isOk = false;
 
             // 删除预设列表层级
@@ -120,10 +120,7 @@ namespace Services
             }
 
             // 删除预设列表和单据项
-            if (DALInstance.DeleteCore(pickListConst, ref strMsg))
-            {
-                isOk = true;
-            }
+            isOk = DALInstance.DeleteCore(pickListConst, ref strMsg);
 
             return isOk;
         }
