@@ -179,7 +179,7 @@ namespace Services
                     FormSno = BModel.SubFormCode,
                 };
                 List<SysSetFormRelation> relationList = null;
-                // The return value is not checked before the list is iterated below.
+                // The return value is not checked; a null list counts as no relations below.
                 SysSetFormRelationService.Instance.GetRelations(userGuid, ModelRelation, out relationList, ref Msg);
 
                 foreach (SysSetSubForm e in BModelList)
@@ -191,7 +191,7 @@ namespace Services
                         e.SubForm = subform;
                     }
 
-                    foreach (var r in relationList)
+                    foreach (var r in relationList ?? new List<SysSetFormRelation>())
                     {
                         if (e.SerialNo == r.MainColumnSno)
                         {
