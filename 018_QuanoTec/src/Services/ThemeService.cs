@@ -127,8 +127,9 @@ namespace Services
 			if (SysInitData.SysSetThemeDic.ContainsKey(theme.SerialNo))
 			{
 				result = SysInitData.GetThemeCopy(theme.SerialNo);
+				return true;
 			}
-			return true;
+			return false;
 		}
 
 		public ThemeService()
