@@ -209,7 +209,7 @@ namespace Services
             copy.Remark = model.Remark;
             copy.CreatedTime = DateTime.Now;
             copy.EditTime = DateTime.Now;
-            bool result = QuanoTec.Sys.Service.BasicInstance<PrintSetService>.Instance.AddRecord(lang, copy, ref msg);
+            bool result = QuanoTec.Sys.Service.BasicInstance<PrintSetService>.Instance.Add(lang, copy, true, ref msg);
             if (result)
             {/*自动创建公式模型*/
                 result = QuanoTec.Sys.Formula.FormularForm.RunFormulaBatch(Core2.ResourceKeys.FormulaAddAction(), copy.FunPageNo, copy.Name, msg);
@@ -323,10 +323,12 @@ namespace Services
         {
             // Grouping cleanup runs only after the field itself was removed. Its outcome does not
             // affect the returned value.
+            QuanoTec.Sys.Model.SysReportField field = null;
+            bool found = FetchRecord(lang, serialNo, out field, ref msg);
             bool removed = base.RemoveRecord(lang, serialNo, ref msg);
-            if(removed)
+            if(removed && found && field != null)
             {
-                QuanoTec.Sys.Model.SysReportGroupBy groupBy = new QuanoTec.Sys.Model.SysReportGroupBy() { GroupCode = serialNo };
+                QuanoTec.Sys.Model.SysReportGroupBy groupBy = new QuanoTec.Sys.Model.SysReportGroupBy() { GroupCode = serialNo, GroupSortCode = field.CodeText };
                 QuanoTec.Sys.Service.BasicInstance<ReportGroupByService>.Instance.AddGroupBy(lang, groupBy, ref msg); 
             }
             return removed;
