@@ -210,14 +210,14 @@ namespace Storage
                 // '%' or '_'.
                 if (wildcard == '%' && keyword.IndexOfAny(WildcardChars) != -1)
                 {
-                    keyword = EscapeLikeWildcards(keyword);
+                    string escapedKeyword = EscapeLikeWildcards(keyword);
                     if (hasWideChar)
                     {
-                        conditions += string.Format(ResourceKeys.akap(), column, keyword);
+                        conditions += string.Format(ResourceKeys.akap(), column, escapedKeyword);
                     }
                     else
                     {
-                        conditions += string.Format(ResourceKeys.akaq(), column, keyword.ToUpper(), keyword.ToLower(), BuildPinyinIndexCondition(column, keyword));
+                        conditions += string.Format(ResourceKeys.akaq(), column, escapedKeyword.ToUpper(), escapedKeyword.ToLower(), BuildPinyinIndexCondition(column, escapedKeyword));
                     }
                 }
                 else
