@@ -505,6 +505,7 @@ namespace Storage {
                 // The table is filled on the first call that has a non-empty extension. After
                 // that, Count is non-zero and the table is never rebuilt, so later edits to the
                 // rows below only take effect in a new process.
+                lock (extensionMap) {
                 if (extensionMap.Count == 0) {
                     // Each row is {extension, content type}, and several extensions share one
                     // type. The content-type strings come from the same ResourceKeys members that
@@ -717,6 +718,7 @@ namespace Storage {
                 string contentType = extensionMap[extension];
                 if (!string.IsNullOrEmpty(contentType)) {
                     return contentType;
+                }
                 }
             }
 
