@@ -92,6 +92,11 @@ namespace Storage
                 string wk = spStr[1];
                 int ix = wk.IndexOf("{");
                 int lx = wk.LastIndexOf("}");
+                if (lx <= ix)
+                {
+                    sb.Append("解析文件发生异常：缺少\"}\"");
+                    return false;
+                }
                 string snt = wk.Substring(ix + 2, lx - ix-1);
                 // For text starting with 定义类型变量, the last comma and everything after it are
                 // dropped.
