@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using Newtonsoft.Json;
 
@@ -47,7 +48,7 @@ namespace Storage
             {
                 if (e1.Name == Core2.ResourceKeys.anin())
                 {
-                    foreach (XmlNode e2 in e1.ChildNodes)
+                    foreach (XmlNode e2 in e1.ChildNodes.Cast<XmlNode>().ToList())
                     {
                         // Both nodes belong to c, so AppendChild moves e2 out of e1 and the source
                         // document is altered.
