@@ -557,12 +557,12 @@ namespace Storage
                     builder.Append(condition.ToString());
                     builder.Append(ResourceKeys.aiym());
                     builder.Append(orderBy.ToString());
-                    // MySQL and SQLite write startRow and endRow, in that order, after the same
+                    // MySQL and SQLite write startRow and pageSize, in that order, after the same
                     // separator.
                     builder.Append(ResourceKeys.apii());
                     builder.Append(startRow);
                     builder.Append(ResourceKeys.aixa());
-                    builder.Append(endRow);
+                    builder.Append(pageSize);
                     break;
                 case QuanoTec.Sys.Model.DatabaseType.DB2:
                     builder.Append(ResourceKeys.aphx());
@@ -602,7 +602,7 @@ namespace Storage
                     builder.Append(ResourceKeys.apii());
                     builder.Append(startRow);
                     builder.Append(ResourceKeys.aixa());
-                    builder.Append(endRow);
+                    builder.Append(pageSize);
                     break;
             }
             return builder.ToString();
@@ -644,8 +644,9 @@ namespace Storage
                     break;
             }
             string primaryKeyClause = ResourceKeys.ahpr();
-            // The clause wrapper is added only when primaryKey holds text.
-            if (!string.IsNullOrEmpty(primaryKey))
+            // The clause wrapper is added only when primaryKey holds text and there is at least
+            // one key column.
+            if (!string.IsNullOrEmpty(primaryKey) && keyNames.Count > 0)
             {
                 primaryKeyClause = ResourceKeys.apis() + primaryKey + ResourceKeys.aizp();
             }
