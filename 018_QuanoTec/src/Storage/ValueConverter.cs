@@ -220,7 +220,7 @@ namespace Storage {
 				rmbPat=rmbPat[..(rmbPat.Length-maxDecimal+decimals)];
 			}
 			// 按指定的小数位数对输入值进行四舍五入
-			decimal fraction=System.Math.Round(System.Math.Abs(value),decimals);
+			decimal fraction=System.Math.Round(System.Math.Abs(value),decimals,MidpointRounding.AwayFromZero);
 			// 如果值为0，直接返回.. 返回默认值
 			if (fraction==0) {return Core2.ResourceKeys.ajfo();}
 			// 转小写文本
