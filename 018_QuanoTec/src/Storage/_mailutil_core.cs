@@ -89,7 +89,7 @@ namespace Storage
                             i++;
                             continue;
                         }
-                        else if (i == 0 && "abcdefghijklmnopqrstuvwxyz".IndexOf(ch) == -1)
+                        else if (i == 0)
                         {
                             inName = true;
                             i++;
