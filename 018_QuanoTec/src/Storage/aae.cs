@@ -515,6 +515,7 @@ namespace Storage {
 							return candidates[i];
 						}
 					}
+					ip = null;
 				} else if ( IsIpAddress(ip) ) {
 					return ip;
 				} else {
