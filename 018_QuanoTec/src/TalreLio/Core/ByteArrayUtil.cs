@@ -24,7 +24,22 @@ namespace TalreLio.Core
 
 		public static bool Equal(byte[] byteArray, byte[] val)
 		{
-			return byteArray == val;
+			if (byteArray == val)
+			{
+				return true;
+			}
+			if (byteArray == null || val == null || byteArray.Length != val.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < byteArray.Length; i++)
+			{
+				if (byteArray[i] != val[i])
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		/// <summary>
