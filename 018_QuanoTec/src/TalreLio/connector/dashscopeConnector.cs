@@ -65,13 +65,13 @@ public class dashscopeConnector : QuanoTec.Sys.Formula.ConnectorBase, com.jalvan
 
         ZmHash retHash = HttpUtil.BuildJsonPostConfig(requestUrl, urlHash, bodyHash);
 
+        string json = JsonHelper.HashToJson(retHash);
+        log(ResourceKeys.RequestLogPrefix() + json);
+
         // 组织请求报文头
         ZmHash headHash = new ZmHash();
         headHash.Add(ResourceKeys.AuthorizationHeader(), ResourceKeys.BearerPrefix() + this.ClientSecret);
         HttpUtil.SetHeaderToConfig(retHash, headHash);
-
-        string json = JsonHelper.HashToJson(retHash);
-        log(ResourceKeys.RequestLogPrefix() + json);
 
         // 发送请求
         ZmReturnMsg retMsg = HttpUtil.RequestByConfig(retHash);
@@ -237,13 +237,13 @@ public class dashscopeConnector : QuanoTec.Sys.Formula.ConnectorBase, com.jalvan
 
         ZmHash retHash = HttpUtil.BuildJsonPostConfig(requestUrl, urlHash, bodyHash);
 
+        string json = JsonHelper.HashToJson(retHash);
+        log(ResourceKeys.RequestLogPrefix() + json);
+
         // 组织请求报文头
         ZmHash headHash = new ZmHash();
         headHash.Add(ResourceKeys.AuthorizationHeader(), ResourceKeys.BearerPrefix() + this.ClientSecret);
         HttpUtil.SetHeaderToConfig(retHash, headHash);
-
-        string json = JsonHelper.HashToJson(retHash);
-        log(ResourceKeys.RequestLogPrefix() + json);
 
         // 发送请求
         ZmReturnMsg retMsg = HttpUtil.RequestByConfig(retHash);
@@ -430,6 +430,7 @@ public class dashscopeConnector : QuanoTec.Sys.Formula.ConnectorBase, com.jalvan
                         returnMsg.MsgContent = hashOutput.GetStringValue(ResourceKeys.OutputMessageKey());
                     }
 
+                    returnMsg.MsgStatus = ResourceKeys.FailedStatus();
                     return returnMsg;
                 }
 
