@@ -485,6 +485,7 @@ namespace TalreLio.connector
                                 if (!StringUtil.IsNullOrEmpty(curtoolcallname))
                                 {
                                     addToolCallToContext(context, curtoolcallname);
+                                    thestr = context.GetStringValue(Cxpsr.bcko());
                                 }
 
                                 string curtollcallid = func.GetStringValue(Cxpsr.ajsv());
