@@ -255,7 +255,7 @@ namespace TalreLio.connector
                     retStr += ResourceKeys.mg_msg_comment_split + errstr ;
                 }
                 retMsg.MsgContent = retStr;
-                retMsg.MsgStatus = ResourceKeys.mg_errormsg_status_ok;
+                retMsg.MsgStatus = ZmReturnMsg.ErrorMsg(retStr).MsgStatus;
             }
 
             return retMsg;
@@ -479,6 +479,7 @@ namespace TalreLio.connector
                                 {
                                     //上一次工具没有添加
                                     addToolCallToContext(context, preToolCallId);
+                                    curToolCallFuncCont = ResourceKeys.mg_constStringEmpty;
                                 }
 
                                 string newFuncName = function.GetStringValue(ResourceKeys.mg_jsonkey_funcName);
