@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Generic;
 using Utilities;
 using Core2;
 
@@ -24,6 +25,14 @@ namespace TalreVia.Expressions
 			// Token text is cleared because output is built from the absorbed fields, not from the
 			// token.
 			base.Token.Text = string.Empty;
+			Column source = expression as Column;
+			if (source != null)
+			{
+				this.columnName = source.columnName;
+				this.isWildcard = source.isWildcard;
+				this.alias = source.alias;
+				this.isGroup = source.isGroup;
+			}
 		}
 
 		internal Column(Antlr.Runtime.IToken token): base(token)
@@ -51,6 +60,7 @@ namespace TalreVia.Expressions
 		public override void AddChild(Expression t)
 		{
 			bool handled = false;
+			List<Expression> rest = new List<Expression>();
 			if (t == null)
 			{
 				return;
@@ -85,6 +95,10 @@ namespace TalreVia.Expressions
 							// the output.
 							handled = true;
 						}
+						else
+						{
+							rest.Add(child);
+						}
 					}
 				}
 			}
@@ -97,6 +111,13 @@ namespace TalreVia.Expressions
 			if (!handled)
 			{
 				this.InternalAddChild(t);
+			}
+			else
+			{
+				foreach (Expression other in rest)
+				{
+					this.InternalAddChild(other);
+				}
 			}
 		}
 
