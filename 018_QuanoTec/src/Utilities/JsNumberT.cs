@@ -83,10 +83,11 @@ namespace Utilities
             }
             if (c as JsObject != null)
             {
-                // Script objects are unwrapped first. A null native value converts to 0, not null.
+                // Script objects are unwrapped first. A null native value stays null.
                 // Non-numeric strings throw FormatException, and NaN or out-of-range doubles throw
                 // OverflowException.
-                return new decimal?(Convert.ToDecimal(((JsObject)c).NativeValue()));
+                object nativeValue = ((JsObject)c).NativeValue();
+                return nativeValue == null ? null : new decimal?(Convert.ToDecimal(nativeValue));
             }
             return new decimal?(Convert.ToDecimal(c));
         }

@@ -104,7 +104,7 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
             ).NativeValue();
 
             return
-            Convert.ToDouble(nativeValue);
+            nativeValue == null ? (double?)null : Convert.ToDouble(nativeValue);
         }
 
         // Strings are parsed with the current culture. Values that cannot convert throw

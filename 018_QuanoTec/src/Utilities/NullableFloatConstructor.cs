@@ -98,8 +98,8 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
             value is
             global::DallaRen.Native.JsObject
         ) {
-            // A script object is unwrapped first. If its native value is null, Convert.ToSingle
-            // returns 0, not null.
+            // A script object is unwrapped first. If its native value is null, the result is
+            // null as well.
             var nativeValue = (
                 (
                     global::DallaRen.Native.JsObject
@@ -107,7 +107,7 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
             ).NativeValue();
 
             return
-            Convert.ToSingle(nativeValue);
+            nativeValue == null ? (float?)null : Convert.ToSingle(nativeValue);
         }
 
         // A double outside float range becomes infinity, e.g. 1e40 becomes +∞. Strings that cannot

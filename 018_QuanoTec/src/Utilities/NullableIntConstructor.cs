@@ -98,8 +98,8 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
             value is
             global::DallaRen.Native.JsObject
         ) {
-            // A script object is unwrapped first. If its native value is null, Convert.ToInt32
-            // returns 0, not null.
+            // A script object is unwrapped first. If its native value is null, the result is
+            // null as well.
             var nativeValue = (
                 (
                     global::DallaRen.Native.JsObject
@@ -107,7 +107,7 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
             ).NativeValue();
 
             return
-            Convert.ToInt32(nativeValue);
+            nativeValue == null ? (int?)null : Convert.ToInt32(nativeValue);
         }
 
         // Values out of range or strings that cannot convert throw.

@@ -98,8 +98,8 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
             value is
             global::DallaRen.Native.JsObject
         ) {
-            // A script object is unwrapped first. If its native value is null, Convert.ToInt64
-            // returns 0, not null.
+            // A script object is unwrapped first. If its native value is null, the result is
+            // null as well.
             var nativeValue = (
                 (
                     global::DallaRen.Native.JsObject
@@ -107,7 +107,7 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
             ).NativeValue();
 
             return
-            Convert.ToInt64(nativeValue);
+            nativeValue == null ? (long?)null : Convert.ToInt64(nativeValue);
         }
 
         // Values out of range or strings that cannot convert throw.
