@@ -415,7 +415,7 @@ namespace Utilities
             // A name that matched none of the cases above but starts with ResourceKeys.ajbv()
             // becomes the suffix unchanged, keeping its original casing. Any other name gets the
             // default ResourceKeys.aipx().
-            if (typeName.StartsWith(ResourceKeys.ajbv()))
+            if ((typeName != null) && typeName.StartsWith(ResourceKeys.ajbv()))
             {
                 return typeName;
             }
