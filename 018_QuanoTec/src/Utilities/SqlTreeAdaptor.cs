@@ -201,7 +201,13 @@ namespace Utilities
 
         public virtual object DupTree(object tree)
         {
-            return ((ITree)tree).DupNode();
+            ITree source = (ITree)tree;
+            ITree copy = source.DupNode();
+            for (int i = 0; i < source.ChildCount; i++)
+            {
+                copy.AddChild((ITree)this.DupTree(source.GetChild(i)));
+            }
+            return copy;
         }
 
         public virtual object GetChild(object t, int i)
