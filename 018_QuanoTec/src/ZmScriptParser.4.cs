@@ -33,8 +33,8 @@ public partial class ZmScriptParser : Parser
         object d_tree = null;
 
         // Starts empty, so a call without type arguments gets an empty list, never null. It is
-        // replaced only when type arguments are parsed and is not cleared between loop iterations,
-        // so later calls in the same chain receive the last list assigned.
+        // reset at the start of each call suffix and replaced only when type arguments are parsed,
+        // so each call in the same chain receives only its own type arguments.
         var generics = new List<DallaRen.Expressions.MemType>();
     
         try {
@@ -115,7 +115,8 @@ public partial class ZmScriptParser : Parser
                     case 1 :
                         {
                             // Type arguments are parsed only when the next token is LT. With token
-                            // 96 this part is skipped and generics keeps its current value.
+                            // 96 this part is skipped and generics stays empty.
+                            generics = new List<DallaRen.Expressions.MemType>();
                             int alt3 = 2;
                             try 
                             {
