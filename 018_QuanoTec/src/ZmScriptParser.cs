@@ -342,10 +342,20 @@ public partial class ZmScriptParser : Parser {
 				case '7':
 				case '8':
 				case '9': {
-					string octal = str.Substring(st + 1, 3);
+					int octalLength = 0;
+					int maxOctalLength = ch <= '3' ? 3 : 2;
+					while (octalLength < maxOctalLength && str[st + 1 + octalLength] >= '0' && str[st + 1 + octalLength] <= '7') {
+						octalLength++;
+					}
+					if (octalLength == 0) {
+						sb.Append(ch);
+						st += 1 + 1;
+						break;
+					}
+					string octal = str.Substring(st + 1, octalLength);
 					char oct = byteEncoding.GetChars(new byte[] { Convert.ToByte(octal, 8) })[0];
 					sb.Append(oct);
-					st += 3 + 1;
+					st += octalLength + 1;
 					break;
 				}
 				case 'x': {
