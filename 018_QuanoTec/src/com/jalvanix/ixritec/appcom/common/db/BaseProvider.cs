@@ -335,7 +335,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String wheresPage = wheres;
             if (!string.IsNullOrEmpty(groupBys))
             {
-                wheresPage = wheres + ResourceKeys.apuv() + groupByStr;
+                wheresPage = (StringUtil.IsNullOrEmpty(wheres) ? "1=1" : wheres) + ResourceKeys.apuv() + groupByStr;
             }
 
 
@@ -3857,7 +3857,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String wheresPage = wheres;
             if (!string.IsNullOrEmpty(groupBys))
             {
-                wheresPage = wheres + ResourceKeys.apuv() + groupByStr;
+                wheresPage = (StringUtil.IsNullOrEmpty(wheres) ? "1=1" : wheres) + ResourceKeys.apuv() + groupByStr;
             }
 
             ZmHashList resLi = new ZmHashList();
