@@ -55,7 +55,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             // below throws.
             SqlCommand sqlcmd = cmd as SqlCommand;
             SqlDbType dbtype = this.ToSqlDbType(parm.DataType);
-            if (dbtype == SqlDbType.VarChar && parm.LenSize >= 8000)
+            if (dbtype == SqlDbType.NVarChar && parm.LenSize >= 8000)
             {
                 sqlcmd.Parameters.Add(this.GetParameterTag().ToString() + parm.ParamName, dbtype, -1);
             }
