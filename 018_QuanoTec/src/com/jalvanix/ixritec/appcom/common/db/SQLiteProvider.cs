@@ -191,7 +191,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
         
 
         /// <summary>
-        /// Queries sqlite_master, mapping the second result column to the third. Sizes written in
+        /// Queries PRAGMA table_info, mapping the second result column to the third. Sizes written in
         /// parentheses are then copied into the matching FIELD_Name rows: "(18,6)" sets decimal
         /// length 18 and scale 6, and "(50)" sets length 50. pyTableName goes into the SQL as
         /// written, so it must carry its own quotes. A repeated key makes Add throw.
@@ -199,7 +199,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
         public override void FetchSchemaTableExtendData(DataTable schemaTable, string pyTableName)
         {
             var dictionary = new Dictionary<string, string>();
-            ExecDataReader("SELECT * FROM sqlite_master WHERE type='table' and name=" + pyTableName + ";", new TalreViaParamList(),
+            ExecDataReader("PRAGMA table_info(" + pyTableName + ");", new TalreViaParamList(),
                 delegate(IDataReader idr)
                 {
                     while (idr.Read())
@@ -314,7 +314,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
 
         public override string SqlRight(string expression, string len)
         {
-            return "SUBSTR(" + expression + "," + len + ")";
+            return "SUBSTR(" + expression + ",-(" + len + "))";
         }
 
         public override string SqlNow()
@@ -393,7 +393,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
 
             // Other units multiply by the factor above and are rounded. The surrounding SQL text
             // comes from resource keys.
-            return "ROUND(" + precision + Core2.ResourceKeys.ScaledDiffStart() + dateend + Core2.ResourceKeys.ScaledDiffMiddle() + datestart + Core2.ResourceKeys.ScaledDiffEnd();
+            return "ROUND(" + precision.ToString(System.Globalization.CultureInfo.InvariantCulture) + Core2.ResourceKeys.ScaledDiffStart() + dateend + Core2.ResourceKeys.ScaledDiffMiddle() + datestart + Core2.ResourceKeys.ScaledDiffEnd();
         }
 
         /// <summary>
