@@ -72,7 +72,12 @@ namespace com.jalvanix.ixritec.appcom.common.db
         public void RollBack()
         {
             if (tran != null)
+            {
                 tran.Rollback();
+                tran.Dispose();
+                tran = null;
+                bTransaction = false;
+            }
         }
 
         /// <summary>
@@ -81,7 +86,12 @@ namespace com.jalvanix.ixritec.appcom.common.db
         public void Commit()
         {
             if (tran != null)
+            {
                 tran.Commit();
+                tran.Dispose();
+                tran = null;
+                bTransaction = false;
+            }
            
         }
 
