@@ -232,6 +232,11 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                     returnErrorToken(UrlData.sINVALID_REQUEST, UrlData.sTOKEN_ERROR_MESSAGE_DUPLICATE, UrlData.sEMPTY_STRING).Add(UrlData.sRESPONSE_CODE, UrlData.STATUS_CODE_BADREQUEST);
                 }
                 httpHeaderData = StringUtil.Trim(httpHeaderData);
+                int schemeEnd = httpHeaderData.IndexOf(' ');
+                if (schemeEnd > -1)
+                {
+                    httpHeaderData = StringUtil.Trim(httpHeaderData.Substring(schemeEnd + 1));
+                }
                 access_token = httpHeaderData;
             }
 
@@ -243,7 +248,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
             //3.access_tokenがない
             ZmHash objToken = getAccessToken(access_token);
-            if (objToken == null || objToken.GetCount() < 1)
+            if (objToken == null || objToken.GetCount() < 1 || !StringUtil.Equal(objToken.GetStringValue(UrlData.sACCESS_TOKEN), access_token))
             {
                 return returnVerifyAndGetAccessTokenResult(UrlData.STATUS_CODE_UNUATHORIZED, realm, UrlData.sERROR_FORBIDDEN, UrlData.sTOKEN_ERROR_MESSAGE_INVALID_TOKEN, null, scope);
             }
@@ -273,6 +278,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             else
             {
                 activeRequest.AddHeader(UrlData.sLOCATION, errorUri);
+                activeRequest.ResponseHsHash(verifyHash);
             }
             if (code == UrlData.STATUS_CODE_FORBIDDEN){
 			    activeRequest.WebForbidden();
@@ -340,6 +346,10 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                     return returnErrorToken(UrlData.sINVALID_REQUEST, UrlData.sEMPTY_STRING, UrlData.sEMPTY_STRING);
                 }
                 ZmHash objCodeData = getAuthCode(code);
+                if (objCodeData == null)
+                {
+                    return returnErrorToken(UrlData.sINVALID_GRANT, UrlData.sEMPTY_STRING, UrlData.sEMPTY_STRING);
+                }
                 objHash.Add(UrlData.CURRENT_AUTH_DATA, objCodeData);
 
                 if (StringUtil.IsNullOrEmpty(scope) == false)
@@ -375,6 +385,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                 {
                     return returnErrorToken(UrlData.sTOKEN_ERROR_MESSAGE_EXPIRED_TOKEN, UrlData.sEMPTY_STRING, UrlData.sEMPTY_STRING);
                 }
+                Storage.CacheAccess.Remove(code);
 
             }
             else if (StringUtil.Equal(grant_type, UrlData.sGRANT_TYPE_IMPLICIT) || StringUtil.Equal(grant_type, UrlData.sGRANT_TYPE_CLIENT_CREDENTIALS))
@@ -390,6 +401,10 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                     return returnErrorToken(UrlData.sINVALID_REQUEST, UrlData.sTOKEN_ERROR_MESSAGE_REQREFRESHTOKEN, UrlData.sEMPTY_STRING);
                 }
                 ZmHash objRefreshToken = getRefreshToken(refresh_token);
+                if (objRefreshToken == null)
+                {
+                    return returnErrorToken(UrlData.sINVALID_GRANT, UrlData.sEMPTY_STRING, UrlData.sEMPTY_STRING);
+                }
                 if (StringUtil.IsNullOrEmpty(scope) == false)
                 {
                     string code_scope = objRefreshToken.GetStringValue(UrlData.sSCOPE);
@@ -479,6 +494,11 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                     returnError(ret, redirect_uri, UrlData.sERROR_INVALID_REQUEST, null, null, state);
                     return ret;
                 }
+                if (StringUtil.IndexOf(redirect_uri, store_redirect_uri) != 0)
+                {
+                    returnError(ret, UrlData.sEMPTY_STRING, UrlData.sERROR_INVALID_REQUEST, null, null, state);
+                    return ret;
+                }
                 if (StringUtil.IsNullOrEmpty(response_type))
                 {
                     //302
@@ -549,7 +569,12 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                 if (response_type == UrlData.sRESPONSE_TYPE_ACCESS_TOKEN || response_type == UrlData.sRESPONSE_TYPE_AUTH_AND_ACCESS)
                 {
                     //response type is implicitの場合
+                    string auth_code = urlHash.GetStringValue(UrlData.sRESPONSE_TYPE_AUTH_CODE);
                     urlHash = createAccessToken(client_id, access_token, session, scope, false, UrlData.sEMPTY_STRING);
+                    if (StringUtil.IsNullOrEmpty(auth_code) == false)
+                    {
+                        urlHash.Set(UrlData.sRESPONSE_TYPE_AUTH_CODE, auth_code);
+                    }
                 }
             }
             if (state != null)
@@ -569,6 +594,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                 foreach (string key in hash.GetKeyList())
                 {
                     string val = hash.GetStringValue(key);
+                    val = val == null ? val : Uri.EscapeDataString(val);
                     list.Add(key + UrlData.sEQUAL + val);
                 }
                 string tmpstr = list.Join(UrlData.sAND);
