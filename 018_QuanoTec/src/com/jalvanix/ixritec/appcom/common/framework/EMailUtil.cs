@@ -60,7 +60,7 @@ public class EMailUtil
             }
 
             // Outer part: the text body comes first, then the attachments in list order.
-            var body = new Multipart(ResourceKeys.akoj());
+            using var body = new Multipart(ResourceKeys.akoj());
             body.Add(content);
             if (accessoryList != null)
             {
