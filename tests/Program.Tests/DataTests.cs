@@ -85,5 +85,19 @@ namespace Program.Tests
                 File.Delete(dbFile);
             }
         }
+
+        [Fact]
+        public void DalReadsAMenuWithItsRemark()
+        {
+            // a menu row as the menu DAL writes it: its remark under the column it inserts (asqy)
+            var dal = new DataAccess2.SysMenuDal { Current_DB = new SysSetDatabase { DbType = DatabaseType.SQLite, ConnStrOld = "Data Source=" + dbFile } };
+            ProjectSettings.WriteTable(dbFile, dal, "INSERT INTO " + Keys.anbr() + " (SNO, IDT, " + Keys.ateq() + ", " + Keys.asqy()
+                + ") VALUES ('M1', '2026-01-01', 'Orders', 'main menu')");
+            var sbrMsg = new StringBuilder();
+
+            Assert.True(dal.SelectBySNO("M1", out SysMenu menu, ref sbrMsg));
+            Assert.Equal("Orders", menu.Title);
+            Assert.Equal("main menu", menu.Remark);
+        }
     }
 }
