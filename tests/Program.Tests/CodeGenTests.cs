@@ -154,5 +154,18 @@ namespace Program.Tests
             string imports = "", refs = "";
             Assert.Equal(body, ScriptCodeGen.RenderModel(back, Global, LanguageType.ZmScript, ref imports, ref refs));
         }
+
+        [Fact]
+        public void NewListNode_IsStoredAsAnEmptyList()
+        {
+            FlowModelRegister.Register();
+            var list = (PageGeneration.ArrayNode)FlowModelRegister.Create(Keys.ArrayNodeKey());
+            var design = new ItemCatalog();
+            design.Entries.Add(Step("items", list));
+
+            // JavaScript is one of the untyped languages, which write the list
+            string script = ColumnFlowFactory.GenerateScriptForLanguage(design, Global, LanguageType.JavaScript);
+            Assert.Contains(Keys.ajzs() + Keys.apxo(), script);
+        }
     }
 }
