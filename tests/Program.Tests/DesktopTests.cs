@@ -621,5 +621,23 @@ namespace Program.Tests
                 EV.CurGlobal = null;
             }
         }
+
+        /// <summary>
+        /// The installer source of 导出打包 (.wxs, compiled by WiX) takes the manufacturer and title
+        /// as they are typed; an ampersand in them is written as XML text.
+        /// </summary>
+        [Fact]
+        public void InstallerSourceWritesAnAmpersandInTheManufacturerAsXmlText()
+        {
+            string export = Path.Combine(dir, "setup");
+            Directory.CreateDirectory(export);
+
+            ExportSetupTool.WriteWixSource(export, "app", "Smith & Sons", "Shop & Co 1.0", "1.0.0", "app.exe", "", true);
+
+            string wxs = File.ReadAllText(Path.Combine(export, "app" + Core2.ResourceKeys.azge()));
+            Assert.Contains("Smith &amp; Sons", wxs);
+            Assert.Contains("Shop &amp; Co 1.0", wxs);
+            Assert.DoesNotContain("& ", wxs);
+        }
     }
 }
