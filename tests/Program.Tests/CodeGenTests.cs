@@ -156,7 +156,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void NewListNode_IsStoredAsAnEmptyList()
+        public void NewListNode_IsWrittenAsAnEmptyList()
         {
             FlowModelRegister.Register();
             var list = (PageGeneration.ArrayNode)FlowModelRegister.Create(Keys.ArrayNodeKey());
@@ -166,6 +166,30 @@ namespace Program.Tests
             // JavaScript is one of the untyped languages, which write the list
             string script = ColumnFlowFactory.GenerateScriptForLanguage(design, Global, LanguageType.JavaScript);
             Assert.Contains(Keys.ajzs() + Keys.apxo(), script);
+        }
+
+        [Fact]
+        public void TextTableImport_WithALineWithoutColon_IsAnError()
+        {
+            // each field after the caption must be key:value; "text" is not
+            var result = QuanoTec.Design.TextImportExportUtil.ImportTableText("名称,text", "t");
+            Assert.True(result.IsStatusError());
+        }
+
+        [Fact]
+        public void FormTreeViewAndBusinessDataType_AreSavedAndReadBack()
+        {
+            var hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+            new SysSetForm { IsTreeView = true }.WriteData(hash);
+            var back = new SysSetForm();
+            back.ReadData(hash);
+            Assert.True(back.IsTreeView);
+
+            hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+            new SysSetBusinessType { DataType = DbCommonDataType.TEXT }.WriteData(hash);
+            var type = new SysSetBusinessType();
+            type.ReadData(hash);
+            Assert.Equal(DbCommonDataType.TEXT, type.DataType);
         }
     }
 }
