@@ -99,5 +99,12 @@ namespace Program.Tests
             Assert.Equal("Orders", menu.Title);
             Assert.Equal("main menu", menu.Remark);
         }
+
+        [Fact]
+        public void AmountInWordsGivesEachDigitItsUnit()
+        {
+            Assert.Equal("人民币壹元整", QuanoTec.Util.Com.DataConvert.ToRMB(1m));
+            Assert.Equal("人民币壹仟贰佰叁拾肆元伍角陆分", QuanoTec.Util.Com.DataConvert.ToRMB(1234.56m));
+        }
     }
 }
