@@ -639,5 +639,21 @@ namespace Program.Tests
             Assert.Contains("Shop &amp; Co 1.0", wxs);
             Assert.DoesNotContain("& ", wxs);
         }
+
+        /// <summary>
+        /// The merge behind the CSS/JS merge buttons: a list entry with no file under the folder
+        /// is passed over, and the merged file is still written from the others.
+        /// </summary>
+        [Fact]
+        public void FileMergeSkipsAMissingListedFileAndWritesTheRest()
+        {
+            File.WriteAllText(Path.Combine(dir, "b.css"), "p{color:red}");
+            string list = Path.Combine(dir, "all" + Core2.ResourceKeys.axju());
+            File.WriteAllLines(list, new[] { "a.css", "b.css" });
+
+            QuanoTec.Tools.Utils.FileMerge.MergeFile(list, dir);
+
+            Assert.Contains("p{color:red}", File.ReadAllText(Path.Combine(dir, "all" + Core2.ResourceKeys.ahpr())));
+        }
     }
 }
