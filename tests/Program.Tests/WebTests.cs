@@ -244,5 +244,17 @@ namespace Program.Tests
             Assert.Contains(expected, html);
             Assert.DoesNotContain("<partial", html);
         }
+
+        /// <summary>The DataValue fragment CodeController.TaskList hands its view: the escaped object parses, VarValue as VarName.</summary>
+        [Fact]
+        public void TaskListDataValueFragmentParses()
+        {
+            Directory.CreateDirectory(webRoot);
+            var fragment = (string)typeof(CodeController).GetMethod("GetDataValueString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, true });
+            var inner = System.Text.Json.JsonDocument.Parse("{\"" + fragment + "}").RootElement.GetProperty("#DataValue#").GetString();
+            var values = System.Text.Json.JsonDocument.Parse(inner).RootElement.GetProperty("VarValue");
+            Assert.Equal(4, values.GetArrayLength());
+            Assert.Equal("Request.Form", values[3].GetString());
+        }
     }
 }
