@@ -191,5 +191,15 @@ namespace Program.Tests
             type.ReadData(hash);
             Assert.Equal(DbCommonDataType.TEXT, type.DataType);
         }
+
+        [Fact]
+        public void FieldHtmlAttributes_KeepTheFirstAttribute()
+        {
+            // a form field's Html as the code writers read it, starting right at a lower-case name
+            var attrs = Storage.HtmlAttributes.Parse("showType=\"2\" title=\"Amount\"");
+            Assert.Equal("2", attrs["showType"]);
+            Assert.Equal("Amount", attrs["title"]);
+            Assert.Equal("x", Storage.HtmlAttributes.Parse("Name=\"x\"")["name"]);
+        }
     }
 }
