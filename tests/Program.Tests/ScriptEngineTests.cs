@@ -98,5 +98,11 @@ namespace Program.Tests
             var binding = new ScriptBinding { Name = "M", Path = "f", Members = new JsInstance[0] };
             Assert.Throws<JsException>(() => new ScriptParser().Execute(new List<CompilationUnit> { unit }, true, binding));
         }
+
+        [Fact]
+        public void ExpressionOperatorWorksOnTwoUnsignedValues()
+        {
+            Assert.Equal(5L, Services.ExpressionEvaluator.ApplyOperator(7u, 2u, "-"));
+        }
     }
 }
