@@ -104,5 +104,13 @@ namespace Program.Tests
         {
             Assert.Equal(5L, Services.ExpressionEvaluator.ApplyOperator(7u, 2u, "-"));
         }
+
+        [Fact]
+        public void StringLiteralEndingInANullEscapeParses()
+        {
+            CompilationUnit unit = ScriptParser.Parse("class S { static int f() { return \"a\\0\".length; } }", "s", true);
+            var binding = new ScriptBinding { Name = "S", Path = "f", Members = new JsInstance[0] };
+            Assert.Equal(2.0, new ScriptParser().Execute(new List<CompilationUnit> { unit }, true, binding));
+        }
     }
 }
