@@ -77,6 +77,25 @@ namespace Program.Tests
             Assert.Equal(new[] { "D3", "D1" }, found.ConvertAll(d => d.SerialNo));
         }
 
+        [Fact]
+        public void ConnectionRunsACommandAfterACommit()
+        {
+            var conn = new com.jalvanix.ixritec.appcom.common.db.ZmConnection(new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + dbFile));
+            conn.Open();
+            conn.BeginTransaction();
+            var create = conn.Connection.CreateCommand();
+            conn.InitCommand(create);
+            create.CommandText = "CREATE TABLE Item (Id INTEGER)";
+            create.ExecuteNonQuery();
+            conn.Commit();
+
+            var insert = conn.Connection.CreateCommand();
+            conn.InitCommand(insert);
+            insert.CommandText = "INSERT INTO Item (Id) VALUES (1)";
+            Assert.Equal(1, insert.ExecuteNonQuery());
+            conn.Close();
+        }
+
         public void Dispose()
         {
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
