@@ -96,6 +96,13 @@ namespace Program.Tests
             conn.Close();
         }
 
+        [Fact]
+        public void SqliteRightGivesTheLastCharacters()
+        {
+            var db = new com.jalvanix.ixritec.appcom.common.db.SQLiteProvider("Data Source=" + dbFile);
+            Assert.Equal("ef", db.ExecScalar("SELECT " + db.SqlRight("'abcdef'", "2")));
+        }
+
         public void Dispose()
         {
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
