@@ -201,5 +201,12 @@ namespace Program.Tests
             Assert.Equal("Amount", attrs["title"]);
             Assert.Equal("x", Storage.HtmlAttributes.Parse("Name=\"x\"")["name"]);
         }
+
+        [Fact]
+        public void PreCompile_TextEndingInTheRetainTag_KeepsTheText()
+        {
+            string code = "int total = 1;\n// retain__";
+            Assert.Equal(code, Core.PreCompiler.Preprocess(code, "/*", "*/", LanguageType.WinCSharp));
+        }
     }
 }
