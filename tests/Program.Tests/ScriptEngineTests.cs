@@ -112,5 +112,14 @@ namespace Program.Tests
             var binding = new ScriptBinding { Name = "S", Path = "f", Members = new JsInstance[0] };
             Assert.Equal(2.0, new ScriptParser().Execute(new List<CompilationUnit> { unit }, true, binding));
         }
+
+        [Fact]
+        public void ZeroInRadixTwoIsWrittenAsZero()
+        {
+            IGlobal global = new ScriptParser().GetGlobal();
+            var ints = new NullableIntConstructor(global);
+            JsInstance text = ints.ToStringRadix(global.NumberClass.CreateNumber(0), new JsInstance[] { global.NumberClass.CreateNumber(2) });
+            Assert.Equal("0", text.ToString());
+        }
     }
 }
