@@ -121,5 +121,15 @@ namespace Program.Tests
             JsInstance text = ints.ToStringRadix(global.NumberClass.CreateNumber(0), new JsInstance[] { global.NumberClass.CreateNumber(2) });
             Assert.Equal("0", text.ToString());
         }
+
+        [Fact]
+        public void TernaryIsTranslatedWithBothBranches()
+        {
+            CompilationUnit unit = ScriptParser.Parse("package demo; class Pick { static int max(int a, int b) { return a > b ? a : b; } }", "pick", true);
+            var script = new CompiledScript(LanguageType.WinCSharp);
+            script.GenerateCodeFiles(new List<CompilationUnit> { unit }, true, "out", new Dictionary<string, string>());
+            string code = script.gku.ClassList["Pick"].ToString();
+            Assert.Contains("a" + Core2.ResourceKeys.GreaterOperator() + "b" + Core2.ResourceKeys.QuestionMark() + "a" + Core2.ResourceKeys.Colon() + "b", code);
+        }
     }
 }
