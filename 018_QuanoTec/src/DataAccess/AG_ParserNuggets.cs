@@ -582,13 +582,10 @@ namespace Bindings
 
         internal override object Evaluate(DataNode c)
         {
-            object value = Target.Evaluate(c);
             using (System.IO.StringWriter w = new System.IO.StringWriter())
             {
-                Exec(value, c, w);
-                string s = w.ToString();
-                object r = base.SerializeToString(c);
-                return s.Length == 0 ? r : s + r;
+                Render(c, w);
+                return w.ToString();
             }
         }
 
@@ -703,10 +700,8 @@ namespace Bindings
         {
             using (System.IO.StringWriter w = new System.IO.StringWriter())
             {
-                Exec(target, c, w);
-                string s = w.ToString();
-                object r = base.SerializeToString(c);
-                return s.Length == 0 ? r : s + r;
+                Render(c, w);
+                return w.ToString();
             }
         }
 
