@@ -188,16 +188,7 @@ namespace Services
                         // must parse as a number. Spaces were removed first, so "1 2" becomes 12.
                         if (pos < i)
                         {
-                            // Text without '.' becomes int, otherwise double. "7" gives int 7 and
-                            // "7.0" gives double 7.
-                            if (c.Substring(pos, i - pos).IndexOf('.') == -1)
-                            {
-                                list.Add(int.Parse(c.Substring(pos, i - pos)));
-                            }
-                            else
-                            {
-                                list.Add(double.Parse(c.Substring(pos, i - pos)));
-                            }
+                            list.Add(ParseNumber(c.Substring(pos, i - pos)));
 
                             pos = i;
                         }
@@ -214,19 +205,23 @@ namespace Services
 
             if (pos < i)
             {
-                // The last number follows the same rule: text without '.' becomes int, otherwise
-                // double.
-                if (c.Substring(pos, i - pos).IndexOf('.') == -1)
-                {
-                    list.Add(int.Parse(c.Substring(pos, i - pos)));
-                }
-                else
-                {
-                    list.Add(double.Parse(c.Substring(pos, i - pos)));
-                }
+                // The last number follows the same rule.
+                list.Add(ParseNumber(c.Substring(pos, i - pos)));
             }
 
             return ReorderTokens(list.ToArray());
+        }
+
+        /// <summary>
+        /// Text without '.' becomes int, otherwise double. "7" gives int 7 and "7.0" gives double 7.
+        /// </summary>
+        private static object ParseNumber(string text)
+        {
+            if (text.IndexOf('.') == -1)
+            {
+                return int.Parse(text);
+            }
+            return double.Parse(text);
         }
         /// <summary>
         /// 解析后缀运算规则
