@@ -59,7 +59,7 @@ namespace QuanoTec.WebApp.Service
             JSON.WriteResponseWithData(Context, true, new JSON().AddString("ckey", name));
         }
 
-        private static bool IsUnderFolder(string baseDir, string target)
+        internal static bool IsUnderFolder(string baseDir, string target)
         {
             string root = Path.GetFullPath(baseDir);
             if (!root.EndsWith(Path.DirectorySeparatorChar))

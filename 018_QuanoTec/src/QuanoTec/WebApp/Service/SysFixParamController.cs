@@ -151,7 +151,7 @@ public class SysFixParamController : WebAppServiceBase
 				}
 
 				sb.Append(BasicMessageSchema.Quotes);
-				sb.Append(showName.Replace(BasicMessageSchema.Quotes.ToString(), "\\" + BasicMessageSchema.Quotes));
+				sb.Append(showName.Replace(BasicMessageSchema.Quotes, "\\" + BasicMessageSchema.Quotes));
 				sb.Append(BasicMessageSchema.Quotes);
 
 				value.Append(BasicMessageSchema.Quotes);
