@@ -87,7 +87,22 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             // The returned OK only means the work was queued. The response, headers and errors
             // reach the caller only through callback, which runs on a thread-pool thread.
-            Task.Run(() => RequestAsyncCore(method, url, query, methodData, header, config, context, callback));
+            Task.Run(async () =>
+            {
+                bool called = false;
+                try
+                {
+                    await RequestAsyncCore(method, url, query, methodData, header, config, context, (c, m) => { called = true; return callback(c, m); });
+                }
+                catch (Exception e) when (!called)
+                {
+                    ZmReturnMsg errorMsg = ZmReturnMsg.OkMsg();
+                    string errMSg = ResourceKeys.RequestError() + e.Message;
+                    errorMsg.SetValue(ResourceKeys.ResponseString(), errMSg);
+                    errorMsg.SetErrorMsg(errMSg);
+                    callback(context, errorMsg);//! 回调
+                }
+            });
             return ZmReturnMsg.OkMsg(ResourceKeys.Status());
         }
         /// <summary>
@@ -349,7 +364,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             }
 
         }
-        private static void getResponse(HttpWebResponse webResponse, ZmReturnMsg returnMsg, string url, string method, ZmHash query, ZmHash methodData, ZmHash header, ZmHash config)
+        private static void getResponse(HttpWebResponse webResponse, ZmReturnMsg returnMsg, string method, string url, ZmHash query, ZmHash methodData, ZmHash header, ZmHash config)
         {
             //*获取Headers
             ZmHash headerResult = new ZmHash();
