@@ -72,7 +72,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                 return retData;
             }
 
-            return com.jalvanix.ixritec.appcom.common.util.ZmUtil.toString(cacheKey);
+            return com.jalvanix.ixritec.appcom.common.util.ZmUtil.toString(GetCacheValue(cacheKey));
         }
 
         public override void SetCacheString(string CacheKey, string objObject)
