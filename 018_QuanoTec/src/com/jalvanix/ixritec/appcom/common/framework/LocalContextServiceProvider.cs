@@ -89,7 +89,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
         IServiceScope overrideScope(IServiceScope obj)
         {
-            overrider = new ThreadLocal<IServiceProvider>();
+            LazyInitializer.EnsureInitialized(ref overrider);
             overrider.Value = obj.ServiceProvider;
             return obj;
         }
@@ -100,7 +100,6 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             {
                 overrider.Value = null;
             }
-            overrider = null;
         }
 
         public void SetCurrentItem(string key, Object val)
