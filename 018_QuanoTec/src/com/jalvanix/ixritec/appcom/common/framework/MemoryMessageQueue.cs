@@ -140,30 +140,36 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             {
                 // Queues are shared by name. Every instance created with the same name and kind
                 // reads and writes the same channel, which is how a producer and a consumer meet.
-                if (AllByteArrayChannels.ContainsKey(queueName))
+                lock (AllByteArrayChannels)
                 {
-                    q._byteArrayChannel = AllByteArrayChannels[queueName];
-                }
-                else
-                {
-                    // Capacity is 10000. The default full mode waits, so writers pause rather than
-                    // drop messages.
-                    Channel<byte[]> channel = Channel.CreateBounded<byte[]>(10000);
-                    AllByteArrayChannels.Add(queueName, channel);
-                    q._byteArrayChannel = channel;
+                    if (AllByteArrayChannels.ContainsKey(queueName))
+                    {
+                        q._byteArrayChannel = AllByteArrayChannels[queueName];
+                    }
+                    else
+                    {
+                        // Capacity is 10000. The default full mode waits, so writers pause rather than
+                        // drop messages.
+                        Channel<byte[]> channel = Channel.CreateBounded<byte[]>(10000);
+                        AllByteArrayChannels.Add(queueName, channel);
+                        q._byteArrayChannel = channel;
+                    }
                 }
             }
             else
             {
-                if (AllStringChannels.ContainsKey(queueName))
+                lock (AllStringChannels)
                 {
-                    q._stringChannel = AllStringChannels[queueName];
-                }
-                else
-                {
-                    Channel<string> channel = Channel.CreateBounded<string>(10000);
-                    AllStringChannels.Add(queueName, channel);
-                    q._stringChannel = channel;
+                    if (AllStringChannels.ContainsKey(queueName))
+                    {
+                        q._stringChannel = AllStringChannels[queueName];
+                    }
+                    else
+                    {
+                        Channel<string> channel = Channel.CreateBounded<string>(10000);
+                        AllStringChannels.Add(queueName, channel);
+                        q._stringChannel = channel;
+                    }
                 }
             }
             return q;
