@@ -60,9 +60,9 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             {
                 if (element.ValueKind == System.Text.Json.JsonValueKind.Number)
                 {
-                    // Numbers pass through double and are formatted with the current culture. For
-                    // example, 1.50 becomes "1.5".
-                    return element.GetDouble().ToString();
+                    // Numbers are returned as their raw JSON text, independent of the current
+                    // culture. For example, 1.50 stays "1.50".
+                    return element.GetRawText();
                 }
                 // A JSON null gives null. Objects, arrays and booleans make GetString throw
                 // InvalidOperationException.
