@@ -126,9 +126,12 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             WebSocket socket = (WebSocket)connectSession[ResourceKeys.WebSocketKey()];
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(message);
-            // The returned task is not awaited. The method returns before the send completes, and
-            // any send error does not reach the caller.
-            socket.SendAsync(new ArraySegment<byte>(bytes, 0, bytes.Length), WebSocketMessageType.Text, true, CancellationToken.None);
+            // Sends on one socket run one at a time. The method waits for the send to complete, and
+            // any send error reaches the caller.
+            lock (socket)
+            {
+                socket.SendAsync(new ArraySegment<byte>(bytes, 0, bytes.Length), WebSocketMessageType.Text, true, CancellationToken.None).GetAwaiter().GetResult();
+            }
         }
         public static void AddConnectSession(ZmHash client)
         {
