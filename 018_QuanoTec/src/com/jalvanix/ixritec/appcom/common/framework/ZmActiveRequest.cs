@@ -186,10 +186,10 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
         /// <summary>
         /// Builds the JSON by splicing strings. The list, pager, name and key-value fragments are
-        /// inserted just before the last '}' of the serialized apphash, so the ResourceKeys
-        /// fragments must carry their own separators and key names. For example, {"a":1} with
-        /// inserted text T becomes {"a":1T}. If the serialized apphash contains no '}', LastIndexOf
-        /// gives -1 and Insert throws.
+        /// inserted just before the last '}' of the serialized apphash, led by a comma only when
+        /// apphash has members. For example, {"a":1} with inserted text T becomes {"a":1,T}, and {}
+        /// becomes {T}. If the serialized apphash contains no '}', LastIndexOf gives -1 and
+        /// Substring throws.
         /// </summary>
         public void ResponseHsSearch(ZmHash apphash, ZmHashList list, ZmPager pager, ZmHash select__key__values)
         {
@@ -199,7 +199,16 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             string mapperjson = JsonHelper.ObjectToJson<ZmHash>(apphash);
             string cmd_key_pl_name = ResourceKeys.CommandPlNameHtml();
             string apps = ResourceKeys.JsonListPart() + listjson + ResourceKeys.JsonPagerPart() + pgjson + ResourceKeys.JsonPlNamePart() + cmd_key_pl_name + ResourceKeys.JsonKeyValuesPart() + skvsjson;
-            mapperjson = mapperjson.Insert(mapperjson.LastIndexOf('}'), apps);
+            int insertAt = mapperjson.LastIndexOf('}');
+            if (mapperjson.Substring(0, insertAt).TrimEnd().EndsWith("{"))
+            {
+                apps = apps.TrimStart().TrimStart(',');
+            }
+            else if (!apps.TrimStart().StartsWith(","))
+            {
+                apps = "," + apps;
+            }
+            mapperjson = mapperjson.Insert(insertAt, apps);
             this.ResponseWriteJson(mapperjson);
         }
         /// <summary>
