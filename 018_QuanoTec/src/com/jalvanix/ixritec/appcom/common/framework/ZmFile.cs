@@ -50,9 +50,9 @@ namespace com.jalvanix.ixritec.appcom.common.framework {
         }
 
         public static ZmFile OpenBytesWrite(string fileName) {
-            // FileMode.OpenOrCreate keeps an existing file's bytes, so data past what is written
+            // FileMode.Create empties an existing file, so only what is written
             // stays in the file.
-            BinaryWriter writer = new BinaryWriter(new FileStream(fileName, FileMode.OpenOrCreate));
+            BinaryWriter writer = new BinaryWriter(new FileStream(fileName, FileMode.Create));
             ZmFile file = new ZmFile(writer, true, false);
             return file;
         }
