@@ -177,7 +177,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         public int GetIntValue(string key)
         {
             object val = this.GetVal(key);
-            if (val == null)
+            if (val == null || val == DBNull.Value)
                 return (int)0;
             return Convert.ToInt32(val);
         }
@@ -185,7 +185,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         public long GetBigIntValue(string key)
         {
             object val = this.GetVal(key);
-            if (val == null)
+            if (val == null || val == DBNull.Value)
                 return (long)0;
             return Convert.ToInt64(val);
         }
@@ -238,7 +238,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         public byte[] GetByteArrayValue(string key)
         {
             object val = this.GetVal(key);
-            if (val == null)
+            if (val == null || val == DBNull.Value)
                 return null;
             var _ = val as string;
             if (_ != null)
@@ -249,7 +249,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         public bool GetBoolValue(string key)
         {
             object val = this.GetVal(key);
-            return val == null ? false : Convert.ToBoolean(val);
+            return (val == null || val == DBNull.Value) ? false : Convert.ToBoolean(val);
         }
 
         /// <summary>
