@@ -193,6 +193,14 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 			this.AddBaseSchema(hash);
 			ZmHash SchemaHash = SchemaBuilder.CreateNestedSchema(hash);
             this.AddFieldSchemas(SchemaHash);
+            foreach (String key in Keys)
+            {
+                if (!SchemaHash.ContainsKey(key))
+                {
+                    Object value = this[key];
+                    DataAccess2.HashSerializer.SerializeEntry(key, value, Core2.ResourceKeys.ajay(), SchemaHash);
+                }
+            }
 		}
 
 		internal virtual void AddBaseSchema(ZmHash hash)
@@ -206,17 +214,6 @@ namespace com.jalvanix.ixritec.appcom.common.framework
             SchemaBuilder.AddTextSchema(hash,Core2.ResourceKeys.akqt());
             SchemaBuilder.AddTextSchema(hash,Core2.ResourceKeys.akqu());
             SchemaBuilder.AddTextSchema(hash,Core2.ResourceKeys.azmr());
-            foreach (String key in hash.Keys)
-            {
-                if (!(key == Core2.ResourceKeys.akqt())
-                    && !(key == Core2.ResourceKeys.akqu())
-                    && !(key == Core2.ResourceKeys.azmr()))
-                {
-                    Object value = hash[key];
-                    DataAccess2.HashSerializer.SerializeEntry(key, value, Core2.ResourceKeys.ajay(), hash);
-                }
-            }
-
 		}
 
 		public Boolean IsStatusOk()
