@@ -391,7 +391,7 @@ public class ZmServiceRequest : ZmActiveRequest
             }, StringSplitOptions.RemoveEmptyEntries);
             if (array.Length == 2)
             {
-                zmHash.Add(array[0], Uri.UnescapeDataString(array[1]));
+                zmHash.Add(array[0], Uri.UnescapeDataString(array[1].Replace('+', ' ')));
             }
             else if (array.Length == 1)
             {
@@ -422,7 +422,7 @@ public class ZmServiceRequest : ZmActiveRequest
             }, StringSplitOptions.RemoveEmptyEntries);
             if (array.Length == 2)
             {
-                zmHash.Add(array[0], Uri.UnescapeDataString(array[1]));
+                zmHash.Add(array[0], Uri.UnescapeDataString(array[1].Replace('+', ' ')));
             }
             else if (array.Length == 1)
             {
