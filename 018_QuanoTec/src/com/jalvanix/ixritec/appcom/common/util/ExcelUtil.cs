@@ -110,7 +110,7 @@ namespace com.jalvanix.ixritec.appcom.common.util
         }
         public static ZmHash AddCellVerticalAlignmentBottom(ZmHash cellStyle)
         {
-            return ExcelInstence.AddCellVerticalAlignmentCenter(cellStyle);
+            return ExcelInstence.AddCellVerticalAlignmentBottom(cellStyle);
         }
         public static ZmHash AddCellHorizontalAlignmentLeft(ZmHash cellStyle)
         {
