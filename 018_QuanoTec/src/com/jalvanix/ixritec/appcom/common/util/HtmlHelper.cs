@@ -1501,7 +1501,7 @@ namespace com.jalvanix.ixritec.appcom.common.util;
                     // covering the same span instead of being reported.
                     ZmHash duplicateClonedNode = CreateNode(NodeType__Text, getNodeOuterstartindex(CurrentNode));
                     setNodeOuterlength(duplicateClonedNode, getNodeOuterlength(CurrentNode));
-                    setNodeText(duplicateClonedNode, getNodeText(duplicateClonedNode).ToLower());
+                    setNodeText(duplicateClonedNode, FinNodeText(getNodeOuterstartindex(CurrentNode), getNodeOuterstartindex(CurrentNode) + getNodeOuterlength(CurrentNode)).ToLower());
                     if (Parent != null)
                     {
                         AppendChild(Parent, duplicateClonedNode);
@@ -1806,7 +1806,7 @@ namespace com.jalvanix.ixritec.appcom.common.util;
             {
                 return false;
             }
-            if (StringUtil.Equal(name, Constants.ScriptString) || StringUtil.Equal(name, Constants.BodyString) || StringUtil.Equal(name, Constants.StyleString))
+            if (StringUtil.Equal(name, Constants.ScriptString) || StringUtil.Equal(name, Constants.StyleString))
             {
                 return true;
             }
