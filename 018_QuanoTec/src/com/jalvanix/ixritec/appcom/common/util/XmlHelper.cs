@@ -31,8 +31,9 @@ namespace com.jalvanix.ixritec.appcom.common.util {
 
       ZmHash qfHash = new ZmHash();
 
-      // Only the first node of the document is converted.
+      // Only the first element of the document is converted.
       foreach(XmlNode xn in xdoc.ChildNodes){
+        if (xn.NodeType != XmlNodeType.Element) continue;
 				ZmHash childHash = new ZmHash();
         XmlToHash(xn, childHash);
 				qfHash.Add(xn.Name, childHash);
@@ -44,6 +45,7 @@ namespace com.jalvanix.ixritec.appcom.common.util {
 
 		private static void XmlToHash(XmlNode xn, ZmHash h) {
 			
+			if (xn.Attributes != null)
 			foreach(XmlAttribute item in xn.Attributes){
         // HashToXml strips exactly one character from these keys, so the ajsf prefix must stay one
         // character long.
@@ -153,6 +155,8 @@ namespace com.jalvanix.ixritec.appcom.common.util {
 					attr.Value = qfHash.GetStringValue(key);
 					
 					xe.Attributes.Append(attr);
+				} else if (key == Core2.ResourceKeys.ajtt()) {
+					xe.AppendChild(xDoc.CreateTextNode(qfHash.GetStringValue(key)));
 				} else {
 					
 					object objChild = qfHash.GetVal(key);
