@@ -100,6 +100,16 @@ public class controlBusiness
                                     }
                                     break;
                                 }
+
+                            case 'l':
+                                {
+                                    if (tagName == "label")
+                                    {
+                                        InitLabel(model as LabelModel);
+                                        return;
+                                    }
+                                    break;
+                                }
                         }
                         break;
                     }
@@ -123,16 +133,6 @@ public class controlBusiness
                                     if (tagName == "message")
                                     {
                                         InitGroup(model as GroupDesignModel);
-                                        return;
-                                    }
-                                    break;
-                                }
-
-                            case 'l':
-                                {
-                                    if (tagName == "label")
-                                    {
-                                        InitLabel(model as LabelModel);
                                         return;
                                     }
                                     break;
@@ -218,7 +218,7 @@ public class controlBusiness
                         break;
                     }
 
-                case 15:
+                case 14:
                     {
                         if (tagName == "message_button")
                         {
