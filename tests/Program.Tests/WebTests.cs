@@ -157,6 +157,24 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>
+        /// The services of the desktop starts (LocalContextServiceProvider): a scope opened on one thread stays the
+        /// one that thread resolves from while another thread opens and finishes its own.
+        /// </summary>
+        [Fact]
+        public void DesktopServicesKeepEachThreadsScope()
+        {
+            Directory.CreateDirectory(webRoot);
+            var services = new ServiceCollection();
+            services.AddScoped(_ => new System.Text.StringBuilder());
+            var provider = new com.jalvanix.ixritec.appcom.common.framework.LocalContextServiceProvider(services.BuildServiceProvider());
+            using var first = provider.CreateScope();
+            var other = new Thread(() => { using var second = provider.CreateScope(); provider.FinishScope(second); });
+            other.Start();
+            other.Join();
+            Assert.Same(first.ServiceProvider.GetService(typeof(System.Text.StringBuilder)), provider.GetService(typeof(System.Text.StringBuilder)));
+        }
+
         /// <summary>A header the client sent, as the web program's request reads it.</summary>
         [Fact]
         public void RequestHeaderIsReadFromTheRequest()
