@@ -229,6 +229,19 @@ namespace Program.Tests
             Assert.Equal("limit reached", msg.MsgContent);
         }
 
+        /// <summary>An asynchronous request the endpoint answers with an error status reaches the callback as an error.</summary>
+        [Fact]
+        public void AsyncRequestAnsweredWithAnErrorStatusCallsBackWithAnError()
+        {
+            using RecordingEndpoint site = new RecordingEndpoint(HttpStatusCode.NotFound, "missing");
+            TaskCompletionSource<ZmReturnMsg> answer = new TaskCompletionSource<ZmReturnMsg>();
+
+            HttpUtil.RequestAsync("GET", site.Url + "page", new ZmHash(), null, new ZmHash(), new ZmHash(), ZmReturnMsg.OkMsg(), (context, msg) => { answer.TrySetResult(msg); return context; });
+
+            Assert.True(answer.Task.Wait(TimeSpan.FromSeconds(10)));
+            Assert.True(answer.Task.Result.IsStatusError());
+        }
+
         [Fact]
         public void TestPayOrderComesBackUnpaid()
         {
