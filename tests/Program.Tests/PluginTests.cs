@@ -242,6 +242,13 @@ namespace Program.Tests
             Assert.True(answer.Task.Result.IsStatusError());
         }
 
+        /// <summary>A key never stored is a miss in the in-memory cache, the starts' default cache.</summary>
+        [Fact]
+        public void InMemoryCacheMissGivesNoString()
+        {
+            Assert.Null(new InMemoryCache().GetCacheString("never-stored-" + Guid.NewGuid().ToString("N")));
+        }
+
         [Fact]
         public void TestPayOrderComesBackUnpaid()
         {
