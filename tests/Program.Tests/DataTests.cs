@@ -132,5 +132,15 @@ namespace Program.Tests
             Assert.Equal("人民币壹元整", QuanoTec.Util.Com.DataConvert.ToRMB(1m));
             Assert.Equal("人民币壹仟贰佰叁拾肆元伍角陆分", QuanoTec.Util.Com.DataConvert.ToRMB(1234.56m));
         }
+
+        [Fact]
+        public void BytesWrittenOverALongerFileReplaceIt()
+        {
+            File.WriteAllBytes(dbFile, new byte[] { 1, 2, 3, 4, 5 });
+            var file = com.jalvanix.ixritec.appcom.common.framework.ZmFile.OpenBytesWrite(dbFile);
+            file.WriteBytes(new byte[] { 9, 8 });
+            file.Close();
+            Assert.Equal(new byte[] { 9, 8 }, File.ReadAllBytes(dbFile));
+        }
     }
 }
