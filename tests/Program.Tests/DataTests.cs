@@ -142,5 +142,12 @@ namespace Program.Tests
             file.Close();
             Assert.Equal(new byte[] { 9, 8 }, File.ReadAllBytes(dbFile));
         }
+
+        [Fact]
+        public void JsonNumberReadAsTextKeepsAllItsDigits()
+        {
+            var data = com.jalvanix.ixritec.appcom.common.framework.TextJsonGetData.FromJsonStr("{\"id\":12345678901234567890}");
+            Assert.Equal("12345678901234567890", data.GetStringValue("id"));
+        }
     }
 }
