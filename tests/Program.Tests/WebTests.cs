@@ -185,6 +185,18 @@ namespace Program.Tests
             Assert.Equal("Bearer t1", com.jalvanix.ixritec.appcom.common.framework.LannoMexRequest.CreateByHttpContext(context).QueryHeaderString("Authorization"));
         }
 
+        /// <summary>A text message sent on a socket that is already closed, as a script's send does it.</summary>
+        [Fact]
+        public void SendOnAClosedSocketIsAnError()
+        {
+            Directory.CreateDirectory(webRoot);
+            WebSocket socket = WebSocket.CreateFromStream(new MemoryStream(), new WebSocketCreationOptions { IsServer = true });
+            socket.Abort();
+            var session = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+            session.Add(Keys.WebSocketKey(), socket);
+            Assert.ThrowsAny<Exception>(() => new com.jalvanix.ixritec.appcom.common.framework.WebSocketBase().sendTextMessage(session, "hello"));
+        }
+
         /// <summary>
         /// The jobs page: SetJobController.SetJob lists the jobs of the project database (one row in the table
         /// and columns its DAL names) and the view the design-page branch asks for shows them.
