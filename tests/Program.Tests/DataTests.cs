@@ -149,5 +149,15 @@ namespace Program.Tests
             var data = com.jalvanix.ixritec.appcom.common.framework.TextJsonGetData.FromJsonStr("{\"id\":12345678901234567890}");
             Assert.Equal("12345678901234567890", data.GetStringValue("id"));
         }
+
+        [Fact]
+        public void RowWithAnEmptyYesNoCellReadsAsNo()
+        {
+            // a query result turned into hashes keeps the database's null in the cell
+            var table = new DataTable();
+            table.Columns.Add("Active", typeof(bool));
+            table.Rows.Add(DBNull.Value);
+            Assert.False(QuanoTec.Util.Com.JSON.FromDataTable(table)[0].GetBoolValue("Active"));
+        }
     }
 }
