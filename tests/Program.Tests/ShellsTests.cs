@@ -84,6 +84,16 @@ namespace Program.Tests
             Assert.Equal(HttpStatusCode.BadRequest, response.HttpStatus);
         }
 
+        /// <summary>A form the browser posts: a space in a value, sent as '+', is a space in the request's form data.</summary>
+        [Fact]
+        public void PostedFormValueKeepsItsSpace()
+        {
+            var headers = new NameValueCollection { { "Content-Type", "application/x-www-form-urlencoded" } };
+            var request = new ZmResourceRequest(new Uri("http://design.local/Edit/ShellsTest.aspx"), "POST", headers, Encoding.UTF8.GetBytes("name=form+one"), null, null);
+
+            Assert.Equal("form one", request.FormData.GetStringValue("name"));
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
