@@ -131,5 +131,18 @@ namespace Program.Tests
             string code = script.gku.ClassList["Pick"].ToString();
             Assert.Contains("a" + Core2.ResourceKeys.GreaterOperator() + "b" + Core2.ResourceKeys.QuestionMark() + "a" + Core2.ResourceKeys.Colon() + "b", code);
         }
+
+        [Fact]
+        public void ResultListSchemaDescribesAFieldOfItsOwnBesideThePager()
+        {
+            // the script host's result list, with its pager and one more field
+            var result = new App.Wrappers.PagedResult<object> { Pager = new com.jalvanix.ixritec.appcom.common.framework.ZmPager() };
+            result.SetValue("total", 3);
+            var schema = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+            result.toSchema(schema);
+            var fields = schema.GetHashValue(Core2.ResourceKeys.aknp());
+            Assert.True(fields.ContainsKey("total"));
+            Assert.True(fields.ContainsKey(Core2.ResourceKeys.akeu()));
+        }
     }
 }
