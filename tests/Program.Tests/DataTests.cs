@@ -159,5 +159,12 @@ namespace Program.Tests
             table.Rows.Add(DBNull.Value);
             Assert.False(QuanoTec.Util.Com.JSON.FromDataTable(table)[0].GetBoolValue("Active"));
         }
+
+        [Fact]
+        public void XmlWithADeclarationConvertsItsRootElement()
+        {
+            var hash = com.jalvanix.ixritec.appcom.common.util.XmlHelper.XmlToHash("<?xml version=\"1.0\"?><order qty=\"3\"/>");
+            Assert.Equal("3", hash.GetHashValue("order").GetStringValue(Keys.ajsf() + "qty"));
+        }
     }
 }
