@@ -98,13 +98,7 @@ namespace com.jalvanix.ixritec.cpfcef
                 case CollectionChangedAction.Remove:
                     if (headerPanel)
                     {
-                        headerPanel.Children.Remove(e.OldItem);
-                        if (e.OldItem.ContentElement != null)
-                        {
-                            contentPanel.Children.Remove(e.OldItem.ContentElement);
-                        }
-                        e.OldItem.MouseDown -= Item_MouseDown;
-                        e.OldItem.PropertyChanged -= TabItem_PropertyChanged;
+                        RemovePage(e.OldItem);
                         // Keeps the selection inside the shrunken list, e.g. three tabs with index
                         // 2 selected and one removed gives index 1; an emptied list gives -1.
                         if (SelectedIndex >= items.Count)
@@ -145,13 +139,7 @@ namespace com.jalvanix.ixritec.cpfcef
                     {
                         foreach (var tab in headerPanel.Children.OfType<MutiTabItem>().ToList())
                         {
-                            headerPanel.Children.Remove(tab);
-                            if (tab.ContentElement != null)
-                            {
-                                contentPanel.Children.Remove(tab.ContentElement);
-                            }
-                            tab.MouseDown -= Item_MouseDown;
-                            tab.PropertyChanged -= TabItem_PropertyChanged;
+                            RemovePage(tab);
                         }
                         if (SelectedIndex >= items.Count)
                         {
@@ -182,6 +170,20 @@ namespace com.jalvanix.ixritec.cpfcef
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes a tab's header and content out of the panels and stops listening to it.
+        /// </summary>
+        private void RemovePage(MutiTabItem tabItem)
+        {
+            headerPanel.Children.Remove(tabItem);
+            if (tabItem.ContentElement != null)
+            {
+                contentPanel.Children.Remove(tabItem.ContentElement);
+            }
+            tabItem.MouseDown -= Item_MouseDown;
+            tabItem.PropertyChanged -= TabItem_PropertyChanged;
         }
 
         /// <summary>
