@@ -152,7 +152,7 @@ public partial class ZmScriptParser : Parser
 			        	// The base type goes into MemType, and implemented interfaces are later
 			        	// appended with AddMemTypes, so the base type is always set before any
 			        	// interface.
-			        	statement.SetMemType(((ZmScriptParser.ForEachVarResult)(object)type4).MemType);
+			        	statement.SetMemType(((ZmScriptParser.TypeResult)(object)type4).MemType);
 			        }
 			        }
 			        break;
@@ -180,7 +180,7 @@ public partial class ZmScriptParser : Parser
 			        if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, interfaceTypeList5.Tree);
 			        if ( (state.backtracking==0) )
 			        {
-			        	statement.AddMemTypes(((ZmScriptParser.ParserRuleResult18)(object)interfaceTypeList5).Types);
+			        	statement.AddMemTypes(((ZmScriptParser.TypeListResult)(object)interfaceTypeList5).Types);
 			        }
 			        }
 			        break;
@@ -282,7 +282,7 @@ public partial class ZmScriptParser : Parser
 			{
 				// Types is assigned before '>' is matched. If '>' is missing outside speculation,
 				// Types stays filled while the tree becomes an error node.
-				retval.Types =  ((ZmScriptParser.ParserRuleResult18)(object)t1).Types;
+				retval.Types =  ((ZmScriptParser.TypeListResult)(object)t1).Types;
 			}
 			GT9=(IToken)Match(input,GT,FollowSets.FollowSet379); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
@@ -366,7 +366,7 @@ public partial class ZmScriptParser : Parser
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, tp1.Tree);
 			if ( (state.backtracking==0) )
 			{
-				typeParameters.AddParameter(((ZmScriptParser.ParserRuleResult14)tp1).TypeParameter);
+				typeParameters.AddParameter(((ZmScriptParser.TypeParameterResult)tp1).TypeParameter);
 			}
 			// The loop continues only while the next token is a comma. Each comma requires another
 			// parameter, so '<K,>' is an error.
@@ -393,7 +393,7 @@ public partial class ZmScriptParser : Parser
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, tp3.Tree);
 				if ( (state.backtracking==0) )
 				{
-					typeParameters.AddParameter(((ZmScriptParser.ParserRuleResult14)tp3).TypeParameter);
+					typeParameters.AddParameter(((ZmScriptParser.TypeParameterResult)tp3).TypeParameter);
 				}
 			}
 
@@ -436,12 +436,12 @@ public partial class ZmScriptParser : Parser
 
 	// $ANTLR start "typeParameter"
 	[GrammarRule("typeParameter")]
-	private ZmScriptParser.ParserRuleResult14 ParseTypeParameter() // throws RecognitionException
+	private ZmScriptParser.TypeParameterResult ParseTypeParameter() // throws RecognitionException
 	{   
 		// Parses an identifier with an optional constraint introduced by ':', 'extends' or
 		// 'super'. All three are stored through Constraint the same way, so which keyword was
 		// written is not kept.
-		ZmScriptParser.ParserRuleResult14 retval = new ZmScriptParser.ParserRuleResult14(this);
+		ZmScriptParser.TypeParameterResult retval = new ZmScriptParser.TypeParameterResult(this);
 		retval.Start = input.LT(1);
 		int typeParameter_StartIndex = input.Index;
 		object root_0 = null;
@@ -507,7 +507,7 @@ public partial class ZmScriptParser : Parser
 			        if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, type15.Tree);
 			        if ( (state.backtracking==0) )
 			        {
-			        	retval.TypeParameter.Constraint = ((ZmScriptParser.ForEachVarResult)(object)type15).MemType;
+			        	retval.TypeParameter.Constraint = ((ZmScriptParser.TypeResult)(object)type15).MemType;
 			        }
 			        }
 			        break;

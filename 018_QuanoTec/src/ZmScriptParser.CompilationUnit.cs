@@ -242,7 +242,7 @@ public partial class ZmScriptParser : Parser
 				if (state.backtracking == 0) treeAdaptor.AddChild(root_0, namespaceName.Tree);
 				// Each namespace block calls SetNamespace with its own '$'-joined name before its
 				// declarations are parsed.
-				if (state.backtracking == 0) { cu.SetNamespace(((ZmScriptParser.ParserRuleResult08)namespaceName).TypeText); }
+				if (state.backtracking == 0) { cu.SetNamespace(((ZmScriptParser.QualifiedNameResult)namespaceName).TypeText); }
 				LBRACE13=(IToken)Match(input,LBRACE,FollowSets.FollowSet322); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
 				{LBRACE13_tree = (object)treeAdaptor.Create(LBRACE13);
@@ -432,7 +432,7 @@ public partial class ZmScriptParser : Parser
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) treeAdaptor.AddChild(root_0, qualifiedName23.Tree);
-			if ( state.backtracking == 0 ) { retval.NameText =  ((ZmScriptParser.ParserRuleResult08)qualifiedName23).TypeText; }
+			if ( state.backtracking == 0 ) { retval.NameText =  ((ZmScriptParser.QualifiedNameResult)qualifiedName23).TypeText; }
 			SEMIC24=(IToken)Match(input,SEMIC,FollowSets.FollowSet330); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{SEMIC24_tree = (object)treeAdaptor.Create(SEMIC24);
@@ -820,9 +820,9 @@ public partial class ZmScriptParser : Parser
 	/// Parses Identifier(.Identifier)* and returns the segments in TypeText.
 	/// </summary>
 	[GrammarRule("qualifiedName")]
-	private ZmScriptParser.ParserRuleResult08 ParseQualifiedName()
+	private ZmScriptParser.QualifiedNameResult ParseQualifiedName()
 	{
-		ZmScriptParser.ParserRuleResult08 retval = new ZmScriptParser.ParserRuleResult08(this);
+		ZmScriptParser.QualifiedNameResult retval = new ZmScriptParser.QualifiedNameResult(this);
 		retval.Start = input.LT(1);
 		int qualifiedName_StartIndex = input.Index;
 		object root_0 = null;

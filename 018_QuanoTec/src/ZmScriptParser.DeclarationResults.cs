@@ -38,9 +38,9 @@ public partial class ZmScriptParser {
         public string ValueText;
         public ImportResult(ZmScriptParser c) { }
     }
-    sealed class ParserRuleResult08 : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+    sealed class QualifiedNameResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public string TypeText;
-        public ParserRuleResult08(ZmScriptParser c) { }
+        public QualifiedNameResult(ZmScriptParser c) { }
     }
     sealed class DeclarationResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public DallaRen.Expressions.TypeDeclaration ret;
@@ -50,7 +50,6 @@ public partial class ZmScriptParser {
     sealed class ModifiersReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public DallaRen.Expressions.Modifiers ret;
         public DallaRen.Expressions.Modifiers Modifiers { get { return ret; } }
-        public DallaRen.Expressions.Modifiers ema { get { return ret; } }
         public DallaRen.Expressions.Modifiers result { get { return ret; } }
         public ModifiersReturn(ZmScriptParser c) { }
     }
@@ -62,18 +61,16 @@ public partial class ZmScriptParser {
     sealed class CallTypeListsResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public List<DallaRen.Expressions.MemType> Types;
         public List<DallaRen.Expressions.MemType> types { get { return Types; } }
-        public List<DallaRen.Expressions.MemType> emc { get { return Types; } }
         public CallTypeListsResult(ZmScriptParser c) { }
     }
     sealed class TypeParametersResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public DallaRen.Expressions.TypeParameters TypeParameters;
         public DallaRen.Expressions.TypeParameters result { get { return TypeParameters; } }
-        public DallaRen.Expressions.TypeParameters emd { get { return TypeParameters; } }
         public TypeParametersResult(ZmScriptParser c) { }
     }
-    sealed class ParserRuleResult14 : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+    sealed class TypeParameterResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public DallaRen.Expressions.TypeParameter TypeParameter;
-        public ParserRuleResult14(ZmScriptParser c) { }
+        public TypeParameterResult(ZmScriptParser c) { }
     }
     sealed class EnumDeclarationResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public DallaRen.Expressions.EnumDeclaration EnumDeclaration;
@@ -89,9 +86,9 @@ public partial class ZmScriptParser {
         public DallaRen.Expressions.InterfaceDeclaration ret { get { return Declaration; } }
         public NormalInterfaceDeclarationReturn(ZmScriptParser c) { }
     }
-    sealed class ParserRuleResult18 : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+    sealed class TypeListResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public List<DallaRen.Expressions.MemType> Types;
-        public ParserRuleResult18(ZmScriptParser c) { }
+        public TypeListResult(ZmScriptParser c) { }
     }
     sealed class ClassBodyResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public Binding.StatementList Body;
@@ -110,38 +107,38 @@ public partial class ZmScriptParser {
         public FieldDeclarationScope(ZmScriptParser c) { }
     }
     sealed class InterfaceMethodReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DallaRen.Expressions.FunctionDeclarationStatement emn;
-        public DallaRen.Expressions.FunctionDeclarationStatement Method { get { return emn; } }
+        public DallaRen.Expressions.FunctionDeclarationStatement Declaration;
+        public DallaRen.Expressions.FunctionDeclarationStatement Method { get { return Declaration; } }
         public InterfaceMethodReturn(ZmScriptParser c) { }
     }
     sealed class DelegateDeclarationRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DataAccess.FunctionStatement emo;
-        public DataAccess.FunctionStatement DelegateDecl { get { return emo; } }
-        public DataAccess.FunctionStatement ret { get { return emo; } }
+        public DataAccess.FunctionStatement Statement;
+        public DataAccess.FunctionStatement DelegateDecl { get { return Statement; } }
+        public DataAccess.FunctionStatement ret { get { return Statement; } }
         public DelegateDeclarationRule(ZmScriptParser c) { }
     }
     sealed class InterfaceFieldRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DallaRen.Expressions.FieldDecl emp;
-        public DallaRen.Expressions.FieldDecl Field { get { return emp; } }
+        public DallaRen.Expressions.FieldDecl Declaration;
+        public DallaRen.Expressions.FieldDecl Field { get { return Declaration; } }
         public InterfaceFieldRule(ZmScriptParser c) { }
     }
-    sealed class ForEachVarResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DallaRen.Expressions.MemType emq;
-        public DallaRen.Expressions.MemType MemType { get { return emq; } }
-        public DallaRen.Expressions.MemType ParsedType { get { return emq; } }
-        public DallaRen.Expressions.MemType Type { get { return emq; } }
-        public DallaRen.Expressions.MemType VariableType { get { return emq; } }
-        public DallaRen.Expressions.MemType registerType { get { return emq; } }
-        public DallaRen.Expressions.MemType result { get { return emq; } }
-        public ForEachVarResult(ZmScriptParser c) { }
+    sealed class TypeResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.MemType memType;
+        public DallaRen.Expressions.MemType MemType { get { return memType; } }
+        public DallaRen.Expressions.MemType ParsedType { get { return memType; } }
+        public DallaRen.Expressions.MemType Type { get { return memType; } }
+        public DallaRen.Expressions.MemType VariableType { get { return memType; } }
+        public DallaRen.Expressions.MemType registerType { get { return memType; } }
+        public DallaRen.Expressions.MemType result { get { return memType; } }
+        public TypeResult(ZmScriptParser c) { }
     }
     sealed class ClassOrInterfaceTypeRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DallaRen.Expressions.MemType emr;
+        public DallaRen.Expressions.MemType MemType;
         public ClassOrInterfaceTypeRule(ZmScriptParser c) { }
     }
-    sealed class ArrayDimensionsRule : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
-        public DallaRen.Expressions.MemType ems;
-        public ArrayDimensionsRule(ZmScriptParser c) { }
+    sealed class PrimitiveTypeResult : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
+        public DallaRen.Expressions.MemType MemType;
+        public PrimitiveTypeResult(ZmScriptParser c) { }
     }
 }
 

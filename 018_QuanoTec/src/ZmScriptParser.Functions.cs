@@ -129,7 +129,7 @@ public partial class ZmScriptParser : Parser {
                         if (state.backtracking == 0)
                         {
                             // Both return-type branches clear RawReturn.
-                            FD.SetReturnType(((ForEachVarResult)type).result);
+                            FD.SetReturnType(((TypeResult)type).result);
                             FD.RawReturn = false;
                         }
 
@@ -245,7 +245,7 @@ public partial class ZmScriptParser : Parser {
                             treeAdaptor.AddChild(root_0, typeRef8.Tree);
                         if (state.backtracking == 0)
                         {
-                            FD.AddThrows(((ForEachVarResult)typeRef8).result);
+                            FD.AddThrows(((TypeResult)typeRef8).result);
                         }
                         // Loops while a comma follows. A trailing comma with no type after it
                         // fails in ParseType.
@@ -279,7 +279,7 @@ public partial class ZmScriptParser : Parser {
                                 treeAdaptor.AddChild(root_0, typeRef10.Tree);
                             if (state.backtracking == 0)
                             {
-                                FD.AddThrowsEntry(((ForEachVarResult)typeRef10).result);
+                                FD.AddThrowsEntry(((TypeResult)typeRef10).result);
                             }
                         }
 
@@ -754,7 +754,7 @@ public partial class ZmScriptParser : Parser {
                     treeAdaptor.AddChild(root_0, typeRef23.Tree);
                 if (state.backtracking == 0)
                 {
-                    retval.result.SetParameterType(((ForEachVarResult)typeRef23).result);
+                    retval.result.SetParameterType(((TypeResult)typeRef23).result);
                 }
 
                 // The name comes after the type, so a parameter written without a type fails here

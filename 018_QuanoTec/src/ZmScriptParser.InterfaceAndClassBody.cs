@@ -134,7 +134,7 @@ public partial class ZmScriptParser
                 if (state.backtracking == 0)
                 {
                     treeAdaptor.AddChild(root, baseType.Tree);
-                    declaration.BaseType = ((ForEachVarResult)baseType).Type;
+                    declaration.BaseType = ((TypeResult)baseType).Type;
                 }
             }
 
@@ -303,9 +303,9 @@ public partial class ZmScriptParser
     }
 
     [GrammarRule("typeList")]
-    private ParserRuleResult18 ParseTypeList()
+    private TypeListResult ParseTypeList()
     {
-        ParserRuleResult18 retval = new ParserRuleResult18(this);
+        TypeListResult retval = new TypeListResult(this);
         retval.Start = input.LT(1);
         int startIndex = input.Index;
         object root = null;
@@ -337,7 +337,7 @@ public partial class ZmScriptParser
             if (state.backtracking == 0)
             {
                 treeAdaptor.AddChild(root, firstType.Tree);
-                retval.Types.Add(((ForEachVarResult)firstType).Type);
+                retval.Types.Add(((TypeResult)firstType).Type);
             }
 
             while (input.LA(1) == COMMA)
@@ -362,7 +362,7 @@ public partial class ZmScriptParser
                 if (state.backtracking == 0)
                 {
                     treeAdaptor.AddChild(root, nextType.Tree);
-                    retval.Types.Add(((ForEachVarResult)nextType).Type);
+                    retval.Types.Add(((TypeResult)nextType).Type);
                 }
             }
 

@@ -20,10 +20,10 @@ public partial class ZmScriptParser : Parser {
 		IToken SEMIC14 = default(IToken);
 		ZmScriptParser.ModifiersReturn modifiers3 = default(ZmScriptParser.ModifiersReturn);
 		ZmScriptParser.TypeParametersResult typeParameters6 = default(ZmScriptParser.TypeParametersResult);
-		ZmScriptParser.ForEachVarResult type8 = default(ZmScriptParser.ForEachVarResult);
+		ZmScriptParser.TypeResult type8 = default(ZmScriptParser.TypeResult);
 		ZmScriptParser.FormalParameterListReturn formalParameters9 = default(ZmScriptParser.FormalParameterListReturn);
-		ZmScriptParser.ForEachVarResult type11 = default(ZmScriptParser.ForEachVarResult);
-		ZmScriptParser.ForEachVarResult type13 = default(ZmScriptParser.ForEachVarResult);
+		ZmScriptParser.TypeResult type11 = default(ZmScriptParser.TypeResult);
+		ZmScriptParser.TypeResult type13 = default(ZmScriptParser.TypeResult);
 
 		object Identifier15_tree=default(object);
 		object VOID7_tree=default(object);
@@ -35,7 +35,7 @@ public partial class ZmScriptParser : Parser {
 
 		try {
 			// While speculating, a rule already tried at this input position returns at once.
-			// retval then has no Tree and no emn, so callers must not read them when backtracking
+			// retval then has no Tree and no Declaration, so callers must not read them when backtracking
 			// is above zero.
 			if ( (state.backtracking > 0) && AlreadyParsedRule(input, 91) ) 
 			{
@@ -61,7 +61,7 @@ public partial class ZmScriptParser : Parser {
 			// passes check syntax only and must leave no side effects.
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, modifiers3.Tree);
 
-			if ( (state.backtracking==0) ) fun.SetModifiers(modifiers3.ema);
+			if ( (state.backtracking==0) ) fun.SetModifiers(modifiers3.Modifiers);
 
 			// Type parameters are optional and are tried only when the next token is LT.
 			int alt3 = 2;
@@ -84,7 +84,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, typeParameters6.Tree);
 
-				if ( (state.backtracking==0) ) fun.SetTypeParameters(typeParameters6.emd);
+				if ( (state.backtracking==0) ) fun.SetTypeParameters(typeParameters6.TypeParameters);
 
 				}
 
@@ -127,7 +127,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, type8.Tree);
 
-				if ( (state.backtracking==0) ) fun.SetReturnType(type8.emq);
+				if ( (state.backtracking==0) ) fun.SetReturnType(type8.memType);
 
 				// hvj is set to false only on the two return-type paths. When alt4 is 3, fun keeps
 				// the value its constructor gave it.
@@ -223,7 +223,7 @@ public partial class ZmScriptParser : Parser {
 
 				// The first thrown type goes through AddThrows. Each type after a comma goes
 				// through AddThrowsEntry.
-				if ( (state.backtracking==0) ) fun.AddThrows(type11.emq);
+				if ( (state.backtracking==0) ) fun.AddThrows(type11.memType);
 
 				// Zero or more ", type" entries follow. The loop stops at the first token that is
 				// not COMMA.
@@ -261,7 +261,7 @@ public partial class ZmScriptParser : Parser {
 
 					if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, type13.Tree);
 
-					if ( (state.backtracking==0) ) fun.AddThrowsEntry(type13.emq);
+					if ( (state.backtracking==0) ) fun.AddThrowsEntry(type13.memType);
 				}
 				}
 
@@ -297,11 +297,11 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) )
 			{
-			   // emn is assigned only after the whole declaration matched outside backtracking.
+			   // Declaration is assigned only after the whole declaration matched outside backtracking.
 			   // SetStatementLocation takes the span from the first to the last consumed token.
-			   retval.emn = fun;
+			   retval.Declaration = fun;
 			  
-			   this.SetStatementLocation((Statement)retval.emn, retval.Start, retval.Stop);
+			   this.SetStatementLocation((Statement)retval.Declaration, retval.Start, retval.Stop);
 			  
 			}
 
@@ -336,7 +336,7 @@ public partial class ZmScriptParser : Parser {
 		IToken SEMIC23 = default(IToken);
 		ZmScriptParser.ModifiersReturn modifiers15 = default(ZmScriptParser.ModifiersReturn);
 		ZmScriptParser.TypeParametersResult typeParameters18 = default(ZmScriptParser.TypeParametersResult);
-		ZmScriptParser.ForEachVarResult type20 = default(ZmScriptParser.ForEachVarResult);
+		ZmScriptParser.TypeResult type20 = default(ZmScriptParser.TypeResult);
 		ZmScriptParser.FormalParameterListReturn formalParameters22 = default(ZmScriptParser.FormalParameterListReturn);
 
 		object Identifier21_tree=default(object);
@@ -345,10 +345,10 @@ public partial class ZmScriptParser : Parser {
 		object SEMIC23_tree=default(object);
 		var fun = new FunctionDeclarationStatement();
 		fun.MethodDeclarationType = MethodDeclarationType.Delegate;
-		// emo wraps fun before parsing begins, so it is set on retval even when the declaration
+		// Statement wraps fun before parsing begins, so it is set on retval even when the declaration
 		// later fails.
-		retval.emo = new DataAccess.FunctionStatement();
-		retval.emo.SetFunction( fun );
+		retval.Statement = new DataAccess.FunctionStatement();
+		retval.Statement.SetFunction( fun );
 
 		// This runs before the memo check and outside any backtracking guard, so fun is added to
 		// pendingStatements on every entry, including speculative passes and memoized early
@@ -374,7 +374,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, modifiers15.Tree);
 
-			if ( (state.backtracking==0) ) fun.SetModifiers(modifiers15.ema);
+			if ( (state.backtracking==0) ) fun.SetModifiers(modifiers15.Modifiers);
 
 			DELEGATE16 = (IToken)Match(input,DELEGATE,ZmScriptParser.FollowSets.FollowSet449); 
 			if (state.failed) 
@@ -447,7 +447,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, type20.Tree);
 
-				if ( (state.backtracking==0) ) fun.SetReturnType(type20.emq);
+				if ( (state.backtracking==0) ) fun.SetReturnType(type20.memType);
 
 				if ( (state.backtracking==0) ) fun.hvj=false;
 
@@ -554,7 +554,7 @@ public partial class ZmScriptParser : Parser {
 		IToken COMMA27 = default(IToken);
 		IToken SEMIC29 = default(IToken);
 		ZmScriptParser.ModifiersReturn modifiers24 = default(ZmScriptParser.ModifiersReturn);
-		ZmScriptParser.ForEachVarResult type25 = default(ZmScriptParser.ForEachVarResult);
+		ZmScriptParser.TypeResult type25 = default(ZmScriptParser.TypeResult);
 		ZmScriptParser.ForInitResult variableDeclarator26 = default(ZmScriptParser.ForInitResult);
 		ZmScriptParser.ForInitResult variableDeclarator28 = default(ZmScriptParser.ForInitResult);
 
@@ -584,7 +584,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, modifiers24.Tree);
 
-			if ( (state.backtracking==0) ) field.SetModifiers(modifiers24.ema);
+			if ( (state.backtracking==0) ) field.SetModifiers(modifiers24.Modifiers);
 
 			PushFollow(ZmScriptParser.FollowSets.FollowSet457);
 			type25 = ParseType();
@@ -609,8 +609,8 @@ public partial class ZmScriptParser : Parser {
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator26.Tree);
 
 			// Every declarator in one field statement receives the same declared type. With "T a,
-			// b = 1;" both a and b are given T's emq and appended to huk in source order.
-			if ( (state.backtracking==0) ) { variableDeclarator26.ekr.ibo( type25.emq ); field.huk.Add(variableDeclarator26.ekr); }
+			// b = 1;" both a and b are given T's memType and appended to huk in source order.
+			if ( (state.backtracking==0) ) { variableDeclarator26.ekr.ibo( type25.memType ); field.huk.Add(variableDeclarator26.ekr); }
 
 			while (true)
 			{
@@ -646,7 +646,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator28.Tree);
 
-				if ( (state.backtracking==0) ) { variableDeclarator28.ekr.ibo( type25.emq ); field.huk.Add(variableDeclarator28.ekr); }
+				if ( (state.backtracking==0) ) { variableDeclarator28.ekr.ibo( type25.memType ); field.huk.Add(variableDeclarator28.ekr); }
 			}
 
 			SEMIC29 = (IToken)Match(input,SEMIC,ZmScriptParser.FollowSets.FollowSet461); 
@@ -674,9 +674,9 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) )
 			{
-			   retval.emp = field;
+			   retval.Declaration = field;
 			  
-			   this.SetStatementLocation((Statement)retval.emp, retval.Start, retval.Stop);
+			   this.SetStatementLocation((Statement)retval.Declaration, retval.Start, retval.Stop);
 			  
 			}
 
@@ -697,8 +697,8 @@ public partial class ZmScriptParser : Parser {
 	// $ANTLR end "interfaceFieldDeclaration"
 
 	[Antlr.Runtime.GrammarRuleAttribute("type")]
-	private ZmScriptParser.ForEachVarResult ParseType() {
-		ZmScriptParser.ForEachVarResult retval = new ZmScriptParser.ForEachVarResult(this);
+	private ZmScriptParser.TypeResult ParseType() {
+		ZmScriptParser.TypeResult retval = new ZmScriptParser.TypeResult(this);
 		retval.Start = input.LT(1);
 		int type_StartIndex = input.Index;
 		object root_0 = null;
@@ -708,7 +708,7 @@ public partial class ZmScriptParser : Parser {
 		IToken LBRACK33 = default(IToken);
 		IToken RBRACK34 = default(IToken);
 		ZmScriptParser.ClassOrInterfaceTypeRule classOrInterfaceType30 = default(ZmScriptParser.ClassOrInterfaceTypeRule);
-		ZmScriptParser.ArrayDimensionsRule primitiveType35 = default(ZmScriptParser.ArrayDimensionsRule);
+		ZmScriptParser.PrimitiveTypeResult primitiveType35 = default(ZmScriptParser.PrimitiveTypeResult);
 
 		object LBRACK31_tree=default(object);
 		object RBRACK32_tree=default(object);
@@ -761,8 +761,8 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, classOrInterfaceType30.Tree);
 
-				// emq is taken from the element type before any bracket pairs are read.
-				if ( (state.backtracking==0) ) retval.emq = classOrInterfaceType30.emr;
+				// memType is taken from the element type before any bracket pairs are read.
+				if ( (state.backtracking==0) ) retval.memType = classOrInterfaceType30.MemType;
 
 				// Each pair of brackets must be empty, since LBRACK must be followed directly by
 				// RBRACK. Pairs may repeat zero or more times, and each pair is added to the tree
@@ -819,7 +819,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, primitiveType35.Tree);
 
-				if ( (state.backtracking==0) ) retval.emq = primitiveType35.ems;
+				if ( (state.backtracking==0) ) retval.memType = primitiveType35.MemType;
 
 				while (true)
 				{
@@ -944,7 +944,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, typeArguments37.Tree);
 
-				if ( (state.backtracking==0) ) memtype.GenericArguments = typeArguments37.emc;
+				if ( (state.backtracking==0) ) memtype.GenericArguments = typeArguments37.Types;
 
 				}
 
@@ -963,7 +963,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) )
 			{
-			   retval.emr = memtype;
+			   retval.MemType = memtype;
 			}
 
 		}

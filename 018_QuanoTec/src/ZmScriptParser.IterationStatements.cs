@@ -711,7 +711,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, forVariableDefinition84.Tree);
 			if ( state.backtracking == 0 )
 			{
-			  forEachInStatement.SetVariableType( ( (ZmScriptParser.ForEachVarResult)forVariableDefinition84 ).VariableType );
+			  forEachInStatement.SetVariableType( ( (ZmScriptParser.TypeResult)forVariableDefinition84 ).VariableType );
 			}
 			PushFollow(FollowSets.FollowSet211);
 			forInitialisation = ParseForInit();

@@ -444,7 +444,7 @@ public partial class ZmScriptParser:Parser
 			if (state.backtracking == 0)
 			{
 				((ForInitResult) variableDeclarator144).Declarator.SetType(
-					((ForEachVarResult) type141).ParsedType);
+					((TypeResult) type141).ParsedType);
 				fd.Declarators.Add(((ForInitResult) variableDeclarator144).Declarator);
 			}
 
@@ -484,7 +484,7 @@ public partial class ZmScriptParser:Parser
 				if (state.backtracking == 0)
 				{
 					((ForInitResult) variableDeclarator146).Declarator.SetType(
-						((ForEachVarResult) type141).ParsedType);
+						((TypeResult) type141).ParsedType);
 					fd.Declarators.Add(((ForInitResult) variableDeclarator146).Declarator);
 				}
 			}

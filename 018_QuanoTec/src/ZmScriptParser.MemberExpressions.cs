@@ -139,7 +139,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 					if (state.backtracking == 0) treeAdaptor.AddChild(root, typeResult.Tree);
 					if (state.backtracking == 0) 
 					{
-					    DallaRen.Expressions.MemType type = ((ZmScriptParser.ForEachVarResult)typeResult).MemType;
+					    DallaRen.Expressions.MemType type = ((ZmScriptParser.TypeResult)typeResult).MemType;
 					    getter.SetReturnType(type);
 					    setter.SetReturnType(type);
 					    retval.Property.PropertyType = type;
@@ -902,7 +902,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 				if (state.backtracking == 0) treeAdaptor.AddChild(root, nameResult.Tree);
 				if (state.backtracking == 0) 
 				{
-				 retval.Annotation.SetLabel(((ZmScriptParser.ParserRuleResult08)nameResult).TypeText); 
+				 retval.Annotation.SetLabel(((ZmScriptParser.QualifiedNameResult)nameResult).TypeText); 
 				}
 				int argumentsAlt = 2;
 				try 
@@ -962,7 +962,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 				if (state.backtracking == 0) treeAdaptor.AddChild(root, nameResult.Tree);
 				if (state.backtracking == 0) 
 				{
-				 retval.Annotation.SetLabel(((ZmScriptParser.ParserRuleResult08)nameResult).TypeText); 
+				 retval.Annotation.SetLabel(((ZmScriptParser.QualifiedNameResult)nameResult).TypeText); 
 				}
 				int argumentsAlt = 2;
 				try 

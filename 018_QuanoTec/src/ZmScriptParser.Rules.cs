@@ -95,9 +95,9 @@ public partial class ZmScriptParser
 	private AstParserRuleReturnScope<object, IToken> ParseBooleanLiteral() { return MatchOneOf("booleanLiteral", new[] { TRUE, FALSE }); }
 
 	/// <summary>primitiveType: one of the built-in type keywords.</summary>
-	private ArrayDimensionsRule PrimitiveType()
+	private PrimitiveTypeResult PrimitiveType()
 	{
-		var retval = new ArrayDimensionsRule(this);
+		var retval = new PrimitiveTypeResult(this);
 		retval.Start = input.LT(1);
 		if (Array.IndexOf(PrimitiveTypes, input.LA(1)) >= 0)
 		{
@@ -106,7 +106,7 @@ public partial class ZmScriptParser
 			state.failed = false;
 			if (state.backtracking == 0)
 			{
-				retval.ems = new MemType(t.Text);
+				retval.MemType = new MemType(t.Text);
 			}
 		}
 		else
@@ -310,7 +310,7 @@ public partial class ZmScriptParser
 				{
 					var type = ParseType();
 					if (state.failed) return retval;
-					result = ParseDeclarators(type.emq, false);
+					result = ParseDeclarators(type.memType, false);
 					if (state.failed) return retval;
 				}
 				else

@@ -865,8 +865,8 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			if ( state.backtracking ==0 )
 			{
 			  // The type result is cast without a null check, so ParseType must return a
-			  // ForEachVarResult here or the cast throws.
-			  retval.Signature = new Utilities.VariableDeclaration(((ZmScriptParser.ForEachVarResult)formalParameterType85).registerType, (i != null ? i.Text : null), (Statement)((block86 != null) ? ((ZmScriptParser.BlockResult)block86).blockStmt : default(Statement)));
+			  // TypeResult here or the cast throws.
+			  retval.Signature = new Utilities.VariableDeclaration(((ZmScriptParser.TypeResult)formalParameterType85).registerType, (i != null ? i.Text : null), (Statement)((block86 != null) ? ((ZmScriptParser.BlockResult)block86).blockStmt : default(Statement)));
 			}
 
 			}
