@@ -105,9 +105,9 @@ public partial class ZmScriptParser
                                 return retval;
                             }
 
-                            var nvae = new NoViableAltException("", 32, 0, input, 1);
+                            var noViableAlt = new NoViableAltException("", 32, 0, input, 1);
 
-                            throw nvae;
+                            throw noViableAlt;
                         }
                     }
                     finally
@@ -301,10 +301,10 @@ public partial class ZmScriptParser
                                     return retval;
                                 }
 
-                                var nvae =
+                                var noViableAlt =
                                     new NoViableAltException("", 34, 0, input, 1);
 
-                                throw nvae;
+                                throw noViableAlt;
                             }
                         }
                     }
@@ -521,10 +521,10 @@ public partial class ZmScriptParser
                                     return retval;
                                 }
 
-                                var nvae =
+                                var noViableAlt =
                                     new NoViableAltException("", 36, 0, input, 1);
 
-                                throw nvae;
+                                throw noViableAlt;
                             }
                         }
                     }
@@ -770,10 +770,10 @@ public partial class ZmScriptParser
                                     return retval;
                                 }
 
-                                var nvae =
+                                var noViableAlt =
                                     new NoViableAltException("", 38, 0, input, 1);
 
-                                throw nvae;
+                                throw noViableAlt;
                             }
                         }
                     }

@@ -138,8 +138,8 @@ public partial class ZmScriptParser : Parser
 			            // While speculating, a mismatch only marks failure. Otherwise it is thrown
 			            // and handled by the catch block below.
 			            if (state.backtracking > 0) {state.failed = true; return retval;}
-			            MismatchedSetException mse = new MismatchedSetException(null,input);
-			            throw mse;
+			            MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+			            throw mismatchedSet;
 			        }
 
 			        PushFollow(FollowSets.FollowSet373);
@@ -496,8 +496,8 @@ public partial class ZmScriptParser : Parser
 			        else 
 			        {
 			            if (state.backtracking > 0) {state.failed = true; return retval;}
-			            MismatchedSetException mse = new MismatchedSetException(null,input);
-			            throw mse;
+			            MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+			            throw mismatchedSet;
 			        }
 
 			        PushFollow(FollowSets.FollowSet387);
@@ -800,8 +800,8 @@ public partial class ZmScriptParser : Parser
 			        // Any other token fails silently while speculating. Otherwise it raises
 			        // NoViableAlt for decision 115.
 			        if (state.backtracking > 0) {state.failed = true; return retval;}
-			        NoViableAltException nvae = new NoViableAltException(global::Core2.ResourceKeys.EnumConstantDecision(), 115, 0, input, 1);
-			        throw nvae;
+			        NoViableAltException noViableAlt = new NoViableAltException(global::Core2.ResourceKeys.EnumConstantDecision(), 115, 0, input, 1);
+			        throw noViableAlt;
 			}
 
 			switch (alt21) 

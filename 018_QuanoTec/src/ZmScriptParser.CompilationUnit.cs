@@ -636,8 +636,8 @@ public partial class ZmScriptParser : Parser
 				else
 				{
 					if (state.backtracking > 0) {state.failed = true; return retval;}
-					MismatchedSetException mse = new MismatchedSetException(null,input);
-					throw mse;
+					MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+					throw mismatchedSet;
 				}
 
 				int alt12 = 2;
@@ -692,8 +692,8 @@ public partial class ZmScriptParser : Parser
 				else
 				{
 					if (state.backtracking > 0) {state.failed = true; return retval;}
-					MismatchedSetException mse = new MismatchedSetException(null,input);
-					throw mse;
+					MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+					throw mismatchedSet;
 				}
 
 				int alt13 = 2;

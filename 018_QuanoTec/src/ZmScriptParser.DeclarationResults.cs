@@ -204,7 +204,7 @@ partial class ZmScriptParser : Antlr.Runtime.Parser {
             }
         }
 
-        override public void Error(Antlr.Runtime.NoViableAltException nvae) {
+        override public void Error(Antlr.Runtime.NoViableAltException noViableAlt) {
         }
     }
 }

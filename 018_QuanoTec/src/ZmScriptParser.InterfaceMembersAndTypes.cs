@@ -740,9 +740,9 @@ public partial class ZmScriptParser : Parser {
 				// can try another path. Outside backtracking the exception reaches the catch block
 				// below.
 				if (state.backtracking > 0) {state.failed = true; return retval;}
-				NoViableAltException nvae = new NoViableAltException(Core2.ResourceKeys.ahpr(), 134, 0, input, 1);
+				NoViableAltException noViableAlt = new NoViableAltException(Core2.ResourceKeys.ahpr(), 134, 0, input, 1);
 
-				throw nvae;
+				throw noViableAlt;
 			}
 
 			switch (alt12)

@@ -767,8 +767,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 					else 
 					{
 						if ( state.backtracking > 0 ) {state.failed = true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						throw mse;
+						MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+						throw mismatchedSet;
 					}
 					PushFollow(FollowSets.FollowSet213);
 					expression86 = ParseExpression2();

@@ -59,8 +59,8 @@ public partial class ZmScriptParser : Parser {
 			else 
 			{
 				if (state.backtracking > 0) {state.failed = true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 63, 0, input, 1);
-				throw nvae;
+				NoViableAltException noViableAlt = new NoViableAltException("", 63, 0, input, 1);
+				throw noViableAlt;
 			}
 			switch (alt71) 
 			{
@@ -82,8 +82,8 @@ public partial class ZmScriptParser : Parser {
 				else 
 				{
 				    if (state.backtracking > 0) {state.failed = true; return retval;}
-				    MismatchedSetException mse = new MismatchedSetException(null,input);
-				    throw mse;
+				    MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+				    throw mismatchedSet;
 				}
 
 				PushFollow(FollowSets.FollowSet222);

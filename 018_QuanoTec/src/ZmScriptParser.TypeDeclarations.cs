@@ -87,9 +87,9 @@ public partial class ZmScriptParser : Parser
 						// returning lets the enclosing speculation try its next choice. Only a
 						// real parse reaches the exception.
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 1, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 1, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -116,9 +116,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 2, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 2, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -145,9 +145,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 3, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 3, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -174,9 +174,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 4, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 4, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -203,9 +203,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 5, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 5, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -232,9 +232,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 6, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 6, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -261,9 +261,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 7, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 7, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -290,9 +290,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 8, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 8, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -319,9 +319,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 9, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 9, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -348,9 +348,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 10, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 10, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -377,9 +377,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 11, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 11, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -406,9 +406,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 12, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 12, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -435,9 +435,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 13, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 13, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -464,9 +464,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 14, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 14, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -493,9 +493,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 15, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 15, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -522,9 +522,9 @@ public partial class ZmScriptParser : Parser
 					else 
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 16, input, 2);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 16, input, 2);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 					}
 					break;
@@ -559,9 +559,9 @@ public partial class ZmScriptParser : Parser
 				default:
 					{
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 103, 0, input, 1);
+						NoViableAltException noViableAlt = new NoViableAltException("", 103, 0, input, 1);
 
-						throw nvae;
+						throw noViableAlt;
 					}
 				}
 

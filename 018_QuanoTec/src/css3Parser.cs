@@ -1625,8 +1625,8 @@ public class css3Parser : Parser
 							treeAdaptor.AddChild(root_0, (CommonTree)treeAdaptor.Create(set65));
 							state.errorRecovery = false;
 						} else {
-							MismatchedSetException mse = new MismatchedSetException(null,input);
-							throw mse;
+							MismatchedSetException mismatchedSet = new MismatchedSetException(null,input);
+							throw mismatchedSet;
 						}
 					}
 				}
