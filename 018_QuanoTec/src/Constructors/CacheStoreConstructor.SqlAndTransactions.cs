@@ -21,7 +21,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance DeleteEntity2(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // The direct (String) cast throws InvalidCastException when the native value is not a
             // string, such as a number. A null native value passes through as a null name.
@@ -29,7 +29,7 @@ namespace Constructors
             // Position 1 must be a condition list. With any other type the "as" cast gives null,
             // and ConditionList() throws instead of deleting nothing.
             ConditionListObject value = c[1] as ConditionListObject;
-            ccir.GetProvider().CurDelete(name, value.ConditionList);
+            access.GetProvider().CurDelete(name, value.ConditionList);
             // Returns the constructor itself, not a row count, so scripts learn nothing here about
             // how many rows went. DeleteWhere3 is the variant that reports a count.
             return this;
@@ -37,7 +37,7 @@ namespace Constructors
 
         internal virtual JsInstance UpdateByParamsAndKey(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string name = (String)c[0].NativeValue();
             ParamListObject value = c[1] as ParamListObject;
@@ -45,27 +45,27 @@ namespace Constructors
             // provider as the key parameters.
             ParamListObject where = c[2] as ParamListObject;
 
-            ccir.GetProvider().CurUpdateByParamsAndKey(name, value.GetParamList(), where.GetParamList());
+            access.GetProvider().CurUpdateByParamsAndKey(name, value.GetParamList(), where.GetParamList());
             return this;
         }
 
         internal virtual JsInstance SelectCount(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string name = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
-            int count = ccir.GetProvider().CurSelectCount(name, where);
+            int count = access.GetProvider().CurSelectCount(name, where);
             return Global.NumberClass.New(count);
         }
 
         internal virtual JsInstance SelectCountLong(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string name = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
-            long count = ccir.GetProvider().CurSelectCountLong(name, where);
+            long count = access.GetProvider().CurSelectCountLong(name, where);
             // Use this path when a count may exceed int.MaxValue (2,147,483,647). SelectCount
             // carries the result as an int.
             return Global.LongClass.PutDescriptor22222222(count);
@@ -73,7 +73,7 @@ namespace Constructors
 
         internal virtual JsInstance SelectStartLimitHashList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // Start and limit come in as a row offset and a row count. SelectPageHashList takes a
             // page number and page size in the same slots, so swapping the two calls changes which
@@ -87,13 +87,13 @@ namespace Constructors
             // names are read from index 5 onward.
             string[] fields = ReadStringArgs(c, 5);
 
-            ZmHashList hash = ccib.GetProvider().CurSelectStartLimitHashList(start, limit, tableName, where, orderby, fields);
+            ZmHashList hash = access.GetProvider().CurSelectStartLimitHashList(start, limit, tableName, where, orderby, fields);
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectPageHashList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             int pageNo = c[0].ToInt32();
             int pageSize = c[1].ToInt32();
@@ -104,26 +104,26 @@ namespace Constructors
             // of the page number.
             string[] fields = ReadStringArgs(c, 5);
 
-            ZmHashList hash = ccib.GetProvider().CurSelectPageNoSizeHashList(pageNo, pageSize, tableName, where, orderby, fields);
+            ZmHashList hash = access.GetProvider().CurSelectPageNoSizeHashList(pageNo, pageSize, tableName, where, orderby, fields);
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHashList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string tableName = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
             string orderby = (String)c[2].NativeValue();
             string[] fields = ReadStringArgs(c, 3);
 
-            ZmHashList hash = ccib.GetProvider().CurSelectHashList(tableName, where, orderby, fields);
+            ZmHashList hash = access.GetProvider().CurSelectHashList(tableName, where, orderby, fields);
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectTopHashList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             int top = c[0].ToInt32();
             string tableName = (String)c[1].NativeValue();
@@ -131,45 +131,45 @@ namespace Constructors
             string orderby = (String)c[3].NativeValue();
             string[] fields = ReadStringArgs(c, 4);
 
-            ZmHashList hash = ccid.GetProvider().CurSelectTopHashList(top, tableName, where, orderby, fields);
+            ZmHashList hash = access.GetProvider().CurSelectTopHashList(top, tableName, where, orderby, fields);
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHashListWhere(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string tableName = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
             string[] fields = ReadStringArgs(c, 2);
 
-            ZmHashList hash = ccib.GetProvider().CurSelectHashListWhere(tableName, where, fields);
+            ZmHashList hash = access.GetProvider().CurSelectHashListWhere(tableName, where, fields);
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance ExecHashList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // The SQL text is passed on as one string. The script is responsible for any values
             // built into it.
             string sql = c[0].NativeValue().ToString();
-            ZmHashList hashs = ccib.GetProvider().CurExecHsHashList(sql);
+            ZmHashList hashs = access.GetProvider().CurExecHsHashList(sql);
             return HashListClass.WrapListIn(Global, hashs);
         }
         internal virtual JsInstance ExecHash(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
-            ZmHash hash = ccib.GetProvider().CurExecHsHash(sql);
+            ZmHash hash = access.GetProvider().CurExecHsHash(sql);
             // This single-row result is wrapped through the hash script class instance looked up
             // by its type name. The other single-row methods use HashScriptClass.WrapHash instead.
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
         }
         internal virtual JsInstance SearchEntityListSql(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string tableName = c[0].ToStringValue();
             string fields = c[1].ToStringValue();
@@ -184,13 +184,13 @@ namespace Constructors
             // names say.
             string[] args = ReadStringArgs(c, 7);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchEntityListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
+            ZmHashList hashs = access.GetProvider().CurSearchEntityListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
             return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchListCore2(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // Unlike the two Sql search calls, this one takes the pager first. Table, fields, join
             // and condition text follow in positions 1 to 4.
@@ -201,13 +201,13 @@ namespace Constructors
             string cnd = c[4].ToStringValue();
             string[] args = ReadStringArgs(c, 5);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchListCore(orderby.Pager, tableName, fields, forJoin, cnd, args);
+            ZmHashList hashs = access.GetProvider().CurSearchListCore(orderby.Pager, tableName, fields, forJoin, cnd, args);
             return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchListSql2(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string tableName = c[0].ToStringValue();
             string fields = c[1].ToStringValue();
@@ -221,13 +221,13 @@ namespace Constructors
             // arguments.
             string[] args = ReadStringArgs(c, 7);
 
-            ZmHashList hashs = ccib.GetProvider().CurSearchListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
+            ZmHashList hashs = access.GetProvider().CurSearchListSql(tableName, fields, forJoin, cnd, where.ConditionList, orderby.Pager, limit.GetSorterList(), args);
             return HashListClass.WrapListIn(Global, hashs);
         }
 
         internal virtual JsInstance SearchList(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             QueryTableObject returns = c[0] as QueryTableObject;
             QueryTableListObject param = c[1] as QueryTableListObject;
@@ -235,13 +235,13 @@ namespace Constructors
             PagerObject orderby = c[3] as PagerObject;
             SorterListWrapper limit = c[4] as SorterListWrapper;
 
-            ZmHashList hash = ccib.GetProvider().CurSearchList(returns.Table, param.TableList, where.ConditionList, orderby.Pager, limit.GetSorterList());
+            ZmHashList hash = access.GetProvider().CurSearchList(returns.Table, param.TableList, where.ConditionList, orderby.Pager, limit.GetSorterList());
             return HashListClass.WrapListIn(Global, hash);
         }
 
         internal virtual JsInstance SelectHash2(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = (String)c[0].NativeValue();
             // The first three positions are fixed strings, and the trailing arguments start at
@@ -250,12 +250,12 @@ namespace Constructors
             string param = (String)c[2].NativeValue();
             string[] args = ReadStringArgs(c, 3);
 
-            ZmHash hash = ccib.GetProvider().CurSelectHash(sql, name, param, args);
+            ZmHash hash = access.GetProvider().CurSelectHash(sql, name, param, args);
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectTopHash2(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             int top = c[0].ToInt32();
             string tableName = (String)c[1].NativeValue();
@@ -265,36 +265,36 @@ namespace Constructors
 
             // Returns a single hash from a top-N selection. The row count is whatever top the
             // script supplies.
-            ZmHash hash = ccir.GetProvider().CurSelectTopHash(top, tableName, where, orderby, fields);
+            ZmHash hash = access.GetProvider().CurSelectTopHash(top, tableName, where, orderby, fields);
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance SelectHashWhere(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string tableName = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
             string[] args = ReadStringArgs(c, 2);
 
-            ZmHash hash = ccib.GetProvider().CurSelectHashWhere(tableName, where, args);
+            ZmHash hash = access.GetProvider().CurSelectHashWhere(tableName, where, args);
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         internal virtual JsInstance InsertIdentity(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
-            int returnInt = ccib.GetProvider().CurInsertIdentity(sql);
+            int returnInt = access.GetProvider().CurInsertIdentity(sql);
             return Global.NumberClass.New(returnInt);
         }
         internal virtual JsInstance InsertLongIdentity(JsDictionaryObject b, JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
             // Identity values above int.MaxValue need this method, because InsertIdentity receives
             // an int from the provider.
-            long returnLong = ccib.GetProvider().CurInsertLongIdentity(sql);
+            long returnLong = access.GetProvider().CurInsertLongIdentity(sql);
             return Global.LongClass.PutDescriptor22222222(returnLong);
         }
         #endregion 数据库操作
@@ -304,31 +304,31 @@ namespace Constructors
 
         private DallaRen.Native.JsInstance DeleteWhere3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccir = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // NativeValue().ToString() turns non-string values into their text form. A null native
             // value throws NullReferenceException before the provider is reached.
             string name = (String)c[0].NativeValue().ToString();
             string where = (String)c[1].NativeValue().ToString();
-            int count = ccir.GetProvider().DeleteWhere(name, where);
+            int count = access.GetProvider().DeleteWhere(name, where);
             // The affected-row count goes back to the script as a number.
             return Global.NumberClass.New((double)count);
         }
         private DallaRen.Native.JsInstance DeleteWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string name = (String)c[0].NativeValue().ToString();
             string where = (String)c[1].NativeValue().ToString();
             ParamListObject param = c[2] as ParamListObject;
             // Position 2 must be a parameter list. A missing argument throws on the index, and a
             // wrong type throws on GetParamList().
-            int count = ccib.GetProvider().DeleteWhereParams(name, where, param.GetParamList());
+            int count = access.GetProvider().DeleteWhereParams(name, where, param.GetParamList());
             return Global.NumberClass.New((double)count);
         }
         private DallaRen.Native.JsInstance UpdateWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string name = (String)c[0].NativeValue().ToString();
             ParamListObject value = c[1] as ParamListObject;
@@ -336,128 +336,128 @@ namespace Constructors
             ParamListObject param = c[3] as ParamListObject;
             // As with DeleteEntity2, the provider's outcome is not passed back: the script
             // receives the constructor.
-            ccib.GetProvider().UpdateWhereParams(name, value.GetParamList(), where, param.GetParamList());
+            access.GetProvider().UpdateWhereParams(name, value.GetParamList(), where, param.GetParamList());
             return this;
         }
 
         private DallaRen.Native.JsInstance GetProviderName(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global.StringClass.New(ccig.GetProvider().getProviderName());
+            ScriptDataAccess access = b as ScriptDataAccess;
+            return Global.StringClass.New(access.GetProvider().getProviderName());
         }
         private DallaRen.Native.JsInstance IsSupportProcedure(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global.BooleanClass.New(ccig.GetProvider().isSupportProcedure());
+            ScriptDataAccess access = b as ScriptDataAccess;
+            return Global.BooleanClass.New(access.GetProvider().isSupportProcedure());
         }
         private DallaRen.Native.JsInstance IsMySqlProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global.BooleanClass.New(ccig.GetProvider().isMySqlProvider());
+            ScriptDataAccess access = b as ScriptDataAccess;
+            return Global.BooleanClass.New(access.GetProvider().isMySqlProvider());
         }
         private DallaRen.Native.JsInstance IsSqliteProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global.BooleanClass.New(ccig.GetProvider().isSqliteProvider());
+            ScriptDataAccess access = b as ScriptDataAccess;
+            return Global.BooleanClass.New(access.GetProvider().isSqliteProvider());
         }
         private DallaRen.Native.JsInstance IsSqlServerProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
-            return Global.BooleanClass.New(ccig.GetProvider().isSqlServerProvider());
+            ScriptDataAccess access = b as ScriptDataAccess;
+            return Global.BooleanClass.New(access.GetProvider().isSqlServerProvider());
         }
         private DallaRen.Native.JsInstance ExecProcHashListParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            ZmHashList hashList = ccib.GetProvider().ExecProcHashListParams(procName, param.GetParamList());
+            ZmHashList hashList = access.GetProvider().ExecProcHashListParams(procName, param.GetParamList());
             return HashListClass.WrapListIn(Global, hashList);
         }
         private DallaRen.Native.JsInstance ExecProcHashParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            ZmHash hash = ccib.GetProvider().ExecProcHashParams(procName, param.GetParamList());
+            ZmHash hash = access.GetProvider().ExecProcHashParams(procName, param.GetParamList());
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecordParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             // The provider method name is used exactly as it is spelled there.
-            ZmHash hash = ccib.GetProvider().ExecProcMutiRecordParams(procName, param.GetParamList());
+            ZmHash hash = access.GetProvider().ExecProcMutiRecordParams(procName, param.GetParamList());
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
         private DallaRen.Native.JsInstance ExecProcScalarParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            object returnObj = ccib.GetProvider().ExecProcScalarParams(procName, param.GetParamList());
+            object returnObj = access.GetProvider().ExecProcScalarParams(procName, param.GetParamList());
             // A scalar can be of any type, so the value holder wraps whatever object the procedure
             // returns, null included.
             return CodeValueConstructor.CreateValueHolder(Global, returnObj);
         }
         private DallaRen.Native.JsInstance ExecProcNonQueryParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string procName = (String)c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            int returnObj = ccib.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
+            int returnObj = access.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind
             // of result. Scripts comparing the two should allow for the type difference.
             return Global.IntClass.PutDescriptor22222222(returnObj);
         }
         private DallaRen.Native.JsInstance BeginTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
             // Begin, commit and rollback each fetch the provider through GetProvider again. They
             // only act on one transaction if that call hands back the same provider every time.
-            ccid.GetProvider().OpenAndBeginTransaction();
+            access.GetProvider().OpenAndBeginTransaction();
             return this;
         }
         private DallaRen.Native.JsInstance CloseCurrent(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
-            ccid.GetProvider().CurClose();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            access.GetProvider().CurClose();
             return this;
         }
         private DallaRen.Native.JsInstance OpenCurrent(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
-            ccid.GetProvider().CurOpen();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            access.GetProvider().CurOpen();
             return this;
         }
         private DallaRen.Native.JsInstance RollBack2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
-            ccid.GetProvider().RollBack();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            access.GetProvider().RollBack();
             return this;
         }
         private DallaRen.Native.JsInstance CommitTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccid = b as ScriptDataAccess;
-            ccid.GetProvider().Commit();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            access.GetProvider().Commit();
             return this;
         }
         private DallaRen.Native.JsInstance ExecNonQuery(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
-            int returnInt = ccib.GetProvider().CurExecNonQuery(sql);
+            int returnInt = access.GetProvider().CurExecNonQuery(sql);
             return Global.NumberClass.New(returnInt);
         }
         private DallaRen.Native.JsInstance ExecNonQueryParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // ToStringValue uses the script's own string conversion, so non-string SQL arguments
             // are converted rather than cast. ExecNonQuery takes a different route through
@@ -466,70 +466,70 @@ namespace Constructors
             // Position 1 must be a parameter list, or GetParamList() throws on the null that "as"
             // produces.
             ParamListObject param = c[1] as ParamListObject;
-            int returnInt = ccib.GetProvider().CurExecNonQueryParams(sql, param.GetParamList());
+            int returnInt = access.GetProvider().CurExecNonQueryParams(sql, param.GetParamList());
             return Global.NumberClass.New(returnInt);
         }
         private DallaRen.Native.JsInstance SqlTrim2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             // The SQL expression helpers only take string arguments and return the provider's text
             // for splicing into a statement. The script receives a string, never a query result.
             string value = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlTrim(value);
+            string returnStr = access.GetProvider().SqlTrim(value);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlYear2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlYear(time);
+            string returnStr = access.GetProvider().SqlYear(time);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlMonth2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlMonth(time);
+            string returnStr = access.GetProvider().SqlMonth(time);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDay2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlDay(time);
+            string returnStr = access.GetProvider().SqlDay(time);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlLength2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlLength(value);
+            string returnStr = access.GetProvider().SqlLength(value);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlCeil2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlCeil(value);
+            string returnStr = access.GetProvider().SqlCeil(value);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRand2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
             // Takes no arguments: c is never read, so anything passed is ignored. SqlUuid2 and
             // SqlNow2 behave the same way.
-            string returnStr = ccib.GetProvider().SqlRand();
+            string returnStr = access.GetProvider().SqlRand();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRound2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccig = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string val = c[0].ToStringValue();
             string returnStr = ResourceKeys.ahpr();
@@ -541,106 +541,106 @@ namespace Constructors
                 if (c.Length > 2)
                 {
                     string mode = c[2].ToStringValue();
-                    returnStr = ccig.GetProvider().SqlRound(val, digits, mode);
+                    returnStr = access.GetProvider().SqlRound(val, digits, mode);
                 }
                 else
                 {
-                    returnStr = ccig.GetProvider().SqlRound(val, digits);
+                    returnStr = access.GetProvider().SqlRound(val, digits);
                 }
             }
             else
             {
                 // Every branch assigns returnStr, so the initial value never reaches the script.
-                returnStr = ccig.GetProvider().SqlRound(val);
+                returnStr = access.GetProvider().SqlRound(val);
             }
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlConvertDate2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string date = c[0].ToStringValue();
             string format = c[1].ToStringValue();
             string style = c[2].ToStringValue();
             // All three arguments are required. Fewer than three makes the c[2] access throw
             // IndexOutOfRangeException.
-            string returnStr = ccib.GetProvider().SqlConvertDate(date, format, style);
+            string returnStr = access.GetProvider().SqlConvertDate(date, format, style);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlCast2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string column = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlCast(column, type);
+            string returnStr = access.GetProvider().SqlCast(column, type);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlUuid2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
-            string returnStr = ccib.GetProvider().SqlUuid();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            string returnStr = access.GetProvider().SqlUuid();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlLeft2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlLeft(value, count);
+            string returnStr = access.GetProvider().SqlLeft(value, count);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRight2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlRight(value, count);
+            string returnStr = access.GetProvider().SqlRight(value, count);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlNow2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
-            string returnStr = ccib.GetProvider().SqlNow();
+            ScriptDataAccess access = b as ScriptDataAccess;
+            string returnStr = access.GetProvider().SqlNow();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlFormat(time, type);
+            string returnStr = access.GetProvider().SqlFormat(time, type);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDateFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlDateFormat(time, type);
+            string returnStr = access.GetProvider().SqlDateFormat(time, type);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlStrftime2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
             string style = c[1].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlStrftime(value, style);
+            string returnStr = access.GetProvider().SqlStrftime(value, style);
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlDatediff2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess ccib = b as ScriptDataAccess;
+            ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
             string type = c[1].ToStringValue();
             string date = c[2].ToStringValue();
-            string returnStr = ccib.GetProvider().SqlDatediff(value, type, date);
+            string returnStr = access.GetProvider().SqlDatediff(value, type, date);
             return Global.StringClass.New(returnStr);
         }
         #endregion 数据库操作
