@@ -425,16 +425,16 @@ namespace QuanoTec.Sys.Core
 
         #region JobFramework
 
-        private void ProcessJobs(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessJobs(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             List<QuanoTec.Sys.Model.SysSetJob> lst;
             // The product name is passed where other loaders take a culture tag. A failed load
             // skips all jobs without an exception.
-            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.AddRecord(jie.GetProductName(), out lst, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.AddRecord(dataCache.GetProductName(), out lst, ref sbrMsg))
             {
                 foreach (QuanoTec.Sys.Model.SysSetJob sj in lst)
                 {
-                    GenerateJobCode(jie, sj, sbrMsg);
+                    GenerateJobCode(dataCache, sj, sbrMsg);
                 }
             }
         }
@@ -458,7 +458,7 @@ namespace QuanoTec.Sys.Core
 
         #region SystemPluginCode
 
-        private void ProcessPluginAssemblies(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessPluginAssemblies(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             var apps = QuanoTec.Sys.Formula.FrameRegister.GetPluginAssemblyList();
             if (apps != null && apps.Count > 0)
@@ -470,22 +470,22 @@ namespace QuanoTec.Sys.Core
                     // qbp on the global settings returns true for its name.
                     if (app.CsharpGenCode.IsGenCode || app.PhpGenCode.IsGenCode || app.JavaGenCode.IsGenCode)
                     {
-                        if (jie.GetGlobalSettings().qbp(app.Name))
+                        if (dataCache.GetGlobalSettings().qbp(app.Name))
                         {
-                            ProcessPluginGenCode(jie, app, ss, sbrMsg);
+                            ProcessPluginGenCode(dataCache, app, ss, sbrMsg);
                         }
                     }
                 }
             }
         }
 
-        private void ProcessPluginGenCode(SystemDataCache jie, QuanoTec.Sys.Formula.ZmPluginAssembly app, string pluginPath, StringBuilder sbrMsg)
+        private void ProcessPluginGenCode(SystemDataCache dataCache, QuanoTec.Sys.Formula.ZmPluginAssembly app, string pluginPath, StringBuilder sbrMsg)
         {
             string appPath = Path.Combine(pluginPath, app.Name);
-            var global = jie.GetGlobalSettings();
+            var global = dataCache.GetGlobalSettings();
             // Replacements are built once and reused for every language set.
             Dictionary<string, string> replacements = BuildTemplateReplacements(QuanoTec.Sys.Global.AppEnvironment.VueTemplate(), global.CompanyCode, global.ProductCode, global.Name, global.ModuleCode);
-            foreach (GenCode.GenCodeLanguageSet gl in jie.GetLanguageSets())
+            foreach (GenCode.GenCodeLanguageSet gl in dataCache.GetLanguageSets())
             {
                 string sourcePath = null;
                 string targetPath = null;
@@ -543,50 +543,50 @@ namespace QuanoTec.Sys.Core
 
         #region WebSocketFramework
 
-        private void ProcessWebSockets(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessWebSockets(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
-            foreach (QuanoTec.Sys.Model.SysSetWebSocket ws in SelectSetWebSocketList(jie.GetProductName(), sbrMsg))
+            foreach (QuanoTec.Sys.Model.SysSetWebSocket ws in SelectSetWebSocketList(dataCache.GetProductName(), sbrMsg))
             {
                 // Only the first WebSocket configuration returned is passed to the generator. The
                 // loop ends after that one call.
-                GenerateWebSocketCode(jie, ws, sbrMsg);
+                GenerateWebSocketCode(dataCache, ws, sbrMsg);
                 break;
             }
         }
 
-        private void GenerateWebSocketCode(SystemDataCache jie, QuanoTec.Sys.Model.SysSetWebSocket ws, StringBuilder sbrMsg)
+        private void GenerateWebSocketCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysSetWebSocket ws, StringBuilder sbrMsg)
         {
 
-            if (jie.GetLanguageSets().Count > 0)
+            if (dataCache.GetLanguageSets().Count > 0)
             {
-                GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
-                bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language;
+                GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
+                bool wasDebugMode = dataCache.IsDebugMode;
+                LanguageType savedLanguage = gl.Language;
                 // The generator always runs against the first language set, forced to ZmScript,
                 // with debug mode on. Both the flag and the set's language are put back right
                 // after SaveFile. Other generators in this class follow the same sequence.
-                jie.IsDebugMode = true;
+                dataCache.IsDebugMode = true;
                 gl.Language = LanguageType.ZmScript;
-                WebSocketGenerator tht = new WebSocketGenerator();
-                tht.SetPageDefinition(null);
-                tht.SetAppName(string.Empty);
-                tht.SetRootNamespaceName(string.Empty);
-                tht.SetLanguageSet(gl);
-                tht.SetProjectContext(jie);
-                tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                tht.SetSubNamespace(string.Empty);
-                tht.SetWebSocket(ws);
-                tht.InitializeWriter();
-                tht.SaveFile();
-                jie.IsDebugMode = jieValue;
-                gl.Language = ztm;
+                WebSocketGenerator generator = new WebSocketGenerator();
+                generator.SetPageDefinition(null);
+                generator.SetAppName(string.Empty);
+                generator.SetRootNamespaceName(string.Empty);
+                generator.SetLanguageSet(gl);
+                generator.SetProjectContext(dataCache);
+                generator.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
+                generator.SetSubNamespace(string.Empty);
+                generator.SetWebSocket(ws);
+                generator.InitializeWriter();
+                generator.SaveFile();
+                dataCache.IsDebugMode = wasDebugMode;
+                gl.Language = savedLanguage;
                 // The original debug flag is restored first, so language files are written, and
                 // LabelTexts cleared, only when the caller was not already in debug mode. Clearing
                 // keeps labels collected for this generator out of the next one.
-                if (!jie.IsDebugMode)
+                if (!dataCache.IsDebugMode)
                 {
-                    tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                    jie.LabelTexts.Clear();
+                    generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                    dataCache.LabelTexts.Clear();
                 }
             }
         }
@@ -595,48 +595,48 @@ namespace QuanoTec.Sys.Core
 
         #region SystemJobCode
 
-        private void GenerateJobCode(SystemDataCache jie, QuanoTec.Sys.Model.SysSetJob sjobInfo, StringBuilder sbrMsg)
+        private void GenerateJobCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysSetJob sjobInfo, StringBuilder sbrMsg)
         {
 
-            if (jie.GetLanguageSets().Count > 0)
+            if (dataCache.GetLanguageSets().Count > 0)
             {
-                GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
+                GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
                 // The job's setting is looked up from JobGroup and supplies the app name and root
                 // namespace.
-                QuanoTec.Sys.Model.SysSetting sSys = jie.FindSettingBySno(sjobInfo.JobGroup);
-                bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language;
-                jie.IsDebugMode = true;
+                QuanoTec.Sys.Model.SysSetting sSys = dataCache.FindSettingBySno(sjobInfo.JobGroup);
+                bool wasDebugMode = dataCache.IsDebugMode;
+                LanguageType savedLanguage = gl.Language;
+                dataCache.IsDebugMode = true;
                 gl.Language = LanguageType.ZmScript;
-                JobTemplate tht = new JobTemplate();
-                tht.SetPageDefinition(null);
-                tht.SetAppName(sSys.GetDisplayName());
-                tht.SetRootNamespaceName(sSys.GetEffectiveName());
-                tht.SetLanguageSet(gl);
-                tht.SetProjectContext(jie);
-                tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                tht.SetSubNamespace(ca.JobNamespace);
-                tht.SetSetting(sSys);
-                tht.SetJob(sjobInfo);
-                tht.InitializeWriter();
-                tht.SaveFile();
-                jie.IsDebugMode = jieValue;
-                gl.Language = ztm;
-                if (!jie.IsDebugMode)
+                JobTemplate generator = new JobTemplate();
+                generator.SetPageDefinition(null);
+                generator.SetAppName(sSys.GetDisplayName());
+                generator.SetRootNamespaceName(sSys.GetEffectiveName());
+                generator.SetLanguageSet(gl);
+                generator.SetProjectContext(dataCache);
+                generator.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
+                generator.SetSubNamespace(ca.JobNamespace);
+                generator.SetSetting(sSys);
+                generator.SetJob(sjobInfo);
+                generator.InitializeWriter();
+                generator.SaveFile();
+                dataCache.IsDebugMode = wasDebugMode;
+                gl.Language = savedLanguage;
+                if (!dataCache.IsDebugMode)
                 {
-                    tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                    jie.LabelTexts.Clear();
+                    generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                    dataCache.LabelTexts.Clear();
                 }
             }
         }
 
-        private void GenerateJobByNo(SystemDataCache jie, string sjobSno, StringBuilder sbrMsg)
+        private void GenerateJobByNo(SystemDataCache dataCache, string sjobSno, StringBuilder sbrMsg)
         {
             QuanoTec.Sys.Model.SysSetJob sj;
             // An unknown serial number generates nothing.
-            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.FetchRecord(jie.GetProductName(), new Model.SysSetJob() { SerialNo = sjobSno }, out sj, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.FetchRecord(dataCache.GetProductName(), new Model.SysSetJob() { SerialNo = sjobSno }, out sj, ref sbrMsg))
             {
-                GenerateJobCode(jie, sj, sbrMsg);
+                GenerateJobCode(dataCache, sj, sbrMsg);
             }
         }
 
@@ -644,56 +644,56 @@ namespace QuanoTec.Sys.Core
 
         #region DBConnectorCode
 
-        private void ProcessConnectors(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessConnectors(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             List<QuanoTec.Sys.Model.SysSetConnector> lstConnector;
-            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.AddRecord(jie.GetProductName(), out lstConnector, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.AddRecord(dataCache.GetProductName(), out lstConnector, ref sbrMsg))
             {
                 foreach (QuanoTec.Sys.Model.SysSetConnector sdt in lstConnector)
                 {
-                    GenerateConnectorCode(jie, sdt, sbrMsg);
+                    GenerateConnectorCode(dataCache, sdt, sbrMsg);
                 }
             }
         }
 
-        private void ProcessConnectorByNo(SystemDataCache jie, string dbSno, StringBuilder sbrMsg)
+        private void ProcessConnectorByNo(SystemDataCache dataCache, string dbSno, StringBuilder sbrMsg)
         {
             QuanoTec.Sys.Model.SysSetConnector sdt;
             // An unknown connector serial number generates nothing.
-            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.FetchRecord(jie.GetProductName(), dbSno, out sdt, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.FetchRecord(dataCache.GetProductName(), dbSno, out sdt, ref sbrMsg))
             {
-                GenerateConnectorCode(jie, sdt, sbrMsg);
+                GenerateConnectorCode(dataCache, sdt, sbrMsg);
             }
         }
 
-        internal void GenerateConnectorCode(SystemDataCache jie, QuanoTec.Sys.Model.SysSetConnector sdt, StringBuilder sbrMsg)
+        internal void GenerateConnectorCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysSetConnector sdt, StringBuilder sbrMsg)
         {
 
-            if (jie.GetLanguageSets().Count > 0)
+            if (dataCache.GetLanguageSets().Count > 0)
             {
-                GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
-                bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language;
-                jie.IsDebugMode = true;
+                GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
+                bool wasDebugMode = dataCache.IsDebugMode;
+                LanguageType savedLanguage = gl.Language;
+                dataCache.IsDebugMode = true;
                 gl.Language = LanguageType.ZmScript;
-                ConnectorScriptWriter tht = new ConnectorScriptWriter();
-                tht.SetPageDefinition(null);
-                tht.SetAppName(string.Empty);
-                tht.SetRootNamespaceName(string.Empty);
-                tht.SetLanguageSet(gl);
-                tht.SetProjectContext(jie);
+                ConnectorScriptWriter generator = new ConnectorScriptWriter();
+                generator.SetPageDefinition(null);
+                generator.SetAppName(string.Empty);
+                generator.SetRootNamespaceName(string.Empty);
+                generator.SetLanguageSet(gl);
+                generator.SetProjectContext(dataCache);
                 // Connectors use no base namespace, only the connector sub-namespace.
-                tht.SetBaseNamespace(string.Empty);
-                tht.SetSubNamespace(ca.ConnectorNamespace);
-                tht.SetConnector(sdt);
-                tht.InitializeWriter();
-                tht.SaveFile();
-                jie.IsDebugMode = jieValue;
-                gl.Language = ztm;
-                if (!jie.IsDebugMode)
+                generator.SetBaseNamespace(string.Empty);
+                generator.SetSubNamespace(ca.ConnectorNamespace);
+                generator.SetConnector(sdt);
+                generator.InitializeWriter();
+                generator.SaveFile();
+                dataCache.IsDebugMode = wasDebugMode;
+                gl.Language = savedLanguage;
+                if (!dataCache.IsDebugMode)
                 {
-                    tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                    jie.LabelTexts.Clear();
+                    generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                    dataCache.LabelTexts.Clear();
                 }
             }
         }
@@ -702,28 +702,28 @@ namespace QuanoTec.Sys.Core
 
         #region PickListInfo
 
-        private void ProcessPickLists(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessPickLists(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             List<QuanoTec.Sys.Model.SysPickList> lstpkr;
-            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(jie.GetProductName(), out lstpkr, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(dataCache.GetProductName(), out lstpkr, ref sbrMsg))
             {
                 foreach (QuanoTec.Sys.Model.SysPickList pkr in lstpkr)
                 {
-                    GeneratePickListCode(jie, pkr, sbrMsg);
+                    GeneratePickListCode(dataCache, pkr, sbrMsg);
                 }
             }
         }
 
-        private void ProcessPickListByNo(SystemDataCache jie, string pklSno, StringBuilder sbrMsg)
+        private void ProcessPickListByNo(SystemDataCache dataCache, string pklSno, StringBuilder sbrMsg)
         {
             QuanoTec.Sys.Model.SysPickList sp;
-            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(jie.GetProductName(), pklSno, out sp, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(dataCache.GetProductName(), pklSno, out sp, ref sbrMsg))
             {
-                GeneratePickListCode(jie, sp, sbrMsg);
+                GeneratePickListCode(dataCache, sp, sbrMsg);
             }
         }
 
-        private void GeneratePickListCode(SystemDataCache jie, QuanoTec.Sys.Model.SysPickList sp, StringBuilder sbrMsg)
+        private void GeneratePickListCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysPickList sp, StringBuilder sbrMsg)
         {
             // Only table pick lists with one of the three custom dynamic types produce code.
             // Anything else, including null, is skipped.
@@ -738,36 +738,36 @@ namespace QuanoTec.Sys.Core
             QuanoTec.Sys.Model.SysSetTable seSource;
             // A pick list whose source table cannot be fetched is skipped without generating
             // anything.
-            if (!QuanoTec.Sys.Service.BasicInstance<SetTableService>.Instance.FetchRecord(jie.GetProductName(), new Model.SysSetTable() { SerialNo = sp.SourceTable }, out seSource, ref sbrMsg))
+            if (!QuanoTec.Sys.Service.BasicInstance<SetTableService>.Instance.FetchRecord(dataCache.GetProductName(), new Model.SysSetTable() { SerialNo = sp.SourceTable }, out seSource, ref sbrMsg))
             {
                 return;
             }
 
-            if (jie.GetLanguageSets().Count > 0)
+            if (dataCache.GetLanguageSets().Count > 0)
             {
-                GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
-                bool jieValue = jie.IsDebugMode;
-                LanguageType ztm = gl.Language;
-                jie.IsDebugMode = true;
+                GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
+                bool wasDebugMode = dataCache.IsDebugMode;
+                LanguageType savedLanguage = gl.Language;
+                dataCache.IsDebugMode = true;
                 gl.Language = LanguageType.ZmScript;
-                PickServiceGenerator tht = new PickServiceGenerator();
-                tht.SetPageDefinition(null);
-                tht.SetAppName(string.Empty);
-                tht.SetRootNamespaceName(string.Empty);
-                tht.SetLanguageSet(gl);
-                tht.SetProjectContext(jie);
-                tht.SetBaseNamespace(string.Empty);
-                tht.SetSubNamespace(ca.picklist);
-                tht.PickList = sp;
-                tht.SetTable = seSource;
-                tht.InitializeWriter();
-                tht.SaveFile();
-                jie.IsDebugMode = jieValue;
-                gl.Language = ztm;
-                if (!jie.IsDebugMode)
+                PickServiceGenerator generator = new PickServiceGenerator();
+                generator.SetPageDefinition(null);
+                generator.SetAppName(string.Empty);
+                generator.SetRootNamespaceName(string.Empty);
+                generator.SetLanguageSet(gl);
+                generator.SetProjectContext(dataCache);
+                generator.SetBaseNamespace(string.Empty);
+                generator.SetSubNamespace(ca.picklist);
+                generator.PickList = sp;
+                generator.SetTable = seSource;
+                generator.InitializeWriter();
+                generator.SaveFile();
+                dataCache.IsDebugMode = wasDebugMode;
+                gl.Language = savedLanguage;
+                if (!dataCache.IsDebugMode)
                 {
-                    tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                    jie.LabelTexts.Clear();
+                    generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                    dataCache.LabelTexts.Clear();
                 }
             }
         }
@@ -779,16 +779,16 @@ namespace QuanoTec.Sys.Core
         /// <summary>
         /// 生成所有的流程步骤代码
         /// </summary>
-        private void ProcessFlows(SystemDataCache jie, StringBuilder sbrMsg)
+        private void ProcessFlows(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             List<QuanoTec.Sys.Model.SysFlowDefine> lstFlow;
             // All flow definitions are generated in the order the service returns them. A failed
             // load skips them all.
-            if (QuanoTec.Sys.Service.BasicInstance<FlowDefineCore>.Instance.AddRecord(jie.GetProductName(), out lstFlow, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<FlowDefineCore>.Instance.AddRecord(dataCache.GetProductName(), out lstFlow, ref sbrMsg))
             {
                 foreach (QuanoTec.Sys.Model.SysFlowDefine flow in lstFlow)
                 {
-                    GenerateFlowPages(jie, flow, sbrMsg);
+                    GenerateFlowPages(dataCache, flow, sbrMsg);
                 }
             }
         }
@@ -797,35 +797,35 @@ namespace QuanoTec.Sys.Core
 
         #region SysModuleNew
 
-        private void ProcessSettingsForLanguage(string CultureTag, SystemDataCache jie, string moduleTypeTag, StringBuilder sbrMsg)
+        private void ProcessSettingsForLanguage(string CultureTag, SystemDataCache dataCache, string moduleTypeTag, StringBuilder sbrMsg)
         {
-            foreach (QuanoTec.Sys.Model.SysSetting sSys in jie.SettingList)
+            foreach (QuanoTec.Sys.Model.SysSetting sSys in dataCache.SettingList)
             {
                 if (MatchesFilter(sSys.GetDisplayName(), moduleTypeTag))
                 {
-                    if (jie.GetLanguageSets().Count > 0)
+                    if (dataCache.GetLanguageSets().Count > 0)
                     {
-                        GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
-                        bool jieValue = jie.IsDebugMode;
-                        LanguageType ztm = gl.Language;
-                        jie.IsDebugMode = true;
+                        GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
+                        bool wasDebugMode = dataCache.IsDebugMode;
+                        LanguageType savedLanguage = gl.Language;
+                        dataCache.IsDebugMode = true;
                         gl.Language = LanguageType.ZmScript;
-                        SettingsCodeTemplate tht = new SettingsCodeTemplate();
-                        tht.SetPageDefinition(null);
-                        tht.SetAppName(sSys.GetDisplayName());
-                        tht.SetRootNamespaceName(sSys.GetEffectiveName());
-                        tht.SetLanguageSet(gl);
-                        tht.SetProjectContext(jie);
-                        tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                        tht.SetSubNamespace(string.Empty);
-                        tht.InitializeWriter();
-                        tht.SaveFile();
-                        jie.IsDebugMode = jieValue;
-                        gl.Language = ztm;
-                        if (!jie.IsDebugMode)
+                        SettingsCodeTemplate generator = new SettingsCodeTemplate();
+                        generator.SetPageDefinition(null);
+                        generator.SetAppName(sSys.GetDisplayName());
+                        generator.SetRootNamespaceName(sSys.GetEffectiveName());
+                        generator.SetLanguageSet(gl);
+                        generator.SetProjectContext(dataCache);
+                        generator.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
+                        generator.SetSubNamespace(string.Empty);
+                        generator.InitializeWriter();
+                        generator.SaveFile();
+                        dataCache.IsDebugMode = wasDebugMode;
+                        gl.Language = savedLanguage;
+                        if (!dataCache.IsDebugMode)
                         {
-                            tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                            jie.LabelTexts.Clear();
+                            generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                            dataCache.LabelTexts.Clear();
                         }
                     }
                 }
@@ -836,37 +836,37 @@ namespace QuanoTec.Sys.Core
 
         #region TableAndFormCode
 
-        private void ProcessSettingsWithFlag(string CultureTag, SystemDataCache jie, string moduleTypeTag, StringBuilder sbrMsg)
+        private void ProcessSettingsWithFlag(string CultureTag, SystemDataCache dataCache, string moduleTypeTag, StringBuilder sbrMsg)
         {
-            foreach (QuanoTec.Sys.Model.SysSetting sSys in jie.SettingList)
+            foreach (QuanoTec.Sys.Model.SysSetting sSys in dataCache.SettingList)
             {
                 // Unlike ProcessSettingsForLanguage, a setting must also pass GetVerified to be
                 // generated here.
                 if (MatchesFilter(sSys.GetDisplayName(), moduleTypeTag) && sSys.GetVerified())
                 {
-                    if (jie.GetLanguageSets().Count > 0)
+                    if (dataCache.GetLanguageSets().Count > 0)
                     {
-                        GenCode.GenCodeLanguageSet gl = jie.GetLanguageSets()[0];
-                        bool jieValue = jie.IsDebugMode;
-                        LanguageType ztm = gl.Language;
-                        jie.IsDebugMode = true;
+                        GenCode.GenCodeLanguageSet gl = dataCache.GetLanguageSets()[0];
+                        bool wasDebugMode = dataCache.IsDebugMode;
+                        LanguageType savedLanguage = gl.Language;
+                        dataCache.IsDebugMode = true;
                         gl.Language = LanguageType.ZmScript;
-                        SettingsFileWriter tht = new SettingsFileWriter();
-                        tht.SetPageDefinition(null);
-                        tht.SetAppName(sSys.GetDisplayName());
-                        tht.SetRootNamespaceName(sSys.GetEffectiveName());
-                        tht.SetLanguageSet(gl);
-                        tht.SetProjectContext(jie);
-                        tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                        tht.SetSubNamespace(jie.GetGlobalSettings().DefaultAppCodeName);
-                        tht.InitializeWriter();
-                        tht.SaveFile();
-                        jie.IsDebugMode = jieValue;
-                        gl.Language = ztm;
-                        if (!jie.IsDebugMode)
+                        SettingsFileWriter generator = new SettingsFileWriter();
+                        generator.SetPageDefinition(null);
+                        generator.SetAppName(sSys.GetDisplayName());
+                        generator.SetRootNamespaceName(sSys.GetEffectiveName());
+                        generator.SetLanguageSet(gl);
+                        generator.SetProjectContext(dataCache);
+                        generator.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
+                        generator.SetSubNamespace(dataCache.GetGlobalSettings().DefaultAppCodeName);
+                        generator.InitializeWriter();
+                        generator.SaveFile();
+                        dataCache.IsDebugMode = wasDebugMode;
+                        gl.Language = savedLanguage;
+                        if (!dataCache.IsDebugMode)
                         {
-                            tht.WriteLanguageFiles(jie.GetLanguageSets(), jie.LabelTexts);
-                            jie.LabelTexts.Clear();
+                            generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dataCache.LabelTexts);
+                            dataCache.LabelTexts.Clear();
                         }
                     }
                 }
@@ -877,47 +877,47 @@ namespace QuanoTec.Sys.Core
 
         #region Web_Api_VueProject
 
-        private void GenerateFromFile(string CultureTag, SystemDataCache jie, StringBuilder sbrMsg)
+        private void GenerateFromFile(string CultureTag, SystemDataCache dataCache, StringBuilder sbrMsg)
         {
             SheetCodeGenerator generator = new SheetCodeGenerator();
-            generator.SetProjectContext(jie);
+            generator.SetProjectContext(dataCache);
             generator.SetAppName(string.Empty);
             Dictionary<string, string> dicStr = new Dictionary<string, string>();
             // The template is read on every call. A missing file throws before any language file
             // is written.
             dicStr.Add(ca.TemplateKey, File.ReadAllText(ca.TemplateFilePath));
-            generator.WriteLanguageFiles(jie.GetLanguageSets(), dicStr);
+            generator.WriteLanguageFiles(dataCache.GetLanguageSets(), dicStr);
         }
 
         #endregion Web_Api_VueProject
 
-        private void ProcessTableSettings(string CultureTag, SystemDataCache jie, string moduleTypeTag, StringBuilder sbrMsg)
+        private void ProcessTableSettings(string CultureTag, SystemDataCache dataCache, string moduleTypeTag, StringBuilder sbrMsg)
         {
-            foreach (QuanoTec.Sys.Model.SysSetting sSys in jie.SettingList)
+            foreach (QuanoTec.Sys.Model.SysSetting sSys in dataCache.SettingList)
             {
                 // Here every language set gets its own writer, with no switch to ZmScript and no
                 // debug toggle.
                 if (sSys.GetActive() && sSys.GetVisible() && MatchesFilter(sSys.GetDisplayName(), moduleTypeTag))
                 {
-                    QuanoTec.Sys.Model.SysSetTable seme, semz, semv;
+                    QuanoTec.Sys.Model.SysSetTable mainSet, detailSet, combineSet;
                     // ResolveColumnTables throws when any of the three tables is missing, which
                     // stops the loop for all remaining settings.
-                    ResolveColumnTables(CultureTag, sSys, out seme, out semz, out semv, sbrMsg);
-                    foreach (GenCode.GenCodeLanguageSet gl in jie.GetLanguageSets())
+                    ResolveColumnTables(CultureTag, sSys, out mainSet, out detailSet, out combineSet, sbrMsg);
+                    foreach (GenCode.GenCodeLanguageSet gl in dataCache.GetLanguageSets())
                     {
-                        UiTranslationWriter tht = new UiTranslationWriter();
-                        tht.SetPageDefinition(null);
-                        tht.SetAppName(sSys.GetDisplayName());
-                        tht.SetRootNamespaceName(sSys.GetEffectiveName());
-                        tht.SetLanguageSet(gl);
-                        tht.SetProjectContext(jie);
-                        tht.SetBaseNamespace(jie.GetGlobalSettings().DefaultCategoryCodeName);
-                        tht.SetSubNamespace(jie.GetGlobalSettings().DefaultAppCodeName);
-                        tht.SetMainTable(seme);
-                        tht.SetDetailTable(semz);
-                        tht.SetLookupTable(semv);
-                        tht.InitializeWriter();
-                        tht.SaveFile();
+                        UiTranslationWriter generator = new UiTranslationWriter();
+                        generator.SetPageDefinition(null);
+                        generator.SetAppName(sSys.GetDisplayName());
+                        generator.SetRootNamespaceName(sSys.GetEffectiveName());
+                        generator.SetLanguageSet(gl);
+                        generator.SetProjectContext(dataCache);
+                        generator.SetBaseNamespace(dataCache.GetGlobalSettings().DefaultCategoryCodeName);
+                        generator.SetSubNamespace(dataCache.GetGlobalSettings().DefaultAppCodeName);
+                        generator.SetMainTable(mainSet);
+                        generator.SetDetailTable(detailSet);
+                        generator.SetLookupTable(combineSet);
+                        generator.InitializeWriter();
+                        generator.SaveFile();
                     }
                 }
             }
@@ -949,42 +949,42 @@ namespace QuanoTec.Sys.Core
             {
                 throw new Exception(ca.err_tablelist);
             }
-            QuanoTec.Sys.Model.SysSetTable seme = null, semz = null, semv = null;
+            QuanoTec.Sys.Model.SysSetTable mainSet = null, detailSet = null, combineSet = null;
             foreach (QuanoTec.Sys.Model.SysSetTable set in lstSet)
             {
                 // The branches are exclusive. If the main, detail and combine serial numbers are
                 // not three distinct values, only the first matching branch is filled and a later
-                // check below throws. For example, detail equal to main leaves semz null.
+                // check below throws. For example, detail equal to main leaves detailSet null.
                 if (set.SerialNo == parent)
                 {
-                    seme = set;
+                    mainSet = set;
                 }
                 else if (set.SerialNo == timestick)
                 {
-                    semz = set;
+                    detailSet = set;
                 }
                 else if (set.SerialNo == combine)
                 {
-                    semv = set;
+                    combineSet = set;
                 }
             }
-            if (seme == null)
+            if (mainSet == null)
             {
                 throw new Exception(ca.err_maintable);
             }
             // Each out value is assigned only after its check passes. A throw leaves the rest
             // unassigned, but the caller never sees them.
-            mainTable = seme;
-            if (semz == null)
+            mainTable = mainSet;
+            if (detailSet == null)
             {
                 throw new Exception(ca.err_detailtable);
             }
-            detailTable = semz;
-            if (semv == null)
+            detailTable = detailSet;
+            if (combineSet == null)
             {
                 throw new Exception(ca.err_combinetable);
             }
-            combineTable = semv;
+            combineTable = combineSet;
             return smn;
         }
 

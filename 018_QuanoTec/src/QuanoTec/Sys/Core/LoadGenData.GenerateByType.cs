@@ -739,11 +739,11 @@ namespace QuanoTec.Sys.Core
             return runImp.LabelTexts;
         }
 
-        internal SystemDataCache CreateContext(string cultureTag, GenUIType gtnh, string WebViewRouter, StringBuilder sbrMsg)
+        internal SystemDataCache CreateContext(string cultureTag, GenUIType uiType, string WebViewRouter, StringBuilder sbrMsg)
         {
             SystemDataCache runImp = new SystemDataCache();
 
-            this.InitializeContext(cultureTag, runImp, gtnh, sbrMsg);
+            this.InitializeContext(cultureTag, runImp, uiType, sbrMsg);
 
             runImp.SetAppVersion(WebViewRouter);
             // Each call replaces the context registered under NameSpaceContextKey with this one.
@@ -752,14 +752,14 @@ namespace QuanoTec.Sys.Core
             return runImp;
         }
 
-        private void InitializeContext(string cultureTag, SystemDataCache runImp, GenUIType gtnh, StringBuilder sbrMsg)
+        private void InitializeContext(string cultureTag, SystemDataCache runImp, GenUIType uiType, StringBuilder sbrMsg)
         {
             SysGlobal global = LoadGlobalCache(cultureTag, sbrMsg);
 
             List<GenCodeLanguageSet> codeGenList = new List<GenCodeLanguageSet>();
             List<GenCodeUILanguageSet> codeGenUiList = new List<GenCodeUILanguageSet>();
 
-            AddLanguageSets(codeGenList, codeGenUiList, gtnh);
+            AddLanguageSets(codeGenList, codeGenUiList, uiType);
 
             this.FillContext(runImp, cultureTag, global, codeGenList, codeGenUiList, sbrMsg);
 
@@ -767,7 +767,7 @@ namespace QuanoTec.Sys.Core
             // loads inside it run before these values change.
             global.Architecture = ArchitectureMode.ServiceMapperEntity;
 
-            runImp.UiType = gtnh;
+            runImp.UiType = uiType;
 
             runImp.IsDebugMode = true;
 
@@ -780,17 +780,17 @@ namespace QuanoTec.Sys.Core
         /// Only the UI target and language sets are swapped. Global settings, cached data and the
         /// namespace rule stay as they were.
         /// </summary>
-        internal void ResetContext(string cultureTag, SystemDataCache runImp, GenUIType gtnh, StringBuilder sbrMsg)
+        internal void ResetContext(string cultureTag, SystemDataCache runImp, GenUIType uiType, StringBuilder sbrMsg)
         {
             // Clear empties the dictionary in place. Any reference to LabelTexts returned earlier
             // sees it emptied too.
             runImp.LabelTexts.Clear();
-            runImp.UiType = gtnh;
+            runImp.UiType = uiType;
 
             List<GenCodeLanguageSet> codeGenList = new List<GenCodeLanguageSet>();
             List<GenCodeUILanguageSet> codeGenUiList = new List<GenCodeUILanguageSet>();
 
-            AddLanguageSets(codeGenList, codeGenUiList, gtnh);
+            AddLanguageSets(codeGenList, codeGenUiList, uiType);
 
             runImp.SetLanguageSets(codeGenList);
             runImp.SetLanguageSets(codeGenUiList);
@@ -802,9 +802,9 @@ namespace QuanoTec.Sys.Core
         /// Exactly one list receives one entry. Script, Html and Css get a WebVue UI set; every
         /// other target gets a code set, which is ZmScript for ZmCode and WinCSharp otherwise.
         /// </summary>
-        private static void AddLanguageSets(List<GenCodeLanguageSet> codeGenList, List<GenCodeUILanguageSet> codeGenUiList, GenUIType gtnh)
+        private static void AddLanguageSets(List<GenCodeLanguageSet> codeGenList, List<GenCodeUILanguageSet> codeGenUiList, GenUIType uiType)
         {
-            if (gtnh == GenUIType.Script || gtnh == GenUIType.Html || gtnh == GenUIType.Css)
+            if (uiType == GenUIType.Script || uiType == GenUIType.Html || uiType == GenUIType.Css)
             {
                 GenCodeUILanguageSet csUI = new GenCodeUILanguageSet();
                 csUI.TargetType = TransType.WebVue;
@@ -815,7 +815,7 @@ namespace QuanoTec.Sys.Core
             {
                 GenCodeLanguageSet cs = new GenCodeLanguageSet();
                 cs.Language = LanguageType.WinCSharp;
-                if (gtnh == GenUIType.ZmCode)
+                if (uiType == GenUIType.ZmCode)
                 {
                     cs.Language = LanguageType.ZmScript;
                 }
