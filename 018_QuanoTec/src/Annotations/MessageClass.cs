@@ -136,9 +136,9 @@ namespace Annotations
             // object. The exception is recorded on the existing message instead of creating a new
             // one. Like the other prototype setters, it returns the class function, not the
             // message.
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             Exception exception = GetException(arguments, 0);
-            mz.ReturnMsg.CurErrorException(exception);
+            msgObject.ReturnMsg.CurErrorException(exception);
             return this;
         }
 
@@ -149,8 +149,8 @@ namespace Annotations
         {
             // Static errorException creates a new message from the script error passed as the
             // first argument.
-            ZmReturnMsg zrm = ZmReturnMsg.ErrorException(GetException(arguments, 0));
-            return WrapMessage(zrm);
+            ZmReturnMsg returnMsg = ZmReturnMsg.ErrorException(GetException(arguments, 0));
+            return WrapMessage(returnMsg);
         }
 
         /// <summary>
@@ -170,34 +170,34 @@ namespace Annotations
         {
             // At least one argument is required. The content is the string conversion of the first
             // argument, so a number 5 becomes "5".
-            ZmReturnMsg zrm = ZmReturnMsg.ErrorMsg(arguments[0].ToStringValue());
-            return WrapMessage(zrm);
+            ZmReturnMsg returnMsg = ZmReturnMsg.ErrorMsg(arguments[0].ToStringValue());
+            return WrapMessage(returnMsg);
         }
 
         /// 方法：构建成功消息，可带消息内容。
         internal JsInstance ReturnOk(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ZmReturnMsg zrm = ZmReturnMsg.OkMsg();
+            ZmReturnMsg returnMsg = ZmReturnMsg.OkMsg();
             // With null or no arguments, the message keeps whatever content OkMsg() set. Only the
             // first argument is used, and any others are ignored.
             if (arguments != null && arguments.Length > 0)
-                zrm.MsgContent = arguments[0].ToStringValue();
-            return WrapMessage(zrm);
+                returnMsg.MsgContent = arguments[0].ToStringValue();
+            return WrapMessage(returnMsg);
         }
 
         /// 方法：构建完成消息。
         private JsInstance Fun_FinishMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
             // One argument is required, the same as for error and tips.
-            ZmReturnMsg zrm = ZmReturnMsg.FinishMsg(arguments[0].ToStringValue());
-            return WrapMessage(zrm);
+            ZmReturnMsg returnMsg = ZmReturnMsg.FinishMsg(arguments[0].ToStringValue());
+            return WrapMessage(returnMsg);
         }
 
         /// 方法：构建提示消息。
         private JsInstance Fun_TipsMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ZmReturnMsg zrm = ZmReturnMsg.TipsMsg(arguments[0].ToStringValue());
-            return WrapMessage(zrm);
+            ZmReturnMsg returnMsg = ZmReturnMsg.TipsMsg(arguments[0].ToStringValue());
+            return WrapMessage(returnMsg);
         }
 
 
@@ -376,52 +376,52 @@ namespace Annotations
         /// <summary>
         /// 公共方法，把消息包装为脚本消息对象。
         /// </summary>
-        internal ReturnMsgObject WrapMessage(ZmReturnMsg zrm)
+        internal ReturnMsgObject WrapMessage(ZmReturnMsg returnMsg)
         {
             // Every wrapped message gets the class prototype, so the accessors and methods defined
             // in Initialize apply to it.
-            ReturnMsgObject messages = new ReturnMsgObject(zrm, GetPrototype());
+            ReturnMsgObject messages = new ReturnMsgObject(returnMsg, GetPrototype());
             return messages;
         }
 
 
         #region 原型调用
 
-        private JsInstance Fun_GetStatus(ReturnMsgObject mz)
+        private JsInstance Fun_GetStatus(ReturnMsgObject msgObject)
         {
             // Getters return script strings built from the current field values.
-            return Global.StringClass.Create(mz.ReturnMsg.MsgStatus);
+            return Global.StringClass.Create(msgObject.ReturnMsg.MsgStatus);
         }
 
-        private JsInstance Fun_SetStatus(ReturnMsgObject mz, JsInstance[] arguments)
+        private JsInstance Fun_SetStatus(ReturnMsgObject msgObject, JsInstance[] arguments)
         {
             // Setters store the string conversion of the first argument, so assigning a number or
             // object stores its string form.
-            mz.ReturnMsg.MsgStatus = arguments[0].ToStringValue();
+            msgObject.ReturnMsg.MsgStatus = arguments[0].ToStringValue();
             return this;
         }
 
-        private JsInstance Fun_GetContent(ReturnMsgObject mz)
+        private JsInstance Fun_GetContent(ReturnMsgObject msgObject)
         {
-            return Global.StringClass.Create(mz.ReturnMsg.MsgContent);
+            return Global.StringClass.Create(msgObject.ReturnMsg.MsgContent);
         }
 
-        private JsInstance Fun_SetContent(ReturnMsgObject mz, JsInstance[] arguments)
+        private JsInstance Fun_SetContent(ReturnMsgObject msgObject, JsInstance[] arguments)
         {
-            mz.ReturnMsg.MsgContent = arguments[0].ToStringValue();
+            msgObject.ReturnMsg.MsgContent = arguments[0].ToStringValue();
             return this;
         }
 
-        private JsInstance Fun_GetData(ReturnMsgObject mz)
+        private JsInstance Fun_GetData(ReturnMsgObject msgObject)
         {
             // Data is exposed as a string in both directions. An object assigned to it is stored
             // only as its string conversion.
-            return Global.StringClass.Create(mz.ReturnMsg.OtherData);
+            return Global.StringClass.Create(msgObject.ReturnMsg.OtherData);
         }
 
-        private JsInstance Fun_SetData(ReturnMsgObject mz, JsInstance[] arguments)
+        private JsInstance Fun_SetData(ReturnMsgObject msgObject, JsInstance[] arguments)
         {
-            mz.ReturnMsg.OtherData = arguments[0].ToStringValue();
+            msgObject.ReturnMsg.OtherData = arguments[0].ToStringValue();
             return this;
         }
 
@@ -430,11 +430,11 @@ namespace Annotations
         /// </summary>
         public virtual JsInstance AppendContent2(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             string  msg = arguments[0].ToStringValue();
             // AppendContent returns the full content after the append, and that full content is
             // what the script receives.
-            string content = mz.ReturnMsg.AppendContent(msg);
+            string content = msgObject.ReturnMsg.AppendContent(msg);
 
             return Global.StringClass.Create(content);
         }
@@ -482,9 +482,9 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_SetOkMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg.SetOkMsg(msg);
+            msgObject.ReturnMsg.SetOkMsg(msg);
             return this;
         }
 
@@ -493,9 +493,9 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_SetErrorMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg.SetErrorMsg(msg);
+            msgObject.ReturnMsg.SetErrorMsg(msg);
             return this;
         }
 
@@ -504,9 +504,9 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_SetFinishMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg.SetFinishMsg(msg);
+            msgObject.ReturnMsg.SetFinishMsg(msg);
             return this;
         }
 
@@ -515,9 +515,9 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_SetTipsMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             string msg = arguments[0].ToStringValue();
-            mz.ReturnMsg.SetTipsMsg(msg);
+            msgObject.ReturnMsg.SetTipsMsg(msg);
             return this;
         }
 
@@ -527,9 +527,9 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_Copy(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ReturnMsgObject mz = instance as ReturnMsgObject;
+            ReturnMsgObject msgObject = instance as ReturnMsgObject;
             ReturnMsgObject mz2 = arguments[0] as ReturnMsgObject;
-            mz.ReturnMsg.copyStatusAndContent(mz2.ReturnMsg);
+            msgObject.ReturnMsg.copyStatusAndContent(mz2.ReturnMsg);
             return this;
         }
 
@@ -556,12 +556,12 @@ namespace Annotations
             ReturnMsgObject zm = CreateHashObject() as ReturnMsgObject;
             return zm;
         }
-        internal static ReturnMsgObject GetMessage(IGlobal global, ZmReturnMsg zrm)
+        internal static ReturnMsgObject GetMessage(IGlobal global, ZmReturnMsg returnMsg)
         {
             // The message class must already be registered in the global under ClassName for this
             // lookup to yield a MessageClass.
             MessageClass msgClass = (global.GetInstance(ClassName)) as MessageClass;
-            ReturnMsgObject instance = msgClass.WrapMessage(zrm);
+            ReturnMsgObject instance = msgClass.WrapMessage(returnMsg);
             return instance;
         }
         #endregion

@@ -6,13 +6,13 @@ namespace Constructors
 	using Bindings;
 	using com.jalvanix.ixritec.appcom.common.util;
 	internal partial class  CryptoConstructor:JsConstructor{ 
-	internal static string jrm;
+	internal static string ClassName;
 	internal override ClassNote GetClassNote(){
-			var c =  new ClassNote{ Name =jrm ,Type =jrm };
+			var c =  new ClassNote{ Name =ClassName ,Type =ClassName };
 			c.SetTypePackageUtil();
 			c.Note =Core2.ResourceKeys.bwxy();return c;}
 		internal  CryptoConstructor(IGlobal c):base(c){
-				SetFunctionName(jrm);
+				SetFunctionName(ClassName);
 				DefineFunctionProperty(Core2.ResourceKeys.bwxz(),c.FunctionClass.hfe<JsDictionaryObject>(CombineString),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwya(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()} }, ReturnNote = Core2.ResourceKeys.bwyc()}, PropertyAttributes.DontEnum);
 								DefineFunctionProperty(Core2.ResourceKeys.bwyd(),c.FunctionClass.hfe<JsDictionaryObject>(CombineStringPairAlt),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwye(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyf()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyg()} }, ReturnNote = Core2.ResourceKeys.bwyh()}, PropertyAttributes.DontEnum);
 								DefineFunctionProperty(Core2.ResourceKeys.bwyi(),c.FunctionClass.hfe<JsDictionaryObject>(CombineStringPair),  new MemberNote(){ Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bwyj(), Parameters=new System.Collections.Generic.List<ParameterNote>(){  new ParameterNote(){Name=Core2.ResourceKeys.ajvx(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyb()}, new ParameterNote(){Name=Core2.ResourceKeys.aknj(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bwyk()} }, ReturnNote = Core2.ResourceKeys.bwyl()}, PropertyAttributes.DontEnum);
@@ -98,10 +98,10 @@ namespace Constructors
 				return CreateInstance();
 		}
 		internal static CryptUtilObject GetInstance3(IGlobal c, CryptUtil e){
-				return (c.GetInstance(jrm) as CryptoConstructor).CreateInstanceFrom(e);
+				return (c.GetInstance(ClassName) as CryptoConstructor).CreateInstanceFrom(e);
 		}
 		static CryptoConstructor(){
-			jrm=Core2.ResourceKeys.bkrt();
+			ClassName=Core2.ResourceKeys.bkrt();
 		}
 	}
 }

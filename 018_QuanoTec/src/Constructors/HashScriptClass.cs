@@ -174,9 +174,9 @@ namespace Constructors {
         /// host.Result. Each argument is cast with `as`, so an argument of another type becomes
         /// null and throws when it is dereferenced.
         /// </summary>
-        internal virtual JsInstance AddEntry(JsDictionaryObject jd, JsInstance[] args)
+        internal virtual JsInstance AddEntry(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             ScriptHost host = args[0] as ScriptHost;
             QueryTableObject table = args[1] as QueryTableObject;
             QueryTableListObject tables = args[2] as QueryTableListObject;
@@ -184,7 +184,7 @@ namespace Constructors {
             PagerObject pager = args[4] as PagerObject;
             SorterListWrapper sorters = args[5] as SorterListWrapper;
             _this.GetDataService().QueryEntities(host.Result, table.Table, tables.TableList, conditions.ConditionList, pager.Pager, sorters.GetSorterList());
-            // Returns this constructor object, not jd.
+            // Returns this constructor object, not instance.
             return this;
         }
 
@@ -192,9 +192,9 @@ namespace Constructors {
         /// Works like AddEntry, but the query runs against the provider taken from args[0] instead
         /// of the service's own.
         /// </summary>
-        internal virtual JsInstance GetStringValue(JsDictionaryObject jd, JsInstance[] args)
+        internal virtual JsInstance GetStringValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             ScriptDataAccess access = args[0] as ScriptDataAccess;
             ScriptHost host = args[1] as ScriptHost;
             QueryTableObject table = args[2] as QueryTableObject;
@@ -210,9 +210,9 @@ namespace Constructors {
         /// Fills host.Result from a hash list using paging and sorting. AddKey does the same
         /// without them.
         /// </summary>
-        internal virtual JsInstance AddPair(JsDictionaryObject jd, JsInstance[] args)
+        internal virtual JsInstance AddPair(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             ScriptHost host = args[0] as ScriptHost;
             HashListObject list = args[1] as HashListObject;
             PagerObject pager = args[2] as PagerObject;
@@ -221,9 +221,9 @@ namespace Constructors {
             return this;
         }
 
-        internal virtual JsInstance AddKey(JsDictionaryObject jd, JsInstance[] args)
+        internal virtual JsInstance AddKey(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             ScriptHost host = args[0] as ScriptHost;
             HashListObject list = args[1] as HashListObject;
             _this.GetDataService().FillResult(host.Result, list.HashList());
@@ -233,9 +233,9 @@ namespace Constructors {
         /// <summary>
         /// Loads one hash by its string key and wraps it for script use.
         /// </summary>
-        internal virtual JsInstance FindHash(JsDictionaryObject jd, JsInstance[] args)
+        internal virtual JsInstance FindHash(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             string key = args[0].him();
             ZmHash hash = _this.GetDataService().LoadHashForKey(key);
             // The wrapper comes from the HashScriptClass in App.Caching, not from this class.
@@ -245,9 +245,9 @@ namespace Constructors {
         /// <summary>
         /// Saves a hash under a name. args[2] is turned into an int and passed on as the index.
         /// </summary>
-        internal JsInstance SetFieldValue(JsDictionaryObject jd, JsInstance[] args)
+        internal JsInstance SetFieldValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             string name = args[0].him();
             HashObject hashObj = args[1] as HashObject;
             int index = args[2].hii();
@@ -256,16 +256,16 @@ namespace Constructors {
         }
 
         /// <summary>
-        /// Resolves the script receiver to its wrapper. If jd is a ClassObject rather than the
+        /// Resolves the script receiver to its wrapper. If instance is a ClassObject rather than the
         /// wrapper itself, its fallback object is used. A receiver that is neither gives a null
         /// ClassObject and throws.
         /// </summary>
-        private ScriptObjectWrapper2 GetScriptObject(JsDictionaryObject jd)
+        private ScriptObjectWrapper2 GetScriptObject(JsDictionaryObject instance)
         {
-            var dataObj = jd as ScriptObjectWrapper2;
+            var dataObj = instance as ScriptObjectWrapper2;
             if (dataObj == null)
             {
-                dataObj = (jd as ClassObject).GetFallbackObject() as ScriptObjectWrapper2;
+                dataObj = (instance as ClassObject).GetFallbackObject() as ScriptObjectWrapper2;
             }
             return dataObj;
         }
@@ -307,9 +307,9 @@ namespace Constructors {
         /// <summary>
         /// Exposes the same resolved wrapper under its IDbProviderHolder interface.
         /// </summary>
-        public IDbProviderHolder GetHolder(JsDictionaryObject jd)
+        public IDbProviderHolder GetHolder(JsDictionaryObject instance)
         {
-            return GetScriptObject(jd);
+            return GetScriptObject(instance);
         }
 
         /// <summary>
@@ -322,39 +322,39 @@ namespace Constructors {
         /// Wraps the suffix as a script string. The setter below passes args[0] on after string
         /// conversion.
         /// </summary>
-        private JsInstance GetTableSuffixValue(JsDictionaryObject jd)
+        private JsInstance GetTableSuffixValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             return Global.StringClass.hly(_this.GetDataService().GetTableSuffix());
         }
 
-        private JsInstance SetTableSuffixValue(JsDictionaryObject jd, JsInstance[] args)
+        private JsInstance SetTableSuffixValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(jd).GetDataService().SetTableSuffix(args[0].him());
+            GetScriptObject(instance).GetDataService().SetTableSuffix(args[0].him());
             return this;
         }
 
-        private JsInstance GetTableNameValue(JsDictionaryObject jd)
+        private JsInstance GetTableNameValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             return Global.StringClass.hly(_this.GetDataService().GetTableName());
         }
 
-        private JsInstance SetTableNameValue(JsDictionaryObject jd, JsInstance[] args)
+        private JsInstance SetTableNameValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(jd).GetDataService().SetTableName(args[0].him());
+            GetScriptObject(instance).GetDataService().SetTableName(args[0].him());
             return this;
         }
 
-        private JsInstance GetKeyPrefixValue(JsDictionaryObject jd)
+        private JsInstance GetKeyPrefixValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(jd);
+            var _this = GetScriptObject(instance);
             return Global.StringClass.hly(_this.GetDataService().GetKeyPrefix());
         }
 
-        private JsInstance SetKeyPrefixValue(JsDictionaryObject jd, JsInstance[] args)
+        private JsInstance SetKeyPrefixValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(jd).GetDataService().SetKeyPrefix(args[0].him());
+            GetScriptObject(instance).GetDataService().SetKeyPrefix(args[0].him());
             return this;
         }
     }

@@ -29,7 +29,7 @@ namespace TalreLio
             zu.SetInstance(Constructors.MathConstructor2.ConstName, new Constructors.MathConstructor2(zu));
             zu.SetInstance(Constructors.ResultRecordConstructor.ClassName, new Constructors.ResultRecordConstructor(zu));
             zu.SetInstance(Constructors.MathConstructor.ClassName, new Constructors.MathConstructor(zu));
-            zu.SetInstance(Constructors.CryptoConstructor.jrm, new Constructors.CryptoConstructor(zu));
+            zu.SetInstance(Constructors.CryptoConstructor.ClassName, new Constructors.CryptoConstructor(zu));
             zu.SetInstance(Constructors.FileSystemConstructor.FunctionName, new Constructors.FileSystemConstructor(zu));
             zu.SetInstance(Constructors.ByteArrayConstructor2.ClassName, new Constructors.ByteArrayConstructor2(zu));
             zu.SetInstance(Constructors.ObjectConstructor.ConstName, new Constructors.ObjectConstructor(zu));
