@@ -21,14 +21,14 @@ public int? Offset() { return offset; } public void Offset(int? c) { offset = c;
 public string Unit() { return unit; } public void Unit(string c) { unit = c; } private string unit;
 
 
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
-Width(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.WidthKey()));
-Label(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.LabelKey()));
-Height(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.HeightKey()));
-Offset(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.OffsetKey()));
-Unit(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.UnitKey()));
+base.LoadBindingsJson(json, wrapper);
+Width(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.WidthKey()));
+Label(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.LabelKey()));
+Height(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.HeightKey()));
+Offset(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.OffsetKey()));
+Unit(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.UnitKey()));
 }
 
 
@@ -36,14 +36,14 @@ Unit(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.UnitKey()));
 /// These keys mirror LoadBindingsJson one for one. A key added to one method must also be added to
 /// the other.
 /// </summary>
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalInt(tu, this.Width(), tw, Core2.ResourceKeys.WidthKey());
-JsonHelper2.AddOptionalString(tu, this.Label(), tw, Core2.ResourceKeys.LabelKey());
-JsonHelper2.AddOptionalInt(tu, this.Height(), tw, Core2.ResourceKeys.HeightKey());
-JsonHelper2.AddOptionalInt(tu, this.Offset(), tw, Core2.ResourceKeys.OffsetKey());
-JsonHelper2.AddOptionalString(tu, this.Unit(), tw, Core2.ResourceKeys.UnitKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalInt(wrapper, this.Width(), json, Core2.ResourceKeys.WidthKey());
+JsonHelper2.AddOptionalString(wrapper, this.Label(), json, Core2.ResourceKeys.LabelKey());
+JsonHelper2.AddOptionalInt(wrapper, this.Height(), json, Core2.ResourceKeys.HeightKey());
+JsonHelper2.AddOptionalInt(wrapper, this.Offset(), json, Core2.ResourceKeys.OffsetKey());
+JsonHelper2.AddOptionalString(wrapper, this.Unit(), json, Core2.ResourceKeys.UnitKey());
 }
 
 }

@@ -16,24 +16,24 @@ public int? Radius() { return radius; } public void Radius(int? c) { radius = c;
 
 public TooltipAttr TooltipStyle() { return tooltipStyle; } public void TooltipStyle(TooltipAttr c) { tooltipStyle = c; } private TooltipAttr tooltipStyle;
 
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
-ShowLabel(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.ShowKey()));
-Radius(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.RadiusKey()));
-TooltipStyle(JsonHelper2.GetOptionalAttr<TooltipAttr>(tu, tw, Core2.ResourceKeys.TooltipStyleKey()));
+base.LoadBindingsJson(json, wrapper);
+ShowLabel(JsonHelper2.GetOptionalBool(wrapper, json, Core2.ResourceKeys.ShowKey()));
+Radius(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.RadiusKey()));
+TooltipStyle(JsonHelper2.GetOptionalAttr<TooltipAttr>(wrapper, json, Core2.ResourceKeys.TooltipStyleKey()));
 }
 
 
 /// <summary>
 /// Writes the same three keys that LoadBindingsJson reads, in the same order.
 /// </summary>
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalBool(tu, this.ShowLabel(), tw, Core2.ResourceKeys.ShowKey());
-JsonHelper2.AddOptionalInt(tu, this.Radius(), tw, Core2.ResourceKeys.RadiusKey());
-JsonHelper2.AddAttr(tu, this.TooltipStyle(), tw, Core2.ResourceKeys.TooltipStyleKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalBool(wrapper, this.ShowLabel(), json, Core2.ResourceKeys.ShowKey());
+JsonHelper2.AddOptionalInt(wrapper, this.Radius(), json, Core2.ResourceKeys.RadiusKey());
+JsonHelper2.AddAttr(wrapper, this.TooltipStyle(), json, Core2.ResourceKeys.TooltipStyleKey());
 }
 
 }

@@ -31,17 +31,17 @@ public string Format() { return format; } public void Format(string c) { format 
 /// Base bindings load first, then each option under its own key. Load and Save must use the same
 /// key for each option, or the value is lost on a round trip.
 /// </summary>
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
-MinValue(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.MinValueKey()));
-MaxValue(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.MaxValueKey()));
-StepSize(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.StepSizeKey()));
-Precision(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.PrecisionKey()));
-Enabled(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.EnabledKey()));
-Title(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.TitleKey()));
-Caption(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.CaptionKey()));
-Format(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.FormatKey()));
+base.LoadBindingsJson(json, wrapper);
+MinValue(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.MinValueKey()));
+MaxValue(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.MaxValueKey()));
+StepSize(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.StepSizeKey()));
+Precision(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.PrecisionKey()));
+Enabled(JsonHelper2.GetOptionalBool(wrapper, json, Core2.ResourceKeys.EnabledKey()));
+Title(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.TitleKey()));
+Caption(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.CaptionKey()));
+Format(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.FormatKey()));
 }
 
 
@@ -49,17 +49,17 @@ Format(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.FormatKey()));
 /// Writes in the same order that LoadBindingsJson reads. JObject keeps insertion order, so this
 /// order becomes the key order in the saved JSON.
 /// </summary>
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalInt(tu, this.MinValue(), tw, Core2.ResourceKeys.MinValueKey());
-JsonHelper2.AddOptionalInt(tu, this.MaxValue(), tw, Core2.ResourceKeys.MaxValueKey());
-JsonHelper2.AddOptionalInt(tu, this.StepSize(), tw, Core2.ResourceKeys.StepSizeKey());
-JsonHelper2.AddOptionalInt(tu, this.Precision(), tw, Core2.ResourceKeys.PrecisionKey());
-JsonHelper2.AddOptionalBool(tu, this.Enabled(), tw, Core2.ResourceKeys.EnabledKey());
-JsonHelper2.AddOptionalString(tu, this.Title(), tw, Core2.ResourceKeys.TitleKey());
-JsonHelper2.AddOptionalString(tu, this.Caption(), tw, Core2.ResourceKeys.CaptionKey());
-JsonHelper2.AddOptionalString(tu, this.Format(), tw, Core2.ResourceKeys.FormatKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalInt(wrapper, this.MinValue(), json, Core2.ResourceKeys.MinValueKey());
+JsonHelper2.AddOptionalInt(wrapper, this.MaxValue(), json, Core2.ResourceKeys.MaxValueKey());
+JsonHelper2.AddOptionalInt(wrapper, this.StepSize(), json, Core2.ResourceKeys.StepSizeKey());
+JsonHelper2.AddOptionalInt(wrapper, this.Precision(), json, Core2.ResourceKeys.PrecisionKey());
+JsonHelper2.AddOptionalBool(wrapper, this.Enabled(), json, Core2.ResourceKeys.EnabledKey());
+JsonHelper2.AddOptionalString(wrapper, this.Title(), json, Core2.ResourceKeys.TitleKey());
+JsonHelper2.AddOptionalString(wrapper, this.Caption(), json, Core2.ResourceKeys.CaptionKey());
+JsonHelper2.AddOptionalString(wrapper, this.Format(), json, Core2.ResourceKeys.FormatKey());
 }
 
 }

@@ -14,21 +14,21 @@ public string Color() { return color; } public void Color(string c) { color = c;
 public string BorderColor() { return borderColor; } public void BorderColor(string c) { borderColor = c; } private string borderColor;
 
 
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
+base.LoadBindingsJson(json, wrapper);
 // Color is stored under UnitKey. SaveBindingsJson writes the same key, so both must change
 // together.
-Color(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.UnitKey()));
-BorderColor(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.BorderColorKey()));
+Color(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.UnitKey()));
+BorderColor(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.BorderColorKey()));
 }
 
 
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalString(tu, this.Color(), tw, Core2.ResourceKeys.UnitKey());
-JsonHelper2.AddOptionalString(tu, this.BorderColor(), tw, Core2.ResourceKeys.BorderColorKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalString(wrapper, this.Color(), json, Core2.ResourceKeys.UnitKey());
+JsonHelper2.AddOptionalString(wrapper, this.BorderColor(), json, Core2.ResourceKeys.BorderColorKey());
 }
 
 }

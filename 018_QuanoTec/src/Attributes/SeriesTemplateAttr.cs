@@ -25,35 +25,35 @@ public string Shape() { return shape; } public void Shape(string c) { shape = c;
 
 public ToolTipAttr Series() { return series; } public void Series(ToolTipAttr c) { series = c; } private ToolTipAttr series;
 
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
-Name(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.NameKey()));
+base.LoadBindingsJson(json, wrapper);
+Name(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.NameKey()));
 // Description is stored under TitleKey, Smooth under ShowKey, and Icon and Shape under MinValueKey
 // and MaxValueKey. Changing those constants moves these fields as well, and existing JSON would no
 // longer load them.
-Description(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.TitleKey()));
-Symbol(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.SymbolKey()));
-Smooth(JsonHelper2.GetOptionalBool(tu, tw, Core2.ResourceKeys.ShowKey()));
-Icon(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.MinValueKey()));
-Shape(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.MaxValueKey()));
-Series(JsonHelper2.GetOptionalAttr<ToolTipAttr>(tu, tw, Core2.ResourceKeys.SeriesKey()));
+Description(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.TitleKey()));
+Symbol(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.SymbolKey()));
+Smooth(JsonHelper2.GetOptionalBool(wrapper, json, Core2.ResourceKeys.ShowKey()));
+Icon(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.MinValueKey()));
+Shape(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.MaxValueKey()));
+Series(JsonHelper2.GetOptionalAttr<ToolTipAttr>(wrapper, json, Core2.ResourceKeys.SeriesKey()));
 // Replaces the initial empty list with the list read from JSON.
-tags = JsonHelper2.GetStringList(tu, tw, Core2.ResourceKeys.TagsKey());
+tags = JsonHelper2.GetStringList(wrapper, json, Core2.ResourceKeys.TagsKey());
 }
 
 
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalString(tu, this.Name(), tw, Core2.ResourceKeys.NameKey());
-JsonHelper2.AddOptionalString(tu, this.Description(), tw, Core2.ResourceKeys.TitleKey());
-JsonHelper2.AddOptionalString(tu, this.Symbol(), tw, Core2.ResourceKeys.SymbolKey());
-JsonHelper2.AddOptionalBool(tu, this.Smooth(), tw, Core2.ResourceKeys.ShowKey());
-JsonHelper2.AddOptionalString(tu, this.Icon(), tw, Core2.ResourceKeys.MinValueKey());
-JsonHelper2.AddOptionalString(tu, this.Shape(), tw, Core2.ResourceKeys.MaxValueKey());
-JsonHelper2.AddAttr(tu, this.Series(), tw, Core2.ResourceKeys.SeriesKey());
-JsonHelper2.AddNonEmptyList(tu, this.tags, tw, Core2.ResourceKeys.TagsKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalString(wrapper, this.Name(), json, Core2.ResourceKeys.NameKey());
+JsonHelper2.AddOptionalString(wrapper, this.Description(), json, Core2.ResourceKeys.TitleKey());
+JsonHelper2.AddOptionalString(wrapper, this.Symbol(), json, Core2.ResourceKeys.SymbolKey());
+JsonHelper2.AddOptionalBool(wrapper, this.Smooth(), json, Core2.ResourceKeys.ShowKey());
+JsonHelper2.AddOptionalString(wrapper, this.Icon(), json, Core2.ResourceKeys.MinValueKey());
+JsonHelper2.AddOptionalString(wrapper, this.Shape(), json, Core2.ResourceKeys.MaxValueKey());
+JsonHelper2.AddAttr(wrapper, this.Series(), json, Core2.ResourceKeys.SeriesKey());
+JsonHelper2.AddNonEmptyList(wrapper, this.tags, json, Core2.ResourceKeys.TagsKey());
 }
 
 /// <summary>

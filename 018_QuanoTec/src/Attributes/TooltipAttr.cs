@@ -19,25 +19,25 @@ public string Position() { return position; } public void Position(string c) { p
 public int? Delay() { return delay; } public void Delay(int? c) { delay = c; } private int? delay;
 
 
-internal override void LoadBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.LoadBindingsJson(tw, tu);
-Width(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.TooltipWidthKey()));
-Format(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.FormatterKey()));
+base.LoadBindingsJson(json, wrapper);
+Width(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.TooltipWidthKey()));
+Format(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.FormatterKey()));
 // Position is kept under UnitKey and Delay under OffsetKey, the keys AxisLayoutAttr uses for Unit
 // and Offset. SaveBindingsJson must keep the same pairing.
-Position(JsonHelper2.GetNullableString(tu, tw, Core2.ResourceKeys.UnitKey()));
-Delay(JsonHelper2.GetOptionalInt(tu, tw, Core2.ResourceKeys.OffsetKey()));
+Position(JsonHelper2.GetNullableString(wrapper, json, Core2.ResourceKeys.UnitKey()));
+Delay(JsonHelper2.GetOptionalInt(wrapper, json, Core2.ResourceKeys.OffsetKey()));
 }
 
 
-internal override void SaveBindingsJson(JObject tw, PreCompileWrapper tu)
+internal override void SaveBindingsJson(JObject json, PreCompileWrapper wrapper)
 {
-base.SaveBindingsJson(tw, tu);
-JsonHelper2.AddOptionalInt(tu, this.Width(), tw, Core2.ResourceKeys.TooltipWidthKey());
-JsonHelper2.AddOptionalString(tu, this.Format(), tw, Core2.ResourceKeys.FormatterKey());
-JsonHelper2.AddOptionalString(tu, this.Position(), tw, Core2.ResourceKeys.UnitKey());
-JsonHelper2.AddOptionalInt(tu, this.Delay(), tw, Core2.ResourceKeys.OffsetKey());
+base.SaveBindingsJson(json, wrapper);
+JsonHelper2.AddOptionalInt(wrapper, this.Width(), json, Core2.ResourceKeys.TooltipWidthKey());
+JsonHelper2.AddOptionalString(wrapper, this.Format(), json, Core2.ResourceKeys.FormatterKey());
+JsonHelper2.AddOptionalString(wrapper, this.Position(), json, Core2.ResourceKeys.UnitKey());
+JsonHelper2.AddOptionalInt(wrapper, this.Delay(), json, Core2.ResourceKeys.OffsetKey());
 }
 
 }
