@@ -355,20 +355,20 @@ JsInstance
 ReturnSelf(
 ZmScript.
 Native.
-JsDictionaryObject f,ZmScript.Native.JsInstance[] hhc){return this;}internal
+JsDictionaryObject f,ZmScript.Native.JsInstance[] args){return this;}internal
  virtual
 ZmScript.Native.
 JsInstance
 GetStringValue(
 ZmScript.Native.
-JsDictionaryObject f,ZmScript.Native.JsInstance[] hhc){new
+JsDictionaryObject f,ZmScript.Native.JsInstance[] args){new
 QuanoTec.
 Sys.Formula
 .ZmModelList<
 object
 >();return this;}internal virtual ZmScript.Native.JsInstance CreateListInstance(ZmScript.Native.
 JsDictionaryObject f,ZmScript
-.Native.JsInstance[] hhc)
+.Native.JsInstance[] args)
 {QuanoTec.Sys.Formula
 .ZmModelList<
 object
@@ -378,7 +378,7 @@ GetPrototype());
  override
 ZmScript.Native.
 JsObject Construct(ZmScript.Native.JsInstance[]
- hhc,ZmScript
+ args,ZmScript
 .Expressions.MemType[] hhd,
 ZmScript.Expressions.IZmScriptVisitor
  hhe){var
@@ -397,53 +397,53 @@ ConnectorClass)
  ch){return Global.StringClass.hly(ch.GetConnector().ClientId);}private
  ZmScript.Native.
 JsInstance SetClientId(App.Wrappers.ConnectorBase2 ch,
-ZmScript.Native.JsInstance[] hhc){ch.
+ZmScript.Native.JsInstance[] args){ch.
 GetConnector()
-.ClientId=hhc[0].him();return this;}private
+.ClientId=args[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetClientSecret(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().ClientSecret);}private ZmScript.Native.
 JsInstance SetClientSecret(App.Wrappers.ConnectorBase2 ch,
-ZmScript.Native.JsInstance[] hhc){ch.
+ZmScript.Native.JsInstance[] args){ch.
 GetConnector()
-.ClientSecret=hhc[0].him();return this;}private
+.ClientSecret=args[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetBaseUrl(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().BaseUrl);}private ZmScript.Native.
 JsInstance SetBaseUrl(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
 JsInstance
-[] hhc){ch.
+[] args){ch.
 GetConnector()
-.BaseUrl=hhc[0].him();return this;}private
+.BaseUrl=args[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetModelName(App.Wrappers.ConnectorBase2
  ch){
 // Values are read through GetConnector() on every access and nothing is cached in the wrapper.
-// SetModelName below, like every setter here, reads hhc[0] without a length check, so calling it
+// SetModelName below, like every setter here, reads args[0] without a length check, so calling it
 // with no argument throws IndexOutOfRangeException.
 return Global.StringClass.hly(ch.GetConnector().ModelName);}private
  ZmScript.Native.
 JsInstance SetModelName(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
 JsInstance
-[] hhc){ch.
+[] args){ch.
 GetConnector()
-.ModelName=hhc[0].him();return this;}private
+.ModelName=args[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetConnectorName(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().ConnectorName);}private
  ZmScript.Native.
 JsInstance SetConnectorName(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
-[] hhc){ch.
+[] args){ch.
 GetConnector()
-.ConnectorName=hhc[0].him();return this;}private
+.ConnectorName=args[0].him();return this;}private
  ZmScript.Native.
 JsInstance GetSubKey(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().SubKey);}private ZmScript.Native.
 JsInstance SetSubKey(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
-[] hhc){ch.
+[] args){ch.
 GetConnector()
-.SubKey=hhc[0].him();return this;}}}
+.SubKey=args[0].him();return this;}}}
