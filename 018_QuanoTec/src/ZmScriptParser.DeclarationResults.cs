@@ -13,7 +13,7 @@ public partial class ZmScriptParser {
     }
     sealed class FormalParameterListReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {
         public List<DallaRen.Expressions.FormalParameter> result;
-        public List<DallaRen.Expressions.FormalParameter> els { get { return result; } }
+        public List<DallaRen.Expressions.FormalParameter> Parameters { get { return result; } }
         public FormalParameterListReturn(ZmScriptParser c) { }
     }
     sealed class FunctionBodyReturn : AstParserRuleReturnScope<object,Antlr.Runtime.IToken> {

@@ -186,7 +186,7 @@ public partial class ZmScriptParser : Parser {
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, formalParameters9.Tree);
 
 			// Parameters are appended in declaration order after the name is set.
-			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters9.els);
+			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters9.Parameters);
 
 			}
 
@@ -501,7 +501,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, formalParameters22.Tree);
 
-			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters22.els);
+			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters22.Parameters);
 
 			}
 
@@ -599,7 +599,7 @@ public partial class ZmScriptParser : Parser {
 			PushFollow(ZmScriptParser.FollowSets.FollowSet458);
 			// At least one declarator is required. Further declarators must each be preceded by a
 			// comma.
-			variableDeclarator26 = egd();
+			variableDeclarator26 = ParseFieldDeclarator();
 			PopFollow();
 			if (state.failed) 
 			{
@@ -610,7 +610,7 @@ public partial class ZmScriptParser : Parser {
 
 			// Every declarator in one field statement receives the same declared type. With "T a,
 			// b = 1;" both a and b are given T's memType and appended to huk in source order.
-			if ( (state.backtracking==0) ) { variableDeclarator26.ekr.ibo( type25.memType ); field.huk.Add(variableDeclarator26.ekr); }
+			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.ibo( type25.memType ); field.huk.Add(variableDeclarator26.Declarator); }
 
 			while (true)
 			{
@@ -637,7 +637,7 @@ public partial class ZmScriptParser : Parser {
 				}
 
 				PushFollow(ZmScriptParser.FollowSets.FollowSet460);
-				variableDeclarator28 = egd();
+				variableDeclarator28 = ParseFieldDeclarator();
 				PopFollow();
 				if (state.failed) 
 				{
@@ -646,7 +646,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator28.Tree);
 
-				if ( (state.backtracking==0) ) { variableDeclarator28.ekr.ibo( type25.memType ); field.huk.Add(variableDeclarator28.ekr); }
+				if ( (state.backtracking==0) ) { variableDeclarator28.Declarator.ibo( type25.memType ); field.huk.Add(variableDeclarator28.Declarator); }
 			}
 
 			SEMIC29 = (IToken)Match(input,SEMIC,ZmScriptParser.FollowSets.FollowSet461); 

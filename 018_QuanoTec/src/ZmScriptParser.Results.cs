@@ -28,7 +28,6 @@ public partial class ZmScriptParser
     {
         public DallaRen.Expressions.Annotation Annotation;
         public System.Collections.Generic.List<DallaRen.Expressions.Expression> Items;
-        public DallaRen.Expressions.Annotation ann { get { return Annotation; } }
         public AnnotationResult(ZmScriptParser parser) { }
     }
 

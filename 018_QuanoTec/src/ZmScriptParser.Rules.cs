@@ -31,7 +31,6 @@ public partial class ZmScriptParser
 	sealed class ForInitResult : AstParserRuleReturnScope<object, IToken>
 	{
 		public VariableDeclarationStatement Declarator;
-		public VariableDeclarationStatement ekr { get { return Declarator; } }
 		public VariableDeclarationStatement InitStatement { get { return Declarator; } }
 	}
 
@@ -432,7 +431,7 @@ public partial class ZmScriptParser
 		return retval;
 	}
 
-	private ForInitResult egd() { return ParseVariableDeclarator(); }
+	private ForInitResult ParseFieldDeclarator() { return ParseVariableDeclarator(); }
 
 	/// <summary>forInit: the variable of a for header, a declarator.</summary>
 	private ForInitResult ParseForInit() { return ParseVariableDeclarator(); }

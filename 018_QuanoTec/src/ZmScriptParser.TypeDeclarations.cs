@@ -870,7 +870,7 @@ public partial class ZmScriptParser : Parser
 						{
 						  	// Annotations are appended in the order they appear. Duplicates are
 						  	// not merged.
-						  	m.Annotations.Add(((ZmScriptParser.AnnotationResult)f5).ann);
+						  	m.Annotations.Add(((ZmScriptParser.AnnotationResult)f5).Annotation);
 						}
 
 						}
