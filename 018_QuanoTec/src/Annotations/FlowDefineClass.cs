@@ -148,7 +148,7 @@ namespace Annotations
         /// </summary>
         private JsInstance SetSno(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().Sno = values[0].him();
+            wrapper.GetFlowDefine().Sno = values[0].ToStringValue();
             return this;
         }
 
@@ -210,7 +210,7 @@ namespace Annotations
 
         private JsInstance SetName(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().Name = values[0].him();
+            wrapper.GetFlowDefine().Name = values[0].ToStringValue();
             return this;
         }
 
@@ -221,7 +221,7 @@ namespace Annotations
 
         private JsInstance SetRemark(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().Remark = values[0].him();
+            wrapper.GetFlowDefine().Remark = values[0].ToStringValue();
             return this;
         }
 
@@ -232,7 +232,7 @@ namespace Annotations
 
         private JsInstance SetDefaultFormSno(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().DefaultFormSno = values[0].him();
+            wrapper.GetFlowDefine().DefaultFormSno = values[0].ToStringValue();
             return this;
         }
 
@@ -245,7 +245,7 @@ namespace Annotations
 
         private JsInstance SetLevelType(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().LevelType = values[0].hii();
+            wrapper.GetFlowDefine().LevelType = values[0].ToInt32();
             return this;
         }
 
@@ -256,7 +256,7 @@ namespace Annotations
 
         private JsInstance SetCancelEnable(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().CancelEnable = values[0].hii();
+            wrapper.GetFlowDefine().CancelEnable = values[0].ToInt32();
             return this;
         }
 
@@ -267,7 +267,7 @@ namespace Annotations
 
         private JsInstance SetSupportAttach(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().SupportAttach = values[0].hii();
+            wrapper.GetFlowDefine().SupportAttach = values[0].ToInt32();
             return this;
         }
 
@@ -278,7 +278,7 @@ namespace Annotations
 
         private JsInstance SetSupportImage(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().SupportImage = values[0].hii();
+            wrapper.GetFlowDefine().SupportImage = values[0].ToInt32();
             return this;
         }
 
@@ -289,7 +289,7 @@ namespace Annotations
 
         private JsInstance SetCusField(FlowDefineWrapper wrapper, JsInstance[] values)
         {
-            wrapper.GetFlowDefine().CusField = values[0].him();
+            wrapper.GetFlowDefine().CusField = values[0].ToStringValue();
             return this;
         }
 

@@ -86,7 +86,7 @@ namespace Annotations
         /// </summary>
         JsInstance SetSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().Sno = args[0].him();
+            wrapper.GetModel().Sno = args[0].ToStringValue();
             return this;
         }
         JsInstance GetSno(FlowDefineLineWrapper wrapper)
@@ -142,7 +142,7 @@ namespace Annotations
         }
         JsInstance SetName(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().Name = args[0].him();
+            wrapper.GetModel().Name = args[0].ToStringValue();
             return this;
         }
         JsInstance GetDefineSno(FlowDefineLineWrapper wrapper)
@@ -151,7 +151,7 @@ namespace Annotations
         }
         JsInstance SetDefineSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().DefineSno = args[0].him();
+            wrapper.GetModel().DefineSno = args[0].ToStringValue();
             return this;
         }
         JsInstance GetFmDeStepSno(FlowDefineLineWrapper wrapper)
@@ -160,7 +160,7 @@ namespace Annotations
         }
         JsInstance SetFmDeStepSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().FmDeStepSno = args[0].him();
+            wrapper.GetModel().FmDeStepSno = args[0].ToStringValue();
             return this;
         }
         JsInstance GetToDeStepSno(FlowDefineLineWrapper wrapper)
@@ -169,7 +169,7 @@ namespace Annotations
         }
         JsInstance SetToDeStepSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().ToDeStepSno = args[0].him();
+            wrapper.GetModel().ToDeStepSno = args[0].ToStringValue();
             return this;
         }
         JsInstance GetFromPort(FlowDefineLineWrapper wrapper)
@@ -178,7 +178,7 @@ namespace Annotations
         }
         JsInstance SetFromPort(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().FromPort = args[0].him();
+            wrapper.GetModel().FromPort = args[0].ToStringValue();
             return this;
         }
         JsInstance GetToPort(FlowDefineLineWrapper wrapper)
@@ -187,7 +187,7 @@ namespace Annotations
         }
         JsInstance SetToPort(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().ToPort = args[0].him();
+            wrapper.GetModel().ToPort = args[0].ToStringValue();
             return this;
         }
         JsInstance GetCusField(FlowDefineLineWrapper wrapper)
@@ -196,7 +196,7 @@ namespace Annotations
         }
         JsInstance SetCusField(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
-            wrapper.GetModel().CusField = args[0].him();
+            wrapper.GetModel().CusField = args[0].ToStringValue();
             return this;
         }
     }

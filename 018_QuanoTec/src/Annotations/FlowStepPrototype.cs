@@ -128,7 +128,7 @@ namespace Annotations
         /// </summary>
         JsInstance SetSno(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Sno = args[0].him();
+            step.GetModel().Sno = args[0].ToStringValue();
             return this;
         }
 
@@ -195,7 +195,7 @@ namespace Annotations
 
         JsInstance SetName(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Name = args[0].him();
+            step.GetModel().Name = args[0].ToStringValue();
             return this;
         }
 
@@ -206,7 +206,7 @@ namespace Annotations
 
         JsInstance SetRemark(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Remark = args[0].him();
+            step.GetModel().Remark = args[0].ToStringValue();
             return this;
         }
 
@@ -217,7 +217,7 @@ namespace Annotations
 
         JsInstance SetFormSno(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().FormSno = args[0].him();
+            step.GetModel().FormSno = args[0].ToStringValue();
             return this;
         }
 
@@ -234,7 +234,7 @@ namespace Annotations
         {
             // Converts the script value to an integer before storing it. Range checks are not
             // applied here, so any integer the conversion yields is accepted.
-            step.GetModel().ActorType = args[0].hii();
+            step.GetModel().ActorType = args[0].ToInt32();
             return this;
         }
 
@@ -245,7 +245,7 @@ namespace Annotations
 
         JsInstance SetRoleJoinModel(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().RoleJoinModel = args[0].hii();
+            step.GetModel().RoleJoinModel = args[0].ToInt32();
             return this;
         }
 
@@ -256,7 +256,7 @@ namespace Annotations
 
         JsInstance SetCancelEnable(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().CancelEnable = args[0].hii();
+            step.GetModel().CancelEnable = args[0].ToInt32();
             return this;
         }
 
@@ -270,7 +270,7 @@ namespace Annotations
 
         JsInstance SetPx(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Px = args[0].hii();
+            step.GetModel().Px = args[0].ToInt32();
             return this;
         }
 
@@ -281,7 +281,7 @@ namespace Annotations
 
         JsInstance SetPy(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Py = args[0].hii();
+            step.GetModel().Py = args[0].ToInt32();
             return this;
         }
 
@@ -292,7 +292,7 @@ namespace Annotations
 
         JsInstance SetDefineSno(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().DefineSno = args[0].him();
+            step.GetModel().DefineSno = args[0].ToStringValue();
             return this;
         }
 
@@ -303,7 +303,7 @@ namespace Annotations
 
         JsInstance SetActorSno(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().ActorSno = args[0].him();
+            step.GetModel().ActorSno = args[0].ToStringValue();
             return this;
         }
 
@@ -314,7 +314,7 @@ namespace Annotations
 
         JsInstance SetTag(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().Tag = args[0].him();
+            step.GetModel().Tag = args[0].ToStringValue();
             return this;
         }
 
@@ -325,7 +325,7 @@ namespace Annotations
 
         JsInstance SetCusField(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().CusField = args[0].him();
+            step.GetModel().CusField = args[0].ToStringValue();
             return this;
         }
 
@@ -336,7 +336,7 @@ namespace Annotations
 
         JsInstance SetActorField(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().ActorField = args[0].him();
+            step.GetModel().ActorField = args[0].ToStringValue();
             return this;
         }
 
@@ -347,7 +347,7 @@ namespace Annotations
 
         JsInstance SetActorLevel(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().ActorLevel = args[0].hii();
+            step.GetModel().ActorLevel = args[0].ToInt32();
             return this;
         }
 
@@ -362,7 +362,7 @@ namespace Annotations
 
         JsInstance SetApproverNull(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().ApproverNull = args[0].hii();
+            step.GetModel().ApproverNull = args[0].ToInt32();
             return this;
         }
 
@@ -373,7 +373,7 @@ namespace Annotations
 
         JsInstance SetNeedActor(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().NeedActor = args[0].hii();
+            step.GetModel().NeedActor = args[0].ToInt32();
             return this;
         }
 
@@ -384,7 +384,7 @@ namespace Annotations
 
         JsInstance SetIsJump(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsJump = args[0].hii();
+            step.GetModel().IsJump = args[0].ToInt32();
             return this;
         }
 
@@ -395,7 +395,7 @@ namespace Annotations
 
         JsInstance SetIsEndorse(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsEndorse = args[0].hii();
+            step.GetModel().IsEndorse = args[0].ToInt32();
             return this;
         }
 
@@ -406,7 +406,7 @@ namespace Annotations
 
         JsInstance SetIsReject(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsReject = args[0].hii();
+            step.GetModel().IsReject = args[0].ToInt32();
             return this;
         }
 
@@ -417,7 +417,7 @@ namespace Annotations
 
         JsInstance SetIsTransfer(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsTransfer = args[0].hii();
+            step.GetModel().IsTransfer = args[0].ToInt32();
             return this;
         }
 
@@ -428,7 +428,7 @@ namespace Annotations
 
         JsInstance SetIsWithdraw(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsWithdraw = args[0].hii();
+            step.GetModel().IsWithdraw = args[0].ToInt32();
             return this;
         }
 
@@ -439,7 +439,7 @@ namespace Annotations
 
         JsInstance SetIsVirtual(FlowDefineStepObject step, JsInstance[] args)
         {
-            step.GetModel().IsVirtual = args[0].hii();
+            step.GetModel().IsVirtual = args[0].ToInt32();
             return this;
         }
     }

@@ -799,7 +799,7 @@ namespace Annotations
         internal virtual JsInstance ReturnMessage(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string scriptExtendedCode = arguments[0].him();
+            string scriptExtendedCode = arguments[0].ToStringValue();
             ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode);
             return MessageClass.GetMessage(Global, returnMsg);
         }
@@ -807,13 +807,13 @@ namespace Annotations
         internal virtual JsInstance ReadRecordMessage(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string scriptExtendedCode = arguments[0].him();
+            string scriptExtendedCode = arguments[0].ToStringValue();
             string runModelCode = ResourceKeys.ahpr();
             // The second argument is optional. Without it, the value from ResourceKeys.ahpr() is
             // passed.
             if (arguments.Length > 1)
             {
-                runModelCode = arguments[1].him();
+                runModelCode = arguments[1].ToStringValue();
             }
             // The (object) cast binds the ResultOKMsg(string, object) overload. SetFieldText passes a
             // string and calls ResultErMsg.
@@ -824,11 +824,11 @@ namespace Annotations
         internal virtual JsInstance SetFieldText(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string inputValue = arguments[0].him();
+            string inputValue = arguments[0].ToStringValue();
             string runModelCode = ResourceKeys.ahpr();
             if (arguments.Length > 1)
             {
-                runModelCode = arguments[1].him();
+                runModelCode = arguments[1].ToStringValue();
             }
             // ReadRecordMessage passes an object-typed second argument to ResultOKMsg; here the
             // string goes to ResultErMsg.
@@ -976,10 +976,10 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
-            // These arguments go through him(), not NativeValue().ToString() as in most handlers.
-            string first = arguments[1].him();
-            string second = arguments[2].him();
-            string third = arguments[3].him();
+            // These arguments go through ToStringValue(), not NativeValue().ToString() as in most handlers.
+            string first = arguments[1].ToStringValue();
+            string second = arguments[2].ToStringValue();
+            string third = arguments[3].ToStringValue();
             ZmHash zmHash = instance.RefTypeEntityHash(hash.GetHash(), first, second, third);
             // Wrapped through the HashScriptClass instance registered under TypeName. If that
             // lookup yields another type or nothing, the as-cast gives null and this call throws.
@@ -1025,9 +1025,9 @@ namespace Annotations
         {
             ScriptBusinessObject instance = ResolveTarget(model);
             HashObject hash = arguments[0] as HashObject;
-            string first = arguments[1].him();
-            string second = arguments[2].him();
-            string third = arguments[3].him();
+            string first = arguments[1].ToStringValue();
+            string second = arguments[2].ToStringValue();
+            string third = arguments[3].ToStringValue();
             instance.setHashSetEmptyString(hash.GetHash(), first, second, third);
             return this;
         }

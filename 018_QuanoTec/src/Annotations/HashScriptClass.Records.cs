@@ -238,7 +238,7 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge l = ResolveOwner(c);
 
-            e[0].him();
+            e[0].ToStringValue();
 
             return this;
         }
@@ -298,7 +298,7 @@ namespace Annotations
 
             string m = e[0].NativeValue().ToString();
 
-            string l = e[1].him();
+            string l = e[1].ToStringValue();
 
             i.SetSessionValue(m, l);
 
@@ -311,7 +311,7 @@ namespace Annotations
 
             string m = e[0].NativeValue().ToString();
 
-            int l = e[1].hii();
+            int l = e[1].ToInt32();
 
             i.SetSessionValue(m, l);
 
@@ -324,9 +324,9 @@ namespace Annotations
 
             string m = e[0].NativeValue().ToString();
 
-            string s = e[1].him();
+            string s = e[1].ToStringValue();
 
-            int l = e[2].hii();
+            int l = e[2].ToInt32();
 
             i.SetSessionValue(m, s, l);
 
@@ -337,18 +337,18 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge i = ResolveOwner(c);
 
-            string m = e[0].him();
+            string m = e[0].ToStringValue();
 
-            string s = e[1].him();
+            string s = e[1].ToStringValue();
 
             Bindings.HashObject l = e[2] as Bindings.HashObject;
 
-            int n = e[3].hii();
+            int n = e[3].ToInt32();
 
-            string o = e[4].him();
+            string o = e[4].ToStringValue();
 
-            // ndl is overloaded on the context. The conversions applied to each argument (him,
-            // hii, hik, GetHash) decide which overload binds, so changing one can bind a different
+            // ndl is overloaded on the context. The conversions applied to each argument (ToStringValue,
+            // ToInt32, AsBoolean, GetHash) decide which overload binds, so changing one can bind a different
             // overload.
             i.Context().StoreAccessToken(m, s, l.GetHash(), n, o);
 
@@ -360,12 +360,12 @@ namespace Annotations
             App.Wrappers.RequestBridge i = ResolveOwner(c);
 
             Bindings.RequestWrapper m = e[0] as Bindings.RequestWrapper;
-            string l = e[1].him();
-            string n = e[2].him();
-            string o = e[3].him();
-            string p = e[4].him();
-            string q = e[5].him();
-            string s = e[6].him();
+            string l = e[1].ToStringValue();
+            string n = e[2].ToStringValue();
+            string o = e[3].ToStringValue();
+            string p = e[4].ToStringValue();
+            string q = e[5].ToStringValue();
+            string s = e[6].ToStringValue();
 
             // Seven positional arguments: a request wrapper followed by six strings, in this
             // order.
@@ -378,17 +378,17 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge q = ResolveOwner(c);
 
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
-            string l = e[1].him();
+            string l = e[1].ToStringValue();
 
             Bindings.HashObject n = e[2] as Bindings.HashObject;
 
-            string r = e[3].him();
+            string r = e[3].ToStringValue();
 
-            bool o = e[4].hik();
+            bool o = e[4].AsBoolean();
 
-            string p = e[5].him();
+            string p = e[5].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().CreateAccessToken(i, l, n.GetHash(), r, o, p);
 
@@ -410,7 +410,7 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge n = ResolveOwner(c);
 
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().GetAccessToken(i);
 
@@ -435,11 +435,11 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            string l = e[1].him();
+            string l = e[1].ToStringValue();
 
             Bindings.HashObject n = e[2] as Bindings.HashObject;
 
-            bool o = e[3].hik();
+            bool o = e[3].AsBoolean();
 
             Bindings.HashObject p = e[4] as Bindings.HashObject;
 
@@ -465,9 +465,9 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            string l = e[1].him();
+            string l = e[1].ToStringValue();
 
-            string n = e[2].him();
+            string n = e[2].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().GetAuthorizeParams(i.Request, l, n);
 
@@ -478,11 +478,11 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge o = ResolveOwner(c);
 
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             Bindings.HashObject l = e[1] as Bindings.HashObject;
 
-            int n = e[2].hii();
+            int n = e[2].ToInt32();
 
             o.Context().StoreDefaultAccessToken(i, l.GetHash(), n);
 
@@ -495,11 +495,11 @@ namespace Annotations
 
             Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
 
-            string l = e[1].him();
+            string l = e[1].ToStringValue();
 
-            string n = e[2].him();
+            string n = e[2].ToStringValue();
 
-            string o = e[3].him();
+            string o = e[3].ToStringValue();
 
             p.Context().SendBadRequestJson(i.Request, l, n, o);
 
@@ -525,21 +525,21 @@ namespace Annotations
 
         private JsInstance GetAppPackage(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(i));
         }
 
         private JsInstance CheckAppPackage(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
         }
 
         private JsInstance RegisterFrame(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             Bindings.HashObject l = e[1] as Bindings.HashObject;
 
@@ -550,13 +550,13 @@ namespace Annotations
 
         private JsInstance RegisterFrameWithOptions(JsDictionaryObject c, JsInstance[] e)
         {
-            string m = e[0].him();
+            string m = e[0].ToStringValue();
 
-            string i = e[1].him();
+            string i = e[1].ToStringValue();
 
-            bool l = e[2].hik();
+            bool l = e[2].AsBoolean();
 
-            bool n = e[3].hik();
+            bool n = e[3].AsBoolean();
 
             Bindings.HashObject o = e[4] as Bindings.HashObject;
 
@@ -572,7 +572,7 @@ namespace Annotations
 
         private JsInstance GetSysParam(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
 
             // When the requested name equals GetSetting().Name, the setting object itself is
             // passed instead of the string, which selects the other GetAppSysParamData overload.
@@ -587,7 +587,7 @@ namespace Annotations
 
         private JsInstance GetBillCode(JsDictionaryObject c, JsInstance[] e)
         {
-            string i = e[0].him();
+            string i = e[0].ToStringValue();
             // Same branching as GetSysParam, applied to bill codes.
             if (i == GetSetting().Name)
             {

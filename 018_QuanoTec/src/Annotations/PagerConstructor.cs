@@ -124,12 +124,12 @@ namespace Annotations
         }
 
         /// <summary>
-        /// Reads the first argument with hii. A call with no arguments throws.
+        /// Reads the first argument with ToInt32. A call with no arguments throws.
         /// </summary>
         private DallaRen.Native.JsInstance SetPageNumber(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .PageNumber = arguments[0].hii();
+                .PageNumber = arguments[0].ToInt32();
             return this;
         }
 
@@ -143,7 +143,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance SetRecordCount(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .RecordCount = arguments[0].hii();
+                .RecordCount = arguments[0].ToInt32();
             return this;
         }
 
@@ -157,7 +157,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance SetPageSize(App.Wrappers.PagerObject pagerObject, DallaRen.Native.JsInstance[] arguments)
         {
             pagerObject.Pager
-                .PageSize = arguments[0].hii();
+                .PageSize = arguments[0].ToInt32();
             return this;
         }
     }

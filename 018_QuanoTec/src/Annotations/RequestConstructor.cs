@@ -55,7 +55,7 @@ namespace Annotations
          internal JsInstance CreateRequest(JsDictionaryObject instance, JsInstance[] arguments) {
             // The first argument is converted but its value is not used, so the result matches
             // CreateDefaultRequest.
-            arguments[0].him();
+            arguments[0].ToStringValue();
             EmptyResponseMessage message = new EmptyResponseMessage();
             return this.PutDescriptor22222222(message);
         }

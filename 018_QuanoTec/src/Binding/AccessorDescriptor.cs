@@ -65,7 +65,7 @@ namespace Binding
         /// </summary>
         internal override JsInstance ReadValue(JsDictionaryObject that)
         {
-            global.Visitor.ExecuteFunction(GetGetter(), that, JsInstance.hhc);
+            global.Visitor.ExecuteFunction(GetGetter(), that, JsInstance.EmptyInstanceArr);
             return global.Visitor.Returned;
         }
 

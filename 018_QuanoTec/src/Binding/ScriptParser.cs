@@ -217,7 +217,7 @@ namespace Binding
             }
             else if (function != null)
             {
-                visitor.ExecuteFunction(function, that, binding.Members ?? JsInstance.hhc);
+                visitor.ExecuteFunction(function, that, binding.Members ?? JsInstance.EmptyInstanceArr);
             }
             JsInstance result = visitor.Returned;
             if (!nativeResult)

@@ -274,14 +274,14 @@ namespace Constructors
         {
             // The first argument is required. args is indexed without a length check, so a script
             // call with no arguments throws IndexOutOfRangeException.
-            string packageName = args[0].him();
+            string packageName = args[0].ToStringValue();
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(packageName));
         }
         private JsInstance HasAppPackage(JsDictionaryObject paramsObject, JsInstance[] args)
         {
             // The first argument is required here as well. With an empty args array this throws
             // before LoadGenData is reached.
-            string packageName = args[0].him();
+            string packageName = args[0].ToStringValue();
             // Handlers must return a JsInstance, so the .NET bool is turned into a script boolean
             // through the global BooleanClass.
             return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(packageName));
@@ -289,7 +289,7 @@ namespace Constructors
         private JsInstance GetAppBillCodeData(JsDictionaryObject paramsObject, JsInstance[] args)
         {
             // The first argument is required. No arguments throws IndexOutOfRangeException.
-            string billCode = args[0].him();
+            string billCode = args[0].ToStringValue();
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(billCode));
         }
 

@@ -314,7 +314,7 @@ namespace Constructors
             // ResolveCacheObject.
             CacheObject baseCacheObj = thisobj as CacheObject;
             // The first argument is always the key, so every call needs at least one argument.
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             string data = baseCacheObj.GetCache().GetCacheString(key);
             return Global.StringClass.hly(data);
         }
@@ -322,9 +322,9 @@ namespace Constructors
         private JsInstance SetCacheString(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // Both values are read as strings; the call needs two arguments.
-            string data = ps[1].him();
+            string data = ps[1].ToStringValue();
             baseCacheObj.GetCache().SetCacheString(key, data);
             // Setters return this constructor rather than the cache object.
             return this;
@@ -333,10 +333,10 @@ namespace Constructors
         private JsInstance SetCacheStringSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
-            string data = ps[1].him();
+            string key = ps[0].ToStringValue();
+            string data = ps[1].ToStringValue();
             // The third argument is the expiry, passed unchanged to the cache's Seconds overload.
-            int time = ps[2].hii();
+            int time = ps[2].ToInt32();
             baseCacheObj.GetCache().SetCacheStringSeconds(key, data, time);
             return this;
         }
@@ -344,7 +344,7 @@ namespace Constructors
         private JsInstance GetCacheHash(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             ZmHash hash = baseCacheObj.GetCache().GetCacheHash(key);
             // The record is wrapped for script use through the hash class.
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
@@ -353,11 +353,11 @@ namespace Constructors
         private JsInstance SetCacheHashSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // The value must be a HashObject. Any other type leaves data null, and the GetHash
             // call below then throws.
             HashObject data = ps[1] as HashObject;
-            int time = ps[2].hii();
+            int time = ps[2].ToInt32();
             baseCacheObj.GetCache().SetCacheHashSeconds(key, data.GetHash(), time);
             return this;
         }
@@ -366,7 +366,7 @@ namespace Constructors
         private JsInstance SetCacheHash(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // The value must be a HashObject. Any other type leaves data null, and the GetHash
             // call below then throws.
             HashObject data = ps[1] as HashObject;
@@ -377,7 +377,7 @@ namespace Constructors
         private JsInstance GetCacheInt(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             int data = baseCacheObj.GetCache().GetCacheInt(key);
             // Returned as a script integer created by the int class.
             return Global.IntClass.PutDescriptor22222222(data);
@@ -386,9 +386,9 @@ namespace Constructors
         private JsInstance SetCacheInt(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // The value is read as an int.
-            int data = ps[1].hii();
+            int data = ps[1].ToInt32();
             baseCacheObj.GetCache().SetCacheInt(key, data);
             return this;
         }
@@ -396,10 +396,10 @@ namespace Constructors
         private JsInstance SetCacheIntSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
-            int data = ps[1].hii();
+            string key = ps[0].ToStringValue();
+            int data = ps[1].ToInt32();
             // The third argument is the expiry, passed unchanged to the cache's Seconds overload.
-            int time = ps[2].hii();
+            int time = ps[2].ToInt32();
             baseCacheObj.GetCache().SetCacheIntSeconds(key, data, time);
             return this;
         }
@@ -407,7 +407,7 @@ namespace Constructors
         private JsInstance GetCacheHashList(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             ZmHashList list = baseCacheObj.GetCache().GetCacheHashList(key);
             // The list is wrapped for script use through the hash-list class.
             return HashListClass.WrapListIn(Global, list);
@@ -416,11 +416,11 @@ namespace Constructors
         private JsInstance SetCacheHashListSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // The value must be a HashListObject. Any other type leaves data null, and the
             // HashList call below then throws.
             HashListObject data = ps[1] as HashListObject;
-            int time = ps[2].hii();
+            int time = ps[2].ToInt32();
             baseCacheObj.GetCache().SetCacheHashListSeconds(key, data.HashList(), time);
             return this;
         }
@@ -428,7 +428,7 @@ namespace Constructors
         private JsInstance SetCacheHashList(JsDictionaryObject thisobj, JsInstance[] ps)
         {
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             // The value must be a HashListObject. Any other type leaves data null, and the
             // HashList call below then throws.
             HashListObject data = ps[1] as HashListObject;
@@ -441,7 +441,7 @@ namespace Constructors
             // Removal resolves a ClassObject receiver through its fallback, just like the setters
             // that take an expiry.
             CacheObject baseCacheObj = ResolveCacheObject(thisobj);
-            string key = ps[0].him();
+            string key = ps[0].ToStringValue();
             baseCacheObj.GetCache().RemoveCache(key);
             return this;
         }

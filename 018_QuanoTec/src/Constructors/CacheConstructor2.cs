@@ -105,13 +105,13 @@ namespace Constructors
         #region  类成员实现
 
          JsInstance GetString(JsDictionaryObject instance, JsInstance[] arguments) {
-            string value = CacheAccess.GetString(arguments[0].him());
+            string value = CacheAccess.GetString(arguments[0].ToStringValue());
             return Global.StringClass.hly(value);
         }
 
          JsInstance SetString(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
-            string value = arguments[1].him();
+            string key = arguments[0].ToStringValue();
+            string value = arguments[1].ToStringValue();
             CacheAccess.SetString(key, value);
             // Setters return the constructor rather than the stored value, so a script can call
             // another member straight on the result.
@@ -119,73 +119,73 @@ namespace Constructors
         }
 
          JsInstance SetStringForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
-            string value = arguments[1].him();
+            string key = arguments[0].ToStringValue();
+            string value = arguments[1].ToStringValue();
             // The lifetime goes through the same integer conversion as the integer values in
             // SetInt.
-            int seconds = arguments[2].hii();
+            int seconds = arguments[2].ToInt32();
             CacheAccess.SetStringForSeconds(key, value, seconds);
             return this;
         }
 
          JsInstance GetHash(JsDictionaryObject instance, JsInstance[] arguments) {
-            ZmHash hash = CacheAccess.GetHash(arguments[0].him());
+            ZmHash hash = CacheAccess.GetHash(arguments[0].ToStringValue());
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
          JsInstance SetHashForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             // The stored value is the hash held by the HashObject, not the script wrapper around
             // it.
             HashObject hashObject = arguments[1] as HashObject;
-            int seconds = arguments[2].hii();
+            int seconds = arguments[2].ToInt32();
             CacheAccess.SetHashForSeconds(key, hashObject.GetHash(), seconds);
             return this;
         }
 
          JsInstance SetHash(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             HashObject hashObject = arguments[1] as HashObject;
             CacheAccess.SetHash(key, hashObject.GetHash());
             return this;
         }
 
          JsInstance GetInt(JsDictionaryObject instance, JsInstance[] arguments) {
-            int value = CacheAccess.GetInt(arguments[0].him());
+            int value = CacheAccess.GetInt(arguments[0].ToStringValue());
             return Global.IntClass.__nabfbd10daf8965c8860b3582(value);
         }
 
          JsInstance SetInt(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
-            int value = arguments[1].hii();
+            string key = arguments[0].ToStringValue();
+            int value = arguments[1].ToInt32();
             CacheAccess.SetInt(key, value);
             return this;
         }
 
          JsInstance SetIntForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
-            int value = arguments[1].hii();
-            int seconds = arguments[2].hii();
+            string key = arguments[0].ToStringValue();
+            int value = arguments[1].ToInt32();
+            int seconds = arguments[2].ToInt32();
             CacheAccess.SetIntForSeconds(key, value, seconds);
             return this;
         }
 
          JsInstance GetHashList(JsDictionaryObject instance, JsInstance[] arguments) {
-            ZmHashList hashList = CacheAccess.GetHashList(arguments[0].him());
+            ZmHashList hashList = CacheAccess.GetHashList(arguments[0].ToStringValue());
             return HashListClass.WrapListIn(Global, hashList);
         }
 
          JsInstance SetHashListForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             // Same steps as SetHashForSeconds, with the list taken out of a HashListObject.
             HashListObject listObject = arguments[1] as HashListObject;
-            int seconds = arguments[2].hii();
+            int seconds = arguments[2].ToInt32();
             CacheAccess.SetHashListForSeconds(key, listObject.HashList(), seconds);
             return this;
         }
 
          JsInstance SetHashList(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             HashListObject listObject = arguments[1] as HashListObject;
             CacheAccess.SetHashList(key, listObject.HashList());
             return this;
@@ -200,7 +200,7 @@ namespace Constructors
         }
 
         internal JsInstance RemoveValue(JsDictionaryObject instance, JsInstance[] arguments) {
-            CacheAccess.Remove(arguments[0].him());
+            CacheAccess.Remove(arguments[0].ToStringValue());
             return this;
         }
 
@@ -209,15 +209,15 @@ namespace Constructors
         /// seconds.
         /// </summary>
         internal JsInstance SetWithExpiry(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             JsObject valueObject = arguments[1] as JsObject;
-            int seconds = arguments[2].hii();
+            int seconds = arguments[2].ToInt32();
             CacheAccess.SetValueForSeconds(key, valueObject.NativeValue(), seconds);
             return this;
         }
 
         internal JsInstance SetValue(JsDictionaryObject instance, JsInstance[] arguments) {
-            string key = arguments[0].him();
+            string key = arguments[0].ToStringValue();
             JsObject valueObject = arguments[1] as JsObject;
             CacheAccess.SetValue(key, valueObject.NativeValue());
             return this;

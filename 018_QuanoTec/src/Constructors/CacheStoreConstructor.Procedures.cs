@@ -10,9 +10,9 @@ namespace Constructors
         private DallaRen.Native.JsInstance TimestampDiff(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             Bindings.ScriptDataAccess o = sender as Bindings.ScriptDataAccess;
-            string t = arguments[0].him();
-            string s = arguments[1].him();
-            string f = arguments[2].him();
+            string t = arguments[0].ToStringValue();
+            string s = arguments[1].ToStringValue();
+            string f = arguments[2].ToStringValue();
             string r = o.GetProvider().SqlTimestampdiff(t, s, f);
             return this.Global.StringClass.hly(r);
         }

@@ -201,7 +201,7 @@ internal class ClassObjectConstructor : JsConstructor
 	internal virtual JsInstance GetInstanceByName(JsDictionaryObject dict, JsInstance[] args)
 	{
 		ClassObject classObject = dict as ClassObject;
-		string name = args[0].him();
+		string name = args[0].ToStringValue();
 		if (classObject != null)
 		{
 			return classObject.GetInstance(name);
@@ -216,7 +216,7 @@ internal class ClassObjectConstructor : JsConstructor
 	internal virtual JsInstance GetStringValue(JsDictionaryObject dict, JsInstance[] args)
 	{
 		ClassObject classObject = dict as ClassObject;
-		string name = args[0].him();
+		string name = args[0].ToStringValue();
 		bool found = false;
 		if (classObject != null)
 		{
@@ -232,7 +232,7 @@ internal class ClassObjectConstructor : JsConstructor
 	internal virtual JsInstance SetInstanceByName(JsDictionaryObject dict, JsInstance[] args)
 	{
 		ClassObject classObject = dict as ClassObject;
-		string name = args[0].him();
+		string name = args[0].ToStringValue();
 		if (classObject != null)
 		{
 			classObject.SetInstance(name, args[1]);

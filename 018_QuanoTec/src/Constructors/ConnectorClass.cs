@@ -399,14 +399,14 @@ ConnectorClass)
 JsInstance SetClientId(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] args){ch.
 GetConnector()
-.ClientId=args[0].him();return this;}private
+.ClientId=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetClientSecret(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().ClientSecret);}private ZmScript.Native.
 JsInstance SetClientSecret(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] args){ch.
 GetConnector()
-.ClientSecret=args[0].him();return this;}private
+.ClientSecret=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetBaseUrl(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().BaseUrl);}private ZmScript.Native.
@@ -415,7 +415,7 @@ JsInstance SetBaseUrl(App.Wrappers.ConnectorBase2 ch
 JsInstance
 [] args){ch.
 GetConnector()
-.BaseUrl=args[0].him();return this;}private
+.BaseUrl=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetModelName(App.Wrappers.ConnectorBase2
  ch){
@@ -429,7 +429,7 @@ JsInstance SetModelName(App.Wrappers.ConnectorBase2 ch
 JsInstance
 [] args){ch.
 GetConnector()
-.ModelName=args[0].him();return this;}private
+.ModelName=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetConnectorName(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().ConnectorName);}private
@@ -438,7 +438,7 @@ JsInstance SetConnectorName(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
 [] args){ch.
 GetConnector()
-.ConnectorName=args[0].him();return this;}private
+.ConnectorName=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetSubKey(App.Wrappers.ConnectorBase2 ch
 ){return Global.StringClass.hly(ch.GetConnector().SubKey);}private ZmScript.Native.
@@ -446,4 +446,4 @@ JsInstance SetSubKey(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
 [] args){ch.
 GetConnector()
-.SubKey=args[0].him();return this;}}}
+.SubKey=args[0].ToStringValue();return this;}}}

@@ -338,12 +338,12 @@ namespace Constructors
 		}
 
 		/// <summary>
-		/// Stores the first argument, passed through him(), directly on the connector. Extra
+		/// Stores the first argument, passed through ToStringValue(), directly on the connector. Extra
 		/// arguments are ignored. The same pattern holds for every setter below.
 		/// </summary>
 		private JsInstance SetClientId(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().ClientId = e[0].him();
+			c.GetAddressBookConnector().ClientId = e[0].ToStringValue();
 			return this;
 		}
 
@@ -354,7 +354,7 @@ namespace Constructors
 
 		private JsInstance SetClientSecret(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().ClientSecret = e[0].him();
+			c.GetAddressBookConnector().ClientSecret = e[0].ToStringValue();
 			return this;
 		}
 
@@ -365,7 +365,7 @@ namespace Constructors
 
 		private JsInstance SetCorpId(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().CorpId = e[0].him();
+			c.GetAddressBookConnector().CorpId = e[0].ToStringValue();
 			return this;
 		}
 
@@ -376,7 +376,7 @@ namespace Constructors
 
 		private JsInstance SetRedirectUri(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().RedirectUri = e[0].him();
+			c.GetAddressBookConnector().RedirectUri = e[0].ToStringValue();
 			return this;
 		}
 
@@ -387,7 +387,7 @@ namespace Constructors
 
 		private JsInstance SetVerificationToken(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().VerificationToken = e[0].him();
+			c.GetAddressBookConnector().VerificationToken = e[0].ToStringValue();
 			return this;
 		}
 
@@ -398,7 +398,7 @@ namespace Constructors
 
 		private JsInstance SetEncryptKey(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().EncryptKey = e[0].him();
+			c.GetAddressBookConnector().EncryptKey = e[0].ToStringValue();
 			return this;
 		}
 
@@ -409,7 +409,7 @@ namespace Constructors
 
 		private JsInstance SetAddressBookSecret(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().AddressBookSecret = e[0].him();
+			c.GetAddressBookConnector().AddressBookSecret = e[0].ToStringValue();
 			return this;
 		}
 
@@ -420,7 +420,7 @@ namespace Constructors
 
 		private JsInstance SetConnectorName(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().ConnectorName = e[0].him();
+			c.GetAddressBookConnector().ConnectorName = e[0].ToStringValue();
 			return this;
 		}
 
@@ -431,7 +431,7 @@ namespace Constructors
 
 		private JsInstance SetSubKey(AddressBookJsObject c, JsInstance[] e)
 		{
-			c.GetAddressBookConnector().SubKey = e[0].him();
+			c.GetAddressBookConnector().SubKey = e[0].ToStringValue();
 			return this;
 		}
 	}

@@ -39,9 +39,9 @@ namespace Constructors
 								DefineProperty(JsFunction.PrototypeKey,
 		c.ObjectClass.hkf(this),PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
-		internal JsInstance RsaSign(JsDictionaryObject c,JsInstance[] e){var l=e[0].him();var i=e[1].him();var n=CryptUtil.RsaUtf8Sha256Sign(l,i);
+		internal JsInstance RsaSign(JsDictionaryObject c,JsInstance[] e){var l=e[0].ToStringValue();var i=e[1].ToStringValue();var n=CryptUtil.RsaUtf8Sha256Sign(l,i);
 				return MessageClass.GetMessage(Global,n);}
-		internal JsInstance RsaVerify(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var n=e[1].him();var m=e[2].him();var l=CryptUtil.RsaUtf8Sha256Verify(i,n,m);
+		internal JsInstance RsaVerify(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var n=e[1].ToStringValue();var m=e[2].ToStringValue();var l=CryptUtil.RsaUtf8Sha256Verify(i,n,m);
 				return MessageClass.GetMessage(Global,l);}
 		internal JsInstance UrlSafeBase64Encode(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
 				return Global.StringClass.hly(CryptUtil.Base64UrlSafe(l));}
@@ -59,29 +59,29 @@ namespace Constructors
 				return Global.StringClass.hly(CryptUtil.Md5Hex(i));}
 		internal virtual JsInstance ByteArrayToBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.ByteArrayToBase64String(i.GetBytes());
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance Sha1ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1ToByteArray(i);
+		internal virtual JsInstance Sha1ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1ToByteArray(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance ByteArrayFromBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.ByteArrayFromBase64String(i);
+		internal virtual JsInstance ByteArrayFromBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.ByteArrayFromBase64String(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance AesEncrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].him();var o=e[4].hii();var p=e[5].hii();var l=CryptUtil.AesEncrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+		internal virtual JsInstance AesEncrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].ToStringValue();var o=e[4].ToInt32();var p=e[5].ToInt32();var l=CryptUtil.AesEncrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance AesDecrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].him();var o=e[4].hii();var p=e[5].hii();var l=CryptUtil.AesDecrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+		internal virtual JsInstance AesDecrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].ToStringValue();var o=e[4].ToInt32();var p=e[5].ToInt32();var l=CryptUtil.AesDecrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance Sha256(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha256(i);
+		internal virtual JsInstance Sha256(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha256(i);
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance Sha1(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1(i);
+		internal virtual JsInstance Sha1(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1(i);
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance Sha1Utf8(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.Sha1Utf8(i);
+		internal virtual JsInstance Sha1Utf8(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1Utf8(i);
 				return Global.StringClass.hly(l);}
 		internal virtual JsInstance Sha1OfBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Sha1Bytes(i.GetBytes());
 				return Global.StringClass.hly(l);}
-		internal virtual JsInstance Sha256ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].him();var l=CryptUtil.SHA256ByteArray(i);
+		internal virtual JsInstance Sha256ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.SHA256ByteArray(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance GetPkcs7PaddingBytes(JsDictionaryObject c,JsInstance[] e){var n=e[0].hii();var i=e[1].hii();var l=CryptUtil.pKCS7PaddingGetPaddingBytes(n,i);
+		internal virtual JsInstance GetPkcs7PaddingBytes(JsDictionaryObject c,JsInstance[] e){var n=e[0].ToInt32();var i=e[1].ToInt32();var l=CryptUtil.pKCS7PaddingGetPaddingBytes(n,i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance RemovePkcs7Padding(JsDictionaryObject c,JsInstance[] e){var n=e[0].him();var i=e[1].hii();var l=CryptUtil.pKCS7PaddingRemovePaddingBytes(n,i);
+		internal virtual JsInstance RemovePkcs7Padding(JsDictionaryObject c,JsInstance[] e){var n=e[0].ToStringValue();var i=e[1].ToInt32();var l=CryptUtil.pKCS7PaddingRemovePaddingBytes(n,i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance IntToBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0].hii();var l=CryptUtil.Int2Bytes(i);
+		internal virtual JsInstance IntToBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToInt32();var l=CryptUtil.Int2Bytes(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
 		internal virtual JsInstance BytesToInt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
 				return Global.IntClass.__nabfbd10daf8965c8860b3582(l);}

@@ -56,7 +56,7 @@ namespace Constructors
             this.DefineFunctionProperty(timeStringName, global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ToTimeString), new DallaRen.Native.MemberNote() { Type = NoteStrings.aipx(), Note = NoteStrings.bypw(), Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = NoteStrings.aiib(), Type = NoteStrings.ajbp(), Note = NoteStrings.bypo() } }, ReturnNote = NoteStrings.bypx() }, DallaRen.Native.PropertyAttributes.DontEnum);
             string timeName = NoteStrings.bypy();
             // GetTime is noted with the same type as the value parameter of setTime. Both sides
-            // carry a long (LongClass on the way out, hij on the way in), so a value read by
+            // carry a long (LongClass on the way out, AsLong on the way in), so a value read by
             // getTime can be passed back to setTime without narrowing to int.
             this.DefineFunctionProperty(timeName, global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetTime), new DallaRen.Native.MemberNote() { Type = NoteStrings.ahwg(), Note = NoteStrings.bypz(), Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = NoteStrings.aiib(), Type = NoteStrings.ajbp(), Note = NoteStrings.bypo() } }, ReturnNote = NoteStrings.byqa() }, DallaRen.Native.PropertyAttributes.DontEnum);
             string fullYearName = NoteStrings.byqb();
@@ -134,7 +134,7 @@ namespace Constructors
         /// </summary>
         internal virtual DallaRen.Native.JsInstance ParseDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            DateTime date = DateTimeUtil.parseFromString(args[0].him());
+            DateTime date = DateTimeUtil.parseFromString(args[0].ToStringValue());
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
 
@@ -144,8 +144,8 @@ namespace Constructors
         /// </summary>
         internal virtual DallaRen.Native.JsInstance GetStringValue(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            string text = args[0].him();
-            string format = args[1].him();
+            string text = args[0].ToStringValue();
+            string format = args[1].ToStringValue();
             DateTime date = DateTimeUtil.parseStringFormat(text, format);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -158,7 +158,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance FormatDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            string format = args[1].him();
+            string format = args[1].ToStringValue();
             string text = DateTimeUtil.formatToString(source.Date(), format);
             return this.Global.StringClass.hly(text);
         }
@@ -264,7 +264,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             // Read as a long to match GetTime, so a full time value round-trips without
             // truncation.
-            long time = args[1].hij();
+            long time = args[1].AsLong();
             DateTime date = DateTimeUtil.setTime(source.Date(), time);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -272,7 +272,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetMilliseconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMilliseconds(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -280,7 +280,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetSeconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setSeconds(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -288,7 +288,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetMinutes(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMinutes(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -296,7 +296,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetHours(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setHours(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -308,10 +308,10 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetTimeFields(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int hours = args[1].hii();
-            int minutes = args[2].hii();
-            int seconds = args[3].hii();
-            int milliseconds = args[4].hii();
+            int hours = args[1].ToInt32();
+            int minutes = args[2].ToInt32();
+            int seconds = args[3].ToInt32();
+            int milliseconds = args[4].ToInt32();
             DateTime date = DateTimeUtil.setTimeField(source.Date(), hours, minutes, seconds, milliseconds);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -323,10 +323,10 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance AddTimeFields(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int hours = args[1].hii();
-            int minutes = args[2].hii();
-            int seconds = args[3].hii();
-            int milliseconds = args[4].hii();
+            int hours = args[1].ToInt32();
+            int minutes = args[2].ToInt32();
+            int seconds = args[3].ToInt32();
+            int milliseconds = args[4].ToInt32();
             DateTime date = DateTimeUtil.addTimeField(source.Date(), hours, minutes, seconds, milliseconds);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -334,7 +334,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setDate(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -342,7 +342,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetMonth(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMonth(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -350,7 +350,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetFullYear(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int value = args[1].hii();
+            int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setFullYear(source.Date(), value);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -362,9 +362,9 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance SetDateFields(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int year = args[1].hii();
-            int month = args[2].hii();
-            int day = args[3].hii();
+            int year = args[1].ToInt32();
+            int month = args[2].ToInt32();
+            int day = args[3].ToInt32();
             DateTime date = DateTimeUtil.setDateField(source.Date(), year, month, day);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }
@@ -376,9 +376,9 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance AddDateFields(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
-            int years = args[1].hii();
-            int months = args[2].hii();
-            int days = args[3].hii();
+            int years = args[1].ToInt32();
+            int months = args[2].ToInt32();
+            int days = args[3].ToInt32();
             DateTime date = DateTimeUtil.addDateField(source.Date(), years, months, days);
             return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
         }

@@ -758,8 +758,8 @@ namespace Constructors {
                         if (args == null || args.Length < 3) {
                                 throw new Exception(Core2.ResourceKeys.bynl());
                         }
-                        int pageIndex = args[0].hii();
-                        int pageSize = args[1].hii();
+                        int pageIndex = args[0].ToInt32();
+                        int pageSize = args[1].ToInt32();
                         Containers.ConditionListObject parameterList = args[2] as Containers.ConditionListObject;
                         ZmSorterList sorterList = null;
                         if (args.Length > 3) {
@@ -814,7 +814,7 @@ namespace Constructors {
                         if (args == null || args.Length != 2) {
                                 throw new Exception(Core2.ResourceKeys.bynn());
                         }
-                        int topSize = args[0].hii();
+                        int topSize = args[0].ToInt32();
                         Containers.ConditionListObject parameterList = args[1] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
                         ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
@@ -896,7 +896,7 @@ namespace Constructors {
                 
                 private string FormatSqlValue(JsInstance obj) {
                         if (obj is DallaRen.Native.JsString) {
-                                return Core2.ResourceKeys.aiyr() + EscapeSqlText(obj.him()) + Core2.ResourceKeys.aiyr();
+                                return Core2.ResourceKeys.aiyr() + EscapeSqlText(obj.ToStringValue()) + Core2.ResourceKeys.aiyr();
                         } else if (obj.NativeValue() != null) {
                                 return obj.NativeValue().ToString();
                         }
@@ -1062,7 +1062,7 @@ namespace Constructors {
 
                 internal JsInstance SelectWithSorter(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray o = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        string key = args[0].him();
+                        string key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ZmSorterList sortList = new ZmSorterList();
                         Bindings.ScriptDataAccess ao_ModelList = args[2] as Bindings.ScriptDataAccess;
@@ -1072,7 +1072,7 @@ namespace Constructors {
 
                 internal JsInstance SelectSortedWithProvider(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray o = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        string key = args[0].him();
+                        string key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ZmSorterList sortList = new ZmSorterList();
                         if (args[2] is Containers.SorterListWrapper) {
@@ -1089,7 +1089,7 @@ namespace Constructors {
 
                 internal JsInstance CountRecordsCore(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray o = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        string key = args[0].him();
+                        string key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ZmSorterList sortList = new ZmSorterList();
                         if (args.Length > 2) {
@@ -1432,7 +1432,7 @@ namespace Constructors {
 
                 internal JsInstance UpdateLinkedRecords(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray classInfo = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        String key = args[0].him();
+                        String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
                         ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].hxl);
@@ -1447,7 +1447,7 @@ namespace Constructors {
 
                 internal JsInstance DeleteWhereKey(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray classInfo = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
-                        String key = args[0].him();
+                        String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
                         ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].hxl);

@@ -835,37 +835,37 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
 		// The column is passed on as a string, not as an index.
-		string column = args[1].him();
+		string column = args[1].ToStringValue();
 		ExcelUtil.AddColDataTypeNumeric(config.GetHash(), column);
 		return this;
 	}
 	internal JsInstance ApplyStringColumnType(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
-		string column = args[1].him();
+		string column = args[1].ToStringValue();
 		ExcelUtil.AddColDataTypeString(config.GetHash(), column);
 		return this;
 	}
 	internal JsInstance ApplyDateColumnType(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
-		string column = args[1].him();
+		string column = args[1].ToStringValue();
 		ExcelUtil.AddColDataTypeDate(config.GetHash(), column);
 		return this;
 	}
 	internal JsInstance ApplyBoolColumnType(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
-		string column = args[1].him();
+		string column = args[1].ToStringValue();
 		ExcelUtil.AddColDataTypeBool(config.GetHash(), column);
 		return this;
 	}
 	internal JsInstance ApplyColumnWidth(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
-		string column = args[1].him();
+		string column = args[1].ToStringValue();
 		// The width is read as an int before it reaches ExcelUtil.
-		int width = args[2].hii();
+		int width = args[2].ToInt32();
 		ExcelUtil.AddColWidthStyle(config.GetHash(), column, width);
 		return this;
 	}
@@ -873,8 +873,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
 		// Here the row is an int, while columns elsewhere are strings.
-		int row = args[1].hii();
-		int height = args[2].hii();
+		int row = args[1].ToInt32();
+		int height = args[2].ToInt32();
 		ExcelUtil.AddRowHeightStyle(config.GetHash(), row, height);
 		return this;
 	}
@@ -882,8 +882,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		// The handler reads four arguments in the order the MemberNote declares them.
 		Bindings.HashObject config = args[0] as Bindings.HashObject;
-		int row = args[1].hii();
-		string column = args[2].him();
+		int row = args[1].ToInt32();
+		string column = args[2].ToStringValue();
 		Bindings.HashObject style = args[3] as Bindings.HashObject;
 		ExcelUtil.AddCellsSingleStyle(config.GetHash(), row, column, style.GetHash());
 		return this;
@@ -949,7 +949,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		// Style first, then size, matching the registered parameter order.
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
-		int size = args[1].hii();
+		int size = args[1].ToInt32();
 		ZmHash result = ExcelUtil.AddCellFontSize(style.GetHash(), size);
 		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
@@ -957,21 +957,21 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		// The bold flag is read as a boolean.
-		bool bold = args[1].hik();
+		bool bold = args[1].AsBoolean();
 		ZmHash result = ExcelUtil.AddCellFontWeight(style.GetHash(), bold);
 		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	internal JsInstance CellFontColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
-		string color = args[1].him();
+		string color = args[1].ToStringValue();
 		ZmHash result = ExcelUtil.AddCellFontColor(style.GetHash(), color);
 		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
 	internal JsInstance CellForegroundColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
-		string color = args[1].him();
+		string color = args[1].ToStringValue();
 		ZmHash result = ExcelUtil.AddCellForegroundColor(style.GetHash(), color);
 		return App.Caching.HashScriptClass.WrapHash(Global, result);
 	}
@@ -984,14 +984,14 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// Expects a HashListObject of sheet hashes. Any other value makes `sheets` null and
 		// HashList throws.
 		App.Literals.HashListObject sheets = args[0] as App.Literals.HashListObject;
-		string filePath = args[1].him();
+		string filePath = args[1].ToStringValue();
 		ZmReturnMsg result = ExcelUtil.ExportMutiSheetToExcelFile(sheets.HashList(), filePath);
 		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	internal JsInstance ExportMultiSheetToResponse(JsDictionaryObject target, JsInstance[] args)
 	{
 		App.Literals.HashListObject sheets = args[0] as App.Literals.HashListObject;
-		string fileName = args[1].him();
+		string fileName = args[1].ToStringValue();
 		// The request must be a RequestWrapper. Its Request() value is what ExcelUtil writes the
 		// response to.
 		Bindings.RequestWrapper request = args[2] as Bindings.RequestWrapper;
@@ -1006,9 +1006,9 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		Bindings.HashObject head = args[0] as Bindings.HashObject;
 		App.Literals.HashListObject rows = args[1] as App.Literals.HashListObject;
-		string sheetName = args[2].him();
+		string sheetName = args[2].ToStringValue();
 		Bindings.HashObject config = args[3] as Bindings.HashObject;
-		string filePath = args[4].him();
+		string filePath = args[4].ToStringValue();
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetHeadBodyToExcelFile(head.GetHash(), rows.HashList(), sheetName, config.GetHash(), filePath);
 		return Annotations.MessageClass.GetMessage(Global, result);
 	}
@@ -1019,9 +1019,9 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		Bindings.HashObject head = args[0] as Bindings.HashObject;
 		App.Literals.HashListObject rows = args[1] as App.Literals.HashListObject;
-		string sheetName = args[2].him();
+		string sheetName = args[2].ToStringValue();
 		Bindings.HashObject config = args[3] as Bindings.HashObject;
-		string fileName = args[4].him();
+		string fileName = args[4].ToStringValue();
 		Bindings.RequestWrapper request = args[5] as Bindings.RequestWrapper;
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetHeadBodyToExcelResponse(head.GetHash(), rows.HashList(), sheetName, config.GetHash(), fileName, request.Request);
 		return Annotations.MessageClass.GetMessage(Global, result);
@@ -1032,18 +1032,18 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	internal JsInstance ExportSingleSheetToFile(JsDictionaryObject target, JsInstance[] args)
 	{
 		App.Literals.HashListObject rows = args[0] as App.Literals.HashListObject;
-		string sheetName = args[1].him();
+		string sheetName = args[1].ToStringValue();
 		Bindings.HashObject config = args[2] as Bindings.HashObject;
-		string filePath = args[3].him();
+		string filePath = args[3].ToStringValue();
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetToExcelFile(rows.HashList(), sheetName, config.GetHash(), filePath);
 		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	internal JsInstance ExportSingleSheetToResponse(JsDictionaryObject target, JsInstance[] args)
 	{
 		App.Literals.HashListObject rows = args[0] as App.Literals.HashListObject;
-		string sheetName = args[1].him();
+		string sheetName = args[1].ToStringValue();
 		Bindings.HashObject config = args[2] as Bindings.HashObject;
-		string fileName = args[3].him();
+		string fileName = args[3].ToStringValue();
 		Bindings.RequestWrapper request = args[4] as Bindings.RequestWrapper;
 		ZmReturnMsg result = ExcelUtil.ExportSingleSheetToExcelResponse(rows.HashList(), sheetName, config.GetHash(), fileName, request.Request);
 		return Annotations.MessageClass.GetMessage(Global, result);
@@ -1053,7 +1053,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// </summary>
 	internal JsInstance ImportFromFile(JsDictionaryObject target, JsInstance[] args)
 	{
-		ZmReturnMsg result = ExcelUtil.ImportFromExcelFile(args[0].him());
+		ZmReturnMsg result = ExcelUtil.ImportFromExcelFile(args[0].ToStringValue());
 		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>

@@ -180,8 +180,8 @@ namespace Constructors
         private DallaRen.Native.JsInstance UpdateByStringEqual(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbCollectionObject o = this.ResolveCollection(sender);
-            string t = arguments[0].him();
-            string s = arguments[1].him();
+            string t = arguments[0].ToStringValue();
+            string s = arguments[1].ToStringValue();
             Bindings.HashObject f = arguments[2] as Bindings.HashObject;
             o.GetCollection().UpdateByStringEqual(t, s, f.GetHash());
             return this;
@@ -193,8 +193,8 @@ namespace Constructors
         private DallaRen.Native.JsInstance FindByStringEqual(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbCollectionObject o = this.ResolveCollection(sender);
-            string t = arguments[0].him();
-            string s = arguments[1].him();
+            string t = arguments[0].ToStringValue();
+            string s = arguments[1].ToStringValue();
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList h = o.GetCollection().FindByStringEqual(t, s);
             return App.Caching.HashListClass.WrapListIn(this.Global, h);
         }
@@ -204,8 +204,8 @@ namespace Constructors
         private DallaRen.Native.JsInstance DeleteByStringEqual(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbCollectionObject o = this.ResolveCollection(sender);
-            string t = arguments[0].him();
-            string s = arguments[1].him();
+            string t = arguments[0].ToStringValue();
+            string s = arguments[1].ToStringValue();
             o.GetCollection().DeleteByStringEqual(t, s);
             return this;
         }

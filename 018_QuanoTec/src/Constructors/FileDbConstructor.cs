@@ -190,7 +190,7 @@ namespace Constructors
         JsInstance DropDataBase(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
-            String dataBaseName = args[0].him();
+            String dataBaseName = args[0].ToStringValue();
             _dbLibrary.FileDb.DropDataBase(dataBaseName);
             // Like the other mutating handlers, this returns the constructor itself rather than a
             // result value.
@@ -200,7 +200,7 @@ namespace Constructors
         JsInstance GetOrCreateDataBase(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
-            String dataBaseName = args[0].him();
+            String dataBaseName = args[0].ToStringValue();
 
             // Both creating and reopening happen in one call: an existing database of that name is
             // returned, otherwise a new one is made. The result is then wrapped for scripts.
@@ -213,7 +213,7 @@ namespace Constructors
             // The first argument is the database object returned by GetOrCreateDataBase. A plain
             // name string fails the "as" cast and leaves Controller null.
             FileDbDataBaseObject Controller = args[0] as FileDbDataBaseObject;
-            String tableName = args[1].him();
+            String tableName = args[1].ToStringValue();
             FileDbCollection _table = _dbLibrary.FileDb.GetOrCreateCollection(Controller.GetDataBase(), tableName);
             return FileDbCollectionConstructor.CreateCollection(Global, _table);
         }
@@ -221,7 +221,7 @@ namespace Constructors
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
             FileDbDataBaseObject Controller = args[0] as FileDbDataBaseObject;
-            String tableName = args[1].him();
+            String tableName = args[1].ToStringValue();
             _dbLibrary.FileDb.DropCollection(Controller.GetDataBase(), tableName);
             return this;
         }
@@ -243,8 +243,8 @@ namespace Constructors
             FileDbCollectionObject Table = args[0] as FileDbCollectionObject;
             // Key names the field to match and value is the text it must equal. These positions
             // must stay in step with the parameter order declared in Initialize.
-            String Key = args[1].him();
-            String value = args[2].him();
+            String Key = args[1].ToStringValue();
+            String value = args[2].ToStringValue();
             // The fourth argument carries the fields to set on each matching record.
             HashObject DataToSet = args[3] as HashObject;
             _dbLibrary.FileDb.UpdateByStringEqual(Table.GetCollection(), Key, value, DataToSet.GetHash());
@@ -254,8 +254,8 @@ namespace Constructors
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
             FileDbCollectionObject Table = args[0] as FileDbCollectionObject;
-            String Key = args[1].him();
-            String value = args[2].him();
+            String Key = args[1].ToStringValue();
+            String value = args[2].ToStringValue();
             // Matches are returned as a hash list wrapped for scripts. A search with no matches
             // still goes through WrapListIn with whatever list FindByStringEqual returned.
             ZmHashList list = _dbLibrary.FileDb.FindByStringEqual(Table.GetCollection(), Key, value);
@@ -265,8 +265,8 @@ namespace Constructors
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
             FileDbCollectionObject Table = args[0] as FileDbCollectionObject;
-            String Key = args[1].him();
-            String value = args[2].him();
+            String Key = args[1].ToStringValue();
+            String value = args[2].ToStringValue();
             _dbLibrary.FileDb.DeleteByStringEqual(Table.GetCollection(), Key, value);
             return this;
         }

@@ -125,7 +125,7 @@ namespace Constructors
         private DallaRen.Native.JsInstance DropCollection(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
-            string t = arguments[0].him();
+            string t = arguments[0].ToStringValue();
             o.GetDataBase().DropCollection(t);
             return this;
         }
@@ -137,7 +137,7 @@ namespace Constructors
         private DallaRen.Native.JsInstance GetOrCreateCollection(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
-            string t = arguments[0].him();
+            string t = arguments[0].ToStringValue();
             com.jalvanix.ixritec.appcom.common.db.FileDbCollection s = o.GetDataBase().GetOrCreateCollection(t);
             return FileDbCollectionConstructor.CreateCollection(this.Global, s);
         }

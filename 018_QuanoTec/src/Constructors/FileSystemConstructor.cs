@@ -89,7 +89,7 @@ namespace Constructors
             List<string> lstPath = new List<string>();
             // Takes any number of arguments, each converted to a string in order. With no
             // arguments an empty array is passed to Combine.
-            foreach (JsInstance ji in _args) lstPath.Add(ji.him());
+            foreach (JsInstance ji in _args) lstPath.Add(ji.ToStringValue());
             string sPath = ZmFile.Combine(lstPath.ToArray());
             return Global.StringClass.hly(sPath);
         }
@@ -229,7 +229,7 @@ namespace Constructors
             // line throws NullReferenceException.
             FileObject zmFileObj = _this as FileObject;
             // The length is read as an int, so one call can ask for at most int.MaxValue bytes.
-            int iLen = _args[0].hii();
+            int iLen = _args[0].ToInt32();
             byte[] blyResult = zmFileObj.GetFile().ReadBytes(iLen);
             return ByteArrayConstructor2.WrapBytes(Global, blyResult);
         }
@@ -297,27 +297,27 @@ namespace Constructors
         // 创建指定长度的文件
         JsInstance CreateFileWithLength(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilePath = _args[0].him();
-            long len = _args[1].hij();
+            string strFilePath = _args[0].ToStringValue();
+            long len = _args[1].AsLong();
             bool blnResult = ZmFile.CreateFileWithLength(strFilePath, len);
             return Global.BooleanClass.gyn(blnResult);
         }
         // 读取指定位置字节
         JsInstance ReadBytesFromFile(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilePath = _args[0].him();
+            string strFilePath = _args[0].ToStringValue();
             // Both index and size are read as 64-bit values, so offsets beyond the int range can
             // be passed through to ZmFile.
-            long index = _args[1].hij();
-            long size = _args[2].hij();
+            long index = _args[1].AsLong();
+            long size = _args[2].AsLong();
             byte[] blyResult = ZmFile.ReadBytesFromFile(strFilePath, index, size);
             return ByteArrayConstructor2.WrapBytes(Global, blyResult);
         }
         // 写入指定位置字节
         JsInstance WriteBytesToFile(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilePath = _args[0].him();
-            long index = _args[1].hij();
+            string strFilePath = _args[0].ToStringValue();
+            long index = _args[1].AsLong();
             // The third argument must be a ByteArrayObject, for the same reason as in
             // WriteAllBytes.
             ByteArrayObject jsBytes = _args[2] as ByteArrayObject;
@@ -329,8 +329,8 @@ namespace Constructors
         // 重命名文件
         JsInstance RenameFile(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string srcFileName = _args[0].him();
-            string destFileName = _args[1].him();
+            string srcFileName = _args[0].ToStringValue();
+            string destFileName = _args[1].ToStringValue();
             // Only the boolean from ZmFile reaches the script, so the reason for a failed rename
             // is not passed on.
             bool blnResult = ZmFile.ReNameFile(srcFileName, destFileName);
@@ -339,8 +339,8 @@ namespace Constructors
         // 移动文件并重命名
         JsInstance MoveFile(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string srcFilePath = _args[0].him();
-            string destFilePath = _args[1].him();
+            string srcFilePath = _args[0].ToStringValue();
+            string destFilePath = _args[1].ToStringValue();
             // Moves and can rename in one step, because the destination is a full path, not just a
             // new name.
             bool blnResult = ZmFile.Move(srcFilePath, destFilePath);
@@ -351,7 +351,7 @@ namespace Constructors
         ///</summary>
         JsInstance GetFileName(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilename = ZmFile.GetFileName(_args[0].him());
+            string strFilename = ZmFile.GetFileName(_args[0].ToStringValue());
             return Global.StringClass.hly(strFilename);
         }
     }

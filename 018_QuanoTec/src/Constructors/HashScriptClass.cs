@@ -236,7 +236,7 @@ namespace Constructors {
         internal virtual JsInstance FindHash(JsDictionaryObject instance, JsInstance[] args)
         {
             var _this = GetScriptObject(instance);
-            string key = args[0].him();
+            string key = args[0].ToStringValue();
             ZmHash hash = _this.GetDataService().LoadHashForKey(key);
             // The wrapper comes from the HashScriptClass in App.Caching, not from this class.
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
@@ -248,9 +248,9 @@ namespace Constructors {
         internal JsInstance SetFieldValue(JsDictionaryObject instance, JsInstance[] args)
         {
             var _this = GetScriptObject(instance);
-            string name = args[0].him();
+            string name = args[0].ToStringValue();
             HashObject hashObj = args[1] as HashObject;
-            int index = args[2].hii();
+            int index = args[2].ToInt32();
             _this.GetDataService().SaveHash(name, hashObj.GetHash(), index);
             return this;
         }
@@ -330,7 +330,7 @@ namespace Constructors {
 
         private JsInstance SetTableSuffixValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(instance).GetDataService().SetTableSuffix(args[0].him());
+            GetScriptObject(instance).GetDataService().SetTableSuffix(args[0].ToStringValue());
             return this;
         }
 
@@ -342,7 +342,7 @@ namespace Constructors {
 
         private JsInstance SetTableNameValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(instance).GetDataService().SetTableName(args[0].him());
+            GetScriptObject(instance).GetDataService().SetTableName(args[0].ToStringValue());
             return this;
         }
 
@@ -354,7 +354,7 @@ namespace Constructors {
 
         private JsInstance SetKeyPrefixValue(JsDictionaryObject instance, JsInstance[] args)
         {
-            GetScriptObject(instance).GetDataService().SetKeyPrefix(args[0].him());
+            GetScriptObject(instance).GetDataService().SetKeyPrefix(args[0].ToStringValue());
             return this;
         }
     }

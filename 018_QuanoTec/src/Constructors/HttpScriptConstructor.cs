@@ -73,7 +73,7 @@ namespace Constructors
             // NullReferenceException. Fewer than three arguments makes param[2] throw
             // IndexOutOfRangeException if the array is that short.
             Bindings.HashObject arg_0 = param[0] as Bindings.HashObject;
-            string arg_1 = param[1].him();
+            string arg_1 = param[1].ToStringValue();
             object arg_2 = param[2].NativeValue();
             com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigSetConfigKeyValues(arg_0.GetHash(), arg_1, arg_2);
             return this;
@@ -85,7 +85,7 @@ namespace Constructors
         internal DallaRen.Native.JsInstance QuerySetKeyValues(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
             Bindings.HashObject arg_0 = param[0] as Bindings.HashObject;
-            string arg_1 = param[1].him();
+            string arg_1 = param[1].ToStringValue();
             object arg_2 = param[2].NativeValue();
             com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigSetQueryKeyValues(arg_0.GetHash(), arg_1, arg_2);
             return this;
@@ -97,7 +97,7 @@ namespace Constructors
         internal DallaRen.Native.JsInstance HeaderSetKeyValues(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
             Bindings.HashObject arg_0 = param[0] as Bindings.HashObject;
-            string arg_1 = param[1].him();
+            string arg_1 = param[1].ToStringValue();
             object arg_2 = param[2].NativeValue();
             com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigSetHeaderKeyValues(arg_0.GetHash(), arg_1, arg_2);
             return this;

@@ -131,7 +131,7 @@ namespace Constructors
 			// With null, zero or one argument, an empty array is passed.
 			if (args != null && args.Length > 1)
 			{
-				r = to.QueryParameters.EnsureSorters(new[] { args[0].him(), args[1].him() });
+				r = to.QueryParameters.EnsureSorters(new[] { args[0].ToStringValue(), args[1].ToStringValue() });
 			}
 			else
 			{

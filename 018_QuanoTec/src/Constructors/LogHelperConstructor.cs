@@ -42,7 +42,7 @@ namespace Constructors
         /// </summary>
         internal JsInstance WriteLog(JsDictionaryObject o, JsInstance[] p)
         {
-            com.jalvanix.ixritec.appcom.common.util.LogHelper.Write(p[0].him());
+            com.jalvanix.ixritec.appcom.common.util.LogHelper.Write(p[0].ToStringValue());
             return this;
         }
 

@@ -146,12 +146,12 @@ namespace Constructors
         /// </summary>
         internal JsInstance SendMail(JsDictionaryObject JsThis, JsInstance[] JsArgs)
         {
-            string to = JsArgs[0].him();
-            int type = JsArgs[1].hii();
-            bool flag = JsArgs[2].hik();
-            string fromName = JsArgs[3].him();
-            string subject = JsArgs[4].him();
-            string body = JsArgs[5].him();
+            string to = JsArgs[0].ToStringValue();
+            int type = JsArgs[1].ToInt32();
+            bool flag = JsArgs[2].AsBoolean();
+            string fromName = JsArgs[3].ToStringValue();
+            string subject = JsArgs[4].ToStringValue();
+            string body = JsArgs[5].ToStringValue();
             // The seventh and eighth arguments count only as HashObject values. Anything else
             // becomes null through the as-cast.
             Bindings.HashObject attachment_0 = JsArgs[6] as Bindings.HashObject;
@@ -163,9 +163,9 @@ namespace Constructors
             {
                 attachment_dictionary = attachment.GetHash();
             }
-            string sender = JsArgs[8].him();
-            bool cc = JsArgs[9].hik();
-            string CC = JsArgs[10].him();
+            string sender = JsArgs[8].ToStringValue();
+            bool cc = JsArgs[9].AsBoolean();
+            string CC = JsArgs[10].ToStringValue();
             // The twelfth argument follows the same rule. Anything other than a HashListObject
             // leaves attachments_list null.
             App.Literals.HashListObject attachments = JsArgs[11] as App.Literals.HashListObject;

@@ -233,7 +233,7 @@ namespace Constructors
         private DallaRen.Native.JsInstance PublishStringMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
-            string stringMessage = Parms[0].him();
+            string stringMessage = Parms[0].ToStringValue();
             Bindings.HashObject hashObject = Parms[1] as Bindings.HashObject;
             queueObject.GetMessageQueue().PublishStringMessage(stringMessage, hashObject.GetHash());
             return this;

@@ -138,7 +138,7 @@ namespace Constructors
         internal virtual JsInstance InvokeSendSms(JsDictionaryObject jsRoot, JsInstance[] argsObjs)
         {
             MessageServiceObject genDataHelperObj = NativeMethodToJsObject(jsRoot);
-            string mobileNo = argsObjs[0].him();
+            string mobileNo = argsObjs[0].ToStringValue();
             StringListObject javaVars = argsObjs[1] as StringListObject;
             HashObject jsTxtHash = argsObjs[2] as HashObject;
             genDataHelperObj.Service.SendSms(mobileNo, javaVars.StringList(), jsTxtHash.GetHash());
@@ -161,9 +161,9 @@ namespace Constructors
                 paraHash = javaPara.GetHash();
             }
 
-            string msgCode = argsObjs[2].him();
-            bool isBuildHtml = argsObjs[3].hik();
-            string ccStr = argsObjs[4].him();
+            string msgCode = argsObjs[2].ToStringValue();
+            bool isBuildHtml = argsObjs[3].AsBoolean();
+            string ccStr = argsObjs[4].ToStringValue();
             HashListObject javaAtts = argsObjs[5] as HashListObject;
             ZmHashList attLst = null;
             if (javaAtts != null)
@@ -183,8 +183,8 @@ namespace Constructors
         internal virtual JsInstance InvokeRenderTemplate(JsDictionaryObject jsRoot, JsInstance[] argsObjs)
         {
             MessageServiceObject genDataHelperObj = NativeMethodToJsObject(jsRoot);
-            string msgCode = argsObjs[0].him();
-            int msgType = argsObjs[1].hii();
+            string msgCode = argsObjs[0].ToStringValue();
+            int msgType = argsObjs[1].ToInt32();
             HashObject paraHash = argsObjs[2] as HashObject;
             string result = genDataHelperObj.Service.RenderTemplateWithData(msgCode, msgType, paraHash.GetHash());
             return Global.StringClass.hly(result);
@@ -250,7 +250,7 @@ namespace Constructors
         /// </summary>
         private JsInstance InvokeGetAppBillCode(JsDictionaryObject jsRoot, JsInstance[] argsObjs)
         {
-            string billCode = argsObjs[0].him();
+            string billCode = argsObjs[0].ToStringValue();
             return App.Caching.HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(billCode));
         }
     }

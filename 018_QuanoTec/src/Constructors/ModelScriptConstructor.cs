@@ -192,7 +192,7 @@ namespace Constructors
         }
         internal virtual JsInstance GetInstance2(JsDictionaryObject c, JsInstance[] e) {
             var d = c as ClassObject;
-            string form = e[0].him();
+            string form = e[0].ToStringValue();
             if (d != null) {
                 return d.GetInstance(form);
             }
@@ -200,7 +200,7 @@ namespace Constructors
         }
         internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e) {
             var b = c as ClassObject;
-            string n = e[0].him();
+            string n = e[0].ToStringValue();
             bool d = false;
             if (b != null) {
                 // The script gets back the boolean result of this call. It is false when the
@@ -212,7 +212,7 @@ namespace Constructors
         internal virtual JsInstance SetInstance2(JsDictionaryObject c, JsInstance[] e) {
             
             var b = c as ClassObject;
-            string n = e[0].him();
+            string n = e[0].ToStringValue();
             if (b != null) {
                 b.SetInstance(n, e[1]);
             }

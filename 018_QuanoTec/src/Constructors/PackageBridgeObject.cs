@@ -486,7 +486,7 @@ namespace Constructors
 		internal virtual JsInstance FindValue(JsDictionaryObject self, JsInstance[] args)
         {
 			ScriptObjectWrapper ext = ResolveWrapper(self);
-			string globalKey = args[0].him();
+			string globalKey = args[0].ToStringValue();
 			// dataKey keeps its native type, while globalKey is converted to a string.
 			object dataKey = args[1].NativeValue();
 			var value = ext.GetWrapped().FormatValue(globalKey,dataKey);
@@ -498,14 +498,14 @@ namespace Constructors
             ResolveWrapper(self);
 			// This and GetEncodedText return the same FlowHelper.TruncateFileName result for the
 			// first argument.
-			string arg0 = FlowHelper.TruncateFileName(args[0].him());
+			string arg0 = FlowHelper.TruncateFileName(args[0].ToStringValue());
 			return Global.StringClass.hly(arg0);
         }
 
         internal virtual JsInstance GetEncodedText(JsDictionaryObject self, JsInstance[] args)
         {
             ResolveWrapper(self);
-            string arg0 = FlowHelper.TruncateFileName(args[0].him());
+            string arg0 = FlowHelper.TruncateFileName(args[0].ToStringValue());
             return Global.StringClass.hly(arg0);
         }
 
@@ -596,7 +596,7 @@ namespace Constructors
 			// The database comes from the wrapper the call was made on. ResolveWrapper must find
 			// one, or this dereference fails.
 			BaseProvider provider = ResolveWrapper(self).GetWrapped().CurrentDb();
-			string globalKey = args[0].him();
+			string globalKey = args[0].ToStringValue();
 			object dataKey = args[1].NativeValue();
 			string value = ResourceKeys.ahpr();
 			string version = ResourceKeys.ahpr();
@@ -610,14 +610,14 @@ namespace Constructors
 			// least five arguments or the index throws.
 			if (funcName == ResourceKeys.bizx())
             {
-				version = args[2].him();
+				version = args[2].ToStringValue();
 			}
 			else
             {
 
-				value = args[2].him();
-				version = args[3].him();
-				defValue = args[4].him();
+				value = args[2].ToStringValue();
+				version = args[3].ToStringValue();
+				defValue = args[4].ToStringValue();
 				if (funcName == ResourceKeys.bizz())
                 {
 					allowUp = 1;
@@ -889,19 +889,19 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetAppPackageByName(JsDictionaryObject self, JsInstance[] args)
         {
-			string globalKey = args[0].him();
+			string globalKey = args[0].ToStringValue();
 			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
         }
 
 		private JsInstance HasAppPackage(JsDictionaryObject self, JsInstance[] args)
         {
-			string globalKey = args[0].him();
+			string globalKey = args[0].ToStringValue();
 			return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
         }
 
 		private JsInstance CreateCacheProvider(JsDictionaryObject self, JsInstance[] args)
         {
-			string key = args[0].him();
+			string key = args[0].ToStringValue();
 			// args[1] must be a HashObject carrying the provider settings. Any other value makes
 			// GetHash throw.
 			HashObject hashObject = args[1] as HashObject;
@@ -912,10 +912,10 @@ namespace Constructors
         {
 			// The argument order is key, module text, two flags, then a settings HashObject. This
 			// is the same order as the registered parameter notes.
-			string key = args[0].him();
-			string allModule = args[1].him();
-			bool onlyRoot = args[2].hik();
-			bool mutiFcs = args[3].hik();
+			string key = args[0].ToStringValue();
+			string allModule = args[1].ToStringValue();
+			bool onlyRoot = args[2].AsBoolean();
+			bool mutiFcs = args[3].AsBoolean();
 			HashObject hashObject = args[4] as HashObject;
             return MessageQueueConstructor.WrapQueueFromGlobal(Global, QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(key, allModule, onlyRoot, mutiFcs, hashObject.GetHash()));
         }
@@ -929,13 +929,13 @@ namespace Constructors
         {
 			// The first argument is converted to text before the lookup. GetBillCodeData does the
 			// same with its module key.
-			string sysgNo = args[0].him();
+			string sysgNo = args[0].ToStringValue();
 			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(sysgNo));
         }
 
 		private JsInstance GetBillCodeData(JsDictionaryObject self, JsInstance[] args)
         {
-			string modNo = args[0].him();
+			string modNo = args[0].ToStringValue();
 
 			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
         }

@@ -73,7 +73,7 @@ namespace Constructors
                    ReturnNote = ""
 
                }, PropertyAttributes.DontEnum);
-            // Needs two arguments, both converted to strings with him().
+            // Needs two arguments, both converted to strings with ToStringValue().
             objinstancePrototype.DefineNamedProperty("SetValue",
                globalObject.FunctionClass.hfe<JsDictionaryObject>(WriteValue),
                new MemberNote
@@ -161,7 +161,7 @@ namespace Constructors
         internal JsInstance InvokeLog(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             var curScriptEngine = GetInstanceByThis(objthis);
-            var strInfo = pParams[0].him();
+            var strInfo = pParams[0].ToStringValue();
             curScriptEngine.GetDataContext().LogMessage(strInfo);
             return this;
         }
@@ -169,7 +169,7 @@ namespace Constructors
         {
             var curScriptEngine =
                GetInstanceByThis(objthis);
-            var strName =pParams[0].him();
+            var strName =pParams[0].ToStringValue();
            var strValue = curScriptEngine.GetDataContext().ReadString(strName);
             return Global.StringClass.New(strValue);
         }
@@ -179,8 +179,8 @@ namespace Constructors
         internal JsInstance WriteValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             var curScriptEngine = GetInstanceByThis(objthis);
-            var strName = pParams[0].him();
-            var strValue = pParams[1].him();
+            var strName = pParams[0].ToStringValue();
+            var strValue = pParams[1].ToStringValue();
             curScriptEngine.GetDataContext().WriteString(strName, strValue);
             return this;
         }
@@ -250,8 +250,8 @@ namespace Constructors
         private JsInstance SetLogLevelValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {
             var curScriptEngine = GetInstanceByThis(objthis);
-            // The first argument is converted with hii() and stored as the new level.
-            curScriptEngine.GetDataContext().SetLogLevel(pParams[0].hii());
+            // The first argument is converted with ToInt32() and stored as the new level.
+            curScriptEngine.GetDataContext().SetLogLevel(pParams[0].ToInt32());
             return this ;
         }
         private JsInstance GetPlatDb(JsDictionaryObject objthis, JsInstance[] pParams)

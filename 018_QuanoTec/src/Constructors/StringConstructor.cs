@@ -466,8 +466,8 @@ namespace Constructors
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
             // The source and search strings are null-tested, but the replacement goes through
-            // him(). The three slots are therefore converted in two different ways.
-            return Global.StringClass.hly(StringUtil.Replace(thisstr, substr, args[2].him()));
+            // ToStringValue(). The three slots are therefore converted in two different ways.
+            return Global.StringClass.hly(StringUtil.Replace(thisstr, substr, args[2].ToStringValue()));
         }
 
         internal JsInstance SubString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -477,8 +477,8 @@ namespace Constructors
             // as the length instead. args[1] is always read, so at least two arguments are
             // required.
             if (args.Length > 2)
-                return Global.StringClass.hly(StringUtil.SubString(str, args[1].hii(), args[2].hii()));
-            return Global.StringClass.hly(StringUtil.SubString(str, args[1].hii(), -1));
+                return Global.StringClass.hly(StringUtil.SubString(str, args[1].ToInt32(), args[2].ToInt32()));
+            return Global.StringClass.hly(StringUtil.SubString(str, args[1].ToInt32(), -1));
         }
 
         internal JsInstance SubStringByIndexes(JsDictionaryObject thisObj, JsInstance[] args)
@@ -488,8 +488,8 @@ namespace Constructors
             // The two StringUtil helpers take different values for a missing bound, so the
             // defaults must not be swapped between them.
             if (args.Length > 2)
-                return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), args[2].hii()));
-            return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].hii(), 0));
+                return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), args[2].ToInt32()));
+            return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), 0));
         }
         #endregion
 
@@ -541,27 +541,27 @@ namespace Constructors
 
         internal JsInstance Trim(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            // Trim, LeftTrim, RightTrim and GetRandomChar convert through him() rather than
+            // Trim, LeftTrim, RightTrim and GetRandomChar convert through ToStringValue() rather than
             // testing args[0] for null first.
-            string str = args[0].him();
+            string str = args[0].ToStringValue();
             return Global.StringClass.hly(StringUtil.Trim(str));
         }
 
         internal JsInstance LeftTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].him();
+            string str = args[0].ToStringValue();
             return Global.StringClass.hly(StringUtil.LeftTrim(str));
         }
 
         internal JsInstance RightTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].him();
+            string str = args[0].ToStringValue();
             return Global.StringClass.hly(StringUtil.RightTrim(str));
         }
 
         internal JsInstance GetRandomChar(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].him();
+            string str = args[0].ToStringValue();
             return Global.StringClass.hly(StringUtil.GetRandomChar(str));
         }
 
@@ -660,16 +660,16 @@ namespace Constructors
         {
             // PreAddStrNotEmpty receives the string first and the prefix second, the reverse of
             // neither argument order documented elsewhere, so keep this order when editing.
-            string str = args[0].him();
-            string pre = args[1].him();
+            string str = args[0].ToStringValue();
+            string pre = args[1].ToStringValue();
             return Global.StringClass.hly(StringUtil.PreAddStrNotEmpty(str, pre));
         }
 
         private JsInstance StringAtIndex(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].him();
+            string str = args[0].ToStringValue();
             // The index is read as an int and passed to StringUtil unchanged.
-            int index = args[1].hii();
+            int index = args[1].ToInt32();
             string result = StringUtil.GetStringAtIndex(str, index);
             return Global.StringClass.hly(result);
         }
@@ -680,8 +680,8 @@ namespace Constructors
             // both the first argument and each collected tail value. The helper therefore receives
             // the unwrapped objects.
             object obj = ValueHolder.UnwrapValue(args[0]);
-            string join = args[1].him();
-            string wrap = args[2].him();
+            string join = args[1].ToStringValue();
+            string wrap = args[2].ToStringValue();
             List<object> list = new List<object>();
             // Arguments from index 3 onward are the values to join, after the three fixed slots
             // for source, join and wrap. For example, six arguments give a three-element array of
@@ -700,7 +700,7 @@ namespace Constructors
         private JsInstance JoinSplit(JsDictionaryObject thisObj, JsInstance[] args)
         {
             object obj = ValueHolder.UnwrapValue(args[0]);
-            string split = args[1].him();
+            string split = args[1].ToStringValue();
             List<object> list = new List<object>();
             // The layout matches JoinWrap but has one fixed string, so values start at index 2.
             // For example, four arguments give a two-element array of args[2] and args[3]. With
@@ -718,13 +718,13 @@ namespace Constructors
         #region 驼峰式和下划线式转换
         private JsInstance UnderScoreToCamel(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = StringUtil.UnderScoreToCamelCase(args[0].him());
+            string str = StringUtil.UnderScoreToCamelCase(args[0].ToStringValue());
             return Global.StringClass.hly(str);
         }
 
         private JsInstance CamelToUnderScore(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = StringUtil.camelCaseToUnderScore(args[0].him());
+            string str = StringUtil.camelCaseToUnderScore(args[0].ToStringValue());
             return Global.StringClass.hly(str);
         }
         #endregion

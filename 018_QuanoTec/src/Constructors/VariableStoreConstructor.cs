@@ -83,7 +83,7 @@ namespace Constructors
         internal virtual JsInstance VariableExists(JsDictionaryObject _this, JsInstance[] args)
         {
             VariableStoreObject target = _this as VariableStoreObject;
-            string name = args[0].him();
+            string name = args[0].ToStringValue();
             bool ret = target.HasVariable(name);
             return Global.BooleanClass.gyn(ret);
         }
@@ -100,7 +100,7 @@ namespace Constructors
         internal virtual JsInstance SetVariableCall(JsDictionaryObject _this, JsInstance[] args)
         {
             VariableStoreObject target = _this as VariableStoreObject;
-            string name = args[0].him();
+            string name = args[0].ToStringValue();
             object o2 = args[1];
             target.SetVariable(name, o2);
             return _this;
@@ -109,7 +109,7 @@ namespace Constructors
         internal virtual JsInstance StoreVariableCall(JsDictionaryObject _this, JsInstance[] args)
         {
             VariableStoreObject target = _this as VariableStoreObject;
-            string name = args[0].him();
+            string name = args[0].ToStringValue();
             object o2 = args[1];
             target.StoreVariable(name, o2);
             return _this;

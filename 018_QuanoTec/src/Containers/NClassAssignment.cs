@@ -142,8 +142,8 @@ namespace Annotations
         {
             Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
             string sf = newi[0].NativeValue().ToString();
-            string sv1 = newi[1].him();
-            string sv2 = newi[2].him();
+            string sv1 = newi[1].ToStringValue();
+            string sv2 = newi[2].ToStringValue();
             bool newb = true;
             if (newi.Length > 3)
             {
@@ -186,7 +186,7 @@ namespace Annotations
             if (newi [2] is App.Literals.JsNumberLiteral ) {
                 newb = false ;
             }
-            string newc = newi[2].him();
+            string newc = newi[2].ToStringValue();
             if (newi.Length > 3)
             {
                 // The cast throws InvalidCastException unless the fourth argument's native value
@@ -233,16 +233,16 @@ namespace Annotations
         private JsInstance InvokeStringEqual(JsDictionaryObject newo, JsInstance[] newi)
         {
             Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string sf = newi[0].him();
-            string sv1 = newi[1].him();
+            string sf = newi[0].ToStringValue();
+            string sv1 = newi[1].ToStringValue();
             myo.ConditionList.AddStringEqual(sf, sv1);
             return this;
         }
         private JsInstance InvokeIntEqual(JsDictionaryObject newo, JsInstance[] newi)
         {
             Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string sf = newi[0].him();
-            int v1 = newi[1].hii();
+            string sf = newi[0].ToStringValue();
+            int v1 = newi[1].ToInt32();
             myo.ConditionList.AddIntEqual(sf, v1);
             return this;
         }

@@ -93,7 +93,7 @@ namespace DataAccess2
             // The resolved holder is not used further. The name argument is converted to a string
             // and passed on with the global.
             GetBinding().GetHolder(Parm);
-            string nam = Parms[0].him();
+            string nam = Parms[0].ToStringValue();
             App.Localization.ScriptGlobalContext.WriteLog(this.GetGlobal(), nam);
             // Returns the binding itself when it is a JsInstance, otherwise null.
             return GetBinding() as DallaRen.Native.JsInstance;

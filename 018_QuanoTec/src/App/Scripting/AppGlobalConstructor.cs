@@ -922,7 +922,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     private DallaRen.Native.JsInstance GetAppBillCodeData(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
         // Throws when called with no arguments, since the first element is read directly.
-        string name = e[0].him();
+        string name = e[0].ToStringValue();
         return HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(name));
     }
 
@@ -940,13 +940,13 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     private DallaRen.Native.JsInstance GetAppPackageByName(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
         // The first argument is required here as well.
-        string name = e[0].him();
+        string name = e[0].ToStringValue();
         return HashScriptClass.WrapHash(Global, LoadGenData.GetAppPackageByName(name));
     }
 
     private DallaRen.Native.JsInstance HasAppPackage(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
-        string name = e[0].him();
+        string name = e[0].ToStringValue();
         // The .NET bool from LoadGenData is turned into a script boolean through the global's
         // BooleanClass.
         return Global.BooleanClass.gyn(LoadGenData.HasAppPackage(name));

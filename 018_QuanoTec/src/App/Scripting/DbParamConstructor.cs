@@ -69,9 +69,9 @@ namespace App.Scripting
             }
             if (args.Length > 6)
             {
-                // Unlike the other arguments, this one is converted with him() and not through
+                // Unlike the other arguments, this one is converted with ToStringValue() and not through
                 // NativeValue().ToString().
-                inOutType = args[6].him();
+                inOutType = args[6].ToStringValue();
             }
             // The native parameter is wrapped through the registered constructor, so it gets the
             // same prototype as parameters read from a list.
@@ -126,7 +126,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance SetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).GetParam().setKeyType(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setKeyType(args[0].ToInt32());
             return this;
         }
         internal virtual JsInstance GetDataType(JsDictionaryObject thisObj, JsInstance[] args)
@@ -163,7 +163,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance SetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).GetParam().setLenSize(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setLenSize(args[0].ToInt32());
             return this;
         }
         internal virtual JsInstance GetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
@@ -172,7 +172,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance SetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            (thisObj as SqlParamWrapper).GetParam().setPrecision(args[0].hii());
+            (thisObj as SqlParamWrapper).GetParam().setPrecision(args[0].ToInt32());
             return this;
         }
         internal SqlParamWrapper CreateInstance()

@@ -218,7 +218,7 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance GetStringValue(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            int index = objArray[0].hii();
+            int index = objArray[0].ToInt32();
             // The value is converted with the same ToNativeValue as Add, so a later IndexOf or
             // Contains can find it.
             object obj2 = listObject.ToNativeValue(objArray[1]);
@@ -243,7 +243,7 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance RemoveAt2(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            int index = objArray[0].hii();
+            int index = objArray[0].ToInt32();
             listObject.GetItems().RemoveAt(index);
             return this;
         }
@@ -254,14 +254,14 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance Insert2(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            int index = objArray[0].hii();
+            int index = objArray[0].ToInt32();
             object value = listObject.ToNativeValue(objArray[1]);
             listObject.GetItems().Insert(index, value);
             return this;
         }
         /// <summary>
         /// Only this handler reads its index through Convert.ToInt32, which rounds halves to even:
-        /// 2.5 gives 2 and 3.5 gives 4. The other index handlers use hii.
+        /// 2.5 gives 2 and 3.5 gives 4. The other index handlers use ToInt32.
         /// </summary>
         private DallaRen.Native.JsInstance ItemAt(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {

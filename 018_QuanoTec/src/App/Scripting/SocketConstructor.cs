@@ -74,8 +74,8 @@ namespace App.Scripting
 		/// arguments throws IndexOutOfRangeException.
 		/// </summary>
 		internal DallaRen.Native.JsInstance QueryWebSocketText(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param) {
-			string address = param[0].him();
-			string msg = param[1].him();
+			string address = param[0].ToStringValue();
+			string msg = param[1].ToStringValue();
 			var res = SocketUtil.QueryWebSocketText(address, msg);
 			// All three functions pass their reply through the same message wrapper. This matches
 			// the ZmTcpMsg type each one declares in its help text.
@@ -85,9 +85,9 @@ namespace App.Scripting
 
 		#region QueryTcpText
 		internal DallaRen.Native.JsInstance QueryTcpText(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param) {
-			string host = param[0].him();
-			int port = param[1].hii();
-			string msg = param[2].him();
+			string host = param[0].ToStringValue();
+			int port = param[1].ToInt32();
+			string msg = param[2].ToStringValue();
 			var res = SocketUtil.QueryTcpText(host, port, msg);
 			return MessageClass.GetMessage(Global, res);
 		}
@@ -95,8 +95,8 @@ namespace App.Scripting
 
 		#region QueryTcpBytes
 		internal DallaRen.Native.JsInstance QueryTcpBytes(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param, MemType[] paramTypes) {
-			string host = param[0].him();
-			int port = param[1].hii();
+			string host = param[0].ToStringValue();
+			int port = param[1].ToInt32();
 			// The third argument must already be a byte-array object. Any other value makes this
 			// null, and the GetBytes call below then throws.
 			ByteArrayObject msg = param[2] as ByteArrayObject;

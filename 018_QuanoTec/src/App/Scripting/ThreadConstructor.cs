@@ -121,7 +121,7 @@ namespace App.Scripting{
 		{
 						// The first argument is passed on as the number of seconds. The
 						// constructor is returned.
-						com.jalvanix.ixritec.appcom.common.framework.ZmThread.sleepSecond(__args[0].hii());
+						com.jalvanix.ixritec.appcom.common.framework.ZmThread.sleepSecond(__args[0].ToInt32());
 
 			return this;
 
@@ -139,8 +139,8 @@ namespace App.Scripting{
 			WaitState state = new WaitState();
 			state.Owner = this;
 								
-						int seconds = __args[0].hii();
-						int times = __args[1].hii();
+						int seconds = __args[0].ToInt32();
+						int times = __args[1].ToInt32();
 						state.Holder = __args[2] as ReturnMsgObject;
 						state.Callback = __args[3] as JsFunction;
 						

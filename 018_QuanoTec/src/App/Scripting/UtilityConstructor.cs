@@ -658,7 +658,7 @@ namespace App.Scripting
 		{
 			// The hash from ZmUtil.ParseUrl is wrapped as a script hash object, so scripts read
 			// the URL parts by key.
-			ZmHash zh = ZmUtil.ParseUrl(e[0].him());
+			ZmHash zh = ZmUtil.ParseUrl(e[0].ToStringValue());
 			return HashScriptClass.WrapHash(Global, zh);
 		}
 
@@ -677,7 +677,7 @@ namespace App.Scripting
 		/// </summary>
 		internal virtual JsInstance FormatBillCode(JsDictionaryObject c, JsInstance[] e)
 		{
-			string p = e[0].him();
+			string p = e[0].ToStringValue();
 			// The model comes through ModelScriptConstructor.Unwrap, not a cast, so any value that
 			// unwraps to a model is accepted.
 			ModelScriptObject d = ModelScriptConstructor.Unwrap(e[1]); 
@@ -691,7 +691,7 @@ namespace App.Scripting
 		{
 			// The first argument is read as a long and handed to ZmUtil. The unit of the timestamp
 			// is whatever toDateTimeByUnix expects.
-			DateTime d = ZmUtil.toDateTimeByUnix(e[0].hij());
+			DateTime d = ZmUtil.toDateTimeByUnix(e[0].AsLong());
 			return Global.DateClass.PutDescriptor22222222(d);
 		}
 
@@ -712,8 +712,8 @@ namespace App.Scripting
 
 		private JsInstance ExecProcess(JsDictionaryObject c, JsInstance[] e)
 		{
-			string command = e[0].him();
-			string parameters = e[1].him();
+			string command = e[0].ToStringValue();
+			string parameters = e[1].ToStringValue();
 			// The third argument must be a StringListObject. The int returned by
 			// ZmUtil.execProcess is passed back to the script unchanged.
 			StringListObject list = e[2] as StringListObject;
@@ -806,7 +806,7 @@ namespace App.Scripting
 			int precision = -1;
 			if (e.Length > 1)
 			{
-				precision = e[1].hii();
+				precision = e[1].ToInt32();
 			}
 			string x = ZmUtil.numberFormat(val, precision);
 			return Global.StringClass.hly(x);
@@ -1075,13 +1075,13 @@ namespace App.Scripting
 				i = new JsInstance[] { str }; 
 
                 // The full-name variant is emitted as a call to the short-name function. A
-                // separate function is created, passed to c.hif and given the short name, so c
+                // separate function is created, passed to c.CopyValueTo and given the short name, so c
                 // keeps its own name.
                 if (c.GetFunctionName() != global::Core2.ResourceKeys.byye())
 				{
 					var func = new DallaRen.Native.JsFunction(JsPlaceholderObject.Shared);
 
-                    c.hif(func, false);
+                    c.CopyValueTo(func, false);
 					func.SetFunctionName(global::Core2.ResourceKeys.byye());
 					base.EmitConstructorCall(func, e, i, l);
 				}
@@ -1101,7 +1101,7 @@ namespace App.Scripting
             // The data access must come first and the key second, matching the parameter notes for
             // this function.
             ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string key = e[1].him();
+            string key = e[1].ToStringValue();
             ZmHash param = ZmUtil.selectRootSysParamByKey(m.GetProvider(), key);
             return HashScriptClass.WrapHash(Global, param);
         }
@@ -1110,7 +1110,7 @@ namespace App.Scripting
         {
             // Same layout as SelectRootParamByKey, with a group code in place of the key.
             ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string groupCode = e[1].him();
+            string groupCode = e[1].ToStringValue();
             ZmHash param = ZmUtil.selectRootSysParamByGroup(m.GetProvider(), groupCode);
             return HashScriptClass.WrapHash(Global, param);
         }
@@ -1120,9 +1120,9 @@ namespace App.Scripting
             // Argument order matches the parameter notes: data access, project code, group code,
             // parameter key, condition list.
             ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string projCode = e[1].him();
-            string groupCode = e[2].him();
-            string paramKey = e[3].him();
+            string projCode = e[1].ToStringValue();
+            string groupCode = e[2].ToStringValue();
+            string paramKey = e[3].ToStringValue();
             // The fifth argument must be a ConditionListObject, because its list is read without a
             // null check.
             ConditionListObject cx = e[4] as ConditionListObject;
@@ -1152,7 +1152,7 @@ namespace App.Scripting
         /// </summary>
         private JsInstance CallWithInt(JsDictionaryObject c, JsInstance[] e)
         {
-            int val = e[0].hii();
+            int val = e[0].ToInt32();
             var fun = e[1] as JsFunction;
             Call(fun, new JsInstance[] { e[0] });
             return Global.IntClass.PutDescriptor22222222(val);

@@ -92,7 +92,7 @@ namespace App.Scripting
 		/// </summary>
 		internal DallaRen.Native.JsInstance CheckNormalCharOrVertical(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNormalCharOrVertical(val);
 			// The .NET bool is turned back into a script boolean before returning, and every
 			// checker in this class ends the same way.
@@ -103,7 +103,7 @@ namespace App.Scripting
 		#region isNormalCharOrComma
 		internal DallaRen.Native.JsInstance CheckNormalCharOrComma(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNormalCharOrComma(val);
 			return Global.BooleanClass.gyn(res);
 		}
@@ -112,7 +112,7 @@ namespace App.Scripting
 		#region isNormalChar
 		internal DallaRen.Native.JsInstance CheckNormalChar(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNormalChar(val);
 			return Global.BooleanClass.gyn(res);
 		}
@@ -121,7 +121,7 @@ namespace App.Scripting
 		#region isNumber
 		internal DallaRen.Native.JsInstance CheckNumber(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param, MemType[] paramTypes)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNumber(val);
 			return Global.BooleanClass.gyn(res);
 		}
@@ -134,7 +134,7 @@ namespace App.Scripting
 		/// </summary>
 		private DallaRen.Native.JsInstance CheckChineseCommon(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.IsChineseCommon(val);
 			return Global.BooleanClass.gyn(res);
 		}
@@ -143,7 +143,7 @@ namespace App.Scripting
 		#region IsNullOrChineseCommon
 		private DallaRen.Native.JsInstance CheckNullOrChineseCommon(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].him();
+			string val = param[0].ToStringValue();
 			bool res = ValidUtil.IsNullOrChineseCommon(val);
 			return Global.BooleanClass.gyn(res);
 		}

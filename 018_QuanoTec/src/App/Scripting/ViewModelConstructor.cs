@@ -133,7 +133,7 @@ namespace App.Scripting
         internal virtual JsInstance GetValue(JsDictionaryObject this_value, JsInstance[] args)
         {
             var instance = this_value as DallaRen.Native.ClassObject;
-            string key = args[0].him();
+            string key = args[0].ToStringValue();
             if (instance != null)
                 return instance.GetInstance(key);
             return JsUndefined.Instance;
@@ -146,7 +146,7 @@ namespace App.Scripting
         internal virtual JsInstance GetStringValue(JsDictionaryObject this_value, JsInstance[] args)
         {
             var instance = this_value as DallaRen.Native.ClassObject;
-            string key = args[0].him();
+            string key = args[0].ToStringValue();
             bool success = false;
             if (instance != null)
                 success = instance.PutDescriptor22222222(key);
@@ -160,7 +160,7 @@ namespace App.Scripting
         internal virtual JsInstance SetValue(JsDictionaryObject this_value, JsInstance[] args)
         {
             var instance = this_value as DallaRen.Native.ClassObject;
-            string key = args[0].him();
+            string key = args[0].ToStringValue();
             if (instance != null)
                 instance.SetInstance(key, args[1]);
             return this;

@@ -77,8 +77,8 @@ namespace App.Scripting
 			{
 				WebSocketObject o = AsSocketObject(env);
 				Bindings.HashObject hash = parameters[0] as Bindings.HashObject;
-				// The second argument is converted to a string with him() before it is passed on.
-				string s = parameters[1].him();
+				// The second argument is converted to a string with ToStringValue() before it is passed on.
+				string s = parameters[1].ToStringValue();
 				o.GetWebSocket().onTextMessage(hash.GetHash(), s);
 				return this;
 			}), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.blbk(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.blbh(), Type = Core2.ResourceKeys.ajbc(), Note = Core2.ResourceKeys.blbi() }, new ParameterNote() { Name = Core2.ResourceKeys.alfm(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.blbj() } } }, PropertyAttributes.DontEnum);
@@ -86,7 +86,7 @@ namespace App.Scripting
 			{
 				WebSocketObject o = AsSocketObject(env);
 				Bindings.HashObject hash = parameters[0] as Bindings.HashObject;
-				string s = parameters[1].him();
+				string s = parameters[1].ToStringValue();
 				o.GetWebSocket().sendTextMessage(hash.GetHash(), s);
 				return this;
 			}), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzct(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.blbh(), Type = Core2.ResourceKeys.ajbc(), Note = Core2.ResourceKeys.blbi() }, new ParameterNote() { Name = Core2.ResourceKeys.alfm(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcu() } } }, PropertyAttributes.DontEnum);
@@ -120,8 +120,8 @@ namespace App.Scripting
 		/// </summary>
 		JsInstance FindConnectSessions(JsDictionaryObject target, JsInstance[] parameters)
 		{
-			string name = parameters[0].him();
-			string value = parameters[1].him();
+			string name = parameters[0].ToStringValue();
+			string value = parameters[1].ToStringValue();
 			ZmHashList sessions = WebSocketBase.FindConnectSessionByStringValue(name, value);
 			return App.Caching.HashListClass.WrapListIn(Global, sessions);
 		}

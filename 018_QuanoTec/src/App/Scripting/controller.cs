@@ -77,7 +77,7 @@ namespace App.Scripting
 
         internal JsInstance GetDbByName(JsDictionaryObject c, JsInstance[] e)
         {
-            BaseProvider i = ZmConfig.getDb(e[0].him());
+            BaseProvider i = ZmConfig.getDb(e[0].ToStringValue());
             return CacheStoreConstructor.Create(Global, i);
         }
 
@@ -162,7 +162,7 @@ namespace App.Scripting
 
         private JsInstance CreateCache(JsDictionaryObject c, JsInstance[] e)
         {
-            string t_name = e[0].him();
+            string t_name = e[0].ToStringValue();
             // The second argument must be a HashObject. Any other value makes opts null, and
             // GetHash then throws.
             HashObject opts = e[1] as HashObject;
@@ -178,7 +178,7 @@ namespace App.Scripting
 
         private JsInstance CreateFileDb(JsDictionaryObject c, JsInstance[] e)
         {
-            string t_name = e[0].him();
+            string t_name = e[0].ToStringValue();
             HashObject opts = e[1] as HashObject;
             BaseFileDb f = ZmConfig.CreateFileDb(t_name, opts.GetHash());
             return FileDbConstructor.CreateFor(Global, f);
@@ -186,7 +186,7 @@ namespace App.Scripting
 
         private JsInstance CreateProvider(JsDictionaryObject c, JsInstance[] e)
         {
-            string path = e[0].him();
+            string path = e[0].ToStringValue();
             HashObject opts = e[1] as HashObject;
             // Providers built from a path are wrapped the same way as GetCurrentDb and
             // GetDbByName, so scripts see one database type from all three.
@@ -195,10 +195,10 @@ namespace App.Scripting
 
         private JsInstance CreateMessageQueue(JsDictionaryObject c, JsInstance[] e)
         {
-            string ip = e[0].him();
-            string port = e[1].him();
-            bool ssl = e[2].hik();
-            bool ret = e[3].hik();
+            string ip = e[0].ToStringValue();
+            string port = e[1].ToStringValue();
+            bool ssl = e[2].AsBoolean();
+            bool ret = e[3].AsBoolean();
             HashObject opts = e[4] as HashObject;
             return MessageQueueConstructor.WrapQueueFromGlobal(Global, FrameRegister.CreateMessageQueue(ip, port, ssl, ret, opts.GetHash()));
         }

@@ -645,7 +645,7 @@ namespace DallaRen.Native
             (clone as JsDictionaryObject).SetHasConstructor(IsSealed());
             (clone as JsDictionaryObject).propertyCount = propertyCount;
             (clone as JsDictionaryObject).Prototype = Prototype;
-            base.hif(clone, deep);
+            base.CopyValueTo(clone, deep);
         }
 
 

@@ -152,51 +152,46 @@ namespace DallaRen.Native
         }
 
         /// <summary>空参数数组</summary>
-        internal static readonly JsInstance[] hhc = new JsInstance[0];
-        internal static JsInstance[] EmptyInstanceArr { get { return hhc; } }
+        internal static readonly JsInstance[] EmptyInstanceArr = new JsInstance[0];
 
         /// <summary>字符串值</summary>
-        internal string him()
+        internal string ToStringValue()
         {
             return ToString();
         }
 
         /// <summary>32 位整数值，NaN 与无穷为 0</summary>
-        internal int hii()
+        internal int ToInt32()
         {
             double d = ToNumber();
             return double.IsNaN(d) || double.IsInfinity(d) ? 0 : (int)d;
         }
 
         /// <summary>64 位整数值，NaN 与无穷为 0</summary>
-        internal long hij()
+        internal long AsLong()
         {
             double d = ToNumber();
             return double.IsNaN(d) || double.IsInfinity(d) ? 0 : (long)d;
         }
 
         /// <summary>布尔值</summary>
-        internal bool hik()
+        internal bool AsBoolean()
         {
             return ToBoolean();
         }
 
         // 调用处使用的同义名
-        internal string ToStringValue() { return him(); }
-        internal string AsString() { return him(); }
-        internal string GetString() { return him(); }
-        internal string ToText() { return him(); }
-        internal string ToStr() { return him(); }
-        internal string ToValueString() { return him(); }
-        internal int ToInt32() { return hii(); }
-        internal int IntegerValue { get { return hii(); } }
-        internal int ToInteger() { return hii(); }
-        internal int ToInt() { return hii(); }
-        internal int AsInt32() { return hii(); }
-        internal int AsInt() { return hii(); }
-        internal int GetInt() { return hii(); }
-        internal long AsLong() { return hij(); }
-        internal bool AsBoolean() { return hik(); }
+        internal string AsString() { return ToStringValue(); }
+        internal string GetString() { return ToStringValue(); }
+        internal string ToText() { return ToStringValue(); }
+        internal string ToStr() { return ToStringValue(); }
+        internal string ToValueString() { return ToStringValue(); }
+        internal int IntegerValue { get { return ToInt32(); } }
+        internal int ToInteger() { return ToInt32(); }
+        internal int ToInt() { return ToInt32(); }
+        internal int AsInt32() { return ToInt32(); }
+        internal int AsInt() { return ToInt32(); }
+        internal int GetInt() { return ToInt32(); }
         internal double AsDouble() { return ToNumber(); }
         internal double ToValueDouble() { return ToNumber(); }
         #endregion
@@ -210,11 +205,11 @@ namespace DallaRen.Native
 
         internal virtual void CopyPropertiesTo(JsInstance clone, bool deep)
         {
-            hif(clone, deep);
+            CopyValueTo(clone, deep);
         }
 
         /// <summary>基类的复制终点：复制本地值</summary>
-        internal virtual void hif(JsInstance clone, bool deep)
+        internal virtual void CopyValueTo(JsInstance clone, bool deep)
         {
             clone.AssignValue(NativeValue());
         }
