@@ -216,7 +216,7 @@ namespace DataAccess
             }
             else
             {
-                collection = ado.kta(value);
+                collection = TemplateMembers.Enumerate(value);
             }
 
             if (collection != null)
@@ -367,18 +367,18 @@ namespace DataAccess
             {
                 IEnumerable<string> tempFormats;
 
-                // A null or empty knc leaves the format list as klz() returns it. Otherwise the
+                // A null or empty knc leaves the format list as PartialNameFormats() returns it. Otherwise the
                 // list is narrowed with knc.
                 if (string.IsNullOrEmpty(c.knc()))
                 {
-                    tempFormats = ComparisonOptions.klz();
+                    tempFormats = ComparisonOptions.PartialNameFormats();
                 }
                 else
                 {
-                    tempFormats = abf.kmn(ComparisonOptions.klz(), c.knc());
+                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.knc());
                 }
 
-                return abf.kmn(tempFormats, value.ToString(), c.kng());
+                return PartialFiles.ReadPartial(tempFormats, value.ToString(), c.kng());
             }
 
             return null;
@@ -558,11 +558,11 @@ namespace Bindings
 
                 // A member call that returns null falls through to the plain member lookup below.
                 // The parameters are evaluated once and reused for both attempts.
-                object re = ado.kta(from, functionName, parameters);
+                object re = TemplateMembers.CallMethod(from, functionName, parameters);
                 if (re != null)
                     return re;
 
-                re = ado.kta(from, functionName);
+                re = TemplateMembers.GetMember(from, functionName);
                 if (re != null && re is VariadicInvoker)
                     return (re as VariadicInvoker).Invoke(parameters);
             }
@@ -609,11 +609,11 @@ namespace Bindings
 
                 if (string.IsNullOrEmpty(c.knc()))
                 {
-                    tempFormats = ComparisonOptions.klz();
+                    tempFormats = ComparisonOptions.PartialNameFormats();
                 }
                 else
                 {
-                    tempFormats = abf.kmn(ComparisonOptions.klz(), c.knc());
+                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.knc());
                 }
 
                 if (c.knd() != null)
@@ -623,7 +623,7 @@ namespace Bindings
                 }
                 else
                 {
-                    kqj(abf.kmn(tempFormats, value.ToString(), c.kng()));
+                    kqj(PartialFiles.ReadPartial(tempFormats, value.ToString(), c.kng()));
                 }
             }
         }
@@ -768,7 +768,7 @@ namespace Bindings
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.klv(a.ResourceKeys.aptn());
+            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
             bool include = c.knq;
             if (!include)
             {
@@ -819,12 +819,12 @@ namespace Bindings
         {
             if (value == null)
                 return null;
-            return ado.kta(value, variableName);
+            return TemplateMembers.GetMember(value, variableName);
         }
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.klv(a.ResourceKeys.aptn());
+            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
             if (!c.knq)
             {
                 e.WriteValue(hasMarker);

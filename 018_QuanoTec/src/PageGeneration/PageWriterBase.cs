@@ -109,7 +109,7 @@ namespace PageGeneration
                         object _tempCurObject = c1;
                         if (c1 is DallaRen.Native.JsObject)
                         {
-                            _tempCurObject = ado.kta(c1, ResourceKeys.btfh());
+                            _tempCurObject = TemplateMembers.GetMember(c1, ResourceKeys.btfh());
                         }
                         if (_tempCurObject != null)
                         {
@@ -121,7 +121,7 @@ namespace PageGeneration
                                 if (q.PropType == TemplatePropType.Prop)
                                 {
                                     //取属性值
-                                    object tmpPropParam = ado.kta(_tempCurObject, CaseConverter.UpperFirstLetter(q.Name));
+                                    object tmpPropParam = TemplateMembers.GetMember(_tempCurObject, CaseConverter.UpperFirstLetter(q.Name));
                                     engine.knb().kqg(q.Name, tmpPropParam);
                                 }
                             }
@@ -174,14 +174,14 @@ namespace PageGeneration
                 {
                     IEnumerable items;
                     // ListInstance exposes its items directly, and any other value goes through
-                    // ado.kta.
+                    // TemplateMembers.Enumerate.
                     if (value is ListInstance)
                     {
                         items = (value as ListInstance).Items;
                     }
                     else
                     {
-                        items = ado.kta(value);
+                        items = TemplateMembers.Enumerate(value);
                     }
                     return items;
                 }));

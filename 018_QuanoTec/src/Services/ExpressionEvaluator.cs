@@ -612,9 +612,9 @@ namespace Services
             switch (i)
             {
                 case "==":
-                    return c.Equals(e, Storage.ComparisonOptions.klx());
+                    return c.Equals(e, Storage.ComparisonOptions.TextComparison());
                 case "!=":
-                    return !c.Equals(e, Storage.ComparisonOptions.klx());
+                    return !c.Equals(e, Storage.ComparisonOptions.TextComparison());
                 case "+":
                     return c + e;
             }

@@ -35,7 +35,7 @@ namespace Services
                 return left == right;
             }
 
-            return string.Equals(left, right, Storage.ComparisonOptions.klx());
+            return string.Equals(left, right, Storage.ComparisonOptions.TextComparison());
         }
     }
 }

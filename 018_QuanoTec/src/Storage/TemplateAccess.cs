@@ -15,12 +15,12 @@ namespace Storage
     /// <summary>
     /// Member access on template values.
     /// </summary>
-    internal static class ado
+    internal static class TemplateMembers
     {
         /// <summary>
         /// The items a foreach walks: a collection as it is, text as a single item, null as none.
         /// </summary>
-        internal static IEnumerable kta(object value)
+        internal static IEnumerable Enumerate(object value)
         {
             if (value == null)
             {
@@ -36,7 +36,7 @@ namespace Storage
         /// <summary>
         /// The named member of value, or null when it has none.
         /// </summary>
-        internal static object kta(object value, string name)
+        internal static object GetMember(object value, string name)
         {
             return ReflectionAccessor.GetMember(value, name);
         }
@@ -45,7 +45,7 @@ namespace Storage
         /// Calls the named method of value with the arguments. Null when value has no method of
         /// that name taking that many arguments.
         /// </summary>
-        internal static object kta(object value, string name, object[] args)
+        internal static object CallMethod(object value, string name, object[] args)
         {
             foreach (MethodInfo method in value.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
             {
@@ -65,7 +65,7 @@ namespace Storage
     {
         private static readonly Dictionary<string, int> tokenTypes = new Dictionary<string, int>();
 
-        internal static StringComparison klx()
+        internal static StringComparison TextComparison()
         {
             return StringComparison.Ordinal;
         }
@@ -73,7 +73,7 @@ namespace Storage
         /// <summary>
         /// The patterns a partial name is looked up with: the name as it is, then with .html.
         /// </summary>
-        internal static IEnumerable<string> klz()
+        internal static IEnumerable<string> PartialNameFormats()
         {
             return new[] { "{0}", "{0}.html" };
         }
@@ -81,7 +81,7 @@ namespace Storage
         /// <summary>
         /// The token type registered under a kind name; a new name gets the next number.
         /// </summary>
-        internal static int klv(string kind)
+        internal static int TokenTypeOf(string kind)
         {
             lock (tokenTypes)
             {
@@ -98,12 +98,12 @@ namespace Storage
     /// <summary>
     /// Looks up partial templates by name.
     /// </summary>
-    internal static class abf
+    internal static class PartialFiles
     {
         /// <summary>
         /// The patterns narrowed to the given layout folder.
         /// </summary>
-        internal static IEnumerable<string> kmn(IEnumerable<string> formats, string layout)
+        internal static IEnumerable<string> InLayout(IEnumerable<string> formats, string layout)
         {
             List<string> result = new List<string>();
             foreach (string format in formats)
@@ -116,7 +116,7 @@ namespace Storage
         /// <summary>
         /// The text of the first file a pattern gives for the name, or null when none exists.
         /// </summary>
-        internal static string kmn(IEnumerable<string> formats, string name, CultureInfo culture)
+        internal static string ReadPartial(IEnumerable<string> formats, string name, CultureInfo culture)
         {
             foreach (string format in formats)
             {

@@ -252,7 +252,7 @@ namespace Storage
         private static Tag OperatorText(string symbol)
         {
             TextNode2 node = new TextNode2();
-            node.krw(new TemplateToken(ComparisonOptions.klv(nameof(Operator)), symbol));
+            node.krw(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(Operator)), symbol));
             return node;
         }
 
@@ -261,7 +261,7 @@ namespace Storage
             if (text.Length > 0)
             {
                 TextNode2 node = new TextNode2();
-                node.krw(new TemplateToken(ComparisonOptions.klv(nameof(TextNode2)), text));
+                node.krw(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(TextNode2)), text));
                 target.Add(node);
             }
         }
