@@ -1298,9 +1298,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         if (Engine == TemplateEngine.Mako && !string.IsNullOrEmpty(opValue))
         {
             var lastChar = opValue ?? ResourceKeys.CcEmptyChar();
-            if (iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode makoValue)
+            if (iCellAction.ChildTags().Count > 0 && iCellAction.ChildTags()[0] is StringValueNode makoValue)
             {
-                var database = makoValue.kso();
+                var database = makoValue.GetConstant();
                 lastChar = string.Concat(lastChar, ResourceKeys.MakoActionDevider(), database,
                     ResourceKeys.MakoActionDevider2());
             }
@@ -1320,9 +1320,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             // For control keywords, Vue and JFMaker write only the first string argument. Other
             // engines, or a non-string first argument, fall through and return false.
             if ((Engine == TemplateEngine.Vue || Engine == TemplateEngine.JFMaker)
-                && iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode ifValue)
+                && iCellAction.ChildTags().Count > 0 && iCellAction.ChildTags()[0] is StringValueNode ifValue)
             {
-                var database = ifValue.kso();
+                var database = ifValue.GetConstant();
                 if (Engine == TemplateEngine.JFMaker)
                 {
                     database += ResourceKeys.JfDollarParamDollar2();
@@ -1335,9 +1335,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         else if (iCellAction.FunctionName == ResourceKeys.ElseCellActionId())
         {
             if ((Engine == TemplateEngine.Vue || Engine == TemplateEngine.JFMaker)
-                && iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode elseValue)
+                && iCellAction.ChildTags().Count > 0 && iCellAction.ChildTags()[0] is StringValueNode elseValue)
             {
-                var database = elseValue.kso();
+                var database = elseValue.GetConstant();
                 if (Engine == TemplateEngine.JFMaker)
                 {
                     database += ResourceKeys.JfDollarDollar();
@@ -1351,9 +1351,9 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
         {
             // The name argument is written with its first letter upper-cased for NetMvc and
             // lower-cased for every other engine.
-            if (iCellAction.krv().Count > 0 && iCellAction.krv()[0] is StringValueNode nameValue)
+            if (iCellAction.ChildTags().Count > 0 && iCellAction.ChildTags()[0] is StringValueNode nameValue)
             {
-                var database = nameValue.kso();
+                var database = nameValue.GetConstant();
                 if (Engine == TemplateEngine.NetMvc)
                 {
                     database = CaseConverter.UpperFirstLetter(database);
@@ -1373,11 +1373,11 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             {
                 if (Engine == TemplateEngine.NetMvc)
                 {
-                    iCellAction.EmitCall(templateContext, this, ResourceKeys.AtCallPrefix(), iCellAction.krv());
+                    iCellAction.EmitCall(templateContext, this, ResourceKeys.AtCallPrefix(), iCellAction.ChildTags());
                     return true;
                 }
 
-                iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
+                iCellAction.EmitArguments(templateContext, this, iCellAction.ChildTags());
                 return true;
             }
 
@@ -1386,7 +1386,7 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
             {
                 if (Engine == TemplateEngine.TpPhp)
                 {
-                    iCellAction.EmitCall(templateContext, this, ResourceKeys.PhpCallPrefix(), iCellAction.krv());
+                    iCellAction.EmitCall(templateContext, this, ResourceKeys.PhpCallPrefix(), iCellAction.ChildTags());
                     return true;
                 }
 
@@ -1395,13 +1395,13 @@ internal class TemplateCodeWriter : OutPutWriter, ITemplateWriter
                     // The order is prefix, arguments, separator, then suffix. The suffix is told
                     // whether a prefix was written.
                     var prefixWritten = iCellAction.EmitPrefix(templateContext, this);
-                    iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
+                    iCellAction.EmitArguments(templateContext, this, iCellAction.ChildTags());
                     WriteString(ResourceKeys.JfArgumentSeparator());
                     iCellAction.EmitSuffix(templateContext, this, prefixWritten);
                     return true;
                 }
 
-                iCellAction.EmitArguments(templateContext, this, iCellAction.krv());
+                iCellAction.EmitArguments(templateContext, this, iCellAction.ChildTags());
                 return true;
             }
         }

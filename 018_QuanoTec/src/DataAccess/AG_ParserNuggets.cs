@@ -28,22 +28,22 @@ namespace DataAccess
             // A single child's value is returned as is, not converted to text. With several
             // children their rendered output is concatenated, and with none the result is an empty
             // string.
-            if (krv().Count == 1)
-                return krv()[0].Evaluate(c);
+            if (ChildTags().Count == 1)
+                return ChildTags()[0].Evaluate(c);
 
             using (System.IO.StringWriter i = new System.IO.StringWriter())
             {
-                for (int l = 0; l < krv().Count; l++)
-                    krv()[l].Render(c, i);
+                for (int l = 0; l < ChildTags().Count; l++)
+                    ChildTags()[l].Render(c, i);
                 return i.ToString();
             }
         }
 
         internal override void Render(DataNode c, System.IO.TextWriter e)
         {
-            for (int i = 0; i < krv().Count; i++)
+            for (int i = 0; i < ChildTags().Count; i++)
             {
-                krv()[i].Render(c, e);
+                ChildTags()[i].Render(c, e);
             }
         }
 
@@ -52,10 +52,10 @@ namespace DataAccess
             e.WriteLine();
             string i = IsBlockForm ? a.ResourceKeys.ahvk() : kql ? a.ResourceKeys.ahvx() : a.ResourceKeys.bejs();
             e.WriteText(i);
-            // While knq is true, nested assignment, pipeline and variable nodes skip their own
+            // While ValueOpen is true, nested assignment, pipeline and variable nodes skip their own
             // opening and closing output. It is cleared before the end tag so the children emitted
             // afterwards write theirs.
-            c.knq = true;
+            c.ValueOpen = true;
             if (IsBlockForm)
             {
                 e.WriteOptionalBreak();
@@ -77,13 +77,13 @@ namespace DataAccess
                 e.WriteRaw();
             }
             e.WriteIndent();
-            c.knq = false;
+            c.ValueOpen = false;
             e.WriteEndTag(i);
             e.WriteLine();
             int h;
-            for (h = 0; h < krv().Count; h++)
+            for (h = 0; h < ChildTags().Count; h++)
             {
-                krv()[h].Emit(c, e);
+                ChildTags()[h].Emit(c, e);
             }
         }
 
@@ -136,29 +136,29 @@ namespace DataAccess
     {
         internal override object Evaluate(DataNode c)
         {
-            object[] tokens = new object[krv().Count];
-            for (int i = 0; i < krv().Count; i++)
+            object[] tokens = new object[ChildTags().Count];
+            for (int i = 0; i < ChildTags().Count; i++)
             {
                 // Text children are operator symbols and become operators; all other children are
                 // operands. EvaluatePostfix receives the tokens only after ReorderTokens.
-                if (krv()[i] is TextNode2)
-                    tokens[i] = OperatorMapper.SymbolToOperator(krv()[i].Evaluate(c).ToString());
+                if (ChildTags()[i] is TextNode2)
+                    tokens[i] = OperatorMapper.SymbolToOperator(ChildTags()[i].Evaluate(c).ToString());
                 else
-                    tokens[i] = krv()[i].Evaluate(c);
+                    tokens[i] = ChildTags()[i].Evaluate(c);
             }
             return ExpressionEvaluator.EvaluatePostfix(ExpressionEvaluator.ReorderTokens(tokens));
         }
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            for (int i = 0; i < krv().Count; i++)
+            for (int i = 0; i < ChildTags().Count; i++)
             {
                 // Operator text is surrounded by whitespace when emitted; operands are written as
                 // they are.
-                bool m = krv()[i] is TextNode2;
+                bool m = ChildTags()[i] is TextNode2;
                 if (m)
                     e.WriteWhiteSpace();
-                krv()[i].Emit(c, e);
+                ChildTags()[i].Emit(c, e);
                 if (m)
                     e.WriteWhiteSpace();
             }
@@ -186,7 +186,7 @@ namespace DataAccess
         {
             e.WriteLine();
             e.WriteBreak();
-            c.knq = true;
+            c.ValueOpen = true;
 
             e.WriteDefaultPrefix(c);
 
@@ -194,12 +194,12 @@ namespace DataAccess
             Body.Emit(c, e);
             e.WriteEncoded(Variable);
 
-            c.knq = false;
+            c.ValueOpen = false;
             e.WriteEndTag(a.ResourceKeys.aift());
 
-            for (int i = 0; i < krv().Count; i++)
+            for (int i = 0; i < ChildTags().Count; i++)
             {
-                krv()[i].Emit(c, e);
+                ChildTags()[i].Emit(c, e);
             }
 
             e.WriteValue(c);
@@ -210,9 +210,9 @@ namespace DataAccess
             System.Collections.IEnumerable collection;
             // A collection resolver on the context takes precedence over the default conversion. A
             // null result renders nothing.
-            if (c.knf() != null)
+            if (c.GetCollectionResolver() != null)
             {
-                collection = c.knf()(c, value);
+                collection = c.GetCollectionResolver()(c, value);
             }
             else
             {
@@ -223,7 +223,7 @@ namespace DataAccess
             {
                 // One context is created for the whole loop. The variable and counter are set on
                 // it again for every item, and then all children render against it.
-                var newContext = DataNode.kna(c);
+                var newContext = DataNode.CreateChild(c);
                 var iterator = collection.GetEnumerator();
                 // The counter is incremented before it is stored, so the first item sees 1. Three
                 // items give 1, 2, 3.
@@ -231,11 +231,11 @@ namespace DataAccess
                 while (iterator.MoveNext())
                 {
                     i++;
-                    newContext.knb().kqe(this.variable, iterator.Current);
-                    newContext.knb().kqe(a.ResourceKeys.boku(), i);
-                    for (int q = 0; q < krv().Count; q++)
+                    newContext.GetVariables().Set(this.variable, iterator.Current);
+                    newContext.GetVariables().Set(a.ResourceKeys.boku(), i);
+                    for (int q = 0; q < ChildTags().Count; q++)
                     {
-                        krv()[q].Render(newContext, e);
+                        ChildTags()[q].Render(newContext, e);
                     }
                 }
             }
@@ -311,9 +311,9 @@ namespace DataAccess
             bool running = condition != null && condition.Matches(c);
             while (running)
             {
-                for (int l = 0; l < krv().Count; l++)
+                for (int l = 0; l < ChildTags().Count; l++)
                 {
-                    krv()[l].Render(c, e);
+                    ChildTags()[l].Render(c, e);
                 }
                 if (step != null)
                 {
@@ -329,11 +329,11 @@ namespace DataAccess
         internal override object Evaluate(DataNode c)
         {
             //只执行到if-tag[Count-1]
-            for (int i = 0; i < krv().Count - 1; i++)
+            for (int i = 0; i < ChildTags().Count - 1; i++)
             {
-                if (krv()[i].Matches(c))
+                if (ChildTags()[i].Matches(c))
                 {
-                    return krv()[i].Evaluate(c);
+                    return ChildTags()[i].Evaluate(c);
                 }
             }
             // Reached when no child before the last matches. The last child is never tested or
@@ -343,9 +343,9 @@ namespace DataAccess
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            for (int i = 0; i < krv().Count; i++)
+            for (int i = 0; i < ChildTags().Count; i++)
             {
-                krv()[i].Emit(c, e);
+                ChildTags()[i].Emit(c, e);
             }
         }
     }
@@ -367,18 +367,18 @@ namespace DataAccess
             {
                 IEnumerable<string> tempFormats;
 
-                // A null or empty knc leaves the format list as PartialNameFormats() returns it. Otherwise the
-                // list is narrowed with knc.
-                if (string.IsNullOrEmpty(c.knc()))
+                // A null or empty GetLayout() leaves the format list as PartialNameFormats() returns it. Otherwise the
+                // list is narrowed with GetLayout().
+                if (string.IsNullOrEmpty(c.GetLayout()))
                 {
                     tempFormats = ComparisonOptions.PartialNameFormats();
                 }
                 else
                 {
-                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.knc());
+                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.GetLayout());
                 }
 
-                return PartialFiles.ReadPartial(tempFormats, value.ToString(), c.kng());
+                return PartialFiles.ReadPartial(tempFormats, value.ToString(), c.GetCulture());
             }
 
             return null;
@@ -433,11 +433,11 @@ namespace DataAccess
         internal override object Evaluate(DataNode c)
         {
             object v = Value.Evaluate(c);
-            // kqg runs only when kqf reports false. The node yields null, so Render produces no
+            // Define runs only when TryAssign reports false. The node yields null, so Render produces no
             // text.
-            if (!c.knb().kqf(VariableName, v))
+            if (!c.GetVariables().TryAssign(VariableName, v))
             {
-                c.knb().kqg(VariableName, v);
+                c.GetVariables().Define(VariableName, v);
             }
             return null;
         }
@@ -449,21 +449,21 @@ namespace DataAccess
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            // Only a node that finds knq false writes the break and the closing part and then
-            // resets knq. A nested assignment therefore leaves the enclosing state untouched.
-            bool include = c.knq;
+            // Only a node that finds ValueOpen false writes the break and the closing part and then
+            // resets ValueOpen. A nested assignment therefore leaves the enclosing state untouched.
+            bool include = c.ValueOpen;
             if (!include)
             {
                 e.WriteLine();
                 e.WriteBreak();
-                c.knq = true;
+                c.ValueOpen = true;
             }
             e.WriteValue(this.variableName);
             Value.Emit(c, e);
             e.WriteStartTag(this.variableName);
             if (!include)
             {
-                c.knq = false;
+                c.ValueOpen = false;
                 e.WriteEncoded();
             }
         }
@@ -502,11 +502,11 @@ namespace Bindings
         {
             // Arguments are evaluated before the lookup, so their side effects happen even when
             // the name is missing or is not a VariadicInvoker. In those cases the result is null.
-            object[] args = new object[krv().Count];
-            for (int i = 0; i < krv().Count; i++)
-                args[i] = krv()[i].Evaluate(context);
+            object[] args = new object[ChildTags().Count];
+            for (int i = 0; i < ChildTags().Count; i++)
+                args[i] = ChildTags()[i].Evaluate(context);
 
-            var methodObj = context.knb().kqe(functionName);
+            var methodObj = context.GetVariables().Get(functionName);
             if (methodObj != null && methodObj is VariadicInvoker)
                 return (methodObj as VariadicInvoker).Invoke(args);
 
@@ -518,7 +518,7 @@ namespace Bindings
             // When the writer reports it has handled the call, nothing else is written.
             if (e.RenderTag(c, this)) return;
 
-            this.EmitCall(c, e, this.FunctionName, this.krv());
+            this.EmitCall(c, e, this.FunctionName, this.ChildTags());
         }
 
         internal virtual void EmitCall(WriterContext c, ITemplateWriter e, string method, Collection<Tag> args)
@@ -550,10 +550,10 @@ namespace Bindings
             // A null receiver gives null without evaluating the arguments.
             if (from != null)
             {
-                object[] parameters = new object[this.krv().Count];
-                for (int i = 0; i < this.krv().Count; i++)
+                object[] parameters = new object[this.ChildTags().Count];
+                for (int i = 0; i < this.ChildTags().Count; i++)
                 {
-                    parameters[i] = this.krv()[i].Evaluate(context);
+                    parameters[i] = this.ChildTags()[i].Evaluate(context);
                 }
 
                 // A member call that returns null falls through to the plain member lookup below.
@@ -607,23 +607,23 @@ namespace Bindings
             {
                 IEnumerable<string> tempFormats;
 
-                if (string.IsNullOrEmpty(c.knc()))
+                if (string.IsNullOrEmpty(c.GetLayout()))
                 {
                     tempFormats = ComparisonOptions.PartialNameFormats();
                 }
                 else
                 {
-                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.knc());
+                    tempFormats = PartialFiles.InLayout(ComparisonOptions.PartialNameFormats(), c.GetLayout());
                 }
 
-                if (c.knd() != null)
+                if (c.GetPartialRenderer() != null)
                 {
-                    string str = c.knd()(c, value.ToString(), startSeperator, args);
+                    string str = c.GetPartialRenderer()(c, value.ToString(), startSeperator, args);
                     e.Write(str);
                 }
                 else
                 {
-                    kqj(PartialFiles.ReadPartial(tempFormats, value.ToString(), c.kng()));
+                    kqj(PartialFiles.ReadPartial(tempFormats, value.ToString(), c.GetCulture()));
                 }
             }
         }
@@ -655,7 +655,7 @@ namespace Bindings
             if (tags.Count >= 4)
                 for (int i = 2; i < tags.Count - 1; i += 2)
                 {
-                    string name = ((StringValueNode)tags[i]).kso();
+                    string name = ((StringValueNode)tags[i]).GetConstant();
                     Tag t = tags[i + 1];
                     argTags.Add(name, t);
                 }
@@ -664,10 +664,10 @@ namespace Bindings
 
         private object[] GetParameters(DataNode c)
         {
-            object[] prarr = new object[this.krv().Count];
-            for (int i = 0; i < this.krv().Count; i++)
+            object[] prarr = new object[this.ChildTags().Count];
+            for (int i = 0; i < this.ChildTags().Count; i++)
             {
-                prarr[i] = this.krv()[i].Evaluate(c);
+                prarr[i] = this.ChildTags()[i].Evaluate(c);
             }
             return prarr;
         }
@@ -675,14 +675,14 @@ namespace Bindings
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             string name = Target.Evaluate(c).ToString().Trim();
-            Dictionary<string, Tag> args = GetArgTagsDictionary(this.krv());
+            Dictionary<string, Tag> args = GetArgTagsDictionary(this.ChildTags());
             Tag startSeperator = null;
-            if (this.krv().Count > 1)
-                startSeperator = this.krv()[1];
+            if (this.ChildTags().Count > 1)
+                startSeperator = this.ChildTags()[1];
 
             e.WriteTagCall(c, name, startSeperator, args);
             // The partial name is recorded only after the writer call.
-            c.knr.Add(name);
+            c.PartialNames.Add(name);
         }
     }
 
@@ -719,9 +719,9 @@ namespace Bindings
             {
                 name = tag.Evaluate(c).ToString().Trim();
             }
-            if (c.kne() != null)
+            if (c.GetReferenceResolver() != null)
             {
-                string str = c.kne()(c, name);
+                string str = c.GetReferenceResolver()(c, name);
                 e.Write(str);
             }
         }
@@ -741,15 +741,15 @@ namespace Bindings
     {
         internal override object Evaluate(DataNode c)
         {
-            if (krv().Count > 0)
+            if (ChildTags().Count > 0)
             {
-                object value = krv()[0].Evaluate(c);
+                object value = ChildTags()[0].Evaluate(c);
                 // The first element is read from the context, and every later one is applied to
                 // the previous value. The chain stops at the first null and returns it. Later
                 // elements must be ElementContext or the cast throws.
-                for (int i = 1; i < krv().Count && value != null; i++)
+                for (int i = 1; i < ChildTags().Count && value != null; i++)
                 {
-                    value = ((ElementContext)krv()[i]).Evaluate(value, c);
+                    value = ((ElementContext)ChildTags()[i]).Evaluate(value, c);
                 }
                 return value;
             }
@@ -759,28 +759,28 @@ namespace Bindings
         internal override object Evaluate(object from, DataNode c)
         {
             object value = from;
-            for (int i = 0; i < krv().Count && value != null; i++)
+            for (int i = 0; i < ChildTags().Count && value != null; i++)
             {
-                value = ((ElementContext)krv()[i]).Evaluate(value, c);
+                value = ((ElementContext)ChildTags()[i]).Evaluate(value, c);
             }
             return value;
         }
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
-            bool include = c.knq;
+            bool hasMarker = SourceToken() != null && SourceToken().GetTokenType() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
+            bool include = c.ValueOpen;
             if (!include)
             {
                 e.WriteValue(hasMarker);
-                c.knq = true;
+                c.ValueOpen = true;
             }
-            if (krv().Count > 0)
+            if (ChildTags().Count > 0)
             {
-                krv()[0].Emit(c, e);
-                for (int i = 1; i < krv().Count; i++)
+                ChildTags()[0].Emit(c, e);
+                for (int i = 1; i < ChildTags().Count; i++)
                 {
-                    ElementContext element = (ElementContext)krv()[i];
+                    ElementContext element = (ElementContext)ChildTags()[i];
                     // Members after the first are names on the previous value, so they are marked
                     // to skip GetVariable mapping. The flag stays set on the node after Emit.
                     if (element is VariableNode)
@@ -794,7 +794,7 @@ namespace Bindings
             }
             if (!include)
             {
-                c.knq = false;
+                c.ValueOpen = false;
                 e.WriteBoolCondition(hasMarker);
             }
         }
@@ -812,7 +812,7 @@ namespace Bindings
 
         internal override object Evaluate(DataNode c)
         {
-            return c.knb().kqe(variableName);
+            return c.GetVariables().Get(variableName);
         }
 
         internal override object Evaluate(object value, DataNode c)
@@ -824,8 +824,8 @@ namespace Bindings
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            bool hasMarker = krw() != null && krw().ksj() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
-            if (!c.knq)
+            bool hasMarker = SourceToken() != null && SourceToken().GetTokenType() == ComparisonOptions.TokenTypeOf(a.ResourceKeys.aptn());
+            if (!c.ValueOpen)
             {
                 e.WriteValue(hasMarker);
             }
@@ -838,7 +838,7 @@ namespace Bindings
             }
             e.WriteString(varname);
 
-            if (!c.knq)
+            if (!c.ValueOpen)
             {
                 e.WriteBoolCondition(hasMarker);
             }
@@ -853,8 +853,8 @@ namespace Services
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             // A null value writes nothing.
-            if (this.kso() != null)
-                e.WriteString(this.kso().ToString());
+            if (this.GetConstant() != null)
+                e.WriteString(this.GetConstant().ToString());
         }
     }
 
@@ -863,13 +863,13 @@ namespace Services
         internal override bool Matches(DataNode c)
         {
             // A null or empty string does not match; any other string does.
-            return !string.IsNullOrEmpty(this.kso());
+            return !string.IsNullOrEmpty(this.GetConstant());
         }
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
-            if (this.kso() != null)
-                e.WriteSection(c, this.kso().ToString());
+            if (this.GetConstant() != null)
+                e.WriteSection(c, this.GetConstant().ToString());
         }
     }
 }
@@ -881,9 +881,9 @@ namespace ActionRoutes
     {
         internal override object Evaluate(DataNode c)
         {
-            // When kna is set, the text is trimmed and a null ToString becomes an empty string.
+            // When IsTrimText is set, the text is trimmed and a null ToString becomes an empty string.
             // Otherwise null may be returned.
-            if (c.kna())
+            if (c.IsTrimText())
             {
                 return (this.ToString() ?? string.Empty).Trim();
             }
@@ -893,7 +893,7 @@ namespace ActionRoutes
         internal override void Render(DataNode c, System.IO.TextWriter e)
         {
             var literalText = this.ToString();
-            if (c.kna() && literalText != null)
+            if (c.IsTrimText() && literalText != null)
             {
                 literalText = literalText.Trim();
             }
@@ -902,13 +902,13 @@ namespace ActionRoutes
 
         public override string ToString()
         {
-            return this.krw().ToString();
+            return this.SourceToken().ToString();
         }
 
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             var literalText = this.ToString();
-            if (c.kna() && literalText != null)
+            if (c.IsTrimText() && literalText != null)
             {
                 literalText = literalText.Trim();
             }

@@ -72,13 +72,13 @@ namespace PageGeneration
         internal string RenderTemplate(string c, List<TemplateValues> e)
         {
             WriterContext engine = new WriterContext();
-            engine.kna(false);//不缓存
+            engine.SetTrimText(false);//不缓存
             bool useVue = ProjectContext().IsDebugMode;
             Quoter dump = new Quoter();
             dump.IsEnabled = useVue;
-            engine.knb().kqg(ResourceKeys.anip(), dump);
-            engine.knb().kqg(ResourceKeys.benl(), new VariadicInvoker(this.Identity));
-            engine.knb().kqg(ResourceKeys.benn(), new VariadicInvoker(this.HtmlEncodeValue));
+            engine.GetVariables().Define(ResourceKeys.anip(), dump);
+            engine.GetVariables().Define(ResourceKeys.benl(), new VariadicInvoker(this.Identity));
+            engine.GetVariables().Define(ResourceKeys.benn(), new VariadicInvoker(this.HtmlEncodeValue));
             if (useVue)
             {
                 // ajbz() is the same key WriteTemplateParams uses to name the current object in
@@ -100,7 +100,7 @@ namespace PageGeneration
                             foreach (string i1 in ra.Keys)
                             {
                                 object i2 = ra[i1];
-                                engine.knb().kqg(i1, i2);
+                                engine.GetVariables().Define(i1, i2);
                             }
                         }
                     }
@@ -122,7 +122,7 @@ namespace PageGeneration
                                 {
                                     //取属性值
                                     object tmpPropParam = TemplateMembers.GetMember(_tempCurObject, CaseConverter.UpperFirstLetter(q.Name));
-                                    engine.knb().kqg(q.Name, tmpPropParam);
+                                    engine.GetVariables().Define(q.Name, tmpPropParam);
                                 }
                             }
                         }
@@ -136,12 +136,12 @@ namespace PageGeneration
                         foreach (string k1 in _tempVueViewDat.Keys)
                         {
                             object v1 = _tempVueViewDat[k1];
-                            // Keys already registered are skipped when kqf reports them, so
+                            // Keys already registered are skipped when IsDefined reports them, so
                             // helpers and current-object values set above keep priority over this
                             // per-item data.
-                            if (!engine.knb().kqf(k1))
+                            if (!engine.GetVariables().IsDefined(k1))
                             {
-                                engine.knb().kqg(k1, v1);
+                                engine.GetVariables().Define(k1, v1);
                             }
                         }
                     }
@@ -152,15 +152,15 @@ namespace PageGeneration
             string layout1 = FullNameSpace().JoinAll(ResourceKeys.ajsh());
             abg vt = new abg(engine, c);
 
-            vt.__nabfbd10daf8965c8860b3582().kna(layout1);
+            vt.__nabfbd10daf8965c8860b3582().SetLayout(layout1);
             if (useVue)
             {
-                vt.__nabfbd10daf8965c8860b3582().kna(new ValueFormatter((node, name, current, values) =>
+                vt.__nabfbd10daf8965c8860b3582().SetPartialRenderer(new ValueFormatter((node, name, current, values) =>
                 {
                     StringBuilder errors = new StringBuilder();
-                    return FormularForm.RenderScriptPage(ResourceKeys.akfh(), node.knc(), name, current, values, ref errors);
+                    return FormularForm.RenderScriptPage(ResourceKeys.akfh(), node.GetLayout(), name, current, values, ref errors);
                 }));
-                vt.__nabfbd10daf8965c8860b3582().kna(new StringResolver((node, key) =>
+                vt.__nabfbd10daf8965c8860b3582().SetReferenceResolver(new StringResolver((node, key) =>
                 {
                     // Keys whose request item is a string resolve to the same placeholder text
                     // that TryBuildAttachment splits on. All other keys resolve to empty.
@@ -170,7 +170,7 @@ namespace PageGeneration
                     }
                     return string.Empty;
                 }));
-                vt.__nabfbd10daf8965c8860b3582().kna(new EnumerableResolver((node, value) =>
+                vt.__nabfbd10daf8965c8860b3582().SetCollectionResolver(new EnumerableResolver((node, value) =>
                 {
                     IEnumerable items;
                     // ListInstance exposes its items directly, and any other value goes through
@@ -194,7 +194,7 @@ namespace PageGeneration
                 // In the non-Vue path, each sub-template node calls RegisterSubTemplate during
                 // kmq. SubTemplates is therefore filled before WriteBody writes it out, so kmq
                 // must run first.
-                vt.__nabfbd10daf8965c8860b3582().kna(new ValueFormatter(this.RegisterSubTemplate));
+                vt.__nabfbd10daf8965c8860b3582().SetPartialRenderer(new ValueFormatter(this.RegisterSubTemplate));
                 vt.kmq(engine, CurrentOutput);
                 this.WriteBody(CurrentOutput);
                 return CurrentOutput.body.ToString();

@@ -5,11 +5,11 @@ using Storage;
 
 internal class BooleanConverter : ConverterBase<bool> {
     internal override bool GetValue(DataNode instance) {
-        return kso();
+        return GetConstant();
     }
 
     internal override void Emit(WriterContext context, ITemplateWriter writer) {
         // bool.ToString gives "True" or "False"; lower-casing writes "true" or "false".
-        writer.WriteString(kso().ToString().ToLower());
+        writer.WriteString(GetConstant().ToString().ToLower());
     }
 }

@@ -43,7 +43,7 @@ namespace Storage
         /// <summary>
         /// The value of name in this or an enclosing scope, or null.
         /// </summary>
-        internal object kqe(string name)
+        internal object Get(string name)
         {
             for (VariableScope s = this; s != null; s = s.parent)
             {
@@ -58,7 +58,7 @@ namespace Storage
         /// <summary>
         /// Sets name in this scope.
         /// </summary>
-        internal void kqe(string name, object value)
+        internal void Set(string name, object value)
         {
             values[name] = value;
         }
@@ -66,7 +66,7 @@ namespace Storage
         /// <summary>
         /// True when name is defined in this or an enclosing scope.
         /// </summary>
-        internal bool kqf(string name)
+        internal bool IsDefined(string name)
         {
             for (VariableScope s = this; s != null; s = s.parent)
             {
@@ -81,7 +81,7 @@ namespace Storage
         /// <summary>
         /// Assigns name in the scope that defines it. False when no scope does.
         /// </summary>
-        internal bool kqf(string name, object value)
+        internal bool TryAssign(string name, object value)
         {
             for (VariableScope s = this; s != null; s = s.parent)
             {
@@ -97,7 +97,7 @@ namespace Storage
         /// <summary>
         /// Defines name in this scope.
         /// </summary>
-        internal void kqg(string name, object value)
+        internal void Define(string name, object value)
         {
             values[name] = value;
         }
@@ -123,7 +123,7 @@ namespace Storage
             variables = new VariableScope(null);
         }
 
-        internal static DataNode kna(DataNode parent)
+        internal static DataNode CreateChild(DataNode parent)
         {
             DataNode child = new DataNode();
             child.variables = new VariableScope(parent.variables);
@@ -139,37 +139,37 @@ namespace Storage
         /// <summary>
         /// Whether literal text is trimmed.
         /// </summary>
-        internal bool kna()
+        internal bool IsTrimText()
         {
             return trimText;
         }
 
-        internal void kna(bool value)
+        internal void SetTrimText(bool value)
         {
             trimText = value;
         }
 
-        internal void kna(string value)
+        internal void SetLayout(string value)
         {
             layout = value;
         }
 
-        internal void kna(ValueFormatter value)
+        internal void SetPartialRenderer(ValueFormatter value)
         {
             partialRenderer = value;
         }
 
-        internal void kna(StringResolver value)
+        internal void SetReferenceResolver(StringResolver value)
         {
             referenceResolver = value;
         }
 
-        internal void kna(EnumerableResolver value)
+        internal void SetCollectionResolver(EnumerableResolver value)
         {
             collectionResolver = value;
         }
 
-        internal VariableScope knb()
+        internal VariableScope GetVariables()
         {
             return variables;
         }
@@ -177,27 +177,27 @@ namespace Storage
         /// <summary>
         /// The layout (namespace) name the template renders under.
         /// </summary>
-        internal string knc()
+        internal string GetLayout()
         {
             return layout;
         }
 
-        internal ValueFormatter knd()
+        internal ValueFormatter GetPartialRenderer()
         {
             return partialRenderer;
         }
 
-        internal StringResolver kne()
+        internal StringResolver GetReferenceResolver()
         {
             return referenceResolver;
         }
 
-        internal EnumerableResolver knf()
+        internal EnumerableResolver GetCollectionResolver()
         {
             return collectionResolver;
         }
 
-        internal CultureInfo kng()
+        internal CultureInfo GetCulture()
         {
             return culture;
         }
@@ -211,12 +211,12 @@ namespace Storage
         /// <summary>
         /// True while inside an expression whose opening and closing are already written.
         /// </summary>
-        internal bool knq;
+        internal bool ValueOpen;
 
         /// <summary>
         /// Names of the partials the emitted template refers to.
         /// </summary>
-        internal List<string> knr = new List<string>();
+        internal List<string> PartialNames = new List<string>();
 
         public string ParamString { get; set; }
 
@@ -276,7 +276,7 @@ namespace Storage
             this.text = text;
         }
 
-        internal int ksj()
+        internal int GetTokenType()
         {
             return type;
         }
@@ -296,17 +296,17 @@ namespace Storage
         private readonly Collection<Tag> children = new Collection<Tag>();
         private TemplateToken token;
 
-        internal Collection<Tag> krv()
+        internal Collection<Tag> ChildTags()
         {
             return children;
         }
 
-        internal TemplateToken krw()
+        internal TemplateToken SourceToken()
         {
             return token;
         }
 
-        internal void krw(TemplateToken value)
+        internal void SourceToken(TemplateToken value)
         {
             token = value;
         }
@@ -400,12 +400,12 @@ namespace Storage
         /// </summary>
         internal bool EmitPrefix(WriterContext c, ITemplateWriter e)
         {
-            if (c.knq)
+            if (c.ValueOpen)
             {
                 return false;
             }
             e.WriteValue(false);
-            c.knq = true;
+            c.ValueOpen = true;
             return true;
         }
 
@@ -416,7 +416,7 @@ namespace Storage
         {
             if (opened)
             {
-                c.knq = false;
+                c.ValueOpen = false;
                 e.WriteBoolCondition(false);
             }
         }
@@ -429,12 +429,12 @@ namespace Storage
     {
         private T value;
 
-        internal T kso()
+        internal T GetConstant()
         {
             return value;
         }
 
-        internal void kso(T v)
+        internal void SetConstant(T v)
         {
             value = v;
         }

@@ -103,13 +103,13 @@ namespace Storage
                         if (further)
                         {
                             ChooseNode choose = openBlocks.Pop().Key;
-                            choose.krv().Add(block);
+                            choose.ChildTags().Add(block);
                             openBlocks.Push(new KeyValuePair<ChooseNode, Tag>(choose, block));
                         }
                         else
                         {
                             ChooseNode choose = new ChooseNode();
-                            choose.krv().Add(block);
+                            choose.ChildTags().Add(block);
                             Target(openBlocks).Add(choose);
                             openBlocks.Push(new KeyValuePair<ChooseNode, Tag>(choose, block));
                         }
@@ -122,14 +122,14 @@ namespace Storage
                     {
                         ChooseNode choose = openBlocks.Pop().Key;
                         AlwaysBlockNode otherwise = new AlwaysBlockNode();
-                        choose.krv().Add(otherwise);
+                        choose.ChildTags().Add(otherwise);
                         openBlocks.Push(new KeyValuePair<ChooseNode, Tag>(choose, otherwise));
                         continue;
                     }
                     if (word == Core2.ResourceKeys.aift() && openBlocks.Count > 0)
                     {
                         // The end closes the choice; ChooseNode never evaluates its last child.
-                        openBlocks.Pop().Key.krv().Add(new EmptyNode());
+                        openBlocks.Pop().Key.ChildTags().Add(new EmptyNode());
                         continue;
                     }
                 }
@@ -149,7 +149,7 @@ namespace Storage
             // Conditions left open at the end of the text are closed there.
             while (openBlocks.Count > 0)
             {
-                openBlocks.Pop().Key.krv().Add(new EmptyNode());
+                openBlocks.Pop().Key.ChildTags().Add(new EmptyNode());
             }
         }
 
@@ -160,7 +160,7 @@ namespace Storage
         {
             if (openBlocks.Count > 0)
             {
-                return openBlocks.Peek().Value.krv();
+                return openBlocks.Peek().Value.ChildTags();
             }
             return tags;
         }
@@ -226,7 +226,7 @@ namespace Storage
             ListNode list = new ListNode();
             foreach (Tag item in items)
             {
-                list.krv().Add(item);
+                list.ChildTags().Add(item);
             }
             return list;
         }
@@ -252,7 +252,7 @@ namespace Storage
         private static Tag OperatorText(string symbol)
         {
             TextNode2 node = new TextNode2();
-            node.krw(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(Operator)), symbol));
+            node.SourceToken(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(Operator)), symbol));
             return node;
         }
 
@@ -261,7 +261,7 @@ namespace Storage
             if (text.Length > 0)
             {
                 TextNode2 node = new TextNode2();
-                node.krw(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(TextNode2)), text));
+                node.SourceToken(new TemplateToken(ComparisonOptions.TokenTypeOf(nameof(TextNode2)), text));
                 target.Add(node);
             }
         }
@@ -315,7 +315,7 @@ namespace Storage
                 }
                 i++;
                 StringValueNode str = new StringValueNode();
-                str.kso(sb.ToString());
+                str.SetConstant(sb.ToString());
                 return str;
             }
             if (char.IsDigit(ch) || (ch == '-' && i + 1 < s.Length && char.IsDigit(s[i + 1])))
@@ -330,11 +330,11 @@ namespace Storage
                 ObjectValueNode num = new ObjectValueNode();
                 if (int.TryParse(number, NumberStyles.Integer, CultureInfo.InvariantCulture, out int n))
                 {
-                    num.kso(n);
+                    num.SetConstant(n);
                 }
                 else if (double.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out double d))
                 {
-                    num.kso(d);
+                    num.SetConstant(d);
                 }
                 else
                 {
@@ -383,7 +383,7 @@ namespace Storage
             PipelineNode pipeline = new PipelineNode();
             foreach (ElementContext element in elements)
             {
-                pipeline.krv().Add(element);
+                pipeline.ChildTags().Add(element);
             }
             return pipeline;
         }
@@ -407,7 +407,7 @@ namespace Storage
                 {
                     return false;
                 }
-                call.krv().Add(arg);
+                call.ChildTags().Add(arg);
                 SkipSpace(s, ref i);
                 if (i < s.Length && s[i] == ',')
                 {
