@@ -50,7 +50,7 @@ namespace DataAccess
         internal override void Emit(WriterContext c, ITemplateWriter e)
         {
             e.WriteLine();
-            string i = IsBlockForm ? a.ResourceKeys.ahvk() : kql ? a.ResourceKeys.ahvx() : a.ResourceKeys.bejs();
+            string i = IsBlockForm ? a.ResourceKeys.ahvk() : IsElseIf ? a.ResourceKeys.ahvx() : a.ResourceKeys.bejs();
             e.WriteText(i);
             // While ValueOpen is true, nested assignment, pipeline and variable nodes skip their own
             // opening and closing output. It is cleared before the end tag so the children emitted
@@ -63,7 +63,7 @@ namespace DataAccess
             }
             else
             {
-                if (kql)
+                if (IsElseIf)
                 {
                     e.WriteEndTag();
                 }
@@ -623,7 +623,7 @@ namespace Bindings
                 }
                 else
                 {
-                    kqj(PartialFiles.ReadPartial(tempFormats, value.ToString(), c.GetCulture()));
+                    SetOutputText(PartialFiles.ReadPartial(tempFormats, value.ToString(), c.GetCulture()));
                 }
             }
         }
@@ -785,7 +785,7 @@ namespace Bindings
                     // to skip GetVariable mapping. The flag stays set on the node after Emit.
                     if (element is VariableNode)
                     {
-                        ((VariableNode)element).ksq = true;
+                        ((VariableNode)element).IsMember = true;
                     }
                     e.WriteTypeDeclaration(this, element);
                     element.Emit(c, e);
@@ -831,8 +831,8 @@ namespace Bindings
             }
 
             string varname = this.variableName;
-            // When ksq is true the name is written as stored, without mapping through the writer.
-            if (!ksq)
+            // When IsMember is true the name is written as stored, without mapping through the writer.
+            if (!IsMember)
             {
                 varname = e.GetVariable(this.variableName);
             }

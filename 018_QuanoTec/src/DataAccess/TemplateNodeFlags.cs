@@ -5,7 +5,7 @@ namespace DataAccess
         /// <summary>
         /// True when the block opens with the end-tag form instead of the start-tag form.
         /// </summary>
-        internal bool kql;
+        internal bool IsElseIf;
     }
 }
 
@@ -16,6 +16,6 @@ namespace Bindings
         /// <summary>
         /// True when the name is a member of the previous pipeline value, so it is written as it is.
         /// </summary>
-        internal bool ksq;
+        internal bool IsMember;
     }
 }

@@ -48,7 +48,7 @@ class TextSerializer : SerializerBase {
     /// <summary>
     /// Sets the text the next serialization writes out.
     /// </summary>
-    protected void kqj(string text) {
+    protected void SetOutputText(string text) {
         buffer.SetText(text);
     }
 

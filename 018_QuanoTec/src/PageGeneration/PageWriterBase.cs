@@ -150,17 +150,17 @@ namespace PageGeneration
             //单个独立Vue页面渲染
             CurrentOutput = CreateOutput();
             string layout1 = FullNameSpace().JoinAll(ResourceKeys.ajsh());
-            abg vt = new abg(engine, c);
+            TemplateText vt = new TemplateText(engine, c);
 
-            vt.__nabfbd10daf8965c8860b3582().SetLayout(layout1);
+            vt.GetContext().SetLayout(layout1);
             if (useVue)
             {
-                vt.__nabfbd10daf8965c8860b3582().SetPartialRenderer(new ValueFormatter((node, name, current, values) =>
+                vt.GetContext().SetPartialRenderer(new ValueFormatter((node, name, current, values) =>
                 {
                     StringBuilder errors = new StringBuilder();
                     return FormularForm.RenderScriptPage(ResourceKeys.akfh(), node.GetLayout(), name, current, values, ref errors);
                 }));
-                vt.__nabfbd10daf8965c8860b3582().SetReferenceResolver(new StringResolver((node, key) =>
+                vt.GetContext().SetReferenceResolver(new StringResolver((node, key) =>
                 {
                     // Keys whose request item is a string resolve to the same placeholder text
                     // that TryBuildAttachment splits on. All other keys resolve to empty.
@@ -170,7 +170,7 @@ namespace PageGeneration
                     }
                     return string.Empty;
                 }));
-                vt.__nabfbd10daf8965c8860b3582().SetCollectionResolver(new EnumerableResolver((node, value) =>
+                vt.GetContext().SetCollectionResolver(new EnumerableResolver((node, value) =>
                 {
                     IEnumerable items;
                     // ListInstance exposes its items directly, and any other value goes through
@@ -187,15 +187,15 @@ namespace PageGeneration
                 }));
                 // The Vue path returns the rendered text directly. CurrentOutput is created but
                 // never written to, and WriteBody is not called.
-                return vt.kmp();
+                return vt.Render();
             }
             else
             {
                 // In the non-Vue path, each sub-template node calls RegisterSubTemplate during
-                // kmq. SubTemplates is therefore filled before WriteBody writes it out, so kmq
+                // Emit. SubTemplates is therefore filled before WriteBody writes it out, so Emit
                 // must run first.
-                vt.__nabfbd10daf8965c8860b3582().SetPartialRenderer(new ValueFormatter(this.RegisterSubTemplate));
-                vt.kmq(engine, CurrentOutput);
+                vt.GetContext().SetPartialRenderer(new ValueFormatter(this.RegisterSubTemplate));
+                vt.Emit(engine, CurrentOutput);
                 this.WriteBody(CurrentOutput);
                 return CurrentOutput.body.ToString();
             }

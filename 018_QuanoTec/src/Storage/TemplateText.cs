@@ -19,12 +19,12 @@ namespace Storage
     /// block words BlockNode.Emit writes as pair types: bejs (condition), ahvx (further
     /// condition), ahvk (otherwise), each followed by its blocks up to aift (end).
     /// </summary>
-    internal class abg
+    internal class TemplateText
     {
         private readonly DataNode context;
         private readonly List<Tag> tags = new List<Tag>();
 
-        internal abg(DataNode context, string text)
+        internal TemplateText(DataNode context, string text)
         {
             this.context = context;
             Parse(text ?? string.Empty);
@@ -33,7 +33,7 @@ namespace Storage
         /// <summary>
         /// The context the template renders against; callers set its layout and resolvers.
         /// </summary>
-        internal DataNode __nabfbd10daf8965c8860b3582()
+        internal DataNode GetContext()
         {
             return context;
         }
@@ -41,7 +41,7 @@ namespace Storage
         /// <summary>
         /// Renders the template with its context.
         /// </summary>
-        internal string kmp()
+        internal string Render()
         {
             using (StringWriter writer = new StringWriter(CultureInfo.InvariantCulture))
             {
@@ -56,7 +56,7 @@ namespace Storage
         /// <summary>
         /// Emits the template as code of the writer's template engine.
         /// </summary>
-        internal void kmq(WriterContext c, ITemplateWriter e)
+        internal void Emit(WriterContext c, ITemplateWriter e)
         {
             foreach (Tag tag in tags)
             {
@@ -99,7 +99,7 @@ namespace Storage
                     {
                         BlockNode block = new BlockNode();
                         block.Body = condition;
-                        block.kql = further;
+                        block.IsElseIf = further;
                         if (further)
                         {
                             ChooseNode choose = openBlocks.Pop().Key;
