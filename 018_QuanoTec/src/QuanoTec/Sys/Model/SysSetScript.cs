@@ -15,39 +15,39 @@ namespace QuanoTec.Sys.Model
     [XmlRoot("SysSetScript")]
     public class SysSetScript : PackageRemarkModelBase
     {
-        private string ssh;
+        private string scriptCode;
 
-        private string ssi;
+        private string scriptTitle;
 
-        private string ssj;
+        private string scriptPath;
 
-        private ScriptReserveInt ssk;
+        private ScriptReserveInt reserveInt;
 
-        private SetScriptType ssl;
+        private SetScriptType scriptType;
 
-        private ScriptCatagoryType ssm;
+        private ScriptCatagoryType category;
 
-        private string ssn;
+        private string scriptGroup;
 
-        private string sso;
+        private string scriptNote;
 
-        private string ssp;
+        private string scriptOwner;
 
-        private string ssq;
+        private string scriptVersion;
 
-        private string ssr;
+        private string scriptSource;
 
-        private string sss;
+        private string scriptTarget;
 
-        private string sst;
+        private string scriptExtra;
 
-        private string ssu;
+        private string scriptBody;
 
-        private string ssv;
+        private string scriptArgs;
 
-        private string ssw;
+        private string scriptFooter;
 
-        private string ssx;
+        private string scriptHeader;
 
         #region
         [XmlAttribute]
@@ -55,9 +55,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssh;
+                return this.scriptCode;
             }
-            set { this.ssh = TextHelper.TrimOrNull(value); }
+            set { this.scriptCode = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -65,9 +65,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssi;
+                return this.scriptTitle;
             }
-            set { this.ssi = TextHelper.TrimOrNull(value); }
+            set { this.scriptTitle = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -75,9 +75,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssj;
+                return this.scriptPath;
             }
-            set { this.ssj = TextHelper.TrimOrNull(value); }
+            set { this.scriptPath = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -85,11 +85,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssk;
+                return this.reserveInt;
             }
             set
             {
-                this.ssk = value;
+                this.reserveInt = value;
             }
         }
 
@@ -98,11 +98,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return ssl;
+                return scriptType;
             }
             set
             {
-                ssl = value;
+                scriptType = value;
             }
         }
 
@@ -111,11 +111,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssm;
+                return this.category;
             }
             set
             {
-                this.ssm = value;
+                this.category = value;
             }
         }
 
@@ -124,9 +124,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.ssn;
+                return this.scriptGroup;
             }
-            set { this.ssn = TextHelper.TrimOrNull(value); }
+            set { this.scriptGroup = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -134,9 +134,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sso;
+                return this.scriptNote;
             }
-            set { this.sso = TextHelper.TrimOrNull(value); }
+            set { this.scriptNote = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -144,9 +144,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return ssp;
+                return scriptOwner;
             }
-            set { ssp = TextHelper.TrimOrNull(value); }
+            set { scriptOwner = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -154,9 +154,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return ssq;
+                return scriptVersion;
             }
-            set { ssq = TextHelper.TrimOrNull(value); }
+            set { scriptVersion = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -164,9 +164,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return ssr;
+                return scriptSource;
             }
-            set { ssr = TextHelper.TrimOrNull(value); }
+            set { scriptSource = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -174,9 +174,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return sss;
+                return scriptTarget;
             }
-            set { sss = TextHelper.TrimOrNull(value); }
+            set { scriptTarget = TextHelper.TrimOrNull(value); }
         }
         #endregion
 
@@ -187,9 +187,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sst;
+                return this.scriptExtra;
             }
-            set { this.sst = TextHelper.TrimOrNull(value); }
+            set { this.scriptExtra = TextHelper.TrimOrNull(value); }
         }
         #endregion
 
@@ -284,42 +284,42 @@ namespace QuanoTec.Sys.Model
         /// </summary>
         internal string GetScriptBody()
         {
-            return this.ssu;
+            return this.scriptBody;
         }
 
         internal void SetScriptBody(string c)
         {
-            this.ssu = c;
+            this.scriptBody = c;
         }
 
         internal string GetScriptArgs()
         {
-            return this.ssv;
+            return this.scriptArgs;
         }
 
         internal void SetScriptArgs(string c)
         {
-            this.ssv = c;
+            this.scriptArgs = c;
         }
 
         internal string GetScriptFooter()
         {
-            return this.ssw;
+            return this.scriptFooter;
         }
 
         internal void SetScriptFooter(string c)
         {
-            this.ssw = c;
+            this.scriptFooter = c;
         }
 
         internal string GetScriptHeader()
         {
-            return this.ssx;
+            return this.scriptHeader;
         }
 
         internal void SetScriptHeader(string c)
         {
-            this.ssx = c;
+            this.scriptHeader = c;
         }
     }
 }
