@@ -21,14 +21,14 @@ namespace QuanoTec.Sys.Model
         /// </summary>
         internal List<SysSetFormRelation> formRelations = new List<SysSetFormRelation>();
 
-        private bool sto;
-        private SysSetForm stp;
-        private string stq;
-        private bool sts;
-        private SysSetSubForm stt;
-        private SysSetSubForm stu;
-        private string stv;
-        private string stw;
+        private bool isRequired;
+        private SysSetForm subForm;
+        private string subFormCode;
+        private bool isPrivate;
+        private SysSetSubForm parentSubForm;
+        private SysSetSubForm childSubForm;
+        private string subFormName;
+        private string subFormSno;
 
         #region
         [XmlAttribute]
@@ -36,9 +36,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sto;
+                return this.isRequired;
             }
-            set { this.sto = value; }
+            set { this.isRequired = value; }
         }
 
         /// <summary>
@@ -49,9 +49,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stp;
+                return this.subForm;
             }
-            set { this.stp = value; }
+            set { this.subForm = value; }
         }
 
         [XmlAttribute]
@@ -59,9 +59,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stq;
+                return this.subFormCode;
             }
-            set { this.stq = TextHelper.TrimOrNull(value); }
+            set { this.subFormCode = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
@@ -69,11 +69,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sts;
+                return this.isPrivate;
             }
             set
             {
-                this.sts = value;
+                this.isPrivate = value;
             }
         }
 
@@ -86,11 +86,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stt;
+                return this.parentSubForm;
             }
             set
             {
-                this.stt = value;
+                this.parentSubForm = value;
             }
         }
 
@@ -99,11 +99,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stu;
+                return this.childSubForm;
             }
             set
             {
-                this.stu = value;
+                this.childSubForm = value;
             }
         }
 
@@ -116,11 +116,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stv;
+                return this.subFormName;
             }
             set
             {
-                this.stv = value;
+                this.subFormName = value;
             }
         }
 
@@ -129,34 +129,34 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.stw;
+                return this.subFormSno;
             }
-            set { this.stw = TextHelper.TrimOrNull(value); }
+            set { this.subFormSno = TextHelper.TrimOrNull(value); }
         }
         #endregion
         /// <summary>
         /// The fields from here on, apart from the properties below, have method accessors only, so
         /// they travel through ReadFrom and WriteTo but not through XML.
         /// </summary>
-        DataChangeType sty;
+        DataChangeType changeType;
 
-        string stz;
+        string changeNote;
 
-        int sua;
+        int sortOrder;
 
-        string sub;
+        string columnName;
 
-        string suc;
+        string columnTitle;
 
-        string sud;
+        string columnType;
 
-        string sue;
+        string dataSource;
 
-        int suf;
+        int maxLength;
 
-        string sug;
+        string defaultValue;
 
-        SysSetColumn suh;
+        SysSetColumn column;
 
         #region
 
@@ -165,9 +165,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sue;
+                return this.dataSource;
             }
-            set { this.sue = value; }
+            set { this.dataSource = value; }
         }
 
         [XmlAttribute]
@@ -175,11 +175,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.suf;
+                return this.maxLength;
             }
             set
             {
-                this.suf = value;
+                this.maxLength = value;
             }
         }
 
@@ -188,9 +188,9 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.sug;
+                return this.defaultValue;
             }
-            set { this.sug = value; }
+            set { this.defaultValue = value; }
         }
 
         /// <summary>
@@ -201,11 +201,11 @@ namespace QuanoTec.Sys.Model
         {
             get
             {
-                return this.suh;
+                return this.column;
             }
             set
             {
-                this.suh = value;
+                this.column = value;
             }
         }
         #endregion
@@ -260,62 +260,62 @@ namespace QuanoTec.Sys.Model
 
         internal DataChangeType GetChangeType()
         {
-            return this.sty;
+            return this.changeType;
         }
 
         internal void SetChangeType(DataChangeType c)
         {
-            this.sty = c;
+            this.changeType = c;
         }
 
         internal string GetChangeNote()
         {
-            return this.stz;
+            return this.changeNote;
         }
 
         internal void SetChangeNote(string c)
         {
-            this.stz = c;
+            this.changeNote = c;
         }
 
         internal int GetSortOrder()
         {
-            return this.sua;
+            return this.sortOrder;
         }
 
         internal void SetSortOrder(int c)
         {
-            this.sua = c;
+            this.sortOrder = c;
         }
 
         internal string GetColumnName()
         {
-            return this.sub;
+            return this.columnName;
         }
 
         internal void SetColumnName(string c)
         {
-            this.sub = c;
+            this.columnName = c;
         }
 
         internal string GetColumnTitle()
         {
-            return this.suc;
+            return this.columnTitle;
         }
 
         internal void SetColumnTitle(string c)
         {
-            this.suc = c;
+            this.columnTitle = c;
         }
 
         internal string GetColumnType()
         {
-            return this.sud;
+            return this.columnType;
         }
 
         internal void SetColumnType(string c)
         {
-            this.sud = c;
+            this.columnType = c;
         }
     }
 }
