@@ -9,63 +9,63 @@ namespace QuanoTec.Sys.Formula
     /// </summary>
     public class FlowDefine : ModelBase, Storage.IHashJsonWriter
     {
-        private string mxq; //-- 文案编号; 系列号
-        private string mxr; //-- 应用编号
-        private string mxs; //-- 文案类型
-        private int mxt; //-- 等级类型
-        private string mxu; //-- 备注
-        private string mxv; //-- 流程名称
-        private int mxw;
-        private string mxx;
-        private ZmModelList<FlowDefineStep> mxy;  //-- sub
-        private ZmModelList<FlowDefineLine> mxz;  //-- sub
+        private string sno; //-- 文案编号; 系列号
+        private string appNo; //-- 应用编号
+        private string category; //-- 文案类型
+        private int levelType; //-- 等级类型
+        private string remark; //-- 备注
+        private string name; //-- 流程名称
+        private int cancelEnable;
+        private string defaultFormSno;
+        private ZmModelList<FlowDefineStep> flowDefineStepList;  //-- sub
+        private ZmModelList<FlowDefineLine> flowDefineLineList;  //-- sub
 
 
-        private ZmHashList mya;//附加，除必要属性外的UI节点
+        private ZmHashList otherNodes;//附加，除必要属性外的UI节点
         /// <summary>
         /// Int flags that default to 0 until set or read from a hash.
         /// </summary>
-        private int myb = 0; //是否可上传图片
-        private int myc = 0; //是否可添加附件
-        private string myd; //附加自定义属性
+        private int supportImage = 0; //是否可上传图片
+        private int supportAttach = 0; //是否可添加附件
+        private string cusField; //附加自定义属性
 
 
-        public string Sno { get { return mxq; } set { mxq = value; } }
+        public string Sno { get { return sno; } set { sno = value; } }
 
-        public string AppNo { get { return mxr; } set { mxr = value; } }
+        public string AppNo { get { return appNo; } set { appNo = value; } }
 
-        public string Category { get { return mxs; } set { mxs = value; } }
+        public string Category { get { return category; } set { category = value; } }
 
-        public int LevelType { get { return mxt; } set { mxt = value; } }
+        public int LevelType { get { return levelType; } set { levelType = value; } }
 
-        public string Remark { get { return mxu; } set { mxu = value; } }
+        public string Remark { get { return remark; } set { remark = value; } }
 
-        public string Name { get { return mxv; } set { mxv = value; } }
+        public string Name { get { return name; } set { name = value; } }
 
-        public int CancelEnable { get { return mxw; } set { mxw = value; } }
+        public int CancelEnable { get { return cancelEnable; } set { cancelEnable = value; } }
 
-        public string DefaultFormSno { get { return mxx; } set { mxx = value; } }
+        public string DefaultFormSno { get { return defaultFormSno; } set { defaultFormSno = value; } }
 
         /// <summary>
         /// step集合
         /// </summary>
-        public ZmModelList<FlowDefineStep> FlowDefineStepList{get{return mxy;} set {mxy = value;}}
+        public ZmModelList<FlowDefineStep> FlowDefineStepList{get{return flowDefineStepList;} set {flowDefineStepList = value;}}
 
         /// <summary>
         /// line集合
         /// </summary>
-        public ZmModelList<FlowDefineLine> FlowDefineLineList { get { return mxz; } set { mxz = value; } }
+        public ZmModelList<FlowDefineLine> FlowDefineLineList { get { return flowDefineLineList; } set { flowDefineLineList = value; } }
 
         /// <summary>
         /// 其它不必要的属性
         /// </summary>
-        public ZmHashList OtherNodes{get{return mya;} set {mya = value;}}
+        public ZmHashList OtherNodes{get{return otherNodes;} set {otherNodes = value;}}
 
-        public int SupportImage { get { return myb; } set { myb = value; } }
+        public int SupportImage { get { return supportImage; } set { supportImage = value; } }
 
-        public int SupportAttach { get { return myc; } set { myc = value; } }
+        public int SupportAttach { get { return supportAttach; } set { supportAttach = value; } }
 
-        public string CusField { get { return myd; } set { myd = value; } }
+        public string CusField { get { return cusField; } set { cusField = value; } }
 
  
         /// <summary>
