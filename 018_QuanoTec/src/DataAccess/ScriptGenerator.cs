@@ -182,7 +182,7 @@ namespace DataAccess
                 }
                 else
                 {
-                    WriteIndexFile(QuanoTec.Sys.Global.AppEnvironment.mcd(), Core2.ResourceKeys.aqyh(), realPath, baseContent, override_);
+                    WriteIndexFile(QuanoTec.Sys.Global.AppEnvironment.GetStaticPath(), Core2.ResourceKeys.aqyh(), realPath, baseContent, override_);
                 }
             }
         }

@@ -803,11 +803,11 @@ namespace QuanoTec.AppTools
                 var pSnoDir = Path.Combine(S3path, Sys.Global.AppEnvironment.CurProject.FirstSpace,
                     Sys.Global.AppEnvironment.CurProject.ProductSpace,
                     Sys.Global.AppEnvironment.CurProject.Name);
-                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.mcd(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.StaticPathName), sbrMsg, log, Sys.Global.AppEnvironment.StaticPathName, 70);
-                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.mce(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.StorePathName), sbrMsg, log, Sys.Global.AppEnvironment.StorePathName, 80);
-                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.mch(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomFontsName), sbrMsg, log, Sys.Global.AppEnvironment.CustomFontsName, 85);
-                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.mcg(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomJsName), sbrMsg, log, Sys.Global.AppEnvironment.CustomJsName, 90);
-                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.mcf(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomCssName), sbrMsg, log, Sys.Global.AppEnvironment.CustomCssName, 95);
+                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.GetStaticPath(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.StaticPathName), sbrMsg, log, Sys.Global.AppEnvironment.StaticPathName, 70);
+                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.GetStorePath(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.StorePathName), sbrMsg, log, Sys.Global.AppEnvironment.StorePathName, 80);
+                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.GetFontBasePath(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomFontsName), sbrMsg, log, Sys.Global.AppEnvironment.CustomFontsName, 85);
+                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.GetCustomJsPath(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomJsName), sbrMsg, log, Sys.Global.AppEnvironment.CustomJsName, 90);
+                GenTemplates.CopyDirectoryWithLog(Sys.Global.AppEnvironment.GetCustomCssPath(), Path.Combine(pSnoDir, Sys.Global.AppEnvironment.CustomCssName), sbrMsg, log, Sys.Global.AppEnvironment.CustomCssName, 95);
                 // Copies only files in the top folder that match the azis pattern, overwriting
                 // existing ones. pSnoDir must already exist for CopyTo to succeed.
                 PrvCopyFilesInDir(Sys.Global.AppEnvironment.CurProjectStaticStoreParentPath, pSnoDir, sbrMsg, log, Sys.Global.AppEnvironment.CustomCssName, 95);

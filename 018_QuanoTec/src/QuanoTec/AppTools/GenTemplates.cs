@@ -197,11 +197,11 @@ namespace QuanoTec.AppTools
             // Folders are copied from their AppEnvironment sources into same-named folders under
             // the application base directory.
             string basePath = AppDomain.CurrentDomain.BaseDirectory;
-            ExportPackageFolder(appPackage, AppEnvironment.mcd(), Path.Combine(basePath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
-            ExportPackageFolder(appPackage, AppEnvironment.mce(), Path.Combine(basePath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
-            ExportPackageFolder(appPackage, AppEnvironment.mch(), Path.Combine(basePath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
-            ExportPackageFolder(appPackage, AppEnvironment.mcg(), Path.Combine(basePath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
-            ExportPackageFolder(appPackage, AppEnvironment.mcf(), Path.Combine(basePath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
+            ExportPackageFolder(appPackage, AppEnvironment.GetStaticPath(), Path.Combine(basePath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
+            ExportPackageFolder(appPackage, AppEnvironment.GetStorePath(), Path.Combine(basePath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
+            ExportPackageFolder(appPackage, AppEnvironment.GetFontBasePath(), Path.Combine(basePath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
+            ExportPackageFolder(appPackage, AppEnvironment.GetCustomJsPath(), Path.Combine(basePath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
+            ExportPackageFolder(appPackage, AppEnvironment.GetCustomCssPath(), Path.Combine(basePath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
 
             // Deletion runs only after the folders are copied, and its progress restarts at 5.
             if (aliasTypes.Count > 0)
@@ -568,11 +568,11 @@ namespace QuanoTec.AppTools
 
             #region 3. 拷贝静态缓存目录
             //3.拷贝静态缓存目录
-            ExportPackageFolder(appPackage, AppEnvironment.mcd(), Path.Combine(curProjPath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
-            ExportPackageFolder(appPackage, AppEnvironment.mce(), Path.Combine(curProjPath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
-            ExportPackageFolder(appPackage, AppEnvironment.mch(), Path.Combine(curProjPath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
-            ExportPackageFolder(appPackage, AppEnvironment.mcg(), Path.Combine(curProjPath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
-            ExportPackageFolder(appPackage, AppEnvironment.mcf(), Path.Combine(curProjPath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
+            ExportPackageFolder(appPackage, AppEnvironment.GetStaticPath(), Path.Combine(curProjPath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
+            ExportPackageFolder(appPackage, AppEnvironment.GetStorePath(), Path.Combine(curProjPath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
+            ExportPackageFolder(appPackage, AppEnvironment.GetFontBasePath(), Path.Combine(curProjPath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
+            ExportPackageFolder(appPackage, AppEnvironment.GetCustomJsPath(), Path.Combine(curProjPath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
+            ExportPackageFolder(appPackage, AppEnvironment.GetCustomCssPath(), Path.Combine(curProjPath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
             #endregion
 
             #region 3. 拷贝静态缓存目录
@@ -846,11 +846,11 @@ namespace QuanoTec.AppTools
 
             #region 3. 拷贝静态缓存目录
             //3.拷贝静态缓存目录
-            CopyDirectoryWithLog(AppEnvironment.mcd(), Path.Combine(projectTemplateFilePath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
-            CopyDirectoryWithLog(AppEnvironment.mce(), Path.Combine(projectTemplateFilePath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
-            CopyDirectoryWithLog(AppEnvironment.mch(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
-            CopyDirectoryWithLog(AppEnvironment.mcg(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
-            CopyDirectoryWithLog(AppEnvironment.mcf(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
+            CopyDirectoryWithLog(AppEnvironment.GetStaticPath(), Path.Combine(projectTemplateFilePath, AppEnvironment.StaticPathName), sbrMsg, log, AppEnvironment.StaticPathName, 70);
+            CopyDirectoryWithLog(AppEnvironment.GetStorePath(), Path.Combine(projectTemplateFilePath, AppEnvironment.StorePathName), sbrMsg, log, AppEnvironment.StorePathName, 80);
+            CopyDirectoryWithLog(AppEnvironment.GetFontBasePath(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomFontsName), sbrMsg, log, AppEnvironment.CustomFontsName, 85);
+            CopyDirectoryWithLog(AppEnvironment.GetCustomJsPath(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomJsName), sbrMsg, log, AppEnvironment.CustomJsName, 90);
+            CopyDirectoryWithLog(AppEnvironment.GetCustomCssPath(), Path.Combine(projectTemplateFilePath, AppEnvironment.CustomCssName), sbrMsg, log, AppEnvironment.CustomCssName, 95);
             #endregion
 
             string configFile = Path.Combine(projectTemplateFilePath, "QuickAppPackage.config");

@@ -712,14 +712,14 @@ namespace QuanoTec.Sys.Core
             tHash.Add(UIDefaultContextType.Rows.ToString(), dingjiaHashList);
             x::ZmHashList colHashList = new x::ZmHashList();
             tHash.Add(UIDefaultContextType.Cols.ToString(), colHashList);
-            x::ZmHash col1 = b::WordUtil.AddCol(colHashList, LnFld.TableName, AppEnvironment.Codes.SusDb.Entity_Name);
-            x::ZmHash col2 = b::WordUtil.AddCol(colHashList, LnFld.ColName, AppEnvironment.Codes.SusDb.column_name);
-            x::ZmHash col3 = b::WordUtil.AddCol(colHashList, UIDefaultContextType.Type.ToString(), AppEnvironment.Codes.SusDb.data_type);
-            x::ZmHash col4 = b::WordUtil.AddCol(colHashList, UIDefaultContextType.Length.ToString(), AppEnvironment.Codes.SusDb.character_maximum_length);
-            x::ZmHash col5 = b::WordUtil.AddCol(colHashList, LnFld.Precision, AppEnvironment.Codes.SusDb.numeric_precision);
-            x::ZmHash col6 = b::WordUtil.AddCol(colHashList, LnFld.Scale, AppEnvironment.Codes.SusDb.numeric_scale);
-            x::ZmHash col7 = b::WordUtil.AddCol(colHashList, LnFld.IsRequire, AppEnvironment.Codes.SusDb.col_required_flag);
-            x::ZmHash col8 = b::WordUtil.AddCol(colHashList, LnFld.IsPrimary, AppEnvironment.Codes.SusDb.col_primary_flag);
+            x::ZmHash col1 = b::WordUtil.AddCol(colHashList, LnFld.TableName, AppEnvironment.Codes.SchemaColumns.Entity_Name);
+            x::ZmHash col2 = b::WordUtil.AddCol(colHashList, LnFld.ColName, AppEnvironment.Codes.SchemaColumns.column_name);
+            x::ZmHash col3 = b::WordUtil.AddCol(colHashList, UIDefaultContextType.Type.ToString(), AppEnvironment.Codes.SchemaColumns.data_type);
+            x::ZmHash col4 = b::WordUtil.AddCol(colHashList, UIDefaultContextType.Length.ToString(), AppEnvironment.Codes.SchemaColumns.character_maximum_length);
+            x::ZmHash col5 = b::WordUtil.AddCol(colHashList, LnFld.Precision, AppEnvironment.Codes.SchemaColumns.numeric_precision);
+            x::ZmHash col6 = b::WordUtil.AddCol(colHashList, LnFld.Scale, AppEnvironment.Codes.SchemaColumns.numeric_scale);
+            x::ZmHash col7 = b::WordUtil.AddCol(colHashList, LnFld.IsRequire, AppEnvironment.Codes.SchemaColumns.col_required_flag);
+            x::ZmHash col8 = b::WordUtil.AddCol(colHashList, LnFld.IsPrimary, AppEnvironment.Codes.SchemaColumns.col_primary_flag);
             int dingjiaCount = 1;
             foreach (DbRecord myDB in allDatabases)
             {

@@ -2006,11 +2006,8 @@ namespace QuanoTec.Sys.Global
             get { return string.IsNullOrEmpty(defaultExportDocsPath) ? AppDomainPath : defaultExportDocsPath; }
         }
 
-        internal static string mcd() { return StaticPath; }
-        internal static string mce() { return StorePath; }
-        internal static string mcf() { return CustomCss; }
-        internal static string mcg() { return CustomJs; }
-        internal static string mch() { return CustomFonts; }
+        internal static string GetStaticPath() { return StaticPath; }
+        internal static string GetStorePath() { return StorePath; }
 
         internal static string GetCustomCssPath() { return CustomCss; }
         internal static string GetCustomJsPath() { return CustomJs; }
@@ -2035,7 +2032,7 @@ namespace QuanoTec.Sys.Global
         /// </summary>
         internal static class Codes
         {
-            internal static class SusDb
+            internal static class SchemaColumns
             {
                 internal const string Entity_Name = "Entity_Name";
                 internal const string column_name = "column_name";
