@@ -444,10 +444,10 @@ namespace Models
 
 			this.Writer().WriteLine();
 			StringBuilder curopen1 = new StringBuilder();
-			curopen1.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().GetGlobalSettings().qcn().ToString() + ResourceKeys.apgm());
-			curopen1.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().GetGlobalSettings().qco().ToString() + ResourceKeys.apgm());
-			// An empty qcp value falls back to aizx.
-			curopen1.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().GetGlobalSettings().qcp()) ? ResourceKeys.aizz() : this.ProjectContext().GetGlobalSettings().qcp()));
+			curopen1.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().GetGlobalSettings().GetOpenFirst().ToString() + ResourceKeys.apgm());
+			curopen1.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().GetGlobalSettings().GetOpenSecond().ToString() + ResourceKeys.apgm());
+			// An empty GetOpenThird value falls back to aizx.
+			curopen1.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().GetGlobalSettings().GetOpenThird()) ? ResourceKeys.aizz() : this.ProjectContext().GetGlobalSettings().GetOpenThird()));
 			this.Writer().WriteString(ResourceKeys.bpmi() + curopen1.ToString() + ResourceKeys.bpmj());
 
 			this.Writer().WriteLine();
@@ -946,7 +946,7 @@ namespace Models
 		private string BuildWeexRoutes()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append(ResourceKeys.bppr() + this.ProjectContext().GetGlobalSettings().qct() + ResourceKeys.bpps() + this.JoinPageHash(this.HomePage()) + ResourceKeys.bppt() + this.OutputPath() + ResourceKeys.bppu());
+			stringBuilder.Append(ResourceKeys.bppr() + this.ProjectContext().GetGlobalSettings().GetWeexRoot() + ResourceKeys.bpps() + this.JoinPageHash(this.HomePage()) + ResourceKeys.bppt() + this.OutputPath() + ResourceKeys.bppu());
 			return stringBuilder.ToString();
 		}
 		private string BuildDefaultRoutes()

@@ -444,7 +444,7 @@ namespace App.Codegen
         /// This single check decides whether a plugin gets a branch and a namespace import in every
         /// plugin method above.
         /// </summary>
-        private bool IsPluginEnabled(string pluginName) => ProjectContext().GetGlobalSettings().qbp(pluginName);
+        private bool IsPluginEnabled(string pluginName) => ProjectContext().GetGlobalSettings().IsGenPlugin(pluginName);
 
         /// <summary>
         /// Returns an ajaw collection holding one ajbc entry per app package, in list order. A null

@@ -470,7 +470,7 @@ namespace QuanoTec.Sys.Core
                     // qbp on the global settings returns true for its name.
                     if (app.CsharpGenCode.IsGenCode || app.PhpGenCode.IsGenCode || app.JavaGenCode.IsGenCode)
                     {
-                        if (dataCache.GetGlobalSettings().qbp(app.Name))
+                        if (dataCache.GetGlobalSettings().IsGenPlugin(app.Name))
                         {
                             ProcessPluginGenCode(dataCache, app, ss, sbrMsg);
                         }

@@ -750,10 +750,10 @@ namespace QuanoTec.Sys.Core
             dataCache.SettingList.ForEach(buffer.WriteSetting);
             // The value is parsed as a hash list only when it contains '}', and each item's
             // _s_css_key value is appended.
-            if (!string.IsNullOrEmpty(dataCache.GetGlobalSettings().qak()) && dataCache.GetGlobalSettings().qak().Contains('}'))
+            if (!string.IsNullOrEmpty(dataCache.GetGlobalSettings().GetExtraCssJson()) && dataCache.GetGlobalSettings().GetExtraCssJson().Contains('}'))
             {
                 buffer.Output.AppendLine(_Empty);
-                foreach (ZmHash item in JsonHelper.ParseHashList(dataCache.GetGlobalSettings().qak()))
+                foreach (ZmHash item in JsonHelper.ParseHashList(dataCache.GetGlobalSettings().GetExtraCssJson()))
                 {
                     buffer.Output.AppendLine(item.GetStringValue(_s_css_key));
                 }

@@ -89,13 +89,13 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// 附加样式列表（JSON 数组，每项的样式键是一段 CSS）；未设置时为 null
         /// </summary>
-        public string qak() { return _extraCssJson; }
-        public void qad(string value) { _extraCssJson = value; }
+        public string GetExtraCssJson() { return _extraCssJson; }
+        public void SetExtraCssJson(string value) { _extraCssJson = value; }
 
         /// <summary>
         /// 名为 pluginName 的插件是否生成代码（在生成插件名单中）
         /// </summary>
-        public bool qbp(string pluginName) { return _genPluginNames.Contains(pluginName); }
+        public bool IsGenPlugin(string pluginName) { return _genPluginNames.Contains(pluginName); }
 
         // 以下由页面代码（PageCodeWriter）按原名读取，写入应用配置；未设置时为 null 或 0。
         /// <summary>应用配置中默认分类名之后的一项</summary>
@@ -107,12 +107,12 @@ namespace QuanoTec.Sys.Model
         private string _openThird;
         private string _weexRoot;
         /// <summary>打开设置的前两个数值，原样写入配置</summary>
-        public int qcn() { return _openFirst; }
-        public int qco() { return _openSecond; }
+        public int GetOpenFirst() { return _openFirst; }
+        public int GetOpenSecond() { return _openSecond; }
         /// <summary>打开设置的第三项；为空时调用方写默认值</summary>
-        public string qcp() { return _openThird; }
+        public string GetOpenThird() { return _openThird; }
         /// <summary>Weex 路由的根前缀</summary>
-        public string qct() { return _weexRoot; }
+        public string GetWeexRoot() { return _weexRoot; }
 
         private string _caption;
         public string GetCaption() { return _caption; }

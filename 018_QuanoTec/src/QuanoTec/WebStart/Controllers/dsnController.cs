@@ -888,9 +888,9 @@ namespace QuanoTec.WebStart.Controllers
 
                     // The global is written, in memory and then in the database, only when the
                     // serialized list differs from its current value.
-                    if (AppEnvironment.CurGlobal.qak() != datalist)
+                    if (AppEnvironment.CurGlobal.GetExtraCssJson() != datalist)
                     {
-                        AppEnvironment.CurGlobal.qad(datalist);
+                        AppEnvironment.CurGlobal.SetExtraCssJson(datalist);
                         BasicInstance<SysGlobalService>.Instance.UpdateRawField(pageCurrSno, AppEnvironment.CurGlobal.SerialNo, ResourceKeys.asxn(), datalist, ref tMess);
 
                     }
