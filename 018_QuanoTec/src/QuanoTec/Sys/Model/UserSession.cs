@@ -49,7 +49,6 @@ namespace QuanoTec.Sys.Model
         // Callers read the culture id (the key the services take first) under these names too.
         internal String GetSessionKey() { return _CultureId; }
         internal String GetSessionTag() { return _CultureId; }
-        internal String tiz() { return _CultureId; }
         internal String GetCultureTag() { return _CultureId; }
         internal String ConnectionName() { return _CultureId; }
         internal String GetConnectionName() { return _CultureId; }

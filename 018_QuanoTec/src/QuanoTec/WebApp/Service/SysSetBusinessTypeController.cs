@@ -38,7 +38,7 @@ namespace QuanoTec.WebApp.Service
 						S = model.Scale;
 						break;
 				}
-				if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.AddRecord(CurrentSession.tiz(), model, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.AddRecord(CurrentSession.GetCultureId(), model, ref sbError))
 				{
 					var json = new QuanoTec.Util.Com.JSON()
 						.AddString(Core2.ResourceKeys.aizx(), model.SerialNo)
@@ -66,7 +66,7 @@ namespace QuanoTec.WebApp.Service
 			};
 			// The && short-circuits, so an empty id never reaches RemoveRecord and the reply
 			// carries an empty error builder.
-			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.RemoveRecord(CurrentSession.tiz(), model, ref sbError))
+			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.RemoveRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}
@@ -89,7 +89,7 @@ namespace QuanoTec.WebApp.Service
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysSetBusinessType queryModel;
-				if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.FetchRecord(CurrentSession.tiz(), model, out queryModel, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					int L = 0;
 					int P = 0;
@@ -136,7 +136,7 @@ namespace QuanoTec.WebApp.Service
 		{
 			System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetBusinessType> queryModel;
 			var sbError = new System.Text.StringBuilder();
-			if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.AddRecord(CurrentSession.tiz(), out queryModel, ref sbError))
+			if (QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.AddRecord(CurrentSession.GetCultureId(), out queryModel, ref sbError))
 			{
 				System.Collections.Generic.List<QuanoTec.Util.Com.JSON> resultColumns = new System.Collections.Generic.List<QuanoTec.Util.Com.JSON>();
 				foreach (var columnInfo in queryModel)
@@ -173,7 +173,7 @@ namespace QuanoTec.WebApp.Service
 			var sbError = new System.Text.StringBuilder();
 			var model = new QuanoTec.Sys.Model.SysSetBusinessType();
 			// If binding fails, UpdateRecord is never called.
-			if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.UpdateRecord(CurrentSession.tiz(), model, ref sbError))
+			if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<Services.BusinessTypeService>.Instance.UpdateRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}

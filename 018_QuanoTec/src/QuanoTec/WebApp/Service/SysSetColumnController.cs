@@ -39,7 +39,7 @@ namespace QuanoTec.WebApp.Service
 				}
 				// Adding a column here does not call SaveColumnChanges. Only updateData and
 				// deleteData pass changes on to the table structure.
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.AddRecord(CurrentSession.tiz(), model, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.AddRecord(CurrentSession.GetCultureId(), model, ref sbError))
 				{
 					var json = new QuanoTec.Util.Com.JSON()
 						.AddString(Core2.ResourceKeys.aizx(), model.SerialNo)
@@ -70,7 +70,7 @@ namespace QuanoTec.WebApp.Service
 				// The cast makes the call go through FetchRecord as declared on BasicCoreBase,
 				// which yields a single SysSetColumn. The uncast call in getDataList yields a
 				// list.
-				if (((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.tiz(), model, out queryModel, ref sbError))
+				if (((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					int L = 0;
 					int P = 0;
@@ -157,7 +157,7 @@ namespace QuanoTec.WebApp.Service
 			if (ModelFromPostData(model, ref sbError))
 			{
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> queryModel;
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.FetchRecord(CurrentSession.tiz(), model, out queryModel, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					System.Text.StringBuilder columns = new System.Text.StringBuilder();
 					System.Text.StringBuilder values = new System.Text.StringBuilder();
@@ -227,7 +227,7 @@ namespace QuanoTec.WebApp.Service
 			if (ModelFromPostData(model, ref sbError))
 			{
 				QuanoTec.Sys.Model.SysSetColumn queryModel;
-				if (!((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.tiz(), model, out queryModel, ref sbError))
+				if (!((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					// A failed fetch adds this resource message after whatever FetchRecord already
 					// put in sbError.
@@ -240,7 +240,7 @@ namespace QuanoTec.WebApp.Service
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> modifyColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> oldColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> newColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.UpdateRecord(CurrentSession.tiz(), model, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.UpdateRecord(CurrentSession.GetCultureId(), model, ref sbError))
 				{
 					var newColumn = model;
 					// A pair is queued only when neither the old nor the new PropType is
@@ -254,7 +254,7 @@ namespace QuanoTec.WebApp.Service
 					// This runs only after the record update succeeded. On false nothing more is
 					// written here, since SaveColumnChanges is handed Context and sbError for its
 					// own reply.
-					if (!SysSetTableController.SaveColumnChanges(CurrentSession.tiz(), Context, queryModel.TableSNO, oldColumns, newColumns, modifyColumns, sbError)) { return; }
+					if (!SysSetTableController.SaveColumnChanges(CurrentSession.GetCultureId(), Context, queryModel.TableSNO, oldColumns, newColumns, modifyColumns, sbError)) { return; }
 					QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 					return;
 				}
@@ -275,7 +275,7 @@ namespace QuanoTec.WebApp.Service
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysSetColumn queryModel;
-				if (!((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.tiz(), param, out queryModel, ref sbError))
+				if (!((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetColumn, Services.ColumnService, DataAccess2.ColumnDAL>)QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), param, out queryModel, ref sbError))
 				{
 					sbError.Append(Core2.ResourceKeys.bbgw());
 					QuanoTec.Util.Com.JSON.WriteResponseWithBuilder(Context, false, sbError);
@@ -284,13 +284,13 @@ namespace QuanoTec.WebApp.Service
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> modifyColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> oldColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
 				System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn> newColumns = new System.Collections.Generic.List<QuanoTec.Sys.Model.SysSetColumn>();
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.RemoveRecord(CurrentSession.tiz(), param, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ColumnService>.Instance.RemoveRecord(CurrentSession.GetCultureId(), param, ref sbError))
 				{
 					// A removed column that is not a Collection goes into modifyColumns, while
 					// oldColumns and newColumns stay empty. A removed Collection leaves all three
 					// lists empty.
 					if (queryModel.PropType != QuanoTec.Sys.Model.EntityPropType.Collection) { modifyColumns.Add(queryModel); }
-					if (!SysSetTableController.SaveColumnChanges(CurrentSession.tiz(), Context, queryModel.TableSNO, oldColumns, newColumns, modifyColumns, sbError)) { return; }
+					if (!SysSetTableController.SaveColumnChanges(CurrentSession.GetCultureId(), Context, queryModel.TableSNO, oldColumns, newColumns, modifyColumns, sbError)) { return; }
 					QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 					return;
 				}

@@ -16,7 +16,7 @@ namespace QuanoTec.WebApp.Service
 				// This is set after binding, so any posted SerialNo is replaced. The add reply
 				// does not return the new value.
 				model.SerialNo = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.AddRecord(CurrentSession.tiz(), model, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.AddRecord(CurrentSession.GetCultureId(), model, ref sbError))
 				{
 					QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 					return;
@@ -32,7 +32,7 @@ namespace QuanoTec.WebApp.Service
 				SerialNo = id,
 			};
 			// The && short-circuits, so an empty id never reaches RemoveRecord.
-			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.RemoveRecord(CurrentSession.tiz(), model, ref sbError))
+			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.RemoveRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}
@@ -51,7 +51,7 @@ namespace QuanoTec.WebApp.Service
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysSetCondition queryModel;
-				if (((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetCondition, Services.ConditionService, DataAccess2.SetConditionDal>)QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance).FetchRecord(CurrentSession.tiz(), model, out queryModel, ref sbError))
+				if (((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetCondition, Services.ConditionService, DataAccess2.SetConditionDal>)QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance).FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					// The reply holds whatever fields WriteData puts into the hash, not a
 					// hand-picked list, so model changes show up here directly.
@@ -67,7 +67,7 @@ namespace QuanoTec.WebApp.Service
 		{
 			var sbError = new System.Text.StringBuilder();
 			var model = new QuanoTec.Sys.Model.SysSetCondition();
-			if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.UpdateRecord(CurrentSession.tiz(), model, ref sbError))
+			if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance.UpdateRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}

@@ -16,7 +16,7 @@ namespace QuanoTec.WebApp.Service
 				model.SerialNo = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
 				// The && order means AddRecord runs only after ValidateConnector passes. On
 				// success only the new SerialNo is returned.
-				if (ValidateConnector(model, false, sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.AddRecord(CurrentSession.tiz(), model, ref sbError))
+				if (ValidateConnector(model, false, sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.AddRecord(CurrentSession.GetCultureId(), model, ref sbError))
 				{
 					QuanoTec.Util.Com.JSON.WriteResponseWithData(Context, true, new QuanoTec.Util.Com.JSON()
 						.AddString(Core2.ResourceKeys.akms(), model.SerialNo)
@@ -48,7 +48,7 @@ namespace QuanoTec.WebApp.Service
 				QuanoTec.Sys.Model.SysSetConnector sysConnector;
 				// The result of FetchRecord is not checked. Only a non-null sysConnector with a
 				// non-empty Name blocks the add.
-				QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.FetchRecord(CurrentSession.tiz(), model, out sysConnector, ref sbError);
+				QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.FetchRecord(CurrentSession.GetCultureId(), model, out sysConnector, ref sbError);
 				if (sysConnector != null && sysConnector.Name != null && sysConnector.Name.Length > 0)
 				{
 					QuanoTec.Util.Com.JSON.WriteResponseWithMessage(Context, false, Core2.ResourceKeys.brku());
@@ -61,7 +61,7 @@ namespace QuanoTec.WebApp.Service
 				vModelData.Title = Core2.ResourceKeys.ahpr();
 				vModelData.Extension = Core2.ResourceKeys.ahpr();
 				vModelData.Address = Core2.ResourceKeys.ahpr();
-				if (QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.AddRecord(CurrentSession.tiz(), vModelData, ref sbError))
+				if (QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.AddRecord(CurrentSession.GetCultureId(), vModelData, ref sbError))
 				{
 					QuanoTec.Util.Com.JSON.WriteResponseWithData(Context, true, new QuanoTec.Util.Com.JSON()
 						.AddString(Core2.ResourceKeys.akms(), vModelData.SerialNo)
@@ -85,7 +85,7 @@ namespace QuanoTec.WebApp.Service
 			{
 				SerialNo = id,
 			};
-			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.RemoveRecord(CurrentSession.tiz(), model, ref sbError))
+			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.RemoveRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}
@@ -123,7 +123,7 @@ namespace QuanoTec.WebApp.Service
 				else
 				{
 					QuanoTec.Sys.Model.SysSetConnector vQueryData;
-					if (QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.FetchRecord(CurrentSession.tiz(), vModelData, out vQueryData, ref sbError))
+					if (QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.FetchRecord(CurrentSession.GetCultureId(), vModelData, out vQueryData, ref sbError))
 					{
 						// A secure record whose id is not in SysSetConnectorDic is returned
 						// without refConnector.
@@ -169,7 +169,7 @@ namespace QuanoTec.WebApp.Service
 					// The parameter and return lists are filled from the model before
 					// EvaluateFormula receives them.
 					Services.ConnectorService.CollectConnectorLists(model, funName, parameter, returnValue);
-					object functionResult = DataAccess2.JsonConverter2.ToJsonValue(Services.ConnectorService.EvaluateFormula(CurrentSession.tiz(), model, funName, parameter, returnValue, ref sbError));
+					object functionResult = DataAccess2.JsonConverter2.ToJsonValue(Services.ConnectorService.EvaluateFormula(CurrentSession.GetCultureId(), model, funName, parameter, returnValue, ref sbError));
 					QuanoTec.Util.Com.JSON.WriteResponseObject(Context, true, Core2.ResourceKeys.ahpr(), functionResult, Core2.ResourceKeys.ahpr());
 				}
 				catch (System.Exception ex)
@@ -209,7 +209,7 @@ namespace QuanoTec.WebApp.Service
 			var model = new QuanoTec.Sys.Model.SysSetConnector();
 			// The && order is binding, script check, connector check, then update. The first one
 			// that fails skips the rest and its messages form the reply.
-			if (ModelFromPostData(model, ref sbError) && ValidateScripts(model, sbError) && ValidateConnector(model, true, sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.UpdateRecord(CurrentSession.tiz(), model, ref sbError))
+			if (ModelFromPostData(model, ref sbError) && ValidateScripts(model, sbError) && ValidateConnector(model, true, sbError) && QuanoTec.Sys.Service.BasicInstance<Services.ConnectorService>.Instance.UpdateRecord(CurrentSession.GetCultureId(), model, ref sbError))
 			{
 				QuanoTec.Util.Com.JSON.WriteResponse(Context, true);
 			}

@@ -42,13 +42,13 @@ namespace QuanoTec.WebStart.Controllers
             // can include messages from that lookup too.
             StringBuilder s_Err = new StringBuilder();
             bool HasConfig = false;
-            List<SysSetting> dbs = BasicInstance<SysSettingService>.Instance.GetSettingList(CurrentSession.tiz(), ref s_Err);
+            List<SysSetting> dbs = BasicInstance<SysSettingService>.Instance.GetSettingList(CurrentSession.GetCultureId(), ref s_Err);
             if (dbs != null && dbs.Count > 0)
             {
                 // Set as soon as any setting exists, even if loading the flow list then fails.
                 HasConfig = true;
                 List<SysFlowDefine> pLists;
-                if (BasicInstance<FlowDefineCore>.Instance.AddRecord(CurrentSession.tiz(), out pLists, ref s_Err))
+                if (BasicInstance<FlowDefineCore>.Instance.AddRecord(CurrentSession.GetCultureId(), out pLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.bomx()] = pLists;
                 }
@@ -77,24 +77,24 @@ namespace QuanoTec.WebStart.Controllers
                 List<SysSetForm> pLists;
                 // Each load is independent. If one service call fails, its ViewData key is not set
                 // while the others still are, and the view must handle the missing key.
-                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.tiz(), out pLists, ref s_Err))
+                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.butr()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                     ViewData[ResourceKeys.bxic()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.SearchFilter);
                 }
                 List<SysReportMain> cPmLists;
-                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.tiz(), out cPmLists, ref s_Err))
+                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetCultureId(), out cPmLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.buwl()] = PickListUtil.BuildPickListArray<SysReportMain>(cPmLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysFreePage> pages;
-                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.tiz(), out pages, ref s_Err))
+                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pages, ref s_Err))
                 {
                     // Only free pages with FreeType 0 are offered.
                     ViewData[ResourceKeys.buwm()] = PickListUtil.BuildFilterPickListArray<SysFreePage>(pages, c => c.FreeType == 0, c => c.SNO, c => c.AppName + ResourceKeys.akgy() + c.GetControllerPath() + ResourceKeys.akgy() + c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysSetTable> sysTables;
-                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.tiz(), out sysTables, ref s_Err))
+                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out sysTables, ref s_Err))
                 {
                     ViewData[ResourceKeys.busi()] = PickListUtil.BuildPickListArray<SysSetTable>(sysTables, c => c.SNO, c => c.Alias + ResourceKeys.ahve() + c.Name);
                 }
@@ -128,23 +128,23 @@ namespace QuanoTec.WebStart.Controllers
             {
                 StringBuilder s_Err = new StringBuilder();
                 List<SysSetForm> pLists;
-                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.tiz(), out pLists, ref s_Err))
+                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.butr()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                     ViewData[ResourceKeys.bxic()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.SearchFilter);
                 }
                 List<SysReportMain> cPmLists;
-                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.tiz(), out cPmLists, ref s_Err))
+                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetCultureId(), out cPmLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.buwl()] = PickListUtil.BuildPickListArray<SysReportMain>(cPmLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysFreePage> pages;
-                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.tiz(), out pages, ref s_Err))
+                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pages, ref s_Err))
                 {
                     ViewData[ResourceKeys.buwm()] = PickListUtil.BuildFilterPickListArray<SysFreePage>(pages, c => c.FreeType == 0, c => c.SNO, c => c.AppName + ResourceKeys.akgy() + c.GetControllerPath() + ResourceKeys.akgy() + c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysSetTable> sysTables;
-                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.tiz(), out sysTables, ref s_Err))
+                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out sysTables, ref s_Err))
                 {
                     ViewData[ResourceKeys.busi()] = PickListUtil.BuildPickListArray<SysSetTable>(sysTables, c => c.SNO, c => c.Alias + ResourceKeys.ahve() + c.Name);
                 }
@@ -195,13 +195,13 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[ResourceKeys.brek()] = edtype;
             ViewData[ResourceKeys.ajwg()] = id;
             StringBuilder s_Err = new StringBuilder();
-            base.PackageCommon(CurrentSession.tiz(), s_Err);
-            List<SysSetting> dbs = BasicInstance<SysSettingService>.Instance.GetSettingList(CurrentSession.tiz(), ref s_Err);
+            base.PackageCommon(CurrentSession.GetCultureId(), s_Err);
+            List<SysSetting> dbs = BasicInstance<SysSettingService>.Instance.GetSettingList(CurrentSession.GetCultureId(), ref s_Err);
             if (dbs != null && dbs.Count > 0)
             {
                 ViewData[ResourceKeys.bxig()] = PickListUtil.BuildPickListArray<SysSetting>(dbs, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Title);
                 List<SysCategory> categorys;
-                if (BasicInstance<SysCategoryService>.Instance.AddRecord(CurrentSession.tiz(), out categorys, ref s_Err))
+                if (BasicInstance<SysCategoryService>.Instance.AddRecord(CurrentSession.GetCultureId(), out categorys, ref s_Err))
                 {
                     // Only categories whose AppNO belongs to one of the loaded settings are passed
                     // on. The others would point at an app the picker cannot show.
@@ -231,23 +231,23 @@ namespace QuanoTec.WebStart.Controllers
                     ViewData[ResourceKeys.brsn()] = ResourceKeys.ahpr();
                 }
                 List<SysSetForm> pLists;
-                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.tiz(), out pLists, ref s_Err))
+                if (BasicInstance<SetFormService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.butr()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                     ViewData[ResourceKeys.bxic()] = PickListUtil.BuildPickListArray<SysSetForm>(pLists, c => c.SNO, c => c.SearchFilter);
                 }
                 List<SysReportMain> cPmLists;
-                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.tiz(), out cPmLists, ref s_Err))
+                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetCultureId(), out cPmLists, ref s_Err))
                 {
                     ViewData[ResourceKeys.buwl()] = PickListUtil.BuildPickListArray<SysReportMain>(cPmLists, c => c.SNO, c => c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysFreePage> pages;
-                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.tiz(), out pages, ref s_Err))
+                if (BasicInstance<FreePageService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pages, ref s_Err))
                 {
                     ViewData[ResourceKeys.buwm()] = PickListUtil.BuildFilterPickListArray<SysFreePage>(pages, c => c.FreeType == 0, c => c.SNO, c => c.AppName + ResourceKeys.akgy() + c.GetControllerPath() + ResourceKeys.akgy() + c.Name + ResourceKeys.akgy() + c.Alias);
                 }
                 List<SysSetTable> sysTables;
-                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.tiz(), out sysTables, ref s_Err))
+                if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out sysTables, ref s_Err))
                 {
                     ViewData[ResourceKeys.busi()] = PickListUtil.BuildPickListArray<SysSetTable>(sysTables, c => c.SNO, c => c.Alias + ResourceKeys.ahve() + c.Name);
                 }
@@ -262,7 +262,7 @@ namespace QuanoTec.WebStart.Controllers
                     // The setting's origin selects which pick list category supplies its options.
                     string fty = sysSetting.GetOrigin();
                     List<SysPickListConst> consts;
-                    if (BasicInstance<PickListConstService>.Instance.FindByCategory(CurrentSession.tiz(), new SysPickListConst {
+                    if (BasicInstance<PickListConstService>.Instance.FindByCategory(CurrentSession.GetCultureId(), new SysPickListConst {
                         ItemName = fty
                     }, out consts, ref s_Err))
                     {
@@ -394,7 +394,7 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetDatabase> dbs;
             SysSetDatabase db4Select = null;
             SysSetDatabase mainDb = null;
-            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(CurrentSession.tiz(), out dbs, ref s_Err))
+            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(CurrentSession.GetCultureId(), out dbs, ref s_Err))
             {
                 ViewData[ResourceKeys.buse()] = PickListUtil.BuildPickListArray<SysSetDatabase>(dbs, c => c.SNO, c => c.Name);
                 foreach (SysSetDatabase dbTemp in dbs)
@@ -458,7 +458,7 @@ namespace QuanoTec.WebStart.Controllers
         {
             List<SysPickList> pickingLists;
 
-            if (BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.tiz(), out pickingLists, ref err))
+            if (BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetCultureId(), out pickingLists, ref err))
             {
                 ViewData[ResourceKeys.bxim()] = PickListUtil.BuildFilterPickListArray<SysPickList>(pickingLists, c => c.PickListType == PickListType.Static, c => c.Name, c => c.Name + ResourceKeys.ahpo() + c.Alias);
                 // When variables are allowed, table pick lists are restricted to those with no
@@ -536,12 +536,12 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[ResourceKeys.bkcw()] = refreshOrLevel;
             StringBuilder s_Err = new StringBuilder();
             List<SysSetTable> sysTables;
-            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.tiz(), out sysTables, ref s_Err))
+            if (BasicInstance<SetTableService>.Instance.AddRecord(CurrentSession.GetCultureId(), out sysTables, ref s_Err))
             {
                 ViewData[ResourceKeys.busi()] = PickListUtil.BuildPickListArray<SysSetTable>(sysTables, c => c.SNO, c => c.Alias + ResourceKeys.ahve() + c.Name);
             }
             List<SysSetDatabase> dbs;
-            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(CurrentSession.tiz(), out dbs, ref s_Err))
+            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(CurrentSession.GetCultureId(), out dbs, ref s_Err))
             {
                 ViewData[ResourceKeys.buse()] = PickListUtil.BuildPickListArray<SysSetDatabase>(dbs, c => c.SNO, c => c.Name);
                 // Unlike DbConfigSet, the first database flagged IsMain wins here. If none is

@@ -71,7 +71,7 @@ namespace QuanoTec.WebStart.Controllers
         {
             var msg = new StringBuilder();
             List<SysFreeController> entities = null;
-            if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.tiz(), this.SettingData, out entities, ref msg))
+            if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), this.SettingData, out entities, ref msg))
             {
                 ViewData[View_Names.gridItems] = entities;
             }
@@ -85,7 +85,7 @@ namespace QuanoTec.WebStart.Controllers
             //分类
             List<SysCategory> sysCategory = null;
             // On failure Category stays unset, and the view has to cope without it.
-            if (BasicInstance<SysCategoryService>.Instance.FetchRecord(this.CurrentSession.tiz(), this.SettingData, out sysCategory, ref msg))
+            if (BasicInstance<SysCategoryService>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), this.SettingData, out sysCategory, ref msg))
             {
                 ViewData[View_Names.Category] = BuildCategoryArray(sysCategory);
             }
@@ -101,10 +101,10 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.id] = id;
 
             var msg = new StringBuilder();
-            PackageCommon(this.CurrentSession.tiz(), msg);
+            PackageCommon(this.CurrentSession.GetCultureId(), msg);
 
             List<SysCategory> sysCategory = null;
-            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.tiz(), out sysCategory, ref msg))
+            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out sysCategory, ref msg))
             {
                 ViewData[View_Names.Category] = BuildCategoryArray(sysCategory);
                 // Defaults for app and category are filled only when creating and at least one
@@ -139,10 +139,10 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.fid] = fid;
 
             var msg = new StringBuilder();
-            PackageCommon(this.CurrentSession.tiz(), msg);
+            PackageCommon(this.CurrentSession.GetCultureId(), msg);
 
             List<SysCategory> sysCategory = null;
-            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.tiz(), out sysCategory, ref msg))
+            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out sysCategory, ref msg))
             {
                 ViewData[View_Names.Category] = BuildCategoryArray(sysCategory);
                 if (edtype == EditType.create && sysCategory.Count > 0)
@@ -162,7 +162,7 @@ namespace QuanoTec.WebStart.Controllers
             
             //所有功能
             List<SysFreeController> freeCols = null;
-            if (BasicInstance<FreeControllerCore>.Instance.AddRecord(this.CurrentSession.tiz(), out freeCols, ref msg))
+            if (BasicInstance<FreeControllerCore>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out freeCols, ref msg))
             {
                 // The pick list of existing controllers uses SNO as value and Alias followed by
                 // "(" and Name as label.
@@ -171,7 +171,7 @@ namespace QuanoTec.WebStart.Controllers
 
             //单据信息
             var form = new SysSetForm();
-            if (!BasicInstance<SetFormService>.Instance.FetchRecord(this.CurrentSession.tiz(), new SysSetForm() { SNO = fid }, out form, ref msg))
+            if (!BasicInstance<SetFormService>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), new SysSetForm() { SNO = fid }, out form, ref msg))
             {
                 throw new Exception(Texts.fidError);
             }
@@ -281,7 +281,7 @@ namespace QuanoTec.WebStart.Controllers
             var msg = new StringBuilder();
             List<SysPickList> enumList = null;
             // On failure EnumType stays unset and the enum pick list is absent.
-            if (BasicInstance<PickListService>.Instance.AddRecord(this.CurrentSession.tiz(), out enumList, ref msg))
+            if (BasicInstance<PickListService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out enumList, ref msg))
             {
                 ViewData[View_Names.EnumType] = PickListUtil.BuildPickListArray(enumList, c => c.SNO, c => c.Alias + "(" + c.Name);
             }
@@ -353,12 +353,12 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.additionalFlag1] = refreshOrLevel;
             var msg = new StringBuilder();
             List<SysSetTable> sysSetTable = null;
-            if (BasicInstance<SetTableService>.Instance.AddRecord(this.CurrentSession.tiz(), out sysSetTable, ref msg))
+            if (BasicInstance<SetTableService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out sysSetTable, ref msg))
             {
                 ViewData[View_Names.Table] = PickListUtil.BuildPickListArray(sysSetTable, c => c.SNO, c => c.Alias + "(" + c.Name);
             }
             List<SysSetDatabase> sysSetDatabase = null;
-            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.tiz(), out sysSetDatabase, ref msg))
+            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.GetCultureId(), out sysSetDatabase, ref msg))
             {
                 ViewData[View_Names.Database] = PickListUtil.BuildPickListArray(sysSetDatabase, c => c.SNO, c => c.Name);
                 foreach (var dbItem in sysSetDatabase)

@@ -56,7 +56,7 @@ namespace QuanoTec.WebStart.Controllers
                 isFromFun = true;
                 SysFreeController _funCtrl = null;
                 var findFunCtrl = new SysFreeController() { SNO = kym_pid };
-                if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.tiz(), findFunCtrl, out _funCtrl, ref msg))
+                if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), findFunCtrl, out _funCtrl, ref msg))
                 {
                     funCtrl = _funCtrl;
                     var strTitle = funCtrl.Alias + Names.yfzpageld + funCtrl.Name + Names.moban;
@@ -76,7 +76,7 @@ namespace QuanoTec.WebStart.Controllers
             List<SysFreePage> sysCols = null;
             // Pages are fetched by pid even when it is empty. msg may already hold text from the
             // controller lookup, so a failure here can show both.
-            if (BasicInstance<FreePageService>.Instance.FetchByName(this.CurrentSession.tiz(), kym_pid, out sysCols, ref msg))
+            if (BasicInstance<FreePageService>.Instance.FetchByName(this.CurrentSession.GetCultureId(), kym_pid, out sysCols, ref msg))
             {
                 ViewData[View_Names.gridItems] = sysCols;
             }
@@ -98,7 +98,7 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.popupID] = popupID;
 
             var msg = new StringBuilder();
-            PackageCommon(this.CurrentSession.tiz(), msg);
+            PackageCommon(this.CurrentSession.GetCultureId(), msg);
 
             var isSystem = false;
             //功能编号
@@ -106,7 +106,7 @@ namespace QuanoTec.WebStart.Controllers
             {
                 SysFreePage page;
                 var _p = new SysFreePage() { SNO = id };
-                if (BasicInstance<FreePageService>.Instance.FetchRecord(this.CurrentSession.tiz(), _p, out page, ref msg))
+                if (BasicInstance<FreePageService>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), _p, out page, ref msg))
                 {
                     pid = page.RouteKey;
                 }
@@ -118,7 +118,7 @@ namespace QuanoTec.WebStart.Controllers
             var lastAppNo = "";
             // If no controller is found, appno stays empty and isSystem false, so masters and
             // menus below are filtered by an empty app number.
-            if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.tiz(), queryFun, out funCtrl, ref msg))
+            if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), queryFun, out funCtrl, ref msg))
             {
                 lastAppNo = funCtrl.AppNO;
                 isSystem = funCtrl.IsSystem;
@@ -127,12 +127,12 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.isSystem] = isSystem;
 
             List<SysMaster> masters = null;
-            if (BasicInstance<SysMasterService>.Instance.AddRecord(this.CurrentSession.tiz(), out masters, ref msg))
+            if (BasicInstance<SysMasterService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out masters, ref msg))
             {
                 ViewData[View_Names.getMaster] = GetMasterDataValueStringByAppSNO(lastAppNo, masters);
             }
             List<SysCategory> sysCategory = null;
-            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.tiz(), out sysCategory, ref msg))
+            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out sysCategory, ref msg))
             {
                 ViewData[View_Names.Category] = BuildCategoryArray(sysCategory);
             }
@@ -144,12 +144,12 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.getMenu] = GetMenuDataValueStringByAppSNO(lastAppNo, menus);
 
             List<SysSetDatabase> sysSetDatabase = null;
-            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.tiz(), out sysSetDatabase, ref msg))
+            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.GetCultureId(), out sysSetDatabase, ref msg))
             {
                 ViewData[View_Names.Database] = PickListUtil.BuildPickListArray(sysSetDatabase, c => c.SNO, c => c.Name);
             }
 
-            PackageFunCommonConfig(this.CurrentSession.tiz(), msg);
+            PackageFunCommonConfig(this.CurrentSession.GetCultureId(), msg);
 
             return View();
         }
@@ -195,7 +195,7 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.create] = create;
 
             var msg = new StringBuilder();
-            PackageCommon(this.CurrentSession.tiz(), msg);
+            PackageCommon(this.CurrentSession.GetCultureId(), msg);
 
             var isSystem = false;
             ViewData[View_Names.pid] = pid;
@@ -203,7 +203,7 @@ namespace QuanoTec.WebStart.Controllers
             var queryFun = new SysFreeController() { SNO = pid };
             var lastAppNo = appno;
             // If create is 0 but the controller is not found, the query arguments are kept.
-            if (create == 0 && BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.tiz(), queryFun, out funCtrl, ref msg))
+            if (create == 0 && BasicInstance<FreeControllerCore>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), queryFun, out funCtrl, ref msg))
             {
                 lastAppNo = funCtrl.AppNO;
                 isSystem = funCtrl.IsSystem;
@@ -213,7 +213,7 @@ namespace QuanoTec.WebStart.Controllers
             }
             //提取单据概要信息
             var form = new SysSetForm();
-            if (!BasicInstance<SetFormService>.Instance.FetchRecord(this.CurrentSession.tiz(), new SysSetForm() { SNO = fid }, out form, ref msg))
+            if (!BasicInstance<SetFormService>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), new SysSetForm() { SNO = fid }, out form, ref msg))
             {
                 throw new Exception(Texts.fidError);
             }
@@ -231,7 +231,7 @@ namespace QuanoTec.WebStart.Controllers
             SysSetTable sysSetTable = null;
             // The form's SearchFilter is used as the table SNO. A missing table throws with msg
             // appended, and msg may also hold earlier errors from this request.
-            if (!BasicInstance<SetTableService>.Instance.FetchRecord(this.CurrentSession.tiz(), new SysSetTable() { SNO = form.SearchFilter }, out sysSetTable, ref msg))
+            if (!BasicInstance<SetTableService>.Instance.FetchRecord(this.CurrentSession.GetCultureId(), new SysSetTable() { SNO = form.SearchFilter }, out sysSetTable, ref msg))
             {
                 throw new Exception(Texts.yjsjbyjbxxpzcwWW + msg.ToString());
             }
@@ -246,12 +246,12 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.appno] = lastAppNo;
             ViewData[View_Names.isSystem] = isSystem;
             List<SysMaster> masters = null;
-            if (BasicInstance<SysMasterService>.Instance.AddRecord(this.CurrentSession.tiz(), out masters, ref msg))
+            if (BasicInstance<SysMasterService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out masters, ref msg))
             {
                 ViewData[View_Names.getMaster] = GetMasterDataValueStringByAppSNO(lastAppNo, masters);
             }
             List<SysCategory> sysCategory = null;
-            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.tiz(), out sysCategory, ref msg))
+            if (BasicInstance<SysCategoryService>.Instance.AddRecord(this.CurrentSession.GetCultureId(), out sysCategory, ref msg))
             {
                 ViewData[View_Names.Category] = BuildCategoryArray(sysCategory);
             }
@@ -261,7 +261,7 @@ namespace QuanoTec.WebStart.Controllers
             ViewData[View_Names.getMenu] = GetMenuDataValueStringByAppSNO(lastAppNo, menus);
 
             List<SysSetDatabase> sysSetDatabase = null;
-            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.tiz(), out sysSetDatabase, ref msg))
+            if (BasicInstance<DatabaseService>.Instance.LoadAllOrdered(this.CurrentSession.GetCultureId(), out sysSetDatabase, ref msg))
             {
                 ViewData[View_Names.Database] = PickListUtil.BuildPickListArray(sysSetDatabase, c => c.SNO, c => c.Name);
             }
