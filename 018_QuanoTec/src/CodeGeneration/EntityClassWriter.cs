@@ -480,7 +480,7 @@ namespace CodeGeneration
                 // Segments before index skipLevels are not mapped to folders. Example: base out,
                 // segments App, Crm, Sales, Ui and skipLevels 2 give out/Sales/Ui, creating
                 // out/Sales and then out/Sales/Ui where missing. With skipLevels of 0 every
-                // segment is used. If skipLevels is at least the segment count, the ttb() base
+                // segment is used. If skipLevels is at least the segment count, the CodeName base
                 // comes back and nothing is created.
                 if (size >= skipLevels) {
                     outputDirectory = System.IO.Path.Combine(outputDirectory, ns);

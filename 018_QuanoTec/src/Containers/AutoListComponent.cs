@@ -259,7 +259,7 @@ namespace Containers
                         t.Tooltip = ResourceKeys.bsxw() + s.Name;
                         t.Name = s.BindOrAlias;
                         t.Index = s.Width;
-                        if (s.pba() == FieldMappingType.Image)
+                        if (s.Type == FieldMappingType.Image)
                         {
                             ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
                             {
@@ -269,7 +269,7 @@ namespace Containers
                                 return v;
                             });
                         }
-                        else if (s.pba() == FieldMappingType.File)
+                        else if (s.Type == FieldMappingType.File)
                         {
                             ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
                             {
@@ -281,7 +281,7 @@ namespace Containers
                                 return v;
                             });
                         }
-                        else if (s.pba() == FieldMappingType.TextArea)
+                        else if (s.Type == FieldMappingType.TextArea)
                         {
                             ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
                             {
@@ -329,7 +329,7 @@ namespace Containers
             BaseModel x = null;
             // Custom controls are resolved only for runtime models. Design callers pass e = true
             // and always fall through to the factory.
-            if (l.pba() == FieldMappingType.CusControl && !string.IsNullOrEmpty(l.PropVsValue) && !e)
+            if (l.Type == FieldMappingType.CusControl && !string.IsNullOrEmpty(l.PropVsValue) && !e)
             {
                 x = ModelRegistry.ResolveModel(l.PropVsValue.ToLower(), l.PropVsValue);
                 // pea 1 adds the bound value as a text child, and only when the resolved model can
@@ -697,7 +697,7 @@ namespace Containers
                     {
                         AddSearchColumn(n, field, listModel, field.Name, field.BindOrAlias, o, c, true, () =>
                         {
-                            if (field.pba() == FieldMappingType.Image)
+                            if (field.Type == FieldMappingType.Image)
                             {
                                 ImageControl u = new ImageControl();
                                 u.AppendValueText(ResourceKeys.aqbz());

@@ -96,7 +96,7 @@ namespace Containers
             {
                 if (GetFreePage.FreeType > 0)
                 {
-                    // FreeType above 0 uses the fixed auoz() path under ttb(), unless the page is
+                    // FreeType above 0 uses the fixed auoz() path under CodeName, unless the page is
                     // Vue server and either ttc() holds or the target is WinVue or MobiVue.
                     if (!IsVueServer || !LanguageSet().IsWebBased && LanguageSet().TargetType != TransType.WinVue && LanguageSet().TargetType != TransType.MobiVue)
                     {

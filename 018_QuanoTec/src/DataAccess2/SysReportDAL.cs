@@ -287,8 +287,8 @@ namespace DataAccess2
             StringBuilder sb;
             IProvider db = base.BaseSelect(base.CurrentSelectColumns, Core2.ResourceKeys.attt(), orderBy, out sb, ref sbLog);
             db.AddParameter(Core2.ResourceKeys.atrw(), obj.CodeText);
-            // pba() is bound as its int value, the same way DataType and Alignment are stored.
-            db.AddParameter(Core2.ResourceKeys.aqmp(), (int)obj.pba());
+            // Type is bound as its int value, the same way DataType and Alignment are stored.
+            db.AddParameter(Core2.ResourceKeys.aqmp(), (int)obj.Type);
 
             try
             {

@@ -623,7 +623,7 @@ namespace PageGeneration
                 // axcf wrapper and its display name rather than the code field.
                 if (col.DataType== DbCommonDataType.DATE|| col.DataType== DbCommonDataType.DATETIME) {
                     label = ResourceKeys.axcf() + label + ResourceKeys.aixb();
-                }else if (col.pba()== FieldMappingType.PickList ||col.pba()== FieldMappingType.PickListAndPopUpLink ) {
+                }else if (col.Type== FieldMappingType.PickList ||col.Type== FieldMappingType.PickListAndPopUpLink ) {
                     label = ResourceKeys.axcl() + code + ResourceKeys.aixb();
 
                 }else{

@@ -434,7 +434,7 @@ namespace PageGeneration
 
 		internal override string GetOutputFolder()
         {
-            // All component pages share one fixed file under the ttb() directory.
+            // All component pages share one fixed file under the CodeName directory.
             if (this.Page().FreeType > 0)
             {
                 return Path.Combine(this.LanguageSet().CodeName, ResourceKeys.auoz());

@@ -58,7 +58,7 @@ namespace App.Export {
                         break;
                     }
                     string fieldName=((QuanoTec.Sys.Model.ColumnFieldModel) field).CamelCaseName;
-                    if(field.pba()==QuanoTec.Sys.Model.FieldMappingType.PickList||field.pba()==QuanoTec.Sys.Model.FieldMappingType.PickListAndPopUpLink) {
+                    if(field.Type==QuanoTec.Sys.Model.FieldMappingType.PickList||field.Type==QuanoTec.Sys.Model.FieldMappingType.PickListAndPopUpLink) {
                         fieldName+=Core2.ResourceKeys.ajto();
                     }
                     App.Layouts.HeaderBlock header=new App.Layouts.HeaderBlock();

@@ -44,7 +44,7 @@ namespace App.Localization
             this.AddSubProjectDatabases(serverPointConfig);
 
             //返回app，asp.net的配置文件，这里应该注入的是数据库连接字符串
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
                 this.AddLogConfig(serverPointConfig);
                 this.AddConnectionString(serverPointConfig, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.DbType, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.ConnStr);
@@ -52,7 +52,7 @@ namespace App.Localization
                 string jsonString = JsonConvert.SerializeObject(serverPointConfig, Formatting.Indented);
                 Writer().WriteStringLine(jsonString);
             }
-            else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
+            else if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
             {
                 var bld = new StringBuilder();
                 this.AddDruidPlugin(bld, serverPointConfig, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb.DbType
@@ -60,14 +60,14 @@ namespace App.Localization
                 AppendHashAsBlock(serverPointConfig, bld, 0, false);
                 Writer().WriteStringLine(bld.ToString());
             }
-            else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
+            else if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Mako || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ets)
             {
                 this.AddDatabaseConfig(serverPointConfig, QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb);
                 string content = JsonConvert.SerializeObject(serverPointConfig, Formatting.Indented);
                 // Mako assigns a plain variable with no trailing semicolon. Ejs and Ets export a
                 // constant that is closed with ";".
                 Writer().WriteString("");
-                if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako)
+                if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Mako)
                 {
                     Writer().WriteStringLine("config_app_web =");
                     Writer().WriteStringLine(content);
@@ -152,7 +152,7 @@ namespace App.Localization
             db_dic.Add(Core2.ResourceKeys.ahqd(), db.DbType.ToString());
             // NetMvc needs only the type and the connection string; no user or password entries
             // are added.
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
                 db_dic.Add("conn_string", db.ConnStr);
             }
@@ -174,7 +174,7 @@ namespace App.Localization
                     server = QuanoTec.Sys.Global.AppEnvironment.BuildCurProjectDbSourceForPathType(server, db.GetExtraOrder());
                 }
 
-                if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
+                if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
                 {
                     string dbUrl = "";
                     string dbTemplate = "";
@@ -443,17 +443,17 @@ namespace App.Localization
         {
             // None and NetMvc share one base name. Any engine not listed here falls through to the
             // last one.
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.None || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.None || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
                 SetFileBaseName(Core2.ResourceKeys.bjgk());
                 return;
             }
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
             {
                 SetFileBaseName(Core2.ResourceKeys.bjgl());
                 return;
             }
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Mako || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ets)
             {
                 SetFileBaseName(Core2.ResourceKeys.akqj());
                 return;
@@ -462,15 +462,15 @@ namespace App.Localization
         }
         internal override QuanoTec.Sys.GenCode.ZmNameSpace GetRootSubNamespace()
         {
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
                 return ProjectContext().GetNamespaceRule().NewSelfNameSpace(System.Array.Empty<string>());
             }
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.TpPhp)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.TpPhp)
             {
                 return ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { Core2.ResourceKeys.akqj() });
             }
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ejs || LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ets)
             {
                 return ProjectContext().GetNamespaceRule().NewSelfNameSpace(new string[] { Core2.ResourceKeys.ajxa() });
             }
@@ -482,12 +482,12 @@ namespace App.Localization
         {
             // The name is cut at the last occurrence of the separator. If the separator does not
             // occur, LastIndexOf gives -1 and Substring throws.
-            if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker && LanguageSet().ttb().EndsWith(Core2.ResourceKeys.bjgm()))
+            if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.JFMaker && LanguageSet().CodeName.EndsWith(Core2.ResourceKeys.bjgm()))
             {
-                int index = LanguageSet().ttb().LastIndexOf(Core2.ResourceKeys.ajsg());
-                return LanguageSet().ttb().Substring(0, index);
+                int index = LanguageSet().CodeName.LastIndexOf(Core2.ResourceKeys.ajsg());
+                return LanguageSet().CodeName.Substring(0, index);
             }
-            return LanguageSet().ttb();
+            return LanguageSet().CodeName;
         }
         public List<SysSetDatabase> GetDatabases()
         {
@@ -503,21 +503,21 @@ namespace App.Localization
             bool overwrite = false;
             // None and NetMvc keep the default extension. Any other unlisted engine gets the final
             // fallback extension.
-            if (LanguageSet().tsz() != QuanoTec.ZmTemplate.TemplateEngine.None && LanguageSet().tsz() != QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
+            if (LanguageSet().Template != QuanoTec.ZmTemplate.TemplateEngine.None && LanguageSet().Template != QuanoTec.ZmTemplate.TemplateEngine.NetMvc)
             {
-                if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
+                if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.JFMaker)
                 {
                     extension = Core2.ResourceKeys.bjgn();
                 }
-                else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Mako)
+                else if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Mako)
                 {
                     extension = Core2.ResourceKeys.bjgo();
                 }
-                else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ets)
+                else if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ets)
                 {
                     extension = Core2.ResourceKeys.awca();
                 }
-                else if (LanguageSet().tsz() == QuanoTec.ZmTemplate.TemplateEngine.Ejs)
+                else if (LanguageSet().Template == QuanoTec.ZmTemplate.TemplateEngine.Ejs)
                 {
                     extension = Core2.ResourceKeys.aqyh();
                 }

@@ -62,8 +62,8 @@ namespace App.Scripting
 
                     // The pick-list test comes before the data-type tests, so a pick-list column
                     // of number or date type still gets one pick list, not a range.
-                    if (patternEditable.pba() == FieldMappingType.PickList ||
-                        patternEditable.pba() == FieldMappingType.PickListAndPopUpLink)
+                    if (patternEditable.Type == FieldMappingType.PickList ||
+                        patternEditable.Type == FieldMappingType.PickListAndPopUpLink)
                     {
                         BaseModel selutlst = CreateFieldModel(id, tableName, relatedFieldName,
                             (ReportFormFieldModel)patternEditable, ResourceKeys.avxo(), false, false, () =>
@@ -343,9 +343,9 @@ namespace App.Scripting
         {
             // The subset folder is used only when the subset is enabled, IsWebBased is false, and the
             // target is neither WinVue nor MobiVue. Every other case takes the base path.
-            if (IsSubsetEnabled() && !LanguageSet().IsWebBased && LanguageSet().tta() != TransType.WinVue && LanguageSet().tta() != TransType.MobiVue)
+            if (IsSubsetEnabled() && !LanguageSet().IsWebBased && LanguageSet().TargetType != TransType.WinVue && LanguageSet().TargetType != TransType.MobiVue)
             {
-                return Path.Combine(LanguageSet().ttb(), ResourceKeys.auoz());
+                return Path.Combine(LanguageSet().CodeName, ResourceKeys.auoz());
             }
 
             return base.GetOutputFolder();
@@ -359,8 +359,8 @@ namespace App.Scripting
         {
             if (!IsSubsetEnabled() || !LanguageSet().IsWebBased)
             {
-                if (LanguageSet().tta() != TransType.WinVue &&
-                    LanguageSet().tta() != TransType.MobiVue)
+                if (LanguageSet().TargetType != TransType.WinVue &&
+                    LanguageSet().TargetType != TransType.MobiVue)
                 {
                     base.SaveFile();
                 }

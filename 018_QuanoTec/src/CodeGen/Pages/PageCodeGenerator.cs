@@ -1299,7 +1299,7 @@ namespace CodeGen.Pages
             SetBinding(pageArgs, dtsbyname, dtsbyalias);
             // Only pick-list fields get the extra mapping keys; other fields get just the
             // name-to-alias binding.
-            if (formfield.pba() == FieldMappingType.PickList || formfield.pba() == FieldMappingType.PickListAndPopUpLink)//实体报表时值映射选项
+            if (formfield.Type == FieldMappingType.PickList || formfield.Type == FieldMappingType.PickListAndPopUpLink)//实体报表时值映射选项
             {
                 string enumByName = dtsbyname + ResourceKeys.ajto();
                 string enumByAlias = dtsbyalias + ResourceKeys.awpt();
@@ -1524,7 +1524,7 @@ namespace CodeGen.Pages
                 c.WriteStringLine(ResourceKeys.auky());
                 c.WriteStringLine(funcComponentName + ResourceKeys.bpvw());
                 c.WriteStringLine(ResourceKeys.aula());
-                if (formfieldModel.pba() == FieldMappingType.PickListAndPopUpLink || formfieldModel.pba() == FieldMappingType.PopUpLink)
+                if (formfieldModel.Type == FieldMappingType.PickListAndPopUpLink || formfieldModel.Type == FieldMappingType.PopUpLink)
                 {
                     List<string> args1 = new List<string>();
                     // Each of the four dialog arguments is wrapped in aiyr on both sides, with

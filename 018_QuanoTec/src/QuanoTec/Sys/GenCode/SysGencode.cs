@@ -16,10 +16,7 @@ namespace QuanoTec.Sys.GenCode
         internal Dictionary<string, string> StyleVariables { get; set; } = new Dictionary<string, string>();
         internal string WorkPath { get; set; }
         // 其他文件按下列名称读取上面的模板、平台与代码名
-        internal ZmTemplate.TemplateEngine tsz() => Template;
-        internal QuanoTec.Sys.Core.TransType tta() => TargetType;
         internal QuanoTec.Sys.Core.TransType TransType => TargetType;
-        internal string ttb() => CodeName;
 
         /// <summary>
         /// GenCode时候的临时数据存储 同时生成多个文件

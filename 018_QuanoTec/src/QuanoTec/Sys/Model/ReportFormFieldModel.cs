@@ -41,8 +41,7 @@ namespace QuanoTec.Sys.Model
 			get{ return this._type; }
 			set{ this._type = value; }
 		}
-		// 其他文件按 pba() / MappingType 读取 Type
-		internal FieldMappingType pba() => Type;
+		// 其他文件按 MappingType 读取 Type
 		internal FieldMappingType MappingType => Type;
 
 		/// <summary>
