@@ -23,11 +23,11 @@ namespace App.Scripting
 	{
 		internal override ClassNote GetClassNote()
 		{
-			// Name and Type both use ntj, the same name this constructor registers itself under.
+			// Name and Type both use ClassName, the same name this constructor registers itself under.
 			ClassNote c = new ClassNote()
 			{
-				Name = ntj,
-				Type = ntj
+				Name = ClassName,
+				Type = ClassName
 			};
 			// Marks the class note as part of the utility package for the member notes.
 			c.SetTypePackageUtil();
@@ -36,19 +36,19 @@ namespace App.Scripting
 		}
 
 		/// <summary>
-		/// ntj is set once, before any instance exists. The class note, the registered function
+		/// ClassName is set once, before any instance exists. The class note, the registered function
 		/// name and the lookup in CreateInstance all depend on it.
 		/// </summary>
-		internal static string ntj;
+		internal static string ClassName;
 
 		static UtilityConstructor()
 		{
-			ntj = global::Core2.ResourceKeys.ajbb();
+			ClassName = global::Core2.ResourceKeys.ajbb();
 		}
 
 		internal UtilityConstructor(DallaRen.Native.IGlobal c) : base(c)
 		{
-			SetFunctionName(ntj);
+			SetFunctionName(ClassName);
 			// The prototype is read-only, hidden from enumeration and cannot be deleted, so
 			// scripts cannot replace it.
 			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.hkf((DallaRen.Native.JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
@@ -1024,12 +1024,12 @@ namespace App.Scripting
 		}
 
         /// <summary>
-        /// The constructor is looked up by ntj, so it must already be registered in this global
+        /// The constructor is looked up by ClassName, so it must already be registered in this global
         /// under that name. Otherwise the as-cast yields null and the call fails.
         /// </summary>
         internal static ZmUtilObject CreateInstance(DallaRen.Native.IGlobal c, ZmUtil e)
 		{
-			ZmUtilObject x = (c.GetInstance(ntj) as UtilityConstructor).CreateRootObject(); 
+			ZmUtilObject x = (c.GetInstance(ClassName) as UtilityConstructor).CreateRootObject(); 
 			x.SetZmUtil(e);
 			return x;
 		}

@@ -144,7 +144,7 @@ namespace QuanoTec.Sys.Formula
             global.SetInstance(VariableStoreConstructor.TypeName, new VariableStoreConstructor(global));
             global.SetInstance(HolderConstructor.HolderTypeName, new HolderConstructor(global));
             global.SetInstance(Annotations.ListConstructor.className, new Annotations.ListConstructor(global));
-            global.SetInstance(UtilityConstructor.ntj, new UtilityConstructor(global));
+            global.SetInstance(UtilityConstructor.ClassName, new UtilityConstructor(global));
             global.SetInstance(ValidationConstructor.ClassName, new ValidationConstructor(global));
             global.SetInstance(SocketConstructor.ClassName, new SocketConstructor(global));
             global.SetInstance(ExcelJsConstructor.ClassName, new ExcelJsConstructor(global));
