@@ -11,7 +11,7 @@ namespace AndroidWriting
 
         private JsFunction target;
 
-        private FunctionDeclarationStatement hci;
+        private FunctionDeclarationStatement functionDeclaration;
 
         internal DeclaredFunctionConstructor(IGlobal global)
             : base(global)
@@ -38,12 +38,12 @@ namespace AndroidWriting
         /// <summary>声明此构造函数的函数声明语句</summary>
         internal FunctionDeclarationStatement Declaration()
         {
-            return hci;
+            return functionDeclaration;
         }
 
         internal void PutDescriptor22222222(FunctionDeclarationStatement declaration)
         {
-            hci = declaration;
+            functionDeclaration = declaration;
         }
 
         internal override JsObject Construct(JsInstance[] parameters, MemType[] types, IZmScriptVisitor visitor)
