@@ -10,7 +10,7 @@ namespace CodeGen.Pages
         /// <summary>
         /// Set once a SELECT token is combined. IsDistinct returns this flag as is.
         /// </summary>
-        private bool gey = false;
+        private bool isDistinct = false;
 
         internal ColumnList(TalreVia.Expression c)
             :
@@ -39,7 +39,7 @@ namespace CodeGen.Pages
             // Only a combined SELECT token gets a space added; HINT gets none.
             if (token.Type == (int) EnumSqlCommandTokenTypes.SELECT)
             {
-                gey = true;
+                isDistinct = true;
                 builder.Append(Core2.ResourceKeys.OpSpace());
             }
 
@@ -97,7 +97,7 @@ namespace CodeGen.Pages
 
         internal bool IsDistinct()
         {
-            return gey;
+            return isDistinct;
         }
         #endregion
     }
