@@ -22,7 +22,7 @@ namespace CodeGeneration
             {
             };
             builder.Reset();
-            Nodes.ClassDef classDef= builder.Car;
+            Nodes.ClassDef classDef= builder.ClassDef;
             // The sub-flow's reference element passes blwz, the same key AppendMainMethod uses as
             // the main method's first CreateMethod argument. The two keys must stay equal.
             AppendSubFlow(classDef, global);

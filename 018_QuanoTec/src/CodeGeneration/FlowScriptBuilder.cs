@@ -51,7 +51,7 @@ namespace CodeGeneration
             SetScriptBuffer(logger);
             var scriptBuilder = new ScriptBuilder();
             scriptBuilder.Reset();
-            var methodContext = scriptBuilder.Car;
+            var methodContext = scriptBuilder.ClassDef;
             var sys = configSetting.GetSysGlobal();
             BuildFunctionFlow(methodContext, sys);
             BuildLookupFlow(methodContext, sys);

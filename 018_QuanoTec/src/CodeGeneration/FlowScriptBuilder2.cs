@@ -31,7 +31,7 @@ namespace CodeGeneration {
         internal string BuildScript(InitConfig initConfig) {
             ScriptBuilder builder = new ScriptBuilder();
             builder.Reset();
-            ClassDef classDef = builder.Car;
+            ClassDef classDef = builder.ClassDef;
             SysGlobal env = initConfig.GetSysGlobal();
             this.BuildPrimaryFlow(classDef, env);
             this.BuildSecondaryFlow(classDef, env);

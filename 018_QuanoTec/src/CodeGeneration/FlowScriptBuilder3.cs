@@ -66,7 +66,7 @@ namespace CodeGeneration
         {
             ScriptBuilder builder = new ScriptBuilder();
             builder.Reset();
-            ClassDef classDef = builder.Car;
+            ClassDef classDef = builder.ClassDef;
             SysGlobal global = GlobalSettings;
             BuildPageScript(classDef, global);
 

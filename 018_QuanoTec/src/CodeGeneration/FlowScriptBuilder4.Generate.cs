@@ -82,7 +82,7 @@ namespace CodeGeneration
             Output = message;
             ScriptBuilder builder = new ScriptBuilder();
             builder.Reset();
-            ClassDef classDef = builder.Car;
+            ClassDef classDef = builder.ClassDef;
             SysGlobal global = localconfig.GetSysGlobal();
             BuildInitFlow(classDef, global);
             // Each builder adds its method to the same classDef taken from builder.Car, so

@@ -78,7 +78,7 @@ namespace CodeGeneration
             ScriptBuilder builder=new ScriptBuilder();
             // Reset comes before Car so the class is created on a cleared builder.
             builder.Reset();
-            ClassDef classDef=builder.Car;
+            ClassDef classDef=builder.ClassDef;
             SysGlobal global=GetInitConfig().GetSysGlobal();
             // Each Build*Flow gets its own catalog and registry. They share only classDef and
             // global.

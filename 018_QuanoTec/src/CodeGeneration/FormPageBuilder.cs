@@ -181,7 +181,7 @@ namespace CodeGeneration
 
             ScriptBuilder saveScript = new ScriptBuilder();
             saveScript.Reset();
-            ClassDef classDef = saveScript.Car;
+            ClassDef classDef = saveScript.ClassDef;
             classDef.CreateTypedProperty(ResourceKeys.ItemIdProperty(), ResourceKeys.Blank(), ResourceKeys.ItemIdCaption(), ResourceKeys.NumberScriptType());
             classDef.CreateTypedProperty(ResourceKeys.ItemNameProperty(), ResourceKeys.Blank(), ResourceKeys.ItemNameCaption(), ResourceKeys.StringScriptType());
             classDef.CreateTypedProperty(ResourceKeys.ItemCodeProperty(), ResourceKeys.Blank(), ResourceKeys.ItemCodeCaption(), ResourceKeys.StringScriptType());
@@ -253,7 +253,7 @@ namespace CodeGeneration
 
             ScriptBuilder queryScript = new ScriptBuilder();
             queryScript.Reset();
-            queryScript.Car.CreateTypedProperty(ResourceKeys.EditFlag(), ResourceKeys.Blank(), ResourceKeys.EditFlagCaption(), ResourceKeys.BoolScriptType());
+            queryScript.ClassDef.CreateTypedProperty(ResourceKeys.EditFlag(), ResourceKeys.Blank(), ResourceKeys.EditFlagCaption(), ResourceKeys.BoolScriptType());
             setForm.ExtraQueryParams = queryScript.BuildScript(DallaRen.LanguageType.JavaScript);
             ApplyOperateConditions(model, setTable, setForm, message);
 

@@ -80,7 +80,7 @@ namespace CodeGeneration
             // Reset runs before the class definition is taken from the builder.
             builder.Reset();
 
-            ClassDef classDef = builder.Car;
+            ClassDef classDef = builder.ClassDef;
             SysGlobal global = config.GetSysGlobal();
             BuildFlow(classDef, global);
 

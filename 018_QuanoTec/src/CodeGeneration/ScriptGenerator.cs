@@ -73,7 +73,7 @@ namespace CodeGeneration
             ScriptBuilder builder = new ScriptBuilder();
 
             builder.Reset();
-            ClassDef classDef = builder.Car;
+            ClassDef classDef = builder.ClassDef;
 
             SysGlobal global = this.Config.GetSysGlobal();
             // 创建流程

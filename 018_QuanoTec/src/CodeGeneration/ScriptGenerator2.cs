@@ -13,7 +13,7 @@ namespace CodeGeneration
         {
             App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
             builder.Reset();
-            Nodes.ClassDef classDef = builder.Car;
+            Nodes.ClassDef classDef = builder.ClassDef;
 
             QuanoTec.Sys.Model.SysGlobal sysGlobal = initConfig.GetSysGlobal();
             //添加基础Bean

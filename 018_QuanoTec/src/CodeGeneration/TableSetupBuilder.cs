@@ -388,7 +388,7 @@ namespace CodeGeneration
 			// then rendered as JavaScript.
 			ScriptBuilder scriptBuilder = new ScriptBuilder();
 			scriptBuilder.Reset();
-			ClassDef classDef = scriptBuilder.Car;
+			ClassDef classDef = scriptBuilder.ClassDef;
 			SysGlobal global = GetInitConfig().GetSysGlobal();
 			BuildJavaScriptFlow(classDef, model, table, form, global);
 			return scriptBuilder.BuildScript(DallaRen.LanguageType.JavaScript);

@@ -1649,7 +1649,7 @@ namespace Core
             // createEntity.Name.
             ScriptBuilder scriptBuilder = new ScriptBuilder();
             scriptBuilder.Reset();
-            ClassDef classDef = scriptBuilder.Car;
+            ClassDef classDef = scriptBuilder.ClassDef;
             BuildScriptClass(createEntity, classDef, globalEntity);
             return scriptBuilder.BuildScript(DallaRen.LanguageType.ZmScript);
         }

@@ -107,7 +107,7 @@ namespace Core
         {
             App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
             builder.Reset();
-            EmitScript(builder.Car, language, sysGlobal, first, second, third, methodParams);
+            EmitScript(builder.ClassDef, language, sysGlobal, first, second, third, methodParams);
             return builder.BuildScript(language);
         }
         internal static void EmitScript(Nodes.ClassDef classDef, DallaRen.LanguageType language, QuanoTec.Sys.Model.SysGlobal sysGlobal, string first, string second, string third, params string[] methodParams)

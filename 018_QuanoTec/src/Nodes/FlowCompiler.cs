@@ -45,7 +45,7 @@ namespace Nodes
 
         public ClassDef GetResult()
         {
-            return Writer.Car;
+            return Writer.ClassDef;
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Nodes
         {
             App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
             builder.Reset();
-            _ = builder.Car;//得到所有流程汇总信息
+            _ = builder.ClassDef;//得到所有流程汇总信息
 
             return builder.BuildScript(LanguageType.ZmScript);
         }

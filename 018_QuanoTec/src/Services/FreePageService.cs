@@ -890,7 +890,7 @@ namespace Services
                 page.PageSummary = BuildEventScript(curGlobal, setting, cate, childPageName, page, controller, setform, table, genData, isMainPage, checkSession);
                 ScriptBuilder scriptBuilder = new ScriptBuilder();
                 scriptBuilder.Reset();
-                scriptBuilder.Car.CreateTypedProperty(childPageName, ResourceKeys.ahpr(), ResourceKeys.aqbt(), ResourceKeys.aqbu());
+                scriptBuilder.ClassDef.CreateTypedProperty(childPageName, ResourceKeys.ahpr(), ResourceKeys.aqbt(), ResourceKeys.aqbu());
                 page.QueryConditions = scriptBuilder.BuildScript(DallaRen.LanguageType.JavaScript);
                 FlowScriptBuilder3 flowBuilder = new FlowScriptBuilder3(curGlobal, setting, table, setform, strBulider);
                 flowBuilder.FreePage = page;
@@ -917,7 +917,7 @@ namespace Services
             // BuildDetailPage sets as ScriptName.
             ScriptBuilder entityPackage = new ScriptBuilder();
             entityPackage.Reset();
-            MethodDef ha = entityPackage.Car.CreateMethod(entity.Name + ResourceKeys.alyg(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
+            MethodDef ha = entityPackage.ClassDef.CreateMethod(entity.Name + ResourceKeys.alyg(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
             ha.Kind = ResourceKeys.aqbw();
             ha.Body = BuildDetailScript(tCurGlobal, curpageUrl, entity, controller, setform, table, genData, isMainPage, checkSession);
             return entityPackage.BuildScript(DallaRen.LanguageType.ZmScript);
@@ -1366,7 +1366,7 @@ namespace Services
                 page.PageSummary = BuildListScript(curGlobal, setting, cate, childlistPageName, filterType, fichcolms, groupCols, page, childPage, controller, setform, table, genData, withEditor, isMainPage, checkSession);
                 ScriptBuilder scriptBuilder = new ScriptBuilder();
                 scriptBuilder.Reset();
-                ClassDef classDef = scriptBuilder.Car;
+                ClassDef classDef = scriptBuilder.ClassDef;
                 classDef.CreateTypedProperty(childlistPageName, ResourceKeys.ahpr(), ResourceKeys.aqds(), ResourceKeys.aqdt());
                 foreach (ColumnBinding binding in fichcolms)
                 {
@@ -1572,7 +1572,7 @@ namespace Services
             // BuildListPage sets as ScriptName.
             ScriptBuilder entityPackage = new ScriptBuilder();
             entityPackage.Reset();
-            MethodDef ha = entityPackage.Car.CreateMethod(page.Name + ResourceKeys.aqea(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
+            MethodDef ha = entityPackage.ClassDef.CreateMethod(page.Name + ResourceKeys.aqea(), ResourceKeys.ajbc(), ResourceKeys.aqbv());
             ha.Kind = ResourceKeys.aqbw();
             ha.Body = BuildFlowScript(curGlobal, setting, cate, listPageName, filterType, bindings, groupCols, page, childPage, controller, setform, table, genData, withEditor, isMainPage, checkSession);
             return entityPackage.BuildScript(DallaRen.LanguageType.ZmScript);

@@ -576,7 +576,7 @@ namespace App.Export
                 }
                 else
                 {
-                    WriteMethodBlock(_pkgName, scriptName, zm.Car, fns, sb);
+                    WriteMethodBlock(_pkgName, scriptName, zm.ClassDef, fns, sb);
                 }
             }
             return true;

@@ -470,7 +470,7 @@ namespace App.Export
             {
                 ScriptBuilder builder = new ScriptBuilder();
                 builder.ParseScript(script);
-                foreach (MethodDef method in builder.Car.Methods)
+                foreach (MethodDef method in builder.ClassDef.Methods)
                 {
                     if (!string.IsNullOrEmpty(method.Body))
                     {

@@ -2071,7 +2071,7 @@ namespace App.Export
                 packageFun.SNO = QuanoTec.Util.Com.SNO.NEW;
                 ScriptBuilder script = new ScriptBuilder();
                 script.Reset();
-                ClassDef classDef = script.Car;
+                ClassDef classDef = script.ClassDef;
                 // Throws when the group has no alias relations, before any entry is built.
                 _ = group.AliasRelations[0];
 

@@ -24,7 +24,7 @@ namespace App.Export
 		private string code;
 		private string parameters;
 		private string dataJson;
-		private ClassDef car;
+		private ClassDef classDef;
 		private string status;
 		private string prefix;
 		private string suffix;
@@ -65,15 +65,15 @@ namespace App.Export
 			}
 		}
 
-		public ClassDef Car
+		public ClassDef ClassDef
 		{
 			get
 			{
-				return this.car;
+				return this.classDef;
 			}
 			set
 			{
-				this.car = value;
+				this.classDef = value;
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace App.Export
 			this.DataJson = ResourceKeys.ahpr();
 			this.Prefix = ResourceKeys.ahpr();
 			this.Suffix = ResourceKeys.ahpr();
-			this.Car = new ClassDef();
+			this.ClassDef = new ClassDef();
 		}
 
 		/// <summary>
@@ -150,8 +150,8 @@ namespace App.Export
 						this.Status = parts[2];
 						this.DataJson = parts[3];
 						ZmHash data = JsonHelper.JsonToHash(this.DataJson);
-						this.Car = new ClassDef();
-						this.Car.ReadFields(data);
+						this.ClassDef = new ClassDef();
+						this.ClassDef.ReadFields(data);
 						this.Prefix = ResourceKeys.ahpr();
 						if (parts.Length > 4)
 						{
@@ -185,9 +185,9 @@ namespace App.Export
 			if (this.Status == ResourceKeys.aufm())
 			{
 				string separator = ResourceKeys.aizp();
-				// DataJson is rebuilt from Car before joining, so the stored data matches the
+				// DataJson is rebuilt from ClassDef before joining, so the stored data matches the
 				// emitted members.
-				this.DataJson = this.Car.ToJson();
+				this.DataJson = this.ClassDef.ToJson();
 				List<string> members = new List<string>();
 				List<string> lines = new List<string>();
 				// Lines and items are seeded from the current Params and Prefix before
@@ -196,7 +196,7 @@ namespace App.Export
 				List<string> items = new List<string>();
 				ClassDef.AddSplitRows(items, this.Prefix);
 				string kind = this.GetScriptKind(language);
-				this.Car.AppendMembers(kind, ResourceKeys.akqh(), members, lines, items);
+				this.ClassDef.AppendMembers(kind, ResourceKeys.akqh(), members, lines, items);
 				if (language == LanguageType.ZmScript)
 				{
 					this.Code = string.Join(ResourceKeys.aiym() + separator + ResourceKeys.aiym(), members);
@@ -226,7 +226,7 @@ namespace App.Export
 
 
 		/// <summary>
-		/// Works on the given classDef instead of Car. Lines from extraParams come before the
+		/// Works on the given classDef instead of the ClassDef property. Lines from extraParams come before the
 		/// existing Params. Members are always joined with the ZmScript joiner whatever the
 		/// language.
 		/// </summary>
@@ -275,7 +275,7 @@ namespace App.Export
 			// Reset sets status aufm(), so BuildScript regenerates from the flow instead of
 			// returning empty code.
 			builder.Reset();
-			ClassDef classDef = builder.Car;
+			ClassDef classDef = builder.ClassDef;
 			SysGlobal global = AppEnvironment.CurGlobal;
 			BuildFlow(classDef, language, global);
 			return builder.BuildScript(language);

@@ -109,7 +109,7 @@ namespace App.Layouts
 				this.HasDeleteFlow = sysSetColumn3 != null;
 				ScriptBuilder scriptBuilder = new ScriptBuilder();
 				scriptBuilder.Reset();
-				ClassDef classDef = scriptBuilder.Car;
+				ClassDef classDef = scriptBuilder.ClassDef;
 				// All four flows become methods of one class, and the whole class goes out as a
 				// single script in ExtraQueryTwo.
 				this.BuildInsertFlow(classDef, curGlobal);

@@ -134,9 +134,9 @@ namespace CodeGen.Pages
                         Nodes.ClassDef bs = new Nodes.ClassDef();
                         // Without a parsed class, the new methods go into an empty ClassDef, which
                         // BuildScriptWithContext then renders.
-                        if (@as.Car != null)
+                        if (@as.ClassDef != null)
                         {
-                            bs = @as.Car;
+                            bs = @as.ClassDef;
                         }
                         // The method gets seven input parameters. Only the fourth (bnbf) takes its
                         // type from the looked-up row. The others use fixed type keys.
@@ -616,9 +616,9 @@ namespace CodeGen.Pages
                     // When the parse gives no class, an empty ClassDef stands in. Its method loop
                     // then does nothing.
                     Nodes.ClassDef at5 = new Nodes.ClassDef();
-                    if (at.Car != null)
+                    if (at.ClassDef != null)
                     {
-                        at5 = at.Car;
+                        at5 = at.ClassDef;
                     }
                     foreach (Nodes.MethodDef aw in at5.Methods)
                     {

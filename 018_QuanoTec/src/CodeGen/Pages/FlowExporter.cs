@@ -18,7 +18,7 @@ internal class FlowExporter : CodeGeneration.GenerationContext {
     internal string BuildFirstFlow() {
         App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
         builder.Reset();
-        Nodes.ClassDef classDef = builder.Car;
+        Nodes.ClassDef classDef = builder.ClassDef;
         QuanoTec.Sys.Model.SysGlobal sysGlobal = InitConfig.GetSysGlobal();
         AppendFirstFlowNodes(classDef, sysGlobal);
         AppendSecondFlowNodes(classDef, sysGlobal);

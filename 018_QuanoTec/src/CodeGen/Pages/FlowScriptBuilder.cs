@@ -25,7 +25,7 @@ namespace CodeGen.Pages
         {
             var builder = new ScriptBuilder();
             builder.Reset();
-            var classDef = builder.Car;
+            var classDef = builder.ClassDef;
             var global = InitConfig.GetSysGlobal();
             // Each call adds one method to classDef through CreateMethod, and both share the same
             // global.

@@ -1368,9 +1368,9 @@ namespace CodeGen.Pages
             {
                 ScriptBuilder managerDataParse = new ScriptBuilder();
                 managerDataParse.ParseScript(defaultValue);
-                if (managerDataParse.Car != null && managerDataParse.Car.Properties != null && managerDataParse.Car.Properties.Count > 0)
+                if (managerDataParse.ClassDef != null && managerDataParse.ClassDef.Properties != null && managerDataParse.ClassDef.Properties.Count > 0)
                 {
-                    foreach (MethodDef item in managerDataParse.Car.Properties)
+                    foreach (MethodDef item in managerDataParse.ClassDef.Properties)
                     {
                         if (!string.IsNullOrEmpty(item.Condition) && !string.IsNullOrEmpty(item.Name))
                         {
