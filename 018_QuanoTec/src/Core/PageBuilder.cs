@@ -491,7 +491,7 @@ namespace Core
             return FindFirst<ListPage>(model.centerPart.Children);
         }
 
-        internal static TabControlDesigner xqj(DataListModel model)
+        internal static TabControlDesigner FindTabControl(DataListModel model)
         {
             return FindFirst<TabControlDesigner>(model.centerPart.Children);
         }
@@ -557,7 +557,7 @@ namespace Core
         /// Parses a form's stored layout into parent and returns the list page that holds it; a
         /// missing layout gives a new list page named after the form.
         /// </summary>
-        internal static ListPage ParseDesignTemplate(PageDataAttr pda, string json, List<BaseDesignModel> parent, int level, string name)
+        internal static ListPage ParseDesignTemplate(PageDataAttr pageData, string json, List<BaseDesignModel> parent, int level, string name)
         {
             DataListModel model = new DataListModel();
             ListPage page = null;
@@ -567,7 +567,7 @@ namespace Core
                 page = FindDesignRoot(model);
                 if (level == 0)
                 {
-                    pda.datalist = model.DataList;
+                    pageData.datalist = model.DataList;
                 }
             }
             if (page == null)
@@ -585,7 +585,7 @@ namespace Core
         /// Fills the page data from the free page's stored layout (the designer JSON kept in
         /// QueryLabel). A page without a layout leaves the page data as it is.
         /// </summary>
-        internal static void LoadDesignDataForPage(PageDataAttr pda, SysFreePage page, SysMaster master, bool firstInit)
+        internal static void LoadDesignDataForPage(PageDataAttr pageData, SysFreePage page, SysMaster master, bool firstInit)
         {
             string json = page.QueryLabel;
             if (IsShortOrEmpty(json))
@@ -594,8 +594,8 @@ namespace Core
             }
             DataListModel model = new DataListModel();
             model.LoadFromJsonText(json);
-            pda.info.centerPart.Children.AddRange(model.centerPart.Children);
-            pda.datalist = model.DataList;
+            pageData.info.centerPart.Children.AddRange(model.centerPart.Children);
+            pageData.datalist = model.DataList;
         }
 
         /// <summary>
@@ -617,22 +617,22 @@ namespace Core
 
         #region saving records
 
-        internal static void SyncReportRecord(PageDataAttr pda, SysReportMain report)
+        internal static void SyncReportRecord(PageDataAttr pageData, SysReportMain report)
         {
             StringBuilder sb = new StringBuilder();
             DataListModel model = new DataListModel();
-            model.centerPart = pda.info.centerPart;
-            model.DataList = pda.datalist;
+            model.centerPart = pageData.info.centerPart;
+            model.DataList = pageData.datalist;
             report.Keyword = model.ToJsonText();
             report.DesignType = DesignTypeEnum.OnLine;
             BasicInstance<SysReportService>.Instance.UpdateRecord(AppEnvironment.CultureTag, report, ref sb);
         }
 
-        internal static void SyncFreePageRecord(string cultureTag, PageDataAttr pda, SysFreePage page, StringBuilder log)
+        internal static void SyncFreePageRecord(string cultureTag, PageDataAttr pageData, SysFreePage page, StringBuilder log)
         {
             DataListModel model = new DataListModel();
-            model.centerPart = pda.info.centerPart;
-            model.DataList = pda.datalist;
+            model.centerPart = pageData.info.centerPart;
+            model.DataList = pageData.datalist;
             page.QueryLabel = model.ToJsonText();
             BasicInstance<FreePageService>.Instance.UpdateRecord(cultureTag, page, ref log);
         }
@@ -641,7 +641,7 @@ namespace Core
         /// Takes the posted page's fields over the stored page, keeps the stored identity, and
         /// writes the designer's layout with it.
         /// </summary>
-        internal static void SyncFreePageDesign(PageDataAttr pda, SysFreePage stored, SysFreePage posted, SysMaster master)
+        internal static void SyncFreePageDesign(PageDataAttr pageData, SysFreePage stored, SysFreePage posted, SysMaster master)
         {
             ZmHash hash = new ZmHash();
             posted.WriteData(hash);
@@ -653,14 +653,14 @@ namespace Core
             {
                 stored.PageCode2 = master.SNO;
             }
-            SyncFreePageRecord(AppEnvironment.CultureTag, pda, stored, new StringBuilder());
+            SyncFreePageRecord(AppEnvironment.CultureTag, pageData, stored, new StringBuilder());
         }
 
         internal static void SyncFreePageLayout(SysFreePage page, SysMaster master, SystemDataCache cache, bool isDebug)
         {
-            PageDataAttr pda = new PageDataAttr();
-            LoadDesignDataForPage(pda, page, master, true);
-            SyncDesignPackages(pda.info.centerPart, BillFunctionType.freePage, page);
+            PageDataAttr pageData = new PageDataAttr();
+            LoadDesignDataForPage(pageData, page, master, true);
+            SyncDesignPackages(pageData.info.centerPart, BillFunctionType.freePage, page);
         }
 
         internal static void ApplyFreePageTemplate(SysFreePage page, SysMaster master, SystemDataCache cache)
@@ -1026,7 +1026,7 @@ namespace Core
         /// The master's page code (its layout with the auto-attach placeholder where pages go);
         /// pageRef gets the master's name as the name path.
         /// </summary>
-        internal static string xqj(SysMaster master, string appName, RootScrollerType scroller, ref string pageRef)
+        internal static string BuildMasterPageCode(SysMaster master, string appName, RootScrollerType scroller, ref string pageRef)
         {
             pageRef = master.Name;
             return MasterPageWriter.Build(master, appName, scroller, new StringBuilder()) ?? string.Empty;

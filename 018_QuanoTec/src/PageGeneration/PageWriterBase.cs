@@ -662,7 +662,7 @@ namespace PageGeneration
                 if (targetMenu != null)
                 {
                     string pageRef = ResourceKeys.ahpr();
-                    string jsContent = PageBuilder.xqj(targetMenu, AppName(), RootScroller(), ref pageRef);
+                    string jsContent = PageBuilder.BuildMasterPageCode(targetMenu, AppName(), RootScroller(), ref pageRef);
                     if (jsContent.Contains(autoAttachPlaceHolder))
                     {
                         SetNamePath(pageRef);
@@ -717,7 +717,7 @@ namespace PageGeneration
                 if (targetMenu != null)
                 {
                     string pageRef = ResourceKeys.ahpr();
-                    string jsContent = PageBuilder.xqj(targetMenu, AppName(), RootScroller(), ref pageRef);
+                    string jsContent = PageBuilder.BuildMasterPageCode(targetMenu, AppName(), RootScroller(), ref pageRef);
                     if (jsContent.Contains(autoAttachPlaceHolder))
                     {
                         SetNamePath(pageRef);

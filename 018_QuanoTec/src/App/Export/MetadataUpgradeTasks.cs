@@ -1211,7 +1211,7 @@ namespace App.Export
         /// </summary>
         private static void AddSubFormTabs(string culture, SysSetForm form, DataListModel model, ListPage root, Func<int> newOrder, ref StringBuilder log)
         {
-            TabControlDesigner tabs = PageBuilder.xqj(model);
+            TabControlDesigner tabs = PageBuilder.FindTabControl(model);
             if (tabs != null)
             {
                 return;
