@@ -203,8 +203,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         // The Block variants build this filter expression with juststr true. The Plain variants
         // pass false.
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), true, false);
-        RenderNavItem(lifeclass,spname,kpblock,kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), true, false);
+        RenderNavItem(lifeclass,spname,kpblock,kpknow0, kname, key, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -229,8 +229,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         // item name point at the current element.
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        RenderNavItemChild(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
+        RenderNavItemChild(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -253,8 +253,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        RenderNavItemLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
+        RenderNavItemLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         // Unlike the list and record blocks, no blank line is written before the loop closes.
@@ -275,8 +275,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderGroup(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        RenderGroup(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -295,8 +295,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        RenderGroupChild(lifeclass, spname, advstr, kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
+        RenderGroupChild(lifeclass, spname, advstr, kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteLine();
@@ -315,8 +315,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
         var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        RenderGroupLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, cgsp, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
+        RenderGroupLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
         scnt = scnt + 1;
         CurrentWriter().WriteForeachEnd();
@@ -333,8 +333,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartBody(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        RenderChartBody(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -345,8 +345,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartField(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        RenderChartField(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -357,8 +357,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartHeader(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        RenderChartHeader(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -369,13 +369,13 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // Timeout, reconnect and sequence flag come from fixed keys, with no converter and no
         // fallback.
         var td = ResolveTargetText(ResourceKeys.cnsyncdatatimeout(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var rc = ResolveTargetText(ResourceKeys.cnsyncdatareconn(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var seq = ResolveTargetText(ResourceKeys.cnsyncdataseqflag(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
-        RenderChartImage(seclass, key, sclk, cgsp, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
+        RenderChartImage(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -386,9 +386,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // This overload takes no pageknow value, unlike the chart variant.
-        RenderConditionValue(lifeclass, key, sclk, cgsp, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
+        RenderConditionValue(lifeclass, key, sclk, nameExpr, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -398,8 +398,8 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
         var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderConditionPanel(lifeclass, sclk, cgsp, cfpblock, cfpos);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        RenderConditionPanel(lifeclass, sclk, nameExpr, cfpblock, cfpos);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -415,11 +415,11 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         // valuepos is optional: null gives an empty value. Every other binding must be non-null.
         var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
 
-        string cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        string nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
 
         // Besides the resolved expressions, the raw item name and the target names of the null and
         // word bindings are passed on.
-        RenderConditionFilter(lifeclass, key, sclk, cgsp, pb, n, w, cv, CurrentWriter().BuildOpenedValue(spname.GetItemName()), spname.GetItemName(), nullpos.GetTargetName(), wordpos.GetTargetName());
+        RenderConditionFilter(lifeclass, key, sclk, nameExpr, pb, n, w, cv, CurrentWriter().BuildOpenedValue(spname.GetItemName()), spname.GetItemName(), nullpos.GetTargetName(), wordpos.GetTargetName());
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
@@ -431,9 +431,9 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         var n = ResolveTargetText(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var w = ResolveTargetText(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
-        string cgsp = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        string nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
         // The first argument is always null here.
-        RenderContent(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), cgsp, pb, w, n, cv, spname, extpos, subpos);
+        RenderContent(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), nameExpr, pb, w, n, cv, spname, extpos, subpos);
         sclk = sclk + 1;
         CurrentWriter().WriteForeachEnd();
     }
