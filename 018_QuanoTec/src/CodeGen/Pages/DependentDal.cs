@@ -600,89 +600,89 @@ namespace CodeGen.Pages
             StringBuilder e = new StringBuilder();
             // Each row supplies a key (akhd) and a stored script (arer). The script is parsed,
             // extended and saved back under that key.
-            var i = QueryAllTables(c.Database);
+            var tables = QueryAllTables(c.Database);
 
-            foreach (DataRow at1 in i.Rows)
+            foreach (DataRow row in tables.Rows)
             {
-                string at2 = DbUtil.GetRowStringValue(at1, Core2.ResourceKeys.akhd());
-                string at3 = DbUtil.GetRowStringValue(at1, Core2.ResourceKeys.arer());
+                string rowKey = DbUtil.GetRowStringValue(row, Core2.ResourceKeys.akhd());
+                string storedScript = DbUtil.GetRowStringValue(row, Core2.ResourceKeys.arer());
 
-                App.Export.ScriptBuilder at = new App.Export.ScriptBuilder();
-                at.ParseScript(at3);
+                App.Export.ScriptBuilder builder = new App.Export.ScriptBuilder();
+                builder.ParseScript(storedScript);
                 // Rows whose parse status equals ajvb are left as they are and are not written
                 // back.
-                if (at.Status != Core2.ResourceKeys.ajvb())
+                if (builder.Status != Core2.ResourceKeys.ajvb())
                 {
                     // When the parse gives no class, an empty ClassDef stands in. Its method loop
                     // then does nothing.
-                    Nodes.ClassDef at5 = new Nodes.ClassDef();
-                    if (at.ClassDef != null)
+                    Nodes.ClassDef classDef = new Nodes.ClassDef();
+                    if (builder.ClassDef != null)
                     {
-                        at5 = at.ClassDef;
+                        classDef = builder.ClassDef;
                     }
-                    foreach (Nodes.MethodDef aw in at5.Methods)
+                    foreach (Nodes.MethodDef method in classDef.Methods)
                     {
-                        string au = aw.Name;
+                        string methodName = method.Name;
 
                         // Only these four method names gain the two parameters. All other methods
                         // keep their signatures.
-                        if (au == Core2.ResourceKeys.blpo() || au == Core2.ResourceKeys.blrb() || au == Core2.ResourceKeys.blon() || au == Core2.ResourceKeys.blpv())
+                        if (methodName == Core2.ResourceKeys.blpo() || methodName == Core2.ResourceKeys.blrb() || methodName == Core2.ResourceKeys.blon() || methodName == Core2.ResourceKeys.blpv())
                         {
-                            var av = aw.parameters;
+                            var parameters = method.parameters;
                             Nodes.ParamDef at6 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blou(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.bqyi(), TypeName = Core2.ResourceKeys.aksv() },
                             at7 = new Nodes.ParamDef() { Name = Core2.ResourceKeys.blos(), Kind = Core2.ResourceKeys.amhy(), Text = Core2.ResourceKeys.blot(), TypeName = Core2.ResourceKeys.aksv() };
 
-                            if (au == Core2.ResourceKeys.blpv())
+                            if (methodName == Core2.ResourceKeys.blpv())
                             {
                                 // Both new parameters go before the last two existing ones. With
                                 // [A, B, C, D], inserting at Count - 2 gives [A, B, at7, C, D],
                                 // and the second insert (Count is now 5) gives [A, B, at7, at6, C,
                                 // D]. The list needs at least two entries, or the index is
                                 // negative and Insert throws.
-                                av.Insert(av.Count - 2, at7);
-                                av.Insert(av.Count - 2, at6);
+                                parameters.Insert(parameters.Count - 2, at7);
+                                parameters.Insert(parameters.Count - 2, at6);
 
-                                var adq = aw.Body;
+                                var body = method.Body;
                                 // The Contains check makes Split return at least two parts, so
-                                // ads[1] exists. Scripts without the separator keep their text and
+                                // parts[1] exists. Scripts without the separator keep their text and
                                 // only gain the two parameters.
-                                if (adq.Contains(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript))
+                                if (body.Contains(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript))
                                 {
-                                    var ads = adq.Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript);
-                                    var adsScript = ads[1];
+                                    var parts = body.Split(QuanoTec.Sys.Global.AppEnvironment.SplitMethodScript);
+                                    var imports = parts[1];
                                     // The script model is rewritten only when there are more than
                                     // four parts and the third part equals aqnj. The fourth part
                                     // is then parsed as the model.
-                                    if (ads.Length > 4 && ads[2] == Core2.ResourceKeys.aqnj())
+                                    if (parts.Length > 4 && parts[2] == Core2.ResourceKeys.aqnj())
                                     {
-                                        var adt = App.Export.ScriptCodeGen.ParseModel(ads[3]);
-                                        App.Export.TypeRegistry adv = new App.Export.TypeRegistry();
-                                        adv.SetItems(adt.FieldSets);
-                                        bool adw = false;
-                                        foreach (Nodes.CodeNode ady in adt.Entries)
+                                        var catalog = App.Export.ScriptCodeGen.ParseModel(parts[3]);
+                                        App.Export.TypeRegistry registry = new App.Export.TypeRegistry();
+                                        registry.SetItems(catalog.FieldSets);
+                                        bool changed = false;
+                                        foreach (Nodes.CodeNode entry in catalog.Entries)
                                         {
-                                            if (ady is PageGeneration.TableNode adx)
+                                            if (entry is PageGeneration.TableNode tableNode)
                                             {
-                                                if (adx.KeyNode() is PageGeneration.MemberTypeSpec adxSet)
+                                                if (tableNode.KeyNode() is PageGeneration.MemberTypeSpec keySpec)
                                                 {
-                                                    if (adxSet.MemberType is AndroidWriting.LinkElement adxSetCmd)
+                                                    if (keySpec.MemberType is AndroidWriting.LinkElement link)
                                                     {
-                                                        if (adxSetCmd.Label2() == Core2.ResourceKeys.blpo())
+                                                        if (link.Label2() == Core2.ResourceKeys.blpo())
                                                         {
-                                                            var adz = adxSetCmd.Children();
-                                                            adw = true;
+                                                            var children = link.Children();
+                                                            changed = true;
 
-                                                            // Each entry is registered in adv before its node is
+                                                            // Each entry is registered in registry before its node is
                                                             // created from the returned value. blos is added
                                                             // before blou, matching the parameter order inserted
                                                             // above.
-                                                            var aea = adv.AddType(Core2.ResourceKeys.blos(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.blot());
-                                                            var aeb = ActionModels.NamedValueNode.Create(adv, aea);
-                                                            adz.Add(aeb);
+                                                            var firstVar = registry.AddType(Core2.ResourceKeys.blos(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.blot());
+                                                            var firstNode = ActionModels.NamedValueNode.Create(registry, firstVar);
+                                                            children.Add(firstNode);
 
-                                                            var aec = adv.AddType(Core2.ResourceKeys.blou(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bqyi());
-                                                            var aed = ActionModels.NamedValueNode.Create(adv, aec);
-                                                            adz.Add(aed);
+                                                            var secondVar = registry.AddType(Core2.ResourceKeys.blou(), Core2.ResourceKeys.aksv(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bqyi());
+                                                            var secondNode = ActionModels.NamedValueNode.Create(registry, secondVar);
+                                                            children.Add(secondNode);
                                                             // Only the first link element labelled blpo gets the
                                                             // two children. The loop stops there.
                                                             break;
@@ -694,18 +694,18 @@ namespace CodeGen.Pages
                                         }
 
                                         // The script is re-rendered and rejoined only if a node
-                                        // was changed. Otherwise aw.Script keeps its text, and
+                                        // was changed. Otherwise method.Script keeps its text, and
                                         // only the parameter list differs.
-                                        if (adw)
+                                        if (changed)
                                         {
-                                            string aee = Core2.ResourceKeys.ahpr(), aef = Core2.ResourceKeys.ahpr();
+                                            string useTip = Core2.ResourceKeys.ahpr(), functionName = Core2.ResourceKeys.ahpr();
 
-                                            var adu = App.Export.ScriptCodeGen.RenderModel(adt, c.Global, DallaRen.LanguageType.ZmScript, ref aee, ref aef);
+                                            var code = App.Export.ScriptCodeGen.RenderModel(catalog, c.Global, DallaRen.LanguageType.ZmScript, ref useTip, ref functionName);
 
-                                            // The second part of the old split (adsScript) is
+                                            // The second part of the old split (imports) is
                                             // carried over unchanged. The rendered code, the model
-                                            // JSON and aef replace the rest.
-                                            aw.Body = DataAccess2.SheetCodeGenerator.JoinMethodScript(adu, adsScript, adt.ToJson(), aef, Core2.ResourceKeys.ahpr());
+                                            // JSON and functionName replace the rest.
+                                            method.Body = DataAccess2.SheetCodeGenerator.JoinMethodScript(code, imports, catalog.ToJson(), functionName, Core2.ResourceKeys.ahpr());
                                         }
                                     }
                                 }
@@ -715,20 +715,20 @@ namespace CodeGen.Pages
                                 // The other three methods get the same pair appended at the end,
                                 // in the same order as the blpv branch: at7 (blos), then at6
                                 // (blou).
-                                av.Add(at7);
-                                av.Add(at6);
+                                parameters.Add(at7);
+                                parameters.Add(at6);
                             }
                         }
                     }
 
                     // Every row that passed the status check is rebuilt and saved, even when no
-                    // method matched. Only the arer field of the row keyed by at2 is replaced.
-                    var aeg = new QuanoTec.Sys.DAL.SysSettingDal();
-                    var accv = DallaRen.LanguageType.ZmScript;
-                    string aeh = at.BuildScript(accv);
-                    Dictionary<string, object> aei = new Dictionary<string, object>();
-                    aei.Add(Core2.ResourceKeys.arer(), aeh);
-                    aeg.UpdateRawFields(at2, aei, ref e);
+                    // method matched. Only the arer field of the row keyed by rowKey is replaced.
+                    var settingDal = new QuanoTec.Sys.DAL.SysSettingDal();
+                    var language = DallaRen.LanguageType.ZmScript;
+                    string script = builder.BuildScript(language);
+                    Dictionary<string, object> fields = new Dictionary<string, object>();
+                    fields.Add(Core2.ResourceKeys.arer(), script);
+                    settingDal.UpdateRawFields(rowKey, fields, ref e);
 
                 }
             }
