@@ -174,22 +174,22 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
 
             
             
-            var csg = EV.CurGlobal;
+            var curGlobal = EV.CurGlobal;
             string ctStr = "";
             SysSetTheme theme = null;
-            var bsl = new SysSetThemeDal();
+            var themeDal = new SysSetThemeDal();
             // When no theme matches AppStyle, the theme color stays empty.
-            if (bsl.SelectBySNO(csg.AppStyle, out theme, ref sbError))
+            if (themeDal.SelectBySNO(curGlobal.AppStyle, out theme, ref sbError))
             {
                 ctStr = theme.ThemeDefault;
             }
             CurrentThemeColor = ctStr; //默认主题颜色
             StartUrl = GetStartUrl();
             Title = CurProject.Title;//标题
-            FullName = csg.NamePackageDot;//包名
-            Manufacturer = csg.Manufacturer;//制作厂商
-            WebsiteUrl = csg.WebsiteUrl;//网站
-            VersionCode = csg.RunVersionCode;//运行端版本号
+            FullName = curGlobal.NamePackageDot;//包名
+            Manufacturer = curGlobal.Manufacturer;//制作厂商
+            WebsiteUrl = curGlobal.WebsiteUrl;//网站
+            VersionCode = curGlobal.RunVersionCode;//运行端版本号
         }
 
         /// <summary>
@@ -201,18 +201,18 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             // Only the host part before a port and the part from the first dot on are compared. An
             // address that fits neither pattern returns false, and both common-domain properties
             // keep their earlier values.
-            var van = CurProject.DomainRun;
-            var dn = CurProject.DomainDesign;
+            var runDomain = CurProject.DomainRun;
+            var designDomain = CurProject.DomainDesign;
 
-            if (van.Contains(":")) //ip和端口号
+            if (runDomain.Contains(":")) //ip和端口号
             {
-                if (dn.Contains(":"))
+                if (designDomain.Contains(":"))
                 {
-                    var van1 = van.Split(':')[0];
-                    var dn1 = dn.Split(':')[0];
-                    if (van1 == dn1)
+                    var runPart = runDomain.Split(':')[0];
+                    var designPart = designDomain.Split(':')[0];
+                    if (runPart == designPart)
                     {
-                        CommonDomainName = dn1;
+                        CommonDomainName = designPart;
                         // False makes RunApp register the data service scheme once, for this
                         // shared host.
                         CommonDomainByDomain = false;
@@ -222,13 +222,13 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             }
             else //域名
             {
-                if (!dn.Contains(":") && van.Contains(".") && dn.Contains("."))
+                if (!designDomain.Contains(":") && runDomain.Contains(".") && designDomain.Contains("."))
                 {
-                    var van1 = van.Substring(van.IndexOf('.'));
-                    var dn1 = dn.Substring(dn.IndexOf('.'));
-                    if (van1 == dn1)
+                    var runPart = runDomain.Substring(runDomain.IndexOf('.'));
+                    var designPart = designDomain.Substring(designDomain.IndexOf('.'));
+                    if (runPart == designPart)
                     {
-                        CommonDomainName = "*"+dn1;
+                        CommonDomainName = "*"+designPart;
                         // True makes RunApp register the design and run domains one by one; the
                         // wildcard name is not passed there.
                         CommonDomainByDomain = true;
@@ -246,37 +246,37 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
             // Once Instance exists, later calls change nothing and still report success.
             if (Instance == null)
             {
-                var zef = CreateCefApp();
-                zef.CurProject = EV.CurProject;
-                zef.LoadResource();
-                zef.IsMobi = false;
-                zef.UseLocalServer = true;
-                zef.IsOnlyRun = isIsOnlyRun;
+                var cefApp = CreateCefApp();
+                cefApp.CurProject = EV.CurProject;
+                cefApp.LoadResource();
+                cefApp.IsMobi = false;
+                cefApp.UseLocalServer = true;
+                cefApp.IsOnlyRun = isIsOnlyRun;
                 // Run-only mode uses a single tab and no window icon.
-                if (zef.IsOnlyRun)
+                if (cefApp.IsOnlyRun)
                 {
-                    zef.isMutiTab = false;
+                    cefApp.isMutiTab = false;
                 }
                 else
                 {
-                    zef.IconImage = "res://QuanoTec.BrowserControl/icon.png";
-                    zef.isMutiTab = true;
+                    cefApp.IconImage = "res://QuanoTec.BrowserControl/icon.png";
+                    cefApp.isMutiTab = true;
                 }
                 // This must run before RunApp, which reads CommonDomainName and
                 // CommonDomainByDomain to register the scheme handlers.
-                if(!zef.CheckAndSetDomain())
+                if(!cefApp.CheckAndSetDomain())
                 {
                     MessageBox.Show("设计端和运行端的域名设置不支持运行该项目，要么有共同的域名/ip端口号不一样，要么具有相同的上级域名", null, null);
                     return false;
                 }
-                zef.CefDownLoadUrlFolder = "https://downloads.example/soft/thirdPartyTools/cef/";
+                cefApp.CefDownLoadUrlFolder = "https://downloads.example/soft/thirdPartyTools/cef/";
                 // With no usable browser engine this returns false and the start form never opens.
                 if (WebViewRunTime.Current.CheckWebView())
                 {
-                    zef.isWebView2 = WebViewRunTime.Current.isWebView2;
-                    zef.WebView2Environment = WebViewRunTime.Current.WebView2Environment;
+                    cefApp.isWebView2 = WebViewRunTime.Current.isWebView2;
+                    cefApp.WebView2Environment = WebViewRunTime.Current.WebView2Environment;
                     ZmCPFCefApp app = WebViewRunTime.Current.BeginApp();
-                    zef.RunApp(app, args);
+                    cefApp.RunApp(app, args);
                     return true;
                 }
                 return false;
