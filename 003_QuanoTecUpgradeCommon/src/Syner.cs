@@ -159,37 +159,37 @@ public class Syner
 
         if (AddOrUpdateList != null && AddOrUpdateList.Count > 0)
         {
-            double du = 70d / ((double)AddOrUpdateList.Count * 1d);
+            double step = 70d / ((double)AddOrUpdateList.Count * 1d);
 
             for (int i = 0; i < AddOrUpdateList.Count; i++)
             {
-                var vv = AddOrUpdateList[i];
+                var filePath = AddOrUpdateList[i];
                 if (IsCancel)
                 {
                     return;
                 }
 
                 string lastMsg = "";
-                if (hasCacheVersion && ConfigInfo.HasSuccessRunFile(tmpRunCachePath, vv))
+                if (hasCacheVersion && ConfigInfo.HasSuccessRunFile(tmpRunCachePath, filePath))
                 {
                     lastMsg = "读取缓存文件";
                 }
                 else
                 {
-                    bool vvv = DownSingleFile(vv, logWriter);
-                    lastMsg = vvv ? "文件下载成功" : "文件下载失败";
-                    if (vvv)
+                    bool succeeded = DownSingleFile(filePath, logWriter);
+                    lastMsg = succeeded ? "文件下载成功" : "文件下载失败";
+                    if (succeeded)
                     {
-                        ConfigInfo.WriteSuccessRunFile(tmpRunCachePath, vv);
+                        ConfigInfo.WriteSuccessRunFile(tmpRunCachePath, filePath);
                     }
                     else
                     {
-                        downErrorLs.Add(vv);
+                        downErrorLs.Add(filePath);
                     }
                 }
 
-                percent = 5 + (int)(du * (i + 1));
-                logWriter.Invoke(LogType.SystemInformation, lastMsg + " " + vv + " ", percent);
+                percent = 5 + (int)(step * (i + 1));
+                logWriter.Invoke(LogType.SystemInformation, lastMsg + " " + filePath + " ", percent);
             }
         }
 
@@ -250,20 +250,20 @@ public class Syner
                     return;
                 }
 
-                var vv = AddOrUpdateList[i];
-                if (vv == myProName || vv == myDllName)
+                var filePath = AddOrUpdateList[i];
+                if (filePath == myProName || filePath == myDllName)
                 {
                     hasUpgradeSelf = true;
                 }
-                else if (vv == ConfigInfo.CurrentUpgradeCommonProcessName)
+                else if (filePath == ConfigInfo.CurrentUpgradeCommonProcessName)
                 {
                     hasUpgradeUpgradeCommonSelf = true;
                 }
                 else
                 {
-                    bool vvv = CopySingleFile(vv, logWriter);
+                    bool succeeded = CopySingleFile(filePath, logWriter);
                     percent = 75 + (int)(step * (i + 1));
-                    logWriter.Invoke(LogType.SystemInformation, "复制文件 " + (vvv ? "成功" : "失败") + " " + vv, percent);
+                    logWriter.Invoke(LogType.SystemInformation, "复制文件 " + (succeeded ? "成功" : "失败") + " " + filePath, percent);
                 }
             }
         }
@@ -282,10 +282,10 @@ public class Syner
                     return;
                 }
 
-                var vv = DeleteList[i];
-                var vvv = DeleteSingleFile(vv, logWriter);
+                var filePath = DeleteList[i];
+                var succeeded = DeleteSingleFile(filePath, logWriter);
                 percent = 85 + (int)(step * (i + 1));
-                logWriter.Invoke(LogType.SystemInformation, "删除文件 " + (vvv ? "成功" : "失败") + " " + vv, percent);
+                logWriter.Invoke(LogType.SystemInformation, "删除文件 " + (succeeded ? "成功" : "失败") + " " + filePath, percent);
             }
         }
 
