@@ -88,32 +88,32 @@ WriteLiteral(" rel=\"stylesheet\" type=\"text/css\" />\r\n");
             }
 // One link per key, in the dictionary's enumeration order. Item1 goes into dv and Item2's ToString
 // into raw. For example, key "k" with Item1 "3" gives "...&key=k&dv=3&raw=" followed by Item2.
-var jse = LoadGenData.GetCustomCssFilePathNamesRunTime();
-             foreach (var key in jse.Keys)
+var customCssFiles = LoadGenData.GetCustomCssFilePathNamesRunTime();
+             foreach (var key in customCssFiles.Keys)
             {
 WriteLiteral("         <link");
 BeginWriteAttribute("href", " href=\"", 2229, "\"", 2376, 6);
 WriteAttributeValue("", 2236, "/RunTime/CustomCss.aspx?r=1&v=202503011252&key=", 2236, 47, true);
 WriteAttributeValue("", 2283, key, 2283, 11, false);
 WriteAttributeValue("", 2294, "&dv=", 2294, 4, true);
-WriteAttributeValue("", 2298, jse[key].Item1, 2298, 31, false);
+WriteAttributeValue("", 2298, customCssFiles[key].Item1, 2298, 31, false);
 WriteAttributeValue("", 2329, "&raw=", 2329, 5, true);
-WriteAttributeValue("", 2334, jse[key].Item2.ToString(), 2334, 42, false);
+WriteAttributeValue("", 2334, customCssFiles[key].Item2.ToString(), 2334, 42, false);
 EndWriteAttribute();
 WriteLiteral(" rel=\"stylesheet\" type=\"text/css\" />\r\n");
             }
              // Same query shape as the custom CSS links, but pointing at CustomJs.aspx.
-             var jsd = LoadGenData.GetCustomJsFilePathNamesRunTime();
-             foreach (var key in jsd.Keys)
+             var customJsFiles = LoadGenData.GetCustomJsFilePathNamesRunTime();
+             foreach (var key in customJsFiles.Keys)
             {
 WriteLiteral("         <script");
 BeginWriteAttribute("src", " src=\"", 2614, "\"", 2757, 6);
 WriteAttributeValue("", 2620, "/RunTime/CustomJs.aspx?r=1&v=202503011252&key=", 2620, 46, true);
 WriteAttributeValue("", 2666, key, 2666, 11, false);
 WriteAttributeValue("", 2677, "&dv=", 2677, 4, true);
-WriteAttributeValue("", 2681, jsd[key].Item1, 2681, 30, false);
+WriteAttributeValue("", 2681, customJsFiles[key].Item1, 2681, 30, false);
 WriteAttributeValue("", 2711, "&raw=", 2711, 5, true);
-WriteAttributeValue("", 2716, jsd[key].Item2.ToString(), 2716, 41, false);
+WriteAttributeValue("", 2716, customJsFiles[key].Item2.ToString(), 2716, 41, false);
 EndWriteAttribute();
 WriteLiteral("  type=\"text/javascript\"></script>\r\n");
             }

@@ -265,13 +265,13 @@ class FormMainToolModel : CPF.CpfObject
         {
             downClassDoc(classDoc, docsPath);
         }
-        var eu = new QuanoTec.Toolkit.Test.FormGenDoc();
-        eu.LoadAndProcessJs();
+        var genDoc = new QuanoTec.Toolkit.Test.FormGenDoc();
+        genDoc.LoadAndProcessJs();
         foreach (var classDoc in classDocs)
         {
-            eu.docList.Add(classDoc.name, classDoc);
+            genDoc.docList.Add(classDoc.name, classDoc);
         }
-        eu.SaveClassMethodJs(Toolkit.Test.ClassDocType.QuanoTec);
+        genDoc.SaveClassMethodJs(Toolkit.Test.ClassDocType.QuanoTec);
         CPF.Controls.MessageBox.Show("完成");
     }
     /// <summary>

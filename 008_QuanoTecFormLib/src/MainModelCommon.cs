@@ -582,9 +582,9 @@ namespace QuanoTec.FormLib
         public static void RestartFormStart()
         {
             // The new instance is launched before this one exits.
-            var mexe = Process.GetCurrentProcess().MainModule.FileName; 
+            var exePath = Process.GetCurrentProcess().MainModule.FileName; 
             //----重新启动该程序
-            Process.Start(mexe);
+            Process.Start(exePath);
 
             CPF.Platform.Application.Exit();
         }

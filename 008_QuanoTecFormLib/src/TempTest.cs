@@ -55,7 +55,7 @@ namespace QuanoTec.FormLib
             List<string> specialTables = [];
 
             //额外生成视图
-            string addov = "select name from sys.views where CHARINDEX('_',name)<1 ";
+            string viewsSql = "select name from sys.views where CHARINDEX('_',name)<1 ";
 
             string CultureTag = EV.CultureTag;
             StringBuilder sbrMsg = new StringBuilder();
@@ -87,15 +87,15 @@ namespace QuanoTec.FormLib
                 }
             }
 
-            string ssssss = sbrMsg.ToString();
-            string ssssss1 = allNameDic.Count.ToString();
+            string messageText = sbrMsg.ToString();
+            string nameCount = allNameDic.Count.ToString();
 
 
 
             // Views are added after all tables, so a view whose name is already present keeps the
             // earlier mapping. CHARINDEX returns 0 when there is no underscore, so only views
             // without one are listed.
-            DataSet ds = ProviderFactory.CreateProvider(primaryDb).ExecDataSet(addov);
+            DataSet ds = ProviderFactory.CreateProvider(primaryDb).ExecDataSet(viewsSql);
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 string ovname = (string)dr[0];

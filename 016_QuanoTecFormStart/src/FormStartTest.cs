@@ -40,7 +40,7 @@ namespace QuanoTec.FormStart
             //转UTF8
             string txt1 = System.Text.Encoding.UTF8.GetString(bt);
             string txt2 = System.Text.Encoding.UTF8.GetString(bt2);
-            var iseq = txt1 == txt2;
+            var isEqual = txt1 == txt2;
         }
 
         internal static void Test2()

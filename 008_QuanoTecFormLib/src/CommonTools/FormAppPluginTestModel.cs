@@ -106,12 +106,12 @@ namespace QuanoTec.FormLib.CommonTools
         internal void testWin(CPF.Controls.Window win)
         {
             // TestMethod must be non-null here. Rows expose HasTestMethod for this check.
-            MemberNote meb = this.sysAppPlugin.TestMethod.MemberNoteInfo;
+            MemberNote memberNote = this.sysAppPlugin.TestMethod.MemberNoteInfo;
             int index = 0;
          
             List<object> paramVallist = new List<object>();
  
-            foreach (ParameterNote pp in meb.Parameters)
+            foreach (ParameterNote pp in memberNote.Parameters)
             {
                 string paramType = pp.Type;
                 bool flag = AddParamValue(paramVallist, paramType, index);
@@ -123,7 +123,7 @@ namespace QuanoTec.FormLib.CommonTools
             }
 
             int ccount = paramVallist.Count;
-            int oklen = AppEnvironment.GetLoadedAssemblyLocationList().Count;
+            int assemblyCount = AppEnvironment.GetLoadedAssemblyLocationList().Count;
             Architecture ps = RuntimeInformation.ProcessArchitecture;
             String dec = RuntimeInformation.FrameworkDescription;
             try
@@ -137,9 +137,9 @@ namespace QuanoTec.FormLib.CommonTools
                 if (resp != null && resp is ZmReturnMsg)
                 {
                     ZmReturnMsg ps2 = (ZmReturnMsg)resp;
-                    String xx1 = ps2.IsStatusOk() ? "测试成功！" : "测试失败！";
-                    String xx2 = JsonHelper.HashToJson(ps2);
-                    MessageBox.Show(xx1+xx2);
+                    String resultText = ps2.IsStatusOk() ? "测试成功！" : "测试失败！";
+                    String resultJson = JsonHelper.HashToJson(ps2);
+                    MessageBox.Show(resultText+resultJson);
                     
                 }
                 else
@@ -249,9 +249,9 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         internal void LoadInitData()
         {
-            MemberNote meb = this.sysAppPlugin.TestMethod.MemberNoteInfo;
+            MemberNote memberNote = this.sysAppPlugin.TestMethod.MemberNoteInfo;
             int index = 0;
-            foreach (ParameterNote pp in meb.Parameters)
+            foreach (ParameterNote pp in memberNote.Parameters)
             {
                 this.initValueByIndex(index,String.IsNullOrEmpty(pp.DefaultValue)?"":pp.DefaultValue);
                 ++index;

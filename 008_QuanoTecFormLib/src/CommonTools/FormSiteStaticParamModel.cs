@@ -342,10 +342,10 @@ namespace QuanoTec.FormLib.CommonTools
         /// </summary>
         internal string getParamTypeText()
         {
-            int uft = TestParamItem.GetIntValue("paramTypeIndex");
-            if (uft >= 0 && uft < ParamTypeItemList.Count)
+            int paramTypeIndex = TestParamItem.GetIntValue("paramTypeIndex");
+            if (paramTypeIndex >= 0 && paramTypeIndex < ParamTypeItemList.Count)
             {
-                return ParamTypeItemList[uft];
+                return ParamTypeItemList[paramTypeIndex];
             }
             return "";
         }
