@@ -26,7 +26,7 @@ ViewData["MenuKey"] = "CustomFonts";
  Layout = "../Shared/_Manage.cshtml";
 #nullable restore
 #line 8 "FlowDefine_HttpRequestDebug.cshtml"
-       var eobj = ViewData["CultureTag"];
+       var cultureTag = ViewData["CultureTag"];
 
 #line default
 #line hidden

@@ -143,7 +143,7 @@ using QuanoTec.Sys.Resources;
     ViewData["Title"] = Html.MakeTitleByEditType(edtype, "嵌套报表");
     ViewData["MenuKey"] = "Report";
     Layout = "../Shared/_Manage.cshtml";
-    var vcltag = ViewData["CultureTag"] as string;
+    var cultureTag = ViewData["CultureTag"] as string;
 
 #line default
 #line hidden
@@ -271,7 +271,7 @@ Write(Html.ElSelect("id_NestedRptSNO", (string[,])ViewData["PlAllReports"], "for
                                       // Labels are looked up for the culture tag in vcltag. Each
                                       // prop must equal a formData key, and a formRules key where
                                       // one exists, or that field's validation is never run.
-                                      Write(Lang.GetString(vcltag,"_URL_Extend_Formula"));
+                                      Write(Lang.GetString(cultureTag,"_URL_Extend_Formula"));
 
 #line default
 #line hidden
@@ -279,7 +279,7 @@ Write(Html.ElSelect("id_NestedRptSNO", (string[,])ViewData["PlAllReports"], "for
             WriteLiteral("\"  prop=\"URLExtendFormula\">\r\n\r\n<el-input v-model=\"formData.URLExtendFormula\"  id=\"id_URLExtendFormula\" type=\"text\" class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"");
 #nullable restore
 #line 170 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\Report\ReportNestedEdit.cshtml"
-                                      Write(Lang.GetString(vcltag,"_RNO"));
+                                      Write(Lang.GetString(cultureTag,"_RNO"));
 
 #line default
 #line hidden

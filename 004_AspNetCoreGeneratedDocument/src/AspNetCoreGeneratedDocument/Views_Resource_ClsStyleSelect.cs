@@ -136,7 +136,7 @@ using QuanoTec.Sys.Resources;
     ViewData["Title"] = "风格样式选择";
     ViewData["MenuKey"] = "CustomFonts";
     Layout = "../Shared/_Manage.cshtml";
-    var vcltag = ViewData["CultureTag"] as string;
+    var cultureTag = ViewData["CultureTag"] as string;
 
     var stype = ViewData["stype"] as string;
     var pathNames= ViewData["pathNames"] as List<string>;

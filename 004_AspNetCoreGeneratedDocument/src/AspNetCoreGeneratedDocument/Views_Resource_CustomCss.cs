@@ -169,7 +169,7 @@ using QuanoTec.Sys.Resources;
     ViewData["Title"] = "自定义css";
     ViewData["MenuKey"] = "CustomCss";
     Layout = "../Shared/_Manage.cshtml";
-    var vcltag = ViewData["CultureTag"] as string;
+    var cultureTag = ViewData["CultureTag"] as string;
 
 #line default
 #line hidden
