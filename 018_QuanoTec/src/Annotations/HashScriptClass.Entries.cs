@@ -146,7 +146,7 @@ namespace Annotations
             return this;
         }
 
-        internal virtual JsInstance CreateXtObject(JsDictionaryObject jo, JsInstance[] args)
+        internal virtual JsInstance CreateRequestHolder(JsDictionaryObject jo, JsInstance[] args)
         {
             // The owner is resolved only for the same effect as in ReturnSelf. Each call wraps a
             // new RequestState.

@@ -597,7 +597,7 @@ namespace Annotations
 			}, PropertyAttributes.DontEnum);
 			// Registered without help text, together with the next two members.
 			prototype.DefineNamedProperty(NativeStrings.ajbf(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(CreateDataObject), PropertyAttributes.DontEnum);
-			prototype.DefineNamedProperty(NativeStrings.alvj(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(CreateXtObject), PropertyAttributes.DontEnum);
+			prototype.DefineNamedProperty(NativeStrings.alvj(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(CreateRequestHolder), PropertyAttributes.DontEnum);
 			prototype.DefineNamedProperty(NativeStrings.bofn(), scriptGlobal.FunctionClass.CreateFunction<JsDictionaryObject>(ReturnSelf), PropertyAttributes.DontEnum);
 			// Reads a value by key. ReadIntValue takes the same key parameter with the same help
 			// text.

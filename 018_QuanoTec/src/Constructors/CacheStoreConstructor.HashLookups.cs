@@ -521,7 +521,7 @@ namespace Constructors
             return this;
         }
 
-        internal virtual JsInstance SetItemFromYy(JsDictionaryObject target, JsInstance[] args)
+        internal virtual JsInstance SetItemFromHashList(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
             HashListObject list = args[0] as HashListObject;
@@ -540,7 +540,7 @@ namespace Constructors
             return this;
         }
 
-        internal virtual JsInstance SetItemFromYyAdd(JsDictionaryObject target, JsInstance[] args)
+        internal virtual JsInstance SetItemFromHashListAdd(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
             HashListObject list = args[0] as HashListObject;

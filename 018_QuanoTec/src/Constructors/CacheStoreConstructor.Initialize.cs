@@ -1587,7 +1587,7 @@ namespace Constructors
                         }
                    }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(NoteStrings.bxwk(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SetItemFromYy), new DallaRen.Native.MemberNote
+            prototype.DefineNamedProperty(NoteStrings.bxwk(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SetItemFromHashList), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ahxr(),
                 Note = NoteStrings.bxwl(),
@@ -1618,8 +1618,8 @@ namespace Constructors
                         }
                    }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            // This matches SetItemFromYy except for the property name and Note bxwp.
-            prototype.DefineNamedProperty(NoteStrings.bxwo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SetItemFromYyAdd), new DallaRen.Native.MemberNote
+            // This matches SetItemFromHashList except for the property name and Note bxwp.
+            prototype.DefineNamedProperty(NoteStrings.bxwo(), global.FunctionClass.Wrap<DallaRen.Native.JsDictionaryObject>(SetItemFromHashListAdd), new DallaRen.Native.MemberNote
             {
                 Type = NoteStrings.ahxr(),
                 Note = NoteStrings.bxwp(),

@@ -798,7 +798,7 @@ namespace QuanoTec.Sys.Core
         /// <param name="taskData"></param>
         /// <param name="srcPath"></param>
         /// <param name="sbrMsg"></param>
-        private void WriteCbiiOutputs(string cultureTag, SystemDataCache taskData, string srcPath, StringBuilder sbrMsg)
+        private void WriteSettingResourceFiles(string cultureTag, SystemDataCache taskData, string srcPath, StringBuilder sbrMsg)
         {
             foreach (GenCodeLanguageSet eachLanguageSet in taskData.GetLanguageSets())
             {
@@ -837,7 +837,7 @@ namespace QuanoTec.Sys.Core
         /// <param name="taskData"></param>
         /// <param name="srcPath"></param>
         /// <param name="sbrMsg"></param>
-        private void WriteTcoOutputs(string cultureTag, SystemDataCache taskData, string srcPath, StringBuilder sbrMsg)
+        private void WriteSettingClassFiles(string cultureTag, SystemDataCache taskData, string srcPath, StringBuilder sbrMsg)
         {
             foreach (GenCodeLanguageSet eachLanguageSet in taskData.GetLanguageSets())
             {
@@ -848,7 +848,7 @@ namespace QuanoTec.Sys.Core
                         continue;
                     }
                     // Only settings whose alias is longer than five characters get a class file.
-                    // The same rule applies to Scope in WriteCbiiOutputs.
+                    // The same rule applies to Scope in WriteSettingResourceFiles.
                     if (string.IsNullOrWhiteSpace(eachSysSetting.GetAlias()) || eachSysSetting.GetAlias().Length <= 5)
                     {
                         continue;

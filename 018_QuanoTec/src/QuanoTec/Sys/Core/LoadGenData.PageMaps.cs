@@ -539,7 +539,7 @@ namespace QuanoTec.Sys.Core
             if (!isReBuildAll)
             {
                 log(LogType.SystemInformation, _s_common_js, 85);
-                WriteTcoOutputs(version, dataCache, _Empty, sbLog);
+                WriteSettingClassFiles(version, dataCache, _Empty, sbLog);
 
                 log(LogType.SystemInformation, _s_commoncss, 86);
                 GenerateDatabaseConfigs(version, dataCache, sbLog);

@@ -236,7 +236,7 @@ namespace QuanoTec.Sys.Core
             // them runs. A load type that none of them matches returns with nothing generated.
             if (loadtype == LoadGenDataType.FrameController)//加载：通用Controller
             {
-                WriteTcoOutputs(ageTemplatePath, genCodeData, funkey, sbrMsg);
+                WriteSettingClassFiles(ageTemplatePath, genCodeData, funkey, sbrMsg);
             }
             if (loadtype == LoadGenDataType.FrameFlow)//加载：通用Flow
             {
@@ -252,7 +252,7 @@ namespace QuanoTec.Sys.Core
             }
             if (loadtype == LoadGenDataType.FrameDao)//加载：通用Dal
             {
-                WriteCbiiOutputs(ageTemplatePath, genCodeData, funkey, sbrMsg);
+                WriteSettingResourceFiles(ageTemplatePath, genCodeData, funkey, sbrMsg);
             }
             string funNo = funkey;
             if (loadtype == LoadGenDataType.AppCommonCss)//加载：通用Service
