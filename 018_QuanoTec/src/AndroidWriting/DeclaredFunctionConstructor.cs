@@ -20,7 +20,7 @@ namespace AndroidWriting
 
         internal override void Initialize(IGlobal global)
         {
-            GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bedn(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ReturnSelf)), PropertyAttributes.DontEnum);
+            GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bedn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ReturnSelf)), PropertyAttributes.DontEnum);
         }
 
         internal virtual JsInstance ReturnSelf(JsDictionaryObject thisObject, JsInstance[] parameters)
@@ -32,7 +32,7 @@ namespace AndroidWriting
         internal void DefineSelfProperties()
         {
             SetFunctionName(Declaration().Name);
-            this.DefineProperty(JsFunction.PrototypeKey, Global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, Global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>声明此构造函数的函数声明语句</summary>

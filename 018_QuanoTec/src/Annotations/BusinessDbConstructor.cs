@@ -9,7 +9,7 @@ namespace Annotations
         internal BusinessDbConstructor(DallaRen.Native.IGlobal global) : base(global)
         {
             this.SetFunctionName(ClassName2);
-            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
         internal Bindings.ScriptDataAccess CreateDbObject()
         {

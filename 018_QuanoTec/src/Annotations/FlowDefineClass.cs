@@ -32,7 +32,7 @@ namespace Annotations
             this.SetFunctionName(A.NativeStrings.bkth());
             // The prototype is read-only, non-enumerable and undeletable, so scripts cannot swap
             // out the object that every wrapper from CreateWrapper shares.
-            this.DefineProperty(JsFunction.PrototypeKey, g.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, g.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal g)
@@ -96,10 +96,10 @@ namespace Annotations
             p.PutDescriptor22222222((Descriptor)lineListDescriptor);
 
             // Both functions are non-enumerable, like the accessors above.
-            p.DefineNamedProperty(A.NativeStrings.blho(), g.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote { Type = A.NativeStrings.ahxr(), Note = A.NativeStrings.bzwi(), Parameters = new List<ParameterNote> {
+            p.DefineNamedProperty(A.NativeStrings.blho(), g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote { Type = A.NativeStrings.ahxr(), Note = A.NativeStrings.bzwi(), Parameters = new List<ParameterNote> {
                     new ParameterNote { Name = A.NativeStrings.blkt(), Type = A.NativeStrings.bktg(), Note = A.NativeStrings.bzwj() }
                 } }, PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(A.NativeStrings.blgg(), g.FunctionClass.hfe<JsDictionaryObject>(SetInstance2), new MemberNote { Type = A.NativeStrings.ahxr(), Note = A.NativeStrings.bzwk(), Parameters = new List<ParameterNote> {
+            p.DefineNamedProperty(A.NativeStrings.blgg(), g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInstance2), new MemberNote { Type = A.NativeStrings.ahxr(), Note = A.NativeStrings.bzwk(), Parameters = new List<ParameterNote> {
                     new ParameterNote { Name = A.NativeStrings.ajtd(), Type = A.NativeStrings.bktf(), Note = A.NativeStrings.bzwl() }
                 } }, PropertyAttributes.DontEnum);
         }
@@ -154,7 +154,7 @@ namespace Annotations
 
         private JsInstance GetSno(FlowDefineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetFlowDefine().Sno);
+            return Global.StringClass.CreateString(wrapper.GetFlowDefine().Sno);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Annotations
 
         private JsInstance GetName(FlowDefineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetFlowDefine().Name);
+            return Global.StringClass.CreateString(wrapper.GetFlowDefine().Name);
         }
 
         private JsInstance SetName(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -216,7 +216,7 @@ namespace Annotations
 
         private JsInstance GetRemark(FlowDefineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetFlowDefine().Remark);
+            return Global.StringClass.CreateString(wrapper.GetFlowDefine().Remark);
         }
 
         private JsInstance SetRemark(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -227,7 +227,7 @@ namespace Annotations
 
         private JsInstance GetDefaultFormSno(FlowDefineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetFlowDefine().DefaultFormSno);
+            return Global.StringClass.CreateString(wrapper.GetFlowDefine().DefaultFormSno);
         }
 
         private JsInstance SetDefaultFormSno(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -284,7 +284,7 @@ namespace Annotations
 
         private JsInstance GetCusField(FlowDefineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetFlowDefine().CusField);
+            return Global.StringClass.CreateString(wrapper.GetFlowDefine().CusField);
         }
 
         private JsInstance SetCusField(FlowDefineWrapper wrapper, JsInstance[] values)

@@ -26,7 +26,7 @@ namespace Annotations
             SetFunctionName(a.NativeStrings.bktf());
             // The prototype slot is read-only, hidden and undeletable, so scripts cannot swap out
             // or remove the prototype that every wrapper built here shares.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
         
         /// <summary>
@@ -93,7 +93,7 @@ namespace Annotations
         {
             // Getters always hand scripts a string value built from the model field, whatever the
             // field holds.
-            return Global.StringClass.hly(wrapper.GetModel().Sno);
+            return Global.StringClass.CreateString(wrapper.GetModel().Sno);
         }
         /// <summary>
         /// The target must be a line wrapper whose member types were set with at least one entry,
@@ -138,7 +138,7 @@ namespace Annotations
         internal static string TypeName2=a.NativeStrings.bktf();
         JsInstance GetName(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().Name);
+            return Global.StringClass.CreateString(wrapper.GetModel().Name);
         }
         JsInstance SetName(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -147,7 +147,7 @@ namespace Annotations
         }
         JsInstance GetDefineSno(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().DefineSno);
+            return Global.StringClass.CreateString(wrapper.GetModel().DefineSno);
         }
         JsInstance SetDefineSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -156,7 +156,7 @@ namespace Annotations
         }
         JsInstance GetFmDeStepSno(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().FmDeStepSno);
+            return Global.StringClass.CreateString(wrapper.GetModel().FmDeStepSno);
         }
         JsInstance SetFmDeStepSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -165,7 +165,7 @@ namespace Annotations
         }
         JsInstance GetToDeStepSno(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().ToDeStepSno);
+            return Global.StringClass.CreateString(wrapper.GetModel().ToDeStepSno);
         }
         JsInstance SetToDeStepSno(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -174,7 +174,7 @@ namespace Annotations
         }
         JsInstance GetFromPort(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().FromPort);
+            return Global.StringClass.CreateString(wrapper.GetModel().FromPort);
         }
         JsInstance SetFromPort(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -183,7 +183,7 @@ namespace Annotations
         }
         JsInstance GetToPort(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().ToPort);
+            return Global.StringClass.CreateString(wrapper.GetModel().ToPort);
         }
         JsInstance SetToPort(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {
@@ -192,7 +192,7 @@ namespace Annotations
         }
         JsInstance GetCusField(FlowDefineLineWrapper wrapper)
         {
-            return Global.StringClass.hly(wrapper.GetModel().CusField);
+            return Global.StringClass.CreateString(wrapper.GetModel().CusField);
         }
         JsInstance SetCusField(FlowDefineLineWrapper wrapper , JsInstance[] args)
         {

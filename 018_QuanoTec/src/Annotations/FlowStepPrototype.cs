@@ -38,7 +38,7 @@ namespace Annotations
             SetFunctionName(NativeStrings.bktg());
             // The prototype slot is read-only, hidden from enumeration and not deletable. Scripts
             // therefore cannot swap the prototype that all step objects share.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal global)
@@ -134,7 +134,7 @@ namespace Annotations
 
         JsInstance GetSno(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().Sno);
+            return Global.StringClass.CreateString(step.GetModel().Sno);
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Annotations
 
         JsInstance GetName(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().Name);
+            return Global.StringClass.CreateString(step.GetModel().Name);
         }
 
         JsInstance SetName(FlowDefineStepObject step, JsInstance[] args)
@@ -201,7 +201,7 @@ namespace Annotations
 
         JsInstance GetRemark(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().Remark);
+            return Global.StringClass.CreateString(step.GetModel().Remark);
         }
 
         JsInstance SetRemark(FlowDefineStepObject step, JsInstance[] args)
@@ -212,7 +212,7 @@ namespace Annotations
 
         JsInstance GetFormSno(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().FormSno);
+            return Global.StringClass.CreateString(step.GetModel().FormSno);
         }
 
         JsInstance SetFormSno(FlowDefineStepObject step, JsInstance[] args)
@@ -287,7 +287,7 @@ namespace Annotations
 
         JsInstance GetDefineSno(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().DefineSno);
+            return Global.StringClass.CreateString(step.GetModel().DefineSno);
         }
 
         JsInstance SetDefineSno(FlowDefineStepObject step, JsInstance[] args)
@@ -298,7 +298,7 @@ namespace Annotations
 
         JsInstance GetActorSno(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().ActorSno);
+            return Global.StringClass.CreateString(step.GetModel().ActorSno);
         }
 
         JsInstance SetActorSno(FlowDefineStepObject step, JsInstance[] args)
@@ -309,7 +309,7 @@ namespace Annotations
 
         JsInstance GetTag(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().Tag);
+            return Global.StringClass.CreateString(step.GetModel().Tag);
         }
 
         JsInstance SetTag(FlowDefineStepObject step, JsInstance[] args)
@@ -320,7 +320,7 @@ namespace Annotations
 
         JsInstance GetCusField(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().CusField);
+            return Global.StringClass.CreateString(step.GetModel().CusField);
         }
 
         JsInstance SetCusField(FlowDefineStepObject step, JsInstance[] args)
@@ -331,7 +331,7 @@ namespace Annotations
 
         JsInstance GetActorField(FlowDefineStepObject step)
         {
-            return Global.StringClass.hly(step.GetModel().ActorField);
+            return Global.StringClass.CreateString(step.GetModel().ActorField);
         }
 
         JsInstance SetActorField(FlowDefineStepObject step, JsInstance[] args)

@@ -211,7 +211,7 @@ namespace Annotations
             SetGlobal(sysGlobal);
 
             //声明构造函数
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 
             // Runs last because it reads the setting and global stored just above and adds
             // functions through GetPrototype(). If the global value lookup fails it throws, and no
@@ -248,7 +248,7 @@ namespace Annotations
             JsObject prototype = GetPrototype();
 
             //添加方法
-            prototype.DefineNamedProperty(ResourceKeys.bumc(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHash), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bumc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadHash), new MemberNote()
             {
                 Type = ResourceKeys.ajbc(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -267,7 +267,7 @@ namespace Annotations
 
             // bumd here and bkqn further down both bind LoadHashList with the same note. They are
             // two script names for one handler.
-            prototype.DefineNamedProperty(ResourceKeys.bumd(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHashList), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bumd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadHashList), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -285,7 +285,7 @@ namespace Annotations
             }, PropertyAttributes.DontEnum);
 
             // A second script name for LoadHash, with the same note as ResourceKeys.bumc().
-            prototype.DefineNamedProperty(ResourceKeys.bkqg(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHash), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bkqg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadHash), new MemberNote()
             {
                 Type = ResourceKeys.ajbc(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -302,7 +302,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bxrl()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bnhl(), global.FunctionClass.hfe<JsDictionaryObject>(FindHash), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bnhl(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FindHash), new MemberNote()
             {
                 Type = ResourceKeys.ajbc(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -320,7 +320,7 @@ namespace Annotations
             }, PropertyAttributes.DontEnum);
 
             // A second script name for LoadHashList, matching ResourceKeys.bumd().
-            prototype.DefineNamedProperty(ResourceKeys.bkqn(), global.FunctionClass.hfe<JsDictionaryObject>(LoadHashList), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bkqn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadHashList), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -337,7 +337,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bxrn()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.blwp(), global.FunctionClass.hfe<JsDictionaryObject>(ListHashes), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.blwp(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ListHashes), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -354,7 +354,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bxrr()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bmed(), global.FunctionClass.hfe<JsDictionaryObject>(CountItems), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bmed(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CountItems), new MemberNote()
             {
                 Type = ResourceKeys.ajad(),
                 Note = ResourceKeys.caca(),
@@ -370,7 +370,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacb()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bkpx(), global.FunctionClass.hfe<JsDictionaryObject>(CountEntries), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bkpx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CountEntries), new MemberNote()
             {
                 Type = ResourceKeys.ajad(),
                 Note = ResourceKeys.bxrw(),
@@ -389,7 +389,7 @@ namespace Annotations
             // QueryRecords and FilterRecords share this five-parameter layout: table, table list,
             // conditions, pager, sorters. The handlers read them as arguments[0] to arguments[4]
             // in that order.
-            prototype.DefineNamedProperty(ResourceKeys.bkpv(), global.FunctionClass.hfe<JsDictionaryObject>(QueryRecords), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bkpv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(QueryRecords), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -435,7 +435,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bxsc()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bxss(), global.FunctionClass.hfe<JsDictionaryObject>(FilterRecords), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bxss(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FilterRecords), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -483,7 +483,7 @@ namespace Annotations
 
             // DefineRecord's note adds a leading host parameter, so each query argument sits one
             // index later than in QueryRecords.
-            prototype.DefineNamedProperty(ResourceKeys.byoh(), global.FunctionClass.hfe<JsDictionaryObject>(DefineRecord), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.byoh(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DefineRecord), new MemberNote()
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.byoi(),
@@ -536,18 +536,18 @@ namespace Annotations
 
             // These members have no MemberNote, so script tooling gets no parameter or return
             // documentation for them.
-            prototype.DefineNamedProperty(ResourceKeys.bkqy(), global.FunctionClass.hfe<JsDictionaryObject>(DefineField), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.cacc(), global.FunctionClass.hfe<JsDictionaryObject>(InsertRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bkrk(), global.FunctionClass.hfe<JsDictionaryObject>(AddRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxkf(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxkm(), global.FunctionClass.hfe<JsDictionaryObject>(ReplaceRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxko(), global.FunctionClass.hfe<JsDictionaryObject>(AddEntries), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxkr(), global.FunctionClass.hfe<JsDictionaryObject>(RemoveEntries), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.aqik(), global.FunctionClass.hfe<JsDictionaryObject>(SetKey), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bkqy(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DefineField), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InsertRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bkrk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkf(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReplaceRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxko(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddEntries), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkr(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(RemoveEntries), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.aqik(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetKey), PropertyAttributes.DontEnum);
 
             // The note lists two parameters. SetValue also accepts an optional third argument, an
             // index.
-            prototype.DefineNamedProperty(ResourceKeys.cacd(), global.FunctionClass.hfe<JsDictionaryObject>(SetValue), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.cacd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetValue), new MemberNote()
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnj(),
@@ -568,7 +568,7 @@ namespace Annotations
                 }
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bxne(), global.FunctionClass.hfe<JsDictionaryObject>(GetText), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bxne(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetText), new MemberNote()
             {
                 Type = ResourceKeys.aipx(),
                 Note = ResourceKeys.cace(),
@@ -584,7 +584,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacf()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bnkk(), global.FunctionClass.hfe<JsDictionaryObject>(GetLength), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bnkk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetLength), new MemberNote()
             {
                 Type = ResourceKeys.ajad(),
                 Note = ResourceKeys.cacg(),
@@ -600,7 +600,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cach()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bxod(), global.FunctionClass.hfe<JsDictionaryObject>(ListRecords), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bxod(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ListRecords), new MemberNote()
             {
                 Type = ResourceKeys.ajaw(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -617,7 +617,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacj()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bxnr(), global.FunctionClass.hfe<JsDictionaryObject>(ReadHash), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bxnr(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadHash), new MemberNote()
             {
                 Type = ResourceKeys.ajbc(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -634,7 +634,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bxpy()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bncz(), global.FunctionClass.hfe<JsDictionaryObject>(RemoveItem), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bncz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(RemoveItem), new MemberNote()
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.cacl(),
@@ -649,22 +649,22 @@ namespace Annotations
                 }
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bnmi(), global.FunctionClass.hfe<JsDictionaryObject>(GetHashData), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.cacm(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyHashField), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.cacn(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyHashKey), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bmsd(), global.FunctionClass.hfe<JsDictionaryObject>(StoreRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bmsc(), global.FunctionClass.hfe<JsDictionaryObject>(ClearRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.caco(), global.FunctionClass.hfe<JsDictionaryObject>(SaveRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.cacp(), global.FunctionClass.hfe<JsDictionaryObject>(GetRecord), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bnbw(), global.FunctionClass.hfe<JsDictionaryObject>(BuildHash), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxkz(), global.FunctionClass.hfe<JsDictionaryObject>(SetFields), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxla(), global.FunctionClass.hfe<JsDictionaryObject>(PutFields), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxlb(), global.FunctionClass.hfe<JsDictionaryObject>(MergeFields), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bkqv(), global.FunctionClass.hfe<JsDictionaryObject>(SetHashValues), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.cacq(), global.FunctionClass.hfe<JsDictionaryObject>(SearchRecords), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bnmi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetHashData), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyHashField), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyHashKey), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bmsd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(StoreRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bmsc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ClearRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.caco(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacp(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetRecord), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bnbw(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(BuildHash), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxkz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxla(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(PutFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bxlb(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(MergeFields), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bkqv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetHashValues), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.cacq(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SearchRecords), PropertyAttributes.DontEnum);
 
             // Documented with no parameters, and GetKeyText reads none.
-            prototype.DefineNamedProperty(ResourceKeys.cacr(), global.FunctionClass.hfe<JsDictionaryObject>(GetKeyText), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.cacr(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetKeyText), new MemberNote()
             {
                 Type = ResourceKeys.aipx(),
                 Note = ResourceKeys.cacs(),
@@ -672,7 +672,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cact()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bqdj(), global.FunctionClass.hfe<JsDictionaryObject>(NewVariableStore), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bqdj(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewVariableStore), new MemberNote()
             {
                 Type = ResourceKeys.bmru(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -682,7 +682,7 @@ namespace Annotations
             }, PropertyAttributes.DontEnum);
 
             // The documented order matches what LoadRecordList reads: store, key, value.
-            prototype.DefineNamedProperty(ResourceKeys.bqdl(), global.FunctionClass.hfe<JsDictionaryObject>(LoadRecordList), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bqdl(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadRecordList), new MemberNote()
             {
                 Type = ResourceKeys.bmru(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -712,11 +712,11 @@ namespace Annotations
                 ReturnNote = ResourceKeys.bwxt()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.ajbf(), global.FunctionClass.hfe<JsDictionaryObject>(NewRecordObject), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.alvj(), global.FunctionClass.hfe<JsDictionaryObject>(NewListObject), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bofn(), global.FunctionClass.hfe<JsDictionaryObject>(ExecuteScriptMember), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.ajbf(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewRecordObject), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.alvj(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewListObject), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(ResourceKeys.bofn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExecuteScriptMember), PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bqad(), global.FunctionClass.hfe<JsDictionaryObject>(GetStatus), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bqad(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStatus), new MemberNote()
             {
                 Type = ResourceKeys.aqon(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -725,7 +725,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacv()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bnda(), global.FunctionClass.hfe<JsDictionaryObject>(ReturnMessage), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bnda(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnMessage), new MemberNote()
             {
                 Type = ResourceKeys.aqon(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -742,7 +742,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacv()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bndt(), global.FunctionClass.hfe<JsDictionaryObject>(ReadRecordMessage), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bndt(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadRecordMessage), new MemberNote()
             {
                 Type = ResourceKeys.aqon(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -765,7 +765,7 @@ namespace Annotations
                 ReturnNote = ResourceKeys.cacv()
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bneg(), global.FunctionClass.hfe<JsDictionaryObject>(SetFieldText), new MemberNote()
+            prototype.DefineNamedProperty(ResourceKeys.bneg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetFieldText), new MemberNote()
             {
                 Type = ResourceKeys.aqon(),
                 TypePackage = ResourceKeys.ajcs(),
@@ -899,7 +899,7 @@ namespace Annotations
         internal virtual JsInstance GetKeyText(JsDictionaryObject model, JsInstance[] arguments)
         {
             string text = ResolveTarget(model).GetConfigString();
-            return Global.StringClass.hly(text);
+            return Global.StringClass.CreateString(text);
         }
 
         internal virtual JsInstance SearchRecords(JsDictionaryObject model, JsInstance[] arguments)
@@ -1134,7 +1134,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             string value = instance.getZmSessionData(key);
-            return Global.StringClass.hly(value);
+            return Global.StringClass.CreateString(value);
         }
 
         internal virtual JsInstance GetLength(JsDictionaryObject model, JsInstance[] arguments)
@@ -1142,7 +1142,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.getZmSessionDataCount(key);
-            return Global.NumberClass.hjs(value);
+            return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance RemoveItem(JsDictionaryObject model, JsInstance[] arguments)
@@ -1324,7 +1324,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.ExecNonQuery(key);
-            return Global.NumberClass.hjs(value);
+            return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance CountItems(JsDictionaryObject model, JsInstance[] arguments)
@@ -1332,7 +1332,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             int value = instance.InsertIdentity(key);
-            return Global.NumberClass.hjs(value);
+            return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance LoadHashList(JsDictionaryObject model, JsInstance[] arguments)

@@ -110,7 +110,7 @@ namespace Annotations
 
             int l = n.GetCount(i);
 
-            return Global.NumberClass.hjs(l);
+            return Global.NumberClass.CreateNumber(l);
         }
 
         internal virtual JsInstance CountByCode(JsDictionaryObject c, JsInstance[] e)
@@ -121,7 +121,7 @@ namespace Annotations
 
             int l = n.InsertReturnId(i);
 
-            return Global.NumberClass.hjs(l);
+            return Global.NumberClass.CreateNumber(l);
         }
 
         internal virtual JsInstance ExecHashListBySql(JsDictionaryObject c, JsInstance[] e)
@@ -426,7 +426,7 @@ namespace Annotations
             // This ndl overload takes only the hash and answers with a boolean.
             bool l = n.Context().IsAccessTokenValid(i.GetHash());
 
-            return Global.BooleanClass.gyn(l);
+            return Global.BooleanClass.CreateBoolean(l);
         }
 
         private JsInstance BuildRecordText(JsDictionaryObject c, JsInstance[] e)
@@ -445,7 +445,7 @@ namespace Annotations
 
             string q = s.Context().FinishClientAuthorization(i.Request, l, n.GetHash(), o, p.GetHash());
 
-            return Global.StringClass.hly(q);
+            return Global.StringClass.CreateString(q);
         }
 
         private JsInstance CheckRecord(JsDictionaryObject c, JsInstance[] e)
@@ -456,7 +456,7 @@ namespace Annotations
 
             bool l = n.Context().HasAuthorizeParams(i.Request);
 
-            return Global.BooleanClass.gyn(l);
+            return Global.BooleanClass.CreateBoolean(l);
         }
 
         private JsInstance FindRecordByKeys(JsDictionaryObject c, JsInstance[] e)
@@ -534,7 +534,7 @@ namespace Annotations
         {
             string i = e[0].ToStringValue();
 
-            return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
+            return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
         }
 
         private JsInstance RegisterFrame(JsDictionaryObject c, JsInstance[] e)

@@ -23,7 +23,7 @@ namespace Annotations
         internal JavaAnnotationClass(IGlobal gl) : base(gl)
         {
             SetFunctionName(TypeName);
-            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal gl)

@@ -42,7 +42,7 @@ namespace Annotations
             #region 继承处理
             
             DefineProperty(JsFunction.PrototypeKey,
-                scope.ObjectClass.hkf(this),
+                scope.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             #endregion
         }
@@ -59,10 +59,10 @@ namespace Annotations
             JsObject classPrototype = GetPrototype();
             
             #region 类成员
-            classPrototype.DefineNamedProperty(Core2.ResourceKeys.bqcq(),global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+            classPrototype.DefineNamedProperty(Core2.ResourceKeys.bqcq(),global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                             new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.cajf(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.cajg(), Type= Core2.ResourceKeys.ajaf(), Note= Core2.ResourceKeys.cajh()} }  } ,
                             PropertyAttributes.DontEnum);
-            classPrototype.DefineNamedProperty(Core2.ResourceKeys.bqcr(),global.FunctionClass.hfe<JsDictionaryObject>(SetKey),
+            classPrototype.DefineNamedProperty(Core2.ResourceKeys.bqcr(),global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetKey),
                             new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.caji(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.akiy(), Type=Core2.ResourceKeys.ajbc(), TypePackage=Core2.ResourceKeys.ajcs(), Note= Core2.ResourceKeys.cajj()} }  } ,
                             PropertyAttributes.DontEnum);
             #endregion

@@ -27,7 +27,7 @@ namespace Annotations
             // The prototype property is read-only, hidden from enumeration and not deletable, so
             // scripts cannot replace or remove it.
             DefineProperty(DallaRen.Native.JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly |
+                global.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly |
                                               DallaRen.Native.PropertyAttributes.DontEnum |
                                               DallaRen.Native.PropertyAttributes.DontDelete);
         }
@@ -46,12 +46,12 @@ namespace Annotations
             prototype.PutDescriptor22222222(pageNumberDescriptor);
             // CallPageCount returns the pager's page number.
             prototype.DefineNamedProperty(Core2.NativeStrings.bzwp(),
-                global.FunctionClass.hfe<JsDictionaryObject>(CallPageCount),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallPageCount),
                 DallaRen.Native.PropertyAttributes.DontEnum);
             // GetStringValue sets the page number from its first argument and returns the
             // constructor.
             prototype.DefineNamedProperty(Core2.NativeStrings.bzwq(),
-                global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                 DallaRen.Native.PropertyAttributes.DontEnum);
             DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject> recordCountDescriptor =
                 new DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject>(global, prototype,
@@ -81,7 +81,7 @@ namespace Annotations
         {
             App.Wrappers.PagerObject pagerObject = target as App.Wrappers.PagerObject;
             return Global
-                .NumberClass.hjs(pagerObject.Pager
+                .NumberClass.CreateNumber(pagerObject.Pager
                     .PageNumber);
         }
 

@@ -39,14 +39,14 @@ namespace Annotations
             #region  类成员
             // Both are static functions on the constructor, and each returns a wrapper around a
             // new empty response message.
-            DefineFunctionProperty(Core2.ResourceKeys.cajl(), scope.FunctionClass.hfe<JsDictionaryObject>(CreateDefaultRequest), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.cajm(), scope.FunctionClass.hfe<JsDictionaryObject>(CreateRequest), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.cajl(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateDefaultRequest), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.cajm(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateRequest), PropertyAttributes.DontEnum);
             #endregion
             
             #region 继承处理
             
             DefineProperty(JsFunction.PrototypeKey,
-                scope.ObjectClass.hkf(this),
+                scope.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             #endregion
         }

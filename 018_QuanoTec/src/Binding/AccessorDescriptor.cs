@@ -74,7 +74,7 @@ namespace Binding
             // Writing to an accessor that has no setter raises a script TypeError.
             if (GetSetter() == null)
             {
-                throw new JsException(global.TypeErrorClass.hec());
+                throw new JsException(global.TypeErrorClass.CreateEmptyError());
             }
             // The value is passed as the setter's single argument.
             global.Visitor.ExecuteFunction(GetSetter(), that, new JsInstance[] { value });

@@ -29,7 +29,7 @@ internal class ErrorInstance : global::DallaRen.Native.JsObject {
 
     [global::System.Runtime.CompilerServices.SpecialName]
     private void SetMessage(string message) {
-        var value = this.globalObject.StringClass.hly(message);
+        var value = this.globalObject.StringClass.CreateString(message);
 
         this.SetProperty(
             Core2.ResourceKeys.alfm(),

@@ -28,7 +28,7 @@ Native
 .
 JsInstance)h
 .ObjectClass.
-hkf(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
+CreateWithConstructor(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
 PropertyAttributes
 .DontEnum|ZmScript.
 Native
@@ -45,7 +45,7 @@ e.DefineNamedProperty(ResourceKeys.blox
 (),
 h.
 FunctionClass
-.hfe<
+.CreateNativeFunction<
 ZmScript
 .Native.
 JsDictionaryObject
@@ -92,7 +92,7 @@ DontEnum
 (),
 h.
 FunctionClass
-.hfe<
+.CreateNativeFunction<
 ZmScript
 .Native.
 JsDictionaryObject
@@ -134,7 +134,7 @@ DontEnum
 (),
 h.
 FunctionClass
-.hfe<
+.CreateNativeFunction<
 ZmScript
 .Native.
 JsDictionaryObject

@@ -35,7 +35,7 @@ namespace Constructors
             SetFunctionName(ResourceKeys.bkmt());
             // The prototype link is read-only, hidden from enumeration and undeletable, so scripts
             // cannot replace or remove it.
-            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal gl)
@@ -44,7 +44,7 @@ namespace Constructors
             // functions. MemberNote entries are descriptive metadata and do not check arguments at
             // call time.
             JsObject prototype = GetPrototype();
-            prototype.DefineNamedProperty(ResourceKeys.bxne(), gl.FunctionClass.hfe<JsDictionaryObject>(GetCacheString), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxne(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetCacheString), new MemberNote
             {
                 Type = ResourceKeys.aipx(),
                 Note = ResourceKeys.bxnf(),
@@ -58,7 +58,7 @@ namespace Constructors
                 ReturnNote = ResourceKeys.bxnh()
             }, PropertyAttributes.DontEnum);
             // Setters take the key first and the value second.
-            prototype.DefineNamedProperty(ResourceKeys.bxni(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheString), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxni(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheString), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnj(),
@@ -76,7 +76,7 @@ namespace Constructors
                 ReturnNote = ResourceKeys.ahpr()
             }, PropertyAttributes.DontEnum);
             // The Seconds variants add the expiry as a third argument after key and value.
-            prototype.DefineNamedProperty(ResourceKeys.bxnl(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheStringSeconds), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxnl(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheStringSeconds), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnm(),
@@ -96,7 +96,7 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxnr(), gl.FunctionClass.hfe<JsDictionaryObject>(GetCacheHash), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxnr(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetCacheHash), new MemberNote
             {
                 Type = ResourceKeys.ajbc(),
                 Note = ResourceKeys.bxns(),
@@ -109,7 +109,7 @@ namespace Constructors
                 },
                 ReturnNote = ResourceKeys.bxnt()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxnu(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheHashSeconds), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxnu(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheHashSeconds), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnv(),
@@ -129,7 +129,7 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxnw(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheHash), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxnw(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheHash), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnx(),
@@ -145,7 +145,7 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bnkk(), gl.FunctionClass.hfe<JsDictionaryObject>(GetCacheInt), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bnkk(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetCacheInt), new MemberNote
             {
                 Type = ResourceKeys.ajad(),
                 Note = ResourceKeys.bxny(),
@@ -158,7 +158,7 @@ namespace Constructors
                 },
                 ReturnNote = ResourceKeys.bxnz()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxoa(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheInt), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxoa(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheInt), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxob(),
@@ -175,7 +175,7 @@ namespace Constructors
                 },
                 ReturnNote = ResourceKeys.ahpr()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bnjx(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheIntSeconds), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bnjx(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheIntSeconds), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxoc(),
@@ -197,7 +197,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
             // Returns a list of records; the matching setters expect a HashListObject as the
             // value.
-            prototype.DefineNamedProperty(ResourceKeys.bxod(), gl.FunctionClass.hfe<JsDictionaryObject>(GetCacheHashList), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxod(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetCacheHashList), new MemberNote
             {
                 Type = ResourceKeys.ajaw(),
                 Note = ResourceKeys.bxoe(),
@@ -210,7 +210,7 @@ namespace Constructors
                 },
                 ReturnNote = ResourceKeys.bxof()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxog(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheHashListSeconds), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxog(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheHashListSeconds), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnv(),
@@ -230,7 +230,7 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bxoh(), gl.FunctionClass.hfe<JsDictionaryObject>(SetCacheHashList), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxoh(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCacheHashList), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxnx(),
@@ -247,7 +247,7 @@ namespace Constructors
                 }
             }, PropertyAttributes.DontEnum);
             // Removal takes only the key.
-            prototype.DefineNamedProperty(ResourceKeys.bncz(), gl.FunctionClass.hfe<JsDictionaryObject>(RemoveCache), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bncz(), gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(RemoveCache), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 TypePackage = ResourceKeys.ajct(),
@@ -316,7 +316,7 @@ namespace Constructors
             // The first argument is always the key, so every call needs at least one argument.
             string key = ps[0].ToStringValue();
             string data = baseCacheObj.GetCache().GetCacheString(key);
-            return Global.StringClass.hly(data);
+            return Global.StringClass.CreateString(data);
         }
 
         private JsInstance SetCacheString(JsDictionaryObject thisobj, JsInstance[] ps)

@@ -58,7 +58,7 @@ namespace Constructors
             // The prototype property is read-only, hidden from enumeration and cannot be deleted,
             // so scripts cannot replace or remove it on this constructor.
             DefineProperty(JsFunction.PrototypeKey,
-                scope.ObjectClass.hkf(this),
+                scope.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             #endregion
             
@@ -67,37 +67,37 @@ namespace Constructors
             // are hidden from enumeration. Each handler reads its arguments by position, so the
             // parameter order in a note must match the order the handler reads them: key first,
             // then value, then seconds.
-            DefineFunctionProperty(Core2.ResourceKeys.bxne(), scope.FunctionClass.hfe<JsDictionaryObject>(GetString),
+            DefineFunctionProperty(Core2.ResourceKeys.bxne(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetString),
                 new MemberNote { Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnf(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bkvr()} },ReturnNote=Core2.ResourceKeys.bxnh() } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxni(), scope.FunctionClass.hfe<JsDictionaryObject>(SetString),
+            DefineFunctionProperty(Core2.ResourceKeys.bxni(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetString),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnj(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bkvr()},new ParameterNote{ Name= Core2.ResourceKeys.bxnk(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.ammv() } }, ReturnNote=Core2.ResourceKeys.ahpr() } , PropertyAttributes.DontEnum);
             // The ForSeconds variants take the lifetime in seconds as a third argument, read as an
             // integer.
-            DefineFunctionProperty(Core2.ResourceKeys.bxnl(), scope.FunctionClass.hfe<JsDictionaryObject>(SetStringForSeconds),
+            DefineFunctionProperty(Core2.ResourceKeys.bxnl(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetStringForSeconds),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnm(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.bxnk(),Type= Core2.ResourceKeys.aipx(),Note= Core2.ResourceKeys.bxno()},new ParameterNote{ Name= Core2.ResourceKeys.bxnp(),Type=Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.bxnq()} } } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxnr(), scope.FunctionClass.hfe<JsDictionaryObject>(GetHash),
+            DefineFunctionProperty(Core2.ResourceKeys.bxnr(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetHash),
                 new MemberNote { Type= Core2.ResourceKeys.ajbc(), Note= Core2.ResourceKeys.bxns(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type=Core2.ResourceKeys.aipx(), Note=Core2.ResourceKeys.bkvr()}   } ,ReturnNote= Core2.ResourceKeys.bxnt()} , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxnu(), scope.FunctionClass.hfe<JsDictionaryObject>(SetHashForSeconds),
+            DefineFunctionProperty(Core2.ResourceKeys.bxnu(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetHashForSeconds),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnv(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.ajay(),Type= Core2.ResourceKeys.ajbc(),Note= Core2.ResourceKeys.bxno()},new ParameterNote{ Name= Core2.ResourceKeys.bxnp(),Type=Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.bxnq()} }  } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxnw(), scope.FunctionClass.hfe<JsDictionaryObject>(SetHash),
+            DefineFunctionProperty(Core2.ResourceKeys.bxnw(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetHash),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnx(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.ajay(),Type= Core2.ResourceKeys.ajbc(),Note= Core2.ResourceKeys.bxno()} }  } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bnkk(), scope.FunctionClass.hfe<JsDictionaryObject>(GetInt),
+            DefineFunctionProperty(Core2.ResourceKeys.bnkk(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetInt),
                 new MemberNote { Type= Core2.ResourceKeys.ajad(), Note= Core2.ResourceKeys.bxny(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bkvr()}   } ,ReturnNote= Core2.ResourceKeys.bxnz()} , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxoa(), scope.FunctionClass.hfe<JsDictionaryObject>(SetInt),
+            DefineFunctionProperty(Core2.ResourceKeys.bxoa(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInt),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxob(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bkvr()},new ParameterNote{ Name= Core2.ResourceKeys.bxnk(),Type= Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.ammw()} }, ReturnNote=Core2.ResourceKeys.ahpr() } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bnjx(), scope.FunctionClass.hfe<JsDictionaryObject>(SetIntForSeconds),
+            DefineFunctionProperty(Core2.ResourceKeys.bnjx(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetIntForSeconds),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxoc(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.bxnk(),Type= Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.bxno()},new ParameterNote{ Name= Core2.ResourceKeys.bxnp(),Type=Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.bxnq()} } } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxod(), scope.FunctionClass.hfe<JsDictionaryObject>(GetHashList),
+            DefineFunctionProperty(Core2.ResourceKeys.bxod(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetHashList),
                 new MemberNote { Type= Core2.ResourceKeys.ajaw(), Note= Core2.ResourceKeys.bxoe(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bkvr()}   } ,ReturnNote= Core2.ResourceKeys.bxof()} , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxog(), scope.FunctionClass.hfe<JsDictionaryObject>(SetHashListForSeconds),
+            DefineFunctionProperty(Core2.ResourceKeys.bxog(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetHashListForSeconds),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnv(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.ajay(),Type= Core2.ResourceKeys.ajaw(),Note= Core2.ResourceKeys.bxno()},new ParameterNote{ Name= Core2.ResourceKeys.bxnp(),Type=Core2.ResourceKeys.ajad(),Note= Core2.ResourceKeys.bxnq()} }  } , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxoh(), scope.FunctionClass.hfe<JsDictionaryObject>(SetHashList),
+            DefineFunctionProperty(Core2.ResourceKeys.bxoh(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetHashList),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxnx(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()},new ParameterNote{ Name= Core2.ResourceKeys.ajay(),Type= Core2.ResourceKeys.ajaw(),Note= Core2.ResourceKeys.bxno()} }  } , PropertyAttributes.DontEnum);
             // GetCache has no parameters and returns an object wrapped by CacheConstructor, not by
             // this class.
-            DefineFunctionProperty(Core2.ResourceKeys.bxpj(), scope.FunctionClass.hfe<JsDictionaryObject>(GetCache),
+            DefineFunctionProperty(Core2.ResourceKeys.bxpj(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetCache),
                 new MemberNote { Type= Core2.ResourceKeys.bkmt(), TypePackage=Core2.ResourceKeys.ajcs(), Note= Core2.ResourceKeys.bxpk(), Parameters =new List<ParameterNote>{  } ,ReturnNote= Core2.ResourceKeys.bxpl()} , PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bncz(), scope.FunctionClass.hfe<JsDictionaryObject>(RemoveValue),
+            DefineFunctionProperty(Core2.ResourceKeys.bncz(), scope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(RemoveValue),
                 new MemberNote { Type= Core2.ResourceKeys.ahxr(), Note= Core2.ResourceKeys.bxoi(), Parameters =new List<ParameterNote>{new ParameterNote{Name= Core2.ResourceKeys.bxng(),Type= Core2.ResourceKeys.aipx(), Note= Core2.ResourceKeys.bxnn()}  } } , PropertyAttributes.DontEnum);
             #endregion
         }
@@ -106,7 +106,7 @@ namespace Constructors
 
          JsInstance GetString(JsDictionaryObject instance, JsInstance[] arguments) {
             string value = CacheAccess.GetString(arguments[0].ToStringValue());
-            return Global.StringClass.hly(value);
+            return Global.StringClass.CreateString(value);
         }
 
          JsInstance SetString(JsDictionaryObject instance, JsInstance[] arguments) {

@@ -14,7 +14,7 @@ namespace Constructors
             string s = arguments[1].ToStringValue();
             string f = arguments[2].ToStringValue();
             string r = o.GetProvider().SqlTimestampdiff(t, s, f);
-            return this.Global.StringClass.hly(r);
+            return this.Global.StringClass.CreateString(r);
         }
         /// <summary>
         /// Needs at least two arguments, each turned into text with ToString. Fewer arguments throw
@@ -27,7 +27,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             string s = arguments[1].NativeValue().ToString();
             int f = o.GetProvider().CurDeleteWhere(t, s);
-            return this.Global.NumberClass.hjs(f);
+            return this.Global.NumberClass.CreateNumber(f);
         }
         /// <summary>
         /// Same as DeleteWhere2, with a third argument that must be a ParamListObject. Any other
@@ -40,7 +40,7 @@ namespace Constructors
             string s = arguments[1].NativeValue().ToString();
             Containers.ParamListObject f = arguments[2] as Containers.ParamListObject;
             int r = o.GetProvider().CurDeleteWhereParams(t, s, f.GetParamList());
-            return this.Global.NumberClass.hjs(r);
+            return this.Global.NumberClass.CreateNumber(r);
         }
         /// <summary>
         /// Argument order is string, parameter list, string, parameter list, as the provider call

@@ -8,10 +8,10 @@ namespace Constructors
         /// <summary>
         /// Defines every script-callable database function on target in one pass. Each call pairs a
         /// property name with a handler passed through
-        /// scriptGlobal.FunctionClass.hfe&lt;JsDictionaryObject&gt;, a MemberNote and
+        /// scriptGlobal.FunctionClass.CreateNativeFunction&lt;JsDictionaryObject&gt;, a MemberNote and
         /// PropertyAttributes.DontEnum, and no entry departs from that shape. Because every handler
         /// goes in as a method group to the same generic call, each handler's signature has to fit
-        /// the delegate that hfe&lt;JsDictionaryObject&gt; accepts. A mismatch fails at compile
+        /// the delegate that CreateNativeFunction&lt;JsDictionaryObject&gt; accepts. A mismatch fails at compile
         /// time, not when the script runs. Many note members are reused across entries, so changing
         /// what a shared a.NoteStrings member returns changes the help text of every entry that
         /// calls it.
@@ -25,7 +25,7 @@ namespace Constructors
             // and several GetHashWith entries.
             target.DefineNamedProperty(
                 a.NoteStrings.bybn(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecHash),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecHash),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -57,7 +57,7 @@ namespace Constructors
             // FindHashListByKey reuses this Type and ReturnNote and appends anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bybp(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -85,7 +85,7 @@ namespace Constructors
             // the other name defined.
             target.DefineNamedProperty(
                 a.NoteStrings.bybr(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecHash),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecHash),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -109,7 +109,7 @@ namespace Constructors
             // own Note bybt and ReturnNote bxrp. FindHashByName reuses bxrp and adds anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bybs(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecuteHashEntity),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecuteHashEntity),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -133,7 +133,7 @@ namespace Constructors
             // edits to either should be mirrored here.
             target.DefineNamedProperty(
                 a.NoteStrings.bybu(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -158,7 +158,7 @@ namespace Constructors
             // show the same documentation, and changing bybw or bxrr rewrites both.
             target.DefineNamedProperty(
                 a.NoteStrings.bybv(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecuteHashEntityList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecuteHashEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -182,7 +182,7 @@ namespace Constructors
             // TypePackage. The single aqnh parameter matches the Exec entries above.
             target.DefineNamedProperty(
                 a.NoteStrings.bybx(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertIdentity),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertIdentity),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -206,7 +206,7 @@ namespace Constructors
             // handler that takes anga and anfw instead.
             target.DefineNamedProperty(
                 a.NoteStrings.bybz(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertLongIdentity),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertLongIdentity),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -230,7 +230,7 @@ namespace Constructors
             // Note and in ReturnNote (bxsr there, bxsc here). Keep the two lists in step.
             target.DefineNamedProperty(
                 a.NoteStrings.bycb(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SearchList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -289,7 +289,7 @@ namespace Constructors
             // name, so renaming or rewording one use does not carry to the others.
             target.DefineNamedProperty(
                 a.NoteStrings.bycd(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchListCore2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SearchListCore2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -349,7 +349,7 @@ namespace Constructors
             // and the ReturnNote (bxsc here, bxsr there) differ.
             target.DefineNamedProperty(
                 a.NoteStrings.bycf(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchListSql2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SearchListSql2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -423,7 +423,7 @@ namespace Constructors
             // SearchListSql2 against this one.
             target.DefineNamedProperty(
                 a.NoteStrings.bych(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchEntityListSql),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SearchEntityListSql),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -495,7 +495,7 @@ namespace Constructors
             // ReturnNote bxsr distinguish it.
             target.DefineNamedProperty(
                 a.NoteStrings.bycj(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SearchEntityList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SearchEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -551,7 +551,7 @@ namespace Constructors
             // one.
             target.DefineNamedProperty(
                 a.NoteStrings.bycl(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHash2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHash2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -596,7 +596,7 @@ namespace Constructors
             // ReturnNote bxrl stay the same.
             target.DefineNamedProperty(
                 a.NoteStrings.bycn(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHash2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHash2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -649,7 +649,7 @@ namespace Constructors
             // GetHashWithTwoKeys is this list with anfw inserted before bcmu.
             target.DefineNamedProperty(
                 a.NoteStrings.bycp(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashWhere),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashWhere),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -689,7 +689,7 @@ namespace Constructors
             // sibling without bxsh. GetHashWithThreeKeys mirrors it with anfw added.
             target.DefineNamedProperty(
                 a.NoteStrings.bycr(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashEntityArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -731,7 +731,7 @@ namespace Constructors
             // ajbc and ReturnNote bxtl.
             target.DefineNamedProperty(
                 a.NoteStrings.byct(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -782,7 +782,7 @@ namespace Constructors
             // GetHashWithTwoKeysFlag is this list plus anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bycv(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityWhereArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashEntityWhereArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -819,7 +819,7 @@ namespace Constructors
             // bxty, bxvh), and each group repeats the base, Top and no-bxsh shapes.
             target.DefineNamedProperty(
                 a.NoteStrings.bycx(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -863,7 +863,7 @@ namespace Constructors
             // ReturnNote bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.bycz(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -913,7 +913,7 @@ namespace Constructors
             // SelectHashList. GetHashListWithTwoKeys is its anfw counterpart.
             target.DefineNamedProperty(
                 a.NoteStrings.bydb(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashListWhere),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashListWhere),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -950,7 +950,7 @@ namespace Constructors
             // it with anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bydd(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityListArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashEntityListArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -992,7 +992,7 @@ namespace Constructors
             // ReturnNote bxty.
             target.DefineNamedProperty(
                 a.NoteStrings.bydf(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityListArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityListArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1042,7 +1042,7 @@ namespace Constructors
             // GetHashListWithTwoKeysNamed is this list plus anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bydh(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectHashEntityListWhereArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectHashEntityListWhereArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1079,7 +1079,7 @@ namespace Constructors
             // six parameters: two paging ones plus appi, bxsg, bxsh, bcmu.
             target.DefineNamedProperty(
                 a.NoteStrings.bydj(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectPageHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectPageHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1137,7 +1137,7 @@ namespace Constructors
             // bwfo/aihz as the leading pair.
             target.DefineNamedProperty(
                 a.NoteStrings.bydl(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1193,7 +1193,7 @@ namespace Constructors
             // is its bwfo/aihz counterpart, and two GetHash entries mirror the pair with anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bydn(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectPageNoSizeHashEntityListByArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectPageNoSizeHashEntityListByArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1248,7 +1248,7 @@ namespace Constructors
             // This is the bwfo/aihz version of the bydn entry, with the same ReturnNote bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.bydp(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityListByArray),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityListByArray),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -1303,7 +1303,7 @@ namespace Constructors
             // CountWithKeys keeps ajad and bxvm and appends anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.bydr(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectCount),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectCount),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -1332,7 +1332,7 @@ namespace Constructors
             // is the only field that separates what scripts are told about the two results.
             target.DefineNamedProperty(
                 a.NoteStrings.bydt(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectCountLong),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectCountLong),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbt(),
@@ -1362,7 +1362,7 @@ namespace Constructors
             // carries note bxvq, which no other entry uses.
             target.DefineNamedProperty(
                 a.NoteStrings.bydv(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertByParamToKeyValues),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertByParamToKeyValues),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1399,7 +1399,7 @@ namespace Constructors
             // alone.
             target.DefineNamedProperty(
                 a.NoteStrings.bydx(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(UpdateByParamsAndKey),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(UpdateByParamsAndKey),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1437,7 +1437,7 @@ namespace Constructors
             // differ. Changing byea rewrites both descriptions. blpr here is noted bwta, not amnd.
             target.DefineNamedProperty(
                 a.NoteStrings.bydz(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(UpdateByConditions),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(UpdateByConditions),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1473,7 +1473,7 @@ namespace Constructors
             // has no ReturnNote.
             target.DefineNamedProperty(
                 a.NoteStrings.byeb(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(DeleteEntity2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(DeleteEntity2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1503,7 +1503,7 @@ namespace Constructors
             // with the entry under byeh, which lacks bxws and returns bxwy instead of bxwu.
             target.DefineNamedProperty(
                 a.NoteStrings.byed(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertByParamListCore),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertByParamListCore),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -1540,7 +1540,7 @@ namespace Constructors
             // This awut entry takes only anga and anfw, with Note byeg and ReturnNote bxwx.
             target.DefineNamedProperty(
                 a.NoteStrings.byef(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertByParamList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertByParamList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -1570,7 +1570,7 @@ namespace Constructors
             // Editing byee so it mentions bxws would misdescribe this entry.
             target.DefineNamedProperty(
                 a.NoteStrings.byeh(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertIdentityByParamList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertIdentityByParamList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -1601,7 +1601,7 @@ namespace Constructors
             // bxxc there).
             target.DefineNamedProperty(
                 a.NoteStrings.byei(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertLongIdentity2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertLongIdentity2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahwg(),
@@ -1631,7 +1631,7 @@ namespace Constructors
             // lists aligned when either changes.
             target.DefineNamedProperty(
                 a.NoteStrings.byek(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InsertIntIdentity),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InsertIntIdentity),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahwb(),
@@ -1661,7 +1661,7 @@ namespace Constructors
             // bxxh. DeleteWhereParams2 shares that return note.
             target.DefineNamedProperty(
                 a.NoteStrings.byem(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(DeleteWhere2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(DeleteWhere2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -1690,7 +1690,7 @@ namespace Constructors
             // appended last. UpdateWhereParams2 reuses bxxk for bxsg.
             target.DefineNamedProperty(
                 a.NoteStrings.byeo(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(DeleteWhereParams2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(DeleteWhereParams2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -1730,7 +1730,7 @@ namespace Constructors
             // entry.
             target.DefineNamedProperty(
                 a.NoteStrings.byeq(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(UpdateWhereParams2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(UpdateWhereParams2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahxr(),
@@ -1773,7 +1773,7 @@ namespace Constructors
             // second parameter anfw.
             target.DefineNamedProperty(
                 a.NoteStrings.byer(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetStringValue),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetStringValue),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -1804,7 +1804,7 @@ namespace Constructors
             // after aqnh, and has its own Note byeu.
             target.DefineNamedProperty(
                 a.NoteStrings.byet(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(FindHashListByKey),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(FindHashListByKey),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -1835,7 +1835,7 @@ namespace Constructors
             // after aqnh.
             target.DefineNamedProperty(
                 a.NoteStrings.byev(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(FindHashByName),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(FindHashByName),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -1867,7 +1867,7 @@ namespace Constructors
             // the two apart.
             target.DefineNamedProperty(
                 a.NoteStrings.byex(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(FindHashListByName),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(FindHashListByName),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -1893,7 +1893,7 @@ namespace Constructors
             // edit.
             target.DefineNamedProperty(
                 a.NoteStrings.byey(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashWithArgs),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashWithArgs),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -1944,7 +1944,7 @@ namespace Constructors
             // GetHashWithArgs with amhl prepended, and it returns bxrl like both.
             target.DefineNamedProperty(
                 a.NoteStrings.byfa(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashWithIntArgs),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashWithIntArgs),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2001,7 +2001,7 @@ namespace Constructors
             // It keeps ReturnNote bxrl and has four parameters in all.
             target.DefineNamedProperty(
                 a.NoteStrings.byfc(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashWithTwoKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashWithTwoKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2044,7 +2044,7 @@ namespace Constructors
             // returning bxtl.
             target.DefineNamedProperty(
                 a.NoteStrings.byfe(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashWithThreeKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashWithThreeKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2093,7 +2093,7 @@ namespace Constructors
             // SelectTopHashEntityArray, with ReturnNote bxtl.
             target.DefineNamedProperty(
                 a.NoteStrings.byfg(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityWithParams),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHashEntityWithParams),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2149,7 +2149,7 @@ namespace Constructors
             // bxtl.
             target.DefineNamedProperty(
                 a.NoteStrings.byfi(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashWithTwoKeysFlag),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashWithTwoKeysFlag),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2192,7 +2192,7 @@ namespace Constructors
             // and ReturnNote bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfk(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithThreeKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithThreeKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2241,7 +2241,7 @@ namespace Constructors
             // GetHashListWithThreeKeys, returning bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfm(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectTopHashList2),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectTopHashList2),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2297,7 +2297,7 @@ namespace Constructors
             // adding anfw; its ReturnNote is bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfo(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2340,7 +2340,7 @@ namespace Constructors
             // the entry under bydd.
             target.DefineNamedProperty(
                 a.NoteStrings.byfq(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithThreeKeysNamed),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithThreeKeysNamed),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2389,7 +2389,7 @@ namespace Constructors
             // returning bxty.
             target.DefineNamedProperty(
                 a.NoteStrings.byfs(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithIntKeysNamed),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithIntKeysNamed),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2446,7 +2446,7 @@ namespace Constructors
             // returning bxty.
             target.DefineNamedProperty(
                 a.NoteStrings.byfu(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoKeysNamed),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoKeysNamed),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2489,7 +2489,7 @@ namespace Constructors
             // seven parameters in all and returns bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfw(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeysAlt),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeysAlt),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2552,7 +2552,7 @@ namespace Constructors
             // returning bxts.
             target.DefineNamedProperty(
                 a.NoteStrings.byfy(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHashListWithTwoIntKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2614,7 +2614,7 @@ namespace Constructors
             // This entry mirrors the bydn entry, with bxva/auhi paging plus anfw, returning bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.byga(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectPageNoSizeHashEntityList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectPageNoSizeHashEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2676,7 +2676,7 @@ namespace Constructors
             // This entry mirrors the bydp entry, with bwfo/aihz paging plus anfw, returning bxvh.
             target.DefineNamedProperty(
                 a.NoteStrings.bygc(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SelectStartLimitHashEntityList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.bxtq(),
@@ -2739,7 +2739,7 @@ namespace Constructors
             // keeps Type ajad and ReturnNote bxvm.
             target.DefineNamedProperty(
                 a.NoteStrings.byge(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CountWithKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CountWithKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajad(),
@@ -2775,7 +2775,7 @@ namespace Constructors
             // ReturnNote is bxze, not the bxvm used by SelectCountLong.
             target.DefineNamedProperty(
                 a.NoteStrings.bygg(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetLongWithKeys),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetLongWithKeys),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbt(),
@@ -2812,7 +2812,7 @@ namespace Constructors
             // the next two, awut, then ahwb.
             target.DefineNamedProperty(
                 a.NoteStrings.bygi(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecProcHashList),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecProcHashList),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajaw(),
@@ -2845,7 +2845,7 @@ namespace Constructors
             // byad, are the only documented difference for scripts.
             target.DefineNamedProperty(
                 a.NoteStrings.bygk(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecProcHash),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecProcHash),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2876,7 +2876,7 @@ namespace Constructors
             // ReturnNote byad.
             target.DefineNamedProperty(
                 a.NoteStrings.bygm(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecProcMultiRecord),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecProcMultiRecord),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ajbc(),
@@ -2907,7 +2907,7 @@ namespace Constructors
             // other ExecProc entries.
             target.DefineNamedProperty(
                 a.NoteStrings.bygo(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecProcScalar),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecProcScalar),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.awut(),
@@ -2938,7 +2938,7 @@ namespace Constructors
             // parameter pair.
             target.DefineNamedProperty(
                 a.NoteStrings.bygq(),
-                scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ExecProcNonQuery),
+                scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ExecProcNonQuery),
                 new DallaRen.Native.MemberNote
                 {
                     Type = a.NoteStrings.ahwb(),

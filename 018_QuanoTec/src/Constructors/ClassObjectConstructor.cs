@@ -35,7 +35,7 @@ internal class ClassObjectConstructor : JsConstructor
 	{
 		SetFunctionName(ClassName);
 		// The prototype slot is read-only, hidden from enumeration and cannot be deleted.
-		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 	}
 
 	internal override void Initialize(IGlobal global)
@@ -48,9 +48,9 @@ internal class ClassObjectConstructor : JsConstructor
 		descriptor.SetEnumerable(false);
 		jsObject2.PutDescriptor22222222(descriptor);
 		// Unlike the methods below, these two are registered without a MemberNote.
-		jsObject.DefineNamedProperty(ResourceKeys.bkub(), global.FunctionClass.hfe<JsDictionaryObject>(FormHashData), PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.bktz(), global.FunctionClass.hfe<JsDictionaryObject>(ToHashData), PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.ajat(), global.FunctionClass.hfe<JsDictionaryObject>(LoadFromDb), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.bkub(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormHashData), PropertyAttributes.DontEnum);
+		jsObject.DefineNamedProperty(ResourceKeys.bktz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToHashData), PropertyAttributes.DontEnum);
+		jsObject.DefineNamedProperty(ResourceKeys.ajat(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadFromDb), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.bymy(),
@@ -64,7 +64,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.ajau(), global.FunctionClass.hfe<JsDictionaryObject>(SaveToDb), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.ajau(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveToDb), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.byna(),
@@ -78,7 +78,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.ajar(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyDbKey), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.ajar(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyDbKey), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.bynb(),
@@ -92,7 +92,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.ajas(), global.FunctionClass.hfe<JsDictionaryObject>(ToJsonData), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.ajas(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToJsonData), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.bynd(),
@@ -106,7 +106,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.byne(), global.FunctionClass.hfe<JsDictionaryObject>(LinkObjects), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.byne(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LinkObjects), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.bynf(),
@@ -120,7 +120,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.blox(), global.FunctionClass.hfe<JsDictionaryObject>(SetInstanceByName), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.blox(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInstanceByName), new MemberNote
 		{
 			Type = ResourceKeys.ahxr(),
 			Note = ResourceKeys.bykg(),
@@ -140,7 +140,7 @@ internal class ClassObjectConstructor : JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.bupi(), global.FunctionClass.hfe<JsDictionaryObject>(GetInstanceByName), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.bupi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetInstanceByName), new MemberNote
 		{
 			Type = ResourceKeys.ajaf(),
 			Note = ResourceKeys.bykh(),
@@ -155,7 +155,7 @@ internal class ClassObjectConstructor : JsConstructor
 			},
 			ReturnNote = ResourceKeys.byki()
 		}, PropertyAttributes.DontEnum);
-		jsObject.DefineNamedProperty(ResourceKeys.blov(), global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote
+		jsObject.DefineNamedProperty(ResourceKeys.blov(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote
 		{
 			Type = ResourceKeys.aksv(),
 			Note = ResourceKeys.bykj(),
@@ -222,7 +222,7 @@ internal class ClassObjectConstructor : JsConstructor
 		{
 			found = classObject.PutDescriptor22222222(name);
 		}
-		return Global.BooleanClass.gyn(found);
+		return Global.BooleanClass.CreateBoolean(found);
 	}
 
 	/// <summary>

@@ -28,7 +28,7 @@ Native
 .
 JsInstance)h
 .ObjectClass.
-hkf(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
+CreateWithConstructor(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
 PropertyAttributes
 .DontEnum|ZmScript.
 Native
@@ -72,7 +72,7 @@ baseUrl.SetEnumerable(false
 // ignores its arguments and returns this constructor. Their parameter and return notes describe
 // the script signature only; the shown handlers read no arguments.
 v
-.DefineNamedProperty(ResourceKeys.byjl(),h.FunctionClass.hfe<
+.DefineNamedProperty(ResourceKeys.byjl(),h.FunctionClass.CreateNativeFunction<
 ZmScript.Native.JsDictionaryObject
 >(
 CreateListInstance),new
@@ -119,7 +119,7 @@ ResourceKeys.byjp
 ReturnNote=
 ResourceKeys.byjq
 (
-)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byjr(),h.FunctionClass.hfe<ZmScript.Native.JsDictionaryObject>(
+)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byjr(),h.FunctionClass.CreateNativeFunction<ZmScript.Native.JsDictionaryObject>(
 GetStringValue),new
 ZmScript.Native.MemberNote()
 {Type=ResourceKeys.aqon(),TypePackage=ResourceKeys.ajcs(),Note=ResourceKeys.byjs(),
@@ -164,7 +164,7 @@ ResourceKeys.byjp
 ReturnNote=
 ResourceKeys.byjt
 (
-)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byju(),h.FunctionClass.hfe<ZmScript.Native.JsDictionaryObject>(
+)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byju(),h.FunctionClass.CreateNativeFunction<ZmScript.Native.JsDictionaryObject>(
 ReturnSelf),new ZmScript.Native.MemberNote(){Type=ResourceKeys.aqon(),TypePackage=ResourceKeys.ajcs(),Note
 =ResourceKeys.byjv(),Parameters
 =new
@@ -207,7 +207,7 @@ ResourceKeys.byjp
 ReturnNote=
 ResourceKeys.byjt
 (
-)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byjw(),h.FunctionClass.hfe<ZmScript.Native.JsDictionaryObject>(
+)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byjw(),h.FunctionClass.CreateNativeFunction<ZmScript.Native.JsDictionaryObject>(
 ReturnSelf),new ZmScript.Native.MemberNote(){Type=ResourceKeys.aqon(),TypePackage=ResourceKeys.ajcs(),Note
 =ResourceKeys.byjx(),Parameters
 =new
@@ -258,7 +258,7 @@ ajbc
 ReturnNote=
 ResourceKeys.byjt
 (
-)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byka(),h.FunctionClass.hfe<ZmScript.Native.JsDictionaryObject>(
+)},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.byka(),h.FunctionClass.CreateNativeFunction<ZmScript.Native.JsDictionaryObject>(
 ReturnSelf),new ZmScript.Native.MemberNote(){Type=ResourceKeys.aqon(),TypePackage=ResourceKeys.ajcs(),Note
 =ResourceKeys.bykb(),Parameters
 =new
@@ -311,7 +311,7 @@ ResourceKeys.bykc
 (
 )},ZmScript.Native.PropertyAttributes.DontEnum);v.DefineNamedProperty(ResourceKeys.bykd(),h.
 FunctionClass
-.hfe<ZmScript.Native.
+.CreateNativeFunction<ZmScript.Native.
 JsDictionaryObject
 >(
 ReturnSelf),new
@@ -394,7 +394,7 @@ IAiBigModelConnector
 ch){return(h.GetInstance(ConnectorClassName)as
 ConnectorClass)
 !.PutDescriptor22222222(ch);}private ZmScript.Native.JsInstance GetClientId(App.Wrappers.ConnectorBase2
- ch){return Global.StringClass.hly(ch.GetConnector().ClientId);}private
+ ch){return Global.StringClass.CreateString(ch.GetConnector().ClientId);}private
  ZmScript.Native.
 JsInstance SetClientId(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] args){ch.
@@ -402,14 +402,14 @@ GetConnector()
 .ClientId=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetClientSecret(App.Wrappers.ConnectorBase2 ch
-){return Global.StringClass.hly(ch.GetConnector().ClientSecret);}private ZmScript.Native.
+){return Global.StringClass.CreateString(ch.GetConnector().ClientSecret);}private ZmScript.Native.
 JsInstance SetClientSecret(App.Wrappers.ConnectorBase2 ch,
 ZmScript.Native.JsInstance[] args){ch.
 GetConnector()
 .ClientSecret=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetBaseUrl(App.Wrappers.ConnectorBase2 ch
-){return Global.StringClass.hly(ch.GetConnector().BaseUrl);}private ZmScript.Native.
+){return Global.StringClass.CreateString(ch.GetConnector().BaseUrl);}private ZmScript.Native.
 JsInstance SetBaseUrl(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
 JsInstance
@@ -422,7 +422,7 @@ JsInstance GetModelName(App.Wrappers.ConnectorBase2
 // Values are read through GetConnector() on every access and nothing is cached in the wrapper.
 // SetModelName below, like every setter here, reads args[0] without a length check, so calling it
 // with no argument throws IndexOutOfRangeException.
-return Global.StringClass.hly(ch.GetConnector().ModelName);}private
+return Global.StringClass.CreateString(ch.GetConnector().ModelName);}private
  ZmScript.Native.
 JsInstance SetModelName(App.Wrappers.ConnectorBase2 ch
 ,ZmScript.Native.
@@ -432,7 +432,7 @@ GetConnector()
 .ModelName=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetConnectorName(App.Wrappers.ConnectorBase2 ch
-){return Global.StringClass.hly(ch.GetConnector().ConnectorName);}private
+){return Global.StringClass.CreateString(ch.GetConnector().ConnectorName);}private
  ZmScript.Native.
 JsInstance SetConnectorName(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
@@ -441,7 +441,7 @@ GetConnector()
 .ConnectorName=args[0].ToStringValue();return this;}private
  ZmScript.Native.
 JsInstance GetSubKey(App.Wrappers.ConnectorBase2 ch
-){return Global.StringClass.hly(ch.GetConnector().SubKey);}private ZmScript.Native.
+){return Global.StringClass.CreateString(ch.GetConnector().SubKey);}private ZmScript.Native.
 JsInstance SetSubKey(App.Wrappers.ConnectorBase2 ch,ZmScript.Native.
 JsInstance
 [] args){ch.

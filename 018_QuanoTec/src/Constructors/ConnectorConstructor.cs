@@ -40,7 +40,7 @@ namespace Constructors
 			SetFunctionName(ResourceKeys.bkrw());
 			// The prototype is read-only, hidden from enumeration and undeletable. Every instance
 			// built by CreateConnector or PutDescriptor22222222 is created on it.
-			DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 
 		internal override void Initialize(IGlobal c)
@@ -89,7 +89,7 @@ namespace Constructors
 			obj5.PutDescriptor22222222(subKeyDescriptor);
 			// The member notes only document the helper for scripts. None of the helpers installed
 			// below reads its arguments.
-			c1.DefineNamedProperty(ResourceKeys.byio(), c.FunctionClass.hfe<JsDictionaryObject>(ReturnThisForAddressBookSecret), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byio(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnThisForAddressBookSecret), new MemberNote()
 			{
 				Type = ResourceKeys.aksv(),
 				Note = ResourceKeys.byip(),
@@ -104,7 +104,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.bxgx()
 			}, PropertyAttributes.DontEnum);
-			c1.DefineNamedProperty(ResourceKeys.byiq(), c.FunctionClass.hfe<JsDictionaryObject>(ReturnThisForConnectorName), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byiq(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnThisForConnectorName), new MemberNote()
 			{
 				Type = ResourceKeys.aksv(),
 				Note = ResourceKeys.byir(),
@@ -121,7 +121,7 @@ namespace Constructors
 			}, PropertyAttributes.DontEnum);
 			// Both list helpers return a fresh empty list on every call, so two calls never share
 			// one list.
-			c1.DefineNamedProperty(ResourceKeys.byis(), c.FunctionClass.hfe<JsDictionaryObject>(GetNewCollection), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byis(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetNewCollection), new MemberNote()
 			{
 				Type = ResourceKeys.byit(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -143,7 +143,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.byiw()
 			}, PropertyAttributes.DontEnum);
-			c1.DefineNamedProperty(ResourceKeys.byix(), c.FunctionClass.hfe<JsDictionaryObject>(GetNewList), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byix(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetNewList), new MemberNote()
 			{
 				Type = ResourceKeys.byit(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -153,7 +153,7 @@ namespace Constructors
 			}, PropertyAttributes.DontEnum);
 			// Parameter notes describe two lists, but the handler receives neither and returns
 			// this constructor.
-			c1.DefineNamedProperty(ResourceKeys.byiz(), c.FunctionClass.hfe<JsDictionaryObject>(ClearListThenReturnThis), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byiz(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ClearListThenReturnThis), new MemberNote()
 			{
 				Type = ResourceKeys.ahxr(),
 				Note = ResourceKeys.byja(),
@@ -177,7 +177,7 @@ namespace Constructors
 			}, PropertyAttributes.DontEnum);
 			// Exposed under its own name, yet it returns the same resource string as
 			// GetStringValue.
-			c1.DefineNamedProperty(ResourceKeys.byjf(), c.FunctionClass.hfe<JsDictionaryObject>(GetEmptyText), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byjf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetEmptyText), new MemberNote()
 			{
 				Type = ResourceKeys.aipx(),
 				Note = ResourceKeys.bjab(),
@@ -198,7 +198,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.bjaf()
 			}, PropertyAttributes.DontEnum);
-			c1.DefineNamedProperty(ResourceKeys.byjg(), c.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byjg(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote()
 			{
 				Type = ResourceKeys.aipx(),
 				Note = ResourceKeys.bjam(),
@@ -213,7 +213,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.bjak()
 			}, PropertyAttributes.DontEnum);
-			c1.DefineNamedProperty(ResourceKeys.byjh(), c.FunctionClass.hfe<JsDictionaryObject>(ReturnThis), new MemberNote()
+			c1.DefineNamedProperty(ResourceKeys.byjh(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnThis), new MemberNote()
 			{
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -250,12 +250,12 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e)
 		{
-			return Global.StringClass.hly(ResourceKeys.ahpr());
+			return Global.StringClass.CreateString(ResourceKeys.ahpr());
 		}
 
 		internal virtual JsInstance GetEmptyText(JsDictionaryObject c, JsInstance[] e)
 		{
-			return Global.StringClass.hly(ResourceKeys.ahpr());
+			return Global.StringClass.CreateString(ResourceKeys.ahpr());
 		}
 
 		internal virtual JsInstance ClearListThenReturnThis(JsDictionaryObject c, JsInstance[] e)
@@ -334,7 +334,7 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetClientId(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().ClientId);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().ClientId);
 		}
 
 		/// <summary>
@@ -349,7 +349,7 @@ namespace Constructors
 
 		private JsInstance GetClientSecret(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().ClientSecret);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().ClientSecret);
 		}
 
 		private JsInstance SetClientSecret(AddressBookJsObject c, JsInstance[] e)
@@ -360,7 +360,7 @@ namespace Constructors
 
 		private JsInstance GetCorpId(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().CorpId);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().CorpId);
 		}
 
 		private JsInstance SetCorpId(AddressBookJsObject c, JsInstance[] e)
@@ -371,7 +371,7 @@ namespace Constructors
 
 		private JsInstance GetRedirectUri(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().RedirectUri);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().RedirectUri);
 		}
 
 		private JsInstance SetRedirectUri(AddressBookJsObject c, JsInstance[] e)
@@ -382,7 +382,7 @@ namespace Constructors
 
 		private JsInstance GetVerificationToken(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().VerificationToken);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().VerificationToken);
 		}
 
 		private JsInstance SetVerificationToken(AddressBookJsObject c, JsInstance[] e)
@@ -393,7 +393,7 @@ namespace Constructors
 
 		private JsInstance GetEncryptKey(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().EncryptKey);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().EncryptKey);
 		}
 
 		private JsInstance SetEncryptKey(AddressBookJsObject c, JsInstance[] e)
@@ -404,7 +404,7 @@ namespace Constructors
 
 		private JsInstance GetAddressBookSecret(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().AddressBookSecret);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().AddressBookSecret);
 		}
 
 		private JsInstance SetAddressBookSecret(AddressBookJsObject c, JsInstance[] e)
@@ -415,7 +415,7 @@ namespace Constructors
 
 		private JsInstance GetConnectorName(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().ConnectorName);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().ConnectorName);
 		}
 
 		private JsInstance SetConnectorName(AddressBookJsObject c, JsInstance[] e)
@@ -426,7 +426,7 @@ namespace Constructors
 
 		private JsInstance GetSubKey(AddressBookJsObject c)
 		{
-			return Global.StringClass.hly(c.GetAddressBookConnector().SubKey);
+			return Global.StringClass.CreateString(c.GetAddressBookConnector().SubKey);
 		}
 
 		private JsInstance SetSubKey(AddressBookJsObject c, JsInstance[] e)

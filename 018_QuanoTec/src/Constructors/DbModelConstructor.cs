@@ -23,13 +23,13 @@ namespace Constructors {
 
                 internal DbModelConstructor(IGlobal global): base(global) {
                         SetFunctionName(Core2.ResourceKeys.auzr());
-                        this.DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+                        this.DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
                 }
 
                 internal override void Initialize(IGlobal global) {
                         var prototype = GetPrototype();
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykl(), global.FunctionClass.hfe<JsDictionaryObject>(CloneModel), PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykm(), global.FunctionClass.hfe<JsDictionaryObject>(SelectAllRecords), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykl(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CloneModel), PropertyAttributes.DontEnum);
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectAllRecords), new MemberNote {
                                 Type = Core2.ResourceKeys.ajss(),
                                 Note = Core2.ResourceKeys.bykn(),
                                 Parameters = new() {
@@ -41,7 +41,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bkxa(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxg(), global.FunctionClass.hfe<JsDictionaryObject>(SelectAllRecordsProxy), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectAllRecordsProxy), new MemberNote {
                                 Type = Core2.ResourceKeys.ajss(),
                                 Note = Core2.ResourceKeys.bykp(),
                                 Parameters = new() {
@@ -53,7 +53,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bkxa(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.aiij(), global.FunctionClass.hfe<JsDictionaryObject>(InsertOne), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.aiij(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InsertOne), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bykq(),
                                 Parameters = new() {
@@ -65,7 +65,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.aiji(), global.FunctionClass.hfe<JsDictionaryObject>(SaveRecordList), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.aiji(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveRecordList), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bykr(),
                                 Parameters = new() {
@@ -77,7 +77,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bles(), global.FunctionClass.hfe<JsDictionaryObject>(SaveRecordList), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bles(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveRecordList), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.byks(),
                                 Parameters = new() {
@@ -101,7 +101,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykw(), global.FunctionClass.hfe<JsDictionaryObject>(NoOperation), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykw(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NoOperation), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.byip(),
                                 Parameters = new() {
@@ -113,7 +113,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykx(), global.FunctionClass.hfe<JsDictionaryObject>(SaveLinkedRecords), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bykx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveLinkedRecords), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.byir(),
                                 Parameters = new() {
@@ -125,7 +125,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.aqfp(), global.FunctionClass.hfe<JsDictionaryObject>(SelectPagedList), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.aqfp(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectPagedList), new MemberNote {
                                 Type = Core2.ResourceKeys.blrd(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byky(),
@@ -151,7 +151,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bykz(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyx(), global.FunctionClass.hfe<JsDictionaryObject>(SelectPagedWithCount), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectPagedWithCount), new MemberNote {
                                 Type = Core2.ResourceKeys.ahxr(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byla(),
@@ -189,7 +189,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.ahpr(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxt(), global.FunctionClass.hfe<JsDictionaryObject>(SelectByKeyProxy), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxt(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectByKeyProxy), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byiu(),
@@ -207,7 +207,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.byiw(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.byle(), global.FunctionClass.hfe<JsDictionaryObject>(CountRecordsCore), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.byle(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CountRecordsCore), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bylf(),
@@ -231,14 +231,14 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.byiw(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bpxd(), global.FunctionClass.hfe<JsDictionaryObject>(SelectAll), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bpxd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectAll), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byiy(),
                                 Parameters = new(){},
                                 ReturnNote = Core2.ResourceKeys.byiw(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylg(), global.FunctionClass.hfe<JsDictionaryObject>(MergeTableUpdate), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(MergeTableUpdate), new MemberNote {
                                 Type = Core2.ResourceKeys.ahxr(),
                                 Note = Core2.ResourceKeys.byja(),
                                 Parameters = new() {
@@ -262,7 +262,7 @@ namespace Constructors {
                                                 },
                                         },
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxx(), global.FunctionClass.hfe<JsDictionaryObject>(JoinTables), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(JoinTables), new MemberNote {
                                 Type = Core2.ResourceKeys.ahxr(),
                                 Note = Core2.ResourceKeys.bylh(),
                                 Parameters = new() {
@@ -298,7 +298,7 @@ namespace Constructors {
                                                 },
                                         },
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyb(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyEachProvider), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyb(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyEachProvider), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.byln(),
                                 Parameters = new() {
@@ -316,7 +316,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyc(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateList), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateList), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bylo(),
                                 Parameters = new() {
@@ -334,7 +334,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyd(), global.FunctionClass.hfe<JsDictionaryObject>(DeleteLinkedRecords), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteLinkedRecords), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bylp(),
                                 Parameters = new() {
@@ -352,7 +352,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylq(), global.FunctionClass.hfe<JsDictionaryObject>(DeleteWhereKey), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylq(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteWhereKey), new MemberNote {
                                 Type = Core2.ResourceKeys.ahxr(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byji(),
@@ -369,7 +369,7 @@ namespace Constructors {
                                                 },
                                         },
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylr(), global.FunctionClass.hfe<JsDictionaryObject>(DeleteByConditions), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylr(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteByConditions), new MemberNote {
                                 Type = Core2.ResourceKeys.ahwb(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byls(),
@@ -382,7 +382,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylu(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylv(), global.FunctionClass.hfe<JsDictionaryObject>(SelectByConditions), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bylv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectByConditions), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bylw(),
@@ -395,7 +395,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.byly(), global.FunctionClass.hfe<JsDictionaryObject>(SelectByConditions), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.byly(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectByConditions), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bylz(),
@@ -413,7 +413,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymb(), global.FunctionClass.hfe<JsDictionaryObject>(SelectTopRecords), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymb(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectTopRecords), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byls(),
@@ -431,7 +431,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymd(), global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byme(),
@@ -454,7 +454,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymg(), global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bymh(),
@@ -482,7 +482,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymi(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateFields), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateFields), new MemberNote {
                                 Type = Core2.ResourceKeys.ahwb(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byls(),
@@ -495,7 +495,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bylu(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyj(), global.FunctionClass.hfe<JsDictionaryObject>(SaveOneRecord), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyj(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveOneRecord), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bkyk(),
                                 Parameters = new() {
@@ -519,7 +519,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxn(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateWithValues), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateWithValues), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bymj(),
                                 Parameters = new() {
@@ -543,7 +543,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyp(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateWithProvider), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkyp(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateWithProvider), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bymk(),
                                 Parameters = new() {
@@ -567,7 +567,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkzl(), global.FunctionClass.hfe<JsDictionaryObject>(SelectWithSorter), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkzl(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectWithSorter), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.byml(),
@@ -597,7 +597,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.byiw(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymm(), global.FunctionClass.hfe<JsDictionaryObject>(SelectSortedWithProvider), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bymm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectSortedWithProvider), new MemberNote {
                                 Type = Core2.ResourceKeys.byit(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bymn(),
@@ -633,7 +633,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.byiw(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxy(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyEachCondition), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxy(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyEachCondition), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bymo(),
                                 Parameters = new() {
@@ -657,7 +657,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxz(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateListWithProvider), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkxz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateListWithProvider), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bymp(),
                                 Parameters = new() {
@@ -681,7 +681,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkya(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyMergeUpdates), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkya(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyMergeUpdates), new MemberNote {
                                 Type = Core2.ResourceKeys.aksv(),
                                 Note = Core2.ResourceKeys.bymq(),
                                 Parameters = new() {
@@ -705,7 +705,7 @@ namespace Constructors {
                                         },
                                 ReturnNote = Core2.ResourceKeys.bxgx(),
                         }, PropertyAttributes.DontEnum);
-                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkys(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateLinkedRecords), new MemberNote {
+                        prototype.DefineNamedProperty(Core2.ResourceKeys.bkys(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateLinkedRecords), new MemberNote {
                                 Type = Core2.ResourceKeys.ahxr(),
                                 TypePackage = Core2.ResourceKeys.ajcs(),
                                 Note = Core2.ResourceKeys.bymr(),
@@ -1516,7 +1516,7 @@ namespace Constructors {
                         } else {
                                 count = db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
                         }
-                        return Global.BooleanClass.gyn(count > 0);
+                        return Global.BooleanClass.CreateBoolean(count > 0);
                 }
 
                 internal JsInstance CloneModel(JsDictionaryObject fun, JsInstance[] args) {

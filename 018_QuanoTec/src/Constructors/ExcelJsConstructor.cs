@@ -51,9 +51,9 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// The prototype is read-only, hidden from enumeration and undeletable, so scripts cannot
 		// swap it out. That matters because CreateExcelInstance builds every instance from
 		// GetPrototype.
-		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		// One parameter, read by ImportFromRequest as args[0].
-		DefineFunctionProperty(Core2.ResourceKeys.bqaj(), global.FunctionClass.hfe<JsDictionaryObject>(ImportFromRequest), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bqaj(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ImportFromRequest), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -71,7 +71,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.bytj()
 		}, PropertyAttributes.DontEnum);
 		// One parameter, passed to ImportFromExcelFile as args[0].
-		DefineFunctionProperty(Core2.ResourceKeys.bytk(), global.FunctionClass.hfe<JsDictionaryObject>(ImportFromFile), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bytk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ImportFromFile), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -89,7 +89,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// The handler reads six arguments in this order: head, rows, sheet name, config, file
 		// name, request.
-		DefineFunctionProperty(Core2.ResourceKeys.bytn(), global.FunctionClass.hfe<JsDictionaryObject>(ExportSingleSheetHeadBodyToResponse), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bytn(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportSingleSheetHeadBodyToResponse), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -141,7 +141,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// Same first four arguments as the response variant. The fifth is a file path, and there
 		// is no request.
-		DefineFunctionProperty(Core2.ResourceKeys.bytx(), global.FunctionClass.hfe<JsDictionaryObject>(ExportSingleSheetHeadBodyToFile), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bytx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportSingleSheetHeadBodyToFile), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -186,7 +186,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// Like the head/body response export, but without the head argument, so every index shifts
 		// down by one.
-		DefineFunctionProperty(Core2.ResourceKeys.byua(), global.FunctionClass.hfe<JsDictionaryObject>(ExportSingleSheetToResponse), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byua(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportSingleSheetToResponse), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -230,7 +230,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.bytw()
 		}, PropertyAttributes.DontEnum);
 		// Four arguments: rows, sheet name, config, file path.
-		DefineFunctionProperty(Core2.ResourceKeys.byud(), global.FunctionClass.hfe<JsDictionaryObject>(ExportSingleSheetToFile), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byud(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportSingleSheetToFile), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -267,7 +267,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.bytw()
 		}, PropertyAttributes.DontEnum);
 		// Takes a list of sheet hashes instead of rows, sheet name and config.
-		DefineFunctionProperty(Core2.ResourceKeys.byuf(), global.FunctionClass.hfe<JsDictionaryObject>(ExportMultiSheetToResponse), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byuf(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportMultiSheetToResponse), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -297,7 +297,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.bytw()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byuj(), global.FunctionClass.hfe<JsDictionaryObject>(ExportMultiSheetToFile), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byuj(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExportMultiSheetToFile), new MemberNote
 		{
 			Type = Core2.ResourceKeys.aqon(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -322,7 +322,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// The style builders document their return with the same type and note as their style
 		// parameter. Scripts can therefore feed the result of one builder into the next.
-		DefineFunctionProperty(Core2.ResourceKeys.byum(), global.FunctionClass.hfe<JsDictionaryObject>(CellFontColor), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byum(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellFontColor), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -346,7 +346,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
 		// The second argument is read as a boolean.
-		DefineFunctionProperty(Core2.ResourceKeys.byus(), global.FunctionClass.hfe<JsDictionaryObject>(CellFontWeight), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byus(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellFontWeight), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -369,7 +369,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byuv(), global.FunctionClass.hfe<JsDictionaryObject>(CellForegroundColor), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byuv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellForegroundColor), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -393,7 +393,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
 		// The second argument is read as an int.
-		DefineFunctionProperty(Core2.ResourceKeys.byux(), global.FunctionClass.hfe<JsDictionaryObject>(CellFontSize), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byux(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellFontSize), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -417,7 +417,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
 		// The alignment and border builders take only the style argument.
-		DefineFunctionProperty(Core2.ResourceKeys.byva(), global.FunctionClass.hfe<JsDictionaryObject>(CellHorizontalRight), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byva(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellHorizontalRight), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -434,7 +434,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvc(), global.FunctionClass.hfe<JsDictionaryObject>(CellHorizontalCenter), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellHorizontalCenter), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -451,7 +451,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byve(), global.FunctionClass.hfe<JsDictionaryObject>(CellHorizontalLeft), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byve(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellHorizontalLeft), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -468,7 +468,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvg(), global.FunctionClass.hfe<JsDictionaryObject>(CellVerticalBottom), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellVerticalBottom), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -485,7 +485,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvi(), global.FunctionClass.hfe<JsDictionaryObject>(CellVerticalCenter), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellVerticalCenter), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -502,7 +502,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvk(), global.FunctionClass.hfe<JsDictionaryObject>(CellVerticalTop), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellVerticalTop), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -519,7 +519,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvm(), global.FunctionClass.hfe<JsDictionaryObject>(CellBorderLeft), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellBorderLeft), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -536,7 +536,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvo(), global.FunctionClass.hfe<JsDictionaryObject>(CellBorderBottom), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvo(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellBorderBottom), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -553,7 +553,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvq(), global.FunctionClass.hfe<JsDictionaryObject>(CellBorderTop), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvq(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellBorderTop), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -570,7 +570,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			},
 			ReturnNote = Core2.ResourceKeys.byup()
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byvs(), global.FunctionClass.hfe<JsDictionaryObject>(CellBorderRight), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvs(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CellBorderRight), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ajbc(),
 			TypePackage = Core2.ResourceKeys.ajcs(),
@@ -589,7 +589,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// Argument order is config, row, column, style, matching ApplyCellsSingleStyle's args[0]
 		// to args[3].
-		DefineFunctionProperty(Core2.ResourceKeys.byvu(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyCellsSingleStyle), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byvu(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyCellsSingleStyle), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.byvv(),
@@ -624,7 +624,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			}
 		}, PropertyAttributes.DontEnum);
 		// Argument order is config, row, height.
-		DefineFunctionProperty(Core2.ResourceKeys.bywa(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyRowHeight), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywa(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyRowHeight), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywb(),
@@ -653,7 +653,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		}, PropertyAttributes.DontEnum);
 		// Argument order is config, column, width. The column is read as a string and the width as
 		// an int.
-		DefineFunctionProperty(Core2.ResourceKeys.bywd(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyColumnWidth), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywd(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyColumnWidth), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywe(),
@@ -681,7 +681,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			}
 		}, PropertyAttributes.DontEnum);
 		// The column-type setters take only the config and a column.
-		DefineFunctionProperty(Core2.ResourceKeys.bywg(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyBoolColumnType), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyBoolColumnType), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywh(),
@@ -702,7 +702,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.bywi(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyDateColumnType), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyDateColumnType), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywj(),
@@ -723,7 +723,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.bywk(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyStringColumnType), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyStringColumnType), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywl(),
@@ -744,7 +744,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.bywm(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyNumericColumnType), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyNumericColumnType), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywn(),
@@ -766,7 +766,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 			}
 		}, PropertyAttributes.DontEnum);
 		// Config first, then the style applied to body cells.
-		DefineFunctionProperty(Core2.ResourceKeys.bywo(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyBodyCellStyle), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.bywo(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyBodyCellStyle), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywp(),
@@ -788,7 +788,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 				}
 			}
 		}, PropertyAttributes.DontEnum);
-		DefineFunctionProperty(Core2.ResourceKeys.byws(), global.FunctionClass.hfe<JsDictionaryObject>(ApplyHeadCellStyle), new MemberNote
+		DefineFunctionProperty(Core2.ResourceKeys.byws(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ApplyHeadCellStyle), new MemberNote
 		{
 			Type = Core2.ResourceKeys.ahxr(),
 			Note = Core2.ResourceKeys.bywt(),
@@ -1057,7 +1057,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		return Annotations.MessageClass.GetMessage(Global, result);
 	}
 	/// <summary>
-	/// Registered through the hfe overload whose delegate also receives the argument types.
+	/// Registered through the CreateNativeFunction overload whose delegate also receives the argument types.
 	/// </summary>
 	internal JsInstance ImportFromRequest(JsDictionaryObject target, JsInstance[] args, MemType[] types)
 	{
@@ -1072,7 +1072,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	{
 		var prototype = GetPrototype();
 		// Defined with DontEnum, like the static functions.
-		prototype.DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.hfe<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
+		prototype.DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
 	}
 	/// <summary>
 	/// Binds a request to the instance the script called this on. The target must be an

@@ -27,7 +27,7 @@ namespace Constructors
             this.SetFunctionName(Core2.ResourceKeys.bxqp());
             // The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
             // replace the object the methods are registered on.
-            DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
         internal override void Initialize(DallaRen.Native.IGlobal global)
         {
@@ -35,7 +35,7 @@ namespace Constructors
             // its parameter order must follow the argument order its handler reads. DontEnum keeps
             // the methods out of script enumeration.
             DallaRen.Native.JsObject prototype = this.GetPrototype();
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqx(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.InsertOne), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqx(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.InsertOne), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxqy(),
@@ -49,7 +49,7 @@ namespace Constructors
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxrb(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.UpdateByStringEqual), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxrb(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.UpdateByStringEqual), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxrc(),
@@ -77,7 +77,7 @@ namespace Constructors
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxre(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.FindByStringEqual), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxre(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.FindByStringEqual), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ajaw(),
                 Note = Core2.ResourceKeys.bxrf(),
@@ -100,7 +100,7 @@ namespace Constructors
                 ,
                 ReturnNote = Core2.ResourceKeys.bxrg()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxrh(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.DeleteByStringEqual), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxrh(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.DeleteByStringEqual), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxri(),

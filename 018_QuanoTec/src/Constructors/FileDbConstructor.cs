@@ -28,7 +28,7 @@ namespace Constructors
             SetFunctionName(ClassName);
             // The prototype is fixed once per constructor: read-only, hidden from enumeration and
             // not deletable, so scripts cannot swap it out.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
         internal override void Initialize(IGlobal _global)
         {
@@ -39,13 +39,13 @@ namespace Constructors
             // Each MemberNote must match its handler's argument layout. The handlers index args by
             // position, so reordering Parameters here without changing the handler desynchronises
             // the notes shown to scripts from real behaviour.
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqe(), _global.FunctionClass.hfe<JsDictionaryObject>(GetAllDataBaseNames),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqe(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetAllDataBaseNames),
              new MemberNote { Type = Core2.ResourceKeys.aqhd(),
                  Note = Core2.ResourceKeys.bxqf(),
                  Parameters = new List<ParameterNote>(), 
                  ReturnNote =Core2.ResourceKeys.bxqg()
              }, PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqh(), _global.FunctionClass.hfe<JsDictionaryObject>(DropDataBase),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqh(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DropDataBase),
                 new MemberNote {Type=Core2.ResourceKeys.ahxr(),
                     Note =Core2.ResourceKeys.bxqi(),
                      Parameters = new List<ParameterNote> 
@@ -53,7 +53,7 @@ namespace Constructors
                         new ParameterNote {Name=Core2.ResourceKeys.bogp(),Type=Core2.ResourceKeys.aipx(),Note=Core2.ResourceKeys.bxqj() }
                     } }, 
                     PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqk(), _global.FunctionClass.hfe<JsDictionaryObject>(GetOrCreateDataBase), new MemberNote
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqk(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetOrCreateDataBase), new MemberNote
             {
                 Type = Core2.ResourceKeys.bxql(),
                 Note =Core2.ResourceKeys.bxqm(),
@@ -62,7 +62,7 @@ namespace Constructors
                     },
                 ReturnNote =Core2.ResourceKeys.bxqn()
             }, PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqo(), _global.FunctionClass.hfe<JsDictionaryObject>(GetOrCreateCollection), new MemberNote
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqo(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetOrCreateCollection), new MemberNote
             {
                 Type = Core2.ResourceKeys.bxqp(),
                 Note =Core2.ResourceKeys.bxqq(),
@@ -73,7 +73,7 @@ namespace Constructors
                 },
                 ReturnNote =Core2.ResourceKeys.amex()
             }, PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqv(), _global.FunctionClass.hfe<JsDictionaryObject>(DropCollection),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqv(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DropCollection),
                 new MemberNote
                 {
                     Type = Core2.ResourceKeys.ahxr(),
@@ -86,7 +86,7 @@ namespace Constructors
                     ReturnNote =Core2.ResourceKeys.ahpr()
                 }
                 , PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqx(), _global.FunctionClass.hfe<JsDictionaryObject>(InsertOne), new MemberNote
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxqx(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InsertOne), new MemberNote
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note =Core2.ResourceKeys.bxqy(),
@@ -98,7 +98,7 @@ namespace Constructors
             },
                 PropertyAttributes.DontEnum
             );
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxrb(), _global.FunctionClass.hfe<JsDictionaryObject>(UpdateByStringEqual),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxrb(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateByStringEqual),
                 new MemberNote
                 {
                     Type = Core2.ResourceKeys.ahxr(),
@@ -112,7 +112,7 @@ namespace Constructors
                     },
                 }
                 , PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxre(), _global.FunctionClass.hfe<JsDictionaryObject>(FindByStringEqual),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxre(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FindByStringEqual),
                 new MemberNote
                 {
                     Type = Core2.ResourceKeys.ajaw(),
@@ -125,7 +125,7 @@ namespace Constructors
                     },
                     ReturnNote =Core2.ResourceKeys.bxrg()
                 }, PropertyAttributes.DontEnum);
-            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxrh(), _global.FunctionClass.hfe<JsDictionaryObject>(DeleteByStringEqual),
+            functionPrototype.DefineNamedProperty(Core2.ResourceKeys.bxrh(), _global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteByStringEqual),
                 new MemberNote
                 {
                     Type = Core2.ResourceKeys.ahxr(),

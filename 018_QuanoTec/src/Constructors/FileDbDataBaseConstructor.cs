@@ -24,7 +24,7 @@ namespace Constructors
             // Uses the same key as ClassName, which lets CreateDataBase find this constructor
             // through global.GetInstance.
             this.SetFunctionName(Core2.ResourceKeys.bxql());
-            DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
         /// <summary>
         /// Registers the three database methods as non-enumerable prototype members. Each
@@ -33,7 +33,7 @@ namespace Constructors
         internal override void Initialize(DallaRen.Native.IGlobal global)
         {
             DallaRen.Native.JsObject prototype = this.GetPrototype();
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bygu(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.GetAllDbCollectionNames), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bygu(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.GetAllDbCollectionNames), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.aqhd(),
                 Note = Core2.ResourceKeys.bygv(),
@@ -43,7 +43,7 @@ namespace Constructors
                 ,
                 ReturnNote = Core2.ResourceKeys.bygw()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqv(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.DropCollection), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqv(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.DropCollection), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxqw(),
@@ -59,7 +59,7 @@ namespace Constructors
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // The documented return type uses the collection class name key, so script help points
             // to the collection class.
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqo(), global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.GetOrCreateCollection), new DallaRen.Native.MemberNote()
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxqo(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.GetOrCreateCollection), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.bxqp(),
                 TypePackage = Core2.ResourceKeys.ajct(),

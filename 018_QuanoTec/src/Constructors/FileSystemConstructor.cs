@@ -31,43 +31,43 @@ namespace Constructors
             SetFunctionName(Core2.ResourceKeys.bpxh());
             // These entries are registered without a MemberNote, so they carry no parameter or
             // return notes, unlike the entries after the public-properties marker.
-            DefineFunctionProperty(Core2.ResourceKeys.bxft(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(OpenTextReadObject), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfu(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(OpenBytesReadObject), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfv(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(OpenBytesWriteObject), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfw(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(OpenTextWriteObject), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfx(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetSeparator), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfy(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetDirName), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxfz(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(FileExists), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxga(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(DirExists), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgb(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(CreateDir), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgc(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(DeleteDir), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgd(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(DeleteFile), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxge(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(WriteAllBytes), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgf(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetFileSize), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgg(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(ReadAllBytes), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgh(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(ReadAllTexts), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgi(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(WriteAllTexts), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgj(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetFileExtension), PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgk(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(CombinePaths), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxft(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(OpenTextReadObject), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfu(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(OpenBytesReadObject), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfv(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(OpenBytesWriteObject), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfw(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(OpenTextWriteObject), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfx(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetSeparator), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfy(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetDirName), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxfz(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FileExists), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxga(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DirExists), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgb(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateDir), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgc(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteDir), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgd(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DeleteFile), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxge(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteAllBytes), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgf(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetFileSize), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgg(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadAllBytes), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgh(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadAllTexts), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgi(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteAllTexts), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgj(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetFileExtension), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgk(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CombinePaths), PropertyAttributes.DontEnum);
             // 公共属性
-            DefineFunctionProperty(Core2.ResourceKeys.bxgl(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgm(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxgn(), Note = Core2.ResourceKeys.bxgo(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgp() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgq(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetWebRootPath), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgr(), Parameters = new List<ParameterNote>() { }, ReturnNote = Core2.ResourceKeys.bxgs() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgt(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(CreateFileWithLength), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxgu(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.aiip(), Note = Core2.ResourceKeys.bxgw(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxgy(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(ReadBytesFromFile), new MemberNote { Type = Core2.ResourceKeys.ajbn(), Note = Core2.ResourceKeys.bxgz(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.auhi(), Note = Core2.ResourceKeys.bhsk(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxha() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxhb(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(WriteBytesToFile), new MemberNote { Type = Core2.ResourceKeys.aqon(), Note = Core2.ResourceKeys.bxhc(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.bwpu(), Note = Core2.ResourceKeys.bxhd(), Type = Core2.ResourceKeys.ajbn() } }, ReturnNote = Core2.ResourceKeys.bxhe() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxhf(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(RenameFile), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxhg(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhh(), Note = Core2.ResourceKeys.bxhi(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bxhj(), Note = Core2.ResourceKeys.bxhk(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxhl(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(MoveFile), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxhm(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhh(), Note = Core2.ResourceKeys.bxhi(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bxhj(), Note = Core2.ResourceKeys.bxhk(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(Core2.ResourceKeys.bxhn(), (JsInstance)gl.FunctionClass.hfe<JsDictionaryObject>(GetFileName), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxho(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhp(), Note = Core2.ResourceKeys.bxhq(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxhr() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgl(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgm(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxgn(), Note = Core2.ResourceKeys.bxgo(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgp() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgq(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetWebRootPath), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxgr(), Parameters = new List<ParameterNote>() { }, ReturnNote = Core2.ResourceKeys.bxgs() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgt(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateFileWithLength), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxgu(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.aiip(), Note = Core2.ResourceKeys.bxgw(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxgy(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadBytesFromFile), new MemberNote { Type = Core2.ResourceKeys.ajbn(), Note = Core2.ResourceKeys.bxgz(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.auhi(), Note = Core2.ResourceKeys.bhsk(), Type = Core2.ResourceKeys.ahwg() } }, ReturnNote = Core2.ResourceKeys.bxha() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxhb(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteBytesToFile), new MemberNote { Type = Core2.ResourceKeys.aqon(), Note = Core2.ResourceKeys.bxhc(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.akpt(), Note = Core2.ResourceKeys.bxgv(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bcnx(), Note = Core2.ResourceKeys.ajyl(), Type = Core2.ResourceKeys.ahwg() }, new ParameterNote { Name = Core2.ResourceKeys.bwpu(), Note = Core2.ResourceKeys.bxhd(), Type = Core2.ResourceKeys.ajbn() } }, ReturnNote = Core2.ResourceKeys.bxhe() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxhf(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(RenameFile), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxhg(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhh(), Note = Core2.ResourceKeys.bxhi(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bxhj(), Note = Core2.ResourceKeys.bxhk(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxhl(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(MoveFile), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bxhm(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhh(), Note = Core2.ResourceKeys.bxhi(), Type = Core2.ResourceKeys.aipx() }, new ParameterNote { Name = Core2.ResourceKeys.bxhj(), Note = Core2.ResourceKeys.bxhk(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxgx() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(Core2.ResourceKeys.bxhn(), (JsInstance)gl.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetFileName), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bxho(), Parameters = new List<ParameterNote>() { new ParameterNote { Name = Core2.ResourceKeys.bxhp(), Note = Core2.ResourceKeys.bxhq(), Type = Core2.ResourceKeys.aipx() } }, ReturnNote = Core2.ResourceKeys.bxhr() }, PropertyAttributes.DontEnum);
             // The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
             // replace or remove the handle methods that every FileObject inherits.
-            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         // 获取Web根目录
         internal virtual JsInstance GetWebRootPath(JsDictionaryObject _this, JsInstance[] _args)
         {
             string sPath = ZmFile.GetWebRootPath();
-            return Global.StringClass.hly(sPath);
+            return Global.StringClass.CreateString(sPath);
         }
         // 获取WEB文件
         internal virtual JsInstance GetStringValue(JsDictionaryObject _this, JsInstance[] _args)
@@ -75,13 +75,13 @@ namespace Constructors
             // Maps a web-relative path to a local full path and returns the path string, not the
             // file contents.
             string strLocalFullPath = ZmFile.GetLocalFullPathByWebPath((_args[0].NativeValue().ToString()));
-            return Global.StringClass.hly(strLocalFullPath);
+            return Global.StringClass.CreateString(strLocalFullPath);
         }
         // 获取文件名扩展
         internal virtual JsInstance GetFileExtension(JsDictionaryObject _this, JsInstance[] _args)
         {
             string sPath = ZmFile.GetFileExtension((_args[0].NativeValue().ToString()));
-            return Global.StringClass.hly(sPath);
+            return Global.StringClass.CreateString(sPath);
         }
         // 文件夹路径合并
         internal virtual JsInstance CombinePaths(JsDictionaryObject _this, JsInstance[] _args)
@@ -91,19 +91,19 @@ namespace Constructors
             // arguments an empty array is passed to Combine.
             foreach (JsInstance ji in _args) lstPath.Add(ji.ToStringValue());
             string sPath = ZmFile.Combine(lstPath.ToArray());
-            return Global.StringClass.hly(sPath);
+            return Global.StringClass.CreateString(sPath);
         }
         // 删除文件
         internal virtual JsInstance DeleteFile(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnDeleteFile = ZmFile.DeleteFile(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.gyn(blnDeleteFile);
+            return Global.BooleanClass.CreateBoolean(blnDeleteFile);
         }
         // 获取文件大小
         internal virtual JsInstance GetFileSize(JsDictionaryObject _this, JsInstance[] _args)
         {
             long lenSize = ZmFile.GetFileSize((_args[0].NativeValue().ToString()));
-            return Global.NumberClass.hjs(lenSize);
+            return Global.NumberClass.CreateNumber(lenSize);
         }
         // 读取全部字节
         internal virtual JsInstance ReadAllBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -122,7 +122,7 @@ namespace Constructors
             // argument is required, and a call with one argument throws IndexOutOfRangeException.
             string strEncoding = _args[1].NativeValue().ToString();
             string sResult = ZmFile.ReadAllTexts(strFilePath, strEncoding);
-            return Global.StringClass.hly(sResult);
+            return Global.StringClass.CreateString(sResult);
         }
         // 写入字节数组
         internal virtual JsInstance WriteAllBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -150,26 +150,26 @@ namespace Constructors
         internal virtual JsInstance GetSeparator(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strResult = ZmFile.GetSeparator();
-            return Global.StringClass.hly(strResult);
+            return Global.StringClass.CreateString(strResult);
         }
         // 获取目录名
         internal virtual JsInstance GetDirName(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strFilePath = _args[0].NativeValue().ToString();
             string strResult = ZmFile.GetDirName(strFilePath);
-            return Global.StringClass.hly(strResult);
+            return Global.StringClass.CreateString(strResult);
         }
         // 文件是否存在
         internal virtual JsInstance FileExists(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.FileExists(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         // 文件夹是否存在
         internal virtual JsInstance DirExists(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.DirExists(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         // 创建目录
         internal virtual JsInstance CreateDir(JsDictionaryObject _this, JsInstance[] _args)
@@ -181,7 +181,7 @@ namespace Constructors
         internal virtual JsInstance DeleteDir(JsDictionaryObject _this, JsInstance[] _args)
         {
             bool blnResult = ZmFile.DeleteDir(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         // 读取文本
         internal virtual JsInstance OpenTextReadObject(JsDictionaryObject _this, JsInstance[] _args)
@@ -216,11 +216,11 @@ namespace Constructors
             // with a file handle as _this.
             JsObject prototype = GetPrototype();
             // 方法
-            prototype.DefineNamedProperty(Core2.ResourceKeys.beur(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(CloseHandle), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhs(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(WriteLineToHandle), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxht(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(ReadLineFromHandle), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhu(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(ReadBytes), PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhv(), (JsInstance)g.FunctionClass.hfe<JsDictionaryObject>(WriteBytesToHandle), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.beur(), (JsInstance)g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CloseHandle), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhs(), (JsInstance)g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteLineToHandle), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxht(), (JsInstance)g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadLineFromHandle), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhu(), (JsInstance)g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReadBytes), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bxhv(), (JsInstance)g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteBytesToHandle), PropertyAttributes.DontEnum);
         }
         // 读取指定长度字节
         internal JsInstance ReadBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -255,7 +255,7 @@ namespace Constructors
             // Must be called on a FileObject handle, or the cast gives null and the call throws
             // NullReferenceException.
             string sResult = (_this as FileObject).GetFile().ReadLine();
-            return Global.StringClass.hly(sResult);
+            return Global.StringClass.CreateString(sResult);
         }
         // 关闭文件，结束操作
         internal virtual JsInstance CloseHandle(JsDictionaryObject _this, JsInstance[] _args)
@@ -300,7 +300,7 @@ namespace Constructors
             string strFilePath = _args[0].ToStringValue();
             long len = _args[1].AsLong();
             bool blnResult = ZmFile.CreateFileWithLength(strFilePath, len);
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         // 读取指定位置字节
         JsInstance ReadBytesFromFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -334,7 +334,7 @@ namespace Constructors
             // Only the boolean from ZmFile reaches the script, so the reason for a failed rename
             // is not passed on.
             bool blnResult = ZmFile.ReNameFile(srcFileName, destFileName);
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         // 移动文件并重命名
         JsInstance MoveFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -344,7 +344,7 @@ namespace Constructors
             // Moves and can rename in one step, because the destination is a full path, not just a
             // new name.
             bool blnResult = ZmFile.Move(srcFilePath, destFilePath);
-            return Global.BooleanClass.gyn(blnResult);
+            return Global.BooleanClass.CreateBoolean(blnResult);
         }
         ///<summary>
         ///获取文件名
@@ -352,7 +352,7 @@ namespace Constructors
         JsInstance GetFileName(JsDictionaryObject _this, JsInstance[] _args)
         {
             string strFilename = ZmFile.GetFileName(_args[0].ToStringValue());
-            return Global.StringClass.hly(strFilename);
+            return Global.StringClass.CreateString(strFilename);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Constructors
           SetFunctionName(InstanceKey);
           // The prototype property is read-only, hidden from enumeration and cannot be deleted, so
           // scripts cannot swap out the payment operations.
-          DefineProperty(JsFunction.PrototypeKey, scriptGlobal.ObjectClass.hkf((JsFunction)this),  PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);  
+          DefineProperty(JsFunction.PrototypeKey, scriptGlobal.ObjectClass.CreateWithConstructor((JsFunction)this),  PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);  
       }
 
         internal override void Initialize(IGlobal c)
@@ -33,14 +33,14 @@ namespace Constructors
             JsObject p = GetPrototype();
             // Operations go on the shared prototype as non-enumerable properties, so every
             // instance sees the same set and enumerating an object does not list them.
-            p.DefineNamedProperty(Core2.ResourceKeys.bmzu(), c.FunctionClass.hfe<JsDictionaryObject>(AddOptionalItem), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.byob(), c.FunctionClass.hfe<JsDictionaryObject>(AddEntry), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.byoc(), c.FunctionClass.hfe<JsDictionaryObject>(TryAddEntry), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.byod(), c.FunctionClass.hfe<JsDictionaryObject>(AddFlaggedEntry), PropertyAttributes.DontEnum);            
-            p.DefineNamedProperty(Core2.ResourceKeys.byoe(), c.FunctionClass.hfe<JsDictionaryObject>(AddFirstItem), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.bmzw(), c.FunctionClass.hfe<JsDictionaryObject>(CreateHash), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.bwzn(), c.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), PropertyAttributes.DontEnum);
-            p.DefineNamedProperty(Core2.ResourceKeys.bnam(), c.FunctionClass.hfe<JsDictionaryObject>(LoadHash), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.bmzu(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddOptionalItem), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.byob(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddEntry), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.byoc(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(TryAddEntry), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.byod(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddFlaggedEntry), PropertyAttributes.DontEnum);            
+            p.DefineNamedProperty(Core2.ResourceKeys.byoe(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AddFirstItem), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.bmzw(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateHash), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.bwzn(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), PropertyAttributes.DontEnum);
+            p.DefineNamedProperty(Core2.ResourceKeys.bnam(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadHash), PropertyAttributes.DontEnum);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Constructors
             String second = args[1].NativeValue().ToString();
             String third = args[2].NativeValue().ToString();
             string result =  tpolEvent.DecryptAes(first, second, third);
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Constructors
             HashObject secondHash = args[4] as HashObject;
             var result = payObject.NotifyCheck(request.Request, first, flag, firstHash.GetHash(), secondHash.GetHash());
             // The check result goes back to the script as a boolean.
-            return Global.BooleanClass.gyn(result);
+            return Global.BooleanClass.CreateBoolean(result);
         }
 
         internal virtual JsInstance AddFlaggedEntry(JsDictionaryObject target, JsInstance[] args)

@@ -48,7 +48,7 @@ namespace Constructors {
             SetFunctionName(ResourceKeys.bkuu());
             // The prototype is read-only, hidden from enumeration and undeletable, so a script
             // cannot swap out the shared members that Initialize installs.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // Created only after the prototype exists, because the registrar is handed this
             // constructor.
             this.ClassContext = new ConnectorRegistrar(this);
@@ -83,7 +83,7 @@ namespace Constructors {
             prototype3.PutDescriptor22222222(dic3);
 
             // The notes list one parameter, and FindHash reads it as args[0].
-            prototype.DefineNamedProperty(ResourceKeys.bxpv(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(FindHash)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxpv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(FindHash)), new MemberNote
             {
                 Type = ResourceKeys.ajbc(),
                 Note = ResourceKeys.bxpw(),
@@ -96,7 +96,7 @@ namespace Constructors {
 
             // Parameter order must match SetFieldValue: name in args[0], hash in args[1], index in
             // args[2].
-            prototype.DefineNamedProperty(ResourceKeys.bxpz(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SetFieldValue)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bxpz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SetFieldValue)), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.bxqa(),
@@ -110,7 +110,7 @@ namespace Constructors {
 
             // The six notes follow the order in which AddEntry reads args[0] to args[5].
             // Reordering one side without the other misbinds the arguments.
-            prototype.DefineNamedProperty(ResourceKeys.byoh(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddEntry)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.byoh(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddEntry)), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.byoi(),
@@ -127,7 +127,7 @@ namespace Constructors {
 
             // Same as the previous query, with the data-access argument put in front. Every later
             // index moves up by one.
-            prototype.DefineNamedProperty(ResourceKeys.byok(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetStringValue)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.byok(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetStringValue)), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.byol(),
@@ -144,7 +144,7 @@ namespace Constructors {
             }, PropertyAttributes.DontEnum);
 
             // The four notes follow the order in which AddPair reads args[0] to args[3].
-            prototype.DefineNamedProperty(ResourceKeys.bpxa(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddPair)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bpxa(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddPair)), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.byon(),
@@ -157,7 +157,7 @@ namespace Constructors {
                 }
             }, PropertyAttributes.DontEnum);
 
-            prototype.DefineNamedProperty(ResourceKeys.bqbs(), global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddKey)), new MemberNote
+            prototype.DefineNamedProperty(ResourceKeys.bqbs(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(AddKey)), new MemberNote
             {
                 Type = ResourceKeys.ahxr(),
                 Note = ResourceKeys.byoo(),
@@ -325,7 +325,7 @@ namespace Constructors {
         private JsInstance GetTableSuffixValue(JsDictionaryObject instance)
         {
             var _this = GetScriptObject(instance);
-            return Global.StringClass.hly(_this.GetDataService().GetTableSuffix());
+            return Global.StringClass.CreateString(_this.GetDataService().GetTableSuffix());
         }
 
         private JsInstance SetTableSuffixValue(JsDictionaryObject instance, JsInstance[] args)
@@ -337,7 +337,7 @@ namespace Constructors {
         private JsInstance GetTableNameValue(JsDictionaryObject instance)
         {
             var _this = GetScriptObject(instance);
-            return Global.StringClass.hly(_this.GetDataService().GetTableName());
+            return Global.StringClass.CreateString(_this.GetDataService().GetTableName());
         }
 
         private JsInstance SetTableNameValue(JsDictionaryObject instance, JsInstance[] args)
@@ -349,7 +349,7 @@ namespace Constructors {
         private JsInstance GetKeyPrefixValue(JsDictionaryObject instance)
         {
             var _this = GetScriptObject(instance);
-            return Global.StringClass.hly(_this.GetDataService().GetKeyPrefix());
+            return Global.StringClass.CreateString(_this.GetDataService().GetKeyPrefix());
         }
 
         private JsInstance SetKeyPrefixValue(JsDictionaryObject instance, JsInstance[] args)

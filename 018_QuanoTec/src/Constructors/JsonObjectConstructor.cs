@@ -27,7 +27,7 @@ namespace Constructors
             // Each function is registered DontEnum so it stays out of property enumeration.
             DefineFunctionProperty(
                 ResourceKeys.bunq(),
-                global.FunctionClass.hfe<JsDictionaryObject>(ParseHash),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ParseHash),
                 new MemberNote
                 {
                     Type = ResourceKeys.ajbc(),
@@ -42,7 +42,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
             DefineFunctionProperty(
                 ResourceKeys.bunr(),
-                global.FunctionClass.hfe<JsDictionaryObject>(ParseHashList),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ParseHashList),
                 new MemberNote
                 {
                     Type = ResourceKeys.ajaw(),
@@ -57,7 +57,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
             DefineFunctionProperty(
                 ResourceKeys.bwly(),
-                global.FunctionClass.hfe<JsDictionaryObject>(StringifyHash),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(StringifyHash),
                 new MemberNote
                 {
                     Type = ResourceKeys.aipx(),
@@ -71,7 +71,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
             DefineFunctionProperty(
                 ResourceKeys.bwmd(),
-                global.FunctionClass.hfe<JsDictionaryObject>(StringifyHashOneLine),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(StringifyHashOneLine),
                 new MemberNote
                 {
                     Type = ResourceKeys.aipx(),
@@ -85,7 +85,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
             DefineFunctionProperty(
                 ResourceKeys.bwmf(),
-                global.FunctionClass.hfe<JsDictionaryObject>(StringifyHashList),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(StringifyHashList),
                 new MemberNote
                 {
                     Type = ResourceKeys.aipx(),
@@ -100,7 +100,7 @@ namespace Constructors
             var proto = this;
             // The prototype is read-only, hidden from enumeration and undeletable, so scripts
             // cannot replace or remove it.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(proto), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(proto), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal JsInstance StringifyHashList(JsDictionaryObject _this, JsInstance[] arguments)
@@ -109,20 +109,20 @@ namespace Constructors
             // value and the call on it throws. Calling with no arguments throws
             // IndexOutOfRangeException.
             string s = JsonHelper.HashListToJson((arguments[0] as HashListObject).HashList());
-            return Global.StringClass.hly(s);
+            return Global.StringClass.CreateString(s);
         }
         internal JsInstance StringifyHash(JsDictionaryObject _this, JsInstance[] arguments)
         {
             // Same rule as StringifyHashList, but the argument must be a HashObject; this variant
             // produces formatted JSON.
             string s = JsonHelper.HashToJson((arguments[0] as HashObject).GetHash());
-            return Global.StringClass.hly(s);
+            return Global.StringClass.CreateString(s);
         }
         internal JsInstance StringifyHashOneLine(JsDictionaryObject _this, JsInstance[] arguments)
         {
             // One-line counterpart of StringifyHash, taking the same HashObject argument.
             string s = JsonHelper.HashToJsonOneLine((arguments[0] as HashObject).GetHash());
-            return Global.StringClass.hly(s);
+            return Global.StringClass.CreateString(s);
         }
         internal JsInstance ParseHashList(JsDictionaryObject _this, JsInstance[] arguments)
         {

@@ -43,7 +43,7 @@ namespace Constructors
 			SetFunctionName(ClassName);
 			// The prototype slot is read-only, not enumerable and not deletable, so scripts cannot
 			// replace the prototype that holds the members defined in Initialize.
-			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, scriptGlobal.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, scriptGlobal.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 
 		internal override void Initialize(DallaRen.Native.IGlobal scriptGlobal)
@@ -51,7 +51,7 @@ namespace Constructors
 			var t = GetPrototype();
 			// Every member defined below is DontEnum, so enumerating a wrapped object in script
 			// lists none of them.
-			t.DefineNamedProperty(Core2.ResourceKeys.bpwv(), scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetQueryConditions),
+			t.DefineNamedProperty(Core2.ResourceKeys.bpwv(), scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetQueryConditions),
 				new DallaRen.Native.MemberNote
 				{
 					Type = Core2.ResourceKeys.bank(),
@@ -60,7 +60,7 @@ namespace Constructors
 					Parameters = new List<DallaRen.Native.ParameterNote>(),
 					ReturnNote = Core2.ResourceKeys.bwta()
 				}, PropertyAttributes.DontEnum);
-			t.DefineNamedProperty(Core2.ResourceKeys.bpww(), scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.GetPager),
+			t.DefineNamedProperty(Core2.ResourceKeys.bpww(), scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.GetPager),
 				new DallaRen.Native.MemberNote
 				{
 					Type = Core2.ResourceKeys.bann(),
@@ -69,7 +69,7 @@ namespace Constructors
 					Parameters = new List<DallaRen.Native.ParameterNote>(),
 					ReturnNote = Core2.ResourceKeys.bkza()
 				}, PropertyAttributes.DontEnum);
-			t.DefineNamedProperty(Core2.ResourceKeys.aufi(), scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetStringValue),
+			t.DefineNamedProperty(Core2.ResourceKeys.aufi(), scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetStringValue),
 				new DallaRen.Native.MemberNote
 				{
 					Type = Core2.ResourceKeys.banm(),
@@ -80,7 +80,7 @@ namespace Constructors
 				}, PropertyAttributes.DontEnum);
 			// This entry uses the same note keys as the entry above, so both read alike in script
 			// tooling. Only the wrapped call differs.
-			t.DefineNamedProperty(Core2.ResourceKeys.bqbl(), scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetFilteredPager),
+			t.DefineNamedProperty(Core2.ResourceKeys.bqbl(), scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetFilteredPager),
 				new DallaRen.Native.MemberNote
 				{
 					Type = Core2.ResourceKeys.bann(),
@@ -89,7 +89,7 @@ namespace Constructors
 					Parameters = new List<DallaRen.Native.ParameterNote>(),
 					ReturnNote = Core2.ResourceKeys.bkza()
 				}, PropertyAttributes.DontEnum);
-			t.DefineNamedProperty(Core2.ResourceKeys.bqdn(), scriptGlobal.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHash),
+			t.DefineNamedProperty(Core2.ResourceKeys.bqdn(), scriptGlobal.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHash),
 				new DallaRen.Native.MemberNote
 				{
 					Type = Core2.ResourceKeys.ajbc(),

@@ -37,7 +37,7 @@ namespace Constructors
             // The send function is defined on the constructor, not on the prototype, so scripts
             // call it on the class. The twelve parameter notes follow the order in which SendMail
             // reads JsArgs, indices 0 to 11.
-            this.DefineFunctionProperty(Core2.ResourceKeys.bysr(), gb.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.SendMail)), new MemberNote()
+            this.DefineFunctionProperty(Core2.ResourceKeys.bysr(), gb.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.SendMail)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.aqon(),
                 TypePackage = Core2.ResourceKeys.ajcs(),
@@ -136,7 +136,7 @@ namespace Constructors
 
             // ReadOnly and DontDelete keep scripts from replacing the prototype that CreateObject
             // gives to new wrappers.
-            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>

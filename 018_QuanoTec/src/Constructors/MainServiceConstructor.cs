@@ -13,7 +13,7 @@ internal class MainServiceConstructor : JsConstructor
 		: base(global)
 	{
 		SetFunctionName(ServiceName);
-		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+		DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 	}
 
 	/// <summary>

@@ -36,7 +36,7 @@ namespace Constructors
             base.SetFunctionName(Core2.ResourceKeys.bknj());
             // The prototype property is read-only, hidden and undeletable, so scripts cannot
             // replace the prototype that CreateInstance and WrapQueue attach to new instances.
-            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, core.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, core.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(DallaRen.Native.IGlobal core)
@@ -44,21 +44,21 @@ namespace Constructors
             // Members go on the shared prototype with DontEnum, so every queue instance can call
             // them but enumerating an instance does not list them.
             DallaRen.Native.JsObject val = base.GetPrototype();
-            val.DefineNamedProperty(Core2.ResourceKeys.bxok(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetHasGetMessageOk), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxok(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetHasGetMessageOk), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aksv(),
                 Note = Core2.ResourceKeys.bxol(),
                 Parameters = new List<DallaRen.Native.ParameterNote>(),
                 ReturnNote = Core2.ResourceKeys.bxom()
             }, PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.bxon(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetCreateQueueOk), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxon(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetCreateQueueOk), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aksv(),
                 Note = Core2.ResourceKeys.bxoo(),
                 Parameters = new List<DallaRen.Native.ParameterNote>(),
                 ReturnNote = Core2.ResourceKeys.bxop()
             }, PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.bxoq(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetCreateQueueErrorMessage), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxoq(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetCreateQueueErrorMessage), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aslr(),
                 TypePackage = Core2.ResourceKeys.ajct(),
@@ -68,7 +68,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
             // Publishing members take the payload first and the hash second. The handlers read
             // Parms[0] and Parms[1] in that order, so these parameter notes must keep it.
-            val.DefineNamedProperty(Core2.ResourceKeys.bxot(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(PublishByteArrayMessage), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxot(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(PublishByteArrayMessage), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxou(),
@@ -88,7 +88,7 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.bxox(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(PublishStringMessage), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxox(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(PublishStringMessage), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxoy(),
@@ -108,14 +108,14 @@ namespace Constructors
                     }
                 }
             }, PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.bxoz(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CloseQueue), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxoz(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CloseQueue), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bxpa(),
                 Parameters = new List<DallaRen.Native.ParameterNote>()
             }, PropertyAttributes.DontEnum);
             // Receiving members take only the hash, which the handlers read from Parms[0].
-            val.DefineNamedProperty(Core2.ResourceKeys.bxpb(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetStringMessage), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxpb(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetStringMessage), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aipx(),
                 Note = Core2.ResourceKeys.bxpc(),
@@ -130,7 +130,7 @@ namespace Constructors
                 },
                 ReturnNote = Core2.ResourceKeys.bxpe()
             }, PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.bxpf(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetByteArrayMessage), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.bxpf(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetByteArrayMessage), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.ajbn(),
                 Note = Core2.ResourceKeys.bxpg(),
@@ -202,19 +202,19 @@ namespace Constructors
         private DallaRen.Native.JsInstance GetHasGetMessageOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             bool value = ResolveQueueObject(Parm).GetMessageQueue().getHasGetMessageOk();
-            return this.Global.BooleanClass.gyn(value);
+            return this.Global.BooleanClass.CreateBoolean(value);
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             bool value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueOk();
-            return this.Global.BooleanClass.gyn(value);
+            return this.Global.BooleanClass.CreateBoolean(value);
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueErrorMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             string value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueErrorMessage();
-            return this.Global.StringClass.hly(value);
+            return this.Global.StringClass.CreateString(value);
         }
 
         private DallaRen.Native.JsInstance PublishByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
@@ -251,7 +251,7 @@ namespace Constructors
             Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
             Bindings.HashObject hashObject = Parms[0] as Bindings.HashObject;
             string stringMessage = queueObject.GetMessageQueue().GetStringMessage(hashObject.GetHash());
-            return this.Global.StringClass.hly(stringMessage);
+            return this.Global.StringClass.CreateString(stringMessage);
         }
 
         private DallaRen.Native.JsInstance GetByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)

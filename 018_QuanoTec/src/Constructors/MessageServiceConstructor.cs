@@ -50,7 +50,7 @@ namespace Constructors
             // The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
             // replace it.
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             this.SetBinding(new ConnectorRegistrar(this));
         }
@@ -65,7 +65,7 @@ namespace Constructors
             // Parameter notes are listed in the order the handler reads its arguments, here index
             // 0, 1 and 2. All members are non-enumerable.
             prototype.DefineNamedProperty(Res.bxmb(),
-                global.FunctionClass.hfe<JsDictionaryObject>(InvokeRenderTemplate),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeRenderTemplate),
                 new MemberNote()
                 {
                     Type = Res.ahxr(),
@@ -82,7 +82,7 @@ namespace Constructors
             // This member is bound to GetStringValue, which sends an e-mail. Its six notes match
             // argsObjs[0] to argsObjs[5].
             prototype.DefineNamedProperty(Res.bxmi(),
-                global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                 new MemberNote()
                 {
                     Type = Res.ahxr(),
@@ -100,7 +100,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
 
             prototype.DefineNamedProperty(Res.bxmw(),
-                global.FunctionClass.hfe<JsDictionaryObject>(InvokeSendSms),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeSendSms),
                 new MemberNote()
                 {
                     Type = Res.ahxr(),
@@ -115,7 +115,7 @@ namespace Constructors
                 PropertyAttributes.DontEnum);
 
             prototype.DefineNamedProperty(Res.bxlx(),
-                global.FunctionClass.hfe<JsDictionaryObject>(InvokeGetAppBillCode),
+                global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetAppBillCode),
                 new MemberNote()
                 {
                     Type = Res.ajbc(),
@@ -187,7 +187,7 @@ namespace Constructors
             int msgType = argsObjs[1].ToInt32();
             HashObject paraHash = argsObjs[2] as HashObject;
             string result = genDataHelperObj.Service.RenderTemplateWithData(msgCode, msgType, paraHash.GetHash());
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private MessageServiceObject NativeMethodToJsObject(JsDictionaryObject dicJsObj)

@@ -31,7 +31,7 @@ namespace Constructors
             : base(core)
         {
             base.SetFunctionName(Core2.ResourceKeys.bune());
-            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, core.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, core.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(DallaRen.Native.IGlobal core)
@@ -39,7 +39,7 @@ namespace Constructors
             // The only prototype member is bound to ThrowNotSupported, so calling it while a
             // script runs always throws. When code is written out, WriteFunctionCall gives this
             // member its own output.
-            base.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bedn(), core.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(this.ThrowNotSupported), new DallaRen.Native.MemberNote
+            base.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bedn(), core.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(this.ThrowNotSupported), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aqon(),
                 TypePackage = Core2.ResourceKeys.ajcs(),

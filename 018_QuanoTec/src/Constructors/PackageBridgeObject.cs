@@ -45,7 +45,7 @@ namespace Constructors
 		{
 			SetFunctionName(ClassName);
 			// Scripts cannot overwrite, enumerate or delete the prototype slot.
-			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 
 		internal override void Initialize(IGlobal global)
@@ -53,7 +53,7 @@ namespace Constructors
 			JsObject proto = GetPrototype();
 			// Every function is registered as DontEnum, so enumerating an instance in script does
 			// not list it.
-			proto.DefineNamedProperty(ResourceKeys.bxkf(), global.FunctionClass.hfe<JsDictionaryObject>(InsertRecord), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxkf(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InsertRecord), new MemberNote
             {
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -88,7 +88,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.ahpr(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bxkm(), global.FunctionClass.hfe<JsDictionaryObject>(WriteRecords), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bxkm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteRecords), new MemberNote
             {
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -123,7 +123,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.ahpr(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bxko(), global.FunctionClass.hfe<JsDictionaryObject>(ReplaceItems), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bxko(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReplaceItems), new MemberNote
             {
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -164,7 +164,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.ahpr(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bxkr(), global.FunctionClass.hfe<JsDictionaryObject>(FillRecordList), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bxkr(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FillRecordList), new MemberNote
             {
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -205,7 +205,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.ahpr(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.aqik(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateField), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.aqik(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateField), new MemberNote
             {
 				Type = ResourceKeys.ahxr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -228,7 +228,7 @@ namespace Constructors
 				},
 				ReturnNote = ResourceKeys.ahpr(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.blwi(), global.FunctionClass.hfe<JsDictionaryObject>(LoadProgramList), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.blwi(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadProgramList), new MemberNote
             {
 				Type = ResourceKeys.ajaw(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -236,7 +236,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.bxkw(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.blwh(), global.FunctionClass.hfe<JsDictionaryObject>(GetProgramRecords), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.blwh(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetProgramRecords), new MemberNote
             {
 				Type = ResourceKeys.ajaw(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -248,12 +248,12 @@ namespace Constructors
             // set. They carry no MemberNote, so scripts get no parameter documentation for them.
             if (AppEnvironment.IsReservedForFutureUse)
             {
-                proto.DefineNamedProperty(ResourceKeys.bxkz(), global.FunctionClass.hfe<JsDictionaryObject>(SaveRow), PropertyAttributes.DontEnum);
-                proto.DefineNamedProperty(ResourceKeys.bxla(), global.FunctionClass.hfe<JsDictionaryObject>(SetCell), PropertyAttributes.DontEnum);
-                proto.DefineNamedProperty(ResourceKeys.bxlb(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateCell), PropertyAttributes.DontEnum);
-                proto.DefineNamedProperty(ResourceKeys.bkqv(), global.FunctionClass.hfe<JsDictionaryObject>(UpdateRow), PropertyAttributes.DontEnum);
+                proto.DefineNamedProperty(ResourceKeys.bxkz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveRow), PropertyAttributes.DontEnum);
+                proto.DefineNamedProperty(ResourceKeys.bxla(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetCell), PropertyAttributes.DontEnum);
+                proto.DefineNamedProperty(ResourceKeys.bxlb(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateCell), PropertyAttributes.DontEnum);
+                proto.DefineNamedProperty(ResourceKeys.bkqv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UpdateRow), PropertyAttributes.DontEnum);
             }
-			proto.DefineNamedProperty(ResourceKeys.bkxe(), global.FunctionClass.hfe<JsDictionaryObject>(GetProviderInstance), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bkxe(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetProviderInstance), new MemberNote
             {
 				Type = ResourceKeys.aslr(),
 				TypePackage = ResourceKeys.ajct(),
@@ -261,7 +261,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.aslt(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxlc(), global.FunctionClass.hfe<JsDictionaryObject>(GetWorkflowData), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxlc(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetWorkflowData), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -269,7 +269,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.bwmb(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxld(), global.FunctionClass.hfe<JsDictionaryObject>(GetPointAppData), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxld(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetPointAppData), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -277,7 +277,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.bwmb(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bknm(), global.FunctionClass.hfe<JsDictionaryObject>(LoadAppPackages), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bknm(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadAppPackages), new MemberNote
             {
 				Type = ResourceKeys.ajaw(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -285,7 +285,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.bxlf(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxlg(), global.FunctionClass.hfe<JsDictionaryObject>(GetAppPackageByName), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxlg(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetAppPackageByName), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -301,7 +301,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxlk(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxll(), global.FunctionClass.hfe<JsDictionaryObject>(HasAppPackage), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxll(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(HasAppPackage), new MemberNote
             {
 				Type = ResourceKeys.aksv(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -317,7 +317,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxln(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bkmv(), global.FunctionClass.hfe<JsDictionaryObject>(CreateCacheProvider), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bkmv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateCacheProvider), new MemberNote
             {
 				Type = ResourceKeys.aslr(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -339,7 +339,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxlo(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bkmz(), global.FunctionClass.hfe<JsDictionaryObject>(CreateQueue), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bkmz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateQueue), new MemberNote
             {
 				Type = ResourceKeys.bknj(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -379,7 +379,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxlp(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bxlq(), global.FunctionClass.hfe<JsDictionaryObject>(GetNavExtConfig), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bxlq(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetNavExtConfig), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -387,7 +387,7 @@ namespace Constructors
                 Parameters=new(),
                 ReturnNote = ResourceKeys.bxls(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxlt(), global.FunctionClass.hfe<JsDictionaryObject>(GetSysParamData), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxlt(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetSysParamData), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -402,7 +402,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxlw(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bxlx(), global.FunctionClass.hfe<JsDictionaryObject>(GetBillCodeData), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bxlx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetBillCodeData), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -417,7 +417,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bxlz(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bizu(), global.FunctionClass.hfe<JsDictionaryObject>(GetGlobalTable), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bizu(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetGlobalTable), new MemberNote
             {
 				Type = ResourceKeys.ajbc(),
 				TypePackage = ResourceKeys.ajcs(),
@@ -427,10 +427,10 @@ namespace Constructors
             // These three functions share one implementation. The key passed to BuildProgramNote
             // must be the same key the matching Call method passes to RunProgram, or the
             // documented parameters will not match the arguments that are read.
-            proto.DefineNamedProperty(ResourceKeys.bizx(), global.FunctionClass.hfe<JsDictionaryObject>(CallProgramQuery), BuildProgramNote(ResourceKeys.bizx()), PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bizy(), global.FunctionClass.hfe<JsDictionaryObject>(CallProgramSave), BuildProgramNote(ResourceKeys.bizy()), PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bizz(), global.FunctionClass.hfe<JsDictionaryObject>(CallProgramSaveOrUpdate), BuildProgramNote(ResourceKeys.bizz()), PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bjaa(), global.FunctionClass.hfe<JsDictionaryObject>(FindValue), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bizx(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallProgramQuery), BuildProgramNote(ResourceKeys.bizx()), PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(ResourceKeys.bizy(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallProgramSave), BuildProgramNote(ResourceKeys.bizy()), PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(ResourceKeys.bizz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallProgramSaveOrUpdate), BuildProgramNote(ResourceKeys.bizz()), PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(ResourceKeys.bjaa(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FindValue), new MemberNote
             {
 				Type = ResourceKeys.aipx(),
                 Note=ResourceKeys.bjab(),
@@ -451,7 +451,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bjaf(),
 			}, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(ResourceKeys.bjag(), global.FunctionClass.hfe<JsDictionaryObject>(GetEncodedText), new MemberNote
+            proto.DefineNamedProperty(ResourceKeys.bjag(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetEncodedText), new MemberNote
             {
 				Type = ResourceKeys.aipx(),
                 Note=ResourceKeys.bjah(),
@@ -466,7 +466,7 @@ namespace Constructors
                 },
 				ReturnNote = ResourceKeys.bjak(),
 			}, PropertyAttributes.DontEnum);
-			proto.DefineNamedProperty(ResourceKeys.bjal(), global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote
+			proto.DefineNamedProperty(ResourceKeys.bjal(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote
             {
 				Type = ResourceKeys.aipx(),
                 Note=ResourceKeys.bjam(),
@@ -490,7 +490,7 @@ namespace Constructors
 			// dataKey keeps its native type, while globalKey is converted to a string.
 			object dataKey = args[1].NativeValue();
 			var value = ext.GetWrapped().FormatValue(globalKey,dataKey);
-            return Global.StringClass.hly(value);
+            return Global.StringClass.CreateString(value);
         }
 		
 		internal virtual JsInstance GetStringValue(JsDictionaryObject self,JsInstance[] args)
@@ -499,14 +499,14 @@ namespace Constructors
 			// This and GetEncodedText return the same FlowHelper.TruncateFileName result for the
 			// first argument.
 			string arg0 = FlowHelper.TruncateFileName(args[0].ToStringValue());
-			return Global.StringClass.hly(arg0);
+			return Global.StringClass.CreateString(arg0);
         }
 
         internal virtual JsInstance GetEncodedText(JsDictionaryObject self, JsInstance[] args)
         {
             ResolveWrapper(self);
             string arg0 = FlowHelper.TruncateFileName(args[0].ToStringValue());
-            return Global.StringClass.hly(arg0);
+            return Global.StringClass.CreateString(arg0);
         }
 
         /// <summary>
@@ -896,7 +896,7 @@ namespace Constructors
 		private JsInstance HasAppPackage(JsDictionaryObject self, JsInstance[] args)
         {
 			string globalKey = args[0].ToStringValue();
-			return Global.BooleanClass.gyn(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
+			return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
         }
 
 		private JsInstance CreateCacheProvider(JsDictionaryObject self, JsInstance[] args)

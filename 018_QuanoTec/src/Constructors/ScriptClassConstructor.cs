@@ -64,7 +64,7 @@ namespace Constructors
             objInstancePrototype.PutDescriptor22222222(varDescriptor);
             // Every member is DontEnum, so enumerating an instance lists none of them.
             objinstancePrototype.DefineNamedProperty("GetValue",
-               globalObject.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+               globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                new MemberNote
                {
                    Type = "String",
@@ -75,7 +75,7 @@ namespace Constructors
                }, PropertyAttributes.DontEnum);
             // Needs two arguments, both converted to strings with ToStringValue().
             objinstancePrototype.DefineNamedProperty("SetValue",
-               globalObject.FunctionClass.hfe<JsDictionaryObject>(WriteValue),
+               globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteValue),
                new MemberNote
                {
                    Type = "VOID",
@@ -87,7 +87,7 @@ namespace Constructors
 
                }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.asly(),
-               globalObject.FunctionClass.hfe<JsDictionaryObject>(InvokeLog),
+               globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeLog),
                new MemberNote
                {
                    Type = "VOID",
@@ -97,7 +97,7 @@ namespace Constructors
                }, PropertyAttributes.DontEnum);
             // Wraps the secondary provider, not the one GetCurDb returns.
             objinstancePrototype.DefineNamedProperty("PlatDBObj",
-             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetPlatDb),
+             globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetPlatDb),
              new MemberNote
              {
                  Type = ResourceKeys.aslr(),
@@ -110,7 +110,7 @@ namespace Constructors
             // These four members each wrap a different hash, in order: request, global, session
             // and the private store.
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byhz(),
-             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetRequestHashObject),
+             globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetRequestHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -121,7 +121,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byic(),
-             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetGlobalHashObject),
+             globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetGlobalHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -132,7 +132,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byif(),
-             globalObject.FunctionClass.hfe<JsDictionaryObject>(GetSessionHashObject),
+             globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetSessionHashObject),
              new MemberNote
              {
                  Type = ResourceKeys.ajbc(),
@@ -143,7 +143,7 @@ namespace Constructors
 
              }, PropertyAttributes.DontEnum);
             objinstancePrototype.DefineNamedProperty(ResourceKeys.byig(),
-           globalObject.FunctionClass.hfe<JsDictionaryObject>(GetStoreHashObject),
+           globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStoreHashObject),
            new MemberNote
            {
                Type = ResourceKeys.ajbc(),

@@ -43,7 +43,7 @@ namespace Constructors
             // MemberNote and DontEnum. DontEnum keeps the functions out of property enumeration.
             // Scripts pass values by position, so the order of a note's Parameters must follow the
             // args index that its handler reads.
-            JsFunction funcIsNullOrEmpty = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(IsNullOrEmpty));
+            JsFunction funcIsNullOrEmpty = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(IsNullOrEmpty));
             MemberNote noteIsNullOrEmpty = new MemberNote() { Type = Keys.aksv(), Note = Keys.bwmk() };
             noteIsNullOrEmpty.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteIsNullOrEmpty.ReturnNote = Keys.bwml();
@@ -51,58 +51,58 @@ namespace Constructors
 
             string keyGuid = Keys.bmzy();
             // Functions that take no input get an empty Parameters list, not a null one.
-            DefineFunctionProperty(keyGuid, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(NewGuid)),
+            DefineFunctionProperty(keyGuid, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(NewGuid)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwmm(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwmn() },
                 PropertyAttributes.DontEnum);
 
             string keyNewLine = Keys.bjid();
-            DefineFunctionProperty(keyNewLine, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetLineSeparator)),
+            DefineFunctionProperty(keyNewLine, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetLineSeparator)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwmo(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwmp() },
                 PropertyAttributes.DontEnum);
 
             string keyEscapeN = Keys.bwmq();
-            DefineFunctionProperty(keyEscapeN, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeNewLine)),
+            DefineFunctionProperty(keyEscapeN, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeNewLine)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwmr(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwms() },
                 PropertyAttributes.DontEnum);
 
             string keyEscapeR = Keys.bwmt();
-            DefineFunctionProperty(keyEscapeR, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeReturn)),
+            DefineFunctionProperty(keyEscapeR, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeReturn)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwmu(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwmv() },
                 PropertyAttributes.DontEnum);
 
             string keyEscapeT = Keys.bwmw();
-            DefineFunctionProperty(keyEscapeT, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeTab)),
+            DefineFunctionProperty(keyEscapeT, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EscapeTab)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwmx(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwmy() },
                 PropertyAttributes.DontEnum);
 
             string keyDoubleQuote = Keys.bwmz();
-            DefineFunctionProperty(keyDoubleQuote, global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(DoubleQuote)),
+            DefineFunctionProperty(keyDoubleQuote, global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(DoubleQuote)),
                 new MemberNote() { Type = Keys.aipx(), Note = Keys.bwna(), Parameters = new List<ParameterNote>(), ReturnNote = Keys.bwnb() },
                 PropertyAttributes.DontEnum);
 
             string keyLower = Keys.bndo();
-            JsFunction funcLower = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ToLowerCase));
+            JsFunction funcLower = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ToLowerCase));
             MemberNote noteLower = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnc() };
             noteLower.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteLower.ReturnNote = Keys.bwnd();
             DefineFunctionProperty(keyLower, funcLower, noteLower, PropertyAttributes.DontEnum);
 
             string keyUpper = Keys.bwdu();
-            JsFunction funcUpper = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ToUpperCase));
+            JsFunction funcUpper = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ToUpperCase));
             MemberNote noteUpper = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwne() };
             noteUpper.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteUpper.ReturnNote = Keys.bwnf();
             DefineFunctionProperty(keyUpper, funcUpper, noteUpper, PropertyAttributes.DontEnum);
 
             string keyTrim = Keys.bwng();
-            JsFunction funcTrim = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(Trim));
+            JsFunction funcTrim = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(Trim));
             MemberNote noteTrim = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnh() };
             noteTrim.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteTrim.ReturnNote = Keys.bwni();
             DefineFunctionProperty(keyTrim, funcTrim, noteTrim, PropertyAttributes.DontEnum);
 
             string keyTrimByString = Keys.bwnj();
-            JsFunction funcTrimByString = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(TrimByString));
+            JsFunction funcTrimByString = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(TrimByString));
             MemberNote noteTrimByString = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnk() };
             // TrimByString and PrependString share the second parameter name, Keys.bwnl, but each
             // has its own note text.
@@ -115,7 +115,7 @@ namespace Constructors
             DefineFunctionProperty(keyTrimByString, funcTrimByString, noteTrimByString, PropertyAttributes.DontEnum);
 
             string keyPreStr = Keys.bwno();
-            JsFunction funcPreStr = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(PrependString));
+            JsFunction funcPreStr = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(PrependString));
             MemberNote notePreStr = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnp() };
             notePreStr.Parameters = new List<ParameterNote>()
             {
@@ -126,28 +126,28 @@ namespace Constructors
             DefineFunctionProperty(keyPreStr, funcPreStr, notePreStr, PropertyAttributes.DontEnum);
 
             string keyLeftTrim = Keys.bwns();
-            JsFunction funcLeftTrim = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(LeftTrim));
+            JsFunction funcLeftTrim = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(LeftTrim));
             MemberNote noteLeftTrim = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnt() };
             noteLeftTrim.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteLeftTrim.ReturnNote = Keys.bwnu();
             DefineFunctionProperty(keyLeftTrim, funcLeftTrim, noteLeftTrim, PropertyAttributes.DontEnum);
 
             string keyRightTrim = Keys.bwnv();
-            JsFunction funcRightTrim = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(RightTrim));
+            JsFunction funcRightTrim = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(RightTrim));
             MemberNote noteRightTrim = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnw() };
             noteRightTrim.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteRightTrim.ReturnNote = Keys.bwnx();
             DefineFunctionProperty(keyRightTrim, funcRightTrim, noteRightTrim, PropertyAttributes.DontEnum);
 
             string keyRandomChar = Keys.bwny();
-            JsFunction funcRandomChar = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetRandomChar));
+            JsFunction funcRandomChar = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(GetRandomChar));
             MemberNote noteRandomChar = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwnz() };
             noteRandomChar.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteRandomChar.ReturnNote = Keys.bwoa();
             DefineFunctionProperty(keyRandomChar, funcRandomChar, noteRandomChar, PropertyAttributes.DontEnum);
 
             string keyCount = Keys.bwob();
-            JsFunction funcCount = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(CountOccurrences));
+            JsFunction funcCount = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(CountOccurrences));
             MemberNote noteCount = new MemberNote() { Type = Keys.ahwb(), Note = Keys.bwoc() };
             noteCount.Parameters = new List<ParameterNote>()
             {
@@ -158,7 +158,7 @@ namespace Constructors
             DefineFunctionProperty(keyCount, funcCount, noteCount, PropertyAttributes.DontEnum);
 
             string keySplit = Keys.bkol();
-            JsFunction funcSplit = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SplitString));
+            JsFunction funcSplit = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SplitString));
             // This is the only note that sets TypePackage next to Type.
             MemberNote noteSplit = new MemberNote() { Type = Keys.aqhd(), TypePackage = Keys.ajcs(), Note = Keys.bwoh() };
             noteSplit.Parameters = new List<ParameterNote>()
@@ -170,7 +170,7 @@ namespace Constructors
             DefineFunctionProperty(keySplit, funcSplit, noteSplit, PropertyAttributes.DontEnum);
 
             string keyContains = Keys.bocz();
-            JsFunction funcContains = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ContainsString));
+            JsFunction funcContains = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ContainsString));
             MemberNote noteContains = new MemberNote() { Type = Keys.aksv(), Note = Keys.bwol() };
             noteContains.Parameters = new List<ParameterNote>()
             {
@@ -181,7 +181,7 @@ namespace Constructors
             DefineFunctionProperty(keyContains, funcContains, noteContains, PropertyAttributes.DontEnum);
 
             string keyEqual = Keys.akie();
-            JsFunction funcEqual = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EqualsString));
+            JsFunction funcEqual = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(EqualsString));
             MemberNote noteEqual = new MemberNote() { Type = Keys.aksv(), Note = Keys.bwon() };
             noteEqual.Parameters = new List<ParameterNote>()
             {
@@ -192,7 +192,7 @@ namespace Constructors
             DefineFunctionProperty(keyEqual, funcEqual, noteEqual, PropertyAttributes.DontEnum);
 
             string keyNoCaseEqual = Keys.bnjw();
-            JsFunction funcNoCaseEqual = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(NoCaseEqualsString));
+            JsFunction funcNoCaseEqual = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(NoCaseEqualsString));
             // This shares its parameter notes and return note with the case-sensitive equal
             // function, so an edit to one changes both.
             MemberNote noteNoCaseEqual = new MemberNote() { Type = Keys.aksv(), Note = Keys.bwoq() };
@@ -205,7 +205,7 @@ namespace Constructors
             DefineFunctionProperty(keyNoCaseEqual, funcNoCaseEqual, noteNoCaseEqual, PropertyAttributes.DontEnum);
 
             string keyIndexOf = Keys.bwew();
-            JsFunction funcIndexOf = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(IndexOfString));
+            JsFunction funcIndexOf = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(IndexOfString));
             MemberNote noteIndexOf = new MemberNote() { Type = Keys.ajad(), Note = Keys.bwor() };
             noteIndexOf.Parameters = new List<ParameterNote>()
             {
@@ -216,14 +216,14 @@ namespace Constructors
             DefineFunctionProperty(keyIndexOf, funcIndexOf, noteIndexOf, PropertyAttributes.DontEnum);
 
             string keyLength = Keys.bwou();
-            JsFunction funcLength = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringLength));
+            JsFunction funcLength = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringLength));
             MemberNote noteLength = new MemberNote() { Type = Keys.ajad(), Note = Keys.bwov() };
             noteLength.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteLength.ReturnNote = Keys.bwow();
             DefineFunctionProperty(keyLength, funcLength, noteLength, PropertyAttributes.DontEnum);
 
             string keyLastIndexOf = Keys.bwfe();
-            JsFunction funcLastIndexOf = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(LastIndexOfString));
+            JsFunction funcLastIndexOf = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(LastIndexOfString));
             MemberNote noteLastIndexOf = new MemberNote() { Type = Keys.ajad(), Note = Keys.bwox() };
             // This reuses the IndexOf parameter notes and return note.
             noteLastIndexOf.Parameters = new List<ParameterNote>()
@@ -235,7 +235,7 @@ namespace Constructors
             DefineFunctionProperty(keyLastIndexOf, funcLastIndexOf, noteLastIndexOf, PropertyAttributes.DontEnum);
 
             string keyReplace = Keys.bwfg();
-            JsFunction funcReplace = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ReplaceString));
+            JsFunction funcReplace = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(ReplaceString));
             MemberNote noteReplace = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwoy() };
             noteReplace.Parameters = new List<ParameterNote>()
             {
@@ -247,7 +247,7 @@ namespace Constructors
             DefineFunctionProperty(keyReplace, funcReplace, noteReplace, PropertyAttributes.DontEnum);
 
             string keySubString = Keys.bwpc();
-            JsFunction funcSubString = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SubString));
+            JsFunction funcSubString = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SubString));
             MemberNote noteSubString = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpd() };
             // The notes list three parameters, but the handler also accepts two and then supplies
             // the third value itself.
@@ -261,7 +261,7 @@ namespace Constructors
             DefineFunctionProperty(keySubString, funcSubString, noteSubString, PropertyAttributes.DontEnum);
 
             string keyGetStringAtIndex = Keys.bwph();
-            JsFunction funcGetStringAtIndex = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringAtIndex));
+            JsFunction funcGetStringAtIndex = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringAtIndex));
             MemberNote noteGetStringAtIndex = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpi() };
             noteGetStringAtIndex.Parameters = new List<ParameterNote>()
             {
@@ -272,7 +272,7 @@ namespace Constructors
             DefineFunctionProperty(keyGetStringAtIndex, funcGetStringAtIndex, noteGetStringAtIndex, PropertyAttributes.DontEnum);
 
             string keySubByIndexes = Keys.bwpl();
-            JsFunction funcSubByIndexes = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SubStringByIndexes));
+            JsFunction funcSubByIndexes = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(SubStringByIndexes));
             MemberNote noteSubByIndexes = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpm() };
             // The same applies here: an omitted end index is filled in by the handler.
             noteSubByIndexes.Parameters = new List<ParameterNote>()
@@ -286,7 +286,7 @@ namespace Constructors
 
             #region UTF8取截字符串与进制编解码 -- byteArray互相转化
             string keyStringToBytes = Keys.bwpo();
-            JsFunction funcStringToBytes = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringToBytes));
+            JsFunction funcStringToBytes = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringToBytes));
             MemberNote noteStringToBytes = new MemberNote() { Type = Keys.ajbn(), Note = Keys.bwpp() };
             noteStringToBytes.Parameters = new List<ParameterNote>()
             {
@@ -297,7 +297,7 @@ namespace Constructors
             DefineFunctionProperty(keyStringToBytes, funcStringToBytes, noteStringToBytes, PropertyAttributes.DontEnum);
 
             string keyBytesToString = Keys.bwps();
-            JsFunction funcBytesToString = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(BytesToString));
+            JsFunction funcBytesToString = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(BytesToString));
             MemberNote noteBytesToString = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpt() };
             noteBytesToString.Parameters = new List<ParameterNote>()
             {
@@ -308,14 +308,14 @@ namespace Constructors
             DefineFunctionProperty(keyBytesToString, funcBytesToString, noteBytesToString, PropertyAttributes.DontEnum);
 
             string keyStringToUtf8 = Keys.bwpv();
-            JsFunction funcStringToUtf8 = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringToUtf8Bytes));
+            JsFunction funcStringToUtf8 = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(StringToUtf8Bytes));
             MemberNote noteStringToUtf8 = new MemberNote() { Type = Keys.ajbn(), Note = Keys.bwpw() };
             noteStringToUtf8.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.alpw(), Type = Keys.aipx(), Note = Keys.alka() } };
             noteStringToUtf8.ReturnNote = Keys.bwpr();
             DefineFunctionProperty(keyStringToUtf8, funcStringToUtf8, noteStringToUtf8, PropertyAttributes.DontEnum);
 
             string keyUtf8ToString = Keys.bwpx();
-            JsFunction funcUtf8ToString = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(Utf8BytesToString));
+            JsFunction funcUtf8ToString = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(Utf8BytesToString));
             MemberNote noteUtf8ToString = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpy() };
             noteUtf8ToString.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.bwpu(), Type = Keys.ajbn(), Note = Keys.bwem() } };
             noteUtf8ToString.ReturnNote = Keys.bwmc();
@@ -323,7 +323,7 @@ namespace Constructors
             #endregion
 
             string keyHashFormat = Keys.bumx();
-            JsFunction funcHashFormat = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.FormatHash));
+            JsFunction funcHashFormat = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.FormatHash));
             MemberNote noteHashFormat = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwpz() };
             noteHashFormat.Parameters = new List<ParameterNote>()
             {
@@ -335,7 +335,7 @@ namespace Constructors
 
             #region 分割处理函数和包装处理函数
             string keyJoinWrap = Keys.bkvp();
-            JsFunction funcJoinWrap = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(JoinWrap));
+            JsFunction funcJoinWrap = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(JoinWrap));
             MemberNote noteJoinWrap = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwqd() };
             // Only four parameters are documented, but the handler accepts any number of values
             // from index 3 onward.
@@ -350,7 +350,7 @@ namespace Constructors
             DefineFunctionProperty(keyJoinWrap, funcJoinWrap, noteJoinWrap, PropertyAttributes.DontEnum);
 
             string keyJoinSplit = Keys.bkvq();
-            JsFunction funcJoinSplit = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(JoinSplit));
+            JsFunction funcJoinSplit = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(JoinSplit));
             MemberNote noteJoinSplit = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwqn() };
             // Only three parameters are documented, but the handler accepts any number of values
             // from index 2 onward.
@@ -366,14 +366,14 @@ namespace Constructors
 
             #region 驼峰式和下划线式转换
             string keyU2c = Keys.bwqp();
-            JsFunction funcU2c = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(UnderScoreToCamel));
+            JsFunction funcU2c = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(UnderScoreToCamel));
             MemberNote noteU2c = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwqq() };
             noteU2c.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.aizf(), Type = Keys.aipx(), Note = Keys.bwqr() } };
             noteU2c.ReturnNote = Keys.bwmc();
             DefineFunctionProperty(keyU2c, funcU2c, noteU2c, PropertyAttributes.DontEnum);
 
             string keyC2u = Keys.bwqs();
-            JsFunction funcC2u = global.FunctionClass.hfe<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(CamelToUnderScore));
+            JsFunction funcC2u = global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(CamelToUnderScore));
             MemberNote noteC2u = new MemberNote() { Type = Keys.aipx(), Note = Keys.bwqt() };
             noteC2u.Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Keys.aizf(), Type = Keys.aipx(), Note = Keys.bwqr() } };
             noteC2u.ReturnNote = Keys.bwmc();
@@ -383,7 +383,7 @@ namespace Constructors
             // The prototype is defined after all functions. ReadOnly, DontEnum and DontDelete stop
             // scripts from reassigning, listing or deleting it.
             DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
@@ -436,29 +436,29 @@ namespace Constructors
             // Precondition: the second argument is a HashObject. GetHash is called on the cast
             // result directly.
             HashObject hash = args[1] as HashObject;
-            return Global.StringClass.hly(StringUtil.HashFormat(thisstr, hash.GetHash()));
+            return Global.StringClass.CreateString(StringUtil.HashFormat(thisstr, hash.GetHash()));
         }
 
         internal JsInstance IndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            // The integer result from StringUtil is cast to double for NumberClass.hjs, the same
+            // The integer result from StringUtil is cast to double for NumberClass.CreateNumber, the same
             // as in StringLength and LastIndexOfString.
-            return Global.NumberClass.hjs((double)StringUtil.IndexOf(thisstr, substr));
+            return Global.NumberClass.CreateNumber((double)StringUtil.IndexOf(thisstr, substr));
         }
 
         internal JsInstance StringLength(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
-            return Global.NumberClass.hjs((double)StringUtil.StrLength(thisstr));
+            return Global.NumberClass.CreateNumber((double)StringUtil.StrLength(thisstr));
         }
 
         internal JsInstance LastIndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.NumberClass.hjs((double)StringUtil.LastIndexOf(thisstr, substr));
+            return Global.NumberClass.CreateNumber((double)StringUtil.LastIndexOf(thisstr, substr));
         }
 
         internal JsInstance ReplaceString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -467,7 +467,7 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // The source and search strings are null-tested, but the replacement goes through
             // ToStringValue(). The three slots are therefore converted in two different ways.
-            return Global.StringClass.hly(StringUtil.Replace(thisstr, substr, args[2].ToStringValue()));
+            return Global.StringClass.CreateString(StringUtil.Replace(thisstr, substr, args[2].ToStringValue()));
         }
 
         internal JsInstance SubString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -477,8 +477,8 @@ namespace Constructors
             // as the length instead. args[1] is always read, so at least two arguments are
             // required.
             if (args.Length > 2)
-                return Global.StringClass.hly(StringUtil.SubString(str, args[1].ToInt32(), args[2].ToInt32()));
-            return Global.StringClass.hly(StringUtil.SubString(str, args[1].ToInt32(), -1));
+                return Global.StringClass.CreateString(StringUtil.SubString(str, args[1].ToInt32(), args[2].ToInt32()));
+            return Global.StringClass.CreateString(StringUtil.SubString(str, args[1].ToInt32(), -1));
         }
 
         internal JsInstance SubStringByIndexes(JsDictionaryObject thisObj, JsInstance[] args)
@@ -488,8 +488,8 @@ namespace Constructors
             // The two StringUtil helpers take different values for a missing bound, so the
             // defaults must not be swapped between them.
             if (args.Length > 2)
-                return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), args[2].ToInt32()));
-            return Global.StringClass.hly(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), 0));
+                return Global.StringClass.CreateString(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), args[2].ToInt32()));
+            return Global.StringClass.CreateString(StringUtil.SubStartEndIndexString(str, args[1].ToInt32(), 0));
         }
         #endregion
 
@@ -507,7 +507,7 @@ namespace Constructors
             // cast result directly.
             ByteArrayObject bytes = args[0] as ByteArrayObject;
             string encoding = args[1] == null ? null : args[1].ToString();
-            return Global.StringClass.hly(StringUtil.ByteArrayToString(bytes.GetBytes(), encoding));
+            return Global.StringClass.CreateString(StringUtil.ByteArrayToString(bytes.GetBytes(), encoding));
         }
 
         internal JsInstance StringToUtf8Bytes(JsDictionaryObject thisObj, JsInstance[] args)
@@ -520,7 +520,7 @@ namespace Constructors
         {
             // Precondition: the first argument is a ByteArrayObject, as in BytesToString.
             ByteArrayObject bytes = args[0] as ByteArrayObject;
-            return Global.StringClass.hly(StringUtil.ByteArrayToStringUTF8(bytes.GetBytes()));
+            return Global.StringClass.CreateString(StringUtil.ByteArrayToStringUTF8(bytes.GetBytes()));
         }
         #endregion
 
@@ -536,7 +536,7 @@ namespace Constructors
         {
             string str = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.StringClass.hly(StringUtil.TrimByString(str, substr));
+            return Global.StringClass.CreateString(StringUtil.TrimByString(str, substr));
         }
 
         internal JsInstance Trim(JsDictionaryObject thisObj, JsInstance[] args)
@@ -544,32 +544,32 @@ namespace Constructors
             // Trim, LeftTrim, RightTrim and GetRandomChar convert through ToStringValue() rather than
             // testing args[0] for null first.
             string str = args[0].ToStringValue();
-            return Global.StringClass.hly(StringUtil.Trim(str));
+            return Global.StringClass.CreateString(StringUtil.Trim(str));
         }
 
         internal JsInstance LeftTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].ToStringValue();
-            return Global.StringClass.hly(StringUtil.LeftTrim(str));
+            return Global.StringClass.CreateString(StringUtil.LeftTrim(str));
         }
 
         internal JsInstance RightTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].ToStringValue();
-            return Global.StringClass.hly(StringUtil.RightTrim(str));
+            return Global.StringClass.CreateString(StringUtil.RightTrim(str));
         }
 
         internal JsInstance GetRandomChar(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0].ToStringValue();
-            return Global.StringClass.hly(StringUtil.GetRandomChar(str));
+            return Global.StringClass.CreateString(StringUtil.GetRandomChar(str));
         }
 
         internal JsInstance ContainsString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.BooleanClass.gyn(StringUtil.Contains(str, substr));
+            return Global.BooleanClass.CreateBoolean(StringUtil.Contains(str, substr));
         }
 
         internal JsInstance CountOccurrences(JsDictionaryObject thisObj, JsInstance[] args)
@@ -585,14 +585,14 @@ namespace Constructors
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.BooleanClass.gyn(StringUtil.Equal(thisstr, substr));
+            return Global.BooleanClass.CreateBoolean(StringUtil.Equal(thisstr, substr));
         }
 
         internal JsInstance NoCaseEqualsString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.BooleanClass.gyn(StringUtil.NoCaseEqual(thisstr, substr));
+            return Global.BooleanClass.CreateBoolean(StringUtil.NoCaseEqual(thisstr, substr));
         }
 
         internal JsInstance ToUpperCase(JsDictionaryObject thisObj, JsInstance[] args)
@@ -600,14 +600,14 @@ namespace Constructors
             // String.ToUpper() with no argument follows the current culture, so the result can
             // depend on the culture the process runs under.
             string thisstr = args[0].ToString();
-            return Global.StringClass.hly(thisstr.ToUpper());
+            return Global.StringClass.CreateString(thisstr.ToUpper());
         }
 
         internal JsInstance ToLowerCase(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // String.ToLower() with no argument also follows the current culture.
             string thisstr = args[0].ToString();
-            return Global.StringClass.hly(thisstr.ToLower());
+            return Global.StringClass.CreateString(thisstr.ToLower());
         }
 
         internal JsInstance NewGuid(JsDictionaryObject thisObj, JsInstance[] args)
@@ -615,13 +615,13 @@ namespace Constructors
             // The GUID format specifier comes from a resource key. Changing that key changes the
             // GUID text that every script receives.
             string result = Guid.NewGuid().ToString(Keys.akct());
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         internal JsInstance GetLineSeparator(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetLineSeparator();
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         internal JsInstance IsNullOrEmpty(JsDictionaryObject thisObj, JsInstance[] args)
@@ -629,31 +629,31 @@ namespace Constructors
             // The emptiness test runs on args[0].ToString(), which is the string form of the
             // script value rather than the value itself.
             bool result = StringUtil.IsNullOrEmpty(args[0].ToString());
-            return Global.BooleanClass.gyn(result);
+            return Global.BooleanClass.CreateBoolean(result);
         }
 
         private JsInstance EscapeNewLine(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeN();
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private JsInstance EscapeReturn(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeR();
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private JsInstance EscapeTab(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetEscapeT();
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private JsInstance DoubleQuote(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string result = StringUtil.GetDoubleQuote();
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private JsInstance PrependString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -662,7 +662,7 @@ namespace Constructors
             // neither argument order documented elsewhere, so keep this order when editing.
             string str = args[0].ToStringValue();
             string pre = args[1].ToStringValue();
-            return Global.StringClass.hly(StringUtil.PreAddStrNotEmpty(str, pre));
+            return Global.StringClass.CreateString(StringUtil.PreAddStrNotEmpty(str, pre));
         }
 
         private JsInstance StringAtIndex(JsDictionaryObject thisObj, JsInstance[] args)
@@ -671,7 +671,7 @@ namespace Constructors
             // The index is read as an int and passed to StringUtil unchanged.
             int index = args[1].ToInt32();
             string result = StringUtil.GetStringAtIndex(str, index);
-            return Global.StringClass.hly(result);
+            return Global.StringClass.CreateString(result);
         }
 
         private JsInstance JoinWrap(JsDictionaryObject thisObj, JsInstance[] args)
@@ -694,7 +694,7 @@ namespace Constructors
             // The join and wrap strings go to StringUtil in the order (source, join, wrap,
             // values), matching the documented parameter order.
             string str = StringUtil.JoinWrapValue(obj, join, wrap, list.ToArray());
-            return Global.StringClass.hly(str);
+            return Global.StringClass.CreateString(str);
         }
 
         private JsInstance JoinSplit(JsDictionaryObject thisObj, JsInstance[] args)
@@ -711,7 +711,7 @@ namespace Constructors
                 list.Add(objVal);
             }
             string str = StringUtil.JoinSplitValue(obj, split, list.ToArray());
-            return Global.StringClass.hly(str);
+            return Global.StringClass.CreateString(str);
         }
         #endregion
 
@@ -719,13 +719,13 @@ namespace Constructors
         private JsInstance UnderScoreToCamel(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = StringUtil.UnderScoreToCamelCase(args[0].ToStringValue());
-            return Global.StringClass.hly(str);
+            return Global.StringClass.CreateString(str);
         }
 
         private JsInstance CamelToUnderScore(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string str = StringUtil.camelCaseToUnderScore(args[0].ToStringValue());
-            return Global.StringClass.hly(str);
+            return Global.StringClass.CreateString(str);
         }
         #endregion
     }

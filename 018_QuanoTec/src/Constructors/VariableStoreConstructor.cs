@@ -37,7 +37,7 @@ namespace Constructors
             this.SetFunctionName(TypeName);
             // The prototype property is read-only, non-enumerable and non-deletable, so scripts
             // cannot replace the methods that every instance shares.
-            this.DefineProperty(JsFunction.PrototypeKey, globalScope.ObjectClass.hkf(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, globalScope.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal globalScope)
@@ -46,7 +46,7 @@ namespace Constructors
 
             // set and setVariable both return this, so calls can be chained. Both write the raw
             // script value without converting it.
-            proto.DefineNamedProperty(NoteStrings.mg_script_set, globalScope.FunctionClass.hfe<JsDictionaryObject>(StoreVariableCall),
+            proto.DefineNamedProperty(NoteStrings.mg_script_set, globalScope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(StoreVariableCall),
             new MemberNote { Type = NoteStrings.mg_type_xthis, Note = NoteStrings.mg_object_function_set, Parameters = new List<ParameterNote> {
                 new ParameterNote { Name = NoteStrings.mg_key_name , Type =  NoteStrings.mg_type_string , Note = NoteStrings.mg_object_function_has_param1 },
                 new ParameterNote { Name = NoteStrings.mg_key_value , Type =  NoteStrings.mg_params_type_any , Note = NoteStrings.mg_object_function_has_param2 },
@@ -54,7 +54,7 @@ namespace Constructors
             PropertyAttributes.DontEnum);
 
 
-            proto.DefineNamedProperty(NoteStrings.mg_script_setVariable, globalScope.FunctionClass.hfe<JsDictionaryObject>(SetVariableCall),
+            proto.DefineNamedProperty(NoteStrings.mg_script_setVariable, globalScope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetVariableCall),
             new MemberNote { Type = NoteStrings.mg_type_xthis, Note = NoteStrings.mg_object_function_set, Parameters = new List<ParameterNote> {
                 new ParameterNote { Name = NoteStrings.mg_key_name , Type =  NoteStrings.mg_type_string , Note = NoteStrings.mg_object_function_has_param1 },
                 new ParameterNote { Name = NoteStrings.mg_key_value , Type =  NoteStrings.mg_params_type_any , Note = NoteStrings.mg_object_function_has_param2 },
@@ -62,14 +62,14 @@ namespace Constructors
             PropertyAttributes.DontEnum);
 
 
-            proto.DefineNamedProperty(NoteStrings.mg_script_has, globalScope.FunctionClass.hfe<JsDictionaryObject>(VariableExists),
+            proto.DefineNamedProperty(NoteStrings.mg_script_has, globalScope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(VariableExists),
             new MemberNote { Type = NoteStrings.mg_type_success , Note = NoteStrings.mg_object_function_has , Parameters = new List<ParameterNote> {
                 new ParameterNote { Name = NoteStrings.mg_key_name , Type =  NoteStrings.mg_type_string , Note = NoteStrings.mg_object_function_has_param1 },
             }, ReturnNote = NoteStrings.mg_object_function_has_return },
             PropertyAttributes.DontEnum);
 
 
-            proto.DefineNamedProperty(NoteStrings.mg_Script_destroy, globalScope.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+            proto.DefineNamedProperty(NoteStrings.mg_Script_destroy, globalScope.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
             new MemberNote { Type = NoteStrings.mg_type_xthis, Note = NoteStrings.mg_object_function_destroy, Parameters = new List<ParameterNote> {
                 new ParameterNote { Name = NoteStrings.mg_key_filename , Type =  NoteStrings.mg_type_string , Note = NoteStrings.mg_object_function_destroy },
             } },
@@ -85,7 +85,7 @@ namespace Constructors
             VariableStoreObject target = _this as VariableStoreObject;
             string name = args[0].ToStringValue();
             bool ret = target.HasVariable(name);
-            return Global.BooleanClass.gyn(ret);
+            return Global.BooleanClass.CreateBoolean(ret);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject _this, JsInstance[] args)

@@ -32,7 +32,7 @@ namespace Constructors
 		{
 			SetFunctionName(ClassName);
 			// The XML-to-hash entry is bound to GetStringValue.
-			DefineFunctionProperty(Core2.ResourceKeys.XmlToHashName(), global.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote
+			DefineFunctionProperty(Core2.ResourceKeys.XmlToHashName(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote
 			{
 				Type = Core2.ResourceKeys.HashTypeName(),
 				TypePackage = Core2.ResourceKeys.HashTypePackage(),
@@ -48,7 +48,7 @@ namespace Constructors
 				},
 				ReturnNote = Core2.ResourceKeys.ToHashReturn()
 			}, PropertyAttributes.DontEnum);
-			DefineFunctionProperty(Core2.ResourceKeys.HashToXmlName(), global.FunctionClass.hfe<JsDictionaryObject>(HashToXmlFunction), new MemberNote
+			DefineFunctionProperty(Core2.ResourceKeys.HashToXmlName(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(HashToXmlFunction), new MemberNote
 			{
 				Type = Core2.ResourceKeys.StringTypeName(),
 				Note = Core2.ResourceKeys.HashToXmlMemberNote(),
@@ -66,7 +66,7 @@ namespace Constructors
 			}, PropertyAttributes.DontEnum);
 			// The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
 			// replace or remove it.
-			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 
 		internal JsInstance HashToXmlFunction(JsDictionaryObject thisObject, JsInstance[] arguments)
@@ -76,7 +76,7 @@ namespace Constructors
 			string text = XmlHelper.HashToXml(((HashObject)arguments[0]).GetHash());
 			// The whole XML text is lowercased, including element names and values, so casing from
 			// the hash does not survive.
-			return Global.StringClass.hly(text.ToLower());
+			return Global.StringClass.CreateString(text.ToLower());
 		}
 
 		internal override void Initialize(IGlobal global)

@@ -93,7 +93,7 @@ namespace Annotations
             SetFunctionName(ClassName);
             // The prototype is read-only, non-enumerable and undeletable, so scripts cannot
             // replace or remove the members defined on it in Initialize.
-            DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
         #endregion
         #region "属性"
@@ -124,13 +124,13 @@ namespace Annotations
         {
             base.Initialize(newGlobal);
             JsObject oMeta = GetPrototype();
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwt(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(Add3),
+            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(Add3),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzwu(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjdj(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzwv() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzww() }, new ParameterNote() { Name = Core2.NativeStrings.bzwx(), Type = Core2.NativeStrings.aksv(), Note = Core2.NativeStrings.bzwy() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwz(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeStringEqual),
+            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwz(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeStringEqual),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxa(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzxc(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeIntEqual),
+            oMeta.DefineNamedProperty(Core2.NativeStrings.bzxc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeIntEqual),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxd(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bzxe(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxf() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bqdo(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(GetStringValue ),
+            oMeta.DefineNamedProperty(Core2.NativeStrings.bqdo(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue ),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxg(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxh() }, new ParameterNote() { Name = Core2.NativeStrings.boha(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzft() }, new ParameterNote() { Name = Core2.NativeStrings.bzwx(), Type = Core2.NativeStrings.aksv(), Note = Core2.NativeStrings.bzwy() } } }, PropertyAttributes.DontEnum);
         }
 
@@ -313,7 +313,7 @@ namespace App.Scripting
             : base(newGlobal)
         {
             SetFunctionName(ClassName);
-            DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);   
+            DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);   
         }
 
         #endregion
@@ -344,15 +344,15 @@ namespace App.Scripting
         internal override void Initialize(IGlobal newGlobal)
         {
             JsObject oMeta = GetPrototype();
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzga(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeGetAlias),
+            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzga(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetAlias),
                      new MemberNote() { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bpqk(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.avjc() }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bkpt(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(GetStringValue),
+            oMeta.DefineNamedProperty(Core2.ResourceKeys.bkpt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bpqe(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgc(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeAddColumn),
+            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeAddColumn),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgd(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);           
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzge(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeRemoveColumn),
+            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzge(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeRemoveColumn),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgf(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgg(), newGlobal.FunctionClass.hfe<JsDictionaryObject>(InvokeGetTableName), PropertyAttributes.DontEnum);
+            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgg(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetTableName), PropertyAttributes.DontEnum);
         }
         #region list protected method
         internal virtual JsInstance GetStringValue(JsDictionaryObject newo, JsInstance[] newi)
@@ -379,12 +379,12 @@ namespace App.Scripting
         internal virtual JsInstance InvokeGetTableName(JsDictionaryObject newo, JsInstance[] newi)
         {
             App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            return Global.StringClass.hly(myo.Table.TableAlias);
+            return Global.StringClass.CreateString(myo.Table.TableAlias);
         }
         internal virtual JsInstance InvokeGetAlias(JsDictionaryObject newo, JsInstance[] newi)
         {
             App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            return Global.StringClass.hly(myo.Table.TableName);
+            return Global.StringClass.CreateString(myo.Table.TableName);
         }
         #endregion
         internal App.Wrappers.QueryTableObject NewTableObject()
@@ -495,7 +495,7 @@ namespace Annotations
 			: base(newGlobal)
 		{
 			SetFunctionName(ClassName);
-			DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, newGlobal.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 		#endregion
 		#region "属性"

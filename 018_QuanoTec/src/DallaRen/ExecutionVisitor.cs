@@ -49,7 +49,7 @@ namespace DallaRen
             {
                 case TypeCode.String:
                 case TypeCode.Char:
-                    Result = Global.StringClass.hly(Convert.ToString(expression.Value, CultureInfo.InvariantCulture));
+                    Result = Global.StringClass.CreateString(Convert.ToString(expression.Value, CultureInfo.InvariantCulture));
                     break;
                 case TypeCode.Boolean:
                     Result = Global.BooleanClass.CreateBoolean((bool)expression.Value);
@@ -129,7 +129,7 @@ namespace DallaRen
                 case BinaryExpressionType.Plus:
                     if (IsString(left) || IsString(right))
                     {
-                        return Global.StringClass.hly(left.ToString() + right.ToString());
+                        return Global.StringClass.CreateString(left.ToString() + right.ToString());
                     }
                     return Number(left.ToNumber() + right.ToNumber());
                 case BinaryExpressionType.Minus:
@@ -269,7 +269,7 @@ namespace DallaRen
                     Result = JsUndefined.Instance;
                     break;
                 case UnaryExpressionType.TypeOf:
-                    Result = Global.StringClass.hly(Evaluate(expression.Operand).GetTypeName());
+                    Result = Global.StringClass.CreateString(Evaluate(expression.Operand).GetTypeName());
                     break;
                 case UnaryExpressionType.PrefixPlusPlus:
                 case UnaryExpressionType.PrefixMinusMinus:

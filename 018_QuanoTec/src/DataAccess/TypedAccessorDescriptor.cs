@@ -13,7 +13,7 @@ namespace DataAccess
     {
         internal TypedAccessorDescriptor(IGlobal global, JsDictionaryObject owner, string name, Func<T, JsInstance> getter) : base(global, owner, name)
         {
-            SetGetter(global.FunctionClass.hfe<T>(getter));
+            SetGetter(global.FunctionClass.CreateNativeFunction<T>(getter));
             // Marks the wrapped function as a property getter and gives it the property's name.
             GetGetter().functionType = FunctionTypeEnum.ProperityGet;
             GetGetter().SetFunctionName(name);
@@ -25,7 +25,7 @@ namespace DataAccess
         /// </summary>
         internal TypedAccessorDescriptor(IGlobal global, JsDictionaryObject owner, string name, Func<T, JsInstance> getter, Func<T, JsInstance[], JsInstance> setter) : this(global, owner, name, getter)
         {
-            SetSetter(global.FunctionClass.hfe<T>(setter));
+            SetSetter(global.FunctionClass.CreateNativeFunction<T>(setter));
             GetSetter().functionType = FunctionTypeEnum.ProperitySet;
             GetSetter().SetFunctionName(name);
         }

@@ -132,7 +132,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
             {
                 // Only "True" or "False" (any case) are accepted; "1" throws FormatException, and
                 // a null value gives false.
-                return global.BooleanClass.gyn(System.Convert.ToBoolean(value));
+                return global.BooleanClass.CreateBoolean(System.Convert.ToBoolean(value));
             }
             if (type == Core2.ResourceKeys.ajbc())
             {
@@ -166,7 +166,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
                 return App.Caching.HashListClass.WrapListIn(global, hashListValue);
             }
         }
-        return global.StringClass.hly(value);
+        return global.StringClass.CreateString(value);
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
 
         ((global::DallaRen.Native.JsDictionaryObject)this).DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.hkf(
+            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.CreateWithConstructor(
                 (global::DallaRen.Native.JsFunction)this
             ),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |

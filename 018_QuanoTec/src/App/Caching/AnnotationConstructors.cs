@@ -17,7 +17,7 @@ namespace App.Caching
         {
             this.SetFunctionName(ConstructorName);
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
@@ -72,7 +72,7 @@ namespace App.Caching
         {
             this.SetFunctionName(ConstructorName);
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
@@ -130,7 +130,7 @@ namespace App.Caching
         {
             this.SetFunctionName(ConstructorName);
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
@@ -175,7 +175,7 @@ namespace App.Caching
         {
             this.SetFunctionName(ConstructorName);
             this.DefineProperty(JsFunction.PrototypeKey,
-                global.ObjectClass.hkf(this),
+                global.ObjectClass.CreateWithConstructor(this),
                 PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 

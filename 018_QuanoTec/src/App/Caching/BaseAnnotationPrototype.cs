@@ -16,7 +16,7 @@ namespace App.Caching
 			this.SetFunctionName(BaseAnnotationPrototype.RootName);
 			// The prototype property is made read-only, non-enumerable and non-deletable, so
 			// scripts cannot replace or remove it.
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -113,7 +113,7 @@ namespace App.Caching
 		internal EmptyAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(EmptyAnnotationPrototype.EmptyName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -186,7 +186,7 @@ namespace App.Caching
 		internal CSharpAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(CSharpAnnotationPrototype.CSharpName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -289,7 +289,7 @@ namespace App.Caching
 		internal ValidatedAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(ValidatedAnnotationPrototype.ValidatedName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -462,7 +462,7 @@ namespace App.Caching
 		internal NonCSharpAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(NonCSharpAnnotationPrototype.NonCSharpName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -558,7 +558,7 @@ namespace App.Caching
 		internal JavaOnlyAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(JavaOnlyAnnotationPrototype.JavaOnlyName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -637,7 +637,7 @@ namespace App.Caching
 		internal ParameterAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(ParameterAnnotationPrototype.ParameterName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{
@@ -725,7 +725,7 @@ namespace App.Caching
 		internal GroupedAnnotationPrototype(global::DallaRen.Native.IGlobal globals) : base(globals)
 		{
 			this.SetFunctionName(GroupedAnnotationPrototype.GroupedName);
-			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.hkf(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
+			this.DefineProperty(global::DallaRen.Native.JsFunction.PrototypeKey, globals.ObjectClass.CreateWithConstructor(this), global::DallaRen.Native.PropertyAttributes.ReadOnly | global::DallaRen.Native.PropertyAttributes.DontEnum | global::DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(global::DallaRen.Native.IGlobal globals)
 		{

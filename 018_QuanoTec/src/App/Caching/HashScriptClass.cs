@@ -128,7 +128,7 @@ namespace App.Caching {
                 ],
                 ReturnNote = ResourceKeys.bzrl()
             }, PropertyAttributes.DontEnum);
-            prototype.DefineNamedProperty(ResourceKeys.bzrm(), rGlobal.FunctionClass.hfe<JsDictionaryObject>(this.CreateTypedValue), new MemberNote() {
+            prototype.DefineNamedProperty(ResourceKeys.bzrm(), rGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateTypedValue), new MemberNote() {
                 Name = ResourceKeys.benf(),
                 Type = ResourceKeys.ajss(),
                 Note = ResourceKeys.bzrn(),

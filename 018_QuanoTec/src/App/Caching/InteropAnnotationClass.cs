@@ -28,7 +28,7 @@ namespace App.Caching
             SetFunctionName(TypeName);
             // The prototype link is read-only, hidden from enumeration and undeletable, so scripts
             // cannot replace or remove it.
-            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, gl.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal gl)

@@ -22,7 +22,7 @@ namespace App.Caching
             // className is assigned in the static constructor, so it is already set when any
             // instance is built.
             SetFunctionName(className);
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     {
         SetFunctionName(ResourceKeys.auzv());
         // Scripts cannot reassign, enumerate or delete the prototype.
-        DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.hkf((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+        DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         this.SetScope(new App.Localization.AppLogPrototype(this));
     }
 
@@ -83,10 +83,10 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         GetScope2().Register(c, i);
         // Registered without a MemberNote, so it carries no documentation. Its handler needs the
         // receiver to be a JsArray itself and does not fall back to a ClassObject wrapper.
-        i.DefineNamedProperty(ResourceKeys.bykl(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(InstantiateElement), DallaRen.Native.PropertyAttributes.DontEnum);
+        i.DefineNamedProperty(ResourceKeys.bykl(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(InstantiateElement), DallaRen.Native.PropertyAttributes.DontEnum);
         // This member and the awus member below share one script function. CallScript22 only
         // delegates to CallScript23, so both names call the function under the bykm key.
-        i.DefineNamedProperty(ResourceKeys.bykm(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript23), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bykm(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript23), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajss(),
             Note = ResourceKeys.byko(),
@@ -96,7 +96,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             ReturnNote = ResourceKeys.bkxa()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Calls the script function under the bykm key, not one under awus; see CallScript22.
-        i.DefineNamedProperty(ResourceKeys.awus(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript22), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.awus(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript22), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajss(),
             Note = ResourceKeys.byko(),
@@ -105,7 +105,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bkxa()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxg(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript21), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxg(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript21), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajss(),
             Note = ResourceKeys.bykp(),
@@ -116,7 +116,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Same handler as the bkym member further down. Both call the script function under the
         // aiij key.
-        i.DefineNamedProperty(ResourceKeys.aiij(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript17), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.aiij(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript17), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bykq(),
@@ -127,7 +127,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Same pairing for the aiji key: this member and the bkxq member both call the script
         // function under aiji.
-        i.DefineNamedProperty(ResourceKeys.aiji(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript19), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.aiji(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript19), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bykr(),
@@ -138,7 +138,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Calls the script function under the aiij key through CallScript17. The extra documented
         // parameter reaches that function as the second argument.
-        i.DefineNamedProperty(ResourceKeys.bkym(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript17), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkym(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript17), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bykq(),
@@ -150,7 +150,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Calls the script function under the aiji key through CallScript19. The extra argument is
         // forwarded as given.
-        i.DefineNamedProperty(ResourceKeys.bkxq(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript19), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxq(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript19), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bykr(),
@@ -160,7 +160,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bles(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript18), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bles(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript18), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.byks(),
@@ -173,7 +173,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Calls the script function under the bykx key through CallScript20. It shares that
         // function with the bykx member further down.
-        i.DefineNamedProperty(ResourceKeys.bkyu(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript20), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyu(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript20), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bykv(),
@@ -185,7 +185,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Handled natively. ReturnSelf2 ignores its arguments and returns this constructor object,
         // so no script function is involved.
-        i.DefineNamedProperty(ResourceKeys.bykw(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ReturnSelf2), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bykw(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ReturnSelf2), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.byip(),
@@ -194,7 +194,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bykx(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript20), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bykx(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript20), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.byir(),
@@ -203,7 +203,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.aqfp(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript15), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.aqfp(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript15), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.blrd(),
             TypePackage = ResourceKeys.ajcs(),
@@ -215,7 +215,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bykz()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkyx(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript16), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyx(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript16), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             TypePackage = ResourceKeys.ajcs(),
@@ -229,7 +229,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.ahpr()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxt(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript12), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxt(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript12), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -240,7 +240,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.byiw()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.byle(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript13), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.byle(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript13), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -254,7 +254,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // CallScript11 delegates to CallScript13, so this member calls the script function under
         // the byle key.
-        i.DefineNamedProperty(ResourceKeys.bkxm(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript11), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxm(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript11), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -269,7 +269,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             ReturnNote = ResourceKeys.byiw()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Documented with no parameters, but any arguments a script passes are still forwarded.
-        i.DefineNamedProperty(ResourceKeys.bpxd(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript14), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bpxd(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript14), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -278,7 +278,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             ReturnNote = ResourceKeys.byiw()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // No ReturnNote is set for this member or for the bkxx member below.
-        i.DefineNamedProperty(ResourceKeys.bylg(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript10), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bylg(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript10), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             Note = ResourceKeys.byja(),
@@ -288,7 +288,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
                 new DallaRen.Native.ParameterNote { Name = ResourceKeys.awuc(), Type = ResourceKeys.aqon(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bnjp() }
             }
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxx(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript06), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxx(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript06), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             Note = ResourceKeys.bylh(),
@@ -302,7 +302,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // This member and the next two share ReturnSelf. They ignore their arguments, return this
         // constructor object rather than the receiver, and involve no script function.
-        i.DefineNamedProperty(ResourceKeys.bkws(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkws(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             Note = ResourceKeys.bkwx(),
@@ -313,7 +313,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.ahpr()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkwy(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkwy(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             Note = ResourceKeys.bkxb(),
@@ -322,7 +322,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.ahpr()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkwz(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkwz(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(ReturnSelf), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             Note = ResourceKeys.bkxi(),
@@ -331,7 +331,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.ahpr()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkyb(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript07), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyb(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript07), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.byln(),
@@ -341,7 +341,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkyc(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript09), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyc(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript09), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bylo(),
@@ -351,7 +351,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkyd(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript08), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyd(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript08), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bylp(),
@@ -361,7 +361,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bylq(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript05), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bylq(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript05), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             TypePackage = ResourceKeys.ajcs(),
@@ -373,7 +373,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Calls the script function under the bylq key through CallScript05, shared with the bylq
         // member above.
-        i.DefineNamedProperty(ResourceKeys.bkyt(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript05), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyt(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript05), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             TypePackage = ResourceKeys.ajcs(),
@@ -383,7 +383,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
                 new DallaRen.Native.ParameterNote { Name = ResourceKeys.akni(), Type = ResourceKeys.awut(), Note = ResourceKeys.byiv() }
             }
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bylr(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript03), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bylr(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript03), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahwb(),
             TypePackage = ResourceKeys.ajcs(),
@@ -393,7 +393,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bylu()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bylv(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript04), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bylv(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript04), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -405,7 +405,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Shares CallScript04 with the bylv member, so both call the script function under the
         // bylv key. The second argument is forwarded as given.
-        i.DefineNamedProperty(ResourceKeys.byly(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript04), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.byly(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript04), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -416,7 +416,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bylx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bymb(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript02), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bymb(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript02), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -427,7 +427,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bylx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bymd(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript01), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bymd(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript01), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -441,7 +441,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Shares CallScript01 with the bymd member, so both call the script function under the
         // bymd key. The extra documented argument is forwarded as given.
-        i.DefineNamedProperty(ResourceKeys.bymg(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript01), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bymg(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript01), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -456,7 +456,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Forwards to the script function under the bymi key, like the CallScript members.
         // GetStringValue reads nothing itself.
-        i.DefineNamedProperty(ResourceKeys.bymi(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetStringValue), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bymi(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetStringValue), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahwb(),
             TypePackage = ResourceKeys.ajcs(),
@@ -468,7 +468,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // This member and the ones up to HasAppPackage are native. They read from LoadGenData and
         // wrap the result for this constructor's global instead of calling a script function.
-        i.DefineNamedProperty(ResourceKeys.bxlc(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetWfData), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bxlc(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetWfData), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajbc(),
             TypePackage = ResourceKeys.ajcs(),
@@ -478,7 +478,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // The first argument is required. The handler indexes it directly, so a call with no
         // arguments throws IndexOutOfRangeException.
-        i.DefineNamedProperty(ResourceKeys.bxlx(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetAppBillCodeData), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bxlx(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetAppBillCodeData), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajbc(),
             TypePackage = ResourceKeys.ajcs(),
@@ -488,7 +488,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxlz()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bxld(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetPointAppData), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bxld(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetPointAppData), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajbc(),
             TypePackage = ResourceKeys.ajcs(),
@@ -498,7 +498,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Returns a list wrapped by HashListClass, while the neighbouring data members return a
         // single hash.
-        i.DefineNamedProperty(ResourceKeys.bknm(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(LoadAppPackageData), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bknm(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(LoadAppPackageData), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajaw(),
             TypePackage = ResourceKeys.ajcs(),
@@ -506,7 +506,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             Parameters = new List<DallaRen.Native.ParameterNote>(),
             ReturnNote = ResourceKeys.bxlf()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bxlg(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(GetAppPackageByName), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bxlg(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(GetAppPackageByName), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ajbc(),
             TypePackage = ResourceKeys.ajcs(),
@@ -518,7 +518,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // Reads the package name from the first argument, which is required. The answer comes back
         // as a script boolean.
-        i.DefineNamedProperty(ResourceKeys.bxll(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(HasAppPackage), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bxll(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(HasAppPackage), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             TypePackage = ResourceKeys.ajcs(),
@@ -530,7 +530,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         }, DallaRen.Native.PropertyAttributes.DontEnum);
         // From here on, each member forwards to the script function under its own key through the
         // private handlers CallScript24 to CallScript32.
-        i.DefineNamedProperty(ResourceKeys.bkyj(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript24), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyj(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript24), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bkyk(),
@@ -541,7 +541,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxn(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript25), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxn(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript25), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bymj(),
@@ -552,7 +552,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkyp(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript26), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkyp(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript26), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bymk(),
@@ -563,7 +563,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkzl(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript27), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkzl(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript27), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -576,7 +576,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.byiw()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bymm(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript28), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bymm(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript28), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.byit(),
             TypePackage = ResourceKeys.ajcs(),
@@ -590,7 +590,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.byiw()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxy(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript29), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxy(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript29), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bymo(),
@@ -601,7 +601,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkxz(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript30), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkxz(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript30), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bymp(),
@@ -612,7 +612,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkya(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript31), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkya(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript31), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.aksv(),
             Note = ResourceKeys.bymq(),
@@ -623,7 +623,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
             },
             ReturnNote = ResourceKeys.bxgx()
         }, DallaRen.Native.PropertyAttributes.DontEnum);
-        i.DefineNamedProperty(ResourceKeys.bkys(), c.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(CallScript32), new DallaRen.Native.MemberNote
+        i.DefineNamedProperty(ResourceKeys.bkys(), c.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CallScript32), new DallaRen.Native.MemberNote
         {
             Type = ResourceKeys.ahxr(),
             TypePackage = ResourceKeys.ajcs(),
@@ -949,7 +949,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         string name = e[0].ToStringValue();
         // The .NET bool from LoadGenData is turned into a script boolean through the global's
         // BooleanClass.
-        return Global.BooleanClass.gyn(LoadGenData.HasAppPackage(name));
+        return Global.BooleanClass.CreateBoolean(LoadGenData.HasAppPackage(name));
     }
 
     private DallaRen.Native.JsInstance CallScript24(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)

@@ -39,23 +39,23 @@ namespace App.Scripting
             // Each MemberNote's parameter list should match, in order, the argument indexes its
             // method reads. The notes only document the signature, and no argument count is
             // checked when a function is called.
-            DefineFunctionProperty(ResourceKeys.aqib(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetConfigText), new MemberNote { Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcw(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzcy() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.beng(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetInt), new MemberNote { Type = ResourceKeys.ajad(), Note = ResourceKeys.bzcz(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzda() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.benh(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetBool), new MemberNote { Type = ResourceKeys.aksv(), Note = ResourceKeys.bzdb(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzdc() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.ajbh(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetHash), new MemberNote { Type = ResourceKeys.aksv(), Note = ResourceKeys.bzdd(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzde() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bzdf(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetConfigString), new MemberNote { Type = ResourceKeys.aipx(), Note = ResourceKeys.bzdg(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.ajsv(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkvr() } }, ReturnNote = ResourceKeys.bhmt() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bzdh(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetCurrentDb), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bzdi(), Parameters = new List<ParameterNote>(), ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bkxe(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetDbByName), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bzdj(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.ajsv(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzdk() } }, ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bkmp(), c.FunctionClass.hfe<JsDictionaryObject>(this.CreateCache), new MemberNote { Type = ResourceKeys.bkmt(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bkmu(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmq(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkmr() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkms() } }, ReturnNote = ResourceKeys.bzdl() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bzdm(), c.FunctionClass.hfe<JsDictionaryObject>(this.CreateDefaultCache), new MemberNote { Type = ResourceKeys.bkmt(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bzdn(), Parameters = new List<ParameterNote>(), ReturnNote = ResourceKeys.bzdl() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bkmg(), c.FunctionClass.hfe<JsDictionaryObject>(this.CreateFileDb), new MemberNote { Type = ResourceKeys.bkml(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bkmm(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkmi() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmk() } }, ReturnNote = ResourceKeys.bzdo() }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(ResourceKeys.bkmv(), c.FunctionClass.hfe<JsDictionaryObject>(this.CreateProvider), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bkmy(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bhnr() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmx() } }, ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.aqib(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetConfigText), new MemberNote { Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcw(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzcy() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.beng(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetInt), new MemberNote { Type = ResourceKeys.ajad(), Note = ResourceKeys.bzcz(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzda() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.benh(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetBool), new MemberNote { Type = ResourceKeys.aksv(), Note = ResourceKeys.bzdb(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzdc() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.ajbh(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetHash), new MemberNote { Type = ResourceKeys.aksv(), Note = ResourceKeys.bzdd(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.aknj(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzcx() } }, ReturnNote = ResourceKeys.bzde() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bzdf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetConfigString), new MemberNote { Type = ResourceKeys.aipx(), Note = ResourceKeys.bzdg(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.ajsv(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkvr() } }, ReturnNote = ResourceKeys.bhmt() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bzdh(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetCurrentDb), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bzdi(), Parameters = new List<ParameterNote>(), ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bkxe(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetDbByName), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bzdj(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.ajsv(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bzdk() } }, ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bkmp(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateCache), new MemberNote { Type = ResourceKeys.bkmt(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bkmu(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmq(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkmr() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkms() } }, ReturnNote = ResourceKeys.bzdl() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bzdm(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateDefaultCache), new MemberNote { Type = ResourceKeys.bkmt(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bzdn(), Parameters = new List<ParameterNote>(), ReturnNote = ResourceKeys.bzdl() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bkmg(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateFileDb), new MemberNote { Type = ResourceKeys.bkml(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bkmm(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkmi() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmk() } }, ReturnNote = ResourceKeys.bzdo() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bkmv(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateProvider), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bkmy(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bhnr() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmx() } }, ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
             // Five positional arguments are expected in this order: address, port, two booleans
             // and an options hash. CreateMessageQueue reads e[0] to e[4] by the same positions.
-            DefineFunctionProperty(ResourceKeys.bkmz(), c.FunctionClass.hfe<JsDictionaryObject>(this.CreateMessageQueue), new MemberNote { Type = ResourceKeys.bknj(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bknk(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkna(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknb() }, new ParameterNote { Name = ResourceKeys.bknc(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknd() }, new ParameterNote { Name = ResourceKeys.bkne(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknf() }, new ParameterNote { Name = ResourceKeys.bkng(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknh() }, new ParameterNote { Name = ResourceKeys.akqj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkni() } }, ReturnNote = ResourceKeys.bxlp() }, PropertyAttributes.DontEnum);
+            DefineFunctionProperty(ResourceKeys.bkmz(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateMessageQueue), new MemberNote { Type = ResourceKeys.bknj(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bknk(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkna(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknb() }, new ParameterNote { Name = ResourceKeys.bknc(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknd() }, new ParameterNote { Name = ResourceKeys.bkne(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknf() }, new ParameterNote { Name = ResourceKeys.bkng(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknh() }, new ParameterNote { Name = ResourceKeys.akqj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkni() } }, ReturnNote = ResourceKeys.bxlp() }, PropertyAttributes.DontEnum);
             // The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
             // replace or remove it and every wrapper built from GetPrototype shares these members.
-            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace App.Scripting
         {
             // At least one argument is required, since e[0] is read without a length check.
             string i = ZmConfig.GetMainConnectionString(e[0].ToString());
-            return Global.StringClass.hly(i);
+            return Global.StringClass.CreateString(i);
         }
 
         internal JsInstance GetCurrentDb(JsDictionaryObject c, JsInstance[] e)
@@ -90,25 +90,25 @@ namespace App.Scripting
         internal JsInstance GetBool(JsDictionaryObject c, JsInstance[] e)
         {
             bool i = ZmConfig.GetBoolValue(e[0].ToString());
-            return Global.BooleanClass.gyn(i);
+            return Global.BooleanClass.CreateBoolean(i);
         }
 
         internal JsInstance GetInt(JsDictionaryObject c, JsInstance[] e)
         {
             int i = ZmConfig.GetConfigInt(e[0].ToString());
-            return Global.NumberClass.hjs(i);
+            return Global.NumberClass.CreateNumber(i);
         }
 
         internal override void Initialize(IGlobal c)
         {
             // GetDefaultValue goes on the prototype rather than the constructor, so every wrapper
             // instance inherits it.
-            GetPrototype().DefineNamedProperty(ResourceKeys.ajbf(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetDefaultValue), PropertyAttributes.DontEnum);
+            GetPrototype().DefineNamedProperty(ResourceKeys.ajbf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetDefaultValue), PropertyAttributes.DontEnum);
         }
 
         internal JsInstance GetDefaultValue(JsDictionaryObject c, JsInstance[] e)
         {
-            return Global.StringClass.hly(ConfigObject.LookupConfig(e[0].ToString()));
+            return Global.StringClass.CreateString(ConfigObject.LookupConfig(e[0].ToString()));
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace App.Scripting
         internal JsInstance GetConfigText(JsDictionaryObject c, JsInstance[] e)
         {
             string i = ZmConfig.GetConfigString(e[0].ToString());
-            return Global.StringClass.hly(i);
+            return Global.StringClass.CreateString(i);
         }
 
         internal ConfigObject CreateConfigWrapper()
@@ -232,7 +232,7 @@ namespace Annotations
         internal ListConstructor(IGlobal c) : base(c)
         {
             SetFunctionName(NativeStrings.bkuv());
-            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Annotations
             DataAccess.TypedAccessorDescriptor<ScriptHost> q = new DataAccess.TypedAccessorDescriptor<ScriptHost>(c, t, NativeStrings.cajo(), this.GetModels, this.SetModels);
             q.SetEnumerable(false);
             p.PutDescriptor22222222(q);
-            t.DefineNamedProperty(NativeStrings.bkzf(), c.FunctionClass.hfe<JsDictionaryObject>(this.GetStringValue), PropertyAttributes.DontEnum);
+            t.DefineNamedProperty(NativeStrings.bkzf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetStringValue), PropertyAttributes.DontEnum);
         }
 
         private JsInstance SetPager(ScriptHost c, JsInstance[] atts)

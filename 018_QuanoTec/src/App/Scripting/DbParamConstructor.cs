@@ -32,11 +32,11 @@ namespace App.Scripting
             this.SetFunctionName(ClassName);
             // The prototype is read-only, hidden and undeletable, so a script cannot swap out the
             // object that every parameter wrapper inherits its methods from.
-            this.DefineProperty(JsFunction.PrototypeKey, gobal.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, gobal.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 
             // The MemberNote parameter list only documents the create function for scripts. The
             // actual argument order is the one CreateParam reads.
-            this.DefineFunctionProperty(Core2.ResourceKeys.bzgl(), gobal.FunctionClass.hfe<JsDictionaryObject>(CreateParam), new MemberNote { Type = Core2.ResourceKeys.banf(), TypePackage = Core2.ResourceKeys.ajct(), Note = Core2.ResourceKeys.bzgm(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bulr(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgn() }, new ParameterNote { Name = Core2.ResourceKeys.blvi(), Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bltz() }, new ParameterNote { Name = Core2.ResourceKeys.bdez(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgo() }, new ParameterNote { Name = Core2.ResourceKeys.bzgp(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgq() }, new ParameterNote { Name = Core2.ResourceKeys.bkul(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgr() }, new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgs() }, new ParameterNote { Name = Core2.ResourceKeys.buls(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgt() }, }, ReturnNote = Core2.ResourceKeys.bzgu() }, PropertyAttributes.DontEnum);
+            this.DefineFunctionProperty(Core2.ResourceKeys.bzgl(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateParam), new MemberNote { Type = Core2.ResourceKeys.banf(), TypePackage = Core2.ResourceKeys.ajct(), Note = Core2.ResourceKeys.bzgm(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bulr(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgn() }, new ParameterNote { Name = Core2.ResourceKeys.blvi(), Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bltz() }, new ParameterNote { Name = Core2.ResourceKeys.bdez(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgo() }, new ParameterNote { Name = Core2.ResourceKeys.bzgp(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgq() }, new ParameterNote { Name = Core2.ResourceKeys.bkul(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgr() }, new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzgs() }, new ParameterNote { Name = Core2.ResourceKeys.buls(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgt() }, }, ReturnNote = Core2.ResourceKeys.bzgu() }, PropertyAttributes.DontEnum);
         }
         /// <summary>
         /// The first three arguments are always indexed, so calling with fewer than three throws
@@ -86,30 +86,30 @@ namespace App.Scripting
         {
             var proto = GetPrototype();
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzgv(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetParamName), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgw(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzgx(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetParamName), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgy(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bulr(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgn() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzgz(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetParamValue), new MemberNote { Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bzha(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bltz() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhb(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetParamValue), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhc(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.blvi(), Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bzhd() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhe(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetPrecision), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhf(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bkul(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhg() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhh(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetPrecision), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhi(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhj() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhk(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetLenSize), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhl(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bzgp(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhm() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhn(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetLenSize), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzho(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhp() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bjxz(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetDataType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhq(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgo() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bjxs(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetDataType), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzhr(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhs(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetKeyType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzht(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhu() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhv(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetKeyType), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhw(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhx() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzhy(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetInOutType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhz(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bzia(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzib() } } }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzic(), gobal.FunctionClass.hfe<JsDictionaryObject>(GetStringValue), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzid(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzie(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetOutput), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzif(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzig(), gobal.FunctionClass.hfe<JsDictionaryObject>(SetInputOutput), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzih(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzii(), gobal.FunctionClass.hfe<JsDictionaryObject>(IsOutput), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bzij(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzgv(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetParamName), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgw(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzgx(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetParamName), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgy(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bulr(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgn() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzgz(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetParamValue), new MemberNote { Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bzha(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bltz() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhb(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetParamValue), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhc(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.blvi(), Type = Core2.ResourceKeys.ajaf(), Note = Core2.ResourceKeys.bzhd() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhe(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetPrecision), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhf(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bkul(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhg() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhh(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetPrecision), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhi(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhj() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhk(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetLenSize), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhl(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bzgp(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhm() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhn(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetLenSize), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzho(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhp() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bjxz(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetDataType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhq(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgo() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bjxs(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetDataType), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzhr(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhs(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetKeyType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzht(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.astk(), Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhu() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhv(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetKeyType), new MemberNote { Type = Core2.ResourceKeys.ajad(), Note = Core2.ResourceKeys.bzhw(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzhx() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzhy(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInOutType), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzhz(), Parameters = new List<ParameterNote> { new ParameterNote { Name = Core2.ResourceKeys.bzia(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzib() } } }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzic(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzid(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.bzgn() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzie(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetOutput), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzif(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzig(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInputOutput), new MemberNote { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzih(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzii(), gobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsOutput), new MemberNote { Type = Core2.ResourceKeys.aksv(), Note = Core2.ResourceKeys.bzij(), Parameters = new List<ParameterNote>() }, PropertyAttributes.DontEnum);
         }
         /// <summary>
         /// This returns the in/out type text of the parameter, not its value.
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getInOutType());
+            return Global.StringClass.CreateString((thisObj as SqlParamWrapper).GetParam().getInOutType());
         }
         /// <summary>
         /// Every accessor below casts thisObj with "as". When the receiver is not a
@@ -122,7 +122,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getKeyType());
+            return Global.NumberClass.CreateNumber((thisObj as SqlParamWrapper).GetParam().getKeyType());
         }
         internal virtual JsInstance SetKeyType(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -131,7 +131,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getDataType());
+            return Global.StringClass.CreateString((thisObj as SqlParamWrapper).GetParam().getDataType());
         }
         internal virtual JsInstance SetDataType(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -140,8 +140,8 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            // The value goes back to script through ObjectClass.hkg, whatever its native type.
-            return Global.ObjectClass.hkg((thisObj as SqlParamWrapper).GetParam().getParamValue());
+            // The value goes back to script through ObjectClass.CreateWrapped, whatever its native type.
+            return Global.ObjectClass.CreateWrapped((thisObj as SqlParamWrapper).GetParam().getParamValue());
         }
         internal virtual JsInstance SetParamValue(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -150,7 +150,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.StringClass.hly((thisObj as SqlParamWrapper).GetParam().getParamName());
+            return Global.StringClass.CreateString((thisObj as SqlParamWrapper).GetParam().getParamName());
         }
         internal virtual JsInstance SetParamName(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -159,7 +159,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getLenSize());
+            return Global.NumberClass.CreateNumber((thisObj as SqlParamWrapper).GetParam().getLenSize());
         }
         internal virtual JsInstance SetLenSize(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -168,7 +168,7 @@ namespace App.Scripting
         }
         internal virtual JsInstance GetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            return Global.NumberClass.hjs((thisObj as SqlParamWrapper).GetParam().getPrecision());
+            return Global.NumberClass.CreateNumber((thisObj as SqlParamWrapper).GetParam().getPrecision());
         }
         internal virtual JsInstance SetPrecision(JsDictionaryObject thisObj, JsInstance[] args)
         {
@@ -215,7 +215,7 @@ namespace App.Scripting
         private JsInstance IsOutput(JsDictionaryObject thisObj, JsInstance[] args)
         {
             // The result is wrapped as a script boolean.
-            return Global.BooleanClass.gyn((thisObj as SqlParamWrapper).GetParam().isInOutTypeOut());
+            return Global.BooleanClass.CreateBoolean((thisObj as SqlParamWrapper).GetParam().isInOutTypeOut());
         }
         #endregion
     }

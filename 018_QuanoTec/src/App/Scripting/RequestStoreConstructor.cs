@@ -31,7 +31,7 @@ namespace App.Scripting
         internal RequestStoreConstructor(IGlobal gb) : base(gb)
         {
             this.SetFunctionName(RequestStoreConstructor.StoreClassName);
-            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal global)
@@ -39,7 +39,7 @@ namespace App.Scripting
             var proto = this.GetPrototype();
             // The three prototype functions are registered under resource-key names and map, in
             // order, to ReadValue, GetStringValue and ReadTuple.
-            proto.DefineNamedProperty(Core2.ResourceKeys.bktj(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ReadValue)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.bktj(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ReadValue)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.aipx(),
                 Note = Core2.ResourceKeys.bzbv(),
@@ -55,7 +55,7 @@ namespace App.Scripting
                 ReturnNote = Core2.ResourceKeys.bzbx(),
             }, PropertyAttributes.DontEnum);
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.bnke(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetStringValue)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.bnke(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetStringValue)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzby(),
@@ -79,7 +79,7 @@ namespace App.Scripting
                 },
             }, PropertyAttributes.DontEnum);
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.bzcc(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ReadTuple)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.bzcc(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ReadTuple)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.bwrs(),
                 Note = Core2.ResourceKeys.bzcd(),
@@ -115,7 +115,7 @@ namespace App.Scripting
             var instance = this_value as App.Wrappers.RequestStoreObject;
             var id = Convert.ToInt32(args[0].NativeValue());
             var str = instance.ReadString(id);
-            return this.Global.StringClass.hly(str);
+            return this.Global.StringClass.CreateString(str);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject this_value, JsInstance[] args)

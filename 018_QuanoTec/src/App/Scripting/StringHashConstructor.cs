@@ -34,7 +34,7 @@ namespace App.Scripting{
 				// scripts cannot replace the prototype shared by all maps.
 				this.DefineProperty(
 					JsFunction.PrototypeKey, 
-					(JsInstance)g.ObjectClass.hkf(this),
+					(JsInstance)g.ObjectClass.CreateWithConstructor(this),
 					PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 			}			
 		}
@@ -60,7 +60,7 @@ namespace App.Scripting{
 					// map in script does not list them. Only the first one carries a help note.
 					p.DefineNamedProperty(
 					ResourceKeys.bkra(),
-					g.FunctionClass.hfe<JsDictionaryObject>( ScriptIndexOf),
+					g.FunctionClass.CreateNativeFunction<JsDictionaryObject>( ScriptIndexOf),
 					new MemberNote() {
 						Type = ResourceKeys.ajad(),
 						Note = ResourceKeys.bzil(),Parameters = new System.Collections.Generic.List<ParameterNote>
@@ -73,13 +73,13 @@ namespace App.Scripting{
 					
 					p.DefineNamedProperty(
 					ResourceKeys.ajbf(),
-					g.FunctionClass.hfe<JsDictionaryObject>( ScriptAddPair),
+					g.FunctionClass.CreateNativeFunction<JsDictionaryObject>( ScriptAddPair),
 					PropertyAttributes.DontEnum
 					);
 					
 					p.DefineNamedProperty(
 					ResourceKeys.ajbg(),
-					g.FunctionClass.hfe<JsDictionaryObject>( ScriptContainsKey),
+					g.FunctionClass.CreateNativeFunction<JsDictionaryObject>( ScriptContainsKey),
 					PropertyAttributes.DontEnum
 					);
 					
@@ -94,7 +94,7 @@ namespace App.Scripting{
 		{
 						StringHashObject _this = thiz as StringHashObject;
 						string key = __args[0].NativeValue().ToString();
-return Global.BooleanClass.gyn(_this.HasKey(key));
+return Global.BooleanClass.CreateBoolean(_this.HasKey(key));
 
 		}
 		/// <summary>
@@ -118,7 +118,7 @@ return Global.BooleanClass.gyn(_this.HasKey(key));
 						StringHashObject _this = thiz as StringHashObject;
 						string key = __args[0].NativeValue().ToString();
 // Script numbers are doubles, so the int index is widened.
-return Global.NumberClass.hjs((double)_this.GetIndex(key));
+return Global.NumberClass.CreateNumber((double)_this.GetIndex(key));
 
 		}
 		internal StringHashObject CreateInstance()

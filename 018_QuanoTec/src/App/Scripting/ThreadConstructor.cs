@@ -39,7 +39,7 @@ namespace App.Scripting{
 		// without creating an instance.
 		this.DefineFunctionProperty(
 		ResourceKeys.bzip(),
-		g.FunctionClass.hfe<JsDictionaryObject>( ScriptSleep),
+		g.FunctionClass.CreateNativeFunction<JsDictionaryObject>( ScriptSleep),
 		new MemberNote() {
 			Type = ResourceKeys.ahxr(),
 			TypePackage = ResourceKeys.ajcs(),
@@ -53,7 +53,7 @@ namespace App.Scripting{
 				
 		this.DefineFunctionProperty(
 		ResourceKeys.bzir(),
-		g.FunctionClass.hfe<JsDictionaryObject>( ScriptSleepWhileNotOk),
+		g.FunctionClass.CreateNativeFunction<JsDictionaryObject>( ScriptSleepWhileNotOk),
 		new MemberNote() {
 			Type = ResourceKeys.ahxr(),
 			TypePackage = ResourceKeys.ajcs(),
@@ -70,7 +70,7 @@ namespace App.Scripting{
 				
 				this.DefineProperty(
 					JsFunction.PrototypeKey, 
-					(JsInstance)g.ObjectClass.hkf(this),
+					(JsInstance)g.ObjectClass.CreateWithConstructor(this),
 					PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 			}			
 		}

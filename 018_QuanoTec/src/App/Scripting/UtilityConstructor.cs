@@ -51,8 +51,8 @@ namespace App.Scripting
 			SetFunctionName(ClassName);
 			// The prototype is read-only, hidden from enumeration and cannot be deleted, so
 			// scripts cannot replace it.
-			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.hkf((DallaRen.Native.JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
-			DefineFunctionProperty(global::Core2.ResourceKeys.ajba(), (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(CreateModelList), new MemberNote()
+			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineFunctionProperty(global::Core2.ResourceKeys.ajba(), (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateModelList), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -63,7 +63,7 @@ namespace App.Scripting
 			string valueOfName = global::Core2.ResourceKeys.blep();
 			// ValueOf is registered here and again under valueOfAliasName. Both names share one
 			// implementation and one set of notes.
-			DefineFunctionProperty(valueOfName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ValueOf), new MemberNote()
+			DefineFunctionProperty(valueOfName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -82,7 +82,7 @@ namespace App.Scripting
 			string newName = global::Core2.ResourceKeys.byye();
 			// Bound to NewInstance, like newFullName below. TransformForOutput relies on the
 			// function name to tell the two apart.
-			DefineFunctionProperty(newName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(NewInstance), new MemberNote()
+			DefineFunctionProperty(newName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -101,7 +101,7 @@ namespace App.Scripting
 			string newFullName = global::Core2.ResourceKeys.byyf();
 			// Same handler as newName. Only code output differs: this name is rewritten to the
 			// short name there.
-			DefineFunctionProperty(newFullName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(NewInstance), new MemberNote()
+			DefineFunctionProperty(newFullName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -118,7 +118,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyd()
 			}, PropertyAttributes.DontEnum);
 			string isAbsentName = global::Core2.ResourceKeys.bdao();
-			DefineFunctionProperty(isAbsentName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(IsAbsent), new MemberNote()
+			DefineFunctionProperty(isAbsentName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsAbsent), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyg(),
@@ -134,7 +134,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyj()
 			}, PropertyAttributes.DontEnum);
 			string fieldDateName = global::Core2.ResourceKeys.byyk();
-			DefineFunctionProperty(fieldDateName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(FormatFieldDate), new MemberNote()
+			DefineFunctionProperty(fieldDateName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatFieldDate), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyl(),
@@ -150,7 +150,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyn()
 			}, PropertyAttributes.DontEnum);
 			string isPresentName = global::Core2.ResourceKeys.ajbw();
-			DefineFunctionProperty(isPresentName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(IsPresent), new MemberNote()
+			DefineFunctionProperty(isPresentName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsPresent), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyo(),
@@ -166,7 +166,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyp()
 			}, PropertyAttributes.DontEnum);
 			string valueOfAliasName = global::Core2.ResourceKeys.byyq();
-			DefineFunctionProperty(valueOfAliasName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ValueOf), new MemberNote()
+			DefineFunctionProperty(valueOfAliasName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -184,7 +184,7 @@ namespace App.Scripting
 			}, PropertyAttributes.DontEnum);
 			string undefinedName = global::Core2.ResourceKeys.byyq();
 			// Ignores its arguments and always returns undefined.
-			DefineFunctionProperty(undefinedName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(delegate(JsDictionaryObject x, JsInstance[] e)
+			DefineFunctionProperty(undefinedName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(delegate(JsDictionaryObject x, JsInstance[] e)
 			{
 				return JsUndefined.Instance;
 			}), new MemberNote()
@@ -196,7 +196,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byys()
 			}, PropertyAttributes.DontEnum);
 			string compareName = global::Core2.ResourceKeys.byyt();
-			DefineFunctionProperty(compareName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(CompareValues), new MemberNote()
+			DefineFunctionProperty(compareName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CompareValues), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.byyu(),
@@ -218,7 +218,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyx()
 			}, PropertyAttributes.DontEnum);
 			string toDecimalName = global::Core2.ResourceKeys.byyy();
-			DefineFunctionProperty(toDecimalName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToDecimalValue), new MemberNote()
+			DefineFunctionProperty(toDecimalName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDecimalValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbm(),
 				Note = global::Core2.ResourceKeys.byyz(),
@@ -234,7 +234,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzb()
 			}, PropertyAttributes.DontEnum);
 			string toNullableDecimalName = global::Core2.ResourceKeys.byzc();
-			DefineFunctionProperty(toNullableDecimalName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToNullableDecimalValue), new MemberNote()
+			DefineFunctionProperty(toNullableDecimalName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDecimalValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcr(),
 				Note = global::Core2.ResourceKeys.byzd(),
@@ -250,7 +250,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toFloatName = global::Core2.ResourceKeys.byzg();
-			DefineFunctionProperty(toFloatName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToFloatValue), new MemberNote()
+			DefineFunctionProperty(toFloatName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToFloatValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahvs(),
 				Note = global::Core2.ResourceKeys.byzh(),
@@ -266,7 +266,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzi()
 			}, PropertyAttributes.DontEnum);
 			string toNullableFloatName = global::Core2.ResourceKeys.byzj();
-			DefineFunctionProperty(toNullableFloatName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToNullableFloatValue), new MemberNote()
+			DefineFunctionProperty(toNullableFloatName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableFloatValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajch(),
 				Note = global::Core2.ResourceKeys.byzk(),
@@ -282,7 +282,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toDoubleName = global::Core2.ResourceKeys.byzl();
-			DefineFunctionProperty(toDoubleName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToDoubleValue), new MemberNote()
+			DefineFunctionProperty(toDoubleName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDoubleValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahvj(),
 				Note = global::Core2.ResourceKeys.byzm(),
@@ -298,7 +298,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzn()
 			}, PropertyAttributes.DontEnum);
 			string toNullableDoubleName = global::Core2.ResourceKeys.byzo();
-			DefineFunctionProperty(toNullableDoubleName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToNullableDoubleValue), new MemberNote()
+			DefineFunctionProperty(toNullableDoubleName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDoubleValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcf(),
 				Note = global::Core2.ResourceKeys.byzp(),
@@ -314,7 +314,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toLongName = global::Core2.ResourceKeys.byzq();
-			DefineFunctionProperty(toLongName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToLongValue), new MemberNote()
+			DefineFunctionProperty(toLongName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToLongValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.byzr(),
@@ -330,7 +330,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzs()
 			}, PropertyAttributes.DontEnum);
 			string toNullableLongName = global::Core2.ResourceKeys.byzt();
-			DefineFunctionProperty(toNullableLongName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToNullableLongValue), new MemberNote()
+			DefineFunctionProperty(toNullableLongName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableLongValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcn(),
 				Note = global::Core2.ResourceKeys.byzu(),
@@ -346,7 +346,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toIntName = global::Core2.ResourceKeys.byzv();
-			DefineFunctionProperty(toIntName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToIntValue), new MemberNote()
+			DefineFunctionProperty(toIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToIntValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.byzw(),
@@ -362,7 +362,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzx()
 			}, PropertyAttributes.DontEnum);
 			string toNullableIntName = global::Core2.ResourceKeys.byzy();
-			DefineFunctionProperty(toNullableIntName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToNullableIntValue), new MemberNote()
+			DefineFunctionProperty(toNullableIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableIntValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcl(),
 				Note = global::Core2.ResourceKeys.byzz(),
@@ -378,7 +378,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string formatNumberName = global::Core2.ResourceKeys.bzaa();
-			DefineFunctionProperty(formatNumberName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(FormatNumber), new MemberNote()
+			DefineFunctionProperty(formatNumberName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatNumber), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzab(),
@@ -400,7 +400,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bwqc()
 			}, PropertyAttributes.DontEnum);
 			string execProcessName = global::Core2.ResourceKeys.bzae();
-			DefineFunctionProperty(execProcessName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ExecProcess), new MemberNote()
+			DefineFunctionProperty(execProcessName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExecProcess), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.bzaf(),
@@ -428,7 +428,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzak()
 			}, PropertyAttributes.DontEnum);
 			string unixTimeName = global::Core2.ResourceKeys.bzal();
-			DefineFunctionProperty(unixTimeName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(UnixTimeFromDate), new MemberNote() {
+			DefineFunctionProperty(unixTimeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UnixTimeFromDate), new MemberNote() {
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.bzam(),
 				Parameters = new List<ParameterNote>()
@@ -443,7 +443,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzap()
 			}, PropertyAttributes.DontEnum);
 			string nowUnixName = global::Core2.ResourceKeys.bzaq();
-			DefineFunctionProperty(nowUnixName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(NowUnixTime), new MemberNote()
+			DefineFunctionProperty(nowUnixName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NowUnixTime), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.bzar(),
@@ -451,7 +451,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzap()
 			}, PropertyAttributes.DontEnum);
 			string fromUnixName = global::Core2.ResourceKeys.bzas();
-			DefineFunctionProperty(fromUnixName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(DateFromUnix), new MemberNote()
+			DefineFunctionProperty(fromUnixName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DateFromUnix), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.band(),
 				Note = global::Core2.ResourceKeys.bzat(),
@@ -467,7 +467,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzao()
 			}, PropertyAttributes.DontEnum);
 			string toStringName = global::Core2.ResourceKeys.ajci();
-			DefineFunctionProperty(toStringName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ToStringCall), new MemberNote()
+			DefineFunctionProperty(toStringName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToStringCall), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzau(),
@@ -483,7 +483,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string billCodeName = global::Core2.ResourceKeys.blpe();
-			DefineFunctionProperty(billCodeName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(FormatBillCode), new MemberNote()
+			DefineFunctionProperty(billCodeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatBillCode), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzaw(),
@@ -517,7 +517,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbc()
 			}, PropertyAttributes.DontEnum);
 			string parseUrlName = global::Core2.ResourceKeys.bzbd();
-			DefineFunctionProperty(parseUrlName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(ParseUrlCall), new MemberNote()
+			DefineFunctionProperty(parseUrlName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ParseUrlCall), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				Note = global::Core2.ResourceKeys.bzbe(),
@@ -533,7 +533,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbf()
 			}, PropertyAttributes.DontEnum);
 			string rootParamByKeyName = global::Core2.ResourceKeys.bnko();
-			DefineFunctionProperty(rootParamByKeyName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(SelectRootParamByKey), new MemberNote()
+			DefineFunctionProperty(rootParamByKeyName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByKey), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -556,7 +556,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string rootParamByGroupName = global::Core2.ResourceKeys.bzbj();
-			DefineFunctionProperty(rootParamByGroupName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(SelectRootParamByGroup), new MemberNote()
+			DefineFunctionProperty(rootParamByGroupName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByGroup), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -579,7 +579,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string sysParamName = global::Core2.ResourceKeys.bzbl();
-			DefineFunctionProperty(sysParamName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(SelectSysParam), new MemberNote()
+			DefineFunctionProperty(sysParamName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectSysParam), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -621,7 +621,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string errorTypeName = global::Core2.ResourceKeys.bzbo();
-			DefineFunctionProperty(errorTypeName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(GetErrorTypeName), new MemberNote()
+			DefineFunctionProperty(errorTypeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetErrorTypeName), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzbp(),
@@ -637,7 +637,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbr()
 			}, PropertyAttributes.DontEnum);
 			string callWithIntName = global::Core2.ResourceKeys.bzbs();
-			DefineFunctionProperty(callWithIntName, (JsInstance)c.FunctionClass.hfe<JsDictionaryObject>(CallWithInt), new MemberNote()
+			DefineFunctionProperty(callWithIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallWithInt), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajad(),
 				Note = global::Core2.ResourceKeys.bhyu(),
@@ -667,7 +667,7 @@ namespace App.Scripting
 			// ZmUtil.toString gets the raw native value, so the string form follows ZmUtil's
 			// rules, not the script type's own toString.
 			string val = ZmUtil.toString(e[0].NativeValue());
-			return Global.StringClass.hly(val);
+			return Global.StringClass.CreateString(val);
 		}
 
 		/// <summary>
@@ -684,7 +684,7 @@ namespace App.Scripting
 			ScriptDataAccess f = e[2] as ScriptDataAccess;
 			HashObject rule = e[3] as HashObject;
 			string code = ZmUtil.genBillCode(p, d.Model(), f.GetProvider(), rule.GetHash());
-			return Global.StringClass.hly(code);
+			return Global.StringClass.CreateString(code);
 		}
 
 		private JsInstance DateFromUnix(JsDictionaryObject c, JsInstance[] e)
@@ -809,7 +809,7 @@ namespace App.Scripting
 				precision = e[1].ToInt32();
 			}
 			string x = ZmUtil.numberFormat(val, precision);
-			return Global.StringClass.hly(x);
+			return Global.StringClass.CreateString(x);
 		}
 
 		private JsInstance ToNullableFloatValue(JsDictionaryObject c, JsInstance[] e)
@@ -905,13 +905,13 @@ namespace App.Scripting
 			// Formatting of the field date, including a null value, is left entirely to
 			// ZmUtil.FieldDateToString.
 			string x = ZmUtil.FieldDateToString(e[0].NativeValue());
-			return Global.StringClass.hly(x);
+			return Global.StringClass.CreateString(x);
 		}
 
 		private JsInstance IsPresent(JsDictionaryObject c, JsInstance[] e)
 		{
 			bool result = HasValue(c, e);
-			return Global.BooleanClass.gyn(result);
+			return Global.BooleanClass.CreateBoolean(result);
 		}
 
 		/// <summary>
@@ -966,7 +966,7 @@ namespace App.Scripting
 		private JsInstance IsAbsent(JsDictionaryObject c, JsInstance[] e)
 		{
 			bool result = !HasValue(c, e);
-			return Global.BooleanClass.gyn(result);
+			return Global.BooleanClass.CreateBoolean(result);
 		}
 
         /// <summary>
@@ -1137,11 +1137,11 @@ namespace App.Scripting
             string arg = (e[0] as ErrorInstance).GetErrorName();
             if (arg == Core2.ResourceKeys.bcvd())
             {
-                return Global.StringClass.hly(Core2.ResourceKeys.bwbr());
+                return Global.StringClass.CreateString(Core2.ResourceKeys.bwbr());
             }
             else
             {
-                return Global.StringClass.hly(arg);
+                return Global.StringClass.CreateString(arg);
             }
         }
 

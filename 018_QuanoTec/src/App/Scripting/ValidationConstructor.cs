@@ -43,7 +43,7 @@ namespace App.Scripting
 
 			// The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
 			// replace the checkers that every instance shares.
-			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 
 			#region functions
 			
@@ -51,31 +51,31 @@ namespace App.Scripting
 			#region isNumber
 			// isNumber is the only checker whose delegate also receives the argument types.
 			// CheckNumber must keep its MemType[] parameter to match that delegate.
-			DefineFunctionProperty("isNumber", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], MemType[], DallaRen.Native.JsInstance>(CheckNumber)), new DallaRen.Native.MemberNote(){ Type = "bool", TypePackage = Core2.ResourceKeys.ajcs(), Note = "验证是否为数字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = "需要验证的字符"}  }), ReturnNote="数字或中文" }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("isNumber", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], MemType[], DallaRen.Native.JsInstance>(CheckNumber)), new DallaRen.Native.MemberNote(){ Type = "bool", TypePackage = Core2.ResourceKeys.ajcs(), Note = "验证是否为数字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = "需要验证的字符"}  }), ReturnNote="数字或中文" }, PropertyAttributes.DontEnum);
 			#endregion isNumber
 
 			#region isNormalChar
-			DefineFunctionProperty("isNormalChar", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalChar)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是否只为数字字符或英文", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("isNormalChar", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalChar)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是否只为数字字符或英文", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
 			#endregion isNormalChar
 
 			#region IsChineseCommon
 			// Script names are registered exactly as written. Scripts must call the two Chinese
 			// checks with a leading capital, while the other checkers start lowercase.
-			DefineFunctionProperty("IsChineseCommon", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckChineseCommon)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是全是常见汉字范围的汉字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("IsChineseCommon", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckChineseCommon)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是全是常见汉字范围的汉字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
 			#endregion IsChineseCommon
 
 			#region IsNullOrChineseCommon
 			// This is registered apart from IsChineseCommon because its help text also accepts an
 			// empty value. Both checks call different ValidUtil methods, so they can diverge.
-			DefineFunctionProperty("IsNullOrChineseCommon", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNullOrChineseCommon)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是为空,或全是常见汉字范围的汉字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("IsNullOrChineseCommon", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNullOrChineseCommon)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是为空,或全是常见汉字范围的汉字", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
 			#endregion IsNullOrChineseCommon
 
 			#region isNormalCharOrComma
-			DefineFunctionProperty("isNormalCharOrComma", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalCharOrComma)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是标点", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("isNormalCharOrComma", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalCharOrComma)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "验证是不是标点", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
 			#endregion isNormalCharOrComma
 
 			#region isNormalCharOrVertical
-			DefineFunctionProperty("isNormalCharOrVertical", global.FunctionClass.hfe<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalCharOrVertical)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "自定义规则(验证数字、英文、竖线这三种字符)", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty("isNormalCharOrVertical", global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(CheckNormalCharOrVertical)), new DallaRen.Native.MemberNote(){ Type = "bool", Note = "自定义规则(验证数字、英文、竖线这三种字符)", Parameters = new List<DallaRen.Native.ParameterNote>(new DallaRen.Native.ParameterNote[]{ new DallaRen.Native.ParameterNote(){ Name = "val", Type = "string", Note = Core2.ResourceKeys.byxr()}  }), ReturnNote=Core2.ResourceKeys.awol() }, PropertyAttributes.DontEnum);
 			#endregion isNormalCharOrVertical
 			#endregion
 			#endregion
@@ -96,7 +96,7 @@ namespace App.Scripting
 			bool res = ValidUtil.isNormalCharOrVertical(val);
 			// The .NET bool is turned back into a script boolean before returning, and every
 			// checker in this class ends the same way.
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 
@@ -105,7 +105,7 @@ namespace App.Scripting
 		{
 			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNormalCharOrComma(val);
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 
@@ -114,7 +114,7 @@ namespace App.Scripting
 		{
 			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNormalChar(val);
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 
@@ -123,7 +123,7 @@ namespace App.Scripting
 		{
 			string val = param[0].ToStringValue();
 			bool res = ValidUtil.isNumber(val);
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 
@@ -136,7 +136,7 @@ namespace App.Scripting
 		{
 			string val = param[0].ToStringValue();
 			bool res = ValidUtil.IsChineseCommon(val);
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 
@@ -145,7 +145,7 @@ namespace App.Scripting
 		{
 			string val = param[0].ToStringValue();
 			bool res = ValidUtil.IsNullOrChineseCommon(val);
-			return Global.BooleanClass.gyn(res);
+			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
 		#endregion

@@ -30,7 +30,7 @@ namespace App.Scripting
         internal ViewModelConstructor(IGlobal gb) : base(gb)
         {
             this.SetFunctionName(ViewModelConstructor.ViewModelClassName);
-            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, gb.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal override void Initialize(IGlobal global)
@@ -39,7 +39,7 @@ namespace App.Scripting
 
             // Five prototype functions are registered, in order: FromJson, ToJson, SetValue,
             // GetValue and GetStringValue.
-            proto.DefineNamedProperty(Core2.ResourceKeys.ajar(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.FromJson)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.ajar(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.FromJson)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bynb(),
@@ -54,7 +54,7 @@ namespace App.Scripting
                 },
             }, PropertyAttributes.DontEnum);
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.ajas(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ToJson)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.ajas(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.ToJson)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bynd(),
@@ -69,7 +69,7 @@ namespace App.Scripting
                 },
             }, PropertyAttributes.DontEnum);
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.blox(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.SetValue)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.blox(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.SetValue)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bykg(),
@@ -91,7 +91,7 @@ namespace App.Scripting
                 },
             }, PropertyAttributes.DontEnum);
 
-            proto.DefineNamedProperty(Core2.ResourceKeys.bupi(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetValue)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.bupi(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetValue)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ajaf(),
                 Note = Core2.ResourceKeys.bykh(),
@@ -109,7 +109,7 @@ namespace App.Scripting
 
             // The declared type here differs from the other accessors because GetStringValue
             // returns a boolean, not a stored value.
-            proto.DefineNamedProperty(Core2.ResourceKeys.blov(), global.FunctionClass.hfe(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetStringValue)), new MemberNote()
+            proto.DefineNamedProperty(Core2.ResourceKeys.blov(), global.FunctionClass.CreateNativeFunction(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.GetStringValue)), new MemberNote()
             {
                 Type = Core2.ResourceKeys.aksv(),
                 Note = Core2.ResourceKeys.bykj(),
@@ -150,7 +150,7 @@ namespace App.Scripting
             bool success = false;
             if (instance != null)
                 success = instance.PutDescriptor22222222(key);
-            return this.Global.BooleanClass.gyn(success);
+            return this.Global.BooleanClass.CreateBoolean(success);
         }
 
         /// <summary>

@@ -41,10 +41,10 @@ namespace App.Scripting
 			SetFunctionName(Core2.ResourceKeys.blbe());
 			// The prototype is read-only, not enumerable and not deletable, so scripts cannot
 			// replace it on the constructor.
-			DefineProperty(JsFunction.PrototypeKey, globalObject.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineProperty(JsFunction.PrototypeKey, globalObject.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 			// The binder is created here because Initialize calls GetBinder().Register on it.
 			SetBinder(new DataAccess2.ConnectorRegistrar(this));
-			DefineFunctionProperty(Core2.ResourceKeys.bzch(), globalObject.FunctionClass.hfe<JsDictionaryObject>(FindConnectSessions), new MemberNote() { Type = Core2.ResourceKeys.ajaw(), Note = Core2.ResourceKeys.bzci(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aknj(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcj() }, new ParameterNote() { Name = Core2.ResourceKeys.akni(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzck() } }, ReturnNote = Core2.ResourceKeys.bzcl() }, PropertyAttributes.DontEnum);
+			DefineFunctionProperty(Core2.ResourceKeys.bzch(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FindConnectSessions), new MemberNote() { Type = Core2.ResourceKeys.ajaw(), Note = Core2.ResourceKeys.bzci(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aknj(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcj() }, new ParameterNote() { Name = Core2.ResourceKeys.akni(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzck() } }, ReturnNote = Core2.ResourceKeys.bzcl() }, PropertyAttributes.DontEnum);
 		}
 
 		internal override void Initialize(IGlobal globalObject)
@@ -55,9 +55,9 @@ namespace App.Scripting
 			GetBinder().Register(globalObject, jsObject);
 			// This name and the next are both bound to ReturnSelf with the same note. Calling
 			// either only returns the constructor.
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.blbn(), globalObject.FunctionClass.hfe<JsDictionaryObject>(ReturnSelf), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcm(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.ajsv(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcn() } } }, PropertyAttributes.DontEnum);
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.blbo(), globalObject.FunctionClass.hfe<JsDictionaryObject>(ReturnSelf), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcm(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.ajsv(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcn() } } }, PropertyAttributes.DontEnum);
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzco(), globalObject.FunctionClass.hfe<JsDictionaryObject>((env, parameters) =>
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.blbn(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnSelf), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcm(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.ajsv(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcn() } } }, PropertyAttributes.DontEnum);
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.blbo(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnSelf), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcm(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.ajsv(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzcn() } } }, PropertyAttributes.DontEnum);
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzco(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>((env, parameters) =>
 			{
 				WebSocketObject p = AsSocketObject(env);
 				// The first argument must be a Bindings.HashObject, and its hash is what the
@@ -66,14 +66,14 @@ namespace App.Scripting
 				p.GetWebSocket().onSocketOpen(hash.GetHash());
 				return this;
 			}), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcp(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.blbh(), Type = Core2.ResourceKeys.ajbc(), Note = Core2.ResourceKeys.blbi() } } }, PropertyAttributes.DontEnum);
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzcq(), globalObject.FunctionClass.hfe<JsDictionaryObject>((env, parameters) =>
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzcq(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>((env, parameters) =>
 			{
 				WebSocketObject p = AsSocketObject(env);
 				Bindings.HashObject hash = parameters[0] as Bindings.HashObject;
 				p.GetWebSocket().onSocketClose(hash.GetHash());
 				return this;
 			}), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzcr(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.blbh(), Type = Core2.ResourceKeys.ajbc(), Note = Core2.ResourceKeys.blbi() } } }, PropertyAttributes.DontEnum);
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.asmi(), globalObject.FunctionClass.hfe<JsDictionaryObject>((env, parameters) =>
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.asmi(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>((env, parameters) =>
 			{
 				WebSocketObject o = AsSocketObject(env);
 				Bindings.HashObject hash = parameters[0] as Bindings.HashObject;
@@ -82,7 +82,7 @@ namespace App.Scripting
 				o.GetWebSocket().onTextMessage(hash.GetHash(), s);
 				return this;
 			}), new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.blbk(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.blbh(), Type = Core2.ResourceKeys.ajbc(), Note = Core2.ResourceKeys.blbi() }, new ParameterNote() { Name = Core2.ResourceKeys.alfm(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.blbj() } } }, PropertyAttributes.DontEnum);
-			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzcs(), globalObject.FunctionClass.hfe<JsDictionaryObject>((env, parameters) =>
+			jsObject.DefineNamedProperty(Core2.ResourceKeys.bzcs(), globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>((env, parameters) =>
 			{
 				WebSocketObject o = AsSocketObject(env);
 				Bindings.HashObject hash = parameters[0] as Bindings.HashObject;

@@ -122,7 +122,7 @@ namespace App.Wrappers
 		{
 			// globalObject is set only through SetGlobal, so SetGlobal must run before any item is
 			// read.
-			return globalObject.ObjectClass.hkg(value);
+			return globalObject.ObjectClass.CreateWrapped(value);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

@@ -42,7 +42,7 @@ namespace DallaRen.Native
             SetFunctionName(ResourceKeys.aksv());
             // The prototype is read-only, non-enumerable and non-deletable. Script code cannot
             // replace it or list it.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.hkf(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // CreateBoolean is virtual, so a subclass override also decides the type of these
             // cached instances.
             SetFalseValue(CreateBoolean(false));
@@ -104,7 +104,7 @@ namespace DallaRen.Native
         /// </summary>
         internal JsInstance CallAsString(JsDictionaryObject target, JsInstance[] parameters)
         {
-            return Global.StringClass.hly(target.ToString());
+            return Global.StringClass.CreateString(target.ToString());
         }
 
         /// <summary>
@@ -133,7 +133,6 @@ namespace DallaRen.Native
         }
     
         // 调用处使用的同义名
-        internal JsBoolean gyn(bool value) { return CreateBoolean(value); }
         internal JsBoolean New(bool value) { return CreateBoolean(value); }
         internal JsBoolean Create(bool value) { return CreateBoolean(value); }
         internal JsBoolean CreateInstance(bool value) { return CreateBoolean(value); }

@@ -14,17 +14,17 @@ namespace DallaRen.Native
         /// </summary>
         internal void AddProperity<T0, T1, T2, TR>(string name, Func<T0, T1, T2, TR> get, Func<TR, JsInstance> convert) where T0 : JsDictionaryObject
         {
-            GetPrototype().DefineProperty(name, Global.FunctionClass.hfe<T0>((that, args) => convert(get(that, GetValue<T1>(args[0]), GetValue<T2>(args[1])))), PropertyAttributes.DontEnum);
+            GetPrototype().DefineProperty(name, Global.FunctionClass.CreateNativeFunction<T0>((that, args) => convert(get(that, GetValue<T1>(args[0]), GetValue<T2>(args[1])))), PropertyAttributes.DontEnum);
         }
 
         internal void AddProperity<T0, T1, TR>(string name, Func<T0, T1, TR> get, Func<TR, JsInstance> convert) where T0 : JsDictionaryObject
         {
-            GetPrototype().DefineProperty(name, Global.FunctionClass.hfe<T0>((that, args) => convert(get(that, GetValue<T1>(args[0])))), PropertyAttributes.DontEnum);
+            GetPrototype().DefineProperty(name, Global.FunctionClass.CreateNativeFunction<T0>((that, args) => convert(get(that, GetValue<T1>(args[0])))), PropertyAttributes.DontEnum);
         }
 
         internal void AddProperity<T0, TR>(string name, Func<T0, TR> get, Func<TR, JsInstance> convert) where T0 : JsDictionaryObject
         {
-            GetPrototype().DefineProperty(name, Global.FunctionClass.hfe<T0>((that, args) => convert(get(that))), PropertyAttributes.DontEnum);
+            GetPrototype().DefineProperty(name, Global.FunctionClass.CreateNativeFunction<T0>((that, args) => convert(get(that))), PropertyAttributes.DontEnum);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DallaRen.Native
             : base(global)
         {
             SetFunctionName(Core2.ResourceKeys.ahvj());
-            var structProto = global.ObjectClass.hkf(this);
+            var structProto = global.ObjectClass.CreateWithConstructor(this);
             // The prototype property is read-only and hidden from enumeration.
             this.DefineProperty(JsFunction.PrototypeKey, structProto, PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }

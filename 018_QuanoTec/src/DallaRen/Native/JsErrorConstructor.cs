@@ -29,7 +29,7 @@ public class JsErrorConstructor : JsConstructor {
         this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
             (global::DallaRen.Native.JsInstance)globalObject.ObjectClass
-            .hkf((DallaRen.Native.JsFunction)this),
+            .CreateWithConstructor((DallaRen.Native.JsFunction)this),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
             global::DallaRen.Native.PropertyAttributes.DontDelete
@@ -46,7 +46,7 @@ public class JsErrorConstructor : JsConstructor {
         prototype.DefineProperty(
             Core2.ResourceKeys.ajsv(),
             (global::DallaRen.Native.JsInstance)
-            globalObject.StringClass.hly(this.errorName),
+            globalObject.StringClass.CreateString(this.errorName),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
             global::DallaRen.Native.PropertyAttributes.DontDelete
@@ -57,7 +57,7 @@ public class JsErrorConstructor : JsConstructor {
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.ajci(),
             (DallaRen.Native.JsInstance)globalObject.FunctionClass
-            .hfe<DallaRen.Native.JsDictionaryObject>(
+            .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.ErrorToString
             ),
             global::DallaRen.Native.PropertyAttributes.DontEnum
@@ -66,7 +66,7 @@ public class JsErrorConstructor : JsConstructor {
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.bwat(),
             (DallaRen.Native.JsInstance)globalObject.FunctionClass
-            .hfe<DallaRen.Native.JsDictionaryObject>(
+            .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.ErrorToString
             ),
             global::DallaRen.Native.PropertyAttributes.DontEnum
@@ -77,7 +77,7 @@ public class JsErrorConstructor : JsConstructor {
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.bwbo(),
             (DallaRen.Native.JsInstance)globalObject.FunctionClass
-            .hfe<DallaRen.Native.JsDictionaryObject>(
+            .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.GetStringValue
             ),
             global::DallaRen.Native.PropertyAttributes.DontEnum
@@ -93,7 +93,7 @@ public class JsErrorConstructor : JsConstructor {
         error.SetProperty(
             Core2.ResourceKeys.alfm(),
             (global::DallaRen.Native.JsInstance)
-            this.Global.StringClass.hly(message)
+            this.Global.StringClass.CreateString(message)
         );
 
         // The kind is set on the instance only, not as a script property.
@@ -104,8 +104,6 @@ public class JsErrorConstructor : JsConstructor {
 
     // 调用处使用的同义名
     internal global::Bindings.ErrorInstance CreateDefaultError() { return CreateEmptyError(); }
-    internal global::Bindings.ErrorInstance heb(string message) { return CreateError(message); }
-    internal global::Bindings.ErrorInstance hec() { return CreateEmptyError(); }
 
     // 创建一个空message的Error错误对象
     internal global::Bindings.ErrorInstance CreateEmptyError() {
@@ -163,7 +161,7 @@ public class JsErrorConstructor : JsConstructor {
         // A missing name or message adds nothing, because ?. gives null and concatenation treats
         // null as empty. Name "TypeError" with no message yields "TypeError" plus the separator.
         return
-        this.Global.StringClass.hly(
+        this.Global.StringClass.CreateString(
             ((name?.ToString()) + Core2.ResourceKeys.bbrl()) +
             (message?.ToString())
         );
@@ -177,7 +175,7 @@ public class JsErrorConstructor : JsConstructor {
         var message = target.GetProperty(Core2.ResourceKeys.alfm());
 
         return
-        this.Global.StringClass.hly(
+        this.Global.StringClass.CreateString(
             message?.ToString() ?? Core2.ResourceKeys.ahpr()
         );
     }

@@ -22,7 +22,7 @@ public class JsFloatConstructor : JsNumberTConstructor<float> {
         this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
             (global::DallaRen.Native.JsInstance)globalObject.ObjectClass
-            .hkf((DallaRen.Native.JsFunction)this),
+            .CreateWithConstructor((DallaRen.Native.JsFunction)this),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
             global::DallaRen.Native.PropertyAttributes.DontDelete

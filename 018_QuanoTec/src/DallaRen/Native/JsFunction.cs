@@ -197,7 +197,7 @@ public class JsFunction : JsObject {
     ) {
         // The new object inherits from this function's prototype.
         var instance = visitor.Global.ObjectClass
-        .hkf(GetPrototype());
+        .CreateWithPrototype(GetPrototype());
 
         // 执行函数
         visitor.ExecuteFunction(this, instance, arguments);

@@ -97,7 +97,7 @@ namespace DallaRen.Native
             }
             if (value is string || value is char)
             {
-                return StringClass.hly(value.ToString());
+                return StringClass.CreateString(value.ToString());
             }
             if (value is bool)
             {

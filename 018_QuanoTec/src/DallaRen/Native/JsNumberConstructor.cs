@@ -61,7 +61,7 @@ namespace DallaRen.Native
             this.SetFunctionName(Core2.ResourceKeys.aksw());
             // The prototype must exist before the constants below, because CreateNumber reads
             // GetPrototype.
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.hkf(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
+            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
             // Static constants: the largest finite double, its negation, NaN and both infinities.
             base.AddProperty(Core2.ResourceKeys.bwbu(), this.CreateNumber(1.7976931348623157E+308));
             base.AddProperty(Core2.ResourceKeys.bwbv(), this.CreateNumber(-1.7976931348623157E+308));
@@ -76,11 +76,11 @@ namespace DallaRen.Native
 
             // DontEnum keeps these methods out of property enumeration. The 1 is the declared
             // parameter count.
-            jsObject.DefineProperty(Core2.ResourceKeys.ajci(), c.FunctionClass.hfe<JsInstance>(ToStringWithRadix, 1), PropertyAttributes.DontEnum);
-            jsObject.DefineProperty(Core2.ResourceKeys.bwat(), c.FunctionClass.hfe<JsInstance>(ToLocaleString), PropertyAttributes.DontEnum);
-            jsObject.DefineProperty(Core2.ResourceKeys.bwbw(), c.FunctionClass.hfe<JsInstance>(ToFixed), PropertyAttributes.DontEnum);
-            jsObject.DefineProperty(Core2.ResourceKeys.bwbx(), c.FunctionClass.hfe<JsInstance>(ToExponential), PropertyAttributes.DontEnum);
-            jsObject.DefineProperty(Core2.ResourceKeys.bwby(), c.FunctionClass.hfe<JsInstance>(ToPrecision), PropertyAttributes.DontEnum);
+            jsObject.DefineProperty(Core2.ResourceKeys.ajci(), c.FunctionClass.CreateNativeFunction<JsInstance>(ToStringWithRadix, 1), PropertyAttributes.DontEnum);
+            jsObject.DefineProperty(Core2.ResourceKeys.bwat(), c.FunctionClass.CreateNativeFunction<JsInstance>(ToLocaleString), PropertyAttributes.DontEnum);
+            jsObject.DefineProperty(Core2.ResourceKeys.bwbw(), c.FunctionClass.CreateNativeFunction<JsInstance>(ToFixed), PropertyAttributes.DontEnum);
+            jsObject.DefineProperty(Core2.ResourceKeys.bwbx(), c.FunctionClass.CreateNativeFunction<JsInstance>(ToExponential), PropertyAttributes.DontEnum);
+            jsObject.DefineProperty(Core2.ResourceKeys.bwby(), c.FunctionClass.CreateNativeFunction<JsInstance>(ToPrecision), PropertyAttributes.DontEnum);
         }
 
         internal JsNumberLiteral CreateNumber(double c)
@@ -129,15 +129,15 @@ namespace DallaRen.Native
             // branches.
             if (c == this.GetProperty(Core2.ResourceKeys.ajcj()))
             {
-                return base.Global.StringClass.hly(Core2.ResourceKeys.ajcj());
+                return base.Global.StringClass.CreateString(Core2.ResourceKeys.ajcj());
             }
             if (c == this.GetProperty(Core2.ResourceKeys.bedc()))
             {
-                return base.Global.StringClass.hly(Core2.ResourceKeys.bwbz());
+                return base.Global.StringClass.CreateString(Core2.ResourceKeys.bwbz());
             }
             if (c == this.GetProperty(Core2.ResourceKeys.bedd()))
             {
-                return base.Global.StringClass.hly(Core2.ResourceKeys.brcu());
+                return base.Global.StringClass.CreateString(Core2.ResourceKeys.brcu());
             }
             int num = 10;
             if (e.Length != 0 && e[0] !=  JsUndefined.Instance)
@@ -152,7 +152,7 @@ namespace DallaRen.Native
             {
                 value = c.ToNumber();
                 // Radix 10 keeps the fraction and lowercases the exponent: 1E+21 gives "1e+21".
-                return base.Global.StringClass.hly(value.ToString(CultureInfo.InvariantCulture).ToLower());
+                return base.Global.StringClass.CreateString(value.ToString(CultureInfo.InvariantCulture).ToLower());
             }
             // Math.Abs(long.MinValue) throws OverflowException.
             long value2 = Math.Abs(num2);
@@ -183,7 +183,7 @@ namespace DallaRen.Native
                 // include it.
                 array[array.Length - num3++ - 1] = '-';
             }
-            return base.Global.StringClass.hly(new string(array, array.Length - num3, num3).ToLower());
+            return base.Global.StringClass.CreateString(new string(array, array.Length - num3, num3).ToLower());
         }
 
         internal JsInstance ToFixed(JsInstance c, JsInstance[] e)
@@ -196,15 +196,15 @@ namespace DallaRen.Native
             // Convert.ToInt32 rounds half to even, so 2.5 becomes 2 before this 0 to 20 check.
             if (num > 20 || num < 0)
             {
-                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
+                throw new JsException(base.Global.SyntaxErrorClass.CreateError(Core2.ResourceKeys.bwca()));
             }
             // This compares by reference against the global NaN instance.
             if (c == base.Global.NaN)
             {
-                return base.Global.StringClass.hly(c.ToString());
+                return base.Global.StringClass.CreateString(c.ToString());
             }
             // The format is a resource prefix followed by the digit count.
-            return base.Global.StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
+            return base.Global.StringClass.CreateString(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
         }
 
         internal JsInstance ToExponential(JsInstance c, JsInstance[] e)
@@ -222,12 +222,12 @@ namespace DallaRen.Native
             }
             if (num > 20 || num < 0)
             {
-                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwca()));
+                throw new JsException(base.Global.SyntaxErrorClass.CreateError(Core2.ResourceKeys.bwca()));
             }
             // The format has one '0' per requested fraction digit between a resource prefix and
             // suffix.
             string format = Core2.ResourceKeys.bwcb() + new string('0', num) + Core2.ResourceKeys.bwcc();
-            return base.Global.StringClass.hly(c.ToNumber().ToString(format, CultureInfo.InvariantCulture));
+            return base.Global.StringClass.CreateString(c.ToNumber().ToString(format, CultureInfo.InvariantCulture));
         }
 
         internal JsInstance ToPrecision(JsInstance c, JsInstance[] e)
@@ -239,7 +239,7 @@ namespace DallaRen.Native
             // A missing argument is an error, but an explicit undefined returns the plain text.
             if (e.Length == 0)
             {
-                throw new JsException(base.Global.SyntaxErrorClass.heb(Core2.ResourceKeys.bwcd()));
+                throw new JsException(base.Global.SyntaxErrorClass.CreateError(Core2.ResourceKeys.bwcd()));
             }
             if (e[0] == JsUndefined.Instance)
             {
@@ -253,7 +253,7 @@ namespace DallaRen.Native
             // The precision must be 1 to 21.
             if (num < 1 || num > 21)
             {
-                throw new JsException(base.Global.RangeErrorClass.heb(Core2.ResourceKeys.bwce()));
+                throw new JsException(base.Global.RangeErrorClass.CreateError(Core2.ResourceKeys.bwce()));
             }
             // This first rendering only serves to count the characters before the '.' or 'e'.
             double abs = Math.Abs(c.ToNumber());
@@ -269,12 +269,11 @@ namespace DallaRen.Native
             if (abs != 0 && abs < 1) num2 = (int)Math.Floor(Math.Log10(abs)) + 1;
             num -= num2;
             num = ((num < 1) ? 1 : num);
-            return base.Global.StringClass.hly(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
+            return base.Global.StringClass.CreateString(c.ToNumber().ToString(Core2.ResourceKeys.akfu() + num.ToString(), CultureInfo.InvariantCulture));
         }
     
         // 调用处使用的同义名
         internal JsNumberLiteral CreateInstance(double value) { return CreateNumber(value); }
         internal JsNumberLiteral New(double value) { return CreateNumber(value); }
-        internal JsNumberLiteral hjs(double value) { return CreateNumber(value); }
     }
 }

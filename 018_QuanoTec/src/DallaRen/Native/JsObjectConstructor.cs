@@ -49,46 +49,34 @@ namespace DallaRen.Native
             }
         }
 
-        /// <summary>
-        /// The new object inherits this constructor's prototype. Its constructor property is the
-        /// argument and is non-enumerable; number constructors build their prototypes with it.
-        /// </summary>
-        /// <summary>以构造函数建立原型对象（constructor 属性指回它）</summary>
-        internal JsObject hkf(JsFunction constructor)
-        {
-            return CreateWithConstructor(constructor);
-        }
-
         /// <summary>以 Object 原型建立空对象</summary>
         internal JsObject CreateObject()
         {
             return new JsObject(GetPrototype());
         }
 
-        /// <summary>把本地值包装成以 Object 原型为原型的脚本对象</summary>
-        internal JsObject hkg(object value)
-        {
-            return new JsObject(value, GetPrototype());
-        }
-
         // 调用处使用的同义名
-        internal JsObject Wrap(object value) { return hkg(value); }
-        internal JsObject CreatePrototype(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject CreateObjectFromPrototype(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject DefinePrototype(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject GetMethodClass(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject Wrap(object value) { return CreateWrapped(value); }
+        internal JsObject CreatePrototype(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject CreateObjectFromPrototype(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject DefinePrototype(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject GetMethodClass(JsFunction constructor) { return CreateWithConstructor(constructor); }
         internal JsObject InstancePrototype { get { return GetPrototype(); } }
-        internal JsObject New(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject CreateObject(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject CreateInstance(JsFunction constructor) { return hkf(constructor); }
-        internal JsObject Construct(JsFunction constructor) { return hkf(constructor); }
+        internal JsObject New(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject CreateObject(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject CreateInstance(JsFunction constructor) { return CreateWithConstructor(constructor); }
+        internal JsObject Construct(JsFunction constructor) { return CreateWithConstructor(constructor); }
 
         /// <summary>以给定对象为原型建立新对象</summary>
-        internal JsObject hkf(JsObject prototype)
+        internal JsObject CreateWithPrototype(JsObject prototype)
         {
             return new JsObject(prototype);
         }
 
+        /// <summary>
+        /// The new object inherits this constructor's prototype. Its constructor property is the
+        /// argument and is non-enumerable; number constructors build their prototypes with it.
+        /// </summary>
         internal JsObject CreateWithConstructor(JsFunction prototype)
         {
             var copy = new JsObject(GetPrototype());

@@ -287,7 +287,7 @@ namespace QuanoTec.Sys.Formula
                 HashListClass listClass
                    = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.Members = new JsInstance[] { parser.gpi().StringClass.hly(c),
+                binding.Members = new JsInstance[] { parser.gpi().StringClass.CreateString(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
                         listClass.WrapList(l) };
@@ -308,7 +308,7 @@ namespace QuanoTec.Sys.Formula
                 HashListClass listClass
                    = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.Members = new JsInstance[] { parser.gpi().StringClass.hly(c),
+                binding.Members = new JsInstance[] { parser.gpi().StringClass.CreateString(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
                         listClass.WrapList(l) };
@@ -395,7 +395,7 @@ namespace QuanoTec.Sys.Formula
 
             if (funName == ResourceKeys.asmi()) // 消息发送时需要用到消息参数来作为第二个参数
             {
-                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.gpi().StringClass.hly(msgString) };
+                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.gpi().StringClass.CreateString(msgString) };
             }
             else
             {
@@ -507,7 +507,7 @@ namespace QuanoTec.Sys.Formula
                                     else
                                     {
                                         var n2 = c.QueryString(fp.GetName());
-                                        JsInstance oString = visitor.Global.StringClass.hly(n2);
+                                        JsInstance oString = visitor.Global.StringClass.CreateString(n2);
                                         computeParams.Add(oString);
 
                                     }
