@@ -267,8 +267,8 @@ sqlParamPOList.Add(ResourceKeys.asse(), entityPO.GetStringValue(ResourceKeys.ass
             // entity. SaveHashList below reads it from there to link the child rows.
             if (isInsert)
             {
-                int asrjInt = queryFliedMap.GetInt(ResourceKeys.aniz());
-                entityPO.SetValue(ResourceKeys.aniz(), asrjInt);
+                int newId = queryFliedMap.GetInt(ResourceKeys.aniz());
+                entityPO.SetValue(ResourceKeys.aniz(), newId);
             }
             // This must run after the new key is stored, and before PrepareSave and the final
             // rename.
@@ -297,12 +297,12 @@ sqlParamPOList.Add(ResourceKeys.asse(), entityPO.GetStringValue(ResourceKeys.ass
         ZmHashList syncPluginTaskPOList = entityPO.GetHashListValue(ResourceKeys.asts());//获取子数据绑定列表名称
         this.GetDbProvider().HashListToDbName(syncPluginTaskPOList);
         //获取父类的主键值
-        int aniz = entityPO.GetIntValue(ResourceKeys.aniz());
+        int parentId = entityPO.GetIntValue(ResourceKeys.aniz());
         // The merge is limited to children of this parent. Every child is then stamped with the
         // parent key, so the key sent from the client is always overwritten.
-        queryConditionsPOList.Add(ResourceKeys.aniz(), ResourceKeys.ahyg(), aniz, false);
+        queryConditionsPOList.Add(ResourceKeys.aniz(), ResourceKeys.ahyg(), parentId, false);
         //子类做自动外键关联
-        syncPluginTaskPOList.SetFieldOnAll(ResourceKeys.aniz(), aniz);
+        syncPluginTaskPOList.SetFieldOnAll(ResourceKeys.aniz(), parentId);
         //清理自动外键字段,保证不做插入和更新
         sqlParamPOList_Sync.Add(ResourceKeys.akgk(), ResourceKeys.ahpr(), ResourceKeys.aibu(), 0, 0);
         // These _Sync entries use the five-argument Add overload, with no flag argument.

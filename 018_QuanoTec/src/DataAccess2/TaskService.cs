@@ -148,8 +148,8 @@ sqlParamPOList.Add(ResourceKeys.asrv(), vasrv, 0, ResourceKeys.aino(), 0, 0);
             // After an insert, the generated key is read back from queryFliedMap into asvc.
             if (isInsert)
             {
-                int asvbInt = queryFliedMap.GetInt(ResourceKeys.asvc());
-                entityPO.SetValue(ResourceKeys.asvc(), asvbInt);
+                int newId = queryFliedMap.GetInt(ResourceKeys.asvc());
+                entityPO.SetValue(ResourceKeys.asvc(), newId);
             }
             PrepareSave(isInsert, entityPO, ResourceKeys.asvb());//自定义调整
         }

@@ -1339,12 +1339,12 @@ namespace Nodes
         /// </summary>        
         private object CreateArithmetic(string culaobj, object left, object right)
         {
-            PageGeneration.QualifiedNameSpec btwyObj = (PageGeneration.QualifiedNameSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcyw());
-            btwyObj.ApplyDefaults(FlowModel);
-            btwyObj.FirstName = culaobj;
-            btwyObj.FirstType = ToNode(left);
-            btwyObj.SecondType = ToNode(right);
-            return btwyObj;
+            PageGeneration.QualifiedNameSpec arithmetic = (PageGeneration.QualifiedNameSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcyw());
+            arithmetic.ApplyDefaults(FlowModel);
+            arithmetic.FirstName = culaobj;
+            arithmetic.FirstType = ToNode(left);
+            arithmetic.SecondType = ToNode(right);
+            return arithmetic;
         }
 
         private object CreateComparison(string comparison, object left, object right)
@@ -1513,18 +1513,18 @@ namespace Nodes
         /// </summary>        
         private object CreateNumberLiteral(object objValue, string appendName = "")
         {
-            PageGeneration.LiteralBlock tbcObj = null;
+            PageGeneration.LiteralBlock literal = null;
 
-            tbcObj = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgn());
-            tbcObj.ApplyDefaults(FlowModel);
+            literal = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgn());
+            literal.ApplyDefaults(FlowModel);
             // The value starts as ahpr. When a value is given, it is replaced by the value's text
             // plus appendName, so 5 with the suffix boai gives "5" + boai.
-            tbcObj.SetValue(Core2.ResourceKeys.ahpr());
+            literal.SetValue(Core2.ResourceKeys.ahpr());
             if (objValue != null)
             {
-                tbcObj.SetValue(objValue?.ToString() + appendName);
+                literal.SetValue(objValue?.ToString() + appendName);
             }
-            return tbcObj;
+            return literal;
         }
 
 

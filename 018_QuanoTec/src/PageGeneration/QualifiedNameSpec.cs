@@ -108,19 +108,19 @@ internal class QualifiedNameSpec : CodeGen.Pages.NodeBase
         var method_ = SecondName;
         var tmpMethodValue = EnsureText(urlStr);
         var tmpMethodArgValue = EnsureText(method_);
-        // ttt: SecondName is one of four values whose helper call takes the operator as an extra
+        // takesOperator: SecondName is one of four values whose helper call takes the operator as an extra
         // argument.
-        var ttt = tmpMethodArgValue == ResourceKeys.ahvj() || tmpMethodArgValue == ResourceKeys.ahvs() || tmpMethodArgValue == ResourceKeys.ahwg() || tmpMethodArgValue == ResourceKeys.ahwb();
-        // ltt: SecondName is one of two values whose helper name is built from both names.
-        var ltt = tmpMethodArgValue == ResourceKeys.ajbm() || tmpMethodArgValue == ResourceKeys.ajcr();
+        var takesOperator = tmpMethodArgValue == ResourceKeys.ahvj() || tmpMethodArgValue == ResourceKeys.ahvs() || tmpMethodArgValue == ResourceKeys.ahwg() || tmpMethodArgValue == ResourceKeys.ahwb();
+        // joinsNames: SecondName is one of two values whose helper name is built from both names.
+        var joinsNames = tmpMethodArgValue == ResourceKeys.ajbm() || tmpMethodArgValue == ResourceKeys.ajcr();
         // Helper forms apply only to typed targets. On untyped targets these SecondName values
         // fall through to the checks below.
-        if (writer.IsTypedLanguage && (ttt || ltt))
+        if (writer.IsTypedLanguage && (takesOperator || joinsNames))
         {
             writer.RegisterNameSpace(options.CreatePrimaryNameSpace(ResourceKeys.banx()));
             var webPkg = ResourceKeys.banx();
-            // ltt is tested first, so it wins if both flags hold.
-            if (ltt)
+            // joinsNames is tested first, so it wins if both flags hold.
+            if (joinsNames)
             {
                 writer.WriteString(webPkg + ResourceKeys.aige() + BuildMethodName(tmpMethodArgValue, tmpMethodValue) + ResourceKeys.aiwz() + modeStr + ResourceKeys.aixa() + arg0NoTypeStr + ResourceKeys.aixb());
             }
