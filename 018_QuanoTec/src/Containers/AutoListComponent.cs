@@ -1009,7 +1009,7 @@ namespace Containers
             }
             if (!string.IsNullOrEmpty(u.Url))
             {
-                u.DesignModel.Binding.wzj(u.Url);
+                u.DesignModel.Binding.LoadScript(u.Url);
             }
             if (!string.IsNullOrEmpty(u.Key))
             {

@@ -443,7 +443,7 @@ namespace PageGeneration
                 {
                     foreach (BaseDesignModel child in Children)
                     {
-                        child.Binding.wzj(Table.GetStartText() + ResourceKeys.RangeSeparator() + Table.GetEndText() + ResourceKeys.RangeKeyOpen() + ColumnName + ResourceKeys.RangeKeyClose());
+                        child.Binding.LoadScript(Table.GetStartText() + ResourceKeys.RangeSeparator() + Table.GetEndText() + ResourceKeys.RangeKeyOpen() + ColumnName + ResourceKeys.RangeKeyClose());
                         if (!child.CanRenderKey(ResourceKeys.EditKey()))
                         {
                             child.ExtraAttributes = child.ExtraAttributes + ResourceKeys.EditAttribute();

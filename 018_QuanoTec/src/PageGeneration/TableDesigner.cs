@@ -669,7 +669,7 @@ namespace PageGeneration
                         writer.CurrentWriter().WriteLine();
                         writer.CurrentWriter().WriteString(ResourceKeys.btko() + tableName + ResourceKeys.ayte());
                         writer.CurrentWriter().WriteLine();
-                        firstItem.Binding.wzj(GetStartText() + ResourceKeys.btkp());
+                        firstItem.Binding.LoadScript(GetStartText() + ResourceKeys.btkp());
                         firstItem.RenderTo(writer);
 
                         secondItem.ExtraAttributes = secondItem.ExtraAttributes + ResourceKeys.bjpk();

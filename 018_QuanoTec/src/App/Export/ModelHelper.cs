@@ -621,7 +621,7 @@ namespace App.Export
             {
                 empty = ResourceKeys.ahxn();
             }
-            label.show.wzj(empty);
+            label.show.LoadScript(empty);
             label.Caption = ResourceKeys.ahpn();
             //创建控件
             var ultraControl = CreateNamedControl(ind, dt, tag, propName, getIndicatorIndex);
@@ -635,7 +635,7 @@ namespace App.Export
             // panel's CellTitle instead. Other controls leave the panel unchanged.
             if (ultraControl is DataViewDesigner)
             {
-                panel.Binding.wzj(ResourceKeys.ahvp());
+                panel.Binding.LoadScript(ResourceKeys.ahvp());
             }
             else if (ultraControl is TextareaDesigner || ultraControl is RichTextDesigner)
             {
@@ -680,7 +680,7 @@ namespace App.Export
                         if (isSearch)
                         {
                             //如果有选项值的名称，并且是搜索类型
-                            label.show.wzj(propsLen == 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr());
+                            label.show.LoadScript(propsLen == 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr());
                         }
                     }
                 }
@@ -725,7 +725,7 @@ namespace App.Export
             //默认的条件是程序中写上的
             var customControls = ResourceKeys.ahpr();
             var isAdv = true;
-            // Only the no case writes a plain binding through wzj; every other case goes through
+            // Only the no case writes a plain binding through LoadScript; every other case goes through
             // the three-argument form. The notdetail, notcreate and notedit cases pass isAdv as
             // false, and the rest pass true.
             switch (isShow)
@@ -781,7 +781,7 @@ namespace App.Export
                 }
                 else
                 {
-                    dom.Binding.wzj(visibleType);
+                    dom.Binding.LoadScript(visibleType);
 
                 }
             }
@@ -809,7 +809,7 @@ namespace App.Export
             var not = true;
             // flag2 selects the six-argument overload, used for create, edit, notcreate, notedit,
             // notdetail and dyn. The no and detail cases use the three-argument form. The yes case
-            // and any unlisted value write customControls directly through wzj.
+            // and any unlisted value write customControls directly through LoadScript.
             switch (isShow)
             {
                 case FieldDisabledType.no:
@@ -886,7 +886,7 @@ namespace App.Export
             else
             {
 
-                h5Ctr.VisibleBinding.wzj(customControls);
+                h5Ctr.VisibleBinding.LoadScript(customControls);
 
             }
         }

@@ -25,14 +25,6 @@ namespace QuanoTec.Design
         internal string ExtraConfig = string.Empty;
 
         /// <summary>
-        /// LoadScript under the name its callers use (the only internal instance method here taking one string).
-        /// </summary>
-        internal void wzj(string script)
-        {
-            LoadScript(script);
-        }
-
-        /// <summary>
         /// ScriptText is stored under "Value" and ExtraConfig under "Scope". DeserializeFrom reads
         /// the same keys, so rename both together.
         /// </summary>

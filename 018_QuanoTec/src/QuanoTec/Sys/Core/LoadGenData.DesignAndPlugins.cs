@@ -121,7 +121,7 @@ namespace QuanoTec.Sys.Core
                 // gets the smaller value and the inner designer the next one.
                 FitCellDesignModel sudForm = ModelRegistry2.CreateModel(QuanoTec.Design.ModelTagStyle.fitcellDesigner.ToString()) as FitCellDesignModel;
                 sudForm.Order = QuanoTec.Sys.Global.AppEnvironment.NextMaxId();
-                sudForm.Binding.wzj(ca.si_infoedit);
+                sudForm.Binding.LoadScript(ca.si_infoedit);
 
                 DataViewDesigner svdd = ModelRegistry2.CreateModel(QuanoTec.Design.ModelTagStyle.vdataDesigner.ToString()) as DataViewDesigner;
                 svdd.Order = QuanoTec.Sys.Global.AppEnvironment.NextMaxId();
