@@ -57,7 +57,7 @@ namespace Program.Tests
         public void ScriptDataAccessPageQueryComesFromTheProvider()
         {
             // scripts reach SqlSelectPage, which hands the row range on to the provider's SQL
-            var db = ProviderFactory.kkp(DatabaseType.SQLite);
+            var db = ProviderFactory.GetSyntaxProvider(DatabaseType.SQLite);
             var access = new Bindings.ScriptDataAccess(db, new DallaRen.Native.JsObject());
             Assert.Equal(db.SqlSelectPageNoSize(3, 20, "Item", "Amount > 1", "Id", "Name"),
                 access.SqlSelectPage(3, 20, "Item", "Amount > 1", "Id", "Name"));

@@ -271,7 +271,7 @@ internal class SelectNode:LineEndWriter
             {
                 // Builds the script text from the schema of the database type named by ValueName,
                 // reading into dataVar from the alias.
-                string sql = ProviderFactory.kkp(ProviderFactory.kkq(this.ValueName()), TalreVia.SqlVisitorType.GenScript, QuanoTec.Sys.Model.DatabaseType.MySql, QuanoTec.Sys.Model.DatabaseType.MySql, dataVar, this.TableAlias(), TalreVia.RequiredClause.All);
+                string sql = ProviderFactory.WriteSql(ProviderFactory.ParseSql(this.ValueName()), TalreVia.SqlVisitorType.GenScript, QuanoTec.Sys.Model.DatabaseType.MySql, QuanoTec.Sys.Model.DatabaseType.MySql, dataVar, this.TableAlias(), TalreVia.RequiredClause.All);
                 writer.WriteLine();
                 writer.WriteString(sql);
                 this.ResultRef(new ParamInfo(dataVar));

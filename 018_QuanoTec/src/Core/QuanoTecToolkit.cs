@@ -83,7 +83,7 @@ namespace Core
         internal string BuildInsertSql(QuanoTec.Sys.Model.DatabaseType dbType, bool returnId)
         {
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
-            com.jalvanix.ixritec.appcom.common.db.BaseProvider provider = QuanoTec.Framework.ETL.ProviderFactory.kkp(dbType);
+            com.jalvanix.ixritec.appcom.common.db.BaseProvider provider = QuanoTec.Framework.ETL.ProviderFactory.GetSyntaxProvider(dbType);
             sql.Append(ResourceKeys.aswb() + com.jalvanix.ixritec.appcom.common.util.StringUtil.camelCaseToUnderScore(Table.Name));
             System.Collections.Generic.List<string> columnNames = new System.Collections.Generic.List<string>();
             System.Collections.Generic.List<string> columnValues = new System.Collections.Generic.List<string>();

@@ -643,18 +643,18 @@ namespace Services
                 // than an exception.
                 try
                 {
-                    TalreVia.Expressions.QueryStatement queryStatement = ProviderFactory.kkq(dbSource);
+                    TalreVia.Expressions.QueryStatement queryStatement = ProviderFactory.ParseSql(dbSource);
                     if (tabType == ResourceKeys.alth())
                     {
-                        rtn.MsgContent = ProviderFactory.kkp(queryStatement, TalreVia.SqlVisitorType.GenScript, dbType, dbType, unionTabs, unionWheres, TalreVia.RequiredClause.All);
+                        rtn.MsgContent = ProviderFactory.WriteSql(queryStatement, TalreVia.SqlVisitorType.GenScript, dbType, dbType, unionTabs, unionWheres, TalreVia.RequiredClause.All);
                     }
                     else if (tabType == ResourceKeys.alti())
                     {
                         // The script is converted from the current type into each of the three
                         // dialects so CovertSql can report where they differ.
-                        string strSQL = ProviderFactory.kkp(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.SqlServer, unionTabs, unionWheres, TalreVia.RequiredClause.All);
-                        string strMySql = ProviderFactory.kkp(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.MySql, unionTabs, unionWheres, TalreVia.RequiredClause.All);
-                        string strSQLite = ProviderFactory.kkp(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.SQLite, unionTabs, unionWheres, TalreVia.RequiredClause.All);
+                        string strSQL = ProviderFactory.WriteSql(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.SqlServer, unionTabs, unionWheres, TalreVia.RequiredClause.All);
+                        string strMySql = ProviderFactory.WriteSql(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.MySql, unionTabs, unionWheres, TalreVia.RequiredClause.All);
+                        string strSQLite = ProviderFactory.WriteSql(queryStatement, TalreVia.SqlVisitorType.ConvertSql, dbType, DatabaseType.SQLite, unionTabs, unionWheres, TalreVia.RequiredClause.All);
                         CovertSql(rtn, dbType, strSQL, strMySql, strSQLite);
                     }
                     else

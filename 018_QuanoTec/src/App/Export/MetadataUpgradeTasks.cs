@@ -2815,7 +2815,7 @@ namespace App.Export
                 string[] parts = MainSql.Split(new string[] { ResourceKeys.aiif() }, StringSplitOptions.None);
                 log.AppendLine(Name + ResourceKeys.aiym() + parts.Length.ToString());
                 MainStatement = SelectStatementInfo.Parse(parts, true, log);
-                TalreVia.Expressions.QueryStatement statement = ProviderFactory.kkq(MainSql);
+                TalreVia.Expressions.QueryStatement statement = ProviderFactory.ParseSql(MainSql);
                 FromClauseNode fromClause = DumpStatement(statement, log);
                 MainFrom = fromClause;
                 bool first = true;
@@ -2839,7 +2839,7 @@ namespace App.Export
                 DetailStatement = SelectStatementInfo.Parse(parts, false, log);
                 // Only the last part, with a fixed prefix in front, goes to the SQL parser. The
                 // detail table therefore comes from that part's from clause.
-                TalreVia.Expressions.QueryStatement statement = ProviderFactory.kkq(ResourceKeys.apqi() + parts[parts.Length - 1]);
+                TalreVia.Expressions.QueryStatement statement = ProviderFactory.ParseSql(ResourceKeys.apqi() + parts[parts.Length - 1]);
                 FromClauseNode fromClause = DumpStatement(statement, log);
                 DetailFrom = fromClause;
                 bool first = true;

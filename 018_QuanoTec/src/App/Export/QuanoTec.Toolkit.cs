@@ -766,7 +766,7 @@ namespace App.Export
                     sb.AppendLine(tableName);
                     try
                     {
-                        var convertSql = ProviderFactory.kkp(ProviderFactory.kkq(tableName), SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
+                        var convertSql = ProviderFactory.WriteSql(ProviderFactory.ParseSql(tableName), SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
                         sb.AppendLine(ResourceKeys.baqx());
                         sb.AppendLine(convertSql);
                     }
@@ -798,7 +798,7 @@ namespace App.Export
                 string sqlText = DbUtil.GetRowStringValue(row, ResourceKeys.arjj());
                 try
                 {
-                    ProviderFactory.kkp(ProviderFactory.kkq(sqlText), SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
+                    ProviderFactory.WriteSql(ProviderFactory.ParseSql(sqlText), SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
                 }
                 catch (Exception ex)
                 {
@@ -986,7 +986,7 @@ namespace App.Export
         {
             string sqlText = ResourceKeys.aisx();
             StringBuilder sb = new StringBuilder();
-            TalreVia.Expressions.QueryStatement statement = ProviderFactory.kkq(sqlText);
+            TalreVia.Expressions.QueryStatement statement = ProviderFactory.ParseSql(sqlText);
             CodeGen.Pages.ColumnList columnList = null;
             Nodes.FromClauseNode fromClause = null;
             CodeGen.Pages.ExpressionKeyword keyword = null;
@@ -1051,7 +1051,7 @@ namespace App.Export
                 }
             }
             sb.AppendLine(statement.ChildCount.ToString());
-            ProviderFactory.kkp(statement, SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
+            ProviderFactory.WriteSql(statement, SqlVisitorType.ConvertSql, QuanoTec.Sys.Model.DatabaseType.SqlServer, QuanoTec.Sys.Model.DatabaseType.SQLite, ResourceKeys.baqv(), ResourceKeys.baqw(), RequiredClause.All);
             string result = sb.ToString();
             string statementText = statement.Text;
         }

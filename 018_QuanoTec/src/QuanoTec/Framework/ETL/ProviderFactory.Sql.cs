@@ -9,7 +9,7 @@ using TalreVia.Expressions;
 namespace QuanoTec.Framework.ETL
 {
     /// <summary>
-    /// SQL 文本与语法树之间的转换：kkq 把 SELECT 语句解析为 QueryStatement，kkp 把语句按目标数据库写回 SQL。
+    /// SQL 文本与语法树之间的转换：ParseSql 把 SELECT 语句解析为 QueryStatement，WriteSql 把语句按目标数据库写回 SQL。
     /// </summary>
     public static partial class ProviderFactory
     {
@@ -17,7 +17,7 @@ namespace QuanoTec.Framework.ETL
         /// 解析 SELECT 语句：列表、FROM（含 JOIN ... ON）、WHERE、GROUP BY、HAVING、ORDER BY；
         /// 其余文本（子查询、LIMIT、UNION 等）原样保留为文本节点。
         /// </summary>
-        public static QueryStatement kkq(string sql)
+        public static QueryStatement ParseSql(string sql)
         {
             SqlParser parser = new SqlParser(SqlParser.Tokenize(sql ?? string.Empty));
             QueryStatement statement = parser.ParseSelect();
@@ -30,7 +30,7 @@ namespace QuanoTec.Framework.ETL
         /// 把语句写回 SQL。ConvertSql 时带引号的名称按目标数据库的引号重写；GenScript 时名称照原样，
         /// 命名参数写成 varPrefix + 参数名 + varSuffix 以便脚本拼接。clause 决定输出哪些子句。
         /// </summary>
-        public static string kkp(QueryStatement statement, SqlVisitorType visitorType, DatabaseType from, DatabaseType to, string varPrefix, string varSuffix, RequiredClause clause)
+        public static string WriteSql(QueryStatement statement, SqlVisitorType visitorType, DatabaseType from, DatabaseType to, string varPrefix, string varSuffix, RequiredClause clause)
         {
             SqlTextVisitor visitor = new SqlTextVisitor(visitorType, from, to, varPrefix, varSuffix, clause);
             statement.VisitSql(visitor);

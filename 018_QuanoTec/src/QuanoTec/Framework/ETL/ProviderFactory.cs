@@ -25,7 +25,7 @@ namespace QuanoTec.Framework.ETL
         /// <summary>
         /// 该数据库类型的 BaseProvider，不带连接串，只用于按该类型的语法拼写 SQL
         /// </summary>
-        public static BaseProvider kkp(DatabaseType dbType)
+        public static BaseProvider GetSyntaxProvider(DatabaseType dbType)
         {
             return AppEnvironment.GetCurDbByDb(dbType, string.Empty);
         }
