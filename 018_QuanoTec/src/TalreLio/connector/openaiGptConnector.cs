@@ -20,9 +20,9 @@ namespace TalreLio.connector
         /// <summary>
         /// Backing fields for the ClientId, ClientSecret and ModelName properties below.
         /// </summary>
-        private string jok;
-        private string jol;
-        private string jom;
+        private string clientId;
+        private string clientSecret;
+        private string modelName;
         /// <summary>
         /// 获取当前baseUrl
         /// </summary>
@@ -196,9 +196,9 @@ namespace TalreLio.connector
             return retMsg;
         }
 
-        public string ClientId { get => jok; set => jok = value; }
-        public string ClientSecret { get => jol; set => jol = value; }
-        public string ModelName { get => jom; set => jom = value; }
+        public string ClientId { get => clientId; set => clientId = value; }
+        public string ClientSecret { get => clientSecret; set => clientSecret = value; }
+        public string ModelName { get => modelName; set => modelName = value; }
 
         /// <summary>
         /// Only OK replies are parsed, and only the first choice; a non-OK retMsg is returned
