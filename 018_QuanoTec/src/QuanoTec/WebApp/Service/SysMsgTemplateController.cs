@@ -18,122 +18,122 @@ namespace QuanoTec.WebApp.Service
 
 		 public void addData( )
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysMsgTemplate xq = new QuanoTec.Sys.Model.SysMsgTemplate();
-            if (ModelFromPostData(xq, ref ybb))
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysMsgTemplate model = new QuanoTec.Sys.Model.SysMsgTemplate();
+            if (ModelFromPostData(model, ref sbError))
 			{
                 // The key is set only after the posted data binds, so any SNO the client sent is
                 // replaced by a fresh GUID string.
-                xq.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
-				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.AddRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+                model.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
+				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.AddRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 				{
 					JSON.WriteResponse(Context, true);
 				}
 				else
 				{
-					JSON.WriteResponseWithBuilder(Context, false, ybb);
+					JSON.WriteResponseWithBuilder(Context, false, sbError);
 				}
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 		 public void copyData( )
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysMsgTemplate xq = new QuanoTec.Sys.Model.SysMsgTemplate();
-            if (ModelFromPostData(xq, ref ybb))
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysMsgTemplate model = new QuanoTec.Sys.Model.SysMsgTemplate();
+            if (ModelFromPostData(model, ref sbError))
 			{
 				QuanoTec.Sys.Model.SysMsgTemplate dt = null;
 				// The cloned record returned in dt is not sent back; the client gets only the
 				// success flag.
-				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.CloneTemplate(CurrentSession.GetRunEnv(), xq,out dt, ref ybb))
+				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.CloneTemplate(CurrentSession.GetRunEnv(), model,out dt, ref sbError))
 				{
 					JSON.WriteResponse(Context, true);
 				}
 				else
 				{
-					JSON.WriteResponseWithBuilder(Context, false, ybb);
+					JSON.WriteResponseWithBuilder(Context, false, sbError);
 				}
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 
 		 public void deleteData(string id)
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysMsgTemplate xq = new QuanoTec.Sys.Model.SysMsgTemplate(){ SNO = id };
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysMsgTemplate model = new QuanoTec.Sys.Model.SysMsgTemplate(){ SNO = id };
 			// The empty check runs first, so RemoveRecord is never called for a null or empty id.
 			// The client then gets a failure reply with an empty message.
-			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 			{
                 JSON.WriteResponse(Context, true);
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 		 public void getData( string id)
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysMsgTemplate xq = new QuanoTec.Sys.Model.SysMsgTemplate(){ SNO = id };
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysMsgTemplate model = new QuanoTec.Sys.Model.SysMsgTemplate(){ SNO = id };
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysMsgTemplate dt = null;
 				// dt is read only when FetchRecord returns true.
-				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), xq,out dt, ref ybb))
+				if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), model,out dt, ref sbError))
 				{
-					var dfd = new ZmHash();
-                    dt.WriteData(dfd);
-                    JSON.WriteResponseWithHash(Context, true, dfd);
+					var hash = new ZmHash();
+                    dt.WriteData(hash);
+                    JSON.WriteResponseWithHash(Context, true, hash);
 				}
 				else
 				{
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
 				}
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 		 public void getDataList( )
 		{
 			List<QuanoTec.Sys.Model.SysMsgTemplate> dt;
-			StringBuilder ybb = new StringBuilder();
-			if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.AddRecord(CurrentSession.GetRunEnv(), out dt, ref ybb))
+			StringBuilder sbError = new StringBuilder();
+			if (QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.AddRecord(CurrentSession.GetRunEnv(), out dt, ref sbError))
 			{
 				var jsonList = ModelListToHashList(dt);
 				JSON.WriteResponseWithList(Context, true, jsonList);
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 		 public void updateData( )
 		{
-			StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysMsgTemplate xq = new QuanoTec.Sys.Model.SysMsgTemplate();
+			StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysMsgTemplate model = new QuanoTec.Sys.Model.SysMsgTemplate();
             // UpdateRecord runs only if binding succeeded. Both failures share one reply built
             // from the same builder.
-            if (ModelFromPostData(xq, ref ybb)&& QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            if (ModelFromPostData(model, ref sbError)&& QuanoTec.Sys.Service.BasicInstance<MessageTemplateService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 			{
 				JSON.WriteResponse(Context, true);
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 	}

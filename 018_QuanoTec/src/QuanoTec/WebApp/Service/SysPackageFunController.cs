@@ -13,84 +13,84 @@ namespace QuanoTec.WebApp.Service
 
 		 public void addData( )
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysPackageFun xq = new QuanoTec.Sys.Model.SysPackageFun();
-			if (ModelFromPostData(xq, ref ybb))
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysPackageFun model = new QuanoTec.Sys.Model.SysPackageFun();
+			if (ModelFromPostData(model, ref sbError))
 			{
                 // Any SNO the client posted is overwritten with a new GUID string before the
                 // record is stored.
-                xq.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
-				if (QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.AddRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+                model.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
+				if (QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.AddRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 				{
 					JSON.WriteResponse(Context, true);
 				}
 				else
 				{
-					JSON.WriteResponseWithBuilder(Context, false, ybb);
+					JSON.WriteResponseWithBuilder(Context, false, sbError);
 				}
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 
 		 public void deleteData(string id)
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysPackageFun xq = new QuanoTec.Sys.Model.SysPackageFun(){ SNO = id };
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysPackageFun model = new QuanoTec.Sys.Model.SysPackageFun(){ SNO = id };
 			// With a null or empty id, RemoveRecord is not called and the reply is a failure with
 			// no message text.
-			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+			if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 			{
                 JSON.WriteResponse(Context, true);
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 		 public void getData( string id)
 		{
-			StringBuilder ybb = new StringBuilder();
-			QuanoTec.Sys.Model.SysPackageFun xq = new QuanoTec.Sys.Model.SysPackageFun(){ SNO = id };
+			StringBuilder sbError = new StringBuilder();
+			QuanoTec.Sys.Model.SysPackageFun model = new QuanoTec.Sys.Model.SysPackageFun(){ SNO = id };
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysPackageFun dt = null;
 				// dt is used only after FetchRecord returns true. An empty id never reaches the
 				// service.
-				if (QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), xq,out dt, ref ybb))
+				if (QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), model,out dt, ref sbError))
 				{
-					var dfd = new ZmHash();
-                    dt.WriteData(dfd);
-                    JSON.WriteResponseWithHash(Context, true, dfd);
+					var hash = new ZmHash();
+                    dt.WriteData(hash);
+                    JSON.WriteResponseWithHash(Context, true, hash);
 				}
 				else
 				{
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
 				}
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 
 
 		 public void updateData( )
 		{
-			StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPackageFun xq = new QuanoTec.Sys.Model.SysPackageFun();
+			StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPackageFun model = new QuanoTec.Sys.Model.SysPackageFun();
             // The && keeps UpdateRecord from running on a model that failed to bind.
-            if (ModelFromPostData(xq, ref ybb)&& QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            if (ModelFromPostData(model, ref sbError)&& QuanoTec.Sys.Service.BasicInstance<PackageFunService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), model, ref sbError))
 			{
 				JSON.WriteResponse(Context, true);
 			}
 			else
 			{
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
 			}
 		}
 	}

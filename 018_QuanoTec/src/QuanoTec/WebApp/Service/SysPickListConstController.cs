@@ -21,100 +21,100 @@ namespace QuanoTec.WebApp.Service
     {
         public void addData()
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickListConst xq = new QuanoTec.Sys.Model.SysPickListConst();
-            if (ModelFromPostData(xq, ref ybb))
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickListConst model = new QuanoTec.Sys.Model.SysPickListConst();
+            if (ModelFromPostData(model, ref sbError))
             {
-                xq.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
+                model.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
                 // An item posted with no note is stored with "0", so it never saves with an empty
                 // ItemNote.
-                if (string.IsNullOrEmpty(xq.ItemNote))
+                if (string.IsNullOrEmpty(model.ItemNote))
                 {
-                    xq.ItemNote = "0";
+                    model.ItemNote = "0";
                 }
-                if (QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.AddRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+                if (QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.AddRecord(CurrentSession.GetRunEnv(), model, ref sbError))
                 {
                     JSON.WriteResponse(Context, true);
                 }
                 else
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                 }
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
 
         public void deleteData(string id)
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickListConst xq = new QuanoTec.Sys.Model.SysPickListConst() { SNO = id };
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickListConst model = new QuanoTec.Sys.Model.SysPickListConst() { SNO = id };
             // An empty id short-circuits before RemoveRecord and gives a failure reply with an
             // empty message.
-            if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), model, ref sbError))
             {
                 JSON.WriteResponse(Context, true);
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
         public void getData(string id)
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickListConst xq = new QuanoTec.Sys.Model.SysPickListConst() { SNO = id };
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickListConst model = new QuanoTec.Sys.Model.SysPickListConst() { SNO = id };
             if (!string.IsNullOrEmpty(id))
             {
                 QuanoTec.Sys.Model.SysPickListConst dt = null;
-                if (QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), xq, out dt, ref ybb))
+                if (QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), model, out dt, ref sbError))
                 {
-                    var dfd = new ZmHash();
-                    dt.WriteData(dfd);
-                    JSON.WriteResponseWithHash(Context, true, dfd);
+                    var hash = new ZmHash();
+                    dt.WriteData(hash);
+                    JSON.WriteResponseWithHash(Context, true, hash);
                 }
                 else
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                 }
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
         public void getDataTree()
         {
-            StringBuilder ybb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             QuanoTec.Sys.Model.SysPickList df = new QuanoTec.Sys.Model.SysPickList();
             // Only the posted pick list's key is needed. The fetched record dt supplies the Name
             // and the SecondaryCategory used for the nodes.
-            if (ModelFromPostData(df, ref ybb))
+            if (ModelFromPostData(df, ref sbError))
             {
                 SysPickList dt = null;
-                if (BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), df, out dt, ref ybb))
+                if (BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), df, out dt, ref sbError))
                 {
                     // This root node is built in memory. Its ItemName holds the pick list's SNO so
                     // LoadChildren can find that list's items, and its SNO is the fixed category
                     // value.
-                    var xq = new SysPickListConst() { ItemName = df.SNO, SNO = SysCategory.YimsMenuRname, Name = dt.Name };
-                    // LoadChildren fills xq.children in place. makeItem then walks that tree.
-                    BasicInstance<PickListConstService>.Instance.LoadChildren(CurrentSession.GetRunEnv(), xq, ref ybb);
-                    var item = makeItem(xq,dt);
+                    var model = new SysPickListConst() { ItemName = df.SNO, SNO = SysCategory.YimsMenuRname, Name = dt.Name };
+                    // LoadChildren fills model.children in place. makeItem then walks that tree.
+                    BasicInstance<PickListConstService>.Instance.LoadChildren(CurrentSession.GetRunEnv(), model, ref sbError);
+                    var item = makeItem(model,dt);
                     JSON.WriteResponseWithData(Context, true, item);
                 }
                 else
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                 }
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
@@ -150,15 +150,15 @@ namespace QuanoTec.WebApp.Service
 
         public void updateData()
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickListConst xq = new QuanoTec.Sys.Model.SysPickListConst();
-            if (ModelFromPostData(xq, ref ybb) && QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickListConst model = new QuanoTec.Sys.Model.SysPickListConst();
+            if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), model, ref sbError))
             {
                 JSON.WriteResponse(Context, true);
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
     }

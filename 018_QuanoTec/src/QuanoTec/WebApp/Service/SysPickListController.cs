@@ -21,44 +21,44 @@ namespace QuanoTec.WebApp.Service
     {
         public void addData()
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList();
-            if (ModelFromPostData(xq, ref ybb))
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList();
+            if (ModelFromPostData(model, ref sbError))
             {
-                xq.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
-                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+                model.SNO = QuanoTec.Sys.Global.AppEnvironment.NewGuidString();
+                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetRunEnv(), model, ref sbError))
                 {
                     // Constant items are saved only after the pick list itself was added, and only
                     // for SelfDefine lists. The reply is success whatever SaveChildren returns.
-                    if(xq.PickListType == PickListType.Static)
+                    if(model.PickListType == PickListType.Static)
                     {
-                        QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(),xq,xq.constItems,ref ybb);
+                        QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(),model,model.constItems,ref sbError);
                     }
                     JSON.WriteResponse(Context, true);
                 }
                 else
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                 }
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
 
         public void deleteData(string id)
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
-            if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
+            if (!string.IsNullOrEmpty(id) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.RemoveRecord(CurrentSession.GetRunEnv(), model, ref sbError))
             {
                 JSON.WriteResponse(Context, true);
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
@@ -68,16 +68,16 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void doQueryReference(string id)
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
             if (!string.IsNullOrEmpty(id))
             {
                 QuanoTec.Sys.Model.SysPickList dt = null;
-                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), xq, out dt, ref ybb))
+                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), model, out dt, ref sbError))
                 {
                     // dt is set here because FetchRecord returned true. Only a result whose status
                     // is OK is sent.
-                    var dr = BasicInstance<PickListService>.Instance.CollectDependencies(CurrentSession.GetRunEnv(), dt, ybb);
+                    var dr = BasicInstance<PickListService>.Instance.CollectDependencies(CurrentSession.GetRunEnv(), dt, sbError);
 
 
                     if (dr.IsStatusOk())
@@ -88,18 +88,18 @@ namespace QuanoTec.WebApp.Service
                     }
                 }
             }
-            JSON.WriteResponseWithBuilder(Context, false, ybb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
 
 
         public void getData(string id)
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList() { SNO = id };
             if (!string.IsNullOrEmpty(id))
             {
                 QuanoTec.Sys.Model.SysPickList dt = null;
-                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), xq, out dt, ref ybb))
+                if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), model, out dt, ref sbError))
                 {
                     // For SelfDefine lists the constant items are attached before serializing.
                     // They are found by ItemName equal to the pick list id.
@@ -108,33 +108,33 @@ namespace QuanoTec.WebApp.Service
                         List<SysPickListConst> dt9 = null;
                         // If FindByCategory fails, the list is still returned without its items.
                         // The text it wrote to the builder is not sent.
-                        if (BasicInstance<PickListConstService>.Instance.FindByCategory(CurrentSession.GetRunEnv(), new SysPickListConst() { ItemName = id }, out dt9, ref ybb))
+                        if (BasicInstance<PickListConstService>.Instance.FindByCategory(CurrentSession.GetRunEnv(), new SysPickListConst() { ItemName = id }, out dt9, ref sbError))
                         {
                             dt.constItems = dt9;
                         }
                     }
-                    var dfd = new ZmHash();
-                    dt.WriteData(dfd);
-                    JSON.WriteResponseWithHash(Context, true, dfd);
+                    var hash = new ZmHash();
+                    dt.WriteData(hash);
+                    JSON.WriteResponseWithHash(Context, true, hash);
 
                 }
                 else
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, ybb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                 }
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
         public void getDataList()
         {
             List<QuanoTec.Sys.Model.SysPickList> dt;
-            StringBuilder ybb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             // This call fills dt with the list of pick lists used for the reply.
-            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetRunEnv(), out dt, ref ybb))
+            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(CurrentSession.GetRunEnv(), out dt, ref sbError))
             {
                 var arr = new List<JSON>();
                 foreach (var item in dt)
@@ -153,23 +153,23 @@ namespace QuanoTec.WebApp.Service
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
 
         public void getDataTree()
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList();
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList();
             // This action binds the posted pick list and updates it as updateData does. It does
             // not save constant items.
-            if (ModelFromPostData(xq, ref ybb) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), model, ref sbError))
             {
                 JSON.WriteResponse(Context, true);
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
         /// <summary>
@@ -179,13 +179,13 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void getDyPickListForms(string plno,string ftype,string field)
         {
-            StringBuilder ybb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             LoadGenData dataload = new LoadGenData();
             
             string RelativePath = ZmPageNameSpaceBase.AppCodePageServiceNameSpave;
             // The lookup context is built for the ZmCode UI type under the app code page
             // namespace. The later setting and category lookups go through it.
-            var dd = dataload.CreateContext(CurrentSession.GetRunEnv(), QuanoTec.Sys.GenCode.GenUIType.ZmCode, RelativePath, ybb);
+            var dd = dataload.CreateContext(CurrentSession.GetRunEnv(), QuanoTec.Sys.GenCode.GenUIType.ZmCode, RelativePath, sbError);
             var sl = dd.GetContextInfo().FindNode(plno);
             var rs = new ZmHash();
             rs.Add(ZmStrNameSpace.XX, ZmStrNameSpace.KSQ);
@@ -240,7 +240,7 @@ namespace QuanoTec.WebApp.Service
                         if (ftype == QuanoTec.Sys.GenCode.GenUILinkedType.column)
                         {
                             SysSetColumn colmdl = null;
-                            if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), new SysSetColumn() { SNO = field }, out colmdl, ref ybb))
+                            if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetRunEnv(), new SysSetColumn() { SNO = field }, out colmdl, ref sbError))
                             {
                                 fieldName=colmdl.Name;
                             }
@@ -272,21 +272,21 @@ namespace QuanoTec.WebApp.Service
 
         public void updateData()
         {
-            StringBuilder ybb = new StringBuilder();
-            QuanoTec.Sys.Model.SysPickList xq = new QuanoTec.Sys.Model.SysPickList();
-            if (ModelFromPostData(xq, ref ybb) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), xq, ref ybb))
+            StringBuilder sbError = new StringBuilder();
+            QuanoTec.Sys.Model.SysPickList model = new QuanoTec.Sys.Model.SysPickList();
+            if (ModelFromPostData(model, ref sbError) && QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.UpdateRecord(CurrentSession.GetRunEnv(), model, ref sbError))
             {
                 // As in addData, constant items are saved only after a successful update of a
                 // SelfDefine list. Their result does not change the reply.
-                if (xq.PickListType == PickListType.Static)
+                if (model.PickListType == PickListType.Static)
                 {
-                    QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(), xq, xq.constItems, ref ybb);
+                    QuanoTec.Sys.Service.BasicInstance<PickListConstService>.Instance.SaveChildren(CurrentSession.GetRunEnv(), model, model.constItems, ref sbError);
                 }
                 JSON.WriteResponse(Context, true);
             }
             else
             {
-                JSON.WriteResponseWithBuilder(Context, false, ybb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
             }
         }
     }
