@@ -44,24 +44,24 @@ namespace QuanoTec.WebApp.Service
             // The posted model becomes the new record. Its serial number is replaced below,
             // whatever the client sent.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain();
-            if (ModelFromPostData(xm, ref b))
+            SysReportMain model = new SysReportMain();
+            if (ModelFromPostData(model, ref b))
             {
-                // Must be set before AddRecord and the child saves, because they use xm's serial
+                // Must be set before AddRecord and the child saves, because they use model's serial
                 // as the parent key.
-                xm.SerialNo = AppEnvironment.NewGuidString();
-                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetDbKey(), xm, ref b))
+                model.SerialNo = AppEnvironment.NewGuidString();
+                if (BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetDbKey(), model, ref b))
                 {
                     // The results of the two child saves are not checked. Success is reported once
                     // the main record was added.
-                    BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), xm, xm.fixParams, ref b);
-                    BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetDbKey(), xm, xm.PackageFuns, ref b);
+                    BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), model, model.fixParams, ref b);
+                    BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetDbKey(), model, model.PackageFuns, ref b);
                     // A menu entry is created only for report type 0 with a positive page id. The
                     // menu created is discarded through out _.
-                    if (xm.GetReportType() == 0 && xm.PageId > 0)
-                        BasicInstance<MenuService>.Instance.CreatePageMenu(CurrentSession.GetDbKey(), xm, xm.AppNO, MenuTargetType.Report, ResourceKeys.alkr(), xm.Alias, out _, ref b);
-                    WriteModelAddLog(xm, ResourceKeys.alqu());
-                    JSON.WriteResponseWithData(Context, true, new JSON().AddString(ResourceKeys.akms(), xm.SerialNo)); return;
+                    if (model.GetReportType() == 0 && model.PageId > 0)
+                        BasicInstance<MenuService>.Instance.CreatePageMenu(CurrentSession.GetDbKey(), model, model.AppNO, MenuTargetType.Report, ResourceKeys.alkr(), model.Alias, out _, ref b);
+                    WriteModelAddLog(model, ResourceKeys.alqu());
+                    JSON.WriteResponseWithData(Context, true, new JSON().AddString(ResourceKeys.akms(), model.SerialNo)); return;
                 }
             }
             JSON.WriteResponseWithBuilder(Context, false, b);
@@ -72,14 +72,14 @@ namespace QuanoTec.WebApp.Service
         public void copyReportData()
         {
             // CopyReport receives the posted model as the source description; the add log records
-            // xm as posted.
+            // model as posted.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain();
-            if (ModelFromPostData(xm, ref b))
+            SysReportMain model = new SysReportMain();
+            if (ModelFromPostData(model, ref b))
             {
-                if (BasicInstance<SysReportService>.Instance.CopyReport(CurrentSession.GetDbKey(), xm, ref b))
+                if (BasicInstance<SysReportService>.Instance.CopyReport(CurrentSession.GetDbKey(), model, ref b))
                 {
-                    WriteModelAddLog(xm, ResourceKeys.alqu());
+                    WriteModelAddLog(model, ResourceKeys.alqu());
                     JSON.WriteResponse(Context, true); return;
                 }
             }
@@ -93,9 +93,9 @@ namespace QuanoTec.WebApp.Service
             // An empty id short-circuits before any database call and returns an empty failure
             // message.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain() { SerialNo = id };
+            SysReportMain model = new SysReportMain() { SerialNo = id };
             SysReportMain cm; 
-            if (!string.IsNullOrEmpty(id) && BasicInstance<SysReportService>.Instance.TakeRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+            if (!string.IsNullOrEmpty(id) && BasicInstance<SysReportService>.Instance.TakeRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
             {
                 // cm is the record TakeRecord removed, so the log holds the stored values rather
                 // than the id-only stub.
@@ -111,13 +111,13 @@ namespace QuanoTec.WebApp.Service
         public void getFieldData()
         {
             StringBuilder b = new StringBuilder();
-            var xm = new SysReportField();
-            if (ModelFromPostData(xm, ref b))
+            var model = new SysReportField();
+            if (ModelFromPostData(model, ref b))
             {
                 SysReportField cm = null;
                 // The cast selects the base class's single-record FetchRecord. getData uses a
                 // list-returning FetchRecord on the same service.
-                if (((BasicCoreBase<SysReportField, ReportFieldService, ReportFieldDal>)BasicInstance<ReportFieldService>.Instance).FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                if (((BasicCoreBase<SysReportField, ReportFieldService, ReportFieldDal>)BasicInstance<ReportFieldService>.Instance).FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
                     var obj = (new JSON()).AddString((ResourceKeys.akms()), cm.SerialNo)
                         .AddString(ResourceKeys.akez(), cm.Name)
@@ -173,11 +173,11 @@ namespace QuanoTec.WebApp.Service
         {
             // An empty id skips the lookup and returns an empty failure message.
             StringBuilder b = new StringBuilder();
-            var xm = new SysReportMain() { SerialNo = id};
+            var model = new SysReportMain() { SerialNo = id};
             if (!string.IsNullOrEmpty(id))
             {
                 SysReportMain cm;
-                if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
                     // fixParams is replaced only when the fetch succeeds; otherwise it keeps
                     // whatever FetchRecord loaded.
@@ -233,13 +233,13 @@ namespace QuanoTec.WebApp.Service
         public void getDataList()
         {
             StringBuilder b = new StringBuilder();
-            List<SysReportMain> xm = new List<SysReportMain>();
+            List<SysReportMain> model = new List<SysReportMain>();
             //返回符合过滤条件SqlCondition里条件的数据
             string categorys = Request.QueryString(ResourceKeys.bjdk());
             // With no category filter the AddRecord list overload loads the reports. If that
             // fails, or a filter is given, FetchRecord runs with the category string, which may
             // then be empty.
-            if ((string.IsNullOrEmpty(categorys) && BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetDbKey(), out xm, ref b)) || BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), categorys, out xm, ref b))
+            if ((string.IsNullOrEmpty(categorys) && BasicInstance<SysReportService>.Instance.AddRecord(CurrentSession.GetDbKey(), out model, ref b)) || BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), categorys, out model, ref b))
             {
                 // Two lists are built in the same order: json3 holds serials and json2 holds
                 // display names, so index i in one matches index i in the other.
@@ -250,7 +250,7 @@ namespace QuanoTec.WebApp.Service
                 // The separator goes only between items. An empty result gives just the opening
                 // and closing tokens for each list.
                 bool first = true;
-                foreach (SysReportMain cm in xm)
+                foreach (SysReportMain cm in model)
                 {
                     if (!first)
                     {
@@ -289,12 +289,12 @@ namespace QuanoTec.WebApp.Service
         public void getDataName()
         {
             StringBuilder b = new StringBuilder();
-            var xm = new SysReportMain();
+            var model = new SysReportMain();
             // The record is looked up from the posted model, and only its name is returned.
-            if (ModelFromPostData(xm, ref b))
+            if (ModelFromPostData(model, ref b))
             {
                 SysReportMain cm;
-                if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
                     JSON.WriteResponseWithData(Context, true, (new JSON()).AddString(ResourceKeys.brhf(), cm.Name)); return;
                 }
@@ -308,9 +308,9 @@ namespace QuanoTec.WebApp.Service
         {
             // No empty-id check; FetchRecord alone decides whether the report exists.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain() { SerialNo = id };
+            SysReportMain model = new SysReportMain() { SerialNo = id };
             SysReportMain cm;
-            if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+            if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
             {
                 // msg starts as ahpr and is filled by TryRenderHtml with the rendered result
                 // returned under brjg.
@@ -334,23 +334,23 @@ namespace QuanoTec.WebApp.Service
             // else keeps its stored value. The record is saved before PrepareReportData, so a
             // parse failure leaves these three changes stored.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain();
+            SysReportMain model = new SysReportMain();
 
-            if (ModelFromPostData(xm, ref b))
+            if (ModelFromPostData(model, ref b))
             {
-                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
-                    cm.SetDataSourceType(xm.GetDataSourceType());
-                    cm.Icon = xm.Icon;
-                    cm.Description = xm.Description;
+                    cm.SetDataSourceType(model.GetDataSourceType());
+                    cm.Icon = model.Icon;
+                    cm.Description = model.Description;
                     cm.EditTime = DateTime.Now;
                     if (BasicInstance<SysReportService>.Instance.UpdateRecord(CurrentSession.GetDbKey(), cm, ref b))
                     {
-                        BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), cm, xm.fixParams, ref b);
+                        BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), cm, model.fixParams, ref b);
 
                         // The posted fix params are passed on, not the stored ones, matching what
                         // was just saved above.
-                        if (BasicInstance<SysReportService>.Instance.PrepareReportData(CurrentSession, cm, true, true, null, cm.DataEnumSourceType, cm.Icon, cm.Description, xm.fixParams, ref b))
+                        if (BasicInstance<SysReportService>.Instance.PrepareReportData(CurrentSession, cm, true, true, null, cm.DataEnumSourceType, cm.Icon, cm.Description, model.fixParams, ref b))
                         {
                             JSON.WriteResponse(Context, true); return;
                         }
@@ -383,20 +383,20 @@ namespace QuanoTec.WebApp.Service
             StringBuilder b = new StringBuilder();
             if (funPageType == ResourceKeys.aluc())
             {
-                SysReportMain xm = new SysReportMain();
-                if (ModelFromPostData(xm, ref b))
+                SysReportMain model = new SysReportMain();
+                if (ModelFromPostData(model, ref b))
                 {
-                    SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                    SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                     {
-                        cm.ViewCode = xm.ViewCode;
-                        cm.SetRows(xm.GetRows());
-                        cm.SetCaption(xm.GetCaption());
+                        cm.ViewCode = model.ViewCode;
+                        cm.SetRows(model.GetRows());
+                        cm.SetCaption(model.GetCaption());
                         cm.EditTime = DateTime.Now;
 
                         // Fields are parsed from the posted filter before saving.
                         // PrepareReportData receives this list, and the response later rebuilds
                         // the filter from it.
-                        List<SysReportField> fields = SysReportField.ParseJson(xm.GetFilter());
+                        List<SysReportField> fields = SysReportField.ParseJson(model.GetFilter());
                         // PrepareReportData runs only if UpdateRecord succeeded. A failure there
                         // still leaves the updated record saved.
                         if (BasicInstance<SysReportService>.Instance.UpdateRecord(CurrentSession.GetDbKey(), cm, ref b) &&
@@ -405,9 +405,9 @@ namespace QuanoTec.WebApp.Service
                         {
                             // Only the response model gets the joined field names as its filter.
                             // The stored record's filter is not changed here.
-                            xm.SetFilter(SysReportField.ToJson(fields));
+                            model.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
-                            ((BasicModelBase)xm).WriteData(hz);
+                            ((BasicModelBase)model).WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
                         }
                     }
@@ -415,26 +415,26 @@ namespace QuanoTec.WebApp.Service
             }
             else
             {
-                SysSetForm xm = new SysSetForm();
-                if (ModelFromPostData(xm, ref b))
+                SysSetForm model = new SysSetForm();
+                if (ModelFromPostData(model, ref b))
                 {
-                    SysSetForm cm; if (BasicInstance<SetFormService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                    SysSetForm cm; if (BasicInstance<SetFormService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                     {
-                        cm.ViewCode = xm.ViewCode;
-                        cm.SetRows(xm.GetRows());
-                        cm.SetCaption(xm.GetCaption());
+                        cm.ViewCode = model.ViewCode;
+                        cm.SetRows(model.GetRows());
+                        cm.SetCaption(model.GetCaption());
                         cm.EditTime = DateTime.Now;
 
-                        List<SysReportField> fields = SysReportField.ParseJson(xm.GetFilter());
+                        List<SysReportField> fields = SysReportField.ParseJson(model.GetFilter());
                         // Same sequence as the report path, except for SetFormService and the
                         // second flag passed as false instead of true.
                         if (BasicInstance<SetFormService>.Instance.UpdateRecord(CurrentSession.GetDbKey(), cm, ref b) &&
                             BasicInstance<SysReportService>.Instance.PrepareReportData(CurrentSession, cm, false, false, fields, (DataSourceTypeEnum)cm.GetRows(), cm.GetCaption(), ResourceKeys.ahpr(), null, ref b)
                         )
                         {
-                            xm.SetFilter(SysReportField.ToJson(fields));
+                            model.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
-                            ((BasicModelBase)xm).WriteData(hz);
+                            ((BasicModelBase)model).WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
                         }
                     }
@@ -451,45 +451,45 @@ namespace QuanoTec.WebApp.Service
             // Name, CodeText, IsVisible, DataType and CreatedTime are not copied, so they keep
             // their stored values. CodeText is what ties the field to its report in getData.
             StringBuilder b = new StringBuilder();
-            SysReportField xm = new SysReportField();
-            if (ModelFromPostData(xm, ref b))
+            SysReportField model = new SysReportField();
+            if (ModelFromPostData(model, ref b))
             {
-                SysReportField cm; if (((BasicCoreBase<SysReportField, ReportFieldService, ReportFieldDal>)BasicInstance<ReportFieldService>.Instance).FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                SysReportField cm; if (((BasicCoreBase<SysReportField, ReportFieldService, ReportFieldDal>)BasicInstance<ReportFieldService>.Instance).FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
-                    cm.IsEnabled = xm.IsEnabled;
-                    cm.Alias = xm.Alias;
-                    cm.Width = xm.Width;
-                    cm.IsEnabled3 = xm.IsEnabled3;
-                    cm.QuickSearch = xm.QuickSearch;
-                    cm.GroupName = xm.GroupName;
-                    cm.Align = xm.Align;
-                    cm.Alignment = xm.Alignment;
-                    cm.SearchType = xm.SearchType;
-                    cm.SearchDefaultType = xm.SearchDefaultType;
-                    cm.RemarkText = xm.RemarkText;
-                    cm.SourceText = xm.SourceText;
-                    cm.SetStatisticsKind(xm.GetStatisticsKind());
-                    cm.Description = xm.Description;
-                    cm.SearchValidate = xm.SearchValidate;
-                    cm.SearchInputTemplate = xm.SearchInputTemplate;
-                    cm.PlaceholderText = xm.PlaceholderText;
-                    cm.MaskText = xm.MaskText;
-                    cm.SortOrder = xm.SortOrder;
-                    cm.FormulaText = xm.FormulaText;
-                    cm.PatternText = xm.PatternText;
-                    cm.HintText = xm.HintText;
-                    cm.DefaultValue = xm.DefaultValue;
-                    cm.UnitText = xm.UnitText;
-                    cm.IsRequired = xm.IsRequired;
-                    cm.MinValue = xm.MinValue;
-                    cm.MaxValue = xm.MaxValue;
-                    cm.Category = xm.Category;
-                    cm.DisplayFormat = xm.DisplayFormat;
-                    cm.DataType2 = xm.DataType2;
-                    cm.ColumnName = xm.ColumnName;
-                    cm.ColumnTitle = xm.ColumnTitle;
-                    cm.Remark = xm.Remark;
-                    cm.RowNo = xm.RowNo;
+                    cm.IsEnabled = model.IsEnabled;
+                    cm.Alias = model.Alias;
+                    cm.Width = model.Width;
+                    cm.IsEnabled3 = model.IsEnabled3;
+                    cm.QuickSearch = model.QuickSearch;
+                    cm.GroupName = model.GroupName;
+                    cm.Align = model.Align;
+                    cm.Alignment = model.Alignment;
+                    cm.SearchType = model.SearchType;
+                    cm.SearchDefaultType = model.SearchDefaultType;
+                    cm.RemarkText = model.RemarkText;
+                    cm.SourceText = model.SourceText;
+                    cm.SetStatisticsKind(model.GetStatisticsKind());
+                    cm.Description = model.Description;
+                    cm.SearchValidate = model.SearchValidate;
+                    cm.SearchInputTemplate = model.SearchInputTemplate;
+                    cm.PlaceholderText = model.PlaceholderText;
+                    cm.MaskText = model.MaskText;
+                    cm.SortOrder = model.SortOrder;
+                    cm.FormulaText = model.FormulaText;
+                    cm.PatternText = model.PatternText;
+                    cm.HintText = model.HintText;
+                    cm.DefaultValue = model.DefaultValue;
+                    cm.UnitText = model.UnitText;
+                    cm.IsRequired = model.IsRequired;
+                    cm.MinValue = model.MinValue;
+                    cm.MaxValue = model.MaxValue;
+                    cm.Category = model.Category;
+                    cm.DisplayFormat = model.DisplayFormat;
+                    cm.DataType2 = model.DataType2;
+                    cm.ColumnName = model.ColumnName;
+                    cm.ColumnTitle = model.ColumnTitle;
+                    cm.Remark = model.Remark;
+                    cm.RowNo = model.RowNo;
                     cm.EditTime = DateTime.Now;
                     if (BasicInstance<ReportFieldService>.Instance.UpdateRecord(CurrentSession.GetDbKey(), cm, ref b))
                     {
@@ -509,10 +509,10 @@ namespace QuanoTec.WebApp.Service
         public void checkScript(string id, int ui, string page)
         {
             StringBuilder b = new StringBuilder();
-            var xm = new SysReportMain() { SerialNo = id };
+            var model = new SysReportMain() { SerialNo = id };
             if (!string.IsNullOrEmpty(id))
             {
-                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
                     LoadGenData fld = new LoadGenData();
                     Dictionary<string, string> scriptDict = new Dictionary<string, string>();
@@ -577,142 +577,142 @@ namespace QuanoTec.WebApp.Service
             // property missing from the post overwrites the stored value with the model's default.
             // EditTime is always set to the server's local time.
             StringBuilder b = new StringBuilder();
-            SysReportMain xm = new SysReportMain();
-            if (ModelFromPostData(xm, ref b))
+            SysReportMain model = new SysReportMain();
+            if (ModelFromPostData(model, ref b))
             {
-                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), xm, out cm, ref b))
+                SysReportMain cm; if (BasicInstance<SysReportService>.Instance.FetchRecord(CurrentSession.GetDbKey(), model, out cm, ref b))
                 {
-                    cm.Name = xm.Name;
-                    cm.SourceTable = xm.SourceTable;
-                    cm.AppNO = xm.AppNO;
-                    cm.Category = xm.Category;
-                    cm.Timeout = xm.Timeout;
-                    cm.ConnectionString = xm.ConnectionString;
-                    cm.SetDataSourceType(xm.GetDataSourceType());
-                    cm.Icon = xm.Icon;
-                    cm.Description = xm.Description;
-                    cm.ConnectionName = xm.ConnectionName;
-                    cm.ViewCode = xm.ViewCode;
-                    cm.DatabaseName = xm.DatabaseName;
-                    cm.TableName = xm.TableName;
-                    cm.FilterExpression = xm.FilterExpression;
-                    cm.ParamList = xm.ParamList;
-                    cm.SortExpression = xm.SortExpression;
-                    cm.GroupExpression = xm.GroupExpression;
-                    cm.SchemaName = xm.SchemaName;
-                    cm.ServerName = xm.ServerName;
-                    cm.HavingExpression = xm.HavingExpression;
-                    cm.OrderExpression = xm.OrderExpression;
-                    cm.TemplateName = xm.TemplateName;
-                    cm.StyleName = xm.StyleName;
-                    cm.ThemeName = xm.ThemeName;
-                    cm.LayoutName = xm.LayoutName;
-                    cm.PageTitle3 = xm.PageTitle3;
-                    cm.FooterText = xm.FooterText;
-                    cm.ExportTarget = xm.ExportTarget;
-                    cm.OwnerName = xm.OwnerName;
-                    cm.IsEnabled = xm.IsEnabled;
-                    cm.PreviewUrl = xm.PreviewUrl;
-                    cm.PrintUrl = xm.PrintUrl;
-                    cm.Remark6 = xm.Remark6;
-                    cm.HelpUrl = xm.HelpUrl;
-                    cm.ChartUrl = xm.ChartUrl;
-                    cm.ExportUrl = xm.ExportUrl;
-                    cm.CreatorName = xm.CreatorName;
-                    cm.CreatedBy = xm.CreatedBy;
-                    cm.DealRequest = xm.DealRequest;
-                    cm.UpdatedBy = xm.UpdatedBy;
-                    cm.Remark = xm.Remark;
-                    cm.PageCode = xm.PageCode;
-                    cm.PageGroup = xm.PageGroup;
-                    cm.GridLayoutType = xm.GridLayoutType;
-                    cm.ClassName = xm.ClassName;
-                    cm.Alias = xm.Alias;
-                    cm.GenerateType = xm.GenerateType;
-                    cm.ViewCodeType = xm.ViewCodeType;
-                    cm.DesignType = xm.DesignType;
-                    cm.ExtraInfo = xm.ExtraInfo;
-                    cm.SetSerialNo(xm.GetSerialNo());
-                    cm.SetSerialPrefix(xm.GetSerialPrefix());
-                    cm.SetSerialSuffix(xm.GetSerialSuffix());
-                    cm.SetSerialFormat(xm.GetSerialFormat());
-                    cm.SetReportType(xm.GetReportType());
-                    cm.SetTitleText(xm.GetTitleText());
-                    cm.SetSubTitleText(xm.GetSubTitleText());
-                    cm.SetKeyColumnSno(xm.GetKeyColumnSno());
-                    cm.SetRowFieldsText(xm.GetRowFieldsText());
-                    cm.SetColFieldsText(xm.GetColFieldsText());
-                    cm.SetDimensionFieldsText(xm.GetDimensionFieldsText());
-                    cm.SetMetricFieldsText(xm.GetMetricFieldsText());
-                    cm.SetDimensionsText(xm.GetDimensionsText());
-                    cm.SetLayout(xm.GetLayout());
-                    cm.SetTitle(xm.GetTitle());
-                    cm.SetCaption(xm.GetCaption());
-                    cm.SetFilter(xm.GetFilter());
-                    cm.SetSort(xm.GetSort());
-                    cm.SetGroupBy(xm.GetGroupBy());
-                    cm.SetSummary(xm.GetSummary());
-                    cm.SetTemplate(xm.GetTemplate());
-                    cm.SetScript(xm.GetScript());
-                    cm.SetRows(xm.GetRows());
-                    cm.SetPageSize(xm.GetPageSize());
-                    cm.SetPageIndex(xm.GetPageIndex());
-                    cm.SetHeader(xm.GetHeader());
-                    cm.SetFooter(xm.GetFooter());
-                    cm.SetStyle(xm.GetStyle());
-                    cm.PageRoute = xm.PageRoute;
-                    cm.PageOrder = xm.PageOrder;
-                    cm.PageSummary = xm.PageSummary;
-                    cm.PageLevel = xm.PageLevel;
-                    cm.PageIcon = xm.PageIcon;
-                    cm.PackageNo = xm.PackageNo;
-                    cm.Version5 = xm.Version5;
-                    cm.ReportGroup = xm.ReportGroup;
-                    cm.NativeScript = xm.NativeScript;
-                    cm.SetScriptText(xm.GetScriptText());
-                    cm.PageFlag = xm.PageFlag;
-                    cm.SetRowLimit(xm.GetRowLimit());
-                    cm.SetPosition(xm.GetPosition());
-                    cm.SetUrl(xm.GetUrl());
-                    cm.SetTarget(xm.GetTarget());
-                    cm.SetFormula(xm.GetFormula());
-                    cm.SetTooltip(xm.GetTooltip());
-                    cm.SetScriptMode(xm.GetScriptMode());
-                    cm.SetValidateScript(xm.GetValidateScript());
-                    cm.SetReadOnlyFilter(xm.GetReadOnlyFilter());
-                    cm.SetPaging(xm.GetPaging());
-                    cm.SetMultiSelectMode(xm.GetMultiSelectMode());
-                    cm.SetSelectedValues(xm.GetSelectedValues());
-                    cm.SetDisplayFormat(xm.GetDisplayFormat());
-                    cm.ListPageChangedBegin = xm.ListPageChangedBegin;
-                    cm.ListPageChangedRow = xm.ListPageChangedRow;
-                    cm.ListPageChangedEnd = xm.ListPageChangedEnd;
-                    cm.SetGroup(xm.GetGroup());
-                    cm.SetExtra(xm.GetExtra());
-                    cm.SetColumns(xm.GetColumns());
-                    cm.SetSqlProcessType(xm.GetSqlProcessType());
-                    cm.SetSqlPrimary(xm.GetSqlPrimary());
-                    cm.SetSqlSecondary(xm.GetSqlSecondary());
-                    cm.SetSqlTail(xm.GetSqlTail());
-                    cm.SetSecondarySqlProcessType(xm.GetSecondarySqlProcessType());
-                    cm.SetSqlHead(xm.GetSqlHead());
-                    cm.SetSqlBody(xm.GetSqlBody());
-                    cm.SetSqlFooter(xm.GetSqlFooter());
-                    cm.SetHeight(xm.GetHeight());
-                    cm.SetOrder(xm.GetOrder());
-                    cm.SetLimit(xm.GetLimit());
-                    cm.SetCategory(xm.GetCategory());
-                    cm.SetFootnote(xm.GetFootnote());
+                    cm.Name = model.Name;
+                    cm.SourceTable = model.SourceTable;
+                    cm.AppNO = model.AppNO;
+                    cm.Category = model.Category;
+                    cm.Timeout = model.Timeout;
+                    cm.ConnectionString = model.ConnectionString;
+                    cm.SetDataSourceType(model.GetDataSourceType());
+                    cm.Icon = model.Icon;
+                    cm.Description = model.Description;
+                    cm.ConnectionName = model.ConnectionName;
+                    cm.ViewCode = model.ViewCode;
+                    cm.DatabaseName = model.DatabaseName;
+                    cm.TableName = model.TableName;
+                    cm.FilterExpression = model.FilterExpression;
+                    cm.ParamList = model.ParamList;
+                    cm.SortExpression = model.SortExpression;
+                    cm.GroupExpression = model.GroupExpression;
+                    cm.SchemaName = model.SchemaName;
+                    cm.ServerName = model.ServerName;
+                    cm.HavingExpression = model.HavingExpression;
+                    cm.OrderExpression = model.OrderExpression;
+                    cm.TemplateName = model.TemplateName;
+                    cm.StyleName = model.StyleName;
+                    cm.ThemeName = model.ThemeName;
+                    cm.LayoutName = model.LayoutName;
+                    cm.PageTitle3 = model.PageTitle3;
+                    cm.FooterText = model.FooterText;
+                    cm.ExportTarget = model.ExportTarget;
+                    cm.OwnerName = model.OwnerName;
+                    cm.IsEnabled = model.IsEnabled;
+                    cm.PreviewUrl = model.PreviewUrl;
+                    cm.PrintUrl = model.PrintUrl;
+                    cm.Remark6 = model.Remark6;
+                    cm.HelpUrl = model.HelpUrl;
+                    cm.ChartUrl = model.ChartUrl;
+                    cm.ExportUrl = model.ExportUrl;
+                    cm.CreatorName = model.CreatorName;
+                    cm.CreatedBy = model.CreatedBy;
+                    cm.DealRequest = model.DealRequest;
+                    cm.UpdatedBy = model.UpdatedBy;
+                    cm.Remark = model.Remark;
+                    cm.PageCode = model.PageCode;
+                    cm.PageGroup = model.PageGroup;
+                    cm.GridLayoutType = model.GridLayoutType;
+                    cm.ClassName = model.ClassName;
+                    cm.Alias = model.Alias;
+                    cm.GenerateType = model.GenerateType;
+                    cm.ViewCodeType = model.ViewCodeType;
+                    cm.DesignType = model.DesignType;
+                    cm.ExtraInfo = model.ExtraInfo;
+                    cm.SetSerialNo(model.GetSerialNo());
+                    cm.SetSerialPrefix(model.GetSerialPrefix());
+                    cm.SetSerialSuffix(model.GetSerialSuffix());
+                    cm.SetSerialFormat(model.GetSerialFormat());
+                    cm.SetReportType(model.GetReportType());
+                    cm.SetTitleText(model.GetTitleText());
+                    cm.SetSubTitleText(model.GetSubTitleText());
+                    cm.SetKeyColumnSno(model.GetKeyColumnSno());
+                    cm.SetRowFieldsText(model.GetRowFieldsText());
+                    cm.SetColFieldsText(model.GetColFieldsText());
+                    cm.SetDimensionFieldsText(model.GetDimensionFieldsText());
+                    cm.SetMetricFieldsText(model.GetMetricFieldsText());
+                    cm.SetDimensionsText(model.GetDimensionsText());
+                    cm.SetLayout(model.GetLayout());
+                    cm.SetTitle(model.GetTitle());
+                    cm.SetCaption(model.GetCaption());
+                    cm.SetFilter(model.GetFilter());
+                    cm.SetSort(model.GetSort());
+                    cm.SetGroupBy(model.GetGroupBy());
+                    cm.SetSummary(model.GetSummary());
+                    cm.SetTemplate(model.GetTemplate());
+                    cm.SetScript(model.GetScript());
+                    cm.SetRows(model.GetRows());
+                    cm.SetPageSize(model.GetPageSize());
+                    cm.SetPageIndex(model.GetPageIndex());
+                    cm.SetHeader(model.GetHeader());
+                    cm.SetFooter(model.GetFooter());
+                    cm.SetStyle(model.GetStyle());
+                    cm.PageRoute = model.PageRoute;
+                    cm.PageOrder = model.PageOrder;
+                    cm.PageSummary = model.PageSummary;
+                    cm.PageLevel = model.PageLevel;
+                    cm.PageIcon = model.PageIcon;
+                    cm.PackageNo = model.PackageNo;
+                    cm.Version5 = model.Version5;
+                    cm.ReportGroup = model.ReportGroup;
+                    cm.NativeScript = model.NativeScript;
+                    cm.SetScriptText(model.GetScriptText());
+                    cm.PageFlag = model.PageFlag;
+                    cm.SetRowLimit(model.GetRowLimit());
+                    cm.SetPosition(model.GetPosition());
+                    cm.SetUrl(model.GetUrl());
+                    cm.SetTarget(model.GetTarget());
+                    cm.SetFormula(model.GetFormula());
+                    cm.SetTooltip(model.GetTooltip());
+                    cm.SetScriptMode(model.GetScriptMode());
+                    cm.SetValidateScript(model.GetValidateScript());
+                    cm.SetReadOnlyFilter(model.GetReadOnlyFilter());
+                    cm.SetPaging(model.GetPaging());
+                    cm.SetMultiSelectMode(model.GetMultiSelectMode());
+                    cm.SetSelectedValues(model.GetSelectedValues());
+                    cm.SetDisplayFormat(model.GetDisplayFormat());
+                    cm.ListPageChangedBegin = model.ListPageChangedBegin;
+                    cm.ListPageChangedRow = model.ListPageChangedRow;
+                    cm.ListPageChangedEnd = model.ListPageChangedEnd;
+                    cm.SetGroup(model.GetGroup());
+                    cm.SetExtra(model.GetExtra());
+                    cm.SetColumns(model.GetColumns());
+                    cm.SetSqlProcessType(model.GetSqlProcessType());
+                    cm.SetSqlPrimary(model.GetSqlPrimary());
+                    cm.SetSqlSecondary(model.GetSqlSecondary());
+                    cm.SetSqlTail(model.GetSqlTail());
+                    cm.SetSecondarySqlProcessType(model.GetSecondarySqlProcessType());
+                    cm.SetSqlHead(model.GetSqlHead());
+                    cm.SetSqlBody(model.GetSqlBody());
+                    cm.SetSqlFooter(model.GetSqlFooter());
+                    cm.SetHeight(model.GetHeight());
+                    cm.SetOrder(model.GetOrder());
+                    cm.SetLimit(model.GetLimit());
+                    cm.SetCategory(model.GetCategory());
+                    cm.SetFootnote(model.GetFootnote());
                     cm.EditTime = DateTime.Now;
                     // The && keeps UpdateRecord from running when validation fails.
                     if (ValidateReport(cm, b) && BasicInstance<SysReportService>.Instance.UpdateRecord(CurrentSession.GetDbKey(), cm, ref b))
                     {
-                        BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), cm, xm.fixParams, ref b);
-                        BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetDbKey(), xm, xm.PackageFuns, ref b);
+                        BasicInstance<FixParamService>.Instance.SaveFixParamChanges(CurrentSession.GetDbKey(), cm, model.fixParams, ref b);
+                        BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetDbKey(), model, model.PackageFuns, ref b);
                         // By this point the main record, fix params and package funs are already
                         // stored. A failed field sync reports failure but leaves those writes in
                         // place.
-                        if (!BasicInstance<ReportFieldService>.Instance.SyncFields(CurrentSession.GetDbKey(), cm.SerialNo, xm.ReportFields, ref b))
+                        if (!BasicInstance<ReportFieldService>.Instance.SyncFields(CurrentSession.GetDbKey(), cm.SerialNo, model.ReportFields, ref b))
                         {
                             JSON.WriteResponseWithBuilder(Context, false, b); return;
                         }

@@ -34,14 +34,14 @@ namespace QuanoTec.WebApp.Service
 
         public void addData(string PathName)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
-            if (ModelFromPostData(item, ref fb))
+            if (ModelFromPostData(item, ref sbError))
             {
                 item.SerialNo = AppEnvironment.NewGuidString();
                 string outPath = Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName);
@@ -60,7 +60,7 @@ namespace QuanoTec.WebApp.Service
                     return;
                 }
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 重置某个特殊文件的缓存
@@ -125,10 +125,10 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void deleteData(string PathName, string id)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
@@ -139,7 +139,7 @@ namespace QuanoTec.WebApp.Service
                 outPath = Path.Combine(outPath, item.SerialNo);
                 if (!isInsidePath(Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName), outPath))
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, fb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                     return;
                 }
                 if (Directory.Exists(outPath))
@@ -156,17 +156,17 @@ namespace QuanoTec.WebApp.Service
                 JSON.WriteResponse(Context, true);
                 return;
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 删除数据的方法
         /// </summary>
         public void deleteDataFile(string PathName, string id)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
@@ -177,7 +177,7 @@ namespace QuanoTec.WebApp.Service
                 outPath = Path.Combine(outPath, item.SerialNo);
                 if (!isInsidePath(Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName), outPath))
                 {
-                    JSON.WriteResponseWithBuilder(Context, false, fb);
+                    JSON.WriteResponseWithBuilder(Context, false, sbError);
                     return;
                 }
                 if (File.Exists(outPath))
@@ -192,17 +192,17 @@ namespace QuanoTec.WebApp.Service
                 
                 return;
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 获取详细数据的方法
         /// </summary>
         public void getData(string PathName,string id)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
@@ -218,17 +218,17 @@ namespace QuanoTec.WebApp.Service
                 JSON.WriteResponseWithData(Context, true, temp);
                 return;
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 获取详细数据的方法
         /// </summary>
         public void getDetailFile(string PathName, string id)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
@@ -237,7 +237,7 @@ namespace QuanoTec.WebApp.Service
             outPath = Path.Combine(outPath, item.SerialNo);
             if (!isInsidePath(Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName), outPath))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             if (File.Exists(outPath))
@@ -283,10 +283,10 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void getTreeAll(string PathName)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             List<JSON> treeList = new List<JSON>();
@@ -311,7 +311,7 @@ namespace QuanoTec.WebApp.Service
         /// <param name="id"></param>
         public void getRemoteDetailFile(string rootp, string id)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             string staticParentPath = AppEnvironment.CurProjectStaticStoreParentPath;
             //默认的根目录名
             string pathName = "";
@@ -380,7 +380,7 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void getRemoteTreeAll(string rootp)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             string staticParentPath = AppEnvironment.CurProjectStaticStoreParentPath;
             //默认的根目录名
             string pathName = "";
@@ -546,11 +546,11 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void getFontIcons(string fontKey, string searchText)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             DirectoryInfo di = new DirectoryInfo(AppEnvironment.GetFontBasePath());
             if (!di.Exists)
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             List<JSON> icons = new List<JSON>();
@@ -663,14 +663,14 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void updateData(string PathName)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
-            if (ModelFromPostData(item, ref fb))
+            if (ModelFromPostData(item, ref sbError))
             {
                 //构建真正的静态文件存储目录
                 string outPath = Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath,PathName);
@@ -686,7 +686,7 @@ namespace QuanoTec.WebApp.Service
                     string basePath = Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName);
                     if (!isInsidePath(basePath, outPath) || !isInsidePath(basePath, desFolder))
                     {
-                        JSON.WriteResponseWithBuilder(Context, false, fb);
+                        JSON.WriteResponseWithBuilder(Context, false, sbError);
                         return;
                     }
                     currFolder.MoveTo(desFolder);
@@ -700,21 +700,21 @@ namespace QuanoTec.WebApp.Service
                 JSON.WriteResponse(Context, true);
                 return;
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 修改父级的方法
         /// </summary>
         public void updateParent(string PathName)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             SysResource item = new SysResource();
-            if (ModelFromPostData(item, ref fb))
+            if (ModelFromPostData(item, ref sbError))
             {
                 string outPath = Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName);
                 outPath = Path.Combine(outPath, item.SerialNo);
@@ -726,7 +726,7 @@ namespace QuanoTec.WebApp.Service
                     string basePath = Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName);
                     if (!isInsidePath(basePath, outPath) || !isInsidePath(basePath, desFolder))
                     {
-                        JSON.WriteResponseWithBuilder(Context, false, fb);
+                        JSON.WriteResponseWithBuilder(Context, false, sbError);
                         return;
                     }
                     currFolder.MoveTo(desFolder);
@@ -740,14 +740,14 @@ namespace QuanoTec.WebApp.Service
                 JSON.WriteResponse(Context, true);
                 return;
             }
-            JSON.WriteResponseWithBuilder(Context, false, fb);
+            JSON.WriteResponseWithBuilder(Context, false, sbError);
         }
         /// <summary>
         /// 调用ai进行生成
         /// </summary>
         public void doAiGen()
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             ZmHash hash = HashFromPostData();
             string airequest = hash.GetStringValue("airequest");
             string prompt = hash.GetStringValue("prompt");
@@ -782,7 +782,7 @@ namespace QuanoTec.WebApp.Service
         /// </summary>
         public void doAiQueryTask()
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             ZmHash hash = HashFromPostData();
             string taskWholeUrl = hash.GetStringValue("taskWholeUrl");
             string airequest = hash.GetStringValue("airequest");
@@ -853,10 +853,10 @@ namespace QuanoTec.WebApp.Service
         /// <param name="PathName"></param>
         public void doAiDone(string PathName)
         {
-            StringBuilder fb = new StringBuilder();
+            StringBuilder sbError = new StringBuilder();
             if (!checkAllPathName(PathName))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             /** 
@@ -872,7 +872,7 @@ namespace QuanoTec.WebApp.Service
             }
             if (!isInsidePath(Path.Combine(AppEnvironment.CurProjectStaticStoreParentPath, PathName), actualFolder))
             {
-                JSON.WriteResponseWithBuilder(Context, false, fb);
+                JSON.WriteResponseWithBuilder(Context, false, sbError);
                 return;
             }
             ZmReturnMsg rtn = ZmReturnMsg.OkMsg();
