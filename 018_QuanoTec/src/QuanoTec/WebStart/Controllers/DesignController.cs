@@ -115,19 +115,19 @@ namespace QuanoTec.WebStart.Controllers
                 {
                     string script = ResourceKeys.ahpr();
                     string text = ResourceKeys.ahpr();
-                    string wqy = ResourceKeys.ahpr();
-                    LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Form, GenUIType.Script, formModel.SerialNo, true, ref text, ref script, ref wqy, sb);
+                    string middleCode = ResourceKeys.ahpr();
+                    LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Form, GenUIType.Script, formModel.SerialNo, true, ref text, ref script, ref middleCode, sb);
                     // WritePageScripts reads the page kind that LoadFormDesign just stored under
                     // brte, so the design load must stay ahead of this call.
-                    WritePageScripts(pda, colDr, formModel, ViewData[ResourceKeys.brte()] as string, wqy, text, ResourceKeys.ahpr(), formModel.AfterLoadFilter, script, ResourceKeys.ahpr(), formModel.PageLoadStart, formModel.ExtraOnLoad, formModel.ExtraOnDelete, formModel.ExtraOnCancel, formModel.ExtraOnImport, formModel.ExtraOnExport, formModel.ExtraOnSave);
+                    WritePageScripts(pda, colDr, formModel, ViewData[ResourceKeys.brte()] as string, middleCode, text, ResourceKeys.ahpr(), formModel.AfterLoadFilter, script, ResourceKeys.ahpr(), formModel.PageLoadStart, formModel.ExtraOnLoad, formModel.ExtraOnDelete, formModel.ExtraOnCancel, formModel.ExtraOnImport, formModel.ExtraOnExport, formModel.ExtraOnSave);
                 }
                 else
                 {
                     string script = ResourceKeys.ahpr();
                     string text = ResourceKeys.ahpr();
-                    string wqy = ResourceKeys.ahpr();
-                    LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Form, GenUIType.Script, formModel.SerialNo, false, ref text, ref script, ref wqy, sb);
-                    WritePageScripts(pda, colDr, formModel, ViewData[ResourceKeys.brte()] as string, wqy, text, ResourceKeys.ahpr(), formModel.ColumnAlignRule, script, ResourceKeys.ahpr(), formModel.ListExtraScript, formModel.ListPageExtraOne, formModel.ListPageExtraThree, formModel.ListPageExtraFour, formModel.ListPageExtraSix, formModel.ListPageExtraFive, formModel.ListPageExtraTwo);
+                    string middleCode = ResourceKeys.ahpr();
+                    LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Form, GenUIType.Script, formModel.SerialNo, false, ref text, ref script, ref middleCode, sb);
+                    WritePageScripts(pda, colDr, formModel, ViewData[ResourceKeys.brte()] as string, middleCode, text, ResourceKeys.ahpr(), formModel.ColumnAlignRule, script, ResourceKeys.ahpr(), formModel.ListExtraScript, formModel.ListPageExtraOne, formModel.ListPageExtraThree, formModel.ListPageExtraFour, formModel.ListPageExtraSix, formModel.ListPageExtraFive, formModel.ListPageExtraTwo);
                 }
             }
             else if (colType == ResourceKeys.aluc())
@@ -142,9 +142,9 @@ namespace QuanoTec.WebStart.Controllers
                 viewName = report.Alias + ResourceKeys.aiwz() + report.Name + ResourceKeys.brtf();
                 string script_0 = ResourceKeys.ahpr();
                 string text_0 = ResourceKeys.ahpr();
-                string wqy_0 = ResourceKeys.ahpr();
-                LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Report, GenUIType.Script, report.SerialNo, false, ref text_0, ref script_0, ref wqy_0, sb);
-                WritePageScripts(pda, colDr, report, ViewData[ResourceKeys.brte()] as string, wqy_0, text_0, ResourceKeys.ahpr(), report.OwnerName, script_0, ResourceKeys.ahpr(), report.HavingExpression, report.TemplateName, report.StyleName, report.LayoutName, report.FooterText, report.PageTitle3, report.ThemeName);
+                string middleCode_0 = ResourceKeys.ahpr();
+                LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.Report, GenUIType.Script, report.SerialNo, false, ref text_0, ref script_0, ref middleCode_0, sb);
+                WritePageScripts(pda, colDr, report, ViewData[ResourceKeys.brte()] as string, middleCode_0, text_0, ResourceKeys.ahpr(), report.OwnerName, script_0, ResourceKeys.ahpr(), report.HavingExpression, report.TemplateName, report.StyleName, report.LayoutName, report.FooterText, report.PageTitle3, report.ThemeName);
             }
             else if (colType == ResourceKeys.alud())
             {
@@ -160,9 +160,9 @@ namespace QuanoTec.WebStart.Controllers
                 viewName = freepage.Alias + ResourceKeys.aiwz() + freepage.Name + ResourceKeys.brtg();
                 string script = ResourceKeys.ahpr();
                 string text = ResourceKeys.ahpr();
-                string wqy = ResourceKeys.ahpr();
-                LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.FreePage, GenUIType.Script, freepage.SerialNo, false, ref text, ref script, ref wqy, sb);
-                WritePageScripts(pda, colDr, freepage, ViewData[ResourceKeys.brte()] as string, wqy, text, ResourceKeys.ahpr(), freepage.TemplatePath, script, freepage.SortFields, freepage.DataSourceName, freepage.BindingName, freepage.PageStyle, freepage.PageScript, freepage.PageFooter, freepage.PageHeader, freepage.PageTitle2);
+                string middleCode = ResourceKeys.ahpr();
+                LoadGenData.RenderScriptModel(defaultKey, LoadGenDataType.FreePage, GenUIType.Script, freepage.SerialNo, false, ref text, ref script, ref middleCode, sb);
+                WritePageScripts(pda, colDr, freepage, ViewData[ResourceKeys.brte()] as string, middleCode, text, ResourceKeys.ahpr(), freepage.TemplatePath, script, freepage.SortFields, freepage.DataSourceName, freepage.BindingName, freepage.PageStyle, freepage.PageScript, freepage.PageFooter, freepage.PageHeader, freepage.PageTitle2);
                 // For a free page, formData is still the empty hash created above. Only operates,
                 // print sets and the page hash are put into it.
                 PageBuilder.AddOperates(defaultKey, freepage.SerialNo, formData, ref sb);
