@@ -251,7 +251,7 @@ namespace Containers
             if (e.TargetType() == MenuTargetType.Report)
             {
                 ListModelBase q = e.ListModel();
-                foreach (var s in e.ReportMain().caye)
+                foreach (var s in e.ReportMain().ReportFields)
                 {
                     if (s.IsEnabled)
                     {
@@ -298,7 +298,7 @@ namespace Containers
                             ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, false, null);
                         }
                         // Report columns are added after styling, in the order of enabled fields
-                        // in caye.
+                        // in ReportFields.
                         c.Columns.Add(t);
                     }
                 }
@@ -691,7 +691,7 @@ namespace Containers
             }
             else if (c.TargetType() == MenuTargetType.Report)
             {
-                foreach (var field in c.ReportMain().caye)
+                foreach (var field in c.ReportMain().ReportFields)
                 {
                     if (field.IsEnabled)
                     {
@@ -919,7 +919,7 @@ namespace Containers
             }
             else if (c.TargetType() == MenuTargetType.Report)
             {
-                foreach (SysReportField v in c.ReportMain().caye)
+                foreach (SysReportField v in c.ReportMain().ReportFields)
                 {
                     if (v.IsEnabled)
                     {

@@ -320,7 +320,7 @@ namespace PageGeneration
             c.WriteStringLine(ResourceKeys.bsxi());
             var showCol = new List<string>();
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-               foreach (var col in PageDefinition().ReportMain().caye) {
+               foreach (var col in PageDefinition().ReportMain().ReportFields) {
                   if (col.IsEnabled) {
                      var colName = CaseConverter.LowerFirstLetter(col.Name);
                      showCol.Add(ResourceKeys.aqcp()+ colName);
@@ -431,7 +431,7 @@ namespace PageGeneration
 
             var showCol = new List<string>();
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-               foreach (var col in PageDefinition().ReportMain().caye) {
+               foreach (var col in PageDefinition().ReportMain().ReportFields) {
                   if (col.IsEnabled) {
                      var colName333 = CaseConverter.LowerFirstLetter(col.Name);
                      showCol.Add(ResourceKeys.aqcp()+ colName333);
@@ -497,12 +497,12 @@ namespace PageGeneration
         /// <summary>
         /// Sets c to true when the key column is TEXT, VARCHAR or CHAR and leaves it unchanged
         /// otherwise, so callers must initialise it. The report field found by KeyColSno is used
-        /// without a null check, so that number must match an entry in caye.
+        /// without a null check, so that number must match an entry in ReportFields.
         /// </summary>
         private string GetKeyColumnName(ref bool c) {
 
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-                var rf=QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().KeyColSno);
+                var rf=QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().ReportFields, PageDefinition().ReportMain().KeyColSno);
                 if (rf.DataType== DbCommonDataType.TEXT || rf.DataType== DbCommonDataType.VARCHAR ||rf.DataType== DbCommonDataType.CHAR) {
                    c=true;
                 }
@@ -516,19 +516,19 @@ namespace PageGeneration
         }
 
         /// <summary>
-        /// Report pages resolve the column through rqv() in caye, form pages through vbv().
+        /// Report pages resolve the column through rqv() in ReportFields, form pages through vbv().
         /// GetRefColumnType uses the same split, so both always describe the same column.
         /// </summary>
         private string GetRefColumnName() {
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().GetTitleText()).Name;
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().ReportFields, PageDefinition().ReportMain().GetTitleText()).Name;
             }else{
                 return PageDefinition().RefColumn().Name;
             }
         }
         private QuanoTec.Sys.Model.DbCommonDataType GetRefColumnType() {
             if (PageDefinition().TargetType() == MenuTargetType.Report) {
-                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().caye, PageDefinition().ReportMain().GetTitleText()).DataType;
+                return QuanoTec.Sys.Model.SysReportField.FindByNo(PageDefinition().ReportMain().ReportFields, PageDefinition().ReportMain().GetTitleText()).DataType;
             }else{
                 return PageDefinition().RefColumn().DataType;
             }
@@ -959,7 +959,7 @@ namespace PageGeneration
         {
             var hashList = new ZmHashList();
             if (PageDefinition().TargetType()==MenuTargetType.Report) {
-               foreach (var col in PageDefinition().ReportMain().caye) {
+               foreach (var col in PageDefinition().ReportMain().ReportFields) {
                   if (col.IsEnabled)
                   {
                      var hash = SysReportField.FieldToBusinessHash(col);

@@ -1275,7 +1275,7 @@ namespace CodeGen.Pages
             {
                 // reportJsData is used only on this branch, for pick-list lookups.
                 AddDefaultParams(secEntity.ReportMain().ParamList, myarg);
-                foreach (SysReportField item in secEntity.ReportMain().caye)
+                foreach (SysReportField item in secEntity.ReportMain().ReportFields)
                 {
                     AddReportFieldBindings(reportJsData, secEntity.TargetName(), secEntity.ReportMain().Alias, item, myarg);
                 }

@@ -185,8 +185,6 @@ namespace QuanoTec.Sys.Model{
         [XmlArray("Fields")]
         [XmlArrayItem("Field")]
         internal List<SysReportField> ReportFields { get { return reportFields; } set { reportFields = value; } }
-        // 其他文件按 caye 读取 ReportFields
-        internal List<SysReportField> caye => ReportFields;
         [XmlAttribute]
         internal string ReportGroup { get { return reportGroup; } set { reportGroup = value; } }
         [XmlAttribute]
