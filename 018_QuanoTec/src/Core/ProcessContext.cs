@@ -13,27 +13,27 @@ namespace Core
     /// </summary>
     internal class ProcessContext
     {
-        private BasicModelBase _ModelRuleInfo;
-        private PageDataAttr _PageAttr;
-        private dataProcessAttr _BasicDataProcess;
-        private dataProcessGroupAttr _tCouchphase;
-        private string _Jsx;
+        private BasicModelBase _model;
+        private PageDataAttr _pageData;
+        private dataProcessAttr _process;
+        private dataProcessGroupAttr _processGroup;
+        private string _key;
 
 
-        public BasicModelBase Model() { return this._ModelRuleInfo; }
-        internal void Model(BasicModelBase value) { this._ModelRuleInfo = value; }
+        public BasicModelBase Model() { return this._model; }
+        internal void Model(BasicModelBase value) { this._model = value; }
 
-        public PageDataAttr PageData() { return this._PageAttr; }
-        internal void PageData(PageDataAttr value) { this._PageAttr = value; }
+        public PageDataAttr PageData() { return this._pageData; }
+        internal void PageData(PageDataAttr value) { this._pageData = value; }
 
-        public dataProcessAttr Process() { return this._BasicDataProcess; }
-        internal void Process(dataProcessAttr value) { this._BasicDataProcess = value; }
+        public dataProcessAttr Process() { return this._process; }
+        internal void Process(dataProcessAttr value) { this._process = value; }
 
-        public dataProcessGroupAttr ProcessGroup() { return this._tCouchphase; }
-        internal void ProcessGroup(dataProcessGroupAttr value) { this._tCouchphase = value; }
+        public dataProcessGroupAttr ProcessGroup() { return this._processGroup; }
+        internal void ProcessGroup(dataProcessGroupAttr value) { this._processGroup = value; }
 
-        public string Key() { return this._Jsx; }
-        internal void Key(string value) { this._Jsx = value; }
+        public string Key() { return this._key; }
+        internal void Key(string value) { this._key = value; }
 
         /// <summary>
         /// Returns an empty string when no group is set.
