@@ -88,314 +88,314 @@ namespace App.Export
         /// <summary>
         /// test IsNULL
         /// </summary>
-        public void AddIsNullCheck(BaseProvider tem, ZmHash hz)
+        public void AddIsNullCheck(BaseProvider provider, ZmHash results)
         {
             // Only the expression is built by the provider, so it follows that database's SQL
             // dialect. The leading aivr() or aknf() text is the same for every database.
-            string expression = tem.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
+            string expression = provider.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiui());
+            AddResult(provider, results, sql, ResourceKeys.aiui());
         }
 
         /// <summary>
         /// test COALESCE
         /// </summary>
-        public void AddIsNullDefaultCheck(BaseProvider tem, ZmHash hz)
+        public void AddIsNullDefaultCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
+            string expression = provider.SqlIsNull(ResourceKeys.bcie(), ResourceKeys.bcif());
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiup());
+            AddResult(provider, results, sql, ResourceKeys.aiup());
         }
 
         /// <summary>
         /// test TRIM
         /// </summary>
-        public void AddTrimCheck(BaseProvider tem, ZmHash hz)
+        public void AddTrimCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlTrim(ResourceKeys.bcig());
+            string expression = provider.SqlTrim(ResourceKeys.bcig());
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.airn());
+            AddResult(provider, results, sql, ResourceKeys.airn());
         }
 
         /// <summary>
         /// test YEAR
         /// </summary>
-        public void AddYearCheck(BaseProvider tem, ZmHash hz)
+        public void AddYearCheck(BaseProvider provider, ZmHash results)
         {
             // SqlNow is nested inside SqlYear, so the year comes from the database server's clock,
             // not this machine's. The month and day checks do the same.
-            string now = tem.SqlNow();
+            string now = provider.SqlNow();
 
-            string expression = tem.SqlYear(now);
+            string expression = provider.SqlYear(now);
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aivf());
+            AddResult(provider, results, sql, ResourceKeys.aivf());
         }
 
         /// <summary>
         /// test MONTH
         /// </summary>
-        public void AddMonthCheck(BaseProvider tem, ZmHash hz)
+        public void AddMonthCheck(BaseProvider provider, ZmHash results)
         {
-            string now = tem.SqlNow();
-            string expression = tem.SqlMonth(now);
+            string now = provider.SqlNow();
+            string expression = provider.SqlMonth(now);
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aivj());
+            AddResult(provider, results, sql, ResourceKeys.aivj());
         }
 
         /// <summary>
         /// test DAY
         /// </summary>
-        public void AddDayCheck(BaseProvider tem, ZmHash hz)
+        public void AddDayCheck(BaseProvider provider, ZmHash results)
         {
-            string now = tem.SqlNow();
-            string expression = tem.SqlDay(now);
+            string now = provider.SqlNow();
+            string expression = provider.SqlDay(now);
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aivn());
+            AddResult(provider, results, sql, ResourceKeys.aivn());
         }
 
         /// <summary>
         /// test LENGTH
         /// </summary>
-        public void AddLengthCheck(BaseProvider tem, ZmHash hz)
+        public void AddLengthCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string expression = provider.SqlLength(ResourceKeys.bcie());
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiip());
+            AddResult(provider, results, sql, ResourceKeys.aiip());
         }
 
         /// <summary>
         /// test CHAR_LENGTH
         /// </summary>
-        public void AddLengthAltCheck(BaseProvider tem, ZmHash hz)
+        public void AddLengthAltCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string expression = provider.SqlLength(ResourceKeys.bcie());
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiuu());
+            AddResult(provider, results, sql, ResourceKeys.aiuu());
         }
 
         /// <summary>
         /// test LEN
         /// </summary>
-        public void AddLengthLimitCheck(BaseProvider tem, ZmHash hz)
+        public void AddLengthLimitCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlLength(ResourceKeys.bcie());
+            string expression = provider.SqlLength(ResourceKeys.bcie());
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiuz());
+            AddResult(provider, results, sql, ResourceKeys.aiuz());
         }
 
         /// <summary>
         /// test CEIL
         /// </summary>
-        public void AddCeilCheck(BaseProvider tem, ZmHash hz)
+        public void AddCeilCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlCeil(ResourceKeys.bcih());
+            string expression = provider.SqlCeil(ResourceKeys.bcih());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, nameof(AddCeilCheck));
+            AddResult(provider, results, sql, nameof(AddCeilCheck));
         }
 
         /// <summary>
         /// test CEILING
         /// </summary>
-        public void AddCeilOffsetCheck(BaseProvider tem, ZmHash hz)
+        public void AddCeilOffsetCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlCeil(ResourceKeys.bcii());
+            string expression = provider.SqlCeil(ResourceKeys.bcii());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, nameof(AddCeilOffsetCheck));
+            AddResult(provider, results, sql, nameof(AddCeilOffsetCheck));
         }
 
         /// <summary>
         /// test RANDOM
         /// </summary>
-        public void AddRandCheck(BaseProvider tem, ZmHash hz)
+        public void AddRandCheck(BaseProvider provider, ZmHash results)
         {
             // The random value differs on each execution, so results from two runs are not
             // expected to match.
-            string expression = tem.SqlRand();
+            string expression = provider.SqlRand();
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiqn());
+            AddResult(provider, results, sql, ResourceKeys.aiqn());
         }
 
         /// <summary>
         /// test RAND
         /// </summary>
-        public void AddRandSeedCheck(BaseProvider tem, ZmHash hz)
+        public void AddRandSeedCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlRand();
+            string expression = provider.SqlRand();
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiqp());
+            AddResult(provider, results, sql, ResourceKeys.aiqp());
         }
 
         /// <summary>
         /// test CONCAT
         /// </summary>
-        public void AddConcatCheck(BaseProvider tem, ZmHash hz)
+        public void AddConcatCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlConcat(ResourceKeys.bcij(), ResourceKeys.bcik());
+            string expression = provider.SqlConcat(ResourceKeys.bcij(), ResourceKeys.bcik());
 
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiuc());
+            AddResult(provider, results, sql, ResourceKeys.aiuc());
         }
 
         /// <summary>
         /// test ROUND
         /// </summary>
-        public void AddRoundCheck(BaseProvider tem, ZmHash hz)
+        public void AddRoundCheck(BaseProvider provider, ZmHash results)
         {
-            string roundPlain = tem.SqlRound(ResourceKeys.bcil());
+            string roundPlain = provider.SqlRound(ResourceKeys.bcil());
 
-            string roundDigits = tem.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx());
+            string roundDigits = provider.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx());
 
-            string roundMode = tem.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx(), ResourceKeys.aizx());
+            string roundMode = provider.SqlRound(ResourceKeys.bcil(), ResourceKeys.akfx(), ResourceKeys.aizx());
             // All three ROUND forms on bcil() go into one statement: no extra argument, digits
             // akfx(), and digits plus mode aizx(). The bcim(), bcin() and bcio() pieces join and
             // close them, so one result holds all three values under aitw().
             string sql = ResourceKeys.aivr() + roundPlain + ResourceKeys.bcim() + roundDigits + ResourceKeys.bcin() + roundMode + ResourceKeys.bcio();
-            AddResult(tem, hz, sql, ResourceKeys.aitw());
+            AddResult(provider, results, sql, ResourceKeys.aitw());
         }
 
         /// <summary>
         /// test CONVERT
         /// </summary>
-        public void AddConvertDateCheck(BaseProvider tem, ZmHash hz)
+        public void AddConvertDateCheck(BaseProvider provider, ZmHash results)
         {
-            string now = tem.SqlNow();
+            string now = provider.SqlNow();
             // Converts the server's current time to type bcip() with style bciq(). The CAST check
             // reuses bcip() as its target type.
-            string expression = tem.SqlConvertDate(ResourceKeys.bcip(), now, ResourceKeys.bciq());
+            string expression = provider.SqlConvertDate(ResourceKeys.bcip(), now, ResourceKeys.bciq());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiti());
+            AddResult(provider, results, sql, ResourceKeys.aiti());
         }
 
         /// <summary>
         /// test CAST
         /// </summary>
-        public void AddCastCheck(BaseProvider tem, ZmHash hz)
+        public void AddCastCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlCast(ResourceKeys.bcir(), ResourceKeys.bcip());
+            string expression = provider.SqlCast(ResourceKeys.bcir(), ResourceKeys.bcip());
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aihy());
+            AddResult(provider, results, sql, ResourceKeys.aihy());
         }
 
         /// <summary>
         /// test UUID
         /// </summary>
-        public void AddUuidCheck(BaseProvider tem, ZmHash hz)
+        public void AddUuidCheck(BaseProvider provider, ZmHash results)
         {
             // A new UUID is generated on each execution, so stored results differ between runs.
-            string expression = tem.SqlUuid();
+            string expression = provider.SqlUuid();
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aisy());
+            AddResult(provider, results, sql, ResourceKeys.aisy());
         }
 
         /// <summary>
         /// test UUID_SHORT
         /// </summary>
-        public void AddUuidAltCheck(BaseProvider tem, ZmHash hz)
+        public void AddUuidAltCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlUuid();
+            string expression = provider.SqlUuid();
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aisu());
+            AddResult(provider, results, sql, ResourceKeys.aisu());
         }
 
         /// <summary>
         /// test LEFT
         /// </summary>
-        public void AddLeftCheck(BaseProvider tem, ZmHash hz)
+        public void AddLeftCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlLeft(ResourceKeys.bcis(), ResourceKeys.akfz());
+            string expression = provider.SqlLeft(ResourceKeys.bcis(), ResourceKeys.akfz());
             string sql = ResourceKeys.aknf() + expression + ResourceKeys.bcit();
-            AddResult(tem, hz, sql, ResourceKeys.aiio());
+            AddResult(provider, results, sql, ResourceKeys.aiio());
         }
 
         /// <summary>
         /// test RIGHT
         /// </summary>
-        public void AddRightCheck(BaseProvider tem, ZmHash hz)
+        public void AddRightCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlRight(ResourceKeys.bcis(), ResourceKeys.akfz());
+            string expression = provider.SqlRight(ResourceKeys.bcis(), ResourceKeys.akfz());
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aijb());
+            AddResult(provider, results, sql, ResourceKeys.aijb());
         }
 
         /// <summary>
         /// test CURRENT_TIME
         /// </summary>
-        public void AddNowCheck(BaseProvider tem, ZmHash hz)
+        public void AddNowCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlNow();
+            string expression = provider.SqlNow();
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aitb());
+            AddResult(provider, results, sql, ResourceKeys.aitb());
         }
 
         /// <summary>
         /// test CURRENT_TIMESTAMP
         /// </summary>
-        public void AddNowAltCheck(BaseProvider tem, ZmHash hz)
+        public void AddNowAltCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlNow();
+            string expression = provider.SqlNow();
             string sql = ResourceKeys.aknf() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aitf());
+            AddResult(provider, results, sql, ResourceKeys.aitf());
         }
 
         /// <summary>
         /// test DATE_FORMAT
         /// </summary>
-        public void AddFormatCheck(BaseProvider tem, ZmHash hz)
+        public void AddFormatCheck(BaseProvider provider, ZmHash results)
         {
-            string now = tem.SqlNow();
-            string expression = tem.SqlFormat(now, ResourceKeys.bciu());
+            string now = provider.SqlNow();
+            string expression = provider.SqlFormat(now, ResourceKeys.bciu());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aiqz());
+            AddResult(provider, results, sql, ResourceKeys.aiqz());
         }
 
         /// <summary>
         /// test TO_CHAR
         /// </summary>
-        public void AddDateFormatCheck(BaseProvider tem, ZmHash hz)
+        public void AddDateFormatCheck(BaseProvider provider, ZmHash results)
         {
-            string now = tem.SqlNow();
+            string now = provider.SqlNow();
 
-            string expression = tem.SqlDateFormat(now, ResourceKeys.bciv());
+            string expression = provider.SqlDateFormat(now, ResourceKeys.bciv());
             string sql = ResourceKeys.aivr() + expression;
 
-            AddResult(tem, hz, sql, ResourceKeys.aird());
+            AddResult(provider, results, sql, ResourceKeys.aird());
         }
 
         /// <summary>
         /// test TO_CHAR_SQLT
         /// </summary>
-        public void AddStrftimeCheck(BaseProvider tem, ZmHash hz)
+        public void AddStrftimeCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlStrftime(ResourceKeys.bciw(), ResourceKeys.bcix());
+            string expression = provider.SqlStrftime(ResourceKeys.bciw(), ResourceKeys.bcix());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, nameof(AddStrftimeCheck));
+            AddResult(provider, results, sql, nameof(AddStrftimeCheck));
         }
 
         /// <summary>
         /// test DATEDIFF
         /// </summary>
-        public void AddDateDiffCheck(BaseProvider tem, ZmHash hz)
+        public void AddDateDiffCheck(BaseProvider provider, ZmHash results)
         {
             // Same three arguments as the TIMESTAMPDIFF check, so the two results can be compared
             // directly.
-            string expression = tem.SqlDatediff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
+            string expression = provider.SqlDatediff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.aish());
+            AddResult(provider, results, sql, ResourceKeys.aish());
         }
 
         /// <summary>
         /// test TIMESTAMPDIFF
         /// </summary>
-        public void AddTimestampDiffCheck(BaseProvider tem, ZmHash hz)
+        public void AddTimestampDiffCheck(BaseProvider provider, ZmHash results)
         {
-            string expression = tem.SqlTimestampdiff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
+            string expression = provider.SqlTimestampdiff(ResourceKeys.bciy(), ResourceKeys.bciz(), ResourceKeys.bcja());
             string sql = ResourceKeys.aivr() + expression;
-            AddResult(tem, hz, sql, ResourceKeys.airw());
+            AddResult(provider, results, sql, ResourceKeys.airw());
         }
 
         #endregion region
@@ -404,11 +404,11 @@ namespace App.Export
         /// Sends the statement through the given provider and stores the returned hash under key.
         /// Failures are not caught here.
         /// </summary>
-        private void AddResult(BaseProvider tem, ZmHash hz, string sql, string key)
+        private void AddResult(BaseProvider provider, ZmHash results, string sql, string key)
         {
-            ZmHash result = tem.ExecHash(sql);
+            ZmHash result = provider.ExecHash(sql);
 
-            hz.Add(key, result);
+            results.Add(key, result);
         }
 
 
