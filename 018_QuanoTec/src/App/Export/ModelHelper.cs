@@ -57,24 +57,24 @@ namespace App.Export
             return flag;
         }
 
-        internal static bool FindInDesignTree(BaseDesignModel bdm, List<BaseDesignModel> parentNodes, Func<BaseDesignModel, List<BaseDesignModel>, bool> getTest)
+        internal static bool FindInDesignTree(BaseDesignModel node, List<BaseDesignModel> parentNodes, Func<BaseDesignModel, List<BaseDesignModel>, bool> getTest)
         {
             // Pre-order depth-first search. The node itself is tested first, then its children in
             // list order, and the walk stops at the first true result.
-            var flag = getTest(bdm, parentNodes);
+            var flag = getTest(node, parentNodes);
             //子模型
             if (!flag)
             {
                 var cnodes = new List<BaseDesignModel>();
                 // Only RowsModel and ContainerModel2 are descended into; any other node is a leaf
                 // here. A null Children list counts as no children.
-                if (bdm is RowsModel)
+                if (node is RowsModel)
                 {
-                    cnodes = (bdm as RowsModel).Children;
+                    cnodes = (node as RowsModel).Children;
                 }
-                else if (bdm is ContainerModel2)
+                else if (node is ContainerModel2)
                 {
-                    cnodes = (bdm as ContainerModel2).Children;
+                    cnodes = (node as ContainerModel2).Children;
                 }
                 if (cnodes != null)
                 {
@@ -94,7 +94,7 @@ namespace App.Export
                                     pp.AddRange(parentNodes);
                                 }
                             }
-                            pp.Add(bdm);
+                            pp.Add(node);
                             var flag2 = FindInDesignTree(item, pp, getTest);
                             if (flag2)
                             {
@@ -110,22 +110,22 @@ namespace App.Export
         /// <summary>
         /// 判断当前模型及子模型中是否存在，在getTest方法中的条件
         /// </summary>
-        /// <param name="bdm">当前模型</param>
+        /// <param name="node">当前模型</param>
         /// <param name="parentNodes">父节点集合</param>
         /// <param name="getTest">判断方法</param>
         /// <returns>是否存在</returns>
-        internal static bool FindInModelTree(BaseModel bdm, List<BaseModel> parentNodes, Func<BaseModel, List<BaseModel>, bool> getTest)
+        internal static bool FindInModelTree(BaseModel node, List<BaseModel> parentNodes, Func<BaseModel, List<BaseModel>, bool> getTest)
         {
             // Same walk as FindInDesignTree, except that only ChildContainerModel is descended
             // into.
-            var flag = getTest(bdm, parentNodes);
+            var flag = getTest(node, parentNodes);
             //子模型
             if (!flag)
             {
                 List<BaseModel> cnodes = new List<BaseModel>();
-                if (bdm is ChildContainerModel)
+                if (node is ChildContainerModel)
                 {
-                    cnodes = (bdm as ChildContainerModel).Children;
+                    cnodes = (node as ChildContainerModel).Children;
                 }
                 if (cnodes != null)
                 {
@@ -141,7 +141,7 @@ namespace App.Export
                                     pp.AddRange(parentNodes);
                                 }
                             }
-                            pp.Add(bdm);
+                            pp.Add(node);
                             var flag2 = FindInModelTree(item, pp, getTest);
                             if (flag2)
                             {
@@ -479,12 +479,12 @@ namespace App.Export
             // PropType and DataType are passed on as their enum names from ToString.
             var pp = dc.PropType.ToString();
             var dp = dc.DataType.ToString();
-            var dpp = dc.Length;
-            var dpp2 = dc.Precision;
-            var dss = dc.Scale;
+            var length = dc.Length;
+            var precision = dc.Precision;
+            var scale = dc.Scale;
             var alias = dc.Alias;
             var refNo = dc.RefSno;
-            return BuildDataProcessAttrCore(od, binding, dl, keyType, notNull, pp, dp, dpp, dpp2, dss, alias, refNo);
+            return BuildDataProcessAttrCore(od, binding, dl, keyType, notNull, pp, dp, length, precision, scale, alias, refNo);
         }
 
         /// <summary>
@@ -498,12 +498,12 @@ namespace App.Export
         /// <param name="notNull">是否必须字段</param>
         /// <param name="pp">实体类型</param>
         /// <param name="dp">数据类型</param>
-        /// <param name="dpp">长度</param>
-        /// <param name="dpp2">精度</param>
-        /// <param name="dss">小数位数</param>
+        /// <param name="length">长度</param>
+        /// <param name="precision">精度</param>
+        /// <param name="scale">小数位数</param>
         /// <param name="alias">别名</param>
         /// <param name="refNo">引用编号</param>
-        internal static dataProcessAttr BuildDataProcessAttrCore(BaseDesignModel od, BindingEntry binding, datalistAttr dl, int keyType, bool notNull, string pp, string dp, int dpp, int dpp2, int dss, string alias, string refNo)
+        internal static dataProcessAttr BuildDataProcessAttrCore(BaseDesignModel od, BindingEntry binding, datalistAttr dl, int keyType, bool notNull, string pp, string dp, int length, int precision, int scale, string alias, string refNo)
         {
             // binding is changed in place. Its mode becomes two-way and its style name is rebuilt
             // from the path, so the caller's binding object keeps both changes after this call
@@ -552,9 +552,9 @@ namespace App.Export
                 notNull = notNull,
                 propType = pp,
                 dataType = dp,
-                Length = dpp,
-                Precision = dpp2,
-                Scale = dss,
+                Length = length,
+                Precision = precision,
+                Scale = scale,
                 alias = alias,
                 refNo = refNo
             };
