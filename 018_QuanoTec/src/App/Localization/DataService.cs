@@ -139,17 +139,17 @@ namespace App.Localization
         /// <summary>
         /// 提供给引擎的查询函数
         /// </summary>
-        public virtual void QueryEntities(App.Wrappers.PagedResult<object> list, ZmQueryTable ta, ZmQueryTableList jl, ZmQueryConditionList wcl, ZmPager pager, ZmSorterList sl)
+        public virtual void QueryEntities(App.Wrappers.PagedResult<object> list, ZmQueryTable ta, ZmQueryTableList jl, ZmQueryConditionList conditions, ZmPager pager, ZmSorterList sl)
         {
-            BaseProvider rbd = GetCurDb();
-            QueryEntitiesWith(rbd, list, ta, jl, wcl, pager, sl);
+            BaseProvider provider = GetCurDb();
+            QueryEntitiesWith(provider, list, ta, jl, conditions, pager, sl);
         }
 
-        public virtual void QueryEntitiesWith(BaseProvider rbd, App.Wrappers.PagedResult<object> list, ZmQueryTable ta, ZmQueryTableList jl, ZmQueryConditionList wcl, ZmPager pager, ZmSorterList sl)
+        public virtual void QueryEntitiesWith(BaseProvider provider, App.Wrappers.PagedResult<object> list, ZmQueryTable ta, ZmQueryTableList jl, ZmQueryConditionList conditions, ZmPager pager, ZmSorterList sl)
         {
             // Rows are renamed to entity names before they are copied into the result.
-            ZmHashList indexSqlHashList = rbd.SearchList(ta, jl, wcl, pager, sl);
-            rbd.HashListToEntityName(indexSqlHashList);
+            ZmHashList indexSqlHashList = provider.SearchList(ta, jl, conditions, pager, sl);
+            provider.HashListToEntityName(indexSqlHashList);
             FillResult(list, indexSqlHashList);
             // FillResultPaged fills the models again from the same list, so the result still holds
             // each row once. It then sets pager and sorters.

@@ -80,16 +80,16 @@ return c;}
 internal
  override
 JsInstance GetProperty(string
-hed)
+name)
 {int
 i;if(int.TryParse
-(hed,out i)&&i>=0&&i<GetModelList().Count)
+(name,out i)&&i>=0&&i<GetModelList().Count)
 {return
 GetItem(i);}
 // int.TryParse also accepts a sign and surrounding spaces, so the parsed index is checked against
 // the list bounds before GetItem. The JsInstance path checks for negative values first.
 return base
-.GetProperty(hed);}[SpecialName]
+.GetProperty(name);}[SpecialName]
 internal
  override
 void
@@ -97,25 +97,25 @@ SetProperty(
 string
 s,
 JsInstance
-hee)
+value)
 {int
 i;if(int.TryParse
 (s,out i))
-{SetItem(i,hee);
+{SetItem(i,value);
 }else
 {base.SetProperty(s,
-hee);
+value);
 }}internal
  void
 SetItem(int
 index,
 JsInstance
-hef)
+value)
 {
 // Only JsObject values are kept. A primitive or null stores null in the slot.
 JsObject?
 v=null;
-if(hef!=null){v=hef
+if(value!=null){v=value
 as JsObject;
 }
 // The List indexer only replaces entries. An index at or past Count, or below zero, throws
@@ -157,14 +157,14 @@ void
 SetByValue(
 JsInstance key,
 JsInstance
-hef)
+value)
 {double num=key.
 ToNumber
 ();int intNum=(int)num;if(intNum==
 num
 &&intNum>=0)
-{SetItem(intNum,hef);
+{SetItem(intNum,value);
 }else
 {base.SetProperty(key.ToString(),
-hef);}
+value);}
 }}}

@@ -74,10 +74,10 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
-            var tyi = jsobj as SorterWrapper;
+            var wrapper = jsobj as SorterWrapper;
             var sortstr = paraobj[0].NativeValue().ToString();
 
-            tyi.GetSorter().FieldName = sortstr;
+            wrapper.GetSorter().FieldName = sortstr;
             return this;
         }
         /// <summary>
@@ -85,8 +85,8 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance GetValue(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
-            var tyi = jsobj as SorterWrapper;
-            return Global.StringClass.New(tyi.GetSorter().FieldName);
+            var wrapper = jsobj as SorterWrapper;
+            return Global.StringClass.New(wrapper.GetSorter().FieldName);
         }
 
         internal SorterWrapper CreateEmpty()
