@@ -35,25 +35,25 @@ namespace CodeGeneration
             FieldCatalog.SetTable(table);
 
             //加载列表
-            SysReportMain cae = CreateReport(c, table, c.Alias + ResourceKeys.azde(), e);
-            // cae is passed as i and caf as l in BuildReportFields. cae gets the server-side data
-            // source, caf the client-side one.
-            cae.Alias = ResourceKeys.blkm();
-            c.ReportHeader = cae;
+            SysReportMain headerReport = CreateReport(c, table, c.Alias + ResourceKeys.azde(), e);
+            // headerReport is passed as i and footerReport as l in BuildReportFields. headerReport gets the server-side data
+            // source, footerReport the client-side one.
+            headerReport.Alias = ResourceKeys.blkm();
+            c.ReportHeader = headerReport;
 
-            SysReportMain caf = CreateReport(c, table, c.Alias + ResourceKeys.azdd(), e);
-            caf.Alias = ResourceKeys.blkn();
-            c.ReportFooter = caf;
+            SysReportMain footerReport = CreateReport(c, table, c.Alias + ResourceKeys.azdd(), e);
+            footerReport.Alias = ResourceKeys.blkn();
+            c.ReportFooter = footerReport;
 
-            BuildReportFields(c, table, cae, caf, e);
+            BuildReportFields(c, table, headerReport, footerReport, e);
 
             // This runs after the fields are built, for each list.
-            InitReportMain(cae);
-            InitReportMain(caf);
+            InitReportMain(headerReport);
+            InitReportMain(footerReport);
 
             //建立两个列表的操作
-            CreateListOperate(c, caf, e);
-            CreateDetailOperate(c, cae, e);
+            CreateListOperate(c, footerReport, e);
+            CreateDetailOperate(c, headerReport, e);
         }
 
         private SysOperate CreateListOperate(GenerateModel c, SysReportMain e, StringBuilder i)
@@ -216,30 +216,30 @@ namespace CodeGeneration
             // only in that case, so every later index shifts by 2.
             if (!c.IsActive)
             {
-                SysSetColumn tsco = c.CodeColumn2;
-                CreateReportFieldWithList(c, e, tsco, i, w++, false, false, q, tids, n);
-                CreateReportFieldWithList(c, e, tsco, l, w++, false, false, s, tids, n);
+                SysSetColumn codeColumn = c.CodeColumn2;
+                CreateReportFieldWithList(c, e, codeColumn, i, w++, false, false, q, tids, n);
+                CreateReportFieldWithList(c, e, codeColumn, l, w++, false, false, s, tids, n);
             }
 
             //设置列表字段
-            SysSetColumn cboc = new SysSetColumn();
-            // The copy lets the rename below touch only cboc and not the model's KeyColumn2.
-            c.KeyColumn2.DeepCopy(cboc);//复制一份
+            SysSetColumn keyColumnCopy = new SysSetColumn();
+            // The copy lets the rename below touch only keyColumnCopy and not the model's KeyColumn2.
+            c.KeyColumn2.DeepCopy(keyColumnCopy);//复制一份
             // Pins the copy's database name to the source column's physical name, so the field
             // still reads the real column after the rename.
-            cboc.ColumnDbName = c.KeyColumn2.PhysicalColumnName;//设置物理列
-            cboc.Name = ResourceKeys.blli();//设置名称
-            SysReportField sadf = CreateReportFieldWithList(c, e, cboc, i, w++, true, true, q, tids, n);
+            keyColumnCopy.ColumnDbName = c.KeyColumn2.PhysicalColumnName;//设置物理列
+            keyColumnCopy.Name = ResourceKeys.blli();//设置名称
+            SysReportField headerKeyField = CreateReportFieldWithList(c, e, keyColumnCopy, i, w++, true, true, q, tids, n);
             // This relies on the call above having appended its select item to q, and it attaches
             // the suffix to that last item. If q were empty, index -1 would throw
             // ArgumentOutOfRangeException.
             q[q.Count - 1] += ResourceKeys.bllj();
-            sadf.Name = ResourceKeys.blli();
+            headerKeyField.Name = ResourceKeys.blli();
 
-            SysReportField pon = CreateReportFieldWithList(c, e, cboc, l, w++, true, true, s, tids, n);
+            SysReportField footerKeyField = CreateReportFieldWithList(c, e, keyColumnCopy, l, w++, true, true, s, tids, n);
             // Same rule as for q: the suffix goes onto the item just appended to s.
             s[s.Count - 1] += ResourceKeys.bllj();
-            pon.Name = ResourceKeys.blli();
+            footerKeyField.Name = ResourceKeys.blli();
 
             // The pick-list's serial number is passed along with the name column.
             AddReportFieldWithKey(c, e, tpid, i, w++, true, true, tname, q, tids, n);
@@ -284,15 +284,15 @@ namespace CodeGeneration
 
             CreateIntColumn(e, FieldCatalog, ResourceKeys.asmk(), ResourceKeys.blkj(), false);
 
-            string tdats = c.ViewTable.PhysicalTableName;
+            string viewTableName = c.ViewTable.PhysicalTableName;
 
             //设置服务器端列表的数据来源
-            i.Icon = BuildSelectSql(q, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmv());
+            i.Icon = BuildSelectSql(q, e.PhysicalTableName, t, ResourceKeys.blms() + viewTableName + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmv());
             // The same design document p and attribute object o are passed for both lists.
             SetReportDesign(p, i, o, n);
 
             //设置客户端列表的数据来源
-            l.Icon = BuildSelectSql(s, e.PhysicalTableName, t, ResourceKeys.blms() + tdats + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmw());
+            l.Icon = BuildSelectSql(s, e.PhysicalTableName, t, ResourceKeys.blms() + viewTableName + ResourceKeys.blmt() + c.OwnerColumn.PhysicalColumnName + ResourceKeys.blmu() + c.AmountColumn.PhysicalColumnName + ResourceKeys.aiym(), ResourceKeys.blmw());
             SetReportDesign(p, l, o, n);
 
             string jsxml = c.CamelCaseAlias + ResourceKeys.aqqu() + GetKeyName();
