@@ -97,7 +97,7 @@ namespace QuanoTec.Sys.Core
             context.HasField = false;
 
             //替换掉设计配置
-            DataListModel spv = new DataListModel();
+            DataListModel dataListModel = new DataListModel();
             context.ListAttribute = new QuanoTec.Design.datalistAttr();
             context.HasColumn = false;
             context.LayoutModel = null;
@@ -106,7 +106,7 @@ namespace QuanoTec.Sys.Core
             // while the script is parsed, so they are reset just above and read only after
             // parsing.
             context.Source.Item = new JsonDesignLoader(context.LoadModel);
-            spv.ParseJsonInto(text, context.Source);
+            dataListModel.ParseJsonInto(text, context.Source);
             // A layout is added only when the script has a column element but no field element. A
             // script that already has a field keeps its layout untouched, but its process actions
             // are still rewritten in the block below.
@@ -123,15 +123,15 @@ namespace QuanoTec.Sys.Core
                 sudForm.Order = QuanoTec.Sys.Global.AppEnvironment.NextMaxId();
                 sudForm.Binding.LoadScript(ca.si_infoedit);
 
-                DataViewDesigner svdd = ModelRegistry2.CreateModel(QuanoTec.Design.ModelTagStyle.vdataDesigner.ToString()) as DataViewDesigner;
-                svdd.Order = QuanoTec.Sys.Global.AppEnvironment.NextMaxId();
+                DataViewDesigner viewDesigner = ModelRegistry2.CreateModel(QuanoTec.Design.ModelTagStyle.vdataDesigner.ToString()) as DataViewDesigner;
+                viewDesigner.Order = QuanoTec.Sys.Global.AppEnvironment.NextMaxId();
                 BindingEntry svModel = new BindingEntry();
                 svModel.SetBindingName(ca.DefaultBindingName);
                 svModel.Mode = QuanoTec.Design.DatasBindingMode.TwoWay;
                 // The binding path combines the form name with the column Name, while the new
                 // field record uses the column Alias for Name and TaSNO.
                 svModel.SetPath(NameHelpers.ComposeBinding(setForm.Name, context.Column.Name));
-                ModelHelper.BuildDataProcessAttr(svdd, svModel, context.ListAttribute, context.Column);
+                ModelHelper.BuildDataProcessAttr(viewDesigner, svModel, context.ListAttribute, context.Column);
                 // RowNo equals the number of loaded columns, which places the new field after rows
                 // numbered from 0 up to that count minus one.
                 var newFF = new QuanoTec.Sys.Model.SysSetFormField()
@@ -149,17 +149,17 @@ namespace QuanoTec.Sys.Core
                 {
                     throw new Exception(ca.err_gencolumn);
                 }
-                svdd.bindings.Add(svModel.GetBindingName(), svModel);
-                sudForm.Children.Add(svdd);
+                viewDesigner.bindings.Add(svModel.GetBindingName(), svModel);
+                sudForm.Children.Add(viewDesigner);
                 context.LayoutModel.Children.Add(sudForm);
             }
             if (context.HasColumn)
             {
                 // The process config is reset, while the actions are taken from ListAttribute as
                 // filled during parsing or by BuildDataProcessAttr above.
-                spv.DataList.ProcessConfig = new QuanoTec.Design.dataProcessConfigAttr();
-                spv.DataList.ProcessActions = context.ListAttribute.ProcessActions;
-                text = spv.ToJsonText();
+                dataListModel.DataList.ProcessConfig = new QuanoTec.Design.dataProcessConfigAttr();
+                dataListModel.DataList.ProcessActions = context.ListAttribute.ProcessActions;
+                text = dataListModel.ToJsonText();
                 setForm.ViewScript = text;
                 if (save && !QuanoTec.Sys.Service.BasicInstance<SetFormService>.Instance.SaveForm(cultureTag, setForm, true, ref sbrMsg))
                 {
@@ -351,12 +351,12 @@ namespace QuanoTec.Sys.Core
                         bfirstInit = true;
                         masterList.Add(newPage.PageCode2, mode);
                     }
-                    QuanoTec.Design.PageDataAttr pdatt = new QuanoTec.Design.PageDataAttr();
-                    PageBuilder.LoadDesignDataForPage(pdatt, newPage, mode, bfirstInit);
+                    QuanoTec.Design.PageDataAttr pageData = new QuanoTec.Design.PageDataAttr();
+                    PageBuilder.LoadDesignDataForPage(pageData, newPage, mode, bfirstInit);
                     bool bIsModify = false;
-                    if (pdatt.datalist.DataItems.Count > 0)
+                    if (pageData.datalist.DataItems.Count > 0)
                     {
-                        foreach (PageOptions sv in pdatt.datalist.DataItems)
+                        foreach (PageOptions sv in pageData.datalist.DataItems)
                         {
                             if (sv.OwnerId == ca.init)
                             {
@@ -365,17 +365,17 @@ namespace QuanoTec.Sys.Core
                                 // reading them into a new SectionOptions. Only what
                                 // SaveBindingsJson writes survives the move.
                                 var jo = new Newtonsoft.Json.Linq.JObject();
-                                var dpj = new PreCompileWrapper();
-                                sv.SaveBindingsJson(jo, dpj);
+                                var bindingWrapper = new PreCompileWrapper();
+                                sv.SaveBindingsJson(jo, bindingWrapper);
                                 var newSourceScriptSnippetsDesigner = new SectionOptions();
-                                newSourceScriptSnippetsDesigner.LoadBindingsJson(jo, dpj);
-                                pdatt.datalist.CellItems.Add(newSourceScriptSnippetsDesigner);
+                                newSourceScriptSnippetsDesigner.LoadBindingsJson(jo, bindingWrapper);
+                                pageData.datalist.CellItems.Add(newSourceScriptSnippetsDesigner);
                                 // The break is required, not just an early exit: removing from
                                 // DataItems inside its own foreach would make the next MoveNext
                                 // throw InvalidOperationException. As a result, at most one item
                                 // whose OwnerId equals ca.init is converted per call, and running
                                 // the method again converts the next one.
-                                pdatt.datalist.DataItems.Remove(sv);
+                                pageData.datalist.DataItems.Remove(sv);
                                 break;
                             }
                         }
@@ -384,7 +384,7 @@ namespace QuanoTec.Sys.Core
                     // convert are left as stored.
                     if (bIsModify)
                     {
-                        PageBuilder.SyncFreePageRecord(CultureTag, pdatt, newPage, sbrMsg);
+                        PageBuilder.SyncFreePageRecord(CultureTag, pageData, newPage, sbrMsg);
                     }
                 }
             }
@@ -432,9 +432,9 @@ namespace QuanoTec.Sys.Core
             // skips all jobs without an exception.
             if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.AddRecord(dataCache.GetProductName(), out lst, ref sbrMsg))
             {
-                foreach (QuanoTec.Sys.Model.SysSetJob sj in lst)
+                foreach (QuanoTec.Sys.Model.SysSetJob setJob in lst)
                 {
-                    GenerateJobCode(dataCache, sj, sbrMsg);
+                    GenerateJobCode(dataCache, setJob, sbrMsg);
                 }
             }
         }
@@ -632,11 +632,11 @@ namespace QuanoTec.Sys.Core
 
         private void GenerateJobByNo(SystemDataCache dataCache, string sjobSno, StringBuilder sbrMsg)
         {
-            QuanoTec.Sys.Model.SysSetJob sj;
+            QuanoTec.Sys.Model.SysSetJob setJob;
             // An unknown serial number generates nothing.
-            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.FetchRecord(dataCache.GetProductName(), new Model.SysSetJob() { SerialNo = sjobSno }, out sj, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<SetJobService>.Instance.FetchRecord(dataCache.GetProductName(), new Model.SysSetJob() { SerialNo = sjobSno }, out setJob, ref sbrMsg))
             {
-                GenerateJobCode(dataCache, sj, sbrMsg);
+                GenerateJobCode(dataCache, setJob, sbrMsg);
             }
         }
 
@@ -704,10 +704,10 @@ namespace QuanoTec.Sys.Core
 
         private void ProcessPickLists(SystemDataCache dataCache, StringBuilder sbrMsg)
         {
-            List<QuanoTec.Sys.Model.SysPickList> lstpkr;
-            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(dataCache.GetProductName(), out lstpkr, ref sbrMsg))
+            List<QuanoTec.Sys.Model.SysPickList> pickLists;
+            if (QuanoTec.Sys.Service.BasicInstance<PickListService>.Instance.AddRecord(dataCache.GetProductName(), out pickLists, ref sbrMsg))
             {
-                foreach (QuanoTec.Sys.Model.SysPickList pkr in lstpkr)
+                foreach (QuanoTec.Sys.Model.SysPickList pkr in pickLists)
                 {
                     GeneratePickListCode(dataCache, pkr, sbrMsg);
                 }
@@ -931,13 +931,13 @@ namespace QuanoTec.Sys.Core
         /// </summary>
         internal static QuanoTec.Sys.Model.SysSetColumn ResolveColumnTables(string cultureTag, QuanoTec.Sys.Model.SysSetting setting, out QuanoTec.Sys.Model.SysSetTable mainTable, out QuanoTec.Sys.Model.SysSetTable detailTable, out QuanoTec.Sys.Model.SysSetTable combineTable, StringBuilder sbrMsg)
         {
-            QuanoTec.Sys.Model.SysSetColumn smn;
-            if (!QuanoTec.Sys.Service.BasicInstance<ColumnService>.Instance.FetchRecord(cultureTag, setting.GetNotes(), out smn, ref sbrMsg))
+            QuanoTec.Sys.Model.SysSetColumn noteColumn;
+            if (!QuanoTec.Sys.Service.BasicInstance<ColumnService>.Instance.FetchRecord(cultureTag, setting.GetNotes(), out noteColumn, ref sbrMsg))
             {
                 throw new Exception(ca.err_columnnotfound);
             }
-            string parent = smn.TableSNO;
-            string timestick = smn.RefSno;
+            string parent = noteColumn.TableSNO;
+            string timestick = noteColumn.RefSno;
             string combine = setting.GetReason();
             setting.SetNotes(setting.GetNotes());
             List<QuanoTec.Sys.Model.SysSetTable> lstSet;
@@ -985,7 +985,7 @@ namespace QuanoTec.Sys.Core
                 throw new Exception(ca.err_combinetable);
             }
             combineTable = combineSet;
-            return smn;
+            return noteColumn;
         }
 
         #endregion 公共方法

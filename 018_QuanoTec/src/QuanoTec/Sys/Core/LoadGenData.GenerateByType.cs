@@ -507,8 +507,8 @@ namespace QuanoTec.Sys.Core
             // The frame context must be set before CompiledScript is created and compiled.
             FrameRegister.SetCurrentContext(runImp.FindSettingByName(currentFilePath), runImp.GetGlobalSettings());
 
-            CompiledScript rzmdc = new CompiledScript(languageType);
-            rzmdc.SetUIPermission(new UIPermission(PermissionState.Unrestricted)).WritePreambles();
+            CompiledScript compiledScript = new CompiledScript(languageType);
+            compiledScript.SetUIPermission(new UIPermission(PermissionState.Unrestricted)).WritePreambles();
 
             // With no script sources, the result carries only the preambles and Compile is never
             // called.
@@ -521,11 +521,11 @@ namespace QuanoTec.Sys.Core
                 {
                     codelist.Add(DataDict[key]);
                 }
-                AttachScriptCallbacks(rzmdc, codelist.ToArray(), runImp);
+                AttachScriptCallbacks(compiledScript, codelist.ToArray(), runImp);
 
-                rzmdc.GenerateCodeFiles(rzmdc.GetContext().Program, true, GenCodeDataSql, dctFile);
+                compiledScript.GenerateCodeFiles(compiledScript.GetContext().Program, true, GenCodeDataSql, dctFile);
             }
-            return rzmdc;
+            return compiledScript;
         }
 
         internal static void AttachScriptCallbacks(VisitorHolder fe, string[] scriptFileList, SystemDataCache runImp)

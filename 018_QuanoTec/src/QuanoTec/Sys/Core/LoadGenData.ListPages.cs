@@ -534,7 +534,7 @@ namespace QuanoTec.Sys.Core
 
             DataListModel ys = new DataListModel();
             ys.LoadFromJsonText(model.Form().ViewScript);
-            // Only one row is fetched. With none, dbrc stays null and every cell gets a made-up
+            // Only one row is fetched. With none, firstRecord stays null and every cell gets a made-up
             // value instead.
             var records = AppEnvironment.GetCurBusinessDb().SelectStartLimitHashEntityList(0, 1,
                 model.Table().PhysicalTableName,
@@ -542,13 +542,13 @@ namespace QuanoTec.Sys.Core
                 ResourceKeys.aiym() + model.KeyColumn().PhysicalColumnName + ResourceKeys.avmg(),
                 new string[] { ResourceKeys.ajsi() }
                 );
-            ZmHash dbrc = null;
+            ZmHash firstRecord = null;
             if (records != null && records.Count > 0)
             {
-                dbrc = records[0];
+                firstRecord = records[0];
             }
             // Only the center part of the parsed view script is drawn.
-            AddDesignModels(ys.centerPart.Children, dp, dbrc, model, config);
+            AddDesignModels(ys.centerPart.Children, dp, firstRecord, model, config);
 
             RegisterPageControl(ResourceKeys.avmp() + model.Form().Name, rootControl, model, imageList, config);
 
@@ -589,7 +589,7 @@ namespace QuanoTec.Sys.Core
         // 行
         private void AddFlexLayoutCell(FitCellDesignModel cell, DrawingFlexLayout layout, FitLayoutDesignModel parent, ZmHash record, PageViewModel model, DocExportConfig config)
         {
-            DrawingFlexLayoutCell dfc = new DrawingFlexLayoutCell();
+            DrawingFlexLayoutCell flexCell = new DrawingFlexLayoutCell();
             string name = ResourceKeys.ahpr();
             string value = ResourceKeys.ahpr();
             foreach (BaseDesignModel pv in cell.Children)
@@ -601,7 +601,7 @@ namespace QuanoTec.Sys.Core
                 else if (pv.TagStyleText != ResourceKeys.avmq())
                 {
                     // If a cell holds more than one control, the last one's tag and value win.
-                    dfc.Tag = pv.TagStyleText;
+                    flexCell.Tag = pv.TagStyleText;
                     if (pv is ControlDesignModel col)
                     {
                         // When a row exists but the control has no binding or path, the value
@@ -618,8 +618,8 @@ namespace QuanoTec.Sys.Core
                                     // is used as the row key. For example, a path
                                     // "order_customerName" reads "customerName", and a path with
                                     // no underscore is used whole.
-                                    var fdmae = colname.Split('_');
-                                    string fldname = fdmae[fdmae.Length - 1];
+                                    var nameParts = colname.Split('_');
+                                    string fldname = nameParts[nameParts.Length - 1];
                                     // row data
                                     value = record.GetStringValue(fldname);
                                 }
@@ -631,7 +631,7 @@ namespace QuanoTec.Sys.Core
                             // control's tag, with the label text as the fallback. The label must
                             // therefore come before the control in the cell's children for it to
                             // be used.
-                            value = GenerateSampleByName(dfc.Tag, name);
+                            value = GenerateSampleByName(flexCell.Tag, name);
                         }
                         if (pv is PickListDesigner pk)
                         {
@@ -646,11 +646,11 @@ namespace QuanoTec.Sys.Core
 
             // Cells lacking either a label or a control tag are dropped from the layout.
             if (!string.IsNullOrEmpty(name) &&
-                !string.IsNullOrEmpty(dfc.Tag))
+                !string.IsNullOrEmpty(flexCell.Tag))
             {
-                dfc.Value = value;
-                dfc.label = name;
-                layout.Controls.Add(dfc);
+                flexCell.Value = value;
+                flexCell.label = name;
+                layout.Controls.Add(flexCell);
             }
         }
 
