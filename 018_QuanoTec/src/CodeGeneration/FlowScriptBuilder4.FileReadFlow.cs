@@ -32,15 +32,15 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		TypeRegistry flow = CreateFlow(forModel);
 		
 		// 创建方法
-		var nsp = classDef.CreateMethod(ResourceKeys.MethodName(), ResourceKeys.MethodReturnType(), ResourceKeys.MethodParameters());
+		var methodDef = classDef.CreateMethod(ResourceKeys.MethodName(), ResourceKeys.MethodReturnType(), ResourceKeys.MethodParameters());
 		
 		// 添加命名空间
-		nsp.Prefix = ResourceKeys.ScriptNamespace();
+		methodDef.Prefix = ResourceKeys.ScriptNamespace();
 		
 		// te1 is the expression for the helper variable. Every helper call and helper-member
 		// calculation below links to it through ReferenceName2 or LinkTarget2. Renaming the helper
 		// here means those links must still match HelperName.
-		string te1 = AppendStep(flow, nsp, ResourceKeys.HelperName(), ResourceKeys.StringTypeName(), ResourceKeys.HelperInitializer());
+		string te1 = AppendStep(flow, methodDef, ResourceKeys.HelperName(), ResourceKeys.StringTypeName(), ResourceKeys.HelperInitializer());
 		
 		// All nodes below are created against flow after this scope is opened, so their temp names
 		// and expressions belong to it.
@@ -60,16 +60,16 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		logDecl.SetReference(log1Expr);
 		
 		// 创建静态内容的字符演算节点
-		var stc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
-		stc.Label2(ResourceKeys.StaticCalcLabel());
+		var staticCalc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		staticCalc.Label2(ResourceKeys.StaticCalcLabel());
 		// Static and concatenation calculations take a fresh temp name from flow. Calculations
 		// that call into the helper or a variable link to an existing expression instead.
-		stc.LinkTarget2(flow.GetBaseSupport());
-		stc.Indent2(0);
-		stc.Footer2(ResourceKeys.DefaultFooter());
+		staticCalc.LinkTarget2(flow.GetBaseSupport());
+		staticCalc.Indent2(0);
+		staticCalc.Footer2(ResourceKeys.DefaultFooter());
 		
 		// 添加字符演算节点到变量声明语句
-		logDecl.SetExpression(stc);
+		logDecl.SetExpression(staticCalc);
 		
 		// 添加if语句
 		var ifModel = (TableNode)FlowModelRegister._CreateShape(ResourceKeys.BranchKind(), flow);//创建一个分支节点
@@ -303,48 +303,48 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// argument.
 		msg3.SetReference(msg3Expr);
 		
-		var m312v = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
-		m312v.Label2(ResourceKeys.FormatLabel());
+		var formatCalc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
+		formatCalc.Label2(ResourceKeys.FormatLabel());
 		// The format calculation links to the log variable declared at the top, so it depends on
 		// log1Expr already existing.
-		m312v.LinkTarget2(log1Expr);
-		m312v.Indent2(5); // 语法计算
-		m312v.Footer2(ResourceKeys.LogVariableName());
+		formatCalc.LinkTarget2(log1Expr);
+		formatCalc.Indent2(5); // 语法计算
+		formatCalc.Footer2(ResourceKeys.LogVariableName());
 		
-		var m31b = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
-		m31b.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
+		var literalBlock = (LiteralBlock)FlowModelRegister._CreateShape(ResourceKeys.LiteralBlockKind(), flow);
+		literalBlock.SetValue(ResourceKeys.LiteralBlockValue());//语法块类型
 		// Children are positional: literal block, format argument, two parameters, then the
 		// suffix. Reordering these Add calls changes the formatted text.
-		m312v.Children().Add(m31b);
+		formatCalc.Children().Add(literalBlock);
 		// 变量节点
-		var v312v = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		v312v.SetText(ResourceKeys.FormatArgument());//变量英文名
-		m312v.Children().Add(v312v);
+		var formatArgument = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		formatArgument.SetText(ResourceKeys.FormatArgument());//变量英文名
+		formatCalc.Children().Add(formatArgument);
 		// 变量节点
-		var m31v2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		m312v.Children().Add(m31v2);
+		var formatParam2 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		formatCalc.Children().Add(formatParam2);
 		// 变量节点
-		var vm31v3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		m312v.Children().Add(vm31v3);
+		var formatParam3 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		formatCalc.Children().Add(formatParam3);
 		// 变量节点
-		var m312v4 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
-		m312v4.SetText(ResourceKeys.FormatSuffix());//变量英文名
-		m312v.Children().Add(m312v4);
+		var formatSuffix = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
+		formatSuffix.SetText(ResourceKeys.FormatSuffix());//变量英文名
+		formatCalc.Children().Add(formatSuffix);
 		
 		// 添加字符演算节点到变量声明语句
-		msg3.SetExpression(m312v);
+		msg3.SetExpression(formatCalc);
 		
 		// 添加函数调用
-		var msgmk = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
-		msgmk.Label2(ResourceKeys.CallTarget());
-		msgmk.ReferenceName2(te1);
-		msgmk.Indent2(2);
-		msgmk.Footer2(ResourceKeys.HelperName());
+		var helperCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
+		helperCall.Label2(ResourceKeys.CallTarget());
+		helperCall.ReferenceName2(te1);
+		helperCall.Indent2(2);
+		helperCall.Footer2(ResourceKeys.HelperName());
 		
 		// 参数1，第一个参数节点
 		var x1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x1.SetText(ResourceKeys.MessageText());//变量英文名
-		msgmk.Children().Add(x1);
+		helperCall.Children().Add(x1);
 		
 		var x2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		x2.Label2(ResourceKeys.MemberCalcLabel());
@@ -358,7 +358,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		var x21 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		x21.SetText(ResourceKeys.MessageField());//变量英文名
 		x2.Children().Add(x21);
-		msgmk.Children().Add(x2);
+		helperCall.Children().Add(x2);
 		
 		// 添加函数调用
 		var msgSend = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
@@ -377,15 +377,15 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		// The send call follows the message call inside the message declaration, so the message is
 		// built before it is sent.
-		msgmk.Child = msgSend;
-		msg3.Child = msgmk;
+		helperCall.Child = msgSend;
+		msg3.Child = helperCall;
 		zmFile2.Child = msg3;
 		zmFile1.Child = zmFile2;
 		checkIf.Child = zmFile1;
 		contentDecl.Child = checkIf;
 		resDecl.Child = contentDecl;
 		// The chain is linked from the innermost call outward: resDecl → contentDecl → checkIf →
-		// zmFile1 → zmFile2 → msg3 → msgmk → msgSend. Each node is fully built before it is
+		// zmFile1 → zmFile2 → msg3 → helperCall → msgSend. Each node is fully built before it is
 		// attached. Linking in a different order would attach nodes whose children are not yet
 		// set.
 		ifModel.ItemNode(resDecl);
@@ -680,6 +680,6 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		logDecl.Child = ifModel;
 
 		// 保存代码
-		EmitStep(nsp, forModel, logDecl, flow, sysGlobal, LanguageType.ZmScript);
+		EmitStep(methodDef, forModel, logDecl, flow, sysGlobal, LanguageType.ZmScript);
 	}
 }
