@@ -756,8 +756,8 @@ public partial class ZmScriptParser : Parser
 						// already guarantees one on entry.
 						if ( cnt14 >= 1 ) break;
 						if (state.backtracking > 0) {state.failed = true; return retval;}
-						EarlyExitException eee14 = new EarlyExitException(99, input);
-						throw eee14;
+						EarlyExitException earlyExit = new EarlyExitException(99, input);
+						throw earlyExit;
 					}
 					cnt14++;
 				}

@@ -186,8 +186,8 @@ partial class ZmScriptParser : Antlr.Runtime.Parser {
             }
         }
 
-        public DecisionPredictor(Antlr.Runtime.BaseRecognizer acb) {
-            recognizer = acb;
+        public DecisionPredictor(Antlr.Runtime.BaseRecognizer baseRecognizer) {
+            recognizer = baseRecognizer;
             decisionNumber = ZmScriptParser.IMPORT;
             eot = EotTable;
             eof = EofTable;

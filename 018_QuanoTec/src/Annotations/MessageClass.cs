@@ -528,8 +528,8 @@ namespace Annotations
         private JsInstance Fun_Copy(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            ReturnMsgObject mz2 = arguments[0] as ReturnMsgObject;
-            msgObject.ReturnMsg.copyStatusAndContent(mz2.ReturnMsg);
+            ReturnMsgObject sourceMsg = arguments[0] as ReturnMsgObject;
+            msgObject.ReturnMsg.copyStatusAndContent(sourceMsg.ReturnMsg);
             return this;
         }
 

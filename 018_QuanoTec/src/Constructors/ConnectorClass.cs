@@ -379,11 +379,11 @@ GetPrototype());
 ZmScript.Native.
 JsObject Construct(ZmScript.Native.JsInstance[]
  args,ZmScript
-.Expressions.MemType[] hhd,
+.Expressions.MemType[] memTypes,
 ZmScript.Expressions.IZmScriptVisitor
- hhe){var
+ visitor){var
 z=CreateWrapper()
-;z.SetVisitor(hhe);z.SetMemTypes(hhd);return z;
+;z.SetVisitor(visitor);z.SetMemTypes(memTypes);return z;
 }internal
  static
 App.Wrappers

@@ -313,10 +313,10 @@ namespace Constructors
 		/// </summary>
 		internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
 		{
-			AddressBookJsObject ank = CreateConnector();
-			ank.SetScriptVisitor(i);
-			ank.SetMemTypes(e);
-			return ank;
+			AddressBookJsObject addressBook = CreateConnector();
+			addressBook.SetScriptVisitor(i);
+			addressBook.SetMemTypes(e);
+			return addressBook;
 		}
 
 		/// <summary>

@@ -183,14 +183,14 @@ namespace Constructors
         /// </summary>
         public static App.Wrappers.FlowHelperObject AsFlowDefineObject(JsDictionaryObject thisObject)
 		{
-		App.Wrappers.FlowHelperObject ppnt = thisObject as App.Wrappers.FlowHelperObject; 
+		App.Wrappers.FlowHelperObject helper = thisObject as App.Wrappers.FlowHelperObject; 
 
-		if(ppnt == null) // 做为父类，给扩展使用;
+		if(helper == null) // 做为父类，给扩展使用;
 			{
-				ppnt = (thisObject as DallaRen.Native.ClassObject).GetFallbackObject() as App.Wrappers.FlowHelperObject;
+				helper = (thisObject as DallaRen.Native.ClassObject).GetFallbackObject() as App.Wrappers.FlowHelperObject;
 			}
 
-			return ppnt;
+			return helper;
 		}
 		
 		/// <summary>
@@ -230,14 +230,14 @@ namespace Constructors
 		/// Script construction makes an instance with no helper value. The visitor and member types
 		/// are attached after creation.
 		/// </summary>
-		internal override JsObject Construct(JsInstance[] pargs, DallaRen.Expressions.MemType[] zz, DallaRen.Expressions.IZmScriptVisitor qq)
+		internal override JsObject Construct(JsInstance[] pargs, DallaRen.Expressions.MemType[] memTypes, DallaRen.Expressions.IZmScriptVisitor visitor)
 		{
 			
 			App.Wrappers.FlowHelperObject sub = this.CreateEmptyObject();
 			
-			sub.SetVisitor(qq);
+			sub.SetVisitor(visitor);
 			
-			sub.SetMemTypes(zz);
+			sub.SetMemTypes(memTypes);
 			
 			return sub;
 		}

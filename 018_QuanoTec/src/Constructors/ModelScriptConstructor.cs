@@ -28,11 +28,11 @@ namespace Constructors
             var e = c;
             // TestExtData is exposed as a non-enumerable accessor. Reads wrap the model's hash for
             // scripts, and writes store the hash taken from the assigned hash object.
-            DataAccess.TypedAccessorDescriptor<JsDictionaryObject> bjp = new DataAccess.TypedAccessorDescriptor<JsDictionaryObject>
+            DataAccess.TypedAccessorDescriptor<JsDictionaryObject> descriptor = new DataAccess.TypedAccessorDescriptor<JsDictionaryObject>
                 (n, (JsDictionaryObject)c, Core2.ResourceKeys.bopw(),
                 GetTestExtData, SetTestExtData);
-            bjp.SetEnumerable(false);
-            e.PutDescriptor22222222((Descriptor)bjp);
+            descriptor.SetEnumerable(false);
+            e.PutDescriptor22222222((Descriptor)descriptor);
 
             // Both hash writers are DontEnum, so script enumeration of an instance does not list
             // them.

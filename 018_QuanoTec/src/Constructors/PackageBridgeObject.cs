@@ -945,8 +945,8 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetGlobalTable(JsDictionaryObject self, JsInstance[] args)
         {
-			SysGlobal sysg = ScriptGlobalContext.GetGlobal(Global);
-            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysg));
+			SysGlobal sysGlobal = ScriptGlobalContext.GetGlobal(Global);
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetGlobalTableData(sysGlobal));
         }
 
 		/*ZmProgram原型链中的函数*/
