@@ -610,7 +610,7 @@ public partial class ZmScriptParser : Parser {
 
 			// Every declarator in one field statement receives the same declared type. With "T a,
 			// b = 1;" both a and b are given T's memType and appended to huk in source order.
-			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.ibo( type25.memType ); field.huk.Add(variableDeclarator26.Declarator); }
+			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.SetType( type25.memType ); field.huk.Add(variableDeclarator26.Declarator); }
 
 			while (true)
 			{
@@ -646,7 +646,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator28.Tree);
 
-				if ( (state.backtracking==0) ) { variableDeclarator28.Declarator.ibo( type25.memType ); field.huk.Add(variableDeclarator28.Declarator); }
+				if ( (state.backtracking==0) ) { variableDeclarator28.Declarator.SetType( type25.memType ); field.huk.Add(variableDeclarator28.Declarator); }
 			}
 
 			SEMIC29 = (IToken)Match(input,SEMIC,ZmScriptParser.FollowSets.FollowSet461); 
@@ -898,7 +898,7 @@ public partial class ZmScriptParser : Parser {
 		object Identifier36_tree=default(object);
 		var memtype = new MemType();
 		// hxm is set before anything is matched, so every MemType built by this rule carries it.
-		memtype.hxm = true;
+		memtype.IsClassOrInterfaceType = true;
 
 		try {
 			if ( (state.backtracking > 0) && AlreadyParsedRule(input, 95) ) 
@@ -922,7 +922,7 @@ public partial class ZmScriptParser : Parser {
 
 			// Only a single Identifier is read as the type name. Type arguments are parsed only
 			// when LT follows directly.
-			if ( (state.backtracking==0) ) memtype.hxl=Identifier36.Text;
+			if ( (state.backtracking==0) ) memtype.TypeName=Identifier36.Text;
 
 			int alt13 = 2;
 			int LA13_0 = input.LA(1);

@@ -745,7 +745,7 @@ namespace Constructors {
                         Containers.ParamListObject keyList = args[0] as Containers.ParamListObject;
                         Containers.ConditionListObject fieldList = args[1] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         o.GetItems().FindBusinessDb().Update(classDef.Name, keyList.GetParamList(), fieldList.ConditionList);
@@ -769,7 +769,7 @@ namespace Constructors {
                                 }
                         }
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -817,7 +817,7 @@ namespace Constructors {
                         int topSize = args[0].ToInt32();
                         Containers.ConditionListObject parameterList = args[1] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -833,7 +833,7 @@ namespace Constructors {
                         }
                         Containers.ConditionListObject parameterList = args[0] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -856,7 +856,7 @@ namespace Constructors {
                                 }
                         }
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -878,7 +878,7 @@ namespace Constructors {
                 internal JsInstance SelectAllRecords(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray classXml = (obj as ClassObject).GetFallbackObject() as App.Wrappers.ScriptArray;
                         BaseProvider db = classXml.GetItems().FindBusinessDb();
-                        new NewExpression(new ClassIdentifier(classXml.GetMemTypes()[0].hxl)).Accept(classXml.GetVisitor() as Storage.IStatementVisitor);
+                        new NewExpression(new ClassIdentifier(classXml.GetMemTypes()[0].TypeName)).Accept(classXml.GetVisitor() as Storage.IStatementVisitor);
                         ClassObject classObj = classXml.GetVisitor().Result as ClassObject;
                         Utilities.TableDefinition classDef = classObj.GetClassConstructor().CollectMetadata();
                         // 条件语句组装
@@ -984,7 +984,7 @@ namespace Constructors {
                 }
 
                 private ClassObject CreateModel(App.Wrappers.ScriptArray obj) {
-                        NewExpression newExp = new NewExpression(new ClassIdentifier(obj.GetMemTypes()[0].hxl));
+                        NewExpression newExp = new NewExpression(new ClassIdentifier(obj.GetMemTypes()[0].TypeName));
                         newExp.Accept(obj.GetVisitor() as Storage.IStatementVisitor);
                         return obj.GetVisitor().Result as ClassObject;
                 }
@@ -996,7 +996,7 @@ namespace Constructors {
                         }
                         Containers.ListInstance newList = args[0] as Containers.ListInstance;
                         Containers.ListInstance oldList = args[1] as Containers.ListInstance;
-                        NewExpression newExp = new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].hxl));
+                        NewExpression newExp = new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].TypeName));
                         newExp.Accept(o.GetVisitor() as Storage.IStatementVisitor);
                         ClassObject updateModel = o.GetVisitor().Result as ClassObject;
 
@@ -1039,7 +1039,7 @@ namespace Constructors {
                 internal JsInstance SelectAll(JsDictionaryObject obj, JsInstance[] args) {
                         App.Wrappers.ScriptArray classXml = ((ClassObject)obj).GetFallbackObject() as App.Wrappers.ScriptArray;
                         ExecutionVisitor context = classXml.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(classXml.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(classXml.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
 
@@ -1105,7 +1105,7 @@ namespace Constructors {
 
                 private Containers.ListInstance SelectByKey(App.Wrappers.ScriptArray o, String key, String where, ZmSorterList sortList, bool curNoLock, BaseProvider ctx, ZmReturnMsg ao_Context) {
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = ResolveProvider(o, curNoLock, ctx);
@@ -1142,7 +1142,7 @@ namespace Constructors {
                         Containers.SorterListWrapper sortList = args[3] as Containers.SorterListWrapper;
                         Bindings.HashObject searchHash = args[4] as Bindings.HashObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -1198,7 +1198,7 @@ namespace Constructors {
                         App.Wrappers.PagerObject pageModel = args[2] as App.Wrappers.PagerObject;
                         Containers.SorterListWrapper sortList = args[3] as Containers.SorterListWrapper;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
@@ -1435,7 +1435,7 @@ namespace Constructors {
                         String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         Bindings.ScriptDataAccess ao_Context = args[2] as Bindings.ScriptDataAccess;
@@ -1450,7 +1450,7 @@ namespace Constructors {
                         String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].hxl);
+                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName);
                         context.Visit(classType);
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = classInfo.GetItems().FindBusinessDb();
@@ -1507,7 +1507,7 @@ namespace Constructors {
 
                 private JsInstance DeleteByKey(App.Wrappers.ScriptArray o, String where, bool curNoLock, BaseProvider ctx, ZmReturnMsg ao_Context) {
                         BaseProvider db = ResolveProvider(o, curNoLock, ctx);
-                        new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].hxl)).Accept(o.GetVisitor() as Storage.IStatementVisitor);
+                        new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].TypeName)).Accept(o.GetVisitor() as Storage.IStatementVisitor);
                         ClassObject classObj = o.GetVisitor().Result as ClassObject;
                         Utilities.TableDefinition classDef = classObj.GetClassConstructor().CollectMetadata();
                         int count = 0;

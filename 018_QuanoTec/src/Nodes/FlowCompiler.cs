@@ -286,15 +286,15 @@ namespace Nodes
             // The test x == (x | F) holds when every bit of F is already set in x. The checks run
             // in order, so Public wins over Private and Protected when several bits are set. With
             // none set, the level stays at the ahwu default.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Public))
+            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Public))
             {
                 accessLevel = Core2.ResourceKeys.ahwu();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Private))
+            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Private))
             {
                 accessLevel = Core2.ResourceKeys.ahws();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Protected))
+            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Protected))
             {
                 accessLevel = Core2.ResourceKeys.ahwt();
             }
@@ -303,7 +303,7 @@ namespace Nodes
             //s3、函数作用域
             string memScope = Core2.ResourceKeys.akjy();
             // This is the same bit test; a member without the Static bit keeps akjy.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Static))
+            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Static))
             {
                 memScope = Core2.ResourceKeys.ahxe();
             }
@@ -313,11 +313,11 @@ namespace Nodes
             string memType = Core2.ResourceKeys.akjy();
             // Abstract is checked before Final, so a member flagged with both is recorded as aifz.
             // Without either flag the type stays akjy.
-            if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Abstract))
+            if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Abstract))
             {
                 memType = Core2.ResourceKeys.aifz();
             }
-            else if (modifiers.hya == (modifiers.hya | DallaRen.Expressions.ModifyFlags.Sealed))
+            else if (modifiers.ModifierFlags == (modifiers.ModifierFlags | DallaRen.Expressions.ModifyFlags.Sealed))
             {
                 memType = Core2.ResourceKeys.aifw();
             }
@@ -329,10 +329,10 @@ namespace Nodes
                 TypeParameters funcTypeParameters = statement.GetTypeParameters();
                 // Generic parameters become a suffix on the method name. Type parameters T and U
                 // give aihh + "T" + aixa + "U" + aihj; with none the suffix stays ahpr.
-                if ((funcTypeParameters != null) && (funcTypeParameters.iba != null) && (funcTypeParameters.iba.Count >= 1))
+                if ((funcTypeParameters != null) && (funcTypeParameters.TypeParameterList != null) && (funcTypeParameters.TypeParameterList.Count >= 1))
                 {
                     List<string> genericList = new List<string>();
-                    foreach (TypeParameter genericItem in funcTypeParameters.iba)
+                    foreach (TypeParameter genericItem in funcTypeParameters.TypeParameterList)
                     {
                         genericList.Add(genericItem.Name);
                     }
@@ -344,10 +344,10 @@ namespace Nodes
 
                 //s2、函数返回类型
                 string returnType = Core2.ResourceKeys.ahxr();
-                // A return type whose hxl equals that of MemType.CreateDefault() is recorded as
+                // A return type whose TypeName equals that of MemType.CreateDefault() is recorded as
                 // ahxr. Any other type, including a null one, goes through Visit(MemType). That
                 // yields the type name plus its generic suffix, or ahpr for null.
-                if ((statement.GetReturnType() != null) && (statement.GetReturnType().hxl == DallaRen.Expressions.MemType.CreateDefault().hxl))
+                if ((statement.GetReturnType() != null) && (statement.GetReturnType().TypeName == DallaRen.Expressions.MemType.CreateDefault().TypeName))
                 {
                     returnType = Core2.ResourceKeys.ahxr();
                 }
@@ -1592,12 +1592,12 @@ namespace Nodes
         /// <param name="expression"></param>
         public void Visit(DallaRen.Expressions.MemType expression)
         {
-            // A null type gives ahpr. Otherwise the result is hxl plus the generic suffix.
+            // A null type gives ahpr. Otherwise the result is TypeName plus the generic suffix.
             // EmitGenerics overwrites CurrentValue, so the base name is held in typeName first.
             string typeName = Core2.ResourceKeys.ahpr();
             if (expression != null)
             {
-                typeName = expression.hxl;
+                typeName = expression.TypeName;
                 //泛型
                 this.EmitGenerics(expression.GenericArguments);
                 typeName = typeName + CurrentValueText();

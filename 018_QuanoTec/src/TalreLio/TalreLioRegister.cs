@@ -14,7 +14,7 @@ namespace TalreLio
         internal override void RegisterInstances(IGlobal zu)
         {
             // The base registrations run before the ones below.
-            base.hnc(zu);
+            base.RegisterBaseInstances(zu);
             // Every object is constructed with the same global zu that it is registered on.
             zu.SetInstance(App.Caching.HashScriptClass.TypeName, new App.Caching.HashScriptClass(zu));
             zu.SetInstance(Constructors.StringConstructor.ClassName, new Constructors.StringConstructor(zu));

@@ -118,7 +118,7 @@ namespace Utilities
                             };
                             valueDefinition.Label = CaseConverter.LowerFirstLetter(expression.Name);
                             valueDefinition.Caption = ScriptHelpers.GetAnnotationText(annotation, ResourceKeys.aizf(), true);
-                            valueDefinition.Description = expression.PropertyType.hxl;
+                            valueDefinition.Description = expression.PropertyType.TypeName;
                             valueDefinition.Annotation = annotation;
                             valueDefinition.Declaration = expression;
                             ColumnDefinition valueColumn = valueDefinition;
@@ -140,7 +140,7 @@ namespace Utilities
                             // Identity columns take their caption from the property name rather
                             // than from the annotation.
                             identityDefinition.Caption = CaseConverter.NormalizeWithUnderscore(expression.Name);
-                            identityDefinition.Description = expression.PropertyType.hxl;
+                            identityDefinition.Description = expression.PropertyType.TypeName;
                             identityDefinition.Annotation = annotation;
                             identityDefinition.Declaration = expression;
                             ColumnDefinition identityColumn = identityDefinition;
@@ -155,7 +155,7 @@ namespace Utilities
                             keyDefinition.Caption = ScriptHelpers.GetAnnotationText(annotation, ResourceKeys.aizf(), true);
                             // Key columns also take a table id type from the annotation.
                             keyDefinition.TableIdType = ScriptHelpers.GetAnnotationText(annotation, ResourceKeys.ahqd(), true);
-                            keyDefinition.Description = expression.PropertyType.hxl;
+                            keyDefinition.Description = expression.PropertyType.TypeName;
                             keyDefinition.Annotation = annotation;
                             keyDefinition.Declaration = expression;
                             ColumnDefinition keyColumn = keyDefinition;
@@ -168,7 +168,7 @@ namespace Utilities
                             };
                             listDefinition.Label = CaseConverter.LowerFirstLetter(expression.Name);
                             listDefinition.Caption = ScriptHelpers.GetAnnotationText(annotation, ResourceKeys.aizf(), true);
-                            listDefinition.Description = expression.PropertyType.hxl;
+                            listDefinition.Description = expression.PropertyType.TypeName;
                             // The list's generic arguments are kept so the generated code can
                             // declare the collection and create its elements.
                             listDefinition.MemTypes = expression.PropertyType.GenericArguments;
@@ -192,7 +192,7 @@ namespace Utilities
                 };
                 args.Label = CaseConverter.LowerFirstLetter(expression.Name);
                 args.Caption = null;
-                args.Description = expression.PropertyType.hxl;
+                args.Description = expression.PropertyType.TypeName;
                 args.Annotation = null;
                 args.Declaration = expression;
                 ColumnDefinition defaultColumn = args;
@@ -263,7 +263,7 @@ namespace Utilities
                 string itemName = arg.Label + ResourceKeys.ajbe();
                 // Only the first generic argument is used as the element type. A list property
                 // declared without generic arguments makes this index throw.
-                string itemTypeName = arg.MemTypes[0].hxl;
+                string itemTypeName = arg.MemTypes[0].TypeName;
                 VariableDeclarationStatement itemDeclaration = new VariableDeclarationStatement();
                 itemDeclaration.Type = new MemType(itemTypeName);
                 itemDeclaration.VariableName = itemName;
@@ -449,7 +449,7 @@ namespace Utilities
                 MemberExpression condition = new MemberExpression(checkCall, checkCallee);
                 ifStatement.SetCondition(condition);
                 BlockStatement thenBlock = new BlockStatement();
-                string itemTypeName = arg.MemTypes[0].hxl;
+                string itemTypeName = arg.MemTypes[0].TypeName;
                 ForEachInStatement loop = new ForEachInStatement();
                 loop.SetVariableType(new MemType(itemTypeName));
                 string itemName = arg.Label + ResourceKeys.ajbe();
@@ -650,7 +650,7 @@ namespace Utilities
             // method may be declared only once per builder.
             blockStatement.GetStatements().AddFirst(baseStatement);
             statement.Statement = blockStatement;
-            statement.SetModifiers(new Modifiers { hya = ModifyFlags.Public | ModifyFlags.Override });
+            statement.SetModifiers(new Modifiers { ModifierFlags = ModifyFlags.Public | ModifyFlags.Override });
             statement.SetReturnType(new MemType(ResourceKeys.ahxr()));
             statement.SetTypeParameters(null);
             this.GetOwnerConstructor().DeclareFunction(statement);

@@ -60,7 +60,7 @@ namespace App.Literals
             }
             else if (c is double)
             {
-                this.value = JsDateConstructor.hau((double)c);
+                this.value = JsDateConstructor.ToUtcDateTime((double)c);
             }
         }
 
@@ -72,7 +72,7 @@ namespace App.Literals
         }
 
         internal JsDateInstance(double c, JsObject e)
-            : this(new DateTime?(JsDateConstructor.hau(c)), e)
+            : this(new DateTime?(JsDateConstructor.ToUtcDateTime(c)), e)
         {
         }
 

@@ -892,7 +892,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         JsArray n = CreateArray();
         n.SetVisitor(i);
         n.SetMemTypes(e);
-        new DallaRen.Expressions.NewExpression(new DallaRen.Expressions.Identifier(e[0].hxl)).Accept(i as Storage.IStatementVisitor);
+        new DallaRen.Expressions.NewExpression(new DallaRen.Expressions.Identifier(e[0].TypeName)).Accept(i as Storage.IStatementVisitor);
         // The new expression leaves its result in the visitor's Result. It is read straight away,
         // before anything else runs on that visitor.
         DallaRen.Native.ClassObject l = i.Result as DallaRen.Native.ClassObject;

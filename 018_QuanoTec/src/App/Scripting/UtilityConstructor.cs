@@ -987,7 +987,7 @@ namespace App.Scripting
         /// </summary>
         private JsInstance NewInstance(JsDictionaryObject c, JsInstance[] e, MemType[] i)
 		{
-			string type = i[0].hxl;
+			string type = i[0].TypeName;
 			ExecutionVisitor v = Global.Visitor as ExecutionVisitor;
 			NewExpression ne = new NewExpression(new ClassIdentifier(type));
 			// The object is built by running a new expression through the visitor, the same path
@@ -1048,7 +1048,7 @@ namespace App.Scripting
 			// here.
 			if (funcName == global::Core2.ResourceKeys.byye() || funcName == global::Core2.ResourceKeys.byyf())
 			{
-				string value = l[0].hxl;
+				string value = l[0].TypeName;
 				if (e.OutLanguage == LanguageType.WinCSharp) 
 				{
 					// For C#, the full-name variant gets its extra prefix before the common

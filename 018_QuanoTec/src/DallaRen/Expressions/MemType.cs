@@ -26,7 +26,7 @@ namespace DallaRen.Expressions
         /// <summary>
         /// 由类或接口类型语法得到的类型
         /// </summary>
-        internal bool hxm;
+        internal bool IsClassOrInterfaceType;
 
         /// <summary>
         /// 类型名（不含泛型参数）
@@ -34,7 +34,6 @@ namespace DallaRen.Expressions
         internal string TypeName { get { return typeName; } set { typeName = value; } }
 
         // 调用处使用的同义名
-        internal string hxl { get { return typeName; } set { typeName = value; } }
         internal string Name { get { return typeName; } set { typeName = value; } }
 
         internal override void Accept(IStatementVisitor visitor)

@@ -45,19 +45,18 @@ namespace DallaRen.Expressions
         /// <summary>
         /// 修饰符标志
         /// </summary>
-        internal ModifyFlags hya;
+        internal ModifyFlags ModifierFlags;
 
         // 调用处使用的同义名
-        internal ModifyFlags flags { get { return hya; } set { hya = value; } }
-        internal ModifyFlags ModifierFlags { get { return hya; } set { hya = value; } }
-        internal ModifyFlags Modify { get { return hya; } set { hya = value; } }
-        internal ModifyFlags Flags { get { return hya; } set { hya = value; } }
+        internal ModifyFlags flags { get { return ModifierFlags; } set { ModifierFlags = value; } }
+        internal ModifyFlags Modify { get { return ModifierFlags; } set { ModifierFlags = value; } }
+        internal ModifyFlags Flags { get { return ModifierFlags; } set { ModifierFlags = value; } }
 
         internal override void CopyTo(Statement dest)
         {
             base.CopyTo(dest);
             (dest as Modifiers).Modifier = Modifier;
-            (dest as Modifiers).hya = hya;
+            (dest as Modifiers).ModifierFlags = ModifierFlags;
             (dest as Modifiers).Annotations = this.Annotations;
         }
     }

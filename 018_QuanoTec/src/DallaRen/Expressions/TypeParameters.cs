@@ -30,11 +30,6 @@ namespace DallaRen.Expressions
             get { return parameters; }
         }
 
-        internal List<TypeParameter> iba
-        {
-            get { return parameters; }
-        }
-
         /// <summary>
         /// 类型参数
         /// </summary>

@@ -35,7 +35,6 @@ namespace DallaRen.Expressions
         // 调用处使用的同义名
         internal void SetDeclaredType(MemType value) { Type = value; }
         internal void SetType(MemType value) { Type = value; }
-        internal void ibo(MemType value) { Type = value; }
 
         /// <summary>
         /// A declaration without a value: it only names the variable and its type.

@@ -63,9 +63,9 @@ namespace DallaRen.Native
             SetMemTypes(genericArgs);
             if (GetClassDefinition() != null)
             {
-                if (GetClassDefinition().GetMemType() != null && !string.IsNullOrEmpty(GetClassDefinition().GetMemType().hxl))
+                if (GetClassDefinition().GetMemType() != null && !string.IsNullOrEmpty(GetClassDefinition().GetMemType().TypeName))
                 {
-                    NewExpression expr = new NewExpression(new Identifier(GetClassDefinition().GetMemType().hxl));
+                    NewExpression expr = new NewExpression(new Identifier(GetClassDefinition().GetMemType().TypeName));
                     expr.Generics = GetClassDefinition().GetMemType().GenericArguments;
                     // The visitor leaves the built object in v.Result. It is read straight away
                     // because the next visit overwrites it.
@@ -83,9 +83,9 @@ namespace DallaRen.Native
                         int i = 0;
                         foreach (TypeParameter p in GetClassDefinition().GetTypeParameters().TypeParameterList)
                         {
-                            // Arguments bind by position: each hxl is resolved as an identifier
+                            // Arguments bind by position: each TypeName is resolved as an identifier
                             // and stored under the matching parameter name.
-                            Identifier id = new Identifier(genericArgs[i].hxl);
+                            Identifier id = new Identifier(genericArgs[i].TypeName);
                             (v as Storage.IStatementVisitor).Visit(id);
                             this.AddProperty(p.Name, v.Result);
                             i++;

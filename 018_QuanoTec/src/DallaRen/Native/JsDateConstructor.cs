@@ -29,7 +29,7 @@ namespace DallaRen.Native
         }
 
         /// <summary>脚本毫秒数转为 UTC 时间</summary>
-        internal static DateTime hau(double milliseconds)
+        internal static DateTime ToUtcDateTime(double milliseconds)
         {
             return Origin.AddMilliseconds(milliseconds);
         }

@@ -28,23 +28,23 @@ public class JsFunction : JsObject {
     internal FunctionTypeEnum functionType;
 
     // 函数对象的修饰符
-    internal DallaRen.Expressions.Modifiers hem;
+    internal DallaRen.Expressions.Modifiers functionModifiers;
 
     // 函数对象的泛型参数类型
-    internal List<DallaRen.Expressions.MemType> hen;
+    internal List<DallaRen.Expressions.MemType> genericArgumentTypes;
 
     // 函数对象的修饰符类
     [global::System.Runtime.CompilerServices.SpecialName]
     internal DallaRen.Expressions.Modifiers
     GetModifiers() {
-        return hem;
+        return functionModifiers;
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]
     internal void SetModifiers(
         DallaRen.Expressions.Modifiers modifiers
     ) {
-        hem = modifiers;
+        functionModifiers = modifiers;
     }
 
     // 静态或常量函数均视为静态
@@ -52,7 +52,7 @@ public class JsFunction : JsObject {
     internal bool IsStaticOrConst() {
         // Const implies static: a const function counts as static even without the Static flag.
         return
-        (hem.hya &
+        (functionModifiers.ModifierFlags &
         global::DallaRen.Expressions.ModifyFlags.Static)
         == global::DallaRen.Expressions.ModifyFlags.Static ||
         IsConst();
@@ -61,10 +61,10 @@ public class JsFunction : JsObject {
     [global::System.Runtime.CompilerServices.SpecialName]
     internal void SetStatic(bool isStatic) {
         if (isStatic) {
-            hem.hya |= global::DallaRen.Expressions.ModifyFlags.Static;
+            functionModifiers.ModifierFlags |= global::DallaRen.Expressions.ModifyFlags.Static;
         } else {
             // Clears only the Static flag. A const function still reports static afterwards.
-            hem.hya &=
+            functionModifiers.ModifierFlags &=
             ~global::DallaRen.Expressions.ModifyFlags.Static;
         }
     }
@@ -72,7 +72,7 @@ public class JsFunction : JsObject {
     [global::System.Runtime.CompilerServices.SpecialName]
     internal bool IsConst() {
         return
-        (hem.hya &
+        (functionModifiers.ModifierFlags &
         global::DallaRen.Expressions.ModifyFlags.Const)
         == global::DallaRen.Expressions.ModifyFlags.Const;
     }
@@ -139,8 +139,8 @@ public class JsFunction : JsObject {
        : base(prototype) {
         // These defaults mean the getters never return null on a fresh function. It starts with
         // empty modifiers, no types, no parameters and an empty body.
-        this.hem = new global::DallaRen.Expressions.Modifiers();
-        this.hen = new List<global::DallaRen.Expressions.MemType>();
+        this.functionModifiers = new global::DallaRen.Expressions.Modifiers();
+        this.genericArgumentTypes = new List<global::DallaRen.Expressions.MemType>();
         this.SetParameterNames(new System.Collections.Generic.List<string>());
 
         this.SetBody(
@@ -346,7 +346,7 @@ public class JsFunction : JsObject {
     // 克隆该类，使用拷贝名称的方法
     internal override void CopyTo(JsInstance target, bool deep) {
         (target as
-        global::DallaRen.Native.JsFunction).hem = this.hem;
+        global::DallaRen.Native.JsFunction).functionModifiers = this.functionModifiers;
         (target as global::DallaRen.Native.JsFunction).SetFunctionName(GetFunctionName());
         (target as global::DallaRen.Native.JsFunction).SetBody(GetBody());
         (target as global::DallaRen.Native.JsFunction).SetParameterNames(GetParameterNames());

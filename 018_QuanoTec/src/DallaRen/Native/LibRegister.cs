@@ -10,11 +10,11 @@ namespace DallaRen.Native
         /// <summary>登记本注册器的全部对象</summary>
         internal virtual void RegisterInstances(IGlobal global)
         {
-            hnc(global);
+            RegisterBaseInstances(global);
         }
 
         /// <summary>基本登记：基类本身没有要登记的对象</summary>
-        internal virtual void hnc(IGlobal global)
+        internal virtual void RegisterBaseInstances(IGlobal global)
         {
         }
     }

@@ -480,7 +480,7 @@ namespace QuanoTec.Sys.Formula
                                     {
                                         // Result is read right after Accept, so nothing may run on
                                         // the visitor in between.
-                                        new NewExpression(new ClassIdentifier(fp.GetParameterType().hxl)).
+                                        new NewExpression(new ClassIdentifier(fp.GetParameterType().TypeName)).
                                             Accept(visitor);
 
 
@@ -496,7 +496,7 @@ namespace QuanoTec.Sys.Formula
                                         computeParams.Add(oCore);
 
 
-                                    } else if (fp.GetParameterType().hxl == ResourceKeys.ahwb())
+                                    } else if (fp.GetParameterType().TypeName == ResourceKeys.ahwb())
                                     {
                                         var n2 = c.QueryInt(fp.GetName());
 
