@@ -131,7 +131,7 @@ public partial class ZmScriptParser : Parser {
 
 				// hvj is set to false only on the two return-type paths. When alt4 is 3, fun keeps
 				// the value its constructor gave it.
-				if ( (state.backtracking==0) ) fun.hvj=false;
+				if ( (state.backtracking==0) ) fun.IsConstructor=false;
 
 				}
 
@@ -153,7 +153,7 @@ public partial class ZmScriptParser : Parser {
 				// stand for it.
 				if ( (state.backtracking==0) ) fun.SetReturnType(new MemType(Core2.ResourceKeys.aigd()));
 
-				if ( (state.backtracking==0) ) fun.hvj=false;
+				if ( (state.backtracking==0) ) fun.IsConstructor=false;
 
 				}
 
@@ -449,7 +449,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) fun.SetReturnType(type20.memType);
 
-				if ( (state.backtracking==0) ) fun.hvj=false;
+				if ( (state.backtracking==0) ) fun.IsConstructor=false;
 
 				}
 
@@ -469,7 +469,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) fun.SetReturnType(new MemType(Core2.ResourceKeys.aigd()));
 
-				if ( (state.backtracking==0) ) fun.hvj=false;
+				if ( (state.backtracking==0) ) fun.IsConstructor=false;
 
 				}
 
@@ -563,7 +563,7 @@ public partial class ZmScriptParser : Parser {
 		// The field kind is fixed before parsing. Modifiers and declarators are then filled in as
 		// they are matched.
 		var field = new FieldDecl();
-		field.huh = FieldDeclType.InterfaceField;
+		field.DeclType = FieldDeclType.InterfaceField;
 
 		try {
 			if ( (state.backtracking > 0) && AlreadyParsedRule(input, 93) ) 
@@ -610,7 +610,7 @@ public partial class ZmScriptParser : Parser {
 
 			// Every declarator in one field statement receives the same declared type. With "T a,
 			// b = 1;" both a and b are given T's memType and appended to huk in source order.
-			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.SetType( type25.memType ); field.huk.Add(variableDeclarator26.Declarator); }
+			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.SetType( type25.memType ); field.Variables.Add(variableDeclarator26.Declarator); }
 
 			while (true)
 			{
@@ -646,7 +646,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator28.Tree);
 
-				if ( (state.backtracking==0) ) { variableDeclarator28.Declarator.SetType( type25.memType ); field.huk.Add(variableDeclarator28.Declarator); }
+				if ( (state.backtracking==0) ) { variableDeclarator28.Declarator.SetType( type25.memType ); field.Variables.Add(variableDeclarator28.Declarator); }
 			}
 
 			SEMIC29 = (IToken)Match(input,SEMIC,ZmScriptParser.FollowSets.FollowSet461); 

@@ -173,12 +173,12 @@ namespace Annotations
                 // The parser sees the text returned by PrepareSource, not the raw
                 // code.
                 code = PrepareSource(code);
-                // Only the first entry of hth is walked. Statements in any later entry are not
+                // Only the first entry of TypeDeclarations is walked. Statements in any later entry are not
                 // registered.
-                StatementList statements = ScriptParser.Parse(code, ResourceKeys.ahpr(), false).hth[0].StructPart.hso;
+                StatementList statements = ScriptParser.Parse(code, ResourceKeys.ahpr(), false).TypeDeclarations[0].StructPart.ClassBody;
 
                 //遍历代码，生成对象方法保存到全局句柄里（方法的名称和参数）
-                foreach (ScopedStatement statement in statements.hsk)
+                foreach (ScopedStatement statement in statements.Items)
                 {
                     // Only statements whose context yields a function declaration become members.
                     // This method skips every other top-level statement in the prefix.

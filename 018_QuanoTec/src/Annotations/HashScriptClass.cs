@@ -496,10 +496,10 @@ namespace Annotations
             }
 
             string sourceRaw = PrepareSource(source);
-            // Only the statements under the first entry of hth are walked.
-            StatementList statements = ScriptParser.Parse(sourceRaw, ResourceKeys.ahpr(), false).hth[0].StructPart.hso;
+            // Only the statements under the first entry of TypeDeclarations are walked.
+            StatementList statements = ScriptParser.Parse(sourceRaw, ResourceKeys.ahpr(), false).TypeDeclarations[0].StructPart.ClassBody;
             _ = Global.Visitor;
-            foreach (ScopedStatement item2 in statements.hsk)
+            foreach (ScopedStatement item2 in statements.Items)
             {
                 // Only statements whose context yields a function declaration are registered. All
                 // other top-level statements are skipped here and are not run.

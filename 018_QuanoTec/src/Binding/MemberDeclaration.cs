@@ -30,10 +30,8 @@ namespace Binding
 		internal StatementList ClassBody;
 
 		// 调用处使用的同义名
-		internal StatementList hso { get { return ClassBody; } }
 		internal StatementList Body { get { return ClassBody; } }
 		internal StatementList ContentBlock { get { return ClassBody; } }
-		internal Modifiers hsu() { return GetModifiers(); }
 
 		internal Modifiers GetModifiers()
 		{

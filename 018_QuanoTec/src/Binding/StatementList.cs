@@ -18,7 +18,6 @@ namespace Binding
 
 		// 调用处使用的同义名
 		internal List<ScopedStatement> ClassMemberDeclaration { get { return Items; } }
-		internal List<ScopedStatement> hsk { get { return Items; } }
 		internal List<ScopedStatement> Members { get { return Items; } }
 		internal List<ScopedStatement> Statements { get { return Items; } }
 

@@ -227,7 +227,7 @@ namespace Bindings
                     ClassConstructor constructor = typeInstance as ClassConstructor;
                     if (constructor != null)
                     {
-                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.apvz());
+                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.apvz());
                         if (null != anno)
                         {
                             CurWriter.WriteComma();
@@ -252,10 +252,10 @@ namespace Bindings
                     ClassConstructor constructor = typeInstance as ClassConstructor;
                     if (constructor != null)
                     {
-                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.bktn());
+                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.bktn());
                         if (null == anno)
                         {
-                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.blbg());
+                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.blbg());
                         }
                         if (null != anno)
                         {
@@ -281,14 +281,14 @@ namespace Bindings
                     ClassConstructor constructor = typeInstance as ClassConstructor;
                     if (constructor != null)
                     {
-                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.akkc());
+                        Annotation anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.akkc());
                         if (null == anno)
                         {
-                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.bktn());
+                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.bktn());
                         }
                         if (null == anno)
                         {
-                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.blbg());
+                            anno = ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.blbg());
                         }
                         if (null != anno)
                         {
@@ -296,7 +296,7 @@ namespace Bindings
                             handler.SetVisitHandler(WriteAnnotatedPreamble);
                             (statement.Statement as BlockStatement).GetStatements().AddFirst(handler);
                         }
-                        else if (ScriptHelpers.FindAnnotation(constructor.Declaration.hsu().Annotations, Core2.ResourceKeys.apvz()) != null)
+                        else if (ScriptHelpers.FindAnnotation(constructor.Declaration.GetModifiers().Annotations, Core2.ResourceKeys.apvz()) != null)
                         {
                             Binding.HandlerStatement handler = new Binding.HandlerStatement();
                             handler.SetVisitHandler(WriteExtraParameterPreamble);

@@ -208,7 +208,7 @@ namespace Nodes
 
             // Each type declaration is handled according to which part is set, checked in the
             // order struct, then enum, then interface.
-            foreach (TypeDeclaration typeDeclaration in expression.hth)
+            foreach (TypeDeclaration typeDeclaration in expression.TypeDeclarations)
             {
                 //类定义：ClassDeclaration:Statement1 
                 if (typeDeclaration.StructPart != null)
@@ -236,7 +236,7 @@ namespace Nodes
         public virtual void ProcessClassMembers(DallaRen.Expressions.CompilationUnit expression, DallaRen.Expressions.TypeDeclaration typeDeclaration, string className)
         {
             //1、把作用域定位到父类的子类中
-            foreach (Binding.ScopedStatement fixedClassMemberNode in typeDeclaration.StructPart.hso.hsk)
+            foreach (Binding.ScopedStatement fixedClassMemberNode in typeDeclaration.StructPart.ClassBody.Items)
             {
                 //a、函数
                 if (fixedClassMemberNode.GetContext().Method != null)
@@ -369,9 +369,9 @@ namespace Nodes
                     // A parameter defaults to amhy and becomes bnzy as soon as one annotation is
                     // labelled bjbb. Later annotations are not examined.
                     string paramRequirement = Core2.ResourceKeys.amhy();
-                    if (arg.huw != null)
+                    if (arg.Annotations != null)
                     {
-                        foreach (Annotation on in arg.huw)
+                        foreach (Annotation on in arg.Annotations)
                         {
                             if (on.GetLabel() == Core2.ResourceKeys.bjbb())
                             {

@@ -629,7 +629,7 @@ namespace Utilities
             // whose body is the accumulated block. The method is registered with the owner
             // constructor and also added to the owner definition's members.
             FunctionDeclarationStatement statement = new FunctionDeclarationStatement {
-                hvj = false,
+                IsConstructor = false,
                 MethodDeclarationType = MethodDeclarationType.Method,
                 Name = blockMethodName
             };
@@ -656,7 +656,7 @@ namespace Utilities
             this.GetOwnerConstructor().DeclareFunction(statement);
             FunctionStatement functionStatement = new FunctionStatement();
             functionStatement.SetFunction(statement);
-            List<ScopedStatement> members = this.GetOwnerDefinition().hso.hsk;
+            List<ScopedStatement> members = this.GetOwnerDefinition().ClassBody.Items;
             ScopedStatement scopedStatement = new ScopedStatement();
             MemberStatement memberStatement = new MemberStatement();
             memberStatement.Method = functionStatement;

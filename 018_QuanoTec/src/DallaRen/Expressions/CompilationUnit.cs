@@ -18,9 +18,6 @@ namespace DallaRen.Expressions
 	{
 		internal List<TypeDeclaration> TypeDeclarations;
 
-		// 调用处使用的同义名
-		internal List<TypeDeclaration> hth { get { return TypeDeclarations; } }
-
 		internal List<string> Imports;
 
 		internal List<string> Includes;

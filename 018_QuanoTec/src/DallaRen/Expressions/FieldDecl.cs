@@ -23,11 +23,9 @@ namespace DallaRen.Expressions
 		/// <summary>
 		/// 字段的种类
 		/// </summary>
-		internal FieldDeclType huh;
+		internal FieldDeclType DeclType;
 
 		// 调用处使用的同义名
-		internal FieldDeclType DeclType { get { return huh; } set { huh = value; } }
-		internal List<VariableDeclarationStatement> huk { get { return Variables; } }
 		internal List<VariableDeclarationStatement> Declarators { get { return Variables; } }
 		internal List<VariableDeclarationStatement> Vars { get { return Variables; } }
 

@@ -19,9 +19,6 @@ namespace DallaRen.Expressions
 
 		internal List<Annotation> Annotations;
 
-		// 调用处使用的同义名
-		internal List<Annotation> huw { get { return Annotations; } }
-
 		/// <summary>
 		/// FunctionExpression.SetUseParameters sets this flag on every use parameter it receives.
 		/// </summary>

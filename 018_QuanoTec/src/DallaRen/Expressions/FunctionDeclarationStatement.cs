@@ -36,13 +36,12 @@ namespace DallaRen.Expressions
 		/// <summary>
 		/// 没有声明返回类型（类中即构造函数）；给出返回类型或 void 时为 false
 		/// </summary>
-		internal bool hvj = true;
+		internal bool IsConstructor = true;
 
 		// 调用处使用的同义名
-		internal bool IsConstructor { get { return hvj; } set { hvj = value; } }
-		internal bool RawReturn { get { return hvj; } set { hvj = value; } }
-		internal bool IsUntyped { get { return hvj; } set { hvj = value; } }
-		internal bool Flag { get { return hvj; } set { hvj = value; } }
+		internal bool RawReturn { get { return IsConstructor; } set { IsConstructor = value; } }
+		internal bool IsUntyped { get { return IsConstructor; } set { IsConstructor = value; } }
+		internal bool Flag { get { return IsConstructor; } set { IsConstructor = value; } }
 
 		internal bool IsClosureMethod
 		{

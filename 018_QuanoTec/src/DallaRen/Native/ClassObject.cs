@@ -92,12 +92,12 @@ namespace DallaRen.Native
                         }
                     }
                 }
-                foreach (ScopedStatement note in GetClassDefinition().hso.hsk)
+                foreach (ScopedStatement note in GetClassDefinition().ClassBody.Items)
                 {
                     if (note.GetContext().Field != null)
                     {
                         FieldDecl f = note.GetContext().Field;
-                        foreach (VariableDeclarationStatement decl in f.huk)
+                        foreach (VariableDeclarationStatement decl in f.Variables)
                         {
                             // Fields are initialised only when the visitor is an ExecutionVisitor.
                             // Any other visitor skips them silently.
@@ -139,18 +139,18 @@ namespace DallaRen.Native
         }
 
         /// <summary>
-        /// Picks the first declaration with hvj set whose parameter count equals the argument
+        /// Picks the first declaration with IsConstructor set whose parameter count equals the argument
         /// count. Overloads are told apart by arity only, and a null args matches only zero
         /// parameters.
         /// </summary>
         FunctionDeclarationStatement getConstructor(JsInstance[] args, MemType[] genericArgs)
         {
-            foreach (ScopedStatement note in GetClassDefinition().hso.hsk)
+            foreach (ScopedStatement note in GetClassDefinition().ClassBody.Items)
             {
                 if (note.GetContext().Method != null)
                 {
                     FunctionDeclarationStatement methodDecl = note.GetContext().Method.GetFunction();
-                    if (note.GetContext().Method.GetFunction().hvj)
+                    if (note.GetContext().Method.GetFunction().IsConstructor)
                     {
                         if ((args == null && methodDecl.Parameters.Count == 0 || args != null && methodDecl.Parameters.Count == args.Length))
                         {

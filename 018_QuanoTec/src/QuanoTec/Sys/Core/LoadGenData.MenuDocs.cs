@@ -77,7 +77,7 @@ namespace QuanoTec.Sys.Core
             // are ignored.
             string lastKey = labelTexts.Keys.Last();
             CompilationUnit unit = ScriptParser.__nabfbd10daf8965c8860b3582(labelTexts[lastKey], (string)null, true);
-            TypeDeclaration typeDeclaration = unit.hth[0];
+            TypeDeclaration typeDeclaration = unit.TypeDeclarations[0];
             MemberDeclaration member = ScriptHelpers.FindScriptUnit(unit);
             ZmHash unitInfo = new ZmHash();
             unitInfo.Add(ResourceKeys.ahqd(), ResourceKeys.ahva());
@@ -91,7 +91,7 @@ namespace QuanoTec.Sys.Core
             unitInfo.Set(ResourceKeys.akso(), unitRemark);
             // Only statements whose context yields a function declaration become entries in the
             // function list; other statements are skipped.
-            foreach (ScopedStatement statement in member.hso.hsk)
+            foreach (ScopedStatement statement in member.ClassBody.Items)
             {
                 if (statement.GetContext() != null && statement.GetContext().Method != null)
                 {

@@ -476,7 +476,7 @@ namespace QuanoTec.Sys.Formula
                                 foreach (FormalParameter fp in func.Parameters)
                                 {
 
-                                    if (ScriptHelpers.FindAnnotation(fp.huw, ResourceKeys.bjbb()) != null)
+                                    if (ScriptHelpers.FindAnnotation(fp.Annotations, ResourceKeys.bjbb()) != null)
                                     {
                                         // Result is read right after Accept, so nothing may run on
                                         // the visitor in between.
