@@ -35,9 +35,9 @@ namespace Program.Tests
         static object Run(string className, string function, params object[] args)
         {
             var parser = new ScriptParser();
-            parser.gpn();
+            parser.BeginConfigure();
             parser.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
-            parser.gpo();
+            parser.EndConfigure();
             CompilationUnit unit = ScriptParser.__nabfbd10daf8965c8860b3582(Calc, "calc", true);
 
             var members = new JsInstance[args.Length];
@@ -128,7 +128,7 @@ namespace Program.Tests
             CompilationUnit unit = ScriptParser.Parse("package demo; class Pick { static int max(int a, int b) { return a > b ? a : b; } }", "pick", true);
             var script = new CompiledScript(LanguageType.WinCSharp);
             script.GenerateCodeFiles(new List<CompilationUnit> { unit }, true, "out", new Dictionary<string, string>());
-            string code = script.gku.ClassList["Pick"].ToString();
+            string code = script.OutputVisitor.ClassList["Pick"].ToString();
             Assert.Contains("a" + Core2.ResourceKeys.GreaterOperator() + "b" + Core2.ResourceKeys.QuestionMark() + "a" + Core2.ResourceKeys.Colon() + "b", code);
         }
 

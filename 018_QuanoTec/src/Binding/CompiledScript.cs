@@ -54,10 +54,8 @@ namespace Binding
             return visitor.Global;
         }
 
-        internal IGlobal glf() { return GetGlobal(); }
-
         /// <summary>The output visitor; its OutPutWriter holds the generated text.</summary>
-        internal OutBaseVisitor gku { get { return visitor; } }
+        internal OutBaseVisitor OutputVisitor { get { return visitor; } }
 
         /// <summary>Context of the parsed units (the resolver that collected them).</summary>
         internal ScriptResolver GetUnitResult()
@@ -78,7 +76,7 @@ namespace Binding
         internal CompiledScript __nabfbd10daf8965c8860b3582(IPermission permission) { return AddPermission(permission); }
 
         /// <summary>Snippet mode: the prepared snippet class stands in for the class of the same name.</summary>
-        internal bool gkx
+        internal bool IsCodeSnippet
         {
             get { return visitor.CodeSnippet; }
             set { visitor.CodeSnippet = value; }
@@ -96,7 +94,6 @@ namespace Binding
         }
 
         // 调用处使用的同义名
-        internal void glm() { GenerateNewCode(); }
         internal void WritePreambles() { GenerateNewCode(); }
         #endregion
 

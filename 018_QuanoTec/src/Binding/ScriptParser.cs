@@ -46,8 +46,6 @@ namespace Binding
             return visitor.Global;
         }
 
-        internal IGlobal gpi() { return GetGlobal(); }
-
         #region 配置
         internal void BeginConfigure()
         {
@@ -69,9 +67,7 @@ namespace Binding
         }
 
         // 调用处使用的同义名
-        internal void gpn() { BeginConfigure(); }
         internal void __nabfbd10daf8965c8860b3582(IPermission permission) { AddPermission(permission); }
-        internal void gpo() { EndConfigure(); }
         #endregion
 
         #region 解析

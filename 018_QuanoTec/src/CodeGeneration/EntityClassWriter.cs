@@ -446,10 +446,10 @@ namespace CodeGeneration
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), sysGlobal);
                 var tool = new Binding.CompiledScript(ScriptLanguage());
                 tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
-                      glm();
-                tool.gkx = true;
-                // The recorder is taken from tool.glf() only after the permission and glm calls.
-                Annotations.HashScriptClass recorder = Annotations.HashScriptClass.FromGlobal(tool.glf());
+                      GenerateNewCode();
+                tool.IsCodeSnippet = true;
+                // The recorder is taken from tool.GetGlobal() only after the permission and GenerateNewCode calls.
+                Annotations.HashScriptClass recorder = Annotations.HashScriptClass.FromGlobal(tool.GetGlobal());
                 recorder.SetDetails(functionName);
                 // The recorder is handed to the tool before the compile call. Its namespaces and
                 // text are read only after that call returns.
@@ -627,9 +627,9 @@ namespace CodeGeneration
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), ProjectContext().GetGlobalSettings());
                 var tool = new Binding.CompiledScript(ScriptLanguage());
                 tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
-                      glm();
-                tool.gkx = true;
-                Annotations.SysSettingSnippet recorder = Annotations.SysSettingSnippet.FromGlobal(tool.glf());
+                      GenerateNewCode();
+                tool.IsCodeSnippet = true;
+                Annotations.SysSettingSnippet recorder = Annotations.SysSettingSnippet.FromGlobal(tool.GetGlobal());
                 // The details text goes to the recorder, while functionName is what gets compiled
                 // or written as is.
                 recorder.SetDetails(testcode);
@@ -947,8 +947,8 @@ namespace CodeGeneration
             if (ScriptLanguage() != DallaRen.LanguageType.ZmScript) {
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), sysGlobal);
                 var tool = new Binding.CompiledScript(ScriptLanguage());
-                tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).glm();
-                Annotations.HashClassBinding recorder2 = Annotations.HashClassBinding.GetInstance5(tool.glf());
+                tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).GenerateNewCode();
+                Annotations.HashClassBinding recorder2 = Annotations.HashClassBinding.GetInstance5(tool.GetGlobal());
                 recorder2.SetDetails(failCode);
 
                 string outputDirectory = GetOutputDirectory();
@@ -960,9 +960,9 @@ namespace CodeGeneration
                 // passCode goes in as a one-element array.
                 QuanoTec.Sys.Core.LoadGenData.AttachScriptCallbacks(tool, refCode.ToArray(), ProjectContext());
 
-                // In this writer gkx is set only after the callbacks are attached. The other two
+                // In this writer IsCodeSnippet is set only after the callbacks are attached. The other two
                 // writers set it right after the permission call.
-                tool.gkx = true;
+                tool.IsCodeSnippet = true;
                 tool.__nabfbd10daf8965c8860b3582(recorder2);
                 // The compile input is tool.GetContext().gjf, not passCode. passCode reaches the
                 // tool only through AttachScriptCallbacks. refAssemblies is new and empty on every

@@ -761,9 +761,9 @@ namespace DataAccess2
 
 			//按照代码类型提取数据
 			CompiledScript loadModel = LoadGenData.CompileScriptRuntime(language, values, codeName, AppName(), ProjectContext(), etargetfiles);
-			if (loadModel != null && loadModel.gku != null)
+			if (loadModel != null && loadModel.OutputVisitor != null)
 			{
-				OutPutWriter outPutWriter = loadModel.gku.OutPutWriter;
+				OutPutWriter outPutWriter = loadModel.OutputVisitor.OutPutWriter;
 
 				//跨目录批量写入
 				foreach (var key in etargetfiles.Keys)

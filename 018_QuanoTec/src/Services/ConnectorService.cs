@@ -85,7 +85,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
                     var varName = item.GetStringValue(Core2.ResourceKeys.ajsv());
                     var type = item.GetStringValue(Core2.ResourceKeys.akss());
                     var value = item.GetStringValue(Core2.ResourceKeys.aydk());
-                    var jsObj = ConnectorService.ConvertScriptValue(parser.gpi(), type, value);
+                    var jsObj = ConnectorService.ConvertScriptValue(parser.GetGlobal(), type, value);
                     binding.Instances.Add(varName, jsObj);
                 }
             }
@@ -97,7 +97,7 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
                 {
                     var type = dat.GetStringValue(Core2.ResourceKeys.akss());
                     var value = dat.GetStringValue(Core2.ResourceKeys.aydk());
-                    var jsObj = ConnectorService.ConvertScriptValue(parser.gpi(), type, value);
+                    var jsObj = ConnectorService.ConvertScriptValue(parser.GetGlobal(), type, value);
                     argList.Add(jsObj);
                 }
                 binding.Members = argList.ToArray();

@@ -285,9 +285,9 @@ namespace QuanoTec.Sys.Formula
                 binding.IsEnabled = false;
 
                 HashListClass listClass
-                   = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
+                   = parser.GetGlobal().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.Members = new JsInstance[] { parser.gpi().StringClass.CreateString(c),
+                binding.Members = new JsInstance[] { parser.GetGlobal().StringClass.CreateString(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
                         listClass.WrapList(l) };
@@ -306,9 +306,9 @@ namespace QuanoTec.Sys.Formula
                 binding.IsEnabled = false;
 
                 HashListClass listClass
-                   = parser.gpi().GetInstance(HashListClass.ClassName) as HashListClass;
+                   = parser.GetGlobal().GetInstance(HashListClass.ClassName) as HashListClass;
                 // 动态形参设置
-                binding.Members = new JsInstance[] { parser.gpi().StringClass.CreateString(c),
+                binding.Members = new JsInstance[] { parser.GetGlobal().StringClass.CreateString(c),
                         listClass.WrapList(e),
                         listClass.WrapList(i),
                         listClass.WrapList(l) };
@@ -340,10 +340,10 @@ namespace QuanoTec.Sys.Formula
 
             ScriptBinding l = new ScriptBinding();
             ScriptParser n = new ScriptParser();
-            n.gpn();
+            n.BeginConfigure();
 
             n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
-            n.gpo();
+            n.EndConfigure();
             i(n, l);
 
             List<CompilationUnit> o = new List<CompilationUnit>();
@@ -380,9 +380,9 @@ namespace QuanoTec.Sys.Formula
             l.IsEnabled = false;
 
             ScriptParser n = new ScriptParser();
-            n.gpn();
+            n.BeginConfigure();
             n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
-            n.gpo();
+            n.EndConfigure();
 
             List<string> computeCode = new();
             foreach (string p in rc.Keys)
@@ -391,11 +391,11 @@ namespace QuanoTec.Sys.Formula
             }
             LoadGenData.AttachScriptCallbacks(n, computeCode.ToArray(), c);
 
-            App.Caching.HashScriptClass sessionClass = n.gpi().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
+            App.Caching.HashScriptClass sessionClass = n.GetGlobal().GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
             if (funName == ResourceKeys.asmi()) // 消息发送时需要用到消息参数来作为第二个参数
             {
-                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.gpi().StringClass.CreateString(msgString) };
+                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.GetGlobal().StringClass.CreateString(msgString) };
             }
             else
             {
@@ -419,9 +419,9 @@ namespace QuanoTec.Sys.Formula
             l.IsEnabled = false;
 
             ScriptParser n = new ScriptParser();
-            n.gpn();
+            n.BeginConfigure();
             n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
-            n.gpo();
+            n.EndConfigure();
 
             List<string> computeCode = new();
             foreach (string p in e.Keys)
@@ -430,7 +430,7 @@ namespace QuanoTec.Sys.Formula
             }
             LoadGenData.AttachScriptCallbacks(n, computeCode.ToArray(), appNode);
 
-            RequestConstructor requestClass = n.gpi().GetInstance(RequestConstructor.ClassName) as RequestConstructor;
+            RequestConstructor requestClass = n.GetGlobal().GetInstance(RequestConstructor.ClassName) as RequestConstructor;
             l.Members = new JsInstance[] { requestClass.PutDescriptor22222222(c) };
             // The delegate acts only when body is a ClassObject whose fallback object is a
             // RequestBridge. Any other body is left untouched.
