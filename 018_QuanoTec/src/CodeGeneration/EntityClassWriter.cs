@@ -964,7 +964,7 @@ namespace CodeGeneration
                 // writers set it right after the permission call.
                 tool.IsCodeSnippet = true;
                 tool.__nabfbd10daf8965c8860b3582(recorder2);
-                // The compile input is tool.GetContext().gjf, not passCode. passCode reaches the
+                // The compile input is tool.GetContext().Program, not passCode. passCode reaches the
                 // tool only through AttachScriptCallbacks. refAssemblies is new and empty on every
                 // call.
                 tool.GenerateCodeFiles(tool.GetContext().Program, true, outputDirectory, refAssemblies);

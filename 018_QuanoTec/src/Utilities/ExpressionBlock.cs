@@ -8,7 +8,7 @@ internal partial class ExpressionBlock
 {
 	private Expression condition;
 
-	private BlockStatement hsb;
+	private BlockStatement body;
 
 	internal Expression Condition
 	{
@@ -26,11 +26,11 @@ internal partial class ExpressionBlock
 	{
 		get
 		{
-			return hsb;
+			return body;
 		}
 		private set
 		{
-			hsb = value;
+			body = value;
 		}
 	}
 

@@ -21,7 +21,7 @@ namespace Utilities
         }
 
         /// <summary>Fills the block's code with the source text from start to stop.</summary>
-        internal static void fhe(ZmScriptParser parser, BlockStatement block, IToken start, IToken stop)
+        internal static void AddBlockToContext(ZmScriptParser parser, BlockStatement block, IToken start, IToken stop)
         {
             AddStatementToContext(parser, block, start, stop);
         }

@@ -18,10 +18,10 @@ namespace Utilities
         internal bool HasCustomAccessor;
         internal bool HasDefaultAccessor;
         private string bridgeName;
-        private BlockStatement gtu;
-        private BlockStatement gtv;
-        private BlockStatement gtw;
-        private BlockStatement gtx;
+        private BlockStatement initBlock;
+        private BlockStatement getterBlock;
+        private BlockStatement setterBlock;
+        private BlockStatement observedBlock;
 
         internal ClassConstructor GetOwnerConstructor()
         {
@@ -54,42 +54,42 @@ namespace Utilities
 
         internal BlockStatement GetInitBlock()
         {
-            return this.gtu;
+            return this.initBlock;
         }
 
         private void SetInitBlock(BlockStatement block)
         {
-            this.gtu = block;
+            this.initBlock = block;
         }
 
         internal BlockStatement GetGetterBlock()
         {
-            return this.gtv;
+            return this.getterBlock;
         }
 
         private void SetGetterBlock(BlockStatement block)
         {
-            this.gtv = block;
+            this.getterBlock = block;
         }
 
         internal BlockStatement GetSetterBlock()
         {
-            return this.gtw;
+            return this.setterBlock;
         }
 
         private void SetSetterBlock(BlockStatement block)
         {
-            this.gtw = block;
+            this.setterBlock = block;
         }
 
         internal BlockStatement GetObservedBlock()
         {
-            return this.gtx;
+            return this.observedBlock;
         }
 
         private void SetObservedBlock(BlockStatement block)
         {
-            this.gtx = block;
+            this.observedBlock = block;
         }
 
         /// <summary>

@@ -14,17 +14,17 @@ namespace Utilities
         /// <summary>
         /// The compilation units resolved so far.
         /// </summary>
-        private List<DallaRen.Expressions.CompilationUnit> gjf;
+        private List<DallaRen.Expressions.CompilationUnit> units;
         /// <summary>
         /// 文件对比委托
         /// </summary>
         internal PropertyMatchHandler Callback { get { return callback; } set { callback = value; } }
         /// <summary>The resolved units, run as one program.</summary>
-        internal List<DallaRen.Expressions.CompilationUnit> Program { get { return gjf; } }
+        internal List<DallaRen.Expressions.CompilationUnit> Program { get { return units; } }
         internal List<ScriptItem> Items;
         public ScriptResolver()
         {
-            this.gjf = new List<DallaRen.Expressions.CompilationUnit>();
+            this.units = new List<DallaRen.Expressions.CompilationUnit>();
             this.Items = new List<ScriptItem>();
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace Utilities
         }
         internal void AddUnit(DallaRen.Expressions.CompilationUnit c)
         {
-            this.gjf.Add(c);
+            this.units.Add(c);
         }
         /// <summary>
         /// 获当前文件所包括的文件

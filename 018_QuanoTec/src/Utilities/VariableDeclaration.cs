@@ -10,7 +10,7 @@ internal partial class VariableDeclaration
 
 	private Statement initializer;
 
-	private MemType hsf;
+	private MemType type;
 
 	internal string Name
 	{
@@ -28,11 +28,11 @@ internal partial class VariableDeclaration
 	{
 		get
 		{
-			return hsf;
+			return type;
 		}
 		set
 		{
-			hsf = value;
+			type = value;
 		}
 	}
 

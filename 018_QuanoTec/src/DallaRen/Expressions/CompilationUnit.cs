@@ -113,7 +113,7 @@ namespace DallaRen.Expressions
 			BlockStatement block = new BlockStatement();
 			// The block must be filled from the token range before Code() is read. Empty output is
 			// dropped.
-			Utilities.ParserErrorHelper.fhe(parser, block, start, stop);
+			Utilities.ParserErrorHelper.AddBlockToContext(parser, block, start, stop);
 			if (!string.IsNullOrEmpty(block.Code))
 			{
 				this.CodeBlocks.Add(block.Code);
