@@ -86,7 +86,7 @@ namespace DallaRen
                     SetResult(value, owner);
                     return;
                 }
-                JsConstructor type = owner != null ? owner.__n537257adfe56263f50e0da3d() : null;
+                JsConstructor type = owner != null ? owner.GetConstructor() : null;
                 if (type != null && type.TryGetValue(name, out value))
                 {
                     SetResult(value, type);

@@ -471,7 +471,7 @@ namespace Containers
             // constructor with a global is reachable.
             if (jsObject == null && valueclr is com.jalvanix.ixritec.appcom.common.framework.ZmHash)
             {
-                DallaRen.Native.JsConstructor jsConstructor = this.__n537257adfe56263f50e0da3d();
+                DallaRen.Native.JsConstructor jsConstructor = this.GetConstructor();
                 if (jsConstructor != null && jsConstructor.Global != null)
                 {
                     jsObject = (App.Caching.HashScriptClass.WrapHash(jsConstructor.Global, valueclr as com.jalvanix.ixritec.appcom.common.framework.ZmHash));

@@ -287,7 +287,7 @@ namespace DallaRen.Native
         /// 原生对象的宿主对象CliObject应派生重写此方法
         /// </summary>
         /// <returns></returns>
-        internal override JsConstructor __n537257adfe56263f50e0da3d()
+        internal override JsConstructor GetConstructor()
         {
             // Returns null when the property read here does not hold a constructor.
             if (this is JsConstructor)

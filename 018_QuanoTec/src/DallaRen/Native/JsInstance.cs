@@ -252,7 +252,7 @@ namespace DallaRen.Native
         #endregion
 
         /// <summary>取得本值的构造函数</summary>
-        internal virtual JsConstructor __n537257adfe56263f50e0da3d()
+        internal virtual JsConstructor GetConstructor()
         {
             return null;
         }
