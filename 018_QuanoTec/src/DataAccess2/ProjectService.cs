@@ -126,90 +126,90 @@ UpdateList(dataList, ResourceKeys.asto(), ResourceKeys.astp(), ResourceKeys.astq
             TalreViaParamList sqlQueryParamPOList = new TalreViaParamList();//查询字段容器
             this.GetDbProvider().HashToDbName(entityPO);
             fieldPOSMap.Add(ResourceKeys.asrk(), ResourceKeys.asrk());
-object vasrk = entityPO.GetIntValue(ResourceKeys.asrk());//项目维一标识号
+object projectUid = entityPO.GetIntValue(ResourceKeys.asrk());//项目维一标识号
 // In these calls the fifth argument is the declared length for string parameters, and 0 for int
 // and date parameters.
-sqlParamPOList.Add(ResourceKeys.asrk(), vasrk, 0, ResourceKeys.aibu(), 0, 0);
+sqlParamPOList.Add(ResourceKeys.asrk(), projectUid, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.akgk(), ResourceKeys.akgk());
-object vakgk = entityPO.GetIntValue(ResourceKeys.akgk());//手机端ID
-sqlParamPOList.Add(ResourceKeys.akgk(), vakgk, 0, ResourceKeys.aibu(), 0, 0);
+object mobileId = entityPO.GetIntValue(ResourceKeys.akgk());//手机端ID
+sqlParamPOList.Add(ResourceKeys.akgk(), mobileId, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asrl(), ResourceKeys.asrl());
-object vasrl = entityPO.GetStringValue(ResourceKeys.asrl());//上报的项目随机码
-sqlParamPOList.Add(ResourceKeys.asrl(), vasrl, 0, ResourceKeys.aipu(), 50, 0);
+object reportedRandomCode = entityPO.GetStringValue(ResourceKeys.asrl());//上报的项目随机码
+sqlParamPOList.Add(ResourceKeys.asrl(), reportedRandomCode, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.asrm(), ResourceKeys.asrm());
-object vasrm = entityPO.GetStringValue(ResourceKeys.asrm());//所属的团队的密钥
-sqlParamPOList.Add(ResourceKeys.asrm(), vasrm, 0, ResourceKeys.aipu(), 500, 0);
+object teamSecret = entityPO.GetStringValue(ResourceKeys.asrm());//所属的团队的密钥
+sqlParamPOList.Add(ResourceKeys.asrm(), teamSecret, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asrn(), ResourceKeys.asrn());
-object vasrn = entityPO.GetIntValue(ResourceKeys.asrn());//是否使用Oss
-sqlParamPOList.Add(ResourceKeys.asrn(), vasrn, 0, ResourceKeys.aibu(), 0, 0);
+object useOss = entityPO.GetIntValue(ResourceKeys.asrn());//是否使用Oss
+sqlParamPOList.Add(ResourceKeys.asrn(), useOss, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asro(), ResourceKeys.asro());
-object vasro = entityPO.GetIntValue(ResourceKeys.asro());//是否是上传APP的项目
-sqlParamPOList.Add(ResourceKeys.asro(), vasro, 0, ResourceKeys.aibu(), 0, 0);
+object isUploadApp = entityPO.GetIntValue(ResourceKeys.asro());//是否是上传APP的项目
+sqlParamPOList.Add(ResourceKeys.asro(), isUploadApp, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asrp(), ResourceKeys.asrp());
-object vasrp = entityPO.GetStringValue(ResourceKeys.asrp());//上报的项目的手机串码
-sqlParamPOList.Add(ResourceKeys.asrp(), vasrp, 0, ResourceKeys.aipu(), 50, 0);
+object phoneSerial = entityPO.GetStringValue(ResourceKeys.asrp());//上报的项目的手机串码
+sqlParamPOList.Add(ResourceKeys.asrp(), phoneSerial, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.asrq(), ResourceKeys.asrq());
-object vasrq = entityPO.GetStringValue(ResourceKeys.asrq());//项目的备注说明TEMP
-sqlParamPOList.Add(ResourceKeys.asrq(), vasrq, 0, ResourceKeys.aipu(), 50, 0);
+object projectRemark = entityPO.GetStringValue(ResourceKeys.asrq());//项目的备注说明TEMP
+sqlParamPOList.Add(ResourceKeys.asrq(), projectRemark, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.asrr(), ResourceKeys.asrr());
-object vasrr = entityPO.GetStringValue(ResourceKeys.asrr());//项目的手机操纵系统名称ANDROID
-sqlParamPOList.Add(ResourceKeys.asrr(), vasrr, 0, ResourceKeys.aipu(), 50, 0);
+object phoneOsName = entityPO.GetStringValue(ResourceKeys.asrr());//项目的手机操纵系统名称ANDROID
+sqlParamPOList.Add(ResourceKeys.asrr(), phoneOsName, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.asrs(), ResourceKeys.asrs());
-object vasrs = entityPO.GetStringValue(ResourceKeys.asrs());//基础文件夹路径
-sqlParamPOList.Add(ResourceKeys.asrs(), vasrs, 0, ResourceKeys.aipu(), 500, 0);
+object baseFolder = entityPO.GetStringValue(ResourceKeys.asrs());//基础文件夹路径
+sqlParamPOList.Add(ResourceKeys.asrs(), baseFolder, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asrt(), ResourceKeys.asrt());
-object vasrt = entityPO.GetStringValue(ResourceKeys.asrt());//工作空间文件夹路径
-sqlParamPOList.Add(ResourceKeys.asrt(), vasrt, 0, ResourceKeys.aipu(), 500, 0);
+object workspaceFolder = entityPO.GetStringValue(ResourceKeys.asrt());//工作空间文件夹路径
+sqlParamPOList.Add(ResourceKeys.asrt(), workspaceFolder, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asru(), ResourceKeys.asru());
-object vasru = entityPO.GetStringValue(ResourceKeys.asru());//日志文件夹路径
-sqlParamPOList.Add(ResourceKeys.asru(), vasru, 0, ResourceKeys.aipu(), 500, 0);
+object logFolder = entityPO.GetStringValue(ResourceKeys.asru());//日志文件夹路径
+sqlParamPOList.Add(ResourceKeys.asru(), logFolder, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asrv(), ResourceKeys.asrv());
-object vasrv = entityPO.GetDateTimeValue(ResourceKeys.asrv());//设备激活日期
-sqlParamPOList.Add(ResourceKeys.asrv(), vasrv, 0, ResourceKeys.aino(), 0, 0);
+object activationDate = entityPO.GetDateTimeValue(ResourceKeys.asrv());//设备激活日期
+sqlParamPOList.Add(ResourceKeys.asrv(), activationDate, 0, ResourceKeys.aino(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asqw(), ResourceKeys.asqw());
-object vasqw = entityPO.GetStringValue(ResourceKeys.asqw());//项目名称
-sqlParamPOList.Add(ResourceKeys.asqw(), vasqw, 0, ResourceKeys.aipu(), 50, 0);
+object projectName = entityPO.GetStringValue(ResourceKeys.asqw());//项目名称
+sqlParamPOList.Add(ResourceKeys.asqw(), projectName, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.anit(), ResourceKeys.anit());
-object vanit = entityPO.GetDateTimeValue(ResourceKeys.anit());//数据操作时间
-sqlParamPOList.Add(ResourceKeys.anit(), vanit, 0, ResourceKeys.aino(), 0, 0);
+object operateTime = entityPO.GetDateTimeValue(ResourceKeys.anit());//数据操作时间
+sqlParamPOList.Add(ResourceKeys.anit(), operateTime, 0, ResourceKeys.aino(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asrw(), ResourceKeys.asrw());
-object vasrw = entityPO.GetStringValue(ResourceKeys.asrw());//公网访问路径
-sqlParamPOList.Add(ResourceKeys.asrw(), vasrw, 0, ResourceKeys.aipu(), 500, 0);
+object publicUrl = entityPO.GetStringValue(ResourceKeys.asrw());//公网访问路径
+sqlParamPOList.Add(ResourceKeys.asrw(), publicUrl, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asrx(), ResourceKeys.asrx());
-object vasrx = entityPO.GetIntValue(ResourceKeys.asrx());//是否将日志上传OSS
-sqlParamPOList.Add(ResourceKeys.asrx(), vasrx, 0, ResourceKeys.aibu(), 0, 0);
+object uploadLogsToOss = entityPO.GetIntValue(ResourceKeys.asrx());//是否将日志上传OSS
+sqlParamPOList.Add(ResourceKeys.asrx(), uploadLogsToOss, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asry(), ResourceKeys.asry());
-object vasry = entityPO.GetStringValue(ResourceKeys.asry());//用于通知手机端的Next动作序号
-sqlParamPOList.Add(ResourceKeys.asry(), vasry, 0, ResourceKeys.aipu(), 150, 0);
+object nextActionNo = entityPO.GetStringValue(ResourceKeys.asry());//用于通知手机端的Next动作序号
+sqlParamPOList.Add(ResourceKeys.asry(), nextActionNo, 0, ResourceKeys.aipu(), 150, 0);
 fieldPOSMap.Add(ResourceKeys.ajsv(), ResourceKeys.ajsv());
-object vajsv = entityPO.GetStringValue(ResourceKeys.ajsv());//备注说明
-sqlParamPOList.Add(ResourceKeys.ajsv(), vajsv, 0, ResourceKeys.aipu(), 100, 0);
+object remark = entityPO.GetStringValue(ResourceKeys.ajsv());//备注说明
+sqlParamPOList.Add(ResourceKeys.ajsv(), remark, 0, ResourceKeys.aipu(), 100, 0);
 fieldPOSMap.Add(ResourceKeys.asrz(), ResourceKeys.asrz());
-object vasrz = entityPO.GetIntValue(ResourceKeys.asrz());//排序优先字段
-sqlParamPOList.Add(ResourceKeys.asrz(), vasrz, 0, ResourceKeys.aibu(), 0, 0);
+object sortPriority = entityPO.GetIntValue(ResourceKeys.asrz());//排序优先字段
+sqlParamPOList.Add(ResourceKeys.asrz(), sortPriority, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asqx(), ResourceKeys.asqx());
-object vasqx = entityPO.GetStringValue(ResourceKeys.asqx());//项目号
-sqlParamPOList.Add(ResourceKeys.asqx(), vasqx, 0, ResourceKeys.aipu(), 50, 0);
+object projectNo = entityPO.GetStringValue(ResourceKeys.asqx());//项目号
+sqlParamPOList.Add(ResourceKeys.asqx(), projectNo, 0, ResourceKeys.aipu(), 50, 0);
 // The key is kept out of the written fields. It goes into the query lists with flag 1, where it is
 // used to locate the row.
 queryFliedMap.Add(ResourceKeys.aniz(), ResourceKeys.aniz());
-object vaniz = entityPO.GetIntValue(ResourceKeys.aniz());//数据标识
-sqlQueryParamPOList.Add(ResourceKeys.aniz(), vaniz, 1, ResourceKeys.aibu(), 0, 0);
+object dataId = entityPO.GetIntValue(ResourceKeys.aniz());//数据标识
+sqlQueryParamPOList.Add(ResourceKeys.aniz(), dataId, 1, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asqy(), ResourceKeys.asqy());
-object vasqy = entityPO.GetStringValue(ResourceKeys.asqy());//外网访问路径
-sqlParamPOList.Add(ResourceKeys.asqy(), vasqy, 0, ResourceKeys.aipu(), 500, 0);
+object externalUrl = entityPO.GetStringValue(ResourceKeys.asqy());//外网访问路径
+sqlParamPOList.Add(ResourceKeys.asqy(), externalUrl, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.assa(), ResourceKeys.assa());
-object vassa = entityPO.GetIntValue(ResourceKeys.assa());//sync插件结果状态 0无 1成功 2失败
-sqlParamPOList.Add(ResourceKeys.assa(), vassa, 0, ResourceKeys.aibu(), 0, 0);
+object syncResultState = entityPO.GetIntValue(ResourceKeys.assa());//sync插件结果状态 0无 1成功 2失败
+sqlParamPOList.Add(ResourceKeys.assa(), syncResultState, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.assb(), ResourceKeys.assb());
-object vassb = entityPO.GetIntValue(ResourceKeys.assb());//sync插件同步状态 0无 1已更新 2无变化 -1失败
-sqlParamPOList.Add(ResourceKeys.assb(), vassb, 0, ResourceKeys.aibu(), 0, 0);
+object syncUpdateState = entityPO.GetIntValue(ResourceKeys.assb());//sync插件同步状态 0无 1已更新 2无变化 -1失败
+sqlParamPOList.Add(ResourceKeys.assb(), syncUpdateState, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asqv(), ResourceKeys.asqv());
-object vasqv = entityPO.GetIntValue(ResourceKeys.asqv());//云打包是否需要使用ios的Umeng平台
-sqlParamPOList.Add(ResourceKeys.asqv(), vasqv, 0, ResourceKeys.aibu(), 0, 0);
+object useIosUmeng = entityPO.GetIntValue(ResourceKeys.asqv());//云打包是否需要使用ios的Umeng平台
+sqlParamPOList.Add(ResourceKeys.asqv(), useIosUmeng, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.ajwu(), ResourceKeys.ajwu());
-object vajwu = entityPO.GetStringValue(ResourceKeys.ajwu());//IOS上架名称
-sqlParamPOList.Add(ResourceKeys.ajwu(), vajwu, 0, ResourceKeys.aipu(), 50, 0);
+object iosStoreName = entityPO.GetStringValue(ResourceKeys.ajwu());//IOS上架名称
+sqlParamPOList.Add(ResourceKeys.ajwu(), iosStoreName, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.asii(), ResourceKeys.asii());
 object vasii = entityPO.GetIntValue(ResourceKeys.asii());
 sqlParamPOList.Add(ResourceKeys.asii(), vasii, 0, ResourceKeys.aibu(), 0, 0);
@@ -220,21 +220,21 @@ fieldPOSMap.Add(ResourceKeys.arix(), ResourceKeys.arix());
 object varix = entityPO.GetStringValue(ResourceKeys.arix());
 sqlParamPOList.Add(ResourceKeys.arix(), varix, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.assh(), ResourceKeys.assh());
-object vassh = entityPO.GetIntValue(ResourceKeys.assh());//关联的SYNC插件本地文件ID
-sqlParamPOList.Add(ResourceKeys.assh(), vassh, 0, ResourceKeys.aibu(), 0, 0);
+object syncLocalFileId = entityPO.GetIntValue(ResourceKeys.assh());//关联的SYNC插件本地文件ID
+sqlParamPOList.Add(ResourceKeys.assh(), syncLocalFileId, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.assf(), ResourceKeys.assf());
-object vassf = entityPO.GetStringValue(ResourceKeys.assf());//SYNC最后更新人
-sqlParamPOList.Add(ResourceKeys.assf(), vassf, 0, ResourceKeys.aipu(), 50, 0);
+object syncUpdatedBy = entityPO.GetStringValue(ResourceKeys.assf());//SYNC最后更新人
+sqlParamPOList.Add(ResourceKeys.assf(), syncUpdatedBy, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.assg(), ResourceKeys.assg());
 // The sync update time is read and stored as a string of length 50, not as a date.
-object vassg = entityPO.GetStringValue(ResourceKeys.assg());//SYNC最后更新时间
-sqlParamPOList.Add(ResourceKeys.assg(), vassg, 0, ResourceKeys.aipu(), 50, 0);
+object syncUpdatedAt = entityPO.GetStringValue(ResourceKeys.assg());//SYNC最后更新时间
+sqlParamPOList.Add(ResourceKeys.assg(), syncUpdatedAt, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.assi(), ResourceKeys.assi());
-object vassi = entityPO.GetIntValue(ResourceKeys.assi());//Android目标API级别
-sqlParamPOList.Add(ResourceKeys.assi(), vassi, 0, ResourceKeys.aibu(), 0, 0);
+object androidTargetApi = entityPO.GetIntValue(ResourceKeys.assi());//Android目标API级别
+sqlParamPOList.Add(ResourceKeys.assi(), androidTargetApi, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.assj(), ResourceKeys.assj());
-object vassj = entityPO.GetStringValue(ResourceKeys.assj());//Android目标 SDK 版本
-sqlParamPOList.Add(ResourceKeys.assj(), vassj, 0, ResourceKeys.aipu(), 50, 0);
+object androidTargetSdk = entityPO.GetStringValue(ResourceKeys.assj());//Android目标 SDK 版本
+sqlParamPOList.Add(ResourceKeys.assj(), androidTargetSdk, 0, ResourceKeys.aipu(), 50, 0);
 fieldPOSMap.Add(ResourceKeys.assk(), ResourceKeys.assk());
 sqlParamPOList.Add(ResourceKeys.assk(), entityPO.GetIntValue(ResourceKeys.assk()), 0, ResourceKeys.aibu(), 0, 0);//App_AlipayEdition
 fieldPOSMap.Add(ResourceKeys.assl(), ResourceKeys.assl());
@@ -248,12 +248,12 @@ sqlParamPOList.Add(ResourceKeys.asso(), entityPO.GetIntValue(ResourceKeys.asso()
 fieldPOSMap.Add(ResourceKeys.assp(), ResourceKeys.assp());
 sqlParamPOList.Add(ResourceKeys.assp(), entityPO.GetIntValue(ResourceKeys.assp()), 0, ResourceKeys.aibu(), 0, 0);//ios_WXPayEdition
 fieldPOSMap.Add(ResourceKeys.assq(), ResourceKeys.assq());
-object vassq = entityPO.GetStringValue(ResourceKeys.assq());//场景码加密解密JS
+object sceneCodeCryptoJs = entityPO.GetStringValue(ResourceKeys.assq());//场景码加密解密JS
 // This is the longest string parameter on the project row, at 4000.
-sqlParamPOList.Add(ResourceKeys.assq(), vassq, 0, ResourceKeys.aipu(), 4000, 0);
+sqlParamPOList.Add(ResourceKeys.assq(), sceneCodeCryptoJs, 0, ResourceKeys.aipu(), 4000, 0);
 fieldPOSMap.Add(ResourceKeys.assr(), ResourceKeys.assr());
-object vassr = entityPO.GetStringValue(ResourceKeys.assr());//客户端域名列表
-sqlParamPOList.Add(ResourceKeys.assr(), vassr, 0, ResourceKeys.aipu(), 1000, 0);
+object clientDomains = entityPO.GetStringValue(ResourceKeys.assr());//客户端域名列表
+sqlParamPOList.Add(ResourceKeys.assr(), clientDomains, 0, ResourceKeys.aipu(), 1000, 0);
 sqlParamPOList.Add(ResourceKeys.assc(), entityPO.GetStringValue(ResourceKeys.assc()), 0, ResourceKeys.aipu(), 50, 0);//App_Facebook_AppID
 sqlParamPOList.Add(ResourceKeys.assd(), entityPO.GetStringValue(ResourceKeys.assd()), 0, ResourceKeys.aipu(), 50, 0);//App_Facebook_Secret
 sqlParamPOList.Add(ResourceKeys.asse(), entityPO.GetStringValue(ResourceKeys.asse()), 0, ResourceKeys.aipu(), 50, 0);//App_Google_ClientID

@@ -88,59 +88,59 @@ UpdateList(dataList, ResourceKeys.asvm(), ResourceKeys.asvr(), ResourceKeys.asvs
             // switch it back.
             this.GetDbProvider().HashToDbName(entityPO);
             fieldPOSMap.Add(ResourceKeys.akgk(), ResourceKeys.akgk());
-object vakgk = entityPO.GetIntValue(ResourceKeys.akgk());//手机端ID
-sqlParamPOList.Add(ResourceKeys.akgk(), vakgk, 0, ResourceKeys.aibu(), 0, 0);
+object mobileId = entityPO.GetIntValue(ResourceKeys.akgk());//手机端ID
+sqlParamPOList.Add(ResourceKeys.akgk(), mobileId, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.anit(), ResourceKeys.anit());
-object vanit = entityPO.GetDateTimeValue(ResourceKeys.anit());//操作时间
-sqlParamPOList.Add(ResourceKeys.anit(), vanit, 0, ResourceKeys.aino(), 0, 0);
+object operateTime = entityPO.GetDateTimeValue(ResourceKeys.anit());//操作时间
+sqlParamPOList.Add(ResourceKeys.anit(), operateTime, 0, ResourceKeys.aino(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asvd(), ResourceKeys.asvd());
-object vasvd = entityPO.GetStringValue(ResourceKeys.asvd());//任务总标题英文
-sqlParamPOList.Add(ResourceKeys.asvd(), vasvd, 0, ResourceKeys.aipu(), 200, 0);
+object titleEnglish = entityPO.GetStringValue(ResourceKeys.asvd());//任务总标题英文
+sqlParamPOList.Add(ResourceKeys.asvd(), titleEnglish, 0, ResourceKeys.aipu(), 200, 0);
 fieldPOSMap.Add(ResourceKeys.ajsv(), ResourceKeys.ajsv());
-object vajsv = entityPO.GetStringValue(ResourceKeys.ajsv());//备注说明
-sqlParamPOList.Add(ResourceKeys.ajsv(), vajsv, 0, ResourceKeys.aipu(), 500, 0);
+object remark = entityPO.GetStringValue(ResourceKeys.ajsv());//备注说明
+sqlParamPOList.Add(ResourceKeys.ajsv(), remark, 0, ResourceKeys.aipu(), 500, 0);
 fieldPOSMap.Add(ResourceKeys.asve(), ResourceKeys.asve());
-object vasve = entityPO.GetStringValue(ResourceKeys.asve());//任务总标题
-sqlParamPOList.Add(ResourceKeys.asve(), vasve, 0, ResourceKeys.aipu(), 200, 0);
+object title = entityPO.GetStringValue(ResourceKeys.asve());//任务总标题
+sqlParamPOList.Add(ResourceKeys.asve(), title, 0, ResourceKeys.aipu(), 200, 0);
 fieldPOSMap.Add(ResourceKeys.asvf(), ResourceKeys.asvf());
-object vasvf = entityPO.GetStringValue(ResourceKeys.asvf());//标题副标题
-sqlParamPOList.Add(ResourceKeys.asvf(), vasvf, 0, ResourceKeys.aipu(), 200, 0);
+object subtitle = entityPO.GetStringValue(ResourceKeys.asvf());//标题副标题
+sqlParamPOList.Add(ResourceKeys.asvf(), subtitle, 0, ResourceKeys.aipu(), 200, 0);
 fieldPOSMap.Add(ResourceKeys.asrz(), ResourceKeys.asrz());
-object vasrz = entityPO.GetIntValue(ResourceKeys.asrz());//排序优先字段
-sqlParamPOList.Add(ResourceKeys.asrz(), vasrz, 0, ResourceKeys.aibu(), 0, 0);
+object sortPriority = entityPO.GetIntValue(ResourceKeys.asrz());//排序优先字段
+sqlParamPOList.Add(ResourceKeys.asrz(), sortPriority, 0, ResourceKeys.aibu(), 0, 0);
 // In this table aniz is an ordinary column, written on both insert and update.
 fieldPOSMap.Add(ResourceKeys.aniz(), ResourceKeys.aniz());
-object vaniz = entityPO.GetIntValue(ResourceKeys.aniz());//数据标识
-sqlParamPOList.Add(ResourceKeys.aniz(), vaniz, 0, ResourceKeys.aibu(), 0, 0);
+object dataId = entityPO.GetIntValue(ResourceKeys.aniz());//数据标识
+sqlParamPOList.Add(ResourceKeys.aniz(), dataId, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asvg(), ResourceKeys.asvg());
-object vasvg = entityPO.GetStringValue(ResourceKeys.asvg());//通知管线读取到日志代码路径
-sqlParamPOList.Add(ResourceKeys.asvg(), vasvg, 0, ResourceKeys.aipu(), 200, 0);
+object logCodePath = entityPO.GetStringValue(ResourceKeys.asvg());//通知管线读取到日志代码路径
+sqlParamPOList.Add(ResourceKeys.asvg(), logCodePath, 0, ResourceKeys.aipu(), 200, 0);
 fieldPOSMap.Add(ResourceKeys.asvh(), ResourceKeys.asvh());
-object vasvh = entityPO.GetIntValue(ResourceKeys.asvh());//任务的状态数据
-sqlParamPOList.Add(ResourceKeys.asvh(), vasvh, 0, ResourceKeys.aibu(), 0, 0);
+object taskState = entityPO.GetIntValue(ResourceKeys.asvh());//任务的状态数据
+sqlParamPOList.Add(ResourceKeys.asvh(), taskState, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asvi(), ResourceKeys.asvi());
-object vasvi = entityPO.GetStringValue(ResourceKeys.asvi());//任务类型
-sqlParamPOList.Add(ResourceKeys.asvi(), vasvi, 0, ResourceKeys.aipu(), 200, 0);
+object taskType = entityPO.GetStringValue(ResourceKeys.asvi());//任务类型
+sqlParamPOList.Add(ResourceKeys.asvi(), taskType, 0, ResourceKeys.aipu(), 200, 0);
 // The table key goes into the query lists with flag 1 and is left out of the written fields.
 queryFliedMap.Add(ResourceKeys.asvc(), ResourceKeys.asvc());
-object vasvc = entityPO.GetIntValue(ResourceKeys.asvc());//项目号
-sqlQueryParamPOList.Add(ResourceKeys.asvc(), vasvc, 1, ResourceKeys.aibu(), 0, 0);
+object projectNo = entityPO.GetIntValue(ResourceKeys.asvc());//项目号
+sqlQueryParamPOList.Add(ResourceKeys.asvc(), projectNo, 1, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asvj(), ResourceKeys.asvj());
-object vasvj = entityPO.GetStringValue(ResourceKeys.asvj());//任务执行过程的数据URL
+object progressDataUrl = entityPO.GetStringValue(ResourceKeys.asvj());//任务执行过程的数据URL
 // This and the following URL column both allow 5000 characters.
-sqlParamPOList.Add(ResourceKeys.asvj(), vasvj, 0, ResourceKeys.aipu(), 5000, 0);
+sqlParamPOList.Add(ResourceKeys.asvj(), progressDataUrl, 0, ResourceKeys.aipu(), 5000, 0);
 fieldPOSMap.Add(ResourceKeys.asvk(), ResourceKeys.asvk());
-object vasvk = entityPO.GetStringValue(ResourceKeys.asvk());//任务结束都的反馈数据URL
-sqlParamPOList.Add(ResourceKeys.asvk(), vasvk, 0, ResourceKeys.aipu(), 5000, 0);
+object resultDataUrl = entityPO.GetStringValue(ResourceKeys.asvk());//任务结束都的反馈数据URL
+sqlParamPOList.Add(ResourceKeys.asvk(), resultDataUrl, 0, ResourceKeys.aipu(), 5000, 0);
 fieldPOSMap.Add(ResourceKeys.asvl(), ResourceKeys.asvl());
-object vasvl = entityPO.GetIntValue(ResourceKeys.asvl());//任务的执行时间
-sqlParamPOList.Add(ResourceKeys.asvl(), vasvl, 0, ResourceKeys.aibu(), 0, 0);
+object runTime = entityPO.GetIntValue(ResourceKeys.asvl());//任务的执行时间
+sqlParamPOList.Add(ResourceKeys.asvl(), runTime, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asvm(), ResourceKeys.asvm());
-object vasvm = entityPO.GetIntValue(ResourceKeys.asvm());//任务执行的次数
-sqlParamPOList.Add(ResourceKeys.asvm(), vasvm, 0, ResourceKeys.aibu(), 0, 0);
+object runCount = entityPO.GetIntValue(ResourceKeys.asvm());//任务执行的次数
+sqlParamPOList.Add(ResourceKeys.asvm(), runCount, 0, ResourceKeys.aibu(), 0, 0);
 fieldPOSMap.Add(ResourceKeys.asrv(), ResourceKeys.asrv());
-object vasrv = entityPO.GetDateTimeValue(ResourceKeys.asrv());//设备激活日期
-sqlParamPOList.Add(ResourceKeys.asrv(), vasrv, 0, ResourceKeys.aino(), 0, 0);
+object activationDate = entityPO.GetDateTimeValue(ResourceKeys.asrv());//设备激活日期
+sqlParamPOList.Add(ResourceKeys.asrv(), activationDate, 0, ResourceKeys.aino(), 0, 0);
             FillSaveParams(isInsert, entityPO, ResourceKeys.asvb(), fieldPOSMap, sqlParamPOList, queryFliedMap, sqlQueryParamPOList);//自定义调整 isInsert, entityPO, fieldPOSMap, sqlParamPOList,queryFliedMap,sqlQueryParamPOList
 
             SaveRecord(isInsert, ResourceKeys.asvb(), fieldPOSMap, sqlParamPOList, queryFliedMap, sqlQueryParamPOList);
