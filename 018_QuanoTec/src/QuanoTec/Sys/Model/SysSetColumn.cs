@@ -931,16 +931,16 @@ namespace QuanoTec.Sys.Model
         */
         internal static string BuildKeyStringFromRow(List<SysSetColumn> c, DataRow e)
         {
-            List<string> lrk = new List<string>();
+            List<string> keyParts = new List<string>();
             foreach (SysSetColumn item in c)
             {
                 // The row is indexed by each column's SerialNo, and parts are joined in list
                 // order. A row without that column makes DataRow throw. A DBNull value becomes an
                 // empty part.
-                lrk.Add(e[item.SerialNo].ToString());
+                keyParts.Add(e[item.SerialNo].ToString());
             }
 
-            return string.Join(ResourceKeys.bsga(), lrk);
+            return string.Join(ResourceKeys.bsga(), keyParts);
         }
 
         /// <summary>
@@ -951,15 +951,15 @@ namespace QuanoTec.Sys.Model
         */
         internal static string BuildKeyStringFromHash(List<SysSetColumn> c, Hashtable e)
         {
-            List<string> lrk = new List<string>();
+            List<string> keyParts = new List<string>();
             foreach (SysSetColumn item in c)
             {
                 // The hashtable is looked up by the lower-cased Name. A missing key yields null,
                 // and ToString then throws NullReferenceException.
-                lrk.Add(e[item.Name.ToLower()].ToString());
+                keyParts.Add(e[item.Name.ToLower()].ToString());
             }
 
-            return string.Join(ResourceKeys.bsga(), lrk);
+            return string.Join(ResourceKeys.bsga(), keyParts);
         }
 
         /// <summary>
