@@ -454,12 +454,12 @@ namespace App.Export
         * @method 实例化一个auiu对象比如 var btn = new uuuicp.ulb();并返回该对象赋值到的变量名称
         * @uiu UIU表示单元可以理解为一个控件UI，比如下拉列表但是不能是for，if语句块
         */
-        private string getWidgetNameByWidget(LanguageWriter jen, Nodes.CodeNode _uiu)
+        private string getWidgetNameByWidget(LanguageWriter writer, Nodes.CodeNode _uiu)
         {
             // The variable is named after the node's runtime class, with a counter suffix from
             // getNoReferenceWidget.
             string wtype = _uiu.GetType().Name;
-            jen.WriteLine();
+            writer.WriteLine();
             string _widgetName = getNoReferenceWidget(wtype);
             string pkgRoot = ResourceKeys.ahpr();
             // An empty DefaultTitle uses bdbv() plus Title. Otherwise Title, with four titles
@@ -489,7 +489,7 @@ namespace App.Export
                 }
                 pkgRoot = ResourceKeys.bdca() + _ntype;
             }
-            jen.WriteString(wtype + ResourceKeys.aiym() + _widgetName +   ResourceKeys.bdcb() + pkgRoot + ResourceKeys.bdcc() + wtype + ResourceKeys.aiyq());
+            writer.WriteString(wtype + ResourceKeys.aiym() + _widgetName +   ResourceKeys.bdcb() + pkgRoot + ResourceKeys.bdcc() + wtype + ResourceKeys.aiyq());
             return _widgetName;
         }
         /*

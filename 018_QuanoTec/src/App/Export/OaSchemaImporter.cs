@@ -796,14 +796,14 @@ namespace App.Export
 		/// With OnlyFilteredTables false every table is loaded. When it is true, only names
 		/// containing the marker are loaded, using an ordinal, case-sensitive match.
 		/// </summary>
-		private static Dictionary<string, SysSetTable> LoadTableSchemas(List<string> allTables, SysSetDatabase database, StringBuilder sbr)
+		private static Dictionary<string, SysSetTable> LoadTableSchemas(List<string> allTables, SysSetDatabase database, StringBuilder log)
 		{
 			Dictionary<string, SysSetTable> tableDics = new Dictionary<string, SysSetTable>();
 			foreach(var tableName in allTables)
             {
 				if (!OnlyFilteredTables || tableName.Contains(Core2.ResourceKeys.bbue()))
                 {
-					var source = LoadTableSchema(database, tableName, sbr);
+					var source = LoadTableSchema(database, tableName, log);
 					tableDics.Add(tableName, source);
 				}
 			}
@@ -814,11 +814,11 @@ namespace App.Export
 		/// A failed schema fill throws and ends the whole import. Name holds the camel-cased form,
 		/// and PhysicalName keeps the raw table name.
 		/// </summary>
-		internal static SysSetTable LoadTableSchema(SysSetDatabase database, string tableName, StringBuilder sbr)
+		internal static SysSetTable LoadTableSchema(SysSetDatabase database, string tableName, StringBuilder log)
 		{
 			SysSetTable onlyTable = new SysSetTable();
 			onlyTable.Name = CaseConverter.UpperFirstLetter(CaseConverter.ToCamelCase(tableName));
-			if (!PhysicalFactory.FillTableBySchema(ref onlyTable, database, null, ref sbr, false, true))
+			if (!PhysicalFactory.FillTableBySchema(ref onlyTable, database, null, ref log, false, true))
 			{
 				throw new Exception(Core2.ResourceKeys.bbuf());
 			}

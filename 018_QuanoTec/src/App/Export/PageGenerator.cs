@@ -228,12 +228,12 @@ namespace App.Export
                 // before the script start, markers included. Any other count throws.
                 if (o.Length > 6)
                 {
-                    string[] sam = oContent.Split(new string[] { FlowKeys.SciptStart(), FlowKeys.ScriptEnd(), FlowKeys.StyleEnd() }, StringSplitOptions.None);
-                    if (sam.Length == 4)
+                    string[] parts = oContent.Split(new string[] { FlowKeys.SciptStart(), FlowKeys.ScriptEnd(), FlowKeys.StyleEnd() }, StringSplitOptions.None);
+                    if (parts.Length == 4)
                     {
-                        l = sam[0];
-                        j = sam[1];
-                        k = sam[2];
+                        l = parts[0];
+                        j = parts[1];
+                        k = parts[2];
                         specialStructure = true;
                     }
                 }

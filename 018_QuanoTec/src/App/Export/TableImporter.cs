@@ -670,24 +670,24 @@ namespace App.Export
                     // so the second entry is the second non-empty piece.
                     string[] vers = vername.Split(new string[] { a.FlowKeys.aknc(), a.FlowKeys.bbwz(), a.FlowKeys.apia() }, StringSplitOptions.RemoveEmptyEntries);
 
-                    string verv = a.FlowKeys.ahpr();
+                    string tableName = a.FlowKeys.ahpr();
 
-                    // With fewer than two segments verv keeps its initial value, and the tableDics
+                    // With fewer than two segments tableName keeps its initial value, and the tableDics
                     // lookup below decides whether the picklist is bound or logged.
                     if (vers.Length > 1)
                     {
                         //第二行
-                        verv = vers[1].Trim().Split(' ')[0];
+                        tableName = vers[1].Trim().Split(' ')[0];
 
                         //去掉所有【】
-                        verv = verv.Trim(new char[] { '[', ']' });
+                        tableName = tableName.Trim(new char[] { '[', ']' });
                     }
 
                     // A picklist is registered only when the named table was loaded. Otherwise the
                     // raw name text goes to the message log.
-                    if (ctx.tableDics.ContainsKey(verv))
+                    if (ctx.tableDics.ContainsKey(tableName))
                     {
-                        var tmptable = ctx.tableDics[verv];
+                        var tmptable = ctx.tableDics[tableName];
 
                         tmpdd.BindFromTable(tmptable);
 

@@ -71,20 +71,20 @@ namespace App.Layouts
             // Dictionary.Add throws if the dictionary returned above already holds this key.
             flexClass.Add(ResourceKeys.awee(), cssVariables);
 
-            // bsc is the slot count. The call fills it, the size values and start.
-            int bsc = 0, wid = 0, left = 0;
+            // slotCount is the slot count. The call fills it, the size values and start.
+            int slotCount = 0, wid = 0, left = 0;
             bool start = true;
             bool sharedStart = true;
-            // If bsc comes back 0, the root stays empty and is still set as the model.
-            ComputeLayoutByStyle(0, spans, visible, colWidth, ref bsc, ref wid, ref left, ref start);
-            // The bound is read on every pass, and the recompute below can change bsc by ref.
-            for (int i = 0; i < bsc; i++)
+            // If slotCount comes back 0, the root stays empty and is still set as the model.
+            ComputeLayoutByStyle(0, spans, visible, colWidth, ref slotCount, ref wid, ref left, ref start);
+            // The bound is read on every pass, and the recompute below can change slotCount by ref.
+            for (int i = 0; i < slotCount; i++)
             {
                 // While start is false, the layout is recomputed for each index. Once it is true,
                 // the last computed values are reused for all remaining items.
                 if (!start)
                 {
-                    ComputeLayoutByStyle(i, spans, visible, colWidth, ref bsc, ref wid, ref left, ref start);
+                    ComputeLayoutByStyle(i, spans, visible, colWidth, ref slotCount, ref wid, ref left, ref start);
                 }
                 if (i == 0)
                 {

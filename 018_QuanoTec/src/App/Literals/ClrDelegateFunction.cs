@@ -174,23 +174,23 @@ namespace App.Literals
 
             try
             {
-                JsInstance jsi;
+                JsInstance result;
                 if (vistorwithgenerics)
                 {
                     // DynamicInvoke converts o to T0 here. A receiver of the wrong type raises
                     // ArgumentException, which is reported below as a script TypeError.
-                    jsi = del.DynamicInvoke(new object[] { o, args, gargs }) as JsInstance;
+                    result = del.DynamicInvoke(new object[] { o, args, gargs }) as JsInstance;
                 }
                 else if (value_argument)
                 {
-                    jsi = del.DynamicInvoke(new object[] { o, args }) as JsInstance;
+                    result = del.DynamicInvoke(new object[] { o, args }) as JsInstance;
                 }
                 else
                 {
-                    jsi = del.DynamicInvoke(new object[] { o }) as JsInstance;
+                    result = del.DynamicInvoke(new object[] { o }) as JsInstance;
                 }
-                v.Return(jsi);
-                return jsi;
+                v.Return(result);
+                return result;
             }
             catch (TargetInvocationException exp)
             {
