@@ -21,9 +21,9 @@ namespace AndroidWriting
         {
             base.SaveBindingsJson(jarr, pro);
         }
-        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        internal override void OnRenderAfter(HtmlPageWriter writer)
         {
-            base.OnRenderAfter(ptemp);
+            base.OnRenderAfter(writer);
         }
     }
 }

@@ -819,26 +819,26 @@ namespace Core
             }, ResourceKeys.amis());
         }
         /// <summary>
-        /// Extra names in qdf go only into the group, never into StyleByAlias, while names go into
+        /// Extra names in extraNames go only into the group, never into StyleByAlias, while names go into
         /// both. A group can therefore map a name that the alias table sends elsewhere. A name that
-        /// appears in both qdf and names, or is already in the group, makes Dictionary.Add throw
+        /// appears in both extraNames and names, or is already in the group, makes Dictionary.Add throw
         /// after the model is already in Models.
         /// </summary>
-        private ParseState _AddTagMode(Dictionary<string, string> xxxGoto, List<string> qdf, string tag, ModelTagStyle style, ModelFactory fn, params string[] names)
+        private ParseState _AddTagMode(Dictionary<string, string> group, List<string> extraNames, string tag, ModelTagStyle style, ModelFactory fn, params string[] names)
         {
             ParseState model = _AddTagMode(tag, style, fn, names);
-            _AddTagMode(xxxGoto, model, qdf.ToArray());
+            _AddTagMode(group, model, extraNames.ToArray());
             //加入目标分组
-            _AddTagMode(xxxGoto, model, names);
+            _AddTagMode(group, model, names);
             return model;
         }
-        private void _AddTagMode(Dictionary<string, string> xxxGoto, ParseState model, params string[] names)
+        private void _AddTagMode(Dictionary<string, string> group, ParseState model, params string[] names)
         {
             foreach (string name in names)
             {
                 // Groups map a name to the style name (Key), not to the ParseState, so the
                 // definition is looked up again in Models on each resolve.
-                xxxGoto.Add(name, model.Key);
+                group.Add(name, model.Key);
             }
         }
 

@@ -148,7 +148,7 @@ namespace CodeGeneration
         }
         private void AddColumns(GenerateModel cc, QuanoTec.Sys.Model.SysSetTable table, QuanoTec.Sys.Model.SysSetForm form, System.Text.StringBuilder sbMessage)
         {
-            datalistAttr dla = new datalistAttr();
+            datalistAttr dataList = new datalistAttr();
             AndroidWriting.FitLayoutDesignModel design = CreateDesignDocument();
             QuanoTec.Sys.Model.SysSetColumn colKey = CreateIdColumn(table, this.SqlBuilder, ResourceKeys.ajyg());
             cc.ImportColumn = colKey;
@@ -159,24 +159,24 @@ namespace CodeGeneration
             CreateEmptyFormField(cc, table, form, idxOrderNo++, sbMessage);
 
             //增加列
-            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyw(), ResourceKeys.ajyh(), 50, false, true, true, idxOrderNo++, design, dla, sbMessage);
+            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyw(), ResourceKeys.ajyh(), 50, false, true, true, idxOrderNo++, design, dataList, sbMessage);
 
             CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyx(), ResourceKeys.bmyy(), 50, false, true, true, idxOrderNo++, design, dla, sbMessage);
+            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyx(), ResourceKeys.bmyy(), 50, false, true, true, idxOrderNo++, design, dataList, sbMessage);
 
             CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyu(), ResourceKeys.bmyv(), 50, false, true, true, idxOrderNo++, design, dla, sbMessage);
+            AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyu(), ResourceKeys.bmyv(), 50, false, true, true, idxOrderNo++, design, dataList, sbMessage);
 
             CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
             // AddFormKeyColumn takes no order index, so only the spacer before it moves the
             // position forward.
             AddFormKeyColumn(cc, table, this.SqlBuilder, form, sbMessage);
             CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            AddFormColumnOnly(cc, form, table, this.SqlBuilder, colKey, idxOrderNo++, design, dla, sbMessage);//主键列
+            AddFormColumnOnly(cc, form, table, this.SqlBuilder, colKey, idxOrderNo++, design, dataList, sbMessage);//主键列
 
             CreateNullSubFormField(cc, table, form, idxOrderNo++, sbMessage);
             // Runs last, once design and dla hold every field added above.
-            CreateOnlineDesign(design, form, dla, sbMessage);
+            CreateOnlineDesign(design, form, dataList, sbMessage);
         }
     }
 }
@@ -465,7 +465,7 @@ namespace CodeGeneration
         }
         private void AddColumns(GenerateModel cc, QuanoTec.Sys.Model.SysSetTable table, QuanoTec.Sys.Model.SysSetForm form, System.Text.StringBuilder sbMessage)
         {
-            datalistAttr dla = new datalistAttr();
+            datalistAttr dataList = new datalistAttr();
             AndroidWriting.FitLayoutDesignModel design = CreateDesignDocument();
             QuanoTec.Sys.Model.SysSetColumn colKey = CreateIdColumn(table, this.SqlBuilder, ResourceKeys.ajyg());
             // One run key, built from SCF and the project alias, serves as both the key column's
@@ -478,20 +478,20 @@ namespace CodeGeneration
             //增加标签
             this.CreateEmptyFormField(cc, table, form, idxOrderNo++, sbMessage);
             //增加列
-            this.CreateColumnWithFormField(cc, form, table, this.SqlBuilder, ResourceKeys.akrl(), ResourceKeys.bmyc(), ResourceKeys.bbgt(), false, false, true, idxOrderNo++, design, false, dla, sbMessage, true);
+            this.CreateColumnWithFormField(cc, form, table, this.SqlBuilder, ResourceKeys.akrl(), ResourceKeys.bmyc(), ResourceKeys.bbgt(), false, false, true, idxOrderNo++, design, false, dataList, sbMessage, true);
             // Each column is followed by its default value under the same name. Setting the same
             // name twice throws.
             this.SqlBuilder.SetValue(ResourceKeys.akrl(), 1);
 
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.befj(), ResourceKeys.bhpy(), 255, false, true, true, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.befj(), ResourceKeys.bhpy(), 255, false, true, true, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.befj(), QuanoTec.Util.Com.SNO.NEW);
 
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyd(), ResourceKeys.bmye(), 50, true, true, true, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyd(), ResourceKeys.bmye(), 50, true, true, true, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyd(), QuanoTec.Util.Com.SNO.NEW);
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormNumberField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyf(), ResourceKeys.bmyg(), false, false, false, idxOrderNo++, design, dla, false, sbMessage);
+            this.AddFormNumberField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyf(), ResourceKeys.bmyg(), false, false, false, idxOrderNo++, design, dataList, false, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyf(), 7200);
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
             // The LOB column has no form field and takes no order index. Its value is the SetNull
@@ -499,34 +499,34 @@ namespace CodeGeneration
             this.CreateLobColumn(table, this.SqlBuilder, ResourceKeys.befl(), ResourceKeys.bmyh(), true);
             this.SqlBuilder.SetNull(ResourceKeys.befl());
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyi(), ResourceKeys.bmyj(), 100, true, true, true, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyi(), ResourceKeys.bmyj(), 100, true, true, true, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyi(), QuanoTec.Util.Com.SNO.NEW);
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyk(), ResourceKeys.blmo(), 100, true, false, false, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyk(), ResourceKeys.blmo(), 100, true, false, false, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyk(), QuanoTec.Util.Com.SNO.NEW);
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormFieldNoDisplay(cc, form, table, this.SqlBuilder, ResourceKeys.bmyl(), ResourceKeys.bmym(), 100, true, false, false, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormFieldNoDisplay(cc, form, table, this.SqlBuilder, ResourceKeys.bmyl(), ResourceKeys.bmym(), 100, true, false, false, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyl(), QuanoTec.Util.Com.SNO.NEW);
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyn(), ResourceKeys.aliq(), 100, true, false, false, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormColumnField(cc, form, table, this.SqlBuilder, ResourceKeys.bmyn(), ResourceKeys.aliq(), 100, true, false, false, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.bmyn(), ResourceKeys.ahpr());
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
 
             // The date-time column is only a table column, so idxOrderNo does not advance here.
             this.CreateDateTimeColumn(table, this.SqlBuilder, ResourceKeys.awvx(), ResourceKeys.bhnf(), false);
             this.SqlBuilder.SetValue(ResourceKeys.awvx(), ResourceKeys.blhz());
-            this.CreateColumnWithFormField(cc, form, table, this.SqlBuilder, ResourceKeys.bbbx(), ResourceKeys.baea(), ResourceKeys.bbgt(), false, false, true, idxOrderNo++, design, false, dla, sbMessage, true);
+            this.CreateColumnWithFormField(cc, form, table, this.SqlBuilder, ResourceKeys.bbbx(), ResourceKeys.baea(), ResourceKeys.bbgt(), false, false, true, idxOrderNo++, design, false, dataList, sbMessage, true);
             this.SqlBuilder.SetValue(ResourceKeys.bbbx(), 0);
 
             this.CreateNullFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.AddFormSelectField(cc, form, table, this.SqlBuilder, ResourceKeys.blsd(), ResourceKeys.bjav(), 256, true, false, false, idxOrderNo++, design, dla, sbMessage);
+            this.AddFormSelectField(cc, form, table, this.SqlBuilder, ResourceKeys.blsd(), ResourceKeys.bjav(), 256, true, false, false, idxOrderNo++, design, dataList, sbMessage);
             this.SqlBuilder.SetValue(ResourceKeys.blsd(), ResourceKeys.ahpr());
 
             // The key column is created first but its form field is placed last.
-            this.AddFormColumnOnly(cc, form, table, this.SqlBuilder, colKey, idxOrderNo++, design, dla, sbMessage);//主键列
+            this.AddFormColumnOnly(cc, form, table, this.SqlBuilder, colKey, idxOrderNo++, design, dataList, sbMessage);//主键列
 
             this.CreateNullSubFormField(cc, table, form, idxOrderNo++, sbMessage);
-            this.CreateOnlineDesign(design, form, dla, sbMessage);
+            this.CreateOnlineDesign(design, form, dataList, sbMessage);
         }
 
         /// <summary>

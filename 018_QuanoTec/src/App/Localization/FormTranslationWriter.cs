@@ -158,13 +158,13 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
       }
     }
     // The statistics callback is run once for each scope the page script asks for.
-    WritePageScript(e.Name, e.Name, i.KeyColumn().CamelCaseName, q, dictionary2, dictionary3, o, p, e, (Core.ScopeKind pra) => WriteStatistics(pra, c, e, i, e.Name, e.Name, q), e.OrderType > 0, text2);
+    WritePageScript(e.Name, e.Name, i.KeyColumn().CamelCaseName, q, dictionary2, dictionary3, o, p, e, (Core.ScopeKind scope) => WriteStatistics(scope, c, e, i, e.Name, e.Name, q), e.OrderType > 0, text2);
   }
-  private bool WriteStatistics(Core.ScopeKind pra, QuanoTec.Sys.Model.SysSetSubForm e, QuanoTec.Sys.Model.SysSetForm i, Core.PageViewModel l, string n, string o, string p) {
+  private bool WriteStatistics(Core.ScopeKind scope, QuanoTec.Sys.Model.SysSetSubForm e, QuanoTec.Sys.Model.SysSetForm i, Core.PageViewModel l, string n, string o, string p) {
     // Scopes not listed here write nothing and return false.
-    if (pra == Core.ScopeKind.Declare || pra == Core.ScopeKind.Accumulate || pra == Core.ScopeKind.Bind || pra == Core.ScopeKind.Complete || pra == Core.ScopeKind.Exists) {
+    if (scope == Core.ScopeKind.Declare || scope == Core.ScopeKind.Accumulate || scope == Core.ScopeKind.Bind || scope == Core.ScopeKind.Complete || scope == Core.ScopeKind.Exists) {
       System.Collections.Generic.List<QuanoTec.Sys.Model.ReportFormFieldModel> list = l.ReportFormFields();
-      if (pra == Core.ScopeKind.Exists) {
+      if (scope == Core.ScopeKind.Exists) {
         // Exists only reports whether any summary fields exist. It writes nothing.
         return list.Count > 0;
       }
@@ -175,11 +175,11 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
         string text2 = l.StatisticsTypeName(current.GetStatisticsKind());
         string text3 = Core.NameHelpers.ComposeBinding(i.Name, text + Core2.ResourceKeys.ajsf() + text2);
         string text4 = Utilities.CaseConverter.ToCamelCase(text3);
-        if (pra == Core.ScopeKind.Declare) {
+        if (scope == Core.ScopeKind.Declare) {
           bodyWriter.WriteStringLine(Core2.ResourceKeys.beks() + text4 + Core2.ResourceKeys.bjjf());
           continue;
         }
-        if (pra == Core.ScopeKind.Bind) {
+        if (scope == Core.ScopeKind.Bind) {
           bodyWriter.WriteStringLine(Core2.ResourceKeys.bjjg() + text3 + Core2.ResourceKeys.aiyi() + text4 + Core2.ResourceKeys.bjjh());
           // A summary with a sort order is also bound to the parent form's field, but only when
           // its sort expression is in the display-name map.
@@ -194,7 +194,7 @@ internal class FormTranslationWriter : Core.PageGeneratorBase {
           continue;
         }
         // Only averages need a closing step in Complete, after all rows have been accumulated.
-        if (pra == Core.ScopeKind.Complete) {
+        if (scope == Core.ScopeKind.Complete) {
           if (current.GetStatisticsKind() == QuanoTec.Sys.Model.StatisticsType.AVE) {
             bodyWriter.WriteStringLine(Core2.ResourceKeys.aiym() + text4 + Core2.ResourceKeys.bjji() + text4 + Core2.ResourceKeys.bjjj());
           }

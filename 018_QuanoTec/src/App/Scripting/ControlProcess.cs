@@ -689,12 +689,12 @@ namespace App.Wrappers
     /// </summary>
     class ButtonEventHolder : DataAccess.ContainerModel2
     {
-        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jo, Core.PreCompileWrapper scr)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jo, Core.PreCompileWrapper wrapper)
         {
-            base.SaveBindingsJson(jo, scr);
+            base.SaveBindingsJson(jo, wrapper);
             // Written under EventProcessesKey after the base fields. ReadJson replaces the list
             // instead of merging into it.
-            Core.JsonHelper2.AddList(scr, eventProcesses, jo, ResourceKeys.EventProcessesKey());
+            Core.JsonHelper2.AddList(wrapper, eventProcesses, jo, ResourceKeys.EventProcessesKey());
         }
 
         internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject model, Core.PreCompileWrapper modelVal)

@@ -35,10 +35,10 @@ namespace App.Scripting
            
             return ResourceKeys.avtd();
         }
-        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        internal override void OnRenderAfter(HtmlPageWriter writer)
         {
             // Only passes through to the base.
-            base.OnRenderAfter(ptemp);
+            base.OnRenderAfter(writer);
         }
     }
     /// <summary>

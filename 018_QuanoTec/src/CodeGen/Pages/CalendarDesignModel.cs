@@ -34,12 +34,12 @@ namespace CodeGen.Pages
             showYpage = JsonHelper2.GetString(pro, jarr, ResourceKeys.brau());
             
         }
-        internal override void OnWriteNamedChild(HtmlPageWriter ptemp, string name, BindingEntry pba)
+        internal override void OnWriteNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
         {
             // Base named-child output is written first. Then the binding path is set as an
             // attribute named after the field.
-            base.OnWriteNamedChild(ptemp, name, pba);
-            ptemp.CurrentWriter().WriteAttribute(name, pba.GetPath());
+            base.OnWriteNamedChild(writer, name, binding);
+            writer.CurrentWriter().WriteAttribute(name, binding.GetPath());
             
         }
         internal override string GetTagName()
@@ -59,19 +59,19 @@ namespace CodeGen.Pages
         {
             return ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.calendarDesigner) as CalendarDesignModel;
         }
-        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        internal override void OnRenderAfter(HtmlPageWriter writer)
         {
             // Each param is written only when its setting is non-empty, so an empty setting leaves
             // no param.
             if (!string.IsNullOrEmpty(showYpage))
             {
-                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brau(), showYpage);
+                writer.CurrentWriter().WriteAttribute(ResourceKeys.brau(), showYpage);
             }
             if (!string.IsNullOrEmpty(showWpage))
             {
-                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brav(), showWpage);
+                writer.CurrentWriter().WriteAttribute(ResourceKeys.brav(), showWpage);
             }
-            base.OnRenderAfter(ptemp);
+            base.OnRenderAfter(writer);
         }
 
     }

@@ -61,27 +61,27 @@ namespace CodeGen.Pages
         /// </summary>
         private BindingEntry FieldBinding { get; set; }
 
-        internal override void RenderNamedChild(HtmlPageWriter ptemp, string name, BindingEntry pba)
+        internal override void RenderNamedChild(HtmlPageWriter writer, string name, BindingEntry binding)
         {
             // Only the field with this name is kept. Other fields produce no output, because the
             // base WriteField is not called.
             if (name == ResourceKeys.brbg())
             {
-                FieldBinding=pba;
+                FieldBinding=binding;
             }
         
            
         }
-        internal override void OnRenderAfter(HtmlPageWriter ptemp)
+        internal override void OnRenderAfter(HtmlPageWriter writer)
         {
             // Both attributes are written only when a binding was captured and its path is
             // non-empty.
             if(FieldBinding!=null && !string.IsNullOrEmpty( FieldBinding.GetPath()))
             {
-                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.brbg(), FieldBinding.GetPath());
-                ptemp.CurrentWriter().WriteAttribute(ResourceKeys.akem(), ResourceKeys.aizx());
+                writer.CurrentWriter().WriteAttribute(ResourceKeys.brbg(), FieldBinding.GetPath());
+                writer.CurrentWriter().WriteAttribute(ResourceKeys.akem(), ResourceKeys.aizx());
             }
-            base.OnRenderAfter(ptemp);
+            base.OnRenderAfter(writer);
         }
         /// <summary>
         /// 取得编辑器
@@ -92,10 +92,10 @@ namespace CodeGen.Pages
             // Null if the registry returns a model of another type.
             return ModelRegistry2.Instance.CreateModelFor(QuanoTec.Design.ModelTagStyle.gridviewDesigner) as GridViewDesignModel;
         }
-        internal override void OnRenderBefore(HtmlPageWriter ptemp)
+        internal override void OnRenderBefore(HtmlPageWriter writer)
         {
             // Content is written as raw text, and base OnRenderBefore is not called.
-            ptemp.CurrentWriter().WriteString(Content);
+            writer.CurrentWriter().WriteString(Content);
         }
 
     }
