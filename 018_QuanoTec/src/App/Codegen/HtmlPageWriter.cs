@@ -133,7 +133,7 @@ namespace App.Codegen
             }
         }
 
-        internal virtual void RenderScopedHashes(ContainerModel2 awlSelect, string patient, BindingEntry recDataModel, Dictionary<string, object> columnDic, ref int rRowIndex)
+        internal virtual void RenderScopedHashes(ContainerModel2 container, string key, BindingEntry binding, Dictionary<string, object> columnDic, ref int rRowIndex)
         {
 
         }

@@ -72,7 +72,7 @@ namespace App.Codegen
         /// Builds alternating property/value pairs and emits one rule for ssName. Returns true only
         /// if at least one pair was added.
         /// </summary>
-        internal bool WriteStyles(HtmlPageWriter pageWriter, string ssName, QuanoTec.Design.BaseModel baInt)
+        internal bool WriteStyles(HtmlPageWriter pageWriter, string ssName, QuanoTec.Design.BaseModel model)
         {
             // 写边框样式
 
