@@ -189,74 +189,74 @@ internal class FitHtmlGenerator : HtmlPageWriter{
 
     /// <summary>
     /// Step order matters. The loop opens first, then the bindings are resolved and the sync data
-    /// is written inside it. scnt is raised after the call, so this block uses the incoming number
+    /// is written inside it. index is raised after the call, so this block uses the incoming number
     /// and the next block gets the following one.
     /// </summary>
-    internal override void RenderHashListSink(SiteNavModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
-        ref int scnt)
+    internal override void RenderHashListSink(SiteNavModel nav, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string selectedId,
+        ref int index)
     {
         CurrentWriter().WriteLine();
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         // The Block variants build this filter expression with juststr true. The Plain variants
         // pass false.
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), true, false);
-        RenderNavItem(lifeclass,spname,kpblock,kpknow0, kname, key, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), true, false);
+        RenderNavItem(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(source.GetItemName()), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
     }
 
-    internal override void RenderItemList(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
-        BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
+    internal override void RenderItemList(SiteNavModel nav, System.Collections.IList children, string cssClass, BindingEntry source,
+        BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
         // The list loop variable is the item name plus cngsuffix. WriteListItemBlock and
         // WriteListItemPlain resolve their source against this same name, so their output only
         // works nested inside this loop.
-        var classtmp = spname.GetItemName() + ResourceKeys.cngsuffix();
+        var classtmp = source.GetItemName() + ResourceKeys.cngsuffix();
         CurrentWriter().WriteLine();
         // The loop source is resolved with enter true. The other bindings in the block use false.
-        var tmp = ResolveValue(advstr.GetPath(), ResourceKeys.cnempty(), false, true);
+        var tmp = ResolveValue(item.GetPath(), ResourceKeys.cnempty(), false, true);
         CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
         // These bindings are resolved against the list loop variable, so paths that start with the
         // item name point at the current element.
-        var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        RenderNavItemChild(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), true, false);
+        RenderNavItemChild(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
     }
 
-    internal override void RenderItemListChild(SiteNavModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
-        BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
+    internal override void RenderItemListChild(SiteNavModel nav, System.Collections.IList children, string cssClass, BindingEntry source,
+        BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
         // The nested item variable uses cngsmsuffix so it stays distinct from the enclosing list
         // variable that carries cngsuffix.
-        var classtmp = spname.GetItemName() + ResourceKeys.cngsmsuffix();
+        var classtmp = source.GetItemName() + ResourceKeys.cngsmsuffix();
         CurrentWriter().WriteLine();
         // The item name is renamed to the outer list variable, so the source path reads from the
         // enclosing loop's current element.
-        var tmp = ResolveScopedValue(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), spname.GetItemName()+ResourceKeys.cngsuffix(), false, true);
+        var tmp = ResolveScopedValue(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), source.GetItemName()+ResourceKeys.cngsuffix(), false, true);
         CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), true, false);
-        RenderNavItemLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), true, false);
+        RenderNavItemLeaf(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         // Unlike the list and record blocks, no blank line is written before the loop closes.
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
@@ -266,200 +266,200 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// Matches WriteRecordBlock except for the model type and the juststr flag on the filter
     /// expression.
     /// </summary>
-    internal override void RenderHashListHtml(GroupDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, string ks,
-        ref int scnt)
+    internal override void RenderHashListHtml(GroupDesignModel group, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, string selectedId,
+        ref int index)
     {
         CurrentWriter().WriteLine();
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderGroup(lifeclass, spname, kpblock, kpknow0, kname, key, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(spname.GetItemName()), true);
+        ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
+        RenderGroup(group, source, item, label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(source.GetItemName()), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
     }
 
-    internal override void RenderItemListHtml(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
-        BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
+    internal override void RenderItemListHtml(GroupDesignModel group, System.Collections.IList children, string cssClass, BindingEntry source,
+        BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
-        var classtmp = spname.GetItemName() + ResourceKeys.cngsuffix();
+        var classtmp = source.GetItemName() + ResourceKeys.cngsuffix();
         CurrentWriter().WriteLine();
-        var tmp = ResolveValue(advstr.GetPath(), ResourceKeys.cnempty(), false, true);
+        var tmp = ResolveValue(item.GetPath(), ResourceKeys.cnempty(), false, true);
         CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        RenderGroupChild(lifeclass, spname, advstr, kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), false, false);
+        RenderGroupChild(group, source, item, label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         CurrentWriter().WriteLine();
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
     }
 
-    internal override void RenderItemListChildHtml(GroupDesignModel lifeclass, System.Collections.IList keys, string classname, BindingEntry spname,
-        BindingEntry advstr, BindingEntry kpknow0, BindingEntry kname, string ks, ref int scnt)
+    internal override void RenderItemListChildHtml(GroupDesignModel group, System.Collections.IList children, string cssClass, BindingEntry source,
+        BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
-        var classtmp = spname.GetItemName() + ResourceKeys.cngsmsuffix();
+        var classtmp = source.GetItemName() + ResourceKeys.cngsmsuffix();
         CurrentWriter().WriteLine();
-        var tmp = ResolveScopedValue(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), spname.GetItemName()+ResourceKeys.cngsuffix(), false, true);
+        var tmp = ResolveScopedValue(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), source.GetItemName()+ResourceKeys.cngsuffix(), false, true);
         CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(advstr.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfknow = ResolveScopedText(kpknow0.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var cfpos = ResolveScopedText(kname.GetPath(), ResourceKeys.cnempty(), spname.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, spname.GetFilterValue(), false, false);
-        RenderGroupLeaf(lifeclass,spname,advstr,kpknow0, kname, classname, scnt, nameExpr, cfpos, cfknow, cfknow, ks, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), false, false);
+        RenderGroupLeaf(group,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
 
-        scnt = scnt + 1;
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
         CurrentWriter().WriteLine();
     }
 
     /// <summary>
     /// WriteStatement, WriteStatementDirect and WriteStatementCall differ only in the act_synvar
-    /// overload they call. sclk is raised inside the loop after that call.
+    /// overload they call. index is raised inside the loop after that call.
     /// </summary>
-    internal override void RenderPlainHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderPlainHashes(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartBody(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
-        sclk = sclk + 1;
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
+        RenderChartBody(chart, cssClass, index, nameExpr, itemText, valueText, labelText, CurrentWriter().BuildOpenedValue(source.GetItemName()));
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderPlainHashesChild(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderPlainHashesChild(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartField(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
-        sclk = sclk + 1;
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
+        RenderChartField(chart, cssClass, index, nameExpr, itemText, valueText, labelText, CurrentWriter().BuildOpenedValue(source.GetItemName()));
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderChartHeaderHashes(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk)
+    internal override void RenderChartHeaderHashes(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderChartHeader(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()));
-        sclk = sclk + 1;
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
+        RenderChartHeader(chart, cssClass, index, nameExpr, itemText, valueText, labelText, CurrentWriter().BuildOpenedValue(source.GetItemName()));
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderWithFlag(ChartSection seclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kpknow0, BindingEntry kname, ref int sclk, bool wait)
+    internal override void RenderWithFlag(ChartSection chart, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, ref int index, bool asBlock)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfknow = ResolveTargetText(kpknow0.GetPath(), kpknow0.GetConverterName(), kpknow0.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var valueText = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
         // Timeout, reconnect and sequence flag come from fixed keys, with no converter and no
         // fallback.
         var td = ResolveTargetText(ResourceKeys.cnsyncdatatimeout(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var rc = ResolveTargetText(ResourceKeys.cnsyncdatareconn(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
         var seq = ResolveTargetText(ResourceKeys.cnsyncdataseqflag(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), ResourceKeys.cnempty(), false, false);
-        RenderChartImage(seclass, key, sclk, nameExpr, cfpblock, cfpos, cfknow, CurrentWriter().BuildOpenedValue(spname.GetItemName()), td,rc,seq, wait);
-        sclk = sclk + 1;
+        RenderChartImage(chart, cssClass, index, nameExpr, itemText, valueText, labelText, CurrentWriter().BuildOpenedValue(source.GetItemName()), td,rc,seq, asBlock);
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderValueHashes(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk,
-        bool wait)
+    internal override void RenderValueHashes(ConditionFilterModel filter, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, ref int index,
+        bool selected)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
         // This overload takes no pageknow value, unlike the chart variant.
-        RenderConditionValue(lifeclass, key, sclk, nameExpr, cfpblock, cfpos, CurrentWriter().BuildOpenedValue(spname.GetItemName()), wait);
-        sclk = sclk + 1;
+        RenderConditionValue(filter, cssClass, index, nameExpr, itemText, labelText, CurrentWriter().BuildOpenedValue(source.GetItemName()), selected);
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderSimpleHashes(ConditionFilterModel lifeclass, BindingEntry spname, BindingEntry kpblock, BindingEntry kname, ref int sclk)
+    internal override void RenderSimpleHashes(ConditionFilterModel filter, BindingEntry source, BindingEntry item, BindingEntry label, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        var cfpblock = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cfpos = ResolveTargetText(kname.GetPath(), kname.GetConverterName(), kname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
-        RenderConditionPanel(lifeclass, sclk, nameExpr, cfpblock, cfpos);
-        sclk = sclk + 1;
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        var itemText = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var labelText = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
+        RenderConditionPanel(filter, index, nameExpr, itemText, labelText);
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderConditionHashes(ConditionFilterModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, ref int sclk)
+    internal override void RenderConditionHashes(ConditionFilterModel filter, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, BindingEntry state, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        string pb = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        string pb = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         // Here the null and word positions are resolved with juststr true. WriteExtendedBlock
         // resolves them with false.
-        var n = ResolveTargetText(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
-        var w = ResolveTargetText(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
-        // valuepos is optional: null gives an empty value. Every other binding must be non-null.
-        var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
+        var n = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
+        var w = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), true, false);
+        // state is optional: null gives an empty value. Every other binding must be non-null.
+        var cv = state != null ? ResolveTargetText(state.GetPath(), state.GetConverterName(), state.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
 
-        string nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        string nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
 
         // Besides the resolved expressions, the raw item name and the target names of the null and
         // word bindings are passed on.
-        RenderConditionFilter(lifeclass, key, sclk, nameExpr, pb, n, w, cv, CurrentWriter().BuildOpenedValue(spname.GetItemName()), spname.GetItemName(), nullpos.GetTargetName(), wordpos.GetTargetName());
-        sclk = sclk + 1;
+        RenderConditionFilter(filter, cssClass, index, nameExpr, pb, n, w, cv, CurrentWriter().BuildOpenedValue(source.GetItemName()), source.GetItemName(), label.GetTargetName(), value.GetTargetName());
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
-    internal override void RenderMappedHashes(ContentDesignModel lifeclass, string key, BindingEntry spname, BindingEntry kpblock, BindingEntry nullpos, BindingEntry wordpos, BindingEntry valuepos, BindingEntry extpos, BindingEntry subpos, ref int sclk)
+    internal override void RenderMappedHashes(ContentDesignModel content, string cssClass, BindingEntry source, BindingEntry item, BindingEntry label, BindingEntry value, BindingEntry state, BindingEntry valueBinding, BindingEntry textBinding, ref int index)
     {
-        CurrentWriter().WriteForeachLoop(spname.GetPath(), spname.GetItemName(), ResourceKeys.cnstr());
-        string pb = ResolveTargetText(kpblock.GetPath(), kpblock.GetConverterName(), kpblock.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var n = ResolveTargetText(nullpos.GetPath(), nullpos.GetConverterName(), nullpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var w = ResolveTargetText(wordpos.GetPath(), wordpos.GetConverterName(), wordpos.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
-        var cv = valuepos != null ? ResolveTargetText(valuepos.GetPath(), valuepos.GetConverterName(), valuepos.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
-        string nameExpr = CurrentWriter().BuildExpressionAlt(spname.GetItemName(), spname.GetFilterValue(), false, false);
+        CurrentWriter().WriteForeachLoop(source.GetPath(), source.GetItemName(), ResourceKeys.cnstr());
+        string pb = ResolveTargetText(item.GetPath(), item.GetConverterName(), item.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var n = ResolveTargetText(label.GetPath(), label.GetConverterName(), label.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var w = ResolveTargetText(value.GetPath(), value.GetConverterName(), value.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        var cv = state != null ? ResolveTargetText(state.GetPath(), state.GetConverterName(), state.GetFallbackValue(), ResourceKeys.cnempty(), false, false) : ResourceKeys.cnempty();
+        string nameExpr = CurrentWriter().BuildExpressionAlt(source.GetItemName(), source.GetFilterValue(), false, false);
         // The first argument is always null here.
-        RenderContent(null, lifeclass, key, sclk, CurrentWriter().BuildOpenedValue(spname.GetItemName()), nameExpr, pb, w, n, cv, spname, extpos, subpos);
-        sclk = sclk + 1;
+        RenderContent(null, content, cssClass, index, CurrentWriter().BuildOpenedValue(source.GetItemName()), nameExpr, pb, w, n, cv, source, valueBinding, textBinding);
+        index = index + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
     /// <summary>
     /// page.replace方法
     /// </summary>
-    internal override void RenderContentOptions(LookupContext lifeclass, ContentDesignModel ffordb, string ffjs, int index, string current, string original, BindingEntry attstkpos, BindingEntry pagename, BindingEntry posname){
+    internal override void RenderContentOptions(LookupContext context, ContentDesignModel content, string cssClass, int index, string itemName, string itemKey, BindingEntry source, BindingEntry valueBinding, BindingEntry textBinding){
         // Writes a header whose class ends with the model's Order, so each section on a page gets
         // its own class. Inside it is a loop over the page list with one label per entry.
         CurrentWriter().WriteVariantDeclaration(new[]{ResourceKeys.cntabs()});
         CurrentWriter().WriteHeaderOpen();
-        CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cnposid() + ffordb.Order});
+        CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cnposid() + content.Order});
         CurrentWriter().WriteIndent();
         // The page list expression is resolved with enter true, because it becomes a loop source.
-        var cpagename = ResolveTargetText(pagename.GetPath(), pagename.GetConverterName(), pagename.GetFallbackValue(), ResourceKeys.cnempty(),false, true);
+        var cpagename = ResolveTargetText(valueBinding.GetPath(), valueBinding.GetConverterName(), valueBinding.GetFallbackValue(), ResourceKeys.cnempty(),false, true);
         // Both conditions must hold. A join expression whose fallback lacks the this-position
         // marker is left unchanged.
-        if(cpagename.Contains(ResourceKeys.cndbposjoin()) && pagename.GetFallbackValue().Contains(ResourceKeys.cnthispos()))
+        if(cpagename.Contains(ResourceKeys.cndbposjoin()) && valueBinding.GetFallbackValue().Contains(ResourceKeys.cnthispos()))
         {//template.ordb["joins"] => template.ordb.dbpages
             cpagename = cpagename.Replace(ResourceKeys.cndbposjoin(), ResourceKeys.cndbposfor());
         }
-        CurrentWriter().WriteForeachLoop(cpagename, pagename.GetItemName(),ResourceKeys.cnstr());
-        var cposname = ResolveTargetText(posname.GetPath(), posname.GetConverterName(), posname.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
+        CurrentWriter().WriteForeachLoop(cpagename, valueBinding.GetItemName(),ResourceKeys.cnstr());
+        var cposname = ResolveTargetText(textBinding.GetPath(), textBinding.GetConverterName(), textBinding.GetFallbackValue(), ResourceKeys.cnempty(), false, false);
         CurrentWriter().WriteLabelOpen();
-        CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cndbposendfor() + ffordb.Order});
+        CurrentWriter().WriteClassAttribute(new[]{ResourceKeys.cndbposendfor() + content.Order});
         // The label stores the resolved position name and an empty null attribute. Both are
         // quoted.
         CurrentWriter().WriteQuotedAttribute(ResourceKeys.cndbposends(), cposname, true);
@@ -472,17 +472,17 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         CurrentWriter().WriteEmptyVariantDeclaration();
     }
 
-    internal override void RenderScopedHashes(ContainerModel2 lifeclass, string key, BindingEntry bfor, System.Collections.Generic.Dictionary<string, object> ftmp, ref int ffors){
-        // Children are written inside this loop. They get ffors by value, so they see the current
+    internal override void RenderScopedHashes(ContainerModel2 container, string key, BindingEntry binding, System.Collections.Generic.Dictionary<string, object> columnDic, ref int rRowIndex){
+        // Children are written inside this loop. They get rRowIndex by value, so they see the current
         // count and cannot change it.
-        CurrentWriter().WriteForeachLoop(bfor.GetPath(), bfor.GetItemName(), ResourceKeys.cnstr());
-        lifeclass.VisitChildren(this, key, bfor, ftmp, ffors);
-        ffors = ffors + 1;
+        CurrentWriter().WriteForeachLoop(binding.GetPath(), binding.GetItemName(), ResourceKeys.cnstr());
+        container.VisitChildren(this, key, binding, columnDic, rRowIndex);
+        rRowIndex = rRowIndex + 1;
         CurrentWriter().WriteForeachEnd();
     }
 
     //全域模式省略前段结构
-    internal override void ApplySelects(string exp, params string[] selects){
+    internal override void ApplySelects(string key, params string[] selects){
         // Three prefix cases for the select. No current class gives no prefix. The cnrefb class
         // gives cnthiscls. Any other class name gets cnthisclsnobrk appended.
         string reffrom = ResourceKeys.cnempty();
@@ -501,7 +501,7 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         }
 
         // The select goes to ClassWriter, not to the current writer on the stack.
-        AttrOutput.WritePrefixedSelect(reffrom + exp, selects);
+        AttrOutput.WritePrefixedSelect(reffrom + key, selects);
     }
 
     internal override bool IsValueEqual(string projname, string fname, string elementname)
