@@ -37,10 +37,10 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加命名空间
 		methodDef.Prefix = ResourceKeys.ScriptNamespace();
 		
-		// te1 is the expression for the helper variable. Every helper call and helper-member
+		// helperExpr is the expression for the helper variable. Every helper call and helper-member
 		// calculation below links to it through ReferenceName2 or LinkTarget2. Renaming the helper
 		// here means those links must still match HelperName.
-		string te1 = AppendStep(flow, methodDef, ResourceKeys.HelperName(), ResourceKeys.StringTypeName(), ResourceKeys.HelperInitializer());
+		string helperExpr = AppendStep(flow, methodDef, ResourceKeys.HelperName(), ResourceKeys.StringTypeName(), ResourceKeys.HelperInitializer());
 		
 		// All nodes below are created against flow after this scope is opened, so their temp names
 		// and expressions belong to it.
@@ -87,7 +87,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加字符演算节点
 		var stc1 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc1.Label2(ResourceKeys.CallCalcLabel());
-		stc1.LinkTarget2(te1);
+		stc1.LinkTarget2(helperExpr);
 		stc1.Indent2(1); // 语法计算
 		stc1.Footer2(ResourceKeys.HelperName());
 		
@@ -125,7 +125,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var resCalc = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		resCalc.Label2(ResourceKeys.MemberCalcLabel());
-		resCalc.LinkTarget2(te1);
+		resCalc.LinkTarget2(helperExpr);
 		resCalc.Indent2(1); // 语法计算
 		resCalc.Footer2(ResourceKeys.HelperName());
 		
@@ -246,7 +246,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加函数调用
 		var zmFile1 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		zmFile1.Label2(ResourceKeys.CallTarget());
-		zmFile1.ReferenceName2(te1);
+		zmFile1.ReferenceName2(helperExpr);
 		zmFile1.Indent2(2);
 		zmFile1.Footer2(ResourceKeys.HelperName());
 		
@@ -264,7 +264,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加函数调用
 		var zmFile2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		zmFile2.Label2(ResourceKeys.CallTarget());
-		zmFile2.ReferenceName2(te1);
+		zmFile2.ReferenceName2(helperExpr);
 		zmFile2.Indent2(2);
 		zmFile2.Footer2(ResourceKeys.HelperName());
 		
@@ -337,7 +337,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加函数调用
 		var helperCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		helperCall.Label2(ResourceKeys.CallTarget());
-		helperCall.ReferenceName2(te1);
+		helperCall.ReferenceName2(helperExpr);
 		helperCall.Indent2(2);
 		helperCall.Footer2(ResourceKeys.HelperName());
 		
@@ -363,7 +363,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		// 添加函数调用
 		var msgSend = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		msgSend.Label2(ResourceKeys.CallTarget());
-		msgSend.ReferenceName2(te1);
+		msgSend.ReferenceName2(helperExpr);
 		msgSend.Indent2(2);
 		msgSend.Footer2(ResourceKeys.HelperName());
 		
@@ -402,7 +402,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var stc2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		stc2.Label2(ResourceKeys.CallCalcLabel());
-		stc2.LinkTarget2(te1);
+		stc2.LinkTarget2(helperExpr);
 		stc2.Indent2(1); // 语法计算
 		stc2.Footer2(ResourceKeys.HelperName());
 		
@@ -433,7 +433,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var resCalc2 = (LinkElement)FlowModelRegister._CreateShape(ResourceKeys.StringCalcKind(), flow);//创建一个字符演算节点
 		resCalc2.Label2(ResourceKeys.MemberCalcLabel());
-		resCalc2.LinkTarget2(te1);
+		resCalc2.LinkTarget2(helperExpr);
 		resCalc2.Indent2(1); // 语法计算
 		resCalc2.Footer2(ResourceKeys.HelperName());
 		
@@ -536,7 +536,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var logCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		logCall2.Label2(ResourceKeys.CallTarget());
-		logCall2.ReferenceName2(te1);
+		logCall2.ReferenceName2(helperExpr);
 		logCall2.Indent2(2);
 		logCall2.Footer2(ResourceKeys.HelperName());
 		
@@ -550,7 +550,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var resultCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		resultCall2.Label2(ResourceKeys.CallTarget());
-		resultCall2.ReferenceName2(te1);
+		resultCall2.ReferenceName2(helperExpr);
 		resultCall2.Indent2(2);
 		resultCall2.Footer2(ResourceKeys.HelperName());
 		
@@ -629,7 +629,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var msgCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		msgCall.Label2(ResourceKeys.CallTarget());
-		msgCall.ReferenceName2(te1);
+		msgCall.ReferenceName2(helperExpr);
 		msgCall.Indent2(2);
 		msgCall.Footer2(ResourceKeys.HelperName());
 		
@@ -650,7 +650,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var sendCall = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		sendCall.Label2(ResourceKeys.CallTarget());
-		sendCall.ReferenceName2(te1);
+		sendCall.ReferenceName2(helperExpr);
 		sendCall.Indent2(2);
 		sendCall.Footer2(ResourceKeys.HelperName());
 		

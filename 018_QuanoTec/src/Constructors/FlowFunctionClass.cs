@@ -197,20 +197,20 @@ namespace Constructors
 		/// Null maps to null. Values that are JsObject are returned as they are, without
 		/// unwrapping. Other values give their native value.
 		/// </summary>
-		private object ToNativeObject(JsInstance oj)
+		private object ToNativeObject(JsInstance jsValue)
 		{
-			if(oj != null)
+			if(jsValue != null)
 			{
-				if(oj is JsObject)
+				if(jsValue is JsObject)
 				{
-					return oj as JsObject;
+					return jsValue as JsObject;
 				}
-				else if(oj is App.Wrappers.FlowHelperObject)
+				else if(jsValue is App.Wrappers.FlowHelperObject)
 				{
-					return (oj as App.Wrappers.FlowHelperObject).GetFlowHelper();
+					return (jsValue as App.Wrappers.FlowHelperObject).GetFlowHelper();
 				}
 				else
-					return oj.NativeValue();
+					return jsValue.NativeValue();
 			}
 			return null;
 		}
@@ -248,9 +248,9 @@ namespace Constructors
 		/// Throws NullReferenceException if no FlowFunctionClass is registered under ClassName on
 		/// this global.
 		/// </summary>
-		internal static App.Wrappers.FlowHelperObject WrapFlowDefine(DallaRen.Native.IGlobal gg, App.Localization.FlowHelper comm)
+		internal static App.Wrappers.FlowHelperObject WrapFlowDefine(DallaRen.Native.IGlobal global, App.Localization.FlowHelper comm)
 		{
-			return (gg.GetInstance(FlowFunctionClass.ClassName/* "FlowDefine" */) as FlowFunctionClass).CreateObject(comm);
+			return (global.GetInstance(FlowFunctionClass.ClassName/* "FlowDefine" */) as FlowFunctionClass).CreateObject(comm);
 		}
 
 		

@@ -649,24 +649,24 @@ namespace QuanoTec.Sys.Core
             List<QuanoTec.Sys.Model.SysSetConnector> lstConnector;
             if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.AddRecord(dataCache.GetProductName(), out lstConnector, ref sbrMsg))
             {
-                foreach (QuanoTec.Sys.Model.SysSetConnector sdt in lstConnector)
+                foreach (QuanoTec.Sys.Model.SysSetConnector setConnector in lstConnector)
                 {
-                    GenerateConnectorCode(dataCache, sdt, sbrMsg);
+                    GenerateConnectorCode(dataCache, setConnector, sbrMsg);
                 }
             }
         }
 
         private void ProcessConnectorByNo(SystemDataCache dataCache, string dbSno, StringBuilder sbrMsg)
         {
-            QuanoTec.Sys.Model.SysSetConnector sdt;
+            QuanoTec.Sys.Model.SysSetConnector setConnector;
             // An unknown connector serial number generates nothing.
-            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.FetchRecord(dataCache.GetProductName(), dbSno, out sdt, ref sbrMsg))
+            if (QuanoTec.Sys.Service.BasicInstance<ConnectorService>.Instance.FetchRecord(dataCache.GetProductName(), dbSno, out setConnector, ref sbrMsg))
             {
-                GenerateConnectorCode(dataCache, sdt, sbrMsg);
+                GenerateConnectorCode(dataCache, setConnector, sbrMsg);
             }
         }
 
-        internal void GenerateConnectorCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysSetConnector sdt, StringBuilder sbrMsg)
+        internal void GenerateConnectorCode(SystemDataCache dataCache, QuanoTec.Sys.Model.SysSetConnector setConnector, StringBuilder sbrMsg)
         {
 
             if (dataCache.GetLanguageSets().Count > 0)
@@ -685,7 +685,7 @@ namespace QuanoTec.Sys.Core
                 // Connectors use no base namespace, only the connector sub-namespace.
                 generator.SetBaseNamespace(string.Empty);
                 generator.SetSubNamespace(ca.ConnectorNamespace);
-                generator.SetConnector(sdt);
+                generator.SetConnector(setConnector);
                 generator.InitializeWriter();
                 generator.SaveFile();
                 dataCache.IsDebugMode = wasDebugMode;

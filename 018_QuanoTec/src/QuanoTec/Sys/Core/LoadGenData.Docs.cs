@@ -626,7 +626,7 @@ namespace QuanoTec.Sys.Core
             string language = AppEnvironment.CultureTag;
             List<string> stableNames = new List<string>() { "sys_s", "sys_a_2_e", "sys_a_2_e_] ] ] 3" };
             LoadGenData loadGenData = new LoadGenData();
-            string sss = loadGenData.BuildDbDoc(language, stableNames).MsgContent;
+            string docContent = loadGenData.BuildDbDoc(language, stableNames).MsgContent;
         }
 
         /// <summary>

@@ -532,8 +532,8 @@ namespace QuanoTec.Sys.Core
             BuildButtonList(model, config, DrawingBtnType.EditMain, dp.Controls);
             PrepareListPage(dp, model, imageList, config);
 
-            DataListModel ys = new DataListModel();
-            ys.LoadFromJsonText(model.Form().ViewScript);
+            DataListModel dataList = new DataListModel();
+            dataList.LoadFromJsonText(model.Form().ViewScript);
             // Only one row is fetched. With none, firstRecord stays null and every cell gets a made-up
             // value instead.
             var records = AppEnvironment.GetCurBusinessDb().SelectStartLimitHashEntityList(0, 1,
@@ -548,7 +548,7 @@ namespace QuanoTec.Sys.Core
                 firstRecord = records[0];
             }
             // Only the center part of the parsed view script is drawn.
-            AddDesignModels(ys.centerPart.Children, dp, firstRecord, model, config);
+            AddDesignModels(dataList.centerPart.Children, dp, firstRecord, model, config);
 
             RegisterPageControl(ResourceKeys.avmp() + model.Form().Name, rootControl, model, imageList, config);
 

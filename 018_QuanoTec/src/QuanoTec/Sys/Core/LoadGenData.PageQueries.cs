@@ -388,7 +388,7 @@ namespace QuanoTec.Sys.Core
                     string controlName = DbUtil.GetRowStringValue(dr, ResourceKeys.NameColumn());
                     int queryMasterType = DbUtil.GetRowIntValue(dr, ResourceKeys.QueryMasterTypeColumn());
                     int queryPageType = DbUtil.GetRowIntValue(dr, ResourceKeys.QueryPageTypeColumn());
-                    string cpk = DbUtil.GetRowStringValue(dr, ResourceKeys.CodeColumn());
+                    string codeValue = DbUtil.GetRowStringValue(dr, ResourceKeys.CodeColumn());
                     if (string.IsNullOrEmpty(pageKey))
                     {
                         pageKey = ResourceKeys.DefaultPageKey();
@@ -403,7 +403,7 @@ namespace QuanoTec.Sys.Core
                     controlAr.Add(ResourceKeys.PageKeyField(), pageKey);
                     controlAr.Add(ResourceKeys.FullKeyField(), pageSpaceFullKey);
                     controlAr.Add(ResourceKeys.ParentKeyField(), DbUtil.GetRowStringValue(dr, ResourceKeys.ParentKeyColumn()));
-                    controlAr.Add(ResourceKeys.CodeColumn(), cpk);
+                    controlAr.Add(ResourceKeys.CodeColumn(), codeValue);
                     controlAr.Add(ResourceKeys.ViewTypeField(), controlType);
                     list.Add(controlAr);
                 }
