@@ -36,9 +36,9 @@ namespace Program.Tests
         {
             var parser = new ScriptParser();
             parser.BeginConfigure();
-            parser.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
+            parser.AddPermission(new UIPermission(PermissionState.Unrestricted));
             parser.EndConfigure();
-            CompilationUnit unit = ScriptParser.__nabfbd10daf8965c8860b3582(Calc, "calc", true);
+            CompilationUnit unit = ScriptParser.Parse(Calc, "calc", true);
 
             var members = new JsInstance[args.Length];
             for (int i = 0; i < args.Length; i++)
@@ -49,7 +49,7 @@ namespace Program.Tests
             binding.Name = className;
             binding.Path = function;
             binding.Members = members;
-            return parser.__nabfbd10daf8965c8860b3582(new List<CompilationUnit> { unit }, true, binding);
+            return parser.Execute(new List<CompilationUnit> { unit }, true, binding);
         }
 
         [Fact]

@@ -73,7 +73,6 @@ namespace Binding
 
         // 调用处使用的同义名
         internal CompiledScript SetUIPermission(IPermission permission) { return AddPermission(permission); }
-        internal CompiledScript __nabfbd10daf8965c8860b3582(IPermission permission) { return AddPermission(permission); }
 
         /// <summary>Snippet mode: the prepared snippet class stands in for the class of the same name.</summary>
         internal bool IsCodeSnippet
@@ -82,7 +81,7 @@ namespace Binding
             set { visitor.CodeSnippet = value; }
         }
 
-        internal void __nabfbd10daf8965c8860b3582(SnippetClassConstructor snippet)
+        internal void SetCodeSnippetContext(SnippetClassConstructor snippet)
         {
             visitor.CodeSnippetContext = snippet;
         }

@@ -65,9 +65,6 @@ namespace Binding
         {
             visitor.PermissionSet = permissions;
         }
-
-        // 调用处使用的同义名
-        internal void __nabfbd10daf8965c8860b3582(IPermission permission) { AddPermission(permission); }
         #endregion
 
         #region 解析
@@ -88,16 +85,11 @@ namespace Binding
             return unit;
         }
 
-        internal static CompilationUnit __nabfbd10daf8965c8860b3582(string code, string sourceName, bool throwOnError)
-        {
-            return Parse(code, sourceName, throwOnError);
-        }
-
         /// <summary>
         /// Checks script text as ScriptValidator.ParserJs does for JavaScript: empty text or text
         /// equal to the original passes; a parse error is appended to log after the source name.
         /// </summary>
-        internal static bool __nabfbd10daf8965c8860b3582(string code, string sourceName, int blockType, string original, System.Text.StringBuilder log)
+        internal static bool Validate(string code, string sourceName, int blockType, string original, System.Text.StringBuilder log)
         {
             if (string.IsNullOrEmpty(code) || code == original)
             {
@@ -221,16 +213,6 @@ namespace Binding
                 return result;
             }
             return result == null ? null : result.NativeValue();
-        }
-
-        internal object __nabfbd10daf8965c8860b3582(List<CompilationUnit> units, bool nativeResult, ScriptBinding binding)
-        {
-            return Execute(units, nativeResult, binding);
-        }
-
-        internal object __nabfbd10daf8965c8860b3582(JsScope scope, bool nativeResult, ScriptBinding binding)
-        {
-            return Execute(scope, nativeResult, binding);
         }
         #endregion
     }

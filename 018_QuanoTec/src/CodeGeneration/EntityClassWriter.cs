@@ -445,7 +445,7 @@ namespace CodeGeneration
                 // script-compiling writers keep this order.
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), sysGlobal);
                 var tool = new Binding.CompiledScript(ScriptLanguage());
-                tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
+                tool.AddPermission(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
                       GenerateNewCode();
                 tool.IsCodeSnippet = true;
                 // The recorder is taken from tool.GetGlobal() only after the permission and GenerateNewCode calls.
@@ -453,7 +453,7 @@ namespace CodeGeneration
                 recorder.SetDetails(functionName);
                 // The recorder is handed to the tool before the compile call. Its namespaces and
                 // text are read only after that call returns.
-                tool.__nabfbd10daf8965c8860b3582(recorder);
+                tool.SetCodeSnippetContext(recorder);
                 string outputDirectory = GetOutputDirectory();
                 var refAssemblies = new System.Collections.Generic.Dictionary<string, string>();
                 tool.Compile(Binding.ScriptParser.Parse(commonCode, Core2.ResourceKeys.ahpr(), true), true, outputDirectory, refAssemblies);
@@ -626,14 +626,14 @@ namespace CodeGeneration
             if (ScriptLanguage() != DallaRen.LanguageType.ZmScript) {
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), ProjectContext().GetGlobalSettings());
                 var tool = new Binding.CompiledScript(ScriptLanguage());
-                tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
+                tool.AddPermission(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).
                       GenerateNewCode();
                 tool.IsCodeSnippet = true;
                 Annotations.SysSettingSnippet recorder = Annotations.SysSettingSnippet.FromGlobal(tool.GetGlobal());
                 // The details text goes to the recorder, while functionName is what gets compiled
                 // or written as is.
                 recorder.SetDetails(testcode);
-                tool.__nabfbd10daf8965c8860b3582(recorder);
+                tool.SetCodeSnippetContext(recorder);
                 string outputDirectory = GetOutputDirectory();
                 var refAssemblies = new System.Collections.Generic.Dictionary<string, string>();
                 tool.Compile(Binding.ScriptParser.Parse(functionName, Core2.ResourceKeys.ahpr(), true), true, outputDirectory, refAssemblies);
@@ -947,7 +947,7 @@ namespace CodeGeneration
             if (ScriptLanguage() != DallaRen.LanguageType.ZmScript) {
                 QuanoTec.Sys.Formula.FrameRegister.SetCurrentContext(GetSetting(), sysGlobal);
                 var tool = new Binding.CompiledScript(ScriptLanguage());
-                tool.__nabfbd10daf8965c8860b3582(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).GenerateNewCode();
+                tool.AddPermission(new System.Security.Permissions.UIPermission(System.Security.Permissions.PermissionState.Unrestricted)).GenerateNewCode();
                 Annotations.HashClassBinding recorder2 = Annotations.HashClassBinding.GetInstance5(tool.GetGlobal());
                 recorder2.SetDetails(failCode);
 
@@ -963,7 +963,7 @@ namespace CodeGeneration
                 // In this writer IsCodeSnippet is set only after the callbacks are attached. The other two
                 // writers set it right after the permission call.
                 tool.IsCodeSnippet = true;
-                tool.__nabfbd10daf8965c8860b3582(recorder2);
+                tool.SetCodeSnippetContext(recorder2);
                 // The compile input is tool.GetContext().Program, not passCode. passCode reaches the
                 // tool only through AttachScriptCallbacks. refAssemblies is new and empty on every
                 // call.

@@ -152,7 +152,7 @@ namespace Constructors
 
          JsInstance GetInt(JsDictionaryObject instance, JsInstance[] arguments) {
             int value = CacheAccess.GetInt(arguments[0].ToStringValue());
-            return Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return Global.IntClass.CreateInstance(value);
         }
 
          JsInstance SetInt(JsDictionaryObject instance, JsInstance[] arguments) {

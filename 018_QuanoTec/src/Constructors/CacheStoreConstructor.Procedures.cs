@@ -104,7 +104,7 @@ namespace Constructors
             // The int result is returned through IntClass, unlike the delete bindings, which
             // return it through NumberClass.
             int f = o.GetProvider().CurExecProcNonQueryParams(t, s.GetParamList());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(f);
+            return this.Global.IntClass.CreateInstance(f);
         }
     }
 }

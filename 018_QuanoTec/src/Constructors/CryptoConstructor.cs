@@ -84,7 +84,7 @@ namespace Constructors
 		internal virtual JsInstance IntToBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToInt32();var l=CryptUtil.Int2Bytes(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
 		internal virtual JsInstance BytesToInt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
-				return Global.IntClass.__nabfbd10daf8965c8860b3582(l);}
+				return Global.IntClass.CreateInstance(l);}
 		internal override void Initialize(IGlobal c){
 				GetPrototype();
 		}

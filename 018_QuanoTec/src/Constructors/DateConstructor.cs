@@ -135,7 +135,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance ParseDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             DateTime date = DateTimeUtil.parseFromString(args[0].ToStringValue());
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Constructors
             string text = args[0].ToStringValue();
             string format = args[1].ToStringValue();
             DateTime date = DateTimeUtil.parseStringFormat(text, format);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -170,13 +170,13 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance GetNow(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             DateTime date = DateTimeUtil.now();
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance GetUtcNow(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             DateTime date = DateTimeUtil.utcNow();
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance GetHours(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getHours((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance ToDateTimeString(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -210,49 +210,49 @@ namespace Constructors
         internal virtual DallaRen.Native.JsInstance GetTime(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             long value = DateTimeUtil.getTime((args[0] as JsDate).Date());
-            return this.Global.LongClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.LongClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetFullYear(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getFullYear((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetMonth(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getMonth((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getDate((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetDayOfWeek(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getDay((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetMinutes(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getMinutes((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetSeconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getSeconds((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         internal virtual DallaRen.Native.JsInstance GetMilliseconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             int value = DateTimeUtil.getMilliseconds((args[0] as JsDate).Date());
-            return this.Global.IntClass.__nabfbd10daf8965c8860b3582(value);
+            return this.Global.IntClass.CreateInstance(value);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace Constructors
             // truncation.
             long time = args[1].AsLong();
             DateTime date = DateTimeUtil.setTime(source.Date(), time);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetMilliseconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -274,7 +274,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMilliseconds(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetSeconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -282,7 +282,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setSeconds(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetMinutes(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -290,7 +290,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMinutes(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetHours(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -298,7 +298,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setHours(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Constructors
             int seconds = args[3].ToInt32();
             int milliseconds = args[4].ToInt32();
             DateTime date = DateTimeUtil.setTimeField(source.Date(), hours, minutes, seconds, milliseconds);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace Constructors
             int seconds = args[3].ToInt32();
             int milliseconds = args[4].ToInt32();
             DateTime date = DateTimeUtil.addTimeField(source.Date(), hours, minutes, seconds, milliseconds);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -336,7 +336,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setDate(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetMonth(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -344,7 +344,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setMonth(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         internal virtual DallaRen.Native.JsInstance SetFullYear(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
@@ -352,7 +352,7 @@ namespace Constructors
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
             DateTime date = DateTimeUtil.setFullYear(source.Date(), value);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace Constructors
             int month = args[2].ToInt32();
             int day = args[3].ToInt32();
             DateTime date = DateTimeUtil.setDateField(source.Date(), year, month, day);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace Constructors
             int months = args[2].ToInt32();
             int days = args[3].ToInt32();
             DateTime date = DateTimeUtil.addDateField(source.Date(), years, months, days);
-            return this.Global.DateClass.__nabfbd10daf8965c8860b3582(date);
+            return this.Global.DateClass.CreateFromDateTime(date);
         }
 
         /// <summary>

@@ -750,7 +750,7 @@ namespace Constructors {
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         o.GetItems().FindBusinessDb().Update(classDef.Name, keyList.GetParamList(), fieldList.ConditionList);
                         int ret = 0;
-                        return Global.IntClass.__nabfbd10daf8965c8860b3582(ret);
+                        return Global.IntClass.CreateInstance(ret);
                 }
 
                 internal JsInstance GetStringValue(JsDictionaryObject obj, JsInstance[] args) {
@@ -839,7 +839,7 @@ namespace Constructors {
                         BaseProvider db = o.GetItems().FindBusinessDb();
                         string where = BuildWhere(db, parameterList);
                         int count = db.DeleteWhere(classDef.Name, where);
-                        return Global.IntClass.__nabfbd10daf8965c8860b3582(count);
+                        return Global.IntClass.CreateInstance(count);
                 }
 
                 internal JsInstance SelectByConditions(JsDictionaryObject obj, JsInstance[] args) {
@@ -1306,9 +1306,9 @@ namespace Constructors {
                                 JsFunction function = (model.GetClassConstructor().GetDescriptor(classDef.KeyColumn.Declaration.Name) as Binding.AccessorDescriptor).GetSetter();
                                 JsInstance newIdJs = null;
                                 if (classDef.KeyColumn.Description == Core2.ResourceKeys.ahwg() || classDef.KeyColumn.Description == Core2.ResourceKeys.aizk()) {
-                                        newIdJs = context.Global.LongClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt64(newId));
+                                        newIdJs = context.Global.LongClass.CreateInstance(System.Convert.ToInt64(newId));
                                 } else {
-                                        newIdJs = context.Global.IntClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt32(newId));
+                                        newIdJs = context.Global.IntClass.CreateInstance(System.Convert.ToInt32(newId));
                                 }
                                 context.ExecuteFunction(function, model, new JsInstance[] { newIdJs });
                         }

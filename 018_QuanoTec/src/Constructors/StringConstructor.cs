@@ -578,7 +578,7 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // Unlike IndexOf and Length, the count goes to IntClass without a double cast. Scripts
             // therefore receive an IntClass value here, not a NumberClass one.
-            return Global.IntClass.__nabfbd10daf8965c8860b3582(StringUtil.CalcCountInString(str, substr));
+            return Global.IntClass.CreateInstance(StringUtil.CalcCountInString(str, substr));
         }
 
         internal JsInstance EqualsString(JsDictionaryObject thisObj, JsInstance[] args)

@@ -187,7 +187,7 @@ namespace Nodes
             // NotSupportedException thrown for unsupported constructs.
             try
             {
-                CompilationUnit unit = Binding.ScriptParser.__nabfbd10daf8965c8860b3582(source.ToString(), sourceName, true);
+                CompilationUnit unit = Binding.ScriptParser.Parse(source.ToString(), sourceName, true);
                 compiler.LoadUnit(unit);
             }
             catch (DallaRen.DallaRenException ze)

@@ -118,15 +118,15 @@ internal class ConnectorService : QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sy
             // below. A null value converts to 0.
             if (type == Core2.ResourceKeys.ahwb() || type == Core2.ResourceKeys.aibu() || type == Core2.ResourceKeys.ajad())
             {
-                return global.IntClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt32(value));
+                return global.IntClass.CreateInstance(System.Convert.ToInt32(value));
             }
             if (type == Core2.ResourceKeys.ahwg() || type == Core2.ResourceKeys.ajbt() || type == Core2.ResourceKeys.aizk())
             {
-                return global.LongClass.__nabfbd10daf8965c8860b3582(System.Convert.ToInt64(value));
+                return global.LongClass.CreateInstance(System.Convert.ToInt64(value));
             }
             if (type == Core2.ResourceKeys.ahvj())
             {
-                return global.DoubleClass.__nabfbd10daf8965c8860b3582(System.Convert.ToDouble(value));
+                return global.DoubleClass.CreateInstance(System.Convert.ToDouble(value));
             }
             if (type == Core2.ResourceKeys.aizj() || type == Core2.ResourceKeys.aksv())
             {

@@ -550,7 +550,7 @@ namespace App.Export
                             return false;
                         }
                     }
-                    else if (!ScriptParser.__nabfbd10daf8965c8860b3582(code, scriptKey, 2, FlowKeys.ahpr(), log))
+                    else if (!ScriptParser.Validate(code, scriptKey, 2, FlowKeys.ahpr(), log))
                     {
                         return false;
                     }

@@ -54,11 +54,6 @@ namespace DallaRen.Native
             return new JsDate(value, prototype);
         }
 
-        internal JsDate __nabfbd10daf8965c8860b3582(DateTime value)
-        {
-            return CreateFromDateTime(value);
-        }
-
         internal JsDate Create()
         {
             return CreateNow();

@@ -24,7 +24,6 @@ namespace DallaRen.Native
 
         /// <summary>以给定值建立实例（调用处使用的同义名）</summary>
         internal JsValueLiteral<T> CreateInstance(T value) { return PutDescriptor22222222(value); }
-        internal JsValueLiteral<T> __nabfbd10daf8965c8860b3582(T value) { return PutDescriptor22222222(value); }
 
 		/// <summary>
 		/// The prototype inherits from the Object prototype. Its constructor property points back

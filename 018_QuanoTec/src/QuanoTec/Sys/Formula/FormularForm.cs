@@ -342,7 +342,7 @@ namespace QuanoTec.Sys.Formula
             ScriptParser n = new ScriptParser();
             n.BeginConfigure();
 
-            n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
+            n.AddPermission(new UIPermission(PermissionState.Unrestricted));
             n.EndConfigure();
             i(n, l);
 
@@ -350,12 +350,12 @@ namespace QuanoTec.Sys.Formula
             foreach (string p in e.Keys)
             {
 
-                CompilationUnit q = ScriptParser.__nabfbd10daf8965c8860b3582(e[p], p, true);
+                CompilationUnit q = ScriptParser.Parse(e[p], p, true);
 
                 o.Add(q);
             }
 
-            return n.__nabfbd10daf8965c8860b3582(o, true, l);
+            return n.Execute(o, true, l);
 
         }
 
@@ -381,7 +381,7 @@ namespace QuanoTec.Sys.Formula
 
             ScriptParser n = new ScriptParser();
             n.BeginConfigure();
-            n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
+            n.AddPermission(new UIPermission(PermissionState.Unrestricted));
             n.EndConfigure();
 
             List<string> computeCode = new();
@@ -402,7 +402,7 @@ namespace QuanoTec.Sys.Formula
                 l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession) };
             }
 
-            n.__nabfbd10daf8965c8860b3582(n.GetContext().Program, true, l);
+            n.Execute(n.GetContext().Program, true, l);
         }
 
         //核心,执行指定的数据表脚本函数名, context是上下文
@@ -420,7 +420,7 @@ namespace QuanoTec.Sys.Formula
 
             ScriptParser n = new ScriptParser();
             n.BeginConfigure();
-            n.__nabfbd10daf8965c8860b3582(new UIPermission(PermissionState.Unrestricted));
+            n.AddPermission(new UIPermission(PermissionState.Unrestricted));
             n.EndConfigure();
 
             List<string> computeCode = new();
@@ -500,7 +500,7 @@ namespace QuanoTec.Sys.Formula
                                     {
                                         var n2 = c.QueryInt(fp.GetName());
 
-                                        JsInstance oString =  visitor.Global.IntClass.__nabfbd10daf8965c8860b3582(n2);
+                                        JsInstance oString =  visitor.Global.IntClass.CreateInstance(n2);
                                         computeParams.Add(oString);
 
                                     }
@@ -531,7 +531,7 @@ namespace QuanoTec.Sys.Formula
             }));
 
 
-            Object result = n.__nabfbd10daf8965c8860b3582(n.GetContext().Program, true, l);
+            Object result = n.Execute(n.GetContext().Program, true, l);
 
             // Reached only when the run does not throw.
             appNode.FlushErrorLog(c);
