@@ -36,10 +36,10 @@ internal abstract class ExpressionNode2 : LineEndWriter
         text = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -48,10 +48,10 @@ internal abstract class ExpressionNode2 : LineEndWriter
         WriteNode(cf, "内容", Child5());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
-        SetText(cj.GetStringValue("类型"));
+        base.OnLoadExtension(data);
+        SetText(data.GetStringValue("类型"));
     }
 
     internal override void OnSaveExtension(ISetData cf)
@@ -60,17 +60,17 @@ internal abstract class ExpressionNode2 : LineEndWriter
         cf.SetValue("类型", Text());
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child5(), js, mu, st);
+        var s = RenderAlternate(Child5(), writer, catalog, options);
 
         // Order matters: the rendered child comes first, then the subclass statement, then
-        // mu.WriteNode.
-        EmitText(s, Text(), js, mu, st);
-        mu.WriteNode(this, js, mu, st);
+        // catalog.WriteNode.
+        EmitText(s, Text(), writer, catalog, options);
+        catalog.WriteNode(this, writer, catalog, options);
     }
 
-    internal virtual void EmitText(string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitText(string parameter, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 
@@ -78,16 +78,16 @@ internal abstract class ExpressionNode2 : LineEndWriter
     /// Opens an add-value call that quotes parameter and ends with "_". The caller writes the rest
     /// of the call.
     /// </summary>
-    internal virtual void EmitWrapped(string parameter, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitWrapped(string parameter, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        if (js.Language == DallaRen.LanguageType.JavaScript)
+        if (writer.Language == DallaRen.LanguageType.JavaScript)
         {
-            js.WriteString("new ZM_Record().addValue(\"" + parameter + "\", _");
+            writer.WriteString("new ZM_Record().addValue(\"" + parameter + "\", _");
         }
         else
         {
-            js.RegisterNameSpace(st.CreateTertiaryNameSpace("执行模块"));
-            js.WriteString("数据处理.记录添加条件(\"" + parameter + "\", _");
+            writer.RegisterNameSpace(options.CreateTertiaryNameSpace("执行模块"));
+            writer.WriteString("数据处理.记录添加条件(\"" + parameter + "\", _");
         }
     }
 

@@ -36,10 +36,10 @@ internal abstract class KeyedValueNode : LineEndWriter
         key = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -48,12 +48,12 @@ internal abstract class KeyedValueNode : LineEndWriter
         WriteNode(cf, "内容", Child6());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
+        base.OnLoadExtension(data);
         // The key is read from inside the nested 属性值 object, which matches the shape WriteFields9
         // writes.
-        var item = cj.GetIGetDataValue("属性值");
+        var item = data.GetIGetDataValue("属性值");
         SetKey(item.GetStringValue("类型"));
     }
 
@@ -65,18 +65,18 @@ internal abstract class KeyedValueNode : LineEndWriter
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child6(), js, mu, st);
+        var s = RenderAlternate(Child6(), writer, catalog, options);
         // The key goes through LookupText first, so subclasses receive the looked-up text rather
         // than the stored key.
-        var s2 = LookupText(Key(), mu, st);
+        var s2 = LookupText(Key(), catalog, options);
 
-        EmitKeyed(s, s2, js, mu, st);
-        mu.WriteNode(this, js, mu, st);
+        EmitKeyed(s, s2, writer, catalog, options);
+        catalog.WriteNode(this, writer, catalog, options);
     }
 
-    internal virtual void EmitKeyed(string condition, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitKeyed(string condition, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 

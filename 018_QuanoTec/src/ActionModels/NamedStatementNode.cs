@@ -9,7 +9,7 @@ namespace ActionModels;
 
 /// <summary>
 /// Statement counterpart of NamedValueNode2. It uses the same "名称"/"内容" storage and the same
-/// default-name rule, but after emitting it hands itself to mu.WriteNode.
+/// default-name rule, but after emitting it hands itself to catalog.WriteNode.
 /// </summary>
 internal abstract class NamedStatementNode : LineEndWriter
 {
@@ -36,10 +36,10 @@ internal abstract class NamedStatementNode : LineEndWriter
         child = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -48,10 +48,10 @@ internal abstract class NamedStatementNode : LineEndWriter
         WriteNode(cf, "内容", Child3());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
-        SetName(cj.GetStringValue("名称"));
+        base.OnLoadExtension(data);
+        SetName(data.GetStringValue("名称"));
         // A null or empty stored name falls back to DefaultName.
         if (string.IsNullOrEmpty(Name7()))
         {
@@ -65,17 +65,17 @@ internal abstract class NamedStatementNode : LineEndWriter
         cf.SetValue("名称", Name7());
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child3(), js, mu, st);
+        var s = RenderAlternate(Child3(), writer, catalog, options);
 
-        EmitNamed(s, Name7(), js, mu, st);
-        // This runs after EmitNamed, so whatever mu.WriteNode writes follows this block's own
+        EmitNamed(s, Name7(), writer, catalog, options);
+        // This runs after EmitNamed, so whatever catalog.WriteNode writes follows this block's own
         // statement.
-        mu.WriteNode(this, js, mu, st);
+        catalog.WriteNode(this, writer, catalog, options);
     }
 
-    internal virtual void EmitNamed(string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitNamed(string parameter, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 

@@ -47,10 +47,10 @@ internal abstract class NamedTripleNode : LineEndWriter
         key = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -59,16 +59,16 @@ internal abstract class NamedTripleNode : LineEndWriter
         WriteNode(cf, "内容", Child7());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
-        SetName(cj.GetStringValue("名称"));
+        base.OnLoadExtension(data);
+        SetName(data.GetStringValue("名称"));
         if (string.IsNullOrEmpty(Name9()))
         {
             SetName(DefaultName());
         }
 
-        var item = cj.GetIGetDataValue("属性值");
+        var item = data.GetIGetDataValue("属性值");
         // Uses the same nested layout that WriteFields10 writes.
         SetKey(item.GetStringValue("类型"));
     }
@@ -82,18 +82,18 @@ internal abstract class NamedTripleNode : LineEndWriter
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child7(), js, mu, st);
+        var s = RenderAlternate(Child7(), writer, catalog, options);
         // The key is resolved through LookupText. EmitNamed receives the value, the name and the
         // looked-up target, in that order.
-        var s2 = LookupText(Key(), mu, st);
+        var s2 = LookupText(Key(), catalog, options);
 
-        EmitNamed(s, Name9(), s2, js, mu, st);
-        mu.WriteNode(this, js, mu, st);
+        EmitNamed(s, Name9(), s2, writer, catalog, options);
+        catalog.WriteNode(this, writer, catalog, options);
     }
 
-    internal virtual void EmitNamed(string value, string name, string target, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitNamed(string value, string name, string target, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 

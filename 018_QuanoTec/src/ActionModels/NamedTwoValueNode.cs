@@ -47,10 +47,10 @@ internal abstract class NamedTwoValueNode : LineEndWriter
         suffix = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -59,17 +59,17 @@ internal abstract class NamedTwoValueNode : LineEndWriter
         WriteNode(cf, "内容", Child4());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
-        SetName(cj.GetStringValue("名称"));
+        base.OnLoadExtension(data);
+        SetName(data.GetStringValue("名称"));
         if (string.IsNullOrEmpty(Name8()))
         {
             SetName(DefaultName());
         }
 
         // Unlike the name, the suffix has no fallback, so it can be null or empty after loading.
-        SetSuffix(cj.GetStringValue("类型"));
+        SetSuffix(data.GetStringValue("类型"));
     }
 
     internal override void OnSaveExtension(ISetData cf)
@@ -79,17 +79,17 @@ internal abstract class NamedTwoValueNode : LineEndWriter
         cf.SetValue("类型", Suffix());
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child4(), js, mu, st);
+        var s = RenderAlternate(Child4(), writer, catalog, options);
 
         // Arguments are passed in the order rendered child, name, suffix. Subclasses receive them
         // as s, parameter and type.
-        EmitNamed(s, Name8(), Suffix(), js, mu, st);
-        mu.WriteNode(this, js, mu, st);
+        EmitNamed(s, Name8(), Suffix(), writer, catalog, options);
+        catalog.WriteNode(this, writer, catalog, options);
     }
 
-    internal virtual void EmitNamed(string name, string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitNamed(string name, string parameter, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 

@@ -36,10 +36,10 @@ internal abstract class NamedValueNode2 : NodeBase
         child = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -48,12 +48,12 @@ internal abstract class NamedValueNode2 : NodeBase
         WriteNode(cf, "内容", Child2());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
+        base.OnLoadExtension(data);
         // A null or empty stored name falls back to DefaultName, so a loaded block always has a
         // name to emit.
-        SetName(cj.GetStringValue("名称"));
+        SetName(data.GetStringValue("名称"));
         if (string.IsNullOrEmpty(Name6()))
         {
             SetName(DefaultName());
@@ -66,16 +66,16 @@ internal abstract class NamedValueNode2 : NodeBase
         cf.SetValue("名称", Name6());
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         // The child is rendered first. Its text becomes the parameter, and the name becomes the
         // type argument of EmitNamed.
-        var s = RenderAlternate(Child2(), js, mu, st);
+        var s = RenderAlternate(Child2(), writer, catalog, options);
 
-        EmitNamed(s, Name6(), js, mu, st);
+        EmitNamed(s, Name6(), writer, catalog, options);
     }
 
-    internal virtual void EmitNamed(string parameter, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitNamed(string parameter, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 

@@ -9,7 +9,7 @@ namespace ActionModels;
 
 /// <summary>
 /// Value block whose type is nested in "属性值"/"类型". Unlike the statement blocks, it does not call
-/// mu.WriteNode after emitting.
+/// catalog.WriteNode after emitting.
 /// </summary>
 internal abstract class PairValueNode : NodeBase
 {
@@ -36,10 +36,10 @@ internal abstract class PairValueNode : NodeBase
         valueText = value;
     }
 
-    internal override void OnLoadTail(IGetData cj)
+    internal override void OnLoadTail(IGetData data)
     {
-        base.OnLoadTail(cj);
-        SetChild(ReadNode(cj, "内容"));
+        base.OnLoadTail(data);
+        SetChild(ReadNode(data, "内容"));
     }
 
     internal override void OnSaveTail(ISetData cf)
@@ -48,10 +48,10 @@ internal abstract class PairValueNode : NodeBase
         WriteNode(cf, "内容", Child8());
     }
 
-    internal override void OnLoadExtension(IGetData cj)
+    internal override void OnLoadExtension(IGetData data)
     {
-        base.OnLoadExtension(cj);
-        var item = cj.GetIGetDataValue("属性值");
+        base.OnLoadExtension(data);
+        var item = data.GetIGetDataValue("属性值");
         SetValue(item.GetStringValue("类型"));
     }
 
@@ -63,17 +63,17 @@ internal abstract class PairValueNode : NodeBase
         cf.SetISetDataValue("属性值", item);
     }
 
-    internal override void GenerateBody(LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
-        var s = RenderAlternate(Child8(), js, mu, st);
+        var s = RenderAlternate(Child8(), writer, catalog, options);
         // The stored value is resolved through LookupText. EmitPair receives the child text first,
         // then the looked-up text.
-        var s2 = LookupText(Value(), mu, st);
+        var s2 = LookupText(Value(), catalog, options);
 
-        EmitPair(s, s2, js, mu, st);
+        EmitPair(s, s2, writer, catalog, options);
     }
 
-    internal virtual void EmitPair(string value, string type, LanguageWriter js, ItemCatalog mu, WriteOptions st)
+    internal virtual void EmitPair(string value, string type, LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
     }
 
