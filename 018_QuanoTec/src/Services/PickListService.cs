@@ -145,10 +145,10 @@ namespace Services
             StringBuilder i = new StringBuilder();
             System.Data.DataTable dt = this.GetOrphanTable();
             
-            System.Collections.Generic.List<SysPickList> dls = new System.Collections.Generic.List<SysPickList>();
-            PickListService.DALInstance.SelectList(out dls, ref i);
+            System.Collections.Generic.List<SysPickList> pickLists = new System.Collections.Generic.List<SysPickList>();
+            PickListService.DALInstance.SelectList(out pickLists, ref i);
             System.Collections.Generic.List<string> csnos = new System.Collections.Generic.List<string>();
-            foreach (SysPickList dl in dls)
+            foreach (SysPickList dl in pickLists)
             {
                 csnos.Add(dl.SerialNo);
             }
@@ -323,11 +323,11 @@ namespace Services
         internal ZmReturnMsg CollectDependencies(string c, SysPickList dl, StringBuilder i)
         {
             ZmReturnMsg zr = ZmReturnMsg.OkMsg();
-            List<SysAppPackage> pls = null;
+            List<SysAppPackage> packages = null;
             
             // Packages are loaded first because every table, form, report, page and menu entry
-            // below gets a package display name built from pls. If the load fails, no lookup runs.
-            if(!SysAppPackageService.Instance.AddRecord(c, out pls, ref i))
+            // below gets a package display name built from packages. If the load fails, no lookup runs.
+            if(!SysAppPackageService.Instance.AddRecord(c, out packages, ref i))
             {
                 return ZmReturnMsg.ErrorMsg(Core2.ResourceKeys.aqly());
             }
@@ -417,7 +417,7 @@ namespace Services
                         oneTableHash.Add(Core2.ResourceKeys.ajsv(), table.Name);
                         oneTableHash.Add(Core2.ResourceKeys.apls(), table.Alias);
                         oneTableHash.Add(Core2.ResourceKeys.aqme(), table.PackageNo);
-                        string oneTablePackageAlias = SysAppPackage.BuildDisplayName(pls, table.PackageNo);
+                        string oneTablePackageAlias = SysAppPackage.BuildDisplayName(packages, table.PackageNo);
                         oneTableHash.Add(Core2.ResourceKeys.aqmf(), oneTablePackageAlias);
 
                         tableHl.Add(oneTableHash);
@@ -469,7 +469,7 @@ namespace Services
                         oneFormHash.Add(Core2.ResourceKeys.ajsv(), form.Name);
                         oneFormHash.Add(Core2.ResourceKeys.apls(), form.Alias);
                         oneFormHash.Add(Core2.ResourceKeys.aqme(), form.PackageNo);
-                        string formPackageAlias = SysAppPackage.BuildDisplayName(pls, form.PackageNo);
+                        string formPackageAlias = SysAppPackage.BuildDisplayName(packages, form.PackageNo);
                         oneFormHash.Add(Core2.ResourceKeys.aqmf(), formPackageAlias);
                         formHl.Add(oneFormHash);
                     }
@@ -491,7 +491,7 @@ namespace Services
                     oneFormHash.Add(Core2.ResourceKeys.ajsv(), r.Name);
                     oneFormHash.Add(Core2.ResourceKeys.apls(), r.Alias);
                     oneFormHash.Add(Core2.ResourceKeys.aqme(), r.PackageNo);
-                    string packageAlias = SysAppPackage.BuildDisplayName(pls, r.PackageNo);
+                    string packageAlias = SysAppPackage.BuildDisplayName(packages, r.PackageNo);
                     oneFormHash.Add(Core2.ResourceKeys.aqmf(), packageAlias);
                     pickListHl.Add(oneFormHash);
                 }
@@ -502,10 +502,10 @@ namespace Services
 
             List<SysReportField> fs = null;
             List<string> relReports = new List<string>();
-            Dictionary<string, object> crs2 = new Dictionary<string, object>();
-            crs2.Add(Core2.ResourceKeys.aqlh(), dl.SerialNo);
-            crs2.Add(Core2.ResourceKeys.aqmp(), 1);
-            ReportFieldService.Instance.LoadListByRawFields(c, crs2, out fs, ref i);
+            Dictionary<string, object> fieldFilter = new Dictionary<string, object>();
+            fieldFilter.Add(Core2.ResourceKeys.aqlh(), dl.SerialNo);
+            fieldFilter.Add(Core2.ResourceKeys.aqmp(), 1);
+            ReportFieldService.Instance.LoadListByRawFields(c, fieldFilter, out fs, ref i);
             foreach (SysReportField f in fs)
             {
                 // Report codes from report fields are added once each. The codes from the
@@ -535,7 +535,7 @@ namespace Services
                         oneRepHash.Add(Core2.ResourceKeys.ajsv(), rep.Name);
                         oneRepHash.Add(Core2.ResourceKeys.apls(), rep.Alias);
                         oneRepHash.Add(Core2.ResourceKeys.aqme(), rep.PackageNo);
-                        string formPackageAlias = SysAppPackage.BuildDisplayName(pls, rep.PackageNo);
+                        string formPackageAlias = SysAppPackage.BuildDisplayName(packages, rep.PackageNo);
                         oneRepHash.Add(Core2.ResourceKeys.aqmf(), formPackageAlias);
                         repHl.Add(oneRepHash);
                     }
@@ -564,7 +564,7 @@ namespace Services
                         oneFormHash.Add(Core2.ResourceKeys.ajsv(), form.Name);
                         oneFormHash.Add(Core2.ResourceKeys.apls(), form.Alias);
                         oneFormHash.Add(Core2.ResourceKeys.aqme(), form.PackageNo);
-                        string formPackageAlias = SysAppPackage.BuildDisplayName(pls, form.PackageNo);
+                        string formPackageAlias = SysAppPackage.BuildDisplayName(packages, form.PackageNo);
                         oneFormHash.Add(Core2.ResourceKeys.aqmf(), formPackageAlias);
                         freePageHl.Add(oneFormHash);
                     }
@@ -596,7 +596,7 @@ namespace Services
                         // for the other kinds.
                         oneFormHash.Add(Core2.ResourceKeys.apls(), form.Remark);
                         oneFormHash.Add(Core2.ResourceKeys.aqme(), form.PackageNo);
-                        string formPackageAlias = SysAppPackage.BuildDisplayName(pls, form.PackageNo);
+                        string formPackageAlias = SysAppPackage.BuildDisplayName(packages, form.PackageNo);
                         oneFormHash.Add(Core2.ResourceKeys.aqmf(), formPackageAlias);
                         menuHl.Add(oneFormHash);
                     }
@@ -629,19 +629,19 @@ namespace Services
         {
             StringBuilder i = new StringBuilder();
             string culture = AppEnvironment.CultureTag;
-            List<SysPickList> opls = null;
-            if (PickListService.Instance.AddRecord(culture, out opls, ref i))
+            List<SysPickList> pickLists = null;
+            if (PickListService.Instance.AddRecord(culture, out pickLists, ref i))
             {
-                foreach (var opl in opls)
+                foreach (var opl in pickLists)
                 {
                     // Only lists that carry a package number are checked.
                     if (!string.IsNullOrEmpty(opl.PackageNo))
                     {
-                        var rzr = PickListService.Instance.CollectDependencies(culture, opl, i);
+                        var dependencies = PickListService.Instance.CollectDependencies(culture, opl, i);
                         // aqmx() is the marker that CollectDependencies sets when msg is null or
                         // empty. Names are appended to the same builder that the loads and
                         // dependency lookups also write to, so the text can mix both.
-                        if(rzr.OtherData == Core2.ResourceKeys.aqmx())
+                        if(dependencies.OtherData == Core2.ResourceKeys.aqmx())
                         {
                             i.AppendLine(opl.Name);
                         }
