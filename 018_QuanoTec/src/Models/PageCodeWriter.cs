@@ -659,10 +659,10 @@ namespace Models
 					{
 						string text2 = ResourceKeys.ahpr();
 						// The parent name stays ahpr when no node matches the label text.
-						PickListNode ggt3 = this.ProjectContext().GetContextInfo().FindNode(lANTextTableLocation.LabelText);
-						if (ggt3 != null)
+						PickListNode labelNode = this.ProjectContext().GetContextInfo().FindNode(lANTextTableLocation.LabelText);
+						if (labelNode != null)
 						{
-							text2 = ggt3.Name;
+							text2 = labelNode.Name;
 						}
 						this.Writer().WriteString(ResourceKeys.bpnu() + text2 + ResourceKeys.aiyr());
 						this.Writer().WriteString(ResourceKeys.bpnv() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.aqyv())) + ResourceKeys.aiyr());
@@ -827,22 +827,22 @@ namespace Models
 		}
 		private void WriteRouteFile()
 		{
-			var ttb = this.LanguageSet().CodeName;
+			var codeName = this.LanguageSet().CodeName;
 			string path = ResourceKeys.ahpr();
 			string fileCont = ResourceKeys.ahpr();
 			if (this.UsesWeexRuntime())
 			{
-				path = Path.Combine(ttb, ResourceKeys.bpos());
+				path = Path.Combine(codeName, ResourceKeys.bpos());
 				fileCont = this.BuildWeexRoutes();
 			}
 			else if (this.ScriptLanguage() == DallaRen.LanguageType.UniAppScript)
 			{
-				path = Path.Combine(ttb, ResourceKeys.auyo());
+				path = Path.Combine(codeName, ResourceKeys.auyo());
 				fileCont = this.BuildUniAppRoutes();
 			}
 			else
 			{
-				path = Path.Combine(ttb, ResourceKeys.bpot());
+				path = Path.Combine(codeName, ResourceKeys.bpot());
 				fileCont = this.BuildDefaultRoutes();
 			}
 			this.WriteTextFile(path, fileCont, false);

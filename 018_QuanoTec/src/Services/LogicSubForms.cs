@@ -223,9 +223,9 @@ namespace Services
 				return false;
 			}
 
-			SysFreeController sfr = null;
+			SysFreeController controller = null;
 
-			if (DALInstance.SelectByName(data, out sfr, ref bizLogInfo))
+			if (DALInstance.SelectByName(data, out controller, ref bizLogInfo))
 			{
 				var strError = Lang.GetString(session, ResourceKeys.apya());
 				bizLogInfo.AppendLine(string.Format(strError, data.Name));

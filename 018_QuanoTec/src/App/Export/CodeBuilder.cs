@@ -369,19 +369,19 @@ namespace App.Export
         {
             // Null when no description in the catalog has this name.
             Nodes.TextFieldSet _PropDes = getPropDesByName(valuestr);
-            // lstn is true only for key aifd() on a node whose Title is listed in
+            // isSpecialFunction is true only for key aifd() on a node whose Title is listed in
             // SpecialFunctionNames.
-            bool lstn = key == ResourceKeys.aifd() && SpecialFunctionNames.Contains(t.Title);
+            bool isSpecialFunction = key == ResourceKeys.aifd() && SpecialFunctionNames.Contains(t.Title);
             // With no matching description and no special case, the value is written as a literal
             // assignment prefixed by ahrc().
-            if (_PropDes == null && !lstn)
+            if (_PropDes == null && !isSpecialFunction)
             {
                 lw.WriteLine();
                 lw.WriteString(ResourceKeys.ahrc() + _widgetName + ResourceKeys.aige() + key + ResourceKeys.anhg() + valuestr + ResourceKeys.apjl());
                 return;
             }
             //{lstn: o.onClick}情况
-            if (lstn && _PropDes != null)
+            if (isSpecialFunction && _PropDes != null)
             {
                 // Writes two lines: a declaration built from the description's text and title,
                 // then the assignment that refers to it.
