@@ -29,12 +29,12 @@ namespace AndroidWriting
         /// </summary>
         private string name;
 
-        public string Name11()
+        public string Name()
         {
             return this.name;
         }
 
-        public void Name10(string c)
+        public void Name(string c)
         {
             this.name = c;
         }
@@ -225,7 +225,7 @@ namespace AndroidWriting
         {
             base.OnLoadExtension(c);
 
-            this.Name10(c.GetStringValue(ResourceKeys.bnaz()));
+            this.Name(c.GetStringValue(ResourceKeys.bnaz()));
             this.Endpoint(c.GetStringValue(ResourceKeys.bvyz()));
             this.Setup(this.ReadBlock(c, ResourceKeys.bodh()));
             this.Body(this.ReadBlock(c, ResourceKeys.bodi()));
@@ -249,7 +249,7 @@ namespace AndroidWriting
             // stay matched with WriteTo.
             base.OnLoadTail(c);
 
-            this.Name10(c.GetStringValue(ResourceKeys.bnaz()));
+            this.Name(c.GetStringValue(ResourceKeys.bnaz()));
             this.Endpoint(c.GetStringValue(ResourceKeys.bvyz()));
             this.Setup(this.ReadBlock(c, ResourceKeys.bodh()));
             this.Body(this.ReadBlock(c, ResourceKeys.bodi()));
@@ -273,7 +273,7 @@ namespace AndroidWriting
 
             // Each key here must match the one read in ReadFrom and ReadFromAlternate, or the
             // value is not restored.
-            c.SetValue(ResourceKeys.bnaz(), this.Name11());
+            c.SetValue(ResourceKeys.bnaz(), this.Name());
             c.SetValue(ResourceKeys.bvyz(), this.Endpoint());
             this.WriteChild<PageScript>(c, ResourceKeys.bvzb(), this.Condition());
             c.SetValue(ResourceKeys.bodh(), this.Setup());
@@ -355,7 +355,7 @@ namespace AndroidWriting
             // ahws writes only these two blocks.
             this.WriteBlock(o, this.Setup());
 
-            if (this.Name11() == ResourceKeys.ahwu())
+            if (this.Name() == ResourceKeys.ahwu())
             {
                 o.WriteLine();
                 o.WriteTypedDeclaration(i, ResourceKeys.aqon());
@@ -376,7 +376,7 @@ namespace AndroidWriting
 
                 o.WriteLineStart();
             }
-            else if (this.Name11() == ResourceKeys.ahws())
+            else if (this.Name() == ResourceKeys.ahws())
             {
                 // Condition must be set whenever the name equals ahws, or this line throws.
                 // ShowNotice is cleared on the Condition object itself, so it stays false after
@@ -437,7 +437,7 @@ namespace AndroidWriting
             base.ApplyDefaults(c);
 
             // Gives a new step the name akjy until ReadFrom loads a stored one.
-            this.Name10(ResourceKeys.akjy());
+            this.Name(ResourceKeys.akjy());
         }
     }
 
