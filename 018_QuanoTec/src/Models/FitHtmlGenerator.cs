@@ -39,17 +39,17 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// 获得uidata参数
     /// </summary>
-    /// <param name="bext">格式XXXX.YY  redis1.adb</param>
+    /// <param name="path">格式XXXX.YY  redis1.adb</param>
     /// <param name="def"></param>
     /// <param name="pknow0">参数前方为page1，转化为pageknow=0</param>
     /// <returns></returns>
-    internal string ResolveScopedValue(string bext, string def, string pblock, string pknow0, bool juststr = false, bool enter = false){
+    internal string ResolveScopedValue(string path, string def, string pblock, string pknow0, bool juststr = false, bool enter = false){
         // Only text with a dot counts as an expression. Empty, null or dot-less text returns def
         // unchanged. Split keeps just the first two parts, so "a.b.c" resolves as name "a" and
         // field "b". ".x" passes the check and gives an empty name.
-        if(!string.IsNullOrEmpty(bext) && bext.Contains('.'))
+        if(!string.IsNullOrEmpty(path) && path.Contains('.'))
         {
-            var ss = bext.Split('.');
+            var ss = path.Split('.');
             var pname = ss[0];
             // Renames the block name to the current loop variable. With pblock "page1" and pknow0
             // "row", "page1.adb" becomes name "row" with field "adb".
@@ -65,16 +65,16 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// 获得uidata参数
     /// </summary>
-    /// <param name="bext">格式XXXX.YY  redis1.adb</param>
+    /// <param name="path">格式XXXX.YY  redis1.adb</param>
     /// <param name="def"></param>
     /// <returns></returns>
-    internal string ResolveValue(string bext, string def, bool juststr = false, bool enter = false)
+    internal string ResolveValue(string path, string def, bool juststr = false, bool enter = false)
     {
         // Same parsing as ResolveScopedValue but without the block rename, so the first part is
         // used as the name as written.
-        if (!string.IsNullOrEmpty(bext) && bext.Contains('.'))
+        if (!string.IsNullOrEmpty(path) && path.Contains('.'))
         {
-            var ss = bext.Split('.');
+            var ss = path.Split('.');
             return CurrentWriter().BuildNamedExpression(ss[0], ss[1], juststr, enter);
         }
         return def;
@@ -83,16 +83,16 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// <summary>
     /// 获得uidata参数
     /// </summary>
-    /// <param name="bext">格式XXXX.YY  redis1.adb</param>
+    /// <param name="path">格式XXXX.YY  redis1.adb</param>
     /// <param name="def"></param>
     /// <param name="pknow0">参数前方为page1，转化为pageknow=0</param>
     /// <returns></returns>
-    internal string ResolveScopedText(string bext, string def, string pblock, string pknow0, bool juststr = false, bool enter = false){
+    internal string ResolveScopedText(string path, string def, string pblock, string pknow0, bool juststr = false, bool enter = false){
         // Same rename rule as ResolveScopedValue, but the result is built with BuildExpressionAlt
         // instead of BuildNamedExpression.
-        if(!string.IsNullOrEmpty(bext) && bext.Contains('.'))
+        if(!string.IsNullOrEmpty(path) && path.Contains('.'))
         {
-            var ss = bext.Split('.');
+            var ss = path.Split('.');
             var pname = ss[0];
             if(pname == pblock)
             {
@@ -108,12 +108,12 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// </summary>
     /// <param name="def"></param>
     /// <returns></returns>
-    internal override string ResolveTarget(LookupContext gext, string kext, string pblock, string pknow0, string def, bool juststr = false, bool enter = false)
+    internal override string ResolveTarget(LookupContext context, string path, string pblock, string pknow0, string def, bool juststr = false, bool enter = false)
     {
-        if(!string.IsNullOrEmpty(kext) && kext.Contains('.'))
+        if(!string.IsNullOrEmpty(path) && path.Contains('.'))
         {
             //kext数据格式 current.userid
-            var ss = kext.Split('.');
+            var ss = path.Split('.');
             bool isnint = false;
             // pblock must itself contain a dot, so its second part always exists. Only that second
             // part is lower-cased before the comparison with cnint.
@@ -124,25 +124,25 @@ internal class FitHtmlGenerator : HtmlPageWriter{
             }
 
             // A non-empty label outranks every other case, including a required hash target below.
-            if(gext != null && !string.IsNullOrEmpty(gext.Label()))
+            if(context != null && !string.IsNullOrEmpty(context.Label()))
             {
                 //(user1.userid,target,tt.userid,tt)
                 if(isnint)
                 {
                     //ss[0]=user1 ss[1]=userid pblock的参数类型为int
-                    return CurrentWriter().BuildCompositeExpressionTail(ss[0], ss[1], gext.Label(), juststr, enter);
+                    return CurrentWriter().BuildCompositeExpressionTail(ss[0], ss[1], context.Label(), juststr, enter);
                 }
                 else
                 {
                     //(user1.userid,target,tt.userid,tt) 以ss[1]='userid'为实际pget的参数
-                    return CurrentWriter().BuildCompositeExpressionAlt(ss[0], ss[1], gext.Label(), juststr, enter);
+                    return CurrentWriter().BuildCompositeExpressionAlt(ss[0], ss[1], context.Label(), juststr, enter);
                 }
             }
             //内指直接变量：repl=tt
-            if (gext != null && gext.isRequired && gext.Target() != null && gext.Target() is ZmHash)
+            if (context != null && context.isRequired && context.Target() != null && context.Target() is ZmHash)
             {
                 //内指变量
-                return ResolveHashValue((ZmHash)gext.Target(), gext.Path(), kext, def);
+                return ResolveHashValue((ZmHash)context.Target(), context.Path(), path, def);
             }
 
             if(isnint)
@@ -162,12 +162,12 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     /// 处理内指参数repl.userid
     /// </summary>
     /// <returns></returns>
-    private string ResolveHashValue(ZmHash list, string extname, string kext, string def){
+    private string ResolveHashValue(ZmHash list, string extname, string path, string def){
         // Gives def for text without a dot and for an empty hash.
-        if(!string.IsNullOrEmpty(kext) && kext.Contains('.'))
+        if(!string.IsNullOrEmpty(path) && path.Contains('.'))
         {
             //kext数据格式 current.userid
-            var ss = kext.Split('.');
+            var ss = path.Split('.');
             ZmHash temp;
             // The passed hash is used only when the first part equals extname. Any other name is
             // looked up in the global hash.
@@ -218,19 +218,19 @@ internal class FitHtmlGenerator : HtmlPageWriter{
         // The list loop variable is the item name plus cngsuffix. WriteListItemBlock and
         // WriteListItemPlain resolve their source against this same name, so their output only
         // works nested inside this loop.
-        var classtmp = source.GetItemName() + ResourceKeys.cngsuffix();
+        var loopVar = source.GetItemName() + ResourceKeys.cngsuffix();
         CurrentWriter().WriteLine();
         // The loop source is resolved with enter true. The other bindings in the block use false.
         var tmp = ResolveValue(item.GetPath(), ResourceKeys.cnempty(), false, true);
-        CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(tmp, loopVar, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
         // These bindings are resolved against the list loop variable, so paths that start with the
         // item name point at the current element.
-        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), true, false);
-        RenderNavItemChild(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(loopVar, source.GetFilterValue(), true, false);
+        RenderNavItemChild(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(loopVar), true);
 
         index = index + 1;
         CurrentWriter().WriteLine();
@@ -243,18 +243,18 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     {
         // The nested item variable uses cngsmsuffix so it stays distinct from the enclosing list
         // variable that carries cngsuffix.
-        var classtmp = source.GetItemName() + ResourceKeys.cngsmsuffix();
+        var loopVar = source.GetItemName() + ResourceKeys.cngsmsuffix();
         CurrentWriter().WriteLine();
         // The item name is renamed to the outer list variable, so the source path reads from the
         // enclosing loop's current element.
         var tmp = ResolveScopedValue(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), source.GetItemName()+ResourceKeys.cngsuffix(), false, true);
-        CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(tmp, loopVar, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), true, false);
-        RenderNavItemLeaf(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(loopVar, source.GetFilterValue(), true, false);
+        RenderNavItemLeaf(nav,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(loopVar), true);
 
         index = index + 1;
         // Unlike the list and record blocks, no blank line is written before the loop closes.
@@ -287,16 +287,16 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderItemListHtml(GroupDesignModel group, System.Collections.IList children, string cssClass, BindingEntry source,
         BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
-        var classtmp = source.GetItemName() + ResourceKeys.cngsuffix();
+        var loopVar = source.GetItemName() + ResourceKeys.cngsuffix();
         CurrentWriter().WriteLine();
         var tmp = ResolveValue(item.GetPath(), ResourceKeys.cnempty(), false, true);
-        CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(tmp, loopVar, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), false, false);
-        RenderGroupChild(group, source, item, label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(loopVar, source.GetFilterValue(), false, false);
+        RenderGroupChild(group, source, item, label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(loopVar), true);
 
         index = index + 1;
         CurrentWriter().WriteLine();
@@ -307,16 +307,16 @@ internal class FitHtmlGenerator : HtmlPageWriter{
     internal override void RenderItemListChildHtml(GroupDesignModel group, System.Collections.IList children, string cssClass, BindingEntry source,
         BindingEntry item, BindingEntry label, BindingEntry value, string selectedId, ref int index)
     {
-        var classtmp = source.GetItemName() + ResourceKeys.cngsmsuffix();
+        var loopVar = source.GetItemName() + ResourceKeys.cngsmsuffix();
         CurrentWriter().WriteLine();
         var tmp = ResolveScopedValue(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), source.GetItemName()+ResourceKeys.cngsuffix(), false, true);
-        CurrentWriter().WriteForeachLoop(tmp, classtmp, ResourceKeys.cnstr());
+        CurrentWriter().WriteForeachLoop(tmp, loopVar, ResourceKeys.cnstr());
         var items = new ZmHashList();
-        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), classtmp, false, false);
-        var nameExpr = CurrentWriter().BuildExpressionAlt(classtmp, source.GetFilterValue(), false, false);
-        RenderGroupLeaf(group,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(classtmp), true);
+        ResolveScopedText(item.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var labelText = ResolveScopedText(label.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var valueText = ResolveScopedText(value.GetPath(), ResourceKeys.cnempty(), source.GetItemName(), loopVar, false, false);
+        var nameExpr = CurrentWriter().BuildExpressionAlt(loopVar, source.GetFilterValue(), false, false);
+        RenderGroupLeaf(group,source,item,label, value, cssClass, index, nameExpr, valueText, labelText, labelText, selectedId, items, CurrentWriter().BuildOpenedValue(loopVar), true);
 
         index = index + 1;
         CurrentWriter().WriteForeachEnd();
