@@ -246,10 +246,10 @@ namespace Models
         {
             System.Collections.Generic.List<string> outRef = base.GetClassList();
 
-            string inj = GetLayoutClass(this);
+            string layoutClass = GetLayoutClass(this);
             // The class name combines the layout class with Order, matching the per-instance
             // selectors built in OnRenderBefore.
-            outRef.Add(Core2.ResourceKeys.bpho() + inj + Core2.ResourceKeys.bphp() + this.Order.ToString());
+            outRef.Add(Core2.ResourceKeys.bpho() + layoutClass + Core2.ResourceKeys.bphp() + this.Order.ToString());
             return outRef;
         }
     }

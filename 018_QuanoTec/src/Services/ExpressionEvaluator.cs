@@ -279,10 +279,10 @@ namespace Services
                             continue;
                         }
                         object peek = stack1.Peek();
-                        object cou = c[i];
-                        if (ExpressionEvaluator.GetPriority(cou.ToString()) > ExpressionEvaluator.GetPriority(peek.ToString()))
+                        object token = c[i];
+                        if (ExpressionEvaluator.GetPriority(token.ToString()) > ExpressionEvaluator.GetPriority(peek.ToString()))
                         {
-                            stack1.Push(cou);
+                            stack1.Push(token);
                             continue;
                         }
                         else
@@ -291,11 +291,11 @@ namespace Services
                             // incoming operator. A '(' on top is kept so the
                             // matching ')' can still stop at it, and the new operator is stacked
                             // above it.
-                            while (stack1.Count > 0 && stack1.Peek().ToString() != "(" && ExpressionEvaluator.GetPriority(cou.ToString()) <= ExpressionEvaluator.GetPriority(stack1.Peek().ToString()))
+                            while (stack1.Count > 0 && stack1.Peek().ToString() != "(" && ExpressionEvaluator.GetPriority(token.ToString()) <= ExpressionEvaluator.GetPriority(stack1.Peek().ToString()))
                             {
                                 stack.Push(stack1.Pop());
                             }
-                            stack1.Push(cou);
+                            stack1.Push(token);
                             continue;
                         }
                     }

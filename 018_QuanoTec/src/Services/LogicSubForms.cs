@@ -284,18 +284,18 @@ namespace Services
 					// The source controller's pages are copied only when withPage is false.
 					if (!withPage)
 					{
-						List<SysFreePage> cfypgList = null;
+						List<SysFreePage> pages = null;
 
-						if (BasicInstance<FreePageService>.Instance.FetchRecord(session, data.SerialNo, out cfypgList, ref bizLogInfo) && cfypgList != null)
+						if (BasicInstance<FreePageService>.Instance.FetchRecord(session, data.SerialNo, out pages, ref bizLogInfo) && pages != null)
 						{
-							foreach (SysFreePage cfypg in cfypgList)
+							foreach (SysFreePage page in pages)
 							{
 								// Each fetched page object is changed in place, so it is re-added
 								// as a new page routed to the copy.
-								cfypg.SerialNo = AppEnvironment.NewGuidString();
-								cfypg.RouteKey = nameCheck.SerialNo;
-								BasicInstance<FreePageService>.Instance.AddRecord(session, cfypg, ref bizLogInfo);
-								BasicInstance<FreePageService>.Instance.RemovePage(session, cfypg, ref bizLogInfo);
+								page.SerialNo = AppEnvironment.NewGuidString();
+								page.RouteKey = nameCheck.SerialNo;
+								BasicInstance<FreePageService>.Instance.AddRecord(session, page, ref bizLogInfo);
+								BasicInstance<FreePageService>.Instance.RemovePage(session, page, ref bizLogInfo);
 							}
 						}
 					}
@@ -307,9 +307,9 @@ namespace Services
 			return false;
 		}
 
-		internal bool FetchRecord(string session, string category, out List<SysFreeController> cfyList, ref System.Text.StringBuilder bizLogInfo)
+		internal bool FetchRecord(string session, string category, out List<SysFreeController> controllers, ref System.Text.StringBuilder bizLogInfo)
 		{
-			return DALInstance.SelectListByAppNO(session, category, out cfyList, ref bizLogInfo);
+			return DALInstance.SelectListByAppNO(session, category, out controllers, ref bizLogInfo);
 		}
 
 		/// <summary>
@@ -399,11 +399,11 @@ namespace Services
 				return false;
 			}
 
-			SysFreeController fce = null;
+			SysFreeController existing = null;
 
 			// A name held by this same serial is not a clash, so saving without renaming passes.
-			// The && makes sure fce is read only after a match.
-			if (DALInstance.SelectByName(data, out fce, ref bizLogInfo) && !data.SerialNo.Equals(fce.SerialNo))
+			// The && makes sure existing is read only after a match.
+			if (DALInstance.SelectByName(data, out existing, ref bizLogInfo) && !data.SerialNo.Equals(existing.SerialNo))
 			{
 				var strError = Lang.GetString(session, ResourceKeys.apya());
 				bizLogInfo.AppendLine(string.Format(strError, data.Name));

@@ -471,17 +471,17 @@ namespace App.Caching
         internal static ZmReturnMsg RunQueryWriter(string sInState, string sInDatabase, string sMark, ZmHash xmlParams, StringBuilder errorMessage, BaseProvider inputProvider)
         {
             int stage = 25;
-            SysGlobal glo = QuanoTec.Sys.Global.AppEnvironment.CurGlobal;
+            SysGlobal sysGlobal = QuanoTec.Sys.Global.AppEnvironment.CurGlobal;
 
             ZmNameSpace nameSpace = new ZmNameSpace();
-            nameSpace.segments.Add(glo.CompanyCode);
-            nameSpace.segments.Add(glo.ProductCode);
-            nameSpace.segments.Add(glo.Name);
+            nameSpace.segments.Add(sysGlobal.CompanyCode);
+            nameSpace.segments.Add(sysGlobal.ProductCode);
+            nameSpace.segments.Add(sysGlobal.Name);
 
             LanguageWriter globalCode = new LanguageWriter((LanguageType)stage);
 
             App.Export.WriteOptions resolver = new App.Export.WriteOptions(globalCode);
-            resolver.SetSysGlobal(glo);
+            resolver.SetSysGlobal(sysGlobal);
             resolver.SetNameSpace(nameSpace);
 
             resolver.Extra.Add(Core2.ResourceKeys.aqng(), sInState);
