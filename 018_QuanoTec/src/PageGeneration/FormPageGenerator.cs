@@ -283,41 +283,41 @@ namespace PageGeneration
         /// WriteEndHook, WriteImportHook and WriteExtraVariables, so those four must keep one
         /// condition.
         /// </summary>
-        internal override void WriteTailSections(UiTransWriter xi)
+        internal override void WriteTailSections(UiTransWriter writer)
         {
-            base.WriteTailSections(xi);
+            base.WriteTailSections(writer);
             var lvStr = BuildFormScripts(true, (f) => f.ExtraQueryTwo, (f) => f.ExtraListParams);
             if (!string.IsNullOrWhiteSpace(lvStr))
             {
-                xi.WriteStringLine(ResourceKeys.SectionStart());
-                xi.WriteStringLine(lvStr);
-                xi.WriteStringLine(ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.SectionStart());
+                writer.WriteStringLine(lvStr);
+                writer.WriteStringLine(ResourceKeys.SectionEnd());
             }
             string lvTemp = BuildFormScripts(true,
-                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientJsMethods, xi.Language),
-                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientListJsMethods, xi.Language));
-            WriteWrappedBlock(xi, lvTemp);
+                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientJsMethods, writer.Language),
+                (f) => ProjectContext().BuildFunSourceText(f.SerialNo, PackageSubFunType.ClientListJsMethods, writer.Language));
+            WriteWrappedBlock(writer, lvTemp);
             //输出直接子表模块的扩展JS方法
             foreach (var form in GetRunnableForms)
             {
                 if (form.RunAt == 1) //取服务器端配置模块
-                    WriteSubFormEditor(xi, form);
+                    WriteSubFormEditor(writer, form);
             }
-            WriteBeforeSubmitMethod(xi);
+            WriteBeforeSubmitMethod(writer);
             if (PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0)
-                WriteSummaryMethod(xi);
-            WriteSaveMethod(xi);
-            WriteAreaSaveMethod(xi);
-            WriteSaveOkOrCancelMethods(xi);
-            WriteQueryMethod(xi);
-            WriteLoadByIdMethod(xi);
-            WriteRequiredCheckMethod(xi);
-            WriteReloadMethod(xi);
-            WritePrintSets(xi, PageDefinition().PrintSets(), ResourceKeys.PrintSetsName());
+                WriteSummaryMethod(writer);
+            WriteSaveMethod(writer);
+            WriteAreaSaveMethod(writer);
+            WriteSaveOkOrCancelMethods(writer);
+            WriteQueryMethod(writer);
+            WriteLoadByIdMethod(writer);
+            WriteRequiredCheckMethod(writer);
+            WriteReloadMethod(writer);
+            WritePrintSets(writer, PageDefinition().PrintSets(), ResourceKeys.PrintSetsName());
             // Each content writer is followed by its own separator line, the last one included.
-            AppendWriters(ScriptSections.ContentWriters, xi, ',');
-            WriteChildCellClicks(xi, RootNode());
-            WriteCutInScripts(xi);
+            AppendWriters(ScriptSections.ContentWriters, writer, ',');
+            WriteChildCellClicks(writer, RootNode());
+            WriteCutInScripts(writer);
         }
         void WriteCutInScripts(UiTransWriter bu)
         {
@@ -342,265 +342,265 @@ namespace PageGeneration
             WriteTextBlock(bu, backOutSQL);
         }
 
-        void WriteSubFormEditor(UiTransWriter xi, SysSetForm form)
+        void WriteSubFormEditor(UiTransWriter writer, SysSetForm form)
         {
-            xi.WriteStringLine(ResourceKeys.SubFormEditorPrefix() + form.Name + ResourceKeys.SubFormEditorSuffix());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.SubFormEditorPrefix() + form.Name + ResourceKeys.SubFormEditorSuffix());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
             // editTableAll gets the compatibility variant, the two pc/mobile edit-table types get
             // the mobile variant, and every other list view type gets the plain edit table.
             if (form.ListViewType == ListViewTypeEnum.editTableAll)
-                xi.WriteStringLine(ResourceKeys.EditTableMobileCompat());
+                writer.WriteStringLine(ResourceKeys.EditTableMobileCompat());
             else if (form.ListViewType == ListViewTypeEnum.pcEditTableMobiTable || form.ListViewType == ListViewTypeEnum.pcEditTableMobiCustom)
-                xi.WriteStringLine(ResourceKeys.EditTableMobile());
+                writer.WriteStringLine(ResourceKeys.EditTableMobile());
             else
-                xi.WriteStringLine(ResourceKeys.EditTable());
-            xi.WriteStringLine(ResourceKeys.StatementEnd());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.EditTable());
+            writer.WriteStringLine(ResourceKeys.StatementEnd());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteSaveOkOrCancelMethods(UiTransWriter xi)
+        void WriteSaveOkOrCancelMethods(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.SaveConfirmDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.SaveConfirmSignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.SaveConfirmBody());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelSignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveOkOrCancel);
-            xi.WriteStringLine(ResourceKeys.SaveOkOrCancelReturn());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.SaveConfirmDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.SaveConfirmSignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.SaveConfirmBody());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.SaveOkOrCancelDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.SaveOkOrCancelSignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            WriteMethodScript(writer, PageDefinition().Form().OnPageSaveOkOrCancel);
+            writer.WriteStringLine(ResourceKeys.SaveOkOrCancelReturn());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteQueryMethod(UiTransWriter xi)
+        void WriteQueryMethod(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.QueryDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.QuerySignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.QueryParamsStart());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.QueryDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.QuerySignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.QueryParamsStart());
             // The conditions opener is written only when at least one active condition exists;
             // each condition maps its column name to the name from CaseConverter.LowerFirstLetter.
             if (PageDefinition().activeConditions.Count > 0)
             {
-                xi.WriteStringLine(ResourceKeys.QueryConditionsStart());
+                writer.WriteStringLine(ResourceKeys.QueryConditionsStart());
             }
             foreach (var condition in PageDefinition().activeConditions)
             {
-                xi.WriteStringLine(ResourceKeys.QueryConditionPrefix() + condition.GetColumnName() + ResourceKeys.QueryConditionMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.QueryConditionEnd());
+                writer.WriteStringLine(ResourceKeys.QueryConditionPrefix() + condition.GetColumnName() + ResourceKeys.QueryConditionMiddle() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.QueryConditionEnd());
             }
-            xi.WriteStringLine(ResourceKeys.QueryCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.QueryCallSuffix());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.QueryCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.QueryCallSuffix());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteLoadByIdMethod(UiTransWriter xi)
+        void WriteLoadByIdMethod(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.LoadByIdDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.LoadByIdSignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadByIdCallSuffix());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.LoadByIdDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.LoadByIdSignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadByIdCallSuffix());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteReloadMethod(UiTransWriter xi)
+        void WriteReloadMethod(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.ReloadDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.ReloadSignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.ReloadCallSuffix());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.ReloadDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.ReloadSignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.LoadCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.ReloadCallSuffix());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteRequiredCheckMethod(UiTransWriter xi)
+        void WriteRequiredCheckMethod(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckSignature());
-            xi.WriteStringLine(ResourceKeys.BodyOpen());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckLine1());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckLine2());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckTargetPrefix() + RootNode().TargetName + ResourceKeys.RequiredCheckTargetSuffix());
-            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.RequiredCheckCallSuffix());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckLine3());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckLine4());
-            xi.WriteStringLine(ResourceKeys.RequiredCheckLine5());
-            xi.WriteStringLine(ResourceKeys.BlockClose());
-            xi.WriteStringLine(ResourceKeys.BlockClose());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
-        }
-
-        void WriteBeforeSubmitMethod(UiTransWriter xi)
-        {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.BeforeSubmitDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.BeforeSubmitSignature());
-            xi.WriteStringLine(ResourceKeys.AsyncBodyOpen());
-            xi.WriteStringLine(ResourceKeys.BeforeSubmitBody());
-            xi.WriteStringLine(ResourceKeys.AsyncBodyClose());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
-        }
-        void WriteSummaryMethod(UiTransWriter xi)
-        {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.SummaryDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.SummarySignature());
-            xi.WriteStringLine(ResourceKeys.AsyncBodyOpen());
-            xi.WriteStringLine(ResourceKeys.SummaryLine1());
-            xi.WriteStringLine(ResourceKeys.SummaryLine2());
-            xi.WriteStringLine(ResourceKeys.SummaryLine3());
-            xi.WriteStringLine(ResourceKeys.SummaryLine4());
-            xi.WriteStringLine(ResourceKeys.SummaryLine5());
-            xi.WriteStringLine(ResourceKeys.SectionStart());
-            xi.WriteStringLine(ResourceKeys.AsyncBodyClose());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckSignature());
+            writer.WriteStringLine(ResourceKeys.BodyOpen());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckLine1());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckLine2());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckTargetPrefix() + RootNode().TargetName + ResourceKeys.RequiredCheckTargetSuffix());
+            writer.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.RequiredCheckCallSuffix());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckLine3());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckLine4());
+            writer.WriteStringLine(ResourceKeys.RequiredCheckLine5());
+            writer.WriteStringLine(ResourceKeys.BlockClose());
+            writer.WriteStringLine(ResourceKeys.BlockClose());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
 
-        void WriteSaveMethod(UiTransWriter xi)
+        void WriteBeforeSubmitMethod(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.SaveDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.SaveSignature());
-            xi.WriteStringLine(ResourceKeys.SaveBodyOpen());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.BeforeSubmitDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.BeforeSubmitSignature());
+            writer.WriteStringLine(ResourceKeys.AsyncBodyOpen());
+            writer.WriteStringLine(ResourceKeys.BeforeSubmitBody());
+            writer.WriteStringLine(ResourceKeys.AsyncBodyClose());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+        void WriteSummaryMethod(UiTransWriter writer)
+        {
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.SummaryDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.SummarySignature());
+            writer.WriteStringLine(ResourceKeys.AsyncBodyOpen());
+            writer.WriteStringLine(ResourceKeys.SummaryLine1());
+            writer.WriteStringLine(ResourceKeys.SummaryLine2());
+            writer.WriteStringLine(ResourceKeys.SummaryLine3());
+            writer.WriteStringLine(ResourceKeys.SummaryLine4());
+            writer.WriteStringLine(ResourceKeys.SummaryLine5());
+            writer.WriteStringLine(ResourceKeys.SectionStart());
+            writer.WriteStringLine(ResourceKeys.AsyncBodyClose());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
+        }
+
+        void WriteSaveMethod(UiTransWriter writer)
+        {
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.SaveDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.SaveSignature());
+            writer.WriteStringLine(ResourceKeys.SaveBodyOpen());
             // User hooks sit at fixed points: before-save hook, before-save call, check block with
             // the check-data hook, post data with condition assignments, before-post hook, save
             // call, after-save hook. Moving a hook changes which generated lines its code runs
             // before.
-            WriteMethodScript(xi, PageDefinition().Form().OnPageBeforeSave);
-            xi.WriteStringLine(ResourceKeys.BeforeSaveCallPrefix() + GetFormName + ResourceKeys.BeforeSaveCallSuffix());
-            xi.WriteStringLine(ResourceKeys.SaveCheckStart());
-            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveCheckData);
-            xi.WriteStringLine(ResourceKeys.SaveCheckEnd());
-            xi.WriteStringLine(ResourceKeys.PostDataPrefix() + GetFormName + ResourceKeys.PostDataSuffix());
+            WriteMethodScript(writer, PageDefinition().Form().OnPageBeforeSave);
+            writer.WriteStringLine(ResourceKeys.BeforeSaveCallPrefix() + GetFormName + ResourceKeys.BeforeSaveCallSuffix());
+            writer.WriteStringLine(ResourceKeys.SaveCheckStart());
+            WriteMethodScript(writer, PageDefinition().Form().OnPageSaveCheckData);
+            writer.WriteStringLine(ResourceKeys.SaveCheckEnd());
+            writer.WriteStringLine(ResourceKeys.PostDataPrefix() + GetFormName + ResourceKeys.PostDataSuffix());
             foreach (var condition in PageDefinition().activeConditions)
             {
-                xi.WriteStringLine(ResourceKeys.ConditionAssignPrefix() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionAssignMiddle() + condition.GetColumnName() + ResourceKeys.ConditionAssignSuffix());
+                writer.WriteStringLine(ResourceKeys.ConditionAssignPrefix() + CaseConverter.LowerFirstLetter(condition.GetColumnName()) + ResourceKeys.ConditionAssignMiddle() + condition.GetColumnName() + ResourceKeys.ConditionAssignSuffix());
             }
-            WriteMethodScript(xi, PageDefinition().Form().OnPageSaveBeforePostData);
-            xi.WriteStringLine(ResourceKeys.PostDataEnd());
-            xi.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.SaveCallSuffix());
-            WriteMethodScript(xi, PageDefinition().Form().OnPageAfterSave);
-            xi.WriteStringLine(ResourceKeys.AfterSaveEnd());
-            xi.WriteStringLine(ResourceKeys.SectionStart());
-            xi.WriteStringLine(ResourceKeys.SaveResultLine());
-            xi.WriteStringLine(ResourceKeys.SectionStart());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            WriteMethodScript(writer, PageDefinition().Form().OnPageSaveBeforePostData);
+            writer.WriteStringLine(ResourceKeys.PostDataEnd());
+            writer.WriteStringLine(ResourceKeys.SaveCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.SaveCallSuffix());
+            WriteMethodScript(writer, PageDefinition().Form().OnPageAfterSave);
+            writer.WriteStringLine(ResourceKeys.AfterSaveEnd());
+            writer.WriteStringLine(ResourceKeys.SectionStart());
+            writer.WriteStringLine(ResourceKeys.SaveResultLine());
+            writer.WriteStringLine(ResourceKeys.SectionStart());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        void WriteAreaSaveMethod(UiTransWriter xi)
+        void WriteAreaSaveMethod(UiTransWriter writer)
         {//生成区域保存
-            xi.WriteStringLine(ResourceKeys.DocCommentStart());
-            xi.WriteStringLine(ResourceKeys.SaveDoc());
-            xi.WriteStringLine(ResourceKeys.DocCommentEnd());
-            xi.WriteStringLine(ResourceKeys.AreaSaveSignature());
-            xi.WriteStringLine(ResourceKeys.SaveBodyOpen());
-            xi.WriteStringLine(ResourceKeys.AreaSaveLine1());
-            xi.WriteStringLine(ResourceKeys.AreaSaveLine2());
+            writer.WriteStringLine(ResourceKeys.DocCommentStart());
+            writer.WriteStringLine(ResourceKeys.SaveDoc());
+            writer.WriteStringLine(ResourceKeys.DocCommentEnd());
+            writer.WriteStringLine(ResourceKeys.AreaSaveSignature());
+            writer.WriteStringLine(ResourceKeys.SaveBodyOpen());
+            writer.WriteStringLine(ResourceKeys.AreaSaveLine1());
+            writer.WriteStringLine(ResourceKeys.AreaSaveLine2());
             // GetDetailDepth selects the after-save behaviour. Depths 1, 5 and 9 wrap their action
             // in a message box callback, 2, 3 and 7 act directly, and any other value, zero
             // included, resets the form.
             if (PageDefinition().Form().GetDetailDepth() == 1)
             {
-                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
-                xi.WriteStringLine(ResourceKeys.GoBackLine());
-                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
-                xi.WriteStringLine(ResourceKeys.MessageBoxConfirmReturn());
-                xi.WriteStringLine(ResourceKeys.StatementEnd());
+                writer.WriteStringLine(ResourceKeys.MessageBoxStart());
+                writer.WriteStringLine(ResourceKeys.GoBackLine());
+                writer.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                writer.WriteStringLine(ResourceKeys.MessageBoxConfirmReturn());
+                writer.WriteStringLine(ResourceKeys.StatementEnd());
             }
             else if (PageDefinition().Form().GetDetailDepth() == 2)
             {
-                xi.WriteStringLine(ResourceKeys.GoBackLine());
+                writer.WriteStringLine(ResourceKeys.GoBackLine());
             }
             else if (PageDefinition().Form().GetDetailDepth() == 3)
             {
-                xi.WriteStringLine(ResourceKeys.JumpToFormLine());
+                writer.WriteStringLine(ResourceKeys.JumpToFormLine());
             }
             else if (PageDefinition().Form().GetDetailDepth() == 5)
             {
-                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
-                xi.WriteStringLine(ResourceKeys.AskContinueLine());
-                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
-                xi.WriteStringLine(ResourceKeys.ResetFormLine());
-                xi.WriteStringLine(ResourceKeys.StatementEnd());
+                writer.WriteStringLine(ResourceKeys.MessageBoxStart());
+                writer.WriteStringLine(ResourceKeys.AskContinueLine());
+                writer.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                writer.WriteStringLine(ResourceKeys.ResetFormLine());
+                writer.WriteStringLine(ResourceKeys.StatementEnd());
             }
             else if (PageDefinition().Form().GetDetailDepth() == 7)
             {
-                xi.WriteStringLine(ResourceKeys.BubbleSubmitLine());
+                writer.WriteStringLine(ResourceKeys.BubbleSubmitLine());
             }
             else if (PageDefinition().Form().GetDetailDepth() == 9)
             {
-                xi.WriteStringLine(ResourceKeys.MessageBoxStart());
-                xi.WriteStringLine(ResourceKeys.AskContinueLine());
-                xi.WriteStringLine(ResourceKeys.MessageBoxCallback());
-                xi.WriteStringLine(ResourceKeys.BackToQueryLine());
-                xi.WriteStringLine(ResourceKeys.StatementEnd());
+                writer.WriteStringLine(ResourceKeys.MessageBoxStart());
+                writer.WriteStringLine(ResourceKeys.AskContinueLine());
+                writer.WriteStringLine(ResourceKeys.MessageBoxCallback());
+                writer.WriteStringLine(ResourceKeys.BackToQueryLine());
+                writer.WriteStringLine(ResourceKeys.StatementEnd());
             }
             else
             {
-                xi.WriteStringLine(ResourceKeys.ResetFormLine());
+                writer.WriteStringLine(ResourceKeys.ResetFormLine());
             }
-            xi.WriteStringLine(ResourceKeys.AreaSaveEnd());
-            xi.WriteStringLine(ResourceKeys.BodyClose());
-            xi.WriteStringLine(ResourceKeys.SectionEnd());
+            writer.WriteStringLine(ResourceKeys.AreaSaveEnd());
+            writer.WriteStringLine(ResourceKeys.BodyClose());
+            writer.WriteStringLine(ResourceKeys.SectionEnd());
         }
-        internal override void WriteEndHook(UiTransWriter xi)
+        internal override void WriteEndHook(UiTransWriter writer)
         {
-            base.WriteEndHook(xi);
-            xi.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadDataCallSuffix());
-            xi.WriteStringLine(ResourceKeys.LoadDataLine1());
-            xi.WriteStringLine(ResourceKeys.LoadDataLine2());
-            xi.WriteStringLine(ResourceKeys.LoadDataLine3());
-            xi.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormDataSuffix());
-            xi.WriteStringLine(ResourceKeys.InnerBlockClose());
-            xi.WriteStringLine(ResourceKeys.ResourceNamesStart());
+            base.WriteEndHook(writer);
+            writer.WriteStringLine(ResourceKeys.ServiceCallPrefix() + ComposeFileName() + ResourceKeys.NameSeparator() + RootNode().TargetName + ResourceKeys.LoadDataCallSuffix());
+            writer.WriteStringLine(ResourceKeys.LoadDataLine1());
+            writer.WriteStringLine(ResourceKeys.LoadDataLine2());
+            writer.WriteStringLine(ResourceKeys.LoadDataLine3());
+            writer.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormDataSuffix());
+            writer.WriteStringLine(ResourceKeys.InnerBlockClose());
+            writer.WriteStringLine(ResourceKeys.ResourceNamesStart());
             // Every resource name gets a trailing SectionEnd, the last one included.
             foreach (string resourceName in ScriptSections.ResourceNames)
             {
-                xi.WriteStringLine(resourceName + ResourceKeys.SectionEnd());
+                writer.WriteStringLine(resourceName + ResourceKeys.SectionEnd());
             }
             bool withFlow = PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
-                xi.WriteStringLine(ResourceKeys.FlowDataLine1());
-                xi.WriteStringLine(ResourceKeys.FlowDataLine2());
+                writer.WriteStringLine(ResourceKeys.FlowDataLine1());
+                writer.WriteStringLine(ResourceKeys.FlowDataLine2());
             }
-            xi.WriteStringLine(ResourceKeys.LoadSetDataStart());
+            writer.WriteStringLine(ResourceKeys.LoadSetDataStart());
             // The closing SectionEnd is written only when WriteClassScript reports that it wrote
             // something.
-            if (WriteClassScript(xi, GetMainForm.OnPageLoadSetData))
+            if (WriteClassScript(writer, GetMainForm.OnPageLoadSetData))
             {
-                xi.WriteStringLine(ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.SectionEnd());
             }
-            xi.WriteStringLine(ResourceKeys.LoadSetDataEnd());
-            xi.WriteStringLine(ResourceKeys.AfterLoadStart());
+            writer.WriteStringLine(ResourceKeys.LoadSetDataEnd());
+            writer.WriteStringLine(ResourceKeys.AfterLoadStart());
             if (withFlow)
             {
-                xi.WriteStringLine(ResourceKeys.FlowImageLine1());
-                xi.WriteStringLine(ResourceKeys.FlowImageLine2());
-                xi.WriteStringLine(ResourceKeys.FlowImageLine3());
-                xi.WriteStringLine(ResourceKeys.InnerBlockClose());
+                writer.WriteStringLine(ResourceKeys.FlowImageLine1());
+                writer.WriteStringLine(ResourceKeys.FlowImageLine2());
+                writer.WriteStringLine(ResourceKeys.FlowImageLine3());
+                writer.WriteStringLine(ResourceKeys.InnerBlockClose());
             }
-            WriteMethodScript(xi, GetMainForm.PageAfterLoadData);
-            xi.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormFinishSuffix());
+            WriteMethodScript(writer, GetMainForm.PageAfterLoadData);
+            writer.WriteStringLine(ResourceKeys.FormDataPrefix() + GetFormName + ResourceKeys.FormFinishSuffix());
             if (PageDefinition().activeConditions.Count > 0)
             {
-                xi.WriteStringLine(ResourceKeys.ConditionValuesStart());
+                writer.WriteStringLine(ResourceKeys.ConditionValuesStart());
                 List<string> conditionValues = new List<string>();
                 foreach (var condition in PageDefinition().activeConditions)
                 {
@@ -608,11 +608,11 @@ namespace PageGeneration
                 }
                 // Condition values are joined with SectionEnd as a separator, so the last one has
                 // no trailing separator, unlike the resource names above.
-                xi.WriteStringLine(string.Join(ResourceKeys.SectionEnd(), conditionValues));
-                xi.WriteStringLine(ResourceKeys.ConditionValuesEnd());
+                writer.WriteStringLine(string.Join(ResourceKeys.SectionEnd(), conditionValues));
+                writer.WriteStringLine(ResourceKeys.ConditionValuesEnd());
             }
-            WriteMethodScript(xi, GetMainForm.PageFinishLoadData);
-            xi.WriteStringLine(ResourceKeys.BlockClose());
+            WriteMethodScript(writer, GetMainForm.PageFinishLoadData);
+            writer.WriteStringLine(ResourceKeys.BlockClose());
         }
         internal string GetFormName => GetMainForm.Name;
         public Dictionary<string, SysFlowDefine> GetFlowDefines
@@ -631,9 +631,9 @@ namespace PageGeneration
         #endregion
 
         #region 构建输出JS函数部分
-        internal override void WriteImportHook(UiTransWriter xi)
+        internal override void WriteImportHook(UiTransWriter writer)
         {
-            base.WriteImportHook(xi);
+            base.WriteImportHook(writer);
             string keyType = ResourceKeys.KeyTypeDefault();
             // The key is typed as int when the selected column's KeyType is 1 or its data type is
             // INT; otherwise the default key type is used.
@@ -641,58 +641,58 @@ namespace PageGeneration
             {
                 keyType = ResourceKeys.IntTypeName();
             }
-            xi.WriteStringLine(ResourceKeys.ImportLine1());
-            xi.WriteStringLine(ResourceKeys.KeyDeclarationPrefix() + keyType + ResourceKeys.KeyDeclarationSuffix());
+            writer.WriteStringLine(ResourceKeys.ImportLine1());
+            writer.WriteStringLine(ResourceKeys.KeyDeclarationPrefix() + keyType + ResourceKeys.KeyDeclarationSuffix());
             bool withFlow = PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0;
             if (withFlow)
             {
-                xi.WriteStringLine(ResourceKeys.FlowImportLine1());
-                xi.WriteStringLine(ResourceKeys.FlowImportLine2());
+                writer.WriteStringLine(ResourceKeys.FlowImportLine1());
+                writer.WriteStringLine(ResourceKeys.FlowImportLine2());
             }
-            xi.WriteStringLine(ResourceKeys.ImportLine2());
-            xi.WriteStringLine(ResourceKeys.ImportLine3());
-            xi.WriteStringLine(ResourceKeys.ImportLine4());
-            xi.WriteStringLine(ResourceKeys.ImportLine5());
-            xi.WriteStringLine(ResourceKeys.ImportLine6());
+            writer.WriteStringLine(ResourceKeys.ImportLine2());
+            writer.WriteStringLine(ResourceKeys.ImportLine3());
+            writer.WriteStringLine(ResourceKeys.ImportLine4());
+            writer.WriteStringLine(ResourceKeys.ImportLine5());
+            writer.WriteStringLine(ResourceKeys.ImportLine6());
             // The PageLoadStart hook runs ahead of the packaged on-load scripts for the main and
             // runnable forms; PageLoadEnd follows the flow or no-flow load lines.
-            WriteMethodScript(xi, GetMainForm.PageLoadStart);
+            WriteMethodScript(writer, GetMainForm.PageLoadStart);
             string onLoadScript = BuildFormScripts(false,
-                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientOnLoadScript, xi.Language),
-                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, xi.Language));
-            WriteRawScript(xi, onLoadScript);
-            xi.WriteStringLine(ResourceKeys.LoadStartEnd());
+                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientOnLoadScript, writer.Language),
+                (f) => ProjectContext().BuildFunClientText(f.SerialNo, PackageSubFunType.ClientListOnLoadScript, writer.Language));
+            WriteRawScript(writer, onLoadScript);
+            writer.WriteStringLine(ResourceKeys.LoadStartEnd());
             foreach (var condition in PageDefinition().activeConditions)
             {
-                xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.ConditionFieldMiddle() + condition.GetColumnName() + ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.ConditionFieldMiddle() + condition.GetColumnName() + ResourceKeys.SectionEnd());
             }
             // Exactly one of the two load paths is written, flow or no-flow, under the same test
             // as the flow imports above.
             if (withFlow)
             {
-                xi.WriteStringLine(ResourceKeys.FlowLoadLine1());
-                xi.WriteStringLine(ResourceKeys.FlowLoadLine2());
-                xi.WriteStringLine(ResourceKeys.FlowLoadLine3());
-                xi.WriteStringLine(ResourceKeys.FlowLoadLine4());
+                writer.WriteStringLine(ResourceKeys.FlowLoadLine1());
+                writer.WriteStringLine(ResourceKeys.FlowLoadLine2());
+                writer.WriteStringLine(ResourceKeys.FlowLoadLine3());
+                writer.WriteStringLine(ResourceKeys.FlowLoadLine4());
             }
             else
             {
-                xi.WriteStringLine(ResourceKeys.NoFlowLoadLine());
+                writer.WriteStringLine(ResourceKeys.NoFlowLoadLine());
             }
-            xi.WriteStringLine(ResourceKeys.LoadEndLine1());
-            xi.WriteStringLine(ResourceKeys.LoadEndLine2());
-            WriteMethodScript(xi, GetMainForm.PageLoadEnd);
-            xi.WriteStringLine(ResourceKeys.ImportEnd());
+            writer.WriteStringLine(ResourceKeys.LoadEndLine1());
+            writer.WriteStringLine(ResourceKeys.LoadEndLine2());
+            WriteMethodScript(writer, GetMainForm.PageLoadEnd);
+            writer.WriteStringLine(ResourceKeys.ImportEnd());
         }
-        internal override void WriteTemplateStart(UiTransWriter xi)
+        internal override void WriteTemplateStart(UiTransWriter writer)
         {
             // The base template start is written first. The extra block is added only when some
             // form has a non-blank after-load filter or column align rule.
-            base.WriteTemplateStart(xi);
+            base.WriteTemplateStart(writer);
             string lvStr = BuildFormScripts(true, (f) => f.AfterLoadFilter, (f) => f.ColumnAlignRule);
             if (!string.IsNullOrWhiteSpace(lvStr))
             {
-                WriteBodyCodeLegacy(xi, lvStr);
+                WriteBodyCodeLegacy(writer, lvStr);
             }
         }
         void AppendWriters(List<UiTransWriter> writers, UiTransWriter target, char separator)
@@ -703,65 +703,65 @@ namespace PageGeneration
                 target.WriteStringLine(separator.ToString());
             }
         }
-        internal override void WriteExtraVariables(UiTransWriter xi)
+        internal override void WriteExtraVariables(UiTransWriter writer)
         {
-            xi.WriteStringLine(ResourceKeys.VariableLine1());
-            xi.WriteStringLine(ResourceKeys.VariableLine2());
-            xi.WriteStringLine(ResourceKeys.VariableLine3());
-            xi.WriteStringLine(ResourceKeys.VariableLine4());
-            xi.WriteStringLine(ResourceKeys.VariableLine5());
-            xi.WriteStringLine(ResourceKeys.VariableLine6());
-            xi.WriteStringLine(ResourceKeys.VariableLine7());
-            xi.WriteStringLine(ResourceKeys.VariableLine8());
-            xi.WriteStringLine(ResourceKeys.VariableLine9());
-            xi.WriteStringLine(ResourceKeys.VariableLine10());
+            writer.WriteStringLine(ResourceKeys.VariableLine1());
+            writer.WriteStringLine(ResourceKeys.VariableLine2());
+            writer.WriteStringLine(ResourceKeys.VariableLine3());
+            writer.WriteStringLine(ResourceKeys.VariableLine4());
+            writer.WriteStringLine(ResourceKeys.VariableLine5());
+            writer.WriteStringLine(ResourceKeys.VariableLine6());
+            writer.WriteStringLine(ResourceKeys.VariableLine7());
+            writer.WriteStringLine(ResourceKeys.VariableLine8());
+            writer.WriteStringLine(ResourceKeys.VariableLine9());
+            writer.WriteStringLine(ResourceKeys.VariableLine10());
             // The script-mode line is added only for a positive mode; zero or negative adds
             // nothing.
             if (PageDefinition().Form().GetScriptMode() > 0)
             {
-                xi.WriteStringLine(ResourceKeys.ScriptModeLine());
+                writer.WriteStringLine(ResourceKeys.ScriptModeLine());
             }
             foreach (var condition in PageDefinition().activeConditions)
             {
                 // Only INT conditions are typed as int; every other data type is declared as a
                 // string.
-                xi.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.TypeSeparator() + (condition.GetDataType() == DbCommonDataType.INT ? ResourceKeys.IntTypeName() : ResourceKeys.StringTypeName()) + ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.LineIndent() + condition.GetColumnName() + ResourceKeys.TypeSeparator() + (condition.GetDataType() == DbCommonDataType.INT ? ResourceKeys.IntTypeName() : ResourceKeys.StringTypeName()) + ResourceKeys.SectionEnd());
             }
-            xi.WriteStringLine(ResourceKeys.VariableConditionsEnd());
+            writer.WriteStringLine(ResourceKeys.VariableConditionsEnd());
             if (PageDefinition().Form().IsMultiSelect && GetFlowDefines.Count > 0)
             {
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine1());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine2());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine3());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine4());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine5());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine6());
-                xi.WriteStringLine(ResourceKeys.FlowVariableLine7());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine1());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine2());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine3());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine4());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine5());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine6());
+                writer.WriteStringLine(ResourceKeys.FlowVariableLine7());
             }
             // Script writers are appended after this class's own variables and before the base
             // variables, which are written last.
-            AppendWriters(ScriptSections.ScriptWriters, xi, ',');
+            AppendWriters(ScriptSections.ScriptWriters, writer, ',');
             string lvStr = BuildFormScripts(true, (f) => f.AfterQueryParams, (f) => f.ExtraQueryParams);
             if (!string.IsNullOrWhiteSpace(lvStr))
             {
-                xi.WriteStringLine(ResourceKeys.SectionStart());
-                xi.WriteStringLine(lvStr);
-                xi.WriteStringLine(ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.SectionStart());
+                writer.WriteStringLine(lvStr);
+                writer.WriteStringLine(ResourceKeys.SectionEnd());
             }
-            base.WriteExtraVariables(xi);
+            base.WriteExtraVariables(writer);
         }
-        internal override void WriteClientJsData(UiTransWriter xi)
+        internal override void WriteClientJsData(UiTransWriter writer)
         {
             string lvStr = BuildFormScripts(true,
-                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientJsData, xi.Language),
-                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientListJsData, xi.Language));
+                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientJsData, writer.Language),
+                (f) => ProjectContext().BuildFunCodeText(f.SerialNo, PackageSubFunType.ClientListJsData, writer.Language));
             // The data block, with its wrapping lines, is emitted only when some form yields
             // non-blank packaged data.
             if (!string.IsNullOrWhiteSpace(lvStr) && !string.IsNullOrWhiteSpace(lvStr.Trim()))
             {
-                xi.WriteStringLine(ResourceKeys.SectionStart());
-                xi.WriteStringLine(lvStr);
-                xi.WriteStringLine(ResourceKeys.SectionEnd());
+                writer.WriteStringLine(ResourceKeys.SectionStart());
+                writer.WriteStringLine(lvStr);
+                writer.WriteStringLine(ResourceKeys.SectionEnd());
             }
         }
         #endregion 构建输出JS函数部分
