@@ -129,7 +129,7 @@ public partial class ZmScriptParser : Parser {
 
 				if ( (state.backtracking==0) ) fun.SetReturnType(type8.memType);
 
-				// hvj is set to false only on the two return-type paths. When alt4 is 3, fun keeps
+				// IsConstructor is set to false only on the two return-type paths. When alt4 is 3, fun keeps
 				// the value its constructor gave it.
 				if ( (state.backtracking==0) ) fun.IsConstructor=false;
 
@@ -609,7 +609,7 @@ public partial class ZmScriptParser : Parser {
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, variableDeclarator26.Tree);
 
 			// Every declarator in one field statement receives the same declared type. With "T a,
-			// b = 1;" both a and b are given T's memType and appended to huk in source order.
+			// b = 1;" both a and b are given T's memType and appended to Variables in source order.
 			if ( (state.backtracking==0) ) { variableDeclarator26.Declarator.SetType( type25.memType ); field.Variables.Add(variableDeclarator26.Declarator); }
 
 			while (true)
@@ -897,7 +897,7 @@ public partial class ZmScriptParser : Parser {
 
 		object Identifier36_tree=default(object);
 		var memtype = new MemType();
-		// hxm is set before anything is matched, so every MemType built by this rule carries it.
+		// IsClassOrInterfaceType is set before anything is matched, so every MemType built by this rule carries it.
 		memtype.IsClassOrInterfaceType = true;
 
 		try {

@@ -268,7 +268,7 @@ Write(Html.ElSelect("id_NestedRptSNO", (string[,])ViewData["PlAllReports"], "for
             WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"");
 #nullable restore
 #line 166 "E:\Projects\WebStart2024-NetCore8-master\QuanoTec.WebStart2024\Views\Report\ReportNestedEdit.cshtml"
-                                      // Labels are looked up for the culture tag in vcltag. Each
+                                      // Labels are looked up for the culture tag in cultureTag. Each
                                       // prop must equal a formData key, and a formRules key where
                                       // one exists, or that field's validation is never run.
                                       Write(Lang.GetString(cultureTag,"_URL_Extend_Formula"));

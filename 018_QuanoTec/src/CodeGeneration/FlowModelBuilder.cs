@@ -13,7 +13,7 @@ namespace CodeGeneration
     internal class FlowModelBuilder : ScriptHelper
     {
         /// <summary>
-        /// Reset comes before Car(), so each call starts from an empty builder. The sub-flow method
+        /// Reset comes before ClassDef, so each call starts from an empty builder. The sub-flow method
         /// is added before the main method.
         /// </summary>
         internal string BuildFlowXml(SysGlobal global)

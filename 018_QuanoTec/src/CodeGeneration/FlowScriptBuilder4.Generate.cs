@@ -85,7 +85,7 @@ namespace CodeGeneration
             ClassDef classDef = builder.ClassDef;
             SysGlobal global = localconfig.GetSysGlobal();
             BuildInitFlow(classDef, global);
-            // Each builder adds its method to the same classDef taken from builder.Car, so
+            // Each builder adds its method to the same classDef taken from builder.ClassDef, so
             // BuildScript sees every method added here.
             if (serialize.IsVisible)
             {

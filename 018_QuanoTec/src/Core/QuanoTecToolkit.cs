@@ -175,7 +175,7 @@ namespace CodeGeneration
             AddFormColumnOnly(cc, form, table, this.SqlBuilder, colKey, idxOrderNo++, design, dataList, sbMessage);//主键列
 
             CreateNullSubFormField(cc, table, form, idxOrderNo++, sbMessage);
-            // Runs last, once design and dla hold every field added above.
+            // Runs last, once design and dataList hold every field added above.
             CreateOnlineDesign(design, form, dataList, sbMessage);
         }
     }

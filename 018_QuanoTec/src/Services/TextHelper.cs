@@ -28,7 +28,7 @@ namespace Services
         }
 
         /// <summary>
-        /// Null equals only null; otherwise Storage.ComparisonOptions.klx() decides.
+        /// Null equals only null; otherwise Storage.ComparisonOptions.TextComparison() decides.
         /// </summary>
         internal static bool AreEqual(string left, string right) {
             if (left == null || right == null) {

@@ -568,7 +568,7 @@ namespace App.Export
                 zm.Reset();
                 zm.ParseScript(content);
                 // A Status equal to ajvb() means the content is compiled in mode 1. Any other
-                // status uses the parsed zm.Car directly.
+                // status uses the parsed zm.ClassDef directly.
                 if (zm.Status == ResourceKeys.ajvb())
                 {
                     Nodes.ClassDef _methods = Nodes.FlowCompiler.CompileScript(_pkgName, fns, content, 1);//段落解析

@@ -467,7 +467,7 @@ namespace QuanoTec.Sys.Core
                 foreach (var app in apps)
                 {
                     // A plugin is generated only when at least one language is flagged for it and
-                    // qbp on the global settings returns true for its name.
+                    // IsGenPlugin on the global settings returns true for its name.
                     if (app.CsharpGenCode.IsGenCode || app.PhpGenCode.IsGenCode || app.JavaGenCode.IsGenCode)
                     {
                         if (dataCache.GetGlobalSettings().IsGenPlugin(app.Name))

@@ -734,7 +734,7 @@ namespace QuanoTec.Sys.Core
             CssBuffer buffer = new CssBuffer();
             buffer.Output = new StringBuilder();
             // The result is built in this order: common CSS, capi, context CSS, each setting, then
-            // the entries from qak. A blank line precedes each optional block.
+            // the entries from GetExtraCssJson. A blank line precedes each optional block.
             buffer.Output.AppendLine(SysInitData.AppCommonCss);
             if (!string.IsNullOrEmpty(dataCache.GetGlobalSettings().AppStyle))
             {
