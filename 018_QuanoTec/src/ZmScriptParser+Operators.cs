@@ -17,7 +17,7 @@ public partial class ZmScriptParser
         var retval = new AdditiveExpressionResult(this) { Start = input.LT(1) };
         // Captured before anything is consumed. Memoize in the finally block records the outcome
         // against this start position, so it must be read before the first Match.
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -126,7 +126,7 @@ public partial class ZmScriptParser
                                 // The operator token is added as a sibling, not as a root. The
                                 // tree for a + b is the flat list a, +, b, and the nesting exists
                                 // only in the BinaryExpression built below.
-                                set233_tree = (Object)treeAdaptor.Create(set233);
+                                set233_tree = treeAdaptor.Create(set233);
                                 treeAdaptor.AddChild(root_0, set233_tree);
                             }
 
@@ -144,7 +144,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                set234_tree = (Object)treeAdaptor.Create(set234);
+                                set234_tree = treeAdaptor.Create(set234);
                                 treeAdaptor.AddChild(root_0, set234_tree);
                             }
 
@@ -182,8 +182,8 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
@@ -193,7 +193,7 @@ public partial class ZmScriptParser
             // keeps whatever was folded before the error.
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -214,7 +214,7 @@ public partial class ZmScriptParser
     private CallScope ShiftExpression()
     {
         var retval = new CallScope(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -323,7 +323,7 @@ public partial class ZmScriptParser
                             {
                                 // Flat sibling, as at the additive level. Only the expression
                                 // object nests.
-                                SHL235_tree = (Object)treeAdaptor.Create(SHL235);
+                                SHL235_tree = treeAdaptor.Create(SHL235);
                                 treeAdaptor.AddChild(root_0, SHL235_tree);
                             }
 
@@ -339,7 +339,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                SHR236_tree = (Object)treeAdaptor.Create(SHR236);
+                                SHR236_tree = treeAdaptor.Create(SHR236);
                                 treeAdaptor.AddChild(root_0, SHR236_tree);
                             }
 
@@ -355,7 +355,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                SHU237_tree = (Object)treeAdaptor.Create(SHU237);
+                                SHU237_tree = treeAdaptor.Create(SHU237);
                                 treeAdaptor.AddChild(root_0, SHU237_tree);
                             }
 
@@ -390,15 +390,15 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
         {
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -418,7 +418,7 @@ public partial class ZmScriptParser
     private MemberScope RelationalExpression()
     {
         var retval = new MemberScope(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -541,7 +541,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                LT238_tree = (Object)treeAdaptor.Create(LT238);
+                                LT238_tree = treeAdaptor.Create(LT238);
                                 treeAdaptor.AddChild(root_0, LT238_tree);
                             }
 
@@ -557,7 +557,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                GT239_tree = (Object)treeAdaptor.Create(GT239);
+                                GT239_tree = treeAdaptor.Create(GT239);
                                 treeAdaptor.AddChild(root_0, GT239_tree);
                             }
 
@@ -574,7 +574,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                LTE240_tree = (Object)treeAdaptor.Create(LTE240);
+                                LTE240_tree = treeAdaptor.Create(LTE240);
                                 treeAdaptor.AddChild(root_0, LTE240_tree);
                             }
 
@@ -591,7 +591,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                GTE241_tree = (Object)treeAdaptor.Create(GTE241);
+                                GTE241_tree = treeAdaptor.Create(GTE241);
                                 treeAdaptor.AddChild(root_0, GTE241_tree);
                             }
 
@@ -608,7 +608,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                INSTANCEOF242_tree = (Object)treeAdaptor.Create(INSTANCEOF242);
+                                INSTANCEOF242_tree = treeAdaptor.Create(INSTANCEOF242);
                                 treeAdaptor.AddChild(root_0, INSTANCEOF242_tree);
                             }
 
@@ -646,15 +646,15 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
         {
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -674,7 +674,7 @@ public partial class ZmScriptParser
     private ElementScope EqualityExpression()
     {
         var retval = new ElementScope(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -790,7 +790,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                EQ243_tree = (Object)treeAdaptor.Create(EQ243);
+                                EQ243_tree = treeAdaptor.Create(EQ243);
                                 treeAdaptor.AddChild(root_0, EQ243_tree);
                             }
 
@@ -807,7 +807,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                EEQ244_tree = (Object)treeAdaptor.Create(EEQ244);
+                                EEQ244_tree = treeAdaptor.Create(EEQ244);
                                 treeAdaptor.AddChild(root_0, EEQ244_tree);
                             }
 
@@ -823,7 +823,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                SAME245_tree = (Object)treeAdaptor.Create(SAME245);
+                                SAME245_tree = treeAdaptor.Create(SAME245);
                                 treeAdaptor.AddChild(root_0, SAME245_tree);
                             }
 
@@ -839,7 +839,7 @@ public partial class ZmScriptParser
                             if (this.state.failed) return retval;
                             if (this.state.backtracking == 0)
                             {
-                                NSAME246_tree = (Object)treeAdaptor.Create(NSAME246);
+                                NSAME246_tree = treeAdaptor.Create(NSAME246);
                                 treeAdaptor.AddChild(root_0, NSAME246_tree);
                             }
 
@@ -875,15 +875,15 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
         {
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -903,7 +903,7 @@ public partial class ZmScriptParser
     private BitwiseAndExpressionResult BitwiseAndExpression()
     {
         var retval = new BitwiseAndExpressionResult(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -960,7 +960,7 @@ public partial class ZmScriptParser
                     if (this.state.failed) return retval;
                     if (this.state.backtracking == 0)
                     {
-                        BAND247_tree = (Object)treeAdaptor.Create(BAND247);
+                        BAND247_tree = treeAdaptor.Create(BAND247);
                         // Unlike the levels above, the operator becomes the root. After a & b the
                         // tree is (& a b). A following & c makes that whole tree its first child,
                         // giving (& (& a b) c), which nests the same way as the expression
@@ -995,15 +995,15 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
         {
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -1023,7 +1023,7 @@ public partial class ZmScriptParser
     private BitwiseXorExpressionResult BitwiseXorExpression()
     {
         var retval = new BitwiseXorExpressionResult(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -1078,7 +1078,7 @@ public partial class ZmScriptParser
                     if (this.state.failed) return retval;
                     if (this.state.backtracking == 0)
                     {
-                        XOR248_tree = (Object)treeAdaptor.Create(XOR248);
+                        XOR248_tree = treeAdaptor.Create(XOR248);
                         // The operator becomes the root over the tree built so far, giving a
                         // left-nested tree for a ^ b ^ c.
                         root_0 = treeAdaptor.BecomeRoot(XOR248_tree, root_0);
@@ -1111,15 +1111,15 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
         {
             this.ReportError(re);
             this.Recover(input, re);
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {
@@ -1139,7 +1139,7 @@ public partial class ZmScriptParser
     private BitwiseOrExpressionResult BitwiseOrExpression()
     {
         var retval = new BitwiseOrExpressionResult(this) { Start = input.LT(1) };
-        var memoizeRuleStop = ((IIntStream)input).Index;
+        var memoizeRuleStop = input.Index;
 
         object root_0 = null;
 
@@ -1195,7 +1195,7 @@ public partial class ZmScriptParser
                     if (this.state.failed) return retval;
                     if (this.state.backtracking == 0)
                     {
-                        BOR249_tree = (Object)treeAdaptor.Create(BOR249);
+                        BOR249_tree = treeAdaptor.Create(BOR249);
                         // The operator becomes the root over the tree built so far, as at the AND
                         // and XOR levels.
                         root_0 = treeAdaptor.BecomeRoot(BOR249_tree, root_0);
@@ -1228,8 +1228,8 @@ public partial class ZmScriptParser
 
             if (this.state.backtracking == 0)
             {
-                retval.Tree = (Object)treeAdaptor.RulePostProcessing(root_0);
-                treeAdaptor.SetTokenBoundaries(retval.Tree, (IToken)retval.Start, (IToken)retval.Stop);
+                retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+                treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
         catch (RecognitionException re)
@@ -1238,7 +1238,7 @@ public partial class ZmScriptParser
             this.Recover(input, re);
             // The error node replaces the tree. Target keeps the partial fold built before the
             // error.
-            retval.Tree = (Object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally
         {

@@ -34,7 +34,7 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet130);
 			e1 = BitwiseOrExpression();
@@ -71,11 +71,11 @@ public partial class ZmScriptParser : Parser {
 					{
 					LAND9 = (IToken)Match(input,LAND,FollowSets.FollowSet131); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{LAND9_tree = (object)treeAdaptor.Create(LAND9);
+					{LAND9_tree = treeAdaptor.Create(LAND9);
 						// Each && becomes the root over the tree built so far, so a && b && c
 						// nests to the left. The expression objects below fold the same way,
 						// giving And(And(a, b), c).
-						root_0 = (object)treeAdaptor.BecomeRoot(LAND9_tree, root_0);
+						root_0 = treeAdaptor.BecomeRoot(LAND9_tree, root_0);
 					}
 					PushFollow(FollowSets.FollowSet132);
 					e2 = BitwiseOrExpression();
@@ -102,7 +102,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -113,7 +113,7 @@ public partial class ZmScriptParser : Parser {
 			// carries an error node, and its expression fields may be unset or partial.
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -154,7 +154,7 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet133);
 			e1 = ParseLogicalAndExpression();
@@ -189,8 +189,8 @@ public partial class ZmScriptParser : Parser {
 					{
 					LOR10 = (IToken)Match(input,LOR,FollowSets.FollowSet134); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{LOR10_tree = (object)treeAdaptor.Create(LOR10);
-						root_0 = (object)treeAdaptor.BecomeRoot(LOR10_tree, root_0);
+					{LOR10_tree = treeAdaptor.Create(LOR10);
+						root_0 = treeAdaptor.BecomeRoot(LOR10_tree, root_0);
 					}
 					PushFollow(FollowSets.FollowSet135);
 					e2 = ParseLogicalAndExpression();
@@ -218,7 +218,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -227,7 +227,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -267,7 +267,7 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet136);
 			pExpr = ParseLogicalOrExpression();
@@ -297,8 +297,8 @@ public partial class ZmScriptParser : Parser {
 					{
 					QUE11 = (IToken)Match(input,QUE,FollowSets.FollowSet137); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{QUE11_tree = (object)treeAdaptor.Create(QUE11);
-						root_0 = (object)treeAdaptor.BecomeRoot(QUE11_tree, root_0);
+					{QUE11_tree = treeAdaptor.Create(QUE11);
+						root_0 = treeAdaptor.BecomeRoot(QUE11_tree, root_0);
 					}
 					PushFollow(FollowSets.FollowSet138);
 					// Both branches parse a full assignment expression, so a ? x = 1 : y = 2 is
@@ -333,7 +333,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -342,7 +342,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -387,7 +387,7 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet141);
 			lhs = ParseConditionalExpression();
@@ -444,7 +444,7 @@ public partial class ZmScriptParser : Parser {
 					PopFollow();
 
 					if (state.failed) return retval;
-					if ( state.backtracking == 0 ) root_0 = (object)treeAdaptor.BecomeRoot(assignOp.Tree, root_0);
+					if ( state.backtracking == 0 ) root_0 = treeAdaptor.BecomeRoot(assignOp.Tree, root_0);
 					if ( state.backtracking == 0 )
 					{
 					  // The operator is resolved from the source text spanning the tokens matched
@@ -478,7 +478,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -487,7 +487,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -523,15 +523,15 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
-			set13 = (IToken)input.LT(1);
+			set13 = input.LT(1);
 			// Must list the same tokens as the lookahead test in ParseAssignmentExpression. An
 			// operator missing from either list is never parsed as an assignment.
 			if ( input.LA(1) == 6 || input.LA(1) == 8 || input.LA(1) == ASSIGN || input.LA(1) == DIVASS || input.LA(1) == MODASS || input.LA(1) == MULASS || input.LA(1) == ORASS || input.LA(1) == SHLASS || input.LA(1) == SHRASS || input.LA(1) == SHUASS || input.LA(1) == SUBASS || input.LA(1) == XORASS ) 
 			{
 				input.Consume();
-				if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, (object)treeAdaptor.Create(set13));
+				if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, treeAdaptor.Create(set13));
 				// Leaves error-recovery mode after a successful match, so later errors are
 				// reported again.
 				state.errorRecovery = false;
@@ -546,7 +546,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -555,7 +555,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -595,7 +595,7 @@ public partial class ZmScriptParser : Parser {
     			return retval; 
     		}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet144);
 			e1 = ParseAssignmentExpression();
@@ -630,7 +630,7 @@ public partial class ZmScriptParser : Parser {
 					{
 					COMMA14 = (IToken)Match(input,COMMA,FollowSets.FollowSet145); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{COMMA14_tree = (object)treeAdaptor.Create(COMMA14);
+					{COMMA14_tree = treeAdaptor.Create(COMMA14);
 						// Commas are added as flat siblings, unlike && and ||, which each become
 						// the new root.
 						treeAdaptor.AddChild(root_0, COMMA14_tree);
@@ -646,7 +646,7 @@ public partial class ZmScriptParser : Parser {
 						{  
 						   // Every element must be a Statement, or this cast throws
 						   // InvalidCastException.
-						   exp.GetStatements().Add((DallaRen.Expressions.Statement)retval.UpdateExpression);
+						   exp.GetStatements().Add(retval.UpdateExpression);
 						   retval.UpdateExpression = exp;
 						}
 						
@@ -660,7 +660,7 @@ public partial class ZmScriptParser : Parser {
 					if ( state.backtracking == 0 )
 					{
 					  
-					  exp.GetStatements().Add((DallaRen.Expressions.Statement)((ExpressionResult)e2).InitExpression);
+					  exp.GetStatements().Add(((ExpressionResult)e2).InitExpression);
 					  
 					}
 
@@ -678,14 +678,14 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
 			{
 			   // The location goes on whatever UpdateExpression ended up as: either the single
 			   // expression or the comma statement spanning all items.
-			   this.SetStatementLocation((DallaRen.Expressions.Statement)retval.UpdateExpression, retval.Start, retval.Stop); 
+			   this.SetStatementLocation(retval.UpdateExpression, retval.Start, retval.Stop); 
 			}
 		}
 
@@ -693,7 +693,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -791,11 +791,11 @@ public partial class ZmScriptParser : Parser {
 			{
 				case 1 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					SEMIC15 = (IToken)Match(input,SEMIC,FollowSets.FollowSet147); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{SEMIC15_tree = (object)treeAdaptor.Create(SEMIC15);
+					{SEMIC15_tree = treeAdaptor.Create(SEMIC15);
 						treeAdaptor.AddChild(root_0, SEMIC15_tree);
 					}
 
@@ -803,11 +803,11 @@ public partial class ZmScriptParser : Parser {
 					break;
 				case 2 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					EOF16 = (IToken)Match(input,-1,FollowSets.FollowSet148); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{EOF16_tree = (object)treeAdaptor.Create(EOF16);
+					{EOF16_tree = treeAdaptor.Create(EOF16);
 						treeAdaptor.AddChild(root_0, EOF16_tree);
 					}
 
@@ -815,11 +815,11 @@ public partial class ZmScriptParser : Parser {
 					break;
 				case 3 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					RBRACE17 = (IToken)Match(input,RBRACE,FollowSets.FollowSet149); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{RBRACE17_tree = (object)treeAdaptor.Create(RBRACE17);
+					{RBRACE17_tree = treeAdaptor.Create(RBRACE17);
 						treeAdaptor.AddChild(root_0, RBRACE17_tree);
 					}
 					// The closing brace ends the statement but is not consumed. Rewinding to the
@@ -831,11 +831,11 @@ public partial class ZmScriptParser : Parser {
 					break;
 				case 4 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					EOL18 = (IToken)Match(input,EOL,FollowSets.FollowSet150); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{EOL18_tree = (object)treeAdaptor.Create(EOL18);
+					{EOL18_tree = treeAdaptor.Create(EOL18);
 						treeAdaptor.AddChild(root_0, EOL18_tree);
 					}
 
@@ -843,11 +843,11 @@ public partial class ZmScriptParser : Parser {
 					break;
 				case 5 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					MultiLineComment19 = (IToken)Match(input,MultiLineComment,FollowSets.FollowSet151); if (state.failed) return retval;
 					if ( (state.backtracking == 0) )
-					{MultiLineComment19_tree = (object)treeAdaptor.Create(MultiLineComment19);
+					{MultiLineComment19_tree = treeAdaptor.Create(MultiLineComment19);
 						treeAdaptor.AddChild(root_0, MultiLineComment19_tree);
 					}
 
@@ -858,7 +858,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -867,7 +867,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{
@@ -981,7 +981,7 @@ public partial class ZmScriptParser : Parser {
 			{
 				case 1 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					{
 					if ( !((input.LA(1) == LBRACE)) )
@@ -1004,7 +1004,7 @@ public partial class ZmScriptParser : Parser {
 					break;
 				case 2 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet153);
 					simpleStatement = this.ParseSimpleStatement();
@@ -1021,7 +1021,7 @@ public partial class ZmScriptParser : Parser {
 			retval.Stop = input.LT(-1);
 
 			if ( (state.backtracking == 0) )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -1030,7 +1030,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally 
     	{

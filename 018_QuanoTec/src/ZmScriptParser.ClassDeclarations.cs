@@ -56,7 +56,7 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			// The follow set is used for error recovery. PopFollow comes before the failed check,
 			// so the follow stack stays balanced on every early return.
@@ -76,12 +76,12 @@ public partial class ZmScriptParser : Parser
 			}
 			Class3=(IToken)Match(input,CLASS,FollowSets.FollowSet369); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			Class3_tree = (object)treeAdaptor.Create(Class3);
+			Class3_tree = treeAdaptor.Create(Class3);
 			treeAdaptor.AddChild(root_0, Class3_tree);
 			}
 			name=(IToken)Match(input,Identifier,FollowSets.FollowSet370); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			name_tree = (object)treeAdaptor.Create(name);
+			name_tree = treeAdaptor.Create(name);
 			treeAdaptor.AddChild(root_0, name_tree);
 			}
 			if ( (state.backtracking==0) )
@@ -106,7 +106,7 @@ public partial class ZmScriptParser : Parser
 			        if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, typeParameters2.Tree);
 			        if ( (state.backtracking==0) )
 			        {
-			        	statement.SetTypeParameters(((ZmScriptParser.TypeParametersResult)typeParameters2).TypeParameters);
+			        	statement.SetTypeParameters(typeParameters2.TypeParameters);
 			        }
 			        }
 			        break;
@@ -128,7 +128,7 @@ public partial class ZmScriptParser : Parser
 			        if ( input.LA(1) == COLON || input.LA(1) == EXTENDS ) 
 			        {
 			            input.Consume();
-			            if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, (object)treeAdaptor.Create(super));
+			            if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, treeAdaptor.Create(super));
 			            // Once the set token is consumed, the recovery flags are cleared so later
 			            // errors are reported again.
 			            state.errorRecovery = false;state.failed = false;
@@ -170,7 +170,7 @@ public partial class ZmScriptParser : Parser
 			        {
 			        string_literal7=(IToken)Match(input,IMPLEMENTS,FollowSets.FollowSet374); if (state.failed) return retval;
 			        if ( state.backtracking == 0 ) {
-			        string_literal7_tree = (object)treeAdaptor.Create(string_literal7);
+			        string_literal7_tree = treeAdaptor.Create(string_literal7);
 			        treeAdaptor.AddChild(root_0, string_literal7_tree);
 			        }
 			        PushFollow(FollowSets.FollowSet375);
@@ -203,15 +203,15 @@ public partial class ZmScriptParser : Parser
 			// through the end of the body.
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			// Statement and its source location are assigned only here. On a RecognitionException
 			// this step is skipped, so callers get a null Statement together with an error node.
 			if ( state.backtracking == 0 )
 			{
 				retval.Statement = statement;
-				SetStatementLocation((DallaRen.Expressions.Statement)retval.Statement,retval.Start,retval.Stop);
+				SetStatementLocation(retval.Statement, retval.Start,retval.Stop);
 			}
 
 		}
@@ -222,7 +222,7 @@ public partial class ZmScriptParser : Parser
 			// error node spanning Start to the last consumed token.
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{
@@ -266,11 +266,11 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			LT8=(IToken)Match(input,LT,FollowSets.FollowSet377); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			LT8_tree = (object)treeAdaptor.Create(LT8);
+			LT8_tree = treeAdaptor.Create(LT8);
 			treeAdaptor.AddChild(root_0, LT8_tree);
 			}
 			PushFollow(FollowSets.FollowSet378);
@@ -286,7 +286,7 @@ public partial class ZmScriptParser : Parser
 			}
 			GT9=(IToken)Match(input,GT,FollowSets.FollowSet379); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			GT9_tree = (object)treeAdaptor.Create(GT9);
+			GT9_tree = treeAdaptor.Create(GT9);
 			treeAdaptor.AddChild(root_0, GT9_tree);
 			}
 
@@ -294,8 +294,8 @@ public partial class ZmScriptParser : Parser
 
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
 		}
@@ -304,7 +304,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{
@@ -352,11 +352,11 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			LT10=(IToken)Match(input,LT,FollowSets.FollowSet380); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			LT10_tree = (object)treeAdaptor.Create(LT10);
+			LT10_tree = treeAdaptor.Create(LT10);
 			treeAdaptor.AddChild(root_0, LT10_tree);
 			}
 			PushFollow(FollowSets.FollowSet381);
@@ -383,7 +383,7 @@ public partial class ZmScriptParser : Parser
 
 				tp2=(IToken)Match(input,COMMA,FollowSets.FollowSet382); if (state.failed) return retval;
 				if ( state.backtracking == 0 ) {
-				tp2_tree = (object)treeAdaptor.Create(tp2);
+				tp2_tree = treeAdaptor.Create(tp2);
 				treeAdaptor.AddChild(root_0, tp2_tree);
 				}
 				PushFollow(FollowSets.FollowSet383);
@@ -399,15 +399,15 @@ public partial class ZmScriptParser : Parser
 
 			GT12=(IToken)Match(input,GT,FollowSets.FollowSet384); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			GT12_tree = (object)treeAdaptor.Create(GT12);
+			GT12_tree = treeAdaptor.Create(GT12);
 			treeAdaptor.AddChild(root_0, GT12_tree);
 			}
 			}
 
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
 			{
@@ -420,7 +420,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{
@@ -464,11 +464,11 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			Identifier13=(IToken)Match(input,Identifier,FollowSets.FollowSet385); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			Identifier13_tree = (object)treeAdaptor.Create(Identifier13);
+			Identifier13_tree = treeAdaptor.Create(Identifier13);
 			treeAdaptor.AddChild(root_0, Identifier13_tree);
 			}
 			if ( (state.backtracking==0) )
@@ -490,7 +490,7 @@ public partial class ZmScriptParser : Parser
 			        if ( input.LA(1) == COLON || input.LA(1) == EXTENDS || input.LA(1) == SUPER ) 
 			        {
 			            input.Consume();
-			            if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, (object)treeAdaptor.Create(char_literal14));
+			            if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, treeAdaptor.Create(char_literal14));
 			            state.errorRecovery = false;state.failed = false;
 			        }
 			        else 
@@ -518,8 +518,8 @@ public partial class ZmScriptParser : Parser
 
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
 		}
@@ -528,7 +528,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{
@@ -582,7 +582,7 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet388);
 			classModifiers22 = ParseModifiers();
@@ -595,12 +595,12 @@ public partial class ZmScriptParser : Parser
 			}
 			Enum16=(IToken)Match(input,ENUM,FollowSets.FollowSet389); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			Enum16_tree = (object)treeAdaptor.Create(Enum16);
+			Enum16_tree = treeAdaptor.Create(Enum16);
 			treeAdaptor.AddChild(root_0, Enum16_tree);
 			}
 			Identifier17=(IToken)Match(input,Identifier,FollowSets.FollowSet390); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			Identifier17_tree = (object)treeAdaptor.Create(Identifier17);
+			Identifier17_tree = treeAdaptor.Create(Identifier17);
 			treeAdaptor.AddChild(root_0, Identifier17_tree);
 			}
 			if ( (state.backtracking==0) )
@@ -619,7 +619,7 @@ public partial class ZmScriptParser : Parser
 			        {
 			        string_literal18=(IToken)Match(input,IMPLEMENTS,FollowSets.FollowSet391); if (state.failed) return retval;
 			        if ( state.backtracking == 0 ) {
-			        string_literal18_tree = (object)treeAdaptor.Create(string_literal18);
+			        string_literal18_tree = treeAdaptor.Create(string_literal18);
 			        treeAdaptor.AddChild(root_0, string_literal18_tree);
 			        }
 			        PushFollow(FollowSets.FollowSet392);
@@ -634,7 +634,7 @@ public partial class ZmScriptParser : Parser
 
 			LBRACE19=(IToken)Match(input,LBRACE,FollowSets.FollowSet393); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			LBRACE19_tree = (object)treeAdaptor.Create(LBRACE19);
+			LBRACE19_tree = treeAdaptor.Create(LBRACE19);
 			treeAdaptor.AddChild(root_0, LBRACE19_tree);
 			}
 			// Constants are optional. The list is entered only when an identifier follows '{', so
@@ -672,7 +672,7 @@ public partial class ZmScriptParser : Parser
 
 			            COMMA20=(IToken)Match(input,COMMA,FollowSets.FollowSet395); if (state.failed) return retval;
 			            if ( state.backtracking == 0 ) {
-			            COMMA20_tree = (object)treeAdaptor.Create(COMMA20);
+			            COMMA20_tree = treeAdaptor.Create(COMMA20);
 			            treeAdaptor.AddChild(root_0, COMMA20_tree);
 			            }
 			            PushFollow(FollowSets.FollowSet396);
@@ -693,15 +693,15 @@ public partial class ZmScriptParser : Parser
 
 			RBRACE21=(IToken)Match(input,RBRACE,FollowSets.FollowSet397); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			RBRACE21_tree = (object)treeAdaptor.Create(RBRACE21);
+			RBRACE21_tree = treeAdaptor.Create(RBRACE21);
 			treeAdaptor.AddChild(root_0, RBRACE21_tree);
 			}
 			}
 
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
 			{
@@ -714,7 +714,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{
@@ -760,11 +760,11 @@ public partial class ZmScriptParser : Parser
     	 	    return retval; 
     	 	}
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			Identifier24=(IToken)Match(input,Identifier,FollowSets.FollowSet398); if (state.failed) return retval;
 			if ( state.backtracking == 0 ) {
-			Identifier24_tree = (object)treeAdaptor.Create(Identifier24);
+			Identifier24_tree = treeAdaptor.Create(Identifier24);
 			treeAdaptor.AddChild(root_0, Identifier24_tree);
 			}
 			if ( (state.backtracking==0) )
@@ -814,7 +814,7 @@ public partial class ZmScriptParser : Parser
 			        {
 			        char_literal25=(IToken)Match(input,LPAREN,FollowSets.FollowSet399); if (state.failed) return retval;
 			        if ( state.backtracking == 0 ) {
-			        char_literal25_tree = (object)treeAdaptor.Create(char_literal25);
+			        char_literal25_tree = treeAdaptor.Create(char_literal25);
 			        treeAdaptor.AddChild(root_0, char_literal25_tree);
 			        }
 			        PushFollow(FollowSets.FollowSet400);
@@ -828,7 +828,7 @@ public partial class ZmScriptParser : Parser
 			        }
 			        char_literal26=(IToken)Match(input,RPAREN,FollowSets.FollowSet401); if (state.failed) return retval;
 			        if ( state.backtracking == 0 ) {
-			        char_literal26_tree = (object)treeAdaptor.Create(char_literal26);
+			        char_literal26_tree = treeAdaptor.Create(char_literal26);
 			        treeAdaptor.AddChild(root_0, char_literal26_tree);
 			        }
 			        }
@@ -844,7 +844,7 @@ public partial class ZmScriptParser : Parser
 			        {
 			        char_literal27=(IToken)Match(input,ASSIGN,FollowSets.FollowSet402); if (state.failed) return retval;
 			        if ( state.backtracking == 0 ) {
-			        char_literal27_tree = (object)treeAdaptor.Create(char_literal27);
+			        char_literal27_tree = treeAdaptor.Create(char_literal27);
 			        treeAdaptor.AddChild(root_0, char_literal27_tree);
 			        }
 			        PushFollow(FollowSets.FollowSet403);
@@ -866,8 +866,8 @@ public partial class ZmScriptParser : Parser
 
 			retval.Stop = input.LT(-1);
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries((object)retval.Tree, retval.Start, retval.Stop);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			// EnumConstant is published only after a complete, non-speculative parse.
 			if ( state.backtracking == 0 )
@@ -881,7 +881,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(e);
 			Recover(input,e);
-			retval.Tree = (object)treeAdaptor.ErrorNode( input, retval.Start, input.LT(-1), e );
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 		}
 		finally 
     	{

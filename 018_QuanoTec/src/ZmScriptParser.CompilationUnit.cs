@@ -44,7 +44,7 @@ public partial class ZmScriptParser : Parser
 			// at once. The cu here stays empty because every model update below runs only when
 			// backtracking is 0.
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 72)) { return retval; }
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			int alt5 = 2;
 			int LA5_0 = input.LA(1);
@@ -232,7 +232,7 @@ public partial class ZmScriptParser : Parser
 				// it end in a mismatch.
 				NAMESPACE11=(IToken)Match(input,NAMESPACE,FollowSets.FollowSet320); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{NAMESPACE11_tree = (object)treeAdaptor.Create(NAMESPACE11);
+				{NAMESPACE11_tree = treeAdaptor.Create(NAMESPACE11);
 				treeAdaptor.AddChild(root_0, NAMESPACE11_tree);
 				}
 				PushFollow(FollowSets.FollowSet321);
@@ -245,7 +245,7 @@ public partial class ZmScriptParser : Parser
 				if (state.backtracking == 0) { cu.SetNamespace(((ZmScriptParser.QualifiedNameResult)namespaceName).TypeText); }
 				LBRACE13=(IToken)Match(input,LBRACE,FollowSets.FollowSet322); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{LBRACE13_tree = (object)treeAdaptor.Create(LBRACE13);
+				{LBRACE13_tree = treeAdaptor.Create(LBRACE13);
 				treeAdaptor.AddChild(root_0, LBRACE13_tree);
 				}
 
@@ -309,7 +309,7 @@ public partial class ZmScriptParser : Parser
 				// ends the inner loop and is matched against RBRACE here.
 				RBRACE18=(IToken)Match(input,RBRACE,FollowSets.FollowSet324); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{RBRACE18_tree = (object)treeAdaptor.Create(RBRACE18);
+				{RBRACE18_tree = treeAdaptor.Create(RBRACE18);
 				treeAdaptor.AddChild(root_0, RBRACE18_tree);
 				}
 			}
@@ -320,7 +320,7 @@ public partial class ZmScriptParser : Parser
 			// The tree is built only on the real pass, never during speculation.
 			if ( state.backtracking == 0 )
 			{
-			retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -360,22 +360,22 @@ public partial class ZmScriptParser : Parser
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 73)) { return retval; }
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			INCLUDE19=(IToken)Match(input,INCLUDE,FollowSets.FollowSet325); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{INCLUDE19_tree = (object)treeAdaptor.Create(INCLUDE19);
+			{INCLUDE19_tree = treeAdaptor.Create(INCLUDE19);
 			treeAdaptor.AddChild(root_0, INCLUDE19_tree);
 			}
 			StringLiteral20=(IToken)Match(input,StringLiteral,FollowSets.FollowSet326); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{StringLiteral20_tree = (object)treeAdaptor.Create(StringLiteral20);
+			{StringLiteral20_tree = treeAdaptor.Create(StringLiteral20);
 			treeAdaptor.AddChild(root_0, StringLiteral20_tree);
 			}
 			if ( state.backtracking == 0 ) { retval.LabelText =  StringLiteral20.Text; }
 			SEMIC21=(IToken)Match(input,SEMIC,FollowSets.FollowSet327); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{SEMIC21_tree = (object)treeAdaptor.Create(SEMIC21);
+			{SEMIC21_tree = treeAdaptor.Create(SEMIC21);
 			treeAdaptor.AddChild(root_0, SEMIC21_tree);
 			}
 
@@ -383,7 +383,7 @@ public partial class ZmScriptParser : Parser
 
 			if ( state.backtracking == 0 )
 			{
-			retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -420,11 +420,11 @@ public partial class ZmScriptParser : Parser
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 74)) { return retval; }
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PACKAGE22=(IToken)Match(input,PACKAGE,FollowSets.FollowSet328); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{PACKAGE22_tree = (object)treeAdaptor.Create(PACKAGE22);
+			{PACKAGE22_tree = treeAdaptor.Create(PACKAGE22);
 			treeAdaptor.AddChild(root_0, PACKAGE22_tree);
 			}
 			PushFollow(FollowSets.FollowSet329);
@@ -435,7 +435,7 @@ public partial class ZmScriptParser : Parser
 			if ( state.backtracking == 0 ) { retval.NameText =  ((ZmScriptParser.QualifiedNameResult)qualifiedName23).TypeText; }
 			SEMIC24=(IToken)Match(input,SEMIC,FollowSets.FollowSet330); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{SEMIC24_tree = (object)treeAdaptor.Create(SEMIC24);
+			{SEMIC24_tree = treeAdaptor.Create(SEMIC24);
 			treeAdaptor.AddChild(root_0, SEMIC24_tree);
 			}
 
@@ -443,7 +443,7 @@ public partial class ZmScriptParser : Parser
 
 			if ( state.backtracking == 0 )
 			{
-			retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -621,14 +621,14 @@ public partial class ZmScriptParser : Parser
 				{
 				// root_0 is created inside each alternative because the prediction above returns
 				// before any tree is built.
-				root_0 = (object)treeAdaptor.Nil();
+				root_0 = treeAdaptor.Nil();
 
-				set25 = (IToken)input.LT(1);
+				set25 = input.LT(1);
 				if (input.LA(1) == IMPORT || input.LA(1) == USING)
 				{
 					input.Consume();
 					if ( state.backtracking == 0 )
-					{ treeAdaptor.AddChild(root_0, treeAdaptor.Create((IToken)set25)); }
+					{ treeAdaptor.AddChild(root_0, treeAdaptor.Create(set25)); }
 					// Clearing errorRecovery after a good match lets later errors be reported
 					// again. Clearing failed marks this set match as successful.
 					state.errorRecovery = false;state.failed = false;
@@ -649,29 +649,29 @@ public partial class ZmScriptParser : Parser
 				{
 				STATIC26=(IToken)Match(input,STATIC,FollowSets.FollowSet332); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{STATIC26_tree = (object)treeAdaptor.Create(STATIC26);
+				{STATIC26_tree = treeAdaptor.Create(STATIC26);
 				treeAdaptor.AddChild(root_0, STATIC26_tree);
 				}
 				}
 				Identifier27=(IToken)Match(input,Identifier,FollowSets.FollowSet333); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{Identifier27_tree = (object)treeAdaptor.Create(Identifier27);
+				{Identifier27_tree = treeAdaptor.Create(Identifier27);
 				treeAdaptor.AddChild(root_0, Identifier27_tree);
 				}
 				if ( state.backtracking == 0 ) { retval.ValueText =  Identifier27.Text; }
 				DOT28=(IToken)Match(input,DOT,FollowSets.FollowSet334); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{DOT28_tree = (object)treeAdaptor.Create(DOT28);
+				{DOT28_tree = treeAdaptor.Create(DOT28);
 				treeAdaptor.AddChild(root_0, DOT28_tree);
 				}
 				MUL29=(IToken)Match(input,MUL,FollowSets.FollowSet335); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{MUL29_tree = (object)treeAdaptor.Create(MUL29);
+				{MUL29_tree = treeAdaptor.Create(MUL29);
 				treeAdaptor.AddChild(root_0, MUL29_tree);
 				}
 				SEMIC30=(IToken)Match(input,SEMIC,FollowSets.FollowSet336); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{SEMIC30_tree = (object)treeAdaptor.Create(SEMIC30);
+				{SEMIC30_tree = treeAdaptor.Create(SEMIC30);
 				treeAdaptor.AddChild(root_0, SEMIC30_tree);
 				}
 
@@ -679,14 +679,14 @@ public partial class ZmScriptParser : Parser
 				break;
 			case 2:
 				{
-				root_0 = (object)treeAdaptor.Nil();
+				root_0 = treeAdaptor.Nil();
 
-				set31 = (IToken)input.LT(1);
+				set31 = input.LT(1);
 				if (input.LA(1) == IMPORT || input.LA(1) == USING)
 				{
 					input.Consume();
 					if ( state.backtracking == 0 )
-					{ treeAdaptor.AddChild(root_0, treeAdaptor.Create((IToken)set31)); }
+					{ treeAdaptor.AddChild(root_0, treeAdaptor.Create(set31)); }
 					state.errorRecovery = false;state.failed = false;
 				}
 				else
@@ -705,13 +705,13 @@ public partial class ZmScriptParser : Parser
 				{
 				STATIC32=(IToken)Match(input,STATIC,FollowSets.FollowSet338); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{STATIC32_tree = (object)treeAdaptor.Create(STATIC32);
+				{STATIC32_tree = treeAdaptor.Create(STATIC32);
 				treeAdaptor.AddChild(root_0, STATIC32_tree);
 				}
 				}
 				Identifier33=(IToken)Match(input,Identifier,FollowSets.FollowSet339); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{Identifier33_tree = (object)treeAdaptor.Create(Identifier33);
+				{Identifier33_tree = treeAdaptor.Create(Identifier33);
 				treeAdaptor.AddChild(root_0, Identifier33_tree);
 				}
 				if ( state.backtracking == 0 ) { retval.ValueText =  Identifier33.Text; }
@@ -738,12 +738,12 @@ public partial class ZmScriptParser : Parser
 					{
 						d=(IToken)Match(input,DOT,FollowSets.FollowSet340); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{d_tree = (object)treeAdaptor.Create(d);
+						{d_tree = treeAdaptor.Create(d);
 						treeAdaptor.AddChild(root_0, d_tree);
 						}
 						Identifier34=(IToken)Match(input,Identifier,FollowSets.FollowSet341); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{Identifier34_tree = (object)treeAdaptor.Create(Identifier34);
+						{Identifier34_tree = treeAdaptor.Create(Identifier34);
 						treeAdaptor.AddChild(root_0, Identifier34_tree);
 						}
 						// Segments are joined with '$', not '.'. For example, "using a.b.c;" gives
@@ -775,19 +775,19 @@ public partial class ZmScriptParser : Parser
 				{
 					DOT35=(IToken)Match(input,DOT,FollowSets.FollowSet342); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
-					{DOT35_tree = (object)treeAdaptor.Create(DOT35);
+					{DOT35_tree = treeAdaptor.Create(DOT35);
 					treeAdaptor.AddChild(root_0, DOT35_tree);
 					}
 					MUL36=(IToken)Match(input,MUL,FollowSets.FollowSet343); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
-					{MUL36_tree = (object)treeAdaptor.Create(MUL36);
+					{MUL36_tree = treeAdaptor.Create(MUL36);
 					treeAdaptor.AddChild(root_0, MUL36_tree);
 					}
 				}
 
 				SEMIC37=(IToken)Match(input,SEMIC,FollowSets.FollowSet344); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{SEMIC37_tree = (object)treeAdaptor.Create(SEMIC37);
+				{SEMIC37_tree = treeAdaptor.Create(SEMIC37);
 				treeAdaptor.AddChild(root_0, SEMIC37_tree);
 				}
 
@@ -799,7 +799,7 @@ public partial class ZmScriptParser : Parser
 
 			if ( state.backtracking == 0 )
 			{
-			retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -837,11 +837,11 @@ public partial class ZmScriptParser : Parser
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 76)) { return retval; }
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			Identifier38=(IToken)Match(input,Identifier,FollowSets.FollowSet345); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
-			{Identifier38_tree = (object)treeAdaptor.Create(Identifier38);
+			{Identifier38_tree = treeAdaptor.Create(Identifier38);
 			treeAdaptor.AddChild(root_0, Identifier38_tree);
 			}
 			if ( state.backtracking == 0 ) { retval.TypeText =  Identifier38.Text; }
@@ -860,12 +860,12 @@ public partial class ZmScriptParser : Parser
 
 				DOT39=(IToken)Match(input,DOT,FollowSets.FollowSet346); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{DOT39_tree = (object)treeAdaptor.Create(DOT39);
+				{DOT39_tree = treeAdaptor.Create(DOT39);
 				treeAdaptor.AddChild(root_0, DOT39_tree);
 				}
 				Identifier40=(IToken)Match(input,Identifier,FollowSets.FollowSet347); if (state.failed) return retval;
 				if ( state.backtracking == 0 )
-				{Identifier40_tree = (object)treeAdaptor.Create(Identifier40);
+				{Identifier40_tree = treeAdaptor.Create(Identifier40);
 				treeAdaptor.AddChild(root_0, Identifier40_tree);
 				}
 				// Segments are joined with '$'. For example, "x.y.z" gives TypeText "x$y$z". A
@@ -877,7 +877,7 @@ public partial class ZmScriptParser : Parser
 
 			if ( state.backtracking == 0 )
 			{
-			retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}

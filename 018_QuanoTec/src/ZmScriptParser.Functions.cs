@@ -61,7 +61,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             }
 
-            root_0 = (object)this.treeAdaptor.Nil();
+            root_0 = this.treeAdaptor.Nil();
 
             PushFollow(FollowSets.FollowSet279);
             modifiers1 = ParseModifiers();
@@ -142,7 +142,7 @@ public partial class ZmScriptParser : Parser {
                             return retval;
                         if (this.state.backtracking == 0)
                         {
-                            void2_tree = (object)treeAdaptor.Create(void2);
+                            void2_tree = treeAdaptor.Create(void2);
                             treeAdaptor.AddChild(root_0, void2_tree);
                         }
 
@@ -164,7 +164,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             if (this.state.backtracking == 0)
             {
-                Identifier3_tree = (object)treeAdaptor.Create(Identifier3);
+                Identifier3_tree = treeAdaptor.Create(Identifier3);
                 treeAdaptor.AddChild(root_0, Identifier3_tree);
             }
             if (state.backtracking == 0)
@@ -233,7 +233,7 @@ public partial class ZmScriptParser : Parser {
                             return retval;
                         if (this.state.backtracking == 0)
                         {
-                            THROWS7_tree = (object)treeAdaptor.Create(THROWS7);
+                            THROWS7_tree = treeAdaptor.Create(THROWS7);
                             treeAdaptor.AddChild(root_0, THROWS7_tree);
                         }
                         PushFollow(FollowSets.FollowSet287);
@@ -267,7 +267,7 @@ public partial class ZmScriptParser : Parser {
                                 return retval;
                             if (this.state.backtracking == 0)
                             {
-                                char_literal9_tree = (object)treeAdaptor.Create(char_literal9);
+                                char_literal9_tree = treeAdaptor.Create(char_literal9);
                                 treeAdaptor.AddChild(root_0, char_literal9_tree);
                             }
                             PushFollow(FollowSets.FollowSet289);
@@ -307,7 +307,7 @@ public partial class ZmScriptParser : Parser {
             if (this.state.backtracking == 0)
             {
 
-                retval.Tree = (object)this.treeAdaptor.RulePostProcessing(root_0);
+                retval.Tree = this.treeAdaptor.RulePostProcessing(root_0);
                 this.treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
             if (state.backtracking == 0)
@@ -327,7 +327,7 @@ public partial class ZmScriptParser : Parser {
             // fdelem holding whatever FD had collected so far.
             ReportError(e1);
             this.Recover(this.input, e1);
-            retval.Tree = (object)this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
+            retval.Tree = this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
 
         }
         finally
@@ -382,7 +382,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             }
 
-            root_0 = (object)this.treeAdaptor.Nil();
+            root_0 = this.treeAdaptor.Nil();
 
             // One token picks the form. FUNCTION starts a function expression with an optional
             // name and a parameter list. An identifier or '(' starts the lambda form, which needs
@@ -423,7 +423,7 @@ public partial class ZmScriptParser : Parser {
                                 return retval;
                             if (this.state.backtracking == 0)
                             {
-                                FUNCTION12_tree = (object)treeAdaptor.Create(FUNCTION12);
+                                FUNCTION12_tree = treeAdaptor.Create(FUNCTION12);
                                 treeAdaptor.AddChild(root_0, FUNCTION12_tree);
                             }
                             int alt6 = 2;
@@ -442,7 +442,7 @@ public partial class ZmScriptParser : Parser {
                                             return retval;
                                         if (this.state.backtracking == 0)
                                         {
-                                            Identifier13_tree = (object)treeAdaptor.Create(Identifier13);
+                                            Identifier13_tree = treeAdaptor.Create(Identifier13);
                                             treeAdaptor.AddChild(root_0, Identifier13_tree);
                                         }
                                         if (state.backtracking == 0)
@@ -505,7 +505,7 @@ public partial class ZmScriptParser : Parser {
                                             return retval;
                                         if (this.state.backtracking == 0)
                                         {
-                                            Identifier14_tree = (object)treeAdaptor.Create(Identifier14);
+                                            Identifier14_tree = treeAdaptor.Create(Identifier14);
                                             treeAdaptor.AddChild(root_0, Identifier14_tree);
                                         }
                                         if (state.backtracking == 0)
@@ -573,7 +573,7 @@ public partial class ZmScriptParser : Parser {
                                                         return retval;
                                                     if (this.state.backtracking == 0)
                                                     {
-                                                        USE16_tree = (object)treeAdaptor.Create(USE16);
+                                                        USE16_tree = treeAdaptor.Create(USE16);
                                                         treeAdaptor.AddChild(root_0, USE16_tree);
                                                     }
                                                     PushFollow(FollowSets.FollowSet297);
@@ -606,7 +606,7 @@ public partial class ZmScriptParser : Parser {
                                             return retval;
                                         if (this.state.backtracking == 0)
                                         {
-                                            Identifier18_tree = (object)treeAdaptor.Create(Identifier18);
+                                            Identifier18_tree = treeAdaptor.Create(Identifier18);
                                             treeAdaptor.AddChild(root_0, Identifier18_tree);
                                         }
                                         if (state.backtracking == 0)
@@ -631,7 +631,7 @@ public partial class ZmScriptParser : Parser {
                             return retval;
                         if (this.state.backtracking == 0)
                         {
-                            LFUN19_tree = (object)treeAdaptor.Create(LFUN19);
+                            LFUN19_tree = treeAdaptor.Create(LFUN19);
                             treeAdaptor.AddChild(root_0, LFUN19_tree);
                         }
 
@@ -658,7 +658,7 @@ public partial class ZmScriptParser : Parser {
             if (this.state.backtracking == 0)
             {
 
-                retval.Tree = (object)this.treeAdaptor.RulePostProcessing(root_0);
+                retval.Tree = this.treeAdaptor.RulePostProcessing(root_0);
                 this.treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
 
@@ -667,7 +667,7 @@ public partial class ZmScriptParser : Parser {
         {
             ReportError(e1);
             this.Recover(this.input, e1);
-            retval.Tree = (object)this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
+            retval.Tree = this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
 
         }
         finally
@@ -711,7 +711,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             }
 
-            root_0 = (object)this.treeAdaptor.Nil();
+            root_0 = this.treeAdaptor.Nil();
 
             {
                 // Annotation groups repeat while the next token is '[' or '@'. Each group's
@@ -764,7 +764,7 @@ public partial class ZmScriptParser : Parser {
                     return retval;
                 if (this.state.backtracking == 0)
                 {
-                    Identifier22_tree = (object)treeAdaptor.Create(Identifier22);
+                    Identifier22_tree = treeAdaptor.Create(Identifier22);
                     treeAdaptor.AddChild(root_0, Identifier22_tree);
                 }
                 if (state.backtracking == 0)
@@ -791,7 +791,7 @@ public partial class ZmScriptParser : Parser {
                         return retval;
                     if (this.state.backtracking == 0)
                     {
-                        lb_tree = (object)treeAdaptor.Create(lb);
+                        lb_tree = treeAdaptor.Create(lb);
                         treeAdaptor.AddChild(root_0, lb_tree);
                     }
                     rb = (IToken)Match(input, RBRACK, FollowSets.FollowSet305);
@@ -799,7 +799,7 @@ public partial class ZmScriptParser : Parser {
                         return retval;
                     if (this.state.backtracking == 0)
                     {
-                        rb_tree = (object)treeAdaptor.Create(rb);
+                        rb_tree = treeAdaptor.Create(rb);
                         treeAdaptor.AddChild(root_0, rb_tree);
                     }
                 }
@@ -811,7 +811,7 @@ public partial class ZmScriptParser : Parser {
             if (this.state.backtracking == 0)
             {
 
-                retval.Tree = (object)this.treeAdaptor.RulePostProcessing(root_0);
+                retval.Tree = this.treeAdaptor.RulePostProcessing(root_0);
                 this.treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
 
@@ -820,7 +820,7 @@ public partial class ZmScriptParser : Parser {
         {
             ReportError(e1);
             this.Recover(this.input, e1);
-            retval.Tree = (object)this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
+            retval.Tree = this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
 
         }
         finally
@@ -866,14 +866,14 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             }
 
-            root_0 = (object)this.treeAdaptor.Nil();
+            root_0 = this.treeAdaptor.Nil();
 
             LPAREN24 = (IToken)Match(input, LPAREN, FollowSets.FollowSet306);
             if (state.failed)
                 return retval;
             if (this.state.backtracking == 0)
             {
-                LPAREN24_tree = (object)treeAdaptor.Create(LPAREN24);
+                LPAREN24_tree = treeAdaptor.Create(LPAREN24);
                 treeAdaptor.AddChild(root_0, LPAREN24_tree);
             }
             int alt15 = 2;
@@ -923,7 +923,7 @@ public partial class ZmScriptParser : Parser {
                                 return retval;
                             if (this.state.backtracking == 0)
                             {
-                                COMMA26_tree = (object)treeAdaptor.Create(COMMA26);
+                                COMMA26_tree = treeAdaptor.Create(COMMA26);
                                 treeAdaptor.AddChild(root_0, COMMA26_tree);
                             }
                             PushFollow(FollowSets.FollowSet309);
@@ -950,7 +950,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             if (this.state.backtracking == 0)
             {
-                RPAREN28_tree = (object)treeAdaptor.Create(RPAREN28);
+                RPAREN28_tree = treeAdaptor.Create(RPAREN28);
                 treeAdaptor.AddChild(root_0, RPAREN28_tree);
             }
 
@@ -959,7 +959,7 @@ public partial class ZmScriptParser : Parser {
             if (this.state.backtracking == 0)
             {
 
-                retval.Tree = (object)this.treeAdaptor.RulePostProcessing(root_0);
+                retval.Tree = this.treeAdaptor.RulePostProcessing(root_0);
                 this.treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
 
@@ -968,7 +968,7 @@ public partial class ZmScriptParser : Parser {
         {
             ReportError(e1);
             this.Recover(this.input, e1);
-            retval.Tree = (object)this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
+            retval.Tree = this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
 
         }
         finally
@@ -1015,14 +1015,14 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             }
 
-            root_0 = (object)this.treeAdaptor.Nil();
+            root_0 = this.treeAdaptor.Nil();
 
             LBRACE29 = (IToken)Match(input, LBRACE, FollowSets.FollowSet311);
             if (state.failed)
                 return retval;
             if (this.state.backtracking == 0)
             {
-                LBRACE29_tree = (object)treeAdaptor.Create(LBRACE29);
+                LBRACE29_tree = treeAdaptor.Create(LBRACE29);
                 treeAdaptor.AddChild(root_0, LBRACE29_tree);
             }
             while (true)
@@ -1061,7 +1061,7 @@ public partial class ZmScriptParser : Parser {
                 return retval;
             if (this.state.backtracking == 0)
             {
-                RBRACE31_tree = (object)treeAdaptor.Create(RBRACE31);
+                RBRACE31_tree = treeAdaptor.Create(RBRACE31);
                 treeAdaptor.AddChild(root_0, RBRACE31_tree);
             }
 
@@ -1070,7 +1070,7 @@ public partial class ZmScriptParser : Parser {
             if (this.state.backtracking == 0)
             {
 
-                retval.Tree = (object)this.treeAdaptor.RulePostProcessing(root_0);
+                retval.Tree = this.treeAdaptor.RulePostProcessing(root_0);
                 this.treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
             if (state.backtracking == 0)
@@ -1086,7 +1086,7 @@ public partial class ZmScriptParser : Parser {
         {
             ReportError(e1);
             this.Recover(this.input, e1);
-            retval.Tree = (object)this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
+            retval.Tree = this.treeAdaptor.ErrorNode(this.input, retval.Start, this.input.LT(-1), e1);
 
         }
         finally

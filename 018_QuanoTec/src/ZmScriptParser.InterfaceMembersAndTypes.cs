@@ -186,7 +186,7 @@ public partial class ZmScriptParser : Parser {
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, formalParameters9.Tree);
 
 			// Parameters are appended in declaration order after the name is set.
-			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters9.Parameters);
+			if ( (state.backtracking==0) ) fun.Parameters.AddRange(formalParameters9.Parameters);
 
 			}
 
@@ -301,7 +301,7 @@ public partial class ZmScriptParser : Parser {
 			   // SetStatementLocation takes the span from the first to the last consumed token.
 			   retval.Declaration = fun;
 			  
-			   this.SetStatementLocation((Statement)retval.Declaration, retval.Start, retval.Stop);
+			   this.SetStatementLocation(retval.Declaration, retval.Start, retval.Stop);
 			  
 			}
 
@@ -501,7 +501,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking==0) ) treeAdaptor.AddChild(root_0, formalParameters22.Tree);
 
-			if ( (state.backtracking==0) ) fun.Parameters.AddRange((IEnumerable<FormalParameter>)formalParameters22.Parameters);
+			if ( (state.backtracking==0) ) fun.Parameters.AddRange(formalParameters22.Parameters);
 
 			}
 
@@ -676,7 +676,7 @@ public partial class ZmScriptParser : Parser {
 			{
 			   retval.Declaration = field;
 			  
-			   this.SetStatementLocation((Statement)retval.Declaration, retval.Start, retval.Stop);
+			   this.SetStatementLocation(retval.Declaration, retval.Start, retval.Stop);
 			  
 			}
 

@@ -69,7 +69,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 1 :
 					// doStatement
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					// The follow set is pushed before the call so error recovery inside the callee
 					// knows which tokens may come after it. PopFollow must pair with every push.
@@ -93,7 +93,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 2 :
 					// whileStatement
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet187);
 					whileStatement57 = ParseWhileStatement();
@@ -110,7 +110,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 3 :
 					// forStatement
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet188);
 					forStatement58 = ParseForStatement();
@@ -131,8 +131,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 	    }
 	    catch (RecognitionException re) 
 	    {
@@ -140,7 +140,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 	        // The rule's tree is replaced by an error node, and its statement field stays unset.
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{
@@ -187,12 +187,12 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
 			// DO block[false] WHILE LPAREN expression RPAREN semic
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			DO59=(Antlr.Runtime.IToken)Match(input,DO,FollowSets.FollowSet189); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{
-			DO59_tree = (object)treeAdaptor.Create(DO59);
+			DO59_tree = treeAdaptor.Create(DO59);
 			treeAdaptor.AddChild(root_0, DO59_tree);
 			}
 			PushFollow(FollowSets.FollowSet190);
@@ -203,13 +203,13 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			WHILE61=(Antlr.Runtime.IToken)Match(input,WHILE,FollowSets.FollowSet191); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{
-			WHILE61_tree = (object)treeAdaptor.Create(WHILE61);
+			WHILE61_tree = treeAdaptor.Create(WHILE61);
 			treeAdaptor.AddChild(root_0, WHILE61_tree);
 			}
 			LPAREN62=(Antlr.Runtime.IToken)Match(input,LPAREN,FollowSets.FollowSet192); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{
-			LPAREN62_tree = (object)treeAdaptor.Create(LPAREN62);
+			LPAREN62_tree = treeAdaptor.Create(LPAREN62);
 			treeAdaptor.AddChild(root_0, LPAREN62_tree);
 			}
 			PushFollow(FollowSets.FollowSet193);
@@ -220,7 +220,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			RPAREN64=(Antlr.Runtime.IToken)Match(input,RPAREN,FollowSets.FollowSet194); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{
-			RPAREN64_tree = (object)treeAdaptor.Create(RPAREN64);
+			RPAREN64_tree = treeAdaptor.Create(RPAREN64);
 			treeAdaptor.AddChild(root_0, RPAREN64_tree);
 			}
 			PushFollow(FollowSets.FollowSet195);
@@ -241,8 +241,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 			if ( state.backtracking == 0 )
 			{
 			  // The location is recorded only after Stop is known, so it includes the closing
@@ -255,7 +255,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 	    {
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{
@@ -295,15 +295,15 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
 			// WHILE LPAREN expression RPAREN block[false]
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			WHILE66=(Antlr.Runtime.IToken)Match(input,WHILE,FollowSets.FollowSet196); if (state.failed) return retval;
 			if ( state.backtracking == 0 )
 			{
-			WHILE66_tree = (object)treeAdaptor.Create(WHILE66);
+			WHILE66_tree = treeAdaptor.Create(WHILE66);
 			// WHILE becomes the root, with the condition and body as its children. The do-rule
 			// instead keeps every token as a flat child list.
-			root_0 = (object)treeAdaptor.BecomeRoot(WHILE66_tree, root_0);
+			root_0 = treeAdaptor.BecomeRoot(WHILE66_tree, root_0);
 			}
 
 			// The parentheses are matched but left out of the tree.
@@ -329,8 +329,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 			if ( state.backtracking == 0 )
 			{
 			  SetStatementLocation( retval.EmptyStatement, retval.Start, retval.Stop );
@@ -341,7 +341,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 	    {
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{
@@ -411,13 +411,13 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 1 :
 					// FOR LPAREN forControl RPAREN block[false]
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					FOR71=(Antlr.Runtime.IToken)Match(input,FOR,FollowSets.FollowSet201); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
 					{
-					FOR71_tree = (object)treeAdaptor.Create(FOR71);
-					root_0 = (object)treeAdaptor.BecomeRoot(FOR71_tree, root_0);
+					FOR71_tree = treeAdaptor.Create(FOR71);
+					root_0 = treeAdaptor.BecomeRoot(FOR71_tree, root_0);
 					}
 
 					LPAREN72=(Antlr.Runtime.IToken)Match(input,LPAREN,FollowSets.FollowSet203); if (state.failed) return retval;
@@ -446,13 +446,13 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 2 :
 					// FOREACH LPAREN forControl RPAREN block[false]
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					FOREACH76=(Antlr.Runtime.IToken)Match(input,FOREACH,FollowSets.FollowSet202); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
 					{
-					FOREACH76_tree = (object)treeAdaptor.Create(FOREACH76);
-					root_0 = (object)treeAdaptor.BecomeRoot(FOREACH76_tree, root_0);
+					FOREACH76_tree = treeAdaptor.Create(FOREACH76);
+					root_0 = treeAdaptor.BecomeRoot(FOREACH76_tree, root_0);
 					}
 
 					LPAREN77=(Antlr.Runtime.IToken)Match(input,LPAREN,FollowSets.FollowSet203); if (state.failed) return retval;
@@ -483,8 +483,8 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 			if ( state.backtracking == 0 )
 			{
 			  // Stop has already been set, so the recorded location spans from the loop keyword
@@ -497,7 +497,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 	    {
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{
@@ -588,7 +588,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 1 :
 					// forControlVar
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet207);
 					forControlVar81 = ParseForControlVar();
@@ -605,7 +605,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 2 :
 					// forInitByEqual
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet208);
 					forInitByEqual82 = ForControlExpression();
@@ -622,7 +622,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 				case 3 :
 					// forControlExpressions
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet209);
 					forControlExpressions83 = ForControlSemic();
@@ -641,14 +641,14 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 	    }
 	    catch (RecognitionException re) 
 	    {
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{
@@ -702,7 +702,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
 			// type forInit ( ( COLON | IN ) expression | ( COMMA forInit )* SEMIC ( expression )? SEMIC ( expression )? )
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet210);
 			forVariableDefinition84 = ParseType();
@@ -755,11 +755,11 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 					{
 					// The token is read before the test so the exact one consumed, COLON or IN,
 					// can be added to the tree.
-					set85 = (Antlr.Runtime.IToken)input.LT(1);
+					set85 = input.LT(1);
 					if ( input.LA(1) == COLON || input.LA(1) == IN ) 
 					{
 					    input.Consume();
-					    if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, (object)treeAdaptor.Create(set85));
+					    if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, treeAdaptor.Create(set85));
 					    // A successful set match ends any error-recovery mode and clears failure
 					    // left over from an earlier attempt, the same way Match does.
 					    state.errorRecovery = false;state.failed = false;
@@ -811,7 +811,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 							COMMA87=(Antlr.Runtime.IToken)Match(input,COMMA,FollowSets.FollowSet214); if (state.failed) return retval;
 							if ( state.backtracking == 0 )
 							{
-							COMMA87_tree = (object)treeAdaptor.Create(COMMA87);
+							COMMA87_tree = treeAdaptor.Create(COMMA87);
 							treeAdaptor.AddChild(root_0, COMMA87_tree);
 							}
 							if ( state.backtracking == 0 )
@@ -825,7 +825,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 							  			   // init at its head. For a header like `int i = 0, j =
 							  			   // 1;` the list ends up as [i = 0, j = 1].
 							  			   forEachInStatement.InitialisationStatement = forStatement.InitialisationStatement = commaOperatorStatement;
-							  		    	   commaOperatorStatement.GetStatements().Add( (DallaRen.Expressions.Statement)( (ZmScriptParser.ForInitResult)forInitialisation ).InitStatement );
+							  		    	   commaOperatorStatement.GetStatements().Add(((ForInitResult)forInitialisation).InitStatement);
 							  			}
 							}
 							PushFollow(FollowSets.FollowSet215);
@@ -839,7 +839,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 							     ((ZmScriptParser.ForInitResult)forInitialisation89).InitStatement.SetDeclaredType(forEachInStatement.GetVariableType());
 							     // Each further init gets the same not-declared flag and shared
 							     // type as the first, then is appended, which keeps source order.
-							     commaOperatorStatement.GetStatements().Add( (DallaRen.Expressions.Statement)( (ZmScriptParser.ForInitResult)forInitialisation89 ).InitStatement );
+							     commaOperatorStatement.GetStatements().Add(((ForInitResult)forInitialisation89).InitStatement);
 							}
 						}
 
@@ -851,7 +851,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 					SEMIC88=(Antlr.Runtime.IToken)Match(input,SEMIC,FollowSets.FollowSet216); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
 					{
-					SEMIC88_tree = (object)treeAdaptor.Create(SEMIC88);
+					SEMIC88_tree = treeAdaptor.Create(SEMIC88);
 					treeAdaptor.AddChild(root_0, SEMIC88_tree);
 					}
 					// ( expression )?
@@ -884,7 +884,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 							  // The condition is optional. When it is absent SetCondition is never
 							  // called, so the ForStatement keeps whatever condition it was built
 							  // with. The same holds for the increment below.
-							  forStatement.SetCondition( (DallaRen.Expressions.Statement)(expression91 != null ? ((ZmScriptParser.ExpressionResult2)expression91).UpdateExpression : null) );
+							  forStatement.SetCondition(expression91 != null ? ((ZmScriptParser.ExpressionResult2)expression91).UpdateExpression : null);
 							}
 
 							}
@@ -895,7 +895,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 					SEMIC90=(Antlr.Runtime.IToken)Match(input,SEMIC,FollowSets.FollowSet218); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
 					{
-					SEMIC90_tree = (object)treeAdaptor.Create(SEMIC90);
+					SEMIC90_tree = treeAdaptor.Create(SEMIC90);
 					treeAdaptor.AddChild(root_0, SEMIC90_tree);
 					}
 					// ( expression )?
@@ -950,14 +950,14 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
-				treeAdaptor.SetTokenBoundaries( retval.Tree, (IToken) retval.Start, (IToken) retval.Stop);}
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
+				treeAdaptor.SetTokenBoundaries( retval.Tree, retval.Start, retval.Stop);}
 	    }
 	    catch (RecognitionException re) 
 	    {
 	        ReportError(re);
 	        Recover(input,re);
-	    	retval.Tree = (object)treeAdaptor.ErrorNode(input, (IToken) retval.Start, input.LT(-1), re);
+	    	retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 	    }
 	    finally 
     	{

@@ -31,7 +31,7 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			PushFollow(FollowSets.FollowSet220);
 			init = ParseExpression2();
@@ -75,7 +75,7 @@ public partial class ZmScriptParser : Parser {
 				if (input.LA(1) == IN || input.LA(1) == COLON) 
 				{
 				    input.Consume();
-				    if (state.backtracking == 0) treeAdaptor.AddChild(root_0, (object)treeAdaptor.Create(set70));
+				    if (state.backtracking == 0) treeAdaptor.AddChild(root_0, treeAdaptor.Create(set70));
 				    state.errorRecovery = false;
 				    state.failed = false;
 				}
@@ -106,7 +106,7 @@ public partial class ZmScriptParser : Parser {
 				{
 				semi = (IToken)Match(input,SEMIC,FollowSets.FollowSet223); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				semi_tree = (object)treeAdaptor.Create(semi);
+				semi_tree = treeAdaptor.Create(semi);
 				treeAdaptor.AddChild(root_0, semi_tree);
 				}
 				int alt70 = 2;
@@ -141,7 +141,7 @@ public partial class ZmScriptParser : Parser {
 
 				semi2 = (IToken)Match(input,SEMIC,FollowSets.FollowSet225); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				semi2_tree = (object)treeAdaptor.Create(semi2);
+				semi2_tree = treeAdaptor.Create(semi2);
 				treeAdaptor.AddChild(root_0, semi2_tree);
 				}
 				int alt72 = 2;
@@ -192,7 +192,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -202,7 +202,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{
@@ -238,11 +238,11 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			semi2 = (IToken)Match(input,SEMIC,FollowSets.FollowSet227); if (state.failed) return retval;
 			if (state.backtracking == 0) {
-			semi2_tree = (object)treeAdaptor.Create(semi2);
+			semi2_tree = treeAdaptor.Create(semi2);
 			treeAdaptor.AddChild(root_0, semi2_tree);
 			}
 			int alt73 = 2;
@@ -277,7 +277,7 @@ public partial class ZmScriptParser : Parser {
 
 			semi3 = (IToken)Match(input,SEMIC,FollowSets.FollowSet229); if (state.failed) return retval;
 			if (state.backtracking == 0) {
-			semi3_tree = (object)treeAdaptor.Create(semi3);
+			semi3_tree = treeAdaptor.Create(semi3);
 			treeAdaptor.AddChild(root_0, semi3_tree);
 			}
 			int alt74 = 2;
@@ -317,7 +317,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -327,7 +327,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{
@@ -362,14 +362,14 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			{
 			CONTINUE78 = (IToken)Match(input,CONTINUE,FollowSets.FollowSet231); if (state.failed) return retval;
 			if (state.backtracking == 0)
 			{
-			CONTINUE78_tree = (object)treeAdaptor.Create(CONTINUE78);
-			root_0 = (object)treeAdaptor.BecomeRoot(CONTINUE78_tree, root_0);
+			CONTINUE78_tree = treeAdaptor.Create(CONTINUE78);
+			root_0 = treeAdaptor.BecomeRoot(CONTINUE78_tree, root_0);
 			}
 
 			}
@@ -395,7 +395,7 @@ public partial class ZmScriptParser : Parser {
 				Identifier79 = (IToken)Match(input,Identifier,FollowSets.FollowSet232); if (state.failed) return retval;
 				if (state.backtracking == 0)
 				{
-				Identifier79_tree = (object)treeAdaptor.Create(Identifier79);
+				Identifier79_tree = treeAdaptor.Create(Identifier79);
 				treeAdaptor.AddChild(root_0, Identifier79_tree);
 				}
 				if (state.backtracking == 0)
@@ -425,7 +425,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -435,7 +435,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{
@@ -470,14 +470,14 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			{
 			BREAK81 = (IToken)Match(input,BREAK,FollowSets.FollowSet234); if (state.failed) return retval;
 			if (state.backtracking == 0)
 			{
-			BREAK81_tree = (object)treeAdaptor.Create(BREAK81);
-			root_0 = (object)treeAdaptor.BecomeRoot(BREAK81_tree, root_0);
+			BREAK81_tree = treeAdaptor.Create(BREAK81);
+			root_0 = treeAdaptor.BecomeRoot(BREAK81_tree, root_0);
 			}
 
 			}
@@ -503,7 +503,7 @@ public partial class ZmScriptParser : Parser {
 				Identifier82 = (IToken)Match(input,Identifier,FollowSets.FollowSet235); if (state.failed) return retval;
 				if (state.backtracking == 0)
 				{
-				Identifier82_tree = (object)treeAdaptor.Create(Identifier82);
+				Identifier82_tree = treeAdaptor.Create(Identifier82);
 				treeAdaptor.AddChild(root_0, Identifier82_tree);
 				}
 				if (state.backtracking == 0)
@@ -533,7 +533,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -543,7 +543,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{
@@ -576,13 +576,13 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			RETURN84 = (IToken)Match(input,RETURN,FollowSets.FollowSet237); if (state.failed) return retval;
 			if (state.backtracking == 0)
 			{
-			RETURN84_tree = (object)treeAdaptor.Create(RETURN84);
-			root_0 = (object)treeAdaptor.BecomeRoot(RETURN84_tree, root_0);
+			RETURN84_tree = treeAdaptor.Create(RETURN84);
+			root_0 = treeAdaptor.BecomeRoot(RETURN84_tree, root_0);
 			}
 			if (state.backtracking == 0)
 			{
@@ -629,7 +629,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -639,7 +639,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{
@@ -674,13 +674,13 @@ public partial class ZmScriptParser : Parser {
 			}
 
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			WITH87 = (IToken)Match(input,WITH,FollowSets.FollowSet240); if (state.failed) return retval;
 			if (state.backtracking == 0)
 			{
-			WITH87_tree = (object)treeAdaptor.Create(WITH87);
-			root_0 = (object)treeAdaptor.BecomeRoot(WITH87_tree, root_0);
+			WITH87_tree = treeAdaptor.Create(WITH87);
+			root_0 = treeAdaptor.BecomeRoot(WITH87_tree, root_0);
 			}
 			LPAREN88 = (IToken)Match(input,LPAREN,FollowSets.FollowSet241); if (state.failed) return retval;
 			PushFollow(FollowSets.FollowSet242);
@@ -711,7 +711,7 @@ public partial class ZmScriptParser : Parser {
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 			treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 
@@ -721,7 +721,7 @@ public partial class ZmScriptParser : Parser {
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		}
 		finally
 		{

@@ -352,7 +352,7 @@ public partial class ZmScriptParser:Parser
 			{
 				retval.Member = member;
 
-				SetStatementLocation((Statement) retval.Member, retval.Start, retval.Stop);
+				SetStatementLocation(retval.Member, retval.Start, retval.Stop);
 			}
 		} catch (RecognitionException re)
 		{
@@ -360,7 +360,7 @@ public partial class ZmScriptParser:Parser
 			// becomes an error node, so the caller gets a result instead of an exception.
 			ReportError(re);
 			Recover(input, re);
-			retval.Tree = (object) treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		} finally
 		{
 			// Success or failure is recorded only while speculating. A later predicate starting at
@@ -469,7 +469,7 @@ public partial class ZmScriptParser:Parser
 				if (state.failed) return retval;
 				if (state.backtracking == 0)
 				{
-					COMMA142_tree = (object) treeAdaptor.Create(COMMA142);
+					COMMA142_tree = treeAdaptor.Create(COMMA142);
 					treeAdaptor.AddChild(root_0, COMMA142_tree);
 				}
 
@@ -495,7 +495,7 @@ public partial class ZmScriptParser:Parser
 			if (state.failed) return retval;
 			if (state.backtracking == 0)
 			{
-				SEMIC145_tree = (object) treeAdaptor.Create(SEMIC145);
+				SEMIC145_tree = treeAdaptor.Create(SEMIC145);
 				treeAdaptor.AddChild(root_0, SEMIC145_tree);
 			}
 
@@ -512,13 +512,13 @@ public partial class ZmScriptParser:Parser
 			{
 				retval.Field = fd;
 
-				SetStatementLocation((Statement) retval.Field, retval.Start, retval.Stop);
+				SetStatementLocation(retval.Field, retval.Start, retval.Stop);
 			}
 		} catch (RecognitionException re)
 		{
 			ReportError(re);
 			Recover(input, re);
-			retval.Tree = (object) treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 		} finally
 		{
 			// This records the outcome under rule 90 for reuse by later speculation at this start

@@ -618,7 +618,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 
 			   // This runs after the tree boundaries are set, so the statement's location uses the
 			   // same Start and Stop tokens as the tree.
-			   this.SetStatementLocation((DallaRen.Expressions.Statement)(retval.Condition), retval.Start, retval.Stop);   
+			   this.SetStatementLocation(retval.Condition, retval.Start, retval.Stop);   
 
 			}
 		}
@@ -1021,7 +1021,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser {
 			{
 
 			   if (retval.Annotation != null) 
-			     this.SetStatementLocation((DallaRen.Expressions.Statement) retval.Annotation, retval.Start, retval.Stop);   
+			     this.SetStatementLocation(retval.Annotation, retval.Start, retval.Stop);   
 
 			}
 		}

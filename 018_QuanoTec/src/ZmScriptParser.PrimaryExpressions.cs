@@ -83,18 +83,18 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                 case 1 :
                     // THIS
                     {
-                    	root_0 = (object)treeAdaptor.Nil();
+                    	root_0 = treeAdaptor.Nil();
 
                     	THIS139 = (IToken)Match(input,THIS,FollowSets.FollowSet26); if (state.failed) return retval;
                     	// Trees and Operand values are built only outside speculation, so a
                     	// speculative pass leaves Operand unset.
                     	if ( state.backtracking == 0 ) 
-                    	{THIS139_tree = (object)treeAdaptor.Create(THIS139);
+                    	{THIS139_tree = treeAdaptor.Create(THIS139);
                     		treeAdaptor.AddChild(root_0, THIS139_tree);
                     		}
                     		if ( state.backtracking == 0 ) 
                     		{
-                    		  retval.Operand = new DallaRen.Expressions.Identifier(((IToken)THIS139).Text); 
+                    		  retval.Operand = new DallaRen.Expressions.Identifier(THIS139.Text); 
                     		}
 
                     	}
@@ -102,7 +102,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                 case 2 :
                     // classIdentifier
                     {
-                    	root_0 = (object)treeAdaptor.Nil();
+                    	root_0 = treeAdaptor.Nil();
 
                     	PushFollow(FollowSets.FollowSet27);
                     	classIdentifier140 = ClassIdentifier();
@@ -121,7 +121,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                 case 3 :
                     // constant
                     {
-                    	root_0 = (object)treeAdaptor.Nil();
+                    	root_0 = treeAdaptor.Nil();
 
                     	PushFollow(FollowSets.FollowSet28);
                     	constant100 = constant();
@@ -138,7 +138,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                 case 4 :
                     // arrayLiteral
                     {
-                    	root_0 = (object)treeAdaptor.Nil();
+                    	root_0 = treeAdaptor.Nil();
 
                     	PushFollow(FollowSets.FollowSet29);
                     	arrayLiteral142 = ArrayLiteral();
@@ -155,11 +155,11 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                 case 5 :
                     // LPAREN expression RPAREN
                     {
-                    	root_0 = (object)treeAdaptor.Nil();
+                    	root_0 = treeAdaptor.Nil();
 
                     	LPAREN141 = (IToken)Match(input,LPAREN,FollowSets.FollowSet30); if (state.failed) return retval;
                     	if ( state.backtracking == 0 )
-                    	{LPAREN141_tree = (object)treeAdaptor.Create(LPAREN141);
+                    	{LPAREN141_tree = treeAdaptor.Create(LPAREN141);
                     		treeAdaptor.AddChild(root_0, LPAREN141_tree);
                     		}
                     	PushFollow(FollowSets.FollowSet31);
@@ -169,7 +169,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
                     	if ( state.backtracking == 0 ) treeAdaptor.AddChild(root_0, expression144.Tree);
                     	RPAREN143 = (IToken)Match(input,RPAREN,FollowSets.FollowSet32); if (state.failed) return retval;
                     	if ( state.backtracking == 0 )
-                    	{RPAREN143_tree = (object)treeAdaptor.Create(RPAREN143);
+                    	{RPAREN143_tree = treeAdaptor.Create(RPAREN143);
                     		treeAdaptor.AddChild(root_0, RPAREN143_tree);
                     		}
                     		if ( state.backtracking == 0 ) 
@@ -189,12 +189,12 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             }
             // Stop is the last consumed token. For an alternative that consumes nothing it lies
             // before Start.
-            retval.Stop = (IToken)input.LT(-1);
+            retval.Stop = input.LT(-1);
             if ( state.backtracking == 0 )
             {
         		// The tree exists only on the non-speculative pass, which is also when its token
         		// span is fixed.
-        		retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+        		retval.Tree = treeAdaptor.RulePostProcessing(root_0);
         		treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
@@ -204,7 +204,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             Recover(input,re);
             // After reporting, the parser skips ahead and returns an error node. Operand keeps
             // whatever was assigned before the failure, possibly null.
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally 
     	{
@@ -240,7 +240,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	    }
             // ( typeArguments )? Identifier
             {
-            	root_0 = (object)treeAdaptor.Nil();
+            	root_0 = treeAdaptor.Nil();
 
             	// ( typeArguments )?
             	int alt7 = 2;
@@ -281,7 +281,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
             	Identifier146 = (IToken)Match(input,Identifier,FollowSets.FollowSet34); if (state.failed) return retval;
             	if ( state.backtracking == 0 )
-            	{Identifier146_tree = (object)treeAdaptor.Create(Identifier146);
+            	{Identifier146_tree = treeAdaptor.Create(Identifier146);
             		treeAdaptor.AddChild(root_0, Identifier146_tree);
             		}
             		if ( state.backtracking == 0 ) 
@@ -291,10 +291,10 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
 
             }
 
-            retval.Stop = (IToken)input.LT(-1);
+            retval.Stop = input.LT(-1);
             if ( state.backtracking == 0 )
             {
-        		retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+        		retval.Tree = treeAdaptor.RulePostProcessing(root_0);
         		treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
@@ -302,7 +302,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	{
             ReportError(re);
             Recover(input,re);
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally 
     	{
@@ -341,13 +341,13 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	    }
             // LBRACK ( arrayItem ( options {k=1; backtrack=false; } : COMMA arrayItem )* )? RBRACK
             {
-            	root_0 = (object)treeAdaptor.Nil();
+            	root_0 = treeAdaptor.Nil();
 
             	// The opening bracket is always required. An empty list still needs the closing
             	// RBRACK below.
             	LBRACK147 = (IToken)Match(input,LBRACK,FollowSets.FollowSet35); if (state.failed) return retval;
             	if ( state.backtracking == 0 )
-            	{LBRACK147_tree = (object)treeAdaptor.Create(LBRACK147);
+            	{LBRACK147_tree = treeAdaptor.Create(LBRACK147);
             		treeAdaptor.AddChild(root_0, LBRACK147_tree);
             		}
             	// ( arrayItem ( options {k=1; backtrack=false; } : COMMA arrayItem )* )?
@@ -446,7 +446,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	        			    {
             	        			    	COMMA149 = (IToken)Match(input,COMMA,FollowSets.FollowSet37); if (state.failed) return retval;
             	        			    	if ( state.backtracking == 0 )
-            	        			    	{COMMA149_tree = (object)treeAdaptor.Create(COMMA149);
+            	        			    	{COMMA149_tree = treeAdaptor.Create(COMMA149);
             	        			    		treeAdaptor.AddChild(root_0, COMMA149_tree);
             	        			    		}
             	        			    	PushFollow(FollowSets.FollowSet38);
@@ -480,16 +480,16 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             	// slots and trailing items never consume it.
             	RBRACK151 = (IToken)Match(input,RBRACK,FollowSets.FollowSet39); if (state.failed) return retval;
             	if ( state.backtracking == 0 )
-            	{RBRACK151_tree = (object)treeAdaptor.Create(RBRACK151);
+            	{RBRACK151_tree = treeAdaptor.Create(RBRACK151);
             		treeAdaptor.AddChild(root_0, RBRACK151_tree);
             		}
 
             }
 
-            retval.Stop = (IToken)input.LT(-1);
+            retval.Stop = input.LT(-1);
             if ( state.backtracking == 0 )
             {
-        		retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+        		retval.Tree = treeAdaptor.RulePostProcessing(root_0);
         		treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
@@ -497,7 +497,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	{
             ReportError(re);
             Recover(input,re);
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally 
     	{
@@ -523,7 +523,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	    {
     	    	return retval;
     	    }
-            root_0 = (object)treeAdaptor.Nil();
+            root_0 = treeAdaptor.Nil();
 
             // ( expression | {...}? | {...}?)
             int alt10 = 3;
@@ -651,10 +651,10 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
             }
             // For an empty slot or a closing bracket no token is consumed, so Stop falls before
             // Start.
-            retval.Stop = (IToken)input.LT(-1);
+            retval.Stop = input.LT(-1);
             if ( state.backtracking == 0 )
             {
-        		retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+        		retval.Tree = treeAdaptor.RulePostProcessing(root_0);
         		treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
             }
         }
@@ -662,7 +662,7 @@ public partial class ZmScriptParser : Antlr.Runtime.Parser
     	{
             ReportError(re);
             Recover(input,re);
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
         }
         finally 
     	{

@@ -54,17 +54,17 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			SWITCH60=(Antlr.Runtime.IToken)Match(input,SWITCH,FollowSets.FollowSet245); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{SWITCH60_tree = (object)treeAdaptor.Create(SWITCH60);
+			{SWITCH60_tree = treeAdaptor.Create(SWITCH60);
 				treeAdaptor.AddChild(root_0, SWITCH60_tree);
 			}
 
 			LPAREN61=(Antlr.Runtime.IToken)Match(input,LPAREN,FollowSets.FollowSet246); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{LPAREN61_tree = (object)treeAdaptor.Create(LPAREN61);
+			{LPAREN61_tree = treeAdaptor.Create(LPAREN61);
 				treeAdaptor.AddChild(root_0, LPAREN61_tree);
 			}
 
@@ -80,18 +80,18 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			{
 			  // The subject is taken from the expression's UpdateExpression and is set only
 			  // outside backtracking.
-			  statement.Subject = (Statement)((expression62 != null) ? ((ZmScriptParser.ExpressionResult2)expression62).UpdateExpression : default(Statement));
+			  statement.Subject = (expression62 != null) ? ((ZmScriptParser.ExpressionResult2)expression62).UpdateExpression : default(Statement);
 			}
 
 			RPAREN63=(Antlr.Runtime.IToken)Match(input,RPAREN,FollowSets.FollowSet248); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{RPAREN63_tree = (object)treeAdaptor.Create(RPAREN63);
+			{RPAREN63_tree = treeAdaptor.Create(RPAREN63);
 				treeAdaptor.AddChild(root_0, RPAREN63_tree);
 			}
 
 			LBRACE64=(Antlr.Runtime.IToken)Match(input,LBRACE,FollowSets.FollowSet249); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{LBRACE64_tree = (object)treeAdaptor.Create(LBRACE64);
+			{LBRACE64_tree = treeAdaptor.Create(LBRACE64);
 				treeAdaptor.AddChild(root_0, LBRACE64_tree);
 			}
 
@@ -144,7 +144,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 						if ( state.backtracking ==0 )
 						{
 						  numDefault++;
-						  statement.DefaultBody = (Statement)((defaultClause65 != null) ? ((ZmScriptParser.DefaultClauseReturn)defaultClause65).defaultStmt : default(Statement));
+						  statement.DefaultBody = (defaultClause65 != null) ? ((ZmScriptParser.DefaultClauseReturn)defaultClause65).defaultStmt : default(Statement);
 						}
 
 						}
@@ -181,7 +181,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			RBRACE67=(Antlr.Runtime.IToken)Match(input,RBRACE,FollowSets.FollowSet252); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{RBRACE67_tree = (object)treeAdaptor.Create(RBRACE67);
+			{RBRACE67_tree = treeAdaptor.Create(RBRACE67);
 				treeAdaptor.AddChild(root_0, RBRACE67_tree);
 			}
 
@@ -193,7 +193,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -205,7 +205,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			// so callers still receive a tree.
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -248,15 +248,15 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			CASE68=(Antlr.Runtime.IToken)Match(input,CASE,FollowSets.FollowSet253); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			CASE68_tree = (object)treeAdaptor.Create(CASE68);
+			CASE68_tree = treeAdaptor.Create(CASE68);
 				// CASE becomes the root, and the expression and statements hang beneath it as
 				// children.
-				root_0 = (object)treeAdaptor.BecomeRoot(CASE68_tree, root_0);
+				root_0 = treeAdaptor.BecomeRoot(CASE68_tree, root_0);
 			}
 
 			PushFollow(FollowSets.FollowSet254);
@@ -324,7 +324,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -333,7 +333,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -372,15 +372,15 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			DEFAULT72=(Antlr.Runtime.IToken)Match(input,DEFAULT,FollowSets.FollowSet257); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			DEFAULT72_tree = (object)treeAdaptor.Create(DEFAULT72);
+			DEFAULT72_tree = treeAdaptor.Create(DEFAULT72);
 				// DEFAULT becomes the root of this clause's tree, with the statements as its
 				// children.
-				root_0 = (object)treeAdaptor.BecomeRoot(DEFAULT72_tree, root_0);
+				root_0 = treeAdaptor.BecomeRoot(DEFAULT72_tree, root_0);
 			}
 
 			COLON73=(Antlr.Runtime.IToken)Match(input,COLON,FollowSets.FollowSet258); if (state.failed) return retval;
@@ -435,7 +435,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -444,7 +444,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -482,17 +482,17 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			i=(Antlr.Runtime.IToken)Match(input,Identifier,FollowSets.FollowSet260); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{i_tree = (object)treeAdaptor.Create(i);
+			{i_tree = treeAdaptor.Create(i);
 				treeAdaptor.AddChild(root_0, i_tree);
 			}
 
 			COLON75=(Antlr.Runtime.IToken)Match(input,COLON,FollowSets.FollowSet261); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{COLON75_tree = (object)treeAdaptor.Create(COLON75);
+			{COLON75_tree = treeAdaptor.Create(COLON75);
 				treeAdaptor.AddChild(root_0, COLON75_tree);
 			}
 
@@ -516,7 +516,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -525,7 +525,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -561,20 +561,20 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			THROW77=(Antlr.Runtime.IToken)Match(input,THROW,FollowSets.FollowSet263); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			THROW77_tree = (object)treeAdaptor.Create(THROW77);
-				root_0 = (object)treeAdaptor.BecomeRoot(THROW77_tree, root_0);
+			THROW77_tree = treeAdaptor.Create(THROW77);
+				root_0 = treeAdaptor.BecomeRoot(THROW77_tree, root_0);
 			}
 
 			if ( (state.backtracking == 0) )
 			{
 			  // This runs right after THROW is matched and before the expression is parsed, and
 			  // only outside backtracking.
-			  ApplyAsiLineBreak((Antlr.Runtime.ParserRuleReturnScope<Antlr.Runtime.IToken>)null);
+			  ApplyAsiLineBreak(null);
 			}
 
 			{
@@ -604,7 +604,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -613,7 +613,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -654,13 +654,13 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			TRY78=(Antlr.Runtime.IToken)Match(input,TRY,FollowSets.FollowSet266); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			TRY78_tree = (object)treeAdaptor.Create(TRY78);
-				root_0 = (object)treeAdaptor.BecomeRoot(TRY78_tree, root_0);
+			TRY78_tree = treeAdaptor.Create(TRY78);
+				root_0 = treeAdaptor.BecomeRoot(TRY78_tree, root_0);
 			}
 
 			PushFollow(FollowSets.FollowSet267);
@@ -671,7 +671,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( state.backtracking ==0 )
 			{
-			  retval.trySt.Body = (Statement)((block79 != null) ? ((ZmScriptParser.BlockResult)block79).blockStmt : default(Statement));
+			  retval.trySt.Body = (block79 != null) ? ((ZmScriptParser.BlockResult)block79).blockStmt : default(Statement);
 			}
 
 			int alt73 = 2;
@@ -780,7 +780,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -789,7 +789,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -831,13 +831,13 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			CATCH83=(Antlr.Runtime.IToken)Match(input,CATCH,FollowSets.FollowSet271); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			CATCH83_tree = (object)treeAdaptor.Create(CATCH83);
-				root_0 = (object)treeAdaptor.BecomeRoot(CATCH83_tree, root_0);
+			CATCH83_tree = treeAdaptor.Create(CATCH83);
+				root_0 = treeAdaptor.BecomeRoot(CATCH83_tree, root_0);
 			}
 
 			// The parentheses are matched but not kept, so the tree is CATCH over the type, the
@@ -851,7 +851,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			i=(Antlr.Runtime.IToken)Match(input,Identifier,FollowSets.FollowSet274); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
-			{i_tree = (object)treeAdaptor.Create(i);
+			{i_tree = treeAdaptor.Create(i);
 				treeAdaptor.AddChild(root_0, i_tree);
 			}
 
@@ -866,7 +866,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 			{
 			  // The type result is cast without a null check, so ParseType must return a
 			  // TypeResult here or the cast throws.
-			  retval.Signature = new Utilities.VariableDeclaration(((ZmScriptParser.TypeResult)formalParameterType85).registerType, (i != null ? i.Text : null), (Statement)((block86 != null) ? ((ZmScriptParser.BlockResult)block86).blockStmt : default(Statement)));
+			  retval.Signature = new Utilities.VariableDeclaration(((ZmScriptParser.TypeResult)formalParameterType85).registerType, (i != null ? i.Text : null), (block86 != null) ? ((ZmScriptParser.BlockResult)block86).blockStmt : default(Statement));
 			}
 
 			}
@@ -875,7 +875,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -884,7 +884,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -919,14 +919,14 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
     	    	return retval; 
     	    }
 			{
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			FINALLY88=(Antlr.Runtime.IToken)Match(input,FINALLY,FollowSets.FollowSet277); if (state.failed) return retval;
 			if ( (state.backtracking == 0) )
 			{
-			FINALLY88_tree = (object)treeAdaptor.Create(FINALLY88);
+			FINALLY88_tree = treeAdaptor.Create(FINALLY88);
 				// FINALLY becomes the root, with the block as its only child.
-				root_0 = (object)treeAdaptor.BecomeRoot(FINALLY88_tree, root_0);
+				root_0 = treeAdaptor.BecomeRoot(FINALLY88_tree, root_0);
 			}
 
 			PushFollow(FollowSets.FollowSet278);
@@ -937,7 +937,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( state.backtracking ==0 )
 			{
-			  retval.Output = new Utilities.StatementWrapper((Statement)((block89 != null) ? ((ZmScriptParser.BlockResult)block89).blockStmt : default(Statement)));
+			  retval.Output = new Utilities.StatementWrapper((block89 != null) ? ((ZmScriptParser.BlockResult)block89).blockStmt : default(Statement));
 			}
 
 			}
@@ -946,7 +946,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 
 			if ( (state.backtracking == 0) )
 			{
-				retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+				retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 		}
@@ -955,7 +955,7 @@ public partial class ZmScriptParser:Antlr.Runtime.Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-			retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+			retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 

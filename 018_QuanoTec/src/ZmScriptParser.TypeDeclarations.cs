@@ -573,7 +573,7 @@ public partial class ZmScriptParser : Parser
 			{
 				case 1 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					// Every PushFollow needs the matching _fsp-- right after the call returns,
 					// before the failure check. Otherwise the follow-set stack used for error
@@ -596,7 +596,7 @@ public partial class ZmScriptParser : Parser
 					break;
 				case 2 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet349);
 					f1 = ParseEnumDeclaration();
@@ -613,7 +613,7 @@ public partial class ZmScriptParser : Parser
 					break;
 				case 3 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet350);
 					f2 = ParseNormalInterfaceDeclaration();
@@ -630,7 +630,7 @@ public partial class ZmScriptParser : Parser
 					break;
 				case 4 :
 					{
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					PushFollow(FollowSets.FollowSet351);
 					f3 = ParseDelegateDeclaration();
@@ -649,11 +649,11 @@ public partial class ZmScriptParser : Parser
 					{
 					// No part is set on d here, so an empty declaration is returned, still with a
 					// location covering the semicolon.
-					root_0 = (object)treeAdaptor.Nil();
+					root_0 = treeAdaptor.Nil();
 
 					SEMIC30=(IToken)Match(input,SEMIC,FollowSets.FollowSet352); if (state.failed) return retval;
 					if ( state.backtracking == 0 )
-					{SEMIC30_tree = (object)treeAdaptor.Create(SEMIC30)			;
+					{SEMIC30_tree = treeAdaptor.Create(SEMIC30);
 					treeAdaptor.AddChild(root_0, SEMIC30_tree);
 					}
 
@@ -666,7 +666,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
@@ -686,7 +686,7 @@ public partial class ZmScriptParser : Parser
 			// no location is recorded.
 			ReportError(re);
 			Recover(input,re);
-		retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+		retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 
@@ -757,7 +757,7 @@ public partial class ZmScriptParser : Parser
     	    }
 			{
 			// A flat nil root. Each matched modifier is appended as a sibling in source order.
-			root_0 = (object)treeAdaptor.Nil();
+			root_0 = treeAdaptor.Nil();
 
 			try 
 			{
@@ -879,7 +879,7 @@ public partial class ZmScriptParser : Parser
 						{
 						PUBLIC31=(IToken)Match(input,PUBLIC,FollowSets.FollowSet354); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{PUBLIC31_tree = (object)treeAdaptor.Create(PUBLIC31)			;
+						{PUBLIC31_tree = treeAdaptor.Create(PUBLIC31);
 						treeAdaptor.AddChild(root_0, PUBLIC31_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -895,7 +895,7 @@ public partial class ZmScriptParser : Parser
 						{
 						PROTECTED32=(IToken)Match(input,PROTECTED,FollowSets.FollowSet355); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{PROTECTED32_tree = (object)treeAdaptor.Create(PROTECTED32)			;
+						{PROTECTED32_tree = treeAdaptor.Create(PROTECTED32);
 						treeAdaptor.AddChild(root_0, PROTECTED32_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -909,7 +909,7 @@ public partial class ZmScriptParser : Parser
 						{
 						PRIVATE33=(IToken)Match(input,PRIVATE,FollowSets.FollowSet356); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{PRIVATE33_tree = (object)treeAdaptor.Create(PRIVATE33)			;
+						{PRIVATE33_tree = treeAdaptor.Create(PRIVATE33);
 						treeAdaptor.AddChild(root_0, PRIVATE33_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -923,7 +923,7 @@ public partial class ZmScriptParser : Parser
 						{
 						STATIC34=(IToken)Match(input,STATIC,FollowSets.FollowSet357); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{STATIC34_tree = (object)treeAdaptor.Create(STATIC34)			;
+						{STATIC34_tree = treeAdaptor.Create(STATIC34);
 						treeAdaptor.AddChild(root_0, STATIC34_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -937,7 +937,7 @@ public partial class ZmScriptParser : Parser
 						{
 						ABSTRACT35=(IToken)Match(input,4,FollowSets.FollowSet358); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{ABSTRACT35_tree = (object)treeAdaptor.Create(ABSTRACT35)			;
+						{ABSTRACT35_tree = treeAdaptor.Create(ABSTRACT35);
 						treeAdaptor.AddChild(root_0, ABSTRACT35_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -952,7 +952,7 @@ public partial class ZmScriptParser : Parser
 						// This keyword only adds a node to the tree. m.flags is left as it was.
 						FINAL36=(IToken)Match(input,FINAL,FollowSets.FollowSet359); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{FINAL36_tree = (object)treeAdaptor.Create(FINAL36)			;
+						{FINAL36_tree = treeAdaptor.Create(FINAL36);
 						treeAdaptor.AddChild(root_0, FINAL36_tree);
 						}
 
@@ -962,7 +962,7 @@ public partial class ZmScriptParser : Parser
 						{
 						NATIVE37=(IToken)Match(input,NATIVE,FollowSets.FollowSet360); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{NATIVE37_tree = (object)treeAdaptor.Create(NATIVE37)			;
+						{NATIVE37_tree = treeAdaptor.Create(NATIVE37);
 						treeAdaptor.AddChild(root_0, NATIVE37_tree);
 						}
 
@@ -972,7 +972,7 @@ public partial class ZmScriptParser : Parser
 						{
 						VIRTUAL38=(IToken)Match(input,VIRTUAL,FollowSets.FollowSet361); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{VIRTUAL38_tree = (object)treeAdaptor.Create(VIRTUAL38)			;
+						{VIRTUAL38_tree = treeAdaptor.Create(VIRTUAL38);
 						treeAdaptor.AddChild(root_0, VIRTUAL38_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -986,7 +986,7 @@ public partial class ZmScriptParser : Parser
 						{
 						OVERRIDE39=(IToken)Match(input,OVERRIDE,FollowSets.FollowSet362); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{OVERRIDE39_tree = (object)treeAdaptor.Create(OVERRIDE39)			;
+						{OVERRIDE39_tree = treeAdaptor.Create(OVERRIDE39);
 						treeAdaptor.AddChild(root_0, OVERRIDE39_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -1000,7 +1000,7 @@ public partial class ZmScriptParser : Parser
 						{
 						SYNCHRONIZED40=(IToken)Match(input,SYNCHRONIZED,FollowSets.FollowSet363); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{SYNCHRONIZED40_tree = (object)treeAdaptor.Create(SYNCHRONIZED40)			;
+						{SYNCHRONIZED40_tree = treeAdaptor.Create(SYNCHRONIZED40);
 						treeAdaptor.AddChild(root_0, SYNCHRONIZED40_tree);
 						}
 
@@ -1010,7 +1010,7 @@ public partial class ZmScriptParser : Parser
 						{
 						TRANSIENT41=(IToken)Match(input,TRANSIENT,FollowSets.FollowSet364); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{TRANSIENT41_tree = (object)treeAdaptor.Create(TRANSIENT41)			;
+						{TRANSIENT41_tree = treeAdaptor.Create(TRANSIENT41);
 						treeAdaptor.AddChild(root_0, TRANSIENT41_tree);
 						}
 
@@ -1020,7 +1020,7 @@ public partial class ZmScriptParser : Parser
 						{
 						VOLATILE42=(IToken)Match(input,VOLATILE,FollowSets.FollowSet365); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{VOLATILE42_tree = (object)treeAdaptor.Create(VOLATILE42)			;
+						{VOLATILE42_tree = treeAdaptor.Create(VOLATILE42);
 						treeAdaptor.AddChild(root_0, VOLATILE42_tree);
 						}
 
@@ -1030,7 +1030,7 @@ public partial class ZmScriptParser : Parser
 						{
 						T__19143=(IToken)Match(input,T__191,FollowSets.FollowSet366); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{T__191_tree = (object)treeAdaptor.Create(T__19143)			;
+						{T__191_tree = treeAdaptor.Create(T__19143);
 						treeAdaptor.AddChild(root_0, T__191_tree);
 						}
 
@@ -1040,7 +1040,7 @@ public partial class ZmScriptParser : Parser
 						{
 						EVENT44=(IToken)Match(input,EVENT,FollowSets.FollowSet367); if (state.failed) return retval;
 						if ( state.backtracking == 0 )
-						{EVENT44_tree = (object)treeAdaptor.Create(EVENT44)			;
+						{EVENT44_tree = treeAdaptor.Create(EVENT44);
 						treeAdaptor.AddChild(root_0, EVENT44_tree);
 						}
 						if ( state.backtracking == 0 )
@@ -1071,7 +1071,7 @@ public partial class ZmScriptParser : Parser
 			retval.Stop = input.LT(-1);
 
 			if ( state.backtracking == 0 )
-			{	retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+			{	retval.Tree = treeAdaptor.RulePostProcessing(root_0);
 				treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
 			}
 			if ( state.backtracking == 0 )
@@ -1088,7 +1088,7 @@ public partial class ZmScriptParser : Parser
 		{
 			ReportError(re);
 			Recover(input,re);
-		retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
+		retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), re);
 
 		}
 		finally 

@@ -270,7 +270,7 @@ public partial class ZmScriptParser : Parser
             // built here to be a Statement, otherwise it throws InvalidCastException.
             if ( state.backtracking == 0 && retval.Argument != null ) 
             {
-               SetStatementLocation((Statement)retval.Argument, retval.Start, retval.Stop );
+               SetStatementLocation(retval.Argument, retval.Start, retval.Stop );
             }
         }
         catch (RecognitionException re) 

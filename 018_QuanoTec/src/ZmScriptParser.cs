@@ -242,7 +242,7 @@ public partial class ZmScriptParser : Parser {
 			return Convert.ToBoolean(forInEvaled[0]);
 		}
 		if (IsReferenceExpression(expr)) {
-			switch (((ITokenStream)input).LA(1)) {
+			switch (input.LA(1)) {
 				case ASSIGN:
 				case ADDASS:
 				case XORASS:
@@ -279,7 +279,7 @@ public partial class ZmScriptParser : Parser {
 			return Convert.ToBoolean(forInEvaled[0]);
 		}
 		bool result;
-		if (IsReferenceExpression(expr) && ((ITokenStream)input).LA(1) == IN) {
+		if (IsReferenceExpression(expr) && input.LA(1) == IN) {
 			result = true;
 		} else {
 			result = false;
@@ -642,7 +642,7 @@ public partial class ZmScriptParser : Parser {
     private AstParserRuleReturnScope<object, IToken> ParseToken()
     {
         AstParserRuleReturnScope<object, IToken> retval = new AstParserRuleReturnScope<object, IToken>();
-        retval.Start = (IToken)input.LT(1);
+        retval.Start = input.LT(1);
         int token_StartIndex = input.Index;
         object root_0 = null;
 
@@ -819,7 +819,7 @@ public partial class ZmScriptParser : Parser {
                 {
                     case 1:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet1);
                             reservedWord2 = ParseReservedWord();
@@ -832,12 +832,12 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 2:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             Identifier1 = (IToken)Match(input, Identifier, FollowSets.FollowSet2); if (state.failed) return retval;
                             if (state.backtracking == 0)
                             {
-                                Identifier1_tree = (object)treeAdaptor.Create(Identifier1);
+                                Identifier1_tree = treeAdaptor.Create(Identifier1);
                                 treeAdaptor.AddChild(root_0, Identifier1_tree);
                             }
 
@@ -845,7 +845,7 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 3:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet3);
                             punctuator4 = ParsePunctuator();
@@ -858,7 +858,7 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 4:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet4);
                             numericLiteral5 = ParseNumericLiteral();
@@ -871,12 +871,12 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 5:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             StringLiteral3 = (IToken)Match(input, StringLiteral, FollowSets.FollowSet5); if (state.failed) return retval;
                             if (state.backtracking == 0)
                             {
-                                StringLiteral3_tree = (object)treeAdaptor.Create(StringLiteral3);
+                                StringLiteral3_tree = treeAdaptor.Create(StringLiteral3);
                                 treeAdaptor.AddChild(root_0, StringLiteral3_tree);
                             }
 
@@ -884,11 +884,11 @@ public partial class ZmScriptParser : Parser {
                         break;
 
                 }
-                retval.Stop = (IToken)input.LT(-1);
+                retval.Stop = input.LT(-1);
 
                 if (state.backtracking == 0)
                 {
-                    retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+                    retval.Tree = treeAdaptor.RulePostProcessing(root_0);
                     treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
                 }
             }
@@ -896,7 +896,7 @@ public partial class ZmScriptParser : Parser {
         catch (RecognitionException e) {
             ReportError(e);
             Recover(input,e);
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 
         }
         finally
@@ -913,7 +913,7 @@ public partial class ZmScriptParser : Parser {
     private AstParserRuleReturnScope<object, IToken> ParseReservedWord()
     {
         AstParserRuleReturnScope<object, IToken> retval = new AstParserRuleReturnScope<object, IToken>();
-        retval.Start = (IToken)input.LT(1);
+        retval.Start = input.LT(1);
         int reservedWord_StartIndex = input.Index;
         object root_0 = null;
 
@@ -1030,7 +1030,7 @@ public partial class ZmScriptParser : Parser {
                 {
                     case 1:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet6);
                             keyword6 = ParseKeyword();
@@ -1043,7 +1043,7 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 2:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet7);
                             futureReservedWord7 = ParseFutureReservedWord();
@@ -1056,12 +1056,12 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 3:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             NULL8 = (IToken)Match(input, NULL, FollowSets.FollowSet8); if (state.failed) return retval;
                             if (state.backtracking == 0)
                             {
-                                NULL8_tree = (object)treeAdaptor.Create(NULL8);
+                                NULL8_tree = treeAdaptor.Create(NULL8);
                                 treeAdaptor.AddChild(root_0, NULL8_tree);
                             }
 
@@ -1069,7 +1069,7 @@ public partial class ZmScriptParser : Parser {
                         break;
                     case 4:
                         {
-                            root_0 = (object)treeAdaptor.Nil();
+                            root_0 = treeAdaptor.Nil();
 
                             PushFollow(FollowSets.FollowSet9);
                             booleanLiteral9 = ParseBooleanLiteral();
@@ -1082,11 +1082,11 @@ public partial class ZmScriptParser : Parser {
                         break;
 
                 }
-                retval.Stop = (IToken)input.LT(-1);
+                retval.Stop = input.LT(-1);
 
                 if (state.backtracking == 0)
                 {
-                    retval.Tree = (object)treeAdaptor.RulePostProcessing(root_0);
+                    retval.Tree = treeAdaptor.RulePostProcessing(root_0);
                     treeAdaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
                 }
             }
@@ -1094,7 +1094,7 @@ public partial class ZmScriptParser : Parser {
         catch (RecognitionException e) {
             ReportError(e);
             Recover(input,e);
-            retval.Tree = (object)treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
+            retval.Tree = treeAdaptor.ErrorNode(input, retval.Start, input.LT(-1), e);
 
         }
         finally
