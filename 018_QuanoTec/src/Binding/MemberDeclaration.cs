@@ -58,7 +58,7 @@ namespace Binding
 		/// </summary>
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
-			visitor.Visit((Statement)this);
+			visitor.Visit(this);
 		}
 
 		internal MemType GetMemType()

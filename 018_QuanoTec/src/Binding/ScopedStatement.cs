@@ -19,7 +19,7 @@ namespace Binding
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
 			// The cast routes this node to the visitor's general Statement overload.
-			visitor.Visit((Statement)this);
+			visitor.Visit(this);
 		}
 
 		internal BlockStatement GetBody()

@@ -25,7 +25,7 @@ namespace Binding
 		{
 			// The cast picks the visitor's general Statement overload. Items are not visited by
 			// this method.
-			visitor.Visit((Statement)this);
+			visitor.Visit(this);
 		}
 
 		public StatementList()

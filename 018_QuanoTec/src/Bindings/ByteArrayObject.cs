@@ -113,7 +113,7 @@ namespace Bindings
 			// while 2.5 or -1 fall through to a named lookup of their string form.
 			double num = arg.ToNumber();
 			int num2 = (int)num;
-			if ((double)num2 == num && num2 >= 0)
+			if (num2 == num && num2 >= 0)
 			{
 				return this.GetElement(num2);
 			}
@@ -125,7 +125,7 @@ namespace Bindings
 		{
 			double num = arg.ToNumber();
 			int num2 = (int)num;
-			if ((double)num2 == num && num2 >= 0)
+			if (num2 == num && num2 >= 0)
 			{
 				this.SetElement(num2, val);
 				return;

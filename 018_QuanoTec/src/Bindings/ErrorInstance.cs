@@ -33,7 +33,7 @@ internal class ErrorInstance : global::DallaRen.Native.JsObject {
 
         this.SetProperty(
             Core2.ResourceKeys.alfm(),
-            (global::DallaRen.Native.JsInstance)value
+            value
         );
     }
 

@@ -162,7 +162,7 @@ namespace Containers
                             listModels.Add(listOperates);
                             // ViewCode 3 or lower gets an auto list, unless the layout models
                             // already hold one.
-                            if (((ListModelBase)child.Form()).ViewCode <= 3)
+                            if (child.Form().ViewCode <= 3)
                             {
                                 if (HtmlModelParser.FindModelByKey(layoutModels, ModelTagStyle.AutoList.ToString()) == null)
                                 {

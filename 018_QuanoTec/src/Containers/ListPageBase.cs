@@ -559,7 +559,7 @@ namespace Containers
             // ReserveAndAddProp, and only for ComponentModel2 models.
             if (field.PropSearchOverrideType != PropOverrideType.RemoveAndAddProp && field.PropSearchOverrideType != PropOverrideType.ReserveAndAddProp && formItem is ComponentModel2)
             {
-                ApplyColumnTitle((ComponentModel2)formItem, FieldPrefix, path, (ColumnFieldModel)field);
+                ApplyColumnTitle((ComponentModel2)formItem, FieldPrefix, path, field);
             }
 
             string conditions = ResourceKeys.ahpr();

@@ -72,8 +72,8 @@ namespace Models
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalString(e, GetLabel(), c, (System.String)Core2.ResourceKeys.boyj());
-            Core.JsonHelper2.AddOptionalBool(e, GetOpacity(), c, (System.String)Core2.ResourceKeys.boyk());
+            Core.JsonHelper2.AddOptionalString(e, GetLabel(), c, Core2.ResourceKeys.boyj());
+            Core.JsonHelper2.AddOptionalBool(e, GetOpacity(), c, Core2.ResourceKeys.boyk());
         }
     }
 }

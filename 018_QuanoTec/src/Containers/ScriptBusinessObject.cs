@@ -156,7 +156,7 @@ namespace Containers
 		{
 			// This four-argument overload resolves through LoadGenData. WriteZmData below takes
 			// the same arguments but uses the runtime service's MapValue.
-			ZmGetData.ResolveRepositoryValue((QuanoTec.Sys.Formula.ICommonBusinessBase)BusinessBase,
+			ZmGetData.ResolveRepositoryValue(BusinessBase,
 						zh,
 						entityType,
 						condition,
@@ -165,7 +165,7 @@ namespace Containers
 
 		internal void GetGenHashList(ZmHash zh,string entityType,string PutDataName)
 		{
-			ZmGetData.LoadRepositoryHtml((QuanoTec.Sys.Formula.ICommonBusinessBase)BusinessBase,
+			ZmGetData.LoadRepositoryHtml(BusinessBase,
 						zh,
 						entityType,
 						 PutDataName);
@@ -173,7 +173,7 @@ namespace Containers
 
 		internal void SaveZmData(ZmHash zh,string entityType,string condition,string PutDataName,string valueName)
 		{
-			ZmGetData.SaveRepositoryValue((QuanoTec.Sys.Formula.ICommonBusinessBase)BusinessBase,
+			ZmGetData.SaveRepositoryValue(BusinessBase,
 						zh,
 						entityType,
 						condition,

@@ -56,7 +56,7 @@ namespace DallaRen
                     break;
                 case TypeCode.Empty:
                 case TypeCode.DBNull:
-                    Result = expression.Value == null ? (JsInstance)JsNull.Instance : Global.WrapClr(expression.Value);
+                    Result = expression.Value == null ? JsNull.Instance : Global.WrapClr(expression.Value);
                     break;
                 default:
                     Result = expression.Value is IConvertible

@@ -1536,7 +1536,7 @@ namespace DallaRen
                     if (isHaveSnippetCode == false)
                     {
                         constructor.InitializePrototype();
-                        (constructor as JsConstructor).Initialize(Global);
+                        constructor.Initialize(Global);
                         constructor.ResolveBaseClass(this);
                     }
 
@@ -1550,7 +1550,7 @@ namespace DallaRen
                     interfaceObj.Declaration = item.InterfacePart;
                     interfaceObj.SetScope(nowSope);
                     interfaceObj.InitializeInterface();
-                    (interfaceObj as JsConstructor).Initialize(Global);
+                    interfaceObj.Initialize(Global);
                     interfaceObj.ResolveParent(this);
 
                     nowSope.AddProperty(interfaceObj.GetFunctionName(), interfaceObj);

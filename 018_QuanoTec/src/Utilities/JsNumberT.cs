@@ -32,7 +32,7 @@ namespace Utilities
             this.SetFunctionName(JsNullableDecimalConstructor.ConstructorKey);
             // The prototype is defined before any instance is made, because every factory reads
             // GetPrototype.
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
         }
 
         internal static JsNullableDecimalLiteral CreateNullableDecimal(IGlobal c, decimal? e)
@@ -110,7 +110,7 @@ namespace DallaRen.Native
             : base(c)
         {
             this.SetFunctionName(Core2.ResourceKeys.ajbm());
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
         }
 
         internal override decimal PutDescriptor22222222(object c)

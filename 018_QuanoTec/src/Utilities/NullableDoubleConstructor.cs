@@ -21,10 +21,10 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
         : base(globalObject) {
         SetFunctionName(ConstructorName);
 
-        ((global::DallaRen.Native.JsDictionaryObject)this).DefineProperty(
+        this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.CreateWithConstructor(
-                (global::DallaRen.Native.JsFunction)this
+            globalObject.ObjectClass.CreateWithConstructor(
+                this
             ),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
@@ -104,7 +104,7 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
             ).NativeValue();
 
             return
-            nativeValue == null ? (double?)null : Convert.ToDouble(nativeValue);
+            nativeValue == null ? null : Convert.ToDouble(nativeValue);
         }
 
         // Strings are parsed with the current culture. Values that cannot convert throw

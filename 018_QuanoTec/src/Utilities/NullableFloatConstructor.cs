@@ -21,10 +21,10 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
         : base(globalObject) {
         SetFunctionName(ConstructorName);
 
-        ((global::DallaRen.Native.JsDictionaryObject)this).DefineProperty(
+        this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.CreateWithConstructor(
-                (global::DallaRen.Native.JsFunction)this
+            globalObject.ObjectClass.CreateWithConstructor(
+                this
             ),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
@@ -107,7 +107,7 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
             ).NativeValue();
 
             return
-            nativeValue == null ? (float?)null : Convert.ToSingle(nativeValue);
+            nativeValue == null ? null : Convert.ToSingle(nativeValue);
         }
 
         // A double outside float range becomes infinity, e.g. 1e40 becomes +∞. Strings that cannot

@@ -57,7 +57,7 @@ internal class NullableFloatValue : JsTypedLiteral<float?> {
         // CurrentValue() + value
         return
         left.HasValue && right.HasValue ?
-        left + right : (null as float?);
+        left + right : null;
     }
 
     internal override float?
@@ -70,7 +70,7 @@ internal class NullableFloatValue : JsTypedLiteral<float?> {
         // CurrentValue() - value
         return
         left.HasValue && right.HasValue ?
-        left - right : (null as float?);
+        left - right : null;
     }
 
     internal override float?
@@ -83,7 +83,7 @@ internal class NullableFloatValue : JsTypedLiteral<float?> {
         // CurrentValue() * value
         return
         left.HasValue && right.HasValue ?
-        left * right : (null as float?);
+        left * right : null;
     }
 
     internal override float? Divide(
@@ -95,6 +95,6 @@ internal class NullableFloatValue : JsTypedLiteral<float?> {
         // CurrentValue() / value
         return
         left.HasValue && right.HasValue ?
-        left / right : (null as float?);
+        left / right : null;
     }
 }

@@ -21,10 +21,10 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
         : base(globalObject) {
         SetFunctionName(ConstructorName);
 
-        ((global::DallaRen.Native.JsDictionaryObject)this).DefineProperty(
+        this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.CreateWithConstructor(
-                (global::DallaRen.Native.JsFunction)this
+            globalObject.ObjectClass.CreateWithConstructor(
+                this
             ),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
@@ -107,7 +107,7 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
             ).NativeValue();
 
             return
-            nativeValue == null ? (int?)null : Convert.ToInt32(nativeValue);
+            nativeValue == null ? null : Convert.ToInt32(nativeValue);
         }
 
         // Values out of range or strings that cannot convert throw.

@@ -57,7 +57,7 @@ internal class NullableIntValue : JsTypedLiteral<int?> {
         // CurrentValue() + value
         return
         left.HasValue && right.HasValue ?
-        left + right : (null as int?);
+        left + right : null;
     }
 
     internal override int?
@@ -70,7 +70,7 @@ internal class NullableIntValue : JsTypedLiteral<int?> {
         // CurrentValue() - value
         return
         left.HasValue && right.HasValue ?
-        left - right : (null as int?);
+        left - right : null;
     }
 
     internal override int?
@@ -83,7 +83,7 @@ internal class NullableIntValue : JsTypedLiteral<int?> {
         // CurrentValue() * value
         return
         left.HasValue && right.HasValue ?
-        left * right : (null as int?);
+        left * right : null;
     }
 
     internal override int? Divide(
@@ -95,6 +95,6 @@ internal class NullableIntValue : JsTypedLiteral<int?> {
         // CurrentValue() / value
         return
         left.HasValue && right.HasValue ?
-        left / right : (null as int?);
+        left / right : null;
     }
 }

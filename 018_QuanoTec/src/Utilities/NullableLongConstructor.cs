@@ -21,10 +21,10 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
         : base(globalObject) {
         SetFunctionName(ConstructorName);
 
-        ((global::DallaRen.Native.JsDictionaryObject)this).DefineProperty(
+        this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass.CreateWithConstructor(
-                (global::DallaRen.Native.JsFunction)this
+            globalObject.ObjectClass.CreateWithConstructor(
+                this
             ),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
@@ -107,7 +107,7 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
             ).NativeValue();
 
             return
-            nativeValue == null ? (long?)null : Convert.ToInt64(nativeValue);
+            nativeValue == null ? null : Convert.ToInt64(nativeValue);
         }
 
         // Values out of range or strings that cannot convert throw.

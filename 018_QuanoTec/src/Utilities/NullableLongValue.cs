@@ -57,7 +57,7 @@ internal class NullableLongValue : JsTypedLiteral<long?> {
         // CurrentValue() + value
         return
         left.HasValue && right.HasValue ?
-        left + right : (null as long?);
+        left + right : null;
     }
 
     internal override long?
@@ -70,7 +70,7 @@ internal class NullableLongValue : JsTypedLiteral<long?> {
         // CurrentValue() - value
         return
         left.HasValue && right.HasValue ?
-        left - right : (null as long?);
+        left - right : null;
     }
 
     internal override long?
@@ -83,7 +83,7 @@ internal class NullableLongValue : JsTypedLiteral<long?> {
         // CurrentValue() * value
         return
         left.HasValue && right.HasValue ?
-        left * right : (null as long?);
+        left * right : null;
     }
 
     internal override long? Divide(
@@ -95,6 +95,6 @@ internal class NullableLongValue : JsTypedLiteral<long?> {
         // CurrentValue() / value
         return
         left.HasValue && right.HasValue ?
-        left / right : (null as long?);
+        left / right : null;
     }
 }

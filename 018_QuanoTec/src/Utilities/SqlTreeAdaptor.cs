@@ -225,7 +225,7 @@ namespace Utilities
         /// </summary>
         public virtual object CreateNil()
         {
-            return this.Create((IToken)null);
+            return this.Create(null);
         }
 
         public virtual string NodeText(object node)

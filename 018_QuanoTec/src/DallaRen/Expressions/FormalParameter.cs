@@ -37,7 +37,7 @@ namespace DallaRen.Expressions
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
 			// The cast routes this node to the visitor's general Statement overload.
-			visitor.Visit((Statement)this);
+			visitor.Visit(this);
 		}
 
 		internal MemType GetParameterType()

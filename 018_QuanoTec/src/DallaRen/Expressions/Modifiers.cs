@@ -33,7 +33,7 @@ namespace DallaRen.Expressions
         internal override void Accept(IStatementVisitor visitor)
         {
             // The cast makes the visitor receive this node as a plain Statement.
-            visitor.Visit((Statement)this);
+            visitor.Visit(this);
         }
 
 

@@ -54,7 +54,7 @@ namespace DallaRen.Expressions
         internal override void Accept(IStatementVisitor visitor)
         {
             // The cast passes this node to the visitor as a plain Statement.
-            visitor.Visit((Statement)this);
+            visitor.Visit(this);
         }
 
         /// <summary>

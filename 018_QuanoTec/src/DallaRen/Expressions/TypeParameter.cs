@@ -13,7 +13,7 @@ namespace DallaRen.Expressions
         /// </summary>
         internal override void Accept(IStatementVisitor visitor)
         {
-            visitor.Visit((Statement)this);
+            visitor.Visit(this);
         }
 
 

@@ -14,7 +14,7 @@ namespace DallaRen.Expressions
         /// <param name="visitor"></param>
         internal override void Accept(IStatementVisitor visitor)
         {
-            visitor.Visit((Statement)this);
+            visitor.Visit(this);
         }
 
         /// <summary>

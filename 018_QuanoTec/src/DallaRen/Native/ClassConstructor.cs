@@ -355,7 +355,7 @@ namespace DallaRen.Native
             if (Declaration.GetMemType() != null && !string.IsNullOrEmpty(Declaration.GetMemType().Name))
             {
                 ClassIdentifier BaseIdentifier = new ClassIdentifier(Declaration.GetMemType().Name);
-                OutBaseVisitor.NoWriteExec(() => BaseIdentifier.Accept((IStatementVisitor)OutBaseVisitor));
+                OutBaseVisitor.NoWriteExec(() => BaseIdentifier.Accept(OutBaseVisitor));
                 JsConstructor ClasConstructor = OutBaseVisitor.Result as JsConstructor;
                 ParentObject = ClasConstructor;
                 AddProperty(ResourceKeys.Proto(), OutBaseVisitor.Result);
@@ -416,7 +416,7 @@ namespace DallaRen.Native
                 if (Declaration.GetMemType() != null && !string.IsNullOrEmpty(Declaration.GetMemType().Name))
                 {
                     OutBaseVisitor.WriterExtends();
-                    new ClassIdentifier(Declaration.GetMemType().Name).Accept((IStatementVisitor)OutBaseVisitor);
+                    new ClassIdentifier(Declaration.GetMemType().Name).Accept(OutBaseVisitor);
                     ParentObject = OutBaseVisitor.Result as JsConstructor;
                     AddProperty(ResourceKeys.Proto(), OutBaseVisitor.Result);
                     OutBaseVisitor.VisitGenerics(Declaration.GetMemType().GenericArguments);

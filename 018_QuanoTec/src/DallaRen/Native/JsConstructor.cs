@@ -378,7 +378,7 @@ namespace DallaRen.Native
                     ValueDescriptor tempObj = descriptor as ValueDescriptor;
                     if (tempObj != null)
                     {
-                        dictionaryObject = tempObj.ReadValue((JsDictionaryObject)jsFunction.GetScope()) as JsDictionaryObject;
+                        dictionaryObject = tempObj.ReadValue(jsFunction.GetScope()) as JsDictionaryObject;
                     }
                 }
                 Visitor.ExecuteFunction(jsFunction, dictionaryObject, jsInstanceParams);

@@ -255,7 +255,7 @@ namespace DallaRen.Native
                 return JsUndefined.Instance;
             }
 
-            var desc = dp as Descriptor;
+            var desc = dp;
 
             return desc.ReadValue(this);
 

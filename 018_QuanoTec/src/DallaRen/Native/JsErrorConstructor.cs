@@ -28,8 +28,8 @@ public class JsErrorConstructor : JsConstructor {
         // Initialize reads this prototype, so it has to exist before Initialize runs.
         this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass
-            .CreateWithConstructor((DallaRen.Native.JsFunction)this),
+            globalObject.ObjectClass
+            .CreateWithConstructor(this),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
             global::DallaRen.Native.PropertyAttributes.DontDelete
@@ -45,7 +45,7 @@ public class JsErrorConstructor : JsConstructor {
         // name属性
         prototype.DefineProperty(
             Core2.ResourceKeys.ajsv(),
-            (global::DallaRen.Native.JsInstance)
+
             globalObject.StringClass.CreateString(this.errorName),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
@@ -56,7 +56,7 @@ public class JsErrorConstructor : JsConstructor {
         // text.
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.ajci(),
-            (DallaRen.Native.JsInstance)globalObject.FunctionClass
+            globalObject.FunctionClass
             .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.ErrorToString
             ),
@@ -65,7 +65,7 @@ public class JsErrorConstructor : JsConstructor {
 
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.bwat(),
-            (DallaRen.Native.JsInstance)globalObject.FunctionClass
+            globalObject.FunctionClass
             .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.ErrorToString
             ),
@@ -76,7 +76,7 @@ public class JsErrorConstructor : JsConstructor {
         // the message form.
         prototype.DefineNamedProperty(
             Core2.ResourceKeys.bwbo(),
-            (DallaRen.Native.JsInstance)globalObject.FunctionClass
+            globalObject.FunctionClass
             .CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(
                 this.GetStringValue
             ),
@@ -92,7 +92,7 @@ public class JsErrorConstructor : JsConstructor {
 
         error.SetProperty(
             Core2.ResourceKeys.alfm(),
-            (global::DallaRen.Native.JsInstance)
+
             this.Global.StringClass.CreateString(message)
         );
 

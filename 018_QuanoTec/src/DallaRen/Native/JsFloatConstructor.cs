@@ -21,8 +21,8 @@ public class JsFloatConstructor : JsNumberTConstructor<float> {
 
         this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)globalObject.ObjectClass
-            .CreateWithConstructor((DallaRen.Native.JsFunction)this),
+            globalObject.ObjectClass
+            .CreateWithConstructor(this),
             global::DallaRen.Native.PropertyAttributes.ReadOnly |
             global::DallaRen.Native.PropertyAttributes.DontEnum |
             global::DallaRen.Native.PropertyAttributes.DontDelete

@@ -151,7 +151,7 @@ public class JsFunction : JsObject {
         // redefine it and SetPrototype can overwrite it.
         this.DefineProperty(
             global::DallaRen.Native.JsFunction.PrototypeKey,
-            (global::DallaRen.Native.JsInstance)global::Bindings.JsPlaceholderObject.Shared,
+            Bindings.JsPlaceholderObject.Shared,
             global::DallaRen.Native.PropertyAttributes.DontEnum
         );
     }
@@ -174,7 +174,7 @@ public class JsFunction : JsObject {
 
     [global::System.Runtime.CompilerServices.SpecialName]
     internal void SetPrototype(JsObject prototype) {
-        this.SetProperty(PrototypeKey, (JsInstance)prototype);
+        this.SetProperty(PrototypeKey, prototype);
     }
 
     internal virtual bool IsInstanceOf(
@@ -184,7 +184,7 @@ public class JsFunction : JsObject {
         return
         null != target &&
         global::Bindings.JsPlaceholderObject.Shared != target &&
-        GetPrototype().IsAncestorOf((global::DallaRen.Native.JsDictionaryObject)target);
+        GetPrototype().IsAncestorOf(target);
     }
 
     // 以该函数为构造函数创建一个JS对象
@@ -204,10 +204,10 @@ public class JsFunction : JsObject {
 
         // 如果执行有设置结果则返回
         return
-        (
-            global::DallaRen.Native.JsObject
-        )(visitor.Result as
-        global::DallaRen.Native.JsObject) ??
+
+
+        visitor.Result as
+        global::DallaRen.Native.JsObject ??
         instance;
     }
 

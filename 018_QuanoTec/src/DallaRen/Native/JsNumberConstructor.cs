@@ -61,7 +61,7 @@ namespace DallaRen.Native
             this.SetFunctionName(Core2.ResourceKeys.aksw());
             // The prototype must exist before the constants below, because CreateNumber reads
             // GetPrototype.
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
             // Static constants: the largest finite double, its negation, NaN and both infinities.
             base.AddProperty(Core2.ResourceKeys.bwbu(), this.CreateNumber(1.7976931348623157E+308));
             base.AddProperty(Core2.ResourceKeys.bwbv(), this.CreateNumber(-1.7976931348623157E+308));
@@ -168,8 +168,8 @@ namespace DallaRen.Native
                 }
                 // For 255 in radix 16: 255 % 16 = 15 gives 'F', then 15 % 16 = 15 gives 'F'. The
                 // result is "FF", lowercased to "ff".
-                array[array.Length - num3 - 1] = JsNumberConstructor.RadixDigits[value2 % (long)num];
-                value2 /= (long)num;
+                array[array.Length - num3 - 1] = JsNumberConstructor.RadixDigits[value2 % num];
+                value2 /= num;
             }
             // Zero yields no digits in the loop, so "0" is written explicitly.
             if (num3 == 0)

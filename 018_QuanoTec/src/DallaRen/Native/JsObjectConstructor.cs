@@ -140,7 +140,7 @@ namespace DallaRen.Native
                     return Global.BooleanClass.CreateBoolean(args[0].IsTruthy());
                 return args[0];
             }
-            return CreateWithConstructor((JsFunction)this);
+            return CreateWithConstructor(this);
         }
         #region IConstructor Members
         /// <summary>
