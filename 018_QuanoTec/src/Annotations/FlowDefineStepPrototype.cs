@@ -26,7 +26,7 @@ namespace Annotations
             SetFunctionName(a.NativeStrings.bktf());
             // The prototype slot is read-only, hidden and undeletable, so scripts cannot swap out
             // or remove the prototype that every wrapper built here shares.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
         
         /// <summary>

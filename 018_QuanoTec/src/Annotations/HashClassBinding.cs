@@ -817,7 +817,7 @@ namespace Annotations
             }
             // The (object) cast binds the ResultOKMsg(string, object) overload. SetFieldText passes a
             // string and calls ResultErMsg.
-            ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode, (object)runModelCode);
+            ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode, runModelCode);
             return MessageClass.GetMessage(Global, returnMsg);
         }
 

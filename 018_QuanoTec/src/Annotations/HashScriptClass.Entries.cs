@@ -54,7 +54,7 @@ namespace Annotations
                 }
             }
 
-            string p8 = p4.Context().GenerateBillCode(p5, (IModelData)p6.Model(), p10);
+            string p8 = p4.Context().GenerateBillCode(p5, p6.Model(), p10);
             return Global.StringClass.CreateString(p8);
         }
 
@@ -80,7 +80,7 @@ namespace Annotations
 
             // The cast to object makes this bind to the OkResultOther overload whose second
             // parameter is object.
-            ZmReturnMsg p5 = p2.OkResultOther(p3, (object)p4);
+            ZmReturnMsg p5 = p2.OkResultOther(p3, p4);
             return MessageClass.GetMessage(Global, p5);
         }
 
@@ -135,7 +135,7 @@ namespace Annotations
             string p1 = args[0].NativeValue().ToString();
             int p2 = p0.GetQueryInt(p1);
             // An int always fits a double exactly, so 42 comes back to the script as 42.
-            return Global.NumberClass.CreateNumber((double)p2);
+            return Global.NumberClass.CreateNumber(p2);
         }
 
         internal virtual JsInstance ReturnSelf(JsDictionaryObject jo, JsInstance[] args)
@@ -408,11 +408,11 @@ namespace Annotations
             h.Set(ResourceKeys.GetWebSiteKeyName(), ResourceKeys.GetWebSiteVersion());
             h.Set(ResourceKeys.GetWebSignKeyName(), ResourceKeys.GetWebSiteVersionSign());
             ZmHash m = new ZmHash();
-            m.Add(ResourceKeys.GetWebSiteDateParamName(), (object)u);
-            m.Add(ResourceKeys.GetWebSiteDateParamNameUid(), (object)ui);
-            m.Add(ResourceKeys.GetWebSiteDateParamNamePassword(), (object)p);
-            m.Add(ResourceKeys.GetWebSiteDateParamNameToken(), (object)k);
-            m.Add(ResourceKeys.GetWebSiteDateParamNameData(), (object)o);
+            m.Add(ResourceKeys.GetWebSiteDateParamName(), u);
+            m.Add(ResourceKeys.GetWebSiteDateParamNameUid(), ui);
+            m.Add(ResourceKeys.GetWebSiteDateParamNamePassword(), p);
+            m.Add(ResourceKeys.GetWebSiteDateParamNameToken(), k);
+            m.Add(ResourceKeys.GetWebSiteDateParamNameData(), o);
         }
 
         internal virtual JsInstance GetHashListByKey(JsDictionaryObject jo, JsInstance[] args)
@@ -456,7 +456,7 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             int p2 = p0.GetSessionInt(p1);
-            return Global.NumberClass.CreateNumber((double)p2);
+            return Global.NumberClass.CreateNumber(p2);
         }
 
         internal virtual JsInstance RemoveByKey(JsDictionaryObject jo, JsInstance[] args)
@@ -535,7 +535,7 @@ namespace Annotations
             object p5 = args[0];
             if (p5 is HashListObject)
             {
-                p0.ReplaceRecords<ZmHash>((List<ZmHash>)(p5 as HashListObject).HashList(), p1, p2, p3, p4);
+                p0.ReplaceRecords<ZmHash>((p5 as HashListObject).HashList(), p1, p2, p3, p4);
             }
             else if (p5 is ListInstance)
             {

@@ -522,7 +522,7 @@ namespace Annotations
             SetGlobalSetting(gl);
             // The prototype is read-only, non-enumerable and cannot be deleted, so script code
             // cannot replace or remove it.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             SetScope(new AppLogPrototype(this));
             // RunScript is virtual and is reached from this constructor, so an override runs
             // before the body of any derived constructor.

@@ -123,7 +123,7 @@ namespace Annotations
 
 
             //隐藏原型
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.New((JsFunction)this), (PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete));
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.New(this), (PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete));
         }
 
 

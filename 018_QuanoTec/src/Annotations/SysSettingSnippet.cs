@@ -545,7 +545,7 @@ namespace Annotations
             int value = host.GetIntSetting(name);
             // Script numbers are doubles, so the int setting is widened. For example, 42 becomes
             // 42.0 with no loss, since every int fits exactly in a double.
-            return Global.NumberClass.CreateInstance((double)value);
+            return Global.NumberClass.CreateInstance(value);
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -693,7 +693,7 @@ namespace Annotations
             int count = host.ExecScalar(sql);
             // The scalar result is returned as a script number in the same way: an int count of 7
             // becomes 7.0.
-            return Global.NumberClass.CreateInstance((double)count);
+            return Global.NumberClass.CreateInstance(count);
         }
 
         internal virtual JsInstance CountHashes(JsDictionaryObject jso, JsInstance[] paras)
@@ -701,7 +701,7 @@ namespace Annotations
             HostObjectProxy host = jso as HostObjectProxy;
             string sql = paras[0].NativeValue().ToString();
             int count = host.ExecCount(sql);
-            return Global.NumberClass.CreateInstance((double)count);
+            return Global.NumberClass.CreateInstance(count);
         }
 
         internal virtual JsInstance GetHashListByName(JsDictionaryObject jso, JsInstance[] paras)

@@ -113,11 +113,11 @@ namespace Attributes
 
             // The list comes back from the helper as a new instance rather than being filled in
             // place.
-            Series = Core.JsonHelper2.GetAttrList<Attributes.SeriesItemAttr>(e, c, (System.String)Core2.ResourceKeys.bjma());
-            SetCaption(Core.JsonHelper2.GetNullableString(e, c, (System.String)Core2.ResourceKeys.bjmb()));
-            SetWidth(Core.JsonHelper2.GetOptionalInt(e, c, (System.String)Core2.ResourceKeys.bjmc()));
-            SetHeight(Core.JsonHelper2.GetOptionalInt(e, c, (System.String)Core2.ResourceKeys.bjmd()));
-            SetFormat(Core.JsonHelper2.GetNullableString(e, c, (System.String)Core2.ResourceKeys.bjme()));
+            Series = Core.JsonHelper2.GetAttrList<Attributes.SeriesItemAttr>(e, c, Core2.ResourceKeys.bjma());
+            SetCaption(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmb()));
+            SetWidth(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjmc()));
+            SetHeight(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjmd()));
+            SetFormat(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjme()));
             SetTitle(Core.JsonHelper2.GetOptionalAttr<Attributes.TitleAttr>(e, c, Core2.ResourceKeys.bjmf()));
             SetDataSet(Core.JsonHelper2.GetOptionalAttr<Attributes.DataSetAttr>(e, c, Core2.ResourceKeys.bjmg()));
             SetXAxis(Core.JsonHelper2.GetOptionalAttr<Attributes.ChartLegendAttr>(e, c, Core2.ResourceKeys.bjlh()));
@@ -132,15 +132,15 @@ namespace Attributes
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddNonEmptyList(e, Series, c, (System.String)Core2.ResourceKeys.bjma());
-            Core.JsonHelper2.AddOptionalString(e, GetCaption(), c, (System.String)Core2.ResourceKeys.bjmb());
-            Core.JsonHelper2.AddOptionalBool(e, GetWidth(), c, (System.String)Core2.ResourceKeys.bjmc());
-            Core.JsonHelper2.AddOptionalBool(e, GetHeight(), c, (System.String)Core2.ResourceKeys.bjmd());
-            Core.JsonHelper2.AddOptionalString(e, GetFormat(), c, (System.String)Core2.ResourceKeys.bjme());
-            Core.JsonHelper2.AddAttr(e, GetTitle(), c, (System.String)Core2.ResourceKeys.bjmf());
-            Core.JsonHelper2.AddAttr(e, GetDataSet(), c, (System.String)Core2.ResourceKeys.bjmg());
-            Core.JsonHelper2.AddAttr(e, GetXAxis(), c, (System.String)Core2.ResourceKeys.bjlh());
-            Core.JsonHelper2.AddAttr(e, GetYAxis(), c, (System.String)Core2.ResourceKeys.bjmh());
+            Core.JsonHelper2.AddNonEmptyList(e, Series, c, Core2.ResourceKeys.bjma());
+            Core.JsonHelper2.AddOptionalString(e, GetCaption(), c, Core2.ResourceKeys.bjmb());
+            Core.JsonHelper2.AddOptionalBool(e, GetWidth(), c, Core2.ResourceKeys.bjmc());
+            Core.JsonHelper2.AddOptionalBool(e, GetHeight(), c, Core2.ResourceKeys.bjmd());
+            Core.JsonHelper2.AddOptionalString(e, GetFormat(), c, Core2.ResourceKeys.bjme());
+            Core.JsonHelper2.AddAttr(e, GetTitle(), c, Core2.ResourceKeys.bjmf());
+            Core.JsonHelper2.AddAttr(e, GetDataSet(), c, Core2.ResourceKeys.bjmg());
+            Core.JsonHelper2.AddAttr(e, GetXAxis(), c, Core2.ResourceKeys.bjlh());
+            Core.JsonHelper2.AddAttr(e, GetYAxis(), c, Core2.ResourceKeys.bjmh());
         }
 
     }
@@ -203,9 +203,9 @@ namespace Models
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalBool(e, GetIndex(), c, (System.String)Core2.ResourceKeys.boyi());
-            Core.JsonHelper2.AddOptionalString(e, GetText(), c, (System.String)Core2.ResourceKeys.boyj());
-            Core.JsonHelper2.AddOptionalBool(e, GetOffset(), c, (System.String)Core2.ResourceKeys.boyk());
+            Core.JsonHelper2.AddOptionalBool(e, GetIndex(), c, Core2.ResourceKeys.boyi());
+            Core.JsonHelper2.AddOptionalString(e, GetText(), c, Core2.ResourceKeys.boyj());
+            Core.JsonHelper2.AddOptionalBool(e, GetOffset(), c, Core2.ResourceKeys.boyk());
         }
 
     }
@@ -284,11 +284,11 @@ namespace Attributes
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalString(e, GetName(), c, (System.String)Core2.ResourceKeys.bjmi());
-            Core.JsonHelper2.AddOptionalString(e, GetSubtitle(), c, (System.String)Core2.ResourceKeys.aqza());
-            Core.JsonHelper2.AddOptionalString(e, GetHint(), c, (System.String)Core2.ResourceKeys.awcf());
-            Core.JsonHelper2.AddOptionalBool(e, GetLeft(), c, (System.String)Core2.ResourceKeys.awir());
-            Core.JsonHelper2.AddOptionalBool(e, GetTop(), c, (System.String)Core2.ResourceKeys.awii());
+            Core.JsonHelper2.AddOptionalString(e, GetName(), c, Core2.ResourceKeys.bjmi());
+            Core.JsonHelper2.AddOptionalString(e, GetSubtitle(), c, Core2.ResourceKeys.aqza());
+            Core.JsonHelper2.AddOptionalString(e, GetHint(), c, Core2.ResourceKeys.awcf());
+            Core.JsonHelper2.AddOptionalBool(e, GetLeft(), c, Core2.ResourceKeys.awir());
+            Core.JsonHelper2.AddOptionalBool(e, GetTop(), c, Core2.ResourceKeys.awii());
         }
     }
 
@@ -331,8 +331,8 @@ namespace Attributes
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalString(e, GetKey(), c, (System.String)Core2.ResourceKeys.ajsv());
-            Core.JsonHelper2.AddOptionalBool(e, GetRank(), c, (System.String)Core2.ResourceKeys.aiir());
+            Core.JsonHelper2.AddOptionalString(e, GetKey(), c, Core2.ResourceKeys.ajsv());
+            Core.JsonHelper2.AddOptionalBool(e, GetRank(), c, Core2.ResourceKeys.aiir());
         }
     }
 
@@ -364,7 +364,7 @@ namespace Attributes
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddAttr(e, GetLabel(), c, (System.String)Core2.ResourceKeys.bjmj());
+            Core.JsonHelper2.AddAttr(e, GetLabel(), c, Core2.ResourceKeys.bjmj());
         }
     }
 
@@ -400,7 +400,7 @@ namespace Attributes
         {
             base.LoadBindingsJson(c, e);
 
-            Tags = Core.JsonHelper2.GetStringList(e, c, (System.String)Core2.ResourceKeys.aqza());
+            Tags = Core.JsonHelper2.GetStringList(e, c, Core2.ResourceKeys.aqza());
             SetDescription(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.bjmk()));
             SetSize(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.bjml()));
         }
@@ -408,9 +408,9 @@ namespace Attributes
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
-            Core.JsonHelper2.AddNonEmptyList(e, Tags, c, (System.String)Core2.ResourceKeys.aqza());
-            Core.JsonHelper2.AddOptionalString(e, GetDescription(), c, (System.String)Core2.ResourceKeys.bjmk());
-            Core.JsonHelper2.AddOptionalBool(e, GetSize(), c, (System.String)Core2.ResourceKeys.bjml());
+            Core.JsonHelper2.AddNonEmptyList(e, Tags, c, Core2.ResourceKeys.aqza());
+            Core.JsonHelper2.AddOptionalString(e, GetDescription(), c, Core2.ResourceKeys.bjmk());
+            Core.JsonHelper2.AddOptionalBool(e, GetSize(), c, Core2.ResourceKeys.bjml());
         }
     }
 }

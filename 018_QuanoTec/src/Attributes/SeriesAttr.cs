@@ -102,17 +102,17 @@ namespace Attributes
         internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
         {
             base.SaveBindingsJson(c, e);
-            Core.JsonHelper2.AddOptionalString(e, GetId(), c, (System.String)Core2.ResourceKeys.ajsv());
+            Core.JsonHelper2.AddOptionalString(e, GetId(), c, Core2.ResourceKeys.ajsv());
 
-            Core.JsonHelper2.AddOptionalString(e, GetKind(), c, (System.String)Core2.ResourceKeys.ahqd());
-            Core.JsonHelper2.AddNonEmptyList(e, Values, c, (System.String)Core2.ResourceKeys.ajua());
+            Core.JsonHelper2.AddOptionalString(e, GetKind(), c, Core2.ResourceKeys.ahqd());
+            Core.JsonHelper2.AddNonEmptyList(e, Values, c, Core2.ResourceKeys.ajua());
 
-            Core.JsonHelper2.AddAttr(e, GetStyle(), c, (System.String)Core2.ResourceKeys.bjmm());
+            Core.JsonHelper2.AddAttr(e, GetStyle(), c, Core2.ResourceKeys.bjmm());
 
-            Core.JsonHelper2.AddAttr(e, GetItem(), c, (System.String)Core2.ResourceKeys.bjlo());
+            Core.JsonHelper2.AddAttr(e, GetItem(), c, Core2.ResourceKeys.bjlo());
 
-            Core.JsonHelper2.AddAttr(e, GetComponent(), c, (System.String)Core2.ResourceKeys.alls());
-            Core.JsonHelper2.AddAttr(e, GetAxis(), c, (System.String)Core2.ResourceKeys.bjmn());
+            Core.JsonHelper2.AddAttr(e, GetComponent(), c, Core2.ResourceKeys.alls());
+            Core.JsonHelper2.AddAttr(e, GetAxis(), c, Core2.ResourceKeys.bjmn());
         }
     }
 
@@ -192,11 +192,11 @@ namespace Attributes
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalBool(e, GetEnabled(), c, (System.String)Core2.ResourceKeys.bjmo());
-            Core.JsonHelper2.AddAttr(e, GetItemStyle(), c, (System.String)Core2.ResourceKeys.bjlo());
-            Core.JsonHelper2.AddAttr(e, GetGrid(), c, (System.String)Core2.ResourceKeys.alls());
-            Core.JsonHelper2.AddOptionalString(e, GetText(), c, (System.String)Core2.ResourceKeys.bjmp());
-            Core.JsonHelper2.AddAttr(e, GetLabelStyle(), c, (System.String)Core2.ResourceKeys.bjly());
+            Core.JsonHelper2.AddOptionalBool(e, GetEnabled(), c, Core2.ResourceKeys.bjmo());
+            Core.JsonHelper2.AddAttr(e, GetItemStyle(), c, Core2.ResourceKeys.bjlo());
+            Core.JsonHelper2.AddAttr(e, GetGrid(), c, Core2.ResourceKeys.alls());
+            Core.JsonHelper2.AddOptionalString(e, GetText(), c, Core2.ResourceKeys.bjmp());
+            Core.JsonHelper2.AddAttr(e, GetLabelStyle(), c, Core2.ResourceKeys.bjly());
         }
     }
 }

@@ -23,12 +23,9 @@ ServiceClassName=ResourceKeys.bamy
  AiServiceClass
 (ZmScript.Native.IGlobal h):base(h)
 {SetFunctionName(ResourceKeys.bamy())
-;DefineProperty(ZmScript.Native.JsFunction.PrototypeKey,(ZmScript.
-Native
-.
-JsInstance)h
+;DefineProperty(ZmScript.Native.JsFunction.PrototypeKey, h
 .ObjectClass.
-CreateWithConstructor(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
+CreateWithConstructor(this), ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
 PropertyAttributes
 .DontEnum|ZmScript.
 Native

@@ -115,8 +115,8 @@ namespace Constructors
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
             // ToInteger() is cast to int before it is passed on. SelectRange and SelectPage read
             // their first two arguments the same way.
-            int __arg0 = (int)__args[0].ToInteger();
-            int __arg1 = (int)__args[1].ToInteger();
+            int __arg0 = __args[0].ToInteger();
+            int __arg1 = __args[1].ToInteger();
             string __arg2 = (string)__args[2].NativeValue();
             string __arg3 = (string)__args[3].NativeValue();
             string __arg4 = (string)__args[4].NativeValue();
@@ -135,8 +135,8 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            int __arg0 = (int)__args[0].ToInteger();
-            int __arg1 = (int)__args[1].ToInteger();
+            int __arg0 = __args[0].ToInteger();
+            int __arg1 = __args[1].ToInteger();
             string __arg2 = (string)__args[2].NativeValue();
             string __arg3 = (string)__args[3].NativeValue();
             string __arg4 = (string)__args[4].NativeValue();
@@ -175,7 +175,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            int __arg0 = (int)__args[0].ToInteger();
+            int __arg0 = __args[0].ToInteger();
             string __arg1 = (string)__args[1].NativeValue();
             string __arg2 = (string)__args[2].NativeValue();
             string __arg3 = (string)__args[3].NativeValue();
@@ -217,7 +217,7 @@ namespace Constructors
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
             // ToString() converts any non-null native value, so numbers are accepted here. A null
             // native value throws NullReferenceException before the query runs.
-            string __arg0 = (string)__args[0].NativeValue().ToString();
+            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
@@ -232,7 +232,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].NativeValue().ToString();
+            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
@@ -252,10 +252,10 @@ namespace Constructors
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
             // Reads through the engine's ToStringValue() instead of casting NativeValue(). The
             // four leading text arguments therefore do not need to be script strings already.
-            string __arg0 = (string)__args[0].ToStringValue();
-            string __arg1 = (string)__args[1].ToStringValue();
-            string __arg2 = (string)__args[2].ToStringValue();
-            string __arg3 = (string)__args[3].ToStringValue();
+            string __arg0 = __args[0].ToStringValue();
+            string __arg1 = __args[1].ToStringValue();
+            string __arg2 = __args[2].ToStringValue();
+            string __arg3 = __args[3].ToStringValue();
             Containers.ConditionListObject __arg4 = __args[4] as Containers.ConditionListObject;
             App.Wrappers.PagerObject __arg5 = __args[5] as App.Wrappers.PagerObject;
             Containers.SorterListWrapper __arg6 = __args[6] as Containers.SorterListWrapper;
@@ -282,10 +282,10 @@ namespace Constructors
             // Unlike QueryList and QueryEntityList, the pager comes first here, and the four text
             // arguments follow at indices 1 to 4.
             App.Wrappers.PagerObject __arg0 = __args[0] as App.Wrappers.PagerObject;
-            string __arg1 = (string)__args[1].ToStringValue();
-            string __arg2 = (string)__args[2].ToStringValue();
-            string __arg3 = (string)__args[3].ToStringValue();
-            string __arg4 = (string)__args[4].ToStringValue();
+            string __arg1 = __args[1].ToStringValue();
+            string __arg2 = __args[2].ToStringValue();
+            string __arg3 = __args[3].ToStringValue();
+            string __arg4 = __args[4].ToStringValue();
             string[] __arg5 = ReadStringArgs(__args, 5);
             #endregion
 
@@ -301,10 +301,10 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].ToStringValue();
-            string __arg1 = (string)__args[1].ToStringValue();
-            string __arg2 = (string)__args[2].ToStringValue();
-            string __arg3 = (string)__args[3].ToStringValue();
+            string __arg0 = __args[0].ToStringValue();
+            string __arg1 = __args[1].ToStringValue();
+            string __arg2 = __args[2].ToStringValue();
+            string __arg3 = __args[3].ToStringValue();
             Containers.ConditionListObject __arg4 = __args[4] as Containers.ConditionListObject;
             App.Wrappers.PagerObject __arg5 = __args[5] as App.Wrappers.PagerObject;
             Containers.SorterListWrapper __arg6 = __args[6] as Containers.SorterListWrapper;
@@ -341,7 +341,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            int __arg0 = (int)__args[0].ToInteger();
+            int __arg0 = __args[0].ToInteger();
             string __arg1 = (string)__args[1].NativeValue();
             string __arg2 = (string)__args[2].NativeValue();
             string __arg3 = (string)__args[3].NativeValue();
@@ -414,7 +414,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            int __arg0 = (int)__args[0].ToInteger();
+            int __arg0 = __args[0].ToInteger();
             string __arg1 = (string)__args[1].NativeValue();
             string __arg2 = (string)__args[2].NativeValue();
             string __arg3 = (string)__args[3].NativeValue();
@@ -456,7 +456,7 @@ namespace Constructors
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
             string __arg0 = (string)__args[0].NativeValue();
             // The second argument is read as an integer and passed with the text to CastVarchar.
-            int __arg1 = (int)__args[1].ToInteger();
+            int __arg1 = __args[1].ToInteger();
             #endregion
 
             #region invoke the method with the arguments
@@ -471,8 +471,8 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].ToStringValue();
-            string __arg1 = (string)__args[1].ToStringValue();
+            string __arg0 = __args[0].ToStringValue();
+            string __arg1 = __args[1].ToStringValue();
             System.Collections.Generic.List<string> __v2 = new System.Collections.Generic.List<string>();
             // The first two arguments are passed separately, and every argument from index 2 on is
             // gathered into the array. With 5 script arguments, the array holds 3 values. If only
@@ -537,7 +537,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].NativeValue().ToString();
+            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
@@ -553,7 +553,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].NativeValue().ToString();
+            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
@@ -569,7 +569,7 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = (string)__args[0].NativeValue().ToString();
+            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments

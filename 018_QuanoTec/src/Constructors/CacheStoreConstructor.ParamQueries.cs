@@ -62,7 +62,7 @@ namespace Constructors {
         // The provider's affected-row count is returned to the script as a Number. The same
         // widening to double applies as in SelectCount.
         int count = access.GetProvider().CurExecNonQueryParams(sql, paramList.GetParamList());
-        return this.Global.NumberClass.New((double)count);
+        return this.Global.NumberClass.New(count);
 }
 		internal virtual DallaRen.Native.JsInstance SelectHash(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -253,7 +253,7 @@ namespace Constructors {
         int count = access.GetProvider().CurSelectCountParams(tableName, condition, paramList.GetParamList());
         // Widening int to double is exact. Every int, up to 2,147,483,647, fits in a double's
         // 53-bit mantissa, so the script sees the same count the provider returned.
-        return this.Global.NumberClass.New((double)count);
+        return this.Global.NumberClass.New(count);
 }
 		/// <summary>
 		/// The count comes back as a long and is wrapped in LongClass rather than NumberClass. A

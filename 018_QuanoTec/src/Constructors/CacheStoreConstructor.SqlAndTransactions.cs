@@ -308,31 +308,31 @@ namespace Constructors
 
             // NativeValue().ToString() turns non-string values into their text form. A null native
             // value throws NullReferenceException before the provider is reached.
-            string name = (String)c[0].NativeValue().ToString();
-            string where = (String)c[1].NativeValue().ToString();
+            string name = c[0].NativeValue().ToString();
+            string where = c[1].NativeValue().ToString();
             int count = access.GetProvider().DeleteWhere(name, where);
             // The affected-row count goes back to the script as a number.
-            return Global.NumberClass.New((double)count);
+            return Global.NumberClass.New(count);
         }
         private DallaRen.Native.JsInstance DeleteWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string name = (String)c[0].NativeValue().ToString();
-            string where = (String)c[1].NativeValue().ToString();
+            string name = c[0].NativeValue().ToString();
+            string where = c[1].NativeValue().ToString();
             ParamListObject param = c[2] as ParamListObject;
             // Position 2 must be a parameter list. A missing argument throws on the index, and a
             // wrong type throws on GetParamList().
             int count = access.GetProvider().DeleteWhereParams(name, where, param.GetParamList());
-            return Global.NumberClass.New((double)count);
+            return Global.NumberClass.New(count);
         }
         private DallaRen.Native.JsInstance UpdateWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string name = (String)c[0].NativeValue().ToString();
+            string name = c[0].NativeValue().ToString();
             ParamListObject value = c[1] as ParamListObject;
-            string where = (String)c[2].NativeValue().ToString();
+            string where = c[2].NativeValue().ToString();
             ParamListObject param = c[3] as ParamListObject;
             // As with DeleteEntity2, the provider's outcome is not passed back: the script
             // receives the constructor.
@@ -369,7 +369,7 @@ namespace Constructors
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string procName = (String)c[0].NativeValue().ToString();
+            string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             ZmHashList hashList = access.GetProvider().ExecProcHashListParams(procName, param.GetParamList());
             return HashListClass.WrapListIn(Global, hashList);
@@ -378,7 +378,7 @@ namespace Constructors
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string procName = (String)c[0].NativeValue().ToString();
+            string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             ZmHash hash = access.GetProvider().ExecProcHashParams(procName, param.GetParamList());
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
@@ -387,7 +387,7 @@ namespace Constructors
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string procName = (String)c[0].NativeValue().ToString();
+            string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             // The provider method name is used exactly as it is spelled there.
             ZmHash hash = access.GetProvider().ExecProcMutiRecordParams(procName, param.GetParamList());
@@ -397,7 +397,7 @@ namespace Constructors
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string procName = (String)c[0].NativeValue().ToString();
+            string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             object returnObj = access.GetProvider().ExecProcScalarParams(procName, param.GetParamList());
             // A scalar can be of any type, so the value holder wraps whatever object the procedure
@@ -408,7 +408,7 @@ namespace Constructors
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
-            string procName = (String)c[0].NativeValue().ToString();
+            string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
             int returnObj = access.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind

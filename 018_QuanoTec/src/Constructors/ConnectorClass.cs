@@ -23,12 +23,9 @@ ConnectorClassName=ResourceKeys.bkrx();internal
 ConnectorClass
 (ZmScript.Native.IGlobal h):base(h)
 {SetFunctionName(ResourceKeys.bkrx())
-;this.DefineProperty(ZmScript.Native.JsFunction.PrototypeKey,(ZmScript.
-Native
-.
-JsInstance)h
+;this.DefineProperty(ZmScript.Native.JsFunction.PrototypeKey, h
 .ObjectClass.
-CreateWithConstructor(this),ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
+CreateWithConstructor(this), ZmScript.Native.PropertyAttributes.ReadOnly|ZmScript.Native.
 PropertyAttributes
 .DontEnum|ZmScript.
 Native

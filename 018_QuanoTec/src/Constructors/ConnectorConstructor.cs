@@ -270,13 +270,13 @@ namespace Constructors
 		internal virtual JsInstance GetNewList(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return Annotations.ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
 		}
 
 		internal virtual JsInstance GetNewCollection(JsDictionaryObject c, JsInstance[] e)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return Annotations.ModelListConstructor.CreateListInstance(Global, (IList)zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
 		}
 
 		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject c, JsInstance[] e)

@@ -43,7 +43,7 @@ namespace Constructors
             SetFunctionName(Core2.NoteStrings.bktl());
             // The prototype is read-only, hidden and undeletable so scripts cannot replace it. It
             // must exist before Initialize, which fills it.
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // The handler keeps this constructor and is used later by Initialize.
             this.SetHandler(new DataAccess2.ConnectorRegistrar(this));
 

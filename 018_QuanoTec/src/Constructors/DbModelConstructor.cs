@@ -1055,7 +1055,7 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
                         Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global, list);
-                        (arrayClass as App.Wrappers.ListObject).SetVisitor(classXml.GetVisitor());
+                        arrayClass.SetVisitor(classXml.GetVisitor());
                         arrayClass.SetMemTypes(classXml.GetMemTypes());
                         return arrayClass;
                 }
@@ -1126,7 +1126,7 @@ namespace Constructors {
                                 list.Add(classObj);
                         }
                         Containers.ListInstance arrayClass = Annotations.ModelListConstructor.CreateListInstance(Global, list);
-                        (arrayClass as App.Wrappers.ListObject).SetVisitor(o.GetVisitor());
+                        arrayClass.SetVisitor(o.GetVisitor());
                         arrayClass.SetMemTypes(o.GetMemTypes());
                         return arrayClass;
                 }

@@ -25,7 +25,7 @@ namespace Constructors
           SetFunctionName(InstanceKey);
           // The prototype property is read-only, hidden from enumeration and cannot be deleted, so
           // scripts cannot swap out the payment operations.
-          DefineProperty(JsFunction.PrototypeKey, scriptGlobal.ObjectClass.CreateWithConstructor((JsFunction)this),  PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);  
+          DefineProperty(JsFunction.PrototypeKey, scriptGlobal.ObjectClass.CreateWithConstructor(this),  PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);  
       }
 
         internal override void Initialize(IGlobal c)

@@ -48,7 +48,7 @@ namespace Constructors {
             SetFunctionName(ResourceKeys.bkuu());
             // The prototype is read-only, hidden from enumeration and undeletable, so a script
             // cannot swap out the shared members that Initialize installs.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // Created only after the prototype exists, because the registrar is handed this
             // constructor.
             this.ClassContext = new ConnectorRegistrar(this);

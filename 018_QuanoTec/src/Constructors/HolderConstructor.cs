@@ -14,7 +14,7 @@ namespace Constructors {
             this.SetFunctionName(HolderTypeName);
             // The prototype object is read-only, hidden from enumeration and undeletable, so
             // scripts cannot replace or remove it.
-            this.DefineProperty(JsFunction.PrototypeKey, ((JsInstance)global.ObjectClass.CreateObject(this)), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateObject(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>
@@ -25,12 +25,12 @@ namespace Constructors {
 
         internal override void Initialize(DallaRen.Native.IGlobal global) {
             this.GetPrototype();
-            this.DefineNamedProperty("prototype", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.AssignHolderValue)), PropertyAttributes.DontEnum);
-            this.DefineNamedProperty("SetCurValue", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.InvokeInitializer)), PropertyAttributes.DontEnum);
-            this.DefineNamedProperty("getCurValue", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.GetStringValue)), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("prototype", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.AssignHolderValue), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("SetCurValue", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.InvokeInitializer), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("getCurValue", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.GetStringValue), PropertyAttributes.DontEnum);
             // __construct, SetCurValue and getCurValue all end in the same fresh-holder creation.
             // They are hidden from enumeration.
-            this.DefineNamedProperty("__construct", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.InvokeNewHolder)), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("__construct", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.InvokeNewHolder), PropertyAttributes.DontEnum);
         }
 
         /// <summary>
@@ -140,14 +140,14 @@ namespace Constructors {
     internal class RequestWrapperConstructor : JsConstructor {
         internal RequestWrapperConstructor(DallaRen.Native.IGlobal global) : base(global) {
             this.SetFunctionName(RequestTypeName);
-            this.DefineProperty(JsFunction.PrototypeKey, ((JsInstance)global.ObjectClass.CreateObject(this)), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateObject(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         static internal string RequestTypeName = "com.jalvanix.ixritec.appcom.common.framework.anonymous.ZmActiveRequestJsConstructor";
 
         internal override void Initialize(DallaRen.Native.IGlobal global) {
             this.GetPrototype();
-            this.DefineNamedProperty("prototype", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.SendRequest)), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("prototype", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.SendRequest), PropertyAttributes.DontEnum);
         }
 
         /// <summary>
@@ -262,14 +262,14 @@ namespace Constructors {
     internal class CodeValueConstructor : JsConstructor {
         internal CodeValueConstructor(DallaRen.Native.IGlobal global) : base(global) {
             this.SetFunctionName(CodeTypeName);
-            this.DefineProperty(JsFunction.PrototypeKey, ((JsInstance)global.ObjectClass.CreateObject(this)), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateObject(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         static internal string CodeTypeName = "com.jalvanix.ixritec.appcom.common.framework.anonymous.ZmActiveRequestJsConstructorGetter";
 
         internal override void Initialize(DallaRen.Native.IGlobal global) {
             this.GetPrototype();
-            this.DefineNamedProperty("prototype", ((JsInstance)global.FunctionClass.CreateFunction<JsDictionaryObject>(this.AssignRequest)), PropertyAttributes.DontEnum);
+            this.DefineNamedProperty("prototype", global.FunctionClass.CreateFunction<JsDictionaryObject>(this.AssignRequest), PropertyAttributes.DontEnum);
         }
 
         internal virtual JsInstance AssignRequest(JsDictionaryObject target, JsInstance[] args) {

@@ -41,7 +41,7 @@ namespace Constructors
             SetFunctionName(ClassName);
             // Every function below is defined DontEnum, like the accessors and the prototype link,
             // so the static toolkit stays out of property enumeration.
-            DefineFunctionProperty("parseHtml", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(ParseHtmlText), new MemberNote
+            DefineFunctionProperty("parseHtml", global.FunctionClass.Create<JsDictionaryObject>(ParseHtmlText), new MemberNote
             {
                 Type = "ZmReturnMsg",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -52,7 +52,7 @@ namespace Constructors
                 },
                 ReturnNote = "返回解析结果"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("writeToHtml", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(ToLowerHtmlText), new MemberNote
+            DefineFunctionProperty("writeToHtml", global.FunctionClass.Create<JsDictionaryObject>(ToLowerHtmlText), new MemberNote
             {
                 Type = "string",
                 Note = "静态-序列化html结构到html标签数据字符串-根据html结构序列化成html数据",
@@ -63,7 +63,7 @@ namespace Constructors
                 ReturnNote = "html数据"
             }, PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty("getParseReturnData", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(GetParseReturnData), new MemberNote
+            DefineFunctionProperty("getParseReturnData", global.FunctionClass.Create<JsDictionaryObject>(GetParseReturnData), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -74,7 +74,7 @@ namespace Constructors
                 },
                 ReturnNote = "返回文档结构"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("getParseReturnErrorList", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(GetParseReturnErrorList), new MemberNote
+            DefineFunctionProperty("getParseReturnErrorList", global.FunctionClass.Create<JsDictionaryObject>(GetParseReturnErrorList), new MemberNote
             {
                 Type = "ZmHashList",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -85,7 +85,7 @@ namespace Constructors
                 },
                 ReturnNote = "错误信息列表"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("getNodeName", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(GetNodeName), new MemberNote
+            DefineFunctionProperty("getNodeName", global.FunctionClass.Create<JsDictionaryObject>(GetNodeName), new MemberNote
             {
                 Type = "string",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -96,7 +96,7 @@ namespace Constructors
                 },
                 ReturnNote = "节点名称"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("setNodeName", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(SetNodeName), new MemberNote
+            DefineFunctionProperty("setNodeName", global.FunctionClass.Create<JsDictionaryObject>(SetNodeName), new MemberNote
             {
                 Type = "ZmHtml",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -108,7 +108,7 @@ namespace Constructors
                 },
                 ReturnNote = "当前html类"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("CreateDocumentDataNode", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(CreateDocumentDataNode), new MemberNote
+            DefineFunctionProperty("CreateDocumentDataNode", global.FunctionClass.Create<JsDictionaryObject>(CreateDocumentDataNode), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -118,7 +118,7 @@ namespace Constructors
                 },
                 ReturnNote = "html文档"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("CreateTextDataNode", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(CreateTextDataNode), new MemberNote
+            DefineFunctionProperty("CreateTextDataNode", global.FunctionClass.Create<JsDictionaryObject>(CreateTextDataNode), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -129,7 +129,7 @@ namespace Constructors
                 },
                 ReturnNote = "html文本节点"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("CreateCommentDataNode", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(CreateCommentDataNode), new MemberNote
+            DefineFunctionProperty("CreateCommentDataNode", global.FunctionClass.Create<JsDictionaryObject>(CreateCommentDataNode), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -140,7 +140,7 @@ namespace Constructors
                 },
                 ReturnNote = "html注释节点"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("CreateElementDataNode", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(CreateElementDataNode), new MemberNote
+            DefineFunctionProperty("CreateElementDataNode", global.FunctionClass.Create<JsDictionaryObject>(CreateElementDataNode), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -151,7 +151,7 @@ namespace Constructors
                 },
                 ReturnNote = "html元素节点"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("CreateElementDataNodeAttr", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(CreateElementDataNodeAttr), new MemberNote
+            DefineFunctionProperty("CreateElementDataNodeAttr", global.FunctionClass.Create<JsDictionaryObject>(CreateElementDataNodeAttr), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -163,7 +163,7 @@ namespace Constructors
                 },
                 ReturnNote = "html元素节点"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("AppendDataChild", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(AppendDataChild), new MemberNote
+            DefineFunctionProperty("AppendDataChild", global.FunctionClass.Create<JsDictionaryObject>(AppendDataChild), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -177,7 +177,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
 
-            DefineFunctionProperty("GetAttributeByKey", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(GetAttributeByKey), new MemberNote
+            DefineFunctionProperty("GetAttributeByKey", global.FunctionClass.Create<JsDictionaryObject>(GetAttributeByKey), new MemberNote
             {
                 Type = "ZmHash",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -190,7 +190,7 @@ namespace Constructors
                 ReturnNote = "html节点属性对象"
             }, PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty("addNodeAttrNameValue", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(AddNodeAttrNameValue), new MemberNote
+            DefineFunctionProperty("addNodeAttrNameValue", global.FunctionClass.Create<JsDictionaryObject>(AddNodeAttrNameValue), new MemberNote
             {
                 Type = "ZmHtml",
                 Note = "静态-添加节点属性，往html节点上添加属性",
@@ -202,7 +202,7 @@ namespace Constructors
                 },
                 ReturnNote = "当前html类"
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty("clearNodeParseInfo", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(ClearNodeParseInfo), new MemberNote
+            DefineFunctionProperty("clearNodeParseInfo", global.FunctionClass.Create<JsDictionaryObject>(ClearNodeParseInfo), new MemberNote
             {
                 Type = "ZmHtml",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -215,7 +215,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
             // FindNode takes a document hash first, while FindNodes takes a list in that position.
             // Both require all six arguments in this order.
-            DefineFunctionProperty("FindNode", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(FindNode), new MemberNote
+            DefineFunctionProperty("FindNode", global.FunctionClass.Create<JsDictionaryObject>(FindNode), new MemberNote
             {
                 Type = "ZmHashList",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -232,7 +232,7 @@ namespace Constructors
                 ReturnNote = "查找的节点列表"
             }, PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty("FindNodes", (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(FindNodes), new MemberNote
+            DefineFunctionProperty("FindNodes", global.FunctionClass.Create<JsDictionaryObject>(FindNodes), new MemberNote
             {
                 Type = "ZmHashList",
                 TypePackage = "com.jalvanix.ixritec.appcom.common.framework",
@@ -277,7 +277,7 @@ namespace Constructors
 
             // The prototype link is fixed as ReadOnly, DontEnum and DontDelete, so scripts cannot
             // replace or remove the prototype shared by every object CreateHtmlDocument builds.
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)global.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreatePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Constructors
         /// </summary>
         private void DefineTextAccessors(IGlobal global, String key, String paramName, String nLang, String nNote, Func<ZmHash, String> getFunc1, Action<ZmHash, String> setFunc1)
         {
-            DefineFunctionProperty(("get" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 // Every wrapper here indexes values and casts directly. Too few arguments throw
                 // IndexOutOfRangeException, and an argument of the wrong script type throws
@@ -305,7 +305,7 @@ namespace Constructors
                 },
                 ReturnNote = nLang
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(("set" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("set" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 String val = values[1].AsString();
@@ -331,7 +331,7 @@ namespace Constructors
         /// </summary>
         private void DefineAccessors(IGlobal global, String key, String paramName, String nLang, String nNote, Func<ZmHash, ZmHashList> getFunc2, Action<ZmHash, ZmHashList> setFunc2)
         {
-            DefineFunctionProperty(("get" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 ZmHashList res = getFunc2(zmHash);
@@ -347,7 +347,7 @@ namespace Constructors
                 },
                 ReturnNote = nLang
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(("set" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("set" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 // The setter's second argument must be a list object, not a hash. A single node
@@ -374,7 +374,7 @@ namespace Constructors
         /// </summary>
         private void DefineAccessors(IGlobal global, String key, String paramName, String nLang, String nNote, Func<ZmHash, ZmHash> getFunc2, Action<ZmHash, ZmHash> setFunc2)
         {
-            DefineFunctionProperty(("get" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 ZmHash res = getFunc2(zmHash);
@@ -390,7 +390,7 @@ namespace Constructors
                 },
                 ReturnNote = nLang
             }, PropertyAttributes.DontEnum);
-            DefineFunctionProperty(("set" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("set" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 // Both arguments must be hash objects. A script null or plain value in either
@@ -417,7 +417,7 @@ namespace Constructors
         /// </summary>
         private void DefineAccessors(IGlobal global, String key, String paramName, String nLang, String nNote, Func<ZmHash, int> getFunc2, Action<ZmHash, int> setFunc2)
         {
-            DefineFunctionProperty(("get" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 int res = getFunc2(zmHash);
@@ -434,7 +434,7 @@ namespace Constructors
                 ReturnNote = nLang
             }, PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(("set" + key), (JsInstance)global.FunctionClass.Create<JsDictionaryObject>(delegate(JsDictionaryObject t, JsInstance[] values)
+            DefineFunctionProperty(("set" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 // The value goes through AsInt, so the conversion rules of the runtime's int

@@ -32,7 +32,7 @@ namespace Constructors
             // Defined before the prototype property. It is hidden from enumeration and documented
             // with one parameter.
             DefineFunctionProperty(Core2.NoteStrings.bymw(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteLog), new MemberNote() { Type = Core2.NoteStrings.ahxr(), TypePackage = Core2.NoteStrings.ajcs(), Note = Core2.NoteStrings.aslz(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NoteStrings.anik(), Type = Core2.NoteStrings.aipx(), Note = Core2.NoteStrings.asma() } }, ReturnNote = Core2.NoteStrings.ahpr() }, PropertyAttributes.DontEnum);
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 
         }
 

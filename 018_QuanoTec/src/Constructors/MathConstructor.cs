@@ -37,7 +37,7 @@ namespace Constructors
             SetFunctionName(ClassName);
 
             // Math.sin
-            DefineFunctionProperty(NoteStrings.SinName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Sin), new MemberNote()
+            DefineFunctionProperty(NoteStrings.SinName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Sin), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.SinNote(),
@@ -52,7 +52,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.cos
-            DefineFunctionProperty(NoteStrings.CosName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathCosValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.CosName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathCosValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.CosNote(),
@@ -68,7 +68,7 @@ namespace Constructors
 
 
             // Math.tan
-            DefineFunctionProperty(NoteStrings.TanName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathTanValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.TanName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathTanValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.TanNote(),
@@ -83,7 +83,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.asin
-            DefineFunctionProperty(NoteStrings.AsinName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Asin), new MemberNote()
+            DefineFunctionProperty(NoteStrings.AsinName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Asin), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.AsinNote(),
@@ -98,7 +98,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.acos
-            DefineFunctionProperty(NoteStrings.AcosName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAcosValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.AcosName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAcosValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.AcosNote(),
@@ -113,7 +113,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.atan
-            DefineFunctionProperty(NoteStrings.AtanName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAtanValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.AtanName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAtanValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.AtanNote(),
@@ -129,7 +129,7 @@ namespace Constructors
 
 
             // Math.abs绝对值
-            DefineFunctionProperty(NoteStrings.AbsName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAbsValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.AbsName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAbsValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.AbsNote(),
@@ -144,7 +144,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.log
-            DefineFunctionProperty(NoteStrings.LogName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathLogValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.LogName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathLogValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.LogNote(),
@@ -160,7 +160,7 @@ namespace Constructors
 
 
             // Math.exp
-            DefineFunctionProperty(NoteStrings.ExpName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathExpValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.ExpName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathExpValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.ExpNote(),
@@ -175,7 +175,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.min
-            DefineFunctionProperty(NoteStrings.MinName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Min), new MemberNote()
+            DefineFunctionProperty(NoteStrings.MinName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(Min), new MemberNote()
             {
                 Type = NoteStrings.ObjectTypeName(),
                 Note = NoteStrings.MinNote(),
@@ -195,7 +195,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.max
-            DefineFunctionProperty(NoteStrings.MaxName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathMaxValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.MaxName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathMaxValue), new MemberNote()
             {
                 Type = NoteStrings.ObjectTypeName(),
                 Note = NoteStrings.MaxNote(),
@@ -215,7 +215,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.pow
-            DefineFunctionProperty(NoteStrings.PowName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathPowValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.PowName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathPowValue), new MemberNote()
             {
                 Type = NoteStrings.ObjectTypeName(),
                 Note = NoteStrings.PowNote(),
@@ -235,7 +235,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.atan2
-            DefineFunctionProperty(NoteStrings.Atan2Name(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAtan2Value), new MemberNote()
+            DefineFunctionProperty(NoteStrings.Atan2Name(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathAtan2Value), new MemberNote()
             {
                 Type = NoteStrings.ObjectTypeName(),
                 Note = NoteStrings.Atan2Note(),
@@ -255,7 +255,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.sqrt
-            DefineFunctionProperty(NoteStrings.SqrtName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSqrtValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.SqrtName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSqrtValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.SqrtNote(),
@@ -271,7 +271,7 @@ namespace Constructors
 
 
             // Math.round
-            DefineFunctionProperty(NoteStrings.RoundName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathRoundValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.RoundName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathRoundValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.RoundNote(),
@@ -287,7 +287,7 @@ namespace Constructors
 
             // Math.ceil向上取整
 
-            DefineFunctionProperty(NoteStrings.CeilName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathCeilValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.CeilName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathCeilValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.CeilNote(),
@@ -302,7 +302,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.floor向下取整
-            DefineFunctionProperty(NoteStrings.FloorName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathFloorValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.FloorName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathFloorValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.FloorNote(),
@@ -320,7 +320,7 @@ namespace Constructors
             #region 静态属性
 
             // PI
-            DefineFunctionProperty(NoteStrings.PiName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathPIPropertyValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.PiName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathPIPropertyValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.PiNote(),
@@ -329,7 +329,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.E自然对数的底数
-            DefineFunctionProperty(NoteStrings.EName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathEPropertyValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.EName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathEPropertyValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.ENote(),
@@ -338,7 +338,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.Infinity 正无穷大
-            DefineFunctionProperty(NoteStrings.InfinityName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathInfinityPropertyValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.InfinityName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathInfinityPropertyValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.InfinityNote(),
@@ -347,7 +347,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.SQRT2 2的平方根
-            DefineFunctionProperty(NoteStrings.Sqrt2Name(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSQRT2PropertyValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.Sqrt2Name(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSQRT2PropertyValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.Sqrt2Note(),
@@ -356,7 +356,7 @@ namespace Constructors
             }, PropertyAttributes.DontEnum);
 
             // Math.SQRT1_2 1/2的平方根
-            DefineFunctionProperty(NoteStrings.Sqrt1_2Name(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSQRT1_2PropertyValue), new MemberNote()
+            DefineFunctionProperty(NoteStrings.Sqrt1_2Name(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathSQRT1_2PropertyValue), new MemberNote()
             {
                 Type = NoteStrings.DoubleTypeName(),
                 Note = NoteStrings.Sqrt1_2Note(),
@@ -372,51 +372,51 @@ namespace Constructors
             // Arithmetic helpers take two operands and an operator string and return the named
             // numeric type. Their notes come from ArithmeticMethodNote, which documents the third
             // operator parameter.
-            DefineFunctionProperty(NoteStrings.DecimalArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticValue), ArithmeticMethodNote(NoteStrings.DecimalTypeName(), NoteStrings.DecimalArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticValue), ArithmeticMethodNote(NoteStrings.DecimalTypeName(), NoteStrings.DecimalArithmeticNote()), PropertyAttributes.DontEnum);
 
             // The handler named JsMathDecimalArithmeticValue is the one that passes
             // NullableDecimalTypeName. That is why it is registered under the nullable-decimal
             // name, while JsMathDecimalValueArithmeticValue serves the plain decimal name above.
-            DefineFunctionProperty(NoteStrings.NullableDecimalArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalArithmeticValue), ArithmeticMethodNote(NoteStrings.NullableDecimalTypeName(), NoteStrings.NullableDecimalArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalArithmeticValue), ArithmeticMethodNote(NoteStrings.NullableDecimalTypeName(), NoteStrings.NullableDecimalArithmeticNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.DoubleArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDoubleArithmeticValue), ArithmeticMethodNote(NoteStrings.DoubleTypeName(), NoteStrings.DoubleArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DoubleArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDoubleArithmeticValue), ArithmeticMethodNote(NoteStrings.DoubleTypeName(), NoteStrings.DoubleArithmeticNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.FloatArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathFloatArithmeticValue), ArithmeticMethodNote(NoteStrings.FloatTypeName(), NoteStrings.FloatArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.FloatArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathFloatArithmeticValue), ArithmeticMethodNote(NoteStrings.FloatTypeName(), NoteStrings.FloatArithmeticNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.LongArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathLongArithmeticValue), ArithmeticMethodNote(NoteStrings.LongTypeName(), NoteStrings.LongArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.LongArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathLongArithmeticValue), ArithmeticMethodNote(NoteStrings.LongTypeName(), NoteStrings.LongArithmeticNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.IntArithmeticName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathIntValueArithmeticValue), ArithmeticMethodNote(NoteStrings.IntTypeName(), NoteStrings.IntArithmeticNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.IntArithmeticName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathIntValueArithmeticValue), ArithmeticMethodNote(NoteStrings.IntTypeName(), NoteStrings.IntArithmeticNote()), PropertyAttributes.DontEnum);
 
 
             // Fixed-operator decimal helpers take exactly two operands. The operator is chosen by
             // the wrapper, not by the script.
-            DefineFunctionProperty(NoteStrings.DecimalPlusName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValuePlusValue), DecimalOperationNote(NoteStrings.PlusOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalPlusName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValuePlusValue), DecimalOperationNote(NoteStrings.PlusOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.DecimalMinusName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueMinusValue), DecimalOperationNote(NoteStrings.MinusOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalMinusName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueMinusValue), DecimalOperationNote(NoteStrings.MinusOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.DecimalAddName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueAddValue), DecimalOperationNote(NoteStrings.AddOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalAddName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueAddValue), DecimalOperationNote(NoteStrings.AddOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.DecimalMultiplyName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueMulValue), DecimalOperationNote(NoteStrings.MultiplyOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalMultiplyName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueMulValue), DecimalOperationNote(NoteStrings.MultiplyOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.DecimalDivideName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueDivValue), DecimalOperationNote(NoteStrings.DivideOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.DecimalDivideName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueDivValue), DecimalOperationNote(NoteStrings.DivideOperationNote()), PropertyAttributes.DontEnum);
 
 
             // Fixed-operator nullable-decimal helpers. Same two-operand rule as the decimal ones
             // above, but the result is built as a nullable decimal.
-            DefineFunctionProperty(NoteStrings.NullableDecimalPlusName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticPlusValue), NullableDecimalOperationNote(NoteStrings.PlusOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalPlusName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticPlusValue), NullableDecimalOperationNote(NoteStrings.PlusOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.NullableDecimalMinusName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticMinusValue), NullableDecimalOperationNote(NoteStrings.MinusOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalMinusName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticMinusValue), NullableDecimalOperationNote(NoteStrings.MinusOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.NullableDecimalAddName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticAddValue), NullableDecimalOperationNote(NoteStrings.AddOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalAddName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticAddValue), NullableDecimalOperationNote(NoteStrings.AddOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.NullableDecimalMultiplyName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticMulValue), NullableDecimalOperationNote(NoteStrings.MultiplyOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalMultiplyName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticMulValue), NullableDecimalOperationNote(NoteStrings.MultiplyOperationNote()), PropertyAttributes.DontEnum);
 
-            DefineFunctionProperty(NoteStrings.NullableDecimalDivideName(), (JsInstance)globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticDivValue), NullableDecimalOperationNote(NoteStrings.DivideOperationNote()), PropertyAttributes.DontEnum);
+            DefineFunctionProperty(NoteStrings.NullableDecimalDivideName(), globalInstance.FunctionClass.CreateJsObject<JsDictionaryObject>(JsMathDecimalValueArithmeticDivValue), NullableDecimalOperationNote(NoteStrings.DivideOperationNote()), PropertyAttributes.DontEnum);
 
             #endregion
 
             // 禁止删除属性
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)globalInstance.ObjectClass.New(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, globalInstance.ObjectClass.New(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 
         }
         /// <summary>

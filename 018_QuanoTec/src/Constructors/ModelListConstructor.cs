@@ -82,7 +82,7 @@ namespace Constructors
         {
             // Starts with an empty list and passes it on as a non-generic IList.
             ZmModelList<object> value = new ZmModelList<object>();
-            return Annotations.ModelListConstructor.CreateListInstance(this.Global, (IList)value);
+            return Annotations.ModelListConstructor.CreateListInstance(this.Global, value);
         }
 
         internal Bindings.InterfaceFunctionObject CreateInstance()

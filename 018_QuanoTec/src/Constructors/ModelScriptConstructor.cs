@@ -20,7 +20,7 @@ namespace Constructors
         internal ModelScriptConstructor(IGlobal c) : base(c)
         {
             SetFunctionName(TypeName);
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor((JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
         static internal string TypeName = Core2.ResourceKeys.auzq();
         internal override void Initialize(IGlobal n) {
@@ -29,18 +29,18 @@ namespace Constructors
             // TestExtData is exposed as a non-enumerable accessor. Reads wrap the model's hash for
             // scripts, and writes store the hash taken from the assigned hash object.
             DataAccess.TypedAccessorDescriptor<JsDictionaryObject> descriptor = new DataAccess.TypedAccessorDescriptor<JsDictionaryObject>
-                (n, (JsDictionaryObject)c, Core2.ResourceKeys.bopw(),
+                (n, c, Core2.ResourceKeys.bopw(),
                 GetTestExtData, SetTestExtData);
             descriptor.SetEnumerable(false);
-            e.PutDescriptor22222222((Descriptor)descriptor);
+            e.PutDescriptor22222222(descriptor);
 
             // Both hash writers are DontEnum, so script enumeration of an instance does not list
             // them.
-            c.DefineNamedProperty(Core2.ResourceKeys.bkub(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteFormHash), PropertyAttributes.DontEnum);
-            c.DefineNamedProperty(Core2.ResourceKeys.bktz(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteToHash), PropertyAttributes.DontEnum);
+            c.DefineNamedProperty(Core2.ResourceKeys.bkub(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteFormHash), PropertyAttributes.DontEnum);
+            c.DefineNamedProperty(Core2.ResourceKeys.bktz(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(WriteToHash), PropertyAttributes.DontEnum);
 
             // All load and save methods share one parameter description: a single hash argument.
-            c.DefineNamedProperty(Core2.ResourceKeys.ajat(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadFromDb), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.ajat(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadFromDb), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bymy(),
@@ -55,7 +55,7 @@ namespace Constructors
                     }
             }, PropertyAttributes.DontEnum);
 
-            c.DefineNamedProperty(Core2.ResourceKeys.ajau(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveToDb), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.ajau(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveToDb), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.byna(),
@@ -70,7 +70,7 @@ namespace Constructors
                     }
             }, PropertyAttributes.DontEnum);
 
-            c.DefineNamedProperty(Core2.ResourceKeys.ajar(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadJsonData), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.ajar(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(LoadJsonData), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bynb(),
@@ -85,7 +85,7 @@ namespace Constructors
                     }
             }, PropertyAttributes.DontEnum);
 
-            c.DefineNamedProperty(Core2.ResourceKeys.ajas(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveJsonData), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.ajas(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SaveJsonData), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bynd(),
@@ -102,7 +102,7 @@ namespace Constructors
 
             // The parameter type is this class's own TypeName, so a copy expects another model
             // instance.
-            c.DefineNamedProperty(Core2.ResourceKeys.byne(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CopyInstance), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.byne(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CopyInstance), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bynf(),
@@ -119,7 +119,7 @@ namespace Constructors
 
             // SetInstance2, GetInstance2 and GetStringValue only act when the receiver is a script
             // class instance.
-            c.DefineNamedProperty(Core2.ResourceKeys.blox(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInstance2), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.blox(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SetInstance2), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bykg(),
@@ -140,7 +140,7 @@ namespace Constructors
                 }
             }, PropertyAttributes.DontEnum);
 
-            c.DefineNamedProperty(Core2.ResourceKeys.bupi(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetInstance2), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.bupi(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetInstance2), new MemberNote()
             {
                 Type = Core2.ResourceKeys.ajaf(),
                 Note = Core2.ResourceKeys.bykh(),
@@ -156,7 +156,7 @@ namespace Constructors
                 ReturnNote = Core2.ResourceKeys.byki()
             }, PropertyAttributes.DontEnum);
 
-            c.DefineNamedProperty(Core2.ResourceKeys.blov(), (JsInstance)n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote()
+            c.DefineNamedProperty(Core2.ResourceKeys.blov(), n.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote()
             {
                 Type = Core2.ResourceKeys.aksv(),
                 Note = Core2.ResourceKeys.bykj(),

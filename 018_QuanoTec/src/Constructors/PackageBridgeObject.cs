@@ -709,7 +709,7 @@ namespace Constructors
 			var mem1 = args[0];
 			if (mem1 is HashListObject hashList)
 			{
-				List<ZmHash> hashes = (List<ZmHash>)hashList.HashList();
+				List<ZmHash> hashes = hashList.HashList();
 				ext.GetWrapped().FillList<ZmHash>(hashes, key, note, noteNo, noteIgn);
 			}else if (mem1 is ListInstance listInstance)
 			{
@@ -737,7 +737,7 @@ namespace Constructors
 			var mem1 = args[0];
 			if (mem1 is HashListObject hashList)
 			{
-				List<ZmHash> hashes = (List<ZmHash>)hashList.HashList();
+				List<ZmHash> hashes = hashList.HashList();
 				ext.GetWrapped().FillRecords<ZmHash>(hashes, key, note, noteNo, noteIgn);
 			}else if (mem1 is ListInstance listInstance)
 			{

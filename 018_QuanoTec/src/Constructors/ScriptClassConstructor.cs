@@ -46,7 +46,7 @@ namespace Constructors
             SetFunctionName(ClassName);
             // The prototype property is read-only, hidden and undeletable, so scripts cannot swap
             // it out.
-            DefineProperty(JsFunction.PrototypeKey, (JsInstance)globalObject.ObjectClass.DefinePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, globalObject.ObjectClass.DefinePrototype(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
             // Must be set here, because Initialize calls GetMetadata().Register and would fail on
             // a null registrar.
             SetMetadata(new ConnectorRegistrar(this));

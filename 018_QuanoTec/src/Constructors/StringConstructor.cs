@@ -445,20 +445,20 @@ namespace Constructors
             string substr = args[1] == null ? null : args[1].ToString();
             // The integer result from StringUtil is cast to double for NumberClass.CreateNumber, the same
             // as in StringLength and LastIndexOfString.
-            return Global.NumberClass.CreateNumber((double)StringUtil.IndexOf(thisstr, substr));
+            return Global.NumberClass.CreateNumber(StringUtil.IndexOf(thisstr, substr));
         }
 
         internal JsInstance StringLength(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
-            return Global.NumberClass.CreateNumber((double)StringUtil.StrLength(thisstr));
+            return Global.NumberClass.CreateNumber(StringUtil.StrLength(thisstr));
         }
 
         internal JsInstance LastIndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
         {
             string thisstr = args[0] == null ? null : args[0].ToString();
             string substr = args[1] == null ? null : args[1].ToString();
-            return Global.NumberClass.CreateNumber((double)StringUtil.LastIndexOf(thisstr, substr));
+            return Global.NumberClass.CreateNumber(StringUtil.LastIndexOf(thisstr, substr));
         }
 
         internal JsInstance ReplaceString(JsDictionaryObject thisObj, JsInstance[] args)
