@@ -20,7 +20,7 @@ namespace App.Caching
             : base(c)
         {
             this.SetFunctionName(CSharpDateConstructor.DateConstructorKey);
-            this.DefineProperty(JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
+            this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
         }
 
         /// <summary>

@@ -356,13 +356,13 @@ namespace App.Codegen
                 }
             }
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(fieldsVar, ResourceKeys.banr(), null, null);
+            Writer().WriteTypedStatement(fieldsVar, ResourceKeys.banr(), null, null);
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(keyFieldsVar, ResourceKeys.banr(), null, null);
+            Writer().WriteTypedStatement(keyFieldsVar, ResourceKeys.banr(), null, null);
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
             List<string> writtenNames = new List<string>();
             foreach (FormColumnField field in GetLeftColumns())
@@ -531,13 +531,13 @@ namespace App.Codegen
             string keyParamsVar = Writer().GetVariable(ResourceKeys.azms());
             string paramsVar = Writer().GetVariable(ResourceKeys.anfw());
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
             string fieldsVar = Writer().GetVariable(ResourceKeys.bkor() + child.TargetName());
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(fieldsVar, ResourceKeys.bank(), null, null);
+            Writer().WriteTypedStatement(fieldsVar, ResourceKeys.bank(), null, null);
             Writer().WriteLine();
             Writer().WriteQualifiedCall(ResourceKeys.betz(), new ParamInfo[0], fieldsVar, true);
             string rowsVar = Writer().GetVariable(ResourceKeys.bkrg() + child.TargetName());
@@ -607,13 +607,13 @@ namespace App.Codegen
             string keyParamsVar = Writer().GetVariable(ResourceKeys.azms());
             string paramsVar = Writer().GetVariable(ResourceKeys.anfw());
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(keyParamsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
+            Writer().WriteTypedStatement(paramsVar, ResourceKeys.bane(), null, null);
             Writer().WriteLine();
             string fieldsVar = Writer().GetVariable(ResourceKeys.bkor() + child.TargetName());
             Writer().WriteLine();
-            ((LanguageWriter)Writer()).WriteTypedStatement(fieldsVar, ResourceKeys.bank(), null, null);
+            Writer().WriteTypedStatement(fieldsVar, ResourceKeys.bank(), null, null);
             Writer().WriteLine();
             Writer().WriteQualifiedCall(ResourceKeys.betz(), new ParamInfo[0], fieldsVar, true);
             string mainColumn = ResourceKeys.ahpr();

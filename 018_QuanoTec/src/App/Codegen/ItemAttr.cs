@@ -57,7 +57,7 @@ namespace App.Codegen
             this.Title = JsonHelper2.GetString(wrapper, json, ResourceKeys.aihp());
             // Option is replaced by whatever the helper returns for its key. ContentDesignModel
             // checks it for null before reading Tooltip.
-            this.Option = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(wrapper, json, ResourceKeys.ajvh());
+            this.Option = JsonHelper2.GetAttr<LabelAttr>(wrapper, json, ResourceKeys.ajvh());
             this.IsRequired = JsonHelper2.GetBool(wrapper, json, ResourceKeys.bjva());
             this.Priority = JsonHelper2.GetInt(wrapper, json, ResourceKeys.awcx());
             this.Rank = JsonHelper2.GetInt(wrapper, json, ResourceKeys.awhx());

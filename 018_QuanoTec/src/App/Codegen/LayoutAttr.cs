@@ -59,6 +59,6 @@ internal class LayoutAttr : BaseAttr
         this.Limit = JsonHelper2.GetInt(options, owner, ResourceKeys.bkcn());
 
         // Border is replaced by whatever GetAttr returns for bkck.
-        this.Border = (MarginAttr)JsonHelper2.GetAttr< MarginAttr>(options, owner, ResourceKeys.bkck());
+        this.Border = JsonHelper2.GetAttr<MarginAttr>(options, owner, ResourceKeys.bkck());
     }
 }

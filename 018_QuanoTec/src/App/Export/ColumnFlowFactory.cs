@@ -431,7 +431,7 @@ namespace App.Export
         {
             ItemCatalog design = new ItemCatalog();
             PlaceAtDefault(flow, node);
-            design.Entries.Add((CodeNode)node);
+            design.Entries.Add(node);
             return design;
         }
 
@@ -502,7 +502,7 @@ namespace App.Export
             ItemCatalog design = new ItemCatalog();
             PlaceAtDefault(flow, page);
             page.Child = child;
-            design.Entries.Add((CodeNode)page);
+            design.Entries.Add(page);
             return design;
         }
 

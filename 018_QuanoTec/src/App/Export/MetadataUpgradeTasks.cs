@@ -1469,7 +1469,7 @@ namespace App.Export
 
             string packageFunSno = ResourceKeys.bbcm();
             SysPackageFun packageFun = null;
-            if (copyPackageFun && !((PackageFunCore)BasicInstance<PackageFunService>.Instance).FetchRecord(culture, packageFunSno, out packageFun, ref log))
+            if (copyPackageFun && !BasicInstance<PackageFunService>.Instance.FetchRecord(culture, packageFunSno, out packageFun, ref log))
             {
                 throw new Exception(ResourceKeys.bbaq());
             }
@@ -1483,7 +1483,7 @@ namespace App.Export
                 if (withOperate)
                 {
                     editFormSno = ResourceKeys.bbco();
-                    if (!((OperateCore)BasicInstance<OperateService>.Instance).FetchRecord(culture, ResourceKeys.bbcp(), out operate, ref log))
+                    if (!BasicInstance<OperateService>.Instance.FetchRecord(culture, ResourceKeys.bbcp(), out operate, ref log))
                     {
                         throw new Exception(ResourceKeys.bbcq());
                     }

@@ -937,7 +937,7 @@ namespace CodeGen.Pages
             
             JsonHelper2.AddString(ss, TextContent, jo, ResourceKeys.bepl());
             //它是一个特殊类型。
-            JsonHelper2.AddAttrAlways(ss, (BaseAttr)LinkAttribute, jo, ResourceKeys.ajww());
+            JsonHelper2.AddAttrAlways(ss, LinkAttribute, jo, ResourceKeys.ajww());
         }
 
         /// <summary>

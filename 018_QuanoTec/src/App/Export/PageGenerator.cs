@@ -186,7 +186,7 @@ namespace App.Export
                 if (isSearchPage)
                 {
                     ZmHash data = new ZmHash();
-                    ((BasicModelBase)o).WriteData(data);
+                    o.WriteData(data);
                     m.Add(FlowKeys.xFreePage(), data);
                 }
                 else

@@ -47,7 +47,7 @@ namespace App.Export {
             CodeGen.Pages.PrintJobSettings table=CodeGen.Pages.PrintJobSettings.GetInstance();
             table.SetupForPrint(context);
             table.ConfigureDefaults(context);
-            table.SetBounds(context.MarginLeft,context.y+5.0,context.fullWidth,(double) this.GetTableHeight(context));
+            table.SetBounds(context.MarginLeft,context.y+5.0,context.fullWidth, this.GetTableHeight(context));
             table.Title(Core2.ResourceKeys.azto());
             foreach(QuanoTec.Sys.Model.SysReportField field in content.SysReport.ReportFields) {
                 if(field.IsEnabled) {
@@ -57,7 +57,7 @@ namespace App.Export {
                     if(table.Sections.Count*50+50>context.fullWidth) {
                         break;
                     }
-                    string fieldName=((QuanoTec.Sys.Model.ColumnFieldModel) field).CamelCaseName;
+                    string fieldName= field.CamelCaseName;
                     if(field.Type==QuanoTec.Sys.Model.FieldMappingType.PickList||field.Type==QuanoTec.Sys.Model.FieldMappingType.PickListAndPopUpLink) {
                         fieldName+=Core2.ResourceKeys.ajto();
                     }
@@ -69,7 +69,7 @@ namespace App.Export {
                     table.Sections.Add(header);
                 }
             }
-            section.Children.Add((App.Layouts.ElementBase) table);
+            section.Children.Add(table);
             AddPageNumber(section,content,context);
             SaveTemplateJson(section,content,context);
             return true;
@@ -81,7 +81,7 @@ namespace App.Export {
         }
         private void SaveTemplateJson(App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context) {
             com.jalvanix.ixritec.appcom.common.framework.ZmHash hash=new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-            section.WriteTo((com.jalvanix.ixritec.appcom.common.framework.ISetData) hash);
+            section.WriteTo(hash);
             // Only the list stored under this key is kept. It is serialised as JSON into the print
             // set's TemplateCode.
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList hashList=hash.GetHashListValue(Core2.ResourceKeys.auuo());
@@ -108,7 +108,7 @@ namespace App.Export {
         private bool BuildListTemplate(App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context) {
             ApplyPageSettings(section,content,context);
             this.AddTitle(content.SysSetform.Alias,section,content,context);
-            this.AddTable(section,content,(QuanoTec.Print.GenPrintViewContent)null,context,false,this.GetTableHeight(context));
+            this.AddTable(section,content, null, context,false,this.GetTableHeight(context));
             AddPageNumber(section,content,context);
             SaveTemplateJson(section,content,context);
             return true;
@@ -117,7 +117,7 @@ namespace App.Export {
             CodeGen.Pages.PrintJobSettings table=CodeGen.Pages.PrintJobSettings.GetInstance();
             table.SetupForPrint(context);
             table.ConfigureDefaults(context);
-            table.SetBounds(context.MarginLeft,context.y+5.0,context.fullWidth,(double) height);
+            table.SetBounds(context.MarginLeft,context.y+5.0,context.fullWidth, height);
             // The cursor moves past the table plus a 5 gap above and below before the sub-form
             // check. When the reference column is missing, the space is still used but no table is
             // added.
@@ -146,7 +146,7 @@ namespace App.Export {
                         if(table.Sections.Count*50+50>context.fullWidth) {
                             break;
                         }
-                        string fieldName=((QuanoTec.Sys.Model.ColumnFieldModel) column).CamelCaseName;
+                        string fieldName= column.CamelCaseName;
                         // The suffix is added only to reference-like columns with a RefSno. Image,
                         // file and textarea controls never get it.
                         if(field.TagType!=QuanoTec.Sys.Model.TagType.ctrimage && field.TagType!=QuanoTec.Sys.Model.TagType.ctrfile && field.TagType!=QuanoTec.Sys.Model.TagType.textarea&& !string.IsNullOrEmpty(column.RefSno)) {
@@ -163,7 +163,7 @@ namespace App.Export {
                     }
                 }
             }
-            section.Children.Add((App.Layouts.ElementBase) table);
+            section.Children.Add(table);
         }
         private void AddTitle(string title, App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context){
             CodeGen.Pages.PrintModel label=CodeGen.Pages.PrintModel.Resolve();
@@ -178,12 +178,12 @@ namespace App.Export {
             if(left<context.MarginLeft+1.0) {
                 left=(int) context.MarginLeft+1;
             }
-            label.SetBounds((double) left,context.MarginTop+1.0,100.0,12.0);
+            label.SetBounds(left, context.MarginTop+1.0,100.0,12.0);
             // The cursor is reset to a fixed 21, just below the 12-high title placed at MarginTop
             // + 1 (6 with the default margin). It does not follow MarginTop.
             context.y=21.0;
             label.Remark(title);
-            section.Children.Add((App.Layouts.ElementBase) label);
+            section.Children.Add(label);
         }
         private void AddPageNumber(App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context) {
             CodeGen.Pages.PrintModel label=CodeGen.Pages.PrintModel.Resolve();
@@ -206,8 +206,8 @@ namespace App.Export {
             }
             // The height follows the label's font size in points, converted to millimetres with a
             // border.
-            label.SetBounds((double) left,(double) top,38.0,(double) context.ptToMmWithBorder(label.tableCell.Order));
-            section.Children.Add((App.Layouts.ElementBase) label);
+            label.SetBounds(left, top, 38.0, context.ptToMmWithBorder(label.tableCell.Order));
+            section.Children.Add(label);
         }
         private bool BuildFormTemplate(App.Layouts.ReportSection section, QuanoTec.Print.GenPrintViewContent content, QuanoTec.Print.PrintCreateContext context) {
             ApplyPageSettings(section,content,context);
@@ -301,8 +301,8 @@ namespace App.Export {
                 valueLabel.SetBounds(left+45.0,top,40.0,10.0);
                 captionLabel.Remark(caption+Core2.ResourceKeys.aiyi());
                 valueLabel.Remark(Core2.ResourceKeys.aztp()+Utilities.CaseConverter.LowerFirstLetter(fieldName)+Core2.ResourceKeys.aqcg());
-                section.Children.Add((App.Layouts.ElementBase) captionLabel);
-                section.Children.Add((App.Layouts.ElementBase) valueLabel);
+                section.Children.Add(captionLabel);
+                section.Children.Add(valueLabel);
                 // An exact double comparison is enough here, because x is only ever set to
                 // MarginLeft or to the mid-width value.
                 if(left==context.MarginLeft) {

@@ -252,7 +252,7 @@ namespace App.Layouts
                     rootClasses.Add(css);
                 }
                 imgCols.Items.Add(ExpressionAttr.CreateWithValue(imgColCls));
-                var aCols = CreateIconModel((ContainerModel2)imgCols, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
+                var aCols = CreateIconModel(imgCols, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
                 var aCls = cssInit + ResourceKeys.bnxj() + setting.Order.ToString();
                 if (cmdIdx == 0)
                 {
@@ -300,7 +300,7 @@ namespace App.Layouts
             }
             if (hasLinkIfNoTarget)
             {
-                var tCols = CreateIconModel((ContainerModel2)cols, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
+                var tCols = CreateIconModel(cols, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
                 var tCls = cssInit + ResourceKeys.bnxn() + setting.Order.ToString();
                 if (cmdIdx == 0)
                 {

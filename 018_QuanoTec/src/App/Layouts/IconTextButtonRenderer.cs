@@ -170,7 +170,7 @@ namespace App.Layouts {
                 root.Children.Add(parentDesigner);
 
                 // 指令.Img
-                var hasImgHtml = CreateIconModel((ContainerModel2)parentDesigner, ResourceKeys.awgs(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);      // <a class="flex">
+                var hasImgHtml = CreateIconModel(parentDesigner, ResourceKeys.awgs(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);      // <a class="flex">
                 var iCols = ResourceKeys.bnxt() + setting.Order.ToString();
                 if (cmdIdx == 0)
                 {
@@ -206,7 +206,7 @@ namespace App.Layouts {
 
                 // This icon model takes fixed resource values, not the command's fields, so it is
                 // identical in every item.
-                var imgCols = CreateIconModel((ContainerModel2)parentDesigner, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awgv(), ResourceKeys.awgw(), ResourceKeys.bkjb(), ResourceKeys.bmrf());
+                var imgCols = CreateIconModel(parentDesigner, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.awgv(), ResourceKeys.awgw(), ResourceKeys.bkjb(), ResourceKeys.bmrf());
                 var imgColsCls = ResourceKeys.bnxv() + setting.Order.ToString();
                 if (cmdIdx == 0)
                 {
@@ -248,7 +248,7 @@ namespace App.Layouts {
             vflex.Items.Add(ExpressionAttr.CreateWithValue(titleCls));
             root.Children.Add(vflex);
 
-            var tCols = CreateIconModel((ContainerModel2)vflex, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
+            var tCols = CreateIconModel(vflex, ResourceKeys.ahpr(), ResourceKeys.ahpr(), imgId, imgDesc, imgUrl, imgIcon);
             var tCls = ResourceKeys.bnxx() + setting.Order.ToString();
             if (cmdIdx == 0)
             {

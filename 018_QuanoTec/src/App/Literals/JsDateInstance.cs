@@ -98,7 +98,7 @@ namespace App.Literals
             // on the local zone. The long division truncates toward zero, dropping sub-millisecond
             // ticks before the cast to double.
             value = value.ToUniversalTime();
-            return (double)((value.Ticks - JsDate.EpochTicks) / JsDate.TicksPerMillisecond);
+            return (value.Ticks - JsDate.EpochTicks) / JsDate.TicksPerMillisecond;
         }
 
         internal static string FormatLocalDate(DateTime? c)

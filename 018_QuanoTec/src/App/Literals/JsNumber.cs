@@ -26,7 +26,7 @@ namespace App.Literals
         internal JsNumberLiteral(int c, JsObject e)
             : base(e)
         {
-            this.numberValue = (double)c;
+            this.numberValue = c;
         }
 
         private double numberValue;

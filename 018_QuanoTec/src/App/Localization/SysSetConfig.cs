@@ -39,8 +39,8 @@ namespace App.Localization
         {
             base.WriteData(setdata);
             // Boxed to object so that SetValue takes the object overload for the bool and the int.
-            setdata.SetValue(ResourceKeys.bjdr(), (object)this.Enabled);
-            setdata.SetValue(ResourceKeys.bjds(), (object)this.Timeout);
+            setdata.SetValue(ResourceKeys.bjdr(), Enabled);
+            setdata.SetValue(ResourceKeys.bjds(), Timeout);
             setdata.SetValue(ResourceKeys.axvg(), this.Mode);
             setdata.SetValue(ResourceKeys.bjdt(), this.Path);
         }

@@ -66,7 +66,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
     {
         SetFunctionName(ResourceKeys.auzv());
         // Scripts cannot reassign, enumerate or delete the prototype.
-        DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+        DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         this.SetScope(new App.Localization.AppLogPrototype(this));
     }
 
@@ -897,7 +897,7 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
         // before anything else runs on that visitor.
         DallaRen.Native.ClassObject l = i.Result as DallaRen.Native.ClassObject;
         // The created class object is stored on the array under the bryq key.
-        n.AddProperty(ResourceKeys.bryq(), (DallaRen.Native.JsInstance)l);
+        n.AddProperty(ResourceKeys.bryq(), l);
         return n;
     }
 

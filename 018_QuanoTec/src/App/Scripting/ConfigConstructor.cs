@@ -282,7 +282,7 @@ namespace Annotations
         internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] atts)
         {
             ScriptHost host = c as ScriptHost;
-            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)host.Result.GetModels());
+            return ModelListConstructor.CreateListInstance(Global, host.Result.GetModels());
         }
 
         internal ScriptHost CreateList()
@@ -335,7 +335,7 @@ namespace Annotations
 
         private JsInstance GetModels(ScriptHost c)
         {
-            return ModelListConstructor.CreateListInstance(Global, (System.Collections.IList)c.Result.Models);
+            return ModelListConstructor.CreateListInstance(Global, c.Result.Models);
         }
 
         private JsInstance SetModels(ScriptHost c, JsInstance[] atts)

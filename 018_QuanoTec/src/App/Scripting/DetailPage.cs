@@ -62,7 +62,7 @@ namespace App.Scripting
         /// </summary>
         internal static DetailPage GetShared()
         {
-            QuanoTec.Design.BaseDesignModel model = ModelRegistry2.Instance.CreateModelFor(ResourceKeys.bzlw()) as QuanoTec.Design.BaseDesignModel;
+            QuanoTec.Design.BaseDesignModel model = ModelRegistry2.Instance.CreateModelFor(ResourceKeys.bzlw());
             return model as DetailPage;
         }
     }

@@ -63,14 +63,14 @@ namespace App.Scripting
             this.SetFunctionName(Core2.ResourceKeys.banb());
             // The prototype slot is read-only, hidden and undeletable, so scripts cannot swap out
             // the prototype that every new list shares.
-            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)global.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
         internal override void Initialize(DallaRen.Native.IGlobal global)
         {
             // Every method is added with DontEnum, so enumerating a list's properties from script
             // does not list them.
             DallaRen.Native.JsObject jsObject = this.GetPrototype();
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.ajbf(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.Add3)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.ajbf(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.Add3)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzdw(),
@@ -84,7 +84,7 @@ namespace App.Scripting
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzdx(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.AddRange)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzdx(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.AddRange)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzdy(),
@@ -98,8 +98,8 @@ namespace App.Scripting
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bmrw(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetLength)), ListConstructor.CountNote(), DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bocz(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ContainsItem)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bmrw(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetLength)), ListConstructor.CountNote(), DallaRen.Native.PropertyAttributes.DontEnum);
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bocz(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ContainsItem)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.aksv(),
                 Note = Core2.ResourceKeys.bzeb(),
@@ -114,7 +114,7 @@ namespace App.Scripting
                 },
                 ReturnNote = Core2.ResourceKeys.bzed()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.betz(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ClearItems)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.betz(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ClearItems)), new DallaRen.Native.MemberNote()
             {
                 Name = Core2.ResourceKeys.betz(),
                 Type = Core2.ResourceKeys.ahxr(),
@@ -122,7 +122,7 @@ namespace App.Scripting
                 Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>(),
                 ReturnNote = Core2.ResourceKeys.ahpr()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzef(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.RemoveItem)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzef(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.RemoveItem)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzeg(),
@@ -136,7 +136,7 @@ namespace App.Scripting
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzei(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.RemoveAt2)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzei(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.RemoveAt2)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzej(),
@@ -150,7 +150,7 @@ namespace App.Scripting
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.alwh(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.Insert2)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.alwh(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.Insert2)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzel(),
@@ -172,10 +172,10 @@ namespace App.Scripting
             }, DallaRen.Native.PropertyAttributes.DontEnum);
             // Item access shares GetItemNote with other callers, so editing that note changes
             // every place it appears.
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bncd(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ItemAt)), ListConstructor.GetItemNote(), DallaRen.Native.PropertyAttributes.DontEnum);
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bncd(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.ItemAt)), ListConstructor.GetItemNote(), DallaRen.Native.PropertyAttributes.DontEnum);
             // Despite its name, GetStringValue is the set-by-index handler; it takes an index and
             // a value.
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzeo(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bzeo(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.bzep(),
@@ -195,7 +195,7 @@ namespace App.Scripting
                     }
                 }
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            jsObject.DefineNamedProperty(Core2.ResourceKeys.bwew(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.IndexOf2)), new DallaRen.Native.MemberNote()
+            jsObject.DefineNamedProperty(Core2.ResourceKeys.bwew(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.IndexOf2)), new DallaRen.Native.MemberNote()
             {
                 Type = Core2.ResourceKeys.ahwb(),
                 Note = Core2.ResourceKeys.bzer(),
@@ -234,7 +234,7 @@ namespace App.Scripting
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
             int index = listObject.GetItems().IndexOf(value);
-            return this.Global.NumberClass.CreateNumber((double)index);
+            return this.Global.NumberClass.CreateNumber(index);
         }
         /// <summary>
         /// Later items shift down by one, so any index a script saved past this point becomes
@@ -296,7 +296,7 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance GetLength(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             int count = (obj as App.Wrappers.ListObject).GetCount();
-            return this.Global.NumberClass.CreateNumber((double)count);
+            return this.Global.NumberClass.CreateNumber(count);
         }
         /// <summary>
         /// The argument must itself be a list object. Any other value makes the "as" cast yield
@@ -509,7 +509,7 @@ namespace Containers
         /// </summary>
         public void LoadItems<T>(System.Collections.Generic.List<T> list)
         {
-            this.SetItems((System.Collections.IList) new QuanoTec.Sys.Formula.ZmModelList<object>());
+            this.SetItems(new QuanoTec.Sys.Formula.ZmModelList<object>());
             if (list != null)
             {
                 foreach (T current in list)
@@ -586,7 +586,7 @@ namespace Annotations
         internal ModelListConstructor(DallaRen.Native.IGlobal globalpp) : base(globalpp)
         {
             this.SetFunctionName(Core2.ResourceKeys.bkui());
-            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)globalpp.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+            this.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, globalpp.ObjectClass.CreateWithConstructor(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
         }
         internal override void Initialize(DallaRen.Native.IGlobal globalpp)
         {
@@ -596,7 +596,7 @@ namespace Annotations
             // Here this.GetStringValue binds to this class's own method, which hides rather than
             // overrides the base one. The set-by-index handler defined in the base therefore keeps
             // pointing at the base method.
-            this.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bykl(), (DallaRen.Native.JsInstance)globalpp.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), DallaRen.Native.PropertyAttributes.DontEnum);
+            this.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bykl(), globalpp.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new System.Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), DallaRen.Native.PropertyAttributes.DontEnum);
         }
         /// <summary>
         /// Creates a new instance of the element type. The list must be a ListInstance with at
@@ -618,7 +618,7 @@ namespace Annotations
         internal override DallaRen.Native.JsObject Construct(DallaRen.Native.JsInstance[] objArray, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             Containers.ListInstance listInstance = this.CreateList();
-            ((App.Wrappers.ListObject)listInstance).SetVisitor(visitor);
+            listInstance.SetVisitor(visitor);
             listInstance.SetMemTypes(typeArray);
             return listInstance;
         }
@@ -637,7 +637,7 @@ namespace Annotations
         internal static Containers.ListInstance CreateInitializedList(DallaRen.Native.IGlobal globalpp, System.Collections.IList list, DallaRen.Expressions.MemType[] typeArray, DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             Containers.ListInstance listInstance = ((globalpp.GetInstance(ModelListConstructor.ModelListClassName) as ModelListConstructor)).WrapList(list);
-            ((App.Wrappers.ListObject)listInstance).SetVisitor(visitor);
+            listInstance.SetVisitor(visitor);
             listInstance.SetMemTypes(typeArray);
             return listInstance;
         }

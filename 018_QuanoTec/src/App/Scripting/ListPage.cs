@@ -44,7 +44,7 @@ namespace App.Scripting
         /// </summary>
         internal static ListPage GetShared()
         {
-            QuanoTec.Design.BaseDesignModel model = ModelRegistry2.Instance.CreateModelFor(ResourceKeys.bzlv()) as QuanoTec.Design.BaseDesignModel;
+            QuanoTec.Design.BaseDesignModel model = ModelRegistry2.Instance.CreateModelFor(ResourceKeys.bzlv());
             return model as ListPage;
         }
     }

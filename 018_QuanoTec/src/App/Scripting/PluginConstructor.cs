@@ -41,7 +41,7 @@ namespace App.Scripting
 			this.SetFunctionName(this.GetPluginClassNote().ClassInfo.Name);
 			// The prototype is created before any member is bound. It is read-only, hidden from
 			// enumeration and cannot be deleted, so scripts cannot replace it.
-			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.New((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, c.ObjectClass.New(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
 			using (List<QuanoTec.Sys.Formula.ZmPluginMemberNote>.Enumerator enumerator = this.GetPluginClassNote().MemberList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -56,7 +56,7 @@ namespace App.Scripting
 					// Initialize, so each member is bound exactly once.
 					if (binder.memberNote.IsStatic)
 					{
-						this.DefineFunctionProperty(binder.memberNote.MemberNoteInfo.Name, (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>((Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>)binder.Invoke), binder.memberNote.MemberNoteInfo, DallaRen.Native.PropertyAttributes.DontEnum);
+						this.DefineFunctionProperty(binder.memberNote.MemberNoteInfo.Name, c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(binder.Invoke), binder.memberNote.MemberNoteInfo, DallaRen.Native.PropertyAttributes.DontEnum);
 					}
 				}
 			}
@@ -77,7 +77,7 @@ namespace App.Scripting
 					binder.memberNote = enumerator.Current;
 					if (!binder.memberNote.IsStatic)
 					{
-						e.DefineNamedProperty(binder.memberNote.MemberNoteInfo.Name, (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>((Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>)binder.Invoke), binder.memberNote.MemberNoteInfo, DallaRen.Native.PropertyAttributes.DontEnum);
+						e.DefineNamedProperty(binder.memberNote.MemberNoteInfo.Name, c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(binder.Invoke), binder.memberNote.MemberNoteInfo, DallaRen.Native.PropertyAttributes.DontEnum);
 					}
 				}
 			}

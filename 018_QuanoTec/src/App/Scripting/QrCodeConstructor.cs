@@ -31,12 +31,12 @@ namespace App.Scripting
 			: base(c)
 		{
 			this.SetFunctionName(QrCodeConstructor.QrCodeClassName);
-			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.New((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, c.ObjectClass.New(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		internal override void Initialize(DallaRen.Native.IGlobal c)
 		{
 			// The metadata declares two parameters: the text, and the request wrapper.
-			this.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bnke(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote
+			this.GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bnke(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzev(),

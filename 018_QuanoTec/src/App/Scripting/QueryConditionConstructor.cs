@@ -33,7 +33,7 @@ namespace App.Scripting
 			: base(c)
 		{
 			this.SetFunctionName(QueryConditionConstructor.QueryConditionClassName);
-			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (DallaRen.Native.JsInstance)c.ObjectClass.New((DallaRen.Native.JsFunction)this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
+			base.DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, c.ObjectClass.New(this), DallaRen.Native.PropertyAttributes.ReadOnly | DallaRen.Native.PropertyAttributes.DontEnum | DallaRen.Native.PropertyAttributes.DontDelete);
 		}
 		/// <summary>
 		/// Getters take no parameters and setters take one. The two unquoted-value members are
@@ -43,7 +43,7 @@ namespace App.Scripting
 		{
 			DallaRen.Native.JsObject e = this.GetPrototype();
 			// Bound to GetQuery, which returns the field name.
-			e.DefineNamedProperty(Core2.ResourceKeys.bqdz(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetQuery)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bqdz(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetQuery)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzey(),
@@ -51,7 +51,7 @@ namespace App.Scripting
 				ReturnNote = Core2.ResourceKeys.bzez()
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
 			// Bound to GetStringValue, which sets the field name.
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfa(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfa(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetStringValue)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfb(),
@@ -65,14 +65,14 @@ namespace App.Scripting
 					}
 				})
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfc(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetRelation)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfc(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetRelation)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfd(),
 				Parameters = new List<DallaRen.Native.ParameterNote>(),
 				ReturnNote = Core2.ResourceKeys.bzfe()
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzff(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetRelation)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzff(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetRelation)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfg(),
@@ -86,14 +86,14 @@ namespace App.Scripting
 					}
 				})
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfi(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueString)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfi(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueString)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfj(),
 				Parameters = new List<DallaRen.Native.ParameterNote>(),
 				ReturnNote = Core2.ResourceKeys.bzfk()
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfl(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetValueString)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfl(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetValueString)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfm(),
@@ -107,14 +107,14 @@ namespace App.Scripting
 					}
 				})
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfo(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringEnd)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfo(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringEnd)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfp(),
 				Parameters = new List<DallaRen.Native.ParameterNote>(),
 				ReturnNote = Core2.ResourceKeys.bzfq()
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfr(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetValueStringEnd)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfr(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.SetValueStringEnd)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfs(),
@@ -129,14 +129,14 @@ namespace App.Scripting
 				})
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
 			// There is no matching setter; the unquoted value comes from the condition itself.
-			e.DefineNamedProperty(Core2.ResourceKeys.bqeb(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringNoQuote)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bqeb(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringNoQuote)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfu(),
 				Parameters = new List<DallaRen.Native.ParameterNote>(),
 				ReturnNote = Core2.ResourceKeys.bzfv()
 			}, DallaRen.Native.PropertyAttributes.DontEnum);
-			e.DefineNamedProperty(Core2.ResourceKeys.bzfw(), (DallaRen.Native.JsInstance)c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringEndNoQuote)), new DallaRen.Native.MemberNote
+			e.DefineNamedProperty(Core2.ResourceKeys.bzfw(), c.FunctionClass.New<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(this.GetValueStringEndNoQuote)), new DallaRen.Native.MemberNote
 			{
 				Type = Core2.ResourceKeys.ahxr(),
 				Note = Core2.ResourceKeys.bzfx(),

@@ -66,7 +66,7 @@ namespace App.Scripting
                         patternEditable.Type == FieldMappingType.PickListAndPopUpLink)
                     {
                         BaseModel selutlst = CreateFieldModel(id, tableName, relatedFieldName,
-                            (ReportFormFieldModel)patternEditable, ResourceKeys.avxo(), false, false, () =>
+                            patternEditable, ResourceKeys.avxo(), false, false, () =>
                             {
                                 var pickList = new PickListTag();
                                 pickList.SetValueText(pickList.GetValueText() + ResourceKeys.bzlx());
@@ -96,7 +96,7 @@ namespace App.Scripting
                         // to control passes true. Number ranges use avxn, while date ranges and
                         // pick lists use avxo.
                         BaseModel xvFrom = CreateFieldModel(id, tableName, relatedFieldName,
-                            (ReportFormFieldModel)patternEditable, ResourceKeys.avxn(), true, false,
+                            patternEditable, ResourceKeys.avxn(), true, false,
                             () =>
                             {
                                 var numberFrom = new NumberInputTag();
@@ -109,7 +109,7 @@ namespace App.Scripting
                             });
 
                         BaseModel xvTo =
-                            CreateFieldModel(id, tableName, relatedFieldName, (ReportFormFieldModel)patternEditable,
+                            CreateFieldModel(id, tableName, relatedFieldName, patternEditable,
                                 ResourceKeys.avxn(), true, true,
                                 () =>
                                 {
@@ -126,7 +126,7 @@ namespace App.Scripting
                     {
                         //date 和datetime
                         BaseModel xv1 = CreateFieldModel(id, tableName, relatedFieldName,
-                            (ReportFormFieldModel)patternEditable, ResourceKeys.avxo(), true, false,
+                            patternEditable, ResourceKeys.avxo(), true, false,
                             () =>
                             {
                                 // The DateTag is replaced when the column is DATETIME. Its value
@@ -146,7 +146,7 @@ namespace App.Scripting
                             });
 
                         BaseModel xv2 = CreateFieldModel(id, tableName, relatedFieldName,
-                            (ReportFormFieldModel)patternEditable, ResourceKeys.avxo(), true, true,
+                            patternEditable, ResourceKeys.avxo(), true, true,
                             () =>
                             {
                                 Models.ComponentModel2 xvTo = new DateTag();
@@ -165,7 +165,7 @@ namespace App.Scripting
                     else
                     {
                         BaseModel xv = CreateFieldModel(id, tableName, relatedFieldName,
-                            (ReportFormFieldModel)patternEditable, ResourceKeys.avxn(), false, false,
+                            patternEditable, ResourceKeys.avxn(), false, false,
                             () =>
                             {
                                 var text = new TextInputTag();
@@ -206,7 +206,7 @@ namespace App.Scripting
                         // closing part.
                         selutlst.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
                         selutlst.AddTwoWayBindingRaw(ResourceKeys.bowl(), ResourceKeys.aqcf() + id + DataAccess2.SheetCodeGenerator.LeadingText + ResourceKeys.aqcg());
-                        ApplyColumnTitle((Models.ComponentModel2)selutlst, tableName, relatedFieldName, (ColumnFieldModel)fixParam);
+                        ApplyColumnTitle(selutlst, tableName, relatedFieldName, fixParam);
                         panel.AddSingleRow(fixParam.Alias, selutlst, clsName, fixParam.NotNull);
                     }
                     else if (fixParam.FixType == FixParamType.DateRange || fixParam.FixType == FixParamType.DateTimeRange)
@@ -227,7 +227,7 @@ namespace App.Scripting
                         xv1.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmb());
                         // The title key carries the same suffix as the style class, so each end
                         // gets its own title.
-                        ApplyColumnTitle(xv1, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
+                        ApplyColumnTitle(xv1, tableName, relatedFieldName + ResourceKeys.bvjy(), fixParam);
 
                         //date 和datetime
                         Models.ComponentModel2 xv2 = new DateTag();
@@ -241,8 +241,8 @@ namespace App.Scripting
                         xv2.SetStyleClass(id + ResourceKeys.bvjz());
                         xv2.AddBinding(ResourceKeys.avxo(), id + ResourceKeys.bzmc(), AttributeValueQuote.DoubleQuote);
                         xv2.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmd());
-                        ApplyColumnTitle(xv2, tableName, relatedFieldName + ResourceKeys.bvjz(), (ColumnFieldModel)fixParam);
-                        panel.AddPair(fixParam.Alias, (BaseModel)xv1, (BaseModel)xv2, clsName, fixParam.NotNull);
+                        ApplyColumnTitle(xv2, tableName, relatedFieldName + ResourceKeys.bvjz(), fixParam);
+                        panel.AddPair(fixParam.Alias, xv1, xv2, clsName, fixParam.NotNull);
                     }
                     else if (fixParam.FixType == FixParamType.IntRange || fixParam.FixType == FixParamType.DoubleRange)
                     {
@@ -252,15 +252,15 @@ namespace App.Scripting
                         xv1.SetStyleClass(id + ResourceKeys.bvjy());
                         xv1.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.bzma(), AttributeValueQuote.DoubleQuote);
                         xv1.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmb());
-                        ApplyColumnTitle(xv1, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
+                        ApplyColumnTitle(xv1, tableName, relatedFieldName + ResourceKeys.bvjy(), fixParam);
 
                         Models.ComponentModel2 xv2 = new NumberInputTag();
                         xv2.SetValueText(xv2.GetValueText() + ResourceKeys.bzme());
                         xv2.SetStyleClass(id + ResourceKeys.bvjz());
                         xv2.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.bzmc(), AttributeValueQuote.DoubleQuote);
                         xv2.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.bzmd());
-                        ApplyColumnTitle(xv2, tableName, relatedFieldName + ResourceKeys.bvjz(), (ColumnFieldModel)fixParam);
-                        panel.AddPair(fixParam.Alias, (BaseModel)xv1, (BaseModel)xv2, clsName, fixParam.NotNull);
+                        ApplyColumnTitle(xv2, tableName, relatedFieldName + ResourceKeys.bvjz(), fixParam);
+                        panel.AddPair(fixParam.Alias, xv1, xv2, clsName, fixParam.NotNull);
                     }
                     else if (fixParam.FixType == FixParamType.IntVal || fixParam.FixType == FixParamType.DoubleVal)
                     {
@@ -269,8 +269,8 @@ namespace App.Scripting
                         xv.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
                         // A single value reuses the from-end suffix bvjy for its title key.
-                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
-                        panel.AddRow(fixParam.Alias, (BaseModel)xv, clsName, fixParam.NotNull);
+                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), fixParam);
+                        panel.AddRow(fixParam.Alias, xv, clsName, fixParam.NotNull);
                     }
                     else if (fixParam.FixType == FixParamType.DateVal || fixParam.FixType == FixParamType.DateTimeVal)
                     {
@@ -285,8 +285,8 @@ namespace App.Scripting
 
                         xv.AddBinding(ResourceKeys.avxo(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
-                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
-                        panel.AddRow(fixParam.Alias, (BaseModel)xv, clsName, fixParam.NotNull);
+                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), fixParam);
+                        panel.AddRow(fixParam.Alias, xv, clsName, fixParam.NotNull);
                     }
                     else
                     {
@@ -294,8 +294,8 @@ namespace App.Scripting
                         xv.SetValueText(xv.GetValueText() + ResourceKeys.bzmf());
                         xv.AddBinding(ResourceKeys.avxn(), id + ResourceKeys.awzr(), AttributeValueQuote.DoubleQuote);
                         xv.AddTwoWayBindingRaw(ResourceKeys.aizf(), ResourceKeys.aqcf() + id + ResourceKeys.aqcg());
-                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), (ColumnFieldModel)fixParam);
-                        panel.AddRow(fixParam.Alias, (BaseModel)xv, clsName, fixParam.NotNull);
+                        ApplyColumnTitle(xv, tableName, relatedFieldName + ResourceKeys.bvjy(), fixParam);
+                        panel.AddRow(fixParam.Alias, xv, clsName, fixParam.NotNull);
                     }
                 }
             }
@@ -392,7 +392,7 @@ namespace App.Scripting
                 containerModel.SetValueText(containerModel.GetValueText() + ResourceKeys.bvsw());
                 containerModel.AddBinding(ResourceKeys.bsju(), ResourceKeys.bjio(), AttributeValueQuote.DoubleQuote);
                 containerModel.AddBinding(ResourceKeys.bzmj(), ResourceKeys.bzmk(), AttributeValueQuote.DoubleQuote);
-                base.RenderModel((BaseModel)containerModel);
+                base.RenderModel(containerModel);
             }
             else
             {

@@ -49,14 +49,14 @@ namespace App.Scripting
                         // the lower and true for the upper bound. Number and text fields pass
                         // avxn(), dates and pick lists avxo(). The two bounds differ in style
                         // suffix: bvjy for from, bvjz for to.
-                        BaseModel from = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxn(), true, false, () =>
+                        BaseModel from = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxn(), true, false, () =>
                         {
                             NumberInputTag tag = new NumberInputTag();
                             tag.SetValueText(string.Concat(tag.GetValueText(), ResourceKeys.bzme()));
                             tag.SetStyleClass(string.Concat(filter, ResourceKeys.bvjy()));
                             return tag;
                         });
-                        BaseModel to = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxn(), true, true, () =>
+                        BaseModel to = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxn(), true, true, () =>
                         {
                             NumberInputTag tag = new NumberInputTag();
                             tag.SetValueText(string.Concat(tag.GetValueText(), ResourceKeys.bzme()));
@@ -67,7 +67,7 @@ namespace App.Scripting
                     }
                     else if (field.TagType == TagType.ctrdate || field.TagType == TagType.ctrdatetime)
                     {
-                        BaseModel from = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxo(), true, false, () =>
+                        BaseModel from = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxo(), true, false, () =>
                         {
                             // The data type decides, not the tag type: a ctrdate field with
                             // DATETIME data still gets a DateTimeTag. The replacement is a fresh
@@ -82,7 +82,7 @@ namespace App.Scripting
                             tag.SetStyleClass(string.Concat(filter, ResourceKeys.bvjy()));
                             return tag;
                         });
-                        BaseModel to = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxo(), true, true, () =>
+                        BaseModel to = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxo(), true, true, () =>
                         {
                             ComponentModel2 tag = new DateTag();
                             tag.SetValueText(string.Concat(tag.GetValueText(), ResourceKeys.bzly()));
@@ -98,7 +98,7 @@ namespace App.Scripting
                     }
                     else if (field.TagType == TagType.inputtext)
                     {
-                        BaseModel text = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxn(), false, false, () =>
+                        BaseModel text = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxn(), false, false, () =>
                         {
                             TextInputTag tag = new TextInputTag();
                             tag.SetValueText(string.Concat(tag.GetValueText(), ResourceKeys.bzmf()));
@@ -108,7 +108,7 @@ namespace App.Scripting
                     }
                     else if (field.TagType == TagType.picklist)
                     {
-                        BaseModel pickList = CreateFieldModel(filter, tableName, displayName, (ReportFormFieldModel)field, ResourceKeys.avxo(), false, false, () =>
+                        BaseModel pickList = CreateFieldModel(filter, tableName, displayName, field, ResourceKeys.avxo(), false, false, () =>
                         {
                             PickListTag tag = new PickListTag();
                             tag.SetValueText(string.Concat(tag.GetValueText(), ResourceKeys.bzlx()));

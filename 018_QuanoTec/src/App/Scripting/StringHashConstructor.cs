@@ -33,8 +33,8 @@ namespace App.Scripting{
 				// The prototype slot is read-only, hidden from enumeration and undeletable, so
 				// scripts cannot replace the prototype shared by all maps.
 				this.DefineProperty(
-					JsFunction.PrototypeKey, 
-					(JsInstance)g.ObjectClass.CreateWithConstructor(this),
+					JsFunction.PrototypeKey,
+                    g.ObjectClass.CreateWithConstructor(this),
 					PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 			}			
 		}
@@ -118,7 +118,7 @@ return Global.BooleanClass.CreateBoolean(_this.HasKey(key));
 						StringHashObject _this = thiz as StringHashObject;
 						string key = __args[0].NativeValue().ToString();
 // Script numbers are doubles, so the int index is widened.
-return Global.NumberClass.CreateNumber((double)_this.GetIndex(key));
+return Global.NumberClass.CreateNumber(_this.GetIndex(key));
 
 		}
 		internal StringHashObject CreateInstance()

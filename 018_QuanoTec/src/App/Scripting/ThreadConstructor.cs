@@ -69,8 +69,8 @@ namespace App.Scripting{
 		);
 				
 				this.DefineProperty(
-					JsFunction.PrototypeKey, 
-					(JsInstance)g.ObjectClass.CreateWithConstructor(this),
+					JsFunction.PrototypeKey,
+                    g.ObjectClass.CreateWithConstructor(this),
 					PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 			}			
 		}

@@ -51,8 +51,8 @@ namespace App.Scripting
 			SetFunctionName(ClassName);
 			// The prototype is read-only, hidden from enumeration and cannot be deleted, so
 			// scripts cannot replace it.
-			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, (JsInstance)c.ObjectClass.CreateWithConstructor((DallaRen.Native.JsFunction)this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
-			DefineFunctionProperty(global::Core2.ResourceKeys.ajba(), (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateModelList), new MemberNote()
+			DefineProperty(DallaRen.Native.JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+			DefineFunctionProperty(global::Core2.ResourceKeys.ajba(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CreateModelList), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -63,7 +63,7 @@ namespace App.Scripting
 			string valueOfName = global::Core2.ResourceKeys.blep();
 			// ValueOf is registered here and again under valueOfAliasName. Both names share one
 			// implementation and one set of notes.
-			DefineFunctionProperty(valueOfName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
+			DefineFunctionProperty(valueOfName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -82,7 +82,7 @@ namespace App.Scripting
 			string newName = global::Core2.ResourceKeys.byye();
 			// Bound to NewInstance, like newFullName below. TransformForOutput relies on the
 			// function name to tell the two apart.
-			DefineFunctionProperty(newName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
+			DefineFunctionProperty(newName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -101,7 +101,7 @@ namespace App.Scripting
 			string newFullName = global::Core2.ResourceKeys.byyf();
 			// Same handler as newName. Only code output differs: this name is rewritten to the
 			// short name there.
-			DefineFunctionProperty(newFullName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
+			DefineFunctionProperty(newFullName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NewInstance), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -118,7 +118,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyd()
 			}, PropertyAttributes.DontEnum);
 			string isAbsentName = global::Core2.ResourceKeys.bdao();
-			DefineFunctionProperty(isAbsentName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsAbsent), new MemberNote()
+			DefineFunctionProperty(isAbsentName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsAbsent), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyg(),
@@ -134,7 +134,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyj()
 			}, PropertyAttributes.DontEnum);
 			string fieldDateName = global::Core2.ResourceKeys.byyk();
-			DefineFunctionProperty(fieldDateName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatFieldDate), new MemberNote()
+			DefineFunctionProperty(fieldDateName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatFieldDate), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyl(),
@@ -150,7 +150,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyn()
 			}, PropertyAttributes.DontEnum);
 			string isPresentName = global::Core2.ResourceKeys.ajbw();
-			DefineFunctionProperty(isPresentName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsPresent), new MemberNote()
+			DefineFunctionProperty(isPresentName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(IsPresent), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aksv(),
 				Note = global::Core2.ResourceKeys.byyo(),
@@ -166,7 +166,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyp()
 			}, PropertyAttributes.DontEnum);
 			string valueOfAliasName = global::Core2.ResourceKeys.byyq();
-			DefineFunctionProperty(valueOfAliasName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
+			DefineFunctionProperty(valueOfAliasName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ValueOf), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.byxy(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -184,10 +184,10 @@ namespace App.Scripting
 			}, PropertyAttributes.DontEnum);
 			string undefinedName = global::Core2.ResourceKeys.byyq();
 			// Ignores its arguments and always returns undefined.
-			DefineFunctionProperty(undefinedName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(delegate(JsDictionaryObject x, JsInstance[] e)
-			{
-				return JsUndefined.Instance;
-			}), new MemberNote()
+			DefineFunctionProperty(undefinedName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(delegate (JsDictionaryObject x, JsInstance[] e)
+            {
+                return JsUndefined.Instance;
+            }), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajss(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -196,7 +196,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byys()
 			}, PropertyAttributes.DontEnum);
 			string compareName = global::Core2.ResourceKeys.byyt();
-			DefineFunctionProperty(compareName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CompareValues), new MemberNote()
+			DefineFunctionProperty(compareName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CompareValues), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.byyu(),
@@ -218,7 +218,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byyx()
 			}, PropertyAttributes.DontEnum);
 			string toDecimalName = global::Core2.ResourceKeys.byyy();
-			DefineFunctionProperty(toDecimalName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDecimalValue), new MemberNote()
+			DefineFunctionProperty(toDecimalName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDecimalValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbm(),
 				Note = global::Core2.ResourceKeys.byyz(),
@@ -234,7 +234,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzb()
 			}, PropertyAttributes.DontEnum);
 			string toNullableDecimalName = global::Core2.ResourceKeys.byzc();
-			DefineFunctionProperty(toNullableDecimalName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDecimalValue), new MemberNote()
+			DefineFunctionProperty(toNullableDecimalName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDecimalValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcr(),
 				Note = global::Core2.ResourceKeys.byzd(),
@@ -250,7 +250,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toFloatName = global::Core2.ResourceKeys.byzg();
-			DefineFunctionProperty(toFloatName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToFloatValue), new MemberNote()
+			DefineFunctionProperty(toFloatName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToFloatValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahvs(),
 				Note = global::Core2.ResourceKeys.byzh(),
@@ -266,7 +266,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzi()
 			}, PropertyAttributes.DontEnum);
 			string toNullableFloatName = global::Core2.ResourceKeys.byzj();
-			DefineFunctionProperty(toNullableFloatName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableFloatValue), new MemberNote()
+			DefineFunctionProperty(toNullableFloatName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableFloatValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajch(),
 				Note = global::Core2.ResourceKeys.byzk(),
@@ -282,7 +282,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toDoubleName = global::Core2.ResourceKeys.byzl();
-			DefineFunctionProperty(toDoubleName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDoubleValue), new MemberNote()
+			DefineFunctionProperty(toDoubleName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToDoubleValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahvj(),
 				Note = global::Core2.ResourceKeys.byzm(),
@@ -298,7 +298,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzn()
 			}, PropertyAttributes.DontEnum);
 			string toNullableDoubleName = global::Core2.ResourceKeys.byzo();
-			DefineFunctionProperty(toNullableDoubleName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDoubleValue), new MemberNote()
+			DefineFunctionProperty(toNullableDoubleName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableDoubleValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcf(),
 				Note = global::Core2.ResourceKeys.byzp(),
@@ -314,7 +314,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toLongName = global::Core2.ResourceKeys.byzq();
-			DefineFunctionProperty(toLongName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToLongValue), new MemberNote()
+			DefineFunctionProperty(toLongName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToLongValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.byzr(),
@@ -330,7 +330,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzs()
 			}, PropertyAttributes.DontEnum);
 			string toNullableLongName = global::Core2.ResourceKeys.byzt();
-			DefineFunctionProperty(toNullableLongName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableLongValue), new MemberNote()
+			DefineFunctionProperty(toNullableLongName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableLongValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcn(),
 				Note = global::Core2.ResourceKeys.byzu(),
@@ -346,7 +346,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string toIntName = global::Core2.ResourceKeys.byzv();
-			DefineFunctionProperty(toIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToIntValue), new MemberNote()
+			DefineFunctionProperty(toIntName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToIntValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.byzw(),
@@ -362,7 +362,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzx()
 			}, PropertyAttributes.DontEnum);
 			string toNullableIntName = global::Core2.ResourceKeys.byzy();
-			DefineFunctionProperty(toNullableIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableIntValue), new MemberNote()
+			DefineFunctionProperty(toNullableIntName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToNullableIntValue), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajcl(),
 				Note = global::Core2.ResourceKeys.byzz(),
@@ -378,7 +378,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string formatNumberName = global::Core2.ResourceKeys.bzaa();
-			DefineFunctionProperty(formatNumberName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatNumber), new MemberNote()
+			DefineFunctionProperty(formatNumberName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatNumber), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzab(),
@@ -400,7 +400,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bwqc()
 			}, PropertyAttributes.DontEnum);
 			string execProcessName = global::Core2.ResourceKeys.bzae();
-			DefineFunctionProperty(execProcessName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExecProcess), new MemberNote()
+			DefineFunctionProperty(execProcessName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ExecProcess), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwb(),
 				Note = global::Core2.ResourceKeys.bzaf(),
@@ -428,7 +428,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzak()
 			}, PropertyAttributes.DontEnum);
 			string unixTimeName = global::Core2.ResourceKeys.bzal();
-			DefineFunctionProperty(unixTimeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UnixTimeFromDate), new MemberNote() {
+			DefineFunctionProperty(unixTimeName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(UnixTimeFromDate), new MemberNote() {
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.bzam(),
 				Parameters = new List<ParameterNote>()
@@ -443,7 +443,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzap()
 			}, PropertyAttributes.DontEnum);
 			string nowUnixName = global::Core2.ResourceKeys.bzaq();
-			DefineFunctionProperty(nowUnixName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NowUnixTime), new MemberNote()
+			DefineFunctionProperty(nowUnixName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(NowUnixTime), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ahwg(),
 				Note = global::Core2.ResourceKeys.bzar(),
@@ -451,7 +451,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzap()
 			}, PropertyAttributes.DontEnum);
 			string fromUnixName = global::Core2.ResourceKeys.bzas();
-			DefineFunctionProperty(fromUnixName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DateFromUnix), new MemberNote()
+			DefineFunctionProperty(fromUnixName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(DateFromUnix), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.band(),
 				Note = global::Core2.ResourceKeys.bzat(),
@@ -467,7 +467,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzao()
 			}, PropertyAttributes.DontEnum);
 			string toStringName = global::Core2.ResourceKeys.ajci();
-			DefineFunctionProperty(toStringName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToStringCall), new MemberNote()
+			DefineFunctionProperty(toStringName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToStringCall), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzau(),
@@ -483,7 +483,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.byzf()
 			}, PropertyAttributes.DontEnum);
 			string billCodeName = global::Core2.ResourceKeys.blpe();
-			DefineFunctionProperty(billCodeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatBillCode), new MemberNote()
+			DefineFunctionProperty(billCodeName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormatBillCode), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzaw(),
@@ -517,7 +517,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbc()
 			}, PropertyAttributes.DontEnum);
 			string parseUrlName = global::Core2.ResourceKeys.bzbd();
-			DefineFunctionProperty(parseUrlName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ParseUrlCall), new MemberNote()
+			DefineFunctionProperty(parseUrlName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ParseUrlCall), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				Note = global::Core2.ResourceKeys.bzbe(),
@@ -533,7 +533,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbf()
 			}, PropertyAttributes.DontEnum);
 			string rootParamByKeyName = global::Core2.ResourceKeys.bnko();
-			DefineFunctionProperty(rootParamByKeyName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByKey), new MemberNote()
+			DefineFunctionProperty(rootParamByKeyName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByKey), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -556,7 +556,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string rootParamByGroupName = global::Core2.ResourceKeys.bzbj();
-			DefineFunctionProperty(rootParamByGroupName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByGroup), new MemberNote()
+			DefineFunctionProperty(rootParamByGroupName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectRootParamByGroup), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -579,7 +579,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string sysParamName = global::Core2.ResourceKeys.bzbl();
-			DefineFunctionProperty(sysParamName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectSysParam), new MemberNote()
+			DefineFunctionProperty(sysParamName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(SelectSysParam), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajbc(),
 				TypePackage = global::Core2.ResourceKeys.ajcs(),
@@ -621,7 +621,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbi()
 			}, PropertyAttributes.DontEnum);
 			string errorTypeName = global::Core2.ResourceKeys.bzbo();
-			DefineFunctionProperty(errorTypeName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetErrorTypeName), new MemberNote()
+			DefineFunctionProperty(errorTypeName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetErrorTypeName), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.aipx(),
 				Note = global::Core2.ResourceKeys.bzbp(),
@@ -637,7 +637,7 @@ namespace App.Scripting
 				ReturnNote = global::Core2.ResourceKeys.bzbr()
 			}, PropertyAttributes.DontEnum);
 			string callWithIntName = global::Core2.ResourceKeys.bzbs();
-			DefineFunctionProperty(callWithIntName, (JsInstance)c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallWithInt), new MemberNote()
+			DefineFunctionProperty(callWithIntName, c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallWithInt), new MemberNote()
 			{
 				Type = global::Core2.ResourceKeys.ajad(),
 				Note = global::Core2.ResourceKeys.bhyu(),

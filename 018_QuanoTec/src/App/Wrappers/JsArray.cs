@@ -133,7 +133,7 @@ namespace App.Wrappers
             }
             while (this.GetElements().Count <= c)
             {
-                this.GetElements().Add((JsObject)null);
+                this.GetElements().Add(null);
             }
             this.GetElements()[c] =
                 i;

@@ -128,7 +128,7 @@ internal class ScriptArray : JsObject
 	{
 		double num = key.ToNumber();
 		int num2 = (int)num;
-		if ((double)num2 == num && num2 >= 0)
+		if (num2 == num && num2 >= 0)
 		{
 			return GetAt(num2);
 		}
@@ -139,7 +139,7 @@ internal class ScriptArray : JsObject
 	{
 		double num = key.ToNumber();
 		int num2 = (int)num;
-		if ((double)num2 == num && num2 >= 0)
+		if (num2 == num && num2 >= 0)
 		{
 			SetAt(num2, value);
 		}
