@@ -288,7 +288,7 @@ namespace CodeGeneration
             if (GetInitConfig().KeyType == 2)
             {
                 AccountKeyRow.SetValue(tableKeyColumn.Name, newTableKey);
-                AccountKeyRow.SetValue((object)newTableKey);
+                AccountKeyRow.SetValue(newTableKey);
             }
             // AddRefForm reads this column later for its key field.
             GetInitConfig().AccountKeyColumn = tableKeyColumn;

@@ -43,7 +43,7 @@ namespace CodeGeneration
             {
                 sb.AppendLine(ResourceKeys.bmbu());
             }
-            sb.AppendLine(ResourceKeys.bmbv()+model.GetIdType+ ResourceKeys.bmbr()+model.GetSeqType+ ResourceKeys.bmbw()+((ColumnFieldModel)model.LabelColumn).CamelCaseName+ ResourceKeys.bmbx()+model.GetIdType+ ResourceKeys.bmbr() +model.GetSeqType+ ResourceKeys.bmby() +((ColumnFieldModel)model.NameColumn).CamelCaseName+ ResourceKeys.bmbz() +model.LookupList2.Name+ ResourceKeys.bmca() );
+            sb.AppendLine(ResourceKeys.bmbv()+model.GetIdType+ ResourceKeys.bmbr()+model.GetSeqType+ ResourceKeys.bmbw()+ model.LabelColumn.CamelCaseName+ ResourceKeys.bmbx()+model.GetIdType+ ResourceKeys.bmbr() +model.GetSeqType+ ResourceKeys.bmby() + model.NameColumn.CamelCaseName+ ResourceKeys.bmbz() +model.LookupList2.Name+ ResourceKeys.bmca() );
             sb.AppendLine(ResourceKeys.bmcb() + model.GetIdType + ResourceKeys.bmcc() + model.GetIdType + ResourceKeys.bmcd() + model.GetSeqType + ResourceKeys.bmce());
             if(model.KeyType==PrimaryKeyType.Guid)
             {

@@ -76,7 +76,7 @@ namespace CodeGeneration
             if (this.GetInitConfig().KeyType == 2)
             {
                 this.DetailRegistry.SetValue(column.Name, rxValue);
-                this.DetailRegistry.SetValue((object)rxValue);
+                this.DetailRegistry.SetValue(rxValue);
             }
             // Main-form fields take num++, so each hidden or visible field gets a spacer slot and
             // a field slot. Chart fields take num without consuming it. Example: empty field 0 and

@@ -62,7 +62,7 @@ namespace CodeGeneration
         {
             var jNameSpace = this.CreateAppNamespace(a.ResourceKeys.auzv());
             this.Writer().WriteLine();
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteDocComment(this.GetSetTable().Alias + a.ResourceKeys.bkwb(), null, []);
+            this.Writer().WriteDocComment(this.GetSetTable().Alias + a.ResourceKeys.bkwb(), null, []);
             this.Writer().WriteLine();
             // The attribute value is the file base name with its first letter lowered; for
             // example, CustomerDao becomes customerDao.
@@ -205,7 +205,7 @@ namespace CodeGeneration
             string jListType = a.ResourceKeys.apza() + this.GetPageTypeName() + a.ResourceKeys.aihj();
             if (jWithTrans)
             {
-                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteMethodWithBase(jMethodName, [new DataAccess2.FunctionDef(jAction + a.ResourceKeys.ajaz(), jListType, a.ResourceKeys.bkwe()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkwh() + jDescription + a.ResourceKeys.bddg(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkwi(), a.ResourceKeys.bcvd());
+                this.Writer().WriteMethodWithBase(jMethodName, [new DataAccess2.FunctionDef(jAction + a.ResourceKeys.ajaz(), jListType, a.ResourceKeys.bkwe()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkwh() + jDescription + a.ResourceKeys.bddg(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkwi(), a.ResourceKeys.bcvd());
             }
             else
             {
@@ -305,7 +305,7 @@ namespace CodeGeneration
             this.Writer().WriteMethodEnd(a.ResourceKeys.bkwl(), [], this.GetPageTypeName(), a.ResourceKeys.bkwm(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkwn());
             this.Writer().WriteLine();
             this.Writer().WriteString(a.ResourceKeys.bkwo());
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteReturnExpression(this.GetPageTypeName(), null, this.GetExportNamespace());
+            this.Writer().WriteReturnExpression(this.GetPageTypeName(), null, this.GetExportNamespace());
             this.Writer().WriteSemicolon();
             this.Writer().WriteLine();
             this.Writer().WriteStatementTerminator();
@@ -425,7 +425,7 @@ namespace CodeGeneration
         {
             this.Writer().WriteString(this.GetBaseTypeName());
             this.Writer().WriteAssignmentOperator();
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteReturnExpression(this.GetQualifiedTypeName(), null, null);
+            this.Writer().WriteReturnExpression(this.GetQualifiedTypeName(), null, null);
         }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace CodeGeneration
                                 jNameParts.Add(jQueryType);
                                 this.Writer().RegisterNameSpace(this.ProjectContext().GetNamespaceRule().NewSelfNameSpace(jNameParts.ToArray()));
                                 this.Writer().WriteLine();
-                                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteTypedStatement(jQueryVar, jQueryType, null, null);
+                                this.Writer().WriteTypedStatement(jQueryVar, jQueryType, null, null);
                                 // Only CusEntity binds the cache field to the query's bkvb member;
                                 // the two hash kinds skip it.
                                 if (jPickList.GetDynamicType() != QuanoTec.Sys.Model.PickListDynamicType.CusHash && jPickList.GetDynamicType() != QuanoTec.Sys.Model.PickListDynamicType.CusEntityHash)
@@ -924,7 +924,7 @@ namespace CodeGeneration
                         // collections of the same table get separate order objects.
                         var jOrderVar = this.Writer().GetVariable(a.ResourceKeys.bkxj() + jCol.Table.Name + jCol.Name);
                         this.Writer().WriteLine();
-                        ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteTypedStatement(jOrderVar, a.ResourceKeys.banq(), null, null);
+                        this.Writer().WriteTypedStatement(jOrderVar, a.ResourceKeys.banq(), null, null);
                         // Sort order comes from the child table's GetUpdateScript. A null or empty
                         // list leaves the order object with no sort calls. Each entry adds one
                         // call, ajbf plus bkxl for DESC or bkxk otherwise, in list order.
@@ -983,7 +983,7 @@ namespace CodeGeneration
             {
                 return;
             }
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteMethodWithBase(a.ResourceKeys.bkxn(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajua(), this.GetPageTypeName(), a.ResourceKeys.bkxa()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkxo(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkxp(), a.ResourceKeys.bcvd());
+            this.Writer().WriteMethodWithBase(a.ResourceKeys.bkxn(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajua(), this.GetPageTypeName(), a.ResourceKeys.bkxa()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkxo(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkxp(), a.ResourceKeys.bcvd());
             string jResultVar = this.Writer().GetVariable(a.ResourceKeys.angr());
             this.Writer().WriteLine();
             this.Writer().WriteTypedDeclaration(jResultVar, a.ResourceKeys.aizj());
@@ -1183,7 +1183,7 @@ namespace CodeGeneration
             {
                 return;
             }
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteMethodWithBase(a.ResourceKeys.bkyj(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajua(), this.GetPageTypeName(), a.ResourceKeys.bkxa()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkyk(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkyl(), a.ResourceKeys.bcvd());
+            this.Writer().WriteMethodWithBase(a.ResourceKeys.bkyj(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajua(), this.GetPageTypeName(), a.ResourceKeys.bkxa()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkyk(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkyl(), a.ResourceKeys.bcvd());
             this.Writer().GetVariable(a.ResourceKeys.ajua());
             this.Writer().GetVariable(a.ResourceKeys.aqcm());
             this.Writer().GetVariable(a.ResourceKeys.awuc());
@@ -1259,13 +1259,13 @@ namespace CodeGeneration
                 string jParamsVar = this.Writer().GetVariable(a.ResourceKeys.anfw());
                 string jDbVar = this.Writer().GetVariable(a.ResourceKeys.avqa());
                 this.Writer().WriteLine();
-                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteTypedStatement(jColumnsVar, a.ResourceKeys.banr(), null, null);
+                this.Writer().WriteTypedStatement(jColumnsVar, a.ResourceKeys.banr(), null, null);
                 this.Writer().WriteLine();
-                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteTypedStatement(jParamsVar, a.ResourceKeys.bane(), null, null);
+                this.Writer().WriteTypedStatement(jParamsVar, a.ResourceKeys.bane(), null, null);
                 this.Writer().WriteLine();
                 this.Writer().WriteTypedDeclaration(jDbVar, a.ResourceKeys.aslr());
                 this.Writer().WriteTypeSeparator();
-                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteCallWithPrefix(a.ResourceKeys.aslq(), null, true);
+                this.Writer().WriteCallWithPrefix(a.ResourceKeys.aslq(), null, true);
                 foreach (var jCol in this.GetSetColumns())
                 {
                     if (jCol.CustomType == QuanoTec.Sys.Model.ColumnCustomType.Key || jCol.CustomType == QuanoTec.Sys.Model.ColumnCustomType.Common)
@@ -1403,7 +1403,7 @@ namespace CodeGeneration
             {
                 return;
             }
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteMethodWithBase(a.ResourceKeys.bkyp(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajwg(), a.ResourceKeys.awut(), a.ResourceKeys.aljg()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkyq(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkyr(), a.ResourceKeys.bcvd());
+            this.Writer().WriteMethodWithBase(a.ResourceKeys.bkyp(), [new DataAccess2.FunctionDef(a.ResourceKeys.ajwg(), a.ResourceKeys.awut(), a.ResourceKeys.aljg()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.aizj(), a.ResourceKeys.bkyq(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, a.ResourceKeys.bkyr(), a.ResourceKeys.bcvd());
             string jResultVar = this.Writer().GetVariable(a.ResourceKeys.angr());
             this.Writer().WriteLine();
             this.Writer().WriteTypedDeclaration(jResultVar, a.ResourceKeys.aizj());
@@ -1516,11 +1516,11 @@ namespace CodeGeneration
             this.Writer().WriteLine();
             this.Writer().WriteTypedDeclaration(jTransVar, a.ResourceKeys.aslr());
             this.Writer().WriteTypeSeparator();
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteCallWithPrefix(a.ResourceKeys.aslq(), null, true);
+            this.Writer().WriteCallWithPrefix(a.ResourceKeys.aslq(), null, true);
             this.Writer().RegisterNameSpace(this.CreateCategoryNamespace(a.ResourceKeys.aslr()));
             this.Writer().WriteEndOfBlock();
             this.Writer().WriteLine();
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteQualifiedCall(a.ResourceKeys.bkyv(), null, jTransVar, true);
+            this.Writer().WriteQualifiedCall(a.ResourceKeys.bkyv(), null, jTransVar, true);
             this.Writer().WriteLine();
             this.Writer().WriteString(jResultVar);
             this.Writer().WriteTypeSeparator();
@@ -1531,7 +1531,7 @@ namespace CodeGeneration
             this.Writer().WriteQualifiedCall(a.ResourceKeys.bkyw(), [new DataAccess2.ParamInfo(jExceptionVar)], jContextVar, true);
             this.Writer().WriteCatchBlock();
             this.Writer().WriteLine();
-            ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteQualifiedCall(a.ResourceKeys.bcvm(), null, jTransVar, true);
+            this.Writer().WriteQualifiedCall(a.ResourceKeys.bcvm(), null, jTransVar, true);
             this.Writer().WriteOpenBlock();
         }
 
@@ -1615,7 +1615,7 @@ namespace CodeGeneration
             string jTransVar = this.Writer().GetVariable(a.ResourceKeys.bkwd());
             if (jWithTrans)
             {
-                ((QuanoTec.Sys.GenCode.LanguageWriter)this.Writer()).WriteMethodWithBase(jMethodName, [new DataAccess2.FunctionDef(a.ResourceKeys.bkzg(), a.ResourceKeys.aipx(), a.ResourceKeys.bkzh()), new DataAccess2.FunctionDef(a.ResourceKeys.akni(), a.ResourceKeys.awut(), a.ResourceKeys.bkzi()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.ahxr(), a.ResourceKeys.bkzj(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, null, a.ResourceKeys.bcvd());
+                this.Writer().WriteMethodWithBase(jMethodName, [new DataAccess2.FunctionDef(a.ResourceKeys.bkzg(), a.ResourceKeys.aipx(), a.ResourceKeys.bkzh()), new DataAccess2.FunctionDef(a.ResourceKeys.akni(), a.ResourceKeys.awut(), a.ResourceKeys.bkzi()), new DataAccess2.FunctionDef(a.ResourceKeys.bkwd(), a.ResourceKeys.aslr(), a.ResourceKeys.bkwf()), new DataAccess2.FunctionDef(a.ResourceKeys.awuc(), a.ResourceKeys.aqon(), a.ResourceKeys.bkwg())], a.ResourceKeys.ahxr(), a.ResourceKeys.bkzj(), QuanoTec.Sys.GenCode.LanguageModifiers.Override, false, null, null, a.ResourceKeys.bcvd());
             }
             else
             {

@@ -121,7 +121,7 @@ namespace CodeGeneration
                 var listText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
                 // The cast throws InvalidCastException if Column() is not a ColumnFieldModel.
                 // BuildEntryFlow makes the same cast.
-                listText.SetText(((ColumnFieldModel)ReadFlowContext().Column).CamelCaseName);
+                listText.SetText(ReadFlowContext().Column.CamelCaseName);
                 listLink.Children().Add(listText);
                 listBlock.SetExpression(listLink);
                 var resultBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
@@ -294,7 +294,7 @@ namespace CodeGeneration
                 resultBlock.Child = objectBlock;
                 listBlock.Child = resultBlock;
                 modelBlock.Child = listBlock;
-                EmitStep(method, catalog, (CodeNode)modelBlock, flow, sys, DallaRen.LanguageType.ZmScript);
+                EmitStep(method, catalog, modelBlock, flow, sys, DallaRen.LanguageType.ZmScript);
                 // The return stops the fallback body from being emitted as a second step. Each
                 // builder emits exactly once.
                 return;
@@ -302,7 +302,7 @@ namespace CodeGeneration
             // Reached only when ModeType is 2 or userFunType is Empty.
             var emptyBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             emptyBody.SetValue(ResourceKeys.blod());
-            EmitStep(method, catalog, (CodeNode)emptyBody, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, emptyBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildLookupFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -356,7 +356,7 @@ namespace CodeGeneration
             // The chain's invoke is bound to this method's own name and carries one assignment per
             // recorded parameter.
             ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildEntryFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -577,7 +577,7 @@ namespace CodeGeneration
                 keyLink.Indent2(1);
                 keyLink.Footer2(ResourceKeys.bcvb());
                 var keyText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), flow) as TextValueNode2;
-                keyText.SetText(((ColumnFieldModel)ReadFlowContext().Column).CamelCaseName);
+                keyText.SetText(ReadFlowContext().Column.CamelCaseName);
                 keyLink.Children().Add(keyText);
                 keyBlock.SetExpression(keyLink);
                 var listBlock = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), flow) as KeyedLookupNode;
@@ -763,7 +763,7 @@ namespace CodeGeneration
             // The end node is added last so the chain invoke follows every fill-in table above it.
             chain.Add(endNode);
             entryTable.Child = LinkChain(chain);
-            EmitStep(method, catalog, (CodeNode)entryTable, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, entryTable, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         /// <summary>
         /// Always uses the return-step form and discards the tail. It returns the chain head for
@@ -906,7 +906,7 @@ namespace CodeGeneration
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
             ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildModifyFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -953,7 +953,7 @@ namespace CodeGeneration
             returnStep.SetBody(returnText);
             ifStatement_AutoExecuteSql.ItemNode(returnStep);
             ifStatement_AutoExecuteSql.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildCreateFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1039,14 +1039,14 @@ namespace CodeGeneration
                 // The chain hangs after modelTable, so it follows the id assignment under
                 // recordBlock.
                 modelTable.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-                EmitStep(method, catalog, (CodeNode)recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
+                EmitStep(method, catalog, recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
                 return;
             }
             // Reached when IsActive() is true. The fixed body still runs the same chain.
             var instantiationObject = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             instantiationObject.SetValue(ResourceKeys.blpu());
             instantiationObject.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)instantiationObject, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, instantiationObject, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildRemoveFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1134,7 +1134,7 @@ namespace CodeGeneration
             logLink.Children().Add(logSqlValue);
             logStep.SetBody(logLink);
             ifStatement_AutoExecuteSql.Child = logStep;
-            EmitStep(method, catalog, (CodeNode)ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, ifStatement_AutoExecuteSql, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildPageFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1464,7 +1464,7 @@ namespace CodeGeneration
             firstNote.Child = resultBlock;
             modelBlock.Child = firstNote;
             recordBlock.Child = modelBlock;
-            EmitStep(method, catalog, (CodeNode)recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, recordBlock, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildListFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1485,7 +1485,7 @@ namespace CodeGeneration
             flow.AddBaseImports();
             // The method body is only the chain: assign each recorded parameter, then invoke.
             LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildSearchFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1506,7 +1506,7 @@ namespace CodeGeneration
             var searchBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             searchBody.SetValue(ResourceKeys.blrk());
             searchBody.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)searchBody, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, searchBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildTreeFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1524,7 +1524,7 @@ namespace CodeGeneration
             var treeBody = FlowModelRegister._CreateShape(ResourceKeys.awtt(), flow) as SingleStringNode;
             treeBody.SetValue(ResourceKeys.blro());
             treeBody.Child = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)treeBody, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, treeBody, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildDetailFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1539,7 +1539,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.ajay(), ResourceKeys.auzq(), ResourceKeys.blrj());
             flow.AddBaseImports();
             LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildSummaryFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1555,7 +1555,7 @@ namespace CodeGeneration
             AppendRecordedStep(queue_ServiceHandMappingActived, flow, method, ResourceKeys.blrn(), ResourceKeys.aipx(), ResourceKeys.ahpr());
             flow.AddBaseImports();
             LineEndWriter methodInstantiation = CreateChain(flow, method.Name, queue_ServiceHandMappingActived.ToArray());
-            EmitStep(method, catalog, (CodeNode)methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, methodInstantiation, flow, sys, DallaRen.LanguageType.ZmScript);
         }
         internal void BuildLinkFlow(ClassDef classDef, SysGlobal sys)
         {
@@ -1601,7 +1601,7 @@ namespace CodeGeneration
             instantiationObject.SetBody(instantiationObject_validNameSpace);
             // The return step sits under the keyed block so it can read ayco declared there.
             appendBlock_MethodCall.Child = instantiationObject;
-            EmitStep(method, catalog, (CodeNode)appendBlock_MethodCall, flow, sys, DallaRen.LanguageType.ZmScript);
+            EmitStep(method, catalog, appendBlock_MethodCall, flow, sys, DallaRen.LanguageType.ZmScript);
         }
     }
 }

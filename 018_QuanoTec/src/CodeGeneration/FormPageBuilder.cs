@@ -96,7 +96,7 @@ namespace CodeGeneration
             if (GetInitConfig().KeyType == 2)
             {
                 configStore.SetValue(primaryColumn.Name, newKey);
-                configStore.SetValue((object)newKey);
+                configStore.SetValue(newKey);
             }
             model.OwnerColumn2 = primaryColumn;
             // Each tableIndex++ gives a form field the next slot, so the order of the calls below
@@ -146,7 +146,7 @@ namespace CodeGeneration
 
             this.AddFormRichEditorField(model, setForm, setTable, configStore, ResourceKeys.ValueColumn(), ResourceKeys.ValueCaption(), true, false, false, tableIndex++, layout, dataList, false, message);
             // The cast throws unless the init config is a GlobalInitConfig.
-            configStore.SetValue(ResourceKeys.ValueColumn(), ResourceKeys.ValueDefaultStart() + ((GlobalInitConfig)GetInitConfig()).DefaultPath + ResourceKeys.ValueDefaultEnd());
+            configStore.SetValue(ResourceKeys.ValueColumn(), ResourceKeys.ValueDefaultStart() + GetInitConfig().DefaultPath + ResourceKeys.ValueDefaultEnd());
             dataProcessAttr valueProcess = GetLastDataProcessAttr(dataList);
             ValueKey = valueProcess.pathValue;
             // The value field shows only for the rich-text type. Every other kind edits its own
@@ -662,13 +662,13 @@ namespace CodeGeneration
         {
             store.Values[ResourceKeys.NameColumn()] = ResourceKeys.NameInitValue();
             store.Values[ResourceKeys.OrderColumn()] = ResourceKeys.OrderInitValue();
-            string valueText = ResourceKeys.ValueInitStart() + ((GlobalInitConfig)config).DefaultPath + ResourceKeys.ValueInitEnd();
+            string valueText = ResourceKeys.ValueInitStart() + config.DefaultPath + ResourceKeys.ValueInitEnd();
             store.Values[ResourceKeys.ValueColumn()] = ResourceKeys.Quote() + valueText + ResourceKeys.Quote();
             if (config.KeyType == 2)
             {
                 string newKey = SNO.NEW;
                 store.Values[model.OwnerColumn2.Name] = ResourceKeys.Quote() + newKey + ResourceKeys.Quote();
-                store.SetValue((object)newKey);
+                store.SetValue(newKey);
             }
         }
 

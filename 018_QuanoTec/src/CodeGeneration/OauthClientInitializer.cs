@@ -43,7 +43,7 @@ namespace CodeGeneration
             if (GetInitConfig().KeyType == 2)
             {
                 ClientRow.SetValue(keyColumn.Name, newKey);
-                ClientRow.SetValue((object)newKey);
+                ClientRow.SetValue(newKey);
             }
             // The config keeps this column so that other code can reach the client table's key.
             GetInitConfig().OauthClientKeyColumn = keyColumn;

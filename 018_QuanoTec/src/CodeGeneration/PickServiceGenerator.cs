@@ -557,7 +557,7 @@ namespace CodeGeneration
 
         private void WriteEntryMethod()
         {
-            ((QuanoTec.Sys.GenCode.LanguageWriter)Writer()).WriteMethodSignature(FileBaseName(), Core2.ResourceKeys.bbil(), null, null);
+            Writer().WriteMethodSignature(FileBaseName(), Core2.ResourceKeys.bbil(), null, null);
             Writer().GetVariable(Core2.ResourceKeys.ahxj());
             Writer().WriteLine();
             Writer().WriteEndToken();

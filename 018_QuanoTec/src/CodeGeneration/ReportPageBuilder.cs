@@ -130,12 +130,12 @@ namespace CodeGeneration
             c.PageType = l;
             c.Group2 = ResourceKeys.ahpr();
             c.Remark5 = ResourceKeys.ahpr();
-            ((SysCommonOperate)c).ClassName = ResourceKeys.blkw();
-            ((SysCommonOperate)c).ClickHandler = ResourceKeys.blkx();
-            ((SysCommonOperate)c).Href = ResourceKeys.blky();
-            ((SysCommonOperate)c).Target = ResourceKeys.blkz();
-            ((SysCommonOperate)c).ConfirmMessage = ResourceKeys.blla();
-            ((SysCommonOperate)c).Hint = ResourceKeys.bllb();
+            c.ClassName = ResourceKeys.blkw();
+            c.ClickHandler = ResourceKeys.blkx();
+            c.Href = ResourceKeys.blky();
+            c.Target = ResourceKeys.blkz();
+            c.ConfirmMessage = ResourceKeys.blla();
+            c.Hint = ResourceKeys.bllb();
             // Every operation set up here gets index 1.
             c.Index = 1;
         }

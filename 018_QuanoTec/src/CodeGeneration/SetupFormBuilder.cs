@@ -41,7 +41,7 @@ namespace CodeGeneration
             if (this.GetInitConfig().KeyType == 2)
             {
                 this.FormRegistry.SetValue(column.Name, rxValue);
-                this.FormRegistry.SetValue((object)rxValue);
+                this.FormRegistry.SetValue(rxValue);
             }
             model.PrintColumn = column;
             int num = 0;

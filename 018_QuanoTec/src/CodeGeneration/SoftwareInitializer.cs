@@ -1219,7 +1219,7 @@ namespace CodeGeneration
                 var oLogo = new PageModel();
                 oLogo.outputText = ResourceKeys.awwv();
                 oLogo.Order = 153;
-                oLogo.Content = ((GlobalInitConfig)GetInitConfig()).DefaultPath;
+                oLogo.Content = GetInitConfig().DefaultPath;
                 oHeaderRow.Children.Add(oLogo);
                 var oSiteNav = new SiteNavModel();
                 oSiteNav.outputText = ResourceKeys.awww();
@@ -1555,12 +1555,12 @@ namespace CodeGeneration
             sysGlobal.SerialNo = KeyMigrator.BuildInitKey(InitSnoKey.SysGlobal);
             sysGlobal.ViewPath = DefaultDbSno;
             sysGlobal.Name = GetInitConfig().GetTemplateName();
-            sysGlobal.ModuleCode = ((GlobalInitConfig)GetInitConfig()).DefaultPath;
-            sysGlobal.CompanyCode = ((GlobalInitConfig)GetInitConfig()).SiteCode;
-            sysGlobal.ProductCode = ((GlobalInitConfig)GetInitConfig()).ProjectCode;
-            sysGlobal.DefaultAppCodeName = ((GlobalInitConfig)GetInitConfig()).TempPath;
-            sysGlobal.DefaultCategoryCodeName = ((GlobalInitConfig)GetInitConfig()).LogPath;
-            sysGlobal.ModelPath = ((GlobalInitConfig)GetInitConfig()).BackupPath;
+            sysGlobal.ModuleCode = GetInitConfig().DefaultPath;
+            sysGlobal.CompanyCode = GetInitConfig().SiteCode;
+            sysGlobal.ProductCode = GetInitConfig().ProjectCode;
+            sysGlobal.DefaultAppCodeName = GetInitConfig().TempPath;
+            sysGlobal.DefaultCategoryCodeName = GetInitConfig().LogPath;
+            sysGlobal.ModelPath = GetInitConfig().BackupPath;
             sysGlobal.Architecture = GetInitConfig().TargetArchitecture;
             sysGlobal.ReportRoot = ResourceKeys.ahpr();
             sysGlobal.SetWidth(0);

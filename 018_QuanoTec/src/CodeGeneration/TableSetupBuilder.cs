@@ -66,7 +66,7 @@ namespace CodeGeneration
 			SysSetColumn idColumn = CreateIdColumn(table, this.EntityBuilder, ResourceKeys.ajyg());
 			string runKey = KeyMigrator.BuildRunKey(RunSnoKey.SBS, new string[] { model.Alias });
 			this.EntityBuilder.SetValue(idColumn.Name, runKey);
-			this.EntityBuilder.SetValue((object)runKey);
+			this.EntityBuilder.SetValue(runKey);
 			model.ExportColumn = idColumn;
 			// One counter numbers every form field, spacer fields included, and AddTabFields
 			// advances it by reference. Worked count: the five fields before the tabs leave it at
@@ -234,7 +234,7 @@ namespace CodeGeneration
 				lookup.SetLabel(ResourceKeys.ahpr());
 				string lookupName = registry.AddType(ResourceKeys.akhk(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 				lookup.SetReference(lookupName);
-				lookup.SetExpression((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
+				lookup.SetExpression(ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
 				target.Child = lookup;
 				TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
 				tableNode.Count(0);
@@ -249,7 +249,7 @@ namespace CodeGeneration
 				tableNode.KeyNode(dictionary);
 				ChildWithValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
 				valueNode.SetValue(lookupName);
-				valueNode.SetChild((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
+				valueNode.SetChild(ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
 				tableNode.ItemNode(valueNode);
 				lookup.Child = tableNode;
 				string secondBinding = NameHelpers.ComposeBinding(form.Name, SecondaryColumn.Name);
@@ -438,7 +438,7 @@ namespace CodeGeneration
 			valueLookup.SetLabel(ResourceKeys.ahpr());
 			string valueName = registry.AddType(ResourceKeys.bmxw(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			valueLookup.SetReference(valueName);
-			valueLookup.SetExpression((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.auig()));
+			valueLookup.SetExpression(ScriptHelper.CreateValueNode(registry, ResourceKeys.auig()));
 			targetLookup.Child = valueLookup;
 			// The loop body reads each indexed item from the target and writes it into the value
 			// variable at the same index.
@@ -446,7 +446,7 @@ namespace CodeGeneration
 			loopNode.ApplyDefaults(registry);
 			string itemName = registry.AddType(ResourceKeys.bedr(), ResourceKeys.ahxq(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
 			loopNode.BindingName = itemName;
-			loopNode.SetPrimaryChild((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
+			loopNode.SetPrimaryChild(ScriptHelper.CreateValueNode(registry, ResourceKeys.aizx()));
 			PairStringNode rangeNode = FlowModelRegister._CreateShape(ResourceKeys.awre()) as PairStringNode;
 			rangeNode.ApplyDefaults(registry);
 			rangeNode.FirstValue = ResourceKeys.aiuu();
@@ -524,7 +524,7 @@ namespace CodeGeneration
 			NamedValueNode firstArgument = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
 			firstArgument.SetValue(valueName);
 			firstCall.Children().Add(firstArgument);
-			firstCall.Children().Add((NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
+			firstCall.Children().Add(ScriptHelper.CreateValueNode(registry, ResourceKeys.akfx()));
 			firstStatement.Child = firstCall;
 			IndexedValue firstAssign = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
 			firstAssign.SetName(targetName);
@@ -558,7 +558,7 @@ namespace CodeGeneration
 			ReferenceNode2 firstEntry = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
 			firstEntry.Name2 = ResourceKeys.aknj();
 			firstEntry.Alias = listName;
-			firstEntry.Target = (NodeBase)ScriptHelper.CreateValueNode(registry, ResourceKeys.akgv());
+			firstEntry.Target = ScriptHelper.CreateValueNode(registry, ResourceKeys.akgv());
 			listReference.Child = firstEntry;
 			ReferenceNode2 secondEntry = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
 			secondEntry.Name2 = ResourceKeys.akni();

@@ -170,7 +170,7 @@ namespace Core
             _writer.WriteLine();
             _writer.WriteString(parentName);
             _writer.WriteTypeSeparator();
-            ((LanguageWriter)_writer).WriteReturnExpression(KindName, null, null);
+            _writer.WriteReturnExpression(KindName, null, null);
         }
         private void AssignVariableName(UiTransWriter _writer, Dictionary<string, object> vars)
         {

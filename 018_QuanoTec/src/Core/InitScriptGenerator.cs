@@ -144,7 +144,7 @@ namespace Core
         private static void AddColumnEntry(ZmHashList columnCodeList, SysSetColumn columnInfo)
         {
             string typeName = LanguageWriter.GetJavaDbType(columnInfo.DataType, false);
-            AddEntry(columnCodeList, typeName, ((ColumnFieldModel)columnInfo).CamelCaseName, columnInfo.Alias);
+            AddEntry(columnCodeList, typeName, columnInfo.CamelCaseName, columnInfo.Alias);
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace Core
             // column.
             if (AppEnvironment.IsNewAccountType)
             {
-                codeBuilder.AppendLine(ResourceKeys.axvd() + accountRecordName + ResourceKeys.axve() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.awkn());
+                codeBuilder.AppendLine(ResourceKeys.axvd() + accountRecordName + ResourceKeys.axve() + accountKeyColumn.CamelCaseName + ResourceKeys.awkn());
                 codeBuilder.AppendLine(ResourceKeys.axjy() + accountTableName + ResourceKeys.axvf());
             }
             List<StringBuilder> childTableCodeList = new List<StringBuilder>();
@@ -352,7 +352,7 @@ namespace Core
                         codeBuilder.AppendLine(ResourceKeys.axvz());
                         codeBuilder.AppendLine(ResourceKeys.axvp() + accountDepCodeKey + ResourceKeys.axvq());
                         string keyVariable = dataReadTable;
-                        codeBuilder.AppendLine(ResourceKeys.axvd() + keyVariable + ResourceKeys.ahyg() + userFunInfo.LowerAlias + ResourceKeys.axwa() + ((ColumnFieldModel)userFunInfo.Column).CamelCaseName + ResourceKeys.awkn());
+                        codeBuilder.AppendLine(ResourceKeys.axvd() + keyVariable + ResourceKeys.ahyg() + userFunInfo.LowerAlias + ResourceKeys.axwa() + userFunInfo.Column.CamelCaseName + ResourceKeys.awkn());
                         codeBuilder.AppendLine(ResourceKeys.axvp() + dataReadTable + ResourceKeys.avaw() + keyVariable + ResourceKeys.aums());
                         codeBuilder.AppendLine(ResourceKeys.axwb() + userFunInfo.LowerAlias + ResourceKeys.axwc());
                         codeBuilder.AppendLine(userFunInfo.LowerAlias + ResourceKeys.axwd() + userFunInfo.LowerAlias + ResourceKeys.axwe());
@@ -364,12 +364,12 @@ namespace Core
                         if (userFunInfo.IsActive)
                         {
                             codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwf() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.axwg());
-                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
+                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + userFunInfo.AuditColumn.CamelCaseName + ResourceKeys.axwj());
                         }
                         else
                         {
                             codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwk() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn.PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias + ResourceKeys.axwa() + userFunInfo.LowerCamelName + ResourceKeys.axwl() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.awkn());
-                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
+                            codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + userFunInfo.AuditColumn.CamelCaseName + ResourceKeys.axwj());
                         }
                         codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axwo() + userFunInfo.LowerAlias + ResourceKeys.axwp());
                         // A child table adds a call here and also stores its own fragment under
@@ -388,10 +388,10 @@ namespace Core
                 }
                 else if (userFunInfo.SecondaryColumn != null && userFunInfo.ExtraColumn != null && userFunInfo.Table != null && userFunInfo.SourceTable != null)
                 {
-                    codeBuilder.AppendLine(ResourceKeys.axwt() + ((ColumnFieldModel)userFunInfo.ExtraColumn).CamelCaseName + ResourceKeys.axwu());
+                    codeBuilder.AppendLine(ResourceKeys.axwt() + userFunInfo.ExtraColumn.CamelCaseName + ResourceKeys.axwu());
                     // In the older account type the id variable is named after the secondary
                     // column's camel-case name.
-                    string idVariable = ((ColumnFieldModel)userFunInfo.SecondaryColumn).CamelCaseName;
+                    string idVariable = userFunInfo.SecondaryColumn.CamelCaseName;
                     codeBuilder.AppendLine(ResourceKeys.axvd() + idVariable + ResourceKeys.axve() + idVariable + ResourceKeys.awkn());
                     codeBuilder.AppendLine(ResourceKeys.axwv() + userFunInfo.LowerAlias + ResourceKeys.axww());
                     codeBuilder.AppendLine(ResourceKeys.axwx() + idVariable + ResourceKeys.axwy() + userFunInfo.LowerAlias + ResourceKeys.axwz());
@@ -403,12 +403,12 @@ namespace Core
                     if (userFunInfo.IsActive)
                     {
                         codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwf() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.axwg());
-                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
+                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerAlias + userFunInfo.PascalName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwi() + userFunInfo.AuditColumn.CamelCaseName + ResourceKeys.axwj());
                     }
                     else
                     {
                         codeBuilder.AppendLine(ResourceKeys.axvh() + userFunInfo.LowerAlias + ResourceKeys.axwk() + userFunInfo.SourceTable.PhysicalTableName + ResourceKeys.aknd() + userFunInfo.AuditColumn.PhysicalColumnName + ResourceKeys.ahyg() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.axvj() + userFunInfo.LowerAlias + ResourceKeys.axwa() + userFunInfo.LowerCamelName + ResourceKeys.axwl() + userFunInfo.AuditColumn.GetSqlDot() + ResourceKeys.awkn());
-                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.AuditColumn).CamelCaseName + ResourceKeys.axwj());
+                        codeBuilder.AppendLine(ResourceKeys.axvp() + userFunInfo.LowerCamelName + ResourceKeys.axwh() + userFunInfo.LowerAlias + ResourceKeys.axwm() + userFunInfo.GetSeqType + ResourceKeys.axwn() + userFunInfo.AuditColumn.CamelCaseName + ResourceKeys.axwj());
                     }
                     codeBuilder.AppendLine(ResourceKeys.axvs() + userFunInfo.LowerAlias + ResourceKeys.axwo() + userFunInfo.LowerAlias + ResourceKeys.axwp());
                     if (userFunInfo.ChildTable != null)
@@ -474,7 +474,7 @@ namespace Core
             functionViewCodeList.Add(ResourceKeys.axxt(), codeBuilder.ToString());
 
             codeBuilder = new StringBuilder();
-            codeBuilder.AppendLine(ResourceKeys.axxu() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.axxv());
+            codeBuilder.AppendLine(ResourceKeys.axxu() + accountKeyColumn.CamelCaseName + ResourceKeys.axxv());
             functionViewCodeList.Add(ResourceKeys.axxw(), codeBuilder.ToString());
 
             codeBuilder = new StringBuilder();
@@ -482,7 +482,7 @@ namespace Core
             functionViewCodeList.Add(ResourceKeys.axya(), codeBuilder.ToString());
 
             codeBuilder = new StringBuilder();
-            codeBuilder.AppendLine(ResourceKeys.axyb() + softInitConfig.GetAccountTable().PhysicalTableName + ResourceKeys.axyc() + keyTypeCode + ResourceKeys.axyd() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)softInitConfig.AccountKeyColumn).CamelCaseName + ResourceKeys.axye());
+            codeBuilder.AppendLine(ResourceKeys.axyb() + softInitConfig.GetAccountTable().PhysicalTableName + ResourceKeys.axyc() + keyTypeCode + ResourceKeys.axyd() + keyValueCode + ResourceKeys.axwn() + softInitConfig.AccountKeyColumn.CamelCaseName + ResourceKeys.axye());
             functionViewCodeList.Add(ResourceKeys.axyf(), codeBuilder.ToString());
 
             codeBuilder = new StringBuilder();
@@ -491,7 +491,7 @@ namespace Core
 
             codeBuilder = new StringBuilder();
             codeBuilder.AppendLine(ResourceKeys.axyk());
-            codeBuilder.AppendLine(ResourceKeys.axyl() + keyValueCode + ResourceKeys.axym() + accountKeyColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+            codeBuilder.AppendLine(ResourceKeys.axyl() + keyValueCode + ResourceKeys.axym() + accountKeyColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + accountKeyColumn.CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
             // This loop does not require ExtraColumn. The new-account branch still reads
             // userIDColumn.PhysicalColumnName, so settings that reach it need an extra column.
             foreach (TableDefinition userFunInfo in allUserFunList)
@@ -508,7 +508,7 @@ namespace Core
                     {
                         codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias + ResourceKeys.axyr());
                         codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyt() + userIDColumn.PhysicalColumnName + ResourceKeys.axvq());
-                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userTypeColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userTypeColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + accountKeyColumn.CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
                         codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table.PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias + ResourceKeys.aums());
                     }
                     else
@@ -516,7 +516,7 @@ namespace Core
                         codeBuilder.AppendLine(ResourceKeys.axyy() + accountDepCodeKey + ResourceKeys.axyz() + accountDepCodeKey + ResourceKeys.awkn());
                         codeBuilder.AppendLine(ResourceKeys.axza() + accountDepCodeKey + ResourceKeys.axzb());
                         codeBuilder.AppendLine(ResourceKeys.axyo() + userFunInfo.TitleCaseAlias + ResourceKeys.axyp() + userFunInfo.TitleCaseAlias + ResourceKeys.axyq() + userFunInfo.TitleCaseAlias + ResourceKeys.axyr());
-                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userFunInfo.Column.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)userFunInfo.SecondaryColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+                        codeBuilder.AppendLine(ResourceKeys.axys() + userFunInfo.TitleCaseAlias + ResourceKeys.axyu() + keyValueCode + ResourceKeys.axym() + userFunInfo.Column.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + userFunInfo.SecondaryColumn.CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
                         codeBuilder.AppendLine(ResourceKeys.axyv() + userFunInfo.Table.PhysicalTableName + ResourceKeys.axyw() + userFunInfo.TitleCaseAlias + ResourceKeys.axyx() + userFunInfo.TitleCaseAlias + ResourceKeys.aums());
                         codeBuilder.AppendLine(ResourceKeys.ahoy());
                     }
@@ -527,7 +527,7 @@ namespace Core
             if (softInitConfig.AuthLoginAccountColumn != null)
             {
                 codeBuilder.Append(ResourceKeys.axzc());
-                codeBuilder.AppendLine(ResourceKeys.axzd() + keyValueCode + ResourceKeys.axym() + softInitConfig.AuthLoginKeyColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + ((ColumnFieldModel)accountKeyColumn).CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
+                codeBuilder.AppendLine(ResourceKeys.axzd() + keyValueCode + ResourceKeys.axym() + softInitConfig.AuthLoginKeyColumn.PhysicalColumnName + ResourceKeys.axyn() + keyValueCode + ResourceKeys.axwn() + accountKeyColumn.CamelCaseName + ResourceKeys.apzl() + keyDefaultCode + ResourceKeys.aums());
                 codeBuilder.AppendLine(ResourceKeys.axze() + softInitConfig.AuthLoginTable.PhysicalTableName + ResourceKeys.axzf() + softInitConfig.AuthLoginKeyColumn.PhysicalColumnName + ResourceKeys.aswp() + softInitConfig.AuthLoginKeyColumn.PhysicalColumnName + ResourceKeys.axzg());
             }
             codeBuilder.AppendLine(ResourceKeys.axyv() + softInitConfig.GetAccountTable().PhysicalTableName + ResourceKeys.axzh());

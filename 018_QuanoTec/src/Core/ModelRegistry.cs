@@ -315,7 +315,7 @@ namespace Core
             _AddTagMode(nGroup, new List<string>(), ResourceKeys.avyu(), ModelTagStyle.Radio, model =>
             {
                 RadioTag radio = new RadioTag();
-                ParseContext context = model as ParseContext;
+                ParseContext context = model;
                 // Pre-checked only when Source, which is the tag argument passed to Instantiate,
                 // equals this resource key. CheckBox below follows the same rule.
                 if (context != null && context.Source == ResourceKeys.ajvv())
@@ -329,7 +329,7 @@ namespace Core
             _AddTagMode(nGroup, new List<string>(), ResourceKeys.avyv(), ModelTagStyle.CheckBox, model =>
             {
                 CheckBoxTag checkBox = new CheckBoxTag();
-                ParseContext context = model as ParseContext;
+                ParseContext context = model;
                 if (context != null && context.Source == ResourceKeys.ajvv())
                 {
                     checkBox.SetChecked(true);

@@ -31,7 +31,7 @@ namespace Core
             QuanoTec.Sys.Model.SysSetDatabase primaryDb = QuanoTec.Sys.Global.AppEnvironment.PRIMARY_DB;
             QuanoTec.Sys.Model.SysSetDatabase businessDb = QuanoTec.Sys.Global.AppEnvironment.MainBusinessDb;
             QuanoTec.Sys.Model.SysGlobal packageGlobal = new QuanoTec.Sys.Model.SysGlobal();
-            packageGlobal.ReadData((com.jalvanix.ixritec.appcom.common.framework.IGetData)globalHash);
+            packageGlobal.ReadData(globalHash);
             string primarySetupPath = System.IO.Path.Combine(packagePath, Core2.ResourceKeys.SetupFolder(), Core2.ResourceKeys.PrimaryDbFolder(), SysSetupBuilder.GetDbTypeName(primaryDb.DbType));
             string businessSetupPath = System.IO.Path.Combine(packagePath, Core2.ResourceKeys.SetupFolder(), Core2.ResourceKeys.BusinessDbFolder(), SysSetupBuilder.GetDbTypeName(businessDb.DbType));
             Dictionary<string, string> replacements = QuanoTec.Sys.Core.LoadGenData.BuildTemplateReplacements(packageGlobal.CreateProjectTemplate(), currentGlobal.CompanyCode, currentGlobal.ProductCode, currentGlobal.Name, currentGlobal.ModuleCode);
@@ -406,7 +406,7 @@ namespace Core
         {
             if (!string.IsNullOrEmpty(script))
             {
-                DallaRen.ExecutionVisitor visitor = (DallaRen.ExecutionVisitor)((Utilities.VisitorHolder)parser).GetVisitor();
+                DallaRen.ExecutionVisitor visitor = (DallaRen.ExecutionVisitor)parser.GetVisitor();
                 DallaRen.Native.JsFunction function = (object)((object)binding.Scope.GetDescriptor(functionName) as Binding.ValueDescriptor).ReadValue(binding.Scope) as DallaRen.Native.JsFunction;
                 visitor.ExecuteFunctionAndReturnResult(function, binding.Scope, binding.Members);
                 return visitor.Result;
@@ -512,9 +512,9 @@ namespace Core
                 DallaRen.Native.JsInstance fullImport = visitor.Global.BooleanClass.New(IsFullImport);
                 arguments.Add(fullImport);
                 Bindings.ScriptDataAccess dataAccess = Constructors.CacheStoreConstructor.Create(visitor.Global, SourceProvider);
-                arguments.Add((DallaRen.Native.JsInstance)dataAccess);
+                arguments.Add(dataAccess);
                 Bindings.HashObject contextObject = App.Caching.HashScriptClass.WrapHash(visitor.Global, ContextHash);
-                arguments.Add((DallaRen.Native.JsInstance)contextObject);
+                arguments.Add(contextObject);
                 binding.Members = arguments.ToArray();
             }
         }

@@ -472,7 +472,7 @@ namespace CodeGeneration
             // literal value and the value GetValue returns.
             string paramTag = Core.KeyMigrator.BuildRunKey(QuanoTec.AppTools.RunSnoKey.SCF, new string[] { cc.Alias });
             this.SqlBuilder.SetValue(colKey.Name, paramTag);
-            this.SqlBuilder.SetValue((object)paramTag);
+            this.SqlBuilder.SetValue(paramTag);
             GetInitConfig().CenterFileKeyColumn = colKey;
             int idxOrderNo = 0;
             //增加标签

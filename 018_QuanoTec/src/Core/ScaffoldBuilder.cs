@@ -1495,7 +1495,7 @@ namespace Core
             if (isEdit)
             {
                 dataList.LoadFromJsonText(form.ViewHtml);
-                ModelHelper.FindInDesignTree((BaseDesignModel)dataList.centerPart, new List<BaseDesignModel>(), (model, path) =>
+                ModelHelper.FindInDesignTree(dataList.centerPart, new List<BaseDesignModel>(), (model, path) =>
                 {
                     if (model is DetailPage)
                     {
@@ -1514,7 +1514,7 @@ namespace Core
             else
             {
                 dataList.LoadFromJsonText(form.ViewScript);
-                ModelHelper.FindInDesignTree((BaseDesignModel)dataList.centerPart, new List<BaseDesignModel>(), (model, path) =>
+                ModelHelper.FindInDesignTree(dataList.centerPart, new List<BaseDesignModel>(), (model, path) =>
                 {
                     if (model is ListPage)
                     {

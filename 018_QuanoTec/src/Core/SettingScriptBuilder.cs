@@ -154,7 +154,7 @@ namespace Core
             {
                 // This cast throws InvalidCastException if the sort column is not a
                 // ColumnFieldModel.
-                sbResult.AppendLine(Core2.ResourceKeys.axnc() + ((ColumnFieldModel)pt1f2).CamelCaseName + Core2.ResourceKeys.axnd());
+                sbResult.AppendLine(Core2.ResourceKeys.axnc() + pt1f2.CamelCaseName + Core2.ResourceKeys.axnd());
             }
             sbResult.AppendLine(Core2.ResourceKeys.axmq());
             sbResult.AppendLine(Core2.ResourceKeys.axne());
@@ -163,7 +163,7 @@ namespace Core
             if (tableConfig.ParentTable != null)
             {
                 sbResult.AppendLine(Core2.ResourceKeys.axnf() + tableConfig.LabelColumn.PhysicalColumnName + Core2.ResourceKeys.ahyg() + tableConfig.LabelColumn.GetSqlDot() + Core2.ResourceKeys.axng() + tableConfig.LabelColumn.GetSqlDot() +
-            Core2.ResourceKeys.axnh() + tableConfig.DetailTable.PhysicalTableName + Core2.ResourceKeys.axni() + ((ColumnFieldModel)tableConfig.KeyColumn).CamelCaseName + Core2.ResourceKeys.axnj());
+            Core2.ResourceKeys.axnh() + tableConfig.DetailTable.PhysicalTableName + Core2.ResourceKeys.axni() + tableConfig.KeyColumn.CamelCaseName + Core2.ResourceKeys.axnj());
             }
             else
             {
@@ -173,7 +173,7 @@ namespace Core
             if (exsitField)
             {
                 sbResult.AppendLine(Core2.ResourceKeys.axnf() + pt1f1.PhysicalColumnName + Core2.ResourceKeys.ahyg() + pt1f1.GetSqlDot() + Core2.ResourceKeys.axng() +
-                    pt1f1.GetSqlDot() + Core2.ResourceKeys.axnh() + pt1.PhysicalTableName + Core2.ResourceKeys.axnm() + ((ColumnFieldModel)pt1f2).CamelCaseName + Core2.ResourceKeys.axnj());
+                    pt1f1.GetSqlDot() + Core2.ResourceKeys.axnh() + pt1.PhysicalTableName + Core2.ResourceKeys.axnm() + pt1f2.CamelCaseName + Core2.ResourceKeys.axnj());
             }
             else
             {

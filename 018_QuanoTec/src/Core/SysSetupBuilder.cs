@@ -183,7 +183,7 @@ internal class SysSetupBuilder
     /// </summary>
     internal string GetPackageDirectory()
     {
-        return Path.Combine(GetProjectPath(), ((GlobalInitConfig)GetInitConfig()).SiteCode, ((GlobalInitConfig)GetInitConfig()).ProjectCode, GetInitConfig().GetTemplateName());
+        return Path.Combine(GetProjectPath(), GetInitConfig().SiteCode, GetInitConfig().ProjectCode, GetInitConfig().GetTemplateName());
     }
 
     internal string GetConfigDbName()
@@ -1224,7 +1224,7 @@ internal class SysSetupBuilder
         field.QuickSearch = false;
         field.Width = 200;//一定宽度
         field.Alignment = AlignType.NA;
-        ((ReportFormFieldModel)field).IsEnabled3 = false;
+        field.IsEnabled3 = false;
         field.RowNo = rowNo;
         field.IsEnabled = true;
         field.Type = FieldMappingType.NA;
@@ -1280,7 +1280,7 @@ internal class SysSetupBuilder
         field.Width = 0;
         field.Display = false;
         field.Alignment = AlignType.NA;
-        ((ReportFormFieldModel)field).IsEnabled3 = false;
+        field.IsEnabled3 = false;
         field.RowNo = rowNo;
         form.Fields.Add(field);
 

@@ -32,7 +32,7 @@ namespace Models
         {
             base.SaveBindingsJson(c, e);
             JsonHelper2.AddString(e, Path, c, ResourceKeys.akei());
-            JsonHelper2.AddList(e, (IList)Items2, c, ResourceKeys.bpeu());
+            JsonHelper2.AddList(e, Items2, c, ResourceKeys.bpeu());
         }
         internal override void LoadBindingsJson(JObject c, PreCompileWrapper e)
         {

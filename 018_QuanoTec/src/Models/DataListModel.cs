@@ -25,7 +25,7 @@ internal class DataListModel: CenterPartAttr
         base.LoadBindingsJson(owner, options);
         // Uses the same awjq key as SaveToJson. The field initializer value is replaced by the
         // loaded one.
-        this.DataList = (datalistAttr)JsonHelper2.GetAttr<datalistAttr>(options, owner, ResourceKeys.awjq());
+        this.DataList = JsonHelper2.GetAttr<datalistAttr>(options, owner, ResourceKeys.awjq());
     }
 
 

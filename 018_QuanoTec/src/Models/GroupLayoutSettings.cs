@@ -40,10 +40,10 @@ namespace Models
             base.ReadFromJson(json, wrapper);
             // Header and Footer are replaced by the helper's results, so the instances created at
             // construction do not survive a load.
-            this.Header = (HeaderAttr)JsonHelper2.GetAttr<HeaderAttr>(wrapper, json, ResourceKeys.bpgx());
+            this.Header = JsonHelper2.GetAttr<HeaderAttr>(wrapper, json, ResourceKeys.bpgx());
             this.Alpha = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpgy());
             this.Beta = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpgz());
-            this.Footer = (FooterItemAttr)JsonHelper2.GetAttr<FooterItemAttr>(wrapper, json, ResourceKeys.bpha());
+            this.Footer = JsonHelper2.GetAttr<FooterItemAttr>(wrapper, json, ResourceKeys.bpha());
         }
     }
 }

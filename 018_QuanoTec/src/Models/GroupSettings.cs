@@ -41,10 +41,10 @@ namespace Models
             base.ReadFromJson(json, wrapper);
             // Header and Footer are replaced by the helper's results, so the instances created at
             // construction do not survive a load.
-            this.Header = (TitleAttr)JsonHelper2.GetAttr<TitleAttr>(wrapper, json, ResourceKeys.bpgx());
+            this.Header = JsonHelper2.GetAttr<TitleAttr>(wrapper, json, ResourceKeys.bpgx());
             this.Alpha = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpgy());
             this.Beta = JsonHelper2.GetInt(wrapper, json, ResourceKeys.bpgz());
-            this.Footer = (FooterAttr)JsonHelper2.GetAttr<FooterAttr>(wrapper, json, ResourceKeys.bpha());
+            this.Footer = JsonHelper2.GetAttr<FooterAttr>(wrapper, json, ResourceKeys.bpha());
         }
     }
 }

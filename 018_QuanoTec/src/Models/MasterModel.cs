@@ -28,8 +28,8 @@ internal class MasterModel  : BaseDesignModel
     {
         base.SaveBindingsJson(owner, options);
 
-        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Header, owner, ResourceKeys.aket());
-        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Footer, owner, ResourceKeys.akev());
+        JsonHelper2.AddAttrAlways(options, Header, owner, ResourceKeys.aket());
+        JsonHelper2.AddAttrAlways(options, Footer, owner, ResourceKeys.akev());
     }
 
     internal override void LoadBindingsJson(
@@ -38,8 +38,8 @@ internal class MasterModel  : BaseDesignModel
     {
         base.LoadBindingsJson(owner, options);
 
-        this.Header  = (HeaderPartModel)JsonHelper2.GetAttr<HeaderPartModel>(options, owner, ResourceKeys.aket());
-        this.Footer  = (FooterPartModel)JsonHelper2.GetAttr<FooterPartModel>(options, owner, ResourceKeys.akev());
+        this.Header  = JsonHelper2.GetAttr<HeaderPartModel>(options, owner, ResourceKeys.aket());
+        this.Footer  = JsonHelper2.GetAttr<FooterPartModel>(options, owner, ResourceKeys.akev());
 
         // Header and Footer are never null once a load finishes: a missing or null result is
         // replaced with a new empty part.

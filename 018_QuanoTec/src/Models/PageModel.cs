@@ -39,9 +39,9 @@ internal partial class PageModel : BaseDesignModel
     {
         base.SaveBindingsJson(owner, options);
         JsonHelper2.AddString(options, this.Content, owner, ResourceKeys.ajer());
-        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Header, owner, ResourceKeys.bpab());
-        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Footer, owner, ResourceKeys.bpjk());
-        JsonHelper2.AddAttrAlways(options, (BaseAttr)this.Layout3, owner, ResourceKeys.bpjl());
+        JsonHelper2.AddAttrAlways(options, Header, owner, ResourceKeys.bpab());
+        JsonHelper2.AddAttrAlways(options, Footer, owner, ResourceKeys.bpjk());
+        JsonHelper2.AddAttrAlways(options, Layout3, owner, ResourceKeys.bpjl());
         JsonHelper2.AddString(options, this.Heading, owner, ResourceKeys.bpjm());
         JsonHelper2.AddString(options, this.Subtitle, owner, ResourceKeys.bpjn());
         JsonHelper2.AddString(options, this.Link, owner, ResourceKeys.bpjo());

@@ -15,9 +15,9 @@ partial class PageModel
     {
         base.LoadBindingsJson(owner, options);
         this.Content = JsonHelper2.GetString(options, owner, ResourceKeys.ajer());
-        this.Header = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpab());
-        this.Footer = (LabelAttr)JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpjk());
-        this.Layout3 = (LayoutAttr)JsonHelper2.GetAttr< LayoutAttr>(options, owner, ResourceKeys.bpjl());
+        this.Header = JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpab());
+        this.Footer = JsonHelper2.GetAttr<LabelAttr>(options, owner, ResourceKeys.bpjk());
+        this.Layout3 = JsonHelper2.GetAttr<LayoutAttr>(options, owner, ResourceKeys.bpjl());
         this.Heading = JsonHelper2.GetString(options, owner, ResourceKeys.bpjm());
         this.Subtitle = JsonHelper2.GetString(options, owner, ResourceKeys.bpjn());
         this.Link = JsonHelper2.GetString(options, owner, ResourceKeys.bpjo());

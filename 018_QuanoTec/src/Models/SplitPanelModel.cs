@@ -161,7 +161,7 @@ namespace Models
             }
             else
             {
-                str4 = pageWriter.ExpandBindings(a5.Template, (Core.LookupContext)null);
+                str4 = pageWriter.ExpandBindings(a5.Template, null);
             }
             // The content is written twice, once in the asor variant and once in the other
             // variant. Each variant is closed by WriteEmptyVariantDeclaration before the next one

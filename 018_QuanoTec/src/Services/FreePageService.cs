@@ -2128,7 +2128,7 @@ namespace Services
                 parts.Add(cate.Name);
             }
             // The controller name joins the route only when PathSpaceType is 0.
-            if ((int)controller.PathSpaceType == 0)
+            if (controller.PathSpaceType == 0)
             {
                 parts.Add(controller.Name);
             }

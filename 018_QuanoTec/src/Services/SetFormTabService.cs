@@ -16,7 +16,7 @@ namespace Services
         /// </summary>
         internal override bool AddRecord(string language, QuanoTec.Sys.Model.SysSetFormTab tab, ref StringBuilder msg)
         {
-            if (InputValidator.RequireNotNull(language, (object)tab, ResourceKeys.aqpr(), ref msg) == false
+            if (InputValidator.RequireNotNull(language, tab, ResourceKeys.aqpr(), ref msg) == false
                 || InputValidator.RequireNonEmpty(language, tab.SerialNo, ResourceKeys.aqps(), ref msg) == false
                 || InputValidator.RequireNonEmpty(language, tab.FormSno, ResourceKeys.aqkp(), ref msg) == false
                 || InputValidator.RequireValue(language, tab.URL, ResourceKeys.aqpt(), ref msg) == false)
@@ -59,7 +59,7 @@ namespace Services
 
         internal bool FetchRecord(string language, QuanoTec.Sys.Model.SysSetFormTab tab, out List<QuanoTec.Sys.Model.SysSetFormTab> tabs, ref StringBuilder msg)
         {
-            if (InputValidator.RequireNotNull(language, (object)tab, ResourceKeys.aqpr(), ref msg) == false || InputValidator.RequireNonEmpty(language, tab.FormSno, ResourceKeys.amkp(), ref msg) == false)
+            if (InputValidator.RequireNotNull(language, tab, ResourceKeys.aqpr(), ref msg) == false || InputValidator.RequireNonEmpty(language, tab.FormSno, ResourceKeys.amkp(), ref msg) == false)
             {
                 tabs = null;
                 return false;
@@ -70,7 +70,7 @@ namespace Services
 
         internal override bool UpdateRecord(string language, QuanoTec.Sys.Model.SysSetFormTab tab, ref StringBuilder msg)
         {
-            if (InputValidator.RequireNotNull(language, (object)tab, ResourceKeys.aqpr(), ref msg) == false
+            if (InputValidator.RequireNotNull(language, tab, ResourceKeys.aqpr(), ref msg) == false
                 || InputValidator.RequireNonEmpty(language, tab.SerialNo, ResourceKeys.aqps(), ref msg) == false
                 || InputValidator.RequireNonEmpty(language, tab.FormSno, ResourceKeys.aqkp(), ref msg) == false
                 || InputValidator.RequireValue(language, tab.URL, ResourceKeys.aqpt(), ref msg) == false)

@@ -44,10 +44,10 @@ namespace Widgets
             // Order 2 gives the prefix followed by "2".
             string itemPrefix = Core2.ResourceKeys.bjta() + section.Order.ToString();
             string sourceName = GetWriter().GetKindClass(section.Kind127);
-            Core.BindingEntry headEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
-            Core.BindingEntry bodyEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
-            Core.BindingEntry markEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
-            Core.BindingEntry extraEntry = GetWriter().FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
+            Core.BindingEntry headEntry = GetWriter().FindBinding(section, Core2.ResourceKeys.aqcl());
+            Core.BindingEntry bodyEntry = GetWriter().FindBinding(section, Core2.ResourceKeys.aqco());
+            Core.BindingEntry markEntry = GetWriter().FindBinding(section, Core2.ResourceKeys.aqcq());
+            Core.BindingEntry extraEntry = GetWriter().FindBinding(section, Core2.ResourceKeys.aqcr());
             output.WriteHeaderOpen();
             output.WriteClassAttribute(new string[] { Core2.ResourceKeys.bsof() });
             output.WriteIndent();
@@ -144,8 +144,8 @@ namespace Widgets
             // WriteTitle dereference it without a null check.
             Models.GeometrySettings geometry = section.GetLayoutHorizontal() as Models.GeometrySettings;
             Models.ModelDefaults defaults = section.GetLayoutVertical() as Models.ModelDefaults;
-            double primarySize = ((QuanoTec.Design.BaseAttr)section).GetEffectiveRatio() * 1.0;
-            double secondarySize = ((QuanoTec.Design.BaseAttr)section).GetEffectiveScale() * 1.0;
+            double primarySize = section.GetEffectiveRatio() * 1.0;
+            double secondarySize = section.GetEffectiveScale() * 1.0;
             string styleName = Core2.ResourceKeys.bsol() + section.Order.ToString();
             Dictionary<string, double> primaryValues = new Dictionary<string, double>();
             // Primary values use geometry as both source and ratio. Secondary values use the
@@ -182,10 +182,10 @@ namespace Widgets
                 writer.FormatDoublePx(secondaryValues[Core2.ResourceKeys.akek()])
             });
             writer.ApplyAction(Core2.ResourceKeys.asom());
-            Core.BindingEntry headEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcl());
-            Core.BindingEntry bodyEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqco());
-            Core.BindingEntry markEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcq());
-            Core.BindingEntry extraEntry = writer.FindBinding((QuanoTec.Design.BaseAttr)section, Core2.ResourceKeys.aqcr());
+            Core.BindingEntry headEntry = writer.FindBinding(section, Core2.ResourceKeys.aqcl());
+            Core.BindingEntry bodyEntry = writer.FindBinding(section, Core2.ResourceKeys.aqco());
+            Core.BindingEntry markEntry = writer.FindBinding(section, Core2.ResourceKeys.aqcq());
+            Core.BindingEntry extraEntry = writer.FindBinding(section, Core2.ResourceKeys.aqcr());
             // Runtime markup is written inside this declaration. The design view follows after the
             // empty declaration and the variant attribute.
             output.WriteVariantDeclaration(new string[] { Core2.ResourceKeys.asor() });

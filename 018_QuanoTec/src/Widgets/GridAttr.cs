@@ -56,9 +56,9 @@ namespace Widgets
         {
             base.SaveBindingsJson(c, e);
 
-            Core.JsonHelper2.AddOptionalBool(e, GetRows(), c, (System.String)Core2.ResourceKeys.bjml());
-            Core.JsonHelper2.AddOptionalBool(e, GetColumns(), c, (System.String)Core2.ResourceKeys.bsoe());
-            Core.JsonHelper2.AddOptionalString(e, GetHeader(), c, (System.String)Core2.ResourceKeys.bjmk());
+            Core.JsonHelper2.AddOptionalBool(e, GetRows(), c, Core2.ResourceKeys.bjml());
+            Core.JsonHelper2.AddOptionalBool(e, GetColumns(), c, Core2.ResourceKeys.bsoe());
+            Core.JsonHelper2.AddOptionalString(e, GetHeader(), c, Core2.ResourceKeys.bjmk());
         }
     }
 }
@@ -116,9 +116,9 @@ namespace Attributes
 
             // Summary is written before tip, the reverse of the order they are read in. Values are
             // looked up by key, so this changes only the property order in the saved JObject.
-            Core.JsonHelper2.AddOptionalBool(e, GetScale(), c, (System.String)Core2.ResourceKeys.awii());
-            Core.JsonHelper2.AddOptionalString(e, GetSummary(), c, (System.String)Core2.ResourceKeys.bjmq());
-            Core.JsonHelper2.AddOptionalString(e, GetTip(), c, (System.String)Core2.ResourceKeys.aqza());
+            Core.JsonHelper2.AddOptionalBool(e, GetScale(), c, Core2.ResourceKeys.awii());
+            Core.JsonHelper2.AddOptionalString(e, GetSummary(), c, Core2.ResourceKeys.bjmq());
+            Core.JsonHelper2.AddOptionalString(e, GetTip(), c, Core2.ResourceKeys.aqza());
         }
     }
 }

@@ -125,7 +125,7 @@ internal class SplitContainer : ChildContainerModel
 		page.AddBinding(ResourceKeys.aqfy(), ResourceKeys.bskq(), AttributeValueQuote.DoubleQuote);
 		page.AddBinding(ResourceKeys.akmq(), ResourceKeys.bskr(), AttributeValueQuote.DoubleQuote);
 		page.AddBinding(ResourceKeys.aqfz(), ResourceKeys.bsks(), AttributeValueQuote.DoubleQuote);
-		((BaseAttr)page).SetValueText(ResourceKeys.aqga());
+        page.SetValueText(ResourceKeys.aqga());
 		// The pager is added last, so it follows the auto list in the right panel.
 		RightPanel.Children.Add(page);
 	}
