@@ -15,7 +15,7 @@ namespace ActionRoutes
         /// </summary>
         internal override void Accept(IStatementVisitor visitor)
         {
-            visitor.Visit((Statement)this);
+            visitor.Visit(this);
         }
 
         /// <summary>

@@ -1039,7 +1039,7 @@ namespace DataAccess
             // The value must arrive as a boxed double, which is what ConvertValue returns for a
             // number it can parse. The result is value / 75 × factor. For example, 150 with factor
             // 1 gives 2, and 150 with factor 2 gives 4.
-            return 1d * (double)c / 75.0 * (double)e;
+            return 1d * (double)c / 75.0 * e;
         }
 
         internal string BuildFileName()

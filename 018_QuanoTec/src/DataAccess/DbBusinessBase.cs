@@ -36,7 +36,7 @@ namespace DataAccess
 		/// <returns></returns>
 		public ZmHash ExecHsHash(string sql)
 		{
-			return (ZmHash)CurDb.ExecHsHash(sql);
+			return CurDb.ExecHsHash(sql);
 		}
 		
 		

@@ -22,7 +22,7 @@ namespace DataAccess
 		{
 			// The cast sends this node to the EmptyStatement overload. A visitor must type-check
 			// to reach the function.
-			visitor.Visit((EmptyStatement)this);
+			visitor.Visit(this);
 		}
 
 		internal FunctionDeclarationStatement GetFunction()

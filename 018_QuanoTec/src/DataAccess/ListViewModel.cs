@@ -77,7 +77,7 @@ namespace DataAccess
           internal override void SaveBindingsJson(JObject jsonO, PreCompileWrapper modelTo)
           {
                base.SaveBindingsJson(jsonO, modelTo);
-               JsonHelper2.AddAttrAlways(modelTo, (BaseAttr)this.ContainerModel, jsonO, ResourceKeys.bous());
+               JsonHelper2.AddAttrAlways(modelTo, ContainerModel, jsonO, ResourceKeys.bous());
           }
 
           /// <summary>

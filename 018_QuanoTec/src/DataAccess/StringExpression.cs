@@ -44,7 +44,7 @@ namespace DataAccess
 		internal override void Accept(Storage.IStatementVisitor visitor)
 		{
 			// The cast picks the visitor's general Statement overload, not a string-specific one.
-			visitor.Visit((Statement)this);
+			visitor.Visit(this);
 		}
 	}
 }

@@ -446,8 +446,8 @@ namespace DataAccess
             oSetData.SetValue(ResourceKeys.bosm(), GetFilterKey());
             oSetData.SetValue(ResourceKeys.boss(), LabelKey);
             oSetData.SetValue(ResourceKeys.boso(), ExtraKey);
-            oSetData.SetValue(ResourceKeys.bosp(), (object)SortOrder);
-            oSetData.SetValue(ResourceKeys.bosq(), (object)GetRowCount());
+            oSetData.SetValue(ResourceKeys.bosp(), SortOrder);
+            oSetData.SetValue(ResourceKeys.bosq(), GetRowCount());
             oSetData.SetValue(ResourceKeys.bost(), GetSortKey());
 
             //list从表

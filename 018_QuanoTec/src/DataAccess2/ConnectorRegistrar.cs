@@ -48,7 +48,7 @@ namespace DataAccess2
         {
             this.SetGlobal(global);
             DallaRen.Native.JsObject val = optionObj;
-            val.DefineNamedProperty(Core2.ResourceKeys.aslq(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(GetCurrentDb)), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.aslq(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(new Func<DallaRen.Native.JsDictionaryObject, DallaRen.Native.JsInstance[], DallaRen.Native.JsInstance>(GetCurrentDb)), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aslr(),
                 TypePackage = Core2.ResourceKeys.ajct(),
@@ -56,7 +56,7 @@ namespace DataAccess2
                 Parameters = new List<DallaRen.Native.ParameterNote>(),
                 ReturnNote = Core2.ResourceKeys.aslt()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.aslu(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CreateApiService), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.aslu(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(CreateApiService), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.aslv(),
                 TypePackage = Core2.ResourceKeys.ajct(),
@@ -64,7 +64,7 @@ namespace DataAccess2
                 Parameters = new List<DallaRen.Native.ParameterNote>(),
                 ReturnNote = Core2.ResourceKeys.aslx()
             }, DallaRen.Native.PropertyAttributes.DontEnum);
-            val.DefineNamedProperty(Core2.ResourceKeys.asly(), (DallaRen.Native.JsInstance)global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SetNamespace), new DallaRen.Native.MemberNote
+            val.DefineNamedProperty(Core2.ResourceKeys.asly(), global.FunctionClass.CreateNativeFunction<DallaRen.Native.JsDictionaryObject>(SetNamespace), new DallaRen.Native.MemberNote
             {
                 Type = Core2.ResourceKeys.ahxr(),
                 Note = Core2.ResourceKeys.aslz(),

@@ -182,7 +182,7 @@ namespace DataAccess2
                     if (descriptor is Binding.AccessorDescriptor)
                     {
                         DallaRen.Native.ClassObject nested =
-                            descriptor.ReadValue((DallaRen.Native.JsDictionaryObject)source) as DallaRen.Native.ClassObject;
+                            descriptor.ReadValue(source) as DallaRen.Native.ClassObject;
                         if (nested != null)
                         {
                             SerializeObject(nested, field);

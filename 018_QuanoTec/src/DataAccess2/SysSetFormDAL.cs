@@ -150,7 +150,7 @@ namespace DataAccess2
                  DataConvert.ToString(dr["NativeScript"]):string.Empty
                  ,
             };
-            ((ListModelBase)modelTemp).ViewCode = DataConvert.ToInt32(dr["ListSaveType"]);
+            modelTemp.ViewCode = DataConvert.ToInt32(dr["ListSaveType"]);
             modelTemp.SetPageSize(DataConvert.ToInt32(dr["dataUrlDAL"]));
             modelTemp.SetDetailTitle(DataConvert.ToString(dr["dataUrlCurrentBLL"]));
             modelTemp.SetDetailHeader(DataConvert.ToString(dr["dataUrlCurrentDAL"]));
@@ -268,7 +268,7 @@ namespace DataAccess2
                     db.AddParameter("RunAt", e.RunAt);
                     db.AddParameter("FileJson", e.ListFooter);
                     db.AddParameter("LimitSaveType", e.ListWidth);
-                    db.AddParameter("ListSaveType", ((ListModelBase)e).ViewCode);
+                    db.AddParameter("ListSaveType", e.ViewCode);
                     db.AddParameter("AppNO", e.AppNO);
                     db.AddParameter("CodeHead", e.BeforeQueryParams);
                     db.AddParameter("CodeColumnList", e.AfterQueryParams);

@@ -34,7 +34,7 @@ namespace Nodes
 
     public int? MaxValue { get { return this.maxValue; } set { this.maxValue = value; } }
 
-    internal virtual void SetRange(int c, int e) { this.MinValue = (int?)c; this.MaxValue = (int?)e; }
+    internal virtual void SetRange(int c, int e) { this.MinValue = c; this.MaxValue = e; }
 
     /// <summary>
     /// The casts truncate toward zero, so 2.9 and -1.5 become 2 and -1.
@@ -189,7 +189,7 @@ namespace Nodes
 
     internal LineEndWriter ReadChild(IGetData c, string e) { return this.ReadModel(c, e) as LineEndWriter; }
 
-    internal void WriteNode(ISetData c, string e, NodeBase i) { this.WriteModel(c, e, (CodeNode)i); }
+    internal void WriteNode(ISetData c, string e, NodeBase i) { this.WriteModel(c, e, i); }
 
     /// <summary>
     /// Mirrors ReadModel: the node's fields go into an inner avsf section inside the section stored
@@ -197,7 +197,7 @@ namespace Nodes
     /// </summary>
     internal void WriteModel(ISetData c, string e, CodeNode i) { if (i == null) { return; } ISetData l = c.CreateISetData(); ISetData n = c.CreateISetData(); i.WriteFields(n); l.SetValueNotNull(ResourceKeys.avsf(), n); c.SetValueNotNull(e, l); }
 
-    internal void WriteChild(ISetData c, string e, LineEndWriter i) { this.WriteModel(c, e, (CodeNode)i); }
+    internal void WriteChild(ISetData c, string e, LineEndWriter i) { this.WriteModel(c, e, i); }
 
     internal virtual void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i) { }
 
@@ -306,9 +306,9 @@ namespace PageGeneration
       c.HasGetter(false);
       c.HasInit(true);
       c.Init(ResourceKeys.ajab());
-      c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btnv(), true, ResourceKeys.ahpr(), new FieldEntry[] { (new ScalarField(ResourceKeys.btnw(), ResourceKeys.ahpr())) })));
-      c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btnx(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>())));
-      c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btny(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>())));
+      c.AddDeclaration(new MethodDeclaration(ResourceKeys.btnv(), true, ResourceKeys.ahpr(), new FieldEntry[] { (new ScalarField(ResourceKeys.btnw(), ResourceKeys.ahpr())) }));
+      c.AddDeclaration(new MethodDeclaration(ResourceKeys.btnx(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>()));
+      c.AddDeclaration(new MethodDeclaration(ResourceKeys.btny(), true, ResourceKeys.ahpr(), Array.Empty<FieldEntry>()));
     }
 
     internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)
@@ -415,12 +415,12 @@ namespace PageGeneration
       c.HasGetter(false);
       c.HasInit(true);
       c.Init(ResourceKeys.ahpr());
-      c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.avjq(), true, ResourceKeys.ajab(), new FieldEntry[] { (new ScalarField(ResourceKeys.btoe(), ResourceKeys.ahpr())) })));
+      c.AddDeclaration(new MethodDeclaration(ResourceKeys.avjq(), true, ResourceKeys.ajab(), new FieldEntry[] { (new ScalarField(ResourceKeys.btoe(), ResourceKeys.ahpr())) }));
       // These option keys (akqi, btog, btoi for LeftName under btnf, and btok, btol, bton, btop,
       // btor for RightName under aihm) are the values GenerateBody tests. Adding an option here
       // without a branch there makes it generate nothing.
-      c.AddDeclaration((Declaration)(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[] { (new DictionaryField(ResourceKeys.akqi(), ResourceKeys.btnf(), new Dictionary<string, string>() { { ResourceKeys.akqi(), ResourceKeys.btof() }, { ResourceKeys.btog(), ResourceKeys.btoh() }, { ResourceKeys.btoi(), ResourceKeys.bhyd() } })), (new ScalarField(ResourceKeys.ahpr(), ResourceKeys.btoj())) })));
-      c.AddDeclaration((Declaration)(new MethodDeclaration(ResourceKeys.btob(), true, ResourceKeys.aksw(), new FieldEntry[] { (new DictionaryField(ResourceKeys.btok(), ResourceKeys.aihm(), new Dictionary<string, string>() { { ResourceKeys.btok(), ResourceKeys.aizb() }, { ResourceKeys.btol(), ResourceKeys.btom() }, { ResourceKeys.bton(), ResourceKeys.btoo() }, { ResourceKeys.btop(), ResourceKeys.btoq() }, { ResourceKeys.btor(), ResourceKeys.btos() } })) })));
+      c.AddDeclaration(new ClassDeclaration(ResourceKeys.ahpr(), false, ResourceKeys.ahpr(), new FieldEntry[] { (new DictionaryField(ResourceKeys.akqi(), ResourceKeys.btnf(), new Dictionary<string, string>() { { ResourceKeys.akqi(), ResourceKeys.btof() }, { ResourceKeys.btog(), ResourceKeys.btoh() }, { ResourceKeys.btoi(), ResourceKeys.bhyd() } })), (new ScalarField(ResourceKeys.ahpr(), ResourceKeys.btoj())) }));
+      c.AddDeclaration(new MethodDeclaration(ResourceKeys.btob(), true, ResourceKeys.aksw(), new FieldEntry[] { (new DictionaryField(ResourceKeys.btok(), ResourceKeys.aihm(), new Dictionary<string, string>() { { ResourceKeys.btok(), ResourceKeys.aizb() }, { ResourceKeys.btol(), ResourceKeys.btom() }, { ResourceKeys.bton(), ResourceKeys.btoo() }, { ResourceKeys.btop(), ResourceKeys.btoq() }, { ResourceKeys.btor(), ResourceKeys.btos() } })) }));
     }
 
     internal override void GenerateBody(LanguageWriter c, ItemCatalog e, WriteOptions i)

@@ -474,7 +474,7 @@ namespace Nodes
                 CodeGen.Pages.LineEndWriter body = TakeCodeBlock();
                 if (body != null)
                 {
-                    catalog.Entries.Add((CodeNode)body);
+                    catalog.Entries.Add(body);
 
                     LanguageType languageType = LanguageType.ZmScript;
                     string header = Core2.ResourceKeys.ahpr();
@@ -806,7 +806,7 @@ namespace Nodes
                 // The increment is visited but its result is not stored. The step is always the
                 // number literal built from 1, whatever the increment expression is.
                 statement.GetIncrement().Accept(this);//Expression
-                flowForStatementObj.SetTertiaryChild((CodeGen.Pages.NodeBase)(CreateNumberLiteral(1.ToString(), Core2.ResourceKeys.ahpr()) as PageGeneration.LiteralBlock));
+                flowForStatementObj.SetTertiaryChild(CreateNumberLiteral(1.ToString(), Core2.ResourceKeys.ahpr()) as PageGeneration.LiteralBlock);
             }
 
             statement.Statement.Accept(this);
@@ -978,7 +978,7 @@ namespace Nodes
                     flowCmmPropertyDefindActivity.SecondValue = typeName;
 
                     AndroidWriting.ReferenceElement referenceElement = initValue as AndroidWriting.ReferenceElement;
-                    referenceElement.SetTarget((CodeGen.Pages.NodeBase)flowCmmPropertyDefindActivity);
+                    referenceElement.SetTarget(flowCmmPropertyDefindActivity);
                     this.CurrentValue = referenceElement;
                 }
             }

@@ -178,7 +178,7 @@ namespace PageGeneration
                             var binding = NameHelpers.ComposeBinding(parentModel.Form().Name, childModel.Form().Name);
                             // The cast requires every field of a runnable child to be a
                             // ReportFormFieldModel; any other type throws InvalidCastException.
-                            WriteCellClick(writer, childModel.Form().Name, (ReportFormFieldModel)field, displayName, field.Name, binding);
+                            WriteCellClick(writer, childModel.Form().Name, field, displayName, field.Name, binding);
                         }
                         // Recursion goes only through RunAt == 1 children. The binding always
                         // pairs the immediate parent's name with the child's name.

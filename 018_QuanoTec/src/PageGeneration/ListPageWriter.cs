@@ -615,9 +615,9 @@ namespace PageGeneration
             // the cast throws InvalidCastException.
             foreach (var col in PageDefinition().AttachDataSourceFields())
             {
-                var label=ResourceKeys.bszk()+ ((ColumnFieldModel)col).CamelCaseName;
+                var label=ResourceKeys.bszk()+ col.CamelCaseName;
 
-                var code=ResourceKeys.bszk()+((ColumnFieldModel)col).CamelCaseName+SheetCodeGenerator.LeadingText;
+                var code=ResourceKeys.bszk()+ col.CamelCaseName+SheetCodeGenerator.LeadingText;
 
                 // The date test comes first. A date column that is also a pick list still gets the
                 // axcf wrapper and its display name rather than the code field.

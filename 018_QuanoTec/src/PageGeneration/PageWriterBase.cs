@@ -682,7 +682,7 @@ namespace PageGeneration
                         {
                             attachBody = bodyVale[1];
                         }
-                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ExtraValues);
+                        MergeReplacements(targetMenu.ExtraJson2, LanguageSet().ExtraValues);
                         return true;
                     }
                 }
@@ -724,7 +724,7 @@ namespace PageGeneration
                         string jsConvert = PreCompiler.Preprocess(jsContent, ScriptLanguage());
                         //替换渲染的h5代码
                         c = PageBuilder.ReplacePlaceholder(jsConvert, c);
-                        MergeReplacements((targetMenu as SysMaster).ExtraJson2, LanguageSet().ExtraValues);
+                        MergeReplacements(targetMenu.ExtraJson2, LanguageSet().ExtraValues);
                         if (LanguageSet().TargetType == TransType.WinVue || LanguageSet().TargetType == TransType.MobiVue)
                         {
                             // Only WinVue and MobiVue output is trimmed to the marked region.

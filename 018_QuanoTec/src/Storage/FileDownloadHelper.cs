@@ -846,7 +846,7 @@ namespace Storage {
             // rounds to 1.12, not 1.13. Convert.ToString uses the current culture, so the decimal
             // separator depends on the thread's culture. The string appended last is the same one
             // used as the unit for sizes under 1024.
-            return Convert.ToString(Math.Round(byteFileSize / (decimal)ullTemp, 2)) + strUnit + Core2.ResourceKeys.ajso();
+            return Convert.ToString(Math.Round(byteFileSize / ullTemp, 2)) + strUnit + Core2.ResourceKeys.ajso();
         }
 
         /// <summary>
@@ -855,7 +855,7 @@ namespace Storage {
         /// rounds to 2 in the 2^30 step.
         /// </summary>
         internal static string FormatByteSize(int byteFileSize) {
-            return FormatByteSize(ValueConverter.ToDecimal((object)byteFileSize));
+            return FormatByteSize(ValueConverter.ToDecimal(byteFileSize));
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace Storage {
         /// divided by 2^60 rounds to 8 in the top step.
         /// </summary>
         internal static string FormatByteSize(long byteFileSize) {
-            return FormatByteSize(ValueConverter.ToDecimal((object)byteFileSize));
+            return FormatByteSize(ValueConverter.ToDecimal(byteFileSize));
         }
 
         /// <summary>

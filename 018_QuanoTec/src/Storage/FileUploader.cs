@@ -45,7 +45,7 @@ namespace Storage
                 String r3 = url0 + ResourceKeys.akqw();
                 // start0 moves forward at the end of the body, not in the header. An empty file
                 // (size0 = 0) skips the loop and goes straight to the finish request.
-                for (long start0 = (long)0; start0 < size0;) {  
+                for (long start0 = 0; start0 < size0;) {  
                     long size1 = r5;
                 long start1 = start0;
                 // Only the last chunk can be short. For example, with size0 = 2,500,000 the chunks
@@ -54,7 +54,7 @@ namespace Storage
                 {
                     size1 = size0 - start1;
                 }
-                byte[] data1 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.ReadBytesFromFile(path0, (long)start1, (long)size1);
+                byte[] data1 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.ReadBytesFromFile(path0, start1, size1);
 				// ic1 is reused on every pass. SetValue overwrites the offset and the start
 				// message, so each query carries the start fields plus the current chunk's offset.
 				ic1.SetValue(ResourceKeys.akqx(), start1);

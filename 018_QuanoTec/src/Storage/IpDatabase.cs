@@ -473,14 +473,14 @@ namespace Storage {
 		internal static string ToHexString(byte[] values, char conjunction) {
 			StringBuilder stringBuilder = new StringBuilder();
 			foreach ( byte b in values ) {
-				int nibble = (int)(b >> 4 & 15);
+				int nibble = b >> 4 & 15;
 				for ( int j = 0 ; j < 2 ; j++ ) {
 					if ( nibble < 10 ) {
 						stringBuilder.Append((char)(nibble + 48));
 					} else {
 						stringBuilder.Append((char)(nibble + 55));
 					}
-					nibble = (int)(b & 15);
+					nibble = b & 15;
 				}
 			}
 			string hex = stringBuilder.ToString();

@@ -44,7 +44,7 @@ namespace TalreVia.Expressions
 			{
 				return false;
 			}
-			return (object)expression is Constant;
+			return expression is Constant;
 		}
 	}
 }
