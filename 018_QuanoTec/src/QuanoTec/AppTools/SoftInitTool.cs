@@ -45,7 +45,7 @@ namespace QuanoTec.AppTools
         }
         internal void ApplyDatabaseSettings(InitConfig config, SysGlobal globalConfig, SysSetDatabase cfgdb, SysSetDatabase mainDb)
         {
-            ApplyGlobalSettings(config as GlobalInitConfig, globalConfig, cfgdb, mainDb);
+            ApplyGlobalSettings(config, globalConfig, cfgdb, mainDb);
             config.TargetArchitecture = ArchitectureMode.Simple;
 
             config.CfgDbName = cfgdb.DbDbName;

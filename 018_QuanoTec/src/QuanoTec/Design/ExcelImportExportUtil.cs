@@ -2014,7 +2014,7 @@ public class ExcelImportExportUtil
                     SysSetTable table = new SysSetTable();
                     ConvertColumn(table, sheetName, lineList, headerHash, columnValues, emptyColumns);
                     ZmHash tableHash = new ZmHash();
-                    ((BasicModelBase)table).WriteData(tableHash);
+                    table.WriteData(tableHash);
                     returnMsg.Add(ResourceKeys.akeq(), tableHash);
                     returnMsg.Add(ResourceKeys.alhr(), 1);
                 }

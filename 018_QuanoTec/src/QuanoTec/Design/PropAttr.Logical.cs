@@ -107,8 +107,8 @@ namespace QuanoTec.Design
             base.SaveBindingsJson(__jsonSource, __serializer);
             JsonHelper2.AddString(__serializer, type, __jsonSource, Core2.ResourceKeys.Type());
             JsonHelper2.AddInt(__serializer, Length, __jsonSource, Core2.ResourceKeys.Length());
-            JsonHelper2.AddList(__serializer, (IList)checkValueList, __jsonSource, Core2.ResourceKeys.CheckValueList());
-            JsonHelper2.AddList(__serializer, (IList)changeFunList, __jsonSource, Core2.ResourceKeys.ChangeFunList());
+            JsonHelper2.AddList(__serializer, checkValueList, __jsonSource, Core2.ResourceKeys.CheckValueList());
+            JsonHelper2.AddList(__serializer, changeFunList, __jsonSource, Core2.ResourceKeys.ChangeFunList());
             JsonHelper2.AddString(__serializer, funName, __jsonSource, Core2.ResourceKeys.FunName());
             JsonHelper2.AddString(__serializer, ctrType, __jsonSource, Core2.ResourceKeys.CtrType());
             JsonHelper2.AddString(__serializer, beforeGetDataScript, __jsonSource, Core2.ResourceKeys.BeforeGetDataScript());

@@ -408,16 +408,16 @@ namespace QuanoTec.TestLib
             // Only an accessor descriptor is read, and the value it returns is discarded.
             if (descriptor is AccessorDescriptor)
             {
-                descriptor.ReadValue((Dict)test);
+                descriptor.ReadValue(test);
             }
             JsInstance funcValue = null;
-            ((Dict)test.GetClassConstructor()).TryGetValue("<function-name>", out funcValue);
+            test.GetClassConstructor().TryGetValue("<function-name>", out funcValue);
             var function = funcValue as JsFunction;
             var hash = new ZmHash();
             // The wrapper is passed to the function and hash is read afterwards, so anything the
             // script writes through the wrapper shows up in hash.
             var hashObject = HashScriptClass.WrapHash(executionVisitor.Global, hash);
-            executionVisitor.ExecuteFunction(function, (Dict)test, new JsInstance[] { hashObject });
+            executionVisitor.ExecuteFunction(function, test, new JsInstance[] { hashObject });
             var resultText = JsonHelper.HashToJson(hash);
             Assert.AreEqual(resultText, 6);
             return hash;

@@ -996,7 +996,7 @@ namespace QuanoTec.Util
             SysPickList pickList = new SysPickList();
             SysSetupBuilder.InitBasicFields(pickList);
             pickList.SerialNo = SNO.NEW;
-            pickList.Name = ((ColumnFieldModel)column).CamelCaseName;
+            pickList.Name = column.CamelCaseName;
             pickList.Alias = column.Alias;
             pickList.PickListType = PickListType.Static;
             pickList.IsReadOnly = true;

@@ -142,7 +142,7 @@ namespace QuanoTec.Sys.Core
                     Html = string.Empty, IsColumn = true, IsDefultPickList = false, IsViewModel = false, TaSNO = context.Column.Alias, TagType = QuanoTec.Sys.Model.TagType.vdata,
                     ValueFormat = string.Empty, Width = 0, IsDirty = true, IsDelete = false
                 };
-                ((QuanoTec.Sys.Model.ReportFormFieldModel)newFF).IsEnabled3 = false;
+                newFF.IsEnabled3 = false;
                 // With save false nothing is stored, but the layout tree and setForm.ViewScript
                 // are still changed in memory.
                 if (save && !QuanoTec.Sys.Service.BasicInstance<FormFieldService>.Instance.AddRecord(cultureTag, newFF, ref sbrMsg))

@@ -76,7 +76,7 @@ namespace QuanoTec.Sys.Core
             // Only the text stored under the last key is parsed; earlier entries in the dictionary
             // are ignored.
             string lastKey = labelTexts.Keys.Last();
-            CompilationUnit unit = ScriptParser.Parse(labelTexts[lastKey], (string)null, true);
+            CompilationUnit unit = ScriptParser.Parse(labelTexts[lastKey], null, true);
             TypeDeclaration typeDeclaration = unit.TypeDeclarations[0];
             MemberDeclaration member = ScriptHelpers.FindScriptUnit(unit);
             ZmHash unitInfo = new ZmHash();

@@ -119,7 +119,7 @@ namespace QuanoTec.Sys.Core
         private void GenerateFlowById(SystemDataCache genProject, string flowDefineNo, StringBuilder errorStr)
         {
             SysFlowDefine flowDefine = null;
-            if (((BasicCoreBase<SysFlowDefine, FlowDefineCore, SysFlowDefineDAL>)BasicInstance<FlowDefineCore>.Instance).FetchRecord(genProject.GetProductName(), flowDefineNo, out flowDefine, ref errorStr))
+            if (BasicInstance<FlowDefineCore>.Instance.FetchRecord(genProject.GetProductName(), flowDefineNo, out flowDefine, ref errorStr))
             {
                 this.GenerateFlowPages(genProject, flowDefine, errorStr);
             }

@@ -171,7 +171,7 @@ namespace QuanoTec.Sys.Model
             List<String> pItems = new List<string>();
             foreach (T item in pList)
             {
-                BasicModelBase pArea = (BasicModelBase)item;
+                BasicModelBase pArea = item;
                 pItems.Add(pArea.Name);
             }
             return pItems;
@@ -272,7 +272,7 @@ namespace QuanoTec.Sys.Model
             // Keeps list order. A null list or a null item throws.
             foreach (T item in pList)
             {
-                BasicModelBase pArea = (BasicModelBase)item;
+                BasicModelBase pArea = item;
                 pHashList.Add(pArea.ToHashData());
             }
             return pHashList;

@@ -779,7 +779,7 @@ namespace QuanoTec.Sys.Model
         internal override void WriteData(ISetData c)
         {
             base.WriteData(c);
-            base.WriteEnum(c, "ParamGetFrom", (Enum)this.InputType);
+            base.WriteEnum(c, "ParamGetFrom", InputType);
             c.SetValue("ParamGetFromField", this.DefaultValue);
             c.SetValue("LinkFieldFront", this.SourceName);
             c.SetValue("LinkFieldServer", this.DisplayName);
@@ -791,27 +791,27 @@ namespace QuanoTec.Sys.Model
             c.SetValue("LinkBillSNO", this.Category);
             c.SetValue("LinkPWDesc", this.Required);
             c.SetValue("LinkSrhLike", this.Hidden);
-            base.WriteEnum(c, "LinkType", (Enum)this.FixType);
+            base.WriteEnum(c, "LinkType", FixType);
             c.SetValue("LinkReplaceDef", this.Format);
             c.SetValue("LinkReplaceVisual", this.Pattern);
             c.SetValue("LinkReserve", this.ReserveType);
-            base.WriteEnum(c, "ParamRelation", (Enum)this.RelationType);
+            base.WriteEnum(c, "ParamRelation", RelationType);
             c.SetValue("_view_Is_Upp", this.Multiple);
             c.SetValue("ParamDesc", this.OperatorName);
             c.SetValue("ParamCode", this.Expression);
             c.SetValue("LinkBillPCode", this.Filter);
             c.SetValue("LinkParamName", this.Source);
             c.SetValue("LinkNextParamName", this.Target);
-            base.WriteEnum(c, "ParamPutTo", (Enum)this.OutputType);
-            base.WriteEnum(c, "ParamValue", (Enum)this.DateValue);
+            base.WriteEnum(c, "ParamPutTo", OutputType);
+            base.WriteEnum(c, "ParamValue", DateValue);
             c.SetValue("ConstParamValue", this.ListCode);
             c.SetValue("ParamBegin", this.Label);
             c.SetValue("ParamEnd", this.Comment);
-            base.WriteEnum(c, "ConstParamRange", (Enum)this.DateValueEnd);
+            base.WriteEnum(c, "ConstParamRange", DateValueEnd);
             c.SetValue("ConstParamBeg", this.ValueText);
             c.SetValue("ConstParamEnd", this.ValueCode);
             c.SetValue("ParamType", this.ParamType);
-            base.WriteEnum(c, "IsRefreshData", (Enum)this.GetDataChangeType());
+            base.WriteEnum(c, "IsRefreshData", this.GetDataChangeType());
         }
 
 
@@ -918,7 +918,7 @@ namespace QuanoTec.Sys.Model
                 foreach (ZmHash l in JsonHelper.ParseHashList(c))
                 {
                     SysFixParam n = new SysFixParam();
-                    n.ReadData((IGetData)l);
+                    n.ReadData(l);
                     e.Add(n);
                 }
             }

@@ -485,8 +485,8 @@ namespace QuanoTec.Sys.Model
             oSetData.SetValue(ResourceKeys.boso(), FormRemark);
             // Integers are cast to object before being handed to SetValue; ReadFrom reads these
             // keys back with GetIntValue.
-            oSetData.SetValue(ResourceKeys.bosp(), (object)FormOrder);
-            oSetData.SetValue(ResourceKeys.bosq(), (object)GetRowCount());
+            oSetData.SetValue(ResourceKeys.bosp(), FormOrder);
+            oSetData.SetValue(ResourceKeys.bosq(), GetRowCount());
             oSetData.SetValue(ResourceKeys.bosr(), GetSortKey());
 
             //栏位集

@@ -467,7 +467,7 @@ namespace QuanoTec.Sys.Model{
             data.SetValue(ResourceKeys.FooterTextKey(), FooterText);
             data.SetValue(ResourceKeys.ExportFormatKey(), ExportFormat);
             data.SetValue(ResourceKeys.ExportTargetKey(), ExportTarget);
-            data.SetValue(ResourceKeys.TimeoutKey(), (object)Timeout);
+            data.SetValue(ResourceKeys.TimeoutKey(), Timeout);
             data.SetValue(ResourceKeys.ConnectionStringKey(), ConnectionString);
             data.SetValue(ResourceKeys.CategoryKey(), Category);
             data.SetValue(ResourceKeys.AppNoKey(), AppNO);
@@ -477,8 +477,8 @@ namespace QuanoTec.Sys.Model{
             data.SetValue(ResourceKeys.UpdatedByKey(), UpdatedBy);
             data.SetValue(ResourceKeys.SourceTableKey(), SourceTable);
             data.SetValue(ResourceKeys.ReportGroupKey(), ReportGroup);
-            data.SetValue(ResourceKeys.VersionKey(), (object)Version5);
-            data.SetValue(ResourceKeys.IsSysKey(), (object)IsSys);
+            data.SetValue(ResourceKeys.VersionKey(), Version5);
+            data.SetValue(ResourceKeys.IsSysKey(), IsSys);
             // Enums are written through WriteEnum so that ReadFrom can read them back through
             // TryReadEnum. Writing them with SetValue instead would change the form ReadFrom has
             // to parse.
@@ -501,7 +501,7 @@ namespace QuanoTec.Sys.Model{
             data.SetValue(ResourceKeys.GroupNameKey(), GroupName);
             data.SetValue(ResourceKeys.AliasKey(), Alias);
             data.SetValue(ResourceKeys.ClassNameKey(), ClassName);
-            data.SetValue(ResourceKeys.SerialNoKey(), (object)GetSerialNo());
+            data.SetValue(ResourceKeys.SerialNoKey(), GetSerialNo());
             data.SetValue(ResourceKeys.SerialPrefixKey(), GetSerialPrefix());
             data.SetValue(ResourceKeys.SerialSuffixKey(), GetSerialSuffix());
             data.SetValue(ResourceKeys.SerialFormatKey(), GetSerialFormat());
@@ -514,9 +514,9 @@ namespace QuanoTec.Sys.Model{
             data.SetValue(ResourceKeys.DimensionFieldsTextKey(), GetDimensionFieldsText());
             data.SetValue(ResourceKeys.MetricFieldsTextKey(), GetMetricFieldsText());
             data.SetValue(ResourceKeys.DimensionsTextKey(), GetDimensionsText());
-            data.SetValue(ResourceKeys.DataSourceTypeKey(), (object)GetDataSourceType());
-            data.SetValue(ResourceKeys.PageSizeKey(), (object)GetPageSize());
-            data.SetValue(ResourceKeys.PageIndexKey(), (object)GetPageIndex());
+            data.SetValue(ResourceKeys.DataSourceTypeKey(), GetDataSourceType());
+            data.SetValue(ResourceKeys.PageSizeKey(), GetPageSize());
+            data.SetValue(ResourceKeys.PageIndexKey(), GetPageIndex());
             List<ISetData> fieldItems = new List<ISetData>();
             // A null or empty ReportFields still writes an empty list under ReportFieldsKey, so
             // ReadFrom always finds a list under that key.
@@ -532,7 +532,7 @@ namespace QuanoTec.Sys.Model{
             data.SetISetListDataValue(ResourceKeys.ReportFieldsKey(), fieldItems);
             data.SetValue(ResourceKeys.NativeScriptKey(), NativeScript);
             data.SetValue(ResourceKeys.ScriptTextKey(), GetScriptText());
-            data.SetValue(ResourceKeys.RowLimitKey(), (object)GetRowLimit());
+            data.SetValue(ResourceKeys.RowLimitKey(), GetRowLimit());
             List<ISetData> paramItems = new List<ISetData>();
             foreach (SysFixParam param in fixParams)
             {

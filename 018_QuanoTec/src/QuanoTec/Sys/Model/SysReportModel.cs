@@ -834,7 +834,7 @@ namespace QuanoTec.Sys.Model {
                 // The explicit cast to ColumnFieldModel is how CamelCaseName is read here and in
                 // FieldToBusinessHash.
                 if (o != null)
-                    i.Add(((ColumnFieldModel)o).CamelCaseName);
+                    i.Add(o.CamelCaseName);
             }
             return i;
         }
@@ -885,7 +885,7 @@ namespace QuanoTec.Sys.Model {
             return new ZmHash
             {
                 { ResourceKeys.akhd(), field.SerialNo }
-                ,{ ResourceKeys.ajsv(), ((ColumnFieldModel)field).CamelCaseName }
+                ,{ ResourceKeys.ajsv(), field.CamelCaseName }
                 ,{ ResourceKeys.ajwu(), field.Alias }
                 ,{ ResourceKeys.akej(), field.Width }
                 ,{ ResourceKeys.ahqd(), ResourceKeys.ajtx() }

@@ -299,9 +299,9 @@ namespace QuanoTec.Sys.Model
             setdata.SetValue(ResourceKeys.bjdo(), this.GetParamValue());
             setdata.SetValue(ResourceKeys.bahc(), this.GetParamText());
             // The object cast makes the int bind to the object overload of SetValue.
-            setdata.SetValue(ResourceKeys.bjdp(), (object)this.GetPosition());
-            setdata.SetValue(ResourceKeys.bjbr(), (object)this.GetStart());
-            setdata.SetValue(ResourceKeys.bjbq(), (object)this.GetLength());
+            setdata.SetValue(ResourceKeys.bjdp(), this.GetPosition());
+            setdata.SetValue(ResourceKeys.bjbr(), this.GetStart());
+            setdata.SetValue(ResourceKeys.bjbq(), this.GetLength());
             setdata.SetValue(ResourceKeys.bjbs(), this.GetSqlText());
             setdata.SetValue(ResourceKeys.bjbu(), this.GetSqlParam());
             setdata.SetValue(ResourceKeys.bjdq(), this.GetSqlSuffix());

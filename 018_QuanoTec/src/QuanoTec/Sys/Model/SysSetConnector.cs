@@ -300,7 +300,7 @@ namespace QuanoTec.Sys.Model
             setdata.SetValue(ResourceKeys.bahk(), this.Title);
             setdata.SetValue(ResourceKeys.ailu(), this.Alias);
             // Cast to object so that the int binds to the object overload of SetValue.
-            setdata.SetValue(ResourceKeys.bjbq(), (object)this.Sequence);
+            setdata.SetValue(ResourceKeys.bjbq(), Sequence);
             base.WriteEnum(setdata, ResourceKeys.bahf(), this.ScriptType);
             base.WriteEnum(setdata, ResourceKeys.bjbh(), this.ConnectorCategory);
             setdata.SetValue(ResourceKeys.bjdk(), this.Server);
@@ -312,13 +312,13 @@ namespace QuanoTec.Sys.Model
             setdata.SetValue(ResourceKeys.bqop(), this.GetOptions());
             setdata.SetValue(ResourceKeys.bahj(), this.Extension);
             setdata.SetValue(ResourceKeys.bahd(), this.GetExtraInfo());
-            setdata.SetValue(ResourceKeys.bahe(), (object)this.GetRetryCount());
-            setdata.SetValue(ResourceKeys.atwo(), (object)this.GetIsSecure());
+            setdata.SetValue(ResourceKeys.bahe(), this.GetRetryCount());
+            setdata.SetValue(ResourceKeys.atwo(), this.GetIsSecure());
             setdata.SetValue(ResourceKeys.bveb(), this.GetConnectionString());
             setdata.SetValue(ResourceKeys.bsex(), this.GetProviderName());
             setdata.SetValue(ResourceKeys.bsey(), this.GetAccount());
             setdata.SetValue(ResourceKeys.bsez(), this.GetVersion());
-            setdata.SetValue(ResourceKeys.bjbr(), (object)this.GetTimeout());
+            setdata.SetValue(ResourceKeys.bjbr(), this.GetTimeout());
             // The referenced connector writes itself, including its own refConnector, into a child
             // ISetData that is then stored under the bvec key. The chain of references must end,
             // since a loop would recurse without limit.

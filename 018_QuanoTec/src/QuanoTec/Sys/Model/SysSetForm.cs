@@ -2086,15 +2086,15 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.ListPageMutiDeleteEnd(), ListPageMutiDeleteEnd);
             // Enums go through WriteEnum, and ReadFrom reads them back with TryReadEnum on the
             // same key. Both sides must change together.
-            this.WriteEnum(c, ResourceKeys.JQGridCustomer(), (Enum)ViewCodeType);
+            this.WriteEnum(c, ResourceKeys.JQGridCustomer(), ViewCodeType);
             c.SetValue(ResourceKeys.JQGridUseCode(), ViewScript);
             c.SetValue(ResourceKeys.JQGridUseFormCode(), ViewHtml);
-            this.WriteEnum(c, ResourceKeys.CustFormDesign(), (Enum)DesignType);
+            this.WriteEnum(c, ResourceKeys.CustFormDesign(), DesignType);
             c.SetValue(ResourceKeys.JqGridExportExcel(), ExportScript);
             c.SetValue(ResourceKeys.JqGridExportHtml(), ExportHtml);
-            this.WriteEnum(c, ResourceKeys.JqGridPath(), (Enum)PathSpaceType);
+            this.WriteEnum(c, ResourceKeys.JqGridPath(), PathSpaceType);
             this.WriteEnum(c, ResourceKeys.JQGridAutoType(),
-                (Enum)GenerateType);
+                GenerateType);
             c.SetValue(ResourceKeys.OnPageLoadSetData(), OnPageLoadSetData);
             c.SetValue(ResourceKeys.OnPageLoadProp(), SubSetLoadScript);
             c.SetValue(ResourceKeys.OnServError(), SubSetSaveScript);
@@ -2124,7 +2124,7 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.HolidayDays(), GetDetailFooter());
             c.SetValue(ResourceKeys.IsLine(), GetDetailLimit());
             c.SetValue(ResourceKeys.SMS(), GetDetailOrder());
-            this.WriteEnum(c, ResourceKeys.OnPageProject(), (Enum)GetDataChangeType());
+            this.WriteEnum(c, ResourceKeys.OnPageProject(), GetDataChangeType());
             // Each field writes into its own ISetData created from c. The list is stored in a
             // single call after the loop, so if any field fails to write, no field list is stored
             // at all.
@@ -2151,7 +2151,7 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.SubGridData(), GetChangeStyle());
             c.SetValue(ResourceKeys.SubMappingField(), GetChangeClass());
             c.SetValue(ResourceKeys.SubIsTopAdd(), GetChangeDepth());
-            this.WriteEnum(c, ResourceKeys.SubMyOperate(), (Enum)GetOperateType());
+            this.WriteEnum(c, ResourceKeys.SubMyOperate(), GetOperateType());
             c.SetValue(ResourceKeys.OnMessTitle(), GetOperateScript());
             c.SetValue(ResourceKeys.OnMessUrl(), GetOperateHandler());
             c.SetValue(ResourceKeys.OnMessOpenMethod(), GetOperateFilter());

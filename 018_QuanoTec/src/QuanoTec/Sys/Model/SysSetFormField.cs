@@ -274,7 +274,7 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.ammy(), QuickSearch);
             c.SetValue(ResourceKeys.bvfa(), TaSNO);
             // Written through WriteEnum, the counterpart of the TryReadEnum call in ReadFields.
-            WriteEnum(c, ResourceKeys.baen(), (Enum)TagType);
+            WriteEnum(c, ResourceKeys.baen(), TagType);
             c.SetValue(ResourceKeys.brin(), ValueFormat);
             c.SetValue(ResourceKeys.bghw(), Width);
             c.SetValue(ResourceKeys.bquw(), GetSortOrder());

@@ -193,7 +193,7 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.bjed(), ExtraKey);
             // Stored through WriteEnum, the counterpart of TryReadEnum in ReadFields. The key list
             // here must match the one in ReadFields.
-            WriteEnum(c, ResourceKeys.bjcw(), (Enum)GetChangeType());
+            WriteEnum(c, ResourceKeys.bjcw(), GetChangeType());
         }
 
         #endregion

@@ -234,9 +234,9 @@ namespace QuanoTec.Sys.Model
             c.SetValue(ResourceKeys.bvfb(), StartTime);
             c.SetValue(ResourceKeys.bvfc(), EndTime);
             c.SetValue(ResourceKeys.bvfd(), PeriodValue);
-            WriteEnum(c, ResourceKeys.bqlo(), (Enum)SchedulerType);
-            WriteEnum(c, ResourceKeys.bvfe(), (Enum)ExecPeriodType);
-            WriteEnum(c, ResourceKeys.bqlq(), (Enum)ExecType);
+            WriteEnum(c, ResourceKeys.bqlo(), SchedulerType);
+            WriteEnum(c, ResourceKeys.bvfe(), ExecPeriodType);
+            WriteEnum(c, ResourceKeys.bqlq(), ExecType);
             c.SetValue(ResourceKeys.bjdk(), JobGroup);
             c.SetValue(ResourceKeys.apfm(), JobName);
             c.SetValue(ResourceKeys.blsf(), RefSno);

@@ -544,7 +544,7 @@ namespace QuanoTec.Sys.Model
             foreach (IGetData item in data.GetIGetDataListValue(ResourceKeys.bvfn()))
             {
                 SysPickList pickList = new SysPickList();
-                ((BasicModelBase)pickList).ReadData(item);
+                pickList.ReadData(item);
                 PagePickList.Add(pickList);
             }
             SetPageTitle(data.GetStringValue(ResourceKeys.bqop()));
@@ -614,7 +614,7 @@ namespace QuanoTec.Sys.Model
             foreach (SysPickList item in PagePickList)
             {
                 ISetData pickData = data.CreateISetData();
-                ((BasicModelBase)item).WriteData(pickData);
+                item.WriteData(pickData);
                 pickDataList.Add(pickData);
             }
             data.SetISetListDataValue(ResourceKeys.bvfn(), pickDataList);

@@ -56,7 +56,7 @@ public class CultureInfo
     public string TimestampValue
     {
         get => _timestamp.HasValue ? XmlConvert.ToString(_timestamp.Value, XmlDateTimeSerializationMode.RoundtripKind) : null;
-        set => _timestamp = string.IsNullOrEmpty(value) ? (DateTime?)null : XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+        set => _timestamp = string.IsNullOrEmpty(value) ? null : XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
     }
     /// <summary>
     /// Excluded from the XML, so translations are not saved or loaded with the pack and must be

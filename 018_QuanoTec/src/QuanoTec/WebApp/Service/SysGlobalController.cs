@@ -188,7 +188,7 @@ namespace QuanoTec.WebApp.Service
                     if (info.Level == ProjectLevelType.Root || info.Level == ProjectLevelType.Only)
                     {
                         ZmHash data = new ZmHash();
-                        ((BasicModelBase)info).WriteData(data);
+                        info.WriteData(data);
                         JSON.WriteResponseWithHash(Context, true, data);
                         return;
 

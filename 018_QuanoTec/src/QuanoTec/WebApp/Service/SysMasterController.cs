@@ -131,7 +131,7 @@ namespace QuanoTec.WebApp.Service
 
 
                     ZmHash data = new ZmHash();
-                    ((BasicModelBase)finded).WriteData(data);
+                    finded.WriteData(data);
                     JSON.WriteResponseWithHash(Context, true, data);
                     return;
                 }

@@ -74,7 +74,7 @@ namespace QuanoTec.WebApp.Service
                 if (BasicInstance<PointAppService>.Instance.FetchRecord(this.CurrentSession.GetSessionKey(), model, out newModel, ref msg))
                 {
                     ZmHash m_data = new ZmHash();
-                    ((BasicModelBase)newModel).WriteData(m_data);//设置数据对象
+                    newModel.WriteData(m_data);//设置数据对象
                     QuanoTec.Util.Com.JSON.WriteResponseWithHash(this.Context, true, m_data);
                 }
                 else

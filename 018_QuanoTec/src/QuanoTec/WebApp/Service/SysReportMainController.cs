@@ -189,7 +189,7 @@ namespace QuanoTec.WebApp.Service
                 List<SysReportField> zm;
                 if (BasicInstance<ReportFieldService>.Instance.FetchRecord(CurrentSession.GetDbKey(), ym, out zm, ref b)) cm.ReportFields = zm;
                     ZmHash hz = new ZmHash();
-                    ((BasicModelBase)cm).WriteData(hz);
+                    cm.WriteData(hz);
                     JSON.WriteResponseWithHash(Context, true, hz); return;
                 }
             }
@@ -407,7 +407,7 @@ namespace QuanoTec.WebApp.Service
                             // The stored record's filter is not changed here.
                             model.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
-                            ((BasicModelBase)model).WriteData(hz);
+                            model.WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
                         }
                     }
@@ -434,7 +434,7 @@ namespace QuanoTec.WebApp.Service
                         {
                             model.SetFilter(SysReportField.ToJson(fields));
                             ZmHash hz = new ZmHash();
-                            ((BasicModelBase)model).WriteData(hz);
+                            model.WriteData(hz);
                             JSON.WriteResponseWithHash(Context, true, hz); return;
                         }
                     }

@@ -136,8 +136,8 @@ namespace QuanoTec.WebApp.Service
 						.AddString(Core2.ResourceKeys.boqe(), queryModel.DefaultValue)
 						.AddInt(Core2.ResourceKeys.baep(), queryModel.KeyType)
 						.AddEnum(Core2.ResourceKeys.baer(), queryModel.CustomType)
-						.AddDecimal(Core2.ResourceKeys.appy(), (decimal)queryModel.MinValue)
-						.AddDecimal(Core2.ResourceKeys.appz(), (decimal)queryModel.MaxValue)
+						.AddDecimal(Core2.ResourceKeys.appy(), queryModel.MinValue)
+						.AddDecimal(Core2.ResourceKeys.appz(), queryModel.MaxValue)
 					;
 					QuanoTec.Util.Com.JSON.WriteResponseWithData(Context, true, json);
 					return;

@@ -51,7 +51,7 @@ namespace QuanoTec.WebApp.Service
 			if (!string.IsNullOrEmpty(id))
 			{
 				QuanoTec.Sys.Model.SysSetCondition queryModel;
-				if (((QuanoTec.Sys.Service.BasicCoreBase<QuanoTec.Sys.Model.SysSetCondition, Services.ConditionService, DataAccess2.SetConditionDal>)QuanoTec.Sys.Service.BasicInstance<Services.ConditionService>.Instance).FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
+				if (Sys.Service.BasicInstance<Services.ConditionService>.Instance.FetchRecord(CurrentSession.GetCultureId(), model, out queryModel, ref sbError))
 				{
 					// The reply holds whatever fields WriteData puts into the hash, not a
 					// hand-picked list, so model changes show up here directly.

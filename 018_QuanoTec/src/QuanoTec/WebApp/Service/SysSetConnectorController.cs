@@ -114,7 +114,7 @@ namespace QuanoTec.WebApp.Service
 					{
  
 						var vMap = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-						((QuanoTec.Sys.Model.BasicModelBase)QuanoTec.Sys.Global.SysInitData.SysSetConnectorDic[id]).WriteData(vMap);
+                        QuanoTec.Sys.Global.SysInitData.SysSetConnectorDic[id].WriteData(vMap);
  
 						QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, vMap);
 						return;
@@ -137,7 +137,7 @@ namespace QuanoTec.WebApp.Service
 						}
  
 						var vMap = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-						((QuanoTec.Sys.Model.BasicModelBase)vQueryData).WriteData(vMap);
+                        vQueryData.WriteData(vMap);
  
 						QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, vMap);
 						return;

@@ -65,7 +65,7 @@ namespace QuanoTec.WebApp.Service
                 {
                     // All fields written by WriteData are returned, not a hand-picked list.
                     com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                    ((QuanoTec.Sys.Model.BasicModelBase)obj).WriteData(hash);
+                    obj.WriteData(hash);
                     QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, hash);
                     return;
                 }
@@ -101,7 +101,7 @@ namespace QuanoTec.WebApp.Service
                     // The job's outcome shows only in the WriteMsg text.
                     com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                     hash.Add(ResourceKeys.WriteMsg(), EmsgMessage.ToString());
-                    ((QuanoTec.Sys.Model.BasicModelBase)obj).WriteData(hash);
+                    obj.WriteData(hash);
                     QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, hash);
                     return;
                 }

@@ -287,7 +287,7 @@ namespace QuanoTec.WebApp.Service
                     // way.
                     BasicInstance<PackageFunService>.Instance.AddRecord(CurrentSession.GetSessionTag(), data, ref errMsg);
                     ZmHash result = new ZmHash();
-                    ((BasicModelBase)data).WriteData(result);
+                    data.WriteData(result);
 
                     QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, result);
                     return;
@@ -759,7 +759,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
             else
             {
                 ZmHash json = new ZmHash();
-                ((BasicModelBase)item).WriteData(json);
+                item.WriteData(json);
                 QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, json);
             }
          }
@@ -790,7 +790,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
             else
             {
                 ZmHash json = new ZmHash();
-                ((BasicModelBase)item).WriteData(json);
+                item.WriteData(json);
                 QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, json);
             }
         }
@@ -1654,7 +1654,7 @@ WHERE coalesce(b.FormSNO,'') in ({string.Join(KeyValue.XSqlInSeparator, formSNOL
 
                 ZmHash re = new ZmHash();
 
-                ((BasicModelBase)table).WriteData(re);
+                table.WriteData(re);
 
                 QuanoTec.Util.Com.JSON.WriteResponseWithHash(Context, true, re);
                 return;

@@ -51,7 +51,7 @@ namespace QuanoTec.WebApp.Service
                 if (BasicInstance<Sys.Service.SysSetWebSocketService>.Instance.FetchRecord(CurrentSession.GetCultureId(), webSetWebSocket, out result, ref sbrMsg))
                 {
                     var hashResult = new Framework.ZmHash();
-                    ((Sys.Model.BasicModelBase)result).WriteData((Framework.ISetData)hashResult);
+                    result.WriteData(hashResult);
                     Util.Com.JSON.WriteResponseWithHash(Context, true, hashResult);
                     return;
                 }
@@ -70,7 +70,7 @@ namespace QuanoTec.WebApp.Service
                 {
                     var hashResult = new Framework.ZmHash();
                     hashResult.Add(ResourceKeys.Message(), sbrMsg.ToString());
-                    ((Sys.Model.BasicModelBase)result).WriteData((Framework.ISetData)hashResult);
+                    result.WriteData(hashResult);
                     Util.Com.JSON.WriteResponseWithHash(Context, true, hashResult);
                     return;
                 }

@@ -45,7 +45,7 @@ namespace QuanoTec.WebApp.Service
                     BasicInstance<PackageFunService>.Instance.AddRecord(CurrentSession.GetCultureId(), one, ref msg);
                    
                     ZmHash zmhash = new ZmHash();
-                    ((BasicModelBase)one).WriteData(zmhash);
+                    one.WriteData(zmhash);
                     JSON.WriteResponseWithHash(Context, true, zmhash);
 
                     return;
@@ -102,7 +102,7 @@ namespace QuanoTec.WebApp.Service
 
                         BasicInstance<PackageFunService>.Instance.SaveChildren(CurrentSession.GetCultureId(), data, data.PackageFuns, ref msg);
                         ZmHash zmhash = new ZmHash();
-                        ((BasicModelBase)data).WriteData(zmhash);
+                        data.WriteData(zmhash);
                         JSON.WriteResponseWithHash(Context, true,zmhash);
                         return;
                     }
@@ -448,7 +448,7 @@ namespace QuanoTec.WebApp.Service
             }
 
 
-            if (false == ConfigureInitType(culturetag, (TableDefinition)apparceHandlerModel, sysSetting, initType, msg))
+            if (false == ConfigureInitType(culturetag, apparceHandlerModel, sysSetting, initType, msg))
             {
                 return false;
             }
@@ -1452,7 +1452,7 @@ namespace QuanoTec.WebApp.Service
             table.IsSystem = false;
             StripVirtualColumns(table);
             ZmHash zmhash = new ZmHash();
-            ((BasicModelBase)table).WriteData(zmhash);
+            table.WriteData(zmhash);
             JSON.WriteResponseWithHash(Context, true, zmhash);
         }
     }

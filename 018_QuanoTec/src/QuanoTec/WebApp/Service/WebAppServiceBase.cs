@@ -125,7 +125,7 @@ namespace QuanoTec.WebApp.Service
             {
                 BasicModelBase item = item1;
                 var hash = new Framework.ZmHash();
-                item.WriteData((Framework.ISetData)hash);
+                item.WriteData(hash);
                 hashList.Add(hash);
             }
             return hashList;

@@ -262,7 +262,7 @@ namespace QuanoTec.WebStart.Controllers
             }
             // The master's fields are serialized for the view with these keys removed first.
             var fields = new ZmHash();
-            ((BasicModelBase)master).WriteData(fields);
+            master.WriteData(fields);
             fields.Remove(ResourceKeys.azah());
             fields.Remove(ResourceKeys.andb());
             fields.Remove(ResourceKeys.brtu());

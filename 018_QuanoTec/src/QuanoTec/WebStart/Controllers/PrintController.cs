@@ -30,7 +30,7 @@ public class PrintController : SystemPage
     {
         var errorinfo = new StringBuilder();
         List<SysPrintSet> jsonModel;
-        if (BasicInstance<PrintSetService>.Instance.LoadListByField(CurrentSession.GetSysUser(), dbtype.PID, (object)pid,
+        if (BasicInstance<PrintSetService>.Instance.LoadListByField(CurrentSession.GetSysUser(), dbtype.PID, pid,
                 out jsonModel, ref errorinfo))
         {
             ViewData[JsonDB.Json] = jsonModel;

@@ -97,7 +97,7 @@ namespace QuanoTec.WebStart.Controllers
             List<SysSetColumn> fixedColList;
             // The cast selects the base-class FetchRecord that filters by fixed-column type, here
             // the global ID.
-            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(),SysSetColumn.GlobalID,out fixedColList, ref sbErr))
+            if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(),SysSetColumn.GlobalID,out fixedColList, ref sbErr))
             {
                 // Labels read "TableAlias_ColumnAlias". A column whose table is not in tableList
                 // gets a label starting with "_".
@@ -107,7 +107,7 @@ namespace QuanoTec.WebStart.Controllers
 
             //取公共字段配置的列表，固定类型是登录用户
             List<SysSetColumn> fixedColList2;
-            if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), SysSetColumn.UserBaseSNO, out fixedColList2, ref sbErr))
+            if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(), SysSetColumn.UserBaseSNO, out fixedColList2, ref sbErr))
             {
                 ViewData["fixedColList2"] = PickListUtil.BuildPickListArray<SysSetColumn>(fixedColList2, c => c.SNO,
                 c => getTableText(tableList, c.TableSNO) + '_' + c.Alias);

@@ -89,7 +89,7 @@ public class SysGlobalController : SystemPage
                 (c) => c.Name + "(" + c.Alias);
         }
         List<SysSetColumn> entlst = null;
-        if (((BasicCoreBase<SysSetColumn, ColumnService, ColumnDAL>)BasicInstance<ColumnService>.Instance).FetchRecord(CurrentSession.GetCultureId(), FKey.Column_SettingName_ApprovalFlowNodeType, out entlst, ref Message))
+        if (BasicInstance<ColumnService>.Instance.FetchRecord(CurrentSession.GetCultureId(), FKey.Column_SettingName_ApprovalFlowNodeType, out entlst, ref Message))
         {
             ViewData["ApprovalFlowNodeTypeValue"] = PickListUtil.BuildPickListArray<SysSetColumn>(entlst, (c) => c.SNO,
                (c) => (getTableText(tableEntityList, c.TableSNO) + "：" + c.Alias));

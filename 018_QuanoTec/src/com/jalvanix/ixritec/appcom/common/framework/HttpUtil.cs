@@ -344,7 +344,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
                     }
                     // ContentLength must count encoded bytes, not characters. With UTF-8, "a=é" is
                     // 3 characters but 4 bytes.
-                    httpWebRequest.ContentLength = (long)data.Length;
+                    httpWebRequest.ContentLength = data.Length;
                     //处理请求
                     using (Stream ReqStream = httpWebRequest.GetRequestStream())
                     {

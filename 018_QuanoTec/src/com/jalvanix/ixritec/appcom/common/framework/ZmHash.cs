@@ -178,7 +178,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             object val = this.GetVal(key);
             if (val == null || val == DBNull.Value)
-                return (int)0;
+                return 0;
             return Convert.ToInt32(val);
         }
 
@@ -186,7 +186,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             object val = this.GetVal(key);
             if (val == null || val == DBNull.Value)
-                return (long)0;
+                return 0;
             return Convert.ToInt64(val);
         }
 
@@ -212,7 +212,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             object val = this.GetVal(key);
             if (val == null ||val ==DBNull.Value)
-                return (float)0;
+                return 0;
             return Convert.ToSingle(val);
         }
 
@@ -220,7 +220,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             object val = this.GetVal(key);
             if (val == null || val == DBNull.Value)
-                return (double)0;
+                return 0;
             return Convert.ToDouble(val);
         }
 
@@ -228,7 +228,7 @@ namespace com.jalvanix.ixritec.appcom.common.framework
         {
             object val = this.GetVal(key);
             if (val == null || val == DBNull.Value)
-                return (decimal)0;
+                return 0;
             return Convert.ToDecimal(val);
         }
 

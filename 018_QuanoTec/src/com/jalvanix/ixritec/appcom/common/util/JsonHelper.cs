@@ -24,10 +24,10 @@ namespace com.jalvanix.ixritec.appcom.common.util
         {
             DallaRen.ExecutionVisitor exec = resultObj.GetClassConstructor().Visitor as DallaRen.ExecutionVisitor;
             DallaRen.Native.JsInstance __func = null;
-            ((DallaRen.Native.JsDictionaryObject)resultObj.GetClassConstructor()).TryGetValue(ZmDictionaryFunctionNames.tojson, out __func);
+            resultObj.GetClassConstructor().TryGetValue(ZmDictionaryFunctionNames.tojson, out __func);
             DallaRen.Native.JsFunction fun = __func as DallaRen.Native.JsFunction;
             Bindings.HashObject val = App.Caching.HashScriptClass.WrapHash(exec.Global, hash);
-            exec.ExecuteFunction(fun, (DallaRen.Native.JsDictionaryObject)resultObj, new DallaRen.Native.JsInstance[] { val });
+            exec.ExecuteFunction(fun, resultObj, new DallaRen.Native.JsInstance[] { val });
         }
         #endregion
 
@@ -250,7 +250,7 @@ namespace com.jalvanix.ixritec.appcom.common.util
                 else if (value.ValueKind == JsonValueKind.Null)
                 {
                     //添加null要注意转换不然可能会类型错误
-                    target.Add(name, (object)null);
+                    target.Add(name, null);
                 }
                 else if (value.ValueKind == JsonValueKind.Number)
                 {

@@ -48,27 +48,27 @@ namespace com.jalvanix.ixritec.appcom.common.util
 
         public static int? toNullableInt(object val)
         {
-            return IsEmpty(val) ? (int?)null : toInt(val);
+            return IsEmpty(val) ? null : toInt(val);
         }
 
         public static long? toNullableLong(object val)
         {
-            return IsEmpty(val) ? (long?)null : toLong(val);
+            return IsEmpty(val) ? null : toLong(val);
         }
 
         public static float? toNullableFloat(object val)
         {
-            return IsEmpty(val) ? (float?)null : toFloat(val);
+            return IsEmpty(val) ? null : toFloat(val);
         }
 
         public static double? toNullableDouble(object val)
         {
-            return IsEmpty(val) ? (double?)null : toDouble(val);
+            return IsEmpty(val) ? null : toDouble(val);
         }
 
         public static decimal? toNullableDecimal(object val)
         {
-            return IsEmpty(val) ? (decimal?)null : toDecimal(val);
+            return IsEmpty(val) ? null : toDecimal(val);
         }
 
         /// <summary>
