@@ -263,7 +263,7 @@ WriteLiteral(@"ction () {
 WriteLiteral("\r\n\r\n\r\n<div class=\"zm-form-wrapper\">\r\n              \r\n <el-form ref=\"formData\" :model=\"formData\"  label-width=\"120px\"  class=\"zm-form\">\r\n\r\n        <el-form-item v-if=\"notSupportFieldShow\" class=\"form-group\" label=\"名称\" prop=\"name\">\r\n                <el-input v-model=\"formData.name\"  id=\"id_Name\" type=\"text\" class=\"zm-form-input-control\"/>\r\n        </el-form-item> \r\n            <el-card v-for=\"(item, index) in formData.items\" :key=\"index\" class=\"box-card\">\r\n                <div slot=\"header\" class=\"clearfix\">\r\n                    <span>如果当前数据库类型</span>\r\n                     <el-select size=\"mini\" v-model=\"item[\'comparison\']\" class=\"zm-form-grid-select-control\">\r\n                        <el-option v-for=\"item in comparisonOptionData\" :value=\"item.key\" :key=\"item.key\" :label=\"item.label\"></el-option>\r\n                    </el-select>\r\n                ");
 
 // The multi-select sits inside the card loop, so "item" here is the current condition item.
-Write(Html.ElSelect("", PickListUtil.Sys_DatabaseType, "item.databaseTypeArray", (string)null, "",false," multiple  size='mini' "));
+Write(Html.ElSelect("", PickListUtil.Sys_DatabaseType, "item.databaseTypeArray", null, "",false," multiple  size='mini' "));
 
 WriteLiteral("\r\n\r\n                <el-button size=\"mini\" style=\"float: right; padding: 3px 0\" type=\"text\" v-on:click=\"doItemDelete(item,index)\">删除当前条件</el-button>\r\n                </div>\r\n                <div class=\"text item\">\r\n                    <el-form-item class=\"form-group\"" +
 "  label=\"");

@@ -325,7 +325,7 @@ DefineSection("Scripts", async() => {
 ");
 			// The client code branches on the keys CreateByTable, CreateBoth and VisualCreateBoth.
 			// The pick list must use exactly these values.
-			Write(Html.ElSelect("id_CreateType", QuanoTec.Util.PickListUtil.FormCreateType, "formData.CreateType", (string)null, (string)null, false, ""));
+			Write(Html.ElSelect("id_CreateType", QuanoTec.Util.PickListUtil.FormCreateType, "formData.CreateType", null, null, false, ""));
 			WriteLiteral(@"
  
 </el-form-item> 
@@ -334,7 +334,7 @@ DefineSection("Scripts", async() => {
 ");
 			// This select is shown only for CreateByTable. Its value goes unchecked into the
 			// FastBill URL, so an empty choice still navigates, with sno empty.
-			Write(Html.ElSelect("id_TableSNO", (string[,])ViewData["PlAllEntitys"], "formData.TableSNO", (string)null, (string)null, false, ""));
+			Write(Html.ElSelect("id_TableSNO", (string[,])ViewData["PlAllEntitys"], "formData.TableSNO", null, null, false, ""));
 			WriteLiteral(@"					
 </el-form-item>
 
@@ -368,7 +368,7 @@ DefineSection("Scripts", async() => {
 			// Changing the form app runs appNOChanged. It resets MasterNO to the app's first
 			// Manage master, or to its first master if none is Manage. It also resets FormCategory
 			// to the first category whose ignoreName is false, or to the first category.
-			Write(Html.ElSelect("id_FormAppNO", (string)ViewData["SysSettingKeyValueStr"], "formData.FormAppNO", (string)null, "appNOChanged", ""));
+			Write(Html.ElSelect("id_FormAppNO", (string)ViewData["SysSettingKeyValueStr"], "formData.FormAppNO", null, "appNOChanged", ""));
 			WriteLiteral(@"
 					
 </el-form-item> 
@@ -416,7 +416,7 @@ DefineSection("Scripts", async() => {
 			// DbSNO defaults to DefaultDbNo from mounted and is sent with both CreateBoth
 			// variants.
 			WriteLiteral("  prop=\"DbSNO\">\r\n");
-			Write(Html.ElSelect("id_DbSNO", (string[,])ViewData["PlAllDatabases"], "formData.DbSNO", (string)null, (string)null, false, ""));
+			Write(Html.ElSelect("id_DbSNO", (string[,])ViewData["PlAllDatabases"], "formData.DbSNO", null, null, false, ""));
 			WriteLiteral(@"			
 </el-form-item> 
 
@@ -425,7 +425,7 @@ DefineSection("Scripts", async() => {
 			// Changing the table app runs tableAppNOChanged. That resets Category to the first
 			// category whose ignoreName is true, or to the first category, which is the reverse of
 			// the form-side choice.
-			Write(Html.ElSelect("id_AppNO", (string)ViewData["SysSettingKeyValueStr"], "formData.AppNO", (string)null, "tableAppNOChanged", " :disabled='isRelease' "));
+			Write(Html.ElSelect("id_AppNO", (string)ViewData["SysSettingKeyValueStr"], "formData.AppNO", null, "tableAppNOChanged", " :disabled='isRelease' "));
 			WriteLiteral(@"
                 </el-form-item> 
 <el-form-item class=""form-group""      label=""业务类别""  prop=""Category"">

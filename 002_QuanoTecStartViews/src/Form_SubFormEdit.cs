@@ -580,7 +580,7 @@ WriteLiteral("                           <el-button  type=\"primary\" class=\"bt
 WriteLiteral("\r\n                   <el-button   class=\"btn  do-cancel\" v-on:click=\"doCancel\">\r\n                        取消\r\n                    </el-button>\r\n\r\n                   </el-button-group>\r\n  </el-col>\r\n</el-row>\r\n\r\n            <div class=\"zm-form-wrapper\">\r\n              \r\n <el-form ref=\"formData\" :model=\"formData\" :rules=\"formRules\"  label-width=\"120px\"  class=\"zm-form\">\r\n        <el-form-item v-if=\"isCreate\" class=\"form-group\" label=\"创建类型\" prop=\"CreateType\">\r\n            ");
        // Always disabled: the creation mode is fixed on the server from popupID and edtype and
        // only shown here.
-       Write(Html.ElSelect("id_CreateType", QuanoTec.Util.PickListUtil.Sys_SubFormCreateType, "createType", (string)null, (string)null, false, " :disabled='true' "));
+       Write(Html.ElSelect("id_CreateType", QuanoTec.Util.PickListUtil.Sys_SubFormCreateType, "createType", null, null, false, " :disabled='true' "));
 WriteLiteral(@"
         </el-form-item>
         <el-form-item class=""form-group""      label=""标题Title"" v-if=""iscreateTypecreate""  prop=""formAlias"">
@@ -619,7 +619,7 @@ WriteLiteral(@"  prop=""Name"">
        // IsPrivate decides which of the collection column fields and the button editor appear, and
        // it changes the wording of the create tip. It is locked when embedded because the parent
        // supplies the data.
-       Write(Html.ElNumSelect("id_IsPrivate", QuanoTec.Util.PickListUtil.Sys_SubFormType, "formData.IsPrivate", (string)null, (string)null, " :disabled='isInIframe' "));
+       Write(Html.ElNumSelect("id_IsPrivate", QuanoTec.Util.PickListUtil.Sys_SubFormType, "formData.IsPrivate", null, null, " :disabled='isInIframe' "));
 WriteLiteral(@"
 </el-form-item>
 
@@ -641,11 +641,11 @@ WriteLiteral(@"
             ");
        // Only shown when creating a private sub-form. Type 0 makes the tip say a collection column
        // will be created in the parent entity. Type 1 shows the collection column picker instead.
-       Write(Html.ElNumSelect("id_CollectionColType", QuanoTec.Util.PickListUtil.Sys_SubFormCollectionColType, "formData.CollectionColType", (string)null, (string)null, " :disabled='isInIframe' "));
+       Write(Html.ElNumSelect("id_CollectionColType", QuanoTec.Util.PickListUtil.Sys_SubFormCollectionColType, "formData.CollectionColType", null, null, " :disabled='isInIframe' "));
 WriteLiteral("\r\n </el-form-item>\r\n        <el-form-item class=\"form-group\" v-if=\"isShowCollectCol\" label=\"集合列\" prop=\"ColumnSNO\">\r\n            ");
        // Shown for private sub-forms when editing, or when creating with collection type 1. In
        // those cases saving is refused until a column is chosen.
-       Write(Html.ElSelect("id_ColumnSNO", (string[,])ViewData["PlAllColumnsList"], "formData.ColumnSNO", (string)null, (string)null, false, " :disabled='isInIframe' "));
+       Write(Html.ElSelect("id_ColumnSNO", (string[,])ViewData["PlAllColumnsList"], "formData.ColumnSNO", null, null, false, " :disabled='isInIframe' "));
 // The button editor is only shown for non-private sub-forms. Its variable lists come from
 // listConditionsSetVariable and editConditionsSetVariable.
 WriteLiteral(@"
@@ -681,14 +681,14 @@ WriteAttributeValue("", 25693, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,
 EndWriteAttribute();
 WriteLiteral("  prop=\"DeleteCascade\">\r\n\r\n");
 // Shown only when notSupportFieldShow is set; a new record starts with DeleteCascade true.
-Write(Html.ElNumSelect("id_DeleteCascade", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.DeleteCascade", (string)null, (string)null, ""));
+Write(Html.ElNumSelect("id_DeleteCascade", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.DeleteCascade", null, null, ""));
 WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n\r\n<el-form-item class=\"form-group\"    v-if=\"notSupportFieldShow\"");
 BeginWriteAttribute("label", "    label=\"", 25986, "\"", 26075, 1);
 WriteAttributeValue("", 25997, QuanoTec.Sys.Resources.Lang.GetString(CultureTag, "_ACV"), 25997, 78, false);
 EndWriteAttribute();
 WriteLiteral("  prop=\"Acv\">\r\n\r\n");
 // Shown only when notSupportFieldShow is set; a new record starts with Acv true.
-Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", (string)null, (string)null, ""));
+Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", null, null, ""));
 WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"");
 BeginWriteAttribute("label", "      label=\"", 26217, "\"", 26308, 1);
 WriteAttributeValue("", 26230, QuanoTec.Sys.Resources.Lang.GetString(CultureTag, "_RNO"), 26230, 78, false);

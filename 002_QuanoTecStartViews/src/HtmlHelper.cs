@@ -273,7 +273,7 @@ namespace QuanoTec.StartViews
             {
                 foreach (var model in dataList)
                 {
-					BasicModelBase tmodel = model as BasicModelBase;
+					BasicModelBase tmodel = model;
 					ZmHash hout = new ZmHash();
 					tmodel.writeToDataPublic(hout);
 					strs.Add(hout);

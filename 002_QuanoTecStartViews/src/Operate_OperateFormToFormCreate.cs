@@ -203,7 +203,7 @@ WriteLiteral("                           <el-button  type=\"primary\" class=\"bt
 WriteLiteral("\r\n                   <el-button   class=\"btn  do-cancel\" v-on:click=\"doCancel\">\r\n                        取消\r\n                    </el-button>\r\n\r\n                   </el-button-group>\r\n  </el-col>\r\n</el-row>\r\n\r\n            <div class=\"zm-form-wrapper\">\r\n              \r\n    <el-form ref=\"formData\" :model=\"formData\" :rules=\"formRules\"  label-width=\"120px\"  class=\"zm-form\">\r\n\r\n        <el-form-item class=\"form-group\" label=\"模板类型\" prop=\"TemplateType\">\r\n            ");
 
  // TemplateType is display-only; its value comes from ttype in add mode or from the stored record.
- Write(Html.ElSelect("id_TemplateType", QuanoTec.Util.PickListUtil.Sys_Operate_TemplateType, "formData.TemplateType", (string)null, (string)null, false, " :disabled='true' ")); 
+ Write(Html.ElSelect("id_TemplateType", QuanoTec.Util.PickListUtil.Sys_Operate_TemplateType, "formData.TemplateType", null, null, false, " :disabled='true' ")); 
  // Choosing a form here triggers otherFormSnoChanged, which loads both column lists and the
  // mapping. The entity selects below are disabled and only show what that call set. Sub-form tabs
  // are named "subtab" plus the index, so actabName "subtab0" opens the first one.
@@ -217,15 +217,15 @@ WriteLiteral("\r\n                   <el-button   class=\"btn  do-cancel\" v-on:
 "                      :value=\"item.value\">\r\n                            </el-option>\r\n                        </el-select>\r\n                    </el-form-item>\r\n                    <el-form-item class=\"form-group\" label-width=\"0\" prop=\"dstSubFormListItems\">\r\n                        <table-to-table-editor :cexist=\"subEditCheckExist\" :main-items=\"subitem.items\" :main-src-cols=\"subitem.srcCols\"></table-to-table-editor>\r\n                    </el-form-item>\r\n                    </el-tab-pane>\r\n            </el-tabs>\r\n        </el-form-item>\r\n\r\n        <el-form-item class=\"form-group\"      label=\"代码名称\"  prop=\"Name\">\r\n\r\n            <el-input v-model=\"formData.Name\" id=\"id_Name\" type=\"text\" v-on:change=\"formDataNameChanged\" class=\"zm-form-input-control  zm-form-input-control-width\" />\r\n\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"显示名称\"  prop=\"DisplayName\">\r\n            <el-input v-model=\"formData.DisplayName\" id=\"id_DisplayName\" type=\"text\" class=\"zm-form-input-control  zm-form-input-control-widt" +
 "h\" />\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"操作页面类型\"  prop=\"OperatePageType\">\r\n            <el-select id=\"id_OperatePageType\" v-model=\"formData.OperatePageType\" :disabled=\"isSrcToThisForm\" placeholder=\"请选择\">\r\n    <el-option\r\n      v-for=\"item in OperatePageTypeList\"\r\n      :key=\"item.value\"\r\n      :label=\"item.label\"\r\n      :value=\"item.value\">\r\n    </el-option>\r\n  </el-select>\t\t\t\t\t\r\n</el-form-item> \r\n        <el-form-item class=\"form-group\" label=\"菜单按钮权限\" prop=\"SupportFun\">\r\n            ");
 
- Write(Html.ElNumSelect("id_SupportFun", QuanoTec.Util.PickListUtil.Sys_YesNo, "formData.SupportFun", (string)null, (string)null, "")); 
+ Write(Html.ElNumSelect("id_SupportFun", QuanoTec.Util.PickListUtil.Sys_YesNo, "formData.SupportFun", null, null, "")); 
  WriteLiteral("\r\n        </el-form-item>\r\n        <el-form-item class=\"form-group\" label=\"功能模板\" prop=\"PackageNo\">\r\n            ");
 
  // packageNoChanged rechecks inFunPkgDisabled after each package change.
- Write(Html.ElSelect("id_PackageNo", (string[,])this.ViewData["PlAllPackages"], "formData.PackageNo", (string)null, "packageNoChanged", false, "")); 
+ Write(Html.ElSelect("id_PackageNo", (string[,])this.ViewData["PlAllPackages"], "formData.PackageNo", null, "packageNoChanged", false, "")); 
  WriteLiteral("\r\n        </el-form-item>\r\n        <el-form-item class=\"form-group\" label=\"在功能扩展里\" prop=\"inFunPkg\">\r\n            ");
 
  // Disabled while inFunPkgDisabled holds, with the value pinned to 1 by packageNoChanged.
- Write(Html.ElNumSelect("id_inFunPkg", QuanoTec.Util.PickListUtil.Sys_YesNo, "formData.inFunPkg", (string)null, (string)null, " :disabled=\"inFunPkgDisabled\" ")); 
+ Write(Html.ElNumSelect("id_inFunPkg", QuanoTec.Util.PickListUtil.Sys_YesNo, "formData.inFunPkg", null, null, " :disabled=\"inFunPkgDisabled\" ")); 
  WriteLiteral("\r\n        </el-form-item>\r\n<el-form-item class=\"form-group\"");
 
 // Label text comes from CultureTag with key "_RNO".
@@ -239,7 +239,7 @@ WriteAttributeValue("", 48472, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,
 EndWriteAttribute();
  WriteLiteral("  prop=\"Acv\">\r\n\r\n");
 
- Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", (string)null, (string)null, "")); 
+ Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", null, null, "")); 
  WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n\r\n    </el-form>\r\n    \r\n    </div>\r\n\r\n <el-row>\r\n  <el-col :span=\"24\">\r\n      <el-button-group class=\"zm-button-list zm-button-list-center\">\r\n\r\n");
 
 // Same rule as the top button bar.

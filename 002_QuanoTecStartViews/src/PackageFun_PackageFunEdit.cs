@@ -103,7 +103,7 @@ WriteLiteral("<el-row>\r\n  <el-col :span=\"24\">\r\n      <el-button-group clas
 WriteLiteral("                           <el-button  type=\"primary\" class=\"btn  do-save\" v-on:click=\"doSave\">\r\n                               保存\r\n                            </el-button>\r\n");
  } 
 WriteLiteral("\r\n                   <el-button   class=\"btn  do-cancel\" v-on:click=\"doCancel\">\r\n                        取消\r\n                    </el-button>\r\n\r\n                   </el-button-group>\r\n  </el-col>\r\n</el-row>\r\n\r\n            <div class=\"zm-form-wrapper\">\r\n              \r\n    <el-form ref=\"formData\" :model=\"formData\" :rules=\"formRules\"  label-width=\"120px\"  class=\"zm-form\">\r\n\r\n<el-form-item class=\"form-group\"    v-if=\"notSupportFieldShow\"     label=\"模板包功能数据\"  prop=\"ScriptFlow\">\r\n\r\n");
-Write(Html.ElSelect("id_ScriptFlow", PickListUtil.ConditionLinkType, "formData.ScriptFlow", (string)null, (string)null, false, ""));
+Write(Html.ElSelect("id_ScriptFlow", PickListUtil.ConditionLinkType, "formData.ScriptFlow", null, null, false, ""));
 WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"  v-if=\"notSupportFieldShow\"       label=\"左括号\"  prop=\"JsFlow\">\r\n\r\n");
 // Choosing a column runs ValueNoChanged, which overwrites Name, ValuePath, Remark, DataType and
 // ValueKey.
@@ -112,23 +112,23 @@ BeginWriteAttribute("label", "      label=\"", 9493, "\"", 9585, 1);
 WriteAttributeValue("", 9506, Lang.GetString(CultureTag, "_Name"), 9506, 79, false);
 EndWriteAttribute();
 WriteLiteral("  prop=\"Name\">\r\n\r\n<el-input v-model=\"formData.Name\" :disabled=\'!notSupportFieldShow\' id=\"id_Name\" type=\"text\" class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"数据类型\"  prop=\"DataType\">\r\n");
-Write(Html.ElSelect("id_DataType", PickListUtil.Sys_DataType, "formData.DataType", (string)null, (string)null, false, ""));
+Write(Html.ElSelect("id_DataType", PickListUtil.Sys_DataType, "formData.DataType", null, null, false, ""));
 WriteLiteral("\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"模板包功能类型\"  prop=\"PackageFunType\">\r\n");
 WriteLiteral("</el-form-item> \r\n<el-form-item class=\"form-group\"      label=\"值来源类型\"  prop=\"PackageOverrideType\">\r\n    ");
 // The change handler fills ValueKey as soon as the source type is picked; options come from
 // ViewData "valueSourceType".
-Write(Html.ElSelect("id_PackageOverrideType", (string[,])ViewData["valueSourceType"], "formData.PackageOverrideType", (string)null, "valueSourceTypeChanged", false, ""));
+Write(Html.ElSelect("id_PackageOverrideType", (string[,])ViewData["valueSourceType"], "formData.PackageOverrideType", null, "valueSourceTypeChanged", false, ""));
 // Two ValueKey items bind the same field, and their v-if conditions exclude each other.
 // AppKeySession picks from sysSettingList; every other source types the key freely. The Script
 // items use the ValueKey value as the variable the script must assign.
 WriteLiteral("\t\t\t\r\n</el-form-item>\r\n         <el-form-item class=\"form-group\" v-if=\"formData.PackageOverrideType!=\'AppKeySession\'\" :label=\"labelValueKey\" prop=\"ValueKey\">\r\n                    <el-input v-model=\"formData.ValueKey\" id=\"id_ValueKey\" type=\"text\" class=\"zm-form-input-control\"/>\r\n        </el-form-item>\r\n        <el-form-item class=\"form-group\" v-if=\"formData.PackageOverrideType==\'AppKeySession\'\" label=\"角色终端\" prop=\"ValueKey\">\r\n            ");
-Write(Html.ElSelect("id_select_ValueKey", (string[,])ViewData["sysSettingList"], "formData.ValueKey", (string)null, (string)null, false, ""));
+Write(Html.ElSelect("id_select_ValueKey", (string[,])ViewData["sysSettingList"], "formData.ValueKey", null, null, false, ""));
 WriteLiteral("\r\n        </el-form-item>\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"formData.PackageOverrideType==\'Const\'\" label=\"固定值\" prop=\"ValueString\">\r\n            <el-input v-model=\"formData.ValueString\"  id=\"id_ValueString\" type=\"text\" class=\"zm-form-input-control\"/>\r\n        </el-form-item>\r\n\r\n     \r\n        <el-form-item class=\"form-group\" v-if=\"formData.PackageOverrideType==\'Script\'\" label=\"公式脚本\" prop=\"CssData\">\r\n            <template slot=\"label\">\r\n                <span>\r\n                    公式脚本\r\n                    <el-tooltip class=\"item\" effect=\"dark\" placement=\"right\">\r\n                        <i class=\"el-icon-question\"></i>\r\n                        <div slot=\"content\">\r\n                            <p>在公式脚本中，将脚本变量名{{formData.ValueKey}}声明名赋值，后续将会使用该变量名</p>\r\n                        </div>\r\n                    </el-tooltip>\r\n                </span>\r\n            </template>\r\n            <flow-script-editor sname=\"取值脚本\" id=\'id_CssData\' v-bind:parameters=\"parametersCssData\" v-model=\"formData.CssData\" v-bind" +
 ":typekey=\"typeKey\" subkey=\"CssData\" class=\'script-edit zm-form-script-control \'></flow-script-editor>\r\n        </el-form-item>\r\n\r\n        <el-form-item class=\"form-group\" v-show=\"formData.PackageOverrideType==\'Script\'\" label=\"命名空间/包名\" prop=\"NamePackage\">\r\n            <name-package-editor id=\'id_NamePackage\' v-model=\"formData.NamePackage\" field=\"fieldNamePackage\"></name-package-editor>\r\n        </el-form-item>\r\n\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"PackageNo\" prop=\"PackageNo\">\r\n            <el-input v-model=\"formData.PackageNo\" id=\"id_PackageNo\" type=\"text\" class=\"zm-form-input-control\" />\r\n        </el-form-item>\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"ReserveType\" prop=\"ReserveType\">\r\n            <el-input v-model=\"formData.ReserveType\" id=\"id_ReserveType\" type=\"text\" class=\"zm-form-input-control\" />\r\n        </el-form-item>\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"SubFunType\" prop=\"SubFunType\"");
 WriteLiteral(">\r\n            <el-input v-model=\"formData.SubFunType\" id=\"id_SubFunType\" type=\"text\" class=\"zm-form-input-control\" />\r\n        </el-form-item>\r\n\r\n\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"ConfigJson\" prop=\"ConfigJson\">\r\n            <el-input v-model=\"formData.ConfigJson\" id=\"id_ConfigJson\" type=\"text\" class=\"zm-form-input-control\" />\r\n        </el-form-item>\r\n\r\n\r\n\r\n        <el-form-item class=\"form-group\" v-if=\"notSupportFieldShow\" label=\"ConfigPath\" prop=\"ConfigPath\">\r\n            <el-input v-model=\"formData.ConfigPath\" id=\"id_ConfigPath\" type=\"text\" class=\"zm-form-input-control\" />\r\n        </el-form-item>\r\n\r\n\r\n\r\n\r\n        <el-form-item class=\"form-group\" label=\"仅过滤\" prop=\"ParentType\">\r\n            <template slot=\"label\">\r\n                <span>\r\n                    仅过滤\r\n                    <el-tooltip class=\"item\" effect=\"dark\" placement=\"right\">\r\n                        <i class=\"el-icon-question\"></i>\r\n                        <div slot=\"content\">\r\n                   ");
 WriteLiteral("         <p>在表单和报表页面中，如果不是仅过滤，将会在页面上出现该字段，并对该字段做关联处理</p>\r\n                        </div>\r\n                    </el-tooltip>\r\n                </span>\r\n            </template>\r\n            ");
 // ParentType is numeric yes/no; with the add default of 1 a new entry is filter-only.
-Write(Html.ElNumSelect("id_ParentType", PickListUtil.Sys_YesNo, "formData.ParentType", (string)null, (string)null, ""));
+Write(Html.ElNumSelect("id_ParentType", PickListUtil.Sys_YesNo, "formData.ParentType", null, null, ""));
 WriteLiteral("\r\n        </el-form-item>\r\n        <el-form-item class=\"form-group\"    v-if=\"notSupportFieldShow\"     label=\"附加数据\"  prop=\"ScriptMethods\">\r\n\r\n<el-input v-model=\"formData.ScriptMethods\"  id=\"id_ScriptMethods\" type=\"text\" class=\"zm-form-input-control\"/>\r\n\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"   v-if=\"notSupportFieldShow\"      label=\"右括号\"  prop=\"JsMethods\">\r\n\r\n");
 WriteLiteral("\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"");
 BeginWriteAttribute("label", "      label=\"", 14793, "\"", 14884, 1);
@@ -139,7 +139,7 @@ BeginWriteAttribute("label", "    label=\"", 15075, "\"", 15164, 1);
 WriteAttributeValue("", 15086, Lang.GetString(CultureTag, "_ACV"), 15086, 78, false);
 EndWriteAttribute();
 WriteLiteral("  prop=\"Acv\">\r\n\r\n");
-Write(Html.ElNumSelect("id_Acv", PickListUtil.Sys_Bool, "formData.Acv", (string)null, (string)null, ""));
+Write(Html.ElNumSelect("id_Acv", PickListUtil.Sys_Bool, "formData.Acv", null, null, ""));
 WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"");
 BeginWriteAttribute("label", "      label=\"", 15306, "\"", 15400, 1);
 WriteAttributeValue("", 15319, Lang.GetString(CultureTag, "_Remark"), 15319, 81, false);

@@ -238,7 +238,7 @@ WriteAttributeValue("", 5313, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"
 EndWriteAttribute();
 WriteLiteral("  prop=\"Acv\">\r\n\r\n");
 // Acv is edited through a select built from PickListUtil.Sys_Bool and bound to formData.Acv.
-Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", (string)null, (string)null,""));
+Write(Html.ElNumSelect("id_Acv", QuanoTec.Util.PickListUtil.Sys_Bool, "formData.Acv", null, null, ""));
 WriteLiteral("\r\n\t\t\t\t\t\r\n</el-form-item> \r\n<el-form-item class=\"form-group\"");
 BeginWriteAttribute("label", "      label=\"", 5533, "\"", 5627, 1);
 WriteAttributeValue("", 5546, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,"_Remark"), 5546, 81, false);

@@ -153,7 +153,7 @@ WriteLiteral("\r\n\t\t\t</td> \r\n\r\n        </tr>\r\n");
 if (listData != null)
 {
 
- foreach(var data in listData as List<SysSetting>){
+ foreach(var data in listData){
 
 WriteLiteral("                    <tr");
 

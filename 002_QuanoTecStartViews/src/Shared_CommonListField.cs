@@ -93,7 +93,7 @@ namespace QuanoTec.StartViews
     </el-form-item>
     <el-form-item class=""form-group"" id=""fg_StatusTrackingSubFormSNO"" v-if=""isReportField&&isMappingTypeTrackingBar&&notSupportFieldShow"" label=""子表单"" prop=""StatusTrackingSubFormSNO"">
         ");
-            Write(Html.ElSelect("id_StatusTrackingSubFormSNO", (string[,])ViewData["PlAllFormLists"], "formData.StatusTrackingSubFormSNO", (string)null));
+            Write(Html.ElSelect("id_StatusTrackingSubFormSNO", (string[,])ViewData["PlAllFormLists"], "formData.StatusTrackingSubFormSNO", null));
 
             WriteLiteral(@"
     </el-form-item>

@@ -93,7 +93,7 @@ namespace QuanoTec.StartViews
 
 		public IEnumerator<KeyValuePair<string, object>> GetEnumerator()
 		{
-			return ViewData.GetEnumerator() as IEnumerator<KeyValuePair<string, object>>;
+			return ViewData.GetEnumerator();
 		}
 
 		public bool Remove(string key)
@@ -113,7 +113,7 @@ namespace QuanoTec.StartViews
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return ViewData.GetEnumerator() as IEnumerator;
+            return ViewData.GetEnumerator();
         }
     }
 
