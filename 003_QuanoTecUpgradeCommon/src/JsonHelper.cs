@@ -79,9 +79,9 @@ namespace QuanoTec.UpgradeCommon
         {
             foreach (JsonProperty jp in shash)
             {
-                string key = (string)jp.Name;
+                string key = jp.Name;
 
-                JsonElement val = (JsonElement)jp.Value;
+                JsonElement val = jp.Value;
                 if (val.ValueKind == JsonValueKind.Object)
                 {
                     Dictionary<string, object> cdic = new Dictionary<string, object>();

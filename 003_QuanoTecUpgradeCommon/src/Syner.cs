@@ -159,7 +159,7 @@ public class Syner
 
         if (AddOrUpdateList != null && AddOrUpdateList.Count > 0)
         {
-            double step = 70d / ((double)AddOrUpdateList.Count * 1d);
+            double step = 70d / (AddOrUpdateList.Count * 1d);
 
             for (int i = 0; i < AddOrUpdateList.Count; i++)
             {
@@ -242,7 +242,7 @@ public class Syner
         bool hasUpgradeUpgradeCommonSelf = false;
         if (AddOrUpdateList != null && AddOrUpdateList.Count > 0)
         {
-            double step = 10d / ((double)AddOrUpdateList.Count * 1d);
+            double step = 10d / (AddOrUpdateList.Count * 1d);
             for (int i = 0; i < AddOrUpdateList.Count; i++)
             {
                 if (IsCancel)
@@ -274,7 +274,7 @@ public class Syner
 
         if (DeleteList != null && DeleteList.Count > 0)
         {
-            double step = 10d / ((double)DeleteList.Count * 1d);
+            double step = 10d / (DeleteList.Count * 1d);
             for (int i = 0; i < DeleteList.Count; i++)
             {
                 if (IsCancel)

@@ -95,7 +95,7 @@ internal class DBSingleCompareOperationCellTemplate : DataGridCellTemplate
 				{
 					"Visibility",
 					"DBSingleCompareExecBtnVisibility",
-					(Func<UIElement, UIElement>)null,
+                    null,
 					Cell.Column.Binding.BindingMode,
 					Convert(Cell.Column.Binding.Convert),
 					ConvertBack(Cell.Column.Binding.ConvertBack),
@@ -119,7 +119,7 @@ internal class DBSingleCompareOperationCellTemplate : DataGridCellTemplate
 				{
 					"Visibility",
 					"DBSingleCompareDownBtnVisibility",
-					(Func<UIElement, UIElement>)null,
+                    null,
 					Cell.Column.Binding.BindingMode,
 					Convert(Cell.Column.Binding.Convert),
 					ConvertBack(Cell.Column.Binding.ConvertBack),

@@ -245,7 +245,7 @@ namespace QuanoTec.FormLib
 					{
 						Commands =
 						{
-							{ nameof(Button.Click), nameof(SysAppPackageModel.closeWin), (Func<UIElement, UIElement>)null, this }
+							{ nameof(Button.Click), nameof(SysAppPackageModel.closeWin), null, this }
 						},
 						MarginLeft = 556,
 						MarginTop = 310,

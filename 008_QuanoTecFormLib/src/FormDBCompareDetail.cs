@@ -68,7 +68,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "Name", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "Name", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -97,7 +97,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "Alias", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "Alias", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -126,7 +126,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "Version", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "Version", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -156,7 +156,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "CompareTypeText", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "CompareTypeText", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -186,7 +186,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "DBCompareMsg", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "DBCompareMsg", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -216,7 +216,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "CreateTime", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "CreateTime", null, BindingMode.OneWay }
                                                 }
                                             },
                                             new TextBlock
@@ -252,7 +252,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                                                 MarginLeft = 107,
                                                 Bindings =
                                                 {
-                                                    { "Text", "Alias", (Func<UIElement, UIElement>)null, BindingMode.OneWay }
+                                                    { "Text", "Alias", null, BindingMode.OneWay }
                                                 }
                                             }
                                         },
@@ -268,7 +268,7 @@ internal class FormDBCompareDetail : CPF.Controls.Window
                 {
                     Commands =
                     {
-                        { "Click", "closeWin", (Func<UIElement, UIElement>)null, this }
+                        { "Click", "closeWin", null, this }
                     },
                     MarginLeft = 556,
                     MarginTop = 310,

@@ -144,7 +144,7 @@ namespace CPF
             foreach (var m in ChangedMethods(GetType(), propertyName))
             {
                 var ps = m.GetParameters();
-                m.Invoke(this, ps.Length == 3 ? new[] { oldValue, newValue, (object)propertyMetadata } : ps.Length == 2 ? new[] { oldValue, newValue } : null);
+                m.Invoke(this, ps.Length == 3 ? new[] { oldValue, newValue, propertyMetadata } : ps.Length == 2 ? new[] { oldValue, newValue } : null);
             }
             foreach (var computed in ComputedFrom(GetType(), propertyName))
             {

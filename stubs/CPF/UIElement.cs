@@ -159,7 +159,7 @@ namespace CPF
                 {
                     var ps = value.Parameters ?? new object[0];
                     if (value.Source != null) Commands.Add(key, value.Name, value.Source, ps);
-                    else Commands.Add(key, value.Name, (Func<UIElement, UIElement>)null, ps);
+                    else Commands.Add(key, value.Name, null, ps);
                 }
                 else
                 {
@@ -355,7 +355,7 @@ namespace CPF
         public static T Command<T>(this T element, string eventName, string methodName, object context = null, params object[] parameters) where T : UIElement
         {
             if (context != null) element.Commands.Add(eventName, methodName, context, parameters);
-            else element.Commands.Add(eventName, methodName, (Func<UIElement, UIElement>)null, parameters);
+            else element.Commands.Add(eventName, methodName, null, parameters);
             return element;
         }
     }

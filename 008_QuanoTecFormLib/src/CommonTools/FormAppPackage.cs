@@ -14,12 +14,12 @@ namespace QuanoTec.FormLib.CommonTools
       this.Title = "功能模板管理";
       this.Width = (FloatField) 750;
       this.Height = (FloatField) 500;
-      this.Background = (ViewFill) null;
-      this.Children.Add((UIElement) new CPF.Controls.WindowFrame((IWindow) this, (UIElement) new CPF.Controls.Panel()
+      this.Background = null;
+      this.Children.Add((UIElement) new CPF.Controls.WindowFrame(this, new CPF.Controls.Panel()
       {
-        Width = (FloatField) "100%",
-        Height = (FloatField) "100%",
-        Children = {(UIElement) new CPF.Controls.TextBlock()
+          Width = (FloatField)"100%",
+          Height = (FloatField)"100%",
+          Children = {(UIElement) new CPF.Controls.TextBlock()
         {
           MarginTop = (FloatField) 15,
           Foreground = (ViewFill) "#2C304D",
@@ -32,7 +32,7 @@ namespace QuanoTec.FormLib.CommonTools
           MarginRight = (FloatField) 7,
           MarginBottom = (FloatField) 12,
           MarginTop = (FloatField) 53,
-          Child = (UIElement) new DataGrid()
+          Child =  new DataGrid()
           {
             AlternationCount = 2U, Bindings = {
               {
@@ -43,27 +43,27 @@ namespace QuanoTec.FormLib.CommonTools
               }
             }, Columns = {
               {
-                (DataGridColumn) new DataGridTextColumn()
+                 new DataGridTextColumn()
                 {
-                  Header = (object) "名称", Binding = new DataGridBinding("Name"), Width = (DataGridLength) "*"
+                  Header =  "名称", Binding = new DataGridBinding("Name"), Width = (DataGridLength) "*"
                 }
               },
               {
-                (DataGridColumn) new DataGridTextColumn()
+                 new DataGridTextColumn()
                 {
-                  Header = (object) "别名", Binding = new DataGridBinding("Alias"), Width = (DataGridLength) "*"
+                  Header =  "别名", Binding = new DataGridBinding("Alias"), Width = (DataGridLength) "*"
                 }
               },
               {
-                (DataGridColumn) new DataGridTextColumn()
+                 new DataGridTextColumn()
                 {
-                  Header = (object) "类型", Binding = new DataGridBinding("PackageTypeText"), Width = (DataGridLength) "*"
+                  Header =  "类型", Binding = new DataGridBinding("PackageTypeText"), Width = (DataGridLength) "*"
                 }
               },
               {
-                (DataGridColumn) new DataGridTemplateColumn()
+                 new DataGridTemplateColumn()
                 {
-                  Header = (object) "操作",
+                  Header =  "操作",
                   Binding = new DataGridBinding("AppPackageId"),
                   Width = (DataGridLength) 220f,
                   CellTemplate = typeof (AppPackageOperationCellTemplate)
@@ -76,7 +76,7 @@ namespace QuanoTec.FormLib.CommonTools
             MarginLeft = (FloatField) 0
           },
           ShadowColor = (Color) "#00000033",
-          ShadowBlur = (byte) 10,
+          ShadowBlur =  10,
           Classes = (Classes) "widget"
         }, (UIElement) new CPF.Controls.Panel()
         {
@@ -96,7 +96,7 @@ namespace QuanoTec.FormLib.CommonTools
               {
                 "SelectionChanged",
                 "tabMain_SelectedIndexChanged",
-                (System.Func<UIElement, UIElement>) null,
+                 null,
                 CommandParameter.EventSender,
                 CommandParameter.EventArgs
               }
@@ -120,28 +120,28 @@ namespace QuanoTec.FormLib.CommonTools
               {
                 "Click",
                 "btn_Import_Click",
-                (System.Func<UIElement, UIElement>) null,
+                 null,
                 this
               }
             },
             Height = (FloatField) 34,
             Width = (FloatField) 89,
             MarginLeft = (FloatField) 250,
-            Content = (object) "导入"
+            Content =  "导入"
           }, (UIElement) new CPF.Controls.Button()
           {
             Commands = {
               {
                 "Click",
                 "btn_SearchNoSetTemplate_Click",
-                (System.Func<UIElement, UIElement>) null,
+                 null,
                 this
               }
             },
             MarginLeft = (FloatField) 350,
             Height = (FloatField) 34,
             Width = (FloatField) 89,
-            Content = (object) "查无模板的"
+            Content =  "查无模板的"
           }},
           Height = (FloatField) 38
         }}
@@ -163,8 +163,8 @@ namespace QuanoTec.FormLib.CommonTools
       formAppPackageModel.Load();
       return new FormAppPackage()
       {
-        DataContext = (object) formAppPackageModel,
-        CommandContext = (object) formAppPackageModel
+        DataContext = formAppPackageModel,
+        CommandContext = formAppPackageModel
       };
     }
   }

@@ -30,18 +30,18 @@ new  CPF.Controls.TextBlock(){MarginLeft=7f,Text="连接信息",Classes="label"}
 ,
 new  CPF.Controls.TextBlock(){Height=90f,Width=358f,MarginLeft=107f,Bindings={{"Text", "ProjectDbConStr"}},Classes="singleLine,textBox"}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=480f,Content="修改",Commands={{"Click","modifyConnectStr",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}},Classes="primary"}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=480f,Content="修改",Commands={{"Click","modifyConnectStr", null, this}},Classes="primary"}
 }
 ,Height=120f,Width=650f}
 ,
 new  CPF.Controls.Panel(){MarginLeft=19f,MarginTop=200f,Classes="oneLine",IsGroup=true,Children={
 new  CPF.Controls.TextBlock(){MarginLeft=7f,Text="还原数据库",Classes="label"}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=107f,Content="还原数据库",Commands={{"Click","restoreProjectDb",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}},Classes="primary"}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=107f,Content="还原数据库",Commands={{"Click","restoreProjectDb", null, this}},Classes="primary"}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=240f,Content="删除数据库",Commands={{"Click","deleteProjectDb",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}}}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=240f,Content="删除数据库",Commands={{"Click","deleteProjectDb", null, this}}}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=480f,Content="数据库测试",Commands={{"Click","testDbConnection",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}}}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=480f,Content="数据库测试",Commands={{"Click","testDbConnection", null, this}}}
 }
 ,Height=38f,Width=650f}
 ,
@@ -49,9 +49,9 @@ new  CPF.Controls.TextBlock(){MarginTop=240f,Bindings={{"Text", "MainBusDbTypeMs
 ,
 new  CPF.Controls.TextBlock(){MarginBottom=50f,Bindings={{"Text", "thisText"}}}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=411f,MarginTop=310f,Content="确定",Commands={{"Click","saveWin",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}},Classes="primary"}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=411f,MarginTop=310f,Content="确定",Commands={{"Click","saveWin", null, this}},Classes="primary"}
 ,
-new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=556f,MarginTop=310f,Content="取消",Commands={{"Click","closeWin",(System.Func<CPF.UIElement,CPF.UIElement>)null,this}}}
+new  CPF.Controls.Button(){Width=89f,Height=34f,MarginLeft=556f,MarginTop=310f,Content="取消",Commands={{"Click","closeWin", null, this}}}
 }
 }
 ));

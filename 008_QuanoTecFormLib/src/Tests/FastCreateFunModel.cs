@@ -859,7 +859,7 @@ namespace QuanoTec.FormLib.Tests
 
                 if (msg.IsStatusOk())
                 {
-                    var OutPutContent = ((com.jalvanix.ixritec.appcom.common.framework.ZmHash)msg).GetHashValue("data");
+                    var OutPutContent = msg.GetHashValue("data");
 
                     var tempFunList = new List<TreeViewItem>();
                     foreach (var funKey in OutPutContent.Keys)
@@ -1124,7 +1124,7 @@ namespace QuanoTec.FormLib.Tests
 
                                 if (msg1.IsStatusOk())
                                 {
-                                    var tempContent = ((com.jalvanix.ixritec.appcom.common.framework.ZmHash)msg1).GetHashValue("data");
+                                    var tempContent = msg1.GetHashValue("data");
 
                                     // DealStatus 1 marks a successful analysis, and ResultData
                                     // holds the returned "data" hash that AddFunDataCore later

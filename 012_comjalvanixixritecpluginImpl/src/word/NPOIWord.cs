@@ -275,8 +275,8 @@ namespace com.jalvanix.ixritec.pluginImpl.word
             temptitlefonts.ascii = ("宋体");
             temptitlefonts.eastAsia = ("宋体");
             // 40 half-points gives a 20 pt title.
-            temptitleRPr.AddNewSz().val = ((ulong)40);
-            temptitleRPr.AddNewSzCs().val = ((ulong)40);
+            temptitleRPr.AddNewSz().val = 40;
+            temptitleRPr.AddNewSzCs().val = 40;
 
             temptitleRPr.AddNewB().val = (true);
             titleRun.SetText("设计方案"+ "1086000");
@@ -769,10 +769,10 @@ namespace com.jalvanix.ixritec.pluginImpl.word
             // The inline extent carries the same EMU size as a:ext in picxml, and it sets the
             // space the picture takes in the line.
             NPOI.OpenXmlFormats.Dml.WordProcessing.CT_PositiveSize2D extend = inline.AddNewExtent();
-            extend.cx = (long)width;  // image width
-            extend.cy = (long)height; // image height
+            extend.cx = width;  // image width
+            extend.cy = height; // image height
             NPOI.OpenXmlFormats.Dml.WordProcessing.CT_NonVisualDrawingProps docPr = inline.AddNewDocPr();//specify unique ID,otherwise Word2010 fails to open file
-            docPr.id = (uint)1;
+            docPr.id = 1;
             docPr.name = "Image" + id;
         }
         private ParagraphAlignment GetParagraphAlignment(string alignment)

@@ -194,7 +194,7 @@ namespace QuanoTec.WebStart.Helpers
             ZmHashList list = new ZmHashList();
             if (dataList != null) {
                 foreach (T one in dataList) {
-                    BasicModelBase data = one as BasicModelBase;
+                    BasicModelBase data = one;
                     ZmHash hash = new ZmHash();
                     data.writeToDataPublic(hash);
                     list.Add(hash);
