@@ -41,7 +41,7 @@ namespace CodeGeneration
             AppendStep(registry, method, ResourceKeys.akeu(), ResourceKeys.aipx(), ResourceKeys.blxb());
             AppendStep(registry, method, ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.blxc());
             registry.AddBaseImports();
-            // For this key, adzf must return a SingleStringNode. With "as", any other type gives
+            // For this key, _CreateShape must return a SingleStringNode. With "as", any other type gives
             // null, and SetValue then throws.
             ActionModels.SingleStringNode node= FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             node.SetValue(ResourceKeys.blxa());

@@ -69,7 +69,7 @@ namespace CodeGeneration {
             // even where, as here, neither name is referenced afterwards.
             this.DeclareName(registry, method, ResourceKeys.ahxj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             this.DeclareName(registry, method, ResourceKeys.ajca(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            // Every node in this class comes from FlowModelRegister.adzf with a key and is cast
+            // Every node in this class comes from FlowModelRegister._CreateShape with a key and is cast
             // with as. If the key yields another type, as gives null and the next call throws
             // NullReferenceException. Each key keeps one cast type throughout: aqgc
             // KeyedLookupNode, aqhp LinkElement, ajtx TextValueNode2, aqif ReferenceElement, aqij

@@ -29,7 +29,7 @@ namespace CodeGeneration
             // In both methods, def.AddBaseImports() comes after any AppendStep calls and before the first
             // node is taken from the factory.
             def.AddBaseImports();
-            // adzf returns a node chosen by the key passed in, and the cast must match that key,
+            // _CreateShape returns a node chosen by the key passed in, and the cast must match that key,
             // or the line throws InvalidCastException at run time. Every call in this file keeps
             // the same pairing: aqgc is cast to KeyedLookupNode, aqif to ReferenceElement, aqhp to
             // LinkElement, ajtx to TextValueNode2 and aqij to NamedValueNode.

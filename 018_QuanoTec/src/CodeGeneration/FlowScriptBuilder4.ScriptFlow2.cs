@@ -43,7 +43,7 @@ namespace CodeGeneration
 
             registry.AddBaseImports();
 
-            // Each result of adzf goes through an "as" cast with no null check. The ResourceKeys
+            // Each result of _CreateShape goes through an "as" cast with no null check. The ResourceKeys
             // id passed in must therefore produce exactly the cast type, or the next member call
             // throws NullReferenceException. Every lookup repeats its key and label in
             // SetKey/SetLabel and in agrc, and both copies must stay identical. Every node that

@@ -28,10 +28,10 @@ internal partial class FlowScriptBuilder4 : Core.ScriptHelper
         TypeRegistry registry = Core.ScriptHelper.CreateFlow(catalog);
         MethodDef method = c.CreateMethod(Core2.ResourceKeys.bmzi(), Core2.ResourceKeys.ahxr(), Core2.ResourceKeys.bmzj());
 
-        // Both flows call agrd after the registry is created and before the first adzf. Keep new
+        // Both flows call agrd after the registry is created and before the first _CreateShape. Keep new
         // nodes below it.
         registry.AddBaseImports();
-        // Every node comes from adzf by type key and is cast with as. If a key yields another
+        // Every node comes from _CreateShape by type key and is cast with as. If a key yields another
         // type, the variable is null and the next setter throws NullReferenceException.
         KeyedLookupNode node1 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;
         node1.SetKey(Core2.ResourceKeys.aqjg());

@@ -56,18 +56,18 @@ namespace Core
         /// <summary>
         /// Builds the catalog that ColumnFlowFactory.GenerateScript turns into the awcs handler.
         /// The steps run in a fixed order: a registry over the new catalog, agre on that registry,
-        /// then adzf with the registry, and finally the step is appended. The "as" cast yields null
-        /// when adzf returns something other than a ScriptStep, and that value is added to Entries
+        /// then _CreateShape with the registry, and finally the step is appended. The "as" cast yields null
+        /// when _CreateShape returns something other than a ScriptStep, and that value is added to Entries
         /// unchanged.
         /// </summary>
         ItemCatalog CreateXaml()
         {
             ItemCatalog catalog = new ItemCatalog();
             TypeRegistry registry = CreateFlowRequest(catalog);
-            // agre runs after agrc has taken the catalog's agyp and before adzf receives the
+            // agre runs after agrc has taken the catalog's agyp and before _CreateShape receives the
             // registry.
             registry.AddSearchImports();
-            ScriptStep step = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awbt(), registry) as ScriptStep;
+            ScriptStep step = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awbt(), registry) as ScriptStep;
             catalog.Entries.Add(step);
             return catalog;
         }

@@ -341,9 +341,9 @@ namespace Core
             registry.AddSearchImports();
             registry.SetItems(catalog.FieldSets);
             registry.AddType(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            IndexedValue startNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
+            IndexedValue startNode = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
             startNode.SetName(name);
-            TextValueNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+            TextValueNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
             valueNode.ValueText(ResourceKeys.aiey());
             startNode.SetChild(valueNode);
             catalog.Entries.Add(startNode);
@@ -365,16 +365,16 @@ namespace Core
             registry.AddSearchImports();
             registry.SetItems(catalog.FieldSets);
             string startKey = registry.AddType(ResourceKeys.awqz(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode rootNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string paramKey = registry.AddType(ResourceKeys.awrb(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rootNode.SetReference(paramKey);
-            LinkElement linkElement = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement linkElement = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             linkElement.Label2(ResourceKeys.awrc());
             linkElement.LinkTarget2(registry.GetSearchSupport());
             linkElement.Indent2(1);
-            ChildExpressionNode childExpression = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
+            ChildExpressionNode childExpression = FlowModelRegister._CreateShape(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             childExpression.SetLabel(ResourceKeys.awrd());
-            NamedValueVariant startValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant startValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             startValue.SetValue(startKey);
             childExpression.SetExpression(startValue);
             linkElement.Children().Add(childExpression);
@@ -383,10 +383,10 @@ namespace Core
             // and ThisForm are all read here.
             if (createEntity.CardNo == ResourceKeys.alol())
             {
-                KeyedLookupNode superNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode superNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string superKey = registry.AddType(ResourceKeys.auhs(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 superNode.SetReference(superKey);
-                PairStringNode superPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                PairStringNode superPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                 superPair.FirstValue = ResourceKeys.aknq();
                 superPair.SecondValue = paramKey;
                 superNode.SetExpression(superPair);
@@ -397,7 +397,7 @@ namespace Core
             }
             else
             {
-                KeyedLookupNode listNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode listNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string listKey = registry.AddType(ResourceKeys.awrf(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 listNode.SetReference(listKey);
                 string thisBinding;
@@ -409,7 +409,7 @@ namespace Core
                 // table node.
                 if (createEntity.IsTest)
                 {
-                    PairStringNode testPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                    PairStringNode testPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                     testPair.FirstValue = ResourceKeys.awrg();
                     testPair.SecondValue = paramKey;
                     listNode.SetExpression(testPair);
@@ -417,10 +417,10 @@ namespace Core
                 }
                 else
                 {
-                    KeyedLookupNode queryNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                    KeyedLookupNode queryNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     string queryKey = registry.AddType(ResourceKeys.awrh(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     queryNode.SetReference(queryKey);
-                    PairStringNode queryPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                    PairStringNode queryPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                     // For report-based pick lists, the query field is a root column in camel case.
                     // It comes from SuperTable when that is set and from OtherTable otherwise.
                     // Other pick lists use a fixed field.
@@ -435,7 +435,7 @@ namespace Core
                     queryPair.SecondValue = paramKey;
                     queryNode.SetExpression(queryPair);
                     rootNode.Child = queryNode;
-                    AndroidWriting.ScriptStep scriptStep = FlowModelRegister.adzf(ResourceKeys.awrk(), registry) as AndroidWriting.ScriptStep;
+                    AndroidWriting.ScriptStep scriptStep = FlowModelRegister._CreateShape(ResourceKeys.awrk(), registry) as AndroidWriting.ScriptStep;
                     scriptStep.SetKind(0);
                     scriptStep.SetMode(0);
                     scriptStep.SetAlias(ResourceKeys.akjy());
@@ -451,39 +451,39 @@ namespace Core
                     scriptStep.AddArgument(ResourceKeys.akhd(), ResourceKeys.alpx(), ResourceKeys.awrh());
                     scriptStep.AddArgument(ResourceKeys.akmj(), ResourceKeys.alpw(), ResourceKeys.ajzn());
                     scriptStep.SetMultiplicity(0);
-                    ActionModels.FormBlock formBlock = FlowModelRegister.adzf(ResourceKeys.awrl(), registry) as ActionModels.FormBlock;
+                    ActionModels.FormBlock formBlock = FlowModelRegister._CreateShape(ResourceKeys.awrl(), registry) as ActionModels.FormBlock;
                     formBlock.Level(1);
-                    TripleStringNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
+                    TripleStringNode rowNode = FlowModelRegister._CreateShape(ResourceKeys.aqhw(), registry) as TripleStringNode;
                     string rowKey = registry.AddType(ResourceKeys.awrm(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     rowNode.ThirdValue = rowKey;
                     formBlock.Items().Add(rowNode);
                     scriptStep.Primary(formBlock);
                     queryNode.Child = scriptStep;
-                    BlockStep blockStep = FlowModelRegister.adzf(ResourceKeys.awrn(), registry) as BlockStep;
-                    NamedValueVariant rowValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    BlockStep blockStep = FlowModelRegister._CreateShape(ResourceKeys.awrn(), registry) as BlockStep;
+                    NamedValueVariant rowValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     rowValue.SetValue(rowKey);
                     blockStep.SetBody(rowValue);
                     formBlock.Header(blockStep);
-                    TableNode tableNode = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                    TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                     tableNode.Count(0);
                     tableNode.IsEnabled(false);
-                    DictionaryTypeSpec dictionarySpec = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+                    DictionaryTypeSpec dictionarySpec = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                     dictionarySpec.Label = ResourceKeys.aicy();
-                    PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                    PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                     keyPair.FirstValue = ResourceKeys.akqt();
                     keyPair.SecondValue = rowKey;
                     dictionarySpec.KeyType = keyPair;
-                    TextValueNode2 okText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 okText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     okText.SetText(ResourceKeys.akle());
                     dictionarySpec.ValueType = okText;
                     tableNode.KeyNode(dictionarySpec);
                     blockStep.Child = tableNode;
-                    KeyedLookupNode countNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                    KeyedLookupNode countNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     string countKey = registry.AddType(ResourceKeys.akqu(), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     countNode.SetReference(countKey);
-                    ChildFlagNode countFlag = FlowModelRegister.adzf(ResourceKeys.awro(), registry) as ChildFlagNode;
+                    ChildFlagNode countFlag = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
                     countFlag.SetValue(rowKey);
-                    TextValueNode2 countText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 countText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     countText.SetText(ResourceKeys.akqu());
                     countFlag.SetChild(countText);
                     countNode.SetExpression(countFlag);
@@ -491,16 +491,16 @@ namespace Core
                     BodyBlock bodyBlock = new BodyBlock();
                     bodyBlock.ApplyDefaults(registry);
                     bodyBlock.SetRange(650, 330);
-                    NamedValueVariant countValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant countValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     countValue.SetValue(countKey);
                     bodyBlock.Body = countValue;
                     countNode.Child = bodyBlock;
-                    ContainerStep containerStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
+                    ContainerStep containerStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
                     containerStep.SetName(ResourceKeys.akjy());
                     bodyBlock.Child = containerStep;
-                    ChildFlagNode listFlag = FlowModelRegister.adzf(ResourceKeys.awro(), registry) as ChildFlagNode;
+                    ChildFlagNode listFlag = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
                     listFlag.SetValue(rowKey);
-                    TextValueNode2 listText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 listText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     listText.SetText(ResourceKeys.ajua());
                     listFlag.SetChild(listText);
                     listNode.SetExpression(listFlag);
@@ -523,22 +523,22 @@ namespace Core
                         // Relies on LoadSubForms having resolved the link's Column. That lookup
                         // gives null when its SNO matches no column.
                         string columnName = CaseConverter.LowerFirstLetter(subForm.GetSuperSubForm().Column.Name);
-                        KeyedLookupNode subNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                        KeyedLookupNode subNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                         string subKey = registry.AddType(string.Concat(ResourceKeys.awrp(), subForm.GetThisForm().Name), ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                         subNode.SetReference(subKey);
                         string subBinding;
                         if (createEntity.IsTest)
                         {
-                            PairStringNode testSubPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                            PairStringNode testSubPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                             testSubPair.FirstValue = ResourceKeys.aknq();
                             testSubPair.SecondValue = paramKey;
                             subNode.SetExpression(testSubPair);
                         }
                         else
                         {
-                            ChildFlagNode subFlag = FlowModelRegister.adzf(ResourceKeys.awro(), registry) as ChildFlagNode;
+                            ChildFlagNode subFlag = FlowModelRegister._CreateShape(ResourceKeys.awro(), registry) as ChildFlagNode;
                             subFlag.SetValue(listKey);
-                            TextValueNode2 subText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                            TextValueNode2 subText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                             subText.SetText(columnName);
                             subFlag.SetChild(subText);
                             subNode.SetExpression(subFlag);
@@ -549,15 +549,15 @@ namespace Core
                         lastNode = AppendFormFlow(registry, subKey, lastNode, subBinding, subForm.GetThisForm(), subForm.GetThisTable(), subForm.LinkedColumns, subForm.GetColumns(), thisBinding, createEntity, listKey);
                     }
                 }
-                resultNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
+                resultNode = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
                 resultNode.SetName(ResourceKeys.awrf());
-                resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                resultValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 resultValue.SetValue(listKey);
                 resultNode.SetChild(resultValue);
                 lastNode.Child = resultNode;
                 if (createEntity.IsTest)
                 {
-                    ReferenceElement testReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+                    ReferenceElement testReference = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
                     testReference.Label2(ResourceKeys.awrq());
                     testReference.ReferenceName2(registry.GetSearchLibrary());
                     testReference.Children(new List<NodeBase>());
@@ -576,20 +576,20 @@ namespace Core
         /// </summary>
         private static LineEndWriter AppendArgumentList(TypeRegistry registry, SysSetForm form, List<SysSetColumn> columns, List<SysSetColumn> sourceColumns, string sourceKey, string binding, LineEndWriter parent)
         {
-            ArgumentListNode argumentList = FlowModelRegister.adzf(ResourceKeys.awrr(), registry) as ArgumentListNode;
+            ArgumentListNode argumentList = FlowModelRegister._CreateShape(ResourceKeys.awrr(), registry) as ArgumentListNode;
             foreach (SysSetColumn column in columns)
             {
                 NodeBase textValue = null;
                 NodeBase value = BuildColumnValue(registry, column, sourceColumns, sourceKey, binding, ResourceKeys.ahpr(), false, ref textValue);
                 if (value != null)
                 {
-                    PrefixedExpressionNode argument = FlowModelRegister.adzf(ResourceKeys.awrs(), registry) as PrefixedExpressionNode;
+                    PrefixedExpressionNode argument = FlowModelRegister._CreateShape(ResourceKeys.awrs(), registry) as PrefixedExpressionNode;
                     argument.SetPrefix(NameHelpers.ComposeBinding(form.Name, column.Name));
                     argument.SetValueNode(value);
                     argumentList.GetItems().Add(argument);
                     if (textValue != null)
                     {
-                        PrefixedExpressionNode textArgument = FlowModelRegister.adzf(ResourceKeys.awrs(), registry) as PrefixedExpressionNode;
+                        PrefixedExpressionNode textArgument = FlowModelRegister._CreateShape(ResourceKeys.awrs(), registry) as PrefixedExpressionNode;
                         textArgument.SetPrefix(NameHelpers.ComposeBinding(form.Name, column.Name + ResourceKeys.ajto()));
                         textArgument.SetValueNode(textValue);
                         argumentList.GetItems().Add(textArgument);
@@ -623,7 +623,7 @@ namespace Core
                 // return of null.
                 if (sourceColumn != null)
                 {
-                    PairStringNode pair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                    PairStringNode pair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                     pair.FirstValue = useName ? sourceColumn.Name : sourceColumn.CamelCaseName;
                     pair.SecondValue = sourceKey;
                     NodeBase value = pair;
@@ -639,7 +639,7 @@ namespace Core
                             if (targetType != sourceType)
                             {
                                 string convertName = ResourceKeys.awrt() + CaseConverter.UpperFirstLetter(targetType);
-                                ValueElement convert = FlowModelRegister.adzf(ResourceKeys.awru(), registry) as ValueElement;
+                                ValueElement convert = FlowModelRegister._CreateShape(ResourceKeys.awru(), registry) as ValueElement;
                                 convert.Label2(convertName);
                                 convert.Value2(ResourceKeys.ajbb());
                                 convert.Indent2(0);
@@ -656,7 +656,7 @@ namespace Core
                     // return value.
                     if (column.IsValueListType && sourceColumn.IsValueListType)
                     {
-                        PairStringNode textPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                        PairStringNode textPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                         textPair.FirstValue = (useName ? sourceColumn.Name : sourceColumn.CamelCaseName) + ResourceKeys.ajto();
                         textPair.SecondValue = sourceKey;
                         textValue = textPair;
@@ -678,12 +678,12 @@ namespace Core
                 {
                     if (useName)
                     {
-                        PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                        PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                         keyPair.FirstValue = keyName;
                         keyPair.SecondValue = keySource;
                         return keyPair;
                     }
-                    Identifier2 identifier = FlowModelRegister.adzf(ResourceKeys.awrx(), registry) as Identifier2;
+                    Identifier2 identifier = FlowModelRegister._CreateShape(ResourceKeys.awrx(), registry) as Identifier2;
                     identifier.SetName(keyName);
                     return identifier;
                 }
@@ -703,24 +703,24 @@ namespace Core
         {
             if (dataType == DbCommonDataType.INT || dataType == DbCommonDataType.BIGINT || dataType == DbCommonDataType.NUMERIC || dataType == DbCommonDataType.DECIMAL)
             {
-                LiteralBlock number = FlowModelRegister.adzf(ResourceKeys.aqgn()) as LiteralBlock;
+                LiteralBlock number = FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
                 number.ApplyDefaults(registry);
                 number.SetValue(ResourceKeys.aizx());
                 return number;
             }
             if (dataType == DbCommonDataType.BOOL)
             {
-                TextValueNode boolValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+                TextValueNode boolValue = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
                 boolValue.ValueText(ResourceKeys.aibb());
                 return boolValue;
             }
             if (dataType == DbCommonDataType.DATE || dataType == DbCommonDataType.DATETIME)
             {
-                ScriptTerminatorNode dateValue = FlowModelRegister.adzf(ResourceKeys.awry()) as ScriptTerminatorNode;
+                ScriptTerminatorNode dateValue = FlowModelRegister._CreateShape(ResourceKeys.awry()) as ScriptTerminatorNode;
                 dateValue.ApplyDefaults(registry);
                 return dateValue;
             }
-            TextValueNode2 textValue = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 textValue = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             textValue.SetText(ResourceKeys.ahpr());
             return textValue;
         }
@@ -798,7 +798,7 @@ namespace Core
             innerBlock.SetRange(500, 30);
             innerBlock.AddChild(ResourceKeys.awsi(), registry);
             scriptStep.Primary(innerBlock);
-            TableNode tableNode = FlowModelRegister.adzf(ResourceKeys.aqgo()) as TableNode;
+            TableNode tableNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo()) as TableNode;
             tableNode.ApplyDefaults(registry);
             tableNode.SetRange(500, 230);
             Invocation invocation = StatementGroup.CreateInvocation(ResourceKeys.alqb(), ResourceKeys.awsi(), ResourceKeys.akqt(), ResourceKeys.ahpr(), ResourceKeys.ahvm(), ResourceKeys.alpw(), ResourceKeys.akle(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
@@ -1669,19 +1669,19 @@ namespace Core
             method.Kind = ResourceKeys.aqbw();
             ScriptHelper.AppendStep(registry, method, ResourceKeys.akhd(), ResourceKeys.aipx(), ResourceKeys.awuo());
             registry.AddBaseImports();
-            KeyedLookupNode rootNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode rootNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string resultKey = registry.AddType(ResourceKeys.awuc(), ResourceKeys.aqon(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rootNode.SetReference(resultKey);
-            OutputWriter output = FlowModelRegister.adzf(ResourceKeys.awup(), registry) as OutputWriter;
+            OutputWriter output = FlowModelRegister._CreateShape(ResourceKeys.awup(), registry) as OutputWriter;
             output.SetName(ResourceKeys.akle());
-            TextValueNode2 outputText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 outputText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             outputText.SetText(ResourceKeys.akle());
             output.SetChild(outputText);
             rootNode.SetExpression(output);
             string thisTableName = createEntity.ThisTable.Name;
             string referenceTitle = CaseConverter.LowerFirstLetter(createEntity.ThisTable.Name) + ResourceKeys.awuq();
             string otherTableName = createEntity.OtherTable.Name;
-            ForeignKeyReference reference = FlowModelRegister.adzf(ResourceKeys.awur(), registry) as ForeignKeyReference;
+            ForeignKeyReference reference = FlowModelRegister._CreateShape(ResourceKeys.awur(), registry) as ForeignKeyReference;
             reference.SetTitle(referenceTitle);
             reference.SetKeyName(ResourceKeys.apys());
             reference.SetValueName(ResourceKeys.awus());
@@ -1734,11 +1734,11 @@ namespace Core
             thirdOperand.FunctionName = ResourceKeys.ahpr();
             thirdEntry.Value = thirdOperand;
             reference.Items.Add(thirdEntry);
-            TripleStringNode sourceNode = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
+            TripleStringNode sourceNode = FlowModelRegister._CreateShape(ResourceKeys.aqhw(), registry) as TripleStringNode;
             string sourceKey = registry.AddType(ResourceKeys.awux(), thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sourceNode.ThirdValue = sourceKey;
             reference.SetChild(sourceNode);
-            ReferenceNode targetNode = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode targetNode = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string targetKey = registry.AddType(ResourceKeys.awuy(), otherTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             targetNode.SetReference(targetKey);
             LineEndWriter lastNode = targetNode;
@@ -1757,7 +1757,7 @@ namespace Core
                 NodeBase value = BuildColumnValue(registry, column, createEntity.ThisTable.ColumnList, sourceKey, ResourceKeys.ahpr(), ResourceKeys.ahpr(), true, ref textValue);
                 if (value != null)
                 {
-                    ReferenceNode2 assign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
+                    ReferenceNode2 assign = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
                     assign.Name2 = column.Name;
                     assign.Alias = targetKey;
                     assign.Target = value;
@@ -1765,7 +1765,7 @@ namespace Core
                     lastNode = assign;
                     if (textValue != null)
                     {
-                        ReferenceNode2 textAssign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
+                        ReferenceNode2 textAssign = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
                         textAssign.Name2 = column.Name + ResourceKeys.ajto();
                         textAssign.Alias = targetKey;
                         textAssign.Target = textValue;
@@ -1784,24 +1784,24 @@ namespace Core
                 }
             }
             // The save step, holding targetKey, comes after every column and sub-form step.
-            resultNode = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            resultNode = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             resultNode.SetValue(resultKey);
-            saveLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            saveLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             saveLink.Label2(ResourceKeys.awva());
             saveLink.LinkTarget2(registry.GetBaseLibrary());
             saveLink.Footer2(ResourceKeys.ahxj());
             saveLink.Indent2(2);
-            targetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            targetValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             targetValue.SetValue(targetKey);
             saveLink.Children().Add(targetValue);
-            trueValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+            trueValue = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
             trueValue.ValueText(ResourceKeys.aiey());
             saveLink.Children().Add(trueValue);
             resultNode.SetChild(saveLink);
             lastNode.Child = resultNode;
-            endStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
+            endStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
             endStep.SetName(ResourceKeys.akjy());
-            resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            resultValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultValue.SetValue(resultKey);
             endStep.SetBody(resultValue);
             resultNode.Child = endStep;
@@ -1820,32 +1820,32 @@ namespace Core
         {
             string columnName = subForm.Column.Name;
             string otherTableName = subForm.GetOtherTable().Name;
-            KeyedLookupNode keyNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode keyNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string keyName = registry.AddType(ResourceKeys.awvb() + otherTableName, ResourceKeys.apza() + otherTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             keyNode.SetReference(keyName);
-            PairStringNode keyPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+            PairStringNode keyPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
             keyPair.FirstValue = columnName;
             keyPair.SecondValue = sourceKey;
             keyNode.SetExpression(keyPair);
             string superColumnName = subForm.GetSuperSubForm().Column.Name;
             string thisTableName = subForm.GetThisTable().Name;
-            KeyedLookupNode listNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode listNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string listKey = registry.AddType(ResourceKeys.awvc() + thisTableName, ResourceKeys.apza() + thisTableName + ResourceKeys.aihj(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             listNode.SetReference(listKey);
-            ValueElement newList = FlowModelRegister.adzf(ResourceKeys.awru(), registry) as ValueElement;
+            ValueElement newList = FlowModelRegister._CreateShape(ResourceKeys.awru(), registry) as ValueElement;
             newList.Label2(ResourceKeys.awvd() + thisTableName + ResourceKeys.aihj());
             newList.Value2(ResourceKeys.ajbb());
             newList.Indent2(0);
             newList.Footer2(ResourceKeys.ajbb());
             newList.Key2(ResourceKeys.ajcv());
             listNode.SetExpression(newList);
-            PairNode loopNode = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
+            PairNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), registry) as PairNode;
             string rowKey = registry.AddType(ResourceKeys.awve() + otherTableName, otherTableName, ResourceKeys.apys(), ResourceKeys.ahpr());
             loopNode.BindingName = rowKey;
-            NamedValueNode keyValue = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+            NamedValueNode keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
             keyValue.SetValue(keyName);
             loopNode.SetChildNode(keyValue);
-            ReferenceNode itemNode = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode itemNode = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string itemKey = registry.AddType(ResourceKeys.awvf() + thisTableName, thisTableName, ResourceKeys.ahpr(), ResourceKeys.ahpr());
             itemNode.SetReference(itemKey);
             loopNode.SetExtraNode(itemNode);
@@ -1863,7 +1863,7 @@ namespace Core
                 NodeBase value = BuildColumnValue(registry, column, subForm.GetColumns(), rowKey, rootColumnName, targetKey, true, ref textValue);
                 if (value != null)
                 {
-                    ReferenceNode2 assign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
+                    ReferenceNode2 assign = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
                     assign.Name2 = column.Name;
                     assign.Alias = itemKey;
                     assign.Target = value;
@@ -1871,7 +1871,7 @@ namespace Core
                     lastNode = assign;
                     if (textValue != null)
                     {
-                        ReferenceNode2 textAssign = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
+                        ReferenceNode2 textAssign = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
                         textAssign.Name2 = column.Name + ResourceKeys.ajto();
                         textAssign.Alias = itemKey;
                         textAssign.Target = textValue;
@@ -1880,21 +1880,21 @@ namespace Core
                     }
                 }
             }
-            addItem = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            addItem = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             addItem.Label2(ResourceKeys.ajbf());
             addItem.ReferenceName2(listKey);
             addItem.Indent2(1);
-            itemValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            itemValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             itemValue.SetValue(itemKey);
             addItem.Children().Add(itemValue);
             lastNode.Child = addItem;
             listNode.Child = loopNode;
             keyNode.Child = listNode;
             parent.Child = keyNode;
-            assignList = FlowModelRegister.adzf(ResourceKeys.awuz(), registry) as ReferenceNode2;
+            assignList = FlowModelRegister._CreateShape(ResourceKeys.awuz(), registry) as ReferenceNode2;
             assignList.Name2 = superColumnName;
             assignList.Alias = targetKey;
-            listValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            listValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             listValue.SetValue(listKey);
             assignList.Target = listValue;
             loopNode.Child = assignList;
@@ -1910,20 +1910,20 @@ namespace Core
         {
             string formName = form.Name;
             string lowerFormName = CaseConverter.LowerFirstLetter(formName);
-            KeyedLookupNode rowsNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode rowsNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string rowsKey = registry.AddType(ResourceKeys.awtr() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             rowsNode.SetReference(rowsKey);
-            Identifier2 bindingNode = FlowModelRegister.adzf(ResourceKeys.awrx(), registry) as Identifier2;
+            Identifier2 bindingNode = FlowModelRegister._CreateShape(ResourceKeys.awrx(), registry) as Identifier2;
             bindingNode.SetName(binding);
             rowsNode.SetExpression(bindingNode);
-            PairNode loopNode = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
+            PairNode loopNode = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), registry) as PairNode;
             string rowKey = registry.AddType(ResourceKeys.aqcm() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             loopNode.BindingName = rowKey;
-            NamedValueVariant parentValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant parentValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             parentValue.SetValue(parentKey);
             loopNode.SetChildNode(parentValue);
-            BlockStep rowStep = FlowModelRegister.adzf(ResourceKeys.awrn(), registry) as BlockStep;
-            NamedValueVariant rowValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            BlockStep rowStep = FlowModelRegister._CreateShape(ResourceKeys.awrn(), registry) as BlockStep;
+            NamedValueVariant rowValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             rowValue.SetValue(rowKey);
             rowStep.SetBody(rowValue);
             LineEndWriter lastNode = rowStep;
@@ -1945,41 +1945,41 @@ namespace Core
             // With no Yes columns, every row is added.
             if (defaultColumns.Count > 0)
             {
-                SingleStringNode checkNode = FlowModelRegister.adzf(ResourceKeys.awtt(), registry) as SingleStringNode;
+                SingleStringNode checkNode = FlowModelRegister._CreateShape(ResourceKeys.awtt(), registry) as SingleStringNode;
                 checkNode.SetValue(ResourceKeys.awvg());
-                KeyedLookupNode foundNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode foundNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string foundKey = registry.AddType(ResourceKeys.awtv() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 foundNode.SetReference(foundKey);
-                TextValueNode falseValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+                TextValueNode falseValue = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
                 falseValue.ValueText(ResourceKeys.aibb());
                 foundNode.SetExpression(falseValue);
-                PairNode existLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
+                PairNode existLoop = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), registry) as PairNode;
                 string existKey = registry.AddType(ResourceKeys.awtw() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 existLoop.BindingName = existKey;
-                NamedValueVariant rowsValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant rowsValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 rowsValue.SetValue(rowsKey);
                 existLoop.SetChildNode(rowsValue);
-                TableNode matchNode = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                TableNode matchNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                 matchNode.Count(0);
                 matchNode.IsEnabled(false);
                 BuildKeyCondition(registry, matchNode, defaultColumns, sourceColumns, existKey, rowKey);
-                ChildWithValueNode setFound = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+                ChildWithValueNode setFound = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
                 setFound.SetValue(foundKey);
-                TextValueNode trueValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+                TextValueNode trueValue = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
                 trueValue.ValueText(ResourceKeys.aiey());
                 setFound.SetChild(trueValue);
-                ScriptNode breakNode = FlowModelRegister.adzf(ResourceKeys.awua(), registry) as ScriptNode;
+                ScriptNode breakNode = FlowModelRegister._CreateShape(ResourceKeys.awua(), registry) as ScriptNode;
                 breakNode.SetValue(ResourceKeys.ahzo());
                 setFound.Child = breakNode;
                 matchNode.ItemNode(setFound);
                 existLoop.SetExtraNode(matchNode);
-                TableNode skipNode = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                TableNode skipNode = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                 skipNode.Count(0);
                 skipNode.IsEnabled(false);
-                NamedValueVariant foundValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant foundValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 foundValue.SetValue(foundKey);
                 skipNode.KeyNode(foundValue);
-                ScriptNode continueNode = FlowModelRegister.adzf(ResourceKeys.awua(), registry) as ScriptNode;
+                ScriptNode continueNode = FlowModelRegister._CreateShape(ResourceKeys.awua(), registry) as ScriptNode;
                 continueNode.SetValue(ResourceKeys.aiac());
                 skipNode.ItemNode(continueNode);
                 existLoop.Child = skipNode;
@@ -1988,21 +1988,21 @@ namespace Core
                 lastNode.Child = checkNode;
                 lastNode = skipNode;
             }
-            formBlock = FlowModelRegister.adzf(ResourceKeys.awub(), registry) as App.Scripting.FormBlock;
+            formBlock = FlowModelRegister._CreateShape(ResourceKeys.awub(), registry) as App.Scripting.FormBlock;
             formBlock.SetTitle(ResourceKeys.anil() + formName);
             formBlock.SetValueName(ResourceKeys.akjy());
             formBlock.SetId(ResourceKeys.awuc());
             formBlock.SetKind(ResourceKeys.awsf());
             lastNode.Child = formBlock;
             entryKey = registry.AddType(ResourceKeys.anil() + formName, ResourceKeys.ahpr(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            entryReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            entryReference = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             entryReference.Label2(formName + ResourceKeys.awvh());
             entryReference.ReferenceName2(registry.GetSearchLibrary());
             entryReference.Indent2(1);
-            entryValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            entryValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             entryValue.SetValue(entryKey);
             entryReference.Children().Add(entryValue);
-            entryList = FlowModelRegister.adzf(ResourceKeys.awue(), registry) as ListBlockAlternate;
+            entryList = FlowModelRegister._CreateShape(ResourceKeys.awue(), registry) as ListBlockAlternate;
             entryList.SetKey(entryKey);
             foreach (SysSetColumn column in columns)
             {
@@ -2014,14 +2014,14 @@ namespace Core
                 {
                     if (column.Name == ResourceKeys.awvj())
                     {
-                        PairStringNode testPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                        PairStringNode testPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                         testPair.FirstValue = ResourceKeys.ajwg();
                         testPair.SecondValue = testKey;
                         value = testPair;
                     }
                     else if (column.Name == ResourceKeys.awvk())
                     {
-                        PairStringNode rowPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                        PairStringNode rowPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                         rowPair.FirstValue = ResourceKeys.ajwg();
                         rowPair.SecondValue = rowKey;
                         value = rowPair;
@@ -2047,16 +2047,16 @@ namespace Core
                 }
             }
             entryList.SetCount(entryList.GetEntries().Count);
-            addReference = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            addReference = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             addReference.Label2(lowerFormName + ResourceKeys.awvm());
             addReference.ReferenceName2(registry.GetSearchLibrary());
             addReference.Indent2(1);
-            addValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            addValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             addValue.SetValue(entryKey);
             addReference.Children().Add(addValue);
-            assignment = FlowModelRegister.adzf(ResourceKeys.awuk(), registry) as AssignmentStatement;
+            assignment = FlowModelRegister._CreateShape(ResourceKeys.awuk(), registry) as AssignmentStatement;
             assignment.SetKey(rowsKey);
-            assignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            assignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             assignValue.SetValue(entryKey);
             assignment.SetChild(assignValue);
             addReference.Child = assignment;
@@ -2064,9 +2064,9 @@ namespace Core
             entryReference.Child = entryList;
             formBlock.Child = entryReference;
             loopNode.SetExtraNode(rowStep);
-            resultNode = FlowModelRegister.adzf(ResourceKeys.awra(), registry) as IndexedValue;
+            resultNode = FlowModelRegister._CreateShape(ResourceKeys.awra(), registry) as IndexedValue;
             resultNode.SetName(binding);
-            resultValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            resultValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultValue.SetValue(rowsKey);
             resultNode.SetChild(resultValue);
             loopNode.Child = resultNode;
@@ -2085,14 +2085,14 @@ namespace Core
             List<DictionaryTypeSpec> conditions = new List<DictionaryTypeSpec>();
             foreach (SysSetColumn column in keyColumns)
             {
-                DictionaryTypeSpec condition = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+                DictionaryTypeSpec condition = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                 condition.Label = ResourceKeys.aiav();
                 NodeBase textValue = null;
                 NodeBase value = BuildColumnValue(registry, column, sourceColumns, existKey, ResourceKeys.ahpr(), ResourceKeys.ahpr(), false, ref textValue);
                 if (value != null)
                 {
                     condition.KeyType = value;
-                    PairStringNode rowPair = FlowModelRegister.adzf(ResourceKeys.awre(), registry) as PairStringNode;
+                    PairStringNode rowPair = FlowModelRegister._CreateShape(ResourceKeys.awre(), registry) as PairStringNode;
                     rowPair.FirstValue = column.CamelCaseName;
                     rowPair.SecondValue = rowKey;
                     condition.ValueType = rowPair;
@@ -2110,7 +2110,7 @@ namespace Core
                 tableNode.KeyNode(conditions[0]);
                 return;
             }
-            KeyValueSpec combined = FlowModelRegister.adzf(ResourceKeys.awtx(), registry) as KeyValueSpec;
+            KeyValueSpec combined = FlowModelRegister._CreateShape(ResourceKeys.awtx(), registry) as KeyValueSpec;
             combined.Label = ResourceKeys.ahzh();
             combined.KeyType = conditions[0];
             combined.ValueType = conditions[1];

@@ -73,31 +73,31 @@ namespace Core
         }
         internal static PageGeneration.TextValueNode2 CreateStartNode(App.Export.TypeRegistry registry)
         {
-            var reLoad = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
+            var reLoad = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             reLoad.SetText(Core2.ResourceKeys.aiyr());
             return reLoad;
         }
         internal static ActionModels.NamedValueNode CreateEndNode(App.Export.TypeRegistry registry, string strName)
         {
-            var lineCast = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
+            var lineCast = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij(), registry) as ActionModels.NamedValueNode;
             lineCast.SetValue(strName);
             return lineCast;
         }
         internal static CodeGen.Pages.NodeBase CreateNamedNode(App.Export.TypeRegistry registry, string strName)
         {
-            var reLoad = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
+            var reLoad = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             reLoad.SetText(strName);
             return reLoad;
         }
         internal static PageGeneration.LiteralBlock CreateValueNode(App.Export.TypeRegistry registry, string strName)
         {
-            var reLoad = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgn(), registry) as PageGeneration.LiteralBlock;
+            var reLoad = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn(), registry) as PageGeneration.LiteralBlock;
             reLoad.SetValue(strName);
             return reLoad;
         }
         internal static ActionModels.ScriptBlockNode CreateMarkerNode(App.Export.TypeRegistry registry)
         {
-            var lineCast = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.axlj(), registry) as ActionModels.ScriptBlockNode;
+            var lineCast = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.axlj(), registry) as ActionModels.ScriptBlockNode;
             return lineCast;
         }
         /// <summary>
@@ -133,7 +133,7 @@ namespace Core
             {
                 registry.AddBaseImports();
             }
-            var root = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
+            var root = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtt(), registry) as ActionModels.SingleStringNode;
             // The same root node type as AddBaseBean, but its value comes from axlk.
             root.SetValue(Core2.ResourceKeys.axlk()); //初始化组装
             if (method != null)
@@ -149,22 +149,22 @@ namespace Core
         internal static AndroidWriting.ReferenceElement CreateGroupNode(App.Export.TypeRegistry registry, string referenceName, string labelText, string valueText)
         {
             //设置条件
-            var useWhere = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
+            var useWhere = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif(), registry) as AndroidWriting.ReferenceElement;
             useWhere.Label2(Core2.ResourceKeys.ajbf());
             useWhere.ReferenceName2(referenceName);
             useWhere.Key2(Core2.ResourceKeys.ajcs());
             useWhere.Indent2(2);
-            var group1 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
+            var group1 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
             group1.SetLabel(Core2.ResourceKeys.aqjj());
-            var use1 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
+            var use1 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx(), registry) as PageGeneration.TextValueNode2;
             use1.SetText(labelText);
             group1.SetExpression(use1);
             // Group order matters here, because group1 is added before group2.
             useWhere.Children().Add(group1);
 
-            var group2 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
+            var group2 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqji(), registry) as ActionModels.ChildExpressionNode;
             group2.SetLabel(Core2.ResourceKeys.aqjk());
-            var use2 = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgq(), registry) as AndroidWriting.NamedValueVariant;
+            var use2 = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgq(), registry) as AndroidWriting.NamedValueVariant;
             use2.SetValue(valueText);
             group2.SetExpression(use2);
             useWhere.Children().Add(group2);

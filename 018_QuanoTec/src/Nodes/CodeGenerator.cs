@@ -153,7 +153,7 @@ namespace Nodes
     /// string under ahqd in that inner section. A missing or empty outer section gives null, which
     /// matches WriteModel writing nothing for a null node.
     /// </summary>
-    internal CodeNode ReadModel(IGetData c, string e) { IGetData i = c.GetIGetDataValue(e); if (i != null && i.GetCount() > 0) { IGetData l = i.GetIGetDataValue(ResourceKeys.avsf()); CodeNode n = FlowModelRegister.adzf(l.GetStringValue(ResourceKeys.ahqd())); n.ReadFields(l); return n; } return null; }
+    internal CodeNode ReadModel(IGetData c, string e) { IGetData i = c.GetIGetDataValue(e); if (i != null && i.GetCount() > 0) { IGetData l = i.GetIGetDataValue(ResourceKeys.avsf()); CodeNode n = FlowModelRegister._CreateShape(l.GetStringValue(ResourceKeys.ahqd())); n.ReadFields(l); return n; } return null; }
 
     /// <summary>
     /// Keys are the prefix plus (index + offset). For example, prefix P with count 3 and offset 2

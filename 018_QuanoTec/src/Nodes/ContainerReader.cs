@@ -145,7 +145,7 @@ internal class ContainerReader : App.Export.ModelBase2
         {
             // The registered model must be a SingleKeyNode. Otherwise `as` yields null and
             // ApplyDefaults throws NullReferenceException.
-            var key = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcxu()) as ActionModels.SingleKeyNode;
+            var key = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcxu()) as ActionModels.SingleKeyNode;
             key.ApplyDefaults(spec);
             key.Key = spec.GetOrAddVariable(model.path);
             return key;
@@ -153,7 +153,7 @@ internal class ContainerReader : App.Export.ModelBase2
 
         if (model.kind == Core2.ResourceKeys.awsf())
         {
-            var set = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
+            var set = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
             set.ApplyDefaults(spec);
             // All four settings go into the third value. Path, table, schema and parameter are
             // passed in that order.
@@ -163,7 +163,7 @@ internal class ContainerReader : App.Export.ModelBase2
 
         if (model.kind == Core2.ResourceKeys.alqb())
         {
-            var gen = QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcxr()) as ActionModels.KeyValueStringNode;
+            var gen = QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcxr()) as ActionModels.KeyValueStringNode;
             gen.ApplyDefaults(spec);
             gen.SecondValue = spec.GetOrAddVariable(model.path);
             gen.FirstValue = model.column;

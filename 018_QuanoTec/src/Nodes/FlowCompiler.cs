@@ -523,7 +523,7 @@ namespace Nodes
                 {
                     if (rValue is CodeGen.Pages.NodeBase || rValue is string)
                     {
-                        ActionModels.ChildWithValueNode flowElement = (ActionModels.ChildWithValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgr());
+                        ActionModels.ChildWithValueNode flowElement = (ActionModels.ChildWithValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgr());
                         flowElement.ApplyDefaults(FlowModel);
                         flowElement.SetValue(FlowModel.GetOrAddVariable((string)lValue));
                         flowElement.SetChild(ToNode(rValue));
@@ -537,7 +537,7 @@ namespace Nodes
                     {
                         PropertyReference propertyRef = (PropertyReference)lValue;
                         //变量对象的第一个属性
-                        ActionModels.ReferenceNode2 flowCmmPropertyValueIAssignActivity = (ActionModels.ReferenceNode2)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awuz());
+                        ActionModels.ReferenceNode2 flowCmmPropertyValueIAssignActivity = (ActionModels.ReferenceNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awuz());
                         flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
                         // Target is cast to string, so the property's owner must be a plain
                         // identifier, as in a.b = x.
@@ -632,7 +632,7 @@ namespace Nodes
             // An empty or null text yields no node, so MergeStatement adds nothing for it.
             if (!string.IsNullOrEmpty(inValue))
             {
-                ActionModels.SingleStringNode flowGotoIfElseActivityContent = (ActionModels.SingleStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtt());
+                ActionModels.SingleStringNode flowGotoIfElseActivityContent = (ActionModels.SingleStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtt());
                 flowGotoIfElseActivityContent.ApplyDefaults(FlowModel);
 
                 if (inValue.StartsWith(Core2.ResourceKeys.ahrc()))
@@ -674,7 +674,7 @@ namespace Nodes
 
         private object CreateFlowControl(string keyword)
         {
-            PageGeneration.ScriptNode flowRecursionIfElseObj = (PageGeneration.ScriptNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awua());
+            PageGeneration.ScriptNode flowRecursionIfElseObj = (PageGeneration.ScriptNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awua());
             flowRecursionIfElseObj.ApplyDefaults(FlowModel);
             flowRecursionIfElseObj.SetValue(keyword);
             return flowRecursionIfElseObj;
@@ -715,7 +715,7 @@ namespace Nodes
         public void Visit(DallaRen.Expressions.ForEachInStatement statement)
         {
             //本规则：遍历 的执行标识器采用 表达式Statement封装
-            AndroidWriting.PairNode flowForeachlistItemStatementObj = (AndroidWriting.PairNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhx());
+            AndroidWriting.PairNode flowForeachlistItemStatementObj = (AndroidWriting.PairNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhx());
             flowForeachlistItemStatementObj.ApplyDefaults(FlowModel);
 
             //1、获取需要遍历的东西
@@ -765,7 +765,7 @@ namespace Nodes
         /// <param name="statement"></param>
         public void Visit(DallaRen.Expressions.ForStatement statement)
         {
-            AndroidWriting.CompositeNode flowForStatementObj = (AndroidWriting.CompositeNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcyc());
+            AndroidWriting.CompositeNode flowForStatementObj = (AndroidWriting.CompositeNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcyc());
             flowForStatementObj.ApplyDefaults(FlowModel);
 
             //封装循环条件初始化逻辑
@@ -824,7 +824,7 @@ namespace Nodes
         /// <param name="statement"></param>
         public void Visit(DallaRen.Expressions.IfStatement statement)
         {
-            PageGeneration.TableNode flowIfElseActivityObj = (PageGeneration.TableNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgo());
+            PageGeneration.TableNode flowIfElseActivityObj = (PageGeneration.TableNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgo());
             flowIfElseActivityObj.ApplyDefaults(FlowModel);
 
 
@@ -944,7 +944,7 @@ namespace Nodes
                     if (CurrentValue != null && CurrentValue is PropertyReference)
                     {
                         PropertyReference propertyRef = (PropertyReference)CurrentValue;
-                        ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre());
+                        ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre());
                         flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
                         flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.GetOrAddVariable((string)propertyRef.Target);
                         flowCmmPropertyValueIAssignActivity.FirstValue = propertyRef.Expression.GetName();
@@ -961,7 +961,7 @@ namespace Nodes
                 // node is handed to it, and the element becomes the result.
                 if (initValue is CodeGen.Pages.NodeBase)
                 {
-                    ActionModels.KeyedLookupNode flowVariableDefindActivtyControler = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgc());
+                    ActionModels.KeyedLookupNode flowVariableDefindActivtyControler = (ActionModels.KeyedLookupNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc());
                     flowVariableDefindActivtyControler.ApplyDefaults(FlowModel);
                     flowVariableDefindActivtyControler.SetExpression((CodeGen.Pages.NodeBase)initValue);
                     flowVariableDefindActivtyControler.SetReference(registeredName);
@@ -971,7 +971,7 @@ namespace Nodes
                 }
                 else
                 {
-                    ActionModels.TripleStringNode flowCmmPropertyDefindActivity = (ActionModels.TripleStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhw());
+                    ActionModels.TripleStringNode flowCmmPropertyDefindActivity = (ActionModels.TripleStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhw());
                     flowCmmPropertyDefindActivity.ApplyDefaults(FlowModel);
                     flowCmmPropertyDefindActivity.ThirdValue = registeredName;
                     flowCmmPropertyDefindActivity.FirstValue = variableName;
@@ -986,7 +986,7 @@ namespace Nodes
             {
                 // Without an initializer only the registered name is recorded, in a ReferenceNode,
                 // the form the foreach visitor reads.
-                ActionModels.ReferenceNode flowVariableDefindActivity = (ActionModels.ReferenceNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgi());
+                ActionModels.ReferenceNode flowVariableDefindActivity = (ActionModels.ReferenceNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgi());
                 flowVariableDefindActivity.ApplyDefaults(FlowModel);
                 flowVariableDefindActivity.SetReference(registeredName);
                 CurrentValue = flowVariableDefindActivity;
@@ -1014,7 +1014,7 @@ namespace Nodes
             {
                 if (value is string)
                 {
-                    ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij());
+                    ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij());
                     flowVariableExpression.ApplyDefaults(FlowModel);
                     flowVariableExpression.SetValue(FlowModel.GetOrAddVariable((string)value));
                     return flowVariableExpression;
@@ -1022,7 +1022,7 @@ namespace Nodes
                 if (value is PropertyReference)
                 {
                     PropertyReference propertyRef = (PropertyReference)value;
-                    ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awre());
+                    ActionModels.PairStringNode flowCmmPropertyValueIAssignActivity = (ActionModels.PairStringNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awre());
                     flowCmmPropertyValueIAssignActivity.ApplyDefaults(FlowModel);
                     flowCmmPropertyValueIAssignActivity.SecondValue = FlowModel.GetOrAddVariable((string)propertyRef.Target);
                     flowCmmPropertyValueIAssignActivity.FirstValue = propertyRef.Expression.GetName();
@@ -1038,7 +1038,7 @@ namespace Nodes
             // handles that case itself when this returns null.
             if (CurrentValue != null && CurrentValue is string)
             {
-                ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqij());
+                ActionModels.NamedValueNode flowVariableExpression = (ActionModels.NamedValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqij());
                 flowVariableExpression.ApplyDefaults(FlowModel);
                 flowVariableExpression.SetValue(FlowModel.GetOrAddVariable((string)CurrentValue));
                 return flowVariableExpression;
@@ -1078,7 +1078,7 @@ namespace Nodes
 
         private CodeGen.Pages.LineEndWriter BuildTextElement(AndroidWriting.ValueElement chainStatement)
         {
-            AndroidWriting.TextElement MethodObj = (AndroidWriting.TextElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcwh());
+            AndroidWriting.TextElement MethodObj = (AndroidWriting.TextElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcwh());
             MethodObj.ApplyDefaults(FlowModel);
             MethodObj.Label2(chainStatement.Label2());
             MethodObj.Footer2(chainStatement.Footer2());
@@ -1094,7 +1094,7 @@ namespace Nodes
 
         private CodeGen.Pages.LineEndWriter BuildReferenceElement(AndroidWriting.LinkElement chainStatement)
         {
-            AndroidWriting.ReferenceElement MethodObj = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqif());
+            AndroidWriting.ReferenceElement MethodObj = (AndroidWriting.ReferenceElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqif());
             MethodObj.ApplyDefaults(FlowModel);
             MethodObj.Label2(chainStatement.Label2());
             MethodObj.Footer2(chainStatement.Footer2());
@@ -1187,12 +1187,12 @@ namespace Nodes
             // the registered entry. Any other name is kept as raw text in a ValueElement.
             if (FlowModel.FindItem(csharpVarname) != null)
             {//针对具体的实例对象变量
-                jupMCMObj = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqhp());
+                jupMCMObj = (AndroidWriting.LinkElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqhp());
                 ((AndroidWriting.LinkElement)jupMCMObj).LinkTarget2(FlowModel.MapName(csharpVarname));
             }
             else
             {//它是由通用类型对象构成的属性
-                jupMCMObj = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awru());
+                jupMCMObj = (AndroidWriting.ValueElement)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awru());
                 ((AndroidWriting.ValueElement)jupMCMObj).Value2(csharpVarname);
             }
             jupMCMObj.ApplyDefaults(FlowModel);
@@ -1268,7 +1268,7 @@ namespace Nodes
             this.EmitGenerics(expression.Generics);
             valueTypeName = valueTypeName + CurrentValueText();
 
-            ActionModels.SingleStringNode2 assignCreateValueActivity = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcux());
+            ActionModels.SingleStringNode2 assignCreateValueActivity = (ActionModels.SingleStringNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcux());
             assignCreateValueActivity.ApplyDefaults(FlowModel);
             assignCreateValueActivity.Value = valueTypeName;
             CurrentValue = assignCreateValueActivity;
@@ -1339,7 +1339,7 @@ namespace Nodes
         /// </summary>        
         private object CreateArithmetic(string culaobj, object left, object right)
         {
-            PageGeneration.QualifiedNameSpec arithmetic = (PageGeneration.QualifiedNameSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcyw());
+            PageGeneration.QualifiedNameSpec arithmetic = (PageGeneration.QualifiedNameSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcyw());
             arithmetic.ApplyDefaults(FlowModel);
             arithmetic.FirstName = culaobj;
             arithmetic.FirstType = ToNode(left);
@@ -1349,7 +1349,7 @@ namespace Nodes
 
         private object CreateComparison(string comparison, object left, object right)
         {
-            PageGeneration.DictionaryTypeSpec condBinnaryExpressionObj = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgp());
+            PageGeneration.DictionaryTypeSpec condBinnaryExpressionObj = (PageGeneration.DictionaryTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgp());
             condBinnaryExpressionObj.ApplyDefaults(FlowModel);
             condBinnaryExpressionObj.Label = comparison;
             condBinnaryExpressionObj.KeyType = ToNode(left);
@@ -1359,7 +1359,7 @@ namespace Nodes
 
         private object CreateLogical(string expgx, object left, object right)
         {
-            PageGeneration.KeyValueSpec condBinnaryExpressionObj = (PageGeneration.KeyValueSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.awtx());
+            PageGeneration.KeyValueSpec condBinnaryExpressionObj = (PageGeneration.KeyValueSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.awtx());
             condBinnaryExpressionObj.ApplyDefaults(FlowModel);
             condBinnaryExpressionObj.Label = expgx;
             condBinnaryExpressionObj.KeyType = ToNode(left);
@@ -1438,7 +1438,7 @@ namespace Nodes
         /// </summary>        
         private object CreateNotNode(object value)
         {
-            PageGeneration.MemberTypeSpec flowNotBinnaryActivityControler = (PageGeneration.MemberTypeSpec)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqip());
+            PageGeneration.MemberTypeSpec flowNotBinnaryActivityControler = (PageGeneration.MemberTypeSpec)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqip());
             flowNotBinnaryActivityControler.ApplyDefaults(FlowModel);
             flowNotBinnaryActivityControler.MemberType = value as CodeGen.Pages.NodeBase;
             return flowNotBinnaryActivityControler;
@@ -1497,7 +1497,7 @@ namespace Nodes
         /// <param name="objValue"></param>
         private object CreateObjectLiteral(object objValue)
         {
-            ActionModels.PlainText flowObjConValueExpressionObj = (ActionModels.PlainText)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.bcvw());
+            ActionModels.PlainText flowObjConValueExpressionObj = (ActionModels.PlainText)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.bcvw());
             flowObjConValueExpressionObj.ApplyDefaults(FlowModel);
             flowObjConValueExpressionObj.SetText(Core2.ResourceKeys.ahpr());
             // A null value keeps the ahpr text set above.
@@ -1515,7 +1515,7 @@ namespace Nodes
         {
             PageGeneration.LiteralBlock literal = null;
 
-            literal = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgn());
+            literal = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgn());
             literal.ApplyDefaults(FlowModel);
             // The value starts as ahpr. When a value is given, it is replaced by the value's text
             // plus appendName, so 5 with the suffix boai gives "5" + boai.
@@ -1533,7 +1533,7 @@ namespace Nodes
         /// </summary>        
         private object CreateStringLiteral(object objValue)
         {
-            PageGeneration.TextValueNode2 Tvcc_String_AnyFlowControl = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.ajtx());
+            PageGeneration.TextValueNode2 Tvcc_String_AnyFlowControl = (PageGeneration.TextValueNode2)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.ajtx());
             Tvcc_String_AnyFlowControl.ApplyDefaults(FlowModel);
             Tvcc_String_AnyFlowControl.SetText(Core2.ResourceKeys.ahpr());
             if (objValue != null)
@@ -1549,7 +1549,7 @@ namespace Nodes
         /// </summary>        
         private PageGeneration.TextValueNode CreateBoolLiteral(object objValue)
         {
-            PageGeneration.TextValueNode flowBoolConValueExpressionObj = (PageGeneration.TextValueNode)QuanoTec.Flow.FlowModelRegister.adzf(Core2.ResourceKeys.aqgt());
+            PageGeneration.TextValueNode flowBoolConValueExpressionObj = (PageGeneration.TextValueNode)QuanoTec.Flow.FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgt());
             flowBoolConValueExpressionObj.ApplyDefaults(FlowModel);
             // Only input whose upper-cased text equals aiey is recorded as aiey. Null or any other
             // text gives aibb.

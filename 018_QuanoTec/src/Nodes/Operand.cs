@@ -176,14 +176,14 @@ namespace Nodes
         {
             if (operand.Kind == ResourceKeys.ajup())
             {
-                PlainText plainText = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.bcvw()) as PlainText;
+                PlainText plainText = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcvw()) as PlainText;
                 plainText.ApplyDefaults(registry);
                 plainText.SetText(operand.Text);
                 return plainText;
             }
             if (operand.Kind == ResourceKeys.alpx())
             {
-                NamedValueNode namedValue = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqij()) as NamedValueNode;
+                NamedValueNode namedValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqij()) as NamedValueNode;
                 namedValue.ApplyDefaults(registry);
                 // Text goes through registry.agrf here and for the alqb and ajay kinds. The other
                 // kinds store Text unchanged.
@@ -192,42 +192,42 @@ namespace Nodes
             }
             if (operand.Kind == ResourceKeys.alfj())
             {
-                LiteralBlock literal = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqgn()) as LiteralBlock;
+                LiteralBlock literal = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgn()) as LiteralBlock;
                 literal.ApplyDefaults(registry);
                 literal.SetValue(operand.Text);
                 return literal;
             }
             if (operand.Kind == ResourceKeys.alpw())
             {
-                TextValueNode2 textValue = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.ajtx()) as TextValueNode2;
+                TextValueNode2 textValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.ajtx()) as TextValueNode2;
                 textValue.ApplyDefaults(registry);
                 textValue.SetText(operand.Text);
                 return textValue;
             }
             if (operand.Kind == ResourceKeys.bjsn())
             {
-                QuotedValueNode quotedValue = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.bcyb()) as QuotedValueNode;
+                QuotedValueNode quotedValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcyb()) as QuotedValueNode;
                 quotedValue.ApplyDefaults(registry);
                 quotedValue.SetValue(operand.Text);
                 return quotedValue;
             }
             if (operand.Kind == ResourceKeys.alpy())
             {
-                Identifier2 identifier = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awrx()) as Identifier2;
+                Identifier2 identifier = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awrx()) as Identifier2;
                 identifier.ApplyDefaults(registry);
                 identifier.SetName(operand.Text);
                 return identifier;
             }
             if (operand.Kind == ResourceKeys.alpz())
             {
-                QuotedText quotedText = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.bcxw()) as QuotedText;
+                QuotedText quotedText = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcxw()) as QuotedText;
                 quotedText.ApplyDefaults(registry);
                 quotedText.SetText(operand.Text);
                 return quotedText;
             }
             if (operand.Kind == ResourceKeys.alqa())
             {
-                SingleStringNode2 single = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.bcux()) as SingleStringNode2;
+                SingleStringNode2 single = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcux()) as SingleStringNode2;
                 single.ApplyDefaults(registry);
                 // Only FunctionName is copied. ScopeName is copied to no built node, whatever the
                 // kind.
@@ -236,7 +236,7 @@ namespace Nodes
             }
             if (operand.Kind == ResourceKeys.alqb())
             {
-                PairStringNode pair = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awre()) as PairStringNode;
+                PairStringNode pair = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awre()) as PairStringNode;
                 pair.ApplyDefaults(registry);
                 pair.FirstValue = operand.Target;
                 pair.SecondValue = registry.GetOrAddVariable(operand.Text);
@@ -244,7 +244,7 @@ namespace Nodes
             }
             if (operand.Kind == ResourceKeys.ajay())
             {
-                StringTripleNode triple = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqia()) as StringTripleNode;
+                StringTripleNode triple = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqia()) as StringTripleNode;
                 triple.ApplyDefaults(registry);
                 triple.SetPayload(operand.Target);
                 triple.SetKey(registry.GetOrAddVariable(operand.Text));
@@ -253,7 +253,7 @@ namespace Nodes
             }
             if (operand.Kind == ResourceKeys.awvw())
             {
-                EmptyExpression empty = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.bcxv()) as EmptyExpression;
+                EmptyExpression empty = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.bcxv()) as EmptyExpression;
                 empty.ApplyDefaults(registry);
                 return empty;
             }
@@ -261,21 +261,21 @@ namespace Nodes
             {
                 // This kind and the next use the same node key and differ only in the setter
                 // called afterwards.
-                TextValueNode defaultValue = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqgt()) as TextValueNode;
+                TextValueNode defaultValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgt()) as TextValueNode;
                 defaultValue.ApplyDefaults(registry);
                 defaultValue.SetDefaultValue();
                 return defaultValue;
             }
             if (operand.Kind == ResourceKeys.boes())
             {
-                TextValueNode alternateValue = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.aqgt()) as TextValueNode;
+                TextValueNode alternateValue = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqgt()) as TextValueNode;
                 alternateValue.ApplyDefaults(registry);
                 alternateValue.SetAlternateValue();
                 return alternateValue;
             }
             if (operand.Kind == ResourceKeys.aitf())
             {
-                ScriptTerminatorNode terminator = QuanoTec.Flow.FlowModelRegister.adzf(ResourceKeys.awry()) as ScriptTerminatorNode;
+                ScriptTerminatorNode terminator = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.awry()) as ScriptTerminatorNode;
                 terminator.ApplyDefaults(registry);
                 return terminator;
             }

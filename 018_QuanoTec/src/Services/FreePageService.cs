@@ -1593,10 +1593,10 @@ namespace Services
             string resultVar = registry.AddType(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
             registry.AddBaseImports();
 
-            KeyedLookupNode startNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode startNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string requestVar = registry.AddType(ResourceKeys.aqgd(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             startNode.SetReference(requestVar);
-            ValueStatement requestValue = FlowModelRegister.adzf(ResourceKeys.aqgf(), registry) as ValueStatement;
+            ValueStatement requestValue = FlowModelRegister._CreateShape(ResourceKeys.aqgf(), registry) as ValueStatement;
             requestValue.SetMode(ResourceKeys.aqgg());
             startNode.SetExpression(requestValue);
             LineEndWriter current = startNode;
@@ -1604,7 +1604,7 @@ namespace Services
             // else chains after that node instead of after startNode.
             if (!isMainPage)
             {
-                ReturnStatement2 returnNode = FlowModelRegister.adzf(ResourceKeys.aqgh(), registry) as ReturnStatement2;
+                ReturnStatement2 returnNode = FlowModelRegister._CreateShape(ResourceKeys.aqgh(), registry) as ReturnStatement2;
                 returnNode.ApplyDefaults(registry);
                 returnNode.SetValue(ResourceKeys.ajay());
                 startNode.Child = returnNode;
@@ -1617,97 +1617,97 @@ namespace Services
                 AppendSessionCheck(registry, ref current);
             }
 
-            ReferenceNode listRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode listRef = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string listVar = registry.AddType(ResourceKeys.aqey(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             listRef.SetReference(listVar);
             current.Child = listRef;
 
-            ReferenceNode filterRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode filterRef = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string filterVar = registry.AddType(ResourceKeys.aqgj(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             filterRef.SetReference(filterVar);
 
-            KeyedLookupNode indexNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode indexNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string indexVar = registry.AddType(ResourceKeys.akeu(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             indexNode.SetReference(indexVar);
-            NestedStatement indexValue = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
+            NestedStatement indexValue = FlowModelRegister._CreateShape(ResourceKeys.aqgk(), registry) as NestedStatement;
             indexValue.SetLabel(ResourceKeys.aqgl());
-            TextValueNode2 indexText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 indexText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             indexText.SetText(ResourceKeys.akeu());
             indexValue.SetChild(indexText);
             indexNode.SetExpression(indexValue);
             filterRef.Child = indexNode;
 
-            KeyedLookupNode sizeNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode sizeNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string sizeVar = registry.AddType(ResourceKeys.aqgm(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sizeNode.SetReference(sizeVar);
-            LiteralBlock sizeValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+            LiteralBlock sizeValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
             sizeValue.SetValue(ResourceKeys.akfx());
             sizeNode.SetExpression(sizeValue);
 
             // When the check on indexVar against sizeVar holds, indexVar is set to sizeVar.
-            TableNode sizeCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode sizeCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
             sizeCheck.Count(0);
             sizeCheck.IsEnabled(false);
-            DictionaryTypeSpec sizeCompare = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+            DictionaryTypeSpec sizeCompare = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
             sizeCompare.Label = ResourceKeys.aicm();
-            NamedValueVariant compareLeft = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant compareLeft = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             compareLeft.SetValue(indexVar);
             sizeCompare.KeyType = compareLeft;
-            NamedValueVariant compareRight = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant compareRight = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             compareRight.SetValue(sizeVar);
             sizeCompare.ValueType = compareRight;
             sizeCheck.KeyNode(sizeCompare);
-            ChildWithValueNode resetIndex = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            ChildWithValueNode resetIndex = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             resetIndex.SetValue(indexVar);
-            NamedValueVariant resetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant resetValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resetValue.SetValue(sizeVar);
             resetIndex.SetChild(resetValue);
             sizeCheck.ItemNode(resetIndex);
 
-            KeyedLookupNode sortNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode sortNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string sortVar = registry.AddType(ResourceKeys.aqgs(), ResourceKeys.aksv(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sortNode.SetReference(sortVar);
-            TextValueNode sortValue = FlowModelRegister.adzf(ResourceKeys.aqgt(), registry) as TextValueNode;
+            TextValueNode sortValue = FlowModelRegister._CreateShape(ResourceKeys.aqgt(), registry) as TextValueNode;
             sortValue.ValueText(ResourceKeys.aibb());
             sortNode.SetExpression(sortValue);
 
             // routePrefix is shared by the list url and every detail link, so both change
             // together.
             string routePrefix = BuildRoutePrefix(setting, cate, controller);
-            KeyedLookupNode urlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode urlNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string urlVar = registry.AddType(ResourceKeys.aqgu(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             urlNode.SetReference(urlVar);
-            TextValueNode2 urlText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 urlText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             // For example, prefix P and page name "orders" give P + "orders" + the ajna text.
             urlText.SetText(routePrefix + page.Name + ResourceKeys.ajna());
             urlNode.SetExpression(urlText);
 
-            KeyedLookupNode argsNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode argsNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string argsVar = registry.AddType(ResourceKeys.aqgv(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             argsNode.SetReference(argsVar);
-            ListNode argsList = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+            ListNode argsList = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
             // Two items follow: urlVar and the aqgx text.
             argsList.SetCount(2);
-            NamedValueVariant argsUrl = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant argsUrl = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             argsUrl.SetValue(urlVar);
             argsList.GetItems().Add(argsUrl);
-            TextValueNode2 argsText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 argsText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             argsText.SetText(ResourceKeys.aqgx());
             argsList.GetItems().Add(argsText);
             argsNode.SetExpression(argsList);
 
-            KeyedLookupNode whereNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode whereNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string whereVar = registry.AddType(ResourceKeys.aqgy(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             whereNode.SetReference(whereVar);
-            TextValueNode2 whereText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 whereText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             whereNode.SetExpression(whereText);
 
-            FieldNode whereField = FlowModelRegister.adzf(ResourceKeys.aqgz(), registry) as FieldNode;
+            FieldNode whereField = FlowModelRegister._CreateShape(ResourceKeys.aqgz(), registry) as FieldNode;
             whereField.SetFieldName(ResourceKeys.aqha());
-            ReferenceNode paramRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode paramRef = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string paramVar = registry.AddType(ResourceKeys.aqhb(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             paramRef.SetReference(paramVar);
-            ReferenceNode valueRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+            ReferenceNode valueRef = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
             string valueVar = registry.AddType(ResourceKeys.aqhc(), ResourceKeys.aqhd(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             valueRef.SetReference(valueVar);
             whereField.Child = paramRef;
@@ -1753,24 +1753,24 @@ namespace Services
             }
             if (hasGroup)
             {
-                ReferenceNode groupRef = FlowModelRegister.adzf(ResourceKeys.aqgi(), registry) as ReferenceNode;
+                ReferenceNode groupRef = FlowModelRegister._CreateShape(ResourceKeys.aqgi(), registry) as ReferenceNode;
                 groupRef.SetReference(groupVar);
-                KeyedLookupNode secondNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode secondNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 secondNode.SetReference(secondKeyVar);
-                NestedStatement secondValue = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
+                NestedStatement secondValue = FlowModelRegister._CreateShape(ResourceKeys.aqgk(), registry) as NestedStatement;
                 secondValue.SetLabel(ResourceKeys.aqhh());
-                TextValueNode2 secondText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 secondText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 secondText.SetText(ResourceKeys.aqhf());
                 secondValue.SetChild(secondText);
                 secondNode.SetExpression(secondValue);
                 groupRef.Child = secondNode;
                 LineEndWriter secondBlock = AppendBlock(registry, secondNode, secondKeyVar, ResourceKeys.aqhi());
 
-                KeyedLookupNode firstKeyNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode firstKeyNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 firstKeyNode.SetReference(firstKeyVar);
-                NestedStatement firstValue = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
+                NestedStatement firstValue = FlowModelRegister._CreateShape(ResourceKeys.aqgk(), registry) as NestedStatement;
                 firstValue.SetLabel(ResourceKeys.aqhh());
-                TextValueNode2 firstText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 firstText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 firstText.SetText(ResourceKeys.aqhe());
                 firstValue.SetChild(firstText);
                 firstKeyNode.SetExpression(firstValue);
@@ -1794,10 +1794,10 @@ namespace Services
                 TableNode firstLoop = CreateGroupLoop(registry, firstKeyVar, paramVar, sortOrder, ResourceKeys.aqhe());
                 secondLoop.Child = firstLoop;
 
-                KeyedLookupNode rowNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode rowNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string rowVar = registry.AddType(ResourceKeys.aqhl(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 rowNode.SetReference(rowVar);
-                TextValueNode2 rowText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 rowText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 rowNode.SetExpression(rowText);
                 firstLoop.Child = rowNode;
 
@@ -1830,49 +1830,49 @@ namespace Services
                 tail = groupEnd;
             }
 
-            KeyedLookupNode totalNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode totalNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string totalVar = registry.AddType(ResourceKeys.aqhn(), ResourceKeys.ahwg(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             totalNode.SetReference(totalVar);
-            LiteralBlock totalValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+            LiteralBlock totalValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
             totalValue.SetValue(ResourceKeys.aizx());
             totalNode.SetExpression(totalValue);
             tail.Child = totalNode;
 
-            KeyedLookupNode sqlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode sqlNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string sqlVar = registry.AddType(ResourceKeys.aqho(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sqlNode.SetReference(sqlVar);
-            LinkElement sqlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement sqlLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             sqlLink.Label2(ResourceKeys.aqhq());
             sqlLink.LinkTarget2(valueVar);
             sqlLink.Key2(ResourceKeys.ajcs());
             sqlLink.Indent2(1);
-            TextValueNode2 sqlText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 sqlText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             sqlText.SetText(ResourceKeys.akgz());
             sqlLink.Children().Add(sqlText);
             sqlNode.SetExpression(sqlLink);
 
             string orderVar = registry.AddType(ResourceKeys.aqhr(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
-            KeyedLookupNode orderNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode orderNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             orderNode.SetReference(orderVar);
             // orderMode 2 means an order expression is used. Without grouping and without any
             // group column it drops to 0, and the order text stays the ahpr value.
             int orderMode = 2;
             if (hasGroup)
             {
-                ListNode orderList = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+                ListNode orderList = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                 // Four items follow: prefix text, the second key, separator text and the first
                 // key.
                 orderList.SetCount(4);
-                TextValueNode2 orderPrefix = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 orderPrefix = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 orderPrefix.SetText(ResourceKeys.aqhs());
                 orderList.GetItems().Add(orderPrefix);
-                NamedValueVariant orderSecond = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant orderSecond = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 orderSecond.SetValue(secondKeyVar);
                 orderList.GetItems().Add(orderSecond);
-                TextValueNode2 orderSeparator = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 orderSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 orderSeparator.SetText(ResourceKeys.aqht());
                 orderList.GetItems().Add(orderSeparator);
-                NamedValueVariant orderFirst = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant orderFirst = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 orderFirst.SetValue(firstKeyVar);
                 orderList.GetItems().Add(orderFirst);
                 orderNode.SetExpression(orderList);
@@ -1890,20 +1890,20 @@ namespace Services
                 {
                     orderMode = 0;
                 }
-                TextValueNode2 orderValue = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 orderValue = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 orderValue.SetText(orderText);
                 orderNode.SetExpression(orderValue);
             }
 
-            KeyedLookupNode countNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode countNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string countVar = registry.AddType(ResourceKeys.akmr(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             countNode.SetReference(countVar);
-            LiteralBlock countValue = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+            LiteralBlock countValue = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
             countValue.SetValue(ResourceKeys.akgv());
             countNode.SetExpression(countValue);
 
             //主查询
-            SelectQueryWriter query = FlowModelRegister.adzf(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
+            SelectQueryWriter query = FlowModelRegister._CreateShape(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
             query.SetNote(table.PhysicalTableName);
             query.SetTitle(ResourceKeys.aqha());
             query.SetFlags(0);
@@ -1945,7 +1945,7 @@ namespace Services
             query.SetRank(0);
             query.SetSubtitle(ResourceKeys.alrh());
             AddQueryFields(curGlobal, query, false, listPageName, page, controller, setform, table, genData);
-            TripleStringNode queryResult = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
+            TripleStringNode queryResult = FlowModelRegister._CreateShape(ResourceKeys.aqhw(), registry) as TripleStringNode;
             string queryVar = registry.AddType(listPageName, ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             queryResult.ThirdValue = queryVar;
             query.SetChild(queryResult);
@@ -1957,10 +1957,10 @@ namespace Services
             if (isMainPage | addDetailLink)
             {
                 //为每行生成详情链接
-                PairNode detailLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
+                PairNode detailLoop = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), registry) as PairNode;
                 string itemVar = registry.AddType(ResourceKeys.aqhy(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 detailLoop.BindingName = itemVar;
-                NamedValueVariant loopSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant loopSource = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 loopSource.SetValue(queryVar);
                 detailLoop.SetChildNode(loopSource);
                 string childName = childPage.Name;
@@ -1972,53 +1972,53 @@ namespace Services
                 }
                 string detailUrl = routePrefix + childName + ResourceKeys.ajsh();
                 string detailSuffix = ResourceKeys.ajna();
-                KeyedLookupNode linkNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode linkNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string linkVar = registry.AddType(ResourceKeys.aqhz(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 linkNode.SetReference(linkVar);
-                ListNode linkParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+                ListNode linkParts = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                 // Both link forms have three parts: url text, the row's first root column value
                 // read from the loop item, and a tail. The main page uses the ajsh separator and
                 // the ajna suffix. Other pages use the aqic separator and an empty tail.
                 if (isMainPage)
                 {
                     linkParts.SetCount(3);
-                    TextValueNode2 urlPart = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 urlPart = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     urlPart.SetText(detailUrl);
                     linkParts.GetItems().Add(urlPart);
-                    StringTripleNode keyPart = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
+                    StringTripleNode keyPart = FlowModelRegister._CreateShape(ResourceKeys.aqia(), registry) as StringTripleNode;
                     keyPart.SetTitle(ResourceKeys.aqib());
                     // BuildListPage returns early when the table has no first root column, so this
                     // call is not null on that path.
                     keyPart.SetPayload(table.GetFirstRootColumn().CamelCaseName);
                     keyPart.SetKey(itemVar);
                     linkParts.GetItems().Add(keyPart);
-                    TextValueNode2 suffixPart = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 suffixPart = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     suffixPart.SetText(detailSuffix);
                     linkParts.GetItems().Add(suffixPart);
                 }
                 else
                 {
                     linkParts.SetCount(3);
-                    TextValueNode2 urlPart = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 urlPart = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     detailUrl = routePrefix + childName + ResourceKeys.aqic();
                     urlPart.SetText(detailUrl);
                     linkParts.GetItems().Add(urlPart);
-                    StringTripleNode keyPart = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
+                    StringTripleNode keyPart = FlowModelRegister._CreateShape(ResourceKeys.aqia(), registry) as StringTripleNode;
                     keyPart.SetTitle(ResourceKeys.aqib());
                     keyPart.SetPayload(table.GetFirstRootColumn().CamelCaseName);
                     keyPart.SetKey(itemVar);
                     linkParts.GetItems().Add(keyPart);
-                    TextValueNode2 emptyPart = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 emptyPart = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     emptyPart.SetText(ResourceKeys.ahpr());
                     linkParts.GetItems().Add(emptyPart);
                 }
                 linkNode.SetExpression(linkParts);
-                VarDeclarationNode linkAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+                VarDeclarationNode linkAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
                 linkAssign.SetLabel(itemVar);
-                NamedValueVariant linkValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant linkValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 linkValue.SetValue(linkVar);
                 linkAssign.SetRight(linkValue);
-                TextValueNode2 linkField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 linkField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 linkField.SetText(ResourceKeys.aqie());
                 linkAssign.SetLeft(linkField);
                 // Assigns linkVar to the loop item under the aqie field, so each row carries its
@@ -2042,18 +2042,18 @@ namespace Services
             TableNode paramLoop = CreateForEach(registry, paramVar, whereVar, ResourceKeys.ahpr());
             queryResultNode.Child = paramLoop;
 
-            ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement finish = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             finish.ReferenceName2(registry.GetBaseLibrary());
-            NamedValueVariant finishResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant finishResult = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishResult.SetValue(resultVar);
             finish.Children().Add(finishResult);
-            NamedValueVariant finishTotal = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant finishTotal = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishTotal.SetValue(totalVar);
             finish.Children().Add(finishTotal);
-            NamedValueVariant finishIndex = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant finishIndex = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishIndex.SetValue(indexVar);
             finish.Children().Add(finishIndex);
-            NamedValueVariant finishCount = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant finishCount = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             finishCount.SetValue(countVar);
             finish.Children().Add(finishCount);
             // The main page adds six values in total: the four above plus argsVar and whereVar.
@@ -2062,10 +2062,10 @@ namespace Services
             {
                 finish.Label2(ResourceKeys.aqig());
                 finish.Indent2(6);
-                NamedValueVariant finishArgs = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant finishArgs = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 finishArgs.SetValue(argsVar);
                 finish.Children().Add(finishArgs);
-                NamedValueVariant finishWhere = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant finishWhere = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 finishWhere.SetValue(whereVar);
                 finish.Children().Add(finishWhere);
             }
@@ -2079,9 +2079,9 @@ namespace Services
             // return node added after the request at the start.
             if (!isMainPage)
             {
-                ContainerStep returnStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
+                ContainerStep returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
                 returnStep.SetName(ResourceKeys.alrh());
-                NamedValueNode returnValue = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                NamedValueNode returnValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                 returnValue.SetValue(resultVar);
                 returnStep.SetBody(returnValue);
                 finish.Child = returnStep;
@@ -2159,21 +2159,21 @@ namespace Services
                 // it back by SourceName. Joined bindings query the source table instead.
                 if (binding.kind == BindingKind.Lookup)
                 {
-                    ReferenceElement lookupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+                    ReferenceElement lookupCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
                     lookupCall.Label2(ResourceKeys.aqik());
                     lookupCall.ReferenceName2(registry.GetBaseLibrary());
                     // Two values are added to agwx() below, the same figure given to agwv.
                     lookupCall.Indent2(2);
-                    NamedValueVariant lookupResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant lookupResult = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     lookupResult.SetValue(resultVar);
                     lookupCall.Children().Add(lookupResult);
-                    TextValueNode2 lookupName = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 lookupName = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     lookupName.SetText(binding.SourceName);
                     lookupCall.Children().Add(lookupName);
                     firstNode = lookupCall;
-                    KeyedLookupNode pickNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                    KeyedLookupNode pickNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     pickNode.SetReference(pickVar);
-                    StringTripleNode pickValue = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
+                    StringTripleNode pickValue = FlowModelRegister._CreateShape(ResourceKeys.aqia(), registry) as StringTripleNode;
                     pickValue.SetTitle(ResourceKeys.ajax());
                     pickValue.SetPayload(binding.SourceName);
                     pickValue.SetKey(resultVar);
@@ -2183,7 +2183,7 @@ namespace Services
                 }
                 else
                 {
-                    SelectQueryWriter pickQuery = FlowModelRegister.adzf(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
+                    SelectQueryWriter pickQuery = FlowModelRegister._CreateShape(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
                     pickQuery.SetNote(binding.SourceName);
                     pickQuery.SetTitle(ResourceKeys.aqha());
                     pickQuery.SetValue(ResourceKeys.aizx());
@@ -2227,16 +2227,16 @@ namespace Services
                             fields.Add(field);
                         }
                     }
-                    TripleStringNode pickResult = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
+                    TripleStringNode pickResult = FlowModelRegister._CreateShape(ResourceKeys.aqhw(), registry) as TripleStringNode;
                     pickResult.ThirdValue = pickVar;
                     pickQuery.SetChild(pickResult);
                     firstNode = pickQuery;
-                    VarDeclarationNode pickAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+                    VarDeclarationNode pickAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
                     pickAssign.SetLabel(resultVar);
-                    NamedValueVariant pickValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant pickValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     pickValue.SetValue(pickVar);
                     pickAssign.SetRight(pickValue);
-                    TextValueNode2 pickField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 pickField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     pickField.SetText(binding.ColumnPath);
                     pickAssign.SetLeft(pickField);
                     pickQuery.Child = pickAssign;
@@ -2247,37 +2247,37 @@ namespace Services
                 // FieldName value.
                 if (isMainPage)
                 {
-                    PairNode optionLoop = FlowModelRegister.adzf(ResourceKeys.aqhx(), registry) as PairNode;
+                    PairNode optionLoop = FlowModelRegister._CreateShape(ResourceKeys.aqhx(), registry) as PairNode;
                     string optionVar = registry.AddType(ResourceKeys.aqim(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     optionLoop.BindingName = optionVar;
-                    NamedValueVariant optionSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant optionSource = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     optionSource.SetValue(pickVar);
                     optionLoop.SetChildNode(optionSource);
-                    KeyedLookupNode optionUrlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                    KeyedLookupNode optionUrlNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                     string optionUrlVar = registry.AddType(ResourceKeys.aqin(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                     optionUrlNode.SetReference(optionUrlVar);
-                    ListNode optionUrlParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+                    ListNode optionUrlParts = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                     optionUrlParts.SetCount(4);
-                    TextValueNode2 optionUrlHead = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 optionUrlHead = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     optionUrlParts.GetItems().Add(optionUrlHead);
-                    NamedValueVariant optionUrlBase = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant optionUrlBase = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     optionUrlBase.SetValue(urlVar);
                     optionUrlParts.GetItems().Add(optionUrlBase);
-                    TextValueNode2 optionUrlKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 optionUrlKey = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     optionUrlKey.SetText(ResourceKeys.ajuf() + binding.DisplayName + ResourceKeys.ahyg());
                     optionUrlParts.GetItems().Add(optionUrlKey);
-                    StringTripleNode optionUrlValue = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
+                    StringTripleNode optionUrlValue = FlowModelRegister._CreateShape(ResourceKeys.aqia(), registry) as StringTripleNode;
                     optionUrlValue.SetTitle(ResourceKeys.aqib());
                     optionUrlValue.SetPayload(binding.FieldName);
                     optionUrlValue.SetKey(optionVar);
                     optionUrlParts.GetItems().Add(optionUrlValue);
                     optionUrlNode.SetExpression(optionUrlParts);
-                    VarDeclarationNode optionAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+                    VarDeclarationNode optionAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
                     optionAssign.SetLabel(optionVar);
-                    NamedValueVariant optionAssignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                    NamedValueVariant optionAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                     optionAssignValue.SetValue(optionUrlVar);
                     optionAssign.SetRight(optionAssignValue);
-                    TextValueNode2 optionAssignField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                    TextValueNode2 optionAssignField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                     optionAssignField.SetText(ResourceKeys.ajxu());
                     optionAssign.SetLeft(optionAssignField);
                     optionUrlNode.Child = optionAssign;
@@ -2288,12 +2288,12 @@ namespace Services
                 }
             }
 
-            KeyedLookupNode valueNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode valueNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string bindingVar = registry.AddType(binding.DisplayName, ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             valueNode.SetReference(bindingVar);
-            NestedStatement valueExpr = FlowModelRegister.adzf(ResourceKeys.aqgk(), registry) as NestedStatement;
+            NestedStatement valueExpr = FlowModelRegister._CreateShape(ResourceKeys.aqgk(), registry) as NestedStatement;
             valueExpr.SetLabel(ResourceKeys.aqhh());
-            TextValueNode2 valueText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 valueText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             valueText.SetText(binding.DisplayName);
             valueExpr.SetChild(valueText);
             valueNode.SetExpression(valueExpr);
@@ -2311,23 +2311,23 @@ namespace Services
             // pick bindings and the aqdo text for the keyword.
             LineEndWriter valueBlock = AppendBlock(registry, valueNode, bindingVar, binding.Scope + ResourceKeys.aqio());
 
-            VarDeclarationNode listAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+            VarDeclarationNode listAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
             listAssign.SetLabel(listVar);
-            NamedValueVariant listAssignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant listAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             listAssignValue.SetValue(bindingVar);
             listAssign.SetRight(listAssignValue);
-            TextValueNode2 listAssignField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 listAssignField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             listAssignField.SetText(binding.DisplayName);
             listAssign.SetLeft(listAssignField);
             // The value is stored into listVar under DisplayName before the check runs.
             valueBlock.Child = listAssign;
 
-            TableNode valueCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode valueCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
             valueCheck.Count(0);
             valueCheck.IsEnabled(false);
-            MemberTypeSpec checkType = FlowModelRegister.adzf(ResourceKeys.aqip(), registry) as MemberTypeSpec;
-            PrefixNode checkPrefix = FlowModelRegister.adzf(ResourceKeys.aqiq(), registry) as PrefixNode;
-            NamedValueVariant checkValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            MemberTypeSpec checkType = FlowModelRegister._CreateShape(ResourceKeys.aqip(), registry) as MemberTypeSpec;
+            PrefixNode checkPrefix = FlowModelRegister._CreateShape(ResourceKeys.aqiq(), registry) as PrefixNode;
+            NamedValueVariant checkValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             checkValue.SetValue(bindingVar);
             checkPrefix.SetOperand(checkValue);
             checkType.MemberType = checkPrefix;
@@ -2335,19 +2335,19 @@ namespace Services
             // lastNode is the value check, and the caller chains the next binding after it.
             lastNode = valueCheck;
 
-            ChildWithValueNode whereAppend = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            ChildWithValueNode whereAppend = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             whereAppend.SetValue(whereVar);
-            ListNode whereParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+            ListNode whereParts = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
             // Three parts follow: the previous whereVar, the aklh + DisplayName + ahyg text, and
             // the value.
             whereParts.SetCount(3);
-            NamedValueVariant wherePrevious = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant wherePrevious = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             wherePrevious.SetValue(whereVar);
             whereParts.GetItems().Add(wherePrevious);
-            TextValueNode2 whereKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 whereKey = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             whereKey.SetText(ResourceKeys.aklh() + binding.DisplayName + ResourceKeys.ahyg());
             whereParts.GetItems().Add(whereKey);
-            NamedValueVariant whereValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant whereValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             whereValue.SetValue(bindingVar);
             whereParts.GetItems().Add(whereValue);
             whereAppend.SetChild(whereParts);
@@ -2358,58 +2358,58 @@ namespace Services
             // is read into nameVar.
             if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
             {
-                KeyedLookupNode matchNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode matchNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string matchVar = registry.AddType(ResourceKeys.aqir(), ResourceKeys.ajaw(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchNode.SetReference(matchVar);
-                LinkElement matchLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+                LinkElement matchLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
                 matchLink.Label2(ResourceKeys.aqis());
                 matchLink.LinkTarget2(binding.AliasName);
                 matchLink.Key2(ResourceKeys.ajcs());
                 matchLink.Indent2(2);
-                TextValueNode2 matchField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 matchField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 matchField.SetText(binding.FieldName);
                 matchLink.Children().Add(matchField);
-                NamedValueVariant matchValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant matchValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchValue.SetValue(bindingVar);
                 matchLink.Children().Add(matchValue);
                 matchNode.SetExpression(matchLink);
 
-                KeyedLookupNode matchCountNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode matchCountNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string matchCountVar = registry.AddType(ResourceKeys.aqit(), ResourceKeys.ahwb(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchCountNode.SetReference(matchCountVar);
-                StatementTerminator matchCountExpr = FlowModelRegister.adzf(ResourceKeys.aqiu(), registry) as StatementTerminator;
-                NamedValueVariant matchCountSource = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                StatementTerminator matchCountExpr = FlowModelRegister._CreateShape(ResourceKeys.aqiu(), registry) as StatementTerminator;
+                NamedValueVariant matchCountSource = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchCountSource.SetValue(matchVar);
                 matchCountExpr.SetChild(matchCountSource);
                 matchCountNode.SetExpression(matchCountExpr);
 
-                TableNode matchCheck = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+                TableNode matchCheck = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
                 matchCheck.Count(0);
                 matchCheck.IsEnabled(false);
-                DictionaryTypeSpec matchCompare = FlowModelRegister.adzf(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
+                DictionaryTypeSpec matchCompare = FlowModelRegister._CreateShape(ResourceKeys.aqgp(), registry) as DictionaryTypeSpec;
                 matchCompare.Label = ResourceKeys.aibl();
-                NamedValueVariant matchCompareLeft = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant matchCompareLeft = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchCompareLeft.SetValue(matchCountVar);
                 matchCompare.KeyType = matchCompareLeft;
-                NamedValueVariant matchCompareRight = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant matchCompareRight = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 matchCompareRight.SetValue(sizeVar);
                 matchCompare.ValueType = matchCompareRight;
                 matchCheck.KeyNode(matchCompare);
 
-                KeyedLookupNode matchItemNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode matchItemNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string matchItemVar = registry.AddType(ResourceKeys.aqiv(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 matchItemNode.SetReference(matchItemVar);
-                SimpleStatement matchItemExpr = FlowModelRegister.adzf(ResourceKeys.aqiw(), registry) as SimpleStatement;
+                SimpleStatement matchItemExpr = FlowModelRegister._CreateShape(ResourceKeys.aqiw(), registry) as SimpleStatement;
                 matchItemExpr.SetValue(matchVar);
-                LiteralBlock matchItemIndex = FlowModelRegister.adzf(ResourceKeys.aqgn(), registry) as LiteralBlock;
+                LiteralBlock matchItemIndex = FlowModelRegister._CreateShape(ResourceKeys.aqgn(), registry) as LiteralBlock;
                 matchItemIndex.SetValue(ResourceKeys.aizx());
                 matchItemExpr.SetChild(matchItemIndex);
                 matchItemNode.SetExpression(matchItemExpr);
 
-                KeyedLookupNode nameNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode nameNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string nameVar = registry.AddType(ResourceKeys.aqix(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 nameNode.SetReference(nameVar);
-                StringTripleNode nameExpr = FlowModelRegister.adzf(ResourceKeys.aqia(), registry) as StringTripleNode;
+                StringTripleNode nameExpr = FlowModelRegister._CreateShape(ResourceKeys.aqia(), registry) as StringTripleNode;
                 nameExpr.SetTitle(ResourceKeys.aqib());
                 nameExpr.SetPayload(binding.ValueName);
                 nameExpr.SetKey(matchItemVar);
@@ -2422,37 +2422,37 @@ namespace Services
                 whereAppend.Child = matchNode;
             }
 
-            ReferenceElement paramCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement paramCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             paramCall.Label2(ResourceKeys.ajbf());
             paramCall.ReferenceName2(valueVar);
             paramCall.Key2(ResourceKeys.ajcs());
             paramCall.Indent2(1);
-            ListNode paramParts = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+            ListNode paramParts = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
             // Both parameter forms lead with aqhs and the physical column name. Pick bindings put
             // the column's GetSqlDot() text around the value; Plain bindings use the aqiy and aqiz
             // texts.
             if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
             {
-                TextValueNode2 paramHead = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 paramHead = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 paramHead.SetText(ResourceKeys.aqhs() + binding.SourceColumn.PhysicalColumnName + ResourceKeys.ahyg() + binding.SourceColumn.GetSqlDot());
                 paramParts.GetItems().Add(paramHead);
-                NamedValueVariant paramValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant paramValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 paramValue.SetValue(bindingVar);
                 paramParts.GetItems().Add(paramValue);
-                TextValueNode2 paramTail = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 paramTail = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 paramTail.SetText(binding.SourceColumn.GetSqlDot());
                 paramParts.GetItems().Add(paramTail);
                 paramParts.SetCount(3);
             }
             else
             {
-                TextValueNode2 paramHead = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 paramHead = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 paramHead.SetText(ResourceKeys.aqhs() + binding.SourceColumn.PhysicalColumnName + ResourceKeys.aqiy());
                 paramParts.GetItems().Add(paramHead);
-                NamedValueVariant paramValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant paramValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 paramValue.SetValue(bindingVar);
                 paramParts.GetItems().Add(paramValue);
-                TextValueNode2 paramTail = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 paramTail = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 paramTail.SetText(ResourceKeys.aqiz());
                 paramParts.GetItems().Add(paramTail);
                 paramParts.SetCount(3);
@@ -2475,60 +2475,60 @@ namespace Services
             // paramVar and DisplayName, and passes it to a tag call.
             if (isMainPage)
             {
-                VarDeclarationNode paramAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+                VarDeclarationNode paramAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
                 paramAssign.SetLabel(paramVar);
-                NamedValueVariant paramAssignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant paramAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 paramAssignValue.SetValue(bindingVar);
                 paramAssign.SetRight(paramAssignValue);
-                TextValueNode2 paramAssignField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 paramAssignField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 paramAssignField.SetText(binding.DisplayName);
                 paramAssign.SetLeft(paramAssignField);
 
-                KeyedLookupNode removeUrlNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+                KeyedLookupNode removeUrlNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
                 string removeUrlVar = registry.AddType(ResourceKeys.aqja(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
                 removeUrlNode.SetReference(removeUrlVar);
-                LinkElement removeUrlLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+                LinkElement removeUrlLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
                 removeUrlLink.Label2(ResourceKeys.aqjb());
                 removeUrlLink.LinkTarget2(registry.GetBaseLibrary());
                 removeUrlLink.Indent2(4);
-                NamedValueVariant removeUrlBase = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant removeUrlBase = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 removeUrlBase.SetValue(urlVar);
                 removeUrlLink.Children().Add(removeUrlBase);
-                TextValueNode2 removeUrlSeparator = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 removeUrlSeparator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 removeUrlSeparator.SetText(ResourceKeys.ajuf());
                 removeUrlLink.Children().Add(removeUrlSeparator);
-                NamedValueVariant removeUrlParams = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant removeUrlParams = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 removeUrlParams.SetValue(paramVar);
                 removeUrlLink.Children().Add(removeUrlParams);
-                TextValueNode2 removeUrlKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 removeUrlKey = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 removeUrlKey.SetText(binding.DisplayName);
                 removeUrlLink.Children().Add(removeUrlKey);
                 removeUrlNode.SetExpression(removeUrlLink);
 
-                ReferenceElement tagCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+                ReferenceElement tagCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
                 tagCall.Label2(ResourceKeys.aqjc());
                 tagCall.ReferenceName2(registry.GetBaseLibrary());
                 // Six values are added below (result, request, filter, key, caption list and url),
                 // the same figure given to agwv.
                 tagCall.Indent2(6);
-                NamedValueVariant tagResult = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant tagResult = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagResult.SetValue(resultVar);
                 tagCall.Children().Add(tagResult);
-                NamedValueVariant tagRequest = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant tagRequest = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagRequest.SetValue(requestVar);
                 tagCall.Children().Add(tagRequest);
-                NamedValueVariant tagFilter = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant tagFilter = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagFilter.SetValue(filterVar);
                 tagCall.Children().Add(tagFilter);
-                TextValueNode2 tagKey = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 tagKey = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 tagKey.SetText(binding.DisplayName);
                 tagCall.Children().Add(tagKey);
-                ListNode tagText = FlowModelRegister.adzf(ResourceKeys.aqgw(), registry) as ListNode;
+                ListNode tagText = FlowModelRegister._CreateShape(ResourceKeys.aqgw(), registry) as ListNode;
                 tagText.SetCount(2);
-                TextValueNode2 tagCaption = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+                TextValueNode2 tagCaption = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
                 tagCaption.SetText(binding.SourceColumn.Alias + ResourceKeys.aiyi());
                 tagText.GetItems().Add(tagCaption);
-                NamedValueVariant tagValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant tagValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 // Pick bindings show the matched name, while Plain bindings show the raw value.
                 if (binding.kind == BindingKind.Joined || binding.kind == BindingKind.Lookup)
                 {
@@ -2541,7 +2541,7 @@ namespace Services
                 }
                 tagText.GetItems().Add(tagValue);
                 tagCall.Children().Add(tagText);
-                NamedValueVariant tagUrl = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+                NamedValueVariant tagUrl = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
                 tagUrl.SetValue(removeUrlVar);
                 tagCall.Children().Add(tagUrl);
                 removeUrlNode.Child = tagCall;
@@ -2554,35 +2554,35 @@ namespace Services
             string groupVar, string columnName, string columnAlias, string urlVar, string rowVar)
         {
             // Nine values are added below in a fixed order, the same figure given to agwv.
-            ReferenceElement groupCall = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement groupCall = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             groupCall.Label2(ResourceKeys.aqjd());
             groupCall.ReferenceName2(registry.GetBaseLibrary());
             groupCall.Indent2(9);
-            NamedValueVariant resultArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant resultArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             resultArg.SetValue(resultVar);
             groupCall.Children().Add(resultArg);
-            NamedValueVariant requestArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant requestArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             requestArg.SetValue(requestVar);
             groupCall.Children().Add(requestArg);
-            NamedValueVariant secondArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant secondArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             secondArg.SetValue(secondKeyVar);
             groupCall.Children().Add(secondArg);
-            NamedValueVariant firstArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant firstArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             firstArg.SetValue(firstKeyVar);
             groupCall.Children().Add(firstArg);
-            NamedValueVariant groupArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant groupArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             groupArg.SetValue(groupVar);
             groupCall.Children().Add(groupArg);
-            TextValueNode2 columnArg = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 columnArg = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             columnArg.SetText(columnName);
             groupCall.Children().Add(columnArg);
-            TextValueNode2 aliasArg = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 aliasArg = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             aliasArg.SetText(columnAlias);
             groupCall.Children().Add(aliasArg);
-            NamedValueVariant urlArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant urlArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             urlArg.SetValue(urlVar);
             groupCall.Children().Add(urlArg);
-            NamedValueVariant rowArg = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant rowArg = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             rowArg.SetValue(rowVar);
             groupCall.Children().Add(rowArg);
             return groupCall;
@@ -2594,26 +2594,26 @@ namespace Services
         /// </summary>
         private TableNode CreateGroupLoop(App.Export.TypeRegistry registry, string keyVar, string paramVar, string initText, string fieldName)
         {
-            TableNode groupLoop = FlowModelRegister.adzf(ResourceKeys.aqje(), registry) as TableNode;
+            TableNode groupLoop = FlowModelRegister._CreateShape(ResourceKeys.aqje(), registry) as TableNode;
             groupLoop.Count(0);
             groupLoop.IsEnabled(false);
-            PrefixNode keyCheck = FlowModelRegister.adzf(ResourceKeys.aqiq(), registry) as PrefixNode;
-            NamedValueVariant keyValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            PrefixNode keyCheck = FlowModelRegister._CreateShape(ResourceKeys.aqiq(), registry) as PrefixNode;
+            NamedValueVariant keyValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             keyValue.SetValue(keyVar);
             keyCheck.SetOperand(keyValue);
             groupLoop.KeyNode(keyCheck);
-            ChildWithValueNode keyInit = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            ChildWithValueNode keyInit = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             keyInit.SetValue(keyVar);
-            TextValueNode2 keyInitText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 keyInitText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             keyInitText.SetText(initText);
             keyInit.SetChild(keyInitText);
             groupLoop.ItemNode(keyInit);
-            VarDeclarationNode keyAssign = FlowModelRegister.adzf(ResourceKeys.aqid(), registry) as VarDeclarationNode;
+            VarDeclarationNode keyAssign = FlowModelRegister._CreateShape(ResourceKeys.aqid(), registry) as VarDeclarationNode;
             keyAssign.SetLabel(paramVar);
-            NamedValueVariant keyAssignValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant keyAssignValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             keyAssignValue.SetValue(keyVar);
             keyAssign.SetRight(keyAssignValue);
-            TextValueNode2 keyAssignField = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 keyAssignField = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             keyAssignField.SetText(fieldName);
             keyAssign.SetLeft(keyAssignField);
             groupLoop.FooterNode(keyAssign);
@@ -2626,31 +2626,31 @@ namespace Services
         /// </summary>
         private TableNode CreateForEach(App.Export.TypeRegistry registry, string sourceVar, string targetVar, string suffix)
         {
-            TableNode loop = FlowModelRegister.adzf(ResourceKeys.aqgo(), registry) as TableNode;
+            TableNode loop = FlowModelRegister._CreateShape(ResourceKeys.aqgo(), registry) as TableNode;
             loop.Count(0);
             loop.IsEnabled(false);
-            MemberTypeSpec loopType = FlowModelRegister.adzf(ResourceKeys.aqip(), registry) as MemberTypeSpec;
-            QuotedValueBlock loopSource = FlowModelRegister.adzf(ResourceKeys.aqjf(), registry) as QuotedValueBlock;
-            NamedValueVariant sourceValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            MemberTypeSpec loopType = FlowModelRegister._CreateShape(ResourceKeys.aqip(), registry) as MemberTypeSpec;
+            QuotedValueBlock loopSource = FlowModelRegister._CreateShape(ResourceKeys.aqjf(), registry) as QuotedValueBlock;
+            NamedValueVariant sourceValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sourceValue.SetValue(sourceVar);
             loopSource.SetChild(sourceValue);
             loopType.MemberType = loopSource;
             loop.KeyNode(loopType);
-            ChildWithValueNode targetAppend = FlowModelRegister.adzf(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
+            ChildWithValueNode targetAppend = FlowModelRegister._CreateShape(ResourceKeys.aqgr(), registry) as ChildWithValueNode;
             targetAppend.SetValue(targetVar);
-            LinkElement joinLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement joinLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             joinLink.Label2(ResourceKeys.aqjb());
             joinLink.LinkTarget2(registry.GetBaseLibrary());
             joinLink.Indent2(4);
-            NamedValueVariant targetValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant targetValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             targetValue.SetValue(targetVar);
             joinLink.Children().Add(targetValue);
-            TextValueNode2 separator = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 separator = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             joinLink.Children().Add(separator);
-            NamedValueVariant sourceItem = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant sourceItem = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sourceItem.SetValue(sourceVar);
             joinLink.Children().Add(sourceItem);
-            TextValueNode2 suffixText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 suffixText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             suffixText.SetText(suffix);
             joinLink.Children().Add(suffixText);
             targetAppend.SetChild(joinLink);
@@ -2672,10 +2672,10 @@ namespace Services
             string resultVar = registry.AddType(ResourceKeys.ajay(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.aqgb());
             registry.AddBaseImports();
 
-            KeyedLookupNode startNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode startNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string requestVar = registry.AddType(ResourceKeys.aqjg(), ResourceKeys.aqge(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             startNode.SetReference(requestVar);
-            LinkElement requestLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement requestLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             requestLink.Label2(ResourceKeys.aqgg());
             requestLink.LinkTarget2(registry.GetBaseSupport());
             requestLink.Key2(ResourceKeys.ajcs());
@@ -2684,7 +2684,7 @@ namespace Services
             LineEndWriter current = startNode;
             if (!isMainPage)
             {
-                ReturnStatement2 returnNode = FlowModelRegister.adzf(ResourceKeys.aqgh(), registry) as ReturnStatement2;
+                ReturnStatement2 returnNode = FlowModelRegister._CreateShape(ResourceKeys.aqgh(), registry) as ReturnStatement2;
                 returnNode.ApplyDefaults(registry);
                 returnNode.SetValue(ResourceKeys.ajay());
                 startNode.Child = returnNode;
@@ -2695,15 +2695,15 @@ namespace Services
                 AppendSessionCheck(registry, ref current);
             }
 
-            KeyedLookupNode idNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode idNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string idVar = registry.AddType(ResourceKeys.ajwg(), ResourceKeys.aipx(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             idNode.SetReference(idVar);
-            LinkElement idLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement idLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             idLink.Label2(ResourceKeys.aqhh());
             idLink.LinkTarget2(requestVar);
             idLink.Key2(ResourceKeys.ajcs());
             idLink.Indent2(1);
-            TextValueNode2 idText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 idText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             idText.SetText(ResourceKeys.ajwg());
             idLink.Children().Add(idText);
             idNode.SetExpression(idLink);
@@ -2712,7 +2712,7 @@ namespace Services
             // current becomes the block, so the query follows it.
             current = AppendBlock(registry, current, idVar, ResourceKeys.aqjh());
 
-            SelectQueryWriter query = FlowModelRegister.adzf(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
+            SelectQueryWriter query = FlowModelRegister._CreateShape(ResourceKeys.aqhv(), registry) as SelectQueryWriter;
             query.SetNote(table.PhysicalTableName);
             query.SetTitle(ResourceKeys.aqha());
             query.SetValue(ResourceKeys.ahpr());
@@ -2735,36 +2735,36 @@ namespace Services
             idCondition.SetColumn(table.GetFirstRootColumn().PhysicalColumnName);
             idCondition.Options = ColumnType.FromColumn(table.GetFirstRootColumn());
             conditions.Add(idCondition);
-            TripleStringNode queryResult = FlowModelRegister.adzf(ResourceKeys.aqhw(), registry) as TripleStringNode;
+            TripleStringNode queryResult = FlowModelRegister._CreateShape(ResourceKeys.aqhw(), registry) as TripleStringNode;
             string queryVar = registry.AddType(childPageName, ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             queryResult.ThirdValue = queryVar;
             query.SetChild(queryResult);
             current.Child = query;
 
-            ReferenceElement finish = FlowModelRegister.adzf(ResourceKeys.aqif(), registry) as ReferenceElement;
+            ReferenceElement finish = FlowModelRegister._CreateShape(ResourceKeys.aqif(), registry) as ReferenceElement;
             finish.Label2(ResourceKeys.ajbf());
             finish.ReferenceName2(resultVar);
             finish.Key2(ResourceKeys.ajcs());
             // Two named arguments follow: the page name and the query result.
             finish.Indent2(2);
-            ChildExpressionNode nameArg = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
+            ChildExpressionNode nameArg = FlowModelRegister._CreateShape(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             nameArg.SetLabel(ResourceKeys.aqjj());
-            TextValueNode2 nameText = FlowModelRegister.adzf(ResourceKeys.ajtx(), registry) as TextValueNode2;
+            TextValueNode2 nameText = FlowModelRegister._CreateShape(ResourceKeys.ajtx(), registry) as TextValueNode2;
             nameText.SetText(childPageName);
             nameArg.SetExpression(nameText);
             finish.Children().Add(nameArg);
-            ChildExpressionNode valueArg = FlowModelRegister.adzf(ResourceKeys.aqji(), registry) as ChildExpressionNode;
+            ChildExpressionNode valueArg = FlowModelRegister._CreateShape(ResourceKeys.aqji(), registry) as ChildExpressionNode;
             valueArg.SetLabel(ResourceKeys.aqjk());
-            NamedValueVariant valueRef = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            NamedValueVariant valueRef = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             valueRef.SetValue(queryVar);
             valueArg.SetExpression(valueRef);
             finish.Children().Add(valueArg);
             query.Child = finish;
             if (!isMainPage)
             {
-                ContainerStep returnStep = FlowModelRegister.adzf(ResourceKeys.aqii(), registry) as ContainerStep;
+                ContainerStep returnStep = FlowModelRegister._CreateShape(ResourceKeys.aqii(), registry) as ContainerStep;
                 returnStep.SetName(ResourceKeys.alrh());
-                NamedValueNode returnValue = FlowModelRegister.adzf(ResourceKeys.aqij(), registry) as NamedValueNode;
+                NamedValueNode returnValue = FlowModelRegister._CreateShape(ResourceKeys.aqij(), registry) as NamedValueNode;
                 returnValue.SetValue(resultVar);
                 returnStep.SetBody(returnValue);
                 finish.Child = returnStep;
@@ -2779,8 +2779,8 @@ namespace Services
         /// </summary>
         private LineEndWriter AppendBlock(App.Export.TypeRegistry registry, LineEndWriter parent, string varName, string suffix)
         {
-            AndroidWriting.ScriptBlock block = FlowModelRegister.adzf(ResourceKeys.aqjl(), registry) as AndroidWriting.ScriptBlock;
-            NamedValueVariant blockValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            AndroidWriting.ScriptBlock block = FlowModelRegister._CreateShape(ResourceKeys.aqjl(), registry) as AndroidWriting.ScriptBlock;
+            NamedValueVariant blockValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             blockValue.SetValue(varName);
             block.SetChild(blockValue);
             block.SetSuffix(suffix);
@@ -2793,18 +2793,18 @@ namespace Services
         {
             // current is passed by ref and left on the check node, so the next statement follows
             // the session test.
-            KeyedLookupNode sessionNode = FlowModelRegister.adzf(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
+            KeyedLookupNode sessionNode = FlowModelRegister._CreateShape(ResourceKeys.aqgc(), registry) as KeyedLookupNode;
             string sessionVar = registry.AddType(ResourceKeys.aqjn(), ResourceKeys.ajbc(), ResourceKeys.ahpr(), ResourceKeys.ahpr());
             sessionNode.SetReference(sessionVar);
-            LinkElement sessionLink = FlowModelRegister.adzf(ResourceKeys.aqhp(), registry) as LinkElement;
+            LinkElement sessionLink = FlowModelRegister._CreateShape(ResourceKeys.aqhp(), registry) as LinkElement;
             sessionLink.Label2(ResourceKeys.aqjo());
             sessionLink.LinkTarget2(registry.GetBaseLibrary());
             sessionLink.Key2(ResourceKeys.ajcs());
             sessionLink.Indent2(0);
             sessionNode.SetExpression(sessionLink);
             current.Child = sessionNode;
-            AndroidWriting.VariableDeclaration sessionCheck = FlowModelRegister.adzf(ResourceKeys.aqjp(), registry) as AndroidWriting.VariableDeclaration;
-            NamedValueVariant sessionValue = FlowModelRegister.adzf(ResourceKeys.aqgq(), registry) as NamedValueVariant;
+            AndroidWriting.VariableDeclaration sessionCheck = FlowModelRegister._CreateShape(ResourceKeys.aqjp(), registry) as AndroidWriting.VariableDeclaration;
+            NamedValueVariant sessionValue = FlowModelRegister._CreateShape(ResourceKeys.aqgq(), registry) as NamedValueVariant;
             sessionValue.SetValue(sessionVar);
             sessionCheck.SetChild(sessionValue);
             sessionCheck.SetText(ResourceKeys.aqjq());

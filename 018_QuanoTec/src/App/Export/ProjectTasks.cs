@@ -845,7 +845,7 @@ namespace App.Export
             queryWriter.OnLoad(settingHash);
             queryWriter.SetTitle(title);
             queryWriter.SetNote(settingHash.GetStringValue(ResourceKeys.akeq()));
-            // The as cast yields null when adzf does not return a TripleStringNode, and
+            // The as cast yields null when _CreateShape does not return a TripleStringNode, and
             // ApplyDefaults then throws NullReferenceException.
             ActionModels.TripleStringNode node = QuanoTec.Flow.FlowModelRegister._CreateShape(ResourceKeys.aqhw()) as ActionModels.TripleStringNode;
             // ApplyDefaults runs before the three values are assigned, so those assignments are

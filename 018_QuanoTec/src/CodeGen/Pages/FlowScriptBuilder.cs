@@ -60,7 +60,7 @@ namespace CodeGen.Pages
             var recordKey = registry.AddType(Core2.ResourceKeys.aknj(), Core2.ResourceKeys.awut(), Core2.ResourceKeys.ahpr(), Core2.ResourceKeys.bkvr());
             registry.AddBaseImports();
 
-            // Every node in this file comes from FlowModelRegister.adzf and is cast with "as". If
+            // Every node in this file comes from FlowModelRegister._CreateShape and is cast with "as". If
             // a key yields another type, the cast gives null and the next call throws
             // NullReferenceException.
             var rootLookup = FlowModelRegister._CreateShape(Core2.ResourceKeys.aqgc(), registry) as KeyedLookupNode;

@@ -385,9 +385,6 @@ namespace QuanoTec.Flow
             return aRet;
         }
 
-        // 其他文件按 adzf / Create 调用上面两个方法
-        internal static CodeNode adzf(string pType) => _CreateShape(pType);
-        internal static CodeNode adzf(string pType, TypeRegistry pRegistry) => _CreateShape(pType, pRegistry);
         internal static CodeNode Create(string pType) => _CreateShape(pType);
 
         /// <summary>
