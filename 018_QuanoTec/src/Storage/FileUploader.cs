@@ -18,85 +18,85 @@ namespace Storage
         internal static com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg UploadFileInChunks()
                {
                 string url0 = ResourceKeys.akql();
-                string r4 = url0 + ResourceKeys.akqm();
-                string nn = ResourceKeys.akqn();
+                string startUrl = url0 + ResourceKeys.akqm();
+                string fileName = ResourceKeys.akqn();
                 string path0 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.Combine(ResourceKeys.akqo(),
-                    nn);
+                    fileName);
                 long size0 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.GetFileSize(path0);
                 // Chunk size is 1 MiB (1048576 bytes).
-                int r5 = 1048576;
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash ic1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                ic1.Add(ResourceKeys.akjj(), ResourceKeys.akqp());
-                ic1.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
-                ic1.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
+                int chunkSize = 1048576;
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash query = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                query.Add(ResourceKeys.akjj(), ResourceKeys.akqp());
+                query.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
+                query.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
                 // The file's total byte size goes with the start request.
-                ic1.Add(ResourceKeys.akqs(), size0);
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash ic1Resp = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
+                query.Add(ResourceKeys.akqs(), size0);
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash startResp = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfig(
-                com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigGet(r4, ic1)));
-                String sta = ic1Resp.GetStringValue(ResourceKeys.akqt());
+                com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigGet(startUrl, query)));
+                String status = startResp.GetStringValue(ResourceKeys.akqt());
                 // This message from the start response is sent back with every chunk request, so
                 // it must be read before the loop.
-                String msg0 = ic1Resp.GetStringValue(ResourceKeys.akqu());
-				if (sta != ResourceKeys.akle() )
+                String msg0 = startResp.GetStringValue(ResourceKeys.akqu());
+				if (status != ResourceKeys.akle() )
 				{
 				   return com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg.ErrorMsg(ResourceKeys.akqv()+msg0);
 				}
-                String r3 = url0 + ResourceKeys.akqw();
+                String chunkUrl = url0 + ResourceKeys.akqw();
                 // start0 moves forward at the end of the body, not in the header. An empty file
                 // (size0 = 0) skips the loop and goes straight to the finish request.
                 for (long start0 = 0; start0 < size0;) {  
-                    long size1 = r5;
+                    long size1 = chunkSize;
                 long start1 = start0;
                 // Only the last chunk can be short. For example, with size0 = 2,500,000 the chunks
                 // start at 0, 1,048,576 and 2,097,152, and the last one is 402,848 bytes.
-                if (start1 + r5 > size0)
+                if (start1 + chunkSize > size0)
                 {
                     size1 = size0 - start1;
                 }
                 byte[] data1 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.ReadBytesFromFile(path0, start1, size1);
-				// ic1 is reused on every pass. SetValue overwrites the offset and the start
+				// query is reused on every pass. SetValue overwrites the offset and the start
 				// message, so each query carries the start fields plus the current chunk's offset.
-				ic1.SetValue(ResourceKeys.akqx(), start1);
-				ic1.SetValue(ResourceKeys.akqy(), msg0);
+				query.SetValue(ResourceKeys.akqx(), start1);
+				query.SetValue(ResourceKeys.akqy(), msg0);
 				// The form body is rebuilt on each pass, so it holds only the current chunk's
 				// bytes, path and name.
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash fd1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-				fd1.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
-				com.jalvanix.ixritec.appcom.common.framework.ZmHashList ha1= new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash hi1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-				hi1.Add(ResourceKeys.akpt(), path0);
-				hi1.Add(ResourceKeys.akjh(), nn);
-				hi1.Add(ResourceKeys.akqf(), 1);
-				hi1.Add(ResourceKeys.akjg(), data1);
-				ha1.Add(hi1);
-				fd1.Add(ResourceKeys.akqe(), ha1);
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash null3 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash null4 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash bbb = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
-				com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(ResourceKeys.akov(), r3, ic1,
-				fd1, null3, null4));
-				String sta2 = bbb.GetStringValue(ResourceKeys.akqt());
-				String msg1 = bbb.GetStringValue(ResourceKeys.akqu());
-				if (sta2 != ResourceKeys.akle())
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash form = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+				form.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
+				com.jalvanix.ixritec.appcom.common.framework.ZmHashList files= new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash file = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+				file.Add(ResourceKeys.akpt(), path0);
+				file.Add(ResourceKeys.akjh(), fileName);
+				file.Add(ResourceKeys.akqf(), 1);
+				file.Add(ResourceKeys.akjg(), data1);
+				files.Add(file);
+				form.Add(ResourceKeys.akqe(), files);
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash header = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash config = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash chunkResp = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
+				com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(ResourceKeys.akov(), chunkUrl, query,
+				form, header, config));
+				String chunkStatus = chunkResp.GetStringValue(ResourceKeys.akqt());
+				String msg1 = chunkResp.GetStringValue(ResourceKeys.akqu());
+				if (chunkStatus != ResourceKeys.akle())
 				{
 				    return com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg.ErrorMsg(ResourceKeys.akqz()+msg1);
 				}
-				String respstr2 = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashToJson(bbb);
+				String respstr2 = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashToJson(chunkResp);
                     // Advance by the bytes actually read, so the loop ends exactly at size0.
                     start0 = start1 + size1;
                 }
-                String r2 = url0 +ResourceKeys.akra();
-				// The finish query reuses ic1. After a non-empty file it also carries the last
+                String finishUrl = url0 +ResourceKeys.akra();
+				// The finish request reuses query. After a non-empty file it also carries the last
 				// chunk's offset and the start message; after an empty file it carries only the
 				// start fields. The file name is added to both.
-				ic1.Add(ResourceKeys.akjh(), nn);
-				com.jalvanix.ixritec.appcom.common.framework.ZmHash ic2 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
+				query.Add(ResourceKeys.akjh(), fileName);
+				com.jalvanix.ixritec.appcom.common.framework.ZmHash finishResp = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.RequestByConfig(
-                com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigGet(r2, ic1)));
-				String sta3 = ic2.GetStringValue(ResourceKeys.akqt());
-				String msg2 = ic2.GetStringValue(ResourceKeys.akqu());
-                if (sta3 != ResourceKeys.akle())
+                com.jalvanix.ixritec.appcom.common.framework.HttpUtil.ConfigGet(finishUrl, query)));
+				String finishStatus = finishResp.GetStringValue(ResourceKeys.akqt());
+				String msg2 = finishResp.GetStringValue(ResourceKeys.akqu());
+                if (finishStatus != ResourceKeys.akle())
 				{
 				   return com.jalvanix.ixritec.appcom.common.framework.ZmReturnMsg.ErrorMsg(ResourceKeys.akrb() + msg2);
 				}
@@ -109,31 +109,31 @@ namespace Storage
         internal static void SendFileStart()
           {
                 string url0 = ResourceKeys.akql();
-                string r2 = url0 +ResourceKeys.akrc();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash rid1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                rid1.Add(ResourceKeys.akrd(), 1);
-                rid1.Add(ResourceKeys.akre(), 0);
-                rid1.Add(ResourceKeys.akjj(), ResourceKeys.ahoz());
-                rid1.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
-                rid1.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
-                rid1.Add(ResourceKeys.akrf(), ResourceKeys.akrg());
-                rid1.Add(ResourceKeys.akiu(), ResourceKeys.akrh());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash ash1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                ash1.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHashList shl1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash sh1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                string requestUrl = url0 +ResourceKeys.akrc();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash query = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                query.Add(ResourceKeys.akrd(), 1);
+                query.Add(ResourceKeys.akre(), 0);
+                query.Add(ResourceKeys.akjj(), ResourceKeys.ahoz());
+                query.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
+                query.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
+                query.Add(ResourceKeys.akrf(), ResourceKeys.akrg());
+                query.Add(ResourceKeys.akiu(), ResourceKeys.akrh());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash form = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                form.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHashList files = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash file = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string path0 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.Combine(ResourceKeys.akqo(),
                     ResourceKeys.akri());
-                sh1.Add(ResourceKeys.akpt(), path0);
-                sh1.Add(ResourceKeys.akjh(), ResourceKeys.akri());
-                shl1.Add(sh1);
-                ash1.Add(ResourceKeys.akqe(), shl1);
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null2 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                file.Add(ResourceKeys.akpt(), path0);
+                file.Add(ResourceKeys.akjh(), ResourceKeys.akri());
+                files.Add(file);
+                form.Add(ResourceKeys.akqe(), files);
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash header = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash config = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string res1 = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashToJson(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(ResourceKeys.akov(),
-                r2, rid1, ash1, null1, null2)));
+                requestUrl, query, form, header, config)));
           }
         /// <summary>
         /// Same endpoint and body as SendFileStart; only the akrf and akiu values differ.
@@ -141,31 +141,31 @@ namespace Storage
         internal static void SendFileStatus()
           {
                 string url0 = ResourceKeys.akql();
-                string r2 = url0 +ResourceKeys.akrc();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash rid1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                rid1.Add(ResourceKeys.akrd(), 1);
-                rid1.Add(ResourceKeys.akre(), 0);
-                rid1.Add(ResourceKeys.akjj(), ResourceKeys.ahoz());
-                rid1.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
-                rid1.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
-                rid1.Add(ResourceKeys.akrf(), ResourceKeys.akjf());
-                rid1.Add(ResourceKeys.akiu(), ResourceKeys.akrj());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash ash1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                ash1.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHashList shl1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash sh1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                string requestUrl = url0 +ResourceKeys.akrc();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash query = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                query.Add(ResourceKeys.akrd(), 1);
+                query.Add(ResourceKeys.akre(), 0);
+                query.Add(ResourceKeys.akjj(), ResourceKeys.ahoz());
+                query.Add(ResourceKeys.akjk(), ResourceKeys.akqq());
+                query.Add(ResourceKeys.akjl(), ResourceKeys.akqr());
+                query.Add(ResourceKeys.akrf(), ResourceKeys.akjf());
+                query.Add(ResourceKeys.akiu(), ResourceKeys.akrj());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash form = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                form.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHashList files = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash file = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string path0 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.Combine(ResourceKeys.akqo(),
                     ResourceKeys.akri());
-                sh1.Add(ResourceKeys.akpt(), path0);
-                sh1.Add(ResourceKeys.akjh(), ResourceKeys.akri());
-                shl1.Add(sh1);
-                ash1.Add(ResourceKeys.akqe(), shl1);
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null2 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                file.Add(ResourceKeys.akpt(), path0);
+                file.Add(ResourceKeys.akjh(), ResourceKeys.akri());
+                files.Add(file);
+                form.Add(ResourceKeys.akqe(), files);
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash header = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash config = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string res1 = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashToJson(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.GetResponseJsonHash(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(ResourceKeys.akov(),
-                r2, rid1, ash1, null1, null2)));
+                requestUrl, query, form, header, config)));
           }
         /// <summary>
         /// Uses its own endpoint and a different set of query keys. The raw response is serialized
@@ -174,30 +174,30 @@ namespace Storage
         internal static void SendFileFinish()
           {
                 string url0 = ResourceKeys.akql();
-                string r2 = url0 + ResourceKeys.akrk();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash rid1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                rid1.Add(ResourceKeys.akrd(), 1);
-                rid1.Add(ResourceKeys.akrl(), ResourceKeys.akjf());
-                rid1.Add(ResourceKeys.akrm(), ResourceKeys.ahoz());
-                rid1.Add(ResourceKeys.akhd(), ResourceKeys.akqq());
-                rid1.Add(ResourceKeys.akrn(), ResourceKeys.akqr());
-                rid1.Add(ResourceKeys.akrf(), ResourceKeys.akjf());
-                rid1.Add(ResourceKeys.akiu(), ResourceKeys.akrj());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash ash1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                ash1.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
-                com.jalvanix.ixritec.appcom.common.framework.ZmHashList shl1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash sh1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                string requestUrl = url0 + ResourceKeys.akrk();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash query = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                query.Add(ResourceKeys.akrd(), 1);
+                query.Add(ResourceKeys.akrl(), ResourceKeys.akjf());
+                query.Add(ResourceKeys.akrm(), ResourceKeys.ahoz());
+                query.Add(ResourceKeys.akhd(), ResourceKeys.akqq());
+                query.Add(ResourceKeys.akrn(), ResourceKeys.akqr());
+                query.Add(ResourceKeys.akrf(), ResourceKeys.akjf());
+                query.Add(ResourceKeys.akiu(), ResourceKeys.akrj());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash form = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                form.Add(ResourceKeys.ahqd(), ResourceKeys.akpd());
+                com.jalvanix.ixritec.appcom.common.framework.ZmHashList files = new com.jalvanix.ixritec.appcom.common.framework.ZmHashList();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash file = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string path0 = com.jalvanix.ixritec.appcom.common.framework.ZmFile.Combine(ResourceKeys.akqo(),
                     ResourceKeys.akri());
-                sh1.Add(ResourceKeys.akpt(), path0);
-                sh1.Add(ResourceKeys.akjh(), ResourceKeys.akri());
-                shl1.Add(sh1);
-                ash1.Add(ResourceKeys.akqe(), shl1);
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null1 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
-                com.jalvanix.ixritec.appcom.common.framework.ZmHash null2 = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                file.Add(ResourceKeys.akpt(), path0);
+                file.Add(ResourceKeys.akjh(), ResourceKeys.akri());
+                files.Add(file);
+                form.Add(ResourceKeys.akqe(), files);
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash header = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
+                com.jalvanix.ixritec.appcom.common.framework.ZmHash config = new com.jalvanix.ixritec.appcom.common.framework.ZmHash();
                 string res1 = com.jalvanix.ixritec.appcom.common.util.JsonHelper.HashToJson(
                 com.jalvanix.ixritec.appcom.common.framework.HttpUtil.Request(ResourceKeys.akov(),
-                r2, rid1, ash1, null1, null2));
+                requestUrl, query, form, header, config));
             }
         }
     }
