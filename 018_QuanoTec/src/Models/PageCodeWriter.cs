@@ -57,269 +57,270 @@ namespace Models
 			JObject obj = JsonConvert.DeserializeObject(this.ProjectContext().GetGlobalSettings().ListPageConfigsJson) as JObject;
 			SetConfigJson(obj);
 			// Properties other than the app JSON and home page are ignored.
-			foreach (var c in ConfigJson().Properties())
+			foreach (var property in ConfigJson().Properties())
 			{
-				if (c.Name == ResourceKeys.bpkn())
+				if (property.Name == ResourceKeys.bpkn())
 				{
-					SetAppJson(c.Value as JObject);
+					SetAppJson(property.Value as JObject);
 				}
-				else if (c.Name == ResourceKeys.bpko())
+				else if (property.Name == ResourceKeys.bpko())
 				{
-					SetHomePage(ParsePageHash(c.Value));
+					SetHomePage(ParsePageHash(property.Value));
 				}
 			}
 		}
-		private ZmHash ParsePageHash(JToken c)
+		private ZmHash ParsePageHash(JToken token)
 		{
-			ZmHash e = new ZmHash();
+			ZmHash hash = new ZmHash();
 			// A token that is not an object gives an empty hash. Only the four page-key properties
 			// are copied.
-			JObject item = c as JObject;
+			JObject item = token as JObject;
 			if (item != null)
 			{
-				foreach (var c1 in item.Properties())
+				foreach (var property in item.Properties())
 				{
-					if (c1.Name == ResourceKeys.apfn()) e.Add(ResourceKeys.apfn(), TokenText(c1.Value));
-					else if (c1.Name == ResourceKeys.apfp()) e.Add(ResourceKeys.apfp(), TokenText(c1.Value));
-					else if (c1.Name == ResourceKeys.apfm()) e.Add(ResourceKeys.apfm(), TokenText(c1.Value));
-					else if (c1.Name == ResourceKeys.apfo()) e.Add(ResourceKeys.apfo(), TokenText(c1.Value));
+					if (property.Name == ResourceKeys.apfn()) hash.Add(ResourceKeys.apfn(), TokenText(property.Value));
+					else if (property.Name == ResourceKeys.apfp()) hash.Add(ResourceKeys.apfp(), TokenText(property.Value));
+					else if (property.Name == ResourceKeys.apfm()) hash.Add(ResourceKeys.apfm(), TokenText(property.Value));
+					else if (property.Name == ResourceKeys.apfo()) hash.Add(ResourceKeys.apfo(), TokenText(property.Value));
 				}
 			}
-			return e;
+			return hash;
 		}
-		private void BuildAppJson(UiTransWriter c)
+		private void BuildAppJson(UiTransWriter writer)
 		{
 			JObject jobj = AppJson();
-			ZmHash e = new ZmHash();
+			ZmHash hash = new ZmHash();
 			// AppJson stays null when the config lacks the bpkn property, and this loop then
 			// fails.
-			foreach (var f in jobj.Properties())
+			foreach (var property in jobj.Properties())
 			{
-				string name = f.Name;
+				string name = property.Name;
 				// Each pair of accepted property names is stored under one canonical key, so
 				// either spelling in the config gives the same output.
 				if (name == ResourceKeys.aqza() || name == ResourceKeys.bpkp())
 				{
-					AddValue(e, ResourceKeys.aqza(), f.Value);
+					AddValue(hash, ResourceKeys.aqza(), property.Value);
 				}
 				else if (name == ResourceKeys.awcf() || name == ResourceKeys.bpkq())
 				{
-					AddValue(e, ResourceKeys.awcf(), f.Value);
+					AddValue(hash, ResourceKeys.awcf(), property.Value);
 				}
 				else if (name == ResourceKeys.bpkr() || name == ResourceKeys.bpks())
 				{
-					AddValue(e, ResourceKeys.bpkr(), f.Value);
+					AddValue(hash, ResourceKeys.bpkr(), property.Value);
 				}
 				else if (name == ResourceKeys.aknq() || name == ResourceKeys.aqed())
 				{
-					var ja = new ZmHashList();
-					ReadHashList(ja, f.Value);
-					e.Add(ResourceKeys.aknq(), ja);
+					var pageList = new ZmHashList();
+					ReadHashList(pageList, property.Value);
+					hash.Add(ResourceKeys.aknq(), pageList);
 				}
 			}
-			SetExtraHash(e);
+			SetExtraHash(hash);
 			// The indented JSON of the normalized hash is kept in outputPath. The route-file
 			// builders splice it in, so it must be set before SaveOutput runs.
-			var str = JsonConvert.SerializeObject(e, Formatting.Indented);
+			var str = JsonConvert.SerializeObject(hash, Formatting.Indented);
 			SetOutputPath(str);
 		}
-		private void ReadHashList(com.jalvanix.ixritec.appcom.common.framework.ZmHashList c, JToken e)
+		private void ReadHashList(com.jalvanix.ixritec.appcom.common.framework.ZmHashList list, JToken token)
 		{
 			// A value that is not an array leaves the list empty. Each array element adds a hash
 			// even if it is not an object, in which case the hash stays empty.
-			JArray arr = e as JArray;
+			JArray arr = token as JArray;
 			if (arr != null)
 			{
-				foreach (var a in arr)
+				foreach (var element in arr)
 				{
-					ZmHash aha = new ZmHash();
-					ReadPageItem(aha, a);
-					c.Add(aha);
+					ZmHash pageItem = new ZmHash();
+					ReadPageItem(pageItem, element);
+					list.Add(pageItem);
 				}
 			}
 
 		}
-		private void ReadPageItem(ZmHash c, JToken e)
+		private void ReadPageItem(ZmHash hash, JToken token)
 		{
-			JObject jobj = e as JObject;
+			JObject jobj = token as JObject;
 			if (jobj != null)
 			{
 				string str_Group = null, str_Code = null, str_SitePath = null, str_TransTag = null;
-				foreach (var j in jobj.Properties())
+				foreach (var property in jobj.Properties())
 				{
-					string name = j.Name;
+					string name = property.Name;
 					if (name == ResourceKeys.ajwu() || name == ResourceKeys.ajtx())
 					{
-						AddValue(c, ResourceKeys.ajtx(), j.Value);
+						AddValue(hash, ResourceKeys.ajtx(), property.Value);
 						// Weex and React Native items also get a copy of the value under bpkw and
 						// a fixed ahxn flag under bpkx.
 						if (this.UsesWeexRuntime())
 						{
-							AddValue(c, ResourceKeys.bpkw(), j.Value);
-							c.Add(ResourceKeys.bpkx(), ResourceKeys.ahxn());
+							AddValue(hash, ResourceKeys.bpkw(), property.Value);
+							hash.Add(ResourceKeys.bpkx(), ResourceKeys.ahxn());
 						}
 					}
 					else if (name == ResourceKeys.apxj() || name == ResourceKeys.bpkt())
 					{
-						AddConvertedValue(c, ResourceKeys.bpkt(), j.Value);
+						AddConvertedValue(hash, ResourceKeys.bpkt(), property.Value);
 					}
 					else if (name == ResourceKeys.bpku() || name == ResourceKeys.bpkv())
 					{
-						AddConvertedValue(c, ResourceKeys.bpku(), j.Value);
+						AddConvertedValue(hash, ResourceKeys.bpku(), property.Value);
 					}
-					else if (name == ResourceKeys.apfn()) str_Group = TokenText(j.Value);
-					else if (name == ResourceKeys.apfp()) str_TransTag = TokenText(j.Value);
-					else if (name == ResourceKeys.apfm()) str_Code = TokenText(j.Value);
-					else if (name == ResourceKeys.apfo()) str_SitePath = TokenText(j.Value);
+					else if (name == ResourceKeys.apfn()) str_Group = TokenText(property.Value);
+					else if (name == ResourceKeys.apfp()) str_TransTag = TokenText(property.Value);
+					else if (name == ResourceKeys.apfm()) str_Code = TokenText(property.Value);
+					else if (name == ResourceKeys.apfo()) str_SitePath = TokenText(property.Value);
 				}
 				// Built after the loop so property order in the JSON does not matter. The path
 				// entry is added even when none of the four parts were present.
-				string l = BuildPagePath(str_Group, str_Code, str_TransTag, str_SitePath);
-				c.Add(ResourceKeys.avcv(), l);
+				string pagePath = BuildPagePath(str_Group, str_Code, str_TransTag, str_SitePath);
+				hash.Add(ResourceKeys.avcv(), pagePath);
 			}
 
 		}
-		private string BuildPagePath(string c, string e, string i, string l)
+		private string BuildPagePath(string group, string code, string transTag, string sitePath)
 		{
 			// With no trans tag given, it is taken from the stored page found by site path. If no
 			// page is found it stays empty.
-			if (string.IsNullOrEmpty(i))
+			if (string.IsNullOrEmpty(transTag))
 			{
-				var pdr = LoadGenData.GetSinglePage(l, null, false, ResourceKeys.ajsh());
-				if (pdr != null)
+				var pageRow = LoadGenData.GetSinglePage(sitePath, null, false, ResourceKeys.ajsh());
+				if (pageRow != null)
 				{
-					i = pdr[ResourceKeys.apvr()].ToString();
+					transTag = pageRow[ResourceKeys.apvr()].ToString();
 				}
 			}
 			// Joins group, code, trans tag and site path in the same order as JoinPageHash, so
 			// page paths and the home page key are built alike.
-			string n = ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { c, e, i, l });
-			string o = ResourceKeys.bpky() + n;
+			string joined = ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { group, code, transTag, sitePath });
+			string path = ResourceKeys.bpky() + joined;
 			if (this.UsesWeexRuntime())
 			{
-				o += ResourceKeys.ajnl();
+				path += ResourceKeys.ajnl();
 			}
-			return o;
+			return path;
 		}
-		private string TokenText(JToken c)
+		private string TokenText(JToken token)
 		{
 			// A JValue gives its raw text without JSON quotes. A nested object or array gives
 			// indented JSON text.
-			return c.ToString();
+			return token.ToString();
 		}
 
-		private void AddConvertedValue(ZmHash c, string e, JToken i)
+		private void AddConvertedValue(ZmHash hash, string key, JToken token)
 		{
-			var str = TokenText(i);
+			var str = TokenText(token);
 			str = AdjustPathText(str);
-			c.Add(e, str);
+			hash.Add(key, str);
 		}
-		private string AdjustPathText(string c)
+		private string AdjustPathText(string text)
 		{
 			if (this.UsesWeexRuntime())
 			{
-				return c.Replace(ResourceKeys.bpkz(), ResourceKeys.bpla());
+				return text.Replace(ResourceKeys.bpkz(), ResourceKeys.bpla());
 			}
 			else if (this.ScriptLanguage() == DallaRen.LanguageType.UniAppScript)
 			{
-				return c.Replace(ResourceKeys.bpkz(), ResourceKeys.bpkz());
+				return text.Replace(ResourceKeys.bpkz(), ResourceKeys.bpkz());
 			}
-			return c;
+			return text;
 		}
-		private void AddValue(ZmHash c, string e, JToken i)
+		private void AddValue(ZmHash hash, string key, JToken token)
 		{
-			c.Add(e, TokenText(i));
+			hash.Add(key, TokenText(token));
 		}
 
 		internal void BuildRouteList()
 		{
-			DataTable a = this.pagesTable;
+			DataTable pages = this.pagesTable;
 			List<string> list = new List<string>();
 			// Rebuilt on every call, so entries from an earlier run do not carry over.
 			this.routeMap = new Dictionary<string, string>();
-			foreach (DataRow dataRow in a.Rows)
+			foreach (DataRow dataRow in pages.Rows)
 			{
 				// Parsed case-insensitively. A value that names no MenuTargetType member throws
 				// and aborts the whole route list.
 				MenuTargetType menuTargetType = (MenuTargetType)Enum.Parse(typeof(MenuTargetType), dataRow[ResourceKeys.asii()].ToString(), true);
 				if (dataRow[ResourceKeys.asik()].ToString() != ResourceKeys.aizx())
 				{
-					string rowStringValue = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvp(), this.ProjectContext().GetGlobalSettings().DefaultAppCodeName);
-					string rowStringValue2 = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvq(), this.ProjectContext().GetGlobalSettings().DefaultCategoryCodeName);
-					string str = dataRow[ResourceKeys.apvr()].ToString();
-					string text = dataRow[ResourceKeys.apwi()].ToString();
+					string appCodeName = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvp(), this.ProjectContext().GetGlobalSettings().DefaultAppCodeName);
+					string categoryCodeName = DbUtil.GetRowStringValue(dataRow, ResourceKeys.apvq(), this.ProjectContext().GetGlobalSettings().DefaultCategoryCodeName);
+					string transTag = dataRow[ResourceKeys.apvr()].ToString();
+					string sitePath = dataRow[ResourceKeys.apwi()].ToString();
 					string text2 = dataRow[ResourceKeys.ajwu()].ToString();
-					int rowIntValue = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asiw());
-					int rowIntValue2 = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asix());
+					int appFlag = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asiw());
+					int categoryFlag = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asix());
 					if (dataRow[ResourceKeys.asim()].ToString() == ResourceKeys.akfx())
 					{
-						string text3 = this.BuildRouteName(rowIntValue, rowStringValue, rowIntValue2, rowStringValue2, 0, str, text);
+						string routeName = this.BuildRouteName(appFlag, appCodeName, categoryFlag, categoryCodeName, 0, transTag, sitePath);
 						// Dictionary.Add throws ArgumentException on a repeated page name. The
 						// same map later takes controller and default routes, so those keys must
 						// not clash with page names either.
-						routeMap.Add(text, text3);
+						routeMap.Add(sitePath, routeName);
 					}
 					else
 					{
-						int rowIntValue3 = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asiq());
-						string text3 = this.BuildRouteName(rowIntValue, rowStringValue, rowIntValue2, rowStringValue2, rowIntValue3, str, text);
-						bool flag = this.IsHomePage(text3);
-						// The home check above uses the real asiq value, where 3 drops the o
+						int transTagFlag = DbUtil.GetRowIntValue(dataRow, ResourceKeys.asiq());
+						string routeName = this.BuildRouteName(appFlag, appCodeName, categoryFlag, categoryCodeName, transTagFlag, transTag, sitePath);
+						bool isHome = this.IsHomePage(routeName);
+						// The home check above uses the real asiq value, where 3 drops the transTag
 						// segment. The route that is actually emitted is rebuilt with 0, so it
 						// always keeps that segment.
-						rowIntValue3 = 0;
-						text3 = this.BuildRouteName(rowIntValue, rowStringValue, rowIntValue2, rowStringValue2, rowIntValue3, str, text);
-						string text4 = ResourceKeys.bpky() + text3;
+						transTagFlag = 0;
+						routeName = this.BuildRouteName(appFlag, appCodeName, categoryFlag, categoryCodeName, transTagFlag, transTag, sitePath);
+						string importLine = ResourceKeys.bpky() + routeName;
 						// Weex and React Native lines get this wrapper first. They then take the
 						// non-UniApp wrapper below as well, because neither is UniApp.
 						if (this.UsesWeexRuntime())
 						{
-							text4 = ResourceKeys.bplb() + text4 + ResourceKeys.bena();
+							importLine = ResourceKeys.bplb() + importLine + ResourceKeys.bena();
 						}
 						if (this.ScriptLanguage() == DallaRen.LanguageType.UniAppScript)
 						{
-							text4 = ResourceKeys.bplc() + text4 + ResourceKeys.bpld() + text2 + ResourceKeys.bple();
+							importLine = ResourceKeys.bplc() + importLine + ResourceKeys.bpld() + text2 + ResourceKeys.bple();
 						}
 						else
 						{
-							text4 = ResourceKeys.aiww() + text4 + ResourceKeys.aiww();
+							importLine = ResourceKeys.aiww() + importLine + ResourceKeys.aiww();
 						}
-						if (flag)
+						if (isHome)
 						{
 							// The home route goes to the front of the import list. If several rows
 							// match, the last one matched ends up first.
-							list.Insert(0, text4);
+							list.Insert(0, importLine);
 						}
 						else
 						{
-							list.Add(text4);
+							list.Add(importLine);
 						}
 					}
 				}
 			}
 			this.SetImportLines(list);
 		}
-		private string BuildRouteName(int c, string e, int i, string l, int n, string o, string p)
+		private string BuildRouteName(int appFlag, string appCodeName, int categoryFlag, string categoryCodeName, int transTagFlag, string transTag, string sitePath)
 		{
 			// Each of the first two segments is kept only when its flag is zero or negative; the
-			// third is dropped only when n is exactly 3. For example, c=0, i=1, n=0 gives e plus
-			// separator, then the ahpr text, then o plus separator, then p.
-			return ((c <= 0) ? (e + ResourceKeys.ajsh()) : ResourceKeys.ahpr()) + ((i <= 0) ? (l + ResourceKeys.ajsh()) : ResourceKeys.ahpr()) + ((n == 3) ? ResourceKeys.ahpr() : (o + ResourceKeys.ajsh())) + p;
+			// third is dropped only when transTagFlag is exactly 3. For example, appFlag=0, categoryFlag=1,
+			// transTagFlag=0 gives appCodeName plus separator, then the ahpr text, then transTag plus
+			// separator, then sitePath.
+			return ((appFlag <= 0) ? (appCodeName + ResourceKeys.ajsh()) : ResourceKeys.ahpr()) + ((categoryFlag <= 0) ? (categoryCodeName + ResourceKeys.ajsh()) : ResourceKeys.ahpr()) + ((transTagFlag == 3) ? ResourceKeys.ahpr() : (transTag + ResourceKeys.ajsh())) + sitePath;
 		}
-		private bool IsHomePage(string c)
+		private bool IsHomePage(string routeName)
 		{
 			// Compared case-insensitively and ignoring surrounding whitespace. HomePage must
 			// already be set by ParseConfig.
-			return this.JoinPageHash(this.HomePage()).ToLower().Trim() == c.ToLower().Trim();
+			return this.JoinPageHash(this.HomePage()).ToLower().Trim() == routeName.ToLower().Trim();
 		}
-		private string JoinPageHash(com.jalvanix.ixritec.appcom.common.framework.ZmHash c)
+		private string JoinPageHash(com.jalvanix.ixritec.appcom.common.framework.ZmHash pageHash)
 		{
 			return ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[]
 			{
-				c.GetStringValue(ResourceKeys.apfn()),
-				c.GetStringValue(ResourceKeys.apfm()),
-				c.GetStringValue(ResourceKeys.apfp()),
-				c.GetStringValue(ResourceKeys.apfo())
+				pageHash.GetStringValue(ResourceKeys.apfn()),
+				pageHash.GetStringValue(ResourceKeys.apfm()),
+				pageHash.GetStringValue(ResourceKeys.apfp()),
+				pageHash.GetStringValue(ResourceKeys.apfo())
 			});
 		}
 		private void WriteConfig()
@@ -443,12 +444,12 @@ namespace Models
 			this.Writer().WriteString(ResourceKeys.bpmd() + (AppEnvironment.IsGlobalCacheEnabled() ? ResourceKeys.ahxn() : ResourceKeys.ahvp()) + ResourceKeys.bpme());
 
 			this.Writer().WriteLine();
-			StringBuilder curopen1 = new StringBuilder();
-			curopen1.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().GetGlobalSettings().GetOpenFirst().ToString() + ResourceKeys.apgm());
-			curopen1.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().GetGlobalSettings().GetOpenSecond().ToString() + ResourceKeys.apgm());
+			StringBuilder openLines = new StringBuilder();
+			openLines.AppendLine(ResourceKeys.bpmf() + this.ProjectContext().GetGlobalSettings().GetOpenFirst().ToString() + ResourceKeys.apgm());
+			openLines.AppendLine(ResourceKeys.bpmg() + this.ProjectContext().GetGlobalSettings().GetOpenSecond().ToString() + ResourceKeys.apgm());
 			// An empty GetOpenThird value falls back to aizx.
-			curopen1.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().GetGlobalSettings().GetOpenThird()) ? ResourceKeys.aizz() : this.ProjectContext().GetGlobalSettings().GetOpenThird()));
-			this.Writer().WriteString(ResourceKeys.bpmi() + curopen1.ToString() + ResourceKeys.bpmj());
+			openLines.AppendLine(ResourceKeys.bpmh() + (string.IsNullOrEmpty(this.ProjectContext().GetGlobalSettings().GetOpenThird()) ? ResourceKeys.aizz() : this.ProjectContext().GetGlobalSettings().GetOpenThird()));
+			this.Writer().WriteString(ResourceKeys.bpmi() + openLines.ToString() + ResourceKeys.bpmj());
 
 			this.Writer().WriteLine();
 			this.Writer().WriteString(ResourceKeys.bpmk() + this.ProjectContext().GetCurrentTheme().Name + ResourceKeys.bpml() + this.ProjectContext().GetCurrentTheme().ThemeDefault + ResourceKeys.bpmm());
@@ -469,13 +470,13 @@ namespace Models
 			// 输出页面
 			this.Writer().WriteLine();
 			this.Writer().WriteString(ResourceKeys.bpmp());
-			Dictionary<string, Tuple<string, bool>> PageSubPackages2 = new Dictionary<string, Tuple<string, bool>>();
+			Dictionary<string, Tuple<string, bool>> subPackages = new Dictionary<string, Tuple<string, bool>>();
 			// Fills the map with sub-packages for the current language. Only the keys are used:
 			// the file-name part names the module and the full key is its path.
-			LoadGenData.MergeLanguageCache(PageSubPackages2, this.ScriptLanguage());
-			if (PageSubPackages2.Count > 0)
+			LoadGenData.MergeLanguageCache(subPackages, this.ScriptLanguage());
+			if (subPackages.Count > 0)
 			{
-				foreach (var key in PageSubPackages2.Keys)
+				foreach (var key in subPackages.Keys)
 				{
 					string modName = Path.GetFileName(key);
 					this.WriteSubPackage(modName, key);
@@ -544,16 +545,16 @@ namespace Models
 			}
 			this.Writer().WriteString(ResourceKeys.bplw());
 		}
-		private void WriteSubPackage(string c, string e)
+		private void WriteSubPackage(string moduleName, string path)
 		{
 			this.Writer().WriteLine();
 			// Only the web, mobile and desktop Vue, React and mini-program languages write
 			// anything. Other languages skip each sub-package.
 			if (this.ScriptLanguage() == DallaRen.LanguageType.WebVueScript || this.ScriptLanguage() == DallaRen.LanguageType.WebReactScript || this.ScriptLanguage() == DallaRen.LanguageType.MobiVueScript || this.ScriptLanguage() == DallaRen.LanguageType.WinVueScript)
 			{
-				this.Writer().WriteString(ResourceKeys.bpnb() + c + ResourceKeys.bpnc() + c + ResourceKeys.bpnd());
+				this.Writer().WriteString(ResourceKeys.bpnb() + moduleName + ResourceKeys.bpnc() + moduleName + ResourceKeys.bpnd());
 				this.Writer().WriteLine();
-				this.Writer().WriteString(ResourceKeys.bpne() + c + ResourceKeys.bpnf());
+				this.Writer().WriteString(ResourceKeys.bpne() + moduleName + ResourceKeys.bpnf());
 				this.Writer().WriteLine();
 				this.Writer().WriteString(ResourceKeys.ahoy());
 				this.Writer().WriteLine();
@@ -562,14 +563,14 @@ namespace Models
 			{
 				if (this.ScriptLanguage() == DallaRen.LanguageType.WeiXinScript)
 				{
-					this.Writer().WriteString(ResourceKeys.awyl() + c + ResourceKeys.bpng() + e + ResourceKeys.bpnh());
+					this.Writer().WriteString(ResourceKeys.awyl() + moduleName + ResourceKeys.bpng() + path + ResourceKeys.bpnh());
 				}
 				else
 				{
-					this.Writer().WriteString(ResourceKeys.aufj() + c + ResourceKeys.bpni() + e + ResourceKeys.bpnj());
+					this.Writer().WriteString(ResourceKeys.aufj() + moduleName + ResourceKeys.bpni() + path + ResourceKeys.bpnj());
 				}
 				this.Writer().WriteLine();
-				this.Writer().WriteString(ResourceKeys.bpne() + c + ResourceKeys.bpnf());
+				this.Writer().WriteString(ResourceKeys.bpne() + moduleName + ResourceKeys.bpnf());
 			}
 		}
 		private void WritePickLists()
@@ -577,12 +578,12 @@ namespace Models
 			this.Writer().WriteLine();
 			this.Writer().WriteString(ResourceKeys.bpnk());
 			bool isFirst = true;
-			foreach (var key1 in this.ProjectContext().GetContextInfo().nodes.Keys)
+			foreach (var nodeKey in this.ProjectContext().GetContextInfo().nodes.Keys)
 			{
-				PickListNode lANTextTableLocation = this.ProjectContext().GetContextInfo().nodes[key1];
+				PickListNode node = this.ProjectContext().GetContextInfo().nodes[nodeKey];
 				// Root nodes are skipped. isFirst changes only for nodes that are written, so
 				// separators fall only between written entries.
-				if (!lANTextTableLocation.IsRoot)
+				if (!node.IsRoot)
 				{
 					if (isFirst)
 					{
@@ -592,43 +593,43 @@ namespace Models
 					{
 						this.Writer().WriteString(ResourceKeys.aixa());
 					}
-					string appCodeName = lANTextTableLocation.Category;
-					string catCodeName = lANTextTableLocation.SqlText;
-					string tableName = lANTextTableLocation.DisplayField;
+					string appCodeName = node.Category;
+					string catCodeName = node.SqlText;
+					string tableName = node.DisplayField;
 					// A selected row replaces all three name sources together.
-					if (lANTextTableLocation.HasSelectedRow)
+					if (node.HasSelectedRow)
 					{
-						appCodeName = lANTextTableLocation.SelectedValue;
-						catCodeName = lANTextTableLocation.SelectedTitle;
-						tableName = lANTextTableLocation.SelectedIcon;
+						appCodeName = node.SelectedValue;
+						catCodeName = node.SelectedTitle;
+						tableName = node.SelectedIcon;
 					}
 					// A missing setting or category leaves its segment as the ahpr text. The path
 					// starts with a separator followed by the joined parts.
-					string key4 = ResourceKeys.ahpr();
+					string settingName = ResourceKeys.ahpr();
 					SysSetting sysSetting = this.ProjectContext().FindSettingBySno(appCodeName);
 					if (sysSetting != null)
 					{
-						key4 = sysSetting.GetEffectiveName();
+						settingName = sysSetting.GetEffectiveName();
 					}
-					string key5 = ResourceKeys.ahpr();
+					string categoryName = ResourceKeys.ahpr();
 					SysCategory sysCategory = this.ProjectContext().FindCategory(catCodeName);
 					if (sysCategory != null)
 					{
-						key5 = sysCategory.ResolvedName;
+						categoryName = sysCategory.ResolvedName;
 					}
-					string text = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { key4, key5, tableName, lANTextTableLocation.Name });
+					string path = ResourceKeys.ajsh() + ZmNameSpace.JoinNotEmpty(ResourceKeys.ajsh(), new string[] { settingName, categoryName, tableName, node.Name });
 					this.Writer().WriteLine();
-					this.Writer().WriteString(lANTextTableLocation.Name);
+					this.Writer().WriteString(node.Name);
 					this.Writer().WriteString(ResourceKeys.aiyi());
 					this.Writer().WriteString(ResourceKeys.aiyn());
-					this.Writer().WriteString(ResourceKeys.bpnl() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Remark) + ResourceKeys.aiyr());
-					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo) + ResourceKeys.aiyr());
-					if (lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.one || lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.two)
+					this.Writer().WriteString(ResourceKeys.bpnl() + CaseConverter.LowerFirstLetter(node.Remark) + ResourceKeys.aiyr());
+					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(node.ExtraInfo) + ResourceKeys.aiyr());
+					if (node.ExtTextColumnType == PickListExtTextColumnType.one || node.ExtTextColumnType == PickListExtTextColumnType.two)
 					{
 						string show_prefix = ResourceKeys.ahpr();
 						string show_suffix = ResourceKeys.ahpr();
 						bool show_squarebrackets = false;
-						PickListExtTextColumnSplitType text_split = lANTextTableLocation.ExtTextSplitType;
+						PickListExtTextColumnSplitType text_split = node.ExtTextSplitType;
 						// Only the square-bracket split sets a suffix. Other split types set just
 						// the prefix from the split text, and the suffix stays ahpr.
 						if (text_split == PickListExtTextColumnSplitType.squareBrackets)
@@ -642,57 +643,57 @@ namespace Models
 							show_squarebrackets = false;
 							show_prefix = SysPickList.SplitTextForCode((int)text_split);
 						}
-						this.Writer().WriteString(ResourceKeys.bpnn() + ((int)lANTextTableLocation.ExtTextColumnType).ToString());
+						this.Writer().WriteString(ResourceKeys.bpnn() + ((int)node.ExtTextColumnType).ToString());
 						this.Writer().WriteString(ResourceKeys.bpno() + show_squarebrackets.ToString().ToLower());
 						this.Writer().WriteString(ResourceKeys.bpnp() + show_prefix + ResourceKeys.aiyr());
 						this.Writer().WriteString(ResourceKeys.bpnq() + show_suffix + ResourceKeys.aiyr());
-						this.Writer().WriteString(ResourceKeys.bpnr() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Prefix) + ResourceKeys.aiyr());
+						this.Writer().WriteString(ResourceKeys.bpnr() + CaseConverter.LowerFirstLetter(node.Prefix) + ResourceKeys.aiyr());
 						// The second-column suffix is written only for two-column types.
-						if (lANTextTableLocation.ExtTextColumnType == PickListExtTextColumnType.two)
+						if (node.ExtTextColumnType == PickListExtTextColumnType.two)
 						{
-							this.Writer().WriteString(ResourceKeys.bpns() + CaseConverter.LowerFirstLetter(lANTextTableLocation.Suffix) + ResourceKeys.aiyr());
+							this.Writer().WriteString(ResourceKeys.bpns() + CaseConverter.LowerFirstLetter(node.Suffix) + ResourceKeys.aiyr());
 						}
 					}
-					PickListViewType vil = lANTextTableLocation.ViewType;
-					this.Writer().WriteString(ResourceKeys.bpnt() + vil.ToString() + ResourceKeys.aiyr());
-					if (lANTextTableLocation.IsTreeView)
+					PickListViewType viewType = node.ViewType;
+					this.Writer().WriteString(ResourceKeys.bpnt() + viewType.ToString() + ResourceKeys.aiyr());
+					if (node.IsTreeView)
 					{
-						string text2 = ResourceKeys.ahpr();
+						string parentName = ResourceKeys.ahpr();
 						// The parent name stays ahpr when no node matches the label text.
-						PickListNode labelNode = this.ProjectContext().GetContextInfo().FindNode(lANTextTableLocation.LabelText);
+						PickListNode labelNode = this.ProjectContext().GetContextInfo().FindNode(node.LabelText);
 						if (labelNode != null)
 						{
-							text2 = labelNode.Name;
+							parentName = labelNode.Name;
 						}
-						this.Writer().WriteString(ResourceKeys.bpnu() + text2 + ResourceKeys.aiyr());
-						this.Writer().WriteString(ResourceKeys.bpnv() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.aqyv())) + ResourceKeys.aiyr());
-						string sqlDotByDataType = ColumnFieldModel.GetSqlDotByDataType((DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpy()));
+						this.Writer().WriteString(ResourceKeys.bpnu() + parentName + ResourceKeys.aiyr());
+						this.Writer().WriteString(ResourceKeys.bpnv() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(node.CurrentRow, ResourceKeys.aqyv())) + ResourceKeys.aiyr());
+						string sqlDotByDataType = ColumnFieldModel.GetSqlDotByDataType((DbCommonDataType)DbUtil.GetRowIntValue(node.CurrentRow, ResourceKeys.atpy()));
 						this.Writer().WriteString(ResourceKeys.bpnw() + sqlDotByDataType + ResourceKeys.aiww());
 					}
 					// atpg equal to 1 turns on a default value. CHAR and VARCHAR defaults are
 					// quoted, empty INT and BIGINT defaults become aizx, and other types are
 					// written raw, possibly empty.
-					if (DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpg()) == 1)
+					if (DbUtil.GetRowIntValue(node.CurrentRow, ResourceKeys.atpg()) == 1)
 					{
 						this.Writer().WriteString(ResourceKeys.bpnx());
-						DbCommonDataType rowIntValue = (DbCommonDataType)DbUtil.GetRowIntValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpq());
-						string rowStringValue = DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.bpny());
-						if (rowIntValue == DbCommonDataType.CHAR || rowIntValue == DbCommonDataType.VARCHAR)
+						DbCommonDataType dataType = (DbCommonDataType)DbUtil.GetRowIntValue(node.CurrentRow, ResourceKeys.atpq());
+						string defaultValue = DbUtil.GetRowStringValue(node.CurrentRow, ResourceKeys.bpny());
+						if (dataType == DbCommonDataType.CHAR || dataType == DbCommonDataType.VARCHAR)
 						{
-							rowStringValue = ResourceKeys.aiyr() + rowStringValue + ResourceKeys.aiyr();
+							defaultValue = ResourceKeys.aiyr() + defaultValue + ResourceKeys.aiyr();
 						}
-						else if (rowIntValue == DbCommonDataType.INT || rowIntValue == DbCommonDataType.BIGINT)
+						else if (dataType == DbCommonDataType.INT || dataType == DbCommonDataType.BIGINT)
 						{
-							if (string.IsNullOrEmpty(rowStringValue))
+							if (string.IsNullOrEmpty(defaultValue))
 							{
-								rowStringValue = ResourceKeys.aizx();
+								defaultValue = ResourceKeys.aizx();
 							}
 						}
-						this.Writer().WriteString(ResourceKeys.bpnz() + rowStringValue);
-						this.Writer().WriteString(ResourceKeys.bpoa() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(lANTextTableLocation.CurrentRow, ResourceKeys.atpp())) + ResourceKeys.aiyr());
+						this.Writer().WriteString(ResourceKeys.bpnz() + defaultValue);
+						this.Writer().WriteString(ResourceKeys.bpoa() + CaseConverter.LowerFirstLetter(DbUtil.GetRowStringValue(node.CurrentRow, ResourceKeys.atpp())) + ResourceKeys.aiyr());
 					}
-					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(lANTextTableLocation.ExtraInfo) + ResourceKeys.aiyr());
-					this.Writer().WriteString(ResourceKeys.bpob() + text + ResourceKeys.aiyr());
+					this.Writer().WriteString(ResourceKeys.bpnm() + CaseConverter.LowerFirstLetter(node.ExtraInfo) + ResourceKeys.aiyr());
+					this.Writer().WriteString(ResourceKeys.bpob() + path + ResourceKeys.aiyr());
 					this.Writer().WriteString(ResourceKeys.ahoy());
 				}
 			}
@@ -737,8 +738,8 @@ namespace Models
 				// flag written above.
 				if(string.IsNullOrEmpty(fieldsInfo.Body) == false)
 				{
-					string spring = fieldsInfo.ToJson();
-					this.Writer().WriteString(ResourceKeys.bpon() + spring);
+					string patternJson = fieldsInfo.ToJson();
+					this.Writer().WriteString(ResourceKeys.bpon() + patternJson);
 					string pageJsonStr = JsonConvert.SerializeObject(fieldsInfo.Render(ScriptLanguage()));
 					this.Writer().WriteString(ResourceKeys.bpoo() + pageJsonStr);
 				}
@@ -752,63 +753,63 @@ namespace Models
 		{
 			return this.configJson;
 		}
-		internal void SetConfigJson(JObject c)
+		internal void SetConfigJson(JObject value)
 		{
-			this.configJson = c;
+			this.configJson = value;
 		}
 		internal ZmHash HomePage()
 		{
 			return this.homePage;
 		}
-		internal void SetHomePage(ZmHash c)
+		internal void SetHomePage(ZmHash value)
 		{
-			this.homePage = c;
+			this.homePage = value;
 		}
 		internal JObject AppJson()
 		{
 			return this.appJson;
 		}
-		internal void SetAppJson(JObject c)
+		internal void SetAppJson(JObject value)
 		{
-			this.appJson = c;
+			this.appJson = value;
 		}
-		override internal void WriteFile(string c)
+		override internal void WriteFile(string folder)
 		{
 			// The incoming argument is ignored and always replaced by the template output folder.
-			c = base.GetTemplateOutputFolder();
+			folder = base.GetTemplateOutputFolder();
 			if (this.ScriptLanguage() == DallaRen.LanguageType.UniAppScript)
 			{
 				// UniApp writes one combined file: the generated script, then the fixed sections
 				// and the app config text in between.
-				string path = System.IO.Path.Combine(c, ResourceKeys.auyl());
+				string path = System.IO.Path.Combine(folder, ResourceKeys.auyl());
 				string indexStr = this.Writer().ToString();
-				StringBuilder builder_null = new StringBuilder();
-				builder_null.AppendLine(ResourceKeys.axir());
-				builder_null.AppendLine();
-				builder_null.AppendLine(indexStr);
-				builder_null.AppendLine();
-				builder_null.AppendLine(ResourceKeys.axiq());
-				builder_null.AppendLine();
-				builder_null.AppendLine(ResourceKeys.axis());
-				builder_null.AppendLine();
-				builder_null.AppendLine(this.AppConfigText());
-				builder_null.AppendLine();
-				builder_null.AppendLine(ResourceKeys.axit());
-				this.WriteTextFile(path, builder_null.ToString(), this.Writer().IsDynamicLanguage());
+				StringBuilder content = new StringBuilder();
+				content.AppendLine(ResourceKeys.axir());
+				content.AppendLine();
+				content.AppendLine(indexStr);
+				content.AppendLine();
+				content.AppendLine(ResourceKeys.axiq());
+				content.AppendLine();
+				content.AppendLine(ResourceKeys.axis());
+				content.AppendLine();
+				content.AppendLine(this.AppConfigText());
+				content.AppendLine();
+				content.AppendLine(ResourceKeys.axit());
+				this.WriteTextFile(path, content.ToString(), this.Writer().IsDynamicLanguage());
 			}
 			else if (this.ScriptLanguage() == DallaRen.LanguageType.WeiXinScript) // 微信小程序
 			{
-				base.WriteFile(c);
+				base.WriteFile(folder);
 			}
 			else if (UsesWeexRuntime())
 			{
-				c = System.IO.Path.Combine(c, ResourceKeys.aute());
-				base.WriteFile(c);
+				folder = System.IO.Path.Combine(folder, ResourceKeys.aute());
+				base.WriteFile(folder);
 			}
 			else
 			{
-				c = System.IO.Path.Combine(c, ResourceKeys.aqyh());
-				base.WriteFile(c);
+				folder = System.IO.Path.Combine(folder, ResourceKeys.aqyh());
+				base.WriteFile(folder);
 			}
 			// Route files are written only for WeiXin and UniApp. WeiXin goes through the default
 			// branch of WriteRouteFile.
@@ -847,10 +848,10 @@ namespace Models
 			}
 			this.WriteTextFile(path, fileCont, false);
 		}
-		private int CompareByLength(string c, string e)
+		private int CompareByLength(string first, string second)
 		{
-			// Negative when c is longer, which gives a longest-first order.
-			return e.Length - c.Length;
+			// Negative when first is longer, which gives a longest-first order.
+			return second.Length - first.Length;
 		}
 		private string BuildUniAppRoutes()
 		{
@@ -859,22 +860,22 @@ namespace Models
 			// present, and Dictionary.Add would throw.
 			this.AddControllerRoutes(this.routeMap);
 			this.AddDefaultRoutes(this.routeMap);
-			List<string> list = this.routeMap.Keys.ToList<string>();
+			List<string> keys = this.routeMap.Keys.ToList<string>();
 			Comparison<string> comparison = new Comparison<string>(this.CompareByLength);
 			// Sorts keys longest first, so lengths 12, 5 and 9 come out as 12, 9, 5. List.Sort is
 			// unstable, so keys of equal length have no fixed order.
-			list.Sort(comparison);
-			List<string> list2 = new List<string>();
-			foreach (string text in list)
+			keys.Sort(comparison);
+			List<string> routeLines = new List<string>();
+			foreach (string key in keys)
 			{
-				list2.Add(ResourceKeys.bpou() + text + ResourceKeys.bpov() + this.routeMap[text] + ResourceKeys.bpow());
+				routeLines.Add(ResourceKeys.bpou() + key + ResourceKeys.bpov() + this.routeMap[key] + ResourceKeys.bpow());
 			}
 			stringBuilder.Append(ResourceKeys.bpox());
 			stringBuilder.Append(string.Join(ResourceKeys.apis(), this.ImportLines()));
-			stringBuilder.Append(ResourceKeys.bpoy() + this.OutputPath() + ResourceKeys.bpoz() + string.Join(ResourceKeys.apis(), list2) + ResourceKeys.bppa());
+			stringBuilder.Append(ResourceKeys.bpoy() + this.OutputPath() + ResourceKeys.bpoz() + string.Join(ResourceKeys.apis(), routeLines) + ResourceKeys.bppa());
 			return stringBuilder.ToString();
 		}
-		private void AddControllerRoutes(Dictionary<string, string> c)
+		private void AddControllerRoutes(Dictionary<string, string> routes)
 		{
 			StringBuilder sb_null = new StringBuilder();
 			{
@@ -884,12 +885,12 @@ namespace Models
 					// the app setting and the category must resolve, or the master is skipped.
 					if (sysMaster.GetDesignType() == DesignTypeEnum.OnLine && sysMaster.GetVersion() != null)
 					{
-						string tno = sysMaster.GetVersion();
-						if (!string.IsNullOrEmpty(tno))
+						string version = sysMaster.GetVersion();
+						if (!string.IsNullOrEmpty(version))
 						{
 							SysFreeController ctrModel = new SysFreeController
 							{
-								SerialNo = tno
+								SerialNo = version
 							};
 							SysFreeController sysFreeController;
 							if (BasicInstance<FreeControllerCore>.Instance.FetchRecord(QuanoTec.Sys.Global.AppEnvironment.CultureTag, ctrModel, out sysFreeController, ref sb_null))
@@ -903,12 +904,12 @@ namespace Models
 										// An IgnoreName flag maps to 1, which makes BuildRouteName
 										// leave that segment out of the route.
 										string value = this.BuildRouteName(sysSetting.IgnoreName ? 1 : 0, sysSetting.GetDisplayName(), sysCategory.IgnoreName ? 1 : 0, sysCategory.Name, 0, sysFreeController.Name, sysMaster.GetOwner());
-										c.Add(sysMaster.GetOwner(), value);
+										routes.Add(sysMaster.GetOwner(), value);
 									}
 									if (!string.IsNullOrEmpty(sysMaster.GetAuthor()))
 									{
 										string value = this.BuildRouteName(sysSetting.IgnoreName ? 1 : 0, sysSetting.GetDisplayName(), sysCategory.IgnoreName ? 1 : 0, sysCategory.Name, 0, sysFreeController.Name, sysMaster.GetAuthor());
-										c.Add(sysMaster.GetAuthor(), value);
+										routes.Add(sysMaster.GetAuthor(), value);
 									}
 								}
 							}
@@ -917,29 +918,29 @@ namespace Models
 				}
 			}
 		}
-		private void AddDefaultRoutes(Dictionary<string, string> c)
+		private void AddDefaultRoutes(Dictionary<string, string> routes)
 		{
 			// Only avdw is checked. If it is absent but any other key in this set already came
 			// from a page or controller, Add throws.
-			if (!c.ContainsKey(ResourceKeys.avdw()))
+			if (!routes.ContainsKey(ResourceKeys.avdw()))
 			{
-				c.Add(ResourceKeys.avdw(), ResourceKeys.bppb());
-				c.Add(ResourceKeys.amiu(), ResourceKeys.bppc());
-				c.Add(ResourceKeys.amit(), ResourceKeys.bppd());
-				c.Add(ResourceKeys.avdr(), ResourceKeys.bppe());
-				c.Add(ResourceKeys.avdb(), ResourceKeys.bppf());
-				c.Add(ResourceKeys.avdv(), ResourceKeys.bppg());
-				c.Add(ResourceKeys.avdj(), ResourceKeys.bpph());
-				c.Add(ResourceKeys.avcz(), ResourceKeys.bppi());
-				c.Add(ResourceKeys.avdl(), ResourceKeys.bppj());
-				c.Add(ResourceKeys.avdp(), ResourceKeys.bppk());
-				c.Add(ResourceKeys.amiy(), ResourceKeys.bppl());
-				c.Add(ResourceKeys.avde(), ResourceKeys.blvq());
-				c.Add(ResourceKeys.avdg(), ResourceKeys.bppm());
-				c.Add(ResourceKeys.avdt(), ResourceKeys.bppn());
-				c.Add(ResourceKeys.avdn(), ResourceKeys.bppo());
-				c.Add(ResourceKeys.avea(), ResourceKeys.bppp());
-				c.Add(ResourceKeys.avdy(), ResourceKeys.bppq());
+				routes.Add(ResourceKeys.avdw(), ResourceKeys.bppb());
+				routes.Add(ResourceKeys.amiu(), ResourceKeys.bppc());
+				routes.Add(ResourceKeys.amit(), ResourceKeys.bppd());
+				routes.Add(ResourceKeys.avdr(), ResourceKeys.bppe());
+				routes.Add(ResourceKeys.avdb(), ResourceKeys.bppf());
+				routes.Add(ResourceKeys.avdv(), ResourceKeys.bppg());
+				routes.Add(ResourceKeys.avdj(), ResourceKeys.bpph());
+				routes.Add(ResourceKeys.avcz(), ResourceKeys.bppi());
+				routes.Add(ResourceKeys.avdl(), ResourceKeys.bppj());
+				routes.Add(ResourceKeys.avdp(), ResourceKeys.bppk());
+				routes.Add(ResourceKeys.amiy(), ResourceKeys.bppl());
+				routes.Add(ResourceKeys.avde(), ResourceKeys.blvq());
+				routes.Add(ResourceKeys.avdg(), ResourceKeys.bppm());
+				routes.Add(ResourceKeys.avdt(), ResourceKeys.bppn());
+				routes.Add(ResourceKeys.avdn(), ResourceKeys.bppo());
+				routes.Add(ResourceKeys.avea(), ResourceKeys.bppp());
+				routes.Add(ResourceKeys.avdy(), ResourceKeys.bppq());
 			}
 		}
 
@@ -961,33 +962,33 @@ namespace Models
 		{
 			return this.importLines;
 		}
-		internal void SetImportLines(List<string> c)
+		internal void SetImportLines(List<string> value)
 		{
-			this.importLines = c;
+			this.importLines = value;
 		}
 		internal ZmHash ExtraHash()
 		{
 			return this.extraHash;
 		}
-		internal void SetExtraHash(ZmHash c)
+		internal void SetExtraHash(ZmHash value)
 		{
-			this.extraHash = c;
+			this.extraHash = value;
 		}
 		internal string OutputPath()
 		{
 			return this.outputPath;
 		}
-		internal void SetOutputPath(string c)
+		internal void SetOutputPath(string value)
 		{
-			this.outputPath = c;
+			this.outputPath = value;
 		}
 		internal string AppConfigText()
 		{
 			return this.appConfigText;
 		}
-		internal void SetAppConfigText(string c)
+		internal void SetAppConfigText(string value)
 		{
-			this.appConfigText = c;
+			this.appConfigText = value;
 		}
 		public bool UsesWeexRuntime()
 		{
