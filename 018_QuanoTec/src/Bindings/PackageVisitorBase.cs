@@ -30,8 +30,8 @@ namespace Bindings
         /// </summary>
         public override void WriteSingleImportDeclarations(string importDeclarations)
         {
-            string vvc = importDeclarations.Substring(0, importDeclarations.LastIndexOf('.'));
-            base.WriteSingleImportDeclarations(vvc);
+            string packageName = importDeclarations.Substring(0, importDeclarations.LastIndexOf('.'));
+            base.WriteSingleImportDeclarations(packageName);
         }
         /// <summary>
         /// Order: imports, then the package line with its closing token, then the main output, then
@@ -40,20 +40,20 @@ namespace Bindings
         public override void WritePackageAndUsing(System.Text.StringBuilder sw, OutPutWriter outPutWriter)
         {
             this.BuildUsingData(sw, outPutWriter);
-            OutPutWriter wke = new OutPutWriter(OutScopeType.None);
-            wke.WriteRaw2(Utilities.Keywords.WriterExtendsText);
-            wke.WriteWhiteSpace();
-            wke.WriteString(outPutWriter.GetPackageName());
-            wke.WriteNewLine();
-            wke.WriteClosingToken();
-            wke.WriteNewLine();
+            OutPutWriter packageWriter = new OutPutWriter(OutScopeType.None);
+            packageWriter.WriteRaw2(Utilities.Keywords.WriterExtendsText);
+            packageWriter.WriteWhiteSpace();
+            packageWriter.WriteString(outPutWriter.GetPackageName());
+            packageWriter.WriteNewLine();
+            packageWriter.WriteClosingToken();
+            packageWriter.WriteNewLine();
 
-            sw.Append(wke.ToString());
+            sw.Append(packageWriter.ToString());
             OutPutCore(sw, outPutWriter);
 
-            OutPutWriter wle = new OutPutWriter(OutScopeType.None);
-            wle.WriteNewLine(); wle.WriteEndToken();
-            sw.Append(wle.ToString());
+            OutPutWriter endWriter = new OutPutWriter(OutScopeType.None);
+            endWriter.WriteNewLine(); endWriter.WriteEndToken();
+            sw.Append(endWriter.ToString());
         }
 
         /// <summary>
@@ -64,10 +64,10 @@ namespace Bindings
         {
             if (expression as AssignmentExpression != null)
             {
-                AssignmentExpression pression = expression as AssignmentExpression;
-                if (pression.GetOperator() == AssignmentOperator.Assign)
+                AssignmentExpression assignment = expression as AssignmentExpression;
+                if (assignment.GetOperator() == AssignmentOperator.Assign)
                 {
-                    pression.GetValue().Accept(this);
+                    assignment.GetValue().Accept(this);
                     return;
                 }
             }

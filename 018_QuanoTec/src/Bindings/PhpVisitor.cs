@@ -56,8 +56,8 @@ namespace Bindings
                 {
                     // Only the last segment survives. For example, a name with three segments
                     // keeps the third, prefixed by bbno.
-                    String[] sss = ns.Split(Core2.ResourceKeys.brcg());
-                    ns = Core2.ResourceKeys.bbno() + sss[sss.Length - 1];
+                    String[] segments = ns.Split(Core2.ResourceKeys.brcg());
+                    ns = Core2.ResourceKeys.bbno() + segments[segments.Length - 1];
                 }
             }
             // PHP separates namespace parts with backslashes, so a.b.c becomes a\b\c.
