@@ -35,7 +35,7 @@ namespace Bindings
         }
 
         [SpecialName]
-        internal override void AssignValue(object c)
+        internal override void AssignValue(object value)
         {
         }
 
@@ -64,7 +64,7 @@ namespace Bindings
         }
 
         [SpecialName]
-        internal override void PutDescriptor22222222(int c)
+        internal override void PutDescriptor22222222(int newLength)
         {
         }
 
@@ -80,22 +80,22 @@ namespace Bindings
             return 0.0;
         }
 
-        internal override void PutDescriptor22222222(Descriptor c)
+        internal override void PutDescriptor22222222(Descriptor descriptor)
         {
             return;
         }
 
-        internal override bool PutDescriptor22222222(string c)
+        internal override bool PutDescriptor22222222(string name)
         {
             return false;
         }
 
-        internal override void Delete3(string c)
+        internal override void Delete3(string name)
         {
         }
 
         [SpecialName]
-        internal override JsInstance GetProperty(string c)
+        internal override JsInstance GetProperty(string name)
         {
             // Any property read yields undefined, never null.
             return JsUndefined.Instance;
@@ -106,7 +106,7 @@ namespace Bindings
             return Core2.ResourceKeys.ahwp();
         }
 
-        internal override Descriptor GetDescriptor(string c)
+        internal override Descriptor GetDescriptor(string name)
         {
             return null;
         }
@@ -118,7 +118,7 @@ namespace Bindings
         }
 
         [SpecialName]
-        internal override void SetProperty(string c, JsInstance e)
+        internal override void SetProperty(string name, JsInstance value)
         {
         }
     }

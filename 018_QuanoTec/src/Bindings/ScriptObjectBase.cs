@@ -8,7 +8,7 @@ namespace Bindings
     internal class ScriptObjectBase : JsObject
     {
         internal ScriptObjectBase() { }
-        internal ScriptObjectBase(object c, JsObject e) : base(c, e) { }
-        internal ScriptObjectBase(JsObject e) : base(e) { }
+        internal ScriptObjectBase(object value, JsObject proto) : base(value, proto) { }
+        internal ScriptObjectBase(JsObject proto) : base(proto) { }
     }
 }
