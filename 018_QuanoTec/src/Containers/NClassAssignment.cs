@@ -50,29 +50,29 @@ namespace Containers
         /// <summary>
         /// Items that are not ZmQueryCondition reach CreateFor as null because of the `as` cast.
         /// </summary>
-        internal override DallaRen.Native.JsInstance ToScriptValue(object newo)
+        internal override DallaRen.Native.JsInstance ToScriptValue(object value)
         {
-            return App.Scripting.QueryConditionConstructor.CreateFor(GetGlobal(), newo as com.jalvanix.ixritec.appcom.common.framework.ZmQueryCondition );
+            return App.Scripting.QueryConditionConstructor.CreateFor(GetGlobal(), value as com.jalvanix.ixritec.appcom.common.framework.ZmQueryCondition );
         }
         /// <summary>
         /// Unwraps a script condition wrapper to its native condition, so the native list only ever
         /// holds native conditions. Any other value is left to the base conversion.
         /// </summary>
-        internal override object ToNativeValue(DallaRen.Native.JsInstance newi)
+        internal override object ToNativeValue(DallaRen.Native.JsInstance jsinstance)
         {
-            if (newi is App.Wrappers.QueryConditionObject)
+            if (jsinstance is App.Wrappers.QueryConditionObject)
             {
-                return ((App.Wrappers.QueryConditionObject)newi).GetCondition();
+                return ((App.Wrappers.QueryConditionObject)jsinstance).GetCondition();
             }
-            return base.ToNativeValue(newi);
+            return base.ToNativeValue(jsinstance);
         }
         #endregion
 
         #region "方法"
         #region "协议方法"
-        internal virtual void AddCondition2(string sField, string sCompare, string v, bool newbAnd=true)
+        internal virtual void AddCondition2(string sField, string sCompare, string v, bool isAnd=true)
         {
-            this.ConditionList.AddCondition(sField, sCompare, v, newbAnd);
+            this.ConditionList.AddCondition(sField, sCompare, v, isAnd);
         }
 
         #endregion
@@ -107,10 +107,10 @@ namespace Annotations
         /// </summary>
         internal override ClassNote GetClassNote()
         {
-            ClassNote oC = new ClassNote(){ Name = ClassName, Type=ClassName};
-            oC.SetTypePackageFramework();
-            oC.Note = Core2.NativeStrings.bzws();
-            return oC ;
+            ClassNote note = new ClassNote(){ Name = ClassName, Type=ClassName};
+            note.SetTypePackageFramework();
+            note.Note = Core2.NativeStrings.bzws();
+            return note ;
         }
 
         #endregion
@@ -123,14 +123,14 @@ namespace Annotations
         internal override void Initialize(IGlobal newGlobal)
         {
             base.Initialize(newGlobal);
-            JsObject oMeta = GetPrototype();
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(Add3),
+            JsObject prototype = GetPrototype();
+            prototype.DefineNamedProperty(Core2.NativeStrings.bzwt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(Add3),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzwu(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjdj(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzwv() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzww() }, new ParameterNote() { Name = Core2.NativeStrings.bzwx(), Type = Core2.NativeStrings.aksv(), Note = Core2.NativeStrings.bzwy() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzwz(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeStringEqual),
+            prototype.DefineNamedProperty(Core2.NativeStrings.bzwz(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeStringEqual),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxa(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bzxc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeIntEqual),
+            prototype.DefineNamedProperty(Core2.NativeStrings.bzxc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeIntEqual),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxd(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bzxe(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxf() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.NativeStrings.bqdo(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue ),
+            prototype.DefineNamedProperty(Core2.NativeStrings.bqdo(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue ),
                  new MemberNote() { Type = Core2.NativeStrings.ahxr(), Note = Core2.NativeStrings.bzxg(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.NativeStrings.bogz(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.avje() }, new ParameterNote() { Name = Core2.NativeStrings.bjcq(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzxh() }, new ParameterNote() { Name = Core2.NativeStrings.boha(), Type = Core2.NativeStrings.aipx(), Note = Core2.NativeStrings.bzft() }, new ParameterNote() { Name = Core2.NativeStrings.bzwx(), Type = Core2.NativeStrings.aksv(), Note = Core2.NativeStrings.bzwy() } } }, PropertyAttributes.DontEnum);
         }
 
@@ -138,18 +138,18 @@ namespace Annotations
         /// Adds a between-range condition from field, lower bound and upper bound. The optional
         /// fourth argument must be a bool and defaults to true.
         /// </summary>
-        internal virtual JsInstance GetStringValue(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
         {
-            Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string sf = newi[0].NativeValue().ToString();
-            string sv1 = newi[1].ToStringValue();
-            string sv2 = newi[2].ToStringValue();
-            bool newb = true;
-            if (newi.Length > 3)
+            Containers.ConditionListObject list = target as Containers.ConditionListObject;
+            string field = args[0].NativeValue().ToString();
+            string lower = args[1].ToStringValue();
+            string upper = args[2].ToStringValue();
+            bool isAnd = true;
+            if (args.Length > 3)
             {
-                newb = (bool)newi[3].NativeValue();
+                isAnd = (bool)args[3].NativeValue();
             }
-            myo.ConditionList.AddBetween(sf, sv1, sv2, newb);
+            list.ConditionList.AddBetween(field, lower, upper, isAnd);
 
             return this;
         }
@@ -158,17 +158,17 @@ namespace Annotations
         /// argument the item is converted through ToNativeValue and appended as it is. That way a
         /// wrapped condition is stored as its native condition.
         /// </summary>
-        internal override JsInstance Add3(JsDictionaryObject newo, JsInstance[] newi)
+        internal override JsInstance Add3(JsDictionaryObject target, JsInstance[] args)
         {
             // A call with exactly two arguments also takes this branch, and IndexOf2 then fails
             // when it reads the missing third argument.
-            if (newi != null && newi.Length > 1)
+            if (args != null && args.Length > 1)
             {
-                return IndexOf2(newo, newi);
+                return IndexOf2(target, args);
             }
-            App.Wrappers.ListObject o = newo as App.Wrappers.ListObject;
-            object arr = o.ToNativeValue(newi[0]);
-            o.Add2(arr);
+            App.Wrappers.ListObject list = target as App.Wrappers.ListObject;
+            object item = list.ToNativeValue(args[0]);
+            list.Add2(item);
             return this;
         }
         /// <summary>
@@ -177,23 +177,23 @@ namespace Annotations
         /// `add("F", "=", 5)` joins with false and `add("F", "=", "5")` joins with true. A fourth
         /// argument always overrides either default.
         /// </summary>
-        internal virtual JsInstance IndexOf2(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance IndexOf2(JsDictionaryObject target, JsInstance[] args)
         {
-            Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string key = newi[0].NativeValue().ToString();
-            string val = newi[1].NativeValue().ToString();
-            bool newb = true;
-            if (newi [2] is App.Literals.JsNumberLiteral ) {
-                newb = false ;
+            Containers.ConditionListObject list = target as Containers.ConditionListObject;
+            string key = args[0].NativeValue().ToString();
+            string val = args[1].NativeValue().ToString();
+            bool isAnd = true;
+            if (args [2] is App.Literals.JsNumberLiteral ) {
+                isAnd = false ;
             }
-            string newc = newi[2].ToStringValue();
-            if (newi.Length > 3)
+            string value = args[2].ToStringValue();
+            if (args.Length > 3)
             {
                 // The cast throws InvalidCastException unless the fourth argument's native value
                 // is a bool, so a script must pass true or false here, not 0 or 1.
-                newb = (bool)newi[3].NativeValue();
+                isAnd = (bool)args[3].NativeValue();
             }
-            myo.AddCondition2(key, val, newc, newb);
+            list.AddCondition2(key, val, value, isAnd);
 
             return this;
         }
@@ -230,20 +230,20 @@ namespace Annotations
         /// Adds an equality condition with no and-flag argument, so the joining rule is whatever
         /// AddStringEqual applies by default.
         /// </summary>
-        private JsInstance InvokeStringEqual(JsDictionaryObject newo, JsInstance[] newi)
+        private JsInstance InvokeStringEqual(JsDictionaryObject target, JsInstance[] args)
         {
-            Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string sf = newi[0].ToStringValue();
-            string sv1 = newi[1].ToStringValue();
-            myo.ConditionList.AddStringEqual(sf, sv1);
+            Containers.ConditionListObject list = target as Containers.ConditionListObject;
+            string field = args[0].ToStringValue();
+            string value = args[1].ToStringValue();
+            list.ConditionList.AddStringEqual(field, value);
             return this;
         }
-        private JsInstance InvokeIntEqual(JsDictionaryObject newo, JsInstance[] newi)
+        private JsInstance InvokeIntEqual(JsDictionaryObject target, JsInstance[] args)
         {
-            Containers.ConditionListObject myo = newo as Containers.ConditionListObject;
-            string sf = newi[0].ToStringValue();
-            int v1 = newi[1].ToInt32();
-            myo.ConditionList.AddIntEqual(sf, v1);
+            Containers.ConditionListObject list = target as Containers.ConditionListObject;
+            string field = args[0].ToStringValue();
+            int value = args[1].ToInt32();
+            list.ConditionList.AddIntEqual(field, value);
             return this;
         }
         #endregion
@@ -291,7 +291,7 @@ namespace App.Wrappers
         #region "方法"
         #region "协议方法"
         
-        internal void SetTableName(string sArrayKey)
+        internal void tableName(string sArrayKey)
         {
             this.Table.AddColumn(sArrayKey);
         }
@@ -328,10 +328,10 @@ namespace App.Scripting
         /// </summary>
         internal override ClassNote GetClassNote()
         {
-            ClassNote oC = new ClassNote(){ Name = ClassName, Type=ClassName};
-            oC.SetTypePackageFramework();
-            oC.Note = Core2.ResourceKeys.bzfz();
-            return oC ;
+            ClassNote note = new ClassNote(){ Name = ClassName, Type=ClassName};
+            note.SetTypePackageFramework();
+            note.Note = Core2.ResourceKeys.bzfz();
+            return note ;
         }
 
         #endregion
@@ -343,48 +343,48 @@ namespace App.Scripting
         /// </summary>
         internal override void Initialize(IGlobal newGlobal)
         {
-            JsObject oMeta = GetPrototype();
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzga(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetAlias),
+            JsObject prototype = GetPrototype();
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bzga(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetAlias),
                      new MemberNote() { Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bpqk(), Parameters = new List<ParameterNote>(), ReturnNote = Core2.ResourceKeys.avjc() }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bkpt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bkpt(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bpqe(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeAddColumn),
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bzgc(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeAddColumn),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgd(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);           
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzge(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeRemoveColumn),
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bzge(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeRemoveColumn),
                      new MemberNote() { Type = Core2.ResourceKeys.ahxr(), Note = Core2.ResourceKeys.bzgf(), Parameters = new List<ParameterNote>() { new ParameterNote() { Name = Core2.ResourceKeys.aqab(), Type = Core2.ResourceKeys.aipx(), Note = Core2.ResourceKeys.bzgb() } } }, PropertyAttributes.DontEnum);
-            oMeta.DefineNamedProperty(Core2.ResourceKeys.bzgg(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetTableName), PropertyAttributes.DontEnum);
+            prototype.DefineNamedProperty(Core2.ResourceKeys.bzgg(), newGlobal.FunctionClass.CreateNativeFunction<JsDictionaryObject>(InvokeGetTableName), PropertyAttributes.DontEnum);
         }
         #region list protected method
-        internal virtual JsInstance GetStringValue(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            string arrName = newi[0].NativeValue().ToString();
-            myo.SetTableName(arrName);
+            App.Wrappers.QueryTableObject table = target as App.Wrappers.QueryTableObject;
+            string arrName = args[0].NativeValue().ToString();
+            table.tableName(arrName);
             return this;
         }
-        internal virtual JsInstance InvokeAddColumn(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance InvokeAddColumn(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            string key = newi[0].NativeValue().ToString();
-            myo.Table.AddGroupedColumn(key);
+            App.Wrappers.QueryTableObject table = target as App.Wrappers.QueryTableObject;
+            string key = args[0].NativeValue().ToString();
+            table.Table.AddGroupedColumn(key);
             return this;
         }
-        internal virtual JsInstance InvokeRemoveColumn(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance InvokeRemoveColumn(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            string newField = newi[0].NativeValue().ToString();
-            myo.Table.AddFunctionColumn(newField);
+            App.Wrappers.QueryTableObject table = target as App.Wrappers.QueryTableObject;
+            string newField = args[0].NativeValue().ToString();
+            table.Table.AddFunctionColumn(newField);
             return this;
         }
-        internal virtual JsInstance InvokeGetTableName(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance InvokeGetTableName(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            return Global.StringClass.CreateString(myo.Table.TableAlias);
+            App.Wrappers.QueryTableObject table = target as App.Wrappers.QueryTableObject;
+            return Global.StringClass.CreateString(table.Table.TableAlias);
         }
-        internal virtual JsInstance InvokeGetAlias(JsDictionaryObject newo, JsInstance[] newi)
+        internal virtual JsInstance InvokeGetAlias(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.QueryTableObject myo = newo as App.Wrappers.QueryTableObject;
-            return Global.StringClass.CreateString(myo.Table.TableName);
+            App.Wrappers.QueryTableObject table = target as App.Wrappers.QueryTableObject;
+            return Global.StringClass.CreateString(table.Table.TableName);
         }
         #endregion
         internal App.Wrappers.QueryTableObject NewTableObject()
@@ -464,21 +464,21 @@ namespace Containers
 		/// <summary>
 		/// Items that are not ZmQueryTable reach WrapTable as null because of the `as` cast.
 		/// </summary>
-		internal override DallaRen.Native.JsInstance ToScriptValue(object newo)
+		internal override DallaRen.Native.JsInstance ToScriptValue(object value)
 		{
-			return App.Scripting.QueryTableClass.WrapTable(GetGlobal(), newo as com.jalvanix.ixritec.appcom.common.framework.ZmQueryTable );
+			return App.Scripting.QueryTableClass.WrapTable(GetGlobal(), value as com.jalvanix.ixritec.appcom.common.framework.ZmQueryTable );
 		}
 		/// <summary>
 		/// Unwraps a script table wrapper to its ZmQueryTable before storing. Any other value goes
 		/// through the base conversion.
 		/// </summary>
-		internal override object ToNativeValue(DallaRen.Native.JsInstance newi)
+		internal override object ToNativeValue(DallaRen.Native.JsInstance jsinstance)
 		{
-			if (newi is App.Wrappers.QueryTableObject)
+			if (jsinstance is App.Wrappers.QueryTableObject)
 			{
-				return ((App.Wrappers.QueryTableObject)newi).Table;
+				return ((App.Wrappers.QueryTableObject)jsinstance).Table;
 			}
-			return base.ToNativeValue(newi);
+			return base.ToNativeValue(jsinstance);
 		}
 		#endregion
 	}
@@ -509,10 +509,10 @@ namespace Annotations
 		/// </summary>
 		internal override ClassNote GetClassNote()
 		{
-			ClassNote oC = new ClassNote(){ Name = ClassName, Type=ClassName};
-			oC.SetTypePackageFramework();
-			oC.Note = Core2.NativeStrings.bzxi();
-			return oC ;
+			ClassNote note = new ClassNote(){ Name = ClassName, Type=ClassName};
+			note.SetTypePackageFramework();
+			note.Note = Core2.NativeStrings.bzxi();
+			return note ;
 		}
 
 		#endregion
@@ -524,7 +524,7 @@ namespace Annotations
 		internal override void Initialize(IGlobal newGlobal)
 		{
 			base.Initialize(newGlobal);
-			JsObject oMeta = GetPrototype();
+			JsObject prototype = GetPrototype();
 		}
 
 		internal override Containers.QueryTableListObject CreateList() {
