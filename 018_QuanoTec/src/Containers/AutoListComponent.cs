@@ -221,11 +221,11 @@ namespace Containers
                             {
                                 string exp_name = $"{ResourceKeys.bvhb()}{t}{ResourceKeys.bvhc()}";
                                 HtmlModelParser parser = new HtmlModelParser();
-                                List<BaseModel> lp = new List<BaseModel>();
-                                parser.ParseHtml(exp_name, lp, MenuItem, this.Context);
-                                if (lp.Count > 0)
+                                List<BaseModel> models = new List<BaseModel>();
+                                parser.ParseHtml(exp_name, models, MenuItem, this.Context);
+                                if (models.Count > 0)
                                 {
-                                    v.attribute = lp[0];
+                                    v.attribute = models[0];
                                     v.required = true;
                                     // Labels is recreated here, which drops the override labels
                                     // ApplyFieldColumn built for this column.
@@ -434,12 +434,12 @@ namespace Containers
             }
             else if (l.GetStatisticsKind() != StatisticsType.None)
             {
-                var buser = n.Name;
-                string onSelect = q.StatisticsTypeName(l.GetStatisticsKind());
+                var listName = n.Name;
+                string statisticsName = q.StatisticsTypeName(l.GetStatisticsKind());
                 // The footer binding is composed from the list model name and the column name
                 // joined to the statistics type name. All three must stay in step with what the
                 // page writes for the statistics function.
-                var funcName = NameHelpers.ComposeBinding(buser, o + ResourceKeys.ajsf() + onSelect);
+                var funcName = NameHelpers.ComposeBinding(listName, o + ResourceKeys.ajsf() + statisticsName);
                 v.Source = $"{ResourceKeys.aqcf()}{funcName}{ResourceKeys.aqcg()}";
                 p.HasFooter = true;
 
@@ -804,21 +804,21 @@ namespace Containers
                 {
                     if (v != null || z.Count > 0)
                     {
-                        HorizontalFlex ab = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
-                        ab.Caption = ResourceKeys.bvhk();
-                        ab.Order = n();
-                        ab.ExtraAttributes = ResourceKeys.aqda();
-                        TextDesigner ac = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
-                        ac.Caption = ResourceKeys.bvhm();
+                        HorizontalFlex flex = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
+                        flex.Caption = ResourceKeys.bvhk();
+                        flex.Order = n();
+                        flex.ExtraAttributes = ResourceKeys.aqda();
+                        TextDesigner textDesigner = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
+                        textDesigner.Caption = ResourceKeys.bvhm();
                         // The grouped text field is written directly as a TextDesigner and does
                         // not go through AddDesignColumn, so it gets no column entry in t.
-                        ac.Text = BuildBindingExpression(x, c.GetDisplayName(x.SerialNo), o, q);
-                        ac.Order = n();
-                        ab.Children.Add(ac);
+                        textDesigner.Text = BuildBindingExpression(x, c.GetDisplayName(x.SerialNo), o, q);
+                        textDesigner.Order = n();
+                        flex.Children.Add(textDesigner);
                         grouped = true;
                         if (v != null)
                         {
-                            AddDesignColumn(ab, n, v, u, c.GetDisplayName(v.SerialNo), v.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(flex, n, v, u, c.GetDisplayName(v.SerialNo), v.BindOrAlias, t, c, true, () =>
                              {
                                  // Pick list bindings pass n = true, so the display name gets the
                                  // extra suffix before the wrapping is applied.
@@ -827,36 +827,36 @@ namespace Containers
                         }
                         else
                         {
-                            AddDesignColumn(ab, n, z[0], u, c.GetDisplayName(z[0].SerialNo), z[0].BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(flex, n, z[0], u, c.GetDisplayName(z[0].SerialNo), z[0].BindOrAlias, t, c, true, () =>
                             {
                                 return CreateTextDesigner(ResourceKeys.bzjw(), BuildBindingExpression(z[0], c.GetDisplayName(z[0].SerialNo), o, q), n());
                             });
                         }
 
-                        s.Children.Add(ab);
+                        s.Children.Add(flex);
                     }
                 }
-                foreach (string ab in i.Keys)
+                foreach (string key in i.Keys)
                 {
-                    SysSetFormField ac = i[ab];
-                    if (ac.Display)
+                    SysSetFormField field = i[key];
+                    if (field.Display)
                     {
                         if (grouped)
                         {
-                            if (ac == x)
+                            if (field == x)
                             {
                                 continue;
                             }
                             else if (v != null)
                             {
-                                if (ac == v)
+                                if (field == v)
                                 {
                                     continue;
                                 }
                             }
                             else
                             {
-                                if (ac == z[0])
+                                if (field == z[0])
                                 {
                                     continue;
                                 }
@@ -864,11 +864,11 @@ namespace Containers
 
                         }
 
-                        string ad = c.GetDisplayName(ac.SerialNo);
+                        string displayName = c.GetDisplayName(field.SerialNo);
 
-                        if (ac.TagType == TagType.ctrimage)
+                        if (field.TagType == TagType.ctrimage)
                         {
-                            AddDesignColumn(s, n, ac, u, ad, ac.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(s, n, field, u, displayName, field.BindOrAlias, t, c, true, () =>
                             {
                                 BindableControl image = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.imageControl) as BindableControl;
                                 image.Order = n();
@@ -878,11 +878,11 @@ namespace Containers
                                 image.Caption = ResourceKeys.aqbz();
                                 if (!o)
                                 {
-                                    image.AddBinding(ResourceKeys.aqca(), ResourceKeys.aqcp() + ac.SerialNo, AttributeValueQuote.SingleQuote);
+                                    image.AddBinding(ResourceKeys.aqca(), ResourceKeys.aqcp() + field.SerialNo, AttributeValueQuote.SingleQuote);
                                 }
                                 else
                                 {
-                                    image.AddBinding(ResourceKeys.aqca(), ResourceKeys.bsxw() + ac.SerialNo, AttributeValueQuote.SingleQuote);
+                                    image.AddBinding(ResourceKeys.aqca(), ResourceKeys.bsxw() + field.SerialNo, AttributeValueQuote.SingleQuote);
                                 }
                                 image.DefaultValue = ResourceKeys.ahpr();
                                 return image;
@@ -891,26 +891,26 @@ namespace Containers
                         }
                         else
                         {
-                            AddDesignColumn(s, n, ac, u, ad, ac.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(s, n, field, u, displayName, field.BindOrAlias, t, c, true, () =>
                             {
                                 string css = ResourceKeys.ahpr();
-                                if (ac.TagType == TagType.picklist)
+                                if (field.TagType == TagType.picklist)
                                 {
                                     css = ResourceKeys.bzjx();
-                                    return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(ac, ad, o, q, true), n());
+                                    return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, o, q, true), n());
                                 }
-                                if (ac.TagType != TagType.ctrdate && ac.TagType != TagType.ctrdatetime)
+                                if (field.TagType != TagType.ctrdate && field.TagType != TagType.ctrdatetime)
                                 {
-                                    if (w == ac)
+                                    if (w == field)
                                     {
                                         css = ResourceKeys.bzjy();
                                     }
-                                    else if (x == ac)
+                                    else if (x == field)
                                     {
                                         css = ResourceKeys.bzjz();
                                     }
                                 }
-                                return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(ac, ad, o, q, false), n());
+                                return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, o, q, false), n());
                             });
                         }
                     }
