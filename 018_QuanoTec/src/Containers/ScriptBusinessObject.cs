@@ -313,11 +313,11 @@ namespace Containers
 			zh.Set(ResourceKeys.akqt(),ResourceKeys.blys());
 			zh.Set(ResourceKeys.akqu(),ResourceKeys.bmeg());
 			zh.Set(ResourceKeys.azmr(),s1); 
-			ZmHash dzh=new ZmHash();
-			dzh[ResourceKeys.bmsa()] = s2;
-			dzh[ResourceKeys.bmsb()]=s3;
+			ZmHash detail=new ZmHash();
+			detail[ResourceKeys.bmsa()] = s2;
+			detail[ResourceKeys.bmsb()]=s3;
 			
-			zh.Add(ResourceKeys.ajzn(),dzh); 
+			zh.Add(ResourceKeys.ajzn(),detail); 
 		}
 
 
@@ -336,18 +336,18 @@ namespace Containers
 			
 			zh.Set(ResourceKeys.akqt(),ResourceKeys.aqxl());
 			zh.Set(ResourceKeys.akqu(),ResourceKeys.bryt());
-			ZmHash dzh=new ZmHash();
-			dzh[ResourceKeys.bryu()] = s1;
-			dzh[ResourceKeys.aiig()]=s2;
-			dzh[ResourceKeys.aqif()]=s3;
-			dzh[ResourceKeys.bryv()]=s4;
+			ZmHash detail=new ZmHash();
+			detail[ResourceKeys.bryu()] = s1;
+			detail[ResourceKeys.aiig()]=s2;
+			detail[ResourceKeys.aqif()]=s3;
+			detail[ResourceKeys.bryv()]=s4;
 			// A null optionZh is replaced with an empty hash, so the options key is always present
 			// in the detail hash.
 			if (optionZh==null)
 				optionZh=new ZmHash();
-			dzh[ResourceKeys.ajvo()]=optionZh; 
+			detail[ResourceKeys.ajvo()]=optionZh; 
 			// Set, not Add, so calling it again replaces the earlier detail hash.
-			zh.Set(ResourceKeys.bryw(),dzh); 
+			zh.Set(ResourceKeys.bryw(),detail); 
 		}
 
 
@@ -385,32 +385,32 @@ namespace Containers
 		{
 			return ZmReturnMsg.OkMsg(_Msg);
 		}
-		internal ZmReturnMsg ResultOKMsg(string _Msg,object zob)
+		internal ZmReturnMsg ResultOKMsg(string _Msg,object data)
 		{
-			// With a null zob the reply carries the ahpr default. A string is used as it is, and
+			// With null data the reply carries the ahpr default. A string is used as it is, and
 			// any other object is used through ToString().
-			string __obhj=ResourceKeys.ahpr();
-			if (zob!=null)
+			string dataText=ResourceKeys.ahpr();
+			if (data!=null)
 			{
-				if(zob is string)
+				if(data is string)
 				{
-					__obhj=(string)zob;
+					dataText=(string)data;
 				}
 				else
 				{
-					__obhj=zob.ToString();
+					dataText=data.ToString();
 				}
 			}
 
-			return ZmReturnMsg.OkMsgOther(_Msg,__obhj);
+			return ZmReturnMsg.OkMsgOther(_Msg,dataText);
 		}
 		
 		internal ZmReturnMsg ResultErMsg(string _Msg,string OtherData="")
 		{
 			// OtherData defaults to an empty string, so it is always set, never null.
-			ZmReturnMsg zzhpp=ZmReturnMsg.ErrorMsg(_Msg);
-			zzhpp.OtherData=OtherData;
-			return zzhpp;
+			ZmReturnMsg msg=ZmReturnMsg.ErrorMsg(_Msg);
+			msg.OtherData=OtherData;
+			return msg;
 		}
 		
 	}
