@@ -67,8 +67,8 @@ namespace Containers
             // base list conversion.
             if (i is SorterWrapper)
             {
-                var tyi = i as SorterWrapper;
-                return tyi.GetSorter();
+                var wrapper = i as SorterWrapper;
+                return wrapper.GetSorter();
             }
             return base.ToNativeValue(i);
         }
@@ -134,9 +134,9 @@ namespace Annotations
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
-            var tyi = jsobj as SorterListWrapper;
+            var list = jsobj as SorterListWrapper;
             var desc = paraobj[0].NativeValue().ToString();
-            tyi.GetSorterList().AddDesc(desc);
+            list.GetSorterList().AddDesc(desc);
             return this;
         }
         /// <summary>
@@ -145,9 +145,9 @@ namespace Annotations
         /// </summary>
         internal virtual JsInstance IndexOf2(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
-            var tyi = jsobj as SorterListWrapper;
+            var list = jsobj as SorterListWrapper;
             var asc = paraobj[0].NativeValue().ToString();
-            tyi.GetSorterList().AddAsc(asc);
+            list.GetSorterList().AddAsc(asc);
             return this;
         }
 
