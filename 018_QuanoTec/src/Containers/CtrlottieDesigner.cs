@@ -164,14 +164,14 @@ namespace Containers
             {
                 if (GetSecondaryBinding() != null && !string.IsNullOrEmpty(GetSecondaryBinding().GetPath()))
                 {
-                    string temdp = GetSecondaryBinding().GetPath();
-                    sw.CurrentWriter().WriteClassValue(ResourceKeys.ajer(), temdp);
+                    string secondaryPath = GetSecondaryBinding().GetPath();
+                    sw.CurrentWriter().WriteClassValue(ResourceKeys.ajer(), secondaryPath);
                 }
             }
             else if (GetPrimaryBinding() != null && !string.IsNullOrEmpty(GetPrimaryBinding().GetPath()))
             {
-                string eddt = GetPrimaryBinding().GetPath();
-                sw.CurrentWriter().WriteClassValue(ResourceKeys.ajxa(), eddt);
+                string primaryPath = GetPrimaryBinding().GetPath();
+                sw.CurrentWriter().WriteClassValue(ResourceKeys.ajxa(), primaryPath);
             }
             else if (!string.IsNullOrEmpty(DefaultSource))
             {
