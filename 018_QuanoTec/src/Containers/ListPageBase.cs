@@ -70,21 +70,21 @@ namespace Containers
                 parser.ParseNode(doc.DocumentNode, models1, page, this);
                 // A model that is found but is not a ChildContainerModel becomes null here. The
                 // page then falls back to the default widgets.
-                var bm = HtmlModelParser.FindModelByKey(models1, TagStyle) as ChildContainerModel;
-                if (bm != null)
+                var container = HtmlModelParser.FindModelByKey(models1, TagStyle) as ChildContainerModel;
+                if (container != null)
                 {
-                    models.AddRange(bm.Children);
-                    if (bm is FormList2)
+                    models.AddRange(container.Children);
+                    if (container is FormList2)
                     {
-                        var rootReact = bm as FormList2;
+                        var rootReact = container as FormList2;
                         // In a FormList2 root, the tree-view flags are carried by primaryKey and
                         // secondaryKey.
                         isReportTreeView = rootReact.primaryKey == ResourceKeys.almi();
                         isLeftTreeView = rootReact.secondaryKey == ResourceKeys.almi();
                     }
-                    else if (bm is ReportList2)
+                    else if (container is ReportList2)
                     {
-                        var rootReact = bm as ReportList2;
+                        var rootReact = container as ReportList2;
                         // In a ReportList2 root, the same flags are carried by headerText and
                         // footerText.
                         isReportTreeView = rootReact.headerText == ResourceKeys.almi();
