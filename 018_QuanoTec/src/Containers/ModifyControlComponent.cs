@@ -14,12 +14,12 @@ namespace Containers {
             this.SetValueText( Core2.ResourceKeys.ModifyControlValue() );
         }
 
-        internal void RenderModifyControl(HtmlAgilityPack.HtmlNode c, Core.PageViewModel e, CodeGen.Pages.CodeWriterBase i) {
+        internal void RenderModifyControl(HtmlAgilityPack.HtmlNode node, Core.PageViewModel page, CodeGen.Pages.CodeWriterBase writer) {
 
             // A new parser is used per call, and the parsed models are added under this control's
             // Children.
-            Core.HtmlModelParser lc = new Core.HtmlModelParser();
-            lc.ParseNode(c, this.Children, e, i);
+            Core.HtmlModelParser parser = new Core.HtmlModelParser();
+            parser.ParseNode(node, this.Children, page, writer);
 
         }
     }
