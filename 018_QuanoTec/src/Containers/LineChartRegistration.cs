@@ -22,15 +22,15 @@ SetTagStyle(QuanoTec.Design.ModelTagStyle.lineChart);
 }
 
 
-internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jObj, PreCompileWrapper converter)
 {
-base.LoadBindingsJson(tw, tu);
+base.LoadBindingsJson(jObj, converter);
 }
 
 
-internal override void WriteComponents(Newtonsoft.Json.Linq.JObject tw, PreCompileWrapper tu)
+internal override void WriteComponents(Newtonsoft.Json.Linq.JObject jo, PreCompileWrapper maker)
 {
-base.WriteComponents(tw, tu);
+base.WriteComponents(jo, maker);
 }
 
 }
