@@ -85,7 +85,7 @@ namespace Bindings
             return;
         }
 
-        internal override bool PutDescriptor22222222(string name)
+        internal override bool HasProperty(string name)
         {
             return false;
         }

@@ -220,7 +220,7 @@ internal class ClassObjectConstructor : JsConstructor
 		bool found = false;
 		if (classObject != null)
 		{
-			found = classObject.PutDescriptor22222222(name);
+			found = classObject.HasProperty(name);
 		}
 		return Global.BooleanClass.CreateBoolean(found);
 	}

@@ -205,7 +205,7 @@ namespace Constructors
             if (b != null) {
                 // The script gets back the boolean result of this call. It is false when the
                 // receiver is not a ClassObject.
-                d = b.PutDescriptor22222222(n);
+                d = b.HasProperty(n);
             }
             return Global.BooleanClass.CreateBoolean(d);
         }

@@ -140,7 +140,7 @@ namespace App.Scripting
         }
 
         /// <summary>
-        /// Despite its name, this returns a boolean: the result of PutDescriptor22222222 for the
+        /// Despite its name, this returns a boolean: the result of HasProperty for the
         /// key. It is false when the receiver is not a ClassObject.
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject this_value, JsInstance[] args)
@@ -149,7 +149,7 @@ namespace App.Scripting
             string key = args[0].ToStringValue();
             bool success = false;
             if (instance != null)
-                success = instance.PutDescriptor22222222(key);
+                success = instance.HasProperty(key);
             return this.Global.BooleanClass.CreateBoolean(success);
         }
 

@@ -138,9 +138,9 @@ namespace DallaRen.Native
             JsObject obj = (JsObject)js_desc;
             // If the aizf or ajak key is present, the ahyn and ahym keys are rejected with a
             // TypeError before anything is built.
-            if (obj.PutDescriptor22222222(Core2.ResourceKeys.aizf()) || obj.PutDescriptor22222222(Core2.ResourceKeys.ajak()))
+            if (obj.HasProperty(Core2.ResourceKeys.aizf()) || obj.HasProperty(Core2.ResourceKeys.ajak()))
             {
-                if (obj.PutDescriptor22222222(Core2.ResourceKeys.ahyn()) || obj.PutDescriptor22222222(Core2.ResourceKeys.ahym()))
+                if (obj.HasProperty(Core2.ResourceKeys.ahyn()) || obj.HasProperty(Core2.ResourceKeys.ahym()))
                 {
                     throw new JsException(global.TypeErrorClass.CreateError(Core2.ResourceKeys.ajai()));
                 }
@@ -150,7 +150,7 @@ namespace DallaRen.Native
             JsInstance v = null;
             // The aizf key alone makes this a value descriptor. Otherwise an accessor descriptor
             // is built, even when no getter or setter is supplied.
-            if (obj.PutDescriptor22222222(Core2.ResourceKeys.aizf()))
+            if (obj.HasProperty(Core2.ResourceKeys.aizf()))
             {
                 desc = new ValueDescriptor(o, name, obj.GetProperty(Core2.ResourceKeys.aizf()));
             }

@@ -111,7 +111,7 @@ namespace DallaRen.Native
         /// <summary>在对象自身及原型链上查找是否存在指定属性</summary>
         /// <param name="descendant"></param>
         /// <returns></returns>
-        internal virtual bool PutDescriptor22222222(string descendant)
+        internal virtual bool HasProperty(string descendant)
         {
             // The placeholder and undefined ends are never asked for own properties, because the
             // check runs before stepping to the prototype.
@@ -143,7 +143,7 @@ namespace DallaRen.Native
         }
 
         /// <summary>在对象自身及原型链上查找是否存在指定属性</summary>
-        internal virtual bool HasProperty(JsInstance descendant) { return PutDescriptor22222222(descendant.ToString()); }
+        internal virtual bool HasProperty(JsInstance descendant) { return HasProperty(descendant.ToString()); }
 
         /// <summary>验证属性是否为对象自身所有</summary>
         internal virtual bool IsOwnProperty(JsInstance descendant) { return IsOwnProperty(descendant.ToString()); }
