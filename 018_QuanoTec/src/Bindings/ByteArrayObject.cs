@@ -107,7 +107,7 @@ namespace Bindings
 		}
 		
 		[SpecialName]
-		internal override JsInstance PutDescriptor22222222(JsInstance arg)
+		internal override JsInstance GetByValue(JsInstance arg)
 		{
 			// Only whole, non-negative numbers index elements. For example, 2.0 reads element 2,
 			// while 2.5 or -1 fall through to a named lookup of their string form.

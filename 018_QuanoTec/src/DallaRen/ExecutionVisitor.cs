@@ -452,7 +452,7 @@ namespace DallaRen
                 throw new JsException(Global.TypeErrorClass.CreateDefaultError());
             }
             JsInstance index = Evaluate(expression.GetIndex());
-            SetResult(owner.PutDescriptor22222222(index), owner);
+            SetResult(owner.GetByValue(index), owner);
         }
 
         /// <summary>

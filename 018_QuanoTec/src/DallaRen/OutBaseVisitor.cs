@@ -2761,7 +2761,7 @@ namespace DallaRen
                 return;
             }
 
-            SetResult(instance.PutDescriptor22222222(Result), instance);
+            SetResult(instance.GetByValue(Result), instance);
         }
 
         /// <summary>

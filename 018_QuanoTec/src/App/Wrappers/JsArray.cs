@@ -150,7 +150,7 @@ namespace App.Wrappers
                    JsObject;
         }
         
-        internal override JsInstance PutDescriptor22222222(JsInstance c)
+        internal override JsInstance GetByValue(JsInstance c)
         {
             double e = c.ToNumber();
             // A numeric key counts as an index only when it is a whole, non-negative number; 2.0

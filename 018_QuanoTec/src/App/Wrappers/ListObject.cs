@@ -126,7 +126,7 @@ namespace App.Wrappers
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal override JsInstance PutDescriptor22222222(JsInstance key)
+		internal override JsInstance GetByValue(JsInstance key)
 		{
 			// For example, 2.0 reads item 2. For 2.5 the cast gives 2, which is not equal to 2.5,
 			// so the key goes on as "2.5". A key of -1 becomes a named property.

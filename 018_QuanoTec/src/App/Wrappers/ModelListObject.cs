@@ -139,7 +139,7 @@ GetModelList
 internal
  override
 JsInstance
-PutDescriptor22222222(
+GetByValue(
 JsInstance key)
 {double num=key.
 ToNumber

@@ -124,7 +124,7 @@ internal class ScriptArray : JsObject
 	/// A whole, non-negative number picks an item, e.g. 2.0 gives item 2. Values such as 2.5 or -1
 	/// fall back to the named property "2.5" or "-1".
 	/// </summary>
-	internal override JsInstance PutDescriptor22222222(JsInstance key)
+	internal override JsInstance GetByValue(JsInstance key)
 	{
 		double num = key.ToNumber();
 		int num2 = (int)num;

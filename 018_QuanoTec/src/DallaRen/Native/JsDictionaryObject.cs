@@ -241,7 +241,7 @@ namespace DallaRen.Native
             SetProperty(key, constructor);
         }
 
-        internal virtual JsInstance PutDescriptor22222222(JsInstance name) { return GetProperty(name.ToString()); }
+        internal virtual JsInstance GetByValue(JsInstance name) { return GetProperty(name.ToString()); }
 
         internal virtual void SetByValue(JsInstance name, JsInstance value) { SetProperty(name.ToString(), value); }
 

@@ -175,7 +175,7 @@ namespace DallaRen.Native
         internal JsInstance PropertyIsEnumerable(JsDictionaryObject scope, JsInstance[] args)
         {
             if (!IsOwnProperty(args[0])) return Global.BooleanClass.GetFalse();
-            JsInstance temp = scope.PutDescriptor22222222(args[0]);
+            JsInstance temp = scope.GetByValue(args[0]);
             // True only when the DontEnum flag is clear on the property.
             return Global.BooleanClass.CreateBoolean((temp.GetAttributes() & PropertyAttributes.DontEnum) == 0);
         }
