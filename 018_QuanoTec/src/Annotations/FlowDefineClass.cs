@@ -47,53 +47,53 @@ namespace Annotations
             // scripts.
             var snoDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.axkh(), GetSno, SetSno);
             snoDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(snoDescriptor);
+            p.DefineOwnProperty(snoDescriptor);
 
             var nameDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.akez(), GetName, SetName);
             nameDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(nameDescriptor);
+            p.DefineOwnProperty(nameDescriptor);
 
             var remarkDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.atls(), GetRemark, SetRemark);
             remarkDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(remarkDescriptor);
+            p.DefineOwnProperty(remarkDescriptor);
 
             var defaultFormSnoDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.blde(), GetDefaultFormSno, SetDefaultFormSno);
             defaultFormSnoDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(defaultFormSnoDescriptor);
+            p.DefineOwnProperty(defaultFormSnoDescriptor);
 
             var levelTypeDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.blcz(), GetLevelType, SetLevelType);
             levelTypeDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(levelTypeDescriptor);
+            p.DefineOwnProperty(levelTypeDescriptor);
 
             var cancelEnableDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.blda(), GetCancelEnable, SetCancelEnable);
             cancelEnableDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(cancelEnableDescriptor);
+            p.DefineOwnProperty(cancelEnableDescriptor);
 
             var supportAttachDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bldb(), GetSupportAttach, SetSupportAttach);
             supportAttachDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(supportAttachDescriptor);
+            p.DefineOwnProperty(supportAttachDescriptor);
 
             var supportImageDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bldc(), GetSupportImage, SetSupportImage);
             supportImageDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(supportImageDescriptor);
+            p.DefineOwnProperty(supportImageDescriptor);
 
             var cusFieldDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bldd(), GetCusField, SetCusField);
             cusFieldDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(cusFieldDescriptor);
+            p.DefineOwnProperty(cusFieldDescriptor);
 
             var otherNodesDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bldq(), GetOtherNodes, SetOtherNodes);
             otherNodesDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(otherNodesDescriptor);
+            p.DefineOwnProperty(otherNodesDescriptor);
 
             // The element type string matches the parameter type of the add-step function below.
             // The line list likewise uses the string matching the add-line function.
             var stepListDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bzwg(), GetFlowDefineStepList, SetFlowDefineStepList);
             stepListDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(stepListDescriptor);
+            p.DefineOwnProperty(stepListDescriptor);
 
             var lineListDescriptor = new TypedAccessorDescriptor<FlowDefineWrapper>(g, p, A.NativeStrings.bzwh(), GetFlowDefineLineList, SetFlowDefineLineList);
             lineListDescriptor.SetEnumerable(false);
-            p.PutDescriptor22222222(lineListDescriptor);
+            p.DefineOwnProperty(lineListDescriptor);
 
             // Both functions are non-enumerable, like the accessors above.
             p.DefineNamedProperty(A.NativeStrings.blho(), g.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue), new MemberNote { Type = A.NativeStrings.ahxr(), Note = A.NativeStrings.bzwi(), Parameters = new List<ParameterNote> {

@@ -43,42 +43,42 @@ namespace Annotations
             // Non-enumerable, so enumerating a wrapper's properties in script does not list the
             // line fields.
             snoDescriptor.SetEnumerable(false);            
-            snoTarget.PutDescriptor22222222(snoDescriptor);
+            snoTarget.DefineOwnProperty(snoDescriptor);
                     
             JsObject nameTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> nameDescriptor = new(global, prototype, a.NativeStrings.akez(), new Func<FlowDefineLineWrapper , JsInstance>(GetName), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetName) );            
             nameDescriptor.SetEnumerable(false);            
-            nameTarget.PutDescriptor22222222(nameDescriptor);
+            nameTarget.DefineOwnProperty(nameDescriptor);
                     
             JsObject defineSnoTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> defineSnoDescriptor = new(global, prototype, a.NativeStrings.blga(), new Func<FlowDefineLineWrapper , JsInstance>(GetDefineSno), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetDefineSno) );            
             defineSnoDescriptor.SetEnumerable(false);            
-            defineSnoTarget.PutDescriptor22222222(defineSnoDescriptor);
+            defineSnoTarget.DefineOwnProperty(defineSnoDescriptor);
                     
             JsObject fromStepTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> fromStepDescriptor = new(global, prototype, a.NativeStrings.blgb(), new Func<FlowDefineLineWrapper , JsInstance>(GetFmDeStepSno), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetFmDeStepSno) );            
             fromStepDescriptor.SetEnumerable(false);            
-            fromStepTarget.PutDescriptor22222222(fromStepDescriptor);
+            fromStepTarget.DefineOwnProperty(fromStepDescriptor);
                     
             JsObject toStepTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> toStepDescriptor = new(global, prototype, a.NativeStrings.blgc(), new Func<FlowDefineLineWrapper , JsInstance>(GetToDeStepSno), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetToDeStepSno) );            
             toStepDescriptor.SetEnumerable(false);            
-            toStepTarget.PutDescriptor22222222(toStepDescriptor);
+            toStepTarget.DefineOwnProperty(toStepDescriptor);
                     
             JsObject fromPortTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> fromPortDescriptor = new(global, prototype, a.NativeStrings.blgd(), new Func<FlowDefineLineWrapper , JsInstance>(GetFromPort), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetFromPort) );            
             fromPortDescriptor.SetEnumerable(false);            
-            fromPortTarget.PutDescriptor22222222(fromPortDescriptor);
+            fromPortTarget.DefineOwnProperty(fromPortDescriptor);
                     
             JsObject toPortTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> toPortDescriptor = new(global, prototype, a.NativeStrings.blge(), new Func<FlowDefineLineWrapper , JsInstance>(GetToPort), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetToPort) );            
             toPortDescriptor.SetEnumerable(false);            
-            toPortTarget.PutDescriptor22222222(toPortDescriptor);
+            toPortTarget.DefineOwnProperty(toPortDescriptor);
                     
             JsObject cusFieldTarget = prototype;  
             TypedAccessorDescriptor<FlowDefineLineWrapper> cusFieldDescriptor = new(global, prototype, a.NativeStrings.bldd(), new Func<FlowDefineLineWrapper , JsInstance>(GetCusField), new Func<FlowDefineLineWrapper , JsInstance[] , JsInstance>(SetCusField) );            
             cusFieldDescriptor.SetEnumerable(false);            
-            cusFieldTarget.PutDescriptor22222222(cusFieldDescriptor);
+            cusFieldTarget.DefineOwnProperty(cusFieldDescriptor);
         }
         /// <summary>
         /// Setters store only the first argument and expect at least one. They return this

@@ -219,15 +219,15 @@ namespace Annotations
             // 设置消息状态
             TypedAccessorDescriptor<ReturnMsgObject> statusDescriptor = new TypedAccessorDescriptor<ReturnMsgObject>(global, proto, ResourceKeys.MemberName_Msg_GetStatus, Fun_GetStatus, Fun_SetStatus);
             statusDescriptor.SetEnumerable(false);
-            protoMsg.PutDescriptor22222222(statusDescriptor);
+            protoMsg.DefineOwnProperty(statusDescriptor);
 
             TypedAccessorDescriptor<ReturnMsgObject> contentDescriptor = new TypedAccessorDescriptor<ReturnMsgObject>(global, proto, ResourceKeys.MemberName_Msg_GetContent, Fun_GetContent, Fun_SetContent);
             contentDescriptor.SetEnumerable(false);
-            protoMsg.PutDescriptor22222222(contentDescriptor);
+            protoMsg.DefineOwnProperty(contentDescriptor);
 
             TypedAccessorDescriptor<ReturnMsgObject> dataDescriptor = new TypedAccessorDescriptor<ReturnMsgObject>(global, proto, ResourceKeys.MemberName_Msg_GetData, Fun_GetData, Fun_SetData);
             dataDescriptor.SetEnumerable(false);
-            protoMsg.PutDescriptor22222222(dataDescriptor);
+            protoMsg.DefineOwnProperty(dataDescriptor);
 
             // The status checks take no arguments and return a boolean. Each is DontEnum, so
             // enumerating a message object does not list it.

@@ -43,7 +43,7 @@ namespace Annotations
                 new DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject>(global, prototype,
                     Core2.NativeStrings.bzwo(), GetPageNumber, SetPageNumber);
             pageNumberDescriptor.SetEnumerable(false);
-            prototype.PutDescriptor22222222(pageNumberDescriptor);
+            prototype.DefineOwnProperty(pageNumberDescriptor);
             // CallPageCount returns the pager's page number.
             prototype.DefineNamedProperty(Core2.NativeStrings.bzwp(),
                 global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(CallPageCount),
@@ -57,12 +57,12 @@ namespace Annotations
                 new DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject>(global, prototype,
                     Core2.NativeStrings.bzwr(), GetRecordCount, SetRecordCount);
             recordCountDescriptor.SetEnumerable(false);
-            prototype.PutDescriptor22222222(recordCountDescriptor);
+            prototype.DefineOwnProperty(recordCountDescriptor);
             DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject> pageSizeDescriptor =
                 new DataAccess.TypedAccessorDescriptor<App.Wrappers.PagerObject>(global, prototype,
                     Core2.NativeStrings.azmo(), GetPageSize, SetPageSize);
             pageSizeDescriptor.SetEnumerable(false);
-            prototype.PutDescriptor22222222(pageSizeDescriptor);
+            prototype.DefineOwnProperty(pageSizeDescriptor);
         }
 
         internal virtual DallaRen.Native.JsInstance GetStringValue(DallaRen.Native.JsDictionaryObject target,

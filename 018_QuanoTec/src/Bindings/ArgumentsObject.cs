@@ -32,7 +32,7 @@ namespace Bindings
             {
                 Binding.ValueDescriptor descriptor = new Binding.ValueDescriptor(this, i.ToString(), args[i]);
                 descriptor.SetEnumerable(false);
-                PutDescriptor22222222(descriptor);
+                DefineOwnProperty(descriptor);
             }
 
             // Length is kept separately from the indexed descriptors. Setting Length changes the
@@ -40,12 +40,12 @@ namespace Bindings
             length = args.Length;
             calleeDescriptor = new Binding.ValueDescriptor(this, Core2.ResourceKeys.CalleeField(), function);
             calleeDescriptor.SetEnumerable(false);
-            PutDescriptor22222222(calleeDescriptor);
+            DefineOwnProperty(calleeDescriptor);
             // Length is an accessor, so reads reflect the current length field rather than the
             // count at construction.
             DataAccess.TypedAccessorDescriptor<ArgumentsObject> lengthDescriptor = new DataAccess.TypedAccessorDescriptor<ArgumentsObject>(global, this, Core2.ResourceKeys.SizeField(), GetNumberValue);
             lengthDescriptor.SetEnumerable(false);
-            PutDescriptor22222222(lengthDescriptor);
+            DefineOwnProperty(lengthDescriptor);
         }
 
         internal override bool IsEmpty()

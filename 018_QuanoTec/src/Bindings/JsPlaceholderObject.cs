@@ -80,7 +80,7 @@ namespace Bindings
             return 0.0;
         }
 
-        internal override void PutDescriptor22222222(Descriptor descriptor)
+        internal override void DefineOwnProperty(Descriptor descriptor)
         {
             return;
         }

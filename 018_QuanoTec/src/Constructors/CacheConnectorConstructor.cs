@@ -56,13 +56,13 @@ namespace Constructors {
             // the settings.
             TypedAccessorDescriptor<JsDictionaryObject> subKeyProp = new TypedAccessorDescriptor<JsDictionaryObject>(global, proto, ResourceKeys.SubKeyProperty(), GetSubKey, SetSubKey);
             subKeyProp.SetEnumerable(false);
-            proto.PutDescriptor22222222(subKeyProp);
+            proto.DefineOwnProperty(subKeyProp);
             TypedAccessorDescriptor<JsDictionaryObject> connectorNameProp = new TypedAccessorDescriptor<JsDictionaryObject>(global, proto, ResourceKeys.ConnectorNameProperty(), GetConnectorName, SetConnectorName);
             connectorNameProp.SetEnumerable(false);
-            proto.PutDescriptor22222222(connectorNameProp);
+            proto.DefineOwnProperty(connectorNameProp);
             TypedAccessorDescriptor<JsDictionaryObject> baseUrlProp = new TypedAccessorDescriptor<JsDictionaryObject>(global, proto, ResourceKeys.BaseUrlProperty(), GetBaseUrl, SetBaseUrl);
             baseUrlProp.SetEnumerable(false);
-            proto.PutDescriptor22222222(baseUrlProp);
+            proto.DefineOwnProperty(baseUrlProp);
             proto.DefineNamedProperty(ResourceKeys.CacheGetName(), global.FunctionClass.New<JsDictionaryObject>(GetCachedItem), new MemberNote {
                 Type = ResourceKeys.HashTypeName(),
                 Note = ResourceKeys.CacheGetNote(),

@@ -46,7 +46,7 @@ internal class ClassObjectConstructor : JsConstructor
 		// property is kept out of enumeration.
 		TypedAccessorDescriptor<JsDictionaryObject> descriptor = new TypedAccessorDescriptor<JsDictionaryObject>(global, jsObject, ResourceKeys.bopw(), GetTestExtData, SetTestExtData);
 		descriptor.SetEnumerable(false);
-		jsObject2.PutDescriptor22222222(descriptor);
+		jsObject2.DefineOwnProperty(descriptor);
 		// Unlike the methods below, these two are registered without a MemberNote.
 		jsObject.DefineNamedProperty(ResourceKeys.bkub(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(FormHashData), PropertyAttributes.DontEnum);
 		jsObject.DefineNamedProperty(ResourceKeys.bktz(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ToHashData), PropertyAttributes.DontEnum);

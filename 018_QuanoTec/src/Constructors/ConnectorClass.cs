@@ -49,20 +49,20 @@ SetClientId);
 // all six accessors, including clientSecret and subKey.
 clientId.SetEnumerable(
 false
-);v.PutDescriptor22222222(clientId);var clientSecret=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bmvn(),
+);v.DefineOwnProperty(clientId);var clientSecret=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bmvn(),
 GetClientSecret,SetClientSecret);clientSecret.SetEnumerable(false);v.
-PutDescriptor22222222(clientSecret);var baseUrl=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,
+DefineOwnProperty(clientSecret);var baseUrl=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,
 ResourceKeys.bahd(),
 GetBaseUrl,
 SetBaseUrl);
 // Each descriptor is marked non-enumerable before it is put on the prototype. baseUrl and the
 // accessors after it follow the same key, getter, setter, flag, put sequence.
 baseUrl.SetEnumerable(false
-);v.PutDescriptor22222222(baseUrl);var modelName=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.byjk(),GetModelName,SetModelName
+);v.DefineOwnProperty(baseUrl);var modelName=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.byjk(),GetModelName,SetModelName
 );modelName.SetEnumerable
-(false);v.PutDescriptor22222222(modelName);var connectorName=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bxpu()
+(false);v.DefineOwnProperty(modelName);var connectorName=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bxpu()
 ,GetConnectorName,SetConnectorName);connectorName.SetEnumerable
-(false);v.PutDescriptor22222222(connectorName);var subKey=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bxpt(),GetSubKey,SetSubKey);subKey.SetEnumerable(false);v.PutDescriptor22222222(subKey);
+(false);v.DefineOwnProperty(connectorName);var subKey=new DataAccess.TypedAccessorDescriptor<App.Wrappers.ConnectorBase2>(h,v,ResourceKeys.bxpt(),GetSubKey,SetSubKey);subKey.SetEnumerable(false);v.DefineOwnProperty(subKey);
 // Five methods are defined, all DontEnum. Only this first one builds a list: CreateListInstance
 // passes a fresh ZmModelList<object> to ModelListConstructor. The second is bound to
 // GetStringValue, which returns this constructor. The last three are bound to ReturnSelf, which

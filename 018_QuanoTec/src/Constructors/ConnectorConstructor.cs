@@ -54,39 +54,39 @@ namespace Constructors
 			// Hidden from enumeration, like the other eight connector properties. Listing an
 			// instance's keys then does not show credentials such as the secret, token and keys.
 			clientIdDescriptor.SetEnumerable(false);
-			obj.PutDescriptor22222222(clientIdDescriptor);
+			obj.DefineOwnProperty(clientIdDescriptor);
 			JsObject obj1 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> clientSecretDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.bmvn(), GetClientSecret, SetClientSecret);
 			clientSecretDescriptor.SetEnumerable(false);
-			obj1.PutDescriptor22222222(clientSecretDescriptor);
+			obj1.DefineOwnProperty(clientSecretDescriptor);
 			JsObject jsObject = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> corpIdDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.byik(), GetCorpId, SetCorpId);
 			corpIdDescriptor.SetEnumerable(false);
-			jsObject.PutDescriptor22222222(corpIdDescriptor);
+			jsObject.DefineOwnProperty(corpIdDescriptor);
 			JsObject obj2 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> redirectUriDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.bmvr(), GetRedirectUri, SetRedirectUri);
 			redirectUriDescriptor.SetEnumerable(false);
-			obj2.PutDescriptor22222222(redirectUriDescriptor);
+			obj2.DefineOwnProperty(redirectUriDescriptor);
 			JsObject jsObject1 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> verificationTokenDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.byil(), GetVerificationToken, SetVerificationToken);
 			verificationTokenDescriptor.SetEnumerable(false);
-			jsObject1.PutDescriptor22222222(verificationTokenDescriptor);
+			jsObject1.DefineOwnProperty(verificationTokenDescriptor);
 			JsObject obj3 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> encryptKeyDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.byim(), GetEncryptKey, SetEncryptKey);
 			encryptKeyDescriptor.SetEnumerable(false);
-			obj3.PutDescriptor22222222(encryptKeyDescriptor);
+			obj3.DefineOwnProperty(encryptKeyDescriptor);
 			JsObject obj4 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> addressBookSecretDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.byin(), GetAddressBookSecret, SetAddressBookSecret);
 			addressBookSecretDescriptor.SetEnumerable(false);
-			obj4.PutDescriptor22222222(addressBookSecretDescriptor);
+			obj4.DefineOwnProperty(addressBookSecretDescriptor);
 			JsObject jsObject2 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> connectorNameDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.bxpu(), GetConnectorName, SetConnectorName);
 			connectorNameDescriptor.SetEnumerable(false);
-			jsObject2.PutDescriptor22222222(connectorNameDescriptor);
+			jsObject2.DefineOwnProperty(connectorNameDescriptor);
 			JsObject obj5 = c1;
 			TypedAccessorDescriptor<AddressBookJsObject> subKeyDescriptor = new TypedAccessorDescriptor<AddressBookJsObject>(c, c1, ResourceKeys.bxpt(), GetSubKey, SetSubKey);
 			subKeyDescriptor.SetEnumerable(false);
-			obj5.PutDescriptor22222222(subKeyDescriptor);
+			obj5.DefineOwnProperty(subKeyDescriptor);
 			// The member notes only document the helper for scripts. None of the helpers installed
 			// below reads its arguments.
 			c1.DefineNamedProperty(ResourceKeys.byio(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(ReturnThisForAddressBookSecret), new MemberNote()

@@ -70,17 +70,17 @@ namespace Constructors {
             // Kept non-enumerable so the three accessors do not appear when a script enumerates
             // the object.
             dic.SetEnumerable(false);
-            prototype1.PutDescriptor22222222(dic);
+            prototype1.DefineOwnProperty(dic);
 
             JsObject prototype2 = prototype;
             TypedAccessorDescriptor<JsDictionaryObject> dic2 = new TypedAccessorDescriptor<JsDictionaryObject>(global, prototype, ResourceKeys.byog(), new Func<JsDictionaryObject, JsInstance>(GetTableNameValue), new Func<JsDictionaryObject, JsInstance[], JsInstance>(SetTableNameValue));
             dic2.SetEnumerable(false);
-            prototype2.PutDescriptor22222222(dic2);
+            prototype2.DefineOwnProperty(dic2);
 
             JsObject prototype3 = prototype;
             TypedAccessorDescriptor<JsDictionaryObject> dic3 = new TypedAccessorDescriptor<JsDictionaryObject>(global, prototype, ResourceKeys.bahd(), new Func<JsDictionaryObject, JsInstance>(GetKeyPrefixValue), new Func<JsDictionaryObject, JsInstance[], JsInstance>(SetKeyPrefixValue));
             dic3.SetEnumerable(false);
-            prototype3.PutDescriptor22222222(dic3);
+            prototype3.DefineOwnProperty(dic3);
 
             // The notes list one parameter, and FindHash reads it as args[0].
             prototype.DefineNamedProperty(ResourceKeys.bxpv(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(FindHash)), new MemberNote

@@ -107,7 +107,7 @@ namespace Constructors
 					this.GetData,
 				this.SetData);
 				n.SetEnumerable(false);
-				descriptorOwner.PutDescriptor22222222(n);
+				descriptorOwner.DefineOwnProperty(n);
 			}
 		}
 

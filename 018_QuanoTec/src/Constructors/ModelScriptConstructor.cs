@@ -32,7 +32,7 @@ namespace Constructors
                 (n, c, Core2.ResourceKeys.bopw(),
                 GetTestExtData, SetTestExtData);
             descriptor.SetEnumerable(false);
-            e.PutDescriptor22222222(descriptor);
+            e.DefineOwnProperty(descriptor);
 
             // Both hash writers are DontEnum, so script enumeration of an instance does not list
             // them.

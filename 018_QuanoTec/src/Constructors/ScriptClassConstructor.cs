@@ -61,7 +61,7 @@ namespace Constructors
             // of the instance's DataContext.
             var varDescriptor = new TypedAccessorDescriptor<JsDictionaryObject>(globalObject, objinstancePrototype, "VAR", GetLogLevelValue, SetLogLevelValue);
             varDescriptor.SetEnumerable(false);
-            objInstancePrototype.PutDescriptor22222222(varDescriptor);
+            objInstancePrototype.DefineOwnProperty(varDescriptor);
             // Every member is DontEnum, so enumerating an instance lists none of them.
             objinstancePrototype.DefineNamedProperty("GetValue",
                globalObject.FunctionClass.CreateNativeFunction<JsDictionaryObject>(GetStringValue),

@@ -538,9 +538,9 @@ namespace DallaRen
             for (int i = 0; i < function.GetParameterNames().Count; i++)
             {
                 if (i < parameters.Length)
-                    newScope.PutDescriptor22222222(new AliasDescriptor(newScope, function.GetParameterNames()[i], argument.GetDescriptor(i.ToString()), argument));
+                    newScope.DefineOwnProperty(new AliasDescriptor(newScope, function.GetParameterNames()[i], argument.GetDescriptor(i.ToString()), argument));
                 else
-                    newScope.PutDescriptor22222222(new ValueDescriptor(newScope, function.GetParameterNames()[i], JsUndefined.Instance));
+                    newScope.DefineOwnProperty(new ValueDescriptor(newScope, function.GetParameterNames()[i], JsUndefined.Instance));
             }
 
             // In strict mode arguments is a scope variable; otherwise it is attached to the

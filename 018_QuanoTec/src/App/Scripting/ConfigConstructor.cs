@@ -249,15 +249,15 @@ namespace Annotations
             // for them.
             DataAccess.TypedAccessorDescriptor<ScriptHost> l = new DataAccess.TypedAccessorDescriptor<ScriptHost>(c, t, NativeStrings.bfry(), this.GetPager, this.SetPager);
             l.SetEnumerable(false);
-            i.PutDescriptor22222222(l);
+            i.DefineOwnProperty(l);
             JsObject n = t;
             DataAccess.TypedAccessorDescriptor<ScriptHost> o = new DataAccess.TypedAccessorDescriptor<ScriptHost>(c, t, NativeStrings.blpt(), this.GetSorters, this.SetSorters);
             o.SetEnumerable(false);
-            n.PutDescriptor22222222(o);
+            n.DefineOwnProperty(o);
             JsObject p = t;
             DataAccess.TypedAccessorDescriptor<ScriptHost> q = new DataAccess.TypedAccessorDescriptor<ScriptHost>(c, t, NativeStrings.cajo(), this.GetModels, this.SetModels);
             q.SetEnumerable(false);
-            p.PutDescriptor22222222(q);
+            p.DefineOwnProperty(q);
             t.DefineNamedProperty(NativeStrings.bkzf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetStringValue), PropertyAttributes.DontEnum);
         }
 

@@ -209,7 +209,7 @@ namespace DallaRen.Native
             _Des.SetGetter(gets);
             _Des.SetSetter(sets);
             _Des.SetEnumerable(true);
-            proto.PutDescriptor22222222(_Des);
+            proto.DefineOwnProperty(_Des);
         }
 
         /// <summary>

@@ -274,7 +274,7 @@ namespace DallaRen.Native
             /// 属性不存在，或是原型链中的值属性时，在当前对象上建立新的值属性
             if (temp == null || temp.GetOwner() != this && temp.GetDescriptorType() == DescriptorType.Value)
             {
-                PutDescriptor22222222(new ValueDescriptor(this, name, value));
+                DefineOwnProperty(new ValueDescriptor(this, name, value));
                 return;
             }
 
@@ -358,7 +358,7 @@ namespace DallaRen.Native
             // attribute bit is read here.
             sp.SetConfigurable((attributes & PropertyAttributes.ReadOnly) == 0);
             sp.SetEnumerable((attributes & PropertyAttributes.DontEnum) == 0);
-            this.PutDescriptor22222222(sp);
+            this.DefineOwnProperty(sp);
         }
 
         /// <summary>
@@ -394,14 +394,14 @@ namespace DallaRen.Native
             else this.DefineProperty(name, value, memberNote, attributes);
         }
 
-        internal virtual void AddProperty(string name, JsInstance value) { PutDescriptor22222222(new ValueDescriptor(this, name, value)); }
+        internal virtual void AddProperty(string name, JsInstance value) { DefineOwnProperty(new ValueDescriptor(this, name, value)); }
 
         /// <summary>
         /// If the existing entry is owned by this object, the new descriptor is merged into it and
         /// the property count stays the same. Otherwise the descriptor is stored as a new own entry
         /// and the count goes up by one, even when it replaces an inherited entry cached here.
         /// </summary>
-        internal virtual void PutDescriptor22222222(Descriptor sym)
+        internal virtual void DefineOwnProperty(Descriptor sym)
         {
             var name = sym.GetName();
             Descriptor temp;

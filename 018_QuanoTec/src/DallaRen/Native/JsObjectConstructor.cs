@@ -83,7 +83,7 @@ namespace DallaRen.Native
             var copyField = copy;
             Descriptor descriptor = new ValueDescriptor(copyField, JsFunction.ConstructorNameKey, prototype);
             descriptor.SetEnumerable(false);
-            copyField.PutDescriptor22222222(descriptor);
+            copyField.DefineOwnProperty(descriptor);
 
             return copy;
         }
@@ -96,7 +96,7 @@ namespace DallaRen.Native
             var copyField = copy;
             Descriptor descriptor = new ValueDescriptor(copyField, JsFunction.ConstructorNameKey, constructor);
             descriptor.SetEnumerable(false);
-            copyField.PutDescriptor22222222(descriptor);
+            copyField.DefineOwnProperty(descriptor);
             return copy;
         }
         internal JsObject CreateWrapped(object value)
@@ -203,7 +203,7 @@ namespace DallaRen.Native
             if (!(target is JsDictionaryObject)) throw new JsException(Global.TypeErrorClass.CreateDefaultError());
             var desc = args[1].ToString();
             var temp = Descriptor.FromDescriptorObject(Global, (JsDictionaryObject)target, desc, args[2]);
-            ((JsDictionaryObject)target).PutDescriptor22222222(temp);
+            ((JsDictionaryObject)target).DefineOwnProperty(temp);
             return target;
         }
         #endregion
