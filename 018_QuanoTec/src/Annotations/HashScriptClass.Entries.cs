@@ -22,7 +22,7 @@ namespace Annotations
             // Annotations.HashScriptClass shares its name with App.Caching.HashScriptClass, so the
             // wrapper type must be fully qualified. The App.Caching instance must be registered on
             // the global under its TypeName, or the `as` cast yields null and the call throws.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p0);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).CreateWrapper(p0);
         }
 
         internal virtual JsInstance GetStoreString(JsDictionaryObject jo, JsInstance[] args)
@@ -287,7 +287,7 @@ namespace Annotations
             ZmHash p5 = p0.SelectHash(p1.GetHash(), p2, p3, p4);
             // The result is wrapped through the registered App.Caching instance, as in
             // GetHashObject.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).CreateWrapper(p5);
         }
 
         internal virtual JsInstance QueryHashByThreeKeysDefault(JsDictionaryObject jo, JsInstance[] args)
@@ -299,7 +299,7 @@ namespace Annotations
             string p4 = args[3].GetString();
             // This has the same arguments as QueryHashByThreeKeys but calls SelectHashItem.
             ZmHash p5 = p0.SelectHashItem(p1.GetHash(), p2, p3, p4);
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(p5);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).CreateWrapper(p5);
         }
 
         internal virtual JsInstance RemoveRequestEntry(JsDictionaryObject jo, JsInstance[] args)

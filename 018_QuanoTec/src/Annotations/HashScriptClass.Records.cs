@@ -149,7 +149,7 @@ namespace Annotations
             // line throws.
             App.Caching.HashScriptClass q = Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
-            return q.PutDescriptor22222222(l);
+            return q.CreateWrapper(l);
         }
 
         internal virtual JsInstance ReadHashListBySql(JsDictionaryObject c, JsInstance[] e)
@@ -173,7 +173,7 @@ namespace Annotations
 
             App.Caching.HashScriptClass q = Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
-            return q.PutDescriptor22222222(l);
+            return q.CreateWrapper(l);
         }
 
         internal virtual JsInstance BindRequest(JsDictionaryObject c, JsInstance[] e)

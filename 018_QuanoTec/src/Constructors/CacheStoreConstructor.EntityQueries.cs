@@ -243,7 +243,7 @@ namespace Constructors
             // Wraps the hash through the HashScriptClass instance registered in the global under
             // its TypeName. If nothing is registered under that name, the `as` cast yields null
             // and the call throws. The other single-hash bindings use the static WrapHash instead.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).PutDescriptor22222222(__ret);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).CreateWrapper(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance QueryEntityList(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)

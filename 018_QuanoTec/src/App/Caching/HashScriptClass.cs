@@ -650,7 +650,7 @@ namespace App.Caching {
         /// Wraps an existing ZmHash with this class's prototype. WrapHash relies on it for values
         /// that come out of other records.
         /// </summary>
-        internal virtual HashObject PutDescriptor22222222(ZmHash rv) {
+        internal virtual HashObject CreateWrapper(ZmHash rv) {
             return new HashObject(rv, GetPrototype());
         }
         /// <summary>
@@ -665,7 +665,7 @@ namespace App.Caching {
         /// registered with the global for the cast to give a usable object.
         /// </summary>
         internal static HashObject WrapHash(IGlobal rGlobal, ZmHash arg) {
-            return (rGlobal.GetInstance(TypeName) as HashScriptClass).PutDescriptor22222222(arg);
+            return (rGlobal.GetInstance(TypeName) as HashScriptClass).CreateWrapper(arg);
         }
         /// <summary>
         /// Empties the underlying ZmHash, so any other HashObject wrapping the same ZmHash sees the

@@ -333,7 +333,7 @@ namespace App.Scripting
             listObject.SetGlobal(this.Global);
             return listObject;
         }
-        internal virtual App.Wrappers.ListObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmListBase<object> data)
+        internal virtual App.Wrappers.ListObject CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ZmListBase<object> data)
         {
             App.Wrappers.ListObject listObject = new App.Wrappers.ListObject(data, this.GetPrototype());
             listObject.SetGlobal(this.Global);
@@ -356,7 +356,7 @@ namespace App.Scripting
         /// </summary>
         internal static App.Wrappers.ListObject CreateInstance(DallaRen.Native.IGlobal globalpp, com.jalvanix.ixritec.appcom.common.framework.ZmListBase<object> data)
         {
-            return ((globalpp.GetInstance(ListConstructor.ListClassName) as ListConstructor).PutDescriptor22222222(data));
+            return ((globalpp.GetInstance(ListConstructor.ListClassName) as ListConstructor).CreateWrapper(data));
         }
         /// <summary>
         /// Rewrites list calls for each output language. The branches compare the name before any

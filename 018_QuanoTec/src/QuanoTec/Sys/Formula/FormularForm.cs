@@ -395,11 +395,11 @@ namespace QuanoTec.Sys.Formula
 
             if (funName == ResourceKeys.asmi()) // 消息发送时需要用到消息参数来作为第二个参数
             {
-                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession), n.GetGlobal().StringClass.CreateString(msgString) };
+                l.Members = new JsInstance[] { sessionClass.CreateWrapper(connectSession), n.GetGlobal().StringClass.CreateString(msgString) };
             }
             else
             {
-                l.Members = new JsInstance[] { sessionClass.PutDescriptor22222222(connectSession) };
+                l.Members = new JsInstance[] { sessionClass.CreateWrapper(connectSession) };
             }
 
             n.Execute(n.GetContext().Program, true, l);
