@@ -240,7 +240,7 @@ namespace Annotations
         {
             // This field and the three after it are integers. The getter returns the model value
             // as a script int, and the setter converts the first value to int.
-            return Global.IntClass.PutDescriptor22222222(wrapper.GetFlowDefine().LevelType);
+            return Global.IntClass.CreateInstance(wrapper.GetFlowDefine().LevelType);
         }
 
         private JsInstance SetLevelType(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -251,7 +251,7 @@ namespace Annotations
 
         private JsInstance GetCancelEnable(FlowDefineWrapper wrapper)
         {
-            return Global.IntClass.PutDescriptor22222222(wrapper.GetFlowDefine().CancelEnable);
+            return Global.IntClass.CreateInstance(wrapper.GetFlowDefine().CancelEnable);
         }
 
         private JsInstance SetCancelEnable(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -262,7 +262,7 @@ namespace Annotations
 
         private JsInstance GetSupportAttach(FlowDefineWrapper wrapper)
         {
-            return Global.IntClass.PutDescriptor22222222(wrapper.GetFlowDefine().SupportAttach);
+            return Global.IntClass.CreateInstance(wrapper.GetFlowDefine().SupportAttach);
         }
 
         private JsInstance SetSupportAttach(FlowDefineWrapper wrapper, JsInstance[] values)
@@ -273,7 +273,7 @@ namespace Annotations
 
         private JsInstance GetSupportImage(FlowDefineWrapper wrapper)
         {
-            return Global.IntClass.PutDescriptor22222222(wrapper.GetFlowDefine().SupportImage);
+            return Global.IntClass.CreateInstance(wrapper.GetFlowDefine().SupportImage);
         }
 
         private JsInstance SetSupportImage(FlowDefineWrapper wrapper, JsInstance[] values)

@@ -227,7 +227,7 @@ namespace Annotations
         /// </summary>
         JsInstance GetActorType(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().ActorType);
+            return Global.IntClass.CreateInstance(step.GetModel().ActorType);
         }
 
         JsInstance SetActorType(FlowDefineStepObject step, JsInstance[] args)
@@ -240,7 +240,7 @@ namespace Annotations
 
         JsInstance GetRoleJoinModel(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().RoleJoinModel);
+            return Global.IntClass.CreateInstance(step.GetModel().RoleJoinModel);
         }
 
         JsInstance SetRoleJoinModel(FlowDefineStepObject step, JsInstance[] args)
@@ -251,7 +251,7 @@ namespace Annotations
 
         JsInstance GetCancelEnable(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().CancelEnable);
+            return Global.IntClass.CreateInstance(step.GetModel().CancelEnable);
         }
 
         JsInstance SetCancelEnable(FlowDefineStepObject step, JsInstance[] args)
@@ -265,7 +265,7 @@ namespace Annotations
         /// </summary>
         JsInstance GetPx(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().Px);
+            return Global.IntClass.CreateInstance(step.GetModel().Px);
         }
 
         JsInstance SetPx(FlowDefineStepObject step, JsInstance[] args)
@@ -276,7 +276,7 @@ namespace Annotations
 
         JsInstance GetPy(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().Py);
+            return Global.IntClass.CreateInstance(step.GetModel().Py);
         }
 
         JsInstance SetPy(FlowDefineStepObject step, JsInstance[] args)
@@ -342,7 +342,7 @@ namespace Annotations
 
         JsInstance GetActorLevel(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().ActorLevel);
+            return Global.IntClass.CreateInstance(step.GetModel().ActorLevel);
         }
 
         JsInstance SetActorLevel(FlowDefineStepObject step, JsInstance[] args)
@@ -357,7 +357,7 @@ namespace Annotations
         /// </summary>
         JsInstance GetApproverNull(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().ApproverNull);
+            return Global.IntClass.CreateInstance(step.GetModel().ApproverNull);
         }
 
         JsInstance SetApproverNull(FlowDefineStepObject step, JsInstance[] args)
@@ -368,7 +368,7 @@ namespace Annotations
 
         JsInstance GetNeedActor(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().NeedActor);
+            return Global.IntClass.CreateInstance(step.GetModel().NeedActor);
         }
 
         JsInstance SetNeedActor(FlowDefineStepObject step, JsInstance[] args)
@@ -379,7 +379,7 @@ namespace Annotations
 
         JsInstance GetIsJump(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsJump);
+            return Global.IntClass.CreateInstance(step.GetModel().IsJump);
         }
 
         JsInstance SetIsJump(FlowDefineStepObject step, JsInstance[] args)
@@ -390,7 +390,7 @@ namespace Annotations
 
         JsInstance GetIsEndorse(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsEndorse);
+            return Global.IntClass.CreateInstance(step.GetModel().IsEndorse);
         }
 
         JsInstance SetIsEndorse(FlowDefineStepObject step, JsInstance[] args)
@@ -401,7 +401,7 @@ namespace Annotations
 
         JsInstance GetIsReject(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsReject);
+            return Global.IntClass.CreateInstance(step.GetModel().IsReject);
         }
 
         JsInstance SetIsReject(FlowDefineStepObject step, JsInstance[] args)
@@ -412,7 +412,7 @@ namespace Annotations
 
         JsInstance GetIsTransfer(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsTransfer);
+            return Global.IntClass.CreateInstance(step.GetModel().IsTransfer);
         }
 
         JsInstance SetIsTransfer(FlowDefineStepObject step, JsInstance[] args)
@@ -423,7 +423,7 @@ namespace Annotations
 
         JsInstance GetIsWithdraw(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsWithdraw);
+            return Global.IntClass.CreateInstance(step.GetModel().IsWithdraw);
         }
 
         JsInstance SetIsWithdraw(FlowDefineStepObject step, JsInstance[] args)
@@ -434,7 +434,7 @@ namespace Annotations
 
         JsInstance GetIsVirtual(FlowDefineStepObject step)
         {
-            return Global.IntClass.PutDescriptor22222222(step.GetModel().IsVirtual);
+            return Global.IntClass.CreateInstance(step.GetModel().IsVirtual);
         }
 
         JsInstance SetIsVirtual(FlowDefineStepObject step, JsInstance[] args)

@@ -119,7 +119,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance GetPageNumber(App.Wrappers.PagerObject pagerObject)
         {
             return Global
-                .IntClass.PutDescriptor22222222(pagerObject.Pager
+                .IntClass.CreateInstance(pagerObject.Pager
                     .PageNumber);
         }
 
@@ -136,7 +136,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance GetRecordCount(App.Wrappers.PagerObject pagerObject)
         {
             return Global
-                .IntClass.PutDescriptor22222222(pagerObject.Pager
+                .IntClass.CreateInstance(pagerObject.Pager
                     .RecordCount);
         }
 
@@ -150,7 +150,7 @@ namespace Annotations
         private DallaRen.Native.JsInstance GetPageSize(App.Wrappers.PagerObject pagerObject)
         {
             return Global
-                .IntClass.PutDescriptor22222222(pagerObject.Pager
+                .IntClass.CreateInstance(pagerObject.Pager
                     .PageSize);
         }
 

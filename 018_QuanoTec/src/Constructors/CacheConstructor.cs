@@ -380,7 +380,7 @@ namespace Constructors
             string key = ps[0].ToStringValue();
             int data = baseCacheObj.GetCache().GetCacheInt(key);
             // Returned as a script integer created by the int class.
-            return Global.IntClass.PutDescriptor22222222(data);
+            return Global.IntClass.CreateInstance(data);
         }
 
         private JsInstance SetCacheInt(JsDictionaryObject thisobj, JsInstance[] ps)

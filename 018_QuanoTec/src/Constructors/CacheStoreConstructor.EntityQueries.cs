@@ -106,7 +106,7 @@ namespace Constructors
             #region return if has any
             // The long result is wrapped with LongClass rather than NumberClass, matching
             // SelectCountLong3's return type. CountItems returns its int through NumberClass.
-            return Global.LongClass.PutDescriptor22222222(__ret);
+            return Global.LongClass.CreateInstance(__ret);
             #endregion
         }
         internal virtual DallaRen.Native.JsInstance SelectRange(DallaRen.Native.JsDictionaryObject __caller, DallaRen.Native.JsInstance[] __args)
@@ -579,7 +579,7 @@ namespace Constructors
             #endregion
 
             #region return if has any
-            return Global.LongClass.PutDescriptor22222222(__ret);
+            return Global.LongClass.CreateInstance(__ret);
             #endregion
         }
         #endregion

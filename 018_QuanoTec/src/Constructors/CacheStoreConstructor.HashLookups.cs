@@ -309,7 +309,7 @@ namespace Constructors
             // CountWithKeys receives an int from SelectCountParams2. This method is the one to use
             // when the count can exceed int range.
             long count = access.SelectCountLongParams2(table, where, parameters.GetParamList());
-            return Global.LongClass.PutDescriptor22222222(count);
+            return Global.LongClass.CreateInstance(count);
         }
 
         internal virtual JsInstance GetIntByKey(JsDictionaryObject target, JsInstance[] args)
@@ -322,7 +322,7 @@ namespace Constructors
             int identity = access.InsertIntIdentityByParams(sql, parameters.GetParamList());
             // The key comes back through IntClass because InsertIntIdentityByParams is typed int.
             // Keys outside int range need GetLongByKey, which uses the long call and LongClass.
-            return Global.IntClass.PutDescriptor22222222(identity);
+            return Global.IntClass.CreateInstance(identity);
         }
 
         internal virtual JsInstance GetLongByKey(JsDictionaryObject target, JsInstance[] args)
@@ -331,7 +331,7 @@ namespace Constructors
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
             long identity = access.InsertLongIdentityByParams(sql, parameters.GetParamList());
-            return Global.LongClass.PutDescriptor22222222(identity);
+            return Global.LongClass.CreateInstance(identity);
         }
 
         internal virtual JsInstance GetObjectByKey(JsDictionaryObject target, JsInstance[] args)

@@ -266,7 +266,7 @@ namespace Constructors {
         string condition = (string)args[1].NativeValue();
         ParamListObject paramList = args[2] as ParamListObject;
         long count = access.GetProvider().CurSelectCountLongParams(tableName, condition, paramList.GetParamList());
-        return this.Global.LongClass.PutDescriptor22222222(count);
+        return this.Global.LongClass.CreateInstance(count);
 }
 		/// <summary>
 		/// The new identity comes back as an int and is wrapped in IntClass, not NumberClass.
@@ -280,7 +280,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         int id = access.GetProvider().CurInsertIntIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global.IntClass.PutDescriptor22222222(id);
+        return this.Global.IntClass.CreateInstance(id);
 }
 		/// <summary>
 		/// Long identity counterpart of InsertIntIdentity, wrapped in LongClass so values beyond
@@ -291,7 +291,7 @@ namespace Constructors {
         string tableName = args[0].ToStringValue();
         ParamListObject paramList = args[1] as ParamListObject;
         long id = access.GetProvider().CurInsertLongIdentityByParamList(tableName, paramList.GetParamList());
-        return this.Global.LongClass.PutDescriptor22222222(id);
+        return this.Global.LongClass.CreateInstance(id);
 }
 		internal virtual DallaRen.Native.JsInstance InsertByParamList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;

@@ -68,7 +68,7 @@ namespace Constructors
             long count = access.GetProvider().CurSelectCountLong(name, where);
             // Use this path when a count may exceed int.MaxValue (2,147,483,647). SelectCount
             // carries the result as an int.
-            return Global.LongClass.PutDescriptor22222222(count);
+            return Global.LongClass.CreateInstance(count);
         }
 
         internal virtual JsInstance SelectStartLimitHashList(JsDictionaryObject b, JsInstance[] c)
@@ -295,7 +295,7 @@ namespace Constructors
             // Identity values above int.MaxValue need this method, because InsertIdentity receives
             // an int from the provider.
             long returnLong = access.GetProvider().CurInsertLongIdentity(sql);
-            return Global.LongClass.PutDescriptor22222222(returnLong);
+            return Global.LongClass.CreateInstance(returnLong);
         }
         #endregion 数据库操作
 
@@ -413,7 +413,7 @@ namespace Constructors
             int returnObj = access.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind
             // of result. Scripts comparing the two should allow for the type difference.
-            return Global.IntClass.PutDescriptor22222222(returnObj);
+            return Global.IntClass.CreateInstance(returnObj);
         }
         private DallaRen.Native.JsInstance BeginTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {

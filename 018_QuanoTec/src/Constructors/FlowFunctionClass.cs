@@ -141,26 +141,26 @@ namespace Constructors
 
         internal JsInstance GetIntThree(JsDictionaryObject thisObject, JsInstance[] parameters)
         {
-            return Global.IntClass.PutDescriptor22222222(3);
+            return Global.IntClass.CreateInstance(3);
         }
 
         #region [... Prototype ...]
         
         internal JsInstance GetStringValue(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.PutDescriptor22222222(0);
+			return Global.IntClass.CreateInstance(0);
 			
 		}
 		
 		internal JsInstance GetIntTwo(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.PutDescriptor22222222(2);
+			return Global.IntClass.CreateInstance(2);
 			
 		}
 		
 		internal JsInstance GetIntOne(JsDictionaryObject thisObject, JsInstance[] parameters)
 		{
-			return Global.IntClass.PutDescriptor22222222(1);
+			return Global.IntClass.CreateInstance(1);
 			
 		}
 		

@@ -421,7 +421,7 @@ namespace Constructors
             {
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
                 int res = getFunc2(zmHash);
-                return Global.IntClass.PutDescriptor22222222(res);
+                return Global.IntClass.CreateInstance(res);
             }), new MemberNote()
             {
                 Type = ("int"),

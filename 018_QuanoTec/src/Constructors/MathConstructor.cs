@@ -569,38 +569,38 @@ namespace Constructors
                     // Decimal, double, long, float and int results are wrapped through the
                     // matching class on Global(), so each result carries its own script number
                     // type.
-                    return Global.DecimalClass.PutDescriptor22222222(dvalue);
+                    return Global.DecimalClass.CreateInstance(dvalue);
 
                 }
                 else if (findNote == NoteStrings.DoubleTypeName())
                 {
                     double dvalue = MathUtil.ArithmeticToDouble(value1, value2, methodTypeValue);
-                    return Global.DoubleClass.PutDescriptor22222222(dvalue);
+                    return Global.DoubleClass.CreateInstance(dvalue);
 
                 }
                 else if (findNote == NoteStrings.LongTypeName())
                 {
                     Int64 dvalue = MathUtil.ArithmeticToLong(value1, value2, methodTypeValue);
-                    return Global.LongClass.PutDescriptor22222222(dvalue);
+                    return Global.LongClass.CreateInstance(dvalue);
 
                 }
                 else if (findNote == NoteStrings.FloatTypeName())
                 {
                     float dvalue = MathUtil.ArithmeticToFloat(value1, value2, methodTypeValue);
-                    return Global.FloatClass.PutDescriptor22222222(dvalue);
+                    return Global.FloatClass.CreateInstance(dvalue);
 
                 }
                 else if (findNote == NoteStrings.IntTypeName())
                 {
                     int dvalue = MathUtil.ArithmeticToInt(value1, value2, methodTypeValue);
-                    return Global.IntClass.PutDescriptor22222222(dvalue);
+                    return Global.IntClass.CreateInstance(dvalue);
                 }
             }
             // Fallback for a null operand or an unmatched findNote. Every wrapper in this class
             // passes IntClass and 0 here. So Double, Decimal or nullable-decimal helpers called
             // with a null operand return an Int 0, not a value of the requested type. For example,
             // (null, 5) on the double helper gives Int 0.
-            return valueObject.PutDescriptor22222222(defaultV);
+            return valueObject.CreateInstance(defaultV);
         }
 
 
@@ -613,7 +613,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.min(a1, a2));
+            return Global.DoubleClass.CreateInstance(MathUtil.min(a1, a2));
         }
 
 
@@ -624,13 +624,13 @@ namespace Constructors
         internal JsInstance Sin(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.sin(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.sin(x));
         }
 
         internal JsInstance Asin(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.asin(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.asin(x));
         }
 
         /// <summary>
@@ -685,44 +685,44 @@ namespace Constructors
         private JsInstance JsMathCosValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.cos(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.cos(x));
         }
 
 
         private JsInstance JsMathTanValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.tan(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.tan(x));
         }
 
         private JsInstance JsMathAcosValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.acos(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.acos(x));
         }
 
         private JsInstance JsMathAtanValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.atan(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.atan(x));
         }
 
         private JsInstance JsMathAbsValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.abs(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.abs(x));
         }
 
         private JsInstance JsMathLogValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.log(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.log(x));
         }
 
         private JsInstance JsMathExpValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.exp(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.exp(x));
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.max(a1, a2));
+            return Global.DoubleClass.CreateInstance(MathUtil.max(a1, a2));
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace Constructors
         {
             double a1 = p[0].ToValueDouble();
             double a2 = p[1].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.pow(a1, a2));
+            return Global.DoubleClass.CreateInstance(MathUtil.pow(a1, a2));
         }
 
         /// <summary>
@@ -755,31 +755,31 @@ namespace Constructors
         {
             double y = p[0].ToValueDouble();
             double x = p[1].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.atan2(y, x));
+            return Global.DoubleClass.CreateInstance(MathUtil.atan2(y, x));
         }
 
         private JsInstance JsMathSqrtValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.sqrt(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.sqrt(x));
         }
 
         private JsInstance JsMathRoundValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.round(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.round(x));
         }
 
         private JsInstance JsMathCeilValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.ceil(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.ceil(x));
         }
 
         private JsInstance JsMathFloorValue(JsDictionaryObject self, JsInstance[] p)
         {
             double x = p[0].ToValueDouble();
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.floor(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.floor(x));
         }
         /// <summary>
         /// Constants go through the same function-property path as the methods, with an empty
@@ -787,23 +787,23 @@ namespace Constructors
         /// </summary>
         private JsInstance JsMathPIPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getPI());
+            return Global.DoubleClass.CreateInstance(MathUtil.getPI());
         }
         private JsInstance JsMathEPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getE());
+            return Global.DoubleClass.CreateInstance(MathUtil.getE());
         }
         private JsInstance JsMathInfinityPropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getInfinity());
+            return Global.DoubleClass.CreateInstance(MathUtil.getInfinity());
         }
         private JsInstance JsMathSQRT2PropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getSQRT2());
+            return Global.DoubleClass.CreateInstance(MathUtil.getSQRT2());
         }
         private JsInstance JsMathSQRT1_2PropertyValue(JsDictionaryObject self, JsInstance[] p)
         {
-            return Global.DoubleClass.PutDescriptor22222222(MathUtil.getSQRT1_2());
+            return Global.DoubleClass.CreateInstance(MathUtil.getSQRT1_2());
         }
 
         /// <summary>

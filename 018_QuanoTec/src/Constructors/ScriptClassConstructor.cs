@@ -245,7 +245,7 @@ namespace Constructors
         private JsInstance GetLogLevelValue(JsDictionaryObject objthis)
         {
             var curScriptEngine= GetInstanceByThis(objthis);
-            return Global.IntClass.PutDescriptor22222222(curScriptEngine.GetDataContext().GetLogLevel());
+            return Global.IntClass.CreateInstance(curScriptEngine.GetDataContext().GetLogLevel());
         }
         private JsInstance SetLogLevelValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {

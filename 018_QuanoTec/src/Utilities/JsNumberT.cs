@@ -39,10 +39,10 @@ namespace Utilities
         {
             // If nothing is registered under the key, the 'as' cast yields null and this call
             // throws NullReferenceException.
-            return (c.GetInstance(JsNullableDecimalConstructor.ConstructorKey) as JsNullableDecimalConstructor).PutDescriptor22222222(e) as JsNullableDecimalLiteral;
+            return (c.GetInstance(JsNullableDecimalConstructor.ConstructorKey) as JsNullableDecimalConstructor).CreateInstance(e) as JsNullableDecimalLiteral;
         }
 
-        internal override JsValueLiteral<decimal?> PutDescriptor22222222(decimal? c)
+        internal override JsValueLiteral<decimal?> CreateInstance(decimal? c)
         {
             return new JsNullableDecimalLiteral(c, this.GetPrototype());
         }
@@ -74,7 +74,7 @@ namespace Utilities
             }
         }
 
-        internal override decimal? PutDescriptor22222222(object c)
+        internal override decimal? ConvertToNumber(object c)
         {
             // Null stays null here, where the decimal constructor returns 0.
             if (c == null)
@@ -113,7 +113,7 @@ namespace DallaRen.Native
             this.DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.DontEnum | PropertyAttributes.DontDelete | PropertyAttributes.ReadOnly);
         }
 
-        internal override decimal PutDescriptor22222222(object c)
+        internal override decimal ConvertToNumber(object c)
         {
             if (c == null)
             {
@@ -131,10 +131,10 @@ namespace DallaRen.Native
         {
             // Fails with NullReferenceException if no JsDecimalConstructor is registered under
             // this key.
-            return (c.GetInstance(Core2.ResourceKeys.ajbm()) as JsDecimalConstructor).PutDescriptor22222222(e);
+            return (c.GetInstance(Core2.ResourceKeys.ajbm()) as JsDecimalConstructor).CreateInstance(e);
         }
 
-        internal override JsValueLiteral<decimal> PutDescriptor22222222(decimal c)
+        internal override JsValueLiteral<decimal> CreateInstance(decimal c)
         {
             return new JsDecimalLiteral(c, this.GetPrototype());
         }
@@ -142,7 +142,7 @@ namespace DallaRen.Native
         internal override JsValueLiteral<decimal> CreateInstance()
         {
             // The default instance holds 0 and goes through the same factory as explicit values.
-            return this.PutDescriptor22222222(0M);
+            return this.CreateInstance(0M);
         }
 
         internal override void EmitName(OutBaseVisitor c)

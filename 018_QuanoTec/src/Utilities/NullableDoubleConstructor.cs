@@ -64,13 +64,13 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
         (
             object
         )(
-            constructor.PutDescriptor22222222(value)
+            constructor.CreateInstance(value)
         )
         as
         global::Utilities.NullableNumber;
     }
 
-    internal override global::App.Literals.JsValueLiteral<double?> PutDescriptor22222222(
+    internal override global::App.Literals.JsValueLiteral<double?> CreateInstance(
         double? value
     ) {
         return
@@ -87,7 +87,7 @@ internal class NullableDoubleConstructor : JsNumberConstructorBase<double?> {
     }
 
     internal override double?
-    PutDescriptor22222222(
+    ConvertToNumber(
         object value
     ) {
         // Null stays null instead of becoming zero; that is the point of the nullable form.

@@ -64,14 +64,14 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
         (
             object
         )(
-            constructor.PutDescriptor22222222(value)
+            constructor.CreateInstance(value)
         )
         as
         global::Utilities.NullableFloatValue;
     }
 
     internal override global::App.Literals.JsValueLiteral<float?>
-    PutDescriptor22222222(
+    CreateInstance(
         float? value
     ) {
         return
@@ -88,7 +88,7 @@ internal class NullableFloatConstructor : JsNumberConstructorBase<float?> {
     }
 
     internal override float?
-    PutDescriptor22222222(
+    ConvertToNumber(
         object value
     ) {
         // Null stays null instead of becoming zero; that is the point of the nullable form.

@@ -64,14 +64,14 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
         (
             object
         )(
-            constructor.PutDescriptor22222222(value)
+            constructor.CreateInstance(value)
         )
         as
         global::Utilities.NullableIntValue;
     }
 
     internal override global::App.Literals.JsValueLiteral<int?>
-    PutDescriptor22222222(
+    CreateInstance(
         int? value
     ) {
         return
@@ -88,7 +88,7 @@ internal class NullableIntConstructor : JsNumberConstructorBase<int?> {
     }
 
     internal override int?
-    PutDescriptor22222222(
+    ConvertToNumber(
         object value
     ) {
         // Null stays null instead of becoming zero; that is the point of the nullable form.

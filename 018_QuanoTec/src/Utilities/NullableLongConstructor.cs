@@ -64,14 +64,14 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
         (
             object
         )(
-            constructor.PutDescriptor22222222(value)
+            constructor.CreateInstance(value)
         )
         as
         global::Utilities.NullableLongValue;
     }
 
     internal override global::App.Literals.JsValueLiteral<long?>
-    PutDescriptor22222222(
+    CreateInstance(
         long? value
     ) {
         return
@@ -88,7 +88,7 @@ internal class NullableLongConstructor : JsNumberConstructorBase<long?> {
     }
 
     internal override long?
-    PutDescriptor22222222(
+    ConvertToNumber(
         object value
     ) {
         // Null stays null instead of becoming zero; that is the point of the nullable form.

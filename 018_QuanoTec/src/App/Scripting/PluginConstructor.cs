@@ -132,15 +132,15 @@ namespace App.Scripting
 			{
 				// Convert.ToInt32 throws OverflowException when the value does not fit. For
 				// example, a long 3000000000 under an int-typed declaration throws.
-				return c.IntClass.PutDescriptor22222222((i == null) ? 0 : Convert.ToInt32(i));
+				return c.IntClass.CreateInstance((i == null) ? 0 : Convert.ToInt32(i));
 			}
 			if (l == Core2.ResourceKeys.ahwg() || l == Core2.ResourceKeys.boqf())
 			{
-				return c.LongClass.PutDescriptor22222222((i == null) ? 0L : Convert.ToInt64(i));
+				return c.LongClass.CreateInstance((i == null) ? 0L : Convert.ToInt64(i));
 			}
 			if (l == Core2.ResourceKeys.ahvj())
 			{
-				return c.DoubleClass.PutDescriptor22222222((i == null) ? 0.0 : Convert.ToDouble(i));
+				return c.DoubleClass.CreateInstance((i == null) ? 0.0 : Convert.ToDouble(i));
 			}
 			if (l == Core2.ResourceKeys.aizj() || l == Core2.ResourceKeys.ahuu())
 			{

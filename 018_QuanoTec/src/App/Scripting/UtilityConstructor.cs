@@ -698,7 +698,7 @@ namespace App.Scripting
 		private JsInstance NowUnixTime(JsDictionaryObject c, JsInstance[] e)
 		{
 			long l = ZmUtil.getNowUnixTimeStamp();
-			return Global.LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.CreateInstance(l);
 		}
 
 		private JsInstance UnixTimeFromDate(JsDictionaryObject c, JsInstance[] e)
@@ -707,7 +707,7 @@ namespace App.Scripting
 			// an InvalidCastException in the cast below.
 			JsDate d = e[0] as JsDate;
 			long l = ZmUtil.toUnixTimeByDateTime((DateTime)d.NativeValue());
-			return Global.LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.CreateInstance(l);
 		}
 
 		private JsInstance ExecProcess(JsDictionaryObject c, JsInstance[] e)
@@ -718,7 +718,7 @@ namespace App.Scripting
 			// ZmUtil.execProcess is passed back to the script unchanged.
 			StringListObject list = e[2] as StringListObject;
 			int i = ZmUtil.execProcess(command, parameters, list.StringList());
-			return Global.IntClass.PutDescriptor22222222(i);
+			return Global.IntClass.CreateInstance(i);
 		}
 
 		private JsInstance ToNullableIntValue(JsDictionaryObject c, JsInstance[] e)
@@ -744,7 +744,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			int i = ZmUtil.toInt(arg);
-			return Global.IntClass.PutDescriptor22222222(i);
+			return Global.IntClass.CreateInstance(i);
 		}
 
 		private JsInstance ToNullableLongValue(JsDictionaryObject c, JsInstance[] e)
@@ -767,7 +767,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			long l = ZmUtil.toLong(arg);
-			return Global.LongClass.PutDescriptor22222222(l);
+			return Global.LongClass.CreateInstance(l);
 		}
 
 		private JsInstance ToNullableDoubleValue(JsDictionaryObject c, JsInstance[] e)
@@ -791,7 +791,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			double d = ZmUtil.toDouble(arg);
-			return Global.DoubleClass.PutDescriptor22222222(d);
+			return Global.DoubleClass.CreateInstance(d);
 		}
 
 		/// <summary>
@@ -833,7 +833,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			float d = ZmUtil.toFloat(arg);
-			return Global.FloatClass.PutDescriptor22222222(d);
+			return Global.FloatClass.CreateInstance(d);
 		}
 
 		private JsInstance ToNullableDecimalValue(JsDictionaryObject c, JsInstance[] e)
@@ -857,7 +857,7 @@ namespace App.Scripting
 				arg = e[0].NativeValue();
 			}
 			decimal d = ZmUtil.toDecimal(arg);
-			return Global.DecimalClass.PutDescriptor22222222(d);
+			return Global.DecimalClass.CreateInstance(d);
 		}
 
         /// <summary>
@@ -897,7 +897,7 @@ namespace App.Scripting
 				// with 3.
 				result = ZmUtil.compareTo(Convert.ToDecimal(left), Convert.ToDecimal(right));
 			}
-			return Global.IntClass.PutDescriptor22222222(result);
+			return Global.IntClass.CreateInstance(result);
 		}
 
 		private JsInstance FormatFieldDate(JsDictionaryObject c, JsInstance[] e)
@@ -1155,7 +1155,7 @@ namespace App.Scripting
             int val = e[0].ToInt32();
             var fun = e[1] as JsFunction;
             Call(fun, new JsInstance[] { e[0] });
-            return Global.IntClass.PutDescriptor22222222(val);
+            return Global.IntClass.CreateInstance(val);
         }
 	}
 }

@@ -17,14 +17,14 @@ namespace DallaRen.Native
             this.DefineProperty(JsFunction.PrototypeKey, structProto, PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
-        internal override double PutDescriptor22222222(object value)
+        internal override double ConvertToNumber(object value)
         {
             if (value == null) { return 0; }
             if (value is JsObject) return Convert.ToDouble((value as JsObject).NativeValue());
             else return Convert.ToDouble(value);
         }
 
-        internal override JsValueLiteral<double> PutDescriptor22222222(double value) { return new DoubleValue(value, GetPrototype()); }
+        internal override JsValueLiteral<double> CreateInstance(double value) { return new DoubleValue(value, GetPrototype()); }
 
         /// <summary>
         /// Create a double instance with the value 0.
@@ -32,7 +32,7 @@ namespace DallaRen.Native
         /// <returns></returns>
         internal override JsValueLiteral<double> CreateInstance()
         {
-            return PutDescriptor22222222(0d);
+            return CreateInstance(0d);
         }
 
 

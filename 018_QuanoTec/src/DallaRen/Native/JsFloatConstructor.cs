@@ -30,7 +30,7 @@ public class JsFloatConstructor : JsNumberTConstructor<float> {
     }
 
     internal override float
-    PutDescriptor22222222(
+    ConvertToNumber(
         object value
     ) {
         // Null becomes 0 here, unlike the nullable float constructor, which keeps null.
@@ -55,7 +55,7 @@ public class JsFloatConstructor : JsNumberTConstructor<float> {
         return Convert.ToSingle(value);
     }
 
-    internal override global::App.Literals.JsValueLiteral<float> PutDescriptor22222222(
+    internal override global::App.Literals.JsValueLiteral<float> CreateInstance(
         float value
     ) {
         return
@@ -69,6 +69,6 @@ public class JsFloatConstructor : JsNumberTConstructor<float> {
     CreateInstance() {
         // The default instance holds 0, with this constructor's prototype.
         return
-        this.PutDescriptor22222222(0f);
+        this.CreateInstance(0f);
     }
 }

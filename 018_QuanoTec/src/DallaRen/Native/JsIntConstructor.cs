@@ -14,18 +14,18 @@ namespace DallaRen.Native
         {
         }
 
-        internal override int PutDescriptor22222222(object value)
+        internal override int ConvertToNumber(object value)
         {
             if (value == null) { return 0; }
             if (value is JsObject) return Convert.ToInt32((value as JsObject).NativeValue());
             return Convert.ToInt32(value);
         }
 
-        internal override JsValueLiteral<int> PutDescriptor22222222(int value) { return new JsValueLiteral<int>(value, GetPrototype()); }
+        internal override JsValueLiteral<int> CreateInstance(int value) { return new JsValueLiteral<int>(value, GetPrototype()); }
 
         internal override JsValueLiteral<int> CreateInstance()
         {
-            return PutDescriptor22222222(0);
+            return CreateInstance(0);
         }
     }
 }

@@ -14,18 +14,18 @@ namespace DallaRen.Native
         {
         }
 
-        internal override long PutDescriptor22222222(object value)
+        internal override long ConvertToNumber(object value)
         {
             if (value == null) { return 0; }
             if (value is JsObject) return Convert.ToInt64((value as JsObject).NativeValue());
             return Convert.ToInt64(value);
         }
 
-        internal override JsValueLiteral<long> PutDescriptor22222222(long value) { return new JsValueLiteral<long>(value, GetPrototype()); }
+        internal override JsValueLiteral<long> CreateInstance(long value) { return new JsValueLiteral<long>(value, GetPrototype()); }
 
         internal override JsValueLiteral<long> CreateInstance()
         {
-            return PutDescriptor22222222(0L);
+            return CreateInstance(0L);
         }
     }
 }

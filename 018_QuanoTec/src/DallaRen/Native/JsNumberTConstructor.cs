@@ -15,15 +15,12 @@ namespace DallaRen.Native
 	public abstract class JsNumberTConstructor<T> : JsConstructor
 	{
         /// <summary>
-        /// The overload taking T wraps a native T in this constructor's literal type. The overload
-        /// taking object converts any native value to T.
+        /// CreateInstance(T) wraps a native T in this constructor's literal type.
+        /// ConvertToNumber converts any native value to T.
         /// </summary>
-        internal abstract JsValueLiteral<T> PutDescriptor22222222(T value);
+        internal abstract JsValueLiteral<T> CreateInstance(T value);
         internal abstract JsValueLiteral<T> CreateInstance();
-        internal abstract T PutDescriptor22222222(object value);
-
-        /// <summary>以给定值建立实例（调用处使用的同义名）</summary>
-        internal JsValueLiteral<T> CreateInstance(T value) { return PutDescriptor22222222(value); }
+        internal abstract T ConvertToNumber(object value);
 
 		/// <summary>
 		/// The prototype inherits from the Object prototype. Its constructor property points back
@@ -138,9 +135,9 @@ namespace DallaRen.Native
         internal virtual JsInstance ApplyTransform(JsDictionaryObject instance, JsInstance[] args)
         {
             var num = instance as JsValueLiteral<T>;
-            var dvalue = PutDescriptor22222222(args[0].NativeValue());
+            var dvalue = ConvertToNumber(args[0].NativeValue());
             var result = num.Divide(dvalue);
-            return PutDescriptor22222222(result);
+            return CreateInstance(result);
         }
         /// <summary>
         /// Multiplies the receiver by the first argument and returns a new literal; the receiver is
@@ -149,9 +146,9 @@ namespace DallaRen.Native
         internal virtual JsInstance GetStringValue(JsDictionaryObject instance, JsInstance[] args)
         {
             var num = instance as JsValueLiteral<T>;
-            var dvalue = PutDescriptor22222222(args[0].NativeValue());
+            var dvalue = ConvertToNumber(args[0].NativeValue());
             var result = num.Multiply(dvalue);
-            return PutDescriptor22222222(result);
+            return CreateInstance(result);
         }
         /// <summary>
         /// Subtracts the first argument from the receiver and returns a new literal.
@@ -159,9 +156,9 @@ namespace DallaRen.Native
         internal virtual JsInstance ApplyRounding(JsDictionaryObject instance, JsInstance[] args)
         {
             var num = instance as JsValueLiteral<T>;
-            var dvalue = PutDescriptor22222222(args[0].NativeValue());
+            var dvalue = ConvertToNumber(args[0].NativeValue());
             var result = num.Subtract(dvalue);
-            return PutDescriptor22222222(result);
+            return CreateInstance(result);
         }
         /// <summary>
         /// Adds the first argument to the receiver and returns a new literal.
@@ -169,9 +166,9 @@ namespace DallaRen.Native
         internal virtual JsInstance ApplyScaling(JsDictionaryObject instance, JsInstance[] args)
         {
             var num = instance as JsValueLiteral<T>;
-            var dvalue = PutDescriptor22222222(args[0].NativeValue());
+            var dvalue = ConvertToNumber(args[0].NativeValue());
             var result = num.Add(dvalue);
-            return PutDescriptor22222222(result);
+            return CreateInstance(result);
         }
 
 
@@ -257,10 +254,10 @@ namespace DallaRen.Native
         /// <summary>
         /// Converts in two steps: native value to T, then T to a literal.
         /// </summary>
-        internal virtual JsValueLiteral<T> PutDescriptor22222222(JsInstance instance)
+        internal virtual JsValueLiteral<T> ConvertToLiteral(JsInstance instance)
         {
-            var result = PutDescriptor22222222((object)instance);
-            return PutDescriptor22222222(result);
+            var result = ConvertToNumber((object)instance);
+            return CreateInstance(result);
         }
         /// <summary>
         /// The base conversion runs first. Its result is then normalised so the returned value is
@@ -269,8 +266,8 @@ namespace DallaRen.Native
         internal override JsInstance ConvertValue(JsInstance instance)
         {
             var temp = base.ConvertValue(instance);
-            var result = PutDescriptor22222222((object)temp);
-            return PutDescriptor22222222(result);
+            var result = ConvertToNumber((object)temp);
+            return CreateInstance(result);
         }
 
         /// <summary>
@@ -294,7 +291,7 @@ namespace DallaRen.Native
             {
                 if (args.Length != 0)
                 {
-                    return visitor.Return(PutDescriptor22222222(args[0]));
+                    return visitor.Return(ConvertToLiteral(args[0]));
                 }
                 return visitor.Return(CreateInstance());
             }
