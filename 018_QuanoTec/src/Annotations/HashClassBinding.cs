@@ -984,7 +984,7 @@ namespace Annotations
             // Wrapped through the HashScriptClass instance registered under TypeName. If that
             // lookup yields another type or nothing, the as-cast gives null and this call throws.
             // LoadHash and FindHash depend on the same registration.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(zmHash);
         }
 
         internal virtual JsInstance GetRecord(JsDictionaryObject model, JsInstance[] arguments)
@@ -1348,7 +1348,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.ExecHsHash(key);
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(zmHash);
         }
 
         internal virtual JsInstance ListHashes(JsDictionaryObject model, JsInstance[] arguments)
@@ -1364,7 +1364,7 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string key = arguments[0].NativeValue().ToString();
             ZmHash zmHash = instance.ExecHashEntity(key);
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(zmHash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(zmHash);
         }
 
         /// <summary>

@@ -719,7 +719,7 @@ namespace Annotations
             ZmHash hash = host.ExecHash(sql);
             // The result is built by the registered HashScriptClass instance, so that class must
             // be registered in the global under HashScriptClass.TypeName before this runs.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(hash);
         }
 
         internal virtual JsInstance SetSingleItem(JsDictionaryObject jso, JsInstance[] paras)

@@ -45,7 +45,7 @@ namespace Constructors
             // HashScriptClass.TypeName, not through WrapHash. If that instance is missing or of
             // another type, the cast gives null and this line throws. Despite the method name, the
             // script receives a hash object.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
         }
 
         internal virtual JsInstance FindHashListByName(JsDictionaryObject target, JsInstance[] args)
@@ -65,7 +65,7 @@ namespace Constructors
             string sql = args[0].NativeValue().ToString();
             ParamListObject parameters = args[1] as ParamListObject;
             ZmHash result = access.QueryHashEntityParams(sql, parameters.GetParamList());
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
         }
 
         internal virtual JsInstance CountByKey(JsDictionaryObject target, JsInstance[] args)
@@ -442,7 +442,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].NativeValue().ToString();
             ZmHash result = access.QueryHashEntity(sql);
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
         }
 
         internal virtual JsInstance GetHashListWithRecord(JsDictionaryObject target, JsInstance[] args)

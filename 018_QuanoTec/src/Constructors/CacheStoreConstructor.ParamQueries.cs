@@ -28,7 +28,7 @@ namespace Constructors {
 }
 		/// <summary>
 		/// Single-row counterpart of ExecuteHashListWithParams. It takes the same two arguments but
-		/// wraps its result with PutDescriptor22222222.
+		/// wraps its result with WrapValue.
 		/// </summary>
 		internal virtual DallaRen.Native.JsInstance ExecuteHashWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -36,10 +36,10 @@ namespace Constructors {
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashParams(sql, paramList.GetParamList());
         // A single-row result from raw SQL goes through the HashScriptClass instance registered on
-        // the global under TypeName and its PutDescriptor22222222. The Select methods use the
+        // the global under TypeName and its WrapValue. The Select methods use the
         // static WrapHash instead. If that instance is missing, the as cast yields null and this
         // line throws.
-        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityListWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -53,7 +53,7 @@ namespace Constructors {
         string sql = args[0].NativeValue().ToString();
         ParamListObject paramList = args[1] as ParamListObject;
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntityParams(sql, paramList.GetParamList());
-        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteNonQueryWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -393,14 +393,14 @@ namespace Constructors {
         return HashListClass.WrapListIn(this.Global, result);
 }
 		/// <summary>
-		/// Shares the PutDescriptor22222222 wrapping with the other raw SQL single-row methods, so
+		/// Shares the WrapValue wrapping with the other raw SQL single-row methods, so
 		/// it needs the same registered HashScriptClass instance.
 		/// </summary>
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntity(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         com.jalvanix.ixritec.appcom.common.framework.ZmHash result = access.GetProvider().CurExecHashEntity(sql);
-        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(result);
+        return (this.Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
 }
 		/// <summary>
 		/// All five arguments are required and read by type, in this order: table, table list,
@@ -419,7 +419,7 @@ namespace Constructors {
 }
 		/// <summary>
 		/// Single-row select without a param list. The result is wrapped with WrapHash like the
-		/// other Select methods, not with PutDescriptor22222222.
+		/// other Select methods, not with WrapValue.
 		/// </summary>
 		internal virtual DallaRen.Native.JsInstance SelectHashEntityArray(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;

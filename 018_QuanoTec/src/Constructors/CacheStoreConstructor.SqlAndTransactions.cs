@@ -165,7 +165,7 @@ namespace Constructors
             ZmHash hash = access.GetProvider().CurExecHsHash(sql);
             // This single-row result is wrapped through the hash script class instance looked up
             // by its type name. The other single-row methods use HashScriptClass.WrapHash instead.
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(hash);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(hash);
         }
         internal virtual JsInstance SearchEntityListSql(JsDictionaryObject b, JsInstance[] c)
         {

@@ -1096,7 +1096,7 @@ namespace Constructors
         internal virtual JsInstance ToScriptHash(JsDictionaryObject c, JsInstance[] e)
         {
             ZmHash i = (c as RequestWrapper).GetPostHash2();
-            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).PutDescriptor22222222(i);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(i);
         }
 
         internal virtual JsInstance GetPostText(JsDictionaryObject c, JsInstance[] e)

@@ -692,7 +692,7 @@ namespace App.Scripting
 			// The first argument is read as a long and handed to ZmUtil. The unit of the timestamp
 			// is whatever toDateTimeByUnix expects.
 			DateTime d = ZmUtil.toDateTimeByUnix(e[0].AsLong());
-			return Global.DateClass.PutDescriptor22222222(d);
+			return Global.DateClass.WrapValue(d);
 		}
 
 		private JsInstance NowUnixTime(JsDictionaryObject c, JsInstance[] e)

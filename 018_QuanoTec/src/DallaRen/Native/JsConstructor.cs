@@ -48,7 +48,7 @@ namespace DallaRen.Native
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        internal virtual JsInstance PutDescriptor22222222<T0>(T0 value)
+        internal virtual JsInstance WrapValue<T0>(T0 value)
         {
             // The new object shares this constructor's prototype.
             return new JsObject(value, this.GetPrototype());
