@@ -70,7 +70,7 @@ namespace Bindings
             return length;
         }
 
-        internal override void PutDescriptor22222222(int value)
+        internal override void SetCount(int value)
         {
             length = value;
         }

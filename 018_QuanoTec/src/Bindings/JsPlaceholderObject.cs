@@ -64,7 +64,7 @@ namespace Bindings
         }
 
         [SpecialName]
-        internal override void PutDescriptor22222222(int newLength)
+        internal override void SetCount(int newLength)
         {
         }
 

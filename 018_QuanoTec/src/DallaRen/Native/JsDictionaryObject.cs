@@ -91,7 +91,7 @@ namespace DallaRen.Native
 
         internal virtual int Count() { return propertyCount; }
 
-        internal virtual void PutDescriptor22222222(int newLength) { }
+        internal virtual void SetCount(int newLength) { }
 
         #endregion
 

@@ -164,7 +164,7 @@ public class JsFunction : JsObject {
 
     // 函数对象不设该项
     [global::System.Runtime.CompilerServices.SpecialName]
-    internal override void PutDescriptor22222222(int length) { }
+    internal override void SetCount(int length) { }
 
     [global::System.Runtime.CompilerServices.SpecialName]
     internal JsObject GetPrototype() {
