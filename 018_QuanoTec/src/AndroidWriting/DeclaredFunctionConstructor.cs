@@ -41,7 +41,7 @@ namespace AndroidWriting
             return functionDeclaration;
         }
 
-        internal void PutDescriptor22222222(FunctionDeclarationStatement declaration)
+        internal void SetDeclaration(FunctionDeclarationStatement declaration)
         {
             functionDeclaration = declaration;
         }
@@ -52,7 +52,7 @@ namespace AndroidWriting
             // that is not a JsFunction clears the target, which then throws below.
             if (parameters != null && parameters.Length != 0)
             {
-                this.PutDescriptor22222222(parameters[0] as JsFunction);
+                this.SetTarget(parameters[0] as JsFunction);
             }
             if (Target() == null)
             {
@@ -75,7 +75,7 @@ namespace AndroidWriting
             return target;
         }
 
-        internal void PutDescriptor22222222(JsFunction function)
+        internal void SetTarget(JsFunction function)
         {
             target = function;
         }
@@ -87,7 +87,7 @@ namespace AndroidWriting
         internal static DeclaredFunctionConstructor Create(IGlobal global, FunctionDeclarationStatement declaration)
         {
             DeclaredFunctionConstructor constructor = new DeclaredFunctionConstructor(global);
-            constructor.PutDescriptor22222222(declaration);
+            constructor.SetDeclaration(declaration);
             constructor.DefineSelfProperties();
             constructor.Initialize(global);
             return constructor;

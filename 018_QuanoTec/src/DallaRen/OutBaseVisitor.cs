@@ -1487,7 +1487,7 @@ namespace DallaRen
         {
             var instance = new DeclaredFunctionConstructor(Global);
 
-            instance.PutDescriptor22222222(func);
+            instance.SetDeclaration(func);
             instance.SetScope(CurrentScope); // store current scope as scope chain
             instance.DefineSelfProperties();
             instance.Initialize(Global);

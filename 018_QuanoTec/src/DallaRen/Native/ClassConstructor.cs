@@ -90,7 +90,7 @@ namespace DallaRen.Native
         internal DeclaredFunctionConstructor CreateMethod(FunctionDeclarationStatement functionst)
         {
             DeclaredFunctionConstructor function = new DeclaredFunctionConstructor(Global);
-            function.PutDescriptor22222222(functionst);
+            function.SetDeclaration(functionst);
             function.SetScope(GetScope());
             function.DefineSelfProperties();
             function.Initialize(Global);

@@ -62,7 +62,7 @@ namespace DallaRen.Native
         /// <summary>
         /// Must run before InitializeEnum or InitStaticCore, which both dereference Declaration.
         /// </summary>
-        internal void PutDescriptor22222222(DallaRen.Expressions.EnumDeclaration value)
+        internal void SetDeclaration(DallaRen.Expressions.EnumDeclaration value)
         {
             declaration = value;
         }
@@ -73,7 +73,7 @@ namespace DallaRen.Native
             DefineProperty(JsFunction.PrototypeKey, Global.ObjectClass.CreateInstance(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
-        internal void PutDescriptor22222222(DallaRen.Expressions.IZmScriptVisitor visitor)
+        internal void EnsureStaticInit(DallaRen.Expressions.IZmScriptVisitor visitor)
         {
             // Constants are initialized once per constructor. The flag is set only after
             // InitStaticCore returns, so an exception leaves it false and the next call retries.
