@@ -46,10 +46,10 @@ namespace App.Caching
         /// </summary>
         internal static CSharpAnnotationObject WrapHolderFromGlobal(IGlobal global, CSharpAnnotationHolder holder)
         {
-            return (global.GetInstance(ConstructorName) as CSharpAnnotationConstructor).PutDescriptor22222222(holder);
+            return (global.GetInstance(ConstructorName) as CSharpAnnotationConstructor).CreateWrapper(holder);
         }
 
-        internal CSharpAnnotationObject PutDescriptor22222222(CSharpAnnotationHolder holder)
+        internal CSharpAnnotationObject CreateWrapper(CSharpAnnotationHolder holder)
         {
             return new CSharpAnnotationObject(holder, this.GetPrototype());
         }
@@ -93,10 +93,10 @@ namespace App.Caching
 
         internal static JavaAnnotationObject WrapHolderFromGlobal(IGlobal global, JavaAnnotationHolder holder)
         {
-            return (global.GetInstance(ConstructorName) as JavaAnnotationConstructor).PutDescriptor22222222(holder);
+            return (global.GetInstance(ConstructorName) as JavaAnnotationConstructor).CreateWrapper(holder);
         }
 
-        internal JavaAnnotationObject PutDescriptor22222222(JavaAnnotationHolder holder)
+        internal JavaAnnotationObject CreateWrapper(JavaAnnotationHolder holder)
         {
             return new JavaAnnotationObject(holder, this.GetPrototype());
         }
@@ -151,10 +151,10 @@ namespace App.Caching
 
         internal static NoOpAnnotationObject WrapHolderFromGlobal(IGlobal global, NoOpAnnotationHolder holder)
         {
-            return (global.GetInstance(ConstructorName) as NoOpAnnotationConstructor).PutDescriptor22222222(holder);
+            return (global.GetInstance(ConstructorName) as NoOpAnnotationConstructor).CreateWrapper(holder);
         }
 
-        internal NoOpAnnotationObject PutDescriptor22222222(NoOpAnnotationHolder holder)
+        internal NoOpAnnotationObject CreateWrapper(NoOpAnnotationHolder holder)
         {
             return new NoOpAnnotationObject(holder, this.GetPrototype());
         }
@@ -196,10 +196,10 @@ namespace App.Caching
 
         internal static JavaUsingObject WrapHolderFromGlobal(IGlobal global, JavaUsingHolder holder)
         {
-            return (global.GetInstance(ConstructorName) as JavaUsingConstructor).PutDescriptor22222222(holder);
+            return (global.GetInstance(ConstructorName) as JavaUsingConstructor).CreateWrapper(holder);
         }
 
-        internal JavaUsingObject PutDescriptor22222222(JavaUsingHolder holder)
+        internal JavaUsingObject CreateWrapper(JavaUsingHolder holder)
         {
             return new JavaUsingObject(holder, this.GetPrototype());
         }

@@ -40,9 +40,9 @@ namespace App.Caching
 		/// </summary>
 		internal static App.Literals.JavaInstanceWrapper WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.JavaInstanceData data)
 		{
-			return (globals.GetInstance(BaseAnnotationPrototype.RootName) as BaseAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(BaseAnnotationPrototype.RootName) as BaseAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.JavaInstanceWrapper PutDescriptor22222222(global::App.Localization.JavaInstanceData data)
+		internal App.Literals.JavaInstanceWrapper CreateWrapper(global::App.Localization.JavaInstanceData data)
 		{
 			return new App.Literals.JavaInstanceWrapper(data, this.GetPrototype());
 		}
@@ -129,9 +129,9 @@ namespace App.Caching
 		}
 		internal static App.Literals.EmptyAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.EmptyAnnotationModel data)
 		{
-			return (globals.GetInstance(EmptyAnnotationPrototype.EmptyName) as EmptyAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(EmptyAnnotationPrototype.EmptyName) as EmptyAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.EmptyAnnotationObject PutDescriptor22222222(global::App.Localization.EmptyAnnotationModel data)
+		internal App.Literals.EmptyAnnotationObject CreateWrapper(global::App.Localization.EmptyAnnotationModel data)
 		{
 			return new App.Literals.EmptyAnnotationObject(data, this.GetPrototype());
 		}
@@ -202,9 +202,9 @@ namespace App.Caching
 		}
 		internal static App.Literals.CSharpAnnotationObject2 WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.CSharpAnnotationModel data)
 		{
-			return (globals.GetInstance(CSharpAnnotationPrototype.CSharpName) as CSharpAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(CSharpAnnotationPrototype.CSharpName) as CSharpAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.CSharpAnnotationObject2 PutDescriptor22222222(global::App.Localization.CSharpAnnotationModel data)
+		internal App.Literals.CSharpAnnotationObject2 CreateWrapper(global::App.Localization.CSharpAnnotationModel data)
 		{
 			return new App.Literals.CSharpAnnotationObject2(data, this.GetPrototype());
 		}
@@ -305,9 +305,9 @@ namespace App.Caching
 		}
 		internal static App.Literals.ValidatedAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.ValidatedAnnotationModel data)
 		{
-			return (globals.GetInstance(ValidatedAnnotationPrototype.ValidatedName) as ValidatedAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(ValidatedAnnotationPrototype.ValidatedName) as ValidatedAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.ValidatedAnnotationObject PutDescriptor22222222(global::App.Localization.ValidatedAnnotationModel data)
+		internal App.Literals.ValidatedAnnotationObject CreateWrapper(global::App.Localization.ValidatedAnnotationModel data)
 		{
 			return new App.Literals.ValidatedAnnotationObject(data, this.GetPrototype());
 		}
@@ -478,9 +478,9 @@ namespace App.Caching
 		}
 		internal static App.Literals.NonCSharpAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.NonCSharpAnnotationModel data)
 		{
-			return (globals.GetInstance(NonCSharpAnnotationPrototype.NonCSharpName) as NonCSharpAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(NonCSharpAnnotationPrototype.NonCSharpName) as NonCSharpAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.NonCSharpAnnotationObject PutDescriptor22222222(global::App.Localization.NonCSharpAnnotationModel data)
+		internal App.Literals.NonCSharpAnnotationObject CreateWrapper(global::App.Localization.NonCSharpAnnotationModel data)
 		{
 			return new App.Literals.NonCSharpAnnotationObject(data, this.GetPrototype());
 		}
@@ -574,9 +574,9 @@ namespace App.Caching
 		}
 		internal static App.Literals.JavaOnlyAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.JavaOnlyAnnotationModel data)
 		{
-			return (globals.GetInstance(JavaOnlyAnnotationPrototype.JavaOnlyName) as JavaOnlyAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(JavaOnlyAnnotationPrototype.JavaOnlyName) as JavaOnlyAnnotationPrototype).CreateWrapper(data);
 		}
-		internal App.Literals.JavaOnlyAnnotationObject PutDescriptor22222222(global::App.Localization.JavaOnlyAnnotationModel data)
+		internal App.Literals.JavaOnlyAnnotationObject CreateWrapper(global::App.Localization.JavaOnlyAnnotationModel data)
 		{
 			return new App.Literals.JavaOnlyAnnotationObject(data, this.GetPrototype());
 		}
@@ -653,9 +653,9 @@ namespace App.Caching
 		}
 		internal static Containers.ParameterAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.ParameterAnnotationModel data)
 		{
-			return (globals.GetInstance(ParameterAnnotationPrototype.ParameterName) as ParameterAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(ParameterAnnotationPrototype.ParameterName) as ParameterAnnotationPrototype).CreateWrapper(data);
 		}
-		internal Containers.ParameterAnnotationObject PutDescriptor22222222(global::App.Localization.ParameterAnnotationModel data)
+		internal Containers.ParameterAnnotationObject CreateWrapper(global::App.Localization.ParameterAnnotationModel data)
 		{
 			return new Containers.ParameterAnnotationObject(data, this.GetPrototype());
 		}
@@ -741,9 +741,9 @@ namespace App.Caching
 		}
 		internal static Containers.GroupedAnnotationObject WrapFromGlobal(global::DallaRen.Native.IGlobal globals, global::App.Localization.GroupedAnnotationModel data)
 		{
-			return (globals.GetInstance(GroupedAnnotationPrototype.GroupedName) as GroupedAnnotationPrototype).PutDescriptor22222222(data);
+			return (globals.GetInstance(GroupedAnnotationPrototype.GroupedName) as GroupedAnnotationPrototype).CreateWrapper(data);
 		}
-		internal Containers.GroupedAnnotationObject PutDescriptor22222222(global::App.Localization.GroupedAnnotationModel data)
+		internal Containers.GroupedAnnotationObject CreateWrapper(global::App.Localization.GroupedAnnotationModel data)
 		{
 			return new Containers.GroupedAnnotationObject(data, this.GetPrototype());
 		}

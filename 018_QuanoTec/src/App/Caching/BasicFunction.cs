@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static CSharpAnnotationWrapper WrapBasicData(IGlobal global, CSharpAnnotationData data)
         {
-            return (global.GetInstance(BasicName) as BasicFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(BasicName) as BasicFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal CSharpAnnotationWrapper PutDescriptor22222222(CSharpAnnotationData data)
+        internal CSharpAnnotationWrapper CreateWrapper(CSharpAnnotationData data)
         {
             return new CSharpAnnotationWrapper(data, this.GetPrototype());
         }

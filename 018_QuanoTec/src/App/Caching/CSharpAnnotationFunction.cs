@@ -72,7 +72,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static JavaUsingWrapper WrapCSharpAnnotationData(IGlobal global, JavaUsingData data)
         {
-            return (global.GetInstance(CSharpAnnotationName) as CSharpAnnotationFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(CSharpAnnotationName) as CSharpAnnotationFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal JavaUsingWrapper PutDescriptor22222222(JavaUsingData data)
+        internal JavaUsingWrapper CreateWrapper(JavaUsingData data)
         {
             return new JavaUsingWrapper(data, this.GetPrototype());
         }

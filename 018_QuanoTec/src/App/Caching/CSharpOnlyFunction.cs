@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static BasicWrapper WrapCSharpOnlyData(IGlobal global, BasicData data)
         {
-            return (global.GetInstance(CSharpOnlyName) as CSharpOnlyFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(CSharpOnlyName) as CSharpOnlyFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal BasicWrapper PutDescriptor22222222(BasicData data)
+        internal BasicWrapper CreateWrapper(BasicData data)
         {
             return new BasicWrapper(data, this.GetPrototype());
         }

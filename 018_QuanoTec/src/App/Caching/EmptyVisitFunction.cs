@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static JavaPairWrapper WrapEmptyVisitData(IGlobal global, JavaPairData data)
         {
-            return (global.GetInstance(EmptyVisitName) as EmptyVisitFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(EmptyVisitName) as EmptyVisitFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal JavaPairWrapper PutDescriptor22222222(JavaPairData data)
+        internal JavaPairWrapper CreateWrapper(JavaPairData data)
         {
             return new JavaPairWrapper(data, this.GetPrototype());
         }

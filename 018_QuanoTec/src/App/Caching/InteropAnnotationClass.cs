@@ -50,9 +50,9 @@ namespace App.Caching
         {
             // The constructor must be registered under TypeName; if it is not, the cast yields
             // null.
-            return (gl.GetInstance(TypeName) as InteropAnnotationClass).PutDescriptor22222222(reg);
+            return (gl.GetInstance(TypeName) as InteropAnnotationClass).CreateWrapper(reg);
         }
-        internal OrderedAnnotationObject PutDescriptor22222222(OrderedAnnotationModel reg)
+        internal OrderedAnnotationObject CreateWrapper(OrderedAnnotationModel reg)
         {
             return new OrderedAnnotationObject(reg, GetPrototype());
         }

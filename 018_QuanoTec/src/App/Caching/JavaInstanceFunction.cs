@@ -72,7 +72,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static ReadOnlyWrapper WrapJavaInstanceData(IGlobal global, ReadOnlyData data)
         {
-            return (global.GetInstance(JavaInstanceName) as JavaInstanceFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(JavaInstanceName) as JavaInstanceFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal ReadOnlyWrapper PutDescriptor22222222(ReadOnlyData data)
+        internal ReadOnlyWrapper CreateWrapper(ReadOnlyData data)
         {
             return new ReadOnlyWrapper(data, this.GetPrototype());
         }

@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static NonCSharpJavaWrapper WrapJavaPairData(IGlobal global, NonCSharpJavaData data)
         {
-            return (global.GetInstance(JavaPairName) as JavaPairFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(JavaPairName) as JavaPairFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal NonCSharpJavaWrapper PutDescriptor22222222(NonCSharpJavaData data)
+        internal NonCSharpJavaWrapper CreateWrapper(NonCSharpJavaData data)
         {
             return new NonCSharpJavaWrapper(data, this.GetPrototype());
         }

@@ -73,7 +73,7 @@ namespace App.Caching
         {
             // Resolves the registered instance by JavaUsingName, so the wrapper gets that
             // instance's prototype.
-            return (global.GetInstance(JavaUsingName) as JavaUsingFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(JavaUsingName) as JavaUsingFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal PlainAnnotationWrapper PutDescriptor22222222(PlainAnnotationData data)
+        internal PlainAnnotationWrapper CreateWrapper(PlainAnnotationData data)
         {
             return new PlainAnnotationWrapper(data, this.GetPrototype());
         }

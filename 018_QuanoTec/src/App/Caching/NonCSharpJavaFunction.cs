@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static SilentWrapper WrapNonCSharpJavaData(IGlobal global, SilentData data)
         {
-            return (global.GetInstance(NonCSharpJavaName) as NonCSharpJavaFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(NonCSharpJavaName) as NonCSharpJavaFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal SilentWrapper PutDescriptor22222222(SilentData data)
+        internal SilentWrapper CreateWrapper(SilentData data)
         {
             return new SilentWrapper(data, this.GetPrototype());
         }

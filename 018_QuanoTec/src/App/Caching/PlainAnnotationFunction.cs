@@ -75,7 +75,7 @@ namespace App.Caching
         {
             // Goes through the instance registered under PlainAnnotationName, so the wrapper gets
             // that instance's prototype.
-            return (global.GetInstance(PlainAnnotationName) as PlainAnnotationFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(PlainAnnotationName) as PlainAnnotationFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal PlainAnnotationObject PutDescriptor22222222(PlainAnnotationHolder data)
+        internal PlainAnnotationObject CreateWrapper(PlainAnnotationHolder data)
         {
             return new PlainAnnotationObject(data, this.GetPrototype());
         }

@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static EmptyVisitWrapper WrapReadOnlyData(IGlobal global, EmptyVisitData data)
         {
-            return (global.GetInstance(ReadOnlyName) as ReadOnlyFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(ReadOnlyName) as ReadOnlyFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal EmptyVisitWrapper PutDescriptor22222222(EmptyVisitData data)
+        internal EmptyVisitWrapper CreateWrapper(EmptyVisitData data)
         {
             return new EmptyVisitWrapper(data, this.GetPrototype());
         }

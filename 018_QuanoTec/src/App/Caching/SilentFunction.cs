@@ -71,7 +71,7 @@ namespace App.Caching
         /// <returns></returns>
         internal static CSharpOnlyWrapper WrapSilentData(IGlobal global, CSharpOnlyData data)
         {
-            return (global.GetInstance(SilentName) as SilentFunction).PutDescriptor22222222(data);
+            return (global.GetInstance(SilentName) as SilentFunction).CreateWrapper(data);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace App.Caching
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        internal CSharpOnlyWrapper PutDescriptor22222222(CSharpOnlyData data)
+        internal CSharpOnlyWrapper CreateWrapper(CSharpOnlyData data)
         {
             return new CSharpOnlyWrapper(data, this.GetPrototype());
         }
