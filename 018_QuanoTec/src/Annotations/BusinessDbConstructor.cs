@@ -31,7 +31,7 @@ namespace Annotations
         {
             return (global.GetInstance(ClassName2) as Constructors.CacheStoreConstructor).PutDescriptor22222222(value);
         }
-        internal Bindings.ScriptDataAccess PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.db.BaseProvider provider)
+        internal Bindings.ScriptDataAccess CreateWrapper(com.jalvanix.ixritec.appcom.common.db.BaseProvider provider)
         {
             return new Bindings.ScriptDataAccess(provider, this.GetPrototype());
         }

@@ -42,9 +42,9 @@ namespace Annotations
         }
         internal static MarkerWrapper Wrap(IGlobal gl, NativeMarker reg)
         {
-            return (gl.GetInstance(TypeName) as JavaAnnotationClass).PutDescriptor22222222(reg);
+            return (gl.GetInstance(TypeName) as JavaAnnotationClass).CreateWrapper(reg);
         }
-        internal MarkerWrapper PutDescriptor22222222(NativeMarker reg)
+        internal MarkerWrapper CreateWrapper(NativeMarker reg)
         {
             return new MarkerWrapper(reg, GetPrototype());
         }

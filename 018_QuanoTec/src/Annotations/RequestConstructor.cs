@@ -57,12 +57,12 @@ namespace Annotations
             // CreateDefaultRequest.
             arguments[0].ToStringValue();
             EmptyResponseMessage message = new EmptyResponseMessage();
-            return this.PutDescriptor22222222(message);
+            return this.CreateWrapper(message);
         }
 
          internal JsInstance CreateDefaultRequest(JsDictionaryObject instance, JsInstance[] arguments) {
             EmptyResponseMessage message = new EmptyResponseMessage();
-            return this.PutDescriptor22222222(message);
+            return this.CreateWrapper(message);
         }
         #endregion
         
@@ -88,7 +88,7 @@ namespace Annotations
         /// </summary>
         internal override JsObject Construct(JsInstance[] arguments, MemType[] argTypes, IZmScriptVisitor scriptVisitor)
         {
-            // Arguments are ignored and no message is attached. PutDescriptor22222222 is the path
+            // Arguments are ignored and no message is attached. CreateWrapper(message) is the path
             // that attaches one.
             return CreateWrapper();
         }
@@ -99,11 +99,11 @@ namespace Annotations
         {
             // Uses the constructor registered under ClassName, so the wrapper gets that
             // constructor's prototype.
-            return (global.GetInstance(ClassName) as RequestConstructor).PutDescriptor22222222(message);
+            return (global.GetInstance(ClassName) as RequestConstructor).CreateWrapper(message);
         }
 
         //以本库类名作用域创建脚本实例方法
-        internal EmptyResponseWrapper PutDescriptor22222222(EmptyResponseMessage message)
+        internal EmptyResponseWrapper CreateWrapper(EmptyResponseMessage message)
         {
             return new EmptyResponseWrapper(message, GetPrototype());
         }

@@ -44,9 +44,9 @@ namespace Annotations
         {
             // The constructor must be registered under TypeName; if it is not, the cast yields
             // null.
-            return (gl.GetInstance(TypeName) as SerializableAnnotationClass).PutDescriptor22222222(reg);
+            return (gl.GetInstance(TypeName) as SerializableAnnotationClass).CreateWrapper(reg);
         }
-        internal RecordWrapper PutDescriptor22222222(NativeRecord reg)
+        internal RecordWrapper CreateWrapper(NativeRecord reg)
         {
             return new RecordWrapper(reg, GetPrototype());
         }

@@ -912,13 +912,13 @@ namespace Annotations
         {
             // Going through the registered instance means wrapped lists share the same prototype,
             // and so the same functions, as lists created in script.
-            return (global.GetInstance(TypeName) as SqlParamClass).PutDescriptor22222222(sqlParamList);
+            return (global.GetInstance(TypeName) as SqlParamClass).CreateWrapper(sqlParamList);
         }
         /// <summary>
         /// Wraps the given list with this class's prototype rather than starting an empty one as
         /// CreateEmptyInstance does.
         /// </summary>
-        internal ParamListObject PutDescriptor22222222(TalreViaParamList sqlParamList)
+        internal ParamListObject CreateWrapper(TalreViaParamList sqlParamList)
         {
             return new ParamListObject(sqlParamList, GetPrototype());
         }
