@@ -80,7 +80,7 @@ namespace App.Scripting
         }
         /// <summary>
         /// Accessors are defined once on the shared prototype, so wrappers from CreateInstance and
-        /// PutDescriptor22222222 both see them.
+        /// CreateWrapper both see them.
         /// </summary>
         internal override void Initialize(IGlobal gobal)
         {
@@ -195,9 +195,9 @@ namespace App.Scripting
         /// </summary>
         internal static SqlParamWrapper CreateParamObject(IGlobal global, TalreViaParam param)
         {
-            return (global.GetInstance(ClassName) as DbParamConstructor).PutDescriptor22222222(param);
+            return (global.GetInstance(ClassName) as DbParamConstructor).CreateWrapper(param);
         }
-        internal SqlParamWrapper PutDescriptor22222222(TalreViaParam param)
+        internal SqlParamWrapper CreateWrapper(TalreViaParam param)
         {
             return new SqlParamWrapper(param, GetPrototype());
         }

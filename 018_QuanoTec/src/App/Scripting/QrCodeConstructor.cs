@@ -91,9 +91,9 @@ namespace App.Scripting
 		/// </summary>
 		internal static App.Wrappers.QrCodeObject CreateFor(DallaRen.Native.IGlobal c, DataAccess2.QrCodeGenerator e)
 		{
-			return ((object)c.GetInstance(QrCodeConstructor.QrCodeClassName) as QrCodeConstructor).PutDescriptor22222222(e);
+			return ((object)c.GetInstance(QrCodeConstructor.QrCodeClassName) as QrCodeConstructor).CreateWrapper(e);
 		}
-		internal App.Wrappers.QrCodeObject PutDescriptor22222222(DataAccess2.QrCodeGenerator c)
+		internal App.Wrappers.QrCodeObject CreateWrapper(DataAccess2.QrCodeGenerator c)
 		{
 			return new App.Wrappers.QrCodeObject(c, this.GetPrototype());
 		}

@@ -163,10 +163,10 @@ namespace App.Scripting
         /// </summary>
         static internal App.Wrappers.RequestStoreObject GetObject(IGlobal gb, Storage.VerificationCodeHandler value)
         {
-            return (gb.GetInstance(RequestStoreConstructor.StoreClassName) as RequestStoreConstructor).PutDescriptor22222222(value);
+            return (gb.GetInstance(RequestStoreConstructor.StoreClassName) as RequestStoreConstructor).CreateWrapper(value);
         }
 
-        internal App.Wrappers.RequestStoreObject PutDescriptor22222222(Storage.VerificationCodeHandler value)
+        internal App.Wrappers.RequestStoreObject CreateWrapper(Storage.VerificationCodeHandler value)
         {
             return new App.Wrappers.RequestStoreObject(value, this.GetPrototype());
         }

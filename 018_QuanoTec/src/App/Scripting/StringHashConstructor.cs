@@ -141,10 +141,10 @@ return Global.NumberClass.CreateNumber(_this.GetIndex(key));
 		/// </summary>
 		internal static StringHashObject CreateFromHash(IGlobal g, ZmStr2StrHash data)
 		{
-			return (g.GetInstance(ClassName) as StringHashConstructor).PutDescriptor22222222(data);
+			return (g.GetInstance(ClassName) as StringHashConstructor).CreateWrapper(data);
 		}
 
-		internal StringHashObject PutDescriptor22222222(ZmStr2StrHash data)
+		internal StringHashObject CreateWrapper(ZmStr2StrHash data)
 		{
 			return new StringHashObject(data,GetPrototype());
 		}

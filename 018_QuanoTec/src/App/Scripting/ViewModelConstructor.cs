@@ -211,10 +211,10 @@ namespace App.Scripting
         /// </summary>
         static internal App.Wrappers.ViewModelObject GetObject(IGlobal gb, com.jalvanix.ixritec.appcom.common.framework.ViewModelBase value)
         {
-            return (gb.GetInstance(ViewModelConstructor.ViewModelClassName) as ViewModelConstructor).PutDescriptor22222222(value);
+            return (gb.GetInstance(ViewModelConstructor.ViewModelClassName) as ViewModelConstructor).CreateWrapper(value);
         }
 
-        internal App.Wrappers.ViewModelObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ViewModelBase value)
+        internal App.Wrappers.ViewModelObject CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ViewModelBase value)
         {
             return new App.Wrappers.ViewModelObject(value, this.GetPrototype());
         }

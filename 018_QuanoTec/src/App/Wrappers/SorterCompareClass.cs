@@ -108,9 +108,9 @@ namespace App.Scripting
         /// </summary>
         internal static SorterWrapper CreateFromSorter(IGlobal global, ZmSorter sorter)
         {
-            return (global.GetInstance(TypeName) as SorterConstructor).PutDescriptor22222222(sorter);
+            return (global.GetInstance(TypeName) as SorterConstructor).CreateWrapper(sorter);
         }
-        internal SorterWrapper PutDescriptor22222222(ZmSorter c)
+        internal SorterWrapper CreateWrapper(ZmSorter c)
         {
             return new SorterWrapper(c, GetPrototype());
         }
