@@ -29,7 +29,7 @@ namespace Annotations
         /// </summary>
         internal static Bindings.ScriptDataAccess Create(DallaRen.Native.IGlobal global, com.jalvanix.ixritec.appcom.common.db.BaseProvider value)
         {
-            return (global.GetInstance(ClassName2) as Constructors.CacheStoreConstructor).PutDescriptor22222222(value);
+            return (global.GetInstance(ClassName2) as Constructors.CacheStoreConstructor).CreateWrapper(value);
         }
         internal Bindings.ScriptDataAccess CreateWrapper(com.jalvanix.ixritec.appcom.common.db.BaseProvider provider)
         {

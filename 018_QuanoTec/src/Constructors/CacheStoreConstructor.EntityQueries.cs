@@ -595,7 +595,7 @@ namespace Constructors
         /// <summary>
         /// Script-side construction ignores all arguments, types and the visitor. A store made this
         /// way gets only the prototype and no BaseProvider, unlike one built through
-        /// PutDescriptor22222222.
+        /// CreateWrapper.
         /// </summary>
         internal override DallaRen.Native.JsObject Construct(
             DallaRen.Native.JsInstance[] _arg_instances,
@@ -613,9 +613,9 @@ namespace Constructors
             // or has another type, the `as` cast yields null and the next line throws
             // NullReferenceException.
             CacheStoreConstructor _func = _g.GetInstance(ClassName) as CacheStoreConstructor;
-            return _func.PutDescriptor22222222(_a);
+            return _func.CreateWrapper(_a);
         }
-        internal Bindings.ScriptDataAccess PutDescriptor22222222(
+        internal Bindings.ScriptDataAccess CreateWrapper(
             com.jalvanix.ixritec.appcom.common.db.BaseProvider _a)
         {
             // Each call builds a new ScriptDataAccess around the given provider and this

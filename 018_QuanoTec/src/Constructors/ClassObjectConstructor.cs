@@ -358,10 +358,10 @@ internal class ClassObjectConstructor : JsConstructor
 	/// </summary>
 	internal static MainModelObject GetWrapperForModel(IGlobal global, MainModel model)
 	{
-		return (global.GetInstance(ClassName) as ClassObjectConstructor).PutDescriptor22222222(model);
+		return (global.GetInstance(ClassName) as ClassObjectConstructor).CreateWrapper(model);
 	}
 
-	internal MainModelObject PutDescriptor22222222(MainModel model)
+	internal MainModelObject CreateWrapper(MainModel model)
 	{
 		return new MainModelObject(model, GetPrototype());
 	}

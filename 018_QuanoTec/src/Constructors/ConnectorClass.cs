@@ -369,7 +369,7 @@ JsDictionaryObject f,ZmScript
 {QuanoTec.Sys.Formula
 .ZmModelList<
 object
->e=new QuanoTec.Sys.Formula.ZmModelList<object>();return Annotations.ModelListConstructor.CreateListInstance(Global,e);}internal App.Wrappers.ConnectorBase2 CreateWrapper(){return new App.Wrappers.ConnectorBase2(GetPrototype());}internal App.Wrappers.ConnectorBase2 PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.IAiBigModelConnector h){return new App.Wrappers.ConnectorBase2(h,
+>e=new QuanoTec.Sys.Formula.ZmModelList<object>();return Annotations.ModelListConstructor.CreateListInstance(Global,e);}internal App.Wrappers.ConnectorBase2 CreateWrapper(){return new App.Wrappers.ConnectorBase2(GetPrototype());}internal App.Wrappers.ConnectorBase2 CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.IAiBigModelConnector h){return new App.Wrappers.ConnectorBase2(h,
 GetPrototype());
 }internal
  override
@@ -390,7 +390,7 @@ CreateConnectorFor(ZmScript.Native.IGlobal h,com.jalvanix.ixritec.appcom.common.
 IAiBigModelConnector
 ch){return(h.GetInstance(ConnectorClassName)as
 ConnectorClass)
-!.PutDescriptor22222222(ch);}private ZmScript.Native.JsInstance GetClientId(App.Wrappers.ConnectorBase2
+!.CreateWrapper(ch);}private ZmScript.Native.JsInstance GetClientId(App.Wrappers.ConnectorBase2
  ch){return Global.StringClass.CreateString(ch.GetConnector().ClientId);}private
  ZmScript.Native.
 JsInstance SetClientId(App.Wrappers.ConnectorBase2 ch,

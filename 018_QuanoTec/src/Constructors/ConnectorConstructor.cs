@@ -39,7 +39,7 @@ namespace Constructors
 		{
 			SetFunctionName(ResourceKeys.bkrw());
 			// The prototype is read-only, hidden from enumeration and undeletable. Every instance
-			// built by CreateConnector or PutDescriptor22222222 is created on it.
+			// built by CreateConnector or CreateWrapper is created on it.
 			DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
 
@@ -291,7 +291,7 @@ namespace Constructors
 
 		/// <summary>
 		/// Builds an instance on the shared prototype without passing a connector.
-		/// PutDescriptor22222222 below is the overload that binds a given one.
+		/// CreateWrapper below is the method that binds a given one.
 		/// </summary>
 		internal AddressBookJsObject CreateConnector()
 		{
@@ -302,7 +302,7 @@ namespace Constructors
 		/// Wraps an existing connector so scripts read and write that connector's properties
 		/// through the accessors above.
 		/// </summary>
-		internal AddressBookJsObject PutDescriptor22222222(IAddressBookConnector c)
+		internal AddressBookJsObject CreateWrapper(IAddressBookConnector c)
 		{
 			return new AddressBookJsObject(c, GetPrototype());
 		}
@@ -325,7 +325,7 @@ namespace Constructors
 		/// </summary>
 		internal static AddressBookJsObject CreateFor(IGlobal c, IAddressBookConnector e)
 		{
-			return (c.GetInstance(ClassName) as ConnectorConstructor).PutDescriptor22222222(e);
+			return (c.GetInstance(ClassName) as ConnectorConstructor).CreateWrapper(e);
 		}
 
 		/// <summary>

@@ -405,7 +405,7 @@ namespace Constructors
         /// Same as NewInstance but wraps an existing util, so native code can hand a date to
         /// scripts with the Date prototype attached.
         /// </summary>
-        internal DateTimeObject PutDescriptor22222222(DateTimeUtil util)
+        internal DateTimeObject CreateWrapper(DateTimeUtil util)
         {
             return new DateTimeObject(util, this.GetPrototype());
         }
@@ -421,12 +421,12 @@ namespace Constructors
 
         /// <summary>
         /// Finds the registered constructor by ClassName. If the object under that name is not a
-        /// DateConstructor, the as-cast gives null before PutDescriptor22222222 is called. This
+        /// DateConstructor, the as-cast gives null before CreateWrapper is called. This
         /// method therefore requires the Date constructor to be registered in global first.
         /// </summary>
         internal static DateTimeObject WrapDateFor(DallaRen.Native.IGlobal global, DateTimeUtil util)
         {
-            return (global.GetInstance(DateConstructor.ClassName) as DateConstructor).PutDescriptor22222222(util);
+            return (global.GetInstance(DateConstructor.ClassName) as DateConstructor).CreateWrapper(util);
         }
 
     }

@@ -1528,7 +1528,7 @@ namespace Constructors {
                         return new App.Wrappers.ScriptArray(GetPrototype());
                 }
 
-                internal App.Wrappers.ScriptArray PutDescriptor22222222(DataAccess2.RequestContext<object> requestContext) {
+                internal App.Wrappers.ScriptArray CreateWrapper(DataAccess2.RequestContext<object> requestContext) {
                         return new App.Wrappers.ScriptArray(requestContext, GetPrototype());
                 }
 
@@ -1540,7 +1540,7 @@ namespace Constructors {
                 }
 
                 internal static App.Wrappers.ScriptArray CreateModelObject(IGlobal global, DataAccess2.RequestContext<object> requestContext) {
-                        return (global.GetInstance(ModelTypeName) as DbModelConstructor).PutDescriptor22222222(requestContext);
+                        return (global.GetInstance(ModelTypeName) as DbModelConstructor).CreateWrapper(requestContext);
                 }
         }
 }

@@ -189,25 +189,25 @@ namespace Constructors
             ZmFile zmFile = ZmFile.OpenTextRead(_args[0].NativeValue().ToString());
             // Each Open call wraps its ZmFile in a new handle, so two opens of one path give two
             // independent handles.
-            return PutDescriptor22222222(zmFile);
+            return CreateWrapper(zmFile);
         }
         // 读取字节数组
         internal virtual JsInstance OpenBytesReadObject(JsDictionaryObject _this, JsInstance[] _args)
         {
             ZmFile zmFile = ZmFile.OpenBytesRead(_args[0].NativeValue().ToString());
-            return PutDescriptor22222222(zmFile);
+            return CreateWrapper(zmFile);
         }
         // 写入文本
         JsInstance OpenTextWriteObject(JsDictionaryObject _this, JsInstance[] _args)
         {
             ZmFile zmFile = ZmFile.OpenTextWrite(_args[0].NativeValue().ToString());
-            return PutDescriptor22222222(zmFile);
+            return CreateWrapper(zmFile);
         }
         // 写入字节数组
         JsInstance OpenBytesWriteObject(JsDictionaryObject _this, JsInstance[] _args)
         {
             ZmFile zmFile = ZmFile.OpenBytesWrite(_args[0].NativeValue().ToString());
-            return PutDescriptor22222222(zmFile);
+            return CreateWrapper(zmFile);
         }
         // JS成员类
         internal override void Initialize(IGlobal g)
@@ -271,7 +271,7 @@ namespace Constructors
             return jsFile;
         }
         // 实例对象
-        internal FileObject PutDescriptor22222222(ZmFile zmFile)
+        internal FileObject CreateWrapper(ZmFile zmFile)
         {
             // Every handle shares the prototype filled in by Initialize, so all handles expose the
             // same methods. The file stays attached until the script calls CloseHandle on it.
@@ -292,7 +292,7 @@ namespace Constructors
             // Works only if this constructor was registered in g under FunctionName; any other
             // object under that key makes the cast null, and the call throws
             // NullReferenceException.
-            return (g.GetInstance(FunctionName) as FileSystemConstructor).PutDescriptor22222222(zmFile);
+            return (g.GetInstance(FunctionName) as FileSystemConstructor).CreateWrapper(zmFile);
         }
         // 创建指定长度的文件
         JsInstance CreateFileWithLength(JsDictionaryObject _this, JsInstance[] _args)

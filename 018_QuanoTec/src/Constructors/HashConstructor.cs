@@ -172,13 +172,13 @@ namespace Constructors
         /// </summary>
         internal static PayScriptObject GetHashObject(DallaRen.Native.IGlobal scriptGlobal, OnlinePayService payService)
         {
-            return (scriptGlobal.GetInstance(HashConstructor.InstanceKey) as HashConstructor).PutDescriptor22222222(payService);
+            return (scriptGlobal.GetInstance(HashConstructor.InstanceKey) as HashConstructor).CreateWrapper(payService);
         }
 
         /// <summary>
         /// Binds an existing payment service to a new script object that shares this prototype.
         /// </summary>
-        internal PayScriptObject PutDescriptor22222222(OnlinePayService payService)
+        internal PayScriptObject CreateWrapper(OnlinePayService payService)
         {
             return new PayScriptObject(payService, GetPrototype());
         }

@@ -172,10 +172,10 @@ namespace Constructors
 		internal static App.Wrappers.QueryParametersObject CreateFromGlobal(DallaRen.Native.IGlobal scriptGlobal, QueryParameters c)
 		{
 			// An instance must be registered under ClassName in this global.
-			return (scriptGlobal.GetInstance(ClassName) as ListConstructor).PutDescriptor22222222(c);
+			return (scriptGlobal.GetInstance(ClassName) as ListConstructor).CreateWrapper(c);
 		}
 
-		internal App.Wrappers.QueryParametersObject PutDescriptor22222222(QueryParameters o)
+		internal App.Wrappers.QueryParametersObject CreateWrapper(QueryParameters o)
 		{
 			return new App.Wrappers.QueryParametersObject(o, GetPrototype());
 		}

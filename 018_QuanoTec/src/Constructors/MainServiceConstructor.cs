@@ -40,10 +40,10 @@ internal class MainServiceConstructor : JsConstructor
 	internal static MainServiceWrapper WrapService(IGlobal global, MainService service)
 	{
 		// Requires this constructor to be registered in global under ServiceName.
-		return (global.GetInstance(ServiceName) as MainServiceConstructor).PutDescriptor22222222(service);
+		return (global.GetInstance(ServiceName) as MainServiceConstructor).CreateWrapper(service);
 	}
 
-	internal MainServiceWrapper PutDescriptor22222222(MainService service)
+	internal MainServiceWrapper CreateWrapper(MainService service)
 	{
 		return new MainServiceWrapper(service, GetPrototype());
 	}

@@ -90,7 +90,7 @@ namespace Constructors
             return new Bindings.InterfaceFunctionObject(base.GetPrototype());
         }
 
-        internal Bindings.InterfaceFunctionObject PutDescriptor22222222(QuanoTec.Toolkit.TalreLio.common.framework.CommonInterfaceFunction instance)
+        internal Bindings.InterfaceFunctionObject CreateWrapper(QuanoTec.Toolkit.TalreLio.common.framework.CommonInterfaceFunction instance)
         {
             return new Bindings.InterfaceFunctionObject(instance, base.GetPrototype());
         }
@@ -106,7 +106,7 @@ namespace Constructors
         internal static Bindings.InterfaceFunctionObject WrapFromGlobal(DallaRen.Native.IGlobal core, QuanoTec.Toolkit.TalreLio.common.framework.CommonInterfaceFunction InterfaceFunction)
         {
             // If ModelListTypeName maps to another type, the cast yields null and the call throws.
-            return (core.GetInstance(ModelListTypeName) as ModelListConstructor).PutDescriptor22222222(InterfaceFunction);
+            return (core.GetInstance(ModelListTypeName) as ModelListConstructor).CreateWrapper(InterfaceFunction);
         }
 
         internal override void WriteFunctionCall(DallaRen.Native.JsFunction member, DallaRen.OutBaseVisitor visitor, string memberName, DallaRen.Native.JsInstance[] paras, DallaRen.Expressions.MemType[] pt)

@@ -320,9 +320,9 @@ namespace Constructors
         static internal App.Wrappers.ModelScriptObject Wrap(DallaRen.Native.IGlobal c, ModelBase e) {
             // The constructor is looked up by TypeName in the given global, so it has to be
             // registered before Wrap is called. Instances wrapped this way have no visitor.
-            return (c.GetInstance(TypeName) as ModelScriptConstructor).PutDescriptor22222222(e);
+            return (c.GetInstance(TypeName) as ModelScriptConstructor).CreateWrapper(e);
         }
-        internal App.Wrappers.ModelScriptObject PutDescriptor22222222(ModelBase c) {
+        internal App.Wrappers.ModelScriptObject CreateWrapper(ModelBase c) {
             return new App.Wrappers.ModelScriptObject(c, GetPrototype());
         }
         private JsInstance GetTestExtData(JsDictionaryObject c)

@@ -811,7 +811,7 @@ namespace Constructors
         }
 
 		/// <summary>
-		/// Builds a wrapper with no source service. PutDescriptor22222222 builds one around a given
+		/// Builds a wrapper with no source service. CreateWrapper builds one around a given
 		/// service. Both share this constructor's prototype, so they expose the same functions.
 		/// </summary>
 		internal ScriptObjectWrapper CreateProxy()
@@ -834,10 +834,10 @@ namespace Constructors
 		internal static ScriptObjectWrapper FromSource(IGlobal global, ApiServiceBase reflectorScript)
 		{
 			var c = global.GetInstance(ClassName) as PackageBridgeObject;
-			return c.PutDescriptor22222222(reflectorScript);
+			return c.CreateWrapper(reflectorScript);
 		}
 
-		internal ScriptObjectWrapper PutDescriptor22222222(ApiServiceBase reflectorScript)
+		internal ScriptObjectWrapper CreateWrapper(ApiServiceBase reflectorScript)
         {
 			return new ScriptObjectWrapper(reflectorScript, GetPrototype());
         }

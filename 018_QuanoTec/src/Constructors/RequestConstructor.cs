@@ -44,7 +44,7 @@ namespace Constructors
             SetFunctionName(ClassName);
             // The prototype is a plain object created once per constructor and is marked ReadOnly,
             // DontEnum and DontDelete, so scripts cannot swap or remove it. Every RequestWrapper
-            // built by CreateRequest or PutDescriptor22222222 takes this same object through
+            // built by CreateRequest or CreateWrapper takes this same object through
             // GetPrototype(), so all members defined in Initialize are shared by every request
             // instance.
             DefineProperty(JsFunction.PrototypeKey, c.ObjectClass.New(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
@@ -1187,7 +1187,7 @@ namespace Constructors
         /// <summary>
         /// Script-side construction ignores every argument and goes through CreateRequest. The
         /// resulting wrapper has only the prototype and no ZmActiveRequest; compare
-        /// PutDescriptor22222222, which passes one in.
+        /// CreateWrapper, which passes one in.
         /// </summary>
         internal override JsObject Construct(JsInstance[] c, MemType[] e, IZmScriptVisitor i)
         {
@@ -1198,7 +1198,7 @@ namespace Constructors
         /// This is the path that binds a live ZmActiveRequest to a new wrapper. Request() on the
         /// handlers below reads from what is passed here.
         /// </summary>
-        internal RequestWrapper PutDescriptor22222222(ZmActiveRequest c)
+        internal RequestWrapper CreateWrapper(ZmActiveRequest c)
         {
             return new RequestWrapper(c, GetPrototype());
         }
@@ -1206,11 +1206,11 @@ namespace Constructors
         /// <summary>
         /// This looks up whatever the global registered under ClassName and casts it with as. The
         /// RequestConstructor must therefore be registered under exactly that name, or the cast
-        /// yields null before PutDescriptor22222222 is reached.
+        /// yields null before CreateWrapper is reached.
         /// </summary>
         internal static RequestWrapper CreateFor(IGlobal c, ZmActiveRequest e)
         {
-            return (c.GetInstance(ClassName) as RequestConstructor).PutDescriptor22222222(e);
+            return (c.GetInstance(ClassName) as RequestConstructor).CreateWrapper(e);
         }
 
         //上传信息

@@ -431,7 +431,7 @@ namespace QuanoTec.Sys.Formula
             LoadGenData.AttachScriptCallbacks(n, computeCode.ToArray(), appNode);
 
             RequestConstructor requestClass = n.GetGlobal().GetInstance(RequestConstructor.ClassName) as RequestConstructor;
-            l.Members = new JsInstance[] { requestClass.PutDescriptor22222222(c) };
+            l.Members = new JsInstance[] { requestClass.CreateWrapper(c) };
             // The delegate acts only when body is a ClassObject whose fallback object is a
             // RequestBridge. Any other body is left untouched.
             l.Executor = (new Action<ScriptParser, ExecutionVisitor, JsDictionaryObject, JsFunction, ScriptBinding>(delegate (ScriptParser parser,
@@ -525,7 +525,7 @@ namespace QuanoTec.Sys.Formula
                         // Runs for every RequestBridge body, whether or not a handler was found,
                         // with the request as its only argument.
                         JsFunction fun = (body.GetDescriptor(ResourceKeys.bjbc()) as ValueDescriptor).ReadValue(body) as JsFunction;
-                        visitor.ExecuteFunctionAndReturnResult(fun, body, new JsInstance[] { requestClass.PutDescriptor22222222(c) });
+                        visitor.ExecuteFunctionAndReturnResult(fun, body, new JsInstance[] { requestClass.CreateWrapper(c) });
                     }
                 }
             }));
