@@ -213,12 +213,12 @@ namespace Annotations
         /// </summary>
         internal static Containers.ConditionListObject WrapConditionList(IGlobal g, com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList newArr)
         {
-            return (g.GetInstance(ClassName) as ConditionListClass).PutDescriptor22222222(newArr);
+            return (g.GetInstance(ClassName) as ConditionListClass).CreateWrapper(newArr);
         }
         /// <summary>
         /// 创建实例 以便外部 直接使用
         /// </summary>
-        internal Containers.ConditionListObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList newArr)
+        internal Containers.ConditionListObject CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList newArr)
         {
             return new Containers.ConditionListObject(newArr , GetPrototype());
         }
@@ -411,12 +411,12 @@ namespace App.Scripting
         /// </summary>
         internal static App.Wrappers.QueryTableObject WrapTable(IGlobal g, com.jalvanix.ixritec.appcom.common.framework.ZmQueryTable newArr)
         {
-            return (g.GetInstance(ClassName) as QueryTableClass).PutDescriptor22222222(newArr);
+            return (g.GetInstance(ClassName) as QueryTableClass).CreateWrapper(newArr);
         }
         /// <summary>
         /// 创建实例 以便外部 直接使用
         /// </summary>
-        internal App.Wrappers.QueryTableObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmQueryTable newArr)
+        internal App.Wrappers.QueryTableObject CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ZmQueryTable newArr)
         {
             return new App.Wrappers.QueryTableObject(newArr, GetPrototype());
         }
@@ -543,12 +543,12 @@ namespace Annotations
 		/// </summary>
 		internal static Containers.QueryTableListObject WrapTableList(IGlobal g, com.jalvanix.ixritec.appcom.common.framework.ZmQueryTableList newArr)
 		{
-			return (g.GetInstance(ClassName) as QueryTableListClass).PutDescriptor22222222(newArr);
+			return (g.GetInstance(ClassName) as QueryTableListClass).CreateWrapper(newArr);
 		}
 		/// <summary>
 		/// 创建实例 以便外部 直接使用
 		/// </summary>
-		internal Containers.QueryTableListObject PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmQueryTableList newArr)
+		internal Containers.QueryTableListObject CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ZmQueryTableList newArr)
 		{
 			return new Containers.QueryTableListObject(newArr , GetPrototype());
 		}

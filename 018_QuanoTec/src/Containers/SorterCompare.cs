@@ -171,10 +171,10 @@ namespace Annotations
         /// </summary>
         internal static SorterListWrapper CreateFromList(IGlobal global, com.jalvanix.ixritec.appcom.common.framework.ZmSorterList tmp)
         {
-            return (global.GetInstance(TypeName) as SorterListConstructor).PutDescriptor22222222(tmp);
+            return (global.GetInstance(TypeName) as SorterListConstructor).CreateWrapper(tmp);
         }
 
-        internal SorterListWrapper PutDescriptor22222222(com.jalvanix.ixritec.appcom.common.framework.ZmSorterList c)
+        internal SorterListWrapper CreateWrapper(com.jalvanix.ixritec.appcom.common.framework.ZmSorterList c)
         {
             return new SorterListWrapper(c, GetPrototype());
         }
