@@ -13,19 +13,19 @@ namespace Annotations
         /// sorters, params and hash, in that order. Each is cast with as, so a wrong type at any
         /// position gives null and the call below throws NullReferenceException.
         /// </summary>
-        internal virtual JsInstance FillResultFromDb(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance FillResultFromDb(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge w = ResolveOwner(c);
+            App.Wrappers.RequestBridge w = ResolveOwner(target);
 
-            Bindings.ScriptDataAccess i = e[0] as Bindings.ScriptDataAccess;
-            App.Scripting.ScriptHost l = e[1] as App.Scripting.ScriptHost;
-            App.Wrappers.QueryTableObject n = e[2] as App.Wrappers.QueryTableObject;
-            Containers.QueryTableListObject o = e[3] as Containers.QueryTableListObject;
-            Containers.ConditionListObject p = e[4] as Containers.ConditionListObject;
-            App.Wrappers.PagerObject q = e[5] as App.Wrappers.PagerObject;
-            Containers.SorterListWrapper s = e[6] as Containers.SorterListWrapper;
-            Containers.ParamListObject t = e[7] as Containers.ParamListObject;
-            Bindings.HashObject v = e[8] as Bindings.HashObject;
+            Bindings.ScriptDataAccess i = args[0] as Bindings.ScriptDataAccess;
+            App.Scripting.ScriptHost l = args[1] as App.Scripting.ScriptHost;
+            App.Wrappers.QueryTableObject n = args[2] as App.Wrappers.QueryTableObject;
+            Containers.QueryTableListObject o = args[3] as Containers.QueryTableListObject;
+            Containers.ConditionListObject p = args[4] as Containers.ConditionListObject;
+            App.Wrappers.PagerObject q = args[5] as App.Wrappers.PagerObject;
+            Containers.SorterListWrapper s = args[6] as Containers.SorterListWrapper;
+            Containers.ParamListObject t = args[7] as Containers.ParamListObject;
+            Bindings.HashObject v = args[8] as Bindings.HashObject;
 
             w.FillResultFromDbWithParams(i.GetProvider(), l.Result, n.Table, o.TableList, p.ConditionList, q.Pager, s.GetSorterList(), t.GetParamList(), v.GetHash());
 
@@ -38,14 +38,14 @@ namespace Annotations
         /// Fills the host's Result() from a hash list, applying the pager and sorters. Unlike
         /// FillResultFromDb, no database provider is passed.
         /// </summary>
-        internal virtual JsInstance UpdateRecordByKeys(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance UpdateRecordByKeys(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge p = ResolveOwner(c);
+            App.Wrappers.RequestBridge p = ResolveOwner(target);
 
-            App.Scripting.ScriptHost i = e[0] as App.Scripting.ScriptHost;
-            App.Literals.HashListObject l = e[1] as App.Literals.HashListObject;
-            App.Wrappers.PagerObject n = e[2] as App.Wrappers.PagerObject;
-            Containers.SorterListWrapper o = e[3] as Containers.SorterListWrapper;
+            App.Scripting.ScriptHost i = args[0] as App.Scripting.ScriptHost;
+            App.Literals.HashListObject l = args[1] as App.Literals.HashListObject;
+            App.Wrappers.PagerObject n = args[2] as App.Wrappers.PagerObject;
+            Containers.SorterListWrapper o = args[3] as Containers.SorterListWrapper;
 
             p.FillPagedResult(i.Result, l.HashList(), n.Pager, o.GetSorterList());
 
@@ -55,12 +55,12 @@ namespace Annotations
         /// <summary>
         /// Fills the host's Result() from a hash list, with no paging or sorting.
         /// </summary>
-        internal virtual JsInstance UpdateRecordByName(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance UpdateRecordByName(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            App.Scripting.ScriptHost i = e[0] as App.Scripting.ScriptHost;
-            App.Literals.HashListObject l = e[1] as App.Literals.HashListObject;
+            App.Scripting.ScriptHost i = args[0] as App.Scripting.ScriptHost;
+            App.Literals.HashListObject l = args[1] as App.Literals.HashListObject;
 
             n.FillResultList(i.Result, l.HashList());
 
@@ -71,76 +71,76 @@ namespace Annotations
         /// Takes the same five positional arguments as QueryRecords. The two differ only in calling
         /// SearchList3 rather than QueryHashList on the owner.
         /// </summary>
-        internal virtual JsInstance SearchRecords(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SearchRecords(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge s = ResolveOwner(c);
+            App.Wrappers.RequestBridge s = ResolveOwner(target);
 
-            App.Wrappers.QueryTableObject i = e[0] as App.Wrappers.QueryTableObject;
-            Containers.QueryTableListObject l = e[1] as Containers.QueryTableListObject;
-            Containers.ConditionListObject n = e[2] as Containers.ConditionListObject;
-            App.Wrappers.PagerObject o = e[3] as App.Wrappers.PagerObject;
-            Containers.SorterListWrapper p = e[4] as Containers.SorterListWrapper;
+            App.Wrappers.QueryTableObject i = args[0] as App.Wrappers.QueryTableObject;
+            Containers.QueryTableListObject l = args[1] as Containers.QueryTableListObject;
+            Containers.ConditionListObject n = args[2] as Containers.ConditionListObject;
+            App.Wrappers.PagerObject o = args[3] as App.Wrappers.PagerObject;
+            Containers.SorterListWrapper p = args[4] as Containers.SorterListWrapper;
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.SearchList3(i.Table, l.TableList, n.ConditionList, o.Pager, p.GetSorterList());
 
             return App.Caching.HashListClass.WrapListIn(Global, q);
         }
 
-        internal virtual JsInstance QueryRecords(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance QueryRecords(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge s = ResolveOwner(c);
+            App.Wrappers.RequestBridge s = ResolveOwner(target);
 
-            App.Wrappers.QueryTableObject i = e[0] as App.Wrappers.QueryTableObject;
-            Containers.QueryTableListObject l = e[1] as Containers.QueryTableListObject;
-            Containers.ConditionListObject n = e[2] as Containers.ConditionListObject;
-            App.Wrappers.PagerObject o = e[3] as App.Wrappers.PagerObject;
-            Containers.SorterListWrapper p = e[4] as Containers.SorterListWrapper;
+            App.Wrappers.QueryTableObject i = args[0] as App.Wrappers.QueryTableObject;
+            Containers.QueryTableListObject l = args[1] as Containers.QueryTableListObject;
+            Containers.ConditionListObject n = args[2] as Containers.ConditionListObject;
+            App.Wrappers.PagerObject o = args[3] as App.Wrappers.PagerObject;
+            Containers.SorterListWrapper p = args[4] as Containers.SorterListWrapper;
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList q = s.QueryHashList(i.Table, l.TableList, n.ConditionList, o.Pager, p.GetSorterList());
 
             return App.Caching.HashListClass.WrapListIn(Global, q);
         }
 
-        internal virtual JsInstance CountByName(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance CountByName(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
             // If NativeValue() returns null, ToString() throws, so the first argument is required.
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             int l = n.GetCount(i);
 
             return Global.NumberClass.CreateNumber(l);
         }
 
-        internal virtual JsInstance CountByCode(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance CountByCode(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             int l = n.InsertReturnId(i);
 
             return Global.NumberClass.CreateNumber(l);
         }
 
-        internal virtual JsInstance ExecHashListBySql(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ExecHashListBySql(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
             // The script string is passed on unchanged as the statement text.
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ExecHashList(i);
 
             return App.Caching.HashListClass.WrapListIn(Global, l);
         }
 
-        internal virtual JsInstance FindOneByName(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance FindOneByName(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ExecHash(i);
 
@@ -152,22 +152,22 @@ namespace Annotations
             return q.CreateWrapper(l);
         }
 
-        internal virtual JsInstance ReadHashListBySql(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ReadHashListBySql(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ReadHashList(i);
 
             return App.Caching.HashListClass.WrapListIn(Global, l);
         }
 
-        internal virtual JsInstance FindOneByCode(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance FindOneByCode(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = e[0].NativeValue().ToString();
+            string i = args[0].NativeValue().ToString();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ReadHash(i);
 
@@ -176,13 +176,13 @@ namespace Annotations
             return q.CreateWrapper(l);
         }
 
-        internal virtual JsInstance BindRequest(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance BindRequest(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge l = ResolveOwner(c);
+            App.Wrappers.RequestBridge l = ResolveOwner(target);
 
             // Only the native value is accepted here, whereas ImportItem also takes the wrapper
             // object itself.
-            Bindings.RequestWrapper i = e[0].NativeValue() as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0].NativeValue() as Bindings.RequestWrapper;
 
             l.SetRequest(i.Request);
 
@@ -216,17 +216,17 @@ namespace Annotations
             return p;
         }
 
-        internal virtual JsInstance ImportItem(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ImportItem(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge l = ResolveOwner(c);
+            App.Wrappers.RequestBridge l = ResolveOwner(target);
 
             // Accepts either the wrapper object itself or a value whose native form is the
             // wrapper. A null first argument leaves i null.
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            if(i == null && e[0] != null)
+            if(i == null && args[0] != null)
             {
-                i = e[0].NativeValue() as Bindings.RequestWrapper;
+                i = args[0].NativeValue() as Bindings.RequestWrapper;
             }
 
             l.ProcessRequest(i.Request);
@@ -234,11 +234,11 @@ namespace Annotations
             return this;
         }
 
-        internal virtual JsInstance ReleaseResource(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ReleaseResource(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge l = ResolveOwner(c);
+            App.Wrappers.RequestBridge l = ResolveOwner(target);
 
-            e[0].ToStringValue();
+            args[0].ToStringValue();
 
             return this;
         }
@@ -274,16 +274,16 @@ namespace Annotations
             return ResolveOwner(c);
         }
 
-        private JsInstance GetChildren(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetChildren(JsDictionaryObject target, JsInstance[] args)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().GetHashList();
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(target).Context().GetHashList();
 
             return App.Caching.HashListClass.WrapListIn(Global, m);
         }
 
-        private JsInstance GetAllRecords(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetAllRecords(JsDictionaryObject target, JsInstance[] args)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(c).Context().GetSessionHashList();
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(target).Context().GetSessionHashList();
 
             return App.Caching.HashListClass.WrapListIn(Global, m);
         }
@@ -292,60 +292,60 @@ namespace Annotations
         /// This setter and the two below always take the key from the first argument. Each then
         /// calls the SetSessionValue overload matching its value: string, int, or string plus int.
         /// </summary>
-        private JsInstance SetStringValue(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SetStringValue(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge i = ResolveOwner(c);
+            App.Wrappers.RequestBridge i = ResolveOwner(target);
 
-            string m = e[0].NativeValue().ToString();
+            string m = args[0].NativeValue().ToString();
 
-            string l = e[1].ToStringValue();
+            string l = args[1].ToStringValue();
 
             i.SetSessionValue(m, l);
 
             return this;
         }
 
-        private JsInstance SetIntValue(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SetIntValue(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge i = ResolveOwner(c);
+            App.Wrappers.RequestBridge i = ResolveOwner(target);
 
-            string m = e[0].NativeValue().ToString();
+            string m = args[0].NativeValue().ToString();
 
-            int l = e[1].ToInt32();
+            int l = args[1].ToInt32();
 
             i.SetSessionValue(m, l);
 
             return this;
         }
 
-        private JsInstance SetTypedValue(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SetTypedValue(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge i = ResolveOwner(c);
+            App.Wrappers.RequestBridge i = ResolveOwner(target);
 
-            string m = e[0].NativeValue().ToString();
+            string m = args[0].NativeValue().ToString();
 
-            string s = e[1].ToStringValue();
+            string s = args[1].ToStringValue();
 
-            int l = e[2].ToInt32();
+            int l = args[2].ToInt32();
 
             i.SetSessionValue(m, s, l);
 
             return this;
         }
 
-        private JsInstance SaveRecordWithDetail(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SaveRecordWithDetail(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge i = ResolveOwner(c);
+            App.Wrappers.RequestBridge i = ResolveOwner(target);
 
-            string m = e[0].ToStringValue();
+            string m = args[0].ToStringValue();
 
-            string s = e[1].ToStringValue();
+            string s = args[1].ToStringValue();
 
-            Bindings.HashObject l = e[2] as Bindings.HashObject;
+            Bindings.HashObject l = args[2] as Bindings.HashObject;
 
-            int n = e[3].ToInt32();
+            int n = args[3].ToInt32();
 
-            string o = e[4].ToStringValue();
+            string o = args[4].ToStringValue();
 
             // ndl is overloaded on the context. The conversions applied to each argument (ToStringValue,
             // ToInt32, AsBoolean, GetHash) decide which overload binds, so changing one can bind a different
@@ -355,17 +355,17 @@ namespace Annotations
             return this;
         }
 
-        private JsInstance AddFullRecord(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance AddFullRecord(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge i = ResolveOwner(c);
+            App.Wrappers.RequestBridge i = ResolveOwner(target);
 
-            Bindings.RequestWrapper m = e[0] as Bindings.RequestWrapper;
-            string l = e[1].ToStringValue();
-            string n = e[2].ToStringValue();
-            string o = e[3].ToStringValue();
-            string p = e[4].ToStringValue();
-            string q = e[5].ToStringValue();
-            string s = e[6].ToStringValue();
+            Bindings.RequestWrapper m = args[0] as Bindings.RequestWrapper;
+            string l = args[1].ToStringValue();
+            string n = args[2].ToStringValue();
+            string o = args[3].ToStringValue();
+            string p = args[4].ToStringValue();
+            string q = args[5].ToStringValue();
+            string s = args[6].ToStringValue();
 
             // Seven positional arguments: a request wrapper followed by six strings, in this
             // order.
@@ -374,54 +374,54 @@ namespace Annotations
             return App.Caching.HashScriptClass.WrapHash(Global, t);
         }
 
-        private JsInstance AddRecordWithFlag(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance AddRecordWithFlag(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge q = ResolveOwner(c);
+            App.Wrappers.RequestBridge q = ResolveOwner(target);
 
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
-            string l = e[1].ToStringValue();
+            string l = args[1].ToStringValue();
 
-            Bindings.HashObject n = e[2] as Bindings.HashObject;
+            Bindings.HashObject n = args[2] as Bindings.HashObject;
 
-            string r = e[3].ToStringValue();
+            string r = args[3].ToStringValue();
 
-            bool o = e[4].AsBoolean();
+            bool o = args[4].AsBoolean();
 
-            string p = e[5].ToStringValue();
+            string p = args[5].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().CreateAccessToken(i, l, n.GetHash(), r, o, p);
 
             return App.Caching.HashScriptClass.WrapHash(Global, s);
         }
 
-        private JsInstance RemoveRecord(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance RemoveRecord(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().VerifyAccessToken(i.Request);
 
             return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
 
-        private JsInstance GetRecordByName(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetRecordByName(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().GetAccessToken(i);
 
             return App.Caching.HashScriptClass.WrapHash(Global, l);
         }
 
-        private JsInstance ExistsRecord(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ExistsRecord(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            Bindings.HashObject i = e[0] as Bindings.HashObject;
+            Bindings.HashObject i = args[0] as Bindings.HashObject;
 
             // This ndl overload takes only the hash and answers with a boolean.
             bool l = n.Context().IsAccessTokenValid(i.GetHash());
@@ -429,150 +429,150 @@ namespace Annotations
             return Global.BooleanClass.CreateBoolean(l);
         }
 
-        private JsInstance BuildRecordText(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance BuildRecordText(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge s = ResolveOwner(c);
+            App.Wrappers.RequestBridge s = ResolveOwner(target);
 
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            string l = e[1].ToStringValue();
+            string l = args[1].ToStringValue();
 
-            Bindings.HashObject n = e[2] as Bindings.HashObject;
+            Bindings.HashObject n = args[2] as Bindings.HashObject;
 
-            bool o = e[3].AsBoolean();
+            bool o = args[3].AsBoolean();
 
-            Bindings.HashObject p = e[4] as Bindings.HashObject;
+            Bindings.HashObject p = args[4] as Bindings.HashObject;
 
             string q = s.Context().FinishClientAuthorization(i.Request, l, n.GetHash(), o, p.GetHash());
 
             return Global.StringClass.CreateString(q);
         }
 
-        private JsInstance CheckRecord(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CheckRecord(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge n = ResolveOwner(c);
+            App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
             bool l = n.Context().HasAuthorizeParams(i.Request);
 
             return Global.BooleanClass.CreateBoolean(l);
         }
 
-        private JsInstance FindRecordByKeys(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance FindRecordByKeys(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge p = ResolveOwner(c);
+            App.Wrappers.RequestBridge p = ResolveOwner(target);
 
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            string l = e[1].ToStringValue();
+            string l = args[1].ToStringValue();
 
-            string n = e[2].ToStringValue();
+            string n = args[2].ToStringValue();
 
             com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().GetAuthorizeParams(i.Request, l, n);
 
             return App.Caching.HashScriptClass.WrapHash(Global, o);
         }
 
-        private JsInstance SetRecordValue(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SetRecordValue(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge o = ResolveOwner(c);
+            App.Wrappers.RequestBridge o = ResolveOwner(target);
 
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
-            Bindings.HashObject l = e[1] as Bindings.HashObject;
+            Bindings.HashObject l = args[1] as Bindings.HashObject;
 
-            int n = e[2].ToInt32();
+            int n = args[2].ToInt32();
 
             o.Context().StoreDefaultAccessToken(i, l.GetHash(), n);
 
             return this;
         }
 
-        private JsInstance UpdateRecordFields(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance UpdateRecordFields(JsDictionaryObject target, JsInstance[] args)
         {
-            App.Wrappers.RequestBridge p = ResolveOwner(c);
+            App.Wrappers.RequestBridge p = ResolveOwner(target);
 
-            Bindings.RequestWrapper i = e[0] as Bindings.RequestWrapper;
+            Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            string l = e[1].ToStringValue();
+            string l = args[1].ToStringValue();
 
-            string n = e[2].ToStringValue();
+            string n = args[2].ToStringValue();
 
-            string o = e[3].ToStringValue();
+            string o = args[3].ToStringValue();
 
             p.Context().SendBadRequestJson(i.Request, l, n, o);
 
             return this;
         }
 
-        private JsInstance GetWorkflowData(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetWorkflowData(JsDictionaryObject target, JsInstance[] args)
         {
             // Reads directly from LoadGenData, so the object the script called it on is not
             // consulted. The same holds for the package, frame and configuration helpers below.
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetWfData());
         }
 
-        private JsInstance GetPointData(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetPointData(JsDictionaryObject target, JsInstance[] args)
         {
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetPointAppData());
         }
 
-        private JsInstance LoadAppPackages(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance LoadAppPackages(JsDictionaryObject target, JsInstance[] args)
         {
             return App.Caching.HashListClass.WrapListIn(Global, QuanoTec.Sys.Core.LoadGenData.LoadAppPackageData());
         }
 
-        private JsInstance GetAppPackage(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetAppPackage(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(i));
         }
 
-        private JsInstance CheckAppPackage(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CheckAppPackage(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
             return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
         }
 
-        private JsInstance RegisterFrame(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance RegisterFrame(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
-            Bindings.HashObject l = e[1] as Bindings.HashObject;
+            Bindings.HashObject l = args[1] as Bindings.HashObject;
 
             // Returns a cache store wrapped around the provider that FrameRegister creates for
             // this name and hash.
             return Constructors.CacheStoreConstructor.Create(Global, QuanoTec.Sys.Formula.FrameRegister.CreateProvider(i, l.GetHash()));
         }
 
-        private JsInstance RegisterFrameWithOptions(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance RegisterFrameWithOptions(JsDictionaryObject target, JsInstance[] args)
         {
-            string m = e[0].ToStringValue();
+            string m = args[0].ToStringValue();
 
-            string i = e[1].ToStringValue();
+            string i = args[1].ToStringValue();
 
-            bool l = e[2].AsBoolean();
+            bool l = args[2].AsBoolean();
 
-            bool n = e[3].AsBoolean();
+            bool n = args[3].AsBoolean();
 
-            Bindings.HashObject o = e[4] as Bindings.HashObject;
+            Bindings.HashObject o = args[4] as Bindings.HashObject;
 
             // Argument order is two strings, two flags and a hash, passed straight to
             // CreateMessageQueue.
             return Constructors.MessageQueueConstructor.WrapQueueFromGlobal(Global, QuanoTec.Sys.Formula.FrameRegister.CreateMessageQueue(m, i, l, n, o.GetHash()));
         }
 
-        private JsInstance GetNavExtConfig(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetNavExtConfig(JsDictionaryObject target, JsInstance[] args)
         {
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetNavExtDataConfig());
         }
 
-        private JsInstance GetSysParam(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetSysParam(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
 
             // When the requested name equals GetSetting().Name, the setting object itself is
             // passed instead of the string, which selects the other GetAppSysParamData overload.
@@ -585,9 +585,9 @@ namespace Annotations
             return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppSysParamData(i));
         }
 
-        private JsInstance GetBillCode(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetBillCode(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = e[0].ToStringValue();
+            string i = args[0].ToStringValue();
             // Same branching as GetSysParam, applied to bill codes.
             if (i == GetSetting().Name)
             {

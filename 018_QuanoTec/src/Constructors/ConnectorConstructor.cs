@@ -240,7 +240,7 @@ namespace Constructors
 		/// Ignores receiver and arguments and returns this constructor object, not the script
 		/// instance.
 		/// </summary>
-		internal virtual JsInstance ReturnThis(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance ReturnThis(JsDictionaryObject target, JsInstance[] args)
 		{
 			return this;
 		}
@@ -248,17 +248,17 @@ namespace Constructors
 		/// <summary>
 		/// Ignores arguments. Every call returns the same fixed resource string.
 		/// </summary>
-		internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			return Global.StringClass.CreateString(ResourceKeys.ahpr());
 		}
 
-		internal virtual JsInstance GetEmptyText(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance GetEmptyText(JsDictionaryObject target, JsInstance[] args)
 		{
 			return Global.StringClass.CreateString(ResourceKeys.ahpr());
 		}
 
-		internal virtual JsInstance ClearListThenReturnThis(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance ClearListThenReturnThis(JsDictionaryObject target, JsInstance[] args)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
 			return this;
@@ -267,24 +267,24 @@ namespace Constructors
 		/// <summary>
 		/// The new list starts empty and is wrapped for scripts through ModelListConstructor.
 		/// </summary>
-		internal virtual JsInstance GetNewList(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance GetNewList(JsDictionaryObject target, JsInstance[] args)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
 			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
 		}
 
-		internal virtual JsInstance GetNewCollection(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance GetNewCollection(JsDictionaryObject target, JsInstance[] args)
 		{
 			ZmModelList<object> zmModelLists = new ZmModelList<object>();
 			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
 		}
 
-		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject target, JsInstance[] args)
 		{
 			return this;
 		}
 
-		internal virtual JsInstance ReturnThisForConnectorName(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance ReturnThisForConnectorName(JsDictionaryObject target, JsInstance[] args)
 		{
 			return this;
 		}

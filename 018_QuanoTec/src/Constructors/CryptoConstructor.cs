@@ -39,51 +39,51 @@ namespace Constructors
 								DefineProperty(JsFunction.PrototypeKey,
 		c.ObjectClass.CreateWithConstructor(this),PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
 		}
-		internal JsInstance RsaSign(JsDictionaryObject c,JsInstance[] e){var l=e[0].ToStringValue();var i=e[1].ToStringValue();var n=CryptUtil.RsaUtf8Sha256Sign(l,i);
+		internal JsInstance RsaSign(JsDictionaryObject target,JsInstance[] args){var l=args[0].ToStringValue();var i=args[1].ToStringValue();var n=CryptUtil.RsaUtf8Sha256Sign(l,i);
 				return MessageClass.GetMessage(Global,n);}
-		internal JsInstance RsaVerify(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var n=e[1].ToStringValue();var m=e[2].ToStringValue();var l=CryptUtil.RsaUtf8Sha256Verify(i,n,m);
+		internal JsInstance RsaVerify(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var n=args[1].ToStringValue();var m=args[2].ToStringValue();var l=CryptUtil.RsaUtf8Sha256Verify(i,n,m);
 				return MessageClass.GetMessage(Global,l);}
-		internal JsInstance UrlSafeBase64Encode(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+		internal JsInstance UrlSafeBase64Encode(JsDictionaryObject target,JsInstance[] args){var l=args[0].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.Base64UrlSafe(l));}
-		internal JsInstance UrlSafeBase64Decode(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+		internal JsInstance UrlSafeBase64Decode(JsDictionaryObject target,JsInstance[] args){var l=args[0].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.Base64UrlUnSafe(l));}
-		internal JsInstance EncodeBase64(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+		internal JsInstance EncodeBase64(JsDictionaryObject target,JsInstance[] args){var l=args[0].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.ToBase64String(l));}
-		internal JsInstance DecodeBase64(JsDictionaryObject c,JsInstance[] e){var l=e[0].NativeValue().ToString();
+		internal JsInstance DecodeBase64(JsDictionaryObject target,JsInstance[] args){var l=args[0].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.FromBase64String(l));}
-		internal JsInstance CombineStringPair(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();var l=e[1].NativeValue().ToString();
+		internal JsInstance CombineStringPair(JsDictionaryObject target,JsInstance[] args){var i=args[0].NativeValue().ToString();var l=args[1].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.DesEncrypt(i,l));}
-		internal JsInstance CombineStringPairAlt(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();var l=e[1].NativeValue().ToString();
+		internal JsInstance CombineStringPairAlt(JsDictionaryObject target,JsInstance[] args){var i=args[0].NativeValue().ToString();var l=args[1].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.DesDecrypt(i,l));}
-		internal JsInstance CombineString(JsDictionaryObject c,JsInstance[] e){var i=e[0].NativeValue().ToString();
+		internal JsInstance CombineString(JsDictionaryObject target,JsInstance[] args){var i=args[0].NativeValue().ToString();
 				return Global.StringClass.CreateString(CryptUtil.Md5Hex(i));}
-		internal virtual JsInstance ByteArrayToBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.ByteArrayToBase64String(i.GetBytes());
+		internal virtual JsInstance ByteArrayToBase64(JsDictionaryObject target,JsInstance[] args){var i=args[0] as ByteArrayObject;var l=CryptUtil.ByteArrayToBase64String(i.GetBytes());
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha1ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1ToByteArray(i);
+		internal virtual JsInstance Sha1ToByteArray(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.Sha1ToByteArray(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance ByteArrayFromBase64(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.ByteArrayFromBase64String(i);
+		internal virtual JsInstance ByteArrayFromBase64(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.ByteArrayFromBase64String(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance AesEncrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].ToStringValue();var o=e[4].ToInt32();var p=e[5].ToInt32();var l=CryptUtil.AesEncrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+		internal virtual JsInstance AesEncrypt(JsDictionaryObject target,JsInstance[] args){var i=args[0] as ByteArrayObject;var t=args[1] as ByteArrayObject;var n=args[2] as ByteArrayObject;var m=args[3].ToStringValue();var o=args[4].ToInt32();var p=args[5].ToInt32();var l=CryptUtil.AesEncrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance AesDecrypt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var t=e[1] as ByteArrayObject;var n=e[2] as ByteArrayObject;var m=e[3].ToStringValue();var o=e[4].ToInt32();var p=e[5].ToInt32();var l=CryptUtil.AesDecrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
+		internal virtual JsInstance AesDecrypt(JsDictionaryObject target,JsInstance[] args){var i=args[0] as ByteArrayObject;var t=args[1] as ByteArrayObject;var n=args[2] as ByteArrayObject;var m=args[3].ToStringValue();var o=args[4].ToInt32();var p=args[5].ToInt32();var l=CryptUtil.AesDecrypt(i.GetBytes(),t.GetBytes(),n.GetBytes(),m,o,p);
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha256(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha256(i);
+		internal virtual JsInstance Sha256(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.Sha256(i);
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha1(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1(i);
+		internal virtual JsInstance Sha1(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.Sha1(i);
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha1Utf8(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.Sha1Utf8(i);
+		internal virtual JsInstance Sha1Utf8(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.Sha1Utf8(i);
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha1OfBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Sha1Bytes(i.GetBytes());
+		internal virtual JsInstance Sha1OfBytes(JsDictionaryObject target,JsInstance[] args){var i=args[0] as ByteArrayObject;var l=CryptUtil.Sha1Bytes(i.GetBytes());
 				return Global.StringClass.CreateString(l);}
-		internal virtual JsInstance Sha256ToByteArray(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToStringValue();var l=CryptUtil.SHA256ByteArray(i);
+		internal virtual JsInstance Sha256ToByteArray(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToStringValue();var l=CryptUtil.SHA256ByteArray(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance GetPkcs7PaddingBytes(JsDictionaryObject c,JsInstance[] e){var n=e[0].ToInt32();var i=e[1].ToInt32();var l=CryptUtil.pKCS7PaddingGetPaddingBytes(n,i);
+		internal virtual JsInstance GetPkcs7PaddingBytes(JsDictionaryObject target,JsInstance[] args){var n=args[0].ToInt32();var i=args[1].ToInt32();var l=CryptUtil.pKCS7PaddingGetPaddingBytes(n,i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance RemovePkcs7Padding(JsDictionaryObject c,JsInstance[] e){var n=e[0].ToStringValue();var i=e[1].ToInt32();var l=CryptUtil.pKCS7PaddingRemovePaddingBytes(n,i);
+		internal virtual JsInstance RemovePkcs7Padding(JsDictionaryObject target,JsInstance[] args){var n=args[0].ToStringValue();var i=args[1].ToInt32();var l=CryptUtil.pKCS7PaddingRemovePaddingBytes(n,i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance IntToBytes(JsDictionaryObject c,JsInstance[] e){var i=e[0].ToInt32();var l=CryptUtil.Int2Bytes(i);
+		internal virtual JsInstance IntToBytes(JsDictionaryObject target,JsInstance[] args){var i=args[0].ToInt32();var l=CryptUtil.Int2Bytes(i);
 				return ByteArrayConstructor2.WrapBytes(Global,l);}
-		internal virtual JsInstance BytesToInt(JsDictionaryObject c,JsInstance[] e){var i=e[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
+		internal virtual JsInstance BytesToInt(JsDictionaryObject target,JsInstance[] args){var i=args[0] as ByteArrayObject;var l=CryptUtil.Bytes2int(i.GetBytes());
 				return Global.IntClass.CreateInstance(l);}
 		internal override void Initialize(IGlobal c){
 				GetPrototype();

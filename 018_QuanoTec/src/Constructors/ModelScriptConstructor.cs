@@ -190,17 +190,17 @@ namespace Constructors
             }
             return e;
         }
-        internal virtual JsInstance GetInstance2(JsDictionaryObject c, JsInstance[] e) {
-            var d = c as ClassObject;
-            string form = e[0].ToStringValue();
+        internal virtual JsInstance GetInstance2(JsDictionaryObject target, JsInstance[] args) {
+            var d = target as ClassObject;
+            string form = args[0].ToStringValue();
             if (d != null) {
                 return d.GetInstance(form);
             }
             return JsUndefined.Instance;
         }
-        internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e) {
-            var b = c as ClassObject;
-            string n = e[0].ToStringValue();
+        internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args) {
+            var b = target as ClassObject;
+            string n = args[0].ToStringValue();
             bool d = false;
             if (b != null) {
                 // The script gets back the boolean result of this call. It is false when the
@@ -209,34 +209,34 @@ namespace Constructors
             }
             return Global.BooleanClass.CreateBoolean(d);
         }
-        internal virtual JsInstance SetInstance2(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance SetInstance2(JsDictionaryObject target, JsInstance[] args) {
             
-            var b = c as ClassObject;
-            string n = e[0].ToStringValue();
+            var b = target as ClassObject;
+            string n = args[0].ToStringValue();
             if (b != null) {
-                b.SetInstance(n, e[1]);
+                b.SetInstance(n, args[1]);
             }
             return this;
         }
-        internal virtual JsInstance LoadFromDb(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance LoadFromDb(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
+            var f = Unwrap(target);
             // An argument that is not a hash object becomes null here.
-            var g = e[0] as Bindings.HashObject;
+            var g = args[0] as Bindings.HashObject;
             f.Model().fromDb(g.GetHash());
             return this;
         }
-        internal virtual JsInstance SaveToDb(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance SaveToDb(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
-            var g = e[0] as Bindings.HashObject;
+            var f = Unwrap(target);
+            var g = args[0] as Bindings.HashObject;
             f.Model().toDb(g.GetHash());
             return this;
         }
-        internal virtual JsInstance LoadJsonData(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance LoadJsonData(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
-            var g = e[0] as Bindings.HashObject;
+            var f = Unwrap(target);
+            var g = args[0] as Bindings.HashObject;
             f.FromJsonData(g.GetHash());
             return this;
         }
@@ -246,12 +246,12 @@ namespace Constructors
         /// shared hash first, then the target loads from that hash. In every other case the native
         /// CopyTo runs.
         /// </summary>
-        internal virtual JsInstance CopyInstance(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance CopyInstance(JsDictionaryObject target, JsInstance[] args) {
             
-            var g = Unwrap(c);
-            var h = Unwrap(e[0]);
-            var j = c as ClassObject;
-            var k = e[0] as ClassObject;
+            var g = Unwrap(target);
+            var h = Unwrap(args[0]);
+            var j = target as ClassObject;
+            var k = args[0] as ClassObject;
             if (j != null && k != null)
             {
                 var x = new ZmHash();
@@ -285,24 +285,24 @@ namespace Constructors
             i.ExecuteFunctionAndReturnResult(o, e, form);
             return i.Result;
         }
-        internal virtual JsInstance SaveJsonData(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance SaveJsonData(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
-            var g = e[0] as Bindings.HashObject;
+            var f = Unwrap(target);
+            var g = args[0] as Bindings.HashObject;
             f.toJsonData(g.GetHash());
             return this;
         }
-        internal virtual JsInstance WriteFormHash(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance WriteFormHash(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
-            var g = e[0] as Bindings.HashObject;
+            var f = Unwrap(target);
+            var g = args[0] as Bindings.HashObject;
             f.Model().FormHash(g.GetHash());
             return this;
         }
-        internal virtual JsInstance WriteToHash(JsDictionaryObject c, JsInstance[] e) {
+        internal virtual JsInstance WriteToHash(JsDictionaryObject target, JsInstance[] args) {
             
-            var f = Unwrap(c);
-            var g = e[0] as Bindings.HashObject;
+            var f = Unwrap(target);
+            var g = args[0] as Bindings.HashObject;
             f.Model().ToHash(g.GetHash());
             return this;
         }
@@ -330,9 +330,9 @@ namespace Constructors
             var e = Unwrap(c);
             return App.Caching.HashScriptClass.WrapHash(Global, e.Model().TestExtData);
         }
-        private JsInstance SetTestExtData(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SetTestExtData(JsDictionaryObject target, JsInstance[] args)
         {
-            Unwrap(c).Model().TestExtData = (e[0] as Bindings.HashObject).GetHash();
+            Unwrap(target).Model().TestExtData = (args[0] as Bindings.HashObject).GetHash();
             return this;
         }
     }

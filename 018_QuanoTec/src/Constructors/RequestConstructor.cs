@@ -643,49 +643,49 @@ namespace Constructors
         /// <summary>
         /// The device-type list from the request is wrapped as a script string list.
         /// </summary>
-        internal virtual JsInstance GetDeviceTypes(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetDeviceTypes(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmStringList i = (c as RequestWrapper).Request.GetRequestDeviceTypeList();
+            ZmStringList i = (target as RequestWrapper).Request.GetRequestDeviceTypeList();
             return StringListClass.WrapListIn(Global, i);
         }
 
         /// <summary>
         /// Bound to the IsPc script name. It returns IsRequestPc as a script boolean.
         /// </summary>
-        internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (c as RequestWrapper).Request.IsRequestPc();
+            bool i = (target as RequestWrapper).Request.IsRequestPc();
             return Global.BooleanClass.New(i);
         }
 
-        internal virtual JsInstance IsXcx(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance IsXcx(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (c as RequestWrapper).Request.IsRequestXcx();
+            bool i = (target as RequestWrapper).Request.IsRequestXcx();
             return Global.BooleanClass.New(i);
         }
 
-        internal virtual JsInstance IsApp(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance IsApp(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (c as RequestWrapper).Request.IsRequestApp();
+            bool i = (target as RequestWrapper).Request.IsRequestApp();
             return Global.BooleanClass.New(i);
         }
 
-        internal virtual JsInstance GetDevice(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetDevice(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.GetRequestDevice();
+            string i = (target as RequestWrapper).Request.GetRequestDevice();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance GetUserIp(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetUserIp(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.GetCurrentUserIp();
+            string i = (target as RequestWrapper).Request.GetCurrentUserIp();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance WebRedirect2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance WebRedirect2(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var l = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             l.Request.WebRedirect(i);
             // The value handed back to the script is this constructor, not the request wrapper.
             // Every handler without a result in this class does the same.
@@ -697,42 +697,42 @@ namespace Constructors
         /// call. A change meant for one script name must be made in the handler that name is bound
         /// to.
         /// </summary>
-        internal virtual JsInstance SendBadRequest(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SendBadRequest(JsDictionaryObject target, JsInstance[] args)
         {
-            (c as RequestWrapper).Request.WebBadRequest();
+            (target as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
-        internal virtual JsInstance SendBadRequestOnFail(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SendBadRequestOnFail(JsDictionaryObject target, JsInstance[] args)
         {
-            (c as RequestWrapper).Request.WebBadRequest();
+            (target as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
-        internal virtual JsInstance RejectRequest(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance RejectRequest(JsDictionaryObject target, JsInstance[] args)
         {
-            (c as RequestWrapper).Request.WebBadRequest();
+            (target as RequestWrapper).Request.WebBadRequest();
             return this;
         }
 
-        internal virtual JsInstance IsPost2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance IsPost2(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (c as RequestWrapper).Request.IsPost();
+            bool i = (target as RequestWrapper).Request.IsPost();
             return Global.BooleanClass.New(i);
         }
 
-        internal virtual JsInstance GetQueryOrCookie(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetQueryOrCookie(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             string l = n.Request.QueryOrCookie(i);
             return Global.StringClass.New(l);
         }
 
-        internal virtual JsInstance GetHeader(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetHeader(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             string l = n.Request.QueryHeaderString(i);
             return Global.StringClass.New(l);
         }
@@ -741,11 +741,11 @@ namespace Constructors
         /// Index 1 must be a HashObject. Its hash is passed to QueryOrPostString together with the
         /// key text.
         /// </summary>
-        internal virtual JsInstance GetQueryOrPost(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetQueryOrPost(JsDictionaryObject target, JsInstance[] args)
         {
-            var o = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            var l = e[1] as HashObject;
+            var o = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            var l = args[1] as HashObject;
             string n = o.Request.QueryOrPostString(i, l.GetHash());
             return Global.StringClass.New(n);
         }
@@ -754,35 +754,35 @@ namespace Constructors
         /// Both the header name and the header value are converted with ToText. Most other handlers
         /// use NativeValue().ToString().
         /// </summary>
-        internal virtual JsInstance AddHeader2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance AddHeader2(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].ToText();
-            string l = e[1].ToText();
+            var n = target as RequestWrapper;
+            string i = args[0].ToText();
+            string l = args[1].ToText();
             n.Request.AddHeader(i, l);
             return this;
         }
 
-        internal virtual JsInstance HasCookie(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance HasCookie(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             bool l = n.Request.ExistCookie(i);
             return Global.BooleanClass.New(l);
         }
 
-        internal virtual JsInstance GetCookie2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetCookie2(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             string l = n.Request.GetCookie(i);
             return Global.StringClass.New(l);
         }
 
-        internal virtual JsInstance ExpireCookie2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ExpireCookie2(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var l = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             l.Request.ExpireCookie(i);
             return this;
         }
@@ -792,66 +792,66 @@ namespace Constructors
         /// which matches the IntTypeName in its note; the other three are converted through their
         /// native values.
         /// </summary>
-        internal virtual JsInstance SetCookieWithExpiry(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetCookieWithExpiry(JsDictionaryObject target, JsInstance[] args)
         {
-            var p = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            string l = e[1].NativeValue().ToString();
-            string n = e[2].NativeValue().ToString();
-            int o = e[3].ToInt();
+            var p = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            string l = args[1].NativeValue().ToString();
+            string n = args[2].NativeValue().ToString();
+            int o = args[3].ToInt();
             p.Request.SetCookieDomainExpire(i, l, n, o);
             return this;
         }
 
-        internal virtual JsInstance SetCookie(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetCookie(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            string l = e[1].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            string l = args[1].NativeValue().ToString();
             n.Request.SetCookie(i, l);
             return this;
         }
 
-        internal virtual JsInstance SetCookieDomain(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetCookieDomain(JsDictionaryObject target, JsInstance[] args)
         {
-            var o = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            string l = e[1].NativeValue().ToString();
-            string n = e[2].NativeValue().ToString();
+            var o = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            string l = args[1].NativeValue().ToString();
+            string n = args[2].NativeValue().ToString();
             o.Request.SetCookieDomain(i, l, n);
             return this;
         }
 
-        internal virtual JsInstance GetPathAndQuery(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetPathAndQuery(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.getRequestPathAndQuery();
+            string i = (target as RequestWrapper).Request.getRequestPathAndQuery();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance GetServerUrl(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetServerUrl(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.getRequestServerUrl();
+            string i = (target as RequestWrapper).Request.getRequestServerUrl();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance GetUserAgent2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetUserAgent2(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.GetUserAgent();
+            string i = (target as RequestWrapper).Request.GetUserAgent();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance GetReferer2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetReferer2(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.GetReferer();
+            string i = (target as RequestWrapper).Request.GetReferer();
             return Global.StringClass.New(i);
         }
 
         /// <summary>
         /// Returns the wrapper's GetOperator2 value, not a value read from Request().
         /// </summary>
-        internal virtual JsInstance GetClientInfo(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetClientInfo(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).GetOperator2();
+            string i = (target as RequestWrapper).GetOperator2();
             return Global.StringClass.New(i);
         }
 
@@ -860,13 +860,13 @@ namespace Constructors
         /// one. The model is read from whichever matches first. Any other value leaves the target
         /// null when GetPostData is called.
         /// </summary>
-        internal virtual JsInstance ReadPostIntoModel(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ReadPostIntoModel(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            var i = e[0] as ModelScriptObject;
+            var n = target as RequestWrapper;
+            var i = args[0] as ModelScriptObject;
             if (i == null)
             {
-                var l = e[0] as ClassConstructor;
+                var l = args[0] as ClassConstructor;
                 if (l != null)
                 {
                     i = l.ParentObject as ModelScriptObject;
@@ -881,11 +881,11 @@ namespace Constructors
         /// and GetSessionInt go through the wrapper's GetSessionString2 and GetSessionInt2. The two
         /// paths are separate, so a change to one side does not carry over to the other.
         /// </summary>
-        internal virtual JsInstance SetSessionString2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetSessionString2(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            string l = e[1].ToText();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            string l = args[1].ToText();
             n.Request.SetSessionString(i, l);
             return this;
         }
@@ -894,19 +894,19 @@ namespace Constructors
         /// The value is converted with ToInt before it is stored, so the script may pass any value
         /// that ToInt accepts.
         /// </summary>
-        internal virtual JsInstance SetSessionInt2(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetSessionInt2(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            int l = e[1].ToInt();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            int l = args[1].ToInt();
             n.Request.SetSessionInt(i, l);
             return this;
         }
 
-        internal virtual JsInstance GetSessionString(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetSessionString(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             string l = n.GetSessionString2(i);
             return Global.StringClass.New(l);
         }
@@ -914,10 +914,10 @@ namespace Constructors
         /// <summary>
         /// The int from GetSessionInt2 is returned as a script number.
         /// </summary>
-        internal virtual JsInstance GetSessionInt(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetSessionInt(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             int l = n.GetSessionInt2(i);
             return Global.NumberClass.New(l);
         }
@@ -925,26 +925,26 @@ namespace Constructors
         /// <summary>
         /// Reports the wrapper's IsCreateSaveMode flag as a script boolean.
         /// </summary>
-        internal virtual JsInstance HasSession(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance HasSession(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (c as RequestWrapper).IsCreateSaveMode();
+            bool i = (target as RequestWrapper).IsCreateSaveMode();
             return Global.BooleanClass.New(i);
         }
 
         /// <summary>
         /// Returns the wrapper's GetSerialNumber value as text.
         /// </summary>
-        internal virtual JsInstance GetRequestData(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetRequestData(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).GetSerialNumber();
+            string i = (target as RequestWrapper).GetSerialNumber();
             return Global.StringClass.New(i);
         }
 
-        internal virtual JsInstance SetParameterPair(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetParameterPair(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            var i = e[0] as HashObject;
-            var l = e[1] as HashObject;
+            var n = target as RequestWrapper;
+            var i = args[0] as HashObject;
+            var l = args[1] as HashObject;
             n.RespondWithKeyValues(i.GetHash(), l.GetHash());
             return this;
         }
@@ -954,13 +954,13 @@ namespace Constructors
         /// becomes the message for RespondOkWithMessage, and further arguments are ignored. The
         /// first argument is always required.
         /// </summary>
-        internal virtual JsInstance SetStoredValue(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetStoredValue(JsDictionaryObject target, JsInstance[] args)
         {
-            var i = c as RequestWrapper;
-            string l = e[0].NativeValue().ToString();
-            if (e.Length > 1)
+            var i = target as RequestWrapper;
+            string l = args[0].NativeValue().ToString();
+            if (args.Length > 1)
             {
-                i.RespondOkWithMessage(l, e[1].NativeValue().ToString());
+                i.RespondOkWithMessage(l, args[1].NativeValue().ToString());
             }
             else
             {
@@ -972,13 +972,13 @@ namespace Constructors
         /// <summary>
         /// The body matches SetStoredValue line for line, with the same one-or-two argument rule.
         /// </summary>
-        internal virtual JsInstance SetSessionValue(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetSessionValue(JsDictionaryObject target, JsInstance[] args)
         {
-            var i = c as RequestWrapper;
-            string l = e[0].NativeValue().ToString();
-            if (e.Length > 1)
+            var i = target as RequestWrapper;
+            string l = args[0].NativeValue().ToString();
+            if (args.Length > 1)
             {
-                i.RespondOkWithMessage(l, e[1].NativeValue().ToString());
+                i.RespondOkWithMessage(l, args[1].NativeValue().ToString());
             }
             else
             {
@@ -991,13 +991,13 @@ namespace Constructors
         /// RespondError always receives two strings. When the script passes only one argument, the
         /// second is string.Empty, and arguments past the second are ignored.
         /// </summary>
-        internal virtual JsInstance SetEnvironmentValue(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetEnvironmentValue(JsDictionaryObject target, JsInstance[] args)
         {
-            var i = c as RequestWrapper;
-            string l = e[0].NativeValue().ToString();
-            if (e.Length > 1)
+            var i = target as RequestWrapper;
+            string l = args[0].NativeValue().ToString();
+            if (args.Length > 1)
             {
-                i.RespondError(l, e[1].NativeValue().ToString());
+                i.RespondError(l, args[1].NativeValue().ToString());
             }
             else
             {
@@ -1010,12 +1010,12 @@ namespace Constructors
         /// Expects a string at index 0, a HashListObject at index 1 and a StringHashObject at index
         /// 2. The wrapper's own Request() is passed to ExportFile2 along with them.
         /// </summary>
-        internal virtual JsInstance SetCookieFull(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetCookieFull(JsDictionaryObject target, JsInstance[] args)
         {
-            var o = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
-            var l = e[1] as HashListObject;
-            var n = e[2] as StringHashObject;
+            var o = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
+            var l = args[1] as HashListObject;
+            var n = args[2] as StringHashObject;
             o.ExportFile2(o.Request, i, l.HashList(), n.GetStore());
             return this;
         }
@@ -1025,11 +1025,11 @@ namespace Constructors
         /// example, two arguments give a two-element array in the same order, and no arguments give
         /// an empty array.
         /// </summary>
-        internal virtual JsInstance SortValues(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SortValues(JsDictionaryObject target, JsInstance[] args)
         {
-            var i = c as RequestWrapper;
+            var i = target as RequestWrapper;
             List<string> l = new List<string>();
-            foreach (JsInstance value in e)
+            foreach (JsInstance value in args)
             {
                 l.Add(value.ToText());
             }
@@ -1037,21 +1037,21 @@ namespace Constructors
             return SorterListConstructor.CreateFromList(Global, n);
         }
 
-        internal virtual JsInstance GetPageData(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetPageData(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmPager i = (c as RequestWrapper).GetPager2();
+            ZmPager i = (target as RequestWrapper).GetPager2();
             return PagerConstructor.WrapPager(Global, i);
         }
 
-        internal virtual JsInstance GetPagerPost(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetPagerPost(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmPager i = (c as RequestWrapper).GetAllPager2();
+            ZmPager i = (target as RequestWrapper).GetAllPager2();
             return PagerConstructor.WrapPager(Global, i);
         }
 
-        internal virtual JsInstance GetQueryConditions(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetQueryConditions(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmQueryConditionList i = (c as RequestWrapper).GetConditions2();
+            ZmQueryConditionList i = (target as RequestWrapper).GetConditions2();
             return ConditionListClass.WrapConditionList(Global, i);
         }
 
@@ -1059,10 +1059,10 @@ namespace Constructors
         /// Unlike most handlers, this reads through the wrapper's ReadQueryString rather than
         /// through Request().
         /// </summary>
-        internal virtual JsInstance GetRequestString(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetRequestString(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             string l = n.ReadQueryString(i);
             return Global.StringClass.New(l);
         }
@@ -1070,10 +1070,10 @@ namespace Constructors
         /// <summary>
         /// The int from ReadQueryInt is returned as a script number.
         /// </summary>
-        internal virtual JsInstance GetRequestNumber(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetRequestNumber(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             int l = n.ReadQueryInt(i);
             return Global.NumberClass.New(l);
         }
@@ -1081,10 +1081,10 @@ namespace Constructors
         /// <summary>
         /// The result is whatever HasOperator reports for the key, returned as a script boolean.
         /// </summary>
-        internal virtual JsInstance GetRequestBool(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetRequestBool(JsDictionaryObject target, JsInstance[] args)
         {
-            var n = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var n = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             bool l = n.HasOperator(i);
             return Global.BooleanClass.New(l);
         }
@@ -1093,15 +1093,15 @@ namespace Constructors
         /// Looks up the registered HashScriptClass by its TypeName and wraps the wrapper's post
         /// hash with it. That class must already be registered in the same global.
         /// </summary>
-        internal virtual JsInstance ToScriptHash(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ToScriptHash(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmHash i = (c as RequestWrapper).GetPostHash2();
+            ZmHash i = (target as RequestWrapper).GetPostHash2();
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(i);
         }
 
-        internal virtual JsInstance GetPostText(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance GetPostText(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (c as RequestWrapper).Request.GetPostString();
+            string i = (target as RequestWrapper).Request.GetPostString();
             return Global.StringClass.New(i);
         }
 
@@ -1109,32 +1109,32 @@ namespace Constructors
         /// The post hash list comes from the wrapper and is wrapped with HashListClass for the
         /// script.
         /// </summary>
-        internal virtual JsInstance ToScriptHashList(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ToScriptHashList(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmHashList i = (c as RequestWrapper).GetPostHashList2();
+            ZmHashList i = (target as RequestWrapper).GetPostHashList2();
             return HashListClass.WrapListIn(Global, i);
         }
 
-        internal virtual JsInstance WriteResponseText(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance WriteResponseText(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var l = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             l.Request.ResponseWriteText(i);
             return this;
         }
 
-        internal virtual JsInstance WriteResponseJson(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance WriteResponseJson(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var l = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             l.Request.ResponseWriteJson(i);
             return this;
         }
 
-        internal virtual JsInstance SetResponseType(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetResponseType(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            string i = e[0].NativeValue().ToString();
+            var l = target as RequestWrapper;
+            string i = args[0].NativeValue().ToString();
             l.ReserveName(i);
             return this;
         }
@@ -1143,13 +1143,13 @@ namespace Constructors
         /// Expects four arguments in this order: a HashObject, a HashListObject, a PagerObject and
         /// a HashObject. Each is cast with as, so an argument of another type arrives as null.
         /// </summary>
-        internal virtual JsInstance SetFormField(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance SetFormField(JsDictionaryObject target, JsInstance[] args)
         {
-            var p = c as RequestWrapper;
-            var i = e[0] as HashObject;
-            var l = e[1] as HashListObject;
-            var n = e[2] as PagerObject;
-            var o = e[3] as HashObject;
+            var p = target as RequestWrapper;
+            var i = args[0] as HashObject;
+            var l = args[1] as HashListObject;
+            var n = args[2] as PagerObject;
+            var o = args[3] as HashObject;
             p.RespondWithSearch(i.GetHash(), l.HashList(), n.Pager, o.GetHash());
             return this;
         }
@@ -1157,10 +1157,10 @@ namespace Constructors
         /// <summary>
         /// Expects a HashObject at index 0 and replies through RespondWithHash.
         /// </summary>
-        internal virtual JsInstance ReturnHash(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ReturnHash(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            var i = e[0] as HashObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as HashObject;
             l.RespondWithHash(i.GetHash());
             return this;
         }
@@ -1168,10 +1168,10 @@ namespace Constructors
         /// <summary>
         /// Expects a HashListObject at index 0 and replies through RespondWithHashList.
         /// </summary>
-        internal virtual JsInstance ReturnHashList(JsDictionaryObject c, JsInstance[] e)
+        internal virtual JsInstance ReturnHashList(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            var i = e[0] as HashListObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as HashListObject;
             l.RespondWithHashList(i.HashList());
             return this;
         }
@@ -1214,24 +1214,24 @@ namespace Constructors
         }
 
         //上传信息
-        private JsInstance GetUploadInfos(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetUploadInfos(JsDictionaryObject target, JsInstance[] args)
         {
             // The upload list from the request is wrapped with HashListClass, which matches the
             // HashListTypeName in its note.
-            var i = (c as RequestWrapper).Request.GetUploadInfos();
+            var i = (target as RequestWrapper).Request.GetUploadInfos();
 
             return HashListClass.WrapListIn(Global, i);
         }
 
         //响应文件
-        private JsInstance ResponseFile(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ResponseFile(JsDictionaryObject target, JsInstance[] args)
         {
             // All three arguments are converted with ToText and passed to ResponseFilePath in the
             // same order. The registration notes list them as three strings.
-            var l = c as RequestWrapper;
-            string i = e[0].ToText();
-            string n = e[1].ToText();
-            string o = e[2].ToText();
+            var l = target as RequestWrapper;
+            string i = args[0].ToText();
+            string n = args[1].ToText();
+            string o = args[2].ToText();
 
             l.Request.ResponseFilePath(i, n, o);
 
@@ -1239,20 +1239,20 @@ namespace Constructors
         }
 
         //serversentevents
-        private JsInstance ServerSentEvents(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentEvents(JsDictionaryObject target, JsInstance[] args)
         {
             // The script must pass three arguments: a ReturnMsgObject at index 0, a script
             // function at index 1 and a HashObject of options at index 2. Each is read by position
             // and cast with as, so a value of another type arrives here as null.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
-            var n = e[2] as HashObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
+            var n = args[2] as HashObject;
 
             // Create a wrapper function for CommonInterfaceFunction
             var functionInterface = new QuanoTec.Toolkit.TalreLio.common.framework.CommonInterfaceFunction((returnMsg, currentMsg) =>
             {
                 // Call the JavaScript function with the provided parameters
-                var discardedResult = Call(e[1] as DallaRen.Native.JsFunction, new DallaRen.Native.JsInstance[] {
+                var discardedResult = Call(args[1] as DallaRen.Native.JsFunction, new DallaRen.Native.JsInstance[] {
                     i,
                     MessageClass.GetMessage(Global, currentMsg)
                 });
@@ -1278,12 +1278,12 @@ namespace Constructors
         }
 
         //serversenttext
-        private JsInstance ServerSentText(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentText(JsDictionaryObject target, JsInstance[] args)
         {
             // Expects a ReturnMsgObject at index 0. The text at index 1 is converted with ToText.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
-            string n = e[1].ToText();
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
+            string n = args[1].ToText();
 
             l.Request.serverSentText(i.ReturnMsg, n);
 
@@ -1291,13 +1291,13 @@ namespace Constructors
         }
 
         //serversentraw
-        private JsInstance ServerSentRaw(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentRaw(JsDictionaryObject target, JsInstance[] args)
         {
             // Expects a ReturnMsgObject at index 0. The raw text at index 1 is converted with
             // ToText and passed on as given.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
-            string n = e[1].ToText();
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
+            string n = args[1].ToText();
 
             l.Request.serverSentRaw(i.ReturnMsg, n);
 
@@ -1305,12 +1305,12 @@ namespace Constructors
         }
 
         //serversenthashjson
-        private JsInstance ServerSentHashJson(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentHashJson(JsDictionaryObject target, JsInstance[] args)
         {
             // Expects a ReturnMsgObject at index 0 and a HashObject at index 1.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
-            var n = e[1] as HashObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
+            var n = args[1] as HashObject;
 
             l.Request.serverSentHashJson(i.ReturnMsg, n.GetHash());
 
@@ -1318,11 +1318,11 @@ namespace Constructors
         }
 
         //serverbegin
-        private JsInstance ServerSentEventsBegin(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentEventsBegin(JsDictionaryObject target, JsInstance[] args)
         {
             // Takes no arguments. The native result is wrapped with MessageClass.GetMessage, the
             // same wrapper that the server-sent events callback uses for its current message.
-            var l = c as RequestWrapper;
+            var l = target as RequestWrapper;
 
             var i = l.Request.serverSentEventsBegin();
 
@@ -1330,12 +1330,12 @@ namespace Constructors
         }
 
         //serverend
-        private JsInstance ServerSentEventsEnd(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentEventsEnd(JsDictionaryObject target, JsInstance[] args)
         {
             // Expects a ReturnMsgObject at index 0, the same kind of object used by the other
             // server-sent calls.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
 
             l.Request.serverSentEventsEnd(i.ReturnMsg);
 
@@ -1343,10 +1343,10 @@ namespace Constructors
         }
 
         //serversentend
-        private JsInstance ServerSentEndMsg(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentEndMsg(JsDictionaryObject target, JsInstance[] args)
         {
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
 
             l.Request.serverSentEndMsg(i.ReturnMsg);
 
@@ -1354,11 +1354,11 @@ namespace Constructors
         }
 
         //serversenteventsneedend
-        private JsInstance ServerSentEventsNeedEnd(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance ServerSentEventsNeedEnd(JsDictionaryObject target, JsInstance[] args)
         {
             // Returns serverSentEventsNeedEnd for the given ReturnMsgObject as a script boolean.
-            var l = c as RequestWrapper;
-            var i = e[0] as ReturnMsgObject;
+            var l = target as RequestWrapper;
+            var i = args[0] as ReturnMsgObject;
 
             bool n = l.Request.serverSentEventsNeedEnd(i.ReturnMsg);
 

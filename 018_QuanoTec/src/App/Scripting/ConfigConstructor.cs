@@ -62,40 +62,40 @@ namespace App.Scripting
         /// This returns the main connection string for the given name, unlike GetConfigText, which
         /// returns a plain setting.
         /// </summary>
-        internal JsInstance GetConfigString(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetConfigString(JsDictionaryObject target, JsInstance[] args)
         {
             // At least one argument is required, since e[0] is read without a length check.
-            string i = ZmConfig.GetMainConnectionString(e[0].ToString());
+            string i = ZmConfig.GetMainConnectionString(args[0].ToString());
             return Global.StringClass.CreateString(i);
         }
 
-        internal JsInstance GetCurrentDb(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetCurrentDb(JsDictionaryObject target, JsInstance[] args)
         {
             BaseProvider i = AppEnvironment.GetCurBusinessDb();
             return CacheStoreConstructor.Create(Global, i);
         }
 
-        internal JsInstance GetDbByName(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetDbByName(JsDictionaryObject target, JsInstance[] args)
         {
-            BaseProvider i = ZmConfig.getDb(e[0].ToStringValue());
+            BaseProvider i = ZmConfig.getDb(args[0].ToStringValue());
             return CacheStoreConstructor.Create(Global, i);
         }
 
-        internal JsInstance GetHash(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetHash(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmHash i = ZmConfig.GetHashValue(e[0].ToString());
+            ZmHash i = ZmConfig.GetHashValue(args[0].ToString());
             return HashScriptClass.WrapHash(Global, i);
         }
 
-        internal JsInstance GetBool(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetBool(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = ZmConfig.GetBoolValue(e[0].ToString());
+            bool i = ZmConfig.GetBoolValue(args[0].ToString());
             return Global.BooleanClass.CreateBoolean(i);
         }
 
-        internal JsInstance GetInt(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetInt(JsDictionaryObject target, JsInstance[] args)
         {
-            int i = ZmConfig.GetConfigInt(e[0].ToString());
+            int i = ZmConfig.GetConfigInt(args[0].ToString());
             return Global.NumberClass.CreateNumber(i);
         }
 
@@ -106,18 +106,18 @@ namespace App.Scripting
             GetPrototype().DefineNamedProperty(ResourceKeys.ajbf(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.GetDefaultValue), PropertyAttributes.DontEnum);
         }
 
-        internal JsInstance GetDefaultValue(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetDefaultValue(JsDictionaryObject target, JsInstance[] args)
         {
-            return Global.StringClass.CreateString(ConfigObject.LookupConfig(e[0].ToString()));
+            return Global.StringClass.CreateString(ConfigObject.LookupConfig(args[0].ToString()));
         }
 
         /// <summary>
         /// This backs the function registered first in the constructor, which returns a setting's
         /// text.
         /// </summary>
-        internal JsInstance GetConfigText(JsDictionaryObject c, JsInstance[] e)
+        internal JsInstance GetConfigText(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = ZmConfig.GetConfigString(e[0].ToString());
+            string i = ZmConfig.GetConfigString(args[0].ToString());
             return Global.StringClass.CreateString(i);
         }
 
@@ -160,46 +160,46 @@ namespace App.Scripting
             className = ResourceKeys.bkpo();
         }
 
-        private JsInstance CreateCache(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CreateCache(JsDictionaryObject target, JsInstance[] args)
         {
-            string t_name = e[0].ToStringValue();
+            string t_name = args[0].ToStringValue();
             // The second argument must be a HashObject. Any other value makes opts null, and
             // GetHash then throws.
-            HashObject opts = e[1] as HashObject;
+            HashObject opts = args[1] as HashObject;
             BaseCache r = ZmConfig.CreateCache(t_name, opts.GetHash());
             return CacheConstructor.Wrap(Global, r);
         }
 
-        private JsInstance CreateDefaultCache(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CreateDefaultCache(JsDictionaryObject target, JsInstance[] args)
         {
             BaseCache d = ZmConfig.CreateDefaultCache();
             return CacheConstructor.Wrap(Global, d);
         }
 
-        private JsInstance CreateFileDb(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CreateFileDb(JsDictionaryObject target, JsInstance[] args)
         {
-            string t_name = e[0].ToStringValue();
-            HashObject opts = e[1] as HashObject;
+            string t_name = args[0].ToStringValue();
+            HashObject opts = args[1] as HashObject;
             BaseFileDb f = ZmConfig.CreateFileDb(t_name, opts.GetHash());
             return FileDbConstructor.CreateFor(Global, f);
         }
 
-        private JsInstance CreateProvider(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CreateProvider(JsDictionaryObject target, JsInstance[] args)
         {
-            string path = e[0].ToStringValue();
-            HashObject opts = e[1] as HashObject;
+            string path = args[0].ToStringValue();
+            HashObject opts = args[1] as HashObject;
             // Providers built from a path are wrapped the same way as GetCurrentDb and
             // GetDbByName, so scripts see one database type from all three.
             return CacheStoreConstructor.Create(Global, FrameRegister.CreateProvider(path, opts.GetHash()));
         }
 
-        private JsInstance CreateMessageQueue(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CreateMessageQueue(JsDictionaryObject target, JsInstance[] args)
         {
-            string ip = e[0].ToStringValue();
-            string port = e[1].ToStringValue();
-            bool ssl = e[2].AsBoolean();
-            bool ret = e[3].AsBoolean();
-            HashObject opts = e[4] as HashObject;
+            string ip = args[0].ToStringValue();
+            string port = args[1].ToStringValue();
+            bool ssl = args[2].AsBoolean();
+            bool ret = args[3].AsBoolean();
+            HashObject opts = args[4] as HashObject;
             return MessageQueueConstructor.WrapQueueFromGlobal(Global, FrameRegister.CreateMessageQueue(ip, port, ssl, ret, opts.GetHash()));
         }
     }

@@ -654,19 +654,19 @@ namespace App.Scripting
 			}, PropertyAttributes.DontEnum);
 		}
 
-		private JsInstance ParseUrlCall(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ParseUrlCall(JsDictionaryObject target, JsInstance[] args)
 		{
 			// The hash from ZmUtil.ParseUrl is wrapped as a script hash object, so scripts read
 			// the URL parts by key.
-			ZmHash zh = ZmUtil.ParseUrl(e[0].ToStringValue());
+			ZmHash zh = ZmUtil.ParseUrl(args[0].ToStringValue());
 			return HashScriptClass.WrapHash(Global, zh);
 		}
 
-		private JsInstance ToStringCall(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToStringCall(JsDictionaryObject target, JsInstance[] args)
 		{
 			// ZmUtil.toString gets the raw native value, so the string form follows ZmUtil's
 			// rules, not the script type's own toString.
-			string val = ZmUtil.toString(e[0].NativeValue());
+			string val = ZmUtil.toString(args[0].NativeValue());
 			return Global.StringClass.CreateString(val);
 		}
 
@@ -675,120 +675,120 @@ namespace App.Scripting
 		/// parameter notes. The third and fourth must be ScriptDataAccess and HashObject, or the
 		/// as-casts give null and the call fails.
 		/// </summary>
-		internal virtual JsInstance FormatBillCode(JsDictionaryObject c, JsInstance[] e)
+		internal virtual JsInstance FormatBillCode(JsDictionaryObject target, JsInstance[] args)
 		{
-			string p = e[0].ToStringValue();
+			string p = args[0].ToStringValue();
 			// The model comes through ModelScriptConstructor.Unwrap, not a cast, so any value that
 			// unwraps to a model is accepted.
-			ModelScriptObject d = ModelScriptConstructor.Unwrap(e[1]); 
-			ScriptDataAccess f = e[2] as ScriptDataAccess;
-			HashObject rule = e[3] as HashObject;
+			ModelScriptObject d = ModelScriptConstructor.Unwrap(args[1]); 
+			ScriptDataAccess f = args[2] as ScriptDataAccess;
+			HashObject rule = args[3] as HashObject;
 			string code = ZmUtil.genBillCode(p, d.Model(), f.GetProvider(), rule.GetHash());
 			return Global.StringClass.CreateString(code);
 		}
 
-		private JsInstance DateFromUnix(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance DateFromUnix(JsDictionaryObject target, JsInstance[] args)
 		{
 			// The first argument is read as a long and handed to ZmUtil. The unit of the timestamp
 			// is whatever toDateTimeByUnix expects.
-			DateTime d = ZmUtil.toDateTimeByUnix(e[0].AsLong());
+			DateTime d = ZmUtil.toDateTimeByUnix(args[0].AsLong());
 			return Global.DateClass.WrapValue(d);
 		}
 
-		private JsInstance NowUnixTime(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance NowUnixTime(JsDictionaryObject target, JsInstance[] args)
 		{
 			long l = ZmUtil.getNowUnixTimeStamp();
 			return Global.LongClass.CreateInstance(l);
 		}
 
-		private JsInstance UnixTimeFromDate(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance UnixTimeFromDate(JsDictionaryObject target, JsInstance[] args)
 		{
 			// The argument must be a JsDate holding a DateTime. Anything else gives null here or
 			// an InvalidCastException in the cast below.
-			JsDate d = e[0] as JsDate;
+			JsDate d = args[0] as JsDate;
 			long l = ZmUtil.toUnixTimeByDateTime((DateTime)d.NativeValue());
 			return Global.LongClass.CreateInstance(l);
 		}
 
-		private JsInstance ExecProcess(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ExecProcess(JsDictionaryObject target, JsInstance[] args)
 		{
-			string command = e[0].ToStringValue();
-			string parameters = e[1].ToStringValue();
+			string command = args[0].ToStringValue();
+			string parameters = args[1].ToStringValue();
 			// The third argument must be a StringListObject. The int returned by
 			// ZmUtil.execProcess is passed back to the script unchanged.
-			StringListObject list = e[2] as StringListObject;
+			StringListObject list = args[2] as StringListObject;
 			int i = ZmUtil.execProcess(command, parameters, list.StringList());
 			return Global.IntClass.CreateInstance(i);
 		}
 
-		private JsInstance ToNullableIntValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToNullableIntValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// Nullable conversions pass null to ZmUtil when called without arguments. The plain
 			// conversions start from decimal 0 instead.
 			object arg = null;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			int? i = ZmUtil.toNullableInt(arg);
 			return NullableIntConstructor.Create(Global, i);
 		}
 
-		private JsInstance ToIntValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToIntValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// With no argument the converter receives a boxed decimal 0, not null. So toInt()
 			// gives the same result as toInt(0m), whereas the nullable form receives null.
 			object arg = (decimal)0;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			int i = ZmUtil.toInt(arg);
 			return Global.IntClass.CreateInstance(i);
 		}
 
-		private JsInstance ToNullableLongValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToNullableLongValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			object arg = null;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			long? i = ZmUtil.toNullableLong(arg);
 			return NullableLongConstructor.Create(Global, i);
 		}
 
-		private JsInstance ToLongValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToLongValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// Same default as ToIntValue: a missing argument becomes decimal 0 before conversion.
 			object arg = (decimal)0;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			long l = ZmUtil.toLong(arg);
 			return Global.LongClass.CreateInstance(l);
 		}
 
-		private JsInstance ToNullableDoubleValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToNullableDoubleValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes null, so ZmUtil decides what a null double is.
 			object arg = null;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			double? i = ZmUtil.toNullableDouble(arg);
 			return NullableDoubleConstructor.Create(Global, i);
 		}
 
-		private JsInstance ToDoubleValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToDoubleValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes decimal 0 before conversion to double.
 			object arg = (decimal)0;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			double d = ZmUtil.toDouble(arg);
 			return Global.DoubleClass.CreateInstance(d);
@@ -798,63 +798,63 @@ namespace App.Scripting
 		/// e[0] is read without a length check, so a call with no arguments throws
 		/// IndexOutOfRangeException.
 		/// </summary>
-		private JsInstance FormatNumber(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance FormatNumber(JsDictionaryObject target, JsInstance[] args)
 		{
-			object val = e[0].NativeValue();
+			object val = args[0].NativeValue();
 			// -1 is passed when no precision is given. Any given value goes to ZmUtil.numberFormat
 			// as it is.
 			int precision = -1;
-			if (e.Length > 1)
+			if (args.Length > 1)
 			{
-				precision = e[1].ToInt32();
+				precision = args[1].ToInt32();
 			}
 			string x = ZmUtil.numberFormat(val, precision);
 			return Global.StringClass.CreateString(x);
 		}
 
-		private JsInstance ToNullableFloatValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToNullableFloatValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes null before the float conversion.
 			object arg = null;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			float? i = ZmUtil.toNullableFloat(arg);
 			return NullableFloatConstructor.Create(Global, i);
 		}
 
-		private JsInstance ToFloatValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToFloatValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes decimal 0 before the float conversion.
 			object arg = (decimal)0;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			float d = ZmUtil.toFloat(arg);
 			return Global.FloatClass.CreateInstance(d);
 		}
 
-		private JsInstance ToNullableDecimalValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToNullableDecimalValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes null before the decimal conversion.
 			object arg = null;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			decimal? i = ZmUtil.toNullableDecimal(arg);
 			return JsNullableDecimalConstructor.CreateNullableDecimal(Global, i);
 		}
 
-		private JsInstance ToDecimalValue(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance ToDecimalValue(JsDictionaryObject target, JsInstance[] args)
 		{
 			// A missing argument becomes decimal 0, so calling it with no arguments converts 0m.
 			object arg = (decimal)0;
-			if (e.Length != 0)
+			if (args.Length != 0)
 			{
-				arg = e[0].NativeValue();
+				arg = args[0].NativeValue();
 			}
 			decimal d = ZmUtil.toDecimal(arg);
 			return Global.DecimalClass.CreateInstance(d);
@@ -865,26 +865,26 @@ namespace App.Scripting
         /// NativeValueSource. Next comes decimal, when both sides are decimal or nullable decimal
         /// literals. Then long for the qi/qj pair. Anything else is converted to decimal.
         /// </summary>
-        private JsInstance CompareValues(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CompareValues(JsDictionaryObject target, JsInstance[] args)
 		{
-			object left = e[0].NativeValue();
-			object right = e[1].NativeValue();
+			object left = args[0].NativeValue();
+			object right = args[1].NativeValue();
 			int result = 0;
-			if (e[0] as JsString != null && e[1] as JsString != null) 
+			if (args[0] as JsString != null && args[1] as JsString != null) 
 			{
 				// The left side is cast directly, so it must hold a string or null. The right side
 				// goes through Convert.ToString, which accepts any value.
 				result = ZmUtil.compareTo((string)left, Convert.ToString(right));
 			}
-			else if ((e[0] as JsNullableDecimalLiteral != null || e[0] as JsDecimalLiteral != null)
-					&& (e[1] as JsNullableDecimalLiteral != null || e[1] as JsDecimalLiteral != null)) 
+			else if ((args[0] as JsNullableDecimalLiteral != null || args[0] as JsDecimalLiteral != null)
+					&& (args[1] as JsNullableDecimalLiteral != null || args[1] as JsDecimalLiteral != null)) 
 			{
 				// The left cast needs a boxed decimal or null. Convert.ToDecimal turns a null
 				// right side into 0, so a null right operand compares as 0.
 				result = ZmUtil.compareTo((decimal?)left, Convert.ToDecimal(right));
 			}
-			else if ((e[0] as JsValueLiteral<long?> != null || e[0] as JsValueLiteral<long> != null) 
-					&& (e[1] as JsValueLiteral<long?> != null || e[1] as JsValueLiteral<long> != null))
+			else if ((args[0] as JsValueLiteral<long?> != null || args[0] as JsValueLiteral<long> != null) 
+					&& (args[1] as JsValueLiteral<long?> != null || args[1] as JsValueLiteral<long> != null))
 			{
 				// As in the decimal branch, a null right side becomes 0 through Convert.ToInt64,
 				// while the left side must be a boxed long or null.
@@ -900,17 +900,17 @@ namespace App.Scripting
 			return Global.IntClass.CreateInstance(result);
 		}
 
-		private JsInstance FormatFieldDate(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance FormatFieldDate(JsDictionaryObject target, JsInstance[] args)
 		{
 			// Formatting of the field date, including a null value, is left entirely to
 			// ZmUtil.FieldDateToString.
-			string x = ZmUtil.FieldDateToString(e[0].NativeValue());
+			string x = ZmUtil.FieldDateToString(args[0].NativeValue());
 			return Global.StringClass.CreateString(x);
 		}
 
-		private JsInstance IsPresent(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance IsPresent(JsDictionaryObject target, JsInstance[] args)
 		{
-			bool result = HasValue(c, e);
+			bool result = HasValue(target, args);
 			return Global.BooleanClass.CreateBoolean(result);
 		}
 
@@ -918,12 +918,12 @@ namespace App.Scripting
 		/// IsPresent and IsAbsent share this method, so they always return opposite results. No
 		/// argument, or a null first slot, counts as absent.
 		/// </summary>
-		private bool HasValue(JsDictionaryObject c, JsInstance[] e)
+		private bool HasValue(JsDictionaryObject target, JsInstance[] args)
 		{
-			bool result = e.Length != 0 && e[0] != null;
+			bool result = args.Length != 0 && args[0] != null;
 			if (result)
 			{
-				JsInstance jsObject = e[0];
+				JsInstance jsObject = args[0];
 				// The placeholder test comes first, so a placeholder is always absent, whatever
 				// else it might report.
 				if (jsObject as JsPlaceholderObject != null) 
@@ -963,9 +963,9 @@ namespace App.Scripting
 			return result;
 		}
 
-		private JsInstance IsAbsent(JsDictionaryObject c, JsInstance[] e)
+		private JsInstance IsAbsent(JsDictionaryObject target, JsInstance[] args)
 		{
-			bool result = !HasValue(c, e);
+			bool result = !HasValue(target, args);
 			return Global.BooleanClass.CreateBoolean(result);
 		}
 
@@ -973,10 +973,10 @@ namespace App.Scripting
         /// Script arguments are ignored. The element types come only from the type arguments,
         /// attached after the list is created.
         /// </summary>
-        private JsInstance CreateModelList(JsDictionaryObject c, JsInstance[] e, MemType[] i)
+        private JsInstance CreateModelList(JsDictionaryObject target, JsInstance[] args, MemType[] types)
 		{
             ListInstance l = ModelListConstructor.CreateListInstance(Global, new QuanoTec.Sys.Formula.ZmModelList<object>());
-            l.SetMemTypes(i);
+            l.SetMemTypes(types);
             return l;
 		}
 
@@ -985,9 +985,9 @@ namespace App.Scripting
         /// used. Global().Visitor must be an ExecutionVisitor, or v is null and the Visit call
         /// throws NullReferenceException.
         /// </summary>
-        private JsInstance NewInstance(JsDictionaryObject c, JsInstance[] e, MemType[] i)
+        private JsInstance NewInstance(JsDictionaryObject target, JsInstance[] args, MemType[] types)
 		{
-			string type = i[0].TypeName;
+			string type = types[0].TypeName;
 			ExecutionVisitor v = Global.Visitor as ExecutionVisitor;
 			NewExpression ne = new NewExpression(new ClassIdentifier(type));
 			// The object is built by running a new expression through the visitor, the same path
@@ -999,9 +999,9 @@ namespace App.Scripting
 		/// <summary>
 		/// Returns null when the native value is not itself a JsInstance.
 		/// </summary>
-		private JsInstance ValueOf(JsDictionaryObject c, JsInstance[] e, MemType[] i)
+		private JsInstance ValueOf(JsDictionaryObject target, JsInstance[] args, MemType[] types)
 		{
-			return e[0].NativeValue() as JsInstance;
+			return args[0].NativeValue() as JsInstance;
 		}
 
 		internal override void Initialize(DallaRen.Native.IGlobal c)
@@ -1096,45 +1096,45 @@ namespace App.Scripting
 			}
 		}
 
-        private JsInstance SelectRootParamByKey(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SelectRootParamByKey(JsDictionaryObject target, JsInstance[] args)
         {
             // The data access must come first and the key second, matching the parameter notes for
             // this function.
-            ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string key = e[1].ToStringValue();
+            ScriptDataAccess m = args[0] as ScriptDataAccess;
+            string key = args[1].ToStringValue();
             ZmHash param = ZmUtil.selectRootSysParamByKey(m.GetProvider(), key);
             return HashScriptClass.WrapHash(Global, param);
         }
 
-        private JsInstance SelectRootParamByGroup(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SelectRootParamByGroup(JsDictionaryObject target, JsInstance[] args)
         {
             // Same layout as SelectRootParamByKey, with a group code in place of the key.
-            ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string groupCode = e[1].ToStringValue();
+            ScriptDataAccess m = args[0] as ScriptDataAccess;
+            string groupCode = args[1].ToStringValue();
             ZmHash param = ZmUtil.selectRootSysParamByGroup(m.GetProvider(), groupCode);
             return HashScriptClass.WrapHash(Global, param);
         }
 
-        private JsInstance SelectSysParam(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance SelectSysParam(JsDictionaryObject target, JsInstance[] args)
         {
             // Argument order matches the parameter notes: data access, project code, group code,
             // parameter key, condition list.
-            ScriptDataAccess m = e[0] as ScriptDataAccess;
-            string projCode = e[1].ToStringValue();
-            string groupCode = e[2].ToStringValue();
-            string paramKey = e[3].ToStringValue();
+            ScriptDataAccess m = args[0] as ScriptDataAccess;
+            string projCode = args[1].ToStringValue();
+            string groupCode = args[2].ToStringValue();
+            string paramKey = args[3].ToStringValue();
             // The fifth argument must be a ConditionListObject, because its list is read without a
             // null check.
-            ConditionListObject cx = e[4] as ConditionListObject;
+            ConditionListObject cx = args[4] as ConditionListObject;
             ZmHash param = ZmUtil.selectSysParam(m.GetProvider(), projCode, groupCode, paramKey, cx.ConditionList);
             return HashScriptClass.WrapHash(Global, param);
         }
 
-        private JsInstance GetErrorTypeName(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance GetErrorTypeName(JsDictionaryObject target, JsInstance[] args)
         {
             // The first argument must be an ErrorInstance. One error name is replaced with a
             // different display string; every other name is returned unchanged.
-            string arg = (e[0] as ErrorInstance).GetErrorName();
+            string arg = (args[0] as ErrorInstance).GetErrorName();
             if (arg == Core2.ResourceKeys.bcvd())
             {
                 return Global.StringClass.CreateString(Core2.ResourceKeys.bwbr());
@@ -1150,11 +1150,11 @@ namespace App.Scripting
         /// this function returns. Whatever the call returns is discarded. The function is taken
         /// from the second argument and receives the original first argument.
         /// </summary>
-        private JsInstance CallWithInt(JsDictionaryObject c, JsInstance[] e)
+        private JsInstance CallWithInt(JsDictionaryObject target, JsInstance[] args)
         {
-            int val = e[0].ToInt32();
-            var fun = e[1] as JsFunction;
-            Call(fun, new JsInstance[] { e[0] });
+            int val = args[0].ToInt32();
+            var fun = args[1] as JsFunction;
+            Call(fun, new JsInstance[] { args[0] });
             return Global.IntClass.CreateInstance(val);
         }
 	}
