@@ -20,8 +20,7 @@ namespace Constructors
 		
 		internal override void Initialize(IGlobal g)
 		{
-			JsObject prototype = GetPrototype();
-			prototype.DefineNamedProperty(ResourceKeys.SetRequestKey(), g.FunctionClass.CreateFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.CopyRequest)), PropertyAttributes.DontEnum);
+			GetPrototype().DefineNamedProperty(ResourceKeys.SetRequestKey(), g.FunctionClass.CreateFunction<JsDictionaryObject>(new Func<JsDictionaryObject, JsInstance[], JsInstance>(this.CopyRequest)), PropertyAttributes.DontEnum);
 		}
 		
 		/// <summary>
@@ -31,15 +30,13 @@ namespace Constructors
 		internal virtual JsInstance CopyRequest(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			ActiveRequestObject target = thisObj as ActiveRequestObject;
-			RequestWrapper wrapper = ps[0].NativeValue() as RequestWrapper;
-			target.SetRequest(wrapper.Request);
+			target.SetRequest((ps[0].NativeValue() as RequestWrapper).Request);
 			return this;
 		}
 		
 		internal ActiveRequestObject CreateObject()
 		{
-			ActiveRequestObject result = new ActiveRequestObject(GetPrototype());
-			return result;
+			return new ActiveRequestObject(GetPrototype());
 		}
 		
 		/// <summary>

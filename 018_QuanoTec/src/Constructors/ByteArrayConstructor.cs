@@ -115,8 +115,7 @@ namespace Constructors
         /// </summary>
         internal JsInstance GetLength(JsDictionaryObject self, JsInstance[] arguments)
         {
-            byte[] a = ByteArray(arguments[0]);
-            return Global.NumberClass.CreateNumber(ByteArrayUtil.ArrayLength(a));
+            return Global.NumberClass.CreateNumber(ByteArrayUtil.ArrayLength(ByteArray(arguments[0])));
         }
 
         internal JsInstance LastIndexOf(JsDictionaryObject self, JsInstance[] arguments)
@@ -151,8 +150,7 @@ namespace Constructors
             {
                 ls.Add(ByteArray(arguments[i]));
             }
-            byte[][] ary = ls.ToArray();
-            return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.Join(a, ary));
+            return ByteArrayConstructor2.WrapBytes(Global, ByteArrayUtil.Join(a, ls.ToArray()));
         }
 
         /// <summary>
@@ -181,8 +179,7 @@ namespace Constructors
         internal JsInstance IsNullOrEmpty(JsDictionaryObject self, JsInstance[] arguments)
         {
             bool b;
-            byte[] a = ByteArray(arguments[0]);
-            b = ByteArrayUtil.IsNullOrEmpty(a);
+            b = ByteArrayUtil.IsNullOrEmpty(ByteArray(arguments[0]));
             return Global.BooleanClass.CreateBoolean(b);
         }
 
@@ -196,8 +193,7 @@ namespace Constructors
 
         internal ByteArrayUtilObject NewByteArray()
         {
-            var vv = new ByteArrayUtilObject(GetPrototype());
-            return vv;
+            return new ByteArrayUtilObject(GetPrototype());
         }
 
         /// <summary>
@@ -206,8 +202,7 @@ namespace Constructors
         /// </summary>
         internal ByteArrayUtilObject WrapBytes(ByteArrayUtil val)
         {
-            var vv = new ByteArrayUtilObject(val, GetPrototype());
-            return vv;
+            return new ByteArrayUtilObject(val, GetPrototype());
         }
 
         /// <summary>
@@ -225,8 +220,7 @@ namespace Constructors
         /// </summary>
         internal static ByteArrayUtilObject CreateFor(IGlobal global, ByteArrayUtil val)
         {
-            var cls = global.GetInstance(TypeName) as ByteArrayConstructor;
-            var instance = cls.WrapBytes(val);
+            var instance = (global.GetInstance(TypeName) as ByteArrayConstructor).WrapBytes(val);
             return instance;
         }
     }

@@ -90,8 +90,7 @@ namespace Constructors {
         internal virtual JsInstance GetCachedItem(JsDictionaryObject c, JsInstance[] p) {
             ConnectorObject that = GetConnectorObject(c);
             string key = p[0].AsString();
-            ZmHash cached = that.GetConnector().GetCacheHashSelfKey(key);
-            return App.Caching.HashScriptClass.WrapHash(Global, cached);
+            return App.Caching.HashScriptClass.WrapHash(Global, that.GetConnector().GetCacheHashSelfKey(key));
         }
 
         /// <summary>
@@ -158,8 +157,7 @@ namespace Constructors {
         }
 
         private JsInstance GetSubKey(JsDictionaryObject c) {
-            ConnectorObject that = GetConnectorObject(c);
-            return Global.StringClass.New(that.GetConnector().SubKey);
+            return Global.StringClass.New(GetConnectorObject(c).GetConnector().SubKey);
         }
 
         /// <summary>
@@ -172,8 +170,7 @@ namespace Constructors {
         }
 
         private JsInstance GetConnectorName(JsDictionaryObject c) {
-            ConnectorObject that = GetConnectorObject(c);
-            return Global.StringClass.New(that.GetConnector().ConnectorName);
+            return Global.StringClass.New(GetConnectorObject(c).GetConnector().ConnectorName);
         }
 
         private JsInstance SetConnectorName(JsDictionaryObject c, JsInstance[] p) {
@@ -182,8 +179,7 @@ namespace Constructors {
         }
 
         private JsInstance GetBaseUrl(JsDictionaryObject c) {
-            ConnectorObject that = GetConnectorObject(c);
-            return Global.StringClass.New(that.GetConnector().BaseUrl);
+            return Global.StringClass.New(GetConnectorObject(c).GetConnector().BaseUrl);
         }
 
         private JsInstance SetBaseUrl(JsDictionaryObject c, JsInstance[] p) {

@@ -315,8 +315,7 @@ namespace Constructors
             CacheObject baseCacheObj = thisobj as CacheObject;
             // The first argument is always the key, so every call needs at least one argument.
             string key = ps[0].ToStringValue();
-            string data = baseCacheObj.GetCache().GetCacheString(key);
-            return Global.StringClass.CreateString(data);
+            return Global.StringClass.CreateString(baseCacheObj.GetCache().GetCacheString(key));
         }
 
         private JsInstance SetCacheString(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -345,9 +344,8 @@ namespace Constructors
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
             string key = ps[0].ToStringValue();
-            ZmHash hash = baseCacheObj.GetCache().GetCacheHash(key);
             // The record is wrapped for script use through the hash class.
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, baseCacheObj.GetCache().GetCacheHash(key));
         }
 
         private JsInstance SetCacheHashSeconds(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -378,9 +376,8 @@ namespace Constructors
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
             string key = ps[0].ToStringValue();
-            int data = baseCacheObj.GetCache().GetCacheInt(key);
             // Returned as a script integer created by the int class.
-            return Global.IntClass.CreateInstance(data);
+            return Global.IntClass.CreateInstance(baseCacheObj.GetCache().GetCacheInt(key));
         }
 
         private JsInstance SetCacheInt(JsDictionaryObject thisobj, JsInstance[] ps)
@@ -408,9 +405,8 @@ namespace Constructors
         {
             CacheObject baseCacheObj = thisobj as CacheObject;
             string key = ps[0].ToStringValue();
-            ZmHashList list = baseCacheObj.GetCache().GetCacheHashList(key);
             // The list is wrapped for script use through the hash-list class.
-            return HashListClass.WrapListIn(Global, list);
+            return HashListClass.WrapListIn(Global, baseCacheObj.GetCache().GetCacheHashList(key));
         }
 
         private JsInstance SetCacheHashListSeconds(JsDictionaryObject thisobj, JsInstance[] ps)

@@ -105,8 +105,7 @@ namespace Constructors
         #region  类成员实现
 
          JsInstance GetString(JsDictionaryObject instance, JsInstance[] arguments) {
-            string value = CacheAccess.GetString(arguments[0].ToStringValue());
-            return Global.StringClass.CreateString(value);
+            return Global.StringClass.CreateString(CacheAccess.GetString(arguments[0].ToStringValue()));
         }
 
          JsInstance SetString(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -129,8 +128,7 @@ namespace Constructors
         }
 
          JsInstance GetHash(JsDictionaryObject instance, JsInstance[] arguments) {
-            ZmHash hash = CacheAccess.GetHash(arguments[0].ToStringValue());
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, CacheAccess.GetHash(arguments[0].ToStringValue()));
         }
 
          JsInstance SetHashForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -151,8 +149,7 @@ namespace Constructors
         }
 
          JsInstance GetInt(JsDictionaryObject instance, JsInstance[] arguments) {
-            int value = CacheAccess.GetInt(arguments[0].ToStringValue());
-            return Global.IntClass.CreateInstance(value);
+            return Global.IntClass.CreateInstance(CacheAccess.GetInt(arguments[0].ToStringValue()));
         }
 
          JsInstance SetInt(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -171,8 +168,7 @@ namespace Constructors
         }
 
          JsInstance GetHashList(JsDictionaryObject instance, JsInstance[] arguments) {
-            ZmHashList hashList = CacheAccess.GetHashList(arguments[0].ToStringValue());
-            return HashListClass.WrapListIn(Global, hashList);
+            return HashListClass.WrapListIn(Global, CacheAccess.GetHashList(arguments[0].ToStringValue()));
         }
 
          JsInstance SetHashListForSeconds(JsDictionaryObject instance, JsInstance[] arguments) {
@@ -195,8 +191,7 @@ namespace Constructors
         /// Neither arguments nor argTypes are read.
         /// </summary>
         internal JsInstance GetCache(JsDictionaryObject instance, JsInstance[] arguments, MemType[] argTypes) {
-            BaseCache cache = CacheAccess.CreateInMemoryCache();
-            return CacheConstructor.Wrap(Global, cache);
+            return CacheConstructor.Wrap(Global, CacheAccess.CreateInMemoryCache());
         }
 
         internal JsInstance RemoveValue(JsDictionaryObject instance, JsInstance[] arguments) {

@@ -232,11 +232,10 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash __ret = __obj.QueryHash(__arg0);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash __ret = __obj.QueryHash(__args[0].NativeValue().ToString());
             #endregion
 
             #region return if has any
@@ -479,10 +478,9 @@ namespace Constructors
             // two are passed, it is empty.
             for (int i = 2; i < __args.Length; i++)
             {
-                DallaRen.Native.JsInstance __arg = __args[i];
                 // Each extra value goes through ToStringValue(), so non-string script values are
                 // accepted here, unlike in ReadStringArgs.
-                __v2.Add(__arg.ToStringValue());
+                __v2.Add(__args[i].ToStringValue());
             }
             #endregion
 
@@ -537,12 +535,11 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
             // Passes the text to Execute and returns its int result as a script number.
-            int __ret = __obj.Execute(__arg0);
+            int __ret = __obj.Execute(__args[0].NativeValue().ToString());
             #endregion
 
             #region return if has any
@@ -553,12 +550,11 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
             // Passes the text to InsertIdentity2 and returns its int result as a script number.
-            int __ret = __obj.InsertIdentity2(__arg0);
+            int __ret = __obj.InsertIdentity2(__args[0].NativeValue().ToString());
             #endregion
 
             #region return if has any
@@ -569,13 +565,12 @@ namespace Constructors
         {
             #region declare and initialize arguments
             Bindings.ScriptDataAccess __obj = __caller as Bindings.ScriptDataAccess;
-            string __arg0 = __args[0].NativeValue().ToString();
             #endregion
 
             #region invoke the method with the arguments
             // The long identity from InsertLongIdentity3 is wrapped with LongClass, not
             // NumberClass.
-            long __ret = __obj.InsertLongIdentity3(__arg0);
+            long __ret = __obj.InsertLongIdentity3(__args[0].NativeValue().ToString());
             #endregion
 
             #region return if has any
@@ -588,8 +583,7 @@ namespace Constructors
 
         internal Bindings.ScriptDataAccess CreateStore()
         {
-            Bindings.ScriptDataAccess _instance = new Bindings.ScriptDataAccess(GetPrototype());
-            return _instance;
+            return new Bindings.ScriptDataAccess(GetPrototype());
         }
 
         /// <summary>

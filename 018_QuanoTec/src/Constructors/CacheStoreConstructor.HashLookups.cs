@@ -31,8 +31,7 @@ namespace Constructors
             // GetParamList. Scripts must pass a parameter list even when the SQL has no
             // placeholders, and a call with one argument fails with IndexOutOfRangeException.
             ParamListObject parameters = args[1] as ParamListObject;
-            ZmHashList result = access.QueryHashListParams(sql, parameters.GetParamList());
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.QueryHashListParams(sql, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
@@ -116,8 +115,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
-            ZmHash result = access.SelectHashWhereParams(table, where, parameters.GetParamList(), extra);
-            return App.Caching.HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.SelectHashWhereParams(table, where, parameters.GetParamList(), extra));
         }
 
         internal virtual JsInstance GetHashWithThreeKeys(JsDictionaryObject target, JsInstance[] args)
@@ -164,8 +162,7 @@ namespace Constructors
             string where = (string)args[2].NativeValue();
             ParamListObject parameters = args[3] as ParamListObject;
             string[] extra = ReadStringArgs(args, 4);
-            ZmHashList result = access.SelectHashListParams(fields, table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectHashListParams(fields, table, where, parameters.GetParamList(), extra));
         }
 
         internal virtual JsInstance GetHashListWithIntKeys(JsDictionaryObject target, JsInstance[] args)
@@ -188,8 +185,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
-            ZmHashList result = access.SelectHashListWhereParams(table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectHashListWhereParams(table, where, parameters.GetParamList(), extra));
         }
 
         internal virtual JsInstance GetHashListWithThreeKeysNamed(JsDictionaryObject target, JsInstance[] args)
@@ -224,8 +220,7 @@ namespace Constructors
             string where = (string)args[1].NativeValue();
             ParamListObject parameters = args[2] as ParamListObject;
             string[] extra = ReadStringArgs(args, 3);
-            ZmHashList result = access.SelectHashEntityListWhereParams2(table, where, parameters.GetParamList(), extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectHashEntityListWhereParams2(table, where, parameters.GetParamList(), extra));
         }
 
         internal virtual JsInstance GetHashListWithTwoIntKeys(JsDictionaryObject target, JsInstance[] args)
@@ -296,8 +291,7 @@ namespace Constructors
             string table = (string)args[0].NativeValue();
             string where = (string)args[1].NativeValue();
             ParamListObject parameters = args[2] as ParamListObject;
-            int count = access.SelectCountParams2(table, where, parameters.GetParamList());
-            return Global.NumberClass.New(count);
+            return Global.NumberClass.New(access.SelectCountParams2(table, where, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetLongWithKeys(JsDictionaryObject target, JsInstance[] args)
@@ -319,10 +313,9 @@ namespace Constructors
             // NativeValue. The conversion of a non-string argument therefore follows ToText here.
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
-            int identity = access.InsertIntIdentityByParams(sql, parameters.GetParamList());
             // The key comes back through IntClass because InsertIntIdentityByParams is typed int.
             // Keys outside int range need GetLongByKey, which uses the long call and LongClass.
-            return Global.IntClass.CreateInstance(identity);
+            return Global.IntClass.CreateInstance(access.InsertIntIdentityByParams(sql, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetLongByKey(JsDictionaryObject target, JsInstance[] args)
@@ -330,8 +323,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
-            long identity = access.InsertLongIdentityByParams(sql, parameters.GetParamList());
-            return Global.LongClass.CreateInstance(identity);
+            return Global.LongClass.CreateInstance(access.InsertLongIdentityByParams(sql, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetObjectByKey(JsDictionaryObject target, JsInstance[] args)
@@ -339,10 +331,9 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
-            object identity = access.InsertByParams(sql, parameters.GetParamList());
             // The key arrives as an untyped object and is wrapped by CreateValueHolder.
             // GetIntByKey and GetLongByKey return typed number objects instead.
-            return CodeValueConstructor.CreateValueHolder(Global, identity);
+            return CodeValueConstructor.CreateValueHolder(Global, access.InsertByParams(sql, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetIdentityByKey(JsDictionaryObject target, JsInstance[] args)
@@ -350,8 +341,7 @@ namespace Constructors
             ScriptDataAccess access = target as ScriptDataAccess;
             string sql = args[0].ToText();
             ParamListObject parameters = args[1] as ParamListObject;
-            object identity = access.InsertIdentityByParams(sql, parameters.GetParamList());
-            return CodeValueConstructor.CreateValueHolder(Global, identity);
+            return CodeValueConstructor.CreateValueHolder(Global, access.InsertIdentityByParams(sql, parameters.GetParamList()));
         }
 
         internal virtual JsInstance GetObjectByKeyFlag(JsDictionaryObject target, JsInstance[] args)
@@ -363,8 +353,7 @@ namespace Constructors
             // to InsertByParamsCore. A call with only SQL and parameters fails with
             // IndexOutOfRangeException.
             bool flag = args[2].ToBoolean();
-            object identity = access.InsertByParamsCore(sql, parameters.GetParamList(), flag);
-            return CodeValueConstructor.CreateValueHolder(Global, identity);
+            return CodeValueConstructor.CreateValueHolder(Global, access.InsertByParamsCore(sql, parameters.GetParamList(), flag));
         }
 
         internal virtual JsInstance GetHashListWithIntAndKeys(JsDictionaryObject target, JsInstance[] args)
@@ -391,8 +380,7 @@ namespace Constructors
             string table = (string)args[3].NativeValue();
             string where = (string)args[4].NativeValue();
             string[] extra = ReadStringArgs(args, 5);
-            ZmHashList result = access.SelectPageHashEntityList(first, second, fields, table, where, extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectPageHashEntityList(first, second, fields, table, where, extra));
         }
 
         internal virtual JsInstance GetHashListWithKeys(JsDictionaryObject target, JsInstance[] args)
@@ -402,8 +390,7 @@ namespace Constructors
             string table = (string)args[1].NativeValue();
             string where = (string)args[2].NativeValue();
             string[] extra = ReadStringArgs(args, 3);
-            ZmHashList result = access.SelectHashEntityList2(fields, table, where, extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectHashEntityList2(fields, table, where, extra));
         }
 
         internal virtual JsInstance GetHashListWithIntAndKeysC(JsDictionaryObject target, JsInstance[] args)
@@ -414,8 +401,7 @@ namespace Constructors
             string table = (string)args[2].NativeValue();
             string where = (string)args[3].NativeValue();
             string[] extra = ReadStringArgs(args, 4);
-            ZmHashList result = access.SelectTopHashEntityList2(top, fields, table, where, extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectTopHashEntityList2(top, fields, table, where, extra));
         }
 
         internal virtual JsInstance GetHashListWithKeysPair(JsDictionaryObject target, JsInstance[] args)
@@ -424,24 +410,21 @@ namespace Constructors
             string table = (string)args[0].NativeValue();
             string where = (string)args[1].NativeValue();
             string[] extra = ReadStringArgs(args, 2);
-            ZmHashList result = access.SelectHashEntityListWhere2(table, where, extra);
-            return HashListClass.WrapListIn(Global, result);
+            return HashListClass.WrapListIn(Global, access.SelectHashEntityListWhere2(table, where, extra));
         }
 
         internal virtual JsInstance FindHashListByPath(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            string sql = args[0].NativeValue().ToString();
             // The SQL runs without a parameter list, so values must already be inside the text.
-            ZmHashList result = access.QueryHashEntityList(sql);
+            ZmHashList result = access.QueryHashEntityList(args[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, result);
         }
 
         internal virtual JsInstance FindHashByPath(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            string sql = args[0].NativeValue().ToString();
-            ZmHash result = access.QueryHashEntity(sql);
+            ZmHash result = access.QueryHashEntity(args[0].NativeValue().ToString());
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(result);
         }
 
@@ -466,8 +449,7 @@ namespace Constructors
             string table = (string)args[1].NativeValue();
             string where = (string)args[2].NativeValue();
             string[] extra = ReadStringArgs(args, 3);
-            ZmHash result = access.SelectHashEntity2(fields, table, where, extra);
-            return App.Caching.HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.SelectHashEntity2(fields, table, where, extra));
         }
 
         internal virtual JsInstance GetHashWithIntRecordKeys(JsDictionaryObject target, JsInstance[] args)
@@ -478,8 +460,7 @@ namespace Constructors
             string table = (string)args[2].NativeValue();
             string where = (string)args[3].NativeValue();
             string[] extra = ReadStringArgs(args, 4);
-            ZmHash result = access.SelectTopHashEntity2(top, fields, table, where, extra);
-            return App.Caching.HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.SelectTopHashEntity2(top, fields, table, where, extra));
         }
 
         internal virtual JsInstance FindHashByKeysPair(JsDictionaryObject target, JsInstance[] args)
@@ -488,8 +469,7 @@ namespace Constructors
             string table = (string)args[0].NativeValue();
             string where = (string)args[1].NativeValue();
             string[] extra = ReadStringArgs(args, 2);
-            ZmHash result = access.SelectHashEntityWhere2(table, where, extra);
-            return App.Caching.HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.SelectHashEntityWhere2(table, where, extra));
         }
 
         internal virtual JsInstance GetStringByKey(JsDictionaryObject target, JsInstance[] args)
@@ -498,25 +478,22 @@ namespace Constructors
             // The direct cast throws InvalidCastException for a non-string argument. A null native
             // value passes through to ToEntityName2.
             string name = (string)args[0].NativeValue();
-            string converted = access.ToEntityName2(name);
-            return Global.StringClass.New(converted);
+            return Global.StringClass.New(access.ToEntityName2(name));
         }
 
         internal virtual JsInstance GetStringByPath(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            string name = (string)args[0].NativeValue();
-            string converted = access.ToDbName2(name);
+            string converted = access.ToDbName2((string)args[0].NativeValue());
             return Global.StringClass.New(converted);
         }
 
         internal virtual JsInstance SetItemFromWrapper(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            HashObject hash = args[0] as HashObject;
             // Any return value of HashToEntityName2 is discarded. The script receives only the
             // constructor.
-            access.HashToEntityName2(hash.GetHash());
+            access.HashToEntityName2((args[0] as HashObject).GetHash());
             // This returns the constructor itself, not the target or the hash passed in.
             return this;
         }
@@ -524,37 +501,33 @@ namespace Constructors
         internal virtual JsInstance SetItemFromHashList(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            HashListObject list = args[0] as HashListObject;
             // As with the single-hash form, nothing from HashListToEntityName2 reaches the script.
-            access.HashListToEntityName2(list.HashList());
+            access.HashListToEntityName2((args[0] as HashListObject).HashList());
             return this;
         }
 
         internal virtual JsInstance SetItemFromWrapperAdd(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            HashObject hash = args[0] as HashObject;
             // This mirrors SetItemFromWrapper with the database-name direction, and it also
             // discards any result.
-            access.HashToDbName2(hash.GetHash());
+            access.HashToDbName2((args[0] as HashObject).GetHash());
             return this;
         }
 
         internal virtual JsInstance SetItemFromHashListAdd(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            HashListObject list = args[0] as HashListObject;
-            access.HashListToDbName2(list.HashList());
+            access.HashListToDbName2((args[0] as HashListObject).HashList());
             return this;
         }
 
         internal virtual JsInstance GetStringByName(JsDictionaryObject target, JsInstance[] args)
         {
             ScriptDataAccess access = target as ScriptDataAccess;
-            string name = (string)args[0].NativeValue();
             // The quoted name comes back as a new script string. The argument string is not
             // changed.
-            string quoted = access.QuoteName2(name);
+            string quoted = access.QuoteName2((string)args[0].NativeValue());
             return Global.StringClass.New(quoted);
         }
 

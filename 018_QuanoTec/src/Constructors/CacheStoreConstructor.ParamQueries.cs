@@ -23,8 +23,7 @@ namespace Constructors {
         // If the second argument is not a ParamListObject, it becomes null here and the
         // GetParamList call throws.
         ParamListObject paramList = args[1] as ParamListObject;
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashListParams(sql, paramList.GetParamList());
-        return HashListClass.WrapListIn(this.Global, result);
+        return HashListClass.WrapListIn(this.Global, access.GetProvider().CurExecHashListParams(sql, paramList.GetParamList()));
 }
 		/// <summary>
 		/// Single-row counterpart of ExecuteHashListWithParams. It takes the same two arguments but
@@ -45,8 +44,7 @@ namespace Constructors {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
         ParamListObject paramList = args[1] as ParamListObject;
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashEntityListParams(sql, paramList.GetParamList());
-        return HashListClass.WrapListIn(this.Global, result);
+        return HashListClass.WrapListIn(this.Global, access.GetProvider().CurExecHashEntityListParams(sql, paramList.GetParamList()));
 }
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityWithParams(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
@@ -250,10 +248,9 @@ namespace Constructors {
         string tableName = (string)args[0].NativeValue();
         string condition = (string)args[1].NativeValue();
         ParamListObject paramList = args[2] as ParamListObject;
-        int count = access.GetProvider().CurSelectCountParams(tableName, condition, paramList.GetParamList());
         // Widening int to double is exact. Every int, up to 2,147,483,647, fits in a double's
         // 53-bit mantissa, so the script sees the same count the provider returned.
-        return this.Global.NumberClass.New(count);
+        return this.Global.NumberClass.New(access.GetProvider().CurSelectCountParams(tableName, condition, paramList.GetParamList()));
 }
 		/// <summary>
 		/// The count comes back as a long and is wrapped in LongClass rather than NumberClass. A
@@ -379,8 +376,7 @@ namespace Constructors {
         string tableName = (string)args[0].NativeValue();
         string condition = (string)args[1].NativeValue();
         string[] extraArgs = this.ReadStringArgs(args, 2);
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurSelectHashEntityListWhere(tableName, condition, extraArgs);
-        return HashListClass.WrapListIn(this.Global, result);
+        return HashListClass.WrapListIn(this.Global, access.GetProvider().CurSelectHashEntityListWhere(tableName, condition, extraArgs));
 }
 		/// <summary>
 		/// Takes only the SQL text and no param list. Any values the query needs must already be
@@ -389,8 +385,7 @@ namespace Constructors {
 		internal virtual DallaRen.Native.JsInstance ExecuteHashEntityList(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args) {
         ScriptDataAccess access = target as ScriptDataAccess;
         string sql = args[0].NativeValue().ToString();
-        com.jalvanix.ixritec.appcom.common.framework.ZmHashList result = access.GetProvider().CurExecHashEntityList(sql);
-        return HashListClass.WrapListIn(this.Global, result);
+        return HashListClass.WrapListIn(this.Global, access.GetProvider().CurExecHashEntityList(sql));
 }
 		/// <summary>
 		/// Shares the WrapValue wrapping with the other raw SQL single-row methods, so

@@ -13,8 +13,7 @@ namespace Constructors
             string t = arguments[0].ToStringValue();
             string s = arguments[1].ToStringValue();
             string f = arguments[2].ToStringValue();
-            string r = o.GetProvider().SqlTimestampdiff(t, s, f);
-            return this.Global.StringClass.CreateString(r);
+            return this.Global.StringClass.CreateString(o.GetProvider().SqlTimestampdiff(t, s, f));
         }
         /// <summary>
         /// Needs at least two arguments, each turned into text with ToString. Fewer arguments throw
@@ -26,8 +25,7 @@ namespace Constructors
             Bindings.ScriptDataAccess o = sender as Bindings.ScriptDataAccess;
             string t = arguments[0].NativeValue().ToString();
             string s = arguments[1].NativeValue().ToString();
-            int f = o.GetProvider().CurDeleteWhere(t, s);
-            return this.Global.NumberClass.CreateNumber(f);
+            return this.Global.NumberClass.CreateNumber(o.GetProvider().CurDeleteWhere(t, s));
         }
         /// <summary>
         /// Same as DeleteWhere2, with a third argument that must be a ParamListObject. Any other
@@ -39,8 +37,7 @@ namespace Constructors
             string t = arguments[0].NativeValue().ToString();
             string s = arguments[1].NativeValue().ToString();
             Containers.ParamListObject f = arguments[2] as Containers.ParamListObject;
-            int r = o.GetProvider().CurDeleteWhereParams(t, s, f.GetParamList());
-            return this.Global.NumberClass.CreateNumber(r);
+            return this.Global.NumberClass.CreateNumber(o.GetProvider().CurDeleteWhereParams(t, s, f.GetParamList()));
         }
         /// <summary>
         /// Argument order is string, parameter list, string, parameter list, as the provider call
@@ -67,24 +64,21 @@ namespace Constructors
             Bindings.ScriptDataAccess o = sender as Bindings.ScriptDataAccess;
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList h = o.GetProvider().CurExecProcHashListParams(t, s.GetParamList());
-            return App.Caching.HashListClass.WrapListIn(this.Global, h);
+            return App.Caching.HashListClass.WrapListIn(this.Global, o.GetProvider().CurExecProcHashListParams(t, s.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcHash(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             Bindings.ScriptDataAccess o = sender as Bindings.ScriptDataAccess;
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash h = o.GetProvider().CurExecProcHashParams(t, s.GetParamList());
-            return App.Caching.HashScriptClass.WrapHash(Global, h);
+            return App.Caching.HashScriptClass.WrapHash(Global, o.GetProvider().CurExecProcHashParams(t, s.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecord(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             Bindings.ScriptDataAccess o = sender as Bindings.ScriptDataAccess;
             string t = arguments[0].NativeValue().ToString();
             Containers.ParamListObject s = arguments[1] as Containers.ParamListObject;
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash h = o.GetProvider().CurExecProcMutiRecordParams(t, s.GetParamList());
-            return App.Caching.HashScriptClass.WrapHash(Global, h);
+            return App.Caching.HashScriptClass.WrapHash(Global, o.GetProvider().CurExecProcMutiRecordParams(t, s.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcScalar(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {

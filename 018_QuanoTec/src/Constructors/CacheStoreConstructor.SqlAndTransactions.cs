@@ -55,8 +55,7 @@ namespace Constructors
 
             string name = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
-            int count = access.GetProvider().CurSelectCount(name, where);
-            return Global.NumberClass.New(count);
+            return Global.NumberClass.New(access.GetProvider().CurSelectCount(name, where));
         }
 
         internal virtual JsInstance SelectCountLong(JsDictionaryObject b, JsInstance[] c)
@@ -65,10 +64,9 @@ namespace Constructors
 
             string name = (String)c[0].NativeValue();
             string where = (String)c[1].NativeValue();
-            long count = access.GetProvider().CurSelectCountLong(name, where);
             // Use this path when a count may exceed int.MaxValue (2,147,483,647). SelectCount
             // carries the result as an int.
-            return Global.LongClass.CreateInstance(count);
+            return Global.LongClass.CreateInstance(access.GetProvider().CurSelectCountLong(name, where));
         }
 
         internal virtual JsInstance SelectStartLimitHashList(JsDictionaryObject b, JsInstance[] c)
@@ -117,8 +115,7 @@ namespace Constructors
             string orderby = (String)c[2].NativeValue();
             string[] fields = ReadStringArgs(c, 3);
 
-            ZmHashList hash = access.GetProvider().CurSelectHashList(tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global, hash);
+            return HashListClass.WrapListIn(Global, access.GetProvider().CurSelectHashList(tableName, where, orderby, fields));
         }
 
         internal virtual JsInstance SelectTopHashList(JsDictionaryObject b, JsInstance[] c)
@@ -131,8 +128,7 @@ namespace Constructors
             string orderby = (String)c[3].NativeValue();
             string[] fields = ReadStringArgs(c, 4);
 
-            ZmHashList hash = access.GetProvider().CurSelectTopHashList(top, tableName, where, orderby, fields);
-            return HashListClass.WrapListIn(Global, hash);
+            return HashListClass.WrapListIn(Global, access.GetProvider().CurSelectTopHashList(top, tableName, where, orderby, fields));
         }
 
         internal virtual JsInstance SelectHashListWhere(JsDictionaryObject b, JsInstance[] c)
@@ -143,8 +139,7 @@ namespace Constructors
             string where = (String)c[1].NativeValue();
             string[] fields = ReadStringArgs(c, 2);
 
-            ZmHashList hash = access.GetProvider().CurSelectHashListWhere(tableName, where, fields);
-            return HashListClass.WrapListIn(Global, hash);
+            return HashListClass.WrapListIn(Global, access.GetProvider().CurSelectHashListWhere(tableName, where, fields));
         }
 
         internal virtual JsInstance ExecHashList(JsDictionaryObject b, JsInstance[] c)
@@ -154,8 +149,7 @@ namespace Constructors
             // The SQL text is passed on as one string. The script is responsible for any values
             // built into it.
             string sql = c[0].NativeValue().ToString();
-            ZmHashList hashs = access.GetProvider().CurExecHsHashList(sql);
-            return HashListClass.WrapListIn(Global, hashs);
+            return HashListClass.WrapListIn(Global, access.GetProvider().CurExecHsHashList(sql));
         }
         internal virtual JsInstance ExecHash(JsDictionaryObject b, JsInstance[] c)
         {
@@ -250,8 +244,7 @@ namespace Constructors
             string param = (String)c[2].NativeValue();
             string[] args = ReadStringArgs(c, 3);
 
-            ZmHash hash = access.GetProvider().CurSelectHash(sql, name, param, args);
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.GetProvider().CurSelectHash(sql, name, param, args));
         }
         internal virtual JsInstance SelectTopHash2(JsDictionaryObject b, JsInstance[] c)
         {
@@ -276,16 +269,14 @@ namespace Constructors
             string where = (String)c[1].NativeValue();
             string[] args = ReadStringArgs(c, 2);
 
-            ZmHash hash = access.GetProvider().CurSelectHashWhere(tableName, where, args);
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.GetProvider().CurSelectHashWhere(tableName, where, args));
         }
         internal virtual JsInstance InsertIdentity(JsDictionaryObject b, JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
-            int returnInt = access.GetProvider().CurInsertIdentity(sql);
-            return Global.NumberClass.New(returnInt);
+            return Global.NumberClass.New(access.GetProvider().CurInsertIdentity(sql));
         }
         internal virtual JsInstance InsertLongIdentity(JsDictionaryObject b, JsInstance[] c)
         {
@@ -310,9 +301,8 @@ namespace Constructors
             // value throws NullReferenceException before the provider is reached.
             string name = c[0].NativeValue().ToString();
             string where = c[1].NativeValue().ToString();
-            int count = access.GetProvider().DeleteWhere(name, where);
             // The affected-row count goes back to the script as a number.
-            return Global.NumberClass.New(count);
+            return Global.NumberClass.New(access.GetProvider().DeleteWhere(name, where));
         }
         private DallaRen.Native.JsInstance DeleteWhereParams3(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -342,28 +332,23 @@ namespace Constructors
 
         private DallaRen.Native.JsInstance GetProviderName(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            return Global.StringClass.New(access.GetProvider().getProviderName());
+            return Global.StringClass.New((b as ScriptDataAccess).GetProvider().getProviderName());
         }
         private DallaRen.Native.JsInstance IsSupportProcedure(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            return Global.BooleanClass.New(access.GetProvider().isSupportProcedure());
+            return Global.BooleanClass.New((b as ScriptDataAccess).GetProvider().isSupportProcedure());
         }
         private DallaRen.Native.JsInstance IsMySqlProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            return Global.BooleanClass.New(access.GetProvider().isMySqlProvider());
+            return Global.BooleanClass.New((b as ScriptDataAccess).GetProvider().isMySqlProvider());
         }
         private DallaRen.Native.JsInstance IsSqliteProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            return Global.BooleanClass.New(access.GetProvider().isSqliteProvider());
+            return Global.BooleanClass.New((b as ScriptDataAccess).GetProvider().isSqliteProvider());
         }
         private DallaRen.Native.JsInstance IsSqlServerProvider(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            return Global.BooleanClass.New(access.GetProvider().isSqlServerProvider());
+            return Global.BooleanClass.New((b as ScriptDataAccess).GetProvider().isSqlServerProvider());
         }
         private DallaRen.Native.JsInstance ExecProcHashListParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -371,8 +356,7 @@ namespace Constructors
 
             string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            ZmHashList hashList = access.GetProvider().ExecProcHashListParams(procName, param.GetParamList());
-            return HashListClass.WrapListIn(Global, hashList);
+            return HashListClass.WrapListIn(Global, access.GetProvider().ExecProcHashListParams(procName, param.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcHashParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -380,8 +364,7 @@ namespace Constructors
 
             string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            ZmHash hash = access.GetProvider().ExecProcHashParams(procName, param.GetParamList());
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, access.GetProvider().ExecProcHashParams(procName, param.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcMultiRecordParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -399,10 +382,9 @@ namespace Constructors
 
             string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            object returnObj = access.GetProvider().ExecProcScalarParams(procName, param.GetParamList());
             // A scalar can be of any type, so the value holder wraps whatever object the procedure
             // returns, null included.
-            return CodeValueConstructor.CreateValueHolder(Global, returnObj);
+            return CodeValueConstructor.CreateValueHolder(Global, access.GetProvider().ExecProcScalarParams(procName, param.GetParamList()));
         }
         private DallaRen.Native.JsInstance ExecProcNonQueryParams2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -410,41 +392,35 @@ namespace Constructors
 
             string procName = c[0].NativeValue().ToString();
             ParamListObject param = c[1] as ParamListObject;
-            int returnObj = access.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList());
             // Gives back an Int instance, while ExecNonQuery hands back a Number for the same kind
             // of result. Scripts comparing the two should allow for the type difference.
-            return Global.IntClass.CreateInstance(returnObj);
+            return Global.IntClass.CreateInstance(access.GetProvider().ExecProcNonQueryParams(procName, param.GetParamList()));
         }
         private DallaRen.Native.JsInstance BeginTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
             // Begin, commit and rollback each fetch the provider through GetProvider again. They
             // only act on one transaction if that call hands back the same provider every time.
-            access.GetProvider().OpenAndBeginTransaction();
+            (b as ScriptDataAccess).GetProvider().OpenAndBeginTransaction();
             return this;
         }
         private DallaRen.Native.JsInstance CloseCurrent(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            access.GetProvider().CurClose();
+            (b as ScriptDataAccess).GetProvider().CurClose();
             return this;
         }
         private DallaRen.Native.JsInstance OpenCurrent(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            access.GetProvider().CurOpen();
+            (b as ScriptDataAccess).GetProvider().CurOpen();
             return this;
         }
         private DallaRen.Native.JsInstance RollBack2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            access.GetProvider().RollBack();
+            (b as ScriptDataAccess).GetProvider().RollBack();
             return this;
         }
         private DallaRen.Native.JsInstance CommitTransaction(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            access.GetProvider().Commit();
+            (b as ScriptDataAccess).GetProvider().Commit();
             return this;
         }
         private DallaRen.Native.JsInstance ExecNonQuery(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
@@ -452,8 +428,7 @@ namespace Constructors
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string sql = c[0].NativeValue().ToString();
-            int returnInt = access.GetProvider().CurExecNonQuery(sql);
-            return Global.NumberClass.New(returnInt);
+            return Global.NumberClass.New(access.GetProvider().CurExecNonQuery(sql));
         }
         private DallaRen.Native.JsInstance ExecNonQueryParams(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -466,8 +441,7 @@ namespace Constructors
             // Position 1 must be a parameter list, or GetParamList() throws on the null that "as"
             // produces.
             ParamListObject param = c[1] as ParamListObject;
-            int returnInt = access.GetProvider().CurExecNonQueryParams(sql, param.GetParamList());
-            return Global.NumberClass.New(returnInt);
+            return Global.NumberClass.New(access.GetProvider().CurExecNonQueryParams(sql, param.GetParamList()));
         }
         private DallaRen.Native.JsInstance SqlTrim2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -476,55 +450,48 @@ namespace Constructors
             // The SQL expression helpers only take string arguments and return the provider's text
             // for splicing into a statement. The script receives a string, never a query result.
             string value = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlTrim(value);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlTrim(value));
         }
         private DallaRen.Native.JsInstance SqlYear2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlYear(time);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlYear(time));
         }
         private DallaRen.Native.JsInstance SqlMonth2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlMonth(time);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlMonth(time));
         }
         private DallaRen.Native.JsInstance SqlDay2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string time = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlDay(time);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlDay(time));
         }
         private DallaRen.Native.JsInstance SqlLength2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlLength(value);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlLength(value));
         }
         private DallaRen.Native.JsInstance SqlCeil2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
             ScriptDataAccess access = b as ScriptDataAccess;
 
             string value = c[0].ToStringValue();
-            string returnStr = access.GetProvider().SqlCeil(value);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlCeil(value));
         }
         private DallaRen.Native.JsInstance SqlRand2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
             // Takes no arguments: c is never read, so anything passed is ignored. SqlUuid2 and
             // SqlNow2 behave the same way.
-            string returnStr = access.GetProvider().SqlRand();
+            string returnStr = (b as ScriptDataAccess).GetProvider().SqlRand();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlRound2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
@@ -573,13 +540,11 @@ namespace Constructors
 
             string column = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlCast(column, type);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlCast(column, type));
         }
         private DallaRen.Native.JsInstance SqlUuid2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            string returnStr = access.GetProvider().SqlUuid();
+            string returnStr = (b as ScriptDataAccess).GetProvider().SqlUuid();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlLeft2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
@@ -588,8 +553,7 @@ namespace Constructors
 
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlLeft(value, count);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlLeft(value, count));
         }
         private DallaRen.Native.JsInstance SqlRight2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -597,13 +561,11 @@ namespace Constructors
 
             string value = c[0].ToStringValue();
             string count = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlRight(value, count);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlRight(value, count));
         }
         private DallaRen.Native.JsInstance SqlNow2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
-            ScriptDataAccess access = b as ScriptDataAccess;
-            string returnStr = access.GetProvider().SqlNow();
+            string returnStr = (b as ScriptDataAccess).GetProvider().SqlNow();
             return Global.StringClass.New(returnStr);
         }
         private DallaRen.Native.JsInstance SqlFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
@@ -612,8 +574,7 @@ namespace Constructors
 
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlFormat(time, type);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlFormat(time, type));
         }
         private DallaRen.Native.JsInstance SqlDateFormat2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -621,8 +582,7 @@ namespace Constructors
 
             string time = c[0].ToStringValue();
             string type = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlDateFormat(time, type);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlDateFormat(time, type));
         }
         private DallaRen.Native.JsInstance SqlStrftime2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -630,8 +590,7 @@ namespace Constructors
 
             string value = c[0].ToStringValue();
             string style = c[1].ToStringValue();
-            string returnStr = access.GetProvider().SqlStrftime(value, style);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlStrftime(value, style));
         }
         private DallaRen.Native.JsInstance SqlDatediff2(DallaRen.Native.JsDictionaryObject b, DallaRen.Native.JsInstance[] c)
         {
@@ -640,8 +599,7 @@ namespace Constructors
             string value = c[0].ToStringValue();
             string type = c[1].ToStringValue();
             string date = c[2].ToStringValue();
-            string returnStr = access.GetProvider().SqlDatediff(value, type, date);
-            return Global.StringClass.New(returnStr);
+            return Global.StringClass.New(access.GetProvider().SqlDatediff(value, type, date));
         }
         #endregion 数据库操作
     }

@@ -266,8 +266,7 @@ internal class ClassObjectConstructor : JsConstructor
 	internal virtual JsInstance ApplyDbKey(JsDictionaryObject dict, JsInstance[] args)
 	{
 		MainModelObject modelObject = GetWrapper(dict);
-		HashObject hashObject = args[0] as HashObject;
-		modelObject.FromJsonData(hashObject.GetHash());
+		modelObject.FromJsonData((args[0] as HashObject).GetHash());
 		return this;
 	}
 
@@ -284,8 +283,7 @@ internal class ClassObjectConstructor : JsConstructor
 		ClassObject classObject2 = args[0] as ClassObject;
 		if (classObject != null && classObject2 != null)
 		{
-			ZmHash hash = new ZmHash();
-			HashObject hashObject = App.Caching.HashScriptClass.WrapHash(Global, hash);
+			HashObject hashObject = App.Caching.HashScriptClass.WrapHash(Global, new ZmHash());
 			// Both calls run on the source's visitor, including the one aimed at the target.
 			InvokeMethod(source, classObject, new JsInstance[1] { hashObject }, ResourceKeys.ajas());
 			InvokeMethod(source, classObject2, new JsInstance[1] { hashObject }, ResourceKeys.ajar());
@@ -308,16 +306,14 @@ internal class ClassObjectConstructor : JsConstructor
 		modelObject.GetVisitor().Result = target;
 		ExecutionVisitor executionVisitor = modelObject.GetVisitor() as ExecutionVisitor;
 		executionVisitor.Visit(node);
-		JsFunction jsFunction = executionVisitor.Result as JsFunction;
-		executionVisitor.ExecuteFunctionAndReturnResult(jsFunction, target, args);
+		executionVisitor.ExecuteFunctionAndReturnResult(executionVisitor.Result as JsFunction, target, args);
 		return executionVisitor.Result;
 	}
 
 	internal virtual JsInstance ToJsonData(JsDictionaryObject dict, JsInstance[] args)
 	{
 		MainModelObject modelObject = GetWrapper(dict);
-		HashObject hashObject = args[0] as HashObject;
-		modelObject.toJsonData(hashObject.GetHash());
+		modelObject.toJsonData((args[0] as HashObject).GetHash());
 		return this;
 	}
 
@@ -368,8 +364,7 @@ internal class ClassObjectConstructor : JsConstructor
 
 	private JsInstance GetTestExtData(JsDictionaryObject dict)
 	{
-		MainModelObject modelObject = GetWrapper(dict);
-		return App.Caching.HashScriptClass.WrapHash(Global, modelObject.GetModel().TestExtData);
+		return App.Caching.HashScriptClass.WrapHash(Global, GetWrapper(dict).GetModel().TestExtData);
 	}
 
 	private JsInstance SetTestExtData(JsDictionaryObject dict, JsInstance[] args)

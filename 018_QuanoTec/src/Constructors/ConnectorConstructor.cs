@@ -269,14 +269,12 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance GetNewList(JsDictionaryObject target, JsInstance[] args)
 		{
-			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, new ZmModelList<object>());
 		}
 
 		internal virtual JsInstance GetNewCollection(JsDictionaryObject target, JsInstance[] args)
 		{
-			ZmModelList<object> zmModelLists = new ZmModelList<object>();
-			return Annotations.ModelListConstructor.CreateListInstance(Global, zmModelLists);
+			return Annotations.ModelListConstructor.CreateListInstance(Global, new ZmModelList<object>());
 		}
 
 		internal virtual JsInstance ReturnThisForAddressBookSecret(JsDictionaryObject target, JsInstance[] args)

@@ -127,8 +127,7 @@ namespace Constructors
         /// this global.
         /// </summary>
         internal static App.Wrappers.ContextObject CreateFor(IGlobal global,App.Localization.RequestContext DefineGlobalVariableInstance) {
-            var _CreateInstanceClass = global.GetInstance(ContextConstructor.TypeName) as ContextConstructor;
-            return _CreateInstanceClass.CreateWrapper(DefineGlobalVariableInstance);
+            return (global.GetInstance(ContextConstructor.TypeName) as ContextConstructor).CreateWrapper(DefineGlobalVariableInstance);
         }
 
         /// <summary>

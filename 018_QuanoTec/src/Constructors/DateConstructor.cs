@@ -134,8 +134,7 @@ namespace Constructors
         /// </summary>
         internal virtual DallaRen.Native.JsInstance ParseDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            DateTime date = DateTimeUtil.parseFromString(args[0].ToStringValue());
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.parseFromString(args[0].ToStringValue()));
         }
 
         /// <summary>
@@ -146,8 +145,7 @@ namespace Constructors
         {
             string text = args[0].ToStringValue();
             string format = args[1].ToStringValue();
-            DateTime date = DateTimeUtil.parseStringFormat(text, format);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.parseStringFormat(text, format));
         }
 
         /// <summary>
@@ -159,8 +157,7 @@ namespace Constructors
         {
             JsDate source = (args[0] as JsDate);
             string format = args[1].ToStringValue();
-            string text = DateTimeUtil.formatToString(source.Date(), format);
-            return this.Global.StringClass.CreateString(text);
+            return this.Global.StringClass.CreateString(DateTimeUtil.formatToString(source.Date(), format));
         }
 
         /// <summary>
@@ -169,14 +166,12 @@ namespace Constructors
         /// </summary>
         internal virtual DallaRen.Native.JsInstance GetNow(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            DateTime date = DateTimeUtil.now();
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.now());
         }
 
         internal virtual DallaRen.Native.JsInstance GetUtcNow(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            DateTime date = DateTimeUtil.utcNow();
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.utcNow());
         }
 
         /// <summary>
@@ -185,74 +180,62 @@ namespace Constructors
         /// </summary>
         internal virtual DallaRen.Native.JsInstance GetHours(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getHours((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getHours((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance ToDateTimeString(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            string text = DateTimeUtil.toString((args[0] as JsDate).Date());
-            return this.Global.StringClass.CreateString(text);
+            return this.Global.StringClass.CreateString(DateTimeUtil.toString((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance ToDateString(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            string text = DateTimeUtil.toDateString((args[0] as JsDate).Date());
-            return this.Global.StringClass.CreateString(text);
+            return this.Global.StringClass.CreateString(DateTimeUtil.toDateString((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance ToTimeString(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            string text = DateTimeUtil.toTimeString((args[0] as JsDate).Date());
-            return this.Global.StringClass.CreateString(text);
+            return this.Global.StringClass.CreateString(DateTimeUtil.toTimeString((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetTime(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            long value = DateTimeUtil.getTime((args[0] as JsDate).Date());
-            return this.Global.LongClass.CreateInstance(value);
+            return this.Global.LongClass.CreateInstance(DateTimeUtil.getTime((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetFullYear(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getFullYear((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getFullYear((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetMonth(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getMonth((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getMonth((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getDate((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getDate((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetDayOfWeek(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getDay((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getDay((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetMinutes(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getMinutes((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getMinutes((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetSeconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getSeconds((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getSeconds((args[0] as JsDate).Date()));
         }
 
         internal virtual DallaRen.Native.JsInstance GetMilliseconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
-            int value = DateTimeUtil.getMilliseconds((args[0] as JsDate).Date());
-            return this.Global.IntClass.CreateInstance(value);
+            return this.Global.IntClass.CreateInstance(DateTimeUtil.getMilliseconds((args[0] as JsDate).Date()));
         }
 
         /// <summary>
@@ -265,40 +248,35 @@ namespace Constructors
             // Read as a long to match GetTime, so a full time value round-trips without
             // truncation.
             long time = args[1].AsLong();
-            DateTime date = DateTimeUtil.setTime(source.Date(), time);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setTime(source.Date(), time));
         }
 
         internal virtual DallaRen.Native.JsInstance SetMilliseconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setMilliseconds(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setMilliseconds(source.Date(), value));
         }
 
         internal virtual DallaRen.Native.JsInstance SetSeconds(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setSeconds(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setSeconds(source.Date(), value));
         }
 
         internal virtual DallaRen.Native.JsInstance SetMinutes(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setMinutes(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setMinutes(source.Date(), value));
         }
 
         internal virtual DallaRen.Native.JsInstance SetHours(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setHours(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setHours(source.Date(), value));
         }
 
         /// <summary>
@@ -312,8 +290,7 @@ namespace Constructors
             int minutes = args[2].ToInt32();
             int seconds = args[3].ToInt32();
             int milliseconds = args[4].ToInt32();
-            DateTime date = DateTimeUtil.setTimeField(source.Date(), hours, minutes, seconds, milliseconds);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setTimeField(source.Date(), hours, minutes, seconds, milliseconds));
         }
 
         /// <summary>
@@ -327,32 +304,28 @@ namespace Constructors
             int minutes = args[2].ToInt32();
             int seconds = args[3].ToInt32();
             int milliseconds = args[4].ToInt32();
-            DateTime date = DateTimeUtil.addTimeField(source.Date(), hours, minutes, seconds, milliseconds);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.addTimeField(source.Date(), hours, minutes, seconds, milliseconds));
         }
 
         internal virtual DallaRen.Native.JsInstance SetDate(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setDate(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setDate(source.Date(), value));
         }
 
         internal virtual DallaRen.Native.JsInstance SetMonth(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setMonth(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setMonth(source.Date(), value));
         }
 
         internal virtual DallaRen.Native.JsInstance SetFullYear(DallaRen.Native.JsDictionaryObject target, DallaRen.Native.JsInstance[] args)
         {
             JsDate source = (args[0] as JsDate);
             int value = args[1].ToInt32();
-            DateTime date = DateTimeUtil.setFullYear(source.Date(), value);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setFullYear(source.Date(), value));
         }
 
         /// <summary>
@@ -365,8 +338,7 @@ namespace Constructors
             int year = args[1].ToInt32();
             int month = args[2].ToInt32();
             int day = args[3].ToInt32();
-            DateTime date = DateTimeUtil.setDateField(source.Date(), year, month, day);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.setDateField(source.Date(), year, month, day));
         }
 
         /// <summary>
@@ -379,8 +351,7 @@ namespace Constructors
             int years = args[1].ToInt32();
             int months = args[2].ToInt32();
             int days = args[3].ToInt32();
-            DateTime date = DateTimeUtil.addDateField(source.Date(), years, months, days);
-            return this.Global.DateClass.CreateFromDateTime(date);
+            return this.Global.DateClass.CreateFromDateTime(DateTimeUtil.addDateField(source.Date(), years, months, days));
         }
 
         /// <summary>

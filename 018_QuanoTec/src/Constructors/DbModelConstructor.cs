@@ -745,8 +745,7 @@ namespace Constructors {
                         Containers.ParamListObject keyList = args[0] as Containers.ParamListObject;
                         Containers.ConditionListObject fieldList = args[1] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
-                        context.Visit(classType);
+                        context.Visit(new ClassIdentifier(o.GetMemTypes()[0].TypeName));
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         o.GetItems().FindBusinessDb().Update(classDef.Name, keyList.GetParamList(), fieldList.ConditionList);
                         int ret = 0;
@@ -833,12 +832,10 @@ namespace Constructors {
                         }
                         Containers.ConditionListObject parameterList = args[0] as Containers.ConditionListObject;
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(o.GetMemTypes()[0].TypeName);
-                        context.Visit(classType);
+                        context.Visit(new ClassIdentifier(o.GetMemTypes()[0].TypeName));
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = o.GetItems().FindBusinessDb();
-                        string where = BuildWhere(db, parameterList);
-                        int count = db.DeleteWhere(classDef.Name, where);
+                        int count = db.DeleteWhere(classDef.Name, BuildWhere(db, parameterList));
                         return Global.IntClass.CreateInstance(count);
                 }
 
@@ -927,8 +924,7 @@ namespace Constructors {
                 internal static void Call(ExecutionVisitor context, ClassObject classObj, string name, JsInstance[] values) {
                         JsInstance function = null;
                         classObj.GetClassConstructor().TryGetValue(name, out function);
-                        JsFunction fun = function as JsFunction;
-                        context.ExecuteFunction(fun, classObj, values);
+                        context.ExecuteFunction(function as JsFunction, classObj, values);
                 }
 
                 public void SplitByKeys(Containers.ListInstance classList, Containers.ListInstance findList, Containers.ListInstance newList, Containers.ListInstance oldList, List<string> keys) {
@@ -984,8 +980,7 @@ namespace Constructors {
                 }
 
                 private ClassObject CreateModel(App.Wrappers.ScriptArray obj) {
-                        NewExpression newExp = new NewExpression(new ClassIdentifier(obj.GetMemTypes()[0].TypeName));
-                        newExp.Accept(obj.GetVisitor() as Storage.IStatementVisitor);
+                        new NewExpression(new ClassIdentifier(obj.GetMemTypes()[0].TypeName)).Accept(obj.GetVisitor() as Storage.IStatementVisitor);
                         return obj.GetVisitor().Result as ClassObject;
                 }
 
@@ -996,8 +991,7 @@ namespace Constructors {
                         }
                         Containers.ListInstance newList = args[0] as Containers.ListInstance;
                         Containers.ListInstance oldList = args[1] as Containers.ListInstance;
-                        NewExpression newExp = new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].TypeName));
-                        newExp.Accept(o.GetVisitor() as Storage.IStatementVisitor);
+                        new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].TypeName)).Accept(o.GetVisitor() as Storage.IStatementVisitor);
                         ClassObject updateModel = o.GetVisitor().Result as ClassObject;
 
                         ExecutionVisitor context = o.GetVisitor() as ExecutionVisitor;
@@ -1282,8 +1276,7 @@ namespace Constructors {
                         if (args == null || args.Length < 1) {
                                 throw new Exception(Core2.ResourceKeys.bynw());
                         }
-                        ClassObject model = args[0] as ClassObject;
-                        return InsertModel(o, model, false, null, null);
+                        return InsertModel(o, args[0] as ClassObject, false, null, null);
                 }
 
                 private JsInstance InsertModel(App.Wrappers.ScriptArray o, ClassObject model, bool curNoLock, BaseProvider ctx, ZmReturnMsg ao_Context) {
@@ -1393,8 +1386,7 @@ namespace Constructors {
                         if (args == null || args.Length < 1) {
                                 throw new Exception(Core2.ResourceKeys.byny());
                         }
-                        ClassObject model = args[0] as ClassObject;
-                        return UpdateModel(o, model, false, null, null);
+                        return UpdateModel(o, args[0] as ClassObject, false, null, null);
                 }
 
                 internal JsInstance UpdateWithValues(JsDictionaryObject obj, JsInstance[] args) {
@@ -1435,8 +1427,7 @@ namespace Constructors {
                         String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName);
-                        context.Visit(classType);
+                        context.Visit(new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName));
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         Bindings.ScriptDataAccess ao_Context = args[2] as Bindings.ScriptDataAccess;
                         _ = args[3];
@@ -1450,8 +1441,7 @@ namespace Constructors {
                         String key = args[0].ToStringValue();
                         string where = FormatSqlValue(args[1]);
                         ExecutionVisitor context = classInfo.GetVisitor() as ExecutionVisitor;
-                        ClassIdentifier classType = new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName);
-                        context.Visit(classType);
+                        context.Visit(new ClassIdentifier(classInfo.GetMemTypes()[0].TypeName));
                         Utilities.TableDefinition classDef = (context.Result as ClassConstructor).CollectMetadata();
                         BaseProvider db = classInfo.GetItems().FindBusinessDb();
                         db.DeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + db.ToDbName(key) + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());
@@ -1483,8 +1473,7 @@ namespace Constructors {
                         string key = CreateModel(xml).GetClassConstructor().CollectMetadata().KeyColumn.Declaration.Name;
                         if (arrayModel != null && arrayModel.Items != null && arrayModel.Items.Count > 0) {
                                 foreach(ClassObject o in arrayModel.Items) {
-                                        object objKey = o.GetValue(key);
-                                        string where = FormatKeyValue(objKey);
+                                        string where = FormatKeyValue(o.GetValue(key));
                                         DeleteByKey(xml, where, true, targetModel.GetProvider(), ctxModel.ReturnMsg);
                                 }
                         }
@@ -1497,8 +1486,7 @@ namespace Constructors {
                         Containers.ListInstance obj_Array = (args[0]) as Containers.ListInstance;
                         if (obj_Array != null && obj_Array.Items != null && obj_Array.Items.Count > 0) {
                                 foreach (ClassObject o in obj_Array.Items) {
-                                        object objKey = o.GetValue(key);
-                                        string where = FormatKeyValue(objKey);
+                                        string where = FormatKeyValue(o.GetValue(key));
                                         DeleteByKey(xml, where, false, null, null);
                                 }
                         }
@@ -1508,8 +1496,7 @@ namespace Constructors {
                 private JsInstance DeleteByKey(App.Wrappers.ScriptArray o, String where, bool curNoLock, BaseProvider ctx, ZmReturnMsg ao_Context) {
                         BaseProvider db = ResolveProvider(o, curNoLock, ctx);
                         new NewExpression(new ClassIdentifier(o.GetMemTypes()[0].TypeName)).Accept(o.GetVisitor() as Storage.IStatementVisitor);
-                        ClassObject classObj = o.GetVisitor().Result as ClassObject;
-                        Utilities.TableDefinition classDef = classObj.GetClassConstructor().CollectMetadata();
+                        Utilities.TableDefinition classDef = (o.GetVisitor().Result as ClassObject).GetClassConstructor().CollectMetadata();
                         int count = 0;
                         if (curNoLock) {
                                 count = db.CurDeleteWhere(classDef.Name, Core2.ResourceKeys.aiym() + classDef.KeyColumn.DisplayName + Core2.ResourceKeys.ahyg() + where + Core2.ResourceKeys.aiym());

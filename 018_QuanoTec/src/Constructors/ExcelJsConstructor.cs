@@ -902,8 +902,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	}
 	internal JsInstance CellBorderTop(JsDictionaryObject target, JsInstance[] args)
 	{
-		ZmHash style = ExcelUtil.AddCellBorderTopThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global, style);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellBorderTopThin((args[0] as Bindings.HashObject).GetHash()));
 	}
 	internal JsInstance CellBorderBottom(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -912,8 +911,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	}
 	internal JsInstance CellBorderLeft(JsDictionaryObject target, JsInstance[] args)
 	{
-		ZmHash style = ExcelUtil.AddCellBorderLeftThin((args[0] as Bindings.HashObject).GetHash());
-		return App.Caching.HashScriptClass.WrapHash(Global, style);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellBorderLeftThin((args[0] as Bindings.HashObject).GetHash()));
 	}
 	internal JsInstance CellVerticalTop(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -950,30 +948,26 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// Style first, then size, matching the registered parameter order.
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		int size = args[1].ToInt32();
-		ZmHash result = ExcelUtil.AddCellFontSize(style.GetHash(), size);
-		return App.Caching.HashScriptClass.WrapHash(Global, result);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellFontSize(style.GetHash(), size));
 	}
 	internal JsInstance CellFontWeight(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		// The bold flag is read as a boolean.
 		bool bold = args[1].AsBoolean();
-		ZmHash result = ExcelUtil.AddCellFontWeight(style.GetHash(), bold);
-		return App.Caching.HashScriptClass.WrapHash(Global, result);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellFontWeight(style.GetHash(), bold));
 	}
 	internal JsInstance CellFontColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		string color = args[1].ToStringValue();
-		ZmHash result = ExcelUtil.AddCellFontColor(style.GetHash(), color);
-		return App.Caching.HashScriptClass.WrapHash(Global, result);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellFontColor(style.GetHash(), color));
 	}
 	internal JsInstance CellForegroundColor(JsDictionaryObject target, JsInstance[] args)
 	{
 		Bindings.HashObject style = args[0] as Bindings.HashObject;
 		string color = args[1].ToStringValue();
-		ZmHash result = ExcelUtil.AddCellForegroundColor(style.GetHash(), color);
-		return App.Caching.HashScriptClass.WrapHash(Global, result);
+		return App.Caching.HashScriptClass.WrapHash(Global, ExcelUtil.AddCellForegroundColor(style.GetHash(), color));
 	}
 	/// <summary>
 	/// The export handlers return ExcelUtil's ZmReturnMsg as a script message object, so a script
@@ -985,8 +979,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 		// HashList throws.
 		App.Literals.HashListObject sheets = args[0] as App.Literals.HashListObject;
 		string filePath = args[1].ToStringValue();
-		ZmReturnMsg result = ExcelUtil.ExportMutiSheetToExcelFile(sheets.HashList(), filePath);
-		return Annotations.MessageClass.GetMessage(Global, result);
+		return Annotations.MessageClass.GetMessage(Global, ExcelUtil.ExportMutiSheetToExcelFile(sheets.HashList(), filePath));
 	}
 	internal JsInstance ExportMultiSheetToResponse(JsDictionaryObject target, JsInstance[] args)
 	{
@@ -1053,8 +1046,7 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// </summary>
 	internal JsInstance ImportFromFile(JsDictionaryObject target, JsInstance[] args)
 	{
-		ZmReturnMsg result = ExcelUtil.ImportFromExcelFile(args[0].ToStringValue());
-		return Annotations.MessageClass.GetMessage(Global, result);
+		return Annotations.MessageClass.GetMessage(Global, ExcelUtil.ImportFromExcelFile(args[0].ToStringValue()));
 	}
 	/// <summary>
 	/// Registered through the CreateNativeFunction overload whose delegate also receives the argument types.
@@ -1070,9 +1062,8 @@ internal class ExcelJsConstructor : DallaRen.Native.JsConstructor
 	/// </summary>
 	internal override void Initialize(IGlobal global)
 	{
-		var prototype = GetPrototype();
 		// Defined with DontEnum, like the static functions.
-		prototype.DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
+		GetPrototype().DefineNamedProperty(Core2.ResourceKeys.bwrk(), global.FunctionClass.CreateNativeFunction<JsDictionaryObject>(AppendData), PropertyAttributes.DontEnum);
 	}
 	/// <summary>
 	/// Binds a request to the instance the script called this on. The target must be an

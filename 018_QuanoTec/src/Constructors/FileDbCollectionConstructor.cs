@@ -195,8 +195,7 @@ namespace Constructors
             App.Wrappers.FileDbCollectionObject o = this.ResolveCollection(sender);
             string t = arguments[0].ToStringValue();
             string s = arguments[1].ToStringValue();
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList h = o.GetCollection().FindByStringEqual(t, s);
-            return App.Caching.HashListClass.WrapListIn(this.Global, h);
+            return App.Caching.HashListClass.WrapListIn(this.Global, o.GetCollection().FindByStringEqual(t, s));
         }
         /// <summary>
         /// Uses the same two-string match as FindByStringEqual.

@@ -190,8 +190,7 @@ namespace Constructors
         JsInstance DropDataBase(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
-            String dataBaseName = args[0].ToStringValue();
-            _dbLibrary.FileDb.DropDataBase(dataBaseName);
+            _dbLibrary.FileDb.DropDataBase(args[0].ToStringValue());
             // Like the other mutating handlers, this returns the constructor itself rather than a
             // result value.
             return this;
@@ -200,11 +199,10 @@ namespace Constructors
         JsInstance GetOrCreateDataBase(JsDictionaryObject _thisPointer, JsInstance[] args)
         {
             FileDbObject _dbLibrary = ResolveFileDbObject(_thisPointer);
-            String dataBaseName = args[0].ToStringValue();
 
             // Both creating and reopening happen in one call: an existing database of that name is
             // returned, otherwise a new one is made. The result is then wrapped for scripts.
-            FileDbDataBase _database=_dbLibrary.FileDb.GetOrCreateDataBase(dataBaseName);
+            FileDbDataBase _database=_dbLibrary.FileDb.GetOrCreateDataBase(args[0].ToStringValue());
             return FileDbDataBaseConstructor.CreateDataBase(Global, _database);
         }
         JsInstance GetOrCreateCollection(JsDictionaryObject _thisPointer, JsInstance[] args)

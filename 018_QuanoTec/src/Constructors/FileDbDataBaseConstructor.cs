@@ -119,8 +119,7 @@ namespace Constructors
         private DallaRen.Native.JsInstance GetAllDbCollectionNames(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
             App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
-            com.jalvanix.ixritec.appcom.common.framework.ZmStringList t = o.GetDataBase().GetAllDbCollectionNames();
-            return App.Caching.StringListClass.WrapListIn(this.Global, t);
+            return App.Caching.StringListClass.WrapListIn(this.Global, o.GetDataBase().GetAllDbCollectionNames());
         }
         private DallaRen.Native.JsInstance DropCollection(DallaRen.Native.JsDictionaryObject sender, DallaRen.Native.JsInstance[] arguments)
         {
@@ -138,8 +137,7 @@ namespace Constructors
         {
             App.Wrappers.FileDbDataBaseObject o = this.ResolveDataBase(sender);
             string t = arguments[0].ToStringValue();
-            com.jalvanix.ixritec.appcom.common.db.FileDbCollection s = o.GetDataBase().GetOrCreateCollection(t);
-            return FileDbCollectionConstructor.CreateCollection(this.Global, s);
+            return FileDbCollectionConstructor.CreateCollection(this.Global, o.GetDataBase().GetOrCreateCollection(t));
         }
     }
 }

@@ -66,8 +66,7 @@ namespace Constructors
         // 获取Web根目录
         internal virtual JsInstance GetWebRootPath(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string sPath = ZmFile.GetWebRootPath();
-            return Global.StringClass.CreateString(sPath);
+            return Global.StringClass.CreateString(ZmFile.GetWebRootPath());
         }
         // 获取WEB文件
         internal virtual JsInstance GetStringValue(JsDictionaryObject _this, JsInstance[] _args)
@@ -80,8 +79,7 @@ namespace Constructors
         // 获取文件名扩展
         internal virtual JsInstance GetFileExtension(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string sPath = ZmFile.GetFileExtension((_args[0].NativeValue().ToString()));
-            return Global.StringClass.CreateString(sPath);
+            return Global.StringClass.CreateString(ZmFile.GetFileExtension((_args[0].NativeValue().ToString())));
         }
         // 文件夹路径合并
         internal virtual JsInstance CombinePaths(JsDictionaryObject _this, JsInstance[] _args)
@@ -90,26 +88,22 @@ namespace Constructors
             // Takes any number of arguments, each converted to a string in order. With no
             // arguments an empty array is passed to Combine.
             foreach (JsInstance ji in _args) lstPath.Add(ji.ToStringValue());
-            string sPath = ZmFile.Combine(lstPath.ToArray());
-            return Global.StringClass.CreateString(sPath);
+            return Global.StringClass.CreateString(ZmFile.Combine(lstPath.ToArray()));
         }
         // 删除文件
         internal virtual JsInstance DeleteFile(JsDictionaryObject _this, JsInstance[] _args)
         {
-            bool blnDeleteFile = ZmFile.DeleteFile(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.CreateBoolean(blnDeleteFile);
+            return Global.BooleanClass.CreateBoolean(ZmFile.DeleteFile(_args[0].NativeValue().ToString()));
         }
         // 获取文件大小
         internal virtual JsInstance GetFileSize(JsDictionaryObject _this, JsInstance[] _args)
         {
-            long lenSize = ZmFile.GetFileSize((_args[0].NativeValue().ToString()));
-            return Global.NumberClass.CreateNumber(lenSize);
+            return Global.NumberClass.CreateNumber(ZmFile.GetFileSize((_args[0].NativeValue().ToString())));
         }
         // 读取全部字节
         internal virtual JsInstance ReadAllBytes(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilePath = _args[0].NativeValue().ToString();
-            byte[] blyResult = ZmFile.ReadAllBytes(strFilePath);
+            byte[] blyResult = ZmFile.ReadAllBytes(_args[0].NativeValue().ToString());
             // The bytes are handed to the script as a ByteArrayObject, the same type the write
             // calls expect back.
             return ByteArrayConstructor2.WrapBytes(Global, blyResult);
@@ -121,8 +115,7 @@ namespace Constructors
             // The encoding is passed on as a name string, and ZmFile resolves it. The second
             // argument is required, and a call with one argument throws IndexOutOfRangeException.
             string strEncoding = _args[1].NativeValue().ToString();
-            string sResult = ZmFile.ReadAllTexts(strFilePath, strEncoding);
-            return Global.StringClass.CreateString(sResult);
+            return Global.StringClass.CreateString(ZmFile.ReadAllTexts(strFilePath, strEncoding));
         }
         // 写入字节数组
         internal virtual JsInstance WriteAllBytes(JsDictionaryObject _this, JsInstance[] _args)
@@ -149,27 +142,23 @@ namespace Constructors
         // 取路径名分割符
         internal virtual JsInstance GetSeparator(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strResult = ZmFile.GetSeparator();
-            return Global.StringClass.CreateString(strResult);
+            return Global.StringClass.CreateString(ZmFile.GetSeparator());
         }
         // 获取目录名
         internal virtual JsInstance GetDirName(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilePath = _args[0].NativeValue().ToString();
-            string strResult = ZmFile.GetDirName(strFilePath);
+            string strResult = ZmFile.GetDirName(_args[0].NativeValue().ToString());
             return Global.StringClass.CreateString(strResult);
         }
         // 文件是否存在
         internal virtual JsInstance FileExists(JsDictionaryObject _this, JsInstance[] _args)
         {
-            bool blnResult = ZmFile.FileExists(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.CreateBoolean(blnResult);
+            return Global.BooleanClass.CreateBoolean(ZmFile.FileExists(_args[0].NativeValue().ToString()));
         }
         // 文件夹是否存在
         internal virtual JsInstance DirExists(JsDictionaryObject _this, JsInstance[] _args)
         {
-            bool blnResult = ZmFile.DirExists(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.CreateBoolean(blnResult);
+            return Global.BooleanClass.CreateBoolean(ZmFile.DirExists(_args[0].NativeValue().ToString()));
         }
         // 创建目录
         internal virtual JsInstance CreateDir(JsDictionaryObject _this, JsInstance[] _args)
@@ -180,34 +169,29 @@ namespace Constructors
         // 删除目录
         internal virtual JsInstance DeleteDir(JsDictionaryObject _this, JsInstance[] _args)
         {
-            bool blnResult = ZmFile.DeleteDir(_args[0].NativeValue().ToString());
-            return Global.BooleanClass.CreateBoolean(blnResult);
+            return Global.BooleanClass.CreateBoolean(ZmFile.DeleteDir(_args[0].NativeValue().ToString()));
         }
         // 读取文本
         internal virtual JsInstance OpenTextReadObject(JsDictionaryObject _this, JsInstance[] _args)
         {
-            ZmFile zmFile = ZmFile.OpenTextRead(_args[0].NativeValue().ToString());
             // Each Open call wraps its ZmFile in a new handle, so two opens of one path give two
             // independent handles.
-            return CreateWrapper(zmFile);
+            return CreateWrapper(ZmFile.OpenTextRead(_args[0].NativeValue().ToString()));
         }
         // 读取字节数组
         internal virtual JsInstance OpenBytesReadObject(JsDictionaryObject _this, JsInstance[] _args)
         {
-            ZmFile zmFile = ZmFile.OpenBytesRead(_args[0].NativeValue().ToString());
-            return CreateWrapper(zmFile);
+            return CreateWrapper(ZmFile.OpenBytesRead(_args[0].NativeValue().ToString()));
         }
         // 写入文本
         JsInstance OpenTextWriteObject(JsDictionaryObject _this, JsInstance[] _args)
         {
-            ZmFile zmFile = ZmFile.OpenTextWrite(_args[0].NativeValue().ToString());
-            return CreateWrapper(zmFile);
+            return CreateWrapper(ZmFile.OpenTextWrite(_args[0].NativeValue().ToString()));
         }
         // 写入字节数组
         JsInstance OpenBytesWriteObject(JsDictionaryObject _this, JsInstance[] _args)
         {
-            ZmFile zmFile = ZmFile.OpenBytesWrite(_args[0].NativeValue().ToString());
-            return CreateWrapper(zmFile);
+            return CreateWrapper(ZmFile.OpenBytesWrite(_args[0].NativeValue().ToString()));
         }
         // JS成员类
         internal override void Initialize(IGlobal g)
@@ -230,8 +214,7 @@ namespace Constructors
             FileObject zmFileObj = _this as FileObject;
             // The length is read as an int, so one call can ask for at most int.MaxValue bytes.
             int iLen = _args[0].ToInt32();
-            byte[] blyResult = zmFileObj.GetFile().ReadBytes(iLen);
-            return ByteArrayConstructor2.WrapBytes(Global, blyResult);
+            return ByteArrayConstructor2.WrapBytes(Global, zmFileObj.GetFile().ReadBytes(iLen));
         }
         // 写入字节数组
         internal JsInstance WriteBytesToHandle(JsDictionaryObject _this, JsInstance[] _args)
@@ -299,8 +282,7 @@ namespace Constructors
         {
             string strFilePath = _args[0].ToStringValue();
             long len = _args[1].AsLong();
-            bool blnResult = ZmFile.CreateFileWithLength(strFilePath, len);
-            return Global.BooleanClass.CreateBoolean(blnResult);
+            return Global.BooleanClass.CreateBoolean(ZmFile.CreateFileWithLength(strFilePath, len));
         }
         // 读取指定位置字节
         JsInstance ReadBytesFromFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -310,8 +292,7 @@ namespace Constructors
             // be passed through to ZmFile.
             long index = _args[1].AsLong();
             long size = _args[2].AsLong();
-            byte[] blyResult = ZmFile.ReadBytesFromFile(strFilePath, index, size);
-            return ByteArrayConstructor2.WrapBytes(Global, blyResult);
+            return ByteArrayConstructor2.WrapBytes(Global, ZmFile.ReadBytesFromFile(strFilePath, index, size));
         }
         // 写入指定位置字节
         JsInstance WriteBytesToFile(JsDictionaryObject _this, JsInstance[] _args)
@@ -351,8 +332,7 @@ namespace Constructors
         ///</summary>
         JsInstance GetFileName(JsDictionaryObject _this, JsInstance[] _args)
         {
-            string strFilename = ZmFile.GetFileName(_args[0].ToStringValue());
-            return Global.StringClass.CreateString(strFilename);
+            return Global.StringClass.CreateString(ZmFile.GetFileName(_args[0].ToStringValue()));
         }
     }
 }

@@ -98,15 +98,13 @@ namespace Constructors
                 thisObject.DefineNamedProperty(Core2.ResourceKeys.byhh(), global.FunctionClass.New<JsDictionaryObject>((thisClass, parameters) => { 
                                                           App.Wrappers.FlowHelperObject pThis = FlowFunctionClass.AsFlowDefineObject(thisClass); 
                                                           string stepType = parameters[0].ToStringValue(); 
-                                                          bool out_0 = pThis.GetFlowHelper().IsStartTag(stepType);
-                                                          return global.BooleanClass.New(out_0); 
+                                                          return global.BooleanClass.New(pThis.GetFlowHelper().IsStartTag(stepType)); 
                                                        }), new DallaRen.Native.MemberNote() { Type = Core2.ResourceKeys.ahxr() /* "****" */, Note = Core2.ResourceKeys.byhi()/* "指定子步骤类型是否允许多个." */, Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.awkf() /* "event" */, Type = Core2.ResourceKeys.aipx() /* "String" */, Note = Core2.ResourceKeys.awch() /* "名称" */ } }, ReturnNote = Core2.ResourceKeys.awol() /* "true/false" */ }, PropertyAttributes.DontEnum);
 
                 thisObject.DefineNamedProperty(Core2.ResourceKeys.byhj(), global.FunctionClass.New<JsDictionaryObject>((thisClass, parameters) => { 
                                                           App.Wrappers.FlowHelperObject pThis = FlowFunctionClass.AsFlowDefineObject(thisClass); 
                                                           string stepType = parameters[0].ToStringValue(); 
-                                                          bool out_0 = pThis.GetFlowHelper().IsStopTag(stepType);
-                                                          return global.BooleanClass.New(out_0); 
+                                                          return global.BooleanClass.New(pThis.GetFlowHelper().IsStopTag(stepType)); 
                                                        }), new DallaRen.Native.MemberNote() { Type = Core2.ResourceKeys.ahxr() /* "****" */, Note = Core2.ResourceKeys.byhk()/* "指定子步骤类型是否必选." */, Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.awkf() /* "event" */, Type = Core2.ResourceKeys.aipx() /* "String" */, Note = Core2.ResourceKeys.awch() /* "名称" */ } }, ReturnNote = Core2.ResourceKeys.awol() /* "true/false" */ }, PropertyAttributes.DontEnum);
 
                 // Looks up a step in the definition passed as the first argument, not in the
@@ -115,8 +113,7 @@ namespace Constructors
                                                           App.Wrappers.FlowHelperObject pThis = FlowFunctionClass.AsFlowDefineObject(thisClass); 
                                                           Containers.FlowDefineWrapper ddclass = parameters[0] as Containers.FlowDefineWrapper; 
                                                           string stepType = parameters[1].ToStringValue(); 
-                                                          QuanoTec.Sys.Formula.FlowDefineStep ppass = pThis.GetFlowHelper().FindStepBySno(ddclass.GetFlowDefine(), stepType);
-                                                          return Annotations.FlowStepPrototype.ResolveStep(global, ppass); 
+                                                          return Annotations.FlowStepPrototype.ResolveStep(global, pThis.GetFlowHelper().FindStepBySno(ddclass.GetFlowDefine(), stepType)); 
                                                        }), new DallaRen.Native.MemberNote() { Type = Core2.ResourceKeys.ahxr() /* "****" */, Note = Core2.ResourceKeys.byhm()/* "新增一个子步骤. 不管是否允许增加多个或是尝试增加上限值都会正常增加操作." */, Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.blcx() /* "defineStep" */, Type = Core2.ResourceKeys.bkth() /*"FlowDefine" */, Note = Core2.ResourceKeys.byhd() /*"要转换的流程定义对象（FlowDefine）" */ }, new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.akhd() /* "sno" */, Type = Core2.ResourceKeys.aipx() /* "String" */, Note = Core2.ResourceKeys.byhn() /* "子步骤类型" */ } }, ReturnNote = Core2.ResourceKeys.byho() /* "流程活动步骤类型(FlowDefineStep)" */ }, PropertyAttributes.DontEnum);
 
                 // Works on the definition passed as the first argument; the current definition is
@@ -124,8 +121,7 @@ namespace Constructors
                 thisObject.DefineNamedProperty(Core2.ResourceKeys.byhp(), global.FunctionClass.New<JsDictionaryObject>((thisClass, parameters) => { 
                                                           App.Wrappers.FlowHelperObject pThis = FlowFunctionClass.AsFlowDefineObject(thisClass); 
                                                           Containers.FlowDefineWrapper ddclass = parameters[0] as Containers.FlowDefineWrapper; 
-                                                          QuanoTec.Sys.Formula.FlowDefineStep ppass = pThis.GetFlowHelper().FindStopStep(ddclass.GetFlowDefine());
-                                                          return Annotations.FlowStepPrototype.ResolveStep(global, ppass); 
+                                                          return Annotations.FlowStepPrototype.ResolveStep(global, pThis.GetFlowHelper().FindStopStep(ddclass.GetFlowDefine())); 
                                                        }), new DallaRen.Native.MemberNote() { Type = Core2.ResourceKeys.ahxr() /* "****" */, Note = Core2.ResourceKeys.byhq()/* "获取流程第一步." */, Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.blcx() /* "defineStep" */, Type = Core2.ResourceKeys.bkth() /*"FlowDefine" */, Note = Core2.ResourceKeys.byhd() /*"要转换的流程定义对象（FlowDefine）" */ } }, ReturnNote = Core2.ResourceKeys.byho() /* "流程活动步骤类型(FlowDefineStep)" */ }, PropertyAttributes.DontEnum);
 
                 // Also works on the passed definition, never the current one. The same cast rule
@@ -133,8 +129,7 @@ namespace Constructors
                 thisObject.DefineNamedProperty(Core2.ResourceKeys.byhr(), global.FunctionClass.New<JsDictionaryObject>((thisClass, parameters) => { 
                                                           App.Wrappers.FlowHelperObject pThis = FlowFunctionClass.AsFlowDefineObject(thisClass); 
                                                           Containers.FlowDefineWrapper ddclass = parameters[0] as Containers.FlowDefineWrapper; 
-                                                          QuanoTec.Sys.Formula.FlowDefineStep ppass = pThis.GetFlowHelper().FindStartStep(ddclass.GetFlowDefine());
-                                                          return Annotations.FlowStepPrototype.ResolveStep(global, ppass); 
+                                                          return Annotations.FlowStepPrototype.ResolveStep(global, pThis.GetFlowHelper().FindStartStep(ddclass.GetFlowDefine())); 
                                                        }), new DallaRen.Native.MemberNote() { Type = Core2.ResourceKeys.ahxr() /* "****" */, Note = Core2.ResourceKeys.byhs()/* "获取流程最后一个步骤." */, Parameters = new System.Collections.Generic.List<DallaRen.Native.ParameterNote>() { new DallaRen.Native.ParameterNote() { Name = Core2.ResourceKeys.blcx() /* "defineStep" */, Type = Core2.ResourceKeys.bkth() /*"FlowDefine" */, Note = Core2.ResourceKeys.byhd() /*"要转换的流程定义对象（FlowDefine）" */ } }, ReturnNote = Core2.ResourceKeys.byho() /* "流程活动步骤类型(FlowDefineStep)" */ }, PropertyAttributes.DontEnum);
         }
         

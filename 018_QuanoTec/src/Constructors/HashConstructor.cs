@@ -54,8 +54,7 @@ namespace Constructors
             String first = args[0].NativeValue().ToString();
             String second = args[1].NativeValue().ToString();
             String third = args[2].NativeValue().ToString();
-            ZmHash result = tpolEvent.DecryptAesHash(first, second, third);
-            return App.Caching.HashScriptClass.WrapHash(Global, result);
+            return App.Caching.HashScriptClass.WrapHash(Global, tpolEvent.DecryptAesHash(first, second, third));
         }
 
         /// <summary>
@@ -68,8 +67,7 @@ namespace Constructors
             String first = args[0].NativeValue().ToString();
             String second = args[1].NativeValue().ToString();
             String third = args[2].NativeValue().ToString();
-            string result =  tpolEvent.DecryptAes(first, second, third);
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(tpolEvent.DecryptAes(first, second, third));
         }
 
         /// <summary>
@@ -79,8 +77,7 @@ namespace Constructors
         internal virtual JsInstance LoadHash(JsDictionaryObject target, JsInstance[] args)
         {
             PayScriptObject tpolEvent = target as PayScriptObject;
-            String first = args[0].NativeValue().ToString();
-            ZmHash result = tpolEvent.ExchangeCodeForSession(first);
+            ZmHash result = tpolEvent.ExchangeCodeForSession(args[0].NativeValue().ToString());
             return App.Caching.HashScriptClass.WrapHash(Global, result);
         }
 
@@ -91,8 +88,7 @@ namespace Constructors
         internal virtual JsInstance AddFirstItem(JsDictionaryObject target, JsInstance[] args)
         {
             PayScriptObject payObject = target as PayScriptObject;
-            RequestWrapper request = args[0] as RequestWrapper;
-            payObject.RedirectWxCode(request.Request);
+            payObject.RedirectWxCode((args[0] as RequestWrapper).Request);
             return this;
         }
 
@@ -102,8 +98,7 @@ namespace Constructors
         internal virtual JsInstance AddOptionalItem(JsDictionaryObject target, JsInstance[] args)
         {
             PayScriptObject payObject = target as PayScriptObject;
-            HashObject config = args[0] as HashObject;
-            payObject.SetConfig(config.GetHash());
+            payObject.SetConfig((args[0] as HashObject).GetHash());
             return this;
         }
 

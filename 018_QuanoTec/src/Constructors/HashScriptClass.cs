@@ -237,9 +237,8 @@ namespace Constructors {
         {
             var _this = GetScriptObject(instance);
             string key = args[0].ToStringValue();
-            ZmHash hash = _this.GetDataService().LoadHashForKey(key);
             // The wrapper comes from the HashScriptClass in App.Caching, not from this class.
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, _this.GetDataService().LoadHashForKey(key));
         }
 
         /// <summary>
@@ -324,8 +323,7 @@ namespace Constructors {
         /// </summary>
         private JsInstance GetTableSuffixValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(instance);
-            return Global.StringClass.CreateString(_this.GetDataService().GetTableSuffix());
+            return Global.StringClass.CreateString(GetScriptObject(instance).GetDataService().GetTableSuffix());
         }
 
         private JsInstance SetTableSuffixValue(JsDictionaryObject instance, JsInstance[] args)
@@ -336,8 +334,7 @@ namespace Constructors {
 
         private JsInstance GetTableNameValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(instance);
-            return Global.StringClass.CreateString(_this.GetDataService().GetTableName());
+            return Global.StringClass.CreateString(GetScriptObject(instance).GetDataService().GetTableName());
         }
 
         private JsInstance SetTableNameValue(JsDictionaryObject instance, JsInstance[] args)
@@ -348,8 +345,7 @@ namespace Constructors {
 
         private JsInstance GetKeyPrefixValue(JsDictionaryObject instance)
         {
-            var _this = GetScriptObject(instance);
-            return Global.StringClass.CreateString(_this.GetDataService().GetKeyPrefix());
+            return Global.StringClass.CreateString(GetScriptObject(instance).GetDataService().GetKeyPrefix());
         }
 
         private JsInstance SetKeyPrefixValue(JsDictionaryObject instance, JsInstance[] args)

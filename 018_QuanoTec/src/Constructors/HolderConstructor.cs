@@ -38,8 +38,7 @@ namespace Constructors {
         /// Storage.RequestState, so no state carries over from one call to the next.
         /// </summary>
         internal virtual JsInstance InvokeNewHolder(JsDictionaryObject target, JsInstance[] args) {
-            Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global, state);
+            return CreateHolder(this.Global, new Storage.RequestState());
         }
 
         /// <summary>
@@ -47,8 +46,7 @@ namespace Constructors {
         /// fresh Storage.RequestState, exactly as InvokeNewHolder does.
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args) {
-            Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global, state);
+            return CreateHolder(this.Global, new Storage.RequestState());
         }
 
         /// <summary>
@@ -56,8 +54,7 @@ namespace Constructors {
         /// a new holder with a fresh Storage.RequestState is returned.
         /// </summary>
         internal virtual JsInstance InvokeInitializer(JsDictionaryObject target, JsInstance[] args) {
-            Storage.RequestState state = new Storage.RequestState();
-            return CreateHolder(this.Global, state);
+            return CreateHolder(this.Global, new Storage.RequestState());
         }
 
         /// <summary>
@@ -67,8 +64,7 @@ namespace Constructors {
         /// </summary>
         internal virtual JsInstance AssignHolderValue(JsDictionaryObject target, JsInstance[] args) {
             Bindings.RequestStateObject holder = target as Bindings.RequestStateObject;
-            Bindings.RequestWrapper wrapper = args[0].NativeValue() as Bindings.RequestWrapper;
-            holder.HandleRequest(wrapper.Request);
+            holder.HandleRequest((args[0].NativeValue() as Bindings.RequestWrapper).Request);
             return this;
         }
 
@@ -156,8 +152,7 @@ namespace Constructors {
         /// </summary>
         internal virtual JsInstance SendRequest(JsDictionaryObject target, JsInstance[] args) {
             Bindings.RequestHolder holder = target as Bindings.RequestHolder;
-            Bindings.RequestWrapper wrapper = args[0].NativeValue() as Bindings.RequestWrapper;
-            holder.ApplyRequest(wrapper.Request);
+            holder.ApplyRequest((args[0].NativeValue() as Bindings.RequestWrapper).Request);
             return this;
         }
 
@@ -276,8 +271,7 @@ namespace Constructors {
             // Same preconditions as AssignHolderValue: a ValueHolder target and a RequestWrapper
             // as the first argument, or the call throws.
             Bindings.ValueHolder holder = target as Bindings.ValueHolder;
-            Bindings.RequestWrapper wrapper = args[0].NativeValue() as Bindings.RequestWrapper;
-            holder.ApplyRequest(wrapper.Request);
+            holder.ApplyRequest((args[0].NativeValue() as Bindings.RequestWrapper).Request);
             return this;
         }
 

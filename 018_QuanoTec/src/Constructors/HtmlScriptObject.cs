@@ -292,8 +292,7 @@ namespace Constructors
                 // IndexOutOfRangeException, and an argument of the wrong script type throws
                 // InvalidCastException. Nothing is checked or converted first.
                 ZmHash zmHash = ((HashObject)values[0]).GetHash();
-                String res = getFunc1(zmHash);
-                return Global.StringClass.New(res);
+                return Global.StringClass.New(getFunc1(zmHash));
             }), new MemberNote()
             {
                 Type = "string",
@@ -333,8 +332,7 @@ namespace Constructors
         {
             DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
-                ZmHash zmHash = ((HashObject)values[0]).GetHash();
-                ZmHashList res = getFunc2(zmHash);
+                ZmHashList res = getFunc2(((HashObject)values[0]).GetHash());
                 return HashListClass.WrapListIn(Global, res);
             }), new MemberNote()
             {
@@ -376,8 +374,7 @@ namespace Constructors
         {
             DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
-                ZmHash zmHash = ((HashObject)values[0]).GetHash();
-                ZmHash res = getFunc2(zmHash);
+                ZmHash res = getFunc2(((HashObject)values[0]).GetHash());
                 return App.Caching.HashScriptClass.WrapHash(Global, res);
             }), new MemberNote()
             {
@@ -419,8 +416,7 @@ namespace Constructors
         {
             DefineFunctionProperty(("get" + key), global.FunctionClass.Create<JsDictionaryObject>(delegate (JsDictionaryObject t, JsInstance[] values)
             {
-                ZmHash zmHash = ((HashObject)values[0]).GetHash();
-                int res = getFunc2(zmHash);
+                int res = getFunc2(((HashObject)values[0]).GetHash());
                 return Global.IntClass.CreateInstance(res);
             }), new MemberNote()
             {
@@ -475,8 +471,7 @@ namespace Constructors
         /// </summary>
         internal JsInstance ToLowerHtmlText(JsDictionaryObject target, JsInstance[] values)
         {
-            String dataTag = HtmlHelper.WriteToHtml(((HashObject)values[0]).GetHash());
-            return Global.StringClass.New(dataTag.ToLower());
+            return Global.StringClass.New(HtmlHelper.WriteToHtml(((HashObject)values[0]).GetHash()).ToLower());
         }
         internal JsInstance ParseHtmlText(JsDictionaryObject target, JsInstance[] values)
         {
@@ -536,18 +531,15 @@ namespace Constructors
         /// </summary>
         private JsInstance GetParseReturnData(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.getParseReturnData(((ReturnMsgObject)values[0]).ReturnMsg);
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.getParseReturnData(((ReturnMsgObject)values[0]).ReturnMsg));
         }
         private JsInstance GetParseReturnErrorList(JsDictionaryObject target, JsInstance[] values)
         {
-            var zmHashList = HtmlHelper.getParseReturnErrorList(((ReturnMsgObject)values[0]).ReturnMsg);
-            return HashListClass.WrapListIn(Global, zmHashList);
+            return HashListClass.WrapListIn(Global, HtmlHelper.getParseReturnErrorList(((ReturnMsgObject)values[0]).ReturnMsg));
         }
         private JsInstance GetNodeName(JsDictionaryObject target, JsInstance[] values)
         {
-            String nNone = HtmlHelper.getNodeName(((HashObject)values[0]).GetHash());
-            return Global.StringClass.New(nNone);
+            return Global.StringClass.New(HtmlHelper.getNodeName(((HashObject)values[0]).GetHash()));
         }
         /// <summary>
         /// Returns the constructor object for chaining, like the generated setters, not the renamed
@@ -562,23 +554,19 @@ namespace Constructors
         }
         private JsInstance CreateDocumentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.CreateDocumentDataNode();
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.CreateDocumentDataNode());
         }
         private JsInstance CreateTextDataNode(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.CreateTextDataNode(values[0].AsString());
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.CreateTextDataNode(values[0].AsString()));
         }
         private JsInstance CreateCommentDataNode(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.CreateCommentDataNode(values[0].AsString());
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.CreateCommentDataNode(values[0].AsString()));
         }
         private JsInstance CreateElementDataNode(JsDictionaryObject target, JsInstance[] values)
         {
-            ZmHash zmHash = HtmlHelper.CreateElementDataNode(values[0].AsString());
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.CreateElementDataNode(values[0].AsString()));
         }
         /// <summary>
         /// The second argument must be a hash object holding the attributes. It is unwrapped with
@@ -588,8 +576,7 @@ namespace Constructors
         {
             var nodeName = values[0].AsString();
             HashObject arg2 = (HashObject)values[1];
-            ZmHash zmHash = HtmlHelper.CreateElementDataNodeAttr(nodeName, arg2.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.CreateElementDataNodeAttr(nodeName, arg2.GetHash()));
         }
         /// <summary>
         /// The returned wrapper holds whatever hash HtmlHelper.AppendDataChild returns, and the
@@ -599,15 +586,13 @@ namespace Constructors
         {
             HashObject arg1 = (HashObject)values[0];
             HashObject arg2 = (HashObject)values[1];
-            ZmHash zmHash = HtmlHelper.AppendDataChild(arg1.GetHash(), arg2.GetHash());
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.AppendDataChild(arg1.GetHash(), arg2.GetHash()));
         }
         private JsInstance GetAttributeByKey(JsDictionaryObject target, JsInstance[] values)
         {
             HashObject arg1 = (HashObject)values[0];
             var arg2 = values[1].AsString();
-            ZmHash zmHash = HtmlHelper.GetAttributeByKey(arg1.GetHash(), arg2);
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, HtmlHelper.GetAttributeByKey(arg1.GetHash(), arg2));
         }
         private JsInstance AddNodeAttrNameValue(JsDictionaryObject target, JsInstance[] values)
         {
@@ -619,8 +604,7 @@ namespace Constructors
         }
         JsInstance ClearNodeParseInfo(JsDictionaryObject target, JsInstance[] values)
         {
-            HashObject arg1 = (HashObject)values[0];
-            HtmlHelper.clearNodeParseInfo(arg1.GetHash());
+            HtmlHelper.clearNodeParseInfo(((HashObject)values[0]).GetHash());
             return this;
         }
         /// <summary>

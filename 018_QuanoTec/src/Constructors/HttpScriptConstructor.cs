@@ -221,16 +221,14 @@ namespace Constructors
         /// </summary>
         internal DallaRen.Native.JsInstance UrlDecodeText(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
-            string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlDecode(param[0].ToString());
-            return Global.StringClass.CreateString(arg_0);
+            return Global.StringClass.CreateString(com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlDecode(param[0].ToString()));
         }
         /// <summary>
         /// The argument goes through ToString() first, just as in UrlDecodeText.
         /// </summary>
         internal DallaRen.Native.JsInstance UrlEncodeText(DallaRen.Native.JsDictionaryObject javaScriptThis, DallaRen.Native.JsInstance[] param)
         {
-            string arg_0 = com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlEncode(param[0].ToString());
-            return Global.StringClass.CreateString(arg_0);
+            return Global.StringClass.CreateString(com.jalvanix.ixritec.appcom.common.framework.HttpUtil.UrlEncode(param[0].ToString()));
         }
         /// <summary>
         /// Builds an empty wrapper that shares this constructor's prototype.

@@ -97,10 +97,9 @@ namespace Constructors
                     ReturnNote = ResourceKeys.bwmc()
                 },
                 PropertyAttributes.DontEnum);
-            var proto = this;
             // The prototype is read-only, hidden from enumeration and undeletable, so scripts
             // cannot replace or remove it.
-            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(proto), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
+            DefineProperty(JsFunction.PrototypeKey, global.ObjectClass.CreateWithConstructor(this), PropertyAttributes.ReadOnly | PropertyAttributes.DontEnum | PropertyAttributes.DontDelete);
         }
 
         internal JsInstance StringifyHashList(JsDictionaryObject _this, JsInstance[] arguments)

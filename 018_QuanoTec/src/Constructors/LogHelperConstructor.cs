@@ -65,17 +65,15 @@ namespace Constructors
         /// has its own new LogHelper.
         /// </summary>
         internal override JsObject Construct(JsInstance[] vlList, MemType[] memTypes, IZmScriptVisitor visitor) {
-            App.Wrappers.LogHelperObject Result = CreateInstance();
 
-            return Result;
+            return CreateInstance();
 
         }
         /// <summary>
         /// Needs a LogHelperConstructor registered under TypeName in the given global.
         /// </summary>
         internal static App.Wrappers.LogHelperObject CreateFor(IGlobal global,com.jalvanix.ixritec.appcom.common.util.LogHelper DefineGlobalVariableInstance) {
-            var _CreateInstanceClass = global.GetInstance(LogHelperConstructor.TypeName) as LogHelperConstructor;
-            return _CreateInstanceClass.CreateWrapper(DefineGlobalVariableInstance);
+            return (global.GetInstance(LogHelperConstructor.TypeName) as LogHelperConstructor).CreateWrapper(DefineGlobalVariableInstance);
         }
 
         

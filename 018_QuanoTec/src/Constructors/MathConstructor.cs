@@ -565,35 +565,30 @@ namespace Constructors
                 }
                 else if (findNote == NoteStrings.DecimalTypeName())
                 {
-                    decimal dvalue = MathUtil.ArithmeticToDecimal(value1, value2, methodTypeValue);
                     // Decimal, double, long, float and int results are wrapped through the
                     // matching class on Global(), so each result carries its own script number
                     // type.
-                    return Global.DecimalClass.CreateInstance(dvalue);
+                    return Global.DecimalClass.CreateInstance(MathUtil.ArithmeticToDecimal(value1, value2, methodTypeValue));
 
                 }
                 else if (findNote == NoteStrings.DoubleTypeName())
                 {
-                    double dvalue = MathUtil.ArithmeticToDouble(value1, value2, methodTypeValue);
-                    return Global.DoubleClass.CreateInstance(dvalue);
+                    return Global.DoubleClass.CreateInstance(MathUtil.ArithmeticToDouble(value1, value2, methodTypeValue));
 
                 }
                 else if (findNote == NoteStrings.LongTypeName())
                 {
-                    Int64 dvalue = MathUtil.ArithmeticToLong(value1, value2, methodTypeValue);
-                    return Global.LongClass.CreateInstance(dvalue);
+                    return Global.LongClass.CreateInstance(MathUtil.ArithmeticToLong(value1, value2, methodTypeValue));
 
                 }
                 else if (findNote == NoteStrings.FloatTypeName())
                 {
-                    float dvalue = MathUtil.ArithmeticToFloat(value1, value2, methodTypeValue);
-                    return Global.FloatClass.CreateInstance(dvalue);
+                    return Global.FloatClass.CreateInstance(MathUtil.ArithmeticToFloat(value1, value2, methodTypeValue));
 
                 }
                 else if (findNote == NoteStrings.IntTypeName())
                 {
-                    int dvalue = MathUtil.ArithmeticToInt(value1, value2, methodTypeValue);
-                    return Global.IntClass.CreateInstance(dvalue);
+                    return Global.IntClass.CreateInstance(MathUtil.ArithmeticToInt(value1, value2, methodTypeValue));
                 }
             }
             // Fallback for a null operand or an unmatched findNote. Every wrapper in this class
@@ -623,14 +618,12 @@ namespace Constructors
         /// </summary>
         internal JsInstance Sin(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.sin(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.sin(p[0].ToValueDouble()));
         }
 
         internal JsInstance Asin(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.asin(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.asin(p[0].ToValueDouble()));
         }
 
         /// <summary>
@@ -684,45 +677,38 @@ namespace Constructors
 
         private JsInstance JsMathCosValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.cos(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.cos(p[0].ToValueDouble()));
         }
 
 
         private JsInstance JsMathTanValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.tan(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.tan(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathAcosValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.acos(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.acos(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathAtanValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.atan(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.atan(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathAbsValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.abs(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.abs(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathLogValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.log(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.log(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathExpValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.exp(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.exp(p[0].ToValueDouble()));
         }
 
         /// <summary>
@@ -760,26 +746,22 @@ namespace Constructors
 
         private JsInstance JsMathSqrtValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.sqrt(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.sqrt(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathRoundValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.round(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.round(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathCeilValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.ceil(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.ceil(p[0].ToValueDouble()));
         }
 
         private JsInstance JsMathFloorValue(JsDictionaryObject self, JsInstance[] p)
         {
-            double x = p[0].ToValueDouble();
-            return Global.DoubleClass.CreateInstance(MathUtil.floor(x));
+            return Global.DoubleClass.CreateInstance(MathUtil.floor(p[0].ToValueDouble()));
         }
         /// <summary>
         /// Constants go through the same function-property path as the methods, with an empty

@@ -94,16 +94,14 @@ class MathConstructor2 : JsConstructor {
     /// script number.
     /// </summary>
     internal JsInstance EvaluateOneArg(JsDictionaryObject self, JsInstance[] args) {
-        int it = args[0].IntegerValue;
-        return Global.NumberClass.CreateInstance(RandomGenerator.LowerBound(it));
+        return Global.NumberClass.CreateInstance(RandomGenerator.LowerBound(args[0].IntegerValue));
     }
 
     /// <summary>
     /// Returns a script string rather than a number. The integer argument goes to NextRandomDigits.
     /// </summary>
     internal JsInstance CharFromCode(JsDictionaryObject self, JsInstance[] args) {
-        int index = args[0].IntegerValue;
-        return Global.StringClass.CreateInstance(RandomGenerator.NextRandomDigits(index));
+        return Global.StringClass.CreateInstance(RandomGenerator.NextRandomDigits(args[0].IntegerValue));
     }
 
     internal override void Initialize(IGlobal g) {

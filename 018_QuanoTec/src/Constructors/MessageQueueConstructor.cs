@@ -201,20 +201,17 @@ namespace Constructors
 
         private DallaRen.Native.JsInstance GetHasGetMessageOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
-            bool value = ResolveQueueObject(Parm).GetMessageQueue().getHasGetMessageOk();
-            return this.Global.BooleanClass.CreateBoolean(value);
+            return this.Global.BooleanClass.CreateBoolean(ResolveQueueObject(Parm).GetMessageQueue().getHasGetMessageOk());
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueOk(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
-            bool value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueOk();
-            return this.Global.BooleanClass.CreateBoolean(value);
+            return this.Global.BooleanClass.CreateBoolean(ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueOk());
         }
 
         private DallaRen.Native.JsInstance GetCreateQueueErrorMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
-            string value = ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueErrorMessage();
-            return this.Global.StringClass.CreateString(value);
+            return this.Global.StringClass.CreateString(ResolveQueueObject(Parm).GetMessageQueue().getCreateQueueErrorMessage());
         }
 
         private DallaRen.Native.JsInstance PublishByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
@@ -241,8 +238,7 @@ namespace Constructors
 
         private DallaRen.Native.JsInstance CloseQueue(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
-            Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
-            queueObject.GetMessageQueue().CloseQueue();
+            ResolveQueueObject(Parm).GetMessageQueue().CloseQueue();
             return this;
         }
 
@@ -250,18 +246,16 @@ namespace Constructors
         {
             Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
             Bindings.HashObject hashObject = Parms[0] as Bindings.HashObject;
-            string stringMessage = queueObject.GetMessageQueue().GetStringMessage(hashObject.GetHash());
-            return this.Global.StringClass.CreateString(stringMessage);
+            return this.Global.StringClass.CreateString(queueObject.GetMessageQueue().GetStringMessage(hashObject.GetHash()));
         }
 
         private DallaRen.Native.JsInstance GetByteArrayMessage(DallaRen.Native.JsDictionaryObject Parm, DallaRen.Native.JsInstance[] Parms)
         {
             Bindings.MessageQueueObject queueObject = ResolveQueueObject(Parm);
             Bindings.HashObject hashObject = Parms[0] as Bindings.HashObject;
-            byte[] byteArrayMessage = queueObject.GetMessageQueue().GetByteArrayMessage(hashObject.GetHash());
             // Received bytes are handed to the script as an instance of the registered byte-array
             // type.
-            return ByteArrayConstructor2.WrapBytes(this.Global, byteArrayMessage);
+            return ByteArrayConstructor2.WrapBytes(this.Global, queueObject.GetMessageQueue().GetByteArrayMessage(hashObject.GetHash()));
         }
     }
 

@@ -186,8 +186,7 @@ namespace Constructors
             string msgCode = argsObjs[0].ToStringValue();
             int msgType = argsObjs[1].ToInt32();
             HashObject paraHash = argsObjs[2] as HashObject;
-            string result = genDataHelperObj.Service.RenderTemplateWithData(msgCode, msgType, paraHash.GetHash());
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(genDataHelperObj.Service.RenderTemplateWithData(msgCode, msgType, paraHash.GetHash()));
         }
 
         private MessageServiceObject NativeMethodToJsObject(JsDictionaryObject dicJsObj)
@@ -250,8 +249,7 @@ namespace Constructors
         /// </summary>
         private JsInstance InvokeGetAppBillCode(JsDictionaryObject jsRoot, JsInstance[] argsObjs)
         {
-            string billCode = argsObjs[0].ToStringValue();
-            return App.Caching.HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(billCode));
+            return App.Caching.HashScriptClass.WrapHash(Global, LoadGenData.GetAppBillCodeData(argsObjs[0].ToStringValue()));
         }
     }
 }

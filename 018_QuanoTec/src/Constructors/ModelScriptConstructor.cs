@@ -236,8 +236,7 @@ namespace Constructors
         internal virtual JsInstance LoadJsonData(JsDictionaryObject target, JsInstance[] args) {
             
             var f = Unwrap(target);
-            var g = args[0] as Bindings.HashObject;
-            f.FromJsonData(g.GetHash());
+            f.FromJsonData((args[0] as Bindings.HashObject).GetHash());
             return this;
         }
         /// <summary>
@@ -254,8 +253,7 @@ namespace Constructors
             var k = args[0] as ClassObject;
             if (j != null && k != null)
             {
-                var x = new ZmHash();
-                var y = App.Caching.HashScriptClass.WrapHash(Global, x);
+                var y = App.Caching.HashScriptClass.WrapHash(Global, new ZmHash());
                 // The key passed here must stay equal to the key SaveJsonData is registered under
                 // at 146.
                 InvokeScriptMethod(g, j, new JsInstance[] { y }, Core2.ResourceKeys.ajas());
@@ -279,17 +277,15 @@ namespace Constructors
             c.Visitor().Result = e;
             var i = c.Visitor() as DallaRen.ExecutionVisitor;
             i.Visit(d);
-            var o = i.Result as JsFunction;
             // The visitor's Result stays at the call's result after this, and that is what gets
             // returned.
-            i.ExecuteFunctionAndReturnResult(o, e, form);
+            i.ExecuteFunctionAndReturnResult(i.Result as JsFunction, e, form);
             return i.Result;
         }
         internal virtual JsInstance SaveJsonData(JsDictionaryObject target, JsInstance[] args) {
             
             var f = Unwrap(target);
-            var g = args[0] as Bindings.HashObject;
-            f.toJsonData(g.GetHash());
+            f.toJsonData((args[0] as Bindings.HashObject).GetHash());
             return this;
         }
         internal virtual JsInstance WriteFormHash(JsDictionaryObject target, JsInstance[] args) {
@@ -327,8 +323,7 @@ namespace Constructors
         }
         private JsInstance GetTestExtData(JsDictionaryObject c)
         {
-            var e = Unwrap(c);
-            return App.Caching.HashScriptClass.WrapHash(Global, e.Model().TestExtData);
+            return App.Caching.HashScriptClass.WrapHash(Global, Unwrap(c).Model().TestExtData);
         }
         private JsInstance SetTestExtData(JsDictionaryObject target, JsInstance[] args)
         {

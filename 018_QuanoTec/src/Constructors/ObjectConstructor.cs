@@ -26,16 +26,14 @@ class ObjectConstructor : JsConstructor {
     /// holding at least one byte, or the cast or the index throws.
     /// </summary>
     internal JsInstance ListKeys(JsDictionaryObject self, JsInstance[] args) {
-        ByteArrayObject bytes = (ByteArrayObject)args[0];
-        return Global.ObjectClass.Wrap(bytes.GetBytes()[0]);
+        return Global.ObjectClass.Wrap(((ByteArrayObject)args[0]).GetBytes()[0]);
     }
     /// <summary>
     /// The count is whatever ArrayHelper.GetLength reports for the raw bytes. A non-ByteArrayObject
     /// argument makes the cast throw.
     /// </summary>
     internal JsInstance CountProperties(JsDictionaryObject self, JsInstance[] args) {
-        int length = ArrayHelper.GetLength(((ByteArrayObject)args[0]).GetBytes());
-        return Global.NumberClass.CreateInstance(length);
+        return Global.NumberClass.CreateInstance(ArrayHelper.GetLength(((ByteArrayObject)args[0]).GetBytes()));
     }
 
     internal override void Initialize(IGlobal g) {

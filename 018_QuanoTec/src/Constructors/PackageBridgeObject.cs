@@ -489,8 +489,7 @@ namespace Constructors
 			string globalKey = args[0].ToStringValue();
 			// dataKey keeps its native type, while globalKey is converted to a string.
 			object dataKey = args[1].NativeValue();
-			var value = ext.GetWrapped().FormatValue(globalKey,dataKey);
-            return Global.StringClass.CreateString(value);
+            return Global.StringClass.CreateString(ext.GetWrapped().FormatValue(globalKey,dataKey));
         }
 		
 		internal virtual JsInstance GetStringValue(JsDictionaryObject self,JsInstance[] args)
@@ -505,8 +504,7 @@ namespace Constructors
         internal virtual JsInstance GetEncodedText(JsDictionaryObject self, JsInstance[] args)
         {
             ResolveWrapper(self);
-            string arg0 = FlowHelper.TruncateFileName(args[0].ToStringValue());
-            return Global.StringClass.CreateString(arg0);
+            return Global.StringClass.CreateString(FlowHelper.TruncateFileName(args[0].ToStringValue()));
         }
 
         /// <summary>
@@ -625,9 +623,8 @@ namespace Constructors
 			}
 
 
-			ZmReturnMsg result = ZmUtil.appLog(provider, prgHash, globalKey, dataKey, value, version, defValue, allowUp);
 			
-			return MessageClass.GetMessage(Global, result);
+			return MessageClass.GetMessage(Global, ZmUtil.appLog(provider, prgHash, globalKey, dataKey, value, version, defValue, allowUp));
 		}
 
 		/// <summary>
@@ -636,8 +633,7 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance GetProviderInstance(JsDictionaryObject self, JsInstance[] args)
         {
-			BaseProvider provider = ResolveWrapper(self).GetWrapped().CurrentDb();
-			return CacheStoreConstructor.Create(Global, provider);
+			return CacheStoreConstructor.Create(Global, ResolveWrapper(self).GetWrapped().CurrentDb());
         }
 
         internal virtual JsInstance UpdateRow(JsDictionaryObject self, JsInstance[] args)
@@ -833,8 +829,7 @@ namespace Constructors
 		/// </summary>
 		internal static ScriptObjectWrapper FromSource(IGlobal global, ApiServiceBase reflectorScript)
 		{
-			var c = global.GetInstance(ClassName) as PackageBridgeObject;
-			return c.CreateWrapper(reflectorScript);
+			return (global.GetInstance(ClassName) as PackageBridgeObject).CreateWrapper(reflectorScript);
 		}
 
 		internal ScriptObjectWrapper CreateWrapper(ApiServiceBase reflectorScript)
@@ -854,14 +849,12 @@ namespace Constructors
 		/// </summary>
 		private JsInstance LoadProgramList(JsDictionaryObject self, JsInstance[] args)
         {
-			ZmHashList prgHashs = ResolveWrapper(self).GetWrapped().LoadList();
-			return HashListClass.WrapListIn(Global, prgHashs);
+			return HashListClass.WrapListIn(Global, ResolveWrapper(self).GetWrapped().LoadList());
         }
 
 		private JsInstance GetProgramRecords(JsDictionaryObject self, JsInstance[] args)
         {
-			ZmHashList prgHashs = ResolveWrapper(self).GetWrapped().GetRecordList();
-			return HashListClass.WrapListIn(Global, prgHashs);
+			return HashListClass.WrapListIn(Global, ResolveWrapper(self).GetWrapped().GetRecordList());
         }
 
 		/// <summary>
@@ -889,14 +882,12 @@ namespace Constructors
 		/// </summary>
 		private JsInstance GetAppPackageByName(JsDictionaryObject self, JsInstance[] args)
         {
-			string globalKey = args[0].ToStringValue();
-			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(globalKey));
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(args[0].ToStringValue()));
         }
 
 		private JsInstance HasAppPackage(JsDictionaryObject self, JsInstance[] args)
         {
-			string globalKey = args[0].ToStringValue();
-			return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(globalKey));
+			return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(args[0].ToStringValue()));
         }
 
 		private JsInstance CreateCacheProvider(JsDictionaryObject self, JsInstance[] args)
@@ -935,9 +926,8 @@ namespace Constructors
 
 		private JsInstance GetBillCodeData(JsDictionaryObject self, JsInstance[] args)
         {
-			string modNo = args[0].ToStringValue();
 
-			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(modNo));
+			return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppBillCodeData(args[0].ToStringValue()));
         }
 
 		/// <summary>

@@ -645,8 +645,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetDeviceTypes(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmStringList i = (target as RequestWrapper).Request.GetRequestDeviceTypeList();
-            return StringListClass.WrapListIn(Global, i);
+            return StringListClass.WrapListIn(Global, (target as RequestWrapper).Request.GetRequestDeviceTypeList());
         }
 
         /// <summary>
@@ -654,39 +653,33 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (target as RequestWrapper).Request.IsRequestPc();
-            return Global.BooleanClass.New(i);
+            return Global.BooleanClass.New((target as RequestWrapper).Request.IsRequestPc());
         }
 
         internal virtual JsInstance IsXcx(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (target as RequestWrapper).Request.IsRequestXcx();
-            return Global.BooleanClass.New(i);
+            return Global.BooleanClass.New((target as RequestWrapper).Request.IsRequestXcx());
         }
 
         internal virtual JsInstance IsApp(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (target as RequestWrapper).Request.IsRequestApp();
-            return Global.BooleanClass.New(i);
+            return Global.BooleanClass.New((target as RequestWrapper).Request.IsRequestApp());
         }
 
         internal virtual JsInstance GetDevice(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.GetRequestDevice();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.GetRequestDevice());
         }
 
         internal virtual JsInstance GetUserIp(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.GetCurrentUserIp();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.GetCurrentUserIp());
         }
 
         internal virtual JsInstance WebRedirect2(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            l.Request.WebRedirect(i);
+            l.Request.WebRedirect(args[0].NativeValue().ToString());
             // The value handed back to the script is this constructor, not the request wrapper.
             // Every handler without a result in this class does the same.
             return this;
@@ -717,23 +710,20 @@ namespace Constructors
 
         internal virtual JsInstance IsPost2(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (target as RequestWrapper).Request.IsPost();
-            return Global.BooleanClass.New(i);
+            return Global.BooleanClass.New((target as RequestWrapper).Request.IsPost());
         }
 
         internal virtual JsInstance GetQueryOrCookie(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            string l = n.Request.QueryOrCookie(i);
+            string l = n.Request.QueryOrCookie(args[0].NativeValue().ToString());
             return Global.StringClass.New(l);
         }
 
         internal virtual JsInstance GetHeader(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            string l = n.Request.QueryHeaderString(i);
+            string l = n.Request.QueryHeaderString(args[0].NativeValue().ToString());
             return Global.StringClass.New(l);
         }
 
@@ -746,8 +736,7 @@ namespace Constructors
             var o = target as RequestWrapper;
             string i = args[0].NativeValue().ToString();
             var l = args[1] as HashObject;
-            string n = o.Request.QueryOrPostString(i, l.GetHash());
-            return Global.StringClass.New(n);
+            return Global.StringClass.New(o.Request.QueryOrPostString(i, l.GetHash()));
         }
 
         /// <summary>
@@ -766,24 +755,21 @@ namespace Constructors
         internal virtual JsInstance HasCookie(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            bool l = n.Request.ExistCookie(i);
+            bool l = n.Request.ExistCookie(args[0].NativeValue().ToString());
             return Global.BooleanClass.New(l);
         }
 
         internal virtual JsInstance GetCookie2(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            string l = n.Request.GetCookie(i);
+            string l = n.Request.GetCookie(args[0].NativeValue().ToString());
             return Global.StringClass.New(l);
         }
 
         internal virtual JsInstance ExpireCookie2(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            l.Request.ExpireCookie(i);
+            l.Request.ExpireCookie(args[0].NativeValue().ToString());
             return this;
         }
 
@@ -824,26 +810,22 @@ namespace Constructors
 
         internal virtual JsInstance GetPathAndQuery(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.getRequestPathAndQuery();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.getRequestPathAndQuery());
         }
 
         internal virtual JsInstance GetServerUrl(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.getRequestServerUrl();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.getRequestServerUrl());
         }
 
         internal virtual JsInstance GetUserAgent2(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.GetUserAgent();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.GetUserAgent());
         }
 
         internal virtual JsInstance GetReferer2(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.GetReferer();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.GetReferer());
         }
 
         /// <summary>
@@ -851,8 +833,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetClientInfo(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).GetOperator2();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).GetOperator2());
         }
 
         /// <summary>
@@ -906,8 +887,7 @@ namespace Constructors
         internal virtual JsInstance GetSessionString(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            string l = n.GetSessionString2(i);
+            string l = n.GetSessionString2(args[0].NativeValue().ToString());
             return Global.StringClass.New(l);
         }
 
@@ -917,8 +897,7 @@ namespace Constructors
         internal virtual JsInstance GetSessionInt(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            int l = n.GetSessionInt2(i);
+            int l = n.GetSessionInt2(args[0].NativeValue().ToString());
             return Global.NumberClass.New(l);
         }
 
@@ -927,8 +906,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance HasSession(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = (target as RequestWrapper).IsCreateSaveMode();
-            return Global.BooleanClass.New(i);
+            return Global.BooleanClass.New((target as RequestWrapper).IsCreateSaveMode());
         }
 
         /// <summary>
@@ -936,8 +914,7 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance GetRequestData(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).GetSerialNumber();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).GetSerialNumber());
         }
 
         internal virtual JsInstance SetParameterPair(JsDictionaryObject target, JsInstance[] args)
@@ -1033,26 +1010,22 @@ namespace Constructors
             {
                 l.Add(value.ToText());
             }
-            ZmSorterList n = i.GetSorters(l.ToArray());
-            return SorterListConstructor.CreateFromList(Global, n);
+            return SorterListConstructor.CreateFromList(Global, i.GetSorters(l.ToArray()));
         }
 
         internal virtual JsInstance GetPageData(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmPager i = (target as RequestWrapper).GetPager2();
-            return PagerConstructor.WrapPager(Global, i);
+            return PagerConstructor.WrapPager(Global, (target as RequestWrapper).GetPager2());
         }
 
         internal virtual JsInstance GetPagerPost(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmPager i = (target as RequestWrapper).GetAllPager2();
-            return PagerConstructor.WrapPager(Global, i);
+            return PagerConstructor.WrapPager(Global, (target as RequestWrapper).GetAllPager2());
         }
 
         internal virtual JsInstance GetQueryConditions(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmQueryConditionList i = (target as RequestWrapper).GetConditions2();
-            return ConditionListClass.WrapConditionList(Global, i);
+            return ConditionListClass.WrapConditionList(Global, (target as RequestWrapper).GetConditions2());
         }
 
         /// <summary>
@@ -1062,8 +1035,7 @@ namespace Constructors
         internal virtual JsInstance GetRequestString(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            string l = n.ReadQueryString(i);
+            string l = n.ReadQueryString(args[0].NativeValue().ToString());
             return Global.StringClass.New(l);
         }
 
@@ -1073,8 +1045,7 @@ namespace Constructors
         internal virtual JsInstance GetRequestNumber(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            int l = n.ReadQueryInt(i);
+            int l = n.ReadQueryInt(args[0].NativeValue().ToString());
             return Global.NumberClass.New(l);
         }
 
@@ -1084,8 +1055,7 @@ namespace Constructors
         internal virtual JsInstance GetRequestBool(JsDictionaryObject target, JsInstance[] args)
         {
             var n = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            bool l = n.HasOperator(i);
+            bool l = n.HasOperator(args[0].NativeValue().ToString());
             return Global.BooleanClass.New(l);
         }
 
@@ -1101,8 +1071,7 @@ namespace Constructors
 
         internal virtual JsInstance GetPostText(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = (target as RequestWrapper).Request.GetPostString();
-            return Global.StringClass.New(i);
+            return Global.StringClass.New((target as RequestWrapper).Request.GetPostString());
         }
 
         /// <summary>
@@ -1111,31 +1080,27 @@ namespace Constructors
         /// </summary>
         internal virtual JsInstance ToScriptHashList(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmHashList i = (target as RequestWrapper).GetPostHashList2();
-            return HashListClass.WrapListIn(Global, i);
+            return HashListClass.WrapListIn(Global, (target as RequestWrapper).GetPostHashList2());
         }
 
         internal virtual JsInstance WriteResponseText(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            l.Request.ResponseWriteText(i);
+            l.Request.ResponseWriteText(args[0].NativeValue().ToString());
             return this;
         }
 
         internal virtual JsInstance WriteResponseJson(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            l.Request.ResponseWriteJson(i);
+            l.Request.ResponseWriteJson(args[0].NativeValue().ToString());
             return this;
         }
 
         internal virtual JsInstance SetResponseType(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            string i = args[0].NativeValue().ToString();
-            l.ReserveName(i);
+            l.ReserveName(args[0].NativeValue().ToString());
             return this;
         }
 
@@ -1160,8 +1125,7 @@ namespace Constructors
         internal virtual JsInstance ReturnHash(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            var i = args[0] as HashObject;
-            l.RespondWithHash(i.GetHash());
+            l.RespondWithHash((args[0] as HashObject).GetHash());
             return this;
         }
 
@@ -1171,8 +1135,7 @@ namespace Constructors
         internal virtual JsInstance ReturnHashList(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            var i = args[0] as HashListObject;
-            l.RespondWithHashList(i.HashList());
+            l.RespondWithHashList((args[0] as HashListObject).HashList());
             return this;
         }
 
@@ -1283,9 +1246,8 @@ namespace Constructors
             // Expects a ReturnMsgObject at index 0. The text at index 1 is converted with ToText.
             var l = target as RequestWrapper;
             var i = args[0] as ReturnMsgObject;
-            string n = args[1].ToText();
 
-            l.Request.serverSentText(i.ReturnMsg, n);
+            l.Request.serverSentText(i.ReturnMsg, args[1].ToText());
 
             return this;
         }
@@ -1297,9 +1259,8 @@ namespace Constructors
             // ToText and passed on as given.
             var l = target as RequestWrapper;
             var i = args[0] as ReturnMsgObject;
-            string n = args[1].ToText();
 
-            l.Request.serverSentRaw(i.ReturnMsg, n);
+            l.Request.serverSentRaw(i.ReturnMsg, args[1].ToText());
 
             return this;
         }
@@ -1310,9 +1271,8 @@ namespace Constructors
             // Expects a ReturnMsgObject at index 0 and a HashObject at index 1.
             var l = target as RequestWrapper;
             var i = args[0] as ReturnMsgObject;
-            var n = args[1] as HashObject;
 
-            l.Request.serverSentHashJson(i.ReturnMsg, n.GetHash());
+            l.Request.serverSentHashJson(i.ReturnMsg, (args[1] as HashObject).GetHash());
 
             return this;
         }
@@ -1324,9 +1284,8 @@ namespace Constructors
             // same wrapper that the server-sent events callback uses for its current message.
             var l = target as RequestWrapper;
 
-            var i = l.Request.serverSentEventsBegin();
 
-            return MessageClass.GetMessage(Global, i);
+            return MessageClass.GetMessage(Global, l.Request.serverSentEventsBegin());
         }
 
         //serverend
@@ -1335,9 +1294,8 @@ namespace Constructors
             // Expects a ReturnMsgObject at index 0, the same kind of object used by the other
             // server-sent calls.
             var l = target as RequestWrapper;
-            var i = args[0] as ReturnMsgObject;
 
-            l.Request.serverSentEventsEnd(i.ReturnMsg);
+            l.Request.serverSentEventsEnd((args[0] as ReturnMsgObject).ReturnMsg);
 
             return this;
         }
@@ -1346,9 +1304,8 @@ namespace Constructors
         private JsInstance ServerSentEndMsg(JsDictionaryObject target, JsInstance[] args)
         {
             var l = target as RequestWrapper;
-            var i = args[0] as ReturnMsgObject;
 
-            l.Request.serverSentEndMsg(i.ReturnMsg);
+            l.Request.serverSentEndMsg((args[0] as ReturnMsgObject).ReturnMsg);
 
             return this;
         }
@@ -1358,9 +1315,8 @@ namespace Constructors
         {
             // Returns serverSentEventsNeedEnd for the given ReturnMsgObject as a script boolean.
             var l = target as RequestWrapper;
-            var i = args[0] as ReturnMsgObject;
 
-            bool n = l.Request.serverSentEventsNeedEnd(i.ReturnMsg);
+            bool n = l.Request.serverSentEventsNeedEnd((args[0] as ReturnMsgObject).ReturnMsg);
 
             return Global.BooleanClass.New(n);
         }

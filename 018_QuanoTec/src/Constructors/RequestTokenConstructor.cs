@@ -58,8 +58,7 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance GetStringValue(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
-			RequestState state = new RequestState();
-			return HolderConstructor.CreateHolder(Global, state);
+			return HolderConstructor.CreateHolder(Global, new RequestState());
 		}
 		
 		/// <summary>
@@ -68,20 +67,17 @@ namespace Constructors
 		/// </summary>
 		internal virtual JsInstance FindItem(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
-			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global, store);
+			return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
 		}
 		
 		internal virtual JsInstance ListRecords(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
-			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global, store);
+			return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
 		}
 		
 		internal virtual JsInstance CountRecords(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
-			VariableStore store = new VariableStore();
-			return VariableStoreConstructor.CreateWithStore(Global, store);
+			return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
 		}
 		
 		/// <summary>
@@ -91,8 +87,7 @@ namespace Constructors
 		internal virtual JsInstance BindRequest(JsDictionaryObject thisObj, JsInstance[] ps)
 		{
 			RequestTokenObject target = thisObj as RequestTokenObject;
-			RequestWrapper wrapper = ps[0].NativeValue() as RequestWrapper;
-			target.SetRequest(wrapper.Request);
+			target.SetRequest((ps[0].NativeValue() as RequestWrapper).Request);
 			return this;
 		}
 		

@@ -170,8 +170,7 @@ namespace Constructors
             var curScriptEngine =
                GetInstanceByThis(objthis);
             var strName =pParams[0].ToStringValue();
-           var strValue = curScriptEngine.GetDataContext().ReadString(strName);
-            return Global.StringClass.New(strValue);
+            return Global.StringClass.New(curScriptEngine.GetDataContext().ReadString(strName));
         }
         /// <summary>
         /// Fewer than two arguments throws IndexOutOfRangeException.
@@ -206,8 +205,7 @@ namespace Constructors
         }
         internal ScriptObjectWrapper CreateWrapper(DataContext scriptGlobal)
         {
-            var objNew = new ScriptObjectWrapper(scriptGlobal, this.GetPrototype());
-            return objNew;
+            return new ScriptObjectWrapper(scriptGlobal, this.GetPrototype());
         }
 
         internal override JsObject Construct(JsInstance[] pParams, MemType[] memTypes, IZmScriptVisitor visitor)
@@ -244,35 +242,29 @@ namespace Constructors
 
         private JsInstance GetLogLevelValue(JsDictionaryObject objthis)
         {
-            var curScriptEngine= GetInstanceByThis(objthis);
-            return Global.IntClass.CreateInstance(curScriptEngine.GetDataContext().GetLogLevel());
+            return Global.IntClass.CreateInstance(GetInstanceByThis(objthis).GetDataContext().GetLogLevel());
         }
         private JsInstance SetLogLevelValue(JsDictionaryObject objthis, JsInstance[] pParams)
         {
-            var curScriptEngine = GetInstanceByThis(objthis);
             // The first argument is converted with ToInt32() and stored as the new level.
-            curScriptEngine.GetDataContext().SetLogLevel(pParams[0].ToInt32());
+            GetInstanceByThis(objthis).GetDataContext().SetLogLevel(pParams[0].ToInt32());
             return this ;
         }
         private JsInstance GetPlatDb(JsDictionaryObject objthis, JsInstance[] pParams)
         {
-            BaseProvider platProvider = GetInstanceByThis(objthis).GetDataContext().GetSecondaryDb();
-            return CacheStoreConstructor.Create(Global, platProvider);
+            return CacheStoreConstructor.Create(Global, GetInstanceByThis(objthis).GetDataContext().GetSecondaryDb());
         }
         private JsInstance GetRequestHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
-            ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetRequestHash();
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, GetInstanceByThis(objthis).GetDataContext().GetRequestHash());
         }
         private JsInstance GetGlobalHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
-            ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetGlobalHash();
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, GetInstanceByThis(objthis).GetDataContext().GetGlobalHash());
         }
         private JsInstance GetSessionHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {
-            ZmHash zmHash = GetInstanceByThis(objthis).GetDataContext().GetSessionHash();
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, GetInstanceByThis(objthis).GetDataContext().GetSessionHash());
         }
         private JsInstance GetStoreHashObject(JsDictionaryObject objthis, JsInstance[] pParams)
         {

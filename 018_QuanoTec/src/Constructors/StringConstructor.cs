@@ -450,8 +450,7 @@ namespace Constructors
 
         internal JsInstance StringLength(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string thisstr = args[0] == null ? null : args[0].ToString();
-            return Global.NumberClass.CreateNumber(StringUtil.StrLength(thisstr));
+            return Global.NumberClass.CreateNumber(StringUtil.StrLength(args[0] == null ? null : args[0].ToString()));
         }
 
         internal JsInstance LastIndexOfString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -512,8 +511,7 @@ namespace Constructors
 
         internal JsInstance StringToUtf8Bytes(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0] == null ? null : args[0].ToString();
-            return ByteArrayConstructor2.WrapBytes(Global, StringUtil.StringToByteArrayUTF8(str));
+            return ByteArrayConstructor2.WrapBytes(Global, StringUtil.StringToByteArrayUTF8(args[0] == null ? null : args[0].ToString()));
         }
 
         internal JsInstance Utf8BytesToString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -549,20 +547,17 @@ namespace Constructors
 
         internal JsInstance LeftTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].ToStringValue();
-            return Global.StringClass.CreateString(StringUtil.LeftTrim(str));
+            return Global.StringClass.CreateString(StringUtil.LeftTrim(args[0].ToStringValue()));
         }
 
         internal JsInstance RightTrim(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].ToStringValue();
-            return Global.StringClass.CreateString(StringUtil.RightTrim(str));
+            return Global.StringClass.CreateString(StringUtil.RightTrim(args[0].ToStringValue()));
         }
 
         internal JsInstance GetRandomChar(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = args[0].ToStringValue();
-            return Global.StringClass.CreateString(StringUtil.GetRandomChar(str));
+            return Global.StringClass.CreateString(StringUtil.GetRandomChar(args[0].ToStringValue()));
         }
 
         internal JsInstance ContainsString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -620,8 +615,7 @@ namespace Constructors
 
         internal JsInstance GetLineSeparator(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string result = StringUtil.GetLineSeparator();
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetLineSeparator());
         }
 
         internal JsInstance IsNullOrEmpty(JsDictionaryObject thisObj, JsInstance[] args)
@@ -634,26 +628,22 @@ namespace Constructors
 
         private JsInstance EscapeNewLine(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string result = StringUtil.GetEscapeN();
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetEscapeN());
         }
 
         private JsInstance EscapeReturn(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string result = StringUtil.GetEscapeR();
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetEscapeR());
         }
 
         private JsInstance EscapeTab(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string result = StringUtil.GetEscapeT();
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetEscapeT());
         }
 
         private JsInstance DoubleQuote(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string result = StringUtil.GetDoubleQuote();
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetDoubleQuote());
         }
 
         private JsInstance PrependString(JsDictionaryObject thisObj, JsInstance[] args)
@@ -670,8 +660,7 @@ namespace Constructors
             string str = args[0].ToStringValue();
             // The index is read as an int and passed to StringUtil unchanged.
             int index = args[1].ToInt32();
-            string result = StringUtil.GetStringAtIndex(str, index);
-            return Global.StringClass.CreateString(result);
+            return Global.StringClass.CreateString(StringUtil.GetStringAtIndex(str, index));
         }
 
         private JsInstance JoinWrap(JsDictionaryObject thisObj, JsInstance[] args)
@@ -688,8 +677,7 @@ namespace Constructors
             // args[3], args[4] and args[5]. With exactly three arguments the array is empty.
             for (int i = 3; i < args.Length; i++)
             {
-                object objVal = ValueHolder.UnwrapValue(args[i]);
-                list.Add(objVal);
+                list.Add(ValueHolder.UnwrapValue(args[i]));
             }
             // The join and wrap strings go to StringUtil in the order (source, join, wrap,
             // values), matching the documented parameter order.
@@ -707,25 +695,21 @@ namespace Constructors
             // two arguments the array is empty.
             for (int i = 2; i < args.Length; i++)
             {
-                object objVal = ValueHolder.UnwrapValue(args[i]);
-                list.Add(objVal);
+                list.Add(ValueHolder.UnwrapValue(args[i]));
             }
-            string str = StringUtil.JoinSplitValue(obj, split, list.ToArray());
-            return Global.StringClass.CreateString(str);
+            return Global.StringClass.CreateString(StringUtil.JoinSplitValue(obj, split, list.ToArray()));
         }
         #endregion
 
         #region 驼峰式和下划线式转换
         private JsInstance UnderScoreToCamel(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = StringUtil.UnderScoreToCamelCase(args[0].ToStringValue());
-            return Global.StringClass.CreateString(str);
+            return Global.StringClass.CreateString(StringUtil.UnderScoreToCamelCase(args[0].ToStringValue()));
         }
 
         private JsInstance CamelToUnderScore(JsDictionaryObject thisObj, JsInstance[] args)
         {
-            string str = StringUtil.camelCaseToUnderScore(args[0].ToStringValue());
-            return Global.StringClass.CreateString(str);
+            return Global.StringClass.CreateString(StringUtil.camelCaseToUnderScore(args[0].ToStringValue()));
         }
         #endregion
     }

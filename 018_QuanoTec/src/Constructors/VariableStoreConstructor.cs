@@ -83,8 +83,7 @@ namespace Constructors
         internal virtual JsInstance VariableExists(JsDictionaryObject _this, JsInstance[] args)
         {
             VariableStoreObject target = _this as VariableStoreObject;
-            string name = args[0].ToStringValue();
-            bool ret = target.HasVariable(name);
+            bool ret = target.HasVariable(args[0].ToStringValue());
             return Global.BooleanClass.CreateBoolean(ret);
         }
 
