@@ -799,8 +799,7 @@ namespace Annotations
         internal virtual JsInstance ReturnMessage(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string scriptExtendedCode = arguments[0].ToStringValue();
-            ZmReturnMsg returnMsg = instance.ResultOKMsg(scriptExtendedCode);
+            ZmReturnMsg returnMsg = instance.ResultOKMsg(arguments[0].ToStringValue());
             return MessageClass.GetMessage(Global, returnMsg);
         }
 
@@ -838,8 +837,7 @@ namespace Annotations
 
         internal virtual JsInstance GetStatus(JsDictionaryObject model, JsInstance[] arguments)
         {
-            ZmReturnMsg returnMsg = ResolveTarget(model).ResultOKMsg();
-            return MessageClass.GetMessage(Global, returnMsg);
+            return MessageClass.GetMessage(Global, ResolveTarget(model).ResultOKMsg());
         }
 
         /// <summary>
@@ -857,8 +855,7 @@ namespace Annotations
         internal virtual JsInstance NewListObject(JsDictionaryObject model, JsInstance[] arguments)
         {
             ResolveTarget(model);
-            RequestState state = new RequestState();
-            return HolderConstructor.CreateHolder(Global, state);
+            return HolderConstructor.CreateHolder(Global, new RequestState());
         }
 
         /// <summary>
@@ -867,8 +864,7 @@ namespace Annotations
         internal virtual JsInstance NewRecordObject(JsDictionaryObject model, JsInstance[] arguments)
         {
             ResolveTarget(model);
-            VariableStore store = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global, store);
+            return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
         }
 
         internal virtual JsInstance LoadRecordList(JsDictionaryObject model, JsInstance[] arguments)
@@ -892,14 +888,12 @@ namespace Annotations
         internal virtual JsInstance NewVariableStore(JsDictionaryObject model, JsInstance[] arguments)
         {
             ResolveTarget(model);
-            VariableStore store = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global, store);
+            return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
         }
 
         internal virtual JsInstance GetKeyText(JsDictionaryObject model, JsInstance[] arguments)
         {
-            string text = ResolveTarget(model).GetConfigString();
-            return Global.StringClass.CreateString(text);
+            return Global.StringClass.CreateString(ResolveTarget(model).GetConfigString());
         }
 
         internal virtual JsInstance SearchRecords(JsDictionaryObject model, JsInstance[] arguments)
@@ -917,8 +911,7 @@ namespace Annotations
             {
                 filter = arguments[3].NativeValue().ToString();
             }
-            ZmHashList zmHashList = instance.GetTreeList(hashList.HashList(), keyField, valueField, filter);
-            return HashListClass.WrapListIn(Global, zmHashList);
+            return HashListClass.WrapListIn(Global, instance.GetTreeList(hashList.HashList(), keyField, valueField, filter));
         }
 
         internal virtual JsInstance SetHashValues(JsDictionaryObject model, JsInstance[] arguments)
@@ -992,15 +985,13 @@ namespace Annotations
             ScriptBusinessObject instance = ResolveTarget(model);
             string first = arguments[0].NativeValue().ToString();
             string second = arguments[1].NativeValue().ToString();
-            ZmHash zmHash = instance.hashGet(first, second);
             // Uses the static WrapHash and needs no registered HashScriptClass instance.
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, instance.hashGet(first, second));
         }
 
         internal virtual JsInstance GetHashData(JsDictionaryObject model, JsInstance[] arguments)
         {
-            ZmHash zmHash = ResolveTarget(model).hashSet();
-            return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
+            return App.Caching.HashScriptClass.WrapHash(Global, ResolveTarget(model).hashSet());
         }
 
         internal virtual JsInstance ApplyHashField(JsDictionaryObject model, JsInstance[] arguments)
@@ -1035,8 +1026,7 @@ namespace Annotations
         internal virtual JsInstance ClearRecord(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            HashObject hash = arguments[0] as HashObject;
-            instance.setHashSetEmptyString(hash.GetHash());
+            instance.setHashSetEmptyString((arguments[0] as HashObject).GetHash());
             return this;
         }
 
@@ -1085,16 +1075,14 @@ namespace Annotations
         internal virtual JsInstance ListRecords(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.getZmSessionHashList(key);
+            ZmHashList zmHashList = instance.getZmSessionHashList(arguments[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance ReadHash(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.getZmSessionDataList(key);
+            ZmHash zmHash = instance.getZmSessionDataList(arguments[0].NativeValue().ToString());
             return App.Caching.HashScriptClass.WrapHash(Global, zmHash);
         }
 
@@ -1132,24 +1120,21 @@ namespace Annotations
         internal virtual JsInstance GetText(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            string value = instance.getZmSessionData(key);
+            string value = instance.getZmSessionData(arguments[0].NativeValue().ToString());
             return Global.StringClass.CreateString(value);
         }
 
         internal virtual JsInstance GetLength(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            int value = instance.getZmSessionDataCount(key);
+            int value = instance.getZmSessionDataCount(arguments[0].NativeValue().ToString());
             return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance RemoveItem(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            instance.UnSetZmSessionData(key);
+            instance.UnSetZmSessionData(arguments[0].NativeValue().ToString());
             return this;
         }
 
@@ -1322,48 +1307,42 @@ namespace Annotations
         internal virtual JsInstance CountEntries(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            int value = instance.ExecNonQuery(key);
+            int value = instance.ExecNonQuery(arguments[0].NativeValue().ToString());
             return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance CountItems(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            int value = instance.InsertIdentity(key);
+            int value = instance.InsertIdentity(arguments[0].NativeValue().ToString());
             return Global.NumberClass.CreateNumber(value);
         }
 
         internal virtual JsInstance LoadHashList(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.ExecHsHashList(key);
+            ZmHashList zmHashList = instance.ExecHsHashList(arguments[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance LoadHash(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.ExecHsHash(key);
+            ZmHash zmHash = instance.ExecHsHash(arguments[0].NativeValue().ToString());
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(zmHash);
         }
 
         internal virtual JsInstance ListHashes(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHashList zmHashList = instance.ExecHashEntityList(key);
+            ZmHashList zmHashList = instance.ExecHashEntityList(arguments[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, zmHashList);
         }
 
         internal virtual JsInstance FindHash(JsDictionaryObject model, JsInstance[] arguments)
         {
             ScriptBusinessObject instance = ResolveTarget(model);
-            string key = arguments[0].NativeValue().ToString();
-            ZmHash zmHash = instance.ExecHashEntity(key);
+            ZmHash zmHash = instance.ExecHashEntity(arguments[0].NativeValue().ToString());
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(zmHash);
         }
 

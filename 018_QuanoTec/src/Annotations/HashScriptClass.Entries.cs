@@ -27,14 +27,12 @@ namespace Annotations
 
         internal virtual JsInstance GetStoreString(JsDictionaryObject jo, JsInstance[] args)
         {
-            string p0 = ResolveOwner(jo).Context().ReadPostJson();
-            return Global.StringClass.CreateString(p0);
+            return Global.StringClass.CreateString(ResolveOwner(jo).Context().ReadPostJson());
         }
 
         internal virtual JsInstance GetHashList(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmHashList p0 = ResolveOwner(jo).Context().ReadPostJsonList();
-            return App.Caching.HashListClass.WrapListIn(Global, p0);
+            return App.Caching.HashListClass.WrapListIn(Global, ResolveOwner(jo).Context().ReadPostJsonList());
         }
 
         internal virtual JsInstance InsertModel(JsDictionaryObject jo, JsInstance[] args)
@@ -54,15 +52,13 @@ namespace Annotations
                 }
             }
 
-            string p8 = p4.Context().GenerateBillCode(p5, p6.Model(), p10);
-            return Global.StringClass.CreateString(p8);
+            return Global.StringClass.CreateString(p4.Context().GenerateBillCode(p5, p6.Model(), p10));
         }
 
         internal virtual JsInstance FetchReturnMsg(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].GetString();
-            ZmReturnMsg p2 = p0.OkResultWithText(p1);
+            ZmReturnMsg p2 = p0.OkResultWithText(args[0].GetString());
             return MessageClass.GetMessage(Global, p2);
         }
 
@@ -96,20 +92,17 @@ namespace Annotations
                 p4 = args[1].GetString();
             }
 
-            ZmReturnMsg p5 = p2.ErrorResult(p3, p4);
-            return MessageClass.GetMessage(Global, p5);
+            return MessageClass.GetMessage(Global, p2.ErrorResult(p3, p4));
         }
 
         internal virtual JsInstance GetStatusMsg(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmReturnMsg p0 = ResolveOwner(jo).OkResult();
-            return MessageClass.GetMessage(Global, p0);
+            return MessageClass.GetMessage(Global, ResolveOwner(jo).OkResult());
         }
 
         internal virtual JsInstance GetQueryContext(JsDictionaryObject jo, JsInstance[] args)
         {
-            QueryParameters p0 = ResolveOwner(jo).BuildQueryContext();
-            return Constructors.ListConstructor.CreateFromGlobal(Global, p0);
+            return Constructors.ListConstructor.CreateFromGlobal(Global, ResolveOwner(jo).BuildQueryContext());
         }
 
         internal virtual JsInstance IsEnabled(JsDictionaryObject jo, JsInstance[] args)
@@ -122,8 +115,7 @@ namespace Annotations
         internal virtual JsInstance ReadStringValue(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].GetString();
-            string p2 = p0.GetQueryString(p1);
+            string p2 = p0.GetQueryString(args[0].GetString());
             return Global.StringClass.CreateString(p2);
         }
 
@@ -133,9 +125,8 @@ namespace Annotations
             // NativeValue().ToString() is used instead of GetString, so a numeric argument such as
             // 5 becomes the key "5". A null native value throws.
             string p1 = args[0].NativeValue().ToString();
-            int p2 = p0.GetQueryInt(p1);
             // An int always fits a double exactly, so 42 comes back to the script as 42.
-            return Global.NumberClass.CreateNumber(p2);
+            return Global.NumberClass.CreateNumber(p0.GetQueryInt(p1));
         }
 
         internal virtual JsInstance ReturnSelf(JsDictionaryObject jo, JsInstance[] args)
@@ -151,8 +142,7 @@ namespace Annotations
             // The owner is resolved only for the same effect as in ReturnSelf. Each call wraps a
             // new RequestState.
             ResolveOwner(jo);
-            RequestState p0 = new RequestState();
-            return HolderConstructor.CreateHolder(Global, p0);
+            return HolderConstructor.CreateHolder(Global, new RequestState());
         }
 
         internal virtual JsInstance CreateDataObject(JsDictionaryObject jo, JsInstance[] args)
@@ -183,8 +173,7 @@ namespace Annotations
         internal virtual JsInstance CreateDefaultDataObject(JsDictionaryObject jo, JsInstance[] args)
         {
             ResolveOwner(jo);
-            VariableStore p0 = new VariableStore();
-            return VariableStoreConstructor.CreateWithStore(Global, p0);
+            return VariableStoreConstructor.CreateWithStore(Global, new VariableStore());
         }
 
         internal virtual JsInstance SaveModelFromArgs(JsDictionaryObject jo, JsInstance[] args)
@@ -202,14 +191,12 @@ namespace Annotations
 
         internal virtual JsInstance GetDbProvider(JsDictionaryObject jo, JsInstance[] args)
         {
-            BaseProvider p0 = ResolveOwner(jo).Context().GetCurDb();
-            return CacheStoreConstructor.Create(Global, p0);
+            return CacheStoreConstructor.Create(Global, ResolveOwner(jo).Context().GetCurDb());
         }
 
         internal virtual JsInstance GetEnvironmentValue(JsDictionaryObject jo, JsInstance[] args)
         {
-            string p0 = ResolveOwner(jo).GetEnvironmentValue();
-            return Global.StringClass.CreateString(p0);
+            return Global.StringClass.CreateString(ResolveOwner(jo).GetEnvironmentValue());
         }
 
         internal virtual JsInstance QueryHashList(JsDictionaryObject jo, JsInstance[] args)
@@ -226,8 +213,7 @@ namespace Annotations
                 p4 = args[3].NativeValue().ToString();
             }
 
-            ZmHashList p5 = p0.ApplyHashList(p1.HashList(), p2, p3, p4);
-            return App.Caching.HashListClass.WrapListIn(Global, p5);
+            return App.Caching.HashListClass.WrapListIn(Global, p0.ApplyHashList(p1.HashList(), p2, p3, p4));
         }
 
         internal virtual JsInstance StoreFourKeyValues(JsDictionaryObject jo, JsInstance[] args)
@@ -305,10 +291,9 @@ namespace Annotations
         internal virtual JsInstance RemoveRequestEntry(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            RequestWrapper p1 = args[0] as RequestWrapper;
             // The given request becomes the bridge's outbound request, which GetPendingRequest
             // later returns.
-            p0.SetOutboundRequest(p1.Request);
+            p0.SetOutboundRequest((args[0] as RequestWrapper).Request);
             return this;
         }
 
@@ -317,27 +302,23 @@ namespace Annotations
             RequestBridge p0 = ResolveOwner(jo);
             string p1 = args[0].NativeValue().ToString();
             string p2 = args[1].NativeValue().ToString();
-            ZmHash p3 = p0.LookupHash(p1, p2);
             // This uses the static WrapHash instead of the registered instance.
-            return App.Caching.HashScriptClass.WrapHash(Global, p3);
+            return App.Caching.HashScriptClass.WrapHash(Global, p0.LookupHash(p1, p2));
         }
 
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmActiveRequest p0 = ResolveOwner(jo).GetInboundRequest();
-            return Constructors.RequestConstructor.CreateFor(Global, p0);
+            return Constructors.RequestConstructor.CreateFor(Global, ResolveOwner(jo).GetInboundRequest());
         }
 
         internal virtual JsInstance GetPendingRequest(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmActiveRequest p0 = ResolveOwner(jo).GetOutboundRequest();
-            return Constructors.RequestConstructor.CreateFor(Global, p0);
+            return Constructors.RequestConstructor.CreateFor(Global, ResolveOwner(jo).GetOutboundRequest());
         }
 
         internal virtual JsInstance GetHashResult(JsDictionaryObject jo, JsInstance[] args)
         {
-            ZmHash p0 = ResolveOwner(jo).GetCurrentHash();
-            return App.Caching.HashScriptClass.WrapHash(Global, p0);
+            return App.Caching.HashScriptClass.WrapHash(Global, ResolveOwner(jo).GetCurrentHash());
         }
 
         internal virtual JsInstance RemoveHashEntry(JsDictionaryObject jo, JsInstance[] args)
@@ -374,8 +355,7 @@ namespace Annotations
         internal virtual JsInstance ClearEntry(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            HashObject p1 = args[0] as HashObject;
-            p0.SetDefaultStatus(p1.GetHash());
+            p0.SetDefaultStatus((args[0] as HashObject).GetHash());
             return this;
         }
 
@@ -418,16 +398,14 @@ namespace Annotations
         internal virtual JsInstance GetHashListByKey(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].NativeValue().ToString();
-            ZmHashList p2 = p0.GetSessionHashList(p1);
+            ZmHashList p2 = p0.GetSessionHashList(args[0].NativeValue().ToString());
             return App.Caching.HashListClass.WrapListIn(Global, p2);
         }
 
         internal virtual JsInstance GetHashByKey(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].NativeValue().ToString();
-            ZmHash p2 = p0.GetSessionHash(p1);
+            ZmHash p2 = p0.GetSessionHash(args[0].NativeValue().ToString());
             return App.Caching.HashScriptClass.WrapHash(Global, p2);
         }
 
@@ -446,24 +424,21 @@ namespace Annotations
         internal virtual JsInstance GetStringByKey(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].NativeValue().ToString();
-            string p2 = p0.GetSessionValue(p1);
+            string p2 = p0.GetSessionValue(args[0].NativeValue().ToString());
             return Global.StringClass.CreateString(p2);
         }
 
         internal virtual JsInstance GetIntByKey(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].NativeValue().ToString();
-            int p2 = p0.GetSessionInt(p1);
+            int p2 = p0.GetSessionInt(args[0].NativeValue().ToString());
             return Global.NumberClass.CreateNumber(p2);
         }
 
         internal virtual JsInstance RemoveByKey(JsDictionaryObject jo, JsInstance[] args)
         {
             RequestBridge p0 = ResolveOwner(jo);
-            string p1 = args[0].NativeValue().ToString();
-            p0.RemoveSessionValue(p1);
+            p0.RemoveSessionValue(args[0].NativeValue().ToString());
             return this;
         }
 
@@ -539,8 +514,7 @@ namespace Annotations
             }
             else if (p5 is ListInstance)
             {
-                List<object> p6 = (List<object>)(object)(p5 as ListInstance).Items;
-                p0.ReplaceRecords<object>(p6, p1, p2, p3, p4);
+                p0.ReplaceRecords<object>((List<object>)(object)(p5 as ListInstance).Items, p1, p2, p3, p4);
             }
 
             return this;
@@ -613,8 +587,7 @@ namespace Annotations
             QueryTableListObject p3 = args[2] as QueryTableListObject;
             ConditionListObject p4 = args[3] as ConditionListObject;
             PagerObject p5 = args[4] as PagerObject;
-            SorterListWrapper p6 = args[5] as SorterListWrapper;
-            p0.FillResult(p1.Result, p2.Table, p3.TableList, p4.ConditionList, p5.Pager, p6.GetSorterList());
+            p0.FillResult(p1.Result, p2.Table, p3.TableList, p4.ConditionList, p5.Pager, (args[5] as SorterListWrapper).GetSorterList());
             return this;
         }
 

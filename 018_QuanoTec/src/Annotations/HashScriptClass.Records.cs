@@ -60,9 +60,8 @@ namespace Annotations
             App.Wrappers.RequestBridge n = ResolveOwner(target);
 
             App.Scripting.ScriptHost i = args[0] as App.Scripting.ScriptHost;
-            App.Literals.HashListObject l = args[1] as App.Literals.HashListObject;
 
-            n.FillResultList(i.Result, l.HashList());
+            n.FillResultList(i.Result, (args[1] as App.Literals.HashListObject).HashList());
 
             return this;
         }
@@ -108,18 +107,16 @@ namespace Annotations
             // If NativeValue() returns null, ToString() throws, so the first argument is required.
             string i = args[0].NativeValue().ToString();
 
-            int l = n.GetCount(i);
 
-            return Global.NumberClass.CreateNumber(l);
+            return Global.NumberClass.CreateNumber(n.GetCount(i));
         }
 
         internal virtual JsInstance CountByCode(JsDictionaryObject target, JsInstance[] args)
         {
             App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = args[0].NativeValue().ToString();
 
-            int l = n.InsertReturnId(i);
+            int l = n.InsertReturnId(args[0].NativeValue().ToString());
 
             return Global.NumberClass.CreateNumber(l);
         }
@@ -131,18 +128,16 @@ namespace Annotations
             // The script string is passed on unchanged as the statement text.
             string i = args[0].NativeValue().ToString();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ExecHashList(i);
 
-            return App.Caching.HashListClass.WrapListIn(Global, l);
+            return App.Caching.HashListClass.WrapListIn(Global, n.ExecHashList(i));
         }
 
         internal virtual JsInstance FindOneByName(JsDictionaryObject target, JsInstance[] args)
         {
             App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = args[0].NativeValue().ToString();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ExecHash(i);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ExecHash(args[0].NativeValue().ToString());
 
             // The wrapping class is looked up in the global object on every call. If the
             // registered instance is not an App.Caching.HashScriptClass, q is null and the next
@@ -156,9 +151,8 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = args[0].NativeValue().ToString();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ReadHashList(i);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHashList l = n.ReadHashList(args[0].NativeValue().ToString());
 
             return App.Caching.HashListClass.WrapListIn(Global, l);
         }
@@ -167,13 +161,11 @@ namespace Annotations
         {
             App.Wrappers.RequestBridge n = ResolveOwner(target);
 
-            string i = args[0].NativeValue().ToString();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ReadHash(i);
+            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.ReadHash(args[0].NativeValue().ToString());
 
-            App.Caching.HashScriptClass q = Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass;
 
-            return q.CreateWrapper(l);
+            return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as App.Caching.HashScriptClass).CreateWrapper(l);
         }
 
         internal virtual JsInstance BindRequest(JsDictionaryObject target, JsInstance[] args)
@@ -276,16 +268,14 @@ namespace Annotations
 
         private JsInstance GetChildren(JsDictionaryObject target, JsInstance[] args)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(target).Context().GetHashList();
 
-            return App.Caching.HashListClass.WrapListIn(Global, m);
+            return App.Caching.HashListClass.WrapListIn(Global, ResolveOwner(target).Context().GetHashList());
         }
 
         private JsInstance GetAllRecords(JsDictionaryObject target, JsInstance[] args)
         {
-            com.jalvanix.ixritec.appcom.common.framework.ZmHashList m = ResolveOwner(target).Context().GetSessionHashList();
 
-            return App.Caching.HashListClass.WrapListIn(Global, m);
+            return App.Caching.HashListClass.WrapListIn(Global, ResolveOwner(target).Context().GetSessionHashList());
         }
 
         /// <summary>
@@ -390,9 +380,8 @@ namespace Annotations
 
             string p = args[5].ToStringValue();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash s = q.Context().CreateAccessToken(i, l, n.GetHash(), r, o, p);
 
-            return App.Caching.HashScriptClass.WrapHash(Global, s);
+            return App.Caching.HashScriptClass.WrapHash(Global, q.Context().CreateAccessToken(i, l, n.GetHash(), r, o, p));
         }
 
         private JsInstance RemoveRecord(JsDictionaryObject target, JsInstance[] args)
@@ -401,9 +390,8 @@ namespace Annotations
 
             Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().VerifyAccessToken(i.Request);
 
-            return App.Caching.HashScriptClass.WrapHash(Global, l);
+            return App.Caching.HashScriptClass.WrapHash(Global, n.Context().VerifyAccessToken(i.Request));
         }
 
         private JsInstance GetRecordByName(JsDictionaryObject target, JsInstance[] args)
@@ -412,9 +400,8 @@ namespace Annotations
 
             string i = args[0].ToStringValue();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash l = n.Context().GetAccessToken(i);
 
-            return App.Caching.HashScriptClass.WrapHash(Global, l);
+            return App.Caching.HashScriptClass.WrapHash(Global, n.Context().GetAccessToken(i));
         }
 
         private JsInstance ExistsRecord(JsDictionaryObject target, JsInstance[] args)
@@ -443,9 +430,8 @@ namespace Annotations
 
             Bindings.HashObject p = args[4] as Bindings.HashObject;
 
-            string q = s.Context().FinishClientAuthorization(i.Request, l, n.GetHash(), o, p.GetHash());
 
-            return Global.StringClass.CreateString(q);
+            return Global.StringClass.CreateString(s.Context().FinishClientAuthorization(i.Request, l, n.GetHash(), o, p.GetHash()));
         }
 
         private JsInstance CheckRecord(JsDictionaryObject target, JsInstance[] args)
@@ -454,9 +440,8 @@ namespace Annotations
 
             Bindings.RequestWrapper i = args[0] as Bindings.RequestWrapper;
 
-            bool l = n.Context().HasAuthorizeParams(i.Request);
 
-            return Global.BooleanClass.CreateBoolean(l);
+            return Global.BooleanClass.CreateBoolean(n.Context().HasAuthorizeParams(i.Request));
         }
 
         private JsInstance FindRecordByKeys(JsDictionaryObject target, JsInstance[] args)
@@ -469,9 +454,8 @@ namespace Annotations
 
             string n = args[2].ToStringValue();
 
-            com.jalvanix.ixritec.appcom.common.framework.ZmHash o = p.Context().GetAuthorizeParams(i.Request, l, n);
 
-            return App.Caching.HashScriptClass.WrapHash(Global, o);
+            return App.Caching.HashScriptClass.WrapHash(Global, p.Context().GetAuthorizeParams(i.Request, l, n));
         }
 
         private JsInstance SetRecordValue(JsDictionaryObject target, JsInstance[] args)
@@ -525,16 +509,14 @@ namespace Annotations
 
         private JsInstance GetAppPackage(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = args[0].ToStringValue();
 
-            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(i));
+            return App.Caching.HashScriptClass.WrapHash(Global, QuanoTec.Sys.Core.LoadGenData.GetAppPackageByName(args[0].ToStringValue()));
         }
 
         private JsInstance CheckAppPackage(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = args[0].ToStringValue();
 
-            return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(i));
+            return Global.BooleanClass.CreateBoolean(QuanoTec.Sys.Core.LoadGenData.HasAppPackage(args[0].ToStringValue()));
         }
 
         private JsInstance RegisterFrame(JsDictionaryObject target, JsInstance[] args)

@@ -274,8 +274,7 @@ namespace Annotations
 
         internal static string BuildScript(SysSetting setting, SysGlobal global, ref string referenceCode)
         {
-            string sourceRaw = BuildLeadingRemarks(setting, global);
-            string result = ScriptHelpers.PassThrough(sourceRaw);
+            string result = ScriptHelpers.PassThrough(BuildLeadingRemarks(setting, global));
             // The package names are assigned here, not appended, so any value the caller passed in
             // referenceCode is replaced.
             referenceCode = BuildPackageNames(setting, global);
@@ -495,9 +494,8 @@ namespace Annotations
                 return;
             }
 
-            string sourceRaw = PrepareSource(source);
             // Only the statements under the first entry of TypeDeclarations are walked.
-            StatementList statements = ScriptParser.Parse(sourceRaw, ResourceKeys.ahpr(), false).TypeDeclarations[0].StructPart.ClassBody;
+            StatementList statements = ScriptParser.Parse(PrepareSource(source), ResourceKeys.ahpr(), false).TypeDeclarations[0].StructPart.ClassBody;
             _ = Global.Visitor;
             foreach (ScopedStatement item2 in statements.Items)
             {

@@ -137,8 +137,7 @@ namespace Annotations
             // one. Like the other prototype setters, it returns the class function, not the
             // message.
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            Exception exception = GetException(arguments, 0);
-            msgObject.ReturnMsg.CurErrorException(exception);
+            msgObject.ReturnMsg.CurErrorException(GetException(arguments, 0));
             return this;
         }
 
@@ -196,8 +195,7 @@ namespace Annotations
         /// 方法：构建提示消息。
         private JsInstance Fun_TipsMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            ZmReturnMsg returnMsg = ZmReturnMsg.TipsMsg(arguments[0].ToStringValue());
-            return WrapMessage(returnMsg);
+            return WrapMessage(ZmReturnMsg.TipsMsg(arguments[0].ToStringValue()));
         }
 
 
@@ -431,10 +429,9 @@ namespace Annotations
         public virtual JsInstance AppendContent2(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            string  msg = arguments[0].ToStringValue();
             // AppendContent returns the full content after the append, and that full content is
             // what the script receives.
-            string content = msgObject.ReturnMsg.AppendContent(msg);
+            string content = msgObject.ReturnMsg.AppendContent(arguments[0].ToStringValue());
 
             return Global.StringClass.Create(content);
         }
@@ -455,8 +452,7 @@ namespace Annotations
         /// </summary>
         public virtual JsInstance IsFailure(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            bool value = (instance as ReturnMsgObject).HasErrorStatus();
-            return Global.BooleanClass.Create(value);
+            return Global.BooleanClass.Create((instance as ReturnMsgObject).HasErrorStatus());
         }
 
         /// <summary>
@@ -464,8 +460,7 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_IsTips(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            bool value = (instance as ReturnMsgObject).ReturnMsg.IsStatusTips();
-            return Global.BooleanClass.Create(value);
+            return Global.BooleanClass.Create((instance as ReturnMsgObject).ReturnMsg.IsStatusTips());
         }
 
         /// <summary>
@@ -473,8 +468,7 @@ namespace Annotations
         /// </summary>
         private JsInstance Fun_IsFinish(JsDictionaryObject instance, JsInstance[] arguments)
         {
-            bool value = (instance as ReturnMsgObject).ReturnMsg.IsStatusFinish();
-            return Global.BooleanClass.Create(value);
+            return Global.BooleanClass.Create((instance as ReturnMsgObject).ReturnMsg.IsStatusFinish());
         }
 
         /// <summary>
@@ -483,8 +477,7 @@ namespace Annotations
         private JsInstance Fun_SetOkMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            string msg = arguments[0].ToStringValue();
-            msgObject.ReturnMsg.SetOkMsg(msg);
+            msgObject.ReturnMsg.SetOkMsg(arguments[0].ToStringValue());
             return this;
         }
 
@@ -494,8 +487,7 @@ namespace Annotations
         private JsInstance Fun_SetErrorMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            string msg = arguments[0].ToStringValue();
-            msgObject.ReturnMsg.SetErrorMsg(msg);
+            msgObject.ReturnMsg.SetErrorMsg(arguments[0].ToStringValue());
             return this;
         }
 
@@ -505,8 +497,7 @@ namespace Annotations
         private JsInstance Fun_SetFinishMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            string msg = arguments[0].ToStringValue();
-            msgObject.ReturnMsg.SetFinishMsg(msg);
+            msgObject.ReturnMsg.SetFinishMsg(arguments[0].ToStringValue());
             return this;
         }
 
@@ -516,8 +507,7 @@ namespace Annotations
         private JsInstance Fun_SetTipsMsg(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            string msg = arguments[0].ToStringValue();
-            msgObject.ReturnMsg.SetTipsMsg(msg);
+            msgObject.ReturnMsg.SetTipsMsg(arguments[0].ToStringValue());
             return this;
         }
 
@@ -528,8 +518,7 @@ namespace Annotations
         private JsInstance Fun_Copy(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ReturnMsgObject msgObject = instance as ReturnMsgObject;
-            ReturnMsgObject sourceMsg = arguments[0] as ReturnMsgObject;
-            msgObject.ReturnMsg.copyStatusAndContent(sourceMsg.ReturnMsg);
+            msgObject.ReturnMsg.copyStatusAndContent((arguments[0] as ReturnMsgObject).ReturnMsg);
             return this;
         }
 
@@ -561,8 +550,7 @@ namespace Annotations
             // The message class must already be registered in the global under ClassName for this
             // lookup to yield a MessageClass.
             MessageClass msgClass = (global.GetInstance(ClassName)) as MessageClass;
-            ReturnMsgObject instance = msgClass.WrapMessage(returnMsg);
-            return instance;
+            return msgClass.WrapMessage(returnMsg);
         }
         #endregion
     }

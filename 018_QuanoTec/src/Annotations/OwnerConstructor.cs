@@ -77,8 +77,7 @@ namespace Annotations
             // The instance is the script object the method was called on, but the constructor, not
             // that object, is returned.
             ExpressionHashWrapper wrapper = instance as ExpressionHashWrapper;
-            JsObject arrayObject = arguments[0] as JsObject;
-            wrapper.Hash.AssignValue(arrayObject);
+            wrapper.Hash.AssignValue(arguments[0] as JsObject);
             return this;
         }
         
@@ -88,9 +87,8 @@ namespace Annotations
         internal virtual JsInstance SetKey(JsDictionaryObject instance, JsInstance[] arguments)
         {
             ExpressionHashWrapper wrapper = instance as ExpressionHashWrapper;
-            HashObject hashObject = arguments[0] as HashObject;
             // Copies in the hash held by the argument, not the HashObject wrapper itself.
-            wrapper.Hash.AssignHash(hashObject.GetHash());
+            wrapper.Hash.AssignHash((arguments[0] as HashObject).GetHash());
             return this;
         }
         

@@ -79,9 +79,8 @@ namespace Annotations
         internal virtual DallaRen.Native.JsInstance CallPageCount(DallaRen.Native.JsDictionaryObject target,
             DallaRen.Native.JsInstance[] arguments)
         {
-            App.Wrappers.PagerObject pagerObject = target as App.Wrappers.PagerObject;
             return Global
-                .NumberClass.CreateNumber(pagerObject.Pager
+                .NumberClass.CreateNumber((target as App.Wrappers.PagerObject).Pager
                     .PageNumber);
         }
 

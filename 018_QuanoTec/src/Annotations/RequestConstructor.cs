@@ -56,13 +56,11 @@ namespace Annotations
             // The first argument is converted but its value is not used, so the result matches
             // CreateDefaultRequest.
             arguments[0].ToStringValue();
-            EmptyResponseMessage message = new EmptyResponseMessage();
-            return this.CreateWrapper(message);
+            return this.CreateWrapper(new EmptyResponseMessage());
         }
 
          internal JsInstance CreateDefaultRequest(JsDictionaryObject instance, JsInstance[] arguments) {
-            EmptyResponseMessage message = new EmptyResponseMessage();
-            return this.CreateWrapper(message);
+            return this.CreateWrapper(new EmptyResponseMessage());
         }
         #endregion
         

@@ -547,9 +547,8 @@ namespace Annotations
             // example, looks up the name "5".
             String paramName = args[0].NativeValue().ToString();
 
-            TalreViaParam p = paramList.GetParamList().GetParam(paramName);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().GetParam(paramName));
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddCharParam. It needs three arguments:
@@ -565,9 +564,8 @@ namespace Annotations
             // IndexOutOfRangeException.
             int stringLength = args[2].ToInt32();
 
-            TalreViaParam p = paramList.GetParamList().AddCharParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddCharParam(paramName, value, stringLength));
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddDateTimeParam. The value is passed on
@@ -580,9 +578,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddDateTimeParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddDateTimeParam(paramName, value));
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddIntIncrementKeyParam with the
@@ -595,9 +592,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddIntIncrementKeyParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddIntIncrementKeyParam(paramName, value));
         }
         /// <summary>
         /// Adds an int key parameter. Name and value are both required, because args[1] is read
@@ -610,9 +606,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddIntKeyParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddIntKeyParam(paramName, value));
         }
         /// <summary>
         /// Despite its name, this adds a parameter through AddIntParam with a name and a value.
@@ -624,9 +619,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddIntParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddIntParam(paramName, value));
         }
         /// <summary>
         /// Adds a bool parameter. The native value is handed over as is; any conversion to a flag
@@ -639,9 +633,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddBoolParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddBoolParam(paramName, value));
         }
         /// <summary>
         /// Adds a long parameter from the native value; any conversion happens in AddLongParam.
@@ -653,9 +646,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddLongParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddLongParam(paramName, value));
         }
         /// <summary>
         /// Adds a string key parameter. Unlike AddStringParam2, the length is mandatory.
@@ -670,9 +662,8 @@ namespace Annotations
             // AddStringKeyParam.
             int stringLength = args[2].ToInt32();
 
-            TalreViaParam p = paramList.GetParamList().AddStringKeyParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddStringKeyParam(paramName, value, stringLength));
         }
         /// <summary>
         /// Adds a string parameter. The length is optional and defaults to 50.
@@ -691,9 +682,8 @@ namespace Annotations
                 stringLength = args[2].ToInt32();
             }
 
-            TalreViaParam p = paramList.GetParamList().AddStringParam(paramName, value, stringLength);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddStringParam(paramName, value, stringLength));
         }
         /// <summary>
         /// Adds a float parameter. Precision and decimals are positional, so decimals cannot be
@@ -834,9 +824,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().AddTextParam(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().AddTextParam(paramName, value));
         }
 
         /// <summary>
@@ -850,9 +839,8 @@ namespace Annotations
             String paramName = args[0].NativeValue().ToString();
             Object value = args[1].NativeValue();
 
-            TalreViaParam p = paramList.GetParamList().SetParamValue(paramName, value);
 
-            return DbParamConstructor.CreateParamObject(Global, p);
+            return DbParamConstructor.CreateParamObject(Global, paramList.GetParamList().SetParamValue(paramName, value));
         }
 
         /// <summary>
@@ -865,9 +853,8 @@ namespace Annotations
 
             String paramName = args[0].NativeValue().ToString();
 
-            Object paramValue = paramList.GetParamList().GetParamValue(paramName);
 
-            return Global.ObjectClass.Wrap(paramValue);
+            return Global.ObjectClass.Wrap(paramList.GetParamList().GetParamValue(paramName));
         }
 
         /// <summary>
@@ -880,9 +867,8 @@ namespace Annotations
 
             String paramName = args[0].NativeValue().ToString();
 
-            Boolean hasParam = paramList.GetParamList().HasParam(paramName);
 
-            return Global.BooleanClass.CreateBoolean(hasParam);
+            return Global.BooleanClass.CreateBoolean(paramList.GetParamList().HasParam(paramName));
         }
 
         /// <summary>

@@ -389,8 +389,7 @@ namespace Annotations
                     host = constructor.ParentObject as HostObjectProxy;
                 }
             }
-            RequestWrapper request = paras[0] as RequestWrapper;
-            host.ApplyActiveRequest(request.Request);
+            host.ApplyActiveRequest((paras[0] as RequestWrapper).Request);
             return this;
         }
 
@@ -401,20 +400,17 @@ namespace Annotations
             // so numbers are accepted as names.
             string name = paras[0].NativeValue().ToString();
             string key = paras[1].NativeValue().ToString();
-            ZmHash hash = host.CreateHash(name, key);
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, host.CreateHash(name, key));
         }
 
         internal virtual JsInstance GetActiveRequest(JsDictionaryObject jso, JsInstance[] paras)
         {
-            ZmActiveRequest request = (jso as HostObjectProxy).CreateActiveRequest();
-            return Constructors.RequestConstructor.CreateFor(Global, request);
+            return Constructors.RequestConstructor.CreateFor(Global, (jso as HostObjectProxy).CreateActiveRequest());
         }
 
         internal virtual JsInstance GetHash(JsDictionaryObject jso, JsInstance[] paras)
         {
-            ZmHash hash = (jso as HostObjectProxy).CreateDefaultHash();
-            return App.Caching.HashScriptClass.WrapHash(Global, hash);
+            return App.Caching.HashScriptClass.WrapHash(Global, (jso as HostObjectProxy).CreateDefaultHash());
         }
 
         internal virtual JsInstance SetHashValue(JsDictionaryObject jso, JsInstance[] paras)
@@ -452,8 +448,7 @@ namespace Annotations
         internal virtual JsInstance RemoveItem(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            HashObject hashObject = paras[0] as HashObject;
-            host.FillDefaultHash(hashObject.GetHash());
+            host.FillDefaultHash((paras[0] as HashObject).GetHash());
             return this;
         }
 
@@ -501,16 +496,14 @@ namespace Annotations
         internal virtual JsInstance GetHashListSetting(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string name = paras[0].NativeValue().ToString();
-            ZmHashList list = host.GetSettingHashList(name);
+            ZmHashList list = host.GetSettingHashList(paras[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, list);
         }
 
         internal virtual JsInstance GetHashItem(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string name = paras[0].NativeValue().ToString();
-            ZmHash hash = host.GetSettingHash(name);
+            ZmHash hash = host.GetSettingHash(paras[0].NativeValue().ToString());
             return App.Caching.HashScriptClass.WrapHash(Global, hash);
         }
 
@@ -533,16 +526,14 @@ namespace Annotations
         internal virtual JsInstance ReadStringValue(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string name = paras[0].NativeValue().ToString();
-            string value = host.GetSetting(name);
+            string value = host.GetSetting(paras[0].NativeValue().ToString());
             return Global.StringClass.CreateInstance(value);
         }
 
         internal virtual JsInstance GetNumberValue(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string name = paras[0].NativeValue().ToString();
-            int value = host.GetIntSetting(name);
+            int value = host.GetIntSetting(paras[0].NativeValue().ToString());
             // Script numbers are doubles, so the int setting is widened. For example, 42 becomes
             // 42.0 with no loss, since every int fits exactly in a double.
             return Global.NumberClass.CreateInstance(value);
@@ -551,8 +542,7 @@ namespace Annotations
         internal virtual JsInstance GetStringValue(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string name = paras[0].NativeValue().ToString();
-            string value = host.GetSetting(name);
+            string value = host.GetSetting(paras[0].NativeValue().ToString());
             return Global.StringClass.CreateInstance(value);
         }
 
@@ -689,8 +679,7 @@ namespace Annotations
         internal virtual JsInstance GetEntryCount(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string sql = paras[0].NativeValue().ToString();
-            int count = host.ExecScalar(sql);
+            int count = host.ExecScalar(paras[0].NativeValue().ToString());
             // The scalar result is returned as a script number in the same way: an int count of 7
             // becomes 7.0.
             return Global.NumberClass.CreateInstance(count);
@@ -699,24 +688,21 @@ namespace Annotations
         internal virtual JsInstance CountHashes(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string sql = paras[0].NativeValue().ToString();
-            int count = host.ExecCount(sql);
+            int count = host.ExecCount(paras[0].NativeValue().ToString());
             return Global.NumberClass.CreateInstance(count);
         }
 
         internal virtual JsInstance GetHashListByName(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string sql = paras[0].NativeValue().ToString();
-            ZmHashList list = host.ExecHashList(sql);
+            ZmHashList list = host.ExecHashList(paras[0].NativeValue().ToString());
             return HashListClass.WrapListIn(Global, list);
         }
 
         internal virtual JsInstance GetHashByName(JsDictionaryObject jso, JsInstance[] paras)
         {
             HostObjectProxy host = jso as HostObjectProxy;
-            string sql = paras[0].NativeValue().ToString();
-            ZmHash hash = host.ExecHash(sql);
+            ZmHash hash = host.ExecHash(paras[0].NativeValue().ToString());
             // The result is built by the registered HashScriptClass instance, so that class must
             // be registered in the global under HashScriptClass.TypeName before this runs.
             return (Global.GetInstance(App.Caching.HashScriptClass.TypeName) as HashScriptClass).WrapValue(hash);
