@@ -946,10 +946,9 @@ internal class AppGlobalConstructor : DallaRen.Native.JsConstructor, App.Localiz
 
     private DallaRen.Native.JsInstance HasAppPackage(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
     {
-        string name = e[0].ToStringValue();
         // The .NET bool from LoadGenData is turned into a script boolean through the global's
         // BooleanClass.
-        return Global.BooleanClass.CreateBoolean(LoadGenData.HasAppPackage(name));
+        return Global.BooleanClass.CreateBoolean(LoadGenData.HasAppPackage(e[0].ToStringValue()));
     }
 
     private DallaRen.Native.JsInstance CallScript24(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)

@@ -71,32 +71,27 @@ namespace App.Scripting
 
         internal JsInstance GetCurrentDb(JsDictionaryObject target, JsInstance[] args)
         {
-            BaseProvider i = AppEnvironment.GetCurBusinessDb();
-            return CacheStoreConstructor.Create(Global, i);
+            return CacheStoreConstructor.Create(Global, AppEnvironment.GetCurBusinessDb());
         }
 
         internal JsInstance GetDbByName(JsDictionaryObject target, JsInstance[] args)
         {
-            BaseProvider i = ZmConfig.getDb(args[0].ToStringValue());
-            return CacheStoreConstructor.Create(Global, i);
+            return CacheStoreConstructor.Create(Global, ZmConfig.getDb(args[0].ToStringValue()));
         }
 
         internal JsInstance GetHash(JsDictionaryObject target, JsInstance[] args)
         {
-            ZmHash i = ZmConfig.GetHashValue(args[0].ToString());
-            return HashScriptClass.WrapHash(Global, i);
+            return HashScriptClass.WrapHash(Global, ZmConfig.GetHashValue(args[0].ToString()));
         }
 
         internal JsInstance GetBool(JsDictionaryObject target, JsInstance[] args)
         {
-            bool i = ZmConfig.GetBoolValue(args[0].ToString());
-            return Global.BooleanClass.CreateBoolean(i);
+            return Global.BooleanClass.CreateBoolean(ZmConfig.GetBoolValue(args[0].ToString()));
         }
 
         internal JsInstance GetInt(JsDictionaryObject target, JsInstance[] args)
         {
-            int i = ZmConfig.GetConfigInt(args[0].ToString());
-            return Global.NumberClass.CreateNumber(i);
+            return Global.NumberClass.CreateNumber(ZmConfig.GetConfigInt(args[0].ToString()));
         }
 
         internal override void Initialize(IGlobal c)
@@ -117,8 +112,7 @@ namespace App.Scripting
         /// </summary>
         internal JsInstance GetConfigText(JsDictionaryObject target, JsInstance[] args)
         {
-            string i = ZmConfig.GetConfigString(args[0].ToString());
-            return Global.StringClass.CreateString(i);
+            return Global.StringClass.CreateString(ZmConfig.GetConfigString(args[0].ToString()));
         }
 
         internal ConfigObject CreateConfigWrapper()
@@ -166,22 +160,19 @@ namespace App.Scripting
             // The second argument must be a HashObject. Any other value makes opts null, and
             // GetHash then throws.
             HashObject opts = args[1] as HashObject;
-            BaseCache r = ZmConfig.CreateCache(t_name, opts.GetHash());
-            return CacheConstructor.Wrap(Global, r);
+            return CacheConstructor.Wrap(Global, ZmConfig.CreateCache(t_name, opts.GetHash()));
         }
 
         private JsInstance CreateDefaultCache(JsDictionaryObject target, JsInstance[] args)
         {
-            BaseCache d = ZmConfig.CreateDefaultCache();
-            return CacheConstructor.Wrap(Global, d);
+            return CacheConstructor.Wrap(Global, ZmConfig.CreateDefaultCache());
         }
 
         private JsInstance CreateFileDb(JsDictionaryObject target, JsInstance[] args)
         {
             string t_name = args[0].ToStringValue();
             HashObject opts = args[1] as HashObject;
-            BaseFileDb f = ZmConfig.CreateFileDb(t_name, opts.GetHash());
-            return FileDbConstructor.CreateFor(Global, f);
+            return FileDbConstructor.CreateFor(Global, ZmConfig.CreateFileDb(t_name, opts.GetHash()));
         }
 
         private JsInstance CreateProvider(JsDictionaryObject target, JsInstance[] args)
@@ -281,8 +272,7 @@ namespace Annotations
         /// </summary>
         internal virtual JsInstance GetStringValue(JsDictionaryObject c, JsInstance[] atts)
         {
-            ScriptHost host = c as ScriptHost;
-            return ModelListConstructor.CreateListInstance(Global, host.Result.GetModels());
+            return ModelListConstructor.CreateListInstance(Global, (c as ScriptHost).Result.GetModels());
         }
 
         internal ScriptHost CreateList()

@@ -595,8 +595,7 @@ namespace App.Scripting
             }
             if (htmlEvents.Count > 0)
             {
-                string valueHtml = JoinEvents(htmlEvents.ToArray());
-                control.Binding.LoadScript(valueHtml);
+                control.Binding.LoadScript(JoinEvents(htmlEvents.ToArray()));
             }
 
             control.ExtraAttributes = string.Join(ResourceKeys.Separator(), expList);

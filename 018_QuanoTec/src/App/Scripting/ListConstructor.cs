@@ -233,8 +233,7 @@ namespace App.Scripting
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
-            int index = listObject.GetItems().IndexOf(value);
-            return this.Global.NumberClass.CreateNumber(index);
+            return this.Global.NumberClass.CreateNumber(listObject.GetItems().IndexOf(value));
         }
         /// <summary>
         /// Later items shift down by one, so any index a script saved past this point becomes
@@ -266,10 +265,9 @@ namespace App.Scripting
         private DallaRen.Native.JsInstance ItemAt(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            int index = System.Convert.ToInt32(objArray[0].NativeValue());
             // GetItem, not the raw list, produces the result, so the list decides how the stored
             // value becomes a script value.
-            return listObject.GetItem(index);
+            return listObject.GetItem(System.Convert.ToInt32(objArray[0].NativeValue()));
         }
         /// <summary>
         /// Appends through the list's Add2 instead of the raw item list, unlike Insert and the
@@ -278,8 +276,7 @@ namespace App.Scripting
         internal virtual DallaRen.Native.JsInstance Add3(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            object value = listObject.ToNativeValue(objArray[0]);
-            listObject.Add2(value);
+            listObject.Add2(listObject.ToNativeValue(objArray[0]));
             return this;
         }
         /// <summary>
@@ -295,8 +292,7 @@ namespace App.Scripting
         }
         internal virtual DallaRen.Native.JsInstance GetLength(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
-            int count = (obj as App.Wrappers.ListObject).GetCount();
-            return this.Global.NumberClass.CreateNumber(count);
+            return this.Global.NumberClass.CreateNumber((obj as App.Wrappers.ListObject).GetCount());
         }
         /// <summary>
         /// The argument must itself be a list object. Any other value makes the "as" cast yield
@@ -305,18 +301,16 @@ namespace App.Scripting
         private DallaRen.Native.JsInstance AddRange(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
-            App.Wrappers.ListObject value = objArray[0] as App.Wrappers.ListObject;
             // Source items are appended as they are stored and are not passed through
             // ToNativeValue again.
-            listObject.AppendAll(value.GetItems());
+            listObject.AppendAll((objArray[0] as App.Wrappers.ListObject).GetItems());
             return this;
         }
         private DallaRen.Native.JsInstance ContainsItem(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
             App.Wrappers.ListObject listObject = obj as App.Wrappers.ListObject;
             object value = listObject.ToNativeValue(objArray[0]);
-            bool value2 = listObject.GetItems().Contains(value);
-            return this.Global.BooleanClass.CreateBoolean(value2);
+            return this.Global.BooleanClass.CreateBoolean(listObject.GetItems().Contains(value));
         }
         private DallaRen.Native.JsInstance ClearItems(DallaRen.Native.JsDictionaryObject obj, DallaRen.Native.JsInstance[] objArray)
         {
@@ -443,8 +437,7 @@ namespace Containers
         /// </summary>
         protected override void InitializeItems()
         {
-            QuanoTec.Sys.Formula.ZmModelList<object> list = new QuanoTec.Sys.Formula.ZmModelList<object>();
-            this.SetItems(list);
+            this.SetItems(new QuanoTec.Sys.Formula.ZmModelList<object>());
         }
         [System.Runtime.CompilerServices.SpecialName]
         internal virtual System.Collections.IList Items
@@ -644,8 +637,7 @@ namespace Annotations
         internal static Containers.ListInstance CreateListFromItems<T>(DallaRen.Native.IGlobal globalpp, System.Collections.Generic.List<T> list)
         {
             ModelListConstructor constructor = globalpp.GetInstance(ModelListConstructor.ModelListClassName) as ModelListConstructor;
-            QuanoTec.Sys.Formula.ZmModelList<object> list2 = new QuanoTec.Sys.Formula.ZmModelList<object>();
-            Containers.ListInstance listInstance = constructor.WrapList(list2);
+            Containers.ListInstance listInstance = constructor.WrapList(new QuanoTec.Sys.Formula.ZmModelList<object>());
             listInstance.LoadItems<T>(list);
             return listInstance;
         }
@@ -766,8 +758,7 @@ namespace DataAccess2
         /// </summary>
         internal static void SetValue(com.jalvanix.ixritec.appcom.common.framework.ZmHash hash, string name, object val)
         {
-            object val2 = JsonConverter2.ToJsonValue(val);
-            hash.Set(name, val2);
+            hash.Set(name, JsonConverter2.ToJsonValue(val));
         }
     }
 }
@@ -784,10 +775,9 @@ namespace QuanoTec.Sys.Formula
             {
                 while (enumerator.MoveNext())
                 {
-                    T current = enumerator.Current;
                     // An item that does not convert to a ZmHash is added as null, so the output
                     // keeps one entry per item.
-                    com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = DataAccess2.JsonConverter2.ToJsonValue(current) as com.jalvanix.ixritec.appcom.common.framework.ZmHash;
+                    com.jalvanix.ixritec.appcom.common.framework.ZmHash hash = DataAccess2.JsonConverter2.ToJsonValue(enumerator.Current) as com.jalvanix.ixritec.appcom.common.framework.ZmHash;
                     hashlist.Add(hash);
                 }
             }
@@ -803,8 +793,7 @@ namespace QuanoTec.Sys.Formula
             {
                 while (enumerator.MoveNext())
                 {
-                    T current = enumerator.Current;
-                    DallaRen.Native.ClassObject clazz = current as DallaRen.Native.ClassObject;
+                    DallaRen.Native.ClassObject clazz = enumerator.Current as DallaRen.Native.ClassObject;
                     if (clazz != null)
                     {
                         // Only a class-object item adds fields. Any other first item contributes

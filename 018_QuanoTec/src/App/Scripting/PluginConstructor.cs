@@ -100,8 +100,7 @@ namespace App.Scripting
 				{
 					throw new Exception(Core2.ResourceKeys.bzet() + c.MemberNoteInfo.Name);
 				}
-				DallaRen.Native.JsInstance j = i[n];
-				l.Add(this.ConvertToNative(current.Type, j));
+				l.Add(this.ConvertToNative(current.Type, i[n]));
 				n++;
 			}
 			object o = null;

@@ -161,8 +161,7 @@ namespace App.Scripting
 		/// </summary>
 		internal virtual DallaRen.Native.JsInstance GetQuery(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().FieldName);
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().FieldName);
 		}
 		
 		internal App.Wrappers.QueryConditionObject CreateEmpty()
@@ -198,8 +197,7 @@ namespace App.Scripting
 		/// </summary>
 		private DallaRen.Native.JsInstance GetRelation(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().Relation);
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().Relation);
 		}
 		/// <summary>
 		/// Uses AsString, unlike the field-name setter, which uses NativeValue().ToString(). Needs
@@ -212,8 +210,7 @@ namespace App.Scripting
 		}
 		private DallaRen.Native.JsInstance GetValueString(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().ValueString);
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueString);
 		}
 		/// <summary>
 		/// Needs one argument, read with AsString. Returns the constructor.
@@ -225,8 +222,7 @@ namespace App.Scripting
 		}
 		private DallaRen.Native.JsInstance GetValueStringEnd(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().ValueStringEnd);
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().ValueStringEnd);
 		}
 		/// <summary>
 		/// Sets the end value from the first argument using AsString. Returns the constructor.
@@ -238,13 +234,11 @@ namespace App.Scripting
 		}
 		private DallaRen.Native.JsInstance GetValueStringNoQuote(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().getValueStringNoQuote());
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().getValueStringNoQuote());
 		}
 		private DallaRen.Native.JsInstance GetValueStringEndNoQuote(DallaRen.Native.JsDictionaryObject c, DallaRen.Native.JsInstance[] e)
 		{
-			App.Wrappers.QueryConditionObject condition = (object)c as App.Wrappers.QueryConditionObject;
-			return this.Global.StringClass.New(condition.GetCondition().getValueStringEndNoQuote());
+			return this.Global.StringClass.New(((object)c as App.Wrappers.QueryConditionObject).GetCondition().getValueStringEndNoQuote());
 		}
 	}
 }

@@ -113,8 +113,7 @@ namespace App.Scripting
         internal virtual JsInstance ReadValue(JsDictionaryObject this_value, JsInstance[] args)
         {
             var instance = this_value as App.Wrappers.RequestStoreObject;
-            var id = Convert.ToInt32(args[0].NativeValue());
-            var str = instance.ReadString(id);
+            var str = instance.ReadString(Convert.ToInt32(args[0].NativeValue()));
             return this.Global.StringClass.CreateString(str);
         }
 

@@ -76,10 +76,9 @@ namespace App.Scripting
 		internal DallaRen.Native.JsInstance QueryWebSocketText(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param) {
 			string address = param[0].ToStringValue();
 			string msg = param[1].ToStringValue();
-			var res = SocketUtil.QueryWebSocketText(address, msg);
 			// All three functions pass their reply through the same message wrapper. This matches
 			// the ZmTcpMsg type each one declares in its help text.
-			return MessageClass.GetMessage(Global, res);
+			return MessageClass.GetMessage(Global, SocketUtil.QueryWebSocketText(address, msg));
 		}
 		#endregion
 
@@ -88,8 +87,7 @@ namespace App.Scripting
 			string host = param[0].ToStringValue();
 			int port = param[1].ToInt32();
 			string msg = param[2].ToStringValue();
-			var res = SocketUtil.QueryTcpText(host, port, msg);
-			return MessageClass.GetMessage(Global, res);
+			return MessageClass.GetMessage(Global, SocketUtil.QueryTcpText(host, port, msg));
 		}
 		#endregion
 
@@ -100,8 +98,7 @@ namespace App.Scripting
 			// The third argument must already be a byte-array object. Any other value makes this
 			// null, and the GetBytes call below then throws.
 			ByteArrayObject msg = param[2] as ByteArrayObject;
-			var res = SocketUtil.QueryTcpBytes(host, port, msg.GetBytes());
-			return MessageClass.GetMessage(Global, res);
+			return MessageClass.GetMessage(Global, SocketUtil.QueryTcpBytes(host, port, msg.GetBytes()));
 		}
 		#endregion
 		#endregion

@@ -93,8 +93,7 @@ namespace App.Scripting{
 				, JsInstance[] __args)
 		{
 						StringHashObject _this = thiz as StringHashObject;
-						string key = __args[0].NativeValue().ToString();
-return Global.BooleanClass.CreateBoolean(_this.HasKey(key));
+return Global.BooleanClass.CreateBoolean(_this.HasKey(__args[0].NativeValue().ToString()));
 
 		}
 		/// <summary>
@@ -116,9 +115,8 @@ return Global.BooleanClass.CreateBoolean(_this.HasKey(key));
 				, JsInstance[] __args)
 		{
 						StringHashObject _this = thiz as StringHashObject;
-						string key = __args[0].NativeValue().ToString();
 // Script numbers are doubles, so the int index is widened.
-return Global.NumberClass.CreateNumber(_this.GetIndex(key));
+return Global.NumberClass.CreateNumber(_this.GetIndex(__args[0].NativeValue().ToString()));
 
 		}
 		internal StringHashObject CreateInstance()

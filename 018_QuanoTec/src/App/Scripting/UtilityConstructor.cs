@@ -683,8 +683,7 @@ namespace App.Scripting
 			ModelScriptObject d = ModelScriptConstructor.Unwrap(args[1]); 
 			ScriptDataAccess f = args[2] as ScriptDataAccess;
 			HashObject rule = args[3] as HashObject;
-			string code = ZmUtil.genBillCode(p, d.Model(), f.GetProvider(), rule.GetHash());
-			return Global.StringClass.CreateString(code);
+			return Global.StringClass.CreateString(ZmUtil.genBillCode(p, d.Model(), f.GetProvider(), rule.GetHash()));
 		}
 
 		private JsInstance DateFromUnix(JsDictionaryObject target, JsInstance[] args)
@@ -697,8 +696,7 @@ namespace App.Scripting
 
 		private JsInstance NowUnixTime(JsDictionaryObject target, JsInstance[] args)
 		{
-			long l = ZmUtil.getNowUnixTimeStamp();
-			return Global.LongClass.CreateInstance(l);
+			return Global.LongClass.CreateInstance(ZmUtil.getNowUnixTimeStamp());
 		}
 
 		private JsInstance UnixTimeFromDate(JsDictionaryObject target, JsInstance[] args)
@@ -706,8 +704,7 @@ namespace App.Scripting
 			// The argument must be a JsDate holding a DateTime. Anything else gives null here or
 			// an InvalidCastException in the cast below.
 			JsDate d = args[0] as JsDate;
-			long l = ZmUtil.toUnixTimeByDateTime((DateTime)d.NativeValue());
-			return Global.LongClass.CreateInstance(l);
+			return Global.LongClass.CreateInstance(ZmUtil.toUnixTimeByDateTime((DateTime)d.NativeValue()));
 		}
 
 		private JsInstance ExecProcess(JsDictionaryObject target, JsInstance[] args)
@@ -717,8 +714,7 @@ namespace App.Scripting
 			// The third argument must be a StringListObject. The int returned by
 			// ZmUtil.execProcess is passed back to the script unchanged.
 			StringListObject list = args[2] as StringListObject;
-			int i = ZmUtil.execProcess(command, parameters, list.StringList());
-			return Global.IntClass.CreateInstance(i);
+			return Global.IntClass.CreateInstance(ZmUtil.execProcess(command, parameters, list.StringList()));
 		}
 
 		private JsInstance ToNullableIntValue(JsDictionaryObject target, JsInstance[] args)
@@ -730,8 +726,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			int? i = ZmUtil.toNullableInt(arg);
-			return NullableIntConstructor.Create(Global, i);
+			return NullableIntConstructor.Create(Global, ZmUtil.toNullableInt(arg));
 		}
 
 		private JsInstance ToIntValue(JsDictionaryObject target, JsInstance[] args)
@@ -743,8 +738,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			int i = ZmUtil.toInt(arg);
-			return Global.IntClass.CreateInstance(i);
+			return Global.IntClass.CreateInstance(ZmUtil.toInt(arg));
 		}
 
 		private JsInstance ToNullableLongValue(JsDictionaryObject target, JsInstance[] args)
@@ -754,8 +748,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			long? i = ZmUtil.toNullableLong(arg);
-			return NullableLongConstructor.Create(Global, i);
+			return NullableLongConstructor.Create(Global, ZmUtil.toNullableLong(arg));
 		}
 
 		private JsInstance ToLongValue(JsDictionaryObject target, JsInstance[] args)
@@ -766,8 +759,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			long l = ZmUtil.toLong(arg);
-			return Global.LongClass.CreateInstance(l);
+			return Global.LongClass.CreateInstance(ZmUtil.toLong(arg));
 		}
 
 		private JsInstance ToNullableDoubleValue(JsDictionaryObject target, JsInstance[] args)
@@ -778,8 +770,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			double? i = ZmUtil.toNullableDouble(arg);
-			return NullableDoubleConstructor.Create(Global, i);
+			return NullableDoubleConstructor.Create(Global, ZmUtil.toNullableDouble(arg));
 		}
 
 		private JsInstance ToDoubleValue(JsDictionaryObject target, JsInstance[] args)
@@ -790,8 +781,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			double d = ZmUtil.toDouble(arg);
-			return Global.DoubleClass.CreateInstance(d);
+			return Global.DoubleClass.CreateInstance(ZmUtil.toDouble(arg));
 		}
 
 		/// <summary>
@@ -808,8 +798,7 @@ namespace App.Scripting
 			{
 				precision = args[1].ToInt32();
 			}
-			string x = ZmUtil.numberFormat(val, precision);
-			return Global.StringClass.CreateString(x);
+			return Global.StringClass.CreateString(ZmUtil.numberFormat(val, precision));
 		}
 
 		private JsInstance ToNullableFloatValue(JsDictionaryObject target, JsInstance[] args)
@@ -820,8 +809,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			float? i = ZmUtil.toNullableFloat(arg);
-			return NullableFloatConstructor.Create(Global, i);
+			return NullableFloatConstructor.Create(Global, ZmUtil.toNullableFloat(arg));
 		}
 
 		private JsInstance ToFloatValue(JsDictionaryObject target, JsInstance[] args)
@@ -832,8 +820,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			float d = ZmUtil.toFloat(arg);
-			return Global.FloatClass.CreateInstance(d);
+			return Global.FloatClass.CreateInstance(ZmUtil.toFloat(arg));
 		}
 
 		private JsInstance ToNullableDecimalValue(JsDictionaryObject target, JsInstance[] args)
@@ -844,8 +831,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			decimal? i = ZmUtil.toNullableDecimal(arg);
-			return JsNullableDecimalConstructor.CreateNullableDecimal(Global, i);
+			return JsNullableDecimalConstructor.CreateNullableDecimal(Global, ZmUtil.toNullableDecimal(arg));
 		}
 
 		private JsInstance ToDecimalValue(JsDictionaryObject target, JsInstance[] args)
@@ -856,8 +842,7 @@ namespace App.Scripting
 			{
 				arg = args[0].NativeValue();
 			}
-			decimal d = ZmUtil.toDecimal(arg);
-			return Global.DecimalClass.CreateInstance(d);
+			return Global.DecimalClass.CreateInstance(ZmUtil.toDecimal(arg));
 		}
 
         /// <summary>
@@ -910,8 +895,7 @@ namespace App.Scripting
 
 		private JsInstance IsPresent(JsDictionaryObject target, JsInstance[] args)
 		{
-			bool result = HasValue(target, args);
-			return Global.BooleanClass.CreateBoolean(result);
+			return Global.BooleanClass.CreateBoolean(HasValue(target, args));
 		}
 
 		/// <summary>
@@ -965,8 +949,7 @@ namespace App.Scripting
 
 		private JsInstance IsAbsent(JsDictionaryObject target, JsInstance[] args)
 		{
-			bool result = !HasValue(target, args);
-			return Global.BooleanClass.CreateBoolean(result);
+			return Global.BooleanClass.CreateBoolean(!HasValue(target, args));
 		}
 
         /// <summary>
@@ -989,10 +972,9 @@ namespace App.Scripting
 		{
 			string type = types[0].TypeName;
 			ExecutionVisitor v = Global.Visitor as ExecutionVisitor;
-			NewExpression ne = new NewExpression(new ClassIdentifier(type));
 			// The object is built by running a new expression through the visitor, the same path
 			// as a new in script. Result is read straight after the visit.
-			v.Visit(ne);
+			v.Visit(new NewExpression(new ClassIdentifier(type)));
 			return v.Result;
 		}
 
@@ -1102,8 +1084,7 @@ namespace App.Scripting
             // this function.
             ScriptDataAccess m = args[0] as ScriptDataAccess;
             string key = args[1].ToStringValue();
-            ZmHash param = ZmUtil.selectRootSysParamByKey(m.GetProvider(), key);
-            return HashScriptClass.WrapHash(Global, param);
+            return HashScriptClass.WrapHash(Global, ZmUtil.selectRootSysParamByKey(m.GetProvider(), key));
         }
 
         private JsInstance SelectRootParamByGroup(JsDictionaryObject target, JsInstance[] args)
@@ -1111,8 +1092,7 @@ namespace App.Scripting
             // Same layout as SelectRootParamByKey, with a group code in place of the key.
             ScriptDataAccess m = args[0] as ScriptDataAccess;
             string groupCode = args[1].ToStringValue();
-            ZmHash param = ZmUtil.selectRootSysParamByGroup(m.GetProvider(), groupCode);
-            return HashScriptClass.WrapHash(Global, param);
+            return HashScriptClass.WrapHash(Global, ZmUtil.selectRootSysParamByGroup(m.GetProvider(), groupCode));
         }
 
         private JsInstance SelectSysParam(JsDictionaryObject target, JsInstance[] args)
@@ -1126,8 +1106,7 @@ namespace App.Scripting
             // The fifth argument must be a ConditionListObject, because its list is read without a
             // null check.
             ConditionListObject cx = args[4] as ConditionListObject;
-            ZmHash param = ZmUtil.selectSysParam(m.GetProvider(), projCode, groupCode, paramKey, cx.ConditionList);
-            return HashScriptClass.WrapHash(Global, param);
+            return HashScriptClass.WrapHash(Global, ZmUtil.selectSysParam(m.GetProvider(), projCode, groupCode, paramKey, cx.ConditionList));
         }
 
         private JsInstance GetErrorTypeName(JsDictionaryObject target, JsInstance[] args)
@@ -1153,8 +1132,7 @@ namespace App.Scripting
         private JsInstance CallWithInt(JsDictionaryObject target, JsInstance[] args)
         {
             int val = args[0].ToInt32();
-            var fun = args[1] as JsFunction;
-            Call(fun, new JsInstance[] { args[0] });
+            Call(args[1] as JsFunction, new JsInstance[] { args[0] });
             return Global.IntClass.CreateInstance(val);
         }
 	}

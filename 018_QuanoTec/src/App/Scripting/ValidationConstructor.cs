@@ -92,8 +92,7 @@ namespace App.Scripting
 		/// </summary>
 		internal DallaRen.Native.JsInstance CheckNormalCharOrVertical(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.isNormalCharOrVertical(val);
+			bool res = ValidUtil.isNormalCharOrVertical(param[0].ToStringValue());
 			// The .NET bool is turned back into a script boolean before returning, and every
 			// checker in this class ends the same way.
 			return Global.BooleanClass.CreateBoolean(res);
@@ -103,8 +102,7 @@ namespace App.Scripting
 		#region isNormalCharOrComma
 		internal DallaRen.Native.JsInstance CheckNormalCharOrComma(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.isNormalCharOrComma(val);
+			bool res = ValidUtil.isNormalCharOrComma(param[0].ToStringValue());
 			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
@@ -112,8 +110,7 @@ namespace App.Scripting
 		#region isNormalChar
 		internal DallaRen.Native.JsInstance CheckNormalChar(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.isNormalChar(val);
+			bool res = ValidUtil.isNormalChar(param[0].ToStringValue());
 			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
@@ -121,8 +118,7 @@ namespace App.Scripting
 		#region isNumber
 		internal DallaRen.Native.JsInstance CheckNumber(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param, MemType[] paramTypes)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.isNumber(val);
+			bool res = ValidUtil.isNumber(param[0].ToStringValue());
 			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
@@ -134,8 +130,7 @@ namespace App.Scripting
 		/// </summary>
 		private DallaRen.Native.JsInstance CheckChineseCommon(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.IsChineseCommon(val);
+			bool res = ValidUtil.IsChineseCommon(param[0].ToStringValue());
 			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion
@@ -143,8 +138,7 @@ namespace App.Scripting
 		#region IsNullOrChineseCommon
 		private DallaRen.Native.JsInstance CheckNullOrChineseCommon(DallaRen.Native.JsDictionaryObject owner, DallaRen.Native.JsInstance[] param)
 		{
-			string val = param[0].ToStringValue();
-			bool res = ValidUtil.IsNullOrChineseCommon(val);
+			bool res = ValidUtil.IsNullOrChineseCommon(param[0].ToStringValue());
 			return Global.BooleanClass.CreateBoolean(res);
 		}
 		#endregion

@@ -122,8 +122,7 @@ namespace App.Scripting
 		{
 			string name = parameters[0].ToStringValue();
 			string value = parameters[1].ToStringValue();
-			ZmHashList sessions = WebSocketBase.FindConnectSessionByStringValue(name, value);
-			return App.Caching.HashListClass.WrapListIn(Global, sessions);
+			return App.Caching.HashListClass.WrapListIn(Global, WebSocketBase.FindConnectSessionByStringValue(name, value));
 		}
 
 		internal WebSocketObject CreateObject()=>new WebSocketObject(GetPrototype());
