@@ -222,8 +222,7 @@ internal class HashListClass : ListConstructor
         // IndexOutOfRangeException.
         var path = args[0].AsString();
         var hashValue = args[1].AsString();
-        var result = self.HashList().FindByContainsValue(path, hashValue);
-        return WrapListIn(this.Global, result);
+        return WrapListIn(this.Global, self.HashList().FindByContainsValue(path, hashValue));
 
 
     }
@@ -233,8 +232,7 @@ internal class HashListClass : ListConstructor
         var self = _ as HashListObject;
         var path = args[0].AsString();
         var hashValue = args[1].AsString();
-        var result = self.HashList().FindByStringValue(path, hashValue);
-        return WrapListIn(this.Global, result);
+        return WrapListIn(this.Global, self.HashList().FindByStringValue(path, hashValue));
 
 
     }
@@ -245,8 +243,7 @@ internal class HashListClass : ListConstructor
         var path = args[0].AsString();
         // Int conversion follows the engine's AsInt rules.
         var hashValue = args[1].AsInt();
-        var result = self.HashList().FindByIntValue(path, hashValue);
-        return WrapListIn(this.Global, result);
+        return WrapListIn(this.Global, self.HashList().FindByIntValue(path, hashValue));
 
 
     }
@@ -257,8 +254,7 @@ internal class HashListClass : ListConstructor
         var path = args[0].AsString();
         // AsLong lets values beyond the int range be matched.
         var hashValue = args[1].AsLong();
-        var result = self.HashList().FindByLongValue(path, hashValue);
-        return WrapListIn(this.Global, result);
+        return WrapListIn(this.Global, self.HashList().FindByLongValue(path, hashValue));
     }
 
     /// <summary>

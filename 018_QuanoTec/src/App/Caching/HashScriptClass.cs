@@ -373,44 +373,37 @@ namespace App.Caching {
         private JsInstance GetNullableDecimal(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Decimal类型的值。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            decimal? rv = d.GetHash().GetNullableDecimalValue(key);
-            return JsNullableDecimalConstructor.CreateNullableDecimal(Global, rv);
+            return JsNullableDecimalConstructor.CreateNullableDecimal(Global, d.GetHash().GetNullableDecimalValue(key));
         }
         private JsInstance GetNullableFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Float类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            float? rv = d.GetHash().GetNullableFloatValue(key);
-            return NullableFloatConstructor.Create(Global, rv);
+            return NullableFloatConstructor.Create(Global, d.GetHash().GetNullableFloatValue(key));
         }
         private JsInstance GetNullableDateTime(JsDictionaryObject o, JsInstance[] p) { /* 获取对象DateTime类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            DateTime? rv = d.GetHash().GetNullableDateTimeValue(key);
-            return CSharpDateConstructor.CreateDate(Global, rv);
+            return CSharpDateConstructor.CreateDate(Global, d.GetHash().GetNullableDateTimeValue(key));
         }
         private JsInstance GetNullableBool(JsDictionaryObject o, JsInstance[] p) { /* 获取对象BOOL类型(用true、false描述)的值。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            bool? rv = d.GetHash().GetNullableBooleanValue(key);
-            return NullableBooleanConstructor.CreateNullable(Global, rv);
+            return NullableBooleanConstructor.CreateNullable(Global, d.GetHash().GetNullableBooleanValue(key));
         }
         private JsInstance GetNullableInt(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Int类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            int? rv = d.GetHash().GetNullableIntValue(key);
-            return NullableIntConstructor.Create(Global, rv);
+            return NullableIntConstructor.Create(Global, d.GetHash().GetNullableIntValue(key));
         }
         private JsInstance GetNullableDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Double类型的值。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            double? rv = d.GetHash().GetNullableDoubleValue(key);
-            return NullableDoubleConstructor.Create(Global, rv);
+            return NullableDoubleConstructor.Create(Global, d.GetHash().GetNullableDoubleValue(key));
         }
         private JsInstance GetNullableLong(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Long类型的值 。如果对象值不存在，则返回null。 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            long? rv = d.GetHash().GetNullableLongValue(key);
-            return NullableLongConstructor.Create(Global, rv);
+            return NullableLongConstructor.Create(Global, d.GetHash().GetNullableLongValue(key));
         }
         /// <summary>
         /// The byte array from the record goes straight to the wrapper, so whatever
@@ -419,8 +412,7 @@ namespace App.Caching {
         private JsInstance GetBytes(JsDictionaryObject o, JsInstance[] p) { /* 获取Byte[]数组 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            byte[] rv = d.GetHash().GetByteArrayValue(key);
-            return ByteArrayConstructor2.WrapBytes(Global, rv);
+            return ByteArrayConstructor2.WrapBytes(Global, d.GetHash().GetByteArrayValue(key));
         }
         /// <summary>
         /// Script numbers receive a double, so the decimal is rounded to the nearest double. For
@@ -430,22 +422,19 @@ namespace App.Caching {
         private JsInstance GetDecimal(JsDictionaryObject o, JsInstance[] p) { /* 获取Decimal类型的值，以数值返回 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            decimal rv = d.GetHash().GetDecimalValue(key);
-            return Global.NumberClass.CreateNumber(Convert.ToDouble(rv));
+            return Global.NumberClass.CreateNumber(Convert.ToDouble(d.GetHash().GetDecimalValue(key)));
         }
         private JsInstance GetDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取Double类型的值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            double rv = d.GetHash().GetDoubleValue(key);
-            return Global.NumberClass.CreateNumber(rv);
+            return Global.NumberClass.CreateNumber(d.GetHash().GetDoubleValue(key));
         }
         /// <summary>
         /// Keys come from the HashObject through GetKeyList2, not from the underlying ZmHash as
         /// most getters here do.
         /// </summary>
         private JsInstance GetKeys(JsDictionaryObject o, JsInstance[] p) { /* 获取所有的Key */
-            ZmStringList l = (o as HashObject).GetKeyList2();
-            return StringListClass.WrapListIn(Global, l);
+            return StringListClass.WrapListIn(Global, (o as HashObject).GetKeyList2());
         }
         /// <summary>
         /// Unlike GetNullableDateTime, this builds a script Date from a non-nullable DateTime, so
@@ -454,28 +443,24 @@ namespace App.Caching {
         private JsInstance GetDateTime(JsDictionaryObject o, JsInstance[] p) { /* 获取DateTime类型的值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            DateTime rv = d.GetHash().GetDateTimeValue(key);
-            return Global.DateClass.CreateFromDateTime(rv);
+            return Global.DateClass.CreateFromDateTime(d.GetHash().GetDateTimeValue(key));
         }
         private JsInstance GetFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取Float类型的值 */
             HashObject d = o as HashObject;
             string key = p[0].NativeValue().ToString();
-            float rv = d.GetHash().GetFloatValue(key);
-            return Global.NumberClass.CreateNumber(rv);
+            return Global.NumberClass.CreateNumber(d.GetHash().GetFloatValue(key));
         }
         /// <summary>
         /// Asks the HashObject itself instead of its ZmHash, like GetBool, GetString and GetInt.
         /// </summary>
         private JsInstance HasKey(JsDictionaryObject o, JsInstance[] p) { /* 判断是否包含指定的Key */
             HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
-            bool rv = d.HasKey(key);
+            bool rv = d.HasKey(p[0].NativeValue().ToString());
             return Global.BooleanClass.CreateBoolean(rv);
         }
         private JsInstance GetBool(JsDictionaryObject o, JsInstance[] p) { /* 获取BOOL值 */
             HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
-            bool rv = d.GetBool(key);
+            bool rv = d.GetBool(p[0].NativeValue().ToString());
             return Global.BooleanClass.CreateBoolean(rv);
         }
         /// <summary>
@@ -484,14 +469,12 @@ namespace App.Caching {
         /// </summary>
         private JsInstance GetHashValue(JsDictionaryObject o, JsInstance[] p) {
             HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
-            ZmHash rv = d.GetHashValue2(key);
+            ZmHash rv = d.GetHashValue2(p[0].NativeValue().ToString());
             return WrapHash(Global, rv);
         }
         private JsInstance GetString(JsDictionaryObject o, JsInstance[] p) {
             HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
-            string rv = d.GetString(key);
+            string rv = d.GetString(p[0].NativeValue().ToString());
             return Global.StringClass.CreateString(rv);
         }
 		
@@ -502,8 +485,7 @@ namespace App.Caching {
         internal virtual JsInstance GetHashList(JsDictionaryObject o, JsInstance[] p) {
 			/* 以列表形式获取对象列表 */
 			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			ZmHashList rv = d.GetHashList(key);
+			ZmHashList rv = d.GetHashList(p[0].NativeValue().ToString());
 			return HashListClass.WrapListIn(Global, rv);
         }
 		
@@ -513,14 +495,12 @@ namespace App.Caching {
         /// </summary>
         internal virtual JsInstance GetObjectList(JsDictionaryObject o, JsInstance[] p) { /* 以列表形式获取对象列表 */
 			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			ZmObjectList rv = d.GetObjectList(key);
+			ZmObjectList rv = d.GetObjectList(p[0].NativeValue().ToString());
 			return ObjectListClass.WrapListIn(Global, rv);
         }
         internal virtual JsInstance GetInt(JsDictionaryObject o, JsInstance[] p) { /* 获取int类型值 */
 			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			int rv = d.GetInt(key);
+			int rv = d.GetInt(p[0].NativeValue().ToString());
 			return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
@@ -529,8 +509,7 @@ namespace App.Caching {
         internal virtual JsInstance GetLong(JsDictionaryObject o, JsInstance[] p) { /* 获取Long的值 */
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
-			long rv = d.GetHash().GetLongValue(key);
-			return Global.NumberClass.CreateNumber(rv);
+			return Global.NumberClass.CreateNumber(d.GetHash().GetLongValue(key));
         }
         /// <summary>
         /// Any serializable value is passed to WrapObject as is, so its script type depends on that
@@ -539,8 +518,7 @@ namespace App.Caching {
         internal virtual JsInstance GetSerializable(JsDictionaryObject o, JsInstance[] p) { /* 获取任意可序列化对象 */
 			HashObject d = o as HashObject;
 			string key = p[0].NativeValue().ToString();
-			object rv = d.GetHash().GetSerializableVal(key);
-			return Global.ObjectClass.Wrap(rv);
+			return Global.ObjectClass.Wrap(d.GetHash().GetSerializableVal(key));
         }
 		
 		#region 序列化
@@ -549,8 +527,7 @@ namespace App.Caching {
 		/// </summary>
         internal virtual JsInstance GetValue(JsDictionaryObject o, JsInstance[] p) {
 			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			object rv = d.GetValue2(key);
+			object rv = d.GetValue2(p[0].NativeValue().ToString());
 			return Global.ObjectClass.Wrap(rv);
         }
 		
@@ -562,15 +539,13 @@ namespace App.Caching {
         /// </summary>
         internal virtual JsInstance CreateTypedValue(JsDictionaryObject o, JsInstance[] p, MemType[] types) { /* 按指定类型创建对象并设置其值 */
 			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			object v = d.GetValue2(key);
+			object v = d.GetValue2(p[0].NativeValue().ToString());
 			string CSharpClassName = types[0].TypeName; // 第一个参数是用来描述是哪种可写对象类型
 			// Building through a NewExpression runs the same construction path a script `new`
 			// would, so the class is resolved by name the same way a script would resolve it. This
 			// needs Global().Visitor to be an ExecutionVisitor.
 			ExecutionVisitor visitor = Global.Visitor as ExecutionVisitor;
-            NewExpression newExp = new NewExpression(new ClassIdentifier(CSharpClassName));
-			visitor.Visit(newExp);
+			visitor.Visit(new NewExpression(new ClassIdentifier(CSharpClassName)));
 			// Result must be read straight after Visit, because the next expression the visitor
 			// evaluates replaces it.
 			JsInstance ret = visitor.Result;
@@ -636,8 +611,7 @@ namespace App.Caching {
         /// The count comes from the HashObject's Count2, not from the underlying ZmHash.
         /// </summary>
         internal virtual JsInstance GetCount(JsDictionaryObject o, JsInstance[] p) { /* 获取集合中数据条数,相当于size()方法 */
-			int rv = (o as HashObject).Count2();
-			return Global.NumberClass.CreateNumber(rv);
+			return Global.NumberClass.CreateNumber((o as HashObject).Count2());
         }
         /// <summary>
         /// A new record shares this class's prototype, which is how it gets every member registered

@@ -527,8 +527,7 @@ namespace App.Caching
                 else { now1 = ResourceKeys.bxmw(); param.Add(validField); }
                 param.Add(objField);
                 c.WriteString(now1);
-                var refDic = new Dictionary<string, CodeNode>();
-                this.WriteItemList(param, c, e, i, refDic);
+                this.WriteItemList(param, c, e, i, new Dictionary<string, CodeNode>());
                 c.WriteSemicolon();
             }
             if (this.DefaultTitle == ResourceKeys.bcxl() || (this.DefaultTitle == ResourceKeys.bcxm() && this.isJsonApi))
@@ -571,8 +570,7 @@ namespace App.Caching
                 param.Add(searchField);
                 param.Add(dbField);
                 c.WriteString(now1);
-                var refDic = new Dictionary<string, CodeNode>();
-                this.WriteItemList(param, c, e, i, refDic);
+                this.WriteItemList(param, c, e, i, new Dictionary<string, CodeNode>());
                 c.WriteSemicolon();
             }
             if (this.DefaultTitle == ResourceKeys.bcxi() || (this.DefaultTitle == ResourceKeys.bcxm() && this.isDbApi))
@@ -639,8 +637,7 @@ namespace App.Caching
                 param.Add(tempField3);
                 this.AddItemWithType(param, ResourceKeys.bzpl(), ResourceKeys.bzpm(), now5, now4);
                 c.WriteString(now1);
-                var refDic = new Dictionary<string, CodeNode>();
-                this.WriteItemList(param, c, e, i, refDic);
+                this.WriteItemList(param, c, e, i, new Dictionary<string, CodeNode>());
                 c.WriteSemicolon();
             }
 
@@ -913,8 +910,7 @@ namespace App.Caching
                     name = method + ResourceKeys.bzqc() + now; c.WriteLine(); c.WriteTypedStatement(name, backNow1, null, null);
                     if (!String.IsNullOrEmpty(option))
                     {
-                        string[] cons = option.Split(',');
-                        foreach (var condition in cons)
+                        foreach (var condition in option.Split(','))
                         {
                             if (!String.IsNullOrEmpty(condition))
                             {

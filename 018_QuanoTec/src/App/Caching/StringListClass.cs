@@ -67,8 +67,7 @@ internal class StringListClass : ListConstructor
         // An empty args array throws IndexOutOfRangeException. A null native value throws at
         // ToString.
         var s = args[0].NativeValue().ToString();
-        var result = self.StringList().Join(s);
-        return this.Global.StringClass.New(result);
+        return this.Global.StringClass.New(self.StringList().Join(s));
 
     }
 
