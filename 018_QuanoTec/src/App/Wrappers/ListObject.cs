@@ -105,8 +105,7 @@ namespace App.Wrappers
 
 		internal JsInstance GetItem(int index)
 		{
-			object list = GetItems()[index];
-			return ToScriptValue(list);
+			return ToScriptValue(GetItems()[index]);
 		}
 		internal virtual object ToNativeValue(JsInstance jsinstance)
 		{

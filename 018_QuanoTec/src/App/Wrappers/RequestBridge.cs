@@ -119,8 +119,7 @@ namespace App.Wrappers
         }
         public virtual void FillResultWithParams(PagedResult<object> c, ZmQueryTable e, ZmQueryTableList i, ZmQueryConditionList l, ZmPager n, ZmSorterList o, TalreViaParamList p, ZmHash q)
         {
-            BaseProvider s = Context().CurDb;
-            FillResultFromDbWithParams(s, c, e, i, l, n, o, p, q);
+            FillResultFromDbWithParams(Context().CurDb, c, e, i, l, n, o, p, q);
         }
         public virtual void FillResultFromDbWithParams(BaseProvider c, PagedResult<object> e, ZmQueryTable i, ZmQueryTableList l, ZmQueryConditionList n, ZmPager o, ZmSorterList p, TalreViaParamList q, ZmHash s)
         {

@@ -85,8 +85,7 @@ namespace App.Scripting
         /// </summary>
         internal virtual JsInstance GetValue(JsDictionaryObject jsobj, JsInstance[] paraobj)
         {
-            var wrapper = jsobj as SorterWrapper;
-            return Global.StringClass.New(wrapper.GetSorter().FieldName);
+            return Global.StringClass.New((jsobj as SorterWrapper).GetSorter().FieldName);
         }
 
         internal SorterWrapper CreateEmpty()
