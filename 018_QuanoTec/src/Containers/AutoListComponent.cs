@@ -54,52 +54,52 @@ namespace Containers
         /// for CollectChildren.
         /// </summary>
         internal List<BaseModel> childModels = new List<BaseModel>();
-        internal void CollectChildren(List<BaseModel> c)
+        internal void CollectChildren(List<BaseModel> models)
         {
             if (childModels != null && childModels.Count > 0)
             {
-                c.AddRange(childModels);
+                models.AddRange(childModels);
             }
         }
-        internal void BuildModel(ListViewModel c, PageViewModel e, SysSetForm i, Dictionary<string, SysSetFormField> l, GTitleBarType n = GTitleBarType.MainList)
+        internal void BuildModel(ListViewModel listView, PageViewModel page, SysSetForm form, Dictionary<string, SysSetFormField> fields, GTitleBarType titleBarType = GTitleBarType.MainList)
         {
             // In a custom view the component's current children move into one vertical layout that
             // becomes the list's container. Children is then cleared so they are not also rendered
             // directly.
-            if (c.IsCustomView)
+            if (listView.IsCustomView)
             {
                 if (Children.Count > 0)
                 {
-                    VerticalLayout j = new VerticalLayout();
+                    VerticalLayout container = new VerticalLayout();
                     foreach (BaseModel item in Children)
                     {
-                        j.Children.Add(item);
+                        container.Children.Add(item);
                     }
-                    c.ContainerModel = j;
+                    listView.ContainerModel = container;
                     Children.Clear();
                 }
                 else
                 {
                     string html = ResourceKeys.ahpr();
-                    if (!string.IsNullOrEmpty(e.SecondaryCode()))
+                    if (!string.IsNullOrEmpty(page.SecondaryCode()))
                     {
-                        html = e.SecondaryCode();
+                        html = page.SecondaryCode();
                         HtmlDocument doc = new HtmlDocument();
                         // The stored markup has one string substitution made before
                         // HtmlAgilityPack parses it. SecondaryCode itself is left as stored.
                         doc.LoadHtml(html.Replace(ResourceKeys.akal(), ResourceKeys.aiym()));
-                        c.LoadContainerFromHtml(doc.DocumentNode, e, Context);
+                        listView.LoadContainerFromHtml(doc.DocumentNode, page, Context);
                     }
                     else
                     {
-                        List<BaseModel> q = new List<BaseModel>();
-                        c.ContainerModel = BuildSearchModel(e, q, l);
-                        if (q.Count > 0)
+                        List<BaseModel> extraModels = new List<BaseModel>();
+                        listView.ContainerModel = BuildSearchModel(page, extraModels, fields);
+                        if (extraModels.Count > 0)
                         {
                             // Only the first extra model from the search build is kept.
                             // CollectChildren later hands it to the loader through
                             // LoadNodeWithModels.
-                            var tag = q[0];
+                            var tag = extraModels[0];
                             childModels.Add(tag);
                         }
                     }
@@ -114,125 +114,125 @@ namespace Containers
                 {
                     if (item.IsEnabled)
                     {
-                        ControlProperties j = new ControlProperties();
-                        j.Tooltip = ResourceKeys.bsxw() + item.Name;
-                        j.Name = item.BindOrAlias;
-                        j.Index = item.Width;
-                        c.Columns.Add(j);
+                        ControlProperties column = new ControlProperties();
+                        column.Tooltip = ResourceKeys.bsxw() + item.Name;
+                        column.Name = item.BindOrAlias;
+                        column.Index = item.Width;
+                        listView.Columns.Add(column);
                     }
                 }
                 return;
             }
-            if (e.TargetType() == MenuTargetType.Form)
+            if (page.TargetType() == MenuTargetType.Form)
             {
-                ListModelBase m = e.ListModel();
-                foreach (string q in l.Keys)
+                ListModelBase listModel = page.ListModel();
+                foreach (string key in fields.Keys)
                 {
-                    SysSetFormField s = l[q];
-                    if (s.Display)
+                    SysSetFormField field = fields[key];
+                    if (field.Display)
                     {
-                        string t = e.GetDisplayName(s.SerialNo);
-                        ControlProperties v = new ControlProperties();
-                        v.Tooltip = ResourceKeys.bsxw() + t;
-                        v.Name = s.BindOrAlias;
+                        string displayName = page.GetDisplayName(field.SerialNo);
+                        ControlProperties column = new ControlProperties();
+                        column.Tooltip = ResourceKeys.bsxw() + displayName;
+                        column.Name = field.BindOrAlias;
                         // A stored width below 1 falls back to 200, so width 0 or -5 gives a
                         // 200-wide column. Report columns and field-list columns take Width as it
                         // is.
-                        v.Index = s.Width < 1 ? 200 : s.Width;
+                        column.Index = field.Width < 1 ? 200 : field.Width;
                         // The column is added before ApplyFieldColumn fills it in. The later calls
                         // change this same object, so the list sees every change.
-                        c.Columns.Add(v);
-                        if (s.TagType == TagType.ctrimage)
+                        listView.Columns.Add(column);
+                        if (field.TagType == TagType.ctrimage)
                         {
-                            ApplyFieldColumn(false, false, v, s, m, t, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, displayName, listView, page, true, () =>
                             {
-                                ImageControl w = new ImageControl();
-                                w.SetValueText(ResourceKeys.aqbz());
-                                w.AddTwoWayBindingRaw(ResourceKeys.bzjt(), v.Tooltip);
-                                return w;
+                                ImageControl image = new ImageControl();
+                                image.SetValueText(ResourceKeys.aqbz());
+                                image.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return image;
                             });
                         }
-                        else if (s.TagType == TagType.ctrfile)
+                        else if (field.TagType == TagType.ctrfile)
                         {
-                            ApplyFieldColumn(false, false, v, s, m, t, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, displayName, listView, page, true, () =>
                             {
-                                FileListControl w = new FileListControl();
+                                FileListControl fileList = new FileListControl();
 
-                                w.SetValueText(ResourceKeys.bowd());
-                                w.SetValueText2(s.store);
-                                w.SetNameText(s.TagType.ToString());
-                                w.AddTwoWayBindingRaw(ResourceKeys.bzjt(), v.Tooltip);
-                                return w;
+                                fileList.SetValueText(ResourceKeys.bowd());
+                                fileList.SetValueText2(field.store);
+                                fileList.SetNameText(field.TagType.ToString());
+                                fileList.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return fileList;
                             });
                         }
-                        else if (s.TagType == TagType.textarea)
+                        else if (field.TagType == TagType.textarea)
                         {
-                            ApplyFieldColumn(false, false, v, s, m, t, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, displayName, listView, page, true, () =>
                             {
-                                TextareaListControl w = new TextareaListControl();
-                                w.SetValueText(ResourceKeys.bowe());
-                                w.SetAreaValue(s.store);
-                                w.SetAreaName(s.TagType.ToString());
-                                w.AddTwoWayBindingRaw(ResourceKeys.bzjt(), v.Tooltip);
-                                return w;
+                                TextareaListControl textarea = new TextareaListControl();
+                                textarea.SetValueText(ResourceKeys.bowe());
+                                textarea.SetAreaValue(field.store);
+                                textarea.SetAreaName(field.TagType.ToString());
+                                textarea.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return textarea;
                             });
                         }
-                        else if (s.TagType == TagType.picklist)
+                        else if (field.TagType == TagType.picklist)
                         {//转换下列表参数.
-                            PickListNode p = e.DataContext().GetContextInfo().FindNode(s.PickListSNO);
-                            if (p != null && p.IsRoot && p.SortOrder > 0)
+                            PickListNode pickNode = page.DataContext().GetContextInfo().FindNode(field.PickListSNO);
+                            if (pickNode != null && pickNode.IsRoot && pickNode.SortOrder > 0)
                             {
                                 // The Icon is set before ApplyFieldColumn, which then runs its
                                 // style steps on top of this value.
-                                v.Icon = ResourceKeys.bvgn() + SysPickList.WrapWithDelimiters(p.Sequence) + ResourceKeys.btlr() + CaseConverter.LowerFirstLetter(t) + ResourceKeys.aqcg();
+                                column.Icon = ResourceKeys.bvgn() + SysPickList.WrapWithDelimiters(pickNode.Sequence) + ResourceKeys.btlr() + CaseConverter.LowerFirstLetter(displayName) + ResourceKeys.aqcg();
                             }
-                            ApplyFieldColumn(false, false, v, s, m, t, c, e, false, null);
+                            ApplyFieldColumn(false, false, column, field, listModel, displayName, listView, page, false, null);
                         }
                         else
                         {
-                            ApplyFieldColumn(false, false, v, s, m, t, c, e, false, null);
+                            ApplyFieldColumn(false, false, column, field, listModel, displayName, listView, page, false, null);
                         }
                         // These form-name checks run after ApplyFieldColumn and overwrite Icon,
                         // Key and Labels. Whatever the field settings produced for that column is
                         // replaced, not merged.
-                        if (e.Form().Name == ResourceKeys.bvgo() && t == ResourceKeys.bvgp())
+                        if (page.Form().Name == ResourceKeys.bvgo() && displayName == ResourceKeys.bvgp())
                         {
-                            v.Icon = ResourceKeys.bvgq();
-                            v.Key = ResourceKeys.bvgr();
+                            column.Icon = ResourceKeys.bvgq();
+                            column.Key = ResourceKeys.bvgr();
                             string row_event_v = ResourceKeys.bvgs();
-                            v.Labels = new Dictionary<string, string>();
-                            v.Labels.Add(ResourceKeys.bsxm(), ResourceKeys.bvgt());
-                            v.Value = ResourceKeys.bsxm();
-                            v.Dataset = ResourceKeys.bvgu();
+                            column.Labels = new Dictionary<string, string>();
+                            column.Labels.Add(ResourceKeys.bsxm(), ResourceKeys.bvgt());
+                            column.Value = ResourceKeys.bsxm();
+                            column.Dataset = ResourceKeys.bvgu();
                             // The row event script goes straight into the page's UI writer. It
                             // runs once for each column that matches, during column building.
-                            WriteRowEventScript(v.Key, ResourceKeys.bvgv(), row_event_v, Context.GetUiWriter());
+                            WriteRowEventScript(column.Key, ResourceKeys.bvgv(), row_event_v, Context.GetUiWriter());
                         }
-                        if (e.Form().Name == ResourceKeys.bvgw())
+                        if (page.Form().Name == ResourceKeys.bvgw())
                         {
-                            if (t == ResourceKeys.bvgx())
+                            if (displayName == ResourceKeys.bvgx())
                             {
-                                v.Icon = ResourceKeys.bvgy();
-                                v.Title = ResourceKeys.bvgz();
-                                v.Footer = ResourceKeys.bvgz();
-                                v.Subtitle = ResourceKeys.bvgy();
+                                column.Icon = ResourceKeys.bvgy();
+                                column.Title = ResourceKeys.bvgz();
+                                column.Footer = ResourceKeys.bvgz();
+                                column.Subtitle = ResourceKeys.bvgy();
                             }
-                            else if (t == ResourceKeys.bvha())
+                            else if (displayName == ResourceKeys.bvha())
                             {
-                                string exp_name = $"{ResourceKeys.bvhb()}{t}{ResourceKeys.bvhc()}";
+                                string exp_name = $"{ResourceKeys.bvhb()}{displayName}{ResourceKeys.bvhc()}";
                                 HtmlModelParser parser = new HtmlModelParser();
                                 List<BaseModel> models = new List<BaseModel>();
                                 parser.ParseHtml(exp_name, models, MenuItem, this.Context);
                                 if (models.Count > 0)
                                 {
-                                    v.attribute = models[0];
-                                    v.required = true;
+                                    column.attribute = models[0];
+                                    column.required = true;
                                     // Labels is recreated here, which drops the override labels
                                     // ApplyFieldColumn built for this column.
-                                    v.Labels = new Dictionary<string, string>();
-                                    v.Labels.Add(ResourceKeys.bvhd(), ResourceKeys.akfx());
-                                    v.Labels.Add(ResourceKeys.bvhe(), $"{ResourceKeys.bvhf()}{t}{ResourceKeys.aqcg()}");
-                                    v.Labels.Add(ResourceKeys.avxo(), ResourceKeys.bvhg());
+                                    column.Labels = new Dictionary<string, string>();
+                                    column.Labels.Add(ResourceKeys.bvhd(), ResourceKeys.akfx());
+                                    column.Labels.Add(ResourceKeys.bvhe(), $"{ResourceKeys.bvhf()}{displayName}{ResourceKeys.aqcg()}");
+                                    column.Labels.Add(ResourceKeys.avxo(), ResourceKeys.bvhg());
                                 }
                             }
                         }
@@ -241,72 +241,72 @@ namespace Containers
                 }
                 // This check comes after the loop, so any one column that set HasFooter makes the
                 // list take its title from the read-only filter.
-                if (c.HasFooter && !string.IsNullOrEmpty(m.GetReadOnlyFilter()))
+                if (listView.HasFooter && !string.IsNullOrEmpty(listModel.GetReadOnlyFilter()))
                 {
-                    c.Title = BoolConditionsInfo.GetLeadingPart(m.GetReadOnlyFilter(), true);
+                    listView.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
                 }
-                BuildTitleBar(c, e, l, n);
+                BuildTitleBar(listView, page, fields, titleBarType);
                 return;
             }
-            if (e.TargetType() == MenuTargetType.Report)
+            if (page.TargetType() == MenuTargetType.Report)
             {
-                ListModelBase q = e.ListModel();
-                foreach (var s in e.ReportMain().ReportFields)
+                ListModelBase listModel = page.ListModel();
+                foreach (var field in page.ReportMain().ReportFields)
                 {
-                    if (s.IsEnabled)
+                    if (field.IsEnabled)
                     {
-                        ControlProperties t = new ControlProperties();
-                        t.Tooltip = ResourceKeys.bsxw() + s.Name;
-                        t.Name = s.BindOrAlias;
-                        t.Index = s.Width;
-                        if (s.Type == FieldMappingType.Image)
+                        ControlProperties column = new ControlProperties();
+                        column.Tooltip = ResourceKeys.bsxw() + field.Name;
+                        column.Name = field.BindOrAlias;
+                        column.Index = field.Width;
+                        if (field.Type == FieldMappingType.Image)
                         {
-                            ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, field.Name, listView, page, true, () =>
                             {
-                                ImageControl v = new ImageControl();
-                                v.SetValueText(ResourceKeys.aqbz());
-                                v.AddTwoWayBindingRaw(ResourceKeys.bzjt(), t.Tooltip);
-                                return v;
+                                ImageControl image = new ImageControl();
+                                image.SetValueText(ResourceKeys.aqbz());
+                                image.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return image;
                             });
                         }
-                        else if (s.Type == FieldMappingType.File)
+                        else if (field.Type == FieldMappingType.File)
                         {
-                            ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, field.Name, listView, page, true, () =>
                             {
-                                FileListControl v = new FileListControl();
-                                v.SetValueText(ResourceKeys.bowd());
-                                v.SetValueText2(s.store);
-                                v.SetNameText(TagType.ctrfile.ToString());
-                                v.AddTwoWayBindingRaw(ResourceKeys.bzjt(), t.Tooltip);
-                                return v;
+                                FileListControl fileList = new FileListControl();
+                                fileList.SetValueText(ResourceKeys.bowd());
+                                fileList.SetValueText2(field.store);
+                                fileList.SetNameText(TagType.ctrfile.ToString());
+                                fileList.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return fileList;
                             });
                         }
-                        else if (s.Type == FieldMappingType.TextArea)
+                        else if (field.Type == FieldMappingType.TextArea)
                         {
-                            ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, true, () =>
+                            ApplyFieldColumn(false, false, column, field, listModel, field.Name, listView, page, true, () =>
                             {
-                                TextareaListControl v = new TextareaListControl();
-                                v.SetValueText(ResourceKeys.bowe());
-                                v.SetAreaValue(s.store);
-                                v.SetAreaName(TagType.textarea.ToString());
-                                v.AddTwoWayBindingRaw(ResourceKeys.bzjt(), t.Tooltip);
-                                return v;
+                                TextareaListControl textarea = new TextareaListControl();
+                                textarea.SetValueText(ResourceKeys.bowe());
+                                textarea.SetAreaValue(field.store);
+                                textarea.SetAreaName(TagType.textarea.ToString());
+                                textarea.AddTwoWayBindingRaw(ResourceKeys.bzjt(), column.Tooltip);
+                                return textarea;
                             });
                         }
                         else
                         {
-                            ApplyFieldColumn(false, false, t, s, q, s.Name, c, e, false, null);
+                            ApplyFieldColumn(false, false, column, field, listModel, field.Name, listView, page, false, null);
                         }
                         // Report columns are added after styling, in the order of enabled fields
                         // in ReportFields.
-                        c.Columns.Add(t);
+                        listView.Columns.Add(column);
                     }
                 }
-                if (c.HasFooter && !string.IsNullOrEmpty(q.GetReadOnlyFilter()))
+                if (listView.HasFooter && !string.IsNullOrEmpty(listModel.GetReadOnlyFilter()))
                 {
-                    c.Title = BoolConditionsInfo.GetLeadingPart(q.GetReadOnlyFilter(), true);
+                    listView.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
                 }
-                BuildTitleBar(c, e, l, n);
+                BuildTitleBar(listView, page, fields, titleBarType);
 
             }
 
@@ -316,227 +316,227 @@ namespace Containers
         /// handler, cell styles, links, alignment and footer. Callers read these values afterwards,
         /// so it must run before they use the column.
         /// </summary>
-        private static void ApplyFieldColumn(bool c, bool e, ControlProperties i, ReportFormFieldModel l, ListModelBase n, string o, ListViewModel p, PageViewModel q, bool s, Func<BaseAttr> t)
+        private static void ApplyFieldColumn(bool isSearch, bool isDesign, ControlProperties target, ReportFormFieldModel field, ListModelBase listModel, string displayName, ListViewModel listView, PageViewModel page, bool useFactory, Func<BaseAttr> factory)
         {
 
-            ControlProperties v = i;
-            string w = ResourceKeys.ahpr();
-            if (!string.IsNullOrEmpty(l.PropBind))
+            ControlProperties column = target;
+            string url = ResourceKeys.ahpr();
+            if (!string.IsNullOrEmpty(field.PropBind))
             {
-                w = BoolConditionsInfo.GetLeadingPart(l.PropBind, true);
+                url = BoolConditionsInfo.GetLeadingPart(field.PropBind, true);
             }
-            v.Url = w;
-            BaseModel x = null;
-            // Custom controls are resolved only for runtime models. Design callers pass e = true
+            column.Url = url;
+            BaseModel model = null;
+            // Custom controls are resolved only for runtime models. Design callers pass isDesign = true
             // and always fall through to the factory.
-            if (l.Type == FieldMappingType.CusControl && !string.IsNullOrEmpty(l.PropVsValue) && !e)
+            if (field.Type == FieldMappingType.CusControl && !string.IsNullOrEmpty(field.PropVsValue) && !isDesign)
             {
-                x = ModelRegistry.ResolveModel(l.PropVsValue.ToLower(), l.PropVsValue);
+                model = ModelRegistry.ResolveModel(field.PropVsValue.ToLower(), field.PropVsValue);
                 // pea 1 adds the bound value as a text child, and only when the resolved model can
                 // hold children. pea 2 binds it to the attribute named by peb.
-                if (l.OrderId == 1)
+                if (field.OrderId == 1)
                 {
-                    RawText y = new RawText();
-                    y.SetText(ResourceKeys.aqcf() + v.Tooltip + ResourceKeys.aqcg());
-                    if (x != null && x is ChildContainerModel)
+                    RawText text = new RawText();
+                    text.SetText(ResourceKeys.aqcf() + column.Tooltip + ResourceKeys.aqcg());
+                    if (model != null && model is ChildContainerModel)
                     {
-                        ((ChildContainerModel)x).Children.Add(y);
+                        ((ChildContainerModel)model).Children.Add(text);
                     }
                 }
-                else if (l.OrderId == 2)
+                else if (field.OrderId == 2)
                 {
-                    if (x != null)
+                    if (model != null)
                     {
-                        x.AddBinding(l.DisplayName, ResourceKeys.aqcf() + v.Tooltip + ResourceKeys.aqcg(), AttributeValueQuote.SingleQuote);
+                        model.AddBinding(field.DisplayName, ResourceKeys.aqcf() + column.Tooltip + ResourceKeys.aqcg(), AttributeValueQuote.SingleQuote);
                     }
                 }
             }
-            // The factory runs only when no custom control was resolved and s is true. Every
-            // caller passing s = true also passes a factory, and one passing false passes null.
-            if (x == null & s)
+            // The factory runs only when no custom control was resolved and useFactory is true. Every
+            // caller passing useFactory = true also passes a factory, and one passing false passes null.
+            if (model == null & useFactory)
             {
-                // If the factory's result is not a BaseModel, x stays null and the column gets no
+                // If the factory's result is not a BaseModel, model stays null and the column gets no
                 // attribute model.
-                x = t() as BaseModel;
+                model = factory() as BaseModel;
             }
-            if (x != null)
+            if (model != null)
             {
-                v.attribute = x;
-                v.required = true;
+                column.attribute = model;
+                column.required = true;
             }
-            v.OverrideType = l.PropOverrideType;
+            column.OverrideType = field.PropOverrideType;
             // Labels is replaced here, so any Labels set on this column before this call is lost.
             // Cell-click defaults go in through AddIfMissing, so a configured override of the same
             // key wins.
-            v.Labels = l.BuildOverrideProps();
-            if (l.HasCellClick)
+            column.Labels = field.BuildOverrideProps();
+            if (field.HasCellClick)
             {
-                v.Key = l.KeyColumnName(n.Name, o);
-                ControlProperties.AddIfMissing(v.Labels, ResourceKeys.ajxk(), ResourceKeys.awzn());
-                string y = q.CamelCaseName();
-                ControlProperties.AddIfMissing(v.Labels, ResourceKeys.bsxm(), ResourceKeys.btlr() + y + ResourceKeys.aqcg());
+                column.Key = field.KeyColumnName(listModel.Name, displayName);
+                ControlProperties.AddIfMissing(column.Labels, ResourceKeys.ajxk(), ResourceKeys.awzn());
+                string pageName = page.CamelCaseName();
+                ControlProperties.AddIfMissing(column.Labels, ResourceKeys.bsxm(), ResourceKeys.btlr() + pageName + ResourceKeys.aqcg());
             }
-            if (l.HasLinkStyle)
+            if (field.HasLinkStyle)
             {
                 // Each style step passes the current Icon, Title and so on into CssTranslator.tnl.
                 // A value set before this call, such as a pick list's Icon, is handed to these
                 // calls.
-                v.Icon = CssTranslator.JoinPrefix(v.Icon, ResourceKeys.bvhh());
+                column.Icon = CssTranslator.JoinPrefix(column.Icon, ResourceKeys.bvhh());
             }
-            if (!string.IsNullOrEmpty(l.PropVsBind))
+            if (!string.IsNullOrEmpty(field.PropVsBind))
             {
-                v.Title = CssTranslator.JoinPrefix(v.Title, l.PropVsBind);
+                column.Title = CssTranslator.JoinPrefix(column.Title, field.PropVsBind);
             }
-            if (!string.IsNullOrEmpty(l.PropVsTitle))
+            if (!string.IsNullOrEmpty(field.PropVsTitle))
             {
-                v.Footer = CssTranslator.JoinPrefix(v.Footer, l.PropVsTitle);
+                column.Footer = CssTranslator.JoinPrefix(column.Footer, field.PropVsTitle);
             }
-            if (!string.IsNullOrEmpty(l.PropTitle))
+            if (!string.IsNullOrEmpty(field.PropTitle))
             {
-                v.Subtitle = CssTranslator.JoinPrefix(v.Subtitle, l.PropTitle);
+                column.Subtitle = CssTranslator.JoinPrefix(column.Subtitle, field.PropTitle);
             }
-            if (!string.IsNullOrEmpty(l.PropValue))
+            if (!string.IsNullOrEmpty(field.PropValue))
             {
-                v.Icon = CssTranslator.JoinPrefix(v.Icon, l.PropValue);
+                column.Icon = CssTranslator.JoinPrefix(column.Icon, field.PropValue);
             }
-            if (!string.IsNullOrEmpty(l.PropSearchRequestEntity))
+            if (!string.IsNullOrEmpty(field.PropSearchRequestEntity))
             {
-                v.Group = CssTranslator.JoinPrefix(v.Group, l.PropSearchRequestEntity);
+                column.Group = CssTranslator.JoinPrefix(column.Group, field.PropSearchRequestEntity);
             }
-            if (!string.IsNullOrEmpty(l.PropSearchRequestEntityTypeName))
+            if (!string.IsNullOrEmpty(field.PropSearchRequestEntityTypeName))
             {
-                v.Path = CssTranslator.JoinPrefix(v.Path, l.PropSearchRequestEntityTypeName);
+                column.Path = CssTranslator.JoinPrefix(column.Path, field.PropSearchRequestEntityTypeName);
             }
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzx(), value => v.Icon = CssTranslator.JoinPrefix(v.Icon, value),
-                ResourceKeys.aqza(), l.PropClickFunTitle,
-                ResourceKeys.awzt(), l.PropClickFunCellValue);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzy(), value => v.Subtitle = CssTranslator.JoinPrefix(v.Subtitle, value),
-                ResourceKeys.aqza(), l.PropClickFunSearchValue,
-                ResourceKeys.awzt(), l.PropSearchValue);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzz(), value => v.Path = CssTranslator.JoinPrefix(v.Path, value),
-                ResourceKeys.aqza(), l.PropSearchValueFormat,
-                ResourceKeys.awzt(), l.PropSearchOptions);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzs(), value => v.Footer = CssTranslator.JoinPrefix(v.Footer, value),
-                ResourceKeys.awzt(), l.PropSearchBindFormat);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzu(), value => v.Title = CssTranslator.JoinPrefix(v.Title, value),
-                ResourceKeys.awzt(), l.PropSearchName);
-            AddLinkIfNotEmpty(n, l, o, ResourceKeys.awzv(), value => v.Group = CssTranslator.JoinPrefix(v.Group, value),
-                ResourceKeys.awzt(), l.PropSearchAjaxBind);
-            v.HorizontalAlign = l.PropSearchAlign;
-            v.VerticalAlign = l.Align;
-            v.ContentAlign = l.Alignment;
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzx(), value => column.Icon = CssTranslator.JoinPrefix(column.Icon, value),
+                ResourceKeys.aqza(), field.PropClickFunTitle,
+                ResourceKeys.awzt(), field.PropClickFunCellValue);
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzy(), value => column.Subtitle = CssTranslator.JoinPrefix(column.Subtitle, value),
+                ResourceKeys.aqza(), field.PropClickFunSearchValue,
+                ResourceKeys.awzt(), field.PropSearchValue);
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzz(), value => column.Path = CssTranslator.JoinPrefix(column.Path, value),
+                ResourceKeys.aqza(), field.PropSearchValueFormat,
+                ResourceKeys.awzt(), field.PropSearchOptions);
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzs(), value => column.Footer = CssTranslator.JoinPrefix(column.Footer, value),
+                ResourceKeys.awzt(), field.PropSearchBindFormat);
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzu(), value => column.Title = CssTranslator.JoinPrefix(column.Title, value),
+                ResourceKeys.awzt(), field.PropSearchName);
+            AddLinkIfNotEmpty(listModel, field, displayName, ResourceKeys.awzv(), value => column.Group = CssTranslator.JoinPrefix(column.Group, value),
+                ResourceKeys.awzt(), field.PropSearchAjaxBind);
+            column.HorizontalAlign = field.PropSearchAlign;
+            column.VerticalAlign = field.Align;
+            column.ContentAlign = field.Alignment;
             // An explicit footer source takes precedence over a statistics footer. Either one sets
             // HasFooter on the list, which later decides whether a footer title is written.
-            if (!string.IsNullOrEmpty(l.PropHiddenView))
+            if (!string.IsNullOrEmpty(field.PropHiddenView))
             {
-                v.Source = l.PropHiddenView;
-                p.HasFooter = true;
+                column.Source = field.PropHiddenView;
+                listView.HasFooter = true;
             }
-            else if (l.GetStatisticsKind() != StatisticsType.None)
+            else if (field.GetStatisticsKind() != StatisticsType.None)
             {
-                var listName = n.Name;
-                string statisticsName = q.StatisticsTypeName(l.GetStatisticsKind());
+                var listName = listModel.Name;
+                string statisticsName = page.StatisticsTypeName(field.GetStatisticsKind());
                 // The footer binding is composed from the list model name and the column name
                 // joined to the statistics type name. All three must stay in step with what the
                 // page writes for the statistics function.
-                var funcName = NameHelpers.ComposeBinding(listName, o + ResourceKeys.ajsf() + statisticsName);
-                v.Source = $"{ResourceKeys.aqcf()}{funcName}{ResourceKeys.aqcg()}";
-                p.HasFooter = true;
+                var funcName = NameHelpers.ComposeBinding(listName, displayName + ResourceKeys.ajsf() + statisticsName);
+                column.Source = $"{ResourceKeys.aqcf()}{funcName}{ResourceKeys.aqcg()}";
+                listView.HasFooter = true;
 
             }
-            v.Caption = l.PropParentField;
-            v.Hint = l.NextType > 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr();
+            column.Caption = field.PropParentField;
+            column.Hint = field.NextType > 0 ? ResourceKeys.ahxn() : ResourceKeys.ahpr();
         }
-        internal static void AddLinkIfNotEmpty(ListModelBase c, ReportFormFieldModel e, string i, string l, Action<string> n,
+        internal static void AddLinkIfNotEmpty(ListModelBase listModel, ReportFormFieldModel field, string displayName, string linkKind, Action<string> apply,
              params string[] nameValues)
         {
             // A link is built only when the paired name/value arguments produce a non-empty
-            // result. The link itself uses only the list name plus column and the link kind l, not
+            // result. The link itself uses only the list name plus column and the link kind linkKind, not
             // the pair values.
             if (!string.IsNullOrEmpty(CssTranslator.BuildStyleBody(nameValues)))
             {
-                var h = CssTranslator.BuildSelector(ResourceKeys.aqyj(), c.Name + i, l);
-                n.Invoke(h);
+                var selector = CssTranslator.BuildSelector(ResourceKeys.aqyj(), listModel.Name + displayName, linkKind);
+                apply.Invoke(selector);
             }
         }
         /// <summary>
         /// A comma goes first so this entry is separated from anything the writer already holds.
         /// The lines that follow form a single block, and their order must be kept.
         /// </summary>
-        private void WriteRowEventScript(string c, string e, string i, UiTransWriter l)
+        private void WriteRowEventScript(string key, string e, string script, UiTransWriter writer)
         {
-            l.WriteCommaIfNotEmpty();
-            l.WriteStringLine(ResourceKeys.aukw());
-            l.WriteStringLine(ResourceKeys.bjjq() + e);
-            l.WriteStringLine(ResourceKeys.auky());
-            l.WriteStringLine(ResourceKeys.aiym() + c + ResourceKeys.bjjr());
-            l.WriteStringLine(ResourceKeys.aula());
-            l.WriteStringLine(i);
-            l.WriteStringLine(ResourceKeys.aujn());
+            writer.WriteCommaIfNotEmpty();
+            writer.WriteStringLine(ResourceKeys.aukw());
+            writer.WriteStringLine(ResourceKeys.bjjq() + e);
+            writer.WriteStringLine(ResourceKeys.auky());
+            writer.WriteStringLine(ResourceKeys.aiym() + key + ResourceKeys.bjjr());
+            writer.WriteStringLine(ResourceKeys.aula());
+            writer.WriteStringLine(script);
+            writer.WriteStringLine(ResourceKeys.aujn());
         }
-        protected virtual void BuildTitleBar(ListViewModel c, PageViewModel e, Dictionary<string, SysSetFormField> i, GTitleBarType l)
+        protected virtual void BuildTitleBar(ListViewModel listView, PageViewModel page, Dictionary<string, SysSetFormField> fields, GTitleBarType titleBarType)
         {
-            OperateButtonBuilder n = new OperateButtonBuilder();
-            n.TitleBarType = l;
+            OperateButtonBuilder builder = new OperateButtonBuilder();
+            builder.TitleBarType = titleBarType;
             // Report pages get report row operations and form pages get browse row operations.
             // Either way the buttons are placed in the row.
-            n.OperatePageType = (e.TargetType() == MenuTargetType.Report ? OpPageType.ReportRow : OpPageType.BrowseRow);
-            n.OperateType = OpType.InRow;
-            n.SetPageModel(MenuItem);
-            n.SetLayoutModel(Context);
-            HorizontalLayout o = n.BuildOperateModel(e, n.TitleBarType, n.OperateType);
+            builder.OperatePageType = (page.TargetType() == MenuTargetType.Report ? OpPageType.ReportRow : OpPageType.BrowseRow);
+            builder.OperateType = OpType.InRow;
+            builder.SetPageModel(MenuItem);
+            builder.SetLayoutModel(Context);
+            HorizontalLayout buttonRow = builder.BuildOperateModel(page, builder.TitleBarType, builder.OperateType);
             // The action column is added only when at least one button was built. Its width is 150
             // per button, so three buttons make it 450 wide.
-            if (o.Children.Count > 0)
+            if (buttonRow.Children.Count > 0)
             {
-                ControlProperties q = new ControlProperties();
-                q.Tooltip = ResourceKeys.ahpr();
-                q.Name = ResourceKeys.avmf();
-                q.Index = o.Children.Count * 150;
-                q.required = true;
-                q.attribute = o;
-                ControlProperties p = q;
+                ControlProperties newColumn = new ControlProperties();
+                newColumn.Tooltip = ResourceKeys.ahpr();
+                newColumn.Name = ResourceKeys.avmf();
+                newColumn.Index = buttonRow.Children.Count * 150;
+                newColumn.required = true;
+                newColumn.attribute = buttonRow;
+                ControlProperties column = newColumn;
                 // The action column is disabled whenever the page shows totals.
-                p.disabled = e.HasTotals();
-                if (!string.IsNullOrEmpty(e.ListModel().GetTarget()))
+                column.disabled = page.HasTotals();
+                if (!string.IsNullOrEmpty(page.ListModel().GetTarget()))
                 {
-                    p.Url = BoolConditionsInfo.GetLeadingPart(e.ListModel().GetTarget(), true);
+                    column.Url = BoolConditionsInfo.GetLeadingPart(page.ListModel().GetTarget(), true);
                 }
-                if (!string.IsNullOrEmpty(e.ListModel().GetSelectedValues()))
+                if (!string.IsNullOrEmpty(page.ListModel().GetSelectedValues()))
                 {
-                    p.Source = e.ListModel().GetSelectedValues();
+                    column.Source = page.ListModel().GetSelectedValues();
                     // A selected-values source on the list model turns on the list footer, just as
                     // a column footer source does.
-                    c.HasFooter = true;
+                    listView.HasFooter = true;
                 }
-                c.Columns.Add(p);
+                listView.Columns.Add(column);
             }
         }
         /// <summary>
         /// This builds the runtime search area: an optional group row, one control per remaining
-        /// displayed field, then the operation buttons. Extra models for the caller go into e.
+        /// displayed field, then the operation buttons. Extra models for the caller go into extraModels.
         /// </summary>
-        internal static BaseModel BuildSearchModel(PageViewModel c, List<BaseModel> e, Dictionary<string, SysSetFormField> i)
+        internal static BaseModel BuildSearchModel(PageViewModel page, List<BaseModel> extraModels, Dictionary<string, SysSetFormField> fields)
         {
-            VerticalLayout l = new VerticalLayout();
-            l.AppendValueText(ResourceKeys.bvhi());
-            VerticalLayout n = new VerticalLayout();
-            n.AppendValueText(ResourceKeys.bvhj());
-            // o is a scratch list. It only gathers columns so ApplyFieldColumn can set HasFooter,
+            VerticalLayout searchLayout = new VerticalLayout();
+            searchLayout.AppendValueText(ResourceKeys.bvhi());
+            VerticalLayout fieldArea = new VerticalLayout();
+            fieldArea.AppendValueText(ResourceKeys.bvhj());
+            // scratchList is a scratch list. It only gathers columns so ApplyFieldColumn can set HasFooter,
             // and it is used afterwards for the footer title and an optional panel.
-            ListViewModel o = new ListViewModel();
-            ListModelBase listModel = c.ListModel();
-            HorizontalLayout q;
-            ButtonEventHolder s;
-            if (c.TargetType() == MenuTargetType.Form)
+            ListViewModel scratchList = new ListViewModel();
+            ListModelBase listModel = page.ListModel();
+            HorizontalLayout buttonRow;
+            ButtonEventHolder buttonEvents;
+            if (page.TargetType() == MenuTargetType.Form)
             {
-                SysSetFormField v = null;
-                List<SysSetFormField> w = new List<SysSetFormField>();
-                SysSetFormField x = null;
-                SysSetFormField y = null;
-                foreach (string key in i.Keys)
+                SysSetFormField pickField = null;
+                List<SysSetFormField> dateFields = new List<SysSetFormField>();
+                SysSetFormField textField = null;
+                SysSetFormField numberField = null;
+                foreach (string key in fields.Keys)
                 {
-                    var field = i[key];
+                    var field = fields[key];
                     if (field.Display)
                     {
                         if (field.TagType == TagType.picklist)
@@ -544,103 +544,103 @@ namespace Containers
 
                             // Only the first displayed pick list that passes vjo becomes the group
                             // field. Later pick lists are still searched as ordinary fields.
-                            if (c.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && v == null)
+                            if (page.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && pickField == null)
                             {
-                                v = field;
+                                pickField = field;
                             }
                         }
                         else if (field.TagType == TagType.inputtext)
                         {
-                            if (x == null)
+                            if (textField == null)
                             {
-                                x = field;
+                                textField = field;
                             }
                         }
                         else if (field.TagType == TagType.ctrdate || field.TagType == TagType.ctrdatetime)
                         {
-                            w.Add(field);
+                            dateFields.Add(field);
                         }
                         else if (field.TagType == TagType.inputnumber)
                         {
                             // The last displayed number field wins, unlike the text and pick list
                             // slots, which keep the first.
-                            y = field;
+                            numberField = field;
                         }
                     }
 
                 }
-                bool z = false;
+                bool grouped = false;
                 // The group row needs at least four entries in the map, counting hidden fields
                 // too, plus a text field and either a pick list or a date field. With three fields
                 // in the map every field goes into the plain search area.
-                if (i.Count >= 4 && x != null)
+                if (fields.Count >= 4 && textField != null)
                 {
-                    if (v != null || w.Count > 0)
+                    if (pickField != null || dateFields.Count > 0)
                     {
-                        HorizontalLayout r = new HorizontalLayout();
-                        r.AppendValueText(ResourceKeys.bvhk());
-                        var snoStr = c.GetDisplayName(x.SerialNo);
-                        AddSearchColumn(r, x, listModel, snoStr, x.BindOrAlias, o, c, true, () =>
+                        HorizontalLayout groupRow = new HorizontalLayout();
+                        groupRow.AppendValueText(ResourceKeys.bvhk());
+                        var snoStr = page.GetDisplayName(textField.SerialNo);
+                        AddSearchColumn(groupRow, textField, listModel, snoStr, textField.BindOrAlias, scratchList, page, true, () =>
                         {
-                            SpanContainer t = new SpanContainer();
-                            t.AppendValueText(ResourceKeys.bzju());
-                            t.Children.Add(new RawText($"{ResourceKeys.bvhf()}{snoStr}{ResourceKeys.aqcg()}"));
-                            return t;
+                            SpanContainer span = new SpanContainer();
+                            span.AppendValueText(ResourceKeys.bzju());
+                            span.Children.Add(new RawText($"{ResourceKeys.bvhf()}{snoStr}{ResourceKeys.aqcg()}"));
+                            return span;
                         });
-                        z = true;
+                        grouped = true;
 
-                        if (v != null)
+                        if (pickField != null)
                         {
-                            var pickSnoStr = c.GetDisplayName(v.SerialNo);
+                            var pickSnoStr = page.GetDisplayName(pickField.SerialNo);
 
-                            AddSearchColumn(r, v, listModel, pickSnoStr, v.BindOrAlias, o, c, true, () =>
+                            AddSearchColumn(groupRow, pickField, listModel, pickSnoStr, pickField.BindOrAlias, scratchList, page, true, () =>
                             {
-                                SpanContainer t = new SpanContainer();
-                                t.AppendValueText(ResourceKeys.bzjv());
-                                t.Children.Add(new RawText($"{ResourceKeys.bvhf()}{pickSnoStr}{ResourceKeys.aqcg()}"));
-                                return t;
+                                SpanContainer span = new SpanContainer();
+                                span.AppendValueText(ResourceKeys.bzjv());
+                                span.Children.Add(new RawText($"{ResourceKeys.bvhf()}{pickSnoStr}{ResourceKeys.aqcg()}"));
+                                return span;
                             });
                         }
                         else
                         {
-                            var timeSnoStr = c.GetDisplayName(w[0].SerialNo);
-                            AddSearchColumn(r, w[0], listModel, timeSnoStr, w[0].BindOrAlias, o, c, true, () =>
+                            var timeSnoStr = page.GetDisplayName(dateFields[0].SerialNo);
+                            AddSearchColumn(groupRow, dateFields[0], listModel, timeSnoStr, dateFields[0].BindOrAlias, scratchList, page, true, () =>
                             {
-                                SpanContainer t = new SpanContainer();
-                                t.AppendValueText(ResourceKeys.bzjw());
-                                t.Children.Add(new RawText($"{ResourceKeys.bvhf()}{timeSnoStr}{ResourceKeys.aqcg()}"));
-                                return t;
+                                SpanContainer span = new SpanContainer();
+                                span.AppendValueText(ResourceKeys.bzjw());
+                                span.Children.Add(new RawText($"{ResourceKeys.bvhf()}{timeSnoStr}{ResourceKeys.aqcg()}"));
+                                return span;
                             });
                         }
-                        n.Children.Add(r);
+                        fieldArea.Children.Add(groupRow);
                     }
                 }
                 // This pass places every displayed field that did not go into the group row. The
                 // skips below keep the grouped text field and its partner from appearing twice.
-                foreach (var key in i.Keys)
+                foreach (var key in fields.Keys)
                 {
-                    SysSetFormField field = i[key];
+                    SysSetFormField field = fields[key];
                     if (field.Display)
                     {
-                        if (z)
+                        if (grouped)
                         {
-                            if (field == x)
+                            if (field == textField)
                             {
                                 continue;
                             }
-                            else if (v != null)
+                            else if (pickField != null)
                             {
-                                if (field == v)
+                                if (field == pickField)
                                 {
                                     continue;
                                 }
                             }
                             else
                             {
-                                // w[0] exists here because z is only set when the group took a
+                                // dateFields[0] exists here because grouped is only set when the group took a
                                 // date field, and that happens only when no pick list was found
-                                // and w is not empty.
-                                if (field == w[0])
+                                // and dateFields is not empty.
+                                if (field == dateFields[0])
                                 {
                                     continue;
                                 }
@@ -648,20 +648,20 @@ namespace Containers
 
                         }
 
-                        string sno = c.GetDisplayName(field.SerialNo);
-                        AddSearchColumn(n, field, listModel, sno, field.BindOrAlias, o, c, true, () =>
+                        string sno = page.GetDisplayName(field.SerialNo);
+                        AddSearchColumn(fieldArea, field, listModel, sno, field.BindOrAlias, scratchList, page, true, () =>
                          {
                              if (field.TagType == TagType.ctrimage)
                              {
-                                 ImageControl u = new ImageControl();
-                                 u.AppendValueText(ResourceKeys.aqbz());
-                                 u.AddTwoWayBindingRaw(ResourceKeys.bzjt(), ResourceKeys.bsxw() + sno);
-                                 return u;
+                                 ImageControl image = new ImageControl();
+                                 image.AppendValueText(ResourceKeys.aqbz());
+                                 image.AddTwoWayBindingRaw(ResourceKeys.bzjt(), ResourceKeys.bsxw() + sno);
+                                 return image;
 
                              }
                              else
                              {
-                                 SpanContainer u = new SpanContainer();
+                                 SpanContainer span = new SpanContainer();
                                  string css = ResourceKeys.ahpr();
                                  if (field.TagType == TagType.picklist)
                                  {
@@ -672,127 +672,127 @@ namespace Containers
                                  else if (field.TagType == TagType.ctrdate || field.TagType == TagType.ctrdatetime)
                                  {
                                  }
-                                 else if (y == field)
+                                 else if (numberField == field)
                                  {
                                      css = ResourceKeys.bzjy();
                                  }
-                                 else if (x == field)
+                                 else if (textField == field)
                                  {
                                      css = ResourceKeys.bzjz();
                                  }
-                                 u.AppendValueText(ResourceKeys.bzka());
-                                 u.AppendValueText(css);
-                                 u.Children.Add(new RawText($"{field.BindOrAlias}{ResourceKeys.bzkb()}{sno}{ResourceKeys.aqcg()}"));
-                                 return u;
+                                 span.AppendValueText(ResourceKeys.bzka());
+                                 span.AppendValueText(css);
+                                 span.Children.Add(new RawText($"{field.BindOrAlias}{ResourceKeys.bzkb()}{sno}{ResourceKeys.aqcg()}"));
+                                 return span;
                              }
                          });
                     }
                 }
             }
-            else if (c.TargetType() == MenuTargetType.Report)
+            else if (page.TargetType() == MenuTargetType.Report)
             {
-                foreach (var field in c.ReportMain().ReportFields)
+                foreach (var field in page.ReportMain().ReportFields)
                 {
                     if (field.IsEnabled)
                     {
-                        AddSearchColumn(n, field, listModel, field.Name, field.BindOrAlias, o, c, true, () =>
+                        AddSearchColumn(fieldArea, field, listModel, field.Name, field.BindOrAlias, scratchList, page, true, () =>
                         {
                             if (field.Type == FieldMappingType.Image)
                             {
-                                ImageControl u = new ImageControl();
-                                u.AppendValueText(ResourceKeys.aqbz());
-                                u.AddTwoWayBindingRaw(ResourceKeys.bzjt(), ResourceKeys.bsxw() + field.Name);
-                                return u;
+                                ImageControl image = new ImageControl();
+                                image.AppendValueText(ResourceKeys.aqbz());
+                                image.AddTwoWayBindingRaw(ResourceKeys.bzjt(), ResourceKeys.bsxw() + field.Name);
+                                return image;
                             }
                             else
                             {
-                                SpanContainer u = new SpanContainer();
-                                u.AppendValueText(ResourceKeys.bzka());
-                                u.Children.Add(new RawText(field.BindOrAlias + ResourceKeys.bzkb() + field.Name + ResourceKeys.aqcg()));
-                                return u;
+                                SpanContainer span = new SpanContainer();
+                                span.AppendValueText(ResourceKeys.bzka());
+                                span.Children.Add(new RawText(field.BindOrAlias + ResourceKeys.bzkb() + field.Name + ResourceKeys.aqcg()));
+                                return span;
                             }
                         });
                     }
                 }
             }
-            l.Children.Add(n);
-            q = new HorizontalLayout();
-            q.AppendValueText(ResourceKeys.aqcz());
-            s = new ButtonEventHolder();
-            // The operation buttons are built into q, and q is added after the search area, so
+            searchLayout.Children.Add(fieldArea);
+            buttonRow = new HorizontalLayout();
+            buttonRow.AppendValueText(ResourceKeys.aqcz());
+            buttonEvents = new ButtonEventHolder();
+            // The operation buttons are built into buttonRow, and buttonRow is added after the search area, so
             // buttons come after the fields.
-            OperateButtonBuilder.Generate(c, null, false, q, s, null);
+            OperateButtonBuilder.Generate(page, null, false, buttonRow, buttonEvents, null);
 
-            l.Children.Add(q);
-            if (o.HasFooter)
+            searchLayout.Children.Add(buttonRow);
+            if (scratchList.HasFooter)
             {
                 if (listModel != null)
                 {
-                    o.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
-                    o.ViewTypeCode = c.ListRowCount();
+                    scratchList.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
+                    scratchList.ViewTypeCode = page.ListRowCount();
                 }
 
-                if (o.IsCustomView)
+                if (scratchList.IsCustomView)
                 {
-                    BaseModel r = o.BuildPanelModel();
+                    BaseModel panel = scratchList.BuildPanelModel();
 
-                    // The panel from a custom scratch list goes into the caller's list e, not into
+                    // The panel from a custom scratch list goes into the caller's list extraModels, not into
                     // the returned layout.
-                    e.Add(r);
+                    extraModels.Add(panel);
                 }
             }
-            return l;
+            return searchLayout;
         }
         /// <summary>
         /// This builds the design-time search area with the same rules as BuildSearchModel, using
-        /// designer models and order numbers from n.
+        /// designer models and order numbers from nextOrder.
         /// </summary>
-        internal static VerticalFlex BuildDesignSearch(PageViewModel c, List<BaseDesignModel> e, Dictionary<string, SysSetFormField> i, ButtonEventHolder l, Func<int> n, bool o = true, bool p = true, bool q = false)
+        internal static VerticalFlex BuildDesignSearch(PageViewModel page, List<BaseDesignModel> extraModels, Dictionary<string, SysSetFormField> fields, ButtonEventHolder buttonEvents, Func<int> nextOrder, bool keepName = true, bool withButtons = true, bool altWrapping = false)
         {
-            VerticalFlex r = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
-            r.Caption = ResourceKeys.bvhi();
-            // n hands out design order numbers in call order. Containers take theirs here, and
+            VerticalFlex searchFlex = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
+            searchFlex.Caption = ResourceKeys.bvhi();
+            // nextOrder hands out design order numbers in call order. Containers take theirs here, and
             // each field control takes one only when its factory is invoked from ApplyFieldColumn.
-            r.Order = n();
-            r.ExtraAttributes = ResourceKeys.bvhl();
-            VerticalFlex s = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
-            s.Caption = ResourceKeys.bvhi();
-            s.Order = n();
-            s.ExtraAttributes = ResourceKeys.bvhl();
-            ListViewModel t = new ListViewModel();
-            ListModelBase u = c.ListModel();
-            if (c.TargetType() == MenuTargetType.Form)
+            searchFlex.Order = nextOrder();
+            searchFlex.ExtraAttributes = ResourceKeys.bvhl();
+            VerticalFlex fieldArea = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.vflex) as VerticalFlex;
+            fieldArea.Caption = ResourceKeys.bvhi();
+            fieldArea.Order = nextOrder();
+            fieldArea.ExtraAttributes = ResourceKeys.bvhl();
+            ListViewModel scratchList = new ListViewModel();
+            ListModelBase listModel = page.ListModel();
+            if (page.TargetType() == MenuTargetType.Form)
             {
-                SysSetFormField v = null;
-                SysSetFormField w = null;
-                SysSetFormField x = null;
-                List<SysSetFormField> z = new List<SysSetFormField>();
-                foreach (string y in i.Keys)
+                SysSetFormField pickField = null;
+                SysSetFormField numberField = null;
+                SysSetFormField textField = null;
+                List<SysSetFormField> dateFields = new List<SysSetFormField>();
+                foreach (string key in fields.Keys)
                 {
-                    var field = i[y];
+                    var field = fields[key];
                     if (field.Display)
                     {
                         if (field.TagType == TagType.picklist)
                         {
-                            if (c.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && v == null)
+                            if (page.DataContext().GetContextInfo().IsNodeHidden(field.PickListSNO) && pickField == null)
                             {
-                                v = field;
+                                pickField = field;
                             }
                         }
                         else if (field.TagType == TagType.inputtext)
                         {
-                            if (x == null)
+                            if (textField == null)
                             {
-                                x = field;
+                                textField = field;
                             }
                         }
                         else if (field.TagType == TagType.ctrdate || field.TagType == TagType.ctrdatetime)
                         {
-                            z.Add(field);
+                            dateFields.Add(field);
                         }
                         else if (field.TagType == TagType.inputnumber)
                         {
-                            w = field;
+                            numberField = field;
                         }
                     }
                 }
@@ -800,63 +800,63 @@ namespace Containers
                 // This uses the same grouping rule as BuildSearchModel: at least four map entries,
                 // a text field, and a pick list or date field. The runtime and design search
                 // layouts must stay in step.
-                if (i.Count >= 4 && x != null)
+                if (fields.Count >= 4 && textField != null)
                 {
-                    if (v != null || z.Count > 0)
+                    if (pickField != null || dateFields.Count > 0)
                     {
                         HorizontalFlex flex = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
                         flex.Caption = ResourceKeys.bvhk();
-                        flex.Order = n();
+                        flex.Order = nextOrder();
                         flex.ExtraAttributes = ResourceKeys.aqda();
                         TextDesigner textDesigner = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
                         textDesigner.Caption = ResourceKeys.bvhm();
                         // The grouped text field is written directly as a TextDesigner and does
-                        // not go through AddDesignColumn, so it gets no column entry in t.
-                        textDesigner.Text = BuildBindingExpression(x, c.GetDisplayName(x.SerialNo), o, q);
-                        textDesigner.Order = n();
+                        // not go through AddDesignColumn, so it gets no column entry in scratchList.
+                        textDesigner.Text = BuildBindingExpression(textField, page.GetDisplayName(textField.SerialNo), keepName, altWrapping);
+                        textDesigner.Order = nextOrder();
                         flex.Children.Add(textDesigner);
                         grouped = true;
-                        if (v != null)
+                        if (pickField != null)
                         {
-                            AddDesignColumn(flex, n, v, u, c.GetDisplayName(v.SerialNo), v.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(flex, nextOrder, pickField, listModel, page.GetDisplayName(pickField.SerialNo), pickField.BindOrAlias, scratchList, page, true, () =>
                              {
-                                 // Pick list bindings pass n = true, so the display name gets the
+                                 // Pick list bindings pass withSuffix = true, so the display name gets the
                                  // extra suffix before the wrapping is applied.
-                                 return CreateTextDesigner(ResourceKeys.bzjv(), BuildBindingExpression(v, c.GetDisplayName(v.SerialNo), o, q, true), n());
+                                 return CreateTextDesigner(ResourceKeys.bzjv(), BuildBindingExpression(pickField, page.GetDisplayName(pickField.SerialNo), keepName, altWrapping, true), nextOrder());
                              });
                         }
                         else
                         {
-                            AddDesignColumn(flex, n, z[0], u, c.GetDisplayName(z[0].SerialNo), z[0].BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(flex, nextOrder, dateFields[0], listModel, page.GetDisplayName(dateFields[0].SerialNo), dateFields[0].BindOrAlias, scratchList, page, true, () =>
                             {
-                                return CreateTextDesigner(ResourceKeys.bzjw(), BuildBindingExpression(z[0], c.GetDisplayName(z[0].SerialNo), o, q), n());
+                                return CreateTextDesigner(ResourceKeys.bzjw(), BuildBindingExpression(dateFields[0], page.GetDisplayName(dateFields[0].SerialNo), keepName, altWrapping), nextOrder());
                             });
                         }
 
-                        s.Children.Add(flex);
+                        fieldArea.Children.Add(flex);
                     }
                 }
-                foreach (string key in i.Keys)
+                foreach (string key in fields.Keys)
                 {
-                    SysSetFormField field = i[key];
+                    SysSetFormField field = fields[key];
                     if (field.Display)
                     {
                         if (grouped)
                         {
-                            if (field == x)
+                            if (field == textField)
                             {
                                 continue;
                             }
-                            else if (v != null)
+                            else if (pickField != null)
                             {
-                                if (field == v)
+                                if (field == pickField)
                                 {
                                     continue;
                                 }
                             }
                             else
                             {
-                                if (field == z[0])
+                                if (field == dateFields[0])
                                 {
                                     continue;
                                 }
@@ -864,19 +864,19 @@ namespace Containers
 
                         }
 
-                        string displayName = c.GetDisplayName(field.SerialNo);
+                        string displayName = page.GetDisplayName(field.SerialNo);
 
                         if (field.TagType == TagType.ctrimage)
                         {
-                            AddDesignColumn(s, n, field, u, displayName, field.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(fieldArea, nextOrder, field, listModel, displayName, field.BindOrAlias, scratchList, page, true, () =>
                             {
                                 BindableControl image = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.imageControl) as BindableControl;
-                                image.Order = n();
-                                // q picks one of two image kinds. o picks which of two prefixes
+                                image.Order = nextOrder();
+                                // altWrapping picks one of two image kinds. keepName picks which of two prefixes
                                 // goes before the serial number in the image binding.
-                                image.Kind = q ? ResourceKeys.aqby() : ResourceKeys.aqbx();
+                                image.Kind = altWrapping ? ResourceKeys.aqby() : ResourceKeys.aqbx();
                                 image.Caption = ResourceKeys.aqbz();
-                                if (!o)
+                                if (!keepName)
                                 {
                                     image.AddBinding(ResourceKeys.aqca(), ResourceKeys.aqcp() + field.SerialNo, AttributeValueQuote.SingleQuote);
                                 }
@@ -891,234 +891,234 @@ namespace Containers
                         }
                         else
                         {
-                            AddDesignColumn(s, n, field, u, displayName, field.BindOrAlias, t, c, true, () =>
+                            AddDesignColumn(fieldArea, nextOrder, field, listModel, displayName, field.BindOrAlias, scratchList, page, true, () =>
                             {
                                 string css = ResourceKeys.ahpr();
                                 if (field.TagType == TagType.picklist)
                                 {
                                     css = ResourceKeys.bzjx();
-                                    return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, o, q, true), n());
+                                    return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, keepName, altWrapping, true), nextOrder());
                                 }
                                 if (field.TagType != TagType.ctrdate && field.TagType != TagType.ctrdatetime)
                                 {
-                                    if (w == field)
+                                    if (numberField == field)
                                     {
                                         css = ResourceKeys.bzjy();
                                     }
-                                    else if (x == field)
+                                    else if (textField == field)
                                     {
                                         css = ResourceKeys.bzjz();
                                     }
                                 }
-                                return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, o, q, false), n());
+                                return CreateTextDesigner(ResourceKeys.bzkc() + css, BuildBindingExpression(field, displayName, keepName, altWrapping, false), nextOrder());
                             });
                         }
                     }
 
                 }
             }
-            else if (c.TargetType() == MenuTargetType.Report)
+            else if (page.TargetType() == MenuTargetType.Report)
             {
-                foreach (SysReportField v in c.ReportMain().ReportFields)
+                foreach (SysReportField field in page.ReportMain().ReportFields)
                 {
-                    if (v.IsEnabled)
+                    if (field.IsEnabled)
                     {
-                        AddDesignColumn(s, n, v, u, v.Name, v.BindOrAlias, t, c, true, () =>
+                        AddDesignColumn(fieldArea, nextOrder, field, listModel, field.Name, field.BindOrAlias, scratchList, page, true, () =>
                          {
-                             TextDesigner w = TextDesigner.Instance();
-                             w.Caption = ResourceKeys.bzka();
-                             w.Order = n();
-                             w.ExtraAttributes = ResourceKeys.bzkd();
-                             w.Text = v.BindOrAlias + ResourceKeys.bzkb() + v.Name + ResourceKeys.aqcg();
-                             return w;
+                             TextDesigner designer = TextDesigner.Instance();
+                             designer.Caption = ResourceKeys.bzka();
+                             designer.Order = nextOrder();
+                             designer.ExtraAttributes = ResourceKeys.bzkd();
+                             designer.Text = field.BindOrAlias + ResourceKeys.bzkb() + field.Name + ResourceKeys.aqcg();
+                             return designer;
                          });
                     }
                 }
             }
-            r.Children.Add(s);
-            // p controls whether the button row is built. Without it the design search holds only
+            searchFlex.Children.Add(fieldArea);
+            // withButtons controls whether the button row is built. Without it the design search holds only
             // the field area.
-            if (p)
+            if (withButtons)
             {
-                HorizontalFlex v = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
-                v.Caption = ResourceKeys.aqcz();
-                v.Order = n();
-                v.ExtraAttributes = ResourceKeys.aqda();
-                OperateButtonBuilder.Generate(c, null, true, v, l, n);
-                r.Children.Add(v);
+                HorizontalFlex buttonRow = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.hflex) as HorizontalFlex;
+                buttonRow.Caption = ResourceKeys.aqcz();
+                buttonRow.Order = nextOrder();
+                buttonRow.ExtraAttributes = ResourceKeys.aqda();
+                OperateButtonBuilder.Generate(page, null, true, buttonRow, buttonEvents, nextOrder);
+                searchFlex.Children.Add(buttonRow);
             }
-            if (t.HasFooter)
+            if (scratchList.HasFooter)
             {
-                if (u != null)
+                if (listModel != null)
                 {
-                    t.Title = BoolConditionsInfo.GetLeadingPart(u.GetReadOnlyFilter(), true);
-                    t.ViewTypeCode = c.ListRowCount();
+                    scratchList.Title = BoolConditionsInfo.GetLeadingPart(listModel.GetReadOnlyFilter(), true);
+                    scratchList.ViewTypeCode = page.ListRowCount();
                 }
 
-                if (t.IsCustomView)
+                if (scratchList.IsCustomView)
                 {
-                    BaseDesignModel w = t.BuildDesignModel(n);
+                    BaseDesignModel panel = scratchList.BuildDesignModel(nextOrder);
 
-                    e.Add(w);
+                    extraModels.Add(panel);
                 }
             }
-            return r;
+            return searchFlex;
         }
-        private static void AddSearchColumn(ChildContainerModel c, ReportFormFieldModel e, ListModelBase i, string l, string n, ListViewModel o, PageViewModel p, bool q, Func<BaseModel> s)
+        private static void AddSearchColumn(ChildContainerModel container, ReportFormFieldModel field, ListModelBase listModel, string displayName, string name, ListViewModel listView, PageViewModel page, bool useFactory, Func<BaseModel> factory)
         {
-            ControlProperties v = new ControlProperties();
-            v.Tooltip = ResourceKeys.bsxw() + l;
-            v.Name = n;
-            ControlProperties t = v;
+            ControlProperties newColumn = new ControlProperties();
+            newColumn.Tooltip = ResourceKeys.bsxw() + displayName;
+            newColumn.Name = name;
+            ControlProperties column = newColumn;
             // Runtime search columns go through ApplyFieldColumn first, because the Icon, Url, Key
             // and Labels applied below are filled in there.
-            ApplyFieldColumn(true, false, t, e, i, l, o, p, true, s);
-            if (!string.IsNullOrEmpty(t.Icon))
+            ApplyFieldColumn(true, false, column, field, listModel, displayName, listView, page, true, factory);
+            if (!string.IsNullOrEmpty(column.Icon))
             {
                 // Icon becomes value text, Url a display binding and Key an event binding on the
                 // column's model. Empty values are skipped.
-                t.Model.AppendValueText(t.Icon);
+                column.Model.AppendValueText(column.Icon);
             }
-            if (!string.IsNullOrEmpty(t.Url))
+            if (!string.IsNullOrEmpty(column.Url))
             {
-                t.Model.AddDisplayBinding(t.Url);
+                column.Model.AddDisplayBinding(column.Url);
             }
-            if (!string.IsNullOrEmpty(t.Key))
+            if (!string.IsNullOrEmpty(column.Key))
             {
-                t.Model.AddEventBinding(t.Key);
+                column.Model.AddEventBinding(column.Key);
             }
             //设置绑定字段.
-            t.Model.AddBindings(t.Labels, AttributeValueQuote.SingleQuote);
-            c.Children.Add(t.Model);
-            o.Columns.Add(t);
+            column.Model.AddBindings(column.Labels, AttributeValueQuote.SingleQuote);
+            container.Children.Add(column.Model);
+            listView.Columns.Add(column);
         }
-        private static void AddDesignColumn(ContainerModel2 c, Func<int> e, ReportFormFieldModel i, ListModelBase l, string n, string o, ListViewModel p, PageViewModel q, bool s, Func<BaseAttr> t)
+        private static void AddDesignColumn(ContainerModel2 container, Func<int> nextOrder, ReportFormFieldModel field, ListModelBase listModel, string displayName, string name, ListViewModel listView, PageViewModel page, bool useFactory, Func<BaseAttr> factory)
         {
-            ControlProperties v = new ControlProperties();
-            v.Tooltip = ResourceKeys.bsxw() + n;
-            v.Name = o;
-            ControlProperties u = v;
-            // Design columns pass e = true, so a custom control setting never replaces the
+            ControlProperties newColumn = new ControlProperties();
+            newColumn.Tooltip = ResourceKeys.bsxw() + displayName;
+            newColumn.Name = name;
+            ControlProperties column = newColumn;
+            // Design columns pass isDesign = true, so a custom control setting never replaces the
             // factory's designer.
-            ApplyFieldColumn(false, true, u, i, l, n, p, q, true, t);
-            if (!string.IsNullOrEmpty(u.Icon))
+            ApplyFieldColumn(false, true, column, field, listModel, displayName, listView, page, true, factory);
+            if (!string.IsNullOrEmpty(column.Icon))
             {
                 // This is the design-time twin of AddSearchColumn. It maps the same column
                 // settings onto the designer's caption, binding, script source and attributes.
-                u.DesignModel.AppendCaption(u.Icon);
+                column.DesignModel.AppendCaption(column.Icon);
             }
-            if (!string.IsNullOrEmpty(u.Url))
+            if (!string.IsNullOrEmpty(column.Url))
             {
-                u.DesignModel.Binding.LoadScript(u.Url);
+                column.DesignModel.Binding.LoadScript(column.Url);
             }
-            if (!string.IsNullOrEmpty(u.Key))
+            if (!string.IsNullOrEmpty(column.Key))
             {
-                u.DesignModel.ScriptSource = u.Key;
+                column.DesignModel.ScriptSource = column.Key;
             }
-            u.DesignModel.AppendAttributes(u.Labels);
-            c.Children.Add(u.DesignModel);
-            p.Columns.Add(u);
+            column.DesignModel.AppendAttributes(column.Labels);
+            container.Children.Add(column.DesignModel);
+            listView.Columns.Add(column);
         }
         /// <summary>
-        /// When i is true the display name is used unchanged after a prefix. Otherwise the optional
-        /// suffix is appended, then the first letter is lowered, so "OrderNo" becomes "orderNo". l
+        /// When keepName is true the display name is used unchanged after a prefix. Otherwise the optional
+        /// suffix is appended, then the first letter is lowered, so "OrderNo" becomes "orderNo". altWrapping
         /// only picks the wrapping pair.
         /// </summary>
-        private static string BuildBindingExpression(SysSetFormField c, string e, bool i, bool l, bool n = false)
+        private static string BuildBindingExpression(SysSetFormField field, string displayName, bool keepName, bool altWrapping, bool withSuffix = false)
         {
-            string o = ResourceKeys.ahpr();
-            if (i)
+            string expression = ResourceKeys.ahpr();
+            if (keepName)
             {
-                o = ResourceKeys.auhk() + e;
+                expression = ResourceKeys.auhk() + displayName;
             }
             else
             {
-                o = n ? e + ResourceKeys.ajto() : e;
-                o = CaseConverter.LowerFirstLetter(o);
+                expression = withSuffix ? displayName + ResourceKeys.ajto() : displayName;
+                expression = CaseConverter.LowerFirstLetter(expression);
             }
-            if (l)
+            if (altWrapping)
             {
-                return ResourceKeys.bvhn() + o + ResourceKeys.aqce();
+                return ResourceKeys.bvhn() + expression + ResourceKeys.aqce();
             }
-            return ResourceKeys.btlr() + o + ResourceKeys.aqcg();
+            return ResourceKeys.btlr() + expression + ResourceKeys.aqcg();
         }
-        private static TextDesigner CreateTextDesigner(string c, string e, int i)
+        private static TextDesigner CreateTextDesigner(string caption, string text, int order)
         {
-            TextDesigner l = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
-            l.Caption = c;
-            l.Text = e;
-            l.Order = i;
-            return l;
+            TextDesigner designer = ModelRegistry2.Instance.CreateModelFor(ModelTagStyle.textDesigner) as TextDesigner;
+            designer.Caption = caption;
+            designer.Text = text;
+            designer.Order = order;
+            return designer;
         }
-        internal override void ApplyNodeAttributes(HtmlNode c, HtmlNodeProcessor e)
+        internal override void ApplyNodeAttributes(HtmlNode node, HtmlNodeProcessor processor)
         {
-            base.ApplyNodeAttributes(c, e);
+            base.ApplyNodeAttributes(node, processor);
             // Build runs after the base node is loaded and takes the page and writer from the
             // processor, so MenuItem and Context are set from it on every load.
-            Build(e.options, e.source);
+            Build(processor.options, processor.source);
         }
-        internal override void ParseNode(HtmlNode c, HtmlNodeProcessor e, List<BaseModel> i)
+        internal override void ParseNode(HtmlNode node, HtmlNodeProcessor processor, List<BaseModel> models)
         {
-            base.ParseNode(c, e, i);
+            base.ParseNode(node, processor, models);
             // Models gathered during the custom view build are appended to the loader's list here.
             // If none were gathered, nothing is added.
-            CollectChildren(i);
+            CollectChildren(models);
         }
         /// <summary>
         /// The binding name falls back to a fixed value. A sub-page (index &gt; 0, form RunAt 1,
         /// with a parent page) binds under parent form name plus form name instead, and its list
         /// hides labels.
         /// </summary>
-        internal void Build(PageViewModel c, CodeWriterBase e)
+        internal void Build(PageViewModel page, CodeWriterBase writer)
         {
-            MenuItem = c;
-            Context = e;
+            MenuItem = page;
+            Context = writer;
             if (MenuItem != null)
             {
                 if (MenuItem.TargetType() == MenuTargetType.Form || MenuItem.TargetType() == MenuTargetType.Report)
                 {
-                    string i = ResourceKeys.awjq();
-                    int l = MenuItem.ListRowCount();
-                    bool n = true;
+                    string bindingName = ResourceKeys.awjq();
+                    int rowCount = MenuItem.ListRowCount();
+                    bool showLabel = true;
                     if (MenuItem.index > 0 && MenuItem.Form().RunAt == 1 && MenuItem.ParentPage() != null)
                     {
-                        i = NameHelpers.ComposeBinding(MenuItem.ParentPage().CurrentForm().Name, MenuItem.Form().Name);
-                        n = false;
+                        bindingName = NameHelpers.ComposeBinding(MenuItem.ParentPage().CurrentForm().Name, MenuItem.Form().Name);
+                        showLabel = false;
                     }
-                    ListViewModel o = new ListViewModel();
-                    o.Width = LayoutWidth;
-                    o.UseSimpleLayout = true;
-                    o.ShowLabel = n;
-                    o.ShowSummary = MenuItem.IsSortConfigured();
-                    o.IsEditable = MenuItem.HasGroupBy();
+                    ListViewModel listView = new ListViewModel();
+                    listView.Width = LayoutWidth;
+                    listView.UseSimpleLayout = true;
+                    listView.ShowLabel = showLabel;
+                    listView.ShowSummary = MenuItem.IsSortConfigured();
+                    listView.IsEditable = MenuItem.HasGroupBy();
 
-                    if (o.ShowSummary && !string.IsNullOrEmpty(MenuItem.ListModel().GetDisplayFormat()))
+                    if (listView.ShowSummary && !string.IsNullOrEmpty(MenuItem.ListModel().GetDisplayFormat()))
                     {
-                        o.SummaryText = MenuItem.ListModel().GetDisplayFormat();
+                        listView.SummaryText = MenuItem.ListModel().GetDisplayFormat();
                     }
                     if (MenuItem.ListModel != null)
                     {
-                        o.FooterSpan = MenuItem.ListModel().GetColumns();
+                        listView.FooterSpan = MenuItem.ListModel().GetColumns();
                     }
-                    o.ViewTypeCode = l;
+                    listView.ViewTypeCode = rowCount;
                     // In field-list mode the list gets a fixed class and a border instead of the
                     // binding name.
-                    o.ClassName = IsFieldListMode ? ResourceKeys.bvho() : i;
-                    o.ShowBorder = IsFieldListMode;
+                    listView.ClassName = IsFieldListMode ? ResourceKeys.bvho() : bindingName;
+                    listView.ShowBorder = IsFieldListMode;
                     // Pages with index > 0 get a window title bar, and top-level pages get the
                     // main-list bar.
-                    BuildModel(o, MenuItem, MenuItem.Form(), MenuItem.FormFieldMap(), (MenuItem.index > 0 ? GTitleBarType.List : GTitleBarType.MainList));
-                    this.Children.Add(o);
+                    BuildModel(listView, MenuItem, MenuItem.Form(), MenuItem.FormFieldMap(), (MenuItem.index > 0 ? GTitleBarType.List : GTitleBarType.MainList));
+                    this.Children.Add(listView);
                 }
             }
         }
-        internal override void WriteNode(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteNode(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteNode(c, e);
+            base.WriteNode(output, configData);
         }
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
+            base.WriteBindAttributes(output, configData);
 
         }
     }
