@@ -58,56 +58,56 @@ namespace Containers
                 return ResourceKeys.ajvv();
             }
         }
-        internal override void WriteBinding(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
+        internal override void WriteBinding(BindingEntry attr, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
             if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml)
             {
                 // On WeiXinHtml, any of these six binding names becomes one shared name before the
                 // base class applies it. This changes the passed entry itself, so later readers
                 // see the new name.
-                if (n.GetBindingName() == ResourceKeys.avxn() ||
-                   n.GetBindingName() == ResourceKeys.bjph() ||
-                   n.GetBindingName() == ResourceKeys.bjig() ||
-                   n.GetBindingName() == ResourceKeys.avxo() ||
-                   n.GetBindingName() == ResourceKeys.brai() ||
-                   n.GetBindingName() == ResourceKeys.bsnq())
+                if (attr.GetBindingName() == ResourceKeys.avxn() ||
+                   attr.GetBindingName() == ResourceKeys.bjph() ||
+                   attr.GetBindingName() == ResourceKeys.bjig() ||
+                   attr.GetBindingName() == ResourceKeys.avxo() ||
+                   attr.GetBindingName() == ResourceKeys.brai() ||
+                   attr.GetBindingName() == ResourceKeys.bsnq())
                 {
-                    n.SetBindingName(ResourceKeys.avxp());
+                    attr.SetBindingName(ResourceKeys.avxp());
                 }
             }
-            base.WriteBinding(n, e, i);
+            base.WriteBinding(attr, outhtml, configData);
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
 
-            base.WriteBindAttributes(c, e);
+            base.WriteBindAttributes(output, configData);
 
-            WriteSpace(c);
-            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttribute(ResourceKeys.bkij(), ResourceKeys.aiib(), c, e, AttributeValueQuote.DoubleQuote);
-            WriteAttribute(ResourceKeys.aiqz(), ResourceKeys.ajzx(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteSpace(output);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiib(), output, configData, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.bkij(), ResourceKeys.aiib(), output, configData, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.aiqz(), ResourceKeys.ajzx(), output, configData, AttributeValueQuote.DoubleQuote);
             // isEnabled is set only once bind attributes are written. The constructor leaves it at
             // its default.
             isEnabled = true;
         }
-        internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteEmptyHook(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteEmptyHook(c, e);
+            base.WriteEmptyHook(output, configData);
 
             if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml)
             {
-                c.WriteHeaderOpen();
+                output.WriteHeaderOpen();
 
-                c.WriteIndent();
+                output.WriteIndent();
                 // Without a template binding, the header is still opened and closed, with only an
                 // indent inside.
                 if (hasTemplateBinding)
                 {
-                    c.WriteString(string.Concat(ResourceKeys.aqcf(), templateExpression, ResourceKeys.aqcg()));
+                    output.WriteString(string.Concat(ResourceKeys.aqcf(), templateExpression, ResourceKeys.aqcg()));
                 }
-                c.WriteHeaderClose();
-                c.WriteString(ResourceKeys.bvij());
+                output.WriteHeaderClose();
+                output.WriteString(ResourceKeys.bvij());
             }
         }
 
