@@ -45,15 +45,15 @@ namespace Containers
             return ResourceKeys.ajvv();
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
-            WriteSpace(c);
+            base.WriteBindAttributes(output, configData);
+            WriteSpace(output);
             // The default is written only when no binding for this key exists, so a bound value is
             // not emitted twice. The number and password inputs write theirs unconditionally.
             if (!((BaseAttr)this).HasBinding(ResourceKeys.ahqd()))
             {
-                WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.ajtx(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.ajtx(), output, configData, AttributeValueQuote.DoubleQuote);
             }
 
         }
@@ -91,34 +91,34 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arre());
             return ResourceKeys.arre();
         }
-        internal override void WriteBinding(BindingEntry n, UiTransWriter e, Dictionary<string, object> i)
+        internal override void WriteBinding(BindingEntry attr, UiTransWriter outhtml, Dictionary<string, object> configData)
         {
             // Same WeiXinHtml renaming as DateTag: the six binding names collapse to one before
             // the base class applies them, and the passed entry itself is changed.
             if (GetTransContext().Language == DallaRen.LanguageType.WeiXinHtml)
             {
-                if (n.GetBindingName() == ResourceKeys.avxn() ||
-                   n.GetBindingName() == ResourceKeys.bjph() ||
-                   n.GetBindingName() == ResourceKeys.bjig() ||
-                   n.GetBindingName() == ResourceKeys.avxo() ||
-                   n.GetBindingName() == ResourceKeys.brai() ||
-                   n.GetBindingName() == ResourceKeys.bsnq())
+                if (attr.GetBindingName() == ResourceKeys.avxn() ||
+                   attr.GetBindingName() == ResourceKeys.bjph() ||
+                   attr.GetBindingName() == ResourceKeys.bjig() ||
+                   attr.GetBindingName() == ResourceKeys.avxo() ||
+                   attr.GetBindingName() == ResourceKeys.brai() ||
+                   attr.GetBindingName() == ResourceKeys.bsnq())
                 {
-                    n.SetBindingName(ResourceKeys.avxp());
+                    attr.SetBindingName(ResourceKeys.avxp());
                 }
             }
-            base.WriteBinding(n, e, i);
+            base.WriteBinding(attr, outhtml, configData);
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
              
 
-            base.WriteBindAttributes(c, e);
+            base.WriteBindAttributes(output, configData);
         }
-        internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteEmptyHook(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteEmptyHook(c, e);
+            base.WriteEmptyHook(output, configData);
 
         }
     }
@@ -156,17 +156,17 @@ namespace Widgets
             RegisterComponent(ResourceKeys.arrp());
             return ResourceKeys.arrp();
         }
-        internal override void WriteAttribute(string c, string e, UiTransWriter l, Dictionary<string, object> n, AttributeValueQuote i)
+        internal override void WriteAttribute(string attrname, string attrvalue, UiTransWriter outhtml, Dictionary<string, object> configData, AttributeValueQuote quote)
         {
-            base.WriteAttribute(c, e, l, n, i);
+            base.WriteAttribute(attrname, attrvalue, outhtml, configData, quote);
         }
-        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
         {
-            base.ApplyAttribute(c, e, i, l, n);
+            base.ApplyAttribute(name, value, quote, node, processor);
         }
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
+            base.WriteBindAttributes(output, configData);
         }
     }
 }
