@@ -38,9 +38,9 @@ namespace Containers
         /// <summary>
         /// Uses ProcessAttribute2, not ProcessAttribute, the same as RadioListTag.
         /// </summary>
-        internal override void ApplyAttribute(string c, string e, AttributeValueQuote i, HtmlNode l, HtmlNodeProcessor n)
+        internal override void ApplyAttribute(string name, string value, AttributeValueQuote quote, HtmlNode node, HtmlNodeProcessor processor)
         {
-            base.ApplyAttribute(c, e, i, l, n);
+            base.ApplyAttribute(name, value, quote, node, processor);
 
         }
         [System.Runtime.CompilerServices.SpecialName]
@@ -53,20 +53,20 @@ namespace Containers
             else { RegisterComponent(ResourceKeys.arxp()); return ResourceKeys.arxp(); }
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
+            base.WriteBindAttributes(output, configData);
             if (GetIsBound())
             {
                 
                 // This extra attribute belongs only to the bound, native-tag form.
-                WriteAttribute(ResourceKeys.bkij(), ResourceKeys.blvt(), c, e, AttributeValueQuote.DoubleQuote);
+                WriteAttribute(ResourceKeys.bkij(), ResourceKeys.blvt(), output, configData, AttributeValueQuote.DoubleQuote);
             }
             // Enabled on every call, bound or not.
             isEnabled = true;
         }
-        internal override void WriteEmptyHook(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteEmptyHook(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteEmptyHook(c, e);
+            base.WriteEmptyHook(output, configData);
         }    }
 }
