@@ -43,12 +43,12 @@ namespace Containers
             return ResourceKeys.ajvv();
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
-            WriteSpace(c);
+            base.WriteBindAttributes(output, configData);
+            WriteSpace(output);
             // Always written, even if a binding for the same key exists, unlike TextInputTag.
-            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiic(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.aiic(), output, configData, AttributeValueQuote.DoubleQuote);
 
         }
     }
@@ -87,13 +87,13 @@ namespace Containers
             return ResourceKeys.ajvv();
         }
 
-        internal override void WriteBindAttributes(UiTransWriter c, Dictionary<string, object> e)
+        internal override void WriteBindAttributes(UiTransWriter output, Dictionary<string, object> configData)
         {
-            base.WriteBindAttributes(c, e);
-            WriteSpace(c);
-            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.akju(), c, e, AttributeValueQuote.DoubleQuote);
+            base.WriteBindAttributes(output, configData);
+            WriteSpace(output);
+            WriteAttribute(ResourceKeys.ahqd(), ResourceKeys.akju(), output, configData, AttributeValueQuote.DoubleQuote);
             // The value key of the previous attribute is reused here as an attribute name.
-            WriteAttribute(ResourceKeys.akju(), ResourceKeys.ahxn(), c, e, AttributeValueQuote.DoubleQuote);
+            WriteAttribute(ResourceKeys.akju(), ResourceKeys.ahxn(), output, configData, AttributeValueQuote.DoubleQuote);
 
         }
     }
