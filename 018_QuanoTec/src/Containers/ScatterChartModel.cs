@@ -21,14 +21,14 @@ namespace Containers
         /// <summary>
         /// Adds no fields of its own, so reading and writing are left to the base model.
         /// </summary>
-        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jObj, Core.PreCompileWrapper converter)
         {
-            base.LoadBindingsJson(c, e);
+            base.LoadBindingsJson(jObj, converter);
         }
 
-        internal override void WriteComponents(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void WriteComponents(Newtonsoft.Json.Linq.JObject jo, Core.PreCompileWrapper maker)
         {
-            base.WriteComponents(c, e);
+            base.WriteComponents(jo, maker);
         }
     }
 }
@@ -45,9 +45,9 @@ namespace Models
         {
             return label;
         }
-        public void SetLabel(string c)
+        public void SetLabel(string value)
         {
-            label = c;
+            label = value;
         }
 
         private int? opacity;
@@ -55,25 +55,25 @@ namespace Models
         {
             return opacity;
         }
-        public void SetOpacity(int? c)
+        public void SetOpacity(int? value)
         {
-            opacity = c;
+            opacity = value;
         }
 
-        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jObj, Core.PreCompileWrapper converter)
         {
-            base.LoadBindingsJson(c, e);
+            base.LoadBindingsJson(jObj, converter);
 
-            SetLabel(Core.JsonHelper2.GetNullableString(e, c, Core2.ResourceKeys.boyj()));
-            SetOpacity(Core.JsonHelper2.GetOptionalInt(e, c, Core2.ResourceKeys.boyk()));
+            SetLabel(Core.JsonHelper2.GetNullableString(converter, jObj, Core2.ResourceKeys.boyj()));
+            SetOpacity(Core.JsonHelper2.GetOptionalInt(converter, jObj, Core2.ResourceKeys.boyk()));
         }
 
-        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, Core.PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jObjContainer, Core.PreCompileWrapper converter)
         {
-            base.SaveBindingsJson(c, e);
+            base.SaveBindingsJson(jObjContainer, converter);
 
-            Core.JsonHelper2.AddOptionalString(e, GetLabel(), c, Core2.ResourceKeys.boyj());
-            Core.JsonHelper2.AddOptionalBool(e, GetOpacity(), c, Core2.ResourceKeys.boyk());
+            Core.JsonHelper2.AddOptionalString(converter, GetLabel(), jObjContainer, Core2.ResourceKeys.boyj());
+            Core.JsonHelper2.AddOptionalBool(converter, GetOpacity(), jObjContainer, Core2.ResourceKeys.boyk());
         }
     }
 }
