@@ -14,21 +14,21 @@ namespace Containers
         internal string RouteName = ResourceKeys.ahpr();
         internal bool IsTemplate;
         internal bool IsDirty;
-        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void SaveBindingsJson(Newtonsoft.Json.Linq.JObject jObjContainer, PreCompileWrapper converter)
         {
-            base.SaveBindingsJson(c, e);
-            JsonHelper2.AddBool(e, IsEnabled, c, ResourceKeys.almi());
-            JsonHelper2.AddBool(e, IsTemplate, c, ResourceKeys.bvit());
-            JsonHelper2.AddString(e, RouteName, c, ResourceKeys.aknj());
-            JsonHelper2.AddBool(e, IsDirty, c, ResourceKeys.bviu());
+            base.SaveBindingsJson(jObjContainer, converter);
+            JsonHelper2.AddBool(converter, IsEnabled, jObjContainer, ResourceKeys.almi());
+            JsonHelper2.AddBool(converter, IsTemplate, jObjContainer, ResourceKeys.bvit());
+            JsonHelper2.AddString(converter, RouteName, jObjContainer, ResourceKeys.aknj());
+            JsonHelper2.AddBool(converter, IsDirty, jObjContainer, ResourceKeys.bviu());
         }
-        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject c, PreCompileWrapper e)
+        internal override void LoadBindingsJson(Newtonsoft.Json.Linq.JObject jObj, PreCompileWrapper converter)
         {
-            base.LoadBindingsJson(c, e);
-            IsEnabled = JsonHelper2.GetBool(e, c, ResourceKeys.almi());
-            IsTemplate = JsonHelper2.GetBool(e, c, ResourceKeys.bvit());
-            RouteName = JsonHelper2.GetString(e, c, ResourceKeys.aknj());
-            IsDirty = JsonHelper2.GetBool(e, c, ResourceKeys.bviu());
+            base.LoadBindingsJson(jObj, converter);
+            IsEnabled = JsonHelper2.GetBool(converter, jObj, ResourceKeys.almi());
+            IsTemplate = JsonHelper2.GetBool(converter, jObj, ResourceKeys.bvit());
+            RouteName = JsonHelper2.GetString(converter, jObj, ResourceKeys.aknj());
+            IsDirty = JsonHelper2.GetBool(converter, jObj, ResourceKeys.bviu());
         }
         /// <summary>
         /// Clearing marks the container dirty; SetItems resets the flag.
@@ -41,9 +41,9 @@ namespace Containers
         /// <summary>
         /// The caller's list becomes Children without a copy, so later changes to it show up here.
         /// </summary>
-        internal void SetItems(List<BaseDesignModel> c)
+        internal void SetItems(List<BaseDesignModel> items)
         {
-            Children = c;
+            Children = items;
             IsDirty = false;
         }
     }
