@@ -209,11 +209,11 @@ namespace DataAccess2
             }
         }
 
-        internal bool SelectFieldTableByFormSno(string c, out DataTable d, ref StringBuilder e)
+        internal bool SelectFieldTableByFormSno(string formSno, out DataTable data, ref StringBuilder errorMsg)
         {
-            // Returns the raw rows for form c as a DataTable filtered on the FormSNO column,
+            // Returns the raw rows for form formSno as a DataTable filtered on the FormSNO column,
             // without building models.
-            return SelectDataTableByXSNO(ResourceKeys.FormSNO(), c, out d, ref e);
+            return SelectDataTableByXSNO(ResourceKeys.FormSNO(), formSno, out data, ref errorMsg);
         }
 
 
