@@ -790,7 +790,7 @@ namespace QuanoTec.Sys.Core
             return null;
         }
 
-        // EscapeSqlText: the one copy stands in LoadGenData.8.cs.
+        // EscapeSqlText: the one copy stands in LoadGenData.PageMaps.cs.
 
 
         /// <summary>
