@@ -67,7 +67,7 @@ namespace Constructors
         /// <summary>
         /// Returns the constructor, not the object it was called on.
         /// </summary>
-        internal virtual JsInstance ReturnSelf(JsDictionaryObject o, JsInstance[] p) {
+        internal virtual JsInstance ReturnSelf(JsDictionaryObject target, JsInstance[] args) {
             return this;
         }
 

@@ -40,9 +40,9 @@ namespace Constructors
         /// Needs at least one argument; extra arguments and the receiver are ignored. Returns the
         /// constructor so calls can be chained.
         /// </summary>
-        internal JsInstance WriteLog(JsDictionaryObject o, JsInstance[] p)
+        internal JsInstance WriteLog(JsDictionaryObject target, JsInstance[] args)
         {
-            com.jalvanix.ixritec.appcom.common.util.LogHelper.Write(p[0].ToStringValue());
+            com.jalvanix.ixritec.appcom.common.util.LogHelper.Write(args[0].ToStringValue());
             return this;
         }
 

@@ -600,30 +600,30 @@ namespace Constructors
 
 
         /// <summary>
-        /// Reads p[0] and p[1] without a length check. Fewer than two arguments throw
+        /// Reads args[0] and args[1] without a length check. Fewer than two arguments throw
         /// IndexOutOfRangeException, and any arguments after the second are ignored. For example,
         /// min(3, 1, 0) returns 1.
         /// </summary>
-        internal JsInstance Min(JsDictionaryObject self, JsInstance[] p)
+        internal JsInstance Min(JsDictionaryObject self, JsInstance[] args)
         {
-            double a1 = p[0].ToValueDouble();
-            double a2 = p[1].ToValueDouble();
+            double a1 = args[0].ToValueDouble();
+            double a2 = args[1].ToValueDouble();
             return Global.DoubleClass.CreateInstance(MathUtil.min(a1, a2));
         }
 
 
         /// <summary>
-        /// Single-argument handlers like this read p[0] without a length check. Calling one with no
+        /// Single-argument handlers like this read args[0] without a length check. Calling one with no
         /// arguments throws IndexOutOfRangeException, and any extra arguments are ignored.
         /// </summary>
-        internal JsInstance Sin(JsDictionaryObject self, JsInstance[] p)
+        internal JsInstance Sin(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.sin(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.sin(args[0].ToValueDouble()));
         }
 
-        internal JsInstance Asin(JsDictionaryObject self, JsInstance[] p)
+        internal JsInstance Asin(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.asin(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.asin(args[0].ToValueDouble()));
         }
 
         /// <summary>
@@ -675,61 +675,61 @@ namespace Constructors
         }
 
 
-        private JsInstance JsMathCosValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathCosValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.cos(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.cos(args[0].ToValueDouble()));
         }
 
 
-        private JsInstance JsMathTanValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathTanValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.tan(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.tan(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathAcosValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathAcosValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.acos(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.acos(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathAtanValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathAtanValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.atan(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.atan(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathAbsValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathAbsValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.abs(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.abs(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathLogValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathLogValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.log(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.log(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathExpValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathExpValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.exp(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.exp(args[0].ToValueDouble()));
         }
 
         /// <summary>
         /// Same argument rules as Min: exactly the first two arguments are used, and a missing one
         /// throws.
         /// </summary>
-        private JsInstance JsMathMaxValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathMaxValue(JsDictionaryObject self, JsInstance[] args)
         {
-            double a1 = p[0].ToValueDouble();
-            double a2 = p[1].ToValueDouble();
+            double a1 = args[0].ToValueDouble();
+            double a2 = args[1].ToValueDouble();
             return Global.DoubleClass.CreateInstance(MathUtil.max(a1, a2));
         }
 
         /// <summary>
-        /// p[0] is the base and p[1] the exponent, matching the x then y order of the pow parameter
+        /// args[0] is the base and args[1] the exponent, matching the x then y order of the pow parameter
         /// notes.
         /// </summary>
-        private JsInstance JsMathPowValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathPowValue(JsDictionaryObject self, JsInstance[] args)
         {
-            double a1 = p[0].ToValueDouble();
-            double a2 = p[1].ToValueDouble();
+            double a1 = args[0].ToValueDouble();
+            double a2 = args[1].ToValueDouble();
             return Global.DoubleClass.CreateInstance(MathUtil.pow(a1, a2));
         }
 
@@ -737,53 +737,53 @@ namespace Constructors
         /// The first script argument is y and the second is x, the same order as Math.atan2 in
         /// JavaScript. The parameter notes registered for atan2 list y before x to match this.
         /// </summary>
-        private JsInstance JsMathAtan2Value(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathAtan2Value(JsDictionaryObject self, JsInstance[] args)
         {
-            double y = p[0].ToValueDouble();
-            double x = p[1].ToValueDouble();
+            double y = args[0].ToValueDouble();
+            double x = args[1].ToValueDouble();
             return Global.DoubleClass.CreateInstance(MathUtil.atan2(y, x));
         }
 
-        private JsInstance JsMathSqrtValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathSqrtValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.sqrt(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.sqrt(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathRoundValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathRoundValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.round(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.round(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathCeilValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathCeilValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.ceil(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.ceil(args[0].ToValueDouble()));
         }
 
-        private JsInstance JsMathFloorValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathFloorValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return Global.DoubleClass.CreateInstance(MathUtil.floor(p[0].ToValueDouble()));
+            return Global.DoubleClass.CreateInstance(MathUtil.floor(args[0].ToValueDouble()));
         }
         /// <summary>
         /// Constants go through the same function-property path as the methods, with an empty
-        /// parameter list. The handler ignores self and p, so any arguments passed have no effect.
+        /// parameter list. The handler ignores self and args, so any arguments passed have no effect.
         /// </summary>
-        private JsInstance JsMathPIPropertyValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathPIPropertyValue(JsDictionaryObject self, JsInstance[] args)
         {
             return Global.DoubleClass.CreateInstance(MathUtil.getPI());
         }
-        private JsInstance JsMathEPropertyValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathEPropertyValue(JsDictionaryObject self, JsInstance[] args)
         {
             return Global.DoubleClass.CreateInstance(MathUtil.getE());
         }
-        private JsInstance JsMathInfinityPropertyValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathInfinityPropertyValue(JsDictionaryObject self, JsInstance[] args)
         {
             return Global.DoubleClass.CreateInstance(MathUtil.getInfinity());
         }
-        private JsInstance JsMathSQRT2PropertyValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathSQRT2PropertyValue(JsDictionaryObject self, JsInstance[] args)
         {
             return Global.DoubleClass.CreateInstance(MathUtil.getSQRT2());
         }
-        private JsInstance JsMathSQRT1_2PropertyValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathSQRT1_2PropertyValue(JsDictionaryObject self, JsInstance[] args)
         {
             return Global.DoubleClass.CreateInstance(MathUtil.getSQRT1_2());
         }
@@ -792,85 +792,85 @@ namespace Constructors
         /// Three-argument form: the operator comes from the script's third argument, never from
         /// DefaultArithmeticOperator. The result is a Decimal, or an Int 0 when an operand is null.
         /// </summary>
-        private JsInstance JsMathDecimalValueArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
-        private JsInstance JsMathDecimalArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
-        private JsInstance JsMathDoubleArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDoubleArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DoubleTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DoubleTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
-        private JsInstance JsMathFloatArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathFloatArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.FloatTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.FloatTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
-        private JsInstance JsMathLongArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathLongArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.LongTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.LongTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
-        private JsInstance JsMathIntValueArithmeticValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathIntValueArithmeticValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.IntTypeName(), self, p, true, NoteStrings.DefaultArithmeticOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.IntTypeName(), self, args, true, NoteStrings.DefaultArithmeticOperator());
         }
         /// <summary>
         /// Two-argument form with a fixed operator. The decimal result type is chosen by
         /// DecimalTypeName.
         /// </summary>
-        private JsInstance JsMathDecimalValuePlusValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValuePlusValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, false, NoteStrings.PlusOperator());
         }
-        private JsInstance JsMathDecimalValueMinusValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueMinusValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, false, NoteStrings.MinusOperator());
         }
         /// <summary>
         /// Uses the same PlusOperator as JsMathDecimalValuePlusValue, so the Add and Plus names
         /// give identical results for the same operands.
         /// </summary>
-        private JsInstance JsMathDecimalValueAddValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueAddValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, false, NoteStrings.PlusOperator());
         }
-        private JsInstance JsMathDecimalValueMulValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueMulValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, false, NoteStrings.MultiplyOperator());
         }
-        private JsInstance JsMathDecimalValueDivValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueDivValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.DecimalTypeName(), self, args, false, NoteStrings.DivideOperator());
         }
         /// <summary>
         /// Two-argument form with a fixed operator. A null operand returns Int 0, not a null
         /// decimal.
         /// </summary>
-        private JsInstance JsMathDecimalValueArithmeticPlusValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticPlusValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, false, NoteStrings.PlusOperator());
         }
-        private JsInstance JsMathDecimalValueArithmeticMinusValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticMinusValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MinusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, false, NoteStrings.MinusOperator());
         }
         /// <summary>
         /// Uses the same PlusOperator as JsMathDecimalValueArithmeticPlusValue, so the nullable Add
         /// and Plus names behave identically.
         /// </summary>
-        private JsInstance JsMathDecimalValueArithmeticAddValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticAddValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.PlusOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, false, NoteStrings.PlusOperator());
         }
-        private JsInstance JsMathDecimalValueArithmeticMulValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticMulValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.MultiplyOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, false, NoteStrings.MultiplyOperator());
         }
-        private JsInstance JsMathDecimalValueArithmeticDivValue(JsDictionaryObject self, JsInstance[] p)
+        private JsInstance JsMathDecimalValueArithmeticDivValue(JsDictionaryObject self, JsInstance[] args)
         {
-            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, p, false, NoteStrings.DivideOperator());
+            return this.ArithmeticToValueObject(Global.IntClass, 0, NoteStrings.NullableDecimalTypeName(), self, args, false, NoteStrings.DivideOperator());
         }
     }
 

@@ -61,8 +61,8 @@ namespace App.Caching {
         /// Called on the constructor, not on a record. Any first argument that is not a record,
         /// including null or another type, counts as empty and gives true.
         /// </summary>
-        internal JsInstance IsEmpty(JsDictionaryObject o, JsInstance[] p) {
-            HashObject aarg0 = p[0] as HashObject;
+        internal JsInstance IsEmpty(JsDictionaryObject target, JsInstance[] args) {
+            HashObject aarg0 = args[0] as HashObject;
             if (aarg0 == null) {
                 return Global.BooleanClass.CreateBoolean(true);
             }
@@ -368,50 +368,50 @@ namespace App.Caching {
         /// <summary>
         /// The nullable getters hand the stored value, or null, to a nullable wrapper, so a script
         /// can tell a missing key from a zero or false value. The receiver must be a record, and
-        /// p[0] must be present with a non-null native value, because ToString is called on it.
+        /// args[0] must be present with a non-null native value, because ToString is called on it.
         /// </summary>
-        private JsInstance GetNullableDecimal(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Decimal类型的值。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableDecimal(JsDictionaryObject target, JsInstance[] args) { /* 获取对象Decimal类型的值。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return JsNullableDecimalConstructor.CreateNullableDecimal(Global, d.GetHash().GetNullableDecimalValue(key));
         }
-        private JsInstance GetNullableFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Float类型的值 。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableFloat(JsDictionaryObject target, JsInstance[] args) { /* 获取对象Float类型的值 。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return NullableFloatConstructor.Create(Global, d.GetHash().GetNullableFloatValue(key));
         }
-        private JsInstance GetNullableDateTime(JsDictionaryObject o, JsInstance[] p) { /* 获取对象DateTime类型的值 。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableDateTime(JsDictionaryObject target, JsInstance[] args) { /* 获取对象DateTime类型的值 。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return CSharpDateConstructor.CreateDate(Global, d.GetHash().GetNullableDateTimeValue(key));
         }
-        private JsInstance GetNullableBool(JsDictionaryObject o, JsInstance[] p) { /* 获取对象BOOL类型(用true、false描述)的值。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableBool(JsDictionaryObject target, JsInstance[] args) { /* 获取对象BOOL类型(用true、false描述)的值。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return NullableBooleanConstructor.CreateNullable(Global, d.GetHash().GetNullableBooleanValue(key));
         }
-        private JsInstance GetNullableInt(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Int类型的值 。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableInt(JsDictionaryObject target, JsInstance[] args) { /* 获取对象Int类型的值 。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return NullableIntConstructor.Create(Global, d.GetHash().GetNullableIntValue(key));
         }
-        private JsInstance GetNullableDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Double类型的值。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableDouble(JsDictionaryObject target, JsInstance[] args) { /* 获取对象Double类型的值。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return NullableDoubleConstructor.Create(Global, d.GetHash().GetNullableDoubleValue(key));
         }
-        private JsInstance GetNullableLong(JsDictionaryObject o, JsInstance[] p) { /* 获取对象Long类型的值 。如果对象值不存在，则返回null。 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetNullableLong(JsDictionaryObject target, JsInstance[] args) { /* 获取对象Long类型的值 。如果对象值不存在，则返回null。 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return NullableLongConstructor.Create(Global, d.GetHash().GetNullableLongValue(key));
         }
         /// <summary>
         /// The byte array from the record goes straight to the wrapper, so whatever
         /// GetByteArrayValue returns for a missing key is what the script sees.
         /// </summary>
-        private JsInstance GetBytes(JsDictionaryObject o, JsInstance[] p) { /* 获取Byte[]数组 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetBytes(JsDictionaryObject target, JsInstance[] args) { /* 获取Byte[]数组 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return ByteArrayConstructor2.WrapBytes(Global, d.GetHash().GetByteArrayValue(key));
         }
         /// <summary>
@@ -419,62 +419,62 @@ namespace App.Caching {
         /// example, 0.12345678901234567890m comes back as about 0.12345678901234568. The decimal
         /// range fits within double, so this cannot overflow.
         /// </summary>
-        private JsInstance GetDecimal(JsDictionaryObject o, JsInstance[] p) { /* 获取Decimal类型的值，以数值返回 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetDecimal(JsDictionaryObject target, JsInstance[] args) { /* 获取Decimal类型的值，以数值返回 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return Global.NumberClass.CreateNumber(Convert.ToDouble(d.GetHash().GetDecimalValue(key)));
         }
-        private JsInstance GetDouble(JsDictionaryObject o, JsInstance[] p) { /* 获取Double类型的值 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetDouble(JsDictionaryObject target, JsInstance[] args) { /* 获取Double类型的值 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return Global.NumberClass.CreateNumber(d.GetHash().GetDoubleValue(key));
         }
         /// <summary>
         /// Keys come from the HashObject through GetKeyList2, not from the underlying ZmHash as
         /// most getters here do.
         /// </summary>
-        private JsInstance GetKeys(JsDictionaryObject o, JsInstance[] p) { /* 获取所有的Key */
-            return StringListClass.WrapListIn(Global, (o as HashObject).GetKeyList2());
+        private JsInstance GetKeys(JsDictionaryObject target, JsInstance[] args) { /* 获取所有的Key */
+            return StringListClass.WrapListIn(Global, (target as HashObject).GetKeyList2());
         }
         /// <summary>
         /// Unlike GetNullableDateTime, this builds a script Date from a non-nullable DateTime, so
         /// the script always receives a date.
         /// </summary>
-        private JsInstance GetDateTime(JsDictionaryObject o, JsInstance[] p) { /* 获取DateTime类型的值 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetDateTime(JsDictionaryObject target, JsInstance[] args) { /* 获取DateTime类型的值 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return Global.DateClass.CreateFromDateTime(d.GetHash().GetDateTimeValue(key));
         }
-        private JsInstance GetFloat(JsDictionaryObject o, JsInstance[] p) { /* 获取Float类型的值 */
-            HashObject d = o as HashObject;
-            string key = p[0].NativeValue().ToString();
+        private JsInstance GetFloat(JsDictionaryObject target, JsInstance[] args) { /* 获取Float类型的值 */
+            HashObject d = target as HashObject;
+            string key = args[0].NativeValue().ToString();
             return Global.NumberClass.CreateNumber(d.GetHash().GetFloatValue(key));
         }
         /// <summary>
         /// Asks the HashObject itself instead of its ZmHash, like GetBool, GetString and GetInt.
         /// </summary>
-        private JsInstance HasKey(JsDictionaryObject o, JsInstance[] p) { /* 判断是否包含指定的Key */
-            HashObject d = o as HashObject;
-            bool rv = d.HasKey(p[0].NativeValue().ToString());
+        private JsInstance HasKey(JsDictionaryObject target, JsInstance[] args) { /* 判断是否包含指定的Key */
+            HashObject d = target as HashObject;
+            bool rv = d.HasKey(args[0].NativeValue().ToString());
             return Global.BooleanClass.CreateBoolean(rv);
         }
-        private JsInstance GetBool(JsDictionaryObject o, JsInstance[] p) { /* 获取BOOL值 */
-            HashObject d = o as HashObject;
-            bool rv = d.GetBool(p[0].NativeValue().ToString());
+        private JsInstance GetBool(JsDictionaryObject target, JsInstance[] args) { /* 获取BOOL值 */
+            HashObject d = target as HashObject;
+            bool rv = d.GetBool(args[0].NativeValue().ToString());
             return Global.BooleanClass.CreateBoolean(rv);
         }
         /// <summary>
         /// A nested record is wrapped by WrapHash, so it gets this class's prototype and exposes
         /// the same script methods as its parent.
         /// </summary>
-        private JsInstance GetHashValue(JsDictionaryObject o, JsInstance[] p) {
-            HashObject d = o as HashObject;
-            ZmHash rv = d.GetHashValue2(p[0].NativeValue().ToString());
+        private JsInstance GetHashValue(JsDictionaryObject target, JsInstance[] args) {
+            HashObject d = target as HashObject;
+            ZmHash rv = d.GetHashValue2(args[0].NativeValue().ToString());
             return WrapHash(Global, rv);
         }
-        private JsInstance GetString(JsDictionaryObject o, JsInstance[] p) {
-            HashObject d = o as HashObject;
-            string rv = d.GetString(p[0].NativeValue().ToString());
+        private JsInstance GetString(JsDictionaryObject target, JsInstance[] args) {
+            HashObject d = target as HashObject;
+            string rv = d.GetString(args[0].NativeValue().ToString());
             return Global.StringClass.CreateString(rv);
         }
 		
@@ -482,10 +482,10 @@ namespace App.Caching {
         /// Virtual so a derived script class can change how lists are read. The list is wrapped by
         /// HashListClass so scripts can work on its entries as records.
         /// </summary>
-        internal virtual JsInstance GetHashList(JsDictionaryObject o, JsInstance[] p) {
+        internal virtual JsInstance GetHashList(JsDictionaryObject target, JsInstance[] args) {
 			/* 以列表形式获取对象列表 */
-			HashObject d = o as HashObject;
-			ZmHashList rv = d.GetHashList(p[0].NativeValue().ToString());
+			HashObject d = target as HashObject;
+			ZmHashList rv = d.GetHashList(args[0].NativeValue().ToString());
 			return HashListClass.WrapListIn(Global, rv);
         }
 		
@@ -493,31 +493,31 @@ namespace App.Caching {
         /// Same pattern as GetHashList, but the entries are wrapped by ObjectListClass and can be
         /// of any type.
         /// </summary>
-        internal virtual JsInstance GetObjectList(JsDictionaryObject o, JsInstance[] p) { /* 以列表形式获取对象列表 */
-			HashObject d = o as HashObject;
-			ZmObjectList rv = d.GetObjectList(p[0].NativeValue().ToString());
+        internal virtual JsInstance GetObjectList(JsDictionaryObject target, JsInstance[] args) { /* 以列表形式获取对象列表 */
+			HashObject d = target as HashObject;
+			ZmObjectList rv = d.GetObjectList(args[0].NativeValue().ToString());
 			return ObjectListClass.WrapListIn(Global, rv);
         }
-        internal virtual JsInstance GetInt(JsDictionaryObject o, JsInstance[] p) { /* 获取int类型值 */
-			HashObject d = o as HashObject;
-			int rv = d.GetInt(p[0].NativeValue().ToString());
+        internal virtual JsInstance GetInt(JsDictionaryObject target, JsInstance[] args) { /* 获取int类型值 */
+			HashObject d = target as HashObject;
+			int rv = d.GetInt(args[0].NativeValue().ToString());
 			return Global.NumberClass.CreateNumber(rv);
         }
         /// <summary>
         /// Reads from the underlying ZmHash, while GetInt goes through the HashObject.
         /// </summary>
-        internal virtual JsInstance GetLong(JsDictionaryObject o, JsInstance[] p) { /* 获取Long的值 */
-			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
+        internal virtual JsInstance GetLong(JsDictionaryObject target, JsInstance[] args) { /* 获取Long的值 */
+			HashObject d = target as HashObject;
+			string key = args[0].NativeValue().ToString();
 			return Global.NumberClass.CreateNumber(d.GetHash().GetLongValue(key));
         }
         /// <summary>
         /// Any serializable value is passed to WrapObject as is, so its script type depends on that
         /// wrapper, not on this class.
         /// </summary>
-        internal virtual JsInstance GetSerializable(JsDictionaryObject o, JsInstance[] p) { /* 获取任意可序列化对象 */
-			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
+        internal virtual JsInstance GetSerializable(JsDictionaryObject target, JsInstance[] args) { /* 获取任意可序列化对象 */
+			HashObject d = target as HashObject;
+			string key = args[0].NativeValue().ToString();
 			return Global.ObjectClass.Wrap(d.GetHash().GetSerializableVal(key));
         }
 		
@@ -525,9 +525,9 @@ namespace App.Caching {
 		/// <summary>
 		/// 获取指定key的值
 		/// </summary>
-        internal virtual JsInstance GetValue(JsDictionaryObject o, JsInstance[] p) {
-			HashObject d = o as HashObject;
-			object rv = d.GetValue2(p[0].NativeValue().ToString());
+        internal virtual JsInstance GetValue(JsDictionaryObject target, JsInstance[] args) {
+			HashObject d = target as HashObject;
+			object rv = d.GetValue2(args[0].NativeValue().ToString());
 			return Global.ObjectClass.Wrap(rv);
         }
 		
@@ -537,9 +537,9 @@ namespace App.Caching {
         /// is read before the object is built. A missing key passes whatever GetValue2 returns into
         /// SetCurValue.
         /// </summary>
-        internal virtual JsInstance CreateTypedValue(JsDictionaryObject o, JsInstance[] p, MemType[] types) { /* 按指定类型创建对象并设置其值 */
-			HashObject d = o as HashObject;
-			object v = d.GetValue2(p[0].NativeValue().ToString());
+        internal virtual JsInstance CreateTypedValue(JsDictionaryObject target, JsInstance[] args, MemType[] types) { /* 按指定类型创建对象并设置其值 */
+			HashObject d = target as HashObject;
+			object v = d.GetValue2(args[0].NativeValue().ToString());
 			string CSharpClassName = types[0].TypeName; // 第一个参数是用来描述是哪种可写对象类型
 			// Building through a NewExpression runs the same construction path a script `new`
 			// would, so the class is resolved by name the same way a script would resolve it. This
@@ -555,19 +555,19 @@ namespace App.Caching {
 		/// <summary>
 		/// 设置序列化对象
 		/// </summary>
-        internal virtual JsInstance SetValue(JsDictionaryObject o, JsInstance[] p) {
-			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			object v = ToNativeValue(p[1]);
+        internal virtual JsInstance SetValue(JsDictionaryObject target, JsInstance[] args) {
+			HashObject d = target as HashObject;
+			string key = args[0].NativeValue().ToString();
+			object v = ToNativeValue(args[1]);
 			// Stores through AddValue, while PutValue stores through the record's SetValue. Keep
 			// the script names registered for each in step with this choice.
 			d.AddValue(key,v);
 			return this;
         }
-        internal virtual JsInstance PutValue(JsDictionaryObject o, JsInstance[] p) {
-			HashObject d = o as HashObject;
-			string key = p[0].NativeValue().ToString();
-			object v = ToNativeValue(p[1]);
+        internal virtual JsInstance PutValue(JsDictionaryObject target, JsInstance[] args) {
+			HashObject d = target as HashObject;
+			string key = args[0].NativeValue().ToString();
+			object v = ToNativeValue(args[1]);
 			d.SetValue(key,v);
 			return this;
         }
@@ -610,8 +610,8 @@ namespace App.Caching {
         /// <summary>
         /// The count comes from the HashObject's Count2, not from the underlying ZmHash.
         /// </summary>
-        internal virtual JsInstance GetCount(JsDictionaryObject o, JsInstance[] p) { /* 获取集合中数据条数,相当于size()方法 */
-			return Global.NumberClass.CreateNumber((o as HashObject).Count2());
+        internal virtual JsInstance GetCount(JsDictionaryObject target, JsInstance[] args) { /* 获取集合中数据条数,相当于size()方法 */
+			return Global.NumberClass.CreateNumber((target as HashObject).Count2());
         }
         /// <summary>
         /// A new record shares this class's prototype, which is how it gets every member registered
@@ -645,17 +645,17 @@ namespace App.Caching {
         /// Empties the underlying ZmHash, so any other HashObject wrapping the same ZmHash sees the
         /// change.
         /// </summary>
-        private JsInstance ClearAll(JsDictionaryObject o, JsInstance[] p) { /* 清空对象中的所有值 */
-            (o as HashObject).GetHash().ClearAll();
+        private JsInstance ClearAll(JsDictionaryObject target, JsInstance[] args) { /* 清空对象中的所有值 */
+            (target as HashObject).GetHash().ClearAll();
             return this;
         }
         /// <summary>
         /// The key is converted with ToStringValue, whereas the getters use
         /// NativeValue().ToString(); the two are separate conversions.
         /// </summary>
-        private JsInstance RemoveKey(JsDictionaryObject o, JsInstance[] p) { /* 删除Key对应的数据 */
-            HashObject d = o as HashObject;
-            string key = p[0].ToStringValue();
+        private JsInstance RemoveKey(JsDictionaryObject target, JsInstance[] args) { /* 删除Key对应的数据 */
+            HashObject d = target as HashObject;
+            string key = args[0].ToStringValue();
             d.GetHash().RemoveByKey(key);
             return this;
         }
@@ -663,10 +663,10 @@ namespace App.Caching {
         /// Both the key and the appended text go through ToStringValue, so a non-string argument is
         /// appended as its string form.
         /// </summary>
-        private JsInstance AppendString(JsDictionaryObject o, JsInstance[] p) { /* 在指定的key对应的数据后面添加字符串 */
-            HashObject d = o as HashObject;
-            string key = p[0].ToStringValue();
-            string value = p[1].ToStringValue();
+        private JsInstance AppendString(JsDictionaryObject target, JsInstance[] args) { /* 在指定的key对应的数据后面添加字符串 */
+            HashObject d = target as HashObject;
+            string key = args[0].ToStringValue();
+            string value = args[1].ToStringValue();
             d.GetHash().AppendStringValue(key, value);
             return this;
         }
