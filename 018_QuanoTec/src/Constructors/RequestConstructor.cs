@@ -1233,7 +1233,7 @@ namespace Constructors
 
             // The wrapper is built before this call and handed to serverSentEvents. The script
             // function runs only when the native side calls the wrapper. Each call gives the
-            // script the same ReturnMsgObject taken from e[0], plus the current message wrapped by
+            // script the same ReturnMsgObject taken from args[0], plus the current message wrapped by
             // MessageClass.GetMessage.
             l.Request.serverSentEvents(i.ReturnMsg, functionInterface, n.GetHash());
 

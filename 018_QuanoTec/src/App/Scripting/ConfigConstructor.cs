@@ -51,7 +51,7 @@ namespace App.Scripting
             DefineFunctionProperty(ResourceKeys.bkmg(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateFileDb), new MemberNote { Type = ResourceKeys.bkml(), TypePackage = ResourceKeys.ajct(), Note = ResourceKeys.bkmm(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bkmi() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmk() } }, ReturnNote = ResourceKeys.bzdo() }, PropertyAttributes.DontEnum);
             DefineFunctionProperty(ResourceKeys.bkmv(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateProvider), new MemberNote { Type = ResourceKeys.aslr(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bkmy(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkmh(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bhnr() }, new ParameterNote { Name = ResourceKeys.bkmj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkmx() } }, ReturnNote = ResourceKeys.bxlo() }, PropertyAttributes.DontEnum);
             // Five positional arguments are expected in this order: address, port, two booleans
-            // and an options hash. CreateMessageQueue reads e[0] to e[4] by the same positions.
+            // and an options hash. CreateMessageQueue reads args[0] to args[4] by the same positions.
             DefineFunctionProperty(ResourceKeys.bkmz(), c.FunctionClass.CreateNativeFunction<JsDictionaryObject>(this.CreateMessageQueue), new MemberNote { Type = ResourceKeys.bknj(), TypePackage = ResourceKeys.ajcs(), Note = ResourceKeys.bknk(), Parameters = new List<ParameterNote> { new ParameterNote { Name = ResourceKeys.bkna(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknb() }, new ParameterNote { Name = ResourceKeys.bknc(), Type = ResourceKeys.aipx(), Note = ResourceKeys.bknd() }, new ParameterNote { Name = ResourceKeys.bkne(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknf() }, new ParameterNote { Name = ResourceKeys.bkng(), Type = ResourceKeys.aksv(), Note = ResourceKeys.bknh() }, new ParameterNote { Name = ResourceKeys.akqj(), Type = ResourceKeys.ajbc(), Note = ResourceKeys.bkni() } }, ReturnNote = ResourceKeys.bxlp() }, PropertyAttributes.DontEnum);
             // The prototype is read-only, non-enumerable and non-deletable, so scripts cannot
             // replace or remove it and every wrapper built from GetPrototype shares these members.
@@ -64,7 +64,7 @@ namespace App.Scripting
         /// </summary>
         internal JsInstance GetConfigString(JsDictionaryObject target, JsInstance[] args)
         {
-            // At least one argument is required, since e[0] is read without a length check.
+            // At least one argument is required, since args[0] is read without a length check.
             string i = ZmConfig.GetMainConnectionString(args[0].ToString());
             return Global.StringClass.CreateString(i);
         }

@@ -785,7 +785,7 @@ namespace App.Scripting
 		}
 
 		/// <summary>
-		/// e[0] is read without a length check, so a call with no arguments throws
+		/// args[0] is read without a length check, so a call with no arguments throws
 		/// IndexOutOfRangeException.
 		/// </summary>
 		private JsInstance FormatNumber(JsDictionaryObject target, JsInstance[] args)
