@@ -126,6 +126,63 @@ namespace Program.Tests
             Assert.Equal("main menu", menu.Remark);
         }
 
+        /// <summary>
+        /// Records the commands the provider would run, with their parameter values.
+        /// </summary>
+        private class CommandRecorder : com.jalvanix.ixritec.appcom.common.db.SQLiteProvider
+        {
+            internal readonly List<string> Sql = new List<string>();
+            internal readonly List<object> Values = new List<object>();
+
+            private void Record(string sql, com.jalvanix.ixritec.appcom.common.db.TalreViaParamList paramlist)
+            {
+                Sql.Add(sql);
+                if (paramlist != null)
+                {
+                    foreach (var param in paramlist)
+                    {
+                        Values.Add(param.ParamValue);
+                    }
+                }
+            }
+
+            public override int ExecNonQueryParams(string sql, com.jalvanix.ixritec.appcom.common.db.TalreViaParamList cmdParamlist)
+            {
+                Record(sql, cmdParamlist);
+                return 0;
+            }
+
+            public override DataSet ExecDataSetParams(string commandText, com.jalvanix.ixritec.appcom.common.db.TalreViaParamList cmdParamlist)
+            {
+                Record(commandText, cmdParamlist);
+                var ds = new DataSet();
+                ds.Tables.Add();
+                return ds;
+            }
+        }
+
+        [Fact]
+        public void ConditionValuesReachTheCommandAsParameters()
+        {
+            // a name with a quote and a list of names, in a delete and in the select a merge starts with
+            var db = new CommandRecorder();
+            var equal = new com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList();
+            equal.AddStringEqual("Name", "O'Brien");
+            db.Delete("Item", equal);
+            var inList = new com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList();
+            inList.Add("Name", Keys.begu(), Keys.aiyr() + "Smith, Jo" + Keys.aiyr() + Keys.aixa() + Keys.aiyr() + "Lee" + Keys.aiyr(), false);
+            db.Delete("Item", inList);
+            var merge = new com.jalvanix.ixritec.appcom.common.framework.ZmQueryConditionList();
+            merge.Add("Name", Keys.ahyg(), "O'Brien");
+            db.MergeTable(new com.jalvanix.ixritec.appcom.common.framework.ZmHashList(), false, "Item", merge,
+                new com.jalvanix.ixritec.appcom.common.db.TalreViaParamList(), new com.jalvanix.ixritec.appcom.common.db.TalreViaParamList());
+
+            Assert.Equal(3, db.Sql.Count);
+            Assert.All(db.Sql, sql => Assert.DoesNotContain("O'Brien", sql));
+            Assert.DoesNotContain("Smith", db.Sql[1]);
+            Assert.Equal(new object[] { "O'Brien", "Smith, Jo", "Lee", "O'Brien" }, db.Values);
+        }
+
         [Fact]
         public void AmountInWordsGivesEachDigitItsUnit()
         {

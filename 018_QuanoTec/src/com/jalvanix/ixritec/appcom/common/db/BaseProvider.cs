@@ -221,9 +221,15 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String joins = string.Empty;
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values join the caller's parameters in a list of this query's own
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            if (cmdParamlist != null)
+            {
+                queryParamlist.AddRange(cmdParamlist);
+            }
             if (queryCondition != null && queryCondition.Count > 0)
             {
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             //排序
             String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
@@ -253,7 +259,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             tables += ResourceKeys.apuv() + joins + ResourceKeys.aiym();
 
-            return SearchListParamsCore(Pager, tables, conditions.ToString(), orderbys, groupBys, cmdParamlist, statisticsData, fields);
+            return SearchListParamsCore(Pager, tables, conditions.ToString(), orderbys, groupBys, queryParamlist, statisticsData, fields);
         }
 
         /// <summary>
@@ -381,10 +387,12 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String joins = string.Empty;
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters
+            TalreViaParamList queryParamlist = new TalreViaParamList();
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             //排序
             String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
@@ -419,11 +427,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
 
             //count记录数 SQL
-            int totalRecord = int.Parse(ExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr())).ToString());
+            int totalRecord = int.Parse(ExecScalarParams(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr()), queryParamlist).ToString());
             int start = Pager.PageNumber * Pager.PageSize - Pager.PageSize;
             int count = Pager.PageSize;
             Pager.RecordCount = totalRecord;
-            DataTable resTable = this.ExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count);
+            DataTable resTable = this.ExecDataTablePagedParams(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count, queryParamlist);
             ZmHashList resLi = new ZmHashList();
 
             resLi.FillFromDataTable(resTable);
@@ -545,12 +553,14 @@ namespace com.jalvanix.ixritec.appcom.common.db
         {
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters
+            TalreViaParamList queryParamlist = new TalreViaParamList();
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
-            return ExecNonQuery(ResourceKeys.aswd() + tableName + conditions.ToString());
+            return ExecNonQueryParams(ResourceKeys.aswd() + tableName + conditions.ToString(), queryParamlist);
         }
 
         /// <summary>
@@ -603,8 +613,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
         /// 条件组建
         /// </summary>
         /// <param name="queryCondition"></param>
+        /// <param name="paramlist">when given, each value (but the LIKE forms', which stay quoted text without
+        /// quotes) goes into it as a parameter and the text holds its placeholder; without it the values
+        /// are written into the text</param>
         /// <returns></returns>
-        public virtual void BuilderQueryConditionList(ZmQueryConditionList queryCondition, StringBuilder conditions)
+        public virtual void BuilderQueryConditionList(ZmQueryConditionList queryCondition, StringBuilder conditions, TalreViaParamList paramlist = null)
         {
             List<String> condList = new List<string>();
             foreach (ZmQueryCondition qcond in queryCondition)
@@ -625,37 +638,39 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 }
                 else if (ResourceKeys.akie() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.bahl() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.bahl() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.alyr() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begq() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begq() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.alys() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihj() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihj() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.alyt() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahvw() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahvw() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.alyu() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihh() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.aihh() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.alyv() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahwi() + qcond.ValueString + ResourceKeys.aiym());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.ahwi() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                 }
                 else if (ResourceKeys.begr() == qcond.Relation)
                 { // 做OR属性值等于某数值,中间用|隔开
                     if (!string.IsNullOrEmpty(qcond.FieldName))
                     {
+                        // the value sits in the same quoted text as the LIKE branch's, so it loses its quotes as there
+                        string orvalue = qcond.ValueString == null ? null : qcond.ValueString.Replace(ResourceKeys.aiyr(), ResourceKeys.ahpr());
                         String[] orCols = qcond.FieldName.Split('|');
                         List<string> orSubConds = new List<string>();
                         foreach (String orCol in orCols)
                         {
-                            orSubConds.Add(ResourceKeys.aiym() + ToDbName(orCol) + ResourceKeys.aqiy() + qcond.ValueString + ResourceKeys.avei());
+                            orSubConds.Add(ResourceKeys.aiym() + ToDbName(orCol) + ResourceKeys.aqiy() + orvalue + ResourceKeys.avei());
                         }
                         condList.Add(ResourceKeys.avuv() + String.Join(ResourceKeys.aqmj(), orSubConds) + ResourceKeys.avuw());
                     }
@@ -664,31 +679,89 @@ namespace com.jalvanix.ixritec.appcom.common.db
                 { //区间之间
                     if (!string.IsNullOrEmpty(qcond.ValueString))
                     {
-                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begs() + qcond.ValueString + ResourceKeys.aiym());
+                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begs() + ValueToParameter(paramlist, qcond.ValueString) + ResourceKeys.aiym());
                     }
                     if (!string.IsNullOrEmpty(qcond.ValueStringEnd))
                     {
-                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begt() + qcond.ValueStringEnd + ResourceKeys.aiym());
+                        condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begt() + ValueToParameter(paramlist, qcond.ValueStringEnd) + ResourceKeys.aiym());
                     }
                 }
                 else if (ResourceKeys.begu() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + ValueListToParameters(paramlist, qcond.ValueString) + ResourceKeys.aphd());
                 }
                 else if (ResourceKeys.begv() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + ValueListToParameters(paramlist, qcond.ValueString) + ResourceKeys.aphd());
                 }
                 else if (ResourceKeys.begx() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + qcond.ValueString + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.akng() + ValueListToParameters(paramlist, qcond.ValueString) + ResourceKeys.aphd());
                 }
                 else if (ResourceKeys.begy() == qcond.Relation)
                 {
-                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + qcond.ValueString + ResourceKeys.aphd());
+                    condList.Add(ResourceKeys.aiym() + dbCol + ResourceKeys.begw() + ValueListToParameters(paramlist, qcond.ValueString) + ResourceKeys.aphd());
                 }
             }
             conditions.Append(String.Join(ResourceKeys.akgz(), condList));
+        }
+
+        /// <summary>
+        /// Puts one value, written as for the SQL text, into paramlist and returns its placeholder. A
+        /// value wrapped in quotes, as ZmQueryConditionList writes text values, goes without them and
+        /// with its doubled quotes made single; spaces around a value go, as they did in the SQL text.
+        /// Without a list the value comes back as given.
+        /// </summary>
+        private string ValueToParameter(TalreViaParamList paramlist, string value)
+        {
+            if (paramlist == null)
+            {
+                return value;
+            }
+            string quote = ResourceKeys.aiyr();
+            value = value == null ? null : value.Trim();
+            if (value != null && value.Length >= 2 * quote.Length && value.StartsWith(quote, StringComparison.Ordinal) && value.EndsWith(quote, StringComparison.Ordinal))
+            {
+                value = value.Substring(quote.Length, value.Length - 2 * quote.Length).Replace(quote + quote, quote);
+            }
+            string name = "zmvalue" + paramlist.Count;
+            paramlist.AddStringParam(name, value, 0);
+            return GetParameterTag().ToString() + name;
+        }
+
+        /// <summary>
+        /// The IN form of ValueToParameter: each item of the comma-separated list gets its own parameter.
+        /// A comma inside a quoted item stays in that item.
+        /// </summary>
+        private string ValueListToParameters(TalreViaParamList paramlist, string values)
+        {
+            if (paramlist == null || string.IsNullOrEmpty(values))
+            {
+                return values;
+            }
+            string quote = ResourceKeys.aiyr();
+            List<string> items = new List<string>();
+            bool open = false;
+            foreach (string item in values.Split(new string[] { ResourceKeys.aixa() }, StringSplitOptions.None))
+            {
+                if (open)
+                {
+                    items[items.Count - 1] += ResourceKeys.aixa() + item;
+                }
+                else
+                {
+                    items.Add(item);
+                }
+                string last = items[items.Count - 1].Trim();
+                // an item that starts with a quote stays open while its quotes are odd in number
+                open = last.StartsWith(quote, StringComparison.Ordinal) && (last.Length - last.Replace(quote, string.Empty).Length) / quote.Length % 2 == 1;
+            }
+            List<string> placeholders = new List<string>();
+            foreach (string item in items)
+            {
+                placeholders.Add(ValueToParameter(paramlist, item));
+            }
+            return String.Join(ResourceKeys.aixa(), placeholders);
         }
 
         /// <summary>
@@ -1091,13 +1164,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters, after the new values
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            queryParamlist.AddRange(paramlist);
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             String sqlstr = ResourceKeys.apoj() + tableName + ResourceKeys.apok() + String.Join(ResourceKeys.aixa(), cols) + ResourceKeys.apuv() + conditions.ToString();
-            ExecNonQueryParams(sqlstr, paramlist);
+            ExecNonQueryParams(sqlstr, queryParamlist);
         }
 
         /// <summary>
@@ -1149,13 +1225,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters, after the new values
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            queryParamlist.AddRange(paramlist);
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             String sqlstr = ResourceKeys.apoj() + tableName + ResourceKeys.apok() + String.Join(ResourceKeys.aixa(), cols) + ResourceKeys.apuv() + conditions.ToString();
-            ExecNonQueryParams(sqlstr, paramlist);
+            ExecNonQueryParams(sqlstr, queryParamlist);
         }
 
         /// <summary>
@@ -1255,8 +1334,9 @@ namespace com.jalvanix.ixritec.appcom.common.db
         {
             if (!isNew)
             {
-                String sql = ResourceKeys.apqi() + tableName + ResourceKeys.aknd() + SqlWh(queryCondition);
-                ZmHashList orghslist = ExecHsHashList(sql);
+                TalreViaParamList whereParamlist = new TalreViaParamList();
+                String sql = ResourceKeys.apqi() + tableName + ResourceKeys.aknd() + SqlWh(queryCondition, whereParamlist);
+                ZmHashList orghslist = ExecHashListParams(sql, whereParamlist);
                 MergeTableUpdate(zmlist, orghslist, tableName, keylist, paramlist);
             }
             else
@@ -1431,13 +1511,14 @@ namespace com.jalvanix.ixritec.appcom.common.db
         /// <summary>
         /// 格式化WHERE语句
         /// </summary>
+        /// <param name="paramlist">receives each condition value as a parameter</param>
         /// <returns></returns>
-        private string SqlWh(ZmQueryConditionList queryCondition)
+        private string SqlWh(ZmQueryConditionList queryCondition, TalreViaParamList paramlist)
         {
             List<string> whList = new List<string>();
             foreach (ZmQueryCondition qcond in queryCondition)
             {
-                string wh = qcond.FieldName + ResourceKeys.aiym() + qcond.Relation + ResourceKeys.aiym() + qcond.ValueString;
+                string wh = qcond.FieldName + ResourceKeys.aiym() + qcond.Relation + ResourceKeys.aiym() + ValueToParameter(paramlist, qcond.ValueString);
                 whList.Add(wh);
 
             }
@@ -3741,9 +3822,15 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String joins = string.Empty;
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values join the caller's parameters in a list of this query's own
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            if (cmdParamlist != null)
+            {
+                queryParamlist.AddRange(cmdParamlist);
+            }
             if (queryCondition != null && queryCondition.Count > 0)
             {
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             //排序
             String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
@@ -3773,7 +3860,7 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             tables += ResourceKeys.apuv() + joins + ResourceKeys.aiym();
 
-            return CurSearchListParamsCore(Pager, tables, conditions.ToString(), orderbys, groupBys, cmdParamlist, statisticsData, fields);
+            return CurSearchListParamsCore(Pager, tables, conditions.ToString(), orderbys, groupBys, queryParamlist, statisticsData, fields);
         }
 
         /// <summary>
@@ -3901,10 +3988,12 @@ namespace com.jalvanix.ixritec.appcom.common.db
             String joins = string.Empty;
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters
+            TalreViaParamList queryParamlist = new TalreViaParamList();
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             //排序
             String orderbys = BuilderSorterList(Sorter, mainTable.TableAlias);
@@ -3939,11 +4028,11 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
 
             //count记录数 SQL
-            int totalRecord = int.Parse(CurExecScalar(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr())).ToString());
+            int totalRecord = int.Parse(CurExecScalarParams(string.Format(ResourceKeys.begk() + this.SqlSelectAs() + ResourceKeys.begl(), mainTable.TableName, mainTable.TableAlias, joins, conditions, ResourceKeys.ahpr()), queryParamlist).ToString());
             int start = Pager.PageNumber * Pager.PageSize - Pager.PageSize;
             int count = Pager.PageSize;
             Pager.RecordCount = totalRecord;
-            DataTable resTable = this.CurExecDataTablePaged(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count);
+            DataTable resTable = this.CurExecDataTablePagedParams(string.Format(ResourceKeys.begm() + this.SqlSelectAs() + ResourceKeys.begn(), mainTable.TableName, mainTable.TableAlias, joins, conditions, orderbys, fields, groupBys), start, count, queryParamlist);
             ZmHashList resLi = new ZmHashList();
 
             resLi.FillFromDataTable(resTable);
@@ -4065,12 +4154,14 @@ namespace com.jalvanix.ixritec.appcom.common.db
         {
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters
+            TalreViaParamList queryParamlist = new TalreViaParamList();
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
-            return CurExecNonQuery(ResourceKeys.aswd() + tableName + conditions.ToString());
+            return CurExecNonQueryParams(ResourceKeys.aswd() + tableName + conditions.ToString(), queryParamlist);
         }
 
         /// <summary>
@@ -4472,13 +4563,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters, after the new values
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            queryParamlist.AddRange(paramlist);
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             String sqlstr = ResourceKeys.apoj() + tableName + ResourceKeys.apok() + String.Join(ResourceKeys.aixa(), cols) + ResourceKeys.apuv() + conditions.ToString();
-            CurExecNonQueryParams(sqlstr, paramlist);
+            CurExecNonQueryParams(sqlstr, queryParamlist);
         }
 
         /// <summary>
@@ -4530,13 +4624,16 @@ namespace com.jalvanix.ixritec.appcom.common.db
             }
             //条件
             StringBuilder conditions = new StringBuilder();
+            // the condition values go to the query as parameters, after the new values
+            TalreViaParamList queryParamlist = new TalreViaParamList();
+            queryParamlist.AddRange(paramlist);
             if (queryCondition != null && queryCondition.Count > 0)
             {
                 conditions.Append(ResourceKeys.aknd());
-                BuilderQueryConditionList(queryCondition, conditions);
+                BuilderQueryConditionList(queryCondition, conditions, queryParamlist);
             }
             String sqlstr = ResourceKeys.apoj() + tableName + ResourceKeys.apok() + String.Join(ResourceKeys.aixa(), cols) + ResourceKeys.apuv() + conditions.ToString();
-            CurExecNonQueryParams(sqlstr, paramlist);
+            CurExecNonQueryParams(sqlstr, queryParamlist);
         }
 
         /// <summary>
