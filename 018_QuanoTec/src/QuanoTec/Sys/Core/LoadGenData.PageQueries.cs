@@ -597,7 +597,7 @@ namespace QuanoTec.Sys.Core
         /// <returns></returns>
         internal static DataTable SelectTableByKeyFrom(string tableName, string whereColumn, string whereValue, SysSetDatabase sysSetDatabase)
         {
-            return LoadGenData.SelectSql(ResourceKeys.SelectPrefix() + tableName + ResourceKeys.ClauseJoin() + whereColumn + ResourceKeys.InCondition() + whereValue + ResourceKeys.ValueEnd(), sysSetDatabase);
+            return LoadGenData.SelectSql(ResourceKeys.SelectPrefix() + tableName + ResourceKeys.ClauseJoin() + whereColumn + ResourceKeys.InCondition() + EscapeSqlText(whereValue) + ResourceKeys.ValueEnd(), sysSetDatabase);
         }
 
 
