@@ -15,7 +15,8 @@ namespace Program.Tests
     /// <summary>
     /// The job tool (AppTools.JobTool) as torranex's JobProcess calls it ("job Query", "job ExecAllOnes"),
     /// on the current project's configuration database: a SQLite file the test makes, holding the job
-    /// table under the names the job DAL itself uses (hidden names come out as their keys).
+    /// table under the names the job DAL itself uses (hidden names come out as their keys). Also the
+    /// designer's password change on a signed-in session, whose update goes to that database.
     /// </summary>
     [Collection("SettingsFile")]
     public class PlatformTests : IDisposable
@@ -114,6 +115,49 @@ namespace Program.Tests
             Assert.Single(started);
             Assert.Contains("_due_", started[0]);
             Assert.IsAssignableFrom<DbException>(error);
+        }
+
+        /// <summary>A request of the designer whose design-session cookie names one session.</summary>
+        private class SessionRequest : com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest
+        {
+            public override string GetCookie(string cookieName) => "S-7301";
+        }
+
+        [Fact]
+        public void ChangePassword_takes_the_current_password_and_the_new_one_twice()
+        {
+            var request = new SessionRequest();
+            var context = new com.jalvanix.ixritec.appcom.common.framework.ZmActiveContext
+            {
+                Request = request,
+                Session = new com.jalvanix.ixritec.appcom.common.framework.ZmActiveSession(request)
+            };
+            var session = new UserSession
+            {
+                SessionID = "S-7301",
+                CurrentUser = new SysUser { SerialNo = "U1", UserID = "ann", Phone = QuanoTec.Util.Com.CryptKit.MD5("old-pass") }
+            };
+            session.SetCultureId("zh-CN"); // as the login sets it
+            QuanoTec.Sys.Core.OnlineUserList.Instance.Add(context, session);
+            try
+            {
+                // a wrong current password is refused before anything is stored
+                var wrong = new App.Localization.UserPassword { OldPassword = "guess", NewPassword = "new-pass", ConfirmPassword = "new-pass" };
+                var message = new StringBuilder();
+                Assert.False(Core.AuthenticationHelper.TryChangePassword(context, wrong, ref message));
+
+                // the right current password and a matching new pair pass the checks and go to the user
+                // table, where its key-built UPDATE stops
+                var right = new App.Localization.UserPassword { OldPassword = "old-pass", NewPassword = "new-pass", ConfirmPassword = "new-pass" };
+                Exception error = Record.Exception(() => Core.AuthenticationHelper.TryChangePassword(context, right, ref message));
+
+                Assert.IsAssignableFrom<DbException>(error);
+                Assert.Equal(QuanoTec.Util.Com.CryptKit.MD5("old-pass"), session.CurrentUser.Phone);
+            }
+            finally
+            {
+                QuanoTec.Sys.Core.OnlineUserList.Instance.Remove(context, session);
+            }
         }
     }
 }

@@ -110,13 +110,13 @@ namespace Core
 				{
 					return false;
 				}
-				if (string.Compare(password.NewPassword, password.OldPassword) != 0)
+				if (string.Compare(password.NewPassword, password.ConfirmPassword) != 0)
 				{
 					string old2 = Lang.GetString(session.GetCultureId(), ResourceKeys.avvu());
 					message.Append(old2);
 					return false;
 				}
-				if (string.Compare(CryptKit.MD5(password.ConfirmPassword), session.CurrentUser.Phone) != 0)
+				if (string.Compare(CryptKit.MD5(password.OldPassword), session.CurrentUser.Phone) != 0)
 				{
 					string old3 = Lang.GetString(session.GetCultureId(), ResourceKeys.avvv());
 					message.Append(old3);
