@@ -8,9 +8,6 @@ namespace com.jalvanix.ixritec.appcom.winapp.browser
         {
             base.OnBeforeCommandLineProcessing(processType, commandLine);
 
-            // 禁用浏览器的安全检查
-            commandLine.AppendSwitch("disable-web-security");
-
             commandLine.AppendSwitch("enable-media-stream");
 
             commandLine.AppendSwitch("enable-print-preview");
