@@ -294,6 +294,10 @@ public class Syner
         {
             SelfUpdate(myProName, hasUpgradeUpgradeCommonSelf);
         }
+        else if (hasUpgradeUpgradeCommonSelf)
+        {
+            UpgradeRefSelf(ConfigInfo.CurrentUpgradeCommonProcessName);
+        }
 
 
         configs.ExecuteCmds(localPath);
@@ -428,15 +432,19 @@ public class Syner
             UpgradeRefSelf(AppDomain.CurrentDomain.FriendlyName + ".dll");
             LogHelper.Write("更新自己（dll）完成");
 
-            if (File.Exists(selfNewPathDelete))
+            // 启动程序只在下载了新的时替换（只改了 dll 时它不在更新列表里）
+            if (File.Exists(selfNewPath))
             {
-                File.Delete(selfNewPathDelete);
-            }
+                if (File.Exists(selfNewPathDelete))
+                {
+                    File.Delete(selfNewPathDelete);
+                }
 
-            // 新的启动程序取原文件的权限（可执行位）
-            if (!ConfigInfo.IsWindows) File.SetUnixFileMode(selfNewPath, File.GetUnixFileMode(selfPath));
-            File.Move(selfPath, selfNewPathDelete);
-            File.Move(selfNewPath, selfPath);
+                // 新的启动程序取原文件的权限（可执行位）
+                if (!ConfigInfo.IsWindows) File.SetUnixFileMode(selfNewPath, File.GetUnixFileMode(selfPath));
+                File.Move(selfPath, selfNewPathDelete);
+                File.Move(selfNewPath, selfPath);
+            }
             LogHelper.Write("更新自己完成");
 
             flag = true;

@@ -111,6 +111,46 @@ namespace Program.Tests
             Assert.True(File.Exists(Path.Combine(appDir, "QuanoTec.UpgradeCommon.dll")));
         }
 
+        /// <summary>
+        /// A release whose build changed the console's dll but not its launcher, and then one that changed only
+        /// QuanoTec.UpgradeCommon.dll: the launcher stays in place, no step fails, and each new dll is put in.
+        /// </summary>
+        [Fact]
+        public void Console_AppliesOwnDllsWhoseLauncherIsUnchanged()
+        {
+            foreach (string[] changed in new[] { new[] { "QuanoTec.UpgradeConsole.dll", "QuanoTec.UpgradeCommon.dll" }, new[] { "QuanoTec.UpgradeCommon.dll" } })
+            {
+                var local = new FileUpdateConfig { DirPath = appDir }.GenFileHashDic();
+                foreach (string name in changed)
+                {
+                    local[name] = "991231235959";
+                }
+                foreach (string dir in new[] { "all", "x64" })
+                {
+                    var served = new FileUpdateConfig { DirPath = Path.Combine(servedDir, dir) };
+                    Directory.CreateDirectory(served.DirPath);
+                    served.SaveJson(local);
+                    foreach (string name in changed)
+                    {
+                        // the same assembly with bytes after its end, so that the new copy can be told apart
+                        File.WriteAllBytes(Path.Combine(served.DirPath, name), File.ReadAllBytes(Path.Combine(appDir, name)).Concat(Encoding.ASCII.GetBytes("new" + changed.Length)).ToArray());
+                    }
+                }
+                new ConfigInfo { Version = "2.0.0." + changed.Length }.SaveJson(servedDir);
+
+                var (code, stdout, stderr) = RunConsole();
+
+                Assert.True(code == 0, "exit " + code + "\n" + stdout + stderr);
+                Assert.Contains("更新完成 更新进度:100%", stdout);
+                Assert.True(File.Exists(Path.Combine(appDir, "QuanoTec.UpgradeConsole")), "the launcher is gone");
+                Assert.DoesNotContain("更新升级程序失败", File.ReadAllText(LogFile()));
+                foreach (string name in changed)
+                {
+                    Assert.EndsWith("new" + changed.Length, Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(appDir, name))));
+                }
+            }
+        }
+
         [Fact]
         public void Config_SavedAfterLoad_LoadsAgain()
         {
