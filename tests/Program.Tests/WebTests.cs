@@ -275,6 +275,34 @@ namespace Program.Tests
             Assert.DoesNotContain("<partial", html);
         }
 
+        /// <summary>
+        /// The database edit page, in the host's view (004) and in the desktop browsers' copy (002): the stored
+        /// password of an opened record sits in a masked input.
+        /// </summary>
+        [Fact]
+        public async Task DatabaseEditMasksThePassword()
+        {
+            Directory.CreateDirectory(webRoot);
+            using var host = Host.CreateDefaultBuilder(new[] { "--contentRoot", AppContext.BaseDirectory, "--webroot", webRoot })
+                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
+                .Build();
+            var viewData = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
+            viewData["edtype"] = "update";
+            viewData["id"] = "1";
+            viewData["AllPluginDbsJson"] = "[]";
+            Assert.Contains("id=\"id_DbUserPwd\" type=\"password\"", await RenderAsync(host, "/Views/Database/DatabaseEdit.cshtml", viewData));
+
+            var view = new QuanoTec.StartViews.Database_DatabaseEdit();
+            var context = new QuanoTec.StartViews.ViewContext(new QuanoTec.StartViews.HttpContext(null));
+            context.ViewData["edtype"] = "update";
+            context.ViewData["id"] = "1";
+            context.ViewData["AllPluginDbsJson"] = "[]";
+            typeof(QuanoTec.StartViews.RazorViewBase).GetProperty("ViewContext").SetValue(view, context);
+            await view.ExecuteAsync();
+            var html = typeof(QuanoTec.StartViews.RazorViewBase).GetProperty("Value", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view).ToString();
+            Assert.Contains("id=\"id_DbUserPwd\" type=\"password\"", html);
+        }
+
         /// <summary>The DataValue fragment CodeController.TaskList hands its view: the escaped object parses, VarValue as VarName.</summary>
         [Fact]
         public void TaskListDataValueFragmentParses()

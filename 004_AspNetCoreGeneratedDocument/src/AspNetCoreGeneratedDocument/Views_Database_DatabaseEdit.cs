@@ -648,7 +648,7 @@ WriteAttributeValue("", 11132, QuanoTec.Sys.Resources.Lang.GetString(CultureTag,
 
 
                 <el-form-item class=""form-group"" v-if=""dbUseNameAndPwd"" label=""密码"" prop=""DbUserPwd"">
-                    <el-input v-model=""formData.DbUserPwd"" id=""id_DbUserPwd"" type=""text"" class=""zm-form-input-control  zm-form-input-control-width"" />
+                    <el-input v-model=""formData.DbUserPwd"" id=""id_DbUserPwd"" type=""password"" class=""zm-form-input-control  zm-form-input-control-width"" />
                 </el-form-item>
 
 
