@@ -154,6 +154,7 @@ sres.myVue = ManageVue({
                     userList: [],
                     selectedData: [],
                     departmentUserList: [],
+                    departmentList: [],
                     userId: null,
                     deptOptions: [],
                     defaultProps: {
@@ -252,6 +253,7 @@ mounted(){
                         that.deptOptions = treelist;
                         that.de");
             WriteLiteral(@"partmentUserList = departmentUserList;
+                        that.departmentList = departmentList;
                         if (that.allSelectUserData && that.allSelectUserData.length>0){
                             that.allSelectUserData.forEach(row => {
                                 that.$refs.userTable.toggleRowSelection(row);
@@ -285,6 +287,17 @@ mounted(){
                     console.log(filterUserIdList);
                     that.filterUserIdList = filterUserIdList;
                     that.isUsersAll = false;
+                },
+                deptFormatter(row) {
+                    var that = this;
+                    var names = [];
+                    for (var item of that.departmentUserList){
+                        var dept = that.departmentList.find(d => d.value == item.departId);
+                        if (item.userId == row.value && dept){
+                            names.push(dept.content);
+                        }
+                    }
+                    return names.join("","");
                 },
                 // 用户多选框选中数据
                 handleSelectionChangeUser(selection) {
@@ -394,7 +407,7 @@ mounted(){
                           :row-key=""getRowKeys""  ref=""userTable"" style=""width: 100%"">
                     <el-table-column type=""selection"" :reserve-selection=""true"" width=""50"" ></el-table-column>
                     <el-table-column label=""用户昵称""  prop=""content"" width=""150"" ></el-table-column>
-                    <el-table-column label=""部门""  prop=""content"" width=""150""  ></el-table-column>
+                    <el-table-column label=""部门""  :formatter=""deptFormatter"" width=""150""  ></el-table-column>
                 </el-table>
                 </div>
             </el-card>
