@@ -290,13 +290,9 @@ public class Syner
         }
 
 
-        if (hasUpgradeSelf)
+        if (hasUpgradeSelf || hasUpgradeUpgradeCommonSelf)
         {
             SelfUpdate(myProName, hasUpgradeUpgradeCommonSelf);
-        }
-        else if (hasUpgradeUpgradeCommonSelf)
-        {
-            UpgradeRefSelf(ConfigInfo.CurrentUpgradeCommonProcessName);
         }
 
 
@@ -463,6 +459,11 @@ public class Syner
         string selfPath = Path.Combine(localPath, UpgradeCommonName);
         string selfNewPath = Path.Combine(tmpUpgradePath, UpgradeCommonName);
         string selfNewPathDelete = selfPath + ".delete";
+        // 只替换下载了新版本的文件
+        if (!File.Exists(selfNewPath))
+        {
+            return;
+        }
         if (File.Exists(selfNewPathDelete))
         {
             File.Delete(selfNewPathDelete);
