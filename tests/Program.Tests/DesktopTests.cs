@@ -520,6 +520,35 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>
+        /// 保存并导出 with the third-party package type and no packaging tool here: the tool path check's
+        /// message is shown and the export does not start.
+        /// </summary>
+        [Fact]
+        public void ExportThirdPartyPackageWithoutToolStopsAtTheToolMessage()
+        {
+            SysProject p = Project(4721);
+            EV.CurProject = p;
+            EV.CurGlobal = new SysGlobal { Name = "wix" + p.ProjectId };
+            Directory.CreateDirectory(EV.CurProjectStaticStoreParentPath);
+            var export = QuanoTec.FormLib.CommonTools.FormExportSetup.NewWin();
+            export.ShowDialog(null);
+            try
+            {
+                export.Find<ComboBox>().ElementAt(1).SelectedIndex = 1;
+                Assert.Null(ClickFails(export, "保存并导出"));
+
+                Assert.Contains("打包工具路径检查失败", output.ToString());
+                ShellsTests.WaitFor(() => output.ToString().Contains("开始根目录文件复制"), 3);
+                Assert.DoesNotContain("开始根目录文件复制", output.ToString());
+            }
+            finally
+            {
+                EV.CurGlobal = null;
+                File.Delete(ProjectConfig.GetConfigPackageFileFullPath(p));
+            }
+        }
+
         /// <summary>The same address for design and run (the domain check accepts it) lists one home page.</summary>
         [Fact]
         public void ClientWithOneAddressForDesignAndRunListsOneHomePage()

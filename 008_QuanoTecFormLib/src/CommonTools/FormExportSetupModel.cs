@@ -591,7 +591,7 @@ namespace QuanoTec.FormLib.CommonTools
             }
 
             // Only the ThirdParty package type needs the external tool path. A failed check shows
-            // its message together with the collected details.
+            // its message together with the collected details, and no export runs.
             if (config.PackageType == ExportSetupPackageType.ThirdParty)
             {
                 string toolPath = "";
@@ -602,6 +602,7 @@ namespace QuanoTec.FormLib.CommonTools
                 else
                 {
                     MessageBox.Show("打包工具路径检查失败，请点击打包工具设置进行设置！" + sbrMsg.ToString());
+                    return;
                 }
             }
 
