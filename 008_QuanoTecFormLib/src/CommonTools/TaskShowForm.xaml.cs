@@ -85,17 +85,17 @@ namespace QuanoTec.FormLib.CommonTools
 
 		}
 		/// <summary>
-		/// Every message is appended to sb, so MsgText always holds the full log. The percent is
-		/// applied on the main thread.
+		/// Every message is appended to sb, so MsgText always holds the full log. The percent and the
+		/// text are applied on the main thread.
 		/// </summary>
 		private void FromLogWriter(LogType logType, string Msg, int percent)
 		{
 
 			Dispatcher.MainThread.Invoke(() => {
 				SliderValue = percent;
+				sb.AppendLine(Msg);
+				MsgText = sb.ToString();
 			});
-			sb.AppendLine(Msg);
-			MsgText = sb.ToString();
 		}
 		public DelLogWriter DellogWriter { get; set; }
 		public DelTaskShowProcess DelTaskshowProcess { set; get; }
