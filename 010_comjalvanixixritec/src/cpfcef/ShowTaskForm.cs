@@ -172,14 +172,14 @@ namespace com.jalvanix.ixritec.cpfcef
 
         void FromLogWriter(TaskLogType logType, string Msg, int percent)
         {
-            // Called from the task thread, so the progress value is set on the main thread.
+            // Called from the task thread, so the progress value and the text are set on the main thread.
             CPF.Threading.Dispatcher.MainThread.Invoke(new Action(() =>
             {
                 SliderValue = percent;
+                // The builder keeps the whole log, e.g. messages "a" then "b" show as two lines.
+                sb.AppendLine(Msg);
+                MsgText = sb.ToString();
             }));
-            // The builder keeps the whole log, e.g. messages "a" then "b" show as two lines.
-            sb.AppendLine(Msg);
-            MsgText = sb.ToString();
         }
 
         internal double SliderValue { get => GetValue<double>(); set => SetValue(value); }
