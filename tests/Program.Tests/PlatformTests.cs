@@ -159,5 +159,23 @@ namespace Program.Tests
                 QuanoTec.Sys.Core.OnlineUserList.Instance.Remove(context, session);
             }
         }
+
+        // The SQL parser's column list, as ProviderFactory.ParseSql builds it.
+
+        [Fact]
+        public void ParseSql_column_list_is_distinct_only_for_select_distinct()
+        {
+            CodeGen.Pages.ColumnList Columns(string sql)
+            {
+                foreach (TalreVia.Expression part in QuanoTec.Framework.ETL.ProviderFactory.ParseSql(sql))
+                {
+                    if (part is CodeGen.Pages.ColumnList list) return list;
+                }
+                return null;
+            }
+
+            Assert.False(Columns("SELECT id, name FROM users").IsDistinct());
+            Assert.True(Columns("SELECT DISTINCT name FROM users").IsDistinct());
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace CodeGen.Pages
     internal class ColumnList : TalreVia.Expressions.CombinedKeywords
     {
         /// <summary>
-        /// Set once a SELECT token is combined. IsDistinct returns this flag as is.
+        /// Set once a DISTINCT hint is combined. IsDistinct returns this flag as is.
         /// </summary>
         private bool isDistinct = false;
 
@@ -36,11 +36,15 @@ namespace CodeGen.Pages
 
         protected override bool PreCombine(int count, StringBuilder builder, Antlr.Runtime.IToken token)
         {
-            // Only a combined SELECT token gets a space added; HINT gets none.
+            // Only a combined SELECT token gets a space added; HINT gets none. A DISTINCT hint sets
+            // the flag.
             if (token.Type == (int) EnumSqlCommandTokenTypes.SELECT)
             {
-                isDistinct = true;
                 builder.Append(Core2.ResourceKeys.OpSpace());
+            }
+            else if (string.Equals(token.Text.Trim(), "DISTINCT", StringComparison.OrdinalIgnoreCase))
+            {
+                isDistinct = true;
             }
 
             return true;
