@@ -714,9 +714,9 @@ namespace Annotations
     /// <summary>指示。</summary>
     internal override void ApplyDefaults(App.Export.TypeRegistry c)
     {
+      base.ApplyDefaults(c);
       SetComment(Core2.NativeStrings.almk());
       SetDataType(Core2.NativeStrings.awuc());
-      base.ApplyDefaults(c);
     }
 
     public NullableColumnDefinition()
