@@ -144,5 +144,17 @@ namespace Program.Tests
             Assert.True(fields.ContainsKey("total"));
             Assert.True(fields.ContainsKey(Core2.ResourceKeys.akeu()));
         }
+
+        // Python output of the script translator
+
+        [Fact]
+        public void PythonForeachNamesTheLoopVariableBeforeInAndTheCollectionAfter()
+        {
+            CompilationUnit unit = ScriptParser.Parse("package demo; class Loop { static int first(List<int> xs) { for (int x in xs) { return x; } return 0; } }", "loop", true);
+            var script = new CompiledScript(LanguageType.Python);
+            script.GenerateCodeFiles(new List<CompilationUnit> { unit }, true, "out", new Dictionary<string, string>());
+            string code = script.OutputVisitor.ClassList["Loop"].ToString();
+            Assert.Contains(Core2.ResourceKeys.ForKeyword() + "x" + Core2.ResourceKeys.InKeyword() + "xs", code);
+        }
     }
 }

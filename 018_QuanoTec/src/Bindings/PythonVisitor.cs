@@ -91,14 +91,12 @@ namespace Bindings
         }
 
         /// <summary>
-        /// Writes the for keyword, the collection, the in keyword, then the identifier, in that
-        /// order. The collection is visited before the identifier is written.
+        /// Writes the for keyword, the identifier, the in keyword, then the collection, in that
+        /// order, as a Python for loop reads.
         /// </summary>
         public override void VisitForEachTop(ForEachInStatement statement, string identifier)
         {
             this.VisitForeachKey(statement);
-            statement.GetCollection().Accept(this);
-            this.VisitForeachIn(statement);
             // Trim is used only for this test. The identifier is written untrimmed: verbatim if it
             // already has the prefix, otherwise through WriterVariableName.
             if (identifier.Trim().StartsWith(Core2.ResourceKeys.VariablePrefix()))
@@ -109,6 +107,8 @@ namespace Bindings
             {
                 this.WriterVariableName(identifier);
             }
+            this.VisitForeachIn(statement);
+            statement.GetCollection().Accept(this);
             CurWriter.WriteString(Core2.ResourceKeys.ForEachEndText());
         }
 
