@@ -156,6 +156,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void LoopNodeWithoutABinding_IsStillWritten()
+        {
+            FlowModelRegister.Register();
+            // a loop dropped into a flow before its item variable is chosen
+            var loop = (AndroidWriting.PairNode)FlowModelRegister.Create(Keys.PairNodeKey());
+            var items = (PlainText)FlowModelRegister.Create(Keys.PlainTextKey());
+            items.SetText("orders");
+            loop.SetChildNode(items);
+            var design = new ItemCatalog();
+            design.Entries.Add(loop);
+
+            Assert.Contains("orders", Store(design)[0]);
+        }
+
+        [Fact]
         public void NewListNode_IsWrittenAsAnEmptyList()
         {
             FlowModelRegister.Register();

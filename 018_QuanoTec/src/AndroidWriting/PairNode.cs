@@ -96,21 +96,21 @@ internal class PairNode : ValueBinding
     internal override void GenerateBody(LanguageWriter writer, ItemCatalog catalog, WriteOptions options)
     {
         base.GenerateBody(writer, catalog, options);
-        // fields is used below without a null check, so a binding must resolve here.
+        // fields is null when the binding is unset or names no field.
         TextFieldSet fields = ResolveBinding(catalog, options);
         string childCode = RenderAlternate(GetChildNode(), writer, catalog, options);
         string extraCode = RenderChild(GetExtraNode(), writer, catalog, options);
-        string description = fields.GetDescription();
+        string description = ResolveValue(catalog, options);
         // Untyped targets get ahxq() and ahwq(). Typed targets take the type from the binding
-        // title and use ahqq() as the modifier.
+        // title, or keep ahxq() when no field matches, and use ahqq() as the modifier.
         string typeName = ahxq();
         string modifier = ahwq();
         if (writer.IsTypedLanguage)
         {
-            typeName = fields.GetTitle();
+            typeName = fields == null ? typeName : fields.GetTitle();
             modifier = ahqq();
             // A namespace is registered only when the binding has a non-empty category.
-            if (!string.IsNullOrEmpty(fields.GetCategory()))
+            if (!string.IsNullOrEmpty(fields?.GetCategory()))
             {
                 writer.RegisterNameSpace(options.CreateNameSpace(fields.GetCategory(), typeName));
             }
