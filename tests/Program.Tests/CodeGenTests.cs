@@ -171,6 +171,18 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void DrawerWindow_TakesItsSideFromPlacement()
+        {
+            var window = new AndroidWriting.WindowDesigner { WindowType = Keys.DrawerType(), Placement = "bottom" };
+            var writer = new App.Codegen.HtmlPageWriter();
+            window.OnRenderAfter(writer);
+
+            // once as the placement attribute, once as the drawer side
+            string html = writer.CurrentWriter().ToString();
+            Assert.Equal(2, html.Split("bottom").Length - 1);
+        }
+
+        [Fact]
         public void NewListNode_IsWrittenAsAnEmptyList()
         {
             FlowModelRegister.Register();

@@ -170,11 +170,11 @@ namespace AndroidWriting
                     writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
             }
 
-            // Drawer types get a side and an explicit full-screen flag. Every other type, page
-            // types included, gets the mask binding instead.
+            // Drawer types get Placement as their side and an explicit full-screen flag. Every
+            // other type, page types included, gets the mask binding instead.
             if (WindowType == ResourceKeys.DrawerType() || WindowType == ResourceKeys.FullDrawerType())
             {
-                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.DrawerSide(), ResourceKeys.Placement(), true);
+                writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.DrawerSide(), Placement, true);
                 if (WindowType == ResourceKeys.FullDrawerType())
                     writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.FullScreen(), ResourceKeys.TrueText(), true);
                 else if (WindowType == ResourceKeys.DrawerType())
