@@ -281,5 +281,22 @@ namespace Program.Tests
             Assert.Equal(one.Height, two.Height);
             Assert.NotEqual(one.Pixels, two.Pixels);
         }
+
+        /// <summary>
+        /// The script classes' C# helpers that fill a request hash put the parameter hash they build
+        /// into the hash handed in. Their constructors run the setting's script, whose hidden-key
+        /// text does not parse in this build, and the helpers read no state, so the instances are
+        /// made without them.
+        /// </summary>
+        [Fact]
+        public void RequestHashHelpersKeepTheirParameters()
+        {
+            T Bare<T>() => (T)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(T));
+            ZmHash config = new ZmHash { { "size", 2 } };
+
+            ZmHash hash = new ZmHash();
+            Bare<Annotations.HashClassBinding>().SetHashFields(hash, "img", "uuid-1", "3", "key-1", config);
+            Assert.Equal("img", hash.GetHashValue(Core2.ResourceKeys.bryw()).GetStringValue(Core2.ResourceKeys.bryu()));
+        }
     }
 }

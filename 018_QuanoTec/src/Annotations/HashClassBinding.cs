@@ -1070,6 +1070,7 @@ namespace Annotations
             paramHash.Add(ResourceKeys.aqif(), glIdIndex);
             paramHash.Add(ResourceKeys.bryv(), mKey);
             paramHash.Add(ResourceKeys.ajvo(), configJava);
+            param.Set(ResourceKeys.bryw(), paramHash);
         }
 
         internal virtual JsInstance ListRecords(JsDictionaryObject model, JsInstance[] arguments)
