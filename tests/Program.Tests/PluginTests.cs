@@ -297,6 +297,10 @@ namespace Program.Tests
             ZmHash hash = new ZmHash();
             Bare<Annotations.HashClassBinding>().SetHashFields(hash, "img", "uuid-1", "3", "key-1", config);
             Assert.Equal("img", hash.GetHashValue(Core2.ResourceKeys.bryw()).GetStringValue(Core2.ResourceKeys.bryu()));
+
+            hash = new ZmHash();
+            Bare<Annotations.SysSettingSnippet>().FillRequestHeader(hash, "img", "uuid-1", "3", "key-1", config);
+            Assert.Equal("key-1", hash.GetHashValue(Core2.ResourceKeys.bryw()).GetStringValue(Core2.ResourceKeys.bryv()));
         }
     }
 }

@@ -491,6 +491,7 @@ namespace Annotations
             body.Add(ResourceKeys.aqif(), third);
             body.Add(ResourceKeys.bryv(), fourth);
             body.Add(ResourceKeys.ajvo(), extra);
+            hash.Set(ResourceKeys.bryw(), body);
         }
 
         internal virtual JsInstance GetHashListSetting(JsDictionaryObject jso, JsInstance[] paras)
