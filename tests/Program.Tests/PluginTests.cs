@@ -302,5 +302,28 @@ namespace Program.Tests
             Bare<Annotations.SysSettingSnippet>().FillRequestHeader(hash, "img", "uuid-1", "3", "key-1", config);
             Assert.Equal("key-1", hash.GetHashValue(Core2.ResourceKeys.bryw()).GetStringValue(Core2.ResourceKeys.bryv()));
         }
+
+        /// <summary>
+        /// The project settings go through the core's XmlHelper and come back with their values. The
+        /// extra fields are set: an empty set is written as a hidden key, which this build does not decode.
+        /// </summary>
+        [Fact]
+        public void ProjectSettingsRoundTripThroughXml()
+        {
+            var settings = new Annotations.ProjectSettings
+            {
+                ProjectName = "orders",
+                IsLocked = true,
+                ConnectionString = "Data Source=orders.db",
+                DbType = QuanoTec.Sys.Model.DatabaseType.SQLite,
+                DatabaseKind = QuanoTec.Sys.Model.DatabaseType.SQLite,
+                EcHash = new ZmHash { { "size", 2 } },
+            };
+            string xml = Storage.XmlHelper.SerializeToString<Annotations.ProjectSettings>(settings);
+            var back = Storage.XmlHelper.DeserializeFromReader<Annotations.ProjectSettings>(new StringReader(xml.TrimStart('\uFEFF')));
+            Assert.Equal("orders", back.ProjectName);
+            Assert.True(back.IsLocked);
+            Assert.Equal("Data Source=orders.db", back.ConnectionString);
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Annotations
 	/// SysProject
 	///</summary>
 	[Serializable, System.Xml.Serialization.XmlRoot("SysProject")]
-    internal class ProjectSettings : App.Scripting.DatabaseConfig
+    public class ProjectSettings : App.Scripting.DatabaseConfig
 	{
         #region 字段设置
 		/// <summary>
@@ -32,59 +32,59 @@ namespace Annotations
 		/// 允许调试
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal bool IsEnabled6{get;set;}
+		public bool IsEnabled6{get;set;}
 		/// <summary>
 		/// 名称说明
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectName{get{return _projectName;}set{_projectName = TextHelper.TrimOrNull(value);}}
+		public string ProjectName{get{return _projectName;}set{_projectName = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// FormKeyCtrl动态生成代码
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal bool IsLocked{get;set;}
+		public bool IsLocked{get;set;}
 		/// <summary>
 		/// DIY_GZ_FormKeyCtrl
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectPath{get{return _projectPath;}set{_projectPath = TextHelper.TrimOrNull(value);}}
+		public string ProjectPath{get{return _projectPath;}set{_projectPath = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 菜单管理工具
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectOwner{get{return _projectOwner;}set{_projectOwner = TextHelper.TrimOrNull(value);}}
+		public string ProjectOwner{get{return _projectOwner;}set{_projectOwner = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 云软件工具
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectDirectory{get{return _projectDirectory;}set{_projectDirectory = TextHelper.TrimOrNull(value);}}
+		public string ProjectDirectory{get{return _projectDirectory;}set{_projectDirectory = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 自定义类库
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectVersion{get{return _projectVersion;}set{_projectVersion = TextHelper.TrimOrNull(value);}}
+		public string ProjectVersion{get{return _projectVersion;}set{_projectVersion = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 相对路径
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectTitle{get{return _projectTitle;}set{_projectTitle = TextHelper.TrimOrNull(value);}}
+		public string ProjectTitle{get{return _projectTitle;}set{_projectTitle = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 报表模板目录
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectKey{get{return _projectKey;}set{_projectKey = TextHelper.TrimOrNull(value);}}
+		public string ProjectKey{get{return _projectKey;}set{_projectKey = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 格式化程序
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectRemark{get{return _projectRemark;}set{_projectRemark = TextHelper.TrimOrNull(value);}}
+		public string ProjectRemark{get{return _projectRemark;}set{_projectRemark = TextHelper.TrimOrNull(value);}}
 		/// <summary>
 		/// 外部应用
 		/// </summary>
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectLayout{get{return _projectLayout;}set{_projectLayout = TextHelper.TrimOrNull(value);}}
+		public string ProjectLayout{get{return _projectLayout;}set{_projectLayout = TextHelper.TrimOrNull(value);}}
 		[System.Xml.Serialization.XmlAttribute]
-		internal string ProjectTheme{get{return _projectTheme;}set{_projectTheme = TextHelper.TrimOrNull(value);}}
+		public string ProjectTheme{get{return _projectTheme;}set{_projectTheme = TextHelper.TrimOrNull(value);}}
 		#endregion
 	}
 }
@@ -95,15 +95,15 @@ namespace App.Scripting
     /// Adds a connection string and a database kind on top of SysSetDatabase, and ProjectSettings
     /// inherits both.
     /// </summary>
-    internal class DatabaseConfig: QuanoTec.Sys.Model.SysSetDatabase
+    public class DatabaseConfig: QuanoTec.Sys.Model.SysSetDatabase
     {
         /// <summary>
         /// Stored exactly as assigned, without the TrimOrNull step the project text properties
         /// apply.
         /// </summary>
         [System.Xml.Serialization.XmlAttribute]
-        internal string ConnectionString { get; set; }
+        public string ConnectionString { get; set; }
         [System.Xml.Serialization.XmlAttribute]
-        internal QuanoTec.Sys.Model.DatabaseType DatabaseKind { get; set; }
+        public QuanoTec.Sys.Model.DatabaseType DatabaseKind { get; set; }
     }
 }

@@ -247,11 +247,13 @@ namespace QuanoTec.Sys.Model
         /// <summary>
         /// 扩展字段转ZmHash
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public virtual ZmHash EcHash
         {
             get { return _EcHash; }
             set { _EcHash = value; }
         }
+        [System.Xml.Serialization.XmlIgnore]
         public virtual ZmHash EcNotNullHash
         {
             get

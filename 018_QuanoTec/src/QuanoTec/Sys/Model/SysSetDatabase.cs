@@ -28,8 +28,8 @@ namespace QuanoTec.Sys.Model
 		private string _extraTag;
 		private List<string> _excludeObjs;
 
-		public Dictionary<string, string> TableNameMap = new Dictionary<string, string>();
-		public Dictionary<string, string> ColNameMap = new Dictionary<string, string>();
+		[XmlIgnore] public Dictionary<string, string> TableNameMap = new Dictionary<string, string>();
+		[XmlIgnore] public Dictionary<string, string> ColNameMap = new Dictionary<string, string>();
 		#endregion
 
 		#region 属性
@@ -163,9 +163,9 @@ namespace QuanoTec.Sys.Model
 			}
 		}
 
-		public string ColKeyName { get; internal set; }
+		[XmlIgnore] public string ColKeyName { get; internal set; }
 
-		public string ColKeyAlias { get; internal set; }
+		[XmlIgnore] public string ColKeyAlias { get; internal set; }
 
 		/// <summary>
 		/// 获取或设置TableNameType
@@ -215,14 +215,14 @@ namespace QuanoTec.Sys.Model
 		/// <summary>
 		/// 命名截断字符
 		/// </summary>
-		public string ViewNameStr { get; internal set; }
+		[XmlIgnore] public string ViewNameStr { get; internal set; }
 
-		public int KeyType { get; internal set; }
+		[XmlIgnore] public int KeyType { get; internal set; }
 
 		/// <summary>
 		/// 命名方式
 		/// </summary>
-		public DbViewNameType ViewNameType { get; internal set; }
+		[XmlIgnore] public DbViewNameType ViewNameType { get; internal set; }
 
 		/// <summary>
 		/// 排除字符串数组
