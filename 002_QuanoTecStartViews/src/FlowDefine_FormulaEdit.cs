@@ -180,8 +180,8 @@ namespace QuanoTec.StartViews
                                               <div v-for=""(pitem, index) in fdata.params"" :key=""index"" class=""visualformula-item-fun-params"">\
                                                 <span v-if=""index>0"" class=""visualformula-item-fun-params-split"">,</span> \
                                                                                                                <visualformulaitem :fdata=""pitem.val"" :level=""level+1"" :cfg=""cfg"" v-on:itemselected=""onItemSelected"" class=""visualformula-item-fun-params-item""></visualformulaitem>\
-                                                                  <div class=""visualformula-item-fun-parentheses"">)</div> \
                                         </div> \
+                                                                  <div class=""visualformula-item-fun-parentheses"">)</div> \
                                     </div>\
                              </div>',
             methods: {
