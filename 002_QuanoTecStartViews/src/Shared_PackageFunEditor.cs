@@ -582,15 +582,16 @@ namespace QuanoTec.StartViews
             // and its PackageNo resolves to a package with a larger rno. The row's own index is
             // skipped so it never compares with itself. For example, two rows named Save from
             // packages with rno 1 and rno 2: the rno 1 row gets the overridden suffix, the rno 2
-            // row does not. Every PackageNo is expected to match a value in pfcfg.packages,
-            // because rno and label are read from the lookup result.
+            // row does not. A row whose PackageNo matches no value in pfcfg.packages, such as
+            // one saved without a function template, shows no package label and is neither
+            // overridden nor overrides.
             WriteLiteral(@"    };
                 },
                 showDataText: function () {
                     var that = this;
                     return function (row,index) {
                        // var packageFunType= that.getPackageFunTypesTextByNo(row[""PackageFunType""]);
-                        var package = that.getPackageByNo(row[""PackageNo""]);
+                        var package = that.getPackageByNo(row[""PackageNo""]) || { label: """" };
                         var items = that.items;
                         var isOverride = false;
                         for (var rindex = 0; rindex < items.length; rindex++) {
@@ -600,7 +601,7 @@ namespace QuanoTec.StartViews
                                 continue;
                             }
                             var rpackage = that.getPackageByNo(ritem[""PackageNo""]);
-                            if (rpackage.rno > package.rno) {
+                            if (rpackage && rpackage.rno > package.rno) {
                                 isOverride = true;
                                 break;
        ");

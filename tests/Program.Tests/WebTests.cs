@@ -303,6 +303,52 @@ namespace Program.Tests
             Assert.Contains("id=\"id_DbUserPwd\" type=\"password\"", html);
         }
 
+        /// <summary>
+        /// The script editors of the design pages, in the host's views (004) and the desktop browsers' copies (002):
+        /// a function node of the formula editor draws its closing parenthesis once, after the loop over its
+        /// parameters; deleting a parameter row emits the list again; a saved raw-code value that begins with the
+        /// separator (no code, only a package) is read back; a function row whose package number matches no
+        /// package is drawn without reading the missing package's label and rno.
+        /// </summary>
+        [Fact]
+        public async Task ScriptEditorsKeepTheirRows()
+        {
+            Directory.CreateDirectory(webRoot);
+            using var host = Host.CreateDefaultBuilder(new[] { "--contentRoot", AppContext.BaseDirectory, "--webroot", webRoot })
+                .ConfigureWebHostDefaults(web => web.UseStartup<Startup>())
+                .Build();
+            async Task<string> StartView(QuanoTec.StartViews.RazorViewBase view)
+            {
+                typeof(QuanoTec.StartViews.RazorViewBase).GetProperty("ViewContext").SetValue(view, new QuanoTec.StartViews.ViewContext(new QuanoTec.StartViews.HttpContext(null)));
+                await view.ExecuteAsync();
+                // the section the layout renders, written after the body
+                var scripts = (Func<Task>)typeof(QuanoTec.StartViews.RazorViewBase).GetMethod("GetSection", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { "Scripts" });
+                if (scripts != null)
+                {
+                    await scripts();
+                }
+                return typeof(QuanoTec.StartViews.RazorViewBase).GetProperty("Value", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view).ToString();
+            }
+            var empty = new ViewDataDictionary(new EmptyModelMetadataProvider(), new ModelStateDictionary());
+            foreach (var html in new[] { await RenderAsync(host, "/Views/FlowDefine/FormulaEdit.cshtml", empty), await StartView(new QuanoTec.StartViews.FlowDefine_FormulaEdit()) })
+            {
+                Assert.Matches(@"</visualformulaitem>\\\s*</div> \\\s*<div class=""visualformula-item-fun-parentheses"">\)</div>", html);
+            }
+            foreach (var html in new[] { await RenderAsync(host, "/Views/Shared/ParamEditor.cshtml", empty), await StartView(new QuanoTec.StartViews.Shared_ParamEditor()) })
+            {
+                Assert.Matches(@"doDeleteParameter: function\(index\) \{\s*var that = this;\s*that\.parameters\.splice\(index, 1\);\s*that\.saveData\(\);", html);
+            }
+            foreach (var html in new[] { await RenderAsync(host, "/Views/Shared/RawCodeEditor.cshtml", empty), await StartView(new QuanoTec.StartViews.Shared_RawCodeEditor()) })
+            {
+                Assert.Contains("if (val.indexOf(split) >= 0) {", html);
+            }
+            foreach (var html in new[] { await RenderAsync(host, "/Views/Shared/PackageFunEditor.cshtml", empty), await StartView(new QuanoTec.StartViews.Shared_PackageFunEditor()) })
+            {
+                Assert.Contains("var package = that.getPackageByNo(row[\"PackageNo\"]) || { label: \"\" };", html);
+                Assert.Contains("if (rpackage && rpackage.rno > package.rno) {", html);
+            }
+        }
+
         /// <summary>The DataValue fragment CodeController.TaskList hands its view: the escaped object parses, VarValue as VarName.</summary>
         [Fact]
         public void TaskListDataValueFragmentParses()
