@@ -453,7 +453,7 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 			ResourceKeys.BoundaryMark(),  // 首尾标记
 			ResourceKeys.BoundaryMark()); // 首尾标记
 			
-		// contentExpr2 is the target of the second handler, the second log argument and the status
+		// contentExpr2 is the target of the second read call, the second handler, the second log argument and the status
 		// lookups for the message.
 		contentDecl2.SetReference(contentExpr2);
 		
@@ -482,9 +482,9 @@ internal partial class FlowScriptBuilder4 : ScriptHelper
 		
 		var readCall2 = (ReferenceElement)FlowModelRegister._CreateShape(ResourceKeys.FunctionCallKind(), flow);//创建一个函数调用节点
 		readCall2.Label2(ResourceKeys.CallTarget());
-		readCall2.ReferenceName2(contentExpr);
+		readCall2.ReferenceName2(contentExpr2);
 		readCall2.Indent2(2);
-		readCall2.Footer2(ResourceKeys.ContentVariableName());
+		readCall2.Footer2(ResourceKeys.SecondContentVariableName());
 		
 		var r1 = (TextValueNode2)FlowModelRegister._CreateShape(ResourceKeys.DataParamKind(), flow);//创建一个数据参数节点
 		r1.SetText(ResourceKeys.FileVariableName());//变量英文名
