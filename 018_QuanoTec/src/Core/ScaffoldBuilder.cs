@@ -903,13 +903,13 @@ namespace Core
             }
             createEntity.OtherTable = otherTable;
             SysSetting otherApp = null;
-            if (!new SysSettingDal().SelectBySNO(thisForm.AppNO, out otherApp, ref errMsg))
+            if (!new SysSettingDal().SelectBySNO(otherForm.AppNO, out otherApp, ref errMsg))
             {
                 return ZmReturnMsg.ErrorMsg(string.Concat(ResourceKeys.aqbe(), errMsg.ToString()));
             }
             createEntity.OtherApp = otherApp;
             SysCategory otherCategory = null;
-            if (!new SysCategoryDal().SelectBySNO(thisForm.Category, out otherCategory, ref errMsg))
+            if (!new SysCategoryDal().SelectBySNO(otherForm.Category, out otherCategory, ref errMsg))
             {
                 return ZmReturnMsg.ErrorMsg(string.Concat(ResourceKeys.aqbf(), errMsg.ToString()));
             }
