@@ -235,5 +235,24 @@ namespace Program.Tests
             string code = "int total = 1;\n// retain__";
             Assert.Equal(code, Core.PreCompiler.Preprocess(code, "/*", "*/", LanguageType.WinCSharp));
         }
+
+        [Fact]
+        public void DesktopPageChildren_AreRegisteredByTheirVariables()
+        {
+            // a div holding an element and a pass-through container, converted for a desktop form
+            var doc = new HtmlAgilityPack.HtmlDocument();
+            doc.LoadHtml("<div><p></p><" + Keys.ajts() + "></" + Keys.ajts() + "></div>");
+            var page = new Core.PageViewModel();
+            page.TransType(QuanoTec.Sys.Core.TransType.WinForm);
+            var top = new Core.ElementTransform();
+            new Core.HtmlNodeConverter().ConvertNode(doc.DocumentNode.FirstChild, top, page);
+            var writer = new QuanoTec.Sys.GenCode.UiTransWriter(LanguageType.WinCSharp) { NameGenerator = new DataAccess2.UniqueNameGenerator() };
+            top.Children[0].WriteElement(writer, new Dictionary<string, object>());
+
+            string code = writer.ToString();
+            // only the element is registered on the div, by its own variable
+            Assert.Equal(1, code.Split(Keys.ajbf()).Length - 1);
+            Assert.Contains(Keys.ajbf() + Keys.ExtendsStartText() + top.Children[0].Children[0].VariableName + Keys.ExtendsEndText(), code);
+        }
     }
 }

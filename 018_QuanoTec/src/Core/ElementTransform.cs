@@ -291,22 +291,23 @@ namespace Core
         }
         /// <summary>
         /// For desktop and script targets, each child is registered on this element's variable
-        /// right after the child is written. The call uses html.KindName, which the child only
-        /// assigns inside its own WriteElement.
+        /// right after the child is written. The call uses the child's variable, which the child only
+        /// assigns inside its own WriteElement; a child that declares none (a container or text) is
+        /// not registered.
         /// </summary>
         internal virtual void WriteChildren(UiTransWriter _writer, Dictionary<string, object> vars)
         {
             foreach (var html in Children)
             {
                 html.WriteElement(_writer, vars);
-                if (this.Target != null)
+                if (this.Target != null && html.VariableName != null)
                 {
                     if (this.Target.TransType() == QuanoTec.Sys.Core.TransType.WinForm
                         || this.Target.TransType() == QuanoTec.Sys.Core.TransType.WebJsClass)
                     {
                         string parentName = _writer.GetVariable(VariableName);
                         _writer.WriteLine();
-                        _writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(html.KindName) }, parentName, true);
+                        _writer.WriteQualifiedCall(ResourceKeys.ajbf(), new ParamInfo[] { new ParamInfo(_writer.GetVariable(html.VariableName)) }, parentName, true);
                     }
                 }
             }
