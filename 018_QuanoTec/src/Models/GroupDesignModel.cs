@@ -104,6 +104,7 @@ namespace Models
                     {
                         IList subItems = writer.FilterByCaption(model.Children, item.Label);
                         writer.RenderGroup(model, source, keyBinding, textBinding, valueBinding, dataName, index, item.Label, item.Tooltip, item.Icon, item.Description, columnId, subItems, index.ToString(), false);
+                        index++;
                     }
                 }
             }
