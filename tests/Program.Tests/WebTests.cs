@@ -360,5 +360,28 @@ namespace Program.Tests
             Assert.Equal(4, values.GetArrayLength());
             Assert.Equal("Request.Form", values[3].GetString());
         }
+
+        /// <summary>
+        /// A conversion block in a flow step, generated as the script of the flow: the chosen type name is
+        /// applied to the rendered input.
+        /// </summary>
+        [Fact]
+        public void ConversionBlockWritesItsTypeAndInput()
+        {
+            Directory.CreateDirectory(webRoot);
+            QuanoTec.Flow.FlowModelRegister.Register();
+            var input = (PageGeneration.LiteralBlock)QuanoTec.Flow.FlowModelRegister.Create(Keys.LiteralBlockKey());
+            input.SetValue("price");
+            var convert = (PageGeneration.ConvertBlock)QuanoTec.Flow.FlowModelRegister.Create(Keys.ConvertBlockKey());
+            convert.SetInput(input);
+            convert.SetTypeName(Keys.btxq());
+            var step = (ActionModels.ContainerStep)QuanoTec.Flow.FlowModelRegister.Create(Keys.ContainerStepKey());
+            step.SetName("total");
+            step.SetBody(convert);
+            var design = new Nodes.ItemCatalog();
+            design.Entries.Add(step);
+            string script = App.Export.ColumnFlowFactory.GenerateScriptForLanguage(design, new SysGlobal { CompanyCode = "Acme", ProductCode = "Shop", Name = "Orders" }, DallaRen.LanguageType.JavaScript);
+            Assert.Contains(Keys.btxq() + Keys.aiwz() + "price" + Keys.aixb(), script);
+        }
     }
 }

@@ -800,9 +800,9 @@ namespace PageGeneration
         internal override void GenerateBody(QuanoTec.Sys.GenCode.LanguageWriter writer, Nodes.ItemCatalog catalog, App.Export.WriteOptions options)
         {
             base.GenerateBody(writer, catalog, options);
-            this.RenderAlternate(this.GetInput(), writer, catalog, options);
-            this.EnsureText(this.GetTypeName());
-            writer.WriteString(Core2.ResourceKeys.ahpr());
+            string operand = this.RenderAlternate(this.GetInput(), writer, catalog, options);
+            string name = this.EnsureText(this.GetTypeName());
+            writer.WriteString(name + Core2.ResourceKeys.aiwz() + operand + Core2.ResourceKeys.aixb());
         }
         #endregion
         #region 创建默认输入
