@@ -383,5 +383,29 @@ namespace Program.Tests
             string script = App.Export.ColumnFlowFactory.GenerateScriptForLanguage(design, new SysGlobal { CompanyCode = "Acme", ProductCode = "Shop", Name = "Orders" }, DallaRen.LanguageType.JavaScript);
             Assert.Contains(Keys.btxq() + Keys.aiwz() + "price" + Keys.aixb(), script);
         }
+
+        /// <summary>
+        /// A table's data cell whose column name matches no column of the table (the column was removed):
+        /// the cell renders without a column, bare, with a child control, and in an inline-edit table.
+        /// </summary>
+        [Fact]
+        public void DataCellWithoutAColumnRenders()
+        {
+            Directory.CreateDirectory(webRoot);
+            foreach (var (bindType, withChild) in new[] { (Keys.avxz(), false), (Keys.avxz(), true), (Keys.ModeInline(), false) })
+            {
+                var table = new PageGeneration.TableDesigner { BindType = bindType };
+                var cell = new PageGeneration.TableCellDesigner { CellType = Keys.DataType(), ColumnName = "gone" };
+                cell.SetTable(table);
+                if (withChild)
+                {
+                    cell.Children.Add(new PageGeneration.TableCellDesigner { CellType = Keys.DataType(), ColumnName = "gone" });
+                    ((PageGeneration.TableCellDesigner)cell.Children[0]).SetTable(table);
+                }
+                var writer = new App.Codegen.HtmlPageWriter();
+                cell.RenderTo(writer);
+                Assert.Contains(Keys.CellTag(), writer.CurrentWriter().ToString());
+            }
+        }
     }
 }

@@ -296,7 +296,7 @@ namespace PageGeneration
             {
                 writer.CurrentWriter().WriteQuotedAttribute(ResourceKeys.CellKeyAttribute(), Table.GetCellKeyPrefix() + Column.Tooltip, true);
             }
-            if (CellType == ResourceKeys.DataType())
+            if (CellType == ResourceKeys.DataType() && Column != null)
             {
                 if (Column.Category == ResourceKeys.CategorySelect() || Column.Category == ResourceKeys.CategoryCheck())
                 {
@@ -439,7 +439,7 @@ namespace PageGeneration
                 // Only inline, read-only check columns are handled here. Each child is rebound to
                 // a range expression keyed by ColumnName and receives the edit and column
                 // attributes, as the cell does in RenderTo.
-                if (Table.BindType == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
+                if (Table.BindType == ResourceKeys.ModeInline() && Column != null && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
                 {
                     foreach (BaseDesignModel child in Children)
                     {
@@ -457,20 +457,20 @@ namespace PageGeneration
                 base.OnRenderBefore(writer);
                 // This runs after base.OnRenderBefore, so the hidden value text follows the
                 // children in the markup.
-                if (Table.BindType == ResourceKeys.ModeInline() && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
+                if (Table.BindType == ResourceKeys.ModeInline() && Column != null && Column.Category == ResourceKeys.CategoryCheck() && Column.IsReadOnly)
                 {
                     RenderText(writer, ResourceKeys.ValueExpressionPrefix() + Column.Tooltip + ResourceKeys.ExpressionClose(), true, false, ResourceKeys.Empty());
                 }
             }
         }
         /// <summary>
-        /// Does nothing when there are no children or the category is None. Select, check and
-        /// button columns get a container class. Every child then gets the classes, the item
-        /// attribute and a positional Ref.
+        /// Does nothing when there are no children, no resolved column or the category is None.
+        /// Select, check and button columns get a container class. Every child then gets the
+        /// classes, the item attribute and a positional Ref.
         /// </summary>
         private void PrepareChildren(HtmlPageWriter writer)
         {
-            if (Children.Count > 0)
+            if (Children.Count > 0 && Column != null)
             {
                 if (Column.Category == ResourceKeys.CategoryNone())
                 {
