@@ -156,5 +156,17 @@ namespace Program.Tests
             string code = script.OutputVisitor.ClassList["Loop"].ToString();
             Assert.Contains(Core2.ResourceKeys.ForKeyword() + "x" + Core2.ResourceKeys.InKeyword() + "xs", code);
         }
+
+        // Flow compiler: the functions of a script become the methods of its class model
+
+        [Fact]
+        public void FlowCompilerTakesTheMethodsOfAnInterfaceScript()
+        {
+            Nodes.ClassDef model = Nodes.FlowCompiler.CompileScript(Core2.ResourceKeys.axhz(), "shapes", "interface Shapes { int area(int w, int h); }", 0);
+            Assert.NotNull(model);
+            Nodes.MethodDef area = Assert.Single(model.Methods);
+            Assert.Equal("area" + Core2.ResourceKeys.ahpr(), area.Name);
+            Assert.Equal(new[] { "w", "h" }, area.parameters.ConvertAll(p => p.Name));
+        }
     }
 }

@@ -235,6 +235,15 @@ namespace Nodes
         /// <param name="className">类名称</param>
         public virtual void ProcessClassMembers(DallaRen.Expressions.CompilationUnit expression, DallaRen.Expressions.TypeDeclaration typeDeclaration, string className)
         {
+            //接口：只有函数声明，没有类体
+            if (typeDeclaration.StructPart == null)
+            {
+                foreach (DallaRen.Expressions.FunctionDeclarationStatement method in typeDeclaration.InterfacePart.Methods)
+                {
+                    EmitFunction(method.Code, method);
+                }
+                return;
+            }
             //1、把作用域定位到父类的子类中
             foreach (Binding.ScopedStatement fixedClassMemberNode in typeDeclaration.StructPart.ClassBody.Items)
             {
