@@ -223,5 +223,18 @@ namespace Program.Tests
             var hash = com.jalvanix.ixritec.appcom.common.util.XmlHelper.XmlToHash("<?xml version=\"1.0\"?><order qty=\"3\"/>");
             Assert.Equal("3", hash.GetHashValue("order").GetStringValue(Keys.ajsf() + "qty"));
         }
+
+        [Fact]
+        public void NameValueListRoundTripsThroughXml()
+        {
+            var list = new DataAccess2.NameValueList { Key = "colors" };
+            list.Items.Add(new DataAccess2.NameValueItem { Name = "red", Value = "#f00" });
+            list.Items.Add(new DataAccess2.NameValueItem { Name = "blue", Value = "#00f" });
+            string xml = Storage.XmlHelper.SerializeToString<DataAccess2.NameValueList>(list);
+            var back = Storage.XmlHelper.DeserializeFromReader<DataAccess2.NameValueList>(new StringReader(xml.TrimStart('\uFEFF')));
+            Assert.Equal("colors", back.Key);
+            Assert.Equal("#00f", back.ToNameValueCollection()["blue"]);
+            Assert.Equal(2, back.Items.Count);
+        }
     }
 }

@@ -11,20 +11,20 @@ namespace DataAccess2
     /// </summary>
     [Serializable]
     [XmlRoot("NameValue")]
-    internal class NameValueItem
+    public class NameValueItem
     {
         private string _name;
         private string _value;
 
         [XmlAttribute]
-        internal string Name
+        public string Name
         {
             get { return _name; }
             set { _name = Storage.TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
-        internal string Value
+        public string Value
         {
             get { return _value; }
             set { _value = Storage.TextHelper.TrimOrNull(value); }
@@ -33,7 +33,7 @@ namespace DataAccess2
 
     [Serializable]
     [XmlRoot("NameValueList")]
-    internal class NameValueList
+    public class NameValueList
     {
         private string _key;
 
@@ -72,7 +72,7 @@ namespace DataAccess2
         }
 
         [XmlAttribute]
-        internal string Key
+        public string Key
         {
             get { return _key; }
             set { _key = value; }
@@ -83,6 +83,6 @@ namespace DataAccess2
         /// reassigned.
         /// </summary>
         [XmlElement("Item")]
-        internal List<NameValueItem> Items = new List<NameValueItem>();
+        public List<NameValueItem> Items = new List<NameValueItem>();
     }
 }
