@@ -16,7 +16,8 @@ namespace Program.Tests
     /// The job tool (AppTools.JobTool) as torranex's JobProcess calls it ("job Query", "job ExecAllOnes"),
     /// on the current project's configuration database: a SQLite file the test makes, holding the job
     /// table under the names the job DAL itself uses (hidden names come out as their keys). Also the
-    /// designer's password change on a signed-in session, whose update goes to that database.
+    /// designer's password change on a signed-in session, whose update goes to that database, and the version
+    /// read of the task service's platform upgrade pass on it.
     /// </summary>
     [Collection("SettingsFile")]
     public class PlatformTests : IDisposable
@@ -115,6 +116,20 @@ namespace Program.Tests
             Assert.Single(started);
             Assert.Contains("_due_", started[0]);
             Assert.IsAssignableFrom<DbException>(error);
+        }
+
+        [Fact]
+        public void TaskUpgradePass_reads_the_version_from_the_project_primary_database()
+        {
+            // the platform upgrade pass of the task service asks each project's primary database for its version
+            Sql("CREATE TABLE sys_globalparm (acode TEXT, taskid INTEGER, apptool TEXT, appid INTEGER)");
+            Sql("CREATE TABLE sys_navigation (appid INTEGER, id INTEGER)");
+            Sql("INSERT INTO sys_navigation (appid, id) VALUES (3, 9001)");
+            Sql("INSERT INTO sys_globalparm VALUES ('1.0', 2, 'app', 1), ('2.0', 1, 'admainTool', 2), ('3.0', 1, 'app', 3), ('4.0', 5, 'app', 4)");
+
+            string version = TaskTool.GetGlobalVersionCode(AppEnvironment.GetProjectPrimaryDB(AppEnvironment.CurProject));
+
+            Assert.Equal("4.0", version);
         }
 
         /// <summary>A request of the designer whose design-session cookie names one session.</summary>

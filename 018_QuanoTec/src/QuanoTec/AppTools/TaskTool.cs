@@ -456,7 +456,7 @@ namespace QuanoTec.AppTools
             // Returns the first acode value of the query, or null when no row comes back.
             // TaskEndTempAction skips a project on null or empty.
             IProvider pro = ProviderFactory.CreateProvider(db);
-            object obj = pro.ExecScalar(@"select acode from sys_globalparm where taskid %26amp; 1=1 and apptool!='admainTool' and appid not in  (select appid from sys_navigation where id>=9000 and id<=9099)");
+            object obj = pro.ExecScalar(@"select acode from sys_globalparm where taskid & 1=1 and apptool!='admainTool' and appid not in  (select appid from sys_navigation where id>=9000 and id<=9099)");
             if (obj != null)
             {
                 return obj.ToString();
