@@ -236,5 +236,21 @@ namespace Program.Tests
             Assert.Equal("#00f", back.ToNameValueCollection()["blue"]);
             Assert.Equal(2, back.Items.Count);
         }
+
+        /// <summary>
+        /// The extra fields are set: an empty set is written as a hidden key, which this build does not decode.
+        /// </summary>
+        [Fact]
+        public void SysMenuRoundTripsThroughXml()
+        {
+            var menu = new SysMenu { Code = "sales", Title = "Orders", Order = 3, TargetType = MenuTargetType.Url };
+            menu.EcHash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash { { "size", 2 } };
+            string xml = Storage.XmlHelper.SerializeToString<SysMenu>(menu);
+            var back = Storage.XmlHelper.DeserializeFromReader<SysMenu>(new StringReader(xml.TrimStart('\uFEFF')));
+            Assert.Equal("sales", back.Code);
+            Assert.Equal("Orders", back.Title);
+            Assert.Equal(3, back.Order);
+            Assert.Equal(MenuTargetType.Url, back.TargetType);
+        }
     }
 }

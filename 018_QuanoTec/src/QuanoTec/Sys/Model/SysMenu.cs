@@ -44,25 +44,25 @@ namespace QuanoTec.Sys.Model
         private int _Weight;
         private string _Description;
         [XmlAttribute]
-        internal string Code
+        public string Code
         {
             get { return _Code; }
             set { _Code = value; }
         }
         [XmlAttribute]
-        internal string Title
+        public string Title
         {
             get { return _Title; }
             set { _Title = value; }
         }
         [XmlAttribute]
-        internal string Url
+        public string Url
         {
             get { return _Url; }
             set { _Url = value; }
         }
         [XmlAttribute]
-        internal int Order
+        public int Order
         {
             get { return _Order; }
             set { _Order = value; }
@@ -89,7 +89,7 @@ namespace QuanoTec.Sys.Model
         }
 
         [XmlAttribute]
-        internal string Path
+        public string Path
 		{
             get { return _Path; }
             set { _Path = value; }
@@ -106,7 +106,7 @@ namespace QuanoTec.Sys.Model
         }
 
         [XmlAttribute]
-        internal string Target
+        public string Target
         {
             get { return _Target; }
             set { _Target = value; }
@@ -127,49 +127,49 @@ namespace QuanoTec.Sys.Model
         /// The stored value can therefore differ from the raw record value.
         /// </summary>
         [XmlAttribute]
-        internal string Route
+        public string Route
         {
             get { return _Route; }
             set { _Route = TextHelper.TrimOrNull(value); }
         }
 
         [XmlAttribute]
-        internal string Css
+        public string Css
         {
             get { return _Css; }
             set { _Css = TextHelper.TrimOrNull(value); }
         }
 
         [XmlElement("TargetLayout")]
-        internal MenuTargetLayout TargetLayout
+        public MenuTargetLayout TargetLayout
         {
             get { return _TargetLayout; }
             set { _TargetLayout = value; }
         }
 
         [XmlElement("TargetType")]
-        internal MenuTargetType TargetType
+        public MenuTargetType TargetType
         {
             get { return _TargetType; }
             set { _TargetType = value; }
         }
 
         [XmlElement("IconType")]
-        internal IconImageType IconType
+        public IconImageType IconType
         {
             get { return _IconType; }
             set { _IconType = value; }
         }
 
         [XmlAttribute]
-        internal string Description
+        public string Description
         {
             get { return _Description; }
             set { _Description = value; }
         }
 
         [XmlAttribute]
-        internal string Tag
+        public string Tag
         {
             get { return _Tag; }
             set { _Tag = value; }
