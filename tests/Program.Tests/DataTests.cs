@@ -252,5 +252,26 @@ namespace Program.Tests
             Assert.Equal(3, back.Order);
             Assert.Equal(MenuTargetType.Url, back.TargetType);
         }
+
+        [Fact]
+        public void GeneratedCreateTableKeepsEachColumnsNullability()
+        {
+            var sql = new QuanoTec.Tools.GenSql.TableSql
+            {
+                tablemodel = new SysSetTable { PhysicalName = "T_ORDER", Alias = "orders" },
+                collist = new List<SysSetColumn>
+                {
+                    new SysSetColumn { ColumnDbName = "ORDER_NO", DataType = DbCommonDataType.VARCHAR, Length = 20, SupportNull = false },
+                    new SysSetColumn { ColumnDbName = "NOTE", DataType = DbCommonDataType.VARCHAR, Length = 20, SupportNull = true },
+                },
+                DBType = DatabaseType.SQLite,
+            };
+            sql.GenCode();
+            IProvider db = Provider("Data Source=" + dbFile);
+            db.ExecNonQuery(sql.CreateTable.ToString());
+            Assert.Equal(1, db.ExecNonQuery("INSERT INTO T_ORDER (ORDER_NO, NOTE) VALUES ('A1', NULL)"));
+            Assert.ThrowsAny<Exception>(() => db.ExecNonQuery("INSERT INTO T_ORDER (ORDER_NO, NOTE) VALUES (NULL, 'x')"));
+            db.Close();
+        }
     }
 }

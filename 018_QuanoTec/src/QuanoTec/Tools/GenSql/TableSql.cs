@@ -512,7 +512,7 @@ namespace QuanoTec.Tools.GenSql
                         def = "CURRENT_TIMESTAMP";
                     }
                 }
-                CreateTable.Append(getColumnName(dbcolumn) + " " + GetColumnTypeSql(dbcolumn.DataType, dbcolumn.Length, dbcolumn.Precision, dbcolumn.Scale) + createPrimaryKeyNull + " " + (dbcolumn.GetNotNullable() ? "NULL" : "NOT NULL") + " " + def);
+                CreateTable.Append(getColumnName(dbcolumn) + " " + GetColumnTypeSql(dbcolumn.DataType, dbcolumn.Length, dbcolumn.Precision, dbcolumn.Scale) + createPrimaryKeyNull + " " + (dbcolumn.GetNotNullable() ? "NOT NULL" : "NULL") + " " + def);
                 // MySQL takes an inline COMMENT and SQLite a block comment. SQL Server and Oracle
                 // have no inline column comment, so theirs become separate statements in
                 // sbcomment.
