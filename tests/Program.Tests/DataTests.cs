@@ -273,5 +273,12 @@ namespace Program.Tests
             Assert.ThrowsAny<Exception>(() => db.ExecNonQuery("INSERT INTO T_ORDER (ORDER_NO, NOTE) VALUES (NULL, 'x')"));
             db.Close();
         }
+
+        [Fact]
+        public void HashListReadOfANullValueIsEmpty()
+        {
+            var hash = new com.jalvanix.ixritec.appcom.common.framework.ZmHash { { "rows", null } };
+            Assert.Empty(hash.GetIGetDataListValue("rows"));
+        }
     }
 }

@@ -110,7 +110,8 @@ namespace com.jalvanix.ixritec.appcom.common.framework
 
         public List<IGetData> GetIGetDataListValue(string key)
         {
-            ZmHashList hashList = this.GetHashListValue(key);
+            // A null or non-list value reads as an empty list, as a missing key does.
+            ZmHashList hashList = this.GetHashListValue(key) ?? new ZmHashList();
             List<IGetData> iGetDatas = new List<IGetData>();
             foreach (ZmHash hash in hashList)
             {
