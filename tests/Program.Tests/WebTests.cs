@@ -349,6 +349,45 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>A request of the script service whose posted body the test gives and whose answers it keeps.</summary>
+        private class PostRequest : com.jalvanix.ixritec.appcom.common.framework.ZmActiveRequest
+        {
+            public string Body;
+            public readonly System.Collections.Generic.List<string> Answers = new System.Collections.Generic.List<string>();
+            public override string GetPostString() => Body;
+            public override string QueryHeaderString(string key) => null;
+            public override void ResponseWriteText(string text) => Answers.Add(text);
+        }
+
+        /// <summary>
+        /// Saving a design model script (SysSetScript/updateData) whose app lookup fails (no app named): the request
+        /// gets one failure answer.
+        /// </summary>
+        [Fact]
+        public void ScriptSaveWithAFailedAppLookupAnswersOnce()
+        {
+            Directory.CreateDirectory(webRoot);
+            QuanoTec.Sys.Global.AppEnvironment.CurProject = new SysProject { ProjectId = 4786, Name = "p1" };
+            QuanoTec.Sys.Global.GlobalCacheDataUtil.IsCacheData = true;
+            var cache = (QuanoTec.Sys.Global.GlobalCacheData)typeof(QuanoTec.Sys.Global.GlobalCacheDataUtil).GetMethod("FetchGlobalCacheData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            cache.Globals.Add(new SysGlobal());
+            try
+            {
+                var request = new PostRequest { Body = "{\"" + Keys.ScriptKind() + "\": \"Model\", \"" + Keys.ScriptCategory() + "\": \"Design\"}" };
+                var controller = new QuanoTec.WebApp.Service.SysSetScriptController { CurrentSession = new UserSession() };
+                controller.HttpContext = new com.jalvanix.ixritec.appcom.common.framework.ZmActiveContext { Request = request };
+
+                controller.updateData();
+
+                Assert.Single(request.Answers);
+            }
+            finally
+            {
+                QuanoTec.Sys.Global.GlobalCacheDataUtil.ClearAllCache();
+                QuanoTec.Sys.Global.GlobalCacheDataUtil.IsCacheData = false;
+            }
+        }
+
         /// <summary>The DataValue fragment CodeController.TaskList hands its view: the escaped object parses, VarValue as VarName.</summary>
         [Fact]
         public void TaskListDataValueFragmentParses()

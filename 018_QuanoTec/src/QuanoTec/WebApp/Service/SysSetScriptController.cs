@@ -84,9 +84,7 @@ private bool GenericScriptByModel(SysSetScript model, bool isEditMode, StringBui
             if (!BasicInstance<SysSettingService>.Instance.FetchRecord(CurrentSession.GetSessionKey(), systemModel, out rsystemModel, ref strError))
             {
                 strError.Append("查询应用程序出错");
-                JSON.WriteResponseWithBuilder(Context, false, strError);
-                // The failure response is already written here, so the caller gets false with the
-                // response sent.
+                // The caller writes the failure response with strError.
                 return false;
             }
             appNameSpace = rsystemModel.GetEffectiveName();
@@ -102,7 +100,6 @@ private bool GenericScriptByModel(SysSetScript model, bool isEditMode, StringBui
                 category, out rcategory, ref strError))
             {
                 strError.Append("查询类别出错");
-                JSON.WriteResponseWithBuilder(Context, false, strError);
                 return false;
             }
             cateNameSpace = rcategory.ResolvedName;
