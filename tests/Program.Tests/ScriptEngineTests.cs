@@ -157,6 +157,14 @@ namespace Program.Tests
             Assert.Contains(Core2.ResourceKeys.ForKeyword() + "x" + Core2.ResourceKeys.InKeyword() + "xs", code);
         }
 
+        [Fact]
+        public void DeclaredNamesSkipAnEmptyClassEntry()
+        {
+            // the lone ';' in the class body is a statement with no member context
+            CompilationUnit unit = ScriptParser.Parse("class M { int x; ; static int f() { return x; } }", "m", true);
+            Assert.Equal(new[] { "x", "f" }, ScriptHelpers.GetDeclaredNames(unit));
+        }
+
         // Flow compiler: the functions of a script become the methods of its class model
 
         [Fact]

@@ -198,7 +198,7 @@ namespace Utilities
                     if (!result.Contains(item.GetContext().Method.GetFunction().Name))
                         result.Add(item.GetContext().Method.GetFunction().Name);
                 }
-                else
+                else if (item.GetContext() != null)
                 {
                     //变量声明
                     if (item.GetContext().Field != null)
