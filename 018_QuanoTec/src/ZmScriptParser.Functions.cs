@@ -46,11 +46,6 @@ public partial class ZmScriptParser : Parser {
         var FD = new Expressions.FunctionDeclarationStatement();
         retval.fdelem = new DataAccess.FunctionStatement();
         retval.fdelem.SetFunction(FD);
-        // The declaration goes to the front of whatever list pendingStatements points at, before
-        // any token is read. This happens on every call, including speculative ones and memo hits,
-        // and the object stays in that list even if parsing fails later. Inside a function body,
-        // that list is the body's own statement list.
-        pendingStatements.AddFirst(FD);
         try
         {
             // Under backtracking, a rule already tried at this input position returns at once with
@@ -71,7 +66,7 @@ public partial class ZmScriptParser : Parser {
             if (state.failed)
                 return retval;
             // Tree building and the actions on FD run only when not backtracking, so a speculative
-            // pass leaves them untouched apart from the front-of-list insertion above.
+            // pass leaves them untouched.
             if (this.state.backtracking == 0)
                 this.treeAdaptor.AddChild(root_0, modifiers1.Tree);
             if (state.backtracking == 0)
@@ -316,6 +311,9 @@ public partial class ZmScriptParser : Parser {
                 // spanning from the modifiers to the closing brace.
                 SetStatementLocation(retval.fdelem, retval.Start, retval.Stop);
                 SetStatementLocation(retval.fdelem.GetFunction(), retval.Start, retval.Stop);
+                // Only a declaration parsed in full outside backtracking goes to the front of the
+                // list pendingStatements points at.
+                pendingStatements.AddFirst(FD);
 
             }
 
