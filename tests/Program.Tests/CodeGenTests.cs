@@ -254,5 +254,17 @@ namespace Program.Tests
             Assert.Equal(1, code.Split(Keys.ajbf()).Length - 1);
             Assert.Contains(Keys.ajbf() + Keys.ExtendsStartText() + top.Children[0].Children[0].VariableName + Keys.ExtendsEndText(), code);
         }
+
+        [Fact]
+        public void ConnectorExport_GivesAValueForEachInsertColumn()
+        {
+            var connector = new SysSetConnector { CreatedTime = new System.DateTime(1), EditTime = new System.DateTime(2), SerialNo = "C1", Name = "orders", Flags = 5 };
+            var sb = new System.Text.StringBuilder();
+            typeof(QuanoTec.Toolkit.Test.GenConnectors).GetMethod("genConnectorSqlString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new QuanoTec.Toolkit.Test.GenConnectors(), new object[] { connector, sb });
+
+            // columns IDT,EDT,Acv,SNO,Name,RNO,Ec,Mf: the extra JSON and the flags close the list
+            Assert.Contains("(IDT,EDT,Acv,SNO,Name,RNO,Ec,Mf) values(1,2,0,'C1','orders',0,'" + Keys.ahpr() + "',5)", sb.ToString());
+        }
     }
 }

@@ -95,6 +95,8 @@ namespace QuanoTec.Toolkit.Test
             fieldsList.Add(genSqlStringBy(connect.SerialNo));
             fieldsList.Add(genSqlStringBy(connect.Name));
             fieldsList.Add(connect.RowNo.ToString());
+            fieldsList.Add(genSqlStringBy(connect.ExtraJson));
+            fieldsList.Add(genSqlStringByInt(connect.Flags));
             //insert
             sb.AppendLine("");
             sb.AppendLine("--" + key + " " + connect.Alias);
