@@ -24,8 +24,9 @@ namespace torranex
             switch (o.GenType)
             {
                 case TaskOptionType.QueryAll:
-                    // Passes 0, the same value Query sends when -t is omitted.
-                    ZmHashList list = TTaskTool.GetALLTask(0);
+                    // Passes 1000, which GetALLTask takes as no state filter, so tasks in every
+                    // state are listed.
+                    ZmHashList list = TTaskTool.GetALLTask(1000);
                     PrintList(list);
                     break;
                 case TaskOptionType.Query:
